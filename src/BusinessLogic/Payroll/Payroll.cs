@@ -1,0 +1,6 @@
+namespace Zenlavo.BusinessLogic.Payroll
+{
+  public class Payroll
+  {
+  }
+}

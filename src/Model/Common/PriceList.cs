@@ -1,0 +1,259 @@
+using System;
+using Zenlavo.Model.Common.Attachments;
+using Zenlavo.Model.Types;
+
+namespace Zenlavo.Model.Common
+{
+    /// <summary>
+    /// Class responsible for Pricelist handling
+    /// </summary>
+    public partial class PriceList : AbstractModel, ICommentRecSeqnumProvider, IAttachmentParameterProvider
+    {
+        int _seqNum;
+        string _supplier;
+        string _supplier_Style;
+        string _private_Style;
+        int _fiberManf;
+        double _roll_Price;
+        double _cut_Price;
+        double _contract_Labor;
+        double _retail_Labor;
+        string _pr_Code;
+        int _styleType;
+        int _sampleType;
+        int _fiberType;
+        int _adhesiveType;
+        int _seamSealer;
+        double _load;
+        double _freeNumeric;
+        string _freeText_;
+        int _quality;
+        int _warranty;
+        double _freight_Factor;
+        string _round;
+        string _formula1;
+        string _formula2;
+        string _formula3;
+        string _formula4;
+        string _formula5;
+        string _formula6;
+        double _price1;
+        double _price2;
+        double _price3;
+        double _price4;
+        double _price5;
+        double _price6;
+        double _commission1;
+        double _commission2;
+        double _commission3;
+        double _commission4;
+        double _commission5;
+        double _commission6;
+        double _padCost;
+        double _specialRoll;
+        double _specialCut;
+        double _purRebate;
+        double _advRebate;
+        string _yarnType;
+        string _styleNum;
+        string _manufacturer;
+        string _privLabelCo;
+        string _units;
+        Date _transDate;
+        string _serialNo;
+        string _privStyleNum;
+        string _prodType;
+        string _itemLength;
+        string _itemWidth;
+        bool _bAProd;
+        int _prodSpec1;
+        int _prodSpec2;
+        int _prodSpec3;
+        /// <summary>
+        /// A byte holds only 0 to 255, so this dollar bound, and _roundDollarsHigh below, can never
+        /// exceed 255.
+        /// </summary>
+        byte _roundDollarsLow;
+        string _freeSpace;
+        string _fHANum;
+        double _mSRP;
+        bool _equipmentRental;
+        bool _nonCommission;
+        bool _mP2;
+        double _actLength;
+        double _actWidth;
+        string _actLengthUnits;
+        string _actWidthUnits;
+        /// <summary>
+        /// Price levels 7 to 12 are declared apart from levels 1 to 6. Each level keeps the same
+        /// index across the price, formula, commission, change-date, tag-date, old-price and lock
+        /// fields, so adding or removing a level touches every one of those groups.
+        /// </summary>
+        double _price7;
+        double _price8;
+        double _price9;
+        double _price10;
+        double _price11;
+        double _price12;
+        string _formula7;
+        string _formula8;
+        string _formula9;
+        string _formula10;
+        string _formula11;
+        string _formula12;
+        double _commission7;
+        double _commission8;
+        double _commission9;
+        double _commission10;
+        double _commission11;
+        double _commission12;
+        bool _roundCent;
+        bool _roundDollar;
+        byte _roundDollarsHigh;
+        double _roundCentsHigh;
+        double _roundCentsLow;
+        /// <summary>
+        /// A short limits these values to -32768 to 32767.
+        /// </summary>
+        short _roundToDollarReg;
+        short _roundToCentReg;
+        int _store_Code;
+        /// <summary>
+        /// _comm7 to _comm12 are separate storage from _commission7 to _commission12. Setting one
+        /// set never changes the other.
+        /// </summary>
+        double _comm7;
+        double _comm8;
+        double _comm9;
+        double _comm10;
+        double _comm11;
+        double _comm12;
+        string _eCDownLoadFileName;
+        string _eCProductID;
+        string _sRPFormula;
+        double _patternLength;
+        double _patternWidth;
+        double _patternDrop;
+        bool _berberType;
+        int _oldSeqNum;
+        string _ecSizeID;
+        int _xWarranty;
+        int _xRank;
+        string _xRanking;
+        /// <summary>
+        /// A nullable DateTime can be null, meaning no value, which is distinct from any real date.
+        /// The Date fields elsewhere in this class have no such null state.
+        /// </summary>
+        DateTime? _lastPriceChangeSRP;
+        DateTime? _lastPriceChangePrice1;
+        DateTime? _lastPriceChangePrice2;
+        DateTime? _lastPriceChangePrice3;
+        DateTime? _lastPriceChangePrice4;
+        DateTime? _lastPriceChangePrice5;
+        DateTime? _lastPriceChangePrice6;
+        DateTime? _lastPriceChangePrice7;
+        DateTime? _lastPriceChangePrice8;
+        DateTime? _lastPriceChangePrice9;
+        DateTime? _lastPriceChangePrice10;
+        DateTime? _lastPriceChangePrice11;
+        DateTime? _lastPriceChangePrice12;
+        DateTime? _lastTagPrintedSRP;
+        DateTime? _lastTagPrintedPrice1;
+        DateTime? _lastTagPrintedPrice2;
+        DateTime? _lastTagPrintedPrice3;
+        DateTime? _lastTagPrintedPrice4;
+        DateTime? _lastTagPrintedPrice5;
+        DateTime? _lastTagPrintedPrice6;
+        DateTime? _lastTagPrintedPrice7;
+        DateTime? _lastTagPrintedPrice8;
+        DateTime? _lastTagPrintedPrice9;
+        DateTime? _lastTagPrintedPrice10;
+        DateTime? _lastTagPrintedPrice11;
+        DateTime? _lastTagPrintedPrice12;
+        double _user1;
+        double _user2;
+        double _user3;
+        double _user4;
+        double _user5;
+        string _ptGroup;
+        double _regRollPrice;
+        double _regCutPrice;
+        double _promoRollPrice;
+        double _promoCutPrice;
+        double _userReal1;
+        string _eCUniqueID;
+        string _eCPriComponent;
+        string _eCComposition;
+        string _eCType;
+        double _eCShipWeight;
+        string _eCShipWeightUOM;
+        Date _regularStartDate;
+        Date _promoStartDate;
+        Date _promoEndDate;
+        double _lastCostUsed;
+        double _lastRollCostUsed;
+        Date _lastCostDate;
+        Date _lastPricingDate;
+        bool _gWPrivStyleName;
+        bool _gWPrivStyleNum;
+        /// <summary>
+        /// The old roll, cut and price values are stored beside the current ones. Keep both sets in
+        /// step whenever a price level is added.
+        /// </summary>
+        double _oldRollCost;
+        double _oldCutCost;
+        double _oldPrice1;
+        double _oldPrice2;
+        double _oldPrice3;
+        double _oldPrice4;
+        double _oldPrice5;
+        double _oldPrice6;
+        double _oldPrice7;
+        double _oldPrice8;
+        double _oldPrice9;
+        double _oldPrice10;
+        double _oldPrice11;
+        double _oldPrice12;
+        double _oldPriceSRP;
+        string _priceCode;
+        string _construction;
+        int _countryofOrigin;
+        Date _lastUpdateEC;
+        Date _lastUpdateGW;
+        /// <summary>
+        /// There is one lock flag per price level, and the SRP lock is declared after them, below
+        /// _gWFusionBaseStyle.
+        /// </summary>
+        bool _pTLockPrice_1;
+        bool _pTLockPrice_2;
+        bool _pTLockPrice_3;
+        bool _pTLockPrice_4;
+        bool _pTLockPrice_5;
+        bool _pTLockPrice_6;
+        bool _pTLockPrice_7;
+        bool _pTLockPrice_8;
+        bool _pTLockPrice_9;
+        bool _pTLockPrice_10;
+        bool _pTLockPrice_11;
+        bool _pTLockPrice_12;
+        string _gWFusionBaseStyle;
+        bool _pTLockPrice_SRP;
+        double _netCalcPercent;
+        byte _measureProduct;
+        string _estimatingUOM;
+        double _wasteFactor;
+        int _tSeams;
+        string _wasteFactorType;
+        string _insertedBy;
+        DateTime? _insertedDateTime;
+        string _lastChangedBy;
+        DateTime? _lastChangedDateTime;
+        /// <summary>
+        /// A bool? has three states: true, false, and null for unset. Reading it as a plain bool
+        /// needs an explicit rule for null.
+        /// </summary>
+        bool? _useTaxRule;
+        int _minPlank_Length;
+        int _wasteRotation;
+    }
+}

@@ -1,0 +1,190 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.Linq;
+using Zenlavo.Database;
+using Zenlavo.Model.Common;
+using Zenlavo.Model.Find;
+using Zenlavo.Model.Flags;
+using Zenlavo.Model.Types;
+using Zenlavo.Utility;
+using Zenlavo.Logic.Common;
+using System.Runtime.InteropServices.ComTypes;
+
+namespace Zenlavo.Model.Find
+{
+	/// <summary>
+	/// Installer rate filter. Unless Exact is set, each criterion also accepts the wildcard value
+	/// (0 or '') that marks a general rate.
+	/// </summary>
+	public class ProviderRateFind : AbstractFindFilter
+	{
+		public ProviderRateFind()
+			: base(null, null, "PR", null)
+		{
+			this.Reset();
+		}
+
+		protected override string RefreshListColumn
+		{
+			get { return null; }
+		}
+
+		/// <summary>
+		/// Hides any base-class Stores member, so this list is the one passed to
+		/// ApplyFilteredStores.
+		/// </summary>
+		public new List<int> Stores { get; set; }
+		public int? ProvSeqNum { get; set; }
+		public int? SkillSeqNum { get; set; }
+		public int? ServiceSeqNum { get; set; }
+		public string PrCode { get; set; }
+		public int? JobType { get; set; }
+		public string JobCity { get; set; }
+		public string JobState { get; set; }
+		public string JobZip { get; set; }
+		public bool General { get; set; }
+		public bool Certified { get; set; }
+		public bool Union { get; set; }
+		public bool Active { get; set; }
+		public bool Exact { get; set; }
+
+		public override void Reset()
+		{
+			this.Stores = null;
+			this.ProvSeqNum = 0;
+			this.SkillSeqNum = 0;
+			this.ServiceSeqNum = 0;
+			this.PrCode = null;
+			this.JobType = 0;
+			this.JobCity = null;
+			this.JobState = null;
+			this.JobZip = null;
+			this.General = false;
+			this.Certified = false;
+			this.Union = false;
+			this.Active = false;
+			this.Exact = false;
+		}
+
+		protected override void ApplyFilters()
+		{
+			// Each " OR wildcard" is appended right after its AND clause, so with no parentheses
+			// it depends on SQL precedence: it ORs against the whole preceding AND chain rather
+			// than grouping with its own field.
+			String temp = " OR ";
+
+			this.ApplyFilteredStores("[ProvRates].[StoreCode]", Stores, StoreVisibleType.All);
+
+			if (this.ProvSeqNum != 0)
+			{
+				this.AddEqualsClause("[ProvRates].[ProvSeqNum]", ProvSeqNum);
+
+				if (!this.Exact)
+				{
+					this.SqlCommand.CommandText += temp + "[ProvRates].[ProvSeqNum] = 0";
+				}
+			}
+
+			if (this.SkillSeqNum != 0)
+			{
+				this.AddEqualsClause("[ProvRates].[SkillSeqNum]", SkillSeqNum);
+
+				if (!this.Exact)
+				{
+					this.SqlCommand.CommandText += temp + "[ProvRates].[SkillSeqNum] = 0";
+				}
+			}
+
+			if (this.ServiceSeqNum != 0)
+			{
+				this.AddEqualsClause("[ProvRates].[ServiceSeqNum]", ServiceSeqNum);
+
+				if (!this.Exact)
+				{
+					this.SqlCommand.CommandText += temp + "[ProvRates].[ServiceSeqNum] = 0";
+				}
+			}
+
+			// Reset sets the string criteria to null, and null != "" is true, so these blocks run
+			// even for unset values.
+			if (this.PrCode != "")
+			{
+				this.AddEqualsClause("[ProvRates].[PrCode]", PrCode);
+
+				if (!this.Exact)
+				{
+					this.SqlCommand.CommandText += temp + "[ProvRates].[PrCode] = ''";
+				}
+			}
+
+			if(this.JobType != 0)
+			{
+				AddEqualsClause("[ProvRates].[JobType]", JobType);
+
+				if (!this.Exact)
+				{
+					this.SqlCommand.CommandText += temp + "[ProvRates].[JobType] = 0";
+				}
+			}
+
+			if (this.JobCity != "")
+			{
+				AddEqualsClause("[ProvRates].[JobCity]", JobCity);
+
+				if (!this.Exact)
+				{
+					this.SqlCommand.CommandText += temp + "[ProvRates].[JobCity] = ''";
+				}
+			}
+
+			if (this.JobState != "")
+			{
+				AddEqualsClause("[ProvRates].[JobState]", JobState);
+
+				if (!this.Exact)
+				{
+					this.SqlCommand.CommandText += temp + "[ProvRates].[JobState] = ''";
+				}
+			}
+
+			if (this.JobZip != "")
+			{
+				AddEqualsClause("[ProvRates].[JobZipCode]", JobZip);
+				
+				if (!this.Exact)
+				{
+					this.SqlCommand.CommandText += temp + "[ProvRates].[JobZipCode] = ''";
+				}
+			}
+
+			// Each unchecked type box excludes that rate type (0 general, 1 certified, 2 union).
+			// With all three unchecked, no rows are returned.
+			if(!this.General)
+			{
+				this.SqlCommand.CommandText += " AND [ProvRates].[Type] != 0";
+				this.FilterActive = true;
+			}
+
+			if (!this.Certified)
+			{
+				this.SqlCommand.CommandText += " AND [ProvRates].[Type] != 1";
+				this.FilterActive = true;
+			}
+
+			if (!this.Union)
+			{
+				this.SqlCommand.CommandText += " AND [ProvRates].[Type] != 2";
+				this.FilterActive = true;
+			}
+
+			// With Active unchecked, only inactive rates are listed. With it checked, both active
+			// and inactive rates are listed.
+			if(!this.Active)
+			{
+				this.SqlCommand.CommandText += " AND [ProvRates].[Inactive] = 1";
+				this.FilterActive = true;
+			}
+		}
+	}
+}

@@ -1,0 +1,9 @@
+namespace Zenlavo.Model.Flags {
+    /// <summary>
+    /// QtyAvailable is 0 and therefore the default.
+    /// </summary>
+    public enum CapacityType {
+        QtyAvailable,
+        CrewsAvailable,
+    }
+}

@@ -1,0 +1,10 @@
+namespace Zenlavo.Model.Flags {
+    /// <summary>
+    /// NotRequired is 0 and the default; AlwaysRequired is 2.
+    /// </summary>
+    public enum ContractTypeRequired {
+        NotRequired,
+        NewOrdersOnly,
+        AlwaysRequired,
+    }
+}

@@ -1,0 +1,10 @@
+namespace Zenlavo.Model.Flags {
+    /// <summary>
+    /// No is 0, so an unset value means no.
+    /// </summary>
+    public enum CutProvRecsValue {
+        No,
+        Cut,
+        Delivered,
+    }
+}

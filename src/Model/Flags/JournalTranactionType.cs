@@ -1,0 +1,8 @@
+namespace Zenlavo.Model.Flags {
+    public enum JournalTranactionType {
+        Unknown,
+        Debit,
+        Credit,
+        DebitandCredit
+    }
+}

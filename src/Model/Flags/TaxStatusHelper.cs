@@ -1,0 +1,41 @@
+using System;
+
+using Zenlavo.Database;
+
+namespace Zenlavo.Model.Flags
+{
+    public static class TaxStatusHelper
+    {
+        /// <summary>
+        /// A null status throws on Trim. Input is trimmed and upper-cased before matching. "E"
+        /// depends on the configured country. Anything unrecognised, not only "T", falls back to
+        /// Tax.
+        /// </summary>
+        public static TaxStatus GetTaxStatus(string status)
+        {
+            switch (status.Trim().ToUpper())
+            {
+                case "E": return DbLogon.SystemConfiguration.CommonSettings.CountryCode == Country.Canada ? TaxStatus.CanadaPST : TaxStatus.Exempt;
+                case "G": return TaxStatus.CanadaGST;
+                case "B": return TaxStatus.CanadaAll;
+                case "R": return TaxStatus.Resale;
+                case "T":
+                default:
+                    return TaxStatus.Tax;
+            }
+        }
+
+        public static string GetTaxStatusString(TaxStatus taxStatus)
+        {
+            // CanadaGST, CanadaAll and Resale all collapse to "R", so reading this string back
+            // with GetTaxStatus gives Resale, not the Canada status.
+            switch (taxStatus)
+            {
+                case TaxStatus.Tax: return "T";
+                case TaxStatus.Exempt:
+                case TaxStatus.CanadaPST: return "E";
+                default: return "R";
+            }
+        }
+    }
+}

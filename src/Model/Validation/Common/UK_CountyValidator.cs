@@ -1,0 +1,62 @@
+#region Directives
+using Zenlavo.BusinessLogic.Common;
+
+#endregion
+
+namespace Zenlavo.Model.Validation.Common {
+    /// <summary>
+    /// Class is resposible for validating that all properties are not null prior to performing insert/update operations.
+    /// </summary>
+    public class UK_CountyValidator : AbstractDataValidator {
+        #region Fields
+        /// <summary>
+        /// County record under validation; only Save and Insert read it.
+        /// </summary>
+        private Zenlavo.Model.Common.UK_County _uK_County;
+
+        #endregion
+
+        #region Methods
+        #region Instance
+        public UK_CountyValidator(Zenlavo.Model.Common.UK_County uK_County)
+            : base(uK_County) {
+            _uK_County = uK_County;
+        }
+        /// <summary>
+        /// Validates insert/update/delete operations.
+        /// </summary>
+        /// <param name="operation">The model operation to check the data object against.</param>
+        /// <returns>The results of the validations.</returns>
+        public override ValidationResultList Validate(ModelOperation operation) {
+            ValidationResultList results = new ValidationResultList(operation, _uK_County);
+            // Update and Delete add no messages here, and the base validator is never called for
+            // this type.
+            if (operation == ModelOperation.Save || operation == ModelOperation.Insert) {
+                // Any match on the county name counts as a clash, including the record's own row,
+                // so re-saving an unchanged county also reports a duplicate.
+                Zenlavo.Model.Common.UK_County match = Zenlavo.Model.Common.UK_County.GetMatch(_uK_County.County);
+                if (operation == ModelOperation.Insert && match != null) {
+                    results.AddResult("County", "County must be unique");
+                }
+                else if (operation == ModelOperation.Save && match != null) {
+                    results.AddResult("County", "County must be unique");
+                }
+
+                // Same rule for the abbreviation: any existing row with it is reported, whether or
+                // not it is this record.
+                Zenlavo.Model.Common.UK_County duplicateAbbreviation =Zenlavo.Model.Common.UK_County.DuplicateAbbreviation(_uK_County.Abbreviation);
+                if (operation == ModelOperation.Insert &&  duplicateAbbreviation != null) {
+                    results.AddResult("Abbreviation", "Abbreviation must be unique");
+                }
+                else if (operation == ModelOperation.Save &&   duplicateAbbreviation != null) {
+                    results.AddResult("Abbreviation", "Abbreviation must be unique");
+                }
+
+            }
+
+            return results;
+        }
+        #endregion
+        #endregion
+    }
+}

@@ -1,0 +1,17 @@
+using System.Data.SqlClient;
+using NLog;
+using Zenlavo.Comparers;
+using Zenlavo.Database;
+using Zenlavo.Model.Common;
+using Zenlavo.Reports;
+using Zenlavo.Utility;
+
+namespace Zenlavo.Repositories;
+
+/// <summary>
+/// Currently holds only a class logger.
+/// </summary>
+public class JournalRepository
+{
+    private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(JournalRepository));
+}

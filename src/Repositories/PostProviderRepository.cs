@@ -1,0 +1,13 @@
+using Zenlavo.Manager;
+using Zenlavo.Model.Common;
+using Zenlavo.Model.Types;
+using System.Data.SqlClient;
+
+namespace Zenlavo.Repositories;
+
+/// <summary>
+/// Has no members.
+/// </summary>
+public class PostProviderRepository
+{
+}

@@ -1,0 +1,12 @@
+using Zenlavo.Model.Common;
+using Zenlavo.Model.Types;
+using System.Data.SqlClient;
+
+namespace Zenlavo.Repositories;
+
+/// <summary>
+/// Has no members.
+/// </summary>
+public class PreparePayrollRepository
+{
+}
