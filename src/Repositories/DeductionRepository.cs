@@ -79,7 +79,7 @@ namespace Zenlavo.Repositories
             using (SqlCommand cmd = DbLogon.SqlCommand)
             {
                 cmd.CommandText = "SELECT COUNT(*) FROM Deductions WHERE ([PerSeqNum] = 0) ";
-                SqlHelper.AddSqlInClause(cmd, "@AccountCodes", "[Act]", accountCodes, includeAnd: true, numeric: false);
+                SqlHelper.AddSqlInClause(cmd, "@AccountCodes", "[Act]", accountCodes, prependAnd: true);
                 contains = SqlHelper.ExecuteScalar<int>(cmd, 0) > 0;
             }
             return contains;

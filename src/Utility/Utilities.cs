@@ -24,6 +24,15 @@ namespace Zenlavo.Utility
         private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(Utilities));
         #endregion
 
+        /// <summary>
+        /// How much of a command the execution helpers write to the log.
+        /// </summary>
+        public enum VerbosityLevel
+        {
+            NONE,
+            COMMANDS
+        }
+
         #region P/Invokes
         [DllImport("kernel32.dll", EntryPoint = "GetWindowsDirectory", CharSet = CharSet.Auto, SetLastError = true)]
         static extern uint GetWindowsDirectory(StringBuilder lpBuffer, uint uSize);
@@ -204,7 +213,7 @@ namespace Zenlavo.Utility
         /// <param name="value">The integer to convert</param>
         /// <param name="defaultValue">The value to return if the conversion fails</param>
         /// <returns></returns>
-        public static T IntToEnum<T>(int value, T defaultValue) where T : struct, IConvertible
+        public static T IntToEnum<T>(this int value, T defaultValue) where T : struct, IConvertible
         {
             T eValue = defaultValue;
             try { eValue = (T)Enum.Parse(typeof(T), Enum.GetName(typeof(T), value)); }
@@ -227,7 +236,7 @@ namespace Zenlavo.Utility
             return eValue;
         }
 
-        public static string EnumToString<T>(T value) where T : struct, IConvertible
+        public static string EnumToString<T>(this T value) where T : struct, IConvertible
         {
             return Enum.GetName(typeof(T), value);
         }
@@ -293,7 +302,7 @@ namespace Zenlavo.Utility
         /// <param name="value"></param>
         /// <param name="defaultValue"></param>
         /// <returns></returns>
-        public static T ConvertType<T>(object value, T defaultValue)
+        public static T ConvertType<T>(this object value, T defaultValue = default(T))
         {
             T result = defaultValue;
             try
@@ -392,7 +401,7 @@ namespace Zenlavo.Utility
             else return "no";
         }
 
-        public static string EvalString(string str, bool onlyTrimEnd = false)
+        public static string EvalString(this string str, bool onlyTrimEnd = false)
         {
             return EvalStringIgnoreTab(str);
         }
@@ -401,7 +410,7 @@ namespace Zenlavo.Utility
         /// </summary>
         /// <param name="str"></param>
         /// <returns></returns>
-        public static string EvalStringIgnoreTab(string str)
+        public static string EvalStringIgnoreTab(this string str)
         {
             if (string.IsNullOrEmpty(str))
             {
@@ -693,7 +702,7 @@ namespace Zenlavo.Utility
         /// <param name="inSource"></param>
         /// <param name="inListToCheck"></param>
         /// <returns></returns>
-        public static bool Inlist(object inSource, params object[] inListToCheck)
+        public static bool Inlist(this object inSource, params object[] inListToCheck)
         {
             bool bReturn = false;
             if (inListToCheck.Length > 0)

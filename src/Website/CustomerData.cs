@@ -123,8 +123,8 @@ namespace Zenlavo.Website
                                   VALUES (@CustSeqNum, @Name, @Email, 0)";
 
                     z.AddWithValue("@CustSeqNum", zenlavoCustomerSeqnum);
-                    z.AddWithValue("@Name", System.Data.SqlDbType.VarChar, aMax: 512, aValue: name);
-                    z.AddWithValue("@Email", System.Data.SqlDbType.VarChar, aMax: 512, aValue: zendeskEmail);
+                    z.AddWithValue("@Name", System.Data.SqlDbType.VarChar, 512, name);
+                    z.AddWithValue("@Email", System.Data.SqlDbType.VarChar, 512, zendeskEmail);
 
                     rtrn = z.ExecuteInsertWithErrorReporting();
                 }

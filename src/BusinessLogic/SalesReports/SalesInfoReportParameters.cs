@@ -90,7 +90,7 @@ namespace Zenlavo.BusinessLogic.SalesReports
 
             // Store filtering is left to SqlHelper, which is passed the whole list with no count
             // check here.
-            SqlHelper.AddSqlInClause(command, "@Store", "A.[Store]", Stores, includeCommaPrefix: true);
+            SqlHelper.AddSqlInClause(command, "@Store", "A.[Store]", Stores, prependAnd: true);
 
             // The null-conditional makes a null list count as empty, and an empty list adds no
             // salesperson filter.
@@ -106,11 +106,11 @@ namespace Zenlavo.BusinessLogic.SalesReports
                 command.CommandText += $") ";
             }
 
-            SqlHelper.AddSqlInClause(command, "@CustomerType", "A.[JobType]", CustomerTypes, includeCommaPrefix: true);
-            SqlHelper.AddSqlInClause(command, "@AdSources", "A.[AdSource]", AdSources, includeCommaPrefix: true);
-            SqlHelper.AddSqlInClause(command, "@ContractType", "A.[ContractType]", ContractTypes, includeCommaPrefix: true);
-            SqlHelper.AddSqlInClause(command, "@OrderType", "A.[OrderType]", OrderTypes, includeCommaPrefix: true);
-            SqlHelper.AddSqlInClause(command, "@ServiceType", "A.[ServiceType]", ServiceTypes, includeCommaPrefix: true);
+            SqlHelper.AddSqlInClause(command, "@CustomerType", "A.[JobType]", CustomerTypes, prependAnd: true);
+            SqlHelper.AddSqlInClause(command, "@AdSources", "A.[AdSource]", AdSources, prependAnd: true);
+            SqlHelper.AddSqlInClause(command, "@ContractType", "A.[ContractType]", ContractTypes, prependAnd: true);
+            SqlHelper.AddSqlInClause(command, "@OrderType", "A.[OrderType]", OrderTypes, prependAnd: true);
+            SqlHelper.AddSqlInClause(command, "@ServiceType", "A.[ServiceType]", ServiceTypes, prependAnd: true);
 
             // A blank or whitespace-only name means no customer filter. Otherwise the match is on
             // the whole name.

@@ -259,7 +259,7 @@ namespace Zenlavo.JsonModel.Legacy {
 
 					// A null or empty store list means every store is included.
 					if (stores != null && stores.Count > 0) {
-						SqlHelper.AddSqlInClause(cmd, "Store", "Store_Loc", stores, addAnd: true, addWhere: false);
+						SqlHelper.AddSqlInClause(cmd, "Store", "Store_Loc", stores, prependAnd: true);
 					}
 
 					SqlHelper.DumpSqlCommand(cmd, false);

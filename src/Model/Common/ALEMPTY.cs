@@ -164,7 +164,7 @@ namespace Zenlavo.Model.Common
         /// </summary>
         private void Init(SqlDataReader rs)
         {
-            Area = _area = EvalStringIgnoreTab(rs.GetString(0));
+            Area = _area = Utilities.EvalStringIgnoreTab(rs.GetString(0));
             Length = _length = rs.GetDouble(1);
             Qty = _qty = rs.GetDouble(2);
             TQty = _tQty = rs.GetDouble(3);
@@ -172,14 +172,14 @@ namespace Zenlavo.Model.Common
             SeqNum = _seqNum = rs.GetInt32(5);
             CreateDate = _createDate = Date.DateFromString(rs.GetString(6));
             CreateTime = _createTime = rs.GetInt32(7);
-            CreatorName = _creatorName = EvalStringIgnoreTab(rs.GetString(8));
+            CreatorName = _creatorName = Utilities.EvalStringIgnoreTab(rs.GetString(8));
             LastEditDate = _lastEditDate = Date.DateFromString(rs.GetString(9));
             LastEditTime = _lastEditTime = rs.GetInt32(10);
-            LastEditorName = _lastEditorName = EvalStringIgnoreTab(rs.GetString(11));
-            Notes = _notes = EvalStringIgnoreTab(rs.GetString(12));
-            InsertedBy = _insertedBy = EvalStringIgnoreTab(rs.GetString(13));
+            LastEditorName = _lastEditorName = Utilities.EvalStringIgnoreTab(rs.GetString(11));
+            Notes = _notes = Utilities.EvalStringIgnoreTab(rs.GetString(12));
+            InsertedBy = _insertedBy = Utilities.EvalStringIgnoreTab(rs.GetString(13));
             InsertedDateTime = _insertedDateTime = SqlHelper.GetNullableDate(rs, 14);
-            LastChangedBy = _lastChangedBy = EvalStringIgnoreTab(rs.GetString(15));
+            LastChangedBy = _lastChangedBy = Utilities.EvalStringIgnoreTab(rs.GetString(15));
             LastChangedDateTime = _lastChangedDateTime = SqlHelper.GetNullableDate(rs, 16);
         }
 

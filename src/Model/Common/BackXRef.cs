@@ -392,7 +392,7 @@ namespace Zenlavo.Model.Common
                 using (SqlCommand cmd = DbLogon.SqlCommand)
                 {
                     cmd.CommandText = BackXRef.BASE_QUERY + "WHERE ";
-                    SqlHelper.AddSqlInClause<int>(cmd, "@Param", "[SeqNum]", SeqNum, doEvalSqlString: false, useNTextType: false);
+                    SqlHelper.AddSqlInClause<int>(cmd, "@Param", "[SeqNum]", SeqNum);
                     using (SqlDataReader rs = cmd.ExecuteReader())
                     {
                         while (rs.Read())

@@ -97,10 +97,10 @@ namespace Zenlavo.Model.Common
         private void Init(SqlDataReader rs)
         {
             SeqNum = _seqNum = rs.GetInt32(0);
-            Description = _description = EvalStringIgnoreTab(rs.GetString(1));
-            InsertedBy = _insertedBy = EvalStringIgnoreTab(rs.GetString(2));
+            Description = _description = Utilities.EvalStringIgnoreTab(rs.GetString(1));
+            InsertedBy = _insertedBy = Utilities.EvalStringIgnoreTab(rs.GetString(2));
             InsertedDateTime = _insertedDateTime = SqlHelper.GetNullableDate(rs, 3);
-            LastChangedBy = _lastChangedBy = EvalStringIgnoreTab(rs.GetString(4));
+            LastChangedBy = _lastChangedBy = Utilities.EvalStringIgnoreTab(rs.GetString(4));
             LastChangedDateTime = _lastChangedDateTime = SqlHelper.GetNullableDate(rs, 5);
         }
 
@@ -355,7 +355,7 @@ namespace Zenlavo.Model.Common
                 using (SqlCommand cmd = DbLogon.SqlCommand)
                 {
                     cmd.CommandText = BASE_QUERY + "WHERE ";
-                    SqlHelper.AddSqlInClause(cmd, "@Param", "[SeqNum]", SeqNum, isString: false, addNullWhenEmpty: false);
+                    SqlHelper.AddSqlInClause(cmd, "@Param", "[SeqNum]", SeqNum);
                     using (SqlDataReader rs = cmd.ExecuteReader())
                     {
                         while (rs.Read())

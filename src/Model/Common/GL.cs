@@ -282,77 +282,77 @@ namespace Zenlavo.Model.Common
 							if (Trans_Date != _trans_Date)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Trans_Date]=@Trans_Date";
-								AddWithValue(cmd, "@Trans_Date", Trans_Date);
+								SqlHelper.AddWithValue(cmd, "@Trans_Date", Trans_Date);
 								sqlUpdateCmd = true;
 								first = false;
 							}
 							if (Period != _period)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Period]=@Period";
-								AddWithValue(cmd, "@Period", Period);
+								SqlHelper.AddWithValue(cmd, "@Period", Period);
 								sqlUpdateCmd = true;
 								first = false;
 							}
 							if (Act_Code != _act_Code)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Act_Code]=@Act_Code";
-								AddWithValue(cmd, "@Act_Code", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, Act_Code));
+								SqlHelper.AddWithValue(cmd, "@Act_Code", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, Act_Code));
 								sqlUpdateCmd = true;
 								first = false;
 							}
 							if (Description != _description)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Description]=@Description";
-								AddWithValue(cmd, "@Description", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, Description));
+								SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, Description));
 								sqlUpdateCmd = true;
 								first = false;
 							}
 							if (Beg_Bal != _beg_Bal)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Beg_Bal]=@Beg_Bal";
-								AddWithValue(cmd, "@Beg_Bal", Beg_Bal);
+								SqlHelper.AddWithValue(cmd, "@Beg_Bal", Beg_Bal);
 								sqlUpdateCmd = true;
 								first = false;
 							}
 							if (Debit != _debit)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Debit]=@Debit";
-								AddWithValue(cmd, "@Debit", Debit);
+								SqlHelper.AddWithValue(cmd, "@Debit", Debit);
 								sqlUpdateCmd = true;
 								first = false;
 							}
 							if (Credit != _credit)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Credit]=@Credit";
-								AddWithValue(cmd, "@Credit", Credit);
+								SqlHelper.AddWithValue(cmd, "@Credit", Credit);
 								sqlUpdateCmd = true;
 								first = false;
 							}
 							if (End_Bal != _end_Bal)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[End_Bal]=@End_Bal";
-								AddWithValue(cmd, "@End_Bal", End_Bal);
+								SqlHelper.AddWithValue(cmd, "@End_Bal", End_Bal);
 								sqlUpdateCmd = true;
 								first = false;
 							}
 							if (Trans_Type != _trans_Type)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Trans_Type]=@Trans_Type";
-								AddWithValue(cmd, "@Trans_Type", SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(false, true, Trans_Type));
+								SqlHelper.AddWithValue(cmd, "@Trans_Type", SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(false, true, Trans_Type));
 								sqlUpdateCmd = true;
 								first = false;
 							}
 							if (Store_Loc != _store_Loc)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Store_Loc]=@Store_Loc";
-								AddWithValue(cmd, "@Store_Loc", Store_Loc);
+								SqlHelper.AddWithValue(cmd, "@Store_Loc", Store_Loc);
 								sqlUpdateCmd = true;
 								first = false;
 							}
 							//End Build Cmd Text
 
 							cmd.CommandText += " WHERE [SeqNum]=@SeqNum ";
-							AddWithValue(cmd, "@SeqNum", SeqNum);
+							SqlHelper.AddWithValue(cmd, "@SeqNum", SeqNum);
 							// A null LastChangedDateTime has to be matched with IS NULL, because
 							// "= NULL" never matches in SQL.
 							if (!LastChangedDateTime.HasValue)
@@ -360,7 +360,7 @@ namespace Zenlavo.Model.Common
 							else
 							{
 								cmd.CommandText += "AND [LastChangedDateTime]=@LastChangedDateTime";
-								AddWithValue(cmd, "@LastChangedDateTime", LastChangedDateTime.Value);
+								SqlHelper.AddWithValue(cmd, "@LastChangedDateTime", LastChangedDateTime.Value);
 							}
 
 							// When no column changed, no statement is sent at all, but PostSave
@@ -369,7 +369,7 @@ namespace Zenlavo.Model.Common
 							{
 								// The update is expected to affect exactly one row. Zero rows
 								// means the key or the last-change time no longer matches.
-								SqlResponse srUpdate = ExecuteUpdateWithErrorReporting(cmd, 1);
+								SqlResponse srUpdate = SqlHelper.ExecuteUpdateWithErrorReporting(cmd, 1);
 
 								opResponse.AddResult("Save", srUpdate);
 								if (!srUpdate.IsError)
@@ -408,18 +408,18 @@ namespace Zenlavo.Model.Common
 							+ " VALUES "
 							+ "(@Trans_Date,@Period,@Act_Code,@Description,@Beg_Bal,@Debit,@Credit,@End_Bal,@Trans_Type,@Store_Loc)";
 
-							AddWithValue(cmd, "@Trans_Date", Trans_Date); //2
-							AddWithValue(cmd, "@Period", Period); //3
-							AddWithValue(cmd, "@Act_Code", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, Act_Code)); //4
-							AddWithValue(cmd, "@Description", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, Description)); //5
-							AddWithValue(cmd, "@Beg_Bal", Beg_Bal); //6
-							AddWithValue(cmd, "@Debit", Debit); //7
-							AddWithValue(cmd, "@Credit", Credit); //8
-							AddWithValue(cmd, "@End_Bal", End_Bal); //9
-							AddWithValue(cmd, "@Trans_Type", SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(false, true, Trans_Type)); //10
-							AddWithValue(cmd, "@Store_Loc", Store_Loc); //11
+							SqlHelper.AddWithValue(cmd, "@Trans_Date", Trans_Date); //2
+							SqlHelper.AddWithValue(cmd, "@Period", Period); //3
+							SqlHelper.AddWithValue(cmd, "@Act_Code", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, Act_Code)); //4
+							SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, Description)); //5
+							SqlHelper.AddWithValue(cmd, "@Beg_Bal", Beg_Bal); //6
+							SqlHelper.AddWithValue(cmd, "@Debit", Debit); //7
+							SqlHelper.AddWithValue(cmd, "@Credit", Credit); //8
+							SqlHelper.AddWithValue(cmd, "@End_Bal", End_Bal); //9
+							SqlHelper.AddWithValue(cmd, "@Trans_Type", SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(false, true, Trans_Type)); //10
+							SqlHelper.AddWithValue(cmd, "@Store_Loc", Store_Loc); //11
 
-							SqlResponse srInsert = ExecuteInsertWithIdentityWithErrorReporting(cmd);
+							SqlResponse srInsert = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
 							opResponse.AddResult("Save", srInsert);
 							if (!srInsert.IsError)
 							{
@@ -456,7 +456,7 @@ namespace Zenlavo.Model.Common
 					// This lookup uses the SeqNum property, not the cached value, so it reads
 					// whichever row the object currently points to.
 					cmd.CommandText = BASE_QUERY + "WHERE [SeqNum]=@SeqNum";
-					AddWithValue(cmd, "@SeqNum", SeqNum);
+					SqlHelper.AddWithValue(cmd, "@SeqNum", SeqNum);
 					using (var rs = cmd.ExecuteReader())
 					{
 						if (rs.Read())
@@ -488,7 +488,7 @@ namespace Zenlavo.Model.Common
 				using (SqlCommand cmd = SqlCommand)
 				{
 					cmd.CommandText = BASE_QUERY + "WHERE [SeqNum]=@SeqNum";
-					AddWithValue(cmd, "@SeqNum", SeqNum);
+					SqlHelper.AddWithValue(cmd, "@SeqNum", SeqNum);
 					using (SqlDataReader rs = cmd.ExecuteReader())
 					{
 						if (rs.Read())
@@ -520,7 +520,7 @@ namespace Zenlavo.Model.Common
 				using (SqlCommand cmd = SqlCommand)
 				{
 					cmd.CommandText = BASE_QUERY + "WHERE ";
-					AddSqlInClause<int>(cmd, "@Param", "[SeqNum]", SeqNum, false, false);
+					SqlHelper.AddSqlInClause<int>(cmd, "@Param", "[SeqNum]", SeqNum, false, false);
 					using (SqlDataReader rs = cmd.ExecuteReader())
 					{
 						while (rs.Read())
@@ -581,11 +581,11 @@ namespace Zenlavo.Model.Common
 					{
 						cmd.CommandText = "DELETE FROM [dbo].[GL] WHERE [SeqNum]=@SeqNum";
 
-						AddWithValue(cmd, "@SeqNum", SeqNum);
+						SqlHelper.AddWithValue(cmd, "@SeqNum", SeqNum);
 
 						// PostDelete runs whether or not the delete succeeded. The reset below
 						// happens only on success.
-						SqlResponse srDelete = ExecuteDeleteWithErrorReporting(cmd);
+						SqlResponse srDelete = SqlHelper.ExecuteDeleteWithErrorReporting(cmd);
 						opResponse.AddResult("Delete", srDelete);
 						PostDelete(opResponse);
 						if (!srDelete.IsError)

@@ -115,13 +115,13 @@ namespace Zenlavo.Model.Common
 			// Ordinals 0 to 8 must stay in step with the SELECT list in BASE_QUERY; adding or
 			// reordering a column there shifts every index here.
 			SeqNum = _seqNum = rs.GetInt32(0);
-			DisplayID = _displayID = EvalStringIgnoreTab(rs.GetString(1));
-			DisplayName = _displayName = EvalStringIgnoreTab(rs.GetString(2));
-			DivisionName = _divisionName = EvalStringIgnoreTab(rs.GetString(3));
-			DivisionCode = _divisionCode = EvalStringIgnoreTab(rs.GetString(4));
-			InsertedBy = _insertedBy = EvalStringIgnoreTab(rs.GetString(5));
+			DisplayID = _displayID = Utilities.EvalStringIgnoreTab(rs.GetString(1));
+			DisplayName = _displayName = Utilities.EvalStringIgnoreTab(rs.GetString(2));
+			DivisionName = _divisionName = Utilities.EvalStringIgnoreTab(rs.GetString(3));
+			DivisionCode = _divisionCode = Utilities.EvalStringIgnoreTab(rs.GetString(4));
+			InsertedBy = _insertedBy = Utilities.EvalStringIgnoreTab(rs.GetString(5));
 			InsertedDateTime = _insertedDateTime = rs.GetNullableDate(6);
-			LastChangedBy = _lastChangedBy = EvalStringIgnoreTab(rs.GetString(7));
+			LastChangedBy = _lastChangedBy = Utilities.EvalStringIgnoreTab(rs.GetString(7));
 			LastChangedDateTime = _lastChangedDateTime = rs.GetNullableDate(8);
 		}
 		

@@ -122,16 +122,16 @@ namespace Zenlavo.Model.Common
             // throws, so these string columns are read as if never null; only the two date columns
             // allow null.
             SeqNum = _seqNum = rs.GetInt32(0);
-            RevelationStyleNumber = _revelationStyleNumber = EvalStringIgnoreTab(rs.GetString(1));
-            SizeID = _sizeID = EvalStringIgnoreTab(rs.GetString(2));
-            Factor = _factor = EvalStringIgnoreTab(rs.GetString(3));
-            FromUnit = _fromUnit = EvalStringIgnoreTab(rs.GetString(4));
-            ToUnit = _toUnit = EvalStringIgnoreTab(rs.GetString(5));
-            SellMultiple = _sellMultiple = EvalStringIgnoreTab(rs.GetString(6));
-            PurchaseMultiple = _purchaseMultiple = EvalStringIgnoreTab(rs.GetString(7));
-            InsertedBy = _insertedBy = EvalStringIgnoreTab(rs.GetString(8));
+            RevelationStyleNumber = _revelationStyleNumber = Utilities.EvalStringIgnoreTab(rs.GetString(1));
+            SizeID = _sizeID = Utilities.EvalStringIgnoreTab(rs.GetString(2));
+            Factor = _factor = Utilities.EvalStringIgnoreTab(rs.GetString(3));
+            FromUnit = _fromUnit = Utilities.EvalStringIgnoreTab(rs.GetString(4));
+            ToUnit = _toUnit = Utilities.EvalStringIgnoreTab(rs.GetString(5));
+            SellMultiple = _sellMultiple = Utilities.EvalStringIgnoreTab(rs.GetString(6));
+            PurchaseMultiple = _purchaseMultiple = Utilities.EvalStringIgnoreTab(rs.GetString(7));
+            InsertedBy = _insertedBy = Utilities.EvalStringIgnoreTab(rs.GetString(8));
             InsertedDateTime = _insertedDateTime = SqlHelper.GetNullableDate(rs, 9);
-            LastChangedBy = _lastChangedBy = EvalStringIgnoreTab(rs.GetString(10));
+            LastChangedBy = _lastChangedBy = Utilities.EvalStringIgnoreTab(rs.GetString(10));
             LastChangedDateTime = _lastChangedDateTime = SqlHelper.GetNullableDate(rs, 11);
         }
         /// <summary>

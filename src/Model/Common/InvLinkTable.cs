@@ -134,12 +134,12 @@ namespace Zenlavo.Model.Common
       // Column ordinals follow the column order of BASE_QUERY; changing that query means changing
       // these indexes too.
       SeqNum = _seqNum = rs.GetInt32(0);
-      ProdType = _prodType = EvalStringIgnoreTab(rs.GetString(1));
+      ProdType = _prodType = Utilities.EvalStringIgnoreTab(rs.GetString(1));
       Parent = _parent = rs.GetInt32(2);
       Child = _child = rs.GetInt32(3);
-      InsertedBy = _insertedBy = EvalStringIgnoreTab(rs.GetString(4));
+      InsertedBy = _insertedBy = Utilities.EvalStringIgnoreTab(rs.GetString(4));
       InsertedDateTime = _insertedDateTime = rs.GetNullableDate(5);
-      LastChangedBy = _lastChangedBy = EvalStringIgnoreTab(rs.GetString(6));
+      LastChangedBy = _lastChangedBy = Utilities.EvalStringIgnoreTab(rs.GetString(6));
       LastChangedDateTime = _lastChangedDateTime = rs.GetNullableDate(7);
     }
     /// <summary>Merges the specified invlinktable into this one (its

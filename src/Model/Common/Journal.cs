@@ -1017,7 +1017,7 @@ namespace Zenlavo.Model.Common
                     cmd.CommandText = Journal.BASE_QUERY + "WHERE ";
                     // The key list is expanded into an IN clause with one parameter per value,
                     // built from the "@Param" prefix.
-                    SqlHelper.AddSqlInClause(cmd, "@Param", "[SeqNum]", SeqNum, negate: false, precededByAnd: false);
+                    SqlHelper.AddSqlInClause(cmd, "@Param", "[SeqNum]", SeqNum, notIn: false, prependAnd: false);
                     using (SqlDataReader rs = cmd.ExecuteReader())
                     {
                         while (rs.Read())

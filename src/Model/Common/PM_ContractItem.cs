@@ -336,21 +336,21 @@ FROM [dbo].[PM_ContractItem] WITH(NOLOCK) ";
             PrGroup = _prGroup = rs.GetInt32(5);
             // Each value is written to both the cached field and the property, so a freshly read
             // object shows no pending changes.
-            Pr_Code = _pr_Code = EvalStringIgnoreTab(rs.GetString(6));
-            Supplier = _supplier = EvalStringIgnoreTab(rs.GetString(7));
-            Manufacturer = _manufacturer = EvalStringIgnoreTab(rs.GetString(8));
-            Style = _style = EvalStringIgnoreTab(rs.GetString(9));
-            Style_Num = _style_Num = EvalStringIgnoreTab(rs.GetString(10));
-            Color = _color = EvalStringIgnoreTab(rs.GetString(11));
-            Color_Num = _color_Num = EvalStringIgnoreTab(rs.GetString(12));
-            Units = _units = EvalStringIgnoreTab(rs.GetString(13));
+            Pr_Code = _pr_Code = Utilities.EvalStringIgnoreTab(rs.GetString(6));
+            Supplier = _supplier = Utilities.EvalStringIgnoreTab(rs.GetString(7));
+            Manufacturer = _manufacturer = Utilities.EvalStringIgnoreTab(rs.GetString(8));
+            Style = _style = Utilities.EvalStringIgnoreTab(rs.GetString(9));
+            Style_Num = _style_Num = Utilities.EvalStringIgnoreTab(rs.GetString(10));
+            Color = _color = Utilities.EvalStringIgnoreTab(rs.GetString(11));
+            Color_Num = _color_Num = Utilities.EvalStringIgnoreTab(rs.GetString(12));
+            Units = _units = Utilities.EvalStringIgnoreTab(rs.GetString(13));
             ContractPrice = _contractPrice = rs.GetDouble(14);
             Cost = _cost = rs.GetDouble(15);
             Store = _store = rs.GetInt32(16);
-            InsertedBy = _insertedBy = EvalStringIgnoreTab(rs.GetString(17));
-            InsertedDateTime = _insertedDateTime = GetNullableDate(rs, 18);
-            LastChangedBy = _lastChangedBy = EvalStringIgnoreTab(rs.GetString(19));
-            LastChangedDateTime = _lastChangedDateTime = GetNullableDate(rs, 20);
+            InsertedBy = _insertedBy = Utilities.EvalStringIgnoreTab(rs.GetString(17));
+            InsertedDateTime = _insertedDateTime = SqlHelper.GetNullableDate(rs, 18);
+            LastChangedBy = _lastChangedBy = Utilities.EvalStringIgnoreTab(rs.GetString(19));
+            LastChangedDateTime = _lastChangedDateTime = SqlHelper.GetNullableDate(rs, 20);
         }
 
         /// <summary>
@@ -709,35 +709,35 @@ FROM [dbo].[PM_ContractItem] WITH(NOLOCK) ";
                             if (ContractSeqNum != _contractSeqNum)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ContractSeqNum]=@ContractSeqNum";
-                                AddWithValue(cmd, "@ContractSeqNum", ContractSeqNum);
+                                SqlHelper.AddWithValue(cmd, "@ContractSeqNum", ContractSeqNum);
                                 testChangedOb = true;
                                 first = false;
                             }
                             if (PriceListSeqNum != _priceListSeqNum)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[PriceListSeqNum]=@PriceListSeqNum";
-                                AddWithValue(cmd, "@PriceListSeqNum", PriceListSeqNum);
+                                SqlHelper.AddWithValue(cmd, "@PriceListSeqNum", PriceListSeqNum);
                                 testChangedOb = true;
                                 first = false;
                             }
                             if (ColorSeqNum != _colorSeqNum)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ColorSeqNum]=@ColorSeqNum";
-                                AddWithValue(cmd, "@ColorSeqNum", ColorSeqNum);
+                                SqlHelper.AddWithValue(cmd, "@ColorSeqNum", ColorSeqNum);
                                 testChangedOb = true;
                                 first = false;
                             }
                             if (Line_Num != _line_Num)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Line_Num]=@Line_Num";
-                                AddWithValue(cmd, "@Line_Num", Line_Num);
+                                SqlHelper.AddWithValue(cmd, "@Line_Num", Line_Num);
                                 testChangedOb = true;
                                 first = false;
                             }
                             if (PrGroup != _prGroup)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[PrGroup]=@PrGroup";
-                                AddWithValue(cmd, "@PrGroup", PrGroup);
+                                SqlHelper.AddWithValue(cmd, "@PrGroup", PrGroup);
                                 testChangedOb = true;
                                 first = false;
                             }
@@ -746,7 +746,7 @@ FROM [dbo].[PM_ContractItem] WITH(NOLOCK) ";
                                 // Strings are sent as sized VarChar parameters, using the size
                                 // constants declared above.
                                 cmd.CommandText += (first ? "" : ",") + "[Pr_Code]=@Pr_Code";
-                                AddWithValue(cmd,
+                                SqlHelper.AddWithValue(cmd,
                                     "@Pr_Code", SqlDbType.VarChar, PR_CODE_SIZE, EvalSqlString(false, true, Pr_Code));
                                 testChangedOb = true;
                                 first = false;
@@ -754,7 +754,7 @@ FROM [dbo].[PM_ContractItem] WITH(NOLOCK) ";
                             if (Supplier != _supplier)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Supplier]=@Supplier";
-                                AddWithValue(cmd,
+                                SqlHelper.AddWithValue(cmd,
                                     "@Supplier", SqlDbType.VarChar, SUPPLIER_SIZE, EvalSqlString(false, true, Supplier));
                                 testChangedOb = true;
                                 first = false;
@@ -762,7 +762,7 @@ FROM [dbo].[PM_ContractItem] WITH(NOLOCK) ";
                             if (Manufacturer != _manufacturer)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Manufacturer]=@Manufacturer";
-                                AddWithValue(cmd,
+                                SqlHelper.AddWithValue(cmd,
                                     "@Manufacturer", SqlDbType.VarChar, MANUFACTURER_SIZE, EvalSqlString(false, true, Manufacturer));
                                 testChangedOb = true;
                                 first = false;
@@ -770,7 +770,7 @@ FROM [dbo].[PM_ContractItem] WITH(NOLOCK) ";
                             if (Style != _style)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Style]=@Style";
-                                AddWithValue(cmd,
+                                SqlHelper.AddWithValue(cmd,
                                     "@Style", SqlDbType.VarChar, STYLE_SIZE, EvalSqlString(false, true, Style));
                                 testChangedOb = true;
                                 first = false;
@@ -778,7 +778,7 @@ FROM [dbo].[PM_ContractItem] WITH(NOLOCK) ";
                             if (Style_Num != _style_Num)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Style_Num]=@Style_Num";
-                                AddWithValue(cmd,
+                                SqlHelper.AddWithValue(cmd,
                                     "@Style_Num", SqlDbType.VarChar, STYLE_NUM_SIZE, EvalSqlString(false, true, Style_Num));
                                 testChangedOb = true;
                                 first = false;
@@ -786,7 +786,7 @@ FROM [dbo].[PM_ContractItem] WITH(NOLOCK) ";
                             if (Color != _color)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Color]=@Color";
-                                AddWithValue(cmd,
+                                SqlHelper.AddWithValue(cmd,
                                     "@Color", SqlDbType.VarChar, COLOR_SIZE, EvalSqlString(false, true, Color));
                                 testChangedOb = true;
                                 first = false;
@@ -794,7 +794,7 @@ FROM [dbo].[PM_ContractItem] WITH(NOLOCK) ";
                             if (Color_Num != _color_Num)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Color_Num]=@Color_Num";
-                                AddWithValue(cmd,
+                                SqlHelper.AddWithValue(cmd,
                                     "@Color_Num", SqlDbType.VarChar, COLOR_NUM_SIZE, EvalSqlString(false, true, Color_Num));
                                 testChangedOb = true;
                                 first = false;
@@ -802,7 +802,7 @@ FROM [dbo].[PM_ContractItem] WITH(NOLOCK) ";
                             if (Units != _units)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Units]=@Units";
-                                AddWithValue(cmd,
+                                SqlHelper.AddWithValue(cmd,
                                     "@Units", SqlDbType.VarChar, UNITS_SIZE, EvalSqlString(false, true, Units));
                                 testChangedOb = true;
                                 first = false;
@@ -810,21 +810,21 @@ FROM [dbo].[PM_ContractItem] WITH(NOLOCK) ";
                             if (ContractPrice != _contractPrice)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ContractPrice]=@ContractPrice";
-                                AddWithValue(cmd, "@ContractPrice", ContractPrice);
+                                SqlHelper.AddWithValue(cmd, "@ContractPrice", ContractPrice);
                                 testChangedOb = true;
                                 first = false;
                             }
                             if (Cost != _cost)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Cost]=@Cost";
-                                AddWithValue(cmd, "@Cost", Cost);
+                                SqlHelper.AddWithValue(cmd, "@Cost", Cost);
                                 testChangedOb = true;
                                 first = false;
                             }
                             if (Store != _store)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Store]=@Store";
-                                AddWithValue(cmd, "@Store", Store);
+                                SqlHelper.AddWithValue(cmd, "@Store", Store);
                                 testChangedOb = true;
                                 first = false;
                             }
@@ -833,7 +833,7 @@ FROM [dbo].[PM_ContractItem] WITH(NOLOCK) ";
                             cmd.CommandText += " WHERE [SeqNum]=@SeqNum ";
                             // The key parameter is always added, even when no column changed and
                             // the statement is not executed.
-                            AddWithValue(cmd, "@SeqNum", SeqNum);
+                            SqlHelper.AddWithValue(cmd, "@SeqNum", SeqNum);
 
                             // LastChangedDateTime check to make sure we don't overwrite someones work
                             if (!LastChangedDateTime.HasValue)
@@ -847,14 +847,14 @@ FROM [dbo].[PM_ContractItem] WITH(NOLOCK) ";
                                 // The stored value must match exactly. A time altered by rounding
                                 // in the client would fail the check.
                                 cmd.CommandText += "AND [LastChangedDateTime]=@LastChangedDateTime";
-                                AddWithValue(cmd, "@LastChangedDateTime", (DateTime)LastChangedDateTime);
+                                SqlHelper.AddWithValue(cmd, "@LastChangedDateTime", (DateTime)LastChangedDateTime);
                             }
 
                             // if we have modifications, execute the update
                             if (testChangedOb)
                             {
                                 // Execute and report results
-                                SqlResponse result = ExecuteUpdateWithErrorReporting(cmd, 1);
+                                SqlResponse result = SqlHelper.ExecuteUpdateWithErrorReporting(cmd, 1);
                                 // The result is recorded whether or not a row was changed.
                                 response.AddResult("Save", result);
                                 // On a failed update, including a concurrency mismatch, the cache
@@ -891,25 +891,25 @@ FROM [dbo].[PM_ContractItem] WITH(NOLOCK) ";
                         {
                             // Insert
                             cmd.CommandText = "INSERT INTO [dbo].[PM_ContractItem] ([ContractSeqNum],[PriceListSeqNum],[ColorSeqNum],[Line_Num],[PrGroup],[Pr_Code],[Supplier],[Manufacturer],[Style],[Style_Num],[Color],[Color_Num],[Units],[ContractPrice],[Cost],[Store]) VALUES (@ContractSeqNum,@PriceListSeqNum,@ColorSeqNum,@Line_Num,@PrGroup,@Pr_Code,@Supplier,@Manufacturer,@Style,@Style_Num,@Color,@Color_Num,@Units,@ContractPrice,@Cost,@Store)";
-                            AddWithValue(cmd, "@ContractSeqNum", ContractSeqNum);
-                            AddWithValue(cmd, "@PriceListSeqNum", PriceListSeqNum);
-                            AddWithValue(cmd, "@ColorSeqNum", ColorSeqNum);
-                            AddWithValue(cmd, "@Line_Num", Line_Num);
-                            AddWithValue(cmd, "@PrGroup", PrGroup);
-                            AddWithValue(cmd, "@Pr_Code", SqlDbType.VarChar, PR_CODE_SIZE, EvalSqlString(false, true, Pr_Code));
-                            AddWithValue(cmd, "@Supplier", SqlDbType.VarChar, SUPPLIER_SIZE, EvalSqlString(false, true, Supplier));
-                            AddWithValue(cmd, "@Manufacturer", SqlDbType.VarChar, MANUFACTURER_SIZE, EvalSqlString(false, true, Manufacturer));
-                            AddWithValue(cmd, "@Style", SqlDbType.VarChar, STYLE_SIZE, EvalSqlString(false, true, Style));
-                            AddWithValue(cmd, "@Style_Num", SqlDbType.VarChar, STYLE_NUM_SIZE, EvalSqlString(false, true, Style_Num));
-                            AddWithValue(cmd, "@Color", SqlDbType.VarChar, COLOR_SIZE, EvalSqlString(false, true, Color));
-                            AddWithValue(cmd, "@Color_Num", SqlDbType.VarChar, COLOR_NUM_SIZE, EvalSqlString(false, true, Color_Num));
-                            AddWithValue(cmd, "@Units", SqlDbType.VarChar, UNITS_SIZE, EvalSqlString(false, true, Units));
-                            AddWithValue(cmd, "@ContractPrice", ContractPrice);
-                            AddWithValue(cmd, "@Cost", Cost);
-                            AddWithValue(cmd, "@Store", Store);
+                            SqlHelper.AddWithValue(cmd, "@ContractSeqNum", ContractSeqNum);
+                            SqlHelper.AddWithValue(cmd, "@PriceListSeqNum", PriceListSeqNum);
+                            SqlHelper.AddWithValue(cmd, "@ColorSeqNum", ColorSeqNum);
+                            SqlHelper.AddWithValue(cmd, "@Line_Num", Line_Num);
+                            SqlHelper.AddWithValue(cmd, "@PrGroup", PrGroup);
+                            SqlHelper.AddWithValue(cmd, "@Pr_Code", SqlDbType.VarChar, PR_CODE_SIZE, EvalSqlString(false, true, Pr_Code));
+                            SqlHelper.AddWithValue(cmd, "@Supplier", SqlDbType.VarChar, SUPPLIER_SIZE, EvalSqlString(false, true, Supplier));
+                            SqlHelper.AddWithValue(cmd, "@Manufacturer", SqlDbType.VarChar, MANUFACTURER_SIZE, EvalSqlString(false, true, Manufacturer));
+                            SqlHelper.AddWithValue(cmd, "@Style", SqlDbType.VarChar, STYLE_SIZE, EvalSqlString(false, true, Style));
+                            SqlHelper.AddWithValue(cmd, "@Style_Num", SqlDbType.VarChar, STYLE_NUM_SIZE, EvalSqlString(false, true, Style_Num));
+                            SqlHelper.AddWithValue(cmd, "@Color", SqlDbType.VarChar, COLOR_SIZE, EvalSqlString(false, true, Color));
+                            SqlHelper.AddWithValue(cmd, "@Color_Num", SqlDbType.VarChar, COLOR_NUM_SIZE, EvalSqlString(false, true, Color_Num));
+                            SqlHelper.AddWithValue(cmd, "@Units", SqlDbType.VarChar, UNITS_SIZE, EvalSqlString(false, true, Units));
+                            SqlHelper.AddWithValue(cmd, "@ContractPrice", ContractPrice);
+                            SqlHelper.AddWithValue(cmd, "@Cost", Cost);
+                            SqlHelper.AddWithValue(cmd, "@Store", Store);
 
                             // Execute and report results
-                            SqlResponse result = ExecuteInsertWithIdentityWithErrorReporting(cmd);
+                            SqlResponse result = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
                             // The result is recorded before the identity is applied or the object
                             // refreshed.
                             response.AddResult("Save", result);
@@ -958,7 +958,7 @@ FROM [dbo].[PM_ContractItem] WITH(NOLOCK) ";
                 {
                     // BASE_QUERY ends with a space, so the WHERE can be appended directly.
                     cmd.CommandText = BASE_QUERY + @"WHERE [SeqNum]=@SeqNum";
-                    AddWithValue(cmd, "@SeqNum", SeqNum);
+                    SqlHelper.AddWithValue(cmd, "@SeqNum", SeqNum);
                     using (SqlDataReader rs = cmd.ExecuteReader())
                     {
                         if (rs.Read())
@@ -995,7 +995,7 @@ FROM [dbo].[PM_ContractItem] WITH(NOLOCK) ";
                 using (SqlCommand cmd = Database.DbLogon.SqlCommand)
                 {
                     cmd.CommandText = BASE_QUERY + @"WHERE [SeqNum]=@SeqNum";
-                    AddWithValue(cmd, "@SeqNum", SeqNum);
+                    SqlHelper.AddWithValue(cmd, "@SeqNum", SeqNum);
                     using (SqlDataReader rs = cmd.ExecuteReader())
                     {
                         // Only the first row is used.
@@ -1035,7 +1035,7 @@ FROM [dbo].[PM_ContractItem] WITH(NOLOCK) ";
                     cmd.CommandText = BASE_QUERY + @"WHERE ";
                     // The IN clause is built from the list, with one parameter per value based on
                     // the "@Param" prefix.
-                    AddSqlInClause(cmd, "@Param", "[SeqNum]", SeqNum);
+                    SqlHelper.AddSqlInClause(cmd, "@Param", "[SeqNum]", SeqNum);
                     using (SqlDataReader rs = cmd.ExecuteReader())
                     {
                         // Rows come back in whatever order the server returns them, not in the
@@ -1122,10 +1122,10 @@ FROM [dbo].[PM_ContractItem] WITH(NOLOCK) ";
                     {
                         // Delete
                         cmd.CommandText = "DELETE FROM [dbo].[PM_ContractItem] WHERE [SeqNum]=@SeqNum";
-                        AddWithValue(cmd, "@SeqNum", SeqNum);
+                        SqlHelper.AddWithValue(cmd, "@SeqNum", SeqNum);
 
                         // Execute and report results
-                        SqlResponse result = ExecuteDeleteWithErrorReporting(cmd);
+                        SqlResponse result = SqlHelper.ExecuteDeleteWithErrorReporting(cmd);
                         response.AddResult("Delete", result);
                         // Postdelete
                         PostDelete(response);
@@ -1206,7 +1206,7 @@ FROM [dbo].[PM_ContractItem] WITH(NOLOCK) ";
                     cmd.CommandText = BASE_QUERY + "WHERE [PM_ContractItem].[ContractSeqNum]=@Contract";
                     // A null contract throws here, inside the try, so the caller gets an empty
                     // list instead of an exception.
-                    AddWithValue(cmd, "@Contract", contract.SeqNum);
+                    SqlHelper.AddWithValue(cmd, "@Contract", contract.SeqNum);
                     using (SqlDataReader rs = cmd.ExecuteReader())
                     {
                         while (rs.Read())

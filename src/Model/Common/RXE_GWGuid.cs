@@ -242,7 +242,7 @@ namespace Zenlavo.Model.Common
 			try {
 				using (SqlCommand command = DbLogon.SqlCommand) {
 					command.CommandText = BASE_QUERY + "WHERE ";
-					SqlHelper.AddSqlInClause(command, "@Param", "[SeqNum]", SeqNum, caseSensitive: false);
+					SqlHelper.AddSqlInClause(command, "@Param", "[SeqNum]", SeqNum);
 					using (SqlDataReader rs = command.ExecuteReader()) {
 						while (rs.Read()) {
 							result.Add(new RXE_GWGuid(rs));

@@ -82,16 +82,16 @@ namespace Zenlavo.Model.Common
         {
             SeqNum = _seqNum = rs.GetInt32(0);
             PersonID = _personID = rs.GetInt32(1);
-            PInv_Num = _pInv_Num = EvalStringIgnoreTab(rs.GetString(2));
-            RelatedInv_Num = _relatedInv_Num = EvalStringIgnoreTab(rs.GetString(3));
+            PInv_Num = _pInv_Num = Utilities.EvalStringIgnoreTab(rs.GetString(2));
+            RelatedInv_Num = _relatedInv_Num = Utilities.EvalStringIgnoreTab(rs.GetString(3));
             RelatedID = _relatedID = rs.GetInt32(4);
             // Action is stored as a byte and converted to bool, falling back to false if
             // conversion fails.
-            Action = _action = ConvertType<bool>((object)rs.GetByte(5), false);
+            Action = _action = Utilities.ConvertType<bool>((object)rs.GetByte(5), false);
             Date_Created = _date_Created = Date.DateFromString(rs.GetString(6));
-            InsertedBy = _insertedBy = EvalStringIgnoreTab(rs.GetString(7));
+            InsertedBy = _insertedBy = Utilities.EvalStringIgnoreTab(rs.GetString(7));
             InsertedDateTime = _insertedDateTime = SqlHelper.GetNullableDate(rs, 8);
-            LastChangedBy = _lastChangedBy = EvalStringIgnoreTab(rs.GetString(9));
+            LastChangedBy = _lastChangedBy = Utilities.EvalStringIgnoreTab(rs.GetString(9));
             LastChangedDateTime = _lastChangedDateTime = SqlHelper.GetNullableDate(rs, 10);
         }
 

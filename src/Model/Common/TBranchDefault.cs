@@ -1697,7 +1697,7 @@ namespace Zenlavo.Model.Common
 								// ExpectedRowsAffected: 1 turns a zero-row result into an error
 								// response. This is how a concurrency conflict, or a row deleted
 								// elsewhere, shows up to the caller.
-								SqlResponse saveResponse = SqlHelper.ExecuteUpdateWithErrorReporting(cmd, ExpectedRowsAffected: 1);
+								SqlResponse saveResponse = SqlHelper.ExecuteUpdateWithErrorReporting(cmd, expectedRowsAffected: 1);
 								operationResponseList.AddResult(@"Save", saveResponse);
 								if (!saveResponse.IsError)
 								{

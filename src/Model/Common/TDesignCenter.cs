@@ -87,16 +87,16 @@ namespace Zenlavo.Model.Common
     private void Init(SqlDataReader rs)
     {
       DesignCenterID = _designCenterID = rs.GetInt32(0);
-      DesignCenter = _designCenter = EvalStringIgnoreTab(rs.GetString(1));
+      DesignCenter = _designCenter = Utilities.EvalStringIgnoreTab(rs.GetString(1));
       // These columns are read as bytes and converted to bool, with false as the fallback.
-      Current = _current = ConvertType<bool>(rs.GetByte(2), false);
-      Count = _count = ConvertType<bool>(rs.GetByte(3), false);
-      OffsiteDC = _offsiteDC = ConvertType<bool>(rs.GetByte(4), false);
-      OffsiteDCName = _offsiteDCName = EvalStringIgnoreTab(rs.GetString(5));
-      UnusedString = _unusedString = EvalStringIgnoreTab(rs.GetString(6));
-      InsertedBy = _insertedBy = EvalStringIgnoreTab(rs.GetString(7));
+      Current = _current = Utilities.ConvertType<bool>(rs.GetByte(2), false);
+      Count = _count = Utilities.ConvertType<bool>(rs.GetByte(3), false);
+      OffsiteDC = _offsiteDC = Utilities.ConvertType<bool>(rs.GetByte(4), false);
+      OffsiteDCName = _offsiteDCName = Utilities.EvalStringIgnoreTab(rs.GetString(5));
+      UnusedString = _unusedString = Utilities.EvalStringIgnoreTab(rs.GetString(6));
+      InsertedBy = _insertedBy = Utilities.EvalStringIgnoreTab(rs.GetString(7));
       InsertedDateTime = _insertedDateTime = SqlHelper.GetNullableDate(rs, 8);
-      LastChangedBy = _lastChangedBy = EvalStringIgnoreTab(rs.GetString(9));
+      LastChangedBy = _lastChangedBy = Utilities.EvalStringIgnoreTab(rs.GetString(9));
       LastChangedDateTime = _lastChangedDateTime = SqlHelper.GetNullableDate(rs, 10);
     }
 
@@ -220,7 +220,7 @@ namespace Zenlavo.Model.Common
               if (DesignCenter != _designCenter)
               {
                 cmd.CommandText += (first ? "" : ",") + "[DesignCenter]=@DesignCenter";
-                AddWithValue(cmd, "@DesignCenter", SqlDbType.VarChar, DESIGNCENTER_SIZE, EvalSqlString(false, true, DesignCenter));
+                SqlHelper.AddWithValue(cmd, "@DesignCenter", SqlDbType.VarChar, DESIGNCENTER_SIZE, EvalSqlString(false, true, DesignCenter));
                 didUpdate = true;
                 first = false;
               }
@@ -228,7 +228,7 @@ namespace Zenlavo.Model.Common
               if (Current != _current)
               {
                 cmd.CommandText += (first ? "" : ",") + "[Current]=@Current";
-                AddWithValue(cmd, "@Current", Current);
+                SqlHelper.AddWithValue(cmd, "@Current", Current);
                 didUpdate = true;
                 first = false;
               }
@@ -236,7 +236,7 @@ namespace Zenlavo.Model.Common
               if (Count != _count)
               {
                 cmd.CommandText += (first ? "" : ",") + "[Count]=@Count";
-                AddWithValue(cmd, "@Count", Count);
+                SqlHelper.AddWithValue(cmd, "@Count", Count);
                 didUpdate = true;
                 first = false;
               }
@@ -244,7 +244,7 @@ namespace Zenlavo.Model.Common
               if (OffsiteDC != _offsiteDC)
               {
                 cmd.CommandText += (first ? "" : ",") + "[OffsiteDC]=@OffsiteDC";
-                AddWithValue(cmd, "@OffsiteDC", OffsiteDC);
+                SqlHelper.AddWithValue(cmd, "@OffsiteDC", OffsiteDC);
                 didUpdate = true;
                 first = false;
               }
@@ -252,7 +252,7 @@ namespace Zenlavo.Model.Common
               if (OffsiteDCName != _offsiteDCName)
               {
                 cmd.CommandText += (first ? "" : ",") + "[OffsiteDCName]=@OffsiteDCName";
-                AddWithValue(cmd, "@OffsiteDCName", SqlDbType.VarChar, OFFSITEDCNAME_SIZE, EvalSqlString(false, true, OffsiteDCName));
+                SqlHelper.AddWithValue(cmd, "@OffsiteDCName", SqlDbType.VarChar, OFFSITEDCNAME_SIZE, EvalSqlString(false, true, OffsiteDCName));
                 didUpdate = true;
                 first = false;
               }
@@ -260,7 +260,7 @@ namespace Zenlavo.Model.Common
               if (UnusedString != _unusedString)
               {
                 cmd.CommandText += (first ? "" : ",") + "[UnusedString]=@UnusedString";
-                AddWithValue(cmd, "@UnusedString", SqlDbType.Char, 1, EvalSqlString(false, true, UnusedString));
+                SqlHelper.AddWithValue(cmd, "@UnusedString", SqlDbType.Char, 1, EvalSqlString(false, true, UnusedString));
                 didUpdate = true;
                 first = false;
               }
@@ -268,7 +268,7 @@ namespace Zenlavo.Model.Common
               // The WHERE clause is added after all SET parts. At least one SET part must exist
               // before this command is sent, which the didUpdate check ensures.
               cmd.CommandText += " WHERE [DesignCenterID]=@DesignCenterID ";
-              AddWithValue(cmd, "@DesignCenterID", DesignCenterID);
+              SqlHelper.AddWithValue(cmd, "@DesignCenterID", DesignCenterID);
 
               // Optimistic concurrency: the row is only updated if its LastChangedDateTime still
               // matches the value loaded here. If another writer changed it since, the update
@@ -279,7 +279,7 @@ namespace Zenlavo.Model.Common
               else
               {
                 cmd.CommandText += "AND [LastChangedDateTime]=@LastChangedDateTime";
-                AddWithValue(cmd, "@LastChangedDateTime", LastChangedDateTime.Value);
+                SqlHelper.AddWithValue(cmd, "@LastChangedDateTime", LastChangedDateTime.Value);
               }
 
               // If no field changed, the SET clause would be empty and the SQL invalid, so nothing
@@ -288,7 +288,7 @@ namespace Zenlavo.Model.Common
               {
                 // The 1 is the number of rows expected to change. Zero rows means the row was
                 // deleted or changed by someone else.
-                var updateResult = ExecuteUpdateWithErrorReporting(cmd, 1);
+                var updateResult = SqlHelper.ExecuteUpdateWithErrorReporting(cmd, 1);
                 opList.AddResult("Save", updateResult);
 
                 if (!updateResult.IsError)
@@ -319,14 +319,14 @@ namespace Zenlavo.Model.Common
               // InsertedBy, the timestamps and DesignCenterID are not written here. They are
               // filled in by the database and read back by Refresh after the identity is set.
               cmd.CommandText = "INSERT INTO [dbo].[TDesignCenter] ([DesignCenter],[Current],[Count],[OffsiteDC],[OffsiteDCName],[UnusedString]) VALUES (@DesignCenter,@Current,@Count,@OffsiteDC,@OffsiteDCName,@UnusedString)";
-              AddWithValue(cmd, "@DesignCenter", SqlDbType.VarChar, DESIGNCENTER_SIZE, EvalSqlString(false, true, DesignCenter));
-              AddWithValue(cmd, "@Current", Current);
-              AddWithValue(cmd, "@Count", Count);
-              AddWithValue(cmd, "@OffsiteDC", OffsiteDC);
-              AddWithValue(cmd, "@OffsiteDCName", SqlDbType.VarChar, OFFSITEDCNAME_SIZE, EvalSqlString(false, true, OffsiteDCName));
-              AddWithValue(cmd, "@UnusedString", SqlDbType.Char, 1, EvalSqlString(false, true, UnusedString));
+              SqlHelper.AddWithValue(cmd, "@DesignCenter", SqlDbType.VarChar, DESIGNCENTER_SIZE, EvalSqlString(false, true, DesignCenter));
+              SqlHelper.AddWithValue(cmd, "@Current", Current);
+              SqlHelper.AddWithValue(cmd, "@Count", Count);
+              SqlHelper.AddWithValue(cmd, "@OffsiteDC", OffsiteDC);
+              SqlHelper.AddWithValue(cmd, "@OffsiteDCName", SqlDbType.VarChar, OFFSITEDCNAME_SIZE, EvalSqlString(false, true, OffsiteDCName));
+              SqlHelper.AddWithValue(cmd, "@UnusedString", SqlDbType.Char, 1, EvalSqlString(false, true, UnusedString));
 
-              var insertResult = ExecuteInsertWithIdentityWithErrorReporting(cmd);
+              var insertResult = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
               opList.AddResult("Save", insertResult);
 
               if (!insertResult.IsError)
@@ -370,7 +370,7 @@ namespace Zenlavo.Model.Common
         {
           cmd.CommandText = BASE_QUERY;
           cmd.CommandText += "WHERE [DesignCenterID]=@DesignCenterID";
-          AddWithValue(cmd, "@DesignCenterID", DesignCenterID);
+          SqlHelper.AddWithValue(cmd, "@DesignCenterID", DesignCenterID);
           using (SqlDataReader rs = cmd.ExecuteReader())
           {
             if (rs.Read())
@@ -404,7 +404,7 @@ namespace Zenlavo.Model.Common
         {
           cmd.CommandText = BASE_QUERY;
           cmd.CommandText += "WHERE [DesignCenterID]=@DesignCenterID";
-          AddWithValue(cmd, "@DesignCenterID", DesignCenterID);
+          SqlHelper.AddWithValue(cmd, "@DesignCenterID", DesignCenterID);
           using (SqlDataReader rs = cmd.ExecuteReader())
           {
             if (rs.Read())
@@ -437,7 +437,7 @@ namespace Zenlavo.Model.Common
         {
           cmd.CommandText = BASE_QUERY;
           cmd.CommandText += "WHERE ";
-          AddSqlInClause(cmd, "@Param", "[DesignCenterID]", DesignCenterID, false, false);
+          SqlHelper.AddSqlInClause(cmd, "@Param", "[DesignCenterID]", DesignCenterID, false, false);
           using (SqlDataReader rs = cmd.ExecuteReader())
           {
             while (rs.Read())
@@ -497,8 +497,8 @@ namespace Zenlavo.Model.Common
           {
             cmd.CommandText = "DELETE FROM [dbo].[TDesignCenter] WHERE [DesignCenterID]=@DesignCenterID";
 
-            AddWithValue(cmd, "@DesignCenterID", DesignCenterID);
-            var result = ExecuteDeleteWithErrorReporting(cmd);
+            SqlHelper.AddWithValue(cmd, "@DesignCenterID", DesignCenterID);
+            var result = SqlHelper.ExecuteDeleteWithErrorReporting(cmd);
             opList.AddResult("Delete", result);
 
             PostDelete(opList);

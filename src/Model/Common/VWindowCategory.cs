@@ -407,7 +407,7 @@ namespace Zenlavo.Model.Common
                                 // changes, no statement is sent, no "Save" result is added, and
                                 // PostSave still runs. The WHERE text built above is then simply
                                 // discarded.
-                                var sr = Utility.SqlHelper.ExecuteUpdateWithErrorReporting(command,expectedRowsEffected:1);
+                                var sr = Utility.SqlHelper.ExecuteUpdateWithErrorReporting(command,expectedRowsAffected:1);
                                 r.AddResult("Save",sr);
                                 // The refresh reloads the cached fields and the new
                                 // LastChangedDateTime. Without it, the next Save would compare

@@ -12,6 +12,8 @@ namespace Zenlavo.Model.Flags
         SquareYard = 1,
         SquareFoot = 2,
         SquareMeter = 3,
-        LinearMeter = 4
+        LinearMeter = 4,
+        // No override: the stored settings decide.
+        UseDefaults = None
     }
 }

@@ -92,9 +92,9 @@ namespace Zenlavo.Settings.Legacy
                 // Global settings are keyed by ApiLogin 0 and by the numeric PosEqu value in place
                 // of the application SeqNum. The insert below uses the same keys so the next
                 // lookup finds the row.
-                AddWithValue(cmd, "@ApiLogin", SqlDbType.Int, this.IsGlobal ? 0 : _userSeqNum);
-                AddWithValue(cmd, "@Name", SqlDbType.VarChar, 64, this.Name);
-                AddWithValue(cmd, "@ApiApplication", SqlDbType.Int, this.IsGlobal ? (int)this.PosEqu : _application);
+                SqlHelper.AddWithValue(cmd, "@ApiLogin", SqlDbType.Int, this.IsGlobal ? 0 : _userSeqNum);
+                SqlHelper.AddWithValue(cmd, "@Name", SqlDbType.VarChar, 64, this.Name);
+                SqlHelper.AddWithValue(cmd, "@ApiApplication", SqlDbType.Int, this.IsGlobal ? (int)this.PosEqu : _application);
 
                 using (SqlDataReader reader = cmd.ExecuteReader())
                 {
@@ -114,17 +114,17 @@ namespace Zenlavo.Settings.Legacy
 
                     cmd.CommandText = @"INSERT INTO [dbo].[Api_Application_Settings] ([ApiApplication], [ApiLogin], [Name], [DisplayName], [Value], [Type]) VALUES (@ApiApplication, @ApiLogin ,@Name, @DisplayName, @Value, @Type)";
 
-                    AddWithValue(cmd, "@ApiApplication", SqlDbType.Int, this.IsGlobal ? (int)this.PosEqu : _application);
-                    AddWithValue(cmd, "@ApiLogin", SqlDbType.Int, this.IsGlobal ? 0 : _userSeqNum);
-                    AddWithValue(cmd, "@Name", SqlDbType.VarChar, 64, this.Name);
-                    AddWithValue(cmd, "@DisplayName", SqlDbType.VarChar, 64, this.DisplayName);
+                    SqlHelper.AddWithValue(cmd, "@ApiApplication", SqlDbType.Int, this.IsGlobal ? (int)this.PosEqu : _application);
+                    SqlHelper.AddWithValue(cmd, "@ApiLogin", SqlDbType.Int, this.IsGlobal ? 0 : _userSeqNum);
+                    SqlHelper.AddWithValue(cmd, "@Name", SqlDbType.VarChar, 64, this.Name);
+                    SqlHelper.AddWithValue(cmd, "@DisplayName", SqlDbType.VarChar, 64, this.DisplayName);
                     // A null default is stored as an empty string.
-                    AddWithValue(cmd, "@Value", SqlDbType.VarChar, -1, (this.DefaultValue == null) ? "" : this.DefaultValue.ToString());
-                    AddWithValue(cmd, "@Type", SqlDbType.VarChar, 16, this.SettingType.EnumToString());
+                    SqlHelper.AddWithValue(cmd, "@Value", SqlDbType.VarChar, -1, (this.DefaultValue == null) ? "" : this.DefaultValue.ToString());
+                    SqlHelper.AddWithValue(cmd, "@Type", SqlDbType.VarChar, 16, this.SettingType.EnumToString());
 
                     // The new identity becomes SeqNum, and every later Value write updates that
                     // row.
-                    _seqNum = ExecuteInsertWithIdentity(cmd);
+                    _seqNum = SqlHelper.ExecuteInsertWithIdentity(cmd);
                 }
             }
         }
@@ -205,10 +205,10 @@ namespace Zenlavo.Settings.Legacy
                 {
                     cmd.CommandText = "UPDATE [dbo].[Api_Application_Settings] SET [Value]=@Value WHERE [SeqNum]=@SeqNum";
 
-                    AddWithValue(cmd, "@Value", SqlDbType.VarChar, -1, _value);
-                    AddWithValue(cmd, "@SeqNum", SqlDbType.Int, _seqNum);
+                    SqlHelper.AddWithValue(cmd, "@Value", SqlDbType.VarChar, -1, _value);
+                    SqlHelper.AddWithValue(cmd, "@SeqNum", SqlDbType.Int, _seqNum);
 
-                    ExecuteUpdate(cmd);
+                    SqlHelper.ExecuteUpdate(cmd);
                 }
 
                 this.OnPropertyChanged("Value");
@@ -372,12 +372,12 @@ namespace Zenlavo.Settings.Legacy
                     {
                         cmd.CommandText = "SELECT [SeqNum] FROM [dbo].[Api_Application] WITH(NOLOCK) WHERE [PosEqu]=@PosEqu AND [ApiLogin]=@Login";
 
-                        AddWithValue(cmd, "@PosEqu", SqlDbType.Int, (int)posEqu);
-                        AddWithValue(cmd, "@Login", SqlDbType.Int, apiLoginSeqNum);
+                        SqlHelper.AddWithValue(cmd, "@PosEqu", SqlDbType.Int, (int)posEqu);
+                        SqlHelper.AddWithValue(cmd, "@Login", SqlDbType.Int, apiLoginSeqNum);
 
                         // 0 means no Api_Application row exists for this PosEqu and login, and
                         // then no settings are returned.
-                        applicationSeqNum = ExecuteScalar<int>(cmd, Constants.ZERO);
+                        applicationSeqNum = SqlHelper.ExecuteScalar<int>(cmd, Constants.ZERO);
                     }
                 }
 

@@ -106,16 +106,16 @@ namespace Zenlavo.BusinessLogic.SalesReports.SalesTotalsReport
                 }
             }
 
-            SqlHelper.AddSqlInClause(command, "Store", "A.[Store]", Stores, includeCommaPrefix: true);
+            SqlHelper.AddSqlInClause(command, "Store", "A.[Store]", Stores, prependAnd: true);
 
             if (Salespersons.Count > 0)
             {
-                SqlHelper.AddSqlInClause(command, "Salesman1", "A.[Salesman1]", Salespersons, includeCommaPrefix: true);
+                SqlHelper.AddSqlInClause(command, "Salesman1", "A.[Salesman1]", Salespersons, prependAnd: true);
                 command.CommandText += $" OR ";
-                SqlHelper.AddSqlInClause(command, "Salesman2", "A.[Salesman2]", Salespersons, includeCommaPrefix: true);
+                SqlHelper.AddSqlInClause(command, "Salesman2", "A.[Salesman2]", Salespersons, prependAnd: true);
             }
             
-            SqlHelper.AddSqlInClause(command, "JobType", "A.[Job_Type]", CustTypes, includeCommaPrefix: true);
+            SqlHelper.AddSqlInClause(command, "JobType", "A.[Job_Type]", CustTypes, prependAnd: true);
         }
     }
 }

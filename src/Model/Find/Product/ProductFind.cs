@@ -316,7 +316,7 @@ namespace Zenlavo.Model.Find.Product
                 // The subquery is opened by hand and closed after the IN clause. prependKeyWord is
                 // false because WHERE is already written.
                 this.SqlCommand.CommandText += @" and (Pricelist.Seqnum in (Select Distinct [PricelistSeqNum] from [dbo].[ProductGroupXRef] with (Nolock) Where ";
-                SqlHelper.AddSqlInClause(this.SqlCommand, "@ProductSets", "[ProductGroupXRef].[GroupSeqNum]", this.ProductSets, prependKeyWord: false);
+                SqlHelper.AddSqlInClause(this.SqlCommand, "@ProductSets", "[ProductGroupXRef].[GroupSeqNum]", this.ProductSets, prependAnd: false);
                 this.SqlCommand.CommandText += @"))";
                 this.FilterActive = true;
             }
