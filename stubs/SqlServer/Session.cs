@@ -1,0 +1,472 @@
+// Stands in for SQL Server for this library's tests and tries: one client connection — login, SQL batches,
+// RPC (sp_executesql), transaction manager requests, attention — run against its own SQLite connection
+// to the shared database file (SQLite's file locks and busy timeout keep concurrent connections apart).
+using System.Collections.Concurrent;
+using System.Net.Sockets;
+using System.Text;
+using System.Text.RegularExpressions;
+using Microsoft.Data.Sqlite;
+using SQLitePCL;
+
+namespace SqlServerStandIn;
+
+/// <summary>An error reported to the client as a TDS ERROR token (SqlException.Number = Number).</summary>
+sealed class TSqlException(int number, string message) : Exception(message)
+{
+    public readonly int Number = number;
+}
+
+sealed class Session
+{
+    const string ServerName = "ZENLAVO-SQL";
+    const byte DONE = 0xFD, DONEPROC = 0xFE, DONEINPROC = 0xFF;
+    const int MORE = 0x01, ERROR = 0x02, COUNT = 0x10, ATTN = 0x20;
+    static readonly bool Trace = Environment.GetEnvironmentVariable("ZENLAVO_SQL_TRACE") == "1";
+    static int _lastSpid = 50;
+    static long _lastTransaction;
+
+    readonly TcpClient _client;
+    readonly TdsStream _tds;
+    readonly ushort _spid;
+    SqliteConnection _db;
+    sqlite3 _h;
+    string _login, _host = "", _app = "", _database = "master";
+    int _packetSize = 4096, _trancount;
+    bool _nocount;
+    volatile bool _attention;
+    readonly BlockingCollection<TdsMessage> _inbox = [];
+    long _rowcount, _transaction;
+    readonly List<string> _globalTemps = [];
+
+    /// <summary>A client connection, or (client null) the connection that loads the schema at start.</summary>
+    public Session(TcpClient client, string login)
+    {
+        _client = client;
+        _login = login;
+        _spid = (ushort)Interlocked.Increment(ref _lastSpid);
+        if (client != null) _tds = new TdsStream(client.GetStream(), _spid);
+        else OpenDatabase();
+    }
+
+    void OpenDatabase()
+    {
+        _db = Database.Open();
+        _h = _db.Handle;
+        _db.CreateFunction("suser_sname", () => _login);
+        _db.CreateFunction("host_name", () => _host);
+        _db.CreateFunction("app_name", () => _app);
+        _db.CreateFunction("db_name", () => _database);
+        _db.CreateFunction("tsql_rowcount", () => _rowcount);
+        _db.CreateFunction("tsql_trancount", () => (long)_trancount);
+        _db.CreateFunction("tsql_spid", () => (long)_spid);
+    }
+
+    public void Run()
+    {
+        new Thread(ReadMessages) { IsBackground = true }.Start();
+        try {
+            foreach (var msg in _inbox.GetConsumingEnumerable()) {
+                var w = new TdsWriter();
+                switch (msg.Type) {
+                    case 0x12: PreLogin(w); break;
+                    case 0x10: Login(msg.Data, w); break;
+                    case 0x06: _attention = false; w.Done(DONE, ATTN, 0, 0); break; // the request before it has ended
+                    default:
+                        if ((msg.Status & 0x08) != 0) Reset(rollback: (msg.Status & 0x10) == 0);
+                        Request(msg, w);
+                        break;
+                }
+                _tds.Write(0x04, w.ToArray());
+                if (msg.Type == 0x10) _tds.PacketSize = _packetSize;
+            }
+        } catch (IOException) {
+        } catch (Exception e) {
+            Console.Error.WriteLine($"spid {_spid}: {e}");
+        } finally {
+            Close();
+            _client.Dispose();
+        }
+    }
+
+    /// <summary>Reads client messages as they come, so that an attention interrupts the statement running.</summary>
+    void ReadMessages()
+    {
+        try {
+            while (_tds.Read() is { } msg) {
+                if (msg.Type == 0x06) {
+                    if (Trace) Console.WriteLine($"spid {_spid}: attention");
+                    _attention = true;
+                    lock (_inbox) if (_db != null) raw.sqlite3_interrupt(_h);
+                }
+                _inbox.Add(msg);
+            }
+        } catch (IOException) {
+        } catch (ObjectDisposedException) {
+        } finally {
+            _inbox.CompleteAdding();
+            lock (_inbox) if (_db != null) raw.sqlite3_interrupt(_h); // the client is gone
+        }
+    }
+
+    /// <summary>Drops the ## tables this connection made (they live as long as it does) and closes SQLite.</summary>
+    public void Close()
+    {
+        if (_db == null) return;
+        foreach (var t in _globalTemps)
+            try { Exec("DROP TABLE IF EXISTS tempdb." + t); } catch (TSqlException) { }
+        lock (_inbox) {
+            _db.Dispose();
+            _db = null;
+        }
+    }
+
+    void PreLogin(TdsWriter w)
+    {
+        // options VERSION, ENCRYPTION (ENCRYPT_NOT_SUP), INSTOPT, THREADID, MARS, then their data
+        byte[][] data = [[10, 50, 0x06, 0x40, 0, 0], [2], [0], [], [0]];
+        int offset = data.Length * 5 + 1;
+        for (int i = 0; i < data.Length; i++) {
+            w.Byte((byte)i);
+            w.Byte((byte)(offset >> 8)); w.Byte((byte)offset);
+            w.Byte(0); w.Byte((byte)data[i].Length);
+            offset += data[i].Length;
+        }
+        w.Byte(0xFF);
+        foreach (var d in data) w.Bytes(d);
+    }
+
+    void Login(byte[] d, TdsWriter w)
+    {
+        uint version = BitConverter.ToUInt32(d, 4);
+        _packetSize = Math.Clamp(BitConverter.ToInt32(d, 8), 512, 32767);
+        string Str(int at) => Encoding.Unicode.GetString(d, BitConverter.ToUInt16(d, at), BitConverter.ToUInt16(d, at + 2) * 2);
+        _host = Str(36);
+        _login = Str(40);
+        _app = Str(48);
+        if (Str(68) is { Length: > 0 } db) _database = db;
+        if (Trace) Console.WriteLine($"spid {_spid}: login {_login} from {_host} ({_app}), TDS {version:X8}, packet size {_packetSize}");
+        OpenDatabase();
+        w.EnvChange(1, _database, "master");
+        w.Message(0xAB, 5701, 2, 0, $"Changed database context to '{_database}'.", ServerName);
+        w.EnvChange(7, Tds.Collation, []);
+        w.EnvChange(2, "us_english", "");
+        w.LoginAck(version >= 0x73000000 ? 0x730B0003u : 0x72090002u, "Microsoft SQL Server");
+        w.EnvChange(4, _packetSize.ToString(), "4096");
+        w.Done(DONE, 0, 0, 0);
+    }
+
+    void Request(TdsMessage msg, TdsWriter w)
+    {
+        var r = new TdsReader(msg.Data);
+        try {
+            r.AllHeaders();
+            switch (msg.Type) {
+                case 0x01:
+                    RunBatch(r.Ucs2((msg.Data.Length - r.Pos) / 2), null, w, DONE);
+                    w.Done(DONE, 0, 0, 0);
+                    break;
+                case 0x03: Rpc(r, w); break;
+                case 0x0E: TransactionManager(r, w); w.Done(DONE, 0, 0, 0); break;
+                default: throw new TSqlException(50000, $"TDS message type {msg.Type} is not supported by the SQL Server stand-in.");
+            }
+        } catch (Exception) when (_attention) {
+            w.Done(DONE, 0, 0, 0); // cancelled: the attention's answer follows
+        } catch (Exception e) {
+            w.Message(0xAA, e is TSqlException t ? t.Number : 50000, 1, 16, e.Message, ServerName);
+            w.Done(msg.Type == 0x03 ? DONEPROC : DONE, ERROR, 0, 0);
+        }
+    }
+
+    /// <summary>For the schema at start: runs one batch, returns the error message or null.</summary>
+    public string RunSchemaBatch(string sql)
+    {
+        try { RunBatch(sql, null, new TdsWriter(), DONE); return null; } catch (Exception e) { return e.Message; }
+    }
+
+    void Rpc(TdsReader r, TdsWriter w)
+    {
+        while (!r.AtEnd) {
+            int nameLength = r.UShort();
+            string proc = nameLength == 0xFFFF ? (r.UShort() is var id && id == 10 ? "sp_executesql" : $"procedure #{id}") : r.Ucs2(nameLength);
+            r.UShort(); // option flags
+            var args = new List<(string Name, object Value)>();
+            while (!r.AtEnd && r.Peek() is not (0x80 or 0xFF or 0xFE)) {
+                var name = r.BVarChar();
+                r.Byte(); // status flags (output parameters get no value back here)
+                args.Add((name, r.Value(r.TypeInfo())));
+            }
+            if (!r.AtEnd) r.Byte();
+            if (proc.Equals("sp_executesql", StringComparison.OrdinalIgnoreCase)) {
+                var pars = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
+                foreach (var (n, v) in args.Skip(2)) pars[n] = v;
+                RunBatch(args.Count > 0 ? args[0].Value as string ?? "" : "", pars, w, DONEINPROC);
+            } else if (proc.Equals("sp_reset_connection", StringComparison.OrdinalIgnoreCase)) {
+                Reset(rollback: true);
+            } else throw new TSqlException(2812, $"Could not find stored procedure '{proc}'.");
+            w.ReturnStatus(0);
+            w.Done(DONEPROC, r.AtEnd ? 0 : MORE, 0, 0);
+        }
+    }
+
+    void TransactionManager(TdsReader r, TdsWriter w)
+    {
+        int request = r.UShort();
+        switch (request) {
+            case 5: r.Byte(); r.BVarChar(); Begin(w); break; // begin: isolation level, name
+            case 7: case 8: {
+                var name = r.BVarChar();
+                int flags = r.Byte();
+                if (request == 7) Commit(w);
+                else if (name.Length > 0) Exec($"ROLLBACK TO [{name}]");
+                else Rollback(w);
+                if ((flags & 1) != 0) Begin(w);
+                break;
+            }
+            case 9: Exec($"SAVEPOINT [{r.BVarChar()}]"); break;
+            default: throw new TSqlException(50000, $"Transaction manager request {request} is not supported by the SQL Server stand-in.");
+        }
+    }
+
+    static byte[] Descriptor(long id) => BitConverter.GetBytes(id);
+
+    void Begin(TdsWriter w)
+    {
+        if (_trancount++ > 0) return;
+        Exec("BEGIN");
+        _transaction = Interlocked.Increment(ref _lastTransaction);
+        w.EnvChange(8, Descriptor(_transaction), []);
+    }
+
+    void Commit(TdsWriter w)
+    {
+        if (_trancount == 0) throw new TSqlException(3902, "The COMMIT TRANSACTION request has no corresponding BEGIN TRANSACTION.");
+        if (--_trancount > 0) return;
+        if (raw.sqlite3_get_autocommit(_h) == 0) Exec("COMMIT");
+        w.EnvChange(9, [], Descriptor(_transaction));
+        _transaction = 0;
+    }
+
+    void Rollback(TdsWriter w)
+    {
+        if (_trancount == 0) throw new TSqlException(3903, "The ROLLBACK TRANSACTION request has no corresponding BEGIN TRANSACTION.");
+        _trancount = 0;
+        if (raw.sqlite3_get_autocommit(_h) == 0) Exec("ROLLBACK");
+        w.EnvChange(10, [], Descriptor(_transaction));
+        _transaction = 0;
+    }
+
+    /// <summary>What sp_reset_connection does for a pooled connection: open transaction rolled back, #temp tables dropped, SET options back.</summary>
+    void Reset(bool rollback)
+    {
+        if (Trace) Console.WriteLine($"spid {_spid}: reset connection");
+        if (rollback && _trancount > 0) {
+            _trancount = 0;
+            if (raw.sqlite3_get_autocommit(_h) == 0) Exec("ROLLBACK");
+        }
+        using (var cmd = _db.CreateCommand()) {
+            cmd.CommandText = "SELECT name FROM temp.sqlite_master WHERE type = 'table'";
+            var names = new List<string>();
+            using (var rd = cmd.ExecuteReader()) while (rd.Read()) names.Add(rd.GetString(0));
+            foreach (var n in names) Exec($"DROP TABLE temp.[{n.Replace("]", "]]")}]");
+        }
+        _nocount = false;
+    }
+
+    // ---------------------------------------------------------------- running T-SQL
+
+    void RunBatch(string sql, Dictionary<string, object> pars, TdsWriter w, byte done)
+    {
+        var rw = new TSqlRewriter();
+        foreach (var statement in TSqlRewriter.Split(rw.Mask(sql))) RunStatement(rw, statement, pars, w, done);
+    }
+
+    static bool Is(string token, params string[] words) => words.Any(x => token.Equals(x, StringComparison.OrdinalIgnoreCase));
+
+    static readonly string[] StatementStarts = ["SELECT", "INSERT", "UPDATE", "DELETE", "DROP", "CREATE", "ALTER", "BEGIN", "SET",
+        "EXEC", "EXECUTE", "PRINT", "RETURN", "TRUNCATE", "IF", "DECLARE", "COMMIT", "ROLLBACK", "WITH", "MERGE", "RAISERROR", "THROW"];
+
+    /// <summary>One masked T-SQL statement: control flow and session statements here, the rest through the rewriter to SQLite.</summary>
+    void RunStatement(TSqlRewriter rw, string s, Dictionary<string, object> pars, TdsWriter w, byte done)
+    {
+        var tokens = TSqlRewriter.Tokens(s);
+        if (tokens.Count == 0) return;
+        string first = tokens[0].Text, second = tokens.Count > 1 ? tokens[1].Text : "";
+        if (Is(first, "IF")) { RunIf(rw, s, tokens, pars, w, done); return; }
+        if (Is(first, "BEGIN") && Is(second, "TRAN", "TRANSACTION")) Begin(w);
+        else if (Is(first, "BEGIN") && !Is(second, "DISTRIBUTED")) {
+            int end = tokens.FindLastIndex(t => Is(t.Text, "END"));
+            foreach (var st in TSqlRewriter.Split(s[(tokens[0].Pos + 5)..(end > 0 ? tokens[end].Pos : s.Length)])) RunStatement(rw, st, pars, w, done);
+            return;
+        }
+        else if (Is(first, "COMMIT")) Commit(w);
+        else if (Is(first, "ROLLBACK")) Rollback(w);
+        else if (Is(first, "SET") && Is(second, "NOCOUNT")) _nocount = tokens.Count > 2 && Is(tokens[2].Text, "ON");
+        else if (Is(first, "SET") && second.StartsWith('@') || Is(first, "DECLARE"))
+            throw new TSqlException(50000, "T-SQL variables are not supported by the SQL Server stand-in: " + rw.Unmask(s).Trim());
+        else if (Is(first, "SET", "USE", "PRINT", "GO")) { } // session options and messages: nothing to do
+        else if (Is(first, "EXEC", "EXECUTE") && second == "(" && tokens.Count > 2 && rw.LiteralText(tokens[2].Text) is { } inner) {
+            RunBatch(inner, pars, w, done);
+            return;
+        }
+        else if (Is(first, "EXEC", "EXECUTE"))
+            throw new TSqlException(2812, $"Could not find stored procedure '{TSqlRewriter.PlainName(second)}'.");
+        else { Execute(rw, s, pars, w, done); return; }
+        w.Done(done, MORE, 0, 0);
+    }
+
+    /// <summary>IF cond statement-or-block [ELSE statement-or-block]; the condition is evaluated by SQLite.</summary>
+    void RunIf(TSqlRewriter rw, string s, List<(int Pos, string Text)> tokens, Dictionary<string, object> pars, TdsWriter w, byte done)
+    {
+        int depth = 0, i = 1;
+        for (; i < tokens.Count; i++) {
+            var t = tokens[i].Text;
+            if (t == "(") depth++;
+            else if (t == ")") depth--;
+            else if (depth == 0 && Is(t, StatementStarts)) break;
+        }
+        if (i >= tokens.Count) throw new TSqlException(102, "Incorrect syntax near 'IF': no statement follows the condition.");
+        var condition = s[(tokens[0].Pos + 2)..tokens[i].Pos];
+        bool yes = Scalar(rw.ToSqlite("SELECT CASE WHEN " + condition + " THEN 1 ELSE 0 END"), pars) is long l && l == 1;
+        var rest = s[tokens[i].Pos..];
+        var rt = TSqlRewriter.Tokens(rest);
+        int elseAt = -1, block = 0;
+        depth = 0;
+        for (int j = 0; j < rt.Count && !Is(rt[0].Text, "IF"); j++) {
+            var t = rt[j].Text;
+            if (t == "(") depth++;
+            else if (t == ")") depth--;
+            else if (TSqlRewriter.IsBlockStart(rt, j)) block++;
+            else if (Is(t, "END")) block--;
+            else if (depth == 0 && block == 0 && Is(t, "ELSE")) { elseAt = rt[j].Pos; break; }
+        }
+        var chosen = yes ? (elseAt < 0 ? rest : rest[..elseAt]) : elseAt < 0 ? null : rest[(elseAt + 4)..];
+        if (chosen != null) foreach (var st in TSqlRewriter.Split(chosen)) RunStatement(rw, st, pars, w, done);
+    }
+
+    /// <summary>Runs the SQLite translation of a statement, writing its result sets and DONE tokens.</summary>
+    void Execute(TSqlRewriter rw, string statement, Dictionary<string, object> pars, TdsWriter w, byte done)
+    {
+        string sql;
+        try { sql = rw.ToSqlite(statement); }
+        catch (NotSupportedException e) { throw new TSqlException(50000, e.Message); }
+        if (Trace) Console.WriteLine($"spid {_spid}: {sql}");
+        var first = TSqlRewriter.Tokens(statement)[0].Text.ToUpperInvariant();
+        int curCmd = first switch { "SELECT" => 0xC1, "INSERT" => 0xC3, "DELETE" => 0xC4, "UPDATE" => 0xC5, "TRUNCATE" => 0xC4, _ => 0 };
+        try {
+            foreach (var (columns, rows, changes, dml) in Run(sql, pars)) {
+                if (columns != null) {
+                    w.ColMetadata(columns);
+                    foreach (var row in rows) w.Row(columns, row);
+                    _rowcount = rows.Count;
+                    w.Done(done, MORE | (_nocount ? 0 : COUNT), 0xC1, rows.Count);
+                } else {
+                    if (dml) _rowcount = changes;
+                    w.Done(done, MORE | (dml && curCmd != 0 && !_nocount ? COUNT : 0), curCmd, changes);
+                }
+            }
+        } catch (TSqlException e) {
+            Console.Error.WriteLine($"spid {_spid}: {e.Message}\n  T-SQL:  {rw.Unmask(statement).Trim()}\n  SQLite: {sql}");
+            throw;
+        }
+        foreach (Match m in Regex.Matches(sql, @"^\s*CREATE\s+TABLE\s+tempdb\.(\[(?:[^\]]|\]\])*\])", RegexOptions.IgnoreCase))
+            _globalTemps.Add(m.Groups[1].Value);
+    }
+
+    object Scalar(string sql, Dictionary<string, object> pars)
+    {
+        var result = Run(sql, pars).FirstOrDefault(r => r.Columns != null);
+        return result.Rows is { Count: > 0 } rows ? rows[0][0] : null;
+    }
+
+    void Exec(string sql) => Run(sql, null).ToList();
+
+    /// <summary>Prepares and steps each SQLite statement in sql; yields each one's columns and rows, or its changes.</summary>
+    List<(List<Column> Columns, List<object[]> Rows, long Changes, bool Dml)> Run(string sql, Dictionary<string, object> pars)
+    {
+        var results = new List<(List<Column>, List<object[]>, long, bool)>();
+        for (var rest = sql; !string.IsNullOrWhiteSpace(rest);) {
+            int rc = raw.sqlite3_prepare_v2(_h, rest, out var stmt, out rest);
+            if (rc != raw.SQLITE_OK) throw SqliteError(rc);
+            if (stmt == null || stmt.IsInvalid) continue;
+            using (stmt) {
+                Bind(stmt, pars);
+                int count = raw.sqlite3_column_count(stmt);
+                var rows = new List<object[]>();
+                while ((rc = raw.sqlite3_step(stmt)) == raw.SQLITE_ROW)
+                    if (count > 0) rows.Add(ReadRow(stmt, count));
+                if (rc != raw.SQLITE_DONE) throw SqliteError(rc);
+                if (count > 0) {
+                    var columns = new List<Column>();
+                    for (int i = 0; i < count; i++) {
+                        var decl = raw.sqlite3_column_decltype(stmt, i).utf8_to_string();
+                        var values = rows.Select(r => r[i]);
+                        var type = SqlType.Parse(decl)?.Fit(values) ?? SqlType.Infer(values);
+                        var name = raw.sqlite3_column_name(stmt, i).utf8_to_string() ?? "";
+                        // an expression without an alias has no name in SQL Server
+                        if (decl == null && !Regex.IsMatch(name, @"^[A-Za-z_#@$][\w#@$]*$")) name = "";
+                        columns.Add(new Column(name, type));
+                    }
+                    results.Add((columns, rows, rows.Count, false));
+                } else {
+                    bool dml = raw.sqlite3_stmt_readonly(stmt) == 0 && Regex.IsMatch(raw.sqlite3_sql(stmt).utf8_to_string() ?? "", @"^\s*(INSERT|UPDATE|DELETE|REPLACE)\b", RegexOptions.IgnoreCase);
+                    results.Add((null, null, dml ? raw.sqlite3_changes(_h) : 0, dml));
+                }
+            }
+        }
+        return results;
+    }
+
+    TSqlException SqliteError(int rc)
+    {
+        var msg = raw.sqlite3_errmsg(_h).utf8_to_string();
+        int number = msg switch {
+            _ when msg.Contains("no such table") => 208,
+            _ when msg.Contains("no such column") => 207,
+            _ when msg.Contains("UNIQUE constraint failed") => 2627,
+            _ when msg.Contains("NOT NULL constraint failed") => 515,
+            _ when msg.Contains("already exists") => 2714,
+            _ when msg.Contains("syntax error") => 102,
+            _ when msg.Contains("no such function") => 195,
+            _ when msg.Contains("database is locked") => 1222,
+            _ => 50000,
+        };
+        return new TSqlException(number, $"SQLite Error {rc}: '{msg}'.");
+    }
+
+    static object[] ReadRow(sqlite3_stmt stmt, int count)
+    {
+        var row = new object[count];
+        for (int i = 0; i < count; i++)
+            row[i] = raw.sqlite3_column_type(stmt, i) switch {
+                raw.SQLITE_INTEGER => raw.sqlite3_column_int64(stmt, i),
+                raw.SQLITE_FLOAT => raw.sqlite3_column_double(stmt, i),
+                raw.SQLITE_TEXT => raw.sqlite3_column_text(stmt, i).utf8_to_string(),
+                raw.SQLITE_BLOB => raw.sqlite3_column_blob(stmt, i).ToArray(),
+                _ => null,
+            };
+        return row;
+    }
+
+    /// <summary>Binds the RPC parameters by name; datetimes become the stored text form, GUIDs upper-case text.</summary>
+    static void Bind(sqlite3_stmt stmt, Dictionary<string, object> pars)
+    {
+        int n = raw.sqlite3_bind_parameter_count(stmt);
+        for (int i = 1; i <= n; i++) {
+            var name = raw.sqlite3_bind_parameter_name(stmt, i).utf8_to_string();
+            if (name == null || pars == null || !pars.TryGetValue(name, out var v))
+                throw new TSqlException(137, $"Must declare the scalar variable \"{name}\".");
+            switch (v) {
+                case null or DBNull: raw.sqlite3_bind_null(stmt, i); break;
+                case long l: raw.sqlite3_bind_int64(stmt, i, l); break;
+                case bool b: raw.sqlite3_bind_int64(stmt, i, b ? 1 : 0); break;
+                case double d: raw.sqlite3_bind_double(stmt, i, d); break;
+                case decimal m: raw.sqlite3_bind_double(stmt, i, (double)m); break;
+                case DateTime dt: raw.sqlite3_bind_text(stmt, i, DateText.ToText(dt)); break;
+                case Guid g: raw.sqlite3_bind_text(stmt, i, g.ToString().ToUpperInvariant()); break;
+                case string s: raw.sqlite3_bind_text(stmt, i, s); break;
+                case byte[] bytes: raw.sqlite3_bind_blob(stmt, i, bytes); break;
+                default: throw new TSqlException(50000, $"Parameter {name} has a type the stand-in cannot store.");
+            }
+        }
+    }
+}
