@@ -46,7 +46,7 @@ namespace Zenlavo.JsonModel
             return output;
         }
 
-        public static JToken GetToken(JObject jObject, string propertyName)
+        public static JToken GetToken(this JObject jObject, string propertyName)
         {
             JToken output = null;
 
@@ -63,7 +63,7 @@ namespace Zenlavo.JsonModel
             return output;
         }
 
-        public static string TelephoneToJson(string telephone)
+        public static string TelephoneToJson(this string telephone)
         {
             return Model.Common.Customer.UnFormatTelephone(telephone);
         }

@@ -1,7 +1,6 @@
 using Newtonsoft.Json;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Flags;
-using Zenlavo.Model.Interface;
 using System;
 using System.Collections.Generic;
 

@@ -8,7 +8,6 @@ using Zenlavo.JsonModel;
 using Zenlavo.JsonModel.Converters;
 using Zenlavo.Model;
 using Zenlavo.Model.Types;
-using Zenlavo.Model.Setting;
 
 namespace Zenlavo.JsonModel.Common
 {

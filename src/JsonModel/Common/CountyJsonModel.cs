@@ -6,7 +6,6 @@ using Zenlavo.JsonModel.Converters;
 using Zenlavo.Model;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Flags;
-using Zenlavo.Model.Shared;
 using Zenlavo.Model.Types;
 using System;
 using System.Collections.Generic;

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
 using Newtonsoft.Json;
-using Zenlavo.Repository.Common;
-using Zenlavo.Model.Common.SearchCriteria;
 using Zenlavo.JsonModel.Converters;
 
 namespace Zenlavo.JsonModel.Common

@@ -1,6 +1,4 @@
 using Newtonsoft.Json;
-using Zenlavo.Logic.Common;
-using Zenlavo.Logic.Extensions;
 using Zenlavo.Model.Common;
 using System;
 

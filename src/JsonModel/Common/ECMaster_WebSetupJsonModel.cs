@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Zenlavo.JsonModel.Converters;
-using Zenlavo.JsonModel.Payload;
 using Zenlavo.Model;
 using Zenlavo.Model.Flags;
 using Zenlavo.JsonModel.GridDataSources;

@@ -6,8 +6,6 @@ namespace Zenlavo.JsonModel.Common
     using Zenlavo.Model.Types;
     using Newtonsoft.Json;
     using Zenlavo.JsonModel.Converters;
-    using App_Code;
-    using ExceptionHandling;
 
     /// <summary>
     /// JSON shape of one EC_FileDialog record, keyed by SeqNum; GenerateModel writes these values

@@ -6,8 +6,6 @@ namespace Zenlavo.JsonModel.Common
     using Zenlavo.Model.Types;
     using Newtonsoft.Json;
     using Zenlavo.JsonModel.Converters;
-    using App_Code;
-    using ExceptionHandling;
 
     /// <summary>
     /// JSON shape of one EC_GloIUQ record, keyed by SeqNum; FileSeqNum, UpdateSeqNum and NewSeqNum

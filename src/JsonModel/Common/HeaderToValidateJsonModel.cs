@@ -5,15 +5,8 @@ using Newtonsoft.Json.Linq;
 using Zenlavo.Model;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Types;
-using Zenlavo.Bll;
-using Zenlavo.Bll.Common;
 using Zenlavo.JsonModel;
 using Zenlavo.JsonModel.Converters;
-using Zenlavo.JsonModel.DefaultValues;
-using Zenlavo.JsonModel.Validation;
-using Zenlavo.JsonModel.Common.Validation;
-using Zenlavo.JsonModel.ModelPermissions;
-using Zenlavo.JsonModel.Common.ModelPermissions;
 
 
 namespace Zenlavo.JsonModel.Common

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Types;
 using Zenlavo.Model.Flags;
-using Zenlavo.Database.DbLogon;
+using static Zenlavo.Database.DbLogon;
 using Zenlavo.JsonModel.Converters;
 using Zenlavo.Utility;
 

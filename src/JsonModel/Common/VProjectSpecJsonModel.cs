@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Newtonsoft.Json;
 using Zenlavo.JsonModel.Converters;
 using Zenlavo.Model.Common;
-using Zenlavo.Model.Core;
 using Zenlavo.Model.Types;
 
 namespace Zenlavo.JsonModel.Common

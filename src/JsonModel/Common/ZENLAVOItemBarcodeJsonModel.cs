@@ -2,14 +2,8 @@ using System;
 using System.Collections.Generic;
 using Zenlavo.JsonModel.Converters;
 using Zenlavo.Model.Common;
-using Zenlavo.Modeling;
 using Zenlavo.Model.Types;
-using Zenlavo.Utilities;
 using System.Xml.Serialization;
-using Zenlavo.Framework;
-using Zenlavo.Framework.App;
-using Zenlavo.Utilities.Math;
-using Zenlavo.Framework.User;
 using Newtonsoft.Json;
 
 namespace Zenlavo.JsonModel.Common

@@ -3,7 +3,6 @@ using Newtonsoft.Json.Converters;
 using Newtonsoft.Json.Linq;
 using Zenlavo.JsonModel.Common;
 using Zenlavo.JsonModel.Converters;
-using Zenlavo.JsonModel.Util;
 using Zenlavo.Model;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Composite;

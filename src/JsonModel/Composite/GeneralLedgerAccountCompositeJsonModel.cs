@@ -4,7 +4,6 @@ using Newtonsoft.Json.Serialization;
 using Zenlavo.JsonModel.Converters;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Composite;
-using Zenlavo.Model.Composite.Filters;
 using Zenlavo.Model.Flags;
 using Zenlavo.Model.Interfaces;
 using Zenlavo.Model.Types;

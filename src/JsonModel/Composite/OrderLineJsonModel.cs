@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Zenlavo.JsonModel.Attributes;
 using Zenlavo.JsonModel.Common;
 using Zenlavo.JsonModel.Converters;
 using Zenlavo.Model;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
-using Zenlavo.Data;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Composite;
 using Zenlavo.Model.Flags;

@@ -2,7 +2,6 @@ using Newtonsoft.Json;
 using Zenlavo.Model.GridDataSources;
 using Zenlavo.Communication.Center;
 using System;
-using Telephone = Zenlavo.Model.Types.Telephone;
 using Date = Zenlavo.Model.Types.Date;
 
 namespace Zenlavo.JsonModel.GridDataSources

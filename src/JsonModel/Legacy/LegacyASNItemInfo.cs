@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 
 using Zenlavo.Model.Common;
 using Zenlavo.Database;
-using Zenlavo.Database.Extensions;
 using Zenlavo.Utility;
 
 using Newtonsoft.Json;

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 
 using Zenlavo.Database;
-using Zenlavo.Database.Extensions;
-using Zenlavo.Database.Helpers;
 using Zenlavo.Utility;
 
 using Newtonsoft.Json;

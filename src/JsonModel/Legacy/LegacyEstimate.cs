@@ -8,7 +8,7 @@ using Zenlavo.Model.Flags;
 using Zenlavo.Model.Types;
 using Zenlavo.Utility;
 using System.Collections.Generic;
-using Zenlavo.Database.DbLogon;
+using static Zenlavo.Database.DbLogon;
 
 namespace Zenlavo.JsonModel.Legacy
 {

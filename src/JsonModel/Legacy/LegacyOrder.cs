@@ -10,7 +10,6 @@ using Zenlavo.Model.Flags;
 using Zenlavo.Model.Types;
 using Zenlavo.Database;
 using Zenlavo.Utility;
-using Zenlavo.UserSettings;
 
 namespace Zenlavo.JsonModel.Legacy
 {

@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
 
-using Zenlavo.BusinessLogic.Authorization;
 using Zenlavo.Model;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Flags;
-using Zenlavo.Model.Mysql;
-using Zenlavo.Model.Webstore;
 using Zenlavo.Model.Composite;
 using Zenlavo.Model.Validation;
 

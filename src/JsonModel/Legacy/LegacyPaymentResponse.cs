@@ -3,12 +3,9 @@ using System;
 using Newtonsoft.Json;
 
 using Zenlavo.BusinessLogic.OrderEntry;
-using Zenlavo.BusinessLogic.Authorization;
 using Zenlavo.Model;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Flags;
-using Zenlavo.Model.Mysql;
-using Zenlavo.Model.Webstore;
 using Zenlavo.Model.Composite;
 using Zenlavo.Model.Validation;
 

@@ -11,7 +11,6 @@ using Zenlavo.Model.Flags;
 using Zenlavo.Model.Types;
 using Zenlavo.Utility;
 using Zenlavo.Database;
-using Zenlavo.Utility.Extensions;
 
 namespace Zenlavo.JsonModel.Legacy
 {

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Zenlavo.BusinessLogic.BidPro;
-using Zenlavo.Database.DbLogon;
+using static Zenlavo.Database.DbLogon;
 using Zenlavo.Model;
 using Zenlavo.Model.Types;
 using NLog;

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using Zenlavo.BusinessLogic.ECommerce;
 using Zenlavo.BusinessLogic.Inventory;
-using Zenlavo.Database.DataAccess;
-using Zenlavo.Database.DbLogon;
 using Newtonsoft.Json;
 using NLog;
 

@@ -7,7 +7,6 @@ using Zenlavo.Model.Flags;
 using Zenlavo.JsonModel.Legacy.Measure;
 using Zenlavo.Core.Api.Response;
 using Newtonsoft.Json;
-using Zenlavo.Model.Common.Products;
 
 namespace Zenlavo.JsonModel.Legacy.Measure
 {
