@@ -1,7 +1,10 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using Newtonsoft.Json.Serialization;
 using Zenlavo.Model;
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.Reflection;
 
 namespace Zenlavo.JsonModel
@@ -52,6 +55,69 @@ namespace Zenlavo.JsonModel
             }
 
             return (T)returnObject;
+        }
+
+        /// <summary>
+        /// Overlays the properties present in data onto target and leaves the others as they were
+        /// loaded. A nested object, or list of objects, whose type is IPartialJsonMergeable is first
+        /// fetched through its own GetJsonModelInstance and merged the same way; any other value is
+        /// read whole. Names match as Json.NET matches them (JsonProperty names, case ignored).
+        /// </summary>
+        private static void DeserializeMergeWorker(object target, JObject data)
+        {
+            JsonSerializer serializer = JsonSerializer.CreateDefault();
+            JsonObjectContract contract = serializer.ContractResolver.ResolveContract(target.GetType()) as JsonObjectContract;
+            if (contract == null)
+            {
+                return;
+            }
+
+            foreach (JProperty jProperty in data.Properties())
+            {
+                JsonProperty property = contract.Properties.GetClosestMatchProperty(jProperty.Name);
+                if (property == null || property.Ignored || !property.Writable)
+                {
+                    continue;
+                }
+
+                Type type = property.PropertyType;
+                Type itemType = type.IsGenericType ? type.GetGenericArguments()[0] : null;
+                Type listType = itemType != null ? typeof(List<>).MakeGenericType(itemType) : null;
+
+                if (jProperty.Value is JObject childData && typeof(IPartialJsonMergeable).IsAssignableFrom(type))
+                {
+                    property.ValueProvider.SetValue(target, MergeChild(type, childData, serializer));
+                }
+                else if (jProperty.Value is JArray array && listType != null && typeof(IPartialJsonMergeable).IsAssignableFrom(itemType) && type.IsAssignableFrom(listType))
+                {
+                    IList list = (IList)Activator.CreateInstance(listType);
+                    foreach (JToken item in array)
+                    {
+                        list.Add(item is JObject itemData ? MergeChild(itemType, itemData, serializer) : item.ToObject(itemType, serializer));
+                    }
+                    property.ValueProvider.SetValue(target, list);
+                }
+                else
+                {
+                    property.ValueProvider.SetValue(target, jProperty.Value.ToObject(type, serializer));
+                }
+            }
+        }
+
+        /// <summary>
+        /// The stored instance that data names, merged with data; when the type finds none, data is
+        /// read whole.
+        /// </summary>
+        private static object MergeChild(Type type, JObject data, JsonSerializer serializer)
+        {
+            object child = (CreateFromJsonConstructor(type) as IPartialJsonMergeable)?.GetJsonModelInstance(data);
+            if (child == null)
+            {
+                return data.ToObject(type, serializer);
+            }
+
+            DeserializeMergeWorker(child, data);
+            return child;
         }
 
         private static ConstructorInfo GetJsonConstructor(Type type)

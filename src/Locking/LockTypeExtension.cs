@@ -11,7 +11,7 @@ namespace Zenlavo.Locking
         /// Lock types that are not order-like map to OrderTypeFlag.Unknown, so callers must check
         /// for that value.
         /// </summary>
-        public static OrderTypeFlag GetOrderType(LockType lockType)
+        public static OrderTypeFlag GetOrderType(this LockType lockType)
         {
             OrderTypeFlag orderType = OrderTypeFlag.Unknown;
 

@@ -279,7 +279,7 @@ namespace Zenlavo.JsonModel.Common
         {
             // Fetches by SeqNum so an existing county is updated. A missing one, including SeqNum
             // 0, starts as a new record.
-            County country = County.Get(this.SeqNum);
+            County country = Model.Common.County.Get(this.SeqNum);
             if (country == null)
             {
                 country = new County();

@@ -61,8 +61,8 @@ namespace Zenlavo.JsonModel.Common
                 PriceCode = ElementId236Helper.Get(ec_832prodcost.PriceCode);
                 UnitPrice = ec_832prodcost.UnitPrice;
                 Quantity = ec_832prodcost.Quantity;
-                UOM = fcB2BUOMTypeHelper.Get(ec_832prodcost.UOM);
-                BasisUnitCode = fcB2BUOMTypeHelper.Get(ec_832prodcost.BasisUnitCode);
+                UOM = fcB2BUOMHelper.Get(ec_832prodcost.UOM);
+                BasisUnitCode = fcB2BUOMHelper.Get(ec_832prodcost.BasisUnitCode);
                 PromotionalStartDate = ec_832prodcost.PromoStartDate;
                 PromotionalEndDate = ec_832prodcost.PromoEndDate;
                 FOB = ec_832prodcost.FOB;
@@ -196,8 +196,8 @@ namespace Zenlavo.JsonModel.Common
             o.PriceCode = ElementId236Helper.Get(PriceCode);
             o.UnitPrice = UnitPrice;
             o.Quantity = Quantity;
-            o.UOM = fcB2BUOMTypeHelper.Get(UOM);
-            o.BasisUnitCode = fcB2BUOMTypeHelper.Get(BasisUnitCode);
+            o.UOM = fcB2BUOMHelper.Get(UOM);
+            o.BasisUnitCode = fcB2BUOMHelper.Get(BasisUnitCode);
             o.PromoStartDate = PromotionalStartDate;
             o.PromoEndDate = PromotionalEndDate;
             o.FOB = FOB;

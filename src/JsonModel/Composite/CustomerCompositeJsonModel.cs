@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using Zenlavo.BusinessLogic.OrderEntry;
 using Zenlavo.Communication.Center;
 using static Zenlavo.Database.DbLogon;

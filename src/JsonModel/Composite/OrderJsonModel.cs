@@ -1109,7 +1109,7 @@ namespace Zenlavo.JsonModel.Composite {
 					int seqNum = seqToken.Value<int>();
 					InvoiceType invType = Zenlavo.Model.Flags.InvoiceTypeMethods.GetInvoiceType(invTypeToken.Value<string>());
 					OrderTypeFlag orderType = OrderTypeFlagHelper.GetOrderType(invType);
-					if (orderType != OrderTypeFlag.None) {
+					if (orderType != OrderTypeFlag.Unknown) {
 						Zenlavo.Model.Composite.Order order = Zenlavo.Model.Composite.Order.Get(orderType, seqNum, true, false);
 						if (order != null) {
 							result = new OrderJsonModel(order);

@@ -200,7 +200,7 @@ namespace Zenlavo.JsonModel.Composite
         this.LineGroup = orderLine.LineGroup;
 
         // ITEM ATTRIBUTES
-        if (orderLine.Pr_Code.IsRollGoods())
+        if (Model.Common.ProdCode.IsRollGoods(orderLine.Pr_Code))
         {
           if (orderLine.Units == "LM")
             this.Width = UnitQuantityConversionHelper.FindLinearMeterWidth(orderLine.Style, orderLine.Color, orderLine.Width);
@@ -218,7 +218,7 @@ namespace Zenlavo.JsonModel.Composite
         }
 
         // ITEM LENGTH
-        if (orderLine.Pr_Code.IsRollGoods())
+        if (Model.Common.ProdCode.IsRollGoods(orderLine.Pr_Code))
         {
           // For roll goods, length comes from the quantity and the width worked out above. Width
           // must therefore be set first, including the linear-meter lookup.
@@ -262,7 +262,7 @@ namespace Zenlavo.JsonModel.Composite
           this.Location = orderLine.LineInvInfo.Location;
 
           //Calculate Pickticket Beggining Amount "--> lineInv.Available+ line.Qty+ (pickAvail - line.Qty)
-          if (orderLine.Pr_Code.IsRollGoods())
+          if (Model.Common.ProdCode.IsRollGoods(orderLine.Pr_Code))
           {
             // Roll goods are measured in length and other goods in quantity. Because
             // Adjusted_Available subtracts that same amount, the sum equals lineInv.Available +

@@ -1789,16 +1789,16 @@ namespace Zenlavo.JsonModel.Composite
                         flag = false;
                         foreach (TieredCost tc in model.TieredCosts)
                         {
-                            // A match needs both the same SeqNum and an Unknown type on the stored
+                            // A match needs both the same SeqNum and a Manual type on the stored
                             // row.
-                            if (tc.SeqNum == costModel.SeqNum && tc.TieredCostTypeFlag == TieredCostTypeFlag.Unknown)
+                            if (tc.SeqNum == costModel.SeqNum && tc.TieredCostTypeFlag == TieredCostTypeFlag.Manual)
                             {
                                 tc.Merge(costModel);
                                 flag = true;
                                 break;
                             }
                         }
-                        if (!flag && costModel.TieredCostTypeFlag == TieredCostTypeFlag.Unknown)
+                        if (!flag && costModel.TieredCostTypeFlag == TieredCostTypeFlag.Manual)
                         {
                             model.TieredCosts.Add(costModel);
                         }

@@ -416,7 +416,7 @@ namespace Zenlavo.JsonModel.Composite
 	        XJOBHDR xJobHdr = XJOBHDR.Get(JobID);
 	        // Notes are not loaded, so the note checks below depend on what this constructor
 	        // creates.
-	        ScheduleProJob job = new ScheduleProJob(xJobHdr, loadNotes: false, generateIds: true);
+	        ScheduleProJob job = new ScheduleProJob(xJobHdr, loadComments: false);
 
             // ScheduleProJob
             job.OrderNumber = OrderNumber;

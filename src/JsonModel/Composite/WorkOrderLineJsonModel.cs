@@ -6,10 +6,10 @@ using Zenlavo.Model.Flags;
 using Zenlavo.Utility;
 using System;
 using System.Linq;
-using Common = Zenlavo.Model.Common;
 
 namespace Zenlavo.JsonModel.Composite
 {
+    using Common = Zenlavo.Model.Common;
     [JsonObject]
     public class WorkOrderLineJsonModel : IPartialJsonMergeable
     {

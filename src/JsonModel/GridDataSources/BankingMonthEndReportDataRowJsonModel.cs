@@ -75,7 +75,7 @@ namespace Zenlavo.JsonModel.GridDataSources
             if (row != null)
             {
                 this.Register = row.Register;
-                this.CheckAccountCaption = AccountCodeResolver.ResolveDisplayAccountCode(this.Register, resolvedAccountCodes, isRaw: false);
+                this.CheckAccountCaption = AccountCodeResolver.ResolveDisplayAccountCode(this.Register, resolvedAccountCodes, nameOnly: false);
                 this.CheckNumber = row.CheckNumber;
                 this.TransactionDate = row.TransactionDate;
                 this.Payee = row.Payee;

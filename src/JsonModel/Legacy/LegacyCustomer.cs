@@ -395,8 +395,8 @@ namespace Zenlavo.JsonModel.Legacy
             customerComposite.Ship_Zip = ShipToPostalCode;
             customerComposite.Salesman1 = SalesPerson1;
             customerComposite.Salesman2 = SalesPerson2;
-            customerComposite.UseSoldBusinessName = UseSoldBusinessName ? CustomerNameExport.Business : CustomerNameExport.Person;
-            customerComposite.UseShipBusinessName = UseShipBusinessName ? CustomerNameExport.Business : CustomerNameExport.Person;
+            customerComposite.UseSoldBusinessName = UseSoldBusinessName ? CustomerNameExport.Business : CustomerNameExport.Individual;
+            customerComposite.UseShipBusinessName = UseShipBusinessName ? CustomerNameExport.Business : CustomerNameExport.Individual;
             customerComposite.StoreCode = Store;
             // The display name of the customer type is mapped back to its flag, so names must
             // match what GetCustomerTypeFullName produces.

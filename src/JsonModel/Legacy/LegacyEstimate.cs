@@ -285,8 +285,8 @@ namespace Zenlavo.JsonModel.Legacy
                     LegacyEstimateLine lline = new LegacyEstimateLine(bpHeader, line);
                     if (printGroupMapping.ContainsKey(lline.LineNumber))
                     {
-                        lline.PrintGroupName = printGroupMapping[lline.LineNumber].PrintGroupName;
-                        lline.PrintGroupOrder = printGroupMapping[lline.LineNumber].PrintOrder;
+                        lline.PrintGroupName = printGroupMapping[lline.LineNumber].name;
+                        lline.PrintGroupOrder = printGroupMapping[lline.LineNumber].order;
                     }
                     Lines.Add(lline);
                 }

@@ -227,7 +227,7 @@ namespace Zenlavo.JsonModel.Legacy
 
                 // Only the head of the billing group is carried. No group leaves BillingGroup
                 // null.
-                BillingGroup billingGroup = BillingGroup.GetForOrder(order);
+                BillingGroup billingGroup = Zenlavo.Model.Composite.BillingGroup.GetForOrder(order);
                 if (billingGroup != null)
                 {
                     this.BillingGroup = new LegacyBillingGroup(billingGroup.GroupHead);

@@ -37,7 +37,7 @@ namespace Zenlavo.JsonModel.Legacy
 
             // Company details are copied once here. Unlike most properties, CompanyFullName and
             // the four CompanyInfoLine values do not follow later changes to the company record.
-            CompanyInfo compInfo = new CompanyInfo();
+            CompanyInfo compInfo = new CompanyInfo(0, _systemConfiguration);
             CompanyFullName = compInfo.Name;
             CompanyInfoLine1 = compInfo.Address1;
             CompanyInfoLine2 = compInfo.Address2;
@@ -611,7 +611,7 @@ WHERE S.[InActive]=0";
         /// Are price levels used in Desk/Online
         /// </summary>
         [JsonProperty]
-        public bool UsePriceLevel => _systemConfiguration.CommonSettings.UsePriceLevel != AdjustmentType.None;
+        public bool UsePriceLevel => _systemConfiguration.CommonSettings.UsePriceLevel != Model.Flags.UsePriceLevel.DoNotUse;
 
         /// <summary>
         /// Use the store name in place of the store number on print outs
