@@ -99,8 +99,26 @@ namespace Zenlavo.JsonModel
                 }
                 else
                 {
-                    property.ValueProvider.SetValue(target, jProperty.Value.ToObject(type, serializer));
+                    property.ValueProvider.SetValue(target, ReadValue(property, jProperty.Value, serializer));
                 }
+            }
+        }
+
+        /// <summary>
+        /// Reads one value through the converter the property names (ZenlavoEnumConverter,
+        /// ZenlavoDateConverter ...), as Json.NET would, or plainly when it names none.
+        /// </summary>
+        private static object ReadValue(JsonProperty property, JToken token, JsonSerializer serializer)
+        {
+            if (property.Converter == null || !property.Converter.CanRead)
+            {
+                return token.ToObject(property.PropertyType, serializer);
+            }
+
+            using (JsonReader reader = token.CreateReader())
+            {
+                reader.Read();
+                return property.Converter.ReadJson(reader, property.PropertyType, null, serializer);
             }
         }
 
