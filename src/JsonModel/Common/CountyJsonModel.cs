@@ -6,7 +6,6 @@ using Zenlavo.JsonModel.Converters;
 using Zenlavo.Model;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Flags;
-using Zenlavo.Model.Shared;
 using Zenlavo.Model.Types;
 using System;
 using System.Collections.Generic;
@@ -280,7 +279,7 @@ namespace Zenlavo.JsonModel.Common
         {
             // Fetches by SeqNum so an existing county is updated. A missing one, including SeqNum
             // 0, starts as a new record.
-            County country = County.Get(this.SeqNum);
+            County country = Model.Common.County.Get(this.SeqNum);
             if (country == null)
             {
                 country = new County();

@@ -3,14 +3,11 @@ using Newtonsoft.Json.Linq;
 using NLog;
 using Zenlavo.JsonModel.Common;
 using Zenlavo.JsonModel.Converters;
-using Zenlavo.KeyServer;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Composite;
-using Zenlavo.Model.Exceptions;
 using Zenlavo.Model.Flags;
 using Zenlavo.Model.Interfaces;
 using Zenlavo.Model.Types;
-using ZenlavoDataBase;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
@@ -1112,7 +1109,7 @@ namespace Zenlavo.JsonModel.Composite {
 					int seqNum = seqToken.Value<int>();
 					InvoiceType invType = Zenlavo.Model.Flags.InvoiceTypeMethods.GetInvoiceType(invTypeToken.Value<string>());
 					OrderTypeFlag orderType = OrderTypeFlagHelper.GetOrderType(invType);
-					if (orderType != OrderTypeFlag.None) {
+					if (orderType != OrderTypeFlag.Unknown) {
 						Zenlavo.Model.Composite.Order order = Zenlavo.Model.Composite.Order.Get(orderType, seqNum, true, false);
 						if (order != null) {
 							result = new OrderJsonModel(order);
