@@ -3,7 +3,6 @@ using System.Data.SqlClient;
 using NLog;
 using Zenlavo.Database;
 using Zenlavo.Model;
-using Zenlavo.Model.Accounting;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Composite;
 using Zenlavo.Model.Flags;

@@ -1,9 +1,6 @@
 #region Imports
-using cs = Zenlavo.Script.Code.CodeBehind;
 using Zenlavo.Utility;
-using Zenlavo.Model.Transaction;
 using Zenlavo.Model.Flags;
-using Zenlavo.BusinessLogic.Pricing;
 using Newtonsoft.Json;
 using System.Web.Script.Serialization;
 #endregion

@@ -1,8 +1,6 @@
-using cs = Zenlavo.Script.Code.CodeBehind;
 using Zenlavo.Utility;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Flags;
-using Zenlavo.Model.Transaction;
 using System.Data.SqlClient;
 using System;
 using System.Linq;

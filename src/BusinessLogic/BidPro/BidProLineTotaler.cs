@@ -63,7 +63,7 @@ namespace Zenlavo.BusinessLogic.BidPro
             {
                 // calculate usetax
                 if (InQty != 0)
-                    InUseTax = OrderTotaler.CalculateUseTax(bpEstimate.Store, bpEstimate.ProjectCity, bpEstimate.ProjectState, bpEstimate.ProjectZip, bpEstimate.HasServiceLines(), bpEstimate.CustomerTaxStatus, InCost * InQty) / InQty;
+                    InUseTax = OrderTotaler.CalculateUseTax(bpEstimate.Store, bpEstimate.ProjectCity, bpEstimate.ProjectState, bpEstimate.ProjectZip, bpEstimate.HasServiceLines(), bpEstimate.CustomerTaxStatus, InCost * InQty, IsTaxable ? InCost * InQty : 0) / InQty;
             }
 
             // Overhead is set so cost carries the given percent as margin on price. For example,

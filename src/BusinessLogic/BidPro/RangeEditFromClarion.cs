@@ -22,7 +22,7 @@ namespace Zenlavo.BusinessLogic.BidPro
         /// <summary>
         /// Stored raw and mapped through BidProRangeEditTypeHelper when read.
         /// </summary>
-        private int _rangeEditType = 0; //0 = BidProRangeEditType.Estimate   1 = BidProRangeEditType.LineEdit
+        private int _rangeEditType = 0; //0 = BidProRangeEditType.HeaderEdit   1 = BidProRangeEditType.LineEdit
 
         /// <summary>
         /// Read as a header field or a line field, depending on the edit type.
@@ -92,7 +92,7 @@ namespace Zenlavo.BusinessLogic.BidPro
         /// Yields Unknown unless this is an estimate edit, so a field number is never read against
         /// the wrong enum.
         /// </summary>
-        public BidProRangeEditHeader EditHeaderType { get { return ( this.RangeEditType == BidProRangeEditType.Estimate ) ? BidProRangeEditHeaderHelper.Get(this._fieldToChange) : BidProRangeEditHeader.Unknown; } }
+        public BidProRangeEditHeader EditHeaderType { get { return ( this.RangeEditType == BidProRangeEditType.HeaderEdit ) ? BidProRangeEditHeaderHelper.Get(this._fieldToChange) : BidProRangeEditHeader.Unknown; } }
         public BidProRangeEditLine EditLineType { get { return (this.RangeEditType == BidProRangeEditType.LineEdit) ? BidProRangeEditLineHelper.Get(this._fieldToChange) : BidProRangeEditLine.Unknown; } }
         /// <summary>
         /// The date strings are kept as sent and parsed on every read.

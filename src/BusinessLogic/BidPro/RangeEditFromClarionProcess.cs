@@ -19,7 +19,7 @@ namespace Zenlavo.BusinessLogic.BidPro
         {
             string resultStr = "";
 
-            if( fromClarion.RangeEditType == Model.Flags.BidProRangeEditType.Estimate )
+            if( fromClarion.RangeEditType == Model.Flags.BidProRangeEditType.HeaderEdit )
             {
                 Model.Find.BidPro.BidProRangeEditEstimates estimates = new Model.Find.BidPro.BidProRangeEditEstimates(fromClarion);
                 resultStr = estimates.EditEstimates();

@@ -7,7 +7,6 @@ using Zenlavo.Database;
 using Zenlavo.Model;
 using Zenlavo.Model.Common;
 using Zenlavo.Utility;
-using Zenlavo.Database.Adapters;
 
 namespace Zenlavo.BusinessLogic.ECommerce
 {

@@ -6,7 +6,6 @@ using NLog;
 
 using Zenlavo.BusinessLogic.SalesReports.Common;
 using Zenlavo.Model.Common;
-using Zenlavo.Model.Invoicing;
 using Zenlavo.Database;
 using Zenlavo.Utility;
 using Zenlavo.Model.Types;

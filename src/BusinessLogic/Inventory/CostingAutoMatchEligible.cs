@@ -3,7 +3,6 @@
 using System.Collections.Generic;
 using NLog;
 using Zenlavo.Model.Composite;
-using Zenlavo.Model.FlagExtensions;
 using Zenlavo.Model.Flags;
 using Zenlavo.Model.Types;
 using Zenlavo.Repositories;

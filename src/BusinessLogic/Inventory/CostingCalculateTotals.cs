@@ -8,7 +8,6 @@ using Zenlavo.BusinessLogic.Products;
 using Zenlavo.Model;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Composite;
-using Zenlavo.Model.FlagExtensions;
 using Zenlavo.Model.Flags;
 using Zenlavo.Model.GridDataSources;
 using Zenlavo.Utility;

@@ -3,11 +3,9 @@
 using System;
 using System.Collections.Generic;
 using NLog;
-using Zenlavo.BusinessLogic.Accounts;
 using Zenlavo.Model;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Composite;
-using Zenlavo.Model.FlagExtensions;
 using Zenlavo.Model.Flags;
 using Zenlavo.Model.GridDataSources;
 using Zenlavo.Model.Types;

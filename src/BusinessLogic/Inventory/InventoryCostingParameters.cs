@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Zenlavo.BusinessLogic.Accounting.GeneralLedger;
-using Zenlavo.BusinessLogic.Accounting.PostingTables;
-using Zenlavo.BusinessLogic.Accounting.PostingTables.PostingFlags;
 using Zenlavo.Model;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Composite;

@@ -1,6 +1,4 @@
 using Zenlavo.BusinessLogic;
-using Zenlavo.BusinessLogic.Common;
-using Zenlavo.BusinessLogic.OperationParameters;
 using Zenlavo.Locking;
 using Zenlavo.Model;
 using Zenlavo.Model.GridDataSources;
@@ -314,7 +312,7 @@ namespace Zenlavo.BusinessLogic.Inventory
             {
                 for (int i = 0; i < invDataRow.Locks.Count; ++i)
                 {
-                    LockResults lock1 = DbLogon.RecordLocking.IsLocked(invDataRow.Locks[i].LockType, invDataRow.Locks[i].Value1, invDataRow.Locks[i].Value2, invDataRow.Locks[i].Value3);
+                    LockOwner lock1 = DbLogon.RecordLocking.IsLocked(invDataRow.Locks[i].LockType, invDataRow.Locks[i].Value1, invDataRow.Locks[i].Value2, invDataRow.Locks[i].Value3);
                     if(lock1 == null)
                     {
                         //data is not locked

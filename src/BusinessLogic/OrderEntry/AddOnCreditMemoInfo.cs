@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Text;
-using B = Zenlavo.Model.Constants;
 
 namespace Zenlavo.BusinessLogic.OrderEntry
 {

@@ -286,8 +286,8 @@ namespace Zenlavo.BusinessLogic.OrderEntry
 
                         // The tax method is resolved per invoice from its store and job location.
                         // Two invoices in one project can therefore be taxed differently.
-                        var enumTaxMethod = TaxMethodHelper.GetTaxMethod(_intStore: intStore, _strJobCity: strJobCity,
-                            _strJobState: strJobState, _strJobZip: strJobZip);
+                        var enumTaxMethod = TaxMethodHelper.GetTaxMethod(storeCode: intStore, city: strJobCity,
+                            state: strJobState, zip: strJobZip);
 
                         //*********************************************
                         //For the current invoice get the taxable COGS
@@ -418,7 +418,7 @@ namespace Zenlavo.BusinessLogic.OrderEntry
                             //*********************************************
                             //Nummy code for getting the income statement.
                             //*********************************************
-                            if (inInvType == InvoiceType.Invoice)
+                            if (inInvType == InvoiceType.OriginalInvoice)
                             {
                                 cmdResult.CommandText = "Select Inv_Type,Inv_Total,Mat_Only,Labor,MiscCharge,CC_Tax,MiscTax,CA_RecycleFee From Header With (NoLock) Where Control_Num = @ControlNum";
                                 
@@ -438,8 +438,8 @@ namespace Zenlavo.BusinessLogic.OrderEntry
 
                                         // Related rows of any other type, such as prepaids or
                                         // on-account credits, are read but add nothing.
-                                        if (Utilities.Inlist(_oValue: dbreadResult.GetString(0)
-                                                , p_lstParams: new[] { "O", "A", "C" }))
+                                        if (Utilities.Inlist(inSource: dbreadResult.GetString(0)
+                                                , inListToCheck: new[] { "O", "A", "C" }))
                                         {
                                             //***********************************************
                                             //This is the invoice total to be added in to
@@ -565,7 +565,7 @@ namespace Zenlavo.BusinessLogic.OrderEntry
 
                 // BaselineOrigin narrows BaseHead to rows saved for this kind of report. An
                 // order's baseline and a group's baseline can therefore sit side by side.
-                Zenlavo.Utility.SqlHelper.AddWithValue(cmdBaseline, "@BaselineOrigin", BaseLineTypeHelper.BaseLineEnumToDBString(inReportType: this.BaselineParameters.ReportType));
+                Zenlavo.Utility.SqlHelper.AddWithValue(cmdBaseline, "@BaselineOrigin", BaseLineTypeHelper.BaseLineEnumToDBString(inBaseLineType: this.BaselineParameters.ReportType));
 
                 // The key column follows the report type. Any other type adds no key filter, so
                 // every row of that origin would match.
@@ -615,8 +615,8 @@ namespace Zenlavo.BusinessLogic.OrderEntry
                         double dblTaxableCOGS = 0;
                         bool blnIsService = false;
 
-                        TaxMethod taxmethod = TaxMethodHelper.GetTaxMethod(_intStore: intStore, _strJobCity: strJobCity,
-                            _strJobState: strJobState, _strJobZip: strJobZip);
+                        TaxMethod taxmethod = TaxMethodHelper.GetTaxMethod(storeCode: intStore, city: strJobCity,
+                            state: strJobState, zip: strJobZip);
 
                         //******************************************
                         //This calculation is used for 2 purposes.
@@ -783,8 +783,8 @@ namespace Zenlavo.BusinessLogic.OrderEntry
                         double dblMiscs = dbread.GetDouble(15);
                         double dblTaxableCOGS = 0;
 
-                        TaxMethod taxmethod = TaxMethodHelper.GetTaxMethod(_intStore: intStore, _strJobCity: strJobCity,
-                            _strJobState: strJobState, _strJobZip: strJobZip);
+                        TaxMethod taxmethod = TaxMethodHelper.GetTaxMethod(storeCode: intStore, city: strJobCity,
+                            state: strJobState, zip: strJobZip);
 
                         //******************************************
                         //This calculation is used for 2 purposes.
@@ -918,7 +918,7 @@ namespace Zenlavo.BusinessLogic.OrderEntry
                 }//End of switch (this.BaselineParameters.ReportType)
 
                 Zenlavo.Utility.SqlHelper.AddWithValue(cmdBaseline, "@ReportID", this.BaselineParameters.ReportID);
-                Zenlavo.Utility.SqlHelper.AddWithValue(cmdBaseline, "@BaselineOrigin", BaseLineTypeHelper.BaseLineEnumToDBString(inReportType: this.BaselineParameters.ReportType));
+                Zenlavo.Utility.SqlHelper.AddWithValue(cmdBaseline, "@BaselineOrigin", BaseLineTypeHelper.BaseLineEnumToDBString(inBaseLineType: this.BaselineParameters.ReportType));
 
                 // Takes the first matching row's DateCreated. The column must be text, and a
                 // missing baseline returns null, which is handed to DateFromString.

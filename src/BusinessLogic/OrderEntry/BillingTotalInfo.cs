@@ -40,7 +40,7 @@ public class BillingTotalInfo
     public bool IsCanadaAustraliaUseTax =>
         (DbLogon.SystemConfiguration.CommonSettings.CountryCode == Country.Canada ||
          DbLogon.SystemConfiguration.CommonSettings.CountryCode == Country.Australia) &&
-        TotalInfo.CurrentTaxMethod == TaxMethod.CanadaUse;
+        TotalInfo.CurrentTaxMethod == TaxMethod.UseTax;
 
     public GroupDetail GroupDetail { get; }
     private Order Order { get; }
@@ -228,13 +228,13 @@ public class BillingTotalInfo
                 {
                     ret = 0;
                 }
-                else if (TotalInfo.CurrentTaxMethod == TaxMethod.CanadaUse ||
+                else if (TotalInfo.CurrentTaxMethod == TaxMethod.UseTax ||
                          TotalInfo.CurrentTaxMethod == TaxMethod.LineTax)
                 {
                     double temp = 0;
                     foreach (var line in Order.Lines)
                     {
-                        if (!line.IsLaborLine && (TotalInfo.CurrentTaxMethod == TaxMethod.CanadaUse ||
+                        if (!line.IsLaborLine && (TotalInfo.CurrentTaxMethod == TaxMethod.UseTax ||
                                                   (TotalInfo.CurrentTaxMethod == TaxMethod.LineTax &&
                                                    line.UseTaxLine)))
                         {

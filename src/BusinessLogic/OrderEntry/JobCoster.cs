@@ -180,7 +180,7 @@ namespace Zenlavo.BusinessLogic.OrderEntry
 
         // Tax bases are copied only when a tax method applies. With NoTax they keep the JobCost
         // defaults.
-        if(t.CurrentTaxMethod != TaxMethod.NoTax)
+        if(t.CurrentTaxMethod != TaxMethod.UseTax)
         {
           result.SalesTaxBase = t.SalesTaxBase;
           result.MiscTaxBase = t.MiscTaxBase;
@@ -194,7 +194,7 @@ namespace Zenlavo.BusinessLogic.OrderEntry
 
         // Net material cost is set only for NoTax and LineTax. Other methods leave the default
         // value.
-        if(t.CurrentTaxMethod == TaxMethod.NoTax
+        if(t.CurrentTaxMethod == TaxMethod.UseTax
           || t.CurrentTaxMethod == TaxMethod.LineTax)
         {
           result.MatNetCost = t.MatNetCost;
@@ -264,7 +264,7 @@ namespace Zenlavo.BusinessLogic.OrderEntry
         {
           // The order is loaded as the original invoice without dependencies, so overages and
           // lines come only from what the Order constructor itself loads.
-          Order order = new Order(Zenlavo.Model.Common.Header.Get(jobCostParameters.OrderNumber, InvoiceType.OriginalInvoice), inLoadDependencies: false, inCopy: false);
+          Order order = new Order(Zenlavo.Model.Common.Header.Get(jobCostParameters.OrderNumber, InvoiceType.OriginalInvoice), loadComments: false, loadAttachments: false);
 
           if (order == null || string.IsNullOrWhiteSpace(order.Inv_Num))
           {

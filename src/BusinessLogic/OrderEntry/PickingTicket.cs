@@ -31,7 +31,7 @@ namespace Zenlavo.BusinessLogic.OrderEntry
 
             // The header lock is only checked here, never taken, so a caller that does not hold it
             // gets the lock error back.
-            var lockResutls = Database.DbLogon.RecordLocking.OwnLock(lockEntry, Locking.LockType.Header, orderNumber);
+            var lockResutls = Database.DbLogon.RecordLocking.OwnLock(lockEntry, Locking.LockType.Header, orderNumber, null, null);
             if (lockResutls.OwnLock)
             {
                 var updateLines = new List<int>();
@@ -150,7 +150,7 @@ namespace Zenlavo.BusinessLogic.OrderEntry
                             var invoiceNumber = Zenlavo.Model.Composite.Order.GetInvoiceNumber(orderNumber);
                             if (invoiceNumber != -1)
                             {
-                                var comment = new CommentsBuffer(CommentType.PickingTicketCustomNote, new TmpCommentRecSeqnumProvider(invoiceNumber));
+                                var comment = new CommentsBuffer(CommentType.PickingTicketCustomNote, new CommentRecSeqnumProvider(invoiceNumber));
                                 comment.Html = pickingTicketNote;
                                 comment.Save(false); 
                             }

@@ -129,9 +129,9 @@ namespace Zenlavo.BusinessLogic.OrderEntry
 			{
 				_psMemberType = inCustomer.MemberType;
 
-				if (_psMemberType == MemberType.Customer || _psMemberType == MemberType.Branch)
+				if (_psMemberType == MemberType.Main || _psMemberType == MemberType.Branch)
 				{
-					if (_psMemberType == MemberType.Customer)
+					if (_psMemberType == MemberType.Main)
 					{
 						_memberNumber = inCustomer.SeqNum;
 					}
@@ -142,7 +142,7 @@ namespace Zenlavo.BusinessLogic.OrderEntry
 
 					if (DbLogon.SystemConfiguration.CommonSettings.FloorCoAvailable)
 					{
-						if (_psMemberType == MemberType.Customer)
+						if (_psMemberType == MemberType.Main)
 						{
                             _psreferralCalc = inCustomer.ReferralCalc;
 						}
@@ -163,7 +163,7 @@ namespace Zenlavo.BusinessLogic.OrderEntry
 					// Customer table yet, this is setting the correct SeqNum
 					// for SoldToCriteria = ByPhoneAndSoldTo, there is now a submitted_by client in the
 					// customer table that should have the correct seqnum for a submitted contact
-					if (_psMemberType == MemberType.Customer &&
+					if (_psMemberType == MemberType.Main &&
 						DbLogon.SystemConfiguration.OrderEntry.SoldToCriteria == 2 &&
 						_order != null)
 					{
@@ -342,7 +342,7 @@ namespace Zenlavo.BusinessLogic.OrderEntry
                                 if ((_psMemberType == MemberType.Branch) 
                                     && ((DbLogon.SystemConfiguration.CommonSettings.FloorCoAvailable || DbLogon.SystemConfiguration.CommonSettings.FloorClubAvailable
                                         || DbLogon.SystemConfiguration.CommonSettings.ZenlavoReferral || DbLogon.SystemConfiguration.CommonSettings.UseSolraTec == SolraTec.Plus) 
-                                        || (DbLogon.SystemConfiguration.CommonSettings.UseSolraTec != SolraTec.None && ol.InventoryTypeFlag != InventoryType.Service)))
+                                        || (DbLogon.SystemConfiguration.CommonSettings.UseSolraTec != SolraTec.DoNotUse && ol.InventoryTypeFlag != InventoryType.Service)))
                                 {
                                     #region Referral Calculation
 
@@ -524,7 +524,7 @@ namespace Zenlavo.BusinessLogic.OrderEntry
 			bool levelOneDiscount = false;
 
 			if (_psMemberType == MemberType.Branch || _psMemberType == MemberType.Standalone ||
-				_psMemberType == MemberType.Customer)
+				_psMemberType == MemberType.Main)
 			{
 				makePrice = true;
 			}
@@ -545,7 +545,7 @@ namespace Zenlavo.BusinessLogic.OrderEntry
 								levelOneDiscount = true;
 							}
 						}
-						if (_psMemberType == MemberType.Customer)
+						if (_psMemberType == MemberType.Main)
 						{
 							if (levelOneDiscount)
 							{

@@ -1,5 +1,4 @@
 using Zenlavo.Model;
-using Zenlavo.Model.Cache;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Composite;
 using Zenlavo.Model.Flags;

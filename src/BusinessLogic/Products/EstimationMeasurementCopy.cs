@@ -30,8 +30,8 @@ namespace Zenlavo.BusinessLogic.Products
                 SqlHelper.AddWithValue(cmd, "@blank", "");
                 SqlHelper.AddWithValue(cmd, "@Zero", 0);
                 SqlHelper.AddWithValue(cmd, "@Multi", 12);
-                SqlHelper.AddWithValue(cmd, "@EC", (int)EntryType.Ecommerce);
-                SqlHelper.AddWithValue(cmd, "@GW", (int)EntryType.Gateway);
+                SqlHelper.AddWithValue(cmd, "@EC", (int)EntryTypeFlag.ECommerce);
+                SqlHelper.AddWithValue(cmd, "@GW", (int)EntryTypeFlag.Gateway);
 
 
 

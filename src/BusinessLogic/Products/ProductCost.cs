@@ -326,7 +326,7 @@ namespace Zenlavo.BusinessLogic.Products
                 {
                     // Entries are matched by SeqNum. Item3 only counts for Unit or None types and
                     // Item4 only for Cut. Every other entry is set inactive.
-                    if (inTuple.Item3 != null && item.SeqNum == inTuple.Item3.SeqNum && (item.CostTypeFlag == CostTypeFlag.Unit || item.CostTypeFlag == CostTypeFlag.None))
+                    if (inTuple.Item3 != null && item.SeqNum == inTuple.Item3.SeqNum && (item.CostTypeFlag == CostTypeFlag.Unit || item.CostTypeFlag == CostTypeFlag.Roll))
                     {
                         item.Active = true;
                     }

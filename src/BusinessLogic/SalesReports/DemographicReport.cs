@@ -240,7 +240,7 @@ namespace Zenlavo.BusinessLogic.SalesReports
         public void BuildBaseQuery()
         {
             BASE_QUERY = "Select A.[Store],A.[Job_Type],";
-            if ((int)Parameters.ZipToUse == (int)ZipToUse.CustInfo)
+            if ((int)Parameters.ZipToUse == (int)ZipToUse.SoldTo)
                 BASE_QUERY += "A.[Cust_Zip],A.[Cust_City],A.[Cust_State],";
             else
                 BASE_QUERY += "A.[Job_Zip],A.[Job_City],A.[Job_State],";
@@ -330,7 +330,7 @@ namespace Zenlavo.BusinessLogic.SalesReports
         {
             command.CommandText += " A.[Inv_Type] NOT IN ('A','C','L','W') AND A.[Voided]=0 AND B.[Voided]=0 ";
 
-            if (OrderStatus == SaleStatus.Sold)
+            if (OrderStatus == SaleStatus.Written)
             {
                 if (BeginDate != null)
                 {

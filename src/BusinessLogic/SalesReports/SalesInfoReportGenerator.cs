@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using Zenlavo.Database;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Types;
-using Zenlavo.Model.Misc;
 using Zenlavo.BusinessLogic.SalesReports.Common;
 using Zenlavo.Utility;
 

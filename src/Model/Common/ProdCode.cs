@@ -209,7 +209,7 @@ namespace Zenlavo.Model.Common
          return ret;
       }
 
-      public static InventoryType InvType(string prCode)
+      public static InventoryType InvType(this string prCode)
       {
          try
          {

@@ -754,6 +754,11 @@ namespace Zenlavo.Model.Types
 
         #region Static Methods
         /// <summary>
+        /// No date: a blank date column reads as null (see DateFromString), so Empty is null.
+        /// </summary>
+        public static readonly Date Empty = null;
+
+        /// <summary>
         /// Current day with time stripped, unlike the parameterless constructor.
         /// </summary>
         public static Date Now

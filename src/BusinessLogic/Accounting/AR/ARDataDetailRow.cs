@@ -1,7 +1,5 @@
-using Zenlavo.BusinessLogic.Distribution;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Find;
-using Zenlavo.Model.Find.Distribution;
 using Zenlavo.Model.Find.Order;
 using Zenlavo.Model.GridDataSources;
 using Zenlavo.Model.Types;
@@ -449,7 +447,7 @@ namespace Zenlavo.BusinessLogic.Accounting.AR
                     invoice.Period4 = arData.DeliveredAge4;
                     // When aging is not by billed date, charges are the sum of the four buckets.
                     // For example, 100 + 50 + 0 + 25 gives 175.
-                    if (arData.AgeByType != AgeByType.Billed)
+                    if (arData.AgeByType != AgeByType.DeliveredOrBilled)
                     {
                         invoice.Charges = invoice.Period1 + invoice.Period2 + invoice.Period3 + invoice.Period4;
                     }

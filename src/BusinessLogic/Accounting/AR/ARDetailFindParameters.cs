@@ -1,7 +1,5 @@
 using Newtonsoft.Json;
-using Zenlavo.BusinessLogic.Controllers;
 using Zenlavo.JsonModel.Converters;
-using Zenlavo.Model.Exceptions;
 using Zenlavo.Model.Find;
 using Zenlavo.Model.Flags;
 using Zenlavo.Model.Types;

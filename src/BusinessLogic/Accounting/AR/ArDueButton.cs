@@ -1,5 +1,4 @@
 using Zenlavo.Database;
-using Zenlavo.Model.Find.Abstract;
 using Zenlavo.Model.Find.AR;
 using Zenlavo.Model.Types;
 using System;

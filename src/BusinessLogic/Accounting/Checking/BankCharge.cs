@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using Newtonsoft.Json;
 using NLog;
 using Zenlavo.BusinessLogic.Accounting.Payables;
-using Zenlavo.BusinessLogic.AccountsReceivable;
 using Zenlavo.Database;
 using Zenlavo.JsonModel;
 using Zenlavo.JsonModel.Composite;

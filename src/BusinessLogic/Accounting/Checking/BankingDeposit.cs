@@ -18,6 +18,8 @@ using Zenlavo.Utility;
 
 namespace Zenlavo.BusinessLogic.Accounting.Checking
 {
+    using Journal = Zenlavo.Model.Common.Journal;
+
     /// <summary>
     /// Records one deposit in a checking register: a register row, the running balance update and
     /// the matching journal batch, written in one database transaction.

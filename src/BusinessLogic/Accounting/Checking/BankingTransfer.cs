@@ -14,6 +14,8 @@ using Validation = Zenlavo.Model.Validation;
 
 namespace Zenlavo.BusinessLogic.Accounting.Checking
 {
+    using Journal = Zenlavo.Model.Common.Journal;
+
     /// <summary>
     /// Result of a banking transfer. Only the register row lists are serialized; the checks and the
     /// response list stay server-side.

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
-using Zenlavo.BusinessLogic.Accounting.Banking;
 using Zenlavo.BusinessLogic.Accounting.Checking;
 using Zenlavo.Database;
 using Zenlavo.Model;
@@ -18,6 +17,8 @@ using Zenlavo.Utility;
 
 namespace Zenlavo.BusinessLogic.Accounting.Checking
 {
+    using Journal = Zenlavo.Model.Common.Journal;
+
     /// <summary>
     /// Pays payables in three ways: a single invoice online, a printed check run, or an EFT run. It
     /// also voids checks. Each public entry point reports problems through an OperationResponseList

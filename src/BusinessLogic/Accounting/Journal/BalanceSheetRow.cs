@@ -30,7 +30,7 @@ namespace Zenlavo.BusinessLogic.Accounting.Journal
 		}
 		public BalanceSheetRow(GLBalance inGLBalance, bool isPreGL, Dictionary<int, Model.Types.StoreDisplay> inStoreDct, Dictionary<string, string> inActCodeDct) : this()
 		{
-			this.DisplayStore = StoreResolver.ResolveDisplayStore(inGLBalance.Store, inStoreDct).StoreCaptionLong;
+			this.DisplayStore = StoreResolver.ResolveDisplayStore(inGLBalance.Store, inStoreDct, false).StoreCaptionLong;
 			this.AccountCode = inGLBalance.AccountCode;
 			this.AccountName = AccountCodeResolver.ResolveDisplayAccountCode(inGLBalance.AccountCode, inActCodeDct);
 			this.AccountType = inGLBalance.AccountType;
@@ -143,7 +143,7 @@ namespace Zenlavo.BusinessLogic.Accounting.Journal
 				{
 					BalanceSheetRow row = new BalanceSheetRow();
 					row.Store = curProfit.Key;
-					row.DisplayStore = StoreResolver.ResolveDisplayStore(curProfit.Key, storeDct).StoreCaptionLong;
+					row.DisplayStore = StoreResolver.ResolveDisplayStore(curProfit.Key, storeDct, false).StoreCaptionLong;
 					row.Amount = -1.0 * curProfit.Value;
 					row.AccountName = "CURRENT PROFIT <LOSS>";
 					row.AccountCode = "999";
@@ -238,7 +238,7 @@ namespace Zenlavo.BusinessLogic.Accounting.Journal
 				{
 					BalanceSheetRow row = new BalanceSheetRow();
 					row.Store = curProfit.Key;
-					row.DisplayStore = StoreResolver.ResolveDisplayStore(curProfit.Key, storeDct).StoreCaptionLong;
+					row.DisplayStore = StoreResolver.ResolveDisplayStore(curProfit.Key, storeDct, false).StoreCaptionLong;
 					row.Amount = -1.0 * curProfit.Value;
 					row.AccountName = "CURRENT PROFIT <LOSS>";
 					row.AccountCode = "999";

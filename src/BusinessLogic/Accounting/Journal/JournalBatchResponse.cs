@@ -2,13 +2,11 @@ using Newtonsoft.Json.Converters;
 using Newtonsoft.Json;
 using Zenlavo.Communication.Center;
 using Zenlavo.Model.Common;
-using Zenlavo.Model.Exceptions;
 using Zenlavo.Model.Flags;
 using Zenlavo.Model.GridDataSources;
 using Zenlavo.Model.Types;
 using Zenlavo.Resolvers;
 using Zenlavo.Utility;
-using Zenlavo.Utility.DataAccess;
 
 namespace Zenlavo.BusinessLogic.Accounting.Journal
 {

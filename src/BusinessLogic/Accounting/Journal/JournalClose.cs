@@ -1069,7 +1069,7 @@ namespace Zenlavo.BusinessLogic.Accounting.Journal
 
                     sumStoreSales4Amrtz += jobCostRow.Tot_Sales - jobCostRow.SalesTax - jobCostRow.CA_RecycleFee;
 
-                    if (jobCostRow.Inv_Type == InvoiceType.Invoice)
+                    if (jobCostRow.Inv_Type == InvoiceType.OriginalInvoice)
                     {
                         // With sales tax split out, gross excludes sales and misc tax. For
                         // example, a total of 110 with 10 tax and 5 fee credits sales 100, tax 10
@@ -1426,7 +1426,7 @@ namespace Zenlavo.BusinessLogic.Accounting.Journal
             {
                 // An entry is due once its start date is reached and it runs indefinitely, has
                 // posts left of its frequency, or has an amount total not yet met on either side.
-                if ((journalRecurringEntry.PostType == RecurringEntryPostType.Indefinitely && journalRecurringEntry.StartDate <= CloseDate)
+                if ((journalRecurringEntry.PostType == RecurringEntryPostType.NoLimit && journalRecurringEntry.StartDate <= CloseDate)
                     || (journalRecurringEntry.PostType == RecurringEntryPostType.Frequency && journalRecurringEntry.PostFrequency > journalRecurringEntry.PostedCount && journalRecurringEntry.StartDate <= CloseDate)
                     || (journalRecurringEntry.PostType == RecurringEntryPostType.Amount && journalRecurringEntry.StartDate <= CloseDate && (journalRecurringEntry.ControlPostAmountDebit != journalRecurringEntry.TotalPostedAmountDebit || journalRecurringEntry.ControlPostAmountCredit != journalRecurringEntry.TotalPostedAmountCredit)))
                 {

@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using Zenlavo.Framework.Schema;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Flags;
 

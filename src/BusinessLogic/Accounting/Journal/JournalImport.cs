@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Newtonsoft.Json;
 using Zenlavo.Communication.Center;
 using Zenlavo.Model.Composite;
-using Zenlavo.Model.Exceptions;
 using Zenlavo.Model.Flags;
 using Zenlavo.Model.GridDataSources;
 using Zenlavo.Model.Types;

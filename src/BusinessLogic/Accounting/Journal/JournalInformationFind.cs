@@ -3,6 +3,7 @@ using System.Data.SqlClient;
 using System.Collections.Generic;
 using Zenlavo.Database;
 using Zenlavo.Model.Find;
+using Zenlavo.Model.GridDataSources;
 using Zenlavo.Model.Types;
 using Zenlavo.Model.Flags;
 using Zenlavo.Model.Common;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using Newtonsoft.Json;
 using Zenlavo.BusinessLogic.Accounting.MonthEnd;
-using Zenlavo.BusinessLogic.Utilities;
 using Zenlavo.Database;
 using Zenlavo.Utility;
 using Zenlavo.Resolvers;

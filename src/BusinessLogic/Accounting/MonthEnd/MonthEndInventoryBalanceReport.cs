@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using Zenlavo.JsonModel.Converters;
-using Zenlavo.BusinessLogic.Utilities;
 using Zenlavo.Database;
 using Zenlavo.Model.Find;
 using Zenlavo.Model.Flags;

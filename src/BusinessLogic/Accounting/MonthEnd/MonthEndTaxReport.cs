@@ -385,7 +385,7 @@ namespace Zenlavo.BusinessLogic.Accounting.MonthEnd
                 {
                     taxReport.ReportSection = MonthEndTaxType.SalesTax;
                 }
-                else if (taxReport.TaxMethod == TaxMethod.Default || taxReport.TaxMethod == TaxMethod.LineTax)
+                else if (taxReport.TaxMethod == TaxMethod.UseTax || taxReport.TaxMethod == TaxMethod.LineTax)
                 {
                     taxReport.ReportSection = MonthEndTaxType.UseTax;
                 }

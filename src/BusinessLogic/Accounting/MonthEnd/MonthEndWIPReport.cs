@@ -6,7 +6,6 @@ using Newtonsoft.Json;
 using Zenlavo.Database;
 using Zenlavo.JsonModel.Converters;
 using Zenlavo.Model.Find;
-using Zenlavo.Model.Records;
 using Zenlavo.Model.Types;
 using Zenlavo.Resolvers;
 using Zenlavo.Utility;

@@ -574,10 +574,10 @@ namespace Zenlavo.BusinessLogic.Accounting.Payables
                         {
                             // Each row's status comes from its Status text and its Tagged byte
                             // together.
-                            PayableStatus status1 = PayableStatusHelper.Get(dr.GetString(1), Utilities.ConvertType<bool>(dr.GetByte(0), false));
+                            PayableStatus status1 = PayableStatusHelper.Get(dr.GetString(1), Utilities.ConvertType<bool>(dr.GetByte(0), false), null);
                             // A status of None is counted with the open invoices. Any other status
                             // apart from Hold is left out of every total.
-                            if (status1 == PayableStatus.Open || status1 == PayableStatus.None)
+                            if (status1 == PayableStatus.Open || status1 == PayableStatus.Flagged)
                             {
                                 // The invoice amount is Discountable plus Non_Disc, rounded per
                                 // row before it is added, e.g. 100.00 + 25.50 adds 125.50.

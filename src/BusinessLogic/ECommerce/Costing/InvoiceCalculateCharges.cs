@@ -146,7 +146,7 @@ namespace Zenlavo.BusinessLogic.ECommerce.Costing
         private double AddFreightCharge(InvoiceChargeGrouping grouping, double charge)
         {
             double addAmount = 0;
-            if (grouping == InvoiceChargeGrouping.IncludeInFreight)
+            if (grouping == InvoiceChargeGrouping.GroupWithFreight)
             {
                 addAmount = charge;
             }

@@ -4,6 +4,7 @@ using Zenlavo.Contexts.EC;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Flags;
 using Zenlavo.Model.Interfaces;
+using Zenlavo.Model.Types;
 namespace Zenlavo.BusinessLogic.ECommerce.Importer
 {
     /// <summary>

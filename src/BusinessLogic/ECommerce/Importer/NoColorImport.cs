@@ -1,5 +1,4 @@
 using Zenlavo.Contexts.EC;
-using Zenlavo.Model.DataTypes;
 using Zenlavo.Model.Flags;
 using System;
 

@@ -1,6 +1,5 @@
 using Zenlavo.Contexts.EC;
 using Zenlavo.Model.Common;
-using Zenlavo.Model.DataTypes;
 using Zenlavo.Model.Flags;
 using System;
 using System.Collections.Generic;

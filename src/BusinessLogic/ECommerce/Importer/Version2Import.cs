@@ -1,7 +1,5 @@
 using Zenlavo.Contexts.EC;
 using Zenlavo.Model.Composite;
-using Zenlavo.Model.DataTypes;
-using Zenlavo.Model.DbObjects;
 using Zenlavo.Model.Flags;
 using System;
 using System.Collections.Generic;
@@ -64,7 +62,7 @@ namespace Zenlavo.BusinessLogic.ECommerce.Importer
 
 			ECProductImportContext.CreateCostLevelProducts_Version2(importParameters.ImportProcessType);
 
-			foreach (var costLevelProduct in ECProductImportContext.RetrieveCostLevelProducts_Version2())
+			foreach ((int SeqNum, string SenderId, string AccountNumber, string FOB) costLevelProduct in ECProductImportContext.RetrieveCostLevelProducts_Version2())
 			{
 				ECProductImportContext.GetStyle(costLevelProduct.SeqNum);
 

@@ -119,7 +119,7 @@ namespace Zenlavo.BusinessLogic.Inventory.Adjustments
                 {
                     // Items are locked by item number plus sequence number. Rolls are locked by
                     // roll number alone.
-                    var lockResult = DbLogon.RecordLocking.Lock(LockType.Item, AdjParams.RollItemNum, AdjParams.ItemSeqNum);
+                    var lockResult = DbLogon.RecordLocking.Lock(LockType.Item, AdjParams.RollItemNum, AdjParams.ItemSeqNum, null);
 
                     le = lockResult.LockEntry;
 
@@ -131,7 +131,7 @@ namespace Zenlavo.BusinessLogic.Inventory.Adjustments
 
                             switch (AdjParams.TransferType)
                             {
-                                case TransferType.NoTransfer:
+                                case TransferType.Unknown:
                                     res.AddResults(PostNonTransferItem());
 
                                     break;
@@ -181,7 +181,7 @@ namespace Zenlavo.BusinessLogic.Inventory.Adjustments
 
                 if (_isRollGood)
                 {
-                    var lockResult = DbLogon.RecordLocking.Lock(LockType.Roll, AdjParams.RollItemNum);
+                    var lockResult = DbLogon.RecordLocking.Lock(LockType.Roll, AdjParams.RollItemNum, null, null);
 
                     le = lockResult.LockEntry;
 
@@ -193,7 +193,7 @@ namespace Zenlavo.BusinessLogic.Inventory.Adjustments
 
                             switch (AdjParams.TransferType)
                             {
-                                case TransferType.NoTransfer:
+                                case TransferType.Unknown:
                                     res.AddResults(PostNonTransferRoll());
 
                                     break;

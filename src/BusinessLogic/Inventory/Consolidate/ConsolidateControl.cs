@@ -1,5 +1,3 @@
-using Zenlavo.BusinessLogic.Accounting.PostingTables;
-using Zenlavo.BusinessLogic.Accounting.PostingTables.PostingFlags;
 using Zenlavo.Database;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Composite;

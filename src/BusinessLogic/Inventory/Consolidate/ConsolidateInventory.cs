@@ -1,6 +1,6 @@
 using NLog;
 using Zenlavo.BusinessLogic.Inventory.Consolidate;
-using Zenlavo.Database.DbLogon;
+using static Zenlavo.Database.DbLogon;
 using Zenlavo.Model;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Composite;
@@ -346,7 +346,7 @@ namespace Zenlavo.BusinessLogic.Inventory.Consolidate
 			{
 				tempHistoryAdjust.Remarks = SetHistoryRemarks(HistoryRemarksConsolidate.ConsolidateTo, dataStore.TargetSeqNum);
 			}
-			response.AddResults(tempHistoryAdjust.Save());
+			response.AddResults(tempHistoryAdjust.Save(false));
 
 			// Inventory Adjustment
 			response.AddResults(ReduceInventoryAdjustment(reduce, dataStore));
@@ -354,7 +354,7 @@ namespace Zenlavo.BusinessLogic.Inventory.Consolidate
 			// Update Inventory
 			reduce.QuantityLengthUsed = dataStore.ReduceQuantityUsed;
 			reduce.QuantityLengthAvailable = dataStore.ReduceQuantityAvailable;
-			response.AddResults(reduce.Save());
+			response.AddResults(reduce.Save(false));
 
 			return response;
 		}
@@ -372,7 +372,7 @@ namespace Zenlavo.BusinessLogic.Inventory.Consolidate
 			// Update History
 			var tempHistoryAdjust = AddConsolidateToItemHistory(targetIncrease, dataStore);
 			tempHistoryAdjust.Remarks = SetHistoryRemarks(HistoryRemarksConsolidate.ConsolidateFrom, dataStore.SourceSeqNum);
-			response.AddResults(tempHistoryAdjust.Save());
+			response.AddResults(tempHistoryAdjust.Save(false));
 
 			// Inventory Adjustment
 			response.AddResults(IncreaseInventoryAdjustment(targetIncrease, dataStore));
@@ -380,7 +380,7 @@ namespace Zenlavo.BusinessLogic.Inventory.Consolidate
 			// Update Inventory
 			targetIncrease.QuantityLengthUsed = dataStore.IncreaseQuantityUsed;
 			targetIncrease.QuantityLengthAvailable = dataStore.IncreaseQuantityAvailable;
-			response.AddResults(targetIncrease.Save());
+			response.AddResults(targetIncrease.Save(false));
 
 			return response;
 		}
@@ -398,12 +398,12 @@ namespace Zenlavo.BusinessLogic.Inventory.Consolidate
 			OperationResponseList response = new OperationResponseList(ModelOperation.Save, false, "ReduceItemRecord");
 			// Update Average Item History Adjustment 
 			var tempHistoryAdjust = AddAdjustmentItemHistory(targetAverage, dataStore);
-			response.AddResults(tempHistoryAdjust.Save());
+			response.AddResults(tempHistoryAdjust.Save(false));
 
 			// Update Average Item History Remarks
 			var tempAverageHistory = AddConsolidateToItemHistory(targetAverage, dataStore);
 			tempAverageHistory.Remarks = SetHistoryRemarks(HistoryRemarksConsolidate.NewAverage, dataStore.TargetSeqNum);
-			response.AddResults(tempAverageHistory.Save());
+			response.AddResults(tempAverageHistory.Save(false));
 
 			// Inventory Adjustment
 			response.AddResults(IncreaseInventoryAdjustment(targetAverage, dataStore));
@@ -411,7 +411,7 @@ namespace Zenlavo.BusinessLogic.Inventory.Consolidate
 			// Update Inventory
 			targetAverage.QuantityLengthUsed = dataStore.IncreaseQuantityUsed;
 			targetAverage.QuantityLengthAvailable = dataStore.IncreaseQuantityAvailable;
-			response.AddResults(targetAverage.Save());
+			response.AddResults(targetAverage.Save(false));
 			return response;
 		}
 

@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using AF=Zenlavo.Common.ActiveFactory;
-using PC=Zenlavo.Common.ProjectConstants;
-using Zenlavo.Utility.PayLine;
 using Zenlavo.Model;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Flags;

@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using Zenlavo.JsonModel;
 using Zenlavo.JsonModel.Converters;
-using Zenlavo.JsonModel.Savers;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Find;
 using Zenlavo.Model.Flags;
-using Zenlavo.Model.SQLScripts;
 using Zenlavo.Model.Types;
 using Zenlavo.Utility;
 using Zenlavo.Database;
@@ -15,7 +13,6 @@ using Newtonsoft.Json;
 using Zenlavo.Resolvers;
 using Zenlavo.BusinessLogic.SalesReports.Common;
 using Zenlavo.Model.GridDataSources;
-using Zenlavo.BusinessLogic.Common;
 
 namespace Zenlavo.BusinessLogic.SalesReports.AdjustmentReport
 {

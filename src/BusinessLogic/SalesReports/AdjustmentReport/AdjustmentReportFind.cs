@@ -4,7 +4,6 @@ using Zenlavo.JsonModel;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Find;
 using Zenlavo.Model.Flags;
-using Zenlavo.Model.SQLScripts;
 using Zenlavo.Model.Types;
 using Zenlavo.Database;
 using Zenlavo.Resolvers;

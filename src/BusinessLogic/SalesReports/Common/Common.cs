@@ -84,7 +84,8 @@ namespace Zenlavo.BusinessLogic.SalesReports.Common
         OpenOrdersHeader,
         OpenOrdersLine,
         OrdersQuotesProfit,
-        QuoteReport
+        QuoteReport,
+        SalesReport
     }
 
     public enum ZipToUse

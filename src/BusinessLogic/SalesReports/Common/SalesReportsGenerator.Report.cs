@@ -155,7 +155,7 @@ namespace Zenlavo.BusinessLogic.SalesReports.Common
             ProfitReportDataRows = new List<OrdersQuotesProfitHeaderRow>();
             string query;
             // Any ReportType other than Orders reads the estimate tables.
-            if (Parameters.ReportType == OrdersQuotesProfitReportType.Orders)
+            if (Parameters.ReportType == ReportType.Order)
             {
                 query = PROFIT_REPORT_QUERY.Replace("@HEADER", "dbo.[Header]");
                 query = query.Replace("@PROFITVIEW", "dbo.[OrderProfitView]");
