@@ -651,7 +651,7 @@ namespace Zenlavo.Settings
                 {
                     // Outside Legacy mode the customer is always required on orders, and the
                     // stored setting is not read.
-                    if( DbLogon.SystemConfiguration.CommonSettings.UseSolraTec == UseSolraTec.Legacy )
+                    if( DbLogon.SystemConfiguration.CommonSettings.UseSolraTec == SolraTec.DoNotUse )
                     {
                         _requireCustomerOrder = Get<bool>( "BCOE", "Order Entry", "Customers from file only", false );
                     }
@@ -673,7 +673,7 @@ namespace Zenlavo.Settings
         public bool GetRequireCustomerOrder( SystemConfiguration systemConfiguration )
         {
             bool retVal = false;
-            if( systemConfiguration.CommonSettings.UseSolraTec == UseSolraTec.Legacy )
+            if( systemConfiguration.CommonSettings.UseSolraTec == SolraTec.DoNotUse )
             {
                 // Reads the raw stored flag through that configuration's OrderEntry object,
                 // bypassing its cached property. A cached value there would already reflect the

@@ -1,5 +1,5 @@
 using System;
-using static Zenlavo.Model.Flags;
+using Zenlavo.Model.Flags;
 
 namespace Zenlavo.Settings
 {

@@ -283,7 +283,7 @@ namespace Zenlavo.Settings
             List<int> storesSet = new List<int>();
             foreach (StoreUse su in os.StoreUse)
             {
-                if (su.ProductStore != ProductStore.NotVisible)
+                if (su.ProductStore != UsedByProducts.None)
                     storesSet.Add(su.Store);
             }
             return storesSet;
@@ -299,7 +299,7 @@ namespace Zenlavo.Settings
             bool rc = false;
             foreach (StoreUse su in os.StoreUse)
             {
-                if (su.Store == inStore && su.ProductStore != ProductStore.NotVisible)
+                if (su.Store == inStore && su.ProductStore != UsedByProducts.None)
                 {
                     rc = true;
                     break;

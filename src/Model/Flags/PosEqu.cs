@@ -584,6 +584,11 @@ namespace Zenlavo.Model.Flags
         HR_PercTax_8 = 277,
         HR_PercTax_9 = 278,
         HR_PercTax_10 = 279,
+        /// <summary>
+        /// The first of the ten percentage tax rate lines (HR_PercTax_1); rate n + 1 is
+        /// PercentageTaxRate1 + n.
+        /// </summary>
+        PercentageTaxRate1 = HR_PercTax_1,
         EC_MergeHeaderOnly = 280,
         UseReadOnly = 281,
         /// <summary>

@@ -12,6 +12,7 @@ namespace Zenlavo.Settings.Legacy
         TableUser,
         TableGlobal,
         ListUser,
-        ListGlobal
+        ListGlobal,
+        Undefined
     }
 }
