@@ -283,7 +283,7 @@ namespace Zenlavo.Settings
         {
             line = 0;
             return (IsTable(table, POSCONFIG) || IsTable(table, RSYSCONFIG))
-                && int.TryParse(key, NumberStyles.None, CultureInfo.InvariantCulture, out line);
+                && int.TryParse(key, NumberStyles.AllowLeadingSign, CultureInfo.InvariantCulture, out line);
         }
 
         private static bool WritePosConfig(SqlCommand cmd, int line, string text)
