@@ -1,7 +1,6 @@
 using Newtonsoft.Json;
 
 using Zenlavo.Model.Common;
-using Zenlavo.Model.TenderAuthHelper;
 
 using System;
 

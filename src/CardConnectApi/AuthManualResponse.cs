@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using Zenlavo.Model.TenderAuthHelper;
 
 namespace Zenlavo.CardConnectApi
 {

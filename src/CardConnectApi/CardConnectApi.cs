@@ -18,26 +18,6 @@ namespace Zenlavo.CardConnectApi
     }
 
     /// <summary>
-    /// These response structs are value types. Fields that are never set stay null, so check each
-    /// one before use.
-    /// </summary>
-    public struct RefundResponse
-    {
-      public string RespStat;
-      public string RespText;
-      public string RespCode;
-      public string RetRef;
-    }
-
-    public struct VoidResponse
-    {
-      public string RespStat;
-      public string RespText;
-      public string RespCode;
-      public string RetRef;
-    }
-
-    /// <summary>
     /// Amounts and flags such as Refundable and Voidable are kept as text and are not parsed.
     /// </summary>
     public struct InquiryResponse
@@ -55,16 +35,6 @@ namespace Zenlavo.CardConnectApi
       public string Refundable;
       public string Voidable;
     };
-
-    /// <summary>
-    /// A struct, so when no error occurred errorCode is 0 and message is null.
-    /// </summary>
-    public struct ErrorResponse
-    {
-      public int errorCode;
-      public string message;
-      public string correlationId;
-    }
 
     /// <summary>
     /// Check IsError before reading the other fields. When it is set, errorResponse holds the
@@ -123,65 +93,6 @@ namespace Zenlavo.CardConnectApi
     } 
 
     /// <summary>
-    /// Device details. Numeric fields default to 0 when the reply omits them.
-    /// </summary>
-    public struct TerminalDetailsResponse
-    {
-      public BaseTerminalResponse baseTerminalResponse;
-
-      public string hsn;
-      public string symVersion;
-      public string browserDetails;     // -- browser version, OS
-      public string modelName;          // -- S1F2, C2X
-      public string dateTime;           // -- terminal current date time
-      public string iPAddress;          // -- terminal IP on the local network
-      public string connectionStatus;   // -- online or offline
-      /// <summary>
-      /// Percent, from 0 to 100.
-      /// </summary>
-      public int batteryLevelPercent;   // -- hand held battery level (0-100)
-      public bool disconnectionAllowed; // -- true|false (only true for short connections)
-      public string MACAddress;         // -- terminal MAC address / IMEI number
-      public string serialNumber;       // -- full serial number of HSN
-      public string maskedSerialNumber; // -- Masked serial number
-
-      // Network information
-      public string connectType;       // ethernet|wifi|cellular
-      public int wifiRssi;             // -- Wi-Fi RSSI level
-      public int cellularRssi;         // -- Cellular Signal strength
-      public string cellularTech;      // -- Cellular Technology, e.g. CDMA, GPRS, etc.
-      public string dns;               // -- DNS server for terminal network configuration
-      public string ipMask;            // -- IP for terminal network configuration
-      public string gateway;           // -- Device gateway for terminal network configuration
-      public string boltServer;        // -- Zebra Bolt server
-
-      // GPS specific information
-      public string orientation;        // -- return direction (aprox) terminal is facing in Frame
-      public string orientationPrev;    // -- return direction (aprox) terminal was facing in Frame, before last change
-      public string latitudeAndLongitude; // - GPS latitude and longitude
-    }
-
-    public struct AuthCardResponse
-    {
-      public string RespStat;
-      public string RespText;
-      public string RespCode;
-      public string RetRef;
-      public string AuthCode;
-      public string Token;
-    }
-
-    public struct AuthManualResponse
-    {
-      public string RespStat;
-      public string RespText;
-      public string RespCode;
-      public string RetRef;
-      public string AuthCode;
-      public string Token;
-    }
-
-    /// <summary>
     /// Session key and status returned by the terminal server. errorCode is 0 when none was set.
     /// </summary>
     public struct BaseBoltResponse
@@ -192,16 +103,6 @@ namespace Zenlavo.CardConnectApi
       public string respStat;
       public string respText;
       public string sessionkey;
-    }
-
-    /// <summary>
-    /// homeURLs is null unless the reply supplies it.
-    /// </summary>
-    public struct ConnectBoltServerResponse
-    {
-      public BaseBoltResponse baseBoltResponse;
-      public bool allowDisconnect;
-      public List<string> homeURLs;
     }
 
     /// <summary>

@@ -1,6 +1,5 @@
 using Newtonsoft.Json;
 using Zenlavo.Model.Common;
-using Zenlavo.Model.Helper;
 
 namespace Zenlavo.NetSuites
 {

@@ -4,7 +4,6 @@ using Newtonsoft.Json;
 using Zenlavo.Model;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Flags;
-using Zenlavo.Model.Helper;
 using Zenlavo.Utility;
 
 

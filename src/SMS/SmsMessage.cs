@@ -2,6 +2,7 @@ using Newtonsoft.Json;
 using NLog;
 using Zenlavo.Database;
 using Zenlavo.Model;
+using Zenlavo.Model.Common;
 using Zenlavo.Model.Types;
 using System;
 using System.Data.SqlClient;

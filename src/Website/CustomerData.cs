@@ -32,7 +32,7 @@ namespace Zenlavo.Website
             this.EmailAddress = rs.GetString(3);
             this.Telephone1 = rs.GetString(4);
             this.Telephone2 = rs.GetString(5);
-            this.IsSupportActive = DownloadPermissions.CheckSupportActive(this.CustomerSeqNum);
+            this.IsSupportActive = DownloadPermissions.CheckSupportActive(this.CustomerSeqNum, null);
             this.Valid = true;
         }
         internal CustomerData(DownloadPermissions downloadPermissions) : this()

@@ -3,6 +3,7 @@ using NLog;
 using Zenlavo.Database;
 using Zenlavo.Model;
 using Zenlavo.Model.Types;
+using Flags = Zenlavo.Model.Flags;
 using Zenlavo.Utility;
 using System;
 using System.Collections.Generic;

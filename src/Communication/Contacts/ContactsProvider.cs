@@ -59,7 +59,7 @@ namespace Zenlavo.Communication.Contacts
                                 // Only the first request uses path_next with string.Format. After
                                 // that, path_next is the next link taken from the response, and
                                 // string.Format is still applied to it.
-                                response = new MSEndpointRequest(token, HttpMethod.GET, string.Format(path_next, skip))
+                                response = new MSEndpointRequest(token, HttpMethod.GET, string.Format(path_next, skip), null, false)
                                 {
                                     ContentType = "application/json"
                                 }.Send();
@@ -129,7 +129,7 @@ namespace Zenlavo.Communication.Contacts
                             int skip = 0;
                             while (!String.IsNullOrWhiteSpace(path_next))
                             {
-                                response = new MSEndpointRequest(token, HttpMethod.GET, string.Format(path_next, skip))
+                                response = new MSEndpointRequest(token, HttpMethod.GET, string.Format(path_next, skip), null, false)
                                 {
                                     ContentType = "application/json"
                                 }.Send();

@@ -182,7 +182,7 @@ namespace Zenlavo.Communication.MicrosoftSync.Calendar
             {
                 // The event id is appended without encoding; it must already be safe to place in a
                 // URL path.
-                MSEndpointRequest request = new MSEndpointRequest(oauthToken, HttpMethod.GET, Constants.BASE_URL_GRAPH + "/me/events/" + eventId);
+                MSEndpointRequest request = new MSEndpointRequest(oauthToken, HttpMethod.GET, Constants.BASE_URL_GRAPH + "/me/events/" + eventId, null, false);
                 // 200 OK is the status passed as expected for a read.
                 lreturn = MicrosoftResponse<Event>.Create(request.Send(), HttpStatusCode.OK);
             }
@@ -199,7 +199,7 @@ namespace Zenlavo.Communication.MicrosoftSync.Calendar
             MicrosoftResponse<Event> lreturn = null;
             try
             {
-                MSEndpointRequest request = new MSEndpointRequest(oauthToken, HttpMethod.POST, Constants.BASE_URL_GRAPH + "/me/events", newEvent);
+                MSEndpointRequest request = new MSEndpointRequest(oauthToken, HttpMethod.POST, Constants.BASE_URL_GRAPH + "/me/events", newEvent, false);
                 // Create passes 201 Created as its expected status, unlike Get and Update.
                 lreturn = MicrosoftResponse<Event>.Create(request.Send(), HttpStatusCode.Created);
             }
@@ -220,7 +220,7 @@ namespace Zenlavo.Communication.MicrosoftSync.Calendar
             MicrosoftResponse<Event> lreturn = null;
             try
             {
-                MSEndpointRequest request = new MSEndpointRequest(oauthToken, HttpMethod.PATCH, Constants.BASE_URL_GRAPH + "/me/events/" + eventId, jsonChangedProperties, usePostedString: true);
+                MSEndpointRequest request = new MSEndpointRequest(oauthToken, HttpMethod.PATCH, Constants.BASE_URL_GRAPH + "/me/events/" + eventId, jsonChangedProperties, true);
                 lreturn = MicrosoftResponse<Event>.Create(request.Send(), HttpStatusCode.OK);
             }
             catch (Exception ex)
@@ -239,7 +239,7 @@ namespace Zenlavo.Communication.MicrosoftSync.Calendar
             MicrosoftResponse<object> lreturn = null;
             try
             {
-                MSEndpointRequest request = new MSEndpointRequest(oauthToken, HttpMethod.DELETE, Constants.BASE_URL_GRAPH + "/me/events/" + eventId);
+                MSEndpointRequest request = new MSEndpointRequest(oauthToken, HttpMethod.DELETE, Constants.BASE_URL_GRAPH + "/me/events/" + eventId, null, false);
                 lreturn = MicrosoftResponse<object>.Create(request.Send(), HttpStatusCode.NoContent);
             }
             catch (Exception ex)
@@ -257,7 +257,7 @@ namespace Zenlavo.Communication.MicrosoftSync.Calendar
             {
                 // Cancel posts to the event's cancel action rather than deleting the event
                 // directly.
-                MSEndpointRequest request = new MSEndpointRequest(oauthToken, HttpMethod.POST, Constants.BASE_URL_GRAPH + "/me/events/" + eventId + "/cancel");
+                MSEndpointRequest request = new MSEndpointRequest(oauthToken, HttpMethod.POST, Constants.BASE_URL_GRAPH + "/me/events/" + eventId + "/cancel", null, false);
                 lreturn = MicrosoftResponse<object>.Create(request.Send(), HttpStatusCode.NoContent);
             }
             catch (Exception ex)

@@ -10,7 +10,7 @@ namespace Zenlavo.Endpoints.ZenDesk.Core
         private UpdateTagsBody() { Tags = new List<string>(); }
         private UpdateTagsBody(List<string> tagsToRemove) : this() { Tags = tagsToRemove; }
 
-        internal UpdateTagsBody(Zenlavo.Website.ZenlavoCustomerData customerData) : this()
+        internal UpdateTagsBody(ZenlavoCustomerData customerData) : this()
         {
             if (customerData.SupportActive) { Tags.Add("support"); } else { Tags.Add("nonsupport"); }
             Tags.Add("ct_" + customerData.CustomerType);

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 namespace Zenlavo.Endpoints.ZenDesk.Core
 {
     [JsonObject]
-    public class User : Core.ZObject
+    public class User : ZObject
     {
         [JsonConstructor]
         private User()
