@@ -18,7 +18,7 @@ namespace Zenlavo.CardConnectApi
         /// for "rfmssite" returns a full host name, which the URL builder then follows with another
         /// ".cardconnect.com".
         /// </summary>
-        private static string Get_urlSubDomain(Zenlavo.Model.Common.Store inStore)
+        internal static string Get_urlSubDomain(Zenlavo.Model.Common.Store inStore)
         {
             string urlSubDomain = "";
             switch (inStore.MerID)

@@ -19,7 +19,7 @@ namespace Zenlavo.CardConnectApi
 
             if (creditCardProcessor == Model.Flags.CreditCardProcessor.CardConnect)
             {
-                creditCardObject = new CardConnectApi();
+                creditCardObject = new CardConnectApi(Database.DbLogon.SystemConfiguration.PaymentSettings.GatewayUrl);
             }
 
             if (creditCardProcessor == Model.Flags.CreditCardProcessor.Clover)

@@ -16,7 +16,7 @@ namespace Zenlavo.CardConnectApi
 
             if (creditCardTerminalType == Model.Flags.CreditCardTerminalType.Bolt)
             {
-                creditCardObject = new BoltTerminalApi();
+                creditCardObject = new BoltTerminalApi(Database.DbLogon.SystemConfiguration.PaymentSettings.TerminalUrl);
             }
 
             return creditCardObject;
