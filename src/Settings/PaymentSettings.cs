@@ -19,6 +19,8 @@ namespace Zenlavo.Settings {
         private CreditCardProcessor? _processor;
         private bool? _allowCrossStorePayment;
         private bool? _allowEditPayDate;
+        private string _gatewayUrl;
+        private string _terminalUrl;
 
         #region Constructor
 
@@ -39,6 +41,8 @@ namespace Zenlavo.Settings {
             _processor = null;
             _allowCrossStorePayment = null;
             _allowEditPayDate = null;
+            _gatewayUrl = null;
+            _terminalUrl = null;
         }
         #endregion
 
@@ -61,6 +65,40 @@ namespace Zenlavo.Settings {
         }
 
 
+
+        /// <summary>
+        /// Base address of the card gateway's REST API; empty means the gateway's live host.
+        /// </summary>
+        public string GatewayUrl {
+            get {
+                if (_gatewayUrl == null) {
+                    _gatewayUrl = Get(BCOE, ICVERIFY, "GatewayUrl", "");
+                }
+                return _gatewayUrl;
+            }
+            set {
+                if (Set(BCOE, ICVERIFY, "GatewayUrl", value)) {
+                    _gatewayUrl = value;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Base address of the card terminals' REST API; empty means the terminal service's live host.
+        /// </summary>
+        public string TerminalUrl {
+            get {
+                if (_terminalUrl == null) {
+                    _terminalUrl = Get(BCOE, ICVERIFY, "TerminalUrl", "");
+                }
+                return _terminalUrl;
+            }
+            set {
+                if (Set(BCOE, ICVERIFY, "TerminalUrl", value)) {
+                    _terminalUrl = value;
+                }
+            }
+        }
 
         public CreditCardProcessor Processor {
             get {
