@@ -1,0 +1,11 @@
+namespace Zenlavo.JsonModel.BusinessLogic.Payroll.Reporting
+{
+    /// <summary>
+    /// Request body of the hosted payroll service's 1099 electronic-file call; the service
+    /// defines its fields, none of which the library sets.
+    /// </summary>
+    [Newtonsoft.Json.JsonObject]
+    public class EFile1099ParametersJsonModel
+    {
+    }
+}
