@@ -1,7 +1,5 @@
 using NLog;
 using Zenlavo.Database;
-using Zenlavo.Exceptions;
-using Zenlavo.Json;
 using Zenlavo.JsonModel;
 using Zenlavo.JsonModel.Common;
 using Zenlavo.Model;

@@ -1,7 +1,6 @@
 using Zenlavo.Model.Common;
 using Zenlavo.Utility;
 using Zenlavo.Model.Types;
-using Zenlavo.Controls.Common;
 using Zenlavo.Database.DbLogon;
 
 using System;
@@ -39,14 +38,14 @@ namespace Zenlavo.MailMerge
             LineFormat = new CharacterFormat()
             {
                 FontName = "Arial",
-                FontColor = new Color("#000000"),
+                FontColor = new SautinSoft.Document.Color("#000000"),
                 Size = 8
             };
 
             NoteFormat = new CharacterFormat()
             {
                 FontName = "Consolas",
-                FontColor = new Color("#000000"),
+                FontColor = new SautinSoft.Document.Color("#000000"),
                 Size = 9
             };
         }

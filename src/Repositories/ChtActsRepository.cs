@@ -1,4 +1,3 @@
-using Zenlavo.Manager;
 using Zenlavo.Model.Common;
 using System.Text;
 

@@ -34,9 +34,9 @@ namespace Zenlavo.Repositories
         /// Adds colors for the price list prodSeqNum from staging product dlSeqNum. Note that
         /// EC_832Color.ProdSeqNum holds the staging sequence number, not the price list one.
         /// </summary>
-        public List<Color> Add(int dlSeqNum, int prodSeqNum, string senderID, bool inColorMove, bool copyBuyToSell)
+        public List<Zenlavo.Model.Composite.Color> Add(int dlSeqNum, int prodSeqNum, string senderID, bool inColorMove, bool copyBuyToSell)
         {
-            List<Color> retVal;
+            List<Zenlavo.Model.Composite.Color> retVal;
             Date today = new Date(DateTime.Today);
             using (SqlCommand cmd = DbLogon.SqlCommand)
             {
@@ -106,10 +106,10 @@ namespace Zenlavo.Repositories
         /// Builds one new color per staging row, skipping SKUs in existingSKUList, saves each one,
         /// and then attaches pictures.
         /// </summary>
-        public List<Color> CreateColorFromEC832Color(int prodSeqNum, int dlSeqNum, string senderID, List<string> existingSKUList, bool copyBuyToSell)
+        public List<Zenlavo.Model.Composite.Color> CreateColorFromEC832Color(int prodSeqNum, int dlSeqNum, string senderID, List<string> existingSKUList, bool copyBuyToSell)
         {
-            List<Color> retVal = new List<Color>();
-            Color column;
+            List<Zenlavo.Model.Composite.Color> retVal = new List<Zenlavo.Model.Composite.Color>();
+            Zenlavo.Model.Composite.Color column;
             using (SqlCommand cmd = DbLogon.SqlCommand)
             {
                 cmd.CommandText = "SELECT A.[PrivColor], A.[Pid_ColorName], A.[RecoveryFee], A.[Pid_ColorNum], A.[PrivColorNum], A.[DroppedDate], A.[SKU], A.[UPC], A.[ManufPartNum], A.[SellingUnit_Qty] FROM EC_832Color A WITH (NOLOCK) WHERE A.[ProdSeqNum] = @DLSN ";
@@ -125,7 +125,7 @@ namespace Zenlavo.Repositories
                     while (reader.Read())
                     {
                         // Get(0) is expected to return a new, unsaved color.
-                        column = Color.Get(0);
+                        column = Zenlavo.Model.Composite.Color.Get(0);
                         column.EditByEntryType = EntryTypeFlag.ECommerce;
                         column.PriceListSeqNum = prodSeqNum;
                         column.PrivateColor = reader.GetString(0);
@@ -152,7 +152,7 @@ namespace Zenlavo.Repositories
                 }
                 // Colors are saved only after the reader is closed, because one connection cannot
                 // run another command while a reader is open.
-                foreach (Color item in retVal)
+                foreach (Zenlavo.Model.Composite.Color item in retVal)
                 {
                     item.Save(false);
                 }
@@ -167,10 +167,10 @@ namespace Zenlavo.Repositories
         /// the multi-move temp table, and it requires that temp table to exist on this connection's
         /// server.
         /// </summary>
-        public List<Color> CreateColorFromEC832Color_ColorMove(int prodSeqNum, int dlSeqNum, string senderID, bool copyBuyToSell)
+        public List<Zenlavo.Model.Composite.Color> CreateColorFromEC832Color_ColorMove(int prodSeqNum, int dlSeqNum, string senderID, bool copyBuyToSell)
         {
-            List<Color> retVal = new List<Color>();
-            Color column;
+            List<Zenlavo.Model.Composite.Color> retVal = new List<Zenlavo.Model.Composite.Color>();
+            Zenlavo.Model.Composite.Color column;
             using (SqlCommand cmd = DbLogon.SqlCommand)
             {
                 cmd.CommandText = $@"
@@ -191,7 +191,7 @@ namespace Zenlavo.Repositories
                 {
                     while (reader.Read())
                     {
-                        column = Color.Get(0);
+                        column = Zenlavo.Model.Composite.Color.Get(0);
                         column.EditByEntryType = EntryTypeFlag.ECommerce;
                         column.PriceListSeqNum = prodSeqNum;
                         column.PrivateColor = reader.GetString(0);
@@ -214,7 +214,7 @@ namespace Zenlavo.Repositories
                         retVal.Add(column);
                     }
                 }
-                foreach (Color item in retVal)
+                foreach (Zenlavo.Model.Composite.Color item in retVal)
                 {
                     item.Save(false);
                 }

@@ -1,7 +1,6 @@
 using Zenlavo.BusinessLogic.Payroll.PreparePay;
 using Zenlavo.Logging;
 using Zenlavo.Model.Composite;
-using Zenlavo.Model.Operations;
 
 namespace Zenlavo.Repositories
 {

@@ -4,7 +4,6 @@ using Zenlavo.Logging;
 using Zenlavo.Model;
 using Zenlavo.Model.Find;
 using Zenlavo.Model.Interfaces;
-using Zenlavo.Model.Operations;
 using Zenlavo.Model.Composite;
 using Zenlavo.Model.Common;
 

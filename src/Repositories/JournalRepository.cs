@@ -1,9 +1,7 @@
 using System.Data.SqlClient;
 using NLog;
-using Zenlavo.Comparers;
 using Zenlavo.Database;
 using Zenlavo.Model.Common;
-using Zenlavo.Reports;
 using Zenlavo.Utility;
 
 namespace Zenlavo.Repositories;

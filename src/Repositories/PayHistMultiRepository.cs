@@ -1,7 +1,6 @@
 using System.Linq.Expressions;
 using Zenlavo.Logging;
 using Zenlavo.Model.Find;
-using Zenlavo.Model.Operations;
 using Zenlavo.Model.Composite;
 using Zenlavo.Model.Common;
 

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq.Expressions;
 using Zenlavo.Logging;
 using Zenlavo.Model.Find;
-using Zenlavo.Model.Operations;
 using Zenlavo.Model.Common;
 
 namespace Zenlavo.Repositories

@@ -3,7 +3,6 @@ using Zenlavo.BusinessLogic.Payroll.PreparePay;
 using Zenlavo.Model;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Find;
-using Zenlavo.Model.Operations;
 using System.Collections.Generic;
 using System.Linq.Expressions;
 

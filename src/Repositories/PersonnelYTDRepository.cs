@@ -3,7 +3,6 @@ using System.Linq.Expressions;
 using Zenlavo.Logging;
 using Zenlavo.Model;
 using Zenlavo.Model.Find;
-using Zenlavo.Model.Operations;
 using Zenlavo.Model.Common;
 
 namespace Zenlavo.Repositories

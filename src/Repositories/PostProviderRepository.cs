@@ -1,4 +1,3 @@
-using Zenlavo.Manager;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Types;
 using System.Data.SqlClient;

@@ -1,4 +1,3 @@
-using Zenlavo.Common;
 using Zenlavo.Contexts.EC;
 using Zenlavo.Database;
 using Zenlavo.Logging;
@@ -7,8 +6,6 @@ using Zenlavo.Model;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Flags;
 using Zenlavo.Model.Find;
-using Zenlavo.Model.Operations;
-using Zenlavo.Model.Validations;
 using Zenlavo.Utility;
 using System;
 using System.Data.SqlClient;

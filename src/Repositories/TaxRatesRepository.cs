@@ -3,7 +3,6 @@ using Zenlavo.Model.Common;
 using Zenlavo.Model.Interfaces;
 using Zenlavo.Model.Find.Payroll;
 using C = Zenlavo.Model;
-using Zenlavo.Contexts.Mobile;
 using Zenlavo.Model.Flags;
 using Zenlavo.Model;
 

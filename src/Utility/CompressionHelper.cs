@@ -10,9 +10,7 @@ using Newtonsoft.Json;
 
 using Zenlavo.Database;
 using Zenlavo.Model;
-using Zenlavo.Model.DataCollection;
 using Zenlavo.Model.Types;
-using Zenlavo.Model.Common.Folders;
 
 
 

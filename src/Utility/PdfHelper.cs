@@ -5,9 +5,7 @@ using SautinSoft.Document;
 
 using Zenlavo.Database;
 using Zenlavo.Model.Types;
-using Zenlavo.Model.DataCollection.Tasks;
 using Zenlavo.Model.Common.Attachments;
-using Zenlavo.Model.Common.Folders;
 
 namespace Zenlavo.Utility
 {

@@ -4,7 +4,6 @@ using System.Drawing;
 
 using Zenlavo.Database;
 using Zenlavo.Model.Common.Attachments;
-using Zenlavo.Model.Common.Folders;
 using Zenlavo.Model.Types;
 using Zenlavo.JsonModel.Legacy;
 using Zenlavo.JsonModel.Common;

@@ -13,7 +13,6 @@ using NLog;
 using System.Data.SqlClient;
 using Zenlavo.Database;
 using Zenlavo.Locking;
-using Zenlavo.Model.Core;
 using Zenlavo.Model;
 
 namespace Zenlavo.Contexts.EC
@@ -849,7 +848,7 @@ namespace Zenlavo.Contexts.EC
             return ProductRepo.Clone(productSeqNum);
         }
 
-        public List<Color> AddColor(int dlSeqNum, int prodSeqNum, string senderID, bool inColorMove, bool copyBuyToSell)
+        public List<Zenlavo.Model.Composite.Color> AddColor(int dlSeqNum, int prodSeqNum, string senderID, bool inColorMove, bool copyBuyToSell)
         {
             return ColorRepo.Add(dlSeqNum, prodSeqNum, senderID, inColorMove, copyBuyToSell);
         }

@@ -10,7 +10,6 @@ using Zenlavo.Core.Api.Response;
 using Zenlavo.Core.Api.Rest;
 using Zenlavo.Core.Api.SchedulePro;
 using Zenlavo.Core.Api.SchedulePro.InstallerPro;
-using Zenlavo.Core.Logging;
 using Zenlavo.Database;
 using Zenlavo.JsonModel.Common;
 using Zenlavo.JsonModel.Legacy;
@@ -28,8 +27,6 @@ using Zenlavo.Model.Types;
 using Zenlavo.Settings.Legacy;
 using Zenlavo.SMS;
 using Zenlavo.Utility;
-using Zenlavo.Utility.Logging;
-using Zenlavo.Utility.Reports;
 using SautinSoft.Document;
 using System;
 using System.Collections.Generic;
@@ -871,7 +868,7 @@ namespace Zenlavo.Core.Api
             }
         }
 
-        protected AbstractMessageHandlerResponse __SaveUp(QueryParameters queryParameters, Up up, LegacyOrder order, List<Product> products)
+        protected AbstractMessageHandlerResponse __SaveUp(QueryParameters queryParameters, Up up, LegacyOrder order, List<Zenlavo.Core.Api.Products.Product> products)
         {
             try
             {
@@ -1190,11 +1187,11 @@ namespace Zenlavo.Core.Api
             {
                 if (flatten == true)
                 {
-                    List<Product> products = new List<Product>();
+                    List<Zenlavo.Core.Api.Products.Product> products = new List<Zenlavo.Core.Api.Products.Product>();
 
-                    foreach (var kvp in Product.QueryProductsColors(queryParameters))
+                    foreach (var kvp in Zenlavo.Core.Api.Products.Product.QueryProductsColors(queryParameters))
                     {
-                        foreach (Product product in kvp.Value)
+                        foreach (Zenlavo.Core.Api.Products.Product product in kvp.Value)
                         {
                             products.Add(product);
                         }
@@ -1205,7 +1202,7 @@ namespace Zenlavo.Core.Api
                 else
                 {
                     return new AbstractMessageHandlerResponse("__QueryProductsAndColors", false,
-                                                              Product.QueryProductsColors(queryParameters), queryParameters);
+                                                              Zenlavo.Core.Api.Products.Product.QueryProductsColors(queryParameters), queryParameters);
                 }
             }
             catch (Exception e)
@@ -1232,7 +1229,7 @@ namespace Zenlavo.Core.Api
                 else
                 {
                     return new AbstractMessageHandlerResponse("__QueryProducts", false,
-                                                              Product.QueryProducts(queryParameters), queryParameters);
+                                                              Zenlavo.Core.Api.Products.Product.QueryProducts(queryParameters), queryParameters);
                 }
             }
             catch (Exception e)
@@ -1247,7 +1244,7 @@ namespace Zenlavo.Core.Api
             try
             {
                 return new AbstractMessageHandlerResponse("__QueryColors", false,
-                    Product.QueryColors(priceListSeqnum), queryParameters);
+                    Zenlavo.Core.Api.Products.Product.QueryColors(priceListSeqnum), queryParameters);
             }
             catch (Exception e)
             {
@@ -1270,7 +1267,7 @@ namespace Zenlavo.Core.Api
                 else
                 {
                     return new AbstractMessageHandlerResponse("__GetProductService", false,
-                                                              Product.GetProductService(seqNum, colorSeqnum), queryParameters);
+                                                              Zenlavo.Core.Api.Products.Product.GetProductService(seqNum, colorSeqnum), queryParameters);
                 }
             }
             catch (Exception e)
@@ -1293,7 +1290,7 @@ namespace Zenlavo.Core.Api
                 else
                 {
                     return new AbstractMessageHandlerResponse("__GetProducts", false,
-                                                              Product.GetProductsServices(seqNums), queryParameters);
+                                                              Zenlavo.Core.Api.Products.Product.GetProductsServices(seqNums), queryParameters);
                 }
             }
             catch (Exception e)
@@ -1316,7 +1313,7 @@ namespace Zenlavo.Core.Api
                 else
                 {
                     return new AbstractMessageHandlerResponse("__GetProductsServices", false,
-                                                              Product.GetProductsServices(seqNums), queryParameters);
+                                                              Zenlavo.Core.Api.Products.Product.GetProductsServices(seqNums), queryParameters);
                 }
             }
             catch (Exception e)
@@ -1339,7 +1336,7 @@ namespace Zenlavo.Core.Api
                 else
                 {
                     return new AbstractMessageHandlerResponse("__GetInventory", false,
-                                                              Product.GetInventory(seqnum, sysRefnum), queryParameters);
+                                                              Zenlavo.Core.Api.Products.Product.GetInventory(seqnum, sysRefnum), queryParameters);
                 }
             }
             catch (Exception e)
@@ -1391,7 +1388,7 @@ namespace Zenlavo.Core.Api
         {
             try
             {
-                if (Product.UpdateInventorySerialNumber(sysRefnum, serialNumber))
+                if (Zenlavo.Core.Api.Products.Product.UpdateInventorySerialNumber(sysRefnum, serialNumber))
                 {
                     return new AbstractMessageHandlerResponse("__UpdateInventorySerialNumber", true, true, queryParameters);
                 }
@@ -1448,7 +1445,7 @@ namespace Zenlavo.Core.Api
             try
             {
                 return new AbstractMessageHandlerResponse("__SetClearMeasureProductFlag", false,
-                                                          Product.SetClearMeasureProductFlag(changes), queryParameters);
+                                                          Zenlavo.Core.Api.Products.Product.SetClearMeasureProductFlag(changes), queryParameters);
             }
             catch (Exception e)
             {
@@ -1863,7 +1860,7 @@ namespace Zenlavo.Core.Api
             }
         }
 
-        protected AbstractMessageHandlerResponse __SaveOrder(String username, QueryParameters queryParameters, LegacyOrder legacyOrder, List<Product> products)
+        protected AbstractMessageHandlerResponse __SaveOrder(String username, QueryParameters queryParameters, LegacyOrder legacyOrder, List<Zenlavo.Core.Api.Products.Product> products)
         {
             try
             {
@@ -3526,7 +3523,7 @@ namespace Zenlavo.Core.Api
                 else
                 {
                     return new AbstractMessageHandlerResponse("__GetProductFromBarcode", false,
-                                                              Product.GetProductForBarcode(barcode), queryParameters);
+                                                              Zenlavo.Core.Api.Products.Product.GetProductForBarcode(barcode), queryParameters);
                 }
             }
             catch (Exception e)

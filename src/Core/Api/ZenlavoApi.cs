@@ -3,7 +3,6 @@ using Newtonsoft.Json;
 using NLog;
 using Zenlavo.BusinessLogic.Accounting;
 using Zenlavo.BusinessLogic.OrderEntry;
-using Zenlavo.BusinessLogic.Posting;
 using Zenlavo.Database;
 using Zenlavo.JsonModel.Composite;
 using Zenlavo.JsonModel.Converters;

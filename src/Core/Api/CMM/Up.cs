@@ -809,7 +809,7 @@ namespace Zenlavo.Core.Api.CMM {
     /// null, so callers cannot tell a failed write from a missing customer.
     /// </summary>
     public Up Save(Order order = null,
-                   List<Product> products = null) {
+                   List<Zenlavo.Core.Api.Products.Product> products = null) {
       Up up = null;
       if (_customerSeqNum > 0) {
 
@@ -892,7 +892,7 @@ namespace Zenlavo.Core.Api.CMM {
     /// to 60. Passing both null gives 0.
     /// </summary>
     private double GetPotentialSale(Order order, 
-                                    List<Product> products) {
+                                    List<Zenlavo.Core.Api.Products.Product> products) {
       double sell = 0;
       if (order != null) {
         foreach (OrderLine ol in order.Lines) {
@@ -900,7 +900,7 @@ namespace Zenlavo.Core.Api.CMM {
         }
       }
       if(products != null) {
-        foreach (Product product in products) {
+        foreach (Zenlavo.Core.Api.Products.Product product in products) {
           sell += product.GetPotentialSale();
         }
       }

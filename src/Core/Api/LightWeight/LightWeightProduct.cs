@@ -3,7 +3,6 @@ using Zenlavo.Database;
 using Zenlavo.JsonModel.Converters;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Flags;
-using Zenlavo.Model.Orders;
 using Zenlavo.Model.Query;
 using Zenlavo.Model.Types;
 using Zenlavo.Utility;

@@ -8,7 +8,6 @@ using Zenlavo.Model.Flags;
 using Zenlavo.Model.Query;
 using Zenlavo.Model.Types;
 using Zenlavo.Utility;
-using Zenlavo.Utility.Extensions;
 using System;
 using System.Collections.Generic;
 using System.Data;

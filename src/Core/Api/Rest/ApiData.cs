@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using Newtonsoft.Json;
-using Zenlavo.Global;
 using Zenlavo.Utility;
 
 namespace Zenlavo.Core.Api.Rest

@@ -3,8 +3,6 @@ using Newtonsoft.Json;
 using NLog;
 using Zenlavo.Model.Common;
 using Zenlavo.Utility;
-using Zenlavo.Core.Api.Jsp;
-using Zenlavo.Model.Common.Contracts;
 using Zenlavo.JsonModel.Converters;
 using Zenlavo.Model.Types;
 

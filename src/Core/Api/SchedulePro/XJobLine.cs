@@ -6,10 +6,8 @@ using Newtonsoft.Json;
 using NLog;
 using Zenlavo.Database;
 using Zenlavo.Model.Common;
-using Zenlavo.Model.Common.Contracts;
 using Zenlavo.Model.Flags;
 using Zenlavo.Model.Types;
-using Zenlavo.Model.Project;
 using Zenlavo.Utility;
 using Zenlavo.JsonModel.Converters;
 

@@ -6,9 +6,7 @@ using Newtonsoft.Json;
 using NLog;
 using Zenlavo.Database;
 using Zenlavo.Model.Common;
-using Zenlavo.Model.Common.Contracts;
 using Zenlavo.Utility;
-using Zenlavo.Core.Api.Accounting;
 using Zenlavo.Model.Types;
 
 

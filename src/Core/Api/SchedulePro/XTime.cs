@@ -5,10 +5,8 @@ using Newtonsoft.Json;
 using NLog;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Types;
-using Zenlavo.Model.Common.Contracts;
 using Zenlavo.Database;
 using Zenlavo.Utility;
-using Zenlavo.Core.Api.Jsp;
 using Zenlavo.JsonModel.Converters;
 
 

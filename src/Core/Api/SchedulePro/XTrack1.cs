@@ -5,10 +5,8 @@ using System.Collections.Generic;
 using Newtonsoft.Json;
 using NLog;
 using Zenlavo.Model.Common;
-using Zenlavo.Model.Common.Contracts;
 using Zenlavo.Database;
 using Zenlavo.Utility;
-using Zenlavo.Core.Api.Accounting;
 using Zenlavo.Model.Types;
 
 namespace Zenlavo.Core.Api.SchedulePro {
