@@ -12,7 +12,9 @@ namespace Zenlavo.Core.Api.SchedulePro
 
     public enum InstallerNotes
     {
-        WorkTicket,
+        // The work ticket's older name; declared first so that ToString gives WorkTicket.
+        AcuTrac = 0,
+        WorkTicket = AcuTrac,
         WorkOrder,
         Both,
     }
