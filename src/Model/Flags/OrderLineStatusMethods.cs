@@ -57,7 +57,7 @@ namespace Zenlavo.Model.Flags
         /// Throws on a null string because ToUpper is called first. Case is ignored, so "r" reads
         /// as Reserved.
         /// </summary>
-        public static OrderLineStatus StringToOrderLineStatus(string statusString)
+        public static OrderLineStatus StringToOrderLineStatus(this string statusString)
         {
             OrderLineStatus orderLineStatus = OrderLineStatus.None;
 

@@ -467,11 +467,11 @@ namespace Zenlavo.Core.Api.SchedulePro
 		#region Static Methods
 
 		/// <summary>
-		/// Returns every event for one invoice line. The invoice number is compared as passed, with
-		/// no trimming. No match and any error both give an empty list, so the two cannot be told
+		/// Returns every event for one invoice line, or for the whole invoice when no line number is
+		/// given. The invoice number is compared as passed, with no trimming. No match and any error both give an empty list, so the two cannot be told
 		/// apart.
 		/// </summary>
-		public static List<XBCOE> List(string invoiceNumber, int lineNumber)
+		public static List<XBCOE> List(string invoiceNumber, int? lineNumber = null)
 		{
 			List<XBCOE> xbcoeList = new List<XBCOE>();
 
@@ -479,9 +479,13 @@ namespace Zenlavo.Core.Api.SchedulePro
 			{
 				using (var cmd = Database.DbLogon.SqlCommand)
 				{
-					cmd.CommandText = "SELECT [RecordID],[Inv_Num],[Inv_Type],[Line_Num],[NewOrder],[OrderVoided],[LineDeleted],[LineEdit],[LineEditQty],[LineAdded],[LineEditStatus],[LastAction],[Switch1],[RecordType],[RelatedJobID],[DateCreated],[TimeCreated],[ActionBy],[ActionDate],[Action],[NextActionBy],[NextActionDate],[NextAction],[FollowUpActionBy],[FollowUpActionDate],[FollowUpAction],[Note] FROM [dbo].[XBCOE] WITH(NOLOCK) WHERE [Inv_Num]=@InvNum AND [Line_Num]=@LineNum";
+					cmd.CommandText = "SELECT [RecordID],[Inv_Num],[Inv_Type],[Line_Num],[NewOrder],[OrderVoided],[LineDeleted],[LineEdit],[LineEditQty],[LineAdded],[LineEditStatus],[LastAction],[Switch1],[RecordType],[RelatedJobID],[DateCreated],[TimeCreated],[ActionBy],[ActionDate],[Action],[NextActionBy],[NextActionDate],[NextAction],[FollowUpActionBy],[FollowUpActionDate],[FollowUpAction],[Note] FROM [dbo].[XBCOE] WITH(NOLOCK) WHERE [Inv_Num]=@InvNum";
 					cmd.Parameters.AddWithValue("@InvNum", invoiceNumber);
-					cmd.Parameters.AddWithValue("@LineNum", lineNumber);
+					if (lineNumber.HasValue)
+					{
+						cmd.CommandText += " AND [Line_Num]=@LineNum";
+						cmd.Parameters.AddWithValue("@LineNum", lineNumber.Value);
+					}
 
 					// NOLOCK lets the read see rows that are not yet committed.
 					using (var rs = cmd.ExecuteReader())

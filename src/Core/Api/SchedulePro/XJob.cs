@@ -241,7 +241,7 @@ namespace Zenlavo.Core.Api.SchedulePro
             // After the header fields are set, the note, lines and alerts are each loaded with
             // their own lookups. Lines use both _id and _invoiceNumber, and alerts use only the
             // invoice number, so both fields must be assigned before these calls.
-            _note = Common.CommentsBuffer.GetScheduleProNote(_id);
+            _note = Common.CommentsBuffer.GetScheduleProNote(_id, true);
             _lines = XJobLine.Get(_id, _invoiceNumber);
             _alerts = XBCOE.List(_invoiceNumber);
         }
@@ -687,7 +687,7 @@ namespace Zenlavo.Core.Api.SchedulePro
                         // every successful save.
                         if (_note != null && _note.Length > 0)
                         {
-                            success &= Common.CommentsBuffer.LegacyAddScheduleProNote(_id, _note);
+                            success &= Common.CommentsBuffer.LegacyAddScheduleProNote(_id, _note, true);
                         }
 
                         // Every alert is attempted even after an earlier one fails, because &=
