@@ -20,7 +20,9 @@ namespace Zenlavo.Locking
     /// </summary>
     public enum LockType
     {
-        Unknown,
+        // No usable lock type; declared first so that ToString gives Unknown.
+        Invalid = 0,
+        Unknown = Invalid,
 
         Header,
         Quote,

@@ -191,7 +191,7 @@ namespace Zenlavo.Locking
         /// <param name="transactionSqlCommand"></param>
         /// <param name="useMulitLock"></param>
         /// <returns>The lock entry if one was obtained or null if one wasn't</returns>
-        public LockResults Lock(LockType lockType, Object value1, Object value2, Object value3, bool doingWebApiLock = true,
+        public LockResults Lock(LockType lockType, Object value1, Object value2 = null, Object value3 = null, bool doingWebApiLock = true,
             SqlCommand transactionSqlCommand = null, bool useMulitLock = false)
         {
             LockEntry lockEntry = null;
@@ -460,7 +460,7 @@ namespace Zenlavo.Locking
         /// <param name="doingWebApiLock"></param>
         /// <param name="transactionSqlCommand"></param>
         /// <returns></returns>
-        public bool UnLock(LockType lockType, Object value1, Object value2, Object value3, bool doingWebApiLock = true, SqlCommand transactionSqlCommand = null)
+        public bool UnLock(LockType lockType, Object value1, Object value2 = null, Object value3 = null, bool doingWebApiLock = true, SqlCommand transactionSqlCommand = null)
         {
             bool lockReleaseResults = false;
 
@@ -657,7 +657,7 @@ namespace Zenlavo.Locking
         /// <param name="value2"></param>
         /// <param name="value3"></param>
         /// <returns></returns>
-        public LockOwner IsLocked(LockType lockType, Object value1, Object value2, Object value3)
+        public LockOwner IsLocked(LockType lockType, Object value1, Object value2 = null, Object value3 = null)
         {
             LockOwner lockOwner = null;
 
@@ -747,7 +747,7 @@ namespace Zenlavo.Locking
         /// <param name="value2"></param>
         /// <param name="value3"></param>
         /// <returns></returns>
-        public OwnLockResults OwnLock(LockEntry lockEntry, LockType lockType, Object value1, Object value2, Object value3)
+        public OwnLockResults OwnLock(LockEntry lockEntry, LockType lockType, Object value1, Object value2 = null, Object value3 = null)
         {
             OwnLockResults ownLockResults = new OwnLockResults();
 

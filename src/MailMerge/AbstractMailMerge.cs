@@ -1,7 +1,7 @@
 using Zenlavo.Model.Common;
 using Zenlavo.Utility;
 using Zenlavo.Model.Types;
-using Zenlavo.Database.DbLogon;
+using static Zenlavo.Database.DbLogon;
 
 using System;
 using System.Text;

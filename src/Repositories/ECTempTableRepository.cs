@@ -459,7 +459,7 @@ namespace Zenlavo.Repositories {
       EC_IMP_ECImported imp = new EC_IMP_ECImported {
         ProdSeqNum = dlSeqNum
       };
-      imp.Save(saveToDb: false);
+      imp.Save(false);
     }
 
     public void CreateECIMPDupsTable() {

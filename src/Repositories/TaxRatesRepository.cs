@@ -59,5 +59,20 @@ namespace Zenlavo.Repositories
       return responseList;
     }
 
+    /// <summary>
+    /// Deletes the rate with this SeqNum; a SeqNum with no rate gives an error result.
+    /// </summary>
+    public OperationResponseList Delete(int seqNum)
+    {
+      C.Interfaces.ITaxRates taxRate = TaxRates.Get(seqNum);
+      if (taxRate == null)
+      {
+        var responseList = new OperationResponseList(ModelOperation.Delete, false, "TaxRates");
+        responseList.AddResult("Delete", "No tax rate with SeqNum " + seqNum);
+        return responseList;
+      }
+      return taxRate.Delete(false);
+    }
+
   }
 }

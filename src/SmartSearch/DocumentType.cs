@@ -5,7 +5,9 @@ namespace Zenlavo.SmartSearch
     /// </summary>
     public enum DocumentType
     {
-        Unknown,
+        // No document type (no index of its own); declared first so that ToString gives Unknown.
+        None = 0,
+        Unknown = None,
         Header,
         Quote,
         Estimate,

@@ -168,7 +168,7 @@ namespace Zenlavo.Contexts.Payroll
         /// • A tax tracking account code is invalid and its employer limit != 0
         /// For Canada and USA also we check if global deductions have invalid account codes
         /// </summary>
-        public (bool rateValid, string error) ArePercentageTaxRatesValid()
+        public (bool isValid, string errorMessage) ArePercentageTaxRatesValid()
         {
             // PercentageTaxRates must hold at least three entries, because indexes 0 to 2 are
             // read. Each AccountCode must convert to an int, or Convert.ToInt32 throws a

@@ -769,7 +769,7 @@ namespace Zenlavo.Core.Api
                     OperationResponseList operationResponse = customerComposite.Save(false);
                     LegacySaveResults saveResults = new LegacySaveResults(wasNew, operationResponse);
 
-                    if (saveResults.SaveResultsFlag == SaveResultsFlag.Okay)
+                    if (saveResults.SaveResultsFlag == LegacySaveResultFlag.Ok)
                     {
                         response = new AbstractMessageHandlerResponse("__SaveCustomer", false,
                                                                       new LegacyCustomer(customerComposite,

@@ -405,10 +405,10 @@ namespace Zenlavo.Core.Api {
             // limit to StoreUse list
             StringBuilder sb = new StringBuilder();
             bool firstStore = true;
-            // Keeps only stores whose InventoryStore is not No, joined by commas, such as "1,4,7".
+            // Keeps only stores whose InventoryStore is not None, joined by commas, such as "1,4,7".
             // If no store qualifies, no store filter is added.
             foreach(StoreUse xr in DbLogon.SystemConfiguration.OrderEntry.StoreUse) {
-                if(xr.InventoryStore != StoreUse.StoreUseState.No) {
+                if(xr.InventoryStore != Zenlavo.Model.Flags.UsedByInventory.None) {
                     if(firstStore) {
                         sb.Append(xr.Store);
                         firstStore = false;

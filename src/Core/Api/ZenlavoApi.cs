@@ -82,7 +82,7 @@ namespace Zenlavo.Core.Api
             LegacyPaymentResponse response = null;
             // The lock is checked before taking PaymentLockObject, so callers without the lock
             // never wait on other payments.
-            LockEntry checkLockEntry = DbLogon.RecordLocking.OwnLock(orderLock, order);
+            OwnLockResults checkLockEntry = DbLogon.RecordLocking.OwnLock(orderLock, order);
 
             if (checkLockEntry.OwnLock)
             {
@@ -128,7 +128,7 @@ namespace Zenlavo.Core.Api
                         if (orderToCredit != null)
                         {
                             Model.Composite.Order order = new Model.Composite.Order(orderToCredit);
-                            Payables.LinkPayableToOrder linkPayable = new Payables.LinkPayableToOrder(newPayable, order);
+                            BusinessLogic.Accounting.Payables.LinkPayableToOrder linkPayable = new BusinessLogic.Accounting.Payables.LinkPayableToOrder(newPayable, order);
                             responses.AddResults(linkPayable.LinkToOrder());
                         }
                     }

@@ -3,7 +3,9 @@ namespace Zenlavo.Model.Flags {
     /// This has the same members and values as EstimatingUnits.
     /// </summary>
     public enum EstimatingUomFlag {
-        Imperial,
+        // Imperial's other name; declared first so that ToString keeps Imperial.
+        StandardUsa = 0,
+        Imperial = StandardUsa,
         Metric,
     }
 }

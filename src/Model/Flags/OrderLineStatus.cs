@@ -12,6 +12,8 @@ namespace Zenlavo.Model.Flags
 	public enum OrderLineStatus
 	{
 		None = 0,
+		// Status P's other name; declared before GeneratePurchaseOrder so that ToString keeps that one.
+		PurchaseOrderNotEntered = 1,
 		GeneratePurchaseOrder = 1,
 		OnOrder = 2,
 		Cut = 3,

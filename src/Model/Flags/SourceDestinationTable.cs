@@ -39,6 +39,8 @@ namespace Zenlavo.Model.Flags
         CMMAppointments = 93,
         CMMLetters = 94,
         CMMNotes = 95,
+        // The ups' header table (CMUPS) under its other name; declared first so that ToString keeps CMMUps.
+        UpHeader = 96,
         CMMUps = 96,
         QuoteWorkOrderLine = 240,
         OrderWorkOrderLine = 241,

@@ -7,6 +7,8 @@ namespace Zenlavo.Model.Flags
     /// </summary>
     public enum TaxStatus
     {
+        // Tax's other name; declared first so that ToString keeps Tax.
+        Taxable = 0,
         Tax = 0,
         Exempt = 1,
         Resale = 2,

@@ -146,7 +146,7 @@ namespace Zenlavo.Core.Api.CMM {
 
       // Remarks stored against the up come first, followed by remarks stored against its customer.
       // Customer remarks are fetched only when the up is linked to a customer.
-      if (HasExtendedDataFlag(ExtendedDataFlags.Remarks)) {
+      if (HasExtendedDataFlag(Zenlavo.Core.Api.ExtendedDataFlags.Remarks)) {
         _remarks = Remark.GetRemarks(Zenlavo.Model.Flags.SourceDestinationTable.CMMUps, _upId);
         if (_customerSeqNum > 0) {
           _remarks.AddRange(Remark.GetRemarks(Zenlavo.Model.Flags.SourceDestinationTable.Customer, _customerSeqNum));
@@ -155,7 +155,7 @@ namespace Zenlavo.Core.Api.CMM {
 
       // Attachments are taken only from the customer record. An up with no customer always gets an
       // empty list.
-      if (HasExtendedDataFlag(ExtendedDataFlags.Attachments) && _customerSeqNum > 0) {
+      if (HasExtendedDataFlag(Zenlavo.Core.Api.ExtendedDataFlags.Attachments) && _customerSeqNum > 0) {
         var customerAttachments = Attachment.GetCustomerAttachementDescriptors(_customerSeqNum);
         foreach (var attachment in customerAttachments) {
           _attachments.Add(new LegacyAttachmentDescriptor(attachment));
@@ -164,10 +164,10 @@ namespace Zenlavo.Core.Api.CMM {
 
       // When a flag is absent, the list stays as the empty one created in the parameterless
       // constructor, so these collections are never null.
-      if (HasExtendedDataFlag(ExtendedDataFlags.RelatedQuotes)) {
+      if (HasExtendedDataFlag(Zenlavo.Core.Api.ExtendedDataFlags.RelatedQuotes)) {
         _relatedQuotes = OrderTrackingHistory.GetRelatedQuotesForUp(_upId);
       }
-      if (HasExtendedDataFlag(ExtendedDataFlags.RelatedOrders)) {
+      if (HasExtendedDataFlag(Zenlavo.Core.Api.ExtendedDataFlags.RelatedOrders)) {
         _relatedOrders = OrderTrackingHistory.GetRelatedOrdersForUp(_upId);
       }
     }
@@ -706,10 +706,10 @@ namespace Zenlavo.Core.Api.CMM {
     protected override List<ExtendedDataFlags> AllowedFlags {
       get {
         return new List<ExtendedDataFlags>() {
-          ExtendedDataFlags.Remarks,
-          ExtendedDataFlags.Attachments,
-          ExtendedDataFlags.RelatedQuotes,
-          ExtendedDataFlags.RelatedOrders
+          Zenlavo.Core.Api.ExtendedDataFlags.Remarks,
+          Zenlavo.Core.Api.ExtendedDataFlags.Attachments,
+          Zenlavo.Core.Api.ExtendedDataFlags.RelatedQuotes,
+          Zenlavo.Core.Api.ExtendedDataFlags.RelatedOrders
         };
       }
     }
@@ -729,7 +729,7 @@ namespace Zenlavo.Core.Api.CMM {
     /// its flag was requested.
     /// </summary>
     public bool ShouldSerializeRemarks() {
-      return HasExtendedDataFlag(ExtendedDataFlags.Remarks);
+      return HasExtendedDataFlag(Zenlavo.Core.Api.ExtendedDataFlags.Remarks);
     }
 
     // Attachments
@@ -743,7 +743,7 @@ namespace Zenlavo.Core.Api.CMM {
     }
 
     public bool ShouldSerializeAttachments() {
-      return HasExtendedDataFlag(ExtendedDataFlags.Attachments);
+      return HasExtendedDataFlag(Zenlavo.Core.Api.ExtendedDataFlags.Attachments);
     }
 
     // Related Quotes
@@ -761,7 +761,7 @@ namespace Zenlavo.Core.Api.CMM {
     }
 
     public bool ShouldSerializeRelatedQuotes() {
-      return HasExtendedDataFlag(ExtendedDataFlags.RelatedQuotes);
+      return HasExtendedDataFlag(Zenlavo.Core.Api.ExtendedDataFlags.RelatedQuotes);
     }
 
     // Related Orders
@@ -775,7 +775,7 @@ namespace Zenlavo.Core.Api.CMM {
     }
 
     public bool ShouldSerializeRelatedOrders() {
-      return HasExtendedDataFlag(ExtendedDataFlags.RelatedOrders);
+      return HasExtendedDataFlag(Zenlavo.Core.Api.ExtendedDataFlags.RelatedOrders);
     }
 
     #endregion Extended Up Fields & Properties
@@ -980,7 +980,7 @@ namespace Zenlavo.Core.Api.CMM {
           // Appends the search-term conditions against the FindCol column of the customer view.
           // Each fragment ahead of the ORDER BY ends with a space, so the ORDER BY is added with
           // no leading space.
-          queryParameters.AddParametersToSql(sql, "V.[FindCol]", "@ST");
+          queryParameters.AddParametersToSql(sql, "V.[FindCol]", "@ST", true);
           sql.CommandText += "ORDER BY U.[DateCreated] ASC";
 
           using (SqlDataReader rs = sql.ExecuteReader()) {

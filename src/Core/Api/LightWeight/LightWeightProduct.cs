@@ -433,7 +433,7 @@ namespace Zenlavo.Core.Api.LightWeight
                         // This appends the search-text conditions right after WHERE. Every filter
                         // below begins with AND, so this call has to leave a complete condition in
                         // place.
-                        queryParameters.AddParametersToSql(command, "SV.[FindCol]", "@QPToken");
+                        queryParameters.AddParametersToSql(command, "SV.[FindCol]", "@QPToken", false);
                         if (!DbLogon.SystemConfiguration.OrderEntry.DisplayOnOrderInventory)
                         {
                             // Rows with an empty received date are items still on order. They are

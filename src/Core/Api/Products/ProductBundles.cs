@@ -65,7 +65,7 @@ namespace Zenlavo.Core.Api.Products
             _colorSeqNum = rs.GetInt32(3);
             // SKU goes through SqlHelper rather than GetString directly; the other string columns
             // use rs.GetString, which throws on a database null.
-            _sku = SqlHelper.GetString(rs, 4);
+            _sku = SqlHelper.GetString(rs, 4, "");
             _defaultQuantity = rs.GetInt32(5);
             _store = rs.GetInt32(6);
             _source = rs.GetString(7);
@@ -249,7 +249,7 @@ namespace Zenlavo.Core.Api.Products
             _bundleSeqNum = rs.GetInt32(1);
             _priceListSeqNum = rs.GetInt32(2);
             _colorSeqNum = rs.GetInt32(3);
-            _sku = SqlHelper.GetString(rs, 4);
+            _sku = SqlHelper.GetString(rs, 4, "");
             _name = rs.GetString(5);
             _defaultQuantity = rs.GetInt32(6);
             _store = rs.GetInt32(7);
