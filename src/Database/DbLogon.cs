@@ -28,6 +28,7 @@ namespace Zenlavo.Database
 
         private static string _connectionString;
         private static SystemConfiguration _systemConfiguration;
+        private static string _username;
 
         [ThreadStatic]
         private static SqlTransaction _transaction;
@@ -65,7 +66,7 @@ namespace Zenlavo.Database
             // Record locking keeps one connection of its own open for its global temp tables.
             builder.Pooling = false;
             RecordLockingConnectionString = builder.ConnectionString;
-            Username = username;
+            _username = username;
             _systemConfiguration = null;
             RecordLocking = new Locking.RecordLocking();
             IsInitialized = true;
@@ -80,7 +81,25 @@ namespace Zenlavo.Database
 
         public static string Database { get; private set; }
 
-        public static string Username { get; private set; }
+        /// <summary>
+        /// The signed-in user; a request handler that acts for another user sets it, and the
+        /// settings are then read anew for that user.
+        /// </summary>
+        public static string Username
+        {
+            get
+            {
+                return _username;
+            }
+            internal set
+            {
+                if (value != _username)
+                {
+                    _username = value;
+                    _systemConfiguration = null;
+                }
+            }
+        }
 
         public static string ZenlavoDir { get; private set; }
 
