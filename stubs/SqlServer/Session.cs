@@ -1,6 +1,7 @@
 // Stands in for SQL Server for this library's tests and tries: one client connection — login, SQL batches,
-// RPC (sp_executesql), transaction manager requests, attention — run against its own SQLite connection
-// to the shared database file (SQLite's file locks and busy timeout keep concurrent connections apart).
+// RPC (sp_executesql), transaction manager requests, bulk loads (SqlBulkCopy), attention — run against its
+// own SQLite connection to the shared database file (SQLite's file locks and busy timeout keep concurrent
+// connections apart).
 using System.Collections.Concurrent;
 using System.Net.Sockets;
 using System.Text;
@@ -32,7 +33,8 @@ sealed class Session
     sqlite3 _h;
     string _login, _host = "", _app = "", _database = "master";
     int _packetSize = 4096, _trancount;
-    bool _nocount;
+    bool _nocount, _fmtonly;
+    (string Table, bool KeepNulls, bool FireTriggers)? _bulk;
     volatile bool _attention;
     readonly BlockingCollection<TdsMessage> _inbox = [];
     long _rowcount, _transaction;
@@ -159,7 +161,7 @@ sealed class Session
     {
         var r = new TdsReader(msg.Data);
         try {
-            r.AllHeaders();
+            if (msg.Type != 0x07) r.AllHeaders();
             switch (msg.Type) {
                 case 0x01:
                     RunBatch(r.Ucs2((msg.Data.Length - r.Pos) / 2), null, w, DONE);
@@ -167,6 +169,7 @@ sealed class Session
                     break;
                 case 0x03: Rpc(r, w); break;
                 case 0x0E: TransactionManager(r, w); w.Done(DONE, 0, 0, 0); break;
+                case 0x07: BulkLoad(r, w); break;
                 default: throw new TSqlException(50000, $"TDS message type {msg.Type} is not supported by the SQL Server stand-in.");
             }
         } catch (Exception) when (_attention) {
@@ -264,20 +267,25 @@ sealed class Session
             if (raw.sqlite3_get_autocommit(_h) == 0) Exec("ROLLBACK");
         }
         using (var cmd = _db.CreateCommand()) {
-            cmd.CommandText = "SELECT name FROM temp.sqlite_master WHERE type = 'table'";
+            cmd.CommandText = "SELECT name FROM temp.sqlite_master WHERE type = 'table' AND substr(name, 1, 7) <> 'sqlite_'";
             var names = new List<string>();
             using (var rd = cmd.ExecuteReader()) while (rd.Read()) names.Add(rd.GetString(0));
             foreach (var n in names) Exec($"DROP TABLE temp.[{n.Replace("]", "]]")}]");
         }
-        _nocount = false;
+        _nocount = _fmtonly = false;
+        _bulk = null;
     }
 
     // ---------------------------------------------------------------- running T-SQL
 
+    /// <summary>Runs a batch; its DECLAREd variables join a copy of the parameters. SET FMTONLY ON|OFF is a
+    /// statement of its own even without ';' (SqlBulkCopy sends "... SET FMTONLY ON select * from t SET FMTONLY OFF exec ...").</summary>
     void RunBatch(string sql, Dictionary<string, object> pars, TdsWriter w, byte done)
     {
         var rw = new TSqlRewriter();
-        foreach (var statement in TSqlRewriter.Split(rw.Mask(sql))) RunStatement(rw, statement, pars, w, done);
+        var vars = pars == null ? new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase) : new Dictionary<string, object>(pars, StringComparer.OrdinalIgnoreCase);
+        var masked = Regex.Replace(rw.Mask(sql), @"\bSET\s+FMTONLY\s+(?:ON|OFF)\b", ";$0;", RegexOptions.IgnoreCase);
+        foreach (var statement in TSqlRewriter.Split(masked)) RunStatement(rw, statement, vars, w, done);
     }
 
     static bool Is(string token, params string[] words) => words.Any(x => token.Equals(x, StringComparison.OrdinalIgnoreCase));
@@ -301,17 +309,58 @@ sealed class Session
         else if (Is(first, "COMMIT")) Commit(w);
         else if (Is(first, "ROLLBACK")) Rollback(w);
         else if (Is(first, "SET") && Is(second, "NOCOUNT")) _nocount = tokens.Count > 2 && Is(tokens[2].Text, "ON");
-        else if (Is(first, "SET") && second.StartsWith('@') || Is(first, "DECLARE"))
-            throw new TSqlException(50000, "T-SQL variables are not supported by the SQL Server stand-in: " + rw.Unmask(s).Trim());
+        else if (Is(first, "SET") && Is(second, "FMTONLY")) _fmtonly = tokens.Count > 2 && Is(tokens[2].Text, "ON");
+        else if (Is(first, "DECLARE")) Declare(rw, s, pars);
+        else if (Is(first, "SET") && second.StartsWith('@')) {
+            var m = Regex.Match(s, @"^\s*SET\s+(@[\w#$]+)\s*=(.+)$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+            if (!m.Success) throw new TSqlException(50000, "Only SET @variable = expression is supported by the SQL Server stand-in: " + rw.Unmask(s).Trim());
+            if (!pars.ContainsKey(m.Groups[1].Value)) throw new TSqlException(137, $"Must declare the scalar variable \"{m.Groups[1].Value}\".");
+            pars[m.Groups[1].Value] = Scalar(rw.ToSqlite("SELECT " + m.Groups[2].Value), pars);
+        }
+        else if (Is(first, "SELECT") && second.StartsWith('@') && tokens.Count > 2 && tokens[2].Text == "=") { SelectAssign(rw, s, pars, w, done); return; }
+        else if (Is(first, "INSERT") && Is(second, "BULK")) InsertBulk(s);
         else if (Is(first, "SET", "USE", "PRINT", "GO")) { } // session options and messages: nothing to do
         else if (Is(first, "EXEC", "EXECUTE") && second == "(" && tokens.Count > 2 && rw.LiteralText(tokens[2].Text) is { } inner) {
             RunBatch(inner, pars, w, done);
+            return;
+        }
+        else if (Is(first, "EXEC", "EXECUTE") && Regex.Match(s, @"^\s*EXEC(?:UTE)?\s+(?:[\w\[\]]*\s*\.\s*[\w\[\]]*\s*\.\s*)?sp_tablecollations(?:_\d+)?\s+N?(\u0001\d+\u0001)\s*$", RegexOptions.IgnoreCase) is { Success: true } tc) {
+            // sp_tablecollations_100 'table': a row per column with its collation (NULL for columns without one)
+            var table = TSqlRewriter.PlainName(rw.LiteralText(tc.Groups[1].Value)).Replace("'", "''");
+            Execute(rw, rw.Mask($"SELECT cid + 1 AS colid, name, CASE WHEN {CharType} THEN unhex('{Convert.ToHexString(Tds.Collation)}') END AS tds_collation, "
+                + $"CASE WHEN {CharType} THEN 'SQL_Latin1_General_CP1_CI_AS' END AS collation_name FROM pragma_table_xinfo('{table}') WHERE hidden <> 1 ORDER BY cid"), pars, w, done);
             return;
         }
         else if (Is(first, "EXEC", "EXECUTE"))
             throw new TSqlException(2812, $"Could not find stored procedure '{TSqlRewriter.PlainName(second)}'.");
         else { Execute(rw, s, pars, w, done); return; }
         w.Done(done, MORE, 0, 0);
+    }
+
+    const string CharType = "lower(type) GLOB '*char*' OR lower(type) GLOB '*text*' OR lower(type) GLOB 'sysname*'";
+
+    /// <summary>DECLARE @a type [= value], ...: scalar variables, kept with the batch's parameters (values as SQLite gives them).</summary>
+    void Declare(TSqlRewriter rw, string s, Dictionary<string, object> vars)
+    {
+        foreach (var d in TSqlRewriter.SplitCommas(Regex.Replace(s, @"^\s*DECLARE\b", "", RegexOptions.IgnoreCase))) {
+            var m = Regex.Match(d, @"^\s*(@[\w#$]+)\s+(?:AS\s+)?(?!TABLE\b|CURSOR\b)[\[\w][^=]*?(?:=(.+))?$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+            if (!m.Success) throw new TSqlException(50000, "Only scalar variables are supported by the SQL Server stand-in: " + rw.Unmask(s).Trim());
+            vars[m.Groups[1].Value] = m.Groups[2].Success ? Scalar(rw.ToSqlite("SELECT " + m.Groups[2].Value), vars) : null;
+        }
+    }
+
+    /// <summary>SELECT @a = x, @b = y [FROM ...]: the variables take the values of the last row (and keep theirs when there is none).</summary>
+    void SelectAssign(TSqlRewriter rw, string s, Dictionary<string, object> vars, TdsWriter w, byte done)
+    {
+        var (start, end) = TSqlRewriter.SelectList(s) ?? (0, 0);
+        var items = TSqlRewriter.SplitCommas(s[start..end]).Select(i => Regex.Match(i, @"^\s*(@[\w#$]+)\s*=(.+)$", RegexOptions.Singleline)).ToList();
+        if (items.Any(m => !m.Success)) throw new TSqlException(141, "A SELECT statement that assigns a value to a variable must not be combined with data-retrieval operations.");
+        foreach (var m in items)
+            if (!vars.ContainsKey(m.Groups[1].Value)) throw new TSqlException(137, $"Must declare the scalar variable \"{m.Groups[1].Value}\".");
+        var rows = Run(rw.ToSqlite(s[..start] + string.Join(",", items.Select(m => m.Groups[2].Value)) + " " + s[end..]), vars).First(r => r.Columns != null).Rows;
+        if (rows.Count > 0) for (int i = 0; i < items.Count; i++) vars[items[i].Groups[1].Value] = rows[^1][i];
+        _rowcount = rows.Count;
+        w.Done(done, MORE | (_nocount ? 0 : COUNT), 0xC1, rows.Count);
     }
 
     /// <summary>IF cond statement-or-block [ELSE statement-or-block]; the condition is evaluated by SQLite.</summary>
@@ -352,9 +401,11 @@ sealed class Session
         if (Trace) Console.WriteLine($"spid {_spid}: {sql}");
         var first = TSqlRewriter.Tokens(statement)[0].Text.ToUpperInvariant();
         int curCmd = first switch { "SELECT" => 0xC1, "INSERT" => 0xC3, "DELETE" => 0xC4, "UPDATE" => 0xC5, "TRUNCATE" => 0xC4, _ => 0 };
+        if (_fmtonly && curCmd != 0xC1) { w.Done(done, MORE, 0, 0); return; } // SET FMTONLY ON: only result shapes, nothing done
         try {
-            foreach (var (columns, rows, changes, dml) in Run(sql, pars)) {
+            foreach (var (columns, rows, changes, dml) in Run(sql, pars, TSqlRewriter.CastTypes(statement))) {
                 if (columns != null) {
+                    if (_fmtonly) rows.Clear();
                     w.ColMetadata(columns);
                     foreach (var row in rows) w.Row(columns, row);
                     _rowcount = rows.Count;
@@ -380,8 +431,9 @@ sealed class Session
 
     void Exec(string sql) => Run(sql, null).ToList();
 
-    /// <summary>Prepares and steps each SQLite statement in sql; yields each one's columns and rows, or its changes.</summary>
-    List<(List<Column> Columns, List<object[]> Rows, long Changes, bool Dml)> Run(string sql, Dictionary<string, object> pars)
+    /// <summary>Prepares and steps each SQLite statement in sql; yields each one's columns and rows, or its changes.
+    /// castTypes: for the first result, the type each column was CAST to (SQLite declares none for an expression).</summary>
+    List<(List<Column> Columns, List<object[]> Rows, long Changes, bool Dml)> Run(string sql, Dictionary<string, object> pars, List<string> castTypes = null)
     {
         var results = new List<(List<Column>, List<object[]>, long, bool)>();
         for (var rest = sql; !string.IsNullOrWhiteSpace(rest);) {
@@ -400,13 +452,15 @@ sealed class Session
                     for (int i = 0; i < count; i++) {
                         var decl = raw.sqlite3_column_decltype(stmt, i).utf8_to_string();
                         var values = rows.Select(r => r[i]);
-                        var type = SqlType.Parse(decl)?.Fit(values) ?? SqlType.Infer(values);
+                        var cast = decl == null && castTypes?.Count == count ? SqlType.Parse(castTypes[i]) : null;
+                        var type = SqlType.Parse(decl)?.Fit(values) ?? (cast != null && cast.Holds(values) ? cast.Fit(values) : SqlType.Infer(values));
                         var name = raw.sqlite3_column_name(stmt, i).utf8_to_string() ?? "";
                         // an expression without an alias has no name in SQL Server
                         if (decl == null && !Regex.IsMatch(name, @"^[A-Za-z_#@$][\w#@$]*$")) name = "";
-                        columns.Add(new Column(name, type));
+                        columns.Add(new Column(name, type, _fmtonly ? Flags(stmt, i) : Column.DefaultFlags));
                     }
                     results.Add((columns, rows, rows.Count, false));
+                    castTypes = null;
                 } else {
                     bool dml = raw.sqlite3_stmt_readonly(stmt) == 0 && Regex.IsMatch(raw.sqlite3_sql(stmt).utf8_to_string() ?? "", @"^\s*(INSERT|UPDATE|DELETE|REPLACE)\b", RegexOptions.IgnoreCase);
                     results.Add((null, null, dml ? raw.sqlite3_changes(_h) : 0, dml));
@@ -414,6 +468,82 @@ sealed class Session
             }
         }
         return results;
+    }
+
+    /// <summary>COLMETADATA flags of a table column (nullable 0x01, identity 0x10), for SET FMTONLY ON: SqlBulkCopy leaves
+    /// identity columns out and refuses NULL for a NOT NULL column.</summary>
+    int Flags(sqlite3_stmt stmt, int i)
+    {
+        var table = raw.sqlite3_column_table_name(stmt, i).utf8_to_string();
+        if (table == null || raw.sqlite3_table_column_metadata(_h, raw.sqlite3_column_database_name(stmt, i).utf8_to_string(), table,
+                raw.sqlite3_column_origin_name(stmt, i).utf8_to_string(), out _, out _, out int notNull, out _, out int autoInc) != raw.SQLITE_OK)
+            return Column.DefaultFlags;
+        return (Column.DefaultFlags & ~1) | (notNull == 0 && autoInc == 0 ? 1 : 0) | (autoInc != 0 ? 0x10 : 0);
+    }
+
+    // ---------------------------------------------------------------- bulk load (SqlBulkCopy)
+
+    /// <summary>INSERT BULK t (columns) [WITH (options)]: the bulk load message that follows goes into t.</summary>
+    void InsertBulk(string s)
+    {
+        var m = Regex.Match(s, @"^\s*INSERT\s+BULK\s+(.+?)\s*\(", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+        var options = s[TSqlRewriter.CloseParen(s, m.Index + m.Length - 1)..];
+        _bulk = (TSqlRewriter.PlainName(m.Groups[1].Value), Regex.IsMatch(options, @"\bKEEP_NULLS\b", RegexOptions.IgnoreCase),
+            Regex.IsMatch(options, @"\bFIRE_TRIGGERS\b", RegexOptions.IgnoreCase));
+    }
+
+    /// <summary>
+    /// A bulk load message (COLMETADATA, ROW tokens, DONE) after INSERT BULK: its rows go into the table in one savepoint
+    /// of the connection's transaction. As in SQL Server, without KEEP_NULLS a NULL takes the column's default, and
+    /// without FIRE_TRIGGERS the table's triggers do not run (they are set aside inside the savepoint; the stand-in's
+    /// rowversion triggers stay).
+    /// </summary>
+    void BulkLoad(TdsReader r, TdsWriter w)
+    {
+        if (_bulk is not { } bulk) throw new TSqlException(4804, "A bulk load came without an INSERT BULK statement before it.");
+        var (table, keepNulls, fireTriggers) = bulk;
+        _bulk = null;
+        var names = new List<string>();
+        var types = new List<TdsTypeInfo>();
+        var rows = new List<object[]>();
+        for (byte token; !r.AtEnd && (token = r.Byte()) != 0xFD;) { // tokens up to DONE
+            if (token == 0x81)
+                for (int n = r.UShort(), i = 0; i < n; i++) {
+                    r.Int(); r.UShort(); // user type, flags
+                    types.Add(r.TypeInfo());
+                    names.Add(r.BVarChar());
+                }
+            else if (token == 0xD1) rows.Add(types.Select(r.Value).ToArray());
+            else throw new TSqlException(4804, $"Bulk load token 0x{token:X2} is not supported by the SQL Server stand-in.");
+        }
+        var defaults = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+        foreach (var row in Run("SELECT name, dflt_value FROM pragma_table_xinfo(@t)", new() { ["@t"] = table })[0].Rows) defaults[(string)row[0]] = row[1] as string;
+        if (defaults.Count == 0) throw new TSqlException(208, $"Invalid object name '{table}'.");
+        static string Quote(string n) => "\"" + n.Replace("\"", "\"\"") + "\"";
+        var sql = $"INSERT INTO {Quote(table)} ({string.Join(", ", names.Select(Quote))}) VALUES ("
+            + string.Join(", ", names.Select((n, i) => keepNulls || defaults.GetValueOrDefault(n) == null ? $"@p{i}" : $"COALESCE(@p{i}, {defaults[n]})")) + ")";
+        if (Trace) Console.WriteLine($"spid {_spid}: {rows.Count} rows: {sql}");
+        Exec("SAVEPOINT __bulk");
+        try {
+            var triggers = fireTriggers ? [] : Run("SELECT name, sql FROM sqlite_master WHERE type = 'trigger' AND tbl_name = @t COLLATE NOCASE AND substr(name, 1, 2) <> '__'",
+                new() { ["@t"] = table })[0].Rows;
+            foreach (var t in triggers) Exec($"DROP TRIGGER {Quote((string)t[0])}");
+            int rc = raw.sqlite3_prepare_v2(_h, sql, out var stmt);
+            if (rc != raw.SQLITE_OK) throw SqliteError(rc);
+            using (stmt)
+                foreach (var row in rows) {
+                    raw.sqlite3_reset(stmt);
+                    Bind(stmt, row.Select((v, i) => ("@p" + i, v)).ToDictionary(p => p.Item1, p => p.v));
+                    if ((rc = raw.sqlite3_step(stmt)) != raw.SQLITE_DONE) throw SqliteError(rc);
+                }
+            foreach (var t in triggers) Exec((string)t[1]);
+            Exec("RELEASE __bulk");
+        } catch {
+            Exec("ROLLBACK TO __bulk; RELEASE __bulk");
+            throw;
+        }
+        _rowcount = rows.Count;
+        w.Done(DONE, COUNT, 0xC3, rows.Count);
     }
 
     TSqlException SqliteError(int rc)

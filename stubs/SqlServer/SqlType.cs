@@ -1,5 +1,6 @@
 // Stands in for SQL Server for this library's tests and tries: the SQL Server column types, read back from
 // the declared type each column keeps in SQLite (or inferred from the values), and their TDS encoding.
+using System.Buffers.Binary;
 using System.Globalization;
 using System.Numerics;
 using System.Text;
@@ -46,7 +47,7 @@ sealed partial class SqlType
             "text" or "time" => new("varchar", -1),
             "ntext" or "xml" => new("nvarchar", -1),
             "image" => new("varbinary", -1),
-            "timestamp" or "rowversion" => new("binary", 8),
+            "timestamp" or "rowversion" => new("timestamp", 8), // kept as the counter's integer, sent as binary(8)
             _ => null,
         };
     }
@@ -78,10 +79,23 @@ sealed partial class SqlType
         if (Length <= 0 || Name is not ("char" or "varchar" or "nchar" or "nvarchar" or "binary" or "varbinary")) return this;
         bool unicode = Name[0] == 'n';
         int limit = unicode ? 4000 : 8000;
-        int longest = values.Max(v => v switch { byte[] b => b.Length, null => 0, _ => unicode ? Str(v).Length : Tds.Ansi.GetByteCount(Str(v)) });
+        int longest = values.Select(v => v switch { byte[] b => b.Length, null => 0, _ => unicode ? Str(v).Length : Tds.Ansi.GetByteCount(Str(v)) }).DefaultIfEmpty().Max();
         if (longest <= Length) return this;
         return new(unicode ? "nvarchar" : Name.EndsWith("char") ? "varchar" : "varbinary", longest > limit ? -1 : longest);
     }
+
+    /// <summary>Whether every value can be sent in this type: a CAST's type is given to its column only then.</summary>
+    public bool Holds(IEnumerable<object> values) => values.All(v => v == null || Name switch {
+        "char" or "varchar" or "nchar" or "nvarchar" => v is not byte[],
+        "binary" or "varbinary" => v is byte[],
+        "datetime" or "smalldatetime" or "date" or "datetime2" => v is string s && DateText.TryParse(s, out _),
+        "uniqueidentifier" => v is string g && Guid.TryParse(g, out _),
+        "int" => v is long l && l is >= int.MinValue and <= int.MaxValue,
+        "smallint" => v is long l && l is >= short.MinValue and <= short.MaxValue,
+        "tinyint" => v is long l && l is >= 0 and <= 255,
+        "bigint" or "bit" or "timestamp" => v is long,
+        _ => v is long or double, // float, real, decimal, money
+    });
 
     byte TdsType => Name switch {
         "int" or "smallint" or "tinyint" or "bigint" => Tds.INTN,
@@ -89,7 +103,7 @@ sealed partial class SqlType
         "datetime" or "smalldatetime" => Tds.DATETIMN, "date" => Tds.DATEN, "datetime2" => Tds.DATETIME2N,
         "char" => Length < 0 ? Tds.BIGVARCHR : Tds.BIGCHAR, "varchar" => Tds.BIGVARCHR,
         "nchar" => Length < 0 ? Tds.NVARCHAR : Tds.NCHAR, "nvarchar" => Tds.NVARCHAR,
-        "binary" => Length < 0 ? Tds.BIGVARBIN : Tds.BIGBINARY, "varbinary" => Tds.BIGVARBIN,
+        "binary" => Length < 0 ? Tds.BIGVARBIN : Tds.BIGBINARY, "varbinary" => Tds.BIGVARBIN, "timestamp" => Tds.BIGBINARY,
         "uniqueidentifier" => Tds.GUID,
         _ => throw new InvalidOperationException("no TDS type for " + Name),
     };
@@ -107,7 +121,7 @@ sealed partial class SqlType
     {
         w.Byte(TdsType);
         switch (TdsType) {
-            case Tds.DECIMALN: w.Byte((byte)FixedSize); w.Byte(Precision); w.Byte(Scale); break;
+            case Tds.DECIMALN: w.Byte(17); w.Byte(Precision); w.Byte(Scale); break; // as SQL Server: SqlBulkCopy writes values of 17 bytes
             case Tds.DATEN: break;
             case Tds.DATETIME2N: w.Byte(Scale); break;
             case Tds.BIGVARCHR: case Tds.BIGCHAR:
@@ -127,6 +141,7 @@ sealed partial class SqlType
         if (t is Tds.BIGVARCHR or Tds.BIGCHAR or Tds.NVARCHAR or Tds.NCHAR or Tds.BIGVARBIN or Tds.BIGBINARY) {
             if (v == null) { if (IsPlp) w.Long(-1); else w.UShort(0xFFFF); return; }
             byte[] bytes = v is byte[] raw && t is Tds.BIGVARBIN or Tds.BIGBINARY ? raw
+                : v is long l && Name == "timestamp" ? BitConverter.GetBytes(BinaryPrimitives.ReverseEndianness(l))
                 : t is Tds.BIGVARBIN or Tds.BIGBINARY ? Encoding.UTF8.GetBytes(Str(v))
                 : t is Tds.NVARCHAR or Tds.NCHAR ? Encoding.Unicode.GetBytes(Str(v)) : Tds.Ansi.GetBytes(Str(v));
             if (!IsPlp) { w.UShort(bytes.Length); w.Bytes(bytes); return; }

@@ -144,6 +144,43 @@ sealed class TSqlRewriter
         return last.Trim().TrimStart('[').TrimEnd(']');
     }
 
+    static readonly Regex SelectHead = R(@"^\s*SELECT(?:\s+(?:DISTINCT|ALL))?(?:\s+TOP\s*(?:\([^()]*\)|\d+)(?:\s+PERCENT)?(?:\s+WITH\s+TIES)?)?\s");
+    static readonly HashSet<string> ClauseWords = new(StringComparer.OrdinalIgnoreCase) {
+        "FROM", "INTO", "WHERE", "GROUP", "HAVING", "ORDER", "UNION", "EXCEPT", "INTERSECT", "OPTION" };
+
+    /// <summary>Where the select list of a SELECT statement starts and ends; null for other statements.</summary>
+    public static (int Start, int End)? SelectList(string s)
+    {
+        var m = SelectHead.Match(s);
+        if (!m.Success) return null;
+        int depth = 0;
+        foreach (var (pos, t) in Tokens(s[m.Length..])) {
+            if (t == "(") depth++;
+            else if (t == ")") depth--;
+            else if (depth == 0 && ClauseWords.Contains(t)) return (m.Length, m.Length + pos);
+        }
+        return (m.Length, s.Length);
+    }
+
+    static readonly Regex CastItem = R(@"^\s*(?:(?:\[[^\]]+\]|\w+)\s*=\s*)?(?:TRY_)?(CAST|CONVERT)\s*\(");
+    static readonly Regex AliasOnly = R(@"^\s*(?:(?:AS\s+)?(?:\[[^\]]+\]|\w+|\u0001\d+\u0001))?\s*$");
+    static readonly Regex CastAs = R(@"\bAS\s+([^()]+(?:\([^()]*\))?)\s*$");
+
+    /// <summary>For each item of a SELECT's list, the type it is CAST or CONVERTed to, else null (SQLite declares no type for it).</summary>
+    public static List<string> CastTypes(string s)
+    {
+        if (SelectList(s) is not { } list) return null;
+        var (start, end) = list;
+        return SplitCommas(s[start..end]).Select(item => {
+            var c = CastItem.Match(item);
+            if (!c.Success) return null;
+            int close = CloseParen(item, c.Index + c.Length - 1);
+            if (!AliasOnly.IsMatch(item[close..])) return null;
+            var inner = item[(c.Index + c.Length)..(close - 1)];
+            return IsWord(c.Groups[1].Value, "CONVERT") ? SplitCommas(inner)[0] : CastAs.Match(inner) is { Success: true } a ? a.Groups[1].Value : null;
+        }).ToList();
+    }
+
     // ---------------------------------------------------------------- the rules
 
     /// <summary>Rewrites one masked T-SQL statement into SQLite SQL (unmasked, ready to prepare).</summary>
@@ -171,7 +208,7 @@ sealed class TSqlRewriter
         ("[dbo]. and dbo. prefixes", Replace(@"(?:\[dbo\]|\bdbo\b)\s*\.\s*", "")),
         ("table hints WITH (NOLOCK, ...)", Replace(@"\bWITH\s*\(\s*" + Hint + @"(?:\s*,?\s*" + Hint + @")*\s*\)", " ")),
         ("old-style (NOLOCK)", Replace(@"\(\s*" + Hint + @"\s*\)", " ")),
-        ("OPTION (...) query hints", Replace(@"\bOPTION\s*\(\s*(?:RECOMPILE|MAXDOP|FORCE|OPTIMIZE|FAST|HASH|LOOP|MERGE)[^)]*\)", " ")),
+        ("OPTION (...) query hints", Replace(@"\bOPTION\s*\(\s*(?:RECOMPILE|MAXDOP|MAXRECURSION|FORCE|OPTIMIZE|FAST|HASH|LOOP|MERGE)[^)]*\)", " ")),
         ("catalog views sys.X / INFORMATION_SCHEMA.X / sysobjects", (_, s) => CatalogRegex.Replace(s, m =>
             m.Groups[1].Success ? "sys_" + m.Groups[1].Value.ToLowerInvariant()
             : m.Groups[2].Success ? "information_schema_" + m.Groups[2].Value.ToLowerInvariant() : "sys_objects")),
@@ -180,6 +217,7 @@ sealed class TSqlRewriter
         ("SYSTEM_USER / CURRENT_USER / USER_NAME()", Replace(@"\bSYSTEM_USER\b|\bCURRENT_USER\b|\bUSER_NAME\s*\(\s*\)|\bSUSER_NAME\s*\(\s*\)", "suser_sname()")),
         ("SCOPE_IDENTITY() / @@IDENTITY", Replace(@"\bSCOPE_IDENTITY\s*\(\s*\)|@@IDENTITY\b", "last_insert_rowid()")),
         ("@@ROWCOUNT / @@TRANCOUNT / @@SPID", Replace(@"@@(ROWCOUNT|TRANCOUNT|SPID)\b", "tsql_$1()")),
+        ("@@DBTS", Replace(@"@@DBTS\b", "(SELECT value FROM __dbts)")),
         ("IDENT_CURRENT('t')", (rw, s) => R(@"\bIDENT_CURRENT\s*\(\s*(\u0001\d+\u0001)\s*\)").Replace(s, m =>
             "(SELECT seq FROM sqlite_sequence WHERE name = " + rw.AddLiteral(PlainName(rw.LiteralText(m.Groups[1].Value))) + ")")),
         ("OBJECT_ID('t'[, 'U'])", (rw, s) => R(@"\bOBJECT_ID\s*\(\s*(\u0001\d+\u0001)\s*(?:,\s*\u0001\d+\u0001\s*)?\)").Replace(s, m =>
@@ -480,7 +518,7 @@ sealed class TSqlRewriter
         rest = R(@"\bIDENTITY\s*(\(\s*-?\d+\s*,\s*-?\d+\s*\))?|\bNOT\s+FOR\s+REPLICATION\b|\bROWGUIDCOL\b|\bSPARSE\b|\bFILESTREAM\b|\b(?:NON)?CLUSTERED\b").Replace(rest, " ");
         rest = R(@"\bDEFAULT\s+(?!\()([\w]+\s*\(\s*\)|[^\s,()]+)").Replace(rest, "DEFAULT ($1)");
         size = R(@"\(\s*max\s*\)").Replace(size, "(-1)");
-        if (R(@"^(timestamp|rowversion)$").IsMatch(type)) rest = R(@"\bNOT\s+NULL\b").Replace(rest, " ") + " DEFAULT (zeroblob(8))";
+        if (R(@"^(timestamp|rowversion)$").IsMatch(type)) rest = R(@"\bNOT\s+NULL\b").Replace(rest, " "); // set by RowVersionTriggers
         var collate = R(@"\bCOLLATE\s+(\w+)");
         var cm = collate.Match(rest);
         if (cm.Success) rest = collate.Replace(rest, R("_CS_|_BIN").IsMatch(cm.Groups[1].Value) ? "COLLATE BINARY" : "COLLATE TSQL");
@@ -494,7 +532,7 @@ sealed class TSqlRewriter
     {
         int open = m.Index + m.Length - 1, close = CloseParen(s, open);
         var defs = new List<string>();
-        string identityColumn = null;
+        string identityColumn = null, rowVersion = null;
         List<string> pk = null;
         int pkIndex = -1;
         foreach (var part in SplitCommas(s[(open + 1)..(close - 1)])) {
@@ -515,6 +553,7 @@ sealed class TSqlRewriter
                 var colName = ColumnRegex.Match(p).Groups[1].Value;
                 if (inlinePk) pk = [colName];
                 if (identity) identityColumn = colName;
+                if (R(@"^\[?(timestamp|rowversion)\]?$").IsMatch(ColumnRegex.Match(p).Groups[2].Value)) rowVersion = colName;
                 defs.Add(def);
             }
         }
@@ -534,7 +573,21 @@ sealed class TSqlRewriter
                     if (i != idx) defs[i] = R(@"\bPRIMARY\s+KEY\b").Replace(defs[i], "UNIQUE");
             }
         }
-        return CreateTablePrefix(m.Groups[1].Value) + " (\n  " + string.Join(",\n  ", defs) + "\n)";
+        return CreateTablePrefix(m.Groups[1].Value) + " (\n  " + string.Join(",\n  ", defs) + "\n)"
+            + (rowVersion == null ? "" : RowVersionTriggers(m.Groups[1].Value, rowVersion));
+    }
+
+    /// <summary>
+    /// A rowversion column: each insert, and each update leaving the column alone, bumps the database-wide counter
+    /// (__dbts, read as @@DBTS) and stores its new value in the row. # and ## tables get TEMP triggers (only those
+    /// may reach the counter in main), so a ## table's rowversion moves only for the connection that made it.
+    /// </summary>
+    static string RowVersionTriggers(string table, string column)
+    {
+        string temp = table.StartsWith("[#") ? "TEMP " : "", name = "[__rowversion_" + PlainName(table);
+        string body = $"BEGIN UPDATE __dbts SET value = value + 1; UPDATE {table} SET {column} = (SELECT value FROM __dbts) WHERE rowid = NEW.rowid; END";
+        return $";\nCREATE {temp}TRIGGER {name}] AFTER INSERT ON {table} FOR EACH ROW {body}"
+            + $";\nCREATE {temp}TRIGGER {name}__UPDATE] AFTER UPDATE ON {table} FOR EACH ROW WHEN NEW.{column} IS OLD.{column} {body}";
     }
 
     /// <summary>

@@ -215,8 +215,8 @@ sealed class TdsWriter
         Byte(0x81);
         UShort(columns.Count);
         foreach (var c in columns) {
-            Int(0);        // user type
-            UShort(0x0009); // nullable, updatable unknown
+            Int(c.Type.Name == "timestamp" ? 80 : 0); // user type
+            UShort(c.Flags);
             c.Type.WriteTypeInfo(this);
             BVarChar(c.Name);
         }
@@ -229,7 +229,11 @@ sealed class TdsWriter
     }
 }
 
-sealed record Column(string Name, SqlType Type);
+/// <summary>A result column; Flags as COLMETADATA sends them (default: nullable, updatable unknown).</summary>
+sealed record Column(string Name, SqlType Type, int Flags = Column.DefaultFlags)
+{
+    public const int DefaultFlags = 0x0009;
+}
 
 /// <summary>TDS constants and value codecs shared by parameters and result columns.</summary>
 static class Tds
