@@ -1,7 +1,6 @@
 using Zenlavo.BusinessLogic.BidPro;
 using Zenlavo.BusinessLogic.OrderEntry;
 using Zenlavo.Database;
-using Zenlavo.Database.Schema;
 using Zenlavo.Locking;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Common.Attachments;

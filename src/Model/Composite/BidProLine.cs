@@ -1,6 +1,5 @@
 using Zenlavo.BusinessLogic.BidPro;
 using Zenlavo.Database;
-using Zenlavo.Database.ADO;
 using Zenlavo.JsonModel.Legacy;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Common.Attachments;
@@ -1808,7 +1807,7 @@ namespace Zenlavo.Model.Composite
 		/// </summary>
 		public override OperationResponseList Save(bool skipValidation)
 		{
-			OperationResponseList operationResponseList = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.New, skipValidation, this);
+			OperationResponseList operationResponseList = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 			// A line number of 0 means the line has not been numbered yet. It must be assigned
 			// before saving so the row carries a real line number.
 			if (this.LineNumber == 0)

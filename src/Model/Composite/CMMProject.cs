@@ -1,6 +1,4 @@
-using Zenlavo.Controller;
 using Zenlavo.Model.Common;
-using Zenlavo.Model.Field;
 using Zenlavo.Model.Flags;
 using Zenlavo.Model.Validation;
 using System.Collections.Generic;

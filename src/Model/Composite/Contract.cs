@@ -287,7 +287,7 @@ namespace Zenlavo.Model.Composite
 		/// <inheritdoc/>
         public override OperationResponseList Save(bool skipValidation = false)
 		{
-			ModelOperation op = (ExistsInDatabase == true) ? ModelOperation.UpdateFull : ModelOperation.InsertFull;
+			ModelOperation op = (ExistsInDatabase == true) ? ModelOperation.Update : ModelOperation.Insert;
 
 			OperationResponseList operations = new OperationResponseList(op, skipValidation, this);
 

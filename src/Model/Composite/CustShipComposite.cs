@@ -217,7 +217,7 @@ namespace Zenlavo.Model.Composite {
         public override OperationResponseList Save(bool skipValidation = false) {
             // Determine the operation
             ModelOperation op = this.ExistsInDatabase
-                                    ? ModelOperation.Modify
+                                    ? ModelOperation.Update
                                     : ModelOperation.Insert;
 
             // Create the operation response list for this operation

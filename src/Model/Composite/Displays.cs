@@ -16,7 +16,6 @@ using Newtonsoft.Json;
 using NLog;
 using DataTable = System.Data.DataTable;
 using Zenlavo.Model.Flags;
-using Zenlavo.Database.Extensions;
 using Zenlavo.Database;
 
 namespace Zenlavo.Model.Composite
@@ -222,7 +221,7 @@ namespace Zenlavo.Model.Composite
 
         public override OperationResponseList Save(bool skipValidation = false)
         {
-            ModelOperation operation = this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Create;
+            ModelOperation operation = this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert;
             OperationResponseList results = new OperationResponseList(operation, skipValidation, this);
 
             if (!skipValidation)

@@ -4,7 +4,7 @@ using Zenlavo.Model.Common;
 
 namespace Zenlavo.Model.Composite
 {
-    public class EC832Color : Zenlavo.Model.Composite.AbstractCompositeModel
+    public class EC832Color : Zenlavo.Model.AbstractCompositeModel
     {
         private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(EC832Color));
 
@@ -566,7 +566,7 @@ namespace Zenlavo.Model.Composite
         {
             // The operation is chosen before anything is written. A colour with SeqNum 0 is
             // recorded as a Create, and any other colour as an Update.
-            OperationResponseList responseList = new OperationResponseList(this.ExistsInDatabase ? Common.ModelOperation.Update : Common.ModelOperation.Create, skipValidation, this);
+            OperationResponseList responseList = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
             // This runs before the error check so that the values it restores are the ones that
             // get saved.
             this.PreSave();

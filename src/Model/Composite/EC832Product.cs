@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using Zenlavo.Database;
-using Zenlavo.Model.User;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Flags;
 

@@ -687,7 +687,7 @@ namespace Zenlavo.Model.Composite
     /// </summary>
     public double TotalFreightWithAdditions
     {
-      get { return BusinessLogic.ECommerce.Costing.InvoiceCalculateCharges.TotalFreight(this); }
+      get { return Zenlavo.BusinessLogic.ECommerce.Costing.InvoiceCalculateCharges.TotalFreight(this); }
       set { }
     }
 
@@ -932,7 +932,7 @@ namespace Zenlavo.Model.Composite
         return Result;
       } }
 
-    public bool IsAutoMatchEligible {  get { return BusinessLogic.ECommerce.Costing.CostingProcess.IsAutoMatchValid(this); } }
+    public bool IsAutoMatchEligible {  get { return Zenlavo.BusinessLogic.ECommerce.Costing.CostingProcess.IsAutoMatchValid(this); } }
     #endregion //fields
     private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(ECInvoice));
 

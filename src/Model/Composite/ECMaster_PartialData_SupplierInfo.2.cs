@@ -207,7 +207,7 @@ namespace Zenlavo.Model.Composite
         {
             // Edit or Insert is fixed here, before any part is saved, so the result keeps that
             // operation even after the parts gain keys.
-            OperationResponseList ret = new OperationResponseList(ExistsInDatabase ? ModelOperation.Edit : ModelOperation.Insert, skipValidation, this);
+            OperationResponseList ret = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
             if (!ret.IsError)
             {
                 using (SqlCommand txCmd = DbLogon.SqlCommand)

@@ -173,7 +173,7 @@ namespace Zenlavo.Model.Composite
         public override OperationResponseList Save(bool skipValidation = false)
         {
             // Edit or Insert is chosen once from ExistsInDatabase, before either part is saved.
-            OperationResponseList ret = new OperationResponseList(ExistsInDatabase ? ModelOperation.Edit : ModelOperation.Insert, skipValidation, this);
+            OperationResponseList ret = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
             if (!ret.IsError)
             {
                 using (System.Data.SqlClient.SqlCommand txCmd = Database.DbLogon.SqlCommand)

@@ -68,7 +68,7 @@ namespace Zenlavo.Model.Composite
             this.PersonnelNotes = new CommentsBuffer(Flags.CommentType.PersonnelNote, this);
             // The year-to-date totals are built from the loaded Personnel record, so this must
             // stay after the Personnel load.
-            this.YearToDatePayrollTotals = BusinessLogic.Payroll.Employee.YearToDatePayrollTotals.Get(this.Personnel);
+            this.YearToDatePayrollTotals = Zenlavo.BusinessLogic.Payroll.Employee.YearToDatePayrollTotals.Get(this.Personnel);
         }
 
         #region Data Component

@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using System.Text;
 
 using Zenlavo.Database;
-using Zenlavo.Database.Models.dbo;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Find;
 using Zenlavo.Model.Flags;

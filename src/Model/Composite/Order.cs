@@ -44,7 +44,7 @@ namespace Zenlavo.Model.Composite
         /// <summary>
         /// HoldSystem for the customer associated with this order
         /// </summary>
-        private BusinessLogic.OrderEntry.HoldSystem _holdSystem;
+        private Zenlavo.BusinessLogic.OrderEntry.HoldSystem _holdSystem;
 
         /// <summary>
         /// CustomerComposite object for the customer of this order.
@@ -4906,7 +4906,7 @@ namespace Zenlavo.Model.Composite
                 {
                     if (_holdSystem == null)
                     {
-                        _holdSystem = new BusinessLogic.OrderEntry.HoldSystem(CustSeqNum, SeqNum);
+                        _holdSystem = new Zenlavo.BusinessLogic.OrderEntry.HoldSystem(CustSeqNum, SeqNum);
                     }
                     ret = _holdSystem.CanDoAction(HoldAction.Orders);
                 }
@@ -4924,7 +4924,7 @@ namespace Zenlavo.Model.Composite
                 {
                     if (_holdSystem == null)
                     {
-                        _holdSystem = new BusinessLogic.OrderEntry.HoldSystem(CustSeqNum, SeqNum);
+                        _holdSystem = new Zenlavo.BusinessLogic.OrderEntry.HoldSystem(CustSeqNum, SeqNum);
                     }
                     ret = _holdSystem.CanDoAction(HoldAction.Lines);
                 }
@@ -4941,7 +4941,7 @@ namespace Zenlavo.Model.Composite
             {
                 if (_holdSystem == null)
                 {
-                    _holdSystem = new BusinessLogic.OrderEntry.HoldSystem(CustSeqNum, SeqNum);
+                    _holdSystem = new Zenlavo.BusinessLogic.OrderEntry.HoldSystem(CustSeqNum, SeqNum);
                 }
                 return _holdSystem.CanDoAction(HoldAction.PurchaseOrder);
             }
@@ -4954,7 +4954,7 @@ namespace Zenlavo.Model.Composite
             {
                 if (_holdSystem == null)
                 {
-                    _holdSystem = new BusinessLogic.OrderEntry.HoldSystem(CustSeqNum, SeqNum);
+                    _holdSystem = new Zenlavo.BusinessLogic.OrderEntry.HoldSystem(CustSeqNum, SeqNum);
                 }
                 return _holdSystem.CanDoAction(HoldAction.PickingTicket);
             }
@@ -4967,7 +4967,7 @@ namespace Zenlavo.Model.Composite
             {
                 if (_holdSystem == null)
                 {
-                    _holdSystem = new BusinessLogic.OrderEntry.HoldSystem(CustSeqNum, SeqNum);
+                    _holdSystem = new Zenlavo.BusinessLogic.OrderEntry.HoldSystem(CustSeqNum, SeqNum);
                 }
                 return _holdSystem.CanDoAction(HoldAction.Schedule);
             }
@@ -4992,7 +4992,7 @@ namespace Zenlavo.Model.Composite
                 {
                     if (temp.APLink != null)
                     {
-                        total += BusinessLogic.OrderEntry.Overhead.CalculateOverhead(temp);
+                        total += Zenlavo.BusinessLogic.OrderEntry.Overhead.CalculateOverhead(temp);
                     }
                 }
                 return MathHelper.Round(total, 4);
@@ -8210,7 +8210,7 @@ namespace Zenlavo.Model.Composite
                         // 0.
                         if (cutLines.Count > 0)
                         {
-                            Zenlavo.BusinessLogic.OrderEntry.DeliverLines deliverLines = new BusinessLogic.OrderEntry.DeliverLines(new BusinessLogic.OrderEntry.DeliverLinesParameters() { 
+                            Zenlavo.BusinessLogic.OrderEntry.DeliverLines deliverLines = new Zenlavo.BusinessLogic.OrderEntry.DeliverLines(new Zenlavo.BusinessLogic.OrderEntry.DeliverLinesParameters() { 
                                 DeliveryDate = Date.Now, 
                                 Order = order, 
                                 DeliveryTicketBatchNumber = 0,

@@ -1054,7 +1054,7 @@ namespace Zenlavo.Model.Composite
 
                 // Setting the account code also refreshes the cached AccountCode, so that
                 // GetDataValidator validates the new code.
-                _gstTaxAccountCode = Model.AccountCode.Get(ChtActs.Get(value));
+                _gstTaxAccountCode = AccountCode.Get(ChtActs.Get(value));
             }
         }
         public double GSTTaxRate
@@ -1471,7 +1471,7 @@ namespace Zenlavo.Model.Composite
             // their amounts twice.
             if (string.IsNullOrWhiteSpace(_inventoryActCode))
             {
-                _inventoryActCode = Zenlavo.Model.AccountCode.GetStandardAccountCode("INV").ActCode;
+                _inventoryActCode = Zenlavo.Model.Composite.AccountCode.GetStandardAccountCode("INV").ActCode;
             }
 
             foreach (Model.Composite.PayableDetail  detail in PayableDetails)

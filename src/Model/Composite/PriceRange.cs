@@ -11,7 +11,6 @@ using Zenlavo.Database;
 using Zenlavo.Model.Validation;
 using Zenlavo.Model.Validation.Composite;
 using NLog;
-using Zenlavo.Model.Common.Product.Composite;
 
 namespace Zenlavo.Model.Composite
 {

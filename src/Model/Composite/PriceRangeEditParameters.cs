@@ -65,11 +65,11 @@ namespace Zenlavo.Model.Composite
         /// </summary>
         public void LoadProductFindFromSeqNums()
         {
-            System.Collections.Generic.List<BusinessLogic.Products.ProductSequenceNumber> ProdSeqs = new System.Collections.Generic.List<BusinessLogic.Products.ProductSequenceNumber>();
+            System.Collections.Generic.List<Zenlavo.BusinessLogic.Products.ProductSequenceNumber> ProdSeqs = new System.Collections.Generic.List<Zenlavo.BusinessLogic.Products.ProductSequenceNumber>();
             foreach (int SeqNum in this.SeqNums)
             {
                 // The second argument is always 0 for every entry built here.
-                ProdSeqs.Add(new BusinessLogic.Products.ProductSequenceNumber(SeqNum, 0));
+                ProdSeqs.Add(new Zenlavo.BusinessLogic.Products.ProductSequenceNumber(SeqNum, 0));
             }
             if (ProdSeqs.Count > 0)
             {

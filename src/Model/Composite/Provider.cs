@@ -992,7 +992,7 @@ namespace Zenlavo.Model.Composite
             // The operation is taken from ExistsInDatabase before the save, because the save
             // changes that state.
             OperationResponseList ret =
-                new OperationResponseList( ExistsInDatabase ? ModelOperation.Modify : ModelOperation.Create, skipValidation, this );
+                new OperationResponseList( ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this );
             if (_installer != null)
             {
                 ret.AddResults( _installer.Save(skipValidation) );

@@ -2,7 +2,6 @@ using Newtonsoft.Json;
 using NLog;
 using Zenlavo.Database;
 using Zenlavo.Model.Common;
-using Zenlavo.Model.Composite.CompositeHelpers;
 using System;
 using System.Collections.Generic;
 

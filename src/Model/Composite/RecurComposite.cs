@@ -1102,7 +1102,7 @@ namespace Zenlavo.Model.Composite
             if ( ExistsInDatabase )
                 response = new OperationResponseList(ModelOperation.Update, skipValidation, this);
             else
-                response = new OperationResponseList(ModelOperation.Create, skipValidation, this);
+                response = new OperationResponseList(ModelOperation.Insert, skipValidation, this);
             // If the composite-level validation fails, no command is created and no transaction is
             // opened; the response is returned with its errors as they are.
             if ( response.IsError == false )

@@ -448,7 +448,7 @@ namespace Zenlavo.Model.Composite
         /// </summary>
         public override OperationResponseList Save(bool skipValidation)
         {
-            OperationResponseList results = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Create, skipValidation, this);
+            OperationResponseList results = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 
             if (!results.IsError)
             {

@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using System.Text;
 
 using Zenlavo.Database;
-using Zenlavo.Operations;
 using Zenlavo.Model.Flags;
 using Zenlavo.Model.Types;
 

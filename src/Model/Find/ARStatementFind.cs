@@ -1,11 +1,9 @@
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using Zenlavo.BusinessLogic.Accounting.AR;
-using Zenlavo.Database.DbLogon;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Flags;
 using Zenlavo.Model.Types;
-using Zenlavo.Model.UserControl;
 using Zenlavo.Utility;
 
 namespace Zenlavo.Model.Find

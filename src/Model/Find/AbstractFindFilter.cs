@@ -1,7 +1,6 @@
 using NLog;
 using Zenlavo.Database;
 using Zenlavo.Model.Common;
-using Zenlavo.Model.Converters;
 using Zenlavo.Model.Flags;
 using Zenlavo.Utility;
 using System;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using Zenlavo.Model.Operations;
 using Zenlavo.Model.Flags;
 using Zenlavo.Model.Types;
 

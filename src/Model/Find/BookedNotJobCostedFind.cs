@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Zenlavo.JsonModel.Find;
 using Zenlavo.Model.Flags;
 using Zenlavo.Model.Types;
-using Zenlavo.Model.UserControl;
 
 namespace Zenlavo.Model.Find
 {

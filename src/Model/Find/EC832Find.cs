@@ -5,7 +5,6 @@ using Zenlavo.Utility;
 using Zenlavo.Model.Types;
 using Zenlavo.Model.Flags;
 using M = Zenlavo.Model;
-using Zenlavo.Model.Inventory.Costing;
 using System.Data.SqlClient;
 
 namespace Zenlavo.Model.Find

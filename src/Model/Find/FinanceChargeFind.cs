@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Zenlavo.Database.DbLogon;
 using Zenlavo.Model.Flags;
 using Zenlavo.Model.Types;
 using Zenlavo.Utility;

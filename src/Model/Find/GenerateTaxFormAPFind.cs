@@ -1,4 +1,3 @@
-using Zenlavo.Database.DbLogon;
 using Zenlavo.Model.Flags;
 using Zenlavo.Model.Types;
 using Zenlavo.Utility;

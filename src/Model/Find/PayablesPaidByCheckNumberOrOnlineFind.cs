@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using Zenlavo.Model.Flags;
 using Zenlavo.Model.Types;
-using Zenlavo.Model.Reports.Parameters;
 using Zenlavo.Utility;
 
 namespace Zenlavo.Model.Find

@@ -8,7 +8,6 @@ using Zenlavo.Model.Find;
 using Zenlavo.Model.Flags;
 using Zenlavo.Model.Types;
 using Zenlavo.Utility;
-using Zenlavo.Logic.Common;
 using System.Runtime.InteropServices.ComTypes;
 
 namespace Zenlavo.Model.Find

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
-using Zenlavo.Model.Datasets;
 using Zenlavo.Model.Flags;
 namespace Zenlavo.Model.Find
 {

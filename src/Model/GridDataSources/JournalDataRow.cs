@@ -75,7 +75,7 @@ namespace Zenlavo.Model.GridDataSources
             AccountName = AccountCodeResolver.ResolveDisplayAccountCode(Act_Code, actDct, true);
             // Group is derived from the tab-stripped _Cycle value, so it has to be set after
             // _Cycle is read.
-            Group = BusinessLogic.Accounting.Journal.JournalInformationDataRow.GetGroup(_Cycle);
+            Group = JournalInformationDataRow.GetGroup(_Cycle);
         }
 
         #region Properties

@@ -1,5 +1,4 @@
 using Zenlavo.Database;
-using Zenlavo.Model.Find.Agings;
 using Zenlavo.Model.Types;
 using Zenlavo.Resolvers;
 using Zenlavo.Utility;

@@ -1,6 +1,5 @@
 using NLog;
 using Zenlavo.Database;
-using Zenlavo.Model.ClientSpecific.ModelExtensions;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Find;
 using Zenlavo.Model.Flags;

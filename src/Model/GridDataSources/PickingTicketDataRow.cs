@@ -1,6 +1,5 @@
 using Zenlavo.Database;
 using Zenlavo.Model.Common;
-using Zenlavo.Model.ClientSpecific.ModelExtensions;
 using Zenlavo.Model.Find;
 using Zenlavo.Model.Flags;
 using Zenlavo.Model.Types;

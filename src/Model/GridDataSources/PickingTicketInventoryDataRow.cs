@@ -1,7 +1,6 @@
 using NLog;
 using Zenlavo.Database;
 using Zenlavo.Model.Common;
-using Zenlavo.Model.ClientSpecific.ModelExtensions;
 using Zenlavo.Model.Find;
 using Zenlavo.Model.Flags;
 using Zenlavo.Model.Types;

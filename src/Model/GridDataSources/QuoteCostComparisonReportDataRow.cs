@@ -1,11 +1,9 @@
-using Zenlavo.Conversion;
 using Zenlavo.Database;
 using Zenlavo.Resolvers;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using Zenlavo.Model.Types;
 using Zenlavo.Utility;
-using Zenlavo.Security;
 
 namespace Zenlavo.Model.GridDataSources
 {

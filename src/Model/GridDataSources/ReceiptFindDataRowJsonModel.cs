@@ -1,6 +1,4 @@
 using System.Linq;
-using Zenlavo.Security;
-using Zenlavo.Conversion;
 using Zenlavo.Database;
 using Zenlavo.JsonModel.Converters;
 using Newtonsoft.Json;

@@ -7,7 +7,7 @@ using Zenlavo.BusinessLogic.Payroll.JsonModel;
 using Zenlavo.BusinessLogic.Payroll.OffTimeAccrual;
 using Zenlavo.BusinessLogic.Payroll.YearEnd;
 using Zenlavo.Contexts.Payroll;
-using Zenlavo.Database.DbLogon;
+using static Zenlavo.Database.DbLogon;
 using Zenlavo.Model;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Composite;

@@ -61,7 +61,7 @@ namespace Zenlavo.Model.Find.BidPro
 		/// Chains to the default constructor first so that any value not copied from the parameters
 		/// keeps its empty default rather than null.
 		/// </summary>
-		public BidProRangeEditEstimates(BusinessLogic.BidPro.RangeEditFromClarion inParams) : this()
+		public BidProRangeEditEstimates(Zenlavo.BusinessLogic.BidPro.RangeEditFromClarion inParams) : this()
 		{
 			FieldToChange = inParams.EditHeaderType;
 			OnlyFor = inParams.ONLYFOR;

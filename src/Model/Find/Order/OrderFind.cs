@@ -1,4 +1,3 @@
-using Zenlavo.Database.DbLogon.SystemConfiguration;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Flags;
 using Zenlavo.Model.Types;
@@ -378,7 +377,7 @@ namespace Zenlavo.Model.Find.Order
                         SqlCommand.CommandText += " AND " + _table + "[Del_Date]<>'' ";
                         // When the ERRM setting is on, a delivered row that is still ERRM=1 counts
                         // only once Closed is set. Otherwise it stays in the BookedOnly group.
-                        if (CommonSettings.ERRM)
+                        if (Zenlavo.Database.DbLogon.SystemConfiguration.CommonSettings.ERRM)
                         {
                             SqlCommand.CommandText += " AND (" + _table + "[Closed]<>'' OR " + _table + "[ERRM]=0) ";
                         }

@@ -1,6 +1,5 @@
 using System;
 
-using Zenlavo.Model.Field;
 using Zenlavo.Model.Types;
 
 namespace Zenlavo.Model.Find.Payroll
