@@ -470,7 +470,7 @@ namespace Zenlavo.Model.Composite
                                         // Attached invoices are gathered only for a normal
                                         // invoice. Other types keep the header totals as read, and
                                         // Grand_Inv_Total is not recalculated.
-                                        if (rInvType == InvoiceType.Normal)
+                                        if (rInvType == InvoiceType.OriginalInvoice)
                                         {
                                             // Attached invoices are the headers whose Control_Num
                                             // equals this order's invoice number.

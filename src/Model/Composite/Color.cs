@@ -971,7 +971,7 @@ namespace Zenlavo.Model.Composite
                     // For these editor types, the private name and number are also locked once the
                     // stored color desc has a non-empty EcColorID. With an empty id they stay
                     // editable.
-                    if (EditByEntryType == EntryTypeFlag.ZENLAVOCreated || EditByEntryType == EntryTypeFlag.Manual || EditByEntryType == EntryTypeFlag.ImportedXref || EditByEntryType == EntryTypeFlag.ImportedZENLAVO)
+                    if (EditByEntryType == EntryTypeFlag.ZENLAVOCreated || EditByEntryType == EntryTypeFlag.Manual || EditByEntryType == EntryTypeFlag.ImportedXref || EditByEntryType == EntryTypeFlag.Imported)
                     {
                         if (this._colorDesc.EcColorID != "")
                         {

@@ -348,7 +348,7 @@ namespace Zenlavo.Model.Composite
                 {
                     inDisplaysFind.SqlCommand = sqlCommand;
                     inDisplaysFind.SqlCommand.CommandText = Displays.BASE_QUERY;
-                    inDisplaysFind.BuildFilter(keywordSearch: false);
+                    inDisplaysFind.BuildFilter(false);
                     SqlHelper.DumpSqlCommand(inDisplaysFind.SqlCommand);
                     using (SqlDataReader rs = inDisplaysFind.SqlCommand.ExecuteReader())
                     {

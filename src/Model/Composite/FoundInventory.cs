@@ -251,7 +251,7 @@ namespace Zenlavo.Model.Composite
             bool first = true;
             foreach (StoreUse store in Database.DbLogon.SystemConfiguration.OrderEntry.StoreUse)
             {
-                if (store.InventoryStore == true)
+                if (store.InventoryStore != UsedByInventory.None)
                 {
                     if (first == true)
                     {

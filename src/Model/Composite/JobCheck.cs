@@ -704,7 +704,7 @@ namespace Zenlavo.Model.Composite
             // Don't allow scheduling of costed orders
             if (DbLogon.SystemConfiguration.ScheduleProSettings.AllowJobCosted == false && inJob.OrderType != ScheduleProOrderType.NoOrder)
             {
-                Header order = Header.Get(inJob.OrderNumber, (inJob.OrderType == ScheduleProOrderType.Claim ? InvoiceType.Claim : InvoiceType.Normal));
+                Header order = Header.Get(inJob.OrderNumber, (inJob.OrderType == ScheduleProOrderType.Claim ? InvoiceType.Claim : InvoiceType.OriginalInvoice));
 
                 // A set Del_Date is what marks the order as job costed.
                 if (order != null && order.Del_Date != null)

@@ -831,7 +831,7 @@ namespace Zenlavo.Model.Composite
                 if (l.LineProductInfo != null)
                 {
                     // Lines in any other status keep their reference without field checks.
-                    if ((l.StatusFlag == Model.Flags.OrderLineStatus.Saved || l.StatusFlag == Model.Flags.OrderLineStatus.GeneratePurchaseOrder) )
+                    if ((l.StatusFlag == Model.Flags.OrderLineStatus.None || l.StatusFlag == Model.Flags.OrderLineStatus.GeneratePurchaseOrder) )
                     {
                         if (l.InventoryTypeFlag == Model.Flags.InventoryType.Roll)
                         {

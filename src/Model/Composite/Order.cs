@@ -7674,7 +7674,7 @@ namespace Zenlavo.Model.Composite
                     // Results are limited to the stores the user can see.
                     SqlHelper.AddSqlInClause(command, "@Vis", "H.[Store]", DbLogon.SystemConfiguration.OrderEntry.OrderEntryStoresVisibleToUser(), true);
                     command.CommandText += " WHERE ";
-                    queryParameters.AddParametersToSql(command, "Q.[FindCol]", "@SearchTerm");
+                    queryParameters.AddParametersToSql(command, "Q.[FindCol]", "@SearchTerm", false);
                     
                     using (SqlDataReader reader = command.ExecuteReader())
                     {
@@ -7842,7 +7842,7 @@ namespace Zenlavo.Model.Composite
                                     tracking.DestinationDescription = "ZENLAVO ORDER";
                                     orderSave.AddResults(tracking.Save());
                                 }
-                                response = new Zenlavo.JsonModel.Legacy.LegacyOrderSaveResponse(orderSave, new Zenlavo.JsonModel.Legacy.LegacyOrder(order));
+                                response = new Zenlavo.JsonModel.Legacy.LegacyOrderSaveResponse(orderSave, new Zenlavo.JsonModel.Legacy.LegacyOrder(order, null));
                             }
                             else
                             {

@@ -682,7 +682,7 @@ namespace Zenlavo.Model.Composite
           else if (this.LineProductInfo != null)
           {
             int priceLevel = 1;
-            if (DbLogon.SystemConfiguration.CommonSettings.UsePriceLevel != PriceLevelUse.None)
+            if (DbLogon.SystemConfiguration.CommonSettings.UsePriceLevel != UsePriceLevel.DoNotUse)
             {
               priceLevel = DbLogon.SystemConfiguration.OrderEntry.DefaultPriceLevel;
             }
@@ -2673,7 +2673,7 @@ namespace Zenlavo.Model.Composite
                   {
                     if (!this.InReceiving)
                     {
-                      if (this.Pr_Code.GetProductType() != ProductType.Service)
+                      if (ProductTypeHelper.GetType(this.Pr_Code) != ProductType.Service)
                       {
                         if (this.OwningOrder.IsExportFromQuote == false)
                         {
@@ -2984,13 +2984,13 @@ namespace Zenlavo.Model.Composite
                   if ((DbLogon.SystemConfiguration.OrderEntry.LineLock == OrderLineLocked.TotalLockedInitialSave
                             || DbLogon.SystemConfiguration.OrderEntry.LineLock
                                                       == OrderLineLocked.UnitPriceLockedInitialSave)
-                            && this.LineLockFlag == OrderLineLocked.None)
+                            && this.LineLockFlag == OrderLineLocked.Unlocked)
                   {
                     this.LineExtra.TotalLockedFlag = DbLogon.SystemConfiguration.OrderEntry.LineLock;
                   }
                 }
 
-                if (this.LineLockFlag == OrderLineLocked.None)
+                if (this.LineLockFlag == OrderLineLocked.Unlocked)
                 {
                   if (DbLogon.SystemConfiguration.OrderEntry.LineLock == OrderLineLocked.TotalLockedAlways
                             || DbLogon.SystemConfiguration.OrderEntry.LineLock
@@ -3386,7 +3386,7 @@ namespace Zenlavo.Model.Composite
                   case InventoryType.Roll:
                     // The roll is locked so concurrent saves cannot both adjust its amounts.
                     // Failing to get the lock is reported as an error, not waited on.
-                    unassignLock = DbLogon.RecordLocking.Lock(LockType.Roll, originalLine.Roll_Item_Num).LockEntry;
+                    unassignLock = DbLogon.RecordLocking.Lock(LockType.Roll, originalLine.Roll_Item_Num, null, null).LockEntry;
                     if (unassignLock != null)
                     {
                       RollInventory originalInventory = RollInventory.Get(originalLine.Roll_Item_Num);
@@ -3484,7 +3484,7 @@ namespace Zenlavo.Model.Composite
                   case InventoryType.Item:
                     unassignLock = DbLogon
                                    .RecordLocking
-                                   .Lock(LockType.Item, originalLine.Roll_Item_Num, originalLine.ItemSeqNum)
+                                   .Lock(LockType.Item, originalLine.Roll_Item_Num, originalLine.ItemSeqNum, null)
                                    .LockEntry;
                     if (unassignLock != null)
                     {
@@ -3638,7 +3638,7 @@ namespace Zenlavo.Model.Composite
                   break;
 
                 case InventoryType.Roll:
-                  assignLock = DbLogon.RecordLocking.Lock(LockType.Roll, this.Roll_Item_Num).LockEntry;
+                  assignLock = DbLogon.RecordLocking.Lock(LockType.Roll, this.Roll_Item_Num, null, null).LockEntry;
                   if (assignLock != null)
                   {
                     RollInventory rollInventory = RollInventory.Get(this.Roll_Item_Num);
@@ -3758,7 +3758,7 @@ namespace Zenlavo.Model.Composite
                   break;
 
                 case InventoryType.Item:
-                  assignLock = DbLogon.RecordLocking.Lock(LockType.Item, this.Roll_Item_Num, this.ItemSeqNum).LockEntry;
+                  assignLock = DbLogon.RecordLocking.Lock(LockType.Item, this.Roll_Item_Num, this.ItemSeqNum, null).LockEntry;
                   if (assignLock != null)
                   {
                     ItemInventory itemInventory = ItemInventory.Get(this.Roll_Item_Num, this.ItemSeqNum);

@@ -44,7 +44,7 @@ namespace Zenlavo.Model.Composite
             this.OverageHeader = header;
             // Loads the order named by Control_Num, which Create sets to the original invoice
             // number; a null result makes the next line throw.
-            this.OriginalOrder = Order.Get(OrderTypeFlag.Order, this.OverageHeader.Control_Num, getTemplate: true, getQueryRegion: true);
+            this.OriginalOrder = Order.Get(OrderTypeFlag.Order, this.OverageHeader.Control_Num, true, true);
             this.OriginalOrder.IsCreateFromBidProTemplate = isCreateFromBidProEstimate;
 
             this.InternalNote = new CommentsBuffer(CommentType.OverageInternalNote, this);
@@ -311,7 +311,7 @@ namespace Zenlavo.Model.Composite
 
             // For an existing header the operation is the default ModelOperation value rather than
             // an explicit Update.
-            OperationResponseList results = new OperationResponseList((isInsert == true ? ModelOperation.Insert : default(ModelOperation)), skipValidation: false, resultPrefix: "Overage");
+            OperationResponseList results = new OperationResponseList((isInsert == true ? ModelOperation.Insert : default(ModelOperation)), false, "Overage");
             LockResults lockRslts = null;
 
             using (var cmd = DbLogon.SqlCommand)
@@ -323,7 +323,7 @@ namespace Zenlavo.Model.Composite
                     // The original order is locked inside the same transaction before any write,
                     // so two overages cannot renumber its lines or relink its overage chain at
                     // once.
-                    lockRslts = DbLogon.RecordLocking.Lock(this.OriginalOrder, getLatest: true, ComandObject: cmd, existsAlreadyOkay: false);
+                    lockRslts = DbLogon.RecordLocking.Lock(this.OriginalOrder, true, cmd, false);
 
                     if (lockRslts.OwnLock)
                     {
@@ -542,17 +542,17 @@ namespace Zenlavo.Model.Composite
             {
                 // On update, a field that differs from its stored value is overwritten with the
                 // computed delta, so manual edits to these three are replaced rather than kept.
-                if (this.MiscCharge != this.OverageHeader.GetBackingFieldValue<double>("MiscCharge"))
+                if (this.MiscCharge != this.OverageHeader.GetBackingFieldValue<double>("MiscCharge", 0))
                 {
                     this.MiscCharge = totals.MiscCharge - orderHeader.MiscCharge;
                 }
 
-                if (this.CC_Tax != this.OverageHeader.GetBackingFieldValue<double>("CC_Tax"))
+                if (this.CC_Tax != this.OverageHeader.GetBackingFieldValue<double>("CC_Tax", 0))
                 {
                     this.CC_Tax = totals.SalesTax - orderHeader.CC_Tax;
                 }
 
-                if (this.MiscTax != this.OverageHeader.GetBackingFieldValue<double>("MiscTax"))
+                if (this.MiscTax != this.OverageHeader.GetBackingFieldValue<double>("MiscTax", 0))
                 {
                     this.MiscTax = totals.MiscTax - orderHeader.MiscTax;
                 }
@@ -627,7 +627,7 @@ namespace Zenlavo.Model.Composite
                 {
                     // Copies the original header as a template, then clears the customer, money
                     // and link fields and ties it to the original through Control_Num.
-                    Header header = new Header(original, getTemplate: true)
+                    Header header = new Header(original, true)
                     {
                         Inv_Num = "",
                         Inv_Type = "O",
@@ -682,7 +682,7 @@ namespace Zenlavo.Model.Composite
             List<Overage> overages = new List<Overage>();
             try
             {
-                Order order = Order.Get(OrderTypeFlag.Order, invoiceNumber, getTemplate: false, getQueryRegion: false);
+                Order order = Order.Get(OrderTypeFlag.Order, invoiceNumber, false, false);
 
                 if (order != null && order.IsOrder == true)
                 {

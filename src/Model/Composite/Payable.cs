@@ -1828,7 +1828,7 @@ namespace Zenlavo.Model.Composite
                         // saved. This dereferences _actsPay, so it assumes the payable is not
                         // recurring whenever DatePaid is set; DatePaid is always null for
                         // recurring payables.
-                        if (DatePaid == null || (DatePaid != null && _actsPay.GetBackingFieldValue<Date>("_date_Paid") == null))
+                        if (DatePaid == null || (DatePaid != null && _actsPay.GetBackingFieldValue<Date>("_date_Paid", null) == null))
                         {
                             if (!IsRecurring)
                             {
@@ -2803,7 +2803,7 @@ namespace Zenlavo.Model.Composite
             else if (DbLogon.SystemConfiguration.AccountingSettings.PeriodClosed(InvoiceDate))
             {
                 // We want the date to be the same as it is already.
-                if (_actsPay.GetBackingFieldValue<Date>("Inv_Date") == this.InvoiceDate)
+                if (_actsPay.GetBackingFieldValue<Date>("Inv_Date", null) == this.InvoiceDate)
                 {
                     Date saveDueDt = this.DueDate;
                     double saveDiscRate = this.DiscountRate;

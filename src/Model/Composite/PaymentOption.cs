@@ -87,11 +87,11 @@ namespace Zenlavo.Model.Composite
                     if (store != null && DbLogon.SystemConfiguration.CommonSettings.CountryCode == Country.UnitedStates)
                     {                       
 
-                        ICreditCardTerminal terminalApi = CreditCardTerminalFactory.Get(CreditCardTerminalType.Bolt);
+                        ICreditCardTerminalApi terminalApi = CreditCardTerminalFactory.Get(CreditCardTerminalType.Bolt);
                         ListTerminalResponse terminals = terminalApi.ListTerminals(store);
-                        if (terminals != null)
+                        if (terminals.terminalData != null)
                         {
-                            foreach (var terminal in terminals.terminals)
+                            foreach (string terminal in terminals.terminalData.ConvertAll(t => t.hsn))
                             {
                                 PaymentOption option = new PaymentOption();
                                 // Labels each terminal by its last 5 characters. A terminal id

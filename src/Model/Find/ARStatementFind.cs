@@ -179,7 +179,7 @@ namespace Zenlavo.Model.Find
                 FilterActive = true;
             }
 
-            ApplyFilteredStores("[Header].[Store]", Stores);
+            ApplyFilteredStores("[Header].[Store]", Stores, StoreVisibleType.OrderEntry);
             if (CustomerTypes != null && CustomerTypes.Count > 0)
             {
                 AddInClause("[Header].[Job_Type]", CustomerTypes, true);

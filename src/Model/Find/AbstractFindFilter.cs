@@ -762,7 +762,8 @@ namespace Zenlavo.Model.Find {
             bool paramsAdded = false;
 
             if (SqlCommand != null && parameters != null && parameters.Count > 0) {
-                paramsAdded = SqlHelper.InlineAddCommaDelimitedList(SqlCommand, replaceParamName, parameters);
+                SqlHelper.InlineAddCommaDelimitedList(SqlCommand, replaceParamName, parameters);
+                paramsAdded = true;
                 if (!isDefaultFilter) {
                     FilterActive = true;
                 }

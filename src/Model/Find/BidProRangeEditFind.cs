@@ -88,9 +88,9 @@ namespace Zenlavo.Model.Find
 			this.AddInClause("[JeDtlWin].[Supplier]", this.Suppliers, true);
 			this.AddInClause("[JeDtlWin].[SerialNo]", this.SerialNumbers, true);
 			this.AddInClause("[JeHdrWin].[EstNum]", this.EstimateNumbers, true);
-			this.ApplyFilteredProductCodes("[JeDtlWin].[Pr_Code]", ProductCodes);
+			this.ApplyFilteredProductCodes("[JeDtlWin].[Pr_Code]", ProductCodes, InventoryTypeForFind.All);
 
-			this.ApplyFilteredStores("[JeHdrWin].[Store_Loc]", Stores);
+			this.ApplyFilteredStores("[JeHdrWin].[Store_Loc]", Stores, StoreVisibleType.OrderEntry);
 
 			this.AddRangeClause("[JeHdrWin].[EstDate]", this.EstimateDate);
 			this.AddInClause("[JeHdrWin].[ProjName]", this.Project, true);

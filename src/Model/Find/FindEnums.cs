@@ -23,7 +23,11 @@ namespace Zenlavo.Model.Find
         Customer,
         Salesperson,
         Main,
-        BillingGroup
+        BillingGroup,
+        /// <summary>
+        /// No inner group: only store totals are kept.
+        /// </summary>
+        None
     }
 
     public enum BankingFindType

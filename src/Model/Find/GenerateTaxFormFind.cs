@@ -6,7 +6,7 @@ using Zenlavo.Utility;
 namespace Zenlavo.Model.Find
 {
     /// <summary>
-    /// Holds the options for the tax form run; it has no ApplyFilters of its own here.
+    /// Holds the options for the tax form run; as a filter it selects the pay history the run reads.
     /// </summary>
     public class GenerateTaxFormFind : AbstractFindFilter
     {
@@ -42,6 +42,19 @@ namespace Zenlavo.Model.Find
             IgnoreVoids = false;
             Locality1 = "";
             Locality2 = "";
+        }
+
+        /// <summary>
+        /// The pay history of the run: pay dates from BeginDate to EndDate, leaving out voids ("V")
+        /// when IgnoreVoids is set, as TaxForms.Generate asks PayHistoryFind for them.
+        /// </summary>
+        protected override void ApplyFilters()
+        {
+            AddRangeClause("[PayHistory].[PayDate]", new ValueRange<Date>(BeginDate, EndDate));
+            if (IgnoreVoids)
+            {
+                AddNotEqualsClause("[PayHistory].[Pay_Type]", "V");
+            }
         }
     }
 }

@@ -341,7 +341,7 @@ namespace Zenlavo.Model.Find
         AddEqualsClause("[X].[PartialBillGroup]", 1);
       }
       // filter on jobcost adjustment
-      if (JobcostAdjustments == JobcostAdjustmentsFlag.WithoutAdjustments || IncludeUnJobcosted == false)
+      if (JobcostAdjustments == JobcostAdjustmentsFlag.JobcostOnly || IncludeUnJobcosted == false)
       {
         AddEqualsClause("[X].[Voided]", 0);
       }
@@ -350,7 +350,7 @@ namespace Zenlavo.Model.Find
         AddEqualsClause("[X].[Voided]", 1);
       }
       // filter on invoice/claim
-      if (Claims == ClaimsToIncludeFlag.ExcludeClaims)
+      if (Claims == ClaimsToIncludeFlag.Exclude)
       {
         List<string> containingListOfStrings = new List<string> { "", "O" };
         AddInClause("[X].[Inv_Type]", containingListOfStrings);

@@ -22,8 +22,8 @@ namespace Zenlavo.Model.Find
         public List<int> Stores { get; set; }
         public List<string> ActCodes { get; set; }
 
-        public M.Types.ValueRange<M.Types.Date> TransDate { get; set; }
-        public M.Types.ValueRange<double?> TransAmt { get; set; }
+        public ValueRange<M.Types.Date> TransDate { get; set; }
+        public ValueRange<double?> TransAmt { get; set; }
         public JournalTranactionType TransType { get; set; }
         public string CheckNumber { get; set; }
         public int? BatchNumber { get; set; }
@@ -72,7 +72,7 @@ namespace Zenlavo.Model.Find
             CombineStores = false;
             Stores = null;
             ActCodes = null;
-            TransDate = new M.Types.ValueRange<M.Types.Date>();
+            TransDate = new ValueRange<M.Types.Date>();
             // TransAmt is reset to null rather than to an empty range like TransDate.
             TransAmt = null;
             TransType = JournalTranactionType.Unknown;

@@ -18,11 +18,11 @@ namespace Zenlavo.Model.Find
         public List<int> Stores { get; set; }
         public string Supplier { get; set; }
         public string InvoiceNumber { get; set; }
-        public M.Types.ValueRange<M.Types.Date> InvoiceDate { get; set; }
-        public M.Types.ValueRange<M.Types.Date> TransDate { get; set; }
-        public M.Types.ValueRange<M.Types.Date> DueDate { get; set; }
-        public M.Types.ValueRange<M.Types.Date> DatePaid { get; set; }
-        public M.Types.ValueRange<string> CheckNumber { get; set; }
+        public ValueRange<M.Types.Date> InvoiceDate { get; set; }
+        public ValueRange<M.Types.Date> TransDate { get; set; }
+        public ValueRange<M.Types.Date> DueDate { get; set; }
+        public ValueRange<M.Types.Date> DatePaid { get; set; }
+        public ValueRange<string> CheckNumber { get; set; }
         public bool? PaidOnline { get; set; }
         public string ActCode { get; set; }
         public string TiedTo { get; set; }
@@ -48,11 +48,11 @@ namespace Zenlavo.Model.Find
             Stores = null;
             Supplier = null;
             InvoiceNumber = null;
-            InvoiceDate = new M.Types.ValueRange<M.Types.Date>();
-            TransDate = new M.Types.ValueRange<M.Types.Date>();
-            DueDate = new M.Types.ValueRange<M.Types.Date>();
-            DatePaid = new M.Types.ValueRange<M.Types.Date>();
-            CheckNumber = new M.Types.ValueRange<string>();
+            InvoiceDate = new ValueRange<M.Types.Date>();
+            TransDate = new ValueRange<M.Types.Date>();
+            DueDate = new ValueRange<M.Types.Date>();
+            DatePaid = new ValueRange<M.Types.Date>();
+            CheckNumber = new ValueRange<string>();
             ActCode = null;
             TiedTo = null;
             OpenPayablesOnly = null;

@@ -39,7 +39,7 @@ namespace Zenlavo.Model.Find
 
         protected override void ApplyFilters()
 		{
-            AddNotEqualsClause("[ActsPay].[Chk_Num]", "VOID", caseSensitive: false);
+            AddNotEqualsClause("[ActsPay].[Chk_Num]", "VOID");
             AddLikeClause("[ActsPay].[Supplier]", Supplier, false, false, true);
 
 			// A paid-online date range also restricts rows to the ONLINE check number.

@@ -156,7 +156,7 @@ namespace Zenlavo.Model.Find
             else
                 AddRangeClause("[XJOBHDR].[SchStartDate]", ScheduledDate);
 
-            ApplyFilteredStores("[XJOBHDR].[Store_Code]", Stores);
+            ApplyFilteredStores("[XJOBHDR].[Store_Code]", Stores, StoreVisibleType.OrderEntry);
             AddInClause("[XJOBHDR].[DepotName]", DepotName);
             AddInClause("[XJOBHDR].[SecondaryCrew]", SecondaryCrew);
             AddLikeClause("[XJOBHDR].[FollowUpEmployee]", FollowUpEmployee);
@@ -197,11 +197,11 @@ namespace Zenlavo.Model.Find
             if (CancelledOnHoldJobs)
                 AddEqualsClause("[XJOBHDR].[Cancelled]", true, false);
 
-            // Lines numbered 10000 and above are temporary lines; for example, PermanentOnly gives
+            // Lines numbered 10000 and above are temporary lines; for example, NoTemporary gives
             // "Line_Num < 10000".
             if (TemporaryLines != ScheduleProTemporaryLines.All)
             {
-                if (TemporaryLines == ScheduleProTemporaryLines.PermanentOnly)
+                if (TemporaryLines == ScheduleProTemporaryLines.NoTemporary)
                     lineNumFilterOperator = "<";
                 if (TemporaryLines == ScheduleProTemporaryLines.TemporaryOnly)
                     lineNumFilterOperator = ">=";

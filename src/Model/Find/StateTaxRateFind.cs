@@ -13,7 +13,7 @@ namespace Zenlavo.Model.Find
 
         public int Seqnum { get; set; }
 
-        public StateTaxRateFind() : base(null, null, typeCode: "STRF", sortable: null) {
+        public StateTaxRateFind() : base(null, null, "STRF", null) {
             Reset();
         }
 

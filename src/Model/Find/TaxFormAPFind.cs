@@ -6,7 +6,7 @@ namespace Zenlavo.Model.Find
     public class TaxFormAPFind : AbstractFindFilter
     {
         public TaxFormAPFind()
-            : base(null, null, typeCode: "TAXF", sortable: null)
+            : base(null, null, "TAXF", null)
         {
             Reset();
         }

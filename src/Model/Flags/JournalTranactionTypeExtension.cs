@@ -28,7 +28,7 @@ namespace Zenlavo.Model.Flags
         /// <summary>
         /// Matching is case-sensitive and exact. Lowercase, padded or null values give Unknown.
         /// </summary>
-        public static JournalTranactionType FromDatabaseValue(string transType)
+        public static JournalTranactionType FromDatabaseValue(this string transType)
         {
             JournalTranactionType result = JournalTranactionType.Unknown;
 

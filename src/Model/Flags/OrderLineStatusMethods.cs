@@ -9,7 +9,7 @@ namespace Zenlavo.Model.Flags
     public static class OrderLineStatusMethods
     {
 
-        public static string OrderLineStatusToString(OrderLineStatus orderLineStatus)
+        public static string OrderLineStatusToString(this OrderLineStatus orderLineStatus)
         {
             // None is stored as a single space, not an empty string. Readers match on " ", so an
             // empty value would not round-trip.
@@ -57,7 +57,7 @@ namespace Zenlavo.Model.Flags
         /// Throws on a null string because ToUpper is called first. Case is ignored, so "r" reads
         /// as Reserved.
         /// </summary>
-        public static OrderLineStatus StringToOrderLineStatus(string statusString)
+        public static OrderLineStatus StringToOrderLineStatus(this string statusString)
         {
             OrderLineStatus orderLineStatus = OrderLineStatus.None;
 

@@ -5,7 +5,7 @@ namespace Zenlavo.Model.Flags
     /// </summary>
     public static class SupplierPayStatusMethods
     {
-        public static byte GetSupplierPayStatus(SupplierPayStatus payStatus)
+        public static byte GetSupplierPayStatus(this SupplierPayStatus payStatus)
         {
             switch (payStatus)
             {
@@ -19,7 +19,7 @@ namespace Zenlavo.Model.Flags
             }
         }
 
-        public static SupplierPayStatus GetSupplierPayStatus(byte payStatus)
+        public static SupplierPayStatus GetSupplierPayStatus(this byte payStatus)
         {
             switch (payStatus)
             {

@@ -214,7 +214,7 @@ namespace Zenlavo.Model.GridDataSources
 
             // Captions come from the display store that the store number resolves to, while Store
             // keeps the raw value.
-            StoreDisplay disPlayStore = StoreResolver.ResolveDisplayStore(Store, instoreDCT);
+            StoreDisplay disPlayStore = StoreResolver.ResolveDisplayStore(Store, instoreDCT, false);
             StoreCaptionLong = disPlayStore.StoreCaptionLong;
             StoreCaptionShort = disPlayStore.StoreCaptionShort;
         }

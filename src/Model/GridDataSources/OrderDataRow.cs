@@ -27,7 +27,7 @@ namespace Zenlavo.Model.GridDataSources
 	///	this object/query to get a cleaner list of data rows for the invoice and quote windows.  The
 	///	intent of this object/query is to quicken the return of a list within ZENLAVO.
 	/// </summary>
-	public class OrderDataRow : Communication.Center.ICommunicationsCounts
+	public class OrderDataRow : Zenlavo.Communication.Center.ICommunicationsCounts
 	{
 		//Logger for the class.
 		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(OrderDataRow));
@@ -294,7 +294,7 @@ namespace Zenlavo.Model.GridDataSources
          // The store captions come from the preloaded store dictionary, so no extra query is run
          // per row.
          StoreDisplay storeDisplay =
-				StoreResolver.ResolveDisplayStore(Store, inStoresDCT);
+				StoreResolver.ResolveDisplayStore(Store, inStoresDCT, false);
 			StoreCaptionLong = storeDisplay.StoreCaptionLong;
 			StoreCaptionShort = storeDisplay.StoreCaptionShort;
 		}
@@ -431,7 +431,7 @@ namespace Zenlavo.Model.GridDataSources
 						}
 						// The filter must be built after CommandText is set, since it appends to
 						// the base query.
-						orderFind.BuildFilter(doAlwaysUseLimitWhenListingFromBuild: false);
+						orderFind.BuildFilter(false);
 						var storeDct = StoreResolver.GetStoresDct();
 						using (var reader = orderFind.SqlCommand.ExecuteReader())
 						{

@@ -57,7 +57,7 @@ namespace Zenlavo.Model.GridDataSources
                 inProdCodeFind.SqlCommand.CommandText = "SELECT [Pr_Code],[Description] FROM [dbo].[ProdCode] WITH(NOLOCK) ";
                 // BuildFilter appends the WHERE clause to the base text, so it must run after
                 // CommandText is set.
-                inProdCodeFind.BuildFilter(doAlwaysUseLimitWhenListingFromBuild: false);
+                inProdCodeFind.BuildFilter(false);
                 using (SqlDataReader reader = inProdCodeFind.SqlCommand.ExecuteReader())
                 {
                     while (reader.Read())

@@ -301,9 +301,9 @@ namespace Zenlavo.Model.GridDataSources
 			Price11 = SqlHelper.GetDouble(rs, 71, 0);
 			Price12 = SqlHelper.GetDouble(rs, 72, 0);
 			MeasureProduct = SqlHelper.GetByte(rs, 73, 0);
-			// Any MeasureProduct status other than Inactive maps to True.
-			MeasureProductFlag = MeasureStatusHelper.Get(this.MeasureProduct) == MeasureStatus.Inactive
-				? MeasureProductFlag.False : MeasureProductFlag.True;
+			// Any MeasureProduct status other than NotCached maps to Yes.
+			MeasureProductFlag = MeasureStatusHelper.Get(this.MeasureProduct) == MeasureStatusFlag.NotCached
+				? MeasureProductFlag.No : MeasureProductFlag.Yes;
 
 
 			#endregion

@@ -49,7 +49,7 @@ namespace Zenlavo.Model.GridDataSources
       Collection = r.GetString(25);
 
       StoreDisplay storeDisplay =
-        StoreResolver.ResolveDisplayStore(Store, inStoreDCT);
+        StoreResolver.ResolveDisplayStore(Store, inStoreDCT, false);
       StoreCaptionLong = storeDisplay.StoreCaptionLong;
       StoreCaptionShort = storeDisplay.StoreCaptionShort;
     }
@@ -127,7 +127,7 @@ namespace Zenlavo.Model.GridDataSources
             + " ";
           // The filter is appended after the base SELECT, so it can reference any of the joined
           // tables.
-          productFind.BuildFilter(doAlwaysUseLimitWhenListingFromBuild: false);
+          productFind.BuildFilter(false);
 
           var storeDct = StoreResolver.GetStoresDct();
 

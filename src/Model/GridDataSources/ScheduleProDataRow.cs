@@ -293,7 +293,7 @@ namespace Zenlavo.Model.GridDataSources
             LastChangedBy = rs.GetString(67);
             LastChangedDateTime = SqlHelper.GetNullableDate(rs, 68);
             //--- Resolve the store.
-            Types.StoreDisplay tStore = Resolvers.StoreResolver.ResolveDisplayStore(Store, inStoreDCT);
+            Types.StoreDisplay tStore = Resolvers.StoreResolver.ResolveDisplayStore(Store, inStoreDCT, false);
             // Store captions come from the resolver using the dictionary loaded once in List, so
             // each row does not query for its store.
             StoreCaptionLong = tStore.StoreCaptionLong;

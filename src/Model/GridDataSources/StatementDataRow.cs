@@ -332,7 +332,7 @@ namespace Zenlavo.Model.GridDataSources
                     inStatementFind.BuildFilter(false);
 
                     Dictionary<int, StoreDisplay> storesDct = StoreResolver.GetStoresDct();
-                    SqlHelper.DumpSqlCommand(inStatementFind, false);
+                    SqlHelper.DumpSqlCommand(inStatementFind.SqlCommand, false);
 
                     using (SqlDataReader rs = inStatementFind.SqlCommand.ExecuteReader())
                     {

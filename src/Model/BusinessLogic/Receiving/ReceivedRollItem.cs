@@ -180,11 +180,11 @@ namespace Zenlavo.Model.BusinessLogic.Receiving {
                 SerialNumber = jsonModel.SerialNumber;
                 Sidemark = jsonModel.Sidemark;
                 SoftReserve = jsonModel.SoftReserve;
-                StoneMountainFlag = jsonModel.StoneMountainFlag;
-                StoneMountainGroup = jsonModel.StoneMountainGroup;
-                StoneMountainSurface = jsonModel.StoneMountainSurface;
-                StoneMountainDept = jsonModel.StoneMountainDept;
-                StoneMountainQuality = jsonModel.StoneMountainQuality;
+                StoneMountainFlag = jsonModel.TalneViaFlag;
+                StoneMountainGroup = jsonModel.TalneViaGroup;
+                StoneMountainSurface = jsonModel.TalneViaSurface;
+                StoneMountainDept = jsonModel.TalneViaDept;
+                StoneMountainQuality = jsonModel.TalneViaQuality;
                 Store = jsonModel.Store;
                 Style = jsonModel.Style;
                 StyleNumber = jsonModel.StyleNumber;

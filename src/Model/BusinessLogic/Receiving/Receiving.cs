@@ -319,7 +319,7 @@ namespace Zenlavo.Model.BusinessLogic.Receiving
 
                                                     ProductExistsResults oProductResult = Zenlavo.Model.Composite.Product.CheckExists(rollInventory.Pr_Code, rollInventory.Supplier, rollInventory.Style, rollInventory.Color, (int)rollInventory.ColorSeqNum, (int)rollInventory.PriceListSeqNum);
 
-                                                    if (oProductResult.ExistsFlag == ProductExistsFlag.CreateProductFoundColors || oProductResult.ExistsFlag == ProductExistsFlag.ProductFound)
+                                                    if (oProductResult.ExistsFlag == ProductExistsFlag.NotFound || oProductResult.ExistsFlag == ProductExistsFlag.ProductFound)
                                                     {
                                                         Tuple<bool, int, int> oProductCreationResult = Composite.Product.CreateProduct(oProductResult.ExistsFlag, rollInventory.Pr_Code, rollInventory.SeqNum);
 
@@ -410,7 +410,7 @@ namespace Zenlavo.Model.BusinessLogic.Receiving
 
                                                     ProductExistsResults oProductResult = Composite.Product.CheckExists(itemInventory.Pr_Code, itemInventory.Supplier, itemInventory.Style, itemInventory.Color, (int)itemInventory.ColorSeqNum, (int)itemInventory.PriceListSeqNum);
 
-                                                    if (oProductResult.ExistsFlag == ProductExistsFlag.CreateProductFoundColors || oProductResult.ExistsFlag == ProductExistsFlag.ProductFound)
+                                                    if (oProductResult.ExistsFlag == ProductExistsFlag.NotFound || oProductResult.ExistsFlag == ProductExistsFlag.ProductFound)
                                                     {
                                                         Tuple<bool, int, int> oProductCreationResult = Composite.Product.CreateProduct(oProductResult.ExistsFlag, itemInventory.Pr_Code, itemInventory.SystemRefNum);
 
@@ -629,7 +629,7 @@ namespace Zenlavo.Model.BusinessLogic.Receiving
 
             GenRollTag(receivedRollItem, rollInventory);
 
-            Stonext.AddTalneVia(receivedRollItem);
+            Stonext.AddStoneMountain(receivedRollItem);
 
             _newAmountOrdered = receivedRollItem.BeginningLength;
 
@@ -944,7 +944,7 @@ namespace Zenlavo.Model.BusinessLogic.Receiving
                     {
                         GenItemTag(receivedRollItem, itemInventory);
 
-                        Stonext.AddTalneVia(receivedRollItem);
+                        Stonext.AddStoneMountain(receivedRollItem);
 
                         if (!Inv_SKU.UpdateSKUInfo(receivedRollItem, itemInventory, 0))
                         {
@@ -985,7 +985,7 @@ namespace Zenlavo.Model.BusinessLogic.Receiving
                 {
                     GenItemTag(receivedRollItem, itemInventory);
 
-                    Stonext.AddTalneVia(receivedRollItem);
+                    Stonext.AddStoneMountain(receivedRollItem);
                 }
 
                 if (!oResult.IsError)
@@ -1206,7 +1206,7 @@ namespace Zenlavo.Model.BusinessLogic.Receiving
             {
                 if (receivedRollItem.PrintTag)
                 {
-                    if (Stonext.CheckTalneVia(itemInventory.Store))
+                    if (Stonext.CheckStoneMountain(itemInventory.Store))
                     {
                         if (receivedRollItem.NumberOfTags > 0)
                         {
@@ -1247,16 +1247,16 @@ namespace Zenlavo.Model.BusinessLogic.Receiving
                         {
                             string fileName;
 
-                            // Inside a branch already known to fail CheckTalneVia for this store,
+                            // Inside a branch already known to fail CheckStoneMountain for this store,
                             // so this test is never true here and the file always goes under
-                            // GetTalneViaPath.
-                            if (Stonext.CheckTalneVia(itemInventory.Store))
+                            // GetStoneMountainPath.
+                            if (Stonext.CheckStoneMountain(itemInventory.Store))
                             {
                                 fileName = Path.Combine(DbLogon.ZenlavoDir, "Item-Tag.asc");
                             }
                             else
                             {
-                                fileName = Path.Combine(Stonext.GetTalneViaPath(itemInventory.Store), "Item-Tag.asc");
+                                fileName = Path.Combine(Stonext.GetStoneMountainPath(itemInventory.Store), "Item-Tag.asc");
                             }
 
                             itemInventory.CreateTagFile(fileName, receivedRollItem.NumberOfTags, receivedRollItem.SellingPrice);
@@ -1288,7 +1288,7 @@ namespace Zenlavo.Model.BusinessLogic.Receiving
             {
                 if (receivedRollItem.PrintTag)
                 {
-                    if (!Stonext.CheckTalneVia(itemInventory.Store) && !DbLogon.SystemConfiguration.InventorySettings.PostItemTagToAscii)
+                    if (!Stonext.CheckStoneMountain(itemInventory.Store) && !DbLogon.SystemConfiguration.InventorySettings.PostItemTagToAscii)
                     {
                         if (receivedRollItem.NumberOfTags > 0)
                         {
@@ -1318,13 +1318,13 @@ namespace Zenlavo.Model.BusinessLogic.Receiving
                     {
                         string fileName;
 
-                        if (Stonext.CheckTalneVia(itemInventory.Store))
+                        if (Stonext.CheckStoneMountain(itemInventory.Store))
                         {
                             fileName = Path.Combine(DbLogon.ZenlavoDir, "Item-Tag.asc");
                         }
                         else
                         {
-                            fileName = Path.Combine(Stonext.GetTalneViaPath(itemInventory.Store), "Item-Tag.asc");
+                            fileName = Path.Combine(Stonext.GetStoneMountainPath(itemInventory.Store), "Item-Tag.asc");
                         }
 
                         itemInventory.CreateTagFile(fileName, receivedRollItem.NumberOfTags, receivedRollItem.SellingPrice);
@@ -1339,7 +1339,7 @@ namespace Zenlavo.Model.BusinessLogic.Receiving
             {
                 if (receivedRollItem.PrintTag)
                 {
-                    if (Stonext.CheckTalneVia(rollInventory.Store))
+                    if (Stonext.CheckStoneMountain(rollInventory.Store))
                     {
                         RollTag tag = new RollTag(rollInventory, DbLogon.SystemConfiguration.InventorySettings.PrintTagsAfterReceiving);
 
@@ -1368,16 +1368,16 @@ namespace Zenlavo.Model.BusinessLogic.Receiving
                         {
                             string fileName;
 
-                            // Inside a branch already known to fail CheckTalneVia for this store,
+                            // Inside a branch already known to fail CheckStoneMountain for this store,
                             // so this test is never true here and the file always goes under
-                            // GetTalneViaPath.
-                            if (Stonext.CheckTalneVia(rollInventory.Store))
+                            // GetStoneMountainPath.
+                            if (Stonext.CheckStoneMountain(rollInventory.Store))
                             {
                                 fileName = Path.Combine(DbLogon.ZenlavoDir, "Roll-Tag.asc");
                             }
                             else
                             {
-                                fileName = Path.Combine(Stonext.GetTalneViaPath(rollInventory.Store), "Roll-Tag.asc");
+                                fileName = Path.Combine(Stonext.GetStoneMountainPath(rollInventory.Store), "Roll-Tag.asc");
                             }
 
                             rollInventory.CreateTagFile(fileName, receivedRollItem.NumberOfTags);
@@ -1397,7 +1397,7 @@ namespace Zenlavo.Model.BusinessLogic.Receiving
             {
                 if (receivedRollItem.PrintTag)
                 {
-                    if (!Stonext.CheckTalneVia(rollInventory.Store) && !DbLogon.SystemConfiguration.InventorySettings.PostRollTagToAscii)
+                    if (!Stonext.CheckStoneMountain(rollInventory.Store) && !DbLogon.SystemConfiguration.InventorySettings.PostRollTagToAscii)
                     {
                         RollTag tag = new RollTag(rollInventory, DbLogon.SystemConfiguration.InventorySettings.PrintTagsAfterReceiving);
                         tag.Save(false);
@@ -1406,13 +1406,13 @@ namespace Zenlavo.Model.BusinessLogic.Receiving
                     {
                         string fileName;
 
-                        if (Stonext.CheckTalneVia(rollInventory.Store))
+                        if (Stonext.CheckStoneMountain(rollInventory.Store))
                         {
                             fileName = Path.Combine(DbLogon.ZenlavoDir, "Roll-Tag.asc");
                         }
                         else
                         {
-                            fileName = Path.Combine(Stonext.GetTalneViaPath(rollInventory.Store), "Roll-Tag.asc");
+                            fileName = Path.Combine(Stonext.GetStoneMountainPath(rollInventory.Store), "Roll-Tag.asc");
                         }
 
                         rollInventory.CreateTagFile(fileName, receivedRollItem.NumberOfTags);

@@ -48,7 +48,7 @@ namespace Zenlavo.Model.Find.Payroll
                 // Both ends are left open with wildcards allowed, so the text can match anywhere
                 // in the description.
                 AddLikeClause("[StateTax].[Description]", Description,
-                             beginsWith: false, endsWith: false, useWildcard: true);
+                             startsWith: false);
             }
 
             // Soft filter by state code with wildcard support
@@ -56,7 +56,7 @@ namespace Zenlavo.Model.Find.Payroll
             {
                 FilterActive = true;
                 AddLikeClause("[StateTax].[Subst_Code]", StateCode,
-                             beginsWith: false, endsWith: false, useWildcard: true);
+                             startsWith: false);
             }
         }
     }

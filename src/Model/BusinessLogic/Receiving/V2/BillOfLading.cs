@@ -306,7 +306,7 @@ namespace Zenlavo.Model.BusinessLogic.Receiving.V2
             // Each cut adds one more lock, so a stock record with many cuts holds that many extra
             // header locks for the whole receive.
             foreach(AvailableLineCuts cut in this.Inventory.GetAvailableCuts()) {
-                locks.Add(Database.DbLogon.RecordLocking.Lock(Locking.LockType.Header, cut.InvoiceNumber));
+                locks.Add(Database.DbLogon.RecordLocking.Lock(Locking.LockType.Header, cut.InvoiceNumber, null, null));
             }
 
             bool lockedEntireTransaction = true;
