@@ -231,7 +231,7 @@ namespace Zenlavo.Model.Composite
 			get
 			{
 				// A SeqNum of 0 marks a record that has never been saved; Save uses this to choose
-				// between InsertFull and UpdateFull.
+				// between Insert and Update.
 				return SeqNum != 0;
 			}
 		}
@@ -464,6 +464,23 @@ namespace Zenlavo.Model.Composite
 		#endregion
 
 		#region inherit abstract method
+
+		/// <summary>
+		/// Reads the account again and each stored sub-account it holds; placeholder sub-accounts
+		/// are left as they are.
+		/// </summary>
+		public override bool Refresh()
+		{
+			bool refreshed = _chtAct != null && _chtAct.Refresh();
+			foreach (SubAccount sub in _subAccounts)
+			{
+				if (sub.ExistsInDatabase)
+				{
+					refreshed &= sub.Refresh();
+				}
+			}
+			return refreshed;
+		}
 
 		public override OperationResponseList Delete(bool skipValidation = false)
 		{

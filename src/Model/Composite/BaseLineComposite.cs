@@ -743,6 +743,19 @@ namespace Zenlavo.Model.Composite
         }
 
         /// <summary>
+        /// Reads the head again and reloads its lines; a snapshot not yet saved has nothing to read.
+        /// </summary>
+        public override bool Refresh()
+        {
+            bool refreshed = ExistsInDatabase && _baseHead.Refresh();
+            if (refreshed)
+            {
+                _baseLines = BaseLine.GetWithBaseHeadSeqnum(_baseHead.SeqNum);
+            }
+            return refreshed;
+        }
+
+        /// <summary>
         /// Delete current baseline if exists.
         /// </summary>
         /// <param name="inSeqnum"></param>

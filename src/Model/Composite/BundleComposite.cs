@@ -269,6 +269,17 @@ namespace Zenlavo.Model.Composite
 			return operations;
 		}
 
+		/// <summary>Reads the master again and reloads its details; unsaved changes are dropped.</summary>
+		public override bool Refresh()
+		{
+			bool refreshed = _productBundleMaster.Refresh();
+			if (refreshed)
+			{
+				_productBundleDetail = ProductBundleDetail.GetWithBundleSeqnum(_productBundleMaster.SeqNum);
+			}
+			return refreshed;
+		}
+
         #endregion
 
 		/// <summary>Class level logger.</summary>

@@ -1183,6 +1183,29 @@ namespace Zenlavo.Model.Composite
             return responses;
         }
 
+        /// <summary>
+        /// Loads the stored color again (desc, add, SKU, links, attachments and contracts) and
+        /// takes its parts in place of the ones held, dropping unsaved changes and the delete flag.
+        /// A color not yet saved, or no longer stored, is left as it is and gives false.
+        /// </summary>
+        public override bool Refresh()
+        {
+            Color stored = ExistsInDatabase ? Get(_colorDesc.ColorSeqNum) : null;
+            if (stored == null || !stored.ExistsInDatabase)
+            {
+                return false;
+            }
+            _colorDesc = stored._colorDesc;
+            _colorAdd = stored._colorAdd;
+            _sku = stored._sku;
+            _prodUrls = stored._prodUrls;
+            _attachments = stored._attachments;
+            _contracts = stored._contracts;
+            _flagForDelete = false;
+            ColorTypeCaption = stored.ColorTypeCaption;
+            return true;
+        }
+
         public override string ToString()
         {
             if (_colorDesc != null)

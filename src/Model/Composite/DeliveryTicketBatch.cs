@@ -192,6 +192,51 @@ namespace Zenlavo.Model.Composite
         }
 
         /// <summary>
+        /// Deletes the lines and then the batch, in one transaction; the first error stops the
+        /// deletes and rolls them all back.
+        /// </summary>
+        public override OperationResponseList Delete(bool skipValidation = false)
+        {
+            OperationResponseList errors = new OperationResponseList(ModelOperation.Delete, skipValidation, "DeliveryTicketBatch");
+            using (SqlCommand sqlCommand = DbLogon.SqlCommand)
+            {
+                DbLogon.BeginTransation(sqlCommand);
+                try
+                {
+                    foreach (DelTicketBatchDetail detail in _delTicketBatchDetails)
+                    {
+                        errors.AddResults(detail.Delete(skipValidation));
+                        if (errors.IsError)
+                            break;
+                    }
+                    if (!errors.IsError)
+                        errors.AddResults(_delTicketBatch.Delete(skipValidation));
+                }
+                catch (Exception e)
+                {
+                    LOG.Error(e, "Delete DeliveryTicketBatch");
+                    errors.AddResult("Delete", e);
+                }
+                if (errors.IsError)
+                    DbLogon.RollBack(sqlCommand);
+                else
+                    DbLogon.Commit(sqlCommand);
+            }
+            return errors;
+        }
+
+        /// <summary>
+        /// Reads the batch again and reloads its lines, dropping lines added or removed since.
+        /// </summary>
+        public override bool Refresh()
+        {
+            bool refreshed = _delTicketBatch != null && _delTicketBatch.Refresh();
+            if (refreshed)
+                _delTicketBatchDetails = DelTicketBatchDetail.List(_delTicketBatch);
+            return refreshed;
+        }
+
+        /// <summary>
         /// logger for this class
         /// </summary>
         private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(AccountCode));

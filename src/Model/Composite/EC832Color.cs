@@ -565,7 +565,7 @@ namespace Zenlavo.Model.Composite
         public override OperationResponseList Save(Boolean skipValidation = false)
         {
             // The operation is chosen before anything is written. A colour with SeqNum 0 is
-            // recorded as a Create, and any other colour as an Update.
+            // recorded as an Insert, and any other colour as an Update.
             OperationResponseList responseList = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
             // This runs before the error check so that the values it restores are the ones that
             // get saved.
@@ -718,6 +718,22 @@ namespace Zenlavo.Model.Composite
             }
 
             return responseList;
+        }
+
+        /// <summary>
+        /// Reads the colour row again and reloads its costs, pictures and bundles, dropping unsaved
+        /// changes; a colour not yet saved has nothing to read.
+        /// </summary>
+        public override bool Refresh()
+        {
+            bool refreshed = this.ExistsInDatabase && this._ec832Color.Refresh();
+            if (refreshed)
+            {
+                this._ec832ColorCosts = EC_832ColorCost.GetWith832ColorSeqNum(this._ec832Color.SeqNum);
+                this._ec832Picts = EC_832Pict.GetWith832ColorSeqNum(this._ec832Color.SeqNum);
+                this._ec832ProdAssocColors = EC_832ProdAssocColor.GetWith832ColorSeqNum(this._ec832Color.SeqNum);
+            }
+            return refreshed;
         }
 
         /// <summary>

@@ -360,6 +360,14 @@ namespace Zenlavo.Model.Composite
             return errors;
         }
 
+        /// <summary>
+        /// Reads the client record again, dropping unsaved changes.
+        /// </summary>
+        public override bool Refresh()
+        {
+            return _eCMaster != null && _eCMaster.Refresh();
+        }
+
         #endregion
     }
 }

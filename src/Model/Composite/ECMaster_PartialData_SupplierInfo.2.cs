@@ -205,7 +205,7 @@ namespace Zenlavo.Model.Composite
 
         public override OperationResponseList Save(bool skipValidation)
         {
-            // Edit or Insert is fixed here, before any part is saved, so the result keeps that
+            // Update or Insert is fixed here, before any part is saved, so the result keeps that
             // operation even after the parts gain keys.
             OperationResponseList ret = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
             if (!ret.IsError)

@@ -1,5 +1,7 @@
 using Zenlavo.Database;
 using Zenlavo.Model.Common;
+using Zenlavo.Model.Find;
+using Zenlavo.Utility;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;

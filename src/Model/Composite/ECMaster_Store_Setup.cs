@@ -172,7 +172,7 @@ namespace Zenlavo.Model.Composite
         
         public override OperationResponseList Save(bool skipValidation = false)
         {
-            // Edit or Insert is chosen once from ExistsInDatabase, before either part is saved.
+            // Update or Insert is chosen once from ExistsInDatabase, before either part is saved.
             OperationResponseList ret = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
             if (!ret.IsError)
             {

@@ -1791,6 +1791,162 @@ namespace Zenlavo.Model.Composite
             return succeed;
         }
 
+        /// <summary>
+        /// Saves Personnel first, as its seqnum keys every other section, then the other sections
+        /// stamped with that seqnum, and the notes, all in one transaction that any error rolls
+        /// back. Perpetual deductions are written only with UpdatePerpetual set, and the
+        /// year-to-date rows only with UpdatePayHistory set.
+        /// </summary>
+        public override OperationResponseList Save(bool skipValidation = false)
+        {
+            ModelOperation operation = this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert;
+            OperationResponseList results = new OperationResponseList(operation, skipValidation, this);
+            if (!skipValidation)
+            {
+                results.Validation = this.GetDataValidator().Validate(operation);
+            }
+
+            if (!results.IsError)
+            {
+                using (System.Data.SqlClient.SqlCommand command = Database.DbLogon.SqlCommand)
+                {
+                    Database.DbLogon.BeginTransation(command);
+                    try
+                    {
+                        results.AddResults(this.Personnel.Save(true));
+                        int seqNum = this.Personnel.SeqNum;
+                        if (!results.IsError && this.PersonnelExtra != null)
+                        {
+                            this.PersonnelExtra.SeqNum = seqNum;
+                            results.AddResults(this.PersonnelExtra.Save(true));
+                        }
+                        if (!results.IsError && this.PersonnelDate != null)
+                        {
+                            this.PersonnelDate.SeqNum = seqNum;
+                            results.AddResults(this.PersonnelDate.Save(true));
+                        }
+                        if (!results.IsError && this.PersonnelMulti != null)
+                        {
+                            this.PersonnelMulti.PerSeqNum = seqNum;
+                            results.AddResults(this.PersonnelMulti.Save(true));
+                        }
+                        if (!results.IsError && this.LocalWithholding != null)
+                        {
+                            this.LocalWithholding.PerSeqNum = seqNum;
+                            results.AddResults(this.LocalWithholding.Save(true));
+                        }
+                        foreach (Common.PersonnelState state in this.StateWithholdings)
+                        {
+                            state.PerSeqNum = seqNum;
+                            if (!results.IsError) results.AddResults(state.Save(true));
+                        }
+                        foreach (Model.Common.Deductions ded in this.PersonalDeductions)
+                        {
+                            ded.PerSeqNum = seqNum;
+                            if (!results.IsError) results.AddResults(ded.Save(true));
+                        }
+                        if (this.UpdatePerpetual)
+                        {
+                            foreach (Model.Common.Perpetual ded in this.PerpetualDeductions)
+                            {
+                                if (!results.IsError) results.AddResults(ded.Save(true));
+                            }
+                        }
+                        if (this.UpdatePayHistory)
+                        {
+                            foreach (Common.PersonnelYTD ytd in this.PersonnelYTDs)
+                            {
+                                ytd.PerSeqNum = seqNum;
+                                if (!results.IsError) results.AddResults(ytd.Save(true));
+                            }
+                        }
+                        if (!results.IsError && this.PersonnelNotes != null)
+                        {
+                            results.AddResults(this.PersonnelNotes.Save(true));
+                        }
+
+                        if (!results.IsError)
+                        {
+                            Database.DbLogon.Commit(command);
+                        }
+                        else
+                        {
+                            Database.DbLogon.RollBack(command);
+                        }
+                    }
+                    catch (Exception e)
+                    {
+                        LOG.Error(e, "Save EmployeeInfo");
+                        results.AddResult("Save", e);
+                        Database.DbLogon.RollBack(command);
+                    }
+                }
+            }
+
+            return results;
+        }
+
+        /// <summary>
+        /// Deletes the notes, deductions, withholdings, year-to-date rows and the extra, date and
+        /// multi sections, then Personnel last, in one transaction that any error rolls back. Pay
+        /// history is kept.
+        /// </summary>
+        public override OperationResponseList Delete(bool skipValidation = false)
+        {
+            OperationResponseList results = new OperationResponseList(ModelOperation.Delete, skipValidation, this);
+            if (!skipValidation)
+            {
+                results.Validation = this.GetDataValidator().Validate(ModelOperation.Delete);
+            }
+
+            if (!results.IsError && this.ExistsInDatabase)
+            {
+                List<IModel> sections = new List<IModel>();
+                if (this.PersonnelNotes != null) sections.Add(this.PersonnelNotes);
+                sections.AddRange(this.PerpetualDeductions);
+                sections.AddRange(this.PersonalDeductions);
+                sections.AddRange(this.StateWithholdings);
+                sections.AddRange(this.PersonnelYTDs);
+                if (this.LocalWithholding != null) sections.Add(this.LocalWithholding);
+                if (this.PersonnelMulti != null) sections.Add(this.PersonnelMulti);
+                if (this.PersonnelDate != null) sections.Add(this.PersonnelDate);
+                if (this.PersonnelExtra != null) sections.Add(this.PersonnelExtra);
+                sections.Add(this.Personnel);
+
+                using (System.Data.SqlClient.SqlCommand command = Database.DbLogon.SqlCommand)
+                {
+                    Database.DbLogon.BeginTransation(command);
+                    try
+                    {
+                        foreach (IModel section in sections)
+                        {
+                            if (section.ExistsInDatabase && !results.IsError)
+                            {
+                                results.AddResults(section.Delete(true));
+                            }
+                        }
+
+                        if (!results.IsError)
+                        {
+                            Database.DbLogon.Commit(command);
+                        }
+                        else
+                        {
+                            Database.DbLogon.RollBack(command);
+                        }
+                    }
+                    catch (Exception e)
+                    {
+                        LOG.Error(e, "Delete EmployeeInfo");
+                        results.AddResult("Delete", e);
+                        Database.DbLogon.RollBack(command);
+                    }
+                }
+            }
+
+            return results;
+        }
+
         #endregion AbstractComposite_Model Implementation
     }
 }

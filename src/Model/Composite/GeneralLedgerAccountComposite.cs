@@ -277,6 +277,14 @@ namespace Zenlavo.Model.Composite
             return result;
         }
 
+        /// <summary>
+        /// Reads the GLHAct record again, dropping unsaved changes.
+        /// </summary>
+        public override bool Refresh()
+        {
+            return this._gLHAct != null && this._gLHAct.Refresh();
+        }
+
         public int GetValidationHashCode()
         {
             return this._gLHAct.GetValidationHashCode();

@@ -302,6 +302,21 @@ namespace Zenlavo.Model.Composite
         }
        
         /// <summary>
+        /// Reads the layout, the GL parameters and each heading with its accounts again; every part
+        /// is tried, and the result is true only if all were read.
+        /// </summary>
+        public override bool Refresh()
+        {
+            bool refreshed = _glConfig != null && _glConfig.Refresh();
+            refreshed &= _gLParams.Refresh();
+            foreach (GeneralLedgerHeadComposite header in _gLHeaders)
+            {
+                refreshed &= header.Refresh();
+            }
+            return refreshed;
+        }
+
+        /// <summary>
         /// Deletes the GLConfigurationComposite object given
         /// </summary>
         /// <param name="skipValidation"></param>

@@ -144,6 +144,20 @@ namespace Zenlavo.Model.Composite
             return response;
         }
         /// <summary>
+        /// Reads the heading and each of its accounts again; every part is tried, and the result is
+        /// true only if all were read.
+        /// </summary>
+        public override bool Refresh()
+        {
+            bool refreshed = _gLHead != null && _gLHead.Refresh();
+            foreach (GeneralLedgerAccountComposite account in _gLActs)
+            {
+                refreshed &= account.Refresh();
+            }
+            return refreshed;
+        }
+
+        /// <summary>
         /// Deletes the heading and all its accounts in one transaction. Accounts are deleted only
         /// if the heading delete gave no error.
         /// </summary>

@@ -487,6 +487,39 @@ namespace Zenlavo.Model.Composite
 
         #endregion SAVE
 
+        #region DELETE
+
+        /// <summary>
+        /// Removes the extra details first, as they point at the Receipt, and then the Receipt; a
+        /// receipt not yet saved has nothing to remove.
+        /// </summary>
+        public override OperationResponseList Delete(bool skipValidation = false)
+        {
+            OperationResponseList returnValue = new OperationResponseList(ModelOperation.Delete, skipValidation, this);
+
+            if (!skipValidation)
+            {
+                returnValue.Validation = GetDataValidator().Validate(ModelOperation.Delete);
+            }
+
+            if (!returnValue.IsError && ExistsInDatabase)
+            {
+                if (ReceiptExtra != null && ReceiptExtra.ExistsInDatabase)
+                {
+                    returnValue.AddResults(ReceiptExtra.Delete(true));
+                }
+
+                if (!returnValue.IsError)
+                {
+                    returnValue.AddResults(Receipt.Delete(true));
+                }
+            }
+
+            return returnValue;
+        }
+
+        #endregion DELETE
+
         #region REFRESH
 
         /// <summary>

@@ -2531,6 +2531,35 @@ namespace Zenlavo.Model.Composite
         }
         #endregion
 
+        /// <summary>
+        /// Loads the stored product again, as Get does, and takes its parts in place of the ones
+        /// held, dropping unsaved changes. A product not yet saved, or no longer stored, is left as
+        /// it is and gives false.
+        /// </summary>
+        public override bool Refresh()
+        {
+            Product stored = this.ExistsInDatabase ? Get(this.SeqNum) : null;
+            if (stored == null)
+            {
+                return false;
+            }
+            this._priceList = stored._priceList;
+            this._prodAdd = stored._prodAdd;
+            this._priceEc = stored._priceEc;
+            this._rollAdd = stored._rollAdd;
+            this._prodOnSale = stored._prodOnSale;
+            this._prodCost = stored._prodCost;
+            this._colors = stored._colors;
+            this._sampleXRefs = stored._sampleXRefs;
+            this._backXRefs = stored._backXRefs;
+            this._tieredCosts = stored._tieredCosts;
+            this._notToExceeds = stored._notToExceeds;
+            this._attachments = stored._attachments;
+            this._productSets = stored._productSets;
+            this._note = stored._note;
+            return true;
+        }
+
         #region .  Public Properties  .
 
         public EntryTypeFlag EditByEntryType

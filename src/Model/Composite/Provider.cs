@@ -1020,6 +1020,23 @@ namespace Zenlavo.Model.Composite
             return ret;
         }
 
+        /// <summary>
+        /// Reads the installer record again and, once it has been read, the note; the cached
+        /// product code, pay status and provider source are worked out again on their next read.
+        /// </summary>
+        public override bool Refresh()
+        {
+            bool refreshed = _installer != null && _installer.Refresh();
+            if (refreshed && _note != null)
+            {
+                refreshed &= _note.Refresh();
+            }
+            _pc = null;
+            _payStatus = null;
+            _providerSource = null;
+            return refreshed;
+        }
+
         #endregion
 
 

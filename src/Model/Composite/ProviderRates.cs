@@ -407,6 +407,20 @@ namespace Zenlavo.Model.Composite
             return results;
         }
 
+        /// <summary>
+        /// Reads the rate again and reloads its children, so unsaved changes and deletion flags are
+        /// dropped; false when the rate could not be read.
+        /// </summary>
+        public override bool Refresh()
+        {
+            bool refreshed = _provRates != null && _provRates.Refresh();
+            if (refreshed)
+            {
+                this._ratesChildren = ProvRatesChild.List(this.SeqNum);
+            }
+            return refreshed;
+        }
+
         public override bool ExistsInDatabase => _provRates != null && _provRates.ExistsInDatabase;
 
         public override bool IsInsert => ExistsInDatabase == false;

@@ -1209,6 +1209,24 @@ namespace Zenlavo.Model.Composite
 
 
         /// <summary>
+        /// Reads the supplier again, reloads its ship-tos and, once it has been read, its note;
+        /// unsaved changes are dropped. True only when every part was read.
+        /// </summary>
+        public override bool Refresh()
+        {
+            bool refreshed = _supplier != null && _supplier.Refresh();
+            if (refreshed)
+            {
+                _shipTos = SuppShip.List(SeqNum);
+                if (_note != null)
+                {
+                    refreshed &= _note.Refresh();
+                }
+            }
+            return refreshed;
+        }
+
+        /// <summary>
         /// Gets the default 'to string'
         /// </summary>
         /// <returns>The default to string value on an empty string if the internal model value is null</returns>
