@@ -99,6 +99,66 @@ namespace Zenlavo.Model.Composite
         }
 
         /// <summary>
+        /// The client's record decides whether the whole set is stored.
+        /// </summary>
+        public override bool ExistsInDatabase
+        {
+            get { return ECMasterInstance != null && ECMasterInstance.ExistsInDatabase; }
+        }
+
+        /// <summary>
+        /// The parts in save order: the client first, then its suppliers, store setup, web setups
+        /// and comments.
+        /// </summary>
+        private List<IModel> Parts()
+        {
+            List<IModel> parts = new List<IModel>();
+            if (ECMasterInstance != null) parts.Add(ECMasterInstance);
+            parts.AddRange(SupplierInfoList);
+            if (StoreSetupInfo != null) parts.Add(StoreSetupInfo);
+            parts.AddRange(ECMaster_WebSetupList);
+            parts.AddRange(CommentList);
+            return parts;
+        }
+
+        /// <summary>
+        /// Saves every part in one transaction; the first error stops the saves and rolls them all
+        /// back.
+        /// </summary>
+        public override OperationResponseList Save(bool skipValidation)
+        {
+            OperationResponseList ret = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
+            return CompositeTransaction.Run(ret, Parts(), part => part.Save(skipValidation));
+        }
+
+        /// <summary>
+        /// Deletes the stored parts in the reverse of save order, the client last, in one
+        /// transaction.
+        /// </summary>
+        public override OperationResponseList Delete(bool skipValidation)
+        {
+            List<IModel> parts = Parts().Where(part => part.ExistsInDatabase).ToList();
+            parts.Reverse();
+            OperationResponseList ret = new OperationResponseList(ModelOperation.Delete, skipValidation, this);
+            return CompositeTransaction.Run(ret, parts, part => part.Delete(skipValidation));
+        }
+
+        /// <summary>
+        /// Reads the client again and, when it is still stored, rebuilds every other part from the
+        /// database as PopulateAll does.
+        /// </summary>
+        public override bool Refresh()
+        {
+            bool refreshed = ECMasterInstance != null && ECMasterInstance.Refresh();
+            if (refreshed)
+            {
+                ClientPhone = ECMasterInstance.Phone1;
+                PopulateAll();
+            }
+            return refreshed;
+        }
+
+        /// <summary>
         /// Web-setup rows are matched only by phone, so changing a client's Phone1 without updating
         /// those rows detaches them.
         /// </summary>
@@ -282,6 +342,58 @@ namespace Zenlavo.Model.Composite
 
         public List<ECMaster_ECShip> ECShipList { get; set; }
         public List<ECMaster_Store_Setup> StoreShipInfoList { get; set; }
+
+        private List<IModel> Parts()
+        {
+            List<IModel> parts = new List<IModel>();
+            if (ECShipList != null) parts.AddRange(ECShipList);
+            if (StoreShipInfoList != null) parts.AddRange(StoreShipInfoList);
+            return parts;
+        }
+
+        /// <summary>
+        /// Stored once any of its shipping or store rows is.
+        /// </summary>
+        public override bool ExistsInDatabase
+        {
+            get { return Parts().Any(part => part.ExistsInDatabase); }
+        }
+
+        public override bool IsInsert
+        {
+            get { return !ExistsInDatabase; }
+        }
+
+        /// <summary>
+        /// Saves every shipping row and store setup in one transaction.
+        /// </summary>
+        public override OperationResponseList Save(bool skipValidation)
+        {
+            OperationResponseList ret = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
+            return CompositeTransaction.Run(ret, Parts(), part => part.Save(skipValidation));
+        }
+
+        /// <summary>
+        /// Deletes the stored shipping rows and store setups in one transaction.
+        /// </summary>
+        public override OperationResponseList Delete(bool skipValidation)
+        {
+            OperationResponseList ret = new OperationResponseList(ModelOperation.Delete, skipValidation, this);
+            return CompositeTransaction.Run(ret, Parts().Where(part => part.ExistsInDatabase).ToList(), part => part.Delete(skipValidation));
+        }
+
+        /// <summary>
+        /// Reads each shipping row and store setup again; true only if all were read.
+        /// </summary>
+        public override bool Refresh()
+        {
+            bool refreshed = true;
+            foreach (IModel part in Parts())
+            {
+                refreshed &= part.Refresh();
+            }
+            return refreshed;
+        }
 
         /// <summary>
         /// This overload leaves both lists null; adding to them before assigning new lists throws.

@@ -61,6 +61,55 @@ namespace Zenlavo.Model.Composite
             }
         }
 
+        /// <summary>
+        /// The records the form is built from: the state tax rates, the employees and their pay
+        /// history, as far as they are held; a list left null holds none.
+        /// </summary>
+        private List<IModel> Parts()
+        {
+            List<IModel> parts = new List<IModel>();
+            if (_taxRateList != null) parts.AddRange(_taxRateList);
+            if (_employeeList != null) parts.AddRange(_employeeList);
+            if (_employeePayHistoryList != null) parts.AddRange(_employeePayHistoryList);
+            return parts;
+        }
+
+        /// <summary>
+        /// Stored once any record it holds is stored.
+        /// </summary>
+        public override bool ExistsInDatabase => Parts().Exists(part => part.ExistsInDatabase);
+
+        /// <summary>
+        /// Saves every record it holds in one transaction.
+        /// </summary>
+        public override OperationResponseList Save(bool skipValidation = false)
+        {
+            OperationResponseList results = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
+            return CompositeTransaction.Run(results, Parts(), part => part.Save(skipValidation));
+        }
+
+        /// <summary>
+        /// Deletes every stored record it holds in one transaction.
+        /// </summary>
+        public override OperationResponseList Delete(bool skipValidation = false)
+        {
+            OperationResponseList results = new OperationResponseList(ModelOperation.Delete, skipValidation, this);
+            return CompositeTransaction.Run(results, Parts().FindAll(part => part.ExistsInDatabase), part => part.Delete(skipValidation));
+        }
+
+        /// <summary>
+        /// Reads every record it holds again; true only if all were read.
+        /// </summary>
+        public override bool Refresh()
+        {
+            bool refreshed = true;
+            foreach (IModel part in Parts())
+            {
+                refreshed &= part.Refresh();
+            }
+            return refreshed;
+        }
+
         public override string DefaultFriendlyName => "TaxForm";
 
         public override string DefaultFriendlyIdentity => "";
