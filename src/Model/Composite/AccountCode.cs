@@ -231,7 +231,7 @@ namespace Zenlavo.Model.Composite
 			get
 			{
 				// A SeqNum of 0 marks a record that has never been saved; Save uses this to choose
-				// between InsertFull and UpdateFull.
+				// between Insert and Update.
 				return SeqNum != 0;
 			}
 		}
@@ -465,6 +465,23 @@ namespace Zenlavo.Model.Composite
 
 		#region inherit abstract method
 
+		/// <summary>
+		/// Reads the account again and each stored sub-account it holds; placeholder sub-accounts
+		/// are left as they are.
+		/// </summary>
+		public override bool Refresh()
+		{
+			bool refreshed = _chtAct != null && _chtAct.Refresh();
+			foreach (SubAccount sub in _subAccounts)
+			{
+				if (sub.ExistsInDatabase)
+				{
+					refreshed &= sub.Refresh();
+				}
+			}
+			return refreshed;
+		}
+
 		public override OperationResponseList Delete(bool skipValidation = false)
 		{
 			OperationResponseList operations = new OperationResponseList(ModelOperation.Delete, skipValidation, this);
@@ -483,7 +500,7 @@ namespace Zenlavo.Model.Composite
 
 		public override OperationResponseList Save(bool skipValidation = false)
 		{
-			ModelOperation op = (ExistsInDatabase == true) ? ModelOperation.UpdateFull : ModelOperation.InsertFull;
+			ModelOperation op = (ExistsInDatabase == true) ? ModelOperation.Update : ModelOperation.Insert;
 			OperationResponseList operations = new OperationResponseList(op, skipValidation, "AccountCode");
 
 			using (SqlCommand cmd = DbLogon.SqlCommand)

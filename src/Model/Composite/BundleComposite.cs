@@ -169,7 +169,7 @@ namespace Zenlavo.Model.Composite
 		/// <summary>Overridden save method.</summary>
 		public override OperationResponseList Save(bool skipValidation = false)
 		{
-			ModelOperation op = (ExistsInDatabase == true) ? ModelOperation.UpdateFull : ModelOperation.InsertFull;
+			ModelOperation op = (ExistsInDatabase == true) ? ModelOperation.Update : ModelOperation.Insert;
 			OperationResponseList operations = new OperationResponseList(op, skipValidation, this);
 
 			if (!operations.IsError)
@@ -267,6 +267,17 @@ namespace Zenlavo.Model.Composite
 			}
 
 			return operations;
+		}
+
+		/// <summary>Reads the master again and reloads its details; unsaved changes are dropped.</summary>
+		public override bool Refresh()
+		{
+			bool refreshed = _productBundleMaster.Refresh();
+			if (refreshed)
+			{
+				_productBundleDetail = ProductBundleDetail.GetWithBundleSeqnum(_productBundleMaster.SeqNum);
+			}
+			return refreshed;
 		}
 
         #endregion

@@ -971,7 +971,7 @@ namespace Zenlavo.Model.Composite
                     // For these editor types, the private name and number are also locked once the
                     // stored color desc has a non-empty EcColorID. With an empty id they stay
                     // editable.
-                    if (EditByEntryType == EntryTypeFlag.ZENLAVOCreated || EditByEntryType == EntryTypeFlag.Manual || EditByEntryType == EntryTypeFlag.ImportedXref || EditByEntryType == EntryTypeFlag.ImportedZENLAVO)
+                    if (EditByEntryType == EntryTypeFlag.ZENLAVOCreated || EditByEntryType == EntryTypeFlag.Manual || EditByEntryType == EntryTypeFlag.ImportedXref || EditByEntryType == EntryTypeFlag.Imported)
                     {
                         if (this._colorDesc.EcColorID != "")
                         {
@@ -1181,6 +1181,29 @@ namespace Zenlavo.Model.Composite
             }
 
             return responses;
+        }
+
+        /// <summary>
+        /// Loads the stored color again (desc, add, SKU, links, attachments and contracts) and
+        /// takes its parts in place of the ones held, dropping unsaved changes and the delete flag.
+        /// A color not yet saved, or no longer stored, is left as it is and gives false.
+        /// </summary>
+        public override bool Refresh()
+        {
+            Color stored = ExistsInDatabase ? Get(_colorDesc.ColorSeqNum) : null;
+            if (stored == null || !stored.ExistsInDatabase)
+            {
+                return false;
+            }
+            _colorDesc = stored._colorDesc;
+            _colorAdd = stored._colorAdd;
+            _sku = stored._sku;
+            _prodUrls = stored._prodUrls;
+            _attachments = stored._attachments;
+            _contracts = stored._contracts;
+            _flagForDelete = false;
+            ColorTypeCaption = stored.ColorTypeCaption;
+            return true;
         }
 
         public override string ToString()

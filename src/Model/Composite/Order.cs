@@ -44,7 +44,7 @@ namespace Zenlavo.Model.Composite
         /// <summary>
         /// HoldSystem for the customer associated with this order
         /// </summary>
-        private BusinessLogic.OrderEntry.HoldSystem _holdSystem;
+        private Zenlavo.BusinessLogic.OrderEntry.HoldSystem _holdSystem;
 
         /// <summary>
         /// CustomerComposite object for the customer of this order.
@@ -4906,7 +4906,7 @@ namespace Zenlavo.Model.Composite
                 {
                     if (_holdSystem == null)
                     {
-                        _holdSystem = new BusinessLogic.OrderEntry.HoldSystem(CustSeqNum, SeqNum);
+                        _holdSystem = new Zenlavo.BusinessLogic.OrderEntry.HoldSystem(CustSeqNum, SeqNum);
                     }
                     ret = _holdSystem.CanDoAction(HoldAction.Orders);
                 }
@@ -4924,7 +4924,7 @@ namespace Zenlavo.Model.Composite
                 {
                     if (_holdSystem == null)
                     {
-                        _holdSystem = new BusinessLogic.OrderEntry.HoldSystem(CustSeqNum, SeqNum);
+                        _holdSystem = new Zenlavo.BusinessLogic.OrderEntry.HoldSystem(CustSeqNum, SeqNum);
                     }
                     ret = _holdSystem.CanDoAction(HoldAction.Lines);
                 }
@@ -4941,7 +4941,7 @@ namespace Zenlavo.Model.Composite
             {
                 if (_holdSystem == null)
                 {
-                    _holdSystem = new BusinessLogic.OrderEntry.HoldSystem(CustSeqNum, SeqNum);
+                    _holdSystem = new Zenlavo.BusinessLogic.OrderEntry.HoldSystem(CustSeqNum, SeqNum);
                 }
                 return _holdSystem.CanDoAction(HoldAction.PurchaseOrder);
             }
@@ -4954,7 +4954,7 @@ namespace Zenlavo.Model.Composite
             {
                 if (_holdSystem == null)
                 {
-                    _holdSystem = new BusinessLogic.OrderEntry.HoldSystem(CustSeqNum, SeqNum);
+                    _holdSystem = new Zenlavo.BusinessLogic.OrderEntry.HoldSystem(CustSeqNum, SeqNum);
                 }
                 return _holdSystem.CanDoAction(HoldAction.PickingTicket);
             }
@@ -4967,7 +4967,7 @@ namespace Zenlavo.Model.Composite
             {
                 if (_holdSystem == null)
                 {
-                    _holdSystem = new BusinessLogic.OrderEntry.HoldSystem(CustSeqNum, SeqNum);
+                    _holdSystem = new Zenlavo.BusinessLogic.OrderEntry.HoldSystem(CustSeqNum, SeqNum);
                 }
                 return _holdSystem.CanDoAction(HoldAction.Schedule);
             }
@@ -4992,7 +4992,7 @@ namespace Zenlavo.Model.Composite
                 {
                     if (temp.APLink != null)
                     {
-                        total += BusinessLogic.OrderEntry.Overhead.CalculateOverhead(temp);
+                        total += Zenlavo.BusinessLogic.OrderEntry.Overhead.CalculateOverhead(temp);
                     }
                 }
                 return MathHelper.Round(total, 4);
@@ -7674,7 +7674,7 @@ namespace Zenlavo.Model.Composite
                     // Results are limited to the stores the user can see.
                     SqlHelper.AddSqlInClause(command, "@Vis", "H.[Store]", DbLogon.SystemConfiguration.OrderEntry.OrderEntryStoresVisibleToUser(), true);
                     command.CommandText += " WHERE ";
-                    queryParameters.AddParametersToSql(command, "Q.[FindCol]", "@SearchTerm");
+                    queryParameters.AddParametersToSql(command, "Q.[FindCol]", "@SearchTerm", false);
                     
                     using (SqlDataReader reader = command.ExecuteReader())
                     {
@@ -7842,7 +7842,7 @@ namespace Zenlavo.Model.Composite
                                     tracking.DestinationDescription = "ZENLAVO ORDER";
                                     orderSave.AddResults(tracking.Save());
                                 }
-                                response = new Zenlavo.JsonModel.Legacy.LegacyOrderSaveResponse(orderSave, new Zenlavo.JsonModel.Legacy.LegacyOrder(order));
+                                response = new Zenlavo.JsonModel.Legacy.LegacyOrderSaveResponse(orderSave, new Zenlavo.JsonModel.Legacy.LegacyOrder(order, null));
                             }
                             else
                             {
@@ -8210,7 +8210,7 @@ namespace Zenlavo.Model.Composite
                         // 0.
                         if (cutLines.Count > 0)
                         {
-                            Zenlavo.BusinessLogic.OrderEntry.DeliverLines deliverLines = new BusinessLogic.OrderEntry.DeliverLines(new BusinessLogic.OrderEntry.DeliverLinesParameters() { 
+                            Zenlavo.BusinessLogic.OrderEntry.DeliverLines deliverLines = new Zenlavo.BusinessLogic.OrderEntry.DeliverLines(new Zenlavo.BusinessLogic.OrderEntry.DeliverLinesParameters() { 
                                 DeliveryDate = Date.Now, 
                                 Order = order, 
                                 DeliveryTicketBatchNumber = 0,

@@ -1054,7 +1054,7 @@ namespace Zenlavo.Model.Composite
 
                 // Setting the account code also refreshes the cached AccountCode, so that
                 // GetDataValidator validates the new code.
-                _gstTaxAccountCode = Model.AccountCode.Get(ChtActs.Get(value));
+                _gstTaxAccountCode = AccountCode.Get(ChtActs.Get(value));
             }
         }
         public double GSTTaxRate
@@ -1471,7 +1471,7 @@ namespace Zenlavo.Model.Composite
             // their amounts twice.
             if (string.IsNullOrWhiteSpace(_inventoryActCode))
             {
-                _inventoryActCode = Zenlavo.Model.AccountCode.GetStandardAccountCode("INV").ActCode;
+                _inventoryActCode = Zenlavo.Model.Composite.AccountCode.GetStandardAccountCode("INV").ActCode;
             }
 
             foreach (Model.Composite.PayableDetail  detail in PayableDetails)
@@ -1828,7 +1828,7 @@ namespace Zenlavo.Model.Composite
                         // saved. This dereferences _actsPay, so it assumes the payable is not
                         // recurring whenever DatePaid is set; DatePaid is always null for
                         // recurring payables.
-                        if (DatePaid == null || (DatePaid != null && _actsPay.GetBackingFieldValue<Date>("_date_Paid") == null))
+                        if (DatePaid == null || (DatePaid != null && _actsPay.GetBackingFieldValue<Date>("_date_Paid", null) == null))
                         {
                             if (!IsRecurring)
                             {
@@ -2803,7 +2803,7 @@ namespace Zenlavo.Model.Composite
             else if (DbLogon.SystemConfiguration.AccountingSettings.PeriodClosed(InvoiceDate))
             {
                 // We want the date to be the same as it is already.
-                if (_actsPay.GetBackingFieldValue<Date>("Inv_Date") == this.InvoiceDate)
+                if (_actsPay.GetBackingFieldValue<Date>("Inv_Date", null) == this.InvoiceDate)
                 {
                     Date saveDueDt = this.DueDate;
                     double saveDiscRate = this.DiscountRate;

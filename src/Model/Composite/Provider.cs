@@ -992,7 +992,7 @@ namespace Zenlavo.Model.Composite
             // The operation is taken from ExistsInDatabase before the save, because the save
             // changes that state.
             OperationResponseList ret =
-                new OperationResponseList( ExistsInDatabase ? ModelOperation.Modify : ModelOperation.Create, skipValidation, this );
+                new OperationResponseList( ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this );
             if (_installer != null)
             {
                 ret.AddResults( _installer.Save(skipValidation) );
@@ -1018,6 +1018,23 @@ namespace Zenlavo.Model.Composite
             }
 
             return ret;
+        }
+
+        /// <summary>
+        /// Reads the installer record again and, once it has been read, the note; the cached
+        /// product code, pay status and provider source are worked out again on their next read.
+        /// </summary>
+        public override bool Refresh()
+        {
+            bool refreshed = _installer != null && _installer.Refresh();
+            if (refreshed && _note != null)
+            {
+                refreshed &= _note.Refresh();
+            }
+            _pc = null;
+            _payStatus = null;
+            _providerSource = null;
+            return refreshed;
         }
 
         #endregion

@@ -1,7 +1,6 @@
 using NLog;
 using Zenlavo.Database;
 using Zenlavo.Model.Common;
-using Zenlavo.Model.Converters;
 using Zenlavo.Model.Flags;
 using Zenlavo.Utility;
 using System;
@@ -763,7 +762,8 @@ namespace Zenlavo.Model.Find {
             bool paramsAdded = false;
 
             if (SqlCommand != null && parameters != null && parameters.Count > 0) {
-                paramsAdded = SqlHelper.InlineAddCommaDelimitedList(SqlCommand, replaceParamName, parameters);
+                SqlHelper.InlineAddCommaDelimitedList(SqlCommand, replaceParamName, parameters);
+                paramsAdded = true;
                 if (!isDefaultFilter) {
                     FilterActive = true;
                 }
