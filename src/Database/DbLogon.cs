@@ -107,7 +107,10 @@ namespace Zenlavo.Database
 
         public static string RecordLockingConnectionString { get; private set; }
 
-        public static Locking.RecordLocking RecordLocking { get; private set; }
+        /// <summary>
+        /// The session's record locks; a caller acting for another session may put its own in place.
+        /// </summary>
+        public static Locking.RecordLocking RecordLocking { get; internal set; }
 
         /// <summary>
         /// A roll unit that this session uses in place of the stored setting.
