@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using Zenlavo.Database;
-using Zenlavo.JsonNetworking;
 using Zenlavo.Model.Validation;
 using Zenlavo.Utility;
 using NLog;

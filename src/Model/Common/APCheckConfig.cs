@@ -5,7 +5,6 @@ using System.Data;
 using System.Data.SqlClient;
 using NLog;
 using Zenlavo.Database;
-using Zenlavo.Logic;
 using Zenlavo.Model.Validation;
 
 namespace Zenlavo.Model.Common

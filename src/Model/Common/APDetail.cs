@@ -2,12 +2,10 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Collections.Generic;
-using Zenlavo.Model.Filtering.Criteria;
 
 using NLog;
 
 using Zenlavo.Database;
-using Zenlavo.Model.Filtering;
 using Zenlavo.Model.Validation.Common;
 using Zenlavo.Utility;
 namespace Zenlavo.Model.Common {

@@ -6,7 +6,6 @@ using System.Text;
 using Zenlavo.Database;
 using Zenlavo.Utility;
 using Zenlavo.Model.Validation;
-using Zenlavo.Utility.Extensions;
 
 namespace Zenlavo.Model.Common
 {

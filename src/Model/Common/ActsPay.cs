@@ -8,7 +8,6 @@ using Zenlavo.Utility;
 using Zenlavo.Model.Validation;
 using Zenlavo.Database;
 using Zenlavo.Locking;
-using Zenlavo.Model.Load;
 using Zenlavo.Model.Types;
 using Zenlavo.Model.Common.Attachments;
 using Zenlavo.Model.Flags;

@@ -1,7 +1,4 @@
 using Zenlavo.Database;
-using Zenlavo.Model.Admin;
-using Zenlavo.Model.Http;
-using Zenlavo.Model.Menu;
 using Zenlavo.Model.Types;
 using Zenlavo.Model.Validation;
 using NLog;

@@ -6,7 +6,6 @@ using System.Data;
 using System.Data.SqlClient;
 using Zenlavo.Utility;
 using Zenlavo.Model;
-using Zenlavo.Model.Exceptions;
 using Zenlavo.Database;
 using Zenlavo.Model.Validation;
 

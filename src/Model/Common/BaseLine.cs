@@ -5,7 +5,6 @@ using System.Data;
 using System.Text;
 using System.Data.SqlClient;
 using Zenlavo.Database;
-using Zenlavo.Enum;
 using Zenlavo.Model.Validation;
 using Zenlavo.Utility;
 using System.Web.Caching;

@@ -1,5 +1,4 @@
 using NLog;
-using Zenlavo.Model.Cache;
 using Zenlavo.Model.Validation;
 using System;
 using System.Collections.Generic;

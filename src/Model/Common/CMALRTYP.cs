@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using System.Collections.Generic;
 using Zenlavo.Utility;
 using Zenlavo.Database;
-using Zenlavo.Common;
 using Zenlavo.Model.Types;
 using Zenlavo.Model.Validation;
 

@@ -6,7 +6,6 @@ using System.Text;
 using Zenlavo.Model.Types;
 using Zenlavo.Model.Validation;
 using Zenlavo.Model.Common;
-using Zenlavo.Model.Wrkcomp;
 using Zenlavo.Utility;
 using Zenlavo.Database;
 using NLog;

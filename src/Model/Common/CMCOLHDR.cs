@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using NLog;
 using Zenlavo.Database;
-using Zenlavo.Model.Mapper.Sql;
 using Zenlavo.Model.Types;
 using Zenlavo.Model.Validation;
 using Zenlavo.Utility;

@@ -12,7 +12,6 @@ namespace Zenlavo.Model.Common
 	using Zenlavo.Database;
 	using Zenlavo.Utility;
 	using Zenlavo.Model.Validation;
-	using Zenlavo.Model.Reports;
 
 	/// <summary>
 	/// Data-access model for one CMCOLREM row. Each column has a public property plus a private

@@ -1,5 +1,4 @@
 using Zenlavo.Database;
-using Zenlavo.Errors;
 using Zenlavo.Model.Types;
 using Zenlavo.Utility;
 using System;

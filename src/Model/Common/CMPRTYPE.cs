@@ -1,7 +1,6 @@
 using Zenlavo.Database;
 using Zenlavo.Model.Types;
 using Zenlavo.Model.Validation;
-using Zenlavo.Model.Validation.Errors;
 using Zenlavo.Utility;
 using System;
 using System.Collections.Generic;

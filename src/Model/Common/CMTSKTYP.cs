@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Data;
 using Zenlavo.Utility;
-using Zenlavo.Model.Calendar;
 using Zenlavo.Model.Validation;
 using Zenlavo.Model.Types;
 using NLog;

@@ -8,9 +8,7 @@ using Zenlavo.Utility;
 
 using Zenlavo.Database;
 using Zenlavo.Model.Types;
-using Zenlavo.UI;
 using Zenlavo.Utility;
-using Zenlavo.Model.MetaData.Interfaces;
 using Zenlavo.Model.Validation;
 #endregion
 

@@ -1,7 +1,4 @@
-using Zenlavo.BusinessLogic.ACL;
-using Zenlavo.BusinessLogic.HelloBell;
 using Zenlavo.Database;
-using Zenlavo.Model.Web;
 using Zenlavo.Utility;
 using System;
 using System.Collections.Generic;

@@ -1,9 +1,6 @@
-using Zenlavo.BusinessLogic.ACL;
-using Zenlavo.BusinessLogic.HelloBell;
 using Zenlavo.BusinessLogic.Products;
 using Zenlavo.Database;
 using Zenlavo.Model.Validation.Common;
-using Zenlavo.Model.Web;
 using Zenlavo.Utility;
 using System;
 using System.Collections.Generic;

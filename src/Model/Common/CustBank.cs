@@ -1,16 +1,11 @@
 using NLog;
 using Zenlavo.Database;
-using Zenlavo.Graph;
-using Zenlavo.Graph.GraphPersistors;
-using Zenlavo.Model.DataPather;
-using Zenlavo.Model.GraphBuilder;
 using Zenlavo.Model.Validation;
 using Zenlavo.Utility;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
-using Validation = Zenlavo.Model.Validation.ValidationErrors;
 
 namespace Zenlavo.Model.Common
 {

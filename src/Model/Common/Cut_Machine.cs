@@ -1,8 +1,5 @@
-using Zenlavo.Model.AppDataModels;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Validation;
-using Zenlavo.Model.Validation.Exceptions;
-using Zenlavo.Model.Validation.Validators;
 using Zenlavo.Utility;
 using System;
 using System.Collections.Generic;

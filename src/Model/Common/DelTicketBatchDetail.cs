@@ -7,7 +7,6 @@ using System.Data.SqlClient;
 using System.Text;
 
 using Zenlavo.Database;
-using Zenlavo.Model.Attributes;
 using Zenlavo.Model.Validation;
 using Zenlavo.Utility;
 

@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using System.Text;
 using System.Web.Script.Serialization;
 using Zenlavo.Database;
-using Zenlavo.Model.Common.Sorters;
 using Zenlavo.Model.Types;
 using Zenlavo.Model.Validation;
 using Zenlavo.Utility;

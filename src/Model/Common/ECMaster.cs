@@ -5,7 +5,6 @@ using System.Text;
 using System.Diagnostics.CodeAnalysis;
 using Zenlavo.Database;
 using Zenlavo.Utility;
-using Zenlavo.Exceptions;
 using Zenlavo.Model.Validation;
 using Zenlavo.Model.Types;
 using System.Data;

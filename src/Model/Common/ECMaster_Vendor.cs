@@ -8,7 +8,6 @@ using Zenlavo.Utility;
 using Zenlavo.Model;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Validation;
-using Zenlavo.Model.Common.Validator;
 
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;

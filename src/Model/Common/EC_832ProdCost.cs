@@ -6,7 +6,6 @@ using NLog;
 using Zenlavo.Database;
 using Zenlavo.Model;
 using Zenlavo.Utility;
-using Zenlavo.Utility.Logging;
 using Zenlavo.Model.Validation;
 using Zenlavo.Model.Types;
 using Zenlavo.Model.Flags;

@@ -4,12 +4,7 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Text;
 using System.Web.Services;
-using Zenlavo.Model.Customer.CampaignModels;
 using Zenlavo.Utility;
-using Zenlavo.Utility.SQLScriptGeneration;
-using Zenlavo.Model.Inventory;
-using Zenlavo.Model.Account;
-using Zenlavo.Model.Security;
 using Zenlavo.Model.Validation;
 
 

@@ -6,7 +6,6 @@ using System.Data.SqlClient;
 using Zenlavo.Model.Validation;
 using Zenlavo.Utility;
 using Zenlavo.Model.Types;
-using Zenlavo.Model.Security;
 using Zenlavo.Database;
 
 namespace Zenlavo.Model.Common

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using Zenlavo.Database;
 using Zenlavo.Model;
 using Zenlavo.Model.Types;
-using Zenlavo.Model.Searches;
 using Zenlavo.Utility;
 
 namespace Zenlavo.Model.Common

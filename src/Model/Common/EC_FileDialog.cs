@@ -6,7 +6,6 @@ using Zenlavo.Utility;
 using System.Data;
 using NLog;
 using Zenlavo.Model.Validation;
-using Zenlavo.Config;
 
 namespace Zenlavo.Model.Common
 {

@@ -1,5 +1,4 @@
 using Zenlavo.Database;
-using Zenlavo.Model.Access;
 using Zenlavo.Model.Validation;
 using Zenlavo.Utility;
 using System;

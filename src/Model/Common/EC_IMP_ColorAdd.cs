@@ -7,7 +7,6 @@ using System.Text;
 using Zenlavo.Model.Validation;
 using Zenlavo.Database;
 using Zenlavo.Utility;
-using Zenlavo.Model.Tree;
 using Zenlavo.Model.Types;
 
 namespace Zenlavo.Model.Common

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 
 using Zenlavo.Database;
-using Zenlavo.Exceptions;
 using Zenlavo.Model.Validation;
 using Zenlavo.Utility;
 

@@ -6,7 +6,6 @@ using System.Data.SqlClient;
 using Zenlavo.Utility;
 using Zenlavo.Logging;
 using Zenlavo.Database;
-using Zenlavo.Web.Base.Response.Model;
 using Zenlavo.Model.Validation;
 using Zenlavo.Model;
 

@@ -1,10 +1,7 @@
 using NLog;
 using Zenlavo.Database;
-using Zenlavo.Model.Utility;
 using Zenlavo.Model.Validation;
-using Zenlavo.Model.Validation.Rules;
 using Zenlavo.Utility;
-using Zenlavo.Utility.DecisionTableError;
 using System;
 using System.Collections.Generic;
 using System.Data;

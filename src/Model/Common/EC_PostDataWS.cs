@@ -6,7 +6,6 @@ using Zenlavo.Database;
 using Zenlavo.Utility;
 using Zenlavo.Model.Validation;
 using System.Data;
-using Zenlavo.Utility.Mapper;
 namespace Zenlavo.Model.Common
 {
     /// <summary>

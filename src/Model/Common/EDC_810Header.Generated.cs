@@ -1,12 +1,5 @@
 using Common = Zenlavo.Model.Common;
-using Logistics = Zenlavo.Model.Logistics;
-using Po = Zenlavo.Model.Po;
-using Its = Zenlavo.Model.Its;
-using Shared = Zenlavo.Model.Shared;
-using Shop = Zenlavo.Model.Shop;
 using Utility = Zenlavo.Utility;
-using Script = Zenlavo.Scripting;
-using Billing = Zenlavo.Model.Billing;
 
 using System;
 using System.Web;
@@ -16,9 +9,7 @@ using System.Data.SqlClient;
 using NLog;
 using Zenlavo.Utility;
 using Zenlavo.Database;
-using Zenlavo.Parser;
 using Zenlavo.Model.Validation;
-using Zenlavo.Model.Common.ImportExport;
 using Newtonsoft.Json;
 using Zenlavo.Model.Interfaces;
 

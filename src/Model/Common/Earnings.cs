@@ -2,7 +2,6 @@ using System;
 
 using NLog;
 
-using Zenlavo.Model.Bindings;
 using Zenlavo.Model.Flags;
 using Zenlavo.Model.Interfaces;
 

@@ -1,7 +1,6 @@
 using NLog;
 using Zenlavo.Database;
 using Zenlavo.Utility;
-using Zenlavo.Utility.RfmControlsSupport;
 using System;
 using System.Collections.Generic;
 using System.Data;

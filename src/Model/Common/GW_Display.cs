@@ -5,10 +5,8 @@ using System.Text;
 using System.Data;
 
 using Zenlavo.Database;
-using Zenlavo.Model.Security;
 using Zenlavo.Utility;
 using Zenlavo.Model.Validation;
-using Zenlavo.Model.Log;
 using static Zenlavo.Utility.Utilities;
 
 //----------------------------------

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Zenlavo.Model.Types;
 using Zenlavo.Model.Validation;
 using Zenlavo.Model.Validation.Common;
-using Zenlavo.Model.Helpers.Common;
 using Zenlavo.Model.Common.Attachments;
 using Zenlavo.Model.Flags;
 

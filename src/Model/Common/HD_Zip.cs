@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using NLog;
 
 using Zenlavo.Database;
-using Zenlavo.Model.Objects;
 using Zenlavo.Model.Validation;
 using Zenlavo.Utility;
 

@@ -1,7 +1,6 @@
 using NLog;
 
 using Zenlavo.Model.Validation;
-using Zenlavo.Model.Validation.Validators;
 using Zenlavo.Utility;
 
 using System;

@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using Zenlavo.Locking;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Common.Attachments;
-using Zenlavo.Model.Common.Comments;
 using Zenlavo.Model.Flags;
 using Zenlavo.Model.Types;
 using Zenlavo.Model.Validation;

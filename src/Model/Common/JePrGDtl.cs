@@ -5,7 +5,6 @@ using System.Data;
 using System.Data.SqlTypes;
 using System.Data.SqlClient;
 using NLog;
-using Zenlavo.Copyright;
 using Zenlavo.Utility;
 using Zenlavo.Database;
 using Zenlavo.Model;

@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.Text;
 using System.Data;
 using System.Data.SqlClient;
-using Zenlavo.Exceptions;
 using Zenlavo.Database;
 using Zenlavo.Model.Validation;
 using Zenlavo.Utility;
-using Zenlavo.Events;
 using NLog;
 using Zenlavo.Model;
 

@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using Zenlavo.Model.Types;
 using Zenlavo.Model.Validation;
 using Zenlavo.Utility;
-using Zenlavo.Model.ExceptionHandling;
 using Zenlavo.Database;
 using Zenlavo.Model.Flags;
 

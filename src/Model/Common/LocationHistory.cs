@@ -11,7 +11,6 @@ using NLog;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Validation.Common;
 using Zenlavo.Model.Validation;
-using Zenlavo.Model.UI;
 
 namespace Zenlavo.Model.Common
 {

@@ -6,7 +6,6 @@ using Zenlavo.Utility;
 using System;
 using System.Collections.Generic;
 using System.Text;
-using static Zenlavo.Utility.Enums;
 
 namespace Zenlavo.Model.Common {
     /// <summary> 

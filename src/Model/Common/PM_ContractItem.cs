@@ -8,7 +8,6 @@ using NLog;
 using Zenlavo.Database;
 using Zenlavo.Model.Validation;
 using Zenlavo.Utility;
-using Zenlavo.Utility.DesignByContract;
 using static Zenlavo.Utility.SqlHelper;
 using static Zenlavo.Utility.Utilities;
 

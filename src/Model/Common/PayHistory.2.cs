@@ -4,15 +4,11 @@ using System.Data.SqlClient;
 using Zenlavo.Database;
 using Zenlavo.JsonModel.GridDataSources;
 using Zenlavo.Locking;
-using Zenlavo.Models.PageLogon.Payroll;
 using Zenlavo.Utility;
 using Zenlavo.Model;
 using Zenlavo.Model.Flags;
 using Zenlavo.Model.Composite;
 using Zenlavo.Model.Types;
-using Zenlavo.Models.PageLogon.Banking;
-using Zenlavo.Models.PageLogon.Outwork;
-using Zenlavo.Models.PageLogon.Personnel;
 using JournalBatchPostings = Zenlavo.Model.Composite.JournalBatchPostings;
 
 namespace Zenlavo.Model.Common{

@@ -4,7 +4,6 @@ using System.Text;
 using Zenlavo.Model.Types;
 using NLog;
 using Zenlavo.Utility;
-using Zenlavo.Domain;
 
 namespace Zenlavo.Model.Common
 {

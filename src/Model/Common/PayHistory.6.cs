@@ -1,4 +1,3 @@
-using Zenlavo.Lib;
 using System;
 
 namespace Zenlavo.Model.Common

@@ -6,7 +6,6 @@ using NLog;
 using Zenlavo.Database;
 using Zenlavo.Utility;
 using Zenlavo.Model;
-using Zenlavo.Model.NonPersistent;
 using Zenlavo.Model.Validation;
 
 namespace Zenlavo.Model.Common 

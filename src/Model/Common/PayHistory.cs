@@ -6,7 +6,6 @@ using System.Data.SqlClient;
 using Zenlavo.Database;
 using Zenlavo.Model.Find;
 using Zenlavo.Model.Flags;
-using Zenlavo.Model.General;
 using Zenlavo.Model.Types;
 using Zenlavo.Utility;
 

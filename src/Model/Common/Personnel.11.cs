@@ -2,11 +2,9 @@ using Newtonsoft.Json;
 using NLog;
 using System.Data.SqlClient;
 using System.Runtime.CompilerServices;
-using Zenlavo.Ai.Tables;
 using Zenlavo.Locking;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Interfaces;
-using Zenlavo.Model.MSSQL_DB;
 
 namespace Zenlavo.Model.Common
 {

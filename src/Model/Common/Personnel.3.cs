@@ -1,9 +1,6 @@
 using Zenlavo.Locking;
-using Zenlavo.Model.Linq;
 using Zenlavo.Model.Interfaces;
-using Zenlavo.Model.Exceptions;
 using Zenlavo.Model.Types;
-using Zenlavo.Security;
 
 
 namespace Zenlavo.Model.Common

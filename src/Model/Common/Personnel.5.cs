@@ -1,11 +1,7 @@
 using System.Data.SqlClient;
 using Zenlavo.BusinessLogic;
-using Zenlavo.BusinessLogic.DBAbstraction;
-using Zenlavo.Caching;
 using Zenlavo.Locking;
-using Zenlavo.Logic.RamaOAuth2;
 using Zenlavo.Model.Interfaces;
-using Zenlavo.Repo.Schema;
 
 namespace Zenlavo.Model.Common
 {

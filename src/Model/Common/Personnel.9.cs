@@ -1,7 +1,6 @@
 using Zenlavo.Locking;
 using System;
 using Zenlavo.Database;
-using Zenlavo.Common.Interfaces;
 using System.Data;
 using Zenlavo.Model.Interfaces;
 using System.ComponentModel.DataAnnotations;
@@ -11,7 +10,6 @@ using Newtonsoft.Json.Linq;
 using Zenlavo.Model.Validation;
 using System.Data.SqlClient;
 using Zenlavo.Utility;
-using Zenlavo.Model.Common.Validation;
 
 namespace Zenlavo.Model.Common
 {

@@ -1,4 +1,3 @@
-using Zenlavo.Model.PreparePay;
 using System.Data.SqlClient;
 using NLog;
 using System;

@@ -4,10 +4,8 @@ using System.Data.SqlClient;
 using System.Collections.Generic;
 using System.Text;
 using Zenlavo.Database;
-using Zenlavo.Logic;
 using Zenlavo.Utility;
 using Zenlavo.Model.Validation;
-using Zenlavo.Logic.Validation;
 
 namespace Zenlavo.Model.Common
 {

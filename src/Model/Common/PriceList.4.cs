@@ -1,5 +1,4 @@
 using Zenlavo.Model.Common.Attachments;
-using Zenlavo.Model.Proposal;
 using System.Data.SqlClient;
 
 namespace Zenlavo.Model.Common

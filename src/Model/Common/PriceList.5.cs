@@ -1,7 +1,4 @@
 using Zenlavo.Model.Common.Attachments;
-using Zenlavo.Model.Estimating;
-using Zenlavo.Model.Processing;
-using Zenlavo.Model.Queues;
 using Zenlavo.Model.Types;
 using Zenlavo.Utility;
 using System;

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel.DataAnnotations.Schema;
 
-using Zenlavo.Model.Common.CommentRecs;
 
 namespace Zenlavo.Model.Common
 {

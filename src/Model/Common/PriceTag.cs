@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using Zenlavo.Database;
 using Zenlavo.Utility;
 using Zenlavo.Model;
-using Zenlavo.Model.Cache;
 using Zenlavo.Model.Validation;
 using NLog;
 using Zenlavo.Model.Types;

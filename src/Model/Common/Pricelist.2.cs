@@ -1,7 +1,4 @@
 using Zenlavo.Model.Common.Attachments;
-using Zenlavo.Model.Service;
-using Zenlavo.Model.Setup;
-using Zenlavo.Model.Transaction;
 using Zenlavo.Model.Types;
 
 namespace Zenlavo.Model.Common

@@ -1,6 +1,5 @@
 using NLog;
 using Zenlavo.Database;
-using Zenlavo.Model.Reporting;
 using Zenlavo.Utility;
 using System;
 using System.Collections.Generic;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Text;
-using Zenlavo.Model.Inventory;
 using Zenlavo.Model.Validation;
 using Zenlavo.Utility;
 

@@ -1,7 +1,6 @@
 using NLog;
 using Zenlavo.Database;
 using Zenlavo.Model.Flags;
-using Zenlavo.Model.Response;
 using Zenlavo.Model.Types;
 using Zenlavo.Model.Validation;
 using Zenlavo.Model.Validation.Common;

@@ -6,8 +6,6 @@ using System.Data.SqlClient;
 
 using NLog;
 
-using Zenlavo.Model.Common.Collections;
-using Zenlavo.Model.Common.Interface;
 using Zenlavo.Model.Validation;
 using Zenlavo.Utility;
 

@@ -5,10 +5,8 @@ using System.Collections.Generic;
 using NLog;
 
 using Zenlavo.Database;
-using Zenlavo.Membership;
 using Zenlavo.Model.Validation;
 using Zenlavo.Utility;
-using Zenlavo.Utility.Extensions;
 
 namespace Zenlavo.Model.Common
 {

@@ -7,7 +7,6 @@ using System.Data.SqlClient;
 using NLog;
 using Zenlavo.Model.Types;
 using Zenlavo.Database;
-using Zenlavo.Model.FileSystem;
 using Zenlavo.Utility;
 using Zenlavo.Model.Composite;
 using Zenlavo.Model.Flags;

@@ -5,9 +5,7 @@ using System.Data;
 using NLog;
 using System.ServiceModel.Configuration;
 using Zenlavo.Database;
-using Zenlavo.Model.Users;
 using Zenlavo.Utility;
-using Zenlavo.Utility.Enums;
 using Zenlavo.Model.Validation;
 using Zenlavo.Model.Validation.Common;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using Zenlavo.Database;
 using Zenlavo.Model;
-using Zenlavo.Model.Base;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Types;
 using Zenlavo.Model.Validation;

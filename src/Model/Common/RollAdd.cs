@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using Zenlavo.Model.Flags;
 using Zenlavo.Database;
 using Zenlavo.Model.Validation;
-using Zenlavo.Interface;
 using Zenlavo.Utility;
 using NLog;
 

@@ -2,7 +2,6 @@
 
 using Zenlavo.Database;
 using Zenlavo.Model.Validation;
-using Zenlavo.Model.Validation.RollTag;
 using Zenlavo.Utility;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using NLog;
 using Zenlavo.Database;
-using Zenlavo.Model.Mapping;
 using Zenlavo.Model.Validation;
 using Zenlavo.Utility;
 using System;

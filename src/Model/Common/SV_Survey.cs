@@ -4,14 +4,11 @@ using System.Linq;
 using System.Text;
 using NLog;
 using System.Data.SqlClient;
-using Zenlavo.Model.Fields;
-using Zenlavo.Model.Exceptions;
 using Zenlavo.Database;
 using System.Data;
 using Zenlavo.Utility;
 using System.Xml.Serialization;
 using Zenlavo.Model.Validation;
-using Zenlavo.Model.Notifiers;
 using Newtonsoft.Json;
 
 namespace Zenlavo.Model.Common

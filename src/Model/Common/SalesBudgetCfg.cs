@@ -1,6 +1,5 @@
 using NLog;
 using Zenlavo.Database;
-using Zenlavo.Model.Core;
 using Zenlavo.Model.Types;
 using Zenlavo.Model.Validation;
 using Zenlavo.Utility;

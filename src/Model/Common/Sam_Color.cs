@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Data.SqlTypes;
-using Zenlavo.Model.Routing;
 using Zenlavo.Model.Validation;
 using Zenlavo.Utility;
-using Zenlavo.Model.Location;
 using Zenlavo.Model.Types;
 using NLog;
 

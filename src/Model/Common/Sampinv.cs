@@ -6,8 +6,6 @@ namespace Zenlavo.Model.Common {
 
     using Zenlavo.Utility;
     using Zenlavo.Model.Validation;
-    using Zenlavo.Model.Validation.Data;
-    using Zenlavo.Model.Enums;
     using System.Data;
 
     #endregion

@@ -10,7 +10,6 @@ using Zenlavo.Database;
 using Zenlavo.Model.Validation;
 using Zenlavo.Model.Validation.Common;
 using Zenlavo.Utility;
-using Zenlavo.Utility.Sql;
 
 namespace Zenlavo.Model.Common
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using Zenlavo.Database;
-using Zenlavo.Model.Enum;
 using Zenlavo.Model.Validation;
 using Zenlavo.Utility;
 

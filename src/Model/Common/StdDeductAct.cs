@@ -6,7 +6,6 @@ using NLog;
 using Newtonsoft.Json;
 using Zenlavo.Utility;
 using Zenlavo.Database;
-using Zenlavo.Model.Exceptions;
 using Zenlavo.Model.Validation;
 
 namespace Zenlavo.Model.Common

@@ -7,7 +7,6 @@ using System.Text;
 using System.Data;
 using System.Data.SqlClient;
 using Zenlavo.Database;
-using Zenlavo.Encrypt;
 
 namespace Zenlavo.Model.Common
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Data.SqlClient;
 
-using Zenlavo.BackSync;
 using Zenlavo.Database;
 using Zenlavo.Locking;
 using Zenlavo.Model.Validation;

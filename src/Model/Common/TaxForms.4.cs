@@ -4,7 +4,6 @@ using System.Collections.Generic;
 //SQL Server -------------------
 using System.Data.SqlClient;
 using Zenlavo.Model.Validation;
-using Zenlavo.Model.Utility;
 using Zenlavo.Locking;
 using Zenlavo.Utility;
 

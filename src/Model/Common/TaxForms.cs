@@ -1,22 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Zenlavo.Database.DbLogon;
+using static Zenlavo.Database.DbLogon;
 using Zenlavo.Utility;
-using Zenlavo.BusinessLogic.Administration;
 using Zenlavo.BusinessLogic.Payroll;
 using Zenlavo.BusinessLogic.Payroll.TaxFormGeneration;
 using System.Xml.Serialization;
-using Zenlavo.BusinessLogic.Scheduling;
-using Zenlavo.Database.DatabaseUtility;
-using Zenlavo.BusinessLogic.StructuredQuery;
 using Zenlavo.Database.DbLogon.StructuredQuery;
 using Zenlavo.Model.Flags;
-using Zenlavo.BusinessLogic.Personnel;
 using Zenlavo.Model.Find;
 using Zenlavo.Model.Types;
-using Zenlavo.Model.Camp;
-using Zenlavo.BusinessLogic.Camp;
 
 namespace Zenlavo.Model.Common
 {

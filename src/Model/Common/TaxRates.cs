@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using System.Data;
 using NLog;
 using Zenlavo.Utility;
-using Zenlavo.Control;
 using Zenlavo.Database;
 using Zenlavo.Model.Flags;
 using Zenlavo.Model.Find.Payroll;

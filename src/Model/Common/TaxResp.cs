@@ -8,7 +8,6 @@ using Zenlavo.Database;
 using Zenlavo.Utility;
 using Zenlavo.Model.Types;
 using Zenlavo.Model.Validation;
-using Zenlavo.Resource;
 
 namespace Zenlavo.Model.Common
 {

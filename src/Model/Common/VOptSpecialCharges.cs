@@ -6,7 +6,6 @@ using Zenlavo.Utility;
 using NLog;
 
 
-using Zenlavo.Model.Dto;
 using Zenlavo.Model.Validation;
 
 namespace Zenlavo.Model.Common

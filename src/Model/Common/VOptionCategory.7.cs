@@ -1,6 +1,5 @@
 using Newtonsoft.Json;
 using NLog;
-using Zenlavo.Model.QueryResponse;
 using Zenlavo.Model.Validation;
 using Zenlavo.Utility;
 using System;

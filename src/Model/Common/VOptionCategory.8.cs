@@ -1,6 +1,5 @@
 using Microsoft.SqlServer.TransactSql.ScriptDom;
 using Zenlavo.Database;
-using Zenlavo.Model.Loggers;
 using Zenlavo.Model.Validation;
 using Zenlavo.Utility;
 using System;

@@ -3,7 +3,6 @@
 using System.ComponentModel;
 using System.Data.SqlClient;
 using System.Data.SqlTypes;
-using Zenlavo.Repository.Interface;
 using NLog;
 using Zenlavo.Model;
 

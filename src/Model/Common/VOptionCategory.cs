@@ -1,11 +1,6 @@
 using System;
 using Zenlavo.Model;
 using Zenlavo.Model;
-using Zenlavo.Common;
-using Zenlavo.Common.Util;
-using Zenlavo.DAO;
-using Zenlavo.Exception;
-using Zenlavo.Exception.DAOException;
 
 namespace Zenlavo.Model.Common 
 {

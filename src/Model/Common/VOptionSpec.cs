@@ -1,8 +1,4 @@
 using System;
-using Zenlavo.Model.Constants;
-using Zenlavo.Model.Dal;
-using Zenlavo.Model.Exceptions;
-using Zenlavo.Model.Popo;
 using Zenlavo.Model.Types;
 
 namespace Zenlavo.Model.Common

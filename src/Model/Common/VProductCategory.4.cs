@@ -1,4 +1,3 @@
-using Zenlavo.Model.Common.Interfaces;
 using Zenlavo.Model.Types;
 using Zenlavo.Utility;
 using System;

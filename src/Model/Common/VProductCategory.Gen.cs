@@ -1,6 +1,5 @@
 using System;
 using System.Data.SqlClient;
-using Zenlavo.Model.Exceptions;
 using Zenlavo.Model;
 using Zenlavo.Model.Types;
 using Zenlavo.Model.Common;

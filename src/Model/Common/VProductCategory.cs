@@ -1,15 +1,7 @@
 using System;
-using Zenlavo.Common;
-using Zenlavo.Common.LoggingProviders;
-using Zenlavo.Common.Middle;
 using Zenlavo.Model;
 using Zenlavo.Model.Common;
-using Zenlavo.Model.Common.Lookup;
-using Zenlavo.Model.Common.Collections;
 using Zenlavo.Model.Types;
-using Zenlavo.Model.Workflow;
-using Zenlavo.Model.Workflow.Collections;
-using Zenlavo.Model.FileMaker;
 
 namespace Zenlavo.Model.Common {
 	public partial class VProductCategory : AbstractModel {

@@ -5,7 +5,6 @@ using System.Data;
 using Zenlavo.Database;
 using Zenlavo.Utility;
 using Zenlavo.Model.Validation;
-using Zenlavo.Model.Log;
 
 
 namespace Zenlavo.Model.Common

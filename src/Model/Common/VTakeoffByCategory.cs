@@ -5,9 +5,7 @@ using System.Data;
 using System.Net.Mail;
 using NLog;
 using Zenlavo.Utility;
-using Zenlavo.Utility.NetMail;
 using Zenlavo.Database;
-using Zenlavo.Model.Rtti;
 using Zenlavo.Model.Validation;
 
 

@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Xml.Serialization;
 using Newtonsoft.Json;
-using Zenlavo.Model.RequestResponse;
 using Zenlavo.Model.Validation;
 using Zenlavo.Utility;
 using NLog;

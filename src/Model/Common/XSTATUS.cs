@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using Zenlavo.Database;
 using NLog;
 using Zenlavo.Utility;
-using Zenlavo.Model.SpEx;
 using Newtonsoft.Json;
 using Zenlavo.Model.Validation;
 using Zenlavo.Model.Common;

@@ -7,7 +7,6 @@ namespace Zenlavo.Model.Common
 
 	using NLog;
 
-	using Zenlavo.Model.Exceptions;
 	using Zenlavo.Model.Types;
 	using Zenlavo.Model.Validation;
 	using Zenlavo.Utility;

@@ -6,7 +6,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Text; 
 using Zenlavo.Database;
-using Zenlavo.Errors;
 using Zenlavo.Model.Validation; 
 
 

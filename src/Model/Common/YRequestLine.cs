@@ -7,7 +7,6 @@ using System.Linq;
 using NLog;
 
 using Zenlavo.Database;
-using Zenlavo.Licensing;
 using Zenlavo.Model;
 using Zenlavo.Model.Validation;
 using Zenlavo.Utility;

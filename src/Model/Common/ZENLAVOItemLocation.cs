@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using NLog;
 using Zenlavo.Database;
 using Zenlavo.Utility;
-using Zenlavo.Utility.Exceptions;
 using Zenlavo.Model.Validation;
 
 namespace Zenlavo.Model.Common

@@ -6,7 +6,6 @@ using System.Web;
 using Zenlavo.Utility;
 using System.Data;
 using Zenlavo.Model.Find;
-using Zenlavo.Model.User;
 using Zenlavo.Database;
 
 using Zenlavo.Model.Validation;

@@ -1,4 +1,3 @@
-using Zenlavo.Common;
 using System;
 
 namespace Zenlavo.Model.Flags

@@ -1,5 +1,4 @@
 using System;
-using Zenlavo.Common;
 
 namespace Zenlavo.Model.Flags
 {

@@ -1,4 +1,4 @@
-using Zenlavo.Database.DbLogon;
+using static Zenlavo.Database.DbLogon;
 using System;
 using System.Globalization;
 using System.Linq;

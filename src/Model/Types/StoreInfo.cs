@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using Zenlavo.Utility;
 using Zenlavo.Database;
-using Zenlavo.JsonModel.WebApiModel;
 using Zenlavo.Model.Flags;
 
 namespace Zenlavo.Model.Types

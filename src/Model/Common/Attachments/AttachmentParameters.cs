@@ -1,5 +1,3 @@
-using Zenlavo.Common.Interfaces;
-using Zenlavo.Common.Logging;
 
 namespace Zenlavo.Model.Common.Attachments
 {

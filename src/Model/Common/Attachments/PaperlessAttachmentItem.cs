@@ -1,6 +1,5 @@
 using Newtonsoft.Json;
 using System.Web;
-using Zenlavo.Database.BizLogic;
 
 namespace Zenlavo.Model.Common.Attachments
 {

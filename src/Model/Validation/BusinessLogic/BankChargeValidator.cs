@@ -1,6 +1,5 @@
 using Zenlavo.BusinessLogic.Accounting.Checking;
 using Zenlavo.BusinessLogic.Accounting.GeneralLedger;
-using Zenlavo.Model.Types.TransactionParameters;
 using Zenlavo.Utility;
 
 namespace Zenlavo.Model.Validation.BusinessLogic

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Zenlavo.Database.DbLogon;
+using static Zenlavo.Database.DbLogon;
 using Zenlavo.Model;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Validation;

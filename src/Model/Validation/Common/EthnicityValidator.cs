@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Zenlavo.Database.DbLogon;
+using static Zenlavo.Database.DbLogon;
 using Zenlavo.Model;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Validation;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Zenlavo.BusinessLogic.Products;
-using Zenlavo.Database.DbLogon;
+using static Zenlavo.Database.DbLogon;
 using Zenlavo.Model.Common;
 using Zenlavo.Utility;
 

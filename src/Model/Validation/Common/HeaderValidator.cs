@@ -1,13 +1,12 @@
 using System.Collections.Generic;
 using Zenlavo.BusinessLogic;
-using Zenlavo.Database.DbLogon;
+using static Zenlavo.Database.DbLogon;
 using Zenlavo.Model;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Flags;
 using Zenlavo.Model.Types;
 using Zenlavo.Model.Validation;
 using Zenlavo.Utility;
-using Zenlavo.Model.Forms;
 
 namespace Zenlavo.Model.Validation.Common
 {

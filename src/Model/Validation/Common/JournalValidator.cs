@@ -1,14 +1,13 @@
 using System.Collections.Generic;
 using Zenlavo.BusinessLogic;
 using Zenlavo.BusinessLogic.Products;
-using Zenlavo.Database.DbLogon;
+using static Zenlavo.Database.DbLogon;
 using Zenlavo.Model;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Flags;
 using Zenlavo.Model.Types;
 using Zenlavo.Model.Validation;
 using Zenlavo.Utility;
-using Zenlavo.Model.Forms;
 using Zenlavo.Model.Composite;
 
 namespace Zenlavo.Model.Validation.Common

@@ -1,5 +1,4 @@
 #region Directives
-using Zenlavo.BusinessLogic.Common;
 
 #endregion
 

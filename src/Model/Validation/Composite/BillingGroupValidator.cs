@@ -1,5 +1,3 @@
-using Zenlavo.Model.Assemblers;
-using Zenlavo.Model.Assemblers.Collections;
 using Zenlavo.Model.Composite;
 using Zenlavo.Utility;
 

@@ -1,11 +1,8 @@
 using System;
 using Zenlavo.Utility;
 using Zenlavo.Model.Common;
-using Zenlavo.Model.Mapping;
 using System.Data.SqlClient;
 using Zenlavo.Database;
-using Zenlavo.Database.EntityModel;
-using Zenlavo.Model.Mapping.EntityModel;
 
 namespace Zenlavo.Model.Validation.Composite
 {

@@ -1,6 +1,4 @@
 using System;
-using Zenlavo.Model.Assemblers;
-using Zenlavo.Model.Assemblers.Collections;
 using Zenlavo.Model.Composite;
 using Zenlavo.Utility;
 

@@ -4,8 +4,6 @@ using Zenlavo.Model.Composite;
 using Zenlavo.Utility;
 using Zenlavo.Model.Flags;
 using Zenlavo.Model.Common;
-using Zenlavo.Model.DataAccess;
-using Zenlavo.Model.Mapping;
 using Zenlavo.Database;
 using System.Data.SqlClient;
 

@@ -5,7 +5,6 @@ using Zenlavo.Utility;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Flags;
 using System.Data.SqlClient;
-using Zenlavo.Model.DataAccess;
 using Zenlavo.BusinessLogic.OrderEntry;
 
 namespace Zenlavo.Model.Validation.Composite

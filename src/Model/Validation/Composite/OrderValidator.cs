@@ -4,7 +4,6 @@ using Zenlavo.Model.Flags;
 using Zenlavo.Database;
 using Zenlavo.Utility;
 using System.Data.SqlClient;
-using Zenlavo.Model.DataAccess;
 using Zenlavo.BusinessLogic.OrderEntry;
 
 namespace Zenlavo.Model.Validation.Composite

@@ -1,6 +1,4 @@
 using Zenlavo.Model.Composite;
-using Zenlavo.Model.ErrorHandlers;
-using Zenlavo.Model.Security;
 using Zenlavo.Utility;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Flags;

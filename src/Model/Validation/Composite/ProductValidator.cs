@@ -2,7 +2,6 @@ using System;
 using System.Data.SqlClient;
 using Zenlavo.Database;
 using Zenlavo.Model.Common;
-using Zenlavo.Model.ErrorHandlers;
 using Zenlavo.Model.Flags;
 using Zenlavo.Utility;
 
