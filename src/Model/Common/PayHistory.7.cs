@@ -10,7 +10,7 @@ namespace Zenlavo.Model.Common
     /// private field holding the value last loaded or saved, and Save compares the two to decide
     /// which columns to write.
     /// </summary>
-    public class PayHistory : AbstractModel
+    public partial class PayHistory : AbstractModel
     {
         /// <summary>
         /// Updates the row when the record already exists, otherwise inserts it. Validation runs

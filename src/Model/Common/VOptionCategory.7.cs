@@ -2233,7 +2233,7 @@ namespace Zenlavo.Model.Common
                 // Any exception from building or executing the command is logged and added to the
                 // response as a "Save" result instead of being rethrown, so callers must check the
                 // response for errors.
-                this.LOG.Error(e);
+                LOG.Error(e);
                 operationResponse.AddResult("Save", e);
             }
             // The same response object is returned on success, validation failure and caught

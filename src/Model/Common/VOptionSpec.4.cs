@@ -1,6 +1,6 @@
 namespace Zenlavo.Model.Common {
 
-    public partial class VOptionSpec : Zenlavo.Model.Common.AbstractModel {
+    public partial class VOptionSpec : AbstractModel {
 
         /// <summary>
         /// Chains to the parameterless constructor first, so its setup runs before any row values

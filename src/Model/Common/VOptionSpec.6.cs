@@ -2,14 +2,8 @@ using System;
 
 namespace Zenlavo.Model.Common
 {
-  public class VOptionSpec : AbstractModel
+  public partial class VOptionSpec : AbstractModel
   {
-    /// <summary>
-    /// Holds the class name, "VOptionSpec", which is read when the type is first used. Renaming the
-    /// class changes this value and DefaultFriendlyName with it.
-    /// </summary>
-    public static readonly string TABLE = typeof(VOptionSpec).Name;
-
     /// <summary>
     /// Copies every data field except OptionSpecID from the given record onto this one. A field
     /// added to the class has to be added here as well, or a merge will leave it unchanged.
