@@ -100,7 +100,7 @@ namespace Zenlavo.Model.Common
 			InsertedDateTime = _insertedDateTime = null;
 			LastChangedBy = _lastChangedBy = "";
 			LastChangedDateTime = _lastChangedDateTime = null;
-			AddOnInit();
+			AddOnInit(true);
 		}
 
 		/**

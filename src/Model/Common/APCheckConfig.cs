@@ -236,7 +236,7 @@ namespace Zenlavo.Model.Common
                 this.LastChangedBy = this._lastChangedBy = apcheckconfig.LastChangedBy;
                 this.LastChangedDateTime = this._lastChangedDateTime = apcheckconfig.LastChangedDateTime;
             
-                this.AddOnInit();
+                this.AddOnInit(false);
             }
         }
 
@@ -252,7 +252,7 @@ namespace Zenlavo.Model.Common
             //Copy data from result set to model fields
             this.Init(rs);
             
-            this.AddOnInit();
+            this.AddOnInit(false);
                         
 
         }
@@ -368,7 +368,7 @@ namespace Zenlavo.Model.Common
             }
                 
             // This runs even when the source is null.
-            this.AddOnInit();
+            this.AddOnInit(false);
 
         }
 

@@ -58,7 +58,7 @@ namespace Zenlavo.Model.Common
             InsertedDateTime = _insertedDateTime = null;
             LastChangedBy = _lastChangedBy = String.Empty;
             LastChangedDateTime = _lastChangedDateTime = null;
-            AddOnInit(isBlank: true);
+            AddOnInit(isDefaultConstructor: true);
         }
         /// <summary>
         /// Copies another adhesive and treats the copied values as the cached baseline. With the
@@ -75,7 +75,7 @@ namespace Zenlavo.Model.Common
                 InsertedDateTime = _insertedDateTime = adhesive.InsertedDateTime;
                 LastChangedBy = _lastChangedBy = adhesive.LastChangedBy;
                 LastChangedDateTime = _lastChangedDateTime = adhesive.LastChangedDateTime;
-                AddOnInit(isBlank: false);
+                AddOnInit(isDefaultConstructor: false);
             }
         }
         /// <summary>
@@ -85,7 +85,7 @@ namespace Zenlavo.Model.Common
         internal Adhesive(SqlDataReader rs) : this()
         {
             Init(rs);
-            AddOnInit(isBlank: false);
+            AddOnInit(isDefaultConstructor: false);
         }
         /// <summary>
         /// Init reads by column position, so the column order here must stay in step with the
@@ -122,7 +122,7 @@ namespace Zenlavo.Model.Common
                 LastChangedBy = adhesive.LastChangedBy;
                 LastChangedDateTime = adhesive.LastChangedDateTime;
             }
-            AddOnInit(isBlank: false);
+            AddOnInit(isDefaultConstructor: false);
         }
         #endregion
         #region properties

@@ -62,7 +62,7 @@ namespace Zenlavo.Model.Common
             LastChangedBy = _lastChangedBy = String.Empty;
             LastChangedDateTime = _lastChangedDateTime = null;
             Pr_Code = _pr_Code = String.Empty;
-            AddOnInit(isBlank: true);
+            AddOnInit(isDefaultConstructor: true);
         }
         /// <summary>
         /// Copies are taken as the cached baseline. With the default clearPrimaryKey true, SeqNum
@@ -81,13 +81,13 @@ namespace Zenlavo.Model.Common
                 LastChangedBy = _lastChangedBy = adjustmentdetail.LastChangedBy;
                 LastChangedDateTime = _lastChangedDateTime = adjustmentdetail.LastChangedDateTime;
                 Pr_Code = _pr_Code = adjustmentdetail.Pr_Code;
-                AddOnInit(isBlank: false);
+                AddOnInit(isDefaultConstructor: false);
             }
         }
         internal AdjustmentDetail(SqlDataReader rs) : this()
         {
             Init(rs);
-            AddOnInit(isBlank: false);
+            AddOnInit(isDefaultConstructor: false);
         }
         /// <summary>
         /// The column order must match the ordinals in Init. NOLOCK allows reads of uncommitted
@@ -127,7 +127,7 @@ namespace Zenlavo.Model.Common
                 LastChangedDateTime = adjustmentdetail.LastChangedDateTime;
                 Pr_Code = adjustmentdetail.Pr_Code;
             }
-            AddOnInit(isBlank: false);
+            AddOnInit(isDefaultConstructor: false);
         }
         #endregion
         #region properties

@@ -161,15 +161,15 @@ namespace Zenlavo.Model.Common
                                 + " VALUES"
                                 + " (@TableName,@KeyField1,@KeyField2,@KeyField3,@KeyField4,@FieldName,@OldValue,@NewValue,@UserName,@DateTime)";
 
-                            command.AddWithValue("@TableName", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(emptyAsNull: false, removeCrChars: true, val: TableName));
-                            command.AddWithValue("@KeyField1", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(emptyAsNull: false, removeCrChars: true, val: KeyField1));
-                            command.AddWithValue("@KeyField2", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(emptyAsNull: false, removeCrChars: true, val: KeyField2));
-                            command.AddWithValue("@KeyField3", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(emptyAsNull: false, removeCrChars: true, val: KeyField3));
-                            command.AddWithValue("@KeyField4", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(emptyAsNull: false, removeCrChars: true, val: KeyField4));
-                            command.AddWithValue("@FieldName", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(emptyAsNull: false, removeCrChars: true, val: FieldName));
-                            command.AddWithValue("@OldValue", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(emptyAsNull: false, removeCrChars: true, val: OldValue));
-                            command.AddWithValue("@NewValue", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(emptyAsNull: false, removeCrChars: true, val: NewValue));
-                            command.AddWithValue("@UserName", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(emptyAsNull: false, removeCrChars: true, val: UserName));
+                            command.AddWithValue("@TableName", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(allowNull: false, forceUpperCase: true, value: TableName));
+                            command.AddWithValue("@KeyField1", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(allowNull: false, forceUpperCase: true, value: KeyField1));
+                            command.AddWithValue("@KeyField2", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(allowNull: false, forceUpperCase: true, value: KeyField2));
+                            command.AddWithValue("@KeyField3", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(allowNull: false, forceUpperCase: true, value: KeyField3));
+                            command.AddWithValue("@KeyField4", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(allowNull: false, forceUpperCase: true, value: KeyField4));
+                            command.AddWithValue("@FieldName", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(allowNull: false, forceUpperCase: true, value: FieldName));
+                            command.AddWithValue("@OldValue", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(allowNull: false, forceUpperCase: true, value: OldValue));
+                            command.AddWithValue("@NewValue", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(allowNull: false, forceUpperCase: true, value: NewValue));
+                            command.AddWithValue("@UserName", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(allowNull: false, forceUpperCase: true, value: UserName));
                             command.AddWithValue("@DateTime", DateTime);
 
                             SqlResponse sr1 = command.ExecuteInsertUpdateWithRowVerWithErrorReporting();

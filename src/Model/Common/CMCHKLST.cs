@@ -70,7 +70,7 @@ namespace Zenlavo.Model.Common
             LastChangedDateTime = _lastChangedDateTime = null;
             // init is true only here, for a blank record; the copy, reader and Merge paths pass
             // false.
-            AddOnInit(init: true);
+            AddOnInit(isDefaultConstructor: true);
         }
         /// <summary>
         /// By default the copy gets ListID 0, so saving it inserts a new row rather than updating
@@ -95,13 +95,13 @@ namespace Zenlavo.Model.Common
                 InsertedDateTime = _insertedDateTime = cmchklst.InsertedDateTime;
                 LastChangedBy = _lastChangedBy = cmchklst.LastChangedBy;
                 LastChangedDateTime = _lastChangedDateTime = cmchklst.LastChangedDateTime;
-                AddOnInit(init: false);
+                AddOnInit(isDefaultConstructor: false);
             }
         }
         internal CMCHKLST(SqlDataReader rs) : this()
         {
             Init(rs);
-            AddOnInit(init: false);
+            AddOnInit(isDefaultConstructor: false);
         }
         /// <summary>
         /// Merge copies values into the properties only and leaves the cached copies and ListID
@@ -123,7 +123,7 @@ namespace Zenlavo.Model.Common
                 LastChangedBy = cmchklst.LastChangedBy;
                 LastChangedDateTime = cmchklst.LastChangedDateTime;
             }
-            AddOnInit(init: false);
+            AddOnInit(isDefaultConstructor: false);
         }
         public int ListID { get; internal set; }
         public Date DateCreated { get; set; }

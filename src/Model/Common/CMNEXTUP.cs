@@ -290,7 +290,7 @@ namespace Zenlavo.Model.Common
             LastChangedBy = this._lastChangedBy = "";
             LastChangedDateTime = this._lastChangedDateTime = (DateTime?)null;
 
-            this.AddOnInit();
+            this.AddOnInit(true);
         }
 
         /// <summary>

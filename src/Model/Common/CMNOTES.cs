@@ -138,7 +138,7 @@ namespace Zenlavo.Model.Common
 			InsertedDateTime = _insertedDateTime = null;
 			LastChangedBy = _lastChangedBy = "";
 			LastChangedDateTime = _lastChangedDateTime = null;
-			AddOnInit(skipCollections: true);
+			AddOnInit(isDefaultConstructor: true);
 		}
 		
 		///
@@ -147,7 +147,7 @@ namespace Zenlavo.Model.Common
 		/// This code is generated. Do not modify.
 		public CMNOTES(CMNOTES cmnotes, bool clearPrimaryKey = true) : this()
 		{
-			// A null source leaves the default values and skips AddOnInit(skipCollections: false).
+			// A null source leaves the default values and skips AddOnInit(isDefaultConstructor: false).
 			// By default NoteID stays 0, so saving the copy inserts a new row.
 			if (cmnotes != null)
 			{
@@ -172,7 +172,7 @@ namespace Zenlavo.Model.Common
 				InsertedDateTime = _insertedDateTime = cmnotes.InsertedDateTime;
 				LastChangedBy = _lastChangedBy = cmnotes.LastChangedBy;
 				LastChangedDateTime = _lastChangedDateTime = cmnotes.LastChangedDateTime;
-				AddOnInit(skipCollections: false);
+				AddOnInit(isDefaultConstructor: false);
 			}
 		}
 
@@ -183,7 +183,7 @@ namespace Zenlavo.Model.Common
 		internal CMNOTES(SqlDataReader rs) : this()
 		{
 			Init(rs);
-			AddOnInit(skipCollections: false);
+			AddOnInit(isDefaultConstructor: false);
 		}
 
 		/// <summary>
@@ -243,7 +243,7 @@ namespace Zenlavo.Model.Common
 				LastChangedBy = cmnotes.LastChangedBy;
 				LastChangedDateTime = cmnotes.LastChangedDateTime;
 			}
-			AddOnInit(skipCollections: false);
+			AddOnInit(isDefaultConstructor: false);
 		}
 		#endregion
 		#region Properties
@@ -365,7 +365,7 @@ namespace Zenlavo.Model.Common
 							if( CreatedBy != _createdBy ) {
 								cmd.CommandText += ( !first ? "," : "" ) + "[CreatedBy]=@CreatedBy";
 
-								SqlHelper.AddWithValue(cmd, "@CreatedBy", SqlDbType.VarChar, 100, EvalSqlString(emptyStringIsDbNull: false, addQuotes: true, maybeQuotedString: CreatedBy));
+								SqlHelper.AddWithValue(cmd, "@CreatedBy", SqlDbType.VarChar, 100, EvalSqlString(allowNull: false, forceUpperCase: true, value: CreatedBy));
 								saveChanges = true;
 								first = false;
 							}
@@ -379,7 +379,7 @@ namespace Zenlavo.Model.Common
 							if( EditedBy != _editedBy ) {
 								cmd.CommandText += ( !first ? "," : "" ) + "[EditedBy]=@EditedBy";
 
-								SqlHelper.AddWithValue(cmd, "@EditedBy", SqlDbType.VarChar, 100, EvalSqlString(emptyStringIsDbNull: false, addQuotes: true, maybeQuotedString: EditedBy));
+								SqlHelper.AddWithValue(cmd, "@EditedBy", SqlDbType.VarChar, 100, EvalSqlString(allowNull: false, forceUpperCase: true, value: EditedBy));
 								saveChanges = true;
 								first = false;
 							}
@@ -414,7 +414,7 @@ namespace Zenlavo.Model.Common
 							if( Note != _note ) {
 								cmd.CommandText += ( !first ? "," : "" ) + "[Note]=@Note";
 
-								SqlHelper.AddWithValue(cmd, "@Note", SqlDbType.VarChar, 500, EvalSqlString(emptyStringIsDbNull: false, addQuotes: true, maybeQuotedString: Note));
+								SqlHelper.AddWithValue(cmd, "@Note", SqlDbType.VarChar, 500, EvalSqlString(allowNull: false, forceUpperCase: true, value: Note));
 								saveChanges = true;
 								first = false;
 							}
@@ -435,7 +435,7 @@ namespace Zenlavo.Model.Common
 							if( RemarkType != _remarkType ) {
 								cmd.CommandText += ( !first ? "," : "" ) + "[RemarkType]=@RemarkType";
 
-								SqlHelper.AddWithValue(cmd, "@RemarkType", SqlDbType.VarChar, 50, EvalSqlString(emptyStringIsDbNull: false, addQuotes: true, maybeQuotedString: RemarkType));
+								SqlHelper.AddWithValue(cmd, "@RemarkType", SqlDbType.VarChar, 50, EvalSqlString(allowNull: false, forceUpperCase: true, value: RemarkType));
 								saveChanges = true;
 								first = false;
 							}

@@ -665,15 +665,15 @@ namespace Zenlavo.Model.Common
             Level = _level = Utilities.EvalStringIgnoreTab(rs.GetString(20));
             // Dates are stored as integers in these columns and converted by Date.DateFromInt.
             // Writes send a Date parameter back, so the conversion both ways has to agree.
-            BeginDate = _beginDate = Date.DateFromInt(rs.GetInt32(21));
-            EndDate = _endDate = Date.DateFromInt(rs.GetInt32(22));
+            BeginDate = _beginDate = Date.DateFromInt(rs.GetInt32(21), false);
+            EndDate = _endDate = Date.DateFromInt(rs.GetInt32(22), false);
             Spare1 = _spare1 = Utilities.EvalStringIgnoreTab(rs.GetString(23));
             Spare2 = _spare2 = Utilities.EvalStringIgnoreTab(rs.GetString(24));
             DescColor = _descColor = Utilities.EvalStringIgnoreTab(rs.GetString(25));
             ColorSeqNum = _colorSeqNum = rs.GetInt32(26);
             PrjSeqNum = _prjSeqNum = rs.GetInt32(27);
-            DateEntered = _dateEntered = Date.DateFromInt(rs.GetInt32(28));
-            DateModified = _dateModified = Date.DateFromInt(rs.GetInt32(29));
+            DateEntered = _dateEntered = Date.DateFromInt(rs.GetInt32(28), false);
+            DateModified = _dateModified = Date.DateFromInt(rs.GetInt32(29), false);
             EnteredBy = _enteredBy = Utilities.EvalStringIgnoreTab(rs.GetString(30));
             Flags = _flags = rs.GetInt32(31);
             // ProdType is read with GetByte, so the column must be a tinyint. A wider type makes

@@ -551,12 +551,12 @@ namespace Zenlavo.Model.Common
 			// Most date columns are stored as integers and converted by Date.DateFromInt.
 			// Net_Due_Date and Orginal_InvDate are stored as strings and use DateFromString
 			// instead. Keep each conversion matched to its column's storage type.
-			TransDate = _transDate = Date.DateFromInt(rs.GetInt32(3));
+			TransDate = _transDate = Date.DateFromInt(rs.GetInt32(3), false);
 			Control_Num = _control_Num = rs.GetInt32(4);
 			Test_Prod = _test_Prod = Utilities.EvalStringIgnoreTab(rs.GetString(5));
-			Invoice_Date = _invoice_Date = Date.DateFromInt(rs.GetInt32(6));
+			Invoice_Date = _invoice_Date = Date.DateFromInt(rs.GetInt32(6), false);
 			Invoice_Num = _invoice_Num = Utilities.EvalStringIgnoreTab(rs.GetString(7));
-			PurOrder_Date = _purOrder_Date = Date.DateFromInt(rs.GetInt32(8));
+			PurOrder_Date = _purOrder_Date = Date.DateFromInt(rs.GetInt32(8), false);
 			PurOrder_Num = _purOrder_Num = Utilities.EvalStringIgnoreTab(rs.GetString(9));
 			OrderedBy = _orderedBy = Utilities.EvalStringIgnoreTab(rs.GetString(10));
 			Division = _division = Utilities.EvalStringIgnoreTab(rs.GetString(11));
@@ -657,7 +657,7 @@ namespace Zenlavo.Model.Common
 			Terms_Desc = _terms_Desc = Utilities.EvalStringIgnoreTab(rs.GetString(100));
 			Inv_Tot = _inv_Tot = rs.GetDouble(101);
 			Disc_Amt = _disc_Amt = rs.GetDouble(102);
-			Ship_Date = _ship_Date = Date.DateFromInt(rs.GetInt32(103));
+			Ship_Date = _ship_Date = Date.DateFromInt(rs.GetInt32(103), false);
 			Ship_Charge = _ship_Charge = rs.GetDouble(104);
 			Delivery_Charge = _delivery_Charge = rs.GetDouble(105);
 			Fuel_Charge = _fuel_Charge = rs.GetDouble(106);
@@ -681,8 +681,8 @@ namespace Zenlavo.Model.Common
 			Total_Lines = _total_Lines = rs.GetInt32(120);
 			Tot_Paid_Amt = _tot_Paid_Amt = rs.GetDouble(121);
 			Header_Note = _header_Note = Utilities.EvalStringIgnoreTab(rs.GetString(122));
-			Date_Prepared = _date_Prepared = Date.DateFromInt(rs.GetInt32(123));
-			Date_Processed = _date_Processed = Date.DateFromInt(rs.GetInt32(124));
+			Date_Prepared = _date_Prepared = Date.DateFromInt(rs.GetInt32(123), false);
+			Date_Processed = _date_Processed = Date.DateFromInt(rs.GetInt32(124), false);
 			ZENLAVO_Invoice_Num = _zenlaVo_Invoice_Num = Utilities.EvalStringIgnoreTab(rs.GetString(125));
 			ZENLAVO_Supplier = _zenlaVo_Supplier = Utilities.EvalStringIgnoreTab(rs.GetString(126));
 			Original_FileName = _original_FileName = Utilities.EvalStringIgnoreTab(rs.GetString(127));

@@ -321,7 +321,7 @@ namespace Zenlavo.Model.Common
 
 			// Turn on internal events
 
-			AddOnInit(applyPrep: true);
+			AddOnInit(isDefaultConstructor: true);
 		}
 
 		/// <summary>
@@ -438,7 +438,7 @@ namespace Zenlavo.Model.Common
 
 				// Turn on internal events
 
-				AddOnInit(applyPrep: false);
+				AddOnInit(isDefaultConstructor: false);
 			}
 		}
 
@@ -457,7 +457,7 @@ namespace Zenlavo.Model.Common
 
 			// Turn on internal events
 
-			AddOnInit(applyPrep: false);
+			AddOnInit(isDefaultConstructor: false);
 		}
 
 		//	Special method for loading object from Database
@@ -671,7 +671,7 @@ namespace Zenlavo.Model.Common
 
 			// After completing all initialization and null checks Post an additional construction call.
 
-			AddOnInit(applyPrep: false);
+			AddOnInit(isDefaultConstructor: false);
 		}
 
 		// Primary Key(s)

@@ -82,7 +82,7 @@ namespace Zenlavo.Model.Common {
       LastChangedDateTime = _lastChangedDateTime = null;
       // Hook for extensions to adjust state after construction; isInsert tells it whether this is
       // a new record.
-      AddOnInit(isInsert: true);
+      AddOnInit(isDefaultConstructor: true);
     }
 
     /// <summary>
@@ -108,7 +108,7 @@ namespace Zenlavo.Model.Common {
         LastChangedDateTime = _lastChangedDateTime = edc_custprodxfer.LastChangedDateTime;
         // Only runs when a source object is given; with null the object keeps the state the
         // default constructor set, which already ran the insert hook.
-        AddOnInit(isInsert: false);
+        AddOnInit(isDefaultConstructor: false);
       }
     }
 
@@ -118,7 +118,7 @@ namespace Zenlavo.Model.Common {
     /// <param name="rs">Reader to read values from.</param>
     internal EDC_CustProdXfer(SqlDataReader rs) : this() {
       Init(rs);
-      AddOnInit(isInsert: false);
+      AddOnInit(isDefaultConstructor: false);
     }
 
     /// <summary>
@@ -160,7 +160,7 @@ namespace Zenlavo.Model.Common {
         LastChangedDateTime = edc_custprodxfer.LastChangedDateTime;
       }
       // Runs even when the argument is null.
-      AddOnInit(isInsert: false);
+      AddOnInit(isDefaultConstructor: false);
     }
 
 

@@ -253,7 +253,7 @@ namespace Zenlavo.Model.Common
 			IDataValidator dataValidator = null;
 			try
 			{
-				using (SqlCommand cmd = SqlCommand)
+				using (SqlCommand cmd = Database.DbLogon.SqlCommand)
 				{
 					//======
 					//==UPDATE
@@ -451,7 +451,7 @@ namespace Zenlavo.Model.Common
 			bool refreshed = false;
 			try
 			{
-				using (SqlCommand cmd = SqlCommand)
+				using (SqlCommand cmd = Database.DbLogon.SqlCommand)
 				{
 					// This lookup uses the SeqNum property, not the cached value, so it reads
 					// whichever row the object currently points to.
@@ -485,7 +485,7 @@ namespace Zenlavo.Model.Common
 			GL gl = null;
 			try
 			{
-				using (SqlCommand cmd = SqlCommand)
+				using (SqlCommand cmd = Database.DbLogon.SqlCommand)
 				{
 					cmd.CommandText = BASE_QUERY + "WHERE [SeqNum]=@SeqNum";
 					SqlHelper.AddWithValue(cmd, "@SeqNum", SeqNum);
@@ -517,7 +517,7 @@ namespace Zenlavo.Model.Common
 			List<GL> gls = new List<GL>();
 			try
 			{
-				using (SqlCommand cmd = SqlCommand)
+				using (SqlCommand cmd = Database.DbLogon.SqlCommand)
 				{
 					cmd.CommandText = BASE_QUERY + "WHERE ";
 					SqlHelper.AddSqlInClause<int>(cmd, "@Param", "[SeqNum]", SeqNum, false, false);
@@ -570,7 +570,7 @@ namespace Zenlavo.Model.Common
 			IDataValidator dataValidator = null;
 			try
 			{
-				using (SqlCommand cmd = SqlCommand)
+				using (SqlCommand cmd = Database.DbLogon.SqlCommand)
 				{
 					if (!skipValidation)
 					{

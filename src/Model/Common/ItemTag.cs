@@ -316,7 +316,7 @@ namespace Zenlavo.Model.Common
 
                 // Runs only when a source was given. Init-time work that must see the copied
                 // values goes here.
-                AddOnInit();
+                AddOnInit(false);
             }
         }
 
@@ -330,7 +330,7 @@ namespace Zenlavo.Model.Common
             // Init reads from the reader's current row, so the caller must already have called
             // Read and got true.
             Init(rs);
-            AddOnInit();
+            AddOnInit(false);
         }
 
         /// <summary>
@@ -452,7 +452,7 @@ namespace Zenlavo.Model.Common
                 LastChangedDateTime = itemtag.LastChangedDateTime;
             }
             // AddOnInit runs even when the source is null.
-            AddOnInit();
+            AddOnInit(false);
         }
 
         #region Properties

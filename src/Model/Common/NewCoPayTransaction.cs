@@ -55,7 +55,7 @@ namespace Zenlavo.Model.Common
 			InsertedDateTime = _insertedDateTime = null;
 			LastChangedBy = _lastChangedBy = "";
 			LastChangedDateTime = _lastChangedDateTime = null;
-			AddOnInit(doCopyConstructor: true);
+			AddOnInit(isDefaultConstructor: true);
 		}
 
 		/// <summary>
@@ -77,13 +77,13 @@ namespace Zenlavo.Model.Common
 				InsertedDateTime = _insertedDateTime = newcopaytransaction.InsertedDateTime;
 				LastChangedBy = _lastChangedBy = newcopaytransaction.LastChangedBy;
 				LastChangedDateTime = _lastChangedDateTime = newcopaytransaction.LastChangedDateTime;
-				AddOnInit(doCopyConstructor: false);
+				AddOnInit(isDefaultConstructor: false);
 			}
 		}
 
 		internal NewCoPayTransaction(SqlDataReader rs) : this()
 		{
-			Init(rs); AddOnInit(doCopyConstructor: false);
+			Init(rs); AddOnInit(isDefaultConstructor: false);
 		}
 
 		/// <summary>
@@ -117,7 +117,7 @@ namespace Zenlavo.Model.Common
 				LastChangedBy = newcopaytransaction.LastChangedBy;
 				LastChangedDateTime = newcopaytransaction.LastChangedDateTime;
 			}
-			AddOnInit(doCopyConstructor: false);
+			AddOnInit(isDefaultConstructor: false);
 		}
 
 		/// <summary>

@@ -75,7 +75,7 @@ namespace Zenlavo.Model.Common
       LastChangedBy = _lastChangedBy = "";
       LastChangedDateTime = _lastChangedDateTime = null;
 
-      AddOnInit();
+      AddOnInit(true);
     }
 
     /// <summary>

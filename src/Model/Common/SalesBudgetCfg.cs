@@ -208,7 +208,7 @@ namespace Zenlavo.Model.Common {
                             // only changed columns go into the SET list. newSet decides whether a
                             // comma is needed before the next assignment. Audit columns are never
                             // written here.
-                            if (DESCRIPTION != _dESCRIPTION) { cmd.CommandText = cmd.CommandText + (!newSet ? "," : "") + "[DESCRIPTION]=@DESCRIPTION"; SqlHelper.AddWithValue(cmd, "@DESCRIPTION", SqlDbType.VarChar, DESCRIPTION_SIZE, AbstractModel.EvalSqlString(isNullable: false, isTrim: true, DESCRIPTION)); hasSet = true; newSet = false; }
+                            if (DESCRIPTION != _dESCRIPTION) { cmd.CommandText = cmd.CommandText + (!newSet ? "," : "") + "[DESCRIPTION]=@DESCRIPTION"; SqlHelper.AddWithValue(cmd, "@DESCRIPTION", SqlDbType.VarChar, DESCRIPTION_SIZE, AbstractModel.EvalSqlString(allowNull: false, forceUpperCase: true, DESCRIPTION)); hasSet = true; newSet = false; }
                             if (STARTDATE != _sTARTDATE) { cmd.CommandText = cmd.CommandText + (!newSet ? "," : "") + "[STARTDATE]=@STARTDATE"; SqlHelper.AddWithValue(cmd, "@STARTDATE", STARTDATE); hasSet = true; newSet = false; }
                             if (INCLUDEJOBTYPES != _iNCLUDEJOBTYPES) { cmd.CommandText = cmd.CommandText + (!newSet ? "," : "") + "[INCLUDEJOBTYPES]=@INCLUDEJOBTYPES"; SqlHelper.AddWithValue(cmd, "@INCLUDEJOBTYPES", INCLUDEJOBTYPES); hasSet = true; newSet = false; }
                             if (DEFAULT != _dEFAULT) { cmd.CommandText = cmd.CommandText + (!newSet ? "," : "") + "[DEFAULT]=@DEFAULT"; SqlHelper.AddWithValue(cmd, "@DEFAULT", DEFAULT); hasSet = true; newSet = false; }
@@ -257,7 +257,7 @@ namespace Zenlavo.Model.Common {
                                               "VALUES (@DESCRIPTION,@STARTDATE,@INCLUDEJOBTYPES,@DEFAULT)";
                             // Uses the same VarChar length and trimming as the UPDATE path, so
                             // inserted and updated descriptions are stored the same way.
-                            SqlHelper.AddWithValue(cmd, "@DESCRIPTION", SqlDbType.VarChar, DESCRIPTION_SIZE, AbstractModel.EvalSqlString(isNullable: false, isTrim: true, DESCRIPTION));
+                            SqlHelper.AddWithValue(cmd, "@DESCRIPTION", SqlDbType.VarChar, DESCRIPTION_SIZE, AbstractModel.EvalSqlString(allowNull: false, forceUpperCase: true, DESCRIPTION));
                             SqlHelper.AddWithValue(cmd, "@STARTDATE", STARTDATE);
                             SqlHelper.AddWithValue(cmd, "@INCLUDEJOBTYPES", INCLUDEJOBTYPES);
                             SqlHelper.AddWithValue(cmd, "@DEFAULT", DEFAULT);

@@ -72,7 +72,7 @@ namespace Zenlavo.Model.Common{
 				InsertedDateTime = _insertedDateTime = seamsealer.InsertedDateTime;
 				LastChangedBy = _lastChangedBy = seamsealer.LastChangedBy;
 				LastChangedDateTime = _lastChangedDateTime = seamsealer.LastChangedDateTime;
-				AddOnInit();
+				AddOnInit(false);
       }
 
     }
@@ -83,7 +83,7 @@ namespace Zenlavo.Model.Common{
   */
     internal SeamSealer( SqlDataReader rs ) : this() {
       Init( rs );
-			AddOnInit();
+			AddOnInit(false);
     }
 		
 		private void Init( SqlDataReader rs ) {
@@ -109,7 +109,7 @@ namespace Zenlavo.Model.Common{
 				LastChangedBy = seamsealer.LastChangedBy;
 				LastChangedDateTime = seamsealer.LastChangedDateTime;
       }
-			AddOnInit();
+			AddOnInit(false);
 		}
 
 

@@ -385,14 +385,14 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (isFirstField ? "" : ",") + "[State]=@State";
                                 // With emptyAsNull set, an empty string is sent as NULL instead of
                                 // ''. Insert does the same.
-                                SqlHelper.AddWithValue(cmd, "@State", SqlDbType.VarChar, TaxFormStateID.STATE_SIZE, EvalSqlString(displayEmptyAsNull: false, emptyAsNull: true, stringToCheck: State));
+                                SqlHelper.AddWithValue(cmd, "@State", SqlDbType.VarChar, TaxFormStateID.STATE_SIZE, EvalSqlString(allowNull: false, forceUpperCase: true, value: State));
                                 updateRequired = true;
                                 isFirstField = false;
                             }
                             if (Id != _id)
                             {
                                 cmd.CommandText += (isFirstField ? "" : ",") + "[Id]=@Id";
-                                SqlHelper.AddWithValue(cmd, "@Id", SqlDbType.VarChar, TaxFormStateID.ID_SIZE, EvalSqlString(displayEmptyAsNull: false, emptyAsNull: true, stringToCheck: Id));
+                                SqlHelper.AddWithValue(cmd, "@Id", SqlDbType.VarChar, TaxFormStateID.ID_SIZE, EvalSqlString(allowNull: false, forceUpperCase: true, value: Id));
                                 updateRequired = true;
                                 isFirstField = false;
                             }
@@ -460,8 +460,8 @@ namespace Zenlavo.Model.Common
                             // column, and the audit columns are left for the database to fill.
                             cmd.CommandText = "INSERT INTO [dbo].[TaxFormStateID] ([State],[Id],[Post1099]) VALUES (@State,@Id,@Post1099)";
 
-                            SqlHelper.AddWithValue(cmd, "@State", SqlDbType.VarChar, TaxFormStateID.STATE_SIZE, EvalSqlString(displayEmptyAsNull: false, emptyAsNull: true, stringToCheck: State));
-                            SqlHelper.AddWithValue(cmd, "@Id", SqlDbType.VarChar, TaxFormStateID.ID_SIZE, EvalSqlString(displayEmptyAsNull: false, emptyAsNull: true, stringToCheck: Id));
+                            SqlHelper.AddWithValue(cmd, "@State", SqlDbType.VarChar, TaxFormStateID.STATE_SIZE, EvalSqlString(allowNull: false, forceUpperCase: true, value: State));
+                            SqlHelper.AddWithValue(cmd, "@Id", SqlDbType.VarChar, TaxFormStateID.ID_SIZE, EvalSqlString(allowNull: false, forceUpperCase: true, value: Id));
                             SqlHelper.AddWithValue(cmd, "@Post1099", Post1099);
 
                             var response = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);

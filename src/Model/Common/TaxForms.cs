@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Zenlavo.Database;
 using static Zenlavo.Database.DbLogon;
 using Zenlavo.Utility;
 using Zenlavo.BusinessLogic.Payroll;
 using Zenlavo.BusinessLogic.Payroll.TaxFormGeneration;
 using System.Xml.Serialization;
-using Zenlavo.Database.DbLogon.StructuredQuery;
 using Zenlavo.Model.Flags;
 using Zenlavo.Model.Find;
 using Zenlavo.Model.Types;

@@ -69,7 +69,7 @@ namespace Zenlavo.Model.Common
 
 			// Called after all fields are set so that any extra initialisation sees the final
 			// values.
-			AddOnInit();
+			AddOnInit(true);
 		}
 
 		/// <summary>

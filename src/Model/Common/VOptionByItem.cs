@@ -382,7 +382,7 @@ namespace Zenlavo.Model.Common
 			{ DateTime? DateTimeTemp = null; LastChangedDateTime = _lastChangedDateTime = DateTimeTemp; }
 			 
 			// invoke ModelBase OnInit process
-			this.AddOnInit(suppressChangeMarking: true); 
+			this.AddOnInit(isDefaultConstructor: true); 
 		}
 		
 		/// <summary>
@@ -516,7 +516,7 @@ namespace Zenlavo.Model.Common
 				LastChangedDateTime = _lastChangedDateTime = voptionbyitem.LastChangedDateTime;
 				 
 				// invoke ModelBase OnInit process
-				this.AddOnInit(suppressChangeMarking: false); 
+				this.AddOnInit(isDefaultConstructor: false); 
 			}
 		}
 		
@@ -528,7 +528,7 @@ namespace Zenlavo.Model.Common
 			Init(rs);
 			 
 			// invoke ModelBase OnInit process
-			this.AddOnInit(suppressChangeMarking: false);
+			this.AddOnInit(isDefaultConstructor: false);
 		}
 		
 		/// <summary>
@@ -779,7 +779,7 @@ namespace Zenlavo.Model.Common
 			}
 			 
 			// invoke ModelBase OnInit process
-			this.AddOnInit(suppressChangeMarking: false);
+			this.AddOnInit(isDefaultConstructor: false);
 		}
 
 		#region Attributes and Table Definition

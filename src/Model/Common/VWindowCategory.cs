@@ -362,7 +362,7 @@ namespace Zenlavo.Model.Common
                                 command.CommandText += (prependComma ? "" : ",") + "[UnusedString]=@UnusedString";
                                 // The parameter is typed as Char of length 1. OEPrtcptnProduct
                                 // below uses VarChar 80, matching OEPRTCPTNPRODUCT_SIZE.
-                                Zenlavo.Utility.SqlHelper.AddWithValue(command, "@UnusedString", System.Data.SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(blankToNull: false, includeQuotes: true, source: UnusedString));
+                                Zenlavo.Utility.SqlHelper.AddWithValue(command, "@UnusedString", System.Data.SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(allowNull: false, forceUpperCase: true, value: UnusedString));
                                 foundDifference = true;
                                 prependComma = false;
                             }
@@ -383,7 +383,7 @@ namespace Zenlavo.Model.Common
                             if (OEPrtcptnProduct != _oEPrtcptnProduct)
                             {
                                 command.CommandText += (prependComma ? "" : ",") + "[OEPrtcptnProduct]=@OEPrtcptnProduct";
-                                Zenlavo.Utility.SqlHelper.AddWithValue(command, "@OEPrtcptnProduct", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(blankToNull: false, includeQuotes: true, source: OEPrtcptnProduct));
+                                Zenlavo.Utility.SqlHelper.AddWithValue(command, "@OEPrtcptnProduct", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(allowNull: false, forceUpperCase: true, value: OEPrtcptnProduct));
                                 foundDifference = true;
                                 prependComma = false;
                             }
@@ -447,10 +447,10 @@ namespace Zenlavo.Model.Common
                             Utility.SqlHelper.AddWithValue(command, "@ZENLAVOProductID", ZENLAVOProductID);
                             Utility.SqlHelper.AddWithValue(command, "@AddtlCostPerWin", AddtlCostPerWin);
                             Utility.SqlHelper.AddWithValue(command, "@EstInstallDate", EstInstallDate);
-                            Zenlavo.Utility.SqlHelper.AddWithValue(command, "@UnusedString", System.Data.SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(blankToNull: false, includeQuotes: true, source: UnusedString));
+                            Zenlavo.Utility.SqlHelper.AddWithValue(command, "@UnusedString", System.Data.SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(allowNull: false, forceUpperCase: true, value: UnusedString));
                             Utility.SqlHelper.AddWithValue(command, "@OEPrtcptn", OEPrtcptn);
                             Utility.SqlHelper.AddWithValue(command, "@OEPrtcptnRFMSID", OEPrtcptnRFMSID);
-                            Zenlavo.Utility.SqlHelper.AddWithValue(command, "@OEPrtcptnProduct", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(blankToNull: false, includeQuotes: true, source: OEPrtcptnProduct));
+                            Zenlavo.Utility.SqlHelper.AddWithValue(command, "@OEPrtcptnProduct", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(allowNull: false, forceUpperCase: true, value: OEPrtcptnProduct));
                             var sr = Utility.SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(command);
                             r.AddResult("Save", sr);
                             if (!sr.IsError)

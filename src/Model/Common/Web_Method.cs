@@ -77,7 +77,7 @@ namespace Zenlavo.Model.Common
             InsertedDateTime = _insertedDateTime = null;
             LastChangedBy = _lastChangedBy = "";
             LastChangedDateTime = _lastChangedDateTime = null;
-            AddOnInit();
+            AddOnInit(true);
         }
 
         public Web_Method(Web_Method web_method, bool clearPrimaryKey = true) : this()

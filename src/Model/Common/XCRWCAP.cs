@@ -236,21 +236,21 @@ namespace Zenlavo.Model.Common
 							if (CrewName != _crewName)
 							{
 								cmd.CommandText += (started ? "" : ",") + @"[CrewName]=@CrewName";
-								SqlHelper.AddWithValue(cmd, "@CrewName", SqlDbType.Char, 30, AbstractBaseModel.EvalSqlString(nullsAsEmpty: false, quoteString: true, data: CrewName));
+								SqlHelper.AddWithValue(cmd, "@CrewName", SqlDbType.Char, 30, AbstractBaseModel.EvalSqlString(allowNull: false, forceUpperCase: true, value: CrewName));
 								hasChanges = true;
 								started = false;
 							}
 							if (MaterialType != _materialType)
 							{
 								cmd.CommandText += (started ? "" : ",") + @"[MaterialType]=@MaterialType";
-								SqlHelper.AddWithValue(cmd, "@MaterialType", SqlDbType.Char, 30, AbstractBaseModel.EvalSqlString(nullsAsEmpty: false, quoteString: true, data: MaterialType));
+								SqlHelper.AddWithValue(cmd, "@MaterialType", SqlDbType.Char, 30, AbstractBaseModel.EvalSqlString(allowNull: false, forceUpperCase: true, value: MaterialType));
 								hasChanges = true;
 								started = false;
 							}
 							if (SkillLevel != _skillLevel)
 							{
 								cmd.CommandText += (started ? "" : ",") + @"[SkillLevel]=@SkillLevel";
-								SqlHelper.AddWithValue(cmd, "@SkillLevel", SqlDbType.Char, 30, AbstractBaseModel.EvalSqlString(nullsAsEmpty: false, quoteString: true, data: SkillLevel));
+								SqlHelper.AddWithValue(cmd, "@SkillLevel", SqlDbType.Char, 30, AbstractBaseModel.EvalSqlString(allowNull: false, forceUpperCase: true, value: SkillLevel));
 								hasChanges = true;
 								started = false;
 							}
@@ -271,7 +271,7 @@ namespace Zenlavo.Model.Common
 							if (Unused != _unused)
 							{
 								cmd.CommandText += (started ? "" : ",") + @"[Unused]=@Unused";
-								SqlHelper.AddWithValue(cmd, "@Unused", SqlDbType.VarChar, 19, AbstractBaseModel.EvalSqlString(nullsAsEmpty: false, quoteString: true, data: Unused));
+								SqlHelper.AddWithValue(cmd, "@Unused", SqlDbType.VarChar, 19, AbstractBaseModel.EvalSqlString(allowNull: false, forceUpperCase: true, value: Unused));
 								hasChanges = true;
 								started = false;
 							}
@@ -317,12 +317,12 @@ namespace Zenlavo.Model.Common
 							// Audit columns are left out of the insert. Their values reach this
 							// object only through the Refresh that follows.
 							cmd.CommandText = @"INSERT INTO [dbo].[XCRWCAP] ([CrewName],[MaterialType],[SkillLevel],[DailyLimit],[DailyJobs],[Unused]) VALUES (@CrewName,@MaterialType,@SkillLevel,@DailyLimit,@DailyJobs,@Unused)";
-							SqlHelper.AddWithValue(cmd, "@CrewName", SqlDbType.Char, 30, AbstractBaseModel.EvalSqlString(nullsAsEmpty: false, quoteString: true, data: CrewName));
-							SqlHelper.AddWithValue(cmd, "@MaterialType", SqlDbType.Char, 30, AbstractBaseModel.EvalSqlString(nullsAsEmpty: false, quoteString: true, data: MaterialType));
-							SqlHelper.AddWithValue(cmd, "@SkillLevel", SqlDbType.Char, 30, AbstractBaseModel.EvalSqlString(nullsAsEmpty: false, quoteString: true, data: SkillLevel));
+							SqlHelper.AddWithValue(cmd, "@CrewName", SqlDbType.Char, 30, AbstractBaseModel.EvalSqlString(allowNull: false, forceUpperCase: true, value: CrewName));
+							SqlHelper.AddWithValue(cmd, "@MaterialType", SqlDbType.Char, 30, AbstractBaseModel.EvalSqlString(allowNull: false, forceUpperCase: true, value: MaterialType));
+							SqlHelper.AddWithValue(cmd, "@SkillLevel", SqlDbType.Char, 30, AbstractBaseModel.EvalSqlString(allowNull: false, forceUpperCase: true, value: SkillLevel));
 							SqlHelper.AddWithValue(cmd, "@DailyLimit", DailyLimit);
 							SqlHelper.AddWithValue(cmd, "@DailyJobs", DailyJobs);
-							SqlHelper.AddWithValue(cmd, "@Unused", SqlDbType.VarChar, 19, AbstractBaseModel.EvalSqlString(nullsAsEmpty: false, quoteString: true, data: Unused));
+							SqlHelper.AddWithValue(cmd, "@Unused", SqlDbType.VarChar, 19, AbstractBaseModel.EvalSqlString(allowNull: false, forceUpperCase: true, value: Unused));
 
 							var response = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
 							resultList.AddResult("Save", response);

@@ -560,7 +560,7 @@ namespace Zenlavo.Model.Common
                 InsertedDateTime = _insertedDateTime = xdptcap2.InsertedDateTime;
                 LastChangedBy = _lastChangedBy = xdptcap2.LastChangedBy;
                 LastChangedDateTime = _lastChangedDateTime = xdptcap2.LastChangedDateTime;
-                AddOnInit();
+                AddOnInit(false);
             }
         }
 
@@ -574,7 +574,7 @@ namespace Zenlavo.Model.Common
             // Init sets both properties and cache from the reader, so a freshly read record has no
             // pending changes.
             Init(rs);
-            AddOnInit();
+            AddOnInit(false);
         }
 
         /// <summary>
@@ -659,7 +659,7 @@ namespace Zenlavo.Model.Common
                 LastChangedDateTime = xdptcap2.LastChangedDateTime;
             }
             // AddOnInit is called even when the source is null.
-            AddOnInit();
+            AddOnInit(false);
         }
 
         #region Fields and Properties

@@ -162,7 +162,7 @@ namespace Zenlavo.Model.Common
                 this.LastChangedDateTime = this._lastChangedDateTime = xmattype.LastChangedDateTime;
                 if (!clearPrimaryKey)
                     this.SeqNum = this._seqNum = xmattype.SeqNum;
-                AddOnInit();
+                AddOnInit(false);
             }
         }
 
@@ -173,7 +173,7 @@ namespace Zenlavo.Model.Common
         internal XMATTYPE(SqlDataReader rs) : this()
         {
             Init(rs);
-            AddOnInit();
+            AddOnInit(false);
         }
 
         /// <summary>
@@ -214,7 +214,7 @@ namespace Zenlavo.Model.Common
                 this.LastChangedDateTime = xmattype.LastChangedDateTime;
             }
             // This runs even when the argument is null.
-            AddOnInit();
+            AddOnInit(false);
         }
         #endregion
 

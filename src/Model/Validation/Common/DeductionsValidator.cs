@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Zenlavo.BusinessLogic;
-using static Zenlavo.Database.DbLogon;
 using Zenlavo.Model;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Flags;

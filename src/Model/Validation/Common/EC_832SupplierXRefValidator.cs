@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using static Zenlavo.Database.DbLogon;
 using Zenlavo.Model;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Validation;

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Zenlavo.BusinessLogic;
 using Zenlavo.BusinessLogic.Products;
-using static Zenlavo.Database.DbLogon;
+using Zenlavo.Database;
 using Zenlavo.Model;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Flags;

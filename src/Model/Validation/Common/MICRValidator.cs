@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Zenlavo.BusinessLogic;
-using static Zenlavo.Database.DbLogon;
+using Zenlavo.Database;
 using Zenlavo.Model;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Flags;

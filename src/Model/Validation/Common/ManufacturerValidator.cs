@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using static Zenlavo.Database.DbLogon;
+using Zenlavo.Database;
 using Zenlavo.Model;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Validation;

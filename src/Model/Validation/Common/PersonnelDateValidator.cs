@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using static Zenlavo.Database.DbLogon;
 using Zenlavo.Model;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Validation;
