@@ -12,7 +12,7 @@ using Zenlavo.Utility;
 
 namespace Zenlavo.Model.Common
 {
-    public class CustLine : Zenlavo.Model.Common.AbstractModel, Zenlavo.Model.Common.Comments.ICommentRecSeqnumProvider, Zenlavo.Model.Common.Attachments.IAttachmentParameterProvider
+    public class CustLine : AbstractModel, ICommentRecSeqnumProvider, Zenlavo.Model.Common.Attachments.IAttachmentParameterProvider
     {
                                   
         #region Logger

@@ -318,7 +318,7 @@ namespace Zenlavo.Model.Common
                 {
                         if (ExistsInDatabase)
                     {
-                        oResponseList = new AbstractModel.OperationResponseList(ModelOperation.Update, skipValidation, this);
+                        oResponseList = new OperationResponseList(ModelOperation.Update, skipValidation, this);
                         PreSave(oResponseList, skipValidation);
                         if (!skipValidation)
                         {
@@ -445,7 +445,7 @@ namespace Zenlavo.Model.Common
                     else
                     {
 
-                        oResponseList = new AbstractModel.OperationResponseList(ModelOperation.Insert, skipValidation, this);
+                        oResponseList = new OperationResponseList(ModelOperation.Insert, skipValidation, this);
                         PreSave(oResponseList, skipValidation);
                         if (!skipValidation)
                         {

@@ -251,7 +251,7 @@ namespace Zenlavo.Model.Common
 					
 					if (ExistsInDatabase)
 					{
-						operationResponseList = new OperationResponseList(ModelOperation.Update,skipValidation: skipValidation, parent: this);
+						operationResponseList = new OperationResponseList(ModelOperation.Update,skipValidation: skipValidation, model: this);
 						PreSave(operationResponseList, skipValidation);
 						if (!skipValidation)
 						{ 
@@ -322,7 +322,7 @@ namespace Zenlavo.Model.Common
 					}
 					else
 					{
-						operationResponseList = new OperationResponseList(ModelOperation.Insert,skipValidation: skipValidation, parent: this);
+						operationResponseList = new OperationResponseList(ModelOperation.Insert,skipValidation: skipValidation, model: this);
 						PreSave(operationResponseList, skipValidation);
 						if (!skipValidation)
 						{ 
@@ -479,7 +479,7 @@ namespace Zenlavo.Model.Common
 		[System.Diagnostics.DebuggerStepThrough]
 		public override OperationResponseList Delete(bool skipValidation = false)
 		{
-			OperationResponseList operationResponseList = new OperationResponseList(ModelOperation.Delete,skipValidation: skipValidation, parent: this);
+			OperationResponseList operationResponseList = new OperationResponseList(ModelOperation.Delete,skipValidation: skipValidation, model: this);
 			Model.Validation.IDataValidator dataValidator = null;
 			// With SeqNum 0 nothing is deleted, and the returned list holds no result.
 			if (SeqNum != 0)

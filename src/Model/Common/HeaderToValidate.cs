@@ -149,7 +149,7 @@ namespace Zenlavo.Model.Common
 			if (this.SeqNum.ToString().Trim().Length > 0) {
 				friendlyId = this.SeqNum.ToString();
 			} else {
-				friendlyId = base.DefaultFriendlyIdentity;
+				friendlyId = "";
 			}
 			return friendlyId;
 		}}

@@ -333,7 +333,7 @@ namespace Zenlavo.Model.Common
                         if (!skipValidation)
                         {
                             validator = GetDataValidator();
-                            operation.Validation = validator.Validate(operation.OpType);
+                            operation.Validation = validator.Validate(operation.Operation);
                         }
                         if (!operation.IsError)
                         {
@@ -550,7 +550,7 @@ namespace Zenlavo.Model.Common
                         if (!skipValidation)
                         {
                             validator = GetDataValidator();
-                            operation.Validation = validator.Validate(operation.OpType);
+                            operation.Validation = validator.Validate(operation.Operation);
                         }
                         if (!operation.IsError)
                         {             
@@ -761,7 +761,7 @@ namespace Zenlavo.Model.Common
                     if (!skipValidation)
                     {
                         validator = GetDataValidator();
-                        operation.Validation = validator.Validate(operation.OpType);
+                        operation.Validation = validator.Validate(operation.Operation);
                     }
                     if (!operation.IsError)
                     { 

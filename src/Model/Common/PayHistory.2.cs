@@ -437,7 +437,7 @@ namespace Zenlavo.Model.Common{
                               0,
                               percentageTaxRateAmounts[i],
                               "C",
-                              AccountCode.Get(ChtActs.Get(percentageTaxRateAccountCodes[i]).ActCode).ActCode,
+                              AccountCode.Get(ChtActs.Get(percentageTaxRateAccountCodes[i]).ActCode, false).ActCode,
                               journalBatch,
                               earningsAmounts,
                               earningsStores);
@@ -513,7 +513,7 @@ namespace Zenlavo.Model.Common{
                                 String employeeName = miscellaneousDeductionDescriptions[taxIndex].Replace("A/R-", "");
                                 // The header lock on the name is taken before the payroll receipt
                                 // is read and its reversal saved.
-                                LockEntry lockEntry = DbLogon.RecordLocking.Lock(LockType.Header, employeeName).LockEntry;
+                                LockEntry lockEntry = DbLogon.RecordLocking.Lock(LockType.Header, employeeName, null, null).LockEntry;
                                 if (lockEntry != null)
                                 {
                                     Receipt referenceReceipt = Receipt.GetPayrollReceipt(employeeName, check.Date, miscellaneousDeductionAmounts[taxIndex]);
@@ -576,7 +576,7 @@ namespace Zenlavo.Model.Common{
                             y = GetForVoid(this.SeqNum,
                                                     "G",
                                                     earningsStates[i],
-                                                    AccountCode.Get(earningsAccountCodes[i]).ActCode,
+                                                    AccountCode.Get(earningsAccountCodes[i], false).ActCode,
                                                     earningsSubAccountCodes[i]);
                             if (y != null && y.Amount != null)
                             {
@@ -617,7 +617,7 @@ namespace Zenlavo.Model.Common{
                             {
                                 // Percentage tax YTD rows use type "P", an empty state and the
                                 // sub-account from PayHistMulti.
-                                y = GetForVoid(this.SeqNum, "P", "", AccountCode.Get(percentageTaxRateAccountCodes[i]).ActCode, percentageTaxRateSubAccountCodes[i]);
+                                y = GetForVoid(this.SeqNum, "P", "", AccountCode.Get(percentageTaxRateAccountCodes[i], false).ActCode, percentageTaxRateSubAccountCodes[i]);
                                 if (y != null && y.Amount != null)
                                 {
                                     y.Amount = MathHelper.Round((double)y.Amount - percentageTaxRateAmounts[i]);
@@ -632,7 +632,7 @@ namespace Zenlavo.Model.Common{
                             if (miscellaneousDeductionAmounts[i] != 0)
                             {
                                 // Deduction YTD rows use type "D" and an empty state.
-                                y = GetForVoid(this.SeqNum, "D", "", AccountCode.Get(miscellaneousDeductionAccountCodes[i]).ActCode, miscellaneousDeductionSubAccountCodes[i]);
+                                y = GetForVoid(this.SeqNum, "D", "", AccountCode.Get(miscellaneousDeductionAccountCodes[i], false).ActCode, miscellaneousDeductionSubAccountCodes[i]);
                                 if (y != null && y.Amount != null)
                                 {
                                     y.Amount = MathHelper.Round((double)y.Amount - miscellaneousDeductionAmounts[i]);

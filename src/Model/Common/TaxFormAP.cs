@@ -294,7 +294,7 @@ namespace Zenlavo.Model.Common
         /// </summary>
         public static OperationResponseList Generate(GenerateTaxFormAPFind find)
         {
-            OperationResponseList toReturn = new OperationResponseList(ModelOperation.Save);
+            OperationResponseList toReturn = new OperationResponseList(ModelOperation.Save, false, TABLE);
             //Delete current temp-taxform
             //Delete n Recreate
             using (var cmd = Zenlavo.Database.DbLogon.SqlCommand)

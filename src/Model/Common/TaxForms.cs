@@ -23,7 +23,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public static OperationResponseList Generate(GenerateTaxFormFind find)
     {
-      OperationResponseList operationResponseList = new OperationResponseList(ModelOperation.Save, false);
+      OperationResponseList operationResponseList = new OperationResponseList(ModelOperation.Save, false, TABLE);
 
       // Both dates must fall inside find.TaxYear and the range must not run backwards. For
       // example, a TaxYear of 2023 with BeginDate 2022-12-15 is rejected here before any forms are
@@ -139,7 +139,7 @@ namespace Zenlavo.Model.Common
                   TaxForms taxForms = new TaxForms();
 
                   List<TaxForms> formsInDatabase = TaxForms.List(tfFind);
-                  OperationResponseList resultList = new OperationResponseList(ModelOperation.Save, false);
+                  OperationResponseList resultList = new OperationResponseList(ModelOperation.Save, false, TABLE);
 
                   if (formsInDatabase != null)
                   {

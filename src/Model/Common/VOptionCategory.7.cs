@@ -13,7 +13,7 @@ namespace Zenlavo.Model.Common
     /// a public property and a matching underscore field, and Save compares the two to decide which
     /// columns to write.
     /// </summary>
-    public class VOptionCategory : AbstractModel
+    public partial class VOptionCategory : AbstractModel
     {
         #region Save Functions
         /// <summary>

@@ -456,5 +456,77 @@ namespace Zenlavo.Model.Common
 			+ "[VOptionSpec].[LastChangedDateTime],"
 			+ "[VOptionSpec].[SelectedCost]"
 			+ " FROM [dbo].[VOptionSpec] WITH(NOLOCK) ";
+		public override bool Refresh()
+		{
+			bool refreshed = false;
+			try
+			{
+				using (System.Data.SqlClient.SqlCommand command = Zenlavo.Database.DbLogon.SqlCommand)
+				{
+					command.CommandText = BASE_QUERY + "WHERE [OptionSpecID]=@OptionSpecID";
+					Zenlavo.Utility.SqlHelper.AddWithValue(command, "@OptionSpecID", OptionSpecID);
+					using (System.Data.SqlClient.SqlDataReader rs = command.ExecuteReader())
+					{
+						if (rs.Read())
+						{
+							Init(rs);
+							refreshed = true;
+						}
+					}
+				}
+			}
+			catch (System.Exception e)
+			{
+				LOG.Error(e);
+				refreshed = false;
+			}
+			return refreshed;
 		}
+
+		/// <summary>
+		/// Returns null both when no row has this key and when the query fails.
+		/// </summary>
+		public static VOptionSpec Get(int optionSpecID)
+		{
+			VOptionSpec m = new VOptionSpec() { OptionSpecID = optionSpecID };
+			return m.Refresh() ? m : null;
+		}
+
+		public override OperationResponseList Delete(bool skipValidation = false)
+		{
+			OperationResponseList operationResponse = new OperationResponseList(ModelOperation.Delete, skipValidation, this);
+			try
+			{
+				using (System.Data.SqlClient.SqlCommand command = Zenlavo.Database.DbLogon.SqlCommand)
+				{
+					if (!skipValidation)
+					{
+						operationResponse.Validation = GetDataValidator().Validate(ModelOperation.Delete);
+					}
+					if (!operationResponse.IsError)
+					{
+						command.CommandText = "DELETE FROM [dbo].[VOptionSpec] WHERE [OptionSpecID]=@OptionSpecID";
+						Zenlavo.Utility.SqlHelper.AddWithValue(command, "@OptionSpecID", OptionSpecID);
+						Zenlavo.Utility.SqlResponse sqlResponse = Zenlavo.Utility.SqlHelper.ExecuteDeleteWithErrorReporting(command);
+						operationResponse.AddResult("Delete", sqlResponse);
+						PostDelete(operationResponse);
+						if (!sqlResponse.IsError)
+						{
+							this.OptionSpecID = this._optionSpecID = 0;
+							this.InsertedBy = this._insertedBy = "";
+							this.InsertedDateTime = this._insertedDateTime = null;
+							this.LastChangedBy = this._lastChangedBy = "";
+							this.LastChangedDateTime = this._lastChangedDateTime = null;
+						}
+					}
+				}
+			}
+			catch (System.Exception e)
+			{
+				LOG.Error(e);
+				operationResponse.AddResult("Delete", e);
+			}
+			return operationResponse;
+		}
+	}
 }

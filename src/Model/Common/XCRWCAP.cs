@@ -218,7 +218,7 @@ namespace Zenlavo.Model.Common
 					if (this.ExistsInDatabase)
 					{
 						resultList = new OperationResponseList(ModelOperation.Update, skipValidation, this);
-						PreSave(resultList: resultList, skipValidation: skipValidation);
+						PreSave(operationResponseList: resultList, skipValidation: skipValidation);
 						if (!skipValidation)
 						{
 							validator = GetDataValidator();
@@ -300,13 +300,13 @@ namespace Zenlavo.Model.Common
 									Refresh();
 								}
 							}
-							PostSave(resultList: resultList, skipValidation: skipValidation);
+							PostSave(operationResponseList: resultList, skipValidation: skipValidation);
 						}
 					}
 					else
 					{
 						resultList = new OperationResponseList(ModelOperation.Insert, skipValidation, this);
-						PreSave(resultList: resultList, skipValidation: skipValidation);
+						PreSave(operationResponseList: resultList, skipValidation: skipValidation);
 						if (!skipValidation)
 						{
 							validator = GetDataValidator();
@@ -333,7 +333,7 @@ namespace Zenlavo.Model.Common
 								CrewCapID = response.Identity;
 								Refresh();
 							}
-							PostSave(resultList: resultList, skipValidation: skipValidation);
+							PostSave(operationResponseList: resultList, skipValidation: skipValidation);
 						}
 					}
 				}

@@ -10,5 +10,7 @@ namespace Zenlavo.Model.Flags {
         Void,
         PaidOnline,
         Transfer,
+        Online = PaidOnline,
+        Open = Check,
     }
 }

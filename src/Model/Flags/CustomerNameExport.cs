@@ -5,5 +5,6 @@ namespace Zenlavo.Model.Flags {
     public enum CustomerNameExport {
         Individual,
         Business,
+        Company = Business,
     }
 }

@@ -9,7 +9,7 @@ namespace Zenlavo.Model.Flags {
         /// Null, blank or "I" in any case reads as Individual; any other non-blank text reads as
         /// Business.
         /// </summary>
-        public static CustomerNameExport FromDatabaseString(string databaseString) {
+        public static CustomerNameExport FromDatabaseString(this string databaseString) {
             if (string.IsNullOrWhiteSpace(databaseString) || databaseString.Equals("I", System.StringComparison.CurrentCultureIgnoreCase)) {
                 return CustomerNameExport.Individual;
             }

@@ -12,7 +12,7 @@ namespace Zenlavo.Model.Flags
         /// </summary>
         /// <param name="employeePayType">EmployeePayType.Salary, EmployeePayType.SalaryAndCommissioned, etc.</param>
         /// <returns></returns>
-        public static string EmployeePayTypeToString(EmployeePayType employeePayType)
+        public static string EmployeePayTypeToString(this EmployeePayType employeePayType)
         {
             string retVal = "";
             switch (employeePayType)
@@ -47,7 +47,7 @@ namespace Zenlavo.Model.Flags
         /// </summary>
         /// <param name="payType">3 (Hourly), 1 (Salary), etc.</param>
         /// <returns></returns>
-        public static EmployeePayType StringToEmployeePayType(string payType)
+        public static EmployeePayType StringToEmployeePayType(this string payType)
         {
             // This accepts both the one-character stored codes and the display captions written by
             // EmployeePayTypeDisplayString, so values from either source decode. Matching is exact
@@ -94,7 +94,7 @@ namespace Zenlavo.Model.Flags
         /// </summary>
         /// <param name="employeePayType"></param>
         /// <returns></returns>
-        public static string EmployeePayTypeDisplayString(EmployeePayType employeePayType)
+        public static string EmployeePayTypeDisplayString(this EmployeePayType employeePayType)
         {
             // These captions must stay identical to the caption cases in StringToEmployeePayType,
             // or a selected caption will decode as Unknown.

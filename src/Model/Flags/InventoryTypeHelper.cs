@@ -38,7 +38,7 @@ namespace Zenlavo.Model.Flags
         /// </summary>
         /// <param name="invType"></param>
         /// <returns></returns>
-        public static InventoryType ToInvType(string invType)
+        public static InventoryType ToInvType(this string invType)
         {
             InventoryType retVal = InventoryType.Unknown;
             // Matching is exact and case-sensitive, so "r" or "R " gives Unknown. A null argument

@@ -6,6 +6,7 @@ namespace Zenlavo.Model.Flags {
     public enum InvoiceChargeGrouping {
         GroupWithFreight,
         SeperateAccountCode,
-        Unknown
+        Unknown,
+        ICG_Discount
     }
 }

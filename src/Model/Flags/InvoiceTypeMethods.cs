@@ -9,7 +9,7 @@ namespace Zenlavo.Model.Flags
         /// " case and instead keep the OriginalInvoice default. Unlisted codes also give
         /// OriginalInvoice.
         /// </summary>
-        public static InvoiceType GetInvoiceType(string invoiceType)
+        public static InvoiceType GetInvoiceType(this string invoiceType)
         {
             InvoiceType result = InvoiceType.OriginalInvoice;
             invoiceType = invoiceType == null ? "" : invoiceType.ToUpper().Trim();

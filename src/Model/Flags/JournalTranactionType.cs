@@ -3,6 +3,7 @@ namespace Zenlavo.Model.Flags {
         Unknown,
         Debit,
         Credit,
-        DebitandCredit
+        DebitandCredit,
+        Null = Unknown
     }
 }

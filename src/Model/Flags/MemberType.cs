@@ -6,5 +6,7 @@ namespace Zenlavo.Model.Flags {
         Main,
         Branch,
         Standalone,
+        None,
+        End_User = Branch,
     }
 }

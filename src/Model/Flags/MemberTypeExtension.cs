@@ -14,7 +14,7 @@ namespace Zenlavo.Model.Flags {
                 systemConfiguration = DbLogon.SystemConfiguration;
             }
 
-            if (systemConfiguration.CommonSettings.UseSolraTec != UseSolraTec.NA) {
+            if (systemConfiguration.CommonSettings.UseSolraTec != SolraTec.DoNotUse) {
                 if(memberType == MemberType.Main) {
                     result = "Member";
                 }
@@ -77,7 +77,7 @@ namespace Zenlavo.Model.Flags {
             }
             switch (memberType) {
                 case MemberType.Main:
-                    if (systemConfiguration.CommonSettings.UseSolraTec != UseSolraTec.NA) {
+                    if (systemConfiguration.CommonSettings.UseSolraTec != SolraTec.DoNotUse) {
                         result = "Member";
                     }
                     else if (systemConfiguration.CommonSettings.FloorClubAvailable) {
@@ -91,7 +91,7 @@ namespace Zenlavo.Model.Flags {
                     }
                     break;
                 case MemberType.Branch:
-                    if (systemConfiguration.CommonSettings.UseSolraTec != UseSolraTec.NA) {
+                    if (systemConfiguration.CommonSettings.UseSolraTec != SolraTec.DoNotUse) {
                         result = "Client";
                     }
                     else if (systemConfiguration.CommonSettings.FloorClubAvailable) {
@@ -105,7 +105,7 @@ namespace Zenlavo.Model.Flags {
                     }
                     break;
                 case MemberType.Standalone:
-                    if (systemConfiguration.CommonSettings.UseSolraTec != UseSolraTec.NA) {
+                    if (systemConfiguration.CommonSettings.UseSolraTec != SolraTec.DoNotUse) {
                         result = "Prospect";
                     }
                     else if (systemConfiguration.CommonSettings.FloorClubAvailable) {
@@ -132,7 +132,7 @@ namespace Zenlavo.Model.Flags {
                 systemConfiguration = DbLogon.SystemConfiguration;
             }
             string result;
-            if (systemConfiguration.CommonSettings.UseSolraTec != UseSolraTec.NA) {
+            if (systemConfiguration.CommonSettings.UseSolraTec != SolraTec.DoNotUse) {
                 result = "Person Type";
             }
             else if(systemConfiguration.CommonSettings.FloorClubAvailable 

@@ -13,6 +13,8 @@ namespace Zenlavo.Model.Flags
 		ZENLAVOLink = 3,
 		ZENLAVOCore = 4,
 		IHOE = 5,
-		NHMS = 6
+		NHMS = 6,
+		Up = 7,
+		WebOrderEntry = 8
 	}
 }

@@ -12,7 +12,7 @@ namespace Zenlavo.Model.Flags
         /// </summary>
         /// <param name="payCycle">PayCycle.Weekly, PayCycle.BiWeekly, etc.</param>
         /// <returns></returns>
-        public static string PayCycleToString(PayCycle payCycle)
+        public static string PayCycleToString(this PayCycle payCycle)
         {
             // Unlisted values, Unknown included, are written as "W". Reading that back gives
             // Weekly, not Unknown.
@@ -46,7 +46,7 @@ namespace Zenlavo.Model.Flags
         /// </summary>
         /// <param name="payCycle">B, W, etc.</param>
         /// <returns></returns>
-        public static PayCycle StringToPayCycle(string payCycle)
+        public static PayCycle StringToPayCycle(this string payCycle)
         {
             // Matching is exact and case-sensitive. Anything else, including null, gives Unknown.
             switch (payCycle)

@@ -104,6 +104,7 @@ namespace Zenlavo.Model.Flags
 		/// </summary>
 		AustraliaFederal=69,
 		NewZealandFederal = 70,
-		NoWithholding = 71
+		NoWithholding = 71,
+		Percentage = 72
 	}
 }

@@ -43,7 +43,7 @@ namespace Zenlavo.Model.Flags
         /// </summary>
         /// <param name="zenlavoRollUnits"></param>
         /// <returns></returns>
-        public static RollGoodUnits FromZenlavoString(string zenlavoRollUnits)
+        public static RollGoodUnits FromZenlavoString(this string zenlavoRollUnits)
         {
             // A null argument throws. Any code that is not SF, LM, M2 or SM, including an empty
             // string, becomes SquareYard.

@@ -11,5 +11,6 @@ namespace Zenlavo.Model.Flags
         NoOrder = 1,
         OriginalInvoice = 2,
         Claim = 3,
+        None = Unknown,
     }
 }

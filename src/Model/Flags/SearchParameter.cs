@@ -8,6 +8,7 @@ namespace Zenlavo.Model.Flags
     public enum SearchParameter
     {
         Supplier = 0,
-        Inv_Num = 1
+        Inv_Num = 1,
+        PK = Supplier
     }
 }

@@ -31,6 +31,7 @@ namespace Zenlavo.Model.Flags
         CustomerLine = 17,
         CmProject = 18,
         CmCustomer = 19,
+        WebOrderEntryQuotes = 20,
         City = 80,
         CMMCommercialTestHeader = 89,
         ZenlavoMail = 90,

@@ -9,6 +9,7 @@ namespace Zenlavo.Model.Flags
     {
         Percentage = 0,
         Units = 1,
-        Length = 2
+        Length = 2,
+        NoCalc = 3
     }
 }

@@ -87,7 +87,7 @@ namespace Zenlavo.Model.Validation.Common
 
 				// Any setting other than False makes salesperson 1 required for end users and
 				// makes phone 1 required.
-				if (DbLogon.SystemConfiguration.CommonSettings.UseSolraTec != Bool3.False)
+				if (DbLogon.SystemConfiguration.CommonSettings.UseSolraTec != SolraTec.DoNotUse)
 				{
 					if(_customer.MemberType == MemberType.End_User && !SlmnMast.IsValidSalesman(_customer.Salesman1))
 						validationResults.AddResult("Salesman1", "Salesperson 1 is required.");

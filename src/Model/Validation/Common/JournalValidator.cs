@@ -106,7 +106,7 @@ namespace Zenlavo.Model.Validation.Common
                 // A numeric code with a chart present is checked only against that chart.
                 if (!int.TryParse(_journal.Act_Code, out actCode) || _journal.ChtActsListForValidation == null)
                 {
-                    testAct = AccountCode.Get(_journal.Act_Code);
+                    testAct = AccountCode.Get(_journal.Act_Code, false);
                 }
                 else if (_journal.ChtActsListForValidation != null)
                 {
@@ -117,7 +117,7 @@ namespace Zenlavo.Model.Validation.Common
                 }
                 else
                 {
-                    testAct = AccountCode.Get(_journal.Act_Code);
+                    testAct = AccountCode.Get(_journal.Act_Code, false);
                 }
 
                 // A found account replaces Act_Code with the stored ActCode value, so validation
