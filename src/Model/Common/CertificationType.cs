@@ -8,6 +8,7 @@ using Zenlavo.Database;
 using Zenlavo.Utility;
 using NLog;
 using System.Linq;
+using System.ComponentModel.DataAnnotations;
 namespace Zenlavo.Model.Common
 {
     public class CertificationType : AbstractModel

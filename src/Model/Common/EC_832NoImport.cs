@@ -23,6 +23,7 @@ namespace Zenlavo.Model.Common
 
         // Table literal
         public static readonly string TABLE = "EC_832NoImport";
+        private const string EMPTY = "";
 
         // Column literals.
         public static readonly string CN_SeqNum = "SeqNum";

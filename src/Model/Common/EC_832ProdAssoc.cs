@@ -288,7 +288,7 @@ namespace Zenlavo.Model.Common
 					{
 						// Update path: only ProdSeqNum and AssocProdNum can be written; the audit
 						// columns come back through Refresh.
-						ret = new OperationResponseList(Validation.ModelOperation.Update, skipValidation, this);
+						ret = new OperationResponseList(ModelOperation.Update, skipValidation, this);
 						this.PreSave(ret, skipValidation);
 
 						if (!skipValidation)
@@ -369,7 +369,7 @@ namespace Zenlavo.Model.Common
 					else
 					{
 						#region Insert
-						ret = new OperationResponseList(Validation.ModelOperation.Insert, skipValidation, this);
+						ret = new OperationResponseList(ModelOperation.Insert, skipValidation, this);
 						this.PreSave(ret, skipValidation);
 
 						if (!skipValidation)

@@ -286,7 +286,7 @@ namespace Zenlavo.Model.Common
 					{
 						// Only ColorSeqNum and AssocProdNum are ever written by the update; the
 						// trigger-managed audit columns are reloaded by Refresh.
-						ret = new OperationResponseList(Validation.ModelOperation.Update, skipValidation, this);
+						ret = new OperationResponseList(ModelOperation.Update, skipValidation, this);
 						this.PreSave(ret, skipValidation);
 
 						if (!skipValidation)
@@ -366,7 +366,7 @@ namespace Zenlavo.Model.Common
 					else
 					{
 						#region Insert
-						ret = new OperationResponseList(Validation.ModelOperation.Insert, skipValidation, this);
+						ret = new OperationResponseList(ModelOperation.Insert, skipValidation, this);
 						this.PreSave(ret, skipValidation);
 
 						if (!skipValidation)

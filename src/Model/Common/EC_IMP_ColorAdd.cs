@@ -701,7 +701,7 @@ WHERE
                     if (!skipValidation)
                     {
                         dataValidator = GetDataValidator();
-                        oplist.Validation = dataValidator.Validate(Validation.ModelOperation.Delete);
+                        oplist.Validation = dataValidator.Validate(ModelOperation.Delete);
                     }
 
                     if (!oplist.IsError)

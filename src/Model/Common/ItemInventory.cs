@@ -1324,7 +1324,7 @@ namespace Zenlavo.Model.Common
 					if (!skipValidation)
 					{
 						validator = this.GetDataValidator();
-						response.Validation = validator.Validate(Zenlavo.Model.Validation.ModelOperation.Delete);
+						response.Validation = validator.Validate(ModelOperation.Delete);
 					}
 					if (!response.IsError)
 					{

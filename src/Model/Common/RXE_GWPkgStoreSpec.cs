@@ -361,7 +361,7 @@ namespace Zenlavo.Model.Common
 						if(!skipValidation)
 		                {
 					        validator = this.GetDataValidator();
-						    response.Validation = validator.Validate(Validation.ModelOperation.Update);
+						    response.Validation = validator.Validate(ModelOperation.Update);
 						}
 
                         if(!response.IsError)
@@ -445,7 +445,7 @@ namespace Zenlavo.Model.Common
 						if(!skipValidation)
 		                {
 					        validator = this.GetDataValidator();
-						    response.Validation = validator.Validate(Validation.ModelOperation.Insert);
+						    response.Validation = validator.Validate(ModelOperation.Insert);
 						}
 
                         if(!response.IsError)
@@ -631,7 +631,7 @@ namespace Zenlavo.Model.Common
                     if(!skipValidation)
 	                {
 				        validator = this.GetDataValidator();
-					    response.Validation = validator.Validate(Validation.ModelOperation.Delete);
+					    response.Validation = validator.Validate(ModelOperation.Delete);
 					}
 
                     if(!response.IsError)

@@ -582,7 +582,7 @@ namespace Zenlavo.Model.Common
         }
         #endregion
         #region Public and Private Methods
-        public static bool CheckStoneMountain(int InStore)
+        public static bool CheckTalneVia(int InStore)
         {
             bool success = false;
             using (SqlCommand sCmd = DbLogon.SqlCommand)
@@ -594,7 +594,7 @@ namespace Zenlavo.Model.Common
             return success;
         }
 
-        public static string GetStoneMountainPath(int InStore)
+        public static string GetTalneViaPath(int InStore)
         {
             string asciiFilePath = "";
             using (SqlCommand sCmd = DbLogon.SqlCommand)
@@ -607,7 +607,7 @@ namespace Zenlavo.Model.Common
         }
         #region Receiving
 
-        public static void AddStoneMountain(Zenlavo.Model.BusinessLogic.Receiving.ReceivedRollItem TEM)
+        public static void AddTalneVia(Zenlavo.Model.BusinessLogic.Receiving.ReceivedRollItem TEM)
         {
             if (TEM.StoneMountainFlag == true)
             {
@@ -616,7 +616,7 @@ namespace Zenlavo.Model.Common
             }
             else
             {
-                if (CheckStoneMountain(TEM.Store)
+                if (CheckTalneVia(TEM.Store)
                     && DbLogon.SystemConfiguration.InventorySettings.InventoryClassification == "1")
                 {
                     Stonext stn = Get(TEM.InitialSeqNum, TEM.InitialRollNum);
@@ -632,7 +632,7 @@ namespace Zenlavo.Model.Common
 
         public static void UpdateStoneInfo(Zenlavo.Model.BusinessLogic.Receiving.ReceivedRollItem TEM)
         {
-            if (Stonext.CheckStoneMountain(TEM.Store))
+            if (Stonext.CheckTalneVia(TEM.Store))
             {
                 Stonext stn = Get(TEM.InitialSeqNum, TEM.InitialRollNum);
                 if(null != stn)

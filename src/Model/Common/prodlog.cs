@@ -498,6 +498,22 @@ namespace Zenlavo.Model.Common
             + "FROM [dbo].[prodlog] WITH(NOLOCK) ";
 
         /// <summary>
+        /// Positions of the columns in BASE_QUERY, read by Init.
+        /// </summary>
+        private enum prodlogColumns
+        {
+            seqnum,
+            UID,
+            ExecTime,
+            Act,
+            ActComm,
+            InsertedBy,
+            InsertedDateTime,
+            LastChangedBy,
+            LastChangedDateTime,
+        }
+
+        /// <summary>
         /// Writes a new log entry for the current login, stamped with the local clock time, and
         /// runs full validation.
         /// </summary>

@@ -61,7 +61,7 @@ namespace Zenlavo.Model.Validation.Common
                     results.AddResult("FiberManf", "Description cannot be duplicated");
                 }
             }
-            else if (operation == Zenlavo.Model.Flags.ModelOperation.Delete)
+            else if (operation == ModelOperation.Delete)
             {
                 // Delete is refused while the record is referenced from PriceList.
                 if (!SupportTableHelper.CanDeleteSupportTableRec("FiberManf", "PriceList", _fiberManf.SeqNum)) //Delete check

@@ -59,7 +59,7 @@ namespace Zenlavo.Model.Validation.Common
                     results.AddResult("Fiber", "Description cannot be duplicated");
                 }
             }
-            else if (operation == Zenlavo.Model.Flags.ModelOperation.Delete)
+            else if (operation == ModelOperation.Delete)
             {
                 // The in-use lookup uses the name "FiberType" for this table while the duplicate
                 // check uses "Fiber". Both strings go to the helpers exactly as written.
