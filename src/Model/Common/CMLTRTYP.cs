@@ -415,7 +415,7 @@ namespace Zenlavo.Model.Common
                             if( CreatedBy != _createdBy )
                             {
                                 cmd.CommandText += ( !isFirst ? "," : "" ) + "[CreatedBy]=@CreatedBy";
-                                SqlHelper.AddWithValue( cmd, "@CreatedBy", SqlDbType.VarChar, 100, EvalSqlString( emptyStringIsNull : false, true, CreatedBy ) );
+                                SqlHelper.AddWithValue( cmd, "@CreatedBy", SqlDbType.VarChar, 100, EvalSqlString( allowNull : false, true, CreatedBy ) );
                                 hasUpdate = true;
                                 isFirst = false;
                             }
@@ -431,7 +431,7 @@ namespace Zenlavo.Model.Common
                             if( EditedBy != _editedBy )
                             {
                                 cmd.CommandText += ( !isFirst ? "," : "" ) + "[EditedBy]=@EditedBy";
-                                SqlHelper.AddWithValue( cmd, "@EditedBy", SqlDbType.VarChar, 100, EvalSqlString( emptyStringIsNull : false, true,  EditedBy ) );
+                                SqlHelper.AddWithValue( cmd, "@EditedBy", SqlDbType.VarChar, 100, EvalSqlString( allowNull : false, true,  EditedBy ) );
                                 hasUpdate = true;
                                 isFirst = false;
                             }
@@ -447,7 +447,7 @@ namespace Zenlavo.Model.Common
                             if( LetterType != _letterType )
                             {
                                 cmd.CommandText += ( !isFirst ? "," : "" ) + "[LetterType]=@LetterType";
-                                SqlHelper.AddWithValue( cmd, "@LetterType", SqlDbType.VarChar, 50, EvalSqlString( emptyStringIsNull : false, true,  LetterType ) );
+                                SqlHelper.AddWithValue( cmd, "@LetterType", SqlDbType.VarChar, 50, EvalSqlString( allowNull : false, true,  LetterType ) );
                                 hasUpdate = true;
                                 isFirst = false;
                             }
@@ -506,11 +506,11 @@ namespace Zenlavo.Model.Common
                             cmd.CommandText = "INSERT INTO [dbo].[CMLTRTYP] ([DateCreated],[CreatedBy],[DateEdited],[EditedBy],[Status],[LetterType]) VALUES (@DateCreated,@CreatedBy,@DateEdited,@EditedBy,@Status,@LetterType)";
 
                             SqlHelper.AddWithValue( cmd, "@DateCreated", DateCreated );
-                            SqlHelper.AddWithValue( cmd, "@CreatedBy", SqlDbType.VarChar, 100, EvalSqlString( emptyStringIsNull : false, true, CreatedBy ) );
+                            SqlHelper.AddWithValue( cmd, "@CreatedBy", SqlDbType.VarChar, 100, EvalSqlString( allowNull : false, true, CreatedBy ) );
                             SqlHelper.AddWithValue( cmd, "@DateEdited", DateEdited );
-                            SqlHelper.AddWithValue( cmd, "@EditedBy", SqlDbType.VarChar, 100, EvalSqlString( emptyStringIsNull : false, true,  EditedBy ) );
+                            SqlHelper.AddWithValue( cmd, "@EditedBy", SqlDbType.VarChar, 100, EvalSqlString( allowNull : false, true,  EditedBy ) );
                             SqlHelper.AddWithValue( cmd, "@Status", Status );
-                            SqlHelper.AddWithValue( cmd, "@LetterType", SqlDbType.VarChar, 50, EvalSqlString( emptyStringIsNull : false, true,  LetterType ) );
+                            SqlHelper.AddWithValue( cmd, "@LetterType", SqlDbType.VarChar, 50, EvalSqlString( allowNull : false, true,  LetterType ) );
 
                             SqlResponse resp = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting( cmd );
 

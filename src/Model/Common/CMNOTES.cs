@@ -528,17 +528,17 @@ namespace Zenlavo.Model.Common
 							",@Status" +
 							")";
 							SqlHelper.AddWithValue(cmd, "@DateCreated", DateCreated);
-							SqlHelper.AddWithValue(cmd, "@CreatedBy", SqlDbType.VarChar, 100, EvalSqlString(emptyStringIsDbNull : false, addQuotes : true, maybeQuotedString : CreatedBy));
+							SqlHelper.AddWithValue(cmd, "@CreatedBy", SqlDbType.VarChar, 100, EvalSqlString(allowNull: false, forceUpperCase: true, value: CreatedBy));
 							SqlHelper.AddWithValue(cmd, "@DateEdited", DateEdited);
-							SqlHelper.AddWithValue(cmd, "@EditedBy", SqlDbType.VarChar, 100, EvalSqlString(emptyStringIsDbNull : false, addQuotes : true, maybeQuotedString : EditedBy));
+							SqlHelper.AddWithValue(cmd, "@EditedBy", SqlDbType.VarChar, 100, EvalSqlString(allowNull: false, forceUpperCase: true, value: EditedBy));
 							SqlHelper.AddWithValue(cmd, "@ViewingRights", ViewingRights);
 							SqlHelper.AddWithValue(cmd, "@RelatedTable", RelatedTable);
 							SqlHelper.AddWithValue(cmd, "@RelatedTableID", RelatedTableID);
 							SqlHelper.AddWithValue(cmd, "@Recurring", Recurring);
-							SqlHelper.AddWithValue(cmd, "@Note", SqlDbType.VarChar, 500, EvalSqlString(emptyStringIsDbNull : false, addQuotes : true, maybeQuotedString : Note));
+							SqlHelper.AddWithValue(cmd, "@Note", SqlDbType.VarChar, 500, EvalSqlString(allowNull: false, forceUpperCase: true, value: Note));
 							SqlHelper.AddWithValue(cmd, "@TimeCreated", TimeCreated);
 							SqlHelper.AddWithValue(cmd, "@TimeEdited", TimeEdited);
-							SqlHelper.AddWithValue(cmd, "@RemarkType", SqlDbType.VarChar, 50, EvalSqlString(emptyStringIsDbNull : false, addQuotes : true, maybeQuotedString : RemarkType));
+							SqlHelper.AddWithValue(cmd, "@RemarkType", SqlDbType.VarChar, 50, EvalSqlString(allowNull: false, forceUpperCase: true, value: RemarkType));
 							SqlHelper.AddWithValue(cmd, "@Status", Status);
 
 							SqlResponse sqlResponse = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);

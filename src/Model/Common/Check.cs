@@ -812,13 +812,13 @@ namespace Zenlavo.Model.Common
             chk.AmountTypeFlag = CheckAmountType.Unknown;
             chk.StatusFlag = CheckReconcileStatus.Void;
 
-            var parms = new BusinessLogic.Accounting.Checking.CheckWritingParameters();
+            var parms = new Zenlavo.BusinessLogic.Accounting.Checking.CheckWritingParameters();
             parms.CheckingAccount = CheckingAccount.GetByActCode(checkingAccount);
             parms.StartingCheckNumber = checkNumber;
             parms.CheckDate = chk.Date;
             // The balance comes from the check-run logic, given an empty set of moved
             // transactions. The void therefore carries the balance in place at its number.
-            chk.Balance = BusinessLogic.Accounting.Checking.CheckWriting.CheckRunPostDataGetBalanceToUse(parms, new SortedList<int, Check>());
+            chk.Balance = Zenlavo.BusinessLogic.Accounting.Checking.CheckWriting.CheckRunPostDataGetBalanceToUse(parms, new SortedList<int, Check>());
 
             chk.Trans_TypeFlag = CheckTransType.Void;
 
@@ -830,7 +830,7 @@ namespace Zenlavo.Model.Common
         /// is per payee and invoice number. The tuple holds the checks and the messages that
         /// explain rejections.
         /// </summary>
-        public static Tuple<List<Check>, OperationResponseList> CreateChecksFromAPFlagList(List<int> inAPs, BusinessLogic.Accounting.Checking.CheckWritingParameters inParameters)
+        public static Tuple<List<Check>, OperationResponseList> CreateChecksFromAPFlagList(List<int> inAPs, Zenlavo.BusinessLogic.Accounting.Checking.CheckWritingParameters inParameters)
         {
             OperationResponseList response = new OperationResponseList(ModelOperation.Insert, false, "CreateChecksFromAPFlagList");
             List<Check> rtn = new List<Check>();

@@ -3165,7 +3165,7 @@ namespace Zenlavo.Model.Common
         {
             int priceLevel = DbLogon.SystemConfiguration.OrderEntry.DefaultPriceLevel;
 
-            if (DbLogon.SystemConfiguration.CommonSettings.UsePriceLevel != PriceLevelOptions.SingleOnly && customerSeqNum > 0)
+            if (DbLogon.SystemConfiguration.CommonSettings.UsePriceLevel != Zenlavo.Model.Flags.UsePriceLevel.DoNotUse && customerSeqNum > 0)
             {
                 using (SqlCommand command = DbLogon.SqlCommand)
                 {

@@ -269,7 +269,7 @@ namespace Zenlavo.Model.Common
 							// written, which leaves them to the database to maintain.
 							if( Description != _description ) {
 								cmd.CommandText += ( !append ? "," : "" ) + "[Quality]=@Quality";
-								SqlHelper.AddWithValue( cmd, "@Quality", SqlDbType.VarChar, QUALITY_SIZE, EvalSqlString( treatEmptyStringsAsNull: false, replaceDoubleQuotes: true, value: Description ) );
+								SqlHelper.AddWithValue( cmd, "@Quality", SqlDbType.VarChar, QUALITY_SIZE, EvalSqlString(allowNull: false, forceUpperCase: true, value: Description ) );
 								changesDetected = true;
 								append = false;
 							}
@@ -319,7 +319,7 @@ namespace Zenlavo.Model.Common
 
 						if( !mr.IsError ) {
 							cmd.CommandText = "INSERT INTO [dbo].[Quality] ([Quality]) VALUES (@Quality)";
-							SqlHelper.AddWithValue( cmd, "@Quality", SqlDbType.VarChar, QUALITY_SIZE, EvalSqlString( treatEmptyStringsAsNull: false, replaceDoubleQuotes: true, value: Description ) );
+							SqlHelper.AddWithValue( cmd, "@Quality", SqlDbType.VarChar, QUALITY_SIZE, EvalSqlString(allowNull: false, forceUpperCase: true, value: Description ) );
 
 							var sr = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting( cmd );
 							mr.AddResult( "Save", sr );

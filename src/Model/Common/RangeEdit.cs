@@ -287,19 +287,19 @@ namespace Zenlavo.Model.Common
 							cmd.CommandText = "UPDATE [dbo].[RangeEdit] SET ";
 							if( Name != _name ) {
 								cmd.CommandText += ( !append ? "," : "" ) + "[Name]=@Name";
-								SqlHelper.AddWithValue( cmd, "@Name", SqlDbType.VarChar, NAME_SIZE, EvalSqlString( treatEmptyStringsAsNull: false, replaceDoubleQuotes: true, value: Name ) );
+								SqlHelper.AddWithValue( cmd, "@Name", SqlDbType.VarChar, NAME_SIZE, EvalSqlString(allowNull: false, forceUpperCase: true, value: Name ) );
 								changesDetected = true;
 								append = false;
 							}
 							if( Description != _description ) {
 								cmd.CommandText += ( !append ? "," : "" ) + "[Description]=@Description";
-								SqlHelper.AddWithValue( cmd, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, EvalSqlString( treatEmptyStringsAsNull: false, replaceDoubleQuotes: true, value: Description ) );
+								SqlHelper.AddWithValue( cmd, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, EvalSqlString(allowNull: false, forceUpperCase: true, value: Description ) );
 								changesDetected = true;
 								append = false;
 							}
 							if( EditType != _editType ) {
 								cmd.CommandText += ( !append ? "," : "" ) + "[EditType]=@EditType";
-								SqlHelper.AddWithValue( cmd, "@EditType", SqlDbType.VarChar, EDITTYPE_SIZE, EvalSqlString( treatEmptyStringsAsNull: false, replaceDoubleQuotes: true, value: EditType ) );
+								SqlHelper.AddWithValue( cmd, "@EditType", SqlDbType.VarChar, EDITTYPE_SIZE, EvalSqlString(allowNull: false, forceUpperCase: true, value: EditType ) );
 								changesDetected = true;
 								append = false;
 							}
@@ -349,9 +349,9 @@ namespace Zenlavo.Model.Common
 							// The audit columns are not supplied here and are read back by Refresh
 							// after the insert.
 							cmd.CommandText = "INSERT INTO [dbo].[RangeEdit] ([Name],[Description],[EditType]) VALUES (@Name,@Description,@EditType)";
-							SqlHelper.AddWithValue( cmd, "@Name", SqlDbType.VarChar, NAME_SIZE, EvalSqlString( treatEmptyStringsAsNull: false, replaceDoubleQuotes: true, value: Name ) );
-							SqlHelper.AddWithValue( cmd, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, EvalSqlString( treatEmptyStringsAsNull: false, replaceDoubleQuotes: true, value: Description ) );
-							SqlHelper.AddWithValue( cmd, "@EditType", SqlDbType.VarChar, EDITTYPE_SIZE, EvalSqlString( treatEmptyStringsAsNull: false, replaceDoubleQuotes: true, value: EditType ) );
+							SqlHelper.AddWithValue( cmd, "@Name", SqlDbType.VarChar, NAME_SIZE, EvalSqlString(allowNull: false, forceUpperCase: true, value: Name ) );
+							SqlHelper.AddWithValue( cmd, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, EvalSqlString(allowNull: false, forceUpperCase: true, value: Description ) );
+							SqlHelper.AddWithValue( cmd, "@EditType", SqlDbType.VarChar, EDITTYPE_SIZE, EvalSqlString(allowNull: false, forceUpperCase: true, value: EditType ) );
 
 							var sr = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting( cmd );
 							mr.AddResult( "Save", sr );

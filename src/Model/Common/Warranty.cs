@@ -538,7 +538,7 @@ namespace Zenlavo.Model.Common
 		{
 			if(!mr.IsError)
 			{
-				BusinessLogic.Products.SupportTableHelper.RemoveRefsToDeletedRecord("Warranty", "PriceList", SeqNum);
+				Zenlavo.BusinessLogic.Products.SupportTableHelper.RemoveRefsToDeletedRecord("Warranty", "PriceList", SeqNum);
 			}
 		}
 	}

@@ -645,10 +645,7 @@ namespace Zenlavo.Model.Common
                                 // EvalSqlString flags and the size must stay in step with the
                                 // INSERT branch, or the two paths would store the same name
                                 // differently.
-                                SqlHelper.AddWithValue(cmd, "@StoreName", SqlDbType.Char, 30, AbstractBaseModel.EvalSqlString(false, true, new object[1]
-                                {
-                  (object) this.StoreName
-                                }));
+                                SqlHelper.AddWithValue(cmd, "@StoreName", SqlDbType.Char, 30, AbstractBaseModel.EvalSqlString(false, true, this.StoreName));
                                 dirty = true;
                                 leadingComma = false;
                             }
@@ -662,20 +659,14 @@ namespace Zenlavo.Model.Common
                             if (this.PriDepotName != this._priDepotName)
                             {
                                 cmd.CommandText += ((!leadingComma) ? "," : "") + "[PriDepotName]=@PriDepotName";
-                                SqlHelper.AddWithValue(cmd, "@PriDepotName", SqlDbType.Char, 30, AbstractBaseModel.EvalSqlString(false, true, new object[1]
-                                {
-                  (object) this.PriDepotName
-                                }));
+                                SqlHelper.AddWithValue(cmd, "@PriDepotName", SqlDbType.Char, 30, AbstractBaseModel.EvalSqlString(false, true, this.PriDepotName));
                                 dirty = true;
                                 leadingComma = false;
                             }
                             if (this.SecDepotName != this._secDepotName)
                             {
                                 cmd.CommandText += ((!leadingComma) ? "," : "") + "[SecDepotName]=@SecDepotName";
-                                SqlHelper.AddWithValue(cmd, "@SecDepotName", SqlDbType.Char, 30, AbstractBaseModel.EvalSqlString(false, true, new object[1]
-                                {
-                  (object) this.SecDepotName
-                                }));
+                                SqlHelper.AddWithValue(cmd, "@SecDepotName", SqlDbType.Char, 30, AbstractBaseModel.EvalSqlString(false, true, this.SecDepotName));
                                 dirty = true;
                                 leadingComma = false;
                             }
@@ -683,10 +674,7 @@ namespace Zenlavo.Model.Common
                             {
                                 cmd.CommandText += ((!leadingComma) ? "," : "") + "[Unused]=@Unused";
                                 // Unused is sent as VarChar(19), which matches UNUSED_SIZE.
-                                SqlHelper.AddWithValue(cmd, "@Unused", SqlDbType.VarChar, 19, AbstractBaseModel.EvalSqlString(false, true, new object[1]
-                                {
-                  (object) this.Unused
-                                }));
+                                SqlHelper.AddWithValue(cmd, "@Unused", SqlDbType.VarChar, 19, AbstractBaseModel.EvalSqlString(false, true, this.Unused));
                                 dirty = true;
                                 leadingComma = false;
                             }
@@ -969,11 +957,11 @@ namespace Zenlavo.Model.Common
                                                 [Switch4],
                                                 [Store_Code])
                                                 VALUES (@StoreName,@Current,@PriDepotName,@SecDepotName,@Unused,@HandHeld,@JobCostOE,@ManJCStatus,@BatchJCStatus,@MapCustomer,@MapReference,@MapJobNumber,@MapShipName,@MapShipAdd1,@MapShipAdd2,@MapShipCity,@MapShipState,@MapShipZip,@MapTele1,@MapTele2,@RestrictAdd,@RestrictAddInterval,@RestrictAddTime,@RestrictEdit,@RestrictEditInterval,@RestrictEditTime,@Switch1,@Switch2,@Switch3,@Switch4,@Store_Code)";
-                            SqlHelper.AddWithValue(cmd, "@StoreName", SqlDbType.Char, 30, AbstractBaseModel.EvalSqlString(false, true, new object[1] { (object)this.StoreName }));
+                            SqlHelper.AddWithValue(cmd, "@StoreName", SqlDbType.Char, 30, AbstractBaseModel.EvalSqlString(false, true, this.StoreName));
                             SqlHelper.AddWithValue(cmd, "@Current", this.Current);
-                            SqlHelper.AddWithValue(cmd, "@PriDepotName", SqlDbType.Char, 30, AbstractBaseModel.EvalSqlString(false, true, new object[1] { (object)this.PriDepotName }));
-                            SqlHelper.AddWithValue(cmd, "@SecDepotName", SqlDbType.Char, 30, AbstractBaseModel.EvalSqlString(false, true, new object[1] { (object)this.SecDepotName }));
-                            SqlHelper.AddWithValue(cmd, "@Unused", SqlDbType.VarChar, 19, AbstractBaseModel.EvalSqlString(false, true, new object[1] { (object)this.Unused }));
+                            SqlHelper.AddWithValue(cmd, "@PriDepotName", SqlDbType.Char, 30, AbstractBaseModel.EvalSqlString(false, true, this.PriDepotName));
+                            SqlHelper.AddWithValue(cmd, "@SecDepotName", SqlDbType.Char, 30, AbstractBaseModel.EvalSqlString(false, true, this.SecDepotName));
+                            SqlHelper.AddWithValue(cmd, "@Unused", SqlDbType.VarChar, 19, AbstractBaseModel.EvalSqlString(false, true, this.Unused));
                             SqlHelper.AddWithValue(cmd, "@HandHeld", this.HandHeld);
                             SqlHelper.AddWithValue(cmd, "@JobCostOE", this.JobCostOE);
                             SqlHelper.AddWithValue(cmd, "@ManJCStatus", this.ManJCStatus);

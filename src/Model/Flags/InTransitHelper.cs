@@ -24,7 +24,7 @@ namespace  Zenlavo.Model.Flags {
                 result = InTransit.Reserved;
             }
             //A/R request (default)
-            else if (((lineStatus == OrderLineStatus.Reserved) && (Zenlavo.Database.DbLogon.SystemConfiguration.OrderEntry.StoreInfo.ContainsKey(inventoryStore)) && (Zenlavo.Database.DbLogon.SystemConfiguration.OrderEntry.GetStoreUse(inventoryStore).InventoryStore == Zenlavo.Model.UsedByInventory.Request))) {
+            else if (((lineStatus == OrderLineStatus.Reserved) && (Zenlavo.Database.DbLogon.SystemConfiguration.OrderEntry.StoreInfo.ContainsKey(inventoryStore)) && (Zenlavo.Database.DbLogon.SystemConfiguration.OrderEntry.GetStoreUse(inventoryStore).InventoryStore == UsedByInventory.Request))) {
                 result = InTransit.Requested;
             }
             else {

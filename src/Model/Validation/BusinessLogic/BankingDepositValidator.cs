@@ -50,7 +50,7 @@ namespace Zenlavo.Model.Validation.BusinessLogic
 
                         // Range errors are merged into the results here so the IsError gates below
                         // can see them.
-                        results.AddResults(Zenlavo.Model.Find.ValueRange<int?>.ValidateIntegerRange(_bankingDeposit.Parameters.ReceiptNumber));
+                        results.AddResults(Zenlavo.Model.Find.ValueRange<int?>.ValidateIntegerRange(_bankingDeposit.Parameters.ReceiptNumber, false, false));
 
                         // The receipt queries run only when no error has been recorded so far,
                         // including date errors from above.

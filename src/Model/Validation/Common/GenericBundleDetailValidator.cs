@@ -41,7 +41,7 @@ namespace Zenlavo.Model.Validation.Common
                                 }
                                 // A null color fails, but 0 is accepted as no color and skips the
                                 // existence lookup.
-                                if ( _genericBundleDetail.ColorSeqNum == null || ( _genericBundleDetail.ColorSeqNum != 0 && !Color.Exists( ( int ) _genericBundleDetail.ColorSeqNum ) ) )
+                                if ( _genericBundleDetail.ColorSeqNum == null || ( _genericBundleDetail.ColorSeqNum != 0 && !Zenlavo.Model.Composite.Color.Exists( ( int ) _genericBundleDetail.ColorSeqNum ) ) )
                                 {
                                         results.AddResult( "ColorSeqNum", "ColorSeqNum does not exists in the colordesc table" );
                                 }

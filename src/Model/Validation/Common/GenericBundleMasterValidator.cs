@@ -39,7 +39,7 @@ namespace Zenlavo.Model.Validation.Common
                                 }
                                 // A ColorSeqNum of 0 means no color and is accepted. Null is
                                 // rejected.
-                                if ( _genericBundleMaster.ColorSeqNum == null || ( _genericBundleMaster.ColorSeqNum != 0 && !Color.Exists( ( int ) _genericBundleMaster.ColorSeqNum ) ) )
+                                if ( _genericBundleMaster.ColorSeqNum == null || ( _genericBundleMaster.ColorSeqNum != 0 && !Zenlavo.Model.Composite.Color.Exists( ( int ) _genericBundleMaster.ColorSeqNum ) ) )
                                 {
                                         results.AddResult( "ColorSeqNum", "ColorSeqNum does not exists in the colordesc table" );
                                 }
