@@ -19,6 +19,25 @@ namespace Zenlavo.Model.Common {
     private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(NotificationSent));
 
     public static readonly string TABLE = "NotificationSent";
+
+    /// <summary>
+    /// Sending progress codes written to the [Status] column by the message senders. Sent (5) and
+    /// Responded (6) are final.
+    /// </summary>
+    public enum Statuses : byte {
+      Started = 1,
+      Sending = 2,
+      SendingDelegate = 3,
+      SendingOwner = 4,
+      Sent = 5,
+      Responded = 6,
+      SendingLessor = 7,
+      SendingProvider = 8,
+      SendingRentalAgreementCustomer = 9,
+      SendingReservationCustomer = 10,
+      SendingDelegateCarrier = 11,
+      SendingOwnerCarrier = 12,
+    }
     public static readonly string CN_SeqNum = "SeqNum";
     public static readonly string CN_NotificationSetUpSeqNum = "NotificationSetUpSeqNum";
     public static readonly string CN_SystemGenerated = "SystemGenerated";

@@ -1,0 +1,316 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using System.Linq;
+using Zenlavo.Database;
+using Zenlavo.Model.Flags;
+using Zenlavo.Model.Types;
+using Zenlavo.Model.Validation;
+using Zenlavo.Utility;
+
+namespace Zenlavo.Model.Common
+{
+    /// <summary>
+    /// Model for one backing cross-reference row of a product.
+    /// </summary>
+    public class BTRBackXRef : AbstractModel
+    {
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(BTRBackXRef));
+
+        public static readonly string TABLE = "BTRBackXRef";
+        public static readonly string CN_SeqNum = "SeqNum";
+        public static readonly string CN_ProdSeqNum = "ProdSeqNum";
+        public static readonly string CN_Backing = "Backing";
+        public static readonly string CN_Xtra = "Xtra";
+        public static readonly string CN_InsertedBy = "InsertedBy";
+        public static readonly string CN_InsertedDateTime = "InsertedDateTime";
+        public static readonly string CN_LastChangedBy = "LastChangedBy";
+        public static readonly string CN_LastChangedDateTime = "LastChangedDateTime";
+
+        public static readonly int BACKING_SIZE = 50;
+        public static readonly int XTRA_SIZE = 50;
+        public static readonly int INSERTEDBY_SIZE = 100;
+        public static readonly int LASTCHANGEDBY_SIZE = 100;
+
+        private int _seqNum;
+        private int _prodSeqNum;
+        private string _backing;
+        private string _xtra;
+        private string _insertedBy;
+        private DateTime? _insertedDateTime;
+        private string _lastChangedBy;
+        private DateTime? _lastChangedDateTime;
+
+        public BTRBackXRef()
+        {
+            SeqNum = _seqNum = 0;
+            ProdSeqNum = _prodSeqNum = 0;
+            Backing = _backing = "";
+            Xtra = _xtra = "";
+            InsertedBy = _insertedBy = "";
+            InsertedDateTime = _insertedDateTime = null;
+            LastChangedBy = _lastChangedBy = "";
+            LastChangedDateTime = _lastChangedDateTime = null;
+            AddOnInit(true);
+        }
+
+        internal BTRBackXRef(SqlDataReader rs) : this()
+        {
+            Init(rs);
+            AddOnInit(false);
+        }
+
+        /// <summary>
+        /// Column positions must match the order of the columns in BASE_QUERY.
+        /// </summary>
+        private void Init(SqlDataReader rs)
+        {
+            SeqNum = _seqNum = rs.GetInt32(0);
+            ProdSeqNum = _prodSeqNum = rs.GetInt32(1);
+            Backing = _backing = Utilities.EvalStringIgnoreTab(rs.GetString(2));
+            Xtra = _xtra = Utilities.EvalStringIgnoreTab(rs.GetString(3));
+            InsertedBy = _insertedBy = Utilities.EvalStringIgnoreTab(rs.GetString(4));
+            InsertedDateTime = _insertedDateTime = SqlHelper.GetNullableDate(rs, 5);
+            LastChangedBy = _lastChangedBy = Utilities.EvalStringIgnoreTab(rs.GetString(6));
+            LastChangedDateTime = _lastChangedDateTime = SqlHelper.GetNullableDate(rs, 7);
+        }
+
+        public int SeqNum { get; internal set; }
+        public int ProdSeqNum { get; set; }
+        public string Backing { get; set; }
+        public string Xtra { get; set; }
+        public string InsertedBy { get; internal set; }
+        public DateTime? InsertedDateTime { get; internal set; }
+        public string LastChangedBy { get; internal set; }
+        public DateTime? LastChangedDateTime { get; internal set; }
+
+        public override bool ExistsInDatabase
+        {
+            get { return SeqNum != 0; }
+        }
+
+        public override bool IsInsert
+        {
+            get { return !ExistsInDatabase; }
+        }
+
+        public override string DefaultFriendlyIdentity
+        {
+            get { return SeqNum + ""; }
+        }
+
+        public override string DefaultFriendlyName
+        {
+            get { return TABLE; }
+        }
+
+        /// <summary>
+        /// An update writes only the columns changed since the row was loaded, and matches the row on
+        /// the LastChangedDateTime read with it, so a row someone else saved meanwhile is not
+        /// overwritten: the update then reports an error. After a write the row is reloaded.
+        /// </summary>
+        public override OperationResponseList Save(bool skipValidation = false)
+        {
+            OperationResponseList ores = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
+            try
+            {
+                using (SqlCommand cmd = DbLogon.SqlCommand)
+                {
+                    PreSave(ores, skipValidation);
+                    if (!skipValidation)
+                    {
+                        ores.Validation = GetDataValidator().Validate(ores.Operation);
+                    }
+                    if (!ores.IsError)
+                    {
+                        SqlResponse res = null;
+                        if (ExistsInDatabase)
+                        {
+                            string set = "";
+                            if (ProdSeqNum != _prodSeqNum) { set += ",[ProdSeqNum]=@ProdSeqNum"; SqlHelper.AddWithValue(cmd, "@ProdSeqNum", ProdSeqNum); }
+                            if (Backing != _backing) { set += ",[Backing]=@Backing"; SqlHelper.AddWithValue(cmd, "@Backing", SqlDbType.VarChar, BACKING_SIZE, EvalSqlString(false, true, Backing)); }
+                            if (Xtra != _xtra) { set += ",[Xtra]=@Xtra"; SqlHelper.AddWithValue(cmd, "@Xtra", SqlDbType.VarChar, XTRA_SIZE, EvalSqlString(false, true, Xtra)); }
+                            if (set.Length > 0)
+                            {
+                                cmd.CommandText = "UPDATE [dbo].[BTRBackXRef] SET " + set.Substring(1) + " WHERE [SeqNum]=@SeqNum AND " +
+                                    (LastChangedDateTime.HasValue ? "[LastChangedDateTime]=@LastChangedDateTime" : "[LastChangedDateTime] IS NULL");
+                                SqlHelper.AddWithValue(cmd, "@SeqNum", SeqNum);
+                                if (LastChangedDateTime.HasValue)
+                                {
+                                    SqlHelper.AddWithValue(cmd, "@LastChangedDateTime", LastChangedDateTime.Value);
+                                }
+                                res = SqlHelper.ExecuteUpdateWithErrorReporting(cmd, 1);
+                            }
+                        }
+                        else
+                        {
+                            cmd.CommandText = "INSERT INTO [dbo].[BTRBackXRef] ([ProdSeqNum],[Backing],[Xtra]) VALUES (@ProdSeqNum,@Backing,@Xtra)";
+                            SqlHelper.AddWithValue(cmd, "@ProdSeqNum", ProdSeqNum);
+                            SqlHelper.AddWithValue(cmd, "@Backing", SqlDbType.VarChar, BACKING_SIZE, EvalSqlString(false, true, Backing));
+                            SqlHelper.AddWithValue(cmd, "@Xtra", SqlDbType.VarChar, XTRA_SIZE, EvalSqlString(false, true, Xtra));
+                            res = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
+                            if (!res.IsError)
+                            {
+                                SeqNum = (int)res.Identity;
+                            }
+                        }
+                        if (res != null)
+                        {
+                            ores.AddResult("Save", res);
+                            if (!res.IsError)
+                            {
+                                Refresh();
+                            }
+                        }
+                        PostSave(ores, skipValidation);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                LOG.Error(ex);
+                ores.AddResult("Save", ex);
+            }
+            return ores;
+        }
+
+        public override bool Refresh()
+        {
+            bool ret = false;
+            try
+            {
+                using (SqlCommand cmd = DbLogon.SqlCommand)
+                {
+                    cmd.CommandText = BASE_QUERY + "WHERE [SeqNum]=@SeqNum";
+                    SqlHelper.AddWithValue(cmd, "@SeqNum", SeqNum);
+                    using (SqlDataReader rs = cmd.ExecuteReader())
+                    {
+                        if (rs.Read())
+                        {
+                            Init(rs);
+                            ret = true;
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                LOG.Error(ex);
+            }
+            return ret;
+        }
+
+        /// <summary>
+        /// Null when no row has this key or the query fails.
+        /// </summary>
+        public static BTRBackXRef Get(int seqNum)
+        {
+            return Query(BASE_QUERY + "WHERE [SeqNum]=@P0", seqNum).FirstOrDefault();
+        }
+
+        /// <summary>
+        /// Runs a query built on BASE_QUERY with the values as parameters @P0, @P1 ...; a failed query
+        /// is logged and gives an empty list.
+        /// </summary>
+        private static List<BTRBackXRef> Query(string sql, params object[] values)
+        {
+            List<BTRBackXRef> list = new List<BTRBackXRef>();
+            try
+            {
+                using (SqlCommand cmd = DbLogon.SqlCommand)
+                {
+                    cmd.CommandText = sql;
+                    for (int i = 0; i < values.Length; i++)
+                    {
+                        SqlHelper.AddWithValue(cmd, "@P" + i, values[i]);
+                    }
+                    using (SqlDataReader rs = cmd.ExecuteReader())
+                    {
+                        while (rs.Read())
+                        {
+                            list.Add(new BTRBackXRef(rs));
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                LOG.Error(ex);
+            }
+            return list;
+        }
+
+        public override OperationResponseList Delete(bool skipValidation = false)
+        {
+            OperationResponseList ores = new OperationResponseList(ModelOperation.Delete, skipValidation, this);
+            try
+            {
+                if (!skipValidation)
+                {
+                    ores.Validation = GetDataValidator().Validate(ModelOperation.Delete);
+                }
+                if (!ores.IsError)
+                {
+                    using (SqlCommand cmd = DbLogon.SqlCommand)
+                    {
+                        cmd.CommandText = "DELETE FROM [dbo].[BTRBackXRef] WHERE [SeqNum]=@SeqNum";
+                        SqlHelper.AddWithValue(cmd, "@SeqNum", SeqNum);
+                        SqlResponse res = SqlHelper.ExecuteDeleteWithErrorReporting(cmd);
+                        ores.AddResult("Delete", res);
+                        PostDelete(ores);
+                        if (!res.IsError)
+                        {
+                            // The object becomes unsaved again, so a later Save inserts a new row.
+                            SeqNum = _seqNum = 0;
+                            InsertedBy = _insertedBy = "";
+                            InsertedDateTime = _insertedDateTime = null;
+                            LastChangedBy = _lastChangedBy = "";
+                            LastChangedDateTime = _lastChangedDateTime = null;
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                LOG.Error(ex);
+                ores.AddResult("Delete", ex);
+            }
+            return ores;
+        }
+
+
+
+        public override string ToString()
+        {
+            return "BTRBackXRef";
+        }
+
+        /// <summary>
+        /// Identity is the key alone, so two unsaved objects compare equal.
+        /// </summary>
+        public override bool Equals(object obj)
+        {
+            return obj is BTRBackXRef && Equals(((BTRBackXRef)obj).SeqNum, SeqNum);
+        }
+
+        public override int GetHashCode()
+        {
+            return SeqNum.GetHashCode();
+        }
+
+        /// <summary>
+        /// Column order here is tied to the ordinals used in Init.
+        /// </summary>
+        internal static string BASE_QUERY = "SELECT " +
+            "[BTRBackXRef].[SeqNum]," + //0
+            "[BTRBackXRef].[ProdSeqNum]," + //1
+            "[BTRBackXRef].[Backing]," + //2
+            "[BTRBackXRef].[Xtra]," + //3
+            "[BTRBackXRef].[InsertedBy]," + //4
+            "[BTRBackXRef].[InsertedDateTime]," + //5
+            "[BTRBackXRef].[LastChangedBy]," + //6
+            "[BTRBackXRef].[LastChangedDateTime] " + //7
+            "FROM [dbo].[BTRBackXRef] WITH(NOLOCK) ";
+    }
+}

@@ -1,0 +1,306 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using System.Linq;
+using Zenlavo.Database;
+using Zenlavo.Model.Flags;
+using Zenlavo.Model.Types;
+using Zenlavo.Model.Validation;
+using Zenlavo.Utility;
+
+namespace Zenlavo.Model.Common
+{
+    /// <summary>
+    /// Model for one EDI line, keyed by SysID.
+    /// </summary>
+    public class EDILINES : AbstractModel
+    {
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(EDILINES));
+
+        public static readonly string TABLE = "EDILINES";
+        public static readonly string CN_SysID = "SysID";
+        public static readonly string CN_SeqNum = "SeqNum";
+        public static readonly string CN_PoLine = "PoLine";
+        public static readonly string CN_InsertedBy = "InsertedBy";
+        public static readonly string CN_InsertedDateTime = "InsertedDateTime";
+        public static readonly string CN_LastChangedBy = "LastChangedBy";
+        public static readonly string CN_LastChangedDateTime = "LastChangedDateTime";
+
+        public static readonly int INSERTEDBY_SIZE = 100;
+        public static readonly int LASTCHANGEDBY_SIZE = 100;
+
+        private int _sysID;
+        private int _seqNum;
+        private int _poLine;
+        private string _insertedBy;
+        private DateTime? _insertedDateTime;
+        private string _lastChangedBy;
+        private DateTime? _lastChangedDateTime;
+
+        public EDILINES()
+        {
+            SysID = _sysID = 0;
+            SeqNum = _seqNum = 0;
+            PoLine = _poLine = 0;
+            InsertedBy = _insertedBy = "";
+            InsertedDateTime = _insertedDateTime = null;
+            LastChangedBy = _lastChangedBy = "";
+            LastChangedDateTime = _lastChangedDateTime = null;
+            AddOnInit(true);
+        }
+
+        internal EDILINES(SqlDataReader rs) : this()
+        {
+            Init(rs);
+            AddOnInit(false);
+        }
+
+        /// <summary>
+        /// Column positions must match the order of the columns in BASE_QUERY.
+        /// </summary>
+        private void Init(SqlDataReader rs)
+        {
+            SysID = _sysID = rs.GetInt32(0);
+            SeqNum = _seqNum = rs.GetInt32(1);
+            PoLine = _poLine = rs.GetInt32(2);
+            InsertedBy = _insertedBy = Utilities.EvalStringIgnoreTab(rs.GetString(3));
+            InsertedDateTime = _insertedDateTime = SqlHelper.GetNullableDate(rs, 4);
+            LastChangedBy = _lastChangedBy = Utilities.EvalStringIgnoreTab(rs.GetString(5));
+            LastChangedDateTime = _lastChangedDateTime = SqlHelper.GetNullableDate(rs, 6);
+        }
+
+        public int SysID { get; internal set; }
+        public int SeqNum { get; set; }
+        public int PoLine { get; set; }
+        public string InsertedBy { get; internal set; }
+        public DateTime? InsertedDateTime { get; internal set; }
+        public string LastChangedBy { get; internal set; }
+        public DateTime? LastChangedDateTime { get; internal set; }
+
+        public override bool ExistsInDatabase
+        {
+            get { return SysID != 0; }
+        }
+
+        public override bool IsInsert
+        {
+            get { return !ExistsInDatabase; }
+        }
+
+        public override string DefaultFriendlyIdentity
+        {
+            get { return SysID + ""; }
+        }
+
+        public override string DefaultFriendlyName
+        {
+            get { return TABLE; }
+        }
+
+        /// <summary>
+        /// An update writes only the columns changed since the row was loaded, and matches the row on
+        /// the LastChangedDateTime read with it, so a row someone else saved meanwhile is not
+        /// overwritten: the update then reports an error. After a write the row is reloaded.
+        /// </summary>
+        public override OperationResponseList Save(bool skipValidation = false)
+        {
+            OperationResponseList ores = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
+            try
+            {
+                using (SqlCommand cmd = DbLogon.SqlCommand)
+                {
+                    PreSave(ores, skipValidation);
+                    if (!skipValidation)
+                    {
+                        ores.Validation = GetDataValidator().Validate(ores.Operation);
+                    }
+                    if (!ores.IsError)
+                    {
+                        SqlResponse res = null;
+                        if (ExistsInDatabase)
+                        {
+                            string set = "";
+                            if (SeqNum != _seqNum) { set += ",[SeqNum]=@SeqNum"; SqlHelper.AddWithValue(cmd, "@SeqNum", SeqNum); }
+                            if (PoLine != _poLine) { set += ",[PoLine]=@PoLine"; SqlHelper.AddWithValue(cmd, "@PoLine", PoLine); }
+                            if (set.Length > 0)
+                            {
+                                cmd.CommandText = "UPDATE [dbo].[EDILINES] SET " + set.Substring(1) + " WHERE [SysID]=@SysID AND " +
+                                    (LastChangedDateTime.HasValue ? "[LastChangedDateTime]=@LastChangedDateTime" : "[LastChangedDateTime] IS NULL");
+                                SqlHelper.AddWithValue(cmd, "@SysID", SysID);
+                                if (LastChangedDateTime.HasValue)
+                                {
+                                    SqlHelper.AddWithValue(cmd, "@LastChangedDateTime", LastChangedDateTime.Value);
+                                }
+                                res = SqlHelper.ExecuteUpdateWithErrorReporting(cmd, 1);
+                            }
+                        }
+                        else
+                        {
+                            cmd.CommandText = "INSERT INTO [dbo].[EDILINES] ([SeqNum],[PoLine]) VALUES (@SeqNum,@PoLine)";
+                            SqlHelper.AddWithValue(cmd, "@SeqNum", SeqNum);
+                            SqlHelper.AddWithValue(cmd, "@PoLine", PoLine);
+                            res = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
+                            if (!res.IsError)
+                            {
+                                SysID = (int)res.Identity;
+                            }
+                        }
+                        if (res != null)
+                        {
+                            ores.AddResult("Save", res);
+                            if (!res.IsError)
+                            {
+                                Refresh();
+                            }
+                        }
+                        PostSave(ores, skipValidation);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                LOG.Error(ex);
+                ores.AddResult("Save", ex);
+            }
+            return ores;
+        }
+
+        public override bool Refresh()
+        {
+            bool ret = false;
+            try
+            {
+                using (SqlCommand cmd = DbLogon.SqlCommand)
+                {
+                    cmd.CommandText = BASE_QUERY + "WHERE [SysID]=@SysID";
+                    SqlHelper.AddWithValue(cmd, "@SysID", SysID);
+                    using (SqlDataReader rs = cmd.ExecuteReader())
+                    {
+                        if (rs.Read())
+                        {
+                            Init(rs);
+                            ret = true;
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                LOG.Error(ex);
+            }
+            return ret;
+        }
+
+        /// <summary>
+        /// Null when no row has this key or the query fails.
+        /// </summary>
+        public static EDILINES Get(int sysID)
+        {
+            return Query(BASE_QUERY + "WHERE [SysID]=@P0", sysID).FirstOrDefault();
+        }
+
+        /// <summary>
+        /// Runs a query built on BASE_QUERY with the values as parameters @P0, @P1 ...; a failed query
+        /// is logged and gives an empty list.
+        /// </summary>
+        private static List<EDILINES> Query(string sql, params object[] values)
+        {
+            List<EDILINES> list = new List<EDILINES>();
+            try
+            {
+                using (SqlCommand cmd = DbLogon.SqlCommand)
+                {
+                    cmd.CommandText = sql;
+                    for (int i = 0; i < values.Length; i++)
+                    {
+                        SqlHelper.AddWithValue(cmd, "@P" + i, values[i]);
+                    }
+                    using (SqlDataReader rs = cmd.ExecuteReader())
+                    {
+                        while (rs.Read())
+                        {
+                            list.Add(new EDILINES(rs));
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                LOG.Error(ex);
+            }
+            return list;
+        }
+
+        public override OperationResponseList Delete(bool skipValidation = false)
+        {
+            OperationResponseList ores = new OperationResponseList(ModelOperation.Delete, skipValidation, this);
+            try
+            {
+                if (!skipValidation)
+                {
+                    ores.Validation = GetDataValidator().Validate(ModelOperation.Delete);
+                }
+                if (!ores.IsError)
+                {
+                    using (SqlCommand cmd = DbLogon.SqlCommand)
+                    {
+                        cmd.CommandText = "DELETE FROM [dbo].[EDILINES] WHERE [SysID]=@SysID";
+                        SqlHelper.AddWithValue(cmd, "@SysID", SysID);
+                        SqlResponse res = SqlHelper.ExecuteDeleteWithErrorReporting(cmd);
+                        ores.AddResult("Delete", res);
+                        PostDelete(ores);
+                        if (!res.IsError)
+                        {
+                            // The object becomes unsaved again, so a later Save inserts a new row.
+                            SysID = _sysID = 0;
+                            InsertedBy = _insertedBy = "";
+                            InsertedDateTime = _insertedDateTime = null;
+                            LastChangedBy = _lastChangedBy = "";
+                            LastChangedDateTime = _lastChangedDateTime = null;
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                LOG.Error(ex);
+                ores.AddResult("Delete", ex);
+            }
+            return ores;
+        }
+
+
+
+        public override string ToString()
+        {
+            return "EDILINES";
+        }
+
+        /// <summary>
+        /// Identity is the key alone, so two unsaved objects compare equal.
+        /// </summary>
+        public override bool Equals(object obj)
+        {
+            return obj is EDILINES && Equals(((EDILINES)obj).SysID, SysID);
+        }
+
+        public override int GetHashCode()
+        {
+            return SysID.GetHashCode();
+        }
+
+        /// <summary>
+        /// Column order here is tied to the ordinals used in Init.
+        /// </summary>
+        internal static string BASE_QUERY = "SELECT " +
+            "[EDILINES].[SysID]," + //0
+            "[EDILINES].[SeqNum]," + //1
+            "[EDILINES].[PoLine]," + //2
+            "[EDILINES].[InsertedBy]," + //3
+            "[EDILINES].[InsertedDateTime]," + //4
+            "[EDILINES].[LastChangedBy]," + //5
+            "[EDILINES].[LastChangedDateTime] " + //6
+            "FROM [dbo].[EDILINES] WITH(NOLOCK) ";
+    }
+}
