@@ -12,7 +12,7 @@ namespace Zenlavo.Model.Flags
         /// </summary>
         /// <param name="employeeTaxType"></param>
         /// <returns></returns>
-        public static string EmployeeTaxTypeToString(EmployeeTaxType employeeTaxType)
+        public static string EmployeeTaxTypeToString(this EmployeeTaxType employeeTaxType)
         {
             switch (employeeTaxType)
             {

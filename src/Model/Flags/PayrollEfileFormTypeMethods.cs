@@ -8,7 +8,7 @@ namespace Zenlavo.Model.Flags
         /// <summary>
         /// An unlisted form type gives an empty string.
         /// </summary>
-        public static string PayrollEfileFormTypeToString(PayrollEfileFormType payrollEfileFormType)
+        public static string PayrollEfileFormTypeToString(this PayrollEfileFormType payrollEfileFormType)
         {
             switch (payrollEfileFormType)
             {
