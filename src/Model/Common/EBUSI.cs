@@ -441,7 +441,11 @@ namespace Zenlavo.Model.Common
             return ores;
         }
 
-
+        public DirectDepositDepositType AccountType
+        {
+            get { return DirectDepositDepositTypeHelper.GetDepositType(ActType); }
+            set { ActType = DirectDepositDepositTypeHelper.GetDepositType(value); }
+        }
 
         public override string ToString()
         {

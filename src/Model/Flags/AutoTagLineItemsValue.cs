@@ -6,5 +6,6 @@ namespace Zenlavo.Model.Flags {
         NoLines,
         AllLines,
         DeductCapacityLinesOnly,
+        NeverTag = NoLines,
     }
 }

@@ -5,6 +5,7 @@ namespace Zenlavo.Model.Flags {
     public enum BidProRangeEditType {
         HeaderEdit,
         LineEdit,
-        Unknown
+        Unknown,
+        Estimate = HeaderEdit,
     }
 }

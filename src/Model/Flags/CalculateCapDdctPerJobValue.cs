@@ -5,5 +5,6 @@ namespace Zenlavo.Model.Flags {
     public enum CalculateCapDdctPerJobValue {
         AutomaticallyCalculate = 1,
         ManuallyEnter = 2,
+        DeductEveryDay = 0,
     }
 }

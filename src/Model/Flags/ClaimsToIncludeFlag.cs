@@ -6,5 +6,6 @@ namespace Zenlavo.Model.Flags {
         Exclude,
         Include,
         ClaimsOnly,
+        ExcludeClaims = Exclude,
     }
 }

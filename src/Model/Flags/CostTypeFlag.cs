@@ -5,6 +5,7 @@ namespace Zenlavo.Model.Flags {
     public enum CostTypeFlag {
         Roll,
         Cut,
-        Unit
+        Unit,
+        None,
     }
 }

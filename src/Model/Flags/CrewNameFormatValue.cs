@@ -7,5 +7,6 @@ namespace Zenlavo.Model.Flags {
         LastNameFirstName,
         WorkerNumFirstNameLastName,
         WorkerNumLastNameFirstName,
+        LastNameFirstNameInParenthesis,
     }
 }

@@ -6,5 +6,6 @@ namespace Zenlavo.Model.Flags {
         Individual,
         Business,
         Company = Business,
+        Person = Individual,
     }
 }

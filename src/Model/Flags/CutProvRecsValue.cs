@@ -6,5 +6,6 @@ namespace Zenlavo.Model.Flags {
         No,
         Cut,
         Delivered,
+        CutProvRecsOne = Cut,
     }
 }

@@ -6,5 +6,6 @@ namespace Zenlavo.Model.Flags {
         Unknown,
         Primary,
         Secondary,
+        Blank = Unknown,
     }
 }

@@ -8,5 +8,6 @@ namespace Zenlavo.Model.Flags {
         OrderNumber,
         ReferenceNumber,
         JobNumber,
+        CustomerPO,
     }
 }

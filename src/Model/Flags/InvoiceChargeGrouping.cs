@@ -7,6 +7,7 @@ namespace Zenlavo.Model.Flags {
         GroupWithFreight,
         SeperateAccountCode,
         Unknown,
-        ICG_Discount
+        ICG_Discount,
+        IncludeInFreight = GroupWithFreight,
     }
 }

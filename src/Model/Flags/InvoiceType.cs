@@ -10,5 +10,7 @@ namespace Zenlavo.Model.Flags {
         Claim,
         CreditMemo,
         Quote,
+        Invoice = OriginalInvoice,
+        Normal = OriginalInvoice,
     }
 }

@@ -37,7 +37,7 @@ namespace Zenlavo.Model.Flags
             return result;
         }
 
-        public static string GetInvoiceTypeString(InvoiceType invoiceType)
+        public static string GetInvoiceTypeString(this InvoiceType invoiceType)
         {
             // OriginalInvoice and Quote both store as " ", so a stored quote reads back as
             // OriginalInvoice through GetInvoiceType.

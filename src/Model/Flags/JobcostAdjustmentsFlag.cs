@@ -5,6 +5,7 @@ namespace Zenlavo.Model.Flags {
     public enum JobcostAdjustmentsFlag {
         JobcostOnly,
         AdjustmentsOnly,
-        Both
+        Both,
+        WithoutAdjustments = JobcostOnly,
     }
 }

@@ -4,6 +4,8 @@ namespace Zenlavo.Model.Flags {
     /// </summary>
     public enum MeasureProductFlag {
         No,
-        Yes
+        Yes,
+        False = No,
+        True = Yes,
     }
 }

@@ -8,5 +8,6 @@ namespace Zenlavo.Model.Flags {
         Standalone,
         None,
         End_User = Branch,
+        Customer = Main,
     }
 }

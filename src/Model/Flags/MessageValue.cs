@@ -5,6 +5,7 @@ namespace Zenlavo.Model.Flags {
     public enum MessageValue {
         Restrict = 1,
         Warning,
-        NoMessage
+        NoMessage,
+        Stop = Restrict,
     }
 }

@@ -12,6 +12,7 @@ namespace Zenlavo.Model.Flags
 		TotalLockedInitialSave = 1,
 		TotalLockedAlways = 2,
 		UnitPriceLockedInitialSave = 3,
-		UnitPriceLockedAlways = 4
+		UnitPriceLockedAlways = 4,
+		None = Unlocked,
 	}
 }

@@ -25,5 +25,7 @@ namespace Zenlavo.Model.Flags
 		/// not shift Unknown.
 		/// </summary>
 		Unknown = 9,
+		Saved = None,
+		PurchaseOrderNotEntered = GeneratePurchaseOrder,
 	}
 }

@@ -9,7 +9,7 @@ namespace Zenlavo.Model.Flags
     public static class OrderLineStatusMethods
     {
 
-        public static string OrderLineStatusToString(OrderLineStatus orderLineStatus)
+        public static string OrderLineStatusToString(this OrderLineStatus orderLineStatus)
         {
             // None is stored as a single space, not an empty string. Readers match on " ", so an
             // empty value would not round-trip.

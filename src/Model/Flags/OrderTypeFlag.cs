@@ -15,7 +15,8 @@ namespace Zenlavo.Model.Flags
         Bid = 4,
         Claim = 5,
         OrderWebOrder = 6,
-        Overage=7
+        Overage=7,
+        None = Unknown,
 	}
 
   

@@ -68,7 +68,7 @@ namespace Zenlavo.Model.Flags
         /// Order, WebOrder, OrderWebOrder and Claim lock the header, Quote locks the quote and Bid
         /// locks the estimate. Overage, Unknown and any other value keep the Header default.
         /// </summary>
-        public static LockType GetLockType(OrderTypeFlag orderType)
+        public static LockType GetLockType(this OrderTypeFlag orderType)
         {
             LockType lockType = LockType.Header;
 

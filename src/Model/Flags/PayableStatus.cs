@@ -11,6 +11,7 @@ namespace Zenlavo.Model.Flags
 		Void = 1,
 		Hold = 2,
 		Open = 3,
-		Paid = 4
+		Paid = 4,
+		None = 5,
 	}
 }

@@ -10,6 +10,7 @@ namespace Zenlavo.Model.Flags
         Never = 1,
         HourlyOnly = 2,
         Always = 3,
-        FromMobile = 4
+        FromMobile = 4,
+        Overtime = 5,
     }
 }

@@ -8,5 +8,6 @@ namespace Zenlavo.Model.Flags
     {
         BiasPrice = 1,
         BiasPercent = 2,
+        LockTotal = 3,
     }
 }

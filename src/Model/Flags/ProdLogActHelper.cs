@@ -8,7 +8,7 @@ namespace Zenlavo.Model.Flags
         /// Returns the text stored in the product log for an action. An action without a case gives
         /// an empty string.
         /// </summary>
-        public static string GetProdLogAct(ProdLogActFlag prodLogAct)
+        public static string GetProdLogAct(this ProdLogActFlag prodLogAct)
         {
             string result = "";
 

@@ -9,6 +9,7 @@ namespace Zenlavo.Model.Flags
         /// </summary>
         Never = 0,
         SubcontractorsOnly = 1,
-        Always = 2
+        Always = 2,
+        RateProvRecsRatings = 3,
     }
 }

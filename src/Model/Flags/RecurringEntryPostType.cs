@@ -10,7 +10,8 @@ namespace Zenlavo.Model.Flags
 		NoLimit = 0,
 		Frequency = 1,
 		Amount = 2,
-		Unknown = 3
+		Unknown = 3,
+		Indefinitely = NoLimit,
 
 	}
 }

@@ -95,7 +95,7 @@ namespace Zenlavo.Model.Flags
         /// </summary>
         /// <param name="rollGoodUnits"></param>
         /// <returns></returns>
-        public static string GetCaption(RollGoodUnits rollGoodUnits)
+        public static string GetCaption(this RollGoodUnits rollGoodUnits)
         {
             // Unlisted enum values give an empty caption.
             string retVal = "";

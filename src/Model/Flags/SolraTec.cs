@@ -9,6 +9,7 @@ namespace Zenlavo.Model.Flags
 	{
 		DoNotUse = 0,
 		Standard = 1,
-		Plus = 2
+		Plus = 2,
+		None = DoNotUse,
 	}
 }

@@ -56,5 +56,7 @@ namespace Zenlavo.Model.Flags
         ItemInventory = 253,
         RecurPayable = 254,
         HeaderClaim = 255,
+        UpHeader = 21,
+        JobLine = ScheduleJobLine,
     }
 }

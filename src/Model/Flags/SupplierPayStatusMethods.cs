@@ -5,7 +5,7 @@ namespace Zenlavo.Model.Flags
     /// </summary>
     public static class SupplierPayStatusMethods
     {
-        public static byte GetSupplierPayStatus(SupplierPayStatus payStatus)
+        public static byte GetSupplierPayStatus(this SupplierPayStatus payStatus)
         {
             switch (payStatus)
             {

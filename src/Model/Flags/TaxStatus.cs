@@ -12,6 +12,7 @@ namespace Zenlavo.Model.Flags
         Resale = 2,
         CanadaPST = 3,
         CanadaGST = 4,
-        CanadaAll = 5
+        CanadaAll = 5,
+        Taxable = Tax,
     }
 }

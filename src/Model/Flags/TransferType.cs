@@ -11,6 +11,7 @@ namespace Zenlavo.Model.Flags
         AnotherRoll = 1,
         ItemInventory = 2,
         RemoveFromInventory = 3,
-        AnotherStore = 4
+        AnotherStore = 4,
+        NoTransfer = Unknown,
     }
 }

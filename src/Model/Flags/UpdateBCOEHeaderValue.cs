@@ -8,5 +8,6 @@ namespace Zenlavo.Model.Flags
         No = 0,
         OnlyOrderLines = 1,
         OrderLinesAndTempLines = 2,
+        HighestStatus = 3,
     }
 }

@@ -22,6 +22,11 @@ namespace Zenlavo.Model.Flags
         /// and a Manual or BCOE discount level to determine the correct Item price for the Item roll or line.
         /// This equates to the (current) WindowsZenlavo UseOtherPrices == Tiered
         /// </summary>
-        TieredReferralType = 2
+        TieredReferralType = 2,
+        /// <summary>
+        /// The customer's Change value holds a percent added to or taken off the price, not a
+        /// price level.
+        /// </summary>
+        PriceModifierPercent = 3
     }
 }
