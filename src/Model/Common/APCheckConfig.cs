@@ -5,7 +5,6 @@ using System.Data;
 using System.Data.SqlClient;
 using NLog;
 using Zenlavo.Database;
-using Zenlavo.Logic;
 using Zenlavo.Model.Validation;
 
 namespace Zenlavo.Model.Common
@@ -237,7 +236,7 @@ namespace Zenlavo.Model.Common
                 this.LastChangedBy = this._lastChangedBy = apcheckconfig.LastChangedBy;
                 this.LastChangedDateTime = this._lastChangedDateTime = apcheckconfig.LastChangedDateTime;
             
-                this.AddOnInit();
+                this.AddOnInit(false);
             }
         }
 
@@ -253,7 +252,7 @@ namespace Zenlavo.Model.Common
             //Copy data from result set to model fields
             this.Init(rs);
             
-            this.AddOnInit();
+            this.AddOnInit(false);
                         
 
         }
@@ -369,7 +368,7 @@ namespace Zenlavo.Model.Common
             }
                 
             // This runs even when the source is null.
-            this.AddOnInit();
+            this.AddOnInit(false);
 
         }
 

@@ -7,7 +7,6 @@ using System.Text;
 using Zenlavo.Model.Validation;
 using Zenlavo.Database;
 using Zenlavo.Utility;
-using Zenlavo.Model.Tree;
 using Zenlavo.Model.Types;
 
 namespace Zenlavo.Model.Common
@@ -702,7 +701,7 @@ WHERE
                     if (!skipValidation)
                     {
                         dataValidator = GetDataValidator();
-                        oplist.Validation = dataValidator.Validate(Validation.ModelOperation.Delete);
+                        oplist.Validation = dataValidator.Validate(ModelOperation.Delete);
                     }
 
                     if (!oplist.IsError)

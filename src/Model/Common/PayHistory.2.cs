@@ -4,15 +4,11 @@ using System.Data.SqlClient;
 using Zenlavo.Database;
 using Zenlavo.JsonModel.GridDataSources;
 using Zenlavo.Locking;
-using Zenlavo.Models.PageLogon.Payroll;
 using Zenlavo.Utility;
 using Zenlavo.Model;
 using Zenlavo.Model.Flags;
 using Zenlavo.Model.Composite;
 using Zenlavo.Model.Types;
-using Zenlavo.Models.PageLogon.Banking;
-using Zenlavo.Models.PageLogon.Outwork;
-using Zenlavo.Models.PageLogon.Personnel;
 using JournalBatchPostings = Zenlavo.Model.Composite.JournalBatchPostings;
 
 namespace Zenlavo.Model.Common{
@@ -441,7 +437,7 @@ namespace Zenlavo.Model.Common{
                               0,
                               percentageTaxRateAmounts[i],
                               "C",
-                              AccountCode.Get(ChtActs.Get(percentageTaxRateAccountCodes[i]).ActCode).ActCode,
+                              AccountCode.Get(ChtActs.Get(percentageTaxRateAccountCodes[i]).ActCode, false).ActCode,
                               journalBatch,
                               earningsAmounts,
                               earningsStores);
@@ -517,7 +513,7 @@ namespace Zenlavo.Model.Common{
                                 String employeeName = miscellaneousDeductionDescriptions[taxIndex].Replace("A/R-", "");
                                 // The header lock on the name is taken before the payroll receipt
                                 // is read and its reversal saved.
-                                LockEntry lockEntry = DbLogon.RecordLocking.Lock(LockType.Header, employeeName).LockEntry;
+                                LockEntry lockEntry = DbLogon.RecordLocking.Lock(LockType.Header, employeeName, null, null).LockEntry;
                                 if (lockEntry != null)
                                 {
                                     Receipt referenceReceipt = Receipt.GetPayrollReceipt(employeeName, check.Date, miscellaneousDeductionAmounts[taxIndex]);
@@ -580,7 +576,7 @@ namespace Zenlavo.Model.Common{
                             y = GetForVoid(this.SeqNum,
                                                     "G",
                                                     earningsStates[i],
-                                                    AccountCode.Get(earningsAccountCodes[i]).ActCode,
+                                                    AccountCode.Get(earningsAccountCodes[i], false).ActCode,
                                                     earningsSubAccountCodes[i]);
                             if (y != null && y.Amount != null)
                             {
@@ -621,7 +617,7 @@ namespace Zenlavo.Model.Common{
                             {
                                 // Percentage tax YTD rows use type "P", an empty state and the
                                 // sub-account from PayHistMulti.
-                                y = GetForVoid(this.SeqNum, "P", "", AccountCode.Get(percentageTaxRateAccountCodes[i]).ActCode, percentageTaxRateSubAccountCodes[i]);
+                                y = GetForVoid(this.SeqNum, "P", "", AccountCode.Get(percentageTaxRateAccountCodes[i], false).ActCode, percentageTaxRateSubAccountCodes[i]);
                                 if (y != null && y.Amount != null)
                                 {
                                     y.Amount = MathHelper.Round((double)y.Amount - percentageTaxRateAmounts[i]);
@@ -636,7 +632,7 @@ namespace Zenlavo.Model.Common{
                             if (miscellaneousDeductionAmounts[i] != 0)
                             {
                                 // Deduction YTD rows use type "D" and an empty state.
-                                y = GetForVoid(this.SeqNum, "D", "", AccountCode.Get(miscellaneousDeductionAccountCodes[i]).ActCode, miscellaneousDeductionSubAccountCodes[i]);
+                                y = GetForVoid(this.SeqNum, "D", "", AccountCode.Get(miscellaneousDeductionAccountCodes[i], false).ActCode, miscellaneousDeductionSubAccountCodes[i]);
                                 if (y != null && y.Amount != null)
                                 {
                                     y.Amount = MathHelper.Round((double)y.Amount - miscellaneousDeductionAmounts[i]);

@@ -281,14 +281,14 @@ namespace Zenlavo.Model.Common
                             if (PrCode != _prCode)
                             {
                                 uCMD.CommandText += ((skipComma) ? "" : ",") + "[PrCode]=@PrCode";
-                                SqlHelper.AddWithValue(uCMD, "@PrCode", System.Data.SqlDbType.VarChar, 2, EvalSqlString(blankAllowed: false, dbNullAllowed: true, value: PrCode));
+                                SqlHelper.AddWithValue(uCMD, "@PrCode", System.Data.SqlDbType.VarChar, 2, EvalSqlString(allowNull: false, forceUpperCase: true, value: PrCode));
                                 shouldUpdate = true;
                                 skipComma = false;
                             }
                             if (Roll_Item_Num != _roll_Item_Num)
                             {
                                 uCMD.CommandText += ((skipComma) ? "" : ",") + "[Roll_Item_Num]=@Roll_Item_Num";
-                                SqlHelper.AddWithValue(uCMD, "@Roll_Item_Num", System.Data.SqlDbType.VarChar, 48, EvalSqlString(blankAllowed: false, dbNullAllowed: true, value: Roll_Item_Num));
+                                SqlHelper.AddWithValue(uCMD, "@Roll_Item_Num", System.Data.SqlDbType.VarChar, 48, EvalSqlString(allowNull: false, forceUpperCase: true, value: Roll_Item_Num));
                                 shouldUpdate = true;
                                 skipComma = false;
                             }
@@ -302,28 +302,28 @@ namespace Zenlavo.Model.Common
                             if (Group != _group)
                             {
                                 uCMD.CommandText += ((skipComma) ? "" : ",") + "[Group]=@Group";
-                                SqlHelper.AddWithValue(uCMD, "@Group", System.Data.SqlDbType.VarChar, 25, EvalSqlString(blankAllowed: false, dbNullAllowed: true, value: Group));
+                                SqlHelper.AddWithValue(uCMD, "@Group", System.Data.SqlDbType.VarChar, 25, EvalSqlString(allowNull: false, forceUpperCase: true, value: Group));
                                 shouldUpdate = true;
                                 skipComma = false;
                             }
                             if (Surface != _surface)
                             {
                                 uCMD.CommandText += ((skipComma) ? "" : ",") + "[Surface]=@Surface";
-                                SqlHelper.AddWithValue(uCMD, "@Surface", System.Data.SqlDbType.VarChar, 25, EvalSqlString(blankAllowed: false, dbNullAllowed: true, value: Surface));
+                                SqlHelper.AddWithValue(uCMD, "@Surface", System.Data.SqlDbType.VarChar, 25, EvalSqlString(allowNull: false, forceUpperCase: true, value: Surface));
                                 shouldUpdate = true;
                                 skipComma = false;
                             }
                             if (Dept != _dept)
                             {
                                 uCMD.CommandText += ((skipComma) ? "" : ",") + "[Dept]=@Dept";
-                                SqlHelper.AddWithValue(uCMD, "@Dept", System.Data.SqlDbType.VarChar, 26, EvalSqlString(blankAllowed: false, dbNullAllowed: true, value: Dept));
+                                SqlHelper.AddWithValue(uCMD, "@Dept", System.Data.SqlDbType.VarChar, 26, EvalSqlString(allowNull: false, forceUpperCase: true, value: Dept));
                                 shouldUpdate = true;
                                 skipComma = false;
                             }
                             if (Quality != _quality)
                             {
                                 uCMD.CommandText += ((skipComma) ? "" : ",") + "[Quality]=@Quality";
-                                SqlHelper.AddWithValue(uCMD, "@Quality", System.Data.SqlDbType.VarChar, 25, EvalSqlString(blankAllowed: false, dbNullAllowed: true, value: Quality));
+                                SqlHelper.AddWithValue(uCMD, "@Quality", System.Data.SqlDbType.VarChar, 25, EvalSqlString(allowNull: false, forceUpperCase: true, value: Quality));
                                 shouldUpdate = true;
                                 skipComma = false;
                             }
@@ -364,13 +364,13 @@ namespace Zenlavo.Model.Common
                                 + ") VALUES ("
                                 + "@PrCode,@Roll_Item_Num,@SeqNum,@Group,@Surface,@Dept,@Quality"
                                 + ")";
-                            SqlHelper.AddWithValue(uCMD, "@PrCode", System.Data.SqlDbType.VarChar, 2, EvalSqlString(blankAllowed: false, dbNullAllowed: true, value: PrCode));
-                            SqlHelper.AddWithValue(uCMD, "@Roll_Item_Num", System.Data.SqlDbType.VarChar, 48, EvalSqlString(blankAllowed: false, dbNullAllowed: true, value: Roll_Item_Num));
+                            SqlHelper.AddWithValue(uCMD, "@PrCode", System.Data.SqlDbType.VarChar, 2, EvalSqlString(allowNull: false, forceUpperCase: true, value: PrCode));
+                            SqlHelper.AddWithValue(uCMD, "@Roll_Item_Num", System.Data.SqlDbType.VarChar, 48, EvalSqlString(allowNull: false, forceUpperCase: true, value: Roll_Item_Num));
                             SqlHelper.AddWithValue(uCMD, "@SeqNum", SeqNum);
-                            SqlHelper.AddWithValue(uCMD, "@Group", System.Data.SqlDbType.VarChar, 25, EvalSqlString(blankAllowed: false, dbNullAllowed: true, value: Group));
-                            SqlHelper.AddWithValue(uCMD, "@Surface", System.Data.SqlDbType.VarChar, 25, EvalSqlString(blankAllowed: false, dbNullAllowed: true, value: Surface));
-                            SqlHelper.AddWithValue(uCMD, "@Dept", System.Data.SqlDbType.VarChar, 26, EvalSqlString(blankAllowed: false, dbNullAllowed: true, value: Dept));
-                            SqlHelper.AddWithValue(uCMD, "@Quality", System.Data.SqlDbType.VarChar, 25, EvalSqlString(blankAllowed: false, dbNullAllowed: true, value: Quality));
+                            SqlHelper.AddWithValue(uCMD, "@Group", System.Data.SqlDbType.VarChar, 25, EvalSqlString(allowNull: false, forceUpperCase: true, value: Group));
+                            SqlHelper.AddWithValue(uCMD, "@Surface", System.Data.SqlDbType.VarChar, 25, EvalSqlString(allowNull: false, forceUpperCase: true, value: Surface));
+                            SqlHelper.AddWithValue(uCMD, "@Dept", System.Data.SqlDbType.VarChar, 26, EvalSqlString(allowNull: false, forceUpperCase: true, value: Dept));
+                            SqlHelper.AddWithValue(uCMD, "@Quality", System.Data.SqlDbType.VarChar, 25, EvalSqlString(allowNull: false, forceUpperCase: true, value: Quality));
                             SqlResponse response = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(uCMD);
                             orlObj.AddResult("Save", response);
                             if (!response.IsError)
@@ -582,7 +582,7 @@ namespace Zenlavo.Model.Common
         }
         #endregion
         #region Public and Private Methods
-        public static bool CheckStoneMountain(int InStore)
+        public static bool CheckTalneVia(int InStore)
         {
             bool success = false;
             using (SqlCommand sCmd = DbLogon.SqlCommand)
@@ -594,7 +594,7 @@ namespace Zenlavo.Model.Common
             return success;
         }
 
-        public static string GetStoneMountainPath(int InStore)
+        public static string GetTalneViaPath(int InStore)
         {
             string asciiFilePath = "";
             using (SqlCommand sCmd = DbLogon.SqlCommand)
@@ -607,7 +607,7 @@ namespace Zenlavo.Model.Common
         }
         #region Receiving
 
-        public static void AddStoneMountain(Zenlavo.Model.BusinessLogic.Receiving.ReceivedRollItem TEM)
+        public static void AddTalneVia(Zenlavo.Model.BusinessLogic.Receiving.ReceivedRollItem TEM)
         {
             if (TEM.StoneMountainFlag == true)
             {
@@ -616,7 +616,7 @@ namespace Zenlavo.Model.Common
             }
             else
             {
-                if (CheckStoneMountain(TEM.Store)
+                if (CheckTalneVia(TEM.Store)
                     && DbLogon.SystemConfiguration.InventorySettings.InventoryClassification == "1")
                 {
                     Stonext stn = Get(TEM.InitialSeqNum, TEM.InitialRollNum);
@@ -632,7 +632,7 @@ namespace Zenlavo.Model.Common
 
         public static void UpdateStoneInfo(Zenlavo.Model.BusinessLogic.Receiving.ReceivedRollItem TEM)
         {
-            if (Stonext.CheckStoneMountain(TEM.Store))
+            if (Stonext.CheckTalneVia(TEM.Store))
             {
                 Stonext stn = Get(TEM.InitialSeqNum, TEM.InitialRollNum);
                 if(null != stn)

@@ -1,22 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Zenlavo.Database.DbLogon;
+using Zenlavo.Database;
+using static Zenlavo.Database.DbLogon;
 using Zenlavo.Utility;
-using Zenlavo.BusinessLogic.Administration;
 using Zenlavo.BusinessLogic.Payroll;
 using Zenlavo.BusinessLogic.Payroll.TaxFormGeneration;
 using System.Xml.Serialization;
-using Zenlavo.BusinessLogic.Scheduling;
-using Zenlavo.Database.DatabaseUtility;
-using Zenlavo.BusinessLogic.StructuredQuery;
-using Zenlavo.Database.DbLogon.StructuredQuery;
 using Zenlavo.Model.Flags;
-using Zenlavo.BusinessLogic.Personnel;
 using Zenlavo.Model.Find;
 using Zenlavo.Model.Types;
-using Zenlavo.Model.Camp;
-using Zenlavo.BusinessLogic.Camp;
 
 namespace Zenlavo.Model.Common
 {
@@ -30,7 +23,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public static OperationResponseList Generate(GenerateTaxFormFind find)
     {
-      OperationResponseList operationResponseList = new OperationResponseList(ModelOperation.Save, false);
+      OperationResponseList operationResponseList = new OperationResponseList(ModelOperation.Save, false, TABLE);
 
       // Both dates must fall inside find.TaxYear and the range must not run backwards. For
       // example, a TaxYear of 2023 with BeginDate 2022-12-15 is rejected here before any forms are
@@ -146,7 +139,7 @@ namespace Zenlavo.Model.Common
                   TaxForms taxForms = new TaxForms();
 
                   List<TaxForms> formsInDatabase = TaxForms.List(tfFind);
-                  OperationResponseList resultList = new OperationResponseList(ModelOperation.Save, false);
+                  OperationResponseList resultList = new OperationResponseList(ModelOperation.Save, false, TABLE);
 
                   if (formsInDatabase != null)
                   {

@@ -1,6 +1,5 @@
 using Newtonsoft.Json;
 using NLog;
-using Zenlavo.Model.QueryResponse;
 using Zenlavo.Model.Validation;
 using Zenlavo.Utility;
 using System;
@@ -14,7 +13,7 @@ namespace Zenlavo.Model.Common
     /// a public property and a matching underscore field, and Save compares the two to decide which
     /// columns to write.
     /// </summary>
-    public class VOptionCategory : AbstractModel
+    public partial class VOptionCategory : AbstractModel
     {
         #region Save Functions
         /// <summary>
@@ -2234,7 +2233,7 @@ namespace Zenlavo.Model.Common
                 // Any exception from building or executing the command is logged and added to the
                 // response as a "Save" result instead of being rethrown, so callers must check the
                 // response for errors.
-                this.LOG.Error(e);
+                LOG.Error(e);
                 operationResponse.AddResult("Save", e);
             }
             // The same response object is returned on success, validation failure and caught

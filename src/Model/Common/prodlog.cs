@@ -6,7 +6,6 @@ using System.Web;
 using Zenlavo.Utility;
 using System.Data;
 using Zenlavo.Model.Find;
-using Zenlavo.Model.User;
 using Zenlavo.Database;
 
 using Zenlavo.Model.Validation;
@@ -497,6 +496,22 @@ namespace Zenlavo.Model.Common
             + "[prodlog].[LastChangedBy],"
             + "[prodlog].[LastChangedDateTime] "
             + "FROM [dbo].[prodlog] WITH(NOLOCK) ";
+
+        /// <summary>
+        /// Positions of the columns in BASE_QUERY, read by Init.
+        /// </summary>
+        private enum prodlogColumns
+        {
+            seqnum,
+            UID,
+            ExecTime,
+            Act,
+            ActComm,
+            InsertedBy,
+            InsertedDateTime,
+            LastChangedBy,
+            LastChangedDateTime,
+        }
 
         /// <summary>
         /// Writes a new log entry for the current login, stamped with the local clock time, and

@@ -5,6 +5,6 @@ namespace Zenlavo.Model.Flags {
     public enum CalculateCapDdctPerJobValue {
         AutomaticallyCalculate = 1,
         ManuallyEnter = 2,
-        DeductEveryDay = 3,
+        DeductEveryDay = 0,
     }
 }

@@ -5,5 +5,7 @@ namespace Zenlavo.Model.Flags {
     public enum CustomerNameExport {
         Individual,
         Business,
+        Company = Business,
+        Person = Individual,
     }
 }

@@ -7,5 +7,6 @@ namespace Zenlavo.Model.Flags {
         StandardUsa = 0,
         Imperial = StandardUsa,
         Metric,
+        StandardUsa = Imperial,
     }
 }

@@ -1,57 +1,35 @@
 namespace Zenlavo.Model.Flags
 {
     /// <summary>
-    /// Names the month-end inventory balance report sections. The name goes into the query as
-    /// @ReportSelection, comes back in each row and is printed in the CSV Description column.
+    /// The section names of the month-end inventory balance report; the report writes them into
+    /// its rows and reads the section back from them.
     /// </summary>
     public static class MEIBRTypeHelper
     {
-        /// <summary>
-        /// UnKnown, and any value without a case, gives an empty string.
-        /// </summary>
-        public static string MEIBRTypeToString(MEIBRType inValue)
+        public static string MEIBRTypeToString(MEIBRType type)
         {
-            switch (inValue)
+            switch (type)
             {
-                case MEIBRType.RollInventoryValue:
-                    return "Roll Inventory Value";
-                case MEIBRType.ItemInventoryValue:
-                    return "Item Inventory Value";
-                case MEIBRType.CutDeliveredSection:
-                    return "Cut/Delivered Section";
-                case MEIBRType.RollUncostedSection:
-                    return "Roll Uncosted Section";
-                case MEIBRType.ItemUncostedSection:
-                    return "Item Uncosted Section";
-                case MEIBRType.PercentPartialBilled:
-                    return "Percent Partial Billed";
-                default:
-                    return "";
+                case MEIBRType.RollInventoryValue: return "Roll Inventory Value";
+                case MEIBRType.ItemInventoryValue: return "Item Inventory Value";
+                case MEIBRType.CutDeliveredSection: return "Cut Delivered";
+                case MEIBRType.RollUncostedSection: return "Roll Uncosted";
+                case MEIBRType.ItemUncostedSection: return "Item Uncosted";
+                case MEIBRType.PercentPartialBilled: return "Percent Partial Billed";
+                default: return "";
             }
         }
 
-        /// <summary>
-        /// Reads back the names written by MEIBRTypeToString; anything else gives UnKnown.
-        /// </summary>
-        public static MEIBRType Get(string inValue)
+        public static MEIBRType Get(string value)
         {
-            switch (inValue)
+            foreach (MEIBRType type in System.Enum.GetValues(typeof(MEIBRType)))
             {
-                case "Roll Inventory Value":
-                    return MEIBRType.RollInventoryValue;
-                case "Item Inventory Value":
-                    return MEIBRType.ItemInventoryValue;
-                case "Cut/Delivered Section":
-                    return MEIBRType.CutDeliveredSection;
-                case "Roll Uncosted Section":
-                    return MEIBRType.RollUncostedSection;
-                case "Item Uncosted Section":
-                    return MEIBRType.ItemUncostedSection;
-                case "Percent Partial Billed":
-                    return MEIBRType.PercentPartialBilled;
-                default:
-                    return MEIBRType.UnKnown;
+                if (type != MEIBRType.UnKnown && MEIBRTypeToString(type).Equals((value ?? "").Trim(), System.StringComparison.OrdinalIgnoreCase))
+                {
+                    return type;
+                }
             }
+            return MEIBRType.UnKnown;
         }
     }
 }

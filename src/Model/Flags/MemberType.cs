@@ -6,5 +6,8 @@ namespace Zenlavo.Model.Flags {
         Main,
         Branch,
         Standalone,
+        None,
+        End_User = Branch,
+        Customer = Main,
     }
 }

@@ -6,6 +6,6 @@ namespace Zenlavo.Model.Flags {
         Restrict = 1,
         Warning,
         NoMessage,
-        Stop
+        Stop = Restrict,
     }
 }

@@ -11,6 +11,6 @@ namespace Zenlavo.Model.Flags
         HourlyOnly = 2,
         Always = 3,
         FromMobile = 4,
-        Overtime = 5
+        Overtime = 5,
     }
 }

@@ -10,6 +10,6 @@ namespace Zenlavo.Model.Flags
         Never = 0,
         SubcontractorsOnly = 1,
         Always = 2,
-        RateProvRecsRatings = 3
+        RateProvRecsRatings = 3,
     }
 }

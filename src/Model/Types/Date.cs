@@ -1,4 +1,4 @@
-using Zenlavo.Database.DbLogon;
+using static Zenlavo.Database.DbLogon;
 using System;
 using System.Globalization;
 using System.Linq;
@@ -766,6 +766,18 @@ namespace Zenlavo.Model.Types
             get
             {
                 return new Date(System.DateTime.Now);
+            }
+        }
+
+        /// <summary>
+        /// No date: a blank date column reads back as null (see DateFromString), so this is null
+        /// and compares equal to such a date.
+        /// </summary>
+        public static Date Empty
+        {
+            get
+            {
+                return null;
             }
         }
 

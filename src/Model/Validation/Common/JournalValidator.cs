@@ -1,14 +1,13 @@
 using System.Collections.Generic;
 using Zenlavo.BusinessLogic;
 using Zenlavo.BusinessLogic.Products;
-using Zenlavo.Database.DbLogon;
+using Zenlavo.Database;
 using Zenlavo.Model;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Flags;
 using Zenlavo.Model.Types;
 using Zenlavo.Model.Validation;
 using Zenlavo.Utility;
-using Zenlavo.Model.Forms;
 using Zenlavo.Model.Composite;
 
 namespace Zenlavo.Model.Validation.Common
@@ -107,7 +106,7 @@ namespace Zenlavo.Model.Validation.Common
                 // A numeric code with a chart present is checked only against that chart.
                 if (!int.TryParse(_journal.Act_Code, out actCode) || _journal.ChtActsListForValidation == null)
                 {
-                    testAct = AccountCode.Get(_journal.Act_Code);
+                    testAct = AccountCode.Get(_journal.Act_Code, false);
                 }
                 else if (_journal.ChtActsListForValidation != null)
                 {
@@ -118,7 +117,7 @@ namespace Zenlavo.Model.Validation.Common
                 }
                 else
                 {
-                    testAct = AccountCode.Get(_journal.Act_Code);
+                    testAct = AccountCode.Get(_journal.Act_Code, false);
                 }
 
                 // A found account replaces Act_Code with the stored ActCode value, so validation
