@@ -62,7 +62,7 @@ namespace Zenlavo.BusinessLogic.OrderEntry
             Model.OperationResponseList results = new Model.OperationResponseList(Model.ModelOperation.Delete, false, "ProcessPickupRecords");
             if (Database.DbLogon.SystemConfiguration.OrderEntry.UseCustomerPickup && line != null)
             {
-                var pickupHeaders = Model.Composite.CustomerPickup.Get(line.Inv_Num);
+                var pickupHeaders = Zenlavo.BusinessLogic.Pickup.CustomerPickup.GetOpen(line.Inv_Num);
                 foreach (var pickupHeader in pickupHeaders)
                 {
                     // The line is removed from every pickup header for the order that contains it.

@@ -306,6 +306,29 @@ namespace Zenlavo.BusinessLogic.Pickup
 
 		#endregion
 
+		public bool HasLine(int lineNumber)
+		{
+			return Lines.Exists(line => line.Line_Num == lineNumber);
+		}
+
+		/// <summary>
+		/// Deletes the pickup detail of that order line and drops it from Lines once deleted.
+		/// </summary>
+		public OperationResponseList DeleteLine(int lineNumber)
+		{
+			OperationResponseList response = new OperationResponseList(ModelOperation.Delete, false, this);
+			foreach (CustomerPickUpDetail line in Lines.FindAll(l => l.Line_Num == lineNumber))
+			{
+				OperationResponseList lineResponse = line.Delete(false);
+				response.AddResults(lineResponse);
+				if (!lineResponse.IsError)
+				{
+					Lines.Remove(line);
+				}
+			}
+			return response;
+		}
+
 		#region Public Overridden Methods
 
 		public override string ToString() { return InvoiceNumber; }

@@ -3144,7 +3144,7 @@ namespace Zenlavo.Core.Api
         {
             try
             {
-                return new AbstractMessageHandlerResponse("__GetScheduleProAlerts", false, XBCOE.List(invoicenumber, linenumber),
+                return new AbstractMessageHandlerResponse("__GetScheduleProAlerts", false, Zenlavo.Core.Api.SchedulePro.XBCOE.List(invoicenumber, linenumber),
                                                           queryParameters);
             }
             catch (Exception e)
@@ -3154,7 +3154,7 @@ namespace Zenlavo.Core.Api
             }
         }
 
-        protected AbstractMessageHandlerResponse __SaveScheduleProAlert(QueryParameters queryParameters, XBCOE xbcoe)
+        protected AbstractMessageHandlerResponse __SaveScheduleProAlert(QueryParameters queryParameters, Zenlavo.Core.Api.SchedulePro.XBCOE xbcoe)
         {
             try
             {

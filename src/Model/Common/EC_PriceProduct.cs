@@ -455,6 +455,14 @@ namespace Zenlavo.Model.Common
         }
 
         /// <summary>
+        /// The pricing rule of a product code from one sender; null when there is none.
+        /// </summary>
+        public static EC_PriceProduct Get(string prCode, string senderId)
+        {
+            return Query(BASE_QUERY + "WHERE [PrCode]=@P0 AND [SenderID]=@P1", prCode, senderId).FirstOrDefault();
+        }
+
+        /// <summary>
         /// Runs a query built on BASE_QUERY with the values as parameters @P0, @P1 ...; a failed query
         /// is logged and gives an empty list.
         /// </summary>

@@ -78,7 +78,7 @@ namespace Zenlavo.Model.Composite
             // Canada gets no state rates, so its slots from index 3 on stay null.
             if (country != Country.Canada)
             {
-                List<PercentageTaxRates> taxRates = PercentageTaxRates.GetAllStateTaxRatesForEmployee(personnelSeqNum);
+                List<PercentageTaxRates> taxRates = Zenlavo.Model.Common.PercentageTaxRates.GetAllStateTaxRatesForEmployee(personnelSeqNum);
                 foreach (PercentageTaxRates rate in taxRates)
                 {
                     // Extra rates beyond the tenth slot are dropped silently.

@@ -7,6 +7,5 @@ namespace Zenlavo.Model.Flags {
         StandardUsa = 0,
         Imperial = StandardUsa,
         Metric,
-        StandardUsa = Imperial,
     }
 }

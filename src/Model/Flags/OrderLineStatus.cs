@@ -28,6 +28,5 @@ namespace Zenlavo.Model.Flags
 		/// </summary>
 		Unknown = 9,
 		Saved = None,
-		PurchaseOrderNotEntered = GeneratePurchaseOrder,
 	}
 }

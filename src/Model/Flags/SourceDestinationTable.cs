@@ -58,7 +58,6 @@ namespace Zenlavo.Model.Flags
         ItemInventory = 253,
         RecurPayable = 254,
         HeaderClaim = 255,
-        UpHeader = 21,
         JobLine = ScheduleJobLine,
     }
 }

@@ -11,8 +11,5 @@ namespace Zenlavo.Model.Flags
         SalesTax = 1,
         LineTax = 2,
         HST = 3,
-        CanadaUse = UseTax,
-        Default = SalesTax,
-        NoTax = 4,
     }
 }

@@ -15,6 +15,5 @@ namespace Zenlavo.Model.Flags
         CanadaPST = 3,
         CanadaGST = 4,
         CanadaAll = 5,
-        Taxable = Tax,
     }
 }

@@ -770,18 +770,6 @@ namespace Zenlavo.Model.Types
         }
 
         /// <summary>
-        /// No date: a blank date column reads back as null (see DateFromString), so this is null
-        /// and compares equal to such a date.
-        /// </summary>
-        public static Date Empty
-        {
-            get
-            {
-                return null;
-            }
-        }
-
-        /// <summary>
         /// Each access builds a new instance, so callers may mutate the result without affecting
         /// later reads.
         /// </summary>

@@ -629,7 +629,7 @@ namespace Zenlavo.Model.BusinessLogic.Receiving
 
             GenRollTag(receivedRollItem, rollInventory);
 
-            Stonext.AddStoneMountain(receivedRollItem);
+            Stonext.AddTalneVia(receivedRollItem);
 
             _newAmountOrdered = receivedRollItem.BeginningLength;
 
@@ -944,7 +944,7 @@ namespace Zenlavo.Model.BusinessLogic.Receiving
                     {
                         GenItemTag(receivedRollItem, itemInventory);
 
-                        Stonext.AddStoneMountain(receivedRollItem);
+                        Stonext.AddTalneVia(receivedRollItem);
 
                         if (!Inv_SKU.UpdateSKUInfo(receivedRollItem, itemInventory, 0))
                         {
@@ -985,7 +985,7 @@ namespace Zenlavo.Model.BusinessLogic.Receiving
                 {
                     GenItemTag(receivedRollItem, itemInventory);
 
-                    Stonext.AddStoneMountain(receivedRollItem);
+                    Stonext.AddTalneVia(receivedRollItem);
                 }
 
                 if (!oResult.IsError)
@@ -1206,7 +1206,7 @@ namespace Zenlavo.Model.BusinessLogic.Receiving
             {
                 if (receivedRollItem.PrintTag)
                 {
-                    if (Stonext.CheckStoneMountain(itemInventory.Store))
+                    if (Stonext.CheckTalneVia(itemInventory.Store))
                     {
                         if (receivedRollItem.NumberOfTags > 0)
                         {
@@ -1250,13 +1250,13 @@ namespace Zenlavo.Model.BusinessLogic.Receiving
                             // Inside a branch already known to fail CheckStoneMountain for this store,
                             // so this test is never true here and the file always goes under
                             // GetStoneMountainPath.
-                            if (Stonext.CheckStoneMountain(itemInventory.Store))
+                            if (Stonext.CheckTalneVia(itemInventory.Store))
                             {
                                 fileName = Path.Combine(DbLogon.ZenlavoDir, "Item-Tag.asc");
                             }
                             else
                             {
-                                fileName = Path.Combine(Stonext.GetStoneMountainPath(itemInventory.Store), "Item-Tag.asc");
+                                fileName = Path.Combine(Stonext.GetTalneViaPath(itemInventory.Store), "Item-Tag.asc");
                             }
 
                             itemInventory.CreateTagFile(fileName, receivedRollItem.NumberOfTags, receivedRollItem.SellingPrice);
@@ -1288,7 +1288,7 @@ namespace Zenlavo.Model.BusinessLogic.Receiving
             {
                 if (receivedRollItem.PrintTag)
                 {
-                    if (!Stonext.CheckStoneMountain(itemInventory.Store) && !DbLogon.SystemConfiguration.InventorySettings.PostItemTagToAscii)
+                    if (!Stonext.CheckTalneVia(itemInventory.Store) && !DbLogon.SystemConfiguration.InventorySettings.PostItemTagToAscii)
                     {
                         if (receivedRollItem.NumberOfTags > 0)
                         {
@@ -1318,13 +1318,13 @@ namespace Zenlavo.Model.BusinessLogic.Receiving
                     {
                         string fileName;
 
-                        if (Stonext.CheckStoneMountain(itemInventory.Store))
+                        if (Stonext.CheckTalneVia(itemInventory.Store))
                         {
                             fileName = Path.Combine(DbLogon.ZenlavoDir, "Item-Tag.asc");
                         }
                         else
                         {
-                            fileName = Path.Combine(Stonext.GetStoneMountainPath(itemInventory.Store), "Item-Tag.asc");
+                            fileName = Path.Combine(Stonext.GetTalneViaPath(itemInventory.Store), "Item-Tag.asc");
                         }
 
                         itemInventory.CreateTagFile(fileName, receivedRollItem.NumberOfTags, receivedRollItem.SellingPrice);
@@ -1339,7 +1339,7 @@ namespace Zenlavo.Model.BusinessLogic.Receiving
             {
                 if (receivedRollItem.PrintTag)
                 {
-                    if (Stonext.CheckStoneMountain(rollInventory.Store))
+                    if (Stonext.CheckTalneVia(rollInventory.Store))
                     {
                         RollTag tag = new RollTag(rollInventory, DbLogon.SystemConfiguration.InventorySettings.PrintTagsAfterReceiving);
 
@@ -1371,13 +1371,13 @@ namespace Zenlavo.Model.BusinessLogic.Receiving
                             // Inside a branch already known to fail CheckStoneMountain for this store,
                             // so this test is never true here and the file always goes under
                             // GetStoneMountainPath.
-                            if (Stonext.CheckStoneMountain(rollInventory.Store))
+                            if (Stonext.CheckTalneVia(rollInventory.Store))
                             {
                                 fileName = Path.Combine(DbLogon.ZenlavoDir, "Roll-Tag.asc");
                             }
                             else
                             {
-                                fileName = Path.Combine(Stonext.GetStoneMountainPath(rollInventory.Store), "Roll-Tag.asc");
+                                fileName = Path.Combine(Stonext.GetTalneViaPath(rollInventory.Store), "Roll-Tag.asc");
                             }
 
                             rollInventory.CreateTagFile(fileName, receivedRollItem.NumberOfTags);
@@ -1397,7 +1397,7 @@ namespace Zenlavo.Model.BusinessLogic.Receiving
             {
                 if (receivedRollItem.PrintTag)
                 {
-                    if (!Stonext.CheckStoneMountain(rollInventory.Store) && !DbLogon.SystemConfiguration.InventorySettings.PostRollTagToAscii)
+                    if (!Stonext.CheckTalneVia(rollInventory.Store) && !DbLogon.SystemConfiguration.InventorySettings.PostRollTagToAscii)
                     {
                         RollTag tag = new RollTag(rollInventory, DbLogon.SystemConfiguration.InventorySettings.PrintTagsAfterReceiving);
                         tag.Save(false);
@@ -1406,13 +1406,13 @@ namespace Zenlavo.Model.BusinessLogic.Receiving
                     {
                         string fileName;
 
-                        if (Stonext.CheckStoneMountain(rollInventory.Store))
+                        if (Stonext.CheckTalneVia(rollInventory.Store))
                         {
                             fileName = Path.Combine(DbLogon.ZenlavoDir, "Roll-Tag.asc");
                         }
                         else
                         {
-                            fileName = Path.Combine(Stonext.GetStoneMountainPath(rollInventory.Store), "Roll-Tag.asc");
+                            fileName = Path.Combine(Stonext.GetTalneViaPath(rollInventory.Store), "Roll-Tag.asc");
                         }
 
                         rollInventory.CreateTagFile(fileName, receivedRollItem.NumberOfTags);
