@@ -170,6 +170,7 @@ namespace Zenlavo.Communication.Center
                         cmd.AddWithValue("@FileCode", FileCode);
                         cmd.AddWithValue("@AddlInfo", AddlInfo);
                         cmd.AddWithValue("@RecSeqNum", RecSeqNum);
+                        result = cmd.ExecuteScalar<int>(0) > 0;
                     }
                 }
                 return result;

@@ -1,0 +1,97 @@
+// Base of the HTTP stand-ins (the card gateway and the help-desk service): an HttpListener on a free
+// port of 127.0.0.1 that reads each request's Basic credentials and JSON body, hands them to
+// Handle one request at a time, and writes back the status and body Handle returns.
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+namespace Zenlavo.Stubs.Services
+{
+    public abstract class HttpStandIn : IDisposable
+    {
+        private readonly HttpListener listener = new HttpListener();
+        private readonly object gate = new object();
+
+        /// <summary>The base address, such as "http://127.0.0.1:40123/".</summary>
+        public string Url { get; }
+
+        protected HttpStandIn()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            Url = "http://127.0.0.1:" + port + "/";
+            listener.Prefixes.Add(Url);
+            listener.Start();
+            new Thread(Listen) { IsBackground = true }.Start();
+        }
+
+        /// <summary>
+        /// Answers one request: user and password are null without Basic credentials, body is null
+        /// when the request has none. A string reply is sent as text, anything else as JSON.
+        /// </summary>
+        protected abstract (int Status, object Body) Handle(string method, string path, string user, string password, JObject body);
+
+        private void Listen()
+        {
+            while (listener.IsListening)
+            {
+                HttpListenerContext context;
+                try { context = listener.GetContext(); }
+                catch (Exception) { return; }
+                ThreadPool.QueueUserWorkItem(_ => Serve(context));
+            }
+        }
+
+        private void Serve(HttpListenerContext context)
+        {
+            (int Status, object Body) reply;
+            try
+            {
+                string user = null, password = null;
+                string auth = context.Request.Headers["Authorization"];
+                if (auth != null && auth.StartsWith("Basic ", StringComparison.OrdinalIgnoreCase))
+                {
+                    string pair = Encoding.UTF8.GetString(Convert.FromBase64String(auth.Substring(6).Trim()));
+                    int colon = pair.IndexOf(':');
+                    user = colon < 0 ? pair : pair.Substring(0, colon);
+                    password = colon < 0 ? "" : pair.Substring(colon + 1);
+                }
+                string text = new StreamReader(context.Request.InputStream, Encoding.UTF8).ReadToEnd();
+                JObject body = string.IsNullOrWhiteSpace(text) ? null : JObject.Parse(text);
+                lock (gate)
+                {
+                    reply = Handle(context.Request.HttpMethod, context.Request.Url.AbsolutePath, user, password, body);
+                }
+            }
+            catch (Exception e) when (e is JsonException || e is FormatException)
+            {
+                reply = (400, "Malformed request: " + e.Message);
+            }
+            try
+            {
+                byte[] data = Encoding.UTF8.GetBytes(reply.Body as string ?? JsonConvert.SerializeObject(reply.Body));
+                context.Response.StatusCode = reply.Status;
+                context.Response.ContentType = reply.Body is string ? "text/plain; charset=utf-8" : "application/json; charset=utf-8";
+                context.Response.ContentLength64 = data.Length;
+                context.Response.OutputStream.Write(data, 0, data.Length);
+                context.Response.Close();
+            }
+            catch (Exception)
+            {
+                context.Response.Abort();
+            }
+        }
+
+        public void Dispose()
+        {
+            listener.Close();
+        }
+    }
+}
