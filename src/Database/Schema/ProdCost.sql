@@ -1,0 +1,28 @@
+CREATE TABLE [dbo].[ProdCost] (
+    [SeqNum] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [PriceListSeqNum] int NOT NULL DEFAULT 0,
+    [ColorSeqNum] int NOT NULL DEFAULT 0,
+    [CostType] tinyint NOT NULL DEFAULT 0,
+    [Cost] float NOT NULL DEFAULT 0,
+    [MinQty] float NOT NULL DEFAULT 0,
+    [DateFrom] varchar(9) NOT NULL DEFAULT '',
+    [DateTo] varchar(9) NOT NULL DEFAULT '',
+    [PackageType] varchar(255) NOT NULL DEFAULT '',
+    [PackageUOM] varchar(255) NOT NULL DEFAULT '',
+    [StoreCode] int NOT NULL DEFAULT 0,
+    [Active] tinyint NOT NULL DEFAULT 0,
+    [Comment] varchar(50) NOT NULL DEFAULT '',
+    [InsertDateTime] datetime NULL,
+    [ModifyDateTime] datetime NULL,
+    [PackageQTY] float NOT NULL DEFAULT 0,
+    [InsertedBy] varchar(100) NOT NULL DEFAULT SUSER_SNAME(),
+    [InsertedDateTime] datetime NULL DEFAULT GETDATE(),
+    [LastChangedBy] varchar(100) NOT NULL DEFAULT '',
+    [LastChangedDateTime] datetime NULL,
+    [XUseThisCost] tinyint NOT NULL DEFAULT 0,
+    [Deleted] int NOT NULL DEFAULT 0,
+    [LastModifiedBy] varchar(100) NOT NULL DEFAULT ''
+);
+GO
+CREATE TRIGGER [dbo].[ProdCost_Changed] ON [dbo].[ProdCost] AFTER INSERT, UPDATE AS UPDATE [ProdCost] SET [LastChangedDateTime]=GETDATE(), [LastChangedBy]=SUSER_SNAME() WHERE [SeqNum] IN (SELECT [SeqNum] FROM inserted)
+GO
