@@ -155,6 +155,7 @@ namespace Zenlavo.BusinessLogic.Products
 			double vP = Pad;
 			double vz = LoadPercent;
 			double vx = Carton;
+			double vb = Pallet;
 			double vc = Truck;
 			double vv = Container;
 			double vq = P1;
@@ -177,6 +178,7 @@ namespace Zenlavo.BusinessLogic.Products
 			strExpression = strExpression.Replace("CT", "x");
 			strExpression = strExpression.Replace("TL", "c");
 			strExpression = strExpression.Replace("CH", "v");
+			strExpression = strExpression.Replace("PL", "b");
 
 			// P10 to P12 must be replaced before P1, otherwise "P10" would become "q0". Any P
 			// still left after this step is the pad cost.
@@ -257,6 +259,10 @@ namespace Zenlavo.BusinessLogic.Products
 			if (strExpression.Contains('x'))
 			{
 				vars.Add("x", vx);
+			}
+			if (strExpression.Contains('b'))
+			{
+				vars.Add("b", vb);
 			}
 			if (strExpression.Contains('c'))
 			{

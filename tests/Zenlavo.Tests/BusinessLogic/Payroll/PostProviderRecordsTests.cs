@@ -1,0 +1,31 @@
+using Xunit;
+using Zenlavo.Contexts.Payroll;
+using Zenlavo.Model.Common;
+using Zenlavo.Model.Flags;
+
+namespace Zenlavo.Tests.BusinessLogic.Payroll
+{
+    [Collection("Database")]
+    public class PostProviderRecordsTests
+    {
+        [Fact]
+        public void ProviderPayGoesToItsOwnSlotForTheStoreOrElseTheFirstSlotWithNoPay()
+        {
+            Personnel worker = new Personnel
+            {
+                EarningsDesc1 = "REGULAR", Earnings1 = 40, Earnings_Store1 = 1,
+                EarningsDesc2 = "HOURS-PROV", Earnings2 = 5, Earnings_Store2 = 2,
+                EarningsDesc3 = "HOURS-PROV", Earnings3 = 5, Earnings_Store3 = 1,
+                EarningsDesc4 = "OLD", Earnings4 = 0, EarningsAct4 = "4100", Earnings_Store4 = 1,
+            };
+            PayrollDbContext payroll = new PayrollDbContext();
+
+            payroll.PostProviderRecords(EarningsType.RegularHours, 1, 0, 5000, 2, 2.125, "S", worker);
+            payroll.PostProviderRecords(EarningsType.YouSpecify, 1, 150.5, 5100, 3, 0, "S", worker);
+
+            Assert.Equal(new[] { 40, 5, 7.13, 150.5, 0, 0, 0, 0, 0, 0 }, worker.GetEarningsAmounts());
+            Assert.Equal(new[] { "REGULAR", "HOURS-PROV", "HOURS-PROV", "EARNING-PROV", "", "", "", "", "", "" }, worker.GetEarningsDescriptions());
+            Assert.Equal((EarningsType.YouSpecify, "4100"), (worker.GetEarningsTypes()[3], worker.GetEarningsAccountCodes()[3]));
+        }
+    }
+}
