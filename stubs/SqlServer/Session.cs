@@ -192,21 +192,36 @@ sealed class Session
             int nameLength = r.UShort();
             string proc = nameLength == 0xFFFF ? (r.UShort() is var id && id == 10 ? "sp_executesql" : $"procedure #{id}") : r.Ucs2(nameLength);
             r.UShort(); // option flags
-            var args = new List<(string Name, object Value)>();
+            var args = new List<(string Name, object Value, bool Output)>();
             while (!r.AtEnd && r.Peek() is not (0x80 or 0xFF or 0xFE)) {
                 var name = r.BVarChar();
-                r.Byte(); // status flags (output parameters get no value back here)
-                args.Add((name, r.Value(r.TypeInfo())));
+                bool output = (r.Byte() & 1) != 0; // status flags: by reference (output)
+                args.Add((name, r.Value(r.TypeInfo()), output));
             }
             if (!r.AtEnd) r.Byte();
+            var vars = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
+            var outputs = new List<(int Ordinal, string Name)>();
             if (proc.Equals("sp_executesql", StringComparison.OrdinalIgnoreCase)) {
-                var pars = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
-                foreach (var (n, v) in args.Skip(2)) pars[n] = v;
-                RunBatch(args.Count > 0 ? args[0].Value as string ?? "" : "", pars, w, DONEINPROC);
+                for (int i = 2; i < args.Count; i++) {
+                    vars[args[i].Name] = args[i].Value;
+                    if (args[i].Output) outputs.Add((i, args[i].Name));
+                }
+                RunStatements(args.Count > 0 ? args[0].Value as string ?? "" : "", vars, w, DONEINPROC);
             } else if (proc.Equals("sp_reset_connection", StringComparison.OrdinalIgnoreCase)) {
                 Reset(rollback: true);
+            } else if (Run("SELECT params, body FROM __procedures WHERE name = @n", new() { ["@n"] = TSqlRewriter.PlainName(proc) })[0].Rows is [var p]) {
+                var declared = ProcedureParameters((string)p[0], vars);
+                for (int i = 0; i < args.Count; i++) {
+                    var name = args[i].Name.Length > 0 ? args[i].Name : i < declared.Count ? declared[i] : null;
+                    if (name == null || !declared.Contains(name, StringComparer.OrdinalIgnoreCase))
+                        throw new TSqlException(8145, $"{args[i].Name} is not a parameter for procedure {proc}.");
+                    vars[name] = args[i].Value is DBNull ? null : args[i].Value;
+                    if (args[i].Output) outputs.Add((i, name));
+                }
+                RunStatements((string)p[1], vars, w, DONEINPROC);
             } else throw new TSqlException(2812, $"Could not find stored procedure '{proc}'.");
             w.ReturnStatus(0);
+            foreach (var (ordinal, name) in outputs) w.ReturnValue(ordinal, name, vars[name] is DBNull ? null : vars[name]);
             w.Done(DONEPROC, r.AtEnd ? 0 : MORE, 0, 0);
         }
     }
@@ -280,10 +295,13 @@ sealed class Session
 
     /// <summary>Runs a batch; its DECLAREd variables join a copy of the parameters. SET FMTONLY ON|OFF is a
     /// statement of its own even without ';' (SqlBulkCopy sends "... SET FMTONLY ON select * from t SET FMTONLY OFF exec ...").</summary>
-    void RunBatch(string sql, Dictionary<string, object> pars, TdsWriter w, byte done)
+    void RunBatch(string sql, Dictionary<string, object> pars, TdsWriter w, byte done) =>
+        RunStatements(sql, pars == null ? new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase) : new Dictionary<string, object>(pars, StringComparer.OrdinalIgnoreCase), w, done);
+
+    /// <summary>Runs T-SQL with the given variables, which keep the values its statements set (an RPC's output parameters).</summary>
+    void RunStatements(string sql, Dictionary<string, object> vars, TdsWriter w, byte done)
     {
         var rw = new TSqlRewriter();
-        var vars = pars == null ? new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase) : new Dictionary<string, object>(pars, StringComparer.OrdinalIgnoreCase);
         var masked = Regex.Replace(rw.Mask(sql), @"\bSET\s+FMTONLY\s+(?:ON|OFF)\b", ";$0;", RegexOptions.IgnoreCase);
         foreach (var statement in TSqlRewriter.Split(masked)) RunStatement(rw, statement, vars, w, done);
     }
@@ -319,6 +337,8 @@ sealed class Session
         }
         else if (Is(first, "SELECT") && second.StartsWith('@') && tokens.Count > 2 && tokens[2].Text == "=") { SelectAssign(rw, s, pars, w, done); return; }
         else if (Is(first, "INSERT") && Is(second, "BULK")) InsertBulk(s);
+        else if (Is(first, "CREATE") && Is(second, "PROC", "PROCEDURE")) CreateProcedure(rw, s, tokens);
+        else if (Is(first, "DROP") && Is(second, "PROC", "PROCEDURE")) DropProcedure(rw, s);
         else if (Is(first, "SET", "USE", "PRINT", "GO")) { } // session options and messages: nothing to do
         else if (Is(first, "EXEC", "EXECUTE") && second == "(" && tokens.Count > 2 && rw.LiteralText(tokens[2].Text) is { } inner) {
             RunBatch(inner, pars, w, done);
@@ -338,6 +358,51 @@ sealed class Session
     }
 
     const string CharType = "lower(type) GLOB '*char*' OR lower(type) GLOB '*text*' OR lower(type) GLOB 'sysname*'";
+
+    /// <summary>CREATE PROCEDURE name [(]@p type [= default] [OUTPUT], ...[)] AS body: kept by name; its T-SQL runs when it is called.</summary>
+    void CreateProcedure(TSqlRewriter rw, string s, List<(int Pos, string Text)> tokens)
+    {
+        int last = 2;
+        while (last + 2 < tokens.Count && tokens[last + 1].Text == ".") last += 2; // [dbo].[name]
+        int depth = 0, i = last + 1;
+        for (; i < tokens.Count; i++) {
+            if (tokens[i].Text == "(") depth++;
+            else if (tokens[i].Text == ")") depth--;
+            else if (depth == 0 && Is(tokens[i].Text, "AS") && !tokens[i - 1].Text.StartsWith('@')) break;
+        }
+        if (i >= tokens.Count) throw new TSqlException(102, "Incorrect syntax near 'PROCEDURE': AS is missing.");
+        var name = TSqlRewriter.PlainName(tokens[last].Text);
+        var parameters = rw.Unmask(s[(tokens[last].Pos + tokens[last].Text.Length)..tokens[i].Pos]).Trim();
+        if (parameters.StartsWith('(') && parameters.EndsWith(')')) parameters = parameters[1..^1];
+        if (Run("SELECT 1 FROM sys_objects WHERE name = @n", new() { ["@n"] = name })[0].Rows.Count > 0)
+            throw new TSqlException(2714, $"There is already an object named '{name}' in the database.");
+        Run("INSERT INTO __procedures (name, params, body) VALUES (@n, @p, @b)", new() { ["@n"] = name, ["@p"] = parameters, ["@b"] = rw.Unmask(s[(tokens[i].Pos + 2)..]) });
+    }
+
+    /// <summary>DROP PROCEDURE [IF EXISTS] name[, name ...].</summary>
+    void DropProcedure(TSqlRewriter rw, string s)
+    {
+        var m = Regex.Match(s, @"^\s*DROP\s+PROC(?:EDURE)?\s+(IF\s+EXISTS\s+)?(.+)$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+        foreach (var n in TSqlRewriter.SplitCommas(m.Groups[2].Value)) {
+            var name = TSqlRewriter.PlainName(n);
+            if (Run("DELETE FROM __procedures WHERE name = @n", new() { ["@n"] = name })[0].Changes == 0 && !m.Groups[1].Success)
+                throw new TSqlException(3701, $"Cannot drop the procedure '{name}', because it does not exist or you do not have permission.");
+        }
+    }
+
+    /// <summary>A procedure's parameter names, in order; each goes into vars with its default value (or NULL).</summary>
+    List<string> ProcedureParameters(string parameters, Dictionary<string, object> vars)
+    {
+        var rw = new TSqlRewriter();
+        var names = new List<string>();
+        foreach (var d in TSqlRewriter.SplitCommas(rw.Mask(parameters)).Where(d => d.Trim().Length > 0)) {
+            var m = Regex.Match(d, @"^\s*(@[\w#$]+)\s+(?:AS\s+)?[^=]*?(?:=(.+?))?(?:\s+(?:OUT|OUTPUT|READONLY))*\s*$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+            if (!m.Success) throw new TSqlException(50000, "A procedure parameter the SQL Server stand-in cannot read: " + rw.Unmask(d).Trim());
+            names.Add(m.Groups[1].Value);
+            vars[m.Groups[1].Value] = m.Groups[2].Success ? Scalar(rw.ToSqlite("SELECT " + m.Groups[2].Value), vars) : null;
+        }
+        return names;
+    }
 
     /// <summary>DECLARE @a type [= value], ...: scalar variables, kept with the batch's parameters (values as SQLite gives them).</summary>
     void Declare(TSqlRewriter rw, string s, Dictionary<string, object> vars)
@@ -363,7 +428,7 @@ sealed class Session
         w.Done(done, MORE | (_nocount ? 0 : COUNT), 0xC1, rows.Count);
     }
 
-    /// <summary>IF cond statement-or-block [ELSE statement-or-block]; the condition is evaluated by SQLite.</summary>
+    /// <summary>IF cond statement-or-block [ELSE statement-or-block] [statements after it]; the condition is evaluated by SQLite.</summary>
     void RunIf(TSqlRewriter rw, string s, List<(int Pos, string Text)> tokens, Dictionary<string, object> pars, TdsWriter w, byte done)
     {
         int depth = 0, i = 1;
@@ -378,18 +443,51 @@ sealed class Session
         bool yes = Scalar(rw.ToSqlite("SELECT CASE WHEN " + condition + " THEN 1 ELSE 0 END"), pars) is long l && l == 1;
         var rest = s[tokens[i].Pos..];
         var rt = TSqlRewriter.Tokens(rest);
-        int elseAt = -1, block = 0;
-        depth = 0;
-        for (int j = 0; j < rt.Count && !Is(rt[0].Text, "IF"); j++) {
+        int yesEnd = StatementEnd(rt, 0), noEnd = yesEnd;
+        bool hasElse = yesEnd < rt.Count && Is(rt[yesEnd].Text, "ELSE");
+        if (hasElse) noEnd = StatementEnd(rt, yesEnd + 1);
+        string Text(int from, int to) => rest[rt[from].Pos..(to < rt.Count ? rt[to].Pos : rest.Length)];
+        var chosen = yes ? Text(0, yesEnd) : hasElse ? Text(yesEnd + 1, noEnd) : null;
+        if (chosen != null) foreach (var st in TSqlRewriter.Split(chosen)) RunStatement(rw, st, pars, w, done);
+        if (noEnd < rt.Count) foreach (var st in TSqlRewriter.Split(Text(noEnd, rt.Count))) RunStatement(rw, st, pars, w, done);
+    }
+
+    /// <summary>
+    /// Index of the token just past the statement that starts at token start: a BEGIN ... END block, an IF with its
+    /// branches, or one statement, which ends at ELSE; a SET, DECLARE, RETURN or PRINT (which hold no statement)
+    /// also ends where the next statement starts without a ';' (SET @r = (SELECT 1) SELECT @r).
+    /// </summary>
+    static int StatementEnd(List<(int Pos, string Text)> rt, int start)
+    {
+        var first = rt[start].Text;
+        if (Is(first, "BEGIN") && TSqlRewriter.IsBlockStart(rt, start)) {
+            for (int j = start, block = 0; j < rt.Count; j++)
+                if (TSqlRewriter.IsBlockStart(rt, j)) block++;
+                else if (Is(rt[j].Text, "END") && --block == 0) return j + 1;
+            return rt.Count;
+        }
+        if (Is(first, "IF")) {
+            int j = start + 1;
+            for (int depth = 0; j < rt.Count; j++) {
+                if (rt[j].Text == "(") depth++;
+                else if (rt[j].Text == ")") depth--;
+                else if (depth == 0 && Is(rt[j].Text, StatementStarts)) break;
+            }
+            if (j >= rt.Count) return rt.Count;
+            int end = StatementEnd(rt, j);
+            return end < rt.Count && Is(rt[end].Text, "ELSE") ? StatementEnd(rt, end + 1) : end;
+        }
+        bool simple = Is(first, "SET", "DECLARE", "RETURN", "PRINT");
+        for (int j = start + 1, depth = 0, block = 0; j < rt.Count; j++) {
             var t = rt[j].Text;
             if (t == "(") depth++;
             else if (t == ")") depth--;
+            else if (depth > 0) continue;
             else if (TSqlRewriter.IsBlockStart(rt, j)) block++;
-            else if (Is(t, "END")) block--;
-            else if (depth == 0 && block == 0 && Is(t, "ELSE")) { elseAt = rt[j].Pos; break; }
+            else if (Is(t, "END") && block-- == 0) return j;
+            else if (block == 0 && (Is(t, "ELSE") || (simple && Is(t, StatementStarts)))) return j;
         }
-        var chosen = yes ? (elseAt < 0 ? rest : rest[..elseAt]) : elseAt < 0 ? null : rest[(elseAt + 4)..];
-        if (chosen != null) foreach (var st in TSqlRewriter.Split(chosen)) RunStatement(rw, st, pars, w, done);
+        return rt.Count;
     }
 
     /// <summary>Runs the SQLite translation of a statement, writing its result sets and DONE tokens.</summary>

@@ -210,6 +210,15 @@ sealed class TdsWriter
 
     public void ReturnStatus(int value) { Byte(0x79); Int(value); }
 
+    /// <summary>RETURNVALUE: an output parameter's value (as SQLite gives it) after an RPC.</summary>
+    public void ReturnValue(int ordinal, string name, object value)
+    {
+        var type = SqlType.Infer([value]);
+        Byte(0xAC); UShort(ordinal); BVarChar(name); Byte(1); Int(0); UShort(1);
+        type.WriteTypeInfo(this);
+        type.WriteValue(this, value);
+    }
+
     public void ColMetadata(IList<Column> columns)
     {
         Byte(0x81);

@@ -1,0 +1,112 @@
+using System.Data.SqlClient;
+using Xunit;
+using Zenlavo.Contexts.EC;
+using Zenlavo.Database;
+using Zenlavo.Model;
+using Zenlavo.Model.Common;
+using Zenlavo.Model.Flags;
+using Zenlavo.Model.Types;
+using Zenlavo.Repositories;
+using Zenlavo.Utility;
+
+namespace Zenlavo.Tests.BusinessLogic.ECommerce
+{
+    [Collection("Database")]
+    public class ECImportTests
+    {
+        private static void Saved(OperationResponseList saved) => Assert.False(saved.IsError, saved.AllMessages);
+
+        private static int Count(string sql, string value)
+        {
+            using (SqlCommand cmd = DbLogon.SqlCommand)
+            {
+                cmd.CommandText = sql;
+                cmd.Parameters.AddWithValue("@P1", value);
+                return (int)cmd.ExecuteScalar();
+            }
+        }
+
+        /// <summary>
+        /// The import runs one at a time: the procedure it builds answers whether another import holds
+        /// the marker table, and the marker's drop at the end of a run frees it.
+        /// </summary>
+        [Fact]
+        public void TheImportRunningCheckLetsOneImportRunAtATime()
+        {
+            using (ECProductImportContext context = new ECProductImportContext(new UnitOfWork()))
+            {
+                context.ECTempTableRepo.DropECVerifyImportRunningSP();
+                context.ECTempTableRepo.CreateECVerifyImportRunningStoredProcedure();
+                context.ECTempTableRepo.DropECImportRunningTempTable();
+
+                Assert.False(context.IsImportAlreadyRunning());
+                Assert.True(context.IsImportAlreadyRunning());
+                context.ECTempTableRepo.DropECImportRunningTempTable();
+                Assert.False(context.IsImportAlreadyRunning());
+                context.ECTempTableRepo.DropECImportRunningTempTable();
+            }
+        }
+
+        /// <summary>
+        /// The steps of ECImportStrategy.ImportToProducts that run here, in its order, on a small
+        /// price file for a roll in the price list: the carton cost is dropped, the new backing,
+        /// fiber and type join the reference files, and the file is matched to the product its costs
+        /// update. (The import itself stops at the database function dbo.InvType and the stored
+        /// procedures GetCurrentCost and InsertMissingProdcostRecords of the product's database.)
+        /// </summary>
+        [Fact]
+        public void APriceFileIsCleanedAddsItsReferenceDataAndIsMatchedToTheProductItUpdates()
+        {
+            // A roll in the price list: SKU EC-SKU-1 from sender ECSENDER, account ACCT-1, FOB DALTON.
+            PriceList product = new PriceList { Pr_Code = "1", Supplier = "EC MILLS", ECUniqueID = "EC-U-1" };
+            Saved(product.Save(true));
+            Saved(new ProdAdd { PriceListSeqNum = product.SeqNum, FOBPoint = "DALTON", EntryType = 5 }.Save(true));
+            Saved(new PriceEc { PriceListSeqNum = product.SeqNum, SenderID = "ECSENDER", AcctNum = "ACCT-1" }.Save(true));
+            ColorDesc color = new ColorDesc { SeqNum = product.SeqNum, ColorDescription = "SAND" };
+            Saved(color.Save(true));
+            Saved(new ColorAdd { PriceListSeqNum = product.SeqNum, ColorSeqNum = color.ColorSeqNum }.Save(true));
+            Saved(new SKU { ColorSeqNum = color.ColorSeqNum, SkuValue = "EC-SKU-1" }.Save(true));
+
+            // The price file: the style with a new backing, fiber and type, its colour and a cost per
+            // square yard and per carton.
+            EC_832Product header = new EC_832Product { SenderID = "ECSENDER", AccountNum = "ACCT-1", ECUniqueID = "EC-U-1", VersionType = "0",
+                GS_Date = new Date(2031, 3, 2), GS_Time = new Time(9, 30, 0), Backing = "EC TEST BACKING", Pid_PrimComp = "EC TEST FIBER", Pid_Type = "EC TEST TYPE" };
+            Saved(header.Save(true));
+            Saved(new EC_832Color { ProdSeqNum = header.SeqNum, SKU = "EC-SKU-1" }.Save(true));
+            Saved(new EC_832ProdCost { ProdSeqNum = header.SeqNum, FOB = "DALTON", UnitPrice = 12.5f, UOM = "SY", Quantity = "1" }.Save(true));
+            Saved(new EC_832ProdCost { ProdSeqNum = header.SeqNum, FOB = "DALTON", UnitPrice = 300f, UOM = "CA", Quantity = "1" }.Save(true));
+
+            using (ECProductImportContext context = new ECProductImportContext(new UnitOfWork()))
+            {
+                ECTempTableRepository staging = context.ECTempTableRepo;
+                context.CleanUpPalletandCartonCost();
+                context.InsertBackingRecordsFromNewEC832ProductData();
+                context.InsertStyleTypeRecordsFromNewEC832ProductData();
+                context.InsertFiberTypeRecordsFromNewEC832ProductData();
+                staging.GatherProductsInformation();
+                staging.CreateECIMPDistinctFOBTable();
+                staging.CreateECIMPDistinctFOBRecords();
+                staging.CreateECIMPECInfoTable();
+                staging.CreateECIMPECImportedTable();
+                staging.CreateEC_IMP_ECInFoRecords(false, false);
+                staging.CreateECIMPDupsTable();
+                staging.CreateECIMPDupsRecords();
+                staging.CreateECIMPInsertTable();
+                staging.CreateECIMPInsertTableRecords();
+                staging.CreateECIMPAddNumTable();
+                staging.CreateECIMPAddNumRecords();
+                staging.GatherProductsInformation();
+                staging.CreateECIMPUpdateTable();
+                staging.CreateECIMPUpdateRecords();
+
+                Assert.Empty(context.GetECIMPInsertTableRecords());
+                EC_IMP_UpdateTable update = Assert.Single(context.GetAllUnprocessedUpdateRecords());
+                Assert.Equal((header.SeqNum, product.SeqNum, "DALTON"), (update.ProdSeqNum, update.ECIMPProdInfoSeqNum, update.FOB));
+            }
+            Assert.Equal(1, Count("SELECT COUNT(*) FROM [dbo].[Backing] WHERE [Backing]=@P1", "EC TEST BACKING"));
+            Assert.Equal(1, Count("SELECT COUNT(*) FROM [dbo].[Fiber] WHERE [Fiber]=@P1", "EC TEST FIBER"));
+            Assert.Equal(1, Count("SELECT COUNT(*) FROM [dbo].[StyleType] WHERE [Style]=@P1", "EC TEST TYPE"));
+            Assert.Equal(0, Count("SELECT COUNT(*) FROM [dbo].[EC_832ProdCost] WHERE [UOM]=@P1", "CA"));
+        }
+    }
+}
