@@ -210,9 +210,10 @@ sealed class TdsWriter
 
     public void ReturnStatus(int value) { Byte(0x79); Int(value); }
 
-    /// <summary>RETURNVALUE: an output parameter's value (as SQLite gives it) after an RPC.</summary>
+    /// <summary>RETURNVALUE: an output parameter's value (as SQLite gives it, or as the client sent it) after an RPC.</summary>
     public void ReturnValue(int ordinal, string name, object value)
     {
+        value = value switch { bool b => b ? 1L : 0L, decimal m => (double)m, DateTime d => DateText.ToText(d), Guid g => g.ToString().ToUpperInvariant(), _ => value };
         var type = SqlType.Infer([value]);
         Byte(0xAC); UShort(ordinal); BVarChar(name); Byte(1); Int(0); UShort(1);
         type.WriteTypeInfo(this);
