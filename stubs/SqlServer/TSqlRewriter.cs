@@ -498,6 +498,9 @@ sealed class TSqlRewriter
         if (R(@"^\s*ALTER\s+TABLE\s+\S+\s+(?:WITH\s+(?:NO)?CHECK\s+)?ADD\s+CONSTRAINT\s+\S+\s+(?:FOREIGN\s+KEY|CHECK)\b").IsMatch(s)
             || R(@"^\s*ALTER\s+TABLE\s+\S+\s+(?:NOCHECK|CHECK|ENABLE|DISABLE)\s+(?:TRIGGER|CONSTRAINT)\b").IsMatch(s))
             return ""; // constraint checks and trigger switches: foreign keys are not enforced here
+        // SQLite cannot add a primary key to a table: a unique index on the key's columns stands in for it
+        if ((m = R(@"^\s*ALTER\s+TABLE\s+(\S+)\s+ADD\s+(?:CONSTRAINT\s+\S+\s+)?PRIMARY\s+KEY\s*(?:(?:NON)?CLUSTERED\s*)?(\([^)]*\))").Match(s)).Success)
+            return $"CREATE UNIQUE INDEX IF NOT EXISTS [{PlainName(m.Groups[1].Value)}__PK] ON {m.Groups[1].Value} {m.Groups[2].Value}";
         if ((m = R(@"^\s*ALTER\s+TABLE\s+(\S+)\s+ADD\s+(?!CONSTRAINT\b|COLUMN\b)").Match(s)).Success)
             return string.Join("; ", SplitCommas(s[(m.Index + m.Length)..]).Select(c => $"ALTER TABLE {m.Groups[1].Value} ADD COLUMN {ColumnDef(c, out _, out _)}"));
         return s;

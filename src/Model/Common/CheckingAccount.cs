@@ -712,7 +712,10 @@ namespace Zenlavo.Model.Common {
                         + "    [Balance] [float] NOT NULL DEFAULT(0), "
                         + " [Trans_Type] char(1) NOT NULL DEFAULT(''''), "
                         + "[OnlineAPSeqNum] [int] NOT NULL DEFAULT(0), "
-                        + " [Reconcile_Date] varchar(8) NOT NULL DEFAULT('''')) ";
+                        + " [Reconcile_Date] varchar(8) NOT NULL DEFAULT(''''), "
+                        // the audit columns that Check reads, as every table has them
+                        + " [InsertedBy] varchar(100) NOT NULL DEFAULT SUSER_SNAME(), [InsertedDateTime] datetime NULL DEFAULT GETDATE(), "
+                        + " [LastChangedBy] varchar(100) NOT NULL DEFAULT '', [LastChangedDateTime] datetime NULL) ";
                     try {
                         // The steps run in order: table, primary key, two unique indexes on check
                         // number, then a blank first row; a failure at any step stops the rest

@@ -1,0 +1,4 @@
+CREATE VIEW [dbo].[rf_vMemberClientList] AS
+SELECT C.[SeqNum] AS [CustSeqNum], C.[Cust_Name], COALESCE(M.[Cust_Name], '') AS [MemberName]
+FROM [dbo].[Customer] C LEFT OUTER JOIN [dbo].[Customer] M ON C.[ReferringMember] = M.[SeqNum]
+GO

@@ -1,0 +1,106 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Xunit;
+using Zenlavo.BusinessLogic.Accounting.Checking;
+using Zenlavo.Database;
+using Zenlavo.JsonModel.Composite;
+using Zenlavo.Model.Common;
+using Zenlavo.Model.Flags;
+using Zenlavo.Model.Types;
+
+namespace Zenlavo.Tests.Accounting
+{
+    [Collection("Database")]
+    public class BankingTransferTests
+    {
+        private static readonly Random Numbers = new Random();
+
+        /// <summary>The ledger's account ranges, which every chart account loads, set up once.</summary>
+        private static readonly Lazy<bool> Ledger = new Lazy<bool>(() =>
+        {
+            using (var cmd = DbLogon.SqlCommand)
+            {
+                cmd.CommandText = "SELECT COUNT(*) FROM [GLParams]";
+                if ((int)cmd.ExecuteScalar() == 0)
+                {
+                    Assert.False(new GLParams { CurrentAssets = 100000, FixedAssets = 200000, EndingParam = 999999 }.Save(true).IsError);
+                }
+            }
+            return true;
+        });
+
+        private static CheckingAccountJsonModel NewCheckingAccount()
+        {
+            Assert.True(Ledger.Value);
+            string code = Numbers.Next(100000, 999999).ToString();
+            Assert.False(new ChtActs { ActCode = code, ActName = "BANK " + code, ActType = "A" }.Save(true).IsError);
+            CheckingAccount account = new CheckingAccount { ActCode = code, BankName = "TEST BANK" };
+            Assert.False(account.Save().IsError);
+            return new CheckingAccountJsonModel(account);
+        }
+
+        private static int NewStore()
+        {
+            Store store = new Store { StoreNumber = Numbers.Next(1000, 30000), StoreName = "TRANSFER STORE" };
+            Assert.False(store.Save(true).IsError);
+            return store.StoreNumber;
+        }
+
+        private static BankingTransferParameters Transfer(double amount) => new BankingTransferParameters
+        {
+            Description = "MOVE FUNDS",
+            Amount = amount,
+            BankingTransferDate = Date.Now,
+            SourceCheckingAccount = NewCheckingAccount(),
+            SourceStore = NewStore(),
+            DestinationCheckingAccount = NewCheckingAccount(),
+            DestinationStore = NewStore()
+        };
+
+        /// <summary>The journal rows of the account codes: (account, debit/credit, amount, batch).</summary>
+        private static List<Tuple<string, string, double, int>> JournalRows(params string[] accounts)
+        {
+            var rows = new List<Tuple<string, string, double, int>>();
+            using (var cmd = DbLogon.SqlCommand)
+            {
+                cmd.CommandText = "SELECT [Act_Code],[Trans_Type],[Trans_Amt],[BatchNum] FROM [Journal] WHERE [Act_Code] IN (@A,@B) ORDER BY [Trans_Type]";
+                cmd.Parameters.AddWithValue("@A", accounts[0]);
+                cmd.Parameters.AddWithValue("@B", accounts[1]);
+                using (var rs = cmd.ExecuteReader())
+                {
+                    while (rs.Read())
+                    {
+                        rows.Add(Tuple.Create(rs.GetString(0), rs.GetString(1), rs.GetDouble(2), rs.GetInt32(3)));
+                    }
+                }
+            }
+            return rows;
+        }
+
+        [Fact]
+        public void ATransferPostsBothRegistersAndABalancedJournalBatch()
+        {
+            BankingTransferParameters parameters = Transfer(120);
+            string from = parameters.SourceCheckingAccount.AccountCode, to = parameters.DestinationCheckingAccount.AccountCode;
+
+            BankingTransferReturnData result = new BankingTransfer(parameters).PostTransfer();
+
+            Assert.False(result.OperationResponseList.IsError);
+            Check withdrawal = Check.Get(from, result.SourceCheck.SeqNum);
+            Check deposit = Check.Get(to, result.DestinationCheck.SeqNum);
+            Assert.Equal(new object[] { "TRANSFER " + from + " TO " + to, 120.0, -120.0, CheckAmountType.Check },
+                new object[] { withdrawal.Payee, withdrawal.Amount, withdrawal.Balance, withdrawal.AmountTypeFlag });
+            Assert.Equal(new object[] { 120.0, 120.0, CheckAmountType.Deposit }, new object[] { deposit.Amount, deposit.Balance, deposit.AmountTypeFlag });
+            Assert.Contains(result.SourceRows, r => r.SeqNum == withdrawal.SeqNum);
+            Assert.Contains(result.DestinationRows, r => r.SeqNum == deposit.SeqNum);
+
+            var journal = JournalRows(from, to);
+            Assert.Equal(2, journal.Count);
+            Assert.Equal(Tuple.Create(from, "C", 120.0), Tuple.Create(journal[0].Item1, journal[0].Item2, journal[0].Item3));
+            Assert.Equal(Tuple.Create(to, "D", 120.0), Tuple.Create(journal[1].Item1, journal[1].Item2, journal[1].Item3));
+            Assert.Equal(journal[0].Item4, journal[1].Item4);
+            Assert.Equal(0, JournalBatchCtrl.Get(journal[0].Item4).Flag);
+        }
+    }
+}
