@@ -6,6 +6,7 @@ using Zenlavo.BusinessLogic.Accounting.Checking;
 using Zenlavo.Database;
 using Zenlavo.JsonModel.Composite;
 using Zenlavo.Model.Common;
+using Zenlavo.Model.Composite;
 using Zenlavo.Model.Flags;
 using Zenlavo.Model.Types;
 
@@ -30,11 +31,17 @@ namespace Zenlavo.Tests.Accounting
             return true;
         });
 
-        private static CheckingAccountJsonModel NewCheckingAccount()
+        private static string NewChartAccount()
         {
             Assert.True(Ledger.Value);
             string code = Numbers.Next(100000, 999999).ToString();
             Assert.False(new ChtActs { ActCode = code, ActName = "BANK " + code, ActType = "A" }.Save(true).IsError);
+            return code;
+        }
+
+        private static CheckingAccountJsonModel NewCheckingAccount()
+        {
+            string code = NewChartAccount();
             CheckingAccount account = new CheckingAccount { ActCode = code, BankName = "TEST BANK" };
             Assert.False(account.Save().IsError);
             return new CheckingAccountJsonModel(account);
@@ -101,6 +108,62 @@ namespace Zenlavo.Tests.Accounting
             Assert.Equal(Tuple.Create(to, "D", 120.0), Tuple.Create(journal[1].Item1, journal[1].Item2, journal[1].Item3));
             Assert.Equal(journal[0].Item4, journal[1].Item4);
             Assert.Equal(0, JournalBatchCtrl.Get(journal[0].Item4).Flag);
+        }
+
+        [Theory]
+        [InlineData("missing account", "DestinationCheckingAccount")]
+        [InlineData("same account", "DestinationCheckingAccount")]
+        [InlineData("zero amount", "Amount")]
+        [InlineData("next month", "BankingTransferDate")]
+        public void ATransferTheValidatorRefusesWritesNothing(string fault, string field)
+        {
+            BankingTransferParameters parameters = Transfer(50);
+            switch (fault)
+            {
+                case "missing account": parameters.DestinationCheckingAccount = new CheckingAccountJsonModel(new CheckingAccount { ActCode = "0" }); break;
+                case "same account": parameters.DestinationCheckingAccount = parameters.SourceCheckingAccount; break;
+                case "zero amount": parameters.Amount = 0; break;
+                case "next month": parameters.BankingTransferDate = Date.LastDayOfMonth(Date.Now).AddDays(1); break;
+            }
+
+            BankingTransferReturnData result = new BankingTransfer(parameters).PostTransfer();
+
+            Assert.True(result.OperationResponseList.Validation.Results.ContainsKey("BankingTransfer." + field));
+            Assert.Equal(0, result.SourceCheck.SeqNum);
+            Assert.Equal(0, result.DestinationCheck.SeqNum);
+            Assert.Empty(JournalRows(parameters.SourceCheckingAccount.AccountCode, parameters.DestinationCheckingAccount.AccountCode));
+        }
+
+        [Fact]
+        public void ATransferWhoseJournalCannotPostLeavesBothRegistersUnchanged()
+        {
+            BankingTransferParameters parameters = Transfer(75);
+            string from = parameters.SourceCheckingAccount.AccountCode, to = parameters.DestinationCheckingAccount.AccountCode;
+            // the destination's chart account goes after its register was made: the journal refuses the code
+            Assert.False(ChtActs.List().Single(c => c.ActCode == to).Delete(true).IsError);
+
+            BankingTransferReturnData result = new BankingTransfer(parameters).PostTransfer();
+
+            Assert.True(result.OperationResponseList.IsError);
+            Assert.NotEqual(0, result.DestinationCheck.SeqNum); // both checks were written before the journal failed
+            Assert.Equal(0.0, Check.GetCurrentBalance(from));
+            Assert.Equal(0.0, Check.GetCurrentBalance(to));
+            Assert.Empty(JournalRows(from, to));
+        }
+
+        [Fact]
+        public void AJournalBatchWhoseDebitsAndCreditsDifferIsRefused()
+        {
+            string debit = NewChartAccount(), credit = NewChartAccount();
+            int store = NewStore();
+            JournalBatchPostings batch = new JournalBatchPostings();
+            batch.Add(new Journal { Act_Code = debit, Store_Loc = store, Trans_TypeFlag = JournalTranactionType.Debit, Trans_Amt = 100, Trans_Date = Date.Now });
+            batch.Add(new Journal { Act_Code = credit, Store_Loc = store, Trans_TypeFlag = JournalTranactionType.Credit, Trans_Amt = 90, Trans_Date = Date.Now });
+
+            Assert.True(batch.Post().IsError);
+            Assert.Equal(JournalPostErrorCode.JournalOutOfBalance, batch.ErrorCode);
+            Assert.Equal(0, batch.BatchNumber);
+            Assert.Empty(JournalRows(debit, credit));
         }
     }
 }

@@ -135,7 +135,7 @@ namespace Zenlavo.BusinessLogic.Accounting.AR
                 Params.Balance = data.Balance;
                 if (Params.RetainageInfo.FinalBilledDate != null)
                 {
-                    var adjRetUseDate = (Date)Params.RetainageInfo.FinalBilledDate;
+                    var adjRetUseDate = new Date(Params.RetainageInfo.FinalBilledDate);
                     adjRetUseDate = adjRetUseDate.AddDays(Params.RetainageInfo.RetainageDays);
                     // Only RetainageBilled decides the outcome here. The second operand repeats
                     // that flag, so the date comparison never changes the result.
@@ -217,7 +217,7 @@ namespace Zenlavo.BusinessLogic.Accounting.AR
             // added on top of the balance buckets. This block requires a non-null AgeFromDate.
             if (ageRetainage)
             {
-                ageFromDate = Params.RetainageInfo.FinalBilledDate.AddDays(Params.RetainageInfo.RetainageDays);
+                ageFromDate = new Date(Params.RetainageInfo.FinalBilledDate).AddDays(Params.RetainageInfo.RetainageDays);
                 var useDate = Params.AgeFromDate.ToDateTime();
                 var delvOrBillDate = ageFromDate.ToDateTime();
                 var deliveredOrBilledAge = (int)useDate.Subtract(delvOrBillDate).TotalDays;
