@@ -106,9 +106,9 @@ namespace Zenlavo.BusinessLogic.Financials
 				// A salesperson matches in either slot. The parentheses keep the OR from mixing
 				// with the surrounding AND clauses.
 				SqlCommand.CommandText += " AND (";
-				AddInClause("A.[Salesman1]", Salespersons);
+				AddInClause("A.[Salesman1]", Salespersons, false);
 				SqlCommand.CommandText += " OR ";
-				AddInClause("A.[Salesman2]", Salespersons);
+				AddInClause("A.[Salesman2]", Salespersons, false);
 				SqlCommand.CommandText += ")";
 			}
 			if (CustomerTypes.Count > 0)

@@ -9,6 +9,7 @@ using Zenlavo.Model.Common;
 using Zenlavo.Model.Composite;
 using Zenlavo.Model.Flags;
 using Zenlavo.Model.Types;
+using Zenlavo.Settings;
 
 namespace Zenlavo.Tests.Accounting
 {
@@ -151,19 +152,45 @@ namespace Zenlavo.Tests.Accounting
             Assert.Empty(JournalRows(from, to));
         }
 
+        private static Journal Entry(string account, int store, JournalTranactionType type, double amount, Date date) =>
+            new Journal { Act_Code = account, Store_Loc = store, Trans_TypeFlag = type, Trans_Amt = amount, Trans_Date = date };
+
         [Fact]
         public void AJournalBatchWhoseDebitsAndCreditsDifferIsRefused()
         {
             string debit = NewChartAccount(), credit = NewChartAccount();
             int store = NewStore();
             JournalBatchPostings batch = new JournalBatchPostings();
-            batch.Add(new Journal { Act_Code = debit, Store_Loc = store, Trans_TypeFlag = JournalTranactionType.Debit, Trans_Amt = 100, Trans_Date = Date.Now });
-            batch.Add(new Journal { Act_Code = credit, Store_Loc = store, Trans_TypeFlag = JournalTranactionType.Credit, Trans_Amt = 90, Trans_Date = Date.Now });
+            batch.Add(Entry(debit, store, JournalTranactionType.Debit, 100, Date.Now));
+            batch.Add(Entry(credit, store, JournalTranactionType.Credit, 90, Date.Now));
 
             Assert.True(batch.Post().IsError);
             Assert.Equal(JournalPostErrorCode.JournalOutOfBalance, batch.ErrorCode);
             Assert.Equal(0, batch.BatchNumber);
             Assert.Empty(JournalRows(debit, credit));
+        }
+
+        [Fact]
+        public void AJournalBatchDatedInAClosedLedgerPeriodIsRefused()
+        {
+            AccountingSettings settings = DbLogon.SystemConfiguration.AccountingSettings;
+            Date closedThrough = settings.GeneralLedgerDate;
+            settings.GeneralLedgerDate = new Date(2000, 1, 31);
+            try
+            {
+                string debit = NewChartAccount(), credit = NewChartAccount();
+                int store = NewStore();
+                JournalBatchPostings batch = new JournalBatchPostings();
+                batch.Add(Entry(debit, store, JournalTranactionType.Debit, 100, new Date(2000, 1, 31)));
+                batch.Add(Entry(credit, store, JournalTranactionType.Credit, 100, new Date(2000, 1, 31)));
+
+                Assert.True(batch.Post().IsError);
+                Assert.Empty(JournalRows(debit, credit));
+            }
+            finally
+            {
+                settings.GeneralLedgerDate = closedThrough;
+            }
         }
     }
 }
