@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using Xunit;
 using Zenlavo.BusinessLogic.Accounting.Checking;
 using Zenlavo.Database;
@@ -16,7 +17,8 @@ namespace Zenlavo.Tests.Accounting
     [Collection("Database")]
     public class BankingTransferTests
     {
-        private static readonly Random Numbers = new Random();
+        /// <summary>Account codes this run hands out, one after another from a random start.</summary>
+        private static int _lastAccount = new Random().Next(100, 500) * 1000;
 
         /// <summary>The ledger's account ranges, which every chart account loads, set up once.</summary>
         private static readonly Lazy<bool> Ledger = new Lazy<bool>(() =>
@@ -35,7 +37,7 @@ namespace Zenlavo.Tests.Accounting
         private static string NewChartAccount()
         {
             Assert.True(Ledger.Value);
-            string code = Numbers.Next(100000, 999999).ToString();
+            string code = Interlocked.Increment(ref _lastAccount).ToString();
             Assert.False(new ChtActs { ActCode = code, ActName = "BANK " + code, ActType = "A" }.Save(true).IsError);
             return code;
         }
@@ -50,7 +52,8 @@ namespace Zenlavo.Tests.Accounting
 
         private static int NewStore()
         {
-            Store store = new Store { StoreNumber = Numbers.Next(1000, 30000), StoreName = "TRANSFER STORE" };
+            // a store number is a character code: the next one after the stores there are
+            Store store = new Store { StoreNumber = Store.List(false).Select(s => s.StoreNumber).DefaultIfEmpty(64).Max() + 1, StoreName = "TRANSFER STORE" };
             Assert.False(store.Save(true).IsError);
             return store.StoreNumber;
         }
@@ -67,14 +70,14 @@ namespace Zenlavo.Tests.Accounting
         };
 
         /// <summary>The journal rows of the account codes: (account, debit/credit, amount, batch).</summary>
-        private static List<Tuple<string, string, double, int>> JournalRows(params string[] accounts)
+        private static List<Tuple<string, string, double, int>> JournalRows(string first, string second)
         {
             var rows = new List<Tuple<string, string, double, int>>();
             using (var cmd = DbLogon.SqlCommand)
             {
                 cmd.CommandText = "SELECT [Act_Code],[Trans_Type],[Trans_Amt],[BatchNum] FROM [Journal] WHERE [Act_Code] IN (@A,@B) ORDER BY [Trans_Type]";
-                cmd.Parameters.AddWithValue("@A", accounts[0]);
-                cmd.Parameters.AddWithValue("@B", accounts[1]);
+                cmd.Parameters.AddWithValue("@A", first);
+                cmd.Parameters.AddWithValue("@B", second);
                 using (var rs = cmd.ExecuteReader())
                 {
                     while (rs.Read())
