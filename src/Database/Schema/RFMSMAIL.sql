@@ -25,7 +25,7 @@ CREATE TABLE [dbo].[RFMSMAIL] (
     [ReplyByDate] varchar(8) NOT NULL DEFAULT '',
     [Reminder] tinyint NOT NULL DEFAULT 0,
     [ReminderDate] varchar(8) NOT NULL DEFAULT '',
-    [ReminderTime] varchar(8) NOT NULL DEFAULT '',
+    [ReminderTime] varchar(10) NOT NULL DEFAULT '',
     [InsertedBy] varchar(100) NOT NULL DEFAULT SUSER_SNAME(),
     [InsertedDateTime] datetime NULL DEFAULT GETDATE(),
     [LastChangedBy] varchar(100) NOT NULL DEFAULT '',
