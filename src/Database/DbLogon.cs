@@ -52,6 +52,9 @@ namespace Zenlavo.Database
             }
 
             SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder(connectionString);
+            // Inside the thread's transaction every command shares one connection, and the models
+            // read while another reader is still open on it (LineReference, for one).
+            builder.MultipleActiveResultSets = true;
             ZenlavoDir = zenlavoDir ?? Environment.GetEnvironmentVariable("ZENLAVO_DIR") ?? AppDomain.CurrentDomain.BaseDirectory;
             Logging.LoggerConfiguration.Init(ZenlavoDir);
 

@@ -70,7 +70,7 @@ sealed class Session
             foreach (var msg in _inbox.GetConsumingEnumerable()) {
                 var w = new TdsWriter();
                 switch (msg.Type) {
-                    case 0x12: PreLogin(w); break;
+                    case 0x12: PreLogin(msg.Data, w); break;
                     case 0x10: Login(msg.Data, w); break;
                     case 0x06: _attention = false; w.Done(DONE, ATTN, 0, 0); break; // the request before it has ended
                     default:
@@ -78,7 +78,7 @@ sealed class Session
                         Request(msg, w);
                         break;
                 }
-                _tds.Write(0x04, w.ToArray());
+                _tds.Write(0x04, w.ToArray(), msg.Sid);
                 if (msg.Type == 0x10) _tds.PacketSize = _packetSize;
             }
         } catch (IOException) {
@@ -122,10 +122,14 @@ sealed class Session
         }
     }
 
-    void PreLogin(TdsWriter w)
+    void PreLogin(byte[] request, TdsWriter w)
     {
+        // MARS (option 4) as the client asks for it
+        byte mars = 0;
+        for (int i = 0; i + 4 < request.Length && request[i] != 0xFF; i += 5)
+            if (request[i] == 4 && request[i + 4] > 0) mars = request[(request[i + 1] << 8) | request[i + 2]];
         // options VERSION, ENCRYPTION (ENCRYPT_NOT_SUP), INSTOPT, THREADID, MARS, then their data
-        byte[][] data = [[10, 50, 0x06, 0x40, 0, 0], [2], [0], [], [0]];
+        byte[][] data = [[10, 50, 0x06, 0x40, 0, 0], [2], [0], [], [mars]];
         int offset = data.Length * 5 + 1;
         for (int i = 0; i < data.Length; i++) {
             w.Byte((byte)i);

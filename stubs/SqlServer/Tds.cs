@@ -7,40 +7,105 @@ using System.Text;
 
 namespace SqlServerStandIn;
 
-/// <summary>One TDS message: its packet type, the status of its first packet and its whole payload.</summary>
-sealed record TdsMessage(byte Type, byte Status, byte[] Data);
+/// <summary>One TDS message: its packet type, the status of its first packet, its whole payload and the MARS session it
+/// came on (-1 outside MARS).</summary>
+sealed record TdsMessage(byte Type, byte Status, byte[] Data, int Sid = -1);
 
-/// <summary>Reads and writes TDS packets (8-byte header, payload split at the negotiated packet size).</summary>
+/// <summary>
+/// Reads and writes TDS packets (8-byte header, payload split at the negotiated packet size). With MARS the client
+/// wraps its packets, after login, in SMP frames (16-byte header: 0x53, flags SYN 1 / ACK 2 / FIN 4 / DATA 8, session
+/// id, length, sequence number, window); each session's reply goes back in DATA frames on that session, and each DATA
+/// frame received is acknowledged with a window four frames past it.
+/// </summary>
 sealed class TdsStream(Stream stream, ushort spid)
 {
     public int PacketSize = 4096;
     byte _packetId;
+    readonly Dictionary<int, MemoryStream> _pending = []; // per session: TDS bytes received, not yet whole packets
+    readonly Dictionary<int, (byte Type, byte Status, MemoryStream Data)> _messages = [];
+    readonly Dictionary<int, (uint Seq, uint Window)> _smp = [];
 
     public TdsMessage Read()
     {
-        var data = new MemoryStream();
-        var header = new byte[8];
-        byte type = 0, status = 0;
-        bool first = true;
+        while (NextPacket(out int sid) is { } packet) {
+            if (!_messages.TryGetValue(sid, out var m)) _messages[sid] = m = (packet[0], packet[1], new MemoryStream());
+            m.Data.Write(packet, 8, packet.Length - 8);
+            if ((packet[1] & 0x01) == 0) continue;
+            _messages.Remove(sid);
+            return new TdsMessage(m.Type, m.Status, m.Data.ToArray(), sid);
+        }
+        return null;
+    }
+
+    /// <summary>The next whole TDS packet and the session it came on, or null when the client is gone.</summary>
+    byte[] NextPacket(out int sid)
+    {
         while (true) {
-            if (!Fill(header)) return null;
-            if (first) { type = header[0]; status = header[1]; first = false; }
-            int len = BinaryPrimitives.ReadUInt16BigEndian(header.AsSpan(2));
-            var body = new byte[len - 8];
-            if (!Fill(body)) return null;
-            data.Write(body);
-            if ((header[1] & 0x01) != 0) return new TdsMessage(type, status, data.ToArray());
+            foreach (var (id, buffer) in _pending)
+                if (TakePacket(buffer) is { } p) { sid = id; return p; }
+            sid = -1;
+            var header = new byte[16];
+            if (!Fill(header, 0, 1)) return null;
+            if (header[0] != 0x53) { // a plain TDS packet
+                if (!Fill(header, 1, 7)) return null;
+                var packet = new byte[BinaryPrimitives.ReadUInt16BigEndian(header.AsSpan(2))];
+                Array.Copy(header, packet, 8);
+                return Fill(packet, 8, packet.Length - 8) ? packet : null;
+            }
+            if (!Fill(header, 1, 15)) return null;
+            int session = BinaryPrimitives.ReadUInt16LittleEndian(header.AsSpan(2));
+            var data = new byte[BinaryPrimitives.ReadUInt32LittleEndian(header.AsSpan(4)) - 16];
+            if (!Fill(data, 0, data.Length)) return null;
+            switch (header[1]) {
+                case 0x01: _pending[session] = new MemoryStream(); lock (_smp) _smp[session] = (0, 4); break;
+                case 0x04: _pending.Remove(session); break;
+                case 0x08:
+                    _pending[session].Write(data);
+                    lock (_smp) _smp[session] = (_smp[session].Seq, BinaryPrimitives.ReadUInt32LittleEndian(header.AsSpan(8)) + 5);
+                    Send(0x02, session, []);
+                    break;
+            }
         }
     }
 
-    bool Fill(byte[] buffer)
+    static byte[] TakePacket(MemoryStream buffer)
     {
-        for (int n = 0, r; n < buffer.Length; n += r)
-            if ((r = stream.Read(buffer, n, buffer.Length - n)) == 0) return false;
+        var bytes = buffer.GetBuffer();
+        if (buffer.Length < 8 || buffer.Length < BinaryPrimitives.ReadUInt16BigEndian(bytes.AsSpan(2))) return null;
+        var packet = bytes.AsSpan(0, BinaryPrimitives.ReadUInt16BigEndian(bytes.AsSpan(2))).ToArray();
+        var rest = bytes.AsSpan(packet.Length, (int)buffer.Length - packet.Length).ToArray();
+        buffer.SetLength(0);
+        buffer.Write(rest);
+        return packet;
+    }
+
+    bool Fill(byte[] buffer, int offset, int count)
+    {
+        for (int n = 0, r; n < count; n += r)
+            if ((r = stream.Read(buffer, offset + n, count - n)) == 0) return false;
         return true;
     }
 
-    public void Write(byte type, byte[] payload)
+    /// <summary>Writes one SMP frame (flags, session, payload), under the lock that keeps frames whole.</summary>
+    void Send(byte flags, int session, byte[] payload)
+    {
+        var frame = new byte[16 + payload.Length];
+        lock (_smp) {
+            var (seq, window) = _smp[session];
+            if (flags == 0x08) _smp[session] = (seq + 1, window);
+            frame[0] = 0x53;
+            frame[1] = flags;
+            BinaryPrimitives.WriteUInt16LittleEndian(frame.AsSpan(2), (ushort)session);
+            BinaryPrimitives.WriteUInt32LittleEndian(frame.AsSpan(4), (uint)frame.Length);
+            BinaryPrimitives.WriteUInt32LittleEndian(frame.AsSpan(8), flags == 0x08 ? seq : seq - 1);
+            BinaryPrimitives.WriteUInt32LittleEndian(frame.AsSpan(12), window);
+            payload.CopyTo(frame, 16);
+            stream.Write(frame);
+            stream.Flush();
+        }
+    }
+
+    public void Write(byte type, byte[] payload, int sid = -1)
     {
         int max = PacketSize - 8, offset = 0;
         do {
@@ -52,10 +117,11 @@ sealed class TdsStream(Stream stream, ushort spid)
             BinaryPrimitives.WriteUInt16BigEndian(packet.AsSpan(4), spid);
             packet[6] = ++_packetId;
             Array.Copy(payload, offset, packet, 8, len);
-            stream.Write(packet);
+            if (sid >= 0) Send(0x08, sid, packet);
+            else lock (_smp) stream.Write(packet);
             offset += len;
         } while (offset < payload.Length);
-        stream.Flush();
+        lock (_smp) stream.Flush();
     }
 }
 

@@ -1,0 +1,11 @@
+CREATE TABLE [dbo].[ZENLAVOPict] (
+    [SeqNum] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [InvType] int NOT NULL DEFAULT 0,
+    [ParamOne] varchar(80) NOT NULL DEFAULT '',
+    [ParamTwo] varchar(80) NOT NULL DEFAULT '',
+    [ParamThree] varchar(80) NOT NULL DEFAULT '',
+    [Description] varchar(256) NOT NULL DEFAULT '',
+    [FileName] varchar(256) NOT NULL DEFAULT '',
+    [CodedString] varchar(1000) NOT NULL DEFAULT ''
+);
+GO

@@ -1,0 +1,47 @@
+using System.Linq;
+using Xunit;
+using Zenlavo.Model;
+using Zenlavo.Model.Common;
+using Zenlavo.Model.Composite;
+using Zenlavo.Model.Flags;
+using Zenlavo.Model.Types;
+
+namespace Zenlavo.Tests.Composite
+{
+    [Collection("Database")]
+    public class OrderTests
+    {
+        [Fact]
+        public void AnOrderIsSavedWithItsLinesAndNotesAndLoadedBack()
+        {
+            Order order = new Order(new Header(), true, false);
+            order.Inv_Num = "CMP00001";
+            order.Cust_Name = "DOE/JANE";
+            order.Store = 1;
+            order.Prom_Date = new Date(2024, 5, 17);
+            order.InternalNote.Rtf = @"{\rtf1 Gate code 42\par}";
+            OrderLine line = order.AddOrderLine();
+            line.Style = "BERBER";
+            line.Color = "SAND";
+            line.Qty = 12;
+            line.Price = 3.5;
+            line.LineExtra.LineArea = "HALL";
+            OrderLine second = order.AddOrderLine();
+            second.Style = "PAD";
+            second.Qty = 12;
+
+            OperationResponseList response = order.Save(true);
+            Assert.False(response.IsError, response.AllMessages);
+
+            Order loaded = Order.Get(OrderTypeFlag.Order, "CMP00001");
+            Assert.Equal("DOE/JANE", loaded.Cust_Name);
+            Assert.Equal(new Date(2024, 5, 17), loaded.Prom_Date);
+            Assert.Equal(@"{\rtf1 Gate code 42\par}", loaded.InternalNote.Rtf);
+            Assert.Equal(new[] { "BERBER", "PAD" }, loaded.Lines.Select(l => l.Style));
+            OrderLine first = loaded.Lines[0];
+            Assert.Equal(12, first.Qty);
+            Assert.Equal(3.5, first.Price);
+            Assert.Equal("HALL", first.LineExtra.LineArea);
+        }
+    }
+}
