@@ -1,5 +1,5 @@
 CREATE TABLE [dbo].[OrderTracking] (
-    [TrackID] varchar(30) NOT NULL DEFAULT '',
+    [TrackID] varchar(30) NOT NULL PRIMARY KEY,
     [DateCreated] varchar(8) NOT NULL DEFAULT '',
     [TimeCreated] varchar(30) NOT NULL DEFAULT '',
     [Type] tinyint NOT NULL DEFAULT 0,
@@ -19,5 +19,5 @@ CREATE TABLE [dbo].[OrderTracking] (
     [LastChangedDateTime] datetime NULL
 );
 GO
-CREATE TRIGGER [dbo].[OrderTracking_Changed] ON [dbo].[OrderTracking] AFTER INSERT, UPDATE AS UPDATE [OrderTracking] SET [LastChangedDateTime]=GETDATE(), [LastChangedBy]=SUSER_SNAME() WHERE [SeqNum] IN (SELECT [SeqNum] FROM inserted)
+CREATE TRIGGER [dbo].[OrderTracking_Changed] ON [dbo].[OrderTracking] AFTER INSERT, UPDATE AS UPDATE [OrderTracking] SET [LastChangedDateTime]=GETDATE(), [LastChangedBy]=SUSER_SNAME() WHERE [TrackID] IN (SELECT [TrackID] FROM inserted)
 GO
