@@ -35,7 +35,7 @@ namespace Zenlavo.Model.GridDataSources
             "(Select Count(*) From [ItemInventory] Where [Supplier] = [ActsPay].[Supplier] AND [Inv_Num] = [ActsPay].[Inv_Num]) +  " +
             "(Select Count(*) From [RollInventory] Where [Supplier] = [ActsPay].[Supplier] AND [Inv_Num] = [ActsPay].[Inv_Num]) as HasInventory, " +
             "(Select Count(*) From [CMNotes] Where [RelatedTable] = @C1 AND [RelatedTableID] = [ActsPay].[SeqNum])," + 
-            "(Select Count(*) From [ZENLAVOMail] Where [TableName] = 'ActsPay' AND [Key1] = 'A/P' AND [RelatedTableID] = [ActsPay].[SeqNum]), [ActsPay].[InsertedBy],[ActsPay].[InsertedDateTime],[ActsPay].[LastChangedBy],[ActsPay].[LastChangedDateTime], " +
+            "(Select Count(*) From [RFMSMAIL] Where [TableName] = 'ActsPay' AND [Key1] = 'A/P' AND [RelatedTableID] = [ActsPay].[SeqNum]), [ActsPay].[InsertedBy],[ActsPay].[InsertedDateTime],[ActsPay].[LastChangedBy],[ActsPay].[LastChangedDateTime], " +
             "IsNull(Case When [Supplier].[BankActNumber] != '' AND [Supplier].[TrNumber] != '' Then 1 Else 0 End,0) " +
             " From dbo.[ActsPay] with (NOLOCK) " +  
             "Left Outer Join [APToIns] with (NOLOCK) On [ActsPay].[Supplier] = [APToIns].[Supplier] AND [ActsPay].[Inv_Num] = [APToIns].[APInv_Num] " +

@@ -1,0 +1,68 @@
+using System.Data.SqlClient;
+using System.Linq;
+using Newtonsoft.Json;
+using Xunit;
+using Zenlavo.Core.Api;
+using Zenlavo.Database;
+using Zenlavo.JsonModel.Legacy;
+using Zenlavo.Model;
+using Zenlavo.Model.Common;
+
+namespace Zenlavo.Tests.Composite
+{
+    /// <summary>
+    /// The set-up rows the payable and find tests share (a store, a supplier, the ledger settings and
+    /// the accounts payables post to), each made once per run through the models.
+    /// </summary>
+    internal static class TestRows
+    {
+        public const int Store = 71;
+        public const string Supplier = "CMPSUP";
+
+        public static void Ensure()
+        {
+            using (SqlCommand cmd = DbLogon.SqlCommand)
+            {
+                cmd.CommandText = "SELECT COUNT(*) FROM [GLParams]";
+                if ((int)cmd.ExecuteScalar() == 0)
+                {
+                    Saved(new GLParams { CurrentAssets = 1000, FixedAssets = 1500, OtherAssets = 1800, CurrentLiabilities = 2000, LongTermLiabilities = 2500,
+                        OtherLiabilities = 2800, CapitalAccounts = 3000, SalesIncome = 4000, CostOfSales = 5000, ExpenseAccount = 6000, MiscIncome = 8000,
+                        MiscExpense = 8500, ProvisionForTax = 9000, EndingParam = 9999 }.Save());
+                }
+            }
+            if (Zenlavo.Model.Common.Store.GetByStoreNumber(Store) == null)
+            {
+                Saved(new Store { StoreNumber = Store, StoreName = "COMPOSITE TEST STORE" }.Save());
+            }
+            if (Zenlavo.Model.Common.Supplier.Get(Supplier) == null)
+            {
+                Saved(new Supplier { Description = Supplier, Pay_To = "CMP SUPPLY" }.Save());
+            }
+            // the payables and inventory accounts a payable posts to and loads with, and two expense accounts
+            foreach (var (code, subst) in new[] { ("2941", "PAY"), ("1341", "INV"), ("6941", ""), ("6942", "") })
+            {
+                if (ChtActs.Get(code) == null && (subst == "" || ChtActs.GetBySubstCode(subst) == null))
+                {
+                    Saved(new ChtActs { ActCode = code, SubstCode = subst, ActName = "PAYABLE TEST " + code, ActType = "E" }.Save());
+                }
+            }
+        }
+
+        /// <summary>Sends one payable (two detail lines on expense accounts) as a client's JSON does.</summary>
+        public static LegacyPayableResponse AddPayable(string invoice, double discountable, double detailAmount)
+        {
+            Ensure();
+            string json = "{\"Payables\":[{\"InvoiceNumber\":\"" + invoice + "\",\"InvoiceDate\":\"20240503\",\"Supplier\":\"" + Supplier + "\","
+                + "\"DueDate\":\"20240602\",\"DiscountRate\":0.02,\"Discountable\":" + discountable + ",\"NonDiscountable\":20.0,\"PayableDetails\":["
+                + "{\"Store\":" + Store + ",\"Account\":\"6941\",\"SubAccount\":\"2\",\"Amount\":" + detailAmount + ",\"Comment\":\"CARPET\"},"
+                + "{\"Store\":" + Store + ",\"Account\":\"6942\",\"SubAccount\":\"\",\"Amount\":20.0,\"Comment\":\"FREIGHT\"}]}]}";
+            return ZenlavoApi.AddPayables(JsonConvert.DeserializeObject<LegacyPayableList>(json)).Responses.Single();
+        }
+
+        public static void Saved(OperationResponseList response)
+        {
+            Assert.False(response.IsError, response.AllMessages);
+        }
+    }
+}
