@@ -43,5 +43,29 @@ namespace Zenlavo.Tests.Composite
             Assert.Equal(3.5, first.Price);
             Assert.Equal("HALL", first.LineExtra.LineArea);
         }
+
+        [Fact]
+        public void AnOrderSavedOverAnotherUsersChangeIsRefusedAndItsEarlierWritesRolledBack()
+        {
+            Order order = new Order(new Header(), true, false);
+            order.Inv_Num = "CMP00002";
+            order.Cust_Name = "DOE/JOHN";
+            order.AdditionalCommissions.Add(new JCXTComm { Name = "SMITH", Role = "SALES" });
+            Assert.False(order.Save(true).IsError);
+
+            Order other = Order.Get(OrderTypeFlag.Order, "CMP00002");
+            Order stale = Order.Get(OrderTypeFlag.Order, "CMP00002");
+            other.AdditionalCommissions[0].Role = "LEAD";
+            Assert.False(other.AdditionalCommissions[0].Save(true).IsError);
+
+            // the stale copy's header is written first and passes; its commission then fails and takes it back
+            stale.Cust_Name = "ROE/RICHARD";
+            stale.AdditionalCommissions[0].Role = "CLOSER";
+            Assert.True(stale.Save(true).IsError);
+
+            Order reloaded = Order.Get(OrderTypeFlag.Order, "CMP00002");
+            Assert.Equal("DOE/JOHN", reloaded.Cust_Name);
+            Assert.Equal("LEAD", reloaded.AdditionalCommissions.Single().Role);
+        }
     }
 }

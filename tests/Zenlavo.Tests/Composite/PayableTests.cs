@@ -39,5 +39,20 @@ namespace Zenlavo.Tests.Composite
             Assert.Equal(saved.StatusFlag, reloaded.StatusFlag);
             Assert.Equal(new[] { ("6941", 2, 100.0), ("6942", 0, 20.0) }, reloaded.PayableDetails.Select(d => (d.Act, d.Sub, d.Amount)).OrderBy(d => d.Act));
         }
+
+        [Fact]
+        public void APayableThatRepeatsAnInvoiceOrDoesNotBalanceIsRefused()
+        {
+            Assert.False(TestRows.AddPayable("CMP-2", 100.0, 100.0).IsError);
+
+            LegacyPayableResponse again = TestRows.AddPayable("CMP-2", 100.0, 100.0);
+            Assert.True(again.IsError);
+            Assert.Contains("Duplicate payable", again.Message);
+
+            LegacyPayableResponse unbalanced = TestRows.AddPayable("CMP-3", 100.0, 90.0);
+            Assert.True(unbalanced.IsError);
+            Assert.Contains("not balanced", unbalanced.Message);
+            Assert.Null(ActsPay.Get(TestRows.Supplier, "CMP-3"));
+        }
     }
 }
