@@ -1,5 +1,5 @@
 // Stands in for SQL Server for this library's tests and tries: one client connection — login, SQL batches,
-// RPC (sp_executesql), transaction manager requests, bulk loads (SqlBulkCopy), attention — run against its
+// RPC (sp_executesql), transaction manager requests, bulk loads (SqlBulkCopy), attention, MARS sessions — run against its
 // own SQLite connection to the shared database file (SQLite's file locks and busy timeout keep concurrent
 // connections apart).
 using System.Collections.Concurrent;

@@ -17,7 +17,6 @@ namespace Zenlavo.Tests.Composite
             Order order = new Order(new Header(), true, false);
             order.Inv_Num = "CMP00001";
             order.Cust_Name = "DOE/JANE";
-            order.Store = 1;
             order.Prom_Date = new Date(2024, 5, 17);
             order.InternalNote.Rtf = @"{\rtf1 Gate code 42\par}";
             OrderLine line = order.AddOrderLine();
@@ -30,6 +29,8 @@ namespace Zenlavo.Tests.Composite
             second.Style = "PAD";
             second.Qty = 12;
 
+            // saved as CopyOE and Payment save orders: Save(false) would also ask the hold system,
+            // whose views (rfv_CustomersWithHolds, rfv_OrdersWithHolds) are the product database's
             OperationResponseList response = order.Save(true);
             Assert.False(response.IsError, response.AllMessages);
 
