@@ -1,0 +1,58 @@
+using System.Linq;
+using Newtonsoft.Json;
+using Xunit;
+using Zenlavo.JsonModel.Composite;
+using Zenlavo.JsonModel.Legacy;
+using Zenlavo.Model;
+using Zenlavo.Model.Common;
+using Zenlavo.Model.Composite;
+using Zenlavo.Model.Types;
+
+namespace Zenlavo.Tests.Composite
+{
+    [Collection("Database")]
+    public class PayableTests
+    {
+        [Fact]
+        public void APayableSentAsJsonIsSavedAndItsJsonModelGivesItBack()
+        {
+            LegacyPayableResponse response = TestRows.AddPayable("CMP-1", 100.0, 100.0);
+            Assert.False(response.IsError, response.Message);
+
+            Payable saved = Payable.Get(ActsPay.Get(TestRows.Supplier, "CMP-1").SeqNum);
+            Assert.Equal(new Date(2024, 5, 3), saved.InvoiceDate);
+            Assert.Equal(new Date(2024, 6, 2), saved.DueDate);
+            Assert.Equal(120.0, saved.InvoiceTotal);
+            Assert.Equal(new[] { ("6941", 2, 100.0, "CARPET"), ("6942", 0, 20.0, "FREIGHT") },
+                saved.PayableDetails.Select(d => (d.Act, d.Sub, d.Amount, d.APDetailComment)).OrderBy(d => d.Act));
+
+            // edited as a client does: the payable's JSON model, sent back with a new due date
+            PayableJsonModel model = JsonConvert.DeserializeObject<PayableJsonModel>(JsonConvert.SerializeObject(new PayableJsonModel(saved)));
+            model.DueDate = new Date(2024, 6, 30);
+            OperationResponseList edited = model.GenerateModel().Save(false);
+            Assert.False(edited.IsError, edited.AllMessages);
+
+            Payable reloaded = Payable.Get(saved.SeqNum);
+            Assert.Equal(new Date(2024, 6, 30), reloaded.DueDate);
+            Assert.Equal(new Date(2024, 5, 3), reloaded.InvoiceDate);
+            Assert.Equal(0.02, reloaded.DiscountRate);
+            Assert.Equal(saved.StatusFlag, reloaded.StatusFlag);
+            Assert.Equal(new[] { ("6941", 2, 100.0), ("6942", 0, 20.0) }, reloaded.PayableDetails.Select(d => (d.Act, d.Sub, d.Amount)).OrderBy(d => d.Act));
+        }
+
+        [Fact]
+        public void APayableThatRepeatsAnInvoiceOrDoesNotBalanceIsRefused()
+        {
+            Assert.False(TestRows.AddPayable("CMP-2", 100.0, 100.0).IsError);
+
+            LegacyPayableResponse again = TestRows.AddPayable("CMP-2", 100.0, 100.0);
+            Assert.True(again.IsError);
+            Assert.Contains("Duplicate payable", again.Message);
+
+            LegacyPayableResponse unbalanced = TestRows.AddPayable("CMP-3", 100.0, 90.0);
+            Assert.True(unbalanced.IsError);
+            Assert.Contains("not balanced", unbalanced.Message);
+            Assert.Null(ActsPay.Get(TestRows.Supplier, "CMP-3"));
+        }
+    }
+}
