@@ -41,3 +41,6 @@ CREATE TABLE [dbo].[Store] (
 GO
 CREATE TRIGGER [dbo].[Store_Changed] ON [dbo].[Store] AFTER INSERT, UPDATE AS UPDATE [Store] SET [LastChangedDateTime]=GETDATE(), [LastChangedBy]=SUSER_SNAME() WHERE [SeqNum] IN (SELECT [SeqNum] FROM inserted)
 GO
+-- Store numbers are unique: the library keys its store lists by number.
+CREATE UNIQUE INDEX [IX_Store_Store] ON [dbo].[Store] ([Store])
+GO

@@ -20,23 +20,9 @@ namespace Zenlavo.Tests.Accounting
         /// <summary>Account codes this run hands out, one after another from a random start.</summary>
         private static int _lastAccount = new Random().Next(100, 500) * 1000;
 
-        /// <summary>The ledger's account ranges, which every chart account loads, set up once.</summary>
-        private static readonly Lazy<bool> Ledger = new Lazy<bool>(() =>
-        {
-            using (var cmd = DbLogon.SqlCommand)
-            {
-                cmd.CommandText = "SELECT COUNT(*) FROM [GLParams]";
-                if ((int)cmd.ExecuteScalar() == 0)
-                {
-                    Assert.False(new GLParams { CurrentAssets = 100000, FixedAssets = 200000, EndingParam = 999999 }.Save(true).IsError);
-                }
-            }
-            return true;
-        });
-
         private static string NewChartAccount()
         {
-            Assert.True(Ledger.Value);
+            Ledger.Ensure();
             string code = Interlocked.Increment(ref _lastAccount).ToString();
             Assert.False(new ChtActs { ActCode = code, ActName = "BANK " + code, ActType = "A" }.Save(true).IsError);
             return code;

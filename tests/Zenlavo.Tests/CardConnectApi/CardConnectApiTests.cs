@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Diagnostics;
 using System.Net;
 using System.Net.Sockets;
@@ -27,7 +28,7 @@ namespace Zenlavo.Tests.CardConnectApi
             }
             string merchId = Guid.NewGuid().ToString("N").Substring(0, 12);
             gateway.AddMerchant(merchId, "api" + merchId, "secret");
-            Store made = new Store { StoreName = "CARD " + merchId, MerID = merchId, MerUserName = "api" + merchId, MerPW = "secret" };
+            Store made = new Store { StoreNumber = Store.List(false).Select(s => s.StoreNumber).DefaultIfEmpty(64).Max() + 1, StoreName = "CARD " + merchId, MerID = merchId, MerUserName = "api" + merchId, MerPW = "secret" };
             Assert.False(made.Save().IsError);
             store = Store.Get(made.SeqNum);
             DbLogon.SystemConfiguration.PaymentSettings.GatewayUrl = gateway.Url;

@@ -9,7 +9,8 @@ namespace Zenlavo.Tests.Communication
     {
         private static int NewCustomer(string name)
         {
-            Customer customer = new Customer { Cust_Name = name };
+            Composite.TestRows.Ensure();
+            Customer customer = new Customer { Cust_Name = name, StoreCode = Composite.TestRows.Store };
             Assert.False(customer.Save().IsError);
             return customer.SeqNum;
         }

@@ -23,7 +23,7 @@ namespace Zenlavo.Tests.Composite
             Assert.Equal(new Date(2024, 5, 3), saved.InvoiceDate);
             Assert.Equal(new Date(2024, 6, 2), saved.DueDate);
             Assert.Equal(120.0, saved.InvoiceTotal);
-            Assert.Equal(new[] { ("6941", 2, 100.0, "CARPET"), ("6942", 0, 20.0, "FREIGHT") },
+            Assert.Equal(new[] { ("694100", 2, 100.0, "CARPET"), ("694200", 0, 20.0, "FREIGHT") },
                 saved.PayableDetails.Select(d => (d.Act, d.Sub, d.Amount, d.APDetailComment)).OrderBy(d => d.Act));
 
             // edited as a client does: the payable's JSON model, sent back with a new due date
@@ -37,7 +37,7 @@ namespace Zenlavo.Tests.Composite
             Assert.Equal(new Date(2024, 5, 3), reloaded.InvoiceDate);
             Assert.Equal(0.02, reloaded.DiscountRate);
             Assert.Equal(saved.StatusFlag, reloaded.StatusFlag);
-            Assert.Equal(new[] { ("6941", 2, 100.0), ("6942", 0, 20.0) }, reloaded.PayableDetails.Select(d => (d.Act, d.Sub, d.Amount)).OrderBy(d => d.Act));
+            Assert.Equal(new[] { ("694100", 2, 100.0), ("694200", 0, 20.0) }, reloaded.PayableDetails.Select(d => (d.Act, d.Sub, d.Amount)).OrderBy(d => d.Act));
         }
 
         [Fact]

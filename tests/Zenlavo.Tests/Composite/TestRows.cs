@@ -21,16 +21,7 @@ namespace Zenlavo.Tests.Composite
 
         public static void Ensure()
         {
-            using (SqlCommand cmd = DbLogon.SqlCommand)
-            {
-                cmd.CommandText = "SELECT COUNT(*) FROM [GLParams]";
-                if ((int)cmd.ExecuteScalar() == 0)
-                {
-                    Saved(new GLParams { CurrentAssets = 1000, FixedAssets = 1500, OtherAssets = 1800, CurrentLiabilities = 2000, LongTermLiabilities = 2500,
-                        OtherLiabilities = 2800, CapitalAccounts = 3000, SalesIncome = 4000, CostOfSales = 5000, ExpenseAccount = 6000, MiscIncome = 8000,
-                        MiscExpense = 8500, ProvisionForTax = 9000, EndingParam = 9999 }.Save());
-                }
-            }
+            Ledger.Ensure();
             if (Zenlavo.Model.Common.Store.GetByStoreNumber(Store) == null)
             {
                 Saved(new Store { StoreNumber = Store, StoreName = "COMPOSITE TEST STORE" }.Save());
@@ -40,7 +31,7 @@ namespace Zenlavo.Tests.Composite
                 Saved(new Supplier { Description = Supplier, Pay_To = "CMP SUPPLY" }.Save());
             }
             // the payables and inventory accounts a payable posts to and loads with, and two expense accounts
-            foreach (var (code, subst) in new[] { ("2941", "PAY"), ("1341", "INV"), ("6941", ""), ("6942", "") })
+            foreach (var (code, subst) in new[] { ("294100", "PAY"), ("134100", "INV"), ("694100", ""), ("694200", "") })
             {
                 if (ChtActs.Get(code) == null && (subst == "" || ChtActs.GetBySubstCode(subst) == null))
                 {
@@ -55,8 +46,8 @@ namespace Zenlavo.Tests.Composite
             Ensure();
             string json = "{\"Payables\":[{\"InvoiceNumber\":\"" + invoice + "\",\"InvoiceDate\":\"20240503\",\"Supplier\":\"" + Supplier + "\","
                 + "\"DueDate\":\"20240602\",\"DiscountRate\":0.02,\"Discountable\":" + discountable + ",\"NonDiscountable\":20.0,\"PayableDetails\":["
-                + "{\"Store\":" + Store + ",\"Account\":\"6941\",\"SubAccount\":\"2\",\"Amount\":" + detailAmount + ",\"Comment\":\"CARPET\"},"
-                + "{\"Store\":" + Store + ",\"Account\":\"6942\",\"SubAccount\":\"\",\"Amount\":20.0,\"Comment\":\"FREIGHT\"}]}]}";
+                + "{\"Store\":" + Store + ",\"Account\":\"694100\",\"SubAccount\":\"2\",\"Amount\":" + detailAmount + ",\"Comment\":\"CARPET\"},"
+                + "{\"Store\":" + Store + ",\"Account\":\"694200\",\"SubAccount\":\"\",\"Amount\":20.0,\"Comment\":\"FREIGHT\"}]}]}";
             return ZenlavoApi.AddPayables(JsonConvert.DeserializeObject<LegacyPayableList>(json)).Responses.Single();
         }
 
