@@ -1,0 +1,61 @@
+using System;
+using System.IO;
+using Xunit;
+using Zenlavo.Model.Common;
+using Zenlavo.SmartSearch;
+using Search = Zenlavo.SmartSearch.SmartSearch;
+
+namespace Zenlavo.Tests.SmartSearch
+{
+    [Collection("Database")]
+    public class SmartSearchTests
+    {
+        private static string NewWord() => "W" + Guid.NewGuid().ToString("N").Substring(0, 10).ToUpperInvariant();
+
+        /// <summary>A product with one colour, its colour number and a SKU, saved as the product screens save them.</summary>
+        private static PriceList NewProduct(string style, string color, string colorNumber, string sku)
+        {
+            PriceList product = new PriceList { Supplier = "MOHAWK", PrivLabelCo = "MOHAWK", Units = "SY", Pr_Code = "CP", Private_Style = style, PrivStyleNum = "S100" };
+            Saved.Check(product.Save());
+            ColorDesc colorDesc = new ColorDesc { SeqNum = product.SeqNum, PrivateColor = color, ColorDescription = color };
+            Saved.Check(colorDesc.Save());
+            Saved.Check(new ColorAdd { PriceListSeqNum = product.SeqNum, ColorSeqNum = colorDesc.ColorSeqNum, PrivColorNum = colorNumber }.Save());
+            Saved.Check(new SKU { ColorSeqNum = colorDesc.ColorSeqNum, SkuValue = sku }.Save());
+            return product;
+        }
+
+        private static void UseNewIndex()
+        {
+            Search.BaseIndexPath = Path.Combine(Path.GetTempPath(), "zenlavo-index-" + Guid.NewGuid().ToString("N"));
+        }
+
+        [Fact]
+        public void AnIndexedProductIsFoundByItsStyleColourAndSku()
+        {
+            string style = NewWord(), color = NewWord(), sku = NewWord();
+            PriceList product = NewProduct(style + " Berber", color, "C101", sku);
+            UseNewIndex();
+            Search.LoadIndex();
+
+            Assert.Equal(new[] { product.SeqNum }, Search.Query(DocumentType.Product, style.ToLowerInvariant()).Results);
+            Assert.Equal(new[] { product.SeqNum }, Search.Query(DocumentType.Product, color + " " + sku).Results);
+            Assert.Empty(Search.Query(DocumentType.Product, style + " " + NewWord()).Results);
+        }
+
+        [Fact]
+        public void ARebuiltIndexFollowsAChangedProduct()
+        {
+            string before = NewWord(), after = NewWord();
+            PriceList product = NewProduct(before, NewWord(), "C102", NewWord());
+            UseNewIndex();
+            Search.LoadIndex();
+
+            product.Private_Style = after;
+            Saved.Check(product.Save());
+            Search.LoadIndex();
+
+            Assert.Empty(Search.Query(DocumentType.Product, before).Results);
+            Assert.Equal(new[] { product.SeqNum }, Search.Query(DocumentType.Product, after).Results);
+        }
+    }
+}
