@@ -1,0 +1,38 @@
+CREATE TABLE [dbo].[Journal] (
+    [SeqNum] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [Act_Code] varchar(6) NOT NULL DEFAULT '',
+    [Sub_Act] smallint NOT NULL DEFAULT 0,
+    [Trans_Amt] float NOT NULL DEFAULT 0,
+    [Trans_Type] varchar(255) NOT NULL DEFAULT '',
+    [Description] varchar(20) NOT NULL DEFAULT '',
+    [Chk_Num] varchar(6) NOT NULL DEFAULT '',
+    [_Cycle] varchar(255) NOT NULL DEFAULT '',
+    [Inv_Num] varchar(22) NOT NULL DEFAULT '',
+    [Trans_Date] varchar(8) NOT NULL DEFAULT '',
+    [Comment] varchar(75) NOT NULL DEFAULT '',
+    [Store_Loc] int NOT NULL DEFAULT 0,
+    [PONumber] varchar(12) NOT NULL DEFAULT '',
+    [Supplier] varchar(80) NOT NULL DEFAULT '',
+    [RollItem_Num] varchar(48) NOT NULL DEFAULT '',
+    [ItemSeqNum] int NOT NULL DEFAULT 0,
+    [BOL] varchar(12) NOT NULL DEFAULT '',
+    [OEInv_Num] varchar(8) NOT NULL DEFAULT '',
+    [OELine_Num] int NOT NULL DEFAULT 0,
+    [Provider] varchar(52) NOT NULL DEFAULT '',
+    [JobNumber] varchar(30) NOT NULL DEFAULT '',
+    [BatchNum] int NOT NULL DEFAULT 0,
+    [APDetailComment] varchar(75) NOT NULL DEFAULT '',
+    [BatchNote] varchar(912) NOT NULL DEFAULT '',
+    [TransferSeqNum] int NOT NULL DEFAULT 0,
+    [BC_Dep_SeqNum] int NOT NULL DEFAULT 0,
+    [GSTCodeSeqNum] int NOT NULL DEFAULT 0,
+    [BC_Dep_XFerChkAct] varchar(6) NOT NULL DEFAULT '',
+    [InsertedBy] varchar(100) NOT NULL DEFAULT SUSER_SNAME(),
+    [InsertedDateTime] datetime NULL DEFAULT GETDATE(),
+    [LastChangedBy] varchar(100) NOT NULL DEFAULT '',
+    [LastChangedDateTime] datetime NULL,
+    [Imported] tinyint NOT NULL DEFAULT 0
+);
+GO
+CREATE TRIGGER [dbo].[Journal_Changed] ON [dbo].[Journal] AFTER INSERT, UPDATE AS UPDATE [Journal] SET [LastChangedDateTime]=GETDATE(), [LastChangedBy]=SUSER_SNAME() WHERE [SeqNum] IN (SELECT [SeqNum] FROM inserted)
+GO
