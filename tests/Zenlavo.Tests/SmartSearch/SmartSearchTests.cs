@@ -15,7 +15,7 @@ namespace Zenlavo.Tests.SmartSearch
         /// <summary>A product with one colour, its colour number and a SKU, saved as the product screens save them.</summary>
         private static PriceList NewProduct(string style, string color, string colorNumber, string sku)
         {
-            PriceList product = new PriceList { Supplier = "MOHAWK", PrivLabelCo = "MOHAWK", Units = "SY", Pr_Code = "CP", Private_Style = style, PrivStyleNum = "S100" };
+            PriceList product = new PriceList { Supplier = "MOHAWK", PrivLabelCo = "MOHAWK", Units = "SY", Pr_Code = "01", Private_Style = style, PrivStyleNum = "S100" };
             Saved.Check(product.Save());
             ColorDesc colorDesc = new ColorDesc { SeqNum = product.SeqNum, PrivateColor = color, ColorDescription = color };
             Saved.Check(colorDesc.Save());

@@ -1,0 +1,37 @@
+CREATE TABLE [dbo].[Receipt] (
+    [SystemRefNum] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [SeqNum] int NULL,
+    [Recp_Num] int NOT NULL DEFAULT 0,
+    [Inv_Date] varchar(8) NOT NULL DEFAULT '',
+    [Del_Date] varchar(8) NOT NULL DEFAULT '',
+    [Pay_Date] varchar(8) NOT NULL DEFAULT '',
+    [Inv_Num] varchar(8) NOT NULL DEFAULT '',
+    [Cust_Name] varchar(80) NOT NULL DEFAULT '',
+    [Check_Amt] float NOT NULL DEFAULT 0,
+    [Cash_Amt] float NOT NULL DEFAULT 0,
+    [Card_Amt] float NOT NULL DEFAULT 0,
+    [Tot_Amt] float NOT NULL DEFAULT 0,
+    [Beg_Bal] float NOT NULL DEFAULT 0,
+    [Disc_Amt] float NOT NULL DEFAULT 0,
+    [Balance] float NOT NULL DEFAULT 0,
+    [FN_Charge] float NOT NULL DEFAULT 0,
+    [Recp_Type] varchar(1) NOT NULL DEFAULT '',
+    [Ref_No] varchar(16) NOT NULL DEFAULT '',
+    [Disc_Act] varchar(6) NOT NULL DEFAULT '',
+    [Comments] varchar(10) NOT NULL DEFAULT '',
+    [Chk_Act] varchar(6) NOT NULL DEFAULT '',
+    [Store_Loc] int NOT NULL DEFAULT 0,
+    [Token] varchar(64) NOT NULL DEFAULT '',
+    [InsertedBy] varchar(100) NOT NULL DEFAULT SUSER_SNAME(),
+    [InsertedDateTime] datetime NULL DEFAULT GETDATE(),
+    [LastChangedBy] varchar(100) NOT NULL DEFAULT '',
+    [LastChangedDateTime] datetime NULL,
+    [Disc_Sub] int NOT NULL DEFAULT 0,
+    [RetRef] varchar(80) NOT NULL DEFAULT '',
+    [BillingZip] varchar(20) NOT NULL DEFAULT '',
+    [Expiry] varchar(10) NOT NULL DEFAULT '',
+    [CreditCardFee] float NOT NULL DEFAULT 0
+);
+GO
+CREATE TRIGGER [dbo].[Receipt_Changed] ON [dbo].[Receipt] AFTER INSERT, UPDATE AS UPDATE [Receipt] SET [LastChangedDateTime]=GETDATE(), [LastChangedBy]=SUSER_SNAME() WHERE [SystemRefNum] IN (SELECT [SystemRefNum] FROM inserted)
+GO
