@@ -43,7 +43,7 @@ namespace Zenlavo.Tests.SmartSearch
         }
 
         [Fact]
-        public void ARebuiltIndexFollowsAChangedProduct()
+        public void ARebuiltIndexTakesOnlyTheChangedProduct()
         {
             string before = NewWord(), after = NewWord();
             PriceList product = NewProduct(before, NewWord(), "C102", NewWord());
@@ -52,7 +52,8 @@ namespace Zenlavo.Tests.SmartSearch
 
             product.Private_Style = after;
             Saved.Check(product.Save());
-            Search.LoadIndex();
+            Assert.Equal(1, Search.LoadIndex().ChangeCounts[DocumentType.Product]);
+            Assert.Equal(0, Search.LoadIndex().ChangeCounts[DocumentType.Product]);
 
             Assert.Empty(Search.Query(DocumentType.Product, before).Results);
             Assert.Equal(new[] { product.SeqNum }, Search.Query(DocumentType.Product, after).Results);
