@@ -1,7 +1,8 @@
+-- Links between records one made from another (source to destination); TrackID is made by the model.
 CREATE TABLE [dbo].[OrderTracking] (
     [TrackID] varchar(499) NOT NULL PRIMARY KEY,
     [DateCreated] varchar(8) NOT NULL DEFAULT '',
-    [TimeCreated] varchar(10) NOT NULL DEFAULT '',
+    [TimeCreated] varchar(8) NOT NULL DEFAULT '',
     [Type] tinyint NOT NULL DEFAULT 0,
     [Source] tinyint NOT NULL DEFAULT 0,
     [SourceTable] tinyint NOT NULL DEFAULT 0,

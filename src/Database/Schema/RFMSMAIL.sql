@@ -1,3 +1,5 @@
+-- Interoffice mail, tied to a record by TableName, Key1..Key4 and RelatedTableID. Times are
+-- centisecond numbers, but ReminderTime is text.
 CREATE TABLE [dbo].[RFMSMAIL] (
     [SeqNum] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     [MessageID] int NOT NULL DEFAULT 0,
@@ -13,9 +15,9 @@ CREATE TABLE [dbo].[RFMSMAIL] (
     [Subject] varchar(100) NOT NULL DEFAULT '',
     [MessageType] tinyint NOT NULL DEFAULT 0,
     [DateSent] varchar(8) NOT NULL DEFAULT '',
-    [TimeSent] int NOT NULL DEFAULT -1,
+    [TimeSent] int NOT NULL DEFAULT 0,
     [DateRead] varchar(8) NOT NULL DEFAULT '',
-    [TimeRead] int NOT NULL DEFAULT -1,
+    [TimeRead] int NOT NULL DEFAULT 0,
     [Priority] int NOT NULL DEFAULT 0,
     [NeedToRead] tinyint NOT NULL DEFAULT 0,
     [Message] varchar(5000) NULL,

@@ -1,3 +1,5 @@
+-- Attachments: a file name or a link (CodedString) filed under a picture group (InvType) and the
+-- record's parameters.
 CREATE TABLE [dbo].[ZENLAVOPict] (
     [SeqNum] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     [InvType] int NOT NULL DEFAULT 0,
