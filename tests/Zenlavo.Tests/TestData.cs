@@ -44,7 +44,7 @@ namespace Zenlavo.Tests
         {
             if (ChtActs.Get(code) == null)
             {
-                Saved.Check(new ChtActs { ActCode = code, ActName = "Account " + code, SubstCode = standardCode }.Save());
+                Saved.Check(new ChtActs { ActCode = code, ActName = "Account " + code, SubstCode = standardCode }.Save(true));
             }
         }
 
