@@ -1,5 +1,5 @@
 CREATE TABLE [dbo].[ItemInventory] (
-    [SystemRefNum] int NOT NULL DEFAULT 0,
+    [SystemRefNum] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     [Item_Num] varchar(48) NOT NULL DEFAULT '',
     [Pr_Code] varchar(2) NOT NULL DEFAULT '',
     [Manf] varchar(80) NOT NULL DEFAULT '',
@@ -19,7 +19,7 @@ CREATE TABLE [dbo].[ItemInventory] (
     [Grs_Cost] float NOT NULL DEFAULT 0,
     [Inv_Num] varchar(22) NOT NULL DEFAULT '',
     [Comments] varchar(30) NOT NULL DEFAULT '',
-    [SeqNum] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [SeqNum] int NOT NULL DEFAULT 0,
     [LadingNum] varchar(12) NOT NULL DEFAULT '',
     [SerialNo] varchar(40) NOT NULL DEFAULT '',
     [RunLot] varchar(48) NOT NULL DEFAULT '',
@@ -62,5 +62,5 @@ CREATE TABLE [dbo].[ItemInventory] (
     [Received_Cost] float NOT NULL DEFAULT 0
 );
 GO
-CREATE TRIGGER [dbo].[ItemInventory_Changed] ON [dbo].[ItemInventory] AFTER INSERT, UPDATE AS UPDATE [ItemInventory] SET [LastChangedDateTime]=GETDATE(), [LastChangedBy]=SUSER_SNAME() WHERE [SeqNum] IN (SELECT [SeqNum] FROM inserted)
+CREATE TRIGGER [dbo].[ItemInventory_Changed] ON [dbo].[ItemInventory] AFTER INSERT, UPDATE AS UPDATE [ItemInventory] SET [LastChangedDateTime]=GETDATE(), [LastChangedBy]=SUSER_SNAME() WHERE [SystemRefNum] IN (SELECT [SystemRefNum] FROM inserted)
 GO
