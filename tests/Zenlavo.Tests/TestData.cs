@@ -7,7 +7,8 @@ namespace Zenlavo.Tests
 {
     /// <summary>
     /// The set-up rows the jobs need, made once per database as a new company would: the ledger's
-    /// account ranges, the standard accounts and the accounts a test posts to, a store and a supplier.
+    /// account ranges (six-digit account codes), the standard payables and inventory accounts and the
+    /// accounts a test posts to, a store and a supplier.
     /// </summary>
     internal static class TestData
     {
@@ -24,14 +25,15 @@ namespace Zenlavo.Tests
                     {
                         Saved.Check(new GLParams
                         {
-                            CurrentAssets = 1000, FixedAssets = 1500, OtherAssets = 1800, CurrentLiabilities = 2000,
-                            LongTermLiabilities = 2500, OtherLiabilities = 2800, CapitalAccounts = 3000, SalesIncome = 4000,
-                            CostOfSales = 5000, ExpenseAccount = 6000, MiscIncome = 7000, MiscExpense = 8000,
-                            ProvisionForTax = 9000, EndingParam = 9999
-                        }.Save());
+                            CurrentAssets = 100000, FixedAssets = 150000, OtherAssets = 180000, CurrentLiabilities = 200000,
+                            LongTermLiabilities = 250000, OtherLiabilities = 280000, CapitalAccounts = 300000, SalesIncome = 400000,
+                            CostOfSales = 500000, ExpenseAccount = 600000, MiscIncome = 800000, MiscExpense = 850000,
+                            ProvisionForTax = 900000, EndingParam = 999999
+                        }.Save(true));
                     }
                 }
-                Account("2000", "PAY");
+                Account("294100", "PAY");
+                Account("134100", "INV");
                 foreach (string account in accounts)
                 {
                     Account(account, null);

@@ -22,7 +22,7 @@ namespace Zenlavo.Tests.Accounting
 
         private static string NewChartAccount()
         {
-            Ledger.Ensure();
+            TestData.Ledger();
             string code = Interlocked.Increment(ref _lastAccount).ToString();
             Assert.False(new ChtActs { ActCode = code, ActName = "BANK " + code, ActType = "A" }.Save(true).IsError);
             return code;

@@ -1,9 +1,7 @@
-using System.Data.SqlClient;
 using System.Linq;
 using Newtonsoft.Json;
 using Xunit;
 using Zenlavo.Core.Api;
-using Zenlavo.Database;
 using Zenlavo.JsonModel.Legacy;
 using Zenlavo.Model;
 using Zenlavo.Model.Common;
@@ -21,7 +19,7 @@ namespace Zenlavo.Tests.Composite
 
         public static void Ensure()
         {
-            Ledger.Ensure();
+            TestData.Ledger("694100", "694200");
             if (Zenlavo.Model.Common.Store.GetByStoreNumber(Store) == null)
             {
                 Saved(new Store { StoreNumber = Store, StoreName = "COMPOSITE TEST STORE" }.Save());
@@ -29,14 +27,6 @@ namespace Zenlavo.Tests.Composite
             if (Zenlavo.Model.Common.Supplier.Get(Supplier) == null)
             {
                 Saved(new Supplier { Description = Supplier, Pay_To = "CMP SUPPLY" }.Save());
-            }
-            // the payables and inventory accounts a payable posts to and loads with, and two expense accounts
-            foreach (var (code, subst) in new[] { ("294100", "PAY"), ("134100", "INV"), ("694100", ""), ("694200", "") })
-            {
-                if (ChtActs.Get(code) == null && (subst == "" || ChtActs.GetBySubstCode(subst) == null))
-                {
-                    Saved(new ChtActs { ActCode = code, SubstCode = subst, ActName = "PAYABLE TEST " + code, ActType = "E" }.Save());
-                }
             }
         }
 

@@ -16,7 +16,7 @@ namespace Zenlavo.Tests.Core
     {
         public ZenlavoApiTests()
         {
-            TestData.Ledger("5000");
+            TestData.Ledger("500000");
             TestData.Store(1);
             TestData.Supplier("ACME");
         }
@@ -25,7 +25,7 @@ namespace Zenlavo.Tests.Core
 
         private static string Payable(string supplier, string invoice, double amount) =>
             "{\"InvoiceNumber\":\"" + invoice + "\",\"Supplier\":\"" + supplier + "\",\"InvoiceDate\":\"20240105\",\"DueDate\":\"20240204\","
-            + "\"Discountable\":" + amount + ",\"PayableDetails\":[{\"Store\":1,\"Account\":\"5000\",\"SubAccount\":\"0\",\"Amount\":" + amount + ",\"Comment\":\"carpet\"}]}";
+            + "\"Discountable\":" + amount + ",\"PayableDetails\":[{\"Store\":1,\"Account\":\"500000\",\"SubAccount\":\"0\",\"Amount\":" + amount + ",\"Comment\":\"carpet\"}]}";
 
         private static LegacyPayableResponseList Post(params string[] payables) =>
             ZenlavoApi.AddPayables(JsonConvert.DeserializeObject<LegacyPayableList>("{\"Payables\":[" + string.Join(",", payables) + "]}"));
@@ -45,7 +45,7 @@ namespace Zenlavo.Tests.Core
                 cmd.CommandText = "SELECT [Act_Code] + ' ' + [Trans_Type] FROM [dbo].[Journal] WHERE [Supplier]=@Supplier AND [Inv_Num]=@Inv_Num AND [Trans_Amt]=120 ORDER BY [Act_Code]";
                 cmd.AddWithValue("@Supplier", "ACME");
                 cmd.AddWithValue("@Inv_Num", invoice);
-                Assert.Equal(new List<string> { "2000 C", "5000 D" }, cmd.ExecuteList(""));
+                Assert.Equal(new List<string> { "294100 C", "500000 D" }, cmd.ExecuteList(""));
             }
         }
 
