@@ -1,3 +1,4 @@
+using System.Threading;
 using Xunit;
 using Zenlavo.Model.Common;
 
@@ -36,6 +37,9 @@ namespace Zenlavo.Tests.Model
             Assert.False(first.Save().IsError);
             AdSource stale = new AdSource(first, false);
 
+            // The check matches on a datetime, which SQL Server keeps to 1/300 s: the change must
+            // land in a later tick for the stale copy to be told apart.
+            Thread.Sleep(10);
             first.Source = "MAILER 2";
             Assert.False(first.Save().IsError);
 
