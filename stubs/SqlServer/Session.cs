@@ -17,6 +17,12 @@ sealed class TSqlException(int number, string message) : Exception(message)
     public readonly int Number = number;
 }
 
+/// <summary>A RETURN statement: ends the procedure, function or batch, with the function's value.</summary>
+sealed class ReturnSignal(object value) : Exception("RETURN")
+{
+    public readonly object Value = value;
+}
+
 sealed class Session
 {
     const string ServerName = "ZENLAVO-SQL";
@@ -61,6 +67,7 @@ sealed class Session
         _db.CreateFunction("tsql_rowcount", () => _rowcount);
         _db.CreateFunction("tsql_trancount", () => (long)_trancount);
         _db.CreateFunction("tsql_spid", () => (long)_spid);
+        _db.CreateFunction("tsql_udf", (object[] a) => CallFunction(a));
     }
 
     public void Run()
@@ -168,7 +175,7 @@ sealed class Session
             if (msg.Type != 0x07) r.AllHeaders();
             switch (msg.Type) {
                 case 0x01:
-                    RunBatch(r.Ucs2((msg.Data.Length - r.Pos) / 2), null, w, DONE);
+                    try { RunBatch(r.Ucs2((msg.Data.Length - r.Pos) / 2), null, w, DONE); } catch (ReturnSignal) { }
                     w.Done(DONE, 0, 0, 0);
                     break;
                 case 0x03: Rpc(r, w); break;
@@ -222,7 +229,7 @@ sealed class Session
                     vars[name] = args[i].Value is DBNull ? null : args[i].Value;
                     if (args[i].Output) outputs.Add((i, name));
                 }
-                RunStatements((string)p[1], vars, w, DONEINPROC);
+                try { RunStatements((string)p[1], vars, w, DONEINPROC); } catch (ReturnSignal) { }
             } else throw new TSqlException(2812, $"Could not find stored procedure '{proc}'.");
             w.ReturnStatus(0);
             foreach (var (ordinal, name) in outputs) w.ReturnValue(ordinal, name, vars[name] is DBNull ? null : vars[name]);
@@ -313,7 +320,7 @@ sealed class Session
     static bool Is(string token, params string[] words) => words.Any(x => token.Equals(x, StringComparison.OrdinalIgnoreCase));
 
     static readonly string[] StatementStarts = ["SELECT", "INSERT", "UPDATE", "DELETE", "DROP", "CREATE", "ALTER", "BEGIN", "SET",
-        "EXEC", "EXECUTE", "PRINT", "RETURN", "TRUNCATE", "IF", "DECLARE", "COMMIT", "ROLLBACK", "WITH", "MERGE", "RAISERROR", "THROW"];
+        "EXEC", "EXECUTE", "PRINT", "RETURN", "TRUNCATE", "IF", "WHILE", "DECLARE", "COMMIT", "ROLLBACK", "WITH", "MERGE", "RAISERROR", "THROW"];
 
     /// <summary>One masked T-SQL statement: control flow and session statements here, the rest through the rewriter to SQLite.</summary>
     void RunStatement(TSqlRewriter rw, string s, Dictionary<string, object> pars, TdsWriter w, byte done)
@@ -321,7 +328,7 @@ sealed class Session
         var tokens = TSqlRewriter.Tokens(s);
         if (tokens.Count == 0) return;
         string first = tokens[0].Text, second = tokens.Count > 1 ? tokens[1].Text : "";
-        if (Is(first, "IF")) { RunIf(rw, s, tokens, pars, w, done); return; }
+        if (Is(first, "IF", "WHILE")) { RunIf(rw, s, tokens, pars, w, done); return; }
         if (Is(first, "BEGIN") && Is(second, "TRAN", "TRANSACTION")) Begin(w);
         else if (Is(first, "BEGIN") && !Is(second, "DISTRIBUTED")) {
             int end = tokens.FindLastIndex(t => Is(t.Text, "END"));
@@ -343,6 +350,8 @@ sealed class Session
         else if (Is(first, "INSERT") && Is(second, "BULK")) InsertBulk(s);
         else if (Is(first, "CREATE") && Is(second, "PROC", "PROCEDURE")) CreateProcedure(rw, s, tokens);
         else if (Is(first, "DROP") && Is(second, "PROC", "PROCEDURE")) DropProcedure(rw, s);
+        else if (Is(first, "CREATE") && Is(second, "FUNCTION")) CreateFunction(rw, s);
+        else if (Is(first, "RETURN")) throw new ReturnSignal(tokens.Count > 1 ? Scalar(rw.ToSqlite("SELECT " + s[(tokens[0].Pos + 6)..]), pars) : null);
         else if (Is(first, "SET", "USE", "PRINT", "GO")) { } // session options and messages: nothing to do
         else if (Is(first, "EXEC", "EXECUTE") && second == "(" && tokens.Count > 2 && rw.LiteralText(tokens[2].Text) is { } inner) {
             RunBatch(inner, pars, w, done);
@@ -394,6 +403,42 @@ sealed class Session
         }
     }
 
+    /// <summary>CREATE FUNCTION name ([@p type, ...]) RETURNS type [WITH ...] AS body, a scalar function: kept by name; its
+    /// body runs when SQL calls dbo.name(...) (the rewriter turns the call into tsql_udf('name', ...)).</summary>
+    void CreateFunction(TSqlRewriter rw, string s)
+    {
+        var m = Regex.Match(s, @"^\s*CREATE\s+FUNCTION\s+([^\s(]+)\s*\(", RegexOptions.IgnoreCase);
+        int close = TSqlRewriter.CloseParen(s, m.Index + m.Length - 1);
+        var r = Regex.Match(s[close..], @"^\s*RETURNS\s+(?!TABLE\b|@)(.+?)\s+(?:WITH\s+\w+(?:\s*,\s*\w+)*\s+)?AS\s+(.+)$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+        if (!m.Success || !r.Success) throw new TSqlException(50000, "Only scalar functions (CREATE FUNCTION name (...) RETURNS type AS ...) are supported by the SQL Server stand-in.");
+        var name = TSqlRewriter.PlainName(m.Groups[1].Value);
+        if (Run("SELECT 1 FROM sys_objects WHERE name = @n", new() { ["@n"] = name })[0].Rows.Count > 0)
+            throw new TSqlException(2714, $"There is already an object named '{name}' in the database.");
+        var f = (Params: rw.Unmask(s[(m.Index + m.Length)..(close - 1)]), Returns: r.Groups[1].Value, Body: rw.Unmask(r.Groups[2].Value));
+        Run("INSERT INTO __functions (name, params, returns, body) VALUES (@n, @p, @r, @b)", new() { ["@n"] = name, ["@p"] = f.Params, ["@r"] = f.Returns, ["@b"] = f.Body });
+        TSqlRewriter.Functions[name] = f;
+    }
+
+    /// <summary>tsql_udf('name', args ...): runs a user function's body with its parameters bound to the arguments (text
+    /// for character parameters) and gives the value of its RETURN.</summary>
+    object CallFunction(object[] a)
+    {
+        var name = (string)a[0];
+        if (!TSqlRewriter.Functions.TryGetValue(name, out var f))
+            throw new TSqlException(4121, $"Cannot find either column \"dbo\" or the user-defined function or aggregate \"dbo.{name}\", or the name is ambiguous.");
+        var declared = TSqlRewriter.SplitCommas(f.Params).Where(d => d.Trim().Length > 0)
+            .Select(d => Regex.Match(d, @"^\s*(@[\w#$]+)\s+(?:AS\s+)?(\S+)", RegexOptions.IgnoreCase)).ToList();
+        if (declared.Count != a.Length - 1)
+            throw new TSqlException(313, $"An insufficient number of arguments were supplied for the procedure or function dbo.{name}.");
+        var vars = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
+        for (int i = 0; i < declared.Count; i++)
+            vars[declared[i].Groups[1].Value] = a[i + 1] is not (null or DBNull or string) && Regex.IsMatch(declared[i].Groups[2].Value, "char|text", RegexOptions.IgnoreCase)
+                ? Convert.ToString(a[i + 1], System.Globalization.CultureInfo.InvariantCulture) : a[i + 1];
+        try { RunStatements(f.Body, vars, new TdsWriter(), DONEINPROC); }
+        catch (ReturnSignal ret) { return ret.Value; }
+        throw new TSqlException(455, $"The last statement included within a function must be a return statement (dbo.{name}).");
+    }
+
     /// <summary>A procedure's parameter names, in order; each goes into vars with its default value (or NULL).</summary>
     List<string> ProcedureParameters(string parameters, Dictionary<string, object> vars)
     {
@@ -432,7 +477,8 @@ sealed class Session
         w.Done(done, MORE | (_nocount ? 0 : COUNT), 0xC1, rows.Count);
     }
 
-    /// <summary>IF cond statement-or-block [ELSE statement-or-block] [statements after it]; the condition is evaluated by SQLite.</summary>
+    /// <summary>IF cond statement-or-block [ELSE statement-or-block] [statements after it], or WHILE cond statement-or-block
+    /// [statements after it] (the body runs again as long as the condition holds); the condition is evaluated by SQLite.</summary>
     void RunIf(TSqlRewriter rw, string s, List<(int Pos, string Text)> tokens, Dictionary<string, object> pars, TdsWriter w, byte done)
     {
         int depth = 0, i = 1;
@@ -442,23 +488,25 @@ sealed class Session
             else if (t == ")") depth--;
             else if (depth == 0 && Is(t, StatementStarts)) break;
         }
-        if (i >= tokens.Count) throw new TSqlException(102, "Incorrect syntax near 'IF': no statement follows the condition.");
-        var condition = s[(tokens[0].Pos + 2)..tokens[i].Pos];
-        bool yes = Scalar(rw.ToSqlite("SELECT CASE WHEN " + condition + " THEN 1 ELSE 0 END"), pars) is long l && l == 1;
+        if (i >= tokens.Count) throw new TSqlException(102, $"Incorrect syntax near '{tokens[0].Text}': no statement follows the condition.");
+        bool loop = Is(tokens[0].Text, "WHILE");
+        var condition = rw.ToSqlite("SELECT CASE WHEN " + s[(tokens[0].Pos + tokens[0].Text.Length)..tokens[i].Pos] + " THEN 1 ELSE 0 END");
+        bool Holds() => Scalar(condition, pars) is long l && l == 1;
         var rest = s[tokens[i].Pos..];
         var rt = TSqlRewriter.Tokens(rest);
         int yesEnd = StatementEnd(rt, 0), noEnd = yesEnd;
-        bool hasElse = yesEnd < rt.Count && Is(rt[yesEnd].Text, "ELSE");
+        bool hasElse = !loop && yesEnd < rt.Count && Is(rt[yesEnd].Text, "ELSE");
         if (hasElse) noEnd = StatementEnd(rt, yesEnd + 1);
         string Text(int from, int to) => rest[rt[from].Pos..(to < rt.Count ? rt[to].Pos : rest.Length)];
-        var chosen = yes ? Text(0, yesEnd) : hasElse ? Text(yesEnd + 1, noEnd) : null;
+        while (loop && Holds()) foreach (var st in TSqlRewriter.Split(Text(0, yesEnd))) RunStatement(rw, st, pars, w, done);
+        var chosen = loop ? null : Holds() ? Text(0, yesEnd) : hasElse ? Text(yesEnd + 1, noEnd) : null;
         if (chosen != null) foreach (var st in TSqlRewriter.Split(chosen)) RunStatement(rw, st, pars, w, done);
         if (noEnd < rt.Count) foreach (var st in TSqlRewriter.Split(Text(noEnd, rt.Count))) RunStatement(rw, st, pars, w, done);
     }
 
     /// <summary>
     /// Index of the token just past the statement that starts at token start: a BEGIN ... END block, an IF with its
-    /// branches, or one statement, which ends at ELSE; a SET, DECLARE, RETURN or PRINT (which hold no statement)
+    /// branches, a WHILE with its body, or one statement, which ends at ELSE; a SET, DECLARE, RETURN or PRINT (which hold no statement)
     /// also ends where the next statement starts without a ';' (SET @r = (SELECT 1) SELECT @r).
     /// </summary>
     static int StatementEnd(List<(int Pos, string Text)> rt, int start)
@@ -470,7 +518,7 @@ sealed class Session
                 else if (Is(rt[j].Text, "END") && --block == 0) return j + 1;
             return rt.Count;
         }
-        if (Is(first, "IF")) {
+        if (Is(first, "IF", "WHILE")) {
             int j = start + 1;
             for (int depth = 0; j < rt.Count; j++) {
                 if (rt[j].Text == "(") depth++;
@@ -479,7 +527,7 @@ sealed class Session
             }
             if (j >= rt.Count) return rt.Count;
             int end = StatementEnd(rt, j);
-            return end < rt.Count && Is(rt[end].Text, "ELSE") ? StatementEnd(rt, end + 1) : end;
+            return Is(first, "IF") && end < rt.Count && Is(rt[end].Text, "ELSE") ? StatementEnd(rt, end + 1) : end;
         }
         bool simple = Is(first, "SET", "DECLARE", "RETURN", "PRINT");
         for (int j = start + 1, depth = 0, block = 0; j < rt.Count; j++) {

@@ -12,6 +12,10 @@ sealed class TSqlRewriter
 {
     public readonly List<string> Literals = [];
 
+    /// <summary>The user functions made by CREATE FUNCTION, by name: their parameter list, return type and body.</summary>
+    public static readonly System.Collections.Concurrent.ConcurrentDictionary<string, (string Params, string Returns, string Body)> Functions =
+        new(StringComparer.OrdinalIgnoreCase);
+
     const RegexOptions Opt = RegexOptions.IgnoreCase | RegexOptions.Singleline | RegexOptions.CultureInvariant;
     static Regex R(string pattern) => new(pattern, Opt);
 
@@ -203,6 +207,8 @@ sealed class TSqlRewriter
     /// <summary>The rewrites, in the order they run. Each takes and returns masked text.</summary>
     public static readonly List<(string Name, Func<TSqlRewriter, string, string> Apply)> Rules = [
         ("N'...' literals lose the N", Replace(@"\bN(?=\u0001)", "")),
+        ("dbo.F( user function calls → tsql_udf('F', ...)", (rw, s) => UdfCall.Replace(s, m => Functions.ContainsKey(PlainName(m.Groups[1].Value))
+            ? "tsql_udf(" + rw.AddLiteral(PlainName(m.Groups[1].Value)) + (m.Groups[2].Success ? ")" : ", ") : m.Value)),
         ("tempdb/master prefixes", Replace(@"\[?\b(?:tempdb|master)\]?\s*\.\s*(?:\[?dbo\]?\s*)?\.?\s*", "")),
         ("db.dbo. prefixes", Replace(@"(?:\[\w+\]|\b\w+)\s*\.\s*(?:\[dbo\]|\bdbo)\s*\.\s*", "")),
         ("[dbo]. and dbo. prefixes", Replace(@"(?:\[dbo\]|\bdbo\b)\s*\.\s*", "")),
@@ -242,6 +248,8 @@ sealed class TSqlRewriter
         ("+ between strings → ||", (_, s) => RewriteConcat(s)),
         ("SELECT ... INTO t FROM", (_, s) => RewriteSelectInto(s)),
     ];
+
+    static readonly Regex UdfCall = R(@"(?:\[dbo\]|\bdbo)\s*\.\s*(\[\w+\]|\w+)\s*\((\s*\))?");
 
     static readonly Regex CatalogRegex = R(@"\bsys\s*\.\s*(objects|tables|columns|views|triggers)\b|\bINFORMATION_SCHEMA\s*\.\s*(TABLES|COLUMNS)\b|\bsysobjects\b");
 
