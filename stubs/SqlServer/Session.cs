@@ -553,7 +553,8 @@ sealed class Session
         int curCmd = first switch { "SELECT" => 0xC1, "INSERT" => 0xC3, "DELETE" => 0xC4, "UPDATE" => 0xC5, "TRUNCATE" => 0xC4, _ => 0 };
         if (_fmtonly && curCmd != 0xC1) { w.Done(done, MORE, 0, 0); return; } // SET FMTONLY ON: only result shapes, nothing done
         try {
-            foreach (var (columns, rows, changes, dml) in Run(sql, pars, TSqlRewriter.CastTypes(statement))) {
+            var castTypes = TSqlRewriter.CastTypes(statement)?.Select(t => t?.StartsWith("column ") == true ? ColumnType(statement, t.Split(' ')[1], t.Split(' ')[2]) : t).ToList();
+            foreach (var (columns, rows, changes, dml) in Run(sql, pars, castTypes)) {
                 if (columns != null) {
                     if (_fmtonly) rows.Clear();
                     w.ColMetadata(columns);
@@ -571,6 +572,22 @@ sealed class Session
         }
         foreach (Match m in Regex.Matches(sql, @"^\s*CREATE\s+TABLE\s+tempdb\.(\[(?:[^\]]|\]\])*\])", RegexOptions.IgnoreCase))
             _globalTemps.Add(m.Groups[1].Value);
+    }
+
+    /// <summary>The type of COALESCE/ISNULL(alias.column, number) from the declared type of the numeric column of the table that
+    /// alias names (or that is named so) in a statement's FROM and JOINs: COALESCE(B.[Cost], 0) is float in SQL Server when
+    /// B's row is missing, as when it is not. Null when not found.</summary>
+    string ColumnType(string statement, string alias, string column)
+    {
+        foreach (Match m in Regex.Matches(statement, @"\b(?:FROM|JOIN)\s+((?:(?:\[[^\]]+\]|\w+)\s*\.\s*)*(?:\[[^\]]+\]|\w+))(?:\s+(?:AS\s+)?(?!(?:ON|WHERE|LEFT|RIGHT|INNER|OUTER|FULL|CROSS|JOIN|GROUP|ORDER)\b)(\[[^\]]+\]|\w+))?", RegexOptions.IgnoreCase)) {
+            var table = TSqlRewriter.PlainName(m.Groups[1].Value);
+            if (!TSqlRewriter.PlainName(m.Groups[2].Success ? m.Groups[2].Value : table).Equals(TSqlRewriter.PlainName(alias), StringComparison.OrdinalIgnoreCase)) continue;
+            var type = Scalar("SELECT type FROM pragma_table_info(@t) WHERE name = @c COLLATE NOCASE", new() { ["@t"] = table, ["@c"] = TSqlRewriter.PlainName(column) }) as string;
+            // an int literal outranks tinyint, smallint and bit: the result is int then
+            return type == null || Regex.IsMatch(type, "char|text", RegexOptions.IgnoreCase) ? null
+                : Regex.IsMatch(type, @"^\[?(?:tinyint|smallint|bit)\b", RegexOptions.IgnoreCase) ? "int" : type;
+        }
+        return null;
     }
 
     object Scalar(string sql, Dictionary<string, object> pars)
