@@ -1,5 +1,6 @@
 using System.Data.SqlClient;
 using Xunit;
+using Zenlavo.BusinessLogic.ECommerce.Importer;
 using Zenlavo.Contexts.EC;
 using Zenlavo.Database;
 using Zenlavo.Model;
@@ -48,11 +49,42 @@ namespace Zenlavo.Tests.BusinessLogic.ECommerce
         }
 
         /// <summary>
+        /// The import after a price file's download: the file's cost per square yard becomes the cost of
+        /// the roll it matches in the price list, and the imported file is cleared.
+        /// </summary>
+        [Fact]
+        public void AnImportedPriceFileGivesTheMatchedProductItsCost()
+        {
+            PriceList product = new PriceList { Pr_Code = "1", Supplier = "EC MILLS", ECUniqueID = "EC-U-2" };
+            Saved(product.Save(true));
+            Saved(new ProdAdd { PriceListSeqNum = product.SeqNum, FOBPoint = "DALTON", EntryType = 5 }.Save(true));
+            Saved(new PriceEc { PriceListSeqNum = product.SeqNum, SenderID = "ECSENDER2", AcctNum = "ACCT-2" }.Save(true));
+            ColorDesc color = new ColorDesc { SeqNum = product.SeqNum, ColorDescription = "SLATE" };
+            Saved(color.Save(true));
+            Saved(new ColorAdd { PriceListSeqNum = product.SeqNum, ColorSeqNum = color.ColorSeqNum }.Save(true));
+            Saved(new SKU { ColorSeqNum = color.ColorSeqNum, SkuValue = "EC-SKU-2" }.Save(true));
+            EC_832Product header = new EC_832Product { SenderID = "ECSENDER2", AccountNum = "ACCT-2", ECUniqueID = "EC-U-2", VersionType = "0",
+                GS_Date = new Date(2031, 3, 2), GS_Time = new Time(9, 30, 0) };
+            Saved(header.Save(true));
+            Saved(new EC_832Color { ProdSeqNum = header.SeqNum, SKU = "EC-SKU-2" }.Save(true));
+            Saved(new EC_832ProdCost { ProdSeqNum = header.SeqNum, FOB = "DALTON", UnitPrice = 14.25f, UOM = "SY", Quantity = "1" }.Save(true));
+
+            EcommerceImportParameters parameters = EcommerceImportParameters.Get();
+            parameters.ImportProcessType = ECImportProcessType.After832Download;
+            using (ECProductImportContext context = new ECProductImportContext(new UnitOfWork()))
+            {
+                new ECImportStrategy(context, parameters).ImportToProducts(ECImportProcessType.After832Download);
+            }
+
+            Assert.Equal(14.25, Assert.Single(ProdCost.GetForPriceListSeqNum(product.SeqNum)).Cost);
+            Assert.Equal(0, Count("SELECT COUNT(*) FROM [dbo].[EC_832Product] WHERE [ECUniqueID]=@P1", "EC-U-2"));
+        }
+
+        /// <summary>
         /// The steps of ECImportStrategy.ImportToProducts that run here, in its order, on a small
         /// price file for a roll in the price list: the carton cost is dropped, the new backing,
         /// fiber and type join the reference files, and the file is matched to the product its costs
-        /// update. (The import itself stops at the database function dbo.InvType and the stored
-        /// procedures GetCurrentCost and InsertMissingProdcostRecords of the product's database.)
+        /// update.
         /// </summary>
         [Fact]
         public void APriceFileIsCleanedAddsItsReferenceDataAndIsMatchedToTheProductItUpdates()
