@@ -408,7 +408,7 @@ sealed class Session
     void CreateFunction(TSqlRewriter rw, string s)
     {
         var m = Regex.Match(s, @"^\s*CREATE\s+FUNCTION\s+([^\s(]+)\s*\(", RegexOptions.IgnoreCase);
-        int close = TSqlRewriter.CloseParen(s, m.Index + m.Length - 1);
+        int close = m.Success ? TSqlRewriter.CloseParen(s, m.Index + m.Length - 1) : 0;
         var r = Regex.Match(s[close..], @"^\s*RETURNS\s+(?!TABLE\b|@)(.+?)\s+(?:WITH\s+\w+(?:\s*,\s*\w+)*\s+)?AS\s+(.+)$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
         if (!m.Success || !r.Success) throw new TSqlException(50000, "Only scalar functions (CREATE FUNCTION name (...) RETURNS type AS ...) are supported by the SQL Server stand-in.");
         var name = TSqlRewriter.PlainName(m.Groups[1].Value);
@@ -419,8 +419,8 @@ sealed class Session
         TSqlRewriter.Functions[name] = f;
     }
 
-    /// <summary>tsql_udf('name', args ...): runs a user function's body with its parameters bound to the arguments (text
-    /// for character parameters) and gives the value of its RETURN.</summary>
+    /// <summary>tsql_udf('name', args ...): runs a user function's body with its parameters bound to the arguments and gives
+    /// the value of its RETURN (a number given to or returned as a character type becomes text).</summary>
     object CallFunction(object[] a)
     {
         var name = (string)a[0];
@@ -432,12 +432,14 @@ sealed class Session
             throw new TSqlException(313, $"An insufficient number of arguments were supplied for the procedure or function dbo.{name}.");
         var vars = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
         for (int i = 0; i < declared.Count; i++)
-            vars[declared[i].Groups[1].Value] = a[i + 1] is not (null or DBNull or string) && Regex.IsMatch(declared[i].Groups[2].Value, "char|text", RegexOptions.IgnoreCase)
-                ? Convert.ToString(a[i + 1], System.Globalization.CultureInfo.InvariantCulture) : a[i + 1];
+            vars[declared[i].Groups[1].Value] = AsDeclared(a[i + 1], declared[i].Groups[2].Value);
         try { RunStatements(f.Body, vars, new TdsWriter(), DONEINPROC); }
-        catch (ReturnSignal ret) { return ret.Value; }
+        catch (ReturnSignal ret) { return AsDeclared(ret.Value, f.Returns); }
         throw new TSqlException(455, $"The last statement included within a function must be a return statement (dbo.{name}).");
     }
+
+    static object AsDeclared(object v, string type) => v is not (null or DBNull or string or byte[]) && Regex.IsMatch(type, "char|text", RegexOptions.IgnoreCase)
+        ? Convert.ToString(v, System.Globalization.CultureInfo.InvariantCulture) : v;
 
     /// <summary>A procedure's parameter names, in order; each goes into vars with its default value (or NULL).</summary>
     List<string> ProcedureParameters(string parameters, Dictionary<string, object> vars)
@@ -553,7 +555,7 @@ sealed class Session
         int curCmd = first switch { "SELECT" => 0xC1, "INSERT" => 0xC3, "DELETE" => 0xC4, "UPDATE" => 0xC5, "TRUNCATE" => 0xC4, _ => 0 };
         if (_fmtonly && curCmd != 0xC1) { w.Done(done, MORE, 0, 0); return; } // SET FMTONLY ON: only result shapes, nothing done
         try {
-            var castTypes = TSqlRewriter.CastTypes(statement)?.Select(t => t?.StartsWith("column ") == true ? ColumnType(statement, t.Split(' ')[1], t.Split(' ')[2]) : t).ToList();
+            var castTypes = TSqlRewriter.CastTypes(statement)?.Select(t => t?.StartsWith("column\n") == true ? ColumnType(statement, t.Split('\n')[1], t.Split('\n')[2]) : t).ToList();
             foreach (var (columns, rows, changes, dml) in Run(sql, pars, castTypes)) {
                 if (columns != null) {
                     if (_fmtonly) rows.Clear();

@@ -173,13 +173,13 @@ sealed class TSqlRewriter
     static readonly Regex CoalesceItem = R(@"^\s*(?:(?:\[[^\]]+\]|\w+)\s*=\s*)?(?:COALESCE|ISNULL)\s*\(\s*(\[[^\]]+\]|\w+)\s*\.\s*(\[[^\]]+\]|\w+)\s*,\s*-?\d+(?:\.\d*)?\s*\)\s*(?:(?:AS\s+)?(?:\[[^\]]+\]|\w+|\u0001\d+\u0001))?\s*$");
 
     /// <summary>For each item of a SELECT's list, the type it is CAST or CONVERTed to, else null (SQLite declares no type for it);
-    /// for COALESCE/ISNULL(alias.column, number), "column alias column": the column's type, which the caller looks up.</summary>
+    /// for COALESCE/ISNULL(alias.column, number), "column\nalias\ncolumn": the column's type, which the caller looks up.</summary>
     public static List<string> CastTypes(string s)
     {
         if (SelectList(s) is not { } list) return null;
         var (start, end) = list;
         return SplitCommas(s[start..end]).Select(item => {
-            if (CoalesceItem.Match(item) is { Success: true } k) return "column " + k.Groups[1].Value + " " + k.Groups[2].Value;
+            if (CoalesceItem.Match(item) is { Success: true } k) return "column\n" + k.Groups[1].Value + "\n" + k.Groups[2].Value;
             var c = CastItem.Match(item);
             if (!c.Success) return null;
             int close = CloseParen(item, c.Index + c.Length - 1);
