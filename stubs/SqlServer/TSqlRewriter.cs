@@ -12,6 +12,10 @@ sealed class TSqlRewriter
 {
     public readonly List<string> Literals = [];
 
+    /// <summary>The user functions made by CREATE FUNCTION, by name: their parameter list, return type and body.</summary>
+    public static readonly System.Collections.Concurrent.ConcurrentDictionary<string, (string Params, string Returns, string Body)> Functions =
+        new(StringComparer.OrdinalIgnoreCase);
+
     const RegexOptions Opt = RegexOptions.IgnoreCase | RegexOptions.Singleline | RegexOptions.CultureInvariant;
     static Regex R(string pattern) => new(pattern, Opt);
 
@@ -166,12 +170,16 @@ sealed class TSqlRewriter
     static readonly Regex AliasOnly = R(@"^\s*(?:(?:AS\s+)?(?:\[[^\]]+\]|\w+|\u0001\d+\u0001))?\s*$");
     static readonly Regex CastAs = R(@"\bAS\s+([^()]+(?:\([^()]*\))?)\s*$");
 
-    /// <summary>For each item of a SELECT's list, the type it is CAST or CONVERTed to, else null (SQLite declares no type for it).</summary>
+    static readonly Regex CoalesceItem = R(@"^\s*(?:(?:\[[^\]]+\]|\w+)\s*=\s*)?(?:COALESCE|ISNULL)\s*\(\s*(\[[^\]]+\]|\w+)\s*\.\s*(\[[^\]]+\]|\w+)\s*,\s*-?\d+(?:\.\d*)?\s*\)\s*(?:(?:AS\s+)?(?:\[[^\]]+\]|\w+|\u0001\d+\u0001))?\s*$");
+
+    /// <summary>For each item of a SELECT's list, the type it is CAST or CONVERTed to, else null (SQLite declares no type for it);
+    /// for COALESCE/ISNULL(alias.column, number), "column\nalias\ncolumn": the column's type, which the caller looks up.</summary>
     public static List<string> CastTypes(string s)
     {
         if (SelectList(s) is not { } list) return null;
         var (start, end) = list;
         return SplitCommas(s[start..end]).Select(item => {
+            if (CoalesceItem.Match(item) is { Success: true } k) return "column\n" + k.Groups[1].Value + "\n" + k.Groups[2].Value;
             var c = CastItem.Match(item);
             if (!c.Success) return null;
             int close = CloseParen(item, c.Index + c.Length - 1);
@@ -203,6 +211,8 @@ sealed class TSqlRewriter
     /// <summary>The rewrites, in the order they run. Each takes and returns masked text.</summary>
     public static readonly List<(string Name, Func<TSqlRewriter, string, string> Apply)> Rules = [
         ("N'...' literals lose the N", Replace(@"\bN(?=\u0001)", "")),
+        ("dbo.F( user function calls → tsql_udf('F', ...)", (rw, s) => UdfCall.Replace(s, m => Functions.ContainsKey(PlainName(m.Groups[1].Value))
+            ? "tsql_udf(" + rw.AddLiteral(PlainName(m.Groups[1].Value)) + (m.Groups[2].Success ? ")" : ", ") : m.Value)),
         ("tempdb/master prefixes", Replace(@"\[?\b(?:tempdb|master)\]?\s*\.\s*(?:\[?dbo\]?\s*)?\.?\s*", "")),
         ("db.dbo. prefixes", Replace(@"(?:\[\w+\]|\b\w+)\s*\.\s*(?:\[dbo\]|\bdbo)\s*\.\s*", "")),
         ("[dbo]. and dbo. prefixes", Replace(@"(?:\[dbo\]|\bdbo\b)\s*\.\s*", "")),
@@ -242,6 +252,8 @@ sealed class TSqlRewriter
         ("+ between strings → ||", (_, s) => RewriteConcat(s)),
         ("SELECT ... INTO t FROM", (_, s) => RewriteSelectInto(s)),
     ];
+
+    static readonly Regex UdfCall = R(@"(?:\[dbo\]|\bdbo)\s*\.\s*(\[\w+\]|\w+)\s*\((\s*\))?");
 
     static readonly Regex CatalogRegex = R(@"\bsys\s*\.\s*(objects|tables|columns|views|triggers)\b|\bINFORMATION_SCHEMA\s*\.\s*(TABLES|COLUMNS)\b|\bsysobjects\b");
 
