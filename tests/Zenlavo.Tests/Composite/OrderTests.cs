@@ -48,11 +48,11 @@ namespace Zenlavo.Tests.Composite
         public void ANewOrderIsValidatedAndNumberedInItsStoresSeries()
         {
             Store store = new Store { StoreNumber = Store.List(false).Select(s => s.StoreNumber).DefaultIfEmpty(64).Max() + 1, StoreName = "NUMBERING STORE", InvoicePrefix = "QX" };
-            TestRows.Saved(store.Save());
+            Saved.Check(store.Save());
             Order first = new Order(new Header(), true, false) { Cust_Name = "DOE/JILL", Store = store.StoreNumber };
-            TestRows.Saved(first.Save(false));
+            Saved.Check(first.Save(false));
             Order second = new Order(new Header(), true, false) { Cust_Name = "DOE/JACK", Store = store.StoreNumber };
-            TestRows.Saved(second.Save(false));
+            Saved.Check(second.Save(false));
 
             Assert.Equal(("QX000001", "QX000002"), (first.Inv_Num, second.Inv_Num));
             Assert.Equal("DOE/JACK", Order.Get(OrderTypeFlag.Order, "QX000002").Cust_Name);
@@ -63,19 +63,19 @@ namespace Zenlavo.Tests.Composite
         {
             HoldActions blocksOrders = HoldActions.List().Single(a => a.HoldAction == "Cannot Add Order");
             Holds hold = new Holds { Description = "CREDIT REVIEW" };
-            TestRows.Saved(hold.Save());
-            TestRows.Saved(new HoldLines { HoldSeqNum = hold.SeqNum, ActionID = blocksOrders.SeqNum }.Save());
+            Saved.Check(hold.Save());
+            Saved.Check(new HoldLines { HoldSeqNum = hold.SeqNum, ActionID = blocksOrders.SeqNum }.Save());
             Customer held = new Customer { Cust_Name = "HELD, HARRY", HoldTypeSeqNum = hold.SeqNum };
-            TestRows.Saved(held.Save(true));
+            Saved.Check(held.Save(true));
 
             Order order = new Order(new Header(), true, false) { Inv_Num = "HLD00001", Cust_Name = "HELD, HARRY", CustSeqNum = held.SeqNum };
             Assert.Contains("Cannot Add Orders for This Customer", order.Save(false).AllMessages);
             Assert.Null(Order.Get(OrderTypeFlag.Order, "HLD00001"));
 
             Order own = new Order(new Header(), true, false) { Inv_Num = "HLD00002", Cust_Name = "FREE, FRANK" };
-            TestRows.Saved(own.Save(false));
+            Saved.Check(own.Save(false));
             own.HoldTypeSeqNum = hold.SeqNum;
-            TestRows.Saved(own.Save(true));
+            Saved.Check(own.Save(true));
             Order reloaded = Order.Get(OrderTypeFlag.Order, "HLD00002");
             reloaded.Job_Name = "KITCHEN";
             Assert.Contains("Cannot Add Orders for This Customer", reloaded.Save(false).AllMessages);

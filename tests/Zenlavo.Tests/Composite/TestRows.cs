@@ -1,9 +1,7 @@
 using System.Linq;
 using Newtonsoft.Json;
-using Xunit;
 using Zenlavo.Core.Api;
 using Zenlavo.JsonModel.Legacy;
-using Zenlavo.Model;
 using Zenlavo.Model.Common;
 
 namespace Zenlavo.Tests.Composite
@@ -22,11 +20,11 @@ namespace Zenlavo.Tests.Composite
             TestData.Ledger("694100", "694200");
             if (Zenlavo.Model.Common.Store.GetByStoreNumber(Store) == null)
             {
-                Saved(new Store { StoreNumber = Store, StoreName = "COMPOSITE TEST STORE" }.Save());
+                Saved.Check(new Store { StoreNumber = Store, StoreName = "COMPOSITE TEST STORE" }.Save());
             }
             if (Zenlavo.Model.Common.Supplier.Get(Supplier) == null)
             {
-                Saved(new Supplier { Description = Supplier, Pay_To = "CMP SUPPLY" }.Save());
+                Saved.Check(new Supplier { Description = Supplier, Pay_To = "CMP SUPPLY" }.Save());
             }
         }
 
@@ -39,11 +37,6 @@ namespace Zenlavo.Tests.Composite
                 + "{\"Store\":" + Store + ",\"Account\":\"694100\",\"SubAccount\":\"2\",\"Amount\":" + detailAmount + ",\"Comment\":\"CARPET\"},"
                 + "{\"Store\":" + Store + ",\"Account\":\"694200\",\"SubAccount\":\"\",\"Amount\":20.0,\"Comment\":\"FREIGHT\"}]}]}";
             return ZenlavoApi.AddPayables(JsonConvert.DeserializeObject<LegacyPayableList>(json)).Responses.Single();
-        }
-
-        public static void Saved(OperationResponseList response)
-        {
-            Assert.False(response.IsError, response.AllMessages);
         }
     }
 }

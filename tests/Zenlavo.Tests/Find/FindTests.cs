@@ -16,7 +16,7 @@ namespace Zenlavo.Tests.Find
             TestRows.Ensure();
             foreach (string name in names)
             {
-                TestRows.Saved(new Customer { Cust_Name = name, StoreCode = TestRows.Store, CMProspect = prospect }.Save());
+                Saved.Check(new Customer { Cust_Name = name, StoreCode = TestRows.Store, CMProspect = prospect }.Save());
             }
         }
 
