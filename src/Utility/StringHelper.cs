@@ -15,7 +15,7 @@ namespace Zenlavo.Utility
         /// <param name="str"></param>
         /// <param name="splitLength"></param>
         /// <returns></returns>
-        public static IEnumerable<string> Split(string str, int splitLength)
+        public static IEnumerable<string> Split(this string str, int splitLength)
         {
             List<string> result = new List<string>();
             try

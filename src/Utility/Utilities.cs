@@ -735,18 +735,6 @@ namespace Zenlavo.Utility
             }
             return bReturn;
         }
-
-        /// <summary>
-        /// The string cut into pieces of the given length, the last one shorter when the length
-        /// does not divide it ("001002 03" by 3 gives "001", "002", " 03"); null gives none.
-        /// </summary>
-        public static IEnumerable<string> Split(this string value, int length)
-        {
-            for (int i = 0; value != null && i < value.Length; i += length)
-            {
-                yield return value.Substring(i, Math.Min(length, value.Length - i));
-            }
-        }
     }
 
     public delegate void ShowWaitDelegate(BackgroundWorker workerThread, string msg);
