@@ -5,7 +5,6 @@ namespace Zenlavo.Model.Flags {
     public enum BidProRangeEditType {
         HeaderEdit,
         LineEdit,
-        Unknown,
-        Estimate = HeaderEdit,
+        Unknown
     }
 }

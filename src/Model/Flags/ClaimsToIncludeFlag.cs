@@ -6,6 +6,5 @@ namespace Zenlavo.Model.Flags {
         Exclude,
         Include,
         ClaimsOnly,
-        ExcludeClaims = Exclude,
     }
 }

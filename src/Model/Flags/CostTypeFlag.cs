@@ -5,7 +5,6 @@ namespace Zenlavo.Model.Flags {
     public enum CostTypeFlag {
         Roll,
         Cut,
-        Unit,
-        None,
+        Unit
     }
 }

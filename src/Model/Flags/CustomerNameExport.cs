@@ -6,6 +6,5 @@ namespace Zenlavo.Model.Flags {
         Individual,
         Business,
         Company = Business,
-        Person = Individual,
     }
 }

@@ -17,6 +17,5 @@ namespace Zenlavo.Model.Flags {
         ECommerce = 5,
         Gateway = 6,
         ZENLAVOCreated = 7,
-        ImportedZENLAVO = 3,
     }
 }

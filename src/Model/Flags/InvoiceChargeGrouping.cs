@@ -8,6 +8,5 @@ namespace Zenlavo.Model.Flags {
         SeperateAccountCode,
         Unknown,
         ICG_Discount,
-        IncludeInFreight = GroupWithFreight,
     }
 }

@@ -11,6 +11,5 @@ namespace Zenlavo.Model.Flags {
         CreditMemo,
         Quote,
         Invoice = OriginalInvoice,
-        Normal = OriginalInvoice,
     }
 }

@@ -5,7 +5,6 @@ namespace Zenlavo.Model.Flags {
     public enum JobcostAdjustmentsFlag {
         JobcostOnly,
         AdjustmentsOnly,
-        Both,
-        WithoutAdjustments = JobcostOnly,
+        Both
     }
 }

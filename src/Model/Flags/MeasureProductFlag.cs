@@ -4,8 +4,6 @@ namespace Zenlavo.Model.Flags {
     /// </summary>
     public enum MeasureProductFlag {
         No,
-        Yes,
-        False = No,
-        True = Yes,
+        Yes
     }
 }

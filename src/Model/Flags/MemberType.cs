@@ -8,6 +8,5 @@ namespace Zenlavo.Model.Flags {
         Standalone,
         None,
         End_User = Branch,
-        Customer = Main,
     }
 }

@@ -12,7 +12,6 @@ namespace Zenlavo.Model.Flags
 		TotalLockedInitialSave = 1,
 		TotalLockedAlways = 2,
 		UnitPriceLockedInitialSave = 3,
-		UnitPriceLockedAlways = 4,
-		None = Unlocked,
+		UnitPriceLockedAlways = 4
 	}
 }

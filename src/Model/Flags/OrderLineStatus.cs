@@ -27,6 +27,5 @@ namespace Zenlavo.Model.Flags
 		/// not shift Unknown.
 		/// </summary>
 		Unknown = 9,
-		Saved = None,
 	}
 }

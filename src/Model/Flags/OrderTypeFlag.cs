@@ -15,8 +15,7 @@ namespace Zenlavo.Model.Flags
         Bid = 4,
         Claim = 5,
         OrderWebOrder = 6,
-        Overage=7,
-        None = Unknown,
+        Overage=7
 	}
 
   

@@ -11,7 +11,6 @@ namespace Zenlavo.Model.Flags
 		Void = 1,
 		Hold = 2,
 		Open = 3,
-		Paid = 4,
-		None = 5,
+		Paid = 4
 	}
 }

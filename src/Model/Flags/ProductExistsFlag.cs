@@ -7,7 +7,6 @@ namespace Zenlavo.Model.Flags
 		/// <summary>
 		/// The values are implicit, so NotFound is 0 and is the default. ProductColorFound is 2.
 		/// </summary>
-		NotFound, ProductFound, ProductColorFound,
-		CreateProductFoundColors,
+		NotFound, ProductFound, ProductColorFound
 	}
 }

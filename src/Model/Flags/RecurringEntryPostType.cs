@@ -10,8 +10,7 @@ namespace Zenlavo.Model.Flags
 		NoLimit = 0,
 		Frequency = 1,
 		Amount = 2,
-		Unknown = 3,
-		Indefinitely = NoLimit,
+		Unknown = 3
 
 	}
 }

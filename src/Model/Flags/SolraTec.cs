@@ -9,7 +9,6 @@ namespace Zenlavo.Model.Flags
 	{
 		DoNotUse = 0,
 		Standard = 1,
-		Plus = 2,
-		None = DoNotUse,
+		Plus = 2
 	}
 }

@@ -58,6 +58,5 @@ namespace Zenlavo.Model.Flags
         ItemInventory = 253,
         RecurPayable = 254,
         HeaderClaim = 255,
-        JobLine = ScheduleJobLine,
     }
 }

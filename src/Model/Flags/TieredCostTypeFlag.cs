@@ -32,7 +32,6 @@ namespace Zenlavo.Model.Flags
         /// <summary>
         /// This tiered cost is determined by a Gateway customer's NTE per item amount on any matching item
         /// </summary>
-        GatewayNTEItem = 5,
-        Unknown = 6,
+        GatewayNTEItem = 5
     }
 }

@@ -11,7 +11,6 @@ namespace Zenlavo.Model.Flags
         AnotherRoll = 1,
         ItemInventory = 2,
         RemoveFromInventory = 3,
-        AnotherStore = 4,
-        NoTransfer = Unknown,
+        AnotherStore = 4
     }
 }
