@@ -96,12 +96,5 @@ namespace Zenlavo.Model
         ECForceMatch,
         RangeEdit,
         Lock,
-        // Other names callers use for an insert or an update of a whole model.
-        Create = Insert,
-        New = Insert,
-        InsertFull = Insert,
-        Modify = Update,
-        Edit = Update,
-        UpdateFull = Update,
     }
 }
