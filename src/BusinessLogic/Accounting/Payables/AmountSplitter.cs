@@ -23,8 +23,8 @@ namespace Zenlavo.BusinessLogic.Accounting.Payables
 
         public void Split(double ratio)
         {
-            SplitAmount = MathHelper.Round(_amount * ratio, 2);
-            LeftOverAmount = MathHelper.Round(_amount - SplitAmount, 2);
+            SplitAmount = MathHelper.CalcPennyDiff(_amount, 2, 1, ratio);
+            LeftOverAmount = MathHelper.CalcPennyDiff(_amount, 2, 2, ratio);
         }
     }
 }
