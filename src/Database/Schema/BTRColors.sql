@@ -1,0 +1,20 @@
+CREATE TABLE [dbo].[BTRColors] (
+    [SeqNum] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [ProdSeqNum] int NOT NULL DEFAULT 0,
+    [Color] varchar(255) NOT NULL DEFAULT '',
+    [PrivateColor] varchar(255) NOT NULL DEFAULT '',
+    [ColorNum] varchar(255) NOT NULL DEFAULT '',
+    [PrivColorNum] varchar(255) NOT NULL DEFAULT '',
+    [ColorType] varchar(255) NOT NULL DEFAULT '',
+    [SKU] varchar(255) NOT NULL DEFAULT '',
+    [UPC] varchar(255) NOT NULL DEFAULT '',
+    [Manf_SKU] varchar(255) NOT NULL DEFAULT '',
+    [Xtra] varchar(255) NOT NULL DEFAULT '',
+    [InsertedBy] varchar(100) NOT NULL DEFAULT SUSER_SNAME(),
+    [InsertedDateTime] datetime NULL DEFAULT GETDATE(),
+    [LastChangedBy] varchar(100) NOT NULL DEFAULT '',
+    [LastChangedDateTime] datetime NULL
+);
+GO
+CREATE TRIGGER [dbo].[BTRColors_Changed] ON [dbo].[BTRColors] AFTER INSERT, UPDATE AS UPDATE [BTRColors] SET [LastChangedDateTime]=GETDATE(), [LastChangedBy]=SUSER_SNAME() WHERE [SeqNum] IN (SELECT [SeqNum] FROM inserted)
+GO

@@ -1,0 +1,36 @@
+CREATE TABLE [dbo].[CMALERTS] (
+    [AlertID] varchar(150) NOT NULL PRIMARY KEY DEFAULT '',
+    [DateCreated] varchar(255) NOT NULL DEFAULT '',
+    [CreatedBy] varchar(100) NOT NULL DEFAULT '',
+    [DateEdited] varchar(255) NOT NULL DEFAULT '',
+    [EditedBy] varchar(100) NOT NULL DEFAULT '',
+    [ViewingRights] tinyint NOT NULL DEFAULT 0,
+    [RelatedTable] tinyint NOT NULL DEFAULT 0,
+    [RelatedTableID] int NOT NULL DEFAULT 0,
+    [Status] tinyint NOT NULL DEFAULT 0,
+    [UserName] varchar(100) NOT NULL DEFAULT '',
+    [AlertType] varchar(50) NOT NULL DEFAULT '',
+    [Details] varchar(100) NOT NULL DEFAULT '',
+    [ActionTaken] varchar(100) NOT NULL DEFAULT '',
+    [ReminderDate] varchar(255) NOT NULL DEFAULT '',
+    [OldValue] varchar(100) NOT NULL DEFAULT '',
+    [NewValue] varchar(100) NOT NULL DEFAULT '',
+    [SystemGenerated] tinyint NOT NULL DEFAULT 0,
+    [Recurring] tinyint NOT NULL DEFAULT 0,
+    [Completed] tinyint NOT NULL DEFAULT 0,
+    [TimeCreated] varchar(255) NOT NULL DEFAULT '',
+    [TimeEdited] varchar(255) NOT NULL DEFAULT '',
+    [Reminder] tinyint NOT NULL DEFAULT 0,
+    [ReminderTime] varchar(255) NOT NULL DEFAULT '',
+    [AssignedToStatus] tinyint NOT NULL DEFAULT 0,
+    [DueDate] varchar(255) NOT NULL DEFAULT '',
+    [Priority] tinyint NOT NULL DEFAULT 0,
+    [AlertType2] varchar(50) NOT NULL DEFAULT '',
+    [InsertedBy] varchar(100) NOT NULL DEFAULT SUSER_SNAME(),
+    [InsertedDateTime] datetime NULL DEFAULT GETDATE(),
+    [LastChangedBy] varchar(100) NOT NULL DEFAULT '',
+    [LastChangedDateTime] datetime NULL
+);
+GO
+CREATE TRIGGER [dbo].[CMALERTS_Changed] ON [dbo].[CMALERTS] AFTER INSERT, UPDATE AS UPDATE [CMALERTS] SET [LastChangedDateTime]=GETDATE(), [LastChangedBy]=SUSER_SNAME() WHERE [AlertID] IN (SELECT [AlertID] FROM inserted)
+GO

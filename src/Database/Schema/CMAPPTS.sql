@@ -1,0 +1,38 @@
+CREATE TABLE [dbo].[CMAPPTS] (
+    [ApptID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [DateCreated] varchar(255) NOT NULL DEFAULT '',
+    [CreatedBy] varchar(255) NOT NULL DEFAULT '',
+    [DateEdited] varchar(255) NOT NULL DEFAULT '',
+    [EditedBy] varchar(255) NOT NULL DEFAULT '',
+    [ViewingRights] tinyint NOT NULL DEFAULT 0,
+    [RelatedTable] tinyint NOT NULL DEFAULT 0,
+    [RelatedTableID] int NOT NULL DEFAULT 0,
+    [Status] tinyint NOT NULL DEFAULT 0,
+    [AssignedTo] varchar(255) NOT NULL DEFAULT '',
+    [Appt] varchar(255) NOT NULL DEFAULT '',
+    [Details] varchar(255) NOT NULL DEFAULT '',
+    [Location] varchar(255) NOT NULL DEFAULT '',
+    [ApptDate] varchar(255) NOT NULL DEFAULT '',
+    [StartTime] varchar(255) NOT NULL DEFAULT '',
+    [EndTime] varchar(255) NOT NULL DEFAULT '',
+    [Recurring] tinyint NOT NULL DEFAULT 0,
+    [Completed] tinyint NOT NULL DEFAULT 0,
+    [Reminder] tinyint NOT NULL DEFAULT 0,
+    [ReminderDate] varchar(255) NOT NULL DEFAULT '',
+    [ReminderTime] varchar(255) NOT NULL DEFAULT '',
+    [OutlookID] varchar(255) NOT NULL DEFAULT '',
+    [ApptType] varchar(255) NOT NULL DEFAULT '',
+    [TimeCreated] varchar(255) NOT NULL DEFAULT '',
+    [TimeEdited] varchar(255) NOT NULL DEFAULT '',
+    [AssignedToStatus] tinyint NOT NULL DEFAULT 0,
+    [Priority] tinyint NOT NULL DEFAULT 0,
+    [InsertedBy] varchar(100) NOT NULL DEFAULT SUSER_SNAME(),
+    [InsertedDateTime] datetime NULL DEFAULT GETDATE(),
+    [LastChangedBy] varchar(100) NOT NULL DEFAULT '',
+    [LastChangedDateTime] datetime NULL,
+    [OutlookIDSave] varchar(255) NOT NULL DEFAULT '',
+    [GoogleID] varchar(255) NOT NULL DEFAULT ''
+);
+GO
+CREATE TRIGGER [dbo].[CMAPPTS_Changed] ON [dbo].[CMAPPTS] AFTER INSERT, UPDATE AS UPDATE [CMAPPTS] SET [LastChangedDateTime]=GETDATE(), [LastChangedBy]=SUSER_SNAME() WHERE [ApptID] IN (SELECT [ApptID] FROM inserted)
+GO

@@ -1,0 +1,16 @@
+CREATE TABLE [dbo].[CMCOLTYP] (
+    [TypeID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [DateCreated] varchar(255) NOT NULL DEFAULT '',
+    [CreatedBy] varchar(255) NOT NULL DEFAULT '',
+    [DateEdited] varchar(255) NOT NULL DEFAULT '',
+    [EditedBy] varchar(255) NOT NULL DEFAULT '',
+    [Status] tinyint NOT NULL DEFAULT 0,
+    [ProjectType] varchar(255) NOT NULL DEFAULT '',
+    [InsertedBy] varchar(100) NOT NULL DEFAULT SUSER_SNAME(),
+    [InsertedDateTime] datetime NULL DEFAULT GETDATE(),
+    [LastChangedBy] varchar(100) NOT NULL DEFAULT '',
+    [LastChangedDateTime] datetime NULL
+);
+GO
+CREATE TRIGGER [dbo].[CMCOLTYP_Changed] ON [dbo].[CMCOLTYP] AFTER INSERT, UPDATE AS UPDATE [CMCOLTYP] SET [LastChangedDateTime]=GETDATE(), [LastChangedBy]=SUSER_SNAME() WHERE [TypeID] IN (SELECT [TypeID] FROM inserted)
+GO

@@ -1,0 +1,37 @@
+CREATE TABLE [dbo].[CMTASKS] (
+    [TaskID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [DateCreated] varchar(255) NOT NULL DEFAULT '',
+    [CreatedBy] varchar(255) NOT NULL DEFAULT '',
+    [DateEdited] varchar(255) NOT NULL DEFAULT '',
+    [EditedBy] varchar(255) NOT NULL DEFAULT '',
+    [ViewingRights] tinyint NOT NULL DEFAULT 0,
+    [RelatedTable] tinyint NOT NULL DEFAULT 0,
+    [RelatedTableID] int NOT NULL DEFAULT 0,
+    [Status] tinyint NOT NULL DEFAULT 0,
+    [Task] varchar(255) NOT NULL DEFAULT '',
+    [Details] varchar(255) NOT NULL DEFAULT '',
+    [StartDate] varchar(255) NOT NULL DEFAULT '',
+    [DueDate] varchar(255) NOT NULL DEFAULT '',
+    [AssignedTo] varchar(255) NOT NULL DEFAULT '',
+    [Recurring] tinyint NOT NULL DEFAULT 0,
+    [Completed] tinyint NOT NULL DEFAULT 0,
+    [Priority] tinyint NOT NULL DEFAULT 0,
+    [Type] tinyint NOT NULL DEFAULT 0,
+    [Reminder] tinyint NOT NULL DEFAULT 0,
+    [ReminderDate] varchar(255) NOT NULL DEFAULT '',
+    [ReminderTime] varchar(255) NOT NULL DEFAULT '',
+    [OutlookID] varchar(255) NOT NULL DEFAULT '',
+    [TimeCreated] varchar(255) NOT NULL DEFAULT '',
+    [TimeEdited] varchar(255) NOT NULL DEFAULT '',
+    [AssignedToStatus] tinyint NOT NULL DEFAULT 0,
+    [TaskType] varchar(255) NOT NULL DEFAULT '',
+    [InsertedBy] varchar(100) NOT NULL DEFAULT SUSER_SNAME(),
+    [InsertedDateTime] datetime NULL DEFAULT GETDATE(),
+    [LastChangedBy] varchar(100) NOT NULL DEFAULT '',
+    [LastChangedDateTime] datetime NULL,
+    [OutlookIDSave] varchar(255) NOT NULL DEFAULT '',
+    [GoogleID] varchar(255) NOT NULL DEFAULT ''
+);
+GO
+CREATE TRIGGER [dbo].[CMTASKS_Changed] ON [dbo].[CMTASKS] AFTER INSERT, UPDATE AS UPDATE [CMTASKS] SET [LastChangedDateTime]=GETDATE(), [LastChangedBy]=SUSER_SNAME() WHERE [TaskID] IN (SELECT [TaskID] FROM inserted)
+GO

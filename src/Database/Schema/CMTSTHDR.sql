@@ -1,0 +1,38 @@
+CREATE TABLE [dbo].[CMTSTHDR] (
+    [TestID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [DateCreated] varchar(255) NOT NULL DEFAULT '',
+    [CreatedBy] varchar(255) NOT NULL DEFAULT '',
+    [DateEdited] varchar(255) NOT NULL DEFAULT '',
+    [EditedBy] varchar(255) NOT NULL DEFAULT '',
+    [ViewingRights] tinyint NOT NULL DEFAULT 0,
+    [RelatedTable] tinyint NOT NULL DEFAULT 0,
+    [RelatedTableID] int NOT NULL DEFAULT 0,
+    [Status] tinyint NOT NULL DEFAULT 0,
+    [Completed] tinyint NOT NULL DEFAULT 0,
+    [TestType] varchar(255) NOT NULL DEFAULT '',
+    [TestNumber] int NOT NULL DEFAULT 0,
+    [Details] varchar(255) NOT NULL DEFAULT '',
+    [StartDate] varchar(255) NOT NULL DEFAULT '',
+    [EndDate] varchar(255) NOT NULL DEFAULT '',
+    [TestedBy] varchar(255) NOT NULL DEFAULT '',
+    [Recurring] tinyint NOT NULL DEFAULT 0,
+    [MTAir] tinyint NOT NULL DEFAULT 0,
+    [MTHVAC] tinyint NOT NULL DEFAULT 0,
+    [OutsideTemp] varchar(255) NOT NULL DEFAULT '',
+    [SlabTemp] varchar(255) NOT NULL DEFAULT '',
+    [SlabPH] varchar(255) NOT NULL DEFAULT '',
+    [AssignedTo] varchar(255) NOT NULL DEFAULT '',
+    [AssignedToStatus] tinyint NOT NULL DEFAULT 0,
+    [DueDate] varchar(255) NOT NULL DEFAULT '',
+    [Priority] tinyint NOT NULL DEFAULT 0,
+    [Reminder] tinyint NOT NULL DEFAULT 0,
+    [ReminderDate] varchar(255) NOT NULL DEFAULT '',
+    [ReminderTime] varchar(255) NOT NULL DEFAULT '',
+    [InsertedBy] varchar(100) NOT NULL DEFAULT SUSER_SNAME(),
+    [InsertedDateTime] datetime NULL DEFAULT GETDATE(),
+    [LastChangedBy] varchar(100) NOT NULL DEFAULT '',
+    [LastChangedDateTime] datetime NULL
+);
+GO
+CREATE TRIGGER [dbo].[CMTSTHDR_Changed] ON [dbo].[CMTSTHDR] AFTER INSERT, UPDATE AS UPDATE [CMTSTHDR] SET [LastChangedDateTime]=GETDATE(), [LastChangedBy]=SUSER_SNAME() WHERE [TestID] IN (SELECT [TestID] FROM inserted)
+GO

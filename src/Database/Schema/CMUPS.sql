@@ -1,0 +1,37 @@
+CREATE TABLE [dbo].[CMUPS] (
+    [UpID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [DateCreated] varchar(255) NOT NULL DEFAULT '',
+    [CreatedBy] varchar(100) NOT NULL DEFAULT '',
+    [DateEdited] varchar(255) NOT NULL DEFAULT '',
+    [EditedBy] varchar(100) NOT NULL DEFAULT '',
+    [ViewingRights] tinyint NOT NULL DEFAULT 0,
+    [CusSeqNum] int NOT NULL DEFAULT 0,
+    [Status] tinyint NOT NULL DEFAULT 0,
+    [Details] varchar(100) NOT NULL DEFAULT '',
+    [Salesperson] varchar(30) NOT NULL DEFAULT '',
+    [Completed] tinyint NOT NULL DEFAULT 0,
+    [PotentialSale] float NOT NULL DEFAULT 0,
+    [TimeCreated] varchar(255) NOT NULL DEFAULT '',
+    [TimeEdited] varchar(255) NOT NULL DEFAULT '',
+    [UpType] int NOT NULL DEFAULT 0,
+    [ReturnVisit] tinyint NOT NULL DEFAULT 0,
+    [FollowUp] tinyint NOT NULL DEFAULT 0,
+    [FollowUpDate] varchar(255) NOT NULL DEFAULT '',
+    [FollowUpTime] varchar(255) NOT NULL DEFAULT '',
+    [InterestLevel] tinyint NOT NULL DEFAULT 0,
+    [LocationID] int NOT NULL DEFAULT 0,
+    [AdSourceID] int NOT NULL DEFAULT 0,
+    [PromoID] int NOT NULL DEFAULT 0,
+    [Lost] tinyint NOT NULL DEFAULT 0,
+    [AssignedToStatus] tinyint NOT NULL DEFAULT 0,
+    [DueDate] varchar(255) NOT NULL DEFAULT '',
+    [LMSID] varchar(18) NOT NULL DEFAULT '',
+    [LeadDetails] varchar(500) NOT NULL DEFAULT '',
+    [InsertedBy] varchar(100) NOT NULL DEFAULT SUSER_SNAME(),
+    [InsertedDateTime] datetime NULL DEFAULT GETDATE(),
+    [LastChangedBy] varchar(100) NOT NULL DEFAULT '',
+    [LastChangedDateTime] datetime NULL
+);
+GO
+CREATE TRIGGER [dbo].[CMUPS_Changed] ON [dbo].[CMUPS] AFTER INSERT, UPDATE AS UPDATE [CMUPS] SET [LastChangedDateTime]=GETDATE(), [LastChangedBy]=SUSER_SNAME() WHERE [UpID] IN (SELECT [UpID] FROM inserted)
+GO

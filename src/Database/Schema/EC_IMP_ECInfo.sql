@@ -1,0 +1,16 @@
+CREATE TABLE [dbo].[EC_IMP_ECInfo] (
+    [SeqNum] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [ProdSeqNum] int NOT NULL DEFAULT 0,
+    [EC832ColorSeqNum] int NOT NULL DEFAULT 0,
+    [SKU] varchar(255) NOT NULL DEFAULT '',
+    [FOB] varchar(255) NOT NULL DEFAULT '',
+    [AccountNumber] varchar(255) NOT NULL DEFAULT '',
+    [SenderID] varchar(255) NOT NULL DEFAULT '',
+    [InsertedBy] varchar(100) NOT NULL DEFAULT SUSER_SNAME(),
+    [InsertedDateTime] datetime NULL DEFAULT GETDATE(),
+    [LastChangedBy] varchar(100) NOT NULL DEFAULT '',
+    [LastChangedDateTime] datetime NULL
+);
+GO
+CREATE TRIGGER [dbo].[EC_IMP_ECInfo_Changed] ON [dbo].[EC_IMP_ECInfo] AFTER INSERT, UPDATE AS UPDATE [EC_IMP_ECInfo] SET [LastChangedDateTime]=GETDATE(), [LastChangedBy]=SUSER_SNAME() WHERE [SeqNum] IN (SELECT [SeqNum] FROM inserted)
+GO

@@ -1,0 +1,12 @@
+CREATE TABLE [dbo].[EC_MaterClassList] (
+    [SeqNum] int NOT NULL DEFAULT 0,
+    [GeneralClass] varchar(255) NOT NULL DEFAULT '',
+    [SubClass] varchar(255) NOT NULL DEFAULT '',
+    [GeneralDesc] varchar(255) NOT NULL DEFAULT '',
+    [SubDesc] varchar(255) NOT NULL DEFAULT '',
+    [InsertedBy] varchar(100) NOT NULL DEFAULT SUSER_SNAME(),
+    [InsertedDateTime] datetime NULL DEFAULT GETDATE(),
+    [LastChangedBy] varchar(100) NOT NULL DEFAULT '',
+    [LastChangedDateTime] datetime NULL
+);
+GO

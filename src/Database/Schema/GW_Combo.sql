@@ -1,0 +1,37 @@
+CREATE TABLE [dbo].[GW_Combo] (
+    [SeqNum] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [RevelationStyleNumber] varchar(255) NOT NULL DEFAULT '',
+    [ManufacturerSKU] varchar(255) NOT NULL DEFAULT '',
+    [TALVAVANDivColorName] varchar(255) NOT NULL DEFAULT '',
+    [TALVAVANDivColorNumber] varchar(255) NOT NULL DEFAULT '',
+    [ManufacturerColorName] varchar(255) NOT NULL DEFAULT '',
+    [ManufacturerColorNumber] varchar(255) NOT NULL DEFAULT '',
+    [Shape] varchar(255) NOT NULL DEFAULT '',
+    [Length] varchar(255) NOT NULL DEFAULT '',
+    [Width] varchar(255) NOT NULL DEFAULT '',
+    [Thickness] varchar(255) NOT NULL DEFAULT '',
+    [SizeName] varchar(255) NOT NULL DEFAULT '',
+    [SizeID] varchar(255) NOT NULL DEFAULT '',
+    [ColorID] varchar(255) NOT NULL DEFAULT '',
+    [MfgColorStopDate] varchar(255) NOT NULL DEFAULT '',
+    [MfgColorStopReason] varchar(255) NOT NULL DEFAULT '',
+    [MfgSizeStopDate] varchar(255) NOT NULL DEFAULT '',
+    [MfgSizeStopReason] varchar(255) NOT NULL DEFAULT '',
+    [Slot] varchar(255) NOT NULL DEFAULT '',
+    [Display] varchar(255) NOT NULL DEFAULT '',
+    [UPCCode] varchar(255) NOT NULL DEFAULT '',
+    [OnSale] varchar(255) NOT NULL DEFAULT '',
+    [SaleBeginDate] varchar(255) NOT NULL DEFAULT '',
+    [SaleExpirationDate] varchar(255) NOT NULL DEFAULT '',
+    [ComboStopDate] varchar(255) NOT NULL DEFAULT '',
+    [ComboStopReason] varchar(255) NOT NULL DEFAULT '',
+    [fcB2BUniversalProdNum] varchar(255) NOT NULL DEFAULT '',
+    [RecoveryFee] varchar(255) NOT NULL DEFAULT '',
+    [InsertedBy] varchar(100) NOT NULL DEFAULT SUSER_SNAME(),
+    [InsertedDateTime] datetime NULL DEFAULT GETDATE(),
+    [LastChangedBy] varchar(100) NOT NULL DEFAULT '',
+    [LastChangedDateTime] datetime NULL
+);
+GO
+CREATE TRIGGER [dbo].[GW_Combo_Changed] ON [dbo].[GW_Combo] AFTER INSERT, UPDATE AS UPDATE [GW_Combo] SET [LastChangedDateTime]=GETDATE(), [LastChangedBy]=SUSER_SNAME() WHERE [SeqNum] IN (SELECT [SeqNum] FROM inserted)
+GO

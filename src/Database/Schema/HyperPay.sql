@@ -1,0 +1,37 @@
+CREATE TABLE [dbo].[HyperPay] (
+    [SeqNum] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [HeaderSeqNum] int NOT NULL DEFAULT 0,
+    [InvNum] varchar(255) NOT NULL DEFAULT '',
+    [Cust_Name] varchar(255) NOT NULL DEFAULT '',
+    [Job_Name] varchar(255) NOT NULL DEFAULT '',
+    [Job_Type] int NOT NULL DEFAULT 0,
+    [Store] int NOT NULL DEFAULT 0,
+    [DelDate] varchar(255) NOT NULL DEFAULT '',
+    [OrdDate] varchar(255) NOT NULL DEFAULT '',
+    [PayDate] varchar(255) NOT NULL DEFAULT '',
+    [Balance] decimal(18,4) NOT NULL DEFAULT 0,
+    [CheckAmt] decimal(18,4) NOT NULL DEFAULT 0,
+    [CashAmt] decimal(18,4) NOT NULL DEFAULT 0,
+    [CardAmt] decimal(18,4) NOT NULL DEFAULT 0,
+    [MoniesRcvd] decimal(18,4) NOT NULL DEFAULT 0,
+    [DiscAmt] decimal(18,4) NOT NULL DEFAULT 0,
+    [EndBal] decimal(18,4) NOT NULL DEFAULT 0,
+    [Reference] varchar(255) NOT NULL DEFAULT '',
+    [Comments] varchar(255) NOT NULL DEFAULT '',
+    [JobNumber] varchar(255) NOT NULL DEFAULT '',
+    [InvType] varchar(255) NOT NULL DEFAULT '',
+    [RecpNum] int NOT NULL DEFAULT 0,
+    [LongCustPONum] varchar(255) NOT NULL DEFAULT '',
+    [ChkNum] varchar(255) NOT NULL DEFAULT '',
+    [PaySet] varchar(255) NOT NULL DEFAULT '',
+    [InsertedBy] varchar(100) NOT NULL DEFAULT SUSER_SNAME(),
+    [InsertedDateTime] datetime NULL DEFAULT GETDATE(),
+    [LastChangedBy] varchar(100) NOT NULL DEFAULT '',
+    [LastChangedDateTime] datetime NULL,
+    [Register] int NOT NULL DEFAULT 0,
+    [ERRM] tinyint NULL,
+    [AgeFrom] varchar(255) NULL
+);
+GO
+CREATE TRIGGER [dbo].[HyperPay_Changed] ON [dbo].[HyperPay] AFTER INSERT, UPDATE AS UPDATE [HyperPay] SET [LastChangedDateTime]=GETDATE(), [LastChangedBy]=SUSER_SNAME() WHERE [SeqNum] IN (SELECT [SeqNum] FROM inserted)
+GO

@@ -1,0 +1,32 @@
+CREATE TABLE [dbo].[Imerge] (
+    [IMERGESEQNUM] int NOT NULL PRIMARY KEY DEFAULT 0,
+    [PR_CODE] varchar(3) NOT NULL DEFAULT '',
+    [ITEM_NUM] varchar(49) NOT NULL DEFAULT '',
+    [ITEM_NAME] varchar(81) NOT NULL DEFAULT '',
+    [ITEM_DESC] varchar(81) NOT NULL DEFAULT '',
+    [UPCCODE] char(48) NOT NULL DEFAULT '',
+    [PHY_QTY] char(10) NOT NULL DEFAULT '',
+    [SYS_AVAIL] float NOT NULL DEFAULT 0,
+    [SYS_RESV] float NOT NULL DEFAULT 0,
+    [SYS_QTY] float NOT NULL DEFAULT 0,
+    [OK] tinyint NOT NULL DEFAULT 0,
+    [EXCEPTION] tinyint NOT NULL DEFAULT 0,
+    [EXTRA] tinyint NOT NULL DEFAULT 0,
+    [NOT_FOUND] tinyint NOT NULL DEFAULT 0,
+    [RECONCILED] tinyint NOT NULL DEFAULT 0,
+    [NEGS] tinyint NOT NULL DEFAULT 0,
+    [STATUS] tinyint NOT NULL DEFAULT 0,
+    [PREPARED] tinyint NOT NULL DEFAULT 0,
+    [SYSREFNUM] int NOT NULL DEFAULT 0,
+    [ADJUSTABLE] tinyint NOT NULL DEFAULT 0,
+    [RECONCILESTATUS] tinyint NOT NULL DEFAULT 0,
+    [STORE] int NOT NULL DEFAULT 0,
+    [SCANNEDSYSREFNUM] int NOT NULL DEFAULT 0,
+    [InsertedBy] varchar(100) NOT NULL DEFAULT SUSER_SNAME(),
+    [InsertedDateTime] datetime NULL DEFAULT GETDATE(),
+    [LastChangedBy] varchar(100) NOT NULL DEFAULT '',
+    [LastChangedDateTime] datetime NULL
+);
+GO
+CREATE TRIGGER [dbo].[Imerge_Changed] ON [dbo].[Imerge] AFTER INSERT, UPDATE AS UPDATE [Imerge] SET [LastChangedDateTime]=GETDATE(), [LastChangedBy]=SUSER_SNAME() WHERE [IMERGESEQNUM] IN (SELECT [IMERGESEQNUM] FROM inserted)
+GO

@@ -1,0 +1,35 @@
+CREATE TABLE [dbo].[InvMove] (
+    [Trans_Num] int NOT NULL DEFAULT 0,
+    [Prod_Code] varchar(255) NOT NULL DEFAULT '',
+    [ItemNum] varchar(255) NOT NULL DEFAULT '',
+    [SeqNum] int NOT NULL DEFAULT 0,
+    [Width] float NOT NULL DEFAULT 0,
+    [Length] float NOT NULL DEFAULT 0,
+    [Quantity] float NOT NULL DEFAULT 0,
+    [Move_Date] int NOT NULL DEFAULT 0,
+    [Receive_Date] int NOT NULL DEFAULT 0,
+    [From_Loc] varchar(255) NOT NULL DEFAULT '',
+    [To_Loc] varchar(255) NOT NULL DEFAULT '',
+    [Style_Name] varchar(255) NOT NULL DEFAULT '',
+    [Color_Desc] varchar(255) NOT NULL DEFAULT '',
+    [Units] varchar(255) NULL,
+    [Status] tinyint NOT NULL DEFAULT 0,
+    [Note] varchar(255) NOT NULL DEFAULT '',
+    [Rcvd_By] varchar(255) NOT NULL DEFAULT '',
+    [Extra] varchar(255) NOT NULL DEFAULT '',
+    [FileSeqNum] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [From_Store] int NOT NULL DEFAULT 0,
+    [To_Store] int NOT NULL DEFAULT 0,
+    [BCOE] tinyint NOT NULL DEFAULT 0,
+    [EstDelDate] varchar(255) NOT NULL DEFAULT '',
+    [TruckSeqNum] int NOT NULL DEFAULT 0,
+    [CustLineSeqNum] int NOT NULL DEFAULT 0,
+    [Tagged] int NOT NULL DEFAULT 0,
+    [InsertedBy] varchar(100) NOT NULL DEFAULT SUSER_SNAME(),
+    [InsertedDateTime] datetime NULL DEFAULT GETDATE(),
+    [LastChangedBy] varchar(100) NOT NULL DEFAULT '',
+    [LastChangedDateTime] datetime NULL
+);
+GO
+CREATE TRIGGER [dbo].[InvMove_Changed] ON [dbo].[InvMove] AFTER INSERT, UPDATE AS UPDATE [InvMove] SET [LastChangedDateTime]=GETDATE(), [LastChangedBy]=SUSER_SNAME() WHERE [FileSeqNum] IN (SELECT [FileSeqNum] FROM inserted)
+GO

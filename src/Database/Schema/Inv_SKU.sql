@@ -1,0 +1,37 @@
+CREATE TABLE [dbo].[Inv_SKU] (
+    [Item_Num] varchar(255) NOT NULL DEFAULT '',
+    [Seq_Num] int NOT NULL DEFAULT 0,
+    [ColorSeqNum] int NOT NULL DEFAULT 0,
+    [SKU] varchar(255) NOT NULL DEFAULT '',
+    [UPC] varchar(255) NOT NULL DEFAULT '',
+    [PricelistSeqNum] int NOT NULL DEFAULT 0,
+    [File_SeqNum] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [SenderID] varchar(255) NOT NULL DEFAULT '',
+    [IdQualifier] varchar(255) NOT NULL DEFAULT '',
+    [ReqShipDate] int NOT NULL DEFAULT 0,
+    [Builder] varchar(255) NOT NULL DEFAULT '',
+    [Subdivision] varchar(255) NOT NULL DEFAULT '',
+    [Block] varchar(255) NOT NULL DEFAULT '',
+    [Lot] varchar(255) NOT NULL DEFAULT '',
+    [DyeLot] varchar(255) NOT NULL DEFAULT '',
+    [RollMin] float NOT NULL DEFAULT 0,
+    [RollMax] float NOT NULL DEFAULT 0,
+    [MaxPieces] float NOT NULL DEFAULT 0,
+    [FOBPoint] varchar(255) NOT NULL DEFAULT '',
+    [Manf_SKU] varchar(255) NOT NULL DEFAULT '',
+    [Roll_Foot_Toggle] tinyint NOT NULL DEFAULT 0,
+    [SameDLReq] tinyint NOT NULL DEFAULT 0,
+    [RollQty] tinyint NOT NULL DEFAULT 0,
+    [Reserve_Num] varchar(255) NOT NULL DEFAULT '',
+    [ExtraSpace] varchar(255) NOT NULL DEFAULT '',
+    [PromoBuy] varchar(255) NOT NULL DEFAULT '',
+    [RollLimitCodes] varchar(255) NOT NULL DEFAULT '',
+    [Rush] varchar(255) NOT NULL DEFAULT '',
+    [InsertedBy] varchar(100) NOT NULL DEFAULT SUSER_SNAME(),
+    [InsertedDateTime] datetime NULL DEFAULT GETDATE(),
+    [LastChangedBy] varchar(100) NOT NULL DEFAULT '',
+    [LastChangedDateTime] datetime NULL
+);
+GO
+CREATE TRIGGER [dbo].[Inv_SKU_Changed] ON [dbo].[Inv_SKU] AFTER INSERT, UPDATE AS UPDATE [Inv_SKU] SET [LastChangedDateTime]=GETDATE(), [LastChangedBy]=SUSER_SNAME() WHERE [File_SeqNum] IN (SELECT [File_SeqNum] FROM inserted)
+GO

@@ -1,0 +1,11 @@
+CREATE TABLE [dbo].[JobCategory] (
+    [SeqNum] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [JOBCATEGORY] varchar(255) NOT NULL DEFAULT '',
+    [InsertedBy] varchar(100) NOT NULL DEFAULT SUSER_SNAME(),
+    [InsertedDateTime] datetime NULL DEFAULT GETDATE(),
+    [LastChangedBy] varchar(100) NOT NULL DEFAULT '',
+    [LastChangedDateTime] datetime NULL
+);
+GO
+CREATE TRIGGER [dbo].[JobCategory_Changed] ON [dbo].[JobCategory] AFTER INSERT, UPDATE AS UPDATE [JobCategory] SET [LastChangedDateTime]=GETDATE(), [LastChangedBy]=SUSER_SNAME() WHERE [SeqNum] IN (SELECT [SeqNum] FROM inserted)
+GO

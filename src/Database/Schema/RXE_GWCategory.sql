@@ -1,0 +1,13 @@
+CREATE TABLE [dbo].[RXE_GWCategory] (
+    [SeqNum] int NOT NULL DEFAULT 0,
+    [CategoryID] int NOT NULL DEFAULT 0,
+    [ProductCategory] varchar(255) NOT NULL DEFAULT '',
+    [ProductGroup] varchar(255) NOT NULL DEFAULT '',
+    [PrCode] varchar(255) NOT NULL DEFAULT '',
+    [GuidSeqNum] int NOT NULL DEFAULT 0,
+    [InsertedBy] varchar(100) NOT NULL DEFAULT SUSER_SNAME(),
+    [InsertedDateTime] datetime NULL DEFAULT GETDATE(),
+    [LastChangedBy] varchar(100) NOT NULL DEFAULT '',
+    [LastChangedDateTime] datetime NULL
+);
+GO

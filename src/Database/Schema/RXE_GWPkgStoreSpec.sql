@@ -1,0 +1,12 @@
+CREATE TABLE [dbo].[RXE_GWPkgStoreSpec] (
+    [SeqNum] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [Store] int NOT NULL DEFAULT 0,
+    [PkgSettingsSeqNum] int NOT NULL DEFAULT 0,
+    [InsertedBy] varchar(100) NOT NULL DEFAULT SUSER_SNAME(),
+    [InsertedDateTime] datetime NULL DEFAULT GETDATE(),
+    [LastChangedBy] varchar(100) NOT NULL DEFAULT '',
+    [LastChangedDateTime] datetime NULL
+);
+GO
+CREATE TRIGGER [dbo].[RXE_GWPkgStoreSpec_Changed] ON [dbo].[RXE_GWPkgStoreSpec] AFTER INSERT, UPDATE AS UPDATE [RXE_GWPkgStoreSpec] SET [LastChangedDateTime]=GETDATE(), [LastChangedBy]=SUSER_SNAME() WHERE [SeqNum] IN (SELECT [SeqNum] FROM inserted)
+GO

@@ -1,0 +1,36 @@
+CREATE TABLE [dbo].[RXE_Warranty_PriceType_XRef] (
+    [SeqNum] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [ProdTypeSeqNum] int NOT NULL DEFAULT 0,
+    [PriceLevelMapSeqNum] int NOT NULL DEFAULT 0,
+    [WarrantySeqNum] int NOT NULL DEFAULT 0,
+    [Store] int NOT NULL DEFAULT 0,
+    [Margin] float NOT NULL DEFAULT 0,
+    [DefaultMargin] float NOT NULL DEFAULT 0,
+    [FrtLoad] float NOT NULL DEFAULT 0,
+    [FrtLoadName] varchar(20) NOT NULL DEFAULT '',
+    [OverHead] float NOT NULL DEFAULT 0,
+    [OverHeadName] varchar(20) NOT NULL DEFAULT '',
+    [EverGuard] float NOT NULL DEFAULT 0,
+    [EverGuardName] varchar(20) NOT NULL DEFAULT '',
+    [Pad] float NOT NULL DEFAULT 0,
+    [PadName] varchar(20) NOT NULL DEFAULT '',
+    [Labor] float NOT NULL DEFAULT 0,
+    [LaborName] varchar(20) NOT NULL DEFAULT '',
+    [User1] float NOT NULL DEFAULT 0,
+    [User1Name] varchar(20) NOT NULL DEFAULT '',
+    [User2] float NOT NULL DEFAULT 0,
+    [User2Name] varchar(20) NOT NULL DEFAULT '',
+    [User3] float NOT NULL DEFAULT 0,
+    [User3Name] varchar(20) NOT NULL DEFAULT '',
+    [User4] float NOT NULL DEFAULT 0,
+    [User4Name] varchar(20) NOT NULL DEFAULT '',
+    [User5] float NOT NULL DEFAULT 0,
+    [User5Name] varchar(20) NOT NULL DEFAULT '',
+    [InsertedBy] varchar(100) NOT NULL DEFAULT SUSER_SNAME(),
+    [InsertedDateTime] datetime NULL DEFAULT GETDATE(),
+    [LastChangedBy] varchar(100) NOT NULL DEFAULT '',
+    [LastChangedDateTime] datetime NULL
+);
+GO
+CREATE TRIGGER [dbo].[RXE_Warranty_PriceType_XRef_Changed] ON [dbo].[RXE_Warranty_PriceType_XRef] AFTER INSERT, UPDATE AS UPDATE [RXE_Warranty_PriceType_XRef] SET [LastChangedDateTime]=GETDATE(), [LastChangedBy]=SUSER_SNAME() WHERE [SeqNum] IN (SELECT [SeqNum] FROM inserted)
+GO

@@ -1,0 +1,37 @@
+CREATE TABLE [dbo].[SalesBudget] (
+    [SeqNum] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [SalesBudgetCfgSeqNum] int NOT NULL DEFAULT 0,
+    [SalesMan] varchar(30) NULL,
+    [JobType] int NULL,
+    [Month1] float NULL,
+    [Month2] float NULL,
+    [Month3] float NULL,
+    [Month4] float NULL,
+    [Month5] float NULL,
+    [Month6] float NULL,
+    [Month7] float NULL,
+    [Month8] float NULL,
+    [Month9] float NULL,
+    [Month10] float NULL,
+    [Month11] float NULL,
+    [Month12] float NULL,
+    [Actual1] float NULL,
+    [Actual2] float NULL,
+    [Actual3] float NULL,
+    [Actual4] float NULL,
+    [Actual5] float NULL,
+    [Actual6] float NULL,
+    [Actual7] float NULL,
+    [Actual8] float NULL,
+    [Actual9] float NULL,
+    [Actual10] float NULL,
+    [Actual11] float NULL,
+    [Actual12] float NULL,
+    [InsertedBy] varchar(100) NOT NULL DEFAULT SUSER_SNAME(),
+    [InsertedDateTime] datetime NULL DEFAULT GETDATE(),
+    [LastChangedBy] varchar(100) NOT NULL DEFAULT '',
+    [LastChangedDateTime] datetime NULL
+);
+GO
+CREATE TRIGGER [dbo].[SalesBudget_Changed] ON [dbo].[SalesBudget] AFTER INSERT, UPDATE AS UPDATE [SalesBudget] SET [LastChangedDateTime]=GETDATE(), [LastChangedBy]=SUSER_SNAME() WHERE [SeqNum] IN (SELECT [SeqNum] FROM inserted)
+GO

@@ -1,0 +1,38 @@
+CREATE TABLE [dbo].[UWindowTypeCost] (
+    [WindowTypeCostID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [WindowTypeID] int NOT NULL DEFAULT 0,
+    [Length] int NOT NULL DEFAULT 0,
+    [W1Cost] float NOT NULL DEFAULT 0,
+    [W2Cost] float NOT NULL DEFAULT 0,
+    [W3Cost] float NOT NULL DEFAULT 0,
+    [W4Cost] float NOT NULL DEFAULT 0,
+    [W5Cost] float NOT NULL DEFAULT 0,
+    [W6Cost] float NOT NULL DEFAULT 0,
+    [W7Cost] float NOT NULL DEFAULT 0,
+    [W8Cost] float NOT NULL DEFAULT 0,
+    [W9Cost] float NOT NULL DEFAULT 0,
+    [W10Cost] float NOT NULL DEFAULT 0,
+    [W11Cost] float NOT NULL DEFAULT 0,
+    [W12Cost] float NOT NULL DEFAULT 0,
+    [W13Cost] float NOT NULL DEFAULT 0,
+    [W14Cost] float NOT NULL DEFAULT 0,
+    [W15Cost] float NOT NULL DEFAULT 0,
+    [W16Cost] float NOT NULL DEFAULT 0,
+    [W17Cost] float NOT NULL DEFAULT 0,
+    [W18Cost] float NOT NULL DEFAULT 0,
+    [W19Cost] float NOT NULL DEFAULT 0,
+    [W20Cost] float NOT NULL DEFAULT 0,
+    [W21Cost] float NOT NULL DEFAULT 0,
+    [W22Cost] float NOT NULL DEFAULT 0,
+    [W23Cost] float NOT NULL DEFAULT 0,
+    [W24Cost] float NOT NULL DEFAULT 0,
+    [W25Cost] float NOT NULL DEFAULT 0,
+    [Unused] char(1) NOT NULL DEFAULT '',
+    [InsertedBy] varchar(100) NOT NULL DEFAULT SUSER_SNAME(),
+    [InsertedDateTime] datetime NULL DEFAULT GETDATE(),
+    [LastChangedBy] varchar(100) NOT NULL DEFAULT '',
+    [LastChangedDateTime] datetime NULL
+);
+GO
+CREATE TRIGGER [dbo].[UWindowTypeCost_Changed] ON [dbo].[UWindowTypeCost] AFTER INSERT, UPDATE AS UPDATE [UWindowTypeCost] SET [LastChangedDateTime]=GETDATE(), [LastChangedBy]=SUSER_SNAME() WHERE [WindowTypeCostID] IN (SELECT [WindowTypeCostID] FROM inserted)
+GO

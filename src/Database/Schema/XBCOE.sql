@@ -1,0 +1,36 @@
+CREATE TABLE [dbo].[XBCOE] (
+    [RecordID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [Inv_Num] varchar(255) NOT NULL DEFAULT '',
+    [Inv_Type] varchar(255) NOT NULL DEFAULT '',
+    [Line_Num] int NOT NULL DEFAULT 0,
+    [NewOrder] tinyint NOT NULL DEFAULT 0,
+    [OrderVoided] tinyint NOT NULL DEFAULT 0,
+    [LineDeleted] tinyint NOT NULL DEFAULT 0,
+    [LineEdit] tinyint NOT NULL DEFAULT 0,
+    [LineEditQty] tinyint NOT NULL DEFAULT 0,
+    [LineAdded] tinyint NOT NULL DEFAULT 0,
+    [LineEditStatus] tinyint NOT NULL DEFAULT 0,
+    [LastAction] varchar(255) NOT NULL DEFAULT '',
+    [Switch1] tinyint NOT NULL DEFAULT 0,
+    [RecordType] tinyint NOT NULL DEFAULT 0,
+    [RelatedJobID] int NOT NULL DEFAULT 0,
+    [DateCreated] varchar(255) NOT NULL DEFAULT '',
+    [TimeCreated] varchar(255) NOT NULL DEFAULT '',
+    [ActionBy] varchar(255) NOT NULL DEFAULT '',
+    [ActionDate] varchar(255) NOT NULL DEFAULT '',
+    [Action] varchar(255) NOT NULL DEFAULT '',
+    [NextActionBy] varchar(255) NOT NULL DEFAULT '',
+    [NextActionDate] varchar(255) NOT NULL DEFAULT '',
+    [NextAction] varchar(255) NOT NULL DEFAULT '',
+    [FollowUpActionBy] varchar(255) NOT NULL DEFAULT '',
+    [FollowUpActionDate] varchar(255) NOT NULL DEFAULT '',
+    [FollowUpAction] varchar(255) NOT NULL DEFAULT '',
+    [Note] varchar(255) NOT NULL DEFAULT '',
+    [InsertedBy] varchar(100) NOT NULL DEFAULT SUSER_SNAME(),
+    [InsertedDateTime] datetime NULL DEFAULT GETDATE(),
+    [LastChangedBy] varchar(100) NOT NULL DEFAULT '',
+    [LastChangedDateTime] datetime NULL
+);
+GO
+CREATE TRIGGER [dbo].[XBCOE_Changed] ON [dbo].[XBCOE] AFTER INSERT, UPDATE AS UPDATE [XBCOE] SET [LastChangedDateTime]=GETDATE(), [LastChangedBy]=SUSER_SNAME() WHERE [RecordID] IN (SELECT [RecordID] FROM inserted)
+GO

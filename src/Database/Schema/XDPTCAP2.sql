@@ -1,0 +1,35 @@
+CREATE TABLE [dbo].[XDPTCAP2] (
+    [DepCapCrossID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [DepotName] char(30) NOT NULL DEFAULT '',
+    [MaterialType] char(30) NOT NULL DEFAULT '',
+    [CrossMaterialType] char(30) NOT NULL DEFAULT '',
+    [CrossDailyQty1] float NOT NULL DEFAULT 0,
+    [CrossDailyQty2] float NOT NULL DEFAULT 0,
+    [CrossDailyQty3] float NOT NULL DEFAULT 0,
+    [CrossDailyQty4] float NOT NULL DEFAULT 0,
+    [CrossDailyQty5] float NOT NULL DEFAULT 0,
+    [CrossDailyQty6] float NOT NULL DEFAULT 0,
+    [CrossDailyQty7] float NOT NULL DEFAULT 0,
+    [Unused] varchar(19) NOT NULL DEFAULT '',
+    [CrossCrews1] int NOT NULL DEFAULT 0,
+    [CrossCrews2] int NOT NULL DEFAULT 0,
+    [CrossCrews3] int NOT NULL DEFAULT 0,
+    [CrossCrews4] int NOT NULL DEFAULT 0,
+    [CrossCrews5] int NOT NULL DEFAULT 0,
+    [CrossCrews6] int NOT NULL DEFAULT 0,
+    [CrossCrews7] int NOT NULL DEFAULT 0,
+    [AvgNumOfMaterials1] float NOT NULL DEFAULT 0,
+    [AvgNumOfMaterials2] float NOT NULL DEFAULT 0,
+    [AvgNumOfMaterials3] float NOT NULL DEFAULT 0,
+    [AvgNumOfMaterials4] float NOT NULL DEFAULT 0,
+    [AvgNumOfMaterials5] float NOT NULL DEFAULT 0,
+    [AvgNumOfMaterials6] float NOT NULL DEFAULT 0,
+    [AvgNumOfMaterials7] float NOT NULL DEFAULT 0,
+    [InsertedBy] varchar(100) NOT NULL DEFAULT SUSER_SNAME(),
+    [InsertedDateTime] datetime NULL DEFAULT GETDATE(),
+    [LastChangedBy] varchar(100) NOT NULL DEFAULT '',
+    [LastChangedDateTime] datetime NULL
+);
+GO
+CREATE TRIGGER [dbo].[XDPTCAP2_Changed] ON [dbo].[XDPTCAP2] AFTER INSERT, UPDATE AS UPDATE [XDPTCAP2] SET [LastChangedDateTime]=GETDATE(), [LastChangedBy]=SUSER_SNAME() WHERE [DepCapCrossID] IN (SELECT [DepCapCrossID] FROM inserted)
+GO

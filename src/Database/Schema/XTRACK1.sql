@@ -1,0 +1,13 @@
+CREATE TABLE [dbo].[XTRACK1] (
+    [Description] char(30) NOT NULL DEFAULT '',
+    [Status] tinyint NOT NULL DEFAULT 0,
+    [Unused] varchar(19) NOT NULL DEFAULT '',
+    [InsertedBy] varchar(100) NOT NULL DEFAULT SUSER_SNAME(),
+    [InsertedDateTime] datetime NULL DEFAULT GETDATE(),
+    [LastChangedBy] varchar(100) NOT NULL DEFAULT '',
+    [LastChangedDateTime] datetime NULL,
+    [SeqNum] int NOT NULL PRIMARY KEY DEFAULT 0
+);
+GO
+CREATE TRIGGER [dbo].[XTRACK1_Changed] ON [dbo].[XTRACK1] AFTER INSERT, UPDATE AS UPDATE [XTRACK1] SET [LastChangedDateTime]=GETDATE(), [LastChangedBy]=SUSER_SNAME() WHERE [SeqNum] IN (SELECT [SeqNum] FROM inserted)
+GO
