@@ -16,10 +16,10 @@ namespace Zenlavo.Communication
         {
             try
             {
-                // The "common" authority accepts both work or school accounts and personal
-                // Microsoft accounts.
+                // The authority comes from the email settings; its default, the "common"
+                // authority, accepts both work or school accounts and personal Microsoft accounts.
                 MS_CLIENT_APP = PublicClientApplicationBuilder.Create(APP)
-                .WithAuthority("https://login.microsoftonline.com/common/", true)
+                .WithAuthority(Database.DbLogon.SystemConfiguration.EmailSettings.SignInAuthority, true)
                 .Build();
 
                 // Must run before any token call so that every cache read and write goes through

@@ -47,6 +47,10 @@ namespace Zenlavo.Settings
         private String _noReplyAuthenticationUsername;
         private String _noReplyAuthenticationPassword;
         private bool? _noReplyUseSsl;
+        private String _graphUrl;
+        private String _graphBetaUrl;
+        private String _signInAuthority;
+        private String _googleApiUrl;
         
         /// <summary>
         /// Internal Constructor
@@ -96,6 +100,10 @@ namespace Zenlavo.Settings
             _noReplyAuthenticationUsername = null;
             _noReplyAuthenticationPassword = null;
             _noReplyUseSsl = null;
+            _graphUrl = null;
+            _graphBetaUrl = null;
+            _signInAuthority = null;
+            _googleApiUrl = null;
         }
 
         /// <summary>
@@ -687,6 +695,84 @@ namespace Zenlavo.Settings
             {
                 if (Set(SYSTEM_WIDE, EMAIL_SETUP, "NoReplySSL", value ? 1 : 0))
                     _noReplyUseSsl = value;
+            }
+        }
+
+        /// <summary>
+        /// Base address of the Microsoft Graph v1.0 API that mail, calendar and contacts go to.
+        /// </summary>
+        public String GraphUrl
+        {
+            get
+            {
+                if (_graphUrl == null)
+                    _graphUrl = Get(SYSTEM_WIDE, EMAIL_SETUP, "GraphUrl", "https://graph.microsoft.com/v1.0", false);
+
+                return _graphUrl;
+            }
+            set
+            {
+                if (Set(SYSTEM_WIDE, EMAIL_SETUP, "GraphUrl", value))
+                    _graphUrl = value;
+            }
+        }
+
+        /// <summary>
+        /// Base address of the Microsoft Graph beta API that Outlook tasks go to.
+        /// </summary>
+        public String GraphBetaUrl
+        {
+            get
+            {
+                if (_graphBetaUrl == null)
+                    _graphBetaUrl = Get(SYSTEM_WIDE, EMAIL_SETUP, "GraphBetaUrl", "https://graph.microsoft.com/beta", false);
+
+                return _graphBetaUrl;
+            }
+            set
+            {
+                if (Set(SYSTEM_WIDE, EMAIL_SETUP, "GraphBetaUrl", value))
+                    _graphBetaUrl = value;
+            }
+        }
+
+        /// <summary>
+        /// The Microsoft sign-in authority that Graph tokens are asked of. It is read once, when the
+        /// sign-in client is first built; the sign-in library accepts only an https address.
+        /// </summary>
+        public String SignInAuthority
+        {
+            get
+            {
+                if (_signInAuthority == null)
+                    _signInAuthority = Get(SYSTEM_WIDE, EMAIL_SETUP, "SignInAuthority", "https://login.microsoftonline.com/common/", false);
+
+                return _signInAuthority;
+            }
+            set
+            {
+                if (Set(SYSTEM_WIDE, EMAIL_SETUP, "SignInAuthority", value))
+                    _signInAuthority = value;
+            }
+        }
+
+        /// <summary>
+        /// Base address of the Google APIs that Gmail, Calendar and Tasks go to; empty means each
+        /// service's own Google host.
+        /// </summary>
+        public String GoogleApiUrl
+        {
+            get
+            {
+                if (_googleApiUrl == null)
+                    _googleApiUrl = Get(SYSTEM_WIDE, EMAIL_SETUP, "GoogleApiUrl", "", false);
+
+                return _googleApiUrl;
+            }
+            set
+            {
+                if (Set(SYSTEM_WIDE, EMAIL_SETUP, "GoogleApiUrl", value))
+                    _googleApiUrl = value;
             }
         }
     }
