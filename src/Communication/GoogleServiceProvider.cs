@@ -50,6 +50,16 @@ namespace Zenlavo.Communication
         }
 
         /// <summary>
+        /// The address a service's requests go to when the GoogleApiUrl setting names one (the
+        /// setting followed by the service's base path); null leaves the service's own Google host.
+        /// </summary>
+        private static string BaseUri(string basePath)
+        {
+            string url = Database.DbLogon.SystemConfiguration.EmailSettings.GoogleApiUrl;
+            return String.IsNullOrEmpty(url) ? null : url + basePath;
+        }
+
+        /// <summary>
         /// Each call authorizes again and builds a new service; a null result means authorization
         /// failed.
         /// </summary>
@@ -66,6 +76,7 @@ namespace Zenlavo.Communication
                     {
                         HttpClientInitializer = credential,
                         ApplicationName = ApplicationName,
+                        BaseUri = BaseUri(""),
                     });
                 }
             }
@@ -91,6 +102,7 @@ namespace Zenlavo.Communication
                     {
                         HttpClientInitializer = credential,
                         ApplicationName = ApplicationName,
+                        BaseUri = BaseUri("calendar/v3/"),
                     });
                 }
             }
@@ -117,6 +129,7 @@ namespace Zenlavo.Communication
                     {
                         HttpClientInitializer = credential,
                         ApplicationName = ApplicationName,
+                        BaseUri = BaseUri(""),
                     });
                 }
             }
