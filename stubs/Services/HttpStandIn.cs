@@ -1,7 +1,9 @@
-// Base of the HTTP stand-ins (the card gateway and the help-desk service): an HttpListener on a free
-// port of 127.0.0.1 that reads each request's Basic credentials and JSON body, hands them to
-// Handle one request at a time, and writes back the status and body Handle returns.
+// Base of the HTTP stand-ins (card gateway, help desk, card terminals, store queue, payment
+// cloud): an HttpListener on a free port of 127.0.0.1 that reads each request's Basic credentials
+// and JSON body, hands them to Handle one request at a time, and writes back the status and body
+// Handle returns (with any headers Handle put in ReplyHeaders).
 using System;
+using System.Collections.Specialized;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -32,6 +34,12 @@ namespace Zenlavo.Stubs.Services
             new Thread(Listen) { IsBackground = true }.Start();
         }
 
+        /// <summary>The headers of the request that Handle is answering.</summary>
+        protected NameValueCollection RequestHeaders { get; private set; }
+
+        /// <summary>Headers to send with the reply of the request that Handle is answering.</summary>
+        protected NameValueCollection ReplyHeaders { get; private set; }
+
         /// <summary>
         /// Answers one request: user and password are null without Basic credentials, body is null
         /// when the request has none. A string reply is sent as text, anything else as JSON.
@@ -52,6 +60,7 @@ namespace Zenlavo.Stubs.Services
         private void Serve(HttpListenerContext context)
         {
             (int Status, object Body) reply;
+            NameValueCollection replyHeaders = new NameValueCollection();
             try
             {
                 string user = null, password = null;
@@ -67,6 +76,8 @@ namespace Zenlavo.Stubs.Services
                 JObject body = string.IsNullOrWhiteSpace(text) ? null : JObject.Parse(text);
                 lock (gate)
                 {
+                    RequestHeaders = context.Request.Headers;
+                    ReplyHeaders = replyHeaders;
                     reply = Handle(context.Request.HttpMethod, context.Request.Url.AbsolutePath, user, password, body);
                 }
             }
@@ -79,6 +90,10 @@ namespace Zenlavo.Stubs.Services
                 byte[] data = Encoding.UTF8.GetBytes(reply.Body as string ?? JsonConvert.SerializeObject(reply.Body));
                 context.Response.StatusCode = reply.Status;
                 context.Response.ContentType = reply.Body is string ? "text/plain; charset=utf-8" : "application/json; charset=utf-8";
+                foreach (string name in replyHeaders)
+                {
+                    context.Response.AppendHeader(name, replyHeaders[name]);
+                }
                 context.Response.ContentLength64 = data.Length;
                 context.Response.OutputStream.Write(data, 0, data.Length);
                 context.Response.Close();
