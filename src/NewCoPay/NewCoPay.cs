@@ -14,6 +14,12 @@ namespace Zenlavo.NewCoPay
     private static HttpClient httpClient = HttpFactory.Get();
 
     /// <summary>
+    /// The cloud API that answers the requests sent on the store queue (the mobile settings'
+    /// CloudApiUrl).
+    /// </summary>
+    private static string CloudApiUrl => Database.DbLogon.SystemConfiguration.MobileSettings.CloudApiUrl.TrimEnd('/');
+
+    /// <summary>
     /// Blocks until the hosted payment form is closed, then fetches the result once. Returns null
     /// if any step throws, so callers must handle both null and a None status.
     /// </summary>
@@ -86,7 +92,7 @@ namespace Zenlavo.NewCoPay
       HttpResponseMessage result = null;
       try
       {
-        result = httpClient.GetAsync("https://cloudapi.example/api/export/getrfmscynclypaycancel/" + messageId).Result;
+        result = httpClient.GetAsync(CloudApiUrl + "/api/export/getrfmscynclypaycancel/" + messageId).Result;
       }
       catch (Exception ex)
       {
@@ -110,7 +116,7 @@ namespace Zenlavo.NewCoPay
       HttpResponseMessage result = null;
       try
       {
-        result = httpClient.GetAsync("https://cloudapi.example/api/export/getrfmscynclypayresult/" + messageId).Result;
+        result = httpClient.GetAsync(CloudApiUrl + "/api/export/getrfmscynclypayresult/" + messageId).Result;
       }
       catch (Exception ex)
       {
@@ -138,7 +144,7 @@ namespace Zenlavo.NewCoPay
       {
         try
         {
-          result = httpClient.GetAsync("https://cloudapi.example/api/export/getrfmscynclypaylink/" + messageId).Result;
+          result = httpClient.GetAsync(CloudApiUrl + "/api/export/getrfmscynclypaylink/" + messageId).Result;
         }
         catch (Exception ex)
         {
@@ -174,7 +180,7 @@ namespace Zenlavo.NewCoPay
         {
           try
           {
-            preAuthResult = httpClient.GetAsync("https://cloudapi.example/api/export/getrfmscynclypaycapture/" + messageId).Result;
+            preAuthResult = httpClient.GetAsync(CloudApiUrl + "/api/export/getrfmscynclypaycapture/" + messageId).Result;
           }
           catch (Exception ex)
           {
@@ -249,7 +255,7 @@ namespace Zenlavo.NewCoPay
           {
             try
             {
-              refundResult = httpClient.GetAsync("https://cloudapi.example/api/export/getrfmscynclypayrefund/" + messageId).Result;
+              refundResult = httpClient.GetAsync(CloudApiUrl + "/api/export/getrfmscynclypayrefund/" + messageId).Result;
             }
             catch (Exception ex)
             {

@@ -9,6 +9,7 @@ namespace Zenlavo.Settings
     public class MobileSettings : AbstractSettings
     {
         private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(MobileSettings));
+        private const string DEFAULT_CLOUD_API_URL = "https://cloudapi.example";
 
         public MobileSettings(string username)
             : base(username)
@@ -28,6 +29,7 @@ namespace Zenlavo.Settings
             StoreCacheAccess = "";
             StoreCacheQueue = "";
             CacheUpdateTime = new TimeSpan();
+            CloudApiUrl = DEFAULT_CLOUD_API_URL;
         }
 
         public string User { get; private set; }
@@ -38,6 +40,11 @@ namespace Zenlavo.Settings
         public string StoreCacheAccess { get; private set; }
         public string StoreCacheQueue { get; private set; }
         public TimeSpan CacheUpdateTime { get; private set; }
+
+        /// <summary>
+        /// Base address of the cloud API that answers the requests sent on the store queue.
+        /// </summary>
+        public string CloudApiUrl { get; private set; }
 
         /// <summary>
         /// Loads the mobile settings from ZenlavoDataEndpointSettings.xml
@@ -142,6 +149,7 @@ namespace Zenlavo.Settings
                         }
                         // A missing or unconvertible value gives a zero interval.
                         CacheUpdateTime = Utilities.ConvertType(GetSettingValue(settingsNode, "CacheUpdateTime", "00:00:00"), new TimeSpan());
+                        CloudApiUrl = GetSettingValue(settingsNode, "CloudApiUrl", DEFAULT_CLOUD_API_URL);
                     }
                     else
                     {

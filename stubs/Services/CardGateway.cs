@@ -223,7 +223,7 @@ namespace Zenlavo.Stubs.Services
         }
 
         /// <summary>Expiry as MMYY (or MMYYYY): the card is good through the end of that month.</summary>
-        private static bool Unexpired(string expiry)
+        internal static bool Unexpired(string expiry)
         {
             if (expiry.Length < 4 || !int.TryParse(expiry.Substring(0, 2), out int month) || !int.TryParse(expiry.Substring(2), out int year) || month < 1 || month > 12)
             {

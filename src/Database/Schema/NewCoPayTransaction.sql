@@ -1,7 +1,7 @@
 CREATE TABLE [dbo].[NewCoPayTransaction] (
     [SeqNum] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
-    [Id] varchar(255) NOT NULL DEFAULT '',
-    [Data] varchar(255) NOT NULL DEFAULT '',
+    [Id] varchar(100) NOT NULL DEFAULT '',
+    [Data] varchar(max) NOT NULL DEFAULT '',
     [InsertedBy] varchar(100) NOT NULL DEFAULT SUSER_SNAME(),
     [InsertedDateTime] datetime NULL DEFAULT GETDATE(),
     [LastChangedBy] varchar(100) NOT NULL DEFAULT '',
