@@ -20,6 +20,10 @@ namespace Zenlavo.Stubs.Services
         /// <summary>The base address, such as "http://127.0.0.1:40123/".</summary>
         public string Url { get; }
 
+        /// <summary>The request Handle is answering (its query and headers) and its body as sent.</summary>
+        protected HttpListenerRequest Request { get; private set; }
+        protected byte[] RawBody { get; private set; }
+
         protected HttpStandIn()
         {
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
@@ -34,7 +38,7 @@ namespace Zenlavo.Stubs.Services
 
         /// <summary>
         /// Answers one request: user and password are null without Basic credentials, body is null
-        /// when the request has none. A string reply is sent as text, anything else as JSON.
+        /// when the request has none or sends a multipart form (see RawBody). A string reply is sent as text, anything else as JSON.
         /// </summary>
         protected abstract (int Status, object Body) Handle(string method, string path, string user, string password, JObject body);
 
@@ -63,10 +67,15 @@ namespace Zenlavo.Stubs.Services
                     user = colon < 0 ? pair : pair.Substring(0, colon);
                     password = colon < 0 ? "" : pair.Substring(colon + 1);
                 }
-                string text = new StreamReader(context.Request.InputStream, Encoding.UTF8).ReadToEnd();
-                JObject body = string.IsNullOrWhiteSpace(text) ? null : JObject.Parse(text);
+                MemoryStream raw = new MemoryStream();
+                context.Request.InputStream.CopyTo(raw);
+                string text = Encoding.UTF8.GetString(raw.ToArray());
+                bool form = (context.Request.ContentType ?? "").StartsWith("multipart/", StringComparison.OrdinalIgnoreCase);
+                JObject body = form || string.IsNullOrWhiteSpace(text) ? null : JObject.Parse(text);
                 lock (gate)
                 {
+                    Request = context.Request;
+                    RawBody = raw.ToArray();
                     reply = Handle(context.Request.HttpMethod, context.Request.Url.AbsolutePath, user, password, body);
                 }
             }
