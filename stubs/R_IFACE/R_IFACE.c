@@ -4,7 +4,7 @@
  * That library can't be had here, so these entry points process nothing: each returns, as a BSTR
  * in the layout Mono expects (bstr.h), a message naming the routine, the ZENLAVO folder and the
  * user it was called with, or saying that the calling thread was not attached to ClaRUN first.
- * Built by the Makefile beside it into libR_IFACE.so, which Mono loads for "R_IFACE.dll".
+ * Built by the Makefile beside it into bin/libR_IFACE.so, which Mono loads for "R_IFACE.dll".
  */
 #include "bstr.h"
 
