@@ -541,6 +541,7 @@ namespace Zenlavo.Settings {
                     taxConfigLines[i] = this.ConvertPercentageTaxToConfigLine(value.PercentageTaxRates[i]);
 
                 this.PercentageTaxRates = taxConfigLines;
+                _taxRateGroup = null;
             }
         }
 

@@ -91,3 +91,5 @@ CREATE TABLE [dbo].[PayHistMulti] (
 GO
 CREATE TRIGGER [dbo].[PayHistMulti_Changed] ON [dbo].[PayHistMulti] AFTER INSERT, UPDATE AS UPDATE [PayHistMulti] SET [LastChangedDateTime]=GETDATE(), [LastChangedBy]=SUSER_SNAME() WHERE [SysID] IN (SELECT [SysID] FROM inserted)
 GO
+CREATE TRIGGER [dbo].[PayHistMulti_SeqNum] ON [dbo].[PayHistMulti] AFTER INSERT AS UPDATE [PayHistMulti] SET [SeqNum]=[SysID] WHERE [SysID] IN (SELECT [SysID] FROM inserted)
+GO
