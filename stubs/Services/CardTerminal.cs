@@ -88,7 +88,7 @@ namespace Zenlavo.Stubs.Services
             {
                 return Error(3, "Terminal not found for this merchant");
             }
-            string sessionKey = RequestHeaders[SessionKeyHeader];
+            string sessionKey = Request.Headers[SessionKeyHeader];
             switch (call)
             {
                 case "connect":

@@ -57,7 +57,7 @@ namespace Zenlavo.Stubs.Services
             {
                 return (404, "Not Found");
             }
-            if (!Authorized(RequestHeaders["Authorization"], (Url + queue).ToLowerInvariant()))
+            if (!Authorized(Request.Headers["Authorization"], (Url + queue).ToLowerInvariant()))
             {
                 return (401, "Unauthorized: the shared access signature is not valid for this queue");
             }
@@ -65,7 +65,7 @@ namespace Zenlavo.Stubs.Services
             {
                 return (400, "Message body required");
             }
-            JObject properties = string.IsNullOrWhiteSpace(RequestHeaders["BrokerProperties"]) ? new JObject() : JObject.Parse(RequestHeaders["BrokerProperties"]);
+            JObject properties = string.IsNullOrWhiteSpace(Request.Headers["BrokerProperties"]) ? new JObject() : JObject.Parse(Request.Headers["BrokerProperties"]);
             Message message = new Message { MessageId = (string)properties["MessageId"] ?? Guid.NewGuid().ToString("N"), Label = (string)properties["Label"] ?? "", Body = body };
             lock (received)
             {
