@@ -85,23 +85,28 @@ namespace Zenlavo.Utility
         /// <summary>
         /// Appends "[AND ]column [NOT ]IN (@p_0,@p_1,...)" with one parameter per value. An empty
         /// list adds no filter (the report callers pass their whole, possibly empty, lists).
+        /// Without prependAnd, AND is still written when the text so far ends in a condition
+        /// rather than in WHERE, AND, OR or "(".
         /// </summary>
         public static void AddSqlInClause<T>(this SqlCommand cmd, string parameterPrefix, string columnName, List<T> values, bool prependAnd = false, bool notIn = false)
         {
             if (values != null && values.Count > 0)
             {
+                prependAnd = prependAnd || !Regex.IsMatch(cmd.CommandText ?? "", @"(^|\bWHERE|\bAND|\bOR|\()\s*$", RegexOptions.IgnoreCase);
                 cmd.CommandText += (prependAnd ? " AND " : " ") + columnName + (notIn ? " NOT IN " : " IN ") + AddParameterList(cmd, parameterPrefix, values) + " ";
             }
         }
 
         /// <summary>
         /// Replaces the placeholder parameterName in the command text (as in "IN @Stores") by a
-        /// parenthesised list of one parameter per value.
+        /// parenthesised list of one parameter per value; right after IN it is replaced even where
+        /// the text runs it into the next word ("IN @STOREUNION SELECT").
         /// </summary>
         public static void InlineAddCommaDelimitedList<T>(this SqlCommand cmd, string parameterName, List<T> values)
         {
             string list = (values == null || values.Count == 0) ? "(NULL)" : AddParameterList(cmd, parameterName, values);
-            cmd.CommandText = Regex.Replace(cmd.CommandText, Regex.Escape(parameterName) + @"(?![\w@#$])", list.Replace("$", "$$"), RegexOptions.IgnoreCase);
+            string name = Regex.Escape(parameterName);
+            cmd.CommandText = Regex.Replace(cmd.CommandText, @"(?<=\bIN\s*)" + name + "|" + name + @"(?![\w@#$])", list.Replace("$", "$$"), RegexOptions.IgnoreCase);
         }
 
         private static string AddParameterList<T>(SqlCommand cmd, string parameterPrefix, List<T> values)

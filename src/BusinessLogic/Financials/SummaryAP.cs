@@ -56,13 +56,14 @@ namespace Zenlavo.BusinessLogic.Financials
         public SummaryAP(SqlDataReader rs)
         {
             // Columns are read by position, so their order must match the SELECT order in
-            // BASE_QUERY: PastDue, Days0_7, Days8_14, Days15_21, Days22_28, Days29Plus.
-            PastDue = MathHelper.Round(rs.GetDouble(0), 2);
-            Days0_7 = MathHelper.Round(rs.GetDouble(1), 2);
-            Days8_14 = MathHelper.Round(rs.GetDouble(2), 2);
-            Days15_21 = MathHelper.Round(rs.GetDouble(3), 2);
-            Days22_28 = MathHelper.Round(rs.GetDouble(4), 2);
-            Days29Plus = MathHelper.Round(rs.GetDouble(5), 2);
+            // BASE_QUERY: PastDue, Days0_7, Days8_14, Days15_21, Days22_28, Days29Plus. With no
+            // open payable the sums are NULL, which reads as 0.
+            PastDue = MathHelper.Round(rs.GetDouble(0, 0), 2);
+            Days0_7 = MathHelper.Round(rs.GetDouble(1, 0), 2);
+            Days8_14 = MathHelper.Round(rs.GetDouble(2, 0), 2);
+            Days15_21 = MathHelper.Round(rs.GetDouble(3, 0), 2);
+            Days22_28 = MathHelper.Round(rs.GetDouble(4, 0), 2);
+            Days29Plus = MathHelper.Round(rs.GetDouble(5, 0), 2);
 
             // Total adds the already rounded buckets, so it matches the sum of the displayed
             // figures; for example 10.00 + 5.25 gives 15.25.

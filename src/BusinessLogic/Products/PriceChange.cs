@@ -43,8 +43,8 @@ namespace Zenlavo.BusinessLogic.Products
             }
             else
             {
-                // Nothing is written to the database here. GetNewPrices updates the Price values
-                // on the passed-in parameters in memory and returns them.
+                // Nothing is written to the database here. GetNewPrices returns the new prices
+                // and leaves the passed-in parameters as they are.
                 ret = GetNewPrices(priceCalcParams);
             }
             return ret;
@@ -938,9 +938,8 @@ namespace Zenlavo.BusinessLogic.Products
             }
             foreach (PriceCalculationParameters par in priceCalculations)
             {
-                // GetNewPrices overwrites par.Prices[..].Price with the calculated values, so the
-                // price compare below sees the recalculated price on both sides. In practice the
-                // changed flags stay false, and P1..SRP hold the new values.
+                // GetNewPrices leaves par.Prices[..].Price as read, so the compare below sees
+                // which levels the new formulas change.
                 var answer = GetNewPrices(par);
                 if (!answer.Item1.IsError)
                 {
@@ -2147,12 +2146,13 @@ namespace Zenlavo.BusinessLogic.Products
 
             foreach (var price in priceCalcParams.Prices.Values)
             {
+                double newPrice = price.Price;
                 if (!string.IsNullOrWhiteSpace(price.Formula))
                 {
                     var orlAndResult = CalculatePrice.Calculate(priceCalcParams, price.PriceType);
                     if (!orlAndResult.Item1.IsError)
                     {
-                        price.Price = orlAndResult.Item2;
+                        newPrice = orlAndResult.Item2;
                     }
                     else
                     {
@@ -2161,8 +2161,9 @@ namespace Zenlavo.BusinessLogic.Products
                     }
                 }
                 // Every level is added to UpdatedPrices, including those without a formula, so
-                // callers can index any PriceType.
-                response.UpdatedPrices.Add(price.PriceType, price.Price);
+                // callers can index any PriceType. The level itself keeps the price read, which
+                // callers compare the new one with.
+                response.UpdatedPrices.Add(price.PriceType, newPrice);
             }
             if (needsToKillReponse)
             {

@@ -805,8 +805,12 @@ namespace Zenlavo.BusinessLogic._2020 {
                 if (p != null) {
                     estLine.ActualCost = estLine.AllowedCost = p.Value;
                 }
-                // The total is price times quantity only; cost does not enter it.
+                // The total is price times quantity only; cost does not enter it. The estimate
+                // re-totals its lines when saved and keeps a total only where it is locked (a line
+                // with no bias or total lock totals 0), so the design's total is locked, as the
+                // order keeps it.
                 estLine.ActualTotal = estLine.AllowedTotal = MathHelper.Round(estLine.ActualPrice * estLine.ActualQuantity, 2);
+                estLine.LockActualTotal = estLine.LockAllowedTotal = true;
                 Part part;
                 var sb = new StringBuilder("<pre>" + Environment.NewLine);
                 foreach (var a in item.Component.Assembly) {
@@ -842,6 +846,7 @@ namespace Zenlavo.BusinessLogic._2020 {
                     estLine.ActualCost = estLine.AllowedCost = p.Value;
                 }
                 estLine.ActualTotal = estLine.AllowedTotal = MathHelper.Round(estLine.ActualPrice * estLine.ActualQuantity, 2);
+                estLine.LockActualTotal = estLine.LockAllowedTotal = true;
                 estLine.InternalNote.Html = "Addon charge";
             }
         }

@@ -1587,9 +1587,8 @@ namespace Zenlavo.Model.Common
 							SeqNum.ToString() + ",\"" + LadingNum + "\",\"" + SerialNo + "\",\"" + RunLot + "\"," +
 							"\"" + Location + "\",\"" + PrivLabelCo + "\",\"" + PONumber + "\"," + Load.ToString() + System.Environment.NewLine);
 					}
-					// FileMode.Truncate requires the file to exist already. If it does not, the
-					// exception is caught and false is returned.
-					wout = new FileStream(fileName, FileMode.Truncate);
+					// FileMode.Create makes the file or empties one that is there.
+					wout = new FileStream(fileName, FileMode.Create);
 					// GetBytes adds no byte order mark.
 					byte[] writeOut = Encoding.UTF8.GetBytes(build.ToString());
 					wout.Write(writeOut, 0, writeOut.Length);

@@ -769,7 +769,9 @@ namespace Zenlavo.Model.Common
 					// Initialize the SqlCommand object
 					using (SqlCommand command = DbLogon.SqlCommand) {
 						personnelFind.SqlCommand = command;
-						personnelFind.SqlCommand.CommandText = BASE_QUERY;
+						// The find filters on the alias [P], which EmployeeLightweight's query gives
+						// the table; here the rows are read through a derived table of that name.
+						personnelFind.SqlCommand.CommandText = "SELECT * FROM (" + BASE_QUERY + ") [P] ";
 						personnelFind.BuildFilter(false);
 						// Execute the SqlCommand
 						using (SqlDataReader dr = personnelFind.SqlCommand.ExecuteReader()) {

@@ -1763,9 +1763,8 @@ namespace Zenlavo.Model.Common
 
       /// <summary>
       /// Writes a CSV with a header row and numberOfTags identical data rows for this roll. Zero or
-      /// a negative count gives a header-only file. FileMode.Truncate requires the file to exist
-      /// already; a missing file, like any other I/O error, makes the method return false without
-      /// logging.
+      /// a negative count gives a header-only file. The file is made, or emptied if it is there;
+      /// an I/O error makes the method return false without logging.
       /// </summary>
       public bool CreateTagFile(string fileName, int numberOfTags)
       {
@@ -1785,7 +1784,7 @@ namespace Zenlavo.Model.Common
                   sb.Append("\"" + this.Pr_Code + "\",\"" + this.Manf + "\",\"" + this.Supplier + "\",\"" + this.Style_Num + "\",\"" + this.Style + "\",\"" + this.ColorNum + "\",\"" + this.Color + "\",\"" + this.Roll_Num + "\",\"" + this.Dye_Lot + "\"," + this.Width.ToString() + "," + this.Beg_Length.ToString() + "," + this.Amt_Used.ToString() + "," + this.Amt_Resv.ToString() + "," + this.Amt_Avail.ToString() + "," + this.Grs_Cost.ToString() + "," + this.Net_Cost.ToString() + "," + this.Freight.ToString() + ",\"" + (this.Inv_Date != null ? this.Inv_Date.ToString() : "") + "\",\"" + (this.Date_Rcvd != null ? this.Date_Rcvd.ToString() : "") + "\",\"" + this.Inv_Num + "\",\"" + this.Roll_Cut + "\",\"" + this.Location + "\",\"" + this.Store.ToString() + "\",\"" + this.PrivLabelCo + "\",\"" + this.PONumber + "\"," + this.Unit_Price.ToString() + ",\"" + this.ToxicityNum + "\"" + Environment.NewLine);
                }
             }
-            using (FileStream fs = new FileStream(fileName, FileMode.Truncate))
+            using (FileStream fs = new FileStream(fileName, FileMode.Create))
             {
                // The text is written as UTF-8 without a byte-order mark.
                byte[] bits = UTF8Encoding.UTF8.GetBytes(sb.ToString());

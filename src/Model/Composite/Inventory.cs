@@ -2186,7 +2186,7 @@ namespace Zenlavo.Model.Composite
             List<AvailableLineCuts> result;
             if (IsRollGoods)
             {
-                result = AvailableLineCuts.Get(this.PrivateStyleItemNumber);
+                result = AvailableLineCuts.Get(this.Roll_Item_Number);
             }
             else
             {

@@ -101,10 +101,10 @@ namespace Zenlavo.BusinessLogic.Accounting.AR
                 {
                     try
                     {
-                        // First batch: invoices booked by the end date but delivered later or not
-                        // yet, with the amount negated, go into #A. The second SELECT returns the
-                        // delivered but unbooked invoices as its own result set, which the reader
-                        // reads first; the final SELECT of #A is a later result set.
+                        // Invoices booked by the end date but delivered later or not yet, with the
+                        // amount negated, go into #A together with (UNION after the store list) the
+                        // delivered but unbooked invoices; the final SELECT of #A is what the
+                        // reader reads.
                         monthEndFind.SqlCommand.CommandText = "SELECT A.[Store],COALESCE(C.Description,'') AS [Description],A.[Cust_Name],A.[JobNumber],A.[Inv_Num],A.[Inv_Date],A.[Prom_Date],A.[AgeFrom],A.[Del_Date],-1*A.[Grand_Inv_Total] AS [Grand_Inv_Total] INTO #A FROM dbo.[Header] A WITH(NOLOCK) " +
                             "LEFT OUTER JOIN dbo.[GroupDetail] B WITH(NOLOCK) ON A.[SeqNum]=B.[HeaderSeqNum] " +
                             "LEFT OUTER JOIN dbo.[GroupHead] C WITH(NOLOCK) ON B.[GroupHeadSeqNum]=C.[SeqNum] " +

@@ -116,10 +116,8 @@ namespace Zenlavo.BusinessLogic.Payroll.TaxFormGeneration
 
                 result.IsSpecialDateRange = false;
 
-                // The period is the current calendar year, unlike TaxYear, which is the previous
-                // year.
-                Date todayDate = new Date();
-                int tax_year = todayDate.Year;
+                // The period is the whole of TaxYear, the year the forms are for.
+                int tax_year = result.TaxYear;
 
                 result.PeriodBegin = new Date(tax_year, 1, 1);
                 result.PeriodEnd = new Date(tax_year, 12, 31);

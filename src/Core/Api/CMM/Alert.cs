@@ -98,36 +98,36 @@ namespace Zenlavo.Core.Api.CMM
             _alertID = rs.GetString(0);					//Set AlertId to the first result                                                       
             _dateCreated = Date.DateFromString(rs.GetString(1));				//Set DateCreated to the second result 
             _createdBy = rs.GetString(2);					//Set CreatedBy to the third result                                                     
-            _dateEdited = Date.DateFromString(rs.GetString(4));				//Set DateEdited to the fifth result 
-            _editedBy = rs.GetString(5);					//Set EditedBy to the sixth result                                                      
-            _viewingRights = (ViewingRights)rs.GetByte(6);		//Set ViewingRights to the 7th result                                       
-            _relatedTable = (SourceDestinationTable)rs.GetByte(7);		//Set RelatedTable to the 8th result                                        
-            _relatedTableID = rs.GetInt32(8);				//Set RelatedTableId to the 9th result                                                  
-            _status = (Status)rs.GetByte(9);				//Set Status to the 10th result                                                         
-            _userName = rs.GetString(10);					//Set UserName to the 11th result                                                       
-            _alertType = rs.GetString(11);					//Set AlertType to the 12th result                                                      
-            _details = rs.GetString(12);					//Set Detail to the 13th result                                                         
-            _actionTaken = rs.GetString(13);					//Set ActionTaken to the 14th result                                                    
-            _reminderDate = Date.DateFromString(rs.GetString(14));				//Set ReminderDate to the 15th result 
-            _oldValue = rs.GetString(15);					//Set OldValue to the 16th result                                                       
-            _newValue = rs.GetString(16);					//Set NewValue to the 17th result                                                       
+            _dateEdited = Date.DateFromString(rs.GetString(3));				//Set DateEdited to the fourth result 
+            _editedBy = rs.GetString(4);					//Set EditedBy to the fifth result                                                      
+            _viewingRights = (ViewingRights)rs.GetByte(5);		//Set ViewingRights to the 6th result                                       
+            _relatedTable = (SourceDestinationTable)rs.GetByte(6);		//Set RelatedTable to the 7th result                                        
+            _relatedTableID = rs.GetInt32(7);				//Set RelatedTableId to the 8th result                                                  
+            _status = (Status)rs.GetByte(8);				//Set Status to the 9th result                                                         
+            _userName = rs.GetString(9);					//Set UserName to the 10th result                                                       
+            _alertType = rs.GetString(10);					//Set AlertType to the 11th result                                                      
+            _details = rs.GetString(11);					//Set Detail to the 12th result                                                         
+            _actionTaken = rs.GetString(12);					//Set ActionTaken to the 13th result                                                    
+            _reminderDate = Date.DateFromString(rs.GetString(13));				//Set ReminderDate to the 14th result 
+            _oldValue = rs.GetString(14);					//Set OldValue to the 15th result                                                       
+            _newValue = rs.GetString(15);					//Set NewValue to the 16th result                                                       
             // Flag columns are read as bytes and converted to bool with false as the fallback, so
             // a value that cannot be converted reads as false rather than throwing.
-            _systemGenerated = Utilities.ConvertType<bool>(rs.GetByte(17), false);	//Set SystemGenerated to the 18th result                                    
-            _recurring = Utilities.ConvertType<bool>(rs.GetByte(18), false);	//Set Recurring to the 19th result                                          
-            _completed = Utilities.ConvertType<bool>(rs.GetByte(19), false);	//Set Completed to the 20th result   
+            _systemGenerated = Utilities.ConvertType<bool>(rs.GetByte(16), false);	//Set SystemGenerated to the 17th result                                    
+            _recurring = Utilities.ConvertType<bool>(rs.GetByte(17), false);	//Set Recurring to the 18th result                                          
+            _completed = Utilities.ConvertType<bool>(rs.GetByte(18), false);	//Set Completed to the 19th result   
             // Time columns may hold no time; TimeOrNullFromDatabase lets such a value become null
             // instead of a Time.
-            _timeCreated = Time.TimeOrNullFromDatabase(rs.GetString(20));				//Set TimeCreated to the 21th result 
-            _timeEdited = Time.TimeOrNullFromDatabase(rs.GetString(21));			//Set TimeEdited to the 22th result 
-            // Set Reminder to the 23rd result.
-            _reminder = Utilities.ConvertType<bool>(rs.GetByte(22), false);
+            _timeCreated = Time.TimeOrNullFromDatabase(rs.GetString(19));				//Set TimeCreated to the 20th result 
+            _timeEdited = Time.TimeOrNullFromDatabase(rs.GetString(20));			//Set TimeEdited to the 21st result 
+            // Set Reminder to the 22nd result.
+            _reminder = Utilities.ConvertType<bool>(rs.GetByte(21), false);
 
-            _reminderTime = Time.TimeOrNullFromDatabase(rs.GetString(23));			//Set ReminderTime to the 24th result 
-            _assignedToStatus = (Status)rs.GetByte(24);			//Set AssignedToStatus to the 25th result                                   
-            _dueDate = Date.DateFromString(rs.GetString(25));				//Set DueDate to the 26th result 
-            _priority = rs.GetByte(26);					//Set Priority to the 27th result                                       
-            _alertType2 = rs.GetString(27);					//Set AlertType2 to the 28th result                                        
+            _reminderTime = Time.TimeOrNullFromDatabase(rs.GetString(22));			//Set ReminderTime to the 23rd result 
+            _assignedToStatus = (Status)rs.GetByte(23);			//Set AssignedToStatus to the 24th result                                   
+            _dueDate = Date.DateFromString(rs.GetString(24));				//Set DueDate to the 25th result 
+            _priority = rs.GetByte(25);					//Set Priority to the 26th result                                       
+            _alertType2 = rs.GetString(26);					//Set AlertType2 to the 27th result                                        
         }
 
         /// <summary>
@@ -295,7 +295,7 @@ namespace Zenlavo.Core.Api.CMM
             set { _alertType2 = value; }
         }
 
-        private string GenerateId() => "create the string here";
+        private string GenerateId() => Guid.NewGuid().ToString();
 
         /// <summary>
         /// Shared SELECT used by Get; WITH(NOLOCK) reads without taking shared locks, so a row

@@ -51,7 +51,7 @@ namespace Zenlavo.Model.Validation.BusinessLogic
                     }
 
                     // Not more than 6 months out
-                    if (_deliverLines.Parameters.DeliveryDate.Month > Date.Now.Month + 6)
+                    if (_deliverLines.Parameters.DeliveryDate > Date.Now.AddMonths(6))
                     {
                         results.AddResult("Delivery Date", "Delivery Date may not more than 6 months out.");
                     }

@@ -636,7 +636,7 @@ namespace Zenlavo.Model.BusinessLogic.Receiving.JsonModel
             }
             else
             {
-                ItemInventory inventory = ItemInventory.Get(purchaseOrder.PurchaseOrder.PrivStyleNum, purchaseOrder.PurchaseOrder.ItemSeqNum);
+                ItemInventory inventory = ItemInventory.Get(purchaseOrder.PurchaseOrder.ItemNum, purchaseOrder.PurchaseOrder.ItemSeqNum);
                 // Items compare received plus already received against the amount ordered
                 // directly, with no unit scaling, rounded to two places.
                 if ((MathHelper.Round(wrParams.Quantity + purchaseOrder.PurchaseOrder.AmtRecevied, 2) >= MathHelper.Round(purchaseOrder.PurchaseOrder.AmtOrdered, 2)) || wrParams.SatisfyPo)

@@ -286,12 +286,117 @@ namespace Zenlavo.Model.BusinessLogic.Receiving.V2
                         // The received date must fall in an open accounting period and be less
                         // than 60 days ahead of today.
                         if (!Database.DbLogon.SystemConfiguration.AccountingSettings.PeriodClosed(this.ReceivedDate) && this.ReceivedDate < Date.Now.AddDays(60)) {
+                            this.ReceiveStock(journalBatchPostings);
                         }
                     }
                 } finally {
                     this.Unlock(locks);
                 }
             }
+        }
+
+        /// <summary>
+        /// Writes the bill onto its stock record and adds it to the purchase order line, as the V1
+        /// ReceiveRoll and ReceiveItem do. A bill that names no quantity receives what the line
+        /// still has open; for rolls the quantity is a length, which the line counts as length
+        /// times width over 9. With ERRM on, the value is debited to IIU and credited to AIC in the
+        /// shared batch.
+        /// </summary>
+        private void ReceiveStock(JournalBatchPostings journalBatchPostings) {
+            if (this.QuantityLengthReceived <= 0) {
+                double open = this.PurchaseOrder.AmtOrdered - this.PurchaseOrder.AmtRecevied;
+                this.QuantityLengthReceived = this.IsRollGoods ? Utility.UnitQuantityConversionHelper.GetLength(this.ProductCode, open, this.Width) : open;
+            }
+            double units = this.IsRollGoods ? Utility.UnitQuantityConversionHelper.GetDatabaseQuanityFromLengthWidth(this.ProductCode, this.QuantityLengthReceived, this.Width) : this.QuantityLengthReceived;
+            this.QuantityLengthAvailable = System.Math.Max(0, this.QuantityLengthReceived - this.QuantityLengthUsed - this.QuantityLengthReserved);
+            if (this.InitialValue <= 0) {
+                this.InitialValue = Utility.MathHelper.Round(units * this.NetCost, 2);
+            }
+            bool errm = Database.DbLogon.SystemConfiguration.CommonSettings.ERRM;
+
+            this.Inventory.Store = this.Store;
+            this.Inventory.Manufacturer = this.Manufacturer;
+            this.Inventory.Supplier = this.Supplier;
+            this.Inventory.PrivateSupplier = this.PrivateSupplier;
+            this.Inventory.Style = this.PrivateStyleItem;
+            this.Inventory.PrivateStyleItemNumber = this.PrivateStyleItemNumber;
+            this.Inventory.PrivateColor = this.PrivateColor;
+            this.Inventory.PrivateColorNumber = this.PrivateColorNumber;
+            this.Inventory.Collection = this.Collection;
+            this.Inventory.PrivateCollection = this.PrivateCollection;
+            this.Inventory.FiberType = this.FiberType;
+            this.Inventory.StyleType = this.StyleType;
+            this.Inventory.ColorType = this.ColorType;
+            this.Inventory.Quality = this.Quality;
+            this.Inventory.Backing = this.Backing;
+            this.Inventory.Units = this.Units;
+            this.Inventory.Width = this.Width;
+            this.Inventory.PileHeight = this.PileHeight;
+            this.Inventory.PileWeight = this.PileWeight;
+            this.Inventory.ToxcityNumber = this.PodPin;
+            this.Inventory.DyeRunLot = this.DyeRunLot;
+            this.Inventory.SerialNumber = this.SerialNumber;
+            this.Inventory.SKU = this.SKU;
+            this.Inventory.Manf_SKU = this.ManuacturerSKU;
+            this.Inventory.Sidemark = this.Sidemark;
+            this.Inventory.Location = this.Location;
+            this.Inventory.Comments = this.Comments;
+            this.Inventory.UserNumber = this.UserNumber;
+            this.Inventory.RollLadingNumber = this.RollLadingNumber;
+            this.Inventory.ReceivedBy = string.IsNullOrWhiteSpace(this.ReceivedBy) ? Database.DbLogon.Username.ToUpper() : this.ReceivedBy;
+            this.Inventory.DateReceived = this.ReceivedDate;
+            this.Inventory.InvoiceNumber = this.InvoiceNumber;
+            this.Inventory.InvoiceDate = this.InvoiceDate;
+            this.Inventory.GrossCost = this.GrossCost;
+            this.Inventory.ReceivedCost = this.GrossCost;
+            this.Inventory.NetCost = this.NetCost;
+            this.Inventory.Freight = this.Freight;
+            this.Inventory.Load = this.Load;
+            this.Inventory.RollCut = RollCutMethods.RollCutToString(this.RollCut);
+            this.Inventory.UnitPrice = this.UnitPrice;
+            this.Inventory.InitialValue = this.InitialValue;
+            this.Inventory.QuantityLengthReceived = this.QuantityLengthReceived;
+            this.Inventory.QuantityLengthUsed = this.QuantityLengthUsed;
+            this.Inventory.QuantityLengthReserved = this.QuantityLengthReserved;
+            this.Inventory.QuantityLengthAvailable = this.QuantityLengthAvailable;
+            this.Inventory.ERRM = this.Inventory.ERRM || errm;
+            if (this.Inventory.Save(false).IsError) {
+                return;
+            }
+
+            // The line is satisfied once all it ordered has come in; until then it stays open.
+            this.PurchaseOrder.AmtRecevied = Utility.MathHelper.RoundQuantity(RoundType.Quanity, this.PurchaseOrder.Pr_Code, this.PurchaseOrder.AmtRecevied + units);
+            if (this.PurchaseOrder.AmtRecevied >= Utility.MathHelper.RoundQuantity(RoundType.Quanity, this.PurchaseOrder.Pr_Code, this.PurchaseOrder.AmtOrdered)) {
+                this.PurchaseOrder.Status = PurchaseOrderStatus.Satisfied.ToDatabaseString();
+                this.PurchaseOrder.WillAdvise = 0;
+            }
+            if (!this.PurchaseOrder.Save(true).IsError && errm) {
+                Journal debit = new Journal {
+                    Act_Code = AccountCode("IIU"),
+                    Trans_TypeFlag = JournalTranactionType.Debit,
+                    Store_Loc = this.Store,
+                    Sub_Act = short.Parse(this.ProductCode),
+                    Trans_Amt = this.InitialValue,
+                    Description = this.Supplier,
+                    Comment = "RECEIVE FROM BOL",
+                    Trans_Date = this.ReceivedDate,
+                    PONumber = this.PurchaseOrderNumber,
+                    RollItem_Num = this.Inventory.Roll_Item_Number,
+                    ItemSeqNum = this.Inventory.ItemSeqNum,
+                    BOL = this.RollLadingNumber,
+                    Supplier = this.Supplier
+                };
+                journalBatchPostings.Add(debit);
+                journalBatchPostings.Add(new Journal(debit, true) { Trans_TypeFlag = JournalTranactionType.Credit, Act_Code = AccountCode("AIC") });
+            }
+        }
+
+        /// <summary>
+        /// The account that carries the substitution code, or the code itself when none does.
+        /// </summary>
+        private static string AccountCode(string code) {
+            ChtActs act = ChtActs.GetBySubstCode(code);
+            return act != null ? act.ActCode : code;
         }
 
         /// <summary>
