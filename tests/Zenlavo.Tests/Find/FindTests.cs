@@ -56,5 +56,18 @@ namespace Zenlavo.Tests.Find
             Assert.Contains(PayableDataRow.List(new PayableFind { Supplier = TestRows.Supplier, Origin_PostPayable = true }), r => r.InvoiceNumber == "CMP-F2");
             Assert.DoesNotContain(PayableDataRow.List(new PayableFind { Supplier = TestRows.Supplier, Origin_Banking = true, Origin_Claims = true }), r => r.InvoiceNumber == "CMP-F2");
         }
+
+        [Fact]
+        public void APersonnelFindKeepsOnlyThePeopleMatchingEveryFilter()
+        {
+            foreach (var (first, active) in new[] { ("PAT", true), ("LEE", false) })
+            {
+                Saved.Check(new Personnel { FirstName = first, LastName = "FINDWORKER", SS_Number = "555-01-" + first, Tax_Type = "1", Pay_Type = "3", Pay_Cycle = "B", Active = active }.Save(true));
+            }
+
+            List<Personnel> found = Personnel.Get(new PersonnelFind { LastName = "FINDWORKER", IsActive = true });
+
+            Assert.Equal(new[] { "PAT" }, found.Select(p => p.FirstName));
+        }
     }
 }

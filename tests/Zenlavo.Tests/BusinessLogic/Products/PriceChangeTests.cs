@@ -38,5 +38,27 @@ namespace Zenlavo.Tests.BusinessLogic.Products
             Assert.Equal(10.0, firstAfter.LastRollCostUsed);
             Assert.Equal(("", 1.0), (otherAfter.Formula1, otherAfter.Price1));
         }
+
+        [Fact]
+        public void UpdatingPricesWritesEachFoundProductsPriceFromItsFormula()
+        {
+            PriceList first = new PriceList { Pr_Code = "1", Supplier = "PRICE UPDATE MILLS", Round = "A", Roll_Price = 10, Price1 = 1, Formula1 = "R*2" };
+            PriceList second = new PriceList { Pr_Code = "1", Supplier = "PRICE UPDATE MILLS", Round = "A", Roll_Price = 4, Price1 = 1, Formula1 = "R+3" };
+            foreach (PriceList product in new[] { first, second })
+            {
+                Saved.Check(product.Save(true));
+                Saved.Check(new ProdAdd { PriceListSeqNum = product.SeqNum, Status = false }.Save(true));
+            }
+
+            PriceUpdateResponse response = Zenlavo.BusinessLogic.Products.PriceChange.UpdatePrices(new PriceUpdateParameters
+            {
+                UpdateType = UpdatePricesUpdateTypeFlag.All,
+                ProductFind = new Zenlavo.Model.Find.Product.ProductFind { Supplier = "PRICE UPDATE MILLS" }
+            });
+
+            Saved.Check(response.Response);
+            Assert.Equal(new[] { first.SeqNum, second.SeqNum }, response.UpdatedSeqNums.OrderBy(n => n));
+            Assert.Equal((20.0, 7.0), (PriceList.Get(first.SeqNum).Price1, PriceList.Get(second.SeqNum).Price1));
+        }
     }
 }
