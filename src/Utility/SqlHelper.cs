@@ -99,14 +99,14 @@ namespace Zenlavo.Utility
 
         /// <summary>
         /// Replaces the placeholder parameterName in the command text (as in "IN @Stores") by a
-        /// parenthesised list of one parameter per value; right after IN it is replaced even where
-        /// the text runs it into the next word ("IN @STOREUNION SELECT").
+        /// parenthesised list of one parameter per value. It is replaced where it ends, not inside a
+        /// longer name, and also where the text runs it into a set operator ("IN @STOREUNION
+        /// SELECT ...").
         /// </summary>
         public static void InlineAddCommaDelimitedList<T>(this SqlCommand cmd, string parameterName, List<T> values)
         {
             string list = (values == null || values.Count == 0) ? "(NULL)" : AddParameterList(cmd, parameterName, values);
-            string name = Regex.Escape(parameterName);
-            cmd.CommandText = Regex.Replace(cmd.CommandText, @"(?<=\bIN\s*)" + name + "|" + name + @"(?![\w@#$])", list.Replace("$", "$$"), RegexOptions.IgnoreCase);
+            cmd.CommandText = Regex.Replace(cmd.CommandText, Regex.Escape(parameterName) + @"(?:(?![\w@#$])|(?=(?:UNION|EXCEPT|INTERSECT)\b))", list.Replace("$", "$$"), RegexOptions.IgnoreCase);
         }
 
         private static string AddParameterList<T>(SqlCommand cmd, string parameterPrefix, List<T> values)
