@@ -212,7 +212,9 @@ sealed class Session
             if (!r.AtEnd) r.Byte();
             var vars = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
             var outputs = new List<(int Ordinal, string Name)>();
+            object status = 0L;
             if (proc.Equals("sp_executesql", StringComparison.OrdinalIgnoreCase)) {
+                DeclareTypes(args.Count > 1 ? args[1].Value as string : null, vars);
                 for (int i = 2; i < args.Count; i++) {
                     vars[args[i].Name] = args[i].Value;
                     if (args[i].Output) outputs.Add((i, args[i].Name));
@@ -220,21 +222,68 @@ sealed class Session
                 RunStatements(args.Count > 0 ? args[0].Value as string ?? "" : "", vars, w, DONEINPROC);
             } else if (proc.Equals("sp_reset_connection", StringComparison.OrdinalIgnoreCase)) {
                 Reset(rollback: true);
-            } else if (Run("SELECT params, body FROM __procedures WHERE name = @n", new() { ["@n"] = TSqlRewriter.PlainName(proc) })[0].Rows is [var p]) {
-                var declared = ProcedureParameters((string)p[0], vars);
-                for (int i = 0; i < args.Count; i++) {
-                    var name = args[i].Name.Length > 0 ? args[i].Name : i < declared.Count ? declared[i] : null;
-                    if (name == null || !declared.Contains(name, StringComparer.OrdinalIgnoreCase))
-                        throw new TSqlException(8145, $"{args[i].Name} is not a parameter for procedure {proc}.");
-                    vars[name] = args[i].Value is DBNull ? null : args[i].Value;
-                    if (args[i].Output) outputs.Add((i, name));
-                }
-                try { RunStatements((string)p[1], vars, w, DONEINPROC); } catch (ReturnSignal) { }
-            } else throw new TSqlException(2812, $"Could not find stored procedure '{proc}'.");
-            w.ReturnStatus(0);
+            } else {
+                (vars, var bound, status) = CallProcedure(proc, args.Select(a => (a.Name, a.Value)).ToList(), w);
+                for (int i = 0; i < args.Count; i++) if (args[i].Output) outputs.Add((i, bound[i]));
+            }
+            w.ReturnStatus(Convert.ToInt32(status));
             foreach (var (ordinal, name) in outputs) w.ReturnValue(ordinal, name, vars[name] is DBNull ? null : vars[name]);
             w.Done(DONEPROC, r.AtEnd ? 0 : MORE, 0, 0);
         }
+    }
+
+    /// <summary>An EXEC argument written DEFAULT: the parameter keeps its default.</summary>
+    static readonly object DefaultArgument = new();
+
+    /// <summary>Runs a stored procedure with its arguments (by position, or by @name); gives its variables (its parameters
+    /// with their last values, for OUTPUT), the parameter each argument went to, and its RETURN value (0 without one).</summary>
+    (Dictionary<string, object> Vars, List<string> Bound, object Status) CallProcedure(string proc, List<(string Name, object Value)> args, TdsWriter w)
+    {
+        if (Run("SELECT params, body FROM __procedures WHERE name = @n", new() { ["@n"] = TSqlRewriter.PlainName(proc) })[0].Rows is not [var p])
+            throw new TSqlException(2812, $"Could not find stored procedure '{TSqlRewriter.PlainName(proc)}'.");
+        var vars = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
+        var declared = ProcedureParameters((string)p[0], vars);
+        var bound = new List<string>();
+        for (int i = 0; i < args.Count; i++) {
+            var name = args[i].Name.Length > 0 ? args[i].Name : i < declared.Count ? declared[i] : null;
+            if (name == null || !declared.Contains(name, StringComparer.OrdinalIgnoreCase))
+                throw new TSqlException(8145, $"{args[i].Name} is not a parameter for procedure {proc}.");
+            bound.Add(name);
+            if (args[i].Value != DefaultArgument) vars[name] = AsDeclared(args[i].Value is DBNull ? null : args[i].Value, vars.GetValueOrDefault(name + ":type") as string);
+        }
+        object status = 0L;
+        try { RunStatements((string)p[1], vars, w, DONEINPROC); } catch (ReturnSignal ret) { status = ret.Value ?? 0L; }
+        return (vars, bound, status);
+    }
+
+    /// <summary>
+    /// EXEC [@status =] procedure [[@parameter =] value [OUTPUT], ...] inside a batch: a value is a literal, a variable, an
+    /// expression, DEFAULT, or a bare name, which is text (EXEC rf_CreateVirtual_GL ##t passes '##t'); OUTPUT arguments
+    /// take the parameters' last values.
+    /// </summary>
+    void ExecProcedure(TSqlRewriter rw, string s, List<(int Pos, string Text)> tokens, Dictionary<string, object> vars, TdsWriter w)
+    {
+        int i = 1;
+        string statusVar = null;
+        if (tokens.Count > 3 && tokens[1].Text.StartsWith('@') && tokens[2].Text == "=") { statusVar = tokens[1].Text; i = 3; }
+        int n = i;
+        while (n + 2 < tokens.Count && tokens[n + 1].Text == ".") { n += 2; if (tokens[n].Text == ".") n++; }
+        var proc = TSqlRewriter.PlainName(s[tokens[i].Pos..(tokens[n].Pos + tokens[n].Text.Length)]);
+        var args = new List<(string Name, object Value)>();
+        var outputs = new List<(int Index, string Variable)>();
+        var rest = s[(tokens[n].Pos + tokens[n].Text.Length)..];
+        foreach (var a in TSqlRewriter.SplitCommas(rest).Where(a => a.Trim().Length > 0)) {
+            var m = Regex.Match(a, @"^\s*(?:(@[\w#$]+)\s*=\s*)?(.+?)(\s+OUT(?:PUT)?)?\s*$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+            var value = m.Groups[2].Value.Trim();
+            if (m.Groups[3].Success) outputs.Add((args.Count, value));
+            args.Add((m.Groups[1].Value, Is(value, "DEFAULT") ? DefaultArgument
+                : Regex.IsMatch(value, @"^(?:\[[^\]]+\]|[A-Za-z_#][\w#$@]*)$") && !Is(value, "NULL") ? TSqlRewriter.PlainName(value)
+                : Scalar(rw.ToSqlite("SELECT " + value), vars)));
+        }
+        var (procVars, bound, status) = CallProcedure(proc, args, w);
+        foreach (var (index, variable) in outputs)
+            if (vars.ContainsKey(variable)) vars[variable] = procVars.GetValueOrDefault(bound[index]);
+        if (statusVar != null) vars[statusVar] = status;
     }
 
     void TransactionManager(TdsReader r, TdsWriter w)
@@ -304,23 +353,34 @@ sealed class Session
 
     // ---------------------------------------------------------------- running T-SQL
 
-    /// <summary>Runs a batch; its DECLAREd variables join a copy of the parameters. SET FMTONLY ON|OFF is a
-    /// statement of its own even without ';' (SqlBulkCopy sends "... SET FMTONLY ON select * from t SET FMTONLY OFF exec ...").</summary>
+    /// <summary>Runs a batch; its DECLAREd variables join a copy of the parameters.</summary>
     void RunBatch(string sql, Dictionary<string, object> pars, TdsWriter w, byte done) =>
         RunStatements(sql, pars == null ? new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase) : new Dictionary<string, object>(pars, StringComparer.OrdinalIgnoreCase), w, done);
 
-    /// <summary>Runs T-SQL with the given variables, which keep the values its statements set (an RPC's output parameters).</summary>
+    /// <summary>Runs T-SQL with the given variables, which keep the values its statements set (an RPC's output parameters).
+    /// A first statement that starts with a name, not a keyword, calls the procedure of that name, as EXEC does.</summary>
     void RunStatements(string sql, Dictionary<string, object> vars, TdsWriter w, byte done)
     {
         var rw = new TSqlRewriter();
-        var masked = Regex.Replace(rw.Mask(sql), @"\bSET\s+FMTONLY\s+(?:ON|OFF)\b", ";$0;", RegexOptions.IgnoreCase);
-        foreach (var statement in TSqlRewriter.Split(masked)) RunStatement(rw, statement, vars, w, done);
+        rw.Types = new TypeRules(TableColumns, name => VariableType(vars, name), rw.LiteralText);
+        var statements = TSqlRewriter.Split(rw.Mask(sql));
+        for (int i = 0; i < statements.Count; i++) {
+            var first = TSqlRewriter.Tokens(statements[i]).FirstOrDefault().Text;
+            bool call = i == 0 && first != null && !TSqlRewriter.IsStatementStart(first) && !Is(first, "USE", "GO") && (first[0] == '[' || char.IsLetter(first[0]));
+            RunStatement(rw, call ? "EXEC " + statements[i] : statements[i], vars, w, done);
+        }
     }
 
-    static bool Is(string token, params string[] words) => words.Any(x => token.Equals(x, StringComparison.OrdinalIgnoreCase));
+    /// <summary>A table's columns and their declared types, for TypeRules.</summary>
+    List<(string Name, string Type)> TableColumns(string table) =>
+        Run("SELECT name, type FROM pragma_table_info(@t)", new() { ["@t"] = table })[0].Rows.Select(r => ((string)r[0], r[1] as string)).ToList();
 
-    static readonly string[] StatementStarts = ["SELECT", "INSERT", "UPDATE", "DELETE", "DROP", "CREATE", "ALTER", "BEGIN", "SET",
-        "EXEC", "EXECUTE", "PRINT", "RETURN", "TRUNCATE", "IF", "WHILE", "DECLARE", "COMMIT", "ROLLBACK", "WITH", "MERGE", "RAISERROR", "THROW"];
+    /// <summary>The type a variable was declared with (kept under "@name:type"), else the type of its value.</summary>
+    static SqlType VariableType(Dictionary<string, object> vars, string name) =>
+        vars.TryGetValue(name + ":type", out var declared) && declared is string d ? TypeRules.Declared(d, false)
+        : vars.TryGetValue(name, out var v) ? TypeRules.ValueType(v) : null;
+
+    static bool Is(string token, params string[] words) => words.Any(x => token.Equals(x, StringComparison.OrdinalIgnoreCase));
 
     /// <summary>One masked T-SQL statement: control flow and session statements here, the rest through the rewriter to SQLite.</summary>
     void RunStatement(TSqlRewriter rw, string s, Dictionary<string, object> pars, TdsWriter w, byte done)
@@ -344,7 +404,7 @@ sealed class Session
             var m = Regex.Match(s, @"^\s*SET\s+(@[\w#$]+)\s*=(.+)$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
             if (!m.Success) throw new TSqlException(50000, "Only SET @variable = expression is supported by the SQL Server stand-in: " + rw.Unmask(s).Trim());
             if (!pars.ContainsKey(m.Groups[1].Value)) throw new TSqlException(137, $"Must declare the scalar variable \"{m.Groups[1].Value}\".");
-            pars[m.Groups[1].Value] = Scalar(rw.ToSqlite("SELECT " + m.Groups[2].Value), pars);
+            pars[m.Groups[1].Value] = AsDeclared(Scalar(rw.ToSqlite("SELECT " + m.Groups[2].Value), pars), pars.GetValueOrDefault(m.Groups[1].Value + ":type") as string);
         }
         else if (Is(first, "SELECT") && second.StartsWith('@') && tokens.Count > 2 && tokens[2].Text == "=") { SelectAssign(rw, s, pars, w, done); return; }
         else if (Is(first, "INSERT") && Is(second, "BULK")) InsertBulk(s);
@@ -353,8 +413,10 @@ sealed class Session
         else if (Is(first, "CREATE") && Is(second, "FUNCTION")) CreateFunction(rw, s);
         else if (Is(first, "RETURN")) throw new ReturnSignal(tokens.Count > 1 ? Scalar(rw.ToSqlite("SELECT " + s[(tokens[0].Pos + 6)..]), pars) : null);
         else if (Is(first, "SET", "USE", "PRINT", "GO")) { } // session options and messages: nothing to do
-        else if (Is(first, "EXEC", "EXECUTE") && second == "(" && tokens.Count > 2 && rw.LiteralText(tokens[2].Text) is { } inner) {
-            RunBatch(inner, pars, w, done);
+        else if (Is(first, "EXEC", "EXECUTE") && second == "(") {
+            // EXEC (expression): the text it gives runs as a batch
+            int close = TSqlRewriter.CloseParen(s, tokens[1].Pos);
+            RunBatch(Scalar(rw.ToSqlite("SELECT " + s[tokens[1].Pos..close]), pars) as string ?? "", pars, w, done);
             return;
         }
         else if (Is(first, "EXEC", "EXECUTE") && Regex.Match(s, @"^\s*EXEC(?:UTE)?\s+(?:[\w\[\]]*\s*\.\s*[\w\[\]]*\s*\.\s*)?sp_tablecollations(?:_\d+)?\s+N?(\u0001\d+\u0001)\s*$", RegexOptions.IgnoreCase) is { Success: true } tc) {
@@ -364,8 +426,7 @@ sealed class Session
                 + $"CASE WHEN {CharType} THEN 'SQL_Latin1_General_CP1_CI_AS' END AS collation_name FROM pragma_table_xinfo('{table}') WHERE hidden <> 1 ORDER BY cid"), pars, w, done);
             return;
         }
-        else if (Is(first, "EXEC", "EXECUTE"))
-            throw new TSqlException(2812, $"Could not find stored procedure '{TSqlRewriter.PlainName(second)}'.");
+        else if (Is(first, "EXEC", "EXECUTE")) ExecProcedure(rw, s, tokens, pars, w);
         else { Execute(rw, s, pars, w, done); return; }
         w.Done(done, MORE, 0, 0);
     }
@@ -427,19 +488,47 @@ sealed class Session
         if (!TSqlRewriter.Functions.TryGetValue(name, out var f))
             throw new TSqlException(4121, $"Cannot find either column \"dbo\" or the user-defined function or aggregate \"dbo.{name}\", or the name is ambiguous.");
         var declared = TSqlRewriter.SplitCommas(f.Params).Where(d => d.Trim().Length > 0)
-            .Select(d => Regex.Match(d, @"^\s*(@[\w#$]+)\s+(?:AS\s+)?(\S+)", RegexOptions.IgnoreCase)).ToList();
+            .Select(d => Regex.Match(d, @"^\s*(@[\w#$]+)\s+(?:AS\s+)?(.+?)\s*(?:=.*)?$", RegexOptions.IgnoreCase | RegexOptions.Singleline)).ToList();
         if (declared.Count != a.Length - 1)
             throw new TSqlException(313, $"An insufficient number of arguments were supplied for the procedure or function dbo.{name}.");
         var vars = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
-        for (int i = 0; i < declared.Count; i++)
+        for (int i = 0; i < declared.Count; i++) {
+            vars[declared[i].Groups[1].Value + ":type"] = declared[i].Groups[2].Value;
             vars[declared[i].Groups[1].Value] = AsDeclared(a[i + 1], declared[i].Groups[2].Value);
+        }
         try { RunStatements(f.Body, vars, new TdsWriter(), DONEINPROC); }
         catch (ReturnSignal ret) { return AsDeclared(ret.Value, f.Returns); }
         throw new TSqlException(455, $"The last statement included within a function must be a return statement (dbo.{name}).");
     }
 
-    static object AsDeclared(object v, string type) => v is not (null or DBNull or string or byte[]) && Regex.IsMatch(type, "char|text", RegexOptions.IgnoreCase)
-        ? Convert.ToString(v, System.Globalization.CultureInfo.InvariantCulture) : v;
+    /// <summary>A value given to a variable, parameter or function result, in its declared type: a number given to a character
+    /// type becomes text; a number or numeric text given to an integer type is cut to an integer (bit: 0 or 1), to float
+    /// or decimal a real.</summary>
+    static object AsDeclared(object v, string type)
+    {
+        if (v is null or DBNull || TypeRules.Declared(type, false) is not { } t) return v;
+        var inv = System.Globalization.CultureInfo.InvariantCulture;
+        double? number = v switch {
+            long l => l, double d => d,
+            string s when double.TryParse(s.Trim(), System.Globalization.NumberStyles.Float, inv, out var d) => d,
+            _ => null,
+        };
+        return t.Name switch {
+            "char" or "varchar" or "nchar" or "nvarchar" => v is string or byte[] ? v : Convert.ToString(v, inv),
+            "bit" when number != null => number != 0 ? 1L : 0L,
+            "tinyint" or "smallint" or "int" or "bigint" when number != null => v is long ? v : (long)Math.Truncate(number.Value),
+            "float" or "real" or "decimal" or "money" or "smallmoney" when number != null => number.Value,
+            _ => v,
+        };
+    }
+
+    /// <summary>The parameters an sp_executesql call declares ("@p int, @q varchar(10) OUTPUT"): their types, kept in vars.</summary>
+    static void DeclareTypes(string declarations, Dictionary<string, object> vars)
+    {
+        foreach (var d in TSqlRewriter.SplitCommas(declarations ?? ""))
+            if (Regex.Match(d, @"^\s*(@[\w#$]+)\s+(?:AS\s+)?(.+?)(?:\s+(?:OUT|OUTPUT|READONLY))?\s*$", RegexOptions.IgnoreCase | RegexOptions.Singleline) is { Success: true } m)
+                vars[m.Groups[1].Value + ":type"] = m.Groups[2].Value;
+    }
 
     /// <summary>A procedure's parameter names, in order; each goes into vars with its default value (or NULL).</summary>
     List<string> ProcedureParameters(string parameters, Dictionary<string, object> vars)
@@ -447,10 +536,11 @@ sealed class Session
         var rw = new TSqlRewriter();
         var names = new List<string>();
         foreach (var d in TSqlRewriter.SplitCommas(rw.Mask(parameters)).Where(d => d.Trim().Length > 0)) {
-            var m = Regex.Match(d, @"^\s*(@[\w#$]+)\s+(?:AS\s+)?[^=]*?(?:=(.+?))?(?:\s+(?:OUT|OUTPUT|READONLY))*\s*$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+            var m = Regex.Match(d, @"^\s*(@[\w#$]+)\s+(?:AS\s+)?([^=]*?)\s*(?:=(.+?))?(?:\s+(?:OUT|OUTPUT|READONLY))*\s*$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
             if (!m.Success) throw new TSqlException(50000, "A procedure parameter the SQL Server stand-in cannot read: " + rw.Unmask(d).Trim());
             names.Add(m.Groups[1].Value);
-            vars[m.Groups[1].Value] = m.Groups[2].Success ? Scalar(rw.ToSqlite("SELECT " + m.Groups[2].Value), vars) : null;
+            vars[m.Groups[1].Value + ":type"] = m.Groups[2].Value;
+            vars[m.Groups[1].Value] = m.Groups[3].Success ? AsDeclared(Scalar(rw.ToSqlite("SELECT " + m.Groups[3].Value), vars), m.Groups[2].Value) : null;
         }
         return names;
     }
@@ -459,9 +549,10 @@ sealed class Session
     void Declare(TSqlRewriter rw, string s, Dictionary<string, object> vars)
     {
         foreach (var d in TSqlRewriter.SplitCommas(Regex.Replace(s, @"^\s*DECLARE\b", "", RegexOptions.IgnoreCase))) {
-            var m = Regex.Match(d, @"^\s*(@[\w#$]+)\s+(?:AS\s+)?(?!TABLE\b|CURSOR\b)[\[\w][^=]*?(?:=(.+))?$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+            var m = Regex.Match(d, @"^\s*(@[\w#$]+)\s+(?:AS\s+)?((?!TABLE\b|CURSOR\b)[\[\w][^=]*?)\s*(?:=(.+))?$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
             if (!m.Success) throw new TSqlException(50000, "Only scalar variables are supported by the SQL Server stand-in: " + rw.Unmask(s).Trim());
-            vars[m.Groups[1].Value] = m.Groups[2].Success ? Scalar(rw.ToSqlite("SELECT " + m.Groups[2].Value), vars) : null;
+            vars[m.Groups[1].Value + ":type"] = m.Groups[2].Value;
+            vars[m.Groups[1].Value] = m.Groups[3].Success ? AsDeclared(Scalar(rw.ToSqlite("SELECT " + m.Groups[3].Value), vars), m.Groups[2].Value) : null;
         }
     }
 
@@ -474,7 +565,8 @@ sealed class Session
         foreach (var m in items)
             if (!vars.ContainsKey(m.Groups[1].Value)) throw new TSqlException(137, $"Must declare the scalar variable \"{m.Groups[1].Value}\".");
         var rows = Run(rw.ToSqlite(s[..start] + string.Join(",", items.Select(m => m.Groups[2].Value)) + " " + s[end..]), vars).First(r => r.Columns != null).Rows;
-        if (rows.Count > 0) for (int i = 0; i < items.Count; i++) vars[items[i].Groups[1].Value] = rows[^1][i];
+        if (rows.Count > 0)
+            for (int i = 0; i < items.Count; i++) vars[items[i].Groups[1].Value] = AsDeclared(rows[^1][i], vars.GetValueOrDefault(items[i].Groups[1].Value + ":type") as string);
         _rowcount = rows.Count;
         w.Done(done, MORE | (_nocount ? 0 : COUNT), 0xC1, rows.Count);
     }
@@ -488,7 +580,7 @@ sealed class Session
             var t = tokens[i].Text;
             if (t == "(") depth++;
             else if (t == ")") depth--;
-            else if (depth == 0 && Is(t, StatementStarts)) break;
+            else if (depth == 0 && TSqlRewriter.IsStatementStart(t)) break;
         }
         if (i >= tokens.Count) throw new TSqlException(102, $"Incorrect syntax near '{tokens[0].Text}': no statement follows the condition.");
         bool loop = Is(tokens[0].Text, "WHILE");
@@ -507,41 +599,25 @@ sealed class Session
     }
 
     /// <summary>
-    /// Index of the token just past the statement that starts at token start: a BEGIN ... END block, an IF with its
-    /// branches, a WHILE with its body, or one statement, which ends at ELSE; a SET, DECLARE, RETURN or PRINT (which hold no statement)
-    /// also ends where the next statement starts without a ';' (SET @r = (SELECT 1) SELECT @r).
+    /// Index of the token just past the statement that starts at token start: an IF with its branches, a WHILE with its
+    /// body, or what TSqlRewriter.NextStatement takes (a BEGIN ... END block, or one statement, which ends at ELSE or where
+    /// the next statement starts).
     /// </summary>
     static int StatementEnd(List<(int Pos, string Text)> rt, int start)
     {
         var first = rt[start].Text;
-        if (Is(first, "BEGIN") && TSqlRewriter.IsBlockStart(rt, start)) {
-            for (int j = start, block = 0; j < rt.Count; j++)
-                if (TSqlRewriter.IsBlockStart(rt, j)) block++;
-                else if (Is(rt[j].Text, "END") && --block == 0) return j + 1;
-            return rt.Count;
-        }
         if (Is(first, "IF", "WHILE")) {
             int j = start + 1;
             for (int depth = 0; j < rt.Count; j++) {
                 if (rt[j].Text == "(") depth++;
                 else if (rt[j].Text == ")") depth--;
-                else if (depth == 0 && Is(rt[j].Text, StatementStarts)) break;
+                else if (depth == 0 && TSqlRewriter.IsStatementStart(rt[j].Text)) break;
             }
             if (j >= rt.Count) return rt.Count;
             int end = StatementEnd(rt, j);
             return Is(first, "IF") && end < rt.Count && Is(rt[end].Text, "ELSE") ? StatementEnd(rt, end + 1) : end;
         }
-        bool simple = Is(first, "SET", "DECLARE", "RETURN", "PRINT");
-        for (int j = start + 1, depth = 0, block = 0; j < rt.Count; j++) {
-            var t = rt[j].Text;
-            if (t == "(") depth++;
-            else if (t == ")") depth--;
-            else if (depth > 0) continue;
-            else if (TSqlRewriter.IsBlockStart(rt, j)) block++;
-            else if (Is(t, "END") && block-- == 0) return j;
-            else if (block == 0 && (Is(t, "ELSE") || (simple && Is(t, StatementStarts)))) return j;
-        }
-        return rt.Count;
+        return TSqlRewriter.NextStatement(rt, start);
     }
 
     /// <summary>Runs the SQLite translation of a statement, writing its result sets and DONE tokens.</summary>
@@ -555,8 +631,7 @@ sealed class Session
         int curCmd = first switch { "SELECT" => 0xC1, "INSERT" => 0xC3, "DELETE" => 0xC4, "UPDATE" => 0xC5, "TRUNCATE" => 0xC4, _ => 0 };
         if (_fmtonly && curCmd != 0xC1) { w.Done(done, MORE, 0, 0); return; } // SET FMTONLY ON: only result shapes, nothing done
         try {
-            var castTypes = TSqlRewriter.CastTypes(statement)?.Select(t => t?.StartsWith("column\n") == true ? ColumnType(statement, t.Split('\n')[1], t.Split('\n')[2]) : t).ToList();
-            foreach (var (columns, rows, changes, dml) in Run(sql, pars, castTypes)) {
+            foreach (var (columns, rows, changes, dml) in Run(sql, pars, count => rw.Types?.SelectTypes(statement, count))) {
                 if (columns != null) {
                     if (_fmtonly) rows.Clear();
                     w.ColMetadata(columns);
@@ -576,22 +651,6 @@ sealed class Session
             _globalTemps.Add(m.Groups[1].Value);
     }
 
-    /// <summary>The type of COALESCE/ISNULL(alias.column, number) from the declared type of the numeric column of the table that
-    /// alias names (or that is named so) in a statement's FROM and JOINs: COALESCE(B.[Cost], 0) is float in SQL Server when
-    /// B's row is missing, as when it is not. Null when not found.</summary>
-    string ColumnType(string statement, string alias, string column)
-    {
-        foreach (Match m in Regex.Matches(statement, @"\b(?:FROM|JOIN)\s+((?:(?:\[[^\]]+\]|\w+)\s*\.\s*)*(?:\[[^\]]+\]|\w+))(?:\s+(?:AS\s+)?(?!(?:ON|WHERE|LEFT|RIGHT|INNER|OUTER|FULL|CROSS|JOIN|GROUP|ORDER)\b)(\[[^\]]+\]|\w+))?", RegexOptions.IgnoreCase)) {
-            var table = TSqlRewriter.PlainName(m.Groups[1].Value);
-            if (!TSqlRewriter.PlainName(m.Groups[2].Success ? m.Groups[2].Value : table).Equals(TSqlRewriter.PlainName(alias), StringComparison.OrdinalIgnoreCase)) continue;
-            var type = Scalar("SELECT type FROM pragma_table_info(@t) WHERE name = @c COLLATE NOCASE", new() { ["@t"] = table, ["@c"] = TSqlRewriter.PlainName(column) }) as string;
-            // an int literal outranks tinyint, smallint and bit: the result is int then
-            return type == null || Regex.IsMatch(type, "char|text", RegexOptions.IgnoreCase) ? null
-                : Regex.IsMatch(type, @"^\[?(?:tinyint|smallint|bit)\b", RegexOptions.IgnoreCase) ? "int" : type;
-        }
-        return null;
-    }
-
     object Scalar(string sql, Dictionary<string, object> pars)
     {
         var result = Run(sql, pars).FirstOrDefault(r => r.Columns != null);
@@ -601,8 +660,8 @@ sealed class Session
     void Exec(string sql) => Run(sql, null).ToList();
 
     /// <summary>Prepares and steps each SQLite statement in sql; yields each one's columns and rows, or its changes.
-    /// castTypes: for the first result, the type each column was CAST to (SQLite declares none for an expression).</summary>
-    List<(List<Column> Columns, List<object[]> Rows, long Changes, bool Dml)> Run(string sql, Dictionary<string, object> pars, List<string> castTypes = null)
+    /// typesOf: for the first result, the type SQL Server gives each of its columns (SQLite declares none for an expression).</summary>
+    List<(List<Column> Columns, List<object[]> Rows, long Changes, bool Dml)> Run(string sql, Dictionary<string, object> pars, Func<int, List<SqlType>> typesOf = null)
     {
         var results = new List<(List<Column>, List<object[]>, long, bool)>();
         for (var rest = sql; !string.IsNullOrWhiteSpace(rest);) {
@@ -618,18 +677,19 @@ sealed class Session
                 if (rc != raw.SQLITE_DONE) throw SqliteError(rc);
                 if (count > 0) {
                     var columns = new List<Column>();
+                    var types = typesOf?.Invoke(count);
                     for (int i = 0; i < count; i++) {
                         var decl = raw.sqlite3_column_decltype(stmt, i).utf8_to_string();
                         var values = rows.Select(r => r[i]);
-                        var cast = decl == null && castTypes?.Count == count ? SqlType.Parse(castTypes[i]) : null;
-                        var type = SqlType.Parse(decl)?.Fit(values) ?? (cast != null && cast.Holds(values) ? cast.Fit(values) : SqlType.Infer(values));
+                        var typed = decl == null ? types?[i] : null;
+                        var type = SqlType.Parse(decl)?.Fit(values) ?? (typed != null && typed.Holds(values) ? typed.Fit(values) : SqlType.Infer(values));
                         var name = raw.sqlite3_column_name(stmt, i).utf8_to_string() ?? "";
                         // an expression without an alias has no name in SQL Server
                         if (decl == null && !Regex.IsMatch(name, @"^[A-Za-z_#@$][\w#@$]*$")) name = "";
                         columns.Add(new Column(name, type, _fmtonly ? Flags(stmt, i) : Column.DefaultFlags));
                     }
                     results.Add((columns, rows, rows.Count, false));
-                    castTypes = null;
+                    typesOf = null;
                 } else {
                     bool dml = raw.sqlite3_stmt_readonly(stmt) == 0 && Regex.IsMatch(raw.sqlite3_sql(stmt).utf8_to_string() ?? "", @"^\s*(INSERT|UPDATE|DELETE|REPLACE)\b", RegexOptions.IgnoreCase);
                     results.Add((null, null, dml ? raw.sqlite3_changes(_h) : 0, dml));

@@ -16,9 +16,15 @@ sealed partial class SqlType
     public int Length;
     public byte Precision, Scale;
 
-    SqlType(string name, int length = 0, byte precision = 0, byte scale = 0) { Name = name; Length = length; Precision = precision; Scale = scale; }
+    public SqlType(string name, int length = 0, byte precision = 0, byte scale = 0) { Name = name; Length = length; Precision = precision; Scale = scale; }
 
     static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
+
+    /// <summary>The type as a SQLite column declares it, for Parse to read back: varchar(30), varchar(-1) for max, decimal(18,2), float(24) for real.</summary>
+    public string Declaration => Name switch {
+        "char" or "varchar" or "nchar" or "nvarchar" or "binary" or "varbinary" => $"{Name}({Length})",
+        "decimal" => $"decimal({Precision},{Scale})", "real" => "float(24)", "datetime2" => $"datetime2({Scale})", _ => Name,
+    };
 
     [GeneratedRegex(@"^\s*(\w+)\s*(?:\(\s*(-?\d+|max)\s*(?:,\s*(\d+)\s*)?\))?", RegexOptions.IgnoreCase)]
     private static partial Regex DeclRegex();
@@ -90,9 +96,10 @@ sealed partial class SqlType
         "binary" or "varbinary" => v is byte[],
         "datetime" or "smalldatetime" or "date" or "datetime2" => v is string s && DateText.TryParse(s, out _),
         "uniqueidentifier" => v is string g && Guid.TryParse(g, out _),
-        "int" => v is long l && l is >= int.MinValue and <= int.MaxValue,
-        "smallint" => v is long l && l is >= short.MinValue and <= short.MaxValue,
-        "tinyint" => v is long l && l is >= 0 and <= 255,
+        // a real in an integer type is cut as SQL Server's integer results are (AVG, ROUND)
+        "int" => v is long or double && Double(v) is >= int.MinValue and < int.MaxValue + 1.0,
+        "smallint" => v is long or double && Double(v) is >= short.MinValue and < short.MaxValue + 1.0,
+        "tinyint" => v is long or double && Double(v) is >= 0 and < 256,
         "bigint" or "bit" or "timestamp" => v is long,
         _ => v is long or double, // float, real, decimal, money
     });

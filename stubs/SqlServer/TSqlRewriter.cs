@@ -12,6 +12,9 @@ sealed class TSqlRewriter
 {
     public readonly List<string> Literals = [];
 
+    /// <summary>The types of the statement's expressions (null: none known), for the rules that need them.</summary>
+    public TypeRules Types;
+
     /// <summary>The user functions made by CREATE FUNCTION, by name: their parameter list, return type and body.</summary>
     public static readonly System.Collections.Concurrent.ConcurrentDictionary<string, (string Params, string Returns, string Body)> Functions =
         new(StringComparer.OrdinalIgnoreCase);
@@ -78,13 +81,23 @@ sealed class TSqlRewriter
 
     static bool IsWord(string t, string word) => t.Equals(word, StringComparison.OrdinalIgnoreCase);
 
-    /// <summary>Splits masked T-SQL on ';' outside parentheses and BEGIN ... END / CASE ... END blocks.</summary>
+    /// <summary>Splits masked T-SQL into statements: on ';' outside parentheses and BEGIN ... END / CASE ... END blocks, and
+    /// where a statement's first keyword follows another statement (T-SQL needs no ';' between them).</summary>
     public static List<string> Split(string s)
     {
         var result = new List<string>();
         if (R(@"^\s*CREATE\s+(?:OR\s+ALTER\s+)?(?:TRIGGER|PROC|PROCEDURE|FUNCTION|VIEW)\b").IsMatch(s)) return [s]; // alone in their batch
         var tokens = Tokens(s);
         int depth = 0, block = 0, start = 0;
+        void Add(string piece)
+        {
+            var t = Tokens(piece);
+            for (int i = 0; i < t.Count;) {
+                int next = NextStatement(t, i);
+                result.Add(piece[t[i].Pos..(next < t.Count ? t[next].Pos : piece.Length)]);
+                i = next;
+            }
+        }
         for (int i = 0; i < tokens.Count; i++) {
             var t = tokens[i].Text;
             if (t == "(") depth++;
@@ -92,13 +105,64 @@ sealed class TSqlRewriter
             else if (IsBlockStart(tokens, i)) block++;
             else if (IsWord(t, "END")) block--;
             else if (t == ";" && depth == 0 && block <= 0) {
-                result.Add(s[start..tokens[i].Pos]);
+                Add(s[start..tokens[i].Pos]);
                 start = tokens[i].Pos + 1;
                 block = 0;
             }
         }
-        result.Add(s[start..]);
+        Add(s[start..]);
         return result.Where(x => x.Trim().Length > 0).ToList();
+    }
+
+    static readonly string[] StatementStarts = ["SELECT", "INSERT", "UPDATE", "DELETE", "DROP", "CREATE", "ALTER", "BEGIN", "SET",
+        "EXEC", "EXECUTE", "PRINT", "RETURN", "TRUNCATE", "IF", "WHILE", "DECLARE", "COMMIT", "ROLLBACK", "WITH", "MERGE", "RAISERROR", "THROW"];
+
+    public static bool IsStatementStart(string token) => StatementStarts.Any(w => IsWord(token, w));
+
+    /// <summary>
+    /// Index of the token just past the statement that starts at token start: where the next statement's first keyword
+    /// stands, an ELSE, or the END of the block around it. A BEGIN ... END block ends after its END; an IF or WHILE
+    /// takes the rest. A keyword that goes on the statement is no new one: the SELECT of INSERT ... SELECT or after UNION,
+    /// the SET of an UPDATE, a table hint WITH (...), the statement after a WITH's common table expressions.
+    /// </summary>
+    public static int NextStatement(List<(int Pos, string Text)> t, int start)
+    {
+        string kind = t[start].Text.ToUpperInvariant();
+        if (kind == "BEGIN" && IsBlockStart(t, start)) {
+            for (int j = start, block = 0; j < t.Count; j++)
+                if (IsBlockStart(t, j)) block++;
+                else if (IsWord(t[j].Text, "END") && --block == 0) return j + 1;
+            return t.Count;
+        }
+        if (kind is "IF" or "WHILE") return t.Count;
+        bool body = false; // INSERT: its VALUES, SELECT or EXEC seen; UPDATE: its SET seen
+        for (int j = start + 1, depth = 0, block = 0; j < t.Count; j++) {
+            var w = t[j].Text;
+            if (w == "(") depth++;
+            else if (w == ")") depth--;
+            else if (depth > 0) continue;
+            else if (IsBlockStart(t, j)) block++;
+            else if (IsWord(w, "END")) { if (block-- == 0) return j; }
+            else if (block > 0) continue;
+            else if (IsWord(w, "ELSE")) return j;
+            else if (kind == "INSERT" && (IsWord(w, "VALUES") || IsWord(w, "DEFAULT"))) body = true;
+            else if (IsStatementStart(w) && !GoesOn(t, j, ref kind, ref body)) return j;
+        }
+        return t.Count;
+    }
+
+    /// <summary>Whether the statement keyword at j goes on the statement of the given kind.</summary>
+    static bool GoesOn(List<(int Pos, string Text)> t, int j, ref string kind, ref bool body)
+    {
+        string w = t[j].Text.ToUpperInvariant(), prev = t[j - 1].Text.ToUpperInvariant();
+        if (kind == "MERGE" || prev is "UNION" or "ALL" or "EXCEPT" or "INTERSECT" or "FOR") return true;
+        if (w == "WITH") return !(j + 2 < t.Count && IsName(t[j + 1].Text) && (IsWord(t[j + 2].Text, "AS") || t[j + 2].Text == "("));
+        if (kind == "WITH" && w is "SELECT" or "INSERT" or "UPDATE" or "DELETE" or "MERGE") { kind = w; body = false; return true; }
+        if (kind == "INSERT" && !body && w is "SELECT" or "EXEC" or "EXECUTE") return body = true;
+        if (kind == "UPDATE" && !body && w == "SET") return body = true;
+        if (kind == "ALTER" && (w is "ALTER" or "DROP" or "SET" || prev == "ON")) return true;
+        if (kind == "CREATE" && prev == "ON") return true;
+        return kind == "DROP" && w == "IF";
     }
 
     /// <summary>CASE, or a BEGIN that opens a block (not BEGIN TRAN / BEGIN TRANSACTION / BEGIN DISTRIBUTED).</summary>
@@ -166,34 +230,12 @@ sealed class TSqlRewriter
         return (m.Length, s.Length);
     }
 
-    static readonly Regex CastItem = R(@"^\s*(?:(?:\[[^\]]+\]|\w+)\s*=\s*)?(?:TRY_)?(CAST|CONVERT)\s*\(");
-    static readonly Regex AliasOnly = R(@"^\s*(?:(?:AS\s+)?(?:\[[^\]]+\]|\w+|\u0001\d+\u0001))?\s*$");
-    static readonly Regex CastAs = R(@"\bAS\s+([^()]+(?:\([^()]*\))?)\s*$");
-
-    static readonly Regex CoalesceItem = R(@"^\s*(?:(?:\[[^\]]+\]|\w+)\s*=\s*)?(?:COALESCE|ISNULL)\s*\(\s*(\[[^\]]+\]|\w+)\s*\.\s*(\[[^\]]+\]|\w+)\s*,\s*-?\d+(?:\.\d*)?\s*\)\s*(?:(?:AS\s+)?(?:\[[^\]]+\]|\w+|\u0001\d+\u0001))?\s*$");
-
-    /// <summary>For each item of a SELECT's list, the type it is CAST or CONVERTed to, else null (SQLite declares no type for it);
-    /// for COALESCE/ISNULL(alias.column, number), "column\nalias\ncolumn": the column's type, which the caller looks up.</summary>
-    public static List<string> CastTypes(string s)
-    {
-        if (SelectList(s) is not { } list) return null;
-        var (start, end) = list;
-        return SplitCommas(s[start..end]).Select(item => {
-            if (CoalesceItem.Match(item) is { Success: true } k) return "column\n" + k.Groups[1].Value + "\n" + k.Groups[2].Value;
-            var c = CastItem.Match(item);
-            if (!c.Success) return null;
-            int close = CloseParen(item, c.Index + c.Length - 1);
-            if (!AliasOnly.IsMatch(item[close..])) return null;
-            var inner = item[(c.Index + c.Length)..(close - 1)];
-            return IsWord(c.Groups[1].Value, "CONVERT") ? SplitCommas(inner)[0] : CastAs.Match(inner) is { Success: true } a ? a.Groups[1].Value : null;
-        }).ToList();
-    }
-
     // ---------------------------------------------------------------- the rules
 
     /// <summary>Rewrites one masked T-SQL statement into SQLite SQL (unmasked, ready to prepare).</summary>
     public string ToSqlite(string statement)
     {
+        _into = Types?.SelectIntoColumns(statement);
         var s = statement;
         foreach (var (_, apply) in Rules) s = apply(this, s);
         s = TranslateStatement(s);
@@ -210,6 +252,10 @@ sealed class TSqlRewriter
 
     /// <summary>The rewrites, in the order they run. Each takes and returns masked text.</summary>
     public static readonly List<(string Name, Func<TSqlRewriter, string, string> Apply)> Rules = [
+        ("number glued to a keyword (= 0Group By, 0And)", (_, s) => Unglue(s)),
+        ("select item alias = expression → expression AS alias", (_, s) => RewriteAliasItems(s)),
+        ("character operand compared with a number converts to the number", (rw, s) => rw.Types?.ConvertComparisons(s) ?? s),
+        ("HASHBYTES(algorithm, x) is told whether x is Unicode", (rw, s) => rw.Types?.MarkHashBytes(s) ?? s),
         ("N'...' literals lose the N", Replace(@"\bN(?=\u0001)", "")),
         ("dbo.F( user function calls → tsql_udf('F', ...)", (rw, s) => UdfCall.Replace(s, m => Functions.ContainsKey(PlainName(m.Groups[1].Value))
             ? "tsql_udf(" + rw.AddLiteral(PlainName(m.Groups[1].Value)) + (m.Groups[2].Success ? ")" : ", ") : m.Value)),
@@ -246,16 +292,15 @@ sealed class TSqlRewriter
         ("INSERT without INTO", Replace(@"^\s*INSERT\s+(?!INTO\b)(?=[\[\w#])", "INSERT INTO ")),
         ("DELETE without FROM", Replace(@"^\s*DELETE\s+(?!FROM\b)(?=[\[\w#])", "DELETE FROM ")),
         ("TRUNCATE TABLE", Replace(@"^\s*TRUNCATE\s+TABLE\s+", "DELETE FROM ")),
-        ("number glued to AND/OR (0And)", Replace(@"(?<![\w.])(\d+)(?=(?:AND|OR)\b)", "$1 ")),
         ("INSERT ... (SELECT ...) loses the parentheses", (_, s) => RewriteInsertSelect(s)),
         ("UPDATE X SET ... FROM ... JOIN ...", (_, s) => RewriteUpdateFrom(s)),
         ("+ between strings → ||", (_, s) => RewriteConcat(s)),
-        ("SELECT ... INTO t FROM", (_, s) => RewriteSelectInto(s)),
+        ("SELECT ... INTO t FROM", (rw, s) => rw.RewriteSelectInto(s)),
     ];
 
     static readonly Regex UdfCall = R(@"(?:\[dbo\]|\bdbo)\s*\.\s*(\[\w+\]|\w+)\s*\((\s*\))?");
 
-    static readonly Regex CatalogRegex = R(@"\bsys\s*\.\s*(objects|tables|columns|views|triggers)\b|\bINFORMATION_SCHEMA\s*\.\s*(TABLES|COLUMNS)\b|\bsysobjects\b");
+    static readonly Regex CatalogRegex = R(@"\bsys\s*\.\s*(objects|tables|columns|views|triggers|types)\b|\bINFORMATION_SCHEMA\s*\.\s*(TABLES|COLUMNS)\b|\bsysobjects\b");
 
     static readonly Regex DateType = R(@"^\s*\[?(datetime2?|smalldatetime|date|datetimeoffset)\]?\s*(\(\s*\d+\s*\))?\s*$");
 
@@ -462,8 +507,44 @@ sealed class TSqlRewriter
         return false;
     }
 
-    /// <summary>SELECT cols INTO t FROM ... → CREATE TABLE t AS SELECT cols FROM ... (#t in TEMP, ##t in tempdb).</summary>
-    static string RewriteSelectInto(string s)
+    /// <summary>A number written against the next word (= 0Group By) is two tokens in T-SQL (0x... is a binary literal).</summary>
+    static string Unglue(string s)
+    {
+        var tokens = Tokens(s);
+        var sb = new StringBuilder(s);
+        for (int i = tokens.Count - 2; i >= 0; i--) {
+            var (pos, t) = tokens[i];
+            var next = tokens[i + 1].Text;
+            if (char.IsDigit(t[0]) && tokens[i + 1].Pos == pos + t.Length && char.IsLetter(next[0]) && !(t == "0" && next[0] is 'x' or 'X'))
+                sb.Insert(pos + t.Length, ' ');
+        }
+        return sb.ToString();
+    }
+
+    /// <summary>SELECT alias = expression, ... → SELECT expression AS alias, ... (T-SQL's other way to name a column; SELECT @v = x assigns).</summary>
+    static string RewriteAliasItems(string s)
+    {
+        if (!s.Contains('=')) return s;
+        var t = Tokens(s);
+        var edits = new List<(int Pos, int Remove, string Insert)>();
+        for (int i = 0; i < t.Count; i++) {
+            if (!IsWord(t[i].Text, "SELECT")) continue;
+            foreach (var (start, end) in TypeRules.SelectItems(t, i).Items)
+                if (end - start >= 3 && t[start + 1].Text == "=" && (t[start].Text[0] is '[' or '_' || char.IsLetter(t[start].Text[0]))) {
+                    edits.Add((t[start].Pos, t[start + 2].Pos - t[start].Pos, ""));
+                    edits.Add((t[end - 1].Pos + t[end - 1].Text.Length, 0, " AS " + t[start].Text));
+                }
+        }
+        var sb = new StringBuilder(s);
+        foreach (var (pos, remove, insert) in edits.OrderByDescending(e => e.Pos)) sb.Remove(pos, remove).Insert(pos, insert);
+        return sb.ToString();
+    }
+
+    List<(string Name, SqlType Type)> _into;
+
+    /// <summary>SELECT cols INTO t FROM ... → CREATE TABLE t (each column typed as SQL Server types it); INSERT INTO t SELECT
+    /// cols FROM ..., or CREATE TABLE t AS SELECT cols FROM ... where a column's name is not known (#t in TEMP, ##t in tempdb).</summary>
+    string RewriteSelectInto(string s)
     {
         if (!R(@"^\s*SELECT\b").IsMatch(s)) return s;
         var tokens = Tokens(s);
@@ -475,7 +556,10 @@ sealed class TSqlRewriter
             else if (depth == 0 && IsWord(t, "INTO")) {
                 var name = tokens[i + 1].Text;
                 var rest = s[..tokens[i].Pos] + s[(tokens[i + 1].Pos + name.Length)..];
-                return CreateTablePrefix(name) + " AS " + rest.Trim();
+                if (_into == null || _into.Any(c => c.Name == null) || _into.DistinctBy(c => c.Name.ToUpperInvariant()).Count() < _into.Count)
+                    return CreateTablePrefix(name) + " AS " + rest.Trim();
+                var columns = _into.Select(c => "[" + c.Name.Replace("]", "]]") + "]" + (c.Type == null ? "" : " " + c.Type.Declaration));
+                return "CREATE TABLE " + name + " (" + string.Join(", ", columns) + ");\nINSERT INTO " + (name.StartsWith("[##") ? "tempdb." : "") + name + " " + rest.Trim();
             }
             else if (depth == 0 && IsWord(t, "FROM")) break;
         }
@@ -589,7 +673,8 @@ sealed class TSqlRewriter
             }
         }
         return CreateTablePrefix(m.Groups[1].Value) + " (\n  " + string.Join(",\n  ", defs) + "\n)"
-            + (rowVersion == null ? "" : RowVersionTriggers(m.Groups[1].Value, rowVersion));
+            + (rowVersion == null ? "" : RowVersionTriggers(m.Groups[1].Value, rowVersion))
+            + (s[close..].TrimStart().StartsWith(';') ? s[close..] : ""); // the INSERT of a SELECT INTO (RewriteSelectInto)
     }
 
     /// <summary>
