@@ -411,6 +411,7 @@ sealed class Session
         else if (Is(first, "CREATE") && Is(second, "PROC", "PROCEDURE")) CreateProcedure(rw, s, tokens);
         else if (Is(first, "DROP") && Is(second, "PROC", "PROCEDURE")) DropProcedure(rw, s);
         else if (Is(first, "CREATE") && Is(second, "FUNCTION")) CreateFunction(rw, s);
+        else if (Regex.IsMatch(s, @"^\s*CREATE\s+(?:OR\s+ALTER\s+)?TRIGGER\b", RegexOptions.IgnoreCase) && !TSqlRewriter.OneFormTrigger.IsMatch(s)) CreateTrigger(rw, s);
         else if (Is(first, "RETURN")) throw new ReturnSignal(tokens.Count > 1 ? Scalar(rw.ToSqlite("SELECT " + s[(tokens[0].Pos + 6)..]), pars) : null);
         else if (Is(first, "SET", "USE", "PRINT", "GO")) { } // session options and messages: nothing to do
         else if (Is(first, "EXEC", "EXECUTE") && second == "(") {
@@ -478,6 +479,52 @@ sealed class Session
         var f = (Params: rw.Unmask(s[(m.Index + m.Length)..(close - 1)]), Returns: r.Groups[1].Value, Body: rw.Unmask(r.Groups[2].Value));
         Run("INSERT INTO __functions (name, params, returns, body) VALUES (@n, @p, @r, @b)", new() { ["@n"] = name, ["@p"] = f.Params, ["@r"] = f.Returns, ["@b"] = f.Body });
         TSqlRewriter.Functions[name] = f;
+    }
+
+    /// <summary>
+    /// CREATE TRIGGER T ON Tab AFTER|FOR events AS body, in a form other than the rewriter's one: one SQLite trigger per event,
+    /// FOR EACH ROW, that runs the body's INSERT, UPDATE and DELETE statements with inserted and deleted standing for the
+    /// row's NEW and OLD values (no row where the event has none) and each variable for the expression its SET gives it
+    /// (DECLARE and SET NOCOUNT drop out).
+    /// </summary>
+    void CreateTrigger(TSqlRewriter rw, string s)
+    {
+        var m = Regex.Match(s, @"^\s*CREATE\s+(?:OR\s+ALTER\s+)?TRIGGER\s+(\S+)\s+ON\s+(\S+)\s+(?:AFTER|FOR)\s+(\w+(?:\s*,\s*\w+)*)\s+AS\b(.*)$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+        if (!m.Success) throw new TSqlException(50000, "A trigger form the SQL Server stand-in cannot read: " + rw.Unmask(s).Trim());
+        string name = TSqlRewriter.PlainName(m.Groups[1].Value), table = TSqlRewriter.PlainName(m.Groups[2].Value);
+        var columns = TableColumns(table).Select(c => "[" + c.Name + "]").ToList();
+        if (columns.Count == 0) throw new TSqlException(208, $"Invalid object name '{table}'.");
+        var values = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+        var body = new List<string>();
+        string Substitute(string text) => Regex.Replace(text, @"@[\w#$]+", v => values.GetValueOrDefault(v.Value, v.Value));
+        void Add(string text)
+        {
+            foreach (var st in TSqlRewriter.Split(text)) {
+                var t = TSqlRewriter.Tokens(st);
+                if (t.Count == 0) continue;
+                int end = t.FindLastIndex(x => Is(x.Text, "END"));
+                if (Is(t[0].Text, "BEGIN") && TSqlRewriter.IsBlockStart(t, 0)) Add(st[(t[0].Pos + 5)..(end > 0 ? t[end].Pos : st.Length)]);
+                else if (Is(t[0].Text, "DECLARE"))
+                    foreach (Match d in Regex.Matches(st, @"(@[\w#$]+)")) values[d.Value] = "NULL";
+                else if (Is(t[0].Text, "SET") && t.Count > 2 && t[1].Text.StartsWith('@') && t[2].Text == "=") values[t[1].Text] = "(" + Substitute(st[(t[2].Pos + 1)..]) + ")";
+                else if (!Is(t[0].Text, "SET")) body.Add(Substitute(st));
+            }
+        }
+        Add(m.Groups[4].Value);
+        string Row(string which, bool present) => "(SELECT " + string.Join(", ", columns.Select(c => (present ? which + "." + c : "NULL") + " AS " + c)) + (present ? ")" : " WHERE 0)");
+        var events = m.Groups[3].Value.Split(',').Select(e => e.Trim().ToUpperInvariant()).ToList();
+        for (int i = 0; i < events.Count; i++) {
+            var e = events[i];
+            var statements = body.Select(b => {
+                var text = Regex.Replace(b, @"(?<![\w\[.])\b(inserted|deleted)\b(?![\w\].])(\s+(?:AS\s+)?(?!(?:ON|WHERE|JOIN|INNER|LEFT|RIGHT|FULL|CROSS|GROUP|ORDER)\b)(?:\[[^\]]+\]|[A-Za-z_]\w*))?",
+                    x => (x.Groups[1].Value.Equals("inserted", StringComparison.OrdinalIgnoreCase) ? Row("NEW", e != "DELETE") : Row("OLD", e != "INSERT"))
+                        + (x.Groups[2].Success ? x.Groups[2].Value : " AS " + x.Groups[1].Value), RegexOptions.IgnoreCase);
+                // an UPDATE inside a trigger names its table without an alias
+                var sql = rw.ToSqlite(text);
+                return Regex.Match(sql, @"^UPDATE\s+(\S+)\s+AS\s+__u\b") is { Success: true } u ? Regex.Replace(sql[u.Length..], @"\b__u\.", u.Groups[1].Value + ".").Insert(0, "UPDATE " + u.Groups[1].Value) : sql;
+            });
+            Exec($"CREATE TRIGGER [{name}{(i == 0 ? "" : "__" + e)}] AFTER {e} ON [{table}] FOR EACH ROW BEGIN {string.Join(";\n", statements)}; END");
+        }
     }
 
     /// <summary>tsql_udf('name', args ...): runs a user function's body with its parameters bound to the arguments and gives

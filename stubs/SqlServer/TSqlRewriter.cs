@@ -691,15 +691,17 @@ sealed class TSqlRewriter
     }
 
     /// <summary>
-    /// The one trigger form the schema uses: CREATE TRIGGER T ON Tab AFTER|FOR INSERT[, UPDATE] AS [BEGIN]
+    /// The trigger form the schema uses: CREATE TRIGGER T ON Tab AFTER|FOR INSERT[, UPDATE] AS [BEGIN]
     /// [SET NOCOUNT ON;] UPDATE Tab SET ... WHERE Key IN (SELECT Key FROM inserted) [END] → one SQLite
-    /// trigger per event (T, then T__UPDATE ...) doing UPDATE ... WHERE Key = NEW.Key.
+    /// trigger per event (T, then T__UPDATE ...) doing UPDATE ... WHERE Key = NEW.Key. Other triggers: Session.CreateTrigger.
     /// </summary>
+    public static readonly Regex OneFormTrigger = R(@"^\s*CREATE\s+(?:OR\s+ALTER\s+)?TRIGGER\s+(?<name>\S+)\s+ON\s+(?<table>\S+)\s+(?:AFTER|FOR)\s+(?<events>\w+(?:\s*,\s*\w+)*)\s+AS\s+(?:BEGIN\s+)?(?:SET\s+NOCOUNT\s+ON\s*;?\s*)?"
+        + @"UPDATE\s+(?<utable>\S+)\s+SET\s+(?<set>.+?)\s+WHERE\s+(?<key>\S+)\s+IN\s*\(\s*SELECT\s+(?:inserted\s*\.\s*)?(?<key2>\S+)\s+FROM\s+inserted\s*\)\s*;?\s*(?:END\s*;?\s*)?$");
+
     string CreateTrigger(string s)
     {
-        var m = R(@"^\s*CREATE\s+(?:OR\s+ALTER\s+)?TRIGGER\s+(?<name>\S+)\s+ON\s+(?<table>\S+)\s+(?:AFTER|FOR)\s+(?<events>\w+(?:\s*,\s*\w+)*)\s+AS\s+(?:BEGIN\s+)?(?:SET\s+NOCOUNT\s+ON\s*;?\s*)?"
-            + @"UPDATE\s+(?<utable>\S+)\s+SET\s+(?<set>.+?)\s+WHERE\s+(?<key>\S+)\s+IN\s*\(\s*SELECT\s+(?:inserted\s*\.\s*)?(?<key2>\S+)\s+FROM\s+inserted\s*\)\s*;?\s*(?:END\s*;?\s*)?$").Match(s);
-        if (!m.Success) throw new NotSupportedException("Only the trigger form CREATE TRIGGER T ON Tab AFTER INSERT|UPDATE AS [BEGIN] UPDATE Tab SET ... WHERE Key IN (SELECT Key FROM inserted) [END] is supported by the SQL Server stand-in.");
+        var m = OneFormTrigger.Match(s);
+        if (!m.Success) throw new NotSupportedException("A trigger the SQL Server stand-in cannot read: " + Unmask(s).Trim());
         var name = PlainName(m.Groups["name"].Value);
         var events = m.Groups["events"].Value.Split(',').Select(e => e.Trim().ToUpperInvariant()).ToList();
         return string.Join(";\n", events.Select((e, i) =>
