@@ -13,6 +13,7 @@ namespace Zenlavo.Tests.Accounting
         [Fact]
         public void ADeliveredInvoiceWithABalanceIsListedInItsAgeBucket()
         {
+            TestData.Store(1);
             string customer = "DUE" + Guid.NewGuid().ToString("N").Substring(0, 8).ToUpper();
             Header invoice = new Header
             {
