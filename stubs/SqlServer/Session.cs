@@ -346,15 +346,17 @@ sealed class Session
             if (!pars.ContainsKey(m.Groups[1].Value)) throw new TSqlException(137, $"Must declare the scalar variable \"{m.Groups[1].Value}\".");
             pars[m.Groups[1].Value] = Scalar(rw.ToSqlite("SELECT " + m.Groups[2].Value), pars);
         }
-        else if (Is(first, "SELECT") && second.StartsWith('@') && tokens.Count > 2 && tokens[2].Text == "=") { SelectAssign(rw, s, pars, w, done); return; }
+        else if (Is(first, "SELECT") && TSqlRewriter.SelectList(s) is { } list && Regex.IsMatch(s[list.Start..list.End], @"^\s*@[\w#$]+\s*=")) { SelectAssign(rw, s, pars, w, done); return; }
         else if (Is(first, "INSERT") && Is(second, "BULK")) InsertBulk(s);
         else if (Is(first, "CREATE") && Is(second, "PROC", "PROCEDURE")) CreateProcedure(rw, s, tokens);
         else if (Is(first, "DROP") && Is(second, "PROC", "PROCEDURE")) DropProcedure(rw, s);
         else if (Is(first, "CREATE") && Is(second, "FUNCTION")) CreateFunction(rw, s);
         else if (Is(first, "RETURN")) throw new ReturnSignal(tokens.Count > 1 ? Scalar(rw.ToSqlite("SELECT " + s[(tokens[0].Pos + 6)..]), pars) : null);
         else if (Is(first, "SET", "USE", "PRINT", "GO")) { } // session options and messages: nothing to do
-        else if (Is(first, "EXEC", "EXECUTE") && second == "(" && tokens.Count > 2 && rw.LiteralText(tokens[2].Text) is { } inner) {
-            RunBatch(inner, pars, w, done);
+        else if (Is(first, "EXEC", "EXECUTE") && second == "(") {
+            // EXEC ('...' + @v + '...'): the string the expression gives runs as a batch of its own
+            var text = s[(tokens[1].Pos + 1)..(TSqlRewriter.CloseParen(s, tokens[1].Pos) - 1)];
+            RunBatch(rw.LiteralText(text) ?? Scalar(rw.ToSqlite("SELECT " + text), pars) as string ?? "", pars, w, done);
             return;
         }
         else if (Is(first, "EXEC", "EXECUTE") && Regex.Match(s, @"^\s*EXEC(?:UTE)?\s+(?:[\w\[\]]*\s*\.\s*[\w\[\]]*\s*\.\s*)?sp_tablecollations(?:_\d+)?\s+N?(\u0001\d+\u0001)\s*$", RegexOptions.IgnoreCase) is { Success: true } tc) {

@@ -44,7 +44,8 @@ sealed class TSqlRewriter
                 int j = sql.IndexOf("*/", i + 2, StringComparison.Ordinal);
                 i = j < 0 ? sql.Length : j + 1;
                 sb.Append(' ');
-            } else sb.Append(c);
+            } else if (c == '\u00A0') sb.Append(' '); // a no-break space between tokens separates them, as SQL Server reads it
+            else sb.Append(c);
         }
         return sb.ToString();
     }
