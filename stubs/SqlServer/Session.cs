@@ -406,7 +406,7 @@ sealed class Session
             if (!pars.ContainsKey(m.Groups[1].Value)) throw new TSqlException(137, $"Must declare the scalar variable \"{m.Groups[1].Value}\".");
             pars[m.Groups[1].Value] = AsDeclared(Scalar(rw.ToSqlite("SELECT " + m.Groups[2].Value), pars), pars.GetValueOrDefault(m.Groups[1].Value + ":type") as string);
         }
-        else if (Is(first, "SELECT") && second.StartsWith('@') && tokens.Count > 2 && tokens[2].Text == "=") { SelectAssign(rw, s, pars, w, done); return; }
+        else if (Is(first, "SELECT") && TSqlRewriter.SelectList(s) is { } list && Regex.IsMatch(s[list.Start..list.End], @"^\s*@[\w#$]+\s*=")) { SelectAssign(rw, s, pars, w, done); return; }
         else if (Is(first, "INSERT") && Is(second, "BULK")) InsertBulk(s);
         else if (Is(first, "CREATE") && Is(second, "PROC", "PROCEDURE")) CreateProcedure(rw, s, tokens);
         else if (Is(first, "DROP") && Is(second, "PROC", "PROCEDURE")) DropProcedure(rw, s);
