@@ -1,5 +1,5 @@
 CREATE TABLE [dbo].[CMTSTDTL] (
-    [TestDetailID] int NOT NULL DEFAULT 0,
+    [TestDetailID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     [TestID] int NOT NULL DEFAULT 0,
     [DateCreated] varchar(8) NOT NULL DEFAULT '',
     [CreatedBy] varchar(255) NOT NULL DEFAULT '',

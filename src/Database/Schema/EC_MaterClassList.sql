@@ -1,5 +1,5 @@
 CREATE TABLE [dbo].[EC_MaterClassList] (
-    [SeqNum] int NOT NULL DEFAULT 0,
+    [SeqNum] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     [GeneralClass] varchar(255) NOT NULL DEFAULT '',
     [SubClass] varchar(255) NOT NULL DEFAULT '',
     [GeneralDesc] varchar(255) NOT NULL DEFAULT '',

@@ -1,5 +1,5 @@
 CREATE TABLE [dbo].[HRCHKXY] (
-    [SeqNum] int NOT NULL DEFAULT 0,
+    [SeqNum] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     [CheckNumber:X] varchar(255) NOT NULL DEFAULT '',
     [CheckNumber:Y] varchar(255) NOT NULL DEFAULT '',
     [AlphaDollars:X] varchar(255) NOT NULL DEFAULT '',

@@ -1,5 +1,5 @@
 CREATE TABLE [dbo].[RXE_GWCategory] (
-    [SeqNum] int NOT NULL DEFAULT 0,
+    [SeqNum] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     [CategoryID] int NOT NULL DEFAULT 0,
     [ProductCategory] varchar(255) NOT NULL DEFAULT '',
     [ProductGroup] varchar(255) NOT NULL DEFAULT '',

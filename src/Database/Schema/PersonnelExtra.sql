@@ -1,0 +1,37 @@
+CREATE TABLE [dbo].[PersonnelExtra] (
+    [SeqNum] int NOT NULL DEFAULT 0,
+    [ProvForTax] varchar(3) NOT NULL DEFAULT '',
+    [PensionPlan] float NOT NULL DEFAULT 0,
+    [UnionAct] varchar(6) NOT NULL DEFAULT '',
+    [DesigArea] float NOT NULL DEFAULT 0,
+    [AnnualDeducts] float NOT NULL DEFAULT 0,
+    [TotExpDeducts] float NOT NULL DEFAULT 0,
+    [NetTaxCredit] float NOT NULL DEFAULT 0,
+    [ProvNetTaxCredit] float NOT NULL DEFAULT 0,
+    [EstAnnualPay] float NOT NULL DEFAULT 0,
+    [OtherFedTaxCred] float NOT NULL DEFAULT 0,
+    [DisabledDepend] float NOT NULL DEFAULT 0,
+    [FedFundsTaxCred] float NOT NULL DEFAULT 0,
+    [ProvFundsTaxCred] float NOT NULL DEFAULT 0,
+    [Alimony] float NOT NULL DEFAULT 0,
+    [ActNo] varchar(20) NOT NULL DEFAULT '',
+    [ValidTFN] tinyint NOT NULL DEFAULT 0,
+    [AustralianResident] tinyint NOT NULL DEFAULT 0,
+    [TaxFreeThreshold] tinyint NOT NULL DEFAULT 0,
+    [TaxOffsets] tinyint NOT NULL DEFAULT 0,
+    [TaxOffsetAmount] float NOT NULL DEFAULT 0,
+    [Spouse] tinyint NOT NULL DEFAULT 0,
+    [CombinedWeeklyIncome] tinyint NOT NULL DEFAULT 0,
+    [DependentChildren] tinyint NOT NULL DEFAULT 0,
+    [InsertedBy] varchar(100) NOT NULL DEFAULT SUSER_SNAME(),
+    [InsertedDateTime] datetime NULL DEFAULT GETDATE(),
+    [LastChangedBy] varchar(100) NOT NULL DEFAULT '',
+    [LastChangedDateTime] datetime NULL,
+    [StudentLoan] tinyint NOT NULL DEFAULT 0,
+    [FinancialSupplement] tinyint NOT NULL DEFAULT 0,
+    [SeniorsTaxOffset] tinyint NOT NULL DEFAULT 0,
+    [SysID] int IDENTITY(1,1) NOT NULL PRIMARY KEY
+);
+GO
+CREATE TRIGGER [dbo].[PersonnelExtra_Changed] ON [dbo].[PersonnelExtra] AFTER INSERT, UPDATE AS UPDATE [PersonnelExtra] SET [LastChangedDateTime]=GETDATE(), [LastChangedBy]=SUSER_SNAME() WHERE [SysID] IN (SELECT [SysID] FROM inserted)
+GO

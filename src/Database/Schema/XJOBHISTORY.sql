@@ -1,0 +1,18 @@
+CREATE TABLE [dbo].[XJOBHISTORY] (
+    [JobHistoryID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [JobID] int NOT NULL DEFAULT 0,
+    [EditBy] varchar NOT NULL DEFAULT '',
+    [EditReason] varchar NOT NULL DEFAULT '',
+    [EditDate] varchar(255) NOT NULL DEFAULT '',
+    [EditTime] varchar(255) NOT NULL DEFAULT '',
+    [EditField] varchar NOT NULL DEFAULT '',
+    [OldVal] varchar NOT NULL DEFAULT '',
+    [NewVal] varchar NOT NULL DEFAULT '',
+    [InsertedBy] varchar(100) NOT NULL DEFAULT SUSER_SNAME(),
+    [InsertedDateTime] datetime NULL DEFAULT GETDATE(),
+    [LastChangedBy] varchar(100) NOT NULL DEFAULT '',
+    [LastChangedDateTime] datetime NULL
+);
+GO
+CREATE TRIGGER [dbo].[XJOBHISTORY_Changed] ON [dbo].[XJOBHISTORY] AFTER INSERT, UPDATE AS UPDATE [XJOBHISTORY] SET [LastChangedDateTime]=GETDATE(), [LastChangedBy]=SUSER_SNAME() WHERE [JobHistoryID] IN (SELECT [JobHistoryID] FROM inserted)
+GO
