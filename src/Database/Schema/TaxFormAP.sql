@@ -1,7 +1,7 @@
 CREATE TABLE [dbo].[TaxFormAP] (
-    [SeqNum] varchar(255) IDENTITY(1,1) NOT NULL PRIMARY KEY,
-    [Supplier] float NOT NULL DEFAULT 0,
-    [TaxID] varchar(255) NOT NULL DEFAULT '',
+    [SeqNum] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [Supplier] varchar(80) NOT NULL DEFAULT '',
+    [TaxID] varchar(11) NOT NULL DEFAULT '',
     [Gross] float NOT NULL DEFAULT 0,
     [TypeOf1099] tinyint NOT NULL DEFAULT 0,
     [InsertedBy] varchar(100) NOT NULL DEFAULT SUSER_SNAME(),

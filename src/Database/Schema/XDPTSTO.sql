@@ -1,6 +1,6 @@
 CREATE TABLE [dbo].[XDPTSTO] (
     [StoreName] char(30) NOT NULL DEFAULT '',
-    [Current] varchar(255) NOT NULL DEFAULT '',
+    [Current] tinyint NOT NULL DEFAULT 0,
     [PriDepotName] char(30) NOT NULL DEFAULT '',
     [SecDepotName] char(30) NOT NULL DEFAULT '',
     [Unused] varchar(19) NOT NULL DEFAULT '',
@@ -10,7 +10,7 @@ CREATE TABLE [dbo].[XDPTSTO] (
     [BatchJCStatus] tinyint NOT NULL DEFAULT 0,
     [MapCustomer] tinyint NOT NULL DEFAULT 0,
     [MapReference] tinyint NOT NULL DEFAULT 0,
-    [MapJobNumber] tinyint IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [MapJobNumber] tinyint NOT NULL DEFAULT 0,
     [MapShipName] tinyint NOT NULL DEFAULT 0,
     [MapShipAdd1] tinyint NOT NULL DEFAULT 0,
     [MapShipAdd2] tinyint NOT NULL DEFAULT 0,
@@ -34,8 +34,8 @@ CREATE TABLE [dbo].[XDPTSTO] (
     [InsertedDateTime] datetime NULL DEFAULT GETDATE(),
     [LastChangedBy] varchar(100) NOT NULL DEFAULT '',
     [LastChangedDateTime] datetime NULL,
-    [SeqNum] int NOT NULL DEFAULT 0
+    [SeqNum] int IDENTITY(1,1) NOT NULL PRIMARY KEY
 );
 GO
-CREATE TRIGGER [dbo].[XDPTSTO_Changed] ON [dbo].[XDPTSTO] AFTER INSERT, UPDATE AS UPDATE [XDPTSTO] SET [LastChangedDateTime]=GETDATE(), [LastChangedBy]=SUSER_SNAME() WHERE [MapJobNumber] IN (SELECT [MapJobNumber] FROM inserted)
+CREATE TRIGGER [dbo].[XDPTSTO_Changed] ON [dbo].[XDPTSTO] AFTER INSERT, UPDATE AS UPDATE [XDPTSTO] SET [LastChangedDateTime]=GETDATE(), [LastChangedBy]=SUSER_SNAME() WHERE [SeqNum] IN (SELECT [SeqNum] FROM inserted)
 GO
