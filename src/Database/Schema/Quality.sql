@@ -1,6 +1,6 @@
 CREATE TABLE [dbo].[Quality] (
     [SeqNum] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
-    [Quality] varchar NOT NULL DEFAULT '',
+    [Quality] varchar(16) NOT NULL DEFAULT '',
     [InsertedBy] varchar(100) NOT NULL DEFAULT SUSER_SNAME(),
     [InsertedDateTime] datetime NULL DEFAULT GETDATE(),
     [LastChangedBy] varchar(100) NOT NULL DEFAULT '',

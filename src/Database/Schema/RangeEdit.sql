@@ -1,8 +1,8 @@
 CREATE TABLE [dbo].[RangeEdit] (
     [SeqNum] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
-    [Name] varchar NOT NULL DEFAULT '',
-    [Description] varchar NOT NULL DEFAULT '',
-    [EditType] varchar NOT NULL DEFAULT '',
+    [Name] varchar(100) NOT NULL DEFAULT '',
+    [Description] varchar(100) NOT NULL DEFAULT '',
+    [EditType] varchar(10) NOT NULL DEFAULT '',
     [InsertedBy] varchar(100) NOT NULL DEFAULT SUSER_SNAME(),
     [InsertedDateTime] datetime NULL DEFAULT GETDATE(),
     [LastChangedBy] varchar(100) NOT NULL DEFAULT '',
