@@ -18,3 +18,5 @@ CREATE TABLE [dbo].[CMTSTDTL] (
     [LastChangedDateTime] datetime NULL
 );
 GO
+CREATE TRIGGER [dbo].[CMTSTDTL_Changed] ON [dbo].[CMTSTDTL] AFTER INSERT, UPDATE AS UPDATE [CMTSTDTL] SET [LastChangedDateTime]=GETDATE(), [LastChangedBy]=SUSER_SNAME() WHERE [TestDetailID] IN (SELECT [TestDetailID] FROM inserted)
+GO

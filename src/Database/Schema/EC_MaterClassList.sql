@@ -10,3 +10,5 @@ CREATE TABLE [dbo].[EC_MaterClassList] (
     [LastChangedDateTime] datetime NULL
 );
 GO
+CREATE TRIGGER [dbo].[EC_MaterClassList_Changed] ON [dbo].[EC_MaterClassList] AFTER INSERT, UPDATE AS UPDATE [EC_MaterClassList] SET [LastChangedDateTime]=GETDATE(), [LastChangedBy]=SUSER_SNAME() WHERE [SeqNum] IN (SELECT [SeqNum] FROM inserted)
+GO

@@ -106,3 +106,5 @@ CREATE TABLE [dbo].[JeDtlWin] (
     [Special_POCost_Ref] varchar(255) NOT NULL DEFAULT ''
 );
 GO
+CREATE TRIGGER [dbo].[JeDtlWin_Changed] ON [dbo].[JeDtlWin] AFTER INSERT, UPDATE AS UPDATE [JeDtlWin] SET [LastChangedDateTime]=GETDATE(), [LastChangedBy]=SUSER_SNAME() WHERE [SeqNum] IN (SELECT [SeqNum] FROM inserted)
+GO

@@ -11,3 +11,5 @@ CREATE TABLE [dbo].[RXE_GWCategory] (
     [LastChangedDateTime] datetime NULL
 );
 GO
+CREATE TRIGGER [dbo].[RXE_GWCategory_Changed] ON [dbo].[RXE_GWCategory] AFTER INSERT, UPDATE AS UPDATE [RXE_GWCategory] SET [LastChangedDateTime]=GETDATE(), [LastChangedBy]=SUSER_SNAME() WHERE [SeqNum] IN (SELECT [SeqNum] FROM inserted)
+GO
