@@ -1,0 +1,37 @@
+using System.Collections.Generic;
+using System.Linq;
+using Xunit;
+using Zenlavo.BusinessLogic.Accounting.Payables;
+using Zenlavo.Model.Common;
+using Zenlavo.Model.Composite;
+using Zenlavo.Model.Types;
+using Zenlavo.Tests.Composite;
+
+namespace Zenlavo.Tests.Accounting
+{
+    [Collection("Database")]
+    public class RecurringPayablesTests
+    {
+        [Fact]
+        public void ARecurringPayableIsPostedAsAPayableDueOnItsDayOfTheMonth()
+        {
+            TestRows.Ensure();
+            Date today = new Date(Date.Now);
+            Payable recurring = new Payable(new RecurAP(), true, false)
+            {
+                Supplier = TestRows.Supplier, InvoiceNumber = "LEASE", InvoiceDate = today, InvoiceTotal = 1000, Discountable = 1000,
+                DayOfMonth = "15", MaximumRecurrence = "12", TimesPosted = "0"
+            };
+            recurring.PayableDetails.Add(new PayableDetail(new RecurAPDetail(), true) { Act = "694100", Store = TestRows.Store, Amount = 600 });
+            recurring.PayableDetails.Add(new PayableDetail(new RecurAPDetail(), true) { Act = "694200", Store = TestRows.Store, Amount = 400 });
+            Saved.Check(recurring.Save(false));
+
+            Saved.Check(ExportPayable.RecurAPToPayables(new List<int> { recurring.SeqNum }, today).Single().Item1);
+
+            Payable posted = Payable.Get(ActsPay.Get(TestRows.Supplier, "LEASE" + today.ToMMDDYY()).SeqNum);
+            Assert.Equal(new Date(today.Year, today.Month, 15), posted.DueDate);
+            Assert.Equal(new[] { 400.0, 600.0 }, posted.PayableDetails.Select(d => d.Amount).OrderBy(a => a));
+            Assert.Equal("1", Payable.Get(recurring.SeqNum, true).TimesPosted);
+        }
+    }
+}
