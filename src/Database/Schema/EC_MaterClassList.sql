@@ -1,5 +1,5 @@
 CREATE TABLE [dbo].[EC_MaterClassList] (
-    [SeqNum] int NOT NULL DEFAULT 0,
+    [SeqNum] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     [GeneralClass] varchar(255) NOT NULL DEFAULT '',
     [SubClass] varchar(255) NOT NULL DEFAULT '',
     [GeneralDesc] varchar(255) NOT NULL DEFAULT '',
@@ -9,4 +9,6 @@ CREATE TABLE [dbo].[EC_MaterClassList] (
     [LastChangedBy] varchar(100) NOT NULL DEFAULT '',
     [LastChangedDateTime] datetime NULL
 );
+GO
+CREATE TRIGGER [dbo].[EC_MaterClassList_Changed] ON [dbo].[EC_MaterClassList] AFTER INSERT, UPDATE AS UPDATE [EC_MaterClassList] SET [LastChangedDateTime]=GETDATE(), [LastChangedBy]=SUSER_SNAME() WHERE [SeqNum] IN (SELECT [SeqNum] FROM inserted)
 GO
