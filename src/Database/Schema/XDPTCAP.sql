@@ -1,0 +1,42 @@
+CREATE TABLE [dbo].[XDPTCAP] (
+    [DepCapID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [DepotName] char(30) NOT NULL DEFAULT '',
+    [MaterialType] char(30) NOT NULL DEFAULT '',
+    [DailyLimit1] float NOT NULL DEFAULT 0,
+    [DailyLimit2] float NOT NULL DEFAULT 0,
+    [DailyLimit3] float NOT NULL DEFAULT 0,
+    [DailyLimit4] float NOT NULL DEFAULT 0,
+    [DailyLimit5] float NOT NULL DEFAULT 0,
+    [DailyLimit6] float NOT NULL DEFAULT 0,
+    [DailyLimit7] float NOT NULL DEFAULT 0,
+    [DailyQty1] float NOT NULL DEFAULT 0,
+    [DailyQty2] float NOT NULL DEFAULT 0,
+    [DailyQty3] float NOT NULL DEFAULT 0,
+    [DailyQty4] float NOT NULL DEFAULT 0,
+    [DailyQty5] float NOT NULL DEFAULT 0,
+    [DailyQty6] float NOT NULL DEFAULT 0,
+    [DailyQty7] float NOT NULL DEFAULT 0,
+    [DailyCrews1] int NOT NULL DEFAULT 0,
+    [DailyCrews2] int NOT NULL DEFAULT 0,
+    [DailyCrews3] int NOT NULL DEFAULT 0,
+    [DailyCrews4] int NOT NULL DEFAULT 0,
+    [DailyCrews5] int NOT NULL DEFAULT 0,
+    [DailyCrews6] int NOT NULL DEFAULT 0,
+    [DailyCrews7] int NOT NULL DEFAULT 0,
+    [TotalCrews1] int NOT NULL DEFAULT 0,
+    [TotalCrews2] int NOT NULL DEFAULT 0,
+    [TotalCrews3] int NOT NULL DEFAULT 0,
+    [TotalCrews4] int NOT NULL DEFAULT 0,
+    [TotalCrews5] int NOT NULL DEFAULT 0,
+    [TotalCrews6] int NOT NULL DEFAULT 0,
+    [TotalCrews7] int NOT NULL DEFAULT 0,
+    [Unused] varchar(19) NOT NULL DEFAULT '',
+    [InsertedBy] varchar(100) NOT NULL DEFAULT SUSER_SNAME(),
+    [InsertedDateTime] datetime NULL DEFAULT GETDATE(),
+    [LastChangedBy] varchar(100) NOT NULL DEFAULT '',
+    [LastChangedDateTime] datetime NULL
+);
+GO
+CREATE TRIGGER [dbo].[XDPTCAP_Changed] ON [dbo].[XDPTCAP] AFTER INSERT, UPDATE AS UPDATE [XDPTCAP] SET [LastChangedDateTime]=GETDATE(), [LastChangedBy]=SUSER_SNAME() WHERE [DepCapID] IN (SELECT [DepCapID] FROM inserted)
+GO
+

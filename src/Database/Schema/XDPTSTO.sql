@@ -1,0 +1,42 @@
+CREATE TABLE [dbo].[XDPTSTO] (
+    [StoreName] char(30) NOT NULL DEFAULT '',
+    [Current] tinyint NOT NULL DEFAULT 0,
+    [PriDepotName] char(30) NOT NULL DEFAULT '',
+    [SecDepotName] char(30) NOT NULL DEFAULT '',
+    [Unused] varchar(19) NOT NULL DEFAULT '',
+    [HandHeld] tinyint NOT NULL DEFAULT 0,
+    [JobCostOE] tinyint NOT NULL DEFAULT 0,
+    [ManJCStatus] tinyint NOT NULL DEFAULT 0,
+    [BatchJCStatus] tinyint NOT NULL DEFAULT 0,
+    [MapCustomer] tinyint NOT NULL DEFAULT 0,
+    [MapReference] tinyint NOT NULL DEFAULT 0,
+    [MapJobNumber] tinyint NOT NULL DEFAULT 0,
+    [MapShipName] tinyint NOT NULL DEFAULT 0,
+    [MapShipAdd1] tinyint NOT NULL DEFAULT 0,
+    [MapShipAdd2] tinyint NOT NULL DEFAULT 0,
+    [MapShipCity] tinyint NOT NULL DEFAULT 0,
+    [MapShipState] tinyint NOT NULL DEFAULT 0,
+    [MapShipZip] tinyint NOT NULL DEFAULT 0,
+    [MapTele1] tinyint NOT NULL DEFAULT 0,
+    [MapTele2] tinyint NOT NULL DEFAULT 0,
+    [RestrictAdd] tinyint NOT NULL DEFAULT 0,
+    [RestrictAddInterval] tinyint NOT NULL DEFAULT 0,
+    [RestrictAddTime] varchar(8) NOT NULL DEFAULT '',
+    [RestrictEdit] tinyint NOT NULL DEFAULT 0,
+    [RestrictEditInterval] tinyint NOT NULL DEFAULT 0,
+    [RestrictEditTime] varchar(8) NOT NULL DEFAULT '',
+    [Switch1] tinyint NOT NULL DEFAULT 0,
+    [Switch2] tinyint NOT NULL DEFAULT 0,
+    [Switch3] tinyint NOT NULL DEFAULT 0,
+    [Switch4] tinyint NOT NULL DEFAULT 0,
+    [Store_Code] int NOT NULL DEFAULT 0,
+    [InsertedBy] varchar(100) NOT NULL DEFAULT SUSER_SNAME(),
+    [InsertedDateTime] datetime NULL DEFAULT GETDATE(),
+    [LastChangedBy] varchar(100) NOT NULL DEFAULT '',
+    [LastChangedDateTime] datetime NULL,
+    [SeqNum] int IDENTITY(1,1) NOT NULL PRIMARY KEY
+);
+GO
+CREATE TRIGGER [dbo].[XDPTSTO_Changed] ON [dbo].[XDPTSTO] AFTER INSERT, UPDATE AS UPDATE [XDPTSTO] SET [LastChangedDateTime]=GETDATE(), [LastChangedBy]=SUSER_SNAME() WHERE [SeqNum] IN (SELECT [SeqNum] FROM inserted)
+GO
+
