@@ -1,0 +1,36 @@
+using Xunit;
+using Zenlavo.Model.Common;
+using Zenlavo.Model.Composite;
+using Zenlavo.Model.Flags;
+using Zenlavo.Model.Types;
+
+namespace Zenlavo.Tests.Composite
+{
+    [Collection("Database")]
+    public class JobCheckTests
+    {
+        [Fact]
+        public void ACrewIsOverbookedWhenItsBookingsAndTheJobsLineGoPastItsDailyLimit()
+        {
+            Saved.Check(new XCRWCAP { CrewName = "CHECK CREW", MaterialType = "CARPET", DailyLimit = 100 }.Save(false));
+            Date day = Date.Now.AddDays(5);
+            Saved.Check(new XJOBDTL { JobID = 9100, CrewName = "CHECK CREW", MaterialType = "CARPET", ScheduledUnits = 70, ScheduledInstallDate = day,
+                ScheduledStartTime = new Time(7, 0, 0), ScheduledEndTime = new Time(8, 0, 0), DeductCapacity = true }.Save(false));
+            Header order = new Header { Inv_Num = "JCK00001", Inv_Type = "", Cust_Name = "CHECK/CARL", Store = 1 };
+            Saved.Check(order.Save(true));
+            Saved.Check(new CustLine { Inv_Num = "JCK00001", Inv_Type = "", Line_Num = 1, Pr_Code = "01", Style = "BERBER", Qty = 40, Units = "SY" }.Save(true));
+
+            ScheduleProJob job = new ScheduleProJob(Header.Get("JCK00001", InvoiceType.OriginalInvoice)) { CrewName = "CHECK CREW", ScheduledStartDate = day, ScheduledCompleteDate = day };
+            ScheduleProLine line = job.JobLines[0];
+            line.CrewName = "CHECK CREW";
+            line.MaterialType = "CARPET";
+            line.ScheduledInstallDate = day;
+            line.DeductCapacity = true;
+            line.ScheduledUnits = 40;
+            Assert.True(JobCheck.IsCrewOverbooked(job));
+
+            line.ScheduledUnits = 30;
+            Assert.False(JobCheck.IsCrewOverbooked(job));
+        }
+    }
+}
