@@ -1,5 +1,5 @@
 CREATE TABLE [dbo].[CMTSTDTL] (
-    [TestDetailID] int NOT NULL DEFAULT 0,
+    [TestDetailID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     [TestID] int NOT NULL DEFAULT 0,
     [DateCreated] varchar(8) NOT NULL DEFAULT '',
     [CreatedBy] varchar(255) NOT NULL DEFAULT '',
@@ -17,4 +17,6 @@ CREATE TABLE [dbo].[CMTSTDTL] (
     [LastChangedBy] varchar(100) NOT NULL DEFAULT '',
     [LastChangedDateTime] datetime NULL
 );
+GO
+CREATE TRIGGER [dbo].[CMTSTDTL_Changed] ON [dbo].[CMTSTDTL] AFTER INSERT, UPDATE AS UPDATE [CMTSTDTL] SET [LastChangedDateTime]=GETDATE(), [LastChangedBy]=SUSER_SNAME() WHERE [TestDetailID] IN (SELECT [TestDetailID] FROM inserted)
 GO

@@ -1,5 +1,5 @@
 CREATE TABLE [dbo].[Cut_Stores] (
-    [SeqNum] int NOT NULL PRIMARY KEY DEFAULT 0,
+    [SeqNum] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     [Store] int NOT NULL DEFAULT 0,
     [ComputerName] varchar(100) NOT NULL DEFAULT '',
     [InsertedBy] varchar(100) NOT NULL DEFAULT SUSER_SNAME(),

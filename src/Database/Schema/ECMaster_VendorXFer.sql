@@ -1,5 +1,5 @@
 CREATE TABLE [dbo].[ECMaster_VendorXFer] (
-    [SeqNum] int NOT NULL PRIMARY KEY DEFAULT 0,
+    [SeqNum] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     [VendorSeqNum] int NOT NULL DEFAULT 0,
     [SQLTableSeqNum] int NOT NULL DEFAULT 0,
     [SQLTable] varchar(255) NOT NULL DEFAULT '',

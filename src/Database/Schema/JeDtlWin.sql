@@ -68,7 +68,7 @@ CREATE TABLE [dbo].[JeDtlWin] (
     [BundleMaster] tinyint NOT NULL DEFAULT 0,
     [Reserved] varchar(255) NOT NULL DEFAULT '',
     [Store] int NOT NULL DEFAULT 0,
-    [SeqNum] int NOT NULL DEFAULT 0,
+    [SeqNum] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     [OLoad] float NOT NULL DEFAULT 0,
     [ALoad] float NOT NULL DEFAULT 0,
     [OrigActualCost] float NOT NULL DEFAULT 0,
@@ -105,4 +105,6 @@ CREATE TABLE [dbo].[JeDtlWin] (
     [TBD_Color] tinyint NOT NULL DEFAULT 0,
     [Special_POCost_Ref] varchar(255) NOT NULL DEFAULT ''
 );
+GO
+CREATE TRIGGER [dbo].[JeDtlWin_Changed] ON [dbo].[JeDtlWin] AFTER INSERT, UPDATE AS UPDATE [JeDtlWin] SET [LastChangedDateTime]=GETDATE(), [LastChangedBy]=SUSER_SNAME() WHERE [SeqNum] IN (SELECT [SeqNum] FROM inserted)
 GO

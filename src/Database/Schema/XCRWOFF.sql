@@ -1,5 +1,5 @@
 CREATE TABLE [dbo].[XCRWOFF] (
-    [CrewOffID] varchar(255) IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [CrewOffID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     [OffType] tinyint NOT NULL DEFAULT 0,
     [DepotName] char(30) NOT NULL DEFAULT '',
     [CrewName] char(30) NOT NULL DEFAULT '',

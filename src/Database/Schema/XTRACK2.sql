@@ -6,7 +6,7 @@ CREATE TABLE [dbo].[XTRACK2] (
     [InsertedDateTime] datetime NULL DEFAULT GETDATE(),
     [LastChangedBy] varchar(100) NOT NULL DEFAULT '',
     [LastChangedDateTime] datetime NULL,
-    [SeqNum] int NOT NULL PRIMARY KEY DEFAULT 0
+    [SeqNum] int IDENTITY(1,1) NOT NULL PRIMARY KEY
 );
 GO
 CREATE TRIGGER [dbo].[XTRACK2_Changed] ON [dbo].[XTRACK2] AFTER INSERT, UPDATE AS UPDATE [XTRACK2] SET [LastChangedDateTime]=GETDATE(), [LastChangedBy]=SUSER_SNAME() WHERE [SeqNum] IN (SELECT [SeqNum] FROM inserted)
