@@ -1,0 +1,41 @@
+using System.Linq;
+using Xunit;
+using Zenlavo.BusinessLogic.OrderEntry;
+using Zenlavo.Model.Common;
+using Zenlavo.Model.Composite;
+using Zenlavo.Model.Flags;
+
+namespace Zenlavo.Tests.Composite
+{
+    [Collection("Database")]
+    public class BaseLineTests
+    {
+        [Fact]
+        public void AnOrdersBaselineKeepsItsLinesTotalAndLinkedPayablesUntilDeleted()
+        {
+            Order order = new Order(new Header(), true, false) { Inv_Num = "BSL00001", Cust_Name = "BASE/BEA" };
+            foreach (var (style, price) in new[] { ("BERBER", 3.0), ("PAD", 1.0) })
+            {
+                OrderLine line = order.AddOrderLine();
+                line.Style = style;
+                line.Qty = 10;
+                line.Price = price;
+                line.Line_Tot = 10 * price;
+            }
+            order.TotalOrder();
+            Saved.Check(order.Save(true));
+            Saved.Check(new ActsPay { Supplier = "BASE MILLS", Inv_Num = "BSL-AP1", Inv_Tot = 12.5 }.Save(true));
+            Saved.Check(new APTOINS { Supplier = "BASE MILLS", APInv_Num = "BSL-AP1", OEInv_Num = "BSL00001" }.Save(true));
+
+            var created = BaseLineComposite.CreateBaseline(new BaseLineProgressParameters { ReportType = BaseLineType.Order, ReportID = order.SeqNum });
+            Saved.Check(created.Item1);
+            Assert.Equal(new[] { "BERBER", "PAD" }, created.Item2.BaseLines.Select(l => l.Style.Trim()).OrderBy(s => s));
+            Assert.Equal(40, created.Item2.BaseHead.Inv_Total, 2);
+            Assert.Equal(12.5, created.Item2.BaseHead.Expenses, 2);
+            Assert.True(BaseLineComposite.BaseLineExists(order.SeqNum, BaseLineType.Order));
+
+            BaseLineComposite.DeleteExistingBaseline(order.SeqNum, BaseLineType.Order);
+            Assert.False(BaseLineComposite.BaseLineExists(order.SeqNum, BaseLineType.Order));
+        }
+    }
+}
