@@ -1,7 +1,7 @@
 CREATE TABLE [dbo].[AdjustmentType] (
     [SeqNum] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
-    [AdjDesc] varchar(255) NOT NULL DEFAULT '',
-    [AdjType] varchar(255) NOT NULL DEFAULT '',
+    [AdjDesc] varchar(30) NOT NULL DEFAULT '',
+    [AdjType] varchar(1) NOT NULL DEFAULT '',
     [Reserved] tinyint NOT NULL DEFAULT 0,
     [Inactive] tinyint NOT NULL DEFAULT 0,
     [InsertedBy] varchar(100) NOT NULL DEFAULT SUSER_SNAME(),

@@ -4,7 +4,7 @@ CREATE TABLE [dbo].[Api_Application_Settings] (
     [ApiLogin] int NOT NULL DEFAULT 0,
     [Name] varchar(64) NOT NULL DEFAULT '',
     [DisplayName] varchar(64) NOT NULL DEFAULT '',
-    [Value] varchar(255) NOT NULL DEFAULT '',
+    [Value] varchar(max) NOT NULL DEFAULT '',
     [Type] varchar(16) NOT NULL DEFAULT '',
     [InsertedBy] varchar(100) NOT NULL DEFAULT SUSER_SNAME(),
     [InsertedDateTime] datetime NULL DEFAULT GETDATE(),

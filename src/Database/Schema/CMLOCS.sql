@@ -1,6 +1,6 @@
 CREATE TABLE [dbo].[CMLOCS] (
     [LocationID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
-    [DateCreated] varchar(255) NOT NULL DEFAULT '',
+    [DateCreated] varchar(8) NOT NULL DEFAULT '',
     [CreatedBy] varchar(100) NOT NULL DEFAULT '',
     [Location] varchar(30) NOT NULL DEFAULT '',
     [InsertedBy] varchar(100) NOT NULL DEFAULT SUSER_SNAME(),

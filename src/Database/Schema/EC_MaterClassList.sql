@@ -1,9 +1,9 @@
 CREATE TABLE [dbo].[EC_MaterClassList] (
     [SeqNum] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
-    [GeneralClass] varchar(255) NOT NULL DEFAULT '',
-    [SubClass] varchar(255) NOT NULL DEFAULT '',
-    [GeneralDesc] varchar(255) NOT NULL DEFAULT '',
-    [SubDesc] varchar(255) NOT NULL DEFAULT '',
+    [GeneralClass] varchar(3) NOT NULL DEFAULT '',
+    [SubClass] varchar(3) NOT NULL DEFAULT '',
+    [GeneralDesc] varchar(80) NOT NULL DEFAULT '',
+    [SubDesc] varchar(80) NOT NULL DEFAULT '',
     [InsertedBy] varchar(100) NOT NULL DEFAULT SUSER_SNAME(),
     [InsertedDateTime] datetime NULL DEFAULT GETDATE(),
     [LastChangedBy] varchar(100) NOT NULL DEFAULT '',

@@ -1,9 +1,9 @@
 CREATE TABLE [dbo].[XMATTYPE] (
-    [MaterialType] varchar(255) NOT NULL DEFAULT '',
-    [UnitCode] varchar(255) NOT NULL DEFAULT '',
+    [MaterialType] char(30) NOT NULL DEFAULT '',
+    [UnitCode] char(6) NOT NULL DEFAULT '',
     [TabPosition] tinyint NOT NULL DEFAULT 0,
     [DisplayColor] int NOT NULL DEFAULT 0,
-    [Unused] varchar(255) NOT NULL DEFAULT '',
+    [Unused] varchar(200) NOT NULL DEFAULT '',
     [InsertedBy] varchar(100) NOT NULL DEFAULT SUSER_SNAME(),
     [InsertedDateTime] datetime NULL DEFAULT GETDATE(),
     [LastChangedBy] varchar(100) NOT NULL DEFAULT '',

@@ -1,8 +1,8 @@
 CREATE TABLE [dbo].[XTIME] (
     [TimeID] tinyint NOT NULL PRIMARY KEY DEFAULT 0,
     [Slot] char(30) NOT NULL DEFAULT '',
-    [StartTime] varchar(255) NOT NULL DEFAULT '',
-    [EndTime] varchar(255) NOT NULL DEFAULT '',
+    [StartTime] varchar(10) NOT NULL DEFAULT '',
+    [EndTime] varchar(10) NOT NULL DEFAULT '',
     [Unused] varchar(19) NOT NULL DEFAULT '',
     [InsertedBy] varchar(100) NOT NULL DEFAULT SUSER_SNAME(),
     [InsertedDateTime] datetime NULL DEFAULT GETDATE(),
