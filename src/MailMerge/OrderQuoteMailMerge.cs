@@ -208,14 +208,14 @@ namespace Zenlavo.MailMerge
             values.Add("Ship_Address_1", CheckRemove(UpperLowerName(order.JobAddr1, flags.UpperLowerCase)));
             values.Add("Ship_Address_2", CheckRemove(UpperLowerName(order.JobAddr2, flags.UpperLowerCase)));
             values.Add("Ship_City", UpperLowerName(order.Job_City, flags.UpperLowerCase));
-            values.Add("Ship_Name", CheckRemove(UpperLowerName(order.Header.Job_Name, flags.UpperLowerCase)));
+            values.Add("Ship_Name", CheckRemove(UpperLowerName(order.Job_Name, flags.UpperLowerCase)));
             values.Add("Ship_State", order.Job_State);
             values.Add("Ship_Zip", order.Job_Zip);
             values.Add("ShipCounty", UpperLowerName(order.Job_County, flags.UpperLowerCase));
             values.Add("Sold_Address_1", CheckRemove(UpperLowerName(order.Cust_Addr1, flags.UpperLowerCase)));
             values.Add("Sold_Address_2", CheckRemove(UpperLowerName(order.Cust_Addr2, flags.UpperLowerCase)));
             values.Add("Sold_City", UpperLowerName(order.Cust_City, flags.UpperLowerCase));
-            values.Add("Sold_Name", CheckRemove(UpperLowerName(order.Header.Cust_Name, flags.UpperLowerCase)));
+            values.Add("Sold_Name", CheckRemove(UpperLowerName(order.Cust_Name, flags.UpperLowerCase)));
             values.Add("Sold_State", order.Cust_State);
             values.Add("Sold_Zip", order.Cust_Zip);
             values.Add("SoldCounty", UpperLowerName(order.Cust_County, flags.UpperLowerCase));
