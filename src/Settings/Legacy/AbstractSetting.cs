@@ -253,8 +253,8 @@ namespace Zenlavo.Settings.Legacy
         {
             get
             {
-                // Undefined counts as global, together with the two Global kinds.
-                if (this.SettingType == UserSettingsType.Undefined ||
+                // The three Global kinds; the User, Permission and List/Table User kinds are per user.
+                if (this.SettingType == UserSettingsType.Global ||
                     this.SettingType == UserSettingsType.TableGlobal ||
                     this.SettingType == UserSettingsType.ListGlobal)
                 {

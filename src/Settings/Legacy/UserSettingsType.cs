@@ -12,7 +12,6 @@ namespace Zenlavo.Settings.Legacy
         TableUser,
         TableGlobal,
         ListUser,
-        ListGlobal,
-        Undefined
+        ListGlobal
     }
 }
