@@ -87,9 +87,7 @@ namespace Zenlavo.Core.Api
 			_checkoutDate = Types.Date.DateFromString(rs.GetString(4));
 			_dueDate = Types.Date.DateFromString(rs.GetString(5));
 			_returnDate = Types.Date.DateFromString(rs.GetString(6));
-			// The stored value is scaled by 100 on read, so a stored 0.25 shows as a deposit of
-			// 25.
-			_deposit = rs.GetDouble(7) * 100.0d;
+			_deposit = rs.GetDouble(7);
 			_productCode = rs.GetString(8);
 			_style = rs.GetString(9);
 			_color = rs.GetString(10);
@@ -354,9 +352,8 @@ namespace Zenlavo.Core.Api
 							"WHERE [Inv_Num]=@InvNum AND [Line_Num]=@Linenum AND [PBSeqNum]=0 AND [InstallDate]=''" +
 							" AND [CutDate]=''AND [InstallDate]='' AND [JobCostDate]=''";
 						cmd.Parameters.AddWithValue("@DateOut", Types.Date.Now.ToString());
-						// The due date is taken from the system configuration setting added to
-						// today.
-						cmd.Parameters.AddWithValue("@DateBack", Types.Date.Now.AddDays(DbLogon.SystemConfiguration.ProductSettings.DefaultSampleCheckout).ToString());
+						// The due date is today plus the days asked for.
+						cmd.Parameters.AddWithValue("@DateBack", Types.Date.Now.AddDays(days).ToString());
 						cmd.Parameters.AddWithValue("@Deposit", deposit);
 						cmd.Parameters.AddWithValue("@InvNum", invoiceNumber);
 						cmd.Parameters.AddWithValue("@Linenum", lineNumber);
