@@ -801,7 +801,7 @@ namespace Zenlavo.Core.Api.SchedulePro
 	        {
 	            var order = Model.Composite.Order.Get(Flags.OrderTypeFlag.Order, invoiceNumber,true,true);
 	            // An order that is not in the database gets the "could not find order" response.
-	            if (order.ExistsInDatabase)
+	            if (order != null && order.ExistsInDatabase)
 	            {
                     // Orders whose hold settings block scheduling get the hold message, and
                     // nothing is inserted.
@@ -996,12 +996,9 @@ namespace Zenlavo.Core.Api.SchedulePro
                                         cmd.Parameters["@ScheduledStartTime"].Value = new Time(8,0,0).ToString();
                                         cmd.Parameters["@ScheduledEndTime"].Value = new Time(17,0,0).ToString();
 
-                                        // Description is set only when the order line has work
-                                        // order lines, and only from the first one.
-                                        if (line.WorkOrderLines.Count > 0)
-                                        {
-                                            cmd.Parameters["@Description"].Value = line.WorkOrderLines[0].Area;
-                                        }
+                                        // Description is the area of the order line's first work
+                                        // order line, empty when it has none.
+                                        cmd.Parameters["@Description"].Value = line.WorkOrderLines.Count > 0 ? line.WorkOrderLines[0].Area : "";
 
                                         SqlHelper.ExecuteInsert(cmd);
                                     }
