@@ -856,11 +856,11 @@ namespace Zenlavo.Model.Common
         {
             using (SqlCommand cmd = DbLogon.SqlCommand)
             {
-                // Each assignment to CommandText replaces the previous one, so only the statement
-                // set last is sent to the database by the single ExecuteNonQuery below.
-                cmd.CommandText = "Update dbo.JNStand Set LastPostedDate = 1 Then '' Else @NewDate End , PostedCount = PostedCount -1 Where PostType = 1 AND LastPostedDate = @KillDate";
-                cmd.CommandText = "Update dbo.JNStand Set LastPostedDate = Case When Round(TotalPostedAmtDebit - LastPostedAmtDebit,2) LastPostedAmtDebit = Case When Round(TotalPostedAmtDebit - LastPostedAmtDebit,2) = 0  Then 0 Else Debit End, TotalPostedAmtDebit = Round(TotalPostedAmtDebit - LastPostedAmtDebit,2) Where PostType =2 AND LastPostedDate = @KillDate AND Round(ControlPostAmtDebit,2) <> 0";
-                cmd.CommandText = "Update dbo.JNStand Set LastPostedDate = Case When Round(TotalPostedAmtCredit - LastPostedAmtCredit,2) = 0 Then '' Else @NewDate End, LastPostedAmtCredit = Case When Round(TotalPostedAmtCredit - LastPostedAmtCredit,2)  = 0 Then 0  ELse Credit End, TotalPostedAmtCredit = Round(TotalPostedAmtCredit - LastPostedAmtCredit,2) where PostType = 2 AND LastPostedDate = @KillDate And Round(ControlPostAmtCredit,2) <> 0";
+                // The three updates (frequency entries, then the debit and the credit side of amount
+                // entries) go to the database as one batch.
+                cmd.CommandText = "Update dbo.JNStand Set LastPostedDate = Case When PostedCount = 1 Then '' Else @NewDate End , PostedCount = PostedCount -1 Where PostType = 1 AND LastPostedDate = @KillDate";
+                cmd.CommandText += "; Update dbo.JNStand Set LastPostedDate = Case When Round(TotalPostedAmtDebit - LastPostedAmtDebit,2) = 0 Then '' Else @NewDate End, LastPostedAmtDebit = Case When Round(TotalPostedAmtDebit - LastPostedAmtDebit,2) = 0  Then 0 Else Debit End, TotalPostedAmtDebit = Round(TotalPostedAmtDebit - LastPostedAmtDebit,2) Where PostType =2 AND LastPostedDate = @KillDate AND Round(ControlPostAmtDebit,2) <> 0";
+                cmd.CommandText += "; Update dbo.JNStand Set LastPostedDate = Case When Round(TotalPostedAmtCredit - LastPostedAmtCredit,2) = 0 Then '' Else @NewDate End, LastPostedAmtCredit = Case When Round(TotalPostedAmtCredit - LastPostedAmtCredit,2)  = 0 Then 0  ELse Credit End, TotalPostedAmtCredit = Round(TotalPostedAmtCredit - LastPostedAmtCredit,2) where PostType = 2 AND LastPostedDate = @KillDate And Round(ControlPostAmtCredit,2) <> 0";
                 SqlHelper.AddWithValue(cmd, "@NewDate", NewDate);
                 SqlHelper.AddWithValue(cmd, "@KillDate", KillDate);
                 cmd.ExecuteNonQuery();
