@@ -252,7 +252,8 @@ sealed class Session
             if (args[i].Value != DefaultArgument) vars[name] = AsDeclared(args[i].Value is DBNull ? null : args[i].Value, vars.GetValueOrDefault(name + ":type") as string);
         }
         object status = 0L;
-        try { RunStatements((string)p[1], vars, w, DONEINPROC); } catch (ReturnSignal ret) { status = ret.Value ?? 0L; }
+        bool nocount = _nocount; // a SET the procedure runs lasts until it returns
+        try { RunStatements((string)p[1], vars, w, DONEINPROC); } catch (ReturnSignal ret) { status = ret.Value ?? 0L; } finally { _nocount = nocount; }
         return (vars, bound, status);
     }
 
