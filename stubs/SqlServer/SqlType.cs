@@ -90,8 +90,11 @@ sealed partial class SqlType
         return new(unicode ? "nvarchar" : Name.EndsWith("char") ? "varchar" : "varbinary", longest > limit ? -1 : longest);
     }
 
-    /// <summary>Whether every value can be sent in this type: a CAST's type is given to its column only then.</summary>
-    public bool Holds(IEnumerable<object> values) => values.All(v => v == null || Name switch {
+    /// <summary>Whether every value can be sent in this type: a CAST's type is given to its column only then. A blank string
+    /// is 0 in the number types but decimal, as SQL Server converts it (COALESCE(float_column, '')).</summary>
+    public bool Holds(IEnumerable<object> values) => values.All(v => v == null
+        || (v is string b && b.Trim().Length == 0 && Name is "int" or "smallint" or "tinyint" or "bigint" or "bit" or "float" or "real" or "money" or "smallmoney")
+        || Name switch {
         "char" or "varchar" or "nchar" or "nvarchar" => v is not byte[],
         "binary" or "varbinary" => v is byte[],
         "datetime" or "smalldatetime" or "date" or "datetime2" => v is string s && DateText.TryParse(s, out _),
@@ -201,14 +204,14 @@ sealed partial class SqlType
     };
 
     static long Long(object v) => v switch {
-        long l => l, double d => (long)d, string s => long.TryParse(s.Trim(), NumberStyles.Integer, Inv, out var l) ? l : (long)double.Parse(s, Inv),
+        long l => l, double d => (long)d, string s when s.Trim().Length == 0 => 0, string s => long.TryParse(s.Trim(), NumberStyles.Integer, Inv, out var l) ? l : (long)double.Parse(s, Inv),
         _ => throw new InvalidCastException("not a number"),
     };
 
-    static double Double(object v) => v switch { long l => l, double d => d, _ => double.Parse(Str(v), Inv) };
+    static double Double(object v) => v switch { long l => l, double d => d, string s when s.Trim().Length == 0 => 0, _ => double.Parse(Str(v), Inv) };
 
     static decimal Decimal(object v) => v switch {
-        long l => l, double d => (decimal)d, _ => decimal.Parse(Str(v), NumberStyles.Float, Inv),
+        long l => l, double d => (decimal)d, string s when s.Trim().Length == 0 => 0, _ => decimal.Parse(Str(v), NumberStyles.Float, Inv),
     };
 
     static DateTime Date(object v) => v switch {
