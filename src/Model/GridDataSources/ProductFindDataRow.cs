@@ -272,7 +272,7 @@ namespace Zenlavo.Model.GridDataSources
 			{
 				Length = SqlHelper.GetDouble(rs, 28, 0).ToString();
 				Width = SqlHelper.GetDouble(rs, 29, 0).ToString();
-				RollMinimun = SqlHelper.GetDouble(rs, 4, 0).ToString();
+				RollMinimun = Utilities.ConvertType<double>(SqlHelper.GetString(rs, 4, ""), 0).ToString();
 			}
 			else if (ProductType == InventoryType.Item)
 			{
