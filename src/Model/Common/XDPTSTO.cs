@@ -804,7 +804,7 @@ namespace Zenlavo.Model.Common
                             if (!object.ReferenceEquals((object)this.RestrictAddTime, (object)this._restrictAddTime))
                             {
                                 cmd.CommandText += ((!leadingComma) ? "," : "") + "[RestrictAddTime]=@RestrictAddTime";
-                                SqlHelper.AddWithValue(cmd, "@RestrictAddTime", (object)this.RestrictAddTime);
+                                SqlHelper.AddWithValue(cmd, "@RestrictAddTime", this.RestrictAddTime);
                                 dirty = true;
                                 leadingComma = false;
                             }
@@ -827,7 +827,7 @@ namespace Zenlavo.Model.Common
                             if (!object.ReferenceEquals((object)this.RestrictEditTime, (object)this._restrictEditTime))
                             {
                                 cmd.CommandText += ((!leadingComma) ? "," : "") + "[RestrictEditTime]=@RestrictEditTime";
-                                SqlHelper.AddWithValue(cmd, "@RestrictEditTime", (object)this.RestrictEditTime);
+                                SqlHelper.AddWithValue(cmd, "@RestrictEditTime", this.RestrictEditTime);
                                 dirty = true;
                                 leadingComma = false;
                             }
@@ -979,10 +979,10 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(cmd, "@MapTele2", this.MapTele2);
                             SqlHelper.AddWithValue(cmd, "@RestrictAdd", this.RestrictAdd);
                             SqlHelper.AddWithValue(cmd, "@RestrictAddInterval", this.RestrictAddInterval);
-                            SqlHelper.AddWithValue(cmd, "@RestrictAddTime", (object)this.RestrictAddTime);
+                            SqlHelper.AddWithValue(cmd, "@RestrictAddTime", this.RestrictAddTime);
                             SqlHelper.AddWithValue(cmd, "@RestrictEdit", this.RestrictEdit);
                             SqlHelper.AddWithValue(cmd, "@RestrictEditInterval", this.RestrictEditInterval);
-                            SqlHelper.AddWithValue(cmd, "@RestrictEditTime", (object)this.RestrictEditTime);
+                            SqlHelper.AddWithValue(cmd, "@RestrictEditTime", this.RestrictEditTime);
                             SqlHelper.AddWithValue(cmd, "@Switch1", this.Switch1);
                             SqlHelper.AddWithValue(cmd, "@Switch2", this.Switch2);
                             SqlHelper.AddWithValue(cmd, "@Switch3", this.Switch3);
