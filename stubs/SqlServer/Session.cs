@@ -219,7 +219,8 @@ sealed class Session
                     vars[args[i].Name] = args[i].Value;
                     if (args[i].Output) outputs.Add((i, args[i].Name));
                 }
-                RunStatements(args.Count > 0 ? args[0].Value as string ?? "" : "", vars, w, DONEINPROC);
+                bool nocount = _nocount; // a SET in the statements lasts until they end
+                try { RunStatements(args.Count > 0 ? args[0].Value as string ?? "" : "", vars, w, DONEINPROC); } finally { _nocount = nocount; }
             } else if (proc.Equals("sp_reset_connection", StringComparison.OrdinalIgnoreCase)) {
                 Reset(rollback: true);
             } else {
@@ -418,7 +419,8 @@ sealed class Session
         else if (Is(first, "EXEC", "EXECUTE") && second == "(") {
             // EXEC (expression): the text it gives runs as a batch
             int close = TSqlRewriter.CloseParen(s, tokens[1].Pos);
-            RunBatch(Scalar(rw.ToSqlite("SELECT " + s[tokens[1].Pos..close]), pars) as string ?? "", pars, w, done);
+            bool nocount = _nocount; // a SET in the text lasts until it ends
+            try { RunBatch(Scalar(rw.ToSqlite("SELECT " + s[tokens[1].Pos..close]), pars) as string ?? "", pars, w, done); } finally { _nocount = nocount; }
             return;
         }
         else if (Is(first, "EXEC", "EXECUTE") && Regex.Match(s, @"^\s*EXEC(?:UTE)?\s+(?:[\w\[\]]*\s*\.\s*[\w\[\]]*\s*\.\s*)?sp_tablecollations(?:_\d+)?\s+N?(\u0001\d+\u0001)\s*$", RegexOptions.IgnoreCase) is { Success: true } tc) {
