@@ -1,0 +1,24 @@
+using Xunit;
+using Zenlavo.Model.Common;
+using Zenlavo.Model.Find.Product;
+using Zenlavo.Model.Flags;
+using Zenlavo.Model.GridDataSources;
+
+namespace Zenlavo.Tests.Find
+{
+    [Collection("Database")]
+    public class ProductFindTests
+    {
+        [Fact]
+        public void ARollProductWithNoRollMinimumIsFoundWithZero()
+        {
+            PriceList product = new PriceList { Pr_Code = "01", ProdType = "R", Supplier = "ROLL FIND MILLS", Supplier_Style = "FIND SAXONY", Roll_Price = 9, Round = "A" };
+            Saved.Check(product.Save(true));
+            Saved.Check(new ProdAdd { PriceListSeqNum = product.SeqNum, Status = false }.Save(true));
+
+            ProductFindDataRow row = Assert.Single(ProductFindDataRow.List(new ProductFind { Supplier = "ROLL FIND MILLS" }));
+
+            Assert.Equal(("FIND SAXONY", InventoryType.Roll, "0"), (row.SupplierStyleName, row.ProductType, row.RollMinimun));
+        }
+    }
+}
