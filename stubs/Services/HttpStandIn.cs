@@ -1,10 +1,12 @@
 // Base of the HTTP stand-ins (card gateway, help desk, card terminals, store queue, payment
-// cloud): an HttpListener on a free port of 127.0.0.1 that reads each request's Basic credentials
-// and JSON body, hands them to Handle one request at a time, and writes back the status and body
-// Handle returns (with any headers Handle put in ReplyHeaders).
+// cloud, and through BearerStandIn Graph and Gmail): an HttpListener on a free port of 127.0.0.1
+// that reads each request's Basic credentials and JSON body (gzip-compressed or not), hands them
+// to Handle one request at a time, and writes back the status and body Handle returns (with any
+// headers Handle put in ReplyHeaders; no body when it returns null).
 using System;
 using System.Collections.Specialized;
 using System.IO;
+using System.IO.Compression;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -17,7 +19,9 @@ namespace Zenlavo.Stubs.Services
     public abstract class HttpStandIn : IDisposable
     {
         private readonly HttpListener listener = new HttpListener();
-        private readonly object gate = new object();
+
+        /// <summary>Held while Handle runs; a derived class holds it too to read what it keeps.</summary>
+        protected readonly object gate = new object();
 
         /// <summary>The base address, such as "http://127.0.0.1:40123/".</summary>
         public string Url { get; }
@@ -74,7 +78,12 @@ namespace Zenlavo.Stubs.Services
                     password = colon < 0 ? "" : pair.Substring(colon + 1);
                 }
                 MemoryStream raw = new MemoryStream();
-                context.Request.InputStream.CopyTo(raw);
+                Stream input = context.Request.InputStream;
+                if (string.Equals(context.Request.Headers["Content-Encoding"], "gzip", StringComparison.OrdinalIgnoreCase))
+                {
+                    input = new GZipStream(input, CompressionMode.Decompress);
+                }
+                input.CopyTo(raw);
                 string text = Encoding.UTF8.GetString(raw.ToArray());
                 bool form = (context.Request.ContentType ?? "").StartsWith("multipart/", StringComparison.OrdinalIgnoreCase);
                 JObject body = form || string.IsNullOrWhiteSpace(text) ? null : JObject.Parse(text);
@@ -86,27 +95,36 @@ namespace Zenlavo.Stubs.Services
                     reply = Handle(context.Request.HttpMethod, context.Request.Url.AbsolutePath, user, password, body);
                 }
             }
-            catch (Exception e) when (e is JsonException || e is FormatException)
+            catch (Exception e) when (e is JsonException || e is FormatException || e is InvalidDataException)
             {
-                reply = (400, "Malformed request: " + e.Message);
+                reply = (400, Malformed(e.Message));
             }
             try
             {
-                byte[] data = Encoding.UTF8.GetBytes(reply.Body as string ?? JsonConvert.SerializeObject(reply.Body));
                 context.Response.StatusCode = reply.Status;
-                context.Response.ContentType = reply.Body is string ? "text/plain; charset=utf-8" : "application/json; charset=utf-8";
                 foreach (string name in replyHeaders)
                 {
                     context.Response.AppendHeader(name, replyHeaders[name]);
                 }
-                context.Response.ContentLength64 = data.Length;
-                context.Response.OutputStream.Write(data, 0, data.Length);
+                if (reply.Body != null)
+                {
+                    byte[] data = Encoding.UTF8.GetBytes(reply.Body as string ?? JsonConvert.SerializeObject(reply.Body));
+                    context.Response.ContentType = reply.Body is string ? "text/plain; charset=utf-8" : "application/json; charset=utf-8";
+                    context.Response.ContentLength64 = data.Length;
+                    context.Response.OutputStream.Write(data, 0, data.Length);
+                }
                 context.Response.Close();
             }
             catch (Exception)
             {
                 context.Response.Abort();
             }
+        }
+
+        /// <summary>The reply to a request whose body or credentials can't be read.</summary>
+        protected virtual object Malformed(string message)
+        {
+            return "Malformed request: " + message;
         }
 
         public void Dispose()
