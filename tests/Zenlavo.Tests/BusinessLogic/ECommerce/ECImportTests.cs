@@ -15,8 +15,6 @@ namespace Zenlavo.Tests.BusinessLogic.ECommerce
     [Collection("Database")]
     public class ECImportTests
     {
-        private static void Saved(OperationResponseList saved) => Assert.False(saved.IsError, saved.AllMessages);
-
         private static int Count(string sql, string value)
         {
             using (SqlCommand cmd = DbLogon.SqlCommand)
@@ -56,18 +54,18 @@ namespace Zenlavo.Tests.BusinessLogic.ECommerce
         public void AnImportedPriceFileGivesTheMatchedProductItsCost()
         {
             PriceList product = new PriceList { Pr_Code = "1", Supplier = "EC MILLS", ECUniqueID = "EC-U-2" };
-            Saved(product.Save(true));
-            Saved(new ProdAdd { PriceListSeqNum = product.SeqNum, FOBPoint = "DALTON", EntryType = 5 }.Save(true));
-            Saved(new PriceEc { PriceListSeqNum = product.SeqNum, SenderID = "ECSENDER2", AcctNum = "ACCT-2" }.Save(true));
+            Saved.Check(product.Save(true));
+            Saved.Check(new ProdAdd { PriceListSeqNum = product.SeqNum, FOBPoint = "DALTON", EntryType = 5 }.Save(true));
+            Saved.Check(new PriceEc { PriceListSeqNum = product.SeqNum, SenderID = "ECSENDER2", AcctNum = "ACCT-2" }.Save(true));
             ColorDesc color = new ColorDesc { SeqNum = product.SeqNum, ColorDescription = "SLATE" };
-            Saved(color.Save(true));
-            Saved(new ColorAdd { PriceListSeqNum = product.SeqNum, ColorSeqNum = color.ColorSeqNum }.Save(true));
-            Saved(new SKU { ColorSeqNum = color.ColorSeqNum, SkuValue = "EC-SKU-2" }.Save(true));
+            Saved.Check(color.Save(true));
+            Saved.Check(new ColorAdd { PriceListSeqNum = product.SeqNum, ColorSeqNum = color.ColorSeqNum }.Save(true));
+            Saved.Check(new SKU { ColorSeqNum = color.ColorSeqNum, SkuValue = "EC-SKU-2" }.Save(true));
             EC_832Product header = new EC_832Product { SenderID = "ECSENDER2", AccountNum = "ACCT-2", ECUniqueID = "EC-U-2", VersionType = "0",
                 GS_Date = new Date(2031, 3, 2), GS_Time = new Time(9, 30, 0) };
-            Saved(header.Save(true));
-            Saved(new EC_832Color { ProdSeqNum = header.SeqNum, SKU = "EC-SKU-2" }.Save(true));
-            Saved(new EC_832ProdCost { ProdSeqNum = header.SeqNum, FOB = "DALTON", UnitPrice = 14.25f, UOM = "SY", Quantity = "1" }.Save(true));
+            Saved.Check(header.Save(true));
+            Saved.Check(new EC_832Color { ProdSeqNum = header.SeqNum, SKU = "EC-SKU-2" }.Save(true));
+            Saved.Check(new EC_832ProdCost { ProdSeqNum = header.SeqNum, FOB = "DALTON", UnitPrice = 14.25f, UOM = "SY", Quantity = "1" }.Save(true));
 
             EcommerceImportParameters parameters = EcommerceImportParameters.Get();
             parameters.ImportProcessType = ECImportProcessType.After832Download;
@@ -91,22 +89,22 @@ namespace Zenlavo.Tests.BusinessLogic.ECommerce
         {
             // A roll in the price list: SKU EC-SKU-1 from sender ECSENDER, account ACCT-1, FOB DALTON.
             PriceList product = new PriceList { Pr_Code = "1", Supplier = "EC MILLS", ECUniqueID = "EC-U-1" };
-            Saved(product.Save(true));
-            Saved(new ProdAdd { PriceListSeqNum = product.SeqNum, FOBPoint = "DALTON", EntryType = 5 }.Save(true));
-            Saved(new PriceEc { PriceListSeqNum = product.SeqNum, SenderID = "ECSENDER", AcctNum = "ACCT-1" }.Save(true));
+            Saved.Check(product.Save(true));
+            Saved.Check(new ProdAdd { PriceListSeqNum = product.SeqNum, FOBPoint = "DALTON", EntryType = 5 }.Save(true));
+            Saved.Check(new PriceEc { PriceListSeqNum = product.SeqNum, SenderID = "ECSENDER", AcctNum = "ACCT-1" }.Save(true));
             ColorDesc color = new ColorDesc { SeqNum = product.SeqNum, ColorDescription = "SAND" };
-            Saved(color.Save(true));
-            Saved(new ColorAdd { PriceListSeqNum = product.SeqNum, ColorSeqNum = color.ColorSeqNum }.Save(true));
-            Saved(new SKU { ColorSeqNum = color.ColorSeqNum, SkuValue = "EC-SKU-1" }.Save(true));
+            Saved.Check(color.Save(true));
+            Saved.Check(new ColorAdd { PriceListSeqNum = product.SeqNum, ColorSeqNum = color.ColorSeqNum }.Save(true));
+            Saved.Check(new SKU { ColorSeqNum = color.ColorSeqNum, SkuValue = "EC-SKU-1" }.Save(true));
 
             // The price file: the style with a new backing, fiber and type, its colour and a cost per
             // square yard and per carton.
             EC_832Product header = new EC_832Product { SenderID = "ECSENDER", AccountNum = "ACCT-1", ECUniqueID = "EC-U-1", VersionType = "0",
                 GS_Date = new Date(2031, 3, 2), GS_Time = new Time(9, 30, 0), Backing = "EC TEST BACKING", Pid_PrimComp = "EC TEST FIBER", Pid_Type = "EC TEST TYPE" };
-            Saved(header.Save(true));
-            Saved(new EC_832Color { ProdSeqNum = header.SeqNum, SKU = "EC-SKU-1" }.Save(true));
-            Saved(new EC_832ProdCost { ProdSeqNum = header.SeqNum, FOB = "DALTON", UnitPrice = 12.5f, UOM = "SY", Quantity = "1" }.Save(true));
-            Saved(new EC_832ProdCost { ProdSeqNum = header.SeqNum, FOB = "DALTON", UnitPrice = 300f, UOM = "CA", Quantity = "1" }.Save(true));
+            Saved.Check(header.Save(true));
+            Saved.Check(new EC_832Color { ProdSeqNum = header.SeqNum, SKU = "EC-SKU-1" }.Save(true));
+            Saved.Check(new EC_832ProdCost { ProdSeqNum = header.SeqNum, FOB = "DALTON", UnitPrice = 12.5f, UOM = "SY", Quantity = "1" }.Save(true));
+            Saved.Check(new EC_832ProdCost { ProdSeqNum = header.SeqNum, FOB = "DALTON", UnitPrice = 300f, UOM = "CA", Quantity = "1" }.Save(true));
 
             using (ECProductImportContext context = new ECProductImportContext(new UnitOfWork()))
             {

@@ -21,8 +21,6 @@ namespace Zenlavo.Tests.BusinessLogic.Payroll
     [Collection("Database")]
     public class PayrollYearEndUpdaterTests
     {
-        private static void Saved(OperationResponseList saved) => Assert.False(saved.IsError, saved.AllMessages);
-
         /// <summary>The tax year the update moves to: the settings take no year past the next one.</summary>
         private static readonly int Year = DateTime.Today.Year + 1;
 
@@ -43,13 +41,13 @@ namespace Zenlavo.Tests.BusinessLogic.Payroll
         public void TheNewYearsTaxTablesAreSavedAndTheYearToDateRebuiltFromItsPay()
         {
             Personnel worker = new Personnel { SS_Number = "555-75-1001", WorkerID = 75101, FirstName = "YEA", LastName = "REND", Tax_Type = "1", Pay_Type = "3", Pay_Cycle = "W", Active = true, YTD_Gross = 9999 };
-            Saved(worker.Save(true));
-            Saved(new PersonnelYTD { PerSeqNum = worker.SeqNum, Type = "G", State = "TX", Act = 510000, Amount = 4000 }.Save(true));
+            Saved.Check(worker.Save(true));
+            Saved.Check(new PersonnelYTD { PerSeqNum = worker.SeqNum, Type = "G", State = "TX", Act = 510000, Amount = 4000 }.Save(true));
             foreach ((Date paid, double gross) in new[] { (new Date(Year - 1, 12, 27), 900.0), (new Date(Year, 1, 10), 500.0), (new Date(Year, 1, 17), 250.0) })
             {
                 PayHistMulti multi = new PayHistMulti { EarningsState1 = "TX", StateGross1 = gross };
-                Saved(multi.Save(true));
-                Saved(new PayHistory { SeqNum = worker.SeqNum, SS_Number = worker.SS_Number, Tax_Type = "1", PayDate = paid, Gross_Amt = gross, Fed_Gross = gross, EarningsAct1 = "510000", PayHistMultSeqNum = multi.SeqNum }.Save(true));
+                Saved.Check(multi.Save(true));
+                Saved.Check(new PayHistory { SeqNum = worker.SeqNum, SS_Number = worker.SS_Number, Tax_Type = "1", PayDate = paid, Gross_Amt = gross, Fed_Gross = gross, EarningsAct1 = "510000", PayHistMultSeqNum = multi.SeqNum }.Save(true));
             }
             HostedPayrollService service = new HostedPayrollService().GiveYearEndData(Country.UnitedStates, false, YearEnd());
 

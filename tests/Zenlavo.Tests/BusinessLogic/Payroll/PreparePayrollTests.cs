@@ -27,14 +27,14 @@ namespace Zenlavo.Tests.BusinessLogic.Payroll
                 WorkerID = workerId, FirstName = firstName, LastName = "PAYNE", Tax_Type = "1", Pay_Type = "3", Pay_Cycle = "W",
                 LastPayDate = periodEnd, Gross_Amt = 812.5, Fed_Gross = 800, EarningsDesc1 = "REGULAR", Earnings1 = 40, Earnings_Type1 = "R",
             };
-            Saved(worker.Save(true));
-            Saved(new PersonnelMulti { PerSeqNum = worker.SeqNum, DeptSeqNum = department.SeqNum, EarningsState1 = "TX" }.Save(true));
+            Saved.Check(worker.Save(true));
+            Saved.Check(new PersonnelMulti { PerSeqNum = worker.SeqNum, DeptSeqNum = department.SeqNum, EarningsState1 = "TX" }.Save(true));
             if (withState)
             {
-                Saved(new PersonnelState { PerSeqNum = worker.SeqNum, State_Subst = "TX" }.Save(true));
+                Saved.Check(new PersonnelState { PerSeqNum = worker.SeqNum, State_Subst = "TX" }.Save(true));
             }
             Installer installer = new Installer { WorkerNumber = workerId };
-            Saved(installer.Save(true));
+            Saved.Check(installer.Save(true));
             // PostProvider's model has no key to save or reload a row by, so the row goes in as SQL.
             using (SqlCommand cmd = DbLogon.SqlCommand)
             {
@@ -45,12 +45,10 @@ namespace Zenlavo.Tests.BusinessLogic.Payroll
             }
         }
 
-        private static void Saved(OperationResponseList saved) => Assert.False(saved.IsError, saved.AllMessages);
-
         private static PersonnelDept Department()
         {
             PersonnelDept department = new PersonnelDept { Department = "INSTALL CREW" };
-            Saved(department.Save(true));
+            Saved.Check(department.Save(true));
             return department;
         }
 

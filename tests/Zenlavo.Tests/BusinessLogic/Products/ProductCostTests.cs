@@ -15,12 +15,10 @@ namespace Zenlavo.Tests.BusinessLogic.Products
         private static readonly Date LastYear = new Date(DateTime.Today.AddYears(-1)), LastMonth = new Date(DateTime.Today.AddMonths(-1)),
             Yesterday = new Date(DateTime.Today.AddDays(-1)), NextMonth = new Date(DateTime.Today.AddMonths(1));
 
-        private static void Saved(OperationResponseList saved) => Assert.False(saved.IsError, saved.AllMessages);
-
         private static int Product(string productCode)
         {
             PriceList product = new PriceList { Pr_Code = productCode, Supplier = "COST MILLS" };
-            Saved(product.Save(true));
+            Saved.Check(product.Save(true));
             return product.SeqNum;
         }
 
@@ -29,7 +27,7 @@ namespace Zenlavo.Tests.BusinessLogic.Products
             ProdCost prodCost = new ProdCost { PriceListSeqNum = product, CostTypeFlag = type, Cost = cost, DateFrom = from, DateTo = to, Deleted = deleted, ModifyDateTime = DateTime.Now };
             if (product > 0)
             {
-                Saved(prodCost.Save(true));
+                Saved.Check(prodCost.Save(true));
             }
             return prodCost;
         }
@@ -69,7 +67,7 @@ namespace Zenlavo.Tests.BusinessLogic.Products
         {
             int product = Product("10");
             void Tier(TieredCostPackageTypeFlag package, double cost, Date from, Date to = null, bool active = true, TieredCostTypeFlag type = TieredCostTypeFlag.Manual) =>
-                Saved(new TieredCost { PriceListSeqNum = product, TieredCostPackageTypeFlag = package, TieredCostTypeFlag = type, Cost = cost, DateFrom = from, DateTo = to, Active = active }.Save(true));
+                Saved.Check(new TieredCost { PriceListSeqNum = product, TieredCostPackageTypeFlag = package, TieredCostTypeFlag = type, Cost = cost, DateFrom = from, DateTo = to, Active = active }.Save(true));
             Tier(TieredCostPackageTypeFlag.Carton, 3, LastYear);
             Tier(TieredCostPackageTypeFlag.Carton, 4, LastMonth, NextMonth);
             Tier(TieredCostPackageTypeFlag.Carton, 9, Yesterday, active: false);
