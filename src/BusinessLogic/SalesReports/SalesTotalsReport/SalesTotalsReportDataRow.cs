@@ -1,4 +1,5 @@
 using Zenlavo.BusinessLogic.SalesReports.Common;
+using Zenlavo.Model.Common;
 using System.Data.SqlClient;
 
 namespace Zenlavo.BusinessLogic.SalesReports.SalesTotalsReport
@@ -185,9 +186,18 @@ namespace Zenlavo.BusinessLogic.SalesReports.SalesTotalsReport
         public SalesTotalsReportDataRow()
         { }
 
+        /// <summary>
+        /// Reads one grouped record by position: store, customer type, salesperson, then the gross,
+        /// net and tax sums. The Prev fields, percentages and parameters are filled by the generator.
+        /// </summary>
         public SalesTotalsReportDataRow(SqlDataReader sqlDataReader)
         {
-
+            Store = Zenlavo.Model.Common.Store.GetStoreDisplay(sqlDataReader.GetInt32(0));
+            CustType = JobType.GetCustomerTypeFullName(sqlDataReader.GetInt32(1));
+            SalesPerson = sqlDataReader.GetString(2);
+            GrossSale = sqlDataReader.GetDouble(3);
+            NetSale = sqlDataReader.GetDouble(4);
+            Tax = sqlDataReader.GetDouble(5);
         }
     }
 }

@@ -110,9 +110,12 @@ namespace Zenlavo.BusinessLogic.SalesReports.SalesTotalsReport
 
             if (Salespersons.Count > 0)
             {
-                SqlHelper.AddSqlInClause(command, "Salesman1", "A.[Salesman1]", Salespersons, prependAnd: true);
+                // Either salesperson matches, as one condition.
+                command.CommandText += $" AND (";
+                SqlHelper.AddSqlInClause(command, "Salesman1", "A.[Salesman1]", Salespersons);
                 command.CommandText += $" OR ";
-                SqlHelper.AddSqlInClause(command, "Salesman2", "A.[Salesman2]", Salespersons, prependAnd: true);
+                SqlHelper.AddSqlInClause(command, "Salesman2", "A.[Salesman2]", Salespersons);
+                command.CommandText += $") ";
             }
             
             SqlHelper.AddSqlInClause(command, "JobType", "A.[Job_Type]", CustTypes, prependAnd: true);
