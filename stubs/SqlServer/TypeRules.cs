@@ -220,6 +220,32 @@ sealed class TypeRules(Func<string, List<(string Name, string Type)>> tableColum
         return null;
     }
 
+    /// <summary>The types of the columns that the * (or alias.*) of item gives: its sources' declared columns, a derived table's or
+    /// CTE's as its SELECT types them (SQL Server keeps them through it); null when a source's are not known.</summary>
+    List<SqlType> Star(Scope scope, (int Start, int End, string Name) item)
+    {
+        string alias = item.End - item.Start >= 3 ? TSqlRewriter.PlainName(_t[item.End - 3].Text) : null;
+        var types = new List<SqlType>();
+        foreach (var (name, table, select, _) in scope.Sources) {
+            if (alias != null && !alias.Equals(name, StringComparison.OrdinalIgnoreCase)) continue;
+            if (table != null) {
+                if (!_columns.TryGetValue(table, out var columns)) _columns[table] = columns = tableColumns(table);
+                types.AddRange(columns.Select(c => Declared(c.Type, false)));
+                continue;
+            }
+            if (select < 0 || _nesting >= 16) return null;
+            var inner = ScopeOf(select, null);
+            _nesting++;
+            try {
+                foreach (var it in SelectList(select).Items.Select(Item))
+                    if (_t[it.End - 1].Text != "*") types.Add(TypeOf(it.Start, it.End, inner));
+                    else if (Star(inner, it) is { } star) types.AddRange(star);
+                    else return null;
+            } finally { _nesting--; }
+        }
+        return types;
+    }
+
     // ---------------------------------------------------------------- what callers ask
 
     /// <summary>The type of each column of a SELECT statement's result (count columns as SQLite gives them), null where
@@ -237,7 +263,8 @@ sealed class TypeRules(Func<string, List<(string Name, string Type)>> tableColum
             var branch = new List<SqlType>();
             int stars = items.Count(it => _t[it.End - 1].Text == "*");
             foreach (var it in items.Select(Item)) {
-                if (_t[it.End - 1].Text == "*") branch.AddRange(Enumerable.Repeat<SqlType>(null, stars == 1 ? Math.Max(0, count - items.Count + 1) : 0));
+                if (_t[it.End - 1].Text == "*") branch.AddRange(Star(scope, it) is { } star && (stars > 1 || star.Count == count - items.Count + 1) ? star
+                    : Enumerable.Repeat<SqlType>(null, stars == 1 ? Math.Max(0, count - items.Count + 1) : 0));
                 else branch.Add(TypeOf(it.Start, it.End, scope));
             }
             if (branch.Count != count) return null;

@@ -1,0 +1,40 @@
+using System.Linq;
+using Xunit;
+using Zenlavo.BusinessLogic.SalesReports.JobCostAnalysis;
+using Zenlavo.Model.Common;
+using Zenlavo.Model.Find;
+using Zenlavo.Model.Flags;
+using Zenlavo.Model.Types;
+
+namespace Zenlavo.Tests.BusinessLogic.SalesReports
+{
+    [Collection("Database")]
+    public class JobCostCompareTests
+    {
+        private static void Job(string invoice, int store, Date delivered, double sales, double tax, double material, double labor)
+        {
+            Saved.Check(new Header { Inv_Num = invoice, Cust_Name = "JCC, CARL", Store = store, Inv_Date = delivered, Del_Date = delivered }.Save(true));
+            Saved.Check(new JobCost { Inv_Num = invoice, Store_Loc = store, Del_Date = delivered, DateEntered = delivered, Tot_Sales = sales, SalesTax = tax, MatGrsCost = material, RegLaborCost = labor }.Save(true));
+        }
+
+        [Fact]
+        public void TheJobCostComparisonMergesThisYearAndLastYearPerStore()
+        {
+            TestData.Store(1);
+            TestData.Store(2);
+            Job("JCC00001", 1, new Date(2025, 6, 10), 1000, 50, 400, 200);
+            Job("JCC00002", 1, new Date(2025, 6, 20), 500, 40, 200, 100);
+            Job("JCC00003", 2, new Date(2025, 6, 15), 2000, 100, 900, 500);
+            Job("JCC00004", 1, new Date(2024, 6, 12), 600, 30, 250, 120);
+
+            var report = JCACompareSummary.GetReport(new JobCostAnalysisDetailExtendedAndAbbreviatedFind
+            {
+                Date = new ValueRange<Date>(new Date(2025, 6, 1), new Date(2025, 6, 30)), Customer = "JCC, CARL",
+                Claims = ClaimsToIncludeFlag.Exclude, SummarizeByFlag = SummarizeBy.Store
+            });
+
+            Assert.Equal(new[] { (1410.0, 510.0, 36.17, 570.0, 200.0, 35.088), (1900.0, 500.0, 26.316, 0.0, 0.0, 0.0) },
+                report.OrderBy(r => r.StoreCaptionLong).Select(r => (r.NetSales, r.Profit, r.GrossProfitPercent, r.PreviousNetSales, r.PreviousProfit, r.PreviousGrossProfitPercent)));
+        }
+    }
+}
