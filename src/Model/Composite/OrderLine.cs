@@ -289,6 +289,33 @@ namespace Zenlavo.Model.Composite
     internal OrderLine(Order order, Product product, double quantity)
       : this(order)
     {
+      if (!order.IsQuote)
+      {
+        this._custLine = new CustLine();
+        this._invoiceType = order.Inv_Type;
+        this._custLine.InvoiceType = order.Inv_Type;
+      }
+      else
+      {
+        this._estLine = new EstLine();
+        this._invoiceType = InvoiceType.Quote;
+      }
+
+      this.Init(order, true, true, false);
+      this.Pr_Code = product.Pr_Code;
+      this.Supplier = product.Supplier;
+      this.Style = product.Private_Style;
+      this.Roll_Item_Num = product.InventoryType == InventoryType.Roll ? "" : product.PrivStyleNum;
+      if (product.Colors.Count > 0)
+      {
+        this.Color = product.Colors[0].PrivateColor;
+        this.ColorSeqNum = product.Colors[0].ColorSeqNum;
+      }
+
+      this.PriceListSeqNum = product.SeqNum;
+      this.Units = product.Units;
+      this.Width = product.RollWidth;
+      this.Qty = quantity;
     }
     #endregion
 

@@ -45,6 +45,24 @@ namespace Zenlavo.Tests.Composite
         }
 
         [Fact]
+        public void AProductLineKeepsItsProductLinkAndQuantityThroughSave()
+        {
+            TestData.Supplier("OLPMILLS");
+            // on order (nothing received or available), so that the inventory finds of other tests don't meet it
+            RollInventory roll = new RollInventory { Roll_Num = "OLP-R1", Pr_Code = "01", Supplier = "OLPMILLS", Style = "OLP SAXONY", Style_Num = "OLP1", Color = "IVORY", Width = 12, Store = 1 };
+            Saved.Check(roll.Save(true));
+            Product product = Product.Get(Product.CreateProduct(ProductExistsFlag.NotFound, "01", roll.SeqNum).Item2);
+
+            Order order = new Order(new Header(), true, false) { Inv_Num = "OLP00001", Cust_Name = "LINE/LARRY" };
+            order.AddOrderLine(product, 40);
+            Saved.Check(order.Save(true));
+
+            OrderLine line = Order.Get(OrderTypeFlag.Order, "OLP00001").Lines.Single();
+            Assert.Equal((product.SeqNum, product.Colors[0].ColorSeqNum, 40.0, "OLP SAXONY", "IVORY", 12.0),
+                (line.PriceListSeqNum, line.ColorSeqNum, line.Qty, line.Style, line.Color, line.Width));
+        }
+
+        [Fact]
         public void ANewOrderIsValidatedAndNumberedInItsStoresSeries()
         {
             Store store = new Store { StoreNumber = Store.List(false).Select(s => s.StoreNumber).DefaultIfEmpty(64).Max() + 1, StoreName = "NUMBERING STORE", InvoicePrefix = "QX" };
