@@ -692,7 +692,7 @@ namespace Zenlavo.BusinessLogic.Accounting.Checking
         {
           section6 = "6" +
             brkCode +
-            inRecord.BankTr.ToString().PadRight(9, '0') +
+            inRecord.BankTr.ToString().PadLeft(9, '0') +
             inRecord.ActNum.PadRight(17) +
             (inRecord.Amount * 100.00).ToString().PadLeft(10, '0') +
             (Source == EFTSource.AccountsPayable ? inRecord.CustName.PadRight(15) : inRecord.PerSeqNum.ToString().PadRight(15, '0')) +
