@@ -24,11 +24,14 @@ namespace Zenlavo.Tests.Core
             Saved.Check(new XMATTYPE { MaterialType = "SP CARPET", UnitCode = "SY" }.Save(false));
             Saved.Check(new XMATPC { Pr_Code = "01", MaterialType = "SP CARPET" }.Save(false));
 
-            XJobCreateResponse created = XJob.Create("SPJ00001", "MAIN", "SP CREW", Date.Now.AddDays(1), 2, "", "");
+            Date start = new Date(2026, 12, 14);
+            XJobCreateResponse created = XJob.Create("SPJ00001", "MAIN", "SP CREW", start, 2, "", "");
             Assert.True(created.XJob != null, created.Message);
             List<XJobLine> lines = XJob.Get(created.XJob.Id).Lines;
             Assert.Equal(new[] { 6.0, 6.0, 15.0, 15.0 }, lines.Select(l => l.ScheduledUnits).OrderBy(u => u));
             Assert.All(lines, l => Assert.Equal("SP CARPET", l.MaterialType.Trim()));
+            Assert.Equal(new[] { "20261214", "20261214", "20261215", "20261215" }, lines.Select(l => l.ScheduledInstallDate.ToString()).OrderBy(d => d));
+            Assert.Equal("20261214", start.ToString());
 
             Assert.True(ScheduledJobLine.SavePercentComplete(lines[0].Id, 50));
             var posted = ScheduledJobLine.PostServiceLineHoursWorked(created.XJob.Id, new Dictionary<int, double> { { lines[0].Id, 3.5 }, { lines[1].Id, 2.0 } });

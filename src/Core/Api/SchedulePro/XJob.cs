@@ -840,7 +840,7 @@ namespace Zenlavo.Core.Api.SchedulePro
                             // The header completion date is start plus days, not start plus days
                             // minus one. With a start on the 1st and days 3, SchCompDate is the
                             // 4th, while the last detail row is dated the 3rd.
-                            cmd.Parameters.AddWithValue("@SchCompDate", scheduledStartDate.AddDays(days).ToString());
+                            cmd.Parameters.AddWithValue("@SchCompDate", new Date(scheduledStartDate).AddDays(days).ToString());
                             cmd.Parameters.AddWithValue("@Track1Description", track1.ToUpper());
                             cmd.Parameters.AddWithValue("@Track2Description", track2.ToUpper());
                             cmd.Parameters.AddWithValue("@ActualStartDate", "");
@@ -990,7 +990,7 @@ namespace Zenlavo.Core.Api.SchedulePro
                                         cmd.Parameters["@PC"].Value = line.Pr_Code;
                                         cmd.Parameters["@Style"].Value = line.Style;
                                         cmd.Parameters["@Color"].Value = line.Color;
-                                        cmd.Parameters["@ScheduledInstallDate"].Value = scheduledStartDate.AddDays(i).ToString();
+                                        cmd.Parameters["@ScheduledInstallDate"].Value = new Date(scheduledStartDate).AddDays(i).ToString();
                                         // Every detail row gets the same fixed 08:00 to 17:00
                                         // window.
                                         cmd.Parameters["@ScheduledStartTime"].Value = new Time(8,0,0).ToString();
