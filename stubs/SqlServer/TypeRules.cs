@@ -198,6 +198,10 @@ sealed class TypeRules(Func<string, List<(string Name, string Type)>> tableColum
         scope.Sources.Add((alias ?? table, table, select, names));
     }
 
+    /// <summary>A table's declared columns, read once a statement.</summary>
+    List<(string Name, string Type)> Columns(string table) =>
+        _columns.TryGetValue(table, out var columns) ? columns : _columns[table] = tableColumns(table);
+
     /// <summary>The declared type of alias.column (or of a column of any source, alias null), looked up from the innermost scope out.</summary>
     SqlType Column(Scope scope, string alias, string column)
     {
@@ -205,8 +209,7 @@ sealed class TypeRules(Func<string, List<(string Name, string Type)>> tableColum
             foreach (var (name, table, select, names) in sc.Sources) {
                 if (alias != null && !alias.Equals(name, StringComparison.OrdinalIgnoreCase)) continue;
                 if (table != null) {
-                    if (!_columns.TryGetValue(table, out var columns)) _columns[table] = columns = tableColumns(table);
-                    foreach (var c in columns)
+                    foreach (var c in Columns(table))
                         if (c.Name.Equals(column, StringComparison.OrdinalIgnoreCase)) return Declared(c.Type, false);
                 } else if (select >= 0 && _nesting < 16) {
                     var items = SelectList(select).Items.Select(Item).ToList();
@@ -229,8 +232,7 @@ sealed class TypeRules(Func<string, List<(string Name, string Type)>> tableColum
         foreach (var (name, table, select, _) in scope.Sources) {
             if (alias != null && !alias.Equals(name, StringComparison.OrdinalIgnoreCase)) continue;
             if (table != null) {
-                if (!_columns.TryGetValue(table, out var columns)) _columns[table] = columns = tableColumns(table);
-                types.AddRange(columns.Select(c => Declared(c.Type, false)));
+                types.AddRange(Columns(table).Select(c => Declared(c.Type, false)));
                 continue;
             }
             if (select < 0 || _nesting >= 16) return null;
