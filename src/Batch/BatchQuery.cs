@@ -823,6 +823,8 @@ namespace Zenlavo.Batch
                         bool first = true;
                         foreach (BatchFilterGroup filterGroup in _parameters.FilterGroups)
                         {
+                            if (!filterGroup.Filters.Any(f => f.Operator != BatchOperator.None)) continue;
+
                             if(firstFilter)
                             {
                                 command.CommandText += " WHERE ";
