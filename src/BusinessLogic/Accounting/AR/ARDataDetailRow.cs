@@ -752,7 +752,7 @@ namespace Zenlavo.BusinessLogic.Accounting.AR
                             {
                                 if (row1.BilledDate == null || row2.BilledDate == null)
                                 {
-                                    return 1;
+                                    return row1.BilledDate == null ? (row2.BilledDate == null ? 0 : 1) : -1;
                                 }
                                 else
                                 {
@@ -768,7 +768,7 @@ namespace Zenlavo.BusinessLogic.Accounting.AR
                             {
                                 if (row1.OrderDate == null || row2.OrderDate == null)
                                 {
-                                    return 1;
+                                    return row1.OrderDate == null ? (row2.OrderDate == null ? 0 : 1) : -1;
                                 }
                                 else
                                 {
