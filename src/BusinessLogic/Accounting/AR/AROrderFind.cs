@@ -66,7 +66,7 @@ namespace Zenlavo.BusinessLogic.Accounting.AR
                 case DeliveredOption.UnDelivered:
                     // Undelivered orders are filtered by invoice date, while delivered ones below
                     // use the delivery date.
-                    SqlCommand.CommandText += " AND ([Header].[Inv_Type] IN ('','O')) AND ([Header].[Del_Date]='' OR ([Header].[AgeFrom]<>'' AND [Header].[Del_Date]='' AND [Header].[ERRM]=1)) ";
+                    SqlCommand.CommandText += " AND ([Header].[Inv_Type] IN ('','O')) AND ([Header].[Del_Date]='' OR ([Header].[AgeFrom]<>'' AND [Header].[Del_Date]<>'' AND [Header].[Closed]='' AND [Header].[ERRM]=1)) ";
                     AddRangeClause("[Header].[Inv_Date]", DateRange, false);
                     FilterActive = true;
                     break;
@@ -88,9 +88,8 @@ namespace Zenlavo.BusinessLogic.Accounting.AR
                     SqlCommand.CommandText += $" AND [Header].[AgeFrom] = '' ";
                     break;
                 case ARDetailReportOption.InvoicesBilledWithBalancesAndUnbilled:
-                    // Combines a nonzero balance with an empty AgeFrom, so this returns only
-                    // unbilled invoices with a balance.
-                    SqlCommand.CommandText += $" AND (Round([Header].[Balance],2) != 0) AND [Header].[AgeFrom] = '' ";
+                    // Billed invoices with a nonzero balance, plus all unbilled invoices.
+                    SqlCommand.CommandText += $" AND (((Round([Header].[Balance],2) != 0) AND [Header].[AgeFrom] != '') OR [Header].[AgeFrom] = '') ";
                     break;
                 case ARDetailReportOption.AllBilledInvoices:
                     SqlCommand.CommandText += $" AND [Header].[AgeFrom] != '' ";
