@@ -9,7 +9,7 @@ namespace Zenlavo.BusinessLogic.Accounting.AR
 {
     /// <summary>
     /// One row of the aged-balance query; the balance lands in exactly one of Current, Over31,
-    /// Over61 or Over91 unless the date tests leave it in none.
+    /// Over61 or Over91.
     /// </summary>
     public class ArDueButton
     {
@@ -112,11 +112,11 @@ namespace Zenlavo.BusinessLogic.Accounting.AR
                             "  ELSE 0 " + System.Environment.NewLine +
                             "END AS [Current]," + System.Environment.NewLine +
                             "CASE " + System.Environment.NewLine +
-                            "  WHEN ABS(([dbo].D1([header].[Del_Date])-[dbo].D1([AgeFrom])))>30 AND ([dbo].D1(dbo.DateTimeToZENLAVODate(GetDate()))-[dbo].D1([AgeFrom]))<=60 THEN ROUND([Balance],2) " + System.Environment.NewLine +
+                            "  WHEN ABS(([dbo].D1([header].[Del_Date])-[dbo].D1([AgeFrom])))>30 AND ABS(([dbo].D1([header].[Del_Date])-[dbo].D1([AgeFrom])))<=60 THEN ROUND([Balance],2) " + System.Environment.NewLine +
                             "  ELSE 0 " + System.Environment.NewLine +
                             "END AS [Over31]," + System.Environment.NewLine +
                             "CASE " + System.Environment.NewLine +
-                            "  WHEN ABS(([dbo].D1([header].[Del_Date])-[dbo].D1([AgeFrom])))>60 AND ([dbo].D1(dbo.DateTimeToZENLAVODate(GetDate()))-[dbo].D1([AgeFrom]))<=90 THEN ROUND([Balance],2) " + System.Environment.NewLine +
+                            "  WHEN ABS(([dbo].D1([header].[Del_Date])-[dbo].D1([AgeFrom])))>60 AND ABS(([dbo].D1([header].[Del_Date])-[dbo].D1([AgeFrom])))<=90 THEN ROUND([Balance],2) " + System.Environment.NewLine +
                             "  ELSE 0 " + System.Environment.NewLine +
                             "END AS [Over61]," + System.Environment.NewLine +
                             "CASE " + System.Environment.NewLine +
