@@ -51,5 +51,15 @@ namespace Zenlavo.Tests.Accounting
             Assert.Equal(new[] { (40.0, CheckReconcileStatus.Reconciled), (60.0, CheckReconcileStatus.Open) },
                 after.BankingDataRows.OrderBy(r => r.CheckAmount).Select(r => (r.CheckAmount, r.Status)));
         }
+
+        [Fact]
+        public void AnAccountWithNoRowsUpToTheStatementDateReconcilesToAZeroRegisterBalance()
+        {
+            CheckingAccountJsonModel account = NewCheckingAccount();
+
+            BankReconcile reconcile = BankReconcile.GetBankReconcile(account.AccountCode, Date.Now.AddMonths(-2), 0);
+            Assert.Empty(reconcile.BankingDataRows);
+            Assert.Equal(0.0, reconcile.EndingRegisterBalance);
+        }
     }
 }

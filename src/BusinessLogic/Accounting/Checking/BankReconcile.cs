@@ -130,9 +130,9 @@ namespace Zenlavo.BusinessLogic.Accounting.Checking
                 DepositsOutstanding = MathHelper.Round(DepositsOutstanding);
 
                 // The ending register balance is the balance of the last row. If the row list is
-                // empty, Last throws.
-                var LastRow = BankingDataRows.Last();
-                EndingRegisterBalance = LastRow.Balance;
+                // empty, it stays at zero.
+                var LastRow = BankingDataRows.LastOrDefault();
+                EndingRegisterBalance = LastRow != null ? LastRow.Balance : 0.0;
                 VoidsInTransit = CalculateVoidsInTransit();
                 CorrectedStatementBalance =
                     MathHelper.Round((EndingStatementBalance - ChecksOutstanding - VoidsInTransit) + DepositsOutstanding);
