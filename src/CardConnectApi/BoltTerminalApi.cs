@@ -22,7 +22,7 @@ namespace Zenlavo.CardConnectApi
     /// </summary>
     public class BoltTerminalApi : ICreditCardTerminalApi
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(BoltTerminalApi));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(BoltTerminalApi).FullName);
         private const string SESSION_KEY_HEADER = "X-CardConnect-SessionKey";
         private static HttpClient httpClient;
 

@@ -19,7 +19,7 @@ namespace Zenlavo.CardConnectApi
     /// </summary>
     public class CardConnectApi : ICreditCardApi
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(CardConnectApi));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(CardConnectApi).FullName);
         private static HttpClient httpClient;
 
         private readonly string gatewayUrl;

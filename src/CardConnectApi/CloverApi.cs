@@ -10,7 +10,7 @@ namespace Zenlavo.CardConnectApi
 {
     public class CloverApi : ICreditCardApi
     {
-        private static readonly NLog.Logger LOG = LogManager.GetCurrentClassLogger(typeof(CloverApi));
+        private static readonly NLog.Logger LOG = LogManager.GetLogger(typeof(CloverApi).FullName);
         private static HttpClient httpClient;
 
         /// <summary>

@@ -17,7 +17,7 @@ namespace Zenlavo.Database
     /// </summary>
     public static class DbLogon
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(DbLogon));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(DbLogon).FullName);
 
         /// <summary>
         /// Name of the connection string in the config file, and of the environment variable read

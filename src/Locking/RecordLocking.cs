@@ -41,7 +41,7 @@ namespace Zenlavo.Locking
 
         static RecordLocking()
         {
-            LOG = LogManager.GetCurrentClassLogger(typeof(RecordLocking));
+            LOG = LogManager.GetLogger(typeof(RecordLocking).FullName);
 
             // One shared connection is opened for the whole AppDomain. Global temp tables live
             // only as long as the connection that created them, so temp-table locks made through

@@ -150,7 +150,7 @@ namespace Zenlavo.Locking
         /// </summary>
         internal static string BASE_QUERY = "SELECT [API_Locks].[Entity], [API_Locks].[TheUser], [API_Locks].[LockDate], [API_Locks].[Seqnum], [API_Locks].[Token],[API_Locks].[TheValue] FROM [dbo].[API_Locks] with(NOLOCK)";
 
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(LockEntry));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(LockEntry).FullName);
 
         private LockEntry()
         {

@@ -10,7 +10,7 @@ namespace Zenlavo.NewCoPay
 {
   public static class NewCoPay
   {
-    private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(NewCoPay));
+    private static readonly Logger LOG = LogManager.GetLogger(typeof(NewCoPay).FullName);
     private static HttpClient httpClient = HttpFactory.Get();
 
     /// <summary>

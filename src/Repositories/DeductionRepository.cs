@@ -13,7 +13,7 @@ namespace Zenlavo.Repositories
     /// </summary>
     public class DeductionRepository
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(DeductionRepository));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(DeductionRepository).FullName);
 
         public DeductionRepository()
         {

@@ -10,7 +10,7 @@ namespace Zenlavo.Repositories
     /// </summary>
     public class EmployeePayrollRepository
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(EmployeePayrollRepository));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(EmployeePayrollRepository).FullName);
 
         public EmployeePayrollRepository() { }
 

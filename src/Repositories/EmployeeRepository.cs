@@ -15,7 +15,7 @@ namespace Zenlavo.Repositories
     /// </summary>
     public class EmployeeRepository
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(EmployeeRepository));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(EmployeeRepository).FullName);
 
         public EmployeeRepository() { }
 

@@ -11,5 +11,5 @@ namespace Zenlavo.Repositories;
 /// </summary>
 public class JournalRepository
 {
-    private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(JournalRepository));
+    private static readonly Logger LOG = LogManager.GetLogger(typeof(JournalRepository).FullName);
 }

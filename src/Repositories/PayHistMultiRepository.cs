@@ -8,7 +8,7 @@ namespace Zenlavo.Repositories
 {
     public class PayHistMultiRepository
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(PayHistMultiRepository));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(PayHistMultiRepository).FullName);
 
         public PayHistMultiRepository() { }
 

@@ -12,7 +12,7 @@ namespace Zenlavo.Repositories
     /// </summary>
     public class PayHistoryRepository
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(PayHistoryRepository));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(PayHistoryRepository).FullName);
 
         public PayHistoryRepository() { }
 

@@ -10,7 +10,7 @@ namespace Zenlavo.Repositories;
 /// </summary>
 public class PersonnelDeptRepository
 {
-    private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(PersonnelDeptRepository));
+    private static readonly Logger LOG = LogManager.GetLogger(typeof(PersonnelDeptRepository).FullName);
 
     public List<PersonnelDept> GetList()
     {

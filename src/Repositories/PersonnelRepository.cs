@@ -13,7 +13,7 @@ namespace Zenlavo.Repositories
     /// </summary>
     public class PersonnelRepository
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(PersonnelRepository));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(PersonnelRepository).FullName);
 
         public PersonnelRepository() { }
 

@@ -9,7 +9,7 @@ namespace Zenlavo.Repositories
 {
     public class PersonnelYTDRepository
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(PersonnelYTDRepository));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(PersonnelYTDRepository).FullName);
 
         public PersonnelYTDRepository() { }
 

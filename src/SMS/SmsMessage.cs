@@ -19,7 +19,7 @@ namespace Zenlavo.SMS
     [JsonObject]
     public class SmsMessage
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(SmsMessage));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(SmsMessage).FullName);
 
         private string _company;
         private string _toCountry;

@@ -16,7 +16,7 @@ namespace Zenlavo.SMS
     [JsonObject]
     public class SmsSendMessage
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(SmsSendMessage));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(SmsSendMessage).FullName);
 
         [JsonConstructor]
         private SmsSendMessage()

@@ -18,7 +18,7 @@ namespace Zenlavo.Services
     /// </summary>
     public static class StoreQueue
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(StoreQueue));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(StoreQueue).FullName);
         private static readonly HttpClient httpClient = new HttpClient();
 
         /// <summary>

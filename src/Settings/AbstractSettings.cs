@@ -27,7 +27,7 @@ namespace Zenlavo.Settings
     /// </summary>
     public abstract class AbstractSettings
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(AbstractSettings));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(AbstractSettings).FullName);
 
         /// <summary>
         /// The UserName under which shared settings are stored.

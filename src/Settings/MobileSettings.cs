@@ -8,7 +8,7 @@ namespace Zenlavo.Settings
 {
     public class MobileSettings : AbstractSettings
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(MobileSettings));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(MobileSettings).FullName);
         private const string DEFAULT_CLOUD_API_URL = "https://cloudapi.example";
 
         public MobileSettings(string username)

@@ -17,7 +17,7 @@ using System.Text;
 
 namespace Zenlavo.Settings {
     public class PayrollSettings : AbstractSettings {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(PayrollSettings));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(PayrollSettings).FullName);
 
         /// <summary>
         /// This is the preferred constructor

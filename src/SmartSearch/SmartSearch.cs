@@ -20,7 +20,7 @@ namespace Zenlavo.SmartSearch
 {
     public static class SmartSearch
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(SmartSearch));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(SmartSearch).FullName);
         public static Lucene.Net.Util.LuceneVersion LuceneVersion { get { return Lucene.Net.Util.LuceneVersion.LUCENE_48; } }
         private static string BASE_INDEX = "smart_search_index";
         public static string BaseIndexPath { get; set; }

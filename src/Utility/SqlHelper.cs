@@ -17,7 +17,7 @@ namespace Zenlavo.Utility
     /// </summary>
     public static class SqlHelper
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(SqlHelper));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(SqlHelper).FullName);
 
         #region Parameters
 

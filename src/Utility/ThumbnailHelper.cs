@@ -27,7 +27,7 @@ namespace Zenlavo.Utility
 
         static ThumbnailHelper()
         {
-            LOG = NLog.LogManager.GetCurrentClassLogger(typeof(ThumbnailHelper));
+            LOG = NLog.LogManager.GetLogger(typeof(ThumbnailHelper).FullName);
 
             // Sets the same library serial as PdfHelper, so thumbnails work even if PdfHelper was
             // never touched.

@@ -18,7 +18,7 @@ namespace Zenlavo.Utility
     /// </summary>
     public static class UnitQuantityConversionHelper
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(UnitQuantityConversionHelper));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(UnitQuantityConversionHelper).FullName);
 
         /// <summary>
         /// Roll and cut cost of a product as shown.

@@ -21,7 +21,7 @@ namespace Zenlavo.Utility
     public static class Utilities
     {
         #region Private
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(Utilities));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(Utilities).FullName);
         #endregion
 
         /// <summary>

@@ -9,7 +9,7 @@ namespace Zenlavo.Utility
     public static class XmlHelper
     {
         #region Private
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(XmlHelper));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(XmlHelper).FullName);
         #endregion
 
         #region XmlDocument

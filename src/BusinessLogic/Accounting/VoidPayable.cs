@@ -13,7 +13,7 @@ namespace Zenlavo.BusinessLogic.Accounting
 {
     public class VoidPayable
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(VoidPayable));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(VoidPayable).FullName);
 
         public static Tuple<VoidedPayable, OperationResponseList> Void(Payable APToVoid, bool voidingCheck, bool Testing = false, JournalBatchPostings inJournalPoster = null)
         {

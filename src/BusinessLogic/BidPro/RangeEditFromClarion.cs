@@ -17,7 +17,7 @@ namespace Zenlavo.BusinessLogic.BidPro
         /// Field names match the uppercase JSON keys sent by the front end. Renaming the public
         /// properties breaks deserialization.
         /// </summary>
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(RangeEditFromClarion)); //for logging
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(RangeEditFromClarion).FullName); //for logging
 
         /// <summary>
         /// Stored raw and mapped through BidProRangeEditTypeHelper when read.

@@ -8,7 +8,7 @@ namespace Zenlavo.BusinessLogic.BidPro
         /// <summary>
         /// This logger is named after RangeEditFromClarion, not this class.
         /// </summary>
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(RangeEditFromClarion)); //for logging
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(RangeEditFromClarion).FullName); //for logging
 
         /// <summary>
         /// Processor : Returns error string. Empty if OK

@@ -16,7 +16,7 @@ namespace Zenlavo.BusinessLogic.ECommerce
     public class ECommerceUtilities
     {
         // private/local logger
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(ECommerceUtilities));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(ECommerceUtilities).FullName);
 
         /// <summary>
         /// create unit of measure records for the database if the code doesn't exist in the database

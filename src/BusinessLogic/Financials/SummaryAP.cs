@@ -125,7 +125,7 @@ namespace Zenlavo.BusinessLogic.Financials
         #region Privates
 
         // private/local logger
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(SummaryAP));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(SummaryAP).FullName);
 
         #endregion
     }

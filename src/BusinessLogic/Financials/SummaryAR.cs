@@ -107,7 +107,7 @@ namespace Zenlavo.BusinessLogic.Financials
         #region Privates
 
         // private/local logger
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(SummaryAR));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(SummaryAR).FullName);
 
         #endregion
     }

@@ -30,7 +30,7 @@ namespace Zenlavo.BusinessLogic.Financials
                                            "Left Outer Join dbo.[JobCost] C on A.[Inv_Num] = C.[Inv_Num] AND C.[Voided] = 0 AND A.[Inv_Type] Not In ('A','C') " +
                                            "Left Outer Join dbo.[ProRef] D on A.[Inv_Num] = D.[Inv_Num] ";
 
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(Zenlavo.BusinessLogic.Financials.SummarySales));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(Zenlavo.BusinessLogic.Financials.SummarySales).FullName);
 
         [JsonProperty]
         public string SubTotalValue { get; set; }

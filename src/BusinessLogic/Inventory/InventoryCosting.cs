@@ -20,7 +20,7 @@ namespace Zenlavo.BusinessLogic.Inventory
 {
     public class InventoryCosting
     {
-        static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(InventoryCosting));
+        static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(InventoryCosting).FullName);
 
         /// <summary>
         /// Processes the costing.

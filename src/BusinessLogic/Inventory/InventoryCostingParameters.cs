@@ -21,7 +21,7 @@ namespace Zenlavo.BusinessLogic.Inventory
     public class InventoryCostingParameters
     {
         #region Class Variables
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(InventoryCostingParameters));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(InventoryCostingParameters).FullName);
         #endregion
 
         #region Attributes And Properties

@@ -1155,7 +1155,7 @@ namespace Zenlavo.BusinessLogic.OrderEntry
         /// The logger is shared by every instance. The constructor's catch uses it for any failure
         /// while loading.
         /// </summary>
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(BaselineFinancialProgress));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(BaselineFinancialProgress).FullName);
 
         #endregion //Declarations
     }//End of class BaselineFinancialProgress

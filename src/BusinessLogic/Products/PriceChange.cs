@@ -27,7 +27,7 @@ namespace Zenlavo.BusinessLogic.Products
         /// Class-wide logger. Failures are logged here and also reported to callers through the
         /// OperationResponseList they get back.
         /// </summary>
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(PriceChange));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(PriceChange).FullName);
         /// <summary>
         /// This will determine what prices will change based on the parameters, but will not actually change any prices in the system..
         /// </summary>

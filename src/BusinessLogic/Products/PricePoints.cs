@@ -14,7 +14,7 @@ namespace Zenlavo.BusinessLogic.Products
     /// </summary>
     public class PricePoints
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(PricePoints));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(PricePoints).FullName);
 
         public PricePoints()
         {

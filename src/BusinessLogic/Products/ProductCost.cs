@@ -11,7 +11,7 @@ namespace Zenlavo.BusinessLogic.Products
 {
     public class ProductCost
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(ProductCost));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(ProductCost).FullName);
 
         /// <summary>
         /// Item1 is an error flag: false means the run succeeded and true means it failed, and

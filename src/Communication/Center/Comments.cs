@@ -943,7 +943,7 @@ namespace Zenlavo.Communication.Center
         #endregion
 
         #region Logger
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(Comments));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(Comments).FullName);
         #endregion
         #region Constants
         /// <summary>

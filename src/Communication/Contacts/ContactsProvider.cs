@@ -19,7 +19,7 @@ namespace Zenlavo.Communication.Contacts
     /// </summary>
     public static class ContactsProvider
     {
-        private readonly static NLog.Logger LOG = LogManager.GetCurrentClassLogger(typeof(ContactsProvider));
+        private readonly static NLog.Logger LOG = LogManager.GetLogger(typeof(ContactsProvider).FullName);
 
         public static ContactType Provider { get { return DbLogon.SystemConfiguration.EmailSettings.ContactProvider; } }
 

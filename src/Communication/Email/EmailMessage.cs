@@ -14,7 +14,7 @@ namespace Zenlavo.Communication.Email
     /// </summary>
     public class EmailMessage 
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(EmailMessage));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(EmailMessage).FullName);
 
         public EmailMessage() 
         {

@@ -12,7 +12,7 @@ namespace Zenlavo.Communication.Email
 {
     public static class EmailProvider
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(EmailProvider));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(EmailProvider).FullName);
 
         public static int DEFAULT_SMTP_PORT = 25;
         public static int DEFALUT_SSL_SMTP_PORT = 587;

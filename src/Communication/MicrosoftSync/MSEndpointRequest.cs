@@ -11,7 +11,7 @@ namespace Zenlavo.Communication.MicrosoftSync
     /// </summary>
     public class MSEndpointRequest
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(MSEndpointRequest));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(MSEndpointRequest).FullName);
 
         private Zenlavo.Http.Rest.HttpMethod _method;
         private string _url;

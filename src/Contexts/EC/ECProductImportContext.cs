@@ -19,7 +19,7 @@ namespace Zenlavo.Contexts.EC
 {
     public class ECProductImportContext : IDbContext, IDisposable
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(ECProductImportContext));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(ECProductImportContext).FullName);
         private bool _disposedValue;
         private IUnitOfWork UnitOfWork { get; set; }
         public EC832ProductRepository EC832ProductRepo { get; set; }

@@ -18,7 +18,7 @@ namespace Zenlavo.Contexts.Payroll
     public class PayrollDbContext : IPayrollDBContext
     {
         #region FIELDS
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(PayrollDbContext));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(PayrollDbContext).FullName);
         private bool _disposedValue = false;
         #endregion
 

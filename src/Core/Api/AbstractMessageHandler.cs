@@ -41,7 +41,7 @@ namespace Zenlavo.Core.Api
 {
     abstract public class AbstractMessageHandler
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(AbstractMessageHandler));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(AbstractMessageHandler).FullName);
 
         protected AbstractMessageHandler()
         {

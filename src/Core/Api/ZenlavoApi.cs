@@ -30,7 +30,7 @@ namespace Zenlavo.Core.Api
     /// </summary>
     public static class ZenlavoApi
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(ZenlavoApi));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(ZenlavoApi).FullName);
         [DllImport("ClaRUN.dll", EntryPoint = "AttachThreadToClarion")]
         [SuppressUnmanagedCodeSecurity]
         internal static extern void AttachThreadToClarionDll([MarshalAs(UnmanagedType.Bool)] bool attach);

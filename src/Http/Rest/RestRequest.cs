@@ -14,7 +14,7 @@ namespace Zenlavo.Http.Rest
     /// </summary>
     public class RestRequest
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(RestRequest));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(RestRequest).FullName);
 
         #region Constants and Fields
 

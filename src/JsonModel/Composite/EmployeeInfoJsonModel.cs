@@ -22,7 +22,7 @@ namespace Zenlavo.JsonModel.Composite
         /// <summary>
         /// A failure during conversion is logged here and is never rethrown to the caller.
         /// </summary>
-        private static readonly NLog.Logger LOG = LogManager.GetCurrentClassLogger(typeof(EmployeeInfoJsonModel));
+        private static readonly NLog.Logger LOG = LogManager.GetLogger(typeof(EmployeeInfoJsonModel).FullName);
 
         [JsonProperty]
         public int SeqNum { get; set; }

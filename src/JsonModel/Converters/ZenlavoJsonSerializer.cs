@@ -29,7 +29,7 @@ namespace Zenlavo.JsonModel.Converters
         static ZenlavoJsonSerializer()
         {
             //Constructor
-            LOG = NLog.LogManager.GetCurrentClassLogger(typeof(ZenlavoJsonSerializer));
+            LOG = NLog.LogManager.GetLogger(typeof(ZenlavoJsonSerializer).FullName);
 
             _serializer = new JsonSerializer();
         }

@@ -10,7 +10,7 @@ namespace Zenlavo.Model.Common
 {
 	public class ACA1095_C_Dep : AbstractModel
 	{
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(ACA1095_C_Dep));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(ACA1095_C_Dep).FullName);
 
 		//table
 		public static readonly string TABLE = "ACA1095_C_Dep";

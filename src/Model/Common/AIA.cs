@@ -634,7 +634,7 @@ namespace Zenlavo.Model.Common
 		#endregion Object Methods
 		#region Class Fields
 
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(AIA));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(AIA).FullName);
 
 
 

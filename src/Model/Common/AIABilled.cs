@@ -10,7 +10,7 @@ namespace Zenlavo.Model.Common
 {
 	public class AIABilled : AbstractModel
 	{
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(AIABilled));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(AIABilled).FullName);
 
 		public static readonly String TABLE = "AIABilled";
 

@@ -42,7 +42,7 @@ public class AIADetail : AbstractModel
 
     // LOGGER
 
-    private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(AIADetail));
+    private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(AIADetail).FullName);
 
     // PRIVATE VARIABLES
 

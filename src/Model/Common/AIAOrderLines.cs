@@ -16,7 +16,7 @@ namespace Zenlavo.Model.Common
     public class AIAOrderLines : AbstractModel
     {
         #region Logger
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(AIAOrderLines));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(AIAOrderLines).FullName);
         #endregion // Logger
 
         #region Cached values

@@ -12,7 +12,7 @@ namespace Zenlavo.Model.Common
 {
     public class ALEMPTY : AbstractModel
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(ALEMPTY));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(ALEMPTY).FullName);
         public static readonly string TABLE = "ALEMPTY";
         public static readonly string CN_Area = "Area";
         public static readonly string CN_Length = "Length";

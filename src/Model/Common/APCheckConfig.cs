@@ -18,7 +18,7 @@ namespace Zenlavo.Model.Common
     {            
                                     
         //Declare data table and column names
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(APCheckConfig));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(APCheckConfig).FullName);
         public static readonly string TABLE = "APCheckConfig";
         public static readonly string CN_SeqNum = "SeqNum";
         public static readonly string CN_TextX = "TextX";

@@ -10,7 +10,7 @@ using Zenlavo.Model.Validation.Common;
 using Zenlavo.Utility;
 namespace Zenlavo.Model.Common {
   public class APDetail : AbstractModel {
-    private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(APDetail));
+    private static readonly Logger LOG = LogManager.GetLogger(typeof(APDetail).FullName);
     public static readonly string TABLE = "APDetail";
     public static readonly string CN_SeqNum = "SeqNum";
     public static readonly string CN_APSeqNum = "APSeqNum";

@@ -18,7 +18,7 @@ namespace Zenlavo.Model.Common
   /// </summary>
   public class APFlag : AbstractModel
   {
-    private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(APFlag));
+    private static readonly Logger LOG = LogManager.GetLogger(typeof(APFlag).FullName);
 
     #region Public constants
 

@@ -20,7 +20,7 @@ namespace Zenlavo.Model.Common
 	public class APTOINS : AbstractModel
 	{
 		#region Constants
-		private static readonly Logger            LOG              = LogManager.GetCurrentClassLogger(typeof(APTOINS));
+		private static readonly Logger            LOG              = LogManager.GetLogger(typeof(APTOINS).FullName);
 
 		/// <summary>
 		/// Database Table Name

@@ -14,7 +14,7 @@ namespace Zenlavo.Model.Common
         #region static members
 
         static NLog.Logger LOG =
-            NLog.LogManager.GetCurrentClassLogger(typeof( AccuCut ) );
+            NLog.LogManager.GetLogger(typeof( AccuCut ).FullName );
 
         public static readonly string TABLE = "AccuCut";
         public static readonly string CN_SeqNum = "SeqNum";

@@ -21,7 +21,7 @@ namespace Zenlavo.Model.Common
         /// <summary>
         /// reference back to the logging system
         /// </summary>
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(AdSource));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(AdSource).FullName);
 
         public static readonly string TABLE = "AdSource";
         public static readonly string CN_SeqNum = "SeqNum";

@@ -16,7 +16,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class Adhesive : AbstractModel
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(Adhesive));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(Adhesive).FullName);
         public static readonly string TABLE = "Adhesive";
 
         public static readonly string CN_SeqNum = "SeqNum";

@@ -15,7 +15,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class AdjustmentDetail : AbstractModel
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(AdjustmentDetail));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(AdjustmentDetail).FullName);
         public static readonly string TABLE = "AdjustmentDetail";
 
         public static readonly string CN_SeqNum = "SeqNum";

@@ -18,7 +18,7 @@ namespace Zenlavo.Model.Common
     {
         #region Reflection
 
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof (AdjustmentType));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof (AdjustmentType).FullName);
 
         #endregion
 

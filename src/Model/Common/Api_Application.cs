@@ -18,7 +18,7 @@ namespace Zenlavo.Model.Common
   /// </summary>
   public class Api_Application : AbstractModel
   {
-    private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(Api_Application));
+    private static readonly Logger LOG = LogManager.GetLogger(typeof(Api_Application).FullName);
 
     #region Public constants
 

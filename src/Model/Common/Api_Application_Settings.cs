@@ -18,7 +18,7 @@ namespace Zenlavo.Model.Common
     {
         #region 数据初始化
 
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(Api_Application_Settings));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(Api_Application_Settings).FullName);
 
         public static readonly String TABLE = "Api_Application_Settings";
 

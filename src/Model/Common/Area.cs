@@ -16,7 +16,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class Area : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(Area));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(Area).FullName);
         public static readonly string TABLE = "Area";
 
         public static readonly string CN_SeqNum = "SeqNum";

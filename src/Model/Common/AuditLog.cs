@@ -9,7 +9,7 @@ namespace Zenlavo.Model.Common
 {
     public class AuditLog
     {
-        static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(AuditLog));
+        static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(AuditLog).FullName);
 
         #region *** CONSTRUCTORS
         public AuditLog()

@@ -22,7 +22,7 @@ namespace Zenlavo.Model.Common
         /// One logger is shared by every BGroup instance. Failures in Save, Refresh, Get and Delete
         /// are logged here and are not rethrown.
         /// </summary>
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(BGroup));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(BGroup).FullName);
 
         #region Constants
 

@@ -16,7 +16,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class BTRBackXRef : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(BTRBackXRef));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(BTRBackXRef).FullName);
 
         public static readonly string TABLE = "BTRBackXRef";
         public static readonly string CN_SeqNum = "SeqNum";

@@ -16,7 +16,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class BTRColors : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(BTRColors));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(BTRColors).FullName);
 
         public static readonly string TABLE = "BTRColors";
         public static readonly string CN_SeqNum = "SeqNum";

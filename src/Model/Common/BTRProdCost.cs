@@ -15,7 +15,7 @@ namespace Zenlavo.Model.Common
 	/// </summary>
 	public class BTRProdCost : AbstractModel
 	{
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(BTRProdCost));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(BTRProdCost).FullName);
 		public static readonly string TABLE = "BTRProdCost";
 		public static readonly string CN_SeqNum = "SeqNum";
 		public static readonly string CN_ProdSeqNum = "ProdSeqNum";

@@ -23,7 +23,7 @@ namespace Zenlavo.Model.Common
 	/// </summary>
 	public class BTRProducts : AbstractModel
 	{
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(BTRProducts));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(BTRProducts).FullName);
 
 		/// <summary>
 		/// Table name, also returned as DefaultFriendlyName. The SQL text below names the table

@@ -17,7 +17,7 @@ namespace Zenlavo.Model.Common
   {
     #region static members
 
-    private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(BTRSamples));
+    private static readonly Logger LOG = LogManager.GetLogger(typeof(BTRSamples).FullName);
 
     public static readonly string TABLE = "BTRSamples";
     public static readonly string CN_Seqnum = "Seqnum";

@@ -13,7 +13,7 @@ namespace Zenlavo.Model.Common
 {
     public class BackXRef : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(BackXRef));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(BackXRef).FullName);
 
         #region STATICS
 

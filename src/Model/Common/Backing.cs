@@ -16,7 +16,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class Backing : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(Backing));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(Backing).FullName);
         public static readonly string TABLE = "Backing";
 
         public static readonly string CN_SeqNum = "SeqNum";

@@ -10,7 +10,7 @@ namespace Zenlavo.Model.Common
 {
     public class BarCode : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(BarCode));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(BarCode).FullName);
 
         #region STATICS
 

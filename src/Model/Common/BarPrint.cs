@@ -9,7 +9,7 @@ namespace Zenlavo.Model.Common
 {
 public class BarPrint : AbstractModel
 {
-	private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(BarPrint));
+	private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(BarPrint).FullName);
 
 	/// <summary>
 	/// These backing fields hold the values as last loaded or saved. Save compares each property

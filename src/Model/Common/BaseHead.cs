@@ -19,7 +19,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class BaseHead : AbstractModel
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(BaseHead));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(BaseHead).FullName);
 
         /// <summary>
         /// Table and column names used by callers that build their own queries against this table.

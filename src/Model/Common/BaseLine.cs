@@ -45,7 +45,7 @@ namespace Zenlavo.Model.Common
         private String _lastChangedBy;
         private DateTime? _lastChangedDateTime;
 
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(BaseLine));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(BaseLine).FullName);
 
         // --------------------------------------------------------------
         // Retrieval Methods

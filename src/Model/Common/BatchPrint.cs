@@ -147,7 +147,7 @@ namespace Zenlavo.Model.Common
 
 		#region Logger
 
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(BatchPrint));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(BatchPrint).FullName);
 
 		#endregion
 

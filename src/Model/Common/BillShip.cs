@@ -22,7 +22,7 @@ namespace Zenlavo.Model.Common
         /// One logger is shared by every BillShip instance. Errors are logged here and not
         /// rethrown.
         /// </summary>
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(BillShip));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(BillShip).FullName);
 
         #region Constants
 

@@ -14,7 +14,7 @@ namespace Zenlavo.Model.Common {
 	/// </summary>
 	public class BudCfg : AbstractModel {
  
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(BudCfg));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(BudCfg).FullName);
  
 		// Base Query
 		internal static string BASE_QUERY = @"SELECT [BudCfg].[BudgetSheetID],[BudCfg].[BudgetSheetName],[BudCfg].[SingleOrAll],[BudCfg].[BegMonth],[BudCfg].[BegYear],[BudCfg].[M1],[BudCfg].[M2],[BudCfg].[M3],[BudCfg].[M4],[BudCfg].[M5],[BudCfg].[M6],[BudCfg].[M7],[BudCfg].[M8],[BudCfg].[M9],[BudCfg].[M10],[BudCfg].[M11],[BudCfg].[M12],[BudCfg].[M13],[BudCfg].[CD1],[BudCfg].[CD2],[BudCfg].[CD3],[BudCfg].[CD4],[BudCfg].[CD5],[BudCfg].[CD6],[BudCfg].[CD7],[BudCfg].[CD8],[BudCfg].[CD9],[BudCfg].[CD10],[BudCfg].[CD11],[BudCfg].[CD12],[BudCfg].[CD13],[BudCfg].[ShowAll],[BudCfg].[DefaultSheet],[BudCfg].[StoreLoc],[BudCfg].[InsertedBy],[BudCfg].[InsertedDateTime],[BudCfg].[LastChangedBy],[BudCfg].[LastChangedDateTime] FROM [dbo].[BudCfg] WITH(NOLOCK) ";

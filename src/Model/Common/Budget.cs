@@ -720,7 +720,7 @@ namespace Zenlavo.Model.Common
 			return SeqNum.GetHashCode();
 		}
 
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(Budget));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(Budget).FullName);
 		public static readonly string TABLE = "Budget";
 		public static readonly string CN_SeqNum = "SeqNum";
 		public static readonly string CN_BudgetSheetID = "BudgetSheetID";

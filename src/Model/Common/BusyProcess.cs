@@ -30,7 +30,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class BusyProcess : AbstractModel
     {
-        private static readonly NLog.Logger LOG = LogManager.GetCurrentClassLogger(typeof(BusyProcess));
+        private static readonly NLog.Logger LOG = LogManager.GetLogger(typeof(BusyProcess).FullName);
 
         #region constants
         // Table Name

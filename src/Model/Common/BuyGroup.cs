@@ -20,7 +20,7 @@ namespace Zenlavo.Model.Common
 
 	public class BuyGroup : AbstractModel
 	{
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(BuyGroup));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(BuyGroup).FullName);
 		
 		/// <summary>Constant to use when referencing the Table</summary>
 		public static readonly string TABLE = "BuyGroup";

@@ -18,7 +18,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class CMALERTS : AbstractModel
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(CMALERTS));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(CMALERTS).FullName);
 
         #region Public Static Constants
 

@@ -12,7 +12,7 @@ namespace Zenlavo.Model.Common
 {
     public class CMALRTYP : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(CMALRTYP));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(CMALRTYP).FullName);
 
         public static readonly string TABLE = "CMALRTYP";
         public static readonly string CN_TypeID = "TypeID";

@@ -984,7 +984,7 @@ namespace Zenlavo.Model.Common
         /// One logger shared by all instances. Every caught database error is logged here before it
         /// is turned into a result or an empty return.
         /// </summary>
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(CMAPPTS));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(CMAPPTS).FullName);
 
         public static readonly string TABLE = "CMAPPTS";
 

@@ -18,7 +18,7 @@ namespace Zenlavo.Model.Common
    */
   public class CMAPPTYP:AbstractModel
   {
-    private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(CMAPPTYP));    
+    private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(CMAPPTYP).FullName);    
     /// <summary>
     /// Table Name 
     /// </summary>

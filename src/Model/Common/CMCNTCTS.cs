@@ -19,7 +19,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class CMCNTCTS : AbstractModel, Zenlavo.Model.Common.Attachments.IAttachmentParameterProvider
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(CMCNTCTS));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(CMCNTCTS).FullName);
 
         public static readonly string TABLE = "CMCNTCTS";
         public static readonly string CN_ContactID = "ContactID";

@@ -14,7 +14,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class CMCOLDTL : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(CMCOLDTL));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(CMCOLDTL).FullName);
         public static readonly string TABLE = "CMCOLDTL";
 
         public static readonly string CN_ColDetailID = "ColDetailID";

@@ -13,7 +13,7 @@ namespace Zenlavo.Model.Common
 	{
 		#region Members, Constants
 		
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(CMCOLHDR));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(CMCOLHDR).FullName);
 		
 		/// <summary>
 		/// The backing fields hold the values last loaded from or written to the database. The

@@ -111,7 +111,7 @@ namespace Zenlavo.Model.Common
 		///<summary>
 		///Logger for this class and model
 		///</summary>
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(CMCOLHIS));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(CMCOLHIS).FullName);
 
 		private string _pDF; // note PDF MAY be null
 		private int _historyID;

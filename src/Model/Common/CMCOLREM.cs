@@ -20,7 +20,7 @@ namespace Zenlavo.Model.Common
 	/// </summary>
 	public class CMCOLREM : AbstractModel
 	{
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(CMCOLREM));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(CMCOLREM).FullName);
 
 		public static readonly string TABLE = "CMCOLREM";
 		

@@ -11,7 +11,7 @@ namespace Zenlavo.Model.Common
     public class CMCOLTYP : AbstractModel
     {
         //LOG
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(CMCOLTYP));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(CMCOLTYP).FullName);
 
         //Constants
         public static readonly string TABLE = "CMCOLTYP";

@@ -18,7 +18,7 @@ namespace Zenlavo.Model.Common
   /// </summary>
   public class CMCUSCL : AbstractModel
   {
-    private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(CMCUSCL));
+    private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(CMCUSCL).FullName);
 
     #region Constants and Fields
 

@@ -9,7 +9,7 @@ namespace Zenlavo.Model.Common
 {
   public class CMLINES : AbstractModel
   {
-    private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(CMLINES));
+    private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(CMLINES).FullName);
 
     public static readonly string TABLE = "CMLINES";
     public static readonly string CN_LineID = "LineID";

@@ -13,7 +13,7 @@ namespace Zenlavo.Model.Common
     public class CMLOCS : AbstractModel
     {
         // GENERATED CODE - DO NOT ALTER!
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(CMLOCS));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(CMLOCS).FullName);
     
         /// <summary>The name of the database table this model represents.</summary>
         public static readonly String TABLE = "CMLOCS";

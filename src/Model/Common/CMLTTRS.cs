@@ -18,7 +18,7 @@ namespace Zenlavo.Model.Common
 		#region Constants
 
 		// LOG
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(CMLTTRS));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(CMLTTRS).FullName);
 
 		// The following is a constant so that other processes can easily pick this class up and perform the Database
 		// Management processes that must be done when this class is changed (Database Create, Upgrade, etc).

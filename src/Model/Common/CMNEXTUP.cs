@@ -13,7 +13,7 @@ namespace Zenlavo.Model.Common
     {
 
 
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(CMNEXTUP));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(CMNEXTUP).FullName);
 
         /// <summary>
         /// The name of this table in the database.

@@ -20,7 +20,7 @@ namespace Zenlavo.Model.Common
 	public class CMNOTES : AbstractModel
 	{
 		#region Logger
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(CMNOTES));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(CMNOTES).FullName);
 		#endregion
 
 		#region Constants

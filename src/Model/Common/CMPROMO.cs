@@ -14,7 +14,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class CMPROMO : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(CMPROMO));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(CMPROMO).FullName);
 
         /// <summary>
         /// Table name

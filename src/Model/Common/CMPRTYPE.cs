@@ -15,7 +15,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class CMPRTYPE : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(CMPRTYPE));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(CMPRTYPE).FullName);
 
         #region Data Constants
         public static readonly String TABLE = "CMPRTYPE";

@@ -548,7 +548,7 @@ namespace Zenlavo.Model.Common
 
         #region Static Member Variables
 
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(CMREGION));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(CMREGION).FullName);
         #endregion
 
         #region Constant Variables

@@ -16,7 +16,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class CMREPORT : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(CMREPORT));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(CMREPORT).FullName);
 
         public static readonly string TABLE = "CMREPORT";
         public static readonly string CN_ReportID = "ReportID";

@@ -23,7 +23,7 @@ namespace Zenlavo.Model.Common
         // ------ Meta-Data ------
 
         // Logger
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(CMRMTYPE));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(CMRMTYPE).FullName);
 
         // Table Name
         public static readonly string TABLE = "CMRMTYPE";

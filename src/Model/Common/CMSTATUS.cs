@@ -14,7 +14,7 @@ namespace Zenlavo.Model.Common
     {
         #region Static Members
 
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(CMSTATUS));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(CMSTATUS).FullName);
         public static readonly String TABLE = "CMSTATUS";
 
         public static readonly String CN_StatusID = "StatusID";

@@ -12,7 +12,7 @@ namespace Zenlavo.Model.Common
     public class CMSYSSET : AbstractModel
     {
         #region NLog static logger
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(CMSYSSET));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(CMSYSSET).FullName);
         #endregion NLog static logger
 
         /// <summary>

@@ -22,7 +22,7 @@ namespace Zenlavo.Model.Common
 
         #region Fields
 
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(CMTASKS));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(CMTASKS).FullName);
 
         public static readonly string TABLE = "CMTASKS";
 

@@ -26,7 +26,7 @@ namespace Zenlavo.Model.Common
         //
         // Private fields.
         //
-        private static readonly NLog.Logger LOG = LogManager.GetCurrentClassLogger(typeof(CMTRACK));
+        private static readonly NLog.Logger LOG = LogManager.GetLogger(typeof(CMTRACK).FullName);
 
 
         /// <summary>

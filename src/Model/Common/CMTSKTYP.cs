@@ -176,7 +176,7 @@ namespace Zenlavo.Model.Common
         #endregion
 
         #region Logger
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(CMTSKTYP));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(CMTSKTYP).FullName);
         #endregion
 
         #region Constants (Table and Column Names)

@@ -14,7 +14,7 @@ namespace Zenlavo.Model.Common
 
 		#region Declarations/Attributes
 
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(CMTSTDTL));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(CMTSTDTL).FullName);
 
 		public static readonly string TABLE = "CMTSTDTL";
 

@@ -22,7 +22,7 @@ namespace Zenlavo.Model.Common {
         /// There is a single logger for the class. Save, Refresh, Get and Delete log every caught
         /// exception here instead of rethrowing it.
         /// </summary>
-        private static readonly NLog.Logger LOG = LogManager.GetCurrentClassLogger(typeof(CMTSTHDR));
+        private static readonly NLog.Logger LOG = LogManager.GetLogger(typeof(CMTSTHDR).FullName);
 
         #region Constants
 

@@ -16,7 +16,7 @@ namespace Zenlavo.Model.Common
 {
     public class CMUPS : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(CMUPS));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(CMUPS).FullName);
         public static readonly string TABLE = "CMUPS";
         public static readonly string CN_UpID = "UpID";
         public static readonly string CN_DateCreated = "DateCreated";

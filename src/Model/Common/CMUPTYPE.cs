@@ -14,7 +14,7 @@ namespace Zenlavo.Model.Common
 {
     public class CMUPTYPE : AbstractModel
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(CMUPTYPE));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(CMUPTYPE).FullName);
 
         public static readonly string TABLE = "CMUPTYPE";
         public static readonly string CN_TypeID = "TypeID";

@@ -20,7 +20,7 @@ namespace Zenlavo.Model.Common
     */
     public class CMWFSET : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(CMWFSET));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(CMWFSET).FullName);
 
         public static readonly String TABLE = "CMWFSET";
 

@@ -22,7 +22,7 @@ namespace Zenlavo.Model.Common
 
 		#region Constants
 
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(CMWRKFLW));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(CMWRKFLW).FullName);
 
 		public static readonly string TABLE = "CMWRKFLW";
 

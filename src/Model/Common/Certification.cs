@@ -17,7 +17,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class Certification : AbstractModel
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(Certification));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(Certification).FullName);
         public static readonly string TABLE                 = "Certification";
         public static readonly string CN_SeqNum             = "SeqNum";
         

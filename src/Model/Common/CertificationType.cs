@@ -14,7 +14,7 @@ namespace Zenlavo.Model.Common
     public class CertificationType : AbstractModel
     {
         #region Static Data & Methods
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(CertificationType));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(CertificationType).FullName);
         public static readonly string TABLE = "CertificationType";
         public static readonly string CN_SeqNum = "SeqNum";
         public static readonly string CN_Description = "Description";

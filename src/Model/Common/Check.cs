@@ -13,7 +13,7 @@ namespace Zenlavo.Model.Common
 {
     public class Check : AbstractModel, ICommentRecSeqnumProvider, IAttachmentParameterProvider
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(Check));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(Check).FullName);
 
         internal static string BASE_QUERY = @"
                 SELECT [A].[SeqNum],[A].[_Cycle],[A].[Chk_Num],[A].[Dep_Date],[A].[Date],[A].[Payee],

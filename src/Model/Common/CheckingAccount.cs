@@ -68,7 +68,7 @@ namespace Zenlavo.Model.Common {
         /// Represents the resource used to log messages with the specified
         /// logging framework.
         /// </summary>
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(CheckingAccount));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(CheckingAccount).FullName);
 
         internal static string BASE_QUERY = @"SELECT [MICR].[SeqNum],[MICR].[ActCode],[MICR].[Micr],[MICR].[ActType],[MICR].[BankName],[MICR].[Frac_Routing],[MICR].[InsertedBy],[MICR].[InsertedDateTime],[MICR].[LastChangedBy],[MICR].[LastChangedDateTime] FROM [dbo].[MICR] WITH(NOLOCK) ";
 

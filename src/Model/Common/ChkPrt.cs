@@ -49,7 +49,7 @@ namespace Zenlavo.Model.Common
 
 		#region Private variables
 
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(ChkPrt));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(ChkPrt).FullName);
 
 		private string _sUPPLIER = "";
 		private string _iNV_NUM = "";

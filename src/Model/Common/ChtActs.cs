@@ -10,7 +10,7 @@ namespace Zenlavo.Model.Common
 {
   public partial class ChtActs:AbstractModel
   {
-    private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(ChtActs));
+    private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(ChtActs).FullName);
 
     public static readonly string TABLE = "ChtActs";
     public static readonly string CN_ActCode = "ActCode";

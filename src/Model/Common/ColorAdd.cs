@@ -19,7 +19,7 @@ namespace Zenlavo.Model.Common {
 	{
 		#region VARS
 
-		static readonly Logger LOG =LogManager.GetCurrentClassLogger(typeof(ColorAdd));
+		static readonly Logger LOG =LogManager.GetLogger(typeof(ColorAdd).FullName);
 
 		int _seqNum;
 		int _priceListSeqNum;

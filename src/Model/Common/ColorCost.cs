@@ -22,7 +22,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class ColorCost : AbstractModel
     {
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(ColorCost));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(ColorCost).FullName);
 		public static readonly string TABLE = "ColorCost";
 		public static readonly string CN_SeqNum = "SeqNum";
 		public static readonly string CN_ColorDescSeqNum = "ColorDescSeqNum";

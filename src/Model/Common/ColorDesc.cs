@@ -15,7 +15,7 @@ namespace Zenlavo.Model.Common
 {
     public class ColorDesc : AbstractModel, IAttachmentParameterProvider
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(ColorDesc));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(ColorDesc).FullName);
 
         public static readonly String TABLE = "ColorDesc";
 		

@@ -14,7 +14,7 @@ namespace Zenlavo.Model.Common
 {
     public class ColorType : AbstractModel
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(ColorType));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(ColorType).FullName);
 
         public static readonly string TABLE = "ColorType";
         public static readonly string CN_SeqNum = "SeqNum";

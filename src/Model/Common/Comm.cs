@@ -17,7 +17,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class Comm : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(Comm));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(Comm).FullName);
 
         public static readonly string TABLE = "Comm";
         public static readonly string CN_SeqNum = "SeqNum";

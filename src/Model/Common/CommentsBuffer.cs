@@ -18,7 +18,7 @@ namespace Zenlavo.Model.Common
     public class CommentsBuffer : IModel, Interfaces.IComments
     {
         #region Static
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(CommentsBuffer));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(CommentsBuffer).FullName);
         #endregion
 
         #region IModel

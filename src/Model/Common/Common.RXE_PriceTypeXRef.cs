@@ -15,7 +15,7 @@ namespace Zenlavo.Model.Common
     {
         #region "Class Attributes"
 
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(RXE_PriceTypeXRef));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(RXE_PriceTypeXRef).FullName);
 
         public static readonly string TABLE = "RXE_PriceTypeXRef";
 

@@ -13,7 +13,7 @@ namespace Zenlavo.Model.Common
 	/// </summary>
 	public class Comp : AbstractModel
 	{
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(Comp));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(Comp).FullName);
 
 		/// <summary>
 		/// These cached fields hold the values as last loaded or saved; Save compares against them

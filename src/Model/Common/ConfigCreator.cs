@@ -18,7 +18,7 @@ namespace Zenlavo.Model.Common
 	/// </summary>
 	public class ConfigCreator : AbstractModel
 	{
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(ConfigCreator));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(ConfigCreator).FullName);
 
 		public static readonly string TABLE = "ConfigCreator";
 		

@@ -16,7 +16,7 @@ namespace Zenlavo.Model.Common
     public class ConfigFields: AbstractModel
     {
         #region class members
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(ConfigFields));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(ConfigFields).FullName);
 
         public static readonly string TABLE = "ConfigFields";
 

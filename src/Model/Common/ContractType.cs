@@ -16,7 +16,7 @@ namespace Zenlavo.Model.Common
     public class ContractType: AbstractModel
     {
         #region class members
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(ContractType));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(ContractType).FullName);
 
         public static readonly string TABLE = "ContractType";
 

@@ -14,7 +14,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class ControlTable : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(ControlTable));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(ControlTable).FullName);
         
         public static readonly string TABLE = "ControlTable";
 

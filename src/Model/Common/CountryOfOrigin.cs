@@ -17,7 +17,7 @@ namespace Zenlavo.Model.Common
 	/// </summary>
 	public class CountryOfOrigin : AbstractModel
 	{
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(CountryOfOrigin));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(CountryOfOrigin).FullName);
         
 		public static readonly string TABLE = "CountryOfOrigin";
 

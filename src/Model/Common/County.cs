@@ -22,7 +22,7 @@ namespace Zenlavo.Model.Common
 	/// </summary>
 	public class County : AbstractModel, ICommentRecSeqnumProvider, IAttachmentParameterProvider
 	{
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(County));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(County).FullName);
 
 		#region STATIC MEMBERS
 		public static readonly string TABLE="County";

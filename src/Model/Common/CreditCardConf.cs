@@ -17,7 +17,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class CreditCardConf : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(CreditCardConf));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(CreditCardConf).FullName);
 
         public static readonly string TABLE = "CreditCardConf";
         public static readonly string CN_SeqNum = "SeqNum";

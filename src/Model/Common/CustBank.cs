@@ -13,7 +13,7 @@ namespace Zenlavo.Model.Common
 	{	
         #region Static Constants
 
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(CustBank));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(CustBank).FullName);
 		public static readonly string TABLE = "CustBank";
 		public static readonly string CN_SeqNum = "SeqNum";
 		public static readonly string CN_CustSeqNum = "CustSeqNum";

@@ -17,7 +17,7 @@ namespace Zenlavo.Model.Common
                                   
         #region Logger
         
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(Zenlavo.Model.Common.CustLine));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(Zenlavo.Model.Common.CustLine).FullName);
         
         #endregion
         #region Generated

@@ -16,7 +16,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class CustPricing : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(CustPricing));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(CustPricing).FullName);
 
         /// <summary>
         /// This is the name of the database table

@@ -11,7 +11,7 @@ using NLog;
 namespace Zenlavo.Model.Common {
 
 		public class CustShip : AbstractModel, ICommentRecSeqnumProvider{
-        private static readonly NLog.Logger LOG = LogManager.GetCurrentClassLogger(typeof(CustShip));
+        private static readonly NLog.Logger LOG = LogManager.GetLogger(typeof(CustShip).FullName);
         #region Properties
         public static readonly string TABLE = "CustShip";
         public static readonly string CN_SeqNum = "SeqNum";

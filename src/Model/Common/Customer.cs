@@ -20,7 +20,7 @@ namespace Zenlavo.Model.Common
     public class Customer : AbstractModel, ICommentRecSeqnumProvider, IAttachmentParameterProvider, ILockable
     {
         #region Logging
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(Customer));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(Customer).FullName);
         #endregion
 
         #region Constants

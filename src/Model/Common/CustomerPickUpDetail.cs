@@ -9,7 +9,7 @@ namespace Zenlavo.Model.Common
 	using Zenlavo.Model.Validation;
 	public class CustomerPickUpDetail : AbstractModel
 	{
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(CustomerPickUpDetail));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(CustomerPickUpDetail).FullName);
 		public static readonly String TABLE ="CustomerPickUpDetail";
 		public static readonly String CN_SeqNum ="SeqNum";
 		public static readonly String CN_PickupHeaderSeqNum ="PickupHeaderSeqNum";

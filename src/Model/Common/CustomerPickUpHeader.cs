@@ -11,7 +11,7 @@ namespace Zenlavo.Model.Common
 
     public class CustomerPickUpHeader : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(CustomerPickUpHeader));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(CustomerPickUpHeader).FullName);
 
         public static readonly string TABLE = "CustomerPickUpHeader";
 

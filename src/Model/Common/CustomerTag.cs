@@ -16,7 +16,7 @@ namespace Zenlavo.Model.Common
 		/// One logger for the whole class. Save, Refresh, Get and Delete report caught exceptions
 		/// here instead of throwing them.
 		/// </summary>
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(CustomerTag));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(CustomerTag).FullName);
 
 		// Some constants to make code more readable
 

@@ -429,7 +429,7 @@ namespace Zenlavo.Model.Common
 
         #region Logging Definition
 
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(Cut_Machine));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(Cut_Machine).FullName);
 
         #endregion
 

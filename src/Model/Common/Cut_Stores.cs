@@ -15,7 +15,7 @@ namespace Zenlavo.Model.Common
         #region Class Variables
 
         //NLog: Initialize class logger variable
-        private static readonly NLog.Logger LOG = LogManager.GetCurrentClassLogger(typeof(Cut_Stores));
+        private static readonly NLog.Logger LOG = LogManager.GetLogger(typeof(Cut_Stores).FullName);
 
         //Table related constants
         public static readonly string TABLE = "Cut_Stores";

@@ -18,7 +18,7 @@ namespace Zenlavo.Model.Common
     [Serializable]
     public class DDHist: AbstractModel
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(DDHist));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(DDHist).FullName);
 
         #region Schema Constants
 

@@ -24,7 +24,7 @@ namespace Zenlavo.Model.Common
         /// One logger is shared by every instance; errors caught in Save, Refresh, Get and Delete
         /// are written here instead of being thrown to the caller.
         /// </summary>
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(DDLRXE_Slot_Color_XRef));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(DDLRXE_Slot_Color_XRef).FullName);
 
         /// <summary>
         /// The table name associated with this database model

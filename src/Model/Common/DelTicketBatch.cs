@@ -19,7 +19,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class DelTicketBatch : AbstractModel
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof( DelTicketBatch ));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof( DelTicketBatch ).FullName);
 
         /// <summary>
         /// table name

@@ -19,7 +19,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class DelTicketBatchDetail : AbstractModel
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof( DelTicketBatchDetail ));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof( DelTicketBatchDetail ).FullName);
 
         /// <summary>
         /// table name

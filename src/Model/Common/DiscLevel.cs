@@ -15,7 +15,7 @@ namespace Zenlavo.Model.Common
 	{
 		#region Static 
 
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(DiscLevel));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(DiscLevel).FullName);
 
 		public static readonly string TABLE = "DiscLevel";
 		public static readonly string CN_SeqNum = "SeqNum";

@@ -11,7 +11,7 @@ namespace Zenlavo.Model.Common
 	/// </summary>
 	public class DoNotPayReason : AbstractModel
 	{
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(DoNotPayReason));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(DoNotPayReason).FullName);
 
 		public static readonly String TABLE = "DoNotPayReason";
 		public static readonly String CN_SeqNum = "SeqNum";

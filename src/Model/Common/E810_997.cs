@@ -96,7 +96,7 @@ namespace Zenlavo.Model.Common
         /// Save, Refresh, Get and Delete report their exceptions to this logger instead of
         /// rethrowing them.
         /// </summary>
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(E810_997));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(E810_997).FullName);
 
         public static readonly string TABLE                 = "E810_997";            // the name of the table in the database that stores the fields of this class.
 

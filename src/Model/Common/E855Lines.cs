@@ -16,7 +16,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class E855Lines : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(E855Lines));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(E855Lines).FullName);
 
         public static readonly string TABLE = "E855Lines";
         public static readonly string CN_SeqNum = "SeqNum";

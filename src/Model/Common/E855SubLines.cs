@@ -15,7 +15,7 @@ namespace Zenlavo.Model.Common
 	/// </summary>
 	public class E855SubLines : AbstractModel
 	{
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(E855SubLines));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(E855SubLines).FullName);
 
 		#region TABLE / COLUMN INFO
 

@@ -18,7 +18,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class EBUSI : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(EBUSI));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(EBUSI).FullName);
 
         public static readonly string TABLE = "EBUSI";
         public static readonly string CN_SeqNum = "SeqNum";

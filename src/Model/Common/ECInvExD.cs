@@ -18,7 +18,7 @@ namespace Zenlavo.Model.Common {
 		/// <summary>
 		/// Common Logger for all objects of this class
 		/// </summary>
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(ECInvExD));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(ECInvExD).FullName);
 
 		/// <summary>
 		/// Table name used as the friendly name. The SQL text below spells the table out literally,

@@ -266,7 +266,7 @@ namespace Zenlavo.Model.Common
         //**********************************************************************/
         // Static Variables 
         //**********************************************************************/
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(ECInvExH));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(ECInvExH).FullName);
 
         //**********************************************************************/
         // TABLE and COLUMN Constants

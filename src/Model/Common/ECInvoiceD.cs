@@ -14,7 +14,7 @@ namespace Zenlavo.Model.Common
     {
 		#region statics
 
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(ECInvoiceD));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(ECInvoiceD).FullName);
 		public static readonly string TABLE = "ECInvoiceD";
 		public static readonly string CN_Detail = "Detail";
 		public static readonly string CN_POLine_Num = "POLine_Num";

@@ -27,7 +27,7 @@ namespace Zenlavo.Model.Common
 		/// Shared by all instances. Save, Refresh, Get and Delete log failures here instead of
 		/// throwing to the caller.
 		/// </summary>
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(ECInvoiceH));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(ECInvoiceH).FullName);
 
 		//------------------------------------
 		// Cached column values

@@ -135,7 +135,7 @@ namespace Zenlavo.Model.Common
 
         #region Fields
 
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(ECInvoice_Match));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(ECInvoice_Match).FullName);
 
 		public static readonly string TABLE = "ECInvoice_Match";
 		public static readonly string CN_Detail_SeqNum = "Detail_SeqNum";

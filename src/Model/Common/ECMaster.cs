@@ -128,7 +128,7 @@ namespace Zenlavo.Model.Common
         /// </summary>
         internal static string BASE_QUERY = "SELECT [ECMaster].[SeqNum],[ECMaster].[ClientName],[ECMaster].[Address1],[ECMaster].[Address2],[ECMaster].[City],[ECMaster].[State],[ECMaster].[Country],[ECMaster].[CustNumber],[ECMaster].[Phone1],[ECMaster].[Phone2],[ECMaster].[Email1],[ECMaster].[Email2],[ECMaster].[Contact1],[ECMaster].[Contact2],[ECMaster].[DUNS],[ECMaster].[Payment],[ECMaster].[UserCount],[ECMaster].[DirectDraft],[ECMaster].[ProductCatalog],[ECMaster].[Invoices],[ECMaster].[PurchaseOrders],[ECMaster].[AdvShipNotice],[ECMaster].[ZENLAVOVersion],[ECMaster].[Gateway],[ECMaster].[NHMS],[ECMaster].[SetupStatus],[ECMaster].[ContractRcvdDate],[ECMaster].[InstallDate],[ECMaster].[InActiveDate],[ECMaster].[WebServices],[ECMaster].[Updated],[ECMaster].[Zip],[ECMaster].[LastWCDate],[ECMaster].[InsertedBy],[ECMaster].[InsertedDateTime],[ECMaster].[LastChangedBy],[ECMaster].[LastChangedDateTime],[ECMaster].[HostedUser],[ECMaster].[PrimaryPhone],[ECMaster].[WindowsService] FROM [dbo].[ECMaster] WITH(NOLOCK) ";
         
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(ECMaster));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(ECMaster).FullName);
         
         private int _seqNum;
         private string _clientName;

@@ -30,7 +30,7 @@ namespace Zenlavo.Model.Common
         //	Static Fields
         //
         #region Static Fields
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(ECMasterInfo));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(ECMasterInfo).FullName);
         public static readonly string TABLE = "ECMasterInfo";
         public static readonly string CN_SeqNum = "SeqNum";
         public static readonly string CN_DataType = "DataType";

@@ -30,7 +30,7 @@ namespace Zenlavo.Model.Common
         //	Static Fields
         //
         #region Static Fields
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(ECMaster_Comments));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(ECMaster_Comments).FullName);
         public static readonly string TABLE = "ECMaster_Comments";
         public static readonly string CN_SeqNum = "SeqNum";
         public static readonly string CN_TableSeqNum = "TableSeqNum";

@@ -18,7 +18,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class ECMaster_ECShip : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(ECMaster_ECShip));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(ECMaster_ECShip).FullName);
 
         public static readonly string TABLE = "ECMaster_ECShip";
         public static readonly string CN_SQL_SeqNum = "SQL_SeqNum";

@@ -18,7 +18,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class ECMaster_EComm : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(ECMaster_EComm));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(ECMaster_EComm).FullName);
 
         public static readonly string TABLE = "ECMaster_EComm";
         public static readonly string CN_SQL_SeqNum = "SQL_SeqNum";

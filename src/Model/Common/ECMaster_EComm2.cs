@@ -17,7 +17,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class ECMaster_EComm2 : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(ECMaster_EComm2));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(ECMaster_EComm2).FullName);
 
         public static readonly string TABLE = "ECMaster_EComm2";
         public static readonly string CN_SQL_SeqNum = "SQL_SeqNum";

@@ -16,7 +16,7 @@ namespace Zenlavo.Model.Common
 	public class ECMaster_POData : AbstractModel
 	{
 		
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(ECMaster_POData));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(ECMaster_POData).FullName);
 
 		/// <summary>
 		/// These underscore fields hold the values as last loaded or saved. Save compares the

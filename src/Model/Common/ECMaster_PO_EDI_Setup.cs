@@ -18,7 +18,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class ECMaster_PO_EDI_Setup : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(ECMaster_PO_EDI_Setup));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(ECMaster_PO_EDI_Setup).FullName);
 
         public static readonly string TABLE = "ECMaster_PO_EDI_Setup";
         public static readonly string CN_SQL_SeqNum = "SQL_SeqNum";

@@ -18,7 +18,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class ECMaster_PO_EDI_Suppliers : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(ECMaster_PO_EDI_Suppliers));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(ECMaster_PO_EDI_Suppliers).FullName);
 
         public static readonly string TABLE = "ECMaster_PO_EDI_Suppliers";
         public static readonly string CN_SeqNum = "SeqNum";

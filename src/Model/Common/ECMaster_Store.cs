@@ -14,7 +14,7 @@ namespace Zenlavo.Model.Common {
         /// <summary>
         /// One logger serves every instance and records all database exceptions caught below.
         /// </summary>
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(ECMaster_Store));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(ECMaster_Store).FullName);
 
         public static readonly string TABLE = "ECMaster_Store";
 

@@ -68,7 +68,7 @@ namespace Zenlavo.Model.Common{
        	/// lengths passed with the string parameters in Save, so a change to either should be made
        	/// in both places.
        	/// </summary>
-       	private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(ECMaster_Vendor));
+       	private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(ECMaster_Vendor).FullName);
 
 		public static readonly string TABLE = "ECMaster_Vendor";
 

@@ -25,7 +25,7 @@ namespace Zenlavo.Model.Common
 		/// <summary>
 		/// Logger object for this class.
 		/// </summary>
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(ECMaster_VendorXFer));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(ECMaster_VendorXFer).FullName);
 
 		/// <summary>
 		/// The name of the table in the database.

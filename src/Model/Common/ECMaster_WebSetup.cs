@@ -16,7 +16,7 @@ namespace Zenlavo.Model.Common
 	{
 		#region Member Variables
 		
-		private static readonly Logger         LOG                       = LogManager.GetCurrentClassLogger(typeof(ECMaster_WebSetup));
+		private static readonly Logger         LOG                       = LogManager.GetLogger(typeof(ECMaster_WebSetup).FullName);
 		
 		public  static readonly string         TABLE                     = "ECMaster_WebSetup";
 		

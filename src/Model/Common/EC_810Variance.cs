@@ -115,7 +115,7 @@ namespace Zenlavo.Model.Common {
         internal static String BASE_QUERY = "SELECT [EC_810Variance].[SenderID],[EC_810Variance].[R_Qty_Type],[EC_810Variance].[R_Qty],[EC_810Variance].[R_Price_Type],[EC_810Variance].[R_Price],[EC_810Variance].[I_Qty_Type],[EC_810Variance].[I_Qty],[EC_810Variance].[I_Price_Type],[EC_810Variance].[I_Price],[EC_810Variance].[SeqNum],[EC_810Variance].[InsertedBy],[EC_810Variance].[InsertedDateTime],[EC_810Variance].[LastChangedBy],[EC_810Variance].[LastChangedDateTime] FROM [dbo].[EC_810Variance] WITH(NOLOCK) ";
 
 
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(EC_810Variance));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(EC_810Variance).FullName);
 
 
         private String _senderID;

@@ -18,7 +18,7 @@ namespace Zenlavo.Model.Common
 	{
 		#region Logging
 		/// <summary>NLog logger</summary>
-		private static readonly NLog.Logger LOG = LogManager.GetCurrentClassLogger(typeof(EC_832Color));
+		private static readonly NLog.Logger LOG = LogManager.GetLogger(typeof(EC_832Color).FullName);
 		#endregion
 
 		#region Table Metadata

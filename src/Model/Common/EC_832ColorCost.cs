@@ -64,7 +64,7 @@ namespace Zenlavo.Model.Common {
             }
             return list;
         }
-        private static readonly Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(EC_832ColorCost));
+        private static readonly Logger LOG = NLog.LogManager.GetLogger(typeof(EC_832ColorCost).FullName);
     
 		public static readonly string TABLE = "EC_832ColorCost";
 		public static readonly string CN_SeqNum="SeqNum";

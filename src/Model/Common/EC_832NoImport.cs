@@ -19,7 +19,7 @@ namespace Zenlavo.Model.Common
     {
         // ----- Static variables and constants. -----
         // the Log for this class. This is a recommended setup pattern.
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(EC_832NoImport));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(EC_832NoImport).FullName);
 
         // Table literal
         public static readonly string TABLE = "EC_832NoImport";

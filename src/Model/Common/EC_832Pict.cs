@@ -13,7 +13,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class EC_832Pict : AbstractModel
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(EC_832Pict));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(EC_832Pict).FullName);
 
         // Friendly table name
         public static readonly String TABLE = "EC_832Pict";

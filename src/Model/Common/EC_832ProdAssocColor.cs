@@ -19,7 +19,7 @@ namespace Zenlavo.Model.Common
 	{
 		// Static members 
 
-		private static readonly NLog.Logger LOG = LogManager.GetCurrentClassLogger(typeof(EC_832ProdAssocColor));
+		private static readonly NLog.Logger LOG = LogManager.GetLogger(typeof(EC_832ProdAssocColor).FullName);
 
 		/// <summary>
 		/// TABLE denotes the Database table that this class represents.

@@ -54,7 +54,7 @@ namespace Zenlavo.Model.Common
 		#endregion
 
 		#region Constants
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(EC_832ProdCost));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(EC_832ProdCost).FullName);
 
 		// Physical Characteristics
 		

@@ -132,7 +132,7 @@ namespace Zenlavo.Model.Common
 		/// This logger records exceptions swallowed by Save, Refresh, Get and Delete. Those methods
 		/// report failures through their return values instead of throwing.
 		/// </summary>
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(EC_832Product));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(EC_832Product).FullName);
 
 		public static readonly string TABLE = "EC_832Product";
 

@@ -12,7 +12,7 @@ namespace Zenlavo.Model.Common
     {
         #region "Logger and Constants"
 
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(EC_832SupplierXRef));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(EC_832SupplierXRef).FullName);
 
         public static readonly string TABLE = "EC_832SupplierXRef";
         public static readonly string CN_Seqnum = "Seqnum";

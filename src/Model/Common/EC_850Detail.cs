@@ -16,7 +16,7 @@ namespace Zenlavo.Model.Common {
 		/// <summary>
 		/// The logger instance.
 		/// </summary>
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(EC_850Detail));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(EC_850Detail).FullName);
 		
 		#region Table Meta Data
 		

@@ -23,7 +23,7 @@ namespace Zenlavo.Model.Common
 		/// Logger for this class; errors in save, load and delete are written here, then turned
 		/// into results or nulls.
 		/// </summary>
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(EC_850Header));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(EC_850Header).FullName);
 
 		public static readonly string TABLE="EC_850Header";
 		public static readonly string CN_SeqNum = "SeqNum";

@@ -13,7 +13,7 @@ namespace Zenlavo.Model.Common
 {
   public class EC_850List : AbstractModel
   {
-    private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(EC_850List));
+    private static readonly Logger LOG = LogManager.GetLogger(typeof(EC_850List).FullName);
     
     public static readonly string TABLE = "EC_850List";
     public static readonly string CN_SeqNum = "SeqNum";

@@ -278,7 +278,7 @@ namespace Zenlavo.Model.Common
         
         #region Properties
 
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(EC_ASNHeader));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(EC_ASNHeader).FullName);
 
         public static readonly string TABLE = "EC_ASNHeader";
         

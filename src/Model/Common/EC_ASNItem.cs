@@ -16,7 +16,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class EC_ASNItem : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(EC_ASNItem));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(EC_ASNItem).FullName);
 
         public static readonly string TABLE = "EC_ASNItem";
         public static readonly string CN_SeqNum = "SeqNum";

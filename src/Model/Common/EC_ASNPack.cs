@@ -10,7 +10,7 @@ namespace Zenlavo.Model.Common
 {
     public class EC_ASNPack : AbstractModel
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(EC_ASNPack));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(EC_ASNPack).FullName);
 
         #region [ Constants ]
 

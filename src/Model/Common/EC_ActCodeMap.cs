@@ -19,7 +19,7 @@ namespace Zenlavo.Model.Common
     {
         #region Member Variables
 
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(EC_ActCodeMap));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(EC_ActCodeMap).FullName);
 
         public static readonly string TABLE = "EC_ActCodeMap";
 

@@ -14,7 +14,7 @@ namespace Zenlavo.Model.Common
 	/// </summary>
 	public class EC_ColorCostChange : AbstractModel
 	{
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(Zenlavo.Model.Common.EC_ColorCostChange));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(Zenlavo.Model.Common.EC_ColorCostChange).FullName);
 
 		public static readonly string TABLE = "EC_ColorCostChange";
 

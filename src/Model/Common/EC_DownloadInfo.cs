@@ -16,7 +16,7 @@ namespace Zenlavo.Model.Common
     {
         #region Local Variables
 
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(EC_DownloadInfo));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(EC_DownloadInfo).FullName);
 
         private int _seqNum;
         private string _supplier;

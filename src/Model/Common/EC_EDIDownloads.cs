@@ -17,7 +17,7 @@ namespace Zenlavo.Model.Common
 	/// </summary>
 	public class EC_EDIDownloads : AbstractModel
 	{
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(EC_EDIDownloads));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(EC_EDIDownloads).FullName);
 		public static readonly string TABLE = "EC_EDIDownloads";
 		public static readonly string CN_Seqnum = "Seqnum";
 		public static readonly string CN_Supp_Name = "Supp_Name";

@@ -17,7 +17,7 @@ namespace Zenlavo.Model.Common
 	/// </summary>
 	public class EC_FileDialog : AbstractModel 
 	{
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(EC_FileDialog));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(EC_FileDialog).FullName);
 		public static readonly string TABLE = "EC_FileDialog";
 		public static readonly string CN_SeqNum = "SeqNum";
 		public static readonly string CN_Tag = "Tag";

@@ -14,7 +14,7 @@ namespace Zenlavo.Model.Common
 {
   public class EC_GloIUQ : AbstractModel
   {
-    private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(EC_GloIUQ));
+    private static readonly Logger LOG = LogManager.GetLogger(typeof(EC_GloIUQ).FullName);
 
     public static readonly string TABLE = "EC_GloIUQ";
 

@@ -15,7 +15,7 @@ namespace Zenlavo.Model.Common
 	// Table Name: EC_GloOrdQ
   public class EC_GloOrdQ : AbstractModel
 	{
-    private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(EC_GloOrdQ));
+    private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(EC_GloOrdQ).FullName);
     // FieldInfo
     public static readonly string TABLE = "EC_GloOrdQ";
 		public static readonly string CN_SysID = "SysID";

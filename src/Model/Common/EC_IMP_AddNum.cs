@@ -17,7 +17,7 @@ namespace Zenlavo.Model.Common
 	/// </summary>
 	public class EC_IMP_AddNum : AbstractModel
 	{
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(EC_IMP_AddNum));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(EC_IMP_AddNum).FullName);
 		public static readonly string TABLE = "EC_IMP_AddNum";
 		public static readonly string CN_SeqNum = "SeqNum";
 		public static readonly string CN_ProdSeqNum = "ProdSeqNum";

@@ -18,7 +18,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class EC_IMP_ColorDesc : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(EC_IMP_ColorDesc));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(EC_IMP_ColorDesc).FullName);
         
         /// <summary>
         /// These names must match the column names used in CreateTable, BASE_QUERY and the Save

@@ -9,7 +9,7 @@ namespace Zenlavo.Model.Common
 {
 	public class EC_IMP_Change_Rpt : AbstractModel
 	{
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(EC_IMP_Change_Rpt));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(EC_IMP_Change_Rpt).FullName);
 			
 		public static readonly string TABLE = "EC_IMP_Change_Rpt";
 

@@ -369,7 +369,7 @@ WHERE
 
         #region Descriptions
 
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(EC_IMP_ColorAdd));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(EC_IMP_ColorAdd).FullName);
 
         /// <summary>
         /// String Identity based on primary key(s)

@@ -18,7 +18,7 @@ namespace Zenlavo.Model.Common
         /// <summary>
         /// Logging for errors/warnings/debugging
         /// </summary>
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(EC_IMP_DistinctFOB));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(EC_IMP_DistinctFOB).FullName);
 
         /// <summary>
         /// The database table name for the model. Should match the database exactly.

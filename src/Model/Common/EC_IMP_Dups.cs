@@ -478,7 +478,7 @@ namespace Zenlavo.Model.Common {
         private string _lastChangedBy;
         private DateTime? _lastChangedDateTime;
 
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(EC_IMP_Dups));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(EC_IMP_Dups).FullName);
 
         /// <summary>
         /// Ends with a space so callers can append a WHERE clause directly. NOLOCK reads may see

@@ -13,7 +13,7 @@ namespace Zenlavo.Model.Common
 {
   public class EC_IMP_ECImported : AbstractModel
   {
-    private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(EC_IMP_ECImported));
+    private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(EC_IMP_ECImported).FullName);
 
 		public static readonly String TABLE = "EC_IMP_ECImported";
     public static readonly String CN_SeqNum = "SeqNum";

@@ -588,7 +588,7 @@ namespace Zenlavo.Model.Common
 
         #region Class data
 
-        private static readonly NLog.Logger LOG = LogManager.GetCurrentClassLogger(typeof(EC_IMP_ECInfo));
+        private static readonly NLog.Logger LOG = LogManager.GetLogger(typeof(EC_IMP_ECInfo).FullName);
         public static readonly string TABLE = "EC_IMP_ECInfo";
         public static readonly string CN_SeqNum = "SeqNum";
         public static readonly string CN_ProdSeqNum = "ProdSeqNum";

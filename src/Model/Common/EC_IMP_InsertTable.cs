@@ -23,7 +23,7 @@ namespace Zenlavo.Model.Common
     public class EC_IMP_InsertTable : AbstractModel
     {
         #region Logger information
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(EC_IMP_InsertTable));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(EC_IMP_InsertTable).FullName);
         #endregion
 
         #region Variables

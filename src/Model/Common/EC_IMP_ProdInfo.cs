@@ -16,7 +16,7 @@ namespace Zenlavo.Model.Common
     {
         #region Initialization
 
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(EC_IMP_ProdInfo));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(EC_IMP_ProdInfo).FullName);
 
         private Int32 _seqNum;
         private Int32 _priceListSeqNum;

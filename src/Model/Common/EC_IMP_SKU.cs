@@ -10,7 +10,7 @@ namespace Zenlavo.Model.Common
 {
 	public class EC_IMP_SKU : AbstractModel
 	{
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(EC_IMP_SKU));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(EC_IMP_SKU).FullName);
 
 		public static readonly string TABLE = "EC_IMP_SKU";
 		public static readonly string CN_SeqNum = "SeqNum";

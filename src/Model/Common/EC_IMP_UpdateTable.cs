@@ -20,7 +20,7 @@ namespace Zenlavo.Model.Common
 	/// </summary>
 	public class EC_IMP_UpdateTable : AbstractModel
 	{
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(EC_IMP_UpdateTable));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(EC_IMP_UpdateTable).FullName);
 
 		public static readonly string TABLE = "EC_IMP_UpdateTable";
 		public static readonly string CN_SeqNum = "SeqNum";

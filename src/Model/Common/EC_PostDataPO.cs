@@ -18,7 +18,7 @@ namespace Zenlavo.Model.Common {
 
         #region Class Data
 
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(EC_PostDataPO));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(EC_PostDataPO).FullName);
 
         public static readonly string TABLE = "EC_PostDataPO";
         public static readonly string CN_SeqNum = "SeqNum";

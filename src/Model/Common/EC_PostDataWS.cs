@@ -16,7 +16,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class EC_PostDataWS : AbstractModel
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(EC_PostDataWS));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(EC_PostDataWS).FullName);
         public static readonly string TABLE = "EC_PostDataWS";
         public static readonly string CN_SeqNum = "SeqNum";
         public static readonly string CN_ReceiverID = "ReceiverID";

@@ -16,7 +16,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class EC_PriceProduct : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(EC_PriceProduct));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(EC_PriceProduct).FullName);
 
         public static readonly string TABLE = "EC_PriceProduct";
         public static readonly string CN_SeqNum = "SeqNum";

@@ -15,7 +15,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class EC_StoreSpec : AbstractModel
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(EC_StoreSpec));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(EC_StoreSpec).FullName);
         public static readonly string TABLE = "EC_StoreSpec";
         public static readonly string CN_SeqNum = "SeqNum";
         public static readonly string CN_StoreCode = "StoreCode";

@@ -20,7 +20,7 @@ namespace Zenlavo.Model.Common
 		/// <summary>
 		/// NLog logger definition.
 		/// </summary>
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(EC_SupportedWebServices));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(EC_SupportedWebServices).FullName);
 		/// <summary>
 		/// Table name object is based on.
 		/// </summary>

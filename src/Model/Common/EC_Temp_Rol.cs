@@ -14,7 +14,7 @@ namespace Zenlavo.Model.Common
 	public class EC_Temp_Rol : AbstractModel
 	{
 
-		private static readonly NLog LOG = LogManager.GetCurrentClassLogger(typeof(EC_Temp_Rol));
+		private static readonly NLog LOG = LogManager.GetLogger(typeof(EC_Temp_Rol).FullName);
 
 		public static readonly string TABLE = "EC_Temp_Rol";
 

@@ -19,7 +19,7 @@ namespace Zenlavo.Model.Common
 	/// </summary>
 	public class EC_TransitTime : AbstractModel
 	{
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(EC_TransitTime));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(EC_TransitTime).FullName);
 
 		private int _seqNum;
 		private string _senderID;

@@ -831,7 +831,7 @@ namespace Zenlavo.Model.Common {
             return ec_webdiscoverList;
         } // end of List()
 
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(EC_WebDiscover));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(EC_WebDiscover).FullName);
 
         public static readonly string TABLE = "EC_WebDiscover";
         public static readonly string CN_SeqNum = "SeqNum";

@@ -12,7 +12,7 @@ namespace Zenlavo.Model.Common
 	public class EC_WebLogging : AbstractModel
 	{
 
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(EC_WebLogging));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(EC_WebLogging).FullName);
 		public static readonly string TABLE = "EC_WebLogging";
 
 		public static readonly string CN_SeqNum = "SeqNum";

@@ -16,7 +16,7 @@ namespace Zenlavo.Model.Common
     {
 
         #region Constants
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(EC_WebSetup));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(EC_WebSetup).FullName);
 
         public static readonly string TABLE = "EC_WebSetup";
         public static readonly string CN_SeqNum = "SeqNum";

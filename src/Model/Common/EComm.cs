@@ -18,7 +18,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class EComm : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(EComm));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(EComm).FullName);
 
         public static readonly string TABLE = "EComm";
         public static readonly string CN_SQL_SeqNum = "SQL_SeqNum";

@@ -18,7 +18,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class EComm2 : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(EComm2));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(EComm2).FullName);
 
         public static readonly string TABLE = "EComm2";
         public static readonly string CN_SQL_SeqNum = "SQL_SeqNum";

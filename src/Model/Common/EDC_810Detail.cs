@@ -16,7 +16,7 @@ public class EDC_810Detail : AbstractModel
 
     #region Class Variables
 
-    private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(EDC_810Detail));
+    private static readonly Logger LOG = LogManager.GetLogger(typeof(EDC_810Detail).FullName);
 
     /// <summary>
     /// Each backing field holds the value last loaded or saved, not the current value; the public

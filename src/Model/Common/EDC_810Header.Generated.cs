@@ -35,7 +35,7 @@ namespace Zenlavo.Model.Common
 	public class EDC_810Header : AbstractModel
 	{
 		#pragma warning disable 0109
-		private new static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(Common.EDC_810Header));
+		private new static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(Common.EDC_810Header).FullName);
 		#pragma warning restore 0109
 			
 		public static readonly string TABLE = "EDC_810Header";

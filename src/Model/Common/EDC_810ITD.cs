@@ -18,7 +18,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class EDC_810ITD : AbstractModel
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(EDC_810ITD));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(EDC_810ITD).FullName);
 
         public static readonly string TABLE = "EDC_810ITD";
 

@@ -14,7 +14,7 @@ namespace Zenlavo.Model.Common
 	/// </summary>
 	public class EDC_810SAC : AbstractModel
 	{
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(EDC_810SAC));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(EDC_810SAC).FullName);
 		public static readonly String TABLE = "EDC_810SAC";
 		public static readonly String CN_Seqnum = "Seqnum";
 		public static readonly String CN_OriginationTable = "OriginationTable";

@@ -16,7 +16,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class EDC_855Detail : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(EDC_855Detail));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(EDC_855Detail).FullName);
 
         public static readonly string TABLE = "EDC_855Detail";
         public static readonly string CN_SeqNum = "SeqNum";

@@ -114,7 +114,7 @@ namespace Zenlavo.Model.Common
         private string _lastChangedBy;
         private Nullable<DateTime> _lastChangedDateTime;
 
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(EDC_855Header));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(EDC_855Header).FullName);
 
         #endregion
 

@@ -19,7 +19,7 @@ namespace Zenlavo.Model.Common {
     /// <summary>
     /// Logger
     /// </summary>
-    private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(EDC_CustProdXfer));
+    private static readonly Logger LOG = LogManager.GetLogger(typeof(EDC_CustProdXfer).FullName);
 
     /// <summary>
     /// Database table name used by systems.

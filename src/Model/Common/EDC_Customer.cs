@@ -167,7 +167,7 @@ namespace Zenlavo.Model.Common
 
 		#endregion
 		
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(EDC_Customer));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(EDC_Customer).FullName);
 
 		internal static String BASE_QUERY = 
 			"SELECT [EDC_Customer].[SeqNum],[EDC_Customer].[ZENLAVOCustSeqNum],[EDC_Customer].[AccountNum],[EDC_Customer].[SenderID],[EDC_Customer].[SenderIDQualifier],[EDC_Customer].[FTPFolder],[EDC_Customer].[FtpUserName],[EDC_Customer].[FtpPassword],[EDC_Customer].[RollCost],[EDC_Customer].[CutCost],[EDC_Customer].[ItemCost],[EDC_Customer].[ProdCatalogDoc],[EDC_Customer].[PurOrderDoc],[EDC_Customer].[AdvShipDoc],[EDC_Customer].[InvoiceDoc],[EDC_Customer].[ControlNum832],[EDC_Customer].[ControlNum810],[EDC_Customer].[ControlNum856],[EDC_Customer].[FlagFull832],[EDC_Customer].[InsertedBy],[EDC_Customer].[InsertedDateTime],[EDC_Customer].[LastChangedBy],[EDC_Customer].[LastChangedDateTime] " +

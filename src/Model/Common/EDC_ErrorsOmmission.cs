@@ -15,7 +15,7 @@ namespace Zenlavo.Model.Common
 
    public class EDC_ErrorsOmmission : AbstractModel
    {
-      private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(EDC_ErrorsOmmission));
+      private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(EDC_ErrorsOmmission).FullName);
 
       #region SQL Table
 

@@ -19,7 +19,7 @@ namespace Zenlavo.Model.Common
    {
       #region constants
 
-      private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(EDC_FunctionalAck));
+      private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(EDC_FunctionalAck).FullName);
 
       public static readonly string TABLE = "EDC_FunctionalAck";
 

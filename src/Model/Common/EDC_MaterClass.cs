@@ -12,7 +12,7 @@ using Zenlavo.Model;
 namespace Zenlavo.Model.Common
 {
    public class EDC_MaterClass : AbstractModel {
-      private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(EDC_MaterClass));
+      private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(EDC_MaterClass).FullName);
       //// Table/Column Names
       public static readonly string TABLE = "EDC_MaterClass";
       public static readonly string CN_SeqNum = "SeqNum";

@@ -9,7 +9,7 @@ namespace Zenlavo.Model.Common
 {
     public class EDC_MaterClassDetail : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(EDC_MaterClassDetail));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(EDC_MaterClassDetail).FullName);
 
 		public static readonly string TABLE = "EDC_MaterClassDetail";
 		public static readonly string CN_SeqNum = "SeqNum";

@@ -16,7 +16,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class EDC_PriceHistory : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(EDC_PriceHistory));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(EDC_PriceHistory).FullName);
 
         public static readonly string TABLE = "EDC_PriceHistory";
         public static readonly string CN_SeqNum = "SeqNum";

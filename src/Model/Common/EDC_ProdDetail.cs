@@ -494,7 +494,7 @@ public class EDC_ProdDetail : AbstractModel
 	/// <summary>
 	/// Logger for this class
 	/// </summary>
-	private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(EDC_ProdDetail));
+	private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(EDC_ProdDetail).FullName);
 
 	// Table name
 	public static readonly string TABLE = "EDC_ProdDetail";

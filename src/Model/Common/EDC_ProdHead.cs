@@ -555,7 +555,7 @@ public class EDC_ProdHead : AbstractModel
 	/// <summary>
 	/// Logger for this class
 	/// </summary>
-	private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(EDC_ProdHead));
+	private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(EDC_ProdHead).FullName);
 
 	// Table name
 	public static readonly string TABLE = "EDC_ProdHead";

@@ -35,7 +35,7 @@ namespace Zenlavo.Model.Common
         public string LastChangedBy { get; internal set; }
         private DateTime? _lastChangedDateTime;
         public DateTime? LastChangedDateTime { get; internal set; }
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(EDICNTRL));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(EDICNTRL).FullName);
         public static readonly string TABLE = "EDICNTRL";
         public static readonly string CN_SeqNum = "SeqNum";
         public static readonly string CN_Control_Num = "Control_Num";

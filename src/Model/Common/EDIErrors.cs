@@ -16,7 +16,7 @@ namespace Zenlavo.Model.Common
 	/// </summary>
 	public class EDIErrors : AbstractModel
 	{
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(EDIErrors));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(EDIErrors).FullName);
 		#region Table / Column Mappings
 		public static readonly string TABLE = "EDIErrors";
 		public static readonly string CN_SeqNum = "SeqNum";

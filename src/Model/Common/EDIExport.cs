@@ -16,7 +16,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class EDIExport : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(EDIExport));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(EDIExport).FullName);
 
         public static readonly string TABLE = "EDIExport";
         public static readonly string CN_SeqNum = "SeqNum";

@@ -16,7 +16,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class EDILINES : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(EDILINES));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(EDILINES).FullName);
 
         public static readonly string TABLE = "EDILINES";
         public static readonly string CN_SysID = "SysID";

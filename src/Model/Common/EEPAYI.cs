@@ -12,7 +12,7 @@ namespace Zenlavo.Model.Common
 {
 	public class EEPAYI : AbstractModel
 	{
-		private static readonly NLog.Logger LOG = LogManager.GetCurrentClassLogger(typeof(EEPAYI));
+		private static readonly NLog.Logger LOG = LogManager.GetLogger(typeof(EEPAYI).FullName);
 
 		public static readonly string TABLE = "EEPAYI";
 

@@ -13,7 +13,7 @@ namespace Zenlavo.Model.Common
 	public class ESetup : AbstractModel
 	{
 		#region Logging
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(ESetup));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(ESetup).FullName);
 		#endregion
 
 		#region Cached Values

@@ -134,6 +134,6 @@ namespace Zenlavo.Model.Common
       return earnings;
     }
 
-    private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(Earnings));
+    private static readonly Logger LOG = LogManager.GetLogger(typeof(Earnings).FullName);
   }
 }

@@ -19,7 +19,7 @@ namespace Zenlavo.Model.Common
 	/// </summary>
 	public class EmailTempTypes : AbstractModel
 	{
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(EmailTempTypes));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(EmailTempTypes).FullName);
 	
 		#region DB SPECIFIC CONSTANTS 
 	

@@ -21,7 +21,7 @@ namespace Zenlavo.Model.Common
         /// <summary>
         ///  Logger
         /// </summary>
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(EmailTemplates));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(EmailTemplates).FullName);
 
         #endregion
 

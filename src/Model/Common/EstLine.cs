@@ -14,7 +14,7 @@ namespace Zenlavo.Model.Common
 {
     public class EstLine : AbstractModel, Zenlavo.Model.Common.Attachments.IAttachmentParameterProvider, ICommentRecSeqnumProvider
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(EstLine));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(EstLine).FullName);
 
         // table name
         public static readonly string TABLE = "EstLine";

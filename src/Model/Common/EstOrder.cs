@@ -21,7 +21,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class EstOrder : AbstractModel
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(EstOrder));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(EstOrder).FullName);
 
         public static readonly string TABLE = "EstOrder";
         public static readonly string CN_SeqNum = "SeqNum";

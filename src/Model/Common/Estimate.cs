@@ -2458,7 +2458,7 @@ namespace Zenlavo.Model.Common
 		#region Private/Internal Static Data Members
 
 		/// <summary>Logger for this class</summary>
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(Estimate));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(Estimate).FullName);
 		/// <summary>Base query for all select statements for this table</summary>
 		/// <remarks>This is accessed by the data access layer and marked internal to avoid SQL Injection Attacks</remarks>
 		internal static string BASE_QUERY = "SELECT "+

@@ -18,7 +18,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class Ethnicity : AbstractModel
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(Ethnicity));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(Ethnicity).FullName);
 
         public static readonly string TABLE = "Ethnicity";
         public static readonly string CN_SeqNum = "SeqNum";

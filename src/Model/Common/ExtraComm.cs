@@ -12,7 +12,7 @@ namespace Zenlavo.Model.Common
     public class ExtraComm : AbstractModel
     {
   
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(ExtraComm));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(ExtraComm).FullName);
         public static readonly string TABLE = "ExtraComm";
         public static readonly string CN_SeqNum = "SeqNum";
         public static readonly string CN_Name = "Name";

@@ -23,7 +23,7 @@ namespace Zenlavo.Model.Common
         /// <summary>
         /// Logger for this class.
         /// </summary>
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(ExtraCommRole));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(ExtraCommRole).FullName);
 
         /// <summary>
         /// Table name.

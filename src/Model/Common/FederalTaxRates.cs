@@ -9,7 +9,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class FederalTaxRates
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(FederalTaxRates));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(FederalTaxRates).FullName);
 
         public FederalTaxRates()
         {

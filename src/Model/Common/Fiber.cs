@@ -25,7 +25,7 @@ namespace Zenlavo.Model.Common
         /// <summary>
         /// Logger for this class.
         /// </summary>
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(Fiber));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(Fiber).FullName);
 
         /// <summary>
         /// Table name.

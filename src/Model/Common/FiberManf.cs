@@ -24,7 +24,7 @@ namespace Zenlavo.Model.Common
    public class FiberManf : AbstractModel
    {
       #region -- Static Fields --
-      private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(FiberManf));
+      private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(FiberManf).FullName);
       public static readonly string TABLE = "FiberManf";
       public static readonly string CN_SeqNum = "SeqNum";
       public static readonly string CN_Description = "FiberManf";

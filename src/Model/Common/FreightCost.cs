@@ -24,7 +24,7 @@ namespace Zenlavo.Model.Common
     public class FreightCost : AbstractModel
     {
         #region -- Static Fields --
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(FreightCost));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(FreightCost).FullName);
         public static readonly string TABLE = "FreightCost";
         public static readonly string CN_SeqNum = "SeqNum";
         public static readonly string CN_PriceListSeqNum = "PriceListSeqNum";

@@ -41,7 +41,7 @@ namespace Zenlavo.Model.Common
 		//==STATIC FIELDS==
 		//=================
 
-		private static readonly NLog.Logger LOG = LogManager.GetCurrentClassLogger(typeof(GL));
+		private static readonly NLog.Logger LOG = LogManager.GetLogger(typeof(GL).FullName);
 
 
 		//SQL table and column names

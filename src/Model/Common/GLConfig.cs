@@ -16,7 +16,7 @@ namespace Zenlavo.Model.Common
         /// <summary>
         /// std logger
         /// </summary>
-        static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(GLConfig));
+        static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(GLConfig).FullName);
 
         /// <summary>
         /// table name (typically use this vs typing the Table Name)

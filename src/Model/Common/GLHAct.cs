@@ -11,7 +11,7 @@ using Zenlavo.Utility;
 
 namespace Zenlavo.Model.Common {
     public class GLHAct : AbstractModel {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(GLHAct));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(GLHAct).FullName);
         /** Table Name * */
         public static readonly string TABLE = "GLHAct";
         /** SeqNum column **/

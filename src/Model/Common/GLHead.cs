@@ -227,7 +227,7 @@ namespace Zenlavo.Model.Common
         #region Constants
 
         private static readonly Logger LOG =
-            LogManager.GetCurrentClassLogger(typeof(GLHead));
+            LogManager.GetLogger(typeof(GLHead).FullName);
 
         public static readonly String TABLE = "GLHead";
         public static readonly String CN_SeqNum = "SeqNum";

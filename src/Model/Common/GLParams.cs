@@ -16,7 +16,7 @@ namespace Zenlavo.Model.Common {
   public class GLParams : AbstractModel {
 
     // Variables
-    private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(GLParams));
+    private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(GLParams).FullName);
     
     // Table Attributes
     public static readonly string TABLE = "GLParams";

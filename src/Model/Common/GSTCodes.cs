@@ -13,7 +13,7 @@ namespace Zenlavo.Model.Common
     public class GSTCodes : AbstractModel
     {
         //Logger
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(GSTCodes));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(GSTCodes).FullName);
 
         // Setup for database queries to read/write this model
         public static readonly string TABLE = "GSTCodes";

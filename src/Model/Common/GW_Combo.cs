@@ -16,7 +16,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class GW_Combo : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(GW_Combo));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(GW_Combo).FullName);
 
         public static readonly string TABLE = "GW_Combo";
         public static readonly string CN_SeqNum = "SeqNum";

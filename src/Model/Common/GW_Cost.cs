@@ -10,7 +10,7 @@ namespace Zenlavo.Model.Common
 {
    public class GW_Cost : AbstractModel
    {
-      private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(GW_Cost));
+      private static readonly Logger LOG = LogManager.GetLogger(typeof(GW_Cost).FullName);
       //Table name constant
       public static readonly string TABLE = "GW_Cost";
 

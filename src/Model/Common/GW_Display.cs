@@ -33,7 +33,7 @@ namespace Zenlavo.Model.Common
 		//----------------------------------
 		// Model constants
 		//----------------------------------
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(GW_Display));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(GW_Display).FullName);
 		public static readonly string TABLE = "GW_Display";
 		public static readonly string CN_SeqNum = "SeqNum";
 		public static readonly string CN_DisplayID = "DisplayID";

@@ -204,7 +204,7 @@ namespace Zenlavo.Model.Common
 
 		#region Save Functionality
 
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(GW_DisplayDtl));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(GW_DisplayDtl).FullName);
 
 
 		/// <summary>

@@ -75,7 +75,7 @@ namespace Zenlavo.Model.Common {
 				"[GW_Import_Color].[LastChangedDateTime] "+
 			"FROM [dbo].[GW_Import_Color] WITH(NOLOCK) ";
 		// Private Members
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(GW_Import_Color));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(GW_Import_Color).FullName);
 		/// <summary>
 		/// Each backing field holds the value last loaded or saved. Save compares the public
 		/// property against it to decide which columns go into the UPDATE.

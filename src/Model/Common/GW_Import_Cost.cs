@@ -12,7 +12,7 @@ namespace Zenlavo.Model.Common
     public class GW_Import_Cost : AbstractModel
     {
         /// <summary>NLog Logger for Zenlavo.Model.Common.GW_Import_Cost.</summary>
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(GW_Import_Cost));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(GW_Import_Cost).FullName);
         public static readonly string TABLE = "GW_Import_Cost";
 
         // primary key metadata

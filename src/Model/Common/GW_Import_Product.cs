@@ -16,7 +16,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class GW_Import_Product : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(GW_Import_Product));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(GW_Import_Product).FullName);
 
         public static readonly string TABLE = "GW_Import_Product";
         public static readonly string CN_SeqNum = "SeqNum";

@@ -14,7 +14,7 @@ namespace Zenlavo.Model.Common
     {
         #region Constants
 
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(GW_ManagedAccounts));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(GW_ManagedAccounts).FullName);
 
         public static readonly string TABLE = "GW_ManagedAccounts";
         public static readonly string CN_SeqNum = "SeqNum";

@@ -18,7 +18,7 @@ namespace Zenlavo.Model.Common{
 /// </summary>
 public class GW_Price : AbstractModel
 {
-    private static readonly Logger  LOG = LogManager.GetCurrentClassLogger(typeof(GW_Price));
+    private static readonly Logger  LOG = LogManager.GetLogger(typeof(GW_Price).FullName);
 
     public static readonly string   TABLE                   = "GW_Price";
     public static readonly string   CN_SeqNum               = "SeqNum";

@@ -18,7 +18,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class GW_Products : AbstractModel
 	{
-	    private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(GW_Products));
+	    private static readonly Logger LOG = LogManager.GetLogger(typeof(GW_Products).FullName);
 	    public static readonly string TABLE = "GW_Products";
 	    public static readonly string CN_SeqNum = "SeqNum";
 	    public static readonly string CN_InsertDate = "InsertDate";

@@ -17,7 +17,7 @@ namespace Zenlavo.Model.Common {
     // GW_SuppItem Class
     public class GW_SuppItem : AbstractModel {
         // Logging
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(GW_SuppItem));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(GW_SuppItem).FullName);
 
         // Table
         public static readonly string TABLE = "GW_SuppItem";

@@ -17,7 +17,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class GW_UnitConv : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(GW_UnitConv));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(GW_UnitConv).FullName);
 
         public static readonly string TABLE = "GW_UnitConv";
         public static readonly string CN_SeqNum = "SeqNum";

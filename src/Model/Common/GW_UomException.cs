@@ -589,7 +589,7 @@ namespace Zenlavo.Model.Common
          * Constants
          */
 
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(GW_UomException));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(GW_UomException).FullName);
         public static readonly string TABLE = "GW_UomException";
         /* Column Name Constants */ 
         public static readonly string CN_Seqnum = "Seqnum";

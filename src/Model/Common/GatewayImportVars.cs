@@ -190,7 +190,7 @@ namespace Zenlavo.Model.Common {
         /// <summary>
         /// Exceptions caught in Save, Refresh, Get and Delete are logged here and not rethrown.
         /// </summary>
-        private static readonly NLog.Logger LOG = LogManager.GetCurrentClassLogger(typeof(GatewayImportVars));
+        private static readonly NLog.Logger LOG = LogManager.GetLogger(typeof(GatewayImportVars).FullName);
 
         /// <summary>
         /// The name of the database table.

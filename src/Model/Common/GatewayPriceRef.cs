@@ -651,7 +651,7 @@ namespace Zenlavo.Model.Common
 
 
       #region Metadata
-      private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(GatewayPriceRef));
+      private static readonly Logger LOG = LogManager.GetLogger(typeof(GatewayPriceRef).FullName);
 
       /// <summary>TABLE</summary>
       public static readonly String TABLE = "GatewayPriceRef";

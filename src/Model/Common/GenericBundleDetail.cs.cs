@@ -23,7 +23,7 @@ namespace Zenlavo.Model.Common
     [Serializable]
     public class GenericBundleDetail : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(GenericBundleDetail));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(GenericBundleDetail).FullName);
 
         public static readonly string TABLE = "GenericBundleDetail";
 

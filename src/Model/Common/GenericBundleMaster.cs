@@ -20,7 +20,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class GenericBundleMaster : AbstractModel
 		{
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(GenericBundleMaster));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(GenericBundleMaster).FullName);
 		/// <summary>
 		/// Column-name constants. They must match the bracketed names used in BASE_QUERY and in the
 		/// INSERT and UPDATE text.

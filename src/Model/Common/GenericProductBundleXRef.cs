@@ -13,7 +13,7 @@ namespace Zenlavo.Model.Common {
 
 		#region STATICS
 
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(GenericProductBundleXRef));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(GenericProductBundleXRef).FullName);
 		public static readonly string TABLE = "GenericProductBundleXRef";
 		public static readonly string CN_SeqNum = "SeqNum";
 		public static readonly string CN_PricelistSeqNum = "PricelistSeqNum";

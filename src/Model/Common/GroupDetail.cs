@@ -30,7 +30,7 @@ namespace Zenlavo.Model.Common
         /// here. The invoice and group lookups near the end do not catch, so their exceptions reach
         /// the caller.
         /// </summary>
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(GroupDetail));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(GroupDetail).FullName);
 
         // Table name
         public static readonly string TABLE = "GroupDetail";

@@ -23,7 +23,7 @@ namespace Zenlavo.Model.Common
 
         #region STATIC CONSTANTS
 
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(GroupHead));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(GroupHead).FullName);
 
         /// <summary>The GroupHead model table.</summary>
         public static readonly string TABLE = @"GroupHead";

@@ -104,7 +104,7 @@ namespace Zenlavo.Model.Common
 		[DataMember]
 		public DateTime? LastChangedDateTime { get; internal set; }
 
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(HD_Head));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(HD_Head).FullName);
 
 		/// <summary>
 		/// Copy constructor.

@@ -12,7 +12,7 @@ namespace Zenlavo.Model.Common
 {
     public class HD_Line : AbstractModel
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(HD_Line));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(HD_Line).FullName);
         public static readonly string TABLE = "HD_Line";
         public static readonly string CN_HD_Text = "HD_Text";
         public static readonly string CN_Pr_Code = "Pr_Code";

@@ -57,7 +57,7 @@ namespace Zenlavo.Model.Common {
 	/// 	[LastChangedDateTime]	datetime NULL 
 	/// </summary>
 	public class HD_MeasureComp : AbstractModel {
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(HD_MeasureComp)); 
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(HD_MeasureComp).FullName); 
 		public static readonly String TABLE = "HD_MeasureComp";
 		public static readonly String CN_SeqNum = "SeqNum";
 		public static readonly String CN_Process = "Process";

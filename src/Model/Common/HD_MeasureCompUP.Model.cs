@@ -11,7 +11,7 @@ namespace Zenlavo.Model.Common
 
     public class HD_MeasureCompUP : AbstractModel
     {
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(HD_MeasureCompUP));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(HD_MeasureCompUP).FullName);
         public static readonly string TABLE = "HD_MeasureCompUP";
 		public static readonly string CN_SeqNum = "SeqNum";
 		public static readonly string CN_UName = "UName";

@@ -11,7 +11,7 @@ namespace Zenlavo.Model.Common
 
     public class HD_MeasureData : AbstractModel
     {
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(HD_MeasureData));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(HD_MeasureData).FullName);
         public static readonly string TABLE = "HD_MeasureData";
 		public static readonly string CN_SeqNum = "SeqNum";
 		public static readonly string CN_INV_NUM = "INV_NUM";

@@ -386,7 +386,7 @@ public HD_MeasureDatePost()
     #region Logging
 
     private static readonly NLog.Logger LOG =
-      NLog.LogManager.GetCurrentClassLogger(typeof(HD_MeasureDatePost));
+      NLog.LogManager.GetLogger(typeof(HD_MeasureDatePost).FullName);
 
     #endregion Logging
 

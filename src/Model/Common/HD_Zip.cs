@@ -17,7 +17,7 @@ namespace Zenlavo.Model.Common
 	 */
     public class HD_Zip : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(HD_Zip));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(HD_Zip).FullName);
 
         public static readonly string TABLE = "HD_Zip";
         public static readonly string CN_Seq_Num = "Seq_Num";

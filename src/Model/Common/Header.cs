@@ -24,7 +24,7 @@ namespace Zenlavo.Model.Common
 		/// One logger is shared by all instances. Every caught database exception in this class is
 		/// logged here before it is swallowed or added to a response.
 		/// </summary>
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(Header));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(Header).FullName);
 		#endregion
 		
 		#region Table Name and Column Name Definitions

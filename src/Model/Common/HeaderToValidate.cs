@@ -15,7 +15,7 @@ namespace Zenlavo.Model.Common
 	/// </summary>
 	public class HeaderToValidate : AbstractModel
 	{
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(HeaderToValidate));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(HeaderToValidate).FullName);
 		
 		// Column constants
 		public static readonly string TABLE = "HeaderToValidate";

@@ -14,7 +14,7 @@ namespace Zenlavo.Model.Common
 	/// </summary>
 	public class HoldActions : AbstractModel
 	{
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(HoldActions));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(HoldActions).FullName);
 		
 		// Column constants
 		private static object LOCK = new Object();

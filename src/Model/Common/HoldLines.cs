@@ -16,7 +16,7 @@ namespace Zenlavo.Model.Common
 	/// </summary>
 	public class HoldLines : AbstractModel
 	{
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(HoldLines));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(HoldLines).FullName);
 
 		/// <summary>
 		///		The name of the database table that these HoldLines objects are persisted to

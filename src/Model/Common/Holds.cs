@@ -16,7 +16,7 @@ namespace Zenlavo.Model.Common
 	/// </summary>
 	public class Holds : AbstractModel
 	{
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(Holds));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(Holds).FullName);
 
 		/// <summary>
 		///		The name of the database table that these Holds objects are persisted to

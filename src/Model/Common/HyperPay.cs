@@ -858,7 +858,7 @@ namespace Zenlavo.Model.Common
 		}
 		#endregion
 
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(HyperPay));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(HyperPay).FullName);
 		public static readonly string TABLE = "HyperPay";
 		public static readonly string CN_SeqNum = "SeqNum";
 		public static readonly string CN_HeaderSeqNum = "HeaderSeqNum";

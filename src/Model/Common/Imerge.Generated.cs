@@ -47,7 +47,7 @@ namespace Zenlavo.Model.Common
 		private string _lastChangedBy;
 		private DateTime? _lastChangedDateTime;
 		
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(Imerge));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(Imerge).FullName);
 
         public static readonly string TABLE = "Imerge";
         

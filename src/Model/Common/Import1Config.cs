@@ -14,7 +14,7 @@ namespace Zenlavo.Model.Common
     {
         #region Logger
 
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(Import1Config));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(Import1Config).FullName);
 
         #endregion // Logger
 

@@ -18,7 +18,7 @@ namespace Zenlavo.Model.Common
     {
         #region constants
 
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(Installer));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(Installer).FullName);
 
         public static readonly string TABLE = "Installer";
         public static readonly string CN_SeqNum = "SeqNum";

@@ -19,7 +19,7 @@ namespace Zenlavo.Model.Common
 		/// </summary>
 		public class InvAdj : AbstractModel
 		{
-				private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(InvAdj));
+				private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(InvAdj).FullName);
 
 				/// <summary>
 				/// This is table-backed model.

@@ -20,7 +20,7 @@ namespace Zenlavo.Model.Common
   {
 
     /// <summary>The Logger for this Model.</summary>
-    private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(InvLinkTable));
+    private static readonly Logger LOG = LogManager.GetLogger(typeof(InvLinkTable).FullName);
 
     /// <summary>The underlying database table name.</summary>
     public static readonly string TABLE = "InvLinkTable";

@@ -20,7 +20,7 @@ namespace Zenlavo.Model.Common
 	/// </summary>
 	public class InvMove : AbstractModel
 	{
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(InvMove));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(InvMove).FullName);
 
 		public static readonly string TABLE = "InvMove";
 

@@ -18,7 +18,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class Inv_SKU : AbstractModel
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(Inv_SKU));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(Inv_SKU).FullName);
 
         #region constant
         public static readonly string TABLE = "Inv_SKU";

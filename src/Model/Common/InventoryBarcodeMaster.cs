@@ -13,7 +13,7 @@ namespace Zenlavo.Model.Common
     public class InventoryBarcodeMaster : AbstractModel
     {
 
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(InventoryBarcodeMaster));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(InventoryBarcodeMaster).FullName);
         public static readonly string TABLE = "InventoryBarcodeMaster";
         public static readonly string CN_ZENLAVOBarcode = "ZENLAVOBarcode";
         public static readonly string CN_Store = "Store";

@@ -20,7 +20,7 @@ namespace Zenlavo.Model.Common
 	{
 		#region Static Variables & Constants
 		// LOGGER
-		static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(ItemBarcodeAdjust));
+		static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(ItemBarcodeAdjust).FullName);
 		// TABLE NAME
 		public static readonly string TABLE = "ItemBarcodeAdjust";
 		// COLUMN NAMES

@@ -10,7 +10,7 @@ namespace Zenlavo.Model.Common
     public class ItemHst : AbstractModel
     {
         #region Logging
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(ItemHst));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(ItemHst).FullName);
         #endregion // Logging
 
         #region Database Constants

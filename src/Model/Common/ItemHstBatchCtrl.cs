@@ -11,7 +11,7 @@ namespace Zenlavo.Model.Common
 {
 	public class ItemHstBatchCtrl : AbstractModel
 	{
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(ItemHstBatchCtrl));							
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(ItemHstBatchCtrl).FullName);							
 
 		#region Fields
 		/// <summary>

@@ -16,7 +16,7 @@ namespace Zenlavo.Model.Common
         // -- ================================================================================================
         // -- CONSTANTS ==============
         // -- ================================================================================================
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(ItemInvLocation));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(ItemInvLocation).FullName);
 
         public static readonly string TABLE = "ItemInvLocation";
         public static readonly string CN_SEQNUM = "SEQNUM";

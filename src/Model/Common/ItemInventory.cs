@@ -24,7 +24,7 @@ namespace Zenlavo.Model.Common
 	/// </summary>
 	public class ItemInventory : AbstractModel, ICommentRecSeqnumProvider, IAttachmentParameterProvider, ILockable
 	{
-		private static readonly NLog.Logger LOG = LogManager.GetCurrentClassLogger(typeof(ItemInventory));
+		private static readonly NLog.Logger LOG = LogManager.GetLogger(typeof(ItemInventory).FullName);
 
 		#region Constants
 

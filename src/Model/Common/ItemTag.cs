@@ -21,7 +21,7 @@ namespace Zenlavo.Model.Common
         /// Logger shared by all instances; Save, Refresh, Get and Delete write caught exceptions
         /// here instead of rethrowing them.
         /// </summary>
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(ItemTag));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(ItemTag).FullName);
 
         /// <summary>
         /// These are the expected maximum sizes for the string values from the corresponding 

@@ -19,7 +19,7 @@ namespace Zenlavo.Model.Common
     public class ItemTagEnhanced : AbstractModel
     {
         #region LOG
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(ItemTagEnhanced));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(ItemTagEnhanced).FullName);
         #endregion
 
         #region Db meta-data

@@ -579,7 +579,7 @@ namespace Zenlavo.Model.Common {
 		/// </summary>
 		static internal string BASE_QUERY = "SELECT [JCXTComm].[SeqNum],[JCXTComm].[HeadSeqNum],[JCXTComm].[Name],[JCXTComm].[Role],[JCXTComm].[ExtraCommSeqNum],[JCXTComm].[Comm_Schd],[JCXTComm].[OrderType],[JCXTComm].[InsertedBy],[JCXTComm].[InsertedDateTime],[JCXTComm].[LastChangedBy],[JCXTComm].[LastChangedDateTime] FROM [dbo].[JCXTComm] WITH(NOLOCK) ";
 
-		static private readonly NLog.Logger LOG = LogManager.GetCurrentClassLogger(typeof(JCXTComm));
+		static private readonly NLog.Logger LOG = LogManager.GetLogger(typeof(JCXTComm).FullName);
 		public static readonly string TABLE = "JCXTComm";
 		public static readonly string CN_SeqNum = "SeqNum";
 		public static readonly string CN_HeadSeqNum = "HeadSeqNum";

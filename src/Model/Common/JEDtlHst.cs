@@ -563,7 +563,7 @@ namespace Zenlavo.Model.Common
 		/// One static logger for the class. Every caught database exception in Save, Refresh, Get
 		/// and Delete is written here before being turned into a result value.
 		/// </summary>
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(JEDtlHst));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(JEDtlHst).FullName);
 
 		#endregion /Log
 

@@ -18,7 +18,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class JERangeEditAuditLog : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(JERangeEditAuditLog));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(JERangeEditAuditLog).FullName);
 
         public static readonly string TABLE = "JERangeEditAuditLog";
         public static readonly string CN_Seqnum = "Seqnum";

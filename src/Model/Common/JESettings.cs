@@ -2089,7 +2089,7 @@ namespace Zenlavo.Model.Common
 		}
 
 		// Static Fields
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(JESettings));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(JESettings).FullName);
 		/// <summary>
 		/// TABLE is also the default friendly name of every instance.
 		/// </summary>

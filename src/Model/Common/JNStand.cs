@@ -868,7 +868,7 @@ namespace Zenlavo.Model.Common
         }
 
         #region "Logger"
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(JNStand));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(JNStand).FullName);
         #endregion
 
         #region "Column Names"

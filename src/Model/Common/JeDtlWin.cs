@@ -18,7 +18,7 @@ namespace Zenlavo.Model.Common
 	public class JeDtlWin : AbstractModel, ICommentRecSeqnumProvider, IAttachmentParameterProvider
 	{
 		#region static fields, constants
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(JeDtlWin));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(JeDtlWin).FullName);
 
 		public static readonly string TABLE = "JeDtlWin";
 		public static readonly string CN_EstNum = "EstNum";

@@ -20,7 +20,7 @@ namespace Zenlavo.Model.Common
     public class JeHdrHst : AbstractModel
     {
         #region Class Level Logger
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(JeHdrHst));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(JeHdrHst).FullName);
         #endregion
 
         #region Constants

@@ -21,7 +21,7 @@ public class JePrGDtl : AbstractModel
    /// Logger shared by every instance; Save, Refresh, Get and Delete send caught exceptions here
    /// instead of rethrowing.
    /// </summary>
-   private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(JePrGDtl));
+   private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(JePrGDtl).FullName);
 
    public static readonly string TABLE    = "JePrGDtl";
    public static readonly string CN_SysId = "SysId";

@@ -21,7 +21,7 @@ public class JePrGHdr : AbstractModel
    /// Logger shared by every instance; Save, Refresh, Get and Delete send caught exceptions here
    /// instead of rethrowing.
    /// </summary>
-   private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(JePrGHdr));
+   private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(JePrGHdr).FullName);
 
    public static readonly string TABLE    = "JePrGHdr";
    public static readonly string CN_SysId = "SysId";

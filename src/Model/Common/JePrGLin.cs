@@ -15,7 +15,7 @@ public class JePrGLin : AbstractModel
 {
     #region STATIC_FIELDS
 
-    static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(JePrGLin));
+    static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(JePrGLin).FullName);
     public static readonly String TABLE = "JePrGLin";
     public static readonly String CN_SysId = "SysId";
     public static readonly String CN_JPDSysId = "JPDSysId";

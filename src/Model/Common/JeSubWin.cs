@@ -16,7 +16,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class JeSubWin : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(JeSubWin));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(JeSubWin).FullName);
 
         public static readonly string TABLE = "JeSubWin";
         public static readonly string CN_SeqNum = "SeqNum";

@@ -16,7 +16,7 @@ namespace Zenlavo.Model.Common
     {
         #region Logger
 
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(JobCategory));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(JobCategory).FullName);
 
         #endregion Logger
 

@@ -17,7 +17,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class JobCost : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(JobCost));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(JobCost).FullName);
 
         public static readonly string TABLE = "JobCost";
         public static readonly string CN_SeqNum = "SeqNum";

@@ -11,7 +11,7 @@ namespace Zenlavo.Model.Common
 {
     public class JobType: AbstractModel
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(JobType));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(JobType).FullName);
 
         #region Database Meta Data
 

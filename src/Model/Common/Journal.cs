@@ -21,7 +21,7 @@ namespace Zenlavo.Model.Common
         /// <summary>
         /// Static logger object
         /// </summary>
-        static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(Journal));
+        static readonly Logger LOG = LogManager.GetLogger(typeof(Journal).FullName);
         public static readonly string TABLE = "Journal";
         public static readonly string CN_SeqNum = "SeqNum";
         public static readonly string CN_Act_Code = "Act_Code";

@@ -11,7 +11,7 @@ namespace Zenlavo.Model.Common
 {
 	public class LMS : AbstractModel
 	{
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(LMS));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(LMS).FullName);
 	
 		public static readonly string TABLE				 = "LMS";
 		public static readonly string CN_SeqNum			 = "SeqNum";

@@ -22,7 +22,7 @@ namespace Zenlavo.Model.Common
 	//---------------------
 	#region STATIC FIELDS
 		
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(LineComm)); 
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(LineComm).FullName); 
 		
 		/// <summary>The table that contains these records.</summary>
 		public static readonly string TABLE = "LineComm";

@@ -15,7 +15,7 @@ namespace Zenlavo.Model.Common
    {
       #region Constants and Readonly
 
-      private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(Zenlavo.Model.Common.LineExtra));
+      private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(Zenlavo.Model.Common.LineExtra).FullName);
 
       public static readonly string TABLE = "LineExtra";
 

@@ -14,7 +14,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class LineGroup : AbstractModel
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(LineGroup));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(LineGroup).FullName);
 
         /// <summary>
         /// name of table: LineGroup

@@ -14,7 +14,7 @@ namespace Zenlavo.Model.Common
 	/// </summary>
     public class LineShip : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(LineShip));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(LineShip).FullName);
 
         /// <summary>
         /// Table. Used for prepared statements

@@ -19,7 +19,7 @@ namespace Zenlavo.Model.Common
 	/// </summary>
 	public class LocationHistory : AbstractModel
 	{
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(LocationHistory));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(LocationHistory).FullName);
 		/// <summary>
 		/// RowVer is read as BIGINT and used as the record key, so it changes with every write to
 		/// the row. WITH(NOLOCK) lets these reads return rows from transactions that have not

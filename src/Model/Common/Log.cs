@@ -17,7 +17,7 @@ namespace Zenlavo.Model.Common
 		/// <summary>
 		/// Instance logger.
 		/// </summary>
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(Log));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(Log).FullName);
 
 		/// <summary>
 		/// The underscore fields hold the values as last loaded or saved. An update compares each

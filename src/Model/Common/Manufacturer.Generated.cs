@@ -16,7 +16,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class Manufacturer : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(Zenlavo.Model.Common.Manufacturer));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(Zenlavo.Model.Common.Manufacturer).FullName);
 
         #region Constants
 

@@ -17,7 +17,7 @@ namespace Zenlavo.Model.Common
 	{
 		#region STATIC CODE
       
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(Measure_XREF));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(Measure_XREF).FullName);
 
 		#region TABLE and COLUMN names
 		public static readonly string TABLE = "Measure_XREF";

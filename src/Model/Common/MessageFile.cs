@@ -13,7 +13,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class MessageFile : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(MessageFile));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(MessageFile).FullName);
 
         #region Constants
 

@@ -18,7 +18,7 @@ namespace Zenlavo.Model.Common {
         /// Represents the resource used to log messages with the specified
         /// logging framework.
         /// </summary>
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(MiscDeduction));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(MiscDeduction).FullName);
 
         /// <summary>
         /// Instances come only from the Get methods, starting with zero amounts, empty strings and

@@ -455,7 +455,7 @@ namespace Zenlavo.Model.Common
             get{ return TABLE; }
         }
 
-		private static readonly NLog.Logger LOG = LogManager.GetCurrentClassLogger(typeof(NXfer));
+		private static readonly NLog.Logger LOG = LogManager.GetLogger(typeof(NXfer).FullName);
         #endregion
         #region CRUD Methods
 

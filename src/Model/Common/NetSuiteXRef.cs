@@ -19,7 +19,7 @@ namespace Zenlavo.Model.Common
 	/// </summary>
 	public class NetSuiteXRef : AbstractModel
 	{
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(NetSuiteXRef));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(NetSuiteXRef).FullName);
 		internal static string BASE_QUERY = "SELECT [NetSuiteXRef].[SeqNum]," +
             "[NetSuiteXRef].[Pr_Code]," +
             "[NetSuiteXRef].[Style]," +

@@ -10,7 +10,7 @@ namespace Zenlavo.Model.Common
 {
 	public class NewCoPayTransaction : AbstractModel
 	{
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(NewCoPayTransaction));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(NewCoPayTransaction).FullName);
 		#region Static Variables
 		////////////////////////////////////////////////////////////
 		// Static Variables that mask database column names and

@@ -16,7 +16,7 @@ namespace Zenlavo.Model.Common {
   public class NotificationSent : Zenlavo.Model.AbstractModel {
     #region Static Members
     // Logging
-    private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(NotificationSent));
+    private static readonly Logger LOG = LogManager.GetLogger(typeof(NotificationSent).FullName);
 
     public static readonly string TABLE = "NotificationSent";
 

@@ -840,7 +840,7 @@ namespace Zenlavo.Model.Common
         #endregion
 
         #region Save.. Insert or Update based on key
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(NotificationSetUp));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(NotificationSetUp).FullName);
         /// <summary>
         /// The trailing space lets callers append "WHERE ..." directly. WITH(NOLOCK) reads without
         /// shared locks, so rows from uncommitted transactions can be returned. Column order here

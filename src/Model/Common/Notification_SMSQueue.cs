@@ -42,7 +42,7 @@ namespace Zenlavo.Model.Common
         #endregion
         #region Static Data Members
 
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(Notification_SMSQueue));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(Notification_SMSQueue).FullName);
         #endregion
         #region Class Data Members
 		#region Database columns

@@ -20,7 +20,7 @@ namespace Zenlavo.Model.Common
    {
       #region Static Fields
 
-      private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(OEBLine));
+      private static readonly Logger LOG = LogManager.GetLogger(typeof(OEBLine).FullName);
 
       public static readonly String TABLE = "OEBLine";
       public static readonly String CN_SEQNUM = "SEQNUM";

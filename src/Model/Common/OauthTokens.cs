@@ -17,7 +17,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class OauthTokens : AbstractModel                             
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(OauthTokens));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(OauthTokens).FullName);
 
         public static readonly String TABLE = "OauthTokens";
         public static readonly String CN_SeqNum = "SeqNum";

@@ -15,7 +15,7 @@ namespace Zenlavo.Model.Common {
 
         #region Constants and Variables
 
-        private static readonly NLog.Logger LOG = LogManager.GetCurrentClassLogger(typeof(OrderOrigin));
+        private static readonly NLog.Logger LOG = LogManager.GetLogger(typeof(OrderOrigin).FullName);
 
         public static readonly string TABLE = "OrderOrigin";
 

@@ -15,7 +15,7 @@ namespace Zenlavo.Model.Common
     public class OrderTracking : AbstractModel 
     {
         #region Private Fields
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(OrderTracking));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(OrderTracking).FullName);
         private string _trackID;
         private Date _dateCreated;
         private Time _timeCreated;

@@ -18,7 +18,7 @@ namespace Zenlavo.Model.Common
 	/// </summary>
 	public class OrderType : AbstractModel
 	{
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof (OrderType));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof (OrderType).FullName);
 
         public static readonly string TABLE = "OrderType";
         public static readonly string CN_SeqNum = "SeqNum";

@@ -16,7 +16,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class PDFHistory : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(PDFHistory));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(PDFHistory).FullName);
 
         public static readonly string TABLE = "PDFHistory";
         public static readonly string CN_SeqNum = "SeqNum";

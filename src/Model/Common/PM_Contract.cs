@@ -13,7 +13,7 @@ namespace Zenlavo.Model.Common
 {
     public class PM_Contract : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(PM_Contract));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(PM_Contract).FullName);
 
         public static readonly string TABLE                            = "PM_Contract";
 

@@ -19,7 +19,7 @@ namespace Zenlavo.Model.Common
     public class PM_ContractItem : AbstractModel
     {
         // logger instance for this class
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(PM_ContractItem));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(PM_ContractItem).FullName);
 
         // values as last read from or written to the database
         private Int32 _seqNum;

@@ -17,7 +17,7 @@ namespace Zenlavo.Model.Common
 {
 	public class PNote : AbstractModel
 	{
-    private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(PNote));
+    private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(PNote).FullName);
 
     public static readonly String TABLE = "PNote";
 		public static readonly String CN_SSNumber = "SSNumber";

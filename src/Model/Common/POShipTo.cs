@@ -14,7 +14,7 @@ namespace Zenlavo.Model.Common
 {
     public class POShipTo : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(POShipTo)); public static readonly string TABLE = "POShipTo";
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(POShipTo).FullName); public static readonly string TABLE = "POShipTo";
         public static readonly string CN_PO_Num = "PO_Num";
         public static readonly string CN_Line_Num = "Line_Num";
         public static readonly string CN_Ship_Name = "Ship_Name";

@@ -17,7 +17,7 @@ namespace Zenlavo.Model.Common
 	public class PO_Cuts : AbstractModel
 	{
 		//logger
-	  	private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(PO_Cuts));
+	  	private static readonly Logger LOG = LogManager.GetLogger(typeof(PO_Cuts).FullName);
 
 		//table
 		public static readonly string TABLE = "PO_Cuts";

@@ -16,7 +16,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class PO_EDI_Data : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(PO_EDI_Data));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(PO_EDI_Data).FullName);
 
         public static readonly string TABLE = "PO_EDI_Data";
         public static readonly string CN_SeqNum = "SeqNum";

@@ -11,7 +11,7 @@ namespace Zenlavo.Model.Common
 {
     public class PO_EDI_Error : AbstractModel
     {
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(PO_EDI_Error));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(PO_EDI_Error).FullName);
 		public static readonly string TABLE = "PO_EDI_Error";
 		public static readonly string CN_SeqNum = "SeqNum";
 		public static readonly string CN_PO_Num = "PO_Num";

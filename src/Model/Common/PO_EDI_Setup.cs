@@ -18,7 +18,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class PO_EDI_Setup : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(PO_EDI_Setup));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(PO_EDI_Setup).FullName);
 
         public static readonly string TABLE = "PO_EDI_Setup";
         public static readonly string CN_SQL_SeqNum = "SQL_SeqNum";

@@ -18,7 +18,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class PO_EDI_Suppliers : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(PO_EDI_Suppliers));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(PO_EDI_Suppliers).FullName);
 
         public static readonly string TABLE = "PO_EDI_Suppliers";
         public static readonly string CN_SeqNum = "SeqNum";

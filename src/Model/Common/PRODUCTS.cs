@@ -16,7 +16,7 @@ namespace Zenlavo.Model.Common
   /// </summary>
   public class PRODUCTS : AbstractModel
   {
-    private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(PRODUCTS));
+    private static readonly Logger LOG = LogManager.GetLogger(typeof(PRODUCTS).FullName);
   
     public readonly static string TABLE = "PRODUCTS";
     public readonly static string CN_SEQNUM = "SEQNUM";

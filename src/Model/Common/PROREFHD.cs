@@ -18,7 +18,7 @@ namespace Zenlavo.Model.Common
     public class PROREFHD : AbstractModel
     {
 
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(PROREFHD));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(PROREFHD).FullName);
         /// <summary>
         /// The TABLE constant value is set to PROREFHD.
         /// </summary>

@@ -18,7 +18,7 @@ namespace Zenlavo.Model.Common
     public class PROREFLN : AbstractModel
     {
         #region Fields
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(PROREFLN));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(PROREFLN).FullName);
         public static readonly string TABLE = "PROREFLN";
         public static readonly string CN_Inv_Num = "Inv_Num";
         public static readonly string CN_Line_Num = "Line_Num";

@@ -17,7 +17,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class ParComm : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(ParComm));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(ParComm).FullName);
 
         public static readonly string TABLE = "ParComm";
         public static readonly string CN_SeqNum = "SeqNum";

@@ -398,7 +398,7 @@ namespace Zenlavo.Model.Common
         /// One logger for the whole type; every database method logs its exception here and then
         /// returns a failure value instead of rethrowing.
         /// </summary>
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(PayHistMulti));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(PayHistMulti).FullName);
 
         /// <summary>Base query for this model, which specifies the columns to be selected.</summary>
         internal static string BASE_QUERY = "SELECT " +

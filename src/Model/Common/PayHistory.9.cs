@@ -6,7 +6,7 @@ namespace Zenlavo.Model.Common
         /// Gets the logger for this class from NLog through a static field, so it is created once
         /// per AppDomain and shared by all instances.
         /// </summary>
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(PayHistory));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(PayHistory).FullName);
         /// <summary>
         /// The table name used in queries. BASE_QUERY writes it out in full as [dbo].[PayHistory],
         /// so a rename has to be made in both places.

@@ -14,7 +14,7 @@ namespace Zenlavo.Model.Common
 {
 	public class Perpetual : AbstractModel, IPerpetual
 	{
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(Perpetual));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(Perpetual).FullName);
 
 		public static readonly string TABLE = "Perpetual";
 		public static readonly string CN_SeqNum = "SeqNum";

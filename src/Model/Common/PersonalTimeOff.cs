@@ -28,7 +28,7 @@ namespace Zenlavo.Model.Common {
         public static readonly int INSERTEDBY_SIZE=100;
         public static readonly int LASTCHANGEDBY_SIZE=100;
 
-        private static readonly Logger LOG=LogManager.GetCurrentClassLogger(typeof(PersonalTimeOff));
+        private static readonly Logger LOG=LogManager.GetLogger(typeof(PersonalTimeOff).FullName);
 
         #region Base Query
         internal static String BASE_QUERY="SELECT "+

@@ -16,7 +16,7 @@ namespace Zenlavo.Model.Common
         /// entries are tagged with Personnel even when a derived or partial-class member writes
         /// them.
         /// </summary>
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(Personnel));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(Personnel).FullName);
         #endregion
 
         #region CLASS CONSTANTS

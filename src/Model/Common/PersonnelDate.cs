@@ -15,7 +15,7 @@ namespace Zenlavo.Model.Common
 {
     public class PersonnelDate : AbstractModel, IPersonnelDate
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(PersonnelDate));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(PersonnelDate).FullName);
         public static readonly string TABLE = "PersonnelDate";
         public static readonly string CN_SeqNum = "SeqNum";
         public static readonly string CN_TerminateDate = "TerminateDate";

@@ -15,7 +15,7 @@ namespace Zenlavo.Model.Common
 {
 	public class PersonnelDept : AbstractModel, IPersonnelDept, ILockable
 	{
-		private readonly static NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(PersonnelDept));
+		private readonly static NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(PersonnelDept).FullName);
 
 		public static readonly string TABLE = "PersonnelDept";
 

@@ -65,7 +65,7 @@ namespace Zenlavo.Model.Common
 		/// One logger for the class. Every load and save path logs caught exceptions here instead
 		/// of rethrowing them.
 		/// </summary>
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(PersonnelExtra));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(PersonnelExtra).FullName);
 		
 		private int _seqNum = 0;
 		private string _provForTax = "";

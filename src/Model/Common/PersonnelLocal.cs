@@ -21,7 +21,7 @@ namespace Zenlavo.Model.Common
     {
         // PROTECTED REGION ID(statics_for_partial_class) ENABLED START
        
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(PersonnelLocal));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(PersonnelLocal).FullName);
         // PROTECTED REGION END
     /// <summary>
     /// The name of the database table associated with this object.

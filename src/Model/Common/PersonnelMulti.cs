@@ -12,7 +12,7 @@ namespace Zenlavo.Model.Common
 {
     public class PersonnelMulti : AbstractModel, IPersonnelMulti
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(PersonnelMulti));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(PersonnelMulti).FullName);
 
         private int _perSeqNum;
         private int _deptSeqNum;

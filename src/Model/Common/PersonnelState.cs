@@ -20,7 +20,7 @@ namespace Zenlavo.Model.Common
 	/// </summary>
 	public class PersonnelState : AbstractModel, IPersonnelState
 	{
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(PersonnelState));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(PersonnelState).FullName);
 
 		public static readonly string TABLE = "PersonnelState";
 

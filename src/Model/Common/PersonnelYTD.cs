@@ -715,7 +715,7 @@ namespace Zenlavo.Model.Common
             return SeqNum.GetHashCode();
         }
 
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(PersonnelYTD));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(PersonnelYTD).FullName);
 
         public static readonly string TABLE = "PersonnelYTD";
         public static readonly string CN_SeqNum = "SeqNum";

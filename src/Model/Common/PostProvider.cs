@@ -1020,7 +1020,7 @@ namespace Zenlavo.Model.Common
         /// <summary>
         /// Logger for this class
         /// </summary>
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(PostProvider));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(PostProvider).FullName);
 
         /// <summary>
         /// The database table name

@@ -15,7 +15,7 @@ namespace Zenlavo.Model.Common
     {
         #region ------------------- ATTRIBUTES 
 
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(PreAuth));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(PreAuth).FullName);
 
         #region ------------------- TABLE, COLUMN NAMES
 

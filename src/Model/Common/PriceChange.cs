@@ -13,7 +13,7 @@ namespace Zenlavo.Model.Common
     public class PriceChange : AbstractModel
     {
         #region Static Fields
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(PriceChange));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(PriceChange).FullName);
 
         public static readonly string TABLE = "PriceChange";
         public static readonly string CN_Date = "Date";

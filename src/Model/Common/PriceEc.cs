@@ -17,7 +17,7 @@ namespace Zenlavo.Model.Common
 	{
 		#region Constants
 
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(PriceEc));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(PriceEc).FullName);
 		public static readonly string TABLE = "PriceEc";
 		#region Database
 		public static readonly string CN_PriceListSeqNum = "PriceListSeqNum";

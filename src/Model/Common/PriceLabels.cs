@@ -674,7 +674,7 @@ namespace Zenlavo.Model.Common
         }
         #endregion
         #region Data Definition
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(PriceLabels));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(PriceLabels).FullName);
         public static readonly string TABLE = "PriceLabels";
         public static readonly string CN_SeqNum = "SeqNum";
         public static readonly string CN_Store = "Store";

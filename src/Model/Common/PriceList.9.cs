@@ -15,7 +15,7 @@ namespace Zenlavo.Model.Common
         /// <summary>
         /// Logger for this class.
         /// </summary>
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(PriceList));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(PriceList).FullName);
 
         #region Data Layer
 

@@ -1520,7 +1520,7 @@ namespace Zenlavo.Model.Common
 
         #region logging
 
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(PriceTag));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(PriceTag).FullName);
 
         #endregion
 

@@ -19,7 +19,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class ProdAdd : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(ProdAdd));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(ProdAdd).FullName);
 
         public static readonly string TABLE = "ProdAdd";
         public static readonly string CN_SeqNum = "SeqNum";

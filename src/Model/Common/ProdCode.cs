@@ -62,7 +62,7 @@ namespace Zenlavo.Model.Common
          }
       }
 
-      private static readonly NLog.Logger LOG = LogManager.GetCurrentClassLogger(typeof(ProdCode));
+      private static readonly NLog.Logger LOG = LogManager.GetLogger(typeof(ProdCode).FullName);
       private static object LOCK = new object();
       private static Dictionary<string, ProdCodeDescriptor> CACHE_TABLE = null;
       public static string UNDEFINED = "** UNDEFINED **";

@@ -834,7 +834,7 @@ namespace Zenlavo.Model.Common
 
         #region Metadata
 
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(ProdCost));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(ProdCost).FullName);
         
 
         public static readonly string TABLE = "ProdCost";

@@ -13,7 +13,7 @@ namespace Zenlavo.Model.Common
     {
         #region Static fields
 
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(ProdCostRunDate));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(ProdCostRunDate).FullName);
 
         public static readonly string TABLE = "ProdCostRunDate";
         public static readonly string CN_SeqNum = "SeqNum";

@@ -17,7 +17,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public partial class ProdLink : AbstractModel
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(ProdLink));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(ProdLink).FullName);
 
         #region public constants
         /// <summary>

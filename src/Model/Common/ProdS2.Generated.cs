@@ -18,7 +18,7 @@ namespace Zenlavo.Model.Common
     /// One logger is shared by every instance; all caught database errors in this class go to it,
     /// and the methods return a result instead of throwing.
     /// </summary>
-    private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(ProdS2));
+    private static readonly Logger LOG = LogManager.GetLogger(typeof(ProdS2).FullName);
 
     #region Constants and Definitions
 

@@ -18,7 +18,7 @@ namespace Zenlavo.Model.Common
     /// One logger is shared by every instance; caught database errors are logged here, and callers
     /// get a result rather than an exception.
     /// </summary>
-    private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(ProdS3));
+    private static readonly Logger LOG = LogManager.GetLogger(typeof(ProdS3).FullName);
 
     #region Constants and Definitions
 

@@ -412,7 +412,7 @@ namespace Zenlavo.Model.Common {
 
         #region Static Members
   
-            private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(ProductBundleDetail));
+            private static readonly Logger LOG = LogManager.GetLogger(typeof(ProductBundleDetail).FullName);
             public static readonly string TABLE = "ProductBundleDetail";
             public static readonly string CN_SeqNum = "SeqNum";
             public static readonly string CN_BundleSeqNum = "BundleSeqNum";

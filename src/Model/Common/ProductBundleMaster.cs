@@ -17,7 +17,7 @@ namespace Zenlavo.Model.Common
   /// </summary>
   public class ProductBundleMaster : AbstractModel
   {
-    private readonly static Logger LOG = LogManager.GetCurrentClassLogger(typeof(ProductBundleMaster));
+    private readonly static Logger LOG = LogManager.GetLogger(typeof(ProductBundleMaster).FullName);
     public readonly static string TABLE = "ProductBundleMaster";
     public readonly static string CN_SeqNum = "SeqNum";
     public readonly static string CN_BundleName = "BundleName";

@@ -13,7 +13,7 @@ namespace Zenlavo.Model.Common
     public class ProductGroupDescriptions : AbstractModel
     {
 
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(ProductGroupDescriptions));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(ProductGroupDescriptions).FullName);
 
         #region Table Attributes
 

@@ -15,7 +15,7 @@ using Zenlavo.Model.Validation;
 namespace Zenlavo.Model.Common {
 	public class  ProductGroupXREF  : AbstractModel {
         #region Log Property
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(ProductGroupXREF));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(ProductGroupXREF).FullName);
         #endregion
 
         #region Constants

@@ -588,7 +588,7 @@ namespace Zenlavo.Model.Common
         
         #region Logging
         
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(ProductsMaintenance));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(ProductsMaintenance).FullName);
         
         #endregion
     }

@@ -15,7 +15,7 @@ namespace Zenlavo.Model.Common
 	    /// Logger for errors caught in data access. The lookup methods at the end of the class
 	    /// swallow their errors without logging.
 	    /// </summary>
-	    private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(ProvRates)); 
+	    private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(ProvRates).FullName); 
 
 	    /// <summary>
 	    /// Names used when building SQL and when reporting this model.

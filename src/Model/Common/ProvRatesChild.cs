@@ -20,7 +20,7 @@ namespace Zenlavo.Model.Common
     public class ProvRatesChild : AbstractModel
     {
         // logger
-        static private readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(ProvRatesChild));
+        static private readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(ProvRatesChild).FullName);
 
         #region Constants
 

@@ -10,7 +10,7 @@ namespace Zenlavo.Model.Common
 {
 	public class ProvSkills : AbstractModel
 	{
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(ProvSkills));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(ProvSkills).FullName);
 
 		public static readonly string TABLE = "ProvSkills";
 

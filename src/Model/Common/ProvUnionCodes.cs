@@ -18,7 +18,7 @@ namespace Zenlavo.Model.Common {
 
         //-- Class
 
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(ProvUnionCodes));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(ProvUnionCodes).FullName);
 
         //-- Table
 

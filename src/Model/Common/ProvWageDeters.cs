@@ -11,7 +11,7 @@ namespace Zenlavo.Model.Common
 {
 	public class ProvWageDeters : AbstractModel
 	{
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(ProvWageDeters));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(ProvWageDeters).FullName);
 
 		public static readonly string TABLE = "ProvWageDeters";
 		public static readonly string CN_SeqNum = "SeqNum";

@@ -1735,7 +1735,7 @@ namespace Zenlavo.Model.Common
 		/// </summary>
 		internal static string BASE_QUERY="SELECT [PurOrder].[PoNum],[PurOrder].[PoLine],[PurOrder].[Supplier],[PurOrder].[OrderDate],[PurOrder].[StyleItem],[PurOrder].[ColorDesc],[PurOrder].[Manufacturer],[PurOrder].[AmtOrdered],[PurOrder].[AmtRecevied],[PurOrder].[Units],[PurOrder].[PromiseDate],[PurOrder].[Pr_Code],[PurOrder].[ItemNum],[PurOrder].[Width],[PurOrder].[PoLength],[PurOrder].[RollCut],[PurOrder].[OrderedBy],[PurOrder].[TakenBy],[PurOrder].[SideMark],[PurOrder].[Comments],[PurOrder].[QuotedPrice],[PurOrder].[Status],[PurOrder].[TimesPrinted],[PurOrder].[PrivateStyle],[PurOrder].[PrivateColor],[PurOrder].[PrivLabelCo],[PurOrder].[SerialNo],[PurOrder].[ItemSeqNum],[PurOrder].[SupStyleNum],[PurOrder].[SupColorNum],[PurOrder].[PrivStyleNum],[PurOrder].[PrivColorNum],[PurOrder].[RefNum],[PurOrder].[Store_Loc],[PurOrder].[ColorSeqNum],[PurOrder].[WillAdvise],[PurOrder].[ReqDelDate],[PurOrder].[Stock],[PurOrder].[Count850],[PurOrder].[EC855Update],[PurOrder].[PriceListSeqNum],[PurOrder].[SeqNum],[PurOrder].[InsertedBy],[PurOrder].[InsertedDateTime],[PurOrder].[LastChangedBy],[PurOrder].[LastChangedDateTime],[PurOrder].[UserReal1],[PurOrder].[IsECPO],[PurOrder].[Collection],[PurOrder].[PrivCollection],[PurOrder].[ItemLength],[PurOrder].[ItemWidth],[PurOrder].[FreightCarrier],[PurOrder].[TrackingNumber] FROM [dbo].[PurOrder] WITH(NOLOCK) ";
 		
-		private static readonly NLog.Logger LOG=NLog.LogManager.GetCurrentClassLogger(typeof(PurOrder));
+		private static readonly NLog.Logger LOG=NLog.LogManager.GetLogger(typeof(PurOrder).FullName);
 		#endregion // Private Static Members
 
 		#region Override

@@ -601,6 +601,6 @@ namespace Zenlavo.Model.Common
       "[RColumns].[LastChangedDateTime]" +
       " FROM [dbo].[RColumns] WITH(NOLOCK) ";
 
-    private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(RColumns));
+    private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(RColumns).FullName);
   }
 }

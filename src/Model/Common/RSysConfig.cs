@@ -17,7 +17,7 @@ namespace Zenlavo.Model.Common
         /// Model for one numbered line of RSysConfig; LineNum is the identity key and 0 means the
         /// row has not been inserted yet.
         /// </summary>
-        private static readonly Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(RSysConfig));
+        private static readonly Logger LOG = NLog.LogManager.GetLogger(typeof(RSysConfig).FullName);
         public static readonly string TABLE = "RSysConfig";
         public static readonly string CN_LineNum = "LineNum";
         public static readonly string CN_Line = "Line";

@@ -17,7 +17,7 @@ namespace Zenlavo.Model.Common
         /// Model for the saved copy of configuration lines in RSysConfigSave. It follows the same
         /// rules as RSysConfig but works on its own table and keys.
         /// </summary>
-        private static readonly Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(RSysConfigSave));
+        private static readonly Logger LOG = NLog.LogManager.GetLogger(typeof(RSysConfigSave).FullName);
         public static readonly string TABLE = "RSysConfigSave";
         public static readonly string CN_LineNum = "LineNum";
         public static readonly string CN_Line = "Line";

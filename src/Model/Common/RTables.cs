@@ -16,7 +16,7 @@ namespace Zenlavo.Model.Common
     {
         #region Properties
 
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof (RTables));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof (RTables).FullName);
 
         public static readonly string TABLE = "RTables";
 

@@ -19,7 +19,7 @@ namespace Zenlavo.Model.Common
 	{
 		#region Fields
 
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(RXE_Displays));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(RXE_Displays).FullName);
 
 		public static readonly string TABLE = "RXE_Displays";
 

@@ -20,7 +20,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class RXE_Exception_Detail : AbstractModel
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(RXE_Exception_Detail));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(RXE_Exception_Detail).FullName);
     
         public static readonly String TABLE = "RXE_Exception_Detail";
         public static readonly String CN_SeqNum = "SeqNum";

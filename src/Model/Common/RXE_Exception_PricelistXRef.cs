@@ -13,7 +13,7 @@ namespace Zenlavo.Model.Common
 	{
 		#region Constants
 		
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(RXE_Exception_PricelistXRef));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(RXE_Exception_PricelistXRef).FullName);
 		public static readonly string TABLE = "RXE_Exception_PricelistXRef";
 		public static readonly string CN_SeqNum = "SeqNum";
 		public static readonly string CN_ExceptionSeqNum = "ExceptionSeqNum";

@@ -11,7 +11,7 @@ namespace Zenlavo.Model.Common {
   /// <summary/>
   public class RXE_Exceptions : AbstractModel {
 
-    private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(RXE_Exceptions));
+    private static readonly Logger LOG = LogManager.GetLogger(typeof(RXE_Exceptions).FullName);
 
     /// <summary/>
     public static readonly string TABLE = "RXE_Exceptions";

@@ -14,7 +14,7 @@ namespace Zenlavo.Model.Common
   {
     #region Table name and column declarations
 
-    private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(RXE_GWCategory));
+    private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(RXE_GWCategory).FullName);
 
     public static readonly string TABLE = "RXE_GWCategory";
 

@@ -69,7 +69,7 @@ namespace Zenlavo.Model.Common
 		/// <summary>
 		/// nlog logger
 		/// </summary>
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(RXE_GWPkgSettings));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(RXE_GWPkgSettings).FullName);
 
 		/// <summary>
 		/// Default constructor, allowing inherited classes to have a parameterless constructor.

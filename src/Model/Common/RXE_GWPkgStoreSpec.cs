@@ -11,7 +11,7 @@ namespace Zenlavo.Model.Common
 {
 	public class RXE_GWPkgStoreSpec : AbstractModel
 	{
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(RXE_GWPkgStoreSpec));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(RXE_GWPkgStoreSpec).FullName);
 
 		#region Const
 		public static readonly string TABLE = "RXE_GWPkgStoreSpec";

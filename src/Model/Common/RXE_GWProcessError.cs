@@ -11,7 +11,7 @@ namespace Zenlavo.Model.Common
 {
 	public class RXE_GWProcessError : AbstractModel
 	{
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(RXE_GWProcessError));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(RXE_GWProcessError).FullName);
 
 		// Table
 		public static readonly string TABLE = "RXE_GWProcessError";

@@ -16,7 +16,7 @@ namespace Zenlavo.Model.Common {
     /// written to the row. Save compares the two to decide which columns to update.
     /// </summary>
     public class RXE_GWProcessList : AbstractModel {
-        private static readonly Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(RXE_GWProcessList));
+        private static readonly Logger LOG = NLog.LogManager.GetLogger(typeof(RXE_GWProcessList).FullName);
         #region Table and Column Names
         public static readonly string TABLE = "RXE_GWProcessList";
         public static readonly string CN_SeqNum = "SeqNum";

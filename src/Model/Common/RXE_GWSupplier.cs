@@ -13,7 +13,7 @@ namespace Zenlavo.Model.Common
 
     public class RXE_GWSupplier : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(RXE_GWSupplier));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(RXE_GWSupplier).FullName);
 
         // FIELDS /////////////////////////////
 

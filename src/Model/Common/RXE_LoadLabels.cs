@@ -10,7 +10,7 @@ namespace Zenlavo.Model.Common
 {
     public class RXE_LoadLabels : AbstractModel
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(RXE_LoadLabels));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(RXE_LoadLabels).FullName);
         #region Table column and size information
 
         //NOTE: IF METADATA CHANGES THEN THIS NEEDS TO BE UPDATED!

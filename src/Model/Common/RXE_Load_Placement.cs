@@ -62,7 +62,7 @@ namespace Zenlavo.Model.Common
         public static readonly int LASTCHANGEDBY_SIZE = 100;
 
 
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(RXE_Load_Placement));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(RXE_Load_Placement).FullName);
         /// <summary>
         /// The column order here is the contract for Init, which reads by ordinal. Adding, removing
         /// or reordering a column means changing the indexes in Init to match.

@@ -135,7 +135,7 @@ namespace Zenlavo.Model.Common
 												"[RXE_PriceChangeAudit].[LastChangedDateTime] "+
 												"FROM [dbo].[RXE_PriceChangeAudit] WITH(NOLOCK) ";
 
-		static private readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(RXE_PriceChangeAudit));
+		static private readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(RXE_PriceChangeAudit).FullName);
 
 		#region Backing Fields
 		private int _seqNum;

@@ -13,7 +13,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class RXE_PriceLevelMap : AbstractModel
     {
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(RXE_PriceLevelMap));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(RXE_PriceLevelMap).FullName);
 
 		public static readonly string TABLE = "RXE_PriceLevelMap";
 

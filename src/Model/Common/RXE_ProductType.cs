@@ -24,7 +24,7 @@ namespace Zenlavo.Model.Common
 		public static readonly string CN_LastChangedBy = "LastChangedBy";
 		public static readonly string CN_LastChangedDateTime = "LastChangedDateTime";
 
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(RXE_ProductType));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(RXE_ProductType).FullName);
 
 		public static readonly int PRODUCTTYPE_SIZE = 20;
 		public static readonly int INSERTEDBY_SIZE = 100;

@@ -25,7 +25,7 @@ namespace Zenlavo.Model.Common
 		public static readonly string CN_LastChangedBy = "LastChangedBy";
 		public static readonly string CN_LastChangedDateTime = "LastChangedDateTime";
 
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(RXE_ProductTypeXRef));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(RXE_ProductTypeXRef).FullName);
 
 		/// <summary>
 		/// Pr_Code is at most 2 characters, matching the VarChar(2) parameter in Save.

@@ -30,7 +30,7 @@ namespace Zenlavo.Model.Common
 		private DateTime? _lastChangedDateTime;
 
 		// Database logger
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(RXE_Slot_Color_XRef));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(RXE_Slot_Color_XRef).FullName);
 
 		// Database info
 		public static readonly string TABLE = "RXE_Slot_Color_XRef";

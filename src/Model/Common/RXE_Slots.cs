@@ -195,7 +195,7 @@ namespace Zenlavo.Model.Common
         #endregion
 
         #region Database
-        static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(RXE_Slots));
+        static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(RXE_Slots).FullName);
 
         /// <summary>
         /// Save the current model to the database.  Specify whether to validate the model before the save operation.

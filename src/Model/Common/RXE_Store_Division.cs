@@ -31,7 +31,7 @@ namespace Zenlavo.Model.Common
 		private DateTime? _lastChangedDateTime;
 
 		// Database logger
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(RXE_Store_Division));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(RXE_Store_Division).FullName);
 
 		// Database info
 		public static readonly string TABLE = "RXE_Store_Division";

@@ -19,7 +19,7 @@ namespace Zenlavo.Model.Common
         /// One logger is shared by all instances; every caught exception in the CRUD methods is
         /// written here before being folded into the result.
         /// </summary>
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(RXE_TufTex));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(RXE_TufTex).FullName);
 
         #endregion
 

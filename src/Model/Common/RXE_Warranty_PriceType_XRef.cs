@@ -18,7 +18,7 @@ namespace Zenlavo.Model.Common
 	public class RXE_Warranty_PriceType_XRef : AbstractModel
 	{
 		/// <summary> A module reference handle for the NLog logging system. </summary>
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(RXE_Warranty_PriceType_XRef));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(RXE_Warranty_PriceType_XRef).FullName);
 
 		/// <summary> The name of the database table associated with this type. </summary>
 		public static readonly string TABLE = "RXE_Warranty_PriceType_XRef";

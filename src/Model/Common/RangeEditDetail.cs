@@ -627,6 +627,6 @@ namespace Zenlavo.Model.Common
       "[RangeEditDetail].[LastChangedDateTime]" +
       " FROM [dbo].[RangeEditDetail] WITH(NOLOCK) ";
 
-    private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(RangeEditDetail));
+    private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(RangeEditDetail).FullName);
   }
 }

@@ -17,7 +17,7 @@ namespace Zenlavo.Model.Common
 	/// </summary> 
 	public class Re_JobCost : AbstractModel
 	{
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(Re_JobCost));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(Re_JobCost).FullName);
 
 		/// <summary>
 		/// Column names for use by other code; the SQL in this class writes the names out in full.

@@ -22,7 +22,7 @@ namespace Zenlavo.Model.Common
     {
         #region Table and ColumnNames
 
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(Receipt));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(Receipt).FullName);
         /// <summary>
         /// Get the receipts by Invoice Number
         /// </summary>

@@ -529,7 +529,7 @@ namespace Zenlavo.Model.Common
         #endregion
 
         #region Private Static Vars
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(ReceiptConfig));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(ReceiptConfig).FullName);
         public static readonly string TABLE = "ReceiptConfig";
         public static readonly string CN_SeqNum = "SeqNum";
         public static readonly string CN_Rec_Type = "Rec_Type";

@@ -18,7 +18,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class ReceiptExtra : AbstractModel 
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(ReceiptExtra));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(ReceiptExtra).FullName);
         public static readonly string TABLE = "ReceiptExtra";
         public static readonly string CN_SeqNum = "SeqNum";
         public static readonly string CN_ReceiptRefNum = "ReceiptRefNum";

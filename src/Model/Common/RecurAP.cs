@@ -56,7 +56,7 @@ namespace Zenlavo.Model.Common
 		/// rows.
 		/// </summary>
 		internal static string BASE_QUERY = "SELECT " + "[RecurAP].[SeqNum]" + "," + "[RecurAP].[Tagged]" + "," + "[RecurAP].[Inv_Num]" + "," + "[RecurAP].[Inv_Date]" + "," + "[RecurAP].[Supplier]" + "," + "[RecurAP].[Due_Date]" + "," + "[RecurAP].[Disc_Rate]" + "," + "[RecurAP].[Discountable]" + "," + "[RecurAP].[Inv_Tot]" + "," + "[RecurAP].[Non_Disc]" + "," + "[RecurAP].[Date_Paid]" + "," + "[RecurAP].[Chk_Num]" + "," + "[RecurAP].[Status]" + "," + "[RecurAP].[Chk_Act]" + "," + "[RecurAP].[Trans_Date]" + "," + "[RecurAP].[Source]" + "," + "[RecurAP].[ERRM]" + "," + "[RecurAP].[Origin]" + "," + "[RecurAP].[EditedAfterCosting]" + "," + "[RecurAP].[InsertedBy]" + "," + "[RecurAP].[InsertedDateTime]" + "," + "[RecurAP].[LastChangedBy]" + "," + "[RecurAP].[LastChangedDateTime]" + "," + "[RecurAP].[GSTIncluded]" + "," + "[RecurAP].[GSTTaxActCode]" + "," + "[RecurAP].[GSTTaxRate]" + " " + "FROM [dbo].[RecurAP] WITH(NOLOCK) ";
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(RecurAP));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(RecurAP).FullName);
 		public static readonly string TABLE = "RecurAP";
 		public static readonly string CN_SeqNum = "SeqNum";
 		public static readonly string CN_Tagged = "Tagged";

@@ -14,7 +14,7 @@ namespace Zenlavo.Model.Common
 {
     public class RecurAPDetail : AbstractModel, IValidationMessageInfoProvider
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof( RecurAPDetail ));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof( RecurAPDetail ).FullName);
         
         #region public attributes
         public static readonly String TABLE = "RecurAPDetail";

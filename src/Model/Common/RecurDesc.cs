@@ -13,7 +13,7 @@ namespace Zenlavo.Model.Common
 {
   public class RecurDesc : AbstractModel
   {
-    static private readonly Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(RecurDesc));
+    static private readonly Logger LOG = NLog.LogManager.GetLogger(typeof(RecurDesc).FullName);
 
     public static readonly string TABLE = "RecurDesc";
 

@@ -18,7 +18,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class Recur_AR_CC : AbstractModel
     {
-        private static readonly NLog.Logger LOG = LogManager.GetCurrentClassLogger(typeof(Recur_AR_CC));
+        private static readonly NLog.Logger LOG = LogManager.GetLogger(typeof(Recur_AR_CC).FullName);
 
         public static readonly string TABLE = "Recur_AR_CC";
         public static readonly string CN_SeqNum = "SeqNum";

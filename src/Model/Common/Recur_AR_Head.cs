@@ -23,7 +23,7 @@ namespace Zenlavo.Model.Common
 		/// One logger for the class. Every data access method logs any exception it catches here
 		/// before it turns the exception into a return value.
 		/// </summary>
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(Recur_AR_Head));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(Recur_AR_Head).FullName);
 
 		/// <summary>
 		/// The table name is joined directly into the UPDATE, INSERT and DELETE text, so it has to

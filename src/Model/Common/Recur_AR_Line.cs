@@ -330,7 +330,7 @@ namespace Zenlavo.Model.Common
 
 		#region Interface implementations
 
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(Recur_AR_Line));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(Recur_AR_Line).FullName);
 
 		public static readonly string TABLE = "Recur_AR_Line";
 		public static readonly string CN_SeqNum					= "SeqNum";

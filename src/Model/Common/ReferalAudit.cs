@@ -488,7 +488,7 @@ namespace Zenlavo.Model.Common
             return SeqNum.GetHashCode();
         }
 
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(ReferalAudit));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(ReferalAudit).FullName);
 
         public static readonly string TABLE = "ReferalAudit";
         public static readonly string CN_SeqNum = "SeqNum";

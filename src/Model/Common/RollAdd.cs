@@ -19,7 +19,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class RollAdd : AbstractModel
     {
-        private static new readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(RollAdd));
+        private static new readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(RollAdd).FullName);
         public static new readonly string TABLE = "RollAdd";
         public static readonly string CN_SeqNum = "SeqNum";
         public static readonly string CN_PriceListSeqNum = "PriceListSeqNum";

@@ -299,7 +299,7 @@ namespace Zenlavo.Model.Common
 
         #region Constants
 
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(RollHst));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(RollHst).FullName);
 
         /// <summary>
         /// The name of the underlying database table.

@@ -21,7 +21,7 @@ namespace Zenlavo.Model.Common
 {
    public class RollInventory : AbstractModel, ICommentRecSeqnumProvider, Attachments.IAttachmentParameterProvider, ILockable
    {
-      static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(RollInventory));
+      static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(RollInventory).FullName);
       #region Constants 
       public static readonly string TABLE = "RollInventory";
       public static readonly string CN_Pr_Code = "Pr_Code";

@@ -29,7 +29,7 @@ namespace Zenlavo.Model.Common
 		/// One logger is shared by all RollTag instances; every database method logs caught
 		/// exceptions here and then reports failure through its return value.
 		/// </summary>
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(RollTag));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(RollTag).FullName);
 
 		/// <summary>
 		/// Each underscore field holds the value last loaded from or written to the database. The

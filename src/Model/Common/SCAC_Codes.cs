@@ -592,7 +592,7 @@ namespace Zenlavo.Model.Common
         //==========================================================================
         //==   CONSTANTS
         //==========================================================================
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(SCAC_Codes));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(SCAC_Codes).FullName);
         /// <summary>table name</summary>
         public static readonly string TABLE = "SCAC_Codes";
         /// <summary>SeqNum col-name</summary>

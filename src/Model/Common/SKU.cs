@@ -12,7 +12,7 @@ namespace Zenlavo.Model.Common
     {
         
         #region Logging
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(SKU));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(SKU).FullName);
         #endregion
         #region DB Defaults 
 		public static readonly string TABLE = "SKU";

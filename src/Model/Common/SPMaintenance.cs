@@ -17,7 +17,7 @@ namespace Zenlavo.Model.Common
     [Serializable()]
     public class SPMaintenance : AbstractModel
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(SPMaintenance));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(SPMaintenance).FullName);
 
         public static readonly string TABLE = "SPMaintenance";
 

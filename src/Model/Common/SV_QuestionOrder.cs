@@ -23,7 +23,7 @@ namespace Zenlavo.Model.Common
         /// One logger for the class. Every database method logs a caught exception here and reports
         /// failure through its return value rather than rethrowing.
         /// </summary>
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(SV_QuestionOrder));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(SV_QuestionOrder).FullName);
         #region Table
         public static readonly String TABLE = "SV_QuestionOrder";
         #endregion

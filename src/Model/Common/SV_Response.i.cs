@@ -38,7 +38,7 @@ namespace Zenlavo.Model.Common
 		public static readonly int LASTCHANGEDBY_SIZE = 100;
 
 		//	Set up logger
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(SV_Response));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(SV_Response).FullName);
 
 		// Table name
 		public static readonly string TABLE = "SV_Response";

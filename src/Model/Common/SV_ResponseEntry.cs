@@ -13,7 +13,7 @@ namespace Zenlavo.Model.Common {
 
     #region Constants
 
-    private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(SV_ResponseEntry));
+    private static readonly Logger LOG = LogManager.GetLogger(typeof(SV_ResponseEntry).FullName);
 
     public static readonly string TABLE = "SV_ResponseEntry";
 

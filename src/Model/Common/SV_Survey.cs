@@ -22,7 +22,7 @@ namespace Zenlavo.Model.Common
         /// Logger shared by all instances; every caught database exception is written here before
         /// being turned into a result or a default return value.
         /// </summary>
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(SV_Survey));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(SV_Survey).FullName);
         
         public static readonly string TABLE = "SV_Survey";
 

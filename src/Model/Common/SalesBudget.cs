@@ -16,7 +16,7 @@ namespace Zenlavo.Model.Common
     //
     public class SalesBudget : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(SalesBudget));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(SalesBudget).FullName);
 
         // Column Details
         public static readonly string TABLE = "SalesBudget";

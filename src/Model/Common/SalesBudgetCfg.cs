@@ -12,7 +12,7 @@ using System.Diagnostics;
 namespace Zenlavo.Model.Common {
     public class SalesBudgetCfg : AbstractModel {
 
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(SalesBudgetCfg));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(SalesBudgetCfg).FullName);
 
         public static readonly string TABLE = "SalesBudgetCfg";
         public static readonly string CN_SEQNUM = "SEQNUM";

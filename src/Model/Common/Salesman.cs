@@ -14,7 +14,7 @@ namespace Zenlavo.Model.Common
 {
     public class Salesman : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(Salesman));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(Salesman).FullName);
 
         // Table
         public static readonly string TABLE = "Salesman";

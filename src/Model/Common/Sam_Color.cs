@@ -12,7 +12,7 @@ namespace Zenlavo.Model.Common
 {
 	public class Sam_Color : AbstractModel
 	{
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof (Sam_Color));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof (Sam_Color).FullName);
 
 		//----- Database column name constants -----//
 		static public readonly string TABLE = "Sam_Color";

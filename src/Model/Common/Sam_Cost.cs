@@ -13,7 +13,7 @@ namespace Zenlavo.Model.Common
     {
 
         #region Variables
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(Sam_Cost));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(Sam_Cost).FullName);
 
         public static readonly string TABLE = "Sam_Cost";
         public static readonly string CN_SeqNum = "SeqNum";

@@ -16,7 +16,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class Sam_Product : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(Sam_Product));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(Sam_Product).FullName);
 
         public static readonly string TABLE = "Sam_Product";
         public static readonly string CN_SeqNum = "SeqNum";

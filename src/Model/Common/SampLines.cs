@@ -13,7 +13,7 @@ namespace Zenlavo.Model.Common
     /// <summary>Generated Data Model for table: SampLines.</summary>
     public class SampLines : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(SampLines));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(SampLines).FullName);
 
         #region Declarations
         /// <summary>[Data Type: int].  Primary Key column.</summary>

@@ -21,7 +21,7 @@ namespace Zenlavo.Model.Common {
         /// One logger for the whole class; every persistence method logs caught exceptions here
         /// before turning them into a result or a default value.
         /// </summary>
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(Sampinv));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(Sampinv).FullName);
 
         /// <summary>
         /// Each backing field holds the value last loaded from or written to the database. Save

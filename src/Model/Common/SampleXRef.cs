@@ -16,7 +16,7 @@ namespace Zenlavo.Model.Common
     public class SampleXRef : AbstractModel
     {
         #region Core fields and properties
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(SampleXRef));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(SampleXRef).FullName);
 
         public static readonly string TABLE = "SampleXRef";
         public static readonly string CN_SeqNum = "SeqNum";

@@ -14,7 +14,7 @@ namespace Zenlavo.Model.Common
 	public class ScannedItemData : AbstractModel
 	{
 		#region Private state
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(ScannedItemData));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(ScannedItemData).FullName);
 
 		private int _seqNum;
 		private string _location;

@@ -17,7 +17,7 @@ namespace Zenlavo.Model.Common{
 	//---------------------- Class Definition -------------------------------
   public class SeamSealer:AbstractModel{
 		#region Constants
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(SeamSealer));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(SeamSealer).FullName);
 
 		public static readonly String TABLE                = "SeamSealer";
 		public static readonly String CN_SeqNum            = "SeqNum";

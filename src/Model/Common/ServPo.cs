@@ -11,7 +11,7 @@ namespace Zenlavo.Model.Common
     public class ServPo : AbstractModel
     {
 
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(ServPo));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(ServPo).FullName);
 
         public static readonly string TABLE = "ServPo";
         public static readonly string CN_SeqNum = "SeqNum";

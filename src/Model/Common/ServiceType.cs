@@ -14,7 +14,7 @@ namespace Zenlavo.Model.Common
         /// Errors in Save, Refresh, List and Delete are caught and logged here instead of being
         /// thrown to the caller.
         /// </summary>
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(ServiceType));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(ServiceType).FullName);
 
         // Table and Column Names
         public static readonly string TABLE = "ServiceType";

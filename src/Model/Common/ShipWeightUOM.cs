@@ -19,7 +19,7 @@ namespace Zenlavo.Model.Common
 	/// </summary>
 	public class ShipWeightUOM : AbstractModel
 	{
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(ShipWeightUOM));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(ShipWeightUOM).FullName);
 
 		public static readonly string TABLE = "ShipWeightUOM";
         public static readonly string CN_Seqnum = "Seqnum";

@@ -10,7 +10,7 @@ namespace Zenlavo.Model.Common
 {
     public class SlmnAuth : AbstractModel
     {
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(SlmnAuth));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(SlmnAuth).FullName);
 
 		private string _salesman;
 		private string _authorization;

@@ -19,7 +19,7 @@ namespace Zenlavo.Model.Common
 		/// <summary>
 		/// Logger instance for class.
 		/// </summary>
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(SlmnMast));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(SlmnMast).FullName);
 
 		/// <summary>
 		/// Table name in the database.

@@ -17,7 +17,7 @@ namespace Zenlavo.Model.Common
 	/// </summary>
 	public class SoftResv : AbstractModel
 	{
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(SoftResv));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(SoftResv).FullName);
 
 		// TABLE COLUMNS
 		#region Fields

@@ -19,7 +19,7 @@ namespace Zenlavo.Model.Common
     [Serializable()]
     public class Species : AbstractModel
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(Species));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(Species).FullName);
 
         public static readonly string TABLE = "Species";
 

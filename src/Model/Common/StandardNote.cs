@@ -17,7 +17,7 @@ namespace Zenlavo.Model.Common
 {
     public class StandardNote : AbstractModel
     {
-        static private readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(StandardNote));
+        static private readonly Logger LOG = LogManager.GetLogger(typeof(StandardNote).FullName);
 
         public static readonly string TABLE = "StandardNote";
         public static readonly string CN_Description = "Description";

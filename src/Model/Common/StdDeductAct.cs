@@ -113,7 +113,7 @@ namespace Zenlavo.Model.Common
 			this.AddOnInit(false);
 		}
 
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(StdDeductAct));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(StdDeductAct).FullName);
 
 		public static readonly string TABLE = "StdDeductAct";
 		public static readonly string CN_SeqNum = "SeqNum";

@@ -18,7 +18,7 @@ namespace Zenlavo.Model.Common
         #region Static Variables
         //
         // Convenience for logging.
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(Stonext));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(Stonext).FullName);
         public static readonly string TABLE = "Stonext";
         //
         public static readonly string CN_PrCode = "PrCode";

@@ -21,7 +21,7 @@ namespace Zenlavo.Model.Common
         /// Logger used for the errors that Save, Refresh, Get and Delete catch and report instead
         /// of throwing.
         /// </summary>
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(StorSpec));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(StorSpec).FullName);
 
         #region Database Table and Column Names.
 

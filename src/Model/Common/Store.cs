@@ -17,7 +17,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class Store : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(Store));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(Store).FullName);
 
         public static readonly string TABLE = "Store";
         public static readonly string CN_SeqNum = "SeqNum";

@@ -16,7 +16,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class StoreExt : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(StoreExt));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(StoreExt).FullName);
 
         public static readonly string TABLE = "StoreExt";
         public static readonly string CN_SeqNum = "SeqNum";

@@ -952,7 +952,7 @@ namespace Zenlavo.Model.Common
             return returnValue;
         }
 
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(StoreShp));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(StoreShp).FullName);
 
         /// <summary>
         /// WITH(NOLOCK) reads do not wait on locks and may return rows that are not yet committed.

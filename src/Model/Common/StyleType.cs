@@ -13,7 +13,7 @@ namespace Zenlavo.Model.Common {
   /// </summary>
   public partial class StyleType : AbstractModel {
 
-    private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(StyleType));
+    private static readonly Logger LOG = LogManager.GetLogger(typeof(StyleType).FullName);
 
     /// <summary>
     /// Table name in database; for table maintenance only

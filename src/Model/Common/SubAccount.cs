@@ -13,7 +13,7 @@ namespace Zenlavo.Model.Common {
   /// </summary>
   public partial class SubAccount : AbstractModel {
 
-    private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(SubAccount));
+    private static readonly Logger LOG = LogManager.GetLogger(typeof(SubAccount).FullName);
 
     /// <summary>
     /// Table name in database; for table maintenance only

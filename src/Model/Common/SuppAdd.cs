@@ -10,7 +10,7 @@ namespace Zenlavo.Model.Common
 	/// </summary>
 	public class SuppAdd : AbstractModel
 	{
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof (SuppAdd));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof (SuppAdd).FullName);
 
         /// <summary>
         /// The database table this model corresponds to.

@@ -13,7 +13,7 @@ namespace Zenlavo.Model.Common
 {
     public class SuppShip : AbstractModel
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(SuppShip));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(SuppShip).FullName);
         public static readonly string TABLE = "SuppShip";
     	public static readonly string CN_SeqNum = "SeqNum";
         public static readonly string CN_SuppSeqNum = "SuppSeqNum";

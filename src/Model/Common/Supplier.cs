@@ -17,7 +17,7 @@ namespace Zenlavo.Model.Common
 	public class Supplier : AbstractModel, ICommentRecSeqnumProvider, IAttachmentParameterProvider
 	{
 		// Loggging
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(Supplier));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(Supplier).FullName);
 		
 		// Constants for table and field names and sizes
 		public static readonly string TABLE = "Supplier";

@@ -16,7 +16,7 @@ namespace Zenlavo.Model.Common
 {
     public class SystemOptionsControl : AbstractModel
     {
-        private static readonly Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(SystemOptionsControl));
+        private static readonly Logger LOG = NLog.LogManager.GetLogger(typeof(SystemOptionsControl).FullName);
 
         public static readonly string TABLE = "SystemOptionsControl"; // the database table this model is associated with
         public static readonly string CN_SeqNum = "SeqNum"; // the column name of the database field SeqNum

@@ -15,7 +15,7 @@ namespace Zenlavo.Model.Common
     [Serializable]
     public class TAreaName : AbstractModel
 	{
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(TAreaName));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(TAreaName).FullName);
 
 		/// <summary>
 		/// Database table name

@@ -2461,7 +2461,7 @@ namespace Zenlavo.Model.Common
 		private String _lastChangedBy;
 		private Nullable<DateTime> _lastChangedDateTime;
 		private bool _editMeasureID;
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(TBranchDefault));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(TBranchDefault).FullName);
 		#endregion
 		#region BASE_QUERY
 

@@ -544,7 +544,7 @@ namespace Zenlavo.Model.Common
       return DesignCenterID.GetHashCode();
     }
     
-    private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(TDesignCenter));
+    private static readonly Logger LOG = LogManager.GetLogger(typeof(TDesignCenter).FullName);
     public static readonly string TABLE = "TDesignCenter";
     public static readonly string CN_DesignCenterID = "DesignCenterID";
     public static readonly string CN_DesignCenter = "DesignCenter";

@@ -19,7 +19,7 @@ namespace Zenlavo.Model.Common
     {
         //////////////////////////////////////////////////////////////
         #region Class Variables
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(TDesignConsultants));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(TDesignConsultants).FullName);
 
         /// <summary>The database table name.</summary> 
         public static readonly string TABLE = "TDesignConsultants";

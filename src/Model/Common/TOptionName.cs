@@ -17,7 +17,7 @@ namespace Zenlavo.Model.Common
     {
         #region Member Data
         // Logger
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(TOptionName));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(TOptionName).FullName);
 
         // Table/Column Definition
         public static readonly string TABLE = "TOptionName";

@@ -12,7 +12,7 @@ namespace Zenlavo.Model.Common
 {
   public class TagAdd : AbstractModel
   {
-    private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(TagAdd));
+    private static readonly Logger LOG = LogManager.GetLogger(typeof(TagAdd).FullName);
     public static readonly string TABLE = "TagAdd";
     public static readonly string CN_SysID = "SysID";
     public static readonly string CN_InvNum = "InvNum";

@@ -6,7 +6,7 @@ namespace Zenlavo.Model.Common
     [Serializable]
     public class TaxBracket
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(TaxBracket));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(TaxBracket).FullName);
 
         /// <summary>
         /// Memory cache of earnings

@@ -16,7 +16,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class TaxForm1099Misc : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(TaxForm1099Misc));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(TaxForm1099Misc).FullName);
 
         public static readonly string TABLE = "TaxForm1099Misc";
         public static readonly string CN_SeqNum = "SeqNum";

@@ -16,7 +16,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class TaxForm1099NEC : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(TaxForm1099NEC));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(TaxForm1099NEC).FullName);
 
         public static readonly string TABLE = "TaxForm1099NEC";
         public static readonly string CN_SeqNum = "SeqNum";

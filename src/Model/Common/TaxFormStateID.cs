@@ -20,7 +20,7 @@ namespace Zenlavo.Model.Common
         /// <summary>
         /// Logging utility
         /// </summary>
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(TaxFormStateID));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(TaxFormStateID).FullName);
 
         #region TABLE AND COLUMN METADATA
 

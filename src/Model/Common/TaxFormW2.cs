@@ -16,7 +16,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class TaxFormW2 : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(TaxFormW2));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(TaxFormW2).FullName);
 
         public static readonly string TABLE = "TaxFormW2";
         public static readonly string CN_SeqNum = "SeqNum";

@@ -11,7 +11,7 @@ namespace Zenlavo.Model.Common
 {
     public partial class TaxForms : AbstractModel, ILockable
     {
-        static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(TaxForms));
+        static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(TaxForms).FullName);
 
         /// <summary>
         /// The column name constants below match the names in BASE_QUERY and the table. Renaming a

@@ -12,7 +12,7 @@ namespace Zenlavo.Model.Common
 {
     public class TaxRate : AbstractModel
     {
-        private static readonly NLog.Logger LOG = LogManager.GetCurrentClassLogger(typeof(TaxRate));
+        private static readonly NLog.Logger LOG = LogManager.GetLogger(typeof(TaxRate).FullName);
 
         public static readonly string TABLE = "TaxRate";
 

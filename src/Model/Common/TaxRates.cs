@@ -81,7 +81,7 @@ namespace Zenlavo.Model.Common
 		private string _lastChangedBy;
 		private DateTime? _lastChangedDateTime;
 		
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(TaxRates));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(TaxRates).FullName);
 		
 		public static readonly string TABLE = "TaxRates";
 		public static readonly string CN_Seqnum = "Seqnum";

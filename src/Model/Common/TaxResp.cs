@@ -14,7 +14,7 @@ namespace Zenlavo.Model.Common
 	public class TaxResp : AbstractModel
 	{
 		#region Constants
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(TaxResp));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(TaxResp).FullName);
 
 		public static readonly String TABLE = "TaxResp";
 

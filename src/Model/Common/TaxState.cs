@@ -17,7 +17,7 @@ namespace Zenlavo.Model.Common
 	{
 		#region Logger Variables
 
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(TaxState));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(TaxState).FullName);
 
 		#endregion
 

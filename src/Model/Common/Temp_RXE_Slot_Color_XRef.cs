@@ -17,7 +17,7 @@ namespace Zenlavo.Model.Common
         /// <summary>
         /// A <see cref="NLog.Logger"/> instance.
         /// </summary>
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(Temp_RXE_Slot_Color_XRef));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(Temp_RXE_Slot_Color_XRef).FullName);
 
         /// <summary>
         /// The table name.

@@ -17,7 +17,7 @@ namespace Zenlavo.Model.Common
         /// <summary>
         /// A <see cref="NLog.Logger"/> instance.
         /// </summary>
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(Temp_RXE_Slots));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(Temp_RXE_Slots).FullName);
 
         /// <summary>
         /// The table name.

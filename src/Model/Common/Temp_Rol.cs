@@ -1893,7 +1893,7 @@ namespace Zenlavo.Model.Common
 		/// <summary>
 		/// One logger is shared by all instances and is used by every catch block in this class.
 		/// </summary>
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(Temp_Rol));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(Temp_Rol).FullName);
 
 		#endregion CLASS VARIABLES
 

@@ -20,7 +20,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class TieredCost : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(TieredCost));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(TieredCost).FullName);
 
         public static readonly string TABLE = "TieredCost";
         public static readonly string CN_SeqNum = "SeqNum";

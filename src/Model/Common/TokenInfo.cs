@@ -24,7 +24,7 @@ namespace Zenlavo.Model.Common
         /// <summary>
         /// Logger instance for this class
         /// </summary>
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(TokenInfo));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(TokenInfo).FullName);
 
         #region constants
 

@@ -19,7 +19,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class Truck : AbstractModel
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(Truck));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(Truck).FullName);
 
         /// <summary>
         /// Table Name

@@ -11,7 +11,7 @@ namespace Zenlavo.Model.Common
 {
     public class UK_Country : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(UK_Country));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(UK_Country).FullName);
 
         public static readonly string TABLE = "UK_Country";
 

@@ -9,7 +9,7 @@ namespace Zenlavo.Model.Common
 
     public class UK_County : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(UK_County));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(UK_County).FullName);
         public static readonly string TABLE = "UK_County";
         public static readonly string CN_SeqNum = "SeqNum"; public int SeqNum { get; internal set; }
         public static readonly string CN_Abbreviation = "Abbreviation"; public static readonly int ABBREVIATION_SIZE = 5; public string Abbreviation { get; set; }

@@ -12,7 +12,7 @@ namespace Zenlavo.Model.Common
 {
     public class UOMThickness : AbstractModel
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(UOMThickness));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(UOMThickness).FullName);
         public static readonly String TABLE = "UOMThickness";
         /** SQL column name for the Seqnum value of this model */
         public static readonly String CN_Seqnum = "Seqnum";

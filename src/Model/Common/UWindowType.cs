@@ -11,7 +11,7 @@ namespace Zenlavo.Model.Common {
     /// </summary>
     public class UWindowType : AbstractModel {
         //--Logger
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(UWindowType)); //--Declare the Logger
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(UWindowType).FullName); //--Declare the Logger
         public static readonly String TABLE = "UWindowType";
         //--Table columns
         public static readonly String CN_WindowTypeID = "WindowTypeID";

@@ -20,7 +20,7 @@ namespace Zenlavo.Model.Common
 		#region variables
 
 		// logger
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(UWindowTypeColor));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(UWindowTypeColor).FullName);
 
 		// table/cols
 		public static readonly string TABLE 					= "UWindowTypeColor";

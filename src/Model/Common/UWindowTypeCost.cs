@@ -18,7 +18,7 @@ namespace Zenlavo.Model.Common
   /// </summary>
   public class UWindowTypeCost : AbstractModel
   {
-    private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(UWindowTypeCost));
+    private static readonly Logger LOG = LogManager.GetLogger(typeof(UWindowTypeCost).FullName);
 	public static readonly string TABLE = "UWindowTypeCost";
 	public static readonly string CN_WindowTypeCostID = "WindowTypeCostID";
 	public static readonly string CN_WindowTypeID = "WindowTypeID";

@@ -18,7 +18,7 @@ namespace Zenlavo.Model.Common
 	    /// One logger is shared by all instances. Load, save and delete failures are logged here
 	    /// rather than thrown.
 	    /// </summary>
-	    private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(UnitOfMeasure));
+	    private static readonly Logger LOG = LogManager.GetLogger(typeof(UnitOfMeasure).FullName);
 
 		public static readonly string TABLE = "UnitOfMeasure";
 

@@ -14,7 +14,7 @@ namespace Zenlavo.Model.Common
 	/// </summary>
 	public class UserCount : AbstractModel
 	{
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(UserCount));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(UserCount).FullName);
 
         public static readonly string TABLE = "UserCount";
 

@@ -18,7 +18,7 @@ namespace Zenlavo.Model.Common {
   /// loaded or saved, and Save compares the properties against them to find changed columns.
   /// </summary>
   public class UserCountNew: AbstractModel {
-    private static readonly NLog.Logger LOG = LogManager.GetCurrentClassLogger(typeof(UserCountNew));
+    private static readonly NLog.Logger LOG = LogManager.GetLogger(typeof(UserCountNew).FullName);
 
     private int _userNo;
     private string _userName;

@@ -18,7 +18,7 @@ namespace Zenlavo.Model.Common {
   /// UserToImitate, and Save sends only the columns that differ from the snapshot fields.
   /// </summary>
   public class UserGroup: AbstractModel {
-    private static readonly NLog.Logger LOG = LogManager.GetCurrentClassLogger(typeof(UserGroup));
+    private static readonly NLog.Logger LOG = LogManager.GetLogger(typeof(UserGroup).FullName);
 
     private int _seqNum;
     private int _userSeqNum;

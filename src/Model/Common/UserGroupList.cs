@@ -8,7 +8,7 @@ namespace Zenlavo.Model.Common {
 public class UserGroupList : AbstractModel
 {
 	//READ ONLY SECTION
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(UserGroupList));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(UserGroupList).FullName);
 		public static readonly string TABLE = "UserGroupList";
 		public static readonly string CN_SeqNum = "SeqNum";
 		public static readonly string CN_GroupID = "GroupID";

@@ -9,7 +9,7 @@ namespace Zenlavo.Model.Common
 {
     public class UserRoles : AbstractModel
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(UserRoles));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(UserRoles).FullName);
         public static readonly string TABLE = "UserRoles";
         public static readonly string CN_SeqNum = "SeqNum";
         public static readonly string CN_UserSeqNum = "UserSeqNum";

@@ -18,7 +18,7 @@ namespace Zenlavo.Model.Common
 	/// </summary>
 	public class VOptSpecialCharges : AbstractModel
 	{
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(VOptSpecialCharges));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(VOptSpecialCharges).FullName);
 		
 		public static readonly string TABLE = "VOptSpecialCharges";
 

@@ -17,7 +17,7 @@ namespace Zenlavo.Model.Common
 	/// </summary>
 	public class VOptionByItem : AbstractModel
 	{
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(VOptionByItem));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(VOptionByItem).FullName);
 
 		public static readonly string TABLE = "VOptionByItem";
 

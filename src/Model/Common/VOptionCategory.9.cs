@@ -16,7 +16,7 @@ namespace Zenlavo.Model.Common
     public partial class VOptionCategory : AbstractModel
     {
         // Logger
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(VOptionCategory));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(VOptionCategory).FullName);
 
         /// <summary>
         /// The base query spells this view name out on its own rather than using TABLE, so a rename

@@ -11,7 +11,7 @@ namespace Zenlavo.Model.Common
 {
     public class VOptionRelate : AbstractModel
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(VOptionRelate));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(VOptionRelate).FullName);
         public static readonly string TABLE = "VOptionRelate";
         public static readonly string CN_RelateID = "RelateID";
         public static readonly string CN_ProjectID = "ProjectID";

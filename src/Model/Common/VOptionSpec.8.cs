@@ -4,7 +4,7 @@ namespace Zenlavo.Model.Common
 {
 	public partial class VOptionSpec : AbstractModel
 	{
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(VOptionSpec));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(VOptionSpec).FullName);
 
 		// -------------------------------------------------------
 		// Table

@@ -17,7 +17,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class VOptionSpecColor : AbstractModel
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(VOptionSpecColor));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(VOptionSpecColor).FullName);
         
         #region Field Names
         

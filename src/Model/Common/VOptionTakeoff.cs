@@ -56,7 +56,7 @@ namespace Zenlavo.Model.Common {
 		// STATIC
 		//
 
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(VOptionTakeoff));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(VOptionTakeoff).FullName);
 
 		internal static string BASE_QUERY="SELECT [VOptionTakeoff].[ItemID],[VOptionTakeoff].[ProjectID],[VOptionTakeoff].[PlanID],[VOptionTakeoff].[Option],[VOptionTakeoff].[Item],[VOptionTakeoff].[StandardOptionCategoryID],[VOptionTakeoff].[StandardOptionCategory],[VOptionTakeoff].[Measure],[VOptionTakeoff].[Size],[VOptionTakeoff].[Sort],[VOptionTakeoff].[UnusedString],[VOptionTakeoff].[StandardPriceMaterial],[VOptionTakeoff].[StandardPriceLabor],[VOptionTakeoff].[StandardDeductMaterial],[VOptionTakeoff].[StandardDeductLabor],[VOptionTakeoff].[TakeoffID],[VOptionTakeoff].[StandardOptionSpecID],[VOptionTakeoff].[OptionType],[VOptionTakeoff].[OptionGroup],[VOptionTakeoff].[InsertedBy],[VOptionTakeoff].[InsertedDateTime],[VOptionTakeoff].[LastChangedBy],[VOptionTakeoff].[LastChangedDateTime] FROM [dbo].[VOptionTakeoff] WITH(NOLOCK) ";
 

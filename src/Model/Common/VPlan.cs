@@ -16,7 +16,7 @@ namespace Zenlavo.Model.Common
 	/// </summary>
 	public class VPlan : AbstractModel
 	{
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(VPlan));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(VPlan).FullName);
 
 		// Overall, common attributes...
 		public static readonly String   TABLE							 = "VPlan";

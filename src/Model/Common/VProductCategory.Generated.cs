@@ -13,7 +13,7 @@ namespace Zenlavo.Model.Common {
 		/// <summary>
 		/// Handles logging for this class
 		/// </summary>
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(VProductCategory));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(VProductCategory).FullName);
 		
 		/// <summary>
 		/// Name of database table associated with this object type

@@ -17,7 +17,7 @@ namespace Zenlavo.Model.Common
     public class VProject : AbstractModel
     {
         #region Logger
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(Common.VProject));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(Common.VProject).FullName);
         #endregion
 
         #region Constants

@@ -11,7 +11,7 @@ namespace Zenlavo.Model.Common
 {
 	public class VProjectNote : AbstractModel
 	{
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(VProjectNote));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(VProjectNote).FullName);
 
 		public static readonly string TABLE = "VProjectNote";
 		public static readonly string CN_NoteID = "NoteID";

@@ -21,7 +21,7 @@ namespace Zenlavo.Model.Common
 
         #region Constants
 
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(VProjectOverview));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(VProjectOverview).FullName);
 
         /// <summary>
         /// Table name used in every SQL text below, and returned as DefaultFriendlyName.

@@ -21,7 +21,7 @@ namespace Zenlavo.Model.Common
     public class VProjectSpec : AbstractModel
     {
         // Logger
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(VProjectSpec));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(VProjectSpec).FullName);
 
         #region Cached values
 

@@ -14,7 +14,7 @@ namespace Zenlavo.Model.Common
 
 	public class VProjectSpecColor : AbstractModel
 	{
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(VProjectSpecColor));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(VProjectSpecColor).FullName);
 
 			public static readonly string TABLE = "VProjectSpecColor";
 

@@ -17,7 +17,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class VSpecialCharges : AbstractModel
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(VSpecialCharges));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(VSpecialCharges).FullName);
 
 		//TABLE CONSTANTS
 		public static readonly String TABLE = "VSpecialCharges";

@@ -14,7 +14,7 @@ namespace Zenlavo.Model.Common
     public class VTakeoffBCO : AbstractModel
     {
         //================================================================================================================================
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(VTakeoffBCO));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(VTakeoffBCO).FullName);
         /// <summary>
         /// The table name, also used as DefaultFriendlyName.
         /// </summary>

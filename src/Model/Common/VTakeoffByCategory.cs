@@ -17,7 +17,7 @@ namespace Zenlavo.Model.Common {
   /// </summary>
   public class VTakeoffByCategory : AbstractModel {
     
-    private static readonly NLog.Logger LOG = LogManager.GetCurrentClassLogger(typeof(Zenlavo.Model.Common.VTakeoffByCategory));
+    private static readonly NLog.Logger LOG = LogManager.GetLogger(typeof(Zenlavo.Model.Common.VTakeoffByCategory).FullName);
 
     public static readonly String TABLE = "VTakeoffByCategory";
 

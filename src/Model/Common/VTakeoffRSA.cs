@@ -18,7 +18,7 @@ namespace Zenlavo.Model.Common
         /// <summary>
         /// The logger instance
         /// </summary>
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(VTakeoffRSA));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(VTakeoffRSA).FullName);
 
         /// <summary>
         /// The database table

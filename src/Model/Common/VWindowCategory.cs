@@ -13,7 +13,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class VWindowCategory : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(VWindowCategory));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(VWindowCategory).FullName);
 
         public static readonly string TABLE = "VWindowCategory";
         public static readonly string CN_WindowCategoryID="WindowCategoryID";

@@ -17,7 +17,7 @@ namespace Zenlavo.Model.Common
 	/// </summary>
 	public class VWindowTakeoff : AbstractModel
 	{
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(VWindowTakeoff));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(VWindowTakeoff).FullName);
 
 		/// <summary>
 		/// These underscore fields hold the values from the last load or save. Save compares

@@ -22,7 +22,7 @@ namespace Zenlavo.Model.Common
 		/// <summary>
 		/// Logger instance.
 		/// </summary>
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(WOLineQ));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(WOLineQ).FullName);
 
 		/// <summary>
 		/// Name of this table.

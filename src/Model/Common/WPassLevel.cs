@@ -11,7 +11,7 @@ namespace Zenlavo.Model.Common
 {
     public class WPassLevel : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(WPassLevel));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(WPassLevel).FullName);
 
         #region Column names
         public static readonly string TABLE = "WPassLevel";

@@ -11,7 +11,7 @@ namespace Zenlavo.Model.Common
 {
     public class WPassPath : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(WPassPath));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(WPassPath).FullName);
 
         #region Column names
         public static readonly string TABLE = "WPassPath";

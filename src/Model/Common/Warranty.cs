@@ -8,7 +8,7 @@ namespace Zenlavo.Model.Common
 {
 	public class Warranty : AbstractModel
 	{
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(Warranty));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(Warranty).FullName);
 
 		public static readonly string TABLE = "Warranty";
 		public static readonly string CN_SeqNum = "SeqNum";

@@ -12,7 +12,7 @@ namespace Zenlavo.Model.Common
 {
 	public class Web_Data : AbstractModel
 	{
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(Web_Data));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(Web_Data).FullName);
 
 		#region Cached Values
 

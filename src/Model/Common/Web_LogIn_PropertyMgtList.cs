@@ -228,7 +228,7 @@ namespace Zenlavo.Model.Common
             }
         }
 
-        private static readonly NLog.Logger LOG = LogManager.GetCurrentClassLogger(typeof(Web_LogIn_PropertyMgtList));
+        private static readonly NLog.Logger LOG = LogManager.GetLogger(typeof(Web_LogIn_PropertyMgtList).FullName);
         #endregion
         #endregion
 

@@ -18,7 +18,7 @@ namespace Zenlavo.Model.Common {
 		/// One logger per class, so log output from this record can be filtered apart from the
 		/// other model records.
 		/// </summary>
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(Web_Login));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(Web_Login).FullName);
 
 		/// <summary>
 		/// The column-name constants match the bracketed names in BASE_QUERY and in the INSERT and

@@ -237,7 +237,7 @@ namespace Zenlavo.Model.Common
             }
         }
 
-        private static readonly NLog.Logger LOG = LogManager.GetCurrentClassLogger(typeof(Web_Login_Settings));
+        private static readonly NLog.Logger LOG = LogManager.GetLogger(typeof(Web_Login_Settings).FullName);
         #endregion
         #endregion
 

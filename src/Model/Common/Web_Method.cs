@@ -15,7 +15,7 @@ namespace Zenlavo.Model.Common
     {
         #region Static Fields
 
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(Web_Method));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(Web_Method).FullName);
         public static readonly string TABLE = "Web_Method";
         public static readonly string CN_SeqNum = "SeqNum";
         public static readonly string CN_Name = "Name";

@@ -23,7 +23,7 @@ namespace Zenlavo.Model.Common
         /// <summary>
         /// LOG is the logger for Model Access Information
         /// </summary>
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(Web_Permissions));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(Web_Permissions).FullName);
 
         public static readonly string TABLE = "Web_Permissions";
         public static readonly string CN_SeqNum = "SeqNum";

@@ -19,7 +19,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class Web_Settings : AbstractModel
     {
-        private static Logger LOG = LogManager.GetCurrentClassLogger(typeof(Web_Settings));
+        private static Logger LOG = LogManager.GetLogger(typeof(Web_Settings).FullName);
 
         public static readonly string       TABLE = "Web_Settings";
         public static readonly string       CN_SeqNum = "SeqNum";

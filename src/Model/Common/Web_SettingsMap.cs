@@ -17,7 +17,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class Web_SettingsMap : AbstractModel
     {
-        private static Logger LOG = LogManager.GetCurrentClassLogger(typeof(Web_SettingsMap));
+        private static Logger LOG = LogManager.GetLogger(typeof(Web_SettingsMap).FullName);
 
         public static readonly string       TABLE = "Web_SettingsMap";
         public static readonly string       CN_SeqNum = "SeqNum";

@@ -19,7 +19,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class XBCOE : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(XBCOE));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(XBCOE).FullName);
 
         public static readonly string TABLE = "XBCOE";
         public static readonly string CN_RecordID = "RecordID";

@@ -18,7 +18,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class XCREW : AbstractModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(XCREW));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(XCREW).FullName);
 
         public static readonly string TABLE = "XCREW";
         public static readonly string CN_SeqNum = "SeqNum";

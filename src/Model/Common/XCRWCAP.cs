@@ -13,7 +13,7 @@ namespace Zenlavo.Model.Common
 	public class XCRWCAP : AbstractModel
 	{
 		#region Fields
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(XCRWCAP));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(XCRWCAP).FullName);
 		
 		public static readonly string TABLE = "XCRWCAP";
 		public static readonly string CN_CrewCapID = "CrewCapID";

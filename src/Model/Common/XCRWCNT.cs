@@ -12,7 +12,7 @@ namespace Zenlavo.Model.Common
 {
 	public class XCRWCNT : AbstractModel
 	{
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(XCRWCNT));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(XCRWCNT).FullName);
 
 		public static readonly string TABLE = "XCRWCNT";
 		public static readonly string CN_ContactID = "ContactID";

@@ -21,7 +21,7 @@ namespace Zenlavo.Model.Common
     public class XCRWOFF : AbstractModel
     {
         #region Constants
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(XCRWOFF));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(XCRWOFF).FullName);
         internal static string BASE_QUERY = @"SELECT [XCRWOFF].[CrewOffID],[XCRWOFF].[OffType],[XCRWOFF].[DepotName],[XCRWOFF].[CrewName],[XCRWOFF].[OffDate],[XCRWOFF].[Description],[XCRWOFF].[Unused],[XCRWOFF].[InsertedBy],[XCRWOFF].[InsertedDateTime],[XCRWOFF].[LastChangedBy],[XCRWOFF].[LastChangedDateTime] " +
                                           @"FROM [dbo].[XCRWOFF] WITH(NOLOCK) ";
 

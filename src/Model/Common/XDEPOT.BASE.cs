@@ -22,7 +22,7 @@ namespace Zenlavo.Model.Common {
         /// One logger for the class. Save, Refresh, Get and Delete log their exceptions here
         /// instead of throwing them.
         /// </summary>
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(XDEPOT));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(XDEPOT).FullName);
 
         public static readonly string TABLE = "XDEPOT";
 

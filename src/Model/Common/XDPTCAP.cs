@@ -20,7 +20,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class XDPTCAP : AbstractModel
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(XDPTCAP));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(XDPTCAP).FullName);
 
         #region Public Static Constants
         /// <summary>

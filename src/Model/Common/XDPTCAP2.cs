@@ -16,7 +16,7 @@ namespace Zenlavo.Model.Common
         /// <summary>
         /// NLog logger for the <see cref="XDPTCAP2"/> type.
         /// </summary>
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(XDPTCAP2));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(XDPTCAP2).FullName);
 
         /// <summary>
         /// Table name.

@@ -19,7 +19,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class XDPTSTO : AbstractModel
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(XDPTSTO));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(XDPTSTO).FullName);
         // Constants
         public static readonly String TABLE = "XDPTSTO";
         public static readonly String CN_StoreName = "StoreName";

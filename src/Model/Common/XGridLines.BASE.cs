@@ -18,7 +18,7 @@ namespace Zenlavo.Model.Common {
     /// </summary>
     public class XGridLines : AbstractModel {
 
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(XGridLines));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(XGridLines).FullName);
 
         public static readonly string TABLE = "XGridLines";
 

@@ -21,7 +21,7 @@ namespace Zenlavo.Model.Common
   /// </summary>
   public class XJOBDTL: AbstractModel
   {
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(XJOBDTL));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(XJOBDTL).FullName);
 
 		#region Constructors
 		

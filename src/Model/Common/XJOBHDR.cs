@@ -18,7 +18,7 @@ namespace Zenlavo.Model.Common
     /// </summary>
     public class XJOBHDR : AbstractModel, ICommentRecSeqnumProvider, Zenlavo.Locking.ILockable
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(XJOBHDR));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(XJOBHDR).FullName);
 
         public static readonly string TABLE = "XJOBHDR";
         public static readonly string CN_JobID = "JobID";

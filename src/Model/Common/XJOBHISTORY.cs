@@ -44,7 +44,7 @@ namespace Zenlavo.Model.Common
         /// One logger shared by every instance; Save, Refresh, Get and Delete log each caught
         /// exception here before returning their failure value.
         /// </summary>
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(XJOBHISTORY)); 
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(XJOBHISTORY).FullName); 
         #endregion
         
 		#region Constants

@@ -16,7 +16,7 @@ namespace Zenlavo.Model.Common
 	public class XJOBTIME : AbstractModel
 	{
 		#region Constants
-	    private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(XJOBTIME));
+	    private static readonly Logger LOG = LogManager.GetLogger(typeof(XJOBTIME).FullName);
 	    public static readonly string TABLE = "XJOBTIME"; 
 
 	    // Column Names

@@ -23,7 +23,7 @@ namespace Zenlavo.Model.Common
 		#region Constants 
 
 		//LOG variable used to log any important change
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(XMATPC));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(XMATPC).FullName);
 
 		public static readonly string TABLE = "XMATPC";
 

@@ -12,7 +12,7 @@ namespace Zenlavo.Model.Common
     {
         #region Static Variables
 
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(XMATTYPE));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(XMATTYPE).FullName);
 
         public static readonly String TABLE = "XMATTYPE";
 

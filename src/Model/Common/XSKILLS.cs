@@ -38,7 +38,7 @@ namespace Zenlavo.Model.Common
         public static readonly int LASTCHANGEDBY_SIZE = 100;
 
         // logger
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(XSKILLS));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(XSKILLS).FullName);
 
         // constructors
         public XSKILLS()

@@ -11,7 +11,7 @@ using Zenlavo.Model.Common;
 
 namespace Zenlavo.Model.Common {
 	public class XSTATUS : AbstractModel {
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(XSTATUS));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(XSTATUS).FullName);
 
 		// DB Table Info
 		public static readonly String TABLE = "XSTATUS";

@@ -18,7 +18,7 @@ namespace Zenlavo.Model.Common
         /// Shared by all instances. Save, Refresh, Get and Delete log caught exceptions here
         /// instead of letting them propagate.
         /// </summary>
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(XSYSSET));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(XSYSSET).FullName);
 
         /// <summary>
         /// Table name, to avoid "magic strings"

@@ -16,7 +16,7 @@ namespace Zenlavo.Model.Common
 {
     public class XTIME : AbstractModel
     {
-        private static readonly NLog.Logger LOG = LogManager.GetCurrentClassLogger(typeof(XTIME));
+        private static readonly NLog.Logger LOG = LogManager.GetLogger(typeof(XTIME).FullName);
         public static readonly String TABLE = "XTIME";
 
         public static readonly String CN_TimeID = "TimeID";

@@ -14,7 +14,7 @@ namespace Zenlavo.Model.Common
 	{
         #region Class-Specific Variables
         // Define the logger object for this class
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(XTRACK1));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(XTRACK1).FullName);
 
         #region Class-Specific Static Constants
 

@@ -14,7 +14,7 @@ namespace Zenlavo.Model.Common
 	{
         #region Class-Specific Variables
         // Define the logger object for this class
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(XTRACK2));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(XTRACK2).FullName);
 
         #region Class-Specific Static Constants
 

@@ -17,7 +17,7 @@ namespace Zenlavo.Model.Common
         //
         //  Class Constants
         //
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(YAppointment));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(YAppointment).FullName);
         public static readonly System.String TABLE = "YAppointment";
         public static readonly System.String CN_AppointmentID = "AppointmentID";
         public static readonly System.String CN_HomeBuyerID = "HomeBuyerID";

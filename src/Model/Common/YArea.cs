@@ -20,7 +20,7 @@ namespace Zenlavo.Model.Common
     public class YArea : AbstractModel
     {
         // private static logger object
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(YArea));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(YArea).FullName);
         public static readonly string TABLE = "YArea";
 
         // column name constants

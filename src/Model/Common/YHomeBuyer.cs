@@ -22,7 +22,7 @@ namespace Zenlavo.Model.Common
         /// One logger shared by all instances. Save, Refresh, Get and Delete log any exception here
         /// instead of letting it reach the caller.
         /// </summary>
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(YHomeBuyer));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(YHomeBuyer).FullName);
 
         //Last saved values
         private int _homeBuyerID;

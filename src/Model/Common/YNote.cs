@@ -501,7 +501,7 @@ namespace Zenlavo.Model.Common
 		}
 		#endregion
 
-		private static readonly Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(YNote));
+		private static readonly Logger LOG = NLog.LogManager.GetLogger(typeof(YNote).FullName);
 
 		public static readonly string TABLE = "YNote";
 		public static readonly string CN_NoteID = "NoteID";

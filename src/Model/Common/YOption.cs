@@ -12,7 +12,7 @@ using Zenlavo.Model.Validation;
 namespace Zenlavo.Model.Common {
 	public class YOption : AbstractModel {
 
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(Zenlavo.Model.Common.YOption));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(Zenlavo.Model.Common.YOption).FullName);
 
 		private int _hBItemID;
 		private int _homeBuyerID;

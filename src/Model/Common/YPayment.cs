@@ -16,7 +16,7 @@ namespace Zenlavo.Model.Common
 	/// </summary>
 	public class YPayment : AbstractModel
 	{
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(YPayment));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(YPayment).FullName);
 		/// <summary>
 		/// Name of the table in the database.
 		/// </summary>

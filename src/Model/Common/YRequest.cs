@@ -12,7 +12,7 @@ namespace Zenlavo.Model.Common
 {
 	public class YRequest : AbstractModel
 	{
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(YRequest));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(YRequest).FullName);
 		public static readonly string TABLE = "YRequest";
 
 		// simple index (int) properties

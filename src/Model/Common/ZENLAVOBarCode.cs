@@ -15,7 +15,7 @@ namespace Zenlavo.Model.Common
     public class ZENLAVOBarCode : AbstractModel
     {
         // Logging
-        private static readonly NLog.Logger LOG = LogManager.GetCurrentClassLogger(typeof(ZENLAVOBarCode));
+        private static readonly NLog.Logger LOG = LogManager.GetLogger(typeof(ZENLAVOBarCode).FullName);
 
         //
         // Table static constants

@@ -646,7 +646,7 @@ namespace Zenlavo.Model.Common
             return this.SEQNUM.GetHashCode();
 		}
 
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(ZENLAVOItemBarcode));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(ZENLAVOItemBarcode).FullName);
 
 		#region Constants
 		/// <summary>

@@ -25,7 +25,7 @@ namespace Zenlavo.Model.Common
         private string _lastChangedBy;
         private DateTime? _lastChangedDateTime;
 
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(ZENLAVOItemLocation));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(ZENLAVOItemLocation).FullName);
 
         public static readonly string TABLE = "ZENLAVOItemLocation";
 

@@ -28,7 +28,7 @@ namespace Zenlavo.Model.Common
         private string _lastChangedBy;
         private DateTime? _lastChangedDateTime;
 
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(ihColorDesc));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(ihColorDesc).FullName);
 
         #endregion Private Class Members
 

@@ -17,7 +17,7 @@ namespace Zenlavo.Model.Common
 	{
 		#region STATIC CODE
       
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(materClass));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(materClass).FullName);
 
 		#region TABLE and COLUMN names
 		public static readonly string TABLE = "materClass";

@@ -316,7 +316,7 @@ namespace Zenlavo.Model.Common
 
         #region Static Accessors
 
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(prodlog));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(prodlog).FullName);
 
         public static readonly string TABLE = "prodlog";
         public static readonly string CN_seqnum = "seqnum";

@@ -6,7 +6,7 @@ namespace Zenlavo.Model.Common
     public class zz_Pricelist_PatternData : AbstractModel
     {
         #region Class Definitions
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(zz_Pricelist_PatternData));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(zz_Pricelist_PatternData).FullName);
         
         /// <summary>[dbo].[zz_Pricelist_PatternData]</summary>
         public static readonly string TABLE = "zz_Pricelist_PatternData";	// TABLE

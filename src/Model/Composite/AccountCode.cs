@@ -594,6 +594,6 @@ namespace Zenlavo.Model.Composite
         #endregion
 
 		/// <summary>Class level logger.</summary>
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(AccountCode));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(AccountCode).FullName);
     }
 }

@@ -23,7 +23,7 @@ namespace Zenlavo.Model.Composite
         /// <summary>
         /// NLog logger used only by Save and Delete to record exceptions before they roll back.
         /// </summary>
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(BaseLineComposite));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(BaseLineComposite).FullName);
 
         /// <summary>
         /// Head record of the snapshot. Its SeqNum of 0 is how ExistsInDatabase and IsInsert tell a

@@ -14,7 +14,7 @@ namespace Zenlavo.Model.Composite
 {
     public class BillingGroup : AbstractCompositeModel
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(BillingGroup));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(BillingGroup).FullName);
 
         private List<GroupDetail> _groupDetails;
 

@@ -283,6 +283,6 @@ namespace Zenlavo.Model.Composite
         #endregion
 
 		/// <summary>Class level logger.</summary>
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(BundleComposite));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(BundleComposite).FullName);
 	}
 }

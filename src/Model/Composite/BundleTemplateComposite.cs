@@ -2038,6 +2038,6 @@ namespace Zenlavo.Model.Composite
             return productBundle;
         }
 
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof (BundleTemplateComposite));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof (BundleTemplateComposite).FullName);
     }
 }

@@ -15,7 +15,7 @@ namespace Zenlavo.Model.Composite
 {
     public class Color : AbstractCompositeModel, IAttachmentParameterProvider
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(Color));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(Color).FullName);
 
         private ColorDesc _colorDesc = null;
         private ColorAdd _colorAdd = null;

@@ -21,7 +21,7 @@ namespace Zenlavo.Model.Composite
 		#region static fields
 
 		/// <summary>Class level logger.</summary>
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(Contract));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(Contract).FullName);
 
 		#endregion
 

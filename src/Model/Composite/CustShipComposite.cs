@@ -338,6 +338,6 @@ namespace Zenlavo.Model.Composite {
 
         // This logger
         private static readonly Logger LOG
-            = LogManager.GetCurrentClassLogger(typeof(CustShipComposite));
+            = LogManager.GetLogger(typeof(CustShipComposite).FullName);
     }
 }

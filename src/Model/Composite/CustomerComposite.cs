@@ -18,7 +18,7 @@ namespace Zenlavo.Model.Composite
 {
     public class CustomerComposite : AbstractCompositeModel, ICommentRecSeqnumProvider, IAttachmentParameterProvider, ICommunicationsCounts, Locking.ILockable
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(CustomerComposite));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(CustomerComposite).FullName);
 
         ///<summary> 
         ///Helper method to query how many places the customer's SeqNum appears across the database

@@ -239,6 +239,6 @@ namespace Zenlavo.Model.Composite
         /// <summary>
         /// logger for this class
         /// </summary>
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(AccountCode));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(AccountCode).FullName);
     }
 }

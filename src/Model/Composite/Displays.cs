@@ -26,7 +26,7 @@ namespace Zenlavo.Model.Composite
     /// </summary>
     public class Displays : AbstractCompositeModel
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(Displays));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(Displays).FullName);
 
         private static readonly string BASE_QUERY = "SELECT [SeqNum], [DisplayName], [CCA], [Store], [Active], [DisplayID], [DivisionName], [DivisionCode]" +
                                                      " FROM [dbo].[RXE_Displays] WITH (nolock) ";

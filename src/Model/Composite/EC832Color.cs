@@ -6,7 +6,7 @@ namespace Zenlavo.Model.Composite
 {
     public class EC832Color : Zenlavo.Model.AbstractCompositeModel
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(EC832Color));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(EC832Color).FullName);
 
         private Zenlavo.Model.Common.EC_832Color _ec832Color = new EC_832Color();
         private List<EC_832ColorCost> _ec832ColorCosts;

@@ -1198,7 +1198,7 @@ namespace Zenlavo.Model.Composite
 
         #region Log
 
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(EC832Product));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(EC832Product).FullName);
 
 		#endregion
 	}

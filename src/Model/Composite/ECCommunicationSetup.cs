@@ -17,7 +17,7 @@ namespace Zenlavo.Model.Composite
     /// </summary>
     public class ECCommunicationSetup : AbstractCompositeModel
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(ECCommunicationSetup));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(ECCommunicationSetup).FullName);
 
         /// <summary>
         /// Always non-null once a public constructor has run, because Init creates an empty EComm

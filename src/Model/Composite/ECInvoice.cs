@@ -934,7 +934,7 @@ namespace Zenlavo.Model.Composite
 
     public bool IsAutoMatchEligible {  get { return Zenlavo.BusinessLogic.ECommerce.Costing.CostingProcess.IsAutoMatchValid(this); } }
     #endregion //fields
-    private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(ECInvoice));
+    private static readonly Logger LOG = LogManager.GetLogger(typeof(ECInvoice).FullName);
 
     #region constructors
 

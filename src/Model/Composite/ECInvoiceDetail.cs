@@ -18,7 +18,7 @@ namespace Zenlavo.Model.Composite
     /// </summary>
     public class ECInvoiceDetail : AbstractCompositeModel
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(ECInvoiceDetail));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(ECInvoiceDetail).FullName);
 		private ECInvoiceD _line;
 		private List<ECInvoice_Match> _matches;
 		/// <summary>

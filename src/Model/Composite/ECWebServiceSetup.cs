@@ -16,7 +16,7 @@ namespace Zenlavo.Model.Composite
 	public class ECWebServiceSetup : AbstractCompositeModel
     {
         #region LOG
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(ECWebServiceSetup));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(ECWebServiceSetup).FullName);
         #endregion
 
         #region Constructor

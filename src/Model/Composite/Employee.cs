@@ -21,7 +21,7 @@ namespace Zenlavo.Model.Composite
     /// </summary>
     public class Employee : AbstractCompositeModel, IEmployee
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(Employee));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(Employee).FullName);
 
         private Employee()
         {

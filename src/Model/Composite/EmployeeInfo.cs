@@ -1691,7 +1691,7 @@ namespace Zenlavo.Model.Composite
         /// <summary>
         /// A logger
         /// </summary>
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(EmployeeInfo));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(EmployeeInfo).FullName);
 
 
         /// <summary>

@@ -14,7 +14,7 @@ namespace Zenlavo.Model.Composite {
     public class EmployeeLightweight {
         // This logger
         private static readonly Logger LOG
-            = LogManager.GetCurrentClassLogger(typeof(EmployeeLightweight));
+            = LogManager.GetLogger(typeof(EmployeeLightweight).FullName);
 
         // This is the base query...
         private static string BASE_QUERY =

@@ -290,6 +290,6 @@ namespace Zenlavo.Model.Composite
             return this._gLHAct.GetValidationHashCode();
         }
 
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(GeneralLedgerAccountComposite));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(GeneralLedgerAccountComposite).FullName);
     }
 }

@@ -20,7 +20,7 @@ namespace Zenlavo.Model.Composite
     /// </summary>
     public class JournalRecurringEntry : AbstractCompositeModel
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(JournalRecurringEntry));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(JournalRecurringEntry).FullName);
 
         private Zenlavo.Model.Common.JNStand _recurringEntry;
         public int RecordNumber

@@ -31,7 +31,7 @@ namespace Zenlavo.Model.Composite
 
         static Order()
         {
-            LOG = NLog.LogManager.GetCurrentClassLogger(typeof(Order));
+            LOG = NLog.LogManager.GetLogger(typeof(Order).FullName);
             InvoiceNumberLock = new object();
         }
 

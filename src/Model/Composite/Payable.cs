@@ -102,7 +102,7 @@ namespace Zenlavo.Model.Composite
 
         private ModelOperation _currentModelOperation;
 
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(Payable));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(Payable).FullName);
 
         #region constructor(s)
 

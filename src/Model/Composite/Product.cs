@@ -25,7 +25,7 @@ namespace Zenlavo.Model.Composite
     public class Product : AbstractCompositeModel, ICommentRecSeqnumProvider, IAttachmentParameterProvider
     {
         #region .  Private Static Fields  .
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(Product));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(Product).FullName);
         #endregion
 
         #region .  Private Fields  .

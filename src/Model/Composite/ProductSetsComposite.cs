@@ -19,7 +19,7 @@ namespace Zenlavo.Model.Composite
     /// </summary>
     public class ProductSetsComposite : AbstractCompositeModel
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(ProductSetsComposite));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(ProductSetsComposite).FullName);
         private ProductGroupDescriptions _productGroupDescriptions = new ProductGroupDescriptions();
         private List<ProductFindDataRow> _productFindDataRows;
         private ProductFind _productFind;

@@ -15,7 +15,7 @@ namespace Zenlavo.Model.Composite
     {
         private ProvRates _provRates;
         private List<global::Zenlavo.Model.Common.ProvRatesChild> _ratesChildren;
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(ProviderRates));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(ProviderRates).FullName);
 
 
         #region Ctors

@@ -1201,6 +1201,6 @@ namespace Zenlavo.Model.Composite
         /// <summary>
         /// One logger for the class, used for the exceptions caught in Save and Delete.
         /// </summary>
-        private readonly static NLog.Logger LOG = LogManager.GetCurrentClassLogger(typeof(RecurComposite));
+        private readonly static NLog.Logger LOG = LogManager.GetLogger(typeof(RecurComposite).FullName);
     }
 }

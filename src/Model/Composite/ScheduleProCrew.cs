@@ -15,7 +15,7 @@ namespace Zenlavo.Model.Composite
     public class ScheduleProCrew : AbstractCompositeModel, ICommentRecSeqnumProvider
     {
         #region Logging
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(ScheduleProCrew));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(ScheduleProCrew).FullName);
         #endregion
 
         #region Private Data Members

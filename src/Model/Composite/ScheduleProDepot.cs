@@ -15,7 +15,7 @@ namespace Zenlavo.Model.Composite
     /// </summary>
     public class ScheduleProDepot : AbstractCompositeModel
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(ScheduleProDepot));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(ScheduleProDepot).FullName);
 
         /// <summary>
         /// Every property below reads and writes through this record, so it must never be null;

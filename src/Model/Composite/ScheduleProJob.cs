@@ -22,7 +22,7 @@ namespace Zenlavo.Model.Composite
         /// <summary>
         /// Logger.
         /// </summary>
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(ScheduleProJob));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(ScheduleProJob).FullName);
 
         /// <summary>
         /// The job.

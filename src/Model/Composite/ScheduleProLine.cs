@@ -21,7 +21,7 @@ namespace Zenlavo.Model.Composite
     /// </summary>
     public class ScheduleProLine : AbstractCompositeModel, ICommentRecSeqnumProvider
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(ScheduleProLine));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(ScheduleProLine).FullName);
 
         private XJOBDTL _line;
         private CommentsBuffer _orderLineNote;

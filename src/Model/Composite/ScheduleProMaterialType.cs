@@ -13,7 +13,7 @@ namespace Zenlavo.Model.Composite
     /// </summary>
     public class ScheduleProMaterialType : AbstractCompositeModel
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(ScheduleProMaterialType));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(ScheduleProMaterialType).FullName);
 
         private XMATTYPE _xMATTYPE;
         private List<XMATPC> _xMATPC;

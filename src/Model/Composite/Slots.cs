@@ -150,6 +150,6 @@ namespace Zenlavo.Model.Composite
         {
             return true;
         }
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(Slots));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(Slots).FullName);
     }
 }

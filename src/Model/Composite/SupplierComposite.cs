@@ -1303,6 +1303,6 @@ namespace Zenlavo.Model.Composite
         /// <summary>
         /// Logger shared by the static loaders and lookups above.
         /// </summary>
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(SupplierComposite));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(SupplierComposite).FullName);
     }
 }

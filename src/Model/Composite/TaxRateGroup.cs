@@ -118,6 +118,6 @@ namespace Zenlavo.Model.Composite
 
 
 
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(TaxRateGroup));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(TaxRateGroup).FullName);
     }
 }

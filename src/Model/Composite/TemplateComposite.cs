@@ -201,6 +201,6 @@ namespace Zenlavo.Model.Composite
             return true;
         }
 
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(TemplateComposite));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(TemplateComposite).FullName);
     }
 }

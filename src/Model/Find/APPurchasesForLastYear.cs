@@ -16,7 +16,7 @@ namespace Zenlavo.Model.Find
     public class APPurchasesForLastYear
     {
         #region Property
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(APPurchasesForLastYear));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(APPurchasesForLastYear).FullName);
 
         public String Supplier { get; set; }
         public Double Past12MonthsTotalAP { get; set; }

@@ -18,7 +18,7 @@ namespace Zenlavo.Model.GridDataSources
     /// </summary>
     public class BankingDataRow : ICommunicationsCounts, ICSVWriter
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(BankingDataRow));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(BankingDataRow).FullName);
         private static string BASE_QUERY = "SELECT " +
                                                "(Select IsNull(Count(*),0) from [Comments] Where [Comments].[FileCode]= '083' AND [Comments].[RecSeqNum] = [@CheckRegister].[SeqNum] AND [Comments].[AddlInfo] = @AccountCode) ," +
                                                "(Select IsNull(Count(*),0) from [ZENLAVOPict] Where [ZenlavoPict].[ParamOne]= [@CheckRegister].[SeqNum] AND [ZENLAVOPict].[ParamTwo] = @AccountCode AND InvType=16) As HasAttachments," +

@@ -13,7 +13,7 @@ namespace Zenlavo.Model.GridDataSources
     /// </summary>
     public class BranchDataRow
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(BranchDataRow));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(BranchDataRow).FullName);
         private BranchDataRow()
         {
             SeqNum = 0; BranchName = "";

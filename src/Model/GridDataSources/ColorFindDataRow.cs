@@ -247,7 +247,7 @@ namespace Zenlavo.Model.GridDataSources
             return copy;
         }
 
-        static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(ColorFindDataRow));
+        static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(ColorFindDataRow).FullName);
 
     }
 }

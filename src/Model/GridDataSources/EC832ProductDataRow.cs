@@ -19,7 +19,7 @@ namespace Zenlavo.Model.GridDataSources
         /// <summary>
         /// Logging object for this class.
         /// </summary>
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(EC832ProductDataRow));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(EC832ProductDataRow).FullName);
 
         /// <summary>
         /// Supplier columns come from the cross reference matched on SenderID and AccountNum.

@@ -22,7 +22,7 @@ namespace Zenlavo.Model.GridDataSources
     {
         #region Fields
 
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(InventoryDataRow));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(InventoryDataRow).FullName);
         /// <summary>
         /// Column order here is the ordinal order the reader constructor expects. Notes use
         /// FileCode '014' and attachments InvType 22 when Pr_Code is below '03', and '026' and 23

@@ -144,7 +144,7 @@ namespace Zenlavo.Model.GridDataSources
         public string          StoreCaptionLong    { get; set; }
         public string          StoreCaptionShort   { get; set; }
 
-        private static readonly Logger LOG                = LogManager.GetCurrentClassLogger(typeof(JobSummaryDataRow));
+        private static readonly Logger LOG                = LogManager.GetLogger(typeof(JobSummaryDataRow).FullName);
         private static          string BASE_QUERY =
             "SELECT " +
             "[XJOBHDR].[JobID], [XJOBHDR].[Store_Code], [XJOBHDR].[DepotName], [XJOBHDR].[Inv_Num], [XJOBHDR].[CrewName], [XJOBHDR].[SecondaryCrew],    [XJOBHDR].[Cust_Name], " +

@@ -15,7 +15,7 @@ namespace Zenlavo.Model.GridDataSources {
     /// limit, balance and store.
     /// </summary>
     public class ManagementCompanyCreditStatusReportDataRow {
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(ManagementCompanyCreditStatusReportDataRow));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(ManagementCompanyCreditStatusReportDataRow).FullName);
 
         public ManagementCompanyCreditStatusReportDataRow() {
 			Main = "";

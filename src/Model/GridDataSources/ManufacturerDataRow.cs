@@ -35,7 +35,7 @@ namespace Zenlavo.Model.GridDataSources
 
 		//------------------------------------------------------------------------
 		#region statics
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(ManufacturerDataRow));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(ManufacturerDataRow).FullName);
 
 		private static string BASE_QUERY = "SELECT [SeqNum], [Manufacturer], [Manf_Cont], [Manf_Cont_Phone], [Pay_To], [Payee_Cont], [Payee_Cont_Phone] FROM dbo.[Manufacturer] with (NOLOCK)";
 

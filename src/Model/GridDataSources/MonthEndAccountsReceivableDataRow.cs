@@ -30,7 +30,7 @@ namespace Zenlavo.Model.GridDataSources
             "Left Outer Join [Customer] CustMain on [Customer].[ReferringMember] = [CustMain].[SeqNum] " +
             "Where [Header].[AgeFrom] != '' AND [Header].[AgeFrom]  <= @MEDate AND [Header].[Voided] = 0 AND Round(Coalesce([Header].[Grand_Inv_Total],0) - Coalesce([Payments].[TotalPaid],0),2) != 0 AND not ([Header].[Balance] = 0 AND [Header].[Date_Paid] < @FirstDayofMonth) ";
 
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(MonthEndAccountsReceivableDataRow));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(MonthEndAccountsReceivableDataRow).FullName);
 
         public string ReportType { get; set; }
         public Int32 Store { get; set; }

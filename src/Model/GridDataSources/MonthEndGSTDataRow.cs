@@ -18,7 +18,7 @@ namespace Zenlavo.Model.GridDataSources
     [JsonObject]
     public class MonthEndGSTDataRow : ICSVWriter
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(MonthEndGSTDataRow));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(MonthEndGSTDataRow).FullName);
 
         /// <summary>
         /// This template is shared by both temp tables. "^T" is replaced with a generated name, and

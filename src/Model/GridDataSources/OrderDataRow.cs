@@ -30,7 +30,7 @@ namespace Zenlavo.Model.GridDataSources
 	public class OrderDataRow : Zenlavo.Communication.Center.ICommunicationsCounts
 	{
 		//Logger for the class.
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(OrderDataRow));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(OrderDataRow).FullName);
 
 		//This is the main base query we run against this data set.  To prevent having two inherited classes 
 		//for invoice and quote we query which primary table {0} to run this query against and which line table

@@ -69,7 +69,7 @@ namespace Zenlavo.Model.GridDataSources
         public string      HoldType              { get; set; }
 
 
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(OrderToScheduleDataRow));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(OrderToScheduleDataRow).FullName);
 
         private static string BASE_QUERY = 
             "SELECT [Header].[Inv_Num], [Header].[Inv_Type], [Header].[Store], [Header].[Cust_Name], [Header].[Salesman1], [Header].[Salesman2], " +

@@ -19,7 +19,7 @@ namespace Zenlavo.Model.GridDataSources
         /**
          *  Wormhole PayableRow Info to DataGridView Row
          */
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(PayableDataRow));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(PayableDataRow).FullName);
         /// <summary>
         /// The column after the order number is the check amount: discountable plus
         /// non-discountable, minus the discount rounded to cents. For example, 100 and 20 at 0.02

@@ -60,7 +60,7 @@ namespace Zenlavo.Model.GridDataSources
             Supplier = rs.GetString(12);
         }
 
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(PayablesBySupplierDataRow));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(PayablesBySupplierDataRow).FullName);
 
         private static string BASE_QUERY =
              "Select " +

@@ -53,7 +53,7 @@ namespace Zenlavo.Model.GridDataSources
 
         
 
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(PayablesDueDataRow));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(PayablesDueDataRow).FullName);
 
         private static string BASE_QUERY =
             "Select " +

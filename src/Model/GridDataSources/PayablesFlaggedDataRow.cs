@@ -13,7 +13,7 @@ namespace Zenlavo.Model.GridDataSources
     /// </summary>
     public class PayablesFlaggedDataRow
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(PayablesFlaggedDataRow));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(PayablesFlaggedDataRow).FullName);
         /// <summary>
         /// The discount column is rounded to cents, but the check amount subtracts the unrounded
         /// discount. For example, 100.25 at 0.02 gives a discount of 2.01 and a check amount of

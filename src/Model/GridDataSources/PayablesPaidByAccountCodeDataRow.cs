@@ -233,7 +233,7 @@ namespace Zenlavo.Model.GridDataSources {
             CSVOutput.WriteRec();
         }
 
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(PayablesPaidByAccountCodeDataRow));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(PayablesPaidByAccountCodeDataRow).FullName);
 
         #region Properties
 

@@ -16,7 +16,7 @@ namespace Zenlavo.Model.GridDataSources
     /// </summary>
     public class PayablesPaidByCheckNumberOrOnlineDataRow : ICSVWriter
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(PayablesPaidByCheckNumberOrOnlineDataRow));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(PayablesPaidByCheckNumberOrOnlineDataRow).FullName);
         /// <summary>
         /// Column order here fixes the ordinals the reader constructor uses; adding or moving a
         /// column means renumbering every GetX call. The IsNull wrappers turn missing comment and

@@ -11,7 +11,7 @@ namespace Zenlavo.Model.GridDataSources
   public class ProdCodeDataRow
   {
     //Logger for the class.
-    private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(ProdCodeDataRow));
+    private static readonly Logger LOG = LogManager.GetLogger(typeof(ProdCodeDataRow).FullName);
 
     #region Constructors
     //Default Constructor - set all props so no nulls.

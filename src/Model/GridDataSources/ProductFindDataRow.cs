@@ -314,7 +314,7 @@ namespace Zenlavo.Model.GridDataSources
 		//------------------------------------------------------------------------
 		#region statics
 
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(ProductFindDataRow));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(ProductFindDataRow).FullName);
 
 		#region Creates
 

@@ -22,7 +22,7 @@ namespace Zenlavo.Model.GridDataSources
             "FROM dbo.[ProductGroupDescriptions] WITH (NoLock) " +
             "JOIN dbo.[ProductGroupXREF] ON [ProductGroupXREF].[GroupSeqnum] = [ProductGroupDescriptions].[Seqnum]";
 
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(ProductSetsDataRow));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(ProductSetsDataRow).FullName);
 
         public int SetSeqNum { get; set; }
         public int PriceListSeqnum { get; set; }

@@ -26,7 +26,7 @@ namespace Zenlavo.Model.GridDataSources
                                 "[Description], [Cust_Name], [MatrixLoad], [CMMProjectSeqNum], [BillingGroupSeqNum] FROM [dbo].[ProvRates] with (NOLOCK)"; //5
              
         private bool _inActive;
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(SupplierDataRow));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(SupplierDataRow).FullName);
         #endregion
         #region Public Members
         public int SeqNum { get; set; }

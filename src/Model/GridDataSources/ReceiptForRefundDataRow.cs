@@ -13,7 +13,7 @@ namespace Zenlavo.Model.GridDataSources
         private static string BASE_QUERY = "Select [Receipt].[Inv_Num],[Receipt].[Pay_Date],[Receipt].[Card_Amt],[Receipt].[Token],[Receipt].[RetRef],[Receipt].[BillingZip],[Receipt].[Expiry],[Header].[Cust_Name] " +
             "From dbo.[Receipt] with (NOLOCK) " +
             "Join dbo.[Header] with (NOLOCK) On [Header].[Inv_Num] = [Receipt].[Inv_Num] AND [Header].[Inv_Type] in ('','L','W')";
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(ReceiptForRefundDataRow));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(ReceiptForRefundDataRow).FullName);
         public string Inv_Num { get; set; }
         public Types.Date Pay_Date { get; set; }
         public double Amount { get; set; }

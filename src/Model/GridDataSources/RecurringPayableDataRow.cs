@@ -16,7 +16,7 @@ namespace Zenlavo.Model.GridDataSources
          *  Wormhole RecurringPayableRow Info to DataGridView Row
          */
 
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(RecurringPayableDataRow));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(RecurringPayableDataRow).FullName);
         /// <summary>
         /// Columns 11 to 14 are counts: A/P comments, REMIT comments, attachments of type 17 and
         /// mail entries. The constructor depends on this order.

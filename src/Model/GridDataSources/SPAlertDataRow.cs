@@ -15,7 +15,7 @@ namespace Zenlavo.Model.GridDataSources
     {
         #region Private Static Members
         
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(ScheduleProDataRow));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(ScheduleProDataRow).FullName);
         /// <summary>
         /// No NOLOCK here, unlike the other queries. CustLine and the holds view are outer joins,
         /// so Pr_Code and HoldType are coalesced to empty strings and GetString never meets a NULL.

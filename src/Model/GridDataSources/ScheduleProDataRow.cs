@@ -19,7 +19,7 @@ namespace Zenlavo.Model.GridDataSources
         /// <summary>
         /// Logging object for this class.
         /// </summary>
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(ScheduleProDataRow));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(ScheduleProDataRow).FullName);
 
         /// <summary>
         /// Column order in this SELECT is the contract with the reader constructor, which reads

@@ -15,7 +15,7 @@ namespace Zenlavo.Model.GridDataSources
         /// <summary>
         /// Logging object for this class.
         /// </summary>
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(ScheduleProJobLineDataRow));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(ScheduleProJobLineDataRow).FullName);
 
         /// <summary>
         /// The ordinals used by the reader constructor follow this column list. "Where 1=1" lets

@@ -23,7 +23,7 @@ namespace Zenlavo.Model.GridDataSources
     /// </summary>
     public class StatementDataRow
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(StatementDataRow));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(StatementDataRow).FullName);
         /// <summary>
         /// The constructor reads this result by column position, so every column here must stay in
         /// its place. The 0.0 and '' columns only hold positions for values that are computed

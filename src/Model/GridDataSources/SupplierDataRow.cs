@@ -15,7 +15,7 @@ namespace Zenlavo.Model.GridDataSources
         /**
          *  Wormhole SupplierRow Into Supplier DataGridViewRow
          */
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(SupplierDataRow));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(SupplierDataRow).FullName);
         /// <summary>
         /// The communication counts start at -1 until a count is read. PDF history and order
         /// tracking stay at -1 because the query does not fill them.

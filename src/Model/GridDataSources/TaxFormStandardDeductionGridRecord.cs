@@ -98,7 +98,7 @@ namespace Zenlavo.Model.GridDataSources
             set { _accountName = value; }
         }
 
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(TaxFormStandardDeductionGridRecord));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(TaxFormStandardDeductionGridRecord).FullName);
         /// <summary>
         /// Description and ActName are COALESCEd to '' so rows with no matching box or account
         /// still read as strings; box numbers are trimmed on both sides before matching.

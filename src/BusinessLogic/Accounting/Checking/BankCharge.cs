@@ -292,7 +292,7 @@ namespace Zenlavo.BusinessLogic.Accounting.Checking
 
             return returnResponseList;
         }
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(BankCharge));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(BankCharge).FullName);
     }
 
 
@@ -556,7 +556,7 @@ namespace Zenlavo.BusinessLogic.Accounting.Checking
             return returnTuple;
         }
 
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(BankingDeposit));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(BankingDeposit).FullName);
     }
 
     public class BankingTransactionReturnData

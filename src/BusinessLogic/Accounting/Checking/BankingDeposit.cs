@@ -28,7 +28,7 @@ namespace Zenlavo.BusinessLogic.Accounting.Checking
     {
         #region Static Properties and Methods
 
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(BankingDeposit));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(BankingDeposit).FullName);
 
         #endregion
 
@@ -189,59 +189,59 @@ namespace Zenlavo.BusinessLogic.Accounting.Checking
                     // all remaining steps to be skipped so the rollback below undoes the earlier
                     // writes.
                     DbLogon.BeginTransation(cmd);
-                    theResults.AddResults(TheCheck.Save(false));
-                    if (!theResults.IsError)
-                    {
-                        // Runs after Save because it needs the Chk_Num and SeqNum that the save
-                        // assigned.
-                        theResults.AddResults(Check.UpdateBalances(Parameters.CheckingAccount.AccountCode, TheCheck.Chk_Num, TheCheck.Date, TheCheck.SeqNum, TheCheck.Amount, TheCheck.AmountTypeFlag));
-                    }
-
-                    if (!theResults.IsError)
-                    {
-                        theResults.AddResults(PostJournal());
-                    }
-
-                    if (!theResults.IsError)
-                    {
-                        if (Parameters.ForSalesIncome)
-                        {
-                            var theRecConfig = ReceiptConfig.Get(Parameters.ReceiptRegister);
-                            if (theRecConfig == null)
-                            {
-                                theResults.AddResult(new OperationResponse(this, "BankingDeposit", "Bank Deposit", "Receipt Configuration file not found"));
-                            }
-                            else
-                            {
-                                // Advances the register's last receipt to the top of the deposited
-                                // range, so a later deposit starts after it.
-                                theRecConfig.LastRecp = Parameters.ReceiptNumber.To.Value;
-                                theResults.AddResults(theRecConfig.Save(false));
-                            }
-                        }
-
-                    }
-
-                    if (!theResults.IsError)
-                    {
-                        if (Parameters.ForSalesIncome)
-                        {
-                            using (SqlCommand cmdR = DbLogon.SqlCommand)
-                            {
-                                cmdR.CommandText =
-                                    "Update [Receipt] Set Chk_Act = @Chk_Act Where SeqNum = @SeqNum and [Recp_Num] Between @P1 and @P2";
-                                cmdR.AddWithValue("@Chk_Act", Parameters.CheckingAccount.AccountCode);
-                                cmdR.AddWithValue("@SeqNum", Parameters.ReceiptRegister);
-                                cmdR.AddWithValue("@P1", Parameters.ReceiptNumber.From);
-                                cmdR.AddWithValue("@P2", Parameters.ReceiptNumber.To);
-                                theResults.AddResult("BankingDeposit", SqlHelper.ExecuteNonQueryWithErrorReporting(cmdR));
-                            }
-                        }
-
-                    }
-
                     try
                     {
+                        theResults.AddResults(TheCheck.Save(false));
+                        if (!theResults.IsError)
+                        {
+                            // Runs after Save because it needs the Chk_Num and SeqNum that the save
+                            // assigned.
+                            theResults.AddResults(Check.UpdateBalances(Parameters.CheckingAccount.AccountCode, TheCheck.Chk_Num, TheCheck.Date, TheCheck.SeqNum, TheCheck.Amount, TheCheck.AmountTypeFlag));
+                        }
+
+                        if (!theResults.IsError)
+                        {
+                            theResults.AddResults(PostJournal());
+                        }
+
+                        if (!theResults.IsError)
+                        {
+                            if (Parameters.ForSalesIncome)
+                            {
+                                var theRecConfig = ReceiptConfig.Get(Parameters.ReceiptRegister);
+                                if (theRecConfig == null)
+                                {
+                                    theResults.AddResult(new OperationResponse(this, "BankingDeposit", "Bank Deposit", "Receipt Configuration file not found"));
+                                }
+                                else
+                                {
+                                    // Advances the register's last receipt to the top of the deposited
+                                    // range, so a later deposit starts after it.
+                                    theRecConfig.LastRecp = Parameters.ReceiptNumber.To.Value;
+                                    theResults.AddResults(theRecConfig.Save(false));
+                                }
+                            }
+
+                        }
+
+                        if (!theResults.IsError)
+                        {
+                            if (Parameters.ForSalesIncome)
+                            {
+                                using (SqlCommand cmdR = DbLogon.SqlCommand)
+                                {
+                                    cmdR.CommandText =
+                                        "Update [Receipt] Set Chk_Act = @Chk_Act Where SeqNum = @SeqNum and [Recp_Num] Between @P1 and @P2";
+                                    cmdR.AddWithValue("@Chk_Act", Parameters.CheckingAccount.AccountCode);
+                                    cmdR.AddWithValue("@SeqNum", Parameters.ReceiptRegister);
+                                    cmdR.AddWithValue("@P1", Parameters.ReceiptNumber.From);
+                                    cmdR.AddWithValue("@P2", Parameters.ReceiptNumber.To);
+                                    theResults.AddResult("BankingDeposit", SqlHelper.ExecuteNonQueryWithErrorReporting(cmdR));
+                                }
+                            }
+
+                        }
+
                         if (!theResults.IsError)
                         {
                             if (_usedautoGenedDepositNumber)

@@ -74,7 +74,7 @@ namespace Zenlavo.BusinessLogic.Accounting.Checking
     public class BankingTransfer
     {
         //NLog logger
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(BankingDeposit));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(BankingDeposit).FullName);
 
         /// <summary>
         /// The parameters for a Banking Transfer.

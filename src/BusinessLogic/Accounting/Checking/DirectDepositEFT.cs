@@ -18,7 +18,7 @@ namespace Zenlavo.BusinessLogic.Accounting.Checking
   /// </summary>
   public class DirectDepositEFT
   {
-    private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(DirectDepositEFT));
+    private static readonly Logger LOG = LogManager.GetLogger(typeof(DirectDepositEFT).FullName);
 
 
     public CheckWritingParameters Parameters { get; set; }

@@ -18,7 +18,7 @@ namespace Zenlavo.BusinessLogic.Accounting.Journal
 	[JsonObject(MemberSerialization.OptIn)]
 	public class TrialBalanceDataRow : ICSVWriter
 	{
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(TrialBalanceDataRow));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(TrialBalanceDataRow).FullName);
 
 		private bool _combine;
 

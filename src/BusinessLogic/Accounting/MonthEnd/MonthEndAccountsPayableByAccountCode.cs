@@ -85,7 +85,7 @@ namespace Zenlavo.BusinessLogic.Accounting.MonthEnd
             this.DueDate = Date.DateFromString(rs.GetString(10));
         }
 
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(MonthEndAccountsPayableByAccountCode));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(MonthEndAccountsPayableByAccountCode).FullName);
         /// <summary>
         /// Returns the rows for the month holding inMonthEndDate. A null account or store list
         /// means no filter on it. On any failure the error is logged and the rows read so far are

@@ -43,7 +43,7 @@ namespace Zenlavo.BusinessLogic.Accounting.MonthEnd
         [JsonConverter(typeof(ZenlavoDateConverter))]
         public Date DueDate { get; set; }
         
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(MonthEndAccountsPayableBySupplier));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(MonthEndAccountsPayableBySupplier).FullName);
 
         public MonthEndAccountsPayableBySupplier()
         {

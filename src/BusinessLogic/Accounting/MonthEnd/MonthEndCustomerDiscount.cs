@@ -54,7 +54,7 @@ namespace Zenlavo.BusinessLogic.Accounting.MonthEnd
         */
         #endregion
 
-        static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(MonthEndCustomerDiscount));
+        static readonly Logger LOG = LogManager.GetLogger(typeof(MonthEndCustomerDiscount).FullName);
 
         private static string BASE_QUERY =
             @"Select [Header].[Store],[Discounts].[Disc_Act],Sum([Discounts].[TotalPaid]) "

@@ -40,7 +40,7 @@ namespace Zenlavo.BusinessLogic.Accounting.MonthEnd
 
         #region --- Properties -------------------------------------------------  
 
-        static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(MonthEndOpenOrders));
+        static readonly Logger LOG = LogManager.GetLogger(typeof(MonthEndOpenOrders).FullName);
 
 
         #region --- JsonProperties -------------------------------

@@ -17,7 +17,7 @@ namespace Zenlavo.BusinessLogic.Accounting.Payables
     /// </summary>
     public class ExportPayable
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(ExportPayable));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(ExportPayable).FullName);
 
         #region Recurring to Payable
 

@@ -428,7 +428,7 @@ namespace Zenlavo.BusinessLogic.Accounting.Payables
         /// <summary>
         /// Logger
         /// </summary>
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(SupplierTotalPayable));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(SupplierTotalPayable).FullName);
 
         /// <summary>
         /// All totals start at zero because GetSupplierAPTotals adds to them rather than setting

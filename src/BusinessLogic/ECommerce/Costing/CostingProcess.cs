@@ -21,7 +21,7 @@ namespace Zenlavo.BusinessLogic.ECommerce.Costing
     /// </summary>
     public class CostingProcess
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(CostingProcess));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(CostingProcess).FullName);
 
         /// <summary>
         /// Costs every pending invoice whose stock is all or partly received. Invoices that fail

@@ -12,7 +12,7 @@ namespace Zenlavo.BusinessLogic.ECommerce.Costing
     /// </summary>
     public class InvoiceCalculateCharges
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(InvoiceCalculateCharges));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(InvoiceCalculateCharges).FullName);
 
         private ECInvoice _invoice;
         private int _store;

@@ -13,7 +13,7 @@ namespace Zenlavo.BusinessLogic.ECommerce.Importer
     /// </summary>
     public class ECImportStrategy : IECImportStrategy
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(ECImportStrategy));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(ECImportStrategy).FullName);
 
         public ECImportStrategy(ECProductImportContext ecProductImportContext, EcommerceImportParameters importParameters)
         {

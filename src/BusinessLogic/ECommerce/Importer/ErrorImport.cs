@@ -12,7 +12,7 @@ namespace Zenlavo.BusinessLogic.ECommerce.Importer
     public class ErrorImport
     {
         // private/local logger
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(ErrorImport));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(ErrorImport).FullName);
 
         public ErrorImport(ECProductImportContext ecProductImportContext)
         {

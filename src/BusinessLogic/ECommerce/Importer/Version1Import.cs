@@ -11,7 +11,7 @@ namespace Zenlavo.BusinessLogic.ECommerce.Importer
 
 		#region Data Members
 
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(Version1Import));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(Version1Import).FullName);
 
 		#endregion Data Members
 

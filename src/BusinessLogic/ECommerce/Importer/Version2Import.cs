@@ -10,7 +10,7 @@ namespace Zenlavo.BusinessLogic.ECommerce.Importer
 
 		#region Data Members
 
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(Version2Import));
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(Version2Import).FullName);
 
 		#endregion Data Members
 

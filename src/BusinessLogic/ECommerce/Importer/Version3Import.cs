@@ -16,7 +16,7 @@ namespace Zenlavo.BusinessLogic.ECommerce.Importer
     /// </summary>
     public class Version3Import
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(Version3Import));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(Version3Import).FullName);
 
         /// <summary>
         /// The import context holds the repositories and the one open transaction that every step

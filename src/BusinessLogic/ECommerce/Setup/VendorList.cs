@@ -18,7 +18,7 @@ namespace Zenlavo.BusinessLogic.ECommerce.Setup
     public class VendorList
     {
         // private/local logger
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(VendorList));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(VendorList).FullName);
 
         private string _vendorName;
         private string _senderId;

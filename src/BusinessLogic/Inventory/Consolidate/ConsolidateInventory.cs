@@ -23,7 +23,7 @@ namespace Zenlavo.BusinessLogic.Inventory.Consolidate
 	/// </summary>
 	public class ConsolidateInventory
 	{
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(ConsolidateInventory));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(ConsolidateInventory).FullName);
 
 		/// <summary>
 		/// Expected as "store|itemSeqNum"; GetInventory splits on '|' and reads index 0 as the

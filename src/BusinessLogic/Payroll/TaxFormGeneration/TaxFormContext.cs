@@ -15,7 +15,7 @@ namespace Zenlavo.BusinessLogic.Payroll.TaxFormGeneration
     /// </summary>
     public class TaxFormContext
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(TaxFormContext));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(TaxFormContext).FullName);
 
         #region Member Variables
 
@@ -85,7 +85,7 @@ namespace Zenlavo.BusinessLogic.Payroll.TaxFormGeneration
 
     public partial class USATaxFormStrategy : ITaxFormStrategy
     {
-        static private readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(USATaxFormStrategy));
+        static private readonly Logger LOG = LogManager.GetLogger(typeof(USATaxFormStrategy).FullName);
 
         #region Constructors
         public USATaxFormStrategy()
@@ -98,7 +98,7 @@ namespace Zenlavo.BusinessLogic.Payroll.TaxFormGeneration
 
     public partial class USAAPTaxFormStrategy : ITaxFormStrategy
     {
-        static private readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(USAAPTaxFormStrategy));
+        static private readonly Logger LOG = LogManager.GetLogger(typeof(USAAPTaxFormStrategy).FullName);
 
         #region Constructors
         public USAAPTaxFormStrategy()
@@ -111,7 +111,7 @@ namespace Zenlavo.BusinessLogic.Payroll.TaxFormGeneration
 
     public partial class CanadaTaxFormStrategy : ITaxFormStrategy
     {
-        static private readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(CanadaTaxFormStrategy));
+        static private readonly Logger LOG = LogManager.GetLogger(typeof(CanadaTaxFormStrategy).FullName);
 
         #region Constructors
         public CanadaTaxFormStrategy()
@@ -124,7 +124,7 @@ namespace Zenlavo.BusinessLogic.Payroll.TaxFormGeneration
 
     public partial class CanadaAPTaxFormStrategy : ITaxFormStrategy
     {
-        static private readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(CanadaAPTaxFormStrategy));
+        static private readonly Logger LOG = LogManager.GetLogger(typeof(CanadaAPTaxFormStrategy).FullName);
 
         #region Constructors
         public CanadaAPTaxFormStrategy()
@@ -137,7 +137,7 @@ namespace Zenlavo.BusinessLogic.Payroll.TaxFormGeneration
 
     public partial class AUTaxFormStrategy : ITaxFormStrategy
     {
-        static private readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(AUTaxFormStrategy));
+        static private readonly Logger LOG = LogManager.GetLogger(typeof(AUTaxFormStrategy).FullName);
 
         #region Constructors
         public AUTaxFormStrategy()
@@ -150,7 +150,7 @@ namespace Zenlavo.BusinessLogic.Payroll.TaxFormGeneration
 
     public partial class NZTaxFormStrategy : ITaxFormStrategy
     {
-        static private readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(NZTaxFormStrategy));
+        static private readonly Logger LOG = LogManager.GetLogger(typeof(NZTaxFormStrategy).FullName);
 
         #region Constructors
         public NZTaxFormStrategy()

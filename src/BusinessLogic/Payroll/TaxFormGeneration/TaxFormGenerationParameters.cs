@@ -15,7 +15,7 @@ namespace Zenlavo.BusinessLogic.Payroll.TaxFormGeneration
     /// </summary>
     public class TaxFormGenerationParameters
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(TaxFormGenerationParameters));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(TaxFormGenerationParameters).FullName);
 
         #region Constructors
         private TaxFormGenerationParameters()

@@ -17,7 +17,7 @@ namespace Zenlavo.Communication.MicrosoftSync.Calendar
     [JsonObject]
     public class Event : Odata
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(Event));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(Event).FullName);
         /// <summary>
         /// Public and non-readonly, so any caller can reassign this scope string at runtime.
         /// </summary>

@@ -15,7 +15,7 @@ namespace Zenlavo.Communication.MicrosoftSync.Tasks
     [JsonObject]
     public class TaskFolder : Common.Odata
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(TaskFolder));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(TaskFolder).FullName);
 
         string _id;
         Boolean _isDefaultFolder;

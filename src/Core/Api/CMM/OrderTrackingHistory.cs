@@ -319,7 +319,7 @@ namespace Zenlavo.Core.Api.CMM
         /// <summary>
         /// NLog logger shared by the lookups. The validation helpers above do not log.
         /// </summary>
-        private static readonly Logger LOG    = LogManager.GetCurrentClassLogger(typeof(OrderTrackingHistory));
+        private static readonly Logger LOG    = LogManager.GetLogger(typeof(OrderTrackingHistory).FullName);
 
         /// <summary>
         /// This is appended to every lookup so that history reads in creation order, with time

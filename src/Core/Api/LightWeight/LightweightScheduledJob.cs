@@ -248,7 +248,7 @@ namespace Zenlavo.Core.Api.LightWeight
                                           "JOIN [dbo].[XSTATUS] XS WITH(NOLOCK) ON XS.[StatusID]=H.[JobCompleted] " +
                                           "WHERE 1=1 ";
 
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(LightweightScheduledJob));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(LightweightScheduledJob).FullName);
 
         /// <summary>
         /// Gets lightweight scheduled job data

@@ -2194,7 +2194,7 @@ namespace Zenlavo.Core.Api.Products
 
         #region Static Logger
 
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(Product));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(Product).FullName);
 
         #endregion Static Logger
 

@@ -9,7 +9,7 @@ namespace Zenlavo.Core.Api.Response
 	[JsonObject(MemberSerialization.OptOut)]
 	public class AbstractResponse
 	{
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(AbstractResponse));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(AbstractResponse).FullName);
 
 		protected int _xmlControlNumber;
 		protected String _zenlavoDocumentNumber;

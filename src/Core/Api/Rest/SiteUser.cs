@@ -18,7 +18,7 @@ namespace Zenlavo.Core.Api.Rest
 	[JsonObject]
 	public class SiteUser
 	{
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(SiteUser));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(SiteUser).FullName);
 
 		private int _seqNum;
 		private PosEqu _posEqu;

@@ -32,6 +32,6 @@ namespace Zenlavo.JsonModel.BusinessLogic.ECommerce
             }
         }
         
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(CostingAutoMatchJsonModel));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(CostingAutoMatchJsonModel).FullName);
     }//end class CostingAutoMatchJsonModel
 }//end namespace Zenlavo.JsonModel.BusinessLogic.ECommerce

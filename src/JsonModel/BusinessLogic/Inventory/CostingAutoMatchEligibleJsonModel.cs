@@ -11,7 +11,7 @@ namespace Zenlavo.JsonModel.BusinessLogic.Inventory
     [JsonObject]
     public class CostingAutoMatchEligibleJsonModel
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(CostingAutoMatchEligibleJsonModel));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(CostingAutoMatchEligibleJsonModel).FullName);
 
         #region Properties 
 

@@ -14,7 +14,7 @@ namespace Zenlavo.JsonModel.BusinessLogic.Inventory
     [JsonObject]
     public class CostingCalculateTotalsJsonModel
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(CostingCalculateTotalsJsonModel));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(CostingCalculateTotalsJsonModel).FullName);
 
         #region Properties 
 

@@ -11,7 +11,7 @@ namespace Zenlavo.JsonModel.BusinessLogic.Inventory
     [JsonObject]
     public class CostingProcessResponseJsonModel
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(CostingProcessResponseJsonModel));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(CostingProcessResponseJsonModel).FullName);
 
         #region Properties
 

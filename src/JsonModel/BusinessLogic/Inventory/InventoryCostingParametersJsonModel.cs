@@ -18,7 +18,7 @@ namespace Zenlavo.JsonModel.BusinessLogic.Inventory
     [JsonObject]
     public class InventoryCostingParametersJsonModel
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(InventoryCostingParametersJsonModel));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(InventoryCostingParametersJsonModel).FullName);
 
         #region Properties
 

@@ -25,7 +25,7 @@ namespace Zenlavo.Model.BusinessLogic.Payroll
 	/// </summary>
 	public class PayrollYearEndUpdater
 	{
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(PayrollYearEndUpdater));
+		private static readonly Logger LOG = LogManager.GetLogger(typeof(PayrollYearEndUpdater).FullName);
 
 		private PayrollYearEndUpdater()
 		{

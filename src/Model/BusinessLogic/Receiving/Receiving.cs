@@ -20,7 +20,7 @@ namespace Zenlavo.Model.BusinessLogic.Receiving
     {
         public static readonly string GENERATE_CG = "CG ROLL#**";
         public static readonly string WAREHOUSE_DEFAULT_LOCATION = "*!*#HERE#*!*";
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(Receiving));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(Receiving).FullName);
         private List<LockResults> _invoiceLocks = new List<LockResults>();
         private JournalBatchPostings _journalBatch;
         /// <summary>

@@ -15,7 +15,7 @@ namespace Zenlavo.Model.BusinessLogic.Receiving
 
         #region "Class Data"
 
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(ReceivingResults));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(ReceivingResults).FullName);
 
         #endregion "Class Data"
 

@@ -18,7 +18,7 @@ namespace Zenlavo.Model.Common.Attachments
     {
         #region Statics
 
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(Attachment));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(Attachment).FullName);
 
         #endregion Statics
 

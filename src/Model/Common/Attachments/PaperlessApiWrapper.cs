@@ -76,7 +76,7 @@ namespace Zenlavo.Model.Common.Attachments
         /// </summary>
         static PaperlessApiWrapper()
         {
-            LOG = NLog.LogManager.GetCurrentClassLogger(typeof(PaperlessApiWrapper));
+            LOG = NLog.LogManager.GetLogger(typeof(PaperlessApiWrapper).FullName);
 
             try
             {
@@ -777,7 +777,7 @@ namespace Zenlavo.Model.Common.Attachments
 
     public class PaperlessDocumentType
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(PaperlessDocumentType));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(PaperlessDocumentType).FullName);
 
         private PaperlessDocumentType()
         {

@@ -19,7 +19,7 @@ namespace Zenlavo.Model.Find.BidPro
     /// </summary>
     public class BidProRangeEditLines
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(BidProRangeEditLines));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(BidProRangeEditLines).FullName);
 
         /// <summary>
         /// Only the estimate header SeqNum comes back, and only once per estimate. Both the preview

@@ -17,7 +17,7 @@ namespace Zenlavo.Communication.MicrosoftSync.Graph.Mail
     public class Message
     {
         //<summary>Logger for this class</summary>
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(Message));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(Message).FullName);
 
         /// <summary>
         /// The permission scope needed to call the send endpoint. It is a public static field that

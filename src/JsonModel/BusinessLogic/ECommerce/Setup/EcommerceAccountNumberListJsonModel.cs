@@ -38,6 +38,6 @@ namespace Zenlavo.JsonModel.BusinessLogic.ECommerce.Setup
         /// <summary>
         /// The logger takes its name from EcommerceVendorListJsonModel rather than this class.
         /// </summary>
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(EcommerceVendorListJsonModel));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(EcommerceVendorListJsonModel).FullName);
     }//end class EcommerceAccountNumberListJsonModel
 }//end namespace Zenlavo.JsonModel.BusinessLogic.ECommerce.Setup

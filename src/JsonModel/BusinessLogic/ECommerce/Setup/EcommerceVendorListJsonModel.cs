@@ -51,6 +51,6 @@ namespace Zenlavo.JsonModel.BusinessLogic.ECommerce.Setup
             return result;
         }
 
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(EcommerceVendorListJsonModel));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(EcommerceVendorListJsonModel).FullName);
     }//end class EcommerceVendorListJsonModel
 }//end namespace Zenlavo.JsonModel.BusinessLogic.ECommerce.Setup

@@ -36,6 +36,6 @@ namespace Zenlavo.JsonModel.BusinessLogic.Inventory.Consolidate
             return new ConsolidateGetInventory(TargetInventory, PreviouslySelectedInventory);
         }
 
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(ConsolidateGetInventoryJsonModel));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(ConsolidateGetInventoryJsonModel).FullName);
     }//end class ConsolidateGetInventoryJsonModel
 }//end namespace Zenlavo.JsonModel.BusinessLogic.Inventory.Consolidate

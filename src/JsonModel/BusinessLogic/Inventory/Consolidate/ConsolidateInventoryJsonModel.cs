@@ -49,6 +49,6 @@ namespace Zenlavo.JsonModel.BusinessLogic.Inventory.Consolidate
             return new ConsolidateInventory(TargetFindSystemReferenceNumber, ConsolidateFrom.GetModel(), AverageCost);
         }
 
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(ConsolidateInventoryJsonModel));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(ConsolidateInventoryJsonModel).FullName);
     }//end class ConsolidateInventoryJsonModel
 }//end namespace Zenlavo.JsonModel.BusinessLogic.Inventory.Consolidate
