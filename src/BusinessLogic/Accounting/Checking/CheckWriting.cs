@@ -179,7 +179,7 @@ namespace Zenlavo.BusinessLogic.Accounting.Checking
                     response.Validation.AddResult("FundsAvailableDate", "Date is in a closed period");
                 }
                 if(!inParameters.AllowFutureMonthCheckDate &&
-                   inParameters.FundsAvailableDate.Month > Date.Now.Month) {
+                   string.Compare(inParameters.FundsAvailableDate.ToYearMonth(), Date.Now.ToYearMonth()) > 0) {
                     response.Validation.AddResult("FundsAvailableDate", "Date is in a future month");
                 }
             }
@@ -363,9 +363,9 @@ namespace Zenlavo.BusinessLogic.Accounting.Checking
         /// <summary>
         /// Posts a batch of numbered checks inside one transaction. It marks each payable paid,
         /// saves each check with its running balance, and builds the bank, PAY and EDC journal
-        /// entries. It then posts the journals, updates register balances, and clears print-queue
-        /// rows. When testing is true, payables and checks are not saved, but journals are still
-        /// posted.
+        /// entries. It then posts the journals, updates register balances for non-online runs, and
+        /// clears print-queue rows. When testing is true, payables and checks are not saved, but
+        /// journals are still posted.
         /// </summary>
         public static Tuple<SortedDictionary<int, Check>, OperationResponseList, double, JournalBatchPostings>
             CheckRunPostData(List<Check> inChecks, CheckWritingParameters inParameters, bool testing = false)
@@ -779,7 +779,7 @@ namespace Zenlavo.BusinessLogic.Accounting.Checking
 
                         response.AddResults(journalPostings.Post());
                     }
-                    if (!response.IsError && !response.IsError)
+                    if (!response.IsError && inParameters.CheckRunType != BankAccountType.OnLine)
                     {
                         response.AddResults(Check.UpdateBalances(inParameters.CheckingAccount.CheckTableName, 
                                                                        lastCheckNum.ToString(),
@@ -850,6 +850,7 @@ namespace Zenlavo.BusinessLogic.Accounting.Checking
             Tuple<BankingTransactionReturnData, OperationResponseList> retVal = new Tuple<BankingTransactionReturnData, OperationResponseList>(returnData, response);
             using (SqlCommand command = DbLogon.SqlCommand)
             {
+                bool completed = false;
                 try {
                     DbLogon.BeginTransation(command);
                     if (voidParameters != null) {
@@ -1106,12 +1107,13 @@ namespace Zenlavo.BusinessLogic.Accounting.Checking
                     else {
                         response.AddResult("Check","Invalid parameters");
                     }
+                    completed = true;
                 }
                 finally {
-                    // Commit or rollback is decided only by the response. The register rows are
-                    // reloaded after the commit so the caller sees the void entries without
-                    // reopening the register.
-                    if (!response.IsError) {
+                    // Commit happens only when the body completed and the response holds no
+                    // error. The register rows are reloaded after the commit so the caller sees
+                    // the void entries without reopening the register.
+                    if (completed && !response.IsError) {
                         DbLogon.Commit(command);
                         // SC-131
                         // Because the void check button does not open the check register...
