@@ -42,8 +42,8 @@ namespace Zenlavo.BusinessLogic.Accounting.Checking
 
 		/// <summary>
 		/// Reads the journal lines behind a bank charge or deposit for one checking account. Bank
-		/// charges match Trans_Type "D" and everything else matches "C". Any exception yields an
-		/// empty list, so a failure cannot be told apart from having no rows.
+		/// charges match Trans_Type "D" and everything else matches "C". Any exception is passed
+		/// on to the caller, so a failure can be told apart from having no rows.
 		/// </summary>
 		public static List<APDetail> GetAPDetails(Int32 seqNum, CheckTransType checkTransType, String inCheckingAccountNumber)
 		{
@@ -69,8 +69,7 @@ namespace Zenlavo.BusinessLogic.Accounting.Checking
 							var apd = new APDetail();
 
 							apd.Act = reader.GetString(0);
-							// The column order in the SELECT must match these ordinal reads. Null
-							// values would throw, which ends in the empty-list path.
+							// The column order in the SELECT must match these ordinal reads.
 							apd.Sub = reader.GetInt16(1);
 							apd.Amt = reader.GetDouble(2);
 							apd.Store_Loc = reader.GetInt32(3);
@@ -83,7 +82,7 @@ namespace Zenlavo.BusinessLogic.Accounting.Checking
 			}
 			catch (Exception)
 			{
-				details = new List<APDetail>();
+				throw;
 			}
 
 			return details;
