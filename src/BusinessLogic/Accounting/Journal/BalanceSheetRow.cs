@@ -169,7 +169,7 @@ namespace Zenlavo.BusinessLogic.Accounting.Journal
 			}
 			catch (Exception)
 			{
-				returnDetails = new List<BalanceSheetRow>();
+				throw;
 			}
 			return returnDetails;
 		}
@@ -258,7 +258,7 @@ namespace Zenlavo.BusinessLogic.Accounting.Journal
 			}
 			catch (Exception)
 			{
-				returnDetails = new List<BalanceSheetRow>();
+				throw;
 			}
 
 			return returnDetails;
@@ -581,7 +581,7 @@ namespace Zenlavo.BusinessLogic.Accounting.Journal
 			}
 			catch (Exception)
 			{
-				returnDetails = new List<BalanceSheetRow>();
+				throw;
 			}
 
 			return returnDetails;
