@@ -339,17 +339,26 @@ namespace Zenlavo.BusinessLogic.Accounting.Journal
                     using (SqlCommand cmd = DbLogon.SqlCommand)
                     {
                         // change dates to char because the data set drops the time
+                        List<object> liveDates = new List<object>();
                         foreach (DataRow row in this.JournalSubdt.Rows)
                         {
                             // Dates are stored as text before compression because the table's
                             // serialisation drops the time. RestoreSession turns them back into
                             // dates.
+                            liveDates.Add(row["TransactionDate"]);
                             row["TransactionDateStr"] = row["TransactionDate"].ToString();
-                            row["TransactionDate"] = null;
+                            row["TransactionDate"] = DBNull.Value;
                         }
 
                         //compress map to byte array
                         byte[] sessionData = CompressionHelper.Compress<JournalClose>(this);
+
+                        // The live rows get their dates back once the data is compressed.
+                        for (int i = 0; i < liveDates.Count; i++)
+                        {
+                            this.JournalSubdt.Rows[i]["TransactionDate"] = liveDates[i];
+                            this.JournalSubdt.Rows[i]["TransactionDateStr"] = "";
+                        }
 
                         //check if session exists
                         if (SessionExists(new JournalSession(this.Id, this.TimeStamp)))
@@ -899,6 +908,11 @@ namespace Zenlavo.BusinessLogic.Accounting.Journal
                             }
                         }
                     }
+                    catch (Exception ex)
+                    {
+                        outOperationResponseList.AddResult("JournalClose", ex.Message);
+                        throw;
+                    }
                     finally
                     {
                         // Any error rolls back the database work and calls AbortClose. That resets
@@ -1207,12 +1221,12 @@ namespace Zenlavo.BusinessLogic.Accounting.Journal
                         preliminaryJournal.Supplier = invAdjRow.Supplier;
                         this.PreliminaryJournals.Add(preliminaryJournal);
 
-                        // Only adjustments, not transfers, get a matching cost of sales debit
+                        // Only adjustments, not transfers, get a matching cost of sales credit
                         // built from the inventory line.
                         if (invAdjRow.PostType == "A")
                         {
                             PreliminaryJournal preliminaryJournalCostOfSales = new PreliminaryJournal(preliminaryJournal);
-                            preliminaryJournalCostOfSales.Debit = invAdjRow.GrossMat;
+                            preliminaryJournalCostOfSales.Credit = invAdjRow.GrossMat;
                             preliminaryJournalCostOfSales.Act_Code = this.CostOfSalesAccount;
                             this.PreliminaryJournals.Add(preliminaryJournalCostOfSales);
                         }
@@ -1483,10 +1497,10 @@ namespace Zenlavo.BusinessLogic.Accounting.Journal
                     {
                         if (journalRecurringEntry.PostType == RecurringEntryPostType.Amount)
                         {
-                            journalRecurringEntry.TotalPostedAmountDebit -= journalRecurringEntry.Debit;
+                            journalRecurringEntry.TotalPostedAmountDebit += journalRecurringEntry.Debit;
                             journalRecurringEntry.LastPostedAmountDebit = journalRecurringEntry.Debit;
 
-                            journalRecurringEntry.TotalPostedAmountCredit -= journalRecurringEntry.Credit;
+                            journalRecurringEntry.TotalPostedAmountCredit += journalRecurringEntry.Credit;
                             journalRecurringEntry.LastPostedAmountCredit = journalRecurringEntry.Credit;
                             journalRecurringEntry.LastPostedDate = this.CloseDate;
                         }
@@ -1673,40 +1687,54 @@ namespace Zenlavo.BusinessLogic.Accounting.Journal
 
             using (SqlCommand cmd = DbLogon.SqlCommand)
             {
-                // The ledger is locked for the reopen and unlocked at the end, whatever the
-                // outcome.
-                DbLogon.SystemConfiguration.AccountingSettings.LockGL();
-                
-                DbLogon.BeginTransation(cmd);
-                Date journalDate = DbLogon.SystemConfiguration.AccountingSettings.JournalDate;
-                Date previousDate = Date.LastDayOfMonth_LastMonth(journalDate);
-
-                // Only close cycle lines, marked with character 255 and falling in the journal
-                // month, are deleted.
-                cmd.CommandText = "Delete Journal Where Trans_Date Like @YearMonthStrKillDate And [_Cycle] = Char(255)";
-                SqlHelper.AddWithLikeValue(cmd, "@YearMonthStrKillDate", journalDate.ToYearMonth(), true);
-                SqlResponse reponse = SqlHelper.ExecuteNonQueryWithErrorReporting(cmd);
-                if (reponse.IsError)
+                // The ledger is locked for the reopen and, once taken, unlocked at the end,
+                // whatever the outcome.
+                if (!DbLogon.SystemConfiguration.AccountingSettings.LockGL())
                 {
-                    response.AddResult("ReopenJournal", reponse);
+                    response.AddResult("ReopenJournal", "Failed to lock the Journal");
+                    return response;
                 }
 
-                // Batch entries are unposted and the date moved back before the commit/rollback
-                // decision.
-                JNStand.UnPostBatchEntries(journalDate, previousDate);
-                DbLogon.SystemConfiguration.AccountingSettings.JournalDate = previousDate;
-
-                if (!response.IsError)
+                try
                 {
-                    DbLogon.Commit(cmd);
+                    DbLogon.BeginTransation(cmd);
+                    Date journalDate = DbLogon.SystemConfiguration.AccountingSettings.JournalDate;
+                    Date previousDate = Date.LastDayOfMonth_LastMonth(journalDate);
+
+                    // Only close cycle lines, marked with character 255 and falling in the journal
+                    // month, are deleted.
+                    cmd.CommandText = "Delete Journal Where Trans_Date Like @YearMonthStrKillDate And [_Cycle] = Char(255)";
+                    SqlHelper.AddWithLikeValue(cmd, "@YearMonthStrKillDate", journalDate.ToYearMonth(), true);
+                    SqlResponse reponse = SqlHelper.ExecuteNonQueryWithErrorReporting(cmd);
+                    if (reponse.IsError)
+                    {
+                        response.AddResult("ReopenJournal", reponse);
+                    }
+
+                    // Batch entries are unposted and the date moved back before the commit/rollback
+                    // decision.
+                    JNStand.UnPostBatchEntries(journalDate, previousDate);
+                    DbLogon.SystemConfiguration.AccountingSettings.JournalDate = previousDate;
+
+                    if (!response.IsError)
+                    {
+                        DbLogon.Commit(cmd);
+                    }
+                    else
+                    {
+                        DbLogon.RollBack(cmd);
+                        response.Validation.AddResult("Date", "Date not valid");
+                    }
                 }
-                else
+                catch (Exception)
                 {
                     DbLogon.RollBack(cmd);
-                    response.Validation.AddResult("Date", "Date not valid");
+                    throw;
                 }
-
-                DbLogon.SystemConfiguration.AccountingSettings.UnlockGL();
+                finally
+                {
+                    DbLogon.SystemConfiguration.AccountingSettings.UnlockGL();
+                }
             }
             return response;
         }
