@@ -67,7 +67,7 @@ namespace Zenlavo.BusinessLogic.Accounting.MonthEnd
         /// Reads columns by position, so the order must match the SELECT list in BASE_QUERY
         /// exactly.
         /// </summary>
-        public MonthEndAccountsPayableByAccountCode(SqlDataReader rs, Dictionary<Int32, StoreDisplay> storeDct, Boolean combineStores, Dictionary<String, String> accountCodeDCT, Dictionary<String, String> subAccountCodesDct)
+        public MonthEndAccountsPayableByAccountCode(SqlDataReader rs, Dictionary<Int32, StoreDisplay> storeDct, Boolean combineStores, Dictionary<String, String> accountCodeDCT, Dictionary<String, String> subAccountCodesDct) : this()
         {
             this.Store = StoreResolver.ResolveDisplayStore(rs.GetString(0), storeDct, combineStores).StoreCaptionLong;
             this.AccountCode = AccountCodeResolver.ResolveDisplayAccountCode(rs.GetString(1), accountCodeDCT, false);
