@@ -53,8 +53,8 @@ namespace Zenlavo.BusinessLogic.Accounting.MonthEnd
             this.DatePaid = null;
             this.CheckNumber = "";
             this.InvoiceTotal = 0.0;
-            // ReportType defaults to 2 only through this constructor; rows read from the database
-            // keep 0.
+            // ReportType defaults to 2; the reader constructor chains here, so rows read from the
+            // database get it too.
             this.ReportType = 2;                      
         }
 
@@ -62,7 +62,7 @@ namespace Zenlavo.BusinessLogic.Accounting.MonthEnd
         /// Column order follows BASE_QUERY; column 5 is the discountable plus non-discountable
         /// amount, i.e. the invoice total.
         /// </summary>
-        public MonthEndAccountsPayableBySupplier(SqlDataReader rs)
+        public MonthEndAccountsPayableBySupplier(SqlDataReader rs) : this()
         {
             this.Supplier = rs.GetString(0);
             this.InvoiceNumber = rs.GetString(1);
