@@ -156,7 +156,7 @@ namespace Zenlavo.BusinessLogic.Accounting.MonthEnd
                 double quantity = UnitQuantityConversionHelper.AdjustQuantityToDisplay(this.ProductCode, this.QuantityReceived);
                 this.OrderLineQuantity = MathHelper.Round(quantity, 2);
                 this.GrossValue = MathHelper.Round(this.GrossCost * quantity, 2);
-                this.OrderLineTotalCost = UnitQuantityConversionHelper.AdjustCostToDisplay(this.ProductCode, (this.OrderLineQuantity) * GrossCost);
+                this.OrderLineTotalCost = (this.OrderLineQuantity) * GrossCost;
             }
         }
 
