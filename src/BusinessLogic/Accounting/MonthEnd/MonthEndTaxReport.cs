@@ -298,8 +298,8 @@ namespace Zenlavo.BusinessLogic.Accounting.MonthEnd
 
         /// <summary>
         /// Returns every row plus an extra county-break copy of each use tax row. For PrintAndPost
-        /// it also stamps DateTaxPaid on the listed invoices. Any exception gives an empty list,
-        /// even when the update already ran.
+        /// it also stamps DateTaxPaid on the listed invoices. Any exception is passed on to the
+        /// caller, even when the update already ran.
         /// </summary>
         public static List<MonthEndTaxReport> Find(MonthEndTaxReportFind find)
         {
@@ -366,7 +366,7 @@ namespace Zenlavo.BusinessLogic.Accounting.MonthEnd
             }
             catch (Exception)
             {
-                Ret = new List<MonthEndTaxReport>();
+                throw;
             }
             return Ret;
         }
