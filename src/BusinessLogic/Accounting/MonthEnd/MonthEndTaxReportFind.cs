@@ -31,8 +31,8 @@ namespace Zenlavo.BusinessLogic.Accounting.MonthEnd {
             ReportType = MonthEndTaxReportType.Print;
         }
         protected override void ApplyFilters() {
-            // The temp table holds one row per unpaid-tax order together with the rule that
-            // decides when its tax is due.
+            // The temp table holds one row per unpaid-tax order (paid-tax order for history)
+            // together with the rule that decides when its tax is due.
             string joinTableName = SqlHelper.CreateTempTableName("MonthEndTaxReport", true);
 
             #region query filter table
@@ -40,7 +40,8 @@ namespace Zenlavo.BusinessLogic.Accounting.MonthEnd {
             // PayTaxWhen starts empty so that each later update fills only rows still unresolved;
             // the first matching rule wins.
             SqlCommand.CommandText = $"SELECT DISTINCT A.[Inv_Num],B.[Store_Loc], A.[Del_Date],[Grand_Inv_Total],[Balance],B.[Job_City],B.[Job_State],B.[Job_Zip],'' PayTaxWhen INTO {joinTableName}" +
-                $" FROM [Header] A JOIN [JobCost] B ON A.[Inv_Num]=B.[Inv_Num] AND A.[Inv_Type] IN ('', 'L', 'O') WHERE B.[DateTaxPaid]=''";
+                $" FROM [Header] A JOIN [JobCost] B ON A.[Inv_Num]=B.[Inv_Num] AND A.[Inv_Type] IN ('', 'L', 'O')" +
+                (ReportType != MonthEndTaxReportType.PrintHistory ? " WHERE B.[DateTaxPaid]=''" : " WHERE B.[DateTaxPaid]!=''");
             SqlHelper.ExecuteNonQuery(SqlCommand);
 
             // County lookups run from the most specific match (city, state and zip) to the least
