@@ -31,6 +31,7 @@ namespace Zenlavo.BusinessLogic.Accounting.MonthEnd {
         protected override void ApplyFilters() {
             // These clauses reference the CustLine alias D used by the material query, so they are
             // skipped for Labor, whose D is the installer table.
+            bool typeKnown = true;
             if( ReportType != WIPReportType.Labor ) {
                 SqlCommand.CommandText += " AND A.[ERRM] = 1";
                 SqlCommand.CommandText += " AND A.[Inv_Type] In (' ','L')";
@@ -58,6 +59,7 @@ namespace Zenlavo.BusinessLogic.Accounting.MonthEnd {
                         break;
                     default:
                         FilterActive = false;
+                        typeKnown = false;
                         break;
                 }
             }
@@ -65,11 +67,11 @@ namespace Zenlavo.BusinessLogic.Accounting.MonthEnd {
             ApplyFilteredStores("A.Store", Stores, StoreVisibleType.All);
 
             // Every query uses @Date, so with no date the filter is turned off and no query runs.
-            // This also overrides the type switch above.
+            // An unknown type from the switch above also keeps the filter off.
             if( Date != null ) {
                 // @Date becomes the last day of the chosen month, so the whole month is included.
                 SqlHelper.AddWithValue(SqlCommand, "@Date", Date.LastDayOfMonth(Date));
-                FilterActive = true;
+                FilterActive = typeKnown;
             } else {
                 FilterActive = false;
             }
