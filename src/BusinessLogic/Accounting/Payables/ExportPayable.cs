@@ -115,7 +115,7 @@ namespace Zenlavo.BusinessLogic.Accounting.Payables
                 //Assign due date
                 if (Utilities.ConvertType(inRecurAP.DayOfMonth, 0) != 0)
                 {
-                    payable.DueDate = new Date(inExportDate.Year, inExportDate.Month, Utilities.ConvertType(inRecurAP.DayOfMonth, 0));
+                    payable.DueDate = new Date(inExportDate.Year, inExportDate.Month, Math.Min(Utilities.ConvertType(inRecurAP.DayOfMonth, 0), DateTime.DaysInMonth(inExportDate.Year, inExportDate.Month)));
                 }
                 else
                 {
