@@ -111,11 +111,12 @@ namespace Zenlavo.BusinessLogic.Accounting.Payables
                             DbLogon.RollBack(command);
                         }
                     }
-                    catch (Exception)
+                    catch (Exception error)
                     {
-                        // The exception is swallowed after rollback, so the response can show no
-                        // error even though nothing was saved.
+                        // The transaction is rolled back and the exception is reported in the
+                        // response.
                         DbLogon.RollBack(command);
+                        response.AddResult("LinkPayableToOrder", error);
                     }
                 }
             }
