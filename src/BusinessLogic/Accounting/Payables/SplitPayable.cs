@@ -133,6 +133,7 @@ namespace Zenlavo.BusinessLogic.Accounting.Payables
                         response.Validation = iv.Validate(ModelOperation.Save);
                         if (!response.IsError)
                         {
+                            bool saveCompleted = false;
                             try
                             {
                                 // Both invoices are saved in one transaction, so the original is
@@ -143,10 +144,11 @@ namespace Zenlavo.BusinessLogic.Accounting.Payables
                                 {
                                     response.AddResults(newp.Save(true));
                                 }
+                                saveCompleted = true;
                             }
                             finally
                             {
-                                if (!response.IsError)
+                                if (saveCompleted && !response.IsError)
                                 {
                                     DbLogon.Commit(command);
                                 }
