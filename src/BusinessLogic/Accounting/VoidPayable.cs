@@ -185,14 +185,14 @@ namespace Zenlavo.BusinessLogic.Accounting
                                 response.AddResults(APNeg.Save(true));
 
                                 //mark any items or rolls on this payable as voided
-                                foreach (var item in ItemInventory.GetItemsOnPayable(APNeg.Supplier, APNeg.InvoiceNumber))
+                                foreach (var item in ItemInventory.GetItemsOnPayable(APToVoid.Supplier, APToVoid.InvoiceNumber))
                                 {
                                     item.AP_Voided = true;
 
                                     response.AddResults(item.Save(true));
                                 }
 
-                                foreach (var roll in RollInventory.GetRollsOnPayable(APNeg.Supplier, APNeg.InvoiceNumber))
+                                foreach (var roll in RollInventory.GetRollsOnPayable(APToVoid.Supplier, APToVoid.InvoiceNumber))
                                 {
                                     roll.AP_Voided = true;
 
