@@ -124,13 +124,12 @@ namespace Zenlavo.BusinessLogic.BidPro
                         case BidProRangeEditLine.ActualQuantity:
                             return UnitQuantityConversionHelper.AdjustQuantityFromDisplay("01", this.ORIGINALNUMBERIC);
 
-                        // Width and length use the cost conversion here, but RollValueNew uses the
-                        // quantity conversion for them.
+                        // Width and length use the quantity conversion here, as RollValueNew does.
                         case BidProRangeEditLine.AllowedWidth:
                         case BidProRangeEditLine.ActualWidth:
                         case BidProRangeEditLine.AllowedLength:
                         case BidProRangeEditLine.ActualLength:
-                            return UnitQuantityConversionHelper.AdjustCostFromDisplay("01", this.ORIGINALNUMBERIC); //needs length multiply
+                            return UnitQuantityConversionHelper.AdjustQuantityFromDisplay("01", this.ORIGINALNUMBERIC); //needs length multiply
 
                         // The gross profit percent case converts the constant 1.0 rather than the
                         // sent value. RollValueNew has no such case and returns 0.
