@@ -208,11 +208,19 @@ namespace Zenlavo.BusinessLogic.ECommerce.Costing
             Dictionary<int, double> lineSums = new Dictionary<int, double>();
             foreach (InvoiceLineTotalDetails det in lineDetails)
             {
-                // Only the first match on a line is prorated; further matches on the same line add
+                // Every match of an item row shared with other lines is prorated; other matches add
                 // their full value.
                 if (lineSums.ContainsKey(det.InvoiceLine))
                 {
-                    lineSums[det.InvoiceLine] += det.InventoryTotalValue;
+                    CostingInvoiceLineTotal shared;
+                    if (MultiMatchItems.TryGetValue(det.InventorySeqnum, out shared))
+                    {
+                        lineSums[det.InvoiceLine] += det.InventoryTotalValue / shared.InvoiceSumQuantity * det.InvoiceQuantity;
+                    }
+                    else
+                    {
+                        lineSums[det.InvoiceLine] += det.InventoryTotalValue;
+                    }
                 }
                 else
                 {
