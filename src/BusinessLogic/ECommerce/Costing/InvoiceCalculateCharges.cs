@@ -53,7 +53,10 @@ namespace Zenlavo.BusinessLogic.ECommerce.Costing
 
             _freight = CalculateFreight();
             _extraCharges = CalculateExtra();
-            _apDetails = GetAPDetails(invoice, store, _chtActs);
+            if (_chtActs != null)
+            {
+                _apDetails = GetAPDetails(invoice, store, _chtActs);
+            }
         }
 
         public InvoiceCalculateCharges(ECInvoice invoice)
