@@ -185,6 +185,8 @@ namespace Zenlavo.BusinessLogic.ECommerce
                     break;
             }
 
+            if (String.IsNullOrEmpty(query)) return count;
+
             using (SqlCommand sql = DbLogon.SqlCommand)
             {
                 // get the product code
