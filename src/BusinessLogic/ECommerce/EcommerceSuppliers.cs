@@ -21,9 +21,9 @@ namespace Zenlavo.BusinessLogic.ECommerce
 
         private EcommerceSuppliers(SqlDataReader rs)
         {
-            // Both columns are read as strings, so a NULL Supp_Name would throw; the Sender_ID
+            // Both columns are read as strings; a NULL Supp_Name is kept as null, and the Sender_ID
             // filter removes null sender IDs.
-            _supplier = rs.GetString(0);
+            _supplier = rs.IsDBNull(0) ? null : rs.GetString(0);
             _senderID = rs.GetString(1);
         }
 
@@ -80,9 +80,9 @@ namespace Zenlavo.BusinessLogic.ECommerce
             }
             catch (Exception)
             {
-                // Any failure gives an empty list with nothing logged, so callers cannot tell an
-                // error apart from no suppliers.
-                rval = new List<EcommerceSuppliers>();
+                // Any failure is passed on to the caller, so an error is not mistaken for no
+                // suppliers.
+                throw;
             }
 
             return rval;
