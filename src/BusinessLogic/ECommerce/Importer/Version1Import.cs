@@ -177,7 +177,7 @@ namespace Zenlavo.BusinessLogic.ECommerce.Importer
 					ECProductImportContext.BeginTransaction();
 					ec832Product = ECProductImportContext.GetEC832Product(record.ProdSeqNum);
 					product = ECProductImportContext.UpdateProduct(ec832Product, record.ECIMPProdInfoSeqNum, record.FOB, 0, importParameters);
-					ECProductImportContext.UpdateColor(product, record.ECIMPProdInfoSeqNum, importParameters.CopyBuyToSell);
+					ECProductImportContext.UpdateColor(product, record.ProdSeqNum, importParameters.CopyBuyToSell);
 					ECProductImportContext.ECTempTableRepo.AddECIMPECImportedRecord(record.ProdSeqNum);
 
 					if (importParameters.AddImportedColors)
