@@ -64,8 +64,8 @@ namespace Zenlavo.BusinessLogic.ECommerce.Setup
             {
                 using (SqlCommand rq = DbLogon.SqlCommand)
                 {
-                    // A left join lets a row come back with a NULL Sender_ID, and GetString throws
-                    // on NULL; any such failure is logged and the dictionary filled so far is
+                    // A left join lets a row come back with a NULL Sender_ID; such rows are
+                    // skipped. Any other failure is logged and the dictionary filled so far is
                     // returned.
                     rq.CommandText = "Select Distinct Supp_Name, Sender_ID from EComm with (NoLock) " +
                                      "Left outer join PO_EDI_Suppliers with(noLock) on" +
@@ -88,7 +88,7 @@ namespace Zenlavo.BusinessLogic.ECommerce.Setup
                         {
                             // The first name seen for a sender ID wins, in Supp_Name order; later
                             // names with the same ID are dropped.
-                            if (!rval.ContainsKey(rs.GetString(1)))
+                            if (!rs.IsDBNull(1) && !rval.ContainsKey(rs.GetString(1)))
                             {
                                 rval.Add(rs.GetString(1), new VendorList(rs.GetString(0), rs.GetString(1)));
                             }
