@@ -186,8 +186,9 @@ namespace Zenlavo.BusinessLogic.FinanceCharge
                         //If the post failed, update the processed to mark all as failed
                         if (postResponse != null && postResponse.IsError)
                         {
-                            // A failed post marks every result as an error with the post messages;
-                            // isSuccess stays true here, so the finally block still commits.
+                            // A failed post marks every result as an error with the post messages
+                            // and clears isSuccess, so the finally block rolls back.
+                            isSuccess = false;
                             foreach (var process in processed)
                             {
                                 process.IsError = true;
@@ -195,11 +196,17 @@ namespace Zenlavo.BusinessLogic.FinanceCharge
                             }
                         }
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
-                        // Any exception rolls back, but the results already gathered are still
-                        // returned, and they may show no error.
+                        // Any exception rolls back and marks every result gathered so far as an
+                        // error, adding one more error result for the exception itself.
                         isSuccess = false;
+                        foreach (var process in processed)
+                        {
+                            process.IsError = true;
+                            process.Message = ex.Message;
+                        }
+                        processed.Add(new FinanceChargeResult("", ex.Message));
                     }
                     finally
                     {
