@@ -48,11 +48,11 @@ namespace Zenlavo.BusinessLogic.Financials
         public SummaryAR(SqlDataReader rs)
         {
             // Columns are read by position and must follow the SELECT order: Current, Days31_60,
-            // Days61_90, Days91Plus.
-            Days0_30 = MathHelper.Round(rs.GetDouble(0), 2);
-            Days31_60 = MathHelper.Round(rs.GetDouble(1), 2);
-            Days61_90 = MathHelper.Round(rs.GetDouble(2), 2);
-            Days91Plus = MathHelper.Round(rs.GetDouble(3), 2);
+            // Days61_90, Days91Plus. With no open receivable the sums are NULL, which reads as 0.
+            Days0_30 = MathHelper.Round(rs.GetDouble(0, 0), 2);
+            Days31_60 = MathHelper.Round(rs.GetDouble(1, 0), 2);
+            Days61_90 = MathHelper.Round(rs.GetDouble(2, 0), 2);
+            Days91Plus = MathHelper.Round(rs.GetDouble(3, 0), 2);
             // Total is the sum of the rounded buckets.
             Total = Days0_30 + Days31_60 + Days61_90 + Days91Plus;
         }
