@@ -57,8 +57,7 @@ namespace Zenlavo.BusinessLogic.Financials
 			: base(null, null, "A", null)
 		// ========================================================
 		{
-			// The range and lists are shared with inCopy, not copied. The Include flags are not
-			// copied and stay false.
+			// The range and lists are shared with inCopy, not copied.
 			this.SaleStatus = inCopy.SaleStatus;
 			this.DateRange = inCopy.DateRange;
 			this.Stores = inCopy.Stores;
@@ -66,6 +65,9 @@ namespace Zenlavo.BusinessLogic.Financials
 			this.CustomerTypes = inCopy.CustomerTypes;
 			this.IncludeClaimsFlag = inCopy.IncludeClaimsFlag;
 			this.SubTotaledBy = inCopy.SubTotaledBy;
+			this.IncludeFreight = inCopy.IncludeFreight;
+			this.IncludeLoad = inCopy.IncludeLoad;
+			this.IncludeOverhead = inCopy.IncludeOverhead;
 		}
 		// ========================================================
 
