@@ -86,7 +86,7 @@ namespace Zenlavo.BusinessLogic.Financials
             }
             catch (Exception)
             {
-                tempDict = new Dictionary<int, UseTaxInfo>(); 
+                throw;
             }
             return tempDict;
         }
