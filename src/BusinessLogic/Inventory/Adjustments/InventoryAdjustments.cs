@@ -23,17 +23,18 @@ namespace Zenlavo.BusinessLogic.Inventory.Adjustments
     {
         private InventoryAdjustmentParameters _adjParameters;
         /// <summary>
-        /// These flags are static, so they hold the values from the most recently constructed
-        /// instance or run. GetAdjustmentType, which is static, reads _isRollGood.
+        /// _isRollGood is static per thread and is set again at the start of each run, because
+        /// GetAdjustmentType, which is static, reads it.
         /// </summary>
-        private static bool _isERRM = false;
-        private static bool _isCosted;
+        private bool _isERRM = false;
+        private bool _isCosted;
+        [ThreadStatic]
         private static bool _isRollGood;
         private ItemInventory _itemInventory;
         private RollInventory _rollInventory;
         /// <summary>
-        /// Set by PostItemInventory or PostRollInventory, then read by the history, adjustment and
-        /// journal steps.
+        /// Loaded at the start of PostNonTransferItem or PostNonTransferRoll, so the journal,
+        /// adjustment, history and inventory steps all read the same soft reserve.
         /// </summary>
         private double _softReserveTotal;
 
@@ -115,6 +116,8 @@ namespace Zenlavo.BusinessLogic.Inventory.Adjustments
 
             try
             {
+                _isRollGood = ProdCode.InvType(AdjParams.ProductCode).Equals(InventoryType.Roll);
+
                 if (!_isRollGood)
                 {
                     // Items are locked by item number plus sequence number. Rolls are locked by
@@ -259,6 +262,8 @@ namespace Zenlavo.BusinessLogic.Inventory.Adjustments
             {
                 if (InItem != null)
                 {
+                    _softReserveTotal = SoftResv.GetSoftReserveTotal(InItem.Pr_Code, InItem.Item_Num, InItem.SeqNum);
+
                     if (_isCosted)
                     {
                         if (_isERRM)
@@ -367,6 +372,8 @@ namespace Zenlavo.BusinessLogic.Inventory.Adjustments
             {
                 if (InRoll != null)
                 {
+                    _softReserveTotal = SoftResv.GetSoftReserveTotal(InRoll.Pr_Code, InRoll.Roll_Num);
+
                     if (_isCosted)
                     {
                         if (_isERRM)
