@@ -287,8 +287,16 @@ namespace Zenlavo.BusinessLogic.Inventory.Consolidate
 
         public ConsolidateDataStoreAverage(Zenlavo.Model.Composite.Inventory Frominv, Zenlavo.Model.Composite.Inventory Targetinv) : this()
         {
-            // If both available quantities are zero the divisions below are 0/0 and give NaN.
+            // If the combined available quantity is zero the target keeps its own costs.
             double qtyAvailable = Frominv.QuantityLengthAvailable + Targetinv.QuantityLengthAvailable;
+            if (qtyAvailable == 0)
+            {
+                _averageGrossCost = Targetinv.GrossCost;
+                _averageNetCost = Targetinv.NetCost;
+                _averagefreight = Targetinv.Freight;
+                _averageload = Targetinv.Load;
+                return;
+            }
 
             // Example: 10 at 2.00 and 30 at 3.00 give (20 + 90) / 40 = 2.75 before cost rounding.
             _averageGrossCost = MathHelper.RoundCost(((Frominv.GrossCost * Frominv.QuantityLengthAvailable) + (Targetinv.GrossCost * Targetinv.QuantityLengthAvailable)) / (qtyAvailable));
