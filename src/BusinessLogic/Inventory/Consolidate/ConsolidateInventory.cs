@@ -182,6 +182,10 @@ namespace Zenlavo.BusinessLogic.Inventory.Consolidate
 					
 					// Reduce the item record and gather journal entry source and destination
 					processResponse.AddResults(ReduceItemRecord(reduceInventory.Item2, tempDataStore, tempAverageCost));
+					if (processResponse.IsError)
+					{
+						continue;
+					}
 					// Journal pairs are collected as each step runs, but nothing is posted until
 					// the end, so all postings for one consolidation go out as one batch.
 					if (tempDataStore.IsErrm)
