@@ -265,10 +265,10 @@ namespace Zenlavo.BusinessLogic.Inventory
                     {
                         DbLogon.RecordLocking.UnLock(lckEn, null);
                     }
+                    lockEntries.Clear();
                 }
 
-                // Assigned even after failure, when the entries have just been released, so
-                // callers must check the response before trusting Locks.
+                // Left empty after a failure, since the entries have just been released.
                 dr.Locks = lockEntries;
             }//end if datarow is not null
             else
