@@ -42,8 +42,8 @@ namespace Zenlavo.BusinessLogic.OrderEntry
 					// out, so the invoice number is never null.
 					cmd.CommandText = "SELECT A.SeqNum,IsNull(B.Inv_Num,C.Inv_Num) InvoiceNumber,IsNull(Sum(B.Inv_Total),0) AddOnTotal,IsNull(Sum(C.Inv_Total),0)  CMTotal " +
 						"FROM [Header] A WITH(NOLOCK) " +
-						"LEFT OUTER JOIN [Header] B WITH(NOLOCK) ON A.Inv_Num = B.Inv_Num AND B.Inv_Type = 'A' " +
-						"LEFT OUTER JOIN [Header] C WITH(NOLOCK) On A.Inv_Num = C.Inv_Num AND C.Inv_Type = 'C' " +
+						"LEFT OUTER JOIN (SELECT Inv_Num, Sum(Inv_Total) Inv_Total FROM [Header] WITH(NOLOCK) WHERE Inv_Type = 'A' GROUP BY Inv_Num) B ON A.Inv_Num = B.Inv_Num " +
+						"LEFT OUTER JOIN (SELECT Inv_Num, Sum(Inv_Total) Inv_Total FROM [Header] WITH(NOLOCK) WHERE Inv_Type = 'C' GROUP BY Inv_Num) C On A.Inv_Num = C.Inv_Num " +
 						"WHERE A.Inv_Type In ('') AND (A.Incl_CM = 1 OR A.Incl_Add_On = 1) AND IsNull(B.Inv_Num,C.Inv_Num) Is Not Null " +
 						"And A.Seqnum IN (" + string.Join(",", ids) + ") GROUP BY A.SeqNum,IsNull(B.Inv_Num,C.Inv_Num)  Order By IsNull(B.Inv_Num,C.Inv_Num)";
 					using(var reader = cmd.ExecuteReader())
