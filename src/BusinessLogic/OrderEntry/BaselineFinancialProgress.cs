@@ -155,9 +155,11 @@ namespace Zenlavo.BusinessLogic.OrderEntry
 
             this.Current = this.GetCurrentAmounts(ReportBaseLineProgressOn.Current);
 
-            // The estimates column always looks up CMCOLDTL by collection, whatever ReportType is.
-            // The ReportID is used as the collection id.
-            this.EstimatesAndQuotes = this.GetQuoteAmounts(ReportBaseLineProgressOn.BidProEstimatesAndQuotes);
+            // The estimates column looks up CMCOLDTL by collection for a project report only.
+            // The ReportID is used as the collection id. Other report types get an empty column.
+            this.EstimatesAndQuotes = this.BaselineParameters.ReportType == BaseLineType.CMMProject
+                ? this.GetQuoteAmounts(ReportBaseLineProgressOn.BidProEstimatesAndQuotes)
+                : new BaseLineProgressFields();
         }//End of GetColumnValues()
 
         /// <summary>
@@ -354,10 +356,6 @@ namespace Zenlavo.BusinessLogic.OrderEntry
                             // cost as well.
                             blpReturn.UseTaxCost += totalsCalc.CalcUseTax(intStore, strJobCity, strJobState, strJobZip, blnIsService, blpReturn.MaterialLinesCost,
                                                                           dblTaxableCOGS);
-                        }
-                        else
-                        {
-                            blpReturn.UseTaxCost = 0;
                         }
 
                         //**************************************************
@@ -692,10 +690,6 @@ namespace Zenlavo.BusinessLogic.OrderEntry
                             blpReturn.UseTaxCost += totalsCalc.CalcUseTax(intStore, strJobCity, strJobState, strJobZip, blnIsService,
                                                                           blpReturn.MaterialLinesCost, dblTaxableCOGS);
                         }
-                        else
-                        {
-                            blpReturn.UseTaxCost = 0;
-                        }
 
                         //******************************************************************************
                         //This part of the code is sumarizing the output that will show up in Baseline.
@@ -841,10 +835,6 @@ namespace Zenlavo.BusinessLogic.OrderEntry
                             OrderTotaler totalsCalc = new OrderTotaler();
                             blpReturn.UseTaxCost += totalsCalc.CalcUseTax(intStore, strJobCity, strJobState, strJobZip, blnService,
                                                                           blpReturn.MaterialLinesCost, dblTaxableCOGS);
-                        }
-                        else
-                        {
-                            blpReturn.UseTaxCost = 0;
                         }
 
                         // These are reset on each estimate rather than accumulated. They always
