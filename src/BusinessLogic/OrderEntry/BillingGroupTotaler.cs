@@ -203,8 +203,8 @@ public static class BillingGroupTotaler
             ret.GrossProfitPercent = 0;
         }
 
-        // Any negative margin is clamped to exactly -100, whatever its size.
-        if (ret.GrossProfitPercent < 0)
+        // A margin below -100 is clamped to -100.
+        if (ret.GrossProfitPercent < -100)
         {
             ret.GrossProfitPercent = -100;
         }
