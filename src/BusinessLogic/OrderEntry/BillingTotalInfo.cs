@@ -219,8 +219,8 @@ public class BillingTotalInfo
             double ret = 0;
             // Before delivery, no use tax applies under the sales-tax method or for exempt, resale
             // or Canada GST/all status. For example, 10 material lines at cost 5 with a rate of
-            // 0.07 give 3.5. After delivery this reads JobCost with no null check.
-            if (!OrderDelivered)
+            // 0.07 give 3.5. After delivery with a job-cost record this reads JobCost.
+            if (!OrderDelivered || JobCost == null)
             {
                 if (TotalInfo.CurrentTaxMethod == TaxMethod.SalesTax || Order.Tax_StatusFlag == TaxStatus.Exempt ||
                     Order.Tax_StatusFlag == TaxStatus.Resale || Order.Tax_StatusFlag == TaxStatus.CanadaGST ||
