@@ -149,6 +149,7 @@ namespace Zenlavo.BusinessLogic.OrderEntry
 
             using (SqlCommand cmd = DbLogon.SqlCommand)
             {
+                bool completed = false;
                 DbLogon.BeginTransation(cmd);
 
                 try
@@ -349,8 +350,6 @@ namespace Zenlavo.BusinessLogic.OrderEntry
                         //Processing into the database
                         if (resp.IsError == false)
                         {
-                            resp.AddResults(jbp.Post());
-
                             if (resp.IsError == false)
                             {
                                 
@@ -364,12 +363,13 @@ namespace Zenlavo.BusinessLogic.OrderEntry
                         }
 
                     }
+                    completed = true;
                 }
                 finally
                 {
-                    // Commit or rollback depends only on resp.IsError. An exception thrown before
-                    // an error is recorded still reaches the commit branch.
-                    if (resp.IsError == false)
+                    // Commit happens only when the try block ran to its end and no error was
+                    // recorded; otherwise the transaction is rolled back.
+                    if (completed && resp.IsError == false)
                     {
                         DbLogon.Commit(cmd);
                     }
