@@ -209,9 +209,9 @@ namespace Zenlavo.BusinessLogic.OrderEntry
                 cmd.CommandText = @"SELECT Balance,Del_Date FROM dbo.[Header] WHERE CustSeqNum = @CustSeqNum AND (PartialBill = 0) AND (Balance <> 0) AND (Inv_Type IN (' ','O')) AND ((@IncludeWritten = 1) OR (Del_Date > '')) AND (Inv_Num <> @Inv_Num) ORDER BY SeqNum";
                 SqlHelper.AddWithValue(cmd, "@CustSeqNum", CustSeqNum);
                 SqlHelper.AddWithValue(cmd, "@Inv_Num", InvNum);
-                // IncludeWritten is 1 when the delivered-only setting is on; in that case
+                // IncludeWritten is 1 when the delivered-only setting is off; in that case
                 // undelivered orders with a blank Del_Date are also counted.
-                SqlHelper.AddWithValue(cmd, "@IncludeWritten", DbLogon.SystemConfiguration.OrderEntry.CreditCheckDeliveredOnly ? "1":"0");
+                SqlHelper.AddWithValue(cmd, "@IncludeWritten", DbLogon.SystemConfiguration.OrderEntry.CreditCheckDeliveredOnly ? "0":"1");
                 using (SqlDataReader reader = cmd.ExecuteReader())
                 {
                     while (reader.Read())
@@ -237,12 +237,17 @@ namespace Zenlavo.BusinessLogic.OrderEntry
                 cmd.CommandText = @"SELECT Del_Date FROM dbo.[Header] WHERE CustSeqNum = @CustSeqNum AND (PartialBill = 0) AND (Balance <> 0) AND (Inv_Type IN (' ','O')) AND ((@IncludeWritten = 1) OR (Del_Date > '')) AND (Inv_Num <> @Inv_Num) ORDER BY Del_Date";
                 SqlHelper.AddWithValue(cmd, "@CustSeqNum", CustSeqNum);
                 SqlHelper.AddWithValue(cmd, "@Inv_Num", InvNum);
-                SqlHelper.AddWithValue(cmd, "@IncludeWritten", DbLogon.SystemConfiguration.OrderEntry.CreditCheckDeliveredOnly ? "1" : "0");
+                SqlHelper.AddWithValue(cmd, "@IncludeWritten", DbLogon.SystemConfiguration.OrderEntry.CreditCheckDeliveredOnly ? "0" : "1");
                 using (SqlDataReader reader = cmd.ExecuteReader())
                 {
                     while (reader.Read())
                     {
                         deliveryDate = Model.Types.Date.DateFromString(reader.GetString(0));
+                        // An undelivered order has a blank Del_Date and no age yet.
+                        if (deliveryDate == null)
+                        {
+                            continue;
+                        }
                         // The difference of the two day numbers gives elapsed days. Example:
                         // delivered 45 days ago with 30 term days fails the term check.
                         daysDue = Model.Types.Date.Now.ToClarionInt() - deliveryDate.ToClarionInt();
