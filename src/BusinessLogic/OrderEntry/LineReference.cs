@@ -37,8 +37,7 @@ namespace Zenlavo.BusinessLogic.OrderEntry
             SqlHelper.AddWithValue(command, "@Width", inOrderLine.Width);
             SqlHelper.AddWithValue(command, "@TBD_Color", inOrderLine.TBD_Color == true ? 1 : 0);
 
-            // With store-specific pricing, rows are limited to the owning order's store. The item
-            // query without the products group does not add this filter.
+            // With store-specific pricing, rows are limited to the owning order's store.
             if (DbLogon.SystemConfiguration.ProductSettings.StoreSpecificPricing)
             {
               command.CommandText += " AND (C.[Store_Code]=@Store)";              
@@ -67,6 +66,12 @@ namespace Zenlavo.BusinessLogic.OrderEntry
               SqlHelper.AddWithValue(command, "@Units", inOrderLine.Units);
               SqlHelper.AddWithValue(command, "@Roll_Item_Num", inOrderLine.Roll_Item_Num);
               SqlHelper.AddWithValue(command, "@TBD_Color", inOrderLine.TBD_Color == true ? 1 : 0);
+
+              if (DbLogon.SystemConfiguration.ProductSettings.StoreSpecificPricing)
+              {
+                command.CommandText += " AND (C.[Store_Code]=@Store)";
+                SqlHelper.AddWithValue(command, "@Store", inOrderLine.OwningOrder.Store);
+              }
 
             }
             else
