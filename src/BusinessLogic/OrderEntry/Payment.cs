@@ -240,10 +240,11 @@ namespace Zenlavo.BusinessLogic.OrderEntry
                                 //Debt
                                 journalEntry.Act_Code = inPaymentInfo.PaymentType == PaymentType.FinanceCharge ? "REC" : "RND";
                                 journalEntry.Sub_Act = 0;
-                                // The debit is the tendered total. The discount gets its own line
+                                // The debit is the tendered total, or the finance charge for that
+                                // type. The discount gets its own line
                                 // copied from this entry, so debit plus discount equals the
                                 // balance reduction.
-                                journalEntry.Trans_Amt = orderReceipt.Tot_Amt; //we dont use discount here because this amount is printed on the invoice 
+                                journalEntry.Trans_Amt = inPaymentInfo.PaymentType == PaymentType.FinanceCharge ? MathHelper.Round(orderReceipt.FN_Charge, 2) : orderReceipt.Tot_Amt; //we dont use discount here because this amount is printed on the invoice 
                                 journalEntry.Trans_Type = "D";
                                 journalEntry.Description = inPaymentInfo.PaymentType == PaymentType.FinanceCharge ? "CURRENT FN. CHARGE" : "Order: " + inOrder.Inv_Num;
                                 journalEntry.Trans_Date = orderReceipt.Pay_Date;
@@ -267,6 +268,7 @@ namespace Zenlavo.BusinessLogic.OrderEntry
 
                                 //Credit
                                 Journal creditLine = new Journal(journalEntry, true);
+                                creditLine.Trans_Amt = MathHelper.Round(journalEntry.Trans_Amt + orderReceipt.Disc_Amt, 2);
                                 // The credit account depends on order kind, checked in this order:
                                 // claim (MCD), finance charge (FNC), aged receivable (REC),
                                 // regular order (CST).

@@ -1,5 +1,6 @@
 using System.Linq;
 using Xunit;
+using Zenlavo.BusinessLogic.OrderEntry;
 using Zenlavo.Model;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Composite;
@@ -121,6 +122,36 @@ namespace Zenlavo.Tests.Composite
             Order reloaded = Order.Get(OrderTypeFlag.Order, "CMP00002");
             Assert.Equal("DOE/JOHN", reloaded.Cust_Name);
             Assert.Equal("LEAD", reloaded.AdditionalCommissions.Single().Role);
+        }
+
+        [Fact]
+        public void ADiscountPaidOnAJournalPostingOrderBalancesItsJournalAndIsSaved()
+        {
+            TestData.Ledger();
+            TestData.Store(1);
+            void Standard(string code, string substCode)
+            {
+                if (ChtActs.GetBySubstCode(substCode) == null)
+                {
+                    Saved.Check(new ChtActs { ActCode = code, ActName = "Account " + code, SubstCode = substCode }.Save(true));
+                }
+            }
+            Standard("104700", "RND");
+            Standard("120700", "CST");
+            Standard("410700", "DIS");
+            Saved.Check(new ReceiptConfig { SeqNum = 47, Description = "ORDER PAYMENTS" }.Save(true));
+            Order order = new Order(new Header(), true, false) { Inv_Num = "PAY00001", Cust_Name = "DOE/DORA", Store = 1, ERRM = true };
+            OrderLine line = order.AddOrderLine();
+            line.Style = "BERBER";
+            line.Qty = 1;
+            line.Price = 100;
+            Saved.Check(order.Save(true));
+
+            var payment = Payment.MakePayment(Order.Get(OrderTypeFlag.Order, "PAY00001"),
+                new PaymentInfo { PaymentType = PaymentType.Discount, PaymentAmount = 10, ReceiptFileToPost = 47 });
+
+            Assert.False(payment.Item1.IsError, payment.Item1.AllMessages);
+            Assert.Equal(10, Order.Get(OrderTypeFlag.Order, "PAY00001").Receipts.Single().Disc_Amt);
         }
     }
 }
