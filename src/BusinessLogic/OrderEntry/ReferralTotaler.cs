@@ -17,9 +17,8 @@ namespace Zenlavo.BusinessLogic.OrderEntry
     {
         /// <summary>
         /// The tier table is indexed by a line's price level, so position matters: index 0 is level
-        /// 0, index 7 is level 7. Levels 0, 1 and 7 hold 0, so dividing by them in the fallback
-        /// throws or is skipped. Other entries are markups; 1.10 means the tier price is 10% above
-        /// base.
+        /// 0, index 7 is level 7. Levels 0, 1 and 7 hold 0, so the fallback skips them. Other
+        /// entries are markups; 1.10 means the tier price is 10% above base.
         /// </summary>
         static ReferralTotaler()
         {
@@ -256,13 +255,13 @@ namespace Zenlavo.BusinessLogic.OrderEntry
                                 if (ol.LineProductInfo != null && MathHelper.Round(ol.LineProductInfo.Prices[ol.PriceLevel], 2) == MathHelper.Round(ol.Price, 2))//check if pricetier is applied for the line
                                 {
                                     bool applied = false;
-                                    // This loop has no upper bound. It stops at the first non-zero
-                                    // price from index 1 upward, or throws if every price is zero.
+                                    // This loop stops at the first non-zero price from index 1
+                                    // upward, and uses the fallback below if every price is zero.
                                     // Once any price is found, the delta is taken against base 1
                                     // for levels 1–6 and 13, and against base 7 for the others.
                                     // Example: level 3 at 11.50 with base 10.00 and qty 4 gives
                                     // 6.00.
-                                    for (int i = 1; ; i++)// start from the first available Pricelevel after the pricetier and apply the delta as referral.
+                                    for (int i = 1; i < ol.LineProductInfo.Prices.Count; i++)// start from the first available Pricelevel after the pricetier and apply the delta as referral.
                                     {
                                         if (ol.LineProductInfo.Prices[i] != 0)
                                         {
@@ -287,7 +286,8 @@ namespace Zenlavo.BusinessLogic.OrderEntry
                                             // of 10.00, so qty 2 earns 3.00. A level with a 0
                                             // entry or beyond the table's range is silently
                                             // skipped.
-                                            ret += MathHelper.Round(((ol.Price - MathHelper.Round((ol.Price / TierLevels[ol.PriceLevel]), 2)) * ol.Qty), 2);
+                                            if (TierLevels[ol.PriceLevel] != 0)
+                                                ret += MathHelper.Round(((ol.Price - MathHelper.Round((ol.Price / TierLevels[ol.PriceLevel]), 2)) * ol.Qty), 2);
                                         }
                                         catch (Exception e)
                                         {
@@ -298,7 +298,8 @@ namespace Zenlavo.BusinessLogic.OrderEntry
                                 {
                                     try
                                     {
-                                        ret += MathHelper.Round(((ol.Price - MathHelper.Round((ol.Price / TierLevels[ol.PriceLevel]), 2)) * ol.Qty), 2);
+                                        if (TierLevels[ol.PriceLevel] != 0)
+                                            ret += MathHelper.Round(((ol.Price - MathHelper.Round((ol.Price / TierLevels[ol.PriceLevel]), 2)) * ol.Qty), 2);
                                     }
                                     catch (Exception e)
                                     {
@@ -537,8 +538,8 @@ namespace Zenlavo.BusinessLogic.OrderEntry
 						ProdCode.InvType(inPC) == InventoryType.Item)
 					{
 						// There is no break here, unlike IsLevelOneDiscountPC; a match anywhere in
-						// the list sets the flag. A null code list throws.
-						foreach (string obj in _psLevel1DiscCodes)
+						// the list sets the flag. A null code list matches nothing.
+						foreach (string obj in _psLevel1DiscCodes ?? new List<string>())
 						{
 							if (obj == inPC)
 							{
@@ -573,7 +574,7 @@ namespace Zenlavo.BusinessLogic.OrderEntry
 				}
 				else
 				{
-					price = MathHelper.Round(inRetailPrice * (1.0 - MemberDiscountFromDiscountLevels(inPC)), 2);
+					price = MathHelper.Round(inRetailPrice * (1.0 - (_discounts != null ? MemberDiscountFromDiscountLevels(inPC) : 0)), 2);
 				}
 			}
 
