@@ -144,14 +144,13 @@ namespace Zenlavo.BusinessLogic.OrderEntry.Reports
 
                 if (BGSeqnum != 0)
                 {
-                    Database.DbLogon.SqlCommand.CommandText = "Select Seqnum From BaseHead Where BGHeadSeqNum = " + BGSeqnum.ToString() + " And BaselineOrigin = 'B'";
+                    Database.DbLogon.SqlCommand.CommandText = "Select ISNULL((Select Seqnum From BaseHead Where BGHeadSeqNum = " + BGSeqnum.ToString() + " And BaselineOrigin = 'B'),0) As Seqnum";
 
                 }
                 else
                 {
                     // ISNULL makes the scalar 0 rather than null when there is no baseline, so the
-                    // int cast succeeds. The BG query has no such guard: no matching row returns
-                    // null and the cast throws.
+                    // int cast succeeds. The BG query above uses the same guard.
                     Database.DbLogon.SqlCommand.CommandText = "Select ISNULL((Select Seqnum From BaseHead Where HeaderSeqNum = " + HeaderSeqNum.ToString() + " And BaselineOrigin = 'O'),0) As Seqnum";
                 }
 
