@@ -272,7 +272,7 @@ namespace Zenlavo.BusinessLogic.Payroll.Employee
 
     /// <summary>
     /// Groups "G" rows by state and sums each, e.g. two OH rows of 100 and 50.005 give OH 150.01
-    /// after rounding. A null state makes TryGetValue throw, returning an empty dictionary.
+    /// after rounding. Rows with no state are grouped under "EXTRA".
     /// </summary>
     private Dictionary<string, double> GetStateGrossEarnings(int personnelSeqNum)
     {
@@ -297,6 +297,12 @@ namespace Zenlavo.BusinessLogic.Payroll.Employee
           else
           {
             statedAmount = 0;
+          }
+
+          // Rows with no state are grouped under "EXTRA" so a null key cannot throw.
+          if (string.IsNullOrEmpty(surstateKey))
+          {
+            surstateKey = "EXTRA";
           }
 
           double num;
