@@ -51,8 +51,8 @@ namespace Zenlavo.BusinessLogic.Payroll.JsonModel
                     // 0 to 255.
                     jsonModel.Earnings_Sub = Convert.ToByte(model.SubAccountCode);
                     jsonModel.Earnings_Type = EarningsTypeMethods.EarningsTypeToString(model.Type);
-                    // Earnings_Exempt is not copied here, so it is written as 0 whatever the
-                    // record's exemptions are.
+                    // Each PayrollExemptions flag is stored as one bit of Earnings_Exempt.
+                    jsonModel.Earnings_Exempt = (byte)model.Exemptions;
                     jsonModel.Store = model.Store;
 
                     jsonModels[ndx++] = jsonModel;
