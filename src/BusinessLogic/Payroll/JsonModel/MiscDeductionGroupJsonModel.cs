@@ -102,7 +102,7 @@ namespace Zenlavo.BusinessLogic.Payroll.JsonModel
                     // Throws OverflowException when the sub-account code is outside 0 to 255.
                     jsonModel.Misc_Sub = Convert.ToByte(model.SubAccountCode);
                     jsonModel.Misc_Type = MiscDeductionTypeMethods.MiscDeductionTypeToString(model.Type);
-                    // Misc_Exempt is not copied, so it is written as 0.
+                    jsonModel.Misc_Exempt = (byte)model.Exemptions;
                     jsonModel.Store = model.Store;
 
                     jsonModels[ndx++] = jsonModel;
