@@ -182,8 +182,9 @@ namespace  Zenlavo.BusinessLogic.Payroll.OffTimeAccrual
         /// </summary>
         private void ProcessSickTime(OffTimeAccrualParameters sickTimeParameters, Zenlavo.Model.Common.Personnel personnel, Date adjustedHireDate)
         {
-            Date yearlyStartDate = new Date(sickTimeParameters.PayrollYear.Year, personnel.HireDate.Month, personnel.HireDate.Day);
-            if (sickTimeParameters.IsEnabled && (sickTimeParameters.YearlyPeriod == 1 || (sickTimeParameters.YearlyPeriod == 2 && adjustedHireDate >= yearlyStartDate && personnel.SickUpdated == false)))
+            Date yearlyStartDate = personnel.HireDate == null ? null : new Date(sickTimeParameters.PayrollYear.Year, personnel.HireDate.Month,
+                Math.Min(personnel.HireDate.Day, DateTime.DaysInMonth(sickTimeParameters.PayrollYear.Year, personnel.HireDate.Month)));
+            if (sickTimeParameters.IsEnabled && (sickTimeParameters.YearlyPeriod == 1 || (sickTimeParameters.YearlyPeriod == 2 && yearlyStartDate != null && adjustedHireDate >= yearlyStartDate && personnel.SickUpdated == false)))
             {
                 // With accrual on, an updated employee's balance is capped at rollover days times
                 // workday hours, for example 5 days times 8 hours gives 40 hours. Otherwise used
@@ -232,7 +233,8 @@ namespace  Zenlavo.BusinessLogic.Payroll.OffTimeAccrual
 
         private void ProcessVacationTime(OffTimeAccrualParameters vacationTimeParameters, Zenlavo.Model.Common.Personnel personnel, Date adjustedHireDate)
         {
-            Date yearlyStartDate = new Date(vacationTimeParameters.PayrollYear.Year, personnel.HireDate.Month, personnel.HireDate.Day);
+            Date yearlyStartDate = personnel.HireDate == null ? null : new Date(vacationTimeParameters.PayrollYear.Year, personnel.HireDate.Month,
+                Math.Min(personnel.HireDate.Day, DateTime.DaysInMonth(vacationTimeParameters.PayrollYear.Year, personnel.HireDate.Month)));
             if (vacationTimeParameters.IsEnabled && (vacationTimeParameters.YearlyPeriod == 1 || (vacationTimeParameters.YearlyPeriod == 2 && adjustedHireDate >= yearlyStartDate && personnel.VacationUpdated == false)))
             {
                 // No carry-over for vacation. The balance is replaced by the tier amount, or 0
@@ -271,7 +273,8 @@ namespace  Zenlavo.BusinessLogic.Payroll.OffTimeAccrual
 
         private void ProcessHolidayTime(OffTimeAccrualParameters holidayTimeParameters, Zenlavo.Model.Common.Personnel personnel, Date adjustedHireDate)
         {
-            Date yearlyStartDate = new Date(holidayTimeParameters.PayrollYear.Year, personnel.HireDate.Month, personnel.HireDate.Day);
+            Date yearlyStartDate = personnel.HireDate == null ? null : new Date(holidayTimeParameters.PayrollYear.Year, personnel.HireDate.Month,
+                Math.Min(personnel.HireDate.Day, DateTime.DaysInMonth(holidayTimeParameters.PayrollYear.Year, personnel.HireDate.Month)));
             if (holidayTimeParameters.IsEnabled && (holidayTimeParameters.YearlyPeriod == 1 || (holidayTimeParameters.YearlyPeriod == 2 && adjustedHireDate >= yearlyStartDate && personnel.HolidayUpdated == false)))
             {
                 // Holiday balance is reset to DaysPerYear with no carry-over.
@@ -283,7 +286,8 @@ namespace  Zenlavo.BusinessLogic.Payroll.OffTimeAccrual
 
         private void ProcessOtherTime(OffTimeAccrualParameters otherTimeParameters, Zenlavo.Model.Common.Personnel personnel, Date adjustedHireDate)
         {
-            Date yearlyStartDate = new Date(otherTimeParameters.PayrollYear.Year, personnel.HireDate.Month, personnel.HireDate.Day);
+            Date yearlyStartDate = personnel.HireDate == null ? null : new Date(otherTimeParameters.PayrollYear.Year, personnel.HireDate.Month,
+                Math.Min(personnel.HireDate.Day, DateTime.DaysInMonth(otherTimeParameters.PayrollYear.Year, personnel.HireDate.Month)));
             if (otherTimeParameters.IsEnabled && (otherTimeParameters.YearlyPeriod == 1 || (otherTimeParameters.YearlyPeriod == 2 && adjustedHireDate >= yearlyStartDate && personnel.OtherUpdated == false)))
             {
                 if (otherTimeParameters.Accrual > 0)
