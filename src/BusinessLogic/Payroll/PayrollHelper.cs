@@ -102,9 +102,9 @@ namespace Zenlavo.BusinessLogic.Payroll
       {
         retVal = 30;
       }
-      else if ((payCycle == PayCycle.Quarterly) && (retVal < 120))
+      else if ((payCycle == PayCycle.Quarterly) && (retVal < 90))
       {
-        retVal = 120;
+        retVal = 90;
       }
 
       // Catches cycles with no minimum above, and a pay date before the start, which gives a
