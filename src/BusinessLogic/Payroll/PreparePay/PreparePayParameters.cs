@@ -221,9 +221,8 @@ namespace Zenlavo.BusinessLogic.Payroll.PreparePay
 
 			result.SpecialPeriod = PreparePaySpecialPeriod.Exclude;
 
-			// Active departments are added here and again inside TagDepartments, so the list can
-			// hold each unlocked department twice.
-			result.Departments = payrollDbContext.PersonnelDeptRepository.GetActiveList();
+			// TagDepartments fills the list with the active departments this user can see.
+			result.Departments = new List<PersonnelDept>();
 			TagDepartments(payrollDbContext, userName, result.Departments);
 
 			return result;
@@ -431,7 +430,7 @@ namespace Zenlavo.BusinessLogic.Payroll.PreparePay
 					//All the departments were saved in the original selection.
 					//So if we save and keep track of what is selected here, we can filter on selected departments rather than 
 					//all unlocked departments
-					if (UserName == pd.UserName)
+					if (String.Equals(UserName, pd.UserName, StringComparison.CurrentCultureIgnoreCase))
 					{
 						inClauseValues.Add(pd.SeqNum);
 					}
