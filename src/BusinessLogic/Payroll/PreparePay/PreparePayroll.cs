@@ -118,31 +118,36 @@ namespace Zenlavo.BusinessLogic.Payroll.PreparePay
         List<PersonnelState> personnelStates = PersonnelState.GetByPersonnelSeqNum(worker.SeqNum);
         PersonnelMulti personnelMulti = PersonnelMulti.GetByPersonnelSeqNum(worker.SeqNum);
 
-        // A worker needs at least one state and a PersonnelMulti record; otherwise an error result
-        // is added, but the record is still built and returned with only pay figures filled.
+        // A worker needs at least one state, a PersonnelMulti record and an active department;
+        // otherwise an error result is added, but the record is still built and returned with only
+        // pay figures filled.
         if (personnelStates.Count > 0)
         {
           if (personnelMulti != null)
           {
-            // Throws KeyNotFoundException when the worker's department is not active.
-            PersonnelDept personnelDept = departmentList[personnelMulti.DeptSeqNum];
-
-            
-
-            if (Zenlavo.Database.DbLogon.SystemConfiguration.PayrollSettings.UseWorkerNumber)
+            // Adds an error result when the worker's department is not active.
+            PersonnelDept personnelDept;
+            if (!departmentList.TryGetValue(personnelMulti.DeptSeqNum, out personnelDept))
             {
-              prepPayroll.EmployeeName = worker.WorkerID.ToString() + "-";
+              opResponses.AddResult(new OperationResponse(worker, "Personnel", "Active department does not exist for employee id: " + worker.WorkerID.ToString(), new Exception("PersonnelDept does not exists")));
             }
+            else
+            {
+              if (Zenlavo.Database.DbLogon.SystemConfiguration.PayrollSettings.UseWorkerNumber)
+              {
+                prepPayroll.EmployeeName = worker.WorkerID.ToString() + "-";
+              }
 
-            // Parts are joined with no separator, e.g. "12-JaneSmithW2" with worker numbers on.
-            prepPayroll.EmployeeName = prepPayroll.EmployeeName + worker.FirstName + worker.LastName + worker.Tax_Type;
+              // Parts are joined with no separator, e.g. "12-JaneSmithW2" with worker numbers on.
+              prepPayroll.EmployeeName = prepPayroll.EmployeeName + worker.FirstName + worker.LastName + worker.Tax_Type;
 
-            prepPayroll.PersonnelSeqNum = worker.SeqNum;
+              prepPayroll.PersonnelSeqNum = worker.SeqNum;
 
-            prepPayroll.WorkerId = worker.WorkerID;
-            prepPayroll.DepartmentSeqnum = personnelDept.SeqNum;
+              prepPayroll.WorkerId = worker.WorkerID;
+              prepPayroll.DepartmentSeqnum = personnelDept.SeqNum;
 
-            PostProvider.Save(prepPayroll.WorkerId, "not sure where this will come from");
+              PostProvider.Save(prepPayroll.WorkerId, "not sure where this will come from");
+            }
           }
           else
           {
