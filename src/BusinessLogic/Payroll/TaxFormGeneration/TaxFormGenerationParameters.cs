@@ -129,7 +129,7 @@ namespace Zenlavo.BusinessLogic.Payroll.TaxFormGeneration
             {
                 LOG.Error(ex); 
 
-                result = new TaxFormGenerationParameters();
+                throw;
             }
 
             return result;
