@@ -131,7 +131,7 @@ namespace Zenlavo.BusinessLogic.Products
 
 			Dictionary<string, double> vars = new Dictionary<string, double>();
 
-			String strExpression = Formula;
+			String strExpression = Formula.ToUpper();
 
 			double vE = Roll;
 			double vS = 0;
@@ -480,7 +480,7 @@ namespace Zenlavo.BusinessLogic.Products
 
 				// Formulas run in ascending order and each result is stored back into its price
 				// slot, so formula N can use P1 to P(N-1). A skipped formula leaves its slot at 0.
-				// Formulas are used as stored, without the upper-casing that Calculate applies.
+				// Evaluate upper-cases each formula, as Calculate does.
 				formulaResultDictionary = new Dictionary<int, double>();
 
 				if (product.Formula1 != "")
@@ -607,15 +607,15 @@ namespace Zenlavo.BusinessLogic.Products
 
 		#region private static methods
 		/// <summary>
-		/// Because of the unconditional break, only the first entry (Formula1) is inspected, which
-		/// relies on the assumption stated below. An empty list returns false.
+		/// Every entry is inspected until one references a package type. An empty list returns
+		/// false.
 		/// </summary>
 		private static bool ForumlasContainTieredCost(List<string> Formulas)
 		{
 			var containsTieredCost = false;
-			foreach (var formula in Formulas)
+			foreach (var formula in Formulas.Select(f => f.ToUpper()))
 			{
-				// the formulas are assumed to be either all tiered cost or all not tiered cost
+				// any formula referencing a package type requires the tiered costs
 				if (formula.Contains(TieredCostPackageTypeHelper.Get(TieredCostPackageTypeFlag.Carton))
 					|| formula.Contains(TieredCostPackageTypeHelper.Get(TieredCostPackageTypeFlag.Container))
 					|| formula.Contains(TieredCostPackageTypeHelper.Get(TieredCostPackageTypeFlag.Pallet))
@@ -623,7 +623,7 @@ namespace Zenlavo.BusinessLogic.Products
 				{
 					containsTieredCost = true;
 				}
-				break;
+				if (containsTieredCost) break;
 			}
 			return containsTieredCost;
 		}

@@ -1,9 +1,12 @@
+using System;
 using System.Collections.Generic;
 using Xunit;
 using Zenlavo.BusinessLogic.Products;
 using Zenlavo.Model;
+using Zenlavo.Model.Common;
 using Zenlavo.Model.Composite;
 using Zenlavo.Model.Flags;
+using Zenlavo.Model.Types;
 
 namespace Zenlavo.Tests.BusinessLogic.Products
 {
@@ -60,6 +63,22 @@ namespace Zenlavo.Tests.BusinessLogic.Products
 
             Assert.True(result.IsError);
             Assert.Equal(0, calculated);
+        }
+
+        [Fact]
+        public void AProductsLaterFormulaGetsTheTieredCostEvenWhenItsFirstFormulaUsesNone()
+        {
+            PriceList product = new PriceList { Pr_Code = "1", Supplier = "CALC MILLS", Roll_Price = 10, Formula1 = "R*2", Formula2 = "R+CT" };
+            Saved.Check(product.Save(true));
+            Saved.Check(new TieredCost
+            {
+                PriceListSeqNum = product.SeqNum, TieredCostPackageTypeFlag = TieredCostPackageTypeFlag.Carton, TieredCostTypeFlag = TieredCostTypeFlag.Manual,
+                Cost = 4, DateFrom = new Date(DateTime.Today.AddYears(-1)), Active = true
+            }.Save(true));
+
+            Dictionary<int, double> prices = CalculatePrice.EvaluateFormula(product.SeqNum);
+
+            Assert.Equal((20.0, 14.0), (prices[1], prices[2]));
         }
 
         [Theory]
