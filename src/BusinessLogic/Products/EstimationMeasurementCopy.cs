@@ -13,7 +13,7 @@ namespace Zenlavo.BusinessLogic.Products
 	{
 		public static OperationResponseList EstimationMeasurement(bool overwrite)
 		{
-			OperationResponseList ors = null;
+			OperationResponseList ors = new OperationResponseList(ModelOperation.Update, false, "EstimationMeasurementCopy");
 			string itemSQL = "Update Pricelist Set ActLength = Round(Cast(ItemLength as Decimal(38, 20)), 4) * @Multi from Pricelist inner join ProdAdd on Pricelist.seqnum = ProdAdd.Pricelistseqnum Where ProdType = @Type and ISNUMERIC(Pricelist.ItemLength)<>@Zero and (ProdAdd.EntryType = @EC or ProdAdd.EntryType = @GW) ";
 			string itemSQLw = "Update Pricelist Set ActWidth = Round(Cast(ItemWidth as Decimal(38,20)),4) * @Multi from Pricelist inner join ProdAdd on Pricelist.seqnum = ProdAdd.Pricelistseqnum Where ProdType = @Type and ISNUMERIC(Pricelist.ItemWidth)<>@Zero and (ProdAdd.EntryType = @EC or ProdAdd.EntryType = @GW) ";
 			string rollSQL = "Update Pricelist Set ActLength = Round(Cast(ItemLength as Decimal(38, 20)), 4) * @Multi Where [ProdType] = @Type and ISNUMERIC(ItemLength) <> @Zero ";
