@@ -39,12 +39,12 @@ namespace Zenlavo.BusinessLogic.Products
                             double v = 0;
 
                             // 12.30 becomes 12.49 and 12.60 becomes 12.99.
-                            double cents = Price - result;
-                            if (cents < .49)
+                            double cents = Math.Round(Price - result, 2);
+                            if (cents <= .49)
                             {
                                 v = .49;
                             }
-                            else if (cents > .49 && cents < .99)
+                            else if (cents > .49 && cents <= .99)
                             {
                                 v = .99;
                             }
@@ -61,7 +61,7 @@ namespace Zenlavo.BusinessLogic.Products
                             // Always rounds up to the next nickel. For 12.32, z is 3, so 1235 / 5
                             // * 5 / 100 gives 12.35. Math.Round absorbs floating-point noise in
                             // Price * 100.
-                            double z = ((Price * 100) % 5);
+                            double z = (Math.Round(Price * 100) % 5);
                             if (z != 0)
                             {
                                 z = 5 - z;
@@ -74,7 +74,7 @@ namespace Zenlavo.BusinessLogic.Products
                     case RoundingFlag.NearestDime:
                         {
                             // This also rounds up, so 12.32 becomes 12.40.
-                            double z = ((Price * 100) % 10);
+                            double z = (Math.Round(Price * 100) % 10);
                             if (z != 0)
                             {
                                 z = 10 - z;

@@ -15,6 +15,14 @@ namespace Zenlavo.Tests.BusinessLogic
         }
 
         [Fact]
+        public void Round99_49KeepsAPriceAlreadyEndingInNinetyNineCents()
+        {
+            double price = PriceRounder.RoundPrice(12.99, RoundingFlag.Round99_49, RoundToFlag.Regular, 0, 0, RoundToFlag.Regular, 0, 0);
+
+            Assert.Equal(12.99, price, 6);
+        }
+
+        [Fact]
         public void PricesOfZeroOrBelowRoundToZero()
         {
             Assert.Equal(0, PriceRounder.RoundPrice(-4.10, RoundingFlag.ActualPrice, RoundToFlag.Regular, 0, 0, RoundToFlag.Regular, 0, 0));
