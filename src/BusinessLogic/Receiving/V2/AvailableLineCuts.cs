@@ -85,6 +85,8 @@ namespace Zenlavo.BusinessLogic.Receiving.V2
 		private const string COLUMNS = "H.[Inv_Num],H.[Cust_Name],H.[Job_Name],C.[Line_Num],C.[Status],"
 			+ "C.[Units],C.[Pr_Code],C.[Line_Tot],HIS.[Qty],C.[Width],C.[Style],C.[Color]";
 
+		private static readonly Logger logger = LogManager.GetCurrentClassLogger();
+
 		#endregion
 
 		#region Public Static
@@ -115,8 +117,9 @@ namespace Zenlavo.BusinessLogic.Receiving.V2
 							available.Add(new AvailableLineCuts(rs));
 				}
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				logger.Error(ex, "Failed to load line cuts for item {0}, seq {1}", itemNumber, seqnum);
 				available = new List<AvailableLineCuts>();
 			}
 			return available;
@@ -144,8 +147,9 @@ namespace Zenlavo.BusinessLogic.Receiving.V2
 							available.Add(new AvailableLineCuts(rs));
 				}
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				logger.Error(ex, "Failed to load line cuts for roll {0}", rollNumber);
 				available = new List<AvailableLineCuts>();
 			}
 			return available;
