@@ -24,7 +24,7 @@ namespace Zenlavo.BusinessLogic.SalesReports.AdjustmentReport
 		/// ordinals read in the row constructor.
 		/// </summary>
 		private static string BASE_QUERY = "Select [Store_Loc],[Adj_Date],[Supplier],[AP_Invoice_Num],[Adj_Desc],[Pr_Code],[StyleItem],[ColorDesc],[Invent_Num],[Invent_Rcvd_Date],[Unit_Cost] - [OldUnitCost] Unit_Cost,[Adj_Amt],[GrossMat]"
-			+ "From [InvAdj] with (nolock) Where\u00A0 LogicalDelete = 0";
+			+ "From [InvAdj] with (nolock) Where  LogicalDelete = 0";
 
 		[JsonProperty]
 		public string StoreCaptionLong { get; set; }
