@@ -328,7 +328,7 @@ namespace Zenlavo.BusinessLogic.SalesReports
 
         public void BuildSql(SqlCommand command)
         {
-            command.CommandText += " A.[Inv_Type] NOT IN ('A','C','L','W') AND A.[Voided]=0 AND B.[Voided]=0 ";
+            command.CommandText += " A.[Inv_Type] NOT IN ('A','C','L','W') AND A.[Voided]=0 AND (B.[Inv_Num] IS NULL OR B.[Voided]=0) ";
 
             if (OrderStatus == SaleStatus.Written)
             {
