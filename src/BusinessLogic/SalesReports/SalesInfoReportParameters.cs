@@ -102,7 +102,6 @@ namespace Zenlavo.BusinessLogic.SalesReports
                 SqlHelper.AddSqlInClause(command, "@SalespeopleOne", "A.[Salesman1]", Salespeople);
                 command.CommandText += $" OR ";
                 SqlHelper.AddSqlInClause(command, "@SalespeopleTwo", "A.[Salesman2]", Salespeople);
-                command.CommandText += " A.[Salesman1] in (@Salespeople) OR A.[Salesman2] in (@Salespeople) ";
                 command.CommandText += $") ";
             }
 
