@@ -223,7 +223,7 @@ namespace Zenlavo.BusinessLogic.SchedulePro
                 newRow["Crew"] = tableRow.Crew.Substring(0, Math.Min(tableRow.Crew.Length, 30));
                 newRow["PrimaryJobType"] = tableRow.PrimaryJobType.Substring(0, Math.Min(tableRow.PrimaryJobType.Length, 30));
                 newRow["Warehouse"] = tableRow.Warehouse.Substring(0, Math.Min(tableRow.Warehouse.Length, 30));
-                newRow["Customer"] = tableRow.Customer.Substring(0, Math.Min(tableRow.Customer.Length,81));
+                newRow["Customer"] = tableRow.Customer.Substring(0, Math.Min(tableRow.Customer.Length, 80));
                 newRow["Salesperson"] = tableRow.Salesperson.Substring(0, Math.Min(tableRow.Salesperson.Length, 30));
                 newRow["JobID"] = tableRow.JobID;
                 newRow["InvNum"] = tableRow.InvNum.Substring(0, Math.Min(tableRow.InvNum.Length, 20));
