@@ -251,7 +251,7 @@ namespace Zenlavo.BusinessLogic._2020 {
                     if (obj is Newtonsoft.Json.Linq.JObject jObj) {
                         // Key match ignores case, so "sessions" or "SESSIONS" in the JSON are
                         // accepted.
-                        _sessions = jObj.GetValue("Sessions", StringComparison.OrdinalIgnoreCase).ToObject<List<_2020.Session>>();
+                        _sessions = jObj.GetValue("Sessions", StringComparison.OrdinalIgnoreCase)?.ToObject<List<_2020.Session>>();
                     }
                 }
                 return _sessions;
@@ -731,6 +731,7 @@ namespace Zenlavo.BusinessLogic._2020 {
                     sb.Append(EncodeText(a.Description) + " (" + a.Quantity.ToString() + ")" + Environment.NewLine);
                     foreach (var id in a.PartRef) {
                         part = item.Component.GetPart(id);
+                        if (part == null) continue;
                         sb.Append("   " + EncodeText(part.Description) + Environment.NewLine);
                         // GetMaterial returns null for an unknown id, which Convert.ToString turns
                         // into an empty string.
@@ -817,6 +818,7 @@ namespace Zenlavo.BusinessLogic._2020 {
                     sb.Append(EncodeText(a.Description) + " (" + a.Quantity.ToString() + ")" + Environment.NewLine);
                     foreach (var id in a.PartRef) {
                         part = item.Component.GetPart(id);
+                        if (part == null) continue;
                         sb.Append("   " + EncodeText(part.Description) + Environment.NewLine);
                         sb.Append("     Inside material: " + EncodeText(this.Design.Catalog.GetMaterial(part.InsideMaterial)) + Environment.NewLine);
                         sb.Append("     Outside material: " + EncodeText(this.Design.Catalog.GetMaterial(part.OutsideMaterial)) + Environment.NewLine);
@@ -867,7 +869,7 @@ namespace Zenlavo.BusinessLogic._2020 {
             try {
                 // FileMode.Open throws if the file is missing; that is caught below and gives
                 // null.
-                using (var fileStream = File.Open(xmlFile, FileMode.Open)) {
+                using (var fileStream = File.Open(xmlFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)) {
                     project = Project.Load(fileStream);
                 }
             }
