@@ -65,14 +65,14 @@ namespace Zenlavo.CardConnectApi
 
         /// <summary>
         /// An error is any errorCode above 0; a null errorResponse, for example from deserialized
-        /// JSON or the error constructor, makes this throw.
+        /// JSON or the error constructor, counts as no error.
         /// </summary>
         public bool IsError
         {
             get
             {
                 bool result = false;
-                if (errorResponse.errorCode > 0)
+                if (errorResponse != null && errorResponse.errorCode > 0)
                     result = true;
 
                 return result;
