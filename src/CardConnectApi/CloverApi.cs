@@ -14,9 +14,8 @@ namespace Zenlavo.CardConnectApi
         private static HttpClient httpClient;
 
         /// <summary>
-        /// Picks the gateway host from the store's merchant ID and user name. The default branch
-        /// for "rfmssite" returns a full host name, which the URL builder then follows with another
-        /// ".cardconnect.com".
+        /// Picks the gateway host from the store's merchant ID and user name. The URL builder
+        /// appends ".cardconnect.com" to the returned subdomain.
         /// </summary>
         internal static string Get_urlSubDomain(Zenlavo.Model.Common.Store inStore)
         {
@@ -33,7 +32,7 @@ namespace Zenlavo.CardConnectApi
                 default:
                     if (inStore.MerUserName == "rfmssite")
                     {
-                        urlSubDomain = "zenlavo.cardconnect.com";
+                        urlSubDomain = "zenlavo";
                     }
                     else
                     {
