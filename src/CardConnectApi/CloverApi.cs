@@ -49,8 +49,7 @@ namespace Zenlavo.CardConnectApi
             return "";
         }
         /// <summary>
-        /// Assigns the shared static client, so every instance and the static SetHeaders use the
-        /// client set by the most recent construction.
+        /// Assigns the shared static client that every instance uses.
         /// </summary>
         public CloverApi()
         {
@@ -63,11 +62,12 @@ namespace Zenlavo.CardConnectApi
             CloverAuthorizationRequest authRequest = new CloverAuthorizationRequest();
             StringContent httpContent;
             httpContent = new StringContent("");
-            SetHeaders(GetapiKey(inStore), httpContent);
+            HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, $"https://{Get_urlSubDomain(inStore)}.cardconnect.com/cardconnect/rest/auth") { Content = httpContent };
+            SetHeaders(GetapiKey(inStore), request);
 
             // Blocks on the async call with .Result; on a failed status the body is logged, and
             // the method returns null on every path.
-            HttpResponseMessage httpResponse = (httpClient.PostAsync($"https://{Get_urlSubDomain(inStore)}.cardconnect.com/cardconnect/rest/auth", httpContent)).Result;
+            HttpResponseMessage httpResponse = (httpClient.SendAsync(request)).Result;
             if (httpResponse == null)
             {
                 LOG.Error($"The authorization request failed and returned null ");
@@ -112,13 +112,13 @@ namespace Zenlavo.CardConnectApi
         {
             throw new NotSupportedException();
         }
-        private static void SetHeaders(string token, StringContent httpContent = null)
+        private static void SetHeaders(string token, HttpRequestMessage request)
         {
-            if (httpContent != null)
-                httpContent.Headers.ContentType = new MediaTypeHeaderValue("application/json");
-            // Sets the Authorization header on the shared client's defaults, so it applies to
-            // every later request through that client, not just this one.
-            httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", Utilities.Base64Encode(token));
+            if (request.Content != null)
+                request.Content.Headers.ContentType = new MediaTypeHeaderValue("application/json");
+            // Sets the Authorization header on this request only, not on the shared client's
+            // defaults.
+            request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", Utilities.Base64Encode(token));
         }
     }
 

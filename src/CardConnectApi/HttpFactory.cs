@@ -3,21 +3,16 @@ using System.Net.Http;
 
 namespace Zenlavo.CardConnectApi {
     /// <summary>
-    /// One HttpClient shared by all gateway calls. It is created on first use with a 175-second
-    /// timeout.
+    /// One HttpClient shared by all gateway calls, created once with a 175-second timeout.
+    /// Callers put their headers on each request, not on the shared defaults.
     /// </summary>
     public static class HttpFactory {
-        static HttpClient httpClient;
+        static readonly HttpClient httpClient = new HttpClient() {
+            Timeout =
+                TimeSpan.FromSeconds(175)
+        };
 
         public static HttpClient Get() {
-            if(null == httpClient) {
-                httpClient = new HttpClient();
-                httpClient.Timeout =
-                    TimeSpan.FromSeconds(175);
-            }
-
-            // Headers are wiped on every Get, so callers must add their own after each call.
-            httpClient.DefaultRequestHeaders.Clear();
             return httpClient;
         }
     }
