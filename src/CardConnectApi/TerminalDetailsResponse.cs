@@ -16,9 +16,10 @@ namespace Zenlavo.CardConnectApi
 	public class TerminalDetailsResponse
 	{
 		/// <summary>
-		/// Without a JsonProperty attribute under opt-in serialization, this list is never filled
-		/// from JSON and stays empty after deserializing.
+		/// Marked with a JsonProperty attribute so that under opt-in serialization this list is
+		/// filled from JSON when deserializing.
 		/// </summary>
+		[JsonProperty]
 		public List<TerminalDetails> TerminalDetails { get; private set; }
 
 		/// <summary>
