@@ -382,6 +382,10 @@ namespace Zenlavo.Communication.Center
             catch (Exception ex)
             {
                 LOG.Error(ex);
+                if (results == null)
+                {
+                    results = new OperationResponseList(IsInsert ? ModelOperation.Insert : ModelOperation.Update, true, this);
+                }
                 results.AddResult("Save", ex);
             }
             return results;
