@@ -77,7 +77,7 @@ namespace Zenlavo.Communication.Center
 
                 if (communication.CommunicationType == CommunicationType.InterofficeMail)
                 {
-                    Detail2 = "<pre>" + Detail2 + "</pre>";
+                    Detail2 = "<pre>" + System.Net.WebUtility.HtmlEncode(Detail2) + "</pre>";
                 }
 
                 // Detail2 is an attachment path here; values starting with "http" or "www"
