@@ -43,7 +43,7 @@ namespace Zenlavo.Communication.Email
                     {
                         foreach( string item in hookMailMessage.To.Replace(',', ';').Split(';') ) 
                         {
-                            this.To.Add( item.Trim() );
+                            if ( !string.IsNullOrWhiteSpace( item ) ) this.To.Add( item.Trim() );
                         }           
                     }
 
@@ -51,7 +51,7 @@ namespace Zenlavo.Communication.Email
                     {
                         foreach( string item in hookMailMessage.BCC.Replace(',', ';').Split(';') ) 
                         {
-                            this.BCC.Add( item.Trim() );
+                            if ( !string.IsNullOrWhiteSpace( item ) ) this.BCC.Add( item.Trim() );
                         }           
                     }
                     
@@ -59,7 +59,7 @@ namespace Zenlavo.Communication.Email
                     {
                         foreach( string item in hookMailMessage.CC.Replace(',', ';').Split(';') ) 
                         {
-                            this.CC.Add( item.Trim() );
+                            if ( !string.IsNullOrWhiteSpace( item ) ) this.CC.Add( item.Trim() );
                         }           
                     }
 
