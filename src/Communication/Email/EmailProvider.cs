@@ -93,7 +93,14 @@ namespace Zenlavo.Communication.Email
                         break;
                     case Model.Flags.EmailType.LocalOutlook:
                         LOG.Info("Email Protocol: Local Outlook");
-                        SendLocalOutlook(message, ret);
+                        try
+                        {
+                            SendLocalOutlook(message, ret);
+                        }
+                        catch (Exception e)
+                        {
+                            ret.AddResults(e);
+                        }
                         break;
                     default:
                         ret.AddResults("unkown email type", true, "No email sent");
@@ -525,11 +532,11 @@ namespace Zenlavo.Communication.Email
             
             // Single quotes are removed from the subject before it is encoded. The raw Body is
             // used here, not GetBodyForSending, and message.Attachments are ignored.
-            outlook.StartInfo.Arguments += "&Subject=" + System.Web.HttpUtility.UrlEncode(message.Subject.Replace("'", "")) + "&Body=" + System.Web.HttpUtility.UrlEncode(message.Body)+"\"";
+            outlook.StartInfo.Arguments += "&Subject=" + System.Web.HttpUtility.UrlEncode(message.Subject.Replace("'", "")).Replace("+", "%20") + "&Body=" + System.Web.HttpUtility.UrlEncode(message.Body).Replace("+", "%20")+"\"";
 
             if(message.AttachmentPaths.Count > 0)
             {
-                outlook.StartInfo.Arguments += "/a \"";
+                outlook.StartInfo.Arguments += " /a \"";
                 foreach (string attachmentPath in message.AttachmentPaths)
                 {
                     outlook.StartInfo.Arguments += attachmentPath + ";";
