@@ -20,14 +20,14 @@ namespace Zenlavo.Communication.MicrosoftSync.Common
             this._recurrenceRange = new RecurrenceRange();
         }
 
-        [JsonProperty]
+        [JsonProperty("pattern")]
         public RecurrencePattern RecurrencePattern
         {
             get { return _recurrencePattern; }
             set { _recurrencePattern = value; }
         }
 
-        [JsonProperty]
+        [JsonProperty("range")]
         public RecurrenceRange RecurrenceRange
         {
             get { return _recurrenceRange; }
