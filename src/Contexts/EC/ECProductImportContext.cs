@@ -1076,8 +1076,8 @@ namespace Zenlavo.Contexts.EC
         }
 
         /// <summary>
-        /// Each query selects only two columns, but each row reads ordinals 2 and 3. This holds
-        /// only if the columns are present at run time.
+        /// Each query also selects the matched header's FOB and unique ID, which are read as
+        /// ordinals 2 and 3.
         /// </summary>
         public List<(int, int, string, string)> GetECListNoColor_RecordsWithNoCost(bool isStoreSpecific, bool isOnlyTaggedRecords, string senderId = null, string accountNumber = null)
         {
@@ -1088,7 +1088,7 @@ namespace Zenlavo.Contexts.EC
                 if (isStoreSpecific)
                 {
                     cmd.CommandText = $@"
-          SELECT A.[SeqNum] AS [DL_SeqNum], B.[SeqNum] AS [Prod_SeqNum]
+          SELECT A.[SeqNum] AS [DL_SeqNum], B.[SeqNum] AS [Prod_SeqNum], COALESCE(B.[FobPoint], '') AS [DL_FOB], B.[ECUniqueID]
           FROM EC_832Product A WITH (NOLOCK)
           LEFT OUTER JOIN {ECTempTableRepo.EcProductsListTempTableName} B WITH (NOLOCK) ON (A.[SenderID] = B.[SenderID] AND A.[AccountNum] = B.[AcctNum] AND A.[ECUniqueID] = B.[ECUniqueID])
           WHERE A.[SeqNum] NOT IN (
@@ -1105,7 +1105,7 @@ namespace Zenlavo.Contexts.EC
                 else
                 {
                     cmd.CommandText = $@"
-          SELECT A.[SeqNum] AS [DL_SeqNum], B.[SeqNum] AS [Prod_SeqNum]
+          SELECT A.[SeqNum] AS [DL_SeqNum], B.[SeqNum] AS [Prod_SeqNum], COALESCE(B.[FobPoint], '') AS [DL_FOB], B.[ECUniqueID]
           FROM EC_832Product A WITH (NOLOCK)
           LEFT OUTER JOIN {ECTempTableRepo.EcProductsListTempTableName} B WITH (NOLOCK) ON (A.[SenderID] = B.[SenderID] AND A.[AccountNum] = B.[AcctNum] AND A.[ECUniqueID] = B.[ECUniqueID])
           WHERE A.[SeqNum] NOT IN (
@@ -2069,7 +2069,7 @@ namespace Zenlavo.Contexts.EC
         /// <summary>
         /// Converts a measurement to inches. For Foot, the fractional part is read as a count of
         /// inches, not as a decimal fraction of a foot. For example, 5.06 gives (0.06 * 100) + (5 *
-        /// 12) = 6 + 60 = 66. Centimeter input is multiplied by 2.54 rather than divided. Unit
+        /// 12) = 6 + 60 = 66. Centimeter input is divided by 2.54. Unit
         /// types not listed in the switch return 0.
         /// </summary>
         public double ToInch(double measurement, fcB2BUOMType unitOfMeasure)
@@ -2090,7 +2090,7 @@ namespace Zenlavo.Contexts.EC
                     break;
 
                 case fcB2BUOMType.Centimeter:
-                    result = measurement * 2.54;
+                    result = measurement / 2.54;
                     break;
 
                 case fcB2BUOMType.DecimalFeet:
