@@ -482,6 +482,10 @@ namespace Zenlavo.Contexts.Payroll
                 if (String.Equals(EarningsDescriptions, LvEarnDesc) && Object.Equals(LvStore[LvCount], InStore) || personnel.GetEarningsAmounts()[LvCount] <= 0)
                 {
                     LvEarnIdx = LvCount;
+                    if (!(String.Equals(EarningsDescriptions, LvEarnDesc) && Object.Equals(LvStore[LvCount], InStore)))
+                    {
+                        LvWrtOver = 1;
+                    }
                     break;
                 }
                 else

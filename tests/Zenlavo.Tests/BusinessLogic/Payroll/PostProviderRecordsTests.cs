@@ -25,7 +25,7 @@ namespace Zenlavo.Tests.BusinessLogic.Payroll
 
             Assert.Equal(new[] { 40, 5, 7.13, 150.5, 0, 0, 0, 0, 0, 0 }, worker.GetEarningsAmounts());
             Assert.Equal(new[] { "REGULAR", "HOURS-PROV", "HOURS-PROV", "EARNING-PROV", "", "", "", "", "", "" }, worker.GetEarningsDescriptions());
-            Assert.Equal((EarningsType.YouSpecify, "4100"), (worker.GetEarningsTypes()[3], worker.GetEarningsAccountCodes()[3]));
+            Assert.Equal((EarningsType.YouSpecify, "5100"), (worker.GetEarningsTypes()[3], worker.GetEarningsAccountCodes()[3]));
         }
     }
 }
