@@ -108,7 +108,10 @@ namespace Zenlavo.Core.Api {
                 this.Results = message;
             }
             this.ExceptionThrown = exception;
-            if (this.ExceptionThrown != null) {
+            if (message != null) {
+                this.Results = message;
+            }
+            else if (this.ExceptionThrown != null) {
                 this.Results = this.ExceptionThrown.Message;
             }
             else {
@@ -183,6 +186,7 @@ namespace Zenlavo.Core.Api {
                 this.CurrentPage = queryParameters.Page;
                 this.ItemsPerPage = queryParameters.ItemsPerPage;
                 if (queryParameters.PaginateResposne) {
+                    this.Paged = true;
                     this.TotalPages = GetTotalPages(results.Count, queryParameters.ItemsPerPage);
                     try {
                         int resultIndex = queryParameters.ResultIndex;
@@ -221,6 +225,7 @@ namespace Zenlavo.Core.Api {
             }
             else {
                 this.Results = results;
+                this.ItemCount = results.Count;
             }
         }
 
@@ -234,6 +239,7 @@ namespace Zenlavo.Core.Api {
                 this.CurrentPage = queryParameters.Page;
                 this.ItemsPerPage = queryParameters.ItemsPerPage;
                 if (queryParameters.PaginateResposne) {
+                    this.Paged = true;
                     this.TotalPages = GetTotalPages(results.Count, queryParameters.ItemsPerPage);
                     try {
                         int resultIndex = queryParameters.ResultIndex;
@@ -280,6 +286,7 @@ namespace Zenlavo.Core.Api {
             }
             else {
                 this.Results = results;
+                this.ItemCount = results.Count;
             }
         }
 
