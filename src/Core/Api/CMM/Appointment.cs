@@ -105,7 +105,7 @@ namespace Zenlavo.Core.Api.CMM {
         /// <summary>
         /// Builds one appointment from the current row of BASE_QUERY. The extended-data flags are
         /// set first because the Remarks check at the end reads them. Every GetString and GetByte
-        /// call here throws on a database NULL, and callers catch that and drop the whole result.
+        /// call here throws on a database NULL, and the loading methods pass that exception on.
         /// </summary>
         private Appointment(SqlDataReader rs, List<ExtendedDataFlags> extendedDataFlags) : this() {
 
@@ -360,7 +360,7 @@ namespace Zenlavo.Core.Api.CMM {
                     }
                 }
             } catch (Exception) {
-                ret = null;
+                throw;
             }
             return ret;
         }
@@ -401,7 +401,7 @@ namespace Zenlavo.Core.Api.CMM {
                     }
                 }
             } catch (Exception) {
-                ret = new List<Appointment>();
+                throw;
             }
             return ret;
         }
@@ -456,7 +456,7 @@ namespace Zenlavo.Core.Api.CMM {
                     }
                 }
             } catch (Exception) {
-                ret = new List<Appointment>();
+                throw;
             }
             return ret;
         }

@@ -476,8 +476,7 @@ namespace Zenlavo.Core.Api.CMM
         }
 
         /// <summary>
-        /// Returns null both when no row has this ID and when the query fails, so the two cases
-        /// cannot be told apart.
+        /// Returns null when no row has this ID; a failed query throws.
         /// </summary>
         public static Task Get(int taskId, List<ExtendedDataFlags> extendedDataFlags = null)
         {
@@ -502,7 +501,7 @@ namespace Zenlavo.Core.Api.CMM
             }
             catch (Exception)
             {
-                task = null;
+                throw;
             }
 
             return task;
@@ -510,7 +509,7 @@ namespace Zenlavo.Core.Api.CMM
 
         /// <summary>
         /// Returns only tasks linked to the customer table with this ID; a null dateFrom or dateTo
-        /// leaves that end of the range open, and errors give an empty list.
+        /// leaves that end of the range open, and errors are thrown.
         /// </summary>
         public static List<Task> GetForCustomer(int customerSeqNum, Date dateFrom, Date dateTo, List<ExtendedDataFlags> extendedDataFlags)
         {
@@ -555,7 +554,7 @@ namespace Zenlavo.Core.Api.CMM
             }
             catch (Exception)
             {
-                tasks = new List<Task>();
+                throw;
             }
 
             return tasks;
@@ -633,7 +632,7 @@ namespace Zenlavo.Core.Api.CMM
             }
             catch (Exception)
             {
-                tasks = new List<Task>();
+                throw;
             }
 
             return tasks;
