@@ -73,8 +73,8 @@ namespace Zenlavo.Core.Api.CMM
             DestinationDescription  = rs.GetString(13);
             // EvalString is applied only to the invoice number. That is the value passed on to the
             // primary and related lookups below.
-            DestinationInvoiceNumber= rs.GetString(14).EvalString();
-            DestinationSubNumber    = rs.GetByte(15);
+            DestinationInvoiceNumber= rs.IsDBNull(14) ? "" : rs.GetString(14).EvalString();
+            DestinationSubNumber    = rs.IsDBNull(15) ? (Byte)0 : rs.GetByte(15);
 
             // Only Header and Quote destinations get the two flags. For any other destination
             // table both stay false from the default constructor.
