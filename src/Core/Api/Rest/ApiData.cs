@@ -99,7 +99,7 @@ namespace Zenlavo.Core.Api.Rest
                         cmd.Parameters.AddWithValue("@ApiApplication", _apiApplication);
                         cmd.Parameters.AddWithValue("@PosEqu", _posEqu);
                         cmd.Parameters.AddWithValue("@Filter", _filter);
-                        cmd.Parameters.AddWithValue("@Data", _data);
+                        cmd.Parameters.AddWithValue("@Data", _data ?? "");
 
                         // A failed insert leaves SeqNum at zero or below, so the result is false
                         // and a later Save tries the insert again.
@@ -113,7 +113,7 @@ namespace Zenlavo.Core.Api.Rest
                         cmd.Parameters.AddWithValue("@ApiApplication", _apiApplication);
                         cmd.Parameters.AddWithValue("@PosEqu", _posEqu);
                         cmd.Parameters.AddWithValue("@Filter", _filter);
-                        cmd.Parameters.AddWithValue("@Data", _data);
+                        cmd.Parameters.AddWithValue("@Data", _data ?? "");
                         cmd.Parameters.AddWithValue("@SeqNum", _seqNum);
 
                         rv = SqlHelper.ExecuteUpdate(cmd, null);
