@@ -53,9 +53,9 @@ namespace Zenlavo.Core.Api
 
         public override bool Equals(object obj)
         {
-            if (obj != null && (obj is User))
+            if (obj != null && (obj is SalesPersons))
             {
-                User rhs = obj as User;
+                SalesPersons rhs = obj as SalesPersons;
                 return rhs.Username == this._username && rhs.Salesman == this._salesman && rhs.Active == this._active;
             }
 
@@ -83,11 +83,11 @@ namespace Zenlavo.Core.Api
                     command.CommandText = "SELECT COALESCE(S.[Salesman],'') AS [Salesman],U.[User],COALESCE(S.[Inactive],CAST(0 AS tinyint)) AS [Inactive],COALESCE(S.[Email],'') AS [Email] FROM [dbo].[UserList] U WITH(NOLOCK) LEFT OUTER JOIN [dbo].[SlmnMast] S WITH(NOLOCK) ON U.[ZENLAVOName]=S.[Salesman] ";
                     if (activeOnly)
                     {
-                        command.CommandText += " WHERE [Inactive]=0 ";
+                        command.CommandText += " WHERE COALESCE(S.[Inactive],CAST(0 AS tinyint))=0 ";
                     }
                     else
                     {
-                        command.CommandText += " WHERE[Inactive]=0 OR[Inactive]=1 ";
+                        command.CommandText += " WHERE COALESCE(S.[Inactive],CAST(0 AS tinyint))=0 OR COALESCE(S.[Inactive],CAST(0 AS tinyint))=1 ";
                     }
                     command.CommandText += " ORDER BY [Salesman] ASC";
 
