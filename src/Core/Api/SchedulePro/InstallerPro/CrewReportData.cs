@@ -225,8 +225,8 @@ namespace Zenlavo.Core.Api.SchedulePro.InstallerPro
                         _dailyTimes.Add(new CrewReportHoursPerDayData(
                             date,
                             string.Format("{0:00}:{1:00}", dailyWorkTotal.Hours, dailyWorkTotal.Minutes),
-                            string.Format("{0:00}:{1:00}", dailyBreakTotal.Hours, dailyBreakTotal.Minutes),
-                            string.Format("{0:00}:{1:00}", dailyLunchTotal.Hours, dailyLunchTotal.Minutes)
+                            string.Format("{0:00}:{1:00}", dailyLunchTotal.Hours, dailyLunchTotal.Minutes),
+                            string.Format("{0:00}:{1:00}", dailyBreakTotal.Hours, dailyBreakTotal.Minutes)
                             ));
                     }
                 }
@@ -241,8 +241,8 @@ namespace Zenlavo.Core.Api.SchedulePro.InstallerPro
                 // Totals use the same HH:mm formatting as the daily rows, including dropping whole
                 // days.
                 _totalWorkTime = string.Format("{0:00}:{1:00}", totalWorkTime.Hours, totalWorkTime.Minutes);
-                _totalLunchTime = string.Format("{0:00}:{1:00}", totalBreakTime.Hours, totalBreakTime.Minutes);
-                _totalBreakTime = string.Format("{0:00}:{1:00}", totalLunchTime.Hours, totalLunchTime.Minutes);
+                _totalLunchTime = string.Format("{0:00}:{1:00}", totalLunchTime.Hours, totalLunchTime.Minutes);
+                _totalBreakTime = string.Format("{0:00}:{1:00}", totalBreakTime.Hours, totalBreakTime.Minutes);
             }
         }
     }
