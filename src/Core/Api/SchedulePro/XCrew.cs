@@ -268,7 +268,7 @@ namespace Zenlavo.Core.Api.SchedulePro
 		}
 
 		/// <summary>
-		/// Reads the Supplier column for the named crew. A blank name, no matching crew and any
+		/// Reads the SupSeqNum column for the named crew. A blank name, no matching crew and any
 		/// error all give 0.
 		/// </summary>
 		public static int GetSupplierSeqNum(string crewname)
@@ -281,7 +281,7 @@ namespace Zenlavo.Core.Api.SchedulePro
 				{
 					using (var cmd = DbLogon.SqlCommand)
 					{
-						cmd.CommandText = "SELECT [Supplier] FROM [dbo].[XCREW] WHERE [CrewName]=@CrewName;";
+						cmd.CommandText = "SELECT [SupSeqNum] FROM [dbo].[XCREW] WHERE [CrewName]=@CrewName;";
 						SqlHelper.AddWithValue(cmd, "@CrewName", crewname);
 						rval = SqlHelper.ExecuteScalar<int>(cmd, 0);
 					}
