@@ -49,13 +49,13 @@ namespace Zenlavo.Core.Api.SchedulePro {
 		#region Properties
 
 		[JsonProperty]
-		public bool IsError { get { return _isError; } }
+		public bool IsError { get { return _isError; } private set { _isError = value; } }
 
 		[JsonProperty]
-		public string Message { get { return _message; } }
+		public string Message { get { return _message; } private set { _message = value; } }
 
 		[JsonProperty]
-		public XJob XJob { get { return _xjob; } }
+		public XJob XJob { get { return _xjob; } private set { _xjob = value; } }
 
 		#endregion
 
