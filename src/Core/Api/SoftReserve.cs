@@ -60,7 +60,7 @@ namespace Zenlavo.Core.Api
 			_salesman = results.GetString(5);
 			// Column 7 is the inventory unit from a LEFT JOIN; a reservation without a matching
 			// inventory row can yield a null here.
-			_units = UnitQuantityConversionHelper.AdjustUnitsToDisplay(_prCode, results.GetString(7));
+			_units = UnitQuantityConversionHelper.AdjustUnitsToDisplay(_prCode, results.IsDBNull(7) ? _units : results.GetString(7));
 			_reservePeriod = results.GetInt32(9);
 			_startDate = Types.Date.DateFromString(results.GetString(10));
 			_endDate = Types.Date.DateFromString(results.GetString(11));
@@ -72,7 +72,7 @@ namespace Zenlavo.Core.Api
 			{
 				_lengthReserved = results.GetDouble(6);
 				_amountReserved = UnitQuantityConversionHelper.AdjustQuantityToDisplay(_prCode, _lengthReserved);
-				double width = Utilities.ConvertType<double>(results.GetString(8), 12.0d);
+				double width = Utilities.ConvertType<double>(results.IsDBNull(8) ? "" : results.GetString(8), 12.0d);
 				_lengthReserved = UnitQuantityConversionHelper.GetLength(_prCode, _lengthReserved, width);
 			}
 			else
