@@ -187,7 +187,7 @@ namespace Zenlavo.Crypto
             bool match = false;
             try
             {
-                match = CreateHashString(CreateHMAC(key).ComputeHash(Encoding.UTF8.GetBytes(message))) == hash.ToLower();
+                match = FixedTimeEquals(CreateHashString(CreateHMAC(key).ComputeHash(Encoding.UTF8.GetBytes(message))), hash.ToLower());
             }
             catch (Exception)
             {
@@ -214,14 +214,14 @@ namespace Zenlavo.Crypto
 
                 byte[] buffer = new byte[1024];
                 int bytes;
-                StringBuilder sb = new StringBuilder();
+                MemoryStream ms = new MemoryStream();
 
                 while ((bytes = message.Read(buffer, 0, 1024)) > 0)
                 {
-                    sb.Append(Encoding.ASCII.GetString(buffer, 0, bytes));
+                    ms.Write(buffer, 0, bytes);
                 }
 
-                match = CheckHash(hash, key, sb.ToString());            
+                match = FixedTimeEquals(CreateHashString(CreateHMAC(key).ComputeHash(ms.ToArray())), hash.ToLower());
             }
             catch (Exception)
             {
@@ -272,6 +272,26 @@ namespace Zenlavo.Crypto
             }
             return sb.ToString().ToLower();
         }
+
+        /// <summary>
+        /// Compare two strings in time independent of where they differ
+        /// </summary>
+        /// <param name="a">First string</param>
+        /// <param name="b">Second string</param>
+        /// <returns>True if equal</returns>
+        private static bool FixedTimeEquals(string a, string b)
+        {
+            if (a.Length != b.Length)
+            {
+                return false;
+            }
+            int diff = 0;
+            for (int i = 0; i < a.Length; i++)
+            {
+                diff |= a[i] ^ b[i];
+            }
+            return diff == 0;
+        }
     }
 
     /// <summary>
@@ -305,7 +325,7 @@ namespace Zenlavo.Crypto
         /// <returns>Lower case hex string</returns>
         public static string ComputeHash(string content)
         {
-            return ComputeHash(ASCIIEncoding.ASCII.GetBytes((content == null ? "" : content)));
+            return ComputeHash(Encoding.UTF8.GetBytes((content == null ? "" : content)));
         }
 
         /// <summary>
@@ -498,7 +518,7 @@ namespace Zenlavo.Crypto
         /// <returns>Lower case hex string</returns>
         public static string ComputeHash(string content)
         {
-            return ComputeHash(ASCIIEncoding.ASCII.GetBytes((content == null ? "" : content)));
+            return ComputeHash(Encoding.UTF8.GetBytes((content == null ? "" : content)));
         }
 
         /// <summary>
