@@ -152,9 +152,10 @@ namespace Zenlavo.Endpoints.ZenDesk {
 		/// <returns>True if updated</returns>
 		public bool UpdateUserSupport(bool supportActive, List<User> users) {
 			bool success = false;
+			bool failed = false;
 
 			try {
-				// Success reflects only the last active user's PUT. An earlier failure is hidden,
+				// Every user is processed; any failed PUT makes the result false,
 				// and an empty list returns false.
 				foreach( User user in users ) {
 					if( user.Active ) {
@@ -162,11 +163,13 @@ namespace Zenlavo.Endpoints.ZenDesk {
 						// on the user are lost. The result of the DELETE is ignored.
 						ZendDeskRequest(string.Format("users/{0}/tags.json", user.Id), "DELETE", null, UpdateTagsBody.ClearTagsBody());
 						success = (ZendDeskRequest(string.Format("users/{0}/tags.json", user.Id), "PUT", null, new UpdateTagsBody(supportActive)).Length > 0);
+						failed = failed || !success;
 					}
 					else {
 						success = true;
 					}
 				}
+				success = success && !failed;
 			}
 			catch( Exception ) {
 				success = false;
@@ -340,10 +343,11 @@ namespace Zenlavo.Endpoints.ZenDesk {
 		/// <param name="article">Article</param>
 		/// <returns>Article with outcome information (ID) or null on error</returns>
 		public Article CreateArticle(Article article) {
-			// No try/catch here, so a failed request makes ToObject throw on the null token. A
-			// null article throws as well.
+			// A failed request gives a null token, and null is returned. A
+			// null article throws.
 			string jsonResponse = ZendDeskRequest(string.Format("help_center/sections/{0}/articles.json", HttpUtility.UrlEncode(article.SectionId.ToString())), "POST", "article", article);
-			return this.GetDataStructure("article", jsonResponse).ToObject<Article>();
+			JToken token = this.GetDataStructure("article", jsonResponse);
+			return token != null ? token.ToObject<Article>() : null;
 		}
 
 		/// <summary>
