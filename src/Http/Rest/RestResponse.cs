@@ -77,14 +77,14 @@ namespace Zenlavo.Http.Rest
 
                     foreach (Cookie cookie in webResponse.Cookies)
                     {
-                        // Two cookies with the same name make Add throw, and the catch then clears
-                        // everything gathered, including the content. The status code is kept.
-                        _cookies.Add(cookie.Name, cookie);
+                        // A later cookie with the same name replaces the earlier one.
+                        _cookies[cookie.Name] = cookie;
                     }
                 }
             }
             catch (Exception)
             {
+                _statusCode = HttpStatusCode.ServiceUnavailable;
                 _headers = new Dictionary<string, string>();
                 _cookies = new Dictionary<string, Cookie>();
                 _content = "";
