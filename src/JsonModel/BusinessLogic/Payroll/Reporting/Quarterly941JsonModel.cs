@@ -338,6 +338,7 @@ namespace Zenlavo.JsonModel.BusinessLogic.Payroll.Reporting
                 TaxLiabilityMonth1 = TaxLiabilityMonth1,
                 TaxLiabilityMonth2 = TaxLiabilityMonth2,
                 TaxLiabilityMonth3 = TaxLiabilityMonth3,
+                TotalLiability = TotalLiability,
                 IsSemiweeklyScheduleDepositor = IsSemiweeklyScheduleDepositor
             };
         }
