@@ -140,10 +140,11 @@ namespace Zenlavo.JsonModel.Common
                 model = new CMCOLDTL();
             }
 
-            // DateAdded and AddedBy are not assigned here. They come from the loaded record, or
-            // keep the new model's defaults.
+            // DateAdded and AddedBy are copied from this JSON model along with the other columns.
             model.ColDetailID = SeqNum;
             model.CollectionID = CollectionID;
+            model.DateAdded = DateAdded;
+            model.AddedBy = AddedBy;
             model.RelatedTable = SourceDestinationHelper.Get(RelatedTable);
             model.RelatedTableID = RelatedTableID;
             model.Included = Included;
