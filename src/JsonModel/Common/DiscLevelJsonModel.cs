@@ -135,9 +135,8 @@ namespace Zenlavo.JsonModel.Common
             model.Discount = Discount;
             model.ClientDiscount = ClientDiscount;
             // The codes are concatenated with no separator. For example, ["A1","B2"] becomes
-            // "A1B2", and an empty list becomes "". ProductCodes must not be null here, because
-            // string.Join throws on a null sequence.
-            model.CodeStr = string.Join("", ProductCodes);
+            // "A1B2", and an empty or null list becomes "".
+            model.CodeStr = string.Join("", ProductCodes ?? Enumerable.Empty<string>());
             model.InsertedBy = InsertedBy;
             model.InsertedDateTime = InsertedDateTime;
             model.LastChangedBy = LastChangedBy;
