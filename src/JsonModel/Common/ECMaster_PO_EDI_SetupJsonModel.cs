@@ -128,7 +128,8 @@ namespace Zenlavo.JsonModel.Common
                 ClientPhone = ecmaster_po_edi_setup.ClientPhone;
                 InsertedBy = ecmaster_po_edi_setup.InsertedBy;
                 // Audit fields travel with the payload and are written back by GenerateModel.
-                // Whatever the client sends here is what the returned record carries.
+                // Whatever the client sends here is what the returned record carries, except the
+                // insert fields of a row that is already stored.
                 InsertedDateTime = ecmaster_po_edi_setup.InsertedDateTime;
                 LastChangedBy = ecmaster_po_edi_setup.LastChangedBy;
                 LastChangedDateTime = ecmaster_po_edi_setup.LastChangedDateTime;
@@ -459,8 +460,8 @@ namespace Zenlavo.JsonModel.Common
 
         /// <summary>
         /// Builds a setup record from this model. Unlike the supplier and store models, the record
-        /// returned here is always a fresh instance filled only from this model's values, so
-        /// nothing from the stored row with the same SQLSeqNum is carried over.
+        /// returned here is always a fresh instance filled from this model's values, except that
+        /// the insert audit fields of a stored row with the same SQLSeqNum are carried over.
         /// </summary>
         public ECMaster_PO_EDI_Setup GenerateModel()
         {
@@ -512,8 +513,8 @@ namespace Zenlavo.JsonModel.Common
                 Extra = this.Extra,
                 ClientPhone = this.ClientPhone,
 
-                InsertedBy = this.InsertedBy,
-                InsertedDateTime = this.InsertedDateTime,
+                InsertedBy = existRecord != null ? existRecord.InsertedBy : this.InsertedBy,
+                InsertedDateTime = existRecord != null ? existRecord.InsertedDateTime : this.InsertedDateTime,
                 LastChangedBy = this.LastChangedBy,
                 LastChangedDateTime = this.LastChangedDateTime,
             };
