@@ -54,8 +54,8 @@ namespace Zenlavo.JsonModel.Common
                 this.ActType = micr.ActType;
                 this.BankName = micr.BankName;                
                 this.Frac_Routing = micr.Frac_Routing;
-                this.CheckRegister = micr.CheckRegisterName;
-                this.CheckRegisterName = micr.CheckRegister;
+                this.CheckRegister = micr.CheckRegister;
+                this.CheckRegisterName = micr.CheckRegisterName;
                 this.BankAccountType = micr.BankAccountType;             
                 this.InsertedBy = micr.InsertedBy;
                 this.InsertedDateTime = micr.InsertedDateTime;
