@@ -163,6 +163,12 @@ namespace Zenlavo.JsonModel.Common
 			manufacturerComposite.ManufacturerCityState = this.ManufacturerCityState;
 			manufacturerComposite.ManufacturerContact = this.ManufacturerContact;
 			manufacturerComposite.ManufacturerContactPhone = JsonHelper.TelephoneFromJson(this.ManufacturerContactPhone);
+			manufacturerComposite.PayTo = this.PayTo;
+			manufacturerComposite.Address1 = this.Address1;
+			manufacturerComposite.Address2 = this.Address2;
+			manufacturerComposite.CityState = this.CityState;
+			manufacturerComposite.PayeeContact = this.PayeeContact;
+			manufacturerComposite.PayeeContactPhone = JsonHelper.TelephoneFromJson(this.PayeeContactPhone);
 			manufacturerComposite.AccountNumber = this.AccountNumber;
 			manufacturerComposite.EmailAddress1 = this.EmailAddress1;
 			manufacturerComposite.EmailAddress2 = this.EmailAddress2;
