@@ -302,11 +302,10 @@ namespace Zenlavo.JsonModel.Common
                 LastChangedDateTime = product_impexp.LastChangedDateTime;
                 ItemThickness = product_impexp.ItemThickness;
                 RecoveryFee = product_impexp.RecoveryFee;
-                // The color conversions are filled from the model's BuyConversion and
-                // SellConversion, so the exported JSON repeats those two values in
-                // BuyConversionColor and SellConversionColor.
-                BuyConversionColor = product_impexp.BuyConversion;
-                SellConversionColor = product_impexp.SellConversion;
+                // The color conversions are filled from the model's BuyConversionColor and
+                // SellConversionColor.
+                BuyConversionColor = product_impexp.BuyConversionColor;
+                SellConversionColor = product_impexp.SellConversionColor;
             }
         }
 
@@ -733,11 +732,9 @@ namespace Zenlavo.JsonModel.Common
             prod.LastChangedDateTime = this.LastChangedDateTime;
             prod.ItemThickness = this.ItemThickness;
             prod.RecoveryFee = this.RecoveryFee;
-            // The color conversions are taken from BuyConversion and SellConversion, not from
-            // BuyConversionColor and SellConversionColor. Values sent in the two color properties
-            // therefore never reach the model.
-            prod.BuyConversionColor = this.BuyConversion;
-            prod.SellConversionColor = this.SellConversion;
+            // The color conversions are taken from BuyConversionColor and SellConversionColor.
+            prod.BuyConversionColor = this.BuyConversionColor;
+            prod.SellConversionColor = this.SellConversionColor;
 
             return prod;
         }
