@@ -34,8 +34,8 @@ namespace Zenlavo.JsonModel.Common
 		[JsonProperty] public DateTime? LastChangedDateTime { get; set; }
 
 		/// <summary>
-		/// Kept out of JSON, so after deserialising these stay empty and GenerateModel writes empty
-		/// strings into the record.
+		/// Kept out of JSON, so after deserialising these stay empty and GenerateModel keeps the
+		/// stored values of the record.
 		/// </summary>
 		[JsonIgnore] public string Rec_Type { get; set; }
 		[JsonIgnore] public string DefaultReg { get; set; }
@@ -103,8 +103,14 @@ namespace Zenlavo.JsonModel.Common
 			}
 
 			receiptconfig.SeqNum = this.ReceiptConfigNumber;
-			receiptconfig.Rec_Type = this.Rec_Type;
-			receiptconfig.DefaultReg = this.DefaultReg;
+			if( !string.IsNullOrEmpty( this.Rec_Type ) )
+			{
+				receiptconfig.Rec_Type = this.Rec_Type;
+			}
+			if( !string.IsNullOrEmpty( this.DefaultReg ) )
+			{
+				receiptconfig.DefaultReg = this.DefaultReg;
+			}
 			receiptconfig.LastRecp = this.LastReceiptNumber;
 			receiptconfig.Description = this.Description;
 			receiptconfig.DefaultStore = this.DefaultStore;
