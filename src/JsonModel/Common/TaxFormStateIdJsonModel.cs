@@ -5,11 +5,12 @@ using System;
 namespace Zenlavo.JsonModel.Common
 {
     /// <summary>
-    /// Plain JSON shape for a state tax-form ID. It has no Newtonsoft attributes, so default
-    /// serialization rules apply.
+    /// Plain JSON shape for a state tax-form ID. Its only Newtonsoft attribute marks the parameterless
+    /// constructor for deserialization; otherwise default serialization rules apply.
     /// </summary>
     public class TaxFormStateIDJsonModel
     {
+        [JsonConstructor]
         private TaxFormStateIDJsonModel()
         {
             SeqNum = 0;
