@@ -198,12 +198,14 @@ namespace Zenlavo.JsonModel.Common
 
     /// <summary>
     /// Fields missing from the JSON, whether skipped by a ShouldSerialize method or never marked
-    /// JsonProperty, overwrite an existing record with their defaults.
+    /// JsonProperty, overwrite an existing record with their defaults, apart from the minimum
+    /// quantity, which is kept for existing records of types that do not write it.
     /// </summary>
     public Zenlavo.Model.Common.TieredCost GenerateModel()
     {
       //if existing, pull it
       Zenlavo.Model.Common.TieredCost model = Zenlavo.Model.Common.TieredCost.Get(SeqNum);
+      bool existing = model != null;
       //otherwise create new
       if (model == null) { model = new Zenlavo.Model.Common.TieredCost(); }
 
@@ -214,7 +216,7 @@ namespace Zenlavo.JsonModel.Common
       model.ColorSeqNum = ColorSeqNum;
       model.CostType = CostType;
       model.Cost = Cost;
-      model.MinQty = MinimumQuantity;
+      if (IsNotToExceed || !existing) { model.MinQty = MinimumQuantity; }
       model.DateFrom = DateFrom;
       model.DateTo = DateTo;
       model.PackageUOM = PackageUOM;
