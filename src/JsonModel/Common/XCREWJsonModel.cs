@@ -86,7 +86,7 @@ namespace Zenlavo.JsonModel.Common
                 this.JobId = xcrew.JobId;
                 this.JobStatus = xcrew.JobStatus;
                 this.Username = xcrew.Username;
-                this.Password = xcrew.Password;
+                this.Password = "";
                 this.Email = xcrew.Email;
                 this.IPM_CanAccept = xcrew.IPM_CanAccept;
                 this.InsertedBy = xcrew.InsertedBy;
@@ -245,7 +245,8 @@ namespace Zenlavo.JsonModel.Common
             xcrew.JobId = this.JobId;
             xcrew.JobStatus = this.JobStatus;
             xcrew.Username = this.Username;
-            xcrew.Password = this.Password;
+            if (!String.IsNullOrEmpty(this.Password))
+                xcrew.Password = this.Password;
             xcrew.Email = this.Email;
             xcrew.IPM_CanAccept = this.IPM_CanAccept;
             xcrew.InsertedBy = this.InsertedBy;
