@@ -29,8 +29,7 @@ namespace Zenlavo.JsonModel.Composite
         }
 
         /// <summary>
-        /// IsPreGL is not copied from the row here, so it always serializes as false when the model
-        /// is built from a row.
+        /// IsPreGL is copied from the row here along with the other fields.
         /// </summary>
         public BalanceSheetRowJsonModel(BalanceSheetRow r)
             : this()
@@ -42,6 +41,7 @@ namespace Zenlavo.JsonModel.Composite
                 AccountType = r.AccountType;
                 Sort = r.Sort;
                 Amount = r.Amount;
+                IsPreGL = r.IsPreGL;
              }
         }
 
