@@ -74,8 +74,8 @@ namespace Zenlavo.JsonModel.Composite
             };
 
             // A payload with "Slots": null replaces the empty list with null, and this loop then
-            // throws.
-            foreach (SlotsJsonModel lineLoop in Slots) {
+            // treats it as an empty list.
+            foreach (SlotsJsonModel lineLoop in Slots ?? new List<SlotsJsonModel>()) {
                 tDisplays.Slots.Add(lineLoop.GenerateModel());
             }
 
