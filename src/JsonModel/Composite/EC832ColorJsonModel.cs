@@ -171,12 +171,11 @@ namespace Zenlavo.JsonModel.Composite
             {
                 cost = costModel.GenerateModel();
                 bool costFound = false;
-                // Only the first match is merged. Several new costs, each with SeqNum 0, match one
-                // another once the first has been appended, so the second is merged into the first
-                // instead of being added.
+                // Only the first match is merged. A new cost with SeqNum 0 matches nothing and is
+                // always added.
                 foreach(Model.Common.EC_832ColorCost costIter in result.Costs)
                 {
-                    if(costIter.SeqNum == cost.SeqNum)
+                    if(cost.SeqNum != 0 && costIter.SeqNum == cost.SeqNum)
                     {
                         costIter.Merge(cost);
                         costFound = true;
@@ -198,7 +197,7 @@ namespace Zenlavo.JsonModel.Composite
                 bool pictFound = false;
                 foreach (Model.Common.EC_832Pict pictIter in result.URLs)
                 {
-                    if (pictIter.SeqNum == pict.SeqNum)
+                    if (pict.SeqNum != 0 && pictIter.SeqNum == pict.SeqNum)
                     {
                         pictIter.Merge(pict);
                         pictFound = true;
@@ -221,7 +220,7 @@ namespace Zenlavo.JsonModel.Composite
                 bool assocColorFound = false;
                 foreach (Model.Common.EC_832ProdAssocColor assocColorIter in result.Bundles)
                 {
-                    if (assocColorIter.SeqNum == assocColor.SeqNum)
+                    if (assocColor.SeqNum != 0 && assocColorIter.SeqNum == assocColor.SeqNum)
                     {
                         assocColorIter.Merge(assocColor);
                         assocColorFound = true;

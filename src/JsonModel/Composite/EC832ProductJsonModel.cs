@@ -556,8 +556,8 @@ namespace Zenlavo.JsonModel.Composite
 						// Only the first match is merged because of the break. If the JSON holds
 						// two bundles with the same SeqNum, the first is appended, and the second
 						// then finds that new row and merges into it instead of adding a
-						// duplicate.
-						if (ec832ProdAssoc.SeqNum == newEc832ProdAssoc.SeqNum) {
+						// duplicate. A new bundle with SeqNum 0 matches nothing and is always added.
+						if (newEc832ProdAssoc.SeqNum != 0 && ec832ProdAssoc.SeqNum == newEc832ProdAssoc.SeqNum) {
 							ec832ProdAssoc.Merge(newEc832ProdAssoc);
 							merged = true;
 							break;
@@ -576,7 +576,7 @@ namespace Zenlavo.JsonModel.Composite
 					newEc832ProdCost = jsonModel.GenerateModel();
 					bool merged = false;
 					foreach (EC_832ProdCost ec832ProdCost in newEc832Product.EC_832ProdCosts) {
-						if (ec832ProdCost.SeqNum == newEc832ProdCost.SeqNum) {
+						if (newEc832ProdCost.SeqNum != 0 && ec832ProdCost.SeqNum == newEc832ProdCost.SeqNum) {
 							ec832ProdCost.Merge(newEc832ProdCost);
 							merged = true;
 							break;
