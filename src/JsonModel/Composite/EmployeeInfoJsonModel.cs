@@ -312,8 +312,7 @@ namespace Zenlavo.JsonModel.Composite
             LeaveYear = 0;
             StateWithholdings = new List<PersonnelStateJsonModel>();
             // LocalWithholding starts null, unlike the lists. If incoming JSON omits it,
-            // GenerateModel fails when it calls LocalWithholding.GenerateModel(). That failure
-            // sends GenerateModel to its fallback record.
+            // GenerateModel keeps the record's existing LocalWithholding.
             LocalWithholding = null;
             PersonalDeductions = new List<DeductionsJsonModel>();
             PerpetualDeductions = new List<PerpetualJsonModel>();
@@ -593,9 +592,12 @@ namespace Zenlavo.JsonModel.Composite
                 {
                     employee.StateWithholdings.Add(item.GenerateModel());
                 }
-                // This throws when LocalWithholding is null, for example when the JSON omitted it.
-                // The catch then returns EmployeeInfo.Get() instead of the edited record.
-                employee.LocalWithholding = this.LocalWithholding.GenerateModel();
+                // Skipped when LocalWithholding is null, for example when the JSON omitted it.
+                // The record then keeps its existing LocalWithholding.
+                if (this.LocalWithholding != null)
+                {
+                    employee.LocalWithholding = this.LocalWithholding.GenerateModel();
+                }
                 employee.PersonalDeductions = new List<Zenlavo.Model.Common.Deductions>();
                 foreach (var item in this.PersonalDeductions)
                 {
