@@ -799,12 +799,12 @@ namespace Zenlavo.JsonModel.Composite
 				employee.PersonalTimeOff = PersonalTimeOff.GenerateModel();
 			Earnings[] earnings;
 			earnings = new Earnings[10];
-			// Reads indexes 0 to 9 of Earnings, so a deserialized array must have at least ten
-			// entries. A null slot in the JSON becomes a null slot in the model.
+			// Reads indexes 0 to 9 of Earnings. A null or short deserialized array leaves the
+			// missing slots null. A null slot in the JSON becomes a null slot in the model.
 			for (int i = 0; i < 10; i++)
 			{
 				earnings[i] = null;
-				EarningsJsonModel earningsJson = Earnings[i];
+				EarningsJsonModel earningsJson = (Earnings != null && i < Earnings.Length) ? Earnings[i] : null;
 				if (earningsJson != null)
 					earnings[i] = earningsJson.GenerateModel();
 			}
@@ -815,7 +815,7 @@ namespace Zenlavo.JsonModel.Composite
 			for (int i = 0; i < 10; i++)
 			{
 				miscDeduction[i] = null;
-				MiscellaneousDeductionJsonModel miscDeductionJson = MiscDeductions[i];
+				MiscellaneousDeductionJsonModel miscDeductionJson = (MiscDeductions != null && i < MiscDeductions.Length) ? MiscDeductions[i] : null;
 				if (miscDeductionJson != null)
 					miscDeduction[i] = miscDeductionJson.GenerateModel();
 			}
