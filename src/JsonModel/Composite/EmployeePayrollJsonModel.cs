@@ -124,9 +124,9 @@ namespace Zenlavo.JsonModel.Composite {
 		/// <param name="obj">Object.</param>
 		public override bool Equals(object obj) {
 			return (obj != null &&
-				obj is EmployeePayroll &&
-				((EmployeePayroll)obj).PayDate == this.PayDate &&
-				((EmployeePayroll)obj).Employee.SeqNum == this.Employee.SeqNum);
+				obj is EmployeePayrollJsonModel &&
+				((EmployeePayrollJsonModel)obj).PayDate == this.PayDate &&
+				((EmployeePayrollJsonModel)obj).Employee.SeqNum == this.Employee.SeqNum);
 		}
 
 		/// <summary>

@@ -108,7 +108,7 @@ namespace Zenlavo.JsonModel.Composite
         /// </summary>
         public override bool Equals(object obj)
         {
-            return null != obj && obj is TaxRateGroup && ((TaxRateGroup)obj).TaxYear == this.TaxYear;
+            return null != obj && obj is TaxRateGroupJsonModel && ((TaxRateGroupJsonModel)obj).TaxYear == this.TaxYear;
         }
 
         public override int GetHashCode()

@@ -624,8 +624,8 @@ namespace Zenlavo.JsonModel.GridDataSources
         public override bool Equals(object obj)
         {
             return (obj != null)
-                    && (obj is PurchaseOrderDataRow)
-                    && ((PurchaseOrderDataRow)obj).SeqNum == this.SeqNum;
+                    && (obj is PurchaseOrderDataRowJsonModel)
+                    && ((PurchaseOrderDataRowJsonModel)obj).SeqNum == this.SeqNum;
         }
 
         /// <summary>
