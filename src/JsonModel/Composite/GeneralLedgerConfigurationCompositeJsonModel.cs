@@ -100,7 +100,7 @@ namespace Zenlavo.JsonModel.Composite {
 					}
 				}
 			} catch (Exception) {
-				glconfig = new GeneralLedgerConfigurationComposite(false);
+				throw;
 			}
 			return glconfig;
 		}
