@@ -105,9 +105,9 @@ namespace Zenlavo.JsonModel.Composite {
 				glhead.FlagForDelete = FlagForDelete;
 
 				List<GeneralLedgerAccountComposite> glaccts = new List<GeneralLedgerAccountComposite>();
-				// If the JSON sets GeneralLedgerAccounts to null, this loop throws and the catch
-				// below returns a blank heading.
-				foreach (GeneralLedgerAccountCompositeJsonModel act in this.GeneralLedgerAccounts) {
+				// A null GeneralLedgerAccounts list is treated as empty and null entries are skipped.
+				foreach (GeneralLedgerAccountCompositeJsonModel act in this.GeneralLedgerAccounts ?? new List<GeneralLedgerAccountCompositeJsonModel>()) {
+					if (act == null) continue;
 					GeneralLedgerAccountComposite glact = act.GenerateModel();
 					glact._grandParent = grandParent;
 					glaccts.Add(glact);
