@@ -589,7 +589,7 @@ namespace Zenlavo.JsonModel.Composite
                 i.Roll_Item_Number = this.RollItemNumber;
 
                 i.ProductCode = this.ProductCode;
-                i.Units = this.Units;
+                i.Units = this.Units == UnitQuantityConversionHelper.AdjustUnitsToDisplay(this.ProductCode, i.Units) ? i.Units : this.Units;
                 i.Manufacturer = this.Manufacturer;
                 i.Supplier = this.Supplier;
                 i.PrivateStyleItemNumber = this.StyleItemNumber;
@@ -597,17 +597,18 @@ namespace Zenlavo.JsonModel.Composite
                 i.PrivateColorNumber = this.ColorNumber;
                 i.PrivateColor = this.Color;
                 i.ItemSeqNum = this.ItemSeqNum;
-                // Blank text leaves the record's own value in place. Text that is not an integer
+                // Blank text, or text equal to the record's own Verbose text, leaves the record's
+                // own value in place. Text that is not an integer
                 // makes Convert.ToInt32 throw, which sends control to the catch. The same applies
                 // to Quality, FiberType, StyleType, CountryOfOrigin and ColorType.
-                if (!string.IsNullOrWhiteSpace(this.Backing))
+                if (!string.IsNullOrWhiteSpace(this.Backing) && this.Backing != Zenlavo.Model.Common.Backing.Verbose(i.Backing))
                 {
                     i.Backing = Convert.ToInt32(this.Backing);
                 }
                 i.NotUsed1 = this.NotUsed1;
                 i.RollLadingNumber = this.RollLadingNumber;
                 i.DyeRunLot = this.DyeRunLot;
-                if (!string.IsNullOrWhiteSpace(this.Quality))
+                if (!string.IsNullOrWhiteSpace(this.Quality) && this.Quality != Zenlavo.Model.Common.Quality.Verbose(i.Quality))
                 {
                     i.Quality = Convert.ToInt32(this.Quality);
                 }
@@ -618,10 +619,10 @@ namespace Zenlavo.JsonModel.Composite
                 i.QuantityLengthReserved = this.QuantityLengthReserved;
                 i.QuantityLengthAvailable = this.QuantityLengthAvailable;
 
-                i.GrossCost = this.GrossCost;
-                i.NetCost = this.NetCost;
+                i.GrossCost = this.GrossCost == UnitQuantityConversionHelper.AdjustCostToDisplay(this.ProductCode, i.GrossCost) ? i.GrossCost : UnitQuantityConversionHelper.AdjustCostFromDisplay(this.ProductCode, this.GrossCost);
+                i.NetCost = this.NetCost == UnitQuantityConversionHelper.AdjustCostToDisplay(this.ProductCode, i.NetCost) ? i.NetCost : UnitQuantityConversionHelper.AdjustCostFromDisplay(this.ProductCode, this.NetCost);
                 i.PriceCode = this.PriceCode;
-                i.Freight = this.Freight;
+                i.Freight = this.Freight == UnitQuantityConversionHelper.AdjustCostToDisplay(this.ProductCode, i.Freight) ? i.Freight : UnitQuantityConversionHelper.AdjustCostFromDisplay(this.ProductCode, this.Freight);
                 i.FreightCode = this.FreightCode;
                 // InvoiceDate and DateReceived are Date values, copied straight across with no
                 // conversion.
@@ -630,15 +631,15 @@ namespace Zenlavo.JsonModel.Composite
                 i.DateReceived = this.DateReceived;
                 i.InvoiceNumber = this.InvoiceNumber;
                 i.RollCut = this.RollCut;
-                if (!string.IsNullOrWhiteSpace(this.FiberType))
+                if (!string.IsNullOrWhiteSpace(this.FiberType) && this.FiberType != Zenlavo.Model.Common.Fiber.Verbose(i.FiberType))
                 {
                     i.FiberType = Convert.ToInt32(this.FiberType);
                 }
-                if (!string.IsNullOrWhiteSpace(this.StyleType))
+                if (!string.IsNullOrWhiteSpace(this.StyleType) && this.StyleType != Zenlavo.Model.Common.StyleType.Verbose(i.StyleType))
                 {
                     i.StyleType = Convert.ToInt32(this.StyleType);
                 }
-                if (!string.IsNullOrWhiteSpace(this.CountryOfOrigin))
+                if (!string.IsNullOrWhiteSpace(this.CountryOfOrigin) && this.CountryOfOrigin != Zenlavo.Model.Common.CountryOfOrigin.Verbose(i.CountryOfOrigin))
                 {
                     i.CountryOfOrigin = Convert.ToInt32(this.CountryOfOrigin);
                 }
@@ -649,10 +650,10 @@ namespace Zenlavo.JsonModel.Composite
                 // was assigned to it above. The later assignment is the one that stays.
                 i.PrivateColor = this.PrivateColor;
                 i.FullPurchaseOrderNumber = this.PONumber;
-                i.UnitPrice = this.UnitPrice;
+                i.UnitPrice = this.UnitPrice == UnitQuantityConversionHelper.AdjustPriceToDisplay(this.ProductCode, i.UnitPrice) ? i.UnitPrice : UnitQuantityConversionHelper.AdjustPriceFromDisplay(this.ProductCode, this.UnitPrice);
                 i.BuyQuantity = this.BuyQuantity;
                 i.BuyUnits = this.BuyUnits;
-                if (!string.IsNullOrWhiteSpace(this.ColorType))
+                if (!string.IsNullOrWhiteSpace(this.ColorType) && this.ColorType != Zenlavo.Model.Common.ColorType.Verbose(i.ColorType))
                 {
                     i.ColorType = Convert.ToInt32(this.ColorType);
                 }
@@ -660,7 +661,7 @@ namespace Zenlavo.JsonModel.Composite
                 i.PileWeight = this.Weight;
                 i.PileHeight = this.Pile;
                 i.ToxcityNumber = this.ToxcityNumber;
-                i.Load = this.Load;
+                i.Load = this.Load == UnitQuantityConversionHelper.AdjustCostToDisplay(this.ProductCode, i.Load) ? i.Load : UnitQuantityConversionHelper.AdjustCostFromDisplay(this.ProductCode, this.Load);
                 i.Comments = this.Comments;
                 i.Store = this.Store;
                 i.Stock = this.Stock;
@@ -680,7 +681,7 @@ namespace Zenlavo.JsonModel.Composite
                 i.InState = this.InState;
                 i.UseTotalValueEntered = this.UseTotalValueEntered;
                 i.ReceivedBy = this.ReceivedBy;
-                i.ReceivedCost = this.ReceivedCost;
+                i.ReceivedCost = this.ReceivedCost == UnitQuantityConversionHelper.AdjustCostToDisplay(this.ProductCode, i.ReceivedCost) ? i.ReceivedCost : UnitQuantityConversionHelper.AdjustCostFromDisplay(this.ProductCode, this.ReceivedCost);
 
                 i.SKU = this.SKU;
                 i.UPC = this.UPC;
