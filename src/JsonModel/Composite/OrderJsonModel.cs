@@ -1425,10 +1425,10 @@ namespace Zenlavo.JsonModel.Composite {
 				header.InstallStore = InstallStore;
 				header.CustSeqNum = CustomerSeqNum;
 			} else {
-				// In this branch the telephone strings are assigned as they are, without passing
-				// through JsonHelper.TelephoneFromJson as the full update above does.
-				header.Telephone1 = Telephone1;
-				header.Telephone2 = Telephone2;
+				// In this branch the telephone strings also pass through
+				// JsonHelper.TelephoneFromJson, as the full update above does.
+				header.Telephone1 = JsonHelper.TelephoneFromJson(Telephone1);
+				header.Telephone2 = JsonHelper.TelephoneFromJson(Telephone2);
 				header.Job_Name = Customer.Format(ShipToFirstName, ShipToLastName);
 				header.JobAddr1 = ShipToAddress1;
 				header.JobAddr2 = ShipToAddress2;
