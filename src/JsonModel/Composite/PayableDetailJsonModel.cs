@@ -141,7 +141,7 @@ namespace Zenlavo.JsonModel.Composite
                 // The GST code comes from the chart-of-accounts entry for the account, not from
                 // the legacy line.
                 Zenlavo.Model.Common.ChtActs a = Zenlavo.Model.Common.ChtActs.Get(detail.Account);
-                GSTCode = a.GSTCode;
+                GSTCode = a != null ? a.GSTCode : "";
             }
         }
 
@@ -197,9 +197,9 @@ namespace Zenlavo.JsonModel.Composite
             detail.Amt = this.Amount;
             detail.Store_Loc = this.Store;
             detail.APDetailComment = this.PayableDetailComment;
-            // GSTCode is upper-cased before it is resolved, so it must not be null at this point.
+            // GSTCode is upper-cased before it is resolved, and a null value is treated as "".
             // The constructors set it to "", but a deserialized or legacy value may not be.
-            detail.GSTCodeSeqNum = Zenlavo.Model.Common.GSTCodes.ResolveGSTCode(this.GSTCode.ToUpper());
+            detail.GSTCodeSeqNum = Zenlavo.Model.Common.GSTCodes.ResolveGSTCode((this.GSTCode ?? "").ToUpper());
 
             return new Zenlavo.Model.Composite.PayableDetail(detail);
             
