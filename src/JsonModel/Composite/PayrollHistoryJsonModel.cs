@@ -98,7 +98,7 @@ namespace Zenlavo.JsonModel.Composite
         public PayrollHistoryJsonModel(PayrollHistory payrollHistory) : this()
         {
             this.SeqNum = payrollHistory.SeqNum;
-            this.PersonnelSeqNum = payrollHistory.SeqNum;
+            this.PersonnelSeqNum = payrollHistory.PersonnelSeqNum;
             this.SupplierSeqNum = payrollHistory.SupplierSeqNum;
             this.EthnicitySeqNum = payrollHistory.EthnicitySeqNum;
             this.JobCategorySeqNum = payrollHistory.JobCategorySeqNum;
