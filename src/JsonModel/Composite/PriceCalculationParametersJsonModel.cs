@@ -7,8 +7,8 @@ using System.Collections.Generic;
 namespace Zenlavo.JsonModel.Composite
 {
     /// <summary>
-    /// Mirrors PriceCalculationParameters for the wire; the two directions are not symmetric, since
-    /// LoadPercent is scaled only on the way in and the Carton, Pallet, TruckLoad and Container
+    /// Mirrors PriceCalculationParameters for the wire; LoadPercent is a percentage on the wire and
+    /// a fraction in the model, and the Carton, Pallet, TruckLoad and Container
     /// values are never copied in either direction.
     /// </summary>
     [JsonObject]
@@ -47,8 +47,8 @@ namespace Zenlavo.JsonModel.Composite
             Prices = null;
         }
         /// <summary>
-        /// Copies LoadPercent unchanged, while GenerateModel divides it by 100, so a model value of
-        /// 0.05 goes out as 0.05 and comes back as 0.0005.
+        /// Multiplies LoadPercent by 100, while GenerateModel divides it by 100, so a model value of
+        /// 0.05 goes out as 5 and comes back as 0.05.
         /// </summary>
         public PriceCalculationParametersJsonModel(PriceCalculationParameters inParams)
         {
@@ -65,7 +65,7 @@ namespace Zenlavo.JsonModel.Composite
             this.RetailLabor = inParams.RetailLabor;
             this.FreightFactor = inParams.FreightFactor;
             this.Load = inParams.Load;
-            this.LoadPercent = inParams.LoadPercent;
+            this.LoadPercent = inParams.LoadPercent * 100;
             this.PadCost = inParams.PadCost;
             this.SpecialRoll = inParams.SpecialRoll;
             this.SpecialCut = inParams.SpecialCut;
