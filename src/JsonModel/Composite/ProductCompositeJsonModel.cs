@@ -1346,11 +1346,8 @@ namespace Zenlavo.JsonModel.Composite
                 // that follow.
                 if (this.InventoryType != Zenlavo.Model.Flags.InventoryType.Roll)
                 {
-                    // The unit cost goes through the to-display conversion here and then through
-                    // the from-display conversion of CutCost and RollCost just below. Roll cost
-                    // and cut cost end up with that round trip applied. UnitCost itself keeps only
-                    // this first step.
-                    this.UnitCost = UnitQuantityConversionHelper.AdjustCostToDisplay(this.ProductCode, this.UnitCost);
+                    // Roll cost and cut cost take the unit cost in display units here. They are
+                    // then converted back by the from-display calls just below, as UnitCost is.
                     double num = this.UnitCost;
                     this.RollCost = num;
                     this.CutCost = num;
@@ -1362,6 +1359,7 @@ namespace Zenlavo.JsonModel.Composite
                 // and saved.
                 this.CutCost = UnitQuantityConversionHelper.AdjustCostFromDisplay(this.ProductCode, this.CutCost);
                 this.RollCost = UnitQuantityConversionHelper.AdjustCostFromDisplay(this.ProductCode, this.RollCost);
+                this.UnitCost = UnitQuantityConversionHelper.AdjustCostFromDisplay(this.ProductCode, this.UnitCost);
                 this.RegularCutPrice = UnitQuantityConversionHelper.AdjustCostFromDisplay(this.ProductCode, this.RegularCutPrice);
                 this.RegularRollPrice = UnitQuantityConversionHelper.AdjustCostFromDisplay(this.ProductCode, this.RegularRollPrice);
                 this.PromotionalCutPrice = UnitQuantityConversionHelper.AdjustCostFromDisplay(this.ProductCode, this.PromotionalCutPrice);
@@ -1582,22 +1580,22 @@ namespace Zenlavo.JsonModel.Composite
                 model.MinPlank_Length = this.MinimumPlankLength;
                 model.WasteRotationFlag = this.WasteRotationFlag;
                 // How commissions are stored depends on the configuration flag captured when this
-                // instance was constructed. In dollar mode they go through the price conversion.
+                // instance was constructed. In dollar mode they go through the cost conversion.
                 // Otherwise the screen percentage is turned back into a fraction.
                 if (this._lineCommDollars)
                 {
-                    model.Commission1 = UnitQuantityConversionHelper.AdjustPriceFromDisplay(this.ProductCode, this.Commission1);
-                    model.Commission2 = UnitQuantityConversionHelper.AdjustPriceFromDisplay(this.ProductCode, this.Commission2);
-                    model.Commission3 = UnitQuantityConversionHelper.AdjustPriceFromDisplay(this.ProductCode, this.Commission3);
-                    model.Commission4 = UnitQuantityConversionHelper.AdjustPriceFromDisplay(this.ProductCode, this.Commission4);
-                    model.Commission5 = UnitQuantityConversionHelper.AdjustPriceFromDisplay(this.ProductCode, this.Commission5);
-                    model.Commission6 = UnitQuantityConversionHelper.AdjustPriceFromDisplay(this.ProductCode, this.Commission6);
-                    model.Commission7 = UnitQuantityConversionHelper.AdjustPriceFromDisplay(this.ProductCode, this.Commission7);
-                    model.Commission8 = UnitQuantityConversionHelper.AdjustPriceFromDisplay(this.ProductCode, this.Commission8);
-                    model.Commission9 = UnitQuantityConversionHelper.AdjustPriceFromDisplay(this.ProductCode, this.Commission9);
-                    model.Commission10 = UnitQuantityConversionHelper.AdjustPriceFromDisplay(this.ProductCode, this.Commission10);
-                    model.Commission11 = UnitQuantityConversionHelper.AdjustPriceFromDisplay(this.ProductCode, this.Commission11);
-                    model.Commission12 = UnitQuantityConversionHelper.AdjustPriceFromDisplay(this.ProductCode, this.Commission12);
+                    model.Commission1 = UnitQuantityConversionHelper.AdjustCostFromDisplay(this.ProductCode, this.Commission1);
+                    model.Commission2 = UnitQuantityConversionHelper.AdjustCostFromDisplay(this.ProductCode, this.Commission2);
+                    model.Commission3 = UnitQuantityConversionHelper.AdjustCostFromDisplay(this.ProductCode, this.Commission3);
+                    model.Commission4 = UnitQuantityConversionHelper.AdjustCostFromDisplay(this.ProductCode, this.Commission4);
+                    model.Commission5 = UnitQuantityConversionHelper.AdjustCostFromDisplay(this.ProductCode, this.Commission5);
+                    model.Commission6 = UnitQuantityConversionHelper.AdjustCostFromDisplay(this.ProductCode, this.Commission6);
+                    model.Commission7 = UnitQuantityConversionHelper.AdjustCostFromDisplay(this.ProductCode, this.Commission7);
+                    model.Commission8 = UnitQuantityConversionHelper.AdjustCostFromDisplay(this.ProductCode, this.Commission8);
+                    model.Commission9 = UnitQuantityConversionHelper.AdjustCostFromDisplay(this.ProductCode, this.Commission9);
+                    model.Commission10 = UnitQuantityConversionHelper.AdjustCostFromDisplay(this.ProductCode, this.Commission10);
+                    model.Commission11 = UnitQuantityConversionHelper.AdjustCostFromDisplay(this.ProductCode, this.Commission11);
+                    model.Commission12 = UnitQuantityConversionHelper.AdjustCostFromDisplay(this.ProductCode, this.Commission12);
                 }
                 else
                 {
