@@ -305,10 +305,9 @@ namespace Zenlavo.JsonModel.Composite
                     child.LastChangedBy = rj.LastChangedBy;
                     child.LastChangedDateTime = rj.LastChangedDateTime;
 
-                    // Only children whose ProvRateSeqNum is 0 are added to the list. A matched
-                    // child was already in the list, so its edits stand; an unmatched one with a
-                    // nonzero ProvRateSeqNum is filled and then never attached, so it is lost.
-                    if (child.ProvRateSeqNum == 0)
+                    // Only unmatched children are added to the list. A matched child was already
+                    // in the list, so its edits stand.
+                    if (!pdProvRateChildren.ContainsKey(rj.SeqNum))
                     {
                         providerRateComposite.RatesChildren.Add(child);
                     }
