@@ -671,6 +671,7 @@ namespace Zenlavo.JsonModel.Composite
             toReturn.InvSku.UPC = UPC;
             toReturn.InvSku.IdQualifier = IDQualifier;
             toReturn.InvSku.FOBPoint = FOBPoint;
+            toReturn.InvSku.SKU = SKU;
             toReturn.InvSku.Manf_SKU = ManufacturerSKU;
             toReturn.InvSku.PromoBuy = PromoBuy;
             toReturn.InvSku.RollLimitCodes = RollLimitCodes;
