@@ -400,8 +400,8 @@ namespace Zenlavo.JsonModel.Composite
 
             var shipTos = new Dictionary<int, SuppShip>();
 
-            // An exception is only written to debug output, and the partly filled composite is
-            // still returned. Callers cannot tell the mapping stopped partway.
+            // An exception is written to debug output and then rethrown, so no partly filled
+            // composite is returned.
             try
             {
                 result.SeqNum = this.SeqNum;
@@ -494,10 +494,9 @@ namespace Zenlavo.JsonModel.Composite
                     // collection.
                     shipToModel.DeleteSupplierShipTo = shipTo.FlagForDelete;
 
-                    // Only entries whose supplier sequence number is 0 are appended. Existing
-                    // matches are already in result.ShipTos, and a new entry carrying a nonzero
-                    // SuppSeqNum is not added.
-                    if(shipToModel.SuppSeqNum == 0)
+                    // Only entries that did not match an existing ship-to are appended. Existing
+                    // matches are already in result.ShipTos.
+                    if(!shipTos.ContainsKey(shipTo.SeqNum))
                     {
                         result.ShipTos.Add(shipToModel);
                     }
@@ -506,6 +505,7 @@ namespace Zenlavo.JsonModel.Composite
             catch (Exception ex)
             {
                 Debug.WriteLine($"SupplierCompositeJsonModel.GenerateModel exception: {ex.Message}", this.ToString());
+                throw;
             }
 
             return result;
