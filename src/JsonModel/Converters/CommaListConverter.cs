@@ -53,9 +53,8 @@ namespace Zenlavo.JsonModel.Converters
 
             if (reader.TokenType != JsonToken.Null)
             {
-                // ReadAsString moves the reader to the next token instead of reading the current
-                // one.
-                string strVal = reader.ReadAsString();
+                // Reads the value of the current token.
+                string strVal = reader.Value as string;
 
                 if (strVal != null)
                 {
