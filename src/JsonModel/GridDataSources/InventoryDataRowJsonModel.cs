@@ -354,7 +354,7 @@ namespace Zenlavo.JsonModel.GridDataSources
 
         /// <summary>
         /// Builds a new data row from the display values, reversing the quantity, cost and price
-        /// conversions. Length and the Has* flags are not copied back, so those keep whatever
+        /// conversions. The Has* flags are not copied back, so those keep whatever
         /// defaults InventoryDataRow gives them.
         /// </summary>
         public InventoryDataRow GetModel()
@@ -371,6 +371,7 @@ namespace Zenlavo.JsonModel.GridDataSources
             newModel.StyleItem = StyleItem;
             newModel.ColorDescription = ColorDescription;
             newModel.Width = Width;
+            newModel.Length = Length;
             newModel.Inital_Amt = InitialAmount;
             newModel.Inital_Qty = UnitQuantityConversionHelper.AdjustQuantityFromDisplay(ProductCode, InitialQuantity);
             newModel.Used = Used;
