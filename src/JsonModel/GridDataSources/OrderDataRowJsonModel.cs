@@ -118,7 +118,7 @@ namespace Zenlavo.JsonModel.GridDataSources
 				ShipToCity = orderDataRow.ShipToCity;
 				ShipToState = orderDataRow.ShipToState;
 				ShipToZip = orderDataRow.ShipToZip;
-				ShipCounty = orderDataRow.ShipToCity;
+				ShipCounty = orderDataRow.ShipCounty;
 				DeliveryDate = orderDataRow.DeliveryDate;
 
 				PONumber = orderDataRow.PONumber;
