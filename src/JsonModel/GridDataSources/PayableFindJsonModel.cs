@@ -67,8 +67,10 @@ namespace Zenlavo.JsonModel.GridDataSources
 				AccountCode = payableFind.ActCode;
 				TiedToOrderNumber = payableFind.TiedTo;
 				OpenPayablesOnly = payableFind.OpenPayablesOnly;
-				// IncludeFromServicePO and EditedAfterCosting are not copied from the filter here,
-				// so they stay null after this constructor even though GetModel sends them back.
+				// IncludeFromServicePO and EditedAfterCosting are copied from the filter here,
+				// so GetModel sends back the values the filter held.
+				IncludeFromServicePO = payableFind.Origin_ServicePO;
+				EditedAfterCosting = payableFind.EditedAfterCosting;
 				IncludeFromPayables = payableFind.Origin_PostPayable;
 				IncludeFromBanking = payableFind.Origin_Banking;
 				IncludeFromProviders = payableFind.Origin_Providers;
