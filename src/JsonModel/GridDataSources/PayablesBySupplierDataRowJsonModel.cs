@@ -113,6 +113,7 @@ namespace Zenlavo.JsonModel.GridDataSources
 			{
 				InvoiceNumber = this.InvoiceNumber,
 				InvoiceDate = this.InvoiceDate,
+				TransactionDate = this.TransactionDate,
 				DueDate = this.DueDate,
 				InvoiceAmount = this.InvoiceAmount,
 				DiscountPercent = this.DiscountPercent,
