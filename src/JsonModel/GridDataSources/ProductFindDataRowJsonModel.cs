@@ -331,11 +331,10 @@ namespace Zenlavo.JsonModel.GridDataSources
         [JsonProperty]
         public int HasOrderTracking { get; set; }
         /// <summary>
-        /// This property has only a getter, so it can be set only in the constructors.
-        /// Deserialization cannot set it through a setter.
+        /// The private setter lets only this class and the serializer assign the value.
         /// </summary>
         [JsonProperty]
-        public int HasInterofficeMail { get; }
+        public int HasInterofficeMail { get; private set; }
         /// <summary>
         /// The private setter lets only this class and the serializer assign the list.
         /// </summary>
