@@ -449,6 +449,7 @@ namespace Zenlavo.JsonModel.GridDataSources
                 ScheduledUnits = row.ScheduledUnits;
                 ScheduledInstallDate = row.ScheduledInstallDate;
                 ScheduledStartTime = row.ScheduledStartTime;
+                ScheduledEndTime = row.ScheduledEndTime;
                 Description = row.Description;
                 LineStatus = row.LineStatus;
                 DeductCapacity = row.DeductCapacity;
