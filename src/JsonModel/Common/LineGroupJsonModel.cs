@@ -54,11 +54,12 @@ namespace Zenlavo.JsonModel.Common
                 Active = !linegroup.Inactive;
 
                 //Loop through ProductCodes String Array
-                foreach (string ProductCode in linegroup.Pr_Codes.Split(','))
-                    ProductCodes.Add(ProductCode.Trim());
+                if (!string.IsNullOrEmpty(linegroup.Pr_Codes))
+                    foreach (string ProductCode in linegroup.Pr_Codes.Split(','))
+                        ProductCodes.Add(ProductCode.Trim());
 
                 // Pr_Codes is split on commas and each part trimmed, so "A, B" becomes ["A", "B"].
-                // An empty Pr_Codes gives one empty entry rather than an empty list.
+                // An empty Pr_Codes leaves the list empty.
                 InsertedBy = linegroup.InsertedBy;
                 InsertedDateTime = linegroup.InsertedDateTime;
                 LastChangedBy = linegroup.LastChangedBy;

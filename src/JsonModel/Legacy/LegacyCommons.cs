@@ -38,11 +38,13 @@ namespace Zenlavo.JsonModel.Legacy
                 this.Color = ColorHelper.IntToHexString(lineGroup.Color);
                 // The stored flag is Inactive, so it is inverted here.
                 this.Active = !lineGroup.Inactive;
-                // Split on an empty Pr_Codes string yields one empty code, not an empty list. A
-                // null Pr_Codes throws.
-                foreach (string prodCode in lineGroup.Pr_Codes.Split(','))
+                // An empty or null Pr_Codes string leaves the code list empty.
+                if (!string.IsNullOrEmpty(lineGroup.Pr_Codes))
                 {
-                    this.ProductCodes.Add(prodCode.Trim());
+                    foreach (string prodCode in lineGroup.Pr_Codes.Split(','))
+                    {
+                        this.ProductCodes.Add(prodCode.Trim());
+                    }
                 }
             }
         }
