@@ -231,7 +231,6 @@ namespace Zenlavo.JsonModel.Legacy
                 CustomerCity = order.Cust_City;
                 CustomerState = order.Cust_State;
                 CustomerCounty = order.Cust_County;
-                CustomerCountry = order.Cust_County;
                 CustomerPostalCode = order.Cust_Zip;
                 ShipToFirstName = order.ShipToFirstName;
                 ShipToLastName = order.ShipToLastName;
@@ -240,7 +239,6 @@ namespace Zenlavo.JsonModel.Legacy
                 ShipToCity = order.Job_City;
                 ShipToState = order.Job_State;
                 ShipToCounty = order.Job_County;
-                ShipToCountry = order.Job_County;
                 ShipToPostalCode = order.Job_Zip;
                 SalesPerson1 = order.Salesman1;
                 SalesPerson2 = order.Salesman2;
