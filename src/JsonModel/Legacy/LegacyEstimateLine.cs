@@ -163,7 +163,7 @@ namespace Zenlavo.JsonModel.Legacy
                 AllowedNet = Utility.UnitQuantityConversionHelper.AdjustPriceToDisplay(ProductCode, bpLine.AllowedNet);
                 AllowedUseTax = Utility.UnitQuantityConversionHelper.AdjustPriceToDisplay(ProductCode, bpLine.AllowedUseTax);
                 AllowedOverhead = Utility.UnitQuantityConversionHelper.AdjustCostToDisplay(ProductCode, bpLine.AllowedOverhead);
-                AllowedLoad = Utility.UnitQuantityConversionHelper.AdjustCostToDisplay(ProductCode, bpLine.ActualLoad);
+                AllowedLoad = Utility.UnitQuantityConversionHelper.AdjustCostToDisplay(ProductCode, bpLine.AllowedLoad);
                 AllowedGrossProfit = bpLine.AllowedGrossProfit;
                 AllowedTotal = bpLine.AllowedTotal;
                 AllowedDiscountPercent = bpLine.AllowedDiscountPercent;
@@ -182,7 +182,7 @@ namespace Zenlavo.JsonModel.Legacy
                 ActualNet = Utility.UnitQuantityConversionHelper.AdjustCostToDisplay(ProductCode, bpLine.ActualNet);
                 ActualUseTax = Utility.UnitQuantityConversionHelper.AdjustPriceToDisplay(ProductCode, bpLine.ActualUseTax);
                 ActualOverhead = Utility.UnitQuantityConversionHelper.AdjustCostToDisplay(ProductCode, bpLine.ActualOverhead);
-                ActualLoad = Utility.UnitQuantityConversionHelper.AdjustCostToDisplay(ProductCode, bpLine.AllowedLoad);
+                ActualLoad = Utility.UnitQuantityConversionHelper.AdjustCostToDisplay(ProductCode, bpLine.ActualLoad);
                 ActualGrossProfit = bpLine.ActualGrossProfit;
                 ActualTotal = bpLine.ActualTotal;
                 ActualDiscountPercent = bpLine.ActualDiscountPercent;
@@ -194,6 +194,8 @@ namespace Zenlavo.JsonModel.Legacy
                 OriginalActualCost = Utility.UnitQuantityConversionHelper.AdjustCostToDisplay(ProductCode, bpLine.OrigActualCost);
                 CurrentActualCost = Utility.UnitQuantityConversionHelper.AdjustCostToDisplay(ProductCode, bpLine.CurrentActualCost);
 
+                AllowedGSTInclude = bpLine.AllowedGSTIncluded;
+                ActualGSTInclude = bpLine.ActualGSTIncluded;
                 // Only when the system setting says sales tax is included do the totals and unit
                 // prices absorb the included amount.
                 if (Database.DbLogon.SystemConfiguration.BidProSettings.ISBidProGSTIncluded)
@@ -264,8 +266,6 @@ namespace Zenlavo.JsonModel.Legacy
                 PriceLocked = bpLine.PriceLocked;
                 PriceOverridden = bpLine.PriceOverridden;
                 IsContractProduct = bpLine.IsContractProduct;
-                AllowedGSTInclude = bpLine.AllowedGSTIncluded;
-                ActualGSTInclude = bpLine.AllowedGSTIncluded;
                 UseBillQuantity = bpLine.UseBillQty;
                 LockActualTotal = bpLine.LockActualTotal;
                 LockAllowedTotal = bpLine.LockAllowedTotal;
@@ -540,7 +540,10 @@ namespace Zenlavo.JsonModel.Legacy
                 line.DeleteLine = true;
 
             line.LineNumber = LineNumber;
-            line.AllowedCost = Utility.UnitQuantityConversionHelper.AdjustPriceFromDisplay(ProductCode, ActualCost);
+            // With included sales tax on, the price and total carry the included amount added
+            // when the line was read, so it is taken off again here.
+            double gstIncluded = Database.DbLogon.SystemConfiguration.BidProSettings.ISBidProGSTIncluded ? ActualGSTInclude : 0.0;
+            line.AllowedCost = Utility.UnitQuantityConversionHelper.AdjustCostFromDisplay(ProductCode, ActualCost);
             line.AllowedDiscountPercent = ActualDiscountPercent;
             line.AllowedFreight = Utility.UnitQuantityConversionHelper.AdjustCostFromDisplay(ProductCode, ActualFreight);
             line.AllowedGrossProfit = ActualGrossProfit;
@@ -549,9 +552,9 @@ namespace Zenlavo.JsonModel.Legacy
             // The overhead percentage always comes from the order-entry configuration, whatever
             // the client sent.
             line.AllowedOverheadPercent = Zenlavo.Database.DbLogon.SystemConfiguration.OrderEntry.StandardOverheadMargin;
-            line.AllowedPrice = Utility.UnitQuantityConversionHelper.AdjustPriceFromDisplay(ProductCode, ActualPrice);
+            line.AllowedPrice = Utility.UnitQuantityConversionHelper.AdjustPriceFromDisplay(ProductCode, ActualPrice - (ActualQuantity > 0.0 ? gstIncluded / ActualQuantity : gstIncluded));
             line.AllowedQuantity = Utility.UnitQuantityConversionHelper.AdjustQuantityFromDisplay(ProductCode, ActualQuantity);
-            line.AllowedTotal = ActualTotal;
+            line.AllowedTotal = ActualTotal - gstIncluded;
             line.AllowedWidth = ActualWidth;
             line.AllowedLength = ActualLength;
             // Actual fields copy the already converted allowed values rather than converting

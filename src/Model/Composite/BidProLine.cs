@@ -1735,7 +1735,10 @@ namespace Zenlavo.Model.Composite
 			this.EstimateNumber = legacyEstLine.EstimateNumber;
 			this.SubNumber = legacyEstLine.SubEstimateNumber;
 			this.LineNumber = legacyEstLine.LineNumber;
-			this.AllowedCost = UnitQuantityConversionHelper.AdjustPriceFromDisplay(legacyEstLine.ProductCode, legacyEstLine.ActualCost);
+			// With included sales tax on, the legacy price and total carry the included amount,
+			// so it is taken off again here.
+			double gstIncluded = DbLogon.SystemConfiguration.BidProSettings.ISBidProGSTIncluded ? legacyEstLine.ActualGSTInclude : 0.0;
+			this.AllowedCost = UnitQuantityConversionHelper.AdjustCostFromDisplay(legacyEstLine.ProductCode, legacyEstLine.ActualCost);
 			this.AllowedDiscountPercent = legacyEstLine.ActualDiscountPercent;
 			this.AllowedFreight = UnitQuantityConversionHelper.AdjustCostFromDisplay(legacyEstLine.ProductCode, legacyEstLine.ActualFreight);
 			this.AllowedGrossProfit = legacyEstLine.ActualGrossProfit;
@@ -1743,9 +1746,9 @@ namespace Zenlavo.Model.Composite
 			// Overhead percent does not come from the legacy line. It is always reset to the
 			// system's standard overhead margin.
 			this.AllowedOverheadPercent = DbLogon.SystemConfiguration.OrderEntry.StandardOverheadMargin;
-			this.AllowedPrice = UnitQuantityConversionHelper.AdjustPriceFromDisplay(legacyEstLine.ProductCode, legacyEstLine.ActualPrice);
+			this.AllowedPrice = UnitQuantityConversionHelper.AdjustPriceFromDisplay(legacyEstLine.ProductCode, legacyEstLine.ActualPrice - (legacyEstLine.ActualQuantity > 0.0 ? gstIncluded / legacyEstLine.ActualQuantity : gstIncluded));
 			this.AllowedQuantity = UnitQuantityConversionHelper.AdjustQuantityFromDisplay(legacyEstLine.ProductCode, legacyEstLine.ActualQuantity);
-			this.AllowedTotal = legacyEstLine.ActualTotal;
+			this.AllowedTotal = legacyEstLine.ActualTotal - gstIncluded;
 			this.AllowedWidth = legacyEstLine.ActualWidth;
 			this.AllowedLength = legacyEstLine.ActualLength;
 			// The actual side is copied from the allowed side after the conversions above, so
