@@ -199,8 +199,9 @@ namespace Zenlavo.JsonModel.Legacy
 
                         #region Find OrderLine Matching SeqNum
 
-                        // legacyOrder is dereferenced here even when it is null, whenever mor
-                        // holds a result with a model.
+                        // Without a legacyOrder there are no lines to match, so the result is
+                        // added under a negative key.
+                        if (legacyOrder != null)
                         foreach (LegacyOrderLine legacyLine in legacyOrder.Lines)
                         {
                             if (legacyLine.SeqNum == orSeqNum)
@@ -249,8 +250,8 @@ namespace Zenlavo.JsonModel.Legacy
         public LegacyOrderSaveResponse(System.Exception e)
             : this()
         {
-            // OrderSaved stays false, but IsError keeps its default of false; only Message reports
-            // the error.
+            // OrderSaved stays false and IsError is set; Message reports the error.
+            IsError = true;
             Message = new LegacyHeaderSaveResponse(true, e.Message);
         }
 
