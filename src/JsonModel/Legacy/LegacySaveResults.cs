@@ -35,8 +35,8 @@ namespace Zenlavo.JsonModel.Legacy
                 }
 
                 // For validation errors only the customer key is checked. Each result overwrites
-                // the flag, so the last result decides, and a second result with an existing
-                // sequence number would add duplicate keys and throw.
+                // the flag, so the last result decides, and a later existing sequence number
+                // replaces an earlier one.
                 if (mor.IsValidationError)
                 {
                     foreach (KeyValuePair<string, List<ValidationResult>> kvp in mor.Validation.Results)
@@ -48,9 +48,9 @@ namespace Zenlavo.JsonModel.Legacy
                                 if (result.Data.ContainsKey("ExistingSeqNum"))
                                 {
                                     SaveResultsFlag = LegacySaveResultFlag.FailRecordExists;
-                                    ExtraData.Add("ExistingSeqNum", result.Data["ExistingSeqNum"]);
+                                    ExtraData["ExistingSeqNum"] = result.Data["ExistingSeqNum"];
                                     // The existing sequence number is returned under both keys.
-                                    ExtraData.Add("SeqNum", result.Data["ExistingSeqNum"]);
+                                    ExtraData["SeqNum"] = result.Data["ExistingSeqNum"];
                                 }
                                 else
                                 {
