@@ -44,14 +44,13 @@ namespace Zenlavo.JsonModel.Legacy
             CompanyInfoLine3 = compInfo.CityStateZip;
             CompanyInfoLine4 = compInfo.PhoneFax;
 
-            // This reads rights for DbLogon.Username, the logged-on user, and not for the username
-            // passed to this constructor.
+            // This reads rights for the username passed to this constructor.
             using (SqlCommand cmd = DbLogon.SqlCommand)
             {
                 // NOLOCK lets this read proceed without waiting on writers, so it can see
                 // uncommitted rights.
                 cmd.CommandText = "SELECT [CMRights] FROM [dbo].[UserList] WITH(NOLOCK) WHERE [user]=@User";
-                SqlHelper.AddWithValue(cmd, "@User", DbLogon.Username);
+                SqlHelper.AddWithValue(cmd, "@User", username);
                 CmmAndCommunicationCenterAdminRight = SqlHelper.ExecuteScalar<bool>(cmd);
             }
 
