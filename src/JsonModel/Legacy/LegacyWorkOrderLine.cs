@@ -143,12 +143,12 @@ namespace Zenlavo.JsonModel.Legacy
 				workOrderLine.Area = this.AreaName;
 				workOrderLine.WoLineNum = this.WoLineNumber;
 				workOrderLine.Pr_Code = this.ProductCode;
-				// Quantity, units and rate are converted back using the order line's product code,
-				// not this line's ProductCode, so the two codes decide which conversion applies.
-				workOrderLine.Qty = Zenlavo.Utility.UnitQuantityConversionHelper.AdjustQuantityFromDisplay(orderLine.Pr_Code, this.Quantity);
+				// Quantity, units and rate are converted back using this line's ProductCode,
+				// the same code used when they were converted for display.
+				workOrderLine.Qty = Zenlavo.Utility.UnitQuantityConversionHelper.AdjustQuantityFromDisplay(this.ProductCode, this.Quantity);
 				workOrderLine.Style = this.Style;
-				workOrderLine.Units = Zenlavo.Utility.UnitQuantityConversionHelper.AdjustUnitsFromDisplay(orderLine.Pr_Code, this.Units);
-				workOrderLine.Rate = Zenlavo.Utility.UnitQuantityConversionHelper.AdjustPriceFromDisplay(orderLine.Pr_Code, this.Rate);
+				workOrderLine.Units = Zenlavo.Utility.UnitQuantityConversionHelper.AdjustUnitsFromDisplay(this.ProductCode, this.Units);
+				workOrderLine.Rate = Zenlavo.Utility.UnitQuantityConversionHelper.AdjustPriceFromDisplay(this.ProductCode, this.Rate);
 				workOrderLine.Color = this.Color;
 				workOrderLine.InventNum = this.InventNumber;
 				workOrderLine.SeqNum = this.SeqNum;
