@@ -49,9 +49,8 @@ namespace Zenlavo.JsonModel.Settings
             this.Type = (string.Compare(rs.GetString(5), SettingType.Global.ToString(), true) == 0) ? SettingType.Global : SettingType.User;
             this.DataStyle = DataStyleHelper.Get(rs.GetString(6));
             this.DataValues = rs.GetString(7);
-            // GetString throws on a NULL column, so a row whose ParameterValue is NULL from the
-            // outer join cannot be read here.
-            ParseDataStyle(rs.GetString(8));
+            // A ParameterValue that is NULL from the outer join is passed on as null.
+            ParseDataStyle(rs.IsDBNull(8) ? null : rs.GetString(8));
         }
 
         internal SettingsJsonModel(string name, SettingType settingType, DataStyle dataStyle, object value) : this()
@@ -254,12 +253,12 @@ namespace Zenlavo.JsonModel.Settings
             SystemConfiguration sysConfig = new SystemConfiguration(username);
             using (SqlCommand cmd = Database.DbLogon.SqlCommand)
             {
-                // The WHERE clause on B turns the LEFT join into an inner one, so only options
-                // with a stored user or Global value are returned.
+                // Every exposed option is returned, with its stored user or Global value when one
+                // exists. Global rows sort first so that a user row for the same option follows.
                 cmd.CommandText = "SELECT A.[ConfigStore],A.[ParameterType],A.[Parameter],A.[Option],A.[APIName],UPPER(A.[Type]) AS [Type],UPPER(A.[DataStyle]) AS [DataStyle],A.[DataValues],B.[ParameterValue] " +
                     "FROM [dbo].[SystemOptionsControl] A WITH(NOLOCK) " +
-                    "LEFT OUTER JOIN [dbo].[UserPrivateSetting] B WITH(NOLOCK) ON A.[Parameter]= B.[Parameter] AND A.[ConfigStore]= B.[ConfigStore] AND A.[ParameterType]= B.[ParameterType] " +
-                    "WHERE B.[UserName] in (@User, 'Global') AND A.[APIExpose]=1";
+                    "LEFT OUTER JOIN [dbo].[UserPrivateSetting] B WITH(NOLOCK) ON A.[Parameter]= B.[Parameter] AND A.[ConfigStore]= B.[ConfigStore] AND A.[ParameterType]= B.[ParameterType] AND B.[UserName] in (@User, 'Global') " +
+                    "WHERE A.[APIExpose]=1 ORDER BY CASE WHEN B.[UserName] = 'Global' THEN 0 ELSE 1 END";
                 Utility.SqlHelper.AddWithValue(cmd, "@User", username);
                 using (SqlDataReader rs = cmd.ExecuteReader())
                 {
@@ -267,9 +266,9 @@ namespace Zenlavo.JsonModel.Settings
                     while (rs.Read())
                     {
                         item = new SettingsJsonModel(rs);
-                        // Add throws if the query returns the same APIName twice, for example when
-                        // a parameter has both a user row and a Global row.
-                        result.Add(item.APIName, item);
+                        // A later row with the same APIName replaces the earlier one, so a user row
+                        // takes precedence over a Global row.
+                        result[item.APIName] = item;
                     }
                 }
                 //Update "UserCount" value.
