@@ -218,7 +218,7 @@ namespace Zenlavo.JsonModel.Settings
             // Store uses are applied after the reader is closed. Stores with no entry keep the
             // defaults: not an order store and None for products and inventory. Entries for stores
             // that are not active are ignored.
-            foreach (Model.Types.StoreUse s in Database.DbLogon.SystemConfiguration.OrderEntry.StoreUse)
+            foreach (Model.Types.StoreUse s in systemConfiguration.OrderEntry.StoreUse)
             {
                 if (retval.ContainsKey(s.Store))
                 {
