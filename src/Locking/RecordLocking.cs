@@ -20,13 +20,14 @@ namespace Zenlavo.Locking
         private static SqlCommand _tempTableSharedSqlCommand;
 
         private Object _object;
+        private static readonly Object _tempTableCommandLock = new Object();
 
         public RecordLocking()
         {
             // Each instance gets its own session id unless the caller supplies one. Equality and
             // hash code depend only on that id.
             _sessionId = Guid.NewGuid().ToString();
-            _object = new Object();
+            _object = _tempTableCommandLock;
         }
 
         public RecordLocking(string sessionId) : this()
@@ -288,8 +289,8 @@ namespace Zenlavo.Locking
                                     : _tempTableSharedSqlCommand;
 
                                 // The shared command is reused across calls, so its parameters are
-                                // cleared before the text is replaced. The lock on _object keeps
-                                // two threads of this instance from interleaving on it.
+                                // cleared before the text is replaced. The lock on _object, shared
+                                // by all instances, keeps two threads from interleaving on it.
                                 webLockInsertCommand.Parameters.Clear();
                                 webLockInsertCommand.CommandText = @"UPDATE [dbo].[" + EscapeTableName(lockEntry.TokenOrLockFileName) + @"] SET [LockCount]=[LockCount]+1";
 
@@ -442,9 +443,9 @@ namespace Zenlavo.Locking
             bool returnValue = false;
 
             if (lockEntry != null) {
-                // The call routes through DbLogon.RecordLocking instead of this instance, so the
-                // session id used to build the table name is that instance's id.
-                returnValue = DbLogon.RecordLocking.UnLock(lockEntry.LockType, lockEntry.Value1, lockEntry.Value2, lockEntry.Value3, lockEntry.IsWebApiLock, transactionSqlCommand);
+                // The call runs on this instance, so the table name is built with this instance's
+                // session id, the one its own locks were taken with.
+                returnValue = UnLock(lockEntry.LockType, lockEntry.Value1, lockEntry.Value2, lockEntry.Value3, lockEntry.IsWebApiLock, transactionSqlCommand);
             }
 
             return returnValue;
@@ -494,9 +495,8 @@ namespace Zenlavo.Locking
 
             try {
                 Dictionary<LockType, List<string>> webApiLocksToRelease = new Dictionary<LockType, List<string>>();
-                // Only one temp table is kept per lock type. A later entry of the same type
-                // overwrites an earlier one, so only the last entry of each type is released.
-                Dictionary<LockType, string> tempTableLocksToRelease = new Dictionary<LockType, string>();
+                // Temp tables are grouped by lock type, and every entry of each type is released.
+                Dictionary<LockType, List<string>> tempTableLocksToRelease = new Dictionary<LockType, List<string>>();
 
                 foreach (LockEntry lockEntry in lockEntryList) {
 
@@ -513,10 +513,9 @@ namespace Zenlavo.Locking
                         }
                     } else {
                         if (!tempTableLocksToRelease.ContainsKey(lockEntry.LockType)) {
-                            tempTableLocksToRelease.Add(lockEntry.LockType, GetLockFileName(lockEntry.LockType, lockEntry.Value1, lockEntry.Value2, lockEntry.Value3));
-                        } else {
-                            tempTableLocksToRelease[lockEntry.LockType] = GetLockFileName(lockEntry.LockType, lockEntry.Value1, lockEntry.Value2, lockEntry.Value3);
+                            tempTableLocksToRelease.Add(lockEntry.LockType, new List<string>());
                         }
+                        tempTableLocksToRelease[lockEntry.LockType].Add(GetLockFileName(lockEntry.LockType, lockEntry.Value1, lockEntry.Value2, lockEntry.Value3));
                     }
                 }
 
@@ -531,9 +530,10 @@ namespace Zenlavo.Locking
                 }
 
                 if (tempTableLocksToRelease.Count != 0) {
-                    foreach (KeyValuePair<LockType, string> item in tempTableLocksToRelease) {
-
-                        unLockReturnValue &= TempTableLockDelete(item.Value, transactionSqlCommand);
+                    foreach (KeyValuePair<LockType, List<string>> item in tempTableLocksToRelease) {
+                        foreach (string tempTableName in item.Value) {
+                            unLockReturnValue &= TempTableLockDelete(tempTableName, transactionSqlCommand);
+                        }
                     }
                 }
             } catch (Exception) {
@@ -780,19 +780,14 @@ namespace Zenlavo.Locking
                                 }
                             } else {
                                 using (SqlCommand webDbCommand = DbLogon.SqlCommand) {
-                                    string webLockTable = GetLockFileName(lockType, value1, value2, value3);
+                                    string webLockTable = lockEntry.TokenOrLockFileName;
 
-                                    // We are going to need to replace the session id with % to test and see if we can find it
-                                    int positionOfLastPipe = webLockTable.LastIndexOf('|');
+                                    webDbCommand.CommandText = @"SELECT [Table_Name] FROM Tempdb.INFORMATION_SCHEMA.TABLES WITH(NOLOCK) WHERE [TABLE_NAME]=@P1";
+                                    webDbCommand.Parameters.AddWithValue("@P1", webLockTable);
 
-                                    webDbCommand.CommandText = @"SELECT [Table_Name] FROM Tempdb.INFORMATION_SCHEMA.TABLES WITH(NOLOCK) WHERE [TABLE_NAME] LIKE @P1";
-                                    webDbCommand.AddWithLikeValue("@P1", webLockTable.Substring(0, positionOfLastPipe + 1), true);
-
-                                    // A temp-table lock found under any session's name counts as
-                                    // owned here, because the search uses the session-less prefix.
-                                    if (webDbCommand.ExecuteScalar<string>("") != "") {
-                                        ownsLock = true;
-                                    }
+                                    // A temp-table lock counts as owned here only when the
+                                    // entry's own table exists.
+                                    ownsLock = webDbCommand.ExecuteScalar<string>("") != "";
                                 }
                             }
                         } else {

@@ -28,6 +28,18 @@ namespace Zenlavo.Tests.Locking
         }
 
         [Fact]
+        public void ATempTableLockTakenByAnotherInstanceIsReleasedByItsEntry()
+        {
+            string invoice = NewInvoice();
+            RecordLocking other = new RecordLocking("s3");
+            LockEntry entry = other.Lock(LockType.Header, invoice, null, null, false).LockEntry;
+            Assert.NotNull(entry);
+
+            Assert.True(other.UnLock(entry));
+            Assert.Null(other.IsLocked(LockType.Header, invoice));
+        }
+
+        [Fact]
         public void AnApiLockIsSeenAndRefusedByASecondOwnerUntilReleased()
         {
             string invoice = NewInvoice();
