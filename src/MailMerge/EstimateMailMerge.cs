@@ -373,10 +373,11 @@ namespace Zenlavo.MailMerge
                                         }
                                         else
                                         {
-                                            // Otherwise the line's total plus its included GST is
-                                            // shown, rounded to 2 places, e.g. 100 + 10 gives
-                                            // 110.00.
-                                            cellValue = FormatDouble(MathHelper.Round(line.ActualTotal + line.ActualGSTIncluded, 2));
+                                            // Otherwise the line's total plus its included GST,
+                                            // divided by the display quantity, is shown, rounded
+                                            // to 2 places, e.g. (100 + 10) / 2 gives 55.00.
+                                            var displayQty = UnitQuantityConversionHelper.AdjustQuantityToDisplay(line.Pr_Code, line.ActualQuantity);
+                                            cellValue = FormatDouble(MathHelper.Round((line.ActualTotal + line.ActualGSTIncluded) / (displayQty != 0 ? displayQty : 1), 2));
                                         }
                                     }
                                     else

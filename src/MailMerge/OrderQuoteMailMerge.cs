@@ -523,7 +523,7 @@ namespace Zenlavo.MailMerge
                     double calculatedLinePrice = oLine.Price * (oLine.Qty / oLine.LineExtra.BillQty);
                     Qty = UnitQuantityConversionHelper.AdjustQuantityToDisplay(oLine.Pr_Code, oLine.BillQty);
                     if (oLine.OwningOrder.TaxInclusive)
-                        unitPrice = UnitQuantityConversionHelper.AdjustPriceToDisplay(oLine.Pr_Code, (calculatedLinePrice + oLine.GST));
+                        unitPrice = UnitQuantityConversionHelper.AdjustPriceToDisplay(oLine.Pr_Code, (calculatedLinePrice + oLine.GST / oLine.LineExtra.BillQty));
                     else
                         unitPrice = UnitQuantityConversionHelper.AdjustPriceToDisplay(oLine.Pr_Code, calculatedLinePrice);
                 }
@@ -531,7 +531,7 @@ namespace Zenlavo.MailMerge
                 {
                     Qty = UnitQuantityConversionHelper.AdjustQuantityToDisplay(oLine.Pr_Code, oLine.Qty);
                     if (oLine.OwningOrder.TaxInclusive)
-                        unitPrice = UnitQuantityConversionHelper.AdjustPriceToDisplay(oLine.Pr_Code, (oLine.Price + oLine.GST));
+                        unitPrice = UnitQuantityConversionHelper.AdjustPriceToDisplay(oLine.Pr_Code, (oLine.Price + oLine.GST / (oLine.Qty != 0 ? oLine.Qty : 1)));
                     else
                         unitPrice = UnitQuantityConversionHelper.AdjustPriceToDisplay(oLine.Pr_Code, oLine.Price);
                 }
@@ -540,7 +540,7 @@ namespace Zenlavo.MailMerge
             {
                 Qty = UnitQuantityConversionHelper.AdjustQuantityToDisplay(oLine.Pr_Code, oLine.Qty);
                 if (oLine.OwningOrder.TaxInclusive)
-                    unitPrice = UnitQuantityConversionHelper.AdjustPriceToDisplay(oLine.Pr_Code, (oLine.Price + oLine.GST));
+                    unitPrice = UnitQuantityConversionHelper.AdjustPriceToDisplay(oLine.Pr_Code, (oLine.Price + oLine.GST / (oLine.Qty != 0 ? oLine.Qty : 1)));
                 else
                     unitPrice = UnitQuantityConversionHelper.AdjustPriceToDisplay(oLine.Pr_Code, oLine.Price);
             }
