@@ -273,7 +273,7 @@ namespace Zenlavo.MailMerge
                             // {0} and {1} are filled below with the line and work-order table
                             // names for quote or order. The IN list is built by joining ints, so
                             // only numbers appear in it.
-                            oCmd.CommandText = "SELECT DISTINCT C.[Line_Num],COALESCE(G.[Description], '') AS [GroupDesc],PA.[SellConversion],PA.[ShipWeight],COALESCE(S.[ShipWeightUOM],''),WO.[Area] "
+                            oCmd.CommandText = "SELECT DISTINCT C.[Line_Num],COALESCE(G.[Description], '') AS [GroupDesc],PA.[SellConversion],PA.[ShipWeight],COALESCE(S.[ShipWeightUOM],''),WO.[Area],C.[Pr_Code],C.[Style],C.[Roll_Item_Num],C.[LineGroup],G.[Description] "
                                 + "FROM [dbo].[{0}] C WITH(NOLOCK) "
                                 + "JOIN [dbo].[LineExtra] LE WITH(NOLOCK) ON LE.[Inv_Num]= C.[Inv_Num] AND LE.[Line_Num]= C.[Line_Num] "
                                 + "LEFT OUTER JOIN [dbo].[{1}] WO WITH(NOLOCK) ON C.[Inv_Num]=WO.[Inv_Num] AND C.[Line_Num]=WO.[Line_Num] "
