@@ -2377,7 +2377,7 @@ namespace Zenlavo.Model.BusinessLogic.Receiving.JsonModel
                                             Environment.NewLine +
                                                 $"  SET @TotalToPost = (Select B From [dbo].[{originalTempRollHstTable}] Where RH_Roll_Num = @RH_Roll_Num) " +
                                             Environment.NewLine +
-                                                $"  UPDATE {tmpRollHistoryTable} SET RHBeg_Len = @Beg_Length - (@TotalToPost - @PostAmt) WHERE SeqNum = @SeqNum " +
+                                                $"  UPDATE {tmpRollHistoryTable} SET RHBeg_Len = @Beg_Length - (@TotalToPost - @PostAmt) WHERE SeqNum = @SeqNum AND RH_Roll_Num = @RH_Roll_Num " +
                                             Environment.NewLine +
                                                 $"  UPDATE {originalTempRollHstTable} SET A=A - @Amt_Rcvd WHERE RH_Roll_Num = @RH_Roll_Num " +
                                             Environment.NewLine +
