@@ -13,7 +13,7 @@ namespace Zenlavo.BusinessLogic.Accounting
 {
     public class VoidPayable
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(VoidPayable));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(VoidPayable).FullName);
 
         public static Tuple<VoidedPayable, OperationResponseList> Void(Payable APToVoid, bool voidingCheck, bool Testing = false, JournalBatchPostings inJournalPoster = null)
         {
@@ -185,14 +185,14 @@ namespace Zenlavo.BusinessLogic.Accounting
                                 response.AddResults(APNeg.Save(true));
 
                                 //mark any items or rolls on this payable as voided
-                                foreach (var item in ItemInventory.GetItemsOnPayable(APNeg.Supplier, APNeg.InvoiceNumber))
+                                foreach (var item in ItemInventory.GetItemsOnPayable(APToVoid.Supplier, APToVoid.InvoiceNumber))
                                 {
                                     item.AP_Voided = true;
 
                                     response.AddResults(item.Save(true));
                                 }
 
-                                foreach (var roll in RollInventory.GetRollsOnPayable(APNeg.Supplier, APNeg.InvoiceNumber))
+                                foreach (var roll in RollInventory.GetRollsOnPayable(APToVoid.Supplier, APToVoid.InvoiceNumber))
                                 {
                                     roll.AP_Voided = true;
 

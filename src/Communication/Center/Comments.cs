@@ -382,6 +382,10 @@ namespace Zenlavo.Communication.Center
             catch (Exception ex)
             {
                 LOG.Error(ex);
+                if (results == null)
+                {
+                    results = new OperationResponseList(IsInsert ? ModelOperation.Insert : ModelOperation.Update, true, this);
+                }
                 results.AddResult("Save", ex);
             }
             return results;
@@ -943,7 +947,7 @@ namespace Zenlavo.Communication.Center
         #endregion
 
         #region Logger
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(Comments));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(Comments).FullName);
         #endregion
         #region Constants
         /// <summary>

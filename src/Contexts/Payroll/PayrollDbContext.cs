@@ -18,7 +18,7 @@ namespace Zenlavo.Contexts.Payroll
     public class PayrollDbContext : IPayrollDBContext
     {
         #region FIELDS
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(PayrollDbContext));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(PayrollDbContext).FullName);
         private bool _disposedValue = false;
         #endregion
 
@@ -482,6 +482,10 @@ namespace Zenlavo.Contexts.Payroll
                 if (String.Equals(EarningsDescriptions, LvEarnDesc) && Object.Equals(LvStore[LvCount], InStore) || personnel.GetEarningsAmounts()[LvCount] <= 0)
                 {
                     LvEarnIdx = LvCount;
+                    if (!(String.Equals(EarningsDescriptions, LvEarnDesc) && Object.Equals(LvStore[LvCount], InStore)))
+                    {
+                        LvWrtOver = 1;
+                    }
                     break;
                 }
                 else

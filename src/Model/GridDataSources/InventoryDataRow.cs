@@ -22,13 +22,13 @@ namespace Zenlavo.Model.GridDataSources
     {
         #region Fields
 
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(typeof(InventoryDataRow));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(InventoryDataRow).FullName);
         /// <summary>
         /// Column order here is the ordinal order the reader constructor expects. Notes use
         /// FileCode '014' and attachments InvType 22 when Pr_Code is below '03', and '026' and 23
         /// otherwise.
         /// </summary>
-        private static string BASE_QUERY = "Select [SysRefNum], [Store], [Pr_Code], [Roll_Num], [SeqNum], [Supplier], [PrivLabelCo], [Style], [Color], [Width], [Length], [Inital_Amt], [Used], [Resv],\u00A0[Avail], [Date_Rcvd], [Inv_Num], [Inv_Date], [Grs_Cost], [Net_Cost], [Freight], [Load], [Units], [CombineInv].[Lot], [LadingNum], [SerialNo], [PONumber],\u00A0[Sidemark], [Style_Num], [ColorNum], [CombineInv].[PriceListSeqNum], [CombineInv].[ColorSeqNum], (Select Count(*) FROM [dbo].[Comments] Where [CombineInv].[SysRefNum] = [Comments].[RecSeqNum] AND [Comments].[FileCode] = Case When [CombineInv].[Pr_Code] < '03' THEN '014' ELSE '026' END), [Unit_Price], IsNull(SKU,''), [Manf], [Location], (Select IsNull(Count(*),0) FROM [ZENLAVOPict] Where [ZenlavoPict].[ParamOne] = [CombineInv].[SysRefNum] AND [ZenlavoPict].[InvType] = Case When [CombineInv].[Pr_Code] < '03' THEN 22 ELSE 23 END), [CombineInv].[FindSysRefNum] FROM [dbo].[CombineInv] with (NoLock) Left Outer Join Inv_Sku with (NoLock) on CombineInv.Roll_Num = Inv_SKU.Item_Num and CombineInv.SeqNum = Inv_SKU.Seq_Num";
+        private static string BASE_QUERY = "Select [SysRefNum], [Store], [Pr_Code], [Roll_Num], [SeqNum], [Supplier], [PrivLabelCo], [Style], [Color], [Width], [Length], [Inital_Amt], [Used], [Resv], [Avail], [Date_Rcvd], [Inv_Num], [Inv_Date], [Grs_Cost], [Net_Cost], [Freight], [Load], [Units], [CombineInv].[Lot], [LadingNum], [SerialNo], [PONumber], [Sidemark], [Style_Num], [ColorNum], [CombineInv].[PriceListSeqNum], [CombineInv].[ColorSeqNum], (Select Count(*) FROM [dbo].[Comments] Where [CombineInv].[SysRefNum] = [Comments].[RecSeqNum] AND [Comments].[FileCode] = Case When [CombineInv].[Pr_Code] < '03' THEN '014' ELSE '026' END), [Unit_Price], IsNull(SKU,''), [Manf], [Location], (Select IsNull(Count(*),0) FROM [ZENLAVOPict] Where [ZenlavoPict].[ParamOne] = [CombineInv].[SysRefNum] AND [ZenlavoPict].[InvType] = Case When [CombineInv].[Pr_Code] < '03' THEN 22 ELSE 23 END), [CombineInv].[FindSysRefNum] FROM [dbo].[CombineInv] with (NoLock) Left Outer Join Inv_Sku with (NoLock) on CombineInv.Roll_Num = Inv_SKU.Item_Num and CombineInv.SeqNum = Inv_SKU.Seq_Num";
 		#endregion
 		#region Construction
 

@@ -12,7 +12,7 @@ namespace Zenlavo.BusinessLogic.ECommerce.Costing
     /// </summary>
     public class InvoiceCalculateCharges
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(InvoiceCalculateCharges));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(InvoiceCalculateCharges).FullName);
 
         private ECInvoice _invoice;
         private int _store;
@@ -53,7 +53,10 @@ namespace Zenlavo.BusinessLogic.ECommerce.Costing
 
             _freight = CalculateFreight();
             _extraCharges = CalculateExtra();
-            _apDetails = GetAPDetails(invoice, store, _chtActs);
+            if (_chtActs != null)
+            {
+                _apDetails = GetAPDetails(invoice, store, _chtActs);
+            }
         }
 
         public InvoiceCalculateCharges(ECInvoice invoice)

@@ -15,7 +15,7 @@ namespace Zenlavo.BusinessLogic.Payroll.TaxFormGeneration
     /// </summary>
     public class TaxFormGenerationParameters
     {
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger(typeof(TaxFormGenerationParameters));
+        private static readonly Logger LOG = LogManager.GetLogger(typeof(TaxFormGenerationParameters).FullName);
 
         #region Constructors
         private TaxFormGenerationParameters()
@@ -129,7 +129,7 @@ namespace Zenlavo.BusinessLogic.Payroll.TaxFormGeneration
             {
                 LOG.Error(ex); 
 
-                result = new TaxFormGenerationParameters();
+                throw;
             }
 
             return result;
