@@ -19,15 +19,13 @@ namespace Zenlavo.Locking
         private string _sessionId;
         private static SqlCommand _tempTableSharedSqlCommand;
 
-        private Object _object;
-        private static readonly Object _tempTableCommandLock = new Object();
+        private static readonly Object _object = new Object();
 
         public RecordLocking()
         {
             // Each instance gets its own session id unless the caller supplies one. Equality and
             // hash code depend only on that id.
             _sessionId = Guid.NewGuid().ToString();
-            _object = _tempTableCommandLock;
         }
 
         public RecordLocking(string sessionId) : this()
@@ -495,8 +493,8 @@ namespace Zenlavo.Locking
 
             try {
                 Dictionary<LockType, List<string>> webApiLocksToRelease = new Dictionary<LockType, List<string>>();
-                // Temp tables are grouped by lock type, and every entry of each type is released.
-                Dictionary<LockType, List<string>> tempTableLocksToRelease = new Dictionary<LockType, List<string>>();
+                // Every temp-table entry is released, however many share a lock type.
+                List<string> tempTableLocksToRelease = new List<string>();
 
                 foreach (LockEntry lockEntry in lockEntryList) {
 
@@ -512,10 +510,7 @@ namespace Zenlavo.Locking
                             webApiLocksToRelease[lockEntry.LockType].Insert(webApiLocksToRelease[lockEntry.LockType].Count, CreateValueString(lockEntry.Value1, lockEntry.Value2, lockEntry.Value3));
                         }
                     } else {
-                        if (!tempTableLocksToRelease.ContainsKey(lockEntry.LockType)) {
-                            tempTableLocksToRelease.Add(lockEntry.LockType, new List<string>());
-                        }
-                        tempTableLocksToRelease[lockEntry.LockType].Add(GetLockFileName(lockEntry.LockType, lockEntry.Value1, lockEntry.Value2, lockEntry.Value3));
+                        tempTableLocksToRelease.Add(GetLockFileName(lockEntry.LockType, lockEntry.Value1, lockEntry.Value2, lockEntry.Value3));
                     }
                 }
 
@@ -530,10 +525,8 @@ namespace Zenlavo.Locking
                 }
 
                 if (tempTableLocksToRelease.Count != 0) {
-                    foreach (KeyValuePair<LockType, List<string>> item in tempTableLocksToRelease) {
-                        foreach (string tempTableName in item.Value) {
-                            unLockReturnValue &= TempTableLockDelete(tempTableName, transactionSqlCommand);
-                        }
+                    foreach (string tempTableName in tempTableLocksToRelease) {
+                        unLockReturnValue &= TempTableLockDelete(tempTableName, transactionSqlCommand);
                     }
                 }
             } catch (Exception) {

@@ -350,16 +350,7 @@ namespace Zenlavo.BusinessLogic.OrderEntry
                         //Processing into the database
                         if (resp.IsError == false)
                         {
-                            if (resp.IsError == false)
-                            {
-                                
-                                resp.AddResults(ProcessPickupRecords.CreatePickUp(processpickuplinelist));
-         
-
-                            }
-                               
-
-                           
+                            resp.AddResults(ProcessPickupRecords.CreatePickUp(processpickuplinelist));
                         }
 
                     }

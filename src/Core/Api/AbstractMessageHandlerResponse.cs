@@ -101,12 +101,6 @@ namespace Zenlavo.Core.Api {
         }
 
         public AbstractMessageHandlerResponse(string methodName, string message, Exception exception, QueryParameters queryParameters) : this(methodName, exception) {
-            if (message == null) {
-                this.Results = "";
-            }
-            else {
-                this.Results = message;
-            }
             this.ExceptionThrown = exception;
             if (message != null) {
                 this.Results = message;

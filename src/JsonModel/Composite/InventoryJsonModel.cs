@@ -619,10 +619,14 @@ namespace Zenlavo.JsonModel.Composite
                 i.QuantityLengthReserved = this.QuantityLengthReserved;
                 i.QuantityLengthAvailable = this.QuantityLengthAvailable;
 
-                i.GrossCost = this.GrossCost == UnitQuantityConversionHelper.AdjustCostToDisplay(this.ProductCode, i.GrossCost) ? i.GrossCost : UnitQuantityConversionHelper.AdjustCostFromDisplay(this.ProductCode, this.GrossCost);
-                i.NetCost = this.NetCost == UnitQuantityConversionHelper.AdjustCostToDisplay(this.ProductCode, i.NetCost) ? i.NetCost : UnitQuantityConversionHelper.AdjustCostFromDisplay(this.ProductCode, this.NetCost);
+                // An amount that comes back as it was shown keeps the stored value, since the
+                // display conversion rounds; an edited one is converted back from display units.
+                double CostFromDisplay(double shown, double stored) =>
+                    shown == UnitQuantityConversionHelper.AdjustCostToDisplay(this.ProductCode, stored) ? stored : UnitQuantityConversionHelper.AdjustCostFromDisplay(this.ProductCode, shown);
+                i.GrossCost = CostFromDisplay(this.GrossCost, i.GrossCost);
+                i.NetCost = CostFromDisplay(this.NetCost, i.NetCost);
                 i.PriceCode = this.PriceCode;
-                i.Freight = this.Freight == UnitQuantityConversionHelper.AdjustCostToDisplay(this.ProductCode, i.Freight) ? i.Freight : UnitQuantityConversionHelper.AdjustCostFromDisplay(this.ProductCode, this.Freight);
+                i.Freight = CostFromDisplay(this.Freight, i.Freight);
                 i.FreightCode = this.FreightCode;
                 // InvoiceDate and DateReceived are Date values, copied straight across with no
                 // conversion.
@@ -661,7 +665,7 @@ namespace Zenlavo.JsonModel.Composite
                 i.PileWeight = this.Weight;
                 i.PileHeight = this.Pile;
                 i.ToxcityNumber = this.ToxcityNumber;
-                i.Load = this.Load == UnitQuantityConversionHelper.AdjustCostToDisplay(this.ProductCode, i.Load) ? i.Load : UnitQuantityConversionHelper.AdjustCostFromDisplay(this.ProductCode, this.Load);
+                i.Load = CostFromDisplay(this.Load, i.Load);
                 i.Comments = this.Comments;
                 i.Store = this.Store;
                 i.Stock = this.Stock;
@@ -681,7 +685,7 @@ namespace Zenlavo.JsonModel.Composite
                 i.InState = this.InState;
                 i.UseTotalValueEntered = this.UseTotalValueEntered;
                 i.ReceivedBy = this.ReceivedBy;
-                i.ReceivedCost = this.ReceivedCost == UnitQuantityConversionHelper.AdjustCostToDisplay(this.ProductCode, i.ReceivedCost) ? i.ReceivedCost : UnitQuantityConversionHelper.AdjustCostFromDisplay(this.ProductCode, this.ReceivedCost);
+                i.ReceivedCost = CostFromDisplay(this.ReceivedCost, i.ReceivedCost);
 
                 i.SKU = this.SKU;
                 i.UPC = this.UPC;

@@ -209,43 +209,19 @@ namespace Zenlavo.BusinessLogic.ECommerce.Costing
             foreach (InvoiceLineTotalDetails det in lineDetails)
             {
                 // Every match of an item row shared with other lines is prorated; other matches add
-                // their full value.
-                if (lineSums.ContainsKey(det.InvoiceLine))
+                // their full value. Value is spread by share of quantity. For example, a row worth
+                // 300 matched by lines with quantities 10 and 20 gives 300 / 30 × 10 = 100 and
+                // 300 / 30 × 20 = 200. A summed quantity of 0 makes the double division give
+                // infinity or NaN.
+                double value = det.InventoryTotalValue;
+                CostingInvoiceLineTotal shared;
+                if (MultiMatchItems.TryGetValue(det.InventorySeqnum, out shared))
                 {
-                    CostingInvoiceLineTotal shared;
-                    if (MultiMatchItems.TryGetValue(det.InventorySeqnum, out shared))
-                    {
-                        lineSums[det.InvoiceLine] += det.InventoryTotalValue / shared.InvoiceSumQuantity * det.InvoiceQuantity;
-                    }
-                    else
-                    {
-                        lineSums[det.InvoiceLine] += det.InventoryTotalValue;
-                    }
+                    value = det.InventoryTotalValue / shared.InvoiceSumQuantity * det.InvoiceQuantity;
                 }
-                else
-                {
-                    if (MultiMatchItems.Count > 0)
-                    {
-                        CostingInvoiceLineTotal val;
-                        if (MultiMatchItems.TryGetValue(det.InventorySeqnum, out val))
-                        {
-                            // Value is spread by share of quantity. For example, a row worth 300
-                            // matched by lines with quantities 10 and 20 gives 300 / 30 × 10 = 100
-                            // and 300 / 30 × 20 = 200. A summed quantity of 0 makes the double
-                            // division give infinity or NaN.
-                            double newTotalVal = det.InventoryTotalValue / val.InvoiceSumQuantity * det.InvoiceQuantity;
-                            lineSums.Add(det.InvoiceLine, newTotalVal);
-                        }
-                        else
-                        {
-                            lineSums.Add(det.InvoiceLine, det.InventoryTotalValue);
-                        }
-                    }
-                    else
-                    {
-                        lineSums.Add(det.InvoiceLine, det.InventoryTotalValue);
-                    }
-                }
+                double sum;
+                lineSums.TryGetValue(det.InvoiceLine, out sum);
+                lineSums[det.InvoiceLine] = sum + value;
             }
             return lineSums;
         }

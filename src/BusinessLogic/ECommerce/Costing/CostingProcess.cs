@@ -40,21 +40,20 @@ namespace Zenlavo.BusinessLogic.ECommerce.Costing
                     {
                         Tuple<InventoryCostingParameters, OperationResponseList> prepareResult = PreparePending(invoice, ccl);
 
-                        // PreparePending returns a non-null parameter object for the
-                        // DocumentService location even when errors were recorded, e.g. a failed
-                        // payable, so the errors are checked too and such an invoice only has its
-                        // locked rows released.
-                        if(prepareResult.Item1 != null && !prepareResult.Item2.IsError)
+                        if(prepareResult.Item1 != null)
                         {
-                            prepareResult.Item1.EcommerceInvoice.Header_Note = "Processed via E-Commerce Auto-Costing.";
-                            InventoryCosting.ProcessCosting(prepareResult.Item1);
+                            // PreparePending returns a non-null parameter object for the
+                            // DocumentService location even when errors were recorded, e.g. a
+                            // failed payable, so the errors are checked too and such an invoice
+                            // only has its locked rows released.
+                            if(!prepareResult.Item2.IsError)
+                            {
+                                prepareResult.Item1.EcommerceInvoice.Header_Note = "Processed via E-Commerce Auto-Costing.";
+                                InventoryCosting.ProcessCosting(prepareResult.Item1);
+                            }
                             // Releases the locks taken during PreparePending once costing has run.
                             // ProcessCosting sits before it with no try/finally, so a throw there
                             // leaves the rows locked.
-                            InventoryLocking.UnLockInventory(prepareResult.Item1.InventoryDataRows);
-                        }
-                        else if(prepareResult.Item1 != null)
-                        {
                             InventoryLocking.UnLockInventory(prepareResult.Item1.InventoryDataRows);
                         }
                     }

@@ -176,14 +176,27 @@ namespace  Zenlavo.BusinessLogic.Payroll.OffTimeAccrual
         }
 
         /// <summary>
+        /// The hire anniversary in the parameter year, on the month's last day when that year has
+        /// no such day (a Feb 29 hire in a non-leap year); null with no hire date.
+        /// </summary>
+        private static Date YearlyStartDate(OffTimeAccrualParameters parameters, Zenlavo.Model.Common.Personnel personnel)
+        {
+            if (personnel.HireDate == null)
+            {
+                return null;
+            }
+            int year = parameters.PayrollYear.Year;
+            return new Date(year, personnel.HireDate.Month, Math.Min(personnel.HireDate.Day, DateTime.DaysInMonth(year, personnel.HireDate.Month)));
+        }
+
+        /// <summary>
         /// Applies only with YearlyPeriod 1 (every run), or YearlyPeriod 2 once the hire
         /// anniversary in the parameter year falls within one pay period of now and sick time has
         /// not yet been updated.
         /// </summary>
         private void ProcessSickTime(OffTimeAccrualParameters sickTimeParameters, Zenlavo.Model.Common.Personnel personnel, Date adjustedHireDate)
         {
-            Date yearlyStartDate = personnel.HireDate == null ? null : new Date(sickTimeParameters.PayrollYear.Year, personnel.HireDate.Month,
-                Math.Min(personnel.HireDate.Day, DateTime.DaysInMonth(sickTimeParameters.PayrollYear.Year, personnel.HireDate.Month)));
+            Date yearlyStartDate = YearlyStartDate(sickTimeParameters, personnel);
             if (sickTimeParameters.IsEnabled && (sickTimeParameters.YearlyPeriod == 1 || (sickTimeParameters.YearlyPeriod == 2 && yearlyStartDate != null && adjustedHireDate >= yearlyStartDate && personnel.SickUpdated == false)))
             {
                 // With accrual on, an updated employee's balance is capped at rollover days times
@@ -233,8 +246,7 @@ namespace  Zenlavo.BusinessLogic.Payroll.OffTimeAccrual
 
         private void ProcessVacationTime(OffTimeAccrualParameters vacationTimeParameters, Zenlavo.Model.Common.Personnel personnel, Date adjustedHireDate)
         {
-            Date yearlyStartDate = personnel.HireDate == null ? null : new Date(vacationTimeParameters.PayrollYear.Year, personnel.HireDate.Month,
-                Math.Min(personnel.HireDate.Day, DateTime.DaysInMonth(vacationTimeParameters.PayrollYear.Year, personnel.HireDate.Month)));
+            Date yearlyStartDate = YearlyStartDate(vacationTimeParameters, personnel);
             if (vacationTimeParameters.IsEnabled && (vacationTimeParameters.YearlyPeriod == 1 || (vacationTimeParameters.YearlyPeriod == 2 && adjustedHireDate >= yearlyStartDate && personnel.VacationUpdated == false)))
             {
                 // No carry-over for vacation. The balance is replaced by the tier amount, or 0
@@ -273,8 +285,7 @@ namespace  Zenlavo.BusinessLogic.Payroll.OffTimeAccrual
 
         private void ProcessHolidayTime(OffTimeAccrualParameters holidayTimeParameters, Zenlavo.Model.Common.Personnel personnel, Date adjustedHireDate)
         {
-            Date yearlyStartDate = personnel.HireDate == null ? null : new Date(holidayTimeParameters.PayrollYear.Year, personnel.HireDate.Month,
-                Math.Min(personnel.HireDate.Day, DateTime.DaysInMonth(holidayTimeParameters.PayrollYear.Year, personnel.HireDate.Month)));
+            Date yearlyStartDate = YearlyStartDate(holidayTimeParameters, personnel);
             if (holidayTimeParameters.IsEnabled && (holidayTimeParameters.YearlyPeriod == 1 || (holidayTimeParameters.YearlyPeriod == 2 && adjustedHireDate >= yearlyStartDate && personnel.HolidayUpdated == false)))
             {
                 // Holiday balance is reset to DaysPerYear with no carry-over.
@@ -286,8 +297,7 @@ namespace  Zenlavo.BusinessLogic.Payroll.OffTimeAccrual
 
         private void ProcessOtherTime(OffTimeAccrualParameters otherTimeParameters, Zenlavo.Model.Common.Personnel personnel, Date adjustedHireDate)
         {
-            Date yearlyStartDate = personnel.HireDate == null ? null : new Date(otherTimeParameters.PayrollYear.Year, personnel.HireDate.Month,
-                Math.Min(personnel.HireDate.Day, DateTime.DaysInMonth(otherTimeParameters.PayrollYear.Year, personnel.HireDate.Month)));
+            Date yearlyStartDate = YearlyStartDate(otherTimeParameters, personnel);
             if (otherTimeParameters.IsEnabled && (otherTimeParameters.YearlyPeriod == 1 || (otherTimeParameters.YearlyPeriod == 2 && adjustedHireDate >= yearlyStartDate && personnel.OtherUpdated == false)))
             {
                 if (otherTimeParameters.Accrual > 0)

@@ -85,7 +85,7 @@ namespace Zenlavo.BusinessLogic.Receiving.V2
 		private const string COLUMNS = "H.[Inv_Num],H.[Cust_Name],H.[Job_Name],C.[Line_Num],C.[Status],"
 			+ "C.[Units],C.[Pr_Code],C.[Line_Tot],HIS.[Qty],C.[Width],C.[Style],C.[Color]";
 
-		private static readonly Logger logger = LogManager.GetCurrentClassLogger();
+		private static readonly Logger LOG = LogManager.GetCurrentClassLogger();
 
 		#endregion
 
@@ -119,7 +119,7 @@ namespace Zenlavo.BusinessLogic.Receiving.V2
 			}
 			catch (Exception ex)
 			{
-				logger.Error(ex, "Failed to load line cuts for item {0}, seq {1}", itemNumber, seqnum);
+				LOG.Error(ex, "Failed to load line cuts for item {0}, seq {1}", itemNumber, seqnum);
 				available = new List<AvailableLineCuts>();
 			}
 			return available;
@@ -149,7 +149,7 @@ namespace Zenlavo.BusinessLogic.Receiving.V2
 			}
 			catch (Exception ex)
 			{
-				logger.Error(ex, "Failed to load line cuts for roll {0}", rollNumber);
+				LOG.Error(ex, "Failed to load line cuts for roll {0}", rollNumber);
 				available = new List<AvailableLineCuts>();
 			}
 			return available;
