@@ -48,8 +48,9 @@ namespace Zenlavo.Model.BusinessLogic.SchedulePro
 							"From XDPTCAP2 With (NoLock) " +
 							"Where DepotName = @DepotName And MaterialType = @MaterialType";
 
-						// AddWithValue adds parameters again on every pass over the same command,
-						// so from the second entry on the names repeat.
+						// AddWithValue adds parameters on every pass over the same command,
+						// so the previous pass's parameters are cleared first.
+						cmd.Parameters.Clear();
 						SqlHelper.AddWithValue(cmd, "@MaterialType", inMaterialType);
 						SqlHelper.AddWithValue(cmd, "@DepotName", inDepotName);
 
