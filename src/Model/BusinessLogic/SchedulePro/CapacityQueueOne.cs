@@ -83,9 +83,13 @@ namespace Zenlavo.Model.BusinessLogic.SchedulePro
 			Dictionary<string, CapacityQueueOne> results = new Dictionary<string, CapacityQueueOne>();
 			foreach (CapacityQueueOne rec in Get(inDepotName, inDateRange))
 			{
-				// Keys are "date|material"; Add throws on a repeat, and rows per job can repeat a
-				// key, which the catch does not cover here.
-				results.Add(rec.InstallDate.ToString() + "|" + rec.MaterialType, rec);
+				// Keys are "date|material"; rows per job can repeat a key, so their totals are summed.
+				string key = rec.InstallDate.ToString() + "|" + rec.MaterialType;
+				CapacityQueueOne existing;
+				if (results.TryGetValue(key, out existing))
+					existing.Total += rec.Total;
+				else
+					results.Add(key, rec);
 			}
 			return results;
 		}
