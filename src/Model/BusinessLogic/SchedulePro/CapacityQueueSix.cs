@@ -43,6 +43,7 @@ namespace Zenlavo.Model.BusinessLogic.SchedulePro
 							"Select MaterialType,DailyQty" + dayOfWeek.ToString() + ",DailyCrews" + dayOfWeek.ToString() +
 							" From XDPTCAP With (NoLock) Where DepotName = @DepotName And (MaterialType = @MaterialType Or MaterialType = @CrossMaterialType)";
 
+						cmd.Parameters.Clear();
 						SqlHelper.AddWithValue(cmd, "@MaterialType", inMaterialType);
 						// The material type from the Queue2 entry is fetched alongside the
 						// requested one.
