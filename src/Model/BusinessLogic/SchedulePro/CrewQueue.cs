@@ -33,17 +33,17 @@ namespace Zenlavo.Model.BusinessLogic.SchedulePro
             this.CrewName = rs.GetString(1);
             // In the "ALL" query column 9 is the literal 0, so DailyLimit is 0 for every row in
             // that mode.
-            this.DailyLimit = rs.GetDouble(9);
+            this.DailyLimit = Convert.ToDouble(rs.GetValue(9));
             // WorkDays[0] holds WorkDays1 and WorkDays[6] holds WorkDays7, one slot per column in
             // that order.
             this.WorkDays = new int[7];
-            this.WorkDays[0] = rs.GetInt32(2);
-            this.WorkDays[1] = rs.GetInt32(3);
-            this.WorkDays[2] = rs.GetInt32(4);
-            this.WorkDays[3] = rs.GetInt32(5);
-            this.WorkDays[4] = rs.GetInt32(6);
-            this.WorkDays[5] = rs.GetInt32(7);
-            this.WorkDays[6] = rs.GetInt32(8);
+            this.WorkDays[0] = rs.GetByte(2);
+            this.WorkDays[1] = rs.GetByte(3);
+            this.WorkDays[2] = rs.GetByte(4);
+            this.WorkDays[3] = rs.GetByte(5);
+            this.WorkDays[4] = rs.GetByte(6);
+            this.WorkDays[5] = rs.GetByte(7);
+            this.WorkDays[6] = rs.GetByte(8);
         }
 
         /// <summary>
