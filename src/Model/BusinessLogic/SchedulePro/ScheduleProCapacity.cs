@@ -430,8 +430,10 @@ namespace Zenlavo.Model.BusinessLogic.SchedulePro
                 {
                     // When the whole depot is off, the full weekday capacity is marked as off.
                     // This is counted in crews for "ALL" by quantity, and in the daily limit
-                    // otherwise. It needs the depot row dep, which must exist here.
-                    if (inMaterialType == "ALL" && Database.DbLogon.SystemConfiguration.ScheduleProSettings.CapacityType == Model.Flags.CapacityType.QtyAvailable)
+                    // otherwise. Without the depot row dep the day stays at zero.
+                    if (dep == null)
+                        dictionary[capacity.Key] = 0;
+                    else if (inMaterialType == "ALL" && Database.DbLogon.SystemConfiguration.ScheduleProSettings.CapacityType == Model.Flags.CapacityType.QtyAvailable)
                     {
                         var totalCrews = dep.GetTotalCrews();
                         dictionary[capacity.Key] = totalCrews[ScheduleProCapacity.GetDayofWeek(capacity.Key) - 1];
@@ -499,7 +501,7 @@ namespace Zenlavo.Model.BusinessLogic.SchedulePro
             }
             catch (System.Exception ex)
             {
-                dictionary = new Dictionary<Date, double>();
+                throw;
             }
 
 
@@ -522,7 +524,7 @@ namespace Zenlavo.Model.BusinessLogic.SchedulePro
             }
             catch (System.Exception ex)
             {
-                dictionary = new Dictionary<Date, double>();
+                throw;
             }
 
 
@@ -545,7 +547,7 @@ namespace Zenlavo.Model.BusinessLogic.SchedulePro
             }
             catch (System.Exception ex)
             {
-                dictionary = new Dictionary<Date, double>();
+                throw;
             }
             
             return dictionary;
