@@ -1662,6 +1662,7 @@ namespace Zenlavo.Model.Common
                 // Exceptions are logged and recorded in the returned list instead of being thrown.
                 // Callers must check the list for errors.
                 LOG.Error(e);
+                if (operationResponseList == null) operationResponseList = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 operationResponseList.AddResult("Save", e);
             }
 
