@@ -458,6 +458,7 @@ namespace Zenlavo.Model.Common
 				// The exception is logged and recorded as the result of the save instead of being
 				// thrown to the caller.
 				LOG.Error(ex);
+				if (operationResponseList == null) operationResponseList = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				operationResponseList.AddResult("Save", ex);
 			}
 			return operationResponseList;
