@@ -306,6 +306,10 @@ namespace Zenlavo.Model.Common
 							{
 								Refresh();
 							}
+							else
+							{
+								HEADERSEQNUM = _hEADERSEQNUM;
+							}
 
 							PostSave(opList, skipValidation);
 						}
@@ -315,8 +319,9 @@ namespace Zenlavo.Model.Common
 			catch (Exception e)
 			{
 				LOG.Error(e);
-				// If the exception happens before opList is assigned, it is still null at this
-				// point.
+				// If the exception happens before opList is assigned, a list is created here to
+				// carry the error.
+				if (opList == null) opList = new OperationResponseList(IsInsert ? ModelOperation.Insert : ModelOperation.Update, skipValidation, this);
 				opList.AddResult("Save", e);
 			}
 			return opList;
