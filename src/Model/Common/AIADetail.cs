@@ -511,8 +511,9 @@ public class AIADetail : AbstractModel
         catch (Exception e)
         {
             LOG.Error(e);
-            // If the failure happens before opResponseList is assigned, this line itself throws
-            // instead of recording the error.
+            // If the failure happens before opResponseList is assigned, a response list is
+            // created here so the error is still recorded.
+            opResponseList ??= new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
             opResponseList.AddResult("Save", e);
         }
 
