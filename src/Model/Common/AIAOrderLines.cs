@@ -579,6 +579,10 @@ namespace Zenlavo.Model.Common
             catch (Exception ex)
             {
                 LOG.Error(ex);
+                if (response == null)
+                {
+                    response = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
+                }
                 response.AddResult("Save", ex);
             }
             return response;
