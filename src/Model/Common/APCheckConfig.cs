@@ -823,8 +823,7 @@ namespace Zenlavo.Model.Common
                             // The new key is taken just before the insert, so the identity comes
                             // from MAX+1 and not from the database. Example: if rows 1, 2 and 7
                             // exist, this row gets 8. SeqNum is set on the model before the INSERT
-                            // runs, so a failed insert still leaves a nonzero SeqNum, and
-                            // ExistsInDatabase then reports true.
+                            // runs, and is put back to 0 if the insert reports an error.
                             this.SeqNum = (int)this.GetNextIdentity();
                             SqlHelper.AddWithValue(cmd, "@SeqNum", this.SeqNum);
                             SqlHelper.AddWithValue(cmd, "@TextX", this.TextX);
@@ -871,6 +870,10 @@ namespace Zenlavo.Model.Common
                             {
                                 this.Refresh();
                             }
+                            else
+                            {
+                                this.SeqNum = this._seqNum = 0;
+                            }
                             
                             this.PostSave(response, skipValidation);
                         }
@@ -883,7 +886,11 @@ namespace Zenlavo.Model.Common
             {
                 LOG.Error(ex);
                 // If the exception is thrown before the update or insert branch assigns response,
-                // response is still null here. The exception is logged before that point.
+                // a response is created here so the error can be returned.
+                if (response == null)
+                {
+                    response = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
+                }
                 response.AddResult("Save", ex);
             }
                         
