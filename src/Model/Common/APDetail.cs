@@ -340,6 +340,9 @@ namespace Zenlavo.Model.Common {
         }
       } catch (Exception e) {
         LOG.Error(e);
+        if (result == null) {
+          result = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
+        }
         result.AddResult("Save", e);
       }
 
