@@ -379,7 +379,11 @@ namespace Zenlavo.Model.Common
       catch (Exception e)
       {
         LOG.Error(e);
-        // If the failure happens before response is created, response is still null here.
+        // If the failure happens before response is created, one is created here to carry it.
+        if (response == null)
+        {
+          response = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
+        }
         response.AddResult("Save", e);
       }
 
