@@ -291,7 +291,10 @@ namespace Zenlavo.Model.Common
             } // try
             catch (Exception exc) {
                 LOG.Error(exc);
-                // orList is still null if the exception happens before it is created.
+                // orList is created here if the exception happens before it is created.
+                if (orList == null) {
+                    orList = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
+                }
                 orList.AddResult("Save", exc);
             }
             return orList;
