@@ -469,7 +469,11 @@ namespace Zenlavo.Model.Common
 			catch (Exception ex) 
 			{
 				LOG.Error(ex); 
-				// If the failure happens before lors is created, lors is still null at this point.
+				// If the failure happens before lors is created, a list is created here to carry the error.
+				if (lors == null)
+				{
+					lors = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
+				} //if
 				lors.AddResult("Save", ex);
 			} //catch
 
