@@ -671,8 +671,9 @@ namespace Zenlavo.Model.Common
             catch ( Exception e )
             {
                 LOG.Error( e );
-                // If the failure happens before orl is assigned, orl is still null here and this
-                // call itself throws out of Save.
+                // If the failure happens before orl is assigned, a response list is created here
+                // so the error can still be reported.
+                orl = orl ?? new OperationResponseList( ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this );
                 orl.AddResult( "Save", e );
             }
 
