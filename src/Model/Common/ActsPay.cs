@@ -1129,6 +1129,7 @@ namespace Zenlavo.Model.Common
       catch( Exception ex )
       {
         LOG.Error( ex );
+        response = response ?? new OperationResponseList( this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this );
         response.AddResult( "Save", ex );
       }
 
