@@ -228,8 +228,8 @@ namespace Zenlavo.Model.Common
 
         public override OperationResponseList Save(bool skipValidation = false)
         {
-            // ores stays null until the insert or update branch creates it, so an exception thrown
-            // before that point would fault the catch block.
+            // ores stays null until the insert or update branch creates it; the catch block creates
+            // it when an exception is thrown before that point.
             OperationResponseList ores = null;
             IDataValidator val = null;
 
@@ -349,6 +349,10 @@ namespace Zenlavo.Model.Common
             catch (Exception ex)
             {
                 LOG.Error(ex);
+                if (ores == null)
+                {
+                    ores = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
+                }
                 ores.AddResult("Save", ex);
             }
 
@@ -461,13 +465,14 @@ namespace Zenlavo.Model.Common
             AdSource res = null;
 
             //cache this list
-            List(false);
-
-            // The cache is read outside the lock, so another thread may replace it between loading
-            // and this lookup.
-            if (CACHE_TABLE.ContainsKey(seqNum))
+            lock (LOCK)
             {
-                res = CACHE_TABLE[seqNum];
+                List(false);
+
+                if (CACHE_TABLE.ContainsKey(seqNum))
+                {
+                    res = CACHE_TABLE[seqNum];
+                }
             }
 
             return res;
@@ -478,13 +483,16 @@ namespace Zenlavo.Model.Common
             List<AdSource> res = new List<AdSource>();
 
             //cache this list
-            List(false);
-
-            foreach (int seqNum in seqNums)
+            lock (LOCK)
             {
-                if (CACHE_TABLE.ContainsKey(seqNum))
+                List(false);
+
+                foreach (int seqNum in seqNums)
                 {
-                    res.Add(CACHE_TABLE[seqNum]);
+                    if (CACHE_TABLE.ContainsKey(seqNum))
+                    {
+                        res.Add(CACHE_TABLE[seqNum]);
+                    }
                 }
             }
 
