@@ -284,7 +284,8 @@ namespace Zenlavo.Model.Common
             catch (Exception ex)
             {
                 LOG.Error(ex);
-                // If the exception happens before mr is assigned, mr is null here.
+                // If the exception happens before mr is assigned, mr is created here.
+                if (mr == null) { mr = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this); }
                 mr.AddResult("Save", ex);
             }
             return (mr);
