@@ -119,10 +119,10 @@ namespace Zenlavo.Model.Common
             SeqNum = _seqNum = (Int32)rs.GetInt32(0);
             AdjDesc = _adjDesc = rs.GetString(1).EvalStringIgnoreTab();
             AdjType = _adjType = rs.GetString(2).EvalStringIgnoreTab();
-            // Reserved and Inactive are read as bytes and converted to booleans, falling back to
+            // Reserved and Inactive are read as bit values and converted to booleans, falling back to
             // false.
-            Reserved = _reserved = Utilities.ConvertType<Boolean>(rs.GetByte(3), false);
-            Inactive = _inactive = Utilities.ConvertType<Boolean>(rs.GetByte(4), false);
+            Reserved = _reserved = Utilities.ConvertType<Boolean>(rs.GetBoolean(3), false);
+            Inactive = _inactive = Utilities.ConvertType<Boolean>(rs.GetBoolean(4), false);
             InsertedBy = _insertedBy = rs.GetString(5).EvalStringIgnoreTab();
             InsertedDateTime = _insertedDateTime = SqlHelper.GetNullableDate(rs, 6);
             LastChangedBy = _lastChangedBy = rs.GetString(7).EvalStringIgnoreTab();
@@ -415,7 +415,11 @@ namespace Zenlavo.Model.Common
             catch (Exception e)
             {
                 LOG.Error(e);
-                // If the exception is thrown before orl is assigned, orl is still null here.
+                // If the exception is thrown before orl is assigned, a response list is created here.
+                if (orl == null)
+                {
+                    orl = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
+                }
                 orl.AddResult(@"Save", e);
             }
             return orl;
