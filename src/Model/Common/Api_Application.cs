@@ -346,7 +346,8 @@ namespace Zenlavo.Model.Common
       catch (Exception e)
       {
         LOG.Error(e);
-        // response is still null if the exception is thrown before it is created.
+        // If the exception is thrown before response is created, it is created here.
+        response = response ?? new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
         response.AddResult("Save", e);
       }
 
