@@ -477,7 +477,11 @@ namespace Zenlavo.Model.Common
             {
                 LOG.Error(exSql);
                 // If the exception is thrown before either branch creates the response list,
-                // responses is still null here.
+                // the list is created here.
+                if (responses == null)
+                {
+                    responses = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
+                }
                 responses.AddResult("Save", exSql);
             }
             return responses;
