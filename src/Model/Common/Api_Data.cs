@@ -322,7 +322,10 @@ namespace Zenlavo.Model.Common
             catch (Exception exc) {
                 LOG.Error(exc);
                 // If the exception is thrown before orList is assigned, for example while getting
-                // the command, orList is still null here.
+                // the command, orList is created here.
+                if (orList == null) {
+                    orList = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
+                }
                 orList.AddResult("Save", exc);
             }
             return orList;
