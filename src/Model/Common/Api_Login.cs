@@ -307,6 +307,10 @@ namespace Zenlavo.Model.Common
             catch (Exception e)
             {
                 LOG.Error(e); // Log the error and return failure
+                if( operationResponseList == null )
+                {
+                    operationResponseList = new OperationResponseList( ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this );
+                }
                 operationResponseList.AddResult( "Save", e );
             }
 
