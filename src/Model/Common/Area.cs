@@ -278,7 +278,8 @@ namespace Zenlavo.Model.Common
             {
                 LOG.Error(ex);
                 // mr can still be null here if the exception came before the response list was
-                // created, for example while getting the command.
+                // created, for example while getting the command; it is then created here.
+                mr = mr ?? new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 mr.AddResult("Save", ex);
             }
 
