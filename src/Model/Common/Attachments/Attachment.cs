@@ -206,9 +206,9 @@ namespace Zenlavo.Model.Common.Attachments
                         else
                         {
                             cmd.CommandText = "UPDATE [dbo].[ZENLAVOPict] SET [Description]=@Description,[CodedString]=@CodedString WHERE [SeqNum]=@SeqNum";
-                            // Description is sent as at most 41 characters here, while Add allows
+                            // Description is sent as at most 256 characters here, as Add allows
                             // 256.
-                            SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, 41, this.Description == null ? "" : this.Description);
+                            SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, 256, this.Description == null ? "" : this.Description);
                             SqlHelper.AddWithValue(cmd, "@CodedString", SqlDbType.VarChar, 1000, this.IsWebLink ? Url : "");
                             SqlHelper.AddWithValue(cmd, "@SeqNum", this.SeqNum);
                             if (SqlHelper.ExecuteUpdate(cmd))
