@@ -194,6 +194,8 @@ namespace Zenlavo.Model.Common
             catch (Exception ex)
             {
                 LOG.Error(ex);
+                if (response == null)
+                    response = new OperationResponseList(ModelOperation.Insert, skipValidation, this);
                 // The exception is recorded in the response rather than thrown, so callers must
                 // check the returned list for errors.
                 response.AddResult("Save", ex);
