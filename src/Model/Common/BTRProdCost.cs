@@ -336,6 +336,8 @@ namespace Zenlavo.Model.Common
 				catch (Exception e2)
 				{
 					LOG.Error(e2);
+					if (response == null)
+						response = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 					response.AddResult( "Save",e2 );
 				}
 				return response;
