@@ -906,6 +906,10 @@ namespace Zenlavo.Model.Common
 				LOG.Error(exception);
 				// Any exception is logged and recorded as the Save result instead of being thrown
 				// to the caller.
+				if (responses == null)
+				{
+					responses = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
+				}
 				responses.AddResult("Save", exception);
 			}
 			return responses;
