@@ -311,7 +311,11 @@ namespace Zenlavo.Model.Common
             {
                 LOG.Error(ex);
                 // If the exception is thrown before a branch creates the list, list is still null
-                // here and this call itself throws.
+                // here, so one is created for the intended operation.
+                if (null == list)
+                {
+                    list = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
+                }
                 list.AddResult("Save", ex);
             }
             return list;
