@@ -254,7 +254,11 @@ namespace Zenlavo.Model.Common
             catch (Exception ex)
             {
                 LOG.Error(ex);
-                // mr is null if the failure happened before the mode was chosen.
+                // mr is created here if the failure happened before the mode was chosen.
+                if (mr == null)
+                {
+                    mr = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
+                }
                 mr.AddResult("Save", ex);
             }
 
