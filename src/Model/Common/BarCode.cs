@@ -301,8 +301,9 @@ namespace Zenlavo.Model.Common
             catch (Exception ex)
             {
                 LOG.Error(ex);
-                // If the exception is thrown before the list is created, list is still null and
-                // this call throws.
+                // If the exception is thrown before the list is created, the list is created here
+                // so the error can still be recorded.
+                if (null == list) { list = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this); }
                 list.AddResult("Save", ex);
             }
             return list;
