@@ -1,6 +1,6 @@
 CREATE TABLE [dbo].[BarPrint] (
     [Origin] varchar(255) NOT NULL DEFAULT '',
-    [PR_Code] tinyint NOT NULL DEFAULT 0,
+    [PR_Code] bit NOT NULL DEFAULT 0,
     [BarCode] varchar(255) NOT NULL DEFAULT '',
     [Style] varchar(255) NOT NULL DEFAULT '',
     [Color] varchar(255) NOT NULL DEFAULT '',
