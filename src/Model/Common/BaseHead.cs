@@ -1236,8 +1236,10 @@ namespace Zenlavo.Model.Common
             catch (Exception ex)
             {
                 // operationResponse is only assigned inside the try, after DbLogon.SqlCommand has
-                // been obtained.
+                // been obtained; when that failed, it is created here.
                 LOG.Error(ex);
+                if (operationResponse == null)
+                    operationResponse = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 operationResponse.AddResult("Save", ex);
             }
 
