@@ -722,6 +722,10 @@ namespace Zenlavo.Model.Common
                 LOG.Error(exception);
                 // The exception is recorded in the response list instead of being rethrown, so
                 // callers must check the returned list for errors.
+                if (opListResponseList == null)
+                {
+                    opListResponseList = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
+                }
                 opListResponseList.AddResult("Save", exception);
             }
             return opListResponseList;
