@@ -500,6 +500,7 @@ namespace Zenlavo.Model.Common
 			catch (System.Exception ex)
 			{
 				LOG.Error(ex);
+				orl = orl ?? new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				orl.AddResult("Save", ex);
 			}
 			return orl;
