@@ -867,6 +867,9 @@ namespace Zenlavo.Model.Common {
 				}
 			} catch (Exception exc) {
 				LOG.Error(exc);
+				if (result == null) {
+					result = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
+				}
 				result.AddResult("Save", exc);
 			}
 			return result;
