@@ -520,8 +520,12 @@ namespace Zenlavo.Model.Common
 			catch (Exception ex)
 			{
 				// If the exception is thrown before retval is created, for example while getting
-				// the command, retval is still null here.
+				// the command, retval is created here so the error can still be returned.
 				LOG.Error(ex);
+				if (null == retval)
+				{
+					retval = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
+				}
 				retval.AddResult("Save", ex);
 			}
 			return retval;
