@@ -655,6 +655,8 @@ namespace Zenlavo.Model.Common
                             operationResponseList.AddResult("Save", sqlResponse);
                             if (!sqlResponse.IsError)
                                 Refresh();
+                            else
+                                AlertID = _alertID;
                             PostSave(operationResponseList, skipValidation);
                         }                        
                     }
@@ -664,7 +666,10 @@ namespace Zenlavo.Model.Common
             {
                 LOG.Error(e);
                 // operationResponseList is still null if the exception is thrown before either
-                // branch creates it, for example while getting the command from DbLogon.
+                // branch creates it, for example while getting the command from DbLogon, so it is
+                // created here.
+                if (operationResponseList == null)
+                    operationResponseList = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 operationResponseList.AddResult("Save", e);
             }
             return operationResponseList;
