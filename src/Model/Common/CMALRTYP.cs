@@ -404,7 +404,9 @@ namespace Zenlavo.Model.Common
             {
                 LOG.Error(ex);
                 // res is assigned only once the SqlCommand is obtained and the branch has started,
-                // so this line relies on that having happened.
+                // so it is created here when that has not happened.
+                if (res == null)
+                    res = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 res.AddResult("Save", ex);
             }
 
