@@ -739,6 +739,7 @@ namespace Zenlavo.Model.Common
             catch (Exception ex)
             {
                 LOG.Error(ex);
+                operationResponseList = operationResponseList ?? new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 operationResponseList.AddResult("Save", ex);
             }
             return operationResponseList;
