@@ -461,7 +461,11 @@ namespace Zenlavo.Model.Common
       {
         LOG.Error(ex);
         // If DbLogon.SqlCommand or the constructor of the response list throws,
-        // operationResponseList is still null here and this line throws a NullReferenceException.
+        // operationResponseList is still null here, so a new one is created to carry the error.
+        if (operationResponseList == null)
+        {
+          operationResponseList = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
+        }
         operationResponseList.AddResult("Save", ex);
       }
       return operationResponseList;
