@@ -246,7 +246,11 @@ namespace Zenlavo.Model.Common
             {
                 LOG.Error(ex);
                 // If an exception is thrown before operationResponseList is assigned, it is still
-                // null here.
+                // null here, so one is created to carry the error.
+                if (operationResponseList == null)
+                {
+                    operationResponseList = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
+                }
                 operationResponseList.AddResult("Save", ex);
             }
             return operationResponseList;
