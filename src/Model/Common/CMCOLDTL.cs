@@ -253,7 +253,7 @@ namespace Zenlavo.Model.Common
         public override OperationResponseList Save(bool skipValidation = false)
         {
             // The list is created only inside each branch; if an exception is thrown before that,
-            // the catch block is handed a null list.
+            // the catch block creates it.
             OperationResponseList operationResponseList = null;
             IDataValidator dataValidator = null;
 
@@ -417,6 +417,10 @@ namespace Zenlavo.Model.Common
                 LOG.Error(ex);
                 // Exceptions are logged and added to the response list, not rethrown, so callers
                 // must check the returned list for errors.
+                if (operationResponseList == null)
+                {
+                    operationResponseList = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
+                }
                 operationResponseList.AddResult("Save", ex);
             }
 
