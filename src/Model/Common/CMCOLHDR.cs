@@ -1477,6 +1477,10 @@ namespace Zenlavo.Model.Common
 				// Any exception from building or running the command is logged and recorded under
 				// "Save" instead of being thrown to the caller.
 				LOG.Error(e);
+				if (operationResponseList == null)
+				{
+					operationResponseList = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
+				}
 				operationResponseList.AddResult("Save", e);
 			}
 			
