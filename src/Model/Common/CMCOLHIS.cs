@@ -686,7 +686,11 @@ namespace Zenlavo.Model.Common
 			{
 				LOG.Error(ex);
 				// orl is still null if the exception happens before either branch creates it, for
-				// example when the command cannot be obtained.
+				// example when the command cannot be obtained, so one is created here.
+				if (orl == null)
+				{
+					orl = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
+				}
 				orl.AddResult("Save", ex);
 			}
 			return orl;
