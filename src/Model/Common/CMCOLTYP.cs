@@ -331,6 +331,10 @@ namespace Zenlavo.Model.Common
             {
                 // Exceptions are logged and added to the response, not thrown to the caller.
                 LOG.Error(ex);
+                if (operationResponseList == null)
+                {
+                    operationResponseList = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
+                }
                 operationResponseList.AddResult("Save", ex);
             }
             return operationResponseList;
