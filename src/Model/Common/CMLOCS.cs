@@ -254,8 +254,8 @@ namespace Zenlavo.Model.Common
         /// <returns></returns>
         public override OperationResponseList Save(bool skipValidation = false)
         {
-            // This stays null until one of the branches creates it. The catch below adds to it, so
-            // it must be assigned before anything can throw.
+            // This stays null until one of the branches creates it. The catch below creates it
+            // when an exception is thrown before that.
             OperationResponseList responseList = null;
             IDataValidator dataValidator = null;
 
@@ -401,6 +401,8 @@ namespace Zenlavo.Model.Common
                 // callers must inspect the returned list.
                 LOG.Error(ex);
 
+                if (responseList == null)
+                    responseList = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 responseList.AddResult("Save", ex);
             }
 
