@@ -1092,8 +1092,12 @@ namespace Zenlavo.Model.Common
 			catch (Exception ex)
 			{
 				LOG.Error(ex);
-				// If the exception is thrown before response is assigned, response is still null
-				// at this point.
+				// If the exception is thrown before response is assigned, a response is created
+				// here so the error can still be reported.
+				if (response == null)
+				{
+					response = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
+				}
 				response.AddResult("Save", ex);
 			}
 			return response;
