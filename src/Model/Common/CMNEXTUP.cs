@@ -617,7 +617,11 @@ namespace Zenlavo.Model.Common
             {
                 LOG.Error(e);
                 // responseList is still null if the exception is thrown before it is assigned, for
-                // example while getting the command from DbLogon.
+                // example while getting the command from DbLogon, so it is created here.
+                if( responseList == null )
+                {
+                    responseList = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
+                }
                 responseList.AddResult("Save", e);
             }
 
