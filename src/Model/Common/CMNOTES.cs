@@ -556,8 +556,12 @@ namespace Zenlavo.Model.Common
 			} catch (Exception ex) {
 				LOG.Error(ex);
 				// operationResponseList is assigned only inside the try block, so an exception
-				// thrown before that assignment, for example while getting the command, makes this
-				// line throw a NullReferenceException.
+				// thrown before that assignment, for example while getting the command, leaves it
+				// null and a new list is created here.
+				if( operationResponseList == null )
+				{
+					operationResponseList = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
+				}
 				operationResponseList.AddResult("Save", ex);
 			}
 
