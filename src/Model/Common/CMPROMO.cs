@@ -682,6 +682,10 @@ namespace Zenlavo.Model.Common
                 LOG.Error(e);
                 // The exception is logged and added to the response list instead of being
                 // rethrown, so callers must check the returned list for errors.
+                if (operationResponseList == null)
+                {
+                    operationResponseList = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
+                }
                 operationResponseList.AddResult("Save", e);
             }
             return operationResponseList;
