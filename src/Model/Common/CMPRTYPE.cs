@@ -375,6 +375,10 @@ namespace Zenlavo.Model.Common
             {
                 // The exception is logged and added to the response instead of being rethrown.
                 LOG.Error(e);
+                if (operationResponseList == null)
+                {
+                    operationResponseList = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
+                }
                 operationResponseList.AddResult("Save", e);
             }
             return operationResponseList;
