@@ -719,6 +719,8 @@ namespace Zenlavo.Model.Common
             catch (Exception ex)
             {
                 LOG.Error(ex);
+                if (responseList == null)
+                    responseList = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 responseList.AddResult("Save", ex);
             }
             return responseList;
