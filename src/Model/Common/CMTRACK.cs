@@ -305,7 +305,7 @@ namespace Zenlavo.Model.Common
         public override OperationResponseList Save(bool skipValidation = false)
         {
             // If an exception occurs before result is assigned, result is still null here and the
-            // catch block's AddResult would fail.
+            // catch block creates it before recording the failure.
             OperationResponseList result = null;
             try
             {
@@ -498,6 +498,10 @@ namespace Zenlavo.Model.Common
             catch (Exception e)
             {
                 LOG.Error(e);
+                if (result == null)
+                {
+                    result = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
+                }
                 result.AddResult("Save", e);
             }
             return result;
