@@ -4,7 +4,7 @@ CREATE TABLE [dbo].[CMTSKTYP] (
     [CreatedBy] varchar(100) NOT NULL DEFAULT '',
     [DateEdited] varchar(255) NOT NULL DEFAULT '',
     [EditedBy] varchar(100) NOT NULL DEFAULT '',
-    [Status] tinyint NOT NULL DEFAULT 0,
+    [Status] bit NOT NULL DEFAULT 0,
     [TaskType] varchar(50) NOT NULL DEFAULT '',
     [BackColor] int NOT NULL DEFAULT 0,
     [TextColor] int NOT NULL DEFAULT 0,

@@ -356,7 +356,7 @@ namespace Zenlavo.Model.Common
             CreatedBy = _createdBy = rs.GetString(2).EvalStringIgnoreTab();
             DateEdited = _dateEdited = Date.DateFromString(rs.GetString(3));
             EditedBy = _editedBy = rs.GetString(4).EvalStringIgnoreTab();
-            Status = _status = rs.GetByte(5).ConvertType<bool>(false);
+            Status = _status = rs.GetBoolean(5);
             TaskType = _taskType = rs.GetString(6).EvalStringIgnoreTab();
             BackColor = _backColor = rs.GetInt32(7);
             TextColor = _textColor = rs.GetInt32(8);
@@ -621,6 +621,10 @@ namespace Zenlavo.Model.Common
             catch (Exception ex)
             {
                 LOG.Error(ex);
+                if (orl == null)
+                {
+                    orl = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
+                }
                 orl.AddResult("Save", ex);
             }
             return orl;
