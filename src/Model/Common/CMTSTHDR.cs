@@ -550,8 +550,8 @@ namespace Zenlavo.Model.Common {
         /// <inheritdoc/>
         public override OperationResponseList Save(bool skipValidation = false) {
             // The response list is created inside the try, in whichever branch applies. The catch
-            // adds the exception to that same list, so callers learn of failures from the returned
-            // list, not from a thrown exception.
+            // adds the exception to that list, creating it first if the failure came earlier, so
+            // callers learn of failures from the returned list, not from a thrown exception.
             OperationResponseList operationResponseList = null;
             IDataValidator validator = null;
             try {
@@ -841,6 +841,8 @@ namespace Zenlavo.Model.Common {
                 }//End Using Sql Command
             } catch (Exception ex) {
                 LOG.Error(ex);
+                if (operationResponseList == null)
+                    operationResponseList = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 operationResponseList.AddResult("Save", ex);
             }//End Try-Catch
             return operationResponseList;
