@@ -367,6 +367,10 @@ namespace Zenlavo.Model.Common
             catch (Exception e)
             {
                 LOG.Error<Exception>(e);
+                if (result == null)
+                {
+                    result = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
+                }
                 result.AddResult("Save", e);
             }
             return result;
