@@ -758,7 +758,11 @@ namespace Zenlavo.Model.Common
             {
                 CMWFSET.LOG.Error(gex);
                 // operationResponseList is still null if the exception happened before either
-                // branch created it, for example when DbLogon.SqlCommand fails.
+                // branch created it, for example when DbLogon.SqlCommand fails, so it is created here.
+                if (operationResponseList == null)
+                {
+                    operationResponseList = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
+                }
                 operationResponseList.AddResult("Save", gex);
             }
             return operationResponseList;
