@@ -429,8 +429,10 @@ namespace Zenlavo.Model.Common
             catch (Exception ex)
             {
                 LOG.Error(ex);
-                // If the exception is thrown before responses is assigned, this line itself throws
-                // a NullReferenceException.
+                // If the exception is thrown before responses is assigned, the list is created
+                // here.
+                if (responses == null)
+                    responses = new OperationResponseList(this.IsInsert ? ModelOperation.Insert : ModelOperation.Update, skipValidation, this);
                 responses.AddResult("Save", ex);
             }
             return responses;
@@ -534,11 +536,12 @@ namespace Zenlavo.Model.Common
             Certification result = null;
             // Called only to make sure the cache is loaded or refreshed; its result is not needed
             // here.
-            List();
-            // Read outside LOCK, so another thread may replace CACHE_TABLE between List() and this
-            // lookup.
-            if (Certification.CACHE_TABLE.ContainsKey(seqNum))
-                result = Certification.CACHE_TABLE[seqNum];
+            lock (LOCK)
+            {
+                List();
+                if (Certification.CACHE_TABLE.ContainsKey(seqNum))
+                    result = Certification.CACHE_TABLE[seqNum];
+            }
             return result;
         }
 
@@ -550,11 +553,14 @@ namespace Zenlavo.Model.Common
         public static List<Certification> Get(List<int> seqNums)
         {
             List<Certification> result = new List<Certification>();
-            List();
-            foreach (var key in seqNums)
+            lock (LOCK)
             {
-                if (Certification.CACHE_TABLE.ContainsKey(key))
-                    result.Add(Certification.CACHE_TABLE[key]);
+                List();
+                foreach (var key in seqNums)
+                {
+                    if (Certification.CACHE_TABLE.ContainsKey(key))
+                        result.Add(Certification.CACHE_TABLE[key]);
+                }
             }
             return result;
         }
