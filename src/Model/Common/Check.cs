@@ -157,7 +157,7 @@ namespace Zenlavo.Model.Common
             if (check != null)
             {
                 _Cycle = check._Cycle;
-                CheckNumber = check.CheckNumber;
+                Chk_Num = check.Chk_Num;
                 Dep_Date = check.Dep_Date;
                 Date = check.Date;
                 Payee = check.Payee;
@@ -490,8 +490,9 @@ namespace Zenlavo.Model.Common
             catch (Exception exc)
             {
                 // rtn is still null if the failure happens before the response is created, for
-                // example in DbLogon.SqlCommand.
+                // example in DbLogon.SqlCommand, so one is created here.
                 LOG.Error(exc);
+                if (rtn == null) rtn = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 rtn.AddResult("Check", exc);
             }
 
