@@ -366,8 +366,11 @@ namespace Zenlavo.Model.Common {
             }
             catch (Exception e) {
                 LOG.Error(e);
-                // If the exception is thrown before the response list is created it is still null
+                // If the exception is thrown before the response list is created, one is created
                 // here.
+                if (operationResponseList == null) {
+                    operationResponseList = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
+                }
                 operationResponseList.AddResult("Save", e);
             }
             return operationResponseList;
@@ -758,13 +761,14 @@ namespace Zenlavo.Model.Common {
         }
 
         /// <summary>
-        /// The register table is dropped whenever the delete runs, before the result of the row
-        /// delete is checked.
+        /// The register table is dropped only when the row delete succeeded.
         /// </summary>
         protected override void PostDelete(OperationResponseList OperationResponseList) {
             base.PostDelete(OperationResponseList);
             //Drop the check Register
-            DeleteCheckRegisterTable();
+            if (!OperationResponseList.IsError) {
+                DeleteCheckRegisterTable();
+            }
         }
 
         private void DeleteCheckRegisterTable() {
