@@ -521,8 +521,11 @@ namespace Zenlavo.Model.Common
 			}
 			catch ( Exception ex ) {
 				// If the exception is thrown before opr is assigned, while getting the command,
-				// this AddResult call fails on null.
+				// a response list is created here so the error is still returned.
 				LOG.Error(ex);
+				if ( opr == null ) {
+					opr = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
+				}
 				opr.AddResult("Save", ex);
 			}
 
