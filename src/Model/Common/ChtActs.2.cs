@@ -179,12 +179,14 @@ namespace Zenlavo.Model.Common
         {
           sqlCommand.CommandText += " Where Inactive = 0";
         }
-        // The reader here is not disposed, unlike the other queries in this class. Exceptions are
+        // The reader here is disposed, as in the other queries in this class. Exceptions are
         // not caught, so callers see them.
-        SqlDataReader rs = sqlCommand.ExecuteReader();
-        while (rs.Read())
+        using (SqlDataReader rs = sqlCommand.ExecuteReader())
         {
-          GetChartActsList.Add(new ChtActs(rs));
+          while (rs.Read())
+          {
+            GetChartActsList.Add(new ChtActs(rs));
+          }
         }
       }
       return GetChartActsList;
@@ -209,10 +211,12 @@ namespace Zenlavo.Model.Common
           // ActCode exists in the database.
           sqlCommand.CommandText += leadIn + " 'CK' + ActCode Not in (Select [Name] From [sys].[Tables] where [Name] like 'CK[0-9]%')";
         }
-        SqlDataReader rs = sqlCommand.ExecuteReader();
-        while (rs.Read())
+        using (SqlDataReader rs = sqlCommand.ExecuteReader())
         {
-          GetChartActsList.Add(new ChtActs(rs));
+          while (rs.Read())
+          {
+            GetChartActsList.Add(new ChtActs(rs));
+          }
         }
       }
       return GetChartActsList;
@@ -332,8 +336,8 @@ namespace Zenlavo.Model.Common
     }
 
     /// <summary>
-    /// The source list excludes accounts used in checking and inactive ones. The key check skips
-    /// duplicate ActCodes.
+    /// The source list holds every account, inactive ones and those used in checking included, so
+    /// every code gets its name. The key check skips duplicate ActCodes.
     /// </summary>
     public static Dictionary<string, string> GetAccountNames()
     {
