@@ -576,7 +576,9 @@ namespace Zenlavo.Model.Common
       {
         LOG.Error(ex);
         // operationResponseList is only assigned inside the try. An exception thrown before that
-        // assignment reaches this line with it still null.
+        // assignment reaches this block with it still null, so a list is created here.
+        if (operationResponseList == null)
+          operationResponseList = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
         operationResponseList.AddResult("Save", ex);
       }
       return operationResponseList;
@@ -689,11 +691,14 @@ namespace Zenlavo.Model.Common
     {
       ChtActs result = null;
 
-      // List is called only to fill or refresh the cache. CACHE_TABLE is then read outside the
-      // lock.
-      List();
-      if (CACHE_TABLE.ContainsKey(seqNum))
-        result = CACHE_TABLE[seqNum];
+      // List is called only to fill or refresh the cache. CACHE_TABLE is then read under the
+      // same lock.
+      lock (LOCK)
+      {
+        List();
+        if (CACHE_TABLE.ContainsKey(seqNum))
+          result = CACHE_TABLE[seqNum];
+      }
 
       return result;
     }
@@ -706,11 +711,14 @@ namespace Zenlavo.Model.Common
     {
       List<ChtActs> result = new List<ChtActs>();
 
-      List();
-      foreach (int seqNum in seqNums)
+      lock (LOCK)
       {
-        if (CACHE_TABLE.ContainsKey(seqNum))
-          result.Add(CACHE_TABLE[seqNum]);
+        List();
+        foreach (int seqNum in seqNums)
+        {
+          if (CACHE_TABLE.ContainsKey(seqNum))
+            result.Add(CACHE_TABLE[seqNum]);
+        }
       }
       return result;
     }
