@@ -759,8 +759,12 @@ namespace Zenlavo.Model.Common {
 			catch (Exception e)
 			{
 				LOG.Error(e);
-				// If an exception is thrown before response is assigned, response is still null at
-				// this point.
+				// If an exception is thrown before response is assigned, a response is created here
+				// so the error can be reported.
+				if (response == null)
+				{
+					response = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
+				}
 				response.AddResult("Save", e);
 			}
 			return response;
