@@ -474,7 +474,8 @@ namespace Zenlavo.Model.Common
 							// whatever the database holds for them.
 							cmd.CommandText = "INSERT INTO [dbo].[ColorCost] ([SeqNum],[ColorDescSeqNum],[ColorSeqNum],[CostType],[Cost],[MinQty],[DateFrom],[DateTo],[Active],[Comment],[PackageType],[PackageUOM],[StoreCode],[InsertDateTime],[ModifyDateTime],[PackageQty]) VALUES (@SeqNum,@ColorDescSeqNum,@ColorSeqNum,@CostType,@Cost,@MinQty,@DateFrom,@DateTo,@Active,@Comment,@PackageType,@PackageUOM,@StoreCode,@InsertDateTime,@ModifyDateTime,@PackageQty)";
 							// The key comes from GetNextIdentity just before the insert, as the
-							// current MAX plus 1. SeqNum is set even if the insert then fails.
+							// current MAX plus 1. If the insert then fails, SeqNum goes back to
+							// the cached unsaved value.
 							SeqNum = (int)GetNextIdentity();
 							SqlHelper.AddWithValue(cmd, "@SeqNum", SeqNum);
 							SqlHelper.AddWithValue(cmd, "@ColorDescSeqNum", ColorDescSeqNum);
@@ -498,6 +499,10 @@ namespace Zenlavo.Model.Common
 							{
 								Refresh();
 							}
+							else
+							{
+								SeqNum = _seqNum;
+							}
 							PostSave(opResponse, skipValidation);
 						}
 					}
@@ -506,6 +511,7 @@ namespace Zenlavo.Model.Common
 				LOG.Error(e);
 				// Adds the exception to the response instead of rethrowing, so callers check the
 				// returned list for errors.
+				if(opResponse == null) opResponse = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				opResponse.AddResult ("Save", e);
 			}
 			
