@@ -275,7 +275,11 @@ namespace Zenlavo.Model.Common
             {
                 LOG.Error(ex);
                 // mr is still null if the exception happens before the response list is created,
-                // for example while getting the command.
+                // for example while getting the command, so one is created here.
+                if (mr == null)
+                {
+                    mr = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
+                }
                 mr.AddResult("Save", ex);
             }
 
