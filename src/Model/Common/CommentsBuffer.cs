@@ -116,10 +116,11 @@ namespace Zenlavo.Model.Common
         private void Init()
         {
             // load1 covers a provider whose record is already saved. load2 covers record number 0,
-            // which is what global comment types use, because the query sends 0 for them anyway.
+            // which is what global comment types use, because the query sends 0 for them anyway,
+            // and what GlobalCommentSeqnumProvider asks for (the standard picking-ticket note).
             // Anything else stays blank, for example a quote that has not been saved yet.
             var load1 = FileCode != FileCode.Unknown && Provider != null && Provider.CommentRecordSeqNum > 0;
-            var load2 = FileCode != FileCode.Unknown && Provider != null && Provider.CommentRecordSeqNum == 0 && AdditionalInfo != null;
+            var load2 = FileCode != FileCode.Unknown && Provider != null && Provider.CommentRecordSeqNum == 0 && (IsGlobalComment || Provider is GlobalCommentSeqnumProvider);
             if (load1 || load2)
             {
                 // comment from file
@@ -380,9 +381,8 @@ namespace Zenlavo.Model.Common
                 SeqNum = 0;
                 _rtfBuffer = "";
                 _rtfBufferBacking = "";
-                // Clearing Provider means Refresh or Save after a delete cannot reload the record.
+                // Provider is kept, so a later Save can insert the note again for the same record.
                 // The instance is left as a blank, unstored note.
-                Provider = null;
 			}
 
 			return response;
