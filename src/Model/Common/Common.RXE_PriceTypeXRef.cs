@@ -382,6 +382,7 @@ namespace Zenlavo.Model.Common
             catch (Exception ex)
             {
                 LOG.Error(ex);
+                if (responses == null) { responses = new OperationResponseList(IsInsert ? ModelOperation.Insert : ModelOperation.Update, skipValidation, this); }
                 responses.AddResult("Save", ex);
             }
 
