@@ -357,8 +357,11 @@ namespace Zenlavo.Model.Common
 			}
 			catch (Exception e) {
 				LOG.Error(e);
-				// If the failure happened before operationResponseList was created, it is still
-				// null here.
+				// If the failure happened before operationResponseList was created, one is
+				// created here.
+				if (operationResponseList == null) {
+					operationResponseList = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
+				}
 				operationResponseList.AddResult("Save", e);
 			}
 			return operationResponseList;
