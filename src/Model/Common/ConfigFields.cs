@@ -187,7 +187,7 @@ namespace Zenlavo.Model.Common
         /// Saves as an UPDATE when the record already has a key, otherwise as an INSERT. Any
         /// exception is logged and added to the returned list instead of being thrown. If the
         /// exception happens before responseList is assigned, for example while getting the
-        /// command, responseList is still null at the catch.
+        /// command, responseList is created in the catch.
         /// </summary>
         public override OperationResponseList Save(bool skipValidation = false)
         {
@@ -294,6 +294,7 @@ namespace Zenlavo.Model.Common
             catch (Exception ex)
             {
                 LOG.Error(ex);
+                if (responseList == null) responseList = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 responseList.AddResult("Save", ex);
             }
             return responseList;
