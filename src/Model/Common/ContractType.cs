@@ -269,6 +269,7 @@ namespace Zenlavo.Model.Common
             catch (Exception ex)
             {
                 LOG.Error(ex);
+                if (responseList == null) responseList = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 responseList.AddResult("Save", ex);
             }
             return responseList;
@@ -384,14 +385,17 @@ namespace Zenlavo.Model.Common
 
         /// <summary>
         /// Runs List(false) to make sure the cache includes inactive rows, then looks up the key.
-        /// The lookup happens outside LOCK, so a concurrent ClearCachedData can set CACHE_TABLE to
-        /// null in between. Returns null for a key that is not present.
+        /// Both run under LOCK, so a concurrent ClearCachedData cannot set CACHE_TABLE to null in
+        /// between. Returns null for a key that is not present.
         /// </summary>
         public static ContractType Get(int seqNum)
         {
             ContractType retval = null;
-            List(false);
-            if (CACHE_TABLE.ContainsKey(seqNum)) retval = CACHE_TABLE[seqNum];
+            lock (LOCK)
+            {
+                List(false);
+                if (CACHE_TABLE.ContainsKey(seqNum)) retval = CACHE_TABLE[seqNum];
+            }
             return retval;
         }
 
@@ -404,10 +408,13 @@ namespace Zenlavo.Model.Common
         public static List<ContractType> Get(List<int> seqNums)
         {
             List<ContractType> data = new List<ContractType>();
-            List(false);
-            foreach (int seqNum in seqNums)
+            lock (LOCK)
             {
-                if (CACHE_TABLE.ContainsKey(seqNum)) data.Add(CACHE_TABLE[seqNum]);
+                List(false);
+                foreach (int seqNum in seqNums)
+                {
+                    if (CACHE_TABLE.ContainsKey(seqNum)) data.Add(CACHE_TABLE[seqNum]);
+                }
             }
             return data;
         }
