@@ -354,7 +354,11 @@ namespace Zenlavo.Model.Common
             {
                 LOG.Error(e);
                 // mr is still null if the exception came from getting the command before mr was
-                // assigned.
+                // assigned, so it is created here.
+                if (mr == null)
+                {
+                    mr = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
+                }
                 mr.AddResult("Save", e);
             }
             
