@@ -331,8 +331,12 @@ namespace Zenlavo.Model.Common
             catch (Exception e)
             {
 				LOG.Error(e);
-          		// mr is still null if the exception came from getting the command before mr was
+          		// mr is created here if the exception came from getting the command before mr was
           		// assigned.
+          		if (mr == null)
+          		{
+          			mr = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
+          		}
           		mr.AddResult("Save", e);
             }
             
