@@ -545,7 +545,11 @@ public DateTime? LastChangedDateTime { get; internal set; }
 			catch(Exception e)
 			{
 				LOG.Error(e);
-				// If the exception happens before ls is created, ls is still null here.
+				// If the exception happens before ls is created, it is created here.
+				if(ls==null)
+				{
+					ls=new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert,skipValidation,this);
+				}
 				ls.AddResult("Save",e);
 			}
 			return ls;
@@ -647,26 +651,31 @@ public DateTime? LastChangedDateTime { get; internal set; }
 		public static County Get(int seqNum)
 		{
 			County t=null;
-			// List() is called to load or refresh the cache before it is read. The dictionary
-			// lookup itself happens outside LOCK.
-			List();
-			if(CACHE_TABLE.ContainsKey(seqNum))
+			// List() is called to load or refresh the cache before it is read, both under LOCK.
+			lock(LOCK)
 			{
-				t=CACHE_TABLE[seqNum];
+				List();
+				if(CACHE_TABLE.ContainsKey(seqNum))
+				{
+					t=CACHE_TABLE[seqNum];
+				}
 			}
 			return t;
 		}
 		public static List<County> Get(List<int> seqNums)
 		{
 			List<County> countyList=new List<County>();
-			List();
-			// Keys that are not in the cache are skipped, so the result can be shorter than
-			// seqNums. A null list throws.
-			foreach(int seqNum in seqNums)
+			lock(LOCK)
 			{
-				if(CACHE_TABLE.ContainsKey(seqNum))
+				List();
+				// Keys that are not in the cache are skipped, so the result can be shorter than
+				// seqNums. A null list throws.
+				foreach(int seqNum in seqNums)
 				{
-					countyList.Add(CACHE_TABLE[seqNum]);
+					if(CACHE_TABLE.ContainsKey(seqNum))
+					{
+						countyList.Add(CACHE_TABLE[seqNum]);
+					}
 				}
 			}
 			return countyList;
