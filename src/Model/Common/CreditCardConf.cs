@@ -369,6 +369,10 @@ namespace Zenlavo.Model.Common
             catch (System.Exception exc)
             {
                 LOG.Error(exc);
+                if (operationResponse == null)
+                {
+                    operationResponse = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
+                }
                 operationResponse.AddResult("Save", exc);
             }
 
