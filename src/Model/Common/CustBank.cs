@@ -353,8 +353,9 @@ namespace Zenlavo.Model.Common
             catch (Exception ex)
             {
                 LOG.Error(ex);
-                // The catch uses orList, which is only created once ExistsInDatabase has been
-                // checked and the command obtained.
+                // orList is only created once the command is obtained, so it is created here if
+                // that step failed.
+                if (orList == null) orList = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 orList.AddResult("Save", ex);
             }
             return orList;
