@@ -1749,6 +1749,8 @@ namespace Zenlavo.Model.Common
                 // Exceptions are logged and returned in the response list rather than thrown, so
                 // callers must inspect the result to learn of a failure.
                 LOG.Error(ex);
+                if (ops == null)
+                    ops = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 ops.AddResult("Save", ex);
             }
             // Ops holds the operation type, validation result and the SQL or exception result
