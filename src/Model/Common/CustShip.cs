@@ -492,6 +492,9 @@ namespace Zenlavo.Model.Common {
 				}
             } catch (Exception ex) {
                 LOG.Error(ex);
+                if (resps == null) {
+                    resps = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
+                }
                 resps.AddResult("Save", ex);
             }
 			return resps;
