@@ -2235,6 +2235,10 @@ namespace Zenlavo.Model.Common
             catch (Exception ex)
             {
                 LOG.Error(ex);
+                if (operationResponse == null)
+                {
+                    operationResponse = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
+                }
                 operationResponse.AddResult("Save", ex);
             }
             return operationResponse;
