@@ -1717,6 +1717,10 @@ namespace Zenlavo.Model.Common
 				// Any exception from the command or the helpers ends up here. The caller sees it
 				// in the response rather than as a throw.
 				LOG.Error(x);
+				if (response == null)
+				{
+					response = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
+				}
 				response.AddResult("Save", x);
 			}
 			return response;
