@@ -299,11 +299,11 @@ namespace Zenlavo.Model.Common
             this.XMitDate = _xMitDate = Date.DateFromInt(rs.GetInt32(14), true);
             this.CustName = _custName = Utilities.EvalStringIgnoreTab(rs.GetString(15));
             this.Inv_Num = _inv_Num = Utilities.EvalStringIgnoreTab(rs.GetString(16));
-            // InsertedBy and LastChangedBy are nullable columns but are read with GetString, which
-            // throws on a database NULL.
-            this.InsertedBy = _insertedBy = Utilities.EvalStringIgnoreTab(rs.GetString(17));
+            // InsertedBy and LastChangedBy are nullable columns; a database NULL is read as an
+            // empty string.
+            this.InsertedBy = _insertedBy = rs.IsDBNull(17) ? "" : Utilities.EvalStringIgnoreTab(rs.GetString(17));
             this.InsertedDateTime = _insertedDateTime = SqlHelper.GetNullableDate(rs, 18);
-            this.LastChangedBy = _lastChangedBy = Utilities.EvalStringIgnoreTab(rs.GetString(19));
+            this.LastChangedBy = _lastChangedBy = rs.IsDBNull(19) ? "" : Utilities.EvalStringIgnoreTab(rs.GetString(19));
             this.LastChangedDateTime = _lastChangedDateTime = SqlHelper.GetNullableDate(rs, 20);
         }
 
@@ -722,6 +722,8 @@ namespace Zenlavo.Model.Common
             catch (Exception ex)
             {
                 LOG.Error(ex);
+                if (retObj == null)
+                    retObj = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, (object)this);
                 retObj.AddResult("Save", ex);
             }
             return retObj;
