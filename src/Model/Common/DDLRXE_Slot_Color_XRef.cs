@@ -153,18 +153,17 @@ namespace Zenlavo.Model.Common
         /// </param>
         private void Init(SqlDataReader rs)
         {
-            // The ordinals follow the column order of BASE_QUERY. GetInt32 and GetString throw on
-            // a NULL column, so this method relies on the queried values not being NULL at these
+            // The ordinals follow the column order of BASE_QUERY. GetInt32 throws on a NULL
+            // column, so this method relies on the queried integer values not being NULL at these
             // positions.
             SeqNum = _seqNum = rs.GetInt32(0);
             RXE_SlotSeqNum = _rXE_SlotSeqNum = rs.GetInt32(1);
             ColorSeqNum = _colorSeqNum = rs.GetInt32(2);
-            // GetString is called before the helper sees the value, so a NULL InsertedBy in the
-            // row raises an exception here. Refresh and Get catch it and report the record as not
-            // found.
-            InsertedBy = _insertedBy = Utilities.EvalStringIgnoreTab(rs.GetString(3));
+            // InsertedBy and LastChangedBy allow NULL; a NULL value is loaded as an empty string,
+            // as in a new record.
+            InsertedBy = _insertedBy = rs.IsDBNull(3) ? "" : Utilities.EvalStringIgnoreTab(rs.GetString(3));
             InsertedDateTime = _insertedDateTime = SqlHelper.GetNullableDate(rs, 4);
-            LastChangedBy = _lastChangedBy = Utilities.EvalStringIgnoreTab(rs.GetString(5));
+            LastChangedBy = _lastChangedBy = rs.IsDBNull(5) ? "" : Utilities.EvalStringIgnoreTab(rs.GetString(5));
             LastChangedDateTime = _lastChangedDateTime = SqlHelper.GetNullableDate(rs, 6);
         }
 
