@@ -418,7 +418,7 @@ namespace Zenlavo.Model.Common
 
         /// <summary>
         /// Ordinals must match the column order of BASE_QUERY. The bit columns are read with
-        /// GetByte and converted to bool. Only the two datetime columns are read as nullable; a
+        /// GetBoolean. Only the two datetime columns are read as nullable; a
         /// NULL in any other column throws.
         /// </summary>
         private void Init(SqlDataReader rs)
@@ -437,12 +437,12 @@ namespace Zenlavo.Model.Common
             EmpRate = _empRate = rs.GetDouble(10);
             EmpLimit = _empLimit = rs.GetDouble(11);
             MaxDeduction = _maxDeduction = rs.GetDouble(12);
-            LockMaxDeduction = _lockMaxDeduction = rs.GetByte(13).ConvertType<bool>(false);
-            LockDeducted = _lockDeducted = rs.GetByte(14).ConvertType<bool>(false);
+            LockMaxDeduction = _lockMaxDeduction = rs.GetBoolean(13);
+            LockDeducted = _lockDeducted = rs.GetBoolean(14);
             TaxState = _taxState = rs.GetString(15).EvalStringIgnoreTab();
             Exempt = _exempt = rs.GetByte(16);
             StateExempt = _stateExempt = rs.GetString(17).EvalStringIgnoreTab();
-            Perpetual = _perpetual = rs.GetByte(18).ConvertType<bool>(false);
+            Perpetual = _perpetual = rs.GetBoolean(18);
             InsertedBy = _insertedBy = rs.GetString(19).EvalStringIgnoreTab();
             InsertedDateTime = _insertedDateTime = SqlHelper.GetNullableDate(rs, 20);
             LastChangedBy = _lastChangedBy = rs.GetString(21).EvalStringIgnoreTab();
@@ -798,6 +798,8 @@ namespace Zenlavo.Model.Common
             catch (Exception e)
             {
                 LOG.Error(e);
+                if (response == null)
+                    response = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 response.AddResult("Save", e);
             }
 
