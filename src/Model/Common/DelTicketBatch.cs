@@ -370,9 +370,9 @@ namespace Zenlavo.Model.Common
             catch( Exception e )
             {
                 // retVal is still null if the exception happens before the OperationResponseList
-                // is created, for example inside DbLogon.SqlCommand, and then this line throws a
-                // NullReferenceException.
+                // is created, for example inside DbLogon.SqlCommand, and then it is created here.
                 LOG.Error( e );
+                if( retVal == null ) { retVal = new OperationResponseList( ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this ); }
                 retVal.AddResult( "Save", e );
             }
             return retVal;
