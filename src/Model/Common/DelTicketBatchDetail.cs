@@ -368,8 +368,12 @@ namespace Zenlavo.Model.Common
             catch( Exception e )
             {
                 // retVal is null if the exception happens before the OperationResponseList is
-                // created, and then this line throws a NullReferenceException.
+                // created, so one is created here to carry the error.
                 LOG.Error( e );
+                if( retVal == null )
+                {
+                    retVal = new OperationResponseList( ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this );
+                }
                 retVal.AddResult( "Save", e );
             }
             return retVal;
