@@ -364,8 +364,9 @@ namespace Zenlavo.Model.Common
 			catch (Exception e)
 			{
 				LOG.Error(e);
-				// If the exception comes before response is created, response is still null at
-				// this point.
+				// If the exception comes before response is created, one is created here so the
+				// error can still be reported.
+				if (response == null) response = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				response.AddResult("Save", e);
 			}
 
