@@ -270,6 +270,10 @@ namespace Zenlavo.Model.Common
 							{
 								Refresh();
 							}
+							else
+							{
+								SeqNum = 0;
+							}
 							PostSave(response, skipValidation);
 						}
 					}
@@ -278,8 +282,12 @@ namespace Zenlavo.Model.Common
 			catch (Exception exception)
 			{
 				LOG.Error(exception);
-				// If the command cannot be created, response is still null here and this line
-				// throws in turn instead of reporting the failure.
+				// If the command cannot be created, response is still null here, so one is made
+				// to carry the failure.
+				if (response == null)
+				{
+					response = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
+				}
 				response.AddResult("Save", exception);
 			}
 			return response;
