@@ -1641,6 +1641,10 @@ namespace Zenlavo.Model.Common
                 // Failures are recorded in the response instead of being thrown, so callers must
                 // check the returned list for errors.
                 LOG.Error(ex);
+                if ( operationResponse == null )
+                {
+                    operationResponse = new OperationResponseList( IsInsert ? ModelOperation.Insert : ModelOperation.Update, skipValidation, this );
+                }
                 operationResponse.AddResult("Save", ex);
             }
 
