@@ -137,9 +137,9 @@ namespace Zenlavo.Model.Common
 			this.E855_SeqNum = _e855_SeqNum = rs.GetInt32(1);
 			this.ChangeCode = _changeCode = Utilities.EvalStringIgnoreTab(rs.GetString(2));
 			this.PriceCode = _priceCode = Utilities.EvalStringIgnoreTab(rs.GetString(3));
-			this.UnitPrice = _unitPrice = rs.GetFloat(4);
+			this.UnitPrice = _unitPrice = (float)rs.GetDouble(4);
 			this.BoU_PriceCode = _boU_PriceCode = Utilities.EvalStringIgnoreTab(rs.GetString(5));
-			this.Qty = _qty = rs.GetFloat(6);
+			this.Qty = _qty = (float)rs.GetDouble(6);
 			this.BoU_QtyCode = _boU_QtyCode = Utilities.EvalStringIgnoreTab(rs.GetString(7));
 			this.Description = _description = Utilities.EvalStringIgnoreTab(rs.GetString(8));
 			this.InsertedBy = _insertedBy = Utilities.EvalStringIgnoreTab(rs.GetString(9));
@@ -436,8 +436,12 @@ namespace Zenlavo.Model.Common
 			catch (Exception e)
 			{
 				// operations is still null if the exception comes before either branch creates it,
-				// for example while getting the command.
+				// for example while getting the command, so one is created here.
 				LOG.Error(e);
+				if (operations == null)
+				{
+					operations = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
+				}
 				operations.AddResult("Save", e);
 			}
 			return operations;
