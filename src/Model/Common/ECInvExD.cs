@@ -842,8 +842,8 @@ namespace Zenlavo.Model.Common {
 							// picked up by the Refresh after the insert.
 							sqlComm.CommandText = "INSERT INTO [dbo].[ECInvExD] ([SeqNum],[Detail],[POLine_Num],[Qty],[UOM],[Unit_Price],[SuppStyleNum],[SuppStyleName],[SuppColorNum],[SuppColorName],[Resv_Num],[SideMark],[Manf],[SuppRoll_Num],[Dye_Lot],[Prod_Type],[Item_Desc],[Add_Item_Info],[Ship_Charge],[Delivery_Charge],[Sales_Material],[Cutting_Charge],[Material_Charge],[Labor_Charge],[Pallet_Charge],[Discount],[Misc_Charge],[Header_Seq_Num],[Seq_Num],[Status],[Matched_PO_Num],[Matched_PO_Line],[Paid_Unit_Price],[Paid_Qty],[Detail_Note]) VALUES (@SeqNum,@Detail,@POLine_Num,@Qty,@UOM,@Unit_Price,@SuppStyleNum,@SuppStyleName,@SuppColorNum,@SuppColorName,@Resv_Num,@SideMark,@Manf,@SuppRoll_Num,@Dye_Lot,@Prod_Type,@Item_Desc,@Add_Item_Info,@Ship_Charge,@Delivery_Charge,@Sales_Material,@Cutting_Charge,@Material_Charge,@Labor_Charge,@Pallet_Charge,@Discount,@Misc_Charge,@Header_Seq_Num,@Seq_Num,@Status,@Matched_PO_Num,@Matched_PO_Line,@Paid_Unit_Price,@Paid_Qty,@Detail_Note)";
 							// The key is taken as one more than the current maximum, then sent
-							// explicitly in the INSERT. From this point ExistsInDatabase is true,
-							// even if the insert below does not succeed.
+							// explicitly in the INSERT. From this point ExistsInDatabase is true;
+							// the key is cleared again if the insert below does not succeed.
 							this.SeqNum = (int)GetNextIdentity();
 							SqlHelper.AddWithValue(sqlComm, "@SeqNum", SeqNum);
 							// columns START
@@ -892,6 +892,8 @@ namespace Zenlavo.Model.Common {
 								// Loads the stored row back so the cached fields and audit values
 								// match the database.
 								Refresh();
+							} else {
+								this.SeqNum = 0;
 							}
 
 							PostSave(opResp, skipValidation);
@@ -902,6 +904,9 @@ namespace Zenlavo.Model.Common {
 				// The exception is logged and attached to the response rather than thrown, so
 				// callers must inspect the returned list.
 				LOG.Error(ex);
+				if (opResp == null) {
+					opResp = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
+				}
 				opResp.AddResult("Save", ex);
 			}
 
