@@ -1988,8 +1988,8 @@ namespace Zenlavo.Model.Common
                             // that follows a successful insert.
                             cmd.CommandText = @"INSERT INTO [dbo].[ECInvExH] ([Header],[SenderID],[ReceiverID],[TransDate],[Control_Num],[Test_Prod],[Invoice_Date],[Invoice_Num],[PurOrder_Date],[PurOrder_Num],[Account_Num],[Pay_Meth],[Ship_From],[Res_Num],[Sidemark],[Supp_Name],[Supp_Add1],[Supp_Add2],[Supp_City],[Supp_State],[Supp_Zip],[Supp_Country],[Store_Name],[Store_Add1],[Store_Add2],[Store_City],[Store_State],[Store_Zip],[Store_Country],[ShipTo_Name],[ShipTo_Add1],[ShipTo_Add2],[ShipTo_City],[ShipTo_State],[ShipTo_Zip],[ShipTo_Country],[BillTo_Name],[BillTo_Add1],[BillTo_Add2],[BillTo_City],[BillTo_State],[BillTo_Zip],[BillTo_Country],[Header_Notes],[Net_Due_Date],[Terms_Type_Code],[Disc_Due_Date1],[Disc_Percent1],[Disc_Amount1],[Deferred_Due_Date1],[Deferred_Amt_Due1],[Disc_Due_Date2],[Disc_Percent2],[Disc_Amount2],[Deferred_Due_Date2],[Deferred_Amt_Due2],[Disc_Due_Date3],[Disc_Percent3],[Disc_Amount3],[Deferred_Due_Date3],[Deferred_Amt_Due3],[Disc_Due_Date4],[Disc_Percent4],[Disc_Amount4],[Deferred_Due_Date4],[Deferred_Amt_Due4],[Disc_Due_Date5],[Disc_Percent5],[Disc_Amount5],[Deferred_Due_Date5],[Deferred_Amt_Due5],[Terms_Desc],[Inv_Tot],[Disc_Amt],[Ship_Date],[Ship_Charge],[Delivery_Charge],[Fuel_Charge],[Tax_Charge],[Freight],[Special_Finish],[Pallet_Charge],[Discount],[Advertising_Charge],[SCAC],[Carrier_Name],[BOL_Num],[Fill],[Seq_Num],[Status],[Terms_to_Use],[Tot_Paid_Amt],[Header_Note],[ZENLAVO_Invoice_Num],[ZENLAVO_Supplier]) VALUES (@Header,@SenderID,@ReceiverID,@TransDate,@Control_Num,@Test_Prod,@Invoice_Date,@Invoice_Num,@PurOrder_Date,@PurOrder_Num,@Account_Num,@Pay_Meth,@Ship_From,@Res_Num,@Sidemark,@Supp_Name,@Supp_Add1,@Supp_Add2,@Supp_City,@Supp_State,@Supp_Zip,@Supp_Country,@Store_Name,@Store_Add1,@Store_Add2,@Store_City,@Store_State,@Store_Zip,@Store_Country,@ShipTo_Name,@ShipTo_Add1,@ShipTo_Add2,@ShipTo_City,@ShipTo_State,@ShipTo_Zip,@ShipTo_Country,@BillTo_Name,@BillTo_Add1,@BillTo_Add2,@BillTo_City,@BillTo_State,@BillTo_Zip,@BillTo_Country,@Header_Notes,@Net_Due_Date,@Terms_Type_Code,@Disc_Due_Date1,@Disc_Percent1,@Disc_Amount1,@Deferred_Due_Date1,@Deferred_Amt_Due1,@Disc_Due_Date2,@Disc_Percent2,@Disc_Amount2,@Deferred_Due_Date2,@Deferred_Amt_Due2,@Disc_Due_Date3,@Disc_Percent3,@Disc_Amount3,@Deferred_Due_Date3,@Deferred_Amt_Due3,@Disc_Due_Date4,@Disc_Percent4,@Disc_Amount4,@Deferred_Due_Date4,@Deferred_Amt_Due4,@Disc_Due_Date5,@Disc_Percent5,@Disc_Amount5,@Deferred_Due_Date5,@Deferred_Amt_Due5,@Terms_Desc,@Inv_Tot,@Disc_Amt,@Ship_Date,@Ship_Charge,@Delivery_Charge,@Fuel_Charge,@Tax_Charge,@Freight,@Special_Finish,@Pallet_Charge,@Discount,@Advertising_Charge,@SCAC,@Carrier_Name,@BOL_Num,@Fill,@Seq_Num,@Status,@Terms_to_Use,@Tot_Paid_Amt,@Header_Note,@ZENLAVO_Invoice_Num,@ZENLAVO_Supplier)";
                             // The key is taken from GetNextIdentity before the parameters are
-                            // built, because @Seq_Num below must carry it. From here on
-                            // ExistsInDatabase is true, even if the insert then reports an error.
+                            // built, because @Seq_Num below must carry it. If the insert then
+                            // reports an error, the key is set back to 0 so a retry inserts again.
                             Seq_Num = (int)GetNextIdentity();
                             SqlHelper.AddWithValue(cmd, "@Header", System.Data.SqlDbType.Char, 1, EvalSqlString(false, true, Header));
                             SqlHelper.AddWithValue(cmd, "@SenderID", System.Data.SqlDbType.Char, 12, EvalSqlString(false, true, SenderID));
@@ -2098,6 +2098,10 @@ namespace Zenlavo.Model.Common
                                 // following Save then sees no changes.
                                 Refresh();
                             }
+                            else
+                            {
+                                Seq_Num = 0;
+                            }
 
                             PostSave(operationResponses, skipValidation);
                         }
@@ -2109,6 +2113,10 @@ namespace Zenlavo.Model.Common
                 // Any exception, whether from building the command, validation or execution, is
                 // logged and added to the response instead of being thrown to the caller.
                 LOG.Error(ex);
+                if (operationResponses == null)
+                {
+                    operationResponses = new OperationResponseList(IsInsert ? ModelOperation.Insert : ModelOperation.Update, skipValidation, this);
+                }
                 operationResponses.AddResult("Save", ex);
             }
             return operationResponses;
