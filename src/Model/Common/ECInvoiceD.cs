@@ -704,6 +704,8 @@ namespace Zenlavo.Model.Common
 			catch (Exception x)
 			{
 				LOG.Error(x);
+				if (responses == null)
+					responses = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				responses.AddResult("Save", x);
 			}
 
