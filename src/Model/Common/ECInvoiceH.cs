@@ -1239,7 +1239,7 @@ namespace Zenlavo.Model.Common
 		public override OperationResponseList Save(bool skipValidation = false)
 		{
 			// The response is created inside the using block, so it is still null if obtaining the
-			// command throws.
+			// command throws; the catch then creates it.
 			OperationResponseList response = null;
 			IDataValidator validator = null;
 			try
@@ -2477,6 +2477,10 @@ namespace Zenlavo.Model.Common
 				// Exceptions from the database, validation or hooks are logged and added to the
 				// response as a "Save" result instead of propagating.
 				LOG.Error(e);
+				if (response == null)
+				{
+					response = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
+				}
 				response.AddResult("Save", e);
 			}
 			// Callers check the returned list for errors; Save itself does not throw on database
