@@ -885,6 +885,8 @@ namespace Zenlavo.Model.Common
             catch (Exception e)
             {
                 LOG.Error(e);
+                if (list == null)
+                    list = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 list.AddResult("Save", e);
             }
             return list;
