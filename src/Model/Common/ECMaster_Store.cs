@@ -820,6 +820,7 @@ namespace Zenlavo.Model.Common {
                 // A failure is logged and added to the response instead of being thrown, so
                 // callers must check the returned list for errors.
                 LOG.Error(ex);
+                if (resultObj == null) { resultObj = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this); }
                 resultObj.AddResult("Save", ex);
             }
             return resultObj;
