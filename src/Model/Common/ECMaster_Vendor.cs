@@ -921,6 +921,8 @@ namespace Zenlavo.Model.Common{
 				// Exceptions are logged and added to the result instead of being thrown to the
 				// caller.
 				LOG.Error(ex);
+				if (result == null)
+					result = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				result.AddResult("Save", ex);
 			}
 			return result;
