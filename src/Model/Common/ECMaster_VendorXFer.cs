@@ -202,10 +202,10 @@ namespace Zenlavo.Model.Common
 			this.SQLTableSeqNum = this._sQLTableSeqNum = rs.GetInt32(2);
 			// EvalStringIgnoreTab processes every string column read from the row before it is
 			// stored in both the property and the cached field.
-			this.SQLTable = this._sQLTable = Utilities.EvalStringIgnoreTab(rs.GetString(3));
-			this.InsertedBy = this._insertedBy = Utilities.EvalStringIgnoreTab(rs.GetString(4));
+			this.SQLTable = this._sQLTable = rs.IsDBNull(3) ? null : Utilities.EvalStringIgnoreTab(rs.GetString(3));
+			this.InsertedBy = this._insertedBy = rs.IsDBNull(4) ? null : Utilities.EvalStringIgnoreTab(rs.GetString(4));
 			this.InsertedDateTime = this._insertedDateTime = SqlHelper.GetNullableDate(rs, 5);
-			this.LastChangedBy = this._lastChangedBy = Utilities.EvalStringIgnoreTab(rs.GetString(6));
+			this.LastChangedBy = this._lastChangedBy = rs.IsDBNull(6) ? null : Utilities.EvalStringIgnoreTab(rs.GetString(6));
 			this.LastChangedDateTime = this._lastChangedDateTime = SqlHelper.GetNullableDate(rs, 7);
 		}
 
