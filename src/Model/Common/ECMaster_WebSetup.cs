@@ -544,7 +544,9 @@ namespace Zenlavo.Model.Common
 			catch (Exception e)
 			{
 				LOG.Error(e);
-				// If the exception happens before ret is created, ret is still null at this point.
+				// If the exception happens before ret is created, a response list is created here.
+				if (ret == null)
+					ret = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				ret.AddResult("Save", e);
 			}
 			return ret;
