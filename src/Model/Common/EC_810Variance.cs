@@ -897,8 +897,11 @@ namespace Zenlavo.Model.Common {
 
             } catch (Exception e) {
                 LOG.Error(e);
-                // If the exception happens before operationResponseList is created, this line
-                // throws a NullReferenceException.
+                // If the exception happens before operationResponseList is created, a list is
+                // created here so the error can still be reported.
+                if (operationResponseList == null) {
+                    operationResponseList = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
+                }
                 operationResponseList.AddResult("Save", e);
             }
             return operationResponseList;
