@@ -1373,6 +1373,10 @@ namespace Zenlavo.Model.Common
 			{
 				// ****************************** LOG THE ERROR ******************************
 				LOG.Error(ex);
+				if (responses == null)
+				{
+					responses = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
+				}
 				responses.AddResult("Save", ex);
 			}
 			return responses;
