@@ -449,6 +449,9 @@ namespace Zenlavo.Model.Common {
 				}
 			} catch(Exception e) {
 				LOG.Error(e);
+				if(response == null) {
+					response = new OperationResponseList(IsInsert ? ModelOperation.Insert : ModelOperation.Update, skipValidation, this);
+				}
 				response.AddResult("Save", e);
 			}
 			return response;
