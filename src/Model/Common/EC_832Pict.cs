@@ -447,8 +447,12 @@ namespace Zenlavo.Model.Common
             catch (Exception ex)
             {
                 LOG.Error(ex);
-                // If the exception is thrown before responseList is created, this line itself
-                // throws because responseList is still null.
+                // If the exception is thrown before responseList is created, a new list is made
+                // here so the error can be reported.
+                if (responseList == null)
+                {
+                    responseList = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
+                }
                 responseList.AddResult("Save", ex);
             }
             return responseList;
