@@ -407,7 +407,9 @@ namespace Zenlavo.Model.Common
 			{
 				LOG.Error(ex);
 				// ret is assigned only after the command is created, so an exception thrown before
-				// that point leaves ret null here.
+				// that point leaves ret null and it is created here.
+				if (ret == null)
+					ret = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				ret.AddResult("Save", ex);
 			}
 
