@@ -403,8 +403,9 @@ namespace Zenlavo.Model.Common
 			catch (Exception ex)
 			{
 				LOG.Error(ex);
-				// If the exception happened before ret was created, ret is still null at this
-				// point.
+				// If the exception happened before ret was created, it is created here.
+				if (ret == null)
+					ret = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				ret.AddResult("Save", ex);
 			}
 
