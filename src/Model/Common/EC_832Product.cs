@@ -1884,9 +1884,9 @@ namespace Zenlavo.Model.Common
 							if (GS_Time != _gS_Time)
 							{
 								dbCommand.CommandText += (needUpdate ? "" : ",") + "[GS_Time]=@GS_Time";
-								// ToHHMMSS is called on GS_Time with no null check, and both the
-								// constructor and TimeOrNullFromDatabase can leave it null.
-								SqlHelper.AddWithValue(dbCommand, "@GS_Time", SqlDbType.VarChar, 6, GS_Time.ToHHMMSS());
+								// Both the constructor and TimeOrNullFromDatabase can leave GS_Time
+								// null, which is written as an empty string.
+								SqlHelper.AddWithValue(dbCommand, "@GS_Time", SqlDbType.VarChar, 6, GS_Time == null ? "" : GS_Time.ToHHMMSS());
 								actualChange = true;
 								needUpdate = false;
 							}
@@ -2416,7 +2416,7 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(dbCommand, "@SenderID", SqlDbType.VarChar, 15, AbstractBaseModel.EvalSqlString(false, true, SenderID));
 							SqlHelper.AddWithValue(dbCommand, "@Test", SqlDbType.VarChar, 1, AbstractBaseModel.EvalSqlString(false, true, Test));
 							SqlHelper.AddWithValue(dbCommand, "@GS_Date", GS_Date);
-							SqlHelper.AddWithValue(dbCommand, "@GS_Time", SqlDbType.VarChar, 6, GS_Time.ToHHMMSS());
+							SqlHelper.AddWithValue(dbCommand, "@GS_Time", SqlDbType.VarChar, 6, GS_Time == null ? "" : GS_Time.ToHHMMSS());
 							SqlHelper.AddWithValue(dbCommand, "@GS_ControlNum", SqlDbType.VarChar, 9, AbstractBaseModel.EvalSqlString(false, true, GS_ControlNum));
 							SqlHelper.AddWithValue(dbCommand, "@VersionType", SqlDbType.VarChar, 15, AbstractBaseModel.EvalSqlString(false, true, VersionType));
 							SqlHelper.AddWithValue(dbCommand, "@CurrencyCode", SqlDbType.VarChar, 3, AbstractBaseModel.EvalSqlString(false, true, CurrencyCode));
