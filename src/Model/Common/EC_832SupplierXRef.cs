@@ -513,8 +513,10 @@ namespace Zenlavo.Model.Common
             catch (Exception ex)
             {
                 LOG.Error(ex);
-                // If the exception happens before response is created, response is still null at
-                // this point.
+                // If the exception happens before response is created, one is created here so the
+                // error can still be reported.
+                if (response == null)
+                    response = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 response.AddResult("Save", ex);
             }
 
