@@ -543,10 +543,9 @@ namespace Zenlavo.Model.Common
                             if (BOL_Time != _bOL_Time)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[BOL_Time]=@BOL_Time";
-                                // A null BOL_Time is allowed (the default constructor sets null),
-                                // so this call depends on ToHHMMSS coping with a null receiver, as
-                                // an extension method could.
-                                SqlHelper.AddWithValue(cmd, "@BOL_Time", SqlDbType.VarChar, 6, BOL_Time.ToHHMMSS());
+                                // A null BOL_Time is allowed (the default constructor sets null)
+                                // and is written as an empty string.
+                                SqlHelper.AddWithValue(cmd, "@BOL_Time", SqlDbType.VarChar, 6, BOL_Time == null ? "" : BOL_Time.ToHHMMSS());
 
                                 changed = true;
                                 first = false;
@@ -853,9 +852,9 @@ namespace Zenlavo.Model.Common
                             else
                             {
                                 cmd.CommandText += "AND [LastChangedDateTime]=@LastChangedDateTime";
-                                // This compares against the property, not the cached field; both
-                                // hold the loaded value because the property's setter is internal
-                                // and only loads, Refresh and ResetFromCached assign it.
+                                // This compares against the property, not the cached field: Merge
+                                // and the JSON model's GenerateModel set it to the stamp the
+                                // client read, so an edit made from a stale copy matches no row.
                                 SqlHelper.AddWithValue(cmd, "@LastChangedDateTime", LastChangedDateTime.Value);
                             }
                             //Only execute if changed
@@ -898,7 +897,7 @@ namespace Zenlavo.Model.Common
 
                         SqlHelper.AddWithValue(cmd, "@BOL_Num", SqlDbType.VarChar, 30, EvalSqlString(false, true, BOL_Num));
                         SqlHelper.AddWithValue(cmd, "@BOL_Date", BOL_Date);
-                        SqlHelper.AddWithValue(cmd, "@BOL_Time", SqlDbType.VarChar, 6, BOL_Time.ToHHMMSS());
+                        SqlHelper.AddWithValue(cmd, "@BOL_Time", SqlDbType.VarChar, 6, BOL_Time == null ? "" : BOL_Time.ToHHMMSS());
                         SqlHelper.AddWithValue(cmd, "@HL_IDnum", SqlDbType.VarChar, 12, EvalSqlString(false, true, HL_IDnum));
                         SqlHelper.AddWithValue(cmd, "@LadingQty", LadingQty);
                         SqlHelper.AddWithValue(cmd, "@Weight", Weight);
@@ -955,7 +954,9 @@ namespace Zenlavo.Model.Common
                 LOG.Error(ex);
                 // response is still null if the exception is thrown before an
                 // OperationResponseList is created, for example while getting the command, in
-                // which case this line itself throws.
+                // which case one is created here.
+                if (response == null)
+                    response = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 response.AddResult("Save", ex);
             }
             return response;
