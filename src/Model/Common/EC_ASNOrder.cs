@@ -549,6 +549,10 @@ namespace Zenlavo.Model.Common
                 LOG.Error(e);
                 // The exception is recorded in the response list rather than thrown, so callers
                 // must check orl for errors.
+                if (orl == null)
+                {
+                    orl = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
+                }
                 orl.AddResult("Save", e);
             }
             return orl;
