@@ -383,8 +383,10 @@ namespace Zenlavo.Model.Common
             catch (Exception ex)
             {
                 LOG.Error(ex);
-                // If the exception is thrown before response is assigned, response is still null
-                // at this point.
+                // If the exception is thrown before response is assigned, a response is created
+                // here.
+                if (response == null)
+                    response = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 response.AddResult("Save", ex);
             }
 
