@@ -378,6 +378,9 @@ namespace Zenlavo.Model.Common
             {
                 LOG.Error(exc);
 
+                if (operationResponseList == null)
+                    operationResponseList = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
+
                 operationResponseList.AddResult("Save", exc);
             }
 
