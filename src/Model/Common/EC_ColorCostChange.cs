@@ -388,6 +388,10 @@ namespace Zenlavo.Model.Common
 			catch(Exception ex)
 			{
 				EC_ColorCostChange.LOG.Error(ex);
+				if (response == null)
+				{
+					response = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
+				}
 				response.AddResult("Save", ex);
 			}
 
