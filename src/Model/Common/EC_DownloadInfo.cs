@@ -486,7 +486,9 @@ namespace Zenlavo.Model.Common
             {
                 LOG.Error(oEx);
                 // If the exception is thrown before oResponseList is assigned, for instance while
-                // getting DbLogon.SqlCommand, oResponseList is still null at this line.
+                // getting DbLogon.SqlCommand, oResponseList is created here.
+                if (oResponseList == null)
+                    oResponseList = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 oResponseList.AddResult("Save", oEx);
             }
             return oResponseList;
