@@ -185,7 +185,7 @@ namespace Zenlavo.Model.Common
 		/// <summary>
 		/// Copies every value except the key into the properties only and leaves the cached fields
 		/// alone, so a later Save sends the merged values as changes. The audit properties are
-		/// copied as well, including the change stamp that the update matches on.
+		/// copied as well; the update matches on the cached change stamp, not the copied one.
 		/// </summary>
 		public void Merge(EC_FileDialog ec_filedialog)
 		{
@@ -482,6 +482,10 @@ namespace Zenlavo.Model.Common
                 // Exceptions are logged and added to the response list rather than thrown to the
                 // caller.
                 LOG.Error(e);
+                if (responseList == null)
+                {
+                    responseList = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
+                }
                 responseList.AddResult("Save", e);
             }
             return responseList;
