@@ -382,8 +382,10 @@ namespace Zenlavo.Model.Common
       }
       catch (Exception e)
       {
-        // responseList is only null if the exception is thrown before either branch creates it.
+        // If the exception is thrown before either branch creates responseList, it is created here.
         LOG.Error(e);
+        if (responseList == null)
+          responseList = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
         responseList.AddResult("Save", e);
       }
 
