@@ -280,6 +280,10 @@ namespace Zenlavo.Model.Common
       catch (Exception e)
 			{
         LOG.Error(e);
+        if (resp == null)
+        {
+          resp = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
+        }
         resp.AddResult("Save", e);
       }
 			return resp;
