@@ -457,6 +457,10 @@ namespace Zenlavo.Model.Common
 							{
 								Refresh();
 							}
+							else
+							{
+								SeqNum = 0;
+							}
 							//  Set of post save steps that may require database connections
 							PostSave(reply, skipValidation);
 						}

@@ -453,8 +453,8 @@ namespace Zenlavo.Model.Common
                             cmd.CommandText = "INSERT INTO [dbo].[GLConfig] ([SEQNUM],[CONFIGNAME],[DESCRIPTION],[CREATEDATE],[MODIFIEDDATE]) "
                                             + "VALUES (@SEQNUM,@CONFIGNAME,@DESCRIPTION,@CREATEDATE,@MODIFIEDDATE)";
                             // The key is taken only after validation has passed, right before the
-                            // INSERT. It is stored on the object, so ExistsInDatabase is true once
-                            // this returns.
+                            // INSERT. It is stored on the object, so ExistsInDatabase is true until
+                            // the insert reports an error, which puts it back to 0.
                             SEQNUM = (int)GetNextIdentity();
                             SqlHelper.AddWithValue(cmd, "@SEQNUM", SEQNUM);
                             SqlHelper.AddWithValue(cmd, "@CONFIGNAME", System.Data.SqlDbType.Char, 50, AbstractBaseModel.EvalSqlString(false, true, this.CONFIGNAME));
@@ -469,6 +469,10 @@ namespace Zenlavo.Model.Common
                             {
                                 //the database change the columns so refresh all data
                                 Refresh();
+                            }
+                            else
+                            {
+                                SEQNUM = 0;
                             }
 
                             //post save

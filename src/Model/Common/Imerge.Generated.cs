@@ -596,6 +596,10 @@ namespace Zenlavo.Model.Common
                                 // unchanged.
                                 Refresh();
                             }                            
+                            else
+                            {
+                                IMERGESEQNUM = 0;
+                            }
                             
                             PostSave(operation, skipValidation);
                         }

@@ -280,8 +280,8 @@ namespace Zenlavo.Model.Common
                         
                             // The key is taken just before the insert as MAX(SeqNo)+1. For
                             // example, if the highest SeqNo is 41, the new row gets 42. It is
-                            // assigned to SeqNo before execution, so a failed insert still leaves
-                            // the object holding that number.
+                            // assigned to SeqNo before execution, and a failed insert puts SeqNo
+                            // back to -1.
                             SeqNo = (int) GetNextIdentity();
                             SqlHelper.AddWithValue(cmd, "@SeqNo", SeqNo);
                             SqlHelper.AddWithValue(cmd, "@Line", SqlDbType.Char, 64, AbstractBaseModel.EvalSqlString(false, true, Line));
@@ -293,6 +293,8 @@ namespace Zenlavo.Model.Common
                             if (!sqlResponse.IsError) {
                                 // Re-query the DB to make sure we have the latest from the server
                                 Refresh();
+                            } else {
+                                SeqNo = -1;
                             }
 
                             // Post Save..

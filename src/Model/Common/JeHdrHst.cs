@@ -2976,6 +2976,8 @@ namespace Zenlavo.Model.Common
                             orl.AddResult("Save", response);
                             if (!response.IsError)
                                 Refresh();
+                            else
+                                SEQNUM = 0;
                             PostSave(orl, skipValidation);
                         }
                     }

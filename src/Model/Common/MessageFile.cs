@@ -285,8 +285,7 @@ namespace Zenlavo.Model.Common
 
                             // The key is fetched only after validation passes and just before the
                             // insert. Validators therefore see MessageNo as 0, and if the insert
-                            // fails the instance keeps this key. ExistsInDatabase then reports
-                            // true and the next Save tries an update.
+                            // fails MessageNo goes back to 0, so the next Save inserts again.
                             MessageNo = (int)GetNextIdentity();
                             SqlHelper.AddWithValue(cmd, "@MessageNo", MessageNo);
                             SqlHelper.AddWithValue(cmd, "@Line", SqlDbType.Char, 255, EvalSqlString(false, true, Line));
@@ -296,6 +295,10 @@ namespace Zenlavo.Model.Common
                             if (!response.IsError)
                             {
                                 Refresh();
+                            }
+                            else
+                            {
+                                MessageNo = 0;
                             }
 
                             PostSave(results, skipValidation);

@@ -555,9 +555,8 @@ namespace Zenlavo.Model.Common
                                    + "VALUES (@TrackID,@DateCreated,@TimeCreated,@Type,@Source,@SourceTable,@SourceID,@SourceDescription,@SourceMachineName,@SourceUserName,@Destination,@DestinationTable,@DestinationID,@DestinationDescription)";
 
                             // The key is generated here, after PreSave has set SourceUserName,
-                            // which GetNextIdentity reads through Username. TrackID stays assigned
-                            // even if the insert reports an error, so a later Save on this
-                            // instance takes the update path.
+                            // which GetNextIdentity reads through Username. If the insert reports
+                            // an error, TrackID is emptied again so a later Save inserts.
                             TrackID = (string)GetNextIdentity();
                             SqlHelper.AddWithValue(qc, "@TrackID", System.Data.SqlDbType.VarChar, TRACKID_SIZE, EvalSqlString(false, false, TrackID));
                             SqlHelper.AddWithValue(qc, "@DateCreated", DateCreated);
@@ -583,6 +582,10 @@ namespace Zenlavo.Model.Common
                                 // (InsertedBy, InsertedDateTime and the change columns) and the
                                 // cached baseline values match what was stored.
                                 Refresh();
+                            }
+                            else
+                            {
+                                TrackID = string.Empty;
                             }
 
                             PostSave(ret, skipValidation);

@@ -387,8 +387,7 @@ namespace Zenlavo.Model.Common
             {
               cmd.CommandText = "INSERT INTO [dbo].[PRODUCTS] ([SEQNUM],[LASTRUNDATE],[LASTRUNTIME],[MAINTENANCETYPE]) VALUES (@SEQNUM,@LASTRUNDATE,@LASTRUNTIME,@MAINTENANCETYPE)";
 
-              // The key is assigned before the insert, so a failed insert leaves the object with a
-              // key that does not exist in the database.
+              // The key is assigned before the insert; a failed insert puts it back to -1.
               this.SEQNUM = (int)this.GetNextIdentity();
               SqlHelper.AddWithValue(cmd, "@SEQNUM", this.SEQNUM);
               SqlHelper.AddWithValue(cmd, "@LASTRUNDATE", this.LASTRUNDATE);
@@ -399,6 +398,8 @@ namespace Zenlavo.Model.Common
               oper.AddResult("Save", response);
               if (!response.IsError)
                 this.Refresh(); // this is used instead of setting the insertedBy and insertedDateTime. Also prepares the object for any subsequent updates.
+              else
+                this.SEQNUM = -1;
               this.PostSave(oper, skipValidation);
             }
           }

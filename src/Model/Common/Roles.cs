@@ -279,8 +279,8 @@ namespace Zenlavo.Model.Common
                         // Level is MAX(Level)+1, for example 7 when the highest existing level is
                         // 6. If the lookup does not return an int, Level falls back to 0.
                         object nextLevel = GetNextIdentity();
-                        // Level is assigned before the insert runs, so the object holds this
-                        // number even if the insert then fails.
+                        // Level is assigned before the insert runs, and put back to 0 if the
+                        // insert then fails.
                         Level = nextLevel is int ? ( int )nextLevel : 0;
                             SqlHelper.AddWithValue(cmd, "@Level", Level);
                             SqlHelper.AddWithValue(cmd, "@RoleDesc", SqlDbType.VarChar, 100, EvalSqlString(false, true, RoleDesc));
@@ -292,6 +292,10 @@ namespace Zenlavo.Model.Common
                         if (result.IsError == false)
                         {
                             Refresh();
+                        }
+                        else
+                        {
+                            Level = 0;
                         }
 
                         PostSave(response, skipValidation);

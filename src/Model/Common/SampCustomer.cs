@@ -350,6 +350,8 @@ namespace Zenlavo.Model.Common
 							returnList.AddResult( "Save", response ) ;
 							if( ! response.IsError ) {
 								Refresh() ;
+							} else {
+								SeqNum = 0 ;
 							}
 							PostSave( returnList, skipValidation );
 						}

@@ -621,8 +621,8 @@ namespace Zenlavo.Model.Common {
                                 ")";
                             // The key comes from MAX+1 before the insert. For example, if the
                             // highest stored SEQNUM is 41, the new row gets 42. SEQNUM is set on
-                            // the object before the command runs, so the record no longer reads as
-                            // unsaved even if the insert then fails.
+                            // the object before the command runs, and put back to -1 if the insert
+                            // then fails.
                             SEQNUM = (int)GetNextIdentity();
                             SqlHelper.AddWithValue(sqlCommand, "@SEQNUM", this.SEQNUM);
                             SqlHelper.AddWithValue(sqlCommand, "@PRCODE", SqlDbType.Char, 2, EvalSqlString(true, true, this.PRCODE));
@@ -648,6 +648,9 @@ namespace Zenlavo.Model.Common {
                                 // Refresh reads back the row just inserted, loading the
                                 // database-set audit values and resetting the cached fields.
                                 Refresh();
+                            }
+                            else {
+                                SEQNUM = -1;
                             }
                             PostSave(responses, skipValidation);
                         }

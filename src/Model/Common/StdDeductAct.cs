@@ -335,9 +335,8 @@ namespace Zenlavo.Model.Common
                             stmt.CommandText = "INSERT INTO [dbo].[StdDeductAct] ([SeqNum],[W2BoxNo],[Act],[RetirementPlan],[ThirdPartySickPay],[GrossToUse],[State],[ActCodes]) VALUES (@SeqNum,@W2BoxNo,@Act,@RetirementPlan,@ThirdPartySickPay,@GrossToUse,@State,@ActCodes)";
                             // The key comes from MAX(SeqNum)+1, read with NOLOCK right before the
                             // insert. Two inserts running at once can get the same value. SeqNum
-                            // is set on this object before the insert runs, so a failed insert
-                            // still leaves it positive, and ExistsInDatabase will then report
-                            // true.
+                            // is set on this object before the insert runs, and a failed insert
+                            // puts it back to 0.
                             SeqNum = (int)GetNextIdentity();
                             SqlHelper.AddWithValue(stmt, "@SeqNum", SeqNum);
                             SqlHelper.AddWithValue(stmt, "@W2BoxNo", SqlDbType.Char, 5, AbstractBaseModel.EvalSqlString(false, true, W2BoxNo));
@@ -355,6 +354,10 @@ namespace Zenlavo.Model.Common
 								// Refresh reads the row back by the SeqNum chosen above, which
 								// loads the audit values and resets the cache.
 								this.Refresh();
+							}
+							else
+							{
+								SeqNum = 0;
 							}
 							PostSave(returnOrl, skipValidation);
 						}

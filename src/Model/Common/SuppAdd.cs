@@ -316,7 +316,7 @@ public Nullable<double> SUPLOAD { get; set; }
 							cmd.CommandText = "INSERT INTO [dbo].[SuppAdd] ([SEQNUM],[SUPPSEQNUM],[SUPLOAD]) VALUES (@SEQNUM,@SUPPSEQNUM,@SUPLOAD)";
 							// The new key is fetched and assigned before the parameters are added,
 							// so @SEQNUM carries it. After this line ExistsInDatabase is true for
-							// this object.
+							// this object, until a failed insert puts SEQNUM back to 0.
 							SEQNUM = (int) GetNextIdentity();
 							SqlHelper.AddWithValue(cmd, "@SEQNUM", SEQNUM);
 							SqlHelper.AddWithValue(cmd, "@SUPPSEQNUM", SUPPSEQNUM);
@@ -326,6 +326,10 @@ public Nullable<double> SUPLOAD { get; set; }
 							if (! response.IsError)
 							{
 								Refresh();
+							}
+							else
+							{
+								SEQNUM = 0;
 							}
 							PostSave(list, skipValidation);
 						}

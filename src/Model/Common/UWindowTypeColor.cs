@@ -366,6 +366,10 @@ namespace Zenlavo.Model.Common
                             {
 								Refresh();
 							}
+							else
+							{
+								WINDOWTYPECOLORID = 0;
+							}
 							
 							// after
 							PostSave(responseWrapper, skipValidation);

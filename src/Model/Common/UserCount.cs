@@ -257,6 +257,10 @@ namespace Zenlavo.Model.Common
                             {
                                 this.Refresh();
                             }
+                            else
+                            {
+                                UserNo = 0;
+                            }
                             PostSave(responses, skipValidation);
                         }
                     }

@@ -214,7 +214,7 @@ namespace Zenlavo.Model.Common {
             if(!errors.IsError) {
               cmd.CommandText = "INSERT INTO [dbo].[UserCountNew] ([UserNo],[UserName],[ProcessCount],[CheckInDateSeq],[CheckInTimeSeq]) VALUES (@UserNo,@UserName,@ProcessCount,@CheckInDateSeq,@CheckInTimeSeq)";
               // The key is taken from GetNextIdentity before the parameters are added. UserNo is
-              // set on the object even if the insert then fails.
+              // put back to 0 if the insert then fails.
               UserNo = (int)GetNextIdentity();
               SqlHelper.AddWithValue(cmd, "@UserNo", UserNo);
               SqlHelper.AddWithValue(cmd, "@UserName", SqlDbType.VarChar, 41, EvalSqlString(false, true, UserName));
@@ -226,6 +226,7 @@ namespace Zenlavo.Model.Common {
               // Reload by the new key to fill the audit columns and snapshot values from the
               // stored row.
               if(!response.IsError) Refresh();
+              else UserNo = 0;
               PostSave(errors, skipValidation);
             }
           }

@@ -531,6 +531,8 @@ namespace Zenlavo.Model.Common {
 							if (!oppRes.IsError) {
 								// Reload data from Database, to reset concurrency fields
 								Refresh();
+							} else {
+								StatusID = 0;
 							}
 							PostSave(rList, skipValidation);
 						}

@@ -332,6 +332,10 @@ namespace Zenlavo.Model.Common
                             {
                                 Refresh();
                             }
+                            else
+                            {
+                                TimeID = 0;
+                            }
 
                             PostSave(operationResponses, skipValidation);
                         }

@@ -340,7 +340,8 @@ namespace Zenlavo.Model.Common
 
                             // The key is taken before the INSERT runs, from MAX+1 of the table;
                             // for example, with 41 as the highest key the new row gets 42. From
-                            // here on ExistsInDatabase is true for this object.
+                            // here on ExistsInDatabase is true for this object, unless the insert
+                            // reports an error and SystemRefNum is put back to 0.
                             SystemRefNum = (int) GetNextIdentity();
                             SqlHelper.AddWithValue(cmd, "@SystemRefNum", SystemRefNum);
                             SqlHelper.AddWithValue(cmd, "@ZENLAVOBarCode", BarCode);
@@ -350,6 +351,10 @@ namespace Zenlavo.Model.Common
                             if (!resp.IsError)
                             {
                                 Refresh();
+                            }
+                            else
+                            {
+                                SystemRefNum = 0;
                             }
 
                             //

@@ -411,6 +411,10 @@ namespace Zenlavo.Model.Common
                                 // Now read data from the database to 'this' object.
                                 Refresh();
                             }
+                            else
+                            {
+                                COLORSEQNUM = 0;
+                            }
                             PostSave(orl, skipValidation);
                         }
 
