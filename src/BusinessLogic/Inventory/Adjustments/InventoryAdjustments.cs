@@ -711,7 +711,7 @@ namespace Zenlavo.BusinessLogic.Inventory.Adjustments
 
         /// <summary>
         /// Returns the description for an adjustment type. An empty string comes back when no row
-        /// matches or when any error occurs. When the Reserved byte is nonzero, the description is
+        /// matches or when any error occurs. When the Reserved bit is set, the description is
         /// marked: items get a leading "*" and rolls get a trailing " *ADJ*". The choice depends on
         /// the static _isRollGood.
         /// </summary>
@@ -732,7 +732,7 @@ namespace Zenlavo.BusinessLogic.Inventory.Adjustments
                     {
                         if (reader.Read())
                         {
-                            if (Convert.ToBoolean(reader.GetByte(3)))
+                            if (reader.GetBoolean(3))
                             {
                                 if (!_isRollGood)
                                 {
