@@ -659,7 +659,7 @@ namespace Zenlavo.Core.Api.CMM
             _seqNum = rs.GetInt32(0);
             // Same inverted flag as Task.Active: a stored 0 means the type is active, which is why
             // List filters on [Status]=0 when activeOnly is set.
-            _active = !Utilities.ConvertType(rs.GetByte(1), true);
+            _active = !rs.GetBoolean(1);
             _value = rs.GetString(2);
         }
 
