@@ -499,11 +499,13 @@ namespace Zenlavo.Model.Common
                 using (SqlCommand cmd = DbLogon.SqlCommand)
                 {
                     cmd.CommandText = BASE_QUERY;
-                    SqlDataReader rs = cmd.ExecuteReader();
-                    while (rs.Read())
+                    using (SqlDataReader rs = cmd.ExecuteReader())
                     {
-                        GSTCodes g = new GSTCodes(rs);
-                        _list.Add(g);
+                        while (rs.Read())
+                        {
+                            GSTCodes g = new GSTCodes(rs);
+                            _list.Add(g);
+                        }
                     }
                 }
             }
@@ -592,11 +594,13 @@ namespace Zenlavo.Model.Common
 
                 {
                     cmd.CommandText = BASE_QUERY;
-                    SqlDataReader rs = cmd.ExecuteReader();
-                    while (rs.Read())
+                    using (SqlDataReader rs = cmd.ExecuteReader())
                     {
-                        var gst = new GSTCodes(rs);
-                        _gstCodesDct.Add(gst.SeqNum, gst.GSTCode);
+                        while (rs.Read())
+                        {
+                            var gst = new GSTCodes(rs);
+                            _gstCodesDct.Add(gst.SeqNum, gst.GSTCode);
+                        }
                     }
                 }
             }
@@ -623,13 +627,15 @@ namespace Zenlavo.Model.Common
 
                 {
                     cmd.CommandText = BASE_QUERY;
-                    SqlDataReader rs = cmd.ExecuteReader();
-                    while (rs.Read())
+                    using (SqlDataReader rs = cmd.ExecuteReader())
                     {
-                        var gst = new GSTCodes(rs);
-                        // Dictionary.Add throws on a duplicate key, so two rows with the same
-                        // GSTCode make this load fail. Keys are compared case-sensitively.
-                        _gstStringDct.Add(gst.GSTCode, gst.SeqNum);
+                        while (rs.Read())
+                        {
+                            var gst = new GSTCodes(rs);
+                            // Dictionary.Add throws on a duplicate key, so two rows with the same
+                            // GSTCode make this load fail. Keys are compared case-sensitively.
+                            _gstStringDct.Add(gst.GSTCode, gst.SeqNum);
+                        }
                     }
                 }
             }

@@ -41,12 +41,12 @@ namespace Zenlavo.Model.Common
             using (System.Data.SqlClient.SqlCommand cmd = Zenlavo.Database.DbLogon.SqlCommand)
             {
                 cmd.CommandText = BASE_QUERY;
-                // This reader is not in a using block; it stays open until the command's
-                // connection is closed.
-                System.Data.SqlClient.SqlDataReader rs = cmd.ExecuteReader();
-                while (rs.Read())
+                using (System.Data.SqlClient.SqlDataReader rs = cmd.ExecuteReader())
                 {
-                    ret.Add(new GroupHead(rs));
+                    while (rs.Read())
+                    {
+                        ret.Add(new GroupHead(rs));
+                    }
                 }
             }
             return ret;

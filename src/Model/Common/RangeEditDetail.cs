@@ -607,10 +607,12 @@ namespace Zenlavo.Model.Common
         // catch, so database errors reach the caller.
         cmd.CommandText = BASE_QUERY + "WHERE HeaderSeqNum = @HeaderSeqNum";
         SqlHelper.AddWithValue(cmd, "@HeaderSeqNum", headerSeqNum);
-        SqlDataReader rs = cmd.ExecuteReader();
-        while (rs.Read())
+        using (SqlDataReader rs = cmd.ExecuteReader())
         {
-          ret.Add(new RangeEditDetail(rs));
+          while (rs.Read())
+          {
+            ret.Add(new RangeEditDetail(rs));
+          }
         }
       }
       return ret;

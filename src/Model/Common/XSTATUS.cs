@@ -95,15 +95,14 @@ namespace Zenlavo.Model.Common {
 					_XStatusTuples = new List<Tuple<byte, string>>();
 					using (SqlCommand cmd = DbLogon.SqlCommand) {
 						cmd.CommandText = "Select [StatusID],[Status] from XStatus";
-						// The reader is not disposed here; it only closes when the command's
-						// connection is released.
-						SqlDataReader rs = cmd.ExecuteReader();
-						while (rs.Read()) {
-							// A NULL id reads as 0 and a NULL name as an empty string.
-							Byte StatusID = SqlHelper.GetByte(rs, 0, 0);
-							String Status = SqlHelper.GetString(rs, 1, "");
-							Tuple<byte, string> T = new Tuple<byte, string>(StatusID, Status);
-							_XStatusTuples.Add(T);
+						using (SqlDataReader rs = cmd.ExecuteReader()) {
+							while (rs.Read()) {
+								// A NULL id reads as 0 and a NULL name as an empty string.
+								Byte StatusID = SqlHelper.GetByte(rs, 0, 0);
+								String Status = SqlHelper.GetString(rs, 1, "");
+								Tuple<byte, string> T = new Tuple<byte, string>(StatusID, Status);
+								_XStatusTuples.Add(T);
+							}
 						}
 					}
 				}
