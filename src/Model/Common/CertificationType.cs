@@ -120,10 +120,13 @@ namespace Zenlavo.Model.Common
         public static CertificationType Get(int seqNum)
         {
             CertificationType obj = null;
-            List(false);
-            if (CACHE_TABLE.ContainsKey(seqNum))
+            lock (LOCK)
             {
-                obj = CACHE_TABLE[seqNum];
+                List(false);
+                if (CACHE_TABLE.ContainsKey(seqNum))
+                {
+                    obj = CACHE_TABLE[seqNum];
+                }
             }
             return obj;
         }
@@ -135,12 +138,15 @@ namespace Zenlavo.Model.Common
         public static List<CertificationType> Get(List<int> seqNums)
         {
             List<CertificationType> list = new List<CertificationType>();
-            List(false);
-            foreach (var num in seqNums)
+            lock (LOCK)
             {
-                if (CACHE_TABLE.ContainsKey(num))
+                List(false);
+                foreach (var num in seqNums)
                 {
-                    list.Add(CACHE_TABLE[num]);
+                    if (CACHE_TABLE.ContainsKey(num))
+                    {
+                        list.Add(CACHE_TABLE[num]);
+                    }
                 }
             }
             return list;

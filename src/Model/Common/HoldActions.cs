@@ -374,12 +374,15 @@ namespace Zenlavo.Model.Common
             HoldActions instance = null;
 
 			// Reads the cached data, let's make sure it's populated
-			List();
-            // Unknown keys give null, and so does a database error, since that leaves an empty
-            // cache.
-            if (CACHE_TABLE.ContainsKey(seqNum))
+            lock(LOCK)
             {
-                instance = CACHE_TABLE[seqNum];
+				List();
+                // Unknown keys give null, and so does a database error, since that leaves an empty
+                // cache.
+                if (CACHE_TABLE.ContainsKey(seqNum))
+                {
+                    instance = CACHE_TABLE[seqNum];
+                }
             }
             return instance;
         }
@@ -389,16 +392,19 @@ namespace Zenlavo.Model.Common
         {
             var instances = new List<HoldActions>();
 			// Reads the cached data, let's make sure it's populated
-			List();
-            // Keys that are not in the cache are skipped, and duplicate keys give duplicate
-            // entries. A null list throws.
-            foreach (var seqNum in seqNums)
-			{
-			    if (CACHE_TABLE.ContainsKey(seqNum))
-			    {
-			        instances.Add(CACHE_TABLE[seqNum]);
-			    }
-			}
+            lock(LOCK)
+            {
+				List();
+                // Keys that are not in the cache are skipped, and duplicate keys give duplicate
+                // entries. A null list throws.
+                foreach (var seqNum in seqNums)
+				{
+				    if (CACHE_TABLE.ContainsKey(seqNum))
+				    {
+				        instances.Add(CACHE_TABLE[seqNum]);
+				    }
+				}
+            }
             return instances;
 		}
 

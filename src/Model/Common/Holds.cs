@@ -549,12 +549,15 @@ namespace Zenlavo.Model.Common
 		public static Holds Get(int seqNum)
 		{
 			Holds ret = null;
-			// Called for its side effect of loading or refreshing the cache. The lookup itself
-			// runs outside the lock and returns the shared cached instance.
-			List();
-			if (CACHE_TABLE.ContainsKey(seqNum))
+			// Called for its side effect of loading or refreshing the cache. The lookup returns the
+			// shared cached instance.
+			lock (LOCK)
 			{
-				ret = CACHE_TABLE[seqNum];
+				List();
+				if (CACHE_TABLE.ContainsKey(seqNum))
+				{
+					ret = CACHE_TABLE[seqNum];
+				}
 			}
 			return ret;
 		}
@@ -569,14 +572,17 @@ namespace Zenlavo.Model.Common
 		public static List<Holds> Get(List<int> seqNums)
 		{
 			List<Holds> ret = new List<Holds>();
-			List();
-			// seqNums must not be null. The result follows the input order, missing keys are
-			// skipped, and a repeated key yields the same instance twice.
-			foreach (int seqNum in seqNums)
+			lock (LOCK)
 			{
-				if (CACHE_TABLE.ContainsKey(seqNum))
+				List();
+				// seqNums must not be null. The result follows the input order, missing keys are
+				// skipped, and a repeated key yields the same instance twice.
+				foreach (int seqNum in seqNums)
 				{
-					ret.Add(CACHE_TABLE[seqNum]);
+					if (CACHE_TABLE.ContainsKey(seqNum))
+					{
+						ret.Add(CACHE_TABLE[seqNum]);
+					}
 				}
 			}
 			return ret;

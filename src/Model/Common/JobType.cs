@@ -441,11 +441,14 @@ namespace Zenlavo.Model.Common
         {
             JobType returnValue = null;
             // List(false) is called only to load or refresh the cache; its result is discarded and
-            // the dictionary is then read outside the lock.
-            List(false);
-            if (CACHE_TABLE.ContainsKey(jobType))
+            // the dictionary is then read under the same lock.
+            lock (LOCK)
             {
-                returnValue = CACHE_TABLE[jobType];
+                List(false);
+                if (CACHE_TABLE.ContainsKey(jobType))
+                {
+                    returnValue = CACHE_TABLE[jobType];
+                }
             }
             return returnValue;
         }
@@ -453,14 +456,17 @@ namespace Zenlavo.Model.Common
         public static List<JobType> Get(List<int> jobTypes)
         {
             List<JobType> returnValue = new List<JobType>();
-            List(false);
-            // Ids that are not in the cache are skipped, so the result can be shorter than the
-            // input and has no null placeholders.
-            foreach (int jobType in jobTypes)
+            lock (LOCK)
             {
-                if (CACHE_TABLE.ContainsKey(jobType))
+                List(false);
+                // Ids that are not in the cache are skipped, so the result can be shorter than the
+                // input and has no null placeholders.
+                foreach (int jobType in jobTypes)
                 {
-                    returnValue.Add(CACHE_TABLE[jobType]);
+                    if (CACHE_TABLE.ContainsKey(jobType))
+                    {
+                        returnValue.Add(CACHE_TABLE[jobType]);
+                    }
                 }
             }
             return returnValue;

@@ -388,10 +388,13 @@ namespace Zenlavo.Model.Common
         public static OrderType Get(int seqNum)
         {
             OrderType val = null;
-            List(false);
-            if(CACHE_TABLE.ContainsKey(seqNum))
+            lock(LOCK)
             {
-                val = CACHE_TABLE[seqNum];
+                List(false);
+                if(CACHE_TABLE.ContainsKey(seqNum))
+                {
+                    val = CACHE_TABLE[seqNum];
+                }
             }
             return val;
         }
@@ -403,12 +406,15 @@ namespace Zenlavo.Model.Common
         public static List<OrderType> Get(List<int> seqNums)
         {
             List<OrderType> val = new List<OrderType>();
-            List(false);
-            foreach(int seqNum in seqNums)
+            lock(LOCK)
             {
-                if(CACHE_TABLE.ContainsKey(seqNum))
+                List(false);
+                foreach(int seqNum in seqNums)
                 {
-                    val.Add(CACHE_TABLE[seqNum]);
+                    if(CACHE_TABLE.ContainsKey(seqNum))
+                    {
+                        val.Add(CACHE_TABLE[seqNum]);
+                    }
                 }
             }
             return val;

@@ -182,11 +182,14 @@ namespace Zenlavo.Model.Common
       {
          ProdCodeDescriptor ret = null;
 
-         List();
-
-         if (CACHE_TABLE.ContainsKey(pr_Code))
+         lock (LOCK)
          {
-            ret = CACHE_TABLE[pr_Code];
+            List();
+
+            if (CACHE_TABLE.ContainsKey(pr_Code))
+            {
+               ret = CACHE_TABLE[pr_Code];
+            }
          }
 
          return ret;
@@ -196,13 +199,16 @@ namespace Zenlavo.Model.Common
       {
          var ret = new List<ProdCodeDescriptor>();
 
-         List();
-
-         foreach (var p in pr_Codes)
+         lock (LOCK)
          {
-            if (CACHE_TABLE.ContainsKey(p))
+            List();
+
+            foreach (var p in pr_Codes)
             {
-               ret.Add(CACHE_TABLE[p]);
+               if (CACHE_TABLE.ContainsKey(p))
+               {
+                  ret.Add(CACHE_TABLE[p]);
+               }
             }
          }
 

@@ -388,12 +388,15 @@ namespace Zenlavo.Model.Common
         {
             ReceiptConfig ret = null;
             // Make sure the Cache is Loaded/Refreshed
-            List(false);
+            lock (LOCK)
+            {
+                List(false);
 
-            // Get the object requested
-            if (CACHE_TABLE.ContainsKey(systemRefNum)) { ret = CACHE_TABLE[systemRefNum]; }
+                // Get the object requested
+                if (CACHE_TABLE.ContainsKey(systemRefNum)) { ret = CACHE_TABLE[systemRefNum]; }
 
-            // Return the requested object
+                // Return the requested object
+            }
             return ret;
         }
         public static List<ReceiptConfig> Get(List<int> systemRefNums)
@@ -401,13 +404,16 @@ namespace Zenlavo.Model.Common
             List<ReceiptConfig> ret = new List<ReceiptConfig>();
 
             // Make sure the Cache is Loaded/Refreshed
-            List(false);
-
-            // Ids not found in the cache are skipped, so the result can be shorter than the input
-            // and keeps the input order.
-            foreach (int i in systemRefNums)
+            lock (LOCK)
             {
-                if (CACHE_TABLE.ContainsKey(i)) { ret.Add(CACHE_TABLE[i]); }
+                List(false);
+
+                // Ids not found in the cache are skipped, so the result can be shorter than the input
+                // and keeps the input order.
+                foreach (int i in systemRefNums)
+                {
+                    if (CACHE_TABLE.ContainsKey(i)) { ret.Add(CACHE_TABLE[i]); }
+                }
             }
             return ret;
         }

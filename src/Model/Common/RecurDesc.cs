@@ -380,11 +380,14 @@ namespace Zenlavo.Model.Common
     {
       RecurDesc obj = null;
       // Called for its side effect of loading or refreshing CACHE_TABLE; the lookup below happens
-      // outside the lock.
-      List();
-      if (CACHE_TABLE.ContainsKey(seqNum))
+      // under the same lock.
+      lock (LOCK)
       {
-        obj = CACHE_TABLE[seqNum];
+        List();
+        if (CACHE_TABLE.ContainsKey(seqNum))
+        {
+          obj = CACHE_TABLE[seqNum];
+        }
       }
       return obj;
     }
@@ -392,14 +395,17 @@ namespace Zenlavo.Model.Common
     public static List<RecurDesc> Get(List<int> seqNums)
     {
       List<RecurDesc> objs = new List<RecurDesc>();
-      List();
-      // Numbers with no cached entry are skipped, so the result can be shorter than the input; a
-      // duplicate number yields the same instance twice.
-      foreach (int seqNum in seqNums)
+      lock (LOCK)
       {
-        if (CACHE_TABLE.ContainsKey(seqNum))
+        List();
+        // Numbers with no cached entry are skipped, so the result can be shorter than the input; a
+        // duplicate number yields the same instance twice.
+        foreach (int seqNum in seqNums)
         {
-          objs.Add(CACHE_TABLE[seqNum]);
+          if (CACHE_TABLE.ContainsKey(seqNum))
+          {
+            objs.Add(CACHE_TABLE[seqNum]);
+          }
         }
       }
       return objs;

@@ -468,8 +468,11 @@ namespace Zenlavo.Model.Common
         public static ServiceType Get(int seqNum)
         {
             ServiceType servicetype = null;
-            List(false);
-            if (CACHE_TABLE.ContainsKey(seqNum)) { servicetype = CACHE_TABLE[seqNum]; }
+            lock (LOCK)
+            {
+                List(false);
+                if (CACHE_TABLE.ContainsKey(seqNum)) { servicetype = CACHE_TABLE[seqNum]; }
+            }
 
             return servicetype;
         }
@@ -481,10 +484,13 @@ namespace Zenlavo.Model.Common
         public static List<ServiceType> Get(List<Int32> seqNums)
         {
             List<ServiceType> ServiceTypes = new List<ServiceType>();
-            List(false);
-            foreach (Int32 seqNum in seqNums)
+            lock (LOCK)
             {
-                if (CACHE_TABLE.ContainsKey(seqNum)) { ServiceTypes.Add(CACHE_TABLE[seqNum]); }
+                List(false);
+                foreach (Int32 seqNum in seqNums)
+                {
+                    if (CACHE_TABLE.ContainsKey(seqNum)) { ServiceTypes.Add(CACHE_TABLE[seqNum]); }
+                }
             }
 
             return ServiceTypes;

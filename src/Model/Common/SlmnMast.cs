@@ -620,10 +620,13 @@ namespace Zenlavo.Model.Common
 		public static SlmnMast Get(int seqNum)
 		{
 			SlmnMast cacheValue = null;
-			// List(false) runs under the lock, but this read of the dictionary does not.
-			SlmnMast.List(false); //refresh the list as needed (active or not).
-			if (CACHE_TABLE.ContainsKey(seqNum))
-				cacheValue = CACHE_TABLE[seqNum];
+			// List(false) and this read of the dictionary both run under the lock.
+			lock (LOCK)
+			{
+				SlmnMast.List(false); //refresh the list as needed (active or not).
+				if (CACHE_TABLE.ContainsKey(seqNum))
+					cacheValue = CACHE_TABLE[seqNum];
+			}
 			return cacheValue;
 		}
 
@@ -635,12 +638,15 @@ namespace Zenlavo.Model.Common
 		public static List<SlmnMast> Get(List<int> seqNums)
 		{
 			List<SlmnMast> slmnmasts = new List<SlmnMast>();
-			SlmnMast.List(false); //refresh the list as needed (active or not).
-			// A null list of keys throws here. Duplicate keys return the same object more than
-			// once.
-			foreach (int lookup in seqNums)
-				if (CACHE_TABLE.ContainsKey(lookup))
-					slmnmasts.Add(CACHE_TABLE[lookup]);
+			lock (LOCK)
+			{
+				SlmnMast.List(false); //refresh the list as needed (active or not).
+				// A null list of keys throws here. Duplicate keys return the same object more than
+				// once.
+				foreach (int lookup in seqNums)
+					if (CACHE_TABLE.ContainsKey(lookup))
+						slmnmasts.Add(CACHE_TABLE[lookup]);
+			}
 			return slmnmasts;
 		}
 

@@ -700,11 +700,14 @@ namespace Zenlavo.Model.Common
 		public static UserList Get( int seqNum )
 		{
 			UserList retVal = null;
-			List();
-
-			if ( CACHE_TABLE.ContainsKey( seqNum ) )
+			lock ( LOCK )
 			{
-				retVal = CACHE_TABLE[ seqNum ];
+				List();
+
+				if ( CACHE_TABLE.ContainsKey( seqNum ) )
+				{
+					retVal = CACHE_TABLE[ seqNum ];
+				}
 			}
 			return retVal;
 		}
@@ -716,12 +719,15 @@ namespace Zenlavo.Model.Common
 		public static List<UserList> Get( List<int> seqNums )
 		{
 			List<UserList> retVal = new List<UserList>();
-			List();
-			foreach ( int seqNum in seqNums )
+			lock ( LOCK )
 			{
-				if ( CACHE_TABLE.ContainsKey( seqNum ) )
+				List();
+				foreach ( int seqNum in seqNums )
 				{
-					retVal.Add( CACHE_TABLE[ seqNum ] );
+					if ( CACHE_TABLE.ContainsKey( seqNum ) )
+					{
+						retVal.Add( CACHE_TABLE[ seqNum ] );
+					}
 				}
 			}
 			return retVal;
@@ -910,8 +916,7 @@ namespace Zenlavo.Model.Common
 		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger( typeof( UserList ) );
 
 		/// <summary>
-		/// Guards every access to CACHE_TABLE made under lock. Get reads the dictionary after
-		/// List() has released the lock.
+		/// Guards every access to CACHE_TABLE made under lock.
 		/// </summary>
 		private static object LOCK = new object();
 		private static Dictionary<int, UserList> CACHE_TABLE = null;

@@ -438,28 +438,34 @@ namespace Zenlavo.Model.Common
         public static XTIME Get(byte timeID)
         {
             XTIME retval = null;
-            // Called only to make sure the cache is loaded. The lookup below runs outside LOCK, so
-            // it can race with ClearCachedData setting CACHE_TABLE to null.
-            List();
-             
-            if (CACHE_TABLE.ContainsKey(timeID))
+            // Called only to make sure the cache is loaded. The lookup below runs under LOCK too,
+            // so ClearCachedData cannot set CACHE_TABLE to null in between.
+            lock (LOCK)
             {
-                retval = CACHE_TABLE[timeID];
+                List();
+             
+                if (CACHE_TABLE.ContainsKey(timeID))
+                {
+                    retval = CACHE_TABLE[timeID];
+                }
             }
             return(retval);
         }
         public static List<XTIME> Get(List<byte> timeIDs)
         {
             List<XTIME> list = new List<XTIME>();
-            List();
-            
-            // Ids that are not in the cache are skipped, so the result can be shorter than the
-            // input. A null timeIDs list throws.
-            foreach (byte timeID in timeIDs)
+            lock (LOCK)
             {
-                if (CACHE_TABLE.ContainsKey(timeID))
+                List();
+            
+                // Ids that are not in the cache are skipped, so the result can be shorter than the
+                // input. A null timeIDs list throws.
+                foreach (byte timeID in timeIDs)
                 {
-                    list.Add(CACHE_TABLE[timeID]);
+                    if (CACHE_TABLE.ContainsKey(timeID))
+                    {
+                        list.Add(CACHE_TABLE[timeID]);
+                    }
                 }
             }
             return(list);
