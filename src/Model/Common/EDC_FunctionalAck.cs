@@ -668,7 +668,7 @@ namespace Zenlavo.Model.Common
                                                "[ISA_Time]=@ISA_Time";
                         // Times are stored as six-character strings produced by ToHHMMSS, for
                         // example 14:05:09 becomes "140509".
-                        SqlHelper.AddWithValue(command, "@ISA_Time", SqlDbType.VarChar, 6, (Object)this.ISA_Time.ToHHMMSS());
+                        SqlHelper.AddWithValue(command, "@ISA_Time", SqlDbType.VarChar, 6, (Object)(this.ISA_Time == null ? "" : this.ISA_Time.ToHHMMSS()));
                         foundChanges = true;
                         isFirst = false;
                      }
@@ -756,7 +756,7 @@ namespace Zenlavo.Model.Common
                      {
                         command.CommandText += (isFirst ? "" : ",") +
                                                "[GS_Time]=@GS_Time";
-                        SqlHelper.AddWithValue(command, "@GS_Time", SqlDbType.VarChar, 6, (Object)this.GS_Time.ToHHMMSS());
+                        SqlHelper.AddWithValue(command, "@GS_Time", SqlDbType.VarChar, 6, (Object)(this.GS_Time == null ? "" : this.GS_Time.ToHHMMSS()));
                         foundChanges = true;
                         isFirst = false;
                      }
@@ -1014,7 +1014,7 @@ namespace Zenlavo.Model.Common
                      SqlHelper.AddWithValue(command, "@ISA_ReceiverID", SqlDbType.VarChar, 15,
                                             EvalSqlString(false, true, this.ISA_ReceiverID));
                      SqlHelper.AddWithValue(command, "@ISA_Date", this.ISA_Date);
-                     SqlHelper.AddWithValue(command, "@ISA_Time", SqlDbType.VarChar, 6, (Object)this.ISA_Time.ToHHMMSS());
+                     SqlHelper.AddWithValue(command, "@ISA_Time", SqlDbType.VarChar, 6, (Object)(this.ISA_Time == null ? "" : this.ISA_Time.ToHHMMSS()));
                      SqlHelper.AddWithValue(command, "@ISA_StandardsID", SqlDbType.VarChar, 1,
                                             EvalSqlString(false, true, this.ISA_StandardsID));
                      SqlHelper.AddWithValue(command, "@ISA_StandardsVerNum", SqlDbType.VarChar, 5,
@@ -1030,7 +1030,7 @@ namespace Zenlavo.Model.Common
                      SqlHelper.AddWithValue(command, "@GS_ReceiverCode", SqlDbType.VarChar, 15,
                                             EvalSqlString(false, true, this.GS_ReceiverCode));
                      SqlHelper.AddWithValue(command, "@GS_Date", this.GS_Date);
-                     SqlHelper.AddWithValue(command, "@GS_Time", SqlDbType.VarChar, 6, (Object)this.GS_Time.ToHHMMSS());
+                     SqlHelper.AddWithValue(command, "@GS_Time", SqlDbType.VarChar, 6, (Object)(this.GS_Time == null ? "" : this.GS_Time.ToHHMMSS()));
                      SqlHelper.AddWithValue(command, "@GS_ControlNum", SqlDbType.VarChar, 9,
                                             EvalSqlString(false, true, this.GS_ControlNum));
                      SqlHelper.AddWithValue(command, "@GS_AgencyCode", SqlDbType.VarChar, 2,
