@@ -925,8 +925,8 @@ namespace Zenlavo.Model.Common
             {
                 LOG.Error(e);
                 // If the exception is thrown before either branch creates operationResponse (for
-                // example, while obtaining the command), operationResponse is still null at this
-                // point. The AddResult call then throws from inside the catch block.
+                // example, while obtaining the command), a list is created here to carry it.
+                if (operationResponse == null) operationResponse = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 operationResponse.AddResult("Save", e);
             }
 

@@ -607,6 +607,7 @@ namespace Zenlavo.Model.Common
 			catch (Exception exception)
 			{
 				EC_IMP_Change_Rpt.LOG.Error(exception);
+				if (operationResponseList == null) operationResponseList = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				operationResponseList.AddResult("Save",exception);
 			}
 			return operationResponseList;

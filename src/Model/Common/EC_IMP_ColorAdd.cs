@@ -561,6 +561,7 @@ WHERE
             catch (System.Exception e)
             {
                 LOG.Error(e);
+                if (oplist == null) oplist = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 oplist.AddResult("Save",e);
             }
             return oplist;

@@ -258,8 +258,9 @@ namespace Zenlavo.Model.Common
         catch (Exception exc)
         {
              LOG.Error(exc);
-             // If the exception is thrown before response is assigned, response is still null here
-             // and this call throws in turn.
+             // If the exception is thrown before response is assigned, a list is created here to
+             // carry it.
+             if (response == null) response = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
              response.AddResult("Save", exc);
         }
         return response;

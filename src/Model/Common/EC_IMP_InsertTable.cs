@@ -340,8 +340,9 @@ namespace Zenlavo.Model.Common
             catch (Exception ex)
             {
                 LOG.Error(ex);
-                // If the exception is thrown before r is assigned, r is still null here. Once r
-                // exists, the error is returned inside it rather than thrown.
+                // If the exception is thrown before r is assigned, r is created here; the error
+                // is returned inside r rather than thrown.
+                if (r == null) r = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 r.AddResult("Save", ex);
             }
             return r;

@@ -416,7 +416,9 @@ namespace Zenlavo.Model.Common
             {
                 LOG.Error(exception);
                 // operationResponses is assigned only after DbLogon.SqlCommand succeeds, so an
-                // exception thrown before that point reaches this line with a null list.
+                // exception thrown before that point finds it null; a list is created here to
+                // carry it.
+                if (operationResponses == null) operationResponses = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 operationResponses.AddResult("Save", exception);
             }
             return operationResponses;

@@ -410,6 +410,7 @@ namespace Zenlavo.Model.Common
 			catch (Exception ex)
 			{
 				LOG.Error(ex);
+				if (opResponseList == null) opResponseList = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				opResponseList.AddResult("Save", ex);
 			}
 			return opResponseList;

@@ -343,8 +343,9 @@ namespace Zenlavo.Model.Common
 			catch (Exception ex)
 			{
 				LOG.Error(ex);
-				// If the exception is thrown before orl is assigned, orl is still null at this
-				// point.
+				// If the exception is thrown before orl is assigned, a list is created here to
+				// carry it.
+				if (orl == null) orl = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				orl.AddResult("Save", ex);
 			}
 

@@ -508,6 +508,7 @@ namespace Zenlavo.Model.Common {
             } catch (Exception ee) {
                 // Errors are logged and recorded in the result rather than thrown to the caller.
                 LOG.Error(ee);
+                if (result == null) result = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 result.AddResult("Save", ee);
             }
 

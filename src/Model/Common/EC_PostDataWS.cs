@@ -290,8 +290,9 @@ namespace Zenlavo.Model.Common
             catch (Exception e)
             {
                 LOG.Error(e);
-                // If the exception happens before ret is assigned, this line itself throws
-                // NullReferenceException.
+                // If the exception happens before ret is assigned, a list is created here
+                // to carry it.
+                if (ret == null) ret = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 ret.AddResult("Save", e);
             }
             return ret;

@@ -276,8 +276,9 @@ namespace Zenlavo.Model.Common
             catch (Exception e)
             {
                 LOG.Error(e);
-                // If the failure occurs before ret is created, this line throws
-                // NullReferenceException.
+                // If the failure occurs before ret is created, a list is created here to
+                // carry it.
+                if (ret == null) ret = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 ret.AddResult("Save", e);
             }
             return ret;

@@ -493,6 +493,7 @@ namespace Zenlavo.Model.Common
 				LOG.Error(ex);
 				// Exceptions are logged and recorded as a "Save" result rather than thrown to the
 				// caller.
+				if (SqlResponseList == null) SqlResponseList = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				SqlResponseList.AddResult("Save", ex);
 			}
 			return SqlResponseList;

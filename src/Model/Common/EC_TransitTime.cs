@@ -393,6 +393,7 @@ namespace Zenlavo.Model.Common
 			catch (Exception ex)
 			{
 				LOG.Error(ex);
+				if (res == null) res = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				res.AddResult(@"Save", ex);
 			}
 			return res;

@@ -313,8 +313,8 @@ namespace Zenlavo.Model.Common {
 		/// <returns>List of write operation responses.</returns>
         public override OperationResponseList Save(bool skipValidation = false)
 		{
-            // If a failure occurs before this list is created, the catch block below calls
-            // AddResult on null.
+            // If a failure occurs before this list is created, the catch block below
+            // creates it to carry the error.
             OperationResponseList opResponseList = null;
             IDataValidator validator = null;
 			try {
@@ -508,6 +508,7 @@ namespace Zenlavo.Model.Common {
 
 			} catch(Exception ex) {
                 LOG.Error(ex);
+                if (opResponseList == null) opResponseList = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 opResponseList.AddResult("Save", ex);
             }
 			return opResponseList;

@@ -375,6 +375,7 @@ namespace Zenlavo.Model.Common
                 // Exceptions are logged and added to the responses instead of being rethrown, so
                 // callers have to check the returned list.
                 LOG.Error(e);
+                if (responses == null) responses = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 responses.AddResult("Save", e);
             }
 

@@ -383,8 +383,9 @@ namespace Zenlavo.Model.Common
 			catch (Exception e)
 			{
 				LOG.Error(e);
-				// If the exception is thrown before orl is assigned, orl is still null here and
-				// this call throws out of Save.
+				// If the exception is thrown before orl is assigned, a list is created here to
+				// carry it.
+				if (orl == null) orl = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				orl.AddResult("Save", e);
 			}
 

@@ -325,9 +325,9 @@ namespace Zenlavo.Model.Common {
           }
         }
       } catch(Exception x) {
-        // If the failure happens before a response is built, response is still null here and
-        // AddResult throws from inside the catch.
+        // If the failure happens before a response is built, one is created here to carry it.
         LOG.Error(x);
+        if (response == null) response = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
         response.AddResult("Save", x);
       }
       return response;

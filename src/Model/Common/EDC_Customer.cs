@@ -609,6 +609,7 @@ namespace Zenlavo.Model.Common
 			catch (Exception oEx)
 			{
 				LOG.Error(oEx);
+				if (resultList == null) resultList = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				resultList.AddResult("Save", oEx);
 			}
 			return resultList;

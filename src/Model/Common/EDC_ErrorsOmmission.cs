@@ -545,6 +545,7 @@ namespace Zenlavo.Model.Common
          catch (Exception e)
          {
             LOG.Error(e);
+            if (operationResultList == null) operationResultList = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
             operationResultList.AddResult("Save",e);
          }
 

@@ -1090,10 +1090,11 @@ namespace Zenlavo.Model.Common
          }
          catch (Exception e)
          {
-            // resultList has been assigned before any database work begins. A failure while
-            // opening the command or running the statement is recorded under "Save" in that list,
-            // beside any result already added.
+            // resultList is created here if the failure came before either branch assigned it. A
+            // failure while opening the command or running the statement is recorded under "Save"
+            // in that list, beside any result already added.
             LOG.Error(e);
+            if (resultList == null) resultList = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
             resultList.AddResult("Save", e);
          }
 

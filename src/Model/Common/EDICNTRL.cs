@@ -298,8 +298,9 @@ namespace Zenlavo.Model.Common
             catch (Exception e)
             {
                 LOG.Error(e);
-                // If the failure happens before response is assigned, response is null here and
-                // this call throws.
+                // If the failure happens before response is assigned, a list is created here to
+                // carry it.
+                if (response == null) response = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 response.AddResult("Save", e);
             }
             return response;

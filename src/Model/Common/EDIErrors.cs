@@ -396,7 +396,8 @@ namespace Zenlavo.Model.Common
 			{
 				LOG.Error(e);
 				// If the SqlCommand cannot be obtained before the first branch assigns response,
-				// response is still null here.
+				// a list is created here to carry it.
+				if (response == null) response = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				response.AddResult("Save", e);
 			}
 			return response;

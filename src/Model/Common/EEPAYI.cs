@@ -385,8 +385,9 @@ namespace Zenlavo.Model.Common
 			{
 				LOG.Error(e);
 				// operationResponseList is still null if the exception is thrown before the Insert
-				// or Update branch creates it, such as when getting the command fails, so this
-				// call would then throw.
+				// or Update branch creates it, such as when getting the command fails; a list is
+				// created here to carry it.
+				if (operationResponseList == null) operationResponseList = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				operationResponseList.AddResult("Save", e);
 			}
 			return operationResponseList;

@@ -470,6 +470,7 @@ namespace Zenlavo.Model.Common
 			catch (Exception e)
 			{
 				LOG.Error(e);
+				if (reply == null) reply = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				reply.AddResult("Save", e);
 			}
 			return reply;

@@ -339,7 +339,9 @@ namespace Zenlavo.Model.Common
             catch (Exception ex)
             {
                 LOG.Error(ex);
-                // Before errorList is assigned, an exception here means errorList is still null.
+                // If an exception comes before errorList is assigned, a list is created here to
+                // carry it.
+                if (errorList == null) errorList = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 errorList.AddResult("Save", ex);
             }
             return errorList;

@@ -286,7 +286,9 @@ namespace Zenlavo.Model.Common
             catch (Exception ex)
             {
                 LOG.Error(ex);
-                // An exception thrown before errorList is assigned leaves it null here.
+                // An exception thrown before errorList is assigned leaves it null; a list
+                // is created here to carry it.
+                if (errorList == null) errorList = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 errorList.AddResult("Save", ex);
             }
             return errorList;

@@ -410,8 +410,9 @@ namespace Zenlavo.Model.Common
             catch (Exception e)
             {
                 LOG.Error(e);
-                // If the exception occurs before a response list exists, this line throws instead
-                // of recording it.
+                // If the exception occurs before a response list exists, one is created here to
+                // carry it.
+                if (modelOperationResponse == null) modelOperationResponse = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 modelOperationResponse.AddResult("Save", e);
             }
             return modelOperationResponse;

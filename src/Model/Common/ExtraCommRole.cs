@@ -374,7 +374,8 @@ namespace Zenlavo.Model.Common
             {
                 LOG.Error(e);
                 // mr is still null if the exception came from DbLogon.SqlCommand before either
-                // branch assigned it.
+                // branch assigned it; a list is created here to carry it.
+                if (mr == null) mr = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 mr.AddResult("Save", e);
             }
 

@@ -363,7 +363,9 @@ namespace Zenlavo.Model.Common
             catch (Exception e)
             {
                 LOG.Error(e);
-                // mr is null if the exception occurred before either branch assigned it.
+                // mr is null if the exception occurred before either branch assigned it;
+                // a list is created here to carry it.
+                if (mr == null) mr = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 mr.AddResult("Save", e);
             }
 

@@ -370,6 +370,7 @@ namespace Zenlavo.Model.Common {
             catch (System.Exception ex) {
                 LOG.Error(ex);
                 // Exceptions are recorded in the response rather than thrown.
+                if (operationResponse == null) operationResponse = new Zenlavo.Model.OperationResponseList(ExistsInDatabase ? Zenlavo.Model.ModelOperation.Update : Zenlavo.Model.ModelOperation.Insert, skipValidation, this);
                 operationResponse.AddResult("Save", ex);
             }
             return operationResponse;

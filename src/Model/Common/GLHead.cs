@@ -454,8 +454,8 @@ namespace Zenlavo.Model.Common
         public override OperationResponseList Save(bool skipValidation = false)
         {
 
-            // Stays null until the update or insert branch creates it, so the catch below relies
-            // on nothing in the using block throwing before that point.
+            // Stays null until the update or insert branch creates it; the catch below creates
+            // it if an exception comes before that point.
             OperationResponseList response = null;
             Validation.IDataValidator validator = null;
 
@@ -661,6 +661,7 @@ namespace Zenlavo.Model.Common
                 LOG.Error(exp);
                 // The exception is recorded in the response as well as logged, so callers see it
                 // through the error count instead of a thrown exception.
+                if (response == null) response = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 response.AddResult("Save", exp);
             }
 

@@ -407,6 +407,7 @@ namespace Zenlavo.Model.Common {
       }
       catch (Exception hwAn) {
         LOG.Error(hwAn);
+        if (retList == null) retList = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
         retList.AddResult("Save", hwAn);
       }
       return retList;

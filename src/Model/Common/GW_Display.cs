@@ -310,8 +310,9 @@ namespace Zenlavo.Model.Common
 			catch(Exception ex)
 			{
 				LOG.Error(ex);
-				// If the exception is thrown before resp is assigned, resp is still null at this
-				// point.
+				// If the exception is thrown before resp is assigned, a list is created here to
+				// carry it.
+				if (resp == null) resp = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				resp.AddResult("Save", ex);
 			}
 			return resp;

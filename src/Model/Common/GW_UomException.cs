@@ -223,8 +223,9 @@ namespace Zenlavo.Model.Common
                     {
                         #region Update
 
-                        // responses is only assigned inside each branch; an exception thrown
-                        // before this point reaches the catch block with responses still null.
+                        // responses is only assigned inside each branch; when an exception is
+                        // thrown before this point, the catch block creates it to carry the
+                        // error.
                         responses = new OperationResponseList(ModelOperation.Update, skipValidation, (object) this);
                         PreSave(responses, skipValidation);
 
@@ -385,6 +386,7 @@ namespace Zenlavo.Model.Common
             catch(Exception e)
             {
                 LOG.Error(e);
+                if (responses == null) responses = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, (object) this);
                 responses.AddResult("Save", e);
             }
 

@@ -672,6 +672,7 @@ namespace Zenlavo.Model.Common {
                 // Errors are logged and added to the returned list instead of being thrown to the
                 // caller.
                 LOG.Error(e);
+                if (saveResults == null) saveResults = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 saveResults.AddResult("Save", e);
             }
             return saveResults;

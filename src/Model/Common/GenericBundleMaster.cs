@@ -563,6 +563,7 @@ namespace Zenlavo.Model.Common
 				catch(Exception e)
 				{
 				LOG.Error(e);
+					if (ort == null) ort = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 					ort.AddResult("Save", e);				
 				}
 			

@@ -230,8 +230,9 @@ namespace Zenlavo.Model.Common {
 				}
 			} catch (Exception ex) {
 				LOG.Error(ex);
-				// If the exception is thrown before response is assigned, this line dereferences
-				// null and throws out of Save.
+				// If the exception is thrown before response is assigned, a list is created here
+				// to carry it.
+				if (response == null) response = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				response.AddResult("Save", ex);
 			}
 			return response;

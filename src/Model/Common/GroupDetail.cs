@@ -910,6 +910,7 @@ namespace Zenlavo.Model.Common
                 // went into.
                 LOG.Error(ex);
 
+                if (orl == null) orl = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 orl.AddResult("Save", ex);
             }
 

@@ -599,8 +599,8 @@ namespace Zenlavo.Model.Common
         /// <returns>List of operation responses. Check IsError to determine if operation is a total success.</returns>
         public override OperationResponseList Save(bool skipValidation = false)
         {
-            // ret stays null until one of the branches assigns it. An exception thrown before that
-            // point would make ret.AddResult in the catch throw a NullReferenceException.
+            // ret stays null until one of the branches assigns it; the catch creates it when an
+            // exception is thrown before that point.
             OperationResponseList ret = null;
             IDataValidator val = null;
             try
@@ -995,6 +995,7 @@ namespace Zenlavo.Model.Common
                 // Exceptions are logged and added to the response instead of being thrown, so
                 // callers must check IsError.
                 LOG.Error(ex);
+                if (ret == null) ret = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 ret.AddResult("Save", ex);
             }
             return ret;

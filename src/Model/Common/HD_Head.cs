@@ -339,8 +339,9 @@ namespace Zenlavo.Model.Common
 			catch (Exception e)
 			{
 				LOG.Error(e);
-				// If the exception is thrown before the list is created, list is still null here
-				// and this line throws too.
+				// If the exception is thrown before the list is created, a list is created here
+				// to carry it.
+				if (list == null) list = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				list.AddResult("Save", e);
 			}
 

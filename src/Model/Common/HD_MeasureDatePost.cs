@@ -241,6 +241,7 @@ public HD_MeasureDatePost()
       }
       catch (System.Exception e) {
         LOG.Error(e);
+        if (response == null) response = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
         response.AddResult("Save", e);
       }
       return response;

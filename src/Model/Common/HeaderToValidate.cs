@@ -265,7 +265,8 @@ namespace Zenlavo.Model.Common
             {
                 LOG.Error(ex);                
                 // If the exception comes before result is assigned, for example while getting the
-                // command, result is still null at this point.
+                // command, a list is created here to carry it.
+                if (result == null) result = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 result.AddResult("Save", ex);
             }
             return result;

@@ -275,8 +275,9 @@ namespace Zenlavo.Model.Common
             catch (Exception ex) 
             {
                 LOG.Error(ex);                
-                // If the exception comes before result is assigned, result is still null at this
-                // point.
+                // If the exception comes before result is assigned, a list is created here to
+                // carry it.
+                if (result == null) result = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 result.AddResult("Save", ex);
             }
             return result;

@@ -405,6 +405,7 @@ namespace Zenlavo.Model.Common
 			{
 				// Failures are logged and recorded in the results instead of being thrown.
 				LOG.Error(e);
+				if (myResults == null) myResults = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				myResults.AddResult("Save", e);
 			}
 			return myResults;

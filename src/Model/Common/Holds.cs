@@ -432,6 +432,7 @@ namespace Zenlavo.Model.Common
 			catch (Exception e)
 			{
 				LOG.Error(e);
+				if (myResults == null) myResults = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				myResults.AddResult("Save", e);
 			}
 			return myResults;

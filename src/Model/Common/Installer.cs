@@ -1115,7 +1115,9 @@ namespace Zenlavo.Model.Common
             catch (Exception ex)
             {
                 LOG.Error(ex);
-                // If an exception comes before _response is created, _response is still null here.
+                // If an exception comes before _response is created, a list is created here to
+                // carry it.
+                if (_response == null) _response = new OperationResponseList(IsInsert ? ModelOperation.Insert : ModelOperation.Update, skipValidation, this);
                 _response.AddResult("Save", ex);
             }
 

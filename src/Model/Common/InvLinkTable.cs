@@ -333,7 +333,9 @@ namespace Zenlavo.Model.Common
       } // end sqlcommand usage
       } catch(Exception ex){
         LOG.Error(ex);
-        // If the exception is thrown before ret is assigned, ret is still null here.
+        // If the exception is thrown before ret is assigned, a list is created here to
+        // carry it.
+        if (ret == null) ret = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
         ret.AddResult("Save", ex);
       }
       return ret;

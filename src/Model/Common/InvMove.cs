@@ -690,6 +690,7 @@ namespace Zenlavo.Model.Common
 			catch (Exception ex)
 			{
 				LOG.Error(ex);
+				if (operationResponses == null) operationResponses = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				operationResponses.AddResult("Save", ex);
 			}
 			return operationResponses;

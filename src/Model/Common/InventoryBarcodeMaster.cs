@@ -264,7 +264,7 @@ namespace Zenlavo.Model.Common
         public override OperationResponseList Save(bool skipValidation = false)
         {
             // ore is only set once the branch is chosen. If DbLogon.SqlCommand throws before that,
-            // the catch calls AddResult on a null ore.
+            // the catch creates ore to carry the error.
             OperationResponseList ore = null;
             IDataValidator validator = null;
 
@@ -432,6 +432,7 @@ namespace Zenlavo.Model.Common
             catch (Exception ex)
             {
                 LOG.Error(ex);
+                if (ore == null) ore = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 ore.AddResult("Save", ex);
             }
 

@@ -472,7 +472,9 @@ namespace Zenlavo.Model.Common
 			{
 				LOG.Error(e);
 				// response is still null if the exception is thrown before an
-				// OperationResponseList is created, for example while the command is obtained.
+				// OperationResponseList is created, for example while the command is obtained;
+				// a list is created here to carry it.
+				if (response == null) response = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				response.AddResult("Save", e);
 			}// end catch (Exception e) //End Catch
 			return response;

@@ -621,7 +621,8 @@ namespace Zenlavo.Model.Common
             {
                 LOG.Error(ex);
                 // If the exception comes before response is created, as when getting the command
-                // fails, response is null here and this line throws.
+                // fails, a list is created here to carry it.
+                if (response == null) response = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 response.AddResult("Save", ex);
             }
             return response;

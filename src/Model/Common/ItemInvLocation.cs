@@ -314,8 +314,9 @@ namespace Zenlavo.Model.Common
             catch (Exception ex)
             {
                 LOG.Error(ex);
-                // If an exception is thrown before saveResults is assigned, saveResults is still
-                // null at this point.
+                // If an exception is thrown before saveResults is assigned, a list is created
+                // here to carry it.
+                if (saveResults == null) saveResults = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 saveResults.AddResult("Save", ex);
             }
             return saveResults;

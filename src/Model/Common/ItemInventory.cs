@@ -1151,6 +1151,7 @@ namespace Zenlavo.Model.Common
 			catch (Exception ex)
 			{
 				LOG.Error(ex);
+				if (saveResponse == null) saveResponse = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				saveResponse.AddResult("Save", ex);
 			}
 			return saveResponse;

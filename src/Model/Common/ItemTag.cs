@@ -1208,6 +1208,7 @@ namespace Zenlavo.Model.Common
                 // Any exception is logged and added to the returned list under "Save". Nothing is
                 // rethrown, so callers must check the returned list.
                 LOG.Error(x);
+                if (errors == null) errors = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 errors.AddResult("Save", x);
             }
             return errors;

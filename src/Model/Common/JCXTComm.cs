@@ -249,8 +249,9 @@ namespace Zenlavo.Model.Common {
 			catch (Exception ex) {
 				LOG.Error(ex);
 				// morl is still null if the exception is thrown before an OperationResponseList is
-				// created, for example while the command is being obtained. In that case this call
-				// throws.
+				// created, for example while the command is being obtained. In that case a list is
+				// created here to carry it.
+				if (morl == null) morl = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				morl.AddResult("Save",ex);
 			}
 			return morl;

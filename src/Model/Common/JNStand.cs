@@ -622,6 +622,7 @@ namespace Zenlavo.Model.Common
                 // The error is logged and added to the result instead of being thrown. Callers
                 // must check the returned list.
                 LOG.Error(x);
+                if (ret == null) ret = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 ret.AddResult("Save", x);
             }
             return ret;

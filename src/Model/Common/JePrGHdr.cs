@@ -277,6 +277,7 @@ public class JePrGHdr : AbstractModel
          LOG.Error(ex);
          // Exceptions are logged and added to the responses instead of being thrown, so callers
          // must check the result.
+         if (responses == null) responses = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
          responses.AddResult("Save", ex);
       }
       return responses;

@@ -372,8 +372,9 @@ public class JePrGLin : AbstractModel
         catch (Exception ex)
         {
             // If the exception comes from DbLogon.SqlCommand before returnVal is assigned,
-            // returnVal is still null here and this call itself throws.
+            // a list is created here to carry it.
             LOG.Error(ex);
+            if (returnVal == null) returnVal = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
             returnVal.AddResult("Save", ex);
         }
         return returnVal;

@@ -336,7 +336,8 @@ namespace Zenlavo.Model.Common
             {
                 LOG.Error(ex);
                 // If the failure happens before the update or insert branch creates the response,
-                // response is still null here.
+                // one is created here to carry it.
+                if (response == null) response = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 response.AddResult("Save", ex);
             }
             return response;

@@ -888,8 +888,9 @@ namespace Zenlavo.Model.Common
             catch (Exception ex)
             {
                 LOG.Error(ex);
-                // If the connection or command fails before a response list is created, the
-                // response is still null at this point.
+                // If the connection or command fails before a response list is created, one
+                // is created here to carry it.
+                if (response == null) response = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 response.AddResult("Save", ex);
             }
             return response;

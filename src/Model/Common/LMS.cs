@@ -851,9 +851,9 @@ VALUES
 			catch(Exception e)
 			{
 				LOG.Error(e);
-				// If an exception is thrown before returnResponses is assigned, this line
-				// dereferences null. That happens, for example, when DbLogon.SqlCommand itself
-				// throws.
+				// If an exception is thrown before returnResponses is assigned, for example
+				// when DbLogon.SqlCommand itself throws, a list is created here to carry it.
+				if (returnResponses == null) returnResponses = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				returnResponses.AddResult("Save", e);
 			}
 			return returnResponses;

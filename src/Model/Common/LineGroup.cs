@@ -502,7 +502,8 @@ namespace Zenlavo.Model.Common
                 // exception catch / log / return response style
                 LOG.Error(e);
                 // If the exception is thrown before ors is assigned, for example while obtaining
-                // the command, ors is still null here.
+                // the command, a list is created here to carry it.
+                if (ors == null) ors = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 ors.AddResult("Save", e);
             }
 

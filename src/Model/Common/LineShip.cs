@@ -580,8 +580,9 @@ namespace Zenlavo.Model.Common
             catch (Exception e)
             {
                 LOG.Error(e);
-                // If the exception happens before the response is created, response is still null
-                // here, and this line throws NullReferenceException out of Save.
+                // If the exception happens before the response is created, one is created here to
+                // carry it.
+                if (response == null) response = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 response.AddResult("Save", e);
             }
 

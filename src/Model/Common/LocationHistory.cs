@@ -440,6 +440,7 @@ namespace Zenlavo.Model.Common
 			catch (Exception e)
 			{
 				LOG.Error(e);
+				if (OperationResponseList == null) OperationResponseList = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				OperationResponseList.AddResult("Save", e);
 			}
 			return OperationResponseList;

@@ -502,6 +502,7 @@ namespace Zenlavo.Model.Common
 				// Exceptions are logged and added to the result instead of being thrown, so
 				// callers must check the returned list.
 				LOG.Error(e);
+				if (orlMain == null) orlMain = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				orlMain.AddResult("Save", e);
 			}
 			return orlMain;

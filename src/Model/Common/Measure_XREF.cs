@@ -320,7 +320,9 @@ namespace Zenlavo.Model.Common
 			catch (Exception ex)
 			{
 				LOG.Error(ex);
-				// opResp is still null if the exception comes before it is created.
+				// If the exception comes before opResp is created, a list is created here
+				// to carry it.
+				if (opResp == null) opResp = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				opResp.AddResult("Save", ex);
 			}//End Try/Catch
 

@@ -706,6 +706,7 @@ namespace Zenlavo.Model.Common
                 // Exceptions are logged and recorded in the response instead of being thrown to
                 // the caller.
                 LOG.Error(ex);
+                if (retValue == null) retValue = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 retValue.AddResult("Save", ex);
             }
 

@@ -288,8 +288,9 @@ namespace Zenlavo.Model.Common
 			catch (Exception ex)
 			{
 				LOG.Error(ex);
-				// If the exception is thrown before either branch creates response, response is
-				// still null here and this line throws NullReferenceException.
+				// If the exception is thrown before either branch creates response, a list is
+				// created here to carry it.
+				if (response == null) response = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				response.AddResult("Save", ex);
 			}
 			return response;

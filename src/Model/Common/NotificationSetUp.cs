@@ -1245,6 +1245,7 @@ namespace Zenlavo.Model.Common
             {
                 // An exception is logged and appended to the list instead of being rethrown.
                 LOG.Error(ex);
+                if (operationResponseList == null) operationResponseList = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 operationResponseList.AddResult("Save", ex);
             }
 

@@ -433,7 +433,8 @@ namespace Zenlavo.Model.Common
             {
                 LOG.Error(ex);
                 // r can still be null here if the exception was thrown before r was assigned, for
-                // example while getting the command.
+                // example while getting the command; a list is then created to carry it.
+                if (r == null) r = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 r.AddResult("Save", ex);
             } 
 

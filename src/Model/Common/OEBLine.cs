@@ -538,8 +538,8 @@ namespace Zenlavo.Model.Common
          {
              LOG.Error(ex);
             // orl is null if the exception was thrown before it was created, for example while the
-            // command was being obtained. In that case this line throws a NullReferenceException
-            // out of Save.
+            // command was being obtained. In that case a list is created here to carry it.
+            if (orl == null) orl = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
             orl.AddResult("Save", ex);
          }
          return orl;

@@ -334,8 +334,8 @@ namespace Zenlavo.Model.Common
         public override OperationResponseList Save(
             bool skipValidation = false)
         {
-            // Catching an exception thrown before a response exists would leave response null when
-            // AddResult is called.
+            // An exception thrown before a response exists leaves response null; the catch then
+            // creates it before AddResult is called.
             OperationResponseList response = null;
             IDataValidator dataValidator = null;
             SqlResponse sqlResponse = null;
@@ -495,6 +495,7 @@ namespace Zenlavo.Model.Common
             catch (Exception ex)
             {
                 LOG.Error(ex);
+                if (response == null) response = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 response.AddResult("Save", ex);
             }
 

@@ -278,7 +278,8 @@ namespace Zenlavo.Model.Common
             {
                 LOG.Error(e);
                 // respList can still be null here if the SqlCommand getter throws before a
-                // response list is created.
+                // response list is created; one is then created to carry it.
+                if (respList == null) respList = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 respList.AddResult("Save", e);
             }
             return respList;

@@ -931,6 +931,7 @@ FROM [dbo].[PM_ContractItem] WITH(NOLOCK) ";
             catch (Exception ex)
             {
                 LOG.Error(ex);
+                if (response == null) response = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 response.AddResult("Save", ex);
             }
 

@@ -307,8 +307,8 @@ namespace Zenlavo.Model.Common
         /// </summary>
         public override OperationResponseList Save(bool skipValidation = false)
         {
-			// This stays null until one of the branches creates it. An exception thrown before
-			// that point would make the catch block's AddResult fail on null.
+			// This stays null until one of the branches creates it; the catch block creates it
+			// if an exception is thrown before that point.
 			OperationResponseList response = null;
 
 			IDataValidator validator = null;
@@ -524,6 +524,7 @@ namespace Zenlavo.Model.Common
 			catch(Exception e)
 			{
 				LOG.Error(e);
+				if (response == null) response = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				response.AddResult("Save", e);
 			}
 

@@ -408,8 +408,8 @@ namespace Zenlavo.Model.Common
       catch (Exception exc)
       {
         LOG.Error(exc);
-        // If the exception comes before oper is assigned, oper is still null here, and this line
-        // throws in turn.
+        // If the exception comes before oper is assigned, a list is created here to carry it.
+        if (oper == null) oper = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
         oper.AddResult("Save", exc);
       }
       return oper;

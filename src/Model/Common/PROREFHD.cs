@@ -543,7 +543,8 @@ namespace Zenlavo.Model.Common
             {
                 LOG.Error(ex);
                 // If the exception happens before result is assigned, for example while obtaining
-                // the command, result is still null at this point.
+                // the command, a list is created here to carry it.
+                if (result == null) result = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 result.AddResult("Save", ex);
             }
             return result;

@@ -442,6 +442,7 @@ namespace Zenlavo.Model.Common
                 // The exception is logged and added to the result rather than thrown, so callers
                 // must inspect the returned list.
                 LOG.Error(e);
+                if (result == null) result = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 result.AddResult("Save", e);
             }
             return result;

@@ -419,7 +419,8 @@ namespace Zenlavo.Model.Common
 			{
 				LOG.Error(e);
 				// ORL is still null if the exception is thrown before either branch creates it,
-				// for example while getting the command.
+				// for example while getting the command; a list is then created here to carry it.
+				if (ORL == null) ORL = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				ORL.AddResult("Save", e);
 			}
 			return ORL;

@@ -407,6 +407,7 @@ namespace Zenlavo.Model.Common
             catch (Exception e)
             {
                 PersonnelDate.LOG.Error(e);
+                if (orl == null) orl = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 orl.AddResult("Save", e);
             }
 
@@ -977,6 +978,7 @@ namespace Zenlavo.Model.Common
             catch (Exception e)
             {
                 PersonnelDate.LOG.Error(e);
+                if (orl == null) orl = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 orl.AddResult("Save", e);
             }
 

@@ -508,8 +508,9 @@ namespace Zenlavo.Model.Common
 			catch (Exception ex)
 			{
 				LOG.Error(ex);
-				// If DbLogon.SqlCommand throws before responses is created, responses is still
-				// null at this point.
+				// If DbLogon.SqlCommand throws before responses is created, a list is created
+				// here to carry it.
+				if (responses == null) responses = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				responses.AddResult("Save", ex);
 			}
 

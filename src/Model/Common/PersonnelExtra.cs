@@ -467,6 +467,7 @@ namespace Zenlavo.Model.Common
             catch (Exception e)
             {
                 LOG.Error(e);
+                if (messages == null) messages = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 messages.AddResult("Save", e);
             }
             return messages;
@@ -1124,6 +1125,7 @@ namespace Zenlavo.Model.Common
 				// Exceptions are logged and recorded in the returned messages rather than thrown
 				// to the caller.
 				LOG.Error(e);
+				if (messages == null) messages = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				messages.AddResult("Save", e);
 			}
 			// Return the messages generated from this operation

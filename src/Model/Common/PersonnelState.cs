@@ -567,8 +567,9 @@ namespace Zenlavo.Model.Common
 			catch (Exception e)
 			{
 				LOG.Error(e);
-				// If an exception happens while creating the command, response is still null at
-				// this point.
+				// If an exception happens while creating the command, a list is created here to
+				// carry it.
+				if (response == null) response = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				response.AddResult("Save", e);
 			}
 			

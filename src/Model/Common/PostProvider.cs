@@ -762,8 +762,9 @@ namespace Zenlavo.Model.Common
             catch (Exception ex)
             {
                 LOG.Error(ex);
-                // If the exception is thrown before saveResult is assigned, saveResult is still
-                // null at this point.
+                // If the exception is thrown before saveResult is assigned, a list is created
+                // here to carry it.
+                if (saveResult == null) saveResult = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 saveResult.AddResult("Save", ex);
             }
 

@@ -353,7 +353,9 @@ namespace Zenlavo.Model.Common
 			catch (Exception ex)
 			{
 				LOG.Error(ex);
-				// If the exception happens before orl is assigned, orl is still null here.
+				// If the exception happens before orl is assigned, a list is created here
+				// to carry it.
+				if (orl == null) orl = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				orl.AddResult("Save", ex);
 			}
 

@@ -272,7 +272,8 @@ namespace Zenlavo.Model.Common
         /// <param name="skipValidation">Indicates if the standard data validation should be skipped in lieu of custom processing.  Defaults to false.</param>
         public override OperationResponseList Save(bool skipValidation = false)
 		{
-			// If obtaining the command throws, the catch block runs with response still null.
+			// If obtaining the command throws, response is still null, and the catch block
+			// creates it.
 			OperationResponseList response = null;
 			IDataValidator validator = null;
 
@@ -375,6 +376,7 @@ namespace Zenlavo.Model.Common
 			catch (Exception ex)
 			{
 				LOG.Error(ex);
+				if (response == null) response = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				response.AddResult("Save", ex);
 			}
 			return response;

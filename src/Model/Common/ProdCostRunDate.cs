@@ -384,6 +384,7 @@ namespace Zenlavo.Model.Common
                 // The exception is logged and added to the response under "Save", the same key
                 // used for a database result.
                 LOG.Error(exc);
+                if (response == null) response = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 response.AddResult("Save", exc);
             }
 

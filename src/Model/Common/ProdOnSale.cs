@@ -254,8 +254,10 @@ namespace Zenlavo.Model.Common
 				}
 			} catch (Exception e) {
 				// orl is still null if the exception came before the OperationResponseList was
-				// created, for example while the command was being obtained.
+				// created, for example while the command was being obtained; a list is created
+				// here to carry it.
 				LOG.Error(e);
+				if (orl == null) orl = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				orl.AddResult("Save", e);
 			}
 			return orl;

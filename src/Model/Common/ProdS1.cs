@@ -217,8 +217,10 @@ namespace Zenlavo.Model.Common
 					}
 				}
 			} catch (Exception e) {
-				// orl can still be null here if the exception came before it was assigned.
+				// orl can still be null here if the exception came before it was assigned;
+				// a list is then created to carry it.
 				LOG.Error(e);
+				if (orl == null) orl = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				orl.AddResult("Save", e);
 			}
 			return orl;

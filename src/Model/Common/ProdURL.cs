@@ -304,7 +304,7 @@ namespace Zenlavo.Model.Common
             IDataValidator validator = null;
 
             // response is assigned as soon as the using block is entered. If obtaining the command
-            // throws first, the catch block runs with response still null.
+            // throws first, the catch block creates response to carry the error.
             try
             {
                 using (var sqlCmd = Database.DbLogon.SqlCommand)
@@ -412,6 +412,7 @@ namespace Zenlavo.Model.Common
             catch (Exception ex)
             {
                 LOG.Error(ex);
+                if (response == null) response = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 response.AddResult("Save", ex);
             }
             return response;

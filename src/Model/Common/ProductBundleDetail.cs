@@ -233,7 +233,7 @@ namespace Zenlavo.Model.Common {
                     // looks the row up by SeqNum.
                     if ( !sqlResponse.IsError ) { SeqNum = sqlResponse.Identity; Refresh(); }
                     PostSave(result, skipValidation); } } 
-              } } catch (Exception exc) { LOG.Error(exc); result.AddResult("Save", exc); } return result; }
+              } } catch (Exception exc) { LOG.Error(exc); if (result == null) result = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this); result.AddResult("Save", exc); } return result; }
 
             /// <summary>
             /// Returns false and leaves the values untouched when the row is not found. On an

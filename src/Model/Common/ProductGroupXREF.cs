@@ -297,7 +297,8 @@ namespace Zenlavo.Model.Common {
 			catch (Exception e) {
                 LOG.Error(e);
                 // If the exception is thrown before ropList is created (for example while opening
-                // the command), ropList is still null here and this line throws.
+                // the command), a list is created here to carry it.
+                if (ropList == null) ropList = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 ropList.AddResult("Save", e);
             }
             return ropList;

@@ -314,8 +314,9 @@ namespace Zenlavo.Model.Common
             catch (Exception ex)
             {
                 LOG.Error(ex);
-                // If the exception is thrown before "errors" is created, this line is reached with
-                // errors still null.
+                // If the exception is thrown before "errors" is created, a list is created here to
+                // carry it.
+                if (errors == null) errors = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 errors.AddResult("Save", ex);
             }
 
