@@ -419,7 +419,8 @@ namespace Zenlavo.Model.Common
 			catch (Exception e) {
 				LOG.Error(e);
 				// If the exception is thrown before a response list is created,
-				// operationResponseList is still null here.
+				// one is created here to carry it.
+				if (operationResponseList == null) operationResponseList = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				operationResponseList.AddResult("Save", e);
 			}
 

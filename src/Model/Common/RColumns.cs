@@ -371,6 +371,7 @@ namespace Zenlavo.Model.Common
       {
         LOG.Error(exe);
         // Failures are returned in the response list, not thrown.
+        if (orl == null) orl = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
         orl.AddResult("Save", exe);
       }
 

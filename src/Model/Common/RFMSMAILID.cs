@@ -314,8 +314,9 @@ namespace Zenlavo.Model.Common
 			catch (Exception exc)
 			{
                 LOG.Error( exc );
-                // If the exception happens before response is assigned, response is still null
-                // here and this line throws.
+                // If the exception happens before response is assigned, a list is created here
+                // to carry it.
+                if ( response == null ) response = new OperationResponseList( ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this );
                 response.AddResult( "Save", exc );
 			}
 

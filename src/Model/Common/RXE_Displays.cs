@@ -461,6 +461,7 @@ namespace Zenlavo.Model.Common
 			{
 				// Logs the error and adds it to the result list instead of rethrowing.
 				LOG.Error( ex );
+				if( operationResponseList == null ) operationResponseList = new OperationResponseList( this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this );
 				operationResponseList.AddResult( "Save", ex );
 			}
 

@@ -275,8 +275,9 @@ namespace Zenlavo.Model.Common
 			catch(Exception e)
 			{
 				LOG.Error(e);
-				// When PreSave or the OperationResponseList constructor throws, responses is still
-				// null here.
+				// If the exception comes before responses is assigned, a list is created here to
+				// carry it.
+				if(responses == null) responses = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				responses.AddResult("Save", e);
 			}
 			return responses;

@@ -230,8 +230,9 @@ namespace Zenlavo.Model.Common {
         }
       } catch (Exception ex) {
         LOG.Error(ex);
-        // resultsResponse is still null if the exception is thrown before it is created, for
-        // example while getting the command.
+        // If the exception is thrown before resultsResponse is created, for example while
+        // getting the command, a list is created here to carry it.
+        if (resultsResponse == null) resultsResponse = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
         resultsResponse.AddResult("Save", ex);
       }
       return resultsResponse;

@@ -372,6 +372,7 @@ namespace Zenlavo.Model.Common
       catch (Exception x)
       {
         LOG.Error(x);
+        if (operationResponseList == null) operationResponseList = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
         operationResponseList.AddResult("Save", x);
       }
       return operationResponseList;

@@ -183,6 +183,7 @@ namespace Zenlavo.Model.Common
 			}
 			catch (Exception e) {
 				LOG.Error(e);
+				if (operationResponseList == null) operationResponseList = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				operationResponseList.AddResult("Save", e);
 			}
 			return operationResponseList;

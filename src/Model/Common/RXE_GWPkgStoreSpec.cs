@@ -484,6 +484,7 @@ namespace Zenlavo.Model.Common
                 // The exception is logged here and also recorded in the response, so the caller
                 // sees the failure without reading the log.
                 LOG.Error(ex);
+                if (response == null) response = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 response.AddResult("Save", ex);
             }
 

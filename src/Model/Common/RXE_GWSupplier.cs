@@ -462,9 +462,10 @@ namespace Zenlavo.Model.Common
             catch (Exception ex)
             {
                 LOG.Error(ex);
-                // opResult is only created inside the branches, so an exception raised before that
-                // point, such as while getting the command, reaches this line with opResult still
-                // null.
+                // opResult is only created inside the branches, so if an exception is raised
+                // before that point, such as while getting the command, a list is created here to
+                // carry it.
+                if (opResult == null) opResult = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 opResult.AddResult("Save", ex);
             }
 

@@ -892,6 +892,7 @@ namespace Zenlavo.Model.Common
                 // Exceptions are logged and added to the response instead of being thrown to the
                 // caller.
                 LOG.Error(e);
+                if (response == null) response = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 response.AddResult("Save",e);
             } 
             return response;

@@ -1015,6 +1015,7 @@ namespace Zenlavo.Model.Common
 			catch(System.Exception e)
 			{
 				LOG.Error(e);
+				if(retval == null) retval = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				retval.AddResult("Save", e);
 			}
 			return retval;

@@ -412,8 +412,9 @@ namespace Zenlavo.Model.Common
 			catch (Exception ex)
 			{
 				LOG.Error(ex);
-				// rtnOperation is still null if the exception is thrown before the response list
-				// is created.
+				// If the exception is thrown before the response list is created, one is created
+				// here to carry it.
+				if (rtnOperation == null) rtnOperation = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				rtnOperation.AddResult("Save", ex);
 			}
 

@@ -919,6 +919,7 @@ namespace Zenlavo.Model.Common
 				// rather than thrown to the caller, so callers must inspect the result to detect a
 				// failed save.
 				LOG.Error(e);
+				if(ret == null) ret = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				ret.AddResult("Save", e);
 			}
 

@@ -375,6 +375,7 @@ namespace Zenlavo.Model.Common
       {
         LOG.Error(exe);
         // Errors end up in the response list instead of being thrown to the caller.
+        if (orl == null) orl = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
         orl.AddResult("Save", exe);
       }
 

@@ -887,9 +887,10 @@ namespace Zenlavo.Model.Common
             }
             catch (Exception exc)
             {
-                // If the exception came before operationResponseList was assigned, it is still
-                // null at this point.
+                // If the exception came before operationResponseList was assigned, a list is
+                // created here to carry it.
                 LOG.Error(exc);
+                if (operationResponseList == null) operationResponseList = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 operationResponseList.AddResult("Save", exc);
             }
             return operationResponseList;

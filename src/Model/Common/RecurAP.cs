@@ -884,6 +884,7 @@ namespace Zenlavo.Model.Common
 			catch (Exception exception)
 			{
 				RecurAP.LOG.Error(exception);
+				if (operationResponseList == null) operationResponseList = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				operationResponseList.AddResult("Save", exception);
 			}
 			return operationResponseList;

@@ -277,9 +277,9 @@ namespace Zenlavo.Model.Common
       }
       catch (Exception ex)
       {
-        // If the failure happens before response is assigned, response is still null here, so this
-        // line itself throws.
+        // If the failure happens before response is assigned, a list is created here to carry it.
         LOG.Error(ex);
+        if (response == null) response = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
         response.AddResult("Save", ex);
       }
       return response;

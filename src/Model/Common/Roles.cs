@@ -306,8 +306,9 @@ namespace Zenlavo.Model.Common
 			catch (Exception exc)
 			{
                 LOG.Error( exc );
-                // response is null if the exception occurs before it is created, and this call
-                // then throws.
+                // If the exception occurs before response is created, a list is created here
+                // to carry it.
+                if ( response == null ) response = new OperationResponseList( ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this );
                 response.AddResult( "Save", exc );
 			}
 

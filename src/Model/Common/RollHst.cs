@@ -1138,8 +1138,9 @@ namespace Zenlavo.Model.Common
             catch (Exception ex)
             {
                 LOG.Error(ex);
-                // responses is still null if the exception happens before it is created, such as
-                // when obtaining the command.
+                // If the exception happens before responses is created, such as when obtaining
+                // the command, a list is created here to carry it.
+                if (responses == null) responses = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 responses.AddResult("Save", ex);
             }
 

@@ -1226,8 +1226,9 @@ namespace Zenlavo.Model.Common
          catch (Exception ex)
          {
             LOG.Error(ex);
-            // If the exception is raised before either branch creates the response, response is
-            // still null here.
+            // If the exception is raised before either branch creates the response, one is
+            // created here to carry it.
+            if (response == null) response = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
             response.AddResult("Save", ex);
          }
          return response;

@@ -1609,6 +1609,7 @@ namespace Zenlavo.Model.Common
 			{
 				LOG.Error(e);
 				// Errors are returned in the list, not rethrown; the caller must check it.
+				if (responseList == null) responseList = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				responseList.AddResult("Save", e);
 			}
 			return responseList;

@@ -347,6 +347,7 @@ namespace Zenlavo.Model.Common
             catch (Exception thr)
             {
                 LOG.Error(thr);
+                if (orl == null) orl = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 orl.AddResult("Save", thr);
             }
             return orl;

@@ -281,8 +281,9 @@ namespace Zenlavo.Model.Common
             catch (Exception ex)
             {
                 LOG.Error(ex);
-                // ret is null if the exception occurs before it was assigned, so this call would
-                // throw.
+                // If the exception occurs before ret is assigned, a list is created here to
+                // carry it.
+                if (ret == null) ret = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 ret.AddResult("Save", ex);
             }
 

@@ -725,8 +725,9 @@ namespace Zenlavo.Model.Common
             catch (Exception e1)
             {
                 LOG.Error(e1);
-                // ret stays null if the exception came before it was created, for example from
-                // obtaining the command. In that case this line itself throws.
+                // If the exception came before ret was created, for example from obtaining the
+                // command, a list is created here to carry it.
+                if (ret == null) ret = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 ret.AddResult("Save", e1);   // Forced error
             }
             return ret;

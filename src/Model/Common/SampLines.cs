@@ -499,6 +499,7 @@ namespace Zenlavo.Model.Common
             catch (Exception e)
             {
                 LOG.Error<Exception>(e);
+                if (ret == null) ret = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 ret.AddResult("Save", e);
             }
 

@@ -659,6 +659,7 @@ namespace Zenlavo.Model.Common {
             }
             catch (Exception sqlException) {
                 LOG.Error(sqlException);
+                if (responses == null) responses = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 responses.AddResult("Save", sqlException);
             }
             return responses;

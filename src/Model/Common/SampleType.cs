@@ -348,8 +348,9 @@ namespace Zenlavo.Model.Common
 			catch (Exception e)
 			{
 				LOG.Error(e);
-				// modelResponse can still be null here if the exception is thrown before either
-				// branch assigns it.
+				// If the exception is thrown before either branch assigns modelResponse, a list
+				// is created here to carry it.
+				if (modelResponse == null) modelResponse = new OperationResponseList(ExistsInDatabase ? Zenlavo.Model.ModelOperation.Update : Zenlavo.Model.ModelOperation.Insert, skipValidation, this);
 				modelResponse.AddResult("Save", e);
 			}
 

@@ -300,8 +300,9 @@ namespace Zenlavo.Model.Common
             catch (Exception ex)
             {
                 LOG.Error(ex);
-                // If the failure happens before response is assigned, this line itself throws out
-                // of Save instead of recording the error.
+                // If the failure happens before response is assigned, a list is created here to
+                // carry it.
+                if (response == null) response = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 response.AddResult("Save", ex);
             }
 

@@ -364,9 +364,10 @@ namespace Zenlavo.Model.Common
 			catch (Exception e)
 			{
 				LOG.Error(e);
-				// modelResponse is still null if the exception is thrown before the update or
-				// insert branch assigns it, for example while DbLogon.SqlCommand is being
-				// obtained.
+				// If the exception is thrown before the update or insert branch assigns
+				// modelResponse, for example while DbLogon.SqlCommand is being obtained, a
+				// list is created here to carry it.
+				if (modelResponse == null) modelResponse = new OperationResponseList(ExistsInDatabase ? Zenlavo.Model.ModelOperation.Update : Zenlavo.Model.ModelOperation.Insert, skipValidation, this);
 				modelResponse.AddResult("Save", e);
 			}
 

@@ -389,9 +389,10 @@ namespace Zenlavo.Model.Common
 			}
 			catch (Exception ex)
 			{
-				// If the exception is thrown before result is assigned, result is still null at
-				// this point.
+				// If the exception is thrown before result is assigned, a list is created here
+				// to carry it.
 				LOG.Error(ex);
+				if (result == null) result = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				result.AddResult("Save", ex);
 			}
 			return result;

@@ -496,6 +496,7 @@ namespace Zenlavo.Model.Common
             {
                 // Exceptions are logged and added to the result list rather than thrown.
                 LOG.Error(exc);
+                if (results == null) results = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 results.AddResult("Save", exc);
             }
             return results;

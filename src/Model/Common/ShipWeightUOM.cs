@@ -257,7 +257,8 @@ namespace Zenlavo.Model.Common
 			} catch (Exception x) {
 				LOG.Error(x);
 				// If the exception comes from DbLogon.SqlCommand or code before result is
-				// assigned, result is still null here.
+				// assigned, a list is created here to carry it.
+				if (result == null) result = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				result.AddResult("Save", x);
 			}
 

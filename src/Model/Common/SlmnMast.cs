@@ -491,8 +491,9 @@ namespace Zenlavo.Model.Common
 			catch (Exception e)
 			{
 				LOG.Error(e);
-				// If the exception is thrown before the response is created, it is still null
-				// here.
+				// If the exception is thrown before the response is created, one is created
+				// here to carry it.
+				if (response == null) response = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				response.AddResult("Save", e);
 			}
 			return response;

@@ -284,8 +284,9 @@ namespace Zenlavo.Model.Common
             catch (Exception ex)
             {
                 LOG.Error(ex);
-                // If the failure happens before ret is created, ret is still null here and this
-                // line itself throws.
+                // If the failure happens before ret is created, a list is created here
+                // to carry it.
+                if (ret == null) ret = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 ret.AddResult("Save", ex);
             }
 

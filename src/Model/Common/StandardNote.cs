@@ -266,7 +266,8 @@ namespace Zenlavo.Model.Common
             {
                 LOG.Error(ex);
                 // If the exception comes before responses is assigned, for example while getting
-                // the command, responses is still null here.
+                // the command, a list is created here to carry it.
+                if (responses == null) responses = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 responses.AddResult("Save", ex);
             }
             return responses;

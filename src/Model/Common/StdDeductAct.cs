@@ -368,7 +368,8 @@ namespace Zenlavo.Model.Common
 			{
 				LOG.Error(e);
                 // returnOrl is assigned only inside the using block. If getting the command throws
-                // before that, returnOrl is still null here.
+                // before that, a list is created here to carry it.
+                if (returnOrl == null) returnOrl = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 returnOrl.AddResult("Save", e);
 			}
 

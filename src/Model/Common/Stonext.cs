@@ -388,6 +388,7 @@ namespace Zenlavo.Model.Common
             catch(Exception ex)
             {
                 LOG.Error(ex);
+                if (orlObj == null) orlObj = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 orlObj.AddResult("Save", ex);
             }
             return orlObj;

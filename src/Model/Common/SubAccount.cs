@@ -382,6 +382,7 @@ namespace Zenlavo.Model.Common {
         }
       } catch (Exception ex) {
         LOG.Error(ex);
+        if (mr == null) mr = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this );
         mr.AddResult("Save", ex);
       }
       return mr;

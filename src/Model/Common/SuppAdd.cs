@@ -339,6 +339,7 @@ public Nullable<double> SUPLOAD { get; set; }
 			catch (Exception ex)
 			{
 				LOG.Error(ex);
+				if (list == null) list = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				list.AddResult("Save", ex);
 			}
 			return list;

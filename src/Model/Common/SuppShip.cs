@@ -430,6 +430,7 @@ namespace Zenlavo.Model.Common
                 // Exceptions are logged and added to the result rather than thrown, so callers
                 // must check the returned list.
                 LOG.Error(ex);
+                if (ormc == null) ormc = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 ormc.AddResult("Save", ex);
             }
             return ormc;

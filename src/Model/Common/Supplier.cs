@@ -1617,6 +1617,7 @@ namespace Zenlavo.Model.Common
 				LOG.Error(ex);
 				// The exception is recorded in the response rather than thrown, so callers must
 				// check the response for errors.
+				if (response == null) response = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				response.AddResult("Save", ex);
 			}
 			return response;

@@ -383,6 +383,7 @@ namespace Zenlavo.Model.Common
 			catch (Exception ex)
 			{
                 LOG.Error(ex);
+                if (oprs == null) oprs = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 oprs.AddResult("Save", ex);
             }
 

@@ -381,7 +381,8 @@ namespace Zenlavo.Model.Common
             {
                 LOG.Error(ex);
                 // If the exception is thrown before ret is assigned, for example while opening the
-                // command, ret is still null at this point.
+                // command, a list is created here to carry it.
+                if (ret == null) ret = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 ret.AddResult("Save", ex);
             }
             return ret;

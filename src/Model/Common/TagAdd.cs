@@ -517,9 +517,9 @@ namespace Zenlavo.Model.Common
       catch (Exception ex)
       {
         LOG.Error(ex);
-        // response is still null if the exception is thrown before OperationResponseList is
-        // created, for example while obtaining the command, and this line would then throw a
-        // NullReferenceException out of Save.
+        // If the exception is thrown before the OperationResponseList is created, for
+        // example while obtaining the command, a list is created here to carry it.
+        if (response == null) response = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
         response.AddResult("Save", ex);
       }
 

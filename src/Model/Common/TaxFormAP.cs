@@ -750,7 +750,9 @@ namespace Zenlavo.Model.Common
             catch (Exception e)
             {
                 LOG.Error(e);
-                // toReturn is always set before any statement that can throw inside the try.
+                // If the exception is thrown before toReturn is assigned, a list is created
+                // here to carry it.
+                if (toReturn == null) toReturn = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 toReturn.AddResult("Save", e);
             }
             return toReturn;

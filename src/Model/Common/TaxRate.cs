@@ -257,8 +257,9 @@ namespace Zenlavo.Model.Common
             catch (Exception ex)
             {
                 LOG.Error(ex);
-                // ret is still null when the exception comes from before the OperationResponseList
-                // is created, for example while getting the command.
+                // If the exception comes from before the OperationResponseList is created, for
+                // example while getting the command, a list is created here to carry it.
+                if (ret == null) ret = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 ret.AddResult("Save", ex);
             }
             return ret;

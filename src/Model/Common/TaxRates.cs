@@ -1490,6 +1490,7 @@ namespace Zenlavo.Model.Common
 			catch (Exception x)
 			{
 				LOG.Error(x);
+				if (response == null) response = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				response.AddResult("Save", x);
 			}
 			

@@ -439,7 +439,8 @@ namespace Zenlavo.Model.Common
 			{
 				LOG.Error(ex);
 				// If the exception comes before lstResponse is assigned, such as from getting the
-				// command, lstResponse is still null at this point.
+				// command, a list is created here to carry it.
+				if (lstResponse == null) lstResponse = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				lstResponse.AddResult("Save", ex);
 			}
 

@@ -1564,6 +1564,7 @@ namespace Zenlavo.Model.Common
 				// result rather than thrown. Callers must inspect the returned list to learn
 				// whether the save failed.
 				LOG.Error(ex);
+				if ( operationResponseList == null) operationResponseList = new OperationResponseList( ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				operationResponseList.AddResult("Save",ex);
 			}
 

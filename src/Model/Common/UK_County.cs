@@ -315,8 +315,9 @@ namespace Zenlavo.Model.Common
             {
                 LOG.Error(ex);
                 // If the exception is thrown before operationResponse is assigned, for example
-                // while DbLogon.SqlCommand is being obtained, this line is reached with
-                // operationResponse still null.
+                // while DbLogon.SqlCommand is being obtained, a list is created here
+                // to carry it.
+                if (operationResponse == null) operationResponse = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 operationResponse.AddResult("Save", ex);
             }
             return operationResponse;

@@ -939,6 +939,7 @@ namespace Zenlavo.Model.Common {
                 }
             } catch (Exception ex) {
                 LOG.Error(ex);
+                if (saveResponses == null) saveResponses = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 saveResponses.AddResult("Save", ex);
             }
 

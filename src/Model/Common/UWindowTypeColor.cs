@@ -380,6 +380,7 @@ namespace Zenlavo.Model.Common
 			catch(Exception e)
             {
 				LOG.Error(e);
+				if (responseWrapper == null) responseWrapper = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				responseWrapper.AddResult("Save", e);
 			}
 			return responseWrapper;

@@ -681,6 +681,7 @@ namespace Zenlavo.Model.Common
       catch (Exception ex)
       {
         LOG.Error(ex);
+        if (opResponse == null) opResponse = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
         opResponse.AddResult("Save", ex);
       }
       return opResponse;

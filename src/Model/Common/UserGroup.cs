@@ -207,6 +207,7 @@ namespace Zenlavo.Model.Common {
         }
       } catch(Exception ex) {
         LOG.Error(ex);
+        if(errors == null) errors = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
         errors.AddResult("Save", ex);
       }
       return errors;

@@ -293,6 +293,7 @@ public class UserGroupList : AbstractModel
 		catch (Exception ex)
 		{
 			LOG.Error(ex);
+			if (responseList == null) responseList = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 			responseList.AddResult("Save", ex);
 		}
 			return responseList;

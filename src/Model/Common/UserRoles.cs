@@ -246,7 +246,7 @@ namespace Zenlavo.Model.Common
                         }
                     }
                 }
-            } catch (Exception sx) { LOG.Error(sx); list.AddResult("Save", sx); }
+            } catch (Exception sx) { LOG.Error(sx); if (list == null) list = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this); list.AddResult("Save", sx); }
             return list;
         }
 

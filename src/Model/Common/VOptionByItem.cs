@@ -2234,6 +2234,7 @@ namespace Zenlavo.Model.Common
 			catch(Exception exc)
 			{
 				LOG.Error(exc);
+				if (retVal == null) retVal = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				retVal.AddResult("Save", exc);
 			}
 

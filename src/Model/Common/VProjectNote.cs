@@ -347,9 +347,10 @@ namespace Zenlavo.Model.Common
 			}
 			catch (Exception ex)
 			{
-				// If the failure happens before either branch creates the result, it is still null
-				// at this point.
+				// If the failure happens before either branch creates the result, one is created
+				// here to carry it.
 				LOG.Error(ex);
+				if (result == null) result = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				result.AddResult("Save", ex);
 			}
 

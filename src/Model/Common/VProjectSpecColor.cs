@@ -318,7 +318,8 @@ namespace Zenlavo.Model.Common
 			} catch (Exception e) {
 				LOG.Error(e);
 				// oprl is set at the start of each branch, so if the command itself fails to open
-				// before that, this line has no list to add to.
+				// before that, a list is created here to carry the error.
+				if (oprl == null) oprl = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				oprl.AddResult("Save", e);
 			}
 			return oprl;

@@ -563,9 +563,10 @@ namespace Zenlavo.Model.Common
 			}
 			catch (Exception e)
 			{
-				// The response is created inside the try, so this path relies on it having been
-				// assigned before the exception.
+				// The response is created inside the try; if the exception came before that,
+				// one is created here to carry it.
 				LOG.Error(e);
+				if (response == null) response = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				response.AddResult("Save", e);
 			}
 			return response;

@@ -470,6 +470,7 @@ namespace Zenlavo.Model.Common
                 // Errors are logged and added to the response rather than thrown, so callers must
                 // inspect the returned list.
                 LOG.Error(e);
+                if (r == null) r = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 r.AddResult("Save", e);
             }
 

@@ -391,6 +391,7 @@ namespace Zenlavo.Model.Common
             {
                 // The exception is logged and added to the list instead of being rethrown.
                 LOG.Error(e);
+                if (responseList == null) responseList = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 responseList.AddResult("Save", e);
             }
             return responseList;

@@ -475,8 +475,9 @@ namespace Zenlavo.Model.Common
             catch (Exception ex)
             {
                 LOG.Error(ex);
-                // result is null here if the exception came before the OperationResponseList was
-                // created.
+                // If the exception came before the OperationResponseList was created, one is
+                // created here to carry it.
+                if (result == null) result = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 result.AddResult("Save", ex);
             }
             return result;

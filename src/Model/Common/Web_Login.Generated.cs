@@ -502,8 +502,9 @@ namespace Zenlavo.Model.Common {
 			}
 			catch (Exception ex) {
 				LOG.Error(ex);
-				// retval is still null if the exception happens before an OperationResponseList is
-				// created, for example while getting the command.
+				// If the exception happens before an OperationResponseList is created, for example
+				// while getting the command, one is created here to carry it.
+				if (retval == null) retval = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				retval.AddResult("Save", ex);
 			}
 			return retval;

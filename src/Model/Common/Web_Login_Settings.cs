@@ -495,8 +495,9 @@ namespace Zenlavo.Model.Common
             catch (Exception ex)
             {
                 LOG.Error(ex);
-                // If the exception happened before result was assigned, result is null at this
-                // point.
+                // If the exception happened before result was assigned, a list is created here
+                // to carry it.
+                if (result == null) result = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 result.AddResult("Save", ex);
             }
             return result;

@@ -389,9 +389,10 @@ namespace Zenlavo.Model.Common
             }
             catch (Exception e)
             {
-                // If an exception is thrown before ret is assigned, ret is still null at this
-                // point.
+                // If an exception is thrown before ret is assigned, a list is created here to
+                // carry it.
                 LOG.Error(e);
+                if (ret == null) ret = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 ret.AddResult("Save", e);
             }
             return ret;

@@ -305,7 +305,8 @@ namespace Zenlavo.Model.Common
             { 
                 LOG.Error(ex);
                 // If the exception happens before orl is assigned, for example while getting the
-                // command, orl is still null at this point.
+                // command, a list is created here to carry it.
+                if (orl == null) orl = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 orl.AddResult("Save", ex);
             }
             return orl;

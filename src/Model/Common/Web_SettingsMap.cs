@@ -306,7 +306,9 @@ namespace Zenlavo.Model.Common
             catch (Exception ex)
             { 
                 LOG.Error(ex);
-                // orl is still null if the exception came before it was created.
+                // If the exception came before orl was created, a list is
+                // created here to carry it.
+                if (orl == null) orl = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 orl.AddResult("Save", ex);
             }
             return orl;

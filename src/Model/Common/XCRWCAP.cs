@@ -338,7 +338,7 @@ namespace Zenlavo.Model.Common
 					}
 				}
 			}
-			catch (Exception e) { LOG.Error(e); resultList.AddResult("Save", e); }
+			catch (Exception e) { LOG.Error(e); if (resultList == null) resultList = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this); resultList.AddResult("Save", e); }
 			return resultList;
 		}
 

@@ -468,6 +468,7 @@ namespace Zenlavo.Model.Common
 			catch (Exception err)
 			{
 				LOG.Error(err);
+				if (orl == null) orl = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				orl.AddResult("Save", err);
 			}
 			return orl;

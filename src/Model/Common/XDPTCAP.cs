@@ -1053,6 +1053,7 @@ namespace Zenlavo.Model.Common
                 // Exceptions from the command or validation are logged and added to the response
                 // instead of being thrown to the caller.
                 LOG.Error(ex);
+                if (operationResponse == null) operationResponse = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 operationResponse.AddResult("Save", ex);
             }
             return operationResponse;

@@ -1570,7 +1570,8 @@ namespace Zenlavo.Model.Common
             {
                 LOG.Error(e);
                 // If the exception is thrown before thisOperations is assigned (for example while
-                // getting DbLogon.SqlCommand), thisOperations is still null at this point.
+                // getting DbLogon.SqlCommand), a list is created here to carry it.
+                if (thisOperations == null) thisOperations = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 thisOperations.AddResult("Save", e);
             }
             return thisOperations;

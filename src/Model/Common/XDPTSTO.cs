@@ -1005,10 +1005,11 @@ namespace Zenlavo.Model.Common
             }
             catch (Exception e)
             {
-                // Any exception is logged and added to the result rather than thrown. resultList
-                // is assigned in both branches before any database work, so it is non-null here
-                // unless the OperationResponseList constructor itself threw.
+                // Any exception is logged and added to the result rather than thrown. If it came
+                // before resultList was assigned in either branch (for example while getting the
+                // command), a list is created here to carry it.
                 LOG.Error(e);
+                if (resultList == null) resultList = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 resultList.AddResult("Save", (Exception)e);
             }
             return resultList;

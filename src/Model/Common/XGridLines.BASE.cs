@@ -275,6 +275,7 @@ namespace Zenlavo.Model.Common {
                 } // End Using Cmd...
             } catch (Exception e) {
                 LOG.Error(e);
+                if (response == null) response = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 response.AddResult("Save", e);
             }
             return response;

@@ -522,9 +522,10 @@ namespace Zenlavo.Model.Common
             }
             catch (Exception ex)
             {
-                // If the exception happened before responses was assigned, responses is still null
-                // at this point.
+                // If the exception happened before responses was assigned, a list is created here
+                // to carry it.
                 LOG.Error(ex);
+                if ( responses == null ) responses = new OperationResponseList( ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this );
                 responses.AddResult( "Save", ex ); 
             }
             // Callers inspect the responses for errors; Save does not rethrow.

@@ -595,8 +595,9 @@ namespace Zenlavo.Model.Common
 			catch (Exception ex)
 			{
 				LOG.Error(ex);
-				// result is still null if the exception happens before the response list is
-				// created, for example while opening the command, so this line would then throw.
+				// If the exception happens before the response list is created, for example
+				// while opening the command, one is created here to carry it.
+				if (result == null) result = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				result.AddResult("Save", ex);
 			}
 

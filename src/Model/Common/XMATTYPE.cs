@@ -444,7 +444,9 @@ namespace Zenlavo.Model.Common
             catch (Exception e)
             {
                 LOG.Error(e);
-                // Here response can be null if the failure happened before it was created.
+                // If the failure happened before response was created, one is created here
+                // to carry it.
+                if (response == null) response = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 response.AddResult("Save", e);
             }
             return response;

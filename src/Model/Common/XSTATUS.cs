@@ -538,9 +538,10 @@ namespace Zenlavo.Model.Common {
 					} // END Update/Insert
 				} // END SqlCommand using
 			} catch (Exception e) {
-				// If PreSave or the constructor of the response list throws, rList is still null
-				// here and AddResult fails with a new exception.
+				// If the exception comes before rList is assigned, a list is created here to
+				// carry it.
 				LOG.Error(e);
+				if (rList == null) rList = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				rList.AddResult("Save", e);
 			}
 			return rList;

@@ -347,7 +347,8 @@ namespace Zenlavo.Model.Common
             {
                 LOG.Error(e);
                 // If the exception comes before operationResponses is assigned, for example while
-                // getting the command, operationResponses is still null at this point.
+                // getting the command, a list is created here to carry it.
+                if (operationResponses == null) operationResponses = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 operationResponses.AddResult("Save", e);
             }
             return (operationResponses);

@@ -381,6 +381,7 @@ namespace Zenlavo.Model.Common
 			catch (Exception ex)
 			{
                 LOG.Error(ex);
+                if (rsp == null) rsp = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 rsp.AddResult("Save", ex);
 			}
 			return rsp;

@@ -305,8 +305,9 @@ namespace Zenlavo.Model.Common
 			catch (Exception ex)
 			{
 				// When the exception comes before the response list is created,
-				// operationResponseList is still null here.
+				// one is created here to carry it.
 				LOG.Error(ex);
+				if (operationResponseList == null) operationResponseList = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				operationResponseList.AddResult("Save", ex);
 			}
 

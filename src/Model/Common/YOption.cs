@@ -751,6 +751,7 @@ namespace Zenlavo.Model.Common {
 				LOG.Error(e);
 				// Any exception is logged and recorded in the response list instead of being
 				// thrown to the caller.
+				if(responseList == null) responseList = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				responseList.AddResult("Save", e);
 			}
 			return responseList;

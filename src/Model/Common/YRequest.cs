@@ -755,6 +755,7 @@ namespace Zenlavo.Model.Common
 			catch (Exception exception)
 			{
 				LOG.Error(exception);
+				if (operationResponseList == null) operationResponseList = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				operationResponseList.AddResult("Save", exception);
 			}
 

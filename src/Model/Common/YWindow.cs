@@ -517,6 +517,7 @@ namespace Zenlavo.Model.Common
             catch (Exception exception)
             {
                 LOG.Error(exception);
+                if (results == null) results = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 results.AddResult("Save", exception);
             }
             return results;

@@ -345,7 +345,9 @@ namespace Zenlavo.Model.Common
             catch (Exception x)
             {
                 LOG.Error(x);
-                // If the exception is thrown before r is assigned, r is still null at this point.
+                // If the exception is thrown before r is assigned, a list is created here to
+                // carry it.
+                if (r == null) r = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 r.AddResult("Save", x);
             }
             return r;

@@ -405,8 +405,9 @@ namespace Zenlavo.Model.Common
 			catch (Exception ex)
 			{
 				LOG.Error(ex);
-				// If the exception is thrown before opResp is assigned, this line is reached with
-				// opResp still null.
+				// If the exception is thrown before opResp is assigned, a list is created here to
+				// carry it.
+				if (opResp == null) opResp = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				opResp.AddResult("Save", ex);
 			}//End Try/Catch
 

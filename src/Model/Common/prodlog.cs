@@ -279,6 +279,7 @@ namespace Zenlavo.Model.Common
             catch (Exception exc)
             {
                 LOG.Error(exc);
+                if (ret == null) ret = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 ret.AddResult("Save", exc);
             }
             return ret;

@@ -333,8 +333,9 @@ namespace Zenlavo.Model.Common
             catch (System.Exception x)
             {
                 LOG.Error(x);
-                // If the exception is thrown before the response is created, response is still
-                // null here.
+                // If the exception is thrown before the response is created, one is created
+                // here to carry it.
+                if (response == null) response = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 response.AddResult("Save", x);
             }
 
