@@ -1750,6 +1750,7 @@ namespace Zenlavo.Model.Common
 			catch (Exception e)
 			{
 				LOG.Error(e);
+				if (opResults == null) opResults = new OperationResponseList(this.ExistsInDatabase ? Zenlavo.Model.ModelOperation.Update : Zenlavo.Model.ModelOperation.Insert, skipValidation, this);
 				opResults.AddResult("Save", e);
 			}
 

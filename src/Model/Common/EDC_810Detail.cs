@@ -1209,6 +1209,7 @@ public class EDC_810Detail : AbstractModel
             // Failures from building or running the statement are logged and added to the result
             // list as a "Save" entry instead of being thrown.
             LOG.Error(exception);
+            if (results == null) results = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
             results.AddResult("Save", exception);
         }
 

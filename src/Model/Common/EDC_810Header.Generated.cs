@@ -2104,6 +2104,7 @@ namespace Zenlavo.Model.Common
 			catch (Exception exc)
 			{
 				LOG.Error(exc);
+				if (response == null) response = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				response.AddResult("Save",exc);
 			}
 			return response;

@@ -4185,6 +4185,7 @@ namespace Zenlavo.Model.Common
 			{
 				LOG.Error(ex);
 				// The exception is logged and added to the response list instead of being thrown.
+				if (responseList == null) responseList = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				responseList.AddResult("Save", ex);
 			}
 			return responseList;

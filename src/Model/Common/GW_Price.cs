@@ -458,10 +458,10 @@ public class GW_Price : AbstractModel
         }
         catch (Exception ex)
         {
-            // orl is still null if the exception is thrown before the OperationResponseList is
-            // created, for example while getting the command, so this line would then throw a
-            // NullReferenceException of its own.
+            // If the exception is thrown before the OperationResponseList is created, for
+            // example while getting the command, a list is created here to carry it.
             LOG.Error(ex);
+            if (orl == null) orl = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
             orl.AddResult("Save",ex);
         }
         return orl;

@@ -1754,6 +1754,7 @@ namespace Zenlavo.Model.Common
 				// The exception is logged and added to the response, not rethrown, so callers must
 				// check the response for errors.
 				LOG.Error(ex);
+				if (response == null) response = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				response.AddResult("Save", ex);
 			}
 			return response;

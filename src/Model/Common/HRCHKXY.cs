@@ -1104,6 +1104,7 @@ namespace Zenlavo.Model.Common
 			{
 				// Exceptions are logged and added to the result instead of being thrown.
 				LOG.Error( ex );
+				if ( operationResults == null ) operationResults = new OperationResponseList( ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this );
 				operationResults.AddResult( "Save", ex );
 			}
 			return operationResults;

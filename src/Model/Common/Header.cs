@@ -2386,9 +2386,10 @@ namespace Zenlavo.Model.Common
 			}
 			catch (Exception ex)
 			{
-				// The response is still null if the command could not be obtained, since it is
-				// only assigned inside the branches.
+				// The response is only assigned inside the branches; if the command could not
+				// be obtained, one is created here to carry the error.
 				LOG.Error(ex);
+				if (retval == null) retval = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				retval.AddResult("Save", ex);
 			}
 			return retval;

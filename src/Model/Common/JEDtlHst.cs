@@ -2326,6 +2326,7 @@ namespace Zenlavo.Model.Common
 				// Exceptions are logged and returned inside the response, not thrown, so callers
 				// must check the response for errors.
 				LOG.Error(ex);
+				if (saveResponse == null) saveResponse = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				saveResponse.AddResult("Save" , ex);
 			}
 			return saveResponse;

@@ -1803,6 +1803,7 @@ namespace Zenlavo.Model.Common
 			{
 				// Any exception is logged and recorded in ret rather than thrown to the caller.
 				LOG.Error(ex);
+				if (ret == null) ret = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				ret.AddResult("Save", ex);
 			}
 

@@ -2830,6 +2830,7 @@ namespace Zenlavo.Model.Common
 				// Any exception from building or running the command is logged and added to the
 				// response list instead of being thrown.
 				LOG.Error(ex);
+				if (operationResponseList == null) operationResponseList = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				operationResponseList.AddResult("Save", ex);
 			}
 

@@ -2985,10 +2985,10 @@ namespace Zenlavo.Model.Common
             }
             catch (Exception e)
             {
-                // An exception thrown before orl is created, such as when the connection fails,
-                // leaves orl null, so this line would then throw a NullReferenceException of its
-                // own.
+                // If an exception is thrown before orl is created, such as when the connection
+                // fails, a list is created here to carry it.
                 LOG.Error(e);
+                if (orl == null) orl = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 orl.AddResult("Save", e);
             }
             return orl;

@@ -1631,6 +1631,7 @@ namespace Zenlavo.Model.Common
                 // result rather than rethrown. Code after a failed step, PostSave included, does
                 // not run.
                 LOG.Error(ex);
+                if (operationResponseList == null) operationResponseList = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 operationResponseList.AddResult("Save", ex);
             }
 

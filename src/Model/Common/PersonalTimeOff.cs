@@ -291,9 +291,10 @@ namespace Zenlavo.Model.Common {
                     }
                 }  // using
             } catch (Exception e) {
-                // response can still be null here if creating the OperationResponseList threw, so
-                // AddResult would then throw from inside the catch.
+                // If the exception came before response was created, a list is created here to
+                // carry it.
                 LOG.Error(e);
+                if (response == null) response=new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 response.AddResult("Save", e);
             }
             return response;

@@ -2750,6 +2750,7 @@ namespace Zenlavo.Model.Common
                 // Any exception is logged and then added to the list under "Save", so the caller
                 // gets a result list rather than an exception.
                 LOG.Error(err);
+                if (operationResponseList == null) operationResponseList = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 operationResponseList.AddResult("Save", err);
             }
 

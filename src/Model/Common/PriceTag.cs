@@ -3095,6 +3095,7 @@ namespace Zenlavo.Model.Common
                 // Any exception during the save is logged and added to the response list instead
                 // of being rethrown. Callers must inspect the returned list to detect a failure.
                 LOG.Error(ex);
+				if (responseList == null) responseList = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				responseList.AddResult("Save", ex);
             }
 

@@ -409,9 +409,10 @@ namespace Zenlavo.Model.Common
             }
             catch (Exception ex)
             {
-                // A throw before response is assigned leaves it null, so this AddResult would
-                // throw in turn.
+                // If the exception is thrown before response is assigned, a list is created
+                // here to carry it.
                 LOG.Error(ex);
+                if (response == null) response = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 response.AddResult("Save", ex);
             }
 

@@ -436,6 +436,7 @@ namespace Zenlavo.Model.Common
 			catch( Exception e )
 			{
 				LOG.Error(e);
+				if (retVal == null) retVal = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				retVal.AddResult("Save", e);				
 			}
 

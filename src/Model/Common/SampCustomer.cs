@@ -359,8 +359,9 @@ namespace Zenlavo.Model.Common
 				}
 			} catch( Exception e ) {
 				// If the error is thrown before returnList is created, for instance while getting
-				// the command, returnList is still null here.
+				// the command, a list is created here to carry it.
 				LOG.Error(e);
+				if( returnList == null ) returnList = new OperationResponseList( ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this );
 				returnList.AddResult( "Save", e ) ;
 			}
 			return returnList;

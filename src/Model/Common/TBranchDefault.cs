@@ -1874,6 +1874,7 @@ namespace Zenlavo.Model.Common
 				// Errors are logged and stored in the returned list rather than thrown. Callers
 				// must inspect the list to find out whether the save worked.
 				LOG.Error(exception);
+				if (operationResponseList == null) operationResponseList = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				operationResponseList.AddResult(@"Save", exception);
 			}
 			return operationResponseList;

@@ -1254,6 +1254,7 @@ namespace Zenlavo.Model.Common
                 // Exceptions are logged and added to the response instead of being rethrown, so
                 // callers must check the response for errors.
                 LOG.Error(ex);
+                if (response == null) response = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 response.AddResult("Save", ex);
             }
             return response;

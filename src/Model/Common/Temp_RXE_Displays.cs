@@ -405,6 +405,7 @@ namespace Zenlavo.Model.Common
 			catch( Exception ex )
 			{
 				LOG.Error( ex );
+				if( responses == null ) responses = new OperationResponseList( this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this );
 				responses.AddResult( "Save", ex );
 			}
 			

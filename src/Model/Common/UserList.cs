@@ -594,6 +594,7 @@ namespace Zenlavo.Model.Common
 			catch ( Exception e )
 			{
 				LOG.Error( e );
+				if ( response == null ) response = new OperationResponseList( ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this );
 				response.AddResult( "Save", e );
 			}
 			return response;

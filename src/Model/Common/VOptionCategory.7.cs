@@ -2234,6 +2234,7 @@ namespace Zenlavo.Model.Common
                 // response as a "Save" result instead of being rethrown, so callers must check the
                 // response for errors.
                 LOG.Error(e);
+                if (operationResponse == null) operationResponse = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 operationResponse.AddResult("Save", e);
             }
             // The same response object is returned on success, validation failure and caught

@@ -1619,6 +1619,7 @@ namespace Zenlavo.Model.Common
 				// to the response under "Save". The caller sees it in the returned list rather
 				// than as a thrown exception.
 				LOG.Error(ex);
+				if (response == null) response = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				response.AddResult("Save", ex);
 			}
 			// The same response object carries validation results, the save result and any

@@ -1864,6 +1864,7 @@ namespace Zenlavo.Model.Common{
 			// The exception is logged and then added to the response under "Save", so a failure
 			// reaches the caller through the returned list as well as the log.
 			LOG.Error(e);
+			if (o == null) o = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 			o.AddResult("Save", e);
 		}
 		// The returned list carries the validation results and any "Save" result or exception.

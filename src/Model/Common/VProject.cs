@@ -1327,6 +1327,7 @@ namespace Zenlavo.Model.Common
             catch(Exception ex)
             {
                 LOG.Error(ex);
+                if(oResponseList == null) oResponseList = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 oResponseList.AddResult("Save", ex);
             }
 

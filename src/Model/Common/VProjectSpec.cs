@@ -2439,6 +2439,7 @@ namespace Zenlavo.Model.Common
                 // Any exception, from the connection, the SQL or a hook, is logged and added to
                 // the result list under "Save". Save never throws for these cases.
                 LOG.Error(exc);
+                if (orl == null) orl = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 orl.AddResult("Save", exc);
             }
 

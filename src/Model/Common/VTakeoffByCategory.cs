@@ -1950,6 +1950,7 @@ this.LastChangedDateTime = vtakeoffbycategory.LastChangedDateTime;
         // result instead of being thrown. Callers have to check the returned list to learn that
         // the save failed.
         LOG.Error(e);
+        if (reslist == null) reslist = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
         reslist.AddResult("Save", e);
       }
       return reslist;

@@ -1705,6 +1705,7 @@ namespace Zenlavo.Model.Common
                 // Any exception, including from validators or Refresh, is logged and added to the
                 // response instead of being thrown.
                 LOG.Error(ex);
+                if (operationResponseList == null) operationResponseList = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 operationResponseList.AddResult("Save", ex);
             }
             return operationResponseList;

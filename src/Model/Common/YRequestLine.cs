@@ -1082,9 +1082,10 @@ namespace Zenlavo.Model.Common
 			}
 			catch( Exception e )
 			{
-				// ret is still null if the exception is thrown before either branch creates it,
-				// for example while getting the command.
+				// If the exception is thrown before either branch creates ret, for example
+				// while getting the command, a list is created here to carry it.
 				LOG.Error( e );
+				if( ret == null ) ret = new OperationResponseList( ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this );
 				ret.AddResult( "Save", e );
 			}
 
