@@ -457,6 +457,10 @@ namespace Zenlavo.Model.Common
 							{
 								Refresh();
 							}
+							else
+							{
+								SeqNum = 0;
+							}
 							//  Set of post save steps that may require database connections
 							PostSave(reply, skipValidation);
 						}
@@ -466,6 +470,7 @@ namespace Zenlavo.Model.Common
 			catch (Exception e)
 			{
 				LOG.Error(e);
+				if (reply == null) reply = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				reply.AddResult("Save", e);
 			}
 			return reply;

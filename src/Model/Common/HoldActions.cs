@@ -275,8 +275,9 @@ namespace Zenlavo.Model.Common
             catch (Exception ex) 
             {
                 LOG.Error(ex);                
-                // If the exception comes before result is assigned, result is still null at this
-                // point.
+                // If the exception comes before result is assigned, a list is created here to
+                // carry it.
+                if (result == null) result = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 result.AddResult("Save", ex);
             }
             return result;
@@ -374,12 +375,15 @@ namespace Zenlavo.Model.Common
             HoldActions instance = null;
 
 			// Reads the cached data, let's make sure it's populated
-			List();
-            // Unknown keys give null, and so does a database error, since that leaves an empty
-            // cache.
-            if (CACHE_TABLE.ContainsKey(seqNum))
+            lock(LOCK)
             {
-                instance = CACHE_TABLE[seqNum];
+				List();
+                // Unknown keys give null, and so does a database error, since that leaves an empty
+                // cache.
+                if (CACHE_TABLE.ContainsKey(seqNum))
+                {
+                    instance = CACHE_TABLE[seqNum];
+                }
             }
             return instance;
         }
@@ -389,16 +393,19 @@ namespace Zenlavo.Model.Common
         {
             var instances = new List<HoldActions>();
 			// Reads the cached data, let's make sure it's populated
-			List();
-            // Keys that are not in the cache are skipped, and duplicate keys give duplicate
-            // entries. A null list throws.
-            foreach (var seqNum in seqNums)
-			{
-			    if (CACHE_TABLE.ContainsKey(seqNum))
-			    {
-			        instances.Add(CACHE_TABLE[seqNum]);
-			    }
-			}
+            lock(LOCK)
+            {
+				List();
+                // Keys that are not in the cache are skipped, and duplicate keys give duplicate
+                // entries. A null list throws.
+                foreach (var seqNum in seqNums)
+				{
+				    if (CACHE_TABLE.ContainsKey(seqNum))
+				    {
+				        instances.Add(CACHE_TABLE[seqNum]);
+				    }
+				}
+            }
             return instances;
 		}
 

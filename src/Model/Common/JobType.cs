@@ -336,7 +336,8 @@ namespace Zenlavo.Model.Common
             {
                 LOG.Error(ex);
                 // If the failure happens before the update or insert branch creates the response,
-                // response is still null here.
+                // one is created here to carry it.
+                if (response == null) response = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 response.AddResult("Save", ex);
             }
             return response;
@@ -441,11 +442,14 @@ namespace Zenlavo.Model.Common
         {
             JobType returnValue = null;
             // List(false) is called only to load or refresh the cache; its result is discarded and
-            // the dictionary is then read outside the lock.
-            List(false);
-            if (CACHE_TABLE.ContainsKey(jobType))
+            // the dictionary is then read under the same lock.
+            lock (LOCK)
             {
-                returnValue = CACHE_TABLE[jobType];
+                List(false);
+                if (CACHE_TABLE.ContainsKey(jobType))
+                {
+                    returnValue = CACHE_TABLE[jobType];
+                }
             }
             return returnValue;
         }
@@ -453,14 +457,17 @@ namespace Zenlavo.Model.Common
         public static List<JobType> Get(List<int> jobTypes)
         {
             List<JobType> returnValue = new List<JobType>();
-            List(false);
-            // Ids that are not in the cache are skipped, so the result can be shorter than the
-            // input and has no null placeholders.
-            foreach (int jobType in jobTypes)
+            lock (LOCK)
             {
-                if (CACHE_TABLE.ContainsKey(jobType))
+                List(false);
+                // Ids that are not in the cache are skipped, so the result can be shorter than the
+                // input and has no null placeholders.
+                foreach (int jobType in jobTypes)
                 {
-                    returnValue.Add(CACHE_TABLE[jobType]);
+                    if (CACHE_TABLE.ContainsKey(jobType))
+                    {
+                        returnValue.Add(CACHE_TABLE[jobType]);
+                    }
                 }
             }
             return returnValue;

@@ -387,8 +387,7 @@ namespace Zenlavo.Model.Common
             {
               cmd.CommandText = "INSERT INTO [dbo].[PRODUCTS] ([SEQNUM],[LASTRUNDATE],[LASTRUNTIME],[MAINTENANCETYPE]) VALUES (@SEQNUM,@LASTRUNDATE,@LASTRUNTIME,@MAINTENANCETYPE)";
 
-              // The key is assigned before the insert, so a failed insert leaves the object with a
-              // key that does not exist in the database.
+              // The key is assigned before the insert; a failed insert puts it back to -1.
               this.SEQNUM = (int)this.GetNextIdentity();
               SqlHelper.AddWithValue(cmd, "@SEQNUM", this.SEQNUM);
               SqlHelper.AddWithValue(cmd, "@LASTRUNDATE", this.LASTRUNDATE);
@@ -399,6 +398,8 @@ namespace Zenlavo.Model.Common
               oper.AddResult("Save", response);
               if (!response.IsError)
                 this.Refresh(); // this is used instead of setting the insertedBy and insertedDateTime. Also prepares the object for any subsequent updates.
+              else
+                this.SEQNUM = -1;
               this.PostSave(oper, skipValidation);
             }
           }
@@ -407,8 +408,8 @@ namespace Zenlavo.Model.Common
       catch (Exception exc)
       {
         LOG.Error(exc);
-        // If the exception comes before oper is assigned, oper is still null here, and this line
-        // throws in turn.
+        // If the exception comes before oper is assigned, a list is created here to carry it.
+        if (oper == null) oper = new OperationResponseList(this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
         oper.AddResult("Save", exc);
       }
       return oper;

@@ -375,6 +375,7 @@ namespace Zenlavo.Model.Common
       {
         LOG.Error(exe);
         // Errors end up in the response list instead of being thrown to the caller.
+        if (orl == null) orl = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
         orl.AddResult("Save", exe);
       }
 
@@ -607,10 +608,12 @@ namespace Zenlavo.Model.Common
         // catch, so database errors reach the caller.
         cmd.CommandText = BASE_QUERY + "WHERE HeaderSeqNum = @HeaderSeqNum";
         SqlHelper.AddWithValue(cmd, "@HeaderSeqNum", headerSeqNum);
-        SqlDataReader rs = cmd.ExecuteReader();
-        while (rs.Read())
+        using (SqlDataReader rs = cmd.ExecuteReader())
         {
-          ret.Add(new RangeEditDetail(rs));
+          while (rs.Read())
+          {
+            ret.Add(new RangeEditDetail(rs));
+          }
         }
       }
       return ret;

@@ -342,6 +342,7 @@ namespace Zenlavo.Model.Common
             catch (Exception ex)
             {
                 LOG.Error(ex);
+                if (response == null) response = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 response.AddResult("Save", ex);
             }
 
@@ -468,8 +469,11 @@ namespace Zenlavo.Model.Common
         public static ServiceType Get(int seqNum)
         {
             ServiceType servicetype = null;
-            List(false);
-            if (CACHE_TABLE.ContainsKey(seqNum)) { servicetype = CACHE_TABLE[seqNum]; }
+            lock (LOCK)
+            {
+                List(false);
+                if (CACHE_TABLE.ContainsKey(seqNum)) { servicetype = CACHE_TABLE[seqNum]; }
+            }
 
             return servicetype;
         }
@@ -481,10 +485,13 @@ namespace Zenlavo.Model.Common
         public static List<ServiceType> Get(List<Int32> seqNums)
         {
             List<ServiceType> ServiceTypes = new List<ServiceType>();
-            List(false);
-            foreach (Int32 seqNum in seqNums)
+            lock (LOCK)
             {
-                if (CACHE_TABLE.ContainsKey(seqNum)) { ServiceTypes.Add(CACHE_TABLE[seqNum]); }
+                List(false);
+                foreach (Int32 seqNum in seqNums)
+                {
+                    if (CACHE_TABLE.ContainsKey(seqNum)) { ServiceTypes.Add(CACHE_TABLE[seqNum]); }
+                }
             }
 
             return ServiceTypes;

@@ -594,6 +594,7 @@ namespace Zenlavo.Model.Common
 			catch ( Exception e )
 			{
 				LOG.Error( e );
+				if ( response == null ) response = new OperationResponseList( ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this );
 				response.AddResult( "Save", e );
 			}
 			return response;
@@ -700,11 +701,14 @@ namespace Zenlavo.Model.Common
 		public static UserList Get( int seqNum )
 		{
 			UserList retVal = null;
-			List();
-
-			if ( CACHE_TABLE.ContainsKey( seqNum ) )
+			lock ( LOCK )
 			{
-				retVal = CACHE_TABLE[ seqNum ];
+				List();
+
+				if ( CACHE_TABLE.ContainsKey( seqNum ) )
+				{
+					retVal = CACHE_TABLE[ seqNum ];
+				}
 			}
 			return retVal;
 		}
@@ -716,12 +720,15 @@ namespace Zenlavo.Model.Common
 		public static List<UserList> Get( List<int> seqNums )
 		{
 			List<UserList> retVal = new List<UserList>();
-			List();
-			foreach ( int seqNum in seqNums )
+			lock ( LOCK )
 			{
-				if ( CACHE_TABLE.ContainsKey( seqNum ) )
+				List();
+				foreach ( int seqNum in seqNums )
 				{
-					retVal.Add( CACHE_TABLE[ seqNum ] );
+					if ( CACHE_TABLE.ContainsKey( seqNum ) )
+					{
+						retVal.Add( CACHE_TABLE[ seqNum ] );
+					}
 				}
 			}
 			return retVal;
@@ -910,8 +917,7 @@ namespace Zenlavo.Model.Common
 		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger( typeof( UserList ) );
 
 		/// <summary>
-		/// Guards every access to CACHE_TABLE made under lock. Get reads the dictionary after
-		/// List() has released the lock.
+		/// Guards every access to CACHE_TABLE made under lock.
 		/// </summary>
 		private static object LOCK = new object();
 		private static Dictionary<int, UserList> CACHE_TABLE = null;

@@ -411,6 +411,10 @@ namespace Zenlavo.Model.Common
                                 // Now read data from the database to 'this' object.
                                 Refresh();
                             }
+                            else
+                            {
+                                COLORSEQNUM = 0;
+                            }
                             PostSave(orl, skipValidation);
                         }
 
@@ -421,6 +425,7 @@ namespace Zenlavo.Model.Common
             catch (Exception ex)
             {
                 LOG.Error(ex);
+                if (orl == null) orl = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 orl.AddResult("Save", ex);
             }
 
