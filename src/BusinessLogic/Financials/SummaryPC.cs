@@ -22,7 +22,7 @@ namespace Zenlavo.BusinessLogic.Financials
 	public class SummaryPC
 	{
 		//Logging
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger( typeof(SummaryPC) );
+		private static readonly Logger LOG = LogManager.GetLogger( typeof(SummaryPC).FullName );
 
 		
 		#region static properties and methods

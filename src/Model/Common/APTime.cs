@@ -13,7 +13,7 @@ namespace Zenlavo.Model.Common
         // -----------------------------------------------------
         // Local Class Variables
         // -----------------------------------------------------
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger( typeof( APTime ) );
+        private static readonly Logger LOG = LogManager.GetLogger( typeof( APTime ).FullName );
 
         public static readonly string TABLE = "APTime";
         public static readonly string CN_SeqNum = "SeqNum";

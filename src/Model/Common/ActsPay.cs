@@ -49,7 +49,7 @@ namespace Zenlavo.Model.Common
   /// </summary>
   public class ActsPay : AbstractModel, ICommentRecSeqnumProvider, IAttachmentParameterProvider, ILockable
   {
-    static private readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger( typeof( ActsPay ) );
+    static private readonly NLog.Logger LOG = NLog.LogManager.GetLogger( typeof( ActsPay ).FullName );
 
 
     #region Table and Column Name Constants

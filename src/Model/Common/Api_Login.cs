@@ -13,7 +13,7 @@ namespace Zenlavo.Model.Common
         // -----------------------------------------------------
         // Local Class Variables
         // -----------------------------------------------------
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger( typeof( Api_Login ) );
+        private static readonly Logger LOG = LogManager.GetLogger( typeof( Api_Login ).FullName );
 
         public static readonly string TABLE = "Api_Login";
         public static readonly string CN_SeqNum = "SeqNum";

@@ -19,7 +19,7 @@ namespace Zenlavo.Model.Common
         /// <summary>
         /// Errors caught in Save, Refresh, Get, Delete and List are logged here and not rethrown.
         /// </summary>
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger( typeof( CMLTRTYP ) );
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger( typeof( CMLTRTYP ).FullName );
 
         /// <summary>
         /// Table and column names used to build SQL text; they must match the database schema.

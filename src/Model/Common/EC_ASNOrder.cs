@@ -20,7 +20,7 @@ namespace Zenlavo.Model.Common
         /// Shared by every instance, so failures in loads and saves all log under this class's
         /// name.
         /// </summary>
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger( typeof(EC_ASNOrder) );
+        private static readonly Logger LOG = LogManager.GetLogger( typeof(EC_ASNOrder).FullName );
         
         /// <summary>
         /// Table and column names are kept here so the other code can build SQL against this table

@@ -18,7 +18,7 @@ namespace Zenlavo.Model.Common
 	/// </summary>
 	public class EC_ActsPay : AbstractModel
 	{
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger( typeof( EC_ActsPay ) );
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger( typeof( EC_ActsPay ).FullName );
 		public static readonly string TABLE = "EC_ActsPay";
 		public static readonly string CN_SeqNum = "SeqNum";
 		public static readonly string CN_Tagged = "Tagged";

@@ -18,7 +18,7 @@ namespace Zenlavo.Model.Common
 		/// Shared by all instances; Save, Refresh, Get and Delete log caught exceptions here
 		/// instead of letting them reach the caller.
 		/// </summary>
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger( typeof( HRCHKXY ) );
+		private static readonly Logger LOG = LogManager.GetLogger( typeof( HRCHKXY ).FullName );
 
 		/// <summary>
 		/// The name of the table in the database that this class represents.

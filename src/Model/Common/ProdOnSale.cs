@@ -23,7 +23,7 @@ namespace Zenlavo.Model.Common
 	public class ProdOnSale: AbstractModel
 	{
 		// Logger
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger( typeof( ProdOnSale ) );
+		private static readonly Logger LOG = LogManager.GetLogger( typeof( ProdOnSale ).FullName );
 		
 		public static readonly String TABLE = "ProdOnSale";
 		public static readonly String CN_SeqNum = "SeqNum";

@@ -21,7 +21,7 @@ namespace Zenlavo.Model.Common
 	public class ProdS1: AbstractModel
 	{
 		// Logger
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger( typeof( ProdS1 ) );
+		private static readonly Logger LOG = LogManager.GetLogger( typeof( ProdS1 ).FullName );
 		
 		public static readonly String TABLE = "ProdS1";
 		public static readonly String CN_SeqNum = "SeqNum";

@@ -22,7 +22,7 @@ namespace Zenlavo.Model.Common
 		///<summary>
 		///Logging mechanism.
 		///<summary>
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger( typeof( Quality ) );
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger( typeof( Quality ).FullName );
 
 		//table and column names
 		public static readonly string TABLE = "Quality";

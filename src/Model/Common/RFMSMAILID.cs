@@ -18,7 +18,7 @@ namespace Zenlavo.Model.Common
 	    /// Maps one row of the RFMSMAILID table; SeqNum is the identity key and 0 means the row is
 	    /// not yet saved.
 	    /// </summary>
-	    private static readonly Logger LOG = LogManager.GetCurrentClassLogger( typeof( RFMSMAILID ) );
+	    private static readonly Logger LOG = LogManager.GetLogger( typeof( RFMSMAILID ).FullName );
 
 		#region Static 
 

@@ -20,7 +20,7 @@ namespace Zenlavo.Model.Common
 		///<summary>
 		///Logging mechanism.
 		///<summary>
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger( typeof( RangeEdit ) );
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger( typeof( RangeEdit ).FullName );
 
 		//table and column names
 		public static readonly string TABLE = "RangeEdit";

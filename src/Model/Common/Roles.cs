@@ -18,7 +18,7 @@ namespace Zenlavo.Model.Common
 	    /// Maps one row of the Roles table. Level is the key, but the code assigns it itself
 	    /// instead of using a database identity.
 	    /// </summary>
-	    private static readonly Logger LOG = LogManager.GetCurrentClassLogger( typeof( Roles ) );
+	    private static readonly Logger LOG = LogManager.GetLogger( typeof( Roles ).FullName );
 
 		#region Static 
 

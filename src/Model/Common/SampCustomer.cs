@@ -13,7 +13,7 @@ namespace Zenlavo.Model.Common
 	{
 		//BEGIN class-wide static fields and static methods:
 		
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger( typeof(SampCustomer) ) ;
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger( typeof(SampCustomer).FullName ) ;
 		public static readonly string TABLE = "SampCustomer" ;
 		public static readonly string CN_SeqNum = "SeqNum" ;
 		public static readonly string CN_CustSeqNum = "CustSeqNum" ;

@@ -74,7 +74,7 @@ namespace Zenlavo.Model.Common
 		#endregion
 		#region Static Fields
 
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger( typeof( Temp_RXE_Displays ) );
+		private static readonly Logger LOG = LogManager.GetLogger( typeof( Temp_RXE_Displays ).FullName );
 
 		#endregion
 		/// <summary>

@@ -914,7 +914,7 @@ namespace Zenlavo.Model.Common
 		private string _lastChangedBy;
 		private DateTime? _lastChangedDateTime;
 
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger( typeof( UserList ) );
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger( typeof( UserList ).FullName );
 
 		/// <summary>
 		/// Guards every access to CACHE_TABLE made under lock.

@@ -589,7 +589,7 @@ namespace Zenlavo.Model.Common
 		
 		
 		
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger( typeof( WPassPath2 ) );
+		private static readonly Logger LOG = LogManager.GetLogger( typeof( WPassPath2 ).FullName );
 		
 		/// <summary>
 		/// SQL Table [dbo].[WPassPath2].

@@ -22,7 +22,7 @@ namespace Zenlavo.Model.Common
 
 	public class YRequestLine : AbstractModel
 	{
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger( typeof( YRequestLine ) );
+		private static readonly Logger LOG = LogManager.GetLogger( typeof( YRequestLine ).FullName );
 
 		#region Constants
 

@@ -17,7 +17,7 @@ namespace Zenlavo.Model.Common
         /// The logger receives every exception caught in Save, Refresh, Get and Delete, since none
         /// of them rethrow.
         /// </summary>
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger( typeof(ZLineItem) );
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger( typeof(ZLineItem).FullName );
         #endregion
 
         #region Columns

@@ -27,7 +27,7 @@ namespace Zenlavo.Model.Composite
         /// <summary>
         ///     The 'NLog' logging instance specific for this class instance.
         /// </summary>
-        private static readonly Logger LOG = LogManager.GetCurrentClassLogger( typeof(Provider) );
+        private static readonly Logger LOG = LogManager.GetLogger( typeof(Provider).FullName );
 
         private string _providerSource;
 

@@ -11,7 +11,7 @@ using System.Web.Script.Serialization;
 namespace Zenlavo.Model.License {
 	[JsonObject]
 	public class LicenseCounts {
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger( typeof( LicenseCounts ) );
+		private static readonly Logger LOG = LogManager.GetLogger( typeof( LicenseCounts ).FullName );
 		private static string IGNORE_VERSION = "99.99.99.99";
 		private static int MIN_CALLBACK_DAYS = Utilities.ConvertType<int>( ConfigurationManager.AppSettings.Get( "MinCallBackDays" ), 30 );
 		private static int MAX_CALLBACK_DAYS = Utilities.ConvertType<int>( ConfigurationManager.AppSettings.Get( "MaxCallBackDays" ), 60 );

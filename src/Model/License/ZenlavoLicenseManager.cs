@@ -12,7 +12,7 @@ namespace Zenlavo.Model.License {
 	/// ZenlavoLicenseManager class
 	/// </summary>
 	public static class ZenlavoLicenseManager {
-		private static readonly Logger LOG = LogManager.GetCurrentClassLogger( typeof( ZenlavoLicenseManager ) );
+		private static readonly Logger LOG = LogManager.GetLogger( typeof( ZenlavoLicenseManager ).FullName );
 
 		/// <summary>
 		/// Validates the license.

@@ -21,7 +21,7 @@ namespace Zenlavo.Communication.MicrosoftSync.Tasks
     [JsonObject]
     public class Task : Common.Odata
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger( typeof( Task ) );
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger( typeof( Task ).FullName );
 
         #region JsonProperties
 

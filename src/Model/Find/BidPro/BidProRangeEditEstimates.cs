@@ -462,7 +462,7 @@ namespace Zenlavo.Model.Find.BidPro
 		}
 		#endregion
 
-		private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(MethodBase.GetCurrentMethod().DeclaringType);
+		private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType.FullName);
 		/// <summary>
 		/// The same select is used as the start of the preview text in PreviewSQL.
 		/// </summary>
