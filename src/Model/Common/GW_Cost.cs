@@ -852,6 +852,10 @@ namespace Zenlavo.Model.Common
          catch (Exception e)
          {
             LOG.Error(e);
+            if (opResponse == null)
+            {
+               opResponse = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
+            }
             opResponse.AddResult("Save", e);
          }
 
