@@ -337,7 +337,7 @@ namespace Zenlavo.Model.Common
             this.SellPromptStyle = _sellPromptStyle = rs.GetInt32(9);//SellPromptStyle - int - NOT NULL
             this.SellPromptColor = _sellPromptColor = rs.GetInt32(10);//SellPromptColor - int - NOT NULL
             this.ComparePricePrompt = _comparePricePrompt = Utilities.EvalStringIgnoreTab(rs.GetString(11));//ComparePricePrompt - varchar(20) - NOT NULL
-            this.ComparePrice = _comparePrice = rs.GetDouble(12);//ComparePrice - decimal(18_4) - NOT NULL
+            this.ComparePrice = _comparePrice = (double)rs.GetDecimal(12);//ComparePrice - decimal(18_4) - NOT NULL
             this.ComparePromptFont = _comparePromptFont = Utilities.EvalStringIgnoreTab(rs.GetString(13));//ComparePromptFont - varchar(20) - NOT NULL
             this.ComparePromptSize = _comparePromptSize = rs.GetInt32(14);//ComparePromptSize - int - NOT NULL
             this.ComparePromptColor = _comparePromptColor = rs.GetInt32(15);//ComparePromptColor - int - NOT NULL
@@ -347,7 +347,7 @@ namespace Zenlavo.Model.Common
             this.ComparePriceColor = _comparePriceColor = rs.GetInt32(19);//ComparePriceColor - int - NOT NULL
             this.ComparePriceStyle = _comparePriceStyle = rs.GetInt32(20);//ComparePriceStyle - int - NOT NULL
             this.PromoPricePrompt = _promoPricePrompt = Utilities.EvalStringIgnoreTab(rs.GetString(21));//PromoPricePrompt - varchar(20) - NOT NULL
-            this.PromoPrice = _promoPrice = rs.GetDouble(22);//PromoPrice - decimal(18_4) - NOT NULL
+            this.PromoPrice = _promoPrice = (double)rs.GetDecimal(22);//PromoPrice - decimal(18_4) - NOT NULL
             this.PromoPromptFont = _promoPromptFont = Utilities.EvalStringIgnoreTab(rs.GetString(23));//PromoPromptFont - varchar(20) - NOT NULL
             this.PromoPromptSize = _promoPromptSize = rs.GetInt32(24);//PromoPromptSize - int - NOT NULL
             this.PromoPromptColor = _promoPromptColor = rs.GetInt32(25);//PromoPromptColor - int - NOT NULL
@@ -370,7 +370,7 @@ namespace Zenlavo.Model.Common
             this.SalePhraseColor = _salePhraseColor = rs.GetInt32(42);//SalePhraseColor - int - NOT NULL
             this.SalePhraseStyle = _salePhraseStyle = rs.GetInt32(43);//SalePhraseStyle - int - NOT NULL
             this.IconPath = _iconPath = Utilities.EvalStringIgnoreTab(rs.GetString(44));//IconPath - varchar(120) - NOT NULL
-            this.SellingPrice = _sellingPrice = rs.GetDouble(45);//SellingPrice - decimal(18_4) - NOT NULL
+            this.SellingPrice = _sellingPrice = (double)rs.GetDecimal(45);//SellingPrice - decimal(18_4) - NOT NULL
             this.InsertedBy = _insertedBy = Utilities.EvalStringIgnoreTab(rs.GetString(46));//InsertedBy - varchar(100) - NOT NULL
             // InsertedDateTime may be NULL in the row, so it is read through the nullable helper
             // instead of a direct getter.
