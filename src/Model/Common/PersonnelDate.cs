@@ -367,10 +367,8 @@ namespace Zenlavo.Model.Common
                         if (!orl.IsError)
                         {
                             cmd.CommandText = "INSERT INTO [dbo].[PersonnelDate] ([SeqNum],[TerminateDate],[BirthDate],[UserDate1],[UserDate2],[UserDate3],[UserDate4],[UserDate5],[ContractorLic],[ContractorLicBegin],[ContractorLicEnd],[SpecialtyLic],[SpecialtyLicBegin],[SpecialtyLicEnd],[SelfInsCert],[SelfInsCertBegin],[SelfInsCertEnd],[WorkCompPolicy],[WorkCompPolicyBegin],[WorkCompPolicyEnd]) VALUES (@SeqNum,@TerminateDate,@BirthDate,@UserDate1,@UserDate2,@UserDate3,@UserDate4,@UserDate5,@ContractorLic,@ContractorLicBegin,@ContractorLicEnd,@SpecialtyLic,@SpecialtyLicBegin,@SpecialtyLicEnd,@SelfInsCert,@SelfInsCertBegin,@SelfInsCertEnd,@WorkCompPolicy,@WorkCompPolicyBegin,@WorkCompPolicyEnd)";
-                            // The value assigned to SeqNum here is not the one sent in the INSERT.
-                            // The column receives personnelSeqnum, and Refresh then reloads the
-                            // property from the stored row.
-                            SeqNum = (int)GetNextIdentity();
+                            // SeqNum takes personnelSeqnum, the value sent in the INSERT.
+                            SeqNum = personnelSeqnum;
                             SqlHelper.AddWithValue(cmd, "@SeqNum", personnelSeqnum);
                             SqlHelper.AddWithValue(cmd, "@TerminateDate", TerminateDate);
                             SqlHelper.AddWithValue(cmd, "@BirthDate", BirthDate);
@@ -392,10 +390,11 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(cmd, "@WorkCompPolicyBegin", WorkCompPolicyBegin);
                             SqlHelper.AddWithValue(cmd, "@WorkCompPolicyEnd", WorkCompPolicyEnd);
 
-                            SqlResponse sqlResponse = SqlHelper.ExecuteInsertWithErrorReporting(cmd);
+                            SqlResponse sqlResponse = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
                             orl.AddResult("Save", sqlResponse);
                             if (!sqlResponse.IsError)
                             {
+                                SysID = sqlResponse.Identity;
                                 Refresh();
                             }
 
