@@ -420,12 +420,12 @@ namespace Zenlavo.Model.Common
                         }
                         if (!messages.IsError)
                         {
-                            // Unlike the other overload, this insert result carries no identity,
-                            // and SysID is not set from it before Refresh.
+                            // As in the other overload, this insert result carries the new identity,
+                            // and SysID is set from it before Refresh.
                             cmd.CommandText = "INSERT INTO [dbo].[PersonnelExtra] ([SeqNum],[ProvForTax],[PensionPlan],[UnionAct],[DesigArea],[AnnualDeducts],[TotExpDeducts],[NetTaxCredit],[ProvNetTaxCredit],[EstAnnualPay],[OtherFedTaxCred],[DisabledDepend],[FedFundsTaxCred],[ProvFundsTaxCred],[Alimony],[ActNo],[ValidTFN],[AustralianResident],[TaxFreeThreshold],[TaxOffsets],[TaxOffsetAmount],[Spouse],[CombinedWeeklyIncome],[DependentChildren],[StudentLoan],[FinancialSupplement],[SeniorsTaxOffset]) VALUES (@SeqNum,@ProvForTax,@PensionPlan,@UnionAct,@DesigArea,@AnnualDeducts,@TotExpDeducts,@NetTaxCredit,@ProvNetTaxCredit,@EstAnnualPay,@OtherFedTaxCred,@DisabledDepend,@FedFundsTaxCred,@ProvFundsTaxCred,@Alimony,@ActNo,@ValidTFN,@AustralianResident,@TaxFreeThreshold,@TaxOffsets,@TaxOffsetAmount,@Spouse,@CombinedWeeklyIncome,@DependentChildren,@StudentLoan,@FinancialSupplement,@SeniorsTaxOffset)";
-                            SeqNum = (int)GetNextIdentity();
-                            // @SeqNum is bound to the personnelSeqnum argument. The value assigned
-                            // to SeqNum on the previous line is not the one sent.
+                            SeqNum = personnelSeqnum;
+                            // @SeqNum is bound to the personnelSeqnum argument, the same value
+                            // assigned to SeqNum on the previous line.
                             SqlHelper.AddWithValue(cmd, "@SeqNum", personnelSeqnum);
                         SqlHelper.AddWithValue(cmd, "@ProvForTax", SqlDbType.VarChar, 3, EvalSqlString(false, true, ProvForTax));
                         SqlHelper.AddWithValue(cmd, "@PensionPlan", PensionPlan);
@@ -453,10 +453,11 @@ namespace Zenlavo.Model.Common
                         SqlHelper.AddWithValue(cmd, "@StudentLoan", StudentLoan);
                         SqlHelper.AddWithValue(cmd, "@FinancialSupplement", FinancialSupplement);
                         SqlHelper.AddWithValue(cmd, "@SeniorsTaxOffset", SeniorsTaxOffset);
-                            SqlResponse sr = SqlHelper.ExecuteInsertWithErrorReporting(cmd);
+                            SqlResponse sr = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
                             messages.AddResult("Save", sr);
                             if (!sr.IsError)
                             {
+                                SysID = sr.Identity;
                                 Refresh();
                             }
                             PostSave(messages, skipValidation);
