@@ -125,7 +125,7 @@ namespace Zenlavo.Model.Common
         }
 
         /// <summary>
-        /// Loads rows using whatever command text the shared command carries; on any error the
+        /// Loads all rows of the PostProvider table; on any error the
         /// error is logged and an empty list is returned, so an empty list may mean either no rows
         /// or a failure.
         /// </summary>
@@ -142,6 +142,7 @@ namespace Zenlavo.Model.Common
                 using (SqlCommand cmd = Database.DbLogon.SqlCommand)
                 {
                     #region command
+                    cmd.CommandText = BASE_QUERY;
                     using (SqlDataReader rs = cmd.ExecuteReader())
                     {
                         while (rs.Read())
@@ -170,7 +171,6 @@ namespace Zenlavo.Model.Common
             // The list loaded here is not used further in this method.
             var postProvider = PostProvider.Get();
 
-            var ctr = 0;
             foreach (var tempPersonel in personnel)
             {
                 if (!tempPersonel.Provider2HR)
@@ -182,11 +182,9 @@ namespace Zenlavo.Model.Common
                     // Earnings lines are only reset for the BottomSlots and TopSlots orders.
                     if (order == Flags.PreparePayProviderPostOrder.BottomSlots || order == Flags.PreparePayProviderPostOrder.TopSlots)
                     {
-                        // ctr counts personnel, not earnings lines, so the description checked is
-                        // the one at the same position as this person in the list, e.g. the third
-                        // person checks their third description; a person with fewer descriptions
-                        // than their position throws.
-                        if (tempPersonel.GetEarningsDescriptions()[ctr].Contains("-PROV"))
+                        // The earnings lines are reset when any description of the person
+                        // contains -PROV.
+                        if (Array.Exists(tempPersonel.GetEarningsDescriptions(), d => d.Contains("-PROV")))
                         {
                             // Every earnings line of the person is reset: amount 0, empty account
                             // code, sub account 0, no exemption, and the single store from the
@@ -202,10 +200,6 @@ namespace Zenlavo.Model.Common
                         }
                     }
                 }
-
-                // ctr advances for every person, including those skipped because Provider2HR is
-                // set.
-                ctr++;
             }
         }
         /// <summary>
@@ -485,9 +479,8 @@ namespace Zenlavo.Model.Common
         /// </summary>
         public override bool ExistsInDatabase
         {
-            // ExistsInDatabase is always true, so IsInsert is always false and Save always takes
-            // the update branch.
-            get { return true; }
+            // A record read from the database carries its InsertedDateTime; a new model has none.
+            get { return InsertedDateTime.HasValue; }
         }
 
         /// <summary>
@@ -495,7 +488,7 @@ namespace Zenlavo.Model.Common
         /// </summary>
         public override bool IsInsert
         {
-            // Always false here because ExistsInDatabase always returns true.
+            // True when the model has not been read from the database.
             get { return !ExistsInDatabase; }
         }
 
@@ -676,7 +669,8 @@ namespace Zenlavo.Model.Common
                             // changed the text ends in "SET  WHERE"; the command is only run when
                             // changed is true, which keeps that text from ever reaching the
                             // server.
-                            cmd.CommandText += " WHERE [???]=@???";
+                            cmd.CommandText += " WHERE [SEQNUM]=@pk_SEQNUM ";
+                            Utility.SqlHelper.AddWithValue(cmd, "@pk_SEQNUM", this._sEQNUM);
                             // Optimistic concurrency check: the update only matches the row if its
                             // LastChangedDateTime still equals the value this model last read,
                             // with a null value matched by IS NULL.
@@ -791,7 +785,8 @@ namespace Zenlavo.Model.Common
                 {
                     // Refresh returns false both when no row is found and when an exception is
                     // logged.
-                    cmd.CommandText = BASE_QUERY + "WHERE [???]=@???";
+                    cmd.CommandText = BASE_QUERY + "WHERE [SEQNUM]=@SEQNUM";
+                    Utility.SqlHelper.AddWithValue(cmd, "@SEQNUM", SEQNUM);
                     using (SqlDataReader rs = cmd.ExecuteReader())
                     {
                         if (rs.Read())
@@ -829,7 +824,8 @@ namespace Zenlavo.Model.Common
                 using (SqlCommand cmd = Database.DbLogon.SqlCommand)
                 {
                     // Returns null both when the row is missing and when an exception is logged.
-                    cmd.CommandText = BASE_QUERY + "WHERE [???]=@???";
+                    cmd.CommandText = BASE_QUERY + "WHERE [SEQNUM]=@SEQNUM";
+                    Utility.SqlHelper.AddWithValue(cmd, "@SEQNUM", seqnum);
                     using (SqlDataReader rs = cmd.ExecuteReader())
                     {
                         if (rs.Read())
@@ -862,9 +858,9 @@ namespace Zenlavo.Model.Common
             {
                 using (SqlCommand cmd = Database.DbLogon.SqlCommand)
                 {
-                    // The query text ends at WHERE with no condition and seqNums is not used, so
-                    // the command fails and the error path returns an empty list.
+                    // Each seqnum is bound as its own parameter in the IN list.
                     cmd.CommandText = BASE_QUERY + "WHERE ";
+                    Utility.SqlHelper.AddSqlInClause(cmd, "@Param", "[SEQNUM]", seqNums, false, false);
                     using (SqlDataReader rs = cmd.ExecuteReader())
                     {
                         while (rs.Read())
@@ -936,7 +932,8 @@ namespace Zenlavo.Model.Common
 
                     if (!deleteResult.IsError)
                     {
-                        cmd.CommandText = "DELETE FROM [dbo].[PostProvider] WHERE [???]=@???";
+                        cmd.CommandText = "DELETE FROM [dbo].[PostProvider] WHERE [SEQNUM]=@SEQNUM";
+                        Utility.SqlHelper.AddWithValue(cmd, "@SEQNUM", this._sEQNUM);
 
                         var response = Utility.SqlHelper.ExecuteDeleteWithErrorReporting(cmd);
                         deleteResult.AddResult("Delete", response);
@@ -994,7 +991,7 @@ namespace Zenlavo.Model.Common
                 var o = obj as PostProvider;
                 if (o != null)
                 {
-                    return true;
+                    return ReferenceEquals(this, o);
                 }
             }
 
@@ -1009,7 +1006,7 @@ namespace Zenlavo.Model.Common
         /// <returns>A hash code for the current data model.</returns>
         public override int GetHashCode()
         {
-            // A constant hash code is consistent with Equals treating all instances as equal, but
+            // A constant hash code is consistent with reference Equals, but
             // every instance falls in the same hash bucket.
             return 0; // as long as two Equals() return 0, this is OK
         }//GetHashCode()
