@@ -494,10 +494,9 @@ namespace Zenlavo.Model.Common
             this.LastChangedBy = this._lastChangedBy;
             this._lastChangedDateTime = (System.Nullable<System.DateTime>)Zenlavo.Utility.SqlHelper.GetNullableDate(rs, 210); ;
             this.LastChangedDateTime = this._lastChangedDateTime;
-            // UseTaxRule is the only tri-state flag. GetNullableTinyInt lets a NULL column
-            // through, and the result is stored as bool?. ConvertType<bool> is given false as its
-            // fallback.
-            this._useTaxRule = (System.Nullable<System.Boolean>)Zenlavo.Utility.Utilities.ConvertType<bool>(Zenlavo.Utility.SqlHelper.GetNullableTinyInt(rs, 211), false);
+            // UseTaxRule is the only tri-state flag. A NULL column stays null (no setting
+            // chosen); any other value is converted to bool.
+            this._useTaxRule = rs.IsDBNull(211) ? (System.Nullable<System.Boolean>)null : (System.Nullable<System.Boolean>)Zenlavo.Utility.Utilities.ConvertType<bool>(Zenlavo.Utility.SqlHelper.GetNullableTinyInt(rs, 211), false);
             this.UseTaxRule = this._useTaxRule;
             // MinPlank_Length and WasteRotation are the last columns, at 212 and 213. Any new
             // column has to be added to the query after them, with its read appended here, so that
