@@ -396,7 +396,7 @@ namespace Zenlavo.Model.Common
         }
 
         #region NEW BP
-        private InventoryType InventoryType => ProdCode.InvType(_pr_Code);
+        private InventoryType InventoryType => ProdCode.InvType(Pr_Code);
 
         public RoundingFlag RoundingFlag
         {
