@@ -965,10 +965,10 @@ namespace Zenlavo.Model.Common
             this.PrivateColorNumber = this._privateColorNumber = Zenlavo.Utility.Utilities.EvalStringIgnoreTab(rs.GetString(11));
             this.Supplier = this._supplier = Zenlavo.Utility.Utilities.EvalStringIgnoreTab(rs.GetString(12));
             this.Manufacturer = this._manufacturer = Zenlavo.Utility.Utilities.EvalStringIgnoreTab(rs.GetString(13));
-            this.RollCost = this._rollCost = rs.GetDouble(14);
-            this.CutCost = this._cutCost = rs.GetDouble(15);
+            this.RollCost = this._rollCost = (double)rs.GetDecimal(14);
+            this.CutCost = this._cutCost = (double)rs.GetDecimal(15);
             this.SKU = this._sKU = Zenlavo.Utility.Utilities.EvalStringIgnoreTab(rs.GetString(16));
-            this.DefaultChoice = this._defaultChoice = Zenlavo.Utility.Utilities.ConvertType<bool>(rs.GetByte(17), false);
+            this.DefaultChoice = this._defaultChoice = rs.GetBoolean(17);
             this.ProductType = this._productType = Zenlavo.Utility.Utilities.EvalStringIgnoreTab(rs.GetString(18));
             this.Reserved = this._reserved = Zenlavo.Utility.Utilities.EvalStringIgnoreTab(rs.GetString(19));
             this.Store_Code = this._store_Code = rs.GetInt32(20);
