@@ -380,7 +380,7 @@ namespace Zenlavo.Model.Common
         // Inserts or Updates database with this object's values
         public override OperationResponseList Save(bool skipValidation = false)
         {
-            // If an exception occurs before this is assigned, the catch block still uses it.
+            // If an exception occurs before this is assigned, the catch block creates it.
             OperationResponseList response = null;
             Model.Validation.IDataValidator dataValidator = null;
 

@@ -344,7 +344,7 @@ namespace Zenlavo.Model.Common
 		/// <returns>OperationResponseList instance.</returns>
 		public override OperationResponseList Save(Boolean skipValidation = false)
 		{
-			// orlMain is only created inside the try, once the insert or update path is chosen.
+			// orlMain is created inside the try once the insert or update path is chosen, or in the catch if that fails earlier.
 			OperationResponseList orlMain = null;
 			IDataValidator dataValidator = null;
 

@@ -667,7 +667,7 @@ FROM [dbo].[PM_ContractItem] WITH(NOLOCK) ";
         /// <see cref="AbstractModel#Validate(ModelOperation)"/>
         public override OperationResponseList Save(bool skipValidation = false)
         {
-            // The response is only assigned inside the try, once the command has been obtained.
+            // The response is assigned inside the try once the command has been obtained, or in the catch if that fails.
             OperationResponseList response = null;
             IDataValidator validator = null;
 
