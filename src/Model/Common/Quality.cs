@@ -239,8 +239,8 @@ namespace Zenlavo.Model.Common
 		///<summary>
 		public override OperationResponseList Save( bool skipValidation = false )
 		{
-			// mr stays null until a branch is chosen, so an exception thrown before that point
-			// (for example while getting the command) reaches mr.AddResult with mr still null.
+			// mr stays null until a branch is chosen; an exception thrown before that point (for
+			// example while getting the command) gets a list from the catch.
 			var mr = (OperationResponseList)null;
 
 			IDataValidator validator = null;
@@ -340,6 +340,7 @@ namespace Zenlavo.Model.Common
 				}
 			} catch( Exception exc ) {
 				LOG.Error( exc );
+				mr = mr ?? new OperationResponseList( ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this );
 				mr.AddResult( "Save", exc );
 			}
 

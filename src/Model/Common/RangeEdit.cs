@@ -258,8 +258,8 @@ namespace Zenlavo.Model.Common
 		///<summary>
 		public override OperationResponseList Save( bool skipValidation = false )
 		{
-			// mr stays null until a branch is chosen, so an exception before that point reaches
-			// mr.AddResult with mr still null.
+			// mr stays null until a branch is chosen; an exception before that point gets a list
+			// from the catch.
 			var mr = (OperationResponseList)null;
 
 			IDataValidator validator = null;
@@ -372,6 +372,7 @@ namespace Zenlavo.Model.Common
 				}
 			} catch( Exception exc ) {
 				LOG.Error( exc );
+				mr = mr ?? new OperationResponseList( ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this );
 				mr.AddResult( "Save", exc );
 			}
 

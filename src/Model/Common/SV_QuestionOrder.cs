@@ -216,7 +216,7 @@ namespace Zenlavo.Model.Common
 
         /// <summary>
         /// Update when SeqNum is nonzero, insert otherwise. If an exception occurs before
-        /// responseList is assigned, the catch block calls AddResult on null.
+        /// responseList is assigned, the catch block creates it.
         /// </summary>
         public override OperationResponseList Save(Boolean skipValidation = false)
         {

@@ -221,7 +221,7 @@ namespace Zenlavo.Model.Common {
         /// <param name="skipValidation"></param>
         public override OperationResponseList Save(Boolean skipValidation = false) {
             // Stays null until an insert or update branch is chosen. If DbLogon.SqlCommand throws
-            // before that, the catch block calls AddResult on null.
+            // before that, the catch block creates it.
             OperationResponseList response = null;
             IDataValidator validator = null;
             try {

@@ -187,7 +187,7 @@ namespace Zenlavo.Model.Common {
         /// <param name="skipValidation"></param>
         public override OperationResponseList Save(Boolean skipValidation = false) {
             // Stays null until a branch is chosen. If DbLogon.SqlCommand throws first, the catch
-            // block calls AddResult on null.
+            // block creates it.
             OperationResponseList response = null;
             IDataValidator validator = null;
             try {

@@ -248,8 +248,8 @@ namespace Zenlavo.Model.Common
 		/// <summary>
 		/// For an update, only Description, Status and Unused are written, and only when they
 		/// differ from the cached values. Audit columns are never sent. If nothing changed, no SQL
-		/// runs, but PostSave still runs. rsp is null until the branch assigns it, so an exception
-		/// thrown before then reaches AddResult with rsp still null.
+		/// runs, but PostSave still runs. rsp is null until the branch assigns it; an exception
+		/// thrown before then gets a list from the catch.
 		/// </summary>
 		public override OperationResponseList Save(bool skipValidation = false)
 		{
