@@ -6,7 +6,7 @@ CREATE TABLE [dbo].[PersonnelDept] (
     [LastPayDate] varchar(8) NOT NULL DEFAULT '',
     [Unused] varchar(255) NOT NULL DEFAULT '',
     [Sub] int NOT NULL DEFAULT 0,
-    [Inactive] tinyint NOT NULL DEFAULT 0,
+    [Inactive] bit NOT NULL DEFAULT 0,
     [InsertedBy] varchar(100) NOT NULL DEFAULT SUSER_SNAME(),
     [InsertedDateTime] datetime NULL DEFAULT GETDATE(),
     [LastChangedBy] varchar(100) NOT NULL DEFAULT '',

@@ -223,9 +223,8 @@ namespace Zenlavo.Model.Common
 			this.LastPayDate = _lastPayDate = Date.DateFromString(rs.GetString(4));
 			this.Unused = _unused = Utility.Utilities.EvalStringIgnoreTab(rs.GetString(5));
 			this.Sub = _sub = rs.GetInt32(6);
-			// Inactive is read as a byte and converted, falling back to false when the conversion
-			// fails.
-			this.Inactive = _inactive = Utility.Utilities.ConvertType<bool>((object)rs.GetByte(7), false);
+			// Inactive is a bit column and is read as a boolean.
+			this.Inactive = _inactive = rs.GetBoolean(7);
 			this.InsertedBy = _insertedBy = Utility.Utilities.EvalStringIgnoreTab(rs.GetString(8));
 			this.InsertedDateTime = _insertedDateTime = SqlHelper.GetNullableDate(rs, 9);
 			this.LastChangedBy = _lastChangedBy = Utility.Utilities.EvalStringIgnoreTab(rs.GetString(10));
