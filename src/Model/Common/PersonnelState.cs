@@ -146,10 +146,9 @@ namespace Zenlavo.Model.Common
 				List<PersonnelState> psList = GetByPersonnelSeqNum(this.PerSeqNum);
 				foreach (PersonnelState ps in psList)
 				{
-					// Rows whose State_Subst has two characters or fewer are skipped, so two plain
-					// two-letter entries for the same state are not detected as duplicates. The
+					// Rows whose State_Subst has fewer than two characters are skipped. The
 					// SeqNum test keeps the record from matching its own stored row.
-					if (ps.State_Subst.Length > 2)
+					if (ps.State_Subst.Length >= 2)
 						if ( (ps.State_Subst.Substring(0,2) == stateInitials) && (ps.SeqNum != this.SeqNum) )
 						{
 							return_value = false;
