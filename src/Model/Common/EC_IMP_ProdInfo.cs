@@ -103,8 +103,8 @@ namespace Zenlavo.Model.Common
             {
                 // Fills the table from the SKU rows, outer-joined through ColorAdd and PriceList
                 // to ProdAdd and PriceEC. A missing match becomes 0 or an empty string through
-                // COALESCE. The condition D.[Status] <> 1 is false when D is NULL, so SKUs that
-                // have no ProdAdd row are dropped even though the join is an outer join. An SKU
+                // COALESCE. The condition D.[Status] <> 1 applies only when a ProdAdd row matched,
+                // so SKUs that have no ProdAdd row are kept by the outer join. An SKU
                 // with several ProdAdd or PriceEC rows produces one inserted row per combination.
                 cmd.CommandText = "INSERT INTO EC_IMP_ProdInFo ([PriceListSeqNum],[ColorSeqNum],[SKU],[FOBPoint],[AccountNumber],[SenderID]) " +
                     "SELECT COALESCE(A.[SeqNum], 0), COALESCE(B.[ColorSeqNum], 0), C.[SKU], COALESCE(D.[FOBPoint], ''), COALESCE(E.[AcctNum], ''), COALESCE(E.[SenderID], '') " +
@@ -113,7 +113,7 @@ namespace Zenlavo.Model.Common
                     "LEFT OUTER JOIN PriceList A WITH (NOLOCK) ON (B.[PriceListSeqNum] = A.[SeqNum]) " +
                     "LEFT OUTER JOIN ProdAdd D WITH (NOLOCK) ON (A.[SeqNum] = D.[PriceListSeqNum]) " +
                     "LEFT OUTER JOIN PriceEC E WITH (NOLOCK) ON (A.[SeqNum] = E.[PriceListSeqNum])" +
-                    "WHERE [Sku] <> '' AND D.[Status] <> 1";
+                    "WHERE [Sku] <> '' AND (D.[PriceListSeqNum] IS NULL OR D.[Status] <> 1)";
                 cmd.ExecuteNonQuery();
             }
         }
