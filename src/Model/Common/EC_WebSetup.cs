@@ -751,8 +751,8 @@ namespace Zenlavo.Model.Common
         }
 
         /// <summary>
-        /// This deletes by key without loading the row and without running validation. Only an
-        /// exception is recorded in the returned list, and the SQL response is not recorded.
+        /// This deletes by key without loading the row and without running validation. The SQL
+        /// response, or an exception, is recorded in the returned list.
         /// </summary>
         internal static OperationResponseList Delete(int seqnum)
         {
@@ -765,7 +765,7 @@ namespace Zenlavo.Model.Common
                     {
                         command.CommandText = "DELETE FROM [dbo].[EC_WebSetup] WHERE [SeqNum]=@SeqNum";
                         command.AddWithValue("@SeqNum", seqnum);
-                        SqlHelper.ExecuteDeleteWithErrorReporting(command);
+                        operationResponseList.AddResult("Delete", SqlHelper.ExecuteDeleteWithErrorReporting(command));
                     }
                 }
                 catch (Exception ex)
