@@ -4,7 +4,7 @@ CREATE TABLE [dbo].[EmailTempTypes] (
     [CreatedBy] varchar(100) NOT NULL DEFAULT '',
     [DateEdited] varchar(255) NOT NULL DEFAULT '',
     [EditedBy] varchar(100) NOT NULL DEFAULT '',
-    [Status] tinyint NOT NULL DEFAULT 0,
+    [Status] bit NOT NULL DEFAULT 0,
     [TemplateType] varchar(30) NOT NULL DEFAULT '',
     [InsertedBy] varchar(100) NOT NULL DEFAULT SUSER_SNAME(),
     [InsertedDateTime] datetime NULL DEFAULT GETDATE(),

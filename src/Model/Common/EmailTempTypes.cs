@@ -205,9 +205,8 @@ namespace Zenlavo.Model.Common
 			CreatedBy = _createdBy = Utilities.EvalStringIgnoreTab(rs.GetString(2));
 			DateEdited = _dateEdited = Date.DateFromString(rs.GetString(3));
 			EditedBy = _editedBy = Utilities.EvalStringIgnoreTab(rs.GetString(4));
-			// Status is read as a byte and converted to bool, falling back to false if the
-			// conversion fails.
-			Status = _status = Utilities.ConvertType<bool>(rs.GetByte(5), false);
+			// Status is a bit column and is read directly as a bool.
+			Status = _status = rs.GetBoolean(5);
 			TemplateType = _templateType = Utilities.EvalStringIgnoreTab(rs.GetString(6));
 			InsertedBy = _insertedBy = Utilities.EvalStringIgnoreTab(rs.GetString(7));
 			// These two audit timestamps go through the nullable helper. LastChangedDateTime feeds
