@@ -3,7 +3,7 @@ CREATE TABLE [dbo].[Web_Login] (
     [Username] varchar(255) NOT NULL DEFAULT '',
     [Password] varchar(255) NOT NULL DEFAULT '',
     [Web_FrontEnd] int NOT NULL DEFAULT 0,
-    [Active] tinyint NOT NULL DEFAULT 0,
+    [Active] bit NOT NULL DEFAULT 0,
     [Firstname] varchar(255) NOT NULL DEFAULT '',
     [Lastname] varchar(255) NOT NULL DEFAULT '',
     [Email] varchar(255) NOT NULL DEFAULT '',

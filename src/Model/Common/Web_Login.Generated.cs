@@ -190,10 +190,8 @@ namespace Zenlavo.Model.Common {
 			this.Username = _username = rs.GetString(1).EvalStringIgnoreTab();
 			this.Password = _password = rs.GetString(2).EvalStringIgnoreTab();
 			this.Web_FrontEnd = _web_FrontEnd = rs.GetInt32(3);
-			// Active is read with GetByte, so the column has to come back as a byte type. A bit
-			// column would throw here. The byte is then converted to bool, with false as the
-			// fallback.
-			this.Active = _active = rs.GetByte(4).ConvertType<bool>(false);
+			// Active is a bit column and is read directly as a bool.
+			this.Active = _active = rs.GetBoolean(4);
 			this.Firstname = _firstname = rs.GetString(5).EvalStringIgnoreTab();
 			this.Lastname = _lastname = rs.GetString(6).EvalStringIgnoreTab();
 			this.Email = _email = rs.GetString(7).EvalStringIgnoreTab();
@@ -382,8 +380,7 @@ namespace Zenlavo.Model.Common {
 
 							if (this.Active != _active) {
 								cmd.CommandText += ((first) ? "" : ",") + "[Active]=@Active";
-								// Active is sent as a plain bool parameter, while loading reads
-								// the column as a byte.
+								// Active is sent as a plain bool parameter for the bit column.
 								cmd.AddWithValue("@Active", this.Active);
 								changed = true;
 								first = false;
