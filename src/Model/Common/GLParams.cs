@@ -700,10 +700,10 @@ namespace Zenlavo.Model.Common {
         else if ((acctCode >= _glParams.MiscIncome.Value) && (acctCode < _glParams.EndingParam.Value)) {
           retVal = AccountCodeType.MiscIncome;
         }
-        // When ProvisionForTax is set, MiscExpense runs up to it and ProvisionForTax runs to
+        // When ProvisionForTax is set, a nonzero MiscExpense runs up to it and ProvisionForTax runs to
         // EndingParam. Both final ranges include EndingParam itself, unlike every earlier range.
         if (((_glParams.ProvisionForTax != null) && (_glParams.ProvisionForTax != 0))) {
-          if ((acctCode >= _glParams.MiscExpense.Value) && (acctCode < _glParams.ProvisionForTax)) {
+          if ((_glParams.MiscExpense.Value != 0) && (acctCode >= _glParams.MiscExpense.Value) && (acctCode < _glParams.ProvisionForTax)) {
             retVal = AccountCodeType.MiscExpense;
           }
           if ((acctCode >= _glParams.ProvisionForTax) && (acctCode <= _glParams.EndingParam.Value)) {
