@@ -590,7 +590,7 @@ namespace Zenlavo.Model.Common
             // than an error.
             if (_gstCodesDct == null)
             {
-                _gstCodesDct = new Dictionary<int, string>();
+                var gstCodesDct = new Dictionary<int, string>();
                 using (System.Data.SqlClient.SqlCommand cmd = DbLogon.SqlCommand)
 
                 {
@@ -600,10 +600,11 @@ namespace Zenlavo.Model.Common
                         while (rs.Read())
                         {
                             var gst = new GSTCodes(rs);
-                            _gstCodesDct.Add(gst.SeqNum, gst.GSTCode);
+                            gstCodesDct.Add(gst.SeqNum, gst.GSTCode);
                         }
                     }
                 }
+                _gstCodesDct = gstCodesDct;
             }
             if (!_gstCodesDct.TryGetValue(inGSTSeqNum, out gstCode))
             {
@@ -623,7 +624,7 @@ namespace Zenlavo.Model.Common
             int result = 0;
             if (_gstStringDct == null)
             {
-                _gstStringDct = new Dictionary<string, int>();
+                var gstStringDct = new Dictionary<string, int>();
                 using (System.Data.SqlClient.SqlCommand cmd = DbLogon.SqlCommand)
 
                 {
@@ -635,10 +636,11 @@ namespace Zenlavo.Model.Common
                             var gst = new GSTCodes(rs);
                             // Dictionary.Add throws on a duplicate key, so two rows with the same
                             // GSTCode make this load fail. Keys are compared case-sensitively.
-                            _gstStringDct.Add(gst.GSTCode, gst.SeqNum);
+                            gstStringDct.Add(gst.GSTCode, gst.SeqNum);
                         }
                     }
                 }
+                _gstStringDct = gstStringDct;
             }
             // An unknown code yields 0, which is never the SeqNum of a saved row.
             if (!_gstStringDct.TryGetValue(inGSTCode, out result))
