@@ -183,11 +183,10 @@ namespace Zenlavo.Model.Common
             GroupHead ret = null;
             using (System.Data.SqlClient.SqlCommand cmd = Zenlavo.Database.DbLogon.SqlCommand)
             {
-                // The inner JOIN requires at least one GroupDetail row, so a group with no detail
-                // rows is never found, even by its primary invoice. The join also repeats the head
-                // once per detail, and only the first row is used. The GroupDetail subquery errors
-                // if an order belongs to more than one group.
-                cmd.CommandText = BASE_QUERY + @"JOIN [dbo].[GroupDetail] D WITH(NOLOCK) ON [GroupHead].[SeqNum]= D.[GroupHeadSeqNum] WHERE [GroupHead].[PrimaryInvoice]=@SeqNum OR [GroupHead].[SeqNum]=(SELECT [GroupHeadSeqNum] FROM [dbo].[GroupDetail] WITH(NOLOCK) WHERE [HeaderSeqNum]=@SeqNum)";
+                // The LEFT JOIN keeps a group with no detail rows, so it is found by its primary
+                // invoice. The join repeats the head once per detail, and only the first row is
+                // used. The GroupDetail subquery errors if an order belongs to more than one group.
+                cmd.CommandText = BASE_QUERY + @"LEFT JOIN [dbo].[GroupDetail] D WITH(NOLOCK) ON [GroupHead].[SeqNum]= D.[GroupHeadSeqNum] WHERE [GroupHead].[PrimaryInvoice]=@SeqNum OR [GroupHead].[SeqNum]=(SELECT [GroupHeadSeqNum] FROM [dbo].[GroupDetail] WITH(NOLOCK) WHERE [HeaderSeqNum]=@SeqNum)";
                 Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@SeqNum", primarySeqnum);
                 using (System.Data.SqlClient.SqlDataReader rs = cmd.ExecuteReader())
                 {
