@@ -213,7 +213,7 @@ namespace Zenlavo.Model.Common
             {
                 // Only Header rows with Inv_Type ' ' are matched. The same JOIN and single-row
                 // rules apply as in GetForOrder(int).
-                cmd.CommandText = BASE_QUERY + @"JOIN [dbo].[GroupDetail] D WITH(NOLOCK) ON [GroupHead].[SeqNum]= D.[GroupHeadSeqNum] WHERE [GroupHead].[PrimaryInvoice]=(SELECT [SeqNum] FROM [dbo].[Header] WITH(NOLOCK) WHERE [Inv_Num]=@InvNum AND [Inv_Type]=' ') OR [GroupHead].[SeqNum]=(SELECT [GroupHeadSeqNum] FROM [dbo].[GroupDetail] WITH(NOLOCK) WHERE [HeaderSeqNum]=(SELECT [SeqNum] FROM [dbo].[Header] WITH(NOLOCK) WHERE [Inv_Num]=@InvNum AND [Inv_Type]=' '))";
+                cmd.CommandText = BASE_QUERY + @"LEFT JOIN [dbo].[GroupDetail] D WITH(NOLOCK) ON [GroupHead].[SeqNum]= D.[GroupHeadSeqNum] WHERE [GroupHead].[PrimaryInvoice]=(SELECT [SeqNum] FROM [dbo].[Header] WITH(NOLOCK) WHERE [Inv_Num]=@InvNum AND [Inv_Type]=' ') OR [GroupHead].[SeqNum]=(SELECT [GroupHeadSeqNum] FROM [dbo].[GroupDetail] WITH(NOLOCK) WHERE [HeaderSeqNum]=(SELECT [SeqNum] FROM [dbo].[Header] WITH(NOLOCK) WHERE [Inv_Num]=@InvNum AND [Inv_Type]=' '))";
                 // The parameter name is given without "@"; SqlClient accepts this and binds it to
                 // @InvNum.
                 Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "InvNum", primaryInvoiceNumber);
