@@ -1465,7 +1465,7 @@ namespace Zenlavo.Model.Common
         {
             bool _result_ = false;
             command.Parameters.Clear();
-            command.CommandText = " SELECT COUNT(*) FROM Installer WHERE  ";
+            command.CommandText = " SELECT COUNT(*) FROM Installer WHERE [ProvRateSeqNum] = @P1 OR [CertProvRateSeqNum] = @P2 ";
             SqlHelper.AddWithValue(command, "@P1", seqnum);
             SqlHelper.AddWithValue(command, "@P2", seqnum);
             using (SqlDataReader _reader_ = SqlHelper.ExecuteReader(command))
@@ -1486,7 +1486,7 @@ namespace Zenlavo.Model.Common
             {
                 using (SqlCommand command = DbLogon.SqlCommand)
                 {
-                    command.CommandText = " SELECT COUNT(*)  FROM  dbo.Personnel A  JOIN  PersonnelMulti B ON (A.SeqNum = B.PerSeqNum)  JOIN  PersonnelDept C ON (B.DeptSeqNum = C.SeqNum)  where  (C.username = @termname  AND A.PayDate = @paydate) OR  A.EarningsDesc1 like '%-PROV%' OR  A.EarningsDesc2 like '%-PROV%' OR  A.EarningsDesc3 like '%-PROV%' OR  A.EarningsDesc4 like '%-PROV%' OR  A.EarningsDesc5 like '%-PROV%' OR  A.EarningsDesc6 like '%-PROV%' OR  A.EarningsDesc7 like '%-PROV%' OR  A.EarningsDesc8 like '%-PROV%' OR  A.EarningsDesc9 like '%-PROV%' OR  A.EarningsDesc10 like '%-PROV%'";
+                    command.CommandText = " SELECT COUNT(*)  FROM  dbo.Personnel A  JOIN  PersonnelMulti B ON (A.SeqNum = B.PerSeqNum)  JOIN  PersonnelDept C ON (B.DeptSeqNum = C.SeqNum)  where  (C.username = @termname  AND A.PayDate = @paydate) AND ( A.EarningsDesc1 like '%-PROV%' OR  A.EarningsDesc2 like '%-PROV%' OR  A.EarningsDesc3 like '%-PROV%' OR  A.EarningsDesc4 like '%-PROV%' OR  A.EarningsDesc5 like '%-PROV%' OR  A.EarningsDesc6 like '%-PROV%' OR  A.EarningsDesc7 like '%-PROV%' OR  A.EarningsDesc8 like '%-PROV%' OR  A.EarningsDesc9 like '%-PROV%' OR  A.EarningsDesc10 like '%-PROV%')";
                     SqlHelper.AddWithValue(command, "@paydate", paydate);
                     SqlHelper.AddWithValue(command, "@termname", username);
                     _result_ = SqlHelper.ExecuteScalar<int>(command, 0);
