@@ -816,7 +816,7 @@ namespace Zenlavo.Model.Common
             }
             set
             {
-                Zenlavo.Model.Flags.RollFootToggleFlagHelper.Get(value);
+                Roll_Foot_Toggle = Zenlavo.Model.Flags.RollFootToggleFlagHelper.Get(value);
             }
         }
 
@@ -947,7 +947,7 @@ namespace Zenlavo.Model.Common
             bool result = true;
             if(!Exists(itemInventory.Item_Num, itemInventory.SeqNum) && seqNum > 0)
             {
-                Inv_SKU purSKU = Inv_SKU.Get(itemInventory.Item_Num, itemInventory.SeqNum);
+                Inv_SKU purSKU = Inv_SKU.Get(itemInventory.Item_Num, seqNum);
                 // When an existing record is found, its job-site and shipping fields (sender,
                 // requested ship date, builder, subdivision, block, lot, FOB point) are carried
                 // over. Otherwise only the received item's codes are stored.
