@@ -590,7 +590,7 @@ namespace Zenlavo.Model.Common
             {
                 if (_receiptConfigDct == null)
                 {
-                    _receiptConfigDct = new Dictionary<int, ReceiptConfig>();
+                    var receiptConfigDct = new Dictionary<int, ReceiptConfig>();
                     using (SqlCommand cmd = DbLogon.SqlCommand)
                     {
                         cmd.CommandText = BASE_QUERY;
@@ -599,10 +599,11 @@ namespace Zenlavo.Model.Common
                             while (rs.Read())
                             {
                                 ReceiptConfig rc = new ReceiptConfig(rs);
-                                if (!_receiptConfigDct.ContainsKey(rc.SeqNum)) {_receiptConfigDct.Add(rc.SeqNum, rc);}
+                                if (!receiptConfigDct.ContainsKey(rc.SeqNum)) {receiptConfigDct.Add(rc.SeqNum, rc);}
                             }
                         }
                     }
+                    _receiptConfigDct = receiptConfigDct;
                 }
                 return _receiptConfigDct;
             }

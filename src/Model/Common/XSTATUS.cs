@@ -92,7 +92,7 @@ namespace Zenlavo.Model.Common {
 				// Loaded once per process and never refreshed, so later adds, renames or deletes
 				// are not reflected in this list; the lazy check is unsynchronized.
 				if (_XStatusTuples == null) {
-					_XStatusTuples = new List<Tuple<byte, string>>();
+					var xStatusTuples = new List<Tuple<byte, string>>();
 					using (SqlCommand cmd = DbLogon.SqlCommand) {
 						cmd.CommandText = "Select [StatusID],[Status] from XStatus";
 						using (SqlDataReader rs = cmd.ExecuteReader()) {
@@ -101,10 +101,11 @@ namespace Zenlavo.Model.Common {
 								Byte StatusID = SqlHelper.GetByte(rs, 0, 0);
 								String Status = SqlHelper.GetString(rs, 1, "");
 								Tuple<byte, string> T = new Tuple<byte, string>(StatusID, Status);
-								_XStatusTuples.Add(T);
+								xStatusTuples.Add(T);
 							}
 						}
 					}
+					_XStatusTuples = xStatusTuples;
 				}
 				return _XStatusTuples;
 			}
