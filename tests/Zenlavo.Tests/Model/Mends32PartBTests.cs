@@ -1,0 +1,94 @@
+using System;
+using Xunit;
+using Zenlavo.Model.BusinessLogic.Receiving;
+using Zenlavo.Model.Common;
+using Zenlavo.Model.Types;
+
+namespace Zenlavo.Tests.Model
+{
+    [Collection("Database")]
+    public class Mends32PartBTests
+    {
+        private static int NewKey() => new Random().Next(100000, 999999);
+
+        [Fact]
+        public void ACheckLayoutWithItsPrintFlagsSetLoadsBack()
+        {
+            HRCHKXY layout = new HRCHKXY { CheckNumberX = 610, CheckNumberY = 40, PrintCoInfo = true, PrintMICR = true };
+            Saved.Check(layout.Save(true));
+
+            HRCHKXY loaded = HRCHKXY.Get(layout.SeqNum);
+            Assert.NotNull(loaded);
+            Assert.True(loaded.PrintCoInfo);
+            Assert.True(loaded.PrintMICR);
+            Assert.False(loaded.PrintSignature);
+        }
+
+        /// <summary>A billing group whose detail rows are all gone is still found by its primary order.</summary>
+        [Fact]
+        public void AGroupWithoutDetailsIsFoundByItsPrimaryOrder()
+        {
+            int order = NewKey();
+            GroupHead head = new GroupHead(order, order.ToString());
+            Saved.Check(head.Save(true));
+
+            GroupHead found = GroupHead.GetForOrder(order);
+            Assert.NotNull(found);
+            Assert.Equal(head.SeqNum, found.SeqNum);
+        }
+
+        [Fact]
+        public void AProviderRatePaidOnAnInstallerIsCounted()
+        {
+            int rate = NewKey();
+            Saved.Check(new Installer { WorkerNumber = 72001, CertProvRateSeqNum = rate }.Save(true));
+
+            Assert.True(Installer.GetCount(rate));
+        }
+
+        /// <summary>Provider pay of another terminal's user on another pay date is not counted.</summary>
+        [Fact]
+        public void ProviderPayIsCountedForTheUserAndPayDateOnly()
+        {
+            string user = "TERM" + NewKey();
+            Date payDate = new Date(2031, 5, 16);
+            PersonnelDept department = new PersonnelDept { Department = "PROVIDERS", UserName = user };
+            Saved.Check(department.Save(true));
+            PersonnelDept otherDepartment = new PersonnelDept { Department = "PROVIDERS", UserName = user + "X" };
+            Saved.Check(otherDepartment.Save(true));
+            foreach ((PersonnelDept dept, Date date) in new[] { (department, payDate), (otherDepartment, new Date(2031, 5, 9)) })
+            {
+                Personnel worker = new Personnel { WorkerID = NewKey(), LastName = "PROVIDER", PayDate = date, EarningsDesc1 = "INST-PROV" };
+                Saved.Check(worker.Save(true));
+                Saved.Check(new PersonnelMulti { PerSeqNum = worker.SeqNum, DeptSeqNum = dept.SeqNum }.Save(true));
+            }
+
+            Assert.Equal(1, Installer.GetCount(payDate, user));
+        }
+
+        /// <summary>An item received under a new sequence takes the job-site fields of its initial sequence's record.</summary>
+        [Fact]
+        public void AReceivedItemTakesTheJobSiteOfItsInitialSequence()
+        {
+            string item = "I" + NewKey();
+            Saved.Check(new Inv_SKU { Item_Num = item, Seq_Num = 1, Builder = "HARBOR HOMES", Lot = "17" }.Save(true));
+
+            Assert.True(Inv_SKU.UpdateSKUInfo(new ReceivedRollItem { SKU = "SKU-7" }, new ItemInventory { Item_Num = item, SeqNum = 2 }, 1));
+
+            Inv_SKU received = Inv_SKU.Get(item, 2);
+            Assert.NotNull(received);
+            Assert.Equal(("SKU-7", "HARBOR HOMES", "17"), (received.SKU, received.Builder, received.Lot));
+        }
+
+        [Fact]
+        public void TheFirstReceiptIsTheEarliestWhateverItsQuantity()
+        {
+            string item = "H" + NewKey();
+            ItemHst first = new ItemHst { Item_Num = item, SeqNum = 1, Trans_Type = "A", Qty = 40 };
+            Saved.Check(first.Save(true));
+            Saved.Check(new ItemHst { Item_Num = item, SeqNum = 1, Trans_Type = "H", Qty = 12 }.Save(true));
+
+            Assert.Equal(first.SysID, ItemHst.GetFirstNewReocrd(item, 1).SysID);
+        }
+    }
+}
