@@ -1700,9 +1700,9 @@ namespace Zenlavo.Model.Common
 			{
 				cmd.CommandText = "Select 'BL' + Right('000000' + Cast(Cast(SUBSTRING(Max(LadingNum),3,6) as Int) + 1 As VarChar(6)),6) From ItemInventory with (NOLOCK) where LadingNum Like @P1";
 				cmd.AddWithValue("@P1", "BL%");
-				// When no row matches, the query yields NULL and the default "000001" is returned
-				// as given, without the "BL" prefix.
-				CGNo = SqlHelper.ExecuteScalar<string>(cmd, "000001");
+				// When no row matches, the query yields NULL and the default "BL000001" is
+				// returned.
+				CGNo = SqlHelper.ExecuteScalar<string>(cmd, "BL000001");
 			}
 			return CGNo;
 		}
