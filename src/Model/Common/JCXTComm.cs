@@ -424,11 +424,11 @@ namespace Zenlavo.Model.Common {
 			}
 			else if ((comm1!=null) && (comm2!=null)) {
 				if ((comm1.Name == comm2.Name) && (comm1.Role == comm2.Role)) {
-					// Calling .Value throws InvalidOperationException if ExtraCommSeqNum or
-					// Comm_Schd is null on either argument. Two null arguments count as the same;
+					// ExtraCommSeqNum and Comm_Schd are compared as nullable values, so a null on
+					// either argument does not throw. Two null arguments count as the same;
 					// exactly one null argument does not.
-					if (comm1.ExtraCommSeqNum.Value == comm2.ExtraCommSeqNum.Value) {
-						if (comm1.Comm_Schd.Value == comm2.Comm_Schd.Value) {
+					if (comm1.ExtraCommSeqNum == comm2.ExtraCommSeqNum) {
+						if (comm1.Comm_Schd == comm2.Comm_Schd) {
 							areTheSame = true;
 						}
 					}
