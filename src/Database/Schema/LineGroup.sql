@@ -3,7 +3,7 @@ CREATE TABLE [dbo].[LineGroup] (
     [GroupNo] int NOT NULL DEFAULT 0,
     [Description] varchar(60) NOT NULL DEFAULT '',
     [Color] int NOT NULL DEFAULT 0,
-    [Inactive] tinyint NOT NULL DEFAULT 0,
+    [Inactive] bit NOT NULL DEFAULT 0,
     [Pr_Codes] varchar(300) NOT NULL DEFAULT '',
     [InsertedBy] varchar(100) NOT NULL DEFAULT SUSER_SNAME(),
     [InsertedDateTime] datetime NULL DEFAULT GETDATE(),

@@ -172,9 +172,8 @@ namespace Zenlavo.Model.Common
             GroupNo = _groupNo = rs.GetInt32(1);
             Description = _description = Utilities.EvalStringIgnoreTab(rs.GetString(2));
             Color = _color = rs.GetInt32(3);
-            // The Inactive bit column is read as a byte here and converted to bool, defaulting to
-            // false.
-            Inactive = _inactive = Utilities.ConvertType<bool>(rs.GetByte(4), false);
+            // The Inactive bit column is read as a bool here.
+            Inactive = _inactive = rs.GetBoolean(4);
             Pr_Codes = _pr_Codes = Utilities.EvalStringIgnoreTab(rs.GetString(5));
             InsertedBy = _insertedBy = Utilities.EvalStringIgnoreTab(rs.GetString(6));
             InsertedDateTime = _insertedDateTime = SqlHelper.GetNullableDate(rs, 7);
