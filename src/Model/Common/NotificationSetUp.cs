@@ -404,7 +404,7 @@ namespace Zenlavo.Model.Common
             // reordering a column there shifts every index here.
             SetUpSeqNum = _setUpSeqNum = rs.GetInt32(0);
             // GetString throws on a database NULL, so DateCreated, TimeCreated, DateEdited,
-            // TimeEdited and ActiveDate, and ordinals 25 and 27 to 35, must never hold NULL in a
+            // TimeEdited, and ordinals 25 and 27 to 35, must never hold NULL in a
             // row read through here.
             DateCreated = _dateCreated = Date.DateFromString(rs.GetString(1));
             TimeCreated = _timeCreated = Time.TimeOrNullFromDatabase(rs.GetString(2), false);
@@ -446,7 +446,7 @@ namespace Zenlavo.Model.Common
             ReplyCode2 = _replyCode2 = Utilities.EvalStringIgnoreTab(rs.GetString(33));
             ReplyDescrip1 = _replyDescrip1 = Utilities.EvalStringIgnoreTab(rs.GetString(34));
             ReplyDescrip2 = _replyDescrip2 = Utilities.EvalStringIgnoreTab(rs.GetString(35));
-            ActiveDate = _activeDate = Date.DateFromString(rs.GetString(36));
+            ActiveDate = _activeDate = rs.IsDBNull(36) ? null : Date.DateFromString(rs.GetString(36));
         }
         #endregion
 
