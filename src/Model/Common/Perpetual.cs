@@ -115,7 +115,9 @@ namespace Zenlavo.Model.Common
 			{
 				using (SqlCommand cmd = DbLogon.SqlCommand)
 				{
-					cmd.CommandText = "SELECT SUM([Amount]) FROM Perpetual WHERE [DedSeqNum]=@DeductionSeqNum ";
+					cmd.CommandText = "SELECT SUM([Perpetual].[Amount]) FROM Perpetual " +
+						"JOIN dbo.Deductions d ON (d.[SeqNum] = dbo.Perpetual.[DedSeqNum]) " +
+						"WHERE [Perpetual].[DedSeqNum]=@DeductionSeqNum ";
 					SqlHelper.AddWithValue(cmd, "@DeductionSeqNum", deductionSeqNum);
 
 					if (!string.IsNullOrEmpty(deductionType))
@@ -126,7 +128,7 @@ namespace Zenlavo.Model.Common
 
 					if (!string.IsNullOrEmpty(stateAbbr))
 					{
-						cmd.CommandText += " AND [State]=@State ";
+						cmd.CommandText += " AND d.[TaxState]=@State ";
 						SqlHelper.AddWithValue(cmd, "@State", stateAbbr);
 					}
 
