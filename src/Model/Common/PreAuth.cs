@@ -765,7 +765,7 @@ namespace Zenlavo.Model.Common
             }
             catch (Exception)
             {
-                retVal = true;
+                retVal = false;
             }
             return retVal;
         }
@@ -802,6 +802,7 @@ namespace Zenlavo.Model.Common
                             // When no stored token matches, the header is left unchanged.
                             if(token != null)
                             {
+                                command.Parameters.Clear();
                                 command.CommandText = "Select TokenSeqNum From dbo.Recur_AR_Head Where SeqNum = @P1";
                                 SqlHelper.AddWithValue(command, "@P1", this.DocSeqNum);
 
