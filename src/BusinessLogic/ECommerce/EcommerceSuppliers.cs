@@ -23,7 +23,7 @@ namespace Zenlavo.BusinessLogic.ECommerce
         {
             // Both columns are read as strings; a NULL Supp_Name is kept as null, and the Sender_ID
             // filter removes null sender IDs.
-            _supplier = rs.IsDBNull(0) ? null : rs.GetString(0);
+            _supplier = Utility.SqlHelper.GetNullableString(rs, 0);
             _senderID = rs.GetString(1);
         }
 

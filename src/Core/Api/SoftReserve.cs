@@ -72,7 +72,7 @@ namespace Zenlavo.Core.Api
 			{
 				_lengthReserved = results.GetDouble(6);
 				_amountReserved = UnitQuantityConversionHelper.AdjustQuantityToDisplay(_prCode, _lengthReserved);
-				double width = Utilities.ConvertType<double>(results.IsDBNull(8) ? "" : results.GetString(8), 12.0d);
+				double width = Utilities.ConvertType<double>(results.GetString(8, ""), 12.0d);
 				_lengthReserved = UnitQuantityConversionHelper.GetLength(_prCode, _lengthReserved, width);
 			}
 			else

@@ -50,7 +50,7 @@ namespace Zenlavo.JsonModel.Settings
             this.DataStyle = DataStyleHelper.Get(rs.GetString(6));
             this.DataValues = rs.GetString(7);
             // A ParameterValue that is NULL from the outer join is passed on as null.
-            ParseDataStyle(rs.IsDBNull(8) ? null : rs.GetString(8));
+            ParseDataStyle(rs.GetNullableString(8));
         }
 
         internal SettingsJsonModel(string name, SettingType settingType, DataStyle dataStyle, object value) : this()

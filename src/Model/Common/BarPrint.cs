@@ -183,7 +183,7 @@ public class BarPrint : AbstractModel
 	private void Init(SqlDataReader rs)
 	{
 		this.Origin = this._origin = Utilities.EvalStringIgnoreTab(rs.GetString(0));
-		this.PR_Code = this._pR_Code = Utilities.ConvertType<bool>(rs.GetBoolean(1), false);
+		this.PR_Code = this._pR_Code = rs.GetBoolean(1);
 		this.BarCode = this._barCode = Utilities.EvalStringIgnoreTab(rs.GetString(2));
 		this.Style = this._style = Utilities.EvalStringIgnoreTab(rs.GetString(3));
 		this.Color = this._color = Utilities.EvalStringIgnoreTab(rs.GetString(4));

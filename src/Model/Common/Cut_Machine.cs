@@ -276,9 +276,8 @@ namespace Zenlavo.Model.Common
             CUSTOMERID = _cUSTOMERID = Utilities.EvalStringIgnoreTab(rs.GetString(16));
             CUSTOMERNAME = _cUSTOMERNAME = Utilities.EvalStringIgnoreTab(rs.GetString(17));
             CUSTOMERADDRESS = _cUSTOMERADDRESS = Utilities.EvalStringIgnoreTab(rs.GetString(18));
-            // CUTSTATUS and POSTED are read as a boolean and passed through ConvertType, with false
-            // as the fallback value.
-            CUTSTATUS = _cUTSTATUS = Utilities.ConvertType<bool>(rs.GetBoolean(19), false);
+            // CUTSTATUS and POSTED are bit columns and are read as bool.
+            CUTSTATUS = _cUTSTATUS = rs.GetBoolean(19);
             EXPORT = _eXPORT = Utilities.EvalStringIgnoreTab(rs.GetString(20));
             CANCEL = _cANCEL = Utilities.EvalStringIgnoreTab(rs.GetString(21));
             MANUAL = _mANUAL = Utilities.EvalStringIgnoreTab(rs.GetString(22));
@@ -288,7 +287,7 @@ namespace Zenlavo.Model.Common
             LOCATION = _lOCATION = Utilities.EvalStringIgnoreTab(rs.GetString(25));
             MANF = _mANF = Utilities.EvalStringIgnoreTab(rs.GetString(26));
             CURRENTROLLBALANCE = _cURRENTROLLBALANCE = rs.GetDouble(27);
-            POSTED = _pOSTED = Utilities.ConvertType<bool>(rs.GetBoolean(28), false);
+            POSTED = _pOSTED = rs.GetBoolean(28);
             MATERIALTYPE = _mATERIALTYPE = Utilities.EvalStringIgnoreTab(rs.GetString(29));
             STORE_INV = _sTORE_INV = rs.GetInt32(30);
             InsertedBy = _insertedBy = Utilities.EvalStringIgnoreTab(rs.GetString(31));

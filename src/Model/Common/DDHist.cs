@@ -301,9 +301,9 @@ namespace Zenlavo.Model.Common
             this.Inv_Num = _inv_Num = Utilities.EvalStringIgnoreTab(rs.GetString(16));
             // InsertedBy and LastChangedBy are nullable columns; a database NULL is read as an
             // empty string.
-            this.InsertedBy = _insertedBy = rs.IsDBNull(17) ? "" : Utilities.EvalStringIgnoreTab(rs.GetString(17));
+            this.InsertedBy = _insertedBy = Utilities.EvalStringIgnoreTab(rs.GetString(17, ""));
             this.InsertedDateTime = _insertedDateTime = SqlHelper.GetNullableDate(rs, 18);
-            this.LastChangedBy = _lastChangedBy = rs.IsDBNull(19) ? "" : Utilities.EvalStringIgnoreTab(rs.GetString(19));
+            this.LastChangedBy = _lastChangedBy = Utilities.EvalStringIgnoreTab(rs.GetString(19, ""));
             this.LastChangedDateTime = _lastChangedDateTime = SqlHelper.GetNullableDate(rs, 20);
         }
 

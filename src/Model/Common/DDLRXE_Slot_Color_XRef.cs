@@ -161,9 +161,9 @@ namespace Zenlavo.Model.Common
             ColorSeqNum = _colorSeqNum = rs.GetInt32(2);
             // InsertedBy and LastChangedBy allow NULL; a NULL value is loaded as an empty string,
             // as in a new record.
-            InsertedBy = _insertedBy = rs.IsDBNull(3) ? "" : Utilities.EvalStringIgnoreTab(rs.GetString(3));
+            InsertedBy = _insertedBy = Utilities.EvalStringIgnoreTab(rs.GetString(3, ""));
             InsertedDateTime = _insertedDateTime = SqlHelper.GetNullableDate(rs, 4);
-            LastChangedBy = _lastChangedBy = rs.IsDBNull(5) ? "" : Utilities.EvalStringIgnoreTab(rs.GetString(5));
+            LastChangedBy = _lastChangedBy = Utilities.EvalStringIgnoreTab(rs.GetString(5, ""));
             LastChangedDateTime = _lastChangedDateTime = SqlHelper.GetNullableDate(rs, 6);
         }
 

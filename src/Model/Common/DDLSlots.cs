@@ -175,18 +175,18 @@ namespace Zenlavo.Model.Common
         {
             // The ordinals follow the column order of BASE_QUERY. GetInt32 throws on a NULL
             // column, so this method relies on the queried integer values not being NULL at these
-            // positions; the nullable string columns are checked with IsDBNull first.
+            // positions; the nullable string columns are read with GetString(i, "").
             SeqNum = _seqNum = rs.GetInt32(0);
             RXE_DisplaySeqNum = _rXE_DisplaySeqNum = rs.GetInt32(1);
             // A NULL SlotName in the row is loaded as an empty string, matching the constructor
             // default.
-            SlotName = _slotName = rs.IsDBNull(2) ? "" : Utilities.EvalStringIgnoreTab(rs.GetString(2));
+            SlotName = _slotName = Utilities.EvalStringIgnoreTab(rs.GetString(2, ""));
             CCA = _cCA = rs.GetInt32(3);
             DisplayID = _displayID = rs.GetInt32(4);
             SlotID = _slotID = rs.GetInt32(5);
-            InsertedBy = _insertedBy = rs.IsDBNull(6) ? "" : Utilities.EvalStringIgnoreTab(rs.GetString(6));
+            InsertedBy = _insertedBy = Utilities.EvalStringIgnoreTab(rs.GetString(6, ""));
             InsertedDateTime = _insertedDateTime = SqlHelper.GetNullableDate(rs, 7);
-            LastChangedBy = _lastChangedBy = rs.IsDBNull(8) ? "" : Utilities.EvalStringIgnoreTab(rs.GetString(8));
+            LastChangedBy = _lastChangedBy = Utilities.EvalStringIgnoreTab(rs.GetString(8, ""));
             LastChangedDateTime = _lastChangedDateTime = SqlHelper.GetNullableDate(rs, 9);
         }
 

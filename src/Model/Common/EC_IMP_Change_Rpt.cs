@@ -233,7 +233,7 @@ namespace Zenlavo.Model.Common
 			this.InfoAction = this._infoAction = Utilities.ConvertType<bool>(SqlHelper.GetNullableTinyInt(rs, 4), false);
 			this.CostChange = this._costChange = Utilities.ConvertType<bool>(SqlHelper.GetNullableTinyInt(rs, 5), false);
 			this.ColorsAdded = this._colorsAdded = SqlHelper.GetNullableInt(rs, 6);
-			this.InActiveDate = this._inActiveDate = rs.IsDBNull(7) ? null : Zenlavo.Model.Types.Date.DateFromString(rs.GetString(7));
+			this.InActiveDate = this._inActiveDate = Zenlavo.Model.Types.Date.DateFromString(rs.GetNullableString(7));
 			this.FOBPoint = this._fOBPoint = SqlHelper.GetNullableString(rs, 8);
 			this.SenderID = this._senderID = SqlHelper.GetNullableString(rs, 9);
 			this.Account = this._account = SqlHelper.GetNullableString(rs, 10);
@@ -246,7 +246,7 @@ namespace Zenlavo.Model.Common
 			this.DFrom = this._dFrom = SqlHelper.GetNullableString(rs, 17);
 			this.DTo = this._dTo = SqlHelper.GetNullableString(rs, 18);
 			this.ProdSeqNum = this._prodSeqNum = SqlHelper.GetNullableInt(rs, 19);
-			this.ImportDate = this._importDate = rs.IsDBNull(20) ? null : Zenlavo.Model.Types.Date.DateFromString(rs.GetString(20));
+			this.ImportDate = this._importDate = Zenlavo.Model.Types.Date.DateFromString(rs.GetNullableString(20));
 			this.InsertedBy = this._insertedBy = Utilities.EvalStringIgnoreTab(rs.GetString(21));
 			this.InsertedDateTime = this._insertedDateTime = SqlHelper.GetNullableDate(rs, 22);
 			this.LastChangedBy = this._lastChangedBy = Utilities.EvalStringIgnoreTab(rs.GetString(23));

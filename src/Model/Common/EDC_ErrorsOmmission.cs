@@ -277,7 +277,7 @@ namespace Zenlavo.Model.Common
 
          _description = Description = Utilities.EvalStringIgnoreTab(rs.GetString(5));
 
-         _date = Date = rs.IsDBNull(6) ? null : Date.DateFromString(rs.GetString(6));
+         _date = Date = Date.DateFromString(rs.GetNullableString(6));
 
          // A Date or Time read from the row may be null, as the property remarks allow.
          _time = Time = Time.TimeOrNullFromDatabase(rs.GetString(7), false);

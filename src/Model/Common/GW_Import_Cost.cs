@@ -177,10 +177,10 @@ namespace Zenlavo.Model.Common
             MinQty = _minQty = rs.GetDouble(4);
 
             // initialize all nullable, non-string columns
-            StartDate = _startDate = rs.IsDBNull(5) ? null : Zenlavo.Model.Types.Date.DateFromString(rs.GetString(5));
+            StartDate = _startDate = Zenlavo.Model.Types.Date.DateFromString(rs.GetNullableString(5));
 
             // initialize all nullable, non-string columns
-            EndDate = _endDate = rs.IsDBNull(6) ? null : Zenlavo.Model.Types.Date.DateFromString(rs.GetString(6));
+            EndDate = _endDate = Zenlavo.Model.Types.Date.DateFromString(rs.GetNullableString(6));
 
             // initialize all non-nullable, string columns
             InsertedBy = _insertedBy = Zenlavo.Utility.Utilities.EvalStringIgnoreTab(rs.GetString(7));

@@ -146,8 +146,8 @@ namespace Zenlavo.Model.Common {
             PriceMapping = _priceMapping = SqlHelper.GetNullableString(rs, 13); 
             // DateofImport and TimeOfImport are read as strings and converted into the model's own
             // Date and Time types.
-            DateofImport = _dateofImport = rs.IsDBNull(14) ? null : Date.DateFromString(rs.GetString(14)); 
-            TimeOfImport = _timeOfImport = rs.IsDBNull(15) ? null : Time.TimeOrNullFromDatabase(rs.GetString(15), false); 
+            DateofImport = _dateofImport = Date.DateFromString(rs.GetNullableString(14)); 
+            TimeOfImport = _timeOfImport = Time.TimeOrNullFromDatabase(rs.GetNullableString(15), false); 
             InsertedBy = _insertedBy = Utilities.EvalStringIgnoreTab(rs.GetString(16)); 
             InsertedDateTime = _insertedDateTime = SqlHelper.GetNullableDate(rs, 17); 
             LastChangedBy = _lastChangedBy = Utilities.EvalStringIgnoreTab(rs.GetString(18)); 

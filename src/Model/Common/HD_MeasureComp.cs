@@ -215,9 +215,9 @@ namespace Zenlavo.Model.Common {
 			// there means changing every index here.
 			SeqNum = _seqNum = rs.GetInt32(0);
 			Process = _process = rs.GetInt32(1);
-			// GetString throws on DBNull, so the nullable varchar columns read without an IsDBNull
-			// check must hold non-null values for a row to load. Only XMLResult and the datetime
-			// columns use the nullable helpers.
+			// GetString throws on DBNull, so the nullable varchar columns read with plain GetString
+			// must hold non-null values for a row to load. XMLResult, the datetime columns,
+			// CalcDateTime and the audit names are read with the nullable helpers.
 			MethodToCall = _methodToCall = Utilities.EvalStringIgnoreTab(rs.GetString(2));
 			INV_NUM = _iNV_NUM = Utilities.EvalStringIgnoreTab(rs.GetString(3));
 			UserID = _userID = Utilities.EvalStringIgnoreTab(rs.GetString(4));
@@ -227,7 +227,7 @@ namespace Zenlavo.Model.Common {
 			MeasureNumber = _measureNumber = Utilities.EvalStringIgnoreTab(rs.GetString(8));
 			PhoneNumber = _phoneNumber = Utilities.EvalStringIgnoreTab(rs.GetString(9));
 			StoreNumber = _storeNumber = rs.GetInt32(10);
-			CalcDateTime = _calcDateTime = rs.IsDBNull(11) ? null : Zenlavo.Model.Types.Date.DateFromString(rs.GetString(11));
+			CalcDateTime = _calcDateTime = Zenlavo.Model.Types.Date.DateFromString(rs.GetNullableString(11));
 			Style = _style = rs.GetInt32(12);
 			ResetZero = _resetZero = rs.GetInt32(13);
 			ExpectedInstallDate = _expectedInstallDate = Zenlavo.Model.Types.Date.DateFromString(rs.GetString(14));
@@ -236,9 +236,9 @@ namespace Zenlavo.Model.Common {
 			ErrorMessage = _errorMessage = Utilities.EvalStringIgnoreTab(rs.GetString(17));
 			XMLResult = _xMLResult = SqlHelper.GetNullableString(rs, 18);
 			XMLRtnDateTime = _xMLRtnDateTime = SqlHelper.GetNullableDate(rs, 19);
-			InsertedBy = _insertedBy = Utilities.EvalStringIgnoreTab(rs.IsDBNull(20) ? "" : rs.GetString(20));
+			InsertedBy = _insertedBy = Utilities.EvalStringIgnoreTab(rs.GetString(20, ""));
 			InsertedDateTime = _insertedDateTime = SqlHelper.GetNullableDate(rs, 21);
-			LastChangedBy = _lastChangedBy = Utilities.EvalStringIgnoreTab(rs.IsDBNull(22) ? "" : rs.GetString(22));
+			LastChangedBy = _lastChangedBy = Utilities.EvalStringIgnoreTab(rs.GetString(22, ""));
 			LastChangedDateTime = _lastChangedDateTime = SqlHelper.GetNullableDate(rs, 23);
 		}
 

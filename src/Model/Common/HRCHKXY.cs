@@ -437,21 +437,20 @@ namespace Zenlavo.Model.Common
 			InsertedDateTime = _insertedDateTime = SqlHelper.GetNullableDate( rs, 20 );
 			LastChangedBy = _lastChangedBy = Utilities.EvalStringIgnoreTab( rs.GetString( 21 ) );
 			LastChangedDateTime = _lastChangedDateTime = SqlHelper.GetNullableDate( rs, 22 );
-			// The flag columns are read as a bit (boolean) and converted to bool, with false as the
-			// fallback value.
-			PrintCoInfo = _printCoInfo = Utilities.ConvertType<bool>( rs.GetBoolean( 23 ), false );
+			// The flag columns are bit columns and are read as bool.
+			PrintCoInfo = _printCoInfo = rs.GetBoolean( 23 );
 			PrintCoInfoX = _printCoInfoX = rs.GetInt32( 24 );
 			PrintCoInfoY = _printCoInfoY = rs.GetInt32( 25 );
-			PrintBankName = _printBankName = Utilities.ConvertType<bool>( rs.GetBoolean( 26 ), false );
+			PrintBankName = _printBankName = rs.GetBoolean( 26 );
 			PrintBankNameX = _printBankNameX = rs.GetInt32( 27 );
 			PrintBankNameY = _printBankNameY = rs.GetInt32( 28 );
-			PrintFR = _printFR = Utilities.ConvertType<bool>( rs.GetBoolean( 29 ), false );
+			PrintFR = _printFR = rs.GetBoolean( 29 );
 			PrintFRX = _printFRX = rs.GetInt32( 30 );
 			PrintFRY = _printFRY = rs.GetInt32( 31 );
-			PrintMICR = _printMICR = Utilities.ConvertType<bool>( rs.GetBoolean( 32 ), false );
+			PrintMICR = _printMICR = rs.GetBoolean( 32 );
 			PrintMICRX = _printMICRX = rs.GetInt32( 33 );
 			PrintMICRY = _printMICRY = rs.GetInt32( 34 );
-			PrintSignature = _printSignature = Utilities.ConvertType<bool>( rs.GetBoolean( 35 ), false );
+			PrintSignature = _printSignature = rs.GetBoolean( 35 );
 			PrintSignatureX = _printSignatureX = rs.GetInt32( 36 );
 			PrintSignatureY = _printSignatureY = rs.GetInt32( 37 );
 		}

@@ -259,26 +259,26 @@ namespace Zenlavo.Model.Common
             this.SysID = _sysID = rs.GetInt32(0); // [int] NOT NULL
             this.Item_Num = _item_Num = rs.GetString(1).EvalStringIgnoreTab(); // [varchar](48) NOT NULL
             this.Inv_Number = _inv_Number = rs.GetString(2).EvalStringIgnoreTab(); // [varchar](22) NOT NULL
-            this.Supplier = _supplier = rs.IsDBNull(3) ? "" : rs.GetString(3).EvalStringIgnoreTab(); // [varchar](80) NULL
-            this.Trans_Date = _trans_Date = rs.IsDBNull(4) ? default(Types.Date) : Types.Date.DateFromString((string)rs.GetString(4)); // [dbo].[Date] NULL
-            this.Trans_Type = _trans_Type = rs.IsDBNull(5) ? "" : rs.GetString(5).EvalStringIgnoreTab(); // [char](1) NULL
+            this.Supplier = _supplier = rs.GetString(3, "").EvalStringIgnoreTab(); // [varchar](80) NULL
+            this.Trans_Date = _trans_Date = Types.Date.DateFromString(rs.GetNullableString(4)); // [dbo].[Date] NULL
+            this.Trans_Type = _trans_Type = rs.GetString(5, "").EvalStringIgnoreTab(); // [char](1) NULL
             this.Qty = _qty = rs.GetDouble(6); // [float] NOT NULL
             this.Grs_Cost = _grs_Cost = rs.GetDouble(7); // [float] NOT NULL
             this.SeqNum = _seqNum = rs.GetInt32(8); // [int] NOT NULL
-            this.PoNumber = _poNumber = rs.IsDBNull(9) ? "" : rs.GetString(9).EvalStringIgnoreTab(); // [char](13) NULL
+            this.PoNumber = _poNumber = rs.GetString(9, "").EvalStringIgnoreTab(); // [char](13) NULL
             this.InvLineNum = _invLineNum = rs.GetInt16(10); // [smallint] NOT NULL
             this.CustLineSeqNum = _custLineSeqNum = rs.GetInt32(11); // [int] NOT NULL
-            this.DelTktDate = _delTktDate = rs.IsDBNull(12) ? default(Types.Date) : Types.Date.DateFromString((string)rs.GetString(12)); // [dbo].[Date] NULL
+            this.DelTktDate = _delTktDate = Types.Date.DateFromString(rs.GetNullableString(12)); // [dbo].[Date] NULL
             this.Qty_Avail = _qty_Avail = rs.GetDouble(13); // [float] NOT NULL
             this.CurrentValue = _currentValue = rs.GetDouble(14); // [float] NOT NULL
             this.Remarks = _remarks = rs.GetString(15).EvalStringIgnoreTab(); // [varchar](200) NOT NULL
             this.BatchNum = _batchNum = rs.GetInt32(16); // [int] NOT NULL
             this.AdjustmentID = _adjustmentID = rs.GetInt32(17); // [int] NOT NULL
-            this.InsertedBy = _insertedBy = rs.IsDBNull(18) ? "" : rs.GetString(18).EvalStringIgnoreTab(); // [varchar](100) NULL
+            this.InsertedBy = _insertedBy = rs.GetString(18, "").EvalStringIgnoreTab(); // [varchar](100) NULL
             this.InsertedDateTime = _insertedDateTime = rs.GetNullableDate(19); // [datetime2](7) NULL
-            this.LastChangedBy = _lastChangedBy = rs.IsDBNull(20) ? "" : rs.GetString(20).EvalStringIgnoreTab(); // [varchar](100) NULL
+            this.LastChangedBy = _lastChangedBy = rs.GetString(20, "").EvalStringIgnoreTab(); // [varchar](100) NULL
             this.LastChangedDateTime = _lastChangedDateTime = rs.GetNullableDate(21); // [datetime2](7) NOT NULL
-            this.Del_Date = _del_Date = rs.IsDBNull(22) ? default(Types.Date) : Types.Date.DateFromString((string)rs.GetString(22)); // [dbo].[Date] NULL
+            this.Del_Date = _del_Date = Types.Date.DateFromString(rs.GetNullableString(22)); // [dbo].[Date] NULL
         }
 
 

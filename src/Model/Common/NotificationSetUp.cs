@@ -446,7 +446,7 @@ namespace Zenlavo.Model.Common
             ReplyCode2 = _replyCode2 = Utilities.EvalStringIgnoreTab(rs.GetString(33));
             ReplyDescrip1 = _replyDescrip1 = Utilities.EvalStringIgnoreTab(rs.GetString(34));
             ReplyDescrip2 = _replyDescrip2 = Utilities.EvalStringIgnoreTab(rs.GetString(35));
-            ActiveDate = _activeDate = rs.IsDBNull(36) ? null : Date.DateFromString(rs.GetString(36));
+            ActiveDate = _activeDate = Date.DateFromString(rs.GetNullableString(36));
         }
         #endregion
 

@@ -73,7 +73,7 @@ namespace Zenlavo.Core.Api.CMM
             DestinationDescription  = rs.GetString(13);
             // EvalString is applied only to the invoice number. That is the value passed on to the
             // primary and related lookups below.
-            DestinationInvoiceNumber= rs.IsDBNull(14) ? "" : rs.GetString(14).EvalString();
+            DestinationInvoiceNumber= rs.GetString(14, "").EvalString();
             DestinationSubNumber    = rs.IsDBNull(15) ? (Byte)0 : rs.GetByte(15);
 
             // Only Header and Quote destinations get the two flags. For any other destination
