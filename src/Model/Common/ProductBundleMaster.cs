@@ -777,14 +777,29 @@ namespace Zenlavo.Model.Common
     }
 
     /// <summary>
-    /// Checks only bundles with ColorSeqNum 0 for the price list, because the color argument uses
-    /// its default.
+    /// Checks bundles of every color for the price list.
     /// </summary>
     public static bool HasBundles_PricelistSeqNum(int PriceListSeqNum)
     {
       bool hasBundles = false;
-      List<ProductBundleMaster> bundlemasterList = GetWithPLSNColorSN(PriceListSeqNum);
-      if (bundlemasterList != null && bundlemasterList.Count > 0) { hasBundles = true; }
+      try
+      {
+        using (SqlCommand cmd = DbLogon.SqlCommand)
+        {
+          cmd.CommandText = BASE_QUERY + "WHERE [PriceListSeqNum]=@PriceListSeqNum";
+          SqlHelper.AddWithValue(cmd, "@PriceListSeqNum", PriceListSeqNum);
+
+          using (SqlDataReader rs = cmd.ExecuteReader())
+          {
+            hasBundles = rs.HasRows;
+          }
+        }
+      }
+      catch (Exception e)
+      {
+        LOG.Error(e);
+        hasBundles = false;
+      }
       return hasBundles;
     }
 
