@@ -282,11 +282,11 @@ namespace Zenlavo.Model.Common {
             // back as a one-byte value; GetByte throws if the provider returns another type.
             Inactive = _inactive = Utilities.ConvertType<bool>(rs.GetByte(1));
 
-            // GetString throws on a database NULL, which is why this relies on the NOT NULL
-            // assumption above even though Code and Local are documented as nullable.
-            Code = _code = Utilities.EvalStringIgnoreTab(rs.GetString(2));
+            // Code and Local are documented as nullable, so a database NULL in either is read
+            // back as an empty string (Save itself writes an empty string, not NULL).
+            Code = _code = Utilities.EvalStringIgnoreTab(rs.GetString(2, ""));
 
-            Local = _local = Utilities.EvalStringIgnoreTab(rs.GetString(3));
+            Local = _local = Utilities.EvalStringIgnoreTab(rs.GetString(3, ""));
 
             InsertedBy = _insertedBy = Utilities.EvalStringIgnoreTab(rs.GetString(4));
 
