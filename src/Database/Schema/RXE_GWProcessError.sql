@@ -5,7 +5,7 @@ CREATE TABLE [dbo].[RXE_GWProcessError] (
     [Location] varchar(100) NOT NULL DEFAULT '',
     [Details] varchar(1000) NOT NULL DEFAULT '',
     [JobNumber] varchar(255) NOT NULL DEFAULT '',
-    [ReportToCCA] tinyint NOT NULL DEFAULT 0,
+    [ReportToCCA] bit NOT NULL DEFAULT 0,
     [ProcessListSeqNum] int NOT NULL DEFAULT 0,
     [InsertedBy] varchar(100) NOT NULL DEFAULT SUSER_SNAME(),
     [InsertedDateTime] datetime NULL DEFAULT GETDATE(),

@@ -134,8 +134,8 @@ namespace Zenlavo.Model.Common
 			Location = _location = Utilities.EvalStringIgnoreTab(rs.GetString(3));
 			Details = _details = Utilities.EvalStringIgnoreTab(rs.GetString(4));
 			JobNumber = _jobNumber = Utilities.EvalStringIgnoreTab(rs.GetString(5));
-			// The bit column is read as a byte and converted to a boolean, falling back to false.
-			ReportToCCA = _reportToCCA = Utilities.ConvertType<Boolean>(rs.GetByte(6), false);
+			// ReportToCCA is a bit column, which the reader returns as a bool.
+			ReportToCCA = _reportToCCA = rs.GetBoolean(6);
 			ProcessListSeqNum = _processListSeqNum = rs.GetInt32(7);
 			InsertedBy = _insertedBy = Utilities.EvalStringIgnoreTab(rs.GetString(8));
 			InsertedDateTime = _insertedDateTime = SqlHelper.GetNullableDate(rs, 9);
