@@ -1029,7 +1029,7 @@ namespace Zenlavo.Model.Common
 
                     // Step 2 points each affected schedule header at the TokenInfo row that
                     // matches its receipt token.
-                    cmd.CommandText = "Update Recur_AR_Head Set TokenSeqNum = C.SeqNum From Recur_AR_CC A Join Receipt B On A.Inv_Num = B.Inv_Num Join TokenInfo C On B.Token = C.Token Join Recur_AR_Head D On A.RecurSeqNum = D.SeqNum Where ResponseSatus in ('C','P') AND ProcessedFlag = 0 and B.Token != '' AND B.[Token] != 'Manual Receipt' AND (D.TokenSeqNum != 0 OR (D.TokenSeqNum = 0 AND D.SeqNum = A.RecurSeqNum))";
+                    cmd.CommandText = "Update Recur_AR_Head Set TokenSeqNum = C.SeqNum From Recur_AR_CC A Join Receipt B On A.Inv_Num = B.Inv_Num Join Header E On A.HeadSeqNum = E.SeqNum Join TokenInfo C On B.Token = C.Token AND C.CustSeqNum = E.CustSeqNum Join Recur_AR_Head D On A.RecurSeqNum = D.SeqNum Where ResponseSatus in ('C','P') AND ProcessedFlag = 0 and B.Token != '' AND B.[Token] != 'Manual Receipt' AND (D.TokenSeqNum != 0 OR (D.TokenSeqNum = 0 AND D.SeqNum = A.RecurSeqNum))";
                     SqlHelper.ExecuteNonQuery(cmd);
 
                     // Step 3 closes the same 'C'/'P' charges: status 'Z', ProcessedFlag 1 and
