@@ -1151,7 +1151,7 @@ namespace Zenlavo.Model.Common
 		/// </summary>
 		public override OperationResponseList Save(bool skipValidation = false)
 		{
-			// responseList is created only inside the try, once a command has been obtained.
+			// responseList is created inside the try once a command has been obtained, or in the catch if that fails first.
 			OperationResponseList responseList = null;
 			IDataValidator validator = null;
 
