@@ -158,15 +158,15 @@ namespace Zenlavo.Model.Common
 		{
 			// Reads by ordinal, so the reader must come from a query shaped like BASE_QUERY.
 			SeqNum = _seqNum = rs.GetInt32((int)ResultSetIndex.SV_Survey.SeqNum);
-			Target = _target = Utilities.EvalStringIgnoreTab(rs.GetString((int)ResultSetIndex.SV_Survey.Target));
-			Value = _value = Utilities.EvalStringIgnoreTab(rs.GetString((int)ResultSetIndex.SV_Survey.Value));
-			Name = _name = Utilities.EvalStringIgnoreTab(rs.GetString((int)ResultSetIndex.SV_Survey.Name));
+			Target = _target = Utilities.EvalStringIgnoreTab(rs.GetString((int)ResultSetIndex.SV_Survey.Target, ""));
+			Value = _value = Utilities.EvalStringIgnoreTab(rs.GetString((int)ResultSetIndex.SV_Survey.Value, ""));
+			Name = _name = Utilities.EvalStringIgnoreTab(rs.GetString((int)ResultSetIndex.SV_Survey.Name, ""));
 			Order = _order = rs.GetInt32((int)ResultSetIndex.SV_Survey.Order);
 			FirstQuestion = _firstQuestion = rs.GetInt32((int)ResultSetIndex.SV_Survey.FirstQuestion);
-			Type = _type = Utilities.EvalStringIgnoreTab(rs.GetString((int)ResultSetIndex.SV_Survey.Type));
-			InsertedBy = _insertedBy = Utilities.EvalStringIgnoreTab(rs.GetString((int)ResultSetIndex.SV_Survey.InsertedBy));
+			Type = _type = Utilities.EvalStringIgnoreTab(rs.GetString((int)ResultSetIndex.SV_Survey.Type, ""));
+			InsertedBy = _insertedBy = Utilities.EvalStringIgnoreTab(rs.GetString((int)ResultSetIndex.SV_Survey.InsertedBy, ""));
 			InsertedDateTime = _insertedDateTime = SqlHelper.GetNullableDate(rs, (int)ResultSetIndex.SV_Survey.InsertedDateTime);
-			LastChangedBy = _lastChangedBy = Utilities.EvalStringIgnoreTab(rs.GetString((int)ResultSetIndex.SV_Survey.LastChangedBy));
+			LastChangedBy = _lastChangedBy = Utilities.EvalStringIgnoreTab(rs.GetString((int)ResultSetIndex.SV_Survey.LastChangedBy, ""));
 			LastChangedDateTime = _lastChangedDateTime = SqlHelper.GetNullableDate(rs, (int)ResultSetIndex.SV_Survey.LastChangedDateTime);
 		}
 		
