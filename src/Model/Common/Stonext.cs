@@ -623,8 +623,8 @@ namespace Zenlavo.Model.Common
                     Stonext stn = Get(TEM.InitialSeqNum, TEM.InitialRollNum);
                     if (null != stn)
                     {
-                        stn.SeqNum = TEM.InitialSeqNum;
-                        stn.Roll_Item_Num = TEM.InitialRollNum;
+                        stn.SeqNum = TEM.SeqNum;
+                        stn.Roll_Item_Num = TEM.RollNum;
                         stn.Save();
                     }
                 }
@@ -638,8 +638,8 @@ namespace Zenlavo.Model.Common
                 Stonext stn = Get(TEM.InitialSeqNum, TEM.InitialRollNum);
                 if(null != stn)
                 {
-                    stn.SeqNum = TEM.InitialSeqNum;
-                    stn.Roll_Item_Num = TEM.InitialRollNum;
+                    stn.SeqNum = TEM.SeqNum;
+                    stn.Roll_Item_Num = TEM.RollNum;
                     stn.Save();
                 }
             }
@@ -660,6 +660,9 @@ namespace Zenlavo.Model.Common
             if (StoneExt == null)
             {
                 StoneExt = new Stonext();
+                StoneExt.PrCode = PC;
+                StoneExt.Roll_Item_Num = RollItem;
+                StoneExt.SeqNum = (PC == "01" || PC == "02") ? 0 : SeqNum;
                 StoneExt.Group = InGroup;
                 StoneExt.Surface = InSurface;
                 StoneExt.Dept = InDept;
