@@ -165,13 +165,12 @@ namespace Zenlavo.Model.Common
       SeqNum = _seqNum = rs.GetInt32(2);
       MSRP = _mSRP = rs.GetDouble(3);
       Retail = _retail = rs.GetDouble(4);
-      // The bit columns are read with GetByte and converted, with false as the fallback when
-      // conversion fails.
-      DotColor = _dotColor = Utilities.ConvertType<bool>(rs.GetByte(5), false);
+      // The bit columns are read with GetBoolean.
+      DotColor = _dotColor = rs.GetBoolean(5);
       CTN_EA = _cTN_EA = Utilities.EvalStringIgnoreTab(rs.GetString(6));
       CTN_SF = _cTN_SF = Utilities.EvalStringIgnoreTab(rs.GetString(7));
       CTN_SellPrice = _cTN_SellPrice = rs.GetDouble(8);
-      SpecialMessage = _specialMessage = Utilities.ConvertType<bool>(rs.GetByte(9), false);
+      SpecialMessage = _specialMessage = rs.GetBoolean(9);
       Extra = _extra = Utilities.EvalStringIgnoreTab(rs.GetString(10));
       InsertedBy = _insertedBy = Utilities.EvalStringIgnoreTab(rs.GetString(11));
       // The datetime columns can be NULL, so they go through a nullable read instead of
