@@ -802,10 +802,16 @@ namespace Zenlavo.Model.Common
                               if (taxState != null)
                               {
                                 taxState.TaxFormSeqNum = taxForms.SeqNum;
-                                // The indexer throws if a state in the pay history has no entry in
-                                // StateAccountInformation. The up-front check only covers states
-                                // that are configured.
-                                taxState.StateID = SystemConfiguration.PayrollSettings.StateAccountInformation[payHist.PayHistMulti.GetEarningsStates()[i]].AccountNumber;
+                                // A state in the pay history with no entry in
+                                // StateAccountInformation is reported and skipped. The up-front
+                                // check only covers states that are configured.
+                                StateAccountInfo earningsStateAccount;
+                                if (!SystemConfiguration.PayrollSettings.StateAccountInformation.TryGetValue(payHist.PayHistMulti.GetEarningsStates()[i], out earningsStateAccount))
+                                {
+                                  operationResponseList.AddResult(new OperationResponse("TaxState", "TaxState", "", new Exception("State Identification Number not defined for the following state: " + payHist.PayHistMulti.GetEarningsStates()[i])));
+                                  continue;
+                                }
+                                taxState.StateID = earningsStateAccount.AccountNumber;
                                 taxState.Gross = (taxState.Gross + payHist.PayHistMulti.GetEarningsStateGrosses()[i]).Round(2);
 
                                 // The form's single state fields hold the last state processed,
@@ -839,7 +845,13 @@ namespace Zenlavo.Model.Common
                               if (taxState != null)
                               {
                                 taxState.TaxFormSeqNum = taxForms.SeqNum;
-                                taxState.StateID = SystemConfiguration.PayrollSettings.StateAccountInformation[payHist.PayHistMulti.GetTaxStates()[i]].AccountNumber;
+                                StateAccountInfo taxStateAccount;
+                                if (!SystemConfiguration.PayrollSettings.StateAccountInformation.TryGetValue(payHist.PayHistMulti.GetTaxStates()[i], out taxStateAccount))
+                                {
+                                  operationResponseList.AddResult(new OperationResponse("TaxState", "TaxState", "", new Exception("State Identification Number not defined for the following state: " + payHist.PayHistMulti.GetTaxStates()[i])));
+                                  continue;
+                                }
+                                taxState.StateID = taxStateAccount.AccountNumber;
                                 taxState.StateWithheldTax = (taxState.StateWithheldTax + payHist.PayHistMulti.GetStateWithheldTaxes()[i]).Round(2);
 
                                 taxForms.Sta_Name1 = taxState.StateName;
@@ -882,11 +894,10 @@ namespace Zenlavo.Model.Common
                         foreach (TaxForms g in allForms)
                         {
 
-                          // The scan stops completely at the first form with Tax_Type "1", so
-                          // forms listed after it are never limited. That depends on the order
-                          // GetAll returns.
+                          // Forms with Tax_Type "1" are skipped, and the scan moves on to the
+                          // next form.
                           if (g.Tax_Type.Equals("1"))
-                            break; //we check Tax types for W2, or NEC in this loop
+                            continue; //we check Tax types for W2, or NEC in this loop
 
 
                           bool postNewTaxForm = false;
@@ -895,18 +906,18 @@ namespace Zenlavo.Model.Common
 
                           if (DbLogon.SystemConfiguration.CommonSettings.CountryCode == Country.UnitedStates)
                           {
-                            // When FICA gross is over the limit, FICA_Tax itself is set to the
-                            // limit value. Medicare gross is capped against the FICA gross and is
+                            // When FICA gross is over the limit, FICA gross is set to the limit
+                            // value. Medicare gross is capped against the FICA gross and is
                             // not saved on its own.
-                            if (g.FICA_Gross.Round(2) > ficaLimit.Round(2))
-                            {
-                              g.FICA_Tax = ficaLimit;
-                              postNewTaxForm = true;
-                            }
-
                             if (g.FICA_Gross.Round(2) > medicareLimit.Round(2))
                             {
                               g.Medicare_Gross = medicareLimit;
+                            }
+
+                            if (g.FICA_Gross.Round(2) > ficaLimit.Round(2))
+                            {
+                              g.FICA_Gross = ficaLimit;
+                              postNewTaxForm = true;
                             }
                           }
                           else
