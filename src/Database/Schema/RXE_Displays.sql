@@ -3,7 +3,7 @@ CREATE TABLE [dbo].[RXE_Displays] (
     [DisplayName] varchar(255) NOT NULL DEFAULT '',
     [CCA] int NOT NULL DEFAULT 0,
     [Store] int NOT NULL DEFAULT 0,
-    [Active] tinyint NOT NULL DEFAULT 0,
+    [Active] bit NOT NULL DEFAULT 0,
     [DisplayID] int NOT NULL DEFAULT 0,
     [DivisionName] varchar(1000) NOT NULL DEFAULT '',
     [DivisionCode] varchar(50) NOT NULL DEFAULT '',

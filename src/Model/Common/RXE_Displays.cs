@@ -136,9 +136,8 @@ namespace Zenlavo.Model.Common
 			this.DisplayName = _displayName = Utilities.EvalStringIgnoreTab( rs.GetString( 1 ) ); // DisplayName (varchar(255))
 			this.CCA = _cCA = rs.GetInt32( 2 ); // CCA (int)
 			this.Store = _store = rs.GetInt32( 3 ); // Store (int)
-			// Active is read at ordinal 4 as a byte and converted to bool, with false as the
-			// fallback.
-			this.Active = _active = Utilities.ConvertType<bool>( rs.GetByte( 4 ), false ); // Active (bit)
+			// Active is read at ordinal 4 as a bit, which the reader returns as a bool.
+			this.Active = _active = rs.GetBoolean( 4 ); // Active (bit)
 			this.DisplayID = _displayID = rs.GetInt32( 5 ); // DisplayID (int)
 			this.DivisionName = _divisionName = Utilities.EvalStringIgnoreTab( rs.GetString( 6 ) ); // DivisionName (varchar(1000))
 			this.DivisionCode = _divisionCode = Utilities.EvalStringIgnoreTab( rs.GetString( 7 ) ); // DivisionCode (varchar(50))
