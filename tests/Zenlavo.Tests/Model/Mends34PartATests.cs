@@ -1,0 +1,51 @@
+using System;
+using System.Data.SqlClient;
+using Xunit;
+using Zenlavo.Database;
+using Zenlavo.Model.Common;
+
+namespace Zenlavo.Tests.Model
+{
+    [Collection("Database")]
+    public class Mends34PartATests
+    {
+        /// <summary>Active is a bit column; a saved display loads back with it set.</summary>
+        [Fact]
+        public void ADisplayLoadsBack()
+        {
+            RXE_Displays display = new RXE_Displays { DisplayName = "WINDOW " + new Random().Next(100000, 999999), Store = 1, Active = true };
+            Saved.Check(display.Save());
+
+            RXE_Displays loaded = RXE_Displays.Get(display.SeqNum);
+            Assert.NotNull(loaded);
+            Assert.True(loaded.Active);
+        }
+
+        /// <summary>ReportToCCA is a bit column; a saved process error loads back with it set.</summary>
+        [Fact]
+        public void AProcessErrorLoadsBack()
+        {
+            RXE_GWProcessError error = new RXE_GWProcessError { PackageNumber = "PKG-1", Details = "NO COST", ReportToCCA = true };
+            Saved.Check(error.Save(true));
+
+            RXE_GWProcessError loaded = RXE_GWProcessError.Get(error.SeqNum);
+            Assert.NotNull(loaded);
+            Assert.True(loaded.ReportToCCA);
+        }
+
+        /// <summary>A price list whose only bundle is for one colour has bundles.</summary>
+        [Fact]
+        public void APriceListWithAColourBundleHasBundles()
+        {
+            int priceList = new Random().Next(100000, 999999);
+            using (SqlCommand cmd = DbLogon.SqlCommand)
+            {
+                cmd.CommandText = "INSERT INTO [dbo].[ProductBundleMaster] ([BundleName],[PriceListSeqNum],[ColorSeqNum]) VALUES ('TACKLESS',@P1,7)";
+                cmd.Parameters.AddWithValue("@P1", priceList);
+                cmd.ExecuteNonQuery();
+            }
+
+            Assert.True(ProductBundleMaster.HasBundles_PricelistSeqNum(priceList));
+        }
+    }
+}
