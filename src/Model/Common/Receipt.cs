@@ -1306,7 +1306,9 @@ namespace Zenlavo.Model.Common
             return operationResponseList;
         }
         /// <summary>
-        /// Get the finance charge receipts for a pay date.
+        /// Get the finance charge receipts for a pay date. A failed read is thrown, not returned
+        /// as an empty list, so FinanceChargesUnpost rolls back instead of committing without
+        /// its reversing journal entries.
         /// </summary>
         /// <param name="DateToUnpost"></param>
         public static List<Receipt> GetFinanceChargesToUnPost(Date DateToUnpost)
@@ -1333,7 +1335,7 @@ namespace Zenlavo.Model.Common
                 catch (Exception exc)
                 {
                     LOG.Error(exc);
-                    ret = new List<Receipt>();
+                    throw;
                 }
                 return ret;
             }
