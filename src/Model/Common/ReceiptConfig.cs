@@ -352,7 +352,7 @@ namespace Zenlavo.Model.Common
                 if (CACHE_TABLE != null) { foreach (KeyValuePair<int, ReceiptConfig> kvp in CACHE_TABLE) { lastChangedIndicator.Add(kvp.Value.LastChangedDateTime); } }
                 if ((CACHE_TABLE == null) || (NeedToRefreshStaticList(TABLE, lastChangedIndicator)))
                 {
-                    CACHE_TABLE = new Dictionary<int, ReceiptConfig>();
+                    Dictionary<int, ReceiptConfig> loaded = new Dictionary<int, ReceiptConfig>();
                     try
                     {
                         using (SqlCommand cmd = DbLogon.SqlCommand)
@@ -363,12 +363,18 @@ namespace Zenlavo.Model.Common
                                 while (rs.Read())
                                 {
                                     ReceiptConfig rc = new ReceiptConfig(rs);
-                                    CACHE_TABLE.Add(rc.SystemRefNum, rc);
+                                    loaded.Add(rc.SystemRefNum, rc);
                                 }
                             }
                         }
+                        CACHE_TABLE = loaded;
                     }
-                    catch (Exception ex) { LOG.Error(ex); }
+                    catch (Exception ex)
+                    {
+                        LOG.Error(ex);
+                        // The rows of the last load are kept; with none yet, what was read is used.
+                        if (CACHE_TABLE == null) { CACHE_TABLE = loaded; }
+                    }
                 }
 
                 // Load the List<> from the Dictionary
