@@ -8,7 +8,7 @@ CREATE TABLE [dbo].[SampLines] (
     [PrCode] char(2) NOT NULL DEFAULT '',
     [Style] char(80) NOT NULL DEFAULT '',
     [Color] char(80) NOT NULL DEFAULT '',
-    [DepositAmt] float NOT NULL DEFAULT 0,
+    [DepositAmt] money NOT NULL DEFAULT 0,
     [DateReturned] int NOT NULL DEFAULT 0,
     [TheBarcode] int NOT NULL DEFAULT 0,
     [InsertedBy] varchar(100) NOT NULL DEFAULT SUSER_SNAME(),

@@ -161,7 +161,7 @@ namespace Zenlavo.Model.Common
             PrCode = _prCode = Utilities.EvalStringIgnoreTab(rs.GetString(6));
             Style = _style = Utilities.EvalStringIgnoreTab(rs.GetString(7));
             Color = _color = Utilities.EvalStringIgnoreTab(rs.GetString(8));
-            DepositAmt = _depositAmt = rs.GetDouble(9);
+            DepositAmt = _depositAmt = (double)rs.GetDecimal(9);
             DateReturned = _dateReturned = rs.GetInt32(10);
             TheBarcode = _theBarcode = rs.GetInt32(11);
             InsertedBy = _insertedBy = Utilities.EvalStringIgnoreTab(rs.GetString(12));
