@@ -260,7 +260,7 @@ namespace Zenlavo.Model.Common
         /// <summary>
         /// Updates when SeqNum is nonzero and inserts otherwise. Exceptions are caught and added to
         /// the result. An exception thrown before responseList is assigned (for example while
-        /// getting the command) makes the catch block call AddResult on null.
+        /// getting the command) makes the catch block create the list before adding the result.
         /// </summary>
         public override OperationResponseList Save(Boolean skipValidation = false)
         {
