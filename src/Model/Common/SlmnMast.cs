@@ -787,14 +787,13 @@ namespace Zenlavo.Model.Common
 				// The stored schedule is one below the key, so a Comm_Schd of "0" gives key 1. A
 				// value that does not convert gives -1 + 1 = 0, which matches no saved record
 				// because saved keys are nonzero.
-				return Utilities.ConvertType<int>(this._comm_Schd, -1) + 1;
+				return Utilities.ConvertType<int>(this.Comm_Schd, -1) + 1;
 			}
 			set
 			{
-				// This writes only the snapshot field, not Comm_Schd. Save compares Comm_Schd
-				// against this field, so a change made here shows up as the property differing
-				// from the snapshot, not as a new property value. Key 3 stores "2".
-				_comm_Schd = Utilities.ConvertType<string>(value - 1, "0");
+				// This writes Comm_Schd, so Save sees it differ from the snapshot and writes the
+				// new value. Key 3 stores "2".
+				this.Comm_Schd = Utilities.ConvertType<string>(value - 1, "0");
 			}
 		}
 
