@@ -1245,7 +1245,7 @@ namespace Zenlavo.Model.Common
 		/// </summary>
 		public override OperationResponseList Save( bool skipValidation = false)
 		{
-			// This stays null until one of the branches creates it.
+			// This stays null until one of the branches or the catch block creates it.
 			OperationResponseList operationResponseList = null;
 			IDataValidator dataValidator = null;
 
