@@ -205,12 +205,17 @@ namespace Zenlavo.Model.Common
                         // TX 78701-1234" gives Zip "78701-1234" and leaves "AUSTIN, TX ".
                         for (int i = sup.City_State.Length - 1; i > -1; i--)
                         {
-                            // Other characters are skipped, not a stop, so digits further left
-                            // still count while Zip is shorter than 11.
+                            // Other characters are skipped until the first zip character is
+                            // found; after that any other character, or a full Zip, ends the scan.
+                            // The comma ends it too, so digits in the city are never taken.
                             if ((sup.City_State[i]).Inlist('0', '1', '2', '3', '4', '5', '6', '7', '8', '9', '-') && taxPayer.Zip.Length < 11)
                             {
                                 taxPayer.Zip = sup.City_State[i].ToString() + taxPayer.Zip;
                                 sup.City_State = sup.City_State.Substring(0, i);
+                            }
+                            else if (taxPayer.Zip.Length > 0 || sup.City_State[i] == ',')
+                            {
+                                break;
                             }
                         }
                         // Splitting happens after the zip is cut off, so the state is the text
