@@ -197,8 +197,8 @@ namespace Zenlavo.Model.Common
 
 		/// <summary>
 		/// Loads the current row into both properties and cached fields, which clears any pending
-		/// edits. Ordinals must follow BASE_QUERY's column order. The bit columns are read as bytes
-		/// and converted, with false as the fallback.
+		/// edits. Ordinals must follow BASE_QUERY's column order. The bit columns are read as
+		/// booleans.
 		/// </summary>
 		private void Init(SqlDataReader rs)
 		{
@@ -218,11 +218,11 @@ namespace Zenlavo.Model.Common
 			GrossSell = _grossSell = rs.GetDouble(13);
 			SalesTax = _salesTax = rs.GetDouble(14);
 			NetSell = _netSell = rs.GetDouble(15);
-			Type = _type = Utilities.ConvertType<bool>(rs.GetByte(16), false);
-			StdDdct = _stdDdct = Utilities.ConvertType<bool>(rs.GetByte(17), false);
-			ChargePerPlan = _chargePerPlan = Utilities.ConvertType<bool>(rs.GetByte(18), false);
+			Type = _type = rs.GetBoolean(16);
+			StdDdct = _stdDdct = rs.GetBoolean(17);
+			ChargePerPlan = _chargePerPlan = rs.GetBoolean(18);
 			Qty = _qty = rs.GetDouble(19);
-			QtyType = _qtyType = Utilities.ConvertType<bool>(rs.GetByte(20), false);
+			QtyType = _qtyType = rs.GetBoolean(20);
 			InsertedBy = _insertedBy = Utilities.EvalStringIgnoreTab(rs.GetString(21));
 			InsertedDateTime = _insertedDateTime = SqlHelper.GetNullableDate(rs, 22);
 			LastChangedBy = _lastChangedBy = Utilities.EvalStringIgnoreTab(rs.GetString(23));
