@@ -935,16 +935,22 @@ namespace Zenlavo.Model.Common
         }
 
         /// <summary>
-        /// Passes no colour, so only bundles stored with ColorSeqNum 0 count; rows for a specific
-        /// colour or with NULL do not.
+        /// Checks bundles of every colour for the price list.
         /// </summary>
         public static bool HasBundles_PricelistSeqNum(int PriceListSeqNum)
         {
             bool result = false;
-            List<GenericBundleMaster> lgbm = GetWithPriceListAndColorSN(PriceListSeqNum);
-            if(lgbm != null && lgbm.Count > 0)
-            {
-                result = true;
+            try {
+                using (SqlCommand cmd = DbLogon.SqlCommand) {
+                    cmd.CommandText = BASE_QUERY + "WHERE [PriceListSeqNum]=@PriceListSeqNum";
+                    SqlHelper.AddWithValue(cmd, "@PriceListSeqNum", PriceListSeqNum);
+                    using (SqlDataReader rs = cmd.ExecuteReader()) {
+                        result = rs.HasRows;
+                    }
+                }
+            } catch (Exception e) {
+                LOG.Error(e);
+                result = false;
             }
             return result;
         }
