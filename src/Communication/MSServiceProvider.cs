@@ -7,8 +7,8 @@ namespace Zenlavo.Communication
 {
     public static class MSServiceProvider
     {
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(
-            typeof(MSServiceProvider));
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(
+            typeof(MSServiceProvider).FullName);
 
         private static String APP = "00000000-0000-0000-0000-000000000000";
         private static IPublicClientApplication MS_CLIENT_APP;

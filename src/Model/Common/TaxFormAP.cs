@@ -18,8 +18,8 @@ namespace Zenlavo.Model.Common
         /// <summary>
         /// The static instance of the <c>NLog.ILogger</c> that pertains to this class. 
         /// </summary>
-        private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(
-          typeof(TaxFormAP)
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(
+          typeof(TaxFormAP).FullName
         );
         #region Constants
         public static readonly String TABLE = "TaxFormAP";

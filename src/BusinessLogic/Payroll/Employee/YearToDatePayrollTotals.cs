@@ -16,8 +16,8 @@ namespace Zenlavo.BusinessLogic.Payroll.Employee
   {
     #region Police
 
-    private static readonly NLog.Logger LOG = NLog.LogManager.GetCurrentClassLogger(
-    System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
+    private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(
+    System.Reflection.MethodBase.GetCurrentMethod().DeclaringType.FullName);
 
     #endregion
     #region
