@@ -272,8 +272,8 @@ namespace Zenlavo.Model.Common
             ProductCategoryID = _productCategoryID = rs.GetInt32(8);
             ProductCatagory = _productCatagory = Zenlavo.Utility.Utilities.EvalStringIgnoreTab(rs.GetString(9));
             ProductGroup = _productGroup = Zenlavo.Utility.Utilities.EvalStringIgnoreTab(rs.GetString(10));
-            // from bit SqlDbType.Bit -> SqlDataReader.GetByte to type bool
-            Diagonal = _diagonal = Utilities.ConvertType<bool>(rs.GetByte(11), false);
+            // from bit SqlDbType.Bit -> SqlDataReader.GetBoolean to type bool
+            Diagonal = _diagonal = rs.GetBoolean(11);
             ProjectSpecID = _projectSpecID = rs.GetInt32(12);
             ProductName = _productName = Zenlavo.Utility.Utilities.EvalStringIgnoreTab(rs.GetString(13));
             ProductColor = _productColor = Zenlavo.Utility.Utilities.EvalStringIgnoreTab(rs.GetString(14));
@@ -281,8 +281,8 @@ namespace Zenlavo.Model.Common
             BuyerPrice = _buyerPrice = rs.GetDouble(16);
             AddtlDeduct = _addtlDeduct = rs.GetDouble(17);
             Grout = _grout = Zenlavo.Utility.Utilities.EvalStringIgnoreTab(rs.GetString(18));
-            // from bit SqlDbType.Bit -> SqlDataReader.GetByte to type bool
-            Print = _print = Utilities.ConvertType<bool>(rs.GetByte(19), false);
+            // from bit SqlDbType.Bit -> SqlDataReader.GetBoolean to type bool
+            Print = _print = rs.GetBoolean(19);
             PadGroup = _padGroup = Zenlavo.Utility.Utilities.EvalStringIgnoreTab(rs.GetString(20));
             PadProjectSpecID = _padProjectSpecID = rs.GetInt32(21);
             PadProduct = _padProduct = Zenlavo.Utility.Utilities.EvalStringIgnoreTab(rs.GetString(22));
@@ -296,14 +296,14 @@ namespace Zenlavo.Model.Common
             ProductColorNumber = _productColorNumber = Zenlavo.Utility.Utilities.EvalStringIgnoreTab(rs.GetString(30));
             ProductStyleNumber = _productStyleNumber = Zenlavo.Utility.Utilities.EvalStringIgnoreTab(rs.GetString(31));
             EditDate = _editDate = Zenlavo.Model.Types.Date.DateFromString(rs.GetString(32));
-            // from bit SqlDbType.Bit -> SqlDataReader.GetByte to type bool
-            Completed = _completed = Utilities.ConvertType<bool>(rs.GetByte(33), false);
+            // from bit SqlDbType.Bit -> SqlDataReader.GetBoolean to type bool
+            Completed = _completed = rs.GetBoolean(33);
             UnusedString = _unusedString = Zenlavo.Utility.Utilities.EvalStringIgnoreTab(rs.GetString(34));
             OrderQty = _orderQty = rs.GetDouble(35);
             Sort = _sort = rs.GetInt32(36);
             Lay = _lay = Zenlavo.Utility.Utilities.EvalStringIgnoreTab(rs.GetString(37));
-            // from bit SqlDbType.Bit -> SqlDataReader.GetByte to type bool
-            ScenarioNum = _scenarioNum = Utilities.ConvertType<bool>(rs.GetByte(38), false);
+            // from bit SqlDbType.Bit -> SqlDataReader.GetBoolean to type bool
+            ScenarioNum = _scenarioNum = rs.GetBoolean(38);
             InsertedBy = _insertedBy = Zenlavo.Utility.Utilities.EvalStringIgnoreTab(rs.GetString(39));
             InsertedDateTime = _insertedDateTime = rs.GetNullableDate(40);
             LastChangedBy = _lastChangedBy = Zenlavo.Utility.Utilities.EvalStringIgnoreTab(rs.GetString(41));
