@@ -445,24 +445,24 @@ namespace Zenlavo.Model.Composite
                                             _rBLComposite.BaseHead.CMMProjID = bOrder.CMMCollID;
                                             break;
                                     }
-                                    _rBLComposite.BaseHead.Mat_Only = dblMatOnly;
-                                    _rBLComposite.BaseHead.Labor = dblLabor;
-                                    _rBLComposite.BaseHead.MiscCharge = dblMiscCharge;
-                                    _rBLComposite.BaseHead.CC_Tax = dblCCTax;
-                                    _rBLComposite.BaseHead.MiscTax = dblMiscTax;
-                                    _rBLComposite.BaseHead.Inv_Total = dblInvoiceTot;
-                                    _rBLComposite.BaseHead.Disc_Amt = dblDiscTot;
-                                    _rBLComposite.BaseHead.Total_FC_Charge = dblFCTot;
-                                    _rBLComposite.BaseHead.FC_Current = dblFCCurrent;
+                                    _rBLComposite.BaseHead.Mat_Only = _rBLComposite.BaseHead.Mat_Only + dblMatOnly;
+                                    _rBLComposite.BaseHead.Labor = _rBLComposite.BaseHead.Labor + dblLabor;
+                                    _rBLComposite.BaseHead.MiscCharge = _rBLComposite.BaseHead.MiscCharge + dblMiscCharge;
+                                    _rBLComposite.BaseHead.CC_Tax = _rBLComposite.BaseHead.CC_Tax + dblCCTax;
+                                    _rBLComposite.BaseHead.MiscTax = _rBLComposite.BaseHead.MiscTax + dblMiscTax;
+                                    _rBLComposite.BaseHead.Inv_Total = _rBLComposite.BaseHead.Inv_Total + dblInvoiceTot;
+                                    _rBLComposite.BaseHead.Disc_Amt = _rBLComposite.BaseHead.Disc_Amt + dblDiscTot;
+                                    _rBLComposite.BaseHead.Total_FC_Charge = _rBLComposite.BaseHead.Total_FC_Charge + dblFCTot;
+                                    _rBLComposite.BaseHead.FC_Current = _rBLComposite.BaseHead.FC_Current + dblFCCurrent;
                                     _rBLComposite.BaseHead.Store = iStore;
                                     _rBLComposite.BaseHead.Job_City = sJobCity;
                                     _rBLComposite.BaseHead.Job_State = sJobState;
                                     _rBLComposite.BaseHead.Job_Zip = sJobZip;
                                     _rBLComposite.BaseHead.Tax_Status = sTaxStatus;
-                                    _rBLComposite.BaseHead.CARecycleFee = dlbCARecycleFee;
+                                    _rBLComposite.BaseHead.CARecycleFee = _rBLComposite.BaseHead.CARecycleFee + dlbCARecycleFee;
 
                                     // Calc Expenses - Get expenses of project and subs
-                                    _rBLComposite.BaseHead.Expenses = CalculateBaselineExpenses(bOrder.HeaderSeqNum);
+                                    _rBLComposite.BaseHead.Expenses = _rBLComposite.BaseHead.Expenses + CalculateBaselineExpenses(bOrder.HeaderSeqNum);
                                     // End Calc Expenses
                                     // Get overages, add ons, credit memos that are attached to this order
                                     using (SqlCommand rCommand2 = DbLogon.SqlCommand)
