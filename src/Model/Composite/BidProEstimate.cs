@@ -435,10 +435,10 @@ namespace Zenlavo.Model.Composite
 					totalActualCost += lt_cost;
 				}
 
-				// Divides by ActualTotal with no zero check; a line whose actual total is 0 gives
-				// a NaN or infinite percentage. Example: total 200, cost 150 gives
+				// A line whose actual total is 0 gets a gross profit of 0. Example: total 200,
+				// cost 150 gives
 				// (200-150)/200*100 = 25.
-				l.ActualGrossProfit = MathHelper.Round(((l.ActualTotal - lt_cost) / l.ActualTotal) * 100.00, 4);
+				l.ActualGrossProfit = l.ActualTotal == 0 ? 0.00 : MathHelper.Round(((l.ActualTotal - lt_cost) / l.ActualTotal) * 100.00, 4);
 			});
 
 			Parallel.ForEach(Lines, (l) =>
@@ -460,7 +460,7 @@ namespace Zenlavo.Model.Composite
 					totalAllowedCost += lt_cost;
 				}
 				
-				l.AllowedGrossProfit = MathHelper.Round((((l.AllowedTotal - lt_cost) / l.AllowedTotal) * 100.00), 4);
+				l.AllowedGrossProfit = l.AllowedTotal == 0 ? 0.00 : MathHelper.Round((((l.AllowedTotal - lt_cost) / l.AllowedTotal) * 100.00), 4);
 
 			});
 
@@ -490,7 +490,7 @@ namespace Zenlavo.Model.Composite
 				- this.SalesTax - this.CARecycleFee - this.Cost);
 			var denominator = (this.Total - this.MiscellaneousCharge
 				- this.SalesTax - this.CARecycleFee);
-			this.GrossProfit = MathHelper.Round((numerator / denominator) * 100.00, 4);
+			this.GrossProfit = denominator == 0 ? 0.00 : MathHelper.Round((numerator / denominator) * 100.00, 4);
 		}
 
 
@@ -1316,10 +1316,14 @@ namespace Zenlavo.Model.Composite
 		/// <summary>
 		/// Equality and the hash code are delegated to the header, so two estimates match according
 		/// to their headers' own Equals and GetHashCode. Comparing against another BidProEstimate
-		/// passes that object straight to the header's Equals.
+		/// compares the two headers.
 		/// </summary>
 		public override bool Equals(object obj)
 		{
+			if (obj is BidProEstimate other)
+			{
+				return _header.Equals(other._header);
+			}
 			return _header.Equals(obj);
 		}
 
