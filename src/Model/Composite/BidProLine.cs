@@ -1881,10 +1881,15 @@ namespace Zenlavo.Model.Composite
 
 		/// <summary>
 		/// Equality and hashing are handed to the stored line. A comparison with another BidProLine
-		/// therefore depends on how the stored line treats an object of this type.
+		/// compares the two stored lines.
 		/// </summary>
 		public override bool Equals(object obj)
 		{
+			BidProLine other = obj as BidProLine;
+			if (other != null)
+			{
+				return this._line.Equals(other._line);
+			}
 			return this._line.Equals(obj);
 		}
 
