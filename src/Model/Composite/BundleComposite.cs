@@ -242,8 +242,8 @@ namespace Zenlavo.Model.Composite
 							operations.AddResults(detail.Delete(skipValidation));
 						}
 
-						// Neither commit nor rollback runs in this block if a detail delete
-						// failed.
+						// If a detail delete failed, the master is not deleted and the
+						// transaction is rolled back.
 						if (!operations.IsError)
 						{
 							operations.AddResults(_productBundleMaster.Delete(skipValidation));
@@ -255,6 +255,10 @@ namespace Zenlavo.Model.Composite
 							{
 								DbLogon.RollBack(cmd);
 							}
+						}
+						else
+						{
+							DbLogon.RollBack(cmd);
 						}
 					}
 					catch (Exception e)
