@@ -61,6 +61,7 @@ namespace Zenlavo.Model.Composite
                                 // composite reports as invalid. The template branch throws instead
                                 // in the same situation.
                                 _prodBundleMaster = null;
+                                break;
                             }
 
                             // A ColorSeqNum of 0 means no colour, and ColorAdd and ColorDesc stay
@@ -172,6 +173,7 @@ namespace Zenlavo.Model.Composite
         /// </summary>
         public BundleTemplateComposite(BundleTemplateTypeFlag compositeType)
         {
+            CompositeType = compositeType;
             switch (compositeType)
             {
                 case BundleTemplateTypeFlag.Bundle:
@@ -1197,18 +1199,18 @@ namespace Zenlavo.Model.Composite
                 _genericBundleMaster.ProdCode = PriceList.Pr_Code;
 
             }
-            // This step writes PriceList.Private_Style into PrivateStyleNumber, not PrivateStyle,
-            // and the next block repeats the same comparison.
-            if (_genericBundleMaster.PrivateStyleNumber != PriceList.Private_Style)
+            // These steps copy PriceList.PrivStyleNum into PrivateStyleNumber and
+            // PriceList.Private_Style into PrivateStyle.
+            if (_genericBundleMaster.PrivateStyleNumber != PriceList.PrivStyleNum)
             {
                 updateRequired = true;
-                _genericBundleMaster.PrivateStyleNumber = PriceList.Private_Style;
+                _genericBundleMaster.PrivateStyleNumber = PriceList.PrivStyleNum;
 
             }
-            if (_genericBundleMaster.PrivateStyleNumber != PriceList.Private_Style)
+            if (_genericBundleMaster.PrivateStyle != PriceList.Private_Style)
             {
                 updateRequired = true;
-                _genericBundleMaster.PrivateStyleNumber = PriceList.Private_Style;
+                _genericBundleMaster.PrivateStyle = PriceList.Private_Style;
 
             }
             if (_genericBundleMaster.StyleNumber != PriceList.StyleNum)
