@@ -1098,6 +1098,7 @@ namespace Zenlavo.Model.Composite
                     catch (Exception exp)
                     {
                         LOG.Error(exp, "Save Color");
+                        responses.AddResult("Save", exp);
                     }
                     finally
                     {
@@ -1165,6 +1166,7 @@ namespace Zenlavo.Model.Composite
                     catch (Exception exp)
                     {
                         LOG.Error(exp, "Delete Color");
+                        responses.AddResult("Delete", exp);
                     }
                     finally
                     {
@@ -1244,7 +1246,13 @@ namespace Zenlavo.Model.Composite
         public static OperationResponseList MoveColor(Color color, int inPricelistSeqnum)
         {
             color._colorDesc.SeqNum = inPricelistSeqnum;
-            return color._colorDesc.Save(false);
+            color._colorAdd.PriceListSeqNum = inPricelistSeqnum;
+            OperationResponseList responses = color._colorDesc.Save(false);
+            if (responses.IsError == false)
+            {
+                responses.AddResults(color._colorAdd.Save(false));
+            }
+            return responses;
         }
 
         public static List<OperationResponseList> MoveColor(List<Color> colors, int inPricelistSeqnum)
