@@ -241,9 +241,9 @@ namespace Zenlavo.Model.Composite {
                 // and each one is first stamped with this customer's number.
                 foreach (Zenlavo.Model.Common.Certification certification in this.ShipToTaxCertificates) {
                     certification.CustomerSeqNum = this.CustomerSeqNum;
-                    // The certificate results are not added to the responses, so a certificate
-                    // save failure does not show up in what this method returns.
-                    certification.Save(true);
+                    // The certificate results are added to the responses, so a certificate
+                    // save failure shows up in what this method returns.
+                    responses.AddResults(certification.Save(true));
                 }
             }
 
