@@ -946,7 +946,11 @@ namespace Zenlavo.Model.Composite
                 {
                     if (string.IsNullOrWhiteSpace(_referringMemberName))
                     {
-                        _referringMemberName = Customer.Get(_customer.ReferringMember).Cust_Name;
+                        Customer referrer = Customer.Get(_customer.ReferringMember);
+                        if (referrer != null)
+                        {
+                            _referringMemberName = referrer.Cust_Name;
+                        }
                     }
                 }
 
@@ -1999,6 +2003,7 @@ namespace Zenlavo.Model.Composite
 
             using (SqlCommand cmd = DbLogon.SqlCommand)
             {
+                bool completed = false;
                 try
                 {
                     DbLogon.BeginTransation(cmd);
@@ -2208,13 +2213,14 @@ namespace Zenlavo.Model.Composite
                             }
                         }
                     }
+                    completed = true;
                 }
                 finally
                 {
-                    // The transaction outcome depends only on listResponse.IsError. If an
-                    // exception escapes the try block, this still runs and decides from the
-                    // results gathered so far, and the exception then propagates.
-                    if (listResponse.IsError)
+                    // The transaction commits only when the try block completed and no error was
+                    // recorded. If an exception escapes the try block, this still runs and rolls
+                    // back, and the exception then propagates.
+                    if (!completed || listResponse.IsError)
                     {
                         DbLogon.RollBack(cmd);
                     }
@@ -2234,6 +2240,7 @@ namespace Zenlavo.Model.Composite
 
             using (SqlCommand cmd = DbLogon.SqlCommand)
             {
+                bool completed = false;
                 try
                 {
                     DbLogon.BeginTransation(cmd);
@@ -2265,12 +2272,14 @@ namespace Zenlavo.Model.Composite
                             }
                         }
                     }
+                    completed = true;
                 }
                 finally
                 {
-                    // Commits when no error was recorded and rolls back otherwise. When _customer
-                    // is null nothing runs and an empty transaction is committed.
-                    if (!listResponse.IsError)
+                    // Commits when the try block completed with no error recorded and rolls back
+                    // otherwise. When _customer is null nothing runs and an empty transaction is
+                    // committed.
+                    if (completed && !listResponse.IsError)
                     {
                         DbLogon.Commit(cmd);
                     }
