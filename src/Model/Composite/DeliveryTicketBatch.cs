@@ -157,6 +157,7 @@ namespace Zenlavo.Model.Composite
             OperationResponseList errors = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, "DeliveryTicketBatch");
             using (SqlCommand sqlCommand = DbLogon.SqlCommand)
             {
+                bool completed = false;
                 try
                 {
                     // The header and every line are written inside one transaction, so a failed
@@ -176,13 +177,14 @@ namespace Zenlavo.Model.Composite
                                 break;
                         }
                     }
+                    completed = true;
                 }
                 finally
                 {
-                    // Runs on normal exit and on exceptions alike. An exception leaves errors
-                    // without an error entry, so this branch commits whatever was written before
-                    // the throw, and the exception still propagates to the caller.
-                    if (errors.IsError)
+                    // Runs on normal exit and on exceptions alike. An exception leaves completed
+                    // unset, so this branch rolls back whatever was written before the throw,
+                    // and the exception still propagates to the caller.
+                    if (!completed || errors.IsError)
                         DbLogon.RollBack(sqlCommand);
                     else
                         DbLogon.Commit(sqlCommand);
