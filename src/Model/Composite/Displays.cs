@@ -200,7 +200,7 @@ namespace Zenlavo.Model.Composite
                     slots.Add(aSlot.SeqNum, new Slots(aSlot.SeqNum)
                     {
                         CCA = aSlot.CCA,
-                        DisplayId = aSlot.CCA,
+                        DisplayId = aSlot.DisplayID,
                         DisplaySeqNum = aSlot.RXE_DisplaySeqNum,
                         SeqNum = aSlot.SeqNum, 
                         SlotId = aSlot.SlotID, SlotName = aSlot.SlotName
@@ -235,23 +235,23 @@ namespace Zenlavo.Model.Composite
                 using (SqlCommand sqlCommand = DbLogon.SqlCommand)
                 {
                     DbLogon.BeginTransation(sqlCommand);
-                    // The display is saved before its slots so a new display's SeqNum exists to
-                    // copy into each slot. Validation is skipped here because it already ran
-                    // above.
-                    results.AddResults(Display.Save(true));
-
-                    if (!results.IsError)
-                    {
-                        foreach (Slots aSlot in Slots)
-                        {
-                            // Slots are saved only after the display saved without error.
-                            aSlot.DisplaySeqNum = this.SeqNum;
-                            results.AddResults(aSlot.Save(true));
-                        }
-                    }
-
                     try
                     {
+                        // The display is saved before its slots so a new display's SeqNum exists to
+                        // copy into each slot. Validation is skipped here because it already ran
+                        // above.
+                        results.AddResults(Display.Save(true));
+
+                        if (!results.IsError)
+                        {
+                            foreach (Slots aSlot in Slots)
+                            {
+                                // Slots are saved only after the display saved without error.
+                                aSlot.DisplaySeqNum = this.SeqNum;
+                                results.AddResults(aSlot.Save(true));
+                            }
+                        }
+
                         if (!results.IsError)
                         {
                             DbLogon.Commit(sqlCommand);
@@ -317,6 +317,7 @@ namespace Zenlavo.Model.Composite
                     catch (Exception saveException)
                     {
                         LOG.Error(saveException, "Delete Displays");
+                        results.AddResult("Delete", saveException);
                         DbLogon.RollBack(sqlCommand);
                     }
                 }
