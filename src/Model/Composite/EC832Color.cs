@@ -704,9 +704,21 @@ namespace Zenlavo.Model.Composite
                                         Database.DbLogon.RollBack(command);
                                     }
                                 }
+                                else
+                                {
+                                    Database.DbLogon.RollBack(command);
+                                }
 
                             } // if (!responseList.IsError)
+                            else
+                            {
+                                Database.DbLogon.RollBack(command);
+                            }
                         } // if (!responseList.IsError)
+                        else
+                        {
+                            Database.DbLogon.RollBack(command);
+                        }
                     }
                     catch (Exception err)
                     {
