@@ -36,7 +36,7 @@ namespace Zenlavo.Model.Composite
         private void Init(SqlDataReader rs)
         {
             // Column order follows the SELECT in List: Supplier first, then AcctNum.
-            Supplier = rs.GetString(0);
+            Supplier = rs.IsDBNull(0) ? string.Empty : rs.GetString(0);
             AcctNum = rs.GetString(1);
         }
 
@@ -49,7 +49,7 @@ namespace Zenlavo.Model.Composite
             using (SqlCommand cmd = DbLogon.SqlCommand)
             {
                 // The outer join keeps blocked rows whose sender has no supplier match, so
-                // Supplier can come back as NULL and GetString would then throw.
+                // Supplier can come back as NULL, which Init reads as an empty string.
                 cmd.CommandText = "Select Distinct Supplier, AcctNum " +
                                     "From EC_832NoImport with(NoLock) Left outer join PO_EDI_Suppliers " +
                                     "on EC_832NoImport.SenderID = PO_EDI_Suppliers.Sender_ID";
@@ -85,7 +85,7 @@ namespace Zenlavo.Model.Composite
                     // Rows are matched by account number and by every sender ID of the supplier,
                     // so one call can clear several rows.
                     cmd.CommandText = "Delete From EC_832NoImport Where AcctNum = @AcctNum " +
-                        "and SenderID in (Select SenderID From PO_EDI_Suppliers with (NoLock) Where Supplier = @Supplier)";
+                        "and SenderID in (Select Sender_ID From PO_EDI_Suppliers with (NoLock) Where Supplier = @Supplier)";
                     cmd.Parameters.AddWithValue("@AcctNum", inAccountNumber);
                     cmd.Parameters.AddWithValue("@Supplier", inSupplier);
                     cmd.ExecuteNonQuery();
