@@ -70,7 +70,10 @@ namespace Zenlavo.Model.Composite
 			}
 			else
 			{
-				Get(0);
+				this._ec832Product = new Zenlavo.Model.Common.EC_832Product();
+				this._ec832ProdCosts = new List<Zenlavo.Model.Common.EC_832ProdCost>();
+				this._ec832ProdAssocs = new List<Zenlavo.Model.Common.EC_832ProdAssoc>();
+				this._ec832Colors = new List<EC832Color>();
 			}
 		}
 
@@ -89,7 +92,8 @@ namespace Zenlavo.Model.Composite
 		/// </summary>
 		private void Init(System.Data.SqlClient.SqlDataReader rs)
 		{
-			// Ordinal 0 is not read here.
+			// Ordinal 0 is the SeqNum.
+			this.SeqNum = rs.GetInt32(0);
 			this.Tag = rs.GetInt32(1);
 			this.PrCode = rs.GetString(2);
 			this.SenderID = rs.GetString(3);
@@ -1139,10 +1143,9 @@ namespace Zenlavo.Model.Composite
 							{
 								foreach (Zenlavo.Model.Common.EC_832ProdAssoc ppa in _ec832ProdAssocs)
 								{
-									// Only the color and product delete results are added to the
-									// response, so the checks after this loop depend on those
-									// results.
-									ppa.Delete();
+									// Each delete result is added to the response, so the checks
+									// after this loop see any reported error.
+									orl.AddResults(ppa.Delete());
 								}
 							}
 
@@ -1152,7 +1155,7 @@ namespace Zenlavo.Model.Composite
 								{
 									foreach (Zenlavo.Model.Common.EC_832ProdCost ppc in _ec832ProdCosts)
 									{
-										ppc.Delete();
+										orl.AddResults(ppc.Delete());
 									}
 								}
 
@@ -1161,17 +1164,17 @@ namespace Zenlavo.Model.Composite
 									// The product row is deleted last so that no child row refers
 									// to a missing product while the transaction runs.
 									orl.AddResults(this._ec832Product.Delete());
-
-									if (!orl.IsError)
-									{
-										DbLogon.Commit(cmd);
-									}
-									else
-									{
-										DbLogon.RollBack(cmd);
-									}
 								}
 							}
+						}
+
+						if (!orl.IsError)
+						{
+							DbLogon.Commit(cmd);
+						}
+						else
+						{
+							DbLogon.RollBack(cmd);
 						}
 					}
 					catch (Exception ex)
