@@ -602,6 +602,10 @@ namespace Zenlavo.Model.Composite
                         // the new EComm row. A new Seq_Num is then taken from the table.
                         POEDISuppliersSeqNum = 0;
                         Seq_Num = GetNextSeqNum();
+                        if (Seq_Num == 0)
+                        {
+                            results.AddResult("Save", new InvalidOperationException("The next Seq_Num could not be read."));
+                        }
                     }
 
                     // The supplier name and link key are copied from the EComm side on every save,
