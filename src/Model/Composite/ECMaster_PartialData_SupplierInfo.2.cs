@@ -125,7 +125,7 @@ namespace Zenlavo.Model.Composite
                 {
                     cmd.CommandText = "Select SeqNum From ECMaster_EComm2 Where ECMaster_EComm2.ClientPhone = @Phone1";
                     SqlHelper.AddWithValue(cmd, "@Phone1", phone1);
-                    SqlDataReader reader = cmd.ExecuteReader();
+                    using (SqlDataReader reader = cmd.ExecuteReader())
                     while (reader.Read())
                     {
                         Ecomm2SeqNums.Add(reader.GetInt32(0));
@@ -145,7 +145,7 @@ namespace Zenlavo.Model.Composite
 
                     cmd.CommandText = "Select SeqNum From ECMaster_PO_EDI_Suppliers Where ECMaster_PO_EDI_Suppliers.ClientPhone = @Phone1";
                     SqlHelper.AddWithValue(cmd, "@Phone1", phone1);
-                    SqlDataReader reader = cmd.ExecuteReader();
+                    using (SqlDataReader reader = cmd.ExecuteReader())
                     while (reader.Read())
                     {
                         SuppliersSeqNums.Add(reader.GetInt32(0));
@@ -165,7 +165,7 @@ namespace Zenlavo.Model.Composite
 
                 cmd.CommandText = "Select SeqNum From ECMaster_EComm Where ECMaster_EComm.ClientPhone = @Phone1";
                 SqlHelper.AddWithValue(cmd, "@Phone1", phone1);
-                SqlDataReader reader = cmd.ExecuteReader();
+                using (SqlDataReader reader = cmd.ExecuteReader())
                 while (reader.Read())
                 {
                     EcommSeqNums.Add(reader.GetInt32(0));
@@ -217,9 +217,9 @@ namespace Zenlavo.Model.Composite
                     DbLogon.BeginTransation(txCmd);
                     try
                     {
-                        // Order is EComm, then the supplier, then each EComm2. Only the supplier's
-                        // results are added to ret, so only they can stop the commit.
-                        EComm.Save(false);
+                        // Order is EComm, then the supplier, then each EComm2. Each part's
+                        // results are added to ret, so any of them can stop the commit.
+                        ret.AddResults(EComm.Save(skipValidation));
                         if (!ret.IsError)
                         {
                             ret.AddResults(Supplier.Save(skipValidation));
@@ -230,25 +230,25 @@ namespace Zenlavo.Model.Composite
                                     // Checked per row, so once ret holds an error the remaining
                                     // rows are not saved.
                                     if(!ret.IsError)
-                                        e.Save(false);
-                                }
-                                if (!ret.IsError)
-                                {
-                                    // Commits only when ret has gathered no errors from the steps
-                                    // above.
-                                    DbLogon.Commit(txCmd);
-                                }
-                                else
-                                {
-                                    DbLogon.RollBack(txCmd);
+                                        ret.AddResults(e.Save(false));
                                 }
                             }
                         }
+                        if (!ret.IsError)
+                        {
+                            // Commits only when ret has gathered no errors from the steps
+                            // above.
+                            DbLogon.Commit(txCmd);
+                        }
+                        else
+                        {
+                            DbLogon.RollBack(txCmd);
+                        }
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
-                        // Any exception rolls back all parts and is swallowed; ret comes back
-                        // without an entry for it.
+                        // Any exception rolls back all parts and is added to ret.
+                        ret.AddResult("Save", ex);
                         DbLogon.RollBack(txCmd);
                     }
                 }
@@ -277,7 +277,7 @@ namespace Zenlavo.Model.Composite
                 cmd.CommandText = sql;
                 // The key is this composite's EComm SQL_SeqNum, so EComm must already be loaded.
                 SqlHelper.AddWithValue(cmd, "@SEQNUM", this.Ecomm_SQL_SeqNum);
-                SqlDataReader reader = cmd.ExecuteReader();
+                using (SqlDataReader reader = cmd.ExecuteReader())
                 if (reader.Read())
                 {
                     Vendor = ECMaster_Vendor.Get(reader.GetInt32(0));
