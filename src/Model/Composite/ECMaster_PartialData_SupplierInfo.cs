@@ -170,7 +170,7 @@ namespace Zenlavo.Model.Composite
                 sqlCommand.CommandText = "Select SeqNum From ECMaster_WebSetup" +
                 " Where ECMaster_WebSetup.ClientPhone = @Phone1";
                 SqlHelper.AddWithValue(sqlCommand, "@Phone1", phone1);
-                SqlDataReader sqlDataReader = sqlCommand.ExecuteReader();
+                using (SqlDataReader sqlDataReader = sqlCommand.ExecuteReader())
                 while (sqlDataReader.Read())
                 {
                     // Since the SeqNum field is part of the Primary Index and the field in NOT NULL we will not need a if statemenet checking for null values.
@@ -209,7 +209,7 @@ namespace Zenlavo.Model.Composite
             {
                 sqlCommand.CommandText = CommandText;
                 SqlHelper.AddWithValue(sqlCommand, "@SeqNum", ECMasterInstance.SeqNum);
-                SqlDataReader sqlDataReader = sqlCommand.ExecuteReader();
+                using (SqlDataReader sqlDataReader = sqlCommand.ExecuteReader())
                 while (sqlDataReader.Read())
                 {
                     // Since the SeqNum field is part of the Primary Index and the field in NOT NULL we will not need a if statemenet checking for null values.  
@@ -231,7 +231,7 @@ namespace Zenlavo.Model.Composite
             {
                 sqlCommand.CommandText = CommandText;
                 SqlHelper.AddWithValue(sqlCommand, "@Phone1", ECMasterInstance.Phone1);
-                SqlDataReader sqlDataReader = sqlCommand.ExecuteReader();
+                using (SqlDataReader sqlDataReader = sqlCommand.ExecuteReader())
                 while (sqlDataReader.Read())
                 {
                     // Since the SeqNum field is part of the Primary Index and the field in NOT NULL we will not need a if statemenet checking for null values.
@@ -253,7 +253,7 @@ namespace Zenlavo.Model.Composite
                 sqlCommand.CommandText = CommntText +
                      "WHERE ECMaster_PO_EDI_Setup.ClientPhone = @Phone1";
                 SqlHelper.AddWithValue(sqlCommand, "@Phone1", ECMasterInstance.Phone1);
-                SqlDataReader sqlDataReader = sqlCommand.ExecuteReader();
+                using (SqlDataReader sqlDataReader = sqlCommand.ExecuteReader())
                 while (sqlDataReader.Read())
                 {
                     // This creates a strongly typed un-initialized object where the first param is the SQL_SeqNum from the ECMaster_PO_EDI_Setup table and the second param is the SeqNum from the ECMaster_Store table
@@ -284,7 +284,7 @@ namespace Zenlavo.Model.Composite
             using (SqlCommand sqlCommand = DbLogon.SqlCommand)
             {
                 sqlCommand.CommandText = CommandText + " WHERE " + fb.GetFilter();
-                SqlDataReader sqlDataReader = sqlCommand.ExecuteReader();
+                using (SqlDataReader sqlDataReader = sqlCommand.ExecuteReader())
                 while (sqlDataReader.Read())
                 {
                     // Since the SeqNum field is part of the Primary Index and the field in NOT NULL we will not need a if statemenet checking for null values.  
@@ -315,7 +315,7 @@ namespace Zenlavo.Model.Composite
                     SqlHelper.AddWithValue(sqlCommand, "@Phone1", ECMasterInstance.Phone1);
                     SqlHelper.AddWithValue(sqlCommand, "@ECommSQLSeqNum", CX.SeqNum1);
                     SqlHelper.AddWithValue(sqlCommand, "@SupplierSQLSeqNum", CX.SeqNum2);
-                    SqlDataReader sqlDataReader = sqlCommand.ExecuteReader();
+                    using (SqlDataReader sqlDataReader = sqlCommand.ExecuteReader())
                     while (sqlDataReader.Read())
                     {
                         CX.SeqNum3.Add(sqlDataReader.GetInt32(0));
@@ -416,7 +416,7 @@ namespace Zenlavo.Model.Composite
                 sqlCommand.CommandText = "Select SeqNum From ECMaster_PO_EDI_Setup" +
                 " Where ECMaster_PO_EDI_Setup.ClientPhone = @Phone1";
                 SqlHelper.AddWithValue(sqlCommand, "@Phone1", phone1);
-                SqlDataReader sqlDataReader = sqlCommand.ExecuteReader();
+                using (SqlDataReader sqlDataReader = sqlCommand.ExecuteReader())
                 // Reads only the first matching row, so at most one key is returned even when
                 // several rows match the phone.
                 if (sqlDataReader.Read())
@@ -436,7 +436,7 @@ namespace Zenlavo.Model.Composite
                 sqlCommand.CommandText = "Select SeqNum From ECMaster_ECShip" +
                 " Where ECMaster_ECShip.ClientPhone = @Phone1";
                 SqlHelper.AddWithValue(sqlCommand, "@Phone1", phone1);
-                SqlDataReader sqlDataReader = sqlCommand.ExecuteReader();
+                using (SqlDataReader sqlDataReader = sqlCommand.ExecuteReader())
                 if (sqlDataReader.Read())
                 {
                     // Since the SeqNum field is part of the Primary Index and the field in NOT NULL we will not need a if statemenet checking for null values.
@@ -454,7 +454,7 @@ namespace Zenlavo.Model.Composite
                 sqlCommand.CommandText = "Select SeqNum From ECMaster_Store" +
                 " Where ECMaster_Store.ECPrimaryID = @Phone1";
                 SqlHelper.AddWithValue(sqlCommand, "@Phone1", phone1);
-                SqlDataReader sqlDataReader = sqlCommand.ExecuteReader();
+                using (SqlDataReader sqlDataReader = sqlCommand.ExecuteReader())
                 if (sqlDataReader.Read())
                 {
                     // Since the SeqNum field is part of the Primary Index and the field in NOT NULL we will not need a if statemenet checking for null values.
