@@ -181,9 +181,9 @@ namespace Zenlavo.Model.Composite
                     Database.DbLogon.BeginTransation(txCmd);
                     try
                     {
-                        // The setup is saved first, and its results are not added to ret, so only
-                        // the store's results decide between commit and rollback.
-                        PO_EDI_Setup.Save(false);
+                        // The setup is saved first, and its results join the store's in ret to
+                        // decide between commit and rollback.
+                        ret.AddResults(PO_EDI_Setup.Save(false));
                         if (!ret.IsError)
                         {
                             ret.AddResults(Store.Save(skipValidation));
@@ -197,11 +197,15 @@ namespace Zenlavo.Model.Composite
                                 Database.DbLogon.RollBack(txCmd);
                             }
                         }
+                        else
+                        {
+                            Database.DbLogon.RollBack(txCmd);
+                        }
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
-                        // Any exception rolls back both parts and is swallowed; ret carries no
-                        // entry for it.
+                        // Any exception rolls back both parts and is added to ret.
+                        ret.AddResult("Save", ex);
                         Database.DbLogon.RollBack(txCmd);
                     }
                 }
@@ -235,11 +239,15 @@ namespace Zenlavo.Model.Composite
                                 Database.DbLogon.RollBack(txCmd);
                             }
                         }
+                        else
+                        {
+                            Database.DbLogon.RollBack(txCmd);
+                        }
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
-                        // Exceptions are swallowed here too, and ret comes back without an error
-                        // entry for them.
+                        // Exceptions roll back here too and are added to ret.
+                        ret.AddResult("Delete", ex);
                         Database.DbLogon.RollBack(txCmd);
                     }
                 }
