@@ -1786,7 +1786,10 @@ namespace Zenlavo.Model.Composite
             }
             // PersonnelNotes is set only by the constructor that loads by seqnum. The
             // parameterless constructor leaves it null.
-            succeed &= this.PersonnelNotes.Refresh();
+            if(this.PersonnelNotes != null)
+            {
+                succeed &= this.PersonnelNotes.Refresh();
+            }
 
             return succeed;
         }
