@@ -33,8 +33,9 @@ namespace Zenlavo.Model.Composite {
                 "COALESCE([Attachments].[Cnt],0) as [HasAttachments], " + // 11
                 "P.[PTO_Year] " + // 12
                 "FROM Personnel P " +
-                "LEFT JOIN Comments C " +
-                "ON (P.SeqNum = C.RecSeqNum AND C.FileCode='020') " +
+                "LEFT JOIN (SELECT [RecSeqNum], MAX([SeqNum]) AS [SeqNum] " +
+                    "FROM Comments WHERE [FileCode]='020' GROUP BY [RecSeqNum]) AS C " +
+                "ON (P.SeqNum = C.RecSeqNum) " +
                 "LEFT JOIN (SELECT [InvType], [ParamOne] as PerSeqNum, COUNT(*) AS Cnt " +
                     "FROM ZENLAVOPict WHERE [InvType]=21 GROUP BY [InvType],[ParamOne]) AS Attachments " +
                 "ON (Attachments.PerSeqNum = P.SeqNum) ";
@@ -116,8 +117,8 @@ namespace Zenlavo.Model.Composite {
 
                     using (SqlDataReader rs = command.ExecuteReader()) {
                         while (rs.Read()) {
-                            // The join to Comments can return several rows per employee when more
-                            // than one comment matches, so this list may hold duplicates.
+                            // The join to Comments is grouped per employee, so each employee
+                            // appears once in this list.
                             employees.Add(new EmployeeLightweight(rs));
                         }
                     }
