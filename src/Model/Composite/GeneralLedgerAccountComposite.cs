@@ -33,11 +33,11 @@ namespace Zenlavo.Model.Composite
         {
             get
             {
-                return this._gLHAct.SeqNum;
+                return this._gLHAct.GLHeaderSeqNum;
             }
             set
             {
-                this._gLHAct.SeqNum = value;
+                this._gLHAct.GLHeaderSeqNum = value;
             }
         }
 
