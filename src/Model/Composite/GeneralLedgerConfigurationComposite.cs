@@ -215,6 +215,9 @@ namespace Zenlavo.Model.Composite
             {
                 using (var tran = DbLogon.SqlCommand)
                 {
+                    DbLogon.BeginTransation(tran);
+                    try
+                    {
                     // The stored headings and accounts are read again on every save, so the
                     // validators compare against what the database holds now and not what the
                     // caller last loaded.
@@ -288,6 +291,21 @@ namespace Zenlavo.Model.Composite
                             }
                         }
                     }
+
+                    if (!validationResponseList.IsError)
+                    {
+                        DbLogon.Commit(tran);
+                    }
+                    else
+                    {
+                        DbLogon.RollBack(tran);
+                    }
+                    }
+                    catch
+                    {
+                        DbLogon.RollBack(tran);
+                        throw;
+                    }
                 }
             }
             catch (Exception exception)
@@ -359,9 +377,9 @@ namespace Zenlavo.Model.Composite
                     }
                     catch (Exception ex)
                     {
-                        // The exception is logged and rolled back but not added to the response,
-                        // so the caller can still see a non-error result.
+                        // The exception is logged, added to the response and rolled back.
                         LOG.Error(ex, $"Delete GLConfigurationComposite");
+                        response.AddResult("Delete", ex);
                         DbLogon.RollBack(sqlDbManager);
                     }
                 }
