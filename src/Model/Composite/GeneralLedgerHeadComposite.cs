@@ -122,6 +122,7 @@ namespace Zenlavo.Model.Composite
                         // The heading row is saved before the accounts are stamped, so an inserted
                         // heading's SeqNum can be copied to them.
                         response.AddResults(_gLHead.Save(true));
+                        if (!response.IsError)
                         foreach (var gLAct in _gLActs)
                         {
                             if (!gLAct.FlagForDelete)
