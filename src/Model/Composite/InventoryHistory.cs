@@ -202,7 +202,7 @@ namespace Zenlavo.Model.Composite
         ///  NOTE: If the item or roll history object has not been
         ///  initialized, this will error.
         /// </summary>
-        public double AmountLengthAvailable { get { return _rollHistory != null ? _rollHistory.Beg_Length - _rollHistory.Amt_Used : _itemHistory.Qty_Avail; } set { if (_rollHistory != null) { _rollHistory.Beg_Length = value; } else { _itemHistory.Qty_Avail = value; } } }
+        public double AmountLengthAvailable { get { return _rollHistory != null ? _rollHistory.Beg_Length - _rollHistory.Amt_Used : _itemHistory.Qty_Avail; } set { if (_rollHistory != null) { _rollHistory.Beg_Length = value + _rollHistory.Amt_Used; } else { _itemHistory.Qty_Avail = value; } } }
 
         /// <summary>
         /// Get or set the Customer Line Seq Number
