@@ -51,13 +51,14 @@ namespace Zenlavo.Model.Composite
         /// passed in on the job are seeded first so an answer the user already gave survives a
         /// re-check. A rule that still fires and was overridden, where settings allow that
         /// override, is dropped from the result; one not yet answered is kept unchanged rather than
-        /// rebuilt. A rule that no longer fires adds nothing, but a seeded check for it is carried
-        /// through untouched. The crew rules run only when a crew name is given.
+        /// rebuilt. A rule that no longer fires adds nothing, and a seeded check for it is left
+        /// out of the result. The crew rules run only when a crew name is given.
         /// </summary>
         public static List<JobCheck> CheckJob(ScheduleProJob inJob)
         {
             List<JobCheck> jobChecks = new List<JobCheck>();
             Dictionary<JobCheckType, JobCheck> jobCheckDict = new Dictionary<JobCheckType, JobCheck>();
+            HashSet<JobCheckType> firedChecks = new HashSet<JobCheckType>();
             ScheduleProCrew scheduleProCrew = null;
 
             // Add any existing checks so overrides already given are kept
@@ -74,6 +75,7 @@ namespace Zenlavo.Model.Composite
             // Check Track 1
             if (string.IsNullOrWhiteSpace(inJob.Track1Description) && ScheduleProSettingsEnums.Get(DbLogon.SystemConfiguration.ScheduleProSettings.Track1Required) != MessageValue.NoMessage)
             {
+                firedChecks.Add(JobCheckType.Track1NoSelection);
                 if (jobCheckDict.ContainsKey(JobCheckType.Track1NoSelection))
                 {
                     // Override == true is needed because Override is nullable. A null answer
@@ -96,6 +98,7 @@ namespace Zenlavo.Model.Composite
             // Check Track 2
             if (string.IsNullOrWhiteSpace(inJob.Track2Description) && ScheduleProSettingsEnums.Get(DbLogon.SystemConfiguration.ScheduleProSettings.Track2Required) != MessageValue.NoMessage)
             {
+                firedChecks.Add(JobCheckType.Track2NoSelection);
                 if (jobCheckDict.ContainsKey(JobCheckType.Track2NoSelection))
                 {
                     if (jobCheckDict[JobCheckType.Track2NoSelection].Override == true && OverrideAllowed(JobCheckType.Track2NoSelection))
@@ -120,6 +123,7 @@ namespace Zenlavo.Model.Composite
                 // both LoadedFromOE and IsInsert are true is the missing crew tolerated.
                 if (DbLogon.SystemConfiguration.ScheduleProSettings.CrewRequired != MessageValue.NoMessage && (!inJob.LoadedFromOE || !inJob.IsInsert))
                 {
+                    firedChecks.Add(JobCheckType.CrewRequired);
                     if (jobCheckDict.ContainsKey(JobCheckType.CrewRequired))
                     {
                         if (jobCheckDict[JobCheckType.CrewRequired].Override == true && OverrideAllowed(JobCheckType.CrewRequired))
@@ -161,6 +165,7 @@ namespace Zenlavo.Model.Composite
                                 // and is reported as AllCrewsOff instead.
                                 if (off.CrewName == inJob.CrewName)
                                 {
+                                    firedChecks.Add(JobCheckType.CrewOff);
                                     if (jobCheckDict.ContainsKey(JobCheckType.CrewOff))
                                     {
                                         if (jobCheckDict[JobCheckType.CrewOff].Override == true && OverrideAllowed(JobCheckType.CrewOff))
@@ -179,6 +184,7 @@ namespace Zenlavo.Model.Composite
                                 }
                                 else
                                 {
+                                    firedChecks.Add(JobCheckType.AllCrewsOff);
                                     if (jobCheckDict.ContainsKey(JobCheckType.AllCrewsOff))
                                     {
                                         if (jobCheckDict[JobCheckType.AllCrewsOff].Override == true && OverrideAllowed(JobCheckType.AllCrewsOff))
@@ -206,6 +212,7 @@ namespace Zenlavo.Model.Composite
                 // Check inactive
                 if (scheduleProCrew.Status)
                 {
+                    firedChecks.Add(JobCheckType.CrewNotActive);
                     if (jobCheckDict.ContainsKey(JobCheckType.CrewNotActive))
                     {
                         if (jobCheckDict[JobCheckType.CrewNotActive].Override == true && OverrideAllowed(JobCheckType.CrewNotActive))
@@ -224,7 +231,7 @@ namespace Zenlavo.Model.Composite
                 }
 
                 // See if non-supplier crew is inactive in HR
-                if (scheduleProCrew.Supplier == 0)
+                if (scheduleProCrew.Supplier == 0 && !scheduleProCrew.Status)
                 {
                     Personnel hrCrewMember = Personnel.Get(scheduleProCrew.PerSeqNum);
 
@@ -234,6 +241,7 @@ namespace Zenlavo.Model.Composite
                         {
                             // This shares the CrewNotActive key with the status check above, so if
                             // both fire the status message is the one kept.
+                            firedChecks.Add(JobCheckType.CrewNotActive);
                             if (jobCheckDict.ContainsKey(JobCheckType.CrewNotActive))
                             {
                                 if (jobCheckDict[JobCheckType.CrewNotActive].Override == true && OverrideAllowed(JobCheckType.CrewNotActive))
@@ -261,10 +269,10 @@ namespace Zenlavo.Model.Composite
 
                     using (SqlCommand cmd = DbLogon.SqlCommand)
                     {
-                        // Grouping by JobID returns one count per job rather than per day, and
-                        // each count is compared with JobsPerDay. Any single group above the limit
+                        // Grouping by install date returns one count of distinct jobs per day, and
+                        // each count is compared with JobsPerDay. Any single day above the limit
                         // sets the flag.
-                        cmd.CommandText = "Select Count([JobID]) from XJOBDTL Where [CrewName] = @CrewName AND [ScheduledInstallDate] >= @StartDate And [ScheduledInstallDate] <= @EndDate Group By [JobID]";
+                        cmd.CommandText = "Select Count(Distinct [JobID]) from XJOBDTL Where [CrewName] = @CrewName AND [ScheduledInstallDate] >= @StartDate And [ScheduledInstallDate] <= @EndDate Group By [ScheduledInstallDate]";
                         SqlHelper.AddWithValue(cmd, "@CrewName", scheduleProCrew.CrewName);
                         SqlHelper.AddWithValue(cmd, "@StartDate", inJob.ScheduledStartDate.ToString());
                         SqlHelper.AddWithValue(cmd, "@EndDate", inJob.ScheduledCompleteDate.ToString());
@@ -286,6 +294,7 @@ namespace Zenlavo.Model.Composite
 
                     if (jobsPerDayExceeded)
                     {
+                        firedChecks.Add(JobCheckType.CrewMaxJobs);
                         if (jobCheckDict.ContainsKey(JobCheckType.CrewMaxJobs))
                         {
                             if (jobCheckDict[JobCheckType.CrewMaxJobs].Override == true && OverrideAllowed(JobCheckType.CrewMaxJobs))
@@ -331,6 +340,7 @@ namespace Zenlavo.Model.Composite
 
                     if (invalidInstallType)
                     {
+                        firedChecks.Add(JobCheckType.InvalidJobTypeForCrew);
                         if (jobCheckDict.ContainsKey(JobCheckType.InvalidJobTypeForCrew))
                         {
                             if (jobCheckDict[JobCheckType.InvalidJobTypeForCrew].Override == true && OverrideAllowed(JobCheckType.InvalidJobTypeForCrew))
@@ -354,6 +364,7 @@ namespace Zenlavo.Model.Composite
                 {
                     if (IsCrewOverbooked(inJob))
                     {
+                        firedChecks.Add(JobCheckType.CrewOverbooked);
                         if (jobCheckDict.ContainsKey(JobCheckType.CrewOverbooked))
                         {
                             if (jobCheckDict[JobCheckType.CrewOverbooked].Override == true && OverrideAllowed(JobCheckType.CrewOverbooked))
@@ -391,6 +402,7 @@ namespace Zenlavo.Model.Composite
 
                     if (hasConflict)
                     {
+                        firedChecks.Add(JobCheckType.CrewTimeConflict);
                         if (jobCheckDict.ContainsKey(JobCheckType.CrewTimeConflict))
                         {
                             if (jobCheckDict[JobCheckType.CrewTimeConflict].Override == true && OverrideAllowed(JobCheckType.CrewTimeConflict))
@@ -436,6 +448,7 @@ namespace Zenlavo.Model.Composite
 
                 if (isInvalidDepot)
                 {
+                    firedChecks.Add(JobCheckType.InvalidDepotForStore);
                     if (jobCheckDict.ContainsKey(JobCheckType.InvalidDepotForStore))
                     {
                         if (jobCheckDict[JobCheckType.InvalidDepotForStore].Override == true && OverrideAllowed(JobCheckType.InvalidDepotForStore))
@@ -465,6 +478,7 @@ namespace Zenlavo.Model.Composite
                 {
                     if (IsDepotOverbooked(inJob.DepotName, line))
                     {
+                        firedChecks.Add(JobCheckType.DepotOverbookedMaterial);
                         if (jobCheckDict.ContainsKey(JobCheckType.DepotOverbookedMaterial))
                         {
                             if (jobCheckDict[JobCheckType.DepotOverbookedMaterial].Override == true && OverrideAllowed(JobCheckType.DepotOverbookedMaterial))
@@ -504,6 +518,7 @@ namespace Zenlavo.Model.Composite
 
                         if (!string.IsNullOrWhiteSpace(result))
                         {
+                            firedChecks.Add(JobCheckType.DepotOverbookedAll);
                             if (jobCheckDict.ContainsKey(JobCheckType.DepotOverbookedAll))
                             {
                                 if (jobCheckDict[JobCheckType.DepotOverbookedAll].Override == true && OverrideAllowed(JobCheckType.DepotOverbookedAll))
@@ -531,6 +546,7 @@ namespace Zenlavo.Model.Composite
                 // this even if it ends in the future.
                 if (inJob.ScheduledStartDate < Date.Now)
                 {
+                    firedChecks.Add(JobCheckType.ScheduledPast);
                     if (jobCheckDict.ContainsKey(JobCheckType.ScheduledPast))
                     {
                         if (jobCheckDict[JobCheckType.ScheduledPast].Override == true && OverrideAllowed(JobCheckType.ScheduledPast))
@@ -556,6 +572,7 @@ namespace Zenlavo.Model.Composite
             {
                 if (string.IsNullOrWhiteSpace(inJob.Salesperson))
                 {
+                    firedChecks.Add(JobCheckType.SalespersonRequired);
                     if (jobCheckDict.ContainsKey(JobCheckType.SalespersonRequired))
                     {
                         if (jobCheckDict[JobCheckType.SalespersonRequired].Override == true && OverrideAllowed(JobCheckType.SalespersonRequired))
@@ -662,6 +679,7 @@ namespace Zenlavo.Model.Composite
 
                 if (invalidStatus)
                 {
+                    firedChecks.Add(JobCheckType.InvalidLineStatus);
                     if (jobCheckDict.ContainsKey(JobCheckType.InvalidLineStatus))
                     {
                         if (jobCheckDict[JobCheckType.InvalidLineStatus].Override == true && OverrideAllowed(JobCheckType.InvalidLineStatus))
@@ -683,6 +701,7 @@ namespace Zenlavo.Model.Composite
                 // If both were flagged, the status message already added is the one kept.
                 if (invalidPromiseDate)
                 {
+                    firedChecks.Add(JobCheckType.InvalidLineStatus);
                     if (jobCheckDict.ContainsKey(JobCheckType.InvalidLineStatus))
                     {
                         if (jobCheckDict[JobCheckType.InvalidLineStatus].Override == true && OverrideAllowed(JobCheckType.InvalidLineStatus))
@@ -709,6 +728,7 @@ namespace Zenlavo.Model.Composite
                 // A set Del_Date is what marks the order as job costed.
                 if (order != null && order.Del_Date != null)
                 {
+                    firedChecks.Add(JobCheckType.OrderJobCosted);
                     if (jobCheckDict.ContainsKey(JobCheckType.OrderJobCosted))
                     {
                         if (jobCheckDict[JobCheckType.OrderJobCosted].Override == true && OverrideAllowed(JobCheckType.OrderJobCosted))
@@ -732,7 +752,10 @@ namespace Zenlavo.Model.Composite
             // Set List to Return
             foreach (KeyValuePair<JobCheckType, JobCheck> outCheck in jobCheckDict)
             {
-                jobChecks.Add(outCheck.Value);
+                if (firedChecks.Contains(outCheck.Key))
+                {
+                    jobChecks.Add(outCheck.Value);
+                }
             }
 
             return jobChecks;
