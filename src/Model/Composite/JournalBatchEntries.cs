@@ -70,9 +70,8 @@ namespace Zenlavo.Model.Composite
 
 
                         tJournalEntry.Trans_Date = transactionDate;
-                        // A line with both a debit and a credit posts twice from the same Journal
-                        // object; the credit branch changes Trans_Type and Trans_Amt after the
-                        // object has been added.
+                        // A line with both a debit and a credit posts two entries; the credit
+                        // entry gets its own Journal object when a debit has already been added.
                         if (item.Debit != 0)
                         {
                             tJournalEntry.Trans_Type = "D";
@@ -83,6 +82,10 @@ namespace Zenlavo.Model.Composite
                         }
                         if (item.Credit != 0)
                         {
+                            if (item.Debit != 0)
+                            {
+                                tJournalEntry = new Journal(tJournalEntry, true);
+                            }
                             tJournalEntry.Trans_Type = "C";
                             tJournalEntry.Trans_Amt = MathHelper.Round(item.Credit, 2);
                             journalBatchPosting.Add(tJournalEntry);
@@ -103,6 +106,10 @@ namespace Zenlavo.Model.Composite
                             }
                             if (item.Credit != 0)
                             {
+                                if (item.Debit != 0)
+                                {
+                                    reverseJournalEntry = new Journal(reverseJournalEntry, true);
+                                }
                                 reverseJournalEntry.Trans_Type = "D";
                                 reverseJournalEntry.Trans_Amt = MathHelper.Round(item.Credit, 2);
                                 reverseJournalEntry.Trans_Date = reversalDate;
