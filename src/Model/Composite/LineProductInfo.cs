@@ -824,7 +824,7 @@ namespace Zenlavo.Model.Composite
                     // single Get handles color 0 by querying on the price list alone.
                     if (l.TBD_Color)
                     {
-                        l.LineProductInfo= LineProductInfo.Get(l.PriceListSeqNum, l.ColorSeqNum, l.Pr_Code);
+                        l.LineProductInfo= LineProductInfo.Get(l.PriceListSeqNum, 0, l.Pr_Code);
                     }
                 }
 
