@@ -184,7 +184,7 @@ namespace Zenlavo.Model.Composite
                     foreach (Header chg in order.ChangeOrders)
                     {
                         Header newChg = new Header(chg, true);
-                        ChangeOrders.Add(new Header(newChg, true));
+                        ChangeOrders.Add(newChg);
                         newChg.SeqNum = 0;
                         newChg.Inv_Num = "";
                     }
@@ -806,13 +806,13 @@ namespace Zenlavo.Model.Composite
                             ret = true;
                         }
                     }
-                    // The fallback test runs once per claim but checks this order's own AgeFrom,
-                    // so any claim with a billed parent counts as job costed.
+                    // The fallback test runs once per claim and checks that claim's AgeFrom,
+                    // so any billed claim counts as job costed.
                     if (!ret)
                     {
                         foreach (Header claim in Claims)
                         {
-                            if (AgeFrom != null)
+                            if (claim.AgeFrom != null)
                             {
                                 ret = true;
                                 break;
@@ -5516,10 +5516,10 @@ namespace Zenlavo.Model.Composite
                 }
                 catch (Exception ex)
                 {
-                    // When generation fails the caller gets null, and Save then goes on with a
-                    // null Inv_Num.
+                    // When generation fails the error is logged and passed on to the caller,
+                    // so Save records it and rolls back.
                     LOG.Error(ex);
-                    tempInvoiceNumber = null;
+                    throw;
                 }
                 return tempInvoiceNumber;
             }
@@ -6361,6 +6361,11 @@ namespace Zenlavo.Model.Composite
                     {
                         responseList.AddResults(temp.Delete(true));
                     }
+                }
+                catch (Exception ex)
+                {
+                    LOG.Error(ex);
+                    responseList.AddResult("Delete", ex);
                 }
                 finally
                 {
