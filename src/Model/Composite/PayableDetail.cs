@@ -396,7 +396,7 @@ namespace Zenlavo.Model.Composite
         /// Constructor that accepts an active sql data reader
         /// </summary>
         /// <param name="rs"></param>
-        public PayableDetail(SqlDataReader rs, Boolean isRecurring = false, Boolean loadComments = true, Boolean loadAttachments = true)
+        public PayableDetail(SqlDataReader rs, Boolean isRecurring = false, Boolean loadComments = true, Boolean loadAttachments = true) : this()
         {
             // The record has to be created before the property setters run, because each setter
             // writes into the record selected by IsRecurring.
