@@ -115,8 +115,8 @@ namespace Zenlavo.Model.Composite
             this.DollarsRoundLow = 0;
             // Stored as a fraction of a dollar and kept as whole cents, truncated toward zero:
             // 0.95 becomes 95, and 0.999 becomes 99, not 100.
-            this.CentsRoundHigh = (int)(r.GetDouble(45) * 100);
-            this.CentsRoundLow = (int)(r.GetDouble(46) * 100);
+            this.CentsRoundHigh = (int)((decimal)r.GetDouble(45) * 100);
+            this.CentsRoundLow = (int)((decimal)r.GetDouble(46) * 100);
             this.ChangeMeasureProduct = r.GetByte(50);
             // Costs one more database query per row. The indexer throws if the returned collection
             // lacks any of the four package types.
