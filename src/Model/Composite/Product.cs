@@ -45,7 +45,7 @@ namespace Zenlavo.Model.Composite
         private Zenlavo.Model.Common.CommentsBuffer _note = null;
 
         /// <summary>
-        /// Snapshot fields. The private constructor copies them from the component rows, and
+        /// Snapshot fields. The constructors copy them from the component rows, and
         /// HasChangedExisting compares them with the rows' current values.
         /// </summary>
         private string _supplier;
@@ -350,6 +350,14 @@ namespace Zenlavo.Model.Composite
             this.PriceList.LastTagPrintedPrice11 = miniDate;
             this.PriceList.LastTagPrintedPrice12 = miniDate;
             this._editByEntryType = Zenlavo.Model.Flags.EntryTypeFlag.Manual;
+            this.TakeSnapshot();
+        }
+
+        /// <summary>
+        /// Copies the current component row values into the snapshot fields.
+        /// </summary>
+        private void TakeSnapshot()
+        {
             this._supplier = this._priceList.Supplier;
             this._supplier_Style = this._priceList.Supplier_Style;
             this._private_Style = this._priceList.Private_Style;
@@ -655,6 +663,7 @@ namespace Zenlavo.Model.Composite
                     }
                     this._productSets = Zenlavo.Model.Common.ProductGroupXREF.GetSetSeqNums(this.PriceList.SeqNum);
                 }
+                this.TakeSnapshot();
             }
             else
             {
@@ -2557,6 +2566,7 @@ namespace Zenlavo.Model.Composite
             this._attachments = stored._attachments;
             this._productSets = stored._productSets;
             this._note = stored._note;
+            this.TakeSnapshot();
             return true;
         }
 
@@ -2778,6 +2788,16 @@ namespace Zenlavo.Model.Composite
             if (product != null)
             {
                 product.SetProdCostEndDate(ecProduct);
+                if (!results.IsError)
+                {
+                    product._priceEc.PriceListSeqNum = product.SeqNum;
+                    results.AddResults(product._priceEc.Save(false));
+                    results.AddResults(product._prodAdd.Save(false));
+                    foreach (Zenlavo.Model.Common.ProdCost prodCost in product.ProdCosts)
+                    {
+                        results.AddResults(prodCost.Save(false));
+                    }
+                }
             }
 
             return results;
@@ -3010,11 +3030,11 @@ namespace Zenlavo.Model.Composite
                                 // happen here.
                                 if (this.ProductSets != null && this.ProductSets.Count > 0)
                                 {
-                                    List<int> oldProductSetSeqNums = Zenlavo.Model.Common.ProductGroupXREF.GetSetSeqNums(this.SeqNum);
+                                    List<int> oldProductSetSeqNums = Zenlavo.Model.Common.ProductGroupXREF.GetSetSeqNums(this.SeqNum) ?? new List<int>();
                                     bool found = false;
-                                    // When the product currently belongs to no set, nothing here
-                                    // adds it to one.
-                                    if (oldProductSetSeqNums != null && oldProductSetSeqNums.Count > 0)
+                                    // When the product currently belongs to no set, every listed
+                                    // set is added.
+                                    if (oldProductSetSeqNums != null)
                                     {
                                         foreach (int seqNumNew in this.ProductSets)
                                         {
@@ -3098,29 +3118,25 @@ namespace Zenlavo.Model.Composite
             }
             if (!opResponse.IsError)
             {
-                // Delete Inventory
-                if (this.EntryTypeFlag == EntryTypeFlag.ZENLAVOCreated)
-                {
-                    using (SqlCommand command = Zenlavo.Database.DbLogon.SqlCommand)
-                    {
-                        if (InventoryType == Model.Flags.InventoryType.Item)
-                        {
-                            command.CommandText = "Update ItemInventory Set PriceListSeqNum = 0, ColorSeqNum = 0 Where PriceListSeqNum = @PLSeqNum";
-                        }
-                        else if (InventoryType == Model.Flags.InventoryType.Roll)
-                        {
-                            command.CommandText = "Update RollInventory Set PriceListSeqNum = 0, ColorSeqNum = 0 Where PriceListSeqNum = @PLSeqNum";
-                        }
-                        SqlHelper.AddWithValue(command, "@PLSeqNum", this.SeqNum);
-                        command.ExecuteNonQuery();
-                    }
-                }
-
                 using (SqlCommand command = Zenlavo.Database.DbLogon.SqlCommand)
                 {
                     DbLogon.BeginTransation(command);
                     try
                     {
+                        // Delete Inventory
+                        if (this.EntryTypeFlag == EntryTypeFlag.ZENLAVOCreated && (InventoryType == Model.Flags.InventoryType.Item || InventoryType == Model.Flags.InventoryType.Roll))
+                        {
+                            if (InventoryType == Model.Flags.InventoryType.Item)
+                            {
+                                command.CommandText = "Update ItemInventory Set PriceListSeqNum = 0, ColorSeqNum = 0 Where PriceListSeqNum = @PLSeqNum";
+                            }
+                            else if (InventoryType == Model.Flags.InventoryType.Roll)
+                            {
+                                command.CommandText = "Update RollInventory Set PriceListSeqNum = 0, ColorSeqNum = 0 Where PriceListSeqNum = @PLSeqNum";
+                            }
+                            SqlHelper.AddWithValue(command, "@PLSeqNum", this.SeqNum);
+                            command.ExecuteNonQuery();
+                        }
                         foreach (Zenlavo.Model.Common.SampleXRef sampleXR in this._sampleXRefs)
                         {
                             opResponse.AddResults(sampleXR.Delete(true));
