@@ -243,6 +243,7 @@ namespace Zenlavo.Model.Composite
                         if (!ret.IsError)
                         {
                             DbLogon.Commit(cmd);
+                            _setSeqnumExists = true;
                         }
                         else
                         {
@@ -260,7 +261,7 @@ namespace Zenlavo.Model.Composite
             // Flagged items are dropped from memory even when the save failed or was rolled back.
             // The loop walks backwards so that RemoveAt does not shift items that are still to be
             // checked.
-            for (int i = ProductGroupXRefs.Count - 1; i > -1; i--)
+            for (int i = (ProductGroupXRefs?.Count ?? 0) - 1; i > -1; i--)
             {
                 if (ProductGroupXRefs[i].DeleteFromSet)
                 {
