@@ -345,9 +345,8 @@ namespace Zenlavo.Model.Composite
         
         public DateTime? InsertedDateTime
         {
-            // Reading .Value throws when no timestamp is stored, even though the property type is
-            // nullable.
-            get { return _installer.InsertedDateTime.Value; }
+            // Returns null when no timestamp is stored.
+            get { return _installer.InsertedDateTime; }
             internal set { _installer.InsertedDateTime = value; }
         }
 
@@ -359,9 +358,8 @@ namespace Zenlavo.Model.Composite
 
         public DateTime? LastChangedDateTime
         {
-            // Reading .Value throws when no timestamp is stored, even though the property type is
-            // nullable.
-            get { return _installer.LastChangedDateTime.Value; }
+            // Returns null when no timestamp is stored.
+            get { return _installer.LastChangedDateTime; }
             internal set { _installer.LastChangedDateTime = value; }
         }
 
@@ -603,7 +601,7 @@ namespace Zenlavo.Model.Composite
                 {
                     // Earnings are worked out fresh on every read, so this status follows any edit
                     // to hours or rates.
-                    if (Earnings < _installer.CertTotal)
+                    if (Earnings >= _installer.CertTotal)
                     {
                         x = "MET";
                     }
@@ -852,7 +850,7 @@ namespace Zenlavo.Model.Composite
                         // The rows come back in any order, so each result is keyed by the row's
                         // own SeqNum read from column 10 and not by its position in the input
                         // list.
-                        cnn.CommandText = @"Select [OTRate], [Rate], [DTRate], [MiscEarn], [RegHours], [OvrHours], [DoubHours], [QtyInstalled], [ProvRateSeqNum], [Pay_Type], [SeqNum] from dbo.[Installer] WITH (NoLock) where [Seqnum] In @Seqnum";
+                        cnn.CommandText = @"Select [OTRate], [Rate], [DTRate], [MiscEarn], [RegHours], [OvrHours], [DoubHours], [QtyInstalled], [ProvRateSeqNum], [Pay_Type], [SeqNum] from dbo.[Installer] WITH (NoLock) where [Seqnum] In @P1";
                         SqlHelper.InlineAddCommaDelimitedList( cnn, "@P1", inSeqNums );
                         using (SqlDataReader rs = cnn.ExecuteReader())
                         {
