@@ -372,35 +372,44 @@ namespace Zenlavo.Model.Composite
             using (var cmd = DbLogon.SqlCommand)
             {
                 DbLogon.BeginTransation(cmd);
-
-                if (_provRates != null)
+                try
                 {
-                    // Children are deleted before the parent row, so no child is left pointing at
-                    // a missing parent.
-                    foreach (var p in this.RatesChildren)
+                    if (_provRates != null)
                     {
-                        results.AddResults(p.Delete(skipValidation: false));
-                        if (results.IsError) { break; }
-                    }
+                        // Children are deleted before the parent row, so no child is left pointing at
+                        // a missing parent.
+                        foreach (var p in this.RatesChildren)
+                        {
+                            results.AddResults(p.Delete(skipValidation: false));
+                            if (results.IsError) { break; }
+                        }
 
-                    // The cached list is cleared even when a child delete failed and the
-                    // transaction is rolled back, so this object no longer shows children that
-                    // still exist.
-                    this.RatesChildren = new List<global::Zenlavo.Model.Common.ProvRatesChild>();
+                        if (!results.IsError)
+                        {
+                            results.AddResults(_provRates.Delete(skipValidation: false));
+                        }
 
-                    if (!results.IsError)
-                    {
-                        results.AddResults(_provRates.Delete(skipValidation: false));
-                    }
-
-                    if (!results.IsError)
-                    {
-                        DbLogon.Commit(cmd);
+                        if (!results.IsError)
+                        {
+                            DbLogon.Commit(cmd);
+                            // The cached list is cleared only once the deletes are committed, so a
+                            // rolled-back delete keeps the children for a retry.
+                            this.RatesChildren = new List<global::Zenlavo.Model.Common.ProvRatesChild>();
+                        }
+                        else
+                        {
+                            DbLogon.RollBack(cmd);
+                        }
                     }
                     else
                     {
                         DbLogon.RollBack(cmd);
                     }
+                }
+                catch
+                {
+                    DbLogon.RollBack(cmd);
+                    throw;
                 }
             }
 
