@@ -1097,6 +1097,7 @@ namespace Zenlavo.Model.Composite
         public override OperationResponseList Save(bool skipValidation = false)
         {
             OperationResponseList response;
+            bool wasInsert = !ExistsInDatabase;
             // A non-zero SeqNum marks an update and zero marks a create, the same test that
             // ExistsInDatabase uses.
             if ( ExistsInDatabase )
@@ -1150,6 +1151,13 @@ namespace Zenlavo.Model.Composite
                         response.AddResult("Save", ex);
                         Zenlavo.Database.DbLogon.RollBack(cmd);
                     }
+                    // A rolled-back insert leaves the header and its lines unsaved, so their keys
+                    // are cleared and the next Save inserts them again.
+                    if ( wasInsert && response.IsError ) {
+                        SeqNum = 0;
+                        foreach (Recur_AR_Line recurLine in _recurLines)
+                            recurLine.SeqNum = 0;
+                    }
                 }
             }
             return response;
@@ -1181,6 +1189,8 @@ namespace Zenlavo.Model.Composite
                             } else {
                                 Zenlavo.Database.DbLogon.RollBack(cmd);
                             }
+                        } else {
+                            Zenlavo.Database.DbLogon.RollBack(cmd);
                         }
                     } catch ( Exception ex ) {
                         LOG.Error(ex, "Delete RecurComposite");
