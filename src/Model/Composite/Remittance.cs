@@ -272,8 +272,12 @@ namespace Zenlavo.Model.Composite
                     }
                 }
             }
-            // If the check matches no payables the list is empty, so the other List call falls
-            // back to the flagged payables.
+            // If the check matches no payables there is nothing to report, so an empty list is
+            // returned.
+            if (apSeqNums.Count < 1)
+            {
+                return new List<Remittance>();
+            }
             return Remittance.List(apSeqNums, remittanceStatus);
         }
 
