@@ -472,9 +472,8 @@ namespace Zenlavo.Model.Composite
             return ret;
         }
         /// <summary>
-        /// Saves the crew and its loaded children inside one transaction. Only the commit and
-        /// rollback step is inside the try, so an exception thrown by an earlier save passes out of
-        /// this method.
+        /// Saves the crew and its loaded children inside one transaction. An exception thrown by any
+        /// save is recorded in the result and rolls the transaction back.
         /// </summary>
         public override OperationResponseList Save(bool skipValidation)
         {
@@ -484,55 +483,55 @@ namespace Zenlavo.Model.Composite
             {
                 using (SqlCommand cmd = DbLogon.SqlCommand)
                 {
+                    bool _isNew = !ExistsInDatabase;
                     DbLogon.BeginTransation(cmd);
-
-                    ret.AddResults(_xCrew.Save(skipValidation));
-                    if (_crewCapacities != null)
-                    {
-                        foreach (XCRWCAP _cc in _crewCapacities)
-                        {
-                            ret.AddResults(_cc.Save(skipValidation));
-                        }
-                    }
-                    // A new crew gets generated capacity rows. They are added to memory only when
-                    // capacities were loaded and the generation succeeded.
-                    if (IsInsert)
-                    {
-                        Tuple<OperationResponseList, List<XCRWCAP>> _crewCapResults = XCRWCAP.CreateCrewCapacities(CrewName);
-
-                        if (!_crewCapResults.Item1.IsError && _crewCapacities != null)
-                        {
-                            _crewCapacities.AddRange(_crewCapResults.Item2);
-                        }
-                        ret.AddResults(_crewCapResults.Item1);
-                    }
-                    // Recomputes the depot's capacity after the crew's capacity rows are written,
-                    // so the depot total includes this crew. The depot is looked up by name and
-                    // capacities are loaded for it.
-                    ret.AddResults(ScheduleProCapacity.SetDepotCapacity(ScheduleProDepot.Get(DepotName, true, false), true));
-                    if (_crewContacts != null)
-                    {
-                        foreach (XCRWCNT _cc in _crewContacts)
-                        {
-                            ret.AddResults(_cc.Save(skipValidation));
-                        }
-                    }
-                    if (_crewOffDays != null)
-                    {
-                        foreach (XCRWOFF _cc in _crewOffDays)
-                        {
-                            ret.AddResults(_cc.Save(skipValidation));
-                        }
-                    }
-                    if (CrewNotes != null)
-                    {
-                        foreach (CommentsBuffer _notes in CrewNotes)
-                        {
-                            ret.AddResults(_notes.Save(skipValidation));
-                        }
-                    }
                     try
                     {
+                        ret.AddResults(_xCrew.Save(skipValidation));
+                        if (_crewCapacities != null)
+                        {
+                            foreach (XCRWCAP _cc in _crewCapacities)
+                            {
+                                ret.AddResults(_cc.Save(skipValidation));
+                            }
+                        }
+                        // A new crew gets generated capacity rows. They are added to memory only when
+                        // capacities were loaded and the generation succeeded.
+                        if (_isNew)
+                        {
+                            Tuple<OperationResponseList, List<XCRWCAP>> _crewCapResults = XCRWCAP.CreateCrewCapacities(CrewName);
+
+                            if (!_crewCapResults.Item1.IsError && _crewCapacities != null)
+                            {
+                                _crewCapacities.AddRange(_crewCapResults.Item2);
+                            }
+                            ret.AddResults(_crewCapResults.Item1);
+                        }
+                        // Recomputes the depot's capacity after the crew's capacity rows are written,
+                        // so the depot total includes this crew. The depot is looked up by name and
+                        // capacities are loaded for it.
+                        ret.AddResults(ScheduleProCapacity.SetDepotCapacity(ScheduleProDepot.Get(DepotName, true, false), true));
+                        if (_crewContacts != null)
+                        {
+                            foreach (XCRWCNT _cc in _crewContacts)
+                            {
+                                ret.AddResults(_cc.Save(skipValidation));
+                            }
+                        }
+                        if (_crewOffDays != null)
+                        {
+                            foreach (XCRWOFF _cc in _crewOffDays)
+                            {
+                                ret.AddResults(_cc.Save(skipValidation));
+                            }
+                        }
+                        if (CrewNotes != null)
+                        {
+                            foreach (CommentsBuffer _notes in CrewNotes)
+                            {
+                                ret.AddResults(_notes.Save(skipValidation));
+                            }
+                        }
                         if (!ret.IsError)
                         {
                             DbLogon.Commit(cmd);
