@@ -345,96 +345,95 @@ namespace Zenlavo.Model.Composite
         /// </summary>
         override public OperationResponseList Save(Boolean skipValidation)
         {
-            // The operation kind comes from ExistsInDatabase, while the insert-only work further
-            // down is gated by IsInsert; the two can disagree.
+            // The operation kind and the insert-only work further down both come from
+            // ExistsInDatabase as it stood before the depot record was saved.
             OperationResponseList retVal = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 
             if (!retVal.IsError)
             {
                 using (SqlCommand cmd = DbLogon.SqlCommand)
                 {
+                    bool isNewDepot = !ExistsInDatabase;
                     // All saves below share this transaction and commit or roll back together at
                     // the end.
                     DbLogon.BeginTransation(cmd);
-
-                    retVal.AddResults(_xDepot.Save(skipValidation));
-
-                    if (Capacities != null)
-                    {
-                        // Stored capacities are written back only when capacity is set by hand; in
-                        // other modes edits to Capacities are not saved here.
-                        if (DbLogon.SystemConfiguration.ScheduleProSettings.CalculateCapacity == CalculateCapacity.Manual)
-                        {
-                            foreach (XDPTCAP cap1 in Capacities)
-                            {
-                                cap1.DepotName = DepotName;
-                                retVal.AddResults(cap1.Save(skipValidation));
-                            }
-                        }
-                    }
-                    if (CrossCapacities != null)
-                    {
-                        foreach (XDPTCAP2 cap2 in CrossCapacities)
-                        {
-                            retVal.AddResults(cap2.Save(skipValidation));
-                        }
-                    }
-                    // Checked after _xDepot.Save, so this runs only when the depot still has no
-                    // name after that save.
-                    if (IsInsert)
-                    {
-                        //Create the capacity for the new depot.
-                        Tuple<OperationResponseList, List<XDPTCAP>> resultCap = XDPTCAP.CreateDepotCapacities(DepotName);
-                        // The new rows are appended only when the list was loaded; a null list
-                        // stays null and the rows exist only in the database.
-                        if (!resultCap.Item1.IsError && Capacities != null)
-                        {
-                            Capacities.AddRange(resultCap.Item2);
-                        }
-                        retVal.AddResults(resultCap.Item1);
-
-                        //Create the cross capacity for the new depot.
-                        Tuple<OperationResponseList, List<XDPTCAP2>> resultCrossCap = XDPTCAP2.CreateCrossCapacities(DepotName);
-
-                        if (!resultCrossCap.Item1.IsError && CrossCapacities != null)
-                        {
-                            CrossCapacities.AddRange(resultCrossCap.Item2);
-                        }
-
-                        retVal.AddResults(resultCrossCap.Item1);
-
-                        // Runs after the capacity rows are created, so the depot capacity is set
-                        // on rows that now exist.
-                        retVal.AddResults(ScheduleProCapacity.SetDepotCapacity(this, true));
-                    }
-                    if (StoresPrimary != null)
-                    {
-                        foreach (XDPTSTO primaryStore in StoresPrimary)
-                        {
-                            primaryStore.PriDepotName = DepotName;
-                            retVal.AddResults(primaryStore.Save(skipValidation));
-                        }
-                    }
-                    if (StoresSecondary != null)
-                    {
-                        foreach (XDPTSTO secondaryStore in StoresSecondary)
-                        {
-                            // StoresPrimary is read here without a null check, so a loaded
-                            // secondary list needs a loaded primary list. A store in both lists is
-                            // refreshed after its primary save so the secondary save starts from
-                            // the current row.
-                            if (StoresPrimary.Contains(secondaryStore))
-                            {
-                                secondaryStore.Refresh();
-                            }
-
-                            secondaryStore.SecDepotName = DepotName;
-                            retVal.AddResults(secondaryStore.Save(skipValidation));
-                        }
-                    }
-
                     try
                     {
+                        retVal.AddResults(_xDepot.Save(skipValidation));
+
+                        if (Capacities != null)
+                        {
+                            // Stored capacities are written back only when capacity is set by hand; in
+                            // other modes edits to Capacities are not saved here.
+                            if (DbLogon.SystemConfiguration.ScheduleProSettings.CalculateCapacity == CalculateCapacity.Manual)
+                            {
+                                foreach (XDPTCAP cap1 in Capacities)
+                                {
+                                    cap1.DepotName = DepotName;
+                                    retVal.AddResults(cap1.Save(skipValidation));
+                                }
+                            }
+                        }
+                        if (CrossCapacities != null)
+                        {
+                            foreach (XDPTCAP2 cap2 in CrossCapacities)
+                            {
+                                retVal.AddResults(cap2.Save(skipValidation));
+                            }
+                        }
+                        // Decided before _xDepot.Save, so this runs when the depot was new to the
+                        // database at the start of this save.
+                        if (isNewDepot)
+                        {
+                            //Create the capacity for the new depot.
+                            Tuple<OperationResponseList, List<XDPTCAP>> resultCap = XDPTCAP.CreateDepotCapacities(DepotName);
+                            // The new rows are appended only when the list was loaded; a null list
+                            // stays null and the rows exist only in the database.
+                            if (!resultCap.Item1.IsError && Capacities != null)
+                            {
+                                Capacities.AddRange(resultCap.Item2);
+                            }
+                            retVal.AddResults(resultCap.Item1);
+
+                            //Create the cross capacity for the new depot.
+                            Tuple<OperationResponseList, List<XDPTCAP2>> resultCrossCap = XDPTCAP2.CreateCrossCapacities(DepotName);
+
+                            if (!resultCrossCap.Item1.IsError && CrossCapacities != null)
+                            {
+                                CrossCapacities.AddRange(resultCrossCap.Item2);
+                            }
+
+                            retVal.AddResults(resultCrossCap.Item1);
+
+                            // Runs after the capacity rows are created, so the depot capacity is set
+                            // on rows that now exist.
+                            retVal.AddResults(ScheduleProCapacity.SetDepotCapacity(Capacities != null ? this : Get(DepotName, true, false), true));
+                        }
+                        if (StoresPrimary != null)
+                        {
+                            foreach (XDPTSTO primaryStore in StoresPrimary)
+                            {
+                                primaryStore.PriDepotName = DepotName;
+                                retVal.AddResults(primaryStore.Save(skipValidation));
+                            }
+                        }
+                        if (StoresSecondary != null)
+                        {
+                            foreach (XDPTSTO secondaryStore in StoresSecondary)
+                            {
+                                // StoresPrimary is read here without a null check, so a loaded
+                                // secondary list needs a loaded primary list. A store in both lists is
+                                // refreshed after its primary save so the secondary save starts from
+                                // the current row.
+                                if (StoresPrimary.Contains(secondaryStore))
+                                {
+                                    secondaryStore.Refresh();
+                                }
+
+                                secondaryStore.SecDepotName = DepotName;
+                                retVal.AddResults(secondaryStore.Save(skipValidation));
+                            }
+                        }
                         if (!retVal.IsError)
                         {
                             // Any error collected in the steps above rolls back the whole save,
