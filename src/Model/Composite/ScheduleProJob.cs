@@ -1121,9 +1121,10 @@ namespace Zenlavo.Model.Composite
             this.PreWalkDate = inJobToCopy.PreWalkDate;
             this.IsDeclined = inJobToCopy.IsDeclined;
 
-            // The lines collection is still null here because the private constructor sets it to
+            // The lines collection is created here because the private constructor sets it to
             // null and no Init runs. Each copied line is a new ScheduleProLine built from the
             // source line.
+            this._jobLines = new List<ScheduleProLine>();
             foreach (ScheduleProLine line in inJobToCopy.JobLines)
             {
                 this.JobLines.Add(new ScheduleProLine(line));
@@ -2036,10 +2037,10 @@ namespace Zenlavo.Model.Composite
                     {
                         if (dataReader.Read() == true)
                         {
-                            // GetInt32 requires the SUM column to be an int. When no rows match,
-                            // SUM returns NULL, GetInt32 throws, the catch logs it and zero is
-                            // returned.
-                            qtyScheduled = dataReader.GetInt32(0);
+                            // ScheduledUnits is a float, so SUM is read as a double. When no rows
+                            // match, SUM returns NULL, GetDouble throws, the catch logs it and zero
+                            // is returned.
+                            qtyScheduled = dataReader.GetDouble(0);
                         }
                     }
                 }
@@ -2075,9 +2076,12 @@ namespace Zenlavo.Model.Composite
             {
                 foreach (int seqNum in inOrderSeqNums)
                 {
-                    // If a header lookup returns null, the job constructor's populate step sets
-                    // only the order type, and a mostly empty job is still saved.
+                    // A sequence number whose header is not found is skipped.
                     Header order = Header.Get(seqNum);
+                    if (order == null)
+                    {
+                        continue;
+                    }
 
                     ScheduleProJob job = new ScheduleProJob(order);
                     job.EditReason = "BATCH SCHEDULED";
