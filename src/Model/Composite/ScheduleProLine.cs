@@ -410,7 +410,10 @@ namespace Zenlavo.Model.Composite
 
             if (ScheduleProLineNote != null)
             {
+                bool wasOrderNote = IsOrderNote;
+                IsOrderNote = false;
                 results.AddResults(ScheduleProLineNote.Delete(skipValidation));
+                IsOrderNote = wasOrderNote;
             }
 
             return results;
@@ -436,7 +439,10 @@ namespace Zenlavo.Model.Composite
 
             if (ScheduleProLineNote != null)
             {
+                bool wasOrderNote = IsOrderNote;
+                IsOrderNote = false;
                 ret &= ScheduleProLineNote.Refresh();
+                IsOrderNote = wasOrderNote;
             }
 
             return ret;
@@ -472,7 +478,10 @@ namespace Zenlavo.Model.Composite
 
                     if (ScheduleProLineNote != null)
                     {
+                        bool wasOrderNote = IsOrderNote;
+                        IsOrderNote = false;
                         results.AddResults(ScheduleProLineNote.Save(skipValidation));
+                        IsOrderNote = wasOrderNote;
                     }
 
                     try
