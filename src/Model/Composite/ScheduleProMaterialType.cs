@@ -128,8 +128,7 @@ namespace Zenlavo.Model.Composite
             {
                 DbLogon.BeginTransation(cmd);
                 retVal.AddResults(MatType.Save(skipValidation));
-                // When the material type save fails, the transaction is neither committed nor
-                // rolled back here.
+                // When the material type save fails, the transaction is rolled back.
                 if (!retVal.IsError)
                 {
                     foreach (XMATPC matpc in MatPCs)
@@ -147,6 +146,10 @@ namespace Zenlavo.Model.Composite
                     {
                         DbLogon.RollBack(cmd);
                     }
+                }
+                else
+                {
+                    DbLogon.RollBack(cmd);
                 }
             }
 
@@ -170,7 +173,7 @@ namespace Zenlavo.Model.Composite
                         XMATTYPE matType = new XMATTYPE(rs);
                         // Dictionary.Add throws on a repeated MaterialType, so type names must be
                         // unique in the table.
-                        matTypes.Add(matType.MaterialType, new ScheduleProMaterialType(matType));
+                        matTypes.Add(matType.MaterialType, new ScheduleProMaterialType() { MatType = matType });
 
                     }
                 }
