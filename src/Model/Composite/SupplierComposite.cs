@@ -882,7 +882,7 @@ namespace Zenlavo.Model.Composite
                     @"\b\w{2,3}\s+\d{2,}$" +                    // USA
                     @"|\b\w{2,3}\s+\b\w\d\w.+$" +               // CANADA
                     @"|\b\d{4,}$" +                             // AUST
-                    @"|\b\w+\s+.{3}\s+.{4|[A-Za-z]\d[A-Za-z]\s\d[A-Za-z]\d"           // UK
+                    @"|\b\w+\s+.{3}\s+.{4}|[A-Za-z]\d[A-Za-z]\s\d[A-Za-z]\d"           // UK
                     );
 
             Match mcitystzip = regexCityStZip.Match(isThis); // run the regex 
@@ -970,6 +970,7 @@ namespace Zenlavo.Model.Composite
                         {
                             Supplier supplier = new Supplier(dataReader);
                             SupplierComposite suppComposite = new SupplierComposite(supplier, true);
+                            suppComposite.ShipTos = new List<SuppShip>();
                             returnList.Add(suppComposite);
                             // Dictionary.Add throws on a repeated SeqNum, and that jumps to the
                             // catch and cuts the list short.
@@ -984,9 +985,9 @@ namespace Zenlavo.Model.Composite
                         // A ship-to whose supplier is not in this result set is skipped.
                         if (dict.ContainsKey(sup.SuppSeqNum))
                         {
-                            // ShipTos is null on bulk-loaded instances, so this read fetches that
-                            // supplier's list lazily and then adds to it. Within this loop the
-                            // batch query fills the list.
+                            // ShipTos was set to an empty list when each supplier was read, so
+                            // no lazy load runs here. Within this loop the batch query fills the
+                            // list.
                             dict[sup.SuppSeqNum].ShipTos.Add(sup);
                         }
                     }
@@ -1022,6 +1023,7 @@ namespace Zenlavo.Model.Composite
                         {
                             Supplier supplier = new Supplier(dataReader);
                             SupplierComposite suppComposite = new SupplierComposite(supplier, true);
+                            suppComposite.ShipTos = new List<SuppShip>();
                             returnList.Add(suppComposite);
                             dict.Add(suppComposite.SeqNum, suppComposite);
                             suppSeqNumList.Add(supplier.SeqNum);
