@@ -16,10 +16,10 @@ namespace Zenlavo.Model.Composite
         public TaxFormUSA(int taxYear) : base(taxYear)
         {
             // StateIDList and _stateIDList point to the same list. The two dictionary properties
-            // are not linked to their fields and stay null until assigned.
+            // likewise point to the same dictionaries as their fields.
             this.StateIDList = this._stateIDList = new List<TaxFormStateID>();
-            this._1099MiscList = new Dictionary<string, TaxForm1099Misc>();
-            this._w2List = new Dictionary<string, TaxFormW2>();
+            this.TaxForm1099MiscDict = this._1099MiscList = new Dictionary<string, TaxForm1099Misc>();
+            this.TaxFormW2Dict = this._w2List = new Dictionary<string, TaxFormW2>();
         }
 
         public string EmployerEIN { get; set; }
