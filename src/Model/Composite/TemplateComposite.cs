@@ -122,9 +122,9 @@ namespace Zenlavo.Model.Composite
                             foreach (GenericBundleDetail detail in this.TemplateDetails)
                             {
                                 detail.BundleMasterSeqNum = this.TemplateMaster.SeqNum;
-                                // Detail save results are not added to the response, so a failing
-                                // detail does not stop the commit.
-                                detail.Save(false);
+                                // Detail save results are added to the response, so a failing
+                                // detail stops the commit.
+                                retVal.AddResults(detail.Save(false));
                             }
                         }
                         
@@ -164,7 +164,7 @@ namespace Zenlavo.Model.Composite
                         // at a deleted master.
                         foreach (GenericBundleDetail detail in this.TemplateDetails)
                         {
-                            detail.Delete(false);
+                            retVal.AddResults(detail.Delete(false));
                         }
 
                         if (!retVal.IsError)
@@ -179,6 +179,10 @@ namespace Zenlavo.Model.Composite
                             {
                                 Zenlavo.Database.DbLogon.RollBack(comm);
                             }
+                        }
+                        else
+                        {
+                            Zenlavo.Database.DbLogon.RollBack(comm);
                         }
 
                     }
