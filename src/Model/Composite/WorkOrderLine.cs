@@ -42,8 +42,8 @@ namespace Zenlavo.Model.Composite {
         public WorkOrderLine(WoLine woline, bool skipCommentLoad = false) : this() {
             _woline = woline;
 
-            // With skipCommentLoad the note stays null, and Merge, Save and Delete then throw when
-            // they reach it.
+            // With skipCommentLoad the note stays null, and Merge then throws when it reaches it.
+            // Save and Delete skip the note in that case.
             if (!skipCommentLoad) {
                 _note = new CommentsBuffer(CommentType.OrderWorkOrderLineNote, this);
             }
@@ -632,8 +632,8 @@ namespace Zenlavo.Model.Composite {
 
             // The note is saved only after the line row saves without error, so a failed line
             // never leaves a note behind. The note itself is saved without skipping validation.
-            if (!responseList.IsError) {
-                // A line built with skipCommentLoad has no note, and saving it throws here.
+            if (!responseList.IsError && _note != null) {
+                // A line built with skipCommentLoad has no note, so there is nothing to save.
                 responseList.AddResults(_note.Save(false));
             }
 
@@ -654,8 +654,8 @@ namespace Zenlavo.Model.Composite {
 
             // The note is removed only if the line row was deleted, so a failed delete keeps both
             // in place.
-            if (!responseList.IsError) {
-                // As with Save, a line built without its note throws here.
+            if (!responseList.IsError && _note != null) {
+                // As with Save, a line built without its note skips this step.
                 responseList.AddResults(_note.Delete(false));
             }
 
