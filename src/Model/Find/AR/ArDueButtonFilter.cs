@@ -74,7 +74,8 @@ namespace Zenlavo.Model.Find.AR
                     {
                         // This report mixes delivered invoices that still carry a balance with
                         // undelivered ones. A single date column cannot cover both, so each bound
-                        // below is tested against either AgeFrom or Inv_Date.
+                        // below is tested against AgeFrom for delivered invoices and Inv_Date for
+                        // undelivered ones.
                         SqlCommand.CommandText += " AND (([AgeFrom]<>'' AND [Del_Date]<>'' AND Balance<>0) OR ([AgeFrom]='' AND [Del_Date]='')) ";
 
                         if (DateRange != null)
@@ -83,12 +84,12 @@ namespace Zenlavo.Model.Find.AR
                             // unset, and no clause or parameter is added for it.
                             if (DateRange.From != null && DateRange.From != Zenlavo.Model.Types.Date.MinZenlavoDate)
                             {
-                                SqlCommand.CommandText += " AND ([AgeFrom]>=@DFrom OR [Inv_Date]>=@DFrom) ";
+                                SqlCommand.CommandText += " AND (([AgeFrom]<>'' AND [AgeFrom]>=@DFrom) OR ([AgeFrom]='' AND [Inv_Date]>=@DFrom)) ";
                                 SqlHelper.AddWithValue(SqlCommand, "@DFrom", DateRange.From);
                             }
                             if (DateRange.To != null && DateRange.To != Zenlavo.Model.Types.Date.MaxZenlavoDate)
                             {
-                                SqlCommand.CommandText += " AND ([AgeFrom]<=@DTo OR [Inv_Date]<=@DTo) ";
+                                SqlCommand.CommandText += " AND (([AgeFrom]<>'' AND [AgeFrom]<=@DTo) OR ([AgeFrom]='' AND [Inv_Date]<=@DTo)) ";
                                 SqlHelper.AddWithValue(SqlCommand, "@DTo", DateRange.To);
                             }
                         }
