@@ -542,9 +542,12 @@ namespace Zenlavo.Model.Find {
                 string firstParamName = Prefix + FixColumnNameForParam(columnNames[0]);
                 string where = " AND (" + columnNames[0] + " = " + firstParamName;
                 SqlHelper.AddWithValue(SqlCommand, firstParamName, value);
-                // This removes the first column from the caller's list. paramsAdded and
-                // FilterActive are set only inside the loop, so a list of one column adds its
-                // clause but returns false and leaves the search inactive.
+                paramsAdded = true;
+                if (!isDefaultFilter) {
+                    FilterActive = true;
+                }
+                // The first column is removed from a copy, so the caller's list is left as it is.
+                columnNames = new List<string>(columnNames);
                 columnNames.RemoveAt(0);
                 foreach (string c in columnNames) {
                     string paramName = Prefix + FixColumnNameForParam(c);
@@ -828,9 +831,9 @@ namespace Zenlavo.Model.Find {
                     }
                 }
 
-                // This block reads filterList even when it is null. Every item in it is always
+                // This block skips a null filterList. Every item in it is always
                 // found, so the whole list is copied, duplicates included.
-                if (defaultToFilterList && parametersToFilterOn.Count == 0) {
+                if (defaultToFilterList && parametersToFilterOn.Count == 0 && filterList != null) {
                     foreach (T i in filterList) {
                         if (filterList.Contains(i)) {
                             parametersToFilterOn.Add(i);
