@@ -164,12 +164,12 @@ namespace Zenlavo.Model.Find
 				TransactionTranTypes = "(" + TransactionTranTypes + ")";
 			}
 
-			// Selecting all six types means no restriction. The IN list is cleared, and because
-			// the branch below then runs on TransferCheckFilter alone, the check and transfer
-			// conditions still OR together to cover C-type rows and transfers.
+			// Selecting all six types means no restriction. The IN list and the check and
+			// transfer conditions are both cleared, so no type clause is added below.
 			if(IncludeTypeCount == 6)
 			{
 				TransactionTranTypes = "";
+				TransferCheckFilter = "";
 			}
 
 			if(!string.IsNullOrWhiteSpace(TransactionTranTypes))
