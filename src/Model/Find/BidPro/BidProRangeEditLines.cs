@@ -263,8 +263,6 @@ namespace Zenlavo.Model.Find.BidPro
         /// </summary>
         public string ProcessRangeEditClarionReturnUpdateString()
         {
-            RetotalUpdatedEstimates(EstimatesToRetotal());
-
             if (IsPreview)
             {
                 return PreviewSQL();
@@ -447,8 +445,8 @@ namespace Zenlavo.Model.Find.BidPro
                         if (OriginalColorSeqNum > 0)
                         {
                             additionalWhereClause = AdditionalWhereClause(additionalWhereClause,
-                            " [JeDtlWin].[ColorSequenceNumber] = " + this.NewColorSeqNum.ToString() +
-                            " and  [JeDtlWin].[HeaSeqNum] = " + this.NewPriceListSeqNum.ToString() + " ");
+                            " [JeDtlWin].[ColorSequenceNumber] = " + this.OriginalColorSeqNum.ToString() +
+                            " and  [JeDtlWin].[HeaSeqNum] = " + this.OriginalPriceListSeqNum.ToString() + " ");
                         }
                         break;
 
@@ -581,10 +579,10 @@ namespace Zenlavo.Model.Find.BidPro
                           " [OGP] = " + this.NewNumeric.ToString() + ", " +
                           " [OBiasLock] = 2, " +
                           " [OPrice] = ROUND( ([OCost]+[OFrt]+[OOverHead]+[OUseTax]+[OLoad]) / (1 - (" + this.NewNumeric.ToString() + " / 100.0000)) ,2), " +
-                          "[OTotal] = ROUND( ([OCost]+[OFrt]+[OOverHead]+[OUseTax]+[OLoad]) / (1 - (" + this.NewNumeric.ToString() + " / 100.0000)) ,2) ";
+                          "[OTotal] = [OQty] * ROUND( ([OCost]+[OFrt]+[OOverHead]+[OUseTax]+[OLoad]) / (1 - (" + this.NewNumeric.ToString() + " / 100.0000)) ,2) ";
                         if (this.OnlyFor == true)
                         {
-                            additionalWhereClause = AdditionalWhereClause(additionalWhereClause, "Round([JeDtlWin].[OGP],2) = '" + SqlEscape(this.OriginalString) + "'");
+                            additionalWhereClause = AdditionalWhereClause(additionalWhereClause, "Round([JeDtlWin].[OGP],2) = " + this.OriginalNumeric.ToString());
                         }
                         break;
 
