@@ -123,16 +123,17 @@ namespace Zenlavo.Model.Find
 			// which is why the two SELECTs are unioned.
 			if (this.ExcludeContractPricing)
 			{
+				SqlHelper.AddWithValue(this.SqlCommand, "@BPFContractExpDate", Date.Now);
 				this.SqlCommand.CommandText += " AND [JeDtlWin].[Seqnum] not in ( Select JeDtlWin.Seqnum From JeDtlWin with (NoLock) " +
 					" Left Outer Join JeHdrWin with (NoLock) on JeDtlWin.EstNum = JeHdrWin.EstNum and JeDtlWin.SubNum = JeHdrWin.SubNum " +
 					" Left Outer Join PM_Contract with (NoLock) on PM_Contract.CompanySeqNum = JeHdrWin.Cust_SeqNumber " +
 					" Left Outer Join PM_ContractItem with (NoLock) on PM_Contract.SeqNum = PM_ContractItem.ContractSeqNum " +
-					" Where JeDtlWin.ColorSequenceNumber =  PM_ContractItem.ColorSeqNum and PM_Contract.ExpirationDate >= " + Date.Now?.ToString() +
+					" Where JeDtlWin.ColorSequenceNumber =  PM_ContractItem.ColorSeqNum and PM_Contract.ExpirationDate >= @BPFContractExpDate" +
 					" and PM_Contract.Inactive = 0 and PM_Contract.SeqNum is not Null and PM_ContractItem.SeqNum  is not Null" +
 					" union Select JeDtlWin.Seqnum From JeDtlWin with (NoLock) Left Outer Join JeHdrWin with (NoLock) on JeDtlWin.EstNum = JeHdrWin.EstNum and JeDtlWin.SubNum = JeHdrWin.SubNum" +
 					" Left Outer Join PM_Contract with (NoLock) on PM_Contract.PropertySeqNum = JeHdrWin.Cust_SeqNumber" +
 					" Left Outer Join PM_ContractItem with (NoLock) on PM_Contract.SeqNum = PM_ContractItem.ContractSeqNum" +
-					" Where JeDtlWin.ColorSequenceNumber =  PM_ContractItem.ColorSeqNum and PM_Contract.ExpirationDate >= " + Date.Now?.ToString() +
+					" Where JeDtlWin.ColorSequenceNumber =  PM_ContractItem.ColorSeqNum and PM_Contract.ExpirationDate >= @BPFContractExpDate" +
 					" and PM_Contract.Inactive = 0 and PM_Contract.SeqNum is not Null and PM_ContractItem.SeqNum  is not Null)";
 			}
 		}
