@@ -20,7 +20,7 @@ namespace Zenlavo.Model.Find
 		//
 		//Overrides
 		//
-		protected override string RefreshListColumn { get { return "[ECInvoiceH].[SeqNum]"; } }
+		protected override string RefreshListColumn { get { return "[ECInvoiceH].[Seq_Num]"; } }
 
 		//
 		//Reset
