@@ -200,6 +200,7 @@ namespace Zenlavo.Model.Find
 			DataRow[] rows = _dt.Select("1=1", "Name Desc");
 			if (rows.Length > 0 || _filterStr.ToString() != "")
 			{
+				List<KeyValuePair<string, string>> subs = new List<KeyValuePair<string, string>>();
 				foreach (DataRow row in rows)
 				{
 					switch (row["Type"] as string)
@@ -210,47 +211,48 @@ namespace Zenlavo.Model.Find
 
 								if ((bool)row["IsLiteral"])
 								{
-									_filterStr.Replace((string)row["Name"], str);
+									subs.Add(new KeyValuePair<string, string>((string)row["Name"], str));
 								}
 								else
 								{
 									str = str.Replace("'", "''");
-									_filterStr.Replace((string)row["Name"], "'" + str + "'");
+									subs.Add(new KeyValuePair<string, string>((string)row["Name"], "'" + str + "'"));
 								}
 								break;
 							}
 						case "int":
 							{
 								int i = (int)row["Value"];
-								_filterStr.Replace((string)row["Name"], i.ToString());
+								subs.Add(new KeyValuePair<string, string>((string)row["Name"], i.ToString()));
 								break;
 							}
 						case "double":
 							{
 								double d = (double)row["Value"];
-								_filterStr.Replace((string)row["Name"], d.ToString());
+								subs.Add(new KeyValuePair<string, string>((string)row["Name"], d.ToString()));
 								break;
 							}
 						case "bool":
 							{
 								if (Utility.Utilities.ConvertType<bool>(row["Value"], false))
 								{
-									_filterStr.Replace((string)row["Name"], "1");
+									subs.Add(new KeyValuePair<string, string>((string)row["Name"], "1"));
 								}
 								else
 								{
-									_filterStr.Replace((string)row["Name"], "0");
+									subs.Add(new KeyValuePair<string, string>((string)row["Name"], "0"));
 								}
 								break;
 							}
 						case "DateTime":
 							{
 								DateTime dt = (DateTime)row["Value"];
-								_filterStr.Replace((string)row["Name"], "'" + dt.ToString() + "'");
+								subs.Add(new KeyValuePair<string, string>((string)row["Name"], "'" + dt.ToString() + "'"));
 								break;
 							}
 					}
 				}
+				return ApplySubstitutions(subs);
 			}
 			else
 			{
@@ -260,6 +262,33 @@ namespace Zenlavo.Model.Find
 			}
 			return _filterStr.ToString();
 
+		}
+
+		private string ApplySubstitutions(List<KeyValuePair<string, string>> subs)
+		{
+			string src = _filterStr.ToString();
+			StringBuilder result = new StringBuilder(src.Length);
+			int i = 0;
+			while (i < src.Length)
+			{
+				bool matched = false;
+				foreach (KeyValuePair<string, string> sub in subs)
+				{
+					if (sub.Key.Length > 0 && string.CompareOrdinal(src, i, sub.Key, 0, sub.Key.Length) == 0)
+					{
+						result.Append(sub.Value);
+						i += sub.Key.Length;
+						matched = true;
+						break;
+					}
+				}
+				if (!matched)
+				{
+					result.Append(src[i]);
+					i++;
+				}
+			}
+			return result.ToString();
 		}
 	}
 }
