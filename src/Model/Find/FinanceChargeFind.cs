@@ -53,11 +53,10 @@ namespace Zenlavo.Model.Find
             if (FinanceChargeDate!=null)
             {
                 // Customers with no terms are due on AgeFrom by FinanceChargeDate; customers with
-                // terms become due TermDays after AgeFrom, counted to the current server date, not
-                // to FinanceChargeDate.
+                // terms become due TermDays after AgeFrom, counted to FinanceChargeDate.
                 SqlCommand.CommandText += " AND ((ISNULL([Customer].[TermDays],0) = 0 AND [Header].[AgeFrom] <= @FinanceChargeDate" +
                     ") OR (ISNULL([Customer].[TermDays], 0) != 0 AND" +
-                    "(dbo.D1([Header].[AgeFrom]) + ISNULL([Customer].[TermDays], 0) <= dbo.D1(convert(varchar, getdate(), 112))))) ";
+                    "(dbo.D1([Header].[AgeFrom]) + ISNULL([Customer].[TermDays], 0) <= dbo.D1(@FinanceChargeDate)))) ";
                 SqlHelper.AddWithValue(SqlCommand, "@FinanceChargeDate", FinanceChargeDate);
                 FilterActive = true;
             }
