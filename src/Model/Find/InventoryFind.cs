@@ -124,12 +124,7 @@ namespace Zenlavo.Model.Find
 			//Width
 			if(!String.IsNullOrWhiteSpace(Width))
 			{
-				// A width containing the digit "0" is never filtered on, e.g. "12" is matched but
-				// "10" is skipped.
-				if(!Width.Contains("0"))
-				{
-					AddEqualsClause("[CombineInv].[Width]", Width);
-				}
+				AddEqualsClause("[CombineInv].[Width]", Width);
 			}
 
 			//Length
