@@ -163,8 +163,7 @@ namespace Zenlavo.Model.Find
     }
 
     /// <summary>
-    /// The lists and the range are assigned by reference rather than copied. ApplyFilters later
-    /// edits the range in place, so the caller's object changes too.
+    /// The lists and the range are assigned by reference rather than copied.
     /// </summary>
     public JobCostAnalysisDetailExtendedAndAbbreviatedFind(JobCostAnalysisDetailExtendedAndAbbreviatedFindJsonModel find) : base(null, null, "JC", null)
     {
@@ -312,19 +311,15 @@ namespace Zenlavo.Model.Find
       // filter on GrossProfitToInclude and GrossProfitToIncludeRange
       if (GrossProfitToIncludeRange != null)
       {
-        // These branches write to GrossProfitToIncludeRange itself, so building the query twice
-        // changes the result. For example, Under with From 500 becomes To 500 on the first run,
-        // and the second run finds From null and so has no bound at all.
+        // Over and Under filter on a new range, so GrossProfitToIncludeRange itself is left as
+        // the caller set it and building the query twice gives the same result.
         if (GrossProfitToInclude == GrossProfitToIncludeFlag.Over)
         {
-          GrossProfitToIncludeRange.To = null;
-          AddRangeClause("[X].[Profit]", GrossProfitToIncludeRange);
+          AddRangeClause("[X].[Profit]", new ValueRange<double?>(GrossProfitToIncludeRange.From, null));
         }
         else if (GrossProfitToInclude == GrossProfitToIncludeFlag.Under)
         {
-          GrossProfitToIncludeRange.To = GrossProfitToIncludeRange.From;
-          GrossProfitToIncludeRange.From = null;
-          AddRangeClause("[X].[Profit]", GrossProfitToIncludeRange);
+          AddRangeClause("[X].[Profit]", new ValueRange<double?>(null, GrossProfitToIncludeRange.From));
         }
         else if (GrossProfitToInclude == GrossProfitToIncludeFlag.Between)
         {
