@@ -136,7 +136,7 @@ namespace Zenlavo.Model.Find {
         " INTO " + tmpCutLine +
         " FROM [CustLine] Y JOIN [Header] X On Y.[Inv_Num] = X.[Inv_Num] AND X.[Inv_Type] IN ('', 'W', 'L')" +
         " JOIN [ItemInventory] I On I.[Item_Num] = Y.[Roll_Item_Num] AND I.[SeqNum] = Y.[ItemSeqNum]" +
-        " WHERE X.[ERRM] = 0 AND I.[Date_Rcvd] < @ReportDate AND I.[Date_Rcvd] != '' AND ((Y.[CutDate] <> '' AND Y.[CutDate] > @ReportDate) OR (Y.[Status] = 'R')) AND dbo.InvType(Y.[Pr_Code]) = 'I' AND(Y.[JobCostDate] > @ReportDate OR Y.[JobCostDate] = '') Group By [Roll_Item_Num], [ItemSeqNum]" +
+        " WHERE X.[ERRM] = 0 AND I.[Date_Rcvd] <= @ReportDate AND I.[Date_Rcvd] != '' AND ((Y.[CutDate] <> '' AND Y.[CutDate] > @ReportDate) OR (Y.[Status] = 'R')) AND dbo.InvType(Y.[Pr_Code]) = 'I' AND(Y.[JobCostDate] > @ReportDate OR Y.[JobCostDate] = '') Group By [Roll_Item_Num], [ItemSeqNum]" +
         " UNION " +
         " All Select Roll_Item_Num,ItemSeqNum,Sum(Qty) From Header A Join CustLine B On A.Inv_Num = B.Inv_Num Join ItemInventory I On I.Item_Num = B.Roll_Item_Num AND I.SeqNum = B.ItemSeqNum WHERE A.ERRM = 1 AND ((B.DelTktDate <> '' AND B.DelTktDate > @ReportDate) OR (B.DelTktDate = '' AND B.[Status] IN('S', 'R', 'C'))) AND dbo.InvType(B.Pr_Code) = 'I' Group By Roll_Item_Num,ItemSeqNum";
 
@@ -285,7 +285,7 @@ namespace Zenlavo.Model.Find {
                     "CAST(A.[Store] as varchar) as [Sort1], " +
                     "A.[PR_CODE], A.[STORE],A.[SYSTEMREFNUM],A.[PR_CODE],A.[ITEM_NUM],A.[SEQNUM],A.[MANF],A.[SUPPLIER],A.[PRIVLABELCO], A.[Style],A.[Color],A.[Date_Rcvd],A.[Inv_Date],A.[Inv_Num], CAST(0 AS int) AS [Line_Num], CAST(0.0 AS float) AS [Width], A.[QTY_RCVD],A.[QTY_USED],A.[QTY_RESV],A.[QTY_AVAIL],A.[GRS_COST],A.[RECEIVED_COST],A.[UNIT_PRICE],A.[LADINGNUM],A.[SERIALNO],A.[RUNLOT],A.[LOCATION],A.[SIDEMARK], A.[PONumber], A.[UNITS], " +
                 " ROUND(ISNULL(B.QtyRcvd,0), 2) As PhysicalAvailable"
-                + ", ROUND(((A.[QTY_RCVD] + ISNULL(C.AdjQty, 0)) * A.[RECEIVED_COST]), 2) As GrossValue"
+                + ", ROUND(((ISNULL(B.QtyRcvd, 0) + ISNULL(C.AdjQty, 0)) * A.[RECEIVED_COST]), 2) As GrossValue"
                 + " FROM  [ItemInventory] A with (nolock) LEFT OUTER JOIN " + tmpRcvdqty + " B ON A.Item_Num = B.Item_Num AND A.SeqNum = B.SeqNum LEFT OUTER JOIN " + tmpAdjust + " C ON A.Item_Num = C.Item_Num AND A.SeqNum = C.SeqNum WHERE ( A.Inv_Date = '' OR (A.Inv_Date != '' AND A.SystemRefNum IN (Select SystemRefNum FROM " + tmpUnitCostRolls + ")) AND (A.Inv_Date > @ReportDate)) AND (A.Date_Rcvd != '')";
 
 
