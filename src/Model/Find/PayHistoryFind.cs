@@ -34,6 +34,7 @@ namespace Zenlavo.Model.Find
 			SSN = null;
 			PayType = null;
 			TaxType = null;
+			Description = null;
 			PayDate = new ValueRange<Date>();
 			CheckNumber = null;
 			NetAccountCode = null;
