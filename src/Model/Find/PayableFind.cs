@@ -67,6 +67,8 @@ namespace Zenlavo.Model.Find
             Origin_ServicePO = null;
             InvoiceNumber = null;
             PayableFindType = PayableFindType.Standard;
+            FlagType = default(FlagType);
+            PaidOnline = null;
             // Unlike the other filters, PayableFind also clears RefreshList on reset.
             RefreshList = null;
         }
