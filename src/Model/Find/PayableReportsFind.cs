@@ -130,10 +130,9 @@ namespace Zenlavo.Model.Find
 						}
 					}
 
-					// This runs even after the combined clause above. With both flags on, the AND
-					// chain is [Status] = '' OR 'H', then [Status] = 'H', which narrows the result
-					// to held items only.
-					if (this.IncludeHold != null)
+					// This is skipped when the combined clause above was written; on its own,
+					// IncludeHold narrows the result to held items only.
+					if (!openWithHold && this.IncludeHold != null)
 					{
 						if (this.IncludeHold == true)
 						{
