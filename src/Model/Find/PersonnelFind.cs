@@ -34,6 +34,7 @@ namespace Zenlavo.Model.Find
 			FirstName = "";
 			LastName = "";
 			SSN = "";
+			Telephone = "";
 			IsActive = null;
 			PayType = null;
 			TaxType = null;
