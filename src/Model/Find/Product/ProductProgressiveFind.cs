@@ -3,6 +3,7 @@ using System.Data;
 using System.Data.SqlClient;
 using Zenlavo.Database;
 using Zenlavo.Model.Flags;
+using Zenlavo.Utility;
 
 namespace Zenlavo.Model.Find.Product
 {
@@ -64,9 +65,8 @@ namespace Zenlavo.Model.Find.Product
         }
 
         /// <summary>
-        /// Any failure, including a database error or a NULL column making GetString throw, is
-        /// swallowed. The lists then keep whatever was gathered before the failure, possibly
-        /// nothing.
+        /// A NULL text column is read as an empty string. Any other failure, including a database
+        /// error, is passed on to the caller.
         /// </summary>
         public ProductProgressiveFind(ProductFind productFind) : this()
         {
@@ -84,17 +84,17 @@ namespace Zenlavo.Model.Find.Product
                     {
                         while (reader.Read())
                         {
-                            _productCode = reader.GetString(0);
+                            _productCode = reader.GetString(0, "");
                             _storeCode = reader.GetInt32(1);
-                            _privateSupplier = reader.GetString(2);
-                            _privateStyle = reader.GetString(3);
-                            _privateStyleNumber = reader.GetString(4);
-                            _privateCollection = reader.GetString(5);
-                            _manufacturer = reader.GetString(6);
-                            _supplier = reader.GetString(7);
-                            _style = reader.GetString(8);
-                            _styleNumber = reader.GetString(9);
-                            _collection = reader.GetString(10);
+                            _privateSupplier = reader.GetString(2, "");
+                            _privateStyle = reader.GetString(3, "");
+                            _privateStyleNumber = reader.GetString(4, "");
+                            _privateCollection = reader.GetString(5, "");
+                            _manufacturer = reader.GetString(6, "");
+                            _supplier = reader.GetString(7, "");
+                            _style = reader.GetString(8, "");
+                            _styleNumber = reader.GetString(9, "");
+                            _collection = reader.GetString(10, "");
 
                             // List.Contains makes each check linear, so collection costs grow with
                             // the square of the number of distinct values. Insertion order follows
@@ -151,6 +151,7 @@ namespace Zenlavo.Model.Find.Product
             }
             catch (System.Exception)
             {
+                throw;
             }
         }
 
