@@ -68,40 +68,55 @@ namespace Zenlavo.Model.Find
 
 		protected override void ApplyFilters()
 		{
-			// Each " OR wildcard" is appended right after its AND clause, so with no parentheses
-			// it depends on SQL precedence: it ORs against the whole preceding AND chain rather
-			// than grouping with its own field.
+			// Unless Exact is set, each field clause is wrapped in parentheses together with its
+			// " OR wildcard", so the OR groups with its own field rather than with the whole
+			// preceding AND chain.
 			String temp = " OR ";
 
 			this.ApplyFilteredStores("[ProvRates].[StoreCode]", Stores, StoreVisibleType.All);
 
 			if (this.ProvSeqNum != 0)
 			{
+				if (!this.Exact)
+				{
+					this.SqlCommand.CommandText += " AND ([ProvRates].[ProvSeqNum] = 0" + temp + "1 = 1";
+				}
+
 				this.AddEqualsClause("[ProvRates].[ProvSeqNum]", ProvSeqNum);
 
 				if (!this.Exact)
 				{
-					this.SqlCommand.CommandText += temp + "[ProvRates].[ProvSeqNum] = 0";
+					this.SqlCommand.CommandText += ")";
 				}
 			}
 
 			if (this.SkillSeqNum != 0)
 			{
+				if (!this.Exact)
+				{
+					this.SqlCommand.CommandText += " AND ([ProvRates].[SkillSeqNum] = 0" + temp + "1 = 1";
+				}
+
 				this.AddEqualsClause("[ProvRates].[SkillSeqNum]", SkillSeqNum);
 
 				if (!this.Exact)
 				{
-					this.SqlCommand.CommandText += temp + "[ProvRates].[SkillSeqNum] = 0";
+					this.SqlCommand.CommandText += ")";
 				}
 			}
 
 			if (this.ServiceSeqNum != 0)
 			{
+				if (!this.Exact)
+				{
+					this.SqlCommand.CommandText += " AND ([ProvRates].[ServiceSeqNum] = 0" + temp + "1 = 1";
+				}
+
 				this.AddEqualsClause("[ProvRates].[ServiceSeqNum]", ServiceSeqNum);
 
 				if (!this.Exact)
 				{
-					this.SqlCommand.CommandText += temp + "[ProvRates].[ServiceSeqNum] = 0";
+					this.SqlCommand.CommandText += ")";
 				}
 			}
 
@@ -109,51 +124,76 @@ namespace Zenlavo.Model.Find
 			// even for unset values.
 			if (this.PrCode != "")
 			{
+				if (!this.Exact)
+				{
+					this.SqlCommand.CommandText += " AND ([ProvRates].[PrCode] = ''" + temp + "1 = 1";
+				}
+
 				this.AddEqualsClause("[ProvRates].[PrCode]", PrCode);
 
 				if (!this.Exact)
 				{
-					this.SqlCommand.CommandText += temp + "[ProvRates].[PrCode] = ''";
+					this.SqlCommand.CommandText += ")";
 				}
 			}
 
 			if(this.JobType != 0)
 			{
+				if (!this.Exact)
+				{
+					this.SqlCommand.CommandText += " AND ([ProvRates].[JobType] = 0" + temp + "1 = 1";
+				}
+
 				AddEqualsClause("[ProvRates].[JobType]", JobType);
 
 				if (!this.Exact)
 				{
-					this.SqlCommand.CommandText += temp + "[ProvRates].[JobType] = 0";
+					this.SqlCommand.CommandText += ")";
 				}
 			}
 
 			if (this.JobCity != "")
 			{
+				if (!this.Exact)
+				{
+					this.SqlCommand.CommandText += " AND ([ProvRates].[JobCity] = ''" + temp + "1 = 1";
+				}
+
 				AddEqualsClause("[ProvRates].[JobCity]", JobCity);
 
 				if (!this.Exact)
 				{
-					this.SqlCommand.CommandText += temp + "[ProvRates].[JobCity] = ''";
+					this.SqlCommand.CommandText += ")";
 				}
 			}
 
 			if (this.JobState != "")
 			{
+				if (!this.Exact)
+				{
+					this.SqlCommand.CommandText += " AND ([ProvRates].[JobState] = ''" + temp + "1 = 1";
+				}
+
 				AddEqualsClause("[ProvRates].[JobState]", JobState);
 
 				if (!this.Exact)
 				{
-					this.SqlCommand.CommandText += temp + "[ProvRates].[JobState] = ''";
+					this.SqlCommand.CommandText += ")";
 				}
 			}
 
 			if (this.JobZip != "")
 			{
+				if (!this.Exact)
+				{
+					this.SqlCommand.CommandText += " AND ([ProvRates].[JobZipCode] = ''" + temp + "1 = 1";
+				}
+
 				AddEqualsClause("[ProvRates].[JobZipCode]", JobZip);
 				
 				if (!this.Exact)
 				{
-					this.SqlCommand.CommandText += temp + "[ProvRates].[JobZipCode] = ''";
+					this.SqlCommand.CommandText += ")";
 				}
 			}
 
