@@ -130,7 +130,7 @@ namespace Zenlavo.Model.Find
 
             if (WillAdvise == Flags.WillAdviseType.ExcludeWillAdvise)
             {
-                post = " AND A.WillAdvise = 0";
+                post = " AND [PurOrder].[WillAdvise] = 0";
             }
 
             if (lToBeOrdered)
