@@ -88,9 +88,14 @@ namespace Zenlavo.Model.Flags
                     result = ProdLogActFlag.GeneralRangeEdit;
                     break;
                 case "Copy Tagged Products":
+                case "Copy Tagged Products To Store":
                     result = ProdLogActFlag.CopyTaggedProductsToStore;
                     break;
+                case "Converted store 0 products to store":
+                    result = ProdLogActFlag.ConvertedStoreZeroProdToStore;
+                    break;
                 case "Product Cost Maintenance":
+                case "Prod Cost Maintenance":
                     result = ProdLogActFlag.ProductCostMaintenance;
                     break;
             }
