@@ -27,13 +27,15 @@ namespace Zenlavo.Model.Flags
 
         public static string GetTaxStatusString(TaxStatus taxStatus)
         {
-            // CanadaGST, CanadaAll and Resale all collapse to "R", so reading this string back
-            // with GetTaxStatus gives Resale, not the Canada status.
+            // CanadaGST and CanadaAll have their own codes; Resale and anything else map to "R",
+            // which GetTaxStatus reads back as Resale.
             switch (taxStatus)
             {
                 case TaxStatus.Tax: return "T";
                 case TaxStatus.Exempt:
                 case TaxStatus.CanadaPST: return "E";
+                case TaxStatus.CanadaGST: return "G";
+                case TaxStatus.CanadaAll: return "B";
                 default: return "R";
             }
         }
