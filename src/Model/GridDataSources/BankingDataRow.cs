@@ -29,7 +29,7 @@ namespace Zenlavo.Model.GridDataSources
                                                 "FROM [RFMSMAIL] " +
                                                 "WHERE [TableName]='CheckFile' " +
                                                 "AND [Key1]='Checking' " +
-                                                "AND [Key2]='@CheckRegister' " +
+                                                "AND [Key2]=@RegisterName " +
                                                 "AND [Key3]=[@CheckRegister].[Chk_Num]) " +
                                            "FROM [@CheckRegister] WITH(NOLOCK) ";
 
@@ -208,10 +208,11 @@ namespace Zenlavo.Model.GridDataSources
                     inBankingFind.SqlCommand = cmd;
                     inBankingFind.SqlCommand.CommandText = BASE_QUERY;
                     // Replace swaps every occurrence, including the alias references in the
-                    // subqueries. Both replacements must run before BuildFilter adds its text.
-                    inBankingFind.SqlCommand.CommandText = inBankingFind.SqlCommand.CommandText.Replace("@CheckRegister", CheckingAccount.CheckRegister);
-                    inBankingFind.SqlCommand.CommandText = inBankingFind.SqlCommand.CommandText.Replace("@AccountCode", CheckingAccount.ActCode);
+                    // subqueries. The replacement must run before BuildFilter adds its text.
+                    inBankingFind.SqlCommand.CommandText = inBankingFind.SqlCommand.CommandText.Replace("@CheckRegister", CheckingAccount.CheckRegister.Replace("]", "]]"));
                     inBankingFind.BuildFilter(false);
+                    inBankingFind.SqlCommand.Parameters.AddWithValue("@AccountCode", CheckingAccount.ActCode);
+                    inBankingFind.SqlCommand.Parameters.AddWithValue("@RegisterName", CheckingAccount.CheckRegister);
 
                     using (SqlDataReader rs = inBankingFind.SqlCommand.ExecuteReader())
                     {
