@@ -15,6 +15,8 @@ namespace Zenlavo.Model.GridDataSources
     /// </summary>
     public class BankingMonthEndReportDataRow
     {
+        private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(BankingMonthEndReportDataRow).FullName);
+
         private BankingMonthEndReportDataRow()
         {
             Register = "";
@@ -126,8 +128,9 @@ namespace Zenlavo.Model.GridDataSources
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LOG.Error(ex, "Month-end report: failed to read check register for account '" + checkingAccount.ActCode + "'");
                 list = new List<BankingMonthEndReportDataRow>();
             }
             return list;
