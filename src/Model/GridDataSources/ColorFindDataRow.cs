@@ -203,9 +203,9 @@ namespace Zenlavo.Model.GridDataSources
                                 }
                             }
                         }
-                        // HasRows is also true when every row was skipped for a NULL colour; lsRV
-                        // is then null and a null list is stored under key 0.
-                        if (rs.HasRows)
+                        // When every row was skipped for a NULL colour, lsRV is still null and
+                        // nothing is stored.
+                        if (lsRV != null)
                         {
                             LOG.Info("Add Last");
                             dictRV.Add(currentPriceListSeqNum, lsRV);
