@@ -199,8 +199,9 @@ namespace Zenlavo.Model.GridDataSources
 
                 retVal = SummarizeData(retVal);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LOG.Error("Job summary query failed: " + ex);
                 retVal = new List<JobSummaryDataRow>();
             }
 
@@ -230,8 +231,9 @@ namespace Zenlavo.Model.GridDataSources
 
                 retVal = SummarizeData(retVal);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LOG.Error("Job summary list failed: " + ex);
                 retVal = new List<JobSummaryDataRow>();
             }
 
