@@ -351,8 +351,8 @@ namespace Zenlavo.Model.GridDataSources
         }
 
         /// <summary>
-        /// Returns an empty list when journalFind is null or when any exception is thrown; a failed
-        /// query and no matches look the same to the caller.
+        /// Returns an empty list when journalFind is null; any exception is passed on to the caller,
+        /// so a failed query is not mistaken for no matches.
         /// </summary>
         public static List<JournalDataRow> List(JournalFind journalFind)
         {
@@ -388,6 +388,7 @@ namespace Zenlavo.Model.GridDataSources
                 // Discards any rows already read before the failure, so the caller never gets a
                 // partial result.
                 JournalDataRowListResult = new List<JournalDataRow>();
+                throw;
             }
             return JournalDataRowListResult;
         }
