@@ -290,7 +290,7 @@ namespace Zenlavo.Model.GridDataSources
         {
 
             return String.Format( "{0,-10}{1,-10}{2,-30}{3,-10}{4,-10}{5,-10}{6,-12}{7,-30}{8,-5}", 
-                TransactionDate.ToShortDateString(),
+                TransactionDate?.ToShortDateString() ?? "",
                 CheckNumber,
                 Description,
                 InvoiceNumber,
