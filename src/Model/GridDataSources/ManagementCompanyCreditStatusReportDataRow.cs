@@ -72,7 +72,7 @@ namespace Zenlavo.Model.GridDataSources {
 
 					// Leaves out voided names and balances that round to zero at two decimals, so
 					// those customers keep a balance of 0.0.
-					inFind.SqlCommand.CommandText += $"Select Cust_Name,CustSeqNum, sum(Balance) as balance Into {balTable} From dbo.Header with (NOLOCK) Where AgeFrom <> '' and Cust_Name Not Like '%**VOID' and Round(Balance,2) <> 0 Group By Cust_Name,CustSeqNum; ";
+					inFind.SqlCommand.CommandText += $"Select Max(Cust_Name) as Cust_Name,CustSeqNum, sum(Balance) as balance Into {balTable} From dbo.Header with (NOLOCK) Where AgeFrom <> '' and Cust_Name Not Like '%**VOID' and Round(Balance,2) <> 0 Group By CustSeqNum; ";
 					inFind.SqlCommand.CommandText += $"Update {cliTable} Set Balance = B.Balance From {cliTable} A Join {balTable} B On A.SeqNum = B.CustSeqNum; ";
 					// SortOrder 0 marks the main account's own row, found where the customer's
 					// name matches its main account's name.
