@@ -219,7 +219,7 @@ namespace Zenlavo.Model.GridDataSources
                             }
                             else if (i == ranges.Count - 1 && ranges[i] != null)
                             {
-                                P[i] = "Case When dbo.D1(@MEDate) - dbo.D1([Header].[AgeFrom]) > " + ranges[i].From +
+                                P[i] = "Case When dbo.D1(@MEDate) - dbo.D1([Header].[AgeFrom]) >= " + ranges[i].From +
                                   " Then Round(Coalesce([Header].[Grand_Inv_Total],0) - Coalesce([Payments].[TotalPaid],0),2) else 0 End " +
                                   " [P{0}], ";
                                 P[i] = String.Format(P[i], (i + 1));
