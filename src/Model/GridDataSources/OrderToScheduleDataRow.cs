@@ -101,8 +101,9 @@ namespace Zenlavo.Model.GridDataSources
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LOG.Error("Failed to query orders to schedule: " + ex);
                 retVal = new List<OrderToScheduleDataRow>();
             }
 
