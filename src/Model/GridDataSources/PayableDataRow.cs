@@ -190,7 +190,7 @@ namespace Zenlavo.Model.GridDataSources
 
         /// <summary>
         /// The find object takes over the command, and its filter is added to BASE_QUERY. Any error
-        /// gives an empty list, and nothing is logged.
+        /// gives an empty list, and the error is logged.
         /// </summary>
         public static List<PayableDataRow> List(PayableFind inPayableFind)
         {
@@ -216,8 +216,9 @@ namespace Zenlavo.Model.GridDataSources
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LOG.Error(ex, "Failed to load payables list");
                 rows = new List<PayableDataRow>();
             }
             /* Return the rows */
