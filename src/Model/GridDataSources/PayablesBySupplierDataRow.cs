@@ -66,7 +66,7 @@ namespace Zenlavo.Model.GridDataSources
              "Select " +
             "[ActsPay].[Inv_Num], [ActsPay].[Inv_Date], [ActsPay].[Trans_Date], [ActsPay].[Due_Date], ([ActsPay].[Discountable] + [ActsPay].[Non_Disc]) As 'InvoiceTotal', " +
             "[ActsPay].[Disc_Rate], ([ActsPay].[Discountable] * [ActsPay].[Disc_Rate]), Round([ActsPay].[Non_Disc],2), [ActsPay].[Tagged], " +
-            "[ActsPay].[Date_Paid], [ActsPay].[Status] ,([ActsPay].[Discountable] + [ActsPay].[Non_Disc]) - ([ActsPay].[Discountable] * [ActsPay].[Disc_Rate]) As 'Amount Due', " +
+            "[ActsPay].[Date_Paid], [ActsPay].[Status] ,([ActsPay].[Discountable] + [ActsPay].[Non_Disc]) - Round([ActsPay].[Discountable] * [ActsPay].[Disc_Rate],2) As 'Amount Due', " +
             "[ActsPay].[Supplier] " +
             "From ActsPay";
 
@@ -92,8 +92,9 @@ namespace Zenlavo.Model.GridDataSources
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LOG.Error(ex, "Error loading payables by supplier");
                 retVal = new List<PayablesBySupplierDataRow>();
             }
 
