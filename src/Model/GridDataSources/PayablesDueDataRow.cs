@@ -84,8 +84,9 @@ namespace Zenlavo.Model.GridDataSources
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LOG.Error("Error loading payables due: " + ex);
                 retVal = new List<PayablesDueDataRow>();
             }
 
