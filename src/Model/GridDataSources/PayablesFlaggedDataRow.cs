@@ -15,14 +15,14 @@ namespace Zenlavo.Model.GridDataSources
     {
         private static readonly Logger LOG = LogManager.GetLogger(typeof(PayablesFlaggedDataRow).FullName);
         /// <summary>
-        /// The discount column is rounded to cents, but the check amount subtracts the unrounded
+        /// The discount column is rounded to cents, and the check amount subtracts the rounded
         /// discount. For example, 100.25 at 0.02 gives a discount of 2.01 and a check amount of
-        /// 98.245. Status is selected but never read.
+        /// 98.24. Status is selected but never read.
         /// </summary>
         private static string BASE_QUERY = "Select [ActsPay].[Inv_Num], [ActsPay].[Inv_Date], [ActsPay].[Due_Date], "
                                         + "[ActsPay].[Discountable] + [ActsPay].[Non_Disc] As 'Invoice Amount', "
                                         + " Round([ActsPay].[Discountable] * [ActsPay].[Disc_Rate],2) As 'Disc Amt', "
-                                        + "([ActsPay].[Discountable] + [ActsPay].[Non_Disc]) - ([ActsPay].[Discountable] * [ActsPay].[Disc_Rate]) As 'Check Amt', "
+                                        + "([ActsPay].[Discountable] + [ActsPay].[Non_Disc]) - Round([ActsPay].[Discountable] * [ActsPay].[Disc_Rate],2) As 'Check Amt', "
                                         + "[ActsPay].[Status] From ActsPay";
         public PayablesFlaggedDataRow()
         {
@@ -56,7 +56,7 @@ namespace Zenlavo.Model.GridDataSources
 
         /// <summary>
         /// Lists only rows with Tagged = 1. Any database error yields an empty list, and the
-        /// exception is not logged.
+        /// exception is logged.
         /// </summary>
         public static List<PayablesFlaggedDataRow> List()
         {
@@ -76,8 +76,9 @@ namespace Zenlavo.Model.GridDataSources
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LOG.Error(ex, "Unable to list flagged payables");
                 retVal = new List<PayablesFlaggedDataRow>();
             }
 
