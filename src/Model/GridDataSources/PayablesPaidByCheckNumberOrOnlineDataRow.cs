@@ -136,8 +136,8 @@ namespace Zenlavo.Model.GridDataSources
 
         /// <summary>
         /// Reads the detail rows, then stamps each one with its group's discount and net and with
-        /// grand totals across all groups. Any failure in either query returns an empty list, and
-        /// the exception is not logged.
+        /// grand totals across all groups. Any failure in either query is logged and passed on to
+        /// the caller.
         /// </summary>
         public static List<PayablesPaidByCheckNumberOrOnlineDataRow> List(PayablesPaidByCheckNumberOrOnlineFind inPRFind, bool inDoingOnline)
         {
@@ -216,9 +216,10 @@ namespace Zenlavo.Model.GridDataSources
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                retVal = new List<PayablesPaidByCheckNumberOrOnlineDataRow>();
+                LOG.Error(ex, "Failed to list payables paid by check number or online");
+                throw;
             }
 
             return retVal;
