@@ -459,8 +459,9 @@ namespace Zenlavo.Model.GridDataSources
 					}
 				}
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				LOG.Error("Product find query could not be read: " + ex);
 				returnVal = new List<ProductFindDataRow>();
 			}
 
@@ -560,6 +561,10 @@ namespace Zenlavo.Model.GridDataSources
 
 			returnVal.Load = original.Load;
 			returnVal.LoadPercent = original.LoadPercent;
+			returnVal.Status = original.Status;
+			returnVal.PadCost = original.PadCost;
+			returnVal.ContractInstallation = original.ContractInstallation;
+			returnVal.RetailInstallation = original.RetailInstallation;
 
 			returnVal.StoreCaptionLong = original.StoreCaptionLong;
 			returnVal.StoreCaptionShort = original.StoreCaptionShort;
