@@ -36,17 +36,17 @@ namespace Zenlavo.Model.GridDataSources
       Weight = r.GetDouble(14);
       RollLength = r.GetDouble(15);
       RollWidth = r.GetDouble(16);
-      FreightOnBoardPoint = r.GetString(17);
+      FreightOnBoardPoint = SqlHelper.GetString(r, 17, "");
       SenderId = r.GetString(18);
       AccountNumber = r.GetString(19);
       SeqNum = r.GetInt32(20);
       // Status and entry type come from the ProdAdd left join. A price list row with no ProdAdd
-      // row yields null bytes here, so GetByte throws and the whole list comes back empty.
-      Status = Utilities.ConvertType<StatusFlag>(r.GetByte(21), StatusFlag.Active);
-      EntryType = Utilities.ConvertType<EntryTypeFlag>(r.GetByte(22), EntryTypeFlag.Imported);
-      InputDate = Date.DateFromString(r.GetString(23));
-      CancelDate = Date.DateFromString(r.GetString(24));
-      Collection = r.GetString(25);
+      // row yields nulls here, which fall back to the defaults.
+      Status = Utilities.ConvertType<StatusFlag>(SqlHelper.GetByte(r, 21, 0), StatusFlag.Active);
+      EntryType = Utilities.ConvertType<EntryTypeFlag>(SqlHelper.GetByte(r, 22, 0), EntryTypeFlag.Imported);
+      InputDate = Date.DateFromString(SqlHelper.GetString(r, 23, ""));
+      CancelDate = Date.DateFromString(SqlHelper.GetString(r, 24, ""));
+      Collection = SqlHelper.GetString(r, 25, "");
 
       StoreDisplay storeDisplay =
         StoreResolver.ResolveDisplayStore(Store, inStoreDCT, false);
