@@ -61,15 +61,15 @@ namespace Zenlavo.Model.GridDataSources
 								[EstLine].[Roll_Item_Num],
 								[EstLine].[Qty],
 								Round([EstLine].[Grs_Cost],3) as [QuoteCost], 
-								Case When Round([EstLine].[Grs_Cost],3) < Round([PriceList].[Cut_Price],3) 
+								Case When Round([EstLine].[Qty] * 9 / [EstLine].[Width],2) < [RollAdd].[RollLength] 
 									Then Round([PriceList].[Cut_Price],3) 
 									Else Round([PriceList].[Roll_Price],3) End As [ProductCost], 
 								Case When Round([EstLine].[Grs_Cost],3) != 0 
-									Then Case When Round([EstLine].[Grs_Cost],3) < Round([PriceList].[Cut_Price],3) 
+									Then Case When Round([EstLine].[Qty] * 9 / [EstLine].[Width],2) < [RollAdd].[RollLength] 
 										Then Round((Round([PriceList].[Cut_Price],3) - Round([EstLine].[Grs_Cost],3))/ Round([EstLine].[Grs_Cost],3) * 100,2) 
 										Else Round((Round([PriceList].[Roll_Price],3) - Round([EstLine].[Grs_Cost],3))/ Round([EstLine].[Grs_Cost],3) * 100,2) End 
 									Else 0 End As [PercentChange], 
-								Case When Round([EstLine].[Grs_Cost],3) < Round([PriceList].[Cut_Price],3) 
+								Case When Round([EstLine].[Qty] * 9 / [EstLine].[Width],2) < [RollAdd].[RollLength] 
 									Then Round((Round([PriceList].[Cut_Price],3) - Round([EstLine].[Grs_Cost],3)) * [EstLine].[Qty],2) 
 									Else Round((Round([PriceList].[Roll_Price],3) - Round([EstLine].[Grs_Cost],3)) * [EstLine].[Qty],2) End As 
 									[AmountChange]		
