@@ -81,7 +81,7 @@ namespace Zenlavo.Model.GridDataSources
                         filterBuilder.AddParameterLiteral("@P5", Math.Abs(amt).ToString());
                     }
 
-                    // Any failure, including an empty filter, is swallowed and returns the rows
+                    // Any failure, including an empty filter, is logged and returns the rows
                     // read so far.
                     cmd.CommandText = newBaseQuery.ToString() + " Where " + filterBuilder.GetFilter();
 
@@ -94,8 +94,9 @@ namespace Zenlavo.Model.GridDataSources
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LOG.Error(ex, "Receipt search for refund failed");
             }
             /* Return the rows */
             return rows;
