@@ -28,7 +28,7 @@ namespace Zenlavo.Model.GridDataSources
         /// sit at 53 and 60, and ordinal 61 is the job comment count, which is never read. Adding,
         /// removing or reordering a column shifts every later index.
         /// </summary>
-        private static string BASE_QUERY = "Select " +
+        private static string BASE_QUERY = "Select DISTINCT " +
             "[XJOBHDR].[JobID],[XJOBHDR].[Store_Code],[XJOBHDR].[NoCrew],[XJOBHDR].[DepotName],[XJOBHDR].[CrewName], " +
             "[XJOBHDR].[SecondaryCrew],[XJOBHDR].[WarehousePrep],[XJOBHDR].[JobCompleted], [XJOBHDR].[JobCompleted], " +
             "[XJOBHDR].[FollowUpEmployee],[XJOBHDR].[FollowUpDescription], [XJOBHDR].[Track1Description]," +
