@@ -30,7 +30,7 @@ namespace Zenlavo.Model.GridDataSources
         /// Every public property reads and writes through this line object, so it must be assigned
         /// before any property is used.
         /// </summary>
-        private XJOBDTL _line;
+        private XJOBDTL _line = new XJOBDTL();
 
         public int JobLineID
         {
@@ -133,7 +133,7 @@ namespace Zenlavo.Model.GridDataSources
         /// </summary>
         public ScheduleProJobLineDataRow()
         {
-            // Without an assigned _line, this first setter dereferences a null line.
+            // _line is assigned by its field initializer before these setters run.
             JobLineID = 0;
             JobID = 0;
             DepotName = null;
