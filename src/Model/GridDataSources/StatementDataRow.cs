@@ -698,9 +698,9 @@ namespace Zenlavo.Model.GridDataSources
 
             if(rows.Count != 0)
             {
-                // Rows are grouped by customer name alone, and each group gets its own totals from
-                // that group's rows.
-                foreach(var grp in rows.GroupBy(x => x.CustomerName))
+                // Rows are grouped by customer name and sequence number, and each group gets its
+                // own totals from that group's rows.
+                foreach(var grp in rows.GroupBy(x => x.CustomerGrouping))
                 {
                     List<StatementDataRow> custRows = grp.ToList();
                     List<StatementDataRowJsonModel> lst = new List<StatementDataRowJsonModel>();
@@ -709,7 +709,7 @@ namespace Zenlavo.Model.GridDataSources
                         lst.Add(new StatementDataRowJsonModel(dr));
                     }
                     StatementReportTotals srt = StatementReportTotals.GetStatementReportTotals(custRows);
-                    retVal.Add(new StatementReportData(grp.Key, lst, srt));
+                    retVal.Add(new StatementReportData(custRows[0].CustomerName, lst, srt));
                 }
             }
             return retVal;
