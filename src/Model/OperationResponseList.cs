@@ -191,9 +191,8 @@ namespace Zenlavo.Model
                 {
                     foreach (OperationResponse response in listItem.Value)
                     {
-                        // This appends the response object itself, so the text comes from
-                        // OperationResponse.ToString, not from its Message property.
-                        sb.Append(response + Environment.NewLine);
+                        // This appends each response's Message property on its own line.
+                        sb.Append(response.Message + Environment.NewLine);
                     }
                 }
                 return sb.ToString().Trim();
