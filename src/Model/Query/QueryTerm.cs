@@ -93,10 +93,10 @@ namespace Zenlavo.Model.Query
 
       if (_value != null)
       {
-        // Exact terms are written back with ":" and no quotes, so reparsing them yields Equals,
-        // not Exact.
+        // Exact terms are written back with ":" and the value in double quotes, so reparsing them
+        // yields Exact again.
         if (_operation == QueryOperation.Exact)
-          qs = _name + ":" + System.Web.HttpUtility.UrlEncode(_value.ToString());
+          qs = _name + ":\"" + System.Web.HttpUtility.UrlEncode(_value.ToString()) + "\"";
         else
         {
           qs = _name;
