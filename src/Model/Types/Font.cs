@@ -48,12 +48,12 @@ namespace Zenlavo.Model.Types
                     if (val != 0)
                     {
                         // Bytes are reversed so that bytes[3] holds the lowest byte; hex digits
-                        // are not padded, so 0x0A0B0C becomes "CBA".
+                        // are padded to two per byte, so 0x0A0B0C becomes "0C0B0A".
                         byte[] bytes = BitConverter.GetBytes(val);
                         Array.Reverse(bytes);
-                        _color = bytes[3].ToString("X");
-                        _color += bytes[2].ToString("X");
-                        _color += bytes[1].ToString("X");
+                        _color = bytes[3].ToString("X2");
+                        _color += bytes[2].ToString("X2");
+                        _color += bytes[1].ToString("X2");
                     }
                     else
                     {
