@@ -57,9 +57,8 @@ namespace Zenlavo.Model.Types
                         this.Minute = Utilities.ConvertType<int>(zenlavoTimeString.Substring(2, 2), 0);
                         this.Second = Utilities.ConvertType<int>(zenlavoTimeString.Substring(4, 2), 0);
 
-                        // An hour above 24 resets the whole time to midnight; 24 itself is kept
-                        // and later makes AsDateTime throw.
-                        if (this.Hour > 24)
+                        // An hour above 23 resets the whole time to midnight.
+                        if (this.Hour > 23)
                         {
                             this.Hour = 0;
                             this.Minute = 0;
