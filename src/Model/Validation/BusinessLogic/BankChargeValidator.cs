@@ -51,7 +51,7 @@ namespace Zenlavo.Model.Validation.BusinessLogic
                     taDebitTotal += _bankCharge.Parameters.PayableDetails[i].Amount.Round();
                 }
 
-                if(taDebitTotal != _bankCharge.Parameters.Amount.Round())
+                if(taDebitTotal.Round() != _bankCharge.Parameters.Amount.Round())
                 {
                     results.AddResult("Amount", "Amount must equal the sum of detail amounts");
                 }
