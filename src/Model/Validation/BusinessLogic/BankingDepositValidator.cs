@@ -188,7 +188,7 @@ namespace Zenlavo.Model.Validation.BusinessLogic
                         deposittotal += _bankingDeposit.Parameters.PayableDetails[i].Amount.Round();
                     }
 
-                    if (deposittotal != _bankingDeposit.Parameters.Amount.Round())
+                    if (deposittotal.Round() != _bankingDeposit.Parameters.Amount.Round())
                     {
                         results.AddResult("Amount", "Amount must equal the sum of detail amounts");
                     }
