@@ -40,7 +40,7 @@ namespace Zenlavo.Model.Validation.BusinessLogic
                 // The new amount must keep the old amount's sign and be strictly smaller in size.
                 // For example, with an old amount of 100, 40 passes and 100 fails; with -100, -40
                 // passes and -100 fails.
-                if (_splitPayable._oldAmount > 0 && _splitPayable._newAmount >= _splitPayable._oldAmount || _splitPayable._oldAmount < 0 && _splitPayable._newAmount <= _splitPayable._oldAmount)
+                if (_splitPayable._oldAmount > 0 && (_splitPayable._newAmount >= _splitPayable._oldAmount || _splitPayable._newAmount < 0) || _splitPayable._oldAmount < 0 && (_splitPayable._newAmount <= _splitPayable._oldAmount || _splitPayable._newAmount > 0))
                 {
                     results.AddResult("SplitPayable", "Cannot split this much");
                 }
