@@ -46,9 +46,16 @@ namespace Zenlavo.Model.Validation.Common
                                                 {
                                                         if ( rdr.Read() )
                                                         {
-                                                                // If the sender ID column is null, GetString throws
-                                                                // instead of returning a value.
-                                                                senderId = rdr.GetString( 1 );
+                                                                // A null sender ID column is reported and leaves
+                                                                // senderId empty.
+                                                                if ( rdr.IsDBNull( 1 ) )
+                                                                {
+                                                                        results.AddResult( "Supplier", "could not find supplier sender ID" );
+                                                                }
+                                                                else
+                                                                {
+                                                                        senderId = rdr.GetString( 1 );
+                                                                }
                                                         }
                                                         else
                                                         {
