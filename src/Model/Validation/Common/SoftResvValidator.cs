@@ -25,7 +25,7 @@ namespace Zenlavo.Model.Validation.Common
         /// <returns>The results of the validations.</returns>
         public override ValidationResultList Validate(ModelOperation operation)
         {
-            ValidationResultList results = new ValidationResultList(operation, _softResv);
+            ValidationResultList results = base.Validate(operation);
             if (operation == ModelOperation.Insert || operation == ModelOperation.Update)
             {
                 // Inventory must exist for the product code, roll number and item sequence.
@@ -51,7 +51,7 @@ namespace Zenlavo.Model.Validation.Common
                 else
                     results.AddResult("Begin Date/End Date", "You must provide a begin date and end date");
             }
-            // The base validator is never called here.
+            // The base validator results are included above.
             return results;
         }
         #endregion
