@@ -4,8 +4,8 @@ using Zenlavo.Utility;
 namespace Zenlavo.Model.Validation.Common
 {
     /// <summary>
-    /// Validates stored payment tokens. Every insert, update or save is rejected when the same
-    /// customer already holds the same token.
+    /// Validates stored payment tokens. An insert, update or save is rejected when another
+    /// record of the same customer already holds the same token.
     /// </summary>
     public class TokenInfoValidator : AbstractDataValidator
     {
@@ -24,8 +24,9 @@ namespace Zenlavo.Model.Validation.Common
 
             if (Utilities.Inlist(operation, ModelOperation.Insert, ModelOperation.Update, ModelOperation.Save))
             {
-                // This Validates the existence of Token before doing anything. if token exists and user tries to save, it will fail validation.
-                if (TokenInfo.Get(_tokenInfo.CustSeqNum, _tokenInfo.Token) != null)
+                // This Validates the existence of Token before doing anything. if another record holds the token, it will fail validation.
+                TokenInfo existing = TokenInfo.Get(_tokenInfo.CustSeqNum, _tokenInfo.Token);
+                if (existing != null && existing.SeqNum != _tokenInfo.SeqNum)
                 {
                     results.AddResult("Token", "Token already exists");
                 }
