@@ -47,12 +47,12 @@ namespace Zenlavo.Model.Validation.Composite
                     validationResults.AddResult("Tot_Amt", "Payment requires Check, Cash, Credit Card, Finance Charge or Discount Amount");
                 }
 
-                // On a claim, card, cash and check must all be zero. Any of them nonzero ends the
-                // condition before this error is added.
+                // On a claim, card, cash and check must all be zero. Any of them nonzero adds
+                // this error.
                 if (_orderReceipt.OwningOrder != null && _orderReceipt.OwningOrder.IsClaim && 
-                    MathHelper.Round(_orderReceipt.Card_Amt, 2) == 0 &&
-                    MathHelper.Round(_orderReceipt.Cash_Amt, 2) == 0 &&
-                    MathHelper.Round(_orderReceipt.Check_Amt, 2) == 0
+                    (MathHelper.Round(_orderReceipt.Card_Amt, 2) != 0 ||
+                    MathHelper.Round(_orderReceipt.Cash_Amt, 2) != 0 ||
+                    MathHelper.Round(_orderReceipt.Check_Amt, 2) != 0)
                     )
                 {
                     validationResults.AddResult("Tot_Amt", "Claims payments may only be Discounts or AR Deductions");
