@@ -101,7 +101,7 @@ namespace Zenlavo.Model.Validation.Composite
                                 validationResults.AddResult("OrderLine", "Cannot add line to order.  Order is job costed.").Data.Add("OrderLine", orderLine);
                             }
                         }
-                        else if (orderLine.ExistsInDatabase)
+                        else if (orderLine.ExistsInDatabase && !orderLine.DeleteLine)
                         {
                             // A stored line may be saved only if its Line_Tot still equals the
                             // stored value. The default is 0, so a missing stored total counts as
