@@ -27,12 +27,12 @@ namespace Zenlavo.NetSuites
       FieldsData.Date = r.Pay_Date != null ? r.Pay_Date.ToSlashDelimitedDDMMYYYY() : "";
       FieldsData.TransactionIdZenlavo = r.SystemRefNum.ToString();
       FieldsData.Checknum = "";
-      // h is dereferenced here, before the null check below. The check therefore only guards the
-      // customer id assignment.
+      // h is null when the original invoice header is not found. Both uses of h below check for
+      // that.
       var h = Header.Get(r.Inv_Num, InvoiceType.OriginalInvoice);
       // The payment is flagged as a customer deposit when the original invoice has no delivery
       // date yet.
-      FieldsData.CustomerDeposit = h.Del_Date == null ? true : false;
+      FieldsData.CustomerDeposit = h != null && h.Del_Date == null;
 
       if (h != null)
       {
