@@ -226,8 +226,9 @@ namespace Zenlavo.NetSuites
           item.Description = p.Style + " " + p.Color;
           item.Quantity = p.Qty.ToString();
           // The unit rate is the line total divided by the quantity, rounded to 4 places. For
-          // example, 100 / 3 gives 33.3333. The shown code does not guard against a zero quantity.
-          item.Rate = MathHelper.Round(p.Line_Tot / p.Qty, 4).ToString();
+          // example, 100 / 3 gives 33.3333. A zero quantity leaves the rate at its default.
+          if (p.Qty != 0)
+            item.Rate = MathHelper.Round(p.Line_Tot / p.Qty, 4).ToString();
           item.InvoiceDate = h.Inv_Date != null ? h.Inv_Date.ToSlashDelimitedDDMMYYYY() : "";
           item.DeliveredDate = h.Del_Date != null ? h.Del_Date.ToSlashDelimitedDDMMYYYY() : "";
           // The start and end dates both use the invoice date.
