@@ -188,9 +188,9 @@ namespace Zenlavo.NewCoPay
           }
           System.Threading.Thread.Sleep(500);
         }
-        // Only null is checked here, not the status code. A final non-success response still
-        // reaches deserialization, and its body may be saved as a transaction.
-        if(preAuthResult != null)
+        // Both null and the status code are checked here, so only a success response reaches
+        // deserialization and may be saved as a transaction.
+        if(preAuthResult != null && preAuthResult.IsSuccessStatusCode)
         {
           try
           {
