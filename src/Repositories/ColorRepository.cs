@@ -207,9 +207,9 @@ namespace Zenlavo.Repositories
                         column.UPC = reader.GetString(7);
                         column.SenderID = senderID;
                         column.Manf_SKU = reader.GetString(8);
-                        // Unlike the normal path, SellingUnit_Qty is read directly as a double, so
-                        // this path needs a numeric column.
-                        column.BuyConversion = reader.GetDouble(9);
+                        // As in the normal path, SellingUnit_Qty is text; blank or non-numeric
+                        // values become 0.
+                        column.BuyConversion = Utilities.ConvertType<double>(reader.GetString(9).Trim(), 0);
                         if (copyBuyToSell) { column.SellConversion = column.BuyConversion; }
                         retVal.Add(column);
                     }
