@@ -287,13 +287,13 @@ namespace Zenlavo.Repositories {
         cmd.ExecuteNonQuery();
 
         // A price list is kept only when none of its skus appear in ActiveDups. Continuing the
-        // example, list 10 is excluded because X is also on list 20. [Sku] is declared NOT NULL in
-        // ActiveDups, so the NOT IN subquery cannot meet a NULL that would empty the result.
+        // example, list 10 is excluded because X is also on list 20. [PriceListSeqNum] is declared
+        // NOT NULL in InActiveSKU, so the NOT IN subquery cannot meet a NULL that would empty the result.
         cmd.CommandText = $@"
           INSERT INTO { CompleteInActiveTempTableName } ([PriceListSeqNum])
           SELECT DISTINCT([PriceListSeqNum])  
           FROM { InActiveSKUTempTableName }  WITH (NOLOCK) 
-          WHERE [Sku] NOT IN (SELECT [Sku] FROM { ActiveDupsTempTableName } WITH (NOLOCK) )";
+          WHERE [PriceListSeqNum] NOT IN (SELECT [PriceListSeqNum] FROM { InActiveSKUTempTableName } WITH (NOLOCK) WHERE [Sku] IN (SELECT [Sku] FROM { ActiveDupsTempTableName } WITH (NOLOCK) ))";
 
         cmd.ExecuteNonQuery();
       }
@@ -426,7 +426,7 @@ namespace Zenlavo.Repositories {
         // several colour rows.
         cmd.CommandText = $@"
         INSERT INTO { FindDuplicates1TempTableName } ([SeqNum],[SenderID],[AccountNum],[Fob],[Sku])
-        SELECT Distinct A.[SeqNum], A.[SenderID], A.[AccountNum], COALESCE(B.[Fob],''), C.[Sku] 
+        SELECT Distinct A.[SeqNum], A.[SenderID], A.[AccountNum], COALESCE(B.[Fob],''), COALESCE(C.[Sku],'') 
         FROM EC_832Product A WITH (NOLOCK)
         LEFT OUTER JOIN EC_832ProdCost B WITH (NOLOCK) ON (A.[SeqNum] = B.[ProdSeqNum])
         LEFT OUTER JOIN EC_832Color C WITH (NOLOCK) ON (A.[SeqNum] = C.[ProdSeqNum])";
@@ -666,7 +666,9 @@ namespace Zenlavo.Repositories {
       
       using (SqlCommand cmd = DbLogon.SqlCommand) {
         
-        cmd.CommandText = $"IF OBJECT_ID(N'{ tableName }', N'U') IS NOT NULL DROP TABLE { tableName }; ";
+        // Temporary table names are looked up in tempdb.
+        string objectName = tableName.StartsWith("[#") || tableName.StartsWith("#") ? $"tempdb.dbo.{ tableName }" : tableName;
+        cmd.CommandText = $"IF OBJECT_ID(N'{ objectName }', N'U') IS NOT NULL DROP TABLE { tableName }; ";
 
         cmd.ExecuteNonQuery();
       }
