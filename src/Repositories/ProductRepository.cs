@@ -472,11 +472,13 @@ namespace Zenlavo.Repositories
             double tempCOnversion;
             double.TryParse(ec832Product.SellingUnit_Qty.Trim(), out tempCOnversion);
 
-            // Unlike Add, a zero quantity is stored as is, and the buy unit becomes "CT" only when
-            // the quantity is non-zero.
+            // As in Add, a missing or zero quantity becomes a conversion of 1 with unit "CT".
             product.BuyConversion = tempCOnversion;
-            if (tempCOnversion != 0)
+            if (tempCOnversion == 0)
+            {
                 product.BuyUnit = "CT";
+                product.BuyConversion = 1;
+            }
 
             if (importParameters.CopyBuyToSell)
             {
