@@ -79,6 +79,8 @@ namespace Zenlavo.Settings
       // false is only a placeholder.
       _glLocked = false;
 
+      _nextDepositNumber = null;
+
       _checkingAccountsVisable = null;
       
       //DIRECT DEPOSIT
