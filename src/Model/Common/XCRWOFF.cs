@@ -75,8 +75,9 @@ namespace Zenlavo.Model.Common
         public CrewOffType CrewOffType { get { return Flags.CrewOffTypeHelper.Get(OffType); } set { OffType = (byte)value; } }
 
         /// <summary>
-        /// Returns a crew's off-day records ordered by date, together with the records stored under
-        /// the all-crews name. Errors are logged and give an empty or partial list.
+        /// Returns a crew's off-day records from today on, ordered by date, together with the
+        /// records stored under the all-crews name. Errors are logged and give an empty or partial
+        /// list.
         /// </summary>
         public static List<XCRWOFF> Get(string inCrewName)
         {
@@ -89,7 +90,7 @@ namespace Zenlavo.Model.Common
                 using (SqlCommand sqlCommand = DbLogon.SqlCommand)
                 {
 
-                    sqlCommand.CommandText = XCRWOFF.BASE_QUERY + "WHERE [CrewName]=@CrewName OR [CrewName]=@All AND [OffDate] >= @Today ORDER BY [OffDate]";
+                    sqlCommand.CommandText = XCRWOFF.BASE_QUERY + "WHERE ([CrewName]=@CrewName OR [CrewName]=@All) AND [OffDate] >= @Today ORDER BY [OffDate]";
 
                     SqlHelper.AddWithValue(sqlCommand, "@CrewName", inCrewName);
                     // Trailing spaces are kept so the value equals the padded contents of the
