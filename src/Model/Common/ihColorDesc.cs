@@ -672,7 +672,7 @@ namespace Zenlavo.Model.Common
             {
                 // The next key is one above the current maximum. For example, if the maximum is
                 // 41, the new row gets 42.
-                cmd.CommandText = "SELECT MAX([COLORSEQNUM])+1 FROM [dbo].[ColorCost] WITH(NOLOCK)";
+                cmd.CommandText = "SELECT MAX([COLORSEQNUM])+1 FROM [dbo].[ihColorDesc] WITH(NOLOCK)";
                 return SqlHelper.ExecuteScalar<int>(cmd, 1);
             }
         }
