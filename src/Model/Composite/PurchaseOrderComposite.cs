@@ -1004,6 +1004,10 @@ namespace Zenlavo.Model.Composite
                         responseList.AddResults(PurchaseOrder.Delete(true));
                     }
                 }
+                catch (Exception ex)
+                {
+                    responseList.AddResult("Delete", ex);
+                }
                 finally
                 {                  
                     if (responseList.IsError == false)
