@@ -1,0 +1,108 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.Linq;
+using Newtonsoft.Json;
+using Xunit;
+using Zenlavo.BusinessLogic.Accounting.Checking;
+using Zenlavo.Database;
+using Zenlavo.JsonModel.Composite;
+using Zenlavo.Model;
+using Zenlavo.Model.Common;
+using Zenlavo.Model.Find;
+using Zenlavo.Model.GridDataSources;
+using Zenlavo.Model.Types;
+using Zenlavo.Model.Validation.BusinessLogic;
+
+namespace Zenlavo.Tests.Model
+{
+    [Collection("Database")]
+    public class Mends36PartFTests
+    {
+        private static int NewKey() => new Random().Next(100000, 999999);
+
+        /// <summary>Runs the statement with @P1, @P2 ... bound to the values in turn.</summary>
+        private static void Execute(string sql, params object[] values)
+        {
+            using (SqlCommand cmd = DbLogon.SqlCommand)
+            {
+                cmd.CommandText = sql;
+                for (int i = 0; i < values.Length; i++)
+                {
+                    cmd.Parameters.AddWithValue("@P" + (i + 1), values[i]);
+                }
+                cmd.ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>OperationMessages gives the messages of the operation results, not their keys.</summary>
+        [Fact]
+        public void OperationMessagesAreTheMessages()
+        {
+            OperationResponseList list = new OperationResponseList(ModelOperation.Insert, false, "Order");
+            list.AddResult("Total", "Total must be positive");
+
+            Assert.Equal("Total must be positive", list.OperationMessages);
+        }
+
+        /// <summary>A saved token record can be edited without changing its token.</summary>
+        [Fact]
+        public void ASavedTokenCanBeEdited()
+        {
+            TokenInfo token = new TokenInfo { CustSeqNum = NewKey(), Token = "9" + NewKey() + "0001", Expiry = "1230", BillingZip = "55555" };
+            Saved.Check(token.Save());
+
+            token.Expiry = "1231";
+            Saved.Check(token.Save());
+        }
+
+        /// <summary>A flagged payable's check amount is its invoice amount less the rounded discount shown.</summary>
+        [Fact]
+        public void AFlaggedPayablesCheckAmountIsInWholeCents()
+        {
+            string invoice = "FLAG" + NewKey();
+            Execute("INSERT INTO [dbo].[ActsPay] ([Tagged],[Inv_Num],[Discountable],[Disc_Rate]) VALUES (1,@P1,100.30,0.025)", invoice);
+
+            PayablesFlaggedDataRow row = PayablesFlaggedDataRow.List().Single(r => r.InvoiceNumber == invoice);
+            Assert.Equal(2.51, row.DiscountAmount, 6);
+            Assert.Equal(97.79, row.CheckAmount, 6);
+        }
+
+        /// <summary>An open invoice with no customer type is counted under 'No Customer Type' in the AR totals.</summary>
+        [Fact]
+        public void AnInvoiceWithNoCustomerTypeIsInTheARTotals()
+        {
+            int store = NewKey();
+            TestData.Store(store);
+            Execute("INSERT INTO [dbo].[Header] ([Inv_Num],[Inv_Type],[Store],[Job_Type],[AgeFrom],[Balance]) VALUES (@P1,'',@P2,0,'',123.45)",
+                "T" + NewKey(), store);
+
+            var rows = AccountsReceivableARTotalsQueryDataRow.List(new AccountsReceivableARTotalsQueryFind { Stores = new List<int> { store } });
+
+            AccountsReceivableARTotalsQueryDataRow row = Assert.Single(rows);
+            Assert.Equal("No Customer Type", row.CustomerType);
+            Assert.Equal(123.45, row.OpenBalance);
+        }
+
+        /// <summary>A bank charge of 0.30 balances its details of 0.10 and 0.20.</summary>
+        [Fact]
+        public void ABankChargeBalancesDetailsWithCents()
+        {
+            BankCharge charge = new BankCharge
+            {
+                Parameters = new BankChargeParameters
+                {
+                    BankChargeDate = Date.Now,
+                    Amount = 0.3,
+                    PayableDetails = new List<PayableDetailJsonModel>
+                    {
+                        JsonConvert.DeserializeObject<PayableDetailJsonModel>("{Amount:0.1}"),
+                        JsonConvert.DeserializeObject<PayableDetailJsonModel>("{Amount:0.2}")
+                    }
+                }
+            };
+
+            Assert.DoesNotContain("BankCharge.Amount", new BankChargeValidator(charge).Validate(ModelOperation.Insert).Results.Keys);
+        }
+    }
+}
