@@ -1,0 +1,125 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.Linq;
+using Xunit;
+using Zenlavo.BusinessLogic.SalesReports.JobCostAnalysis;
+using Zenlavo.Database;
+using Zenlavo.Model.Common;
+using Zenlavo.Model.Find;
+using Zenlavo.Model.Find.Product;
+using Zenlavo.Model.Flags;
+using Zenlavo.Model.GridDataSources;
+using Zenlavo.Model.Types;
+using Zenlavo.Tests.Composite;
+
+namespace Zenlavo.Tests.Model
+{
+    [Collection("Database")]
+    public class Mends36PartE2Tests
+    {
+        private static string NewKey(string prefix)
+        {
+            return prefix + new Random().Next(100000, 999999);
+        }
+
+        private static void Execute(string sql, params object[] values)
+        {
+            using (SqlCommand cmd = DbLogon.SqlCommand)
+            {
+                cmd.CommandText = sql;
+                for (int i = 0; i < values.Length; i++)
+                {
+                    cmd.Parameters.AddWithValue("@P" + (i + 1), values[i]);
+                }
+                cmd.ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>
+        /// A provider's rate search in one store lists that provider's rates and the general
+        /// rates of that store only, not the general rates or the provider's rates of another.
+        /// </summary>
+        [Fact]
+        public void AProviderRateSearchKeepsToItsStore()
+        {
+            int provider = new Random().Next(100000, 999999);
+            string key = "PR" + provider;
+            foreach ((int prov, int store, string suffix) in new[] { (provider, 1, "A"), (0, 1, "B"), (0, 2, "C"), (provider, 2, "D") })
+            {
+                Execute("INSERT INTO [dbo].[ProvRates] ([ProvSeqNum],[StoreCode],[Description]) VALUES (@P1,@P2,@P3)", prov, store, key + suffix);
+            }
+
+            var find = new ProviderRateFind { Stores = new List<int> { 1 }, ProvSeqNum = provider, General = true, Active = true };
+            var found = ProviderRatesDataRow.Query(find).Select(r => r.Description).Where(d => d.StartsWith(key));
+
+            Assert.Equal(new[] { key + "A", key + "B" }, found.OrderBy(d => d));
+        }
+
+        /// <summary>
+        /// The job-cost comparison with profit under a bound keeps the bound for last year's jobs
+        /// as well as this year's.
+        /// </summary>
+        [Fact]
+        public void AProfitUnderBoundHoldsForBothYearsOfTheComparison()
+        {
+            TestData.Store(1);
+            foreach ((string invoice, Date delivered, double sales, double tax, double material, double labor) in new[]
+            {
+                ("JCU00001", new Date(2025, 6, 10), 1000.0, 50.0, 400.0, 200.0), ("JCU00002", new Date(2025, 6, 20), 500.0, 40.0, 200.0, 100.0),
+                ("JCU00003", new Date(2024, 6, 11), 1000.0, 50.0, 400.0, 200.0), ("JCU00004", new Date(2024, 6, 12), 600.0, 30.0, 250.0, 120.0),
+            })
+            {
+                Saved.Check(new Header { Inv_Num = invoice, Cust_Name = "JCU, UNDER", Store = 1, Inv_Date = delivered, Del_Date = delivered }.Save(true));
+                Saved.Check(new JobCost { Inv_Num = invoice, Store_Loc = 1, Del_Date = delivered, DateEntered = delivered, Tot_Sales = sales, SalesTax = tax, MatGrsCost = material, RegLaborCost = labor }.Save(true));
+            }
+
+            var report = JCACompareSummary.GetReport(new JobCostAnalysisDetailExtendedAndAbbreviatedFind
+            {
+                Date = new ValueRange<Date>(new Date(2025, 6, 1), new Date(2025, 6, 30)), Customer = "JCU, UNDER", Claims = ClaimsToIncludeFlag.Exclude,
+                SummarizeByFlag = SummarizeBy.Store, GrossProfitToInclude = GrossProfitToIncludeFlag.Under, GrossProfitToIncludeRange = new ValueRange<double?>(300, null)
+            });
+
+            Assert.Equal(new[] { (160.0, 200.0) }, report.Select(r => (r.Profit, r.PreviousProfit)));
+        }
+
+        /// <summary>A back-ordered order that is not will-advise is listed when will-advise orders are excluded.</summary>
+        [Fact]
+        public void ExcludingWillAdviseListsTheOtherOrders()
+        {
+            string supplier = NewKey("WA");
+            TestRows.Ensure();
+            Execute("INSERT INTO [dbo].[PurOrder] ([PoNum],[PoLine],[Supplier],[Pr_Code],[Store_Loc],[Status]) VALUES (@P1,1,@P2,'01',@P3,'B')", NewKey("P"), supplier, TestRows.Store);
+
+            var rows = PurchaseOrderDataRow.Query(new PurchaseOrderFind { Supplier = supplier, BackOrdered = true, WillAdvise = WillAdviseType.ExcludeWillAdvise });
+
+            Assert.Single(rows);
+        }
+
+        /// <summary>The Canada GST and Canada all statuses are written as codes that read back as the same status.</summary>
+        [Fact]
+        public void ACanadaTaxStatusReadsBackAsWritten()
+        {
+            foreach (TaxStatus status in new[] { TaxStatus.CanadaGST, TaxStatus.CanadaAll })
+            {
+                Assert.Equal(status, TaxStatusHelper.GetTaxStatus(TaxStatusHelper.GetTaxStatusString(status)));
+            }
+        }
+
+        /// <summary>
+        /// A product without additional product details, searched active and inactive alike,
+        /// gives its supplier and manufacturer as choices.
+        /// </summary>
+        [Fact]
+        public void AProductWithoutDetailsGivesItsChoices()
+        {
+            string supplier = NewKey("PPF");
+            Execute("INSERT INTO [dbo].[PriceList] ([Supplier],[Manufacturer],[Pr_Code],[Store_Code]) VALUES (@P1,'PPF MILLS','01',1)", supplier);
+
+            var choices = new ProductProgressiveFind(new ProductFind { Supplier = supplier, Active = ActiveInactive.Both });
+
+            Assert.Equal(new[] { supplier }, choices.Suppliers);
+            Assert.Equal(new[] { "PPF MILLS" }, choices.Manufacturers);
+        }
+    }
+}
