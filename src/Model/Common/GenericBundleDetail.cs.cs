@@ -1043,7 +1043,7 @@ namespace Zenlavo.Model.Common
         }
 
         /// <summary>
-        /// Sets the product code, private style number, style number, width, length, supplier style, private supplier and units from the PriceList SeqNum, and the color number and description from the Color SeqNum.
+        /// Sets the product code, private style number, private style, style number, width, length, supplier style, private supplier and units from the PriceList SeqNum, and the color number and description from the Color SeqNum.
         /// </summary>
         /// <returns></returns>
         public OperationResponseList RefreshValuesFromPriceListSeqNumAndColorSeqNum()
@@ -1057,8 +1057,8 @@ namespace Zenlavo.Model.Common
                 PriceList pricelist = PriceList.Get(PricelistSeqNum.Value);
                 change = false;
                 if (ProdCode != pricelist.Pr_Code) { change = true; ProdCode = pricelist.Pr_Code; }
-                if (PrivateStyleNumber != pricelist.Private_Style) { change = true; PrivateStyleNumber = pricelist.Private_Style; }
-                if (PrivateStyleNumber != pricelist.Private_Style) { change = true; PrivateStyleNumber = pricelist.Private_Style; }
+                if (PrivateStyleNumber != pricelist.PrivStyleNum) { change = true; PrivateStyleNumber = pricelist.PrivStyleNum; }
+                if (PrivateStyle != pricelist.Private_Style) { change = true; PrivateStyle = pricelist.Private_Style; }
                 if (StyleNumber != pricelist.StyleNum) { change = true; StyleNumber = pricelist.StyleNum; }
                 if (Length != pricelist.ItemLength) { change = true; Length = pricelist.ItemLength; }
                 if (Width != pricelist.ItemWidth) { change = true; Width = pricelist.ItemWidth; }
