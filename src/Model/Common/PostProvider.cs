@@ -168,9 +168,6 @@ namespace Zenlavo.Model.Common
 
         internal static void PostProviderEarnings(List<Personnel> personnel, Flags.PreparePayProviderPostOrder order)
         {
-            // The list loaded here is not used further in this method.
-            var postProvider = PostProvider.Get();
-
             foreach (var tempPersonel in personnel)
             {
                 if (!tempPersonel.Provider2HR)
@@ -984,19 +981,8 @@ namespace Zenlavo.Model.Common
         /// <returns></returns>
         public override bool Equals(object obj)
         {
-            #region equals based upon reference
-            //null check
-            if (obj != null)
-            {
-                var o = obj as PostProvider;
-                if (o != null)
-                {
-                    return ReferenceEquals(this, o);
-                }
-            }
-
-            return false;
-            #endregion equals based upon reference
+            // Two instances are equal only when they are the same object.
+            return ReferenceEquals(this, obj);
         }//Equals()
 
 
