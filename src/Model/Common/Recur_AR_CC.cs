@@ -1033,7 +1033,7 @@ namespace Zenlavo.Model.Common
                     SqlHelper.ExecuteNonQuery(cmd);
 
                     // Step 3 closes the same 'C'/'P' charges: status 'Z', ProcessedFlag 1 and
-                    // ProcessedZenlavoPayment 1. It uses the same filter as step 2, so it has to
+                    // ProcessedZenlavoPayment 1. It uses step 2's filter without the customer match, so it has to
                     // run after step 2; once a charge is flagged as processed, the step 2 join no
                     // longer finds it. The logged count comes from this statement.
                     cmd.CommandText = "Update Recur_AR_CC Set ResponseSatus = 'Z', ProcessedFlag = 1, ProcessedZenlavoPayment = 1 From Recur_AR_CC A Join Receipt B On A.Inv_Num = B.Inv_Num Join TokenInfo C On B.Token = C.Token Where ResponseSatus in ('C','P') AND ProcessedFlag = 0 and B.Token != '' AND B.[Token] != 'Manual Receipt' ";
