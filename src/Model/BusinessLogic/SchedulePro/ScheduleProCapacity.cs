@@ -490,18 +490,11 @@ namespace Zenlavo.Model.BusinessLogic.SchedulePro
         {
             var dictionary = new Dictionary<Date, double>();
 
-            try
-            {
-                var all = CapacityAll.GetDictionary(inDepotName, inDateRange);
+            var all = CapacityAll.GetDictionary(inDepotName, inDateRange);
 
-                foreach (var one in all)
-                {
-                    dictionary.Add(one.Key, one.Value.Total);
-                }
-            }
-            catch (System.Exception ex)
+            foreach (var one in all)
             {
-                throw;
+                dictionary.Add(one.Key, one.Value.Total);
             }
 
 
@@ -513,18 +506,11 @@ namespace Zenlavo.Model.BusinessLogic.SchedulePro
         {
             var dictionary = new Dictionary<Date, double>();
 
-            try
-            {
-                var queue3 = CapacityQueueThree.GetDictionary(inDepotName, inDateRange, inMaterialType);
+            var queue3 = CapacityQueueThree.GetDictionary(inDepotName, inDateRange, inMaterialType);
 
-                foreach (var one in queue3)
-                {
-                    dictionary.Add(one.Key, one.Value.Total);
-                }
-            }
-            catch (System.Exception ex)
+            foreach (var one in queue3)
             {
-                throw;
+                dictionary.Add(one.Key, one.Value.Total);
             }
 
 
@@ -536,18 +522,11 @@ namespace Zenlavo.Model.BusinessLogic.SchedulePro
         {
             var dictionary = new Dictionary<Date, double>();
 
-            try
-            {
-                var queue4 = CapacityQueueFour.GetDictionary(inDepotName, inDateRange, inMaterialType);
+            var queue4 = CapacityQueueFour.GetDictionary(inDepotName, inDateRange, inMaterialType);
 
-                foreach (var one in queue4)
-                {
-                    dictionary.Add(one.Key, one.Value.Total);
-                }
-            }
-            catch (System.Exception ex)
+            foreach (var one in queue4)
             {
-                throw;
+                dictionary.Add(one.Key, one.Value.Total);
             }
             
             return dictionary;
