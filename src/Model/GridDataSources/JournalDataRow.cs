@@ -357,38 +357,28 @@ namespace Zenlavo.Model.GridDataSources
         public static List<JournalDataRow> List(JournalFind journalFind)
         {
             List<JournalDataRow> JournalDataRowListResult = new List<JournalDataRow>();
-            try
+            if (journalFind != null)
             {
-                if (journalFind != null)
+                using (SqlCommand saveJournalSqlCommand = DbLogon.SqlCommand)
                 {
-                    using (SqlCommand saveJournalSqlCommand = DbLogon.SqlCommand)
-                    {
-                        // The filter builder works on this command, so it must be assigned before
-                        // BuildFilter runs, and CommandText must hold the base SELECT that the
-                        // filter extends.
-                        journalFind.SqlCommand = saveJournalSqlCommand;
-                        // The ordinal reads in the constructor depend on this column order: column
-                        // 33 is the trailing attachment count, and adding, removing or reordering
-                        // a column shifts every later index.
-                        journalFind.SqlCommand.CommandText = "SELECT [Journal].[SeqNum],[Journal].[Act_Code],[Journal].[Sub_Act],[Journal].[Trans_Amt],[Journal].[Trans_Type],[Journal].[Description],[Journal].[Chk_Num],[Journal].[_Cycle],[Journal].[Inv_Num],[Journal].[Trans_Date],[Journal].[Comment],[Journal].[Store_Loc],[Journal].[PONumber],[Journal].[Supplier],[Journal].[RollItem_Num],[Journal].[ItemSeqNum],[Journal].[BOL],[Journal].[OEInv_Num],[Journal].[OELine_Num],[Journal].[Provider],[Journal].[JobNumber],[Journal].[BatchNum],[Journal].[APDetailComment],[Journal].[BatchNote],[Journal].[TransferSeqNum],[Journal].[BC_Dep_SeqNum],[Journal].[GSTCodeSeqNum],[Journal].[BC_Dep_XFerChkAct],[Journal].[InsertedBy],[Journal].[InsertedDateTime],[Journal].[LastChangedBy],[Journal].[LastChangedDateTime],[Journal].[Imported],(SELECT COUNT(*) FROM[dbo].[ZENLAVOPict] WITH(NOLOCK) WHERE[dbo].[Journal].[BatchNum] =[dbo].[ZENLAVOPict].[ParamOne] AND[dbo].[ZENLAVOPict].[InvType] = 28) FROM [dbo].[Journal] WITH(NOLOCK) ";
-                        journalFind.BuildFilter(false);
-                        // The lookup dictionaries are loaded once per call and shared by every row
-                        // instead of being resolved per row.
-                        Dictionary<int, StoreDisplay> inStoresDCT = StoreResolver.GetStoresDct();
-                        Dictionary<string, string> actDct = AccountCodeResolver.GetAccountCodesDct(null);
-                        Dictionary<string, string> inSubAccountCodeDCT = AccountCodeResolver.GetSubAccountCodesDct(null);
-                        using (SqlDataReader rs = journalFind.SqlCommand.ExecuteReader())
-                            while (rs.Read())
-                                JournalDataRowListResult.Add(new JournalDataRow(rs, inStoresDCT, actDct, inSubAccountCodeDCT));
-                    }
+                    // The filter builder works on this command, so it must be assigned before
+                    // BuildFilter runs, and CommandText must hold the base SELECT that the
+                    // filter extends.
+                    journalFind.SqlCommand = saveJournalSqlCommand;
+                    // The ordinal reads in the constructor depend on this column order: column
+                    // 33 is the trailing attachment count, and adding, removing or reordering
+                    // a column shifts every later index.
+                    journalFind.SqlCommand.CommandText = "SELECT [Journal].[SeqNum],[Journal].[Act_Code],[Journal].[Sub_Act],[Journal].[Trans_Amt],[Journal].[Trans_Type],[Journal].[Description],[Journal].[Chk_Num],[Journal].[_Cycle],[Journal].[Inv_Num],[Journal].[Trans_Date],[Journal].[Comment],[Journal].[Store_Loc],[Journal].[PONumber],[Journal].[Supplier],[Journal].[RollItem_Num],[Journal].[ItemSeqNum],[Journal].[BOL],[Journal].[OEInv_Num],[Journal].[OELine_Num],[Journal].[Provider],[Journal].[JobNumber],[Journal].[BatchNum],[Journal].[APDetailComment],[Journal].[BatchNote],[Journal].[TransferSeqNum],[Journal].[BC_Dep_SeqNum],[Journal].[GSTCodeSeqNum],[Journal].[BC_Dep_XFerChkAct],[Journal].[InsertedBy],[Journal].[InsertedDateTime],[Journal].[LastChangedBy],[Journal].[LastChangedDateTime],[Journal].[Imported],(SELECT COUNT(*) FROM[dbo].[ZENLAVOPict] WITH(NOLOCK) WHERE[dbo].[Journal].[BatchNum] =[dbo].[ZENLAVOPict].[ParamOne] AND[dbo].[ZENLAVOPict].[InvType] = 28) FROM [dbo].[Journal] WITH(NOLOCK) ";
+                    journalFind.BuildFilter(false);
+                    // The lookup dictionaries are loaded once per call and shared by every row
+                    // instead of being resolved per row.
+                    Dictionary<int, StoreDisplay> inStoresDCT = StoreResolver.GetStoresDct();
+                    Dictionary<string, string> actDct = AccountCodeResolver.GetAccountCodesDct(null);
+                    Dictionary<string, string> inSubAccountCodeDCT = AccountCodeResolver.GetSubAccountCodesDct(null);
+                    using (SqlDataReader rs = journalFind.SqlCommand.ExecuteReader())
+                        while (rs.Read())
+                            JournalDataRowListResult.Add(new JournalDataRow(rs, inStoresDCT, actDct, inSubAccountCodeDCT));
                 }
-            }
-            catch (Exception)
-            {
-                // Discards any rows already read before the failure, so the caller never gets a
-                // partial result.
-                JournalDataRowListResult = new List<JournalDataRow>();
-                throw;
             }
             return JournalDataRowListResult;
         }
