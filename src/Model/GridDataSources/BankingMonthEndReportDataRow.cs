@@ -130,7 +130,7 @@ namespace Zenlavo.Model.GridDataSources
             }
             catch (Exception ex)
             {
-                LOG.Error(ex, "Month-end report: failed to read check register for account '" + checkingAccount.ActCode + "'");
+                LOG.Error(ex, "Month-end report: failed to read check register for account '" + checkingAccount?.ActCode + "'");
                 list = new List<BankingMonthEndReportDataRow>();
             }
             return list;
