@@ -546,18 +546,11 @@ namespace Zenlavo.Model.Find {
                 if (!isDefaultFilter) {
                     FilterActive = true;
                 }
-                // The first column is removed from a copy, so the caller's list is left as it is.
-                columnNames = new List<string>(columnNames);
-                columnNames.RemoveAt(0);
-                foreach (string c in columnNames) {
+                // The first column is handled above; the caller's list is left as it is.
+                foreach (string c in columnNames.Skip(1)) {
                     string paramName = Prefix + FixColumnNameForParam(c);
                     where += " or " + c + " = " + paramName;
                     SqlHelper.AddWithValue(SqlCommand, paramName, value);
-                    paramsAdded = true;
-
-                    if (!isDefaultFilter) {
-                        FilterActive = true;
-                    }
                 }
                 where += ") ";
                 SqlCommand.CommandText += where;
