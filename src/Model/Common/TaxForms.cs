@@ -806,9 +806,8 @@ namespace Zenlavo.Model.Common
                                 // StateAccountInformation is reported and skipped. The up-front
                                 // check only covers states that are configured.
                                 StateAccountInfo earningsStateAccount;
-                                if (!SystemConfiguration.PayrollSettings.StateAccountInformation.TryGetValue(payHist.PayHistMulti.GetEarningsStates()[i], out earningsStateAccount))
+                                if (!TryGetStateAccount(payHist.PayHistMulti.GetEarningsStates()[i], operationResponseList, out earningsStateAccount))
                                 {
-                                  operationResponseList.AddResult(new OperationResponse("TaxState", "TaxState", "", new Exception("State Identification Number not defined for the following state: " + payHist.PayHistMulti.GetEarningsStates()[i])));
                                   continue;
                                 }
                                 taxState.StateID = earningsStateAccount.AccountNumber;
@@ -846,9 +845,8 @@ namespace Zenlavo.Model.Common
                               {
                                 taxState.TaxFormSeqNum = taxForms.SeqNum;
                                 StateAccountInfo taxStateAccount;
-                                if (!SystemConfiguration.PayrollSettings.StateAccountInformation.TryGetValue(payHist.PayHistMulti.GetTaxStates()[i], out taxStateAccount))
+                                if (!TryGetStateAccount(payHist.PayHistMulti.GetTaxStates()[i], operationResponseList, out taxStateAccount))
                                 {
-                                  operationResponseList.AddResult(new OperationResponse("TaxState", "TaxState", "", new Exception("State Identification Number not defined for the following state: " + payHist.PayHistMulti.GetTaxStates()[i])));
                                   continue;
                                 }
                                 taxState.StateID = taxStateAccount.AccountNumber;
@@ -983,6 +981,20 @@ namespace Zenlavo.Model.Common
 
       return operationResponseList;
 
+    }
+
+    /// <summary>
+    /// Gives the state's account from StateAccountInformation; a state with none is reported in
+    /// the list and gives false.
+    /// </summary>
+    private static bool TryGetStateAccount(string state, OperationResponseList operationResponseList, out StateAccountInfo account)
+    {
+      if (SystemConfiguration.PayrollSettings.StateAccountInformation.TryGetValue(state, out account))
+      {
+        return true;
+      }
+      operationResponseList.AddResult(new OperationResponse("TaxState", "TaxState", "", new Exception("State Identification Number not defined for the following state: " + state)));
+      return false;
     }
   }
 }
