@@ -185,7 +185,7 @@ namespace Zenlavo.Model.Common
 		/// <summary>
 		/// Copies every value except the key into the properties only and leaves the cached fields
 		/// alone, so a later Save sends the merged values as changes. The audit properties are
-		/// copied as well; the update matches on the cached change stamp, not the copied one.
+		/// copied as well, including the change stamp that the update matches on.
 		/// </summary>
 		public void Merge(EC_FileDialog ec_filedialog)
 		{
