@@ -119,10 +119,9 @@ namespace Zenlavo.Model.Common
             SeqNum = _seqNum = (Int32)rs.GetInt32(0);
             AdjDesc = _adjDesc = rs.GetString(1).EvalStringIgnoreTab();
             AdjType = _adjType = rs.GetString(2).EvalStringIgnoreTab();
-            // Reserved and Inactive are read as bit values and converted to booleans, falling back to
-            // false.
-            Reserved = _reserved = Utilities.ConvertType<Boolean>(rs.GetBoolean(3), false);
-            Inactive = _inactive = Utilities.ConvertType<Boolean>(rs.GetBoolean(4), false);
+            // Reserved and Inactive are bit columns and are read as bool.
+            Reserved = _reserved = rs.GetBoolean(3);
+            Inactive = _inactive = rs.GetBoolean(4);
             InsertedBy = _insertedBy = rs.GetString(5).EvalStringIgnoreTab();
             InsertedDateTime = _insertedDateTime = SqlHelper.GetNullableDate(rs, 6);
             LastChangedBy = _lastChangedBy = rs.GetString(7).EvalStringIgnoreTab();
