@@ -103,9 +103,9 @@ namespace Zenlavo.Model.Composite
         }
 
         /// <summary>
-        /// Comment buffers read this to key their records: order and work-order notes use the
-        /// customer line sequence number, schedule notes use JobLineID. The answer depends on
-        /// IsOrderNote at the moment of the read.
+        /// The order and work-order note buffers read this to key their records on the customer
+        /// line sequence number. It is JobLineID until Init has loaded the notes. The schedule note
+        /// does not read it: it is keyed through ScheduleNoteSeqnumProvider.
         /// </summary>
         public int CommentRecordSeqNum
         {
@@ -117,6 +117,22 @@ namespace Zenlavo.Model.Composite
                 }
                 return JobLineID;
             }
+        }
+
+        /// <summary>
+        /// Keys the schedule note on JobLineID, read at each use, so a new line's note keys on the
+        /// JobLineID its save assigns, whatever IsOrderNote holds.
+        /// </summary>
+        private class ScheduleNoteSeqnumProvider : ICommentRecSeqnumProvider
+        {
+            private readonly ScheduleProLine _line;
+
+            public ScheduleNoteSeqnumProvider(ScheduleProLine line)
+            {
+                _line = line;
+            }
+
+            public int CommentRecordSeqNum { get { return _line.JobLineID; } }
         }
 
         /// <summary>
@@ -247,15 +263,14 @@ namespace Zenlavo.Model.Composite
         }
         
         /// <summary>
-        /// Order matters: IsOrderNote must be false while the schedule note buffer is built and
-        /// true for the other two, because each buffer is keyed through CommentRecordSeqNum.
+        /// IsOrderNote must be true before the order and work-order buffers are built, because they
+        /// are keyed through CommentRecordSeqNum. The schedule note is keyed through its own provider.
         /// </summary>
         public void Init(bool loadComments = true)
         {
             if (loadComments)
             {
-                IsOrderNote = false;
-                ScheduleProLineNote = new CommentsBuffer(CommentType.ScheduleProLineNote, this);
+                ScheduleProLineNote = new CommentsBuffer(CommentType.ScheduleProLineNote, new ScheduleNoteSeqnumProvider(this));
 
                 IsOrderNote = true;
                 // Type "L" selects the claim note types; every other order type, including null,
@@ -410,10 +425,7 @@ namespace Zenlavo.Model.Composite
 
             if (ScheduleProLineNote != null)
             {
-                bool wasOrderNote = IsOrderNote;
-                IsOrderNote = false;
                 results.AddResults(ScheduleProLineNote.Delete(skipValidation));
-                IsOrderNote = wasOrderNote;
             }
 
             return results;
@@ -439,10 +451,7 @@ namespace Zenlavo.Model.Composite
 
             if (ScheduleProLineNote != null)
             {
-                bool wasOrderNote = IsOrderNote;
-                IsOrderNote = false;
                 ret &= ScheduleProLineNote.Refresh();
-                IsOrderNote = wasOrderNote;
             }
 
             return ret;
@@ -478,10 +487,7 @@ namespace Zenlavo.Model.Composite
 
                     if (ScheduleProLineNote != null)
                     {
-                        bool wasOrderNote = IsOrderNote;
-                        IsOrderNote = false;
                         results.AddResults(ScheduleProLineNote.Save(skipValidation));
-                        IsOrderNote = wasOrderNote;
                     }
 
                     try
