@@ -693,28 +693,17 @@ namespace Zenlavo.Model.Composite
                                     // The colour row is deleted last, after all its child rows are
                                     // gone.
                                     responseList.AddResults(this._ec832Color.Delete(skipValidation));
-                                    if (!responseList.IsError)
-                                    {
-                                        // Commit happens only if every delete, including the
-                                        // colour row, succeeded.
-                                        Database.DbLogon.Commit(command);
-                                    }
-                                    else
-                                    {
-                                        Database.DbLogon.RollBack(command);
-                                    }
-                                }
-                                else
-                                {
-                                    Database.DbLogon.RollBack(command);
                                 }
 
                             } // if (!responseList.IsError)
-                            else
-                            {
-                                Database.DbLogon.RollBack(command);
-                            }
                         } // if (!responseList.IsError)
+
+                        // Commit happens only if every delete, including the colour row,
+                        // succeeded; any error rolls the whole delete back.
+                        if (!responseList.IsError)
+                        {
+                            Database.DbLogon.Commit(command);
+                        }
                         else
                         {
                             Database.DbLogon.RollBack(command);
