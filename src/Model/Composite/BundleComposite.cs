@@ -247,14 +247,11 @@ namespace Zenlavo.Model.Composite
 						if (!operations.IsError)
 						{
 							operations.AddResults(_productBundleMaster.Delete(skipValidation));
-							if (!operations.IsError)
-							{
-								DbLogon.Commit(cmd);
-							}
-							else
-							{
-								DbLogon.RollBack(cmd);
-							}
+						}
+
+						if (!operations.IsError)
+						{
+							DbLogon.Commit(cmd);
 						}
 						else
 						{

@@ -187,15 +187,11 @@ namespace Zenlavo.Model.Composite
                         if (!ret.IsError)
                         {
                             ret.AddResults(Store.Save(skipValidation));
-                            if (!ret.IsError)
-                            {
-                                // Commits only when ret has gathered no errors.
-                                Database.DbLogon.Commit(txCmd);
-                            }
-                            else
-                            {
-                                Database.DbLogon.RollBack(txCmd);
-                            }
+                        }
+                        if (!ret.IsError)
+                        {
+                            // Commits only when ret has gathered no errors.
+                            Database.DbLogon.Commit(txCmd);
                         }
                         else
                         {
@@ -230,14 +226,10 @@ namespace Zenlavo.Model.Composite
                         if (!ret.IsError)
                         {
                             ret.AddResults(Store.Delete(skipValidation));
-                            if (!ret.IsError)
-                            {
-                                Database.DbLogon.Commit(txCmd);
-                            }
-                            else
-                            {
-                                Database.DbLogon.RollBack(txCmd);
-                            }
+                        }
+                        if (!ret.IsError)
+                        {
+                            Database.DbLogon.Commit(txCmd);
                         }
                         else
                         {

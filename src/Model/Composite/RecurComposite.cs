@@ -1181,14 +1181,12 @@ namespace Zenlavo.Model.Composite
                         // The header is deleted only if every line delete reported no error.
                         if ( response.IsError == false ) {
                             response.AddResults(_recurHead.Delete(skipValidation));
-                            // Commit only when both the line deletes and the header delete
-                            // succeeded; a header delete error rolls back the line deletes as
-                            // well.
-                            if ( response.IsError == false ) {
-                                Zenlavo.Database.DbLogon.Commit(cmd);
-                            } else {
-                                Zenlavo.Database.DbLogon.RollBack(cmd);
-                            }
+                        }
+                        // Commit only when both the line deletes and the header delete
+                        // succeeded; a header delete error rolls back the line deletes as
+                        // well.
+                        if ( response.IsError == false ) {
+                            Zenlavo.Database.DbLogon.Commit(cmd);
                         } else {
                             Zenlavo.Database.DbLogon.RollBack(cmd);
                         }

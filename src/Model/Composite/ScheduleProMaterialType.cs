@@ -138,14 +138,10 @@ namespace Zenlavo.Model.Composite
                         matpc.MaterialType = MaterialType;
                         retVal.AddResults(matpc.Save(skipValidation));
                     }
-                    if (!retVal.IsError)
-                    {
-                        DbLogon.Commit(cmd);
-                    }
-                    else
-                    {
-                        DbLogon.RollBack(cmd);
-                    }
+                }
+                if (!retVal.IsError)
+                {
+                    DbLogon.Commit(cmd);
                 }
                 else
                 {

@@ -170,15 +170,11 @@ namespace Zenlavo.Model.Composite
                         if (!retVal.IsError)
                         {                            
                             retVal.AddResults(this.TemplateMaster.Delete(false));
+                        }
 
-                            if (!retVal.IsError)
-                            {
-                                Zenlavo.Database.DbLogon.Commit(comm);
-                            }
-                            else
-                            {
-                                Zenlavo.Database.DbLogon.RollBack(comm);
-                            }
+                        if (!retVal.IsError)
+                        {
+                            Zenlavo.Database.DbLogon.Commit(comm);
                         }
                         else
                         {
