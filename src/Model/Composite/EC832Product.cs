@@ -36,7 +36,11 @@ namespace Zenlavo.Model.Composite
 			this._ec832Colors = new List<EC832Color>();
 		}
 
+		/// <summary>
+		/// A null product keeps the empty product and lists set by the chained constructor.
+		/// </summary>
 		public EC832Product(Zenlavo.Model.Common.EC_832Product ec832Product)
+			: this()
 		{
 			
 			if (ec832Product != null)
@@ -67,13 +71,6 @@ namespace Zenlavo.Model.Composite
                         _ec832Colors = new List<EC832Color>();
                     }
                 }
-			}
-			else
-			{
-				this._ec832Product = new Zenlavo.Model.Common.EC_832Product();
-				this._ec832ProdCosts = new List<Zenlavo.Model.Common.EC_832ProdCost>();
-				this._ec832ProdAssocs = new List<Zenlavo.Model.Common.EC_832ProdAssoc>();
-				this._ec832Colors = new List<EC832Color>();
 			}
 		}
 
