@@ -5502,24 +5502,15 @@ namespace Zenlavo.Model.Composite
                     invType = "L";
                 }
 
-                try
+                // A failure propagates to Save, which logs and records it and rolls back.
+                using (SqlCommand command = DbLogon.SqlCommand)
                 {
-                    using (SqlCommand command = DbLogon.SqlCommand)
-                    {
-                        command.CommandText = "GenInvNumberA";
-                        command.CommandType = CommandType.StoredProcedure;
-                        SqlHelper.AddWithValue(command, "@InStore", Store);
-                        SqlHelper.AddWithValue(command, "@Inv_Type", invType);
-                        SqlHelper.AddWithValue(command, "@ExcludeChars", excludeChars ? 1 : 0);
-                        tempInvoiceNumber = SqlHelper.ExecuteScalar<String>(command, null);
-                    }
-                }
-                catch (Exception ex)
-                {
-                    // When generation fails the error is logged and passed on to the caller,
-                    // so Save records it and rolls back.
-                    LOG.Error(ex);
-                    throw;
+                    command.CommandText = "GenInvNumberA";
+                    command.CommandType = CommandType.StoredProcedure;
+                    SqlHelper.AddWithValue(command, "@InStore", Store);
+                    SqlHelper.AddWithValue(command, "@Inv_Type", invType);
+                    SqlHelper.AddWithValue(command, "@ExcludeChars", excludeChars ? 1 : 0);
+                    tempInvoiceNumber = SqlHelper.ExecuteScalar<String>(command, null);
                 }
                 return tempInvoiceNumber;
             }
