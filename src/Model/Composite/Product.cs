@@ -3034,39 +3034,36 @@ namespace Zenlavo.Model.Composite
                                     bool found = false;
                                     // When the product currently belongs to no set, every listed
                                     // set is added.
-                                    if (oldProductSetSeqNums != null)
+                                    foreach (int seqNumNew in this.ProductSets)
                                     {
-                                        foreach (int seqNumNew in this.ProductSets)
-                                        {
-                                            found = false;
-                                            foreach (int seqNumOld in oldProductSetSeqNums)
-                                            {
-                                                if (seqNumNew == seqNumOld)
-                                                {
-                                                    found = true;
-                                                    break;
-                                                }
-                                            }
-                                            if (!found)
-                                            {
-                                                opResponse.AddResults(Model.Common.ProductGroupXREF.AddProduct(seqNumNew, this.SeqNum));
-                                            }
-                                        }
+                                        found = false;
                                         foreach (int seqNumOld in oldProductSetSeqNums)
                                         {
-                                            found = false;
-                                            foreach (int seqNumNew in this.ProductSets)
+                                            if (seqNumNew == seqNumOld)
                                             {
-                                                if (seqNumNew == seqNumOld)
-                                                {
-                                                    found = true;
-                                                    break;
-                                                }
+                                                found = true;
+                                                break;
                                             }
-                                            if (!found)
+                                        }
+                                        if (!found)
+                                        {
+                                            opResponse.AddResults(Model.Common.ProductGroupXREF.AddProduct(seqNumNew, this.SeqNum));
+                                        }
+                                    }
+                                    foreach (int seqNumOld in oldProductSetSeqNums)
+                                    {
+                                        found = false;
+                                        foreach (int seqNumNew in this.ProductSets)
+                                        {
+                                            if (seqNumNew == seqNumOld)
                                             {
-                                                opResponse.AddResults(Model.Common.ProductGroupXREF.RemoveProduct(seqNumOld, this.SeqNum));
+                                                found = true;
+                                                break;
                                             }
+                                        }
+                                        if (!found)
+                                        {
+                                            opResponse.AddResults(Model.Common.ProductGroupXREF.RemoveProduct(seqNumOld, this.SeqNum));
                                         }
                                     }
                                 }
