@@ -3127,7 +3127,7 @@ namespace Zenlavo.Model.Composite
                             {
                                 command.CommandText = "Update ItemInventory Set PriceListSeqNum = 0, ColorSeqNum = 0 Where PriceListSeqNum = @PLSeqNum";
                             }
-                            else if (InventoryType == Model.Flags.InventoryType.Roll)
+                            else
                             {
                                 command.CommandText = "Update RollInventory Set PriceListSeqNum = 0, ColorSeqNum = 0 Where PriceListSeqNum = @PLSeqNum";
                             }
