@@ -239,8 +239,8 @@ namespace Zenlavo.Model.Composite
                     {
                         if (!hrCrewMember.Active || !hrCrewMember.ShowInstaller || !hrCrewMember.ShowScheduler)
                         {
-                            // This shares the CrewNotActive key with the status check above, so if
-                            // both fire the status message is the one kept.
+                            // This shares the CrewNotActive key with the status check above and
+                            // runs only when that check did not fire.
                             firedChecks.Add(JobCheckType.CrewNotActive);
                             if (jobCheckDict.ContainsKey(JobCheckType.CrewNotActive))
                             {
