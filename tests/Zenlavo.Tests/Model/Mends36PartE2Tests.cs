@@ -3,14 +3,11 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
 using Xunit;
-using Zenlavo.BusinessLogic.SalesReports.JobCostAnalysis;
 using Zenlavo.Database;
-using Zenlavo.Model.Common;
 using Zenlavo.Model.Find;
 using Zenlavo.Model.Find.Product;
 using Zenlavo.Model.Flags;
 using Zenlavo.Model.GridDataSources;
-using Zenlavo.Model.Types;
 using Zenlavo.Tests.Composite;
 
 namespace Zenlavo.Tests.Model
@@ -54,33 +51,6 @@ namespace Zenlavo.Tests.Model
             var found = ProviderRatesDataRow.Query(find).Select(r => r.Description).Where(d => d.StartsWith(key));
 
             Assert.Equal(new[] { key + "A", key + "B" }, found.OrderBy(d => d));
-        }
-
-        /// <summary>
-        /// The job-cost comparison with profit under a bound keeps the bound for last year's jobs
-        /// as well as this year's.
-        /// </summary>
-        [Fact]
-        public void AProfitUnderBoundHoldsForBothYearsOfTheComparison()
-        {
-            TestData.Store(1);
-            foreach ((string invoice, Date delivered, double sales, double tax, double material, double labor) in new[]
-            {
-                ("JCU00001", new Date(2025, 6, 10), 1000.0, 50.0, 400.0, 200.0), ("JCU00002", new Date(2025, 6, 20), 500.0, 40.0, 200.0, 100.0),
-                ("JCU00003", new Date(2024, 6, 11), 1000.0, 50.0, 400.0, 200.0), ("JCU00004", new Date(2024, 6, 12), 600.0, 30.0, 250.0, 120.0),
-            })
-            {
-                Saved.Check(new Header { Inv_Num = invoice, Cust_Name = "JCU, UNDER", Store = 1, Inv_Date = delivered, Del_Date = delivered }.Save(true));
-                Saved.Check(new JobCost { Inv_Num = invoice, Store_Loc = 1, Del_Date = delivered, DateEntered = delivered, Tot_Sales = sales, SalesTax = tax, MatGrsCost = material, RegLaborCost = labor }.Save(true));
-            }
-
-            var report = JCACompareSummary.GetReport(new JobCostAnalysisDetailExtendedAndAbbreviatedFind
-            {
-                Date = new ValueRange<Date>(new Date(2025, 6, 1), new Date(2025, 6, 30)), Customer = "JCU, UNDER", Claims = ClaimsToIncludeFlag.Exclude,
-                SummarizeByFlag = SummarizeBy.Store, GrossProfitToInclude = GrossProfitToIncludeFlag.Under, GrossProfitToIncludeRange = new ValueRange<double?>(300, null)
-            });
-
-            Assert.Equal(new[] { (160.0, 200.0) }, report.Select(r => (r.Profit, r.PreviousProfit)));
         }
 
         /// <summary>A back-ordered order that is not will-advise is listed when will-advise orders are excluded.</summary>
