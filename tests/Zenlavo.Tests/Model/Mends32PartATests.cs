@@ -1,8 +1,6 @@
 using System;
-using System.Data.SqlClient;
 using Xunit;
 using Zenlavo.Contexts.EC;
-using Zenlavo.Database;
 using Zenlavo.Model.Common;
 using Zenlavo.Utility;
 
@@ -11,16 +9,6 @@ namespace Zenlavo.Tests.Model
     [Collection("Database")]
     public class Mends32PartATests
     {
-        private static int Count(string sql, string value)
-        {
-            using (SqlCommand cmd = DbLogon.SqlCommand)
-            {
-                cmd.CommandText = sql;
-                cmd.Parameters.AddWithValue("@P1", value);
-                return (int)cmd.ExecuteScalar();
-            }
-        }
-
         /// <summary>Status is a bit column; a saved template type loads back with it set.</summary>
         [Fact]
         public void AnEmailTemplateTypeLoadsBack()
@@ -50,7 +38,7 @@ namespace Zenlavo.Tests.Model
                 context.ECTempTableRepo.GatherProductsInformation();
             }
 
-            Assert.Equal(1, Count("SELECT COUNT(*) FROM [dbo].[EC_IMP_ProdInfo] WHERE [SKU]=@P1", sku));
+            Assert.Equal(1, TestSql.Scalar("SELECT COUNT(*) FROM [dbo].[EC_IMP_ProdInfo] WHERE [SKU]=@P1", sku));
         }
     }
 }

@@ -1,7 +1,5 @@
 using System;
-using System.Data.SqlClient;
 using Xunit;
-using Zenlavo.Database;
 using Zenlavo.Model.Common;
 
 namespace Zenlavo.Tests.Model
@@ -38,12 +36,7 @@ namespace Zenlavo.Tests.Model
         public void APriceListWithAColourBundleHasBundles()
         {
             int priceList = new Random().Next(100000, 999999);
-            using (SqlCommand cmd = DbLogon.SqlCommand)
-            {
-                cmd.CommandText = "INSERT INTO [dbo].[ProductBundleMaster] ([BundleName],[PriceListSeqNum],[ColorSeqNum]) VALUES ('TACKLESS',@P1,7)";
-                cmd.Parameters.AddWithValue("@P1", priceList);
-                cmd.ExecuteNonQuery();
-            }
+            TestSql.Execute("INSERT INTO [dbo].[ProductBundleMaster] ([BundleName],[PriceListSeqNum],[ColorSeqNum]) VALUES ('TACKLESS',@P1,7)", priceList);
 
             Assert.True(ProductBundleMaster.HasBundles_PricelistSeqNum(priceList));
         }

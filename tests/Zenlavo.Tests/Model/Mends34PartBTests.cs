@@ -1,7 +1,5 @@
 using System;
-using System.Data.SqlClient;
 using Xunit;
-using Zenlavo.Database;
 using Zenlavo.Model.Common;
 
 namespace Zenlavo.Tests.Model
@@ -10,22 +8,6 @@ namespace Zenlavo.Tests.Model
     public class Mends34PartBTests
     {
         private static int NewKey() => new Random().Next(100000, 999999);
-
-        /// <summary>Runs the statement with @P1, @P2 ... bound to the values in turn and returns its result.</summary>
-        private static int Scalar(string sql, params object[] values)
-        {
-            using (SqlCommand cmd = DbLogon.SqlCommand)
-            {
-                cmd.CommandText = sql;
-                for (int i = 0; i < values.Length; i++)
-                {
-                    cmd.Parameters.AddWithValue("@P" + (i + 1), values[i]);
-                }
-                return Convert.ToInt32(cmd.ExecuteScalar());
-            }
-        }
-
-        private static int Insert(string sql, params object[] values) => Scalar(sql + "; SELECT CAST(SCOPE_IDENTITY() AS INT)", values);
 
         /// <summary>DepositAmt is a money column; a sample line with a deposit loads back.</summary>
         [Fact]
@@ -49,17 +31,17 @@ namespace Zenlavo.Tests.Model
             int customer = NewKey();
             string token = "TOKEN" + customer;
             string invoice = "R" + customer;
-            Insert("INSERT INTO [dbo].[TokenInfo] ([CustSeqNum],[Token]) VALUES (@P1,@P2)", customer + 1, token);
-            int own = Insert("INSERT INTO [dbo].[TokenInfo] ([CustSeqNum],[Token]) VALUES (@P1,@P2)", customer, token);
-            Insert("INSERT INTO [dbo].[TokenInfo] ([CustSeqNum],[Token]) VALUES (@P1,@P2)", customer + 2, token);
-            int header = Insert("INSERT INTO [dbo].[Header] ([Inv_Num],[Inv_Type],[CustSeqNum]) VALUES (@P1,'',@P2)", invoice, customer);
-            Insert("INSERT INTO [dbo].[Receipt] ([Inv_Num],[Card_Amt],[Tot_Amt],[Token]) VALUES (@P1,40,40,@P2)", invoice, token);
-            int schedule = Insert("INSERT INTO [dbo].[Recur_AR_Head] ([Inv_Num],[CustSeqNum]) VALUES (@P1,@P2)", invoice, customer);
-            Insert("INSERT INTO [dbo].[Recur_AR_CC] ([RecurSeqNum],[HeadSeqNum],[Inv_Num],[Inv_Total],[ResponseSatus],[ProcessedFlag]) VALUES (@P1,@P2,@P3,40,'C',0)", schedule, header, invoice);
+            TestSql.Insert("INSERT INTO [dbo].[TokenInfo] ([CustSeqNum],[Token]) VALUES (@P1,@P2)", customer + 1, token);
+            int own = TestSql.Insert("INSERT INTO [dbo].[TokenInfo] ([CustSeqNum],[Token]) VALUES (@P1,@P2)", customer, token);
+            TestSql.Insert("INSERT INTO [dbo].[TokenInfo] ([CustSeqNum],[Token]) VALUES (@P1,@P2)", customer + 2, token);
+            int header = TestSql.Insert("INSERT INTO [dbo].[Header] ([Inv_Num],[Inv_Type],[CustSeqNum]) VALUES (@P1,'',@P2)", invoice, customer);
+            TestSql.Insert("INSERT INTO [dbo].[Receipt] ([Inv_Num],[Card_Amt],[Tot_Amt],[Token]) VALUES (@P1,40,40,@P2)", invoice, token);
+            int schedule = TestSql.Insert("INSERT INTO [dbo].[Recur_AR_Head] ([Inv_Num],[CustSeqNum]) VALUES (@P1,@P2)", invoice, customer);
+            TestSql.Insert("INSERT INTO [dbo].[Recur_AR_CC] ([RecurSeqNum],[HeadSeqNum],[Inv_Num],[Inv_Total],[ResponseSatus],[ProcessedFlag]) VALUES (@P1,@P2,@P3,40,'C',0)", schedule, header, invoice);
 
             Recur_AR_CC.ReplaceInvalidTokens();
 
-            Assert.Equal(own, Scalar("SELECT [TokenSeqNum] FROM [dbo].[Recur_AR_Head] WHERE [SeqNum]=@P1", schedule));
+            Assert.Equal(own, TestSql.Scalar("SELECT [TokenSeqNum] FROM [dbo].[Recur_AR_Head] WHERE [SeqNum]=@P1", schedule));
         }
     }
 }

@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.Data.SqlClient;
 using System.Linq;
 using Xunit;
 using Zenlavo.BusinessLogic.BidPro;
 using Zenlavo.BusinessLogic.OrderEntry;
-using Zenlavo.Database;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Composite;
 using Zenlavo.Model.Flags;
@@ -36,19 +34,9 @@ namespace Zenlavo.Tests.Model
                 Saved.Check(order.Save(true));
                 orders.Add(order);
             }
-            int group;
-            using (SqlCommand cmd = DbLogon.SqlCommand)
-            {
-                cmd.CommandText = "INSERT INTO [dbo].[GroupHead] ([Description]) VALUES (@P1); SELECT MAX([SeqNum]) FROM [dbo].[GroupHead] WHERE [Description] = @P1";
-                cmd.Parameters.AddWithValue("@P1", "GROUP " + tag);
-                group = (int)cmd.ExecuteScalar();
-                cmd.Parameters.Clear();
-                cmd.CommandText = "INSERT INTO [dbo].[GroupDetail] ([GroupHeadSeqNum],[HeaderSeqNum]) VALUES (@P1,@P2),(@P1,@P3)";
-                cmd.Parameters.AddWithValue("@P1", group);
-                cmd.Parameters.AddWithValue("@P2", orders[0].SeqNum);
-                cmd.Parameters.AddWithValue("@P3", orders[1].SeqNum);
-                cmd.ExecuteNonQuery();
-            }
+            int group = TestSql.Scalar("INSERT INTO [dbo].[GroupHead] ([Description]) VALUES (@P1); SELECT MAX([SeqNum]) FROM [dbo].[GroupHead] WHERE [Description] = @P1",
+                "GROUP " + tag);
+            TestSql.Execute("INSERT INTO [dbo].[GroupDetail] ([GroupHeadSeqNum],[HeaderSeqNum]) VALUES (@P1,@P2),(@P1,@P3)", group, orders[0].SeqNum, orders[1].SeqNum);
 
             var created = BaseLineComposite.CreateBaseline(new BaseLineProgressParameters { ReportType = BaseLineType.BillingGroup, ReportID = group });
 
@@ -78,37 +66,19 @@ namespace Zenlavo.Tests.Model
         public void AMovedColourTakesItsColourAddToTheNewPriceList()
         {
             int from = NewPriceList("FROM STYLE"), to = NewPriceList("TO STYLE");
-            int colourSeqNum;
-            using (SqlCommand cmd = DbLogon.SqlCommand)
-            {
-                cmd.CommandText = "INSERT INTO [dbo].[ColorDesc] ([SeqNum],[PrivateColor],[ColorDesc]) VALUES (@P1,'SAND','SAND');"
-                    + " SELECT MAX([ColorSeqNum]) FROM [dbo].[ColorDesc] WHERE [SeqNum] = @P1";
-                cmd.Parameters.AddWithValue("@P1", from);
-                colourSeqNum = (int)cmd.ExecuteScalar();
-                cmd.CommandText = "INSERT INTO [dbo].[ColorAdd] ([PriceListSeqNum],[ColorSeqNum],[ColorNum]) VALUES (@P1,@P2,'101')";
-                cmd.Parameters.AddWithValue("@P2", colourSeqNum);
-                cmd.ExecuteNonQuery();
-            }
+            int colourSeqNum = TestSql.Scalar("INSERT INTO [dbo].[ColorDesc] ([SeqNum],[PrivateColor],[ColorDesc]) VALUES (@P1,'SAND','SAND');"
+                + " SELECT MAX([ColorSeqNum]) FROM [dbo].[ColorDesc] WHERE [SeqNum] = @P1", from);
+            TestSql.Execute("INSERT INTO [dbo].[ColorAdd] ([PriceListSeqNum],[ColorSeqNum],[ColorNum]) VALUES (@P1,@P2,'101')", from, colourSeqNum);
 
             Saved.Check(Color.MoveColor(Color.Get(colourSeqNum), to));
 
-            using (SqlCommand cmd = DbLogon.SqlCommand)
-            {
-                cmd.CommandText = "SELECT [PriceListSeqNum] FROM [dbo].[ColorAdd] WHERE [ColorSeqNum] = @P1";
-                cmd.Parameters.AddWithValue("@P1", colourSeqNum);
-                Assert.Equal(to, (int)cmd.ExecuteScalar());
-            }
+            Assert.Equal(to, TestSql.Scalar("SELECT [PriceListSeqNum] FROM [dbo].[ColorAdd] WHERE [ColorSeqNum] = @P1", colourSeqNum));
         }
 
         private static int NewPriceList(string style)
         {
-            using (SqlCommand cmd = DbLogon.SqlCommand)
-            {
-                cmd.CommandText = "INSERT INTO [dbo].[PriceList] ([Pr_Code],[Supplier_Style]) VALUES ('01',@P1);"
-                    + " SELECT MAX([SeqNum]) FROM [dbo].[PriceList] WHERE [Supplier_Style] = @P1";
-                cmd.Parameters.AddWithValue("@P1", style + " " + new Random().Next(10000, 99999));
-                return (int)cmd.ExecuteScalar();
-            }
+            return TestSql.Scalar("INSERT INTO [dbo].[PriceList] ([Pr_Code],[Supplier_Style]) VALUES ('01',@P1);"
+                + " SELECT MAX([SeqNum]) FROM [dbo].[PriceList] WHERE [Supplier_Style] = @P1", style + " " + new Random().Next(10000, 99999));
         }
     }
 }

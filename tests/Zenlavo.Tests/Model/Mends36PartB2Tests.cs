@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Data.SqlClient;
 using System.Linq;
 using Xunit;
-using Zenlavo.Database;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Composite;
 using Zenlavo.Model.Find;
@@ -51,14 +49,8 @@ namespace Zenlavo.Tests.Model
         public void AListedProductKeepsItsSeqNum()
         {
             string style = "B2S" + new Random().Next(100000, 999999);
-            int seqNum;
-            using (SqlCommand cmd = DbLogon.SqlCommand)
-            {
-                cmd.CommandText = "INSERT INTO [dbo].[EC_832Product] ([StyleNum]) VALUES (@P1);"
-                    + " SELECT [SeqNum] FROM [dbo].[EC_832Product] WHERE [StyleNum] = @P1";
-                cmd.Parameters.AddWithValue("@P1", style);
-                seqNum = (int)cmd.ExecuteScalar();
-            }
+            int seqNum = TestSql.Scalar("INSERT INTO [dbo].[EC_832Product] ([StyleNum]) VALUES (@P1);"
+                + " SELECT [SeqNum] FROM [dbo].[EC_832Product] WHERE [StyleNum] = @P1", style);
 
             EC832Product listed = EC832Product.List(new EC832Find { StyleNum = style }).Single();
             Assert.Equal(seqNum, listed.SeqNum);
@@ -76,18 +68,9 @@ namespace Zenlavo.Tests.Model
         public void ClearingOneSuppliersBlockLeavesTheOthersListed()
         {
             string tag = new Random().Next(100000, 999999).ToString();
-            using (SqlCommand cmd = DbLogon.SqlCommand)
-            {
-                cmd.CommandText = "INSERT INTO [dbo].[PO_EDI_Suppliers] ([Supplier],[Sender_ID]) VALUES (@A,@SA), (@B,@SB);"
-                    + " INSERT INTO [dbo].[EC_832NoImport] ([SenderID],[AcctNum]) VALUES (@SA,@N), (@SB,@N), (@SC,@N)";
-                cmd.Parameters.AddWithValue("@A", "SUPA" + tag);
-                cmd.Parameters.AddWithValue("@B", "SUPB" + tag);
-                cmd.Parameters.AddWithValue("@SA", "SNDA" + tag);
-                cmd.Parameters.AddWithValue("@SB", "SNDB" + tag);
-                cmd.Parameters.AddWithValue("@SC", "SNDC" + tag);
-                cmd.Parameters.AddWithValue("@N", "ACCT" + tag);
-                cmd.ExecuteNonQuery();
-            }
+            TestSql.Execute("INSERT INTO [dbo].[PO_EDI_Suppliers] ([Supplier],[Sender_ID]) VALUES (@P1,@P3), (@P2,@P4);"
+                + " INSERT INTO [dbo].[EC_832NoImport] ([SenderID],[AcctNum]) VALUES (@P3,@P6), (@P4,@P6), (@P5,@P6)",
+                "SUPA" + tag, "SUPB" + tag, "SNDA" + tag, "SNDB" + tag, "SNDC" + tag, "ACCT" + tag);
 
             Saved.Check(EC832DoNotImport.ClearDoNotImportList("SUPA" + tag, "ACCT" + tag));
 

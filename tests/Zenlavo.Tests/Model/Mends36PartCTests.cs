@@ -1,5 +1,4 @@
 using System;
-using System.Data.SqlClient;
 using System.Linq;
 using Xunit;
 using Zenlavo.Database;
@@ -15,19 +14,6 @@ namespace Zenlavo.Tests.Model
     {
         private static int NewKey() => new Random().Next(100000, 999999);
 
-        private static int Scalar(string sql, params object[] values)
-        {
-            using (SqlCommand cmd = DbLogon.SqlCommand)
-            {
-                cmd.CommandText = sql;
-                for (int i = 0; i < values.Length; i++)
-                {
-                    cmd.Parameters.AddWithValue("@P" + (i + 1), values[i]);
-                }
-                return Convert.ToInt32(cmd.ExecuteScalar());
-            }
-        }
-
         /// <summary>An account saved under a heading is stored with that heading's key.</summary>
         [Fact]
         public void AHeadingsAccountIsStoredUnderTheHeading()
@@ -37,15 +23,15 @@ namespace Zenlavo.Tests.Model
             head.GeneralLedgerAccounts.Add(new GeneralLedgerAccountComposite { AccountCode = code });
             Saved.Check(head.Save(true));
 
-            Assert.Equal(head.SeqNum, Scalar("SELECT [GLHeaderSeqNum] FROM [dbo].[GLHAct] WHERE [ActCode]=@P1", code));
+            Assert.Equal(head.SeqNum, TestSql.Scalar("SELECT [GLHeaderSeqNum] FROM [dbo].[GLHAct] WHERE [ActCode]=@P1", code));
         }
 
         /// <summary>An employee with two personnel notes is listed once.</summary>
         [Fact]
         public void AnEmployeeWithTwoNotesIsListedOnce()
         {
-            int employee = Scalar("INSERT INTO [dbo].[Personnel] ([FirstName],[LastName]) VALUES ('NOTED',@P1); SELECT CAST(SCOPE_IDENTITY() AS INT)", "EMPLOYEE " + NewKey());
-            Scalar("INSERT INTO [dbo].[Comments] ([FileCode],[RecSeqNum],[CommentBuffer]) VALUES ('020',@P1,'FIRST'),('020',@P1,'SECOND'); SELECT 0", employee);
+            int employee = TestSql.Scalar("INSERT INTO [dbo].[Personnel] ([FirstName],[LastName]) VALUES ('NOTED',@P1); SELECT CAST(SCOPE_IDENTITY() AS INT)", "EMPLOYEE " + NewKey());
+            TestSql.Scalar("INSERT INTO [dbo].[Comments] ([FileCode],[RecSeqNum],[CommentBuffer]) VALUES ('020',@P1,'FIRST'),('020',@P1,'SECOND'); SELECT 0", employee);
 
             Assert.Single(EmployeeLightweight.GetAll(), e => e.SeqNum == employee);
         }

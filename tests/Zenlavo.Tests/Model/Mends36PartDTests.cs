@@ -56,14 +56,8 @@ namespace Zenlavo.Tests.Model
         [Fact]
         public void ProviderEarningsAreCalculatedAndMeetTheCertifiedTotal()
         {
-            int seqNum;
-            using (SqlCommand cmd = DbLogon.SqlCommand)
-            {
-                cmd.CommandText = "INSERT INTO [dbo].[Installer] ([Inv_Num],[Pay_Type],[Rate],[RegHours]) VALUES (@P1,'3',20,8);"
-                    + " SELECT [SeqNum] FROM [dbo].[Installer] WHERE [Inv_Num] = @P1";
-                cmd.Parameters.AddWithValue("@P1", "PV" + new Random().Next(100000, 999999));
-                seqNum = (int)cmd.ExecuteScalar();
-            }
+            int seqNum = TestSql.Scalar("INSERT INTO [dbo].[Installer] ([Inv_Num],[Pay_Type],[Rate],[RegHours]) VALUES (@P1,'3',20,8);"
+                + " SELECT [SeqNum] FROM [dbo].[Installer] WHERE [Inv_Num] = @P1", "PV" + new Random().Next(100000, 999999));
 
             Assert.Equal(160.0, Provider.CalculateInstallerEarnings(new List<int> { seqNum })[seqNum]);
 
@@ -105,15 +99,9 @@ namespace Zenlavo.Tests.Model
             string key = "M36 " + new Random().Next(100000, 999999);
             TestData.Supplier(key);
             int supplier = Supplier.Get(key).SeqNum;
-            using (SqlCommand cmd = DbLogon.SqlCommand)
-            {
-                cmd.CommandText = "INSERT INTO [dbo].[SuppShip] ([SuppSeqNum],[ShipTo]) VALUES (@P1,'DOCK');"
-                    + " INSERT INTO [dbo].[XMATTYPE] ([MaterialType],[UnitCode]) VALUES (@P2,'SY');"
-                    + " INSERT INTO [dbo].[XMATPC] ([Pr_Code],[MaterialType]) VALUES ('1',@P2)";
-                cmd.Parameters.AddWithValue("@P1", supplier);
-                cmd.Parameters.AddWithValue("@P2", key);
-                cmd.ExecuteNonQuery();
-            }
+            TestSql.Execute("INSERT INTO [dbo].[SuppShip] ([SuppSeqNum],[ShipTo]) VALUES (@P1,'DOCK');"
+                + " INSERT INTO [dbo].[XMATTYPE] ([MaterialType],[UnitCode]) VALUES (@P2,'SY');"
+                + " INSERT INTO [dbo].[XMATPC] ([Pr_Code],[MaterialType]) VALUES ('1',@P2)", supplier, key);
 
             Assert.Single(SupplierComposite.GetAll().Single(s => s.SeqNum == supplier).ShipTos);
             Assert.Single(ScheduleProMaterialType.BulkLoad().Single(m => m.MaterialType.Trim() == key).MatPCs);
@@ -124,12 +112,7 @@ namespace Zenlavo.Tests.Model
         public void FractionalScheduledUnitsAreCounted()
         {
             string invoice = "M3" + new Random().Next(100000, 999999);
-            using (SqlCommand cmd = DbLogon.SqlCommand)
-            {
-                cmd.CommandText = "INSERT INTO [dbo].[XJOBDTL] ([Inv_Num],[Inv_Type],[Line_Num],[ScheduledUnits]) VALUES (@P1,' ',1,2.5)";
-                cmd.Parameters.AddWithValue("@P1", invoice);
-                cmd.ExecuteNonQuery();
-            }
+            TestSql.Execute("INSERT INTO [dbo].[XJOBDTL] ([Inv_Num],[Inv_Type],[Line_Num],[ScheduledUnits]) VALUES (@P1,' ',1,2.5)", invoice);
 
             Assert.Equal(2.5, new ScheduleProJob(new XJOBHDR(), false, false).GetQtyScheduled(invoice, 1, " "));
         }

@@ -1,9 +1,7 @@
 using System;
-using System.Data.SqlClient;
 using System.Linq;
 using Xunit;
 using Zenlavo.BusinessLogic.Accounting.AR;
-using Zenlavo.Database;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Find;
 using Zenlavo.Model.Find.AR;
@@ -58,13 +56,8 @@ namespace Zenlavo.Tests.Model
             Saved.Check(new ChtActs { ActCode = code, ActName = "E1 BANK " + code, ActType = "A" }.Save(true));
             CheckingAccount account = new CheckingAccount { ActCode = code, BankName = "E1 BANK" };
             Saved.Check(account.Save());
-            using (SqlCommand cmd = DbLogon.SqlCommand)
-            {
-                cmd.CommandText = "INSERT INTO [" + account.CheckRegister + "] ([_Cycle],[Chk_Num],[Date],[Payee],[Amount],[Trans_Type]) VALUES"
-                    + " ('','1001',@P1,'ACME',40,'C'), ('','D1',@P1,'DEPOSIT',60,'D'), ('','S1',@P1,'SERVICE CHARGE',5,'S')";
-                cmd.Parameters.AddWithValue("@P1", Date.Now.ToString());
-                cmd.ExecuteNonQuery();
-            }
+            TestSql.Execute("INSERT INTO [" + account.CheckRegister + "] ([_Cycle],[Chk_Num],[Date],[Payee],[Amount],[Trans_Type]) VALUES"
+                + " ('','1001',@P1,'ACME',40,'C'), ('','D1',@P1,'DEPOSIT',60,'D'), ('','S1',@P1,'SERVICE CHARGE',5,'S')", Date.Now.ToString());
 
             var rows = BankingDataRow.List(account, new BankingFind
             {

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Data.SqlClient;
 using System.Linq;
 using Xunit;
-using Zenlavo.Database;
 using Zenlavo.Model.Find;
 using Zenlavo.Model.Find.Product;
 using Zenlavo.Model.Flags;
@@ -20,19 +18,6 @@ namespace Zenlavo.Tests.Model
             return prefix + new Random().Next(100000, 999999);
         }
 
-        private static void Execute(string sql, params object[] values)
-        {
-            using (SqlCommand cmd = DbLogon.SqlCommand)
-            {
-                cmd.CommandText = sql;
-                for (int i = 0; i < values.Length; i++)
-                {
-                    cmd.Parameters.AddWithValue("@P" + (i + 1), values[i]);
-                }
-                cmd.ExecuteNonQuery();
-            }
-        }
-
         /// <summary>
         /// A provider's rate search in one store lists that provider's rates and the general
         /// rates of that store only, not the general rates or the provider's rates of another.
@@ -44,7 +29,7 @@ namespace Zenlavo.Tests.Model
             string key = "PR" + provider;
             foreach ((int prov, int store, string suffix) in new[] { (provider, 1, "A"), (0, 1, "B"), (0, 2, "C"), (provider, 2, "D") })
             {
-                Execute("INSERT INTO [dbo].[ProvRates] ([ProvSeqNum],[StoreCode],[Description]) VALUES (@P1,@P2,@P3)", prov, store, key + suffix);
+                TestSql.Execute("INSERT INTO [dbo].[ProvRates] ([ProvSeqNum],[StoreCode],[Description]) VALUES (@P1,@P2,@P3)", prov, store, key + suffix);
             }
 
             var find = new ProviderRateFind { Stores = new List<int> { 1 }, ProvSeqNum = provider, General = true, Active = true };
@@ -59,7 +44,7 @@ namespace Zenlavo.Tests.Model
         {
             string supplier = NewKey("WA");
             TestRows.Ensure();
-            Execute("INSERT INTO [dbo].[PurOrder] ([PoNum],[PoLine],[Supplier],[Pr_Code],[Store_Loc],[Status]) VALUES (@P1,1,@P2,'01',@P3,'B')", NewKey("P"), supplier, TestRows.Store);
+            TestSql.Execute("INSERT INTO [dbo].[PurOrder] ([PoNum],[PoLine],[Supplier],[Pr_Code],[Store_Loc],[Status]) VALUES (@P1,1,@P2,'01',@P3,'B')", NewKey("P"), supplier, TestRows.Store);
 
             var rows = PurchaseOrderDataRow.Query(new PurchaseOrderFind { Supplier = supplier, BackOrdered = true, WillAdvise = WillAdviseType.ExcludeWillAdvise });
 
@@ -84,7 +69,7 @@ namespace Zenlavo.Tests.Model
         public void AProductWithoutDetailsGivesItsChoices()
         {
             string supplier = NewKey("PPF");
-            Execute("INSERT INTO [dbo].[PriceList] ([Supplier],[Manufacturer],[Pr_Code],[Store_Code]) VALUES (@P1,'PPF MILLS','01',1)", supplier);
+            TestSql.Execute("INSERT INTO [dbo].[PriceList] ([Supplier],[Manufacturer],[Pr_Code],[Store_Code]) VALUES (@P1,'PPF MILLS','01',1)", supplier);
 
             var choices = new ProductProgressiveFind(new ProductFind { Supplier = supplier, Active = ActiveInactive.Both });
 

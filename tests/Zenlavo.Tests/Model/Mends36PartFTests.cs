@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.Data.SqlClient;
 using System.Linq;
 using Newtonsoft.Json;
 using Xunit;
 using Zenlavo.BusinessLogic.Accounting.Checking;
-using Zenlavo.Database;
 using Zenlavo.JsonModel.Composite;
 using Zenlavo.Model;
 using Zenlavo.Model.Common;
@@ -20,20 +18,6 @@ namespace Zenlavo.Tests.Model
     public class Mends36PartFTests
     {
         private static int NewKey() => new Random().Next(100000, 999999);
-
-        /// <summary>Runs the statement with @P1, @P2 ... bound to the values in turn.</summary>
-        private static void Execute(string sql, params object[] values)
-        {
-            using (SqlCommand cmd = DbLogon.SqlCommand)
-            {
-                cmd.CommandText = sql;
-                for (int i = 0; i < values.Length; i++)
-                {
-                    cmd.Parameters.AddWithValue("@P" + (i + 1), values[i]);
-                }
-                cmd.ExecuteNonQuery();
-            }
-        }
 
         /// <summary>OperationMessages gives the messages of the operation results, not their keys.</summary>
         [Fact]
@@ -61,7 +45,7 @@ namespace Zenlavo.Tests.Model
         public void AFlaggedPayablesCheckAmountIsInWholeCents()
         {
             string invoice = "FLAG" + NewKey();
-            Execute("INSERT INTO [dbo].[ActsPay] ([Tagged],[Inv_Num],[Discountable],[Disc_Rate]) VALUES (1,@P1,100.30,0.025)", invoice);
+            TestSql.Execute("INSERT INTO [dbo].[ActsPay] ([Tagged],[Inv_Num],[Discountable],[Disc_Rate]) VALUES (1,@P1,100.30,0.025)", invoice);
 
             PayablesFlaggedDataRow row = PayablesFlaggedDataRow.List().Single(r => r.InvoiceNumber == invoice);
             Assert.Equal(2.51, row.DiscountAmount, 6);
@@ -74,7 +58,7 @@ namespace Zenlavo.Tests.Model
         {
             int store = NewKey();
             TestData.Store(store);
-            Execute("INSERT INTO [dbo].[Header] ([Inv_Num],[Inv_Type],[Store],[Job_Type],[AgeFrom],[Balance]) VALUES (@P1,'',@P2,0,'',123.45)",
+            TestSql.Execute("INSERT INTO [dbo].[Header] ([Inv_Num],[Inv_Type],[Store],[Job_Type],[AgeFrom],[Balance]) VALUES (@P1,'',@P2,0,'',123.45)",
                 "T" + NewKey(), store);
 
             var rows = AccountsReceivableARTotalsQueryDataRow.List(new AccountsReceivableARTotalsQueryFind { Stores = new List<int> { store } });

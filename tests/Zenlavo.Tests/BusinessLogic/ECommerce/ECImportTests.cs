@@ -1,8 +1,6 @@
-using System.Data.SqlClient;
 using Xunit;
 using Zenlavo.BusinessLogic.ECommerce.Importer;
 using Zenlavo.Contexts.EC;
-using Zenlavo.Database;
 using Zenlavo.Model;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Flags;
@@ -15,16 +13,6 @@ namespace Zenlavo.Tests.BusinessLogic.ECommerce
     [Collection("Database")]
     public class ECImportTests
     {
-        private static int Count(string sql, string value)
-        {
-            using (SqlCommand cmd = DbLogon.SqlCommand)
-            {
-                cmd.CommandText = sql;
-                cmd.Parameters.AddWithValue("@P1", value);
-                return (int)cmd.ExecuteScalar();
-            }
-        }
-
         /// <summary>
         /// The import runs one at a time: the procedure it builds answers whether another import holds
         /// the marker table, and the marker's drop at the end of a run frees it.
@@ -75,7 +63,7 @@ namespace Zenlavo.Tests.BusinessLogic.ECommerce
             }
 
             Assert.Equal(14.25, Assert.Single(ProdCost.GetForPriceListSeqNum(product.SeqNum)).Cost);
-            Assert.Equal(0, Count("SELECT COUNT(*) FROM [dbo].[EC_832Product] WHERE [ECUniqueID]=@P1", "EC-U-2"));
+            Assert.Equal(0, TestSql.Scalar("SELECT COUNT(*) FROM [dbo].[EC_832Product] WHERE [ECUniqueID]=@P1", "EC-U-2"));
         }
 
         /// <summary>
@@ -133,10 +121,10 @@ namespace Zenlavo.Tests.BusinessLogic.ECommerce
                 EC_IMP_UpdateTable update = Assert.Single(context.GetAllUnprocessedUpdateRecords());
                 Assert.Equal((header.SeqNum, product.SeqNum, "DALTON"), (update.ProdSeqNum, update.ECIMPProdInfoSeqNum, update.FOB));
             }
-            Assert.Equal(1, Count("SELECT COUNT(*) FROM [dbo].[Backing] WHERE [Backing]=@P1", "EC TEST BACKING"));
-            Assert.Equal(1, Count("SELECT COUNT(*) FROM [dbo].[Fiber] WHERE [Fiber]=@P1", "EC TEST FIBER"));
-            Assert.Equal(1, Count("SELECT COUNT(*) FROM [dbo].[StyleType] WHERE [Style]=@P1", "EC TEST TYPE"));
-            Assert.Equal(0, Count("SELECT COUNT(*) FROM [dbo].[EC_832ProdCost] WHERE [UOM]=@P1", "CA"));
+            Assert.Equal(1, TestSql.Scalar("SELECT COUNT(*) FROM [dbo].[Backing] WHERE [Backing]=@P1", "EC TEST BACKING"));
+            Assert.Equal(1, TestSql.Scalar("SELECT COUNT(*) FROM [dbo].[Fiber] WHERE [Fiber]=@P1", "EC TEST FIBER"));
+            Assert.Equal(1, TestSql.Scalar("SELECT COUNT(*) FROM [dbo].[StyleType] WHERE [Style]=@P1", "EC TEST TYPE"));
+            Assert.Equal(0, TestSql.Scalar("SELECT COUNT(*) FROM [dbo].[EC_832ProdCost] WHERE [UOM]=@P1", "CA"));
         }
     }
 }

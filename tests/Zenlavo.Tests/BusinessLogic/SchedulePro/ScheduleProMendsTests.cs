@@ -1,35 +1,19 @@
-using System.Data.SqlClient;
 using Xunit;
-using Zenlavo.Database;
 using Zenlavo.Model.BusinessLogic.SchedulePro;
 using Zenlavo.Model.Find;
 using Zenlavo.Model.Types;
-using Zenlavo.Utility;
 
 namespace Zenlavo.Tests.BusinessLogic.SchedulePro
 {
     [Collection("Database")]
     public class ScheduleProMendsTests
     {
-        private static void Sql(string sql, params object[] values)
-        {
-            using (SqlCommand cmd = DbLogon.SqlCommand)
-            {
-                cmd.CommandText = sql;
-                for (int i = 0; i < values.Length; i++)
-                {
-                    SqlHelper.AddWithValue(cmd, "@p" + i, values[i]);
-                }
-                cmd.ExecuteNonQuery();
-            }
-        }
-
         /// <summary>An unassigned line that deducts capacity, on its own job.</summary>
         private static void OpenLine(string depot, string material, string date)
         {
-            Sql("INSERT INTO [dbo].[XJOBHDR] ([DepotName],[DeductCapacity]) VALUES (@p0,1)", depot);
-            Sql("INSERT INTO [dbo].[XJOBDTL] ([JobID],[DepotName],[CrewName],[MaterialType],[ScheduledUnits],[ScheduledInstallDate],[DeductCapacity]) "
-                + "VALUES (IDENT_CURRENT('XJOBHDR'),@p0,'',@p1,10,@p2,1)", depot, material, date);
+            TestSql.Execute("INSERT INTO [dbo].[XJOBHDR] ([DepotName],[DeductCapacity]) VALUES (@P1,1)", depot);
+            TestSql.Execute("INSERT INTO [dbo].[XJOBDTL] ([JobID],[DepotName],[CrewName],[MaterialType],[ScheduledUnits],[ScheduledInstallDate],[DeductCapacity]) "
+                + "VALUES (IDENT_CURRENT('XJOBHDR'),@P1,'',@P2,10,@P3,1)", depot, material, date);
         }
 
         [Fact]
@@ -46,9 +30,9 @@ namespace Zenlavo.Tests.BusinessLogic.SchedulePro
         [Fact]
         public void ACrewOffOnAWorkingDayCountsForAllMaterials()
         {
-            Sql("INSERT INTO [dbo].[XCREW] ([CrewName],[DepotName],[WorkDays1],[WorkDays2],[WorkDays3],[WorkDays4],[WorkDays5],[WorkDays6],[WorkDays7]) "
+            TestSql.Execute("INSERT INTO [dbo].[XCREW] ([CrewName],[DepotName],[WorkDays1],[WorkDays2],[WorkDays3],[WorkDays4],[WorkDays5],[WorkDays6],[WorkDays7]) "
                 + "VALUES ('SPM CREW O','SPM DEPOT O',1,1,1,1,1,1,1)");
-            Sql("INSERT INTO [dbo].[XCRWOFF] ([OffType],[DepotName],[CrewName],[OffDate]) VALUES (3,'SPM DEPOT O','SPM CREW O','20310106')");
+            TestSql.Execute("INSERT INTO [dbo].[XCRWOFF] ([OffType],[DepotName],[CrewName],[OffDate]) VALUES (3,'SPM DEPOT O','SPM CREW O','20310106')");
 
             Date day = new Date(2031, 1, 6);
             var crewsOff = ScheduleProCapacity.CalculateCrewsOff("SPM DEPOT O", new ValueRange<Date>(day, new Date(2031, 1, 6)), "ALL");
@@ -59,7 +43,7 @@ namespace Zenlavo.Tests.BusinessLogic.SchedulePro
         [Fact]
         public void ADepotDayOffWithoutACapacityRowShowsTheDayFullyUsed()
         {
-            Sql("INSERT INTO [dbo].[XCRWOFF] ([OffType],[DepotName],[OffDate]) VALUES (2,'SPM DEPOT D','20310106')");
+            TestSql.Execute("INSERT INTO [dbo].[XCRWOFF] ([OffType],[DepotName],[OffDate]) VALUES (2,'SPM DEPOT D','20310106')");
 
             Date day = new Date(2031, 1, 6);
             var capacity = ScheduleProCapacity.GetByDepot("SPM DEPOT D", new ValueRange<Date>(day, new Date(2031, 1, 6)), "SPM WOOD");
