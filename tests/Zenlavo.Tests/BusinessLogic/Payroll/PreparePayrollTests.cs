@@ -35,7 +35,7 @@ namespace Zenlavo.Tests.BusinessLogic.Payroll
             }
             Installer installer = new Installer { WorkerNumber = workerId };
             Saved.Check(installer.Save(true));
-            // PostProvider's model has no key to save or reload a row by, so the row goes in as SQL.
+            // The row goes in as SQL, with the USERNAME the prepare is to overwrite.
             using (SqlCommand cmd = DbLogon.SqlCommand)
             {
                 cmd.CommandText = "INSERT INTO [dbo].[PostProvider] ([SEQNUM],[INS_SEQNUM],[USERNAME],[EARNINGS]) VALUES (@P1,@P2,'OLDTERM',55)";
