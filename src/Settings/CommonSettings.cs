@@ -402,12 +402,11 @@ namespace Zenlavo.Settings
             }
             set
             {
-                // The setter writes only when this condition is met, and it is the negation of the
-                // getter's condition; as a result, a value written here is read back as false by
-                // the getter.
-                if ((UseSolraTec == Zenlavo.Model.Flags.SolraTec.DoNotUse)
-                        || (UsePriceLevel == Zenlavo.Model.Flags.UsePriceLevel.TieredReferralType)
-                        || !CheckFileExists("FLOORCO.ID"))
+                // The setter writes only when this condition is met, and it is the same as the
+                // getter's condition; as a result, a value written here is read back by the getter.
+                if ((UseSolraTec != Zenlavo.Model.Flags.SolraTec.DoNotUse)
+                        && (UsePriceLevel != Zenlavo.Model.Flags.UsePriceLevel.TieredReferralType)
+                        && CheckFileExists("FLOORCO.ID"))
                 {
                     if (Set(BCOE, "Buying Group", "Workstation", value ? 1 : 0))
                     {
@@ -438,9 +437,9 @@ namespace Zenlavo.Settings
             }
             set
             {
-                if ((UseSolraTec == Zenlavo.Model.Flags.SolraTec.DoNotUse)
-                        || (UsePriceLevel == Zenlavo.Model.Flags.UsePriceLevel.TieredReferralType)
-                        || !CheckFileExists("FLRCLUB.ID"))
+                if ((UseSolraTec != Zenlavo.Model.Flags.SolraTec.DoNotUse)
+                        && (UsePriceLevel != Zenlavo.Model.Flags.UsePriceLevel.TieredReferralType)
+                        && CheckFileExists("FLRCLUB.ID"))
                 {
                     if (Set(BCOE, "Buying Group", "Workstation", value ? 1 : 0))
                     {
@@ -499,9 +498,9 @@ namespace Zenlavo.Settings
             set
             {
                 if ((UseSolraTec == Zenlavo.Model.Flags.SolraTec.DoNotUse)
-                        || (UsePriceLevel == Zenlavo.Model.Flags.UsePriceLevel.TieredReferralType)
-                        || CheckFileExists("FLOORCO.ID")
-                        || CheckFileExists("FLRCLUB.ID"))
+                        && (UsePriceLevel != Zenlavo.Model.Flags.UsePriceLevel.TieredReferralType)
+                        && !CheckFileExists("FLOORCO.ID")
+                        && !CheckFileExists("FLRCLUB.ID"))
                 {
                     if (Set(BCOE, "Buying Group", "Workstation", value ? 1 : 0))
                     {
@@ -535,10 +534,10 @@ namespace Zenlavo.Settings
             }
             set
             {
-                if ((UseSolraTec == Zenlavo.Model.Flags.SolraTec.DoNotUse)
-                        || (UsePriceLevel == Zenlavo.Model.Flags.UsePriceLevel.TieredReferralType)
-                        || CheckFileExists("FLOORCO.ID")
-                        || CheckFileExists("FLRCLUB.ID"))
+                if ((UseSolraTec != Zenlavo.Model.Flags.SolraTec.DoNotUse)
+                        && (UsePriceLevel != Zenlavo.Model.Flags.UsePriceLevel.TieredReferralType)
+                        && !CheckFileExists("FLOORCO.ID")
+                        && !CheckFileExists("FLRCLUB.ID"))
                 {
                     if (SetPosConfig(PosEqu.ReferMembersOnly, value ? 1 : 0))
                     {
@@ -754,13 +753,15 @@ namespace Zenlavo.Settings
             {
                 if (!_rollGoodRoundFactor.HasValue)
                 {
-                    // Reading RollGoodUnits fills _rollGoodRoundFactor as a side effect, so this
-                    // line is what makes the factor available; the local itself is not used.
+                    // Reading RollGoodUnits fills _rollGoodRoundFactor as a side effect on the
+                    // default path; under an override it stays empty, so the returned unit is used.
                     var x = RollGoodUnits;
+                    if (!_rollGoodRoundFactor.HasValue)
+                    {
+                        return (x == RollGoodUnits.SquareYard) ? 2 : ((x == RollGoodUnits.LinearMeter) ? 6 : 4);
+                    }
                 }
-                // When an override is active and no default has been read yet, the RollGoodUnits
-                // getter returns early without setting the factor, so Value here depends on the
-                // default path having run at least once.
+                // Here the factor has been set by the default path or a setter.
                 return _rollGoodRoundFactor.Value;
             }
             set
