@@ -280,9 +280,10 @@ namespace Zenlavo.Settings
             get
             {
                 // The fallback port depends on UseSSL, so reading this property may also load and
-                // cache UseSSL. The fallback is only used when no port is stored.
+                // cache UseSSL. The fallback, used only when no port is stored, is EmailProvider's
+                // default: 587 with SSL, 25 without.
                 if (_smtpPort == null)
-                    _smtpPort = Get(BCOE, BIDPRO_OPTIONS, "EMAIL-SMTPPort", UseSSL ? 25 : 443, false);
+                    _smtpPort = Get(BCOE, BIDPRO_OPTIONS, "EMAIL-SMTPPort", UseSSL ? 587 : 25, false);
 
                 return (Int32)_smtpPort;
             }
@@ -573,7 +574,7 @@ namespace Zenlavo.Settings
             get
             {
                 if (_noReplySmtpPort == null)
-                    _noReplySmtpPort = Get(SYSTEM_WIDE, EMAIL_SETUP, "NoReplySMTPPort", UseSSL ? 25 : 443, false);
+                    _noReplySmtpPort = Get(SYSTEM_WIDE, EMAIL_SETUP, "NoReplySMTPPort", NoReplyUseSSL ? 587 : 25, false);
 
                 return (Int32)_noReplySmtpPort;
             }
