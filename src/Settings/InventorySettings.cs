@@ -206,10 +206,10 @@ namespace Zenlavo.Settings
                 // NOT SET IN SPEC, CURRENTLY USE THE MAX
                 using (System.Data.SqlClient.SqlCommand cmd = DbLogon.SqlCommand)
                 {
-                    // This returns the highest existing line for the PO, not that value plus one.
+                    // This returns one more than the highest existing line for the PO.
                     // The default of 1 passed to ExecuteScalar is used when the scalar cannot be
                     // read as an int.
-                    cmd.CommandText = "SELECT MAX([PoLine]) FROM [dbo].[PurOrder] WITH(NOLOCK) WHERE [PONum]=@PONumber";
+                    cmd.CommandText = "SELECT MAX([PoLine]) + 1 FROM [dbo].[PurOrder] WITH(NOLOCK) WHERE [PONum]=@PONumber";
                     SqlHelper.AddWithValue(cmd, "@PONumber", poNumber);
                     nextPurchaseOrderLine = SqlHelper.ExecuteScalar<int>(cmd, 1);
                 }
