@@ -2591,7 +2591,7 @@ namespace Zenlavo.Settings
                 // The cache is updated first, and the write goes to the section and key named on
                 // the next line.
                 _alwaysShowInstallStore = value;
-                Set( "BCOE", "OrderEntry", "Always show install store", _alwaysShowInstallStore.Value );
+                Set( "BCOE", "Order Entry", "Always show install store", _alwaysShowInstallStore.Value );
             }
         }
         #endregion
