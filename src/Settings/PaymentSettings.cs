@@ -128,9 +128,8 @@ namespace Zenlavo.Settings {
                 // Unlike PrimaryMerchantId and Processor, the cache is updated before Set and
                 // regardless of its result.
                 _allowCrossStorePayment = value;
-                // Written under "Global Parameters" but read from "ICVerify", so a value set here
-                // may not be what a fresh read returns.
-                Set("BCOE", "Global Parameters", "AllowCrossStorePayment", value);
+                // Written under "ICVerify", the same section it is read from.
+                Set("BCOE", "ICVerify", "AllowCrossStorePayment", value);
             }
         }
 
