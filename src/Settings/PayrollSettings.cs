@@ -515,7 +515,7 @@ namespace Zenlavo.Settings {
                         _taxRateGroup.MedicareOverageLimit = 200000.0;
                         _taxRateGroup.MedicareOverageRate = 0.009;
                     } else if (sysConfig.CommonSettings.CountryCode == Country.Canada) {
-                        if (String.IsNullOrEmpty(_taxRateGroup.PercentageTaxRates[2].Description)) {
+                        if (String.IsNullOrWhiteSpace(_taxRateGroup.PercentageTaxRates[2].Description)) {
                             _taxRateGroup.PercentageTaxRates[2].AccountCode = _taxRateGroup.PercentageTaxRates[0].AccountCode;
                             _taxRateGroup.PercentageTaxRates[2].GrossToUse = _taxRateGroup.PercentageTaxRates[0].GrossToUse;
                         }
@@ -763,7 +763,7 @@ namespace Zenlavo.Settings {
         /// </summary>
         public bool IsPostingProviderRecords {
             get {
-                return Zenlavo.Utility.Utilities.ConvertType<bool>(ProviderPost2HRGroup.Substring(0, 1), false);
+                return Zenlavo.Utility.Utilities.ConvertType<bool>(ProviderPost2HRGroup.PadRight(17).Substring(0, 1), false);
             }
         }
 
@@ -809,7 +809,7 @@ namespace Zenlavo.Settings {
         /// </summary>
         public Date PaidBeginDate {
             get {
-                return Zenlavo.Utility.Utilities.ConvertType<Date>(ProviderPost2HRGroup.Substring(1, 8), Date.MinZenlavoDate);
+                return Zenlavo.Utility.Utilities.ConvertType<Date>(ProviderPost2HRGroup.PadRight(17).Substring(1, 8), Date.MinZenlavoDate);
             }
         }
 
@@ -819,7 +819,7 @@ namespace Zenlavo.Settings {
         /// </summary>
         public Date PaidEndDate {
             get {
-                return Zenlavo.Utility.Utilities.ConvertType<Date>(ProviderPost2HRGroup.Substring(9, 8), Date.MinZenlavoDate);
+                return Zenlavo.Utility.Utilities.ConvertType<Date>(ProviderPost2HRGroup.PadRight(17).Substring(9, 8), Date.MinZenlavoDate);
             }
         }
 
