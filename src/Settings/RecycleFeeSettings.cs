@@ -155,7 +155,7 @@ namespace Zenlavo.Settings
             // list keeps its old contents until Reset is called.
             set
             {
-                string str = this.Get(BCOE, "CARecycleFee", "ProductCodes", "");
+                string str = "";
                 if (value != null)
                 {
                     foreach (string codes in value)
