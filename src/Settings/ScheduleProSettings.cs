@@ -164,6 +164,10 @@ namespace Zenlavo.Settings
             _cutProvRecs = null;
             _promptRef = null;
             _rateProvRecs = null;
+            _switch1 = null;
+            _switch2 = null;
+            _switch3 = null;
+            _switch4 = null;
             _crewNameFormat = null;
             _messageDepotCheck = null;
             _loadProvRecs = null;
@@ -210,13 +214,13 @@ namespace Zenlavo.Settings
         {
             get
             {
-                if (_track2Required == null) _track2Required = Get("SCHDLR", "GLOBAL", "SCH:Track1Required", "No Message");
+                if (_track2Required == null) _track2Required = Get("SCHDLR", "GLOBAL", "SCH:Track2Required", "No Message");
                 return _track2Required;
             }
             set
             {
                 _track2Required = value;
-                Set("SCHDLR", "GLOBAL", "SCH:Track1Required", _track2Required);
+                Set("SCHDLR", "GLOBAL", "SCH:Track2Required", _track2Required);
             }
         }
         /// <summary>
