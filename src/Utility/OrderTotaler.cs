@@ -859,14 +859,14 @@ namespace Zenlavo.Utility
             // Gross profit percent is (sale - costs) / sale * 100, and use tax counts as a cost.
             // For example, materials 1000 with costs of 700 give 30.
             totals.GPPercentMaterial
-                = MathHelper.Round(((totals.MatTotal - (totals.MatGrsCost + _loadMaterial
+                = (totals.MatTotal == 0) ? 0 : MathHelper.Round(((totals.MatTotal - (totals.MatGrsCost + _loadMaterial
                 + _freightCostMaterial + _miscOverheadCostMaterial + totals.UseTax)) / totals.MatTotal) * 100);
             totals.GPPercentLabor
-                = MathHelper.Round(((totals.LaborTotal - (totals.LaborGrsCost + _loadLabor
+                = (totals.LaborTotal == 0) ? 0 : MathHelper.Round(((totals.LaborTotal - (totals.LaborGrsCost + _loadLabor
                 + _freightCostLabor + _miscOverheadCostLabor + totals.UseTax)) / totals.LaborTotal) * 100);
 
             totals.GPPercent
-                = MathHelper.Round(((_invTotalNoTax - (_matGrossCost + _laborGrossCost + _load
+                = (_invTotalNoTax == 0) ? 0 : MathHelper.Round(((_invTotalNoTax - (_matGrossCost + _laborGrossCost + _load
                 + _freightCost + _miscOverheadCost + totals.UseTax)) / _invTotalNoTax) * 100);
 
             // When referrals count as a job cost, the three percentages are recomputed with the
@@ -874,14 +874,14 @@ namespace Zenlavo.Utility
             if (DbLogon.SystemConfiguration.OrderEntry.IncludeReferralsInJobCost)
             {
                 totals.GPPercentMaterial
-                = MathHelper.Round(((totals.MatTotal - (_referralAmount + totals.MatGrsCost + _loadMaterial
+                = (totals.MatTotal == 0) ? 0 : MathHelper.Round(((totals.MatTotal - (_referralAmount + totals.MatGrsCost + _loadMaterial
                 + _freightCostMaterial + _miscOverheadCostMaterial + totals.UseTax)) / totals.MatTotal) * 100);
                 totals.GPPercentLabor
-                    = MathHelper.Round(((totals.LaborTotal - (_referralAmount + totals.LaborGrsCost + _loadLabor
+                    = (totals.LaborTotal == 0) ? 0 : MathHelper.Round(((totals.LaborTotal - (_referralAmount + totals.LaborGrsCost + _loadLabor
                     + _freightCostLabor + _miscOverheadCostLabor + totals.UseTax)) / totals.LaborTotal) * 100);
 
                 totals.GPPercent
-                    = MathHelper.Round(((_invTotalNoTax - (_referralAmount + _matGrossCost + _laborGrossCost + _load
+                    = (_invTotalNoTax == 0) ? 0 : MathHelper.Round(((_invTotalNoTax - (_referralAmount + _matGrossCost + _laborGrossCost + _load
                     + _freightCost + _miscOverheadCost + totals.UseTax)) / _invTotalNoTax) * 100);
             }
 
@@ -1144,9 +1144,9 @@ namespace Zenlavo.Utility
             {
                 useTaxRateable = inUseLineTaxMatCostTotal;
             }
-            // Use tax is charged here only when the order has service lines and the customer is
-            // not exempt or resale.
-            if (_hasService && !Utilities.Inlist(_taxStatus, new object[] { TaxStatus.Exempt, TaxStatus.Resale })
+            // Use tax is charged here only when the order has service or use-tax lines and the
+            // customer is not exempt or resale.
+            if ((_hasService || _hasUseTaxLine) && !Utilities.Inlist(_taxStatus, new object[] { TaxStatus.Exempt, TaxStatus.Resale })
                 && MathHelper.Round(useTaxRateable) != 0)
             {
                 if (_taxMethod == TaxMethod.UseTax || (_taxMethod == TaxMethod.LineTax && _hasUseTaxLine))
