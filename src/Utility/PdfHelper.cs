@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Collections.Generic;
+using System.Text;
 using SautinSoft.Document;
 
 using Zenlavo.Database;
@@ -94,7 +95,7 @@ namespace Zenlavo.Utility
         public static string CombinePdfs(List<string> pdfDocumentStrings)
         {
             // Input and output PDFs are carried as strings; the StreamWriter and StreamReader use
-            // UTF-8, so the bytes are re-encoded as text in both directions.
+            // ISO-8859-1, so each character maps to exactly one byte in both directions.
             string rv = "";
 
             try
@@ -111,7 +112,7 @@ namespace Zenlavo.Utility
                             {
                                 using (var stringStream = new MemoryStream())
                                 {
-                                    using (var writer = new StreamWriter(stringStream))
+                                    using (var writer = new StreamWriter(stringStream, Encoding.GetEncoding("ISO-8859-1")))
                                     {
                                         writer.Write(pdfString);
                                         // Position is reset so Load reads from the start of the
@@ -147,7 +148,7 @@ namespace Zenlavo.Utility
                         combinedDocument.Save(combinedStream, outSave);
                         // Rewinds the saved output so the reader returns the whole document.
                         combinedStream.Position = 0;
-                        using (var reader = new StreamReader(combinedStream))
+                        using (var reader = new StreamReader(combinedStream, Encoding.GetEncoding("ISO-8859-1"), false))
                         {
                             rv = reader.ReadToEnd();
                         }
