@@ -71,8 +71,8 @@ namespace Zenlavo.Utility
         }
         /// <summary>
         /// Input that starts with "{\rtf" in any letter case is converted. Any other non-blank text
-        /// is trimmed and returned as is inside a pre element. Blank input or a failure gives an
-        /// empty string.
+        /// is trimmed, HTML-encoded and returned inside a pre element. Blank input or a failure
+        /// gives an empty string.
         /// </summary>
         public static string RtfToHtml(string rtf)
         {
@@ -158,7 +158,7 @@ namespace Zenlavo.Utility
                     else
                     {
                         // otherwise wrap in pre
-                        result = string.Format(@"<pre>{0}</pre>", rtf.Trim());
+                        result = string.Format(@"<pre>{0}</pre>", System.Net.WebUtility.HtmlEncode(rtf.Trim()));
                     }
                 }
             }
