@@ -222,21 +222,23 @@ namespace Zenlavo.Utility
 
                         if (paginator.Pages.Count > 0)
                         {
-                            rv = Convert.ToBase64String(
-                                ImageToByteArray(
-                                    paginator.Pages[0].Rasterize(300, SautinSoft.Document.Color.White)
-                                    .GetThumbnailImage(thumbnailWidth, thumbnailHeight, callback, new IntPtr())));
+                            using (var page = paginator.Pages[0].Rasterize(300, SautinSoft.Document.Color.White))
+                            using (Image thumb = page.GetThumbnailImage(thumbnailWidth, thumbnailHeight, callback, new IntPtr()))
+                            {
+                                rv = Convert.ToBase64String(ImageToByteArray(thumb));
+                            }
                         }
                     }
                     else if (IsSupportedImage(extension))
                     {
-                        // The Bitmap is not disposed here; GDI+ keeps reading from the stream
-                        // while the image is used, so the stream must stay open until the
-                        // thumbnail is made.
-                        Bitmap image = new Bitmap(stream);
-                        rv = Convert.ToBase64String(
-                                ImageToByteArray(
-                                    image.GetThumbnailImage(thumbnailWidth, thumbnailHeight, callback, new IntPtr())));
+                        // The Bitmap is disposed only after the thumbnail is made; GDI+ keeps reading from
+                        // the stream while the image is used, so the stream must stay open until the thumbnail
+                        // is made.
+                        using (Bitmap image = new Bitmap(stream))
+                        using (Image thumb = image.GetThumbnailImage(thumbnailWidth, thumbnailHeight, callback, new IntPtr()))
+                        {
+                            rv = Convert.ToBase64String(ImageToByteArray(thumb));
+                        }
                     }
                 }
             }
