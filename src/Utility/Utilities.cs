@@ -712,7 +712,7 @@ namespace Zenlavo.Utility
                 {
                     if (bIsString)
                     {
-                        if (!string.Equals(((string)inSource), ((string)item), StringComparison.OrdinalIgnoreCase))
+                        if (!(inSource == null || inSource is string) || !(item == null || item is string) || !string.Equals(((string)inSource), ((string)item), StringComparison.OrdinalIgnoreCase))
                         {
                             continue;
                         }
