@@ -44,6 +44,7 @@ namespace Zenlavo.Settings
             _phoneExt = null;
             _customerNameExport = null;
             _customerContactType = null;
+            _filterProspects = null;
         }
 
         #endregion

@@ -41,7 +41,7 @@ namespace Zenlavo.Settings
         public override void Reset()
         {
             // Clearing a field makes the next read of its property go back to configuration or the
-            // database. Fields left out of this list keep their cached value across a Reset.
+            // database.
             _defaultStore = null;
 
             // GST related property:
@@ -149,6 +149,13 @@ namespace Zenlavo.Settings
             _jobCostNotCostedInventory = null;
             _jobCostingAndPickingTicketWithCreditLimitNotReached = null;
             _jobCostingAndPickingTicketWithBalance = null;
+            _showlinegp = null;
+            _slmnPayType = null;
+            _creditLimitOverride = null;
+            _creditCheckDeliveredOnly = null;
+            _pickingTicketCreditCheck = null;
+            _restrictPickingTicketPrinting = null;
+            _defaultCreditLimit = null;
         }
 
         #endregion

@@ -113,6 +113,7 @@ namespace Zenlavo.Settings {
             _printPayrollPrintPerpetual = null;
 
             _taxRateGroup = null;
+            _isQuebecClient = null;
             _state1 = null;
             _state2 = null;
             _stateAccount1 = null;

@@ -62,6 +62,7 @@ namespace Zenlavo.Settings
             _workstationTagPrintingOnly = null;
             _isDistribution = null;
             _carpetAssessmentProductCodes = null;
+            _averageCost = null;
         }
 
         /// <summary>
