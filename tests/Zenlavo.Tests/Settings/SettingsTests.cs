@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Data.SqlClient;
 using Xunit;
 using Zenlavo.Database;
+using Zenlavo.Model.Common;
 using Zenlavo.Model.Flags;
 using Zenlavo.Settings;
 using Zenlavo.Utility;
@@ -161,6 +163,69 @@ namespace Zenlavo.Tests.Settings
             Assert.Equal("s3cret!", fresh.SmtpPassword);
             Assert.Equal("relay", fresh.AuthenticationUsername);
             Assert.Equal("p@ss", fresh.AuthenticationPassword);
+        }
+
+        [Fact]
+        public void EachSettingIsWrittenUnderTheKeyItIsReadFrom()
+        {
+            string user = NewUser();
+            SystemConfiguration config = new SystemConfiguration(user);
+            config.OrderEntry.AlwaysShowInstallStore = true;
+            config.PaymentSettings.AllowCrossStorePayment = true;
+            config.RecycleFeeSettings.FeeProductCodes = new List<string> { "01", "02" };
+            config.RecycleFeeSettings.FeeProductCodes = new List<string> { "05" };
+            SystemConfiguration fresh = new SystemConfiguration(user);
+            Assert.True(fresh.OrderEntry.AlwaysShowInstallStore);
+            Assert.True(fresh.PaymentSettings.AllowCrossStorePayment);
+            Assert.Equal(new[] { "05" }, fresh.RecycleFeeSettings.FeeProductCodes);
+
+            ScheduleProSettings schedule = new SystemConfiguration(user).ScheduleProSettings;
+            string track1 = schedule.Track1Required, track2 = schedule.Track2Required;
+            try
+            {
+                schedule.Track1Required = "Warning";
+                schedule.Track2Required = "Restrict";
+                ScheduleProSettings read = new SystemConfiguration(user).ScheduleProSettings;
+                Assert.Equal(("Warning", "Restrict"), (read.Track1Required, read.Track2Required));
+            }
+            finally
+            {
+                schedule.Track1Required = track1;
+                schedule.Track2Required = track2;
+            }
+        }
+
+        [Fact]
+        public void WithNoPortStoredMailGoesToTheSmtpPortOfItsSslSetting()
+        {
+            string secure = NewUser(), plain = NewUser();
+            new SystemConfiguration(secure).EmailSettings.UseSSL = true;
+            new SystemConfiguration(plain).EmailSettings.UseSSL = false;
+            Assert.Equal(587, new SystemConfiguration(secure).EmailSettings.SmtpPort);
+            Assert.Equal(25, new SystemConfiguration(plain).EmailSettings.SmtpPort);
+        }
+
+        [Fact]
+        public void ASessionRollUnitOverrideGivesItsOwnRoundFactor()
+        {
+            DbLogon.RollUnitOverride = RollUnitOverrides.LinearMeter;
+            try
+            {
+                Assert.Equal(6, new SystemConfiguration(NewUser()).CommonSettings.RollGoodRoundFactor);
+            }
+            finally
+            {
+                DbLogon.RollUnitOverride = RollUnitOverrides.UseDefaults;
+            }
+        }
+
+        [Fact]
+        public void ANewPurchaseOrderLineFollowsTheLastLineOfItsOrder()
+        {
+            Saved.Check(new PurOrder { PoNum = "NPL00001", PoLine = 1, Supplier = "NPL MILLS", Pr_Code = "01", Status = "O" }.Save(true));
+            InventorySettings inventory = new SystemConfiguration(NewUser()).InventorySettings;
+            Assert.Equal(2, inventory.NextPurchaseOrderLine("NPL00001"));
+            Assert.Equal(1, inventory.NextPurchaseOrderLine("NPL00002"));
         }
 
         private static string NewUser()

@@ -4,6 +4,7 @@ using System.Data.SqlClient;
 using Newtonsoft.Json;
 using Xunit;
 using Zenlavo.BusinessLogic.Payroll.PreparePay;
+using Zenlavo.Contexts.Payroll;
 using Zenlavo.Database;
 using Zenlavo.JsonModel.Composite;
 using Zenlavo.Model;
@@ -90,6 +91,16 @@ namespace Zenlavo.Tests.BusinessLogic.Payroll
             Assert.NotEqual("OLDTERM", ProviderUserName(73101));
             Assert.NotEqual("OLDTERM", ProviderUserName(73102));
             Assert.Equal("OLDTERM", ProviderUserName(73103));
+        }
+
+        [Fact]
+        public void ThePayParametersAreReadBeforeProviderPostingIsEverSetUp()
+        {
+            TestSql.Execute("DELETE FROM [dbo].[POSConfig] WHERE [seqNo]=@P1", (int)PosEqu.Provider2HR);
+
+            PreparePayParameters parameters = PreparePayParameters.Get(new PayrollDbContext(), DbLogon.Username, PreparePayEmployeeType.AllWorkers);
+
+            Assert.False(parameters.IsPostingProviderRecords);
         }
 
         [Fact]
