@@ -1,4 +1,5 @@
 using System;
+using Zenlavo.Communication.Email;
 using Zenlavo.Model.Flags;
 
 namespace Zenlavo.Settings
@@ -281,9 +282,9 @@ namespace Zenlavo.Settings
             {
                 // The fallback port depends on UseSSL, so reading this property may also load and
                 // cache UseSSL. The fallback, used only when no port is stored, is EmailProvider's
-                // default: 587 with SSL, 25 without.
+                // default port for the SSL setting.
                 if (_smtpPort == null)
-                    _smtpPort = Get(BCOE, BIDPRO_OPTIONS, "EMAIL-SMTPPort", UseSSL ? 587 : 25, false);
+                    _smtpPort = Get(BCOE, BIDPRO_OPTIONS, "EMAIL-SMTPPort", UseSSL ? EmailProvider.DEFALUT_SSL_SMTP_PORT : EmailProvider.DEFAULT_SMTP_PORT, false);
 
                 return (Int32)_smtpPort;
             }
@@ -574,7 +575,7 @@ namespace Zenlavo.Settings
             get
             {
                 if (_noReplySmtpPort == null)
-                    _noReplySmtpPort = Get(SYSTEM_WIDE, EMAIL_SETUP, "NoReplySMTPPort", NoReplyUseSSL ? 587 : 25, false);
+                    _noReplySmtpPort = Get(SYSTEM_WIDE, EMAIL_SETUP, "NoReplySMTPPort", NoReplyUseSSL ? EmailProvider.DEFALUT_SSL_SMTP_PORT : EmailProvider.DEFAULT_SMTP_PORT, false);
 
                 return (Int32)_noReplySmtpPort;
             }
