@@ -376,6 +376,29 @@ namespace Zenlavo.Settings
         {
             return Get<SolraTec>(BCOE, SOLRATEC, "SolraTec Workstation", SolraTec.DoNotUse);
         }
+        /// <summary>
+        /// FloorCo and FloorClub are active when SolraTec is in use, the price level is not the
+        /// tiered referral type and the group's marker file is present.
+        /// </summary>
+        private bool IsBuyingGroupActive(string markerFile)
+        {
+            return (UseSolraTec != Zenlavo.Model.Flags.SolraTec.DoNotUse)
+                && (UsePriceLevel != Zenlavo.Model.Flags.UsePriceLevel.TieredReferralType)
+                && CheckFileExists(markerFile);
+        }
+        /// <summary>
+        /// The price level is not the tiered referral type and neither buying group's marker file
+        /// is present; ZenlavoReferral and MembersOnly add their own SolraTec condition.
+        /// </summary>
+        private bool IsOutsideBuyingGroups
+        {
+            get
+            {
+                return (UsePriceLevel != Zenlavo.Model.Flags.UsePriceLevel.TieredReferralType)
+                    && !CheckFileExists("FLOORCO.ID")
+                    && !CheckFileExists("FLRCLUB.ID");
+            }
+        }
         bool? _floorCoAvailable = null;
         public bool FloorCoAvailable
         {
@@ -387,9 +410,7 @@ namespace Zenlavo.Settings
                     // Group"/"Workstation" key, so which of them is true is decided by the
                     // SolraTec, price-level and marker-file checks, not by the stored value
                     // alone.
-                    if ((UseSolraTec != Zenlavo.Model.Flags.SolraTec.DoNotUse)
-                        && (UsePriceLevel != Zenlavo.Model.Flags.UsePriceLevel.TieredReferralType)
-                        && CheckFileExists("FLOORCO.ID"))
+                    if (IsBuyingGroupActive("FLOORCO.ID"))
                     {
                         _floorCoAvailable = Get<bool>(BCOE, "Buying Group", "Workstation");
                     }
@@ -402,11 +423,9 @@ namespace Zenlavo.Settings
             }
             set
             {
-                // The setter writes only when this condition is met, and it is the same as the
-                // getter's condition; as a result, a value written here is read back by the getter.
-                if ((UseSolraTec != Zenlavo.Model.Flags.SolraTec.DoNotUse)
-                        && (UsePriceLevel != Zenlavo.Model.Flags.UsePriceLevel.TieredReferralType)
-                        && CheckFileExists("FLOORCO.ID"))
+                // The setter writes only under the getter's condition, so a value written here is
+                // read back by the getter.
+                if (IsBuyingGroupActive("FLOORCO.ID"))
                 {
                     if (Set(BCOE, "Buying Group", "Workstation", value ? 1 : 0))
                     {
@@ -422,9 +441,7 @@ namespace Zenlavo.Settings
             {
                 if (!_floorClubAvailable.HasValue)
                 {
-                    if ((UseSolraTec != Zenlavo.Model.Flags.SolraTec.DoNotUse)
-                        && (UsePriceLevel != Zenlavo.Model.Flags.UsePriceLevel.TieredReferralType)
-                        && CheckFileExists("FLRCLUB.ID"))
+                    if (IsBuyingGroupActive("FLRCLUB.ID"))
                     {
                         _floorClubAvailable = Get<bool>(BCOE, "Buying Group", "Workstation");
                     }
@@ -437,9 +454,7 @@ namespace Zenlavo.Settings
             }
             set
             {
-                if ((UseSolraTec != Zenlavo.Model.Flags.SolraTec.DoNotUse)
-                        && (UsePriceLevel != Zenlavo.Model.Flags.UsePriceLevel.TieredReferralType)
-                        && CheckFileExists("FLRCLUB.ID"))
+                if (IsBuyingGroupActive("FLRCLUB.ID"))
                 {
                     if (Set(BCOE, "Buying Group", "Workstation", value ? 1 : 0))
                     {
@@ -481,10 +496,7 @@ namespace Zenlavo.Settings
                     // ZenlavoReferral is read only when neither FLOORCO.ID nor FLRCLUB.ID is
                     // present, so it never reports true alongside FloorCoAvailable or
                     // FloorClubAvailable from the same key.
-                    if ((UseSolraTec == Zenlavo.Model.Flags.SolraTec.DoNotUse)
-                        && (UsePriceLevel != Zenlavo.Model.Flags.UsePriceLevel.TieredReferralType)
-                        && !CheckFileExists("FLOORCO.ID")
-                        && !CheckFileExists("FLRCLUB.ID"))
+                    if ((UseSolraTec == Zenlavo.Model.Flags.SolraTec.DoNotUse) && IsOutsideBuyingGroups)
                     {
                         _zenlavoReferral = Get<bool>(BCOE, "Buying Group", "Workstation");
                     }
@@ -497,10 +509,7 @@ namespace Zenlavo.Settings
             }
             set
             {
-                if ((UseSolraTec == Zenlavo.Model.Flags.SolraTec.DoNotUse)
-                        && (UsePriceLevel != Zenlavo.Model.Flags.UsePriceLevel.TieredReferralType)
-                        && !CheckFileExists("FLOORCO.ID")
-                        && !CheckFileExists("FLRCLUB.ID"))
+                if ((UseSolraTec == Zenlavo.Model.Flags.SolraTec.DoNotUse) && IsOutsideBuyingGroups)
                 {
                     if (Set(BCOE, "Buying Group", "Workstation", value ? 1 : 0))
                     {
@@ -518,10 +527,7 @@ namespace Zenlavo.Settings
                 {
                     // MembersOnly needs SolraTec enabled and no buying-group marker file;
                     // otherwise it is cached as false without reading ReferMembersOnly.
-                    if ((UseSolraTec != Zenlavo.Model.Flags.SolraTec.DoNotUse)
-                        && (UsePriceLevel != Zenlavo.Model.Flags.UsePriceLevel.TieredReferralType)
-                        && !CheckFileExists("FLOORCO.ID")
-                        && !CheckFileExists("FLRCLUB.ID"))
+                    if ((UseSolraTec != Zenlavo.Model.Flags.SolraTec.DoNotUse) && IsOutsideBuyingGroups)
                     {
                         _membersOnly = GetPosConfig<bool>(PosEqu.ReferMembersOnly, false);
                     }
@@ -534,10 +540,7 @@ namespace Zenlavo.Settings
             }
             set
             {
-                if ((UseSolraTec != Zenlavo.Model.Flags.SolraTec.DoNotUse)
-                        && (UsePriceLevel != Zenlavo.Model.Flags.UsePriceLevel.TieredReferralType)
-                        && !CheckFileExists("FLOORCO.ID")
-                        && !CheckFileExists("FLRCLUB.ID"))
+                if ((UseSolraTec != Zenlavo.Model.Flags.SolraTec.DoNotUse) && IsOutsideBuyingGroups)
                 {
                     if (SetPosConfig(PosEqu.ReferMembersOnly, value ? 1 : 0))
                     {
