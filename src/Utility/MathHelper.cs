@@ -34,6 +34,15 @@ namespace Zenlavo.Utility
             return (double)Math.Round((decimal)value, digits, MidpointRounding.AwayFromZero);
         }
 
+        /// <summary>
+        /// Gross profit as a percent of the sale, (sale - cost) / sale * 100, rounded; a sale of 0
+        /// gives 0. For example, a sale of 1000 with costs of 700 gives 30.
+        /// </summary>
+        public static double ProfitPercent(double sale, double cost, int digits = 2)
+        {
+            return sale == 0 ? 0 : Round(((sale - cost) / sale) * 100, digits);
+        }
+
         public static double RoundCost(double cost)
         {
             return Round(cost, COST_DIGITS);

@@ -857,32 +857,25 @@ namespace Zenlavo.Utility
             _invTotalNoTax = totals.MatTotal + totals.LaborTotal + totals.MiscCharge;
 
             // Gross profit percent is (sale - costs) / sale * 100, and use tax counts as a cost.
-            // For example, materials 1000 with costs of 700 give 30.
-            totals.GPPercentMaterial
-                = (totals.MatTotal == 0) ? 0 : MathHelper.Round(((totals.MatTotal - (totals.MatGrsCost + _loadMaterial
-                + _freightCostMaterial + _miscOverheadCostMaterial + totals.UseTax)) / totals.MatTotal) * 100);
-            totals.GPPercentLabor
-                = (totals.LaborTotal == 0) ? 0 : MathHelper.Round(((totals.LaborTotal - (totals.LaborGrsCost + _loadLabor
-                + _freightCostLabor + _miscOverheadCostLabor + totals.UseTax)) / totals.LaborTotal) * 100);
+            totals.GPPercentMaterial = MathHelper.ProfitPercent(totals.MatTotal, totals.MatGrsCost + _loadMaterial
+                + _freightCostMaterial + _miscOverheadCostMaterial + totals.UseTax);
+            totals.GPPercentLabor = MathHelper.ProfitPercent(totals.LaborTotal, totals.LaborGrsCost + _loadLabor
+                + _freightCostLabor + _miscOverheadCostLabor + totals.UseTax);
 
-            totals.GPPercent
-                = (_invTotalNoTax == 0) ? 0 : MathHelper.Round(((_invTotalNoTax - (_matGrossCost + _laborGrossCost + _load
-                + _freightCost + _miscOverheadCost + totals.UseTax)) / _invTotalNoTax) * 100);
+            totals.GPPercent = MathHelper.ProfitPercent(_invTotalNoTax, _matGrossCost + _laborGrossCost + _load
+                + _freightCost + _miscOverheadCost + totals.UseTax);
 
             // When referrals count as a job cost, the three percentages are recomputed with the
             // referral amount added to the costs of each one.
             if (DbLogon.SystemConfiguration.OrderEntry.IncludeReferralsInJobCost)
             {
-                totals.GPPercentMaterial
-                = (totals.MatTotal == 0) ? 0 : MathHelper.Round(((totals.MatTotal - (_referralAmount + totals.MatGrsCost + _loadMaterial
-                + _freightCostMaterial + _miscOverheadCostMaterial + totals.UseTax)) / totals.MatTotal) * 100);
-                totals.GPPercentLabor
-                    = (totals.LaborTotal == 0) ? 0 : MathHelper.Round(((totals.LaborTotal - (_referralAmount + totals.LaborGrsCost + _loadLabor
-                    + _freightCostLabor + _miscOverheadCostLabor + totals.UseTax)) / totals.LaborTotal) * 100);
+                totals.GPPercentMaterial = MathHelper.ProfitPercent(totals.MatTotal, _referralAmount + totals.MatGrsCost + _loadMaterial
+                    + _freightCostMaterial + _miscOverheadCostMaterial + totals.UseTax);
+                totals.GPPercentLabor = MathHelper.ProfitPercent(totals.LaborTotal, _referralAmount + totals.LaborGrsCost + _loadLabor
+                    + _freightCostLabor + _miscOverheadCostLabor + totals.UseTax);
 
-                totals.GPPercent
-                    = (_invTotalNoTax == 0) ? 0 : MathHelper.Round(((_invTotalNoTax - (_referralAmount + _matGrossCost + _laborGrossCost + _load
-                    + _freightCost + _miscOverheadCost + totals.UseTax)) / _invTotalNoTax) * 100);
+                totals.GPPercent = MathHelper.ProfitPercent(_invTotalNoTax, _referralAmount + _matGrossCost + _laborGrossCost + _load
+                    + _freightCost + _miscOverheadCost + totals.UseTax);
             }
 
             totals.AllLinesDelivered = _allLinesDelivered;

@@ -436,9 +436,8 @@ namespace Zenlavo.Model.Composite
 				}
 
 				// A line whose actual total is 0 gets a gross profit of 0. Example: total 200,
-				// cost 150 gives
-				// (200-150)/200*100 = 25.
-				l.ActualGrossProfit = l.ActualTotal == 0 ? 0.00 : MathHelper.Round(((l.ActualTotal - lt_cost) / l.ActualTotal) * 100.00, 4);
+				// cost 150 gives (200-150)/200*100 = 25.
+				l.ActualGrossProfit = MathHelper.ProfitPercent(l.ActualTotal, lt_cost, 4);
 			});
 
 			Parallel.ForEach(Lines, (l) =>
@@ -460,7 +459,7 @@ namespace Zenlavo.Model.Composite
 					totalAllowedCost += lt_cost;
 				}
 				
-				l.AllowedGrossProfit = l.AllowedTotal == 0 ? 0.00 : MathHelper.Round((((l.AllowedTotal - lt_cost) / l.AllowedTotal) * 100.00), 4);
+				l.AllowedGrossProfit = MathHelper.ProfitPercent(l.AllowedTotal, lt_cost, 4);
 
 			});
 
@@ -486,11 +485,9 @@ namespace Zenlavo.Model.Composite
 			this.CARecycleFee = totals.CARecycleFee;
 
 			//Calculate average gross profit
-			var numerator = (this.Total - this.MiscellaneousCharge
-				- this.SalesTax - this.CARecycleFee - this.Cost);
-			var denominator = (this.Total - this.MiscellaneousCharge
+			var sale = (this.Total - this.MiscellaneousCharge
 				- this.SalesTax - this.CARecycleFee);
-			this.GrossProfit = denominator == 0 ? 0.00 : MathHelper.Round((numerator / denominator) * 100.00, 4);
+			this.GrossProfit = MathHelper.ProfitPercent(sale, this.Cost, 4);
 		}
 
 
