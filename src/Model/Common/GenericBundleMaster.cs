@@ -942,11 +942,9 @@ namespace Zenlavo.Model.Common
             bool result = false;
             try {
                 using (SqlCommand cmd = DbLogon.SqlCommand) {
-                    cmd.CommandText = BASE_QUERY + "WHERE [PriceListSeqNum]=@PriceListSeqNum";
+                    cmd.CommandText = "SELECT COUNT(*) FROM [dbo].[GenericBundleMaster] WITH(NOLOCK) WHERE [PriceListSeqNum]=@PriceListSeqNum";
                     SqlHelper.AddWithValue(cmd, "@PriceListSeqNum", PriceListSeqNum);
-                    using (SqlDataReader rs = cmd.ExecuteReader()) {
-                        result = rs.HasRows;
-                    }
+                    result = SqlHelper.ExecuteScalar<int>(cmd, 0) > 0;
                 }
             } catch (Exception e) {
                 LOG.Error(e);

@@ -786,13 +786,9 @@ namespace Zenlavo.Model.Common
       {
         using (SqlCommand cmd = DbLogon.SqlCommand)
         {
-          cmd.CommandText = BASE_QUERY + "WHERE [PriceListSeqNum]=@PriceListSeqNum";
+          cmd.CommandText = "SELECT COUNT(*) FROM [dbo].[ProductBundleMaster] WITH(NOLOCK) WHERE [PriceListSeqNum]=@PriceListSeqNum";
           SqlHelper.AddWithValue(cmd, "@PriceListSeqNum", PriceListSeqNum);
-
-          using (SqlDataReader rs = cmd.ExecuteReader())
-          {
-            hasBundles = rs.HasRows;
-          }
+          hasBundles = SqlHelper.ExecuteScalar<int>(cmd, 0) > 0;
         }
       }
       catch (Exception e)
