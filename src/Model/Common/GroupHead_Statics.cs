@@ -183,10 +183,9 @@ namespace Zenlavo.Model.Common
             GroupHead ret = null;
             using (System.Data.SqlClient.SqlCommand cmd = Zenlavo.Database.DbLogon.SqlCommand)
             {
-                // The LEFT JOIN keeps a group with no detail rows, so it is found by its primary
-                // invoice. The join repeats the head once per detail, and only the first row is
-                // used. The GroupDetail subquery errors if an order belongs to more than one group.
-                cmd.CommandText = BASE_QUERY + @"LEFT JOIN [dbo].[GroupDetail] D WITH(NOLOCK) ON [GroupHead].[SeqNum]= D.[GroupHeadSeqNum] WHERE [GroupHead].[PrimaryInvoice]=@SeqNum OR [GroupHead].[SeqNum]=(SELECT [GroupHeadSeqNum] FROM [dbo].[GroupDetail] WITH(NOLOCK) WHERE [HeaderSeqNum]=@SeqNum)";
+                // A group with no detail rows is found by its primary invoice; only the first row
+                // is used. The GroupDetail subquery errors if an order belongs to more than one group.
+                cmd.CommandText = BASE_QUERY + @"WHERE [GroupHead].[PrimaryInvoice]=@SeqNum OR [GroupHead].[SeqNum]=(SELECT [GroupHeadSeqNum] FROM [dbo].[GroupDetail] WITH(NOLOCK) WHERE [HeaderSeqNum]=@SeqNum)";
                 Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@SeqNum", primarySeqnum);
                 using (System.Data.SqlClient.SqlDataReader rs = cmd.ExecuteReader())
                 {
@@ -211,9 +210,9 @@ namespace Zenlavo.Model.Common
             GroupHead ret = null;
             using (System.Data.SqlClient.SqlCommand cmd = Zenlavo.Database.DbLogon.SqlCommand)
             {
-                // Only Header rows with Inv_Type ' ' are matched. The same JOIN and single-row
-                // rules apply as in GetForOrder(int).
-                cmd.CommandText = BASE_QUERY + @"LEFT JOIN [dbo].[GroupDetail] D WITH(NOLOCK) ON [GroupHead].[SeqNum]= D.[GroupHeadSeqNum] WHERE [GroupHead].[PrimaryInvoice]=(SELECT [SeqNum] FROM [dbo].[Header] WITH(NOLOCK) WHERE [Inv_Num]=@InvNum AND [Inv_Type]=' ') OR [GroupHead].[SeqNum]=(SELECT [GroupHeadSeqNum] FROM [dbo].[GroupDetail] WITH(NOLOCK) WHERE [HeaderSeqNum]=(SELECT [SeqNum] FROM [dbo].[Header] WITH(NOLOCK) WHERE [Inv_Num]=@InvNum AND [Inv_Type]=' '))";
+                // Only Header rows with Inv_Type ' ' are matched. The same single-row rules apply
+                // as in GetForOrder(int).
+                cmd.CommandText = BASE_QUERY + @"WHERE [GroupHead].[PrimaryInvoice]=(SELECT [SeqNum] FROM [dbo].[Header] WITH(NOLOCK) WHERE [Inv_Num]=@InvNum AND [Inv_Type]=' ') OR [GroupHead].[SeqNum]=(SELECT [GroupHeadSeqNum] FROM [dbo].[GroupDetail] WITH(NOLOCK) WHERE [HeaderSeqNum]=(SELECT [SeqNum] FROM [dbo].[Header] WITH(NOLOCK) WHERE [Inv_Num]=@InvNum AND [Inv_Type]=' '))";
                 // The parameter name is given without "@"; SqlClient accepts this and binds it to
                 // @InvNum.
                 Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "InvNum", primaryInvoiceNumber);
