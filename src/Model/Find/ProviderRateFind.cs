@@ -66,135 +66,70 @@ namespace Zenlavo.Model.Find
 			this.Exact = false;
 		}
 
+		/// <summary>
+		/// Adds the field's equals clause. Unless Exact is set, it is wrapped in parentheses together
+		/// with " OR wildcard", so the OR groups with its own field rather than with the whole
+		/// preceding AND chain.
+		/// </summary>
+		private void AddEqualsOrWildcard(string columnName, string wildcard, Action<string> addEqualsClause)
+		{
+			if (!this.Exact)
+			{
+				this.SqlCommand.CommandText += " AND (" + columnName + " = " + wildcard + " OR 1 = 1";
+			}
+
+			addEqualsClause(columnName);
+
+			if (!this.Exact)
+			{
+				this.SqlCommand.CommandText += ")";
+			}
+		}
+
 		protected override void ApplyFilters()
 		{
-			// Unless Exact is set, each field clause is wrapped in parentheses together with its
-			// " OR wildcard", so the OR groups with its own field rather than with the whole
-			// preceding AND chain.
-			String temp = " OR ";
-
 			this.ApplyFilteredStores("[ProvRates].[StoreCode]", Stores, StoreVisibleType.All);
 
 			if (this.ProvSeqNum != 0)
 			{
-				if (!this.Exact)
-				{
-					this.SqlCommand.CommandText += " AND ([ProvRates].[ProvSeqNum] = 0" + temp + "1 = 1";
-				}
-
-				this.AddEqualsClause("[ProvRates].[ProvSeqNum]", ProvSeqNum);
-
-				if (!this.Exact)
-				{
-					this.SqlCommand.CommandText += ")";
-				}
+				AddEqualsOrWildcard("[ProvRates].[ProvSeqNum]", "0", column => AddEqualsClause(column, ProvSeqNum));
 			}
 
 			if (this.SkillSeqNum != 0)
 			{
-				if (!this.Exact)
-				{
-					this.SqlCommand.CommandText += " AND ([ProvRates].[SkillSeqNum] = 0" + temp + "1 = 1";
-				}
-
-				this.AddEqualsClause("[ProvRates].[SkillSeqNum]", SkillSeqNum);
-
-				if (!this.Exact)
-				{
-					this.SqlCommand.CommandText += ")";
-				}
+				AddEqualsOrWildcard("[ProvRates].[SkillSeqNum]", "0", column => AddEqualsClause(column, SkillSeqNum));
 			}
 
 			if (this.ServiceSeqNum != 0)
 			{
-				if (!this.Exact)
-				{
-					this.SqlCommand.CommandText += " AND ([ProvRates].[ServiceSeqNum] = 0" + temp + "1 = 1";
-				}
-
-				this.AddEqualsClause("[ProvRates].[ServiceSeqNum]", ServiceSeqNum);
-
-				if (!this.Exact)
-				{
-					this.SqlCommand.CommandText += ")";
-				}
+				AddEqualsOrWildcard("[ProvRates].[ServiceSeqNum]", "0", column => AddEqualsClause(column, ServiceSeqNum));
 			}
 
 			// Reset sets the string criteria to null, and null != "" is true, so these blocks run
 			// even for unset values.
 			if (this.PrCode != "")
 			{
-				if (!this.Exact)
-				{
-					this.SqlCommand.CommandText += " AND ([ProvRates].[PrCode] = ''" + temp + "1 = 1";
-				}
-
-				this.AddEqualsClause("[ProvRates].[PrCode]", PrCode);
-
-				if (!this.Exact)
-				{
-					this.SqlCommand.CommandText += ")";
-				}
+				AddEqualsOrWildcard("[ProvRates].[PrCode]", "''", column => AddEqualsClause(column, PrCode));
 			}
 
 			if(this.JobType != 0)
 			{
-				if (!this.Exact)
-				{
-					this.SqlCommand.CommandText += " AND ([ProvRates].[JobType] = 0" + temp + "1 = 1";
-				}
-
-				AddEqualsClause("[ProvRates].[JobType]", JobType);
-
-				if (!this.Exact)
-				{
-					this.SqlCommand.CommandText += ")";
-				}
+				AddEqualsOrWildcard("[ProvRates].[JobType]", "0", column => AddEqualsClause(column, JobType));
 			}
 
 			if (this.JobCity != "")
 			{
-				if (!this.Exact)
-				{
-					this.SqlCommand.CommandText += " AND ([ProvRates].[JobCity] = ''" + temp + "1 = 1";
-				}
-
-				AddEqualsClause("[ProvRates].[JobCity]", JobCity);
-
-				if (!this.Exact)
-				{
-					this.SqlCommand.CommandText += ")";
-				}
+				AddEqualsOrWildcard("[ProvRates].[JobCity]", "''", column => AddEqualsClause(column, JobCity));
 			}
 
 			if (this.JobState != "")
 			{
-				if (!this.Exact)
-				{
-					this.SqlCommand.CommandText += " AND ([ProvRates].[JobState] = ''" + temp + "1 = 1";
-				}
-
-				AddEqualsClause("[ProvRates].[JobState]", JobState);
-
-				if (!this.Exact)
-				{
-					this.SqlCommand.CommandText += ")";
-				}
+				AddEqualsOrWildcard("[ProvRates].[JobState]", "''", column => AddEqualsClause(column, JobState));
 			}
 
 			if (this.JobZip != "")
 			{
-				if (!this.Exact)
-				{
-					this.SqlCommand.CommandText += " AND ([ProvRates].[JobZipCode] = ''" + temp + "1 = 1";
-				}
-
-				AddEqualsClause("[ProvRates].[JobZipCode]", JobZip);
-				
-				if (!this.Exact)
-				{
-					this.SqlCommand.CommandText += ")";
-				}
+				AddEqualsOrWildcard("[ProvRates].[JobZipCode]", "''", column => AddEqualsClause(column, JobZip));
 			}
 
 			// Each unchecked type box excludes that rate type (0 general, 1 certified, 2 union).
