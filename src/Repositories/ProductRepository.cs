@@ -247,17 +247,7 @@ namespace Zenlavo.Repositories
                 product.StatusFlag = StatusFlag.InActive;
             }
 
-            double tempCOnversion;
-            double.TryParse(ec832Product.SellingUnit_Qty.Trim(), out tempCOnversion);
-
-            product.BuyConversion = tempCOnversion;
-            // A missing or zero selling quantity becomes a conversion of 1 with unit "CT", so a
-            // new product never leaves here with a zero buy conversion.
-            if (product.BuyConversion == 0)
-            {
-                product.BuyUnit = "CT";
-                product.BuyConversion = 1;
-            }
+            SetBuyConversion(product, ec832Product.SellingUnit_Qty);
 
             // The copy to the selling side must follow the zero default above, or it would copy
             // the 0.
@@ -275,6 +265,22 @@ namespace Zenlavo.Repositories
             product.AcctNum = ec832Product.AccountNum.Trim();
             product.Save();
             return product;
+        }
+
+        /// <summary>
+        /// The buy conversion is the 832 selling quantity. A missing or zero quantity becomes a
+        /// conversion of 1 with unit "CT", so a product never leaves with a zero buy conversion.
+        /// </summary>
+        private static void SetBuyConversion(Model.Composite.Product product, string sellingUnitQty)
+        {
+            double conversion;
+            double.TryParse(sellingUnitQty.Trim(), out conversion);
+            product.BuyConversion = conversion;
+            if (conversion == 0)
+            {
+                product.BuyUnit = "CT";
+                product.BuyConversion = 1;
+            }
         }
 
         /// <summary>
@@ -469,16 +475,7 @@ namespace Zenlavo.Repositories
                     product.StatusFlag = StatusFlag.InActive;
                 ECProductImportContext.HeaderOnlyDeactivateColor(product.SeqNum, product.CancelDate, product.StatusFlag);
             }
-            double tempCOnversion;
-            double.TryParse(ec832Product.SellingUnit_Qty.Trim(), out tempCOnversion);
-
-            // As in Add, a missing or zero quantity becomes a conversion of 1 with unit "CT".
-            product.BuyConversion = tempCOnversion;
-            if (tempCOnversion == 0)
-            {
-                product.BuyUnit = "CT";
-                product.BuyConversion = 1;
-            }
+            SetBuyConversion(product, ec832Product.SellingUnit_Qty);
 
             if (importParameters.CopyBuyToSell)
             {
