@@ -74,11 +74,9 @@ namespace Zenlavo.Model.Composite
             if (inSupplier != null)
             {
                 _supplier = inSupplier;
-                if (!bulkLoad)
-                {
-                    // SeqNum reads _supplier, so this line must stay after the assignment above.
-                    _shipTos = SuppShip.List(SeqNum);
-                }
+                // SeqNum reads _supplier, so this line must stay after the assignment above. A
+                // bulk-loaded supplier starts with an empty list for the loader's batch query.
+                _shipTos = bulkLoad ? new List<SuppShip>() : SuppShip.List(SeqNum);
             }
             else
             {
@@ -810,8 +808,8 @@ namespace Zenlavo.Model.Composite
         {
             get
             {
-                // Loaded lazily when the constructor skipped it (bulk load). If it is still null
-                // when read, the list comes from the database for the current SeqNum.
+                // If the list is still null when read, it comes from the database for the
+                // current SeqNum.
                 if (_shipTos == null)
                 {
                     _shipTos = SuppShip.List(SeqNum);
@@ -970,7 +968,6 @@ namespace Zenlavo.Model.Composite
                         {
                             Supplier supplier = new Supplier(dataReader);
                             SupplierComposite suppComposite = new SupplierComposite(supplier, true);
-                            suppComposite.ShipTos = new List<SuppShip>();
                             returnList.Add(suppComposite);
                             // Dictionary.Add throws on a repeated SeqNum, and that jumps to the
                             // catch and cuts the list short.
@@ -985,8 +982,8 @@ namespace Zenlavo.Model.Composite
                         // A ship-to whose supplier is not in this result set is skipped.
                         if (dict.ContainsKey(sup.SuppSeqNum))
                         {
-                            // ShipTos was set to an empty list when each supplier was read, so
-                            // no lazy load runs here. Within this loop the batch query fills the
+                            // Each bulk-loaded supplier starts with an empty ShipTos list, so no
+                            // lazy load runs here. Within this loop the batch query fills the
                             // list.
                             dict[sup.SuppSeqNum].ShipTos.Add(sup);
                         }
@@ -1023,7 +1020,6 @@ namespace Zenlavo.Model.Composite
                         {
                             Supplier supplier = new Supplier(dataReader);
                             SupplierComposite suppComposite = new SupplierComposite(supplier, true);
-                            suppComposite.ShipTos = new List<SuppShip>();
                             returnList.Add(suppComposite);
                             dict.Add(suppComposite.SeqNum, suppComposite);
                             suppSeqNumList.Add(supplier.SeqNum);
