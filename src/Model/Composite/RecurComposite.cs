@@ -1097,7 +1097,6 @@ namespace Zenlavo.Model.Composite
         public override OperationResponseList Save(bool skipValidation = false)
         {
             OperationResponseList response;
-            bool wasInsert = !ExistsInDatabase;
             // A non-zero SeqNum marks an update and zero marks a create, the same test that
             // ExistsInDatabase uses.
             if ( ExistsInDatabase )
@@ -1153,7 +1152,7 @@ namespace Zenlavo.Model.Composite
                     }
                     // A rolled-back insert leaves the header and its lines unsaved, so their keys
                     // are cleared and the next Save inserts them again.
-                    if ( wasInsert && response.IsError ) {
+                    if ( response.Operation == ModelOperation.Insert && response.IsError ) {
                         SeqNum = 0;
                         foreach (Recur_AR_Line recurLine in _recurLines)
                             recurLine.SeqNum = 0;

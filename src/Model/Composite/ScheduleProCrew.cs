@@ -483,7 +483,6 @@ namespace Zenlavo.Model.Composite
             {
                 using (SqlCommand cmd = DbLogon.SqlCommand)
                 {
-                    bool _isNew = !ExistsInDatabase;
                     DbLogon.BeginTransation(cmd);
                     try
                     {
@@ -497,7 +496,7 @@ namespace Zenlavo.Model.Composite
                         }
                         // A new crew gets generated capacity rows. They are added to memory only when
                         // capacities were loaded and the generation succeeded.
-                        if (_isNew)
+                        if (ret.Operation == ModelOperation.Insert)
                         {
                             Tuple<OperationResponseList, List<XCRWCAP>> _crewCapResults = XCRWCAP.CreateCrewCapacities(CrewName);
 

@@ -353,7 +353,6 @@ namespace Zenlavo.Model.Composite
             {
                 using (SqlCommand cmd = DbLogon.SqlCommand)
                 {
-                    bool isNewDepot = !ExistsInDatabase;
                     // All saves below share this transaction and commit or roll back together at
                     // the end.
                     DbLogon.BeginTransation(cmd);
@@ -381,9 +380,9 @@ namespace Zenlavo.Model.Composite
                                 retVal.AddResults(cap2.Save(skipValidation));
                             }
                         }
-                        // Decided before _xDepot.Save, so this runs when the depot was new to the
-                        // database at the start of this save.
-                        if (isNewDepot)
+                        // The operation was decided before _xDepot.Save, so this runs when the depot
+                        // was new to the database at the start of this save.
+                        if (retVal.Operation == ModelOperation.Insert)
                         {
                             //Create the capacity for the new depot.
                             Tuple<OperationResponseList, List<XDPTCAP>> resultCap = XDPTCAP.CreateDepotCapacities(DepotName);
