@@ -70,88 +70,81 @@ namespace Zenlavo.Model.Find.Product
         /// </summary>
         public ProductProgressiveFind(ProductFind productFind) : this()
         {
-            try
+            using (SqlCommand cmd = DbLogon.SqlCommand)
             {
-                using (SqlCommand cmd = DbLogon.SqlCommand)
+                // The caller's ProductFind is left pointing at this command after it has been
+                // disposed.
+                productFind.SqlCommand = cmd;
+                productFind.SqlCommand.CommandText = _sqlSelect;
+                productFind.BuildFilter(false);
+                Zenlavo.Utility.SqlHelper.DumpSqlCommand(productFind.SqlCommand, false);
+                using (SqlDataReader reader = productFind.SqlCommand.ExecuteReader())
                 {
-                    // The caller's ProductFind is left pointing at this command after it has been
-                    // disposed.
-                    productFind.SqlCommand = cmd;
-                    productFind.SqlCommand.CommandText = _sqlSelect;
-                    productFind.BuildFilter(false);
-                    Zenlavo.Utility.SqlHelper.DumpSqlCommand(productFind.SqlCommand, false);
-                    using (SqlDataReader reader = productFind.SqlCommand.ExecuteReader())
+                    while (reader.Read())
                     {
-                        while (reader.Read())
-                        {
-                            _productCode = reader.GetString(0, "");
-                            _storeCode = reader.GetInt32(1);
-                            _privateSupplier = reader.GetString(2, "");
-                            _privateStyle = reader.GetString(3, "");
-                            _privateStyleNumber = reader.GetString(4, "");
-                            _privateCollection = reader.GetString(5, "");
-                            _manufacturer = reader.GetString(6, "");
-                            _supplier = reader.GetString(7, "");
-                            _style = reader.GetString(8, "");
-                            _styleNumber = reader.GetString(9, "");
-                            _collection = reader.GetString(10, "");
+                        _productCode = reader.GetString(0, "");
+                        _storeCode = reader.GetInt32(1);
+                        _privateSupplier = reader.GetString(2, "");
+                        _privateStyle = reader.GetString(3, "");
+                        _privateStyleNumber = reader.GetString(4, "");
+                        _privateCollection = reader.GetString(5, "");
+                        _manufacturer = reader.GetString(6, "");
+                        _supplier = reader.GetString(7, "");
+                        _style = reader.GetString(8, "");
+                        _styleNumber = reader.GetString(9, "");
+                        _collection = reader.GetString(10, "");
 
-                            // List.Contains makes each check linear, so collection costs grow with
-                            // the square of the number of distinct values. Insertion order follows
-                            // the order the rows were read.
-                            if (!_productCodes.Contains(_productCode))
-                            {
-                                _productCodes.Add(_productCode);
-                            }
-                            if (!_stores.Contains(_storeCode))
-                            {
-                                _stores.Add(_storeCode);
-                            }
-                            if (!_privateSuppliers.Contains(_privateSupplier))
-                            {
-                                _privateSuppliers.Add(_privateSupplier);
-                            }
-                            if (!_privateStyles.Contains(_privateStyle))
-                            {
-                                _privateStyles.Add(_privateStyle);
-                            }
-                            if (!_privateStyleNumbers.Contains(_privateStyleNumber))
-                            {
-                                _privateStyleNumbers.Add(_privateStyleNumber);
-                            }
-                            // Empty collection names are skipped, but other columns keep an empty
-                            // string as a valid choice.
-                            if (_privateCollection != "" && !_privateCollections.Contains(_privateCollection))
-                            {
-                                _privateCollections.Add(_privateCollection);
-                            }
-                            if (!_manufacturers.Contains(_manufacturer))
-                            {
-                                _manufacturers.Add(_manufacturer);
-                            }
-                            if (!_suppliers.Contains(_supplier))
-                            {
-                                _suppliers.Add(_supplier);
-                            }
-                            if (!_styles.Contains(_style))
-                            {
-                                _styles.Add(_style);
-                            }
-                            if (!_styleNumbers.Contains(_styleNumber))
-                            {
-                                _styleNumbers.Add(_styleNumber);
-                            }
-                            if (_collection != "" && !_collections.Contains(_collection))
-                            {
-                                _collections.Add(_collection);
-                            }
+                        // List.Contains makes each check linear, so collection costs grow with
+                        // the square of the number of distinct values. Insertion order follows
+                        // the order the rows were read.
+                        if (!_productCodes.Contains(_productCode))
+                        {
+                            _productCodes.Add(_productCode);
+                        }
+                        if (!_stores.Contains(_storeCode))
+                        {
+                            _stores.Add(_storeCode);
+                        }
+                        if (!_privateSuppliers.Contains(_privateSupplier))
+                        {
+                            _privateSuppliers.Add(_privateSupplier);
+                        }
+                        if (!_privateStyles.Contains(_privateStyle))
+                        {
+                            _privateStyles.Add(_privateStyle);
+                        }
+                        if (!_privateStyleNumbers.Contains(_privateStyleNumber))
+                        {
+                            _privateStyleNumbers.Add(_privateStyleNumber);
+                        }
+                        // Empty collection names are skipped, but other columns keep an empty
+                        // string as a valid choice.
+                        if (_privateCollection != "" && !_privateCollections.Contains(_privateCollection))
+                        {
+                            _privateCollections.Add(_privateCollection);
+                        }
+                        if (!_manufacturers.Contains(_manufacturer))
+                        {
+                            _manufacturers.Add(_manufacturer);
+                        }
+                        if (!_suppliers.Contains(_supplier))
+                        {
+                            _suppliers.Add(_supplier);
+                        }
+                        if (!_styles.Contains(_style))
+                        {
+                            _styles.Add(_style);
+                        }
+                        if (!_styleNumbers.Contains(_styleNumber))
+                        {
+                            _styleNumbers.Add(_styleNumber);
+                        }
+                        if (_collection != "" && !_collections.Contains(_collection))
+                        {
+                            _collections.Add(_collection);
                         }
                     }
                 }
-            }
-            catch (System.Exception)
-            {
-                throw;
             }
         }
 
