@@ -5502,7 +5502,8 @@ namespace Zenlavo.Model.Composite
                     invType = "L";
                 }
 
-                // A failure propagates to Save, which logs and records it and rolls back.
+                // ExecuteScalar logs a failed call and gives null; an exception while the command is
+                // made propagates to Save, which logs and records it and rolls back.
                 using (SqlCommand command = DbLogon.SqlCommand)
                 {
                     command.CommandText = "GenInvNumberA";
