@@ -1245,8 +1245,7 @@ namespace Zenlavo.Model.Composite
         //Move Section
         public static OperationResponseList MoveColor(Color color, int inPricelistSeqnum)
         {
-            color._colorDesc.SeqNum = inPricelistSeqnum;
-            color._colorAdd.PriceListSeqNum = inPricelistSeqnum;
+            color.PriceListSeqNum = inPricelistSeqnum;
             OperationResponseList responses = color._colorDesc.Save(false);
             if (responses.IsError == false)
             {
