@@ -36,7 +36,7 @@ namespace Zenlavo.Model.Composite
         private void Init(SqlDataReader rs)
         {
             // Column order follows the SELECT in List: Supplier first, then AcctNum.
-            Supplier = rs.IsDBNull(0) ? string.Empty : rs.GetString(0);
+            Supplier = Zenlavo.Utility.SqlHelper.GetString(rs, 0, string.Empty);
             AcctNum = rs.GetString(1);
         }
 
