@@ -496,7 +496,8 @@ namespace Zenlavo.Model.Common
             this.LastChangedDateTime = this._lastChangedDateTime;
             // UseTaxRule is the only tri-state flag. A NULL column stays null (no setting
             // chosen); any other value is converted to bool.
-            this._useTaxRule = rs.IsDBNull(211) ? (System.Nullable<System.Boolean>)null : (System.Nullable<System.Boolean>)Zenlavo.Utility.Utilities.ConvertType<bool>(Zenlavo.Utility.SqlHelper.GetNullableTinyInt(rs, 211), false);
+            byte? useTaxRule = Zenlavo.Utility.SqlHelper.GetNullableTinyInt(rs, 211);
+            this._useTaxRule = useTaxRule.HasValue ? (System.Nullable<System.Boolean>)Zenlavo.Utility.Utilities.ConvertType<bool>(useTaxRule.Value, false) : null;
             this.UseTaxRule = this._useTaxRule;
             // MinPlank_Length and WasteRotation are the last columns, at 212 and 213. Any new
             // column has to be added to the query after them, with its read appended here, so that
