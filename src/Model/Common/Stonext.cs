@@ -648,21 +648,14 @@ namespace Zenlavo.Model.Common
         private static void PostStoneExtData(string PC, string RollItem, int SeqNum, string InDept, string InQuality,
             string InGroup, string InSurface)
         {
-            Stonext StoneExt = null;
-            if (PC == "01" || PC == "02")
-            {
-                StoneExt = Stonext.Get(0, RollItem);
-            }
-            else
-            {
-                StoneExt = Stonext.Get(SeqNum, RollItem);
-            }
+            int stoneSeqNum = (PC == "01" || PC == "02") ? 0 : SeqNum;
+            Stonext StoneExt = Stonext.Get(stoneSeqNum, RollItem);
             if (StoneExt == null)
             {
                 StoneExt = new Stonext();
                 StoneExt.PrCode = PC;
                 StoneExt.Roll_Item_Num = RollItem;
-                StoneExt.SeqNum = (PC == "01" || PC == "02") ? 0 : SeqNum;
+                StoneExt.SeqNum = stoneSeqNum;
                 StoneExt.Group = InGroup;
                 StoneExt.Surface = InSurface;
                 StoneExt.Dept = InDept;
