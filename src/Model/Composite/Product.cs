@@ -3031,37 +3031,18 @@ namespace Zenlavo.Model.Composite
                                 if (this.ProductSets != null && this.ProductSets.Count > 0)
                                 {
                                     List<int> oldProductSetSeqNums = Zenlavo.Model.Common.ProductGroupXREF.GetSetSeqNums(this.SeqNum) ?? new List<int>();
-                                    bool found = false;
                                     // When the product currently belongs to no set, every listed
                                     // set is added.
                                     foreach (int seqNumNew in this.ProductSets)
                                     {
-                                        found = false;
-                                        foreach (int seqNumOld in oldProductSetSeqNums)
-                                        {
-                                            if (seqNumNew == seqNumOld)
-                                            {
-                                                found = true;
-                                                break;
-                                            }
-                                        }
-                                        if (!found)
+                                        if (!oldProductSetSeqNums.Contains(seqNumNew))
                                         {
                                             opResponse.AddResults(Model.Common.ProductGroupXREF.AddProduct(seqNumNew, this.SeqNum));
                                         }
                                     }
                                     foreach (int seqNumOld in oldProductSetSeqNums)
                                     {
-                                        found = false;
-                                        foreach (int seqNumNew in this.ProductSets)
-                                        {
-                                            if (seqNumNew == seqNumOld)
-                                            {
-                                                found = true;
-                                                break;
-                                            }
-                                        }
-                                        if (!found)
+                                        if (!this.ProductSets.Contains(seqNumOld))
                                         {
                                             opResponse.AddResults(Model.Common.ProductGroupXREF.RemoveProduct(seqNumOld, this.SeqNum));
                                         }
