@@ -824,14 +824,10 @@ namespace Zenlavo.Model.Find {
                     }
                 }
 
-                // This block skips a null filterList. Every item in it is always
-                // found, so the whole list is copied, duplicates included.
+                // This block skips a null filterList and copies the whole list, duplicates
+                // included.
                 if (defaultToFilterList && parametersToFilterOn.Count == 0 && filterList != null) {
-                    foreach (T i in filterList) {
-                        if (filterList.Contains(i)) {
-                            parametersToFilterOn.Add(i);
-                        }
-                    }
+                    parametersToFilterOn.AddRange(filterList);
                 }
 
                 if (parametersToFilterOn.Count > 0) {
