@@ -8,7 +8,7 @@ using Zenlavo.Model.Types;
 namespace Zenlavo.Tests.Model
 {
     [Collection("Database")]
-    public class Mends36PartATests
+    public class AreaCrewOffAndColorDescTests
     {
         /// <summary>Diagonal and Completed are bit columns; a saved area loads back with them set.</summary>
         [Fact]

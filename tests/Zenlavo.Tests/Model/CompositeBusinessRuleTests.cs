@@ -13,7 +13,7 @@ using Zenlavo.Tests.Composite;
 namespace Zenlavo.Tests.Model
 {
     [Collection("Database")]
-    public class Mends36PartDTests
+    public class CompositeBusinessRuleTests
     {
         /// <summary>
         /// A batch line with both a debit and a credit posts both, and with a reversal date both

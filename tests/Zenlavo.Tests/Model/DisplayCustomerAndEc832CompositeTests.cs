@@ -11,7 +11,7 @@ using Zenlavo.Tests.Composite;
 namespace Zenlavo.Tests.Model
 {
     [Collection("Database")]
-    public class Mends36PartB2Tests
+    public class DisplayCustomerAndEc832CompositeTests
     {
         /// <summary>A display's slots load back with the display id stored on each slot, not its CCA.</summary>
         [Fact]

@@ -11,7 +11,7 @@ using Zenlavo.Tests.Composite;
 namespace Zenlavo.Tests.Model
 {
     [Collection("Database")]
-    public class Mends36PartE2Tests
+    public class FindFilterAndTaxStatusTests
     {
         private static string NewKey(string prefix)
         {

@@ -10,7 +10,7 @@ using Zenlavo.Model.Types;
 namespace Zenlavo.Tests.Model
 {
     [Collection("Database")]
-    public class Mends36PartCTests
+    public class LedgerHeadingEmployeeAndJobCheckTests
     {
         private static int NewKey() => new Random().Next(100000, 999999);
 

@@ -5,7 +5,7 @@ using Zenlavo.Model.Common;
 namespace Zenlavo.Tests.Model
 {
     [Collection("Database")]
-    public class Mends34PartBTests
+    public class SampleLineAndRecurringCardTokenTests
     {
         private static int NewKey() => new Random().Next(100000, 999999);
 

@@ -4,7 +4,7 @@ using Zenlavo.Model.Common;
 namespace Zenlavo.Tests.Model
 {
     [Collection("Database")]
-    public class Mends34PartDTests
+    public class SpecialChargeAndWindowTakeoffTests
     {
         /// <summary>Type, StdDdct, ChargePerPlan and QtyType are bit columns; a saved special charge loads back with them set.</summary>
         [Fact]

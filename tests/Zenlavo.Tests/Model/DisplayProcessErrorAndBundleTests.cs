@@ -5,7 +5,7 @@ using Zenlavo.Model.Common;
 namespace Zenlavo.Tests.Model
 {
     [Collection("Database")]
-    public class Mends34PartATests
+    public class DisplayProcessErrorAndBundleTests
     {
         /// <summary>Active is a bit column; a saved display loads back with it set.</summary>
         [Fact]

@@ -11,7 +11,7 @@ using Zenlavo.Model.Types;
 namespace Zenlavo.Tests.Model
 {
     [Collection("Database")]
-    public class Mends34PartCTests
+    public class SalesmanTagStoneAndTaxFormTests
     {
         private static int NewKey() => new Random().Next(100000, 999999);
 

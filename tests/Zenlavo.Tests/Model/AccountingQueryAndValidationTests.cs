@@ -15,7 +15,7 @@ using Zenlavo.Model.Validation.BusinessLogic;
 namespace Zenlavo.Tests.Model
 {
     [Collection("Database")]
-    public class Mends36PartFTests
+    public class AccountingQueryAndValidationTests
     {
         private static int NewKey() => new Random().Next(100000, 999999);
 

@@ -9,7 +9,7 @@ using Zenlavo.Model.Flags;
 namespace Zenlavo.Tests.Model
 {
     [Collection("Database")]
-    public class OneOffMendsTests
+    public class ModelMergeAndSaveTests
     {
         private static int NewKey() => new Random().Next(100000, 999999);
 

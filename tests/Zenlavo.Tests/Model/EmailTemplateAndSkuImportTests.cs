@@ -7,7 +7,7 @@ using Zenlavo.Utility;
 namespace Zenlavo.Tests.Model
 {
     [Collection("Database")]
-    public class Mends32PartATests
+    public class EmailTemplateAndSkuImportTests
     {
         /// <summary>Status is a bit column; a saved template type loads back with it set.</summary>
         [Fact]

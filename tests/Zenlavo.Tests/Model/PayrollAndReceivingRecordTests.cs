@@ -7,7 +7,7 @@ using Zenlavo.Model.Types;
 namespace Zenlavo.Tests.Model
 {
     [Collection("Database")]
-    public class Mends32PartBTests
+    public class PayrollAndReceivingRecordTests
     {
         private static int NewKey() => new Random().Next(100000, 999999);
 

@@ -5,7 +5,7 @@ using Zenlavo.Model.Common;
 namespace Zenlavo.Tests.Model
 {
     [Collection("Database")]
-    public class Mends32PartCTests
+    public class InventoryCommissionAndDeductionRecordTests
     {
         private static int NewKey() => new Random().Next(100000, 999999);
 

@@ -8,7 +8,7 @@ using Zenlavo.Model.Validation.Common;
 namespace Zenlavo.Tests.Model
 {
     [Collection("Database")]
-    public class Mends32PartDTests
+    public class PersonnelAndProductLinkRecordTests
     {
         private static int NewKey() => new Random().Next(100000, 999999);
 

@@ -11,7 +11,7 @@ using Zenlavo.Model.Types;
 namespace Zenlavo.Tests.Model
 {
     [Collection("Database")]
-    public class Mends36PartE1Tests
+    public class DueReportBankingAndInventoryQueryTests
     {
         /// <summary>
         /// The report of delivered invoices with a balance plus undelivered ones, run up to an end

@@ -12,7 +12,7 @@ using Zenlavo.Tests.Composite;
 namespace Zenlavo.Tests.Model
 {
     [Collection("Database")]
-    public class Mends36PartB1Tests
+    public class BaselineEstimateAndColorMoveTests
     {
         /// <summary>
         /// A billing group's baseline totals both of its orders, not only the last one read.
