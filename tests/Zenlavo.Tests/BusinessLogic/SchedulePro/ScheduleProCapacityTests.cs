@@ -6,7 +6,7 @@ using Zenlavo.Model.Types;
 namespace Zenlavo.Tests.BusinessLogic.SchedulePro
 {
     [Collection("Database")]
-    public class ScheduleProMendsTests
+    public class ScheduleProCapacityTests
     {
         /// <summary>An unassigned line that deducts capacity, on its own job.</summary>
         private static void OpenLine(string depot, string material, string date)
