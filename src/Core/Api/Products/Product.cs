@@ -1533,17 +1533,17 @@ namespace Zenlavo.Core.Api.Products
                         {
                             command.CommandText += " AND (NOT ((C.[Inital_Amt]<=0 OR C.[Used]>=C.[Inital_Amt]) AND C.[Resv]=0 AND C.[Avail]=0)) ";
                         }
-                        string query1 = queryParameters.GetParameter(ParameterNames.LOCATION, "");
-                        if (!string.IsNullOrWhiteSpace(query1))
+                        string location = queryParameters.GetParameter(ParameterNames.LOCATION, "");
+                        if (!string.IsNullOrWhiteSpace(location))
                         {
                             command.CommandText += " AND (I.[Location]=@Location OR R.[Location]=@Location) ";
-                            SqlHelper.AddWithValue(command, "@Location", query1);
+                            SqlHelper.AddWithValue(command, "@Location", location);
                         }
-                        int query2 = queryParameters.GetParameter(ParameterNames.STORE, -99);
-                        if (query2 != -99)
+                        int store = queryParameters.GetParameter(ParameterNames.STORE, -99);
+                        if (store != -99)
                         {
                             command.CommandText += " AND (I.[Store]=@Store OR R.[Store]=@Store) ";
-                            SqlHelper.AddWithValue(command, "@Store", query2);
+                            SqlHelper.AddWithValue(command, "@Store", store);
                         }
 
                         List<int> storeCodes = Model.Types.StoreUse.GetFilteredStores(false, queryParameters.GetParameter(ParameterNames.STORE_CODE, -1));
@@ -1552,29 +1552,29 @@ namespace Zenlavo.Core.Api.Products
 
                         if (queryParameters.HasParameter(ParameterNames.EC_PRODUCT_ID))
                         {
-                            string query3 = queryParameters.GetParameter<string>(ParameterNames.EC_PRODUCT_ID, null);
-                            if (!string.IsNullOrWhiteSpace(query3))
+                            string ecProductId = queryParameters.GetParameter<string>(ParameterNames.EC_PRODUCT_ID, null);
+                            if (!string.IsNullOrWhiteSpace(ecProductId))
                             {
                                 command.CommandText += " AND P.[ECproductID]=@ECproductID "; 
-                                SqlHelper.AddWithValue(command, "@ECproductID", query3);
+                                SqlHelper.AddWithValue(command, "@ECproductID", ecProductId);
                             }
                         }
                         if (queryParameters.HasParameter(ParameterNames.EC_COLOR_ID))
                         {
-                            string query4 = queryParameters.GetParameter<string>(ParameterNames.EC_COLOR_ID, null);
-                            if (!string.IsNullOrWhiteSpace(query4))
+                            string ecColorId = queryParameters.GetParameter<string>(ParameterNames.EC_COLOR_ID, null);
+                            if (!string.IsNullOrWhiteSpace(ecColorId))
                             {
                                 command.CommandText += " AND CD.[ECColorID]=@ECColorID ";
-                                SqlHelper.AddWithValue(command, "@ECColorID", query4);
+                                SqlHelper.AddWithValue(command, "@ECColorID", ecColorId);
                             }
                         }
                         if (queryParameters.HasParameter(ParameterNames.EC_SIZE_ID))
                         {
-                            string query5 = queryParameters.GetParameter<string>(ParameterNames.EC_SIZE_ID, null);
-                            if (!string.IsNullOrWhiteSpace(query5))
+                            string ecSizeId = queryParameters.GetParameter<string>(ParameterNames.EC_SIZE_ID, null);
+                            if (!string.IsNullOrWhiteSpace(ecSizeId))
                             {
                                 command.CommandText += " AND P.[ECSizeID]=@ECSizeID ";
-                                SqlHelper.AddWithValue(command, "@ECSizeID", query5);
+                                SqlHelper.AddWithValue(command, "@ECSizeID", ecSizeId);
                             }
                         }
                         command.CommandText += " ORDER BY C.[Style] ASC, C.[Color] ASC, C.[Avail] DESC";
@@ -1620,38 +1620,38 @@ namespace Zenlavo.Core.Api.Products
                         }
                         // With no smart search hits and no EC id filter, the query is forced to
                         // return nothing rather than the whole price list.
-                        bool emptyString = psseqnum.Count == 0;
+                        bool returnNothing = psseqnum.Count == 0;
                         if (queryParameters.HasParameter(ParameterNames.EC_PRODUCT_ID))
                         {
-                            string query3 = queryParameters.GetParameter<string>(ParameterNames.EC_PRODUCT_ID, null);
-                            if (!string.IsNullOrWhiteSpace(query3))
+                            string ecProductId = queryParameters.GetParameter<string>(ParameterNames.EC_PRODUCT_ID, null);
+                            if (!string.IsNullOrWhiteSpace(ecProductId))
                             {
                                 command.CommandText += " AND P.[ECproductID]=@ECproductID "; 
-                                SqlHelper.AddWithValue(command, "@ECproductID", query3);
-                                emptyString = false;
+                                SqlHelper.AddWithValue(command, "@ECproductID", ecProductId);
+                                returnNothing = false;
                             }
                         }
                         if (queryParameters.HasParameter(ParameterNames.EC_COLOR_ID))
                         {
-                            string query4 = queryParameters.GetParameter<string>(ParameterNames.EC_COLOR_ID, null);
-                            if (!string.IsNullOrWhiteSpace(query4))
+                            string ecColorId = queryParameters.GetParameter<string>(ParameterNames.EC_COLOR_ID, null);
+                            if (!string.IsNullOrWhiteSpace(ecColorId))
                             {
                                 command.CommandText += " AND CD.[ECColorID]=@ECColorID ";
-                                SqlHelper.AddWithValue(command, "@ECColorID", query4);
-                                emptyString = false;
+                                SqlHelper.AddWithValue(command, "@ECColorID", ecColorId);
+                                returnNothing = false;
                             }
                         }
                         if (queryParameters.HasParameter(ParameterNames.EC_SIZE_ID))
                         {
-                            string query5 = queryParameters.GetParameter<string>(ParameterNames.EC_SIZE_ID, null);
-                            if (!string.IsNullOrWhiteSpace(query5))
+                            string ecSizeId = queryParameters.GetParameter<string>(ParameterNames.EC_SIZE_ID, null);
+                            if (!string.IsNullOrWhiteSpace(ecSizeId))
                             {
                                 command.CommandText += " AND P.[ECSizeID]=@ECSizeID ";
-                                SqlHelper.AddWithValue(command, "@ECSizeID", query5);
-                                emptyString = false;
+                                SqlHelper.AddWithValue(command, "@ECSizeID", ecSizeId);
+                                returnNothing = false;
                             }
                         }
-                        if (emptyString)
+                        if (returnNothing)
                         {
                             command.CommandText += " AND 1=0 ";
                         }
