@@ -347,7 +347,6 @@ namespace Zenlavo.BusinessLogic.Financials
 					// Combined, which later counts them as having had previous sales.
 					if ( spval.Period != SummaryPeriod.Combined )
 					{
-						//ISSUE 12447
 						//clean up
 						if ( (s.Period == SummaryPeriod.Current && spval.Period == SummaryPeriod.Previous)
 							|| (s.Period == SummaryPeriod.Previous && spval.Period == SummaryPeriod.Current)

@@ -240,7 +240,7 @@ namespace Zenlavo.BusinessLogic.OrderEntry
             double ret = 0;
             foreach (OrderLine ol in _order.Lines)
             {
-                if (!_order.IsClaim) //Defect1706 -Sprint50-PriceTier part of referral & spread,Tier qualified for Claims order to be kocked out.
+                if (!_order.IsClaim) //PriceTier part of referral & spread,Tier qualified for Claims order to be kocked out.
                 {
                     if (DbLogon.SystemConfiguration.CommonSettings.UseReferrals)
                     {

@@ -1115,7 +1115,6 @@ namespace Zenlavo.BusinessLogic.Accounting.Checking
                     // the void entries without reopening the register.
                     if (completed && !response.IsError) {
                         DbLogon.Commit(command);
-                        // SC-131
                         // Because the void check button does not open the check register...
                         // We need to return back BankingDataRows and a TheCheck object, which represents 
                         // The void check.  
