@@ -105,8 +105,7 @@ namespace Zenlavo.Utility
                     break;
                 }
             }
-            string result = new string(chars);
-            return result;
+            return new string(chars);
         }
 
         private static char Increment(char ch)

@@ -212,8 +212,7 @@ namespace Zenlavo.Utility
             {
                 StringReader sr = new StringReader(xml);
                 XPathDocument myXPathDoc = new XPathDocument(sr);
-                XPathNavigator iterator = myXPathDoc.CreateNavigator();
-                return iterator;
+                return myXPathDoc.CreateNavigator();
             }
             catch (Exception ex)
             {

@@ -71,7 +71,6 @@ namespace Zenlavo.BusinessLogic.Inventory
         {
             OperationResponseList orl = new OperationResponseList(ModelOperation.Unknown, false, "GeneratePayableForCosting");
             Payable ap = null;
-            Tuple<Payable, OperationResponseList> tu = null;
 
             int firstStore = 0;
 
@@ -192,8 +191,7 @@ namespace Zenlavo.BusinessLogic.Inventory
                 }
             }
 
-            tu = new Tuple<Payable, OperationResponseList>(ap, orl);
-            return tu;
+            return new Tuple<Payable, OperationResponseList>(ap, orl);
 
         }
 
@@ -281,7 +279,6 @@ namespace Zenlavo.BusinessLogic.Inventory
             OperationResponseList orl = new OperationResponseList(ModelOperation.Unknown, false, "GeneratePayableDirectPost");
             Payable ap = null;
             int firstStore = 0;
-            Tuple<Payable, OperationResponseList> tu = null;
 
             InventorySettings settings = new InventorySettings("");
 
@@ -380,8 +377,7 @@ namespace Zenlavo.BusinessLogic.Inventory
             }
             #endregion
 
-            tu = new Tuple<Payable, OperationResponseList>(ap, orl);
-            return tu;
+            return new Tuple<Payable, OperationResponseList>(ap, orl);
         }
         #endregion
     }

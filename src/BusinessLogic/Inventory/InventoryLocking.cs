@@ -275,8 +275,7 @@ namespace Zenlavo.BusinessLogic.Inventory
             {
                 op.AddResult("LockResults", "InventoryDataRow was null");
             }
-            Tuple<InventoryDataRow, OperationResponseList> tp = new Tuple<InventoryDataRow, OperationResponseList>(dr, op);
-            return tp;
+            return new Tuple<InventoryDataRow, OperationResponseList>(dr, op);
         }
 
         /// <summary>

@@ -63,14 +63,12 @@ namespace Zenlavo.BusinessLogic.Payroll.Employee
     /// </summary>
     public static YearToDatePayrollTotals Get()
     {
-      YearToDatePayrollTotals retVal = new YearToDatePayrollTotals();
-      return retVal;
+      return new YearToDatePayrollTotals();
     }
 
     public static YearToDatePayrollTotals Get(int personnelSeqNum)
     {
-      YearToDatePayrollTotals retVal = Get(Personnel.Get(personnelSeqNum));
-      return retVal;
+      return Get(Personnel.Get(personnelSeqNum));
     }
 
     /// <summary>

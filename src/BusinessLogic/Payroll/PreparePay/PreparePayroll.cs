@@ -71,8 +71,7 @@ namespace Zenlavo.BusinessLogic.Payroll.PreparePay
     #region
     public static PreparePayroll Get()
     {
-      PreparePayroll retVal = new PreparePayroll();
-      return retVal;
+      return new PreparePayroll();
     }
     /// <summary>
     /// Builds a record from three JSON groups through PreparePayrollJsonModel.
@@ -83,8 +82,7 @@ namespace Zenlavo.BusinessLogic.Payroll.PreparePay
     {
       PreparePayrollJsonModel prepayModel = new PreparePayrollJsonModel(earningsGroupJson,
                                                       miscDeductionGroupJson, otherGroupJson);
-      PreparePayroll retVal = prepayModel.GenerateModel();
-      return retVal;
+      return prepayModel.GenerateModel();
     }
 
     #endregion
