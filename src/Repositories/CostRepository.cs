@@ -34,7 +34,7 @@ namespace Zenlavo.Repositories
             {
                 if (item.FOB.Trim() != dlFob.Trim()) { continue; } //do not import different FOB costs into ZENLAVO
                 if (item.ErrorDate != null) { continue; }  //do not import if cost has error quotes in change date
-                if (item.UnitPrice == (float)0) { continue; } //do not import if cost is zero.  PIDS does not support 0 costs. only 3.0353 XPricing does and some trading partners send the zeros
+                if (item.UnitPrice == 0) { continue; } //do not import if cost is zero.  PIDS does not support 0 costs. only 3.0353 XPricing does and some trading partners send the zeros
                 if (item.BasisUnitCodeType == fcB2BUOMType.Pallet) { continue; } //do not import if Basis PO.09 is Pallet
                 if (uom != fcB2BUOMType.Unknown)
                 {

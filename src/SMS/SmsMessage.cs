@@ -295,7 +295,7 @@ namespace Zenlavo.SMS
                     // The Return column holds the provider's message id for the reply.
                     cmd.Parameters.AddWithValue("@Return", _smsMessageSid);
                     cmd.Parameters.AddWithValue("@IsSend", (int)IsSendTypes.Undetermined);
-                    cmd.Parameters.AddWithValue("@IsError", (int)0);
+                    cmd.Parameters.AddWithValue("@IsError", 0);
                     rowsAffected = SqlHelper.ExecuteInsertWithIdentity(cmd);
                 }
             }
@@ -337,7 +337,7 @@ namespace Zenlavo.SMS
                     {
                         cmd.Parameters.AddWithValue("@From", "");
                         cmd.Parameters.AddWithValue("@IsSend", (int)IsSendTypes.Received);
-                        cmd.Parameters.AddWithValue("@IsError", (int)0);
+                        cmd.Parameters.AddWithValue("@IsError", 0);
                     }
                     else if (inSmsType == "Outcome")
                     {
@@ -347,11 +347,11 @@ namespace Zenlavo.SMS
                         // other status, including null or a different case, sets IsError to 1.
                         if (inSmsStatus != "accepted" && inSmsStatus != "queued" && inSmsStatus != "sending" && inSmsStatus != "sent" && inSmsStatus != "delivered")
                         {
-                            cmd.Parameters.AddWithValue("@IsError", (int)1);
+                            cmd.Parameters.AddWithValue("@IsError", 1);
                         } // if(inSmsStatus != "accepted" && inSmsStatus != "queued" && inSmsStatus != "sending" && inSmsStatus != "sent" && inSmsStatus != "delivered" )
                         else
                         {
-                            cmd.Parameters.AddWithValue("@IsError", (int)0);
+                            cmd.Parameters.AddWithValue("@IsError", 0);
                         }
                     } // else if (inSmsType=="Outcome")
                     cmd.Parameters.AddWithValue("@SeqNum", recordSeqNum);
