@@ -121,41 +121,41 @@ namespace Zenlavo.Communication.Email
             // A message with no To recipients is rejected even when CC or BCC are present.
             if(message != null && message.To.Count > 0)
             {
-                bool tmp = ValidateEmailAddress(message.From);
-                if (!tmp)
+                bool addressValid = ValidateEmailAddress(message.From);
+                if (!addressValid)
                 {
                     sendResults.AddResults(message.From, true, "Invalid From email address '" + message.From + "'");
                 }
-                ret &= tmp;
+                ret &= addressValid;
 
                 foreach (string toAddress in message.To)
                 {
-                    tmp = ValidateEmailAddress(toAddress);
-                    if (!tmp)
+                    addressValid = ValidateEmailAddress(toAddress);
+                    if (!addressValid)
                     {
                         sendResults.AddResults(toAddress, true, "Invalid To email address '" + toAddress + "'");
                     }
-                    ret &= tmp;
+                    ret &= addressValid;
                 }
 
                 foreach (string bccAddress in message.BCC)
                 {
-                    tmp = ValidateEmailAddress(bccAddress);
-                    if (!tmp)
+                    addressValid = ValidateEmailAddress(bccAddress);
+                    if (!addressValid)
                     {
                         sendResults.AddResults(bccAddress, true, "Invalid BCC email address '" + bccAddress + "'");
                     }
-                    ret &= tmp;
+                    ret &= addressValid;
                 }
 
                 foreach (string ccAddress in message.CC)
                 {
-                    tmp = ValidateEmailAddress(ccAddress);
-                    if (!tmp)
+                    addressValid = ValidateEmailAddress(ccAddress);
+                    if (!addressValid)
                     {
                         sendResults.AddResults(ccAddress, true, "Invalid CC email address '" + ccAddress + "'");
                     }
-                    ret = ret && tmp;
+                    ret = ret && addressValid;
                 }
             }
             else
