@@ -250,8 +250,8 @@ namespace Zenlavo.Core.Api.CMM {
                 // One DateTime.Now value feeds both the date and the time parts, so the two always
                 // describe the same instant.
                 DateTime now = DateTime.Now;
-                Date _today = new Date(now);
-                Time _timeNow = new Time(now);
+                Date today = new Date(now);
+                Time timeNow = new Time(now);
                 using (SqlCommand cmd = DbLogon.SqlCommand) {
                     // SeqNum 0 or below means the row has not been saved yet, so an INSERT is
                     // built. Any positive id is treated as an existing row and updated. The same
@@ -270,9 +270,9 @@ namespace Zenlavo.Core.Api.CMM {
                     // Both the created and edited stamps take the same "now" and the current logon
                     // user. On an insert both pairs match; on an update only the edited pair is
                     // used.
-                    SqlHelper.AddWithValue(cmd, "@DateCreated", _today);
+                    SqlHelper.AddWithValue(cmd, "@DateCreated", today);
                     SqlHelper.AddWithValue(cmd, "@CreatedBy", DbLogon.Username);
-                    SqlHelper.AddWithValue(cmd, "@DateEdited", _today);
+                    SqlHelper.AddWithValue(cmd, "@DateEdited", today);
                     SqlHelper.AddWithValue(cmd, "@EditedBy", DbLogon.Username);
                     SqlHelper.AddWithValue(cmd, "@ViewingRights", (byte)_viewingRights);
                     SqlHelper.AddWithValue(cmd, "@RelatedTable", (byte)_relatedTable);
@@ -295,8 +295,8 @@ namespace Zenlavo.Core.Api.CMM {
                     SqlHelper.AddWithValue(cmd, "@ReminderTime", _reminderTime);
                     SqlHelper.AddWithValue(cmd, "@OutlookID", _outlookId);
                     SqlHelper.AddWithValue(cmd, "@ApptType", _apptType);
-                    SqlHelper.AddWithValue(cmd, "@TimeCreated", _timeNow);
-                    SqlHelper.AddWithValue(cmd, "@TimeEdited", _timeNow);
+                    SqlHelper.AddWithValue(cmd, "@TimeCreated", timeNow);
+                    SqlHelper.AddWithValue(cmd, "@TimeEdited", timeNow);
                     SqlHelper.AddWithValue(cmd, "@AssignedToStatus", (byte)_assignedToStatus);
                     SqlHelper.AddWithValue(cmd, "@Priority", (byte)_priority);
                     if (_apptId <= 0) {
@@ -418,35 +418,35 @@ namespace Zenlavo.Core.Api.CMM {
             try {
                 using (SqlCommand cmd = DbLogon.SqlCommand) {
                     // Optional parameters
-                    string _assignedTo = queryParameters.GetParameter(ParameterNames.ASSIGNED_TO, (string)null);
-                    Zenlavo.Core.Api.CMM.Status _assignedToStatus = queryParameters.GetParameter(ParameterNames.ASSIGNED_TO_STATUS, Zenlavo.Core.Api.CMM.Status.Unknown);
-                    Zenlavo.Core.Api.CMM.Completed _completed = queryParameters.GetParameter(ParameterNames.COMPLETED, Zenlavo.Core.Api.CMM.Completed.Unknown);
-                    Date _dateFrom = queryParameters.GetParameter(ParameterNames.DATE_FROM, (Date)null);
-                    Date _dateTo = queryParameters.GetParameter(ParameterNames.DATE_TO, (Date)null);
+                    string assignedTo = queryParameters.GetParameter(ParameterNames.ASSIGNED_TO, (string)null);
+                    Zenlavo.Core.Api.CMM.Status assignedToStatus = queryParameters.GetParameter(ParameterNames.ASSIGNED_TO_STATUS, Zenlavo.Core.Api.CMM.Status.Unknown);
+                    Zenlavo.Core.Api.CMM.Completed completed = queryParameters.GetParameter(ParameterNames.COMPLETED, Zenlavo.Core.Api.CMM.Completed.Unknown);
+                    Date dateFrom = queryParameters.GetParameter(ParameterNames.DATE_FROM, (Date)null);
+                    Date dateTo = queryParameters.GetParameter(ParameterNames.DATE_TO, (Date)null);
                     // Final query
                     cmd.CommandText = BASE_QUERY + " WHERE 1=1 ";
-                    if (!string.IsNullOrWhiteSpace(_assignedTo)) {
+                    if (!string.IsNullOrWhiteSpace(assignedTo)) {
                         cmd.CommandText += " AND [AssignedTo]=@AssignedTo ";
-                        SqlHelper.AddWithValue(cmd, "@AssignedTo", _assignedTo);
+                        SqlHelper.AddWithValue(cmd, "@AssignedTo", assignedTo);
                     }
                     // Unknown is used as the "no filter" value, so Unknown itself can never be
                     // searched for.
-                    if (_assignedToStatus != Zenlavo.Core.Api.CMM.Status.Unknown) { // Status combined with the following: AssignedTo
+                    if (assignedToStatus != Zenlavo.Core.Api.CMM.Status.Unknown) { // Status combined with the following: AssignedTo
                         cmd.CommandText += " AND [AssignedToStatus]=@AssignedToStatus ";
-                        SqlHelper.AddWithValue(cmd, "@AssignedToStatus", (byte)_assignedToStatus);
+                        SqlHelper.AddWithValue(cmd, "@AssignedToStatus", (byte)assignedToStatus);
                     }
                     // Unknown here likewise means "any completion state".
-                    if (_completed != Zenlavo.Core.Api.CMM.Completed.Unknown) { // Completed combined with the following: AssignedTo, AssignedToStatus
+                    if (completed != Zenlavo.Core.Api.CMM.Completed.Unknown) { // Completed combined with the following: AssignedTo, AssignedToStatus
                         cmd.CommandText += " AND [Completed]=@Completed ";
-                        SqlHelper.AddWithValue(cmd, "@Completed", (byte)_completed);
+                        SqlHelper.AddWithValue(cmd, "@Completed", (byte)completed);
                     }
-                    if (_dateFrom != null) {
+                    if (dateFrom != null) {
                         cmd.CommandText += " AND [ApptDate]>=@DateFrom ";
-                        SqlHelper.AddWithValue(cmd, "@DateFrom", _dateFrom.ToString());
+                        SqlHelper.AddWithValue(cmd, "@DateFrom", dateFrom.ToString());
                     }
-                    if (_dateTo != null) {
+                    if (dateTo != null) {
                         cmd.CommandText += " AND [ApptDate]<=@DateTo ";
-                        SqlHelper.AddWithValue(cmd, "@DateTo", _dateTo.ToString());
+                        SqlHelper.AddWithValue(cmd, "@DateTo", dateTo.ToString());
                     }
                     cmd.CommandText += " ORDER BY [ApptDate] ASC";
                     using (SqlDataReader rs = cmd.ExecuteReader()) {
