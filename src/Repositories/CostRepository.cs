@@ -147,7 +147,7 @@ namespace Zenlavo.Repositories
                     pluralPackageUOM = "TL";
                 }
 
-                int newItemFlag = 0;
+                int costChange = 0;
                 double perChange = 0;
                 // Reads the current cost before this row is saved, so the comparison is against
                 // the old value.
@@ -156,7 +156,7 @@ namespace Zenlavo.Repositories
                 //if new cost is different and current cost is not zero then it is an existing item to the ZENLAVO database
                 if (MathHelper.Round(localCost, 3) != MathHelper.Round(prc.Cost, 3) && MathHelper.Round(localCost, 3) != 0)
                 {
-                    newItemFlag = 1;
+                    costChange = 1;
                     // Percentage change to two places, for example from 10.00 to 11.50 gives 15.
                     // Zero current costs are excluded above to avoid dividing by zero.
                     perChange = MathHelper.Round(((prc.Cost - localCost) / localCost * 100), 2);
@@ -168,7 +168,7 @@ namespace Zenlavo.Repositories
                     priceRebate = 1;
                 }
 
-                ECProductImportContext.InsertECIMPChangeRptRecord(ec832Product, item, prc, impRpt, newItemFlag, localCost, perChange, priceRebate);
+                ECProductImportContext.InsertECIMPChangeRptRecord(ec832Product, item, prc, impRpt, costChange, localCost, perChange, priceRebate);
                 
                 prc.Save(false);
                 product.ProdCosts.Add(prc);
