@@ -112,7 +112,7 @@ namespace Zenlavo.Settings
                 // Defaults to an empty string, so callers should expect "" rather than null when
                 // no folder is configured.
                 return
-                    (string)(_ediDirectory ??
+                    (_ediDirectory ??
                     (_ediDirectory =
                     Get<string>("RFMSEC", "ECParameters", "EDIFolderLocation", "")));
             }
@@ -128,7 +128,7 @@ namespace Zenlavo.Settings
             {
                 // Defaults to "3" when nothing is stored. The value is kept as a string.
                 return
-                    (string)(_universalECMaterialClass
+                    (_universalECMaterialClass
                     ?? (_universalECMaterialClass =
                     GetPosConfig<string>(PosEqu.EC_UniversalMatClass, "3", false)));
             }

@@ -554,7 +554,7 @@ namespace Zenlavo.Settings {
                 if (_percentageTaxRates == null) {
                     _percentageTaxRates = new string[10];
                     for (int i = 0; i < 10; i++)
-                        _percentageTaxRates[i] = this.GetPosConfig<string>((PosEqu)(PosEqu.PercentageTaxRate1 + i), String.Empty, false);
+                        _percentageTaxRates[i] = this.GetPosConfig<string>(PosEqu.PercentageTaxRate1 + i, String.Empty, false);
                 }
 
                 return _percentageTaxRates;
@@ -566,7 +566,7 @@ namespace Zenlavo.Settings {
                 }
 
                 for (int i = 0; i < 10; i++) {
-                    if (!this.SetPosConfig((PosEqu)(PosEqu.PercentageTaxRate1 + i), value[i], false)) {
+                    if (!this.SetPosConfig(PosEqu.PercentageTaxRate1 + i, value[i], false)) {
                         throw new ArgumentException("Unable to save Percentage Tax Rates.", "PercentageTaxRates.Set");
                     }
                 }

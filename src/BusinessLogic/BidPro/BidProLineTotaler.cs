@@ -123,9 +123,9 @@ namespace Zenlavo.BusinessLogic.BidPro
                     // cost then covers a single unit.
                     if (Price == 0)
                         OutGSTAmountPercent = 0;
-                    else if (InQty == 0 && InBiasLock == (byte)(byte)PriceLock.BiasPercent)
+                    else if (InQty == 0 && InBiasLock == (byte)PriceLock.BiasPercent)
                         OutGSTAmountPercent = InGrossProfit;
-                    else if (InQty == 0 && InBiasLock == (byte)(byte)PriceLock.BiasPrice)
+                    else if (InQty == 0 && InBiasLock == (byte)PriceLock.BiasPrice)
                         OutGSTAmountPercent = InGrossProfit;
                     else
                         OutGSTAmountPercent = MathHelper.Round(((Cost - TotCost) / Cost) * 100, 2);
@@ -154,9 +154,9 @@ namespace Zenlavo.BusinessLogic.BidPro
 
                     if (Price == 0)
                         OutGSTAmountPercent = 0;
-                    else if (InQty == 0 && InBiasLock == (byte)(byte)PriceLock.BiasPercent)
+                    else if (InQty == 0 && InBiasLock == (byte)PriceLock.BiasPercent)
                         OutGSTAmountPercent = InGrossProfit;
-                    else if (InQty == 0 && InBiasLock == (byte)(byte)PriceLock.BiasPrice)
+                    else if (InQty == 0 && InBiasLock == (byte)PriceLock.BiasPrice)
                         OutGSTAmountPercent = InGrossProfit;
                     else
                         OutGSTAmountPercent = MathHelper.Round(((Cost - TotCost) / Cost) * 100, 4);

@@ -112,14 +112,14 @@ namespace Zenlavo.BusinessLogic.Accounting.AR
             // When the chosen date is the invoice print date and that date is null, aging falls
             // back to the order age-from date. If ageFromDate is still null afterwards, the
             // delivered buckets below are skipped.
-            if (ageFromDate == (Date)Params.InvoicePrintDate && Params.InvoicePrintDate == null)
+            if (ageFromDate == Params.InvoicePrintDate && Params.InvoicePrintDate == null)
             {
                 ageFromDate = Params.OrderAgeFrom;
             }
 
             // The due date gets the same fallback. With AgeByType.Due, useAgeFromDate stays true
             // even when the date was replaced, so LastDeliveredDate then takes the order date.
-            if (ageFromDate == (Date)Params.DueDate && Params.DueDate == null)
+            if (ageFromDate == Params.DueDate && Params.DueDate == null)
             {
                 ageFromDate = Params.OrderAgeFrom;
             }

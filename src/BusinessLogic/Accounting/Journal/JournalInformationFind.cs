@@ -68,7 +68,7 @@ namespace Zenlavo.BusinessLogic.Accounting.Journal
 			{
 				// Only the row types whose flags are set in the requested report type are
 				// admitted; Add throws if two flag values map to the same row type.
-				if (((Enum)inJournalType).HasFlag((Enum)values))
+				if (inJournalType.HasFlag(values))
 				{
 					JournalInformationRowType rowType = JournalPreliminaryCloseReportTypeHelper.GetRowType(values);
 					_journalTypesDct.Add(rowType, rowType);
@@ -118,7 +118,7 @@ namespace Zenlavo.BusinessLogic.Accounting.Journal
 
 			LoadFilterDictionaries(journalFind.GetStoresForReport(), journalFind.GetActCodesForReport(), journalFind.PreliminaryCloseReportType);
 
-			if (((Enum)journalFind.PreliminaryCloseReportType).HasFlag((Enum)JournalPreliminaryCloseReportType.Journal))
+			if (journalFind.PreliminaryCloseReportType.HasFlag(JournalPreliminaryCloseReportType.Journal))
 			{
 				foreach (PreliminaryJournal preliminaryJournal in journalClose.PreliminaryJournals)
 				{

@@ -979,13 +979,13 @@ namespace Zenlavo.Core.Api.SchedulePro
                                             // Splits the order line quantity evenly across the
                                             // scheduled days. For example, Qty 90 over days 3
                                             // writes 30 on each of the three rows.
-                                            cmd.Parameters["@ScheduledUnits"].Value = (double)(line.Qty/days);
+                                            cmd.Parameters["@ScheduledUnits"].Value = line.Qty/days;
                                         }
                                         else
                                         {
                                             cmd.Parameters["@MaterialType"].Value = "";
                                             cmd.Parameters["@UnitCode"].Value = line.Units;
-                                            cmd.Parameters["@ScheduledUnits"].Value = (double)(line.Qty / days);
+                                            cmd.Parameters["@ScheduledUnits"].Value = line.Qty / days;
                                         }
                                         cmd.Parameters["@PC"].Value = line.Pr_Code;
                                         cmd.Parameters["@Style"].Value = line.Style;
