@@ -422,7 +422,7 @@ namespace Zenlavo.Settings
 
         public Int16 GetFreightSubAcct()
         {
-            return Get<Int16>("BCOE", "InventoryParameters", "FreightSubAcct", (Int16)0, false);
+            return Get<Int16>("BCOE", "InventoryParameters", "FreightSubAcct", 0, false);
         }
 
         public bool UpdatePrivateSupplierDuringCosting

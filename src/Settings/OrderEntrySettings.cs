@@ -1659,7 +1659,7 @@ namespace Zenlavo.Settings
                         // Each piece of the setting is read as a 7-character store number.
                         // Substring(0, 7) throws if a piece is shorter than 7 characters. A number
                         // that does not convert becomes -1 and the piece is skipped.
-                        foreach( string item in StringHelper.Split( orderStores, ( byte )8 ) )
+                        foreach( string item in StringHelper.Split( orderStores, 8 ) )
                         {
                             // A store named here that is not in the Store table is still added, so
                             // the result can hold store numbers with no Store row.
@@ -1695,7 +1695,7 @@ namespace Zenlavo.Settings
                     else
                     {
                         int value;
-                        foreach( string item in StringHelper.Split( productStores, ( byte )8 ) )
+                        foreach( string item in StringHelper.Split( productStores, 8 ) )
                         {
                             store = item.Substring( 0, 7 ).ConvertType<int>( -1 );
                             // In product and inventory entries, the 8th character is a single
@@ -1736,7 +1736,7 @@ namespace Zenlavo.Settings
                     else
                     {
                         int value;
-                        foreach( string item in StringHelper.Split( inventoryStores, ( byte )8 ) )
+                        foreach( string item in StringHelper.Split( inventoryStores, 8 ) )
                         {
                             store = item.Substring( 0, 7 ).ConvertType<int>( -1 );
                             value = item.Substring( 7, 1 ).ConvertType<int>( -1 );
