@@ -240,7 +240,7 @@ namespace Zenlavo.BusinessLogic.SalesReports
         public void BuildBaseQuery()
         {
             BASE_QUERY = "Select A.[Store],A.[Job_Type],";
-            if ((int)Parameters.ZipToUse == (int)ZipToUse.SoldTo)
+            if (Parameters.ZipToUse == ZipToUse.SoldTo)
                 BASE_QUERY += "A.[Cust_Zip],A.[Cust_City],A.[Cust_State],";
             else
                 BASE_QUERY += "A.[Job_Zip],A.[Job_City],A.[Job_State],";
