@@ -417,7 +417,7 @@ namespace Zenlavo.BusinessLogic.Accounting.Checking
     private string CreateSection1()
     {
       string section1 = "";
-      string vbl = " ";
+      string taxIdPrefix = " ";
       string strTR = "";
 
       try
@@ -446,8 +446,8 @@ namespace Zenlavo.BusinessLogic.Accounting.Checking
           }
 
           // PrependTaxID_DD replaces the default single-space field in front of the origin number.
-          vbl = DbLogon.SystemConfiguration.AccountingSettings.PrependTaxID_DD;
-          section1 = "101 " + Setup.ACHTR.PadRight(9) + vbl + strTR +
+          taxIdPrefix = DbLogon.SystemConfiguration.AccountingSettings.PrependTaxID_DD;
+          section1 = "101 " + Setup.ACHTR.PadRight(9) + taxIdPrefix + strTR +
             Date.Now.ToYYMMDD() +
             Time.Now.ToHHMM() +
             "A094101" +
@@ -473,9 +473,9 @@ namespace Zenlavo.BusinessLogic.Accounting.Checking
     private string CreateSection5(EFTType inType, int inSection5Count, Date inPayDate, Date inDateAvailable, bool inFedTax)
     {
       string section5 = "";
-      string vbl;
+      string recordTypeAndServiceClass;
       string str5Des = "";
-      string vblTax = DbLogon.SystemConfiguration.AccountingSettings.PrependTaxID_DD;
+      string taxIdPrefix = DbLogon.SystemConfiguration.AccountingSettings.PrependTaxID_DD;
 
       try
       {
@@ -483,14 +483,14 @@ namespace Zenlavo.BusinessLogic.Accounting.Checking
         {
           if (Parameters.EFTBusinessInformation.DataBits != 0)
           {
-            vbl = "5200";
+            recordTypeAndServiceClass = "5200";
           }
           else
           {
-            vbl = "5220";
+            recordTypeAndServiceClass = "5220";
           }
 
-          section5 = vbl +
+          section5 = recordTypeAndServiceClass +
             Parameters.EFTBusinessInformation.CompanyName.PadRight(16) +
             Parameters.EFTBusinessInformation.CompanyDescretionary.PadRight(20) +
             Parameters.EFTBusinessInformation.CompanyID.PadRight(10) +
@@ -529,11 +529,11 @@ namespace Zenlavo.BusinessLogic.Accounting.Checking
 
           if (DbLogon.SystemConfiguration.AccountingSettings.Unbalanced_DD == false)
           {
-            vbl = "5200";
+            recordTypeAndServiceClass = "5200";
           }
           else
           {
-            vbl = "5220";
+            recordTypeAndServiceClass = "5220";
           }
 
           // This changes Setup.TaxID itself. The prefix is added only while the trimmed ID is
@@ -541,10 +541,10 @@ namespace Zenlavo.BusinessLogic.Accounting.Checking
           // the prefixed ID.
           if (Setup.TaxID.Trim().Length == 9)
           {
-            Setup.TaxID = vblTax + Setup.TaxID;
+            Setup.TaxID = taxIdPrefix + Setup.TaxID;
           }
 
-          section5 = vbl +
+          section5 = recordTypeAndServiceClass +
             (Setup.BusName.Length > 16 ? Setup.BusName.Substring(0, 16) : Setup.BusName.PadRight(16)) +
             (Setup.BusName.Length > 20 ? Setup.BusName.Substring(0, 20) : Setup.BusName.PadRight(20)) +
             Setup.TaxID.PadRight(10) + inType.ToString().PadRight(3) +
@@ -861,29 +861,29 @@ namespace Zenlavo.BusinessLogic.Accounting.Checking
     private string CreateSection8(int inSection6Count, int inBatches, double inTotal, double inHash)
     {
       string section8 = "";
-      string vl;
+      string recordTypeAndServiceClass;
       int amt;
 
-      string vb2 = inHash.ToString();
+      string hashText = inHash.ToString();
 
       try
       {
-        if (vb2.Length > 10)
+        if (hashText.Length > 10)
         {
-          vb2 = vb2.Substring((vb2.Length - 10), 10);
-          inHash = Utilities.ConvertType<double>(vb2, 0);
+          hashText = hashText.Substring((hashText.Length - 10), 10);
+          inHash = Utilities.ConvertType<double>(hashText, 0);
         }
 
         if (DbLogon.SystemConfiguration.AccountingSettings.UsingAdvancedSetup_DD == true)
         {
           if (Parameters.EFTBusinessInformation.DataBits != 0)
           {
-            vl = "8200";
+            recordTypeAndServiceClass = "8200";
             amt = 1;
           }
           else
           {
-            vl = "8220";
+            recordTypeAndServiceClass = "8220";
             amt = 0;
           }
         }
@@ -891,17 +891,17 @@ namespace Zenlavo.BusinessLogic.Accounting.Checking
         {
           if (DbLogon.SystemConfiguration.AccountingSettings.Unbalanced_DD == false)
           {
-            vl = "8200";
+            recordTypeAndServiceClass = "8200";
             amt = 1;
           }
           else
           {
-            vl = "8220";
+            recordTypeAndServiceClass = "8220";
             amt = 0;
           }
         }
 
-        section8 = vl +
+        section8 = recordTypeAndServiceClass +
           inSection6Count.ToString().PadLeft(6, '0') +
           inHash.ToString().PadLeft(10, '0') +
           (inTotal * amt * 100.00).ToString().PadLeft(12, '0') +
@@ -928,14 +928,14 @@ namespace Zenlavo.BusinessLogic.Accounting.Checking
       string section9 = "";
       int amt;
 
-      string vb2 = inHash.ToString();
+      string hashText = inHash.ToString();
 
       try
       {
-        if (vb2.Length > 10)
+        if (hashText.Length > 10)
         {
-          vb2 = vb2.Substring((vb2.Length - 10), 10);
-          inHash = Utilities.ConvertType<double>(vb2, 0);
+          hashText = hashText.Substring((hashText.Length - 10), 10);
+          inHash = Utilities.ConvertType<double>(hashText, 0);
         }
 
         if (DbLogon.SystemConfiguration.AccountingSettings.UsingAdvancedSetup_DD == true)
