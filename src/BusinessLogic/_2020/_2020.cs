@@ -172,8 +172,8 @@ namespace Zenlavo.BusinessLogic._2020 {
             Part item = null;
             if (_parts == null) {
                 _parts = new Dictionary<string, Part>();
-                foreach (var item2 in this.Part) {
-                    _parts.Add(item2.ID, item2);
+                foreach (var part in this.Part) {
+                    _parts.Add(part.ID, part);
                 }
             }
             if (!String.IsNullOrWhiteSpace(id) && _parts.ContainsKey(id)) {
