@@ -32,9 +32,9 @@ namespace Zenlavo.Crypto
 
                     using (MemoryStream msEncrypt = new MemoryStream())
                     {
-                        using (CryptoStream csEncrypt = new CryptoStream((Stream)msEncrypt, encryptor, CryptoStreamMode.Write))
+                        using (CryptoStream csEncrypt = new CryptoStream(msEncrypt, encryptor, CryptoStreamMode.Write))
                         {
-                            using (StreamWriter swEncrypt = new StreamWriter((Stream)csEncrypt))
+                            using (StreamWriter swEncrypt = new StreamWriter(csEncrypt))
                             {
                                 // write the message to the writer
                                 swEncrypt.Write(text);
@@ -75,9 +75,9 @@ namespace Zenlavo.Crypto
 
                     using (MemoryStream msDecrypt = new MemoryStream(text))
                     {
-                        using (CryptoStream csDecrypt = new CryptoStream((Stream)msDecrypt, decryptor, CryptoStreamMode.Read))
+                        using (CryptoStream csDecrypt = new CryptoStream(msDecrypt, decryptor, CryptoStreamMode.Read))
                         {
-                            using (StreamReader srDecrypt = new StreamReader((Stream)csDecrypt))
+                            using (StreamReader srDecrypt = new StreamReader(csDecrypt))
                             {
                                 // Read the decrypted bytes from the decrypting stream
                                 // and place them in a string.
