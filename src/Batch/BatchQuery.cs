@@ -881,14 +881,14 @@ namespace Zenlavo.Batch
                             fielddata = new List<object>();
                             for (int i = 0; i < reader.FieldCount; i++)
                             {
-                                object b = reader.GetValue(i);
+                                object fieldValue = reader.GetValue(i);
 
-                                if(b is double)
+                                if(fieldValue is double)
                                 {
-                                    b = Math.Round((double)b, 2);
+                                    fieldValue = Math.Round((double)fieldValue, 2);
                                 }
 
-                                fielddata.Add(b);
+                                fielddata.Add(fieldValue);
                             }
                             queryResults.Rows.Add(fielddata);
                         }
