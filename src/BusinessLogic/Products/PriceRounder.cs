@@ -120,11 +120,11 @@ namespace Zenlavo.BusinessLogic.Products
         private static double RoundCents(double price, RoundToFlag roundTo, int Low, int High)
         {
             double result = 0;
-            var cents = Math.Round(price, 2);
-            var dollars = Math.Truncate(cents);
-            var Allcents = Math.Round((cents - dollars) * 100);
-            var cents1 = Allcents - Math.Truncate(Allcents / 10) * 10;
-            Allcents = Allcents - cents1;
+            var roundedPrice = Math.Round(price, 2);
+            var dollars = Math.Truncate(roundedPrice);
+            var Allcents = Math.Round((roundedPrice - dollars) * 100);
+            var lastCentDigit = Allcents - Math.Truncate(Allcents / 10) * 10;
+            Allcents = Allcents - lastCentDigit;
 
             // Equal bounds leave no range between them, so Regular is used.
             if (High == Low)
@@ -134,28 +134,28 @@ namespace Zenlavo.BusinessLogic.Products
 
             if (roundTo == RoundToFlag.Regular)
             {
-                if (cents1 <= High)
+                if (lastCentDigit <= High)
                 {
-                    cents1 = High;
+                    lastCentDigit = High;
                 }
                 else
                 {
-                    cents1 = High + 10;
+                    lastCentDigit = High + 10;
                 }
             }
-            else if (cents1 > Low && cents1 <= High)
+            else if (lastCentDigit > Low && lastCentDigit <= High)
             {
-                cents1 = High;
+                lastCentDigit = High;
             }
-            else if (cents1 <= Low)
+            else if (lastCentDigit <= Low)
             {
-                cents1 = (Low);
+                lastCentDigit = (Low);
             }
             else
             {
-                cents1 = (Low + 10);
+                lastCentDigit = (Low + 10);
             }
-            result = dollars + (Allcents + cents1) / 100;
+            result = dollars + (Allcents + lastCentDigit) / 100;
             return result;
         }
 
@@ -166,11 +166,11 @@ namespace Zenlavo.BusinessLogic.Products
         private static double RoundDollars(double price, RoundToFlag roundTo, int Low, int High)
         {
             double result = 0;
-            var cents = Math.Round(price, 2);
-            var Dollars = Math.Truncate(cents);
-            var fMantissa = cents - Dollars;
-            var CentsCentsRoudToIsEmpty = Dollars - Math.Truncate(Dollars / 10) * 10;
-            var CentsRoundTo = Dollars - CentsCentsRoudToIsEmpty;
+            var roundedPrice = Math.Round(price, 2);
+            var Dollars = Math.Truncate(roundedPrice);
+            var centsPart = roundedPrice - Dollars;
+            var lastDollarDigit = Dollars - Math.Truncate(Dollars / 10) * 10;
+            var dollarsWithoutLastDigit = Dollars - lastDollarDigit;
 
             if (High == Low)
             {
@@ -179,28 +179,28 @@ namespace Zenlavo.BusinessLogic.Products
 
             if (roundTo == RoundToFlag.Regular)
             {
-                if (CentsCentsRoudToIsEmpty <= High)
+                if (lastDollarDigit <= High)
                 {
-                    CentsCentsRoudToIsEmpty = High;
+                    lastDollarDigit = High;
                 }
                 else
                 {
-                    CentsCentsRoudToIsEmpty = High + 10;
+                    lastDollarDigit = High + 10;
                 }
             }
-            else if (CentsCentsRoudToIsEmpty > Low && CentsCentsRoudToIsEmpty <= High)
+            else if (lastDollarDigit > Low && lastDollarDigit <= High)
             {
-                CentsCentsRoudToIsEmpty = High;
+                lastDollarDigit = High;
             }
-            else if (CentsCentsRoudToIsEmpty <= Low)
+            else if (lastDollarDigit <= Low)
             {
-                CentsCentsRoudToIsEmpty = Low;
+                lastDollarDigit = Low;
             }
             else
             {
-                CentsCentsRoudToIsEmpty = Low + 10;
+                lastDollarDigit = Low + 10;
             }
-            result = CentsRoundTo + CentsCentsRoudToIsEmpty + fMantissa;
+            result = dollarsWithoutLastDigit + lastDollarDigit + centsPart;
             return result;
         }
 
