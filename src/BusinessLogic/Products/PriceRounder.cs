@@ -119,7 +119,6 @@ namespace Zenlavo.BusinessLogic.Products
         /// </summary>
         private static double RoundCents(double price, RoundToFlag roundTo, int Low, int High)
         {
-            double result = 0;
             var roundedPrice = Math.Round(price, 2);
             var dollars = Math.Truncate(roundedPrice);
             var Allcents = Math.Round((roundedPrice - dollars) * 100);
@@ -155,8 +154,7 @@ namespace Zenlavo.BusinessLogic.Products
             {
                 lastCentDigit = (Low + 10);
             }
-            result = dollars + (Allcents + lastCentDigit) / 100;
-            return result;
+            return dollars + (Allcents + lastCentDigit) / 100;
         }
 
         /// <summary>
@@ -165,7 +163,6 @@ namespace Zenlavo.BusinessLogic.Products
         /// </summary>
         private static double RoundDollars(double price, RoundToFlag roundTo, int Low, int High)
         {
-            double result = 0;
             var roundedPrice = Math.Round(price, 2);
             var Dollars = Math.Truncate(roundedPrice);
             var centsPart = roundedPrice - Dollars;
@@ -200,8 +197,7 @@ namespace Zenlavo.BusinessLogic.Products
             {
                 lastDollarDigit = Low + 10;
             }
-            result = dollarsWithoutLastDigit + lastDollarDigit + centsPart;
-            return result;
+            return dollarsWithoutLastDigit + lastDollarDigit + centsPart;
         }
 
         #endregion Private Methods
