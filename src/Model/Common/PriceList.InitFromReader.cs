@@ -22,7 +22,7 @@ namespace Zenlavo.Model.Common
             // column read with a plain Get* call therefore has to be NOT NULL, or wrapped in
             // ISNULL/COALESCE in the query. Only the SqlHelper.GetNullable* reads further down
             // accept NULL.
-            _seqNum = (System.Int32)rs.GetInt32(0);
+            _seqNum = rs.GetInt32(0);
             this.SeqNum = _seqNum;
             // Text columns go through EvalStringIgnoreTab rather than being stored raw, so every
             // string property holds the helper's result, not the exact database text. Code that
@@ -33,39 +33,39 @@ namespace Zenlavo.Model.Common
             this.Supplier_Style = this._supplier_Style;
             this._private_Style = Utilities.EvalStringIgnoreTab(rs.GetString(3));
             this.Private_Style = this._private_Style;
-            this._fiberManf = (System.Int32)rs.GetInt32(4);
+            this._fiberManf = rs.GetInt32(4);
             this.FiberManf = this._fiberManf;
-            this._roll_Price = (System.Double)rs.GetDouble(5);
+            this._roll_Price = rs.GetDouble(5);
             this.Roll_Price = this._roll_Price;
-            this._cut_Price = (System.Double)rs.GetDouble(6);
+            this._cut_Price = rs.GetDouble(6);
             this.Cut_Price = this._cut_Price;
-            this._contract_Labor = (System.Double)rs.GetDouble(7);
+            this._contract_Labor = rs.GetDouble(7);
             this.Contract_Labor = this._contract_Labor;
-            this._retail_Labor = (System.Double)rs.GetDouble(8);
+            this._retail_Labor = rs.GetDouble(8);
             this.Retail_Labor = this._retail_Labor;
             this._pr_Code = Utilities.EvalStringIgnoreTab(rs.GetString(9));
             this.Pr_Code = this._pr_Code;
-            this._styleType = (System.Int32)rs.GetInt32(10);
+            this._styleType = rs.GetInt32(10);
             this.StyleType = this._styleType;
-            this._sampleType = (System.Int32)rs.GetInt32(11);
+            this._sampleType = rs.GetInt32(11);
             this.SampleType = this._sampleType;
-            this._fiberType = (System.Int32)rs.GetInt32(12);
+            this._fiberType = rs.GetInt32(12);
             this.FiberType = this._fiberType;
-            this._adhesiveType = (System.Int32)rs.GetInt32(13);
+            this._adhesiveType = rs.GetInt32(13);
             this.AdhesiveType = this._adhesiveType;
-            this._seamSealer = (System.Int32)rs.GetInt32(14);
+            this._seamSealer = rs.GetInt32(14);
             this.SeamSealer = this._seamSealer;
-            this._load = (System.Double)rs.GetDouble(15);
+            this._load = rs.GetDouble(15);
             this.Load = this._load;
-            this._freeNumeric = (System.Double)rs.GetDouble(16);
+            this._freeNumeric = rs.GetDouble(16);
             this.FreeNumeric = this._freeNumeric;
             this._freeText_ = Utilities.EvalStringIgnoreTab(rs.GetString(17));
             this.FreeText_ = this._freeText_;
-            this._quality = (System.Int32)rs.GetInt32(18);
+            this._quality = rs.GetInt32(18);
             this.Quality = this._quality;
-            this._warranty = (System.Int32)rs.GetInt32(19);
+            this._warranty = rs.GetInt32(19);
             this.Warranty = this._warranty;
-            this._freight_Factor = (System.Double)rs.GetDouble(20);
+            this._freight_Factor = rs.GetDouble(20);
             this.Freight_Factor = this._freight_Factor;
             this._round = Utilities.EvalStringIgnoreTab(rs.GetString(21));
             this.Round = this._round;
@@ -81,39 +81,39 @@ namespace Zenlavo.Model.Common
             this.Formula5 = this._formula5;
             this._formula6 = Utilities.EvalStringIgnoreTab(rs.GetString(27));
             this.Formula6 = this._formula6;
-            this._price1 = (System.Double)rs.GetDouble(28);
+            this._price1 = rs.GetDouble(28);
             this.Price1 = this._price1;
-            this._price2 = (System.Double)rs.GetDouble(29);
+            this._price2 = rs.GetDouble(29);
             this.Price2 = this._price2;
-            this._price3 = (System.Double)rs.GetDouble(30);
+            this._price3 = rs.GetDouble(30);
             this.Price3 = this._price3;
-            this._price4 = (System.Double)rs.GetDouble(31);
+            this._price4 = rs.GetDouble(31);
             this.Price4 = this._price4;
-            this._price5 = (System.Double)rs.GetDouble(32);
+            this._price5 = rs.GetDouble(32);
             this.Price5 = this._price5;
-            this._price6 = (System.Double)rs.GetDouble(33);
+            this._price6 = rs.GetDouble(33);
             this.Price6 = this._price6;
-            this._commission1 = (System.Double)rs.GetDouble(34);
+            this._commission1 = rs.GetDouble(34);
             this.Commission1 = this._commission1;
-            this._commission2 = (System.Double)rs.GetDouble(35);
+            this._commission2 = rs.GetDouble(35);
             this.Commission2 = this._commission2;
-            this._commission3 = (System.Double)rs.GetDouble(36);
+            this._commission3 = rs.GetDouble(36);
             this.Commission3 = this._commission3;
-            this._commission4 = (System.Double)rs.GetDouble(37);
+            this._commission4 = rs.GetDouble(37);
             this.Commission4 = this._commission4;
-            this._commission5 = (System.Double)rs.GetDouble(38);
+            this._commission5 = rs.GetDouble(38);
             this.Commission5 = this._commission5;
-            this._commission6 = (System.Double)rs.GetDouble(39);
+            this._commission6 = rs.GetDouble(39);
             this.Commission6 = this._commission6;
-            this._padCost = (System.Double)rs.GetDouble(40);
+            this._padCost = rs.GetDouble(40);
             this.PadCost = this._padCost;
-            this._specialRoll = (System.Double)rs.GetDouble(41);
+            this._specialRoll = rs.GetDouble(41);
             this.SpecialRoll = this._specialRoll;
-            this._specialCut = (System.Double)rs.GetDouble(42);
+            this._specialCut = rs.GetDouble(42);
             this.SpecialCut = this._specialCut;
-            this._purRebate = (System.Double)rs.GetDouble(43);
+            this._purRebate = rs.GetDouble(43);
             this.PurRebate = this._purRebate;
-            this._advRebate = (System.Double)rs.GetDouble(44);
+            this._advRebate = rs.GetDouble(44);
             this.AdvRebate = this._advRebate;
             this._yarnType = Utilities.EvalStringIgnoreTab(rs.GetString(45));
             this.YarnType = this._yarnType;
@@ -143,36 +143,36 @@ namespace Zenlavo.Model.Common
             // Flag columns are read as a single byte, so the column must be tinyint. A bit column
             // would make GetByte throw. The byte is turned into a bool by ConvertType<bool>, with
             // false passed as the fallback.
-            this._bAProd = (System.Boolean)Utilities.ConvertType<bool>(rs.GetByte(56), false);
+            this._bAProd = Utilities.ConvertType<bool>(rs.GetByte(56), false);
             this.BAProd = this._bAProd;
-            this._prodSpec1 = (System.Int32)rs.GetInt32(57);
+            this._prodSpec1 = rs.GetInt32(57);
             this.ProdSpec1 = this._prodSpec1;
-            this._prodSpec2 = (System.Int32)rs.GetInt32(58);
+            this._prodSpec2 = rs.GetInt32(58);
             this.ProdSpec2 = this._prodSpec2;
-            this._prodSpec3 = (System.Int32)rs.GetInt32(59);
+            this._prodSpec3 = rs.GetInt32(59);
             this.ProdSpec3 = this._prodSpec3;
             // RoundDollarsLow is read as a byte, so it only spans 0 to 255. It pairs with
             // RoundDollarsHigh at ordinal 91.
-            this._roundDollarsLow = (byte)rs.GetByte(60);
+            this._roundDollarsLow = rs.GetByte(60);
             this.RoundDollarsLow = this._roundDollarsLow;
             this._freeSpace = Utilities.EvalStringIgnoreTab(rs.GetString(61));
             this.FreeSpace = this._freeSpace;
             this._fHANum = Utilities.EvalStringIgnoreTab(rs.GetString(62));
             this.FHANum = this._fHANum;
-            this._mSRP = (System.Double)rs.GetDouble(63);
+            this._mSRP = rs.GetDouble(63);
             this.MSRP = this._mSRP;
-            this._equipmentRental = (System.Boolean)Utilities.ConvertType<bool>(rs.GetByte(64), false);
+            this._equipmentRental = Utilities.ConvertType<bool>(rs.GetByte(64), false);
             this.EquipmentRental = this._equipmentRental;
-            this._nonCommission = (System.Boolean)Utilities.ConvertType<bool>(rs.GetByte(65), false);
+            this._nonCommission = Utilities.ConvertType<bool>(rs.GetByte(65), false);
             this.NonCommission = this._nonCommission;
             // MP2 is read with GetBoolean, unlike the other flags, which use GetByte plus
             // ConvertType. Its column must be a SQL bit. Switching it to the byte pattern, or
             // changing the column to tinyint, only works if both sides change together.
-            this._mP2 = (System.Boolean)rs.GetBoolean(66);
+            this._mP2 = rs.GetBoolean(66);
             this.MP2 = this._mP2;
-            this._actLength = (System.Double)rs.GetDouble(67);
+            this._actLength = rs.GetDouble(67);
             this.ActLength = this._actLength;
-            this._actWidth = (System.Double)rs.GetDouble(68);
+            this._actWidth = rs.GetDouble(68);
             this.ActWidth = this._actWidth;
             this._actLengthUnits = Utilities.EvalStringIgnoreTab(rs.GetString(69));
             this.ActLengthUnits = this._actLengthUnits;
@@ -181,17 +181,17 @@ namespace Zenlavo.Model.Common
             // Price levels 7 to 12, together with their formulas and commissions, sit after the
             // first six levels' block instead of next to it. Their ordinals run 71 to 88, while
             // levels 1 to 6 use 22 to 39.
-            this._price7 = (System.Double)rs.GetDouble(71);
+            this._price7 = rs.GetDouble(71);
             this.Price7 = this._price7;
-            this._price8 = (System.Double)rs.GetDouble(72);
+            this._price8 = rs.GetDouble(72);
             this.Price8 = this._price8;
-            this._price9 = (System.Double)rs.GetDouble(73);
+            this._price9 = rs.GetDouble(73);
             this.Price9 = this._price9;
-            this._price10 = (System.Double)rs.GetDouble(74);
+            this._price10 = rs.GetDouble(74);
             this.Price10 = this._price10;
-            this._price11 = (System.Double)rs.GetDouble(75);
+            this._price11 = rs.GetDouble(75);
             this.Price11 = this._price11;
-            this._price12 = (System.Double)rs.GetDouble(76);
+            this._price12 = rs.GetDouble(76);
             this.Price12 = this._price12;
             this._formula7 = Utilities.EvalStringIgnoreTab(rs.GetString(77));
             this.Formula7 = this._formula7;
@@ -207,51 +207,51 @@ namespace Zenlavo.Model.Common
             this.Formula12 = this._formula12;
             // Commission7 to Commission12 come from ordinals 83 to 88. Comm7 to Comm12 at ordinals
             // 97 to 102 are separate columns, so the two sets must not be swapped.
-            this._commission7 = (System.Double)rs.GetDouble(83);
+            this._commission7 = rs.GetDouble(83);
             this.Commission7 = this._commission7;
-            this._commission8 = (System.Double)rs.GetDouble(84);
+            this._commission8 = rs.GetDouble(84);
             this.Commission8 = this._commission8;
-            this._commission9 = (System.Double)rs.GetDouble(85);
+            this._commission9 = rs.GetDouble(85);
             this.Commission9 = this._commission9;
-            this._commission10 = (System.Double)rs.GetDouble(86);
+            this._commission10 = rs.GetDouble(86);
             this.Commission10 = this._commission10;
-            this._commission11 = (System.Double)rs.GetDouble(87);
+            this._commission11 = rs.GetDouble(87);
             this.Commission11 = this._commission11;
-            this._commission12 = (System.Double)rs.GetDouble(88);
+            this._commission12 = rs.GetDouble(88);
             this.Commission12 = this._commission12;
             // RoundCent and RoundDollar are tinyint flags turned into bools. The other rounding
             // settings use different SQL types: RoundDollarsHigh is a byte (0 to 255),
             // RoundCentsHigh and RoundCentsLow are floats, and RoundToDollarReg and RoundToCentReg
             // are smallint, read with GetInt16. Each getter has to match its column type exactly.
-            this._roundCent = (System.Boolean)Utilities.ConvertType<bool>(rs.GetByte(89), false);
+            this._roundCent = Utilities.ConvertType<bool>(rs.GetByte(89), false);
             this.RoundCent = this._roundCent;
-            this._roundDollar = (System.Boolean)Utilities.ConvertType<bool>(rs.GetByte(90), false);
+            this._roundDollar = Utilities.ConvertType<bool>(rs.GetByte(90), false);
             this.RoundDollar = this._roundDollar;
-            this._roundDollarsHigh = (byte)rs.GetByte(91);
+            this._roundDollarsHigh = rs.GetByte(91);
             this.RoundDollarsHigh = this._roundDollarsHigh;
-            this._roundCentsHigh = (System.Double)rs.GetDouble(92);
+            this._roundCentsHigh = rs.GetDouble(92);
             this.RoundCentsHigh = this._roundCentsHigh;
-            this._roundCentsLow = (System.Double)rs.GetDouble(93);
+            this._roundCentsLow = rs.GetDouble(93);
             this.RoundCentsLow = this._roundCentsLow;
             // GetInt16 requires a smallint column. An int column here throws InvalidCastException
             // and is not widened.
-            this._roundToDollarReg = (System.Int16)rs.GetInt16(94);
+            this._roundToDollarReg = rs.GetInt16(94);
             this.RoundToDollarReg = this._roundToDollarReg;
-            this._roundToCentReg = (System.Int16)rs.GetInt16(95);
+            this._roundToCentReg = rs.GetInt16(95);
             this.RoundToCentReg = this._roundToCentReg;
-            this._store_Code = (System.Int32)rs.GetInt32(96);
+            this._store_Code = rs.GetInt32(96);
             this.Store_Code = this._store_Code;
-            this._comm7 = (System.Double)rs.GetDouble(97);
+            this._comm7 = rs.GetDouble(97);
             this.Comm7 = this._comm7;
-            this._comm8 = (System.Double)rs.GetDouble(98);
+            this._comm8 = rs.GetDouble(98);
             this.Comm8 = this._comm8;
-            this._comm9 = (System.Double)rs.GetDouble(99);
+            this._comm9 = rs.GetDouble(99);
             this.Comm9 = this._comm9;
-            this._comm10 = (System.Double)rs.GetDouble(100);
+            this._comm10 = rs.GetDouble(100);
             this.Comm10 = this._comm10;
-            this._comm11 = (System.Double)rs.GetDouble(101);
+            this._comm11 = rs.GetDouble(101);
             this.Comm11 = this._comm11;
-            this._comm12 = (System.Double)rs.GetDouble(102);
+            this._comm12 = rs.GetDouble(102);
             this.Comm12 = this._comm12;
             this._eCDownLoadFileName = Utilities.EvalStringIgnoreTab(rs.GetString(103));
             this.ECDownLoadFileName = this._eCDownLoadFileName;
@@ -259,21 +259,21 @@ namespace Zenlavo.Model.Common
             this.ECProductID = this._eCProductID;
             this._sRPFormula = Utilities.EvalStringIgnoreTab(rs.GetString(105));
             this.SRPFormula = this._sRPFormula;
-            this._patternLength = (System.Double)rs.GetDouble(106);
+            this._patternLength = rs.GetDouble(106);
             this.PatternLength = this._patternLength;
-            this._patternWidth = (System.Double)rs.GetDouble(107);
+            this._patternWidth = rs.GetDouble(107);
             this.PatternWidth = this._patternWidth;
-            this._patternDrop = (System.Double)rs.GetDouble(108);
+            this._patternDrop = rs.GetDouble(108);
             this.PatternDrop = this._patternDrop;
-            this._berberType = (System.Boolean)Utilities.ConvertType<bool>(rs.GetByte(109), false);
+            this._berberType = Utilities.ConvertType<bool>(rs.GetByte(109), false);
             this.BerberType = this._berberType;
-            this._oldSeqNum = (System.Int32)rs.GetInt32(110);
+            this._oldSeqNum = rs.GetInt32(110);
             this.OldSeqNum = this._oldSeqNum;
             this._ecSizeID = Utilities.EvalStringIgnoreTab(rs.GetString(111));
             this.EcSizeID = this._ecSizeID;
-            this._xWarranty = (System.Int32)rs.GetInt32(112);
+            this._xWarranty = rs.GetInt32(112);
             this.XWarranty = this._xWarranty;
-            this._xRank = (System.Int32)rs.GetInt32(113);
+            this._xRank = rs.GetInt32(113);
             this.XRank = this._xRank;
             this._xRanking = Utilities.EvalStringIgnoreTab(rs.GetString(114));
             this.XRanking = this._xRanking;
@@ -337,27 +337,27 @@ namespace Zenlavo.Model.Common
             this.LastTagPrintedPrice12 = this._lastTagPrintedPrice12;
             // User1 to User5 and UserReal1 are read as plain doubles, so their columns must be
             // float and non-null.
-            this._user1 = (System.Double)rs.GetDouble(141);
+            this._user1 = rs.GetDouble(141);
             this.User1 = this._user1;
-            this._user2 = (System.Double)rs.GetDouble(142);
+            this._user2 = rs.GetDouble(142);
             this.User2 = this._user2;
-            this._user3 = (System.Double)rs.GetDouble(143);
+            this._user3 = rs.GetDouble(143);
             this.User3 = this._user3;
-            this._user4 = (System.Double)rs.GetDouble(144);
+            this._user4 = rs.GetDouble(144);
             this.User4 = this._user4;
-            this._user5 = (System.Double)rs.GetDouble(145);
+            this._user5 = rs.GetDouble(145);
             this.User5 = this._user5;
             this._ptGroup = Utilities.EvalStringIgnoreTab(rs.GetString(146));
             this.PtGroup = this._ptGroup;
-            this._regRollPrice = (System.Double)rs.GetDouble(147);
+            this._regRollPrice = rs.GetDouble(147);
             this.RegRollPrice = this._regRollPrice;
-            this._regCutPrice = (System.Double)rs.GetDouble(148);
+            this._regCutPrice = rs.GetDouble(148);
             this.RegCutPrice = this._regCutPrice;
-            this._promoRollPrice = (System.Double)rs.GetDouble(149);
+            this._promoRollPrice = rs.GetDouble(149);
             this.PromoRollPrice = this._promoRollPrice;
-            this._promoCutPrice = (System.Double)rs.GetDouble(150);
+            this._promoCutPrice = rs.GetDouble(150);
             this.PromoCutPrice = this._promoCutPrice;
-            this._userReal1 = (System.Double)rs.GetDouble(151);
+            this._userReal1 = rs.GetDouble(151);
             this.UserReal1 = this._userReal1;
             this._eCUniqueID = Utilities.EvalStringIgnoreTab(rs.GetString(152));
             this.ECUniqueID = this._eCUniqueID;
@@ -367,7 +367,7 @@ namespace Zenlavo.Model.Common
             this.ECComposition = this._eCComposition;
             this._eCType = Utilities.EvalStringIgnoreTab(rs.GetString(155));
             this.ECType = this._eCType;
-            this._eCShipWeight = (System.Double)rs.GetDouble(156);
+            this._eCShipWeight = rs.GetDouble(156);
             this.ECShipWeight = this._eCShipWeight;
             this._eCShipWeightUOM = Utilities.EvalStringIgnoreTab(rs.GetString(157));
             this.ECShipWeightUOM = this._eCShipWeightUOM;
@@ -380,9 +380,9 @@ namespace Zenlavo.Model.Common
             this.PromoStartDate = this._promoStartDate;
             this._promoEndDate = Zenlavo.Model.Types.Date.DateFromString(rs.GetString(160));
             this.PromoEndDate = this._promoEndDate;
-            this._lastCostUsed = (System.Double)rs.GetDouble(161);
+            this._lastCostUsed = rs.GetDouble(161);
             this.LastCostUsed = this._lastCostUsed;
-            this._lastRollCostUsed = (System.Double)rs.GetDouble(162);
+            this._lastRollCostUsed = rs.GetDouble(162);
             this.LastRollCostUsed = this._lastRollCostUsed;
             // LastCostDate and LastPricingDate use the same text-date parsing as TransDate and the
             // promotion dates.
@@ -390,47 +390,47 @@ namespace Zenlavo.Model.Common
             this.LastCostDate = this._lastCostDate;
             this._lastPricingDate = Zenlavo.Model.Types.Date.DateFromString(rs.GetString(164));
             this.LastPricingDate = this._lastPricingDate;
-            this._gWPrivStyleName = (System.Boolean)Utilities.ConvertType<bool>(rs.GetByte(165), false);
+            this._gWPrivStyleName = Utilities.ConvertType<bool>(rs.GetByte(165), false);
             this.GWPrivStyleName = this._gWPrivStyleName;
-            this._gWPrivStyleNum = (System.Boolean)Utilities.ConvertType<bool>(rs.GetByte(166), false);
+            this._gWPrivStyleNum = Utilities.ConvertType<bool>(rs.GetByte(166), false);
             this.GWPrivStyleNum = this._gWPrivStyleNum;
-            this._oldRollCost = (System.Double)rs.GetDouble(167);
+            this._oldRollCost = rs.GetDouble(167);
             this.OldRollCost = this._oldRollCost;
-            this._oldCutCost = (System.Double)rs.GetDouble(168);
+            this._oldCutCost = rs.GetDouble(168);
             this.OldCutCost = this._oldCutCost;
             // OldPrice1 to OldPrice12 and OldPriceSRP at ordinals 169 to 181 follow the same level
             // order as the current prices. OldRollCost and OldCutCost come just before them.
-            this._oldPrice1 = (System.Double)rs.GetDouble(169);
+            this._oldPrice1 = rs.GetDouble(169);
             this.OldPrice1 = this._oldPrice1;
-            this._oldPrice2 = (System.Double)rs.GetDouble(170);
+            this._oldPrice2 = rs.GetDouble(170);
             this.OldPrice2 = this._oldPrice2;
-            this._oldPrice3 = (System.Double)rs.GetDouble(171);
+            this._oldPrice3 = rs.GetDouble(171);
             this.OldPrice3 = this._oldPrice3;
-            this._oldPrice4 = (System.Double)rs.GetDouble(172);
+            this._oldPrice4 = rs.GetDouble(172);
             this.OldPrice4 = this._oldPrice4;
-            this._oldPrice5 = (System.Double)rs.GetDouble(173);
+            this._oldPrice5 = rs.GetDouble(173);
             this.OldPrice5 = this._oldPrice5;
-            this._oldPrice6 = (System.Double)rs.GetDouble(174);
+            this._oldPrice6 = rs.GetDouble(174);
             this.OldPrice6 = this._oldPrice6;
-            this._oldPrice7 = (System.Double)rs.GetDouble(175);
+            this._oldPrice7 = rs.GetDouble(175);
             this.OldPrice7 = this._oldPrice7;
-            this._oldPrice8 = (System.Double)rs.GetDouble(176);
+            this._oldPrice8 = rs.GetDouble(176);
             this.OldPrice8 = this._oldPrice8;
-            this._oldPrice9 = (System.Double)rs.GetDouble(177);
+            this._oldPrice9 = rs.GetDouble(177);
             this.OldPrice9 = this._oldPrice9;
-            this._oldPrice10 = (System.Double)rs.GetDouble(178);
+            this._oldPrice10 = rs.GetDouble(178);
             this.OldPrice10 = this._oldPrice10;
-            this._oldPrice11 = (System.Double)rs.GetDouble(179);
+            this._oldPrice11 = rs.GetDouble(179);
             this.OldPrice11 = this._oldPrice11;
-            this._oldPrice12 = (System.Double)rs.GetDouble(180);
+            this._oldPrice12 = rs.GetDouble(180);
             this.OldPrice12 = this._oldPrice12;
-            this._oldPriceSRP = (System.Double)rs.GetDouble(181);
+            this._oldPriceSRP = rs.GetDouble(181);
             this.OldPriceSRP = this._oldPriceSRP;
             this._priceCode = Utilities.EvalStringIgnoreTab(rs.GetString(182));
             this.PriceCode = this._priceCode;
             this._construction = Utilities.EvalStringIgnoreTab(rs.GetString(183));
             this.Construction = this._construction;
-            this._countryofOrigin = (System.Int32)rs.GetInt32(184);
+            this._countryofOrigin = rs.GetInt32(184);
             this.CountryofOrigin = this._countryofOrigin;
             // LastUpdateEC and LastUpdateGW are text dates parsed by Date.DateFromString, not
             // nullable DateTime reads.
@@ -440,47 +440,47 @@ namespace Zenlavo.Model.Common
             this.LastUpdateGW = this._lastUpdateGW;
             // PTLockPrice_1 to PTLockPrice_12 are tinyint flags at ordinals 187 to 198. The SRP
             // lock is not next to them: it sits at 200, after GWFusionBaseStyle at 199.
-            this._pTLockPrice_1 = (System.Boolean)Utilities.ConvertType<bool>(rs.GetByte(187), false);
+            this._pTLockPrice_1 = Utilities.ConvertType<bool>(rs.GetByte(187), false);
             this.PTLockPrice_1 = this._pTLockPrice_1;
-            this._pTLockPrice_2 = (System.Boolean)Utilities.ConvertType<bool>(rs.GetByte(188), false);
+            this._pTLockPrice_2 = Utilities.ConvertType<bool>(rs.GetByte(188), false);
             this.PTLockPrice_2 = this._pTLockPrice_2;
-            this._pTLockPrice_3 = (System.Boolean)Utilities.ConvertType<bool>(rs.GetByte(189), false);
+            this._pTLockPrice_3 = Utilities.ConvertType<bool>(rs.GetByte(189), false);
             this.PTLockPrice_3 = this._pTLockPrice_3;
-            this._pTLockPrice_4 = (System.Boolean)Utilities.ConvertType<bool>(rs.GetByte(190), false);
+            this._pTLockPrice_4 = Utilities.ConvertType<bool>(rs.GetByte(190), false);
             this.PTLockPrice_4 = this._pTLockPrice_4;
-            this._pTLockPrice_5 = (System.Boolean)Utilities.ConvertType<bool>(rs.GetByte(191), false);
+            this._pTLockPrice_5 = Utilities.ConvertType<bool>(rs.GetByte(191), false);
             this.PTLockPrice_5 = this._pTLockPrice_5;
-            this._pTLockPrice_6 = (System.Boolean)Utilities.ConvertType<bool>(rs.GetByte(192), false);
+            this._pTLockPrice_6 = Utilities.ConvertType<bool>(rs.GetByte(192), false);
             this.PTLockPrice_6 = this._pTLockPrice_6;
-            this._pTLockPrice_7 = (System.Boolean)Utilities.ConvertType<bool>(rs.GetByte(193), false);
+            this._pTLockPrice_7 = Utilities.ConvertType<bool>(rs.GetByte(193), false);
             this.PTLockPrice_7 = this._pTLockPrice_7;
-            this._pTLockPrice_8 = (System.Boolean)Utilities.ConvertType<bool>(rs.GetByte(194), false);
+            this._pTLockPrice_8 = Utilities.ConvertType<bool>(rs.GetByte(194), false);
             this.PTLockPrice_8 = this._pTLockPrice_8;
-            this._pTLockPrice_9 = (System.Boolean)Utilities.ConvertType<bool>(rs.GetByte(195), false);
+            this._pTLockPrice_9 = Utilities.ConvertType<bool>(rs.GetByte(195), false);
             this.PTLockPrice_9 = this._pTLockPrice_9;
-            this._pTLockPrice_10 = (System.Boolean)Utilities.ConvertType<bool>(rs.GetByte(196), false);
+            this._pTLockPrice_10 = Utilities.ConvertType<bool>(rs.GetByte(196), false);
             this.PTLockPrice_10 = this._pTLockPrice_10;
-            this._pTLockPrice_11 = (System.Boolean)Utilities.ConvertType<bool>(rs.GetByte(197), false);
+            this._pTLockPrice_11 = Utilities.ConvertType<bool>(rs.GetByte(197), false);
             this.PTLockPrice_11 = this._pTLockPrice_11;
-            this._pTLockPrice_12 = (System.Boolean)Utilities.ConvertType<bool>(rs.GetByte(198), false);
+            this._pTLockPrice_12 = Utilities.ConvertType<bool>(rs.GetByte(198), false);
             this.PTLockPrice_12 = this._pTLockPrice_12;
             this._gWFusionBaseStyle = Utilities.EvalStringIgnoreTab(rs.GetString(199));
             this.GWFusionBaseStyle = this._gWFusionBaseStyle;
             // This SRP lock flag comes after GWFusionBaseStyle, so it does not follow directly
             // from PTLockPrice_12.
-            this._pTLockPrice_SRP = (System.Boolean)Utilities.ConvertType<bool>(rs.GetByte(200), false);
+            this._pTLockPrice_SRP = Utilities.ConvertType<bool>(rs.GetByte(200), false);
             this.PTLockPrice_SRP = this._pTLockPrice_SRP;
-            this._netCalcPercent = (System.Double)rs.GetDouble(201);
+            this._netCalcPercent = rs.GetDouble(201);
             this.NetCalcPercent = this._netCalcPercent;
             // MeasureProduct is kept as a raw byte, not converted to bool, so values other than 0
             // and 1 are preserved.
-            this._measureProduct = (byte)rs.GetByte(202);
+            this._measureProduct = rs.GetByte(202);
             this.MeasureProduct = this._measureProduct;
             this._estimatingUOM = Utilities.EvalStringIgnoreTab(rs.GetString(203));
             this.EstimatingUOM = this._estimatingUOM;
-            this._wasteFactor = (System.Double)rs.GetDouble(204);
+            this._wasteFactor = rs.GetDouble(204);
             this.WasteFactor = this._wasteFactor;
-            this._tSeams = (System.Int32)rs.GetInt32(205);
+            this._tSeams = rs.GetInt32(205);
             this.TSeams = this._tSeams;
             this._wasteFactorType = Utilities.EvalStringIgnoreTab(rs.GetString(206));
             this.WasteFactorType = this._wasteFactorType;
@@ -502,9 +502,9 @@ namespace Zenlavo.Model.Common
             // MinPlank_Length and WasteRotation are the last columns, at 212 and 213. Any new
             // column has to be added to the query after them, with its read appended here, so that
             // no existing ordinal moves.
-            this._minPlank_Length = (System.Int32)rs.GetInt32(212);
+            this._minPlank_Length = rs.GetInt32(212);
             this.MinPlank_Length = this._minPlank_Length;
-            this._wasteRotation = (System.Int32)rs.GetInt32(213);
+            this._wasteRotation = rs.GetInt32(213);
             this.WasteRotation = this._wasteRotation;
         }
     }
