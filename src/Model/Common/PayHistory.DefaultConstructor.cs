@@ -58,27 +58,25 @@ namespace Zenlavo.Model.Common
             Earnings9 = _earnings9;
             _earnings10 = 0;
             Earnings10 = _earnings10;
-            // The sub fields are short, and the cast types the literal to match them. The misc sub
-            // fields below follow the same rule.
-            _earnings_Sub1 = (short)0;
+            _earnings_Sub1 = 0;
             Earnings_Sub1 = _earnings_Sub1;
-            _earnings_Sub2 = (short)0;
+            _earnings_Sub2 = 0;
             Earnings_Sub2 = _earnings_Sub2;
-            _earnings_Sub3 = (short)0;
+            _earnings_Sub3 = 0;
             Earnings_Sub3 = _earnings_Sub3;
-            _earnings_Sub4 = (short)0;
+            _earnings_Sub4 = 0;
             Earnings_Sub4 = _earnings_Sub4;
-            _earnings_Sub5 = (short)0;
+            _earnings_Sub5 = 0;
             Earnings_Sub5 = _earnings_Sub5;
-            _earnings_Sub6 = (short)0;
+            _earnings_Sub6 = 0;
             Earnings_Sub6 = _earnings_Sub6;
-            _earnings_Sub7 = (short)0;
+            _earnings_Sub7 = 0;
             Earnings_Sub7 = _earnings_Sub7;
-            _earnings_Sub8 = (short)0;
+            _earnings_Sub8 = 0;
             Earnings_Sub8 = _earnings_Sub8;
-            _earnings_Sub9 = (short)0;
+            _earnings_Sub9 = 0;
             Earnings_Sub9 = _earnings_Sub9;
-            _earnings_Sub10 = (short)0;
+            _earnings_Sub10 = 0;
             Earnings_Sub10 = _earnings_Sub10;
             _earningsDesc1 = "";
             EarningsDesc1 = _earningsDesc1;
@@ -231,25 +229,25 @@ namespace Zenlavo.Model.Common
             Misc_Code9 = _misc_Code9;
             _misc_Code10 = "";
             Misc_Code10 = _misc_Code10;
-            _misc_Sub1 = (short)0;
+            _misc_Sub1 = 0;
             Misc_Sub1 = _misc_Sub1;
-            _misc_Sub2 = (short)0;
+            _misc_Sub2 = 0;
             Misc_Sub2 = _misc_Sub2;
-            _misc_Sub3 = (short)0;
+            _misc_Sub3 = 0;
             Misc_Sub3 = _misc_Sub3;
-            _misc_Sub4 = (short)0;
+            _misc_Sub4 = 0;
             Misc_Sub4 = _misc_Sub4;
-            _misc_Sub5 = (short)0;
+            _misc_Sub5 = 0;
             Misc_Sub5 = _misc_Sub5;
-            _misc_Sub6 = (short)0;
+            _misc_Sub6 = 0;
             Misc_Sub6 = _misc_Sub6;
-            _misc_Sub7 = (short)0;
+            _misc_Sub7 = 0;
             Misc_Sub7 = _misc_Sub7;
-            _misc_Sub8 = (short)0;
+            _misc_Sub8 = 0;
             Misc_Sub8 = _misc_Sub8;
-            _misc_Sub9 = (short)0;
+            _misc_Sub9 = 0;
             Misc_Sub9 = _misc_Sub9;
-            _misc_Sub10 = (short)0;
+            _misc_Sub10 = 0;
             Misc_Sub10 = _misc_Sub10;
             // The federal, state total and local withholding amounts start at zero independently.
             // Nothing here derives one from another or from the gross figures.
@@ -262,7 +260,7 @@ namespace Zenlavo.Model.Common
             // JobCatSeqNum is nullable and starts as null, while EthnicitySeqNum starts at 0. For
             // the job category, "no category" is therefore null, not zero, and checks against it
             // must test for null.
-            _jobCatSeqNum = (int?)null;
+            _jobCatSeqNum = null;
             JobCatSeqNum = _jobCatSeqNum;
             _lWH_Tax = 0;
             LWH_Tax = _lWH_Tax;
