@@ -527,13 +527,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                // The empty string is replaced on the next line, so the getter always returns
-                // SysID as text.
-                string s = "";
-
-                s = SysID.ToString();
-
-                return s;
+                return SysID.ToString();
             }
         }
         /// <summary>

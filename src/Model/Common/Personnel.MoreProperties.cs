@@ -112,7 +112,7 @@ namespace Zenlavo.Model.Common
 
         public override bool IsInsert { get { return !ExistsInDatabase; } }
 
-        public override string DefaultFriendlyIdentity { get { string identity = ""; identity = SeqNum + ""; return identity; } }
+        public override string DefaultFriendlyIdentity { get { return SeqNum + ""; } }
 
         public override string DefaultFriendlyName { get { return TABLE; } }
     }

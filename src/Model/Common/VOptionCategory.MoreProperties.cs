@@ -56,10 +56,8 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string result = "";
                 // The friendly identity is just the ID as text, so an unsaved record shows "0".
-                result = OptionCategoryID.ToString();
-                return result;
+                return OptionCategoryID.ToString();
             }
         }
         public override string DefaultFriendlyName

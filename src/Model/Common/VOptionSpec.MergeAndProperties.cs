@@ -618,12 +618,7 @@ namespace Zenlavo.Model.Common
     {
       get
       {
-        var result = "";
-
-        // This assignment overwrites the empty string set just above.
-        result = this.OptionSpecID.ToString();
-
-        return result;
+        return this.OptionSpecID.ToString();
       }
     }
 

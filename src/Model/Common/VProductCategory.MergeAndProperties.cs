@@ -732,11 +732,9 @@ namespace Zenlavo.Model.Common
 		
 		public override string DefaultFriendlyIdentity { 
         	get {
-        		var identity = "";
                 // Uses the key alone, so every unsaved record shows "0" here and cannot be told
                 // apart by this value.
-                identity = this.ProductCategoryID.ToString();
-            	return identity;
+                return this.ProductCategoryID.ToString();
             }
         }
 		

@@ -82,10 +82,8 @@ namespace Zenlavo.Model.Composite
         public override string DefaultFriendlyIdentity
         {
             get {
-                String s = "";
                 // Identity comes from the supplier's SeqNum, not from either SQL_SeqNum.
-                s = this.Seq_Num.ToString();
-                return s;
+                return this.Seq_Num.ToString();
             }
         }
 
