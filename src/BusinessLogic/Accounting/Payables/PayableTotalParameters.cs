@@ -557,7 +557,7 @@ namespace Zenlavo.BusinessLogic.Accounting.Payables
         /// <returns></returns>
         private bool GetSupplierAPTotals()
         {
-            bool status = false;
+            bool success = false;
             try
             {
                 using (SqlCommand command = DbLogon.SqlCommand)
@@ -574,10 +574,10 @@ namespace Zenlavo.BusinessLogic.Accounting.Payables
                         {
                             // Each row's status comes from its Status text and its Tagged byte
                             // together.
-                            PayableStatus status1 = PayableStatusHelper.Get(dr.GetString(1), Utilities.ConvertType<bool>(dr.GetByte(0), false), null);
+                            PayableStatus payableStatus = PayableStatusHelper.Get(dr.GetString(1), Utilities.ConvertType<bool>(dr.GetByte(0), false), null);
                             // A status of None is counted with the open invoices. Any other status
                             // apart from Hold is left out of every total.
-                            if (status1 == PayableStatus.Open || status1 == PayableStatus.Flagged)
+                            if (payableStatus == PayableStatus.Open || payableStatus == PayableStatus.Flagged)
                             {
                                 // The invoice amount is Discountable plus Non_Disc, rounded per
                                 // row before it is added, e.g. 100.00 + 25.50 adds 125.50.
@@ -590,7 +590,7 @@ namespace Zenlavo.BusinessLogic.Accounting.Payables
                                 // discount.
                                 this.OpenPayAmount = this.OpenAmount - this.OpenDiscountAmount;
                             }
-                            else if (status1 == PayableStatus.Hold)
+                            else if (payableStatus == PayableStatus.Hold)
                             {
                                 this.HoldAmount += MathHelper.Round(dr.GetDouble(2) + dr.GetDouble(3));
                                 this.HoldDiscountAmount += MathHelper.Round(dr.GetDouble(2) * dr.GetDouble(4));
@@ -605,7 +605,7 @@ namespace Zenlavo.BusinessLogic.Accounting.Payables
                     this.TotalDiscountAmount = this.OpenDiscountAmount + this.HoldDiscountAmount;
                     this.TotalPayAmount = this.OpenPayAmount + this.HoldPayAmount;
 
-                    status = true;
+                    success = true;
                 }   //  using
             }
             catch (Exception e)
@@ -614,7 +614,7 @@ namespace Zenlavo.BusinessLogic.Accounting.Payables
                 // query leaves the totals at zero.
                 LOG.Error(e);
             }
-            return status;
+            return success;
         }
     }   //  Class SupplierTotalPayable
 }   //  Namespace Zenlavo.BusinessLogic.Accounting.Payables
