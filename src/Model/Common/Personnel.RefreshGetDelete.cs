@@ -495,10 +495,10 @@ namespace Zenlavo.Model.Common
                             // bring back the deleted key. With SeqNum at 0, Equals treats this
                             // object as equal to any other Personnel whose key is also 0.
                             this.SeqNum = this._seqNum = 0;
-                            this.InsertedBy = (this._insertedBy = "");
-                            this.InsertedDateTime = (this._insertedDateTime = null);
-                            this.LastChangedBy = (this._lastChangedBy = "");
-                            this.LastChangedDateTime = (this._lastChangedDateTime = null);
+                            this.InsertedBy = this._insertedBy = "";
+                            this.InsertedDateTime = this._insertedDateTime = null;
+                            this.LastChangedBy = this._lastChangedBy = "";
+                            this.LastChangedDateTime = this._lastChangedDateTime = null;
                         }
                     }
                 }
