@@ -170,7 +170,7 @@ namespace Zenlavo.Model.Common
 
     public static List<ChtActs> GetChartActsList(bool IncludeInactive = false)
     {
-      List<ChtActs> GetChartActsList = new List<ChtActs>();
+      List<ChtActs> chartActs = new List<ChtActs>();
 
       using (SqlCommand sqlCommand = DbLogon.SqlCommand)
       {
@@ -185,16 +185,16 @@ namespace Zenlavo.Model.Common
         {
           while (rs.Read())
           {
-            GetChartActsList.Add(new ChtActs(rs));
+            chartActs.Add(new ChtActs(rs));
           }
         }
       }
-      return GetChartActsList;
+      return chartActs;
     }
 
     public static List<ChtActs> GetChartActsList(bool excludedIfUsedInChecking, bool IncludeInactive = false)
     {
-      List<ChtActs> GetChartActsList = new List<ChtActs>();
+      List<ChtActs> chartActs = new List<ChtActs>();
 
       using (SqlCommand sqlCommand = DbLogon.SqlCommand)
       {
@@ -215,11 +215,11 @@ namespace Zenlavo.Model.Common
         {
           while (rs.Read())
           {
-            GetChartActsList.Add(new ChtActs(rs));
+            chartActs.Add(new ChtActs(rs));
           }
         }
       }
-      return GetChartActsList;
+      return chartActs;
     }
 
     /// <summary>
