@@ -293,7 +293,7 @@ namespace Zenlavo.Model.Common
 						{
 							// Validation passed.
 
-							bool addComma = true;
+							bool first = true;
 							bool actionNeeded = false;
 
 							cmd.CommandText = "UPDATE [dbo].[RXE_Displays] SET ";
@@ -303,61 +303,61 @@ namespace Zenlavo.Model.Common
 							// columns keep whatever the database holds.
 							if( this.DisplayName != _displayName ) // Changed
 							{ 
-								// addComma starts true and becomes false after the first changed
+								// first starts true and becomes false after the first changed
 								// column. The first assignment gets no leading comma and every
 								// later one gets a comma, e.g. "SET [CCA]=@CCA,[Store]=@Store".
-								cmd.CommandText += (addComma ? "" : ",") + "[DisplayName]=@DisplayName";
+								cmd.CommandText += (first ? "" : ",") + "[DisplayName]=@DisplayName";
 								SqlHelper.AddWithValue( cmd, "@DisplayName", SqlDbType.VarChar, 255, EvalSqlString(false, true, this.DisplayName) );
 								actionNeeded = true;
-								addComma = false;
+								first = false;
 							}
 
 							if( this.CCA != _cCA ) // Changed
 							{ 
-								cmd.CommandText += (addComma ? "" : ",") + "[CCA]=@CCA";
+								cmd.CommandText += (first ? "" : ",") + "[CCA]=@CCA";
 								SqlHelper.AddWithValue( cmd, "@CCA", this.CCA );
 								actionNeeded = true;
-								addComma = false;
+								first = false;
 							}
 
 							if( this.Store != _store ) // Changed
 							{ 
-								cmd.CommandText += (addComma ? "" : ",") + "[Store]=@Store";
+								cmd.CommandText += (first ? "" : ",") + "[Store]=@Store";
 								SqlHelper.AddWithValue( cmd, "@Store", this.Store );
 								actionNeeded = true;
-								addComma = false;
+								first = false;
 							}
 
 							if( this.Active != _active ) // Changed
 							{ 
-								cmd.CommandText += (addComma ? "" : ",") + "[Active]=@Active";
+								cmd.CommandText += (first ? "" : ",") + "[Active]=@Active";
 								SqlHelper.AddWithValue( cmd, "@Active", this.Active );
 								actionNeeded = true;
-								addComma = false;
+								first = false;
 							}
 
 							if( this.DisplayID != _displayID ) // Changed
 							{ 
-								cmd.CommandText += (addComma ? "" : ",") + "[DisplayID]=@DisplayID";
+								cmd.CommandText += (first ? "" : ",") + "[DisplayID]=@DisplayID";
 								SqlHelper.AddWithValue( cmd, "@DisplayID", this.DisplayID );
 								actionNeeded = true;
-								addComma = false;
+								first = false;
 							}
 
 							if( this.DivisionName != _divisionName ) // Changed
 							{ 
-								cmd.CommandText += (addComma ? "" : ",") + "[DivisionName]=@DivisionName";
+								cmd.CommandText += (first ? "" : ",") + "[DivisionName]=@DivisionName";
 								SqlHelper.AddWithValue( cmd, "@DivisionName", SqlDbType.VarChar, 1000, EvalSqlString(false, true, this.DivisionName) );
 								actionNeeded = true;
-								addComma = false;
+								first = false;
 							}
 
 							if( this.DivisionCode != _divisionCode ) // Changed
 							{ 
-								cmd.CommandText += (addComma ? "" : ",") + "[DivisionCode]=@DivisionCode";
+								cmd.CommandText += (first ? "" : ",") + "[DivisionCode]=@DivisionCode";
 								SqlHelper.AddWithValue( cmd, "@DivisionCode", SqlDbType.VarChar, 50, EvalSqlString(false, true, this.DivisionCode) );
 								actionNeeded = true;
-								addComma = false;
+								first = false;
 							}
 
 							// WHERE clause...
