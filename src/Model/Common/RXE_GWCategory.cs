@@ -248,7 +248,7 @@ namespace Zenlavo.Model.Common
             }
             if (!operationResponseList.IsError)
             {
-              bool commaInsert = true;
+              bool first = true;
               bool notSameAsCache = false;
 
               // Only columns whose property differs from the cached value loaded from the database
@@ -257,43 +257,43 @@ namespace Zenlavo.Model.Common
               cmd.CommandText = "UPDATE [dbo].[" + TABLE + "] SET ";
               if (CategoryID != _categoryID)
               {
-                // commaInsert stays true until the first changed column, so the first assignment
+                // first stays true until the first changed column, so the first assignment
                 // gets no leading comma and every later one does.
-                cmd.CommandText += (commaInsert == false ? "," : "") + "[" + CN_CategoryID + "]=@" + CN_CategoryID + "";
+                cmd.CommandText += (first == false ? "," : "") + "[" + CN_CategoryID + "]=@" + CN_CategoryID + "";
                 SqlHelper.AddWithValue(cmd, "@" + CN_CategoryID + "", CategoryID);
                 notSameAsCache = true;
-                commaInsert = false;
+                first = false;
               }
               if (ProductCategory != _productCategory)
               {
-                cmd.CommandText += (commaInsert == false ? "," : "") + "[" + CN_ProductCategory + "]=@" + CN_ProductCategory + "";
+                cmd.CommandText += (first == false ? "," : "") + "[" + CN_ProductCategory + "]=@" + CN_ProductCategory + "";
                 // Parameter sizes match PRODUCTCATEGORY_SIZE (50), PRODUCTGROUP_SIZE (255) and the
                 // two-character PrCode. Keep these in step with the column declarations and the
                 // insert below.
                 SqlHelper.AddWithValue(cmd, "@" + CN_ProductCategory + "", System.Data.SqlDbType.VarChar, 50, EvalSqlString(false, true, ProductCategory));
                 notSameAsCache = true;
-                commaInsert = false;
+                first = false;
               }
               if (ProductGroup != _productGroup)
               {
-                cmd.CommandText += (commaInsert == false ? "," : "") + "[" + CN_ProductGroup + "]=@" + CN_ProductGroup + "";
+                cmd.CommandText += (first == false ? "," : "") + "[" + CN_ProductGroup + "]=@" + CN_ProductGroup + "";
                 SqlHelper.AddWithValue(cmd, "@" + CN_ProductGroup + "", System.Data.SqlDbType.VarChar, 255, EvalSqlString(false, true, ProductGroup));
                 notSameAsCache = true;
-                commaInsert = false;
+                first = false;
               }
               if (PrCode != _prCode)
               {
-                cmd.CommandText += (commaInsert == false ? "," : "") + "[" + CN_PrCode + "]=@" + CN_PrCode + "";
+                cmd.CommandText += (first == false ? "," : "") + "[" + CN_PrCode + "]=@" + CN_PrCode + "";
                 SqlHelper.AddWithValue(cmd, "@" + CN_PrCode + "", System.Data.SqlDbType.Char, 2, EvalSqlString(false, true, PrCode));
                 notSameAsCache = true;
-                commaInsert = false;
+                first = false;
               }
               if (GuidSeqNum != _guidSeqNum)
               {
-                cmd.CommandText += (commaInsert == false ? "," : "") + "[" + CN_GuidSeqNum + "]=@" + CN_GuidSeqNum + "";
+                cmd.CommandText += (first == false ? "," : "") + "[" + CN_GuidSeqNum + "]=@" + CN_GuidSeqNum + "";
                 SqlHelper.AddWithValue(cmd, "@" + CN_GuidSeqNum + "", GuidSeqNum);
                 notSameAsCache = true;
-                commaInsert = false;
+                first = false;
               }
               
               cmd.CommandText += " WHERE [" + CN_SeqNum + "]=@" + CN_SeqNum + " ";

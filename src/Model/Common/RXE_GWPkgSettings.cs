@@ -440,127 +440,127 @@ namespace Zenlavo.Model.Common
 						// stops the statement from being built or run.
 						if (!opResponses.IsError)
 						{
-							// firstItemParsed puts a comma before every SET item except the first.
+							// first puts a comma before every SET item except the first.
 							// For example, changing only AddSize and Delta gives "SET
 							// [AddSize]=@AddSize,[Delta]=@Delta".
-							bool firstItemParsed = true;
+							bool first = true;
 							bool changed = false;
 							command.CommandText = "UPDATE [dbo].[RXE_GWPkgSettings] SET ";
 							// A column goes into the SET list only when its property differs from
 							// the cached field. The audit columns are never part of the list.
 							if (PackageNumber != _packageNumber)
 							{
-								command.CommandText += ((!firstItemParsed) ? "," : "") + "[PackageNumber]=@PackageNumber";
+								command.CommandText += ((!first) ? "," : "") + "[PackageNumber]=@PackageNumber";
 								// String parameters are sent as VarChar with the same lengths as
 								// the *_SIZE constants: 255, 1024 and 100.
 								SqlHelper.AddWithValue(command, "@PackageNumber", System.Data.SqlDbType.VarChar, 255, EvalSqlString(false, true, PackageNumber));
 								changed = true;
-								firstItemParsed = false;
+								first = false;
 							}
 							if (UpdateCost != _updateCost)
 							{
-								command.CommandText += ((!firstItemParsed) ? "," : "") + "[UpdateCost]=@UpdateCost";
+								command.CommandText += ((!first) ? "," : "") + "[UpdateCost]=@UpdateCost";
 								SqlHelper.AddWithValue(command, "@UpdateCost", UpdateCost);
 								changed = true;
-								firstItemParsed = false;
+								first = false;
 							}
 							if (AddSize != _addSize)
 							{
-								command.CommandText += ((!firstItemParsed) ? "," : "") + "[AddSize]=@AddSize";
+								command.CommandText += ((!first) ? "," : "") + "[AddSize]=@AddSize";
 								SqlHelper.AddWithValue(command, "@AddSize", AddSize);
 								changed = true;
-								firstItemParsed = false;
+								first = false;
 							}
 							if (CopyBuySell != _copyBuySell)
 							{
-								command.CommandText += ((!firstItemParsed) ? "," : "") + "[CopyBuySell]=@CopyBuySell";
+								command.CommandText += ((!first) ? "," : "") + "[CopyBuySell]=@CopyBuySell";
 								SqlHelper.AddWithValue(command, "@CopyBuySell", CopyBuySell);
 								changed = true;
-								firstItemParsed = false;
+								first = false;
 							}
 							if (NoCostImport != _noCostImport)
 							{
-								command.CommandText += ((!firstItemParsed) ? "," : "") + "[NoCostImport]=@NoCostImport";
+								command.CommandText += ((!first) ? "," : "") + "[NoCostImport]=@NoCostImport";
 								SqlHelper.AddWithValue(command, "@NoCostImport", NoCostImport);
 								changed = true;
-								firstItemParsed = false;
+								first = false;
 							}
 							if (NewInActive != _newInActive)
 							{
-								command.CommandText += ((!firstItemParsed) ? "," : "") + "[NewInActive]=@NewInActive";
+								command.CommandText += ((!first) ? "," : "") + "[NewInActive]=@NewInActive";
 								SqlHelper.AddWithValue(command, "@NewInActive", NewInActive);
 								changed = true;
-								firstItemParsed = false;
+								first = false;
 							}
 							if (Supplementary != _supplementary)
 							{
-								command.CommandText += ((!firstItemParsed) ? "," : "") + "[Supplementary]=@Supplementary";
+								command.CommandText += ((!first) ? "," : "") + "[Supplementary]=@Supplementary";
 								SqlHelper.AddWithValue(command, "@Supplementary", Supplementary);
 								changed = true;
-								firstItemParsed = false;
+								first = false;
 							}
 							if (UpdateCollection != _updateCollection)
 							{
-								command.CommandText += ((!firstItemParsed) ? "," : "") + "[UpdateCollection]=@UpdateCollection";
+								command.CommandText += ((!first) ? "," : "") + "[UpdateCollection]=@UpdateCollection";
 								SqlHelper.AddWithValue(command, "@UpdateCollection", UpdateCollection);
 								changed = true;
-								firstItemParsed = false;
+								first = false;
 							}
 							if (UpdateFiber != _updateFiber)
 							{
-								command.CommandText += ((!firstItemParsed) ? "," : "") + "[UpdateFiber]=@UpdateFiber";
+								command.CommandText += ((!first) ? "," : "") + "[UpdateFiber]=@UpdateFiber";
 								SqlHelper.AddWithValue(command, "@UpdateFiber", UpdateFiber);
 								changed = true;
-								firstItemParsed = false;
+								first = false;
 							}
 							if (JobSchedule != _jobSchedule)
 							{
-								command.CommandText += ((!firstItemParsed) ? "," : "") + "[JobSchedule]=@JobSchedule";
+								command.CommandText += ((!first) ? "," : "") + "[JobSchedule]=@JobSchedule";
 								SqlHelper.AddWithValue(command, "@JobSchedule", System.Data.SqlDbType.VarChar, 1024, EvalSqlString(false, true, JobSchedule));
 								changed = true;
-								firstItemParsed = false;
+								first = false;
 							}
 							if (Active != _active)
 							{
-								command.CommandText += ((!firstItemParsed) ? "," : "") + "[Active]=@Active";
+								command.CommandText += ((!first) ? "," : "") + "[Active]=@Active";
 								SqlHelper.AddWithValue(command, "@Active", Active);
 								changed = true;
-								firstItemParsed = false;
+								first = false;
 							}
 							if (Delta != _delta)
 							{
-								command.CommandText += ((!firstItemParsed) ? "," : "") + "[Delta]=@Delta";
+								command.CommandText += ((!first) ? "," : "") + "[Delta]=@Delta";
 								SqlHelper.AddWithValue(command, "@Delta", Delta);
 								changed = true;
-								firstItemParsed = false;
+								first = false;
 							}
 							if (CCA_GUID != _cCA_GUID)
 							{
-								command.CommandText += ((!firstItemParsed) ? "," : "") + "[CCA_GUID]=@CCA_GUID";
+								command.CommandText += ((!first) ? "," : "") + "[CCA_GUID]=@CCA_GUID";
 								SqlHelper.AddWithValue(command, "@CCA_GUID", System.Data.SqlDbType.VarChar, 100, EvalSqlString(false, true, CCA_GUID));
 								changed = true;
-								firstItemParsed = false;
+								first = false;
 							}
 							if (GuidSeqNum != _guidSeqNum)
 							{
-								command.CommandText += ((!firstItemParsed) ? "," : "") + "[GuidSeqNum]=@GuidSeqNum";
+								command.CommandText += ((!first) ? "," : "") + "[GuidSeqNum]=@GuidSeqNum";
 								SqlHelper.AddWithValue(command, "@GuidSeqNum", GuidSeqNum);
 								changed = true;
-								firstItemParsed = false;
+								first = false;
 							}
 							if (BuySellUpdate != _buySellUpdate)
 							{
-								command.CommandText += ((!firstItemParsed) ? "," : "") + "[BuySellUpdate]=@BuySellUpdate";
+								command.CommandText += ((!first) ? "," : "") + "[BuySellUpdate]=@BuySellUpdate";
 								SqlHelper.AddWithValue(command, "@BuySellUpdate", BuySellUpdate);
 								changed = true;
-								firstItemParsed = false;
+								first = false;
 							}
 							if (ManualCostUpdate != _manualCostUpdate)
 							{
-								command.CommandText += ((!firstItemParsed) ? "," : "") + "[ManualCostUpdate]=@ManualCostUpdate";
+								command.CommandText += ((!first) ? "," : "") + "[ManualCostUpdate]=@ManualCostUpdate";
 								SqlHelper.AddWithValue(command, "@ManualCostUpdate", ManualCostUpdate);
 								changed = true;
-								firstItemParsed = false;
+								first = false;
 							}
 							// The WHERE clause is appended even when nothing changed, but it is
 							// only executed when changed is true. That avoids sending "SET

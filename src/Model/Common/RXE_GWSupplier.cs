@@ -304,7 +304,7 @@ namespace Zenlavo.Model.Common
                         {
                             //UPDATE
 
-                            bool noneFirst = true;
+                            bool first = true;
                             bool needToUpdate = false;
 
                             cmd.CommandText = "UPDATE [dbo].[RXE_GWSupplier] SET ";
@@ -312,58 +312,58 @@ namespace Zenlavo.Model.Common
                             // SupplierID
                             if (this.SupplierID != _supplierID)
                             {
-                                cmd.CommandText += (noneFirst ? "" : ",") + "[SupplierID]=@SupplierID";
+                                cmd.CommandText += (first ? "" : ",") + "[SupplierID]=@SupplierID";
                                 SqlHelper.AddWithValue(cmd, "@SupplierID", this.SupplierID);
                                 needToUpdate = true;
-                                noneFirst = false; 
+                                first = false; 
                             }
 
                             // Supplier
                             if (this.Supplier != _supplier)
                             {
-                                cmd.CommandText += (noneFirst ? "" : ",") + "[Supplier]=@Supplier";
+                                cmd.CommandText += (first ? "" : ",") + "[Supplier]=@Supplier";
                                 // The size 1000 matches SUPPLIER_SIZE. The parameter sizes in both
                                 // the update and the insert must stay in line with these
                                 // constants.
                                 SqlHelper.AddWithValue(cmd, "@Supplier", SqlDbType.VarChar, 1000, EvalSqlString(false, true, this.Supplier));
                                 needToUpdate = true;
-                                noneFirst = false; 
+                                first = false; 
                             }
 
                             // XRefSupplier
                             if (this.XRefSupplier != _xRefSupplier)
                             {
-                                cmd.CommandText += (noneFirst ? "" : ",") + "[XRefSupplier]=@XRefSupplier";
+                                cmd.CommandText += (first ? "" : ",") + "[XRefSupplier]=@XRefSupplier";
                                 SqlHelper.AddWithValue(cmd, "@XRefSupplier", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.XRefSupplier));
                                 needToUpdate = true;
-                                noneFirst = false; 
+                                first = false; 
                             }
 
                             // XRefManuf
                             if (this.XRefManuf != _xRefManuf)
                             {
-                                cmd.CommandText += (noneFirst ? "" : ",") + "[XRefManuf]=@XRefManuf";
+                                cmd.CommandText += (first ? "" : ",") + "[XRefManuf]=@XRefManuf";
                                 SqlHelper.AddWithValue(cmd, "@XRefManuf", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.XRefManuf));
                                 needToUpdate = true;
-                                noneFirst = false; 
+                                first = false; 
                             }
 
                             // GuidSeqNum
                             if (this.GuidSeqNum != _guidSeqNum)
                             {
-                                cmd.CommandText += (noneFirst ? "" : ",") + "[GuidSeqNum]=@GuidSeqNum";
+                                cmd.CommandText += (first ? "" : ",") + "[GuidSeqNum]=@GuidSeqNum";
                                 SqlHelper.AddWithValue(cmd, "@GuidSeqNum", this.GuidSeqNum);
                                 needToUpdate = true;
-                                noneFirst = false; 
+                                first = false; 
                             }
 
                             // ProductCategory
                             if (this.ProductCategory != _productCategory)
                             {
-                                cmd.CommandText += (noneFirst ? "" : ",") + "[ProductCategory]=@ProductCategory";
+                                cmd.CommandText += (first ? "" : ",") + "[ProductCategory]=@ProductCategory";
                                 SqlHelper.AddWithValue(cmd, "@ProductCategory", SqlDbType.VarChar, 50, EvalSqlString(false, true, this.ProductCategory));
                                 needToUpdate = true;
-                                noneFirst = false; 
+                                first = false; 
                             }
 
                             // NOTE: no trailing comma here

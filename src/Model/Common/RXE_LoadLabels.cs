@@ -284,7 +284,7 @@ namespace Zenlavo.Model.Common
 
                         if (!ret.IsError)
                         {
-                            bool appendComma = true;
+                            bool first = true;
                             bool needsUpdate = false;
                             // Only labels whose current value differs from the value last loaded
                             // or saved are written, so an unchanged record sends no UPDATE. The
@@ -292,42 +292,42 @@ namespace Zenlavo.Model.Common
                             sql.CommandText = "UPDATE [dbo].[RXE_LoadLabels] SET ";
                             if (Label1 != _label1)
                             {
-                                // appendComma starts true and turns false after the first column,
+                                // first starts true and turns false after the first column,
                                 // so only later columns get a leading comma. For example, if
                                 // Label2 and Label4 changed, the text becomes "SET
                                 // [Label2]=@Label2,[Label4]=@Label4".
-                                sql.CommandText += (appendComma ? "" : ",") + "[Label1]=@Label1";
+                                sql.CommandText += (first ? "" : ",") + "[Label1]=@Label1";
                                 SqlHelper.AddWithValue(sql, "@Label1", System.Data.SqlDbType.VarChar, 20, EvalSqlString(false, true, Label1));
                                 needsUpdate = true;
-                                appendComma = false;
+                                first = false;
                             }
                             if (Label2 != _label2)
                             {
-                                sql.CommandText += (appendComma ? "" : ",") + "[Label2]=@Label2";
+                                sql.CommandText += (first ? "" : ",") + "[Label2]=@Label2";
                                 SqlHelper.AddWithValue(sql, "@Label2", System.Data.SqlDbType.VarChar, 20, EvalSqlString(false, true, Label2));
                                 needsUpdate = true;
-                                appendComma = false;
+                                first = false;
                             }
                             if (Label3 != _label3)
                             {
-                                sql.CommandText += (appendComma ? "" : ",") + "[Label3]=@Label3";
+                                sql.CommandText += (first ? "" : ",") + "[Label3]=@Label3";
                                 SqlHelper.AddWithValue(sql, "@Label3", System.Data.SqlDbType.VarChar, 20, EvalSqlString(false, true, Label3));
                                 needsUpdate = true;
-                                appendComma = false;
+                                first = false;
                             }
                             if (Label4 != _label4)
                             {
-                                sql.CommandText += (appendComma ? "" : ",") + "[Label4]=@Label4";
+                                sql.CommandText += (first ? "" : ",") + "[Label4]=@Label4";
                                 SqlHelper.AddWithValue(sql, "@Label4", System.Data.SqlDbType.VarChar, 20, EvalSqlString(false, true, Label4));
                                 needsUpdate = true;
-                                appendComma = false;
+                                first = false;
                             }
                             if (Label5 != _label5)
                             {
-                                sql.CommandText += (appendComma ? "" : ",") + "[Label5]=@Label5";
+                                sql.CommandText += (first ? "" : ",") + "[Label5]=@Label5";
                                 SqlHelper.AddWithValue(sql, "@Label5", System.Data.SqlDbType.VarChar, 20, EvalSqlString(false, true, Label5));
                                 needsUpdate = true;
-                                appendComma = false;
+                                first = false;
                             }
 
                             sql.CommandText += " WHERE [SeqNum]=@SeqNum ";

@@ -842,62 +842,62 @@ namespace Zenlavo.Model.Common
 
 						if(!retval.IsError)
 						{
-							bool hasFields=true;
+							bool first=true;
 							bool saveRequired = false; //Don't execute update command unless we have to
 							// Only columns whose current property differs from its loaded snapshot
 							// field are written. If nothing changed, saveRequired stays false and
 							// no UPDATE runs.
 							cmd.CommandText = "UPDATE [dbo].[RXE_PriceChangeAudit] SET ";
-							// hasFields starts true and is set false once a column has been
-							// appended. A comma is emitted only when hasFields is already false,
+							// first starts true and is set false once a column has been
+							// appended. A comma is emitted only when first is already false,
 							// so the first changed column gets none. For example, changing Margin
 							// and PadAmt yields "SET [Margin]=@Margin,[PadAmt]=@PadAmt".
-							if(this.PriceListSeqNum!=_priceListSeqNum) { cmd.CommandText += (!hasFields ? "," : "")+"[PriceListSeqNum]=@PriceListSeqNum"; SqlHelper.AddWithValue(cmd, "@PriceListSeqNum", this.PriceListSeqNum); saveRequired=true; hasFields = false; };
-							if(this.PricelevelMapSeqNum!=_pricelevelMapSeqNum) { cmd.CommandText += (!hasFields ? "," : "")+"[PricelevelMapSeqNum]=@PricelevelMapSeqNum"; SqlHelper.AddWithValue(cmd, "@PricelevelMapSeqNum", this.PricelevelMapSeqNum); saveRequired=true; hasFields = false; };
-							if(this.PriceDate!=_priceDate) { cmd.CommandText += (!hasFields ? "," : "")+"[PriceDate]=@PriceDate"; SqlHelper.AddWithValue(cmd, "@PriceDate", this.PriceDate); saveRequired=true; hasFields = false; };
-							if(this.Margin!=_margin) { cmd.CommandText += (!hasFields ? "," : "")+"[Margin]=@Margin"; SqlHelper.AddWithValue(cmd, "@Margin", this.Margin); saveRequired=true; hasFields = false; };
-							if(this.FrtAmt!=_frtAmt) { cmd.CommandText += (!hasFields ? "," : "")+"[FrtAmt]=@FrtAmt"; SqlHelper.AddWithValue(cmd, "@FrtAmt", this.FrtAmt); saveRequired=true; hasFields = false; };
-							if(this.FtrPlacement!=_ftrPlacement) { cmd.CommandText += (!hasFields ? "," : "")+"[FtrPlacement]=@FtrPlacement"; SqlHelper.AddWithValue(cmd, "@FtrPlacement", this.FtrPlacement); saveRequired=true; hasFields = false; };
-							if(this.FtrType!=_ftrType) { cmd.CommandText += (!hasFields ? "," : "")+"[FtrType]=@FtrType"; SqlHelper.AddWithValue(cmd, "@FtrType", this.FtrType); saveRequired=true; hasFields = false; };
-							if(this.OverHeadAmt!=_overHeadAmt) { cmd.CommandText += (!hasFields ? "," : "")+"[OverHeadAmt]=@OverHeadAmt"; SqlHelper.AddWithValue(cmd, "@OverHeadAmt", this.OverHeadAmt); saveRequired=true; hasFields = false; };
-							if(this.OverHeadPlacement!=_overHeadPlacement) { cmd.CommandText += (!hasFields ? "," : "")+"[OverHeadPlacement]=@OverHeadPlacement"; SqlHelper.AddWithValue(cmd, "@OverHeadPlacement", this.OverHeadPlacement); saveRequired=true; hasFields = false; };
-							if(this.OverHeadType!=_overHeadType) { cmd.CommandText += (!hasFields ? "," : "")+"[OverHeadType]=@OverHeadType"; SqlHelper.AddWithValue(cmd, "@OverHeadType", this.OverHeadType); saveRequired=true; hasFields = false; };
-							if(this.EverGuardAmt!=_everGuardAmt) { cmd.CommandText += (!hasFields ? "," : "")+"[EverGuardAmt]=@EverGuardAmt"; SqlHelper.AddWithValue(cmd, "@EverGuardAmt", this.EverGuardAmt); saveRequired=true; hasFields = false; };
-							if(this.EverGuardPlacement!=_everGuardPlacement) { cmd.CommandText += (!hasFields ? "," : "")+"[EverGuardPlacement]=@EverGuardPlacement"; SqlHelper.AddWithValue(cmd, "@EverGuardPlacement", this.EverGuardPlacement); saveRequired=true; hasFields = false; };
-							if(this.EverGuardType!=_everGuardType) { cmd.CommandText += (!hasFields ? "," : "")+"[EverGuardType]=@EverGuardType"; SqlHelper.AddWithValue(cmd, "@EverGuardType", this.EverGuardType); saveRequired=true; hasFields = false; };
-							if(this.PadAmt!=_padAmt) { cmd.CommandText += (!hasFields ? "," : "")+"[PadAmt]=@PadAmt"; SqlHelper.AddWithValue(cmd, "@PadAmt", this.PadAmt); saveRequired=true; hasFields = false; };
-							if(this.PadPlacement!=_padPlacement) { cmd.CommandText += (!hasFields ? "," : "")+"[PadPlacement]=@PadPlacement"; SqlHelper.AddWithValue(cmd, "@PadPlacement", this.PadPlacement); saveRequired=true; hasFields = false; };
-							if(this.PadType!=_padType) { cmd.CommandText += (!hasFields ? "," : "")+"[PadType]=@PadType"; SqlHelper.AddWithValue(cmd, "@PadType", this.PadType); saveRequired=true; hasFields = false; };
-							if(this.LaborAmt!=_laborAmt) { cmd.CommandText += (!hasFields ? "," : "")+"[LaborAmt]=@LaborAmt"; SqlHelper.AddWithValue(cmd, "@LaborAmt", this.LaborAmt); saveRequired=true; hasFields = false; };
-							if(this.LaborPlacement!=_laborPlacement) { cmd.CommandText += (!hasFields ? "," : "")+"[LaborPlacement]=@LaborPlacement"; SqlHelper.AddWithValue(cmd, "@LaborPlacement", this.LaborPlacement); saveRequired=true; hasFields = false; };
-							if(this.LaborType!=_laborType) { cmd.CommandText += (!hasFields ? "," : "")+"[LaborType]=@LaborType"; SqlHelper.AddWithValue(cmd, "@LaborType", this.LaborType); saveRequired=true; hasFields = false; };
-							if(this.User1Amt!=_user1Amt) { cmd.CommandText += (!hasFields ? "," : "")+"[User1Amt]=@User1Amt"; SqlHelper.AddWithValue(cmd, "@User1Amt", this.User1Amt); saveRequired=true; hasFields = false; };
-							if(this.User1Placement!=_user1Placement) { cmd.CommandText += (!hasFields ? "," : "")+"[User1Placement]=@User1Placement"; SqlHelper.AddWithValue(cmd, "@User1Placement", this.User1Placement); saveRequired=true; hasFields = false; };
-							if(this.User1Type!=_user1Type) { cmd.CommandText += (!hasFields ? "," : "")+"[User1Type]=@User1Type"; SqlHelper.AddWithValue(cmd, "@User1Type", this.User1Type); saveRequired=true; hasFields = false; };
-							if(this.User2Amt!=_user2Amt) { cmd.CommandText += (!hasFields ? "," : "")+"[User2Amt]=@User2Amt"; SqlHelper.AddWithValue(cmd, "@User2Amt", this.User2Amt); saveRequired=true; hasFields = false; };
-							if(this.User2Placement!=_user2Placement) { cmd.CommandText += (!hasFields ? "," : "")+"[User2Placement]=@User2Placement"; SqlHelper.AddWithValue(cmd, "@User2Placement", this.User2Placement); saveRequired=true; hasFields = false; };
-							if(this.User2Type!=_user2Type) { cmd.CommandText += (!hasFields ? "," : "")+"[User2Type]=@User2Type"; SqlHelper.AddWithValue(cmd, "@User2Type", this.User2Type); saveRequired=true; hasFields = false; };
-							if(this.User3Amt!=_user3Amt) { cmd.CommandText += (!hasFields ? "," : "")+"[User3Amt]=@User3Amt"; SqlHelper.AddWithValue(cmd, "@User3Amt", this.User3Amt); saveRequired=true; hasFields = false; };
-							if(this.User3Placement!=_user3Placement) { cmd.CommandText += (!hasFields ? "," : "")+"[User3Placement]=@User3Placement"; SqlHelper.AddWithValue(cmd, "@User3Placement", this.User3Placement); saveRequired=true; hasFields = false; };
-							if(this.User3Type!=_user3Type) { cmd.CommandText += (!hasFields ? "," : "")+"[User3Type]=@User3Type"; SqlHelper.AddWithValue(cmd, "@User3Type", this.User3Type); saveRequired=true; hasFields = false; };
-							if(this.User4Amt!=_user4Amt) { cmd.CommandText += (!hasFields ? "," : "")+"[User4Amt]=@User4Amt"; SqlHelper.AddWithValue(cmd, "@User4Amt", this.User4Amt); saveRequired=true; hasFields = false; };
-							if(this.User4Placement!=_user4Placement) { cmd.CommandText += (!hasFields ? "," : "")+"[User4Placement]=@User4Placement"; SqlHelper.AddWithValue(cmd, "@User4Placement", this.User4Placement); saveRequired=true; hasFields = false; };
-							if(this.User4Type!=_user4Type) { cmd.CommandText += (!hasFields ? "," : "")+"[User4Type]=@User4Type"; SqlHelper.AddWithValue(cmd, "@User4Type", this.User4Type); saveRequired=true; hasFields = false; };
-							if(this.User5Amt!=_user5Amt) { cmd.CommandText += (!hasFields ? "," : "")+"[User5Amt]=@User5Amt"; SqlHelper.AddWithValue(cmd, "@User5Amt", this.User5Amt); saveRequired=true; hasFields = false; };
-							if(this.User5Placement!=_user5Placement) { cmd.CommandText += (!hasFields ? "," : "")+"[User5Placement]=@User5Placement"; SqlHelper.AddWithValue(cmd, "@User5Placement", this.User5Placement); saveRequired=true; hasFields = false; };
-							if(this.User5Type!=_user5Type) { cmd.CommandText += (!hasFields ? "," : "")+"[User5Type]=@User5Type"; SqlHelper.AddWithValue(cmd, "@User5Type", this.User5Type); saveRequired=true; hasFields = false; };
-							if(this.User6Amt!=_user6Amt) { cmd.CommandText += (!hasFields ? "," : "")+"[User6Amt]=@User6Amt"; SqlHelper.AddWithValue(cmd, "@User6Amt", this.User6Amt); saveRequired=true; hasFields = false; };
-							if(this.User6Placement!=_user6Placement) { cmd.CommandText += (!hasFields ? "," : "")+"[User6Placement]=@User6Placement"; SqlHelper.AddWithValue(cmd, "@User6Placement", this.User6Placement); saveRequired=true; hasFields = false; };
-							if(this.User6Type!=_user6Type) { cmd.CommandText += (!hasFields ? "," : "")+"[User6Type]=@User6Type"; SqlHelper.AddWithValue(cmd, "@User6Type", this.User6Type); saveRequired=true; hasFields = false; };
-							if(this.RoundMethod!=_roundMethod) { cmd.CommandText += (!hasFields ? "," : "")+"[RoundMethod]=@RoundMethod"; SqlHelper.AddWithValue(cmd, "@RoundMethod", this.RoundMethod); saveRequired=true; hasFields = false; };
-							if(this.DollarHigh!=_dollarHigh) { cmd.CommandText += (!hasFields ? "," : "")+"[DollarHigh]=@DollarHigh"; SqlHelper.AddWithValue(cmd, "@DollarHigh", this.DollarHigh); saveRequired=true; hasFields = false; };
-							if(this.DollarLow!=_dollarLow) { cmd.CommandText += (!hasFields ? "," : "")+"[DollarLow]=@DollarLow"; SqlHelper.AddWithValue(cmd, "@DollarLow", this.DollarLow); saveRequired=true; hasFields = false; };
-							if(this.CentsHight!=_centsHight) { cmd.CommandText += (!hasFields ? "," : "")+"[CentsHight]=@CentsHight"; SqlHelper.AddWithValue(cmd, "@CentsHight", this.CentsHight); saveRequired=true; hasFields = false; };
-							if(this.CentsLow!=_centsLow) { cmd.CommandText += (!hasFields ? "," : "")+"[CentsLow]=@CentsLow"; SqlHelper.AddWithValue(cmd, "@CentsLow", this.CentsLow); saveRequired=true; hasFields = false; };
-							if(this.CostUsed!=_costUsed) { cmd.CommandText += (!hasFields ? "," : "")+"[CostUsed]=@CostUsed"; SqlHelper.AddWithValue(cmd, "@CostUsed", this.CostUsed); saveRequired=true; hasFields = false; };
-							if(this.CostDate!=_costDate) { cmd.CommandText += (!hasFields ? "," : "")+"[CostDate]=@CostDate"; SqlHelper.AddWithValue(cmd, "@CostDate", this.CostDate); saveRequired=true; hasFields = false; };
-							if(this.Cents3!=_cents3) { cmd.CommandText += (!hasFields ? "," : "")+"[Cents3]=@Cents3"; SqlHelper.AddWithValue(cmd, "@Cents3", this.Cents3); saveRequired=true; hasFields = false; };
-							if(this.Cents4!=_cents4) { cmd.CommandText += (!hasFields ? "," : "")+"[Cents4]=@Cents4"; SqlHelper.AddWithValue(cmd, "@Cents4", this.Cents4); saveRequired=true; hasFields = false; };
+							if(this.PriceListSeqNum!=_priceListSeqNum) { cmd.CommandText += (!first ? "," : "")+"[PriceListSeqNum]=@PriceListSeqNum"; SqlHelper.AddWithValue(cmd, "@PriceListSeqNum", this.PriceListSeqNum); saveRequired=true; first = false; };
+							if(this.PricelevelMapSeqNum!=_pricelevelMapSeqNum) { cmd.CommandText += (!first ? "," : "")+"[PricelevelMapSeqNum]=@PricelevelMapSeqNum"; SqlHelper.AddWithValue(cmd, "@PricelevelMapSeqNum", this.PricelevelMapSeqNum); saveRequired=true; first = false; };
+							if(this.PriceDate!=_priceDate) { cmd.CommandText += (!first ? "," : "")+"[PriceDate]=@PriceDate"; SqlHelper.AddWithValue(cmd, "@PriceDate", this.PriceDate); saveRequired=true; first = false; };
+							if(this.Margin!=_margin) { cmd.CommandText += (!first ? "," : "")+"[Margin]=@Margin"; SqlHelper.AddWithValue(cmd, "@Margin", this.Margin); saveRequired=true; first = false; };
+							if(this.FrtAmt!=_frtAmt) { cmd.CommandText += (!first ? "," : "")+"[FrtAmt]=@FrtAmt"; SqlHelper.AddWithValue(cmd, "@FrtAmt", this.FrtAmt); saveRequired=true; first = false; };
+							if(this.FtrPlacement!=_ftrPlacement) { cmd.CommandText += (!first ? "," : "")+"[FtrPlacement]=@FtrPlacement"; SqlHelper.AddWithValue(cmd, "@FtrPlacement", this.FtrPlacement); saveRequired=true; first = false; };
+							if(this.FtrType!=_ftrType) { cmd.CommandText += (!first ? "," : "")+"[FtrType]=@FtrType"; SqlHelper.AddWithValue(cmd, "@FtrType", this.FtrType); saveRequired=true; first = false; };
+							if(this.OverHeadAmt!=_overHeadAmt) { cmd.CommandText += (!first ? "," : "")+"[OverHeadAmt]=@OverHeadAmt"; SqlHelper.AddWithValue(cmd, "@OverHeadAmt", this.OverHeadAmt); saveRequired=true; first = false; };
+							if(this.OverHeadPlacement!=_overHeadPlacement) { cmd.CommandText += (!first ? "," : "")+"[OverHeadPlacement]=@OverHeadPlacement"; SqlHelper.AddWithValue(cmd, "@OverHeadPlacement", this.OverHeadPlacement); saveRequired=true; first = false; };
+							if(this.OverHeadType!=_overHeadType) { cmd.CommandText += (!first ? "," : "")+"[OverHeadType]=@OverHeadType"; SqlHelper.AddWithValue(cmd, "@OverHeadType", this.OverHeadType); saveRequired=true; first = false; };
+							if(this.EverGuardAmt!=_everGuardAmt) { cmd.CommandText += (!first ? "," : "")+"[EverGuardAmt]=@EverGuardAmt"; SqlHelper.AddWithValue(cmd, "@EverGuardAmt", this.EverGuardAmt); saveRequired=true; first = false; };
+							if(this.EverGuardPlacement!=_everGuardPlacement) { cmd.CommandText += (!first ? "," : "")+"[EverGuardPlacement]=@EverGuardPlacement"; SqlHelper.AddWithValue(cmd, "@EverGuardPlacement", this.EverGuardPlacement); saveRequired=true; first = false; };
+							if(this.EverGuardType!=_everGuardType) { cmd.CommandText += (!first ? "," : "")+"[EverGuardType]=@EverGuardType"; SqlHelper.AddWithValue(cmd, "@EverGuardType", this.EverGuardType); saveRequired=true; first = false; };
+							if(this.PadAmt!=_padAmt) { cmd.CommandText += (!first ? "," : "")+"[PadAmt]=@PadAmt"; SqlHelper.AddWithValue(cmd, "@PadAmt", this.PadAmt); saveRequired=true; first = false; };
+							if(this.PadPlacement!=_padPlacement) { cmd.CommandText += (!first ? "," : "")+"[PadPlacement]=@PadPlacement"; SqlHelper.AddWithValue(cmd, "@PadPlacement", this.PadPlacement); saveRequired=true; first = false; };
+							if(this.PadType!=_padType) { cmd.CommandText += (!first ? "," : "")+"[PadType]=@PadType"; SqlHelper.AddWithValue(cmd, "@PadType", this.PadType); saveRequired=true; first = false; };
+							if(this.LaborAmt!=_laborAmt) { cmd.CommandText += (!first ? "," : "")+"[LaborAmt]=@LaborAmt"; SqlHelper.AddWithValue(cmd, "@LaborAmt", this.LaborAmt); saveRequired=true; first = false; };
+							if(this.LaborPlacement!=_laborPlacement) { cmd.CommandText += (!first ? "," : "")+"[LaborPlacement]=@LaborPlacement"; SqlHelper.AddWithValue(cmd, "@LaborPlacement", this.LaborPlacement); saveRequired=true; first = false; };
+							if(this.LaborType!=_laborType) { cmd.CommandText += (!first ? "," : "")+"[LaborType]=@LaborType"; SqlHelper.AddWithValue(cmd, "@LaborType", this.LaborType); saveRequired=true; first = false; };
+							if(this.User1Amt!=_user1Amt) { cmd.CommandText += (!first ? "," : "")+"[User1Amt]=@User1Amt"; SqlHelper.AddWithValue(cmd, "@User1Amt", this.User1Amt); saveRequired=true; first = false; };
+							if(this.User1Placement!=_user1Placement) { cmd.CommandText += (!first ? "," : "")+"[User1Placement]=@User1Placement"; SqlHelper.AddWithValue(cmd, "@User1Placement", this.User1Placement); saveRequired=true; first = false; };
+							if(this.User1Type!=_user1Type) { cmd.CommandText += (!first ? "," : "")+"[User1Type]=@User1Type"; SqlHelper.AddWithValue(cmd, "@User1Type", this.User1Type); saveRequired=true; first = false; };
+							if(this.User2Amt!=_user2Amt) { cmd.CommandText += (!first ? "," : "")+"[User2Amt]=@User2Amt"; SqlHelper.AddWithValue(cmd, "@User2Amt", this.User2Amt); saveRequired=true; first = false; };
+							if(this.User2Placement!=_user2Placement) { cmd.CommandText += (!first ? "," : "")+"[User2Placement]=@User2Placement"; SqlHelper.AddWithValue(cmd, "@User2Placement", this.User2Placement); saveRequired=true; first = false; };
+							if(this.User2Type!=_user2Type) { cmd.CommandText += (!first ? "," : "")+"[User2Type]=@User2Type"; SqlHelper.AddWithValue(cmd, "@User2Type", this.User2Type); saveRequired=true; first = false; };
+							if(this.User3Amt!=_user3Amt) { cmd.CommandText += (!first ? "," : "")+"[User3Amt]=@User3Amt"; SqlHelper.AddWithValue(cmd, "@User3Amt", this.User3Amt); saveRequired=true; first = false; };
+							if(this.User3Placement!=_user3Placement) { cmd.CommandText += (!first ? "," : "")+"[User3Placement]=@User3Placement"; SqlHelper.AddWithValue(cmd, "@User3Placement", this.User3Placement); saveRequired=true; first = false; };
+							if(this.User3Type!=_user3Type) { cmd.CommandText += (!first ? "," : "")+"[User3Type]=@User3Type"; SqlHelper.AddWithValue(cmd, "@User3Type", this.User3Type); saveRequired=true; first = false; };
+							if(this.User4Amt!=_user4Amt) { cmd.CommandText += (!first ? "," : "")+"[User4Amt]=@User4Amt"; SqlHelper.AddWithValue(cmd, "@User4Amt", this.User4Amt); saveRequired=true; first = false; };
+							if(this.User4Placement!=_user4Placement) { cmd.CommandText += (!first ? "," : "")+"[User4Placement]=@User4Placement"; SqlHelper.AddWithValue(cmd, "@User4Placement", this.User4Placement); saveRequired=true; first = false; };
+							if(this.User4Type!=_user4Type) { cmd.CommandText += (!first ? "," : "")+"[User4Type]=@User4Type"; SqlHelper.AddWithValue(cmd, "@User4Type", this.User4Type); saveRequired=true; first = false; };
+							if(this.User5Amt!=_user5Amt) { cmd.CommandText += (!first ? "," : "")+"[User5Amt]=@User5Amt"; SqlHelper.AddWithValue(cmd, "@User5Amt", this.User5Amt); saveRequired=true; first = false; };
+							if(this.User5Placement!=_user5Placement) { cmd.CommandText += (!first ? "," : "")+"[User5Placement]=@User5Placement"; SqlHelper.AddWithValue(cmd, "@User5Placement", this.User5Placement); saveRequired=true; first = false; };
+							if(this.User5Type!=_user5Type) { cmd.CommandText += (!first ? "," : "")+"[User5Type]=@User5Type"; SqlHelper.AddWithValue(cmd, "@User5Type", this.User5Type); saveRequired=true; first = false; };
+							if(this.User6Amt!=_user6Amt) { cmd.CommandText += (!first ? "," : "")+"[User6Amt]=@User6Amt"; SqlHelper.AddWithValue(cmd, "@User6Amt", this.User6Amt); saveRequired=true; first = false; };
+							if(this.User6Placement!=_user6Placement) { cmd.CommandText += (!first ? "," : "")+"[User6Placement]=@User6Placement"; SqlHelper.AddWithValue(cmd, "@User6Placement", this.User6Placement); saveRequired=true; first = false; };
+							if(this.User6Type!=_user6Type) { cmd.CommandText += (!first ? "," : "")+"[User6Type]=@User6Type"; SqlHelper.AddWithValue(cmd, "@User6Type", this.User6Type); saveRequired=true; first = false; };
+							if(this.RoundMethod!=_roundMethod) { cmd.CommandText += (!first ? "," : "")+"[RoundMethod]=@RoundMethod"; SqlHelper.AddWithValue(cmd, "@RoundMethod", this.RoundMethod); saveRequired=true; first = false; };
+							if(this.DollarHigh!=_dollarHigh) { cmd.CommandText += (!first ? "," : "")+"[DollarHigh]=@DollarHigh"; SqlHelper.AddWithValue(cmd, "@DollarHigh", this.DollarHigh); saveRequired=true; first = false; };
+							if(this.DollarLow!=_dollarLow) { cmd.CommandText += (!first ? "," : "")+"[DollarLow]=@DollarLow"; SqlHelper.AddWithValue(cmd, "@DollarLow", this.DollarLow); saveRequired=true; first = false; };
+							if(this.CentsHight!=_centsHight) { cmd.CommandText += (!first ? "," : "")+"[CentsHight]=@CentsHight"; SqlHelper.AddWithValue(cmd, "@CentsHight", this.CentsHight); saveRequired=true; first = false; };
+							if(this.CentsLow!=_centsLow) { cmd.CommandText += (!first ? "," : "")+"[CentsLow]=@CentsLow"; SqlHelper.AddWithValue(cmd, "@CentsLow", this.CentsLow); saveRequired=true; first = false; };
+							if(this.CostUsed!=_costUsed) { cmd.CommandText += (!first ? "," : "")+"[CostUsed]=@CostUsed"; SqlHelper.AddWithValue(cmd, "@CostUsed", this.CostUsed); saveRequired=true; first = false; };
+							if(this.CostDate!=_costDate) { cmd.CommandText += (!first ? "," : "")+"[CostDate]=@CostDate"; SqlHelper.AddWithValue(cmd, "@CostDate", this.CostDate); saveRequired=true; first = false; };
+							if(this.Cents3!=_cents3) { cmd.CommandText += (!first ? "," : "")+"[Cents3]=@Cents3"; SqlHelper.AddWithValue(cmd, "@Cents3", this.Cents3); saveRequired=true; first = false; };
+							if(this.Cents4!=_cents4) { cmd.CommandText += (!first ? "," : "")+"[Cents4]=@Cents4"; SqlHelper.AddWithValue(cmd, "@Cents4", this.Cents4); saveRequired=true; first = false; };
 							// The key condition is appended even when no column changed. The
 							// finished text is sent only when saveRequired is true.
 							cmd.CommandText += " WHERE [SeqNum]=@SeqNum ";

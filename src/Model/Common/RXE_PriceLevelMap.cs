@@ -247,35 +247,35 @@ namespace Zenlavo.Model.Common
                         {
                             // While this is true, no column has been written yet, so the first SET
                             // item gets no leading comma. Each later item is prefixed with one.
-                            bool hasComma = true;
+                            bool first = true;
                             var changed = false;
                             sqlComm.CommandText = "UPDATE [dbo].[RXE_PriceLevelMap] SET ";
                             // Only columns whose current value differs from the cached value are
                             // sent. Unchanged columns keep whatever the database holds.
                             if (Store != _store)
                             {
-                                sqlComm.CommandText += (hasComma ? "" : ",") + "[Store]=@Store";
+                                sqlComm.CommandText += (first ? "" : ",") + "[Store]=@Store";
                                 SqlHelper.AddWithValue(sqlComm, "@Store", Store);
-                                changed = true; hasComma = false;
+                                changed = true; first = false;
                             }
                             if (PriceName != _priceName)
                             {
-                                sqlComm.CommandText += (hasComma ? "" : ",") + "[PriceName]=@PriceName";
+                                sqlComm.CommandText += (first ? "" : ",") + "[PriceName]=@PriceName";
                                 // The length 30 here matches PRICENAME_SIZE.
                                 SqlHelper.AddWithValue(sqlComm, "@PriceName", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, PriceName));
-                                changed = true; hasComma = false;
+                                changed = true; first = false;
                             }
                             if (ZenlavoPriceLevel != _zenlavoPriceLevel)
                             {
-                                sqlComm.CommandText += (hasComma ? "" : ",") + "[ZenlavoPriceLevel]=@ZenlavoPriceLevel";
+                                sqlComm.CommandText += (first ? "" : ",") + "[ZenlavoPriceLevel]=@ZenlavoPriceLevel";
                                 SqlHelper.AddWithValue(sqlComm, "@ZenlavoPriceLevel", ZenlavoPriceLevel);
-                                changed = true; hasComma = false;
+                                changed = true; first = false;
                             }
                             if (Monitor != _monitor)
                             {
-                                sqlComm.CommandText += (hasComma ? "" : ",") + "[Monitor]=@Monitor";
+                                sqlComm.CommandText += (first ? "" : ",") + "[Monitor]=@Monitor";
                                 SqlHelper.AddWithValue(sqlComm, "@Monitor", Monitor);
-                                changed = true; hasComma = false;
+                                changed = true; first = false;
                             }
 
                             // The row must still carry the LastChangedDateTime that was loaded. If

@@ -279,29 +279,29 @@ namespace Zenlavo.Model.Common
 						}
 
 						if( !mr.IsError ) {
-							// append is true until the first changed column is written, so only
+							// first is true until the first changed column is written, so only
 							// later columns get a leading comma; with Name and EditType changed
 							// the SET is "[Name]=@Name,[EditType]=@EditType".
-							bool append = true;
+							bool first = true;
 							bool changesDetected = false;
 							cmd.CommandText = "UPDATE [dbo].[RangeEdit] SET ";
 							if( Name != _name ) {
-								cmd.CommandText += ( !append ? "," : "" ) + "[Name]=@Name";
+								cmd.CommandText += ( !first ? "," : "" ) + "[Name]=@Name";
 								SqlHelper.AddWithValue( cmd, "@Name", SqlDbType.VarChar, NAME_SIZE, EvalSqlString(allowNull: false, forceUpperCase: true, value: Name ) );
 								changesDetected = true;
-								append = false;
+								first = false;
 							}
 							if( Description != _description ) {
-								cmd.CommandText += ( !append ? "," : "" ) + "[Description]=@Description";
+								cmd.CommandText += ( !first ? "," : "" ) + "[Description]=@Description";
 								SqlHelper.AddWithValue( cmd, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, EvalSqlString(allowNull: false, forceUpperCase: true, value: Description ) );
 								changesDetected = true;
-								append = false;
+								first = false;
 							}
 							if( EditType != _editType ) {
-								cmd.CommandText += ( !append ? "," : "" ) + "[EditType]=@EditType";
+								cmd.CommandText += ( !first ? "," : "" ) + "[EditType]=@EditType";
 								SqlHelper.AddWithValue( cmd, "@EditType", SqlDbType.VarChar, EDITTYPE_SIZE, EvalSqlString(allowNull: false, forceUpperCase: true, value: EditType ) );
 								changesDetected = true;
-								append = false;
+								first = false;
 							}
 
 							//do not try to save if there is nothing to save

@@ -261,9 +261,9 @@ namespace Zenlavo.Model.Common
                         }
                         if (!opResponseList.IsError)
                         {
-                            // Here "comma" is true until the first changed column is appended, so
+                            // Here "first" is true until the first changed column is appended, so
                             // the first assignment gets no leading comma and each later one does.
-                            bool comma = true;
+                            bool first = true;
                             bool save = false;
 
                             cmd.CommandText = "UPDATE [dbo].[RecurAPDetail] SET ";
@@ -271,18 +271,18 @@ namespace Zenlavo.Model.Common
                             // Each column is written only when its property differs from the
                             // cached value captured at load, so columns changed by other writers
                             // are not overwritten.
-                            if (APSeqNum != _aPSeqNum) { cmd.CommandText += (comma ? "" : ",") + "[APSeqNum]=@APSeqNum"; SqlHelper.AddWithValue(cmd, "@APSeqNum", APSeqNum); save = true; comma = false; }
+                            if (APSeqNum != _aPSeqNum) { cmd.CommandText += (first ? "" : ",") + "[APSeqNum]=@APSeqNum"; SqlHelper.AddWithValue(cmd, "@APSeqNum", APSeqNum); save = true; first = false; }
                             // Act is sent as VarChar with size 7, matching ACT_SIZE.
-                            if (Act != _act) { cmd.CommandText += (comma ? "" : ",") + "[Act]=@Act"; SqlHelper.AddWithValue(cmd, "@Act", SqlDbType.VarChar, 7, EvalSqlString(false, true, Act)); save = true; comma = false; }
-                            if (Sub != _sub) { cmd.CommandText += (comma ? "" : ",") + "[Sub]=@Sub"; SqlHelper.AddWithValue(cmd, "@Sub", Sub); save = true; comma = false; }
-                            if (Amt != _amt) { cmd.CommandText += (comma ? "" : ",") + "[Amt]=@Amt"; SqlHelper.AddWithValue(cmd, "@Amt", Amt); save = true; comma = false; }
-                            if (Store_Loc != _store_Loc) { cmd.CommandText += (comma ? "" : ",") + "[Store_Loc]=@Store_Loc"; SqlHelper.AddWithValue(cmd, "@Store_Loc", Store_Loc); save = true; comma = false; }
+                            if (Act != _act) { cmd.CommandText += (first ? "" : ",") + "[Act]=@Act"; SqlHelper.AddWithValue(cmd, "@Act", SqlDbType.VarChar, 7, EvalSqlString(false, true, Act)); save = true; first = false; }
+                            if (Sub != _sub) { cmd.CommandText += (first ? "" : ",") + "[Sub]=@Sub"; SqlHelper.AddWithValue(cmd, "@Sub", Sub); save = true; first = false; }
+                            if (Amt != _amt) { cmd.CommandText += (first ? "" : ",") + "[Amt]=@Amt"; SqlHelper.AddWithValue(cmd, "@Amt", Amt); save = true; first = false; }
+                            if (Store_Loc != _store_Loc) { cmd.CommandText += (first ? "" : ",") + "[Store_Loc]=@Store_Loc"; SqlHelper.AddWithValue(cmd, "@Store_Loc", Store_Loc); save = true; first = false; }
                             // The size 75 matches APDETAILCOMMENT_SIZE.
-                            if (APDetailComment != _aPDetailComment) { cmd.CommandText += (comma ? "" : ",") + "[APDetailComment]=@APDetailComment"; SqlHelper.AddWithValue(cmd, "@APDetailComment", SqlDbType.VarChar, 75, EvalSqlString(false, true, APDetailComment)); save = true; comma = false; }
-                            if (GSTCodeSeqNum != _gSTCodeSeqNum) { cmd.CommandText += (comma ? "" : ",") + "[GSTCodeSeqNum]=@GSTCodeSeqNum"; SqlHelper.AddWithValue(cmd, "@GSTCodeSeqNum", GSTCodeSeqNum); save = true; comma = false; }
+                            if (APDetailComment != _aPDetailComment) { cmd.CommandText += (first ? "" : ",") + "[APDetailComment]=@APDetailComment"; SqlHelper.AddWithValue(cmd, "@APDetailComment", SqlDbType.VarChar, 75, EvalSqlString(false, true, APDetailComment)); save = true; first = false; }
+                            if (GSTCodeSeqNum != _gSTCodeSeqNum) { cmd.CommandText += (first ? "" : ",") + "[GSTCodeSeqNum]=@GSTCodeSeqNum"; SqlHelper.AddWithValue(cmd, "@GSTCodeSeqNum", GSTCodeSeqNum); save = true; first = false; }
                             // GSTAmt is nullable, so a change between null and a value also counts
                             // as a difference here.
-                            if (GSTAmt != _gSTAmt) { cmd.CommandText += (comma ? "" : ",") + "[GSTAmt]=@GSTAmt"; SqlHelper.AddWithValue(cmd, "@GSTAmt", GSTAmt); save = true; comma = false; }
+                            if (GSTAmt != _gSTAmt) { cmd.CommandText += (first ? "" : ",") + "[GSTAmt]=@GSTAmt"; SqlHelper.AddWithValue(cmd, "@GSTAmt", GSTAmt); save = true; first = false; }
 
                             // The WHERE on LastChangedDateTime is an optimistic concurrency check:
                             // if another writer changed the row since it was loaded, no row

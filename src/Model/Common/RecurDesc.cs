@@ -182,7 +182,7 @@ namespace Zenlavo.Model.Common
             {
               // True until the first assignment is appended, so the first column gets no leading
               // comma and every later one does.
-              bool isSetComma = true;
+              bool first = true;
               bool needsToSave = false;
 
               cmd.CommandText = "UPDATE [dbo].[RecurDesc] SET ";
@@ -191,17 +191,17 @@ namespace Zenlavo.Model.Common
               // underscore fields hold that snapshot and the properties hold the edits.
               if (this.Description != this._description)
               {
-                cmd.CommandText += (isSetComma ? "" : ",") + "[Description]=@Description";
+                cmd.CommandText += (first ? "" : ",") + "[Description]=@Description";
                 SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Description));
                 needsToSave = true;
-                isSetComma = false;
+                first = false;
               }
               if (this.Default != this._default)
               {
-                cmd.CommandText += (isSetComma ? "" : ",") + "[Default]=@Default";
+                cmd.CommandText += (first ? "" : ",") + "[Default]=@Default";
                 SqlHelper.AddWithValue(cmd, "@Default", this.Default);
                 needsToSave = true;
-                isSetComma = false;
+                first = false;
               }
               cmd.CommandText += " WHERE [SeqNum]=@SeqNum ";
               SqlHelper.AddWithValue(cmd, "@SeqNum", this.SeqNum);

@@ -515,9 +515,9 @@ namespace Zenlavo.Model.Common
                         }
                         if (!final.IsError)
                         {
-                            // comma is true only until the first changed column is added, so that
+                            // first is true only until the first changed column is added, so that
                             // column gets no leading comma.
-                            bool comma = true;
+                            bool first = true;
                             bool runUpdate = false;
 
                             // Only columns whose property differs from the cached field are
@@ -525,117 +525,117 @@ namespace Zenlavo.Model.Common
                             command.CommandText = "UPDATE [dbo].[RollAdd] SET ";
                             if (PriceListSeqNum != _priceListSeqNum)
                             {
-                                command.CommandText += (comma ? "" : ",") + "[PriceListSeqNum]=@PriceListSeqNum";
+                                command.CommandText += (first ? "" : ",") + "[PriceListSeqNum]=@PriceListSeqNum";
                                 SqlHelper.AddWithValue(command, "@PriceListSeqNum", PriceListSeqNum);
                                 runUpdate = true;
-                                comma = false;
+                                first = false;
                             }
                             if (RollLength != _rollLength)
                             {
-                                command.CommandText += (comma ? "" : ",") + "[RollLength]=@RollLength";
+                                command.CommandText += (first ? "" : ",") + "[RollLength]=@RollLength";
                                 SqlHelper.AddWithValue(command, "@RollLength", RollLength);
                                 runUpdate = true;
-                                comma = false;
+                                first = false;
                             }
                             if (RollWidth != _rollWidth)
                             {
-                                command.CommandText += (comma ? "" : ",") + "[RollWidth]=@RollWidth";
+                                command.CommandText += (first ? "" : ",") + "[RollWidth]=@RollWidth";
                                 SqlHelper.AddWithValue(command, "@RollWidth", RollWidth);
                                 runUpdate = true;
-                                comma = false;
+                                first = false;
                             }
                             if (this.Quality != _quality)
                             {
-                                command.CommandText += (comma ? "" : ",") + "[Quality]=@Quality";
+                                command.CommandText += (first ? "" : ",") + "[Quality]=@Quality";
                                 SqlHelper.AddWithValue(command, "@Quality", this.Quality);
                                 runUpdate = true;
-                                comma = false;
+                                first = false;
                             }
                             if (this.Backing != _backing)
                             {
-                                command.CommandText += (comma ? "" : ",") + "[Backing]=@Backing";
+                                command.CommandText += (first ? "" : ",") + "[Backing]=@Backing";
                                 SqlHelper.AddWithValue(command, "@Backing", this.Backing);
                                 runUpdate = true;
-                                comma = false;
+                                first = false;
                             }
                             if (this.Warranty != _warranty)
                             {
-                                command.CommandText += (comma ? "" : ",") + "[Warranty]=@Warranty";
+                                command.CommandText += (first ? "" : ",") + "[Warranty]=@Warranty";
                                 SqlHelper.AddWithValue(command, "@Warranty", this.Warranty);
                                 runUpdate = true;
-                                comma = false;
+                                first = false;
                             }
                             if (PileHeight != _pileHeight)
                             {
-                                command.CommandText += (comma ? "" : ",") + "[PileHeight]=@PileHeight";
+                                command.CommandText += (first ? "" : ",") + "[PileHeight]=@PileHeight";
                                 SqlHelper.AddWithValue(command, "@PileHeight", PileHeight);
                                 runUpdate = true;
-                                comma = false;
+                                first = false;
                             }
                             if (Weight != _weight)
                             {
-                                command.CommandText += (comma ? "" : ",") + "[Weight]=@Weight";
+                                command.CommandText += (first ? "" : ",") + "[Weight]=@Weight";
                                 SqlHelper.AddWithValue(command, "@Weight", Weight);
                                 runUpdate = true;
-                                comma = false;
+                                first = false;
                             }
                             if (ToxicityNum != _toxicityNum)
                             {
-                                command.CommandText += (comma ? "" : ",") + "[ToxicityNum]=@ToxicityNum";
+                                command.CommandText += (first ? "" : ",") + "[ToxicityNum]=@ToxicityNum";
                                 // The lengths 20, 2 and 10 here and in the insert match the *_SIZE
                                 // constants.
                                 SqlHelper.AddWithValue(command, "@ToxicityNum", SqlDbType.VarChar, 20, EvalSqlString(false, true, ToxicityNum));
                                 runUpdate = true;
-                                comma = false;
+                                first = false;
                             }
                             if (ECFaceWeight != _eCFaceWeight)
                             {
-                                command.CommandText += (comma ? "" : ",") + "[ECFaceWeight]=@ECFaceWeight";
+                                command.CommandText += (first ? "" : ",") + "[ECFaceWeight]=@ECFaceWeight";
                                 SqlHelper.AddWithValue(command, "@ECFaceWeight", ECFaceWeight);
                                 runUpdate = true;
-                                comma = false;
+                                first = false;
                             }
                             if (ECFaceWeightUOM != _eCFaceWeightUOM)
                             {
-                                command.CommandText += (comma ? "" : ",") + "[ECFaceWeightUOM]=@ECFaceWeightUOM";
+                                command.CommandText += (first ? "" : ",") + "[ECFaceWeightUOM]=@ECFaceWeightUOM";
                                 SqlHelper.AddWithValue(command, "@ECFaceWeightUOM", SqlDbType.VarChar, 2, EvalSqlString(false, true, ECFaceWeightUOM));
                                 runUpdate = true;
-                                comma = false;
+                                first = false;
                             }
                             if (CutGap != _cutGap)
                             {
-                                command.CommandText += (comma ? "" : ",") + "[CutGap]=@CutGap";
+                                command.CommandText += (first ? "" : ",") + "[CutGap]=@CutGap";
                                 SqlHelper.AddWithValue(command, "@CutGap", CutGap);
                                 runUpdate = true;
-                                comma = false;
+                                first = false;
                             }
                             if (SeamWidth != _seamWidth)
                             {
-                                command.CommandText += (comma ? "" : ",") + "[SeamWidth]=@SeamWidth";
+                                command.CommandText += (first ? "" : ",") + "[SeamWidth]=@SeamWidth";
                                 SqlHelper.AddWithValue(command, "@SeamWidth", SeamWidth);
                                 runUpdate = true;
-                                comma = false;
+                                first = false;
                             }
                             if (CutSquare != _cutSquare)
                             {
-                                command.CommandText += (comma ? "" : ",") + "[CutSquare]=@CutSquare";
+                                command.CommandText += (first ? "" : ",") + "[CutSquare]=@CutSquare";
                                 SqlHelper.AddWithValue(command, "@CutSquare", CutSquare);
                                 runUpdate = true;
-                                comma = false;
+                                first = false;
                             }
                             if (CutGapType != _cutGapType)
                             {
-                                command.CommandText += (comma ? "" : ",") + "[CutGapType]=@CutGapType";
+                                command.CommandText += (first ? "" : ",") + "[CutGapType]=@CutGapType";
                                 SqlHelper.AddWithValue(command, "@CutGapType", SqlDbType.VarChar, 10, EvalSqlString(false, true, CutGapType));
                                 runUpdate = true;
-                                comma = false;
+                                first = false;
                             }
                             if (CutIncrement != _cutIncrement)
                             {
-                                command.CommandText += (comma ? "" : ",") + "[CutIncrement]=@CutIncrement";
+                                command.CommandText += (first ? "" : ",") + "[CutIncrement]=@CutIncrement";
                                 SqlHelper.AddWithValue(command, "@CutIncrement", CutIncrement);
                                 runUpdate = true;
-                                comma = false;
+                                first = false;
                             }
 
                             command.CommandText += " WHERE [SeqNum]=@SeqNum ";

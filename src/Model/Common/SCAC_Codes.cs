@@ -250,55 +250,55 @@ namespace Zenlavo.Model.Common
                         // PostSave does not run.
                         if (!retVal.IsError)
                         {
-                            var hasFields = true;
+                            var first = true;
                             var hasChanges = false;
                             dbCmd.CommandText = "UPDATE [dbo].[SCAC_Codes] SET ";
-                            // hasFields stays true until the first column is appended, so only
+                            // first stays true until the first column is appended, so only
                             // later columns get a leading comma. For example, if SCAC and City
                             // changed, the text becomes "SET [SCAC]=@SCAC,[City]=@City". Only
                             // changed columns are written, and the parameter sizes match the
                             // fixed-length char columns used by the insert.
                             if (SCAC != _sCAC)
                             {
-                                dbCmd.CommandText += (hasFields ? "" : ",") + "[SCAC]=@SCAC";
+                                dbCmd.CommandText += (first ? "" : ",") + "[SCAC]=@SCAC";
                                 SqlHelper.AddWithValue(dbCmd, "@SCAC", SqlDbType.Char, 4, EvalSqlString(false, true, SCAC));
                                 hasChanges = true;
-                                hasFields = false;
+                                first = false;
                             }
                             if (Company_Name != _company_Name)
                             {
-                                dbCmd.CommandText += (hasFields ? "" : ",") + "[Company_Name]=@Company_Name";
+                                dbCmd.CommandText += (first ? "" : ",") + "[Company_Name]=@Company_Name";
                                 SqlHelper.AddWithValue(dbCmd, "@Company_Name", SqlDbType.Char, 45, EvalSqlString(false, true, Company_Name));
                                 hasChanges = true;
-                                hasFields = false;
+                                first = false;
                             }
                             if (City != _city)
                             {
-                                dbCmd.CommandText += (hasFields ? "" : ",") + "[City]=@City";
+                                dbCmd.CommandText += (first ? "" : ",") + "[City]=@City";
                                 SqlHelper.AddWithValue(dbCmd, "@City", SqlDbType.Char, 25, EvalSqlString(false, true, City));
                                 hasChanges = true;
-                                hasFields = false;
+                                first = false;
                             }
                             if (State != _state)
                             {
-                                dbCmd.CommandText += (hasFields ? "" : ",") + "[State]=@State";
+                                dbCmd.CommandText += (first ? "" : ",") + "[State]=@State";
                                 SqlHelper.AddWithValue(dbCmd, "@State", SqlDbType.Char, 5, EvalSqlString(false, true, State));
                                 hasChanges = true;
-                                hasFields = false;
+                                first = false;
                             }
                             if (MC_Number != _mC_Number)
                             {
-                                dbCmd.CommandText += (hasFields ? "" : ",") + "[MC_Number]=@MC_Number";
+                                dbCmd.CommandText += (first ? "" : ",") + "[MC_Number]=@MC_Number";
                                 SqlHelper.AddWithValue(dbCmd, "@MC_Number", SqlDbType.Char, 20, EvalSqlString(false, true, MC_Number));
                                 hasChanges = true;
-                                hasFields = false;
+                                first = false;
                             }
                             if (Participation_Type != _participation_Type)
                             {
-                                dbCmd.CommandText += (hasFields ? "" : ",") + "[Participation_Type]=@Participation_Type";
+                                dbCmd.CommandText += (first ? "" : ",") + "[Participation_Type]=@Participation_Type";
                                 SqlHelper.AddWithValue(dbCmd, "@Participation_Type", SqlDbType.Char, 20, EvalSqlString(false, true, Participation_Type));
                                 hasChanges = true;
-                                hasFields = false;
+                                first = false;
                             }
                             // The row must still carry the LastChangedDateTime that this object
                             // loaded. If another save has changed it since, the WHERE matches no

@@ -201,11 +201,11 @@ namespace Zenlavo.Model.Common
 
                         if (!orl.IsError)
                         {
-                            bool addComma = true;
+                            bool first = true;
                             bool doUpdate = false;
 
                             // The UPDATE starts with no column list; each changed field appends
-                            // "col=@col", with a comma before every one but the first. addComma is
+                            // "col=@col", with a comma before every one but the first. first is
                             // true only until the first column is added, so it means "this is the
                             // first column", not "add a comma".
                             cmd.CommandText = "UPDATE [dbo].[SKU] SET ";
@@ -215,55 +215,55 @@ namespace Zenlavo.Model.Common
                             // concurrent writers.
                             if (ColorSeqNum != _colorSeqNum)
                             {
-                                cmd.CommandText = cmd.CommandText + (addComma ? "" : ",") + "[ColorSeqNum]=@ColorSeqNum";
+                                cmd.CommandText = cmd.CommandText + (first ? "" : ",") + "[ColorSeqNum]=@ColorSeqNum";
                                 SqlHelper.AddWithValue(cmd, "@ColorSeqNum", ColorSeqNum);
                                 doUpdate = true;
-                                addComma = false;
+                                first = false;
                             }
                             if (SkuValue != _skuValue)
                             {
-                                cmd.CommandText = cmd.CommandText + (addComma ? "" : ",") + "[SKU]=@SKU";
+                                cmd.CommandText = cmd.CommandText + (first ? "" : ",") + "[SKU]=@SKU";
                                 // The Char sizes (48, 15, 2, 183) are the fixed widths the command
                                 // sends for these columns; insert uses the same sizes and they
                                 // must stay in step.
                                 SqlHelper.AddWithValue(cmd, "@SKU", System.Data.SqlDbType.Char, 48, EvalSqlString(false, true, SkuValue));
                                 doUpdate = true;
-                                addComma = false;
+                                first = false;
                             }
                             if (UPC != _uPC)
                             {
-                                cmd.CommandText = cmd.CommandText + (addComma ? "" : ",") + "[UPC]=@UPC";
+                                cmd.CommandText = cmd.CommandText + (first ? "" : ",") + "[UPC]=@UPC";
                                 SqlHelper.AddWithValue(cmd, "@UPC", System.Data.SqlDbType.Char, 48, EvalSqlString(false, true, UPC));
                                 doUpdate = true;
-                                addComma = false;
+                                first = false;
                             }
                             if (SenderID != _senderID)
                             {
-                                cmd.CommandText = cmd.CommandText + (addComma ? "" : ",") + "[SenderID]=@SenderID";
+                                cmd.CommandText = cmd.CommandText + (first ? "" : ",") + "[SenderID]=@SenderID";
                                 SqlHelper.AddWithValue(cmd, "@SenderID", System.Data.SqlDbType.Char, 15, EvalSqlString(false, true, SenderID));
                                 doUpdate = true;
-                                addComma = false;
+                                first = false;
                             }
                             if (IDQualifier != _iDQualifier)
                             {
-                                cmd.CommandText = cmd.CommandText + (addComma ? "" : ",") + "[IDQualifier]=@IDQualifier";
+                                cmd.CommandText = cmd.CommandText + (first ? "" : ",") + "[IDQualifier]=@IDQualifier";
                                 SqlHelper.AddWithValue(cmd, "@IDQualifier", System.Data.SqlDbType.Char, 2, EvalSqlString(false, true, IDQualifier));
                                 doUpdate = true;
-                                addComma = false;
+                                first = false;
                             }
                             if (Manf_SKU != _manf_SKU)
                             {
-                                cmd.CommandText = cmd.CommandText + (addComma ? "" : ",") + "[Manf_SKU]=@Manf_SKU";
+                                cmd.CommandText = cmd.CommandText + (first ? "" : ",") + "[Manf_SKU]=@Manf_SKU";
                                 SqlHelper.AddWithValue(cmd, "@Manf_SKU", System.Data.SqlDbType.Char, 48, EvalSqlString(false, true, Manf_SKU));
                                 doUpdate = true;
-                                addComma = false;
+                                first = false;
                             }
                             if (ExtraSpace != _extraSpace)
                             {
-                                cmd.CommandText = cmd.CommandText + (addComma ? "" : ",") + "[ExtraSpace]=@ExtraSpace";
+                                cmd.CommandText = cmd.CommandText + (first ? "" : ",") + "[ExtraSpace]=@ExtraSpace";
                                 SqlHelper.AddWithValue(cmd, "@ExtraSpace", System.Data.SqlDbType.Char, 183, EvalSqlString(false, true, ExtraSpace));
                                 doUpdate = true;
-                                addComma = false;
+                                first = false;
                             }
 
                             // The WHERE clause is appended even when no column changed, but the

@@ -282,108 +282,108 @@ namespace Zenlavo.Model.Common
 						if (!responseList.IsError)
 						{
 							//FIELD-LEVEL UPDATES
-							var comma = true;
+							var first = true;
 							// When no field has changed, the UPDATE is built but never executed.
 							// PostSave still runs.
 							var atLeastOneFieldChanged = false;
 							cmd.CommandText = "UPDATE [dbo].[Sam_Color] SET ";
 							if (ProdSeqNum != _prodSeqNum)
 							{
-								cmd.CommandText += (!comma ? "," : "") + "[ProdSeqNum]=@ProdSeqNum";
+								cmd.CommandText += (!first ? "," : "") + "[ProdSeqNum]=@ProdSeqNum";
 								cmd.AddWithValue("@ProdSeqNum", ProdSeqNum);
 								atLeastOneFieldChanged = true;
-								comma = false;
+								first = false;
 							}
 							if (Color != _color)
 							{
-								cmd.CommandText += (!comma ? "," : "") + "[Color]=@Color";
+								cmd.CommandText += (!first ? "," : "") + "[Color]=@Color";
 								cmd.AddWithValue("@Color", SqlDbType.VarChar, Sam_Color.COLOR_SIZE, EvalSqlString(false, true, Color));
 								atLeastOneFieldChanged = true;
-								comma = false;
+								first = false;
 							}
 							if (PrivateColor != _privateColor)
 							{
-								cmd.CommandText += (!comma ? "," : "") + "[PrivateColor]=@PrivateColor";
+								cmd.CommandText += (!first ? "," : "") + "[PrivateColor]=@PrivateColor";
 								cmd.AddWithValue("@PrivateColor", SqlDbType.VarChar, Sam_Color.PRIVATECOLOR_SIZE, EvalSqlString(false, true, PrivateColor));
 								atLeastOneFieldChanged = true;
-								comma = false;
+								first = false;
 							}
 							if (ColorNum != _colorNum)
 							{
-								cmd.CommandText += (!comma ? "," : "") + "[ColorNum]=@ColorNum";
+								cmd.CommandText += (!first ? "," : "") + "[ColorNum]=@ColorNum";
 								cmd.AddWithValue("@ColorNum", SqlDbType.VarChar, Sam_Color.COLORNUM_SIZE, EvalSqlString(false, true, ColorNum));
 								atLeastOneFieldChanged = true;
-								comma = false;
+								first = false;
 							}
 							if (PrivColorNum != _privColorNum)
 							{
-								cmd.CommandText += (!comma ? "," : "") + "[PrivColorNum]=@PrivColorNum";
+								cmd.CommandText += (!first ? "," : "") + "[PrivColorNum]=@PrivColorNum";
 								cmd.AddWithValue("@PrivColorNum", SqlDbType.VarChar, Sam_Color.PRIVCOLORNUM_SIZE, EvalSqlString(false, true, PrivColorNum));
 								atLeastOneFieldChanged = true;
-								comma = false;
+								first = false;
 							}
 							if (ColorType != _colorType)
 							{
-								cmd.CommandText += (!comma ? "," : "") + "[ColorType]=@ColorType";
+								cmd.CommandText += (!first ? "," : "") + "[ColorType]=@ColorType";
 								cmd.AddWithValue("@ColorType", SqlDbType.VarChar, Sam_Color.COLORTYPE_SIZE, EvalSqlString(false, true, ColorType));
 								atLeastOneFieldChanged = true;
-								comma = false;
+								first = false;
 							}
 							if (SKU != _sKU)
 							{
-								cmd.CommandText += (!comma ? "," : "") + "[SKU]=@SKU";
+								cmd.CommandText += (!first ? "," : "") + "[SKU]=@SKU";
 								cmd.AddWithValue("@SKU", SqlDbType.VarChar, Sam_Color.SKU_SIZE, EvalSqlString(false, true, SKU));
 								atLeastOneFieldChanged = true;
-								comma = false;
+								first = false;
 							}
 							if (Manf_SKU != _manf_SKU)
 							{
-								cmd.CommandText += (!comma ? "," : "") + "[Manf_SKU]=@Manf_SKU";
+								cmd.CommandText += (!first ? "," : "") + "[Manf_SKU]=@Manf_SKU";
 								cmd.AddWithValue("@Manf_SKU", SqlDbType.VarChar, Sam_Color.MANF_SKU_SIZE, EvalSqlString(false, true, Manf_SKU));
 								atLeastOneFieldChanged = true;
-								comma = false;
+								first = false;
 							}
 							if (UPC != _uPC)
 							{
-								cmd.CommandText += (!comma ? "," : "") + "[UPC]=@UPC";
+								cmd.CommandText += (!first ? "," : "") + "[UPC]=@UPC";
 								cmd.AddWithValue("@UPC", SqlDbType.VarChar, Sam_Color.UPC_SIZE, EvalSqlString(false, true, UPC));
 								atLeastOneFieldChanged = true;
-								comma = false;
+								first = false;
 							}
 							if (ECColorID != _eCColorID)
 							{
-								cmd.CommandText += (!comma ? "," : "") + "[ECColorID]=@ECColorID";
+								cmd.CommandText += (!first ? "," : "") + "[ECColorID]=@ECColorID";
 								cmd.AddWithValue("@ECColorID", SqlDbType.VarChar, Sam_Color.ECCOLORID_SIZE, EvalSqlString(false, true, ECColorID));
 								atLeastOneFieldChanged = true;
-								comma = false;
+								first = false;
 							}
 							if (InActiveDate != _inActiveDate)
 							{
-								cmd.CommandText += (!comma ? "," : "") + "[InActiveDate]=@InActiveDate";
+								cmd.CommandText += (!first ? "," : "") + "[InActiveDate]=@InActiveDate";
 								cmd.AddWithValue("@InActiveDate", InActiveDate);
 								atLeastOneFieldChanged = true;
-								comma = false;
+								first = false;
 							}
 							if (PricelistSeqNum != _pricelistSeqNum)
 							{
-								cmd.CommandText += (!comma ? "," : "") + "[PricelistSeqNum]=@PricelistSeqNum";
+								cmd.CommandText += (!first ? "," : "") + "[PricelistSeqNum]=@PricelistSeqNum";
 								cmd.AddWithValue("@PricelistSeqNum", PricelistSeqNum);
 								atLeastOneFieldChanged = true;
-								comma = false;
+								first = false;
 							}
 							if (Match != _match)
 							{
-								cmd.CommandText += (!comma ? "," : "") + "[Match]=@Match";
+								cmd.CommandText += (!first ? "," : "") + "[Match]=@Match";
 								cmd.AddWithValue("@Match", Match);
 								atLeastOneFieldChanged = true;
-								comma = false;
+								first = false;
 							}
 							if (IsEC != _isEC)
 							{
-								cmd.CommandText += (!comma ? "," : "") + "[IsEC]=@IsEC";
+								cmd.CommandText += (!first ? "," : "") + "[IsEC]=@IsEC";
 								cmd.AddWithValue("@IsEC", IsEC);
 								atLeastOneFieldChanged = true;
-								comma = false;
+								first = false;
 							}
 							// The row must still carry the LastChangedDateTime that was loaded. If
 							// another writer changed it, the WHERE matches no row and the update

@@ -226,28 +226,28 @@ namespace Zenlavo.Model.Common
                         if (Operations.IsError == false)
                         {
 
-                            bool t1 = true;
+                            bool first = true;
                             bool somethingChanged = false;
                             // Only properties that differ from their cached fields go into the SET
-                            // list. t1 stays true until the first column is added, so a comma is
+                            // list. first stays true until the first column is added, so a comma is
                             // placed before every column except the first.
                             cmd.CommandText = "UPDATE [dbo].[Sam_Cost] SET ";
                             if (this.ProdSeqNum != _prodSeqNum)
                             {
 
-                                cmd.CommandText += (t1 ? "" : ",") + "[ProdSeqNum]=@ProdSeqNum";
+                                cmd.CommandText += (first ? "" : ",") + "[ProdSeqNum]=@ProdSeqNum";
                                 SqlHelper.AddWithValue(cmd, "@ProdSeqNum", this.ProdSeqNum);
                                 somethingChanged = true;
-                                t1 = false;
+                                first = false;
                             }
 
                             if (this.CostType != _costType)
                             {
 
-                                cmd.CommandText += (t1 ? "" : ",") + "[CostType]=@CostType";
+                                cmd.CommandText += (first ? "" : ",") + "[CostType]=@CostType";
                                 SqlHelper.AddWithValue(cmd, "@CostType", System.Data.SqlDbType.VarChar, (int)Sam_Cost.COSTTYPE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.CostType));
                                 somethingChanged = true;
-                                t1 = false;
+                                first = false;
                             }
 
                             // Exact double comparison: any difference, however small, causes Cost
@@ -255,37 +255,37 @@ namespace Zenlavo.Model.Common
                             if (this.Cost != _cost)
                             {
 
-                                cmd.CommandText += (t1 ? "" : ",") + "[Cost]=@Cost";
+                                cmd.CommandText += (first ? "" : ",") + "[Cost]=@Cost";
                                 SqlHelper.AddWithValue(cmd, "@Cost", this.Cost);
                                 somethingChanged = true;
-                                t1 = false;
+                                first = false;
                             }
 
                             if (this.MinQty != _minQty)
                             {
 
-                                cmd.CommandText += (t1 ? "" : ",") + "[MinQty]=@MinQty";
+                                cmd.CommandText += (first ? "" : ",") + "[MinQty]=@MinQty";
                                 SqlHelper.AddWithValue(cmd, "@MinQty", this.MinQty);
                                 somethingChanged = true;
-                                t1 = false;
+                                first = false;
                             }
 
                             if (this.StartDate != _startDate)
                             {
 
-                                cmd.CommandText += (t1 ? "" : ",") + "[StartDate]=@StartDate";
+                                cmd.CommandText += (first ? "" : ",") + "[StartDate]=@StartDate";
                                 SqlHelper.AddWithValue(cmd, "@StartDate", this.StartDate);
                                 somethingChanged = true;
-                                t1 = false;
+                                first = false;
                             }
 
                             if (this.EndDate != _endDate)
                             {
 
-                                cmd.CommandText += (t1 ? "" : ",") + "[EndDate]=@EndDate";
+                                cmd.CommandText += (first ? "" : ",") + "[EndDate]=@EndDate";
                                 SqlHelper.AddWithValue(cmd, "@EndDate", this.EndDate);
                                 somethingChanged = true;
-                                t1 = false;
+                                first = false;
                             }
                             // SeqNum and the concurrency check are added even when no column
                             // changed, but the command only runs if somethingChanged is true.

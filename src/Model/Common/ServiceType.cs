@@ -240,7 +240,7 @@ namespace Zenlavo.Model.Common
                         {
                             // True means no column has been added yet, so the next column is
                             // written without a leading comma.
-                            bool useComma = true;
+                            bool first = true;
                             bool saveAction = false;
                             cmd.CommandText = "UPDATE [dbo].[ServiceType] SET ";
 
@@ -250,17 +250,17 @@ namespace Zenlavo.Model.Common
                             // columns are never overwritten.
                             if (Description != _description)
                             {
-                                cmd.CommandText += (useComma ? "" : ",") + "[Description]=@Description";
+                                cmd.CommandText += (first ? "" : ",") + "[Description]=@Description";
                                 SqlHelper.AddWithValue(cmd, "@Description", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, Description));
                                 saveAction = true;
-                                useComma = false;
+                                first = false;
                             }
                             if (Inactive != _inactive)
                             {
-                                cmd.CommandText += (useComma ? "" : ",") + "[Inactive]=@Inactive";
+                                cmd.CommandText += (first ? "" : ",") + "[Inactive]=@Inactive";
                                 SqlHelper.AddWithValue(cmd, "@Inactive", Inactive);
                                 saveAction = true;
-                                useComma = false;
+                                first = false;
                             }
 
                             cmd.CommandText += " WHERE [SeqNum]=@SeqNum ";

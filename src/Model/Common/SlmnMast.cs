@@ -362,7 +362,7 @@ namespace Zenlavo.Model.Common
 						{
 							// Set to true until the first changed column is appended, so only
 							// later columns get a leading comma.
-							bool useSeperatorSQLPart = true;
+							bool first = true;
 							bool useSetCriteriaLogic = false;
 							cmd.CommandText = "UPDATE [dbo].[SlmnMast] SET ";
 							// Each column is compared with the snapshot taken at load or last
@@ -370,45 +370,45 @@ namespace Zenlavo.Model.Common
 							// and SeqNum are never written here.
 							if (this.Salesman != this._salesman)  //LOOKUP: type=SlmnSlmn, cachecompare=true
 							{
-								cmd.CommandText += (!useSeperatorSQLPart ? "," : "") + "[Salesman]=@Salesman";
+								cmd.CommandText += (!first ? "," : "") + "[Salesman]=@Salesman";
 								SqlHelper.AddWithValue(cmd, "@Salesman", SqlDbType.VarChar, 25, AbstractBaseModel.EvalSqlString(false, true, this.Salesman));
 								useSetCriteriaLogic = true;
-								useSeperatorSQLPart = false;
+								first = false;
 							}
 							if (this.Comm_Schd != this._comm_Schd)  //LOOKUP: type=Comm, cachecompare=true
 							{
-								cmd.CommandText += (!useSeperatorSQLPart ? "," : "") + "[Comm_Schd]=@Comm_Schd";
+								cmd.CommandText += (!first ? "," : "") + "[Comm_Schd]=@Comm_Schd";
 								SqlHelper.AddWithValue(cmd, "@Comm_Schd", SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(false, true, this.Comm_Schd));
 								useSetCriteriaLogic = true;
-								useSeperatorSQLPart = false;
+								first = false;
 							}
 							if (this.Over_Ride != this._over_Ride)  //BYTE(boolean)
 							{
-								cmd.CommandText += (!useSeperatorSQLPart ? "," : "") + "[Over_Ride]=@Over_Ride";
+								cmd.CommandText += (!first ? "," : "") + "[Over_Ride]=@Over_Ride";
 								SqlHelper.AddWithValue(cmd, "@Over_Ride", this.Over_Ride);
 								useSetCriteriaLogic = true;
-								useSeperatorSQLPart = false;
+								first = false;
 							}
 							if (this.Inactive != this._inactive)  //BYTE(boolean)
 							{
-								cmd.CommandText += (!useSeperatorSQLPart ? "," : "") + "[Inactive]=@Inactive";
+								cmd.CommandText += (!first ? "," : "") + "[Inactive]=@Inactive";
 								SqlHelper.AddWithValue(cmd, "@Inactive", this.Inactive);
 								useSetCriteriaLogic = true;
-								useSeperatorSQLPart = false;
+								first = false;
 							}
 							if (this.Email != this._email)  //PreComparison by native type.
 							{
-								cmd.CommandText += (!useSeperatorSQLPart ? "," : "") + "[Email]=@Email";
+								cmd.CommandText += (!first ? "," : "") + "[Email]=@Email";
 								SqlHelper.AddWithValue(cmd, "@Email", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.Email));
 								useSetCriteriaLogic = true;
-								useSeperatorSQLPart = false;
+								first = false;
 							}
 							if (this.MobilePhone != this._mobilePhone)  //PreComparison by native type.
 							{
-								cmd.CommandText += (!useSeperatorSQLPart ? "," : "") + "[MobilePhone]=@MobilePhone";
+								cmd.CommandText += (!first ? "," : "") + "[MobilePhone]=@MobilePhone";
 								SqlHelper.AddWithValue(cmd, "@MobilePhone", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.MobilePhone));
 								useSetCriteriaLogic = true;
-								useSeperatorSQLPart = false;
+								first = false;
 							}
 							cmd.CommandText += " WHERE [SeqNum]=@SeqNum ";
 							SqlHelper.AddWithValue(cmd, "@SeqNum", this.SeqNum);

@@ -1264,7 +1264,7 @@ namespace Zenlavo.Model.Common
                         // set model modified information and check versioning
                         if (!ret.IsError)
                         {
-                            bool tmpFlag = true;
+                            bool first = true;
                             bool commaFlag = false;
                             cmd.CommandText = "UPDATE [dbo].[StorSpec] SET ";
 
@@ -1275,450 +1275,450 @@ namespace Zenlavo.Model.Common
                             // Merge, ResetFromCached and the insert.
                             if (ProdType != _prodType)
                             {
-                                // tmpFlag is true only until the first changed column is appended,
+                                // first is true only until the first changed column is appended,
                                 // so the first assignment gets no leading comma and every later
                                 // one does. For example, a change to Price1 and Comm3 gives "SET
                                 // [Price1]=@Price1,[Comm3]=@Comm3".
-                                cmd.CommandText += (tmpFlag ? "" : ",") + "[ProdType]=@ProdType";
+                                cmd.CommandText += (first ? "" : ",") + "[ProdType]=@ProdType";
                                 // ProdType is sent as Char(1). The same EvalSqlString flags are
                                 // used for every string column in both the update and the insert,
                                 // so a value is written the same way by either path.
                                 SqlHelper.AddWithValue(cmd, "@ProdType",
                                     SqlDbType.Char, 1, EvalSqlString(false, true, ProdType));
                                 commaFlag = true;
-                                tmpFlag = false;
+                                first = false;
                             }
                             if (PriceListSeqnum != _priceListSeqnum)
                             {
-                                cmd.CommandText += (tmpFlag ? "" : ",") + "[PriceListSeqnum]=@PriceListSeqnum";
+                                cmd.CommandText += (first ? "" : ",") + "[PriceListSeqnum]=@PriceListSeqnum";
                                 SqlHelper.AddWithValue(cmd, "@PriceListSeqnum",
                                     PriceListSeqnum);
                                 commaFlag = true;
-                                tmpFlag = false;
+                                first = false;
                             }
                             if (Price1 != _price1)
                             {
-                                cmd.CommandText += (tmpFlag ? "" : ",") + "[Price1]=@Price1";
+                                cmd.CommandText += (first ? "" : ",") + "[Price1]=@Price1";
                                 SqlHelper.AddWithValue(cmd, "@Price1",
                                     Price1);
                                 commaFlag = true;
-                                tmpFlag = false;
+                                first = false;
                             }
                             if (Price2 != _price2)
                             {
-                                cmd.CommandText += (tmpFlag ? "" : ",") + "[Price2]=@Price2";
+                                cmd.CommandText += (first ? "" : ",") + "[Price2]=@Price2";
                                 SqlHelper.AddWithValue(cmd, "@Price2",
                                     Price2);
                                 commaFlag = true;
-                                tmpFlag = false;
+                                first = false;
                             }
                             if (Price3 != _price3)
                             {
-                                cmd.CommandText += (tmpFlag ? "" : ",") + "[Price3]=@Price3";
+                                cmd.CommandText += (first ? "" : ",") + "[Price3]=@Price3";
                                 SqlHelper.AddWithValue(cmd, "@Price3",
                                     Price3);
                                 commaFlag = true;
-                                tmpFlag = false;
+                                first = false;
                             }
                             if (Price4 != _price4)
                             {
-                                cmd.CommandText += (tmpFlag ? "" : ",") + "[Price4]=@Price4";
+                                cmd.CommandText += (first ? "" : ",") + "[Price4]=@Price4";
                                 SqlHelper.AddWithValue(cmd, "@Price4",
                                     Price4);
                                 commaFlag = true;
-                                tmpFlag = false;
+                                first = false;
                             }
                             if (Price5 != _price5)
                             {
-                                cmd.CommandText += (tmpFlag ? "" : ",") + "[Price5]=@Price5";
+                                cmd.CommandText += (first ? "" : ",") + "[Price5]=@Price5";
                                 SqlHelper.AddWithValue(cmd, "@Price5",
                                     Price5);
                                 commaFlag = true;
-                                tmpFlag = false;
+                                first = false;
                             }
                             if (Price6 != _price6)
                             {
-                                cmd.CommandText += (tmpFlag ? "" : ",") + "[Price6]=@Price6";
+                                cmd.CommandText += (first ? "" : ",") + "[Price6]=@Price6";
                                 SqlHelper.AddWithValue(cmd, "@Price6",
                                     Price6);
                                 commaFlag = true;
-                                tmpFlag = false;
+                                first = false;
                             }
                             if (Comm1 != _comm1)
                             {
-                                cmd.CommandText += (tmpFlag ? "" : ",") + "[Comm1]=@Comm1";
+                                cmd.CommandText += (first ? "" : ",") + "[Comm1]=@Comm1";
                                 SqlHelper.AddWithValue(cmd, "@Comm1",
                                     Comm1);
                                 commaFlag = true;
-                                tmpFlag = false;
+                                first = false;
                             }
                             if (Comm2 != _comm2)
                             {
-                                cmd.CommandText += (tmpFlag ? "" : ",") + "[Comm2]=@Comm2";
+                                cmd.CommandText += (first ? "" : ",") + "[Comm2]=@Comm2";
                                 SqlHelper.AddWithValue(cmd, "@Comm2",
                                     Comm2);
                                 commaFlag = true;
-                                tmpFlag = false;
+                                first = false;
                             }
                             if (Comm3 != _comm3)
                             {
-                                cmd.CommandText += (tmpFlag ? "" : ",") + "[Comm3]=@Comm3";
+                                cmd.CommandText += (first ? "" : ",") + "[Comm3]=@Comm3";
                                 SqlHelper.AddWithValue(cmd, "@Comm3",
                                     Comm3);
                                 commaFlag = true;
-                                tmpFlag = false;
+                                first = false;
                             }
                             if (Comm4 != _comm4)
                             {
-                                cmd.CommandText += (tmpFlag ? "" : ",") + "[Comm4]=@Comm4";
+                                cmd.CommandText += (first ? "" : ",") + "[Comm4]=@Comm4";
                                 SqlHelper.AddWithValue(cmd, "@Comm4",
                                     Comm4);
                                 commaFlag = true;
-                                tmpFlag = false;
+                                first = false;
                             }
                             if (Comm5 != _comm5)
                             {
-                                cmd.CommandText += (tmpFlag ? "" : ",") + "[Comm5]=@Comm5";
+                                cmd.CommandText += (first ? "" : ",") + "[Comm5]=@Comm5";
                                 SqlHelper.AddWithValue(cmd, "@Comm5",
                                     Comm5);
                                 commaFlag = true;
-                                tmpFlag = false;
+                                first = false;
                             }
                             if (Comm6 != _comm6)
                             {
-                                cmd.CommandText += (tmpFlag ? "" : ",") + "[Comm6]=@Comm6";
+                                cmd.CommandText += (first ? "" : ",") + "[Comm6]=@Comm6";
                                 SqlHelper.AddWithValue(cmd, "@Comm6",
                                     Comm6);
                                 commaFlag = true;
-                                tmpFlag = false;
+                                first = false;
                             }
                             if (RoundCent != _roundCent)
                             {
-                                cmd.CommandText += (tmpFlag ? "" : ",") + "[RoundCent]=@RoundCent";
+                                cmd.CommandText += (first ? "" : ",") + "[RoundCent]=@RoundCent";
                                 SqlHelper.AddWithValue(cmd, "@RoundCent",
                                     RoundCent);
                                 commaFlag = true;
-                                tmpFlag = false;
+                                first = false;
                             }
                             if (RoundDollar != _roundDollar)
                             {
-                                cmd.CommandText += (tmpFlag ? "" : ",") + "[RoundDollar]=@RoundDollar";
+                                cmd.CommandText += (first ? "" : ",") + "[RoundDollar]=@RoundDollar";
                                 SqlHelper.AddWithValue(cmd, "@RoundDollar",
                                     RoundDollar);
                                 commaFlag = true;
-                                tmpFlag = false;
+                                first = false;
                             }
                             if (RoundDollarsHigh != _roundDollarsHigh)
                             {
-                                cmd.CommandText += (tmpFlag ? "" : ",") + "[RoundDollarsHigh]=@RoundDollarsHigh";
+                                cmd.CommandText += (first ? "" : ",") + "[RoundDollarsHigh]=@RoundDollarsHigh";
                                 SqlHelper.AddWithValue(cmd, "@RoundDollarsHigh",
                                     RoundDollarsHigh);
                                 commaFlag = true;
-                                tmpFlag = false;
+                                first = false;
                             }
                             if (RoundDollarsLow != _roundDollarsLow)
                             {
-                                cmd.CommandText += (tmpFlag ? "" : ",") + "[RoundDollarsLow]=@RoundDollarsLow";
+                                cmd.CommandText += (first ? "" : ",") + "[RoundDollarsLow]=@RoundDollarsLow";
                                 SqlHelper.AddWithValue(cmd, "@RoundDollarsLow",
                                     RoundDollarsLow);
                                 commaFlag = true;
-                                tmpFlag = false;
+                                first = false;
                             }
                             if (RoundCentsHigh != _roundCentsHigh)
                             {
-                                cmd.CommandText += (tmpFlag ? "" : ",") + "[RoundCentsHigh]=@RoundCentsHigh";
+                                cmd.CommandText += (first ? "" : ",") + "[RoundCentsHigh]=@RoundCentsHigh";
                                 SqlHelper.AddWithValue(cmd, "@RoundCentsHigh",
                                     RoundCentsHigh);
                                 commaFlag = true;
-                                tmpFlag = false;
+                                first = false;
                             }
                             if (RoundCentsLow != _roundCentsLow)
                             {
-                                cmd.CommandText += (tmpFlag ? "" : ",") + "[RoundCentsLow]=@RoundCentsLow";
+                                cmd.CommandText += (first ? "" : ",") + "[RoundCentsLow]=@RoundCentsLow";
                                 SqlHelper.AddWithValue(cmd, "@RoundCentsLow",
                                     RoundCentsLow);
                                 commaFlag = true;
-                                tmpFlag = false;
+                                first = false;
                             }
                             if (RoundToDollarReg != _roundToDollarReg)
                             {
-                                cmd.CommandText += (tmpFlag ? "" : ",") + "[RoundToDollarReg]=@RoundToDollarReg";
+                                cmd.CommandText += (first ? "" : ",") + "[RoundToDollarReg]=@RoundToDollarReg";
                                 SqlHelper.AddWithValue(cmd, "@RoundToDollarReg",
                                     RoundToDollarReg);
                                 commaFlag = true;
-                                tmpFlag = false;
+                                first = false;
                             }
                             if (RoundToCentReg != _roundToCentReg)
                             {
-                                cmd.CommandText += (tmpFlag ? "" : ",") + "[RoundToCentReg]=@RoundToCentReg";
+                                cmd.CommandText += (first ? "" : ",") + "[RoundToCentReg]=@RoundToCentReg";
                                 SqlHelper.AddWithValue(cmd, "@RoundToCentReg",
                                     RoundToCentReg);
                                 commaFlag = true;
-                                tmpFlag = false;
+                                first = false;
                             }
                             if (Formula1 != _formula1)
                             {
-                                cmd.CommandText += (tmpFlag ? "" : ",") + "[Formula1]=@Formula1";
+                                cmd.CommandText += (first ? "" : ",") + "[Formula1]=@Formula1";
                                 SqlHelper.AddWithValue(cmd, "@Formula1",
                                     SqlDbType.VarChar, 50, EvalSqlString(false, true, Formula1));
                                 commaFlag = true;
-                                tmpFlag = false;
+                                first = false;
                             }
                             if (Formula2 != _formula2)
                             {
-                                cmd.CommandText += (tmpFlag ? "" : ",") + "[Formula2]=@Formula2";
+                                cmd.CommandText += (first ? "" : ",") + "[Formula2]=@Formula2";
                                 SqlHelper.AddWithValue(cmd, "@Formula2",
                                     SqlDbType.VarChar, 50, EvalSqlString(false, true, Formula2));
                                 commaFlag = true;
-                                tmpFlag = false;
+                                first = false;
                             }
                             if (Formula3 != _formula3)
                             {
-                                cmd.CommandText += (tmpFlag ? "" : ",") + "[Formula3]=@Formula3";
+                                cmd.CommandText += (first ? "" : ",") + "[Formula3]=@Formula3";
                                 SqlHelper.AddWithValue(cmd, "@Formula3",
                                     SqlDbType.VarChar, 50, EvalSqlString(false, true, Formula3));
                                 commaFlag = true;
-                                tmpFlag = false;
+                                first = false;
                             }
                             if (Formula4 != _formula4)
                             {
-                                cmd.CommandText += (tmpFlag ? "" : ",") + "[Formula4]=@Formula4";
+                                cmd.CommandText += (first ? "" : ",") + "[Formula4]=@Formula4";
                                 SqlHelper.AddWithValue(cmd, "@Formula4",
                                     SqlDbType.VarChar, 50, EvalSqlString(false, true, Formula4));
                                 commaFlag = true;
-                                tmpFlag = false;
+                                first = false;
                             }
                             if (Formula5 != _formula5)
                             {
-                                cmd.CommandText += (tmpFlag ? "" : ",") + "[Formula5]=@Formula5";
+                                cmd.CommandText += (first ? "" : ",") + "[Formula5]=@Formula5";
                                 SqlHelper.AddWithValue(cmd, "@Formula5",
                                     SqlDbType.VarChar, 50, EvalSqlString(false, true, Formula5));
                                 commaFlag = true;
-                                tmpFlag = false;
+                                first = false;
                             }
                             if (Formula6 != _formula6)
                             {
-                                cmd.CommandText += (tmpFlag ? "" : ",") + "[Formula6]=@Formula6";
+                                cmd.CommandText += (first ? "" : ",") + "[Formula6]=@Formula6";
                                 SqlHelper.AddWithValue(cmd, "@Formula6",
                                     SqlDbType.VarChar, 50, EvalSqlString(false, true, Formula6));
                                 commaFlag = true;
-                                tmpFlag = false;
+                                first = false;
                             }
                             if (Blank1 != _blank1)
                             {
-                                cmd.CommandText += (tmpFlag ? "" : ",") + "[Blank1]=@Blank1";
+                                cmd.CommandText += (first ? "" : ",") + "[Blank1]=@Blank1";
                                 SqlHelper.AddWithValue(cmd, "@Blank1",
                                     SqlDbType.VarChar, 25, EvalSqlString(false, true, Blank1));
                                 commaFlag = true;
-                                tmpFlag = false;
+                                first = false;
                             }
                             if (Blank2 != _blank2)
                             {
-                                cmd.CommandText += (tmpFlag ? "" : ",") + "[Blank2]=@Blank2";
+                                cmd.CommandText += (first ? "" : ",") + "[Blank2]=@Blank2";
                                 SqlHelper.AddWithValue(cmd, "@Blank2",
                                     Blank2);
                                 commaFlag = true;
-                                tmpFlag = false;
+                                first = false;
                             }
                             if (Blank3 != _blank3)
                             {
-                                cmd.CommandText += (tmpFlag ? "" : ",") + "[Blank3]=@Blank3";
+                                cmd.CommandText += (first ? "" : ",") + "[Blank3]=@Blank3";
                                 SqlHelper.AddWithValue(cmd, "@Blank3",
                                     Blank3);
                                 commaFlag = true;
-                                tmpFlag = false;
+                                first = false;
                             }
                             if (Blank4 != _blank4)
                             {
-                                cmd.CommandText += (tmpFlag ? "" : ",") + "[Blank4]=@Blank4";
+                                cmd.CommandText += (first ? "" : ",") + "[Blank4]=@Blank4";
                                 SqlHelper.AddWithValue(cmd, "@Blank4",
                                     SqlDbType.VarChar, 29, EvalSqlString(false, true, Blank4));
                                 commaFlag = true;
-                                tmpFlag = false;
+                                first = false;
                             }
                             if (Round != _round)
                             {
-                                cmd.CommandText += (tmpFlag ? "" : ",") + "[Round]=@Round";
+                                cmd.CommandText += (first ? "" : ",") + "[Round]=@Round";
                                 SqlHelper.AddWithValue(cmd, "@Round",
                                     SqlDbType.Char, 1, EvalSqlString(false, true, Round));
                                 commaFlag = true;
-                                tmpFlag = false;
+                                first = false;
                             }
                             if (Private_Style != _private_Style)
                             {
-                                cmd.CommandText += (tmpFlag ? "" : ",") + "[Private_Style]=@Private_Style";
+                                cmd.CommandText += (first ? "" : ",") + "[Private_Style]=@Private_Style";
                                 SqlHelper.AddWithValue(cmd, "@Private_Style",
                                     SqlDbType.VarChar, 80, EvalSqlString(false, true, Private_Style));
                                 commaFlag = true;
-                                tmpFlag = false;
+                                first = false;
                             }
                             if (ReOrderLevel != _reOrderLevel)
                             {
-                                cmd.CommandText += (tmpFlag ? "" : ",") + "[ReOrderLevel]=@ReOrderLevel";
+                                cmd.CommandText += (first ? "" : ",") + "[ReOrderLevel]=@ReOrderLevel";
                                 SqlHelper.AddWithValue(cmd, "@ReOrderLevel",
                                     ReOrderLevel);
                                 commaFlag = true;
-                                tmpFlag = false;
+                                first = false;
                             }
                             if (ReorderQty != _reorderQty)
                             {
-                                cmd.CommandText += (tmpFlag ? "" : ",") + "[ReorderQty]=@ReorderQty";
+                                cmd.CommandText += (first ? "" : ",") + "[ReorderQty]=@ReorderQty";
                                 SqlHelper.AddWithValue(cmd, "@ReorderQty",
                                     ReorderQty);
                                 commaFlag = true;
-                                tmpFlag = false;
+                                first = false;
                             }
                             if (Store_Code != _store_Code)
                             {
-                                cmd.CommandText += (tmpFlag ? "" : ",") + "[Store_Code]=@Store_Code";
+                                cmd.CommandText += (first ? "" : ",") + "[Store_Code]=@Store_Code";
                                 SqlHelper.AddWithValue(cmd, "@Store_Code",
                                     Store_Code);
                                 commaFlag = true;
-                                tmpFlag = false;
+                                first = false;
                             }
                             if (Price7 != _price7)
                             {
-                                cmd.CommandText += (tmpFlag ? "" : ",") + "[Price7]=@Price7";
+                                cmd.CommandText += (first ? "" : ",") + "[Price7]=@Price7";
                                 SqlHelper.AddWithValue(cmd, "@Price7",
                                     Price7);
                                 commaFlag = true;
-                                tmpFlag = false;
+                                first = false;
                             }
                             if (Price8 != _price8)
                             {
-                                cmd.CommandText += (tmpFlag ? "" : ",") + "[Price8]=@Price8";
+                                cmd.CommandText += (first ? "" : ",") + "[Price8]=@Price8";
                                 SqlHelper.AddWithValue(cmd, "@Price8",
                                     Price8);
                                 commaFlag = true;
-                                tmpFlag = false;
+                                first = false;
                             }
                             if (Price9 != _price9)
                             {
-                                cmd.CommandText += (tmpFlag ? "" : ",") + "[Price9]=@Price9";
+                                cmd.CommandText += (first ? "" : ",") + "[Price9]=@Price9";
                                 SqlHelper.AddWithValue(cmd, "@Price9",
                                     Price9);
                                 commaFlag = true;
-                                tmpFlag = false;
+                                first = false;
                             }
                             if (Price10 != _price10)
                             {
-                                cmd.CommandText += (tmpFlag ? "" : ",") + "[Price10]=@Price10";
+                                cmd.CommandText += (first ? "" : ",") + "[Price10]=@Price10";
                                 SqlHelper.AddWithValue(cmd, "@Price10",
                                     Price10);
                                 commaFlag = true;
-                                tmpFlag = false;
+                                first = false;
                             }
                             if (Price11 != _price11)
                             {
-                                cmd.CommandText += (tmpFlag ? "" : ",") + "[Price11]=@Price11";
+                                cmd.CommandText += (first ? "" : ",") + "[Price11]=@Price11";
                                 SqlHelper.AddWithValue(cmd, "@Price11",
                                     Price11);
                                 commaFlag = true;
-                                tmpFlag = false;
+                                first = false;
                             }
                             if (Price12 != _price12)
                             {
-                                cmd.CommandText += (tmpFlag ? "" : ",") + "[Price12]=@Price12";
+                                cmd.CommandText += (first ? "" : ",") + "[Price12]=@Price12";
                                 SqlHelper.AddWithValue(cmd, "@Price12",
                                     Price12);
                                 commaFlag = true;
-                                tmpFlag = false;
+                                first = false;
                             }
                             if (Formula7 != _formula7)
                             {
-                                cmd.CommandText += (tmpFlag ? "" : ",") + "[Formula7]=@Formula7";
+                                cmd.CommandText += (first ? "" : ",") + "[Formula7]=@Formula7";
                                 SqlHelper.AddWithValue(cmd, "@Formula7",
                                     SqlDbType.VarChar, 50, EvalSqlString(false, true, Formula7));
                                 commaFlag = true;
-                                tmpFlag = false;
+                                first = false;
                             }
                             if (Formula8 != _formula8)
                             {
-                                cmd.CommandText += (tmpFlag ? "" : ",") + "[Formula8]=@Formula8";
+                                cmd.CommandText += (first ? "" : ",") + "[Formula8]=@Formula8";
                                 SqlHelper.AddWithValue(cmd, "@Formula8",
                                     SqlDbType.VarChar, 50, EvalSqlString(false, true, Formula8));
                                 commaFlag = true;
-                                tmpFlag = false;
+                                first = false;
                             }
                             if (Formula9 != _formula9)
                             {
-                                cmd.CommandText += (tmpFlag ? "" : ",") + "[Formula9]=@Formula9";
+                                cmd.CommandText += (first ? "" : ",") + "[Formula9]=@Formula9";
                                 SqlHelper.AddWithValue(cmd, "@Formula9",
                                     SqlDbType.VarChar, 50, EvalSqlString(false, true, Formula9));
                                 commaFlag = true;
-                                tmpFlag = false;
+                                first = false;
                             }
                             if (Formula10 != _formula10)
                             {
-                                cmd.CommandText += (tmpFlag ? "" : ",") + "[Formula10]=@Formula10";
+                                cmd.CommandText += (first ? "" : ",") + "[Formula10]=@Formula10";
                                 SqlHelper.AddWithValue(cmd, "@Formula10",
                                     SqlDbType.VarChar, 50, EvalSqlString(false, true, Formula10));
                                 commaFlag = true;
-                                tmpFlag = false;
+                                first = false;
                             }
                             if (Formula11 != _formula11)
                             {
-                                cmd.CommandText += (tmpFlag ? "" : ",") + "[Formula11]=@Formula11";
+                                cmd.CommandText += (first ? "" : ",") + "[Formula11]=@Formula11";
                                 SqlHelper.AddWithValue(cmd, "@Formula11",
                                     SqlDbType.VarChar, 50, EvalSqlString(false, true, Formula11));
                                 commaFlag = true;
-                                tmpFlag = false;
+                                first = false;
                             }
                             if (Formula12 != _formula12)
                             {
-                                cmd.CommandText += (tmpFlag ? "" : ",") + "[Formula12]=@Formula12";
+                                cmd.CommandText += (first ? "" : ",") + "[Formula12]=@Formula12";
                                 SqlHelper.AddWithValue(cmd, "@Formula12",
                                     SqlDbType.VarChar, 50, EvalSqlString(false, true, Formula12));
                                 commaFlag = true;
-                                tmpFlag = false;
+                                first = false;
                             }
                             if (Comm7 != _comm7)
                             {
-                                cmd.CommandText += (tmpFlag ? "" : ",") + "[Comm7]=@Comm7";
+                                cmd.CommandText += (first ? "" : ",") + "[Comm7]=@Comm7";
                                 SqlHelper.AddWithValue(cmd, "@Comm7",
                                     Comm7);
                                 commaFlag = true;
-                                tmpFlag = false;
+                                first = false;
                             }
                             if (Comm8 != _comm8)
                             {
-                                cmd.CommandText += (tmpFlag ? "" : ",") + "[Comm8]=@Comm8";
+                                cmd.CommandText += (first ? "" : ",") + "[Comm8]=@Comm8";
                                 SqlHelper.AddWithValue(cmd, "@Comm8",
                                     Comm8);
                                 commaFlag = true;
-                                tmpFlag = false;
+                                first = false;
                             }
                             if (Comm9 != _comm9)
                             {
-                                cmd.CommandText += (tmpFlag ? "" : ",") + "[Comm9]=@Comm9";
+                                cmd.CommandText += (first ? "" : ",") + "[Comm9]=@Comm9";
                                 SqlHelper.AddWithValue(cmd, "@Comm9",
                                     Comm9);
                                 commaFlag = true;
-                                tmpFlag = false;
+                                first = false;
                             }
                             if (Comm10 != _comm10)
                             {
-                                cmd.CommandText += (tmpFlag ? "" : ",") + "[Comm10]=@Comm10";
+                                cmd.CommandText += (first ? "" : ",") + "[Comm10]=@Comm10";
                                 SqlHelper.AddWithValue(cmd, "@Comm10",
                                     Comm10);
                                 commaFlag = true;
-                                tmpFlag = false;
+                                first = false;
                             }
                             if (Comm11 != _comm11)
                             {
-                                cmd.CommandText += (tmpFlag ? "" : ",") + "[Comm11]=@Comm11";
+                                cmd.CommandText += (first ? "" : ",") + "[Comm11]=@Comm11";
                                 SqlHelper.AddWithValue(cmd, "@Comm11",
                                     Comm11);
                                 commaFlag = true;
-                                tmpFlag = false;
+                                first = false;
                             }
                             if (Comm12 != _comm12)
                             {
-                                cmd.CommandText += (tmpFlag ? "" : ",") + "[Comm12]=@Comm12";
+                                cmd.CommandText += (first ? "" : ",") + "[Comm12]=@Comm12";
                                 SqlHelper.AddWithValue(cmd, "@Comm12",
                                     Comm12);
                                 commaFlag = true;
-                                tmpFlag = false;
+                                first = false;
                             }
 
                             // The key parameter and the concurrency condition are added after the

@@ -298,7 +298,7 @@ namespace Zenlavo.Model.Common
                         // written only before the second and later columns. For example, with
                         // Country and ZipCode changed the text is "SET
                         // [Country]=@Country,[ZipCode]=@ZipCode".
-                        bool atLeastOneUpdate = true;
+                        bool first = true;
                         bool atLeastOneUpdateOccured = false;
 
                         cmd.CommandText = "UPDATE [dbo].[UK_Country] SET ";
@@ -307,68 +307,68 @@ namespace Zenlavo.Model.Common
                         // list and never in the INSERT either.
                         if (Country != _country)
                         {
-                            cmd.CommandText += (!atLeastOneUpdate ? "," : "") + "[Country]=@Country";
+                            cmd.CommandText += (!first ? "," : "") + "[Country]=@Country";
                             SqlHelper.AddWithValue(cmd, "@Country", SqlDbType.VarChar, UK_Country.COUNTRY_SIZE, EvalSqlString(false, true, Country));
                             atLeastOneUpdateOccured = true;
-                            atLeastOneUpdate = false;
+                            first = false;
                         }
                         if (UseTaxPerc != _useTaxPerc)
                         {
-                            cmd.CommandText += (!atLeastOneUpdate ? "," : "") + "[UseTaxPerc]=@UseTaxPerc";
+                            cmd.CommandText += (!first ? "," : "") + "[UseTaxPerc]=@UseTaxPerc";
                             SqlHelper.AddWithValue(cmd, "@UseTaxPerc", UseTaxPerc);
                             atLeastOneUpdateOccured = true;
-                            atLeastOneUpdate = false;
+                            first = false;
                         }
                         if (SalesTaxPerc != _salesTaxPerc)
                         {
-                            cmd.CommandText += (!atLeastOneUpdate ? "," : "") + "[SalesTaxPerc]=@SalesTaxPerc";
+                            cmd.CommandText += (!first ? "," : "") + "[SalesTaxPerc]=@SalesTaxPerc";
                             SqlHelper.AddWithValue(cmd, "@SalesTaxPerc", SalesTaxPerc);
                             atLeastOneUpdateOccured = true;
-                            atLeastOneUpdate = false;
+                            first = false;
                         }
                         if (MiscTaxPerc != _miscTaxPerc)
                         {
-                            cmd.CommandText += (!atLeastOneUpdate ? "," : "") + "[MiscTaxPerc]=@MiscTaxPerc";
+                            cmd.CommandText += (!first ? "," : "") + "[MiscTaxPerc]=@MiscTaxPerc";
                             SqlHelper.AddWithValue(cmd, "@MiscTaxPerc", MiscTaxPerc);
                             atLeastOneUpdateOccured = true;
-                            atLeastOneUpdate = false;
+                            first = false;
                         }
                         if (TaxMethod != _taxMethod)
                         {
-                            cmd.CommandText += (!atLeastOneUpdate ? "," : "") + "[TaxMethod]=@TaxMethod";
+                            cmd.CommandText += (!first ? "," : "") + "[TaxMethod]=@TaxMethod";
                             // Single-character code columns are sent as Char(1). String columns
                             // are sent with their declared size (COUNTRY_SIZE, ZIPCODE_SIZE).
                             SqlHelper.AddWithValue(cmd, "@TaxMethod", SqlDbType.Char, 1, EvalSqlString(false, true, TaxMethod));
                             atLeastOneUpdateOccured = true;
-                            atLeastOneUpdate = false;
+                            first = false;
                         }
                         if (SalesTaxBase != _salesTaxBase)
                         {
-                            cmd.CommandText += (!atLeastOneUpdate ? "," : "") + "[SalesTaxBase]=@SalesTaxBase";
+                            cmd.CommandText += (!first ? "," : "") + "[SalesTaxBase]=@SalesTaxBase";
                             SqlHelper.AddWithValue(cmd, "@SalesTaxBase", SqlDbType.Char, 1, EvalSqlString(false, true, SalesTaxBase));
                             atLeastOneUpdateOccured = true;
-                            atLeastOneUpdate = false;
+                            first = false;
                         }
                         if (MiscTaxBase != _miscTaxBase)
                         {
-                            cmd.CommandText += (!atLeastOneUpdate ? "," : "") + "[MiscTaxBase]=@MiscTaxBase";
+                            cmd.CommandText += (!first ? "," : "") + "[MiscTaxBase]=@MiscTaxBase";
                             SqlHelper.AddWithValue(cmd, "@MiscTaxBase", SqlDbType.Char, 1, EvalSqlString(false, true, MiscTaxBase));
                             atLeastOneUpdateOccured = true;
-                            atLeastOneUpdate = false;
+                            first = false;
                         }
                         if (ZipCode != _zipCode)
                         {
-                            cmd.CommandText += (!atLeastOneUpdate ? "," : "") + "[ZipCode]=@ZipCode";
+                            cmd.CommandText += (!first ? "," : "") + "[ZipCode]=@ZipCode";
                             SqlHelper.AddWithValue(cmd, "@ZipCode", SqlDbType.VarChar, UK_Country.ZIPCODE_SIZE, EvalSqlString(false, true, ZipCode));
                             atLeastOneUpdateOccured = true;
-                            atLeastOneUpdate = false;
+                            first = false;
                         }
                         if (PayTaxWhen != _payTaxWhen)
                         {
-                            cmd.CommandText += (!atLeastOneUpdate ? "," : "") + "[PayTaxWhen]=@PayTaxWhen";
+                            cmd.CommandText += (!first ? "," : "") + "[PayTaxWhen]=@PayTaxWhen";
                             SqlHelper.AddWithValue(cmd, "@PayTaxWhen", SqlDbType.Char, 1, EvalSqlString(false, true, PayTaxWhen));
                             atLeastOneUpdateOccured = true;
-                            atLeastOneUpdate = false;
+                            first = false;
                         }
 
                         cmd.CommandText = cmd.CommandText + " WHERE [SeqNum]=@SeqNum ";

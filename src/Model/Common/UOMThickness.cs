@@ -326,9 +326,9 @@ namespace Zenlavo.Model.Common
                         }
                         if (results.IsError == false)
                         {
-                            // firstDone stays true until the first column is appended, so the
+                            // first stays true until the first column is appended, so the
                             // comma is written only before the second and later assignments.
-                            Boolean firstDone = true;
+                            Boolean first = true;
                             Boolean dbWrite = false;
                             cmd.CommandText = "UPDATE [dbo].[UOMThickness] SET ";
                             // Only columns whose current value differs from the value cached at
@@ -336,17 +336,17 @@ namespace Zenlavo.Model.Common
                             // written back over a newer value in the table.
                             if (Unit != _unit)
                             {
-                                cmd.CommandText += (firstDone == false ? "," : "") + "[Unit]=@Unit";
+                                cmd.CommandText += (first == false ? "," : "") + "[Unit]=@Unit";
                                 SqlHelper.AddWithValue(cmd, "@Unit", SqlDbType.VarChar, 5, EvalSqlString(false, true, Unit));
                                 dbWrite = true;
-                                firstDone = false;
+                                first = false;
                             }
                             if (Description != _description)
                             {
-                                cmd.CommandText += (firstDone == false ? "," : "") + "[Description]=@Description";
+                                cmd.CommandText += (first == false ? "," : "") + "[Description]=@Description";
                                 SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, 50, EvalSqlString(false, true, Description));
                                 dbWrite = true;
-                                firstDone = false;
+                                first = false;
                             }
                             cmd.CommandText += " WHERE [Seqnum]=@Seqnum ";
                             SqlHelper.AddWithValue(cmd, "@Seqnum", Seqnum);

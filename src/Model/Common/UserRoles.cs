@@ -177,22 +177,22 @@ namespace Zenlavo.Model.Common
                         if (!list.IsError) {
                             // Starts true so the first changed column gets no leading comma; after
                             // it, later columns are prefixed with ",".
-                            Boolean seperatorRequired = true;
+                            Boolean first = true;
                             Boolean isDirty = false;
                             cmd.CommandText = "UPDATE [dbo].[UserRoles] SET ";
 
                             // Update
                             if (UserSeqNum != _userSeqNum) {
-                                cmd.CommandText += ((seperatorRequired ? "" : ",") + "[UserSeqNum]=@UserSeqNum");
+                                cmd.CommandText += ((first ? "" : ",") + "[UserSeqNum]=@UserSeqNum");
                                 SqlHelper.AddWithValue(cmd, "@UserSeqNum", UserSeqNum);
                                 isDirty = true;
-                                seperatorRequired = false;
+                                first = false;
                             }
                             if (Level != _level) {
-                                cmd.CommandText += ((seperatorRequired ? "" : ",") + "[Level]=@Level");
+                                cmd.CommandText += ((first ? "" : ",") + "[Level]=@Level");
                                 SqlHelper.AddWithValue(cmd, "@Level", Level);
                                 isDirty = true;
-                                seperatorRequired = false;
+                                first = false;
                             }
                             cmd.CommandText += " WHERE [SeqNum]=@SeqNum ";
                             SqlHelper.AddWithValue(cmd, "@SeqNum", SeqNum);

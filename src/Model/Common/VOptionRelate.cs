@@ -233,11 +233,11 @@ namespace Zenlavo.Model.Common
 
                         if (!retVal.IsError)
                         {
-                            // needComma starts true and is cleared after the first changed column,
+                            // first starts true and is cleared after the first changed column,
                             // so only the second and later assignments get a leading comma. With
                             // only PlanID and RelatedItemType changed the text becomes "SET
                             // [PlanID]=@PlanID,[RelatedItemType]=@RelatedItemType".
-                            Boolean needComma = true;
+                            Boolean first = true;
                             Boolean didChange = false;
 
                             cmd.CommandText = "UPDATE [dbo].[VOptionRelate] SET ";
@@ -247,45 +247,45 @@ namespace Zenlavo.Model.Common
                             // sent.
                             if (ProjectID != _projectID)
                             {
-                                cmd.CommandText += (!needComma ? "," : "") + "[ProjectID]=@ProjectID";
+                                cmd.CommandText += (!first ? "," : "") + "[ProjectID]=@ProjectID";
                                 SqlHelper.AddWithValue(cmd, "@ProjectID", ProjectID);
                                 didChange = true;
-                                needComma = false;
+                                first = false;
                             }
                             if (PlanID != _planID)
                             {
-                                cmd.CommandText += (!needComma ? "," : "") + "[PlanID]=@PlanID";
+                                cmd.CommandText += (!first ? "," : "") + "[PlanID]=@PlanID";
                                 SqlHelper.AddWithValue(cmd, "@PlanID", PlanID);
                                 didChange = true;
-                                needComma = false;
+                                first = false;
                             }
                             if (PrimaryItemID != _primaryItemID)
                             {
-                                cmd.CommandText += (!needComma ? "," : "") + "[PrimaryItemID]=@PrimaryItemID";
+                                cmd.CommandText += (!first ? "," : "") + "[PrimaryItemID]=@PrimaryItemID";
                                 SqlHelper.AddWithValue(cmd, "@PrimaryItemID", PrimaryItemID);
                                 didChange = true;
-                                needComma = false;
+                                first = false;
                             }
                             if (PrimaryItemType != _primaryItemType)
                             {
-                                cmd.CommandText += (!needComma ? "," : "") + "[PrimaryItemType]=@PrimaryItemType";
+                                cmd.CommandText += (!first ? "," : "") + "[PrimaryItemType]=@PrimaryItemType";
                                 SqlHelper.AddWithValue(cmd, "@PrimaryItemType", SqlDbType.VarChar, 2, EvalSqlString(false, true, PrimaryItemType));
                                 didChange = true;
-                                needComma = false;
+                                first = false;
                             }
                             if (RelatedItemID != _relatedItemID)
                             {
-                                cmd.CommandText += (!needComma ? "," : "") + "[RelatedItemID]=@RelatedItemID";
+                                cmd.CommandText += (!first ? "," : "") + "[RelatedItemID]=@RelatedItemID";
                                 SqlHelper.AddWithValue(cmd, "@RelatedItemID", RelatedItemID);
                                 didChange = true;
-                                needComma = false;
+                                first = false;
                             }
                             if (RelatedItemType != _relatedItemType)
                             {
-                                cmd.CommandText += (!needComma ? "," : "") + "[RelatedItemType]=@RelatedItemType";
+                                cmd.CommandText += (!first ? "," : "") + "[RelatedItemType]=@RelatedItemType";
                                 SqlHelper.AddWithValue(cmd, "@RelatedItemType", SqlDbType.VarChar, 2, EvalSqlString(false, true, RelatedItemType));
                                 didChange = true;
-                                needComma = false;
+                                first = false;
                             }
 
                             // The WHERE clause keeps the update optimistic: it matches only while

@@ -746,454 +746,454 @@ namespace Zenlavo.Model.Common
                         }
                         if(!oResponseList.IsError)
                         {
-                            // needComma starts true, which here means no column has been written
+                            // first starts true, which here means no column has been written
                             // yet. The first changed column gets no separator and sets it false,
                             // so every later column is prefixed with a comma. With two changes
                             // this gives "SET [Stage]=@Stage,[Completed]=@Completed".
-                            bool needComma = true;
+                            bool first = true;
                             bool hasChanges = false;
                             _command.CommandText = "UPDATE [dbo].[VProject] SET ";
                             // Only columns whose value differs from the cache are written. This
                             // keeps the statement to the fields edited since the last load.
                             if(ProjectOverviewID != _projectOverviewID)
                             {
-                                _command.CommandText += (needComma ? "" : ",") + "[ProjectOverviewID]=@ProjectOverviewID";
+                                _command.CommandText += (first ? "" : ",") + "[ProjectOverviewID]=@ProjectOverviewID";
                                 SqlHelper.AddWithValue(_command, "@ProjectOverviewID", this.ProjectOverviewID);
                                 hasChanges = true;
-                                needComma = false;
+                                first = false;
                             }
                             if(ProjectName != _projectName)
                             {
-                                _command.CommandText += (needComma ? "" : ",") + "[ProjectName]=@ProjectName";
+                                _command.CommandText += (first ? "" : ",") + "[ProjectName]=@ProjectName";
                                 // Strings go through EvalSqlString and are sent as VarChar with
                                 // the column's declared size from the size constants.
                                 SqlHelper.AddWithValue(_command, "@ProjectName", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.ProjectName));
                                 hasChanges = true;
-                                needComma = false;
+                                first = false;
                             }
                             if(VersionName != _versionName)
                             {
-                                _command.CommandText += (needComma ? "" : ",") + "[VersionName]=@VersionName";
+                                _command.CommandText += (first ? "" : ",") + "[VersionName]=@VersionName";
                                 SqlHelper.AddWithValue(_command, "@VersionName", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.VersionName));
                                 hasChanges = true;
-                                needComma = false;
+                                first = false;
                             }
                             if(VersionNumber != _versionNumber)
                             {
-                                _command.CommandText += (needComma ? "" : ",") + "[VersionNumber]=@VersionNumber";
+                                _command.CommandText += (first ? "" : ",") + "[VersionNumber]=@VersionNumber";
                                 SqlHelper.AddWithValue(_command, "@VersionNumber", this.VersionNumber);
                                 hasChanges = true;
-                                needComma = false;
+                                first = false;
                             }
                             if(Stage != _stage)
                             {
-                                _command.CommandText += (needComma ? "" : ",") + "[Stage]=@Stage";
+                                _command.CommandText += (first ? "" : ",") + "[Stage]=@Stage";
                                 SqlHelper.AddWithValue(_command, "@Stage", System.Data.SqlDbType.VarChar, 25, AbstractBaseModel.EvalSqlString(false, true, this.Stage));
                                 hasChanges = true;
-                                needComma = false;
+                                first = false;
                             }
                             // Compared with !=, which for a reference type without an overloaded
                             // operator means a different instance. That counts as a change even
                             // when the date is the same.
                             if(DateCreated != _dateCreated)
                             {
-                                _command.CommandText += (needComma ? "" : ",") + "[DateCreated]=@DateCreated";
+                                _command.CommandText += (first ? "" : ",") + "[DateCreated]=@DateCreated";
                                 SqlHelper.AddWithValue(_command, "@DateCreated", this.DateCreated);
                                 hasChanges = true;
-                                needComma = false;
+                                first = false;
                             }
                             if(DateContract != _dateContract)
                             {
-                                _command.CommandText += (needComma ? "" : ",") + "[DateContract]=@DateContract";
+                                _command.CommandText += (first ? "" : ",") + "[DateContract]=@DateContract";
                                 SqlHelper.AddWithValue(_command, "@DateContract", this.DateContract);
                                 hasChanges = true;
-                                needComma = false;
+                                first = false;
                             }
                             if(SelectorPricing != _selectorPricing)
                             {
-                                _command.CommandText += (needComma ? "" : ",") + "[SelectorPricing]=@SelectorPricing";
+                                _command.CommandText += (first ? "" : ",") + "[SelectorPricing]=@SelectorPricing";
                                 SqlHelper.AddWithValue(_command, "@SelectorPricing", this.SelectorPricing);
                                 hasChanges = true;
-                                needComma = false;
+                                first = false;
                             }
                             if(ProductDescrip1 != _productDescrip1)
                             {
-                                _command.CommandText += (needComma ? "" : ",") + "[ProductDescrip1]=@ProductDescrip1";
+                                _command.CommandText += (first ? "" : ",") + "[ProductDescrip1]=@ProductDescrip1";
                                 SqlHelper.AddWithValue(_command, "@ProductDescrip1", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.ProductDescrip1));
                                 hasChanges = true;
-                                needComma = false;
+                                first = false;
                             }
                             if(ProductDescrip2 != _productDescrip2)
                             {
-                                _command.CommandText += (needComma ? "" : ",") + "[ProductDescrip2]=@ProductDescrip2";
+                                _command.CommandText += (first ? "" : ",") + "[ProductDescrip2]=@ProductDescrip2";
                                 SqlHelper.AddWithValue(_command, "@ProductDescrip2", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.ProductDescrip2));
                                 hasChanges = true;
-                                needComma = false;
+                                first = false;
                             }
                             if(ProductDescrip3 != _productDescrip3)
                             {
-                                _command.CommandText += (needComma ? "" : ",") + "[ProductDescrip3]=@ProductDescrip3";
+                                _command.CommandText += (first ? "" : ",") + "[ProductDescrip3]=@ProductDescrip3";
                                 SqlHelper.AddWithValue(_command, "@ProductDescrip3", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.ProductDescrip3));
                                 hasChanges = true;
-                                needComma = false;
+                                first = false;
                             }
                             if(ProductDescrip4 != _productDescrip4)
                             {
-                                _command.CommandText += (needComma ? "" : ",") + "[ProductDescrip4]=@ProductDescrip4";
+                                _command.CommandText += (first ? "" : ",") + "[ProductDescrip4]=@ProductDescrip4";
                                 SqlHelper.AddWithValue(_command, "@ProductDescrip4", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.ProductDescrip4));
                                 hasChanges = true;
-                                needComma = false;
+                                first = false;
                             }
                             if(ProductDescrip5 != _productDescrip5)
                             {
-                                _command.CommandText += (needComma ? "" : ",") + "[ProductDescrip5]=@ProductDescrip5";
+                                _command.CommandText += (first ? "" : ",") + "[ProductDescrip5]=@ProductDescrip5";
                                 SqlHelper.AddWithValue(_command, "@ProductDescrip5", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.ProductDescrip5));
                                 hasChanges = true;
-                                needComma = false;
+                                first = false;
                             }
                             if(ProductDescrip6 != _productDescrip6)
                             {
-                                _command.CommandText += (needComma ? "" : ",") + "[ProductDescrip6]=@ProductDescrip6";
+                                _command.CommandText += (first ? "" : ",") + "[ProductDescrip6]=@ProductDescrip6";
                                 SqlHelper.AddWithValue(_command, "@ProductDescrip6", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.ProductDescrip6));
                                 hasChanges = true;
-                                needComma = false;
+                                first = false;
                             }
                             if(SACPrtcptn != _sACPrtcptn)
                             {
-                                _command.CommandText += (needComma ? "" : ",") + "[SACPrtcptn]=@SACPrtcptn";
+                                _command.CommandText += (first ? "" : ",") + "[SACPrtcptn]=@SACPrtcptn";
                                 SqlHelper.AddWithValue(_command, "@SACPrtcptn", this.SACPrtcptn);
                                 hasChanges = true;
-                                needComma = false;
+                                first = false;
                             }
                             if(SACDF != _sACDF)
                             {
-                                _command.CommandText += (needComma ? "" : ",") + "[SACDF]=@SACDF";
+                                _command.CommandText += (first ? "" : ",") + "[SACDF]=@SACDF";
                                 SqlHelper.AddWithValue(_command, "@SACDF", this.SACDF);
                                 hasChanges = true;
-                                needComma = false;
+                                first = false;
                             }
                             if(Transition != _transition)
                             {
-                                _command.CommandText += (needComma ? "" : ",") + "[Transition]=@Transition";
+                                _command.CommandText += (first ? "" : ",") + "[Transition]=@Transition";
                                 SqlHelper.AddWithValue(_command, "@Transition", this.Transition);
                                 hasChanges = true;
-                                needComma = false;
+                                first = false;
                             }
                             if(TUOtherTrim1 != _tUOtherTrim1)
                             {
-                                _command.CommandText += (needComma ? "" : ",") + "[TUOtherTrim1]=@TUOtherTrim1";
+                                _command.CommandText += (first ? "" : ",") + "[TUOtherTrim1]=@TUOtherTrim1";
                                 SqlHelper.AddWithValue(_command, "@TUOtherTrim1", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherTrim1));
                                 hasChanges = true;
-                                needComma = false;
+                                first = false;
                             }
                             if(TUOtherTrim2 != _tUOtherTrim2)
                             {
-                                _command.CommandText += (needComma ? "" : ",") + "[TUOtherTrim2]=@TUOtherTrim2";
+                                _command.CommandText += (first ? "" : ",") + "[TUOtherTrim2]=@TUOtherTrim2";
                                 SqlHelper.AddWithValue(_command, "@TUOtherTrim2", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherTrim2));
                                 hasChanges = true;
-                                needComma = false;
+                                first = false;
                             }
                             if(TUOtherTrim3 != _tUOtherTrim3)
                             {
-                                _command.CommandText += (needComma ? "" : ",") + "[TUOtherTrim3]=@TUOtherTrim3";
+                                _command.CommandText += (first ? "" : ",") + "[TUOtherTrim3]=@TUOtherTrim3";
                                 SqlHelper.AddWithValue(_command, "@TUOtherTrim3", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherTrim3));
                                 hasChanges = true;
-                                needComma = false;
+                                first = false;
                             }
                             if(TUOtherTrim4 != _tUOtherTrim4)
                             {
-                                _command.CommandText += (needComma ? "" : ",") + "[TUOtherTrim4]=@TUOtherTrim4";
+                                _command.CommandText += (first ? "" : ",") + "[TUOtherTrim4]=@TUOtherTrim4";
                                 SqlHelper.AddWithValue(_command, "@TUOtherTrim4", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherTrim4));
                                 hasChanges = true;
-                                needComma = false;
+                                first = false;
                             }
                             if(TUOtherTrim5 != _tUOtherTrim5)
                             {
-                                _command.CommandText += (needComma ? "" : ",") + "[TUOtherTrim5]=@TUOtherTrim5";
+                                _command.CommandText += (first ? "" : ",") + "[TUOtherTrim5]=@TUOtherTrim5";
                                 SqlHelper.AddWithValue(_command, "@TUOtherTrim5", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherTrim5));
                                 hasChanges = true;
-                                needComma = false;
+                                first = false;
                             }
                             if(TUOtherTrim6 != _tUOtherTrim6)
                             {
-                                _command.CommandText += (needComma ? "" : ",") + "[TUOtherTrim6]=@TUOtherTrim6";
+                                _command.CommandText += (first ? "" : ",") + "[TUOtherTrim6]=@TUOtherTrim6";
                                 SqlHelper.AddWithValue(_command, "@TUOtherTrim6", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherTrim6));
                                 hasChanges = true;
-                                needComma = false;
+                                first = false;
                             }
                             if(TUOtherTrim7 != _tUOtherTrim7)
                             {
-                                _command.CommandText += (needComma ? "" : ",") + "[TUOtherTrim7]=@TUOtherTrim7";
+                                _command.CommandText += (first ? "" : ",") + "[TUOtherTrim7]=@TUOtherTrim7";
                                 SqlHelper.AddWithValue(_command, "@TUOtherTrim7", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherTrim7));
                                 hasChanges = true;
-                                needComma = false;
+                                first = false;
                             }
                             if(TUOtherTrim8 != _tUOtherTrim8)
                             {
-                                _command.CommandText += (needComma ? "" : ",") + "[TUOtherTrim8]=@TUOtherTrim8";
+                                _command.CommandText += (first ? "" : ",") + "[TUOtherTrim8]=@TUOtherTrim8";
                                 SqlHelper.AddWithValue(_command, "@TUOtherTrim8", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherTrim8));
                                 hasChanges = true;
-                                needComma = false;
+                                first = false;
                             }
                             if(TUOtherTrim9 != _tUOtherTrim9)
                             {
-                                _command.CommandText += (needComma ? "" : ",") + "[TUOtherTrim9]=@TUOtherTrim9";
+                                _command.CommandText += (first ? "" : ",") + "[TUOtherTrim9]=@TUOtherTrim9";
                                 SqlHelper.AddWithValue(_command, "@TUOtherTrim9", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherTrim9));
                                 hasChanges = true;
-                                needComma = false;
+                                first = false;
                             }
                             if(TUOtherTrim10 != _tUOtherTrim10)
                             {
-                                _command.CommandText += (needComma ? "" : ",") + "[TUOtherTrim10]=@TUOtherTrim10";
+                                _command.CommandText += (first ? "" : ",") + "[TUOtherTrim10]=@TUOtherTrim10";
                                 SqlHelper.AddWithValue(_command, "@TUOtherTrim10", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherTrim10));
                                 hasChanges = true;
-                                needComma = false;
+                                first = false;
                             }
                             if(TUOtherUnder1 != _tUOtherUnder1)
                             {
-                                _command.CommandText += (needComma ? "" : ",") + "[TUOtherUnder1]=@TUOtherUnder1";
+                                _command.CommandText += (first ? "" : ",") + "[TUOtherUnder1]=@TUOtherUnder1";
                                 SqlHelper.AddWithValue(_command, "@TUOtherUnder1", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherUnder1));
                                 hasChanges = true;
-                                needComma = false;
+                                first = false;
                             }
                             if(TUOtherUnder2 != _tUOtherUnder2)
                             {
-                                _command.CommandText += (needComma ? "" : ",") + "[TUOtherUnder2]=@TUOtherUnder2";
+                                _command.CommandText += (first ? "" : ",") + "[TUOtherUnder2]=@TUOtherUnder2";
                                 SqlHelper.AddWithValue(_command, "@TUOtherUnder2", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherUnder2));
                                 hasChanges = true;
-                                needComma = false;
+                                first = false;
                             }
                             if(TUOtherUnder3 != _tUOtherUnder3)
                             {
-                                _command.CommandText += (needComma ? "" : ",") + "[TUOtherUnder3]=@TUOtherUnder3";
+                                _command.CommandText += (first ? "" : ",") + "[TUOtherUnder3]=@TUOtherUnder3";
                                 SqlHelper.AddWithValue(_command, "@TUOtherUnder3", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherUnder3));
                                 hasChanges = true;
-                                needComma = false;
+                                first = false;
                             }
                             if(TUOtherUnder4 != _tUOtherUnder4)
                             {
-                                _command.CommandText += (needComma ? "" : ",") + "[TUOtherUnder4]=@TUOtherUnder4";
+                                _command.CommandText += (first ? "" : ",") + "[TUOtherUnder4]=@TUOtherUnder4";
                                 SqlHelper.AddWithValue(_command, "@TUOtherUnder4", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherUnder4));
                                 hasChanges = true;
-                                needComma = false;
+                                first = false;
                             }
                             if(TUOtherUnder5 != _tUOtherUnder5)
                             {
-                                _command.CommandText += (needComma ? "" : ",") + "[TUOtherUnder5]=@TUOtherUnder5";
+                                _command.CommandText += (first ? "" : ",") + "[TUOtherUnder5]=@TUOtherUnder5";
                                 SqlHelper.AddWithValue(_command, "@TUOtherUnder5", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherUnder5));
                                 hasChanges = true;
-                                needComma = false;
+                                first = false;
                             }
                             if(DisclaimerProposal != _disclaimerProposal)
                             {
-                                _command.CommandText += (needComma ? "" : ",") + "[DisclaimerProposal]=@DisclaimerProposal";
+                                _command.CommandText += (first ? "" : ",") + "[DisclaimerProposal]=@DisclaimerProposal";
                                 SqlHelper.AddWithValue(_command, "@DisclaimerProposal", System.Data.SqlDbType.VarChar, 499, AbstractBaseModel.EvalSqlString(false, true, this.DisclaimerProposal));
                                 hasChanges = true;
-                                needComma = false;
+                                first = false;
                             }
                             if(DisclaimerSelector != _disclaimerSelector)
                             {
-                                _command.CommandText += (needComma ? "" : ",") + "[DisclaimerSelector]=@DisclaimerSelector";
+                                _command.CommandText += (first ? "" : ",") + "[DisclaimerSelector]=@DisclaimerSelector";
                                 SqlHelper.AddWithValue(_command, "@DisclaimerSelector", System.Data.SqlDbType.VarChar, 499, AbstractBaseModel.EvalSqlString(false, true, this.DisclaimerSelector));
                                 hasChanges = true;
-                                needComma = false;
+                                first = false;
                             }
                             if(Transfer != _transfer)
                             {
-                                _command.CommandText += (needComma ? "" : ",") + "[Transfer]=@Transfer";
+                                _command.CommandText += (first ? "" : ",") + "[Transfer]=@Transfer";
                                 SqlHelper.AddWithValue(_command, "@Transfer", this.Transfer);
                                 hasChanges = true;
-                                needComma = false;
+                                first = false;
                             }
                             if(DisclaimerWindows != _disclaimerWindows)
                             {
-                                _command.CommandText += (needComma ? "" : ",") + "[DisclaimerWindows]=@DisclaimerWindows";
+                                _command.CommandText += (first ? "" : ",") + "[DisclaimerWindows]=@DisclaimerWindows";
                                 SqlHelper.AddWithValue(_command, "@DisclaimerWindows", System.Data.SqlDbType.VarChar, 499, AbstractBaseModel.EvalSqlString(false, true, this.DisclaimerWindows));
                                 hasChanges = true;
-                                needComma = false;
+                                first = false;
                             }
                             if(Participation != _participation)
                             {
-                                _command.CommandText += (needComma ? "" : ",") + "[Participation]=@Participation";
+                                _command.CommandText += (first ? "" : ",") + "[Participation]=@Participation";
                                 SqlHelper.AddWithValue(_command, "@Participation", this.Participation);
                                 hasChanges = true;
-                                needComma = false;
+                                first = false;
                             }
                             if(ProductDescrip7 != _productDescrip7)
                             {
-                                _command.CommandText += (needComma ? "" : ",") + "[ProductDescrip7]=@ProductDescrip7";
+                                _command.CommandText += (first ? "" : ",") + "[ProductDescrip7]=@ProductDescrip7";
                                 SqlHelper.AddWithValue(_command, "@ProductDescrip7", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.ProductDescrip7));
                                 hasChanges = true;
-                                needComma = false;
+                                first = false;
                             }
                             if(ProductDescrip8 != _productDescrip8)
                             {
-                                _command.CommandText += (needComma ? "" : ",") + "[ProductDescrip8]=@ProductDescrip8";
+                                _command.CommandText += (first ? "" : ",") + "[ProductDescrip8]=@ProductDescrip8";
                                 SqlHelper.AddWithValue(_command, "@ProductDescrip8", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.ProductDescrip8));
                                 hasChanges = true;
-                                needComma = false;
+                                first = false;
                             }
                             if(AllColors != _allColors)
                             {
-                                _command.CommandText += (needComma ? "" : ",") + "[AllColors]=@AllColors";
+                                _command.CommandText += (first ? "" : ",") + "[AllColors]=@AllColors";
                                 SqlHelper.AddWithValue(_command, "@AllColors", this.AllColors);
                                 hasChanges = true;
-                                needComma = false;
+                                first = false;
                             }
                             if(SACGP != _sACGP)
                             {
-                                _command.CommandText += (needComma ? "" : ",") + "[SACGP]=@SACGP";
+                                _command.CommandText += (first ? "" : ",") + "[SACGP]=@SACGP";
                                 SqlHelper.AddWithValue(_command, "@SACGP", this.SACGP);
                                 hasChanges = true;
-                                needComma = false;
+                                first = false;
                             }
                             if(UnusedString != _unusedString)
                             {
-                                _command.CommandText += (needComma ? "" : ",") + "[UnusedString]=@UnusedString";
+                                _command.CommandText += (first ? "" : ",") + "[UnusedString]=@UnusedString";
                                 // This column is a single Char, unlike the VarChar text columns.
                                 SqlHelper.AddWithValue(_command, "@UnusedString", System.Data.SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(false, true, this.UnusedString));
                                 hasChanges = true;
-                                needComma = false;
+                                first = false;
                             }
                             if(SACOEPrtcptn != _sACOEPrtcptn)
                             {
-                                _command.CommandText += (needComma ? "" : ",") + "[SACOEPrtcptn]=@SACOEPrtcptn";
+                                _command.CommandText += (first ? "" : ",") + "[SACOEPrtcptn]=@SACOEPrtcptn";
                                 SqlHelper.AddWithValue(_command, "@SACOEPrtcptn", this.SACOEPrtcptn);
                                 hasChanges = true;
-                                needComma = false;
+                                first = false;
                             }
                             if(SACOEPrtcptnRFMSID != _sACOEPrtcptnRFMSID)
                             {
-                                _command.CommandText += (needComma ? "" : ",") + "[SACOEPrtcptnRFMSID]=@SACOEPrtcptnRFMSID";
+                                _command.CommandText += (first ? "" : ",") + "[SACOEPrtcptnRFMSID]=@SACOEPrtcptnRFMSID";
                                 SqlHelper.AddWithValue(_command, "@SACOEPrtcptnRFMSID", this.SACOEPrtcptnRFMSID);
                                 hasChanges = true;
-                                needComma = false;
+                                first = false;
                             }
                             if(SACOEPrtcptnProduct != _sACOEPrtcptnProduct)
                             {
-                                _command.CommandText += (needComma ? "" : ",") + "[SACOEPrtcptnProduct]=@SACOEPrtcptnProduct";
+                                _command.CommandText += (first ? "" : ",") + "[SACOEPrtcptnProduct]=@SACOEPrtcptnProduct";
                                 SqlHelper.AddWithValue(_command, "@SACOEPrtcptnProduct", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.SACOEPrtcptnProduct));
                                 hasChanges = true;
-                                needComma = false;
+                                first = false;
                             }
                             if(OptPropText1 != _optPropText1)
                             {
-                                _command.CommandText += (needComma ? "" : ",") + "[OptPropText1]=@OptPropText1";
+                                _command.CommandText += (first ? "" : ",") + "[OptPropText1]=@OptPropText1";
                                 SqlHelper.AddWithValue(_command, "@OptPropText1", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.OptPropText1));
                                 hasChanges = true;
-                                needComma = false;
+                                first = false;
                             }
                             if(OptPropText2 != _optPropText2)
                             {
-                                _command.CommandText += (needComma ? "" : ",") + "[OptPropText2]=@OptPropText2";
+                                _command.CommandText += (first ? "" : ",") + "[OptPropText2]=@OptPropText2";
                                 SqlHelper.AddWithValue(_command, "@OptPropText2", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.OptPropText2));
                                 hasChanges = true;
-                                needComma = false;
+                                first = false;
                             }
                             if(OptPropText3 != _optPropText3)
                             {
-                                _command.CommandText += (needComma ? "" : ",") + "[OptPropText3]=@OptPropText3";
+                                _command.CommandText += (first ? "" : ",") + "[OptPropText3]=@OptPropText3";
                                 SqlHelper.AddWithValue(_command, "@OptPropText3", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.OptPropText3));
                                 hasChanges = true;
-                                needComma = false;
+                                first = false;
                             }
                             if(OptPropText4 != _optPropText4)
                             {
-                                _command.CommandText += (needComma ? "" : ",") + "[OptPropText4]=@OptPropText4";
+                                _command.CommandText += (first ? "" : ",") + "[OptPropText4]=@OptPropText4";
                                 SqlHelper.AddWithValue(_command, "@OptPropText4", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.OptPropText4));
                                 hasChanges = true;
-                                needComma = false;
+                                first = false;
                             }
                             if(OptPropText5 != _optPropText5)
                             {
-                                _command.CommandText += (needComma ? "" : ",") + "[OptPropText5]=@OptPropText5";
+                                _command.CommandText += (first ? "" : ",") + "[OptPropText5]=@OptPropText5";
                                 SqlHelper.AddWithValue(_command, "@OptPropText5", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.OptPropText5));
                                 hasChanges = true;
-                                needComma = false;
+                                first = false;
                             }
                             if(OptPropText6 != _optPropText6)
                             {
-                                _command.CommandText += (needComma ? "" : ",") + "[OptPropText6]=@OptPropText6";
+                                _command.CommandText += (first ? "" : ",") + "[OptPropText6]=@OptPropText6";
                                 SqlHelper.AddWithValue(_command, "@OptPropText6", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.OptPropText6));
                                 hasChanges = true;
-                                needComma = false;
+                                first = false;
                             }
                             if(OptPropText7 != _optPropText7)
                             {
-                                _command.CommandText += (needComma ? "" : ",") + "[OptPropText7]=@OptPropText7";
+                                _command.CommandText += (first ? "" : ",") + "[OptPropText7]=@OptPropText7";
                                 SqlHelper.AddWithValue(_command, "@OptPropText7", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.OptPropText7));
                                 hasChanges = true;
-                                needComma = false;
+                                first = false;
                             }
                             if(OptPropText8 != _optPropText8)
                             {
-                                _command.CommandText += (needComma ? "" : ",") + "[OptPropText8]=@OptPropText8";
+                                _command.CommandText += (first ? "" : ",") + "[OptPropText8]=@OptPropText8";
                                 SqlHelper.AddWithValue(_command, "@OptPropText8", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.OptPropText8));
                                 hasChanges = true;
-                                needComma = false;
+                                first = false;
                             }
                             if(Completed != _completed)
                             {
-                                _command.CommandText += (needComma ? "" : ",") + "[Completed]=@Completed";
+                                _command.CommandText += (first ? "" : ",") + "[Completed]=@Completed";
                                 SqlHelper.AddWithValue(_command, "@Completed", this.Completed);
                                 hasChanges = true;
-                                needComma = false;
+                                first = false;
                             }
                             if(Archived != _archived)
                             {
-                                _command.CommandText += (needComma ? "" : ",") + "[Archived]=@Archived";
+                                _command.CommandText += (first ? "" : ",") + "[Archived]=@Archived";
                                 SqlHelper.AddWithValue(_command, "@Archived", this.Archived);
                                 hasChanges = true;
-                                needComma = false;
+                                first = false;
                             }
                             if(CutToSquare != _cutToSquare)
                             {
-                                _command.CommandText += (needComma ? "" : ",") + "[CutToSquare]=@CutToSquare";
+                                _command.CommandText += (first ? "" : ",") + "[CutToSquare]=@CutToSquare";
                                 SqlHelper.AddWithValue(_command, "@CutToSquare", this.CutToSquare);
                                 hasChanges = true;
-                                needComma = false;
+                                first = false;
                             }
                             if(ReuseWaste != _reuseWaste)
                             {
-                                _command.CommandText += (needComma ? "" : ",") + "[ReuseWaste]=@ReuseWaste";
+                                _command.CommandText += (first ? "" : ",") + "[ReuseWaste]=@ReuseWaste";
                                 SqlHelper.AddWithValue(_command, "@ReuseWaste", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, this.ReuseWaste));
                                 hasChanges = true;
-                                needComma = false;
+                                first = false;
                             }
                             if(ReuseWhere != _reuseWhere)
                             {
-                                _command.CommandText += (needComma ? "" : ",") + "[ReuseWhere]=@ReuseWhere";
+                                _command.CommandText += (first ? "" : ",") + "[ReuseWhere]=@ReuseWhere";
                                 SqlHelper.AddWithValue(_command, "@ReuseWhere", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, this.ReuseWhere));
                                 hasChanges = true;
-                                needComma = false;
+                                first = false;
                             }
                             if(RoundBldrStds != _roundBldrStds)
                             {
-                                _command.CommandText += (needComma ? "" : ",") + "[RoundBldrStds]=@RoundBldrStds";
+                                _command.CommandText += (first ? "" : ",") + "[RoundBldrStds]=@RoundBldrStds";
                                 SqlHelper.AddWithValue(_command, "@RoundBldrStds", this.RoundBldrStds);
                                 hasChanges = true;
-                                needComma = false;
+                                first = false;
                             }
                             if(RoundBuyer != _roundBuyer)
                             {
-                                _command.CommandText += (needComma ? "" : ",") + "[RoundBuyer]=@RoundBuyer";
+                                _command.CommandText += (first ? "" : ",") + "[RoundBuyer]=@RoundBuyer";
                                 SqlHelper.AddWithValue(_command, "@RoundBuyer", this.RoundBuyer);
                                 hasChanges = true;
-                                needComma = false;
+                                first = false;
                             }
                             if(RoundType != _roundType)
                             {
-                                _command.CommandText += (needComma ? "" : ",") + "[RoundType]=@RoundType";
+                                _command.CommandText += (first ? "" : ",") + "[RoundType]=@RoundType";
                                 SqlHelper.AddWithValue(_command, "@RoundType", this.RoundType);
                                 hasChanges = true;
-                                needComma = false;
+                                first = false;
                             }
                             if(AddtlWinCostPerHouse != _addtlWinCostPerHouse)
                             {
-                                _command.CommandText += (needComma ? "" : ",") + "[AddtlWinCostPerHouse]=@AddtlWinCostPerHouse";
+                                _command.CommandText += (first ? "" : ",") + "[AddtlWinCostPerHouse]=@AddtlWinCostPerHouse";
                                 SqlHelper.AddWithValue(_command, "@AddtlWinCostPerHouse", this.AddtlWinCostPerHouse);
                                 hasChanges = true;
-                                needComma = false;
+                                first = false;
                             }
                             // The key condition is added even when nothing changed, but the
                             // statement only runs when hasChanges is true.

@@ -272,7 +272,7 @@ namespace Zenlavo.Model.Common
                             // The name reads inverted: true means no column has been written yet,
                             // so no comma goes before the first one. The flag turns false after
                             // the first change.
-                            bool prependComma = true;
+                            bool first = true;
                             bool foundDifference = false;
                             // Only columns whose property differs from its cached field are
                             // written. For example, if only GP and Tax changed, the text becomes
@@ -282,110 +282,110 @@ namespace Zenlavo.Model.Common
                             command.CommandText = "UPDATE [dbo].[VWindowCategory] SET ";
                             if (ProjectID != _projectID)
                             {
-                                command.CommandText += (prependComma ? "" : ",") + "[ProjectID]=@ProjectID";
+                                command.CommandText += (first ? "" : ",") + "[ProjectID]=@ProjectID";
                                 Utility.SqlHelper.AddWithValue(command, "@ProjectID", ProjectID);
                                 foundDifference = true;
-                                prependComma = false;
+                                first = false;
                             }
                             if (WindowTypeID != _windowTypeID)
                             {
-                                command.CommandText += (prependComma ? "" : ",") + "[WindowTypeID]=@WindowTypeID";
+                                command.CommandText += (first ? "" : ",") + "[WindowTypeID]=@WindowTypeID";
                                 Utility.SqlHelper.AddWithValue(command, "@WindowTypeID", WindowTypeID);
                                 foundDifference = true;
-                                prependComma = false;
+                                first = false;
                             }
                             if (GP != _gP)
                             {
-                                command.CommandText += (prependComma ? "" : ",") + "[GP]=@GP";
+                                command.CommandText += (first ? "" : ",") + "[GP]=@GP";
                                 Utility.SqlHelper.AddWithValue(command, "@GP", GP);
                                 foundDifference = true;
-                                prependComma = false;
+                                first = false;
                             }
                             if (Participation != _participation)
                             {
-                                command.CommandText += (prependComma ? "" : ",") + "[Participation]=@Participation";
+                                command.CommandText += (first ? "" : ",") + "[Participation]=@Participation";
                                 Utility.SqlHelper.AddWithValue(command, "@Participation", Participation);
                                 foundDifference = true;
-                                prependComma = false;
+                                first = false;
                             }
                             if (DesignFee != _designFee)
                             {
-                                command.CommandText += (prependComma ? "" : ",") + "[DesignFee]=@DesignFee";
+                                command.CommandText += (first ? "" : ",") + "[DesignFee]=@DesignFee";
                                 Utility.SqlHelper.AddWithValue(command, "@DesignFee", DesignFee);
                                 foundDifference = true;
-                                prependComma = false;
+                                first = false;
                             }
                             if (Tax != _tax)
                             {
-                                command.CommandText += (prependComma ? "" : ",") + "[Tax]=@Tax";
+                                command.CommandText += (first ? "" : ",") + "[Tax]=@Tax";
                                 Utility.SqlHelper.AddWithValue(command, "@Tax", Tax);
                                 foundDifference = true;
-                                prependComma = false;
+                                first = false;
                             }
                             if (TaxPercent != _taxPercent)
                             {
-                                command.CommandText += (prependComma ? "" : ",") + "[TaxPercent]=@TaxPercent";
+                                command.CommandText += (first ? "" : ",") + "[TaxPercent]=@TaxPercent";
                                 Utility.SqlHelper.AddWithValue(command, "@TaxPercent", TaxPercent);
                                 foundDifference = true;
-                                prependComma = false;
+                                first = false;
                             }
                             if (UserInstalled != _userInstalled)
                             {
-                                command.CommandText += (prependComma ? "" : ",") + "[UserInstalled]=@UserInstalled";
+                                command.CommandText += (first ? "" : ",") + "[UserInstalled]=@UserInstalled";
                                 Utility.SqlHelper.AddWithValue(command, "@UserInstalled", UserInstalled);
                                 foundDifference = true;
-                                prependComma = false;
+                                first = false;
                             }
                             if (ZENLAVOProductID != _zenlaVoProductID)
                             {
-                                command.CommandText += (prependComma ? "" : ",") + "[ZENLAVOProductID]=@ZENLAVOProductID";
+                                command.CommandText += (first ? "" : ",") + "[ZENLAVOProductID]=@ZENLAVOProductID";
                                 Utility.SqlHelper.AddWithValue(command, "@ZENLAVOProductID", ZENLAVOProductID);
                                 foundDifference = true;
-                                prependComma = false;
+                                first = false;
                             }
                             if (AddtlCostPerWin != _addtlCostPerWin)
                             {
-                                command.CommandText += (prependComma ? "" : ",") + "[AddtlCostPerWin]=@AddtlCostPerWin";
+                                command.CommandText += (first ? "" : ",") + "[AddtlCostPerWin]=@AddtlCostPerWin";
                                 Utility.SqlHelper.AddWithValue(command, "@AddtlCostPerWin", AddtlCostPerWin);
                                 foundDifference = true;
-                                prependComma = false;
+                                first = false;
                             }
                             if (EstInstallDate != _estInstallDate)
                             {
-                                command.CommandText += (prependComma ? "" : ",") + "[EstInstallDate]=@EstInstallDate";
+                                command.CommandText += (first ? "" : ",") + "[EstInstallDate]=@EstInstallDate";
                                 Utility.SqlHelper.AddWithValue(command, "@EstInstallDate", EstInstallDate);
                                 foundDifference = true;
-                                prependComma = false;
+                                first = false;
                             }
                             if (UnusedString != _unusedString)
                             {
-                                command.CommandText += (prependComma ? "" : ",") + "[UnusedString]=@UnusedString";
+                                command.CommandText += (first ? "" : ",") + "[UnusedString]=@UnusedString";
                                 // The parameter is typed as Char of length 1. OEPrtcptnProduct
                                 // below uses VarChar 80, matching OEPRTCPTNPRODUCT_SIZE.
                                 Zenlavo.Utility.SqlHelper.AddWithValue(command, "@UnusedString", System.Data.SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(allowNull: false, forceUpperCase: true, value: UnusedString));
                                 foundDifference = true;
-                                prependComma = false;
+                                first = false;
                             }
                             if (OEPrtcptn != _oEPrtcptn)
                             {
-                                command.CommandText += (prependComma ? "" : ",") + "[OEPrtcptn]=@OEPrtcptn";
+                                command.CommandText += (first ? "" : ",") + "[OEPrtcptn]=@OEPrtcptn";
                                 Utility.SqlHelper.AddWithValue(command, "@OEPrtcptn", OEPrtcptn);
                                 foundDifference = true;
-                                prependComma = false;
+                                first = false;
                             }
                             if (OEPrtcptnRFMSID != _oEPrtcptnRFMSID)
                             {
-                                command.CommandText += (prependComma ? "" : ",") + "[OEPrtcptnRFMSID]=@OEPrtcptnRFMSID";
+                                command.CommandText += (first ? "" : ",") + "[OEPrtcptnRFMSID]=@OEPrtcptnRFMSID";
                                 Utility.SqlHelper.AddWithValue(command, "@OEPrtcptnRFMSID", OEPrtcptnRFMSID);
                                 foundDifference = true;
-                                prependComma = false;
+                                first = false;
                             }
                             if (OEPrtcptnProduct != _oEPrtcptnProduct)
                             {
-                                command.CommandText += (prependComma ? "" : ",") + "[OEPrtcptnProduct]=@OEPrtcptnProduct";
+                                command.CommandText += (first ? "" : ",") + "[OEPrtcptnProduct]=@OEPrtcptnProduct";
                                 Zenlavo.Utility.SqlHelper.AddWithValue(command, "@OEPrtcptnProduct", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(allowNull: false, forceUpperCase: true, value: OEPrtcptnProduct));
                                 foundDifference = true;
-                                prependComma = false;
+                                first = false;
                             }
                             command.CommandText += " WHERE [WindowCategoryID]=@WindowCategoryID ";
                             Utility.SqlHelper.AddWithValue(command, "@WindowCategoryID", WindowCategoryID);

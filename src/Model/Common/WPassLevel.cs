@@ -212,45 +212,45 @@ namespace Zenlavo.Model.Common
                         }
                         if (!operationResponse.IsError)
                         {
-                            bool needsComma = true;
+                            bool first = true;
                             bool shouldUpdate = false;
 
                             sqlcommand.CommandText = "UPDATE [dbo].[WPassLevel] SET ";
 
                             if (Level != _level)
                             {
-                                sqlcommand.CommandText += (needsComma ? "" : ",") + "[Level]=@Level";
+                                sqlcommand.CommandText += (first ? "" : ",") + "[Level]=@Level";
                                 SqlHelper.AddWithValue(sqlcommand, "@Level", Level);
                                 shouldUpdate = true;
-                                needsComma = false;
+                                first = false;
                             }
                             if (Password != _password)
                             {
-                                sqlcommand.CommandText += (needsComma ? "" : ",") + "[Password]=@Password";
+                                sqlcommand.CommandText += (first ? "" : ",") + "[Password]=@Password";
                                 SqlHelper.AddWithValue(sqlcommand, "@Password", SqlDbType.Char, 23, EvalSqlString(false, true, Password));
                                 shouldUpdate = true;
-                                needsComma = false;
+                                first = false;
                             }
                             if (LockOut != _lockOut)
                             {
-                                sqlcommand.CommandText += (needsComma ? "" : ",") + "[LockOut]=@LockOut";
+                                sqlcommand.CommandText += (first ? "" : ",") + "[LockOut]=@LockOut";
                                 SqlHelper.AddWithValue(sqlcommand, "@LockOut", LockOut);
                                 shouldUpdate = true;
-                                needsComma = false;
+                                first = false;
                             }
                             if (Name != _name)
                             {
-                                sqlcommand.CommandText += (needsComma ? "" : ",") + "[Name]=@Name";
+                                sqlcommand.CommandText += (first ? "" : ",") + "[Name]=@Name";
                                 SqlHelper.AddWithValue(sqlcommand, "@Name", SqlDbType.VarChar, 25, EvalSqlString(false, true, Name));
                                 shouldUpdate = true;
-                                needsComma = false;
+                                first = false;
                             }
                             if (ViewingRights != _viewingRights)
                             {
-                                sqlcommand.CommandText += (needsComma ? "" : ",") + "[ViewingRights]=@ViewingRights";
+                                sqlcommand.CommandText += (first ? "" : ",") + "[ViewingRights]=@ViewingRights";
                                 SqlHelper.AddWithValue(sqlcommand, "@ViewingRights", ViewingRights);
                                 shouldUpdate = true;
-                                needsComma = false;
+                                first = false;
                             }
 
                             sqlcommand.CommandText += " WHERE [SeqNum]=@SeqNum ";

@@ -200,38 +200,38 @@ namespace Zenlavo.Model.Common
                         }
                         if (!operationResponse.IsError)
                         {
-                            bool needsComma = true;
+                            bool first = true;
                             bool shouldUpdate = false;
 
                             sqlcommand.CommandText = "UPDATE [dbo].[WPassPath] SET ";
 
                             if (AppName != _appName)
                             {
-                                sqlcommand.CommandText += (needsComma ? "" : ",") + "[AppName]=@AppName";
+                                sqlcommand.CommandText += (first ? "" : ",") + "[AppName]=@AppName";
                                 SqlHelper.AddWithValue(sqlcommand, "@AppName", SqlDbType.Char, 40, EvalSqlString(false, true, AppName));
                                 shouldUpdate = true;
-                                needsComma = false;
+                                first = false;
                             }
                             if (ProcedureName != _procedureName)
                             {
-                                sqlcommand.CommandText += (needsComma ? "" : ",") + "[ProcedureName]=@ProcedureName";
+                                sqlcommand.CommandText += (first ? "" : ",") + "[ProcedureName]=@ProcedureName";
                                 SqlHelper.AddWithValue(sqlcommand, "@ProcedureName", SqlDbType.Char, 60, EvalSqlString(false, true, ProcedureName));
                                 shouldUpdate = true;
-                                needsComma = false;
+                                first = false;
                             }
                             if (ID != _iD)
                             {
-                                sqlcommand.CommandText += (needsComma ? "" : ",") + "[ID]=@ID";
+                                sqlcommand.CommandText += (first ? "" : ",") + "[ID]=@ID";
                                 SqlHelper.AddWithValue(sqlcommand, "@ID", SqlDbType.Char, 60, EvalSqlString(false, true, ID));
                                 shouldUpdate = true;
-                                needsComma = false;
+                                first = false;
                             }
                             if (LevelRequired != _levelRequired)
                             {
-                                sqlcommand.CommandText += (needsComma ? "" : ",") + "[LevelRequired]=@LevelRequired";
+                                sqlcommand.CommandText += (first ? "" : ",") + "[LevelRequired]=@LevelRequired";
                                 SqlHelper.AddWithValue(sqlcommand, "@LevelRequired", LevelRequired);
                                 shouldUpdate = true;
-                                needsComma = false;
+                                first = false;
                             }
 
                             sqlcommand.CommandText += " WHERE [SeqNum]=@SeqNum ";

@@ -278,7 +278,7 @@ namespace Zenlavo.Model.Common
                         if (ExistsInDatabase)
                         {
                             // Update existing
-							bool addComma = true;
+							bool first = true;
 						    bool dodGood = false;
                             cmd.CommandText = "UPDATE [dbo].[WPassPath2] SET ";
                             
@@ -287,44 +287,44 @@ namespace Zenlavo.Model.Common
                             // this instance.
                             if (this.Form != _form)
                             {
-                                cmd.CommandText += (!addComma ? "," : "") + "[Form]=@Form";
+                                cmd.CommandText += (!first ? "," : "") + "[Form]=@Form";
                                 // Form passes false as the first flag, while the columns read as
                                 // nullable pass true.
                                 SqlHelper.AddWithValue(cmd, "@Form", SqlDbType.VarChar, 1024, AbstractBaseModel.EvalSqlString(false, true, this.Form));
                                 dodGood = true;
-                                addComma = false;
+                                first = false;
                             }
                             
                             if (this.SecurityActionTarget != _securityActionTarget)
                             {
-                                cmd.CommandText += (!addComma ? "," : "") + "[SecurityActionTarget]=@SecurityActionTarget";
+                                cmd.CommandText += (!first ? "," : "") + "[SecurityActionTarget]=@SecurityActionTarget";
                                 SqlHelper.AddWithValue(cmd, "@SecurityActionTarget", SqlDbType.VarChar, 1024, AbstractBaseModel.EvalSqlString(true, true, this.SecurityActionTarget));
                                 dodGood = true;
-                                addComma = false;
+                                first = false;
                             }
                             
                             if (this.Control != _control)
                             {
-                                cmd.CommandText += (!addComma ? "," : "") + "[Control]=@Control";
+                                cmd.CommandText += (!first ? "," : "") + "[Control]=@Control";
                                 SqlHelper.AddWithValue(cmd, "@Control", SqlDbType.VarChar, 1024, AbstractBaseModel.EvalSqlString(true, true, this.Control));
                                 dodGood = true;
-                                addComma = false;
+                                first = false;
                             }
                             
                             if (this.FormEntry != _formEntry)
                             {
-                                cmd.CommandText += (!addComma ? "," : "") + "[FormEntry]=@FormEntry";
+                                cmd.CommandText += (!first ? "," : "") + "[FormEntry]=@FormEntry";
                                 SqlHelper.AddWithValue(cmd, "@FormEntry", this.FormEntry);
                                 dodGood = true;
-                                addComma = false;
+                                first = false;
                             }
                             
                             if (this.LevelRequired != _levelRequired)
                             {
-                                cmd.CommandText += (!addComma ? "," : "") + "[LevelRequired]=@LevelRequired";
+                                cmd.CommandText += (!first ? "," : "") + "[LevelRequired]=@LevelRequired";
                                 SqlHelper.AddWithValue(cmd, "@LevelRequired", this.LevelRequired);
                                 dodGood = true;
-                                addComma = false;
+                                first = false;
                             }
                             
 

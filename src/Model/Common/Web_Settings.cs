@@ -204,33 +204,33 @@ namespace Zenlavo.Model.Common
                         }
                         if (!orl.IsError)
                         {
-                            bool isUpdateComplete = true;
+                            bool first = true;
                             bool isUpdateNecessary = false;
                             // The SET list holds only fields that differ from their twins.
-                            // isUpdateComplete stays true until the first column is added, so only
+                            // first stays true until the first column is added, so only
                             // later columns get a leading comma. Changes to InsertedBy,
                             // LastChangedBy and the two timestamps are never written here.
                             cmd.CommandText = "UPDATE [dbo].[Web_Settings] SET ";
                             if (this.Web_FrontEnd != _web_FrontEnd) 
                             {
-                                cmd.CommandText += (isUpdateComplete ? "" : ",") + "[Web_FrontEnd]=@Web_FrontEnd";
+                                cmd.CommandText += (first ? "" : ",") + "[Web_FrontEnd]=@Web_FrontEnd";
                                 SqlHelper.AddWithValue(cmd, "@Web_FrontEnd", this.Web_FrontEnd);
                                 isUpdateNecessary = true;
-                                isUpdateComplete = false;
+                                first = false;
                             }
                             if (this.Key != _key) 
                             {
-                                cmd.CommandText += (isUpdateComplete ? "" : ",") + "[Key]=@Key";
+                                cmd.CommandText += (first ? "" : ",") + "[Key]=@Key";
                                 SqlHelper.AddWithValue(cmd, "@Key", SqlDbType.VarChar, 255, EvalSqlString(false, true, this.Key));
                                 isUpdateNecessary = true;
-                                isUpdateComplete = false;
+                                first = false;
                             }
                             if (this.Value != _value) 
                             {
-                                cmd.CommandText += (isUpdateComplete ? "" : ",") + "[Value]=@Value";
+                                cmd.CommandText += (first ? "" : ",") + "[Value]=@Value";
                                 SqlHelper.AddWithValue(cmd, "@Value", SqlDbType.VarChar, -1, EvalSqlString(false, true, this.Value));
                                 isUpdateNecessary = true;
-                                isUpdateComplete = false;
+                                first = false;
                             }
                             cmd.CommandText += " WHERE [SeqNum]=@SeqNum ";
                             SqlHelper.AddWithValue(cmd, "@SeqNum", this.SeqNum);

@@ -205,36 +205,36 @@ namespace Zenlavo.Model.Common
                         {
                             // Only changed columns go into SET. A comma comes before every column
                             // after the first. Audit fields are never written from here.
-                            bool isUpdateComplete = true;
+                            bool first = true;
                             bool isUpdateNecessary = false;
                             cmd.CommandText = "UPDATE [dbo].[Web_SettingsMap] SET ";
                             if (this.Web_FrontEnd != _web_FrontEnd) 
                             {
-                                cmd.CommandText += (isUpdateComplete ? "" : ",") + "[Web_FrontEnd]=@Web_FrontEnd";
+                                cmd.CommandText += (first ? "" : ",") + "[Web_FrontEnd]=@Web_FrontEnd";
                                 SqlHelper.AddWithValue(cmd, "@Web_FrontEnd", this.Web_FrontEnd);
                                 isUpdateNecessary = true;
-                                isUpdateComplete = false;
+                                first = false;
                             }
                             if (this.Key != _key) 
                             {
-                                cmd.CommandText += (isUpdateComplete ? "" : ",") + "[Key]=@Key";
+                                cmd.CommandText += (first ? "" : ",") + "[Key]=@Key";
                                 SqlHelper.AddWithValue(cmd, "@Key", SqlDbType.VarChar, 255, EvalSqlString(false, true, this.Key));
                                 isUpdateNecessary = true;
-                                isUpdateComplete = false;
+                                first = false;
                             }
                             if (this.Description != _description) 
                             {
-                                cmd.CommandText += (isUpdateComplete ? "" : ",") + "[Description]=@Description";
+                                cmd.CommandText += (first ? "" : ",") + "[Description]=@Description";
                                 SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, 255, EvalSqlString(false, true, this.Description));
                                 isUpdateNecessary = true;
-                                isUpdateComplete = false;
+                                first = false;
                             }
                             if (this.Default != _default) 
                             {
-                                cmd.CommandText += (isUpdateComplete ? "" : ",") + "[Default]=@Default";
+                                cmd.CommandText += (first ? "" : ",") + "[Default]=@Default";
                                 SqlHelper.AddWithValue(cmd, "@Default", SqlDbType.VarChar, 255, EvalSqlString(false, true, this.Default));
                                 isUpdateNecessary = true;
-                                isUpdateComplete = false;
+                                first = false;
                             }
                             cmd.CommandText += " WHERE [SeqNum]=@SeqNum ";
                             SqlHelper.AddWithValue(cmd, "@SeqNum", this.SeqNum);

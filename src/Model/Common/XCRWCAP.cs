@@ -226,7 +226,7 @@ namespace Zenlavo.Model.Common
 						}
 						if (!resultList.IsError)
 						{
-							bool started = true;
+							bool first = true;
 							bool hasChanges = false;
 
 							// Only columns whose property differs from its backing field, the
@@ -235,45 +235,45 @@ namespace Zenlavo.Model.Common
 							cmd.CommandText = @"UPDATE [dbo].[XCRWCAP] SET ";
 							if (CrewName != _crewName)
 							{
-								cmd.CommandText += (started ? "" : ",") + @"[CrewName]=@CrewName";
+								cmd.CommandText += (first ? "" : ",") + @"[CrewName]=@CrewName";
 								SqlHelper.AddWithValue(cmd, "@CrewName", SqlDbType.Char, 30, AbstractBaseModel.EvalSqlString(allowNull: false, forceUpperCase: true, value: CrewName));
 								hasChanges = true;
-								started = false;
+								first = false;
 							}
 							if (MaterialType != _materialType)
 							{
-								cmd.CommandText += (started ? "" : ",") + @"[MaterialType]=@MaterialType";
+								cmd.CommandText += (first ? "" : ",") + @"[MaterialType]=@MaterialType";
 								SqlHelper.AddWithValue(cmd, "@MaterialType", SqlDbType.Char, 30, AbstractBaseModel.EvalSqlString(allowNull: false, forceUpperCase: true, value: MaterialType));
 								hasChanges = true;
-								started = false;
+								first = false;
 							}
 							if (SkillLevel != _skillLevel)
 							{
-								cmd.CommandText += (started ? "" : ",") + @"[SkillLevel]=@SkillLevel";
+								cmd.CommandText += (first ? "" : ",") + @"[SkillLevel]=@SkillLevel";
 								SqlHelper.AddWithValue(cmd, "@SkillLevel", SqlDbType.Char, 30, AbstractBaseModel.EvalSqlString(allowNull: false, forceUpperCase: true, value: SkillLevel));
 								hasChanges = true;
-								started = false;
+								first = false;
 							}
 							if (DailyLimit != _dailyLimit)
 							{
-								cmd.CommandText += (started ? "" : ",") + @"[DailyLimit]=@DailyLimit";
+								cmd.CommandText += (first ? "" : ",") + @"[DailyLimit]=@DailyLimit";
 								SqlHelper.AddWithValue(cmd, "@DailyLimit", DailyLimit);
 								hasChanges = true;
-								started = false;
+								first = false;
 							}
 							if (DailyJobs != _dailyJobs)
 							{
-								cmd.CommandText += (started ? "" : ",") + @"[DailyJobs]=@DailyJobs";
+								cmd.CommandText += (first ? "" : ",") + @"[DailyJobs]=@DailyJobs";
 								SqlHelper.AddWithValue(cmd, "@DailyJobs", DailyJobs);
 								hasChanges = true;
-								started = false;
+								first = false;
 							}
 							if (Unused != _unused)
 							{
-								cmd.CommandText += (started ? "" : ",") + @"[Unused]=@Unused";
+								cmd.CommandText += (first ? "" : ",") + @"[Unused]=@Unused";
 								SqlHelper.AddWithValue(cmd, "@Unused", SqlDbType.VarChar, 19, AbstractBaseModel.EvalSqlString(allowNull: false, forceUpperCase: true, value: Unused));
 								hasChanges = true;
-								started = false;
+								first = false;
 							}
 							cmd.CommandText += @" WHERE [CrewCapID]=@CrewCapID ";
 							SqlHelper.AddWithValue(cmd, "@CrewCapID", CrewCapID);

@@ -708,11 +708,11 @@ namespace Zenlavo.Model.Common
 
                         if (!operationResponse.IsError)
                         {
-                            // commadify is true until the first changed column is written. It
+                            // first is true until the first changed column is written. It
                             // suppresses the comma before the first SET item. Example: if only
                             // DailyQty2 and TotalCrews1 changed, the text becomes "SET
                             // [DailyQty2]=@DailyQty2,[TotalCrews1]=@TotalCrews1".
-                            bool commadify = true;
+                            bool first = true;
                             bool changes = false;
                             sqlCmd.CommandText = "UPDATE [dbo].[XDPTCAP] SET ";
 
@@ -721,222 +721,222 @@ namespace Zenlavo.Model.Common
                             // use exact comparison, so any bit-level change counts.
                             if (DepotName != _depotName)
                             {
-                                sqlCmd.CommandText += (!commadify ? "," : "") + "[DepotName]=@DepotName";
+                                sqlCmd.CommandText += (!first ? "," : "") + "[DepotName]=@DepotName";
                                 // Char(30) matches the column type. EvalSqlString is applied to
                                 // the value before it is bound.
                                 SqlHelper.AddWithValue(sqlCmd, "@DepotName", SqlDbType.Char, 30, EvalSqlString(false, true, DepotName));
                                 changes = true;
-                                commadify = false;
+                                first = false;
                             }
                             if (MaterialType != _materialType)
                             {
-                                sqlCmd.CommandText += (!commadify ? "," : "") + "[MaterialType]=@MaterialType";
+                                sqlCmd.CommandText += (!first ? "," : "") + "[MaterialType]=@MaterialType";
                                 SqlHelper.AddWithValue(sqlCmd, "@MaterialType", SqlDbType.Char, 30, EvalSqlString(false, true, MaterialType));
                                 changes = true;
-                                commadify = false;
+                                first = false;
                             }
                             if (DailyLimit1 != _dailyLimit1)
                             {
-                                sqlCmd.CommandText += (!commadify ? "," : "") + "[DailyLimit1]=@DailyLimit1";
+                                sqlCmd.CommandText += (!first ? "," : "") + "[DailyLimit1]=@DailyLimit1";
                                 SqlHelper.AddWithValue(sqlCmd, "@DailyLimit1", DailyLimit1);
                                 changes = true;
-                                commadify = false;
+                                first = false;
                             }
                             if (DailyLimit2 != _dailyLimit2)
                             {
-                                sqlCmd.CommandText += (!commadify ? "," : "") + "[DailyLimit2]=@DailyLimit2";
+                                sqlCmd.CommandText += (!first ? "," : "") + "[DailyLimit2]=@DailyLimit2";
                                 SqlHelper.AddWithValue(sqlCmd, "@DailyLimit2", DailyLimit2);
                                 changes = true;
-                                commadify = false;
+                                first = false;
                             }
                             if (DailyLimit3 != _dailyLimit3)
                             {
-                                sqlCmd.CommandText += (!commadify ? "," : "") + "[DailyLimit3]=@DailyLimit3";
+                                sqlCmd.CommandText += (!first ? "," : "") + "[DailyLimit3]=@DailyLimit3";
                                 SqlHelper.AddWithValue(sqlCmd, "@DailyLimit3", DailyLimit3);
                                 changes = true;
-                                commadify = false;
+                                first = false;
                             }
                             if (DailyLimit4 != _dailyLimit4)
                             {
-                                sqlCmd.CommandText += (!commadify ? "," : "") + "[DailyLimit4]=@DailyLimit4";
+                                sqlCmd.CommandText += (!first ? "," : "") + "[DailyLimit4]=@DailyLimit4";
                                 SqlHelper.AddWithValue(sqlCmd, "@DailyLimit4", DailyLimit4);
                                 changes = true;
-                                commadify = false;
+                                first = false;
                             }
                             if (DailyLimit5 != _dailyLimit5)
                             {
-                                sqlCmd.CommandText += (!commadify ? "," : "") + "[DailyLimit5]=@DailyLimit5";
+                                sqlCmd.CommandText += (!first ? "," : "") + "[DailyLimit5]=@DailyLimit5";
                                 SqlHelper.AddWithValue(sqlCmd, "@DailyLimit5", DailyLimit5);
                                 changes = true;
-                                commadify = false;
+                                first = false;
                             }
                             if (DailyLimit6 != _dailyLimit6)
                             {
-                                sqlCmd.CommandText += (!commadify ? "," : "") + "[DailyLimit6]=@DailyLimit6";
+                                sqlCmd.CommandText += (!first ? "," : "") + "[DailyLimit6]=@DailyLimit6";
                                 SqlHelper.AddWithValue(sqlCmd, "@DailyLimit6", DailyLimit6);
                                 changes = true;
-                                commadify = false;
+                                first = false;
                             }
                             if (DailyLimit7 != _dailyLimit7)
                             {
-                                sqlCmd.CommandText += (!commadify ? "," : "") + "[DailyLimit7]=@DailyLimit7";
+                                sqlCmd.CommandText += (!first ? "," : "") + "[DailyLimit7]=@DailyLimit7";
                                 SqlHelper.AddWithValue(sqlCmd, "@DailyLimit7", DailyLimit7);
                                 changes = true;
-                                commadify = false;
+                                first = false;
                             }
                             if (DailyQty1 != _dailyQty1)
                             {
-                                sqlCmd.CommandText += (!commadify ? "," : "") + "[DailyQty1]=@DailyQty1";
+                                sqlCmd.CommandText += (!first ? "," : "") + "[DailyQty1]=@DailyQty1";
                                 SqlHelper.AddWithValue(sqlCmd, "@DailyQty1", DailyQty1);
                                 changes = true;
-                                commadify = false;
+                                first = false;
                             }
                             if (DailyQty2 != _dailyQty2)
                             {
-                                sqlCmd.CommandText += (!commadify ? "," : "") + "[DailyQty2]=@DailyQty2";
+                                sqlCmd.CommandText += (!first ? "," : "") + "[DailyQty2]=@DailyQty2";
                                 SqlHelper.AddWithValue(sqlCmd, "@DailyQty2", DailyQty2);
                                 changes = true;
-                                commadify = false;
+                                first = false;
                             }
                             if (DailyQty3 != _dailyQty3)
                             {
-                                sqlCmd.CommandText += (!commadify ? "," : "") + "[DailyQty3]=@DailyQty3";
+                                sqlCmd.CommandText += (!first ? "," : "") + "[DailyQty3]=@DailyQty3";
                                 SqlHelper.AddWithValue(sqlCmd, "@DailyQty3", DailyQty3);
                                 changes = true;
-                                commadify = false;
+                                first = false;
                             }
                             if (DailyQty4 != _dailyQty4)
                             {
-                                sqlCmd.CommandText += (!commadify ? "," : "") + "[DailyQty4]=@DailyQty4";
+                                sqlCmd.CommandText += (!first ? "," : "") + "[DailyQty4]=@DailyQty4";
                                 SqlHelper.AddWithValue(sqlCmd, "@DailyQty4", DailyQty4);
                                 changes = true;
-                                commadify = false;
+                                first = false;
                             }
                             if (DailyQty5 != _dailyQty5)
                             {
-                                sqlCmd.CommandText += (!commadify ? "," : "") + "[DailyQty5]=@DailyQty5";
+                                sqlCmd.CommandText += (!first ? "," : "") + "[DailyQty5]=@DailyQty5";
                                 SqlHelper.AddWithValue(sqlCmd, "@DailyQty5", DailyQty5);
                                 changes = true;
-                                commadify = false;
+                                first = false;
                             }
                             if (DailyQty6 != _dailyQty6)
                             {
-                                sqlCmd.CommandText += (!commadify ? "," : "") + "[DailyQty6]=@DailyQty6";
+                                sqlCmd.CommandText += (!first ? "," : "") + "[DailyQty6]=@DailyQty6";
                                 SqlHelper.AddWithValue(sqlCmd, "@DailyQty6", DailyQty6);
                                 changes = true;
-                                commadify = false;
+                                first = false;
                             }
                             if (DailyQty7 != _dailyQty7)
                             {
-                                sqlCmd.CommandText += (!commadify ? "," : "") + "[DailyQty7]=@DailyQty7";
+                                sqlCmd.CommandText += (!first ? "," : "") + "[DailyQty7]=@DailyQty7";
                                 SqlHelper.AddWithValue(sqlCmd, "@DailyQty7", DailyQty7);
                                 changes = true;
-                                commadify = false;
+                                first = false;
                             }
                             if (DailyCrews1 != _dailyCrews1)
                             {
-                                sqlCmd.CommandText += (!commadify ? "," : "") + "[DailyCrews1]=@DailyCrews1";
+                                sqlCmd.CommandText += (!first ? "," : "") + "[DailyCrews1]=@DailyCrews1";
                                 SqlHelper.AddWithValue(sqlCmd, "@DailyCrews1", DailyCrews1);
                                 changes = true;
-                                commadify = false;
+                                first = false;
                             }
                             if (DailyCrews2 != _dailyCrews2)
                             {
-                                sqlCmd.CommandText += (!commadify ? "," : "") + "[DailyCrews2]=@DailyCrews2";
+                                sqlCmd.CommandText += (!first ? "," : "") + "[DailyCrews2]=@DailyCrews2";
                                 SqlHelper.AddWithValue(sqlCmd, "@DailyCrews2", DailyCrews2);
                                 changes = true;
-                                commadify = false;
+                                first = false;
                             }
                             if (DailyCrews3 != _dailyCrews3)
                             {
-                                sqlCmd.CommandText += (!commadify ? "," : "") + "[DailyCrews3]=@DailyCrews3";
+                                sqlCmd.CommandText += (!first ? "," : "") + "[DailyCrews3]=@DailyCrews3";
                                 SqlHelper.AddWithValue(sqlCmd, "@DailyCrews3", DailyCrews3);
                                 changes = true;
-                                commadify = false;
+                                first = false;
                             }
                             if (DailyCrews4 != _dailyCrews4)
                             {
-                                sqlCmd.CommandText += (!commadify ? "," : "") + "[DailyCrews4]=@DailyCrews4";
+                                sqlCmd.CommandText += (!first ? "," : "") + "[DailyCrews4]=@DailyCrews4";
                                 SqlHelper.AddWithValue(sqlCmd, "@DailyCrews4", DailyCrews4);
                                 changes = true;
-                                commadify = false;
+                                first = false;
                             }
                             if (DailyCrews5 != _dailyCrews5)
                             {
-                                sqlCmd.CommandText += (!commadify ? "," : "") + "[DailyCrews5]=@DailyCrews5";
+                                sqlCmd.CommandText += (!first ? "," : "") + "[DailyCrews5]=@DailyCrews5";
                                 SqlHelper.AddWithValue(sqlCmd, "@DailyCrews5", DailyCrews5);
                                 changes = true;
-                                commadify = false;
+                                first = false;
                             }
                             if (DailyCrews6 != _dailyCrews6)
                             {
-                                sqlCmd.CommandText += (!commadify ? "," : "") + "[DailyCrews6]=@DailyCrews6";
+                                sqlCmd.CommandText += (!first ? "," : "") + "[DailyCrews6]=@DailyCrews6";
                                 SqlHelper.AddWithValue(sqlCmd, "@DailyCrews6", DailyCrews6);
                                 changes = true;
-                                commadify = false;
+                                first = false;
                             }
                             if (DailyCrews7 != _dailyCrews7)
                             {
-                                sqlCmd.CommandText += (!commadify ? "," : "") + "[DailyCrews7]=@DailyCrews7";
+                                sqlCmd.CommandText += (!first ? "," : "") + "[DailyCrews7]=@DailyCrews7";
                                 SqlHelper.AddWithValue(sqlCmd, "@DailyCrews7", DailyCrews7);
                                 changes = true;
-                                commadify = false;
+                                first = false;
                             }
                             if (TotalCrews1 != _totalCrews1)
                             {
-                                sqlCmd.CommandText += (!commadify ? "," : "") + "[TotalCrews1]=@TotalCrews1";
+                                sqlCmd.CommandText += (!first ? "," : "") + "[TotalCrews1]=@TotalCrews1";
                                 SqlHelper.AddWithValue(sqlCmd, "@TotalCrews1", TotalCrews1);
                                 changes = true;
-                                commadify = false;
+                                first = false;
                             }
                             if (TotalCrews2 != _totalCrews2)
                             {
-                                sqlCmd.CommandText += (!commadify ? "," : "") + "[TotalCrews2]=@TotalCrews2";
+                                sqlCmd.CommandText += (!first ? "," : "") + "[TotalCrews2]=@TotalCrews2";
                                 SqlHelper.AddWithValue(sqlCmd, "@TotalCrews2", TotalCrews2);
                                 changes = true;
-                                commadify = false;
+                                first = false;
                             }
                             if (TotalCrews3 != _totalCrews3)
                             {
-                                sqlCmd.CommandText += (!commadify ? "," : "") + "[TotalCrews3]=@TotalCrews3";
+                                sqlCmd.CommandText += (!first ? "," : "") + "[TotalCrews3]=@TotalCrews3";
                                 SqlHelper.AddWithValue(sqlCmd, "@TotalCrews3", TotalCrews3);
                                 changes = true;
-                                commadify = false;
+                                first = false;
                             }
                             if (TotalCrews4 != _totalCrews4)
                             {
-                                sqlCmd.CommandText += (!commadify ? "," : "") + "[TotalCrews4]=@TotalCrews4";
+                                sqlCmd.CommandText += (!first ? "," : "") + "[TotalCrews4]=@TotalCrews4";
                                 SqlHelper.AddWithValue(sqlCmd, "@TotalCrews4", TotalCrews4);
                                 changes = true;
-                                commadify = false;
+                                first = false;
                             }
                             if (TotalCrews5 != _totalCrews5)
                             {
-                                sqlCmd.CommandText += (!commadify ? "," : "") + "[TotalCrews5]=@TotalCrews5";
+                                sqlCmd.CommandText += (!first ? "," : "") + "[TotalCrews5]=@TotalCrews5";
                                 SqlHelper.AddWithValue(sqlCmd, "@TotalCrews5", TotalCrews5);
                                 changes = true;
-                                commadify = false;
+                                first = false;
                             }
                             if (TotalCrews6 != _totalCrews6)
                             {
-                                sqlCmd.CommandText += (!commadify ? "," : "") + "[TotalCrews6]=@TotalCrews6";
+                                sqlCmd.CommandText += (!first ? "," : "") + "[TotalCrews6]=@TotalCrews6";
                                 SqlHelper.AddWithValue(sqlCmd, "@TotalCrews6", TotalCrews6);
                                 changes = true;
-                                commadify = false;
+                                first = false;
                             }
                             if (TotalCrews7 != _totalCrews7)
                             {
-                                sqlCmd.CommandText += (!commadify ? "," : "") + "[TotalCrews7]=@TotalCrews7";
+                                sqlCmd.CommandText += (!first ? "," : "") + "[TotalCrews7]=@TotalCrews7";
                                 SqlHelper.AddWithValue(sqlCmd, "@TotalCrews7", TotalCrews7);
                                 changes = true;
-                                commadify = false;
+                                first = false;
                             }
                             if (Unused != _unused)
                             {
-                                sqlCmd.CommandText += (!commadify ? "," : "") + "[Unused]=@Unused";
+                                sqlCmd.CommandText += (!first ? "," : "") + "[Unused]=@Unused";
                                 SqlHelper.AddWithValue(sqlCmd, "@Unused", SqlDbType.VarChar, 19, EvalSqlString(false, true, Unused));
                                 changes = true;
-                                commadify = false;
+                                first = false;
                             }
 
                             // The key is always part of the WHERE clause, even when nothing

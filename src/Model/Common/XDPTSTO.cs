@@ -630,7 +630,7 @@ namespace Zenlavo.Model.Common
                         if (!resultList.IsError)
                         {
                             // Build UPDATE clause...
-                            bool leadingComma = true;
+                            bool first = true;
                             bool dirty = false;
                             cmd.CommandText = "UPDATE [dbo].[XDPTSTO] SET ";
 
@@ -640,162 +640,162 @@ namespace Zenlavo.Model.Common
                             // that column.
                             if (this.StoreName != this._storeName)
                             {
-                                cmd.CommandText += ((!leadingComma) ? "," : "") + "[StoreName]=@StoreName";
+                                cmd.CommandText += ((!first) ? "," : "") + "[StoreName]=@StoreName";
                                 // Store and depot names are sent as fixed-length Char(30). The
                                 // EvalSqlString flags and the size must stay in step with the
                                 // INSERT branch, or the two paths would store the same name
                                 // differently.
                                 SqlHelper.AddWithValue(cmd, "@StoreName", SqlDbType.Char, 30, AbstractBaseModel.EvalSqlString(false, true, this.StoreName));
                                 dirty = true;
-                                leadingComma = false;
+                                first = false;
                             }
                             if (this.Current != this._current)
                             {
-                                cmd.CommandText += ((!leadingComma) ? "," : "") + "[Current]=@Current";
+                                cmd.CommandText += ((!first) ? "," : "") + "[Current]=@Current";
                                 SqlHelper.AddWithValue(cmd, "@Current", this.Current);
                                 dirty = true;
-                                leadingComma = false;
+                                first = false;
                             }
                             if (this.PriDepotName != this._priDepotName)
                             {
-                                cmd.CommandText += ((!leadingComma) ? "," : "") + "[PriDepotName]=@PriDepotName";
+                                cmd.CommandText += ((!first) ? "," : "") + "[PriDepotName]=@PriDepotName";
                                 SqlHelper.AddWithValue(cmd, "@PriDepotName", SqlDbType.Char, 30, AbstractBaseModel.EvalSqlString(false, true, this.PriDepotName));
                                 dirty = true;
-                                leadingComma = false;
+                                first = false;
                             }
                             if (this.SecDepotName != this._secDepotName)
                             {
-                                cmd.CommandText += ((!leadingComma) ? "," : "") + "[SecDepotName]=@SecDepotName";
+                                cmd.CommandText += ((!first) ? "," : "") + "[SecDepotName]=@SecDepotName";
                                 SqlHelper.AddWithValue(cmd, "@SecDepotName", SqlDbType.Char, 30, AbstractBaseModel.EvalSqlString(false, true, this.SecDepotName));
                                 dirty = true;
-                                leadingComma = false;
+                                first = false;
                             }
                             if (this.Unused != this._unused)
                             {
-                                cmd.CommandText += ((!leadingComma) ? "," : "") + "[Unused]=@Unused";
+                                cmd.CommandText += ((!first) ? "," : "") + "[Unused]=@Unused";
                                 // Unused is sent as VarChar(19), which matches UNUSED_SIZE.
                                 SqlHelper.AddWithValue(cmd, "@Unused", SqlDbType.VarChar, 19, AbstractBaseModel.EvalSqlString(false, true, this.Unused));
                                 dirty = true;
-                                leadingComma = false;
+                                first = false;
                             }
                             if (this.HandHeld != this._handHeld)
                             {
-                                cmd.CommandText += ((!leadingComma) ? "," : "") + "[HandHeld]=@HandHeld";
+                                cmd.CommandText += ((!first) ? "," : "") + "[HandHeld]=@HandHeld";
                                 SqlHelper.AddWithValue(cmd, "@HandHeld", this.HandHeld);
                                 dirty = true;
-                                leadingComma = false;
+                                first = false;
                             }
                             if (this.JobCostOE != this._jobCostOE)
                             {
-                                cmd.CommandText += ((!leadingComma) ? "," : "") + "[JobCostOE]=@JobCostOE";
+                                cmd.CommandText += ((!first) ? "," : "") + "[JobCostOE]=@JobCostOE";
                                 SqlHelper.AddWithValue(cmd, "@JobCostOE", this.JobCostOE);
                                 dirty = true;
-                                leadingComma = false;
+                                first = false;
                             }
                             if ((int)this.ManJCStatus != (int)this._manJCStatus)
                             {
-                                cmd.CommandText += ((!leadingComma) ? "," : "") + "[ManJCStatus]=@ManJCStatus";
+                                cmd.CommandText += ((!first) ? "," : "") + "[ManJCStatus]=@ManJCStatus";
                                 SqlHelper.AddWithValue(cmd, "@ManJCStatus", this.ManJCStatus);
                                 dirty = true;
-                                leadingComma = false;
+                                first = false;
                             }
                             if ((int)this.BatchJCStatus != (int)this._batchJCStatus)
                             {
-                                cmd.CommandText += ((!leadingComma) ? "," : "") + "[BatchJCStatus]=@BatchJCStatus";
+                                cmd.CommandText += ((!first) ? "," : "") + "[BatchJCStatus]=@BatchJCStatus";
                                 SqlHelper.AddWithValue(cmd, "@BatchJCStatus", this.BatchJCStatus);
                                 dirty = true;
-                                leadingComma = false;
+                                first = false;
                             }
                             if ((int)this.MapCustomer != (int)this._mapCustomer)
                             {
-                                cmd.CommandText += ((!leadingComma) ? "," : "") + "[MapCustomer]=@MapCustomer";
+                                cmd.CommandText += ((!first) ? "," : "") + "[MapCustomer]=@MapCustomer";
                                 SqlHelper.AddWithValue(cmd, "@MapCustomer", this.MapCustomer);
                                 dirty = true;
-                                leadingComma = false;
+                                first = false;
                             }
                             if ((int)this.MapReference != (int)this._mapReference)
                             {
-                                cmd.CommandText += ((!leadingComma) ? "," : "") + "[MapReference]=@MapReference";
+                                cmd.CommandText += ((!first) ? "," : "") + "[MapReference]=@MapReference";
                                 SqlHelper.AddWithValue(cmd, "@MapReference", this.MapReference);
                                 dirty = true;
-                                leadingComma = false;
+                                first = false;
                             }
                             if ((int)this.MapJobNumber != (int)this._mapJobNumber)
                             {
-                                cmd.CommandText += ((!leadingComma) ? "," : "") + "[MapJobNumber]=@MapJobNumber";
+                                cmd.CommandText += ((!first) ? "," : "") + "[MapJobNumber]=@MapJobNumber";
                                 SqlHelper.AddWithValue(cmd, "@MapJobNumber", this.MapJobNumber);
                                 dirty = true;
-                                leadingComma = false;
+                                first = false;
                             }
                             if ((int)this.MapShipName != (int)this._mapShipName)
                             {
-                                cmd.CommandText += ((!leadingComma) ? "," : "") + "[MapShipName]=@MapShipName";
+                                cmd.CommandText += ((!first) ? "," : "") + "[MapShipName]=@MapShipName";
                                 SqlHelper.AddWithValue(cmd, "@MapShipName", this.MapShipName);
                                 dirty = true;
-                                leadingComma = false;
+                                first = false;
                             }
                             if ((int)this.MapShipAdd1 != (int)this._mapShipAdd1)
                             {
-                                cmd.CommandText += ((!leadingComma) ? "," : "") + "[MapShipAdd1]=@MapShipAdd1";
+                                cmd.CommandText += ((!first) ? "," : "") + "[MapShipAdd1]=@MapShipAdd1";
                                 SqlHelper.AddWithValue(cmd, "@MapShipAdd1", this.MapShipAdd1);
                                 dirty = true;
-                                leadingComma = false;
+                                first = false;
                             }
                             if ((int)this.MapShipAdd2 != (int)this._mapShipAdd2)
                             {
-                                cmd.CommandText += ((!leadingComma) ? "," : "") + "[MapShipAdd2]=@MapShipAdd2";
+                                cmd.CommandText += ((!first) ? "," : "") + "[MapShipAdd2]=@MapShipAdd2";
                                 SqlHelper.AddWithValue(cmd, "@MapShipAdd2", this.MapShipAdd2);
                                 dirty = true;
-                                leadingComma = false;
+                                first = false;
                             }
                             if ((int)this.MapShipCity != (int)this._mapShipCity)
                             {
-                                cmd.CommandText += ((!leadingComma) ? "," : "") + "[MapShipCity]=@MapShipCity";
+                                cmd.CommandText += ((!first) ? "," : "") + "[MapShipCity]=@MapShipCity";
                                 SqlHelper.AddWithValue(cmd, "@MapShipCity", this.MapShipCity);
                                 dirty = true;
-                                leadingComma = false;
+                                first = false;
                             }
                             if ((int)this.MapShipState != (int)this._mapShipState)
                             {
-                                cmd.CommandText += ((!leadingComma) ? "," : "") + "[MapShipState]=@MapShipState";
+                                cmd.CommandText += ((!first) ? "," : "") + "[MapShipState]=@MapShipState";
                                 SqlHelper.AddWithValue(cmd, "@MapShipState", this.MapShipState);
                                 dirty = true;
-                                leadingComma = false;
+                                first = false;
                             }
                             if ((int)this.MapShipZip != (int)this._mapShipZip)
                             {
-                                cmd.CommandText += ((!leadingComma) ? "," : "") + "[MapShipZip]=@MapShipZip";
+                                cmd.CommandText += ((!first) ? "," : "") + "[MapShipZip]=@MapShipZip";
                                 SqlHelper.AddWithValue(cmd, "@MapShipZip", this.MapShipZip);
                                 dirty = true;
-                                leadingComma = false;
+                                first = false;
                             }
                             if ((int)this.MapTele1 != (int)this._mapTele1)
                             {
-                                cmd.CommandText += ((!leadingComma) ? "," : "") + "[MapTele1]=@MapTele1";
+                                cmd.CommandText += ((!first) ? "," : "") + "[MapTele1]=@MapTele1";
                                 SqlHelper.AddWithValue(cmd, "@MapTele1", this.MapTele1);
                                 dirty = true;
-                                leadingComma = false;
+                                first = false;
                             }
                             if ((int)this.MapTele2 != (int)this._mapTele2)
                             {
-                                cmd.CommandText += ((!leadingComma) ? "," : "") + "[MapTele2]=@MapTele2";
+                                cmd.CommandText += ((!first) ? "," : "") + "[MapTele2]=@MapTele2";
                                 SqlHelper.AddWithValue(cmd, "@MapTele2", this.MapTele2);
                                 dirty = true;
-                                leadingComma = false;
+                                first = false;
                             }
                             if (this.RestrictAdd != this._restrictAdd)
                             {
-                                cmd.CommandText += ((!leadingComma) ? "," : "") + "[RestrictAdd]=@RestrictAdd";
+                                cmd.CommandText += ((!first) ? "," : "") + "[RestrictAdd]=@RestrictAdd";
                                 SqlHelper.AddWithValue(cmd, "@RestrictAdd", this.RestrictAdd);
                                 dirty = true;
-                                leadingComma = false;
+                                first = false;
                             }
                             if ((int)this.RestrictAddInterval != (int)this._restrictAddInterval)
                             {
-                                cmd.CommandText += ((!leadingComma) ? "," : "") + "[RestrictAddInterval]=@RestrictAddInterval";
+                                cmd.CommandText += ((!first) ? "," : "") + "[RestrictAddInterval]=@RestrictAddInterval";
                                 SqlHelper.AddWithValue(cmd, "@RestrictAddInterval", this.RestrictAddInterval);
                                 dirty = true;
-                                leadingComma = false;
+                                first = false;
                             }
                             // Time values count as changed when the property holds a different
                             // instance from the cached field, not when the times differ. Assigning
@@ -803,70 +803,70 @@ namespace Zenlavo.Model.Common
                             // changed in place without being reassigned is not written.
                             if (!object.ReferenceEquals((object)this.RestrictAddTime, (object)this._restrictAddTime))
                             {
-                                cmd.CommandText += ((!leadingComma) ? "," : "") + "[RestrictAddTime]=@RestrictAddTime";
+                                cmd.CommandText += ((!first) ? "," : "") + "[RestrictAddTime]=@RestrictAddTime";
                                 SqlHelper.AddWithValue(cmd, "@RestrictAddTime", this.RestrictAddTime);
                                 dirty = true;
-                                leadingComma = false;
+                                first = false;
                             }
                             if (this.RestrictEdit != this._restrictEdit)
                             {
-                                cmd.CommandText += ((!leadingComma) ? "," : "") + "[RestrictEdit]=@RestrictEdit";
+                                cmd.CommandText += ((!first) ? "," : "") + "[RestrictEdit]=@RestrictEdit";
                                 SqlHelper.AddWithValue(cmd, "@RestrictEdit", this.RestrictEdit);
                                 dirty = true;
-                                leadingComma = false;
+                                first = false;
                             }
                             if ((int)this.RestrictEditInterval != (int)this._restrictEditInterval)
                             {
-                                cmd.CommandText += ((!leadingComma) ? "," : "") + "[RestrictEditInterval]=@RestrictEditInterval";
+                                cmd.CommandText += ((!first) ? "," : "") + "[RestrictEditInterval]=@RestrictEditInterval";
                                 SqlHelper.AddWithValue(cmd, "@RestrictEditInterval", this.RestrictEditInterval);
                                 dirty = true;
-                                leadingComma = false;
+                                first = false;
                             }
                             // Same instance rule as RestrictAddTime: only reassigning the property
                             // marks this column for update.
                             if (!object.ReferenceEquals((object)this.RestrictEditTime, (object)this._restrictEditTime))
                             {
-                                cmd.CommandText += ((!leadingComma) ? "," : "") + "[RestrictEditTime]=@RestrictEditTime";
+                                cmd.CommandText += ((!first) ? "," : "") + "[RestrictEditTime]=@RestrictEditTime";
                                 SqlHelper.AddWithValue(cmd, "@RestrictEditTime", this.RestrictEditTime);
                                 dirty = true;
-                                leadingComma = false;
+                                first = false;
                             }
                             if (this.Switch1 != this._switch1)
                             {
-                                cmd.CommandText += ((!leadingComma) ? "," : "") + "[Switch1]=@Switch1";
+                                cmd.CommandText += ((!first) ? "," : "") + "[Switch1]=@Switch1";
                                 SqlHelper.AddWithValue(cmd, "@Switch1", this.Switch1);
                                 dirty = true;
-                                leadingComma = false;
+                                first = false;
                             }
                             if (this.Switch2 != this._switch2)
                             {
-                                cmd.CommandText += ((!leadingComma) ? "," : "") + "[Switch2]=@Switch2";
+                                cmd.CommandText += ((!first) ? "," : "") + "[Switch2]=@Switch2";
                                 SqlHelper.AddWithValue(cmd, "@Switch2", this.Switch2);
                                 dirty = true;
-                                leadingComma = false;
+                                first = false;
                             }
                             if (this.Switch3 != this._switch3)
                             {
-                                cmd.CommandText += ((!leadingComma) ? "," : "") + "[Switch3]=@Switch3";
+                                cmd.CommandText += ((!first) ? "," : "") + "[Switch3]=@Switch3";
                                 SqlHelper.AddWithValue(cmd, "@Switch3", this.Switch3);
                                 dirty = true;
-                                leadingComma = false;
+                                first = false;
                             }
                             if (this.Switch4 != this._switch4)
                             {
-                                cmd.CommandText += ((!leadingComma) ? "," : "") + "[Switch4]=@Switch4";
+                                cmd.CommandText += ((!first) ? "," : "") + "[Switch4]=@Switch4";
                                 SqlHelper.AddWithValue(cmd, "@Switch4", this.Switch4);
                                 dirty = true;
-                                leadingComma = false;
+                                first = false;
                             }
                             // Store_Code can be changed through an update. Lookups by store then
                             // find this row under the new code.
                             if (this.Store_Code != this._store_Code)
                             {
-                                cmd.CommandText += ((!leadingComma) ? "," : "") + "[Store_Code]=@Store_Code";
+                                cmd.CommandText += ((!first) ? "," : "") + "[Store_Code]=@Store_Code";
                                 SqlHelper.AddWithValue(cmd, "@Store_Code", this.Store_Code);
                                 dirty = true;
-                                leadingComma = false;
+                                first = false;
                             }
                             // SeqNum is the identity key and is never written by Save. It is only
                             // matched here.

@@ -544,11 +544,11 @@ namespace Zenlavo.Model.Common
 						// only save if nothing is broken
 						if (!oprl.IsError) 
 						{
-							bool needsComma = true;
+							bool first = true;
 							bool requiresUpdate = false;
 					
 							// Only columns whose property differs from its cached field are added
-							// to the SET list. needsComma starts true and becomes false after the
+							// to the SET list. first starts true and becomes false after the
 							// first column, so the first column gets no comma and every later one
 							// is prefixed with ",". Example: if only CrewName and Hours changed,
 							// the statement reads "SET [CrewName]=@CrewName,[Hours]=@Hours".
@@ -557,318 +557,318 @@ namespace Zenlavo.Model.Common
 							// JobID
 							if (JobID != _jobID)
 							{
-								cm.CommandText += (needsComma ? "" : ",") + "[JobID]=@JobID" ;
+								cm.CommandText += (first ? "" : ",") + "[JobID]=@JobID" ;
 								SqlHelper.AddWithValue(cm, "@JobID", JobID);
 								requiresUpdate = true;
-								needsComma = false;
+								first = false;
 							}
 					
 							// DepotName
 							if (DepotName != _depotName)
 							{
-								cm.CommandText += (needsComma ? "" : ",") + "[DepotName]=@DepotName" ;
+								cm.CommandText += (first ? "" : ",") + "[DepotName]=@DepotName" ;
 								// Fixed-width Char parameter of 30 characters; the length given
 								// here must match the column width.
 								SqlHelper.AddWithValue(cm, "@DepotName", SqlDbType.Char, 30, EvalSqlString(false,true, DepotName));
 								requiresUpdate = true;
-								needsComma = false;
+								first = false;
 							}
 					
 							// CrewName
 							if (CrewName != _crewName)
 							{
-								cm.CommandText += (needsComma ? "" : ",") + "[CrewName]=@CrewName" ;
+								cm.CommandText += (first ? "" : ",") + "[CrewName]=@CrewName" ;
 								SqlHelper.AddWithValue(cm, "@CrewName", SqlDbType.Char, 30, EvalSqlString(false,true, CrewName));
 								requiresUpdate = true;
-								needsComma = false;
+								first = false;
 							}
 					
 							// Inv_Num
 							if (Inv_Num != _inv_Num)
 							{
-								cm.CommandText += (needsComma ? "" : ",") + "[Inv_Num]=@Inv_Num" ;
+								cm.CommandText += (first ? "" : ",") + "[Inv_Num]=@Inv_Num" ;
 								SqlHelper.AddWithValue(cm, "@Inv_Num", SqlDbType.VarChar, 8, EvalSqlString(false,true, Inv_Num));
 								requiresUpdate = true;
-								needsComma = false;
+								first = false;
 							}
 					
 							// Inv_Type
 							if (Inv_Type != _inv_Type)
 							{
-								cm.CommandText += (needsComma ? "" : ",") + "[Inv_Type]=@Inv_Type" ;
+								cm.CommandText += (first ? "" : ",") + "[Inv_Type]=@Inv_Type" ;
 								SqlHelper.AddWithValue(cm, "@Inv_Type", SqlDbType.Char, 1, EvalSqlString(false,true, Inv_Type));
 								requiresUpdate = true;
-								needsComma = false;
+								first = false;
 							}
 					
 							// Line_Num
 							if (Line_Num != _line_Num)
 							{
-								cm.CommandText += (needsComma ? "" : ",") + "[Line_Num]=@Line_Num" ;
+								cm.CommandText += (first ? "" : ",") + "[Line_Num]=@Line_Num" ;
 								SqlHelper.AddWithValue(cm, "@Line_Num", Line_Num);
 								requiresUpdate = true;
-								needsComma = false;
+								first = false;
 							}
 					
 							// MaterialType
 							if (MaterialType != _materialType)
 							{
-								cm.CommandText += (needsComma ? "" : ",") + "[MaterialType]=@MaterialType" ;
+								cm.CommandText += (first ? "" : ",") + "[MaterialType]=@MaterialType" ;
 								SqlHelper.AddWithValue(cm, "@MaterialType", SqlDbType.Char, 30, EvalSqlString(false,true, MaterialType));
 								requiresUpdate = true;
-								needsComma = false;
+								first = false;
 							}
 					
 							// PC
 							if (PC != _pC)
 							{
-								cm.CommandText += (needsComma ? "" : ",") + "[PC]=@PC" ;
+								cm.CommandText += (first ? "" : ",") + "[PC]=@PC" ;
 								SqlHelper.AddWithValue(cm, "@PC", SqlDbType.VarChar, 2, EvalSqlString(false,true, PC));
 								requiresUpdate = true;
-								needsComma = false;
+								first = false;
 							}
 					
 							// Style
 							if (Style != _style)
 							{
-								cm.CommandText += (needsComma ? "" : ",") + "[Style]=@Style" ;
+								cm.CommandText += (first ? "" : ",") + "[Style]=@Style" ;
 								SqlHelper.AddWithValue(cm, "@Style", SqlDbType.Char, 80, EvalSqlString(false,true, Style));
 								requiresUpdate = true;
-								needsComma = false;
+								first = false;
 							}
 					
 							// Color
 							if (Color != _color)
 							{
-								cm.CommandText += (needsComma ? "" : ",") + "[Color]=@Color" ;
+								cm.CommandText += (first ? "" : ",") + "[Color]=@Color" ;
 								SqlHelper.AddWithValue(cm, "@Color", SqlDbType.Char, 80, EvalSqlString(false,true, Color));
 								requiresUpdate = true;
-								needsComma = false;
+								first = false;
 							}
 					
 							// UnitCode
 							if (UnitCode != _unitCode)
 							{
-								cm.CommandText += (needsComma ? "" : ",") + "[UnitCode]=@UnitCode" ;
+								cm.CommandText += (first ? "" : ",") + "[UnitCode]=@UnitCode" ;
 								SqlHelper.AddWithValue(cm, "@UnitCode", SqlDbType.Char, 6, EvalSqlString(false,true, UnitCode));
 								requiresUpdate = true;
-								needsComma = false;
+								first = false;
 							}
 					
 							// ScheduledUnits
 							if (ScheduledUnits != _scheduledUnits)
 							{
-								cm.CommandText += (needsComma ? "" : ",") + "[ScheduledUnits]=@ScheduledUnits" ;
+								cm.CommandText += (first ? "" : ",") + "[ScheduledUnits]=@ScheduledUnits" ;
 								SqlHelper.AddWithValue(cm, "@ScheduledUnits", ScheduledUnits);
 								requiresUpdate = true;
-								needsComma = false;
+								first = false;
 							}
 					
 							// ScheduledInstallDate
 							if (ScheduledInstallDate != _scheduledInstallDate)
 							{
-								cm.CommandText += (needsComma ? "" : ",") + "[ScheduledInstallDate]=@ScheduledInstallDate" ;
+								cm.CommandText += (first ? "" : ",") + "[ScheduledInstallDate]=@ScheduledInstallDate" ;
 								SqlHelper.AddWithValue(cm, "@ScheduledInstallDate", ScheduledInstallDate);
 								requiresUpdate = true;
-								needsComma = false;
+								first = false;
 							}
 					
 							// ActualUnits
 							if (ActualUnits != _actualUnits)
 							{
-								cm.CommandText += (needsComma ? "" : ",") + "[ActualUnits]=@ActualUnits" ;
+								cm.CommandText += (first ? "" : ",") + "[ActualUnits]=@ActualUnits" ;
 								SqlHelper.AddWithValue(cm, "@ActualUnits", ActualUnits);
 								requiresUpdate = true;
-								needsComma = false;
+								first = false;
 							}
 					
 							// ActualInstallDate
 							if (ActualInstallDate != _actualInstallDate)
 							{
-								cm.CommandText += (needsComma ? "" : ",") + "[ActualInstallDate]=@ActualInstallDate" ;
+								cm.CommandText += (first ? "" : ",") + "[ActualInstallDate]=@ActualInstallDate" ;
 								SqlHelper.AddWithValue(cm, "@ActualInstallDate", ActualInstallDate);
 								requiresUpdate = true;
-								needsComma = false;
+								first = false;
 							}
 					
 							// ScheduledStartTime
 							if ((object)ScheduledStartTime != (object)_scheduledStartTime)
 							{
-								cm.CommandText += (needsComma ? "" : ",") + "[ScheduledStartTime]=@ScheduledStartTime" ;
+								cm.CommandText += (first ? "" : ",") + "[ScheduledStartTime]=@ScheduledStartTime" ;
 								SqlHelper.AddWithValue(cm, "@ScheduledStartTime", ScheduledStartTime);
 								requiresUpdate = true;
-								needsComma = false;
+								first = false;
 							}
 					
 							// ScheduledEndTime
 							if ((object)ScheduledEndTime != (object)_scheduledEndTime)
 							{
-								cm.CommandText += (needsComma ? "" : ",") + "[ScheduledEndTime]=@ScheduledEndTime" ;
+								cm.CommandText += (first ? "" : ",") + "[ScheduledEndTime]=@ScheduledEndTime" ;
 								SqlHelper.AddWithValue(cm, "@ScheduledEndTime", ScheduledEndTime);
 								requiresUpdate = true;
-								needsComma = false;
+								first = false;
 							}
 					
 							// ActualStartTime
 							if ((object)ActualStartTime != (object)_actualStartTime)
 							{
-								cm.CommandText += (needsComma ? "" : ",") + "[ActualStartTime]=@ActualStartTime" ;
+								cm.CommandText += (first ? "" : ",") + "[ActualStartTime]=@ActualStartTime" ;
 								SqlHelper.AddWithValue(cm, "@ActualStartTime", ActualStartTime);
 								requiresUpdate = true;
-								needsComma = false;
+								first = false;
 							}
 					
 							// ActualEndTime
 							if ((object)ActualEndTime != (object)_actualEndTime)
 							{
-								cm.CommandText += (needsComma ? "" : ",") + "[ActualEndTime]=@ActualEndTime" ;
+								cm.CommandText += (first ? "" : ",") + "[ActualEndTime]=@ActualEndTime" ;
 								SqlHelper.AddWithValue(cm, "@ActualEndTime", ActualEndTime);
 								requiresUpdate = true;
-								needsComma = false;
+								first = false;
 							}
 					
 							// Description
 							if (Description != _description)
 							{
-								cm.CommandText += (needsComma ? "" : ",") + "[Description]=@Description" ;
+								cm.CommandText += (first ? "" : ",") + "[Description]=@Description" ;
 								SqlHelper.AddWithValue(cm, "@Description", SqlDbType.Char, 50, EvalSqlString(false,true, Description));
 								requiresUpdate = true;
-								needsComma = false;
+								first = false;
 							}
 					
 							// InsRecCreated
 							if (InsRecCreated != _insRecCreated)
 							{
-								cm.CommandText += (needsComma ? "" : ",") + "[InsRecCreated]=@InsRecCreated" ;
+								cm.CommandText += (first ? "" : ",") + "[InsRecCreated]=@InsRecCreated" ;
 								SqlHelper.AddWithValue(cm, "@InsRecCreated", InsRecCreated);
 								requiresUpdate = true;
-								needsComma = false;
+								first = false;
 							}
 					
 							// Unused
 							if (Unused != _unused)
 							{
-								cm.CommandText += (needsComma ? "" : ",") + "[Unused]=@Unused" ;
+								cm.CommandText += (first ? "" : ",") + "[Unused]=@Unused" ;
 								SqlHelper.AddWithValue(cm, "@Unused", SqlDbType.VarChar, 149, EvalSqlString(false,true, Unused));
 								requiresUpdate = true;
-								needsComma = false;
+								first = false;
 							}
 					
 							// DeductCapacity
 							if (DeductCapacity != _deductCapacity)
 							{
-								cm.CommandText += (needsComma ? "" : ",") + "[DeductCapacity]=@DeductCapacity" ;
+								cm.CommandText += (first ? "" : ",") + "[DeductCapacity]=@DeductCapacity" ;
 								SqlHelper.AddWithValue(cm, "@DeductCapacity", DeductCapacity);
 								requiresUpdate = true;
-								needsComma = false;
+								first = false;
 							}
 					
 							// Switch1
 							if (Switch1 != _switch1)
 							{
-								cm.CommandText += (needsComma ? "" : ",") + "[Switch1]=@Switch1" ;
+								cm.CommandText += (first ? "" : ",") + "[Switch1]=@Switch1" ;
 								SqlHelper.AddWithValue(cm, "@Switch1", Switch1);
 								requiresUpdate = true;
-								needsComma = false;
+								first = false;
 							}
 					
 							// Switch2
 							if (Switch2 != _switch2)
 							{
-								cm.CommandText += (needsComma ? "" : ",") + "[Switch2]=@Switch2" ;
+								cm.CommandText += (first ? "" : ",") + "[Switch2]=@Switch2" ;
 								SqlHelper.AddWithValue(cm, "@Switch2", Switch2);
 								requiresUpdate = true;
-								needsComma = false;
+								first = false;
 							}
 					
 							// Field1
 							if (Field1 != _field1)
 							{
-								cm.CommandText += (needsComma ? "" : ",") + "[Field1]=@Field1" ;
+								cm.CommandText += (first ? "" : ",") + "[Field1]=@Field1" ;
 								SqlHelper.AddWithValue(cm, "@Field1", SqlDbType.VarChar, 30, EvalSqlString(false,true, Field1));
 								requiresUpdate = true;
-								needsComma = false;
+								first = false;
 							}
 					
 							// Mp2LineId
 							if (Mp2LineId != _mp2LineId)
 							{
-								cm.CommandText += (needsComma ? "" : ",") + "[Mp2LineId]=@Mp2LineId" ;
+								cm.CommandText += (first ? "" : ",") + "[Mp2LineId]=@Mp2LineId" ;
 								SqlHelper.AddWithValue(cm, "@Mp2LineId", Mp2LineId);
 								requiresUpdate = true;
-								needsComma = false;
+								first = false;
 							}
 					
 							// ProviderRate
 							if (ProviderRate != _providerRate)
 							{
-								cm.CommandText += (needsComma ? "" : ",") + "[ProviderRate]=@ProviderRate" ;
+								cm.CommandText += (first ? "" : ",") + "[ProviderRate]=@ProviderRate" ;
 								SqlHelper.AddWithValue(cm, "@ProviderRate", ProviderRate);
 								requiresUpdate = true;
-								needsComma = false;
+								first = false;
 							}
 					
 							// PercentComplete
 							if (PercentComplete != _percentComplete)
 							{
-								cm.CommandText += (needsComma ? "" : ",") + "[PercentComplete]=@PercentComplete" ;
+								cm.CommandText += (first ? "" : ",") + "[PercentComplete]=@PercentComplete" ;
 								SqlHelper.AddWithValue(cm, "@PercentComplete", PercentComplete);
 								requiresUpdate = true;
-								needsComma = false;
+								first = false;
 							}
 					
 							// SkillSeqNum
 							if (SkillSeqNum != _skillSeqNum)
 							{
-								cm.CommandText += (needsComma ? "" : ",") + "[SkillSeqNum]=@SkillSeqNum" ;
+								cm.CommandText += (first ? "" : ",") + "[SkillSeqNum]=@SkillSeqNum" ;
 								SqlHelper.AddWithValue(cm, "@SkillSeqNum", SkillSeqNum);
 								requiresUpdate = true;
-								needsComma = false;
+								first = false;
 							}
 					
 							// ProvRateSeqNum
 							if (ProvRateSeqNum != _provRateSeqNum)
 							{
-								cm.CommandText += (needsComma ? "" : ",") + "[ProvRateSeqNum]=@ProvRateSeqNum" ;
+								cm.CommandText += (first ? "" : ",") + "[ProvRateSeqNum]=@ProvRateSeqNum" ;
 								SqlHelper.AddWithValue(cm, "@ProvRateSeqNum", ProvRateSeqNum);
 								requiresUpdate = true;
-								needsComma = false;
+								first = false;
 							}
 					
 							// Hours
 							if (Hours != _hours)
 							{
-								cm.CommandText += (needsComma ? "" : ",") + "[Hours]=@Hours" ;
+								cm.CommandText += (first ? "" : ",") + "[Hours]=@Hours" ;
 								SqlHelper.AddWithValue(cm, "@Hours", Hours);
 								requiresUpdate = true;
-								needsComma = false;
+								first = false;
 							}
 					
 							// SPLineStatus
 							if (SPLineStatus != _sPLineStatus)
 							{
-								cm.CommandText += (needsComma ? "" : ",") + "[SPLineStatus]=@SPLineStatus" ;
+								cm.CommandText += (first ? "" : ",") + "[SPLineStatus]=@SPLineStatus" ;
 								SqlHelper.AddWithValue(cm, "@SPLineStatus", SqlDbType.VarChar, 1, EvalSqlString(false,true, SPLineStatus));
 								requiresUpdate = true;
-								needsComma = false;
+								first = false;
 							}
 					
 							// ReleaseDate
 							if (ReleaseDate != _releaseDate)
 							{
-								cm.CommandText += (needsComma ? "" : ",") + "[ReleaseDate]=@ReleaseDate" ;
+								cm.CommandText += (first ? "" : ",") + "[ReleaseDate]=@ReleaseDate" ;
 								SqlHelper.AddWithValue(cm, "@ReleaseDate", ReleaseDate);
 								requiresUpdate = true;
-								needsComma = false;
+								first = false;
 							}
 					
 							// IPM_IsDeclined
 							if (IPM_IsDeclined != _iPM_IsDeclined)
 							{
-								cm.CommandText += (needsComma ? "" : ",") + "[IPM_IsDeclined]=@IPM_IsDeclined" ;
+								cm.CommandText += (first ? "" : ",") + "[IPM_IsDeclined]=@IPM_IsDeclined" ;
 								SqlHelper.AddWithValue(cm, "@IPM_IsDeclined", IPM_IsDeclined);
 								requiresUpdate = true;
-								needsComma = false;
+								first = false;
 							}
 					
 							cm.CommandText += " WHERE [JobLineID]=@JobLineID ";

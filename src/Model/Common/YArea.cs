@@ -514,243 +514,243 @@ namespace Zenlavo.Model.Common
 
                         // is the orl valid?
                         if (!orl.IsError) {
-                            bool setComma = true;
+                            bool first = true;
                             bool itemsSet = false;
 
                             cmd.CommandText = "UPDATE [dbo].[YArea] SET ";
                             if(HomeBuyerID != _homeBuyerID) {
-                                cmd.CommandText += (setComma ? "" : ",")  + "[HomeBuyerID]=@HomeBuyerID";
+                                cmd.CommandText += (first ? "" : ",")  + "[HomeBuyerID]=@HomeBuyerID";
                                 SqlHelper.AddWithValue(cmd, "@HomeBuyerID", HomeBuyerID);
                                 itemsSet = true;
-                                setComma = false;
+                                first = false;
                             }
                             if(Scenario != _scenario) {
-                                cmd.CommandText += (setComma ? "" : ",")  + "[Scenario]=@Scenario";
+                                cmd.CommandText += (first ? "" : ",")  + "[Scenario]=@Scenario";
                                 SqlHelper.AddWithValue(cmd, "@Scenario", SqlDbType.VarChar, SCENARIO_SIZE, EvalSqlString(false, true, Scenario));
                                 itemsSet = true;
-                                setComma = false;
+                                first = false;
                             }
                             if(TakeoffID != _takeoffID) {
-                                cmd.CommandText += (setComma ? "" : ",")  + "[TakeoffID]=@TakeoffID";
+                                cmd.CommandText += (first ? "" : ",")  + "[TakeoffID]=@TakeoffID";
                                 SqlHelper.AddWithValue(cmd, "@TakeoffID", TakeoffID);
                                 itemsSet = true;
-                                setComma = false;
+                                first = false;
                             }
                             if(Area != _area) {
-                                cmd.CommandText += (setComma ? "" : ",")  + "[Area]=@Area";
+                                cmd.CommandText += (first ? "" : ",")  + "[Area]=@Area";
                                 SqlHelper.AddWithValue(cmd, "@Area", SqlDbType.VarChar, AREA_SIZE, EvalSqlString(false, true, Area));
                                 itemsSet = true;
-                                setComma = false;
+                                first = false;
                             }
                             if(AreaType != _areaType) {
-                                cmd.CommandText += (setComma ? "" : ",")  + "[AreaType]=@AreaType";
+                                cmd.CommandText += (first ? "" : ",")  + "[AreaType]=@AreaType";
                                 SqlHelper.AddWithValue(cmd, "@AreaType", SqlDbType.VarChar, AREATYPE_SIZE, EvalSqlString(false, true, AreaType));
                                 itemsSet = true;
-                                setComma = false;
+                                first = false;
                             }
                             if(OneColorType != _oneColorType) {
-                                cmd.CommandText += (setComma ? "" : ",")  + "[OneColorType]=@OneColorType";
+                                cmd.CommandText += (first ? "" : ",")  + "[OneColorType]=@OneColorType";
                                 SqlHelper.AddWithValue(cmd, "@OneColorType", SqlDbType.Char, 1, EvalSqlString(false, true, OneColorType));
                                 itemsSet = true;
-                                setComma = false;
+                                first = false;
                             }
                             if(StandardFloor != _standardFloor) {
-                                cmd.CommandText += (setComma ? "" : ",")  + "[StandardFloor]=@StandardFloor";
+                                cmd.CommandText += (first ? "" : ",")  + "[StandardFloor]=@StandardFloor";
                                 SqlHelper.AddWithValue(cmd, "@StandardFloor", SqlDbType.VarChar, STANDARDFLOOR_SIZE, EvalSqlString(false, true, StandardFloor));
                                 itemsSet = true;
-                                setComma = false;
+                                first = false;
                             }
                             if(ProductCategoryID != _productCategoryID) {
-                                cmd.CommandText += (setComma ? "" : ",")  + "[ProductCategoryID]=@ProductCategoryID";
+                                cmd.CommandText += (first ? "" : ",")  + "[ProductCategoryID]=@ProductCategoryID";
                                 SqlHelper.AddWithValue(cmd, "@ProductCategoryID", ProductCategoryID);
                                 itemsSet = true;
-                                setComma = false;
+                                first = false;
                             }
                             if(ProductCatagory != _productCatagory) {
-                                cmd.CommandText += (setComma ? "" : ",")  + "[ProductCatagory]=@ProductCatagory";
+                                cmd.CommandText += (first ? "" : ",")  + "[ProductCatagory]=@ProductCatagory";
                                 SqlHelper.AddWithValue(cmd, "@ProductCatagory", SqlDbType.VarChar, PRODUCTCATAGORY_SIZE, EvalSqlString(false, true, ProductCatagory));
                                 itemsSet = true;
-                                setComma = false;
+                                first = false;
                             }
                             if(ProductGroup != _productGroup) {
-                                cmd.CommandText += (setComma ? "" : ",")  + "[ProductGroup]=@ProductGroup";
+                                cmd.CommandText += (first ? "" : ",")  + "[ProductGroup]=@ProductGroup";
                                 SqlHelper.AddWithValue(cmd, "@ProductGroup", SqlDbType.VarChar, PRODUCTGROUP_SIZE, EvalSqlString(false, true, ProductGroup));
                                 itemsSet = true;
-                                setComma = false;
+                                first = false;
                             }
                             if(Diagonal != _diagonal) {
-                                cmd.CommandText += (setComma ? "" : ",")  + "[Diagonal]=@Diagonal";
+                                cmd.CommandText += (first ? "" : ",")  + "[Diagonal]=@Diagonal";
                                 SqlHelper.AddWithValue(cmd, "@Diagonal", Diagonal);
                                 itemsSet = true;
-                                setComma = false;
+                                first = false;
                             }
                             if(ProjectSpecID != _projectSpecID) {
-                                cmd.CommandText += (setComma ? "" : ",")  + "[ProjectSpecID]=@ProjectSpecID";
+                                cmd.CommandText += (first ? "" : ",")  + "[ProjectSpecID]=@ProjectSpecID";
                                 SqlHelper.AddWithValue(cmd, "@ProjectSpecID", ProjectSpecID);
                                 itemsSet = true;
-                                setComma = false;
+                                first = false;
                             }
                             if(ProductName != _productName) {
-                                cmd.CommandText += (setComma ? "" : ",")  + "[ProductName]=@ProductName";
+                                cmd.CommandText += (first ? "" : ",")  + "[ProductName]=@ProductName";
                                 SqlHelper.AddWithValue(cmd, "@ProductName", SqlDbType.VarChar, PRODUCTNAME_SIZE, EvalSqlString(false, true, ProductName));
                                 itemsSet = true;
-                                setComma = false;
+                                first = false;
                             }
                             if(ProductColor != _productColor) {
-                                cmd.CommandText += (setComma ? "" : ",")  + "[ProductColor]=@ProductColor";
+                                cmd.CommandText += (first ? "" : ",")  + "[ProductColor]=@ProductColor";
                                 SqlHelper.AddWithValue(cmd, "@ProductColor", SqlDbType.VarChar, PRODUCTCOLOR_SIZE, EvalSqlString(false, true, ProductColor));
                                 itemsSet = true;
-                                setComma = false;
+                                first = false;
                             }
                             if(ColorSku != _colorSku) {
-                                cmd.CommandText += (setComma ? "" : ",")  + "[ColorSku]=@ColorSku";
+                                cmd.CommandText += (first ? "" : ",")  + "[ColorSku]=@ColorSku";
                                 SqlHelper.AddWithValue(cmd, "@ColorSku", ColorSku);
                                 itemsSet = true;
-                                setComma = false;
+                                first = false;
                             }
                             if(BuyerPrice != _buyerPrice) {
-                                cmd.CommandText += (setComma ? "" : ",")  + "[BuyerPrice]=@BuyerPrice";
+                                cmd.CommandText += (first ? "" : ",")  + "[BuyerPrice]=@BuyerPrice";
                                 SqlHelper.AddWithValue(cmd, "@BuyerPrice", BuyerPrice);
                                 itemsSet = true;
-                                setComma = false;
+                                first = false;
                             }
                             if(AddtlDeduct != _addtlDeduct) {
-                                cmd.CommandText += (setComma ? "" : ",")  + "[AddtlDeduct]=@AddtlDeduct";
+                                cmd.CommandText += (first ? "" : ",")  + "[AddtlDeduct]=@AddtlDeduct";
                                 SqlHelper.AddWithValue(cmd, "@AddtlDeduct", AddtlDeduct);
                                 itemsSet = true;
-                                setComma = false;
+                                first = false;
                             }
                             if(Grout != _grout) {
-                                cmd.CommandText += (setComma ? "" : ",")  + "[Grout]=@Grout";
+                                cmd.CommandText += (first ? "" : ",")  + "[Grout]=@Grout";
                                 SqlHelper.AddWithValue(cmd, "@Grout", SqlDbType.VarChar, GROUT_SIZE, EvalSqlString(false, true, Grout));
                                 itemsSet = true;
-                                setComma = false;
+                                first = false;
                             }
                             if(Print != _print) {
-                                cmd.CommandText += (setComma ? "" : ",")  + "[Print]=@Print";
+                                cmd.CommandText += (first ? "" : ",")  + "[Print]=@Print";
                                 SqlHelper.AddWithValue(cmd, "@Print", Print);
                                 itemsSet = true;
-                                setComma = false;
+                                first = false;
                             }
                             if(PadGroup != _padGroup) {
-                                cmd.CommandText += (setComma ? "" : ",")  + "[PadGroup]=@PadGroup";
+                                cmd.CommandText += (first ? "" : ",")  + "[PadGroup]=@PadGroup";
                                 SqlHelper.AddWithValue(cmd, "@PadGroup", SqlDbType.VarChar, PADGROUP_SIZE, EvalSqlString(false, true, PadGroup));
                                 itemsSet = true;
-                                setComma = false;
+                                first = false;
                             }
                             if(PadProjectSpecID != _padProjectSpecID) {
-                                cmd.CommandText += (setComma ? "" : ",")  + "[PadProjectSpecID]=@PadProjectSpecID";
+                                cmd.CommandText += (first ? "" : ",")  + "[PadProjectSpecID]=@PadProjectSpecID";
                                 SqlHelper.AddWithValue(cmd, "@PadProjectSpecID", PadProjectSpecID);
                                 itemsSet = true;
-                                setComma = false;
+                                first = false;
                             }
                             if(PadProduct != _padProduct) {
-                                cmd.CommandText += (setComma ? "" : ",")  + "[PadProduct]=@PadProduct";
+                                cmd.CommandText += (first ? "" : ",")  + "[PadProduct]=@PadProduct";
                                 SqlHelper.AddWithValue(cmd, "@PadProduct", SqlDbType.VarChar, PADPRODUCT_SIZE, EvalSqlString(false, true, PadProduct));
                                 itemsSet = true;
-                                setComma = false;
+                                first = false;
                             }
                             if(PadPrice != _padPrice) {
-                                cmd.CommandText += (setComma ? "" : ",")  + "[PadPrice]=@PadPrice";
+                                cmd.CommandText += (first ? "" : ",")  + "[PadPrice]=@PadPrice";
                                 SqlHelper.AddWithValue(cmd, "@PadPrice", PadPrice);
                                 itemsSet = true;
-                                setComma = false;
+                                first = false;
                             }
                             if(PadSku != _padSku) {
-                                cmd.CommandText += (setComma ? "" : ",")  + "[PadSku]=@PadSku";
+                                cmd.CommandText += (first ? "" : ",")  + "[PadSku]=@PadSku";
                                 SqlHelper.AddWithValue(cmd, "@PadSku", PadSku);
                                 itemsSet = true;
-                                setComma = false;
+                                first = false;
                             }
                             if(PadAddtlDeduct != _padAddtlDeduct) {
-                                cmd.CommandText += (setComma ? "" : ",")  + "[PadAddtlDeduct]=@PadAddtlDeduct";
+                                cmd.CommandText += (first ? "" : ",")  + "[PadAddtlDeduct]=@PadAddtlDeduct";
                                 SqlHelper.AddWithValue(cmd, "@PadAddtlDeduct", PadAddtlDeduct);
                                 itemsSet = true;
-                                setComma = false;
+                                first = false;
                             }
                             if(Details != _details) {
-                                cmd.CommandText += (setComma ? "" : ",")  + "[Details]=@Details";
+                                cmd.CommandText += (first ? "" : ",")  + "[Details]=@Details";
                                 SqlHelper.AddWithValue(cmd, "@Details", SqlDbType.VarChar, DETAILS_SIZE, EvalSqlString(false, true, Details));
                                 itemsSet = true;
-                                setComma = false;
+                                first = false;
                             }
                             if(GroutRFMSID != _groutRFMSID) {
-                                cmd.CommandText += (setComma ? "" : ",")  + "[GroutRFMSID]=@GroutRFMSID";
+                                cmd.CommandText += (first ? "" : ",")  + "[GroutRFMSID]=@GroutRFMSID";
                                 SqlHelper.AddWithValue(cmd, "@GroutRFMSID", GroutRFMSID);
                                 itemsSet = true;
-                                setComma = false;
+                                first = false;
                             }
                             if(GroutProduct != _groutProduct) {
-                                cmd.CommandText += (setComma ? "" : ",")  + "[GroutProduct]=@GroutProduct";
+                                cmd.CommandText += (first ? "" : ",")  + "[GroutProduct]=@GroutProduct";
                                 SqlHelper.AddWithValue(cmd, "@GroutProduct", SqlDbType.VarChar, GROUTPRODUCT_SIZE, EvalSqlString(false, true, GroutProduct));
                                 itemsSet = true;
-                                setComma = false;
+                                first = false;
                             }
                             if(GroutColorNumber != _groutColorNumber) {
-                                cmd.CommandText += (setComma ? "" : ",")  + "[GroutColorNumber]=@GroutColorNumber";
+                                cmd.CommandText += (first ? "" : ",")  + "[GroutColorNumber]=@GroutColorNumber";
                                 SqlHelper.AddWithValue(cmd, "@GroutColorNumber", SqlDbType.VarChar, GROUTCOLORNUMBER_SIZE, EvalSqlString(false, true, GroutColorNumber));
                                 itemsSet = true;
-                                setComma = false;
+                                first = false;
                             }
                             if(ProductColorNumber != _productColorNumber) {
-                                cmd.CommandText += (setComma ? "" : ",")  + "[ProductColorNumber]=@ProductColorNumber";
+                                cmd.CommandText += (first ? "" : ",")  + "[ProductColorNumber]=@ProductColorNumber";
                                 SqlHelper.AddWithValue(cmd, "@ProductColorNumber", SqlDbType.VarChar, PRODUCTCOLORNUMBER_SIZE, EvalSqlString(false, true, ProductColorNumber));
                                 itemsSet = true;
-                                setComma = false;
+                                first = false;
                             }
                             if(ProductStyleNumber != _productStyleNumber) {
-                                cmd.CommandText += (setComma ? "" : ",")  + "[ProductStyleNumber]=@ProductStyleNumber";
+                                cmd.CommandText += (first ? "" : ",")  + "[ProductStyleNumber]=@ProductStyleNumber";
                                 SqlHelper.AddWithValue(cmd, "@ProductStyleNumber", SqlDbType.VarChar, PRODUCTSTYLENUMBER_SIZE, EvalSqlString(false, true, ProductStyleNumber));
                                 itemsSet = true;
-                                setComma = false;
+                                first = false;
                             }
                             if(EditDate != _editDate) {
-                                cmd.CommandText += (setComma ? "" : ",")  + "[EditDate]=@EditDate";
+                                cmd.CommandText += (first ? "" : ",")  + "[EditDate]=@EditDate";
                                 SqlHelper.AddWithValue(cmd, "@EditDate", EditDate);
                                 itemsSet = true;
-                                setComma = false;
+                                first = false;
                             }
                             if(Completed != _completed) {
-                                cmd.CommandText += (setComma ? "" : ",")  + "[Completed]=@Completed";
+                                cmd.CommandText += (first ? "" : ",")  + "[Completed]=@Completed";
                                 SqlHelper.AddWithValue(cmd, "@Completed", Completed);
                                 itemsSet = true;
-                                setComma = false;
+                                first = false;
                             }
                             if(UnusedString != _unusedString) {
-                                cmd.CommandText += (setComma ? "" : ",")  + "[UnusedString]=@UnusedString";
+                                cmd.CommandText += (first ? "" : ",")  + "[UnusedString]=@UnusedString";
                                 SqlHelper.AddWithValue(cmd, "@UnusedString", SqlDbType.Char, 1, EvalSqlString(false, true, UnusedString));
                                 itemsSet = true;
-                                setComma = false;
+                                first = false;
                             }
                             if(OrderQty != _orderQty) {
-                                cmd.CommandText += (setComma ? "" : ",")  + "[OrderQty]=@OrderQty";
+                                cmd.CommandText += (first ? "" : ",")  + "[OrderQty]=@OrderQty";
                                 SqlHelper.AddWithValue(cmd, "@OrderQty", OrderQty);
                                 itemsSet = true;
-                                setComma = false;
+                                first = false;
                             }
                             if(Sort != _sort) {
-                                cmd.CommandText += (setComma ? "" : ",")  + "[Sort]=@Sort";
+                                cmd.CommandText += (first ? "" : ",")  + "[Sort]=@Sort";
                                 SqlHelper.AddWithValue(cmd, "@Sort", Sort);
                                 itemsSet = true;
-                                setComma = false;
+                                first = false;
                             }
                             if(Lay != _lay) {
-                                cmd.CommandText += (setComma ? "" : ",")  + "[Lay]=@Lay";
+                                cmd.CommandText += (first ? "" : ",")  + "[Lay]=@Lay";
                                 SqlHelper.AddWithValue(cmd, "@Lay", SqlDbType.VarChar, LAY_SIZE, EvalSqlString(false, true, Lay));
                                 itemsSet = true;
-                                setComma = false;
+                                first = false;
                             }
                             if(ScenarioNum != _scenarioNum) {
-                                cmd.CommandText += (setComma ? "" : ",")  + "[ScenarioNum]=@ScenarioNum";
+                                cmd.CommandText += (first ? "" : ",")  + "[ScenarioNum]=@ScenarioNum";
                                 SqlHelper.AddWithValue(cmd, "@ScenarioNum", ScenarioNum);
                                 itemsSet = true;
-                                setComma = false;
+                                first = false;
                             }
                             if(Offset != _offset) {
-                                cmd.CommandText += (setComma ? "" : ",")  + "[Offset]=@Offset";
+                                cmd.CommandText += (first ? "" : ",")  + "[Offset]=@Offset";
                                 SqlHelper.AddWithValue(cmd, "@Offset", Offset);
                                 itemsSet = true;
-                                setComma = false;
+                                first = false;
                             }
                             cmd.CommandText += " WHERE [AreaId]=@AreaId ";
                             SqlHelper.AddWithValue(cmd, "@AreaId", AreaId);
