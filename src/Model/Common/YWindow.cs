@@ -314,18 +314,18 @@ namespace Zenlavo.Model.Common
                         }
                         if (!results.IsError)
                         {
-                            // flag is true until the first changed column is added, so only later
-                            // columns get a leading comma. flag2 records whether any column
+                            // first is true until the first changed column is added, so only later
+                            // columns get a leading comma. changed records whether any column
                             // changed at all.
-                            bool flag = true;
-                            bool flag2 = false;
+                            bool first = true;
+                            bool changed = false;
                             aCmd.CommandText = "UPDATE [dbo].[YWindow] SET ";
                             if (this.HomeBuyerID != this._homeBuyerID)
                             {
-                                aCmd.CommandText = aCmd.CommandText + (!flag ? "," : "") + "[HomeBuyerID]=@HomeBuyerID";
+                                aCmd.CommandText = aCmd.CommandText + (!first ? "," : "") + "[HomeBuyerID]=@HomeBuyerID";
                                 SqlHelper.AddWithValue(aCmd, "@HomeBuyerID", this.HomeBuyerID);
-                                flag2 = true;
-                                flag = false;
+                                changed = true;
+                                first = false;
                             }
                             // Scenario is sent as VarChar 15, matching SCENARIO_SIZE. Area uses
                             // 50, WindowType and Color 80, and Details 50. Changing a column's
@@ -333,105 +333,105 @@ namespace Zenlavo.Model.Common
                             // here and in the insert.
                             if (this.Scenario != this._scenario)
                             {
-                                aCmd.CommandText = aCmd.CommandText + (!flag ? "," : "") + "[Scenario]=@Scenario";
+                                aCmd.CommandText = aCmd.CommandText + (!first ? "," : "") + "[Scenario]=@Scenario";
                                 SqlHelper.AddWithValue(aCmd, "@Scenario", SqlDbType.VarChar, 0xf, AbstractBaseModel.EvalSqlString(false, true, this.Scenario));
-                                flag2 = true;
-                                flag = false;
+                                changed = true;
+                                first = false;
                             }
                             if (this.WindowID != this._windowID)
                             {
-                                aCmd.CommandText = aCmd.CommandText + (!flag ? "," : "") + "[WindowID]=@WindowID";
+                                aCmd.CommandText = aCmd.CommandText + (!first ? "," : "") + "[WindowID]=@WindowID";
                                 SqlHelper.AddWithValue(aCmd, "@WindowID", this.WindowID);
-                                flag2 = true;
-                                flag = false;
+                                changed = true;
+                                first = false;
                             }
                             if (this.Area != this._area)
                             {
-                                aCmd.CommandText = aCmd.CommandText + (!flag ? "," : "") + "[Area]=@Area";
+                                aCmd.CommandText = aCmd.CommandText + (!first ? "," : "") + "[Area]=@Area";
                                 SqlHelper.AddWithValue(aCmd, "@Area", SqlDbType.VarChar, 0x32, AbstractBaseModel.EvalSqlString(false, true, this.Area));
-                                flag2 = true;
-                                flag = false;
+                                changed = true;
+                                first = false;
                             }
                             if (this.Window != this._window)
                             {
-                                aCmd.CommandText = aCmd.CommandText + (!flag ? "," : "") + "[Window]=@Window";
+                                aCmd.CommandText = aCmd.CommandText + (!first ? "," : "") + "[Window]=@Window";
                                 SqlHelper.AddWithValue(aCmd, "@Window", this.Window);
-                                flag2 = true;
-                                flag = false;
+                                changed = true;
+                                first = false;
                             }
                             if (this.WindowCategoryID != this._windowCategoryID)
                             {
-                                aCmd.CommandText = aCmd.CommandText + (!flag ? "," : "") + "[WindowCategoryID]=@WindowCategoryID";
+                                aCmd.CommandText = aCmd.CommandText + (!first ? "," : "") + "[WindowCategoryID]=@WindowCategoryID";
                                 SqlHelper.AddWithValue(aCmd, "@WindowCategoryID", this.WindowCategoryID);
-                                flag2 = true;
-                                flag = false;
+                                changed = true;
+                                first = false;
                             }
                             if (this.WindowTypeID != this._windowTypeID)
                             {
-                                aCmd.CommandText = aCmd.CommandText + (!flag ? "," : "") + "[WindowTypeID]=@WindowTypeID";
+                                aCmd.CommandText = aCmd.CommandText + (!first ? "," : "") + "[WindowTypeID]=@WindowTypeID";
                                 SqlHelper.AddWithValue(aCmd, "@WindowTypeID", this.WindowTypeID);
-                                flag2 = true;
-                                flag = false;
+                                changed = true;
+                                first = false;
                             }
                             if (this.WindowType != this._windowType)
                             {
-                                aCmd.CommandText = aCmd.CommandText + (!flag ? "," : "") + "[WindowType]=@WindowType";
+                                aCmd.CommandText = aCmd.CommandText + (!first ? "," : "") + "[WindowType]=@WindowType";
                                 SqlHelper.AddWithValue(aCmd, "@WindowType", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.WindowType));
-                                flag2 = true;
-                                flag = false;
+                                changed = true;
+                                first = false;
                             }
                             if (this.Color != this._color)
                             {
-                                aCmd.CommandText = aCmd.CommandText + (!flag ? "," : "") + "[Color]=@Color";
+                                aCmd.CommandText = aCmd.CommandText + (!first ? "," : "") + "[Color]=@Color";
                                 SqlHelper.AddWithValue(aCmd, "@Color", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.Color));
-                                flag2 = true;
-                                flag = false;
+                                changed = true;
+                                first = false;
                             }
                             if (this.Details != this._details)
                             {
-                                aCmd.CommandText = aCmd.CommandText + (!flag ? "," : "") + "[Details]=@Details";
+                                aCmd.CommandText = aCmd.CommandText + (!first ? "," : "") + "[Details]=@Details";
                                 SqlHelper.AddWithValue(aCmd, "@Details", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.Details));
-                                flag2 = true;
-                                flag = false;
+                                changed = true;
+                                first = false;
                             }
                             if (this.Print != this._print)
                             {
-                                aCmd.CommandText = aCmd.CommandText + (!flag ? "," : "") + "[Print]=@Print";
+                                aCmd.CommandText = aCmd.CommandText + (!first ? "," : "") + "[Print]=@Print";
                                 SqlHelper.AddWithValue(aCmd, "@Print", this.Print);
-                                flag2 = true;
-                                flag = false;
+                                changed = true;
+                                first = false;
                             }
                             if (this.BuyerPrice != this._buyerPrice)
                             {
-                                aCmd.CommandText = aCmd.CommandText + (!flag ? "," : "") + "[BuyerPrice]=@BuyerPrice";
+                                aCmd.CommandText = aCmd.CommandText + (!first ? "," : "") + "[BuyerPrice]=@BuyerPrice";
                                 SqlHelper.AddWithValue(aCmd, "@BuyerPrice", this.BuyerPrice);
-                                flag2 = true;
-                                flag = false;
+                                changed = true;
+                                first = false;
                             }
                             if (this.Completed != this._completed)
                             {
-                                aCmd.CommandText = aCmd.CommandText + (!flag ? "," : "") + "[Completed]=@Completed";
+                                aCmd.CommandText = aCmd.CommandText + (!first ? "," : "") + "[Completed]=@Completed";
                                 SqlHelper.AddWithValue(aCmd, "@Completed", this.Completed);
-                                flag2 = true;
-                                flag = false;
+                                changed = true;
+                                first = false;
                             }
                             if (this.UnusedString != this._unusedString)
                             {
-                                aCmd.CommandText = aCmd.CommandText + (!flag ? "," : "") + "[UnusedString]=@UnusedString";
+                                aCmd.CommandText = aCmd.CommandText + (!first ? "," : "") + "[UnusedString]=@UnusedString";
                                 SqlHelper.AddWithValue(aCmd, "@UnusedString", SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(false, true, this.UnusedString));
-                                flag2 = true;
-                                flag = false;
+                                changed = true;
+                                first = false;
                             }
                             if (this.ScenarioNum != this._scenarioNum)
                             {
-                                aCmd.CommandText = aCmd.CommandText + (!flag ? "," : "") + "[ScenarioNum]=@ScenarioNum";
+                                aCmd.CommandText = aCmd.CommandText + (!first ? "," : "") + "[ScenarioNum]=@ScenarioNum";
                                 SqlHelper.AddWithValue(aCmd, "@ScenarioNum", this.ScenarioNum);
-                                flag2 = true;
-                                flag = false;
+                                changed = true;
+                                first = false;
                             }
                             // The WHERE clause always limits the update to this row's ID. It is
                             // built even when no column changed, but the command only runs when
-                            // flag2 is set.
+                            // changed is set.
                             aCmd.CommandText = aCmd.CommandText + " WHERE [HBWindowID]=@HBWindowID ";
                             SqlHelper.AddWithValue(aCmd, "@HBWindowID", this.HBWindowID);
                             // Optimistic concurrency: the row is updated only if its
@@ -450,7 +450,7 @@ namespace Zenlavo.Model.Common
                                 // pass.
                                 aCmd.CommandText = aCmd.CommandText + "AND [LastChangedDateTime] IS NULL";
                             }
-                            if (flag2)
+                            if (changed)
                             {
                                 // Exactly one affected row is expected. Zero rows, for example
                                 // after another edit changed the timestamp, is reported as an
