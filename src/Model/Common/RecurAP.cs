@@ -622,182 +622,182 @@ namespace Zenlavo.Model.Common
 						}
 						if (!operationResponseList.IsError)
 						{
-							// flag is true until the first column is written, so no leading comma
-							// is emitted. flag2 records that at least one SET clause exists.
-							bool flag = true;
-							bool flag2 = false;
+							// first is true until the first column is written, so no leading comma
+							// is emitted. changed records that at least one SET clause exists.
+							bool first = true;
+							bool changed = false;
 							// Inv_Date and Trans_Date use reference inequality on Date, so a
 							// different instance with the same value is still written.
 							sqlCommand.CommandText = "UPDATE [dbo].[RecurAP] SET ";
 							if (this.Tagged != this._tagged)
 							{
-								sqlCommand.CommandText += (flag ? "" : ",");
+								sqlCommand.CommandText += (first ? "" : ",");
 								sqlCommand.CommandText += "[Tagged]=@Tagged";
 								sqlCommand.AddWithValue("@Tagged", this.Tagged);
-								flag2 = true;
-								flag = false;
+								changed = true;
+								first = false;
 							}
 							if (this.Inv_Num != this._inv_Num)
 							{
-								sqlCommand.CommandText += (flag ? "" : ",");
+								sqlCommand.CommandText += (first ? "" : ",");
 								sqlCommand.CommandText += "[Inv_Num]=@Inv_Num";
 								sqlCommand.AddWithValue("@Inv_Num", SqlDbType.VarChar, 22, AbstractModel.EvalSqlString(false, true, this.Inv_Num));
-								flag2 = true;
-								flag = false;
+								changed = true;
+								first = false;
 							}
 							if (this.Inv_Date != this._inv_Date)
 							{
-								sqlCommand.CommandText += (flag ? "" : ",");
+								sqlCommand.CommandText += (first ? "" : ",");
 								sqlCommand.CommandText += "[Inv_Date]=@Inv_Date";
 								sqlCommand.AddWithValue("@Inv_Date", this.Inv_Date);
-								flag2 = true;
-								flag = false;
+								changed = true;
+								first = false;
 							}
 							if (this.Supplier != this._supplier)
 							{
-								sqlCommand.CommandText += (flag ? "" : ",");
+								sqlCommand.CommandText += (first ? "" : ",");
 								sqlCommand.CommandText += "[Supplier]=@Supplier";
 								sqlCommand.AddWithValue("@Supplier", SqlDbType.VarChar, 80, AbstractModel.EvalSqlString(false, true, this.Supplier));
-								flag2 = true;
-								flag = false;
+								changed = true;
+								first = false;
 							}
 							if (this.DayOfMonth != this._dayOfMonth)
 							{
-								sqlCommand.CommandText += (flag ? "" : ",");
+								sqlCommand.CommandText += (first ? "" : ",");
 								sqlCommand.CommandText += "[Due_Date]=@Due_Date";
 								sqlCommand.AddWithValue("@Due_Date", SqlDbType.VarChar, 8, AbstractModel.EvalSqlString(false, true, this.DayOfMonth));
-								flag2 = true;
-								flag = false;
+								changed = true;
+								first = false;
 							}
 							if (this.Disc_Rate != this._disc_Rate)
 							{
-								sqlCommand.CommandText += (flag ? "" : ",");
+								sqlCommand.CommandText += (first ? "" : ",");
 								sqlCommand.CommandText += "[Disc_Rate]=@Disc_Rate";
 								sqlCommand.AddWithValue("@Disc_Rate", this.Disc_Rate);
-								flag2 = true;
-								flag = false;
+								changed = true;
+								first = false;
 							}
 							if (this.Discountable != this._discountable)
 							{
-								sqlCommand.CommandText += (flag ? "" : ",");
+								sqlCommand.CommandText += (first ? "" : ",");
 								sqlCommand.CommandText += "[Discountable]=@Discountable";
 								sqlCommand.AddWithValue("@Discountable", this.Discountable);
-								flag2 = true;
-								flag = false;
+								changed = true;
+								first = false;
 							}
 							if (this.Inv_Tot != this._inv_Tot)
 							{
-								sqlCommand.CommandText += (flag ? "" : ",");
+								sqlCommand.CommandText += (first ? "" : ",");
 								sqlCommand.CommandText += "[Inv_Tot]=@Inv_Tot";
 								sqlCommand.AddWithValue("@Inv_Tot", this.Inv_Tot);
-								flag2 = true;
-								flag = false;
+								changed = true;
+								first = false;
 							}
 							if (this.Non_Disc != this._non_Disc)
 							{
-								sqlCommand.CommandText += (flag ? "" : ",");
+								sqlCommand.CommandText += (first ? "" : ",");
 								sqlCommand.CommandText += "[Non_Disc]=@Non_Disc";
 								sqlCommand.AddWithValue("@Non_Disc", this.Non_Disc);
-								flag2 = true;
-								flag = false;
+								changed = true;
+								first = false;
 							}
 							if (this.MaxRecurrance != this._maxRecurrance)
 							{
-								sqlCommand.CommandText += (flag ? "" : ",");
+								sqlCommand.CommandText += (first ? "" : ",");
 								sqlCommand.CommandText += "[Date_Paid]=@Date_Paid";
 								sqlCommand.AddWithValue("@Date_Paid", SqlDbType.VarChar, 8, AbstractModel.EvalSqlString(false, true, this.MaxRecurrance));
-								flag2 = true;
-								flag = false;
+								changed = true;
+								first = false;
 							}
 							if (this.TimesPosted != this._timesPosted)
 							{
-								sqlCommand.CommandText += (flag ? "" : ",");
+								sqlCommand.CommandText += (first ? "" : ",");
 								sqlCommand.CommandText += "[Chk_Num]=@Chk_Num";
 								sqlCommand.AddWithValue("@Chk_Num", SqlDbType.VarChar, 6, AbstractModel.EvalSqlString(false, true, this.TimesPosted));
-								flag2 = true;
-								flag = false;
+								changed = true;
+								first = false;
 							}
 							if (this.Status != this._status)
 							{
-								sqlCommand.CommandText += (flag ? "" : ",");
+								sqlCommand.CommandText += (first ? "" : ",");
 								sqlCommand.CommandText += "[Status]=@Status";
 								// Status goes out as a fixed Char of length 1. Text sizes here
 								// must match INV_NUM_SIZE and the other size constants.
 								sqlCommand.AddWithValue("@Status", SqlDbType.Char, 1, AbstractModel.EvalSqlString(false, true, this.Status));
-								flag2 = true;
-								flag = false;
+								changed = true;
+								first = false;
 							}
 							if (this.NumberRemaining != this._numberRemaining)
 							{
-								sqlCommand.CommandText += (flag ? "" : ",");
+								sqlCommand.CommandText += (first ? "" : ",");
 								sqlCommand.CommandText += "[Chk_Act]=@Chk_Act";
 								sqlCommand.AddWithValue("@Chk_Act", SqlDbType.VarChar, 6, AbstractModel.EvalSqlString(false, true, this.NumberRemaining));
-								flag2 = true;
-								flag = false;
+								changed = true;
+								first = false;
 							}
 							if (this.Trans_Date != this._trans_Date)
 							{
-								sqlCommand.CommandText += (flag ? "" : ",");
+								sqlCommand.CommandText += (first ? "" : ",");
 								sqlCommand.CommandText += "[Trans_Date]=@Trans_Date";
 								sqlCommand.AddWithValue("@Trans_Date", this.Trans_Date);
-								flag2 = true;
-								flag = false;
+								changed = true;
+								first = false;
 							}
 							if (this.Source != this._source)
 							{
-								sqlCommand.CommandText += (flag ? "" : ",");
+								sqlCommand.CommandText += (first ? "" : ",");
 								sqlCommand.CommandText += "[Source]=@Source";
 								sqlCommand.AddWithValue("@Source", this.Source);
-								flag2 = true;
-								flag = false;
+								changed = true;
+								first = false;
 							}
 							if (this.ERRM != this._eRRM)
 							{
-								sqlCommand.CommandText += (flag ? "" : ",");
+								sqlCommand.CommandText += (first ? "" : ",");
 								sqlCommand.CommandText += "[ERRM]=@ERRM";
 								sqlCommand.AddWithValue("@ERRM", this.ERRM);
-								flag2 = true;
-								flag = false;
+								changed = true;
+								first = false;
 							}
 							if (this.Origin != this._origin)
 							{
-								sqlCommand.CommandText += (flag ? "" : ",");
+								sqlCommand.CommandText += (first ? "" : ",");
 								sqlCommand.CommandText += "[Origin]=@Origin";
 								sqlCommand.AddWithValue("@Origin", this.Origin);
-								flag2 = true;
-								flag = false;
+								changed = true;
+								first = false;
 							}
 							if (this.EditedAfterCosting != this._editedAfterCosting)
 							{
-								sqlCommand.CommandText += (flag ? "" : ",");
+								sqlCommand.CommandText += (first ? "" : ",");
 								sqlCommand.CommandText += "[EditedAfterCosting]=@EditedAfterCosting";
 								sqlCommand.AddWithValue("@EditedAfterCosting", this.EditedAfterCosting);
-								flag2 = true;
-								flag = false;
+								changed = true;
+								first = false;
 							}
 							if (this.GSTIncluded != this._gSTIncluded)
 							{
-								sqlCommand.CommandText += (flag ? "" : ",");
+								sqlCommand.CommandText += (first ? "" : ",");
 								sqlCommand.CommandText += "[GSTIncluded]=@GSTIncluded";
 								sqlCommand.AddWithValue("@GSTIncluded", this.GSTIncluded);
-								flag2 = true;
-								flag = false;
+								changed = true;
+								first = false;
 							}
 							if (this.GSTTaxActCode != this._gSTTaxActCode)
 							{
-								sqlCommand.CommandText += (flag ? "" : ",");
+								sqlCommand.CommandText += (first ? "" : ",");
 								sqlCommand.CommandText += "[GSTTaxActCode]=@GSTTaxActCode";
 								sqlCommand.AddWithValue("@GSTTaxActCode", SqlDbType.VarChar, 6, AbstractModel.EvalSqlString(false, true, this.GSTTaxActCode));
-								flag2 = true;
-								flag = false;
+								changed = true;
+								first = false;
 							}
 							if (this.GSTTaxRate != this._gSTTaxRate)
 							{
-								sqlCommand.CommandText += (flag ? "" : ",");
+								sqlCommand.CommandText += (first ? "" : ",");
 								sqlCommand.CommandText += "[GSTTaxRate]=@GSTTaxRate";
 								sqlCommand.AddWithValue("@GSTTaxRate", this.GSTTaxRate);
-								flag2 = true;
-								flag = false;
+								changed = true;
+								first = false;
 							}
 							// Optimistic concurrency: the row is updated only if
 							// LastChangedDateTime still equals the loaded value, or both are null.
@@ -816,7 +816,7 @@ namespace Zenlavo.Model.Common
 							}
 							// With no changed columns, no statement runs and there is no refresh,
 							// but PostSave still runs.
-							if (flag2)
+							if (changed)
 							{
 								SqlResponse response = sqlCommand.ExecuteUpdateWithErrorReporting(new int?(1));
 								operationResponseList.AddResult("Save", response);
