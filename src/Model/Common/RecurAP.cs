@@ -276,41 +276,31 @@ namespace Zenlavo.Model.Common
 		public RecurAP()
 		{
 			this.SeqNum = (this._seqNum = 0);
-			bool flag;
-			string text3;
-			this.Tagged = (this._tagged = (flag = false));
-			this.Inv_Num = (this._inv_Num = (text3 = ""));
-			Date date2;
-			this._inv_Date = (date2 = null);
-			this.Inv_Date = date2;
-			this.Supplier = (this._supplier = text3);
-			this.DayOfMonth = (this._dayOfMonth = text3);
-			double num;
-			this.Disc_Rate = (this._disc_Rate = (num = 0.0));
-			this.Discountable = (this._discountable = num);
-			this.Inv_Tot = (this._inv_Tot = num);
-			this.Non_Disc = (this._non_Disc = num);
-			this.MaxRecurrance = (this._maxRecurrance = text3);
-			this.TimesPosted = (this._timesPosted = text3);
-			this.Status = (this._status = text3);
-			this.NumberRemaining = (this._numberRemaining = text3);
-			this._trans_Date = (date2 = null);
-			this.Trans_Date = (date2);
-			this.Source = (this._source = (flag = false));
-			this.ERRM = (this._eRRM = flag);
+			this.Tagged = this._tagged = false;
+			this.Inv_Num = this._inv_Num = "";
+			this.Inv_Date = this._inv_Date = null;
+			this.Supplier = this._supplier = "";
+			this.DayOfMonth = this._dayOfMonth = "";
+			this.Disc_Rate = this._disc_Rate = 0.0;
+			this.Discountable = this._discountable = 0.0;
+			this.Inv_Tot = this._inv_Tot = 0.0;
+			this.Non_Disc = this._non_Disc = 0.0;
+			this.MaxRecurrance = this._maxRecurrance = "";
+			this.TimesPosted = this._timesPosted = "";
+			this.Status = this._status = "";
+			this.NumberRemaining = this._numberRemaining = "";
+			this.Trans_Date = this._trans_Date = null;
+			this.Source = this._source = false;
+			this.ERRM = this._eRRM = false;
 			this.Origin = (this._origin = 0);
-			this.EditedAfterCosting = (this._editedAfterCosting = flag);
-			this.InsertedBy = (this._insertedBy = text3);
-			DateTime? dateTime;
-			this._insertedDateTime = (dateTime = null);
-			this.InsertedDateTime = dateTime;
-			this.LastChangedBy = (this._lastChangedBy = text3);
-			dateTime = null;
-			this._lastChangedDateTime = dateTime;
-			this.LastChangedDateTime = dateTime;
-			this.GSTIncluded = (this._gSTIncluded = (flag = false));
-			this.GSTTaxActCode = (this._gSTTaxActCode = text3);
-			this.GSTTaxRate = (this._gSTTaxRate = num);
+			this.EditedAfterCosting = this._editedAfterCosting = false;
+			this.InsertedBy = this._insertedBy = "";
+			this.InsertedDateTime = this._insertedDateTime = null;
+			this.LastChangedBy = this._lastChangedBy = "";
+			this.LastChangedDateTime = this._lastChangedDateTime = null;
+			this.GSTIncluded = this._gSTIncluded = false;
+			this.GSTTaxActCode = this._gSTTaxActCode = "";
+			this.GSTTaxRate = this._gSTTaxRate = 0.0;
 			this.AddOnInit(true);
 		}
 		/// <summary>
@@ -1035,15 +1025,10 @@ namespace Zenlavo.Model.Common
 							// record. The other values are kept, so a later Save re-inserts them
 							// under a new SeqNum.
 							this.SeqNum = (this._seqNum = 0);
-							string text2;
-							this.InsertedBy = (this._insertedBy = (text2 = ""));
-							DateTime? dateTime;
-							this._insertedDateTime = (dateTime = null);
-							this.InsertedDateTime = dateTime;
-							this.LastChangedBy = (this._lastChangedBy = text2);
-							dateTime = null;
-							this._lastChangedDateTime = dateTime;
-							this.LastChangedDateTime = dateTime;
+							this.InsertedBy = this._insertedBy = "";
+							this.InsertedDateTime = this._insertedDateTime = null;
+							this.LastChangedBy = this._lastChangedBy = "";
+							this.LastChangedDateTime = this._lastChangedDateTime = null;
 						}
 					}
 				}
