@@ -304,16 +304,11 @@ namespace Zenlavo.Model.Common
         /// </summary>
         public XDPTSTO()
         {
-            String empty;
-            this._storeName = empty = "";
-            this.StoreName = empty;
+            this.StoreName = this._storeName = "";
             this.Current = this._current = false;
-            this._priDepotName = empty = "";
-            this.PriDepotName = empty;
-            this._secDepotName = empty = "";
-            this.SecDepotName = empty;
-            this._unused = empty = "";
-            this.Unused = empty;
+            this.PriDepotName = this._priDepotName = "";
+            this.SecDepotName = this._secDepotName = "";
+            this.Unused = this._unused = "";
             this.HandHeld = this._handHeld = false;
             this.JobCostOE = this._jobCostOE = false;
             this.ManJCStatus = this._manJCStatus = (byte)0;
@@ -331,32 +326,20 @@ namespace Zenlavo.Model.Common
             this.MapTele2 = this._mapTele2 = (byte)0;
             this.RestrictAdd = this._restrictAdd = false;
             this.RestrictAddInterval = this._restrictAddInterval = (byte)0;
-            Time timeOrNull;
-            this._restrictAddTime = timeOrNull = (Time)null;
-            this.RestrictAddTime = timeOrNull;
+            this.RestrictAddTime = this._restrictAddTime = null;
             this.RestrictEdit = this._restrictEdit = false;
             this.RestrictEditInterval = this._restrictEditInterval = (byte)0;
-            this._restrictEditTime = timeOrNull = (Time)null;
-            this.RestrictEditTime = timeOrNull;
+            this.RestrictEditTime = this._restrictEditTime = null;
             this.Switch1 = this._switch1 = false;
             this.Switch2 = this._switch2 = false;
             this.Switch3 = this._switch3 = false;
             this.Switch4 = this._switch4 = false;
-            int num1;
-            this._store_Code = num1 = 0;
-            this.Store_Code = num1;
-            this._insertedBy = empty = "";
-            this.InsertedBy = empty;
-            DateTime? dateTime1;
-            this._insertedDateTime = dateTime1 = new DateTime?();
-            this.InsertedDateTime = dateTime1;
-            this._lastChangedBy = empty = "";
-            this.LastChangedBy = empty;
-            DateTime? dateTime2;
-            this._lastChangedDateTime = dateTime2 = new DateTime?();
-            this.LastChangedDateTime = dateTime2;
-            this._seqNum = num1 = 0;
-            this.SeqNum = num1;
+            this.Store_Code = this._store_Code = 0;
+            this.InsertedBy = this._insertedBy = "";
+            this.InsertedDateTime = this._insertedDateTime = null;
+            this.LastChangedBy = this._lastChangedBy = "";
+            this.LastChangedDateTime = this._lastChangedDateTime = null;
+            this.SeqNum = this._seqNum = 0;
             // AddOnInit(true) tells the base class that this instance was created fresh. The copy,
             // reader and merge paths pass false.
             this.AddOnInit(true);
