@@ -938,117 +938,117 @@ namespace Zenlavo.Model.Common
                             // is never written, so a concurrent change to it is not overwritten.
                             bool first = true;
                             command.CommandText = "UPDATE [dbo].[RollHst] SET ";
-                            bool needComma = false;
+                            bool changed = false;
                             if (Status != _status)
                             {
                                 command.CommandText += (first ? "" : ",") + "[Status]=@Status";
                                 SqlHelper.AddWithValue(command, "@Status", SqlDbType.Char, 1, EvalSqlString(false, true, this.Status));
-                                needComma = true;
+                                changed = true;
                                 first = false;
                             }
                             if (Del_Date != _del_Date)
                             {
                                 command.CommandText += (first ? "" : ",") + "[Del_Date]=@Del_Date";
                                 SqlHelper.AddWithValue(command, "@Del_Date", this.Del_Date);
-                                needComma = true;
+                                changed = true;
                                 first = false;
                             }
                             if (Date_Rcvd != _date_Rcvd)
                             {
                                 command.CommandText += (first ? "" : ",") + "[Date_Rcvd]=@Date_Rcvd";
                                 SqlHelper.AddWithValue(command, "@Date_Rcvd", this.Date_Rcvd);
-                                needComma = true;
+                                changed = true;
                                 first = false;
                             }
                             if (Inv_Num != _inv_Num)
                             {
                                 command.CommandText += (first ? "" : ",") + "[Inv_Num]=@Inv_Num";
                                 SqlHelper.AddWithValue(command, "@Inv_Num", SqlDbType.VarChar, 22, EvalSqlString(false, true, this.Inv_Num));
-                                needComma = true;
+                                changed = true;
                                 first = false;
                             }
                             if (Line_Num != _line_Num)
                             {
                                 command.CommandText += (first ? "" : ",") + "[Line_Num]=@Line_Num";
                                 SqlHelper.AddWithValue(command, "@Line_Num", this.Line_Num);
-                                needComma = true;
+                                changed = true;
                                 first = false;
                             }
                             if (Roll_Num != _roll_Num)
                             {
                                 command.CommandText += (first ? "" : ",") + "[Roll_Num]=@Roll_Num";
                                 SqlHelper.AddWithValue(command, "@Roll_Num", SqlDbType.VarChar, 12, EvalSqlString(false, true, this.Roll_Num));
-                                needComma = true;
+                                changed = true;
                                 first = false;
                             }
                             if (Job_Name != _job_Name)
                             {
                                 command.CommandText += (first ? "" : ",") + "[Job_Name]=@Job_Name";
                                 SqlHelper.AddWithValue(command, "@Job_Name", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Job_Name));
-                                needComma = true;
+                                changed = true;
                                 first = false;
                             }
                             if (Cust_Name != _cust_Name)
                             {
                                 command.CommandText += (first ? "" : ",") + "[Cust_Name]=@Cust_Name";
                                 SqlHelper.AddWithValue(command, "@Cust_Name", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.Cust_Name));
-                                needComma = true;
+                                changed = true;
                                 first = false;
                             }
                             if (Amt_Used != _amt_Used)
                             {
                                 command.CommandText += (first ? "" : ",") + "[Amt_Used]=@Amt_Used";
                                 SqlHelper.AddWithValue(command, "@Amt_Used", this.Amt_Used);
-                                needComma = true;
+                                changed = true;
                                 first = false;
                             }
                             if (Beg_Length != _beg_Length)
                             {
                                 command.CommandText += (first ? "" : ",") + "[Beg_Length]=@Beg_Length";
                                 SqlHelper.AddWithValue(command, "@Beg_Length", this.Beg_Length);
-                                needComma = true;
+                                changed = true;
                                 first = false;
                             }
                             if (CustLineSeqNum != _custLineSeqNum)
                             {
                                 command.CommandText += (first ? "" : ",") + "[CustLineSeqNum]=@CustLineSeqNum";
                                 SqlHelper.AddWithValue(command, "@CustLineSeqNum", this.CustLineSeqNum);
-                                needComma = true;
+                                changed = true;
                                 first = false;
                             }
                             if (DelTktDate != _delTktDate)
                             {
                                 command.CommandText += (first ? "" : ",") + "[DelTktDate]=@DelTktDate";
                                 SqlHelper.AddWithValue(command, "@DelTktDate", this.DelTktDate);
-                                needComma = true;
+                                changed = true;
                                 first = false;
                             }
                             if (Remarks != _remarks)
                             {
                                 command.CommandText += (first ? "" : ",") + "[Remarks]=@Remarks";
                                 SqlHelper.AddWithValue(command, "@Remarks", SqlDbType.VarChar, 200, EvalSqlString(false, true, this.Remarks));
-                                needComma = true;
+                                changed = true;
                                 first = false;
                             }
                             if (Trans_Date != _trans_Date)
                             {
                                 command.CommandText += (first ? "" : ",") + "[Trans_Date]=@Trans_Date";
                                 SqlHelper.AddWithValue(command, "@Trans_Date", this.Trans_Date);
-                                needComma = true;
+                                changed = true;
                                 first = false;
                             }
                             if (Grs_Cost != _grs_Cost)
                             {
                                 command.CommandText += (first ? "" : ",") + "[Grs_Cost]=@Grs_Cost";
                                 SqlHelper.AddWithValue(command, "@Grs_Cost", this.Grs_Cost);
-                                needComma = true;
+                                changed = true;
                                 first = false;
                             }
                             if (AdjustmentID != _adjustmentID)
                             {
                                 command.CommandText += (first ? "" : ",") + "[AdjustmentID]=@AdjustmentID";
                                 SqlHelper.AddWithValue(command, "@AdjustmentID", this.AdjustmentID);
-                                needComma = true;
+                                changed = true;
                                 first = false;
                             }
 
@@ -1069,9 +1069,9 @@ namespace Zenlavo.Model.Common
                                 SqlHelper.AddWithValue(command, "@LastChangedDateTime", this.LastChangedDateTime.Value);
                             }
 
-                            // needComma is true only when at least one property changed. With no
+                            // changed is true only when at least one property changed. With no
                             // changes, no statement runs and the row is not re-read.
-                            if (needComma)
+                            if (changed)
                             {
                                 // The 1 passed here is given to SqlHelper alongside the command;
                                 // what it checks is decided inside SqlHelper.

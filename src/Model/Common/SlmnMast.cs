@@ -363,7 +363,7 @@ namespace Zenlavo.Model.Common
 							// Set to true until the first changed column is appended, so only
 							// later columns get a leading comma.
 							bool first = true;
-							bool useSetCriteriaLogic = false;
+							bool changed = false;
 							cmd.CommandText = "UPDATE [dbo].[SlmnMast] SET ";
 							// Each column is compared with the snapshot taken at load or last
 							// save, so only columns the caller changed are written. Audit columns
@@ -372,42 +372,42 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText += (!first ? "," : "") + "[Salesman]=@Salesman";
 								SqlHelper.AddWithValue(cmd, "@Salesman", SqlDbType.VarChar, 25, AbstractBaseModel.EvalSqlString(false, true, this.Salesman));
-								useSetCriteriaLogic = true;
+								changed = true;
 								first = false;
 							}
 							if (this.Comm_Schd != this._comm_Schd)  //LOOKUP: type=Comm, cachecompare=true
 							{
 								cmd.CommandText += (!first ? "," : "") + "[Comm_Schd]=@Comm_Schd";
 								SqlHelper.AddWithValue(cmd, "@Comm_Schd", SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(false, true, this.Comm_Schd));
-								useSetCriteriaLogic = true;
+								changed = true;
 								first = false;
 							}
 							if (this.Over_Ride != this._over_Ride)  //BYTE(boolean)
 							{
 								cmd.CommandText += (!first ? "," : "") + "[Over_Ride]=@Over_Ride";
 								SqlHelper.AddWithValue(cmd, "@Over_Ride", this.Over_Ride);
-								useSetCriteriaLogic = true;
+								changed = true;
 								first = false;
 							}
 							if (this.Inactive != this._inactive)  //BYTE(boolean)
 							{
 								cmd.CommandText += (!first ? "," : "") + "[Inactive]=@Inactive";
 								SqlHelper.AddWithValue(cmd, "@Inactive", this.Inactive);
-								useSetCriteriaLogic = true;
+								changed = true;
 								first = false;
 							}
 							if (this.Email != this._email)  //PreComparison by native type.
 							{
 								cmd.CommandText += (!first ? "," : "") + "[Email]=@Email";
 								SqlHelper.AddWithValue(cmd, "@Email", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.Email));
-								useSetCriteriaLogic = true;
+								changed = true;
 								first = false;
 							}
 							if (this.MobilePhone != this._mobilePhone)  //PreComparison by native type.
 							{
 								cmd.CommandText += (!first ? "," : "") + "[MobilePhone]=@MobilePhone";
 								SqlHelper.AddWithValue(cmd, "@MobilePhone", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.MobilePhone));
-								useSetCriteriaLogic = true;
+								changed = true;
 								first = false;
 							}
 							cmd.CommandText += " WHERE [SeqNum]=@SeqNum ";
@@ -426,7 +426,7 @@ namespace Zenlavo.Model.Common
 							// When nothing changed, the SET clause is empty and the statement
 							// would be invalid SQL. It is built but never run, and the object is
 							// not refreshed.
-							if (useSetCriteriaLogic) //only update if there was at least one change.
+							if (changed) //only update if there was at least one change.
 							{
 								//Exactly one match is expected (with called throw an exception to cause a transaction rollback).
 								SqlResponse result = SqlHelper.ExecuteUpdateWithErrorReporting(cmd, 1);

@@ -1265,7 +1265,7 @@ namespace Zenlavo.Model.Common
                         if (!ret.IsError)
                         {
                             bool first = true;
-                            bool commaFlag = false;
+                            bool changed = false;
                             cmd.CommandText = "UPDATE [dbo].[StorSpec] SET ";
 
                             // Each column is written only when its property differs from the
@@ -1285,7 +1285,7 @@ namespace Zenlavo.Model.Common
                                 // so a value is written the same way by either path.
                                 SqlHelper.AddWithValue(cmd, "@ProdType",
                                     SqlDbType.Char, 1, EvalSqlString(false, true, ProdType));
-                                commaFlag = true;
+                                changed = true;
                                 first = false;
                             }
                             if (PriceListSeqnum != _priceListSeqnum)
@@ -1293,7 +1293,7 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (first ? "" : ",") + "[PriceListSeqnum]=@PriceListSeqnum";
                                 SqlHelper.AddWithValue(cmd, "@PriceListSeqnum",
                                     PriceListSeqnum);
-                                commaFlag = true;
+                                changed = true;
                                 first = false;
                             }
                             if (Price1 != _price1)
@@ -1301,7 +1301,7 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (first ? "" : ",") + "[Price1]=@Price1";
                                 SqlHelper.AddWithValue(cmd, "@Price1",
                                     Price1);
-                                commaFlag = true;
+                                changed = true;
                                 first = false;
                             }
                             if (Price2 != _price2)
@@ -1309,7 +1309,7 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (first ? "" : ",") + "[Price2]=@Price2";
                                 SqlHelper.AddWithValue(cmd, "@Price2",
                                     Price2);
-                                commaFlag = true;
+                                changed = true;
                                 first = false;
                             }
                             if (Price3 != _price3)
@@ -1317,7 +1317,7 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (first ? "" : ",") + "[Price3]=@Price3";
                                 SqlHelper.AddWithValue(cmd, "@Price3",
                                     Price3);
-                                commaFlag = true;
+                                changed = true;
                                 first = false;
                             }
                             if (Price4 != _price4)
@@ -1325,7 +1325,7 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (first ? "" : ",") + "[Price4]=@Price4";
                                 SqlHelper.AddWithValue(cmd, "@Price4",
                                     Price4);
-                                commaFlag = true;
+                                changed = true;
                                 first = false;
                             }
                             if (Price5 != _price5)
@@ -1333,7 +1333,7 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (first ? "" : ",") + "[Price5]=@Price5";
                                 SqlHelper.AddWithValue(cmd, "@Price5",
                                     Price5);
-                                commaFlag = true;
+                                changed = true;
                                 first = false;
                             }
                             if (Price6 != _price6)
@@ -1341,7 +1341,7 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (first ? "" : ",") + "[Price6]=@Price6";
                                 SqlHelper.AddWithValue(cmd, "@Price6",
                                     Price6);
-                                commaFlag = true;
+                                changed = true;
                                 first = false;
                             }
                             if (Comm1 != _comm1)
@@ -1349,7 +1349,7 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (first ? "" : ",") + "[Comm1]=@Comm1";
                                 SqlHelper.AddWithValue(cmd, "@Comm1",
                                     Comm1);
-                                commaFlag = true;
+                                changed = true;
                                 first = false;
                             }
                             if (Comm2 != _comm2)
@@ -1357,7 +1357,7 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (first ? "" : ",") + "[Comm2]=@Comm2";
                                 SqlHelper.AddWithValue(cmd, "@Comm2",
                                     Comm2);
-                                commaFlag = true;
+                                changed = true;
                                 first = false;
                             }
                             if (Comm3 != _comm3)
@@ -1365,7 +1365,7 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (first ? "" : ",") + "[Comm3]=@Comm3";
                                 SqlHelper.AddWithValue(cmd, "@Comm3",
                                     Comm3);
-                                commaFlag = true;
+                                changed = true;
                                 first = false;
                             }
                             if (Comm4 != _comm4)
@@ -1373,7 +1373,7 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (first ? "" : ",") + "[Comm4]=@Comm4";
                                 SqlHelper.AddWithValue(cmd, "@Comm4",
                                     Comm4);
-                                commaFlag = true;
+                                changed = true;
                                 first = false;
                             }
                             if (Comm5 != _comm5)
@@ -1381,7 +1381,7 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (first ? "" : ",") + "[Comm5]=@Comm5";
                                 SqlHelper.AddWithValue(cmd, "@Comm5",
                                     Comm5);
-                                commaFlag = true;
+                                changed = true;
                                 first = false;
                             }
                             if (Comm6 != _comm6)
@@ -1389,7 +1389,7 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (first ? "" : ",") + "[Comm6]=@Comm6";
                                 SqlHelper.AddWithValue(cmd, "@Comm6",
                                     Comm6);
-                                commaFlag = true;
+                                changed = true;
                                 first = false;
                             }
                             if (RoundCent != _roundCent)
@@ -1397,7 +1397,7 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (first ? "" : ",") + "[RoundCent]=@RoundCent";
                                 SqlHelper.AddWithValue(cmd, "@RoundCent",
                                     RoundCent);
-                                commaFlag = true;
+                                changed = true;
                                 first = false;
                             }
                             if (RoundDollar != _roundDollar)
@@ -1405,7 +1405,7 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (first ? "" : ",") + "[RoundDollar]=@RoundDollar";
                                 SqlHelper.AddWithValue(cmd, "@RoundDollar",
                                     RoundDollar);
-                                commaFlag = true;
+                                changed = true;
                                 first = false;
                             }
                             if (RoundDollarsHigh != _roundDollarsHigh)
@@ -1413,7 +1413,7 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (first ? "" : ",") + "[RoundDollarsHigh]=@RoundDollarsHigh";
                                 SqlHelper.AddWithValue(cmd, "@RoundDollarsHigh",
                                     RoundDollarsHigh);
-                                commaFlag = true;
+                                changed = true;
                                 first = false;
                             }
                             if (RoundDollarsLow != _roundDollarsLow)
@@ -1421,7 +1421,7 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (first ? "" : ",") + "[RoundDollarsLow]=@RoundDollarsLow";
                                 SqlHelper.AddWithValue(cmd, "@RoundDollarsLow",
                                     RoundDollarsLow);
-                                commaFlag = true;
+                                changed = true;
                                 first = false;
                             }
                             if (RoundCentsHigh != _roundCentsHigh)
@@ -1429,7 +1429,7 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (first ? "" : ",") + "[RoundCentsHigh]=@RoundCentsHigh";
                                 SqlHelper.AddWithValue(cmd, "@RoundCentsHigh",
                                     RoundCentsHigh);
-                                commaFlag = true;
+                                changed = true;
                                 first = false;
                             }
                             if (RoundCentsLow != _roundCentsLow)
@@ -1437,7 +1437,7 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (first ? "" : ",") + "[RoundCentsLow]=@RoundCentsLow";
                                 SqlHelper.AddWithValue(cmd, "@RoundCentsLow",
                                     RoundCentsLow);
-                                commaFlag = true;
+                                changed = true;
                                 first = false;
                             }
                             if (RoundToDollarReg != _roundToDollarReg)
@@ -1445,7 +1445,7 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (first ? "" : ",") + "[RoundToDollarReg]=@RoundToDollarReg";
                                 SqlHelper.AddWithValue(cmd, "@RoundToDollarReg",
                                     RoundToDollarReg);
-                                commaFlag = true;
+                                changed = true;
                                 first = false;
                             }
                             if (RoundToCentReg != _roundToCentReg)
@@ -1453,7 +1453,7 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (first ? "" : ",") + "[RoundToCentReg]=@RoundToCentReg";
                                 SqlHelper.AddWithValue(cmd, "@RoundToCentReg",
                                     RoundToCentReg);
-                                commaFlag = true;
+                                changed = true;
                                 first = false;
                             }
                             if (Formula1 != _formula1)
@@ -1461,7 +1461,7 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (first ? "" : ",") + "[Formula1]=@Formula1";
                                 SqlHelper.AddWithValue(cmd, "@Formula1",
                                     SqlDbType.VarChar, 50, EvalSqlString(false, true, Formula1));
-                                commaFlag = true;
+                                changed = true;
                                 first = false;
                             }
                             if (Formula2 != _formula2)
@@ -1469,7 +1469,7 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (first ? "" : ",") + "[Formula2]=@Formula2";
                                 SqlHelper.AddWithValue(cmd, "@Formula2",
                                     SqlDbType.VarChar, 50, EvalSqlString(false, true, Formula2));
-                                commaFlag = true;
+                                changed = true;
                                 first = false;
                             }
                             if (Formula3 != _formula3)
@@ -1477,7 +1477,7 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (first ? "" : ",") + "[Formula3]=@Formula3";
                                 SqlHelper.AddWithValue(cmd, "@Formula3",
                                     SqlDbType.VarChar, 50, EvalSqlString(false, true, Formula3));
-                                commaFlag = true;
+                                changed = true;
                                 first = false;
                             }
                             if (Formula4 != _formula4)
@@ -1485,7 +1485,7 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (first ? "" : ",") + "[Formula4]=@Formula4";
                                 SqlHelper.AddWithValue(cmd, "@Formula4",
                                     SqlDbType.VarChar, 50, EvalSqlString(false, true, Formula4));
-                                commaFlag = true;
+                                changed = true;
                                 first = false;
                             }
                             if (Formula5 != _formula5)
@@ -1493,7 +1493,7 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (first ? "" : ",") + "[Formula5]=@Formula5";
                                 SqlHelper.AddWithValue(cmd, "@Formula5",
                                     SqlDbType.VarChar, 50, EvalSqlString(false, true, Formula5));
-                                commaFlag = true;
+                                changed = true;
                                 first = false;
                             }
                             if (Formula6 != _formula6)
@@ -1501,7 +1501,7 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (first ? "" : ",") + "[Formula6]=@Formula6";
                                 SqlHelper.AddWithValue(cmd, "@Formula6",
                                     SqlDbType.VarChar, 50, EvalSqlString(false, true, Formula6));
-                                commaFlag = true;
+                                changed = true;
                                 first = false;
                             }
                             if (Blank1 != _blank1)
@@ -1509,7 +1509,7 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (first ? "" : ",") + "[Blank1]=@Blank1";
                                 SqlHelper.AddWithValue(cmd, "@Blank1",
                                     SqlDbType.VarChar, 25, EvalSqlString(false, true, Blank1));
-                                commaFlag = true;
+                                changed = true;
                                 first = false;
                             }
                             if (Blank2 != _blank2)
@@ -1517,7 +1517,7 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (first ? "" : ",") + "[Blank2]=@Blank2";
                                 SqlHelper.AddWithValue(cmd, "@Blank2",
                                     Blank2);
-                                commaFlag = true;
+                                changed = true;
                                 first = false;
                             }
                             if (Blank3 != _blank3)
@@ -1525,7 +1525,7 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (first ? "" : ",") + "[Blank3]=@Blank3";
                                 SqlHelper.AddWithValue(cmd, "@Blank3",
                                     Blank3);
-                                commaFlag = true;
+                                changed = true;
                                 first = false;
                             }
                             if (Blank4 != _blank4)
@@ -1533,7 +1533,7 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (first ? "" : ",") + "[Blank4]=@Blank4";
                                 SqlHelper.AddWithValue(cmd, "@Blank4",
                                     SqlDbType.VarChar, 29, EvalSqlString(false, true, Blank4));
-                                commaFlag = true;
+                                changed = true;
                                 first = false;
                             }
                             if (Round != _round)
@@ -1541,7 +1541,7 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (first ? "" : ",") + "[Round]=@Round";
                                 SqlHelper.AddWithValue(cmd, "@Round",
                                     SqlDbType.Char, 1, EvalSqlString(false, true, Round));
-                                commaFlag = true;
+                                changed = true;
                                 first = false;
                             }
                             if (Private_Style != _private_Style)
@@ -1549,7 +1549,7 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (first ? "" : ",") + "[Private_Style]=@Private_Style";
                                 SqlHelper.AddWithValue(cmd, "@Private_Style",
                                     SqlDbType.VarChar, 80, EvalSqlString(false, true, Private_Style));
-                                commaFlag = true;
+                                changed = true;
                                 first = false;
                             }
                             if (ReOrderLevel != _reOrderLevel)
@@ -1557,7 +1557,7 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (first ? "" : ",") + "[ReOrderLevel]=@ReOrderLevel";
                                 SqlHelper.AddWithValue(cmd, "@ReOrderLevel",
                                     ReOrderLevel);
-                                commaFlag = true;
+                                changed = true;
                                 first = false;
                             }
                             if (ReorderQty != _reorderQty)
@@ -1565,7 +1565,7 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (first ? "" : ",") + "[ReorderQty]=@ReorderQty";
                                 SqlHelper.AddWithValue(cmd, "@ReorderQty",
                                     ReorderQty);
-                                commaFlag = true;
+                                changed = true;
                                 first = false;
                             }
                             if (Store_Code != _store_Code)
@@ -1573,7 +1573,7 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (first ? "" : ",") + "[Store_Code]=@Store_Code";
                                 SqlHelper.AddWithValue(cmd, "@Store_Code",
                                     Store_Code);
-                                commaFlag = true;
+                                changed = true;
                                 first = false;
                             }
                             if (Price7 != _price7)
@@ -1581,7 +1581,7 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (first ? "" : ",") + "[Price7]=@Price7";
                                 SqlHelper.AddWithValue(cmd, "@Price7",
                                     Price7);
-                                commaFlag = true;
+                                changed = true;
                                 first = false;
                             }
                             if (Price8 != _price8)
@@ -1589,7 +1589,7 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (first ? "" : ",") + "[Price8]=@Price8";
                                 SqlHelper.AddWithValue(cmd, "@Price8",
                                     Price8);
-                                commaFlag = true;
+                                changed = true;
                                 first = false;
                             }
                             if (Price9 != _price9)
@@ -1597,7 +1597,7 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (first ? "" : ",") + "[Price9]=@Price9";
                                 SqlHelper.AddWithValue(cmd, "@Price9",
                                     Price9);
-                                commaFlag = true;
+                                changed = true;
                                 first = false;
                             }
                             if (Price10 != _price10)
@@ -1605,7 +1605,7 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (first ? "" : ",") + "[Price10]=@Price10";
                                 SqlHelper.AddWithValue(cmd, "@Price10",
                                     Price10);
-                                commaFlag = true;
+                                changed = true;
                                 first = false;
                             }
                             if (Price11 != _price11)
@@ -1613,7 +1613,7 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (first ? "" : ",") + "[Price11]=@Price11";
                                 SqlHelper.AddWithValue(cmd, "@Price11",
                                     Price11);
-                                commaFlag = true;
+                                changed = true;
                                 first = false;
                             }
                             if (Price12 != _price12)
@@ -1621,7 +1621,7 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (first ? "" : ",") + "[Price12]=@Price12";
                                 SqlHelper.AddWithValue(cmd, "@Price12",
                                     Price12);
-                                commaFlag = true;
+                                changed = true;
                                 first = false;
                             }
                             if (Formula7 != _formula7)
@@ -1629,7 +1629,7 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (first ? "" : ",") + "[Formula7]=@Formula7";
                                 SqlHelper.AddWithValue(cmd, "@Formula7",
                                     SqlDbType.VarChar, 50, EvalSqlString(false, true, Formula7));
-                                commaFlag = true;
+                                changed = true;
                                 first = false;
                             }
                             if (Formula8 != _formula8)
@@ -1637,7 +1637,7 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (first ? "" : ",") + "[Formula8]=@Formula8";
                                 SqlHelper.AddWithValue(cmd, "@Formula8",
                                     SqlDbType.VarChar, 50, EvalSqlString(false, true, Formula8));
-                                commaFlag = true;
+                                changed = true;
                                 first = false;
                             }
                             if (Formula9 != _formula9)
@@ -1645,7 +1645,7 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (first ? "" : ",") + "[Formula9]=@Formula9";
                                 SqlHelper.AddWithValue(cmd, "@Formula9",
                                     SqlDbType.VarChar, 50, EvalSqlString(false, true, Formula9));
-                                commaFlag = true;
+                                changed = true;
                                 first = false;
                             }
                             if (Formula10 != _formula10)
@@ -1653,7 +1653,7 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (first ? "" : ",") + "[Formula10]=@Formula10";
                                 SqlHelper.AddWithValue(cmd, "@Formula10",
                                     SqlDbType.VarChar, 50, EvalSqlString(false, true, Formula10));
-                                commaFlag = true;
+                                changed = true;
                                 first = false;
                             }
                             if (Formula11 != _formula11)
@@ -1661,7 +1661,7 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (first ? "" : ",") + "[Formula11]=@Formula11";
                                 SqlHelper.AddWithValue(cmd, "@Formula11",
                                     SqlDbType.VarChar, 50, EvalSqlString(false, true, Formula11));
-                                commaFlag = true;
+                                changed = true;
                                 first = false;
                             }
                             if (Formula12 != _formula12)
@@ -1669,7 +1669,7 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (first ? "" : ",") + "[Formula12]=@Formula12";
                                 SqlHelper.AddWithValue(cmd, "@Formula12",
                                     SqlDbType.VarChar, 50, EvalSqlString(false, true, Formula12));
-                                commaFlag = true;
+                                changed = true;
                                 first = false;
                             }
                             if (Comm7 != _comm7)
@@ -1677,7 +1677,7 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (first ? "" : ",") + "[Comm7]=@Comm7";
                                 SqlHelper.AddWithValue(cmd, "@Comm7",
                                     Comm7);
-                                commaFlag = true;
+                                changed = true;
                                 first = false;
                             }
                             if (Comm8 != _comm8)
@@ -1685,7 +1685,7 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (first ? "" : ",") + "[Comm8]=@Comm8";
                                 SqlHelper.AddWithValue(cmd, "@Comm8",
                                     Comm8);
-                                commaFlag = true;
+                                changed = true;
                                 first = false;
                             }
                             if (Comm9 != _comm9)
@@ -1693,7 +1693,7 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (first ? "" : ",") + "[Comm9]=@Comm9";
                                 SqlHelper.AddWithValue(cmd, "@Comm9",
                                     Comm9);
-                                commaFlag = true;
+                                changed = true;
                                 first = false;
                             }
                             if (Comm10 != _comm10)
@@ -1701,7 +1701,7 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (first ? "" : ",") + "[Comm10]=@Comm10";
                                 SqlHelper.AddWithValue(cmd, "@Comm10",
                                     Comm10);
-                                commaFlag = true;
+                                changed = true;
                                 first = false;
                             }
                             if (Comm11 != _comm11)
@@ -1709,7 +1709,7 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (first ? "" : ",") + "[Comm11]=@Comm11";
                                 SqlHelper.AddWithValue(cmd, "@Comm11",
                                     Comm11);
-                                commaFlag = true;
+                                changed = true;
                                 first = false;
                             }
                             if (Comm12 != _comm12)
@@ -1717,7 +1717,7 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (first ? "" : ",") + "[Comm12]=@Comm12";
                                 SqlHelper.AddWithValue(cmd, "@Comm12",
                                     Comm12);
-                                commaFlag = true;
+                                changed = true;
                                 first = false;
                             }
 
@@ -1745,7 +1745,7 @@ namespace Zenlavo.Model.Common
                             }
 
                             // only run query if we changed something.
-                            if (commaFlag)
+                            if (changed)
                             {
                                 // The 1 is the row count the update is expected to touch. When the
                                 // SeqNum is gone, or the last-change time no longer matches

@@ -279,7 +279,7 @@ namespace Zenlavo.Model.Common
                         {
                             // Update existing
 							bool first = true;
-						    bool dodGood = false;
+						    bool changed = false;
                             cmd.CommandText = "UPDATE [dbo].[WPassPath2] SET ";
                             
                             // Each column is written only when it differs from the cached field
@@ -291,7 +291,7 @@ namespace Zenlavo.Model.Common
                                 // Form passes false as the first flag, while the columns read as
                                 // nullable pass true.
                                 SqlHelper.AddWithValue(cmd, "@Form", SqlDbType.VarChar, 1024, AbstractBaseModel.EvalSqlString(false, true, this.Form));
-                                dodGood = true;
+                                changed = true;
                                 first = false;
                             }
                             
@@ -299,7 +299,7 @@ namespace Zenlavo.Model.Common
                             {
                                 cmd.CommandText += (!first ? "," : "") + "[SecurityActionTarget]=@SecurityActionTarget";
                                 SqlHelper.AddWithValue(cmd, "@SecurityActionTarget", SqlDbType.VarChar, 1024, AbstractBaseModel.EvalSqlString(true, true, this.SecurityActionTarget));
-                                dodGood = true;
+                                changed = true;
                                 first = false;
                             }
                             
@@ -307,7 +307,7 @@ namespace Zenlavo.Model.Common
                             {
                                 cmd.CommandText += (!first ? "," : "") + "[Control]=@Control";
                                 SqlHelper.AddWithValue(cmd, "@Control", SqlDbType.VarChar, 1024, AbstractBaseModel.EvalSqlString(true, true, this.Control));
-                                dodGood = true;
+                                changed = true;
                                 first = false;
                             }
                             
@@ -315,7 +315,7 @@ namespace Zenlavo.Model.Common
                             {
                                 cmd.CommandText += (!first ? "," : "") + "[FormEntry]=@FormEntry";
                                 SqlHelper.AddWithValue(cmd, "@FormEntry", this.FormEntry);
-                                dodGood = true;
+                                changed = true;
                                 first = false;
                             }
                             
@@ -323,7 +323,7 @@ namespace Zenlavo.Model.Common
                             {
                                 cmd.CommandText += (!first ? "," : "") + "[LevelRequired]=@LevelRequired";
                                 SqlHelper.AddWithValue(cmd, "@LevelRequired", this.LevelRequired);
-                                dodGood = true;
+                                changed = true;
                                 first = false;
                             }
                             
@@ -346,7 +346,7 @@ namespace Zenlavo.Model.Common
                             // When no column differs from the cached values, no statement is sent
                             // at all, so the concurrency check above is not run and PostSave still
                             // follows.
-                            if (dodGood)
+                            if (changed)
                             {
                                 // Exactly one affected row is expected; zero rows here means the
                                 // row was deleted or changed by someone else since it was loaded.
