@@ -1171,16 +1171,10 @@ namespace Zenlavo.Model.Common
                         if (!res.IsError)
                         {
                             this.SeqNum = this._seqNum = 0;
-                            String empty;
-                            this._insertedBy = empty = "";
-                            this.InsertedBy = empty;
-                            DateTime? nullable;
-                            this._insertedDateTime = nullable = new DateTime?();
-                            this.InsertedDateTime = nullable;
-                            this._lastChangedBy = empty = "";
-                            this.LastChangedBy = empty;
-                            this._lastChangedDateTime = nullable = new DateTime?();
-                            this.LastChangedDateTime = nullable;
+                            this.InsertedBy = this._insertedBy = "";
+                            this.InsertedDateTime = this._insertedDateTime = null;
+                            this.LastChangedBy = this._lastChangedBy = "";
+                            this.LastChangedDateTime = this._lastChangedDateTime = null;
                         }
                     }
                 }
