@@ -211,12 +211,11 @@ namespace Zenlavo.Model.Common {
       _planID = 0;
       PlanID = _planID;
 
-      String s;
-      _area = s = "";
-      Area = s;
+      _area = "";
+      Area = _area;
 
-      _standardFloor = s = "";
-      StandardFloor = s;
+      _standardFloor = "";
+      StandardFloor = _standardFloor;
 
       _projectID = 0;
       ProjectID = _projectID;
@@ -323,17 +322,17 @@ namespace Zenlavo.Model.Common {
       _fBA30 = 0.0;
       FBA30 = _fBA30;
 
-      _stdSCDescription = s = "";
-      StdSCDescription = s;
+      _stdSCDescription = "";
+      StdSCDescription = _stdSCDescription;
 
       _stdSCRFMSProductID = 0;
       StdSCRFMSProductID = _stdSCRFMSProductID;
 
-      _stdPrivateStyle = s = "";
-      StdPrivateStyle = s;
+      _stdPrivateStyle = "";
+      StdPrivateStyle = _stdPrivateStyle;
 
-      _stdProductCode = s = "";
-      StdProductCode = s;
+      _stdProductCode = "";
+      StdProductCode = _stdProductCode;
 
       _stdSCCost = 0.0;
       StdSCCost = _stdSCCost;
@@ -353,17 +352,17 @@ namespace Zenlavo.Model.Common {
       _stdNetSell = 0.0;
       StdNetSell = _stdNetSell;
 
-      _upgSCDescription = s = "";
-      UpgSCDescription = s;
+      _upgSCDescription = "";
+      UpgSCDescription = _upgSCDescription;
 
       _upgSCRFMSProductID = 0;
       UpgSCRFMSProductID = _upgSCRFMSProductID;
 
-      _upgPrivateStyle = s = "";
-      UpgPrivateStyle = s;
+      _upgPrivateStyle = "";
+      UpgPrivateStyle = _upgPrivateStyle;
 
-      _upgProductCode = s = "";
-      UpgProductCode = s;
+      _upgProductCode = "";
+      UpgProductCode = _upgProductCode;
 
       _upgSCCost = 0.0;
       UpgSCCost = _upgSCCost;
@@ -398,8 +397,8 @@ namespace Zenlavo.Model.Common {
       _printPattern3 = false;
       PrintPattern3 = _printPattern3;
 
-      _unusedString = s = "";
-      UnusedString = s;
+      _unusedString = "";
+      UnusedString = _unusedString;
 
       _printPattern4 = false;
       PrintPattern4 = _printPattern4;
@@ -416,18 +415,17 @@ namespace Zenlavo.Model.Common {
       _printPattern4Diag = false;
       PrintPattern4Diag = _printPattern4Diag;
 
-      _insertedBy = s = "";
-      InsertedBy = s;
+      _insertedBy = "";
+      InsertedBy = _insertedBy;
 
-      DateTime? dt;
-      _insertedDateTime = dt = null;
-      InsertedDateTime = dt;
+      _insertedDateTime = null;
+      InsertedDateTime = _insertedDateTime;
 
-      _lastChangedBy = s = "";
-      LastChangedBy = s;
+      _lastChangedBy = "";
+      LastChangedBy = _lastChangedBy;
 
-      _lastChangedDateTime = dt = null;
-      LastChangedDateTime = dt;
+      _lastChangedDateTime = null;
+      LastChangedDateTime = _lastChangedDateTime;
 
       AddOnInit(true);
     }
@@ -2143,16 +2141,14 @@ this.LastChangedDateTime = vtakeoffbycategory.LastChangedDateTime;
             if (!rs.IsError) {
               _takeCatID = 0;
               TakeCatID = _takeCatID;
-              String s;
-              _insertedBy = s = "";
-              InsertedBy = s;
-              DateTime ? dt;
-              _insertedDateTime = dt = null;
-              InsertedDateTime = dt;
-              _lastChangedBy = s = "";
-              LastChangedBy = s;
-              _lastChangedDateTime = dt = null;
-              LastChangedDateTime = dt;
+              _insertedBy = "";
+              InsertedBy = _insertedBy;
+              _insertedDateTime = null;
+              InsertedDateTime = _insertedDateTime;
+              _lastChangedBy = "";
+              LastChangedBy = _lastChangedBy;
+              _lastChangedDateTime = null;
+              LastChangedDateTime = _lastChangedDateTime;
             }
           }
         }
