@@ -200,23 +200,23 @@ namespace Zenlavo.Model.Common
 		{
 			RecurAP result = new RecurAP();
 			string commandText;
-			string parameter2;
+			string parameterName;
 			if (parameterType == SearchParameter.Supplier)
 			{
 				commandText = RecurAP.BASE_QUERY + "WHERE [Supplier]=@Supplier";
-				parameter2 = "@Supplier";
+				parameterName = "@Supplier";
 			}
 			else
 			{
 				commandText = RecurAP.BASE_QUERY + "WHERE [Inv_Num]=@Inv_Num";
-				parameter2 = "@Inv_Num";
+				parameterName = "@Inv_Num";
 			}
 			try
 			{
 				using (SqlCommand sqlCommand = DbLogon.SqlCommand)
 				{
 					sqlCommand.CommandText = commandText;
-					sqlCommand.AddWithValue(parameter2, parameter);
+					sqlCommand.AddWithValue(parameterName, parameter);
 					using (SqlDataReader sqlDataReader = sqlCommand.ExecuteReader())
 					{
 						if (sqlDataReader.Read())
