@@ -107,7 +107,7 @@ namespace Zenlavo.Model.Common
 		/// <summary>Cached Subject for use with ResetFromCached()</summary>
 		private string _subject = "";
 		/// <summary>Cached MessageType for use with ResetFromCached()</summary>
-		private byte _messageType = (byte)0;
+		private byte _messageType = 0;
 		/// <summary>Cached DateSent for use with ResetFromCached()</summary>
 		private Zenlavo.Model.Types.Date _dateSent = null;
 		/// <summary>Cached TimeSent for use with ResetFromCached()</summary>
@@ -119,7 +119,7 @@ namespace Zenlavo.Model.Common
 		/// <summary>Cached Priority for use with ResetFromCached()</summary>
 		private int _priority = 0;
 		/// <summary>Cached NeedToRead for use with ResetFromCached()</summary>
-		private byte _needToRead = (byte)0;
+		private byte _needToRead = 0;
 		/// <summary>Cached Message for use with ResetFromCached()</summary>
 		private string _message = null;
 		/// <summary>Cached RelatedTableID for use with ResetFromCached()</summary>
@@ -161,13 +161,13 @@ namespace Zenlavo.Model.Common
 			this.Key3 = this._key3 = "";
 			this.Key4 = this._key4 = "";
 			this.Subject = this._subject = "";
-			this.MessageType = this._messageType = (byte)0;
+			this.MessageType = this._messageType = 0;
 			this.DateSent = this._dateSent = null;
 			this.TimeSent = this._timeSent = null;
 			this.DateRead = this._dateRead = null;
 			this.TimeRead = this._timeRead = null;
 			this.Priority = this._priority = 0;
-			this.NeedToRead = this._needToRead = (byte)0;
+			this.NeedToRead = this._needToRead = 0;
 			this.Message = this._message = null;
 			this.RelatedTableID = this._relatedTableID = 0;
 			this.ReplyByDate = this._replyByDate = null;

@@ -55,9 +55,9 @@ namespace Zenlavo.Model.Common
 			ExceptionSeqNum = _exceptionSeqNum = 0;
 			PriceListSeqNum = _priceListSeqNum = 0;
 			InsertedBy = _insertedBy = "";
-			this._insertedDateTime = this.InsertedDateTime = (DateTime?)null;
+			this._insertedDateTime = this.InsertedDateTime = null;
 			LastChangedBy = _lastChangedBy = "";
-			this._lastChangedDateTime = this.LastChangedDateTime = (DateTime?)null;
+			this._lastChangedDateTime = this.LastChangedDateTime = null;
 			AddOnInit(true);
 		}
 
@@ -419,9 +419,9 @@ namespace Zenlavo.Model.Common
 							// ExceptionSeqNum and PriceListSeqNum are kept.
 							SeqNum = _seqNum = 0;
 							InsertedBy = _insertedBy = "";
-							this._insertedDateTime = InsertedDateTime = (DateTime?)null;
+							this._insertedDateTime = InsertedDateTime = null;
 							LastChangedBy = _lastChangedBy = "";
-							this._lastChangedDateTime = LastChangedDateTime = (DateTime?)null;
+							this._lastChangedDateTime = LastChangedDateTime = null;
 						}
 					}
 				}

@@ -60,9 +60,9 @@ namespace Zenlavo.Model.Common
 			RXE_SlotSeqNum = _rXE_SlotSeqNum = 0;
 			ColorSeqNum = _colorSeqNum = 0;
 			InsertedBy = _insertedBy = "";
-			InsertedDateTime = _insertedDateTime = (DateTime?)null;
+			InsertedDateTime = _insertedDateTime = null;
 			LastChangedBy = _lastChangedBy = "";
-			LastChangedDateTime = _lastChangedDateTime = (DateTime?)null;
+			LastChangedDateTime = _lastChangedDateTime = null;
 			AddOnInit(true);
 		}
 
@@ -565,9 +565,9 @@ namespace Zenlavo.Model.Common
 							// ColorSeqNum are kept, so a later Save inserts them as a new row.
 							SeqNum = _seqNum = 0;
 							InsertedBy = _insertedBy = "";
-							InsertedDateTime = _insertedDateTime = (DateTime?)null;
+							InsertedDateTime = _insertedDateTime = null;
 							LastChangedBy = _lastChangedBy = "";
-							LastChangedDateTime = _lastChangedDateTime = (DateTime?)null;
+							LastChangedDateTime = _lastChangedDateTime = null;
 						}
 					}
 				}

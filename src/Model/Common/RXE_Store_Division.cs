@@ -64,9 +64,9 @@ namespace Zenlavo.Model.Common
 			Division = _division = "";
 			Banded = _banded = false;
 			InsertedBy = _insertedBy = "";
-			InsertedDateTime = _insertedDateTime = (DateTime?)null;
+			InsertedDateTime = _insertedDateTime = null;
 			LastChangedBy = _lastChangedBy = "";
-			LastChangedDateTime = _lastChangedDateTime = (DateTime?)null;
+			LastChangedDateTime = _lastChangedDateTime = null;
 			AddOnInit(true);
 		}
 
@@ -580,9 +580,9 @@ namespace Zenlavo.Model.Common
 							// Banded are kept, so a later Save inserts them as a new row.
 							SeqNum = _seqNum = 0;
 							InsertedBy = _insertedBy = "";
-							InsertedDateTime = _insertedDateTime = (DateTime?)null;
+							InsertedDateTime = _insertedDateTime = null;
 							LastChangedBy = _lastChangedBy = "";
-							LastChangedDateTime = _lastChangedDateTime = (DateTime?)null;
+							LastChangedDateTime = _lastChangedDateTime = null;
 						}
 					}
 				}

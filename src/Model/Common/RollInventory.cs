@@ -209,14 +209,14 @@ namespace Zenlavo.Model.Common
          _roll_Num = this.Roll_Num = string.Empty;
          _dye_Lot = this.Dye_Lot = string.Empty;
          _quality = this.Quality = 0;
-         _width = this.Width = (double)0;
-         _beg_Length = this.Beg_Length = (double)0;
-         _amt_Used = this.Amt_Used = (double)0;
-         _amt_Resv = this.Amt_Resv = (double)0;
-         _amt_Avail = this.Amt_Avail = (double)0;
-         _grs_Cost = this.Grs_Cost = (double)0;
-         _net_Cost = this.Net_Cost = (double)0;
-         _freight = this.Freight = (double)0;
+         _width = this.Width = 0;
+         _beg_Length = this.Beg_Length = 0;
+         _amt_Used = this.Amt_Used = 0;
+         _amt_Resv = this.Amt_Resv = 0;
+         _amt_Avail = this.Amt_Avail = 0;
+         _grs_Cost = this.Grs_Cost = 0;
+         _net_Cost = this.Net_Cost = 0;
+         _freight = this.Freight = 0;
          _frt_Code = this.Frt_Code = string.Empty;
          _inv_Date = this.Inv_Date = null;
          _sidemark = this.Sidemark = string.Empty;
@@ -230,12 +230,12 @@ namespace Zenlavo.Model.Common
          _privLabelCo = this.PrivLabelCo = string.Empty;
          _pONumber = this.PONumber = string.Empty;
          _softReserve = this.SoftReserve = false;
-         _unit_Price = this.Unit_Price = (double)0;
+         _unit_Price = this.Unit_Price = 0;
          _colorType = this.ColorType = 0;
-         _weight = this.Weight = (double)0;
-         _pile = this.Pile = (double)0;
+         _weight = this.Weight = 0;
+         _pile = this.Pile = 0;
          _toxicityNum = this.ToxicityNum = string.Empty;
-         _load = this.Load = (double)0;
+         _load = this.Load = 0;
          _comments = this.Comments = string.Empty;
          _store = this.Store = 0;
          _seqNum = this.SeqNum = 0;
@@ -250,16 +250,16 @@ namespace Zenlavo.Model.Common
          _lastChangedDateTime = this.LastChangedDateTime = null;
          _source = this.Source = string.Empty;
          _aP_Voided = this.AP_Voided = false;
-         _userReal1 = this.UserReal1 = (double)0;
+         _userReal1 = this.UserReal1 = 0;
          _trans_Date = this.Trans_Date = null;
          _useExtendedHistory = this.UseExtendedHistory = false;
          _collection = this.Collection = string.Empty;
          _privCollection = this.PrivCollection = string.Empty;
-         _initalValue = this.InitalValue = (double)0;
+         _initalValue = this.InitalValue = 0;
          _instate = this.Instate = false;
          _useTotalValueEntered = this.UseTotalValueEntered = false;
          _receivedBy = this.ReceivedBy = string.Empty;
-         _received_Cost = this.Received_Cost = (double)0;
+         _received_Cost = this.Received_Cost = 0;
          // true marks this as a brand-new record for whatever AddOnInit does; the copy, reader and
          // Merge paths pass false.
          this.AddOnInit(true);
@@ -1504,8 +1504,8 @@ namespace Zenlavo.Model.Common
             this.Quality = product != null ? product.Quality : 0;
             this.Width = purOrder.Width;
             this.Beg_Length = purOrder.PoLength;
-            this.Amt_Used = (double)0;
-            this.Amt_Resv = (double)0;
+            this.Amt_Used = 0;
+            this.Amt_Resv = 0;
             // A new roll is entirely available: Beg_Length = Amt_Avail = PoLength, with Amt_Used
             // and Amt_Resv at 0.
             this.Amt_Avail = purOrder.PoLength;
@@ -1528,7 +1528,7 @@ namespace Zenlavo.Model.Common
             // by PONumber must pass a value formatted the same way.
             this.PONumber = PurOrder.FormatPurchaseOrderNumber(purOrder.PoNum, purOrder.PoLine);
             this.SoftReserve = false;
-            this.Unit_Price = (double)0;
+            this.Unit_Price = 0;
             this.ColorType = 0;
             if (product != null)
             {
@@ -1559,7 +1559,7 @@ namespace Zenlavo.Model.Common
             this.ColorSeqNum = purOrder.ColorSeqNum;
             this.Source = "";
             this.AP_Voided = false;
-            this.UserReal1 = (double)0;
+            this.UserReal1 = 0;
             // Trans_Date records when the roll was built from the order, not when the order was
             // placed.
             this.Trans_Date = DateTime.Now;
@@ -1686,8 +1686,8 @@ namespace Zenlavo.Model.Common
             this.Roll_Num = purOrder.ItemNum;
             this.Width = purOrder.Width;
             this.Beg_Length = purOrder.PoLength;
-            this.Amt_Used = (double)0;
-            this.Amt_Resv = (double)0;
+            this.Amt_Used = 0;
+            this.Amt_Resv = 0;
             this.Amt_Avail = purOrder.PoLength;
             this.Grs_Cost = purOrder.QuotedPrice;
             this.Net_Cost = purOrder.QuotedPrice;
@@ -1702,7 +1702,7 @@ namespace Zenlavo.Model.Common
             this.PrivLabelCo = purOrder.PrivLabelCo;
             this.PONumber = PurOrder.FormatPurchaseOrderNumber(purOrder.PoNum, purOrder.PoLine);
             this.SoftReserve = false;
-            this.Unit_Price = (double)0;
+            this.Unit_Price = 0;
             this.ColorType = 0;
             this.Load = 0;
             this.Comments = purOrder.Comments;
@@ -1716,7 +1716,7 @@ namespace Zenlavo.Model.Common
             this.ColorSeqNum = purOrder.ColorSeqNum;
             this.Source = "";
             this.AP_Voided = false;
-            this.UserReal1 = (double)0;
+            this.UserReal1 = 0;
             this.Trans_Date = DateTime.Now;
             this.UseExtendedHistory = false;
             this.Collection = purOrder.Collection;

@@ -152,9 +152,9 @@ namespace Zenlavo.Model.Common
 			this.Over_Ride = this._over_Ride = false;
 			this.Inactive = this._inactive = false;
 			this.InsertedBy = this._insertedBy = string.Empty;
-			this.InsertedDateTime = this._insertedDateTime = (DateTime?)null;
+			this.InsertedDateTime = this._insertedDateTime = null;
 			this.LastChangedBy = this._lastChangedBy = string.Empty;
-			this.LastChangedDateTime = this._lastChangedDateTime = (DateTime?)null;
+			this.LastChangedDateTime = this._lastChangedDateTime = null;
 			this.Email = this._email = string.Empty;
 			this.MobilePhone = this._mobilePhone = string.Empty;
 			this.SeqNum = this._seqNum = 0;
@@ -719,9 +719,9 @@ namespace Zenlavo.Model.Common
 							// so saving this object again inserts a new row.
 							this.SeqNum = this._seqNum = 0;
 							this.InsertedBy = this._insertedBy = string.Empty;
-							this.InsertedDateTime = this._insertedDateTime = (DateTime?)null;
+							this.InsertedDateTime = this._insertedDateTime = null;
 							this.LastChangedBy = this._lastChangedBy = string.Empty;
-							this.LastChangedDateTime = this._lastChangedDateTime = (DateTime?)null;
+							this.LastChangedDateTime = this._lastChangedDateTime = null;
 							lock (LOCK)
 							{ //LOCKED: LOCK OPERATIONS INVOLVING CACHE TABLE.
 								// The next List call reloads, because the stamp comparison would

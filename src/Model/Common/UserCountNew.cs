@@ -33,11 +33,11 @@ namespace Zenlavo.Model.Common {
     public UserCountNew() {
       // Both the property and its snapshot field are set so a new object starts with no pending
       // changes. UserNo 0 makes ExistsInDatabase false, so the first Save inserts.
-      UserNo = _userNo = (int)0;
+      UserNo = _userNo = 0;
       _userName = UserName =  string.Empty;
       ProcessCount = _processCount = (bool)false;
-      CheckInDateSeq = _checkInDateSeq = (int)0;
-      CheckInTimeSeq = _checkInTimeSeq = (int)0;
+      CheckInDateSeq = _checkInDateSeq = 0;
+      CheckInTimeSeq = _checkInTimeSeq = 0;
       _insertedBy = InsertedBy =  string.Empty;
       _insertedDateTime = InsertedDateTime = default(DateTime?);
       _lastChangedBy = LastChangedBy =  string.Empty;
@@ -371,7 +371,7 @@ namespace Zenlavo.Model.Common {
             if(!response.IsError) {
               // Clearing the key makes ExistsInDatabase false, so a later Save inserts a new row.
               // UserName and the counters are kept.
-              UserNo = _userNo = (int)0;
+              UserNo = _userNo = 0;
               _insertedBy = InsertedBy =  string.Empty;
               _insertedDateTime = InsertedDateTime = default(DateTime?);
               _lastChangedBy = LastChangedBy =  string.Empty;

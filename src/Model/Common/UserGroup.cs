@@ -33,9 +33,9 @@ namespace Zenlavo.Model.Common {
     /// pending changes.
     /// </summary>
     public UserGroup() {
-      SeqNum = _seqNum = (int)0;
-      UserSeqNum = _userSeqNum = (int)0;
-      UserToImitate = _userToImitate = (int)0;
+      SeqNum = _seqNum = 0;
+      UserSeqNum = _userSeqNum = 0;
+      UserToImitate = _userToImitate = 0;
       _insertedBy = InsertedBy =  string.Empty;
       _insertedDateTime = InsertedDateTime = default(DateTime?);
       _lastChangedBy = LastChangedBy =  string.Empty;
@@ -337,7 +337,7 @@ namespace Zenlavo.Model.Common {
             if(!response.IsError) {
               // With SeqNum back at 0 the object counts as unsaved, and a later Save inserts it
               // again under a new identity.
-              SeqNum = _seqNum = (int)0;
+              SeqNum = _seqNum = 0;
               _insertedBy = InsertedBy =  string.Empty;
               _insertedDateTime = InsertedDateTime = default(DateTime?);
               _lastChangedBy = LastChangedBy =  string.Empty;

@@ -95,7 +95,7 @@ namespace Zenlavo.Model.Common
             // Property and cached field get the same default, so a new object shows no
             // differences. It saves through the insert path because its key is 0.
             AppointmentID = _appointmentID = 0;
-            HomeBuyerID = _homeBuyerID = (int?)null;
+            HomeBuyerID = _homeBuyerID = null;
             DesignConsultant = _designConsultant = "";
             DesignCenter = _designCenter = "";
             Date = _date = null;
@@ -110,9 +110,9 @@ namespace Zenlavo.Model.Common
             Type = _type = "";
             UnusedString = _unusedString = "";
             InsertedBy = _insertedBy = "";
-            InsertedDateTime = _insertedDateTime = (DateTime?)null;
+            InsertedDateTime = _insertedDateTime = null;
             LastChangedBy = _lastChangedBy = "";
-            LastChangedDateTime = _lastChangedDateTime = (DateTime?)null;
+            LastChangedDateTime = _lastChangedDateTime = null;
             // True marks a brand-new object. The copy, database and merge paths pass false.
             AddOnInit(true);
         }
@@ -606,9 +606,9 @@ namespace Zenlavo.Model.Common
                             // are kept for that purpose.
                             AppointmentID = _appointmentID = 0;
                             InsertedBy = _insertedBy = "";
-                            InsertedDateTime = _insertedDateTime = (DateTime?) null;
+                            InsertedDateTime = _insertedDateTime = null;
                             LastChangedBy = _lastChangedBy = "";
-                            LastChangedDateTime = _lastChangedDateTime = (DateTime?) null;
+                            LastChangedDateTime = _lastChangedDateTime = null;
                         }
                     }
                 }
