@@ -195,19 +195,19 @@ namespace Zenlavo.Model.Common
 			// GetByte throw.
 			SeqNum = _seqNum = rs.GetInt32(0);
 			PackageNumber = _packageNumber = rs.GetString(1).EvalStringIgnoreTab();
-			UpdateCost = _updateCost = ((byte)rs.GetByte(2)).ConvertType<bool>();
-			AddSize = _addSize = ((byte)rs.GetByte(3)).ConvertType<bool>();
-			CopyBuySell = _copyBuySell = ((byte)rs.GetByte(4)).ConvertType<bool>();
-			NoCostImport = _noCostImport = ((byte)rs.GetByte(5)).ConvertType<bool>();
-			NewInActive = _newInActive = ((byte)rs.GetByte(6)).ConvertType<bool>();
-			Supplementary = _supplementary = ((byte)rs.GetByte(7)).ConvertType<bool>();
-			UpdateCollection = _updateCollection = ((byte)rs.GetByte(8)).ConvertType<bool>();
-			UpdateFiber = _updateFiber = ((byte)rs.GetByte(9)).ConvertType<bool>();
+			UpdateCost = _updateCost = rs.GetByte(2).ConvertType<bool>();
+			AddSize = _addSize = rs.GetByte(3).ConvertType<bool>();
+			CopyBuySell = _copyBuySell = rs.GetByte(4).ConvertType<bool>();
+			NoCostImport = _noCostImport = rs.GetByte(5).ConvertType<bool>();
+			NewInActive = _newInActive = rs.GetByte(6).ConvertType<bool>();
+			Supplementary = _supplementary = rs.GetByte(7).ConvertType<bool>();
+			UpdateCollection = _updateCollection = rs.GetByte(8).ConvertType<bool>();
+			UpdateFiber = _updateFiber = rs.GetByte(9).ConvertType<bool>();
 			JobSchedule = _jobSchedule = rs.GetString(10).EvalStringIgnoreTab();
 			// Active is a bit column, unlike the other flags, so it is read with GetBoolean rather
 			// than GetByte.
 			Active = _active = rs.GetBoolean(11);
-			Delta = _delta = ((byte)rs.GetByte(12)).ConvertType<bool>();
+			Delta = _delta = rs.GetByte(12).ConvertType<bool>();
 			CCA_GUID = _cCA_GUID = rs.GetString(13).EvalStringIgnoreTab();
 			GuidSeqNum = _guidSeqNum = rs.GetInt32(14);
 			BuySellUpdate = _buySellUpdate = rs.GetInt32(15);

@@ -308,15 +308,15 @@ namespace Zenlavo.Model.Common {
 
     // Data Reader Init
     private void Init(SqlDataReader rs) {
-      UserNo = _userNo = (int)rs.GetInt32(0);
+      UserNo = _userNo = rs.GetInt32(0);
       // ProcessCount is read as a byte and converted to bool, with false as the fallback passed
       // in.
       UserName = _userName = Utilities.EvalStringIgnoreTab(rs.GetString(1));
       // String columns are read with GetString, which throws on a database NULL, so these columns
       // must hold values.
       ProcessCount = _processCount = (bool)Utilities.ConvertType<bool>(rs.GetByte(2), false);
-      CheckInDateSeq = _checkInDateSeq = (int)rs.GetInt32(3);
-      CheckInTimeSeq = _checkInTimeSeq = (int)rs.GetInt32(4);
+      CheckInDateSeq = _checkInDateSeq = rs.GetInt32(3);
+      CheckInTimeSeq = _checkInTimeSeq = rs.GetInt32(4);
       InsertedBy = _insertedBy = Utilities.EvalStringIgnoreTab(rs.GetString(5));
       InsertedDateTime = _insertedDateTime = rs.GetNullableDate(6);
       LastChangedBy = _lastChangedBy = Utilities.EvalStringIgnoreTab(rs.GetString(7));

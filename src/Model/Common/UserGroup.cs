@@ -282,9 +282,9 @@ namespace Zenlavo.Model.Common {
 
     // Data Reader Init
     private void Init(SqlDataReader rs) {
-      SeqNum = _seqNum = (int)rs.GetInt32(0);
-      UserSeqNum = _userSeqNum = (int)rs.GetInt32(1);
-      UserToImitate = _userToImitate = (int)rs.GetInt32(2);
+      SeqNum = _seqNum = rs.GetInt32(0);
+      UserSeqNum = _userSeqNum = rs.GetInt32(1);
+      UserToImitate = _userToImitate = rs.GetInt32(2);
       // GetString throws on a database NULL, so InsertedBy and LastChangedBy must be non-null in
       // the row.
       InsertedBy = _insertedBy = Utilities.EvalStringIgnoreTab(rs.GetString(3));

@@ -866,9 +866,9 @@ namespace Zenlavo.Model.Common
         {
             // Ordinal 0 is the key, which matches the first column of BASE_QUERY.
             this.ProjectSpecID = this._projectSpecID = rs.GetInt32(0);
-            this.ProjectID = this._projectID = (int)rs.GetInt32(1);
-            this.ProductCategoryID = this._productCategoryID = (int)rs.GetInt32(2);
-            this.ZENLAVOProductID = this._zenlaVoProductID = (int)rs.GetInt32(3);
+            this.ProjectID = this._projectID = rs.GetInt32(1);
+            this.ProductCategoryID = this._productCategoryID = rs.GetInt32(2);
+            this.ZENLAVOProductID = this._zenlaVoProductID = rs.GetInt32(3);
             // The string columns pass through EvalStringIgnoreTab before they are stored in the
             // property and the cache. Save compares against this processed value.
             this.TUType = this._tUType = Zenlavo.Utility.Utilities.EvalStringIgnoreTab(rs.GetString(4));
@@ -884,13 +884,13 @@ namespace Zenlavo.Model.Common
             this.Cost = this._cost = rs.GetDouble(11);
             this.UseTax = this._useTax = rs.GetDouble(12);
             this.Labor = this._labor = rs.GetDouble(13);
-            this.ZENLAVOLaborID = this._zenlaVoLaborID = (int)rs.GetInt32(14);
+            this.ZENLAVOLaborID = this._zenlaVoLaborID = rs.GetInt32(14);
             this.GP = this._gP = rs.GetDouble(15);
             this.GrossSell = this._grossSell = rs.GetDouble(16);
             this.SalesTax = this._salesTax = rs.GetDouble(17);
             this.NetSell = this._netSell = rs.GetDouble(18);
             this.DiagLabor = this._diagLabor = rs.GetDouble(19);
-            this.ZENLAVODiagLaborID = this._zenlaVoDiagLaborID = (int)rs.GetInt32(20);
+            this.ZENLAVODiagLaborID = this._zenlaVoDiagLaborID = rs.GetInt32(20);
             this.DiagGP = this._diagGP = rs.GetDouble(21);
             this.DiagGrossSell = this._diagGrossSell = rs.GetDouble(22);
             this.DiagSalesTax = this._diagSalesTax = rs.GetDouble(23);
@@ -905,68 +905,68 @@ namespace Zenlavo.Model.Common
             // The flag columns are single bytes converted to bool, with false as the fallback when
             // conversion does not succeed. Save sends the bool back, so a changed column type
             // breaks both directions.
-            this.CheckQty = this._checkQty = (bool)Zenlavo.Utility.Utilities.ConvertType<bool>(rs.GetByte(30), false);
-            this.DiagUse = this._diagUse = (bool)Zenlavo.Utility.Utilities.ConvertType<bool>(rs.GetByte(31), false);
+            this.CheckQty = this._checkQty = Zenlavo.Utility.Utilities.ConvertType<bool>(rs.GetByte(30), false);
+            this.DiagUse = this._diagUse = Zenlavo.Utility.Utilities.ConvertType<bool>(rs.GetByte(31), false);
             this.Pattern1Labor = this._pattern1Labor = rs.GetDouble(32);
-            this.Pattern1LaborRFMSID = this._pattern1LaborRFMSID = (int)rs.GetInt32(33);
+            this.Pattern1LaborRFMSID = this._pattern1LaborRFMSID = rs.GetInt32(33);
             this.Pattern1GP = this._pattern1GP = rs.GetDouble(34);
             this.Pattern1GrossSell = this._pattern1GrossSell = rs.GetDouble(35);
             this.Pattern1SalesTax = this._pattern1SalesTax = rs.GetDouble(36);
             this.Pattern1NetSell = this._pattern1NetSell = rs.GetDouble(37);
-            this.Pattern1Use = this._pattern1Use = (bool)Zenlavo.Utility.Utilities.ConvertType<bool>(rs.GetByte(38), false);
-            this.StdUse = this._stdUse = (bool)Zenlavo.Utility.Utilities.ConvertType<bool>(rs.GetByte(39), false);
+            this.Pattern1Use = this._pattern1Use = Zenlavo.Utility.Utilities.ConvertType<bool>(rs.GetByte(38), false);
+            this.StdUse = this._stdUse = Zenlavo.Utility.Utilities.ConvertType<bool>(rs.GetByte(39), false);
             this.LaborPC = this._laborPC = Zenlavo.Utility.Utilities.EvalStringIgnoreTab(rs.GetString(40));
             // Ordinal 41 holds a one-character field. On save it is sent as Char(1).
             this.UnusedString = this._unusedString = Zenlavo.Utility.Utilities.EvalStringIgnoreTab(rs.GetString(41));
             this.Pattern1DiagLabor = this._pattern1DiagLabor = rs.GetDouble(42);
-            this.Pattern1DiagLaborRFMSID = this._pattern1DiagLaborRFMSID = (int)rs.GetInt32(43);
+            this.Pattern1DiagLaborRFMSID = this._pattern1DiagLaborRFMSID = rs.GetInt32(43);
             this.Pattern1DiagGP = this._pattern1DiagGP = rs.GetDouble(44);
             this.Pattern1DiagGrossSell = this._pattern1DiagGrossSell = rs.GetDouble(45);
             this.Pattern1DiagSalesTax = this._pattern1DiagSalesTax = rs.GetDouble(46);
             this.Pattern1DiagNetSell = this._pattern1DiagNetSell = rs.GetDouble(47);
             this.Pattern2Labor = this._pattern2Labor = rs.GetDouble(48);
-            this.Pattern2LaborRFMSID = this._pattern2LaborRFMSID = (int)rs.GetInt32(49);
+            this.Pattern2LaborRFMSID = this._pattern2LaborRFMSID = rs.GetInt32(49);
             this.Pattern2GP = this._pattern2GP = rs.GetDouble(50);
             this.Pattern2GrossSell = this._pattern2GrossSell = rs.GetDouble(51);
             this.Pattern2SalesTax = this._pattern2SalesTax = rs.GetDouble(52);
             this.Pattern2NetSell = this._pattern2NetSell = rs.GetDouble(53);
             this.Pattern2DiagLabor = this._pattern2DiagLabor = rs.GetDouble(54);
-            this.Pattern2DiagLaborRFMSID = this._pattern2DiagLaborRFMSID = (int)rs.GetInt32(55);
+            this.Pattern2DiagLaborRFMSID = this._pattern2DiagLaborRFMSID = rs.GetInt32(55);
             this.Pattern2DiagGP = this._pattern2DiagGP = rs.GetDouble(56);
             this.Pattern2DiagGrossSell = this._pattern2DiagGrossSell = rs.GetDouble(57);
             this.Pattern2DiagSalesTax = this._pattern2DiagSalesTax = rs.GetDouble(58);
             this.Pattern2DiagNetSell = this._pattern2DiagNetSell = rs.GetDouble(59);
-            this.Pattern2Use = this._pattern2Use = (bool)Zenlavo.Utility.Utilities.ConvertType<bool>(rs.GetByte(60), false);
+            this.Pattern2Use = this._pattern2Use = Zenlavo.Utility.Utilities.ConvertType<bool>(rs.GetByte(60), false);
             this.Pattern3Labor = this._pattern3Labor = rs.GetDouble(61);
-            this.Pattern3LaborRFMSID = this._pattern3LaborRFMSID = (int)rs.GetInt32(62);
+            this.Pattern3LaborRFMSID = this._pattern3LaborRFMSID = rs.GetInt32(62);
             this.Pattern3GP = this._pattern3GP = rs.GetDouble(63);
             this.Pattern3GrossSell = this._pattern3GrossSell = rs.GetDouble(64);
             this.Pattern3SalesTax = this._pattern3SalesTax = rs.GetDouble(65);
             this.Pattern3NetSell = this._pattern3NetSell = rs.GetDouble(66);
             this.Pattern3DiagLabor = this._pattern3DiagLabor = rs.GetDouble(67);
-            this.Pattern3DiagLaborRFMSID = this._pattern3DiagLaborRFMSID = (int)rs.GetInt32(68);
+            this.Pattern3DiagLaborRFMSID = this._pattern3DiagLaborRFMSID = rs.GetInt32(68);
             this.Pattern3DiagGP = this._pattern3DiagGP = rs.GetDouble(69);
             this.Pattern3DiagGrossSell = this._pattern3DiagGrossSell = rs.GetDouble(70);
             this.Pattern3DiagSalesTax = this._pattern3DiagSalesTax = rs.GetDouble(71);
             this.Pattern3DiagNetSell = this._pattern3DiagNetSell = rs.GetDouble(72);
-            this.Pattern3Use = this._pattern3Use = (bool)Zenlavo.Utility.Utilities.ConvertType<bool>(rs.GetByte(73), false);
+            this.Pattern3Use = this._pattern3Use = Zenlavo.Utility.Utilities.ConvertType<bool>(rs.GetByte(73), false);
             this.Pattern4Labor = this._pattern4Labor = rs.GetDouble(74);
-            this.Pattern4LaborRFMSID = this._pattern4LaborRFMSID = (int)rs.GetInt32(75);
+            this.Pattern4LaborRFMSID = this._pattern4LaborRFMSID = rs.GetInt32(75);
             this.Pattern4GP = this._pattern4GP = rs.GetDouble(76);
             this.Pattern4GrossSell = this._pattern4GrossSell = rs.GetDouble(77);
             this.Pattern4SalesTax = this._pattern4SalesTax = rs.GetDouble(78);
             this.Pattern4NetSell = this._pattern4NetSell = rs.GetDouble(79);
             this.Pattern4DiagLabor = this._pattern4DiagLabor = rs.GetDouble(80);
-            this.Pattern4DiagLaborRFMSID = this._pattern4DiagLaborRFMSID = (int)rs.GetInt32(81);
+            this.Pattern4DiagLaborRFMSID = this._pattern4DiagLaborRFMSID = rs.GetInt32(81);
             this.Pattern4DiagGP = this._pattern4DiagGP = rs.GetDouble(82);
             this.Pattern4DiagGrossSell = this._pattern4DiagGrossSell = rs.GetDouble(83);
             this.Pattern4DiagSalesTax = this._pattern4DiagSalesTax = rs.GetDouble(84);
             this.Pattern4DiagNetSell = this._pattern4DiagNetSell = rs.GetDouble(85);
-            this.Pattern4Use = this._pattern4Use = (bool)Zenlavo.Utility.Utilities.ConvertType<bool>(rs.GetByte(86), false);
-            this.Pattern1DiagUse = this._pattern1DiagUse = (bool)Zenlavo.Utility.Utilities.ConvertType<bool>(rs.GetByte(87), false);
-            this.Pattern2DiagUse = this._pattern2DiagUse = (bool)Zenlavo.Utility.Utilities.ConvertType<bool>(rs.GetByte(88), false);
-            this.Pattern3DiagUse = this._pattern3DiagUse = (bool)Zenlavo.Utility.Utilities.ConvertType<bool>(rs.GetByte(89), false);
-            this.Pattern4DiagUse = this._pattern4DiagUse = (bool)Zenlavo.Utility.Utilities.ConvertType<bool>(rs.GetByte(90), false);
+            this.Pattern4Use = this._pattern4Use = Zenlavo.Utility.Utilities.ConvertType<bool>(rs.GetByte(86), false);
+            this.Pattern1DiagUse = this._pattern1DiagUse = Zenlavo.Utility.Utilities.ConvertType<bool>(rs.GetByte(87), false);
+            this.Pattern2DiagUse = this._pattern2DiagUse = Zenlavo.Utility.Utilities.ConvertType<bool>(rs.GetByte(88), false);
+            this.Pattern3DiagUse = this._pattern3DiagUse = Zenlavo.Utility.Utilities.ConvertType<bool>(rs.GetByte(89), false);
+            this.Pattern4DiagUse = this._pattern4DiagUse = Zenlavo.Utility.Utilities.ConvertType<bool>(rs.GetByte(90), false);
             this.PrivStyleNum = this._privStyleNum = Zenlavo.Utility.Utilities.EvalStringIgnoreTab(rs.GetString(91));
             this.InsertedBy = this._insertedBy = Zenlavo.Utility.Utilities.EvalStringIgnoreTab(rs.GetString(92));
             // Only the audit timestamps tolerate NULL. They are read through GetNullableDate and
@@ -975,7 +975,7 @@ namespace Zenlavo.Model.Common
             this.LastChangedBy = this._lastChangedBy = Zenlavo.Utility.Utilities.EvalStringIgnoreTab(rs.GetString(94));
             this.LastChangedDateTime = this._lastChangedDateTime = Zenlavo.Utility.SqlHelper.GetNullableDate(rs, 95);
             // Ordinal 96 is the last column. It must stay in step with the end of BASE_QUERY.
-            this.SelectedCost = this._selectedCost = (bool)Zenlavo.Utility.Utilities.ConvertType<bool>(rs.GetByte(96), false);
+            this.SelectedCost = this._selectedCost = Zenlavo.Utility.Utilities.ConvertType<bool>(rs.GetByte(96), false);
         }
 
         /// <summary>

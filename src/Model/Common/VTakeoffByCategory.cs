@@ -692,10 +692,10 @@ namespace Zenlavo.Model.Common {
       _takeCatID = rs.GetInt32(0);
       TakeCatID = _takeCatID;
 
-      _takeoffID = (Int32)rs.GetInt32(1);
+      _takeoffID = rs.GetInt32(1);
       TakeoffID = _takeoffID;
 
-      _planID = (Int32)rs.GetInt32(2);
+      _planID = rs.GetInt32(2);
       PlanID = _planID;
 
       // String columns go through EvalStringIgnoreTab before being stored. GetString throws on a
@@ -706,10 +706,10 @@ namespace Zenlavo.Model.Common {
       _standardFloor = Utilities.EvalStringIgnoreTab(rs.GetString(4));
       StandardFloor = _standardFloor;
 
-      _projectID = (Int32)rs.GetInt32(5);
+      _projectID = rs.GetInt32(5);
       ProjectID = _projectID;
 
-      _productCategoryID = (Int32)rs.GetInt32(6);
+      _productCategoryID = rs.GetInt32(6);
       ProductCategoryID = _productCategoryID;
 
       // This flag and the other flags below are read as a byte and turned into a bool, with false
@@ -817,7 +817,7 @@ namespace Zenlavo.Model.Common {
       _stdSCDescription = Utilities.EvalStringIgnoreTab(rs.GetString(40));
       StdSCDescription = _stdSCDescription;
 
-      _stdSCRFMSProductID = (Int32)rs.GetInt32(41);
+      _stdSCRFMSProductID = rs.GetInt32(41);
       StdSCRFMSProductID = _stdSCRFMSProductID;
 
       _stdPrivateStyle = Utilities.EvalStringIgnoreTab(rs.GetString(42));
@@ -847,7 +847,7 @@ namespace Zenlavo.Model.Common {
       _upgSCDescription = Utilities.EvalStringIgnoreTab(rs.GetString(50));
       UpgSCDescription = _upgSCDescription;
 
-      _upgSCRFMSProductID = (Int32)rs.GetInt32(51);
+      _upgSCRFMSProductID = rs.GetInt32(51);
       UpgSCRFMSProductID = _upgSCRFMSProductID;
 
       _upgPrivateStyle = Utilities.EvalStringIgnoreTab(rs.GetString(52));
