@@ -245,7 +245,7 @@ namespace Zenlavo.Model.Common
                             {
 
                                 cmd.CommandText += (first ? "" : ",") + "[CostType]=@CostType";
-                                SqlHelper.AddWithValue(cmd, "@CostType", System.Data.SqlDbType.VarChar, (int)Sam_Cost.COSTTYPE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.CostType));
+                                SqlHelper.AddWithValue(cmd, "@CostType", System.Data.SqlDbType.VarChar, Sam_Cost.COSTTYPE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.CostType));
                                 somethingChanged = true;
                                 first = false;
                             }
@@ -337,7 +337,7 @@ namespace Zenlavo.Model.Common
                             // up by the Refresh that follows.
                             cmd.CommandText = "INSERT INTO [dbo].[Sam_Cost] ([ProdSeqNum],[CostType],[Cost],[MinQty],[StartDate],[EndDate]) VALUES (@ProdSeqNum,@CostType,@Cost,@MinQty,@StartDate,@EndDate)";
                             SqlHelper.AddWithValue(cmd, "@ProdSeqNum", this.ProdSeqNum);
-                            SqlHelper.AddWithValue(cmd, "@CostType", System.Data.SqlDbType.VarChar, (int)Sam_Cost.COSTTYPE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.CostType));
+                            SqlHelper.AddWithValue(cmd, "@CostType", System.Data.SqlDbType.VarChar, Sam_Cost.COSTTYPE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.CostType));
                             SqlHelper.AddWithValue(cmd, "@Cost", this.Cost);
                             SqlHelper.AddWithValue(cmd, "@MinQty", this.MinQty);
                             SqlHelper.AddWithValue(cmd, "@StartDate", this.StartDate);

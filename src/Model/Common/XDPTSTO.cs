@@ -675,91 +675,91 @@ namespace Zenlavo.Model.Common
                                 dirty = true;
                                 first = false;
                             }
-                            if ((int)this.ManJCStatus != (int)this._manJCStatus)
+                            if (this.ManJCStatus != this._manJCStatus)
                             {
                                 cmd.CommandText += ((!first) ? "," : "") + "[ManJCStatus]=@ManJCStatus";
                                 SqlHelper.AddWithValue(cmd, "@ManJCStatus", this.ManJCStatus);
                                 dirty = true;
                                 first = false;
                             }
-                            if ((int)this.BatchJCStatus != (int)this._batchJCStatus)
+                            if (this.BatchJCStatus != this._batchJCStatus)
                             {
                                 cmd.CommandText += ((!first) ? "," : "") + "[BatchJCStatus]=@BatchJCStatus";
                                 SqlHelper.AddWithValue(cmd, "@BatchJCStatus", this.BatchJCStatus);
                                 dirty = true;
                                 first = false;
                             }
-                            if ((int)this.MapCustomer != (int)this._mapCustomer)
+                            if (this.MapCustomer != this._mapCustomer)
                             {
                                 cmd.CommandText += ((!first) ? "," : "") + "[MapCustomer]=@MapCustomer";
                                 SqlHelper.AddWithValue(cmd, "@MapCustomer", this.MapCustomer);
                                 dirty = true;
                                 first = false;
                             }
-                            if ((int)this.MapReference != (int)this._mapReference)
+                            if (this.MapReference != this._mapReference)
                             {
                                 cmd.CommandText += ((!first) ? "," : "") + "[MapReference]=@MapReference";
                                 SqlHelper.AddWithValue(cmd, "@MapReference", this.MapReference);
                                 dirty = true;
                                 first = false;
                             }
-                            if ((int)this.MapJobNumber != (int)this._mapJobNumber)
+                            if (this.MapJobNumber != this._mapJobNumber)
                             {
                                 cmd.CommandText += ((!first) ? "," : "") + "[MapJobNumber]=@MapJobNumber";
                                 SqlHelper.AddWithValue(cmd, "@MapJobNumber", this.MapJobNumber);
                                 dirty = true;
                                 first = false;
                             }
-                            if ((int)this.MapShipName != (int)this._mapShipName)
+                            if (this.MapShipName != this._mapShipName)
                             {
                                 cmd.CommandText += ((!first) ? "," : "") + "[MapShipName]=@MapShipName";
                                 SqlHelper.AddWithValue(cmd, "@MapShipName", this.MapShipName);
                                 dirty = true;
                                 first = false;
                             }
-                            if ((int)this.MapShipAdd1 != (int)this._mapShipAdd1)
+                            if (this.MapShipAdd1 != this._mapShipAdd1)
                             {
                                 cmd.CommandText += ((!first) ? "," : "") + "[MapShipAdd1]=@MapShipAdd1";
                                 SqlHelper.AddWithValue(cmd, "@MapShipAdd1", this.MapShipAdd1);
                                 dirty = true;
                                 first = false;
                             }
-                            if ((int)this.MapShipAdd2 != (int)this._mapShipAdd2)
+                            if (this.MapShipAdd2 != this._mapShipAdd2)
                             {
                                 cmd.CommandText += ((!first) ? "," : "") + "[MapShipAdd2]=@MapShipAdd2";
                                 SqlHelper.AddWithValue(cmd, "@MapShipAdd2", this.MapShipAdd2);
                                 dirty = true;
                                 first = false;
                             }
-                            if ((int)this.MapShipCity != (int)this._mapShipCity)
+                            if (this.MapShipCity != this._mapShipCity)
                             {
                                 cmd.CommandText += ((!first) ? "," : "") + "[MapShipCity]=@MapShipCity";
                                 SqlHelper.AddWithValue(cmd, "@MapShipCity", this.MapShipCity);
                                 dirty = true;
                                 first = false;
                             }
-                            if ((int)this.MapShipState != (int)this._mapShipState)
+                            if (this.MapShipState != this._mapShipState)
                             {
                                 cmd.CommandText += ((!first) ? "," : "") + "[MapShipState]=@MapShipState";
                                 SqlHelper.AddWithValue(cmd, "@MapShipState", this.MapShipState);
                                 dirty = true;
                                 first = false;
                             }
-                            if ((int)this.MapShipZip != (int)this._mapShipZip)
+                            if (this.MapShipZip != this._mapShipZip)
                             {
                                 cmd.CommandText += ((!first) ? "," : "") + "[MapShipZip]=@MapShipZip";
                                 SqlHelper.AddWithValue(cmd, "@MapShipZip", this.MapShipZip);
                                 dirty = true;
                                 first = false;
                             }
-                            if ((int)this.MapTele1 != (int)this._mapTele1)
+                            if (this.MapTele1 != this._mapTele1)
                             {
                                 cmd.CommandText += ((!first) ? "," : "") + "[MapTele1]=@MapTele1";
                                 SqlHelper.AddWithValue(cmd, "@MapTele1", this.MapTele1);
                                 dirty = true;
                                 first = false;
                             }
-                            if ((int)this.MapTele2 != (int)this._mapTele2)
+                            if (this.MapTele2 != this._mapTele2)
                             {
                                 cmd.CommandText += ((!first) ? "," : "") + "[MapTele2]=@MapTele2";
                                 SqlHelper.AddWithValue(cmd, "@MapTele2", this.MapTele2);
@@ -773,7 +773,7 @@ namespace Zenlavo.Model.Common
                                 dirty = true;
                                 first = false;
                             }
-                            if ((int)this.RestrictAddInterval != (int)this._restrictAddInterval)
+                            if (this.RestrictAddInterval != this._restrictAddInterval)
                             {
                                 cmd.CommandText += ((!first) ? "," : "") + "[RestrictAddInterval]=@RestrictAddInterval";
                                 SqlHelper.AddWithValue(cmd, "@RestrictAddInterval", this.RestrictAddInterval);
@@ -798,7 +798,7 @@ namespace Zenlavo.Model.Common
                                 dirty = true;
                                 first = false;
                             }
-                            if ((int)this.RestrictEditInterval != (int)this._restrictEditInterval)
+                            if (this.RestrictEditInterval != this._restrictEditInterval)
                             {
                                 cmd.CommandText += ((!first) ? "," : "") + "[RestrictEditInterval]=@RestrictEditInterval";
                                 SqlHelper.AddWithValue(cmd, "@RestrictEditInterval", this.RestrictEditInterval);
