@@ -1406,7 +1406,7 @@ namespace Zenlavo.Model.Common
         /// </summary>
         public static List<VProject> Get(List<int> ProjectID)
         {
-            List<VProject> projectids = new List<VProject>();
+            List<VProject> projects = new List<VProject>();
             try
             {
                 using (var _command = DbLogon.SqlCommand)
@@ -1417,7 +1417,7 @@ namespace Zenlavo.Model.Common
                     {
                         while(rs.Read())
                         {
-                            projectids.Add(new VProject(rs));
+                            projects.Add(new VProject(rs));
                         }
                     }
                 }
@@ -1425,10 +1425,10 @@ namespace Zenlavo.Model.Common
             catch(Exception ex)
             {
                 LOG.Error(ex);
-                projectids = new List<VProject>();
+                projects = new List<VProject>();
             }
 
-            return projectids;
+            return projects;
         }
 
         /// <summary>
