@@ -398,7 +398,7 @@ namespace Zenlavo.Model.Common
 		/// </summary>
 		public static List<XCRWCAP> Get(List<int> CrewCapID)
 		{
-			List<XCRWCAP> XCRWCAP = new List<XCRWCAP>();
+			List<XCRWCAP> capacities = new List<XCRWCAP>();
 			try
 			{
 				using (var cmd = DbLogon.SqlCommand)
@@ -409,13 +409,13 @@ namespace Zenlavo.Model.Common
 					{
 						while (rs.Read())
 						{
-							XCRWCAP.Add(new XCRWCAP(rs));
+							capacities.Add(new XCRWCAP(rs));
 						}
 					}
 				}
 			}
-			catch (Exception e) { LOG.Error(e); XCRWCAP = new List<XCRWCAP>(); }
-			return XCRWCAP;
+			catch (Exception e) { LOG.Error(e); capacities = new List<XCRWCAP>(); }
+			return capacities;
 		}
 
 		/// <summary>
