@@ -456,7 +456,7 @@ namespace Zenlavo.Model.Common
 		//******************************************************************************
 		public static List<UWindowTypeColor> Get(List<int> WINDOWTYPECOLORID)
 		{
-			List<UWindowTypeColor> rfmss = new List<UWindowTypeColor>();
+			List<UWindowTypeColor> windowTypeColors = new List<UWindowTypeColor>();
 			try
 			{
 				using (SqlCommand cmd = DbLogon.SqlCommand)
@@ -467,7 +467,7 @@ namespace Zenlavo.Model.Common
 					{
 						while (rs.Read())
 						{
-							rfmss.Add(new UWindowTypeColor(rs));
+							windowTypeColors.Add(new UWindowTypeColor(rs));
 						}
 					}
 				}
@@ -477,9 +477,9 @@ namespace Zenlavo.Model.Common
 				// On failure an empty list is returned instead of null, so callers can iterate
 				// without a null check.
 				LOG.Error(e);
-				rfmss = new List<UWindowTypeColor>();
+				windowTypeColors = new List<UWindowTypeColor>();
 			}
-			return rfmss;
+			return windowTypeColors;
 		}
 
 		//******************************************************************************
