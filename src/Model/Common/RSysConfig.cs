@@ -142,7 +142,6 @@ namespace Zenlavo.Model.Common
             get
             {
                 string identity = "";
-                _ = LineNum;
                 identity = LineNum.ToString();
 
                 return identity;

@@ -131,7 +131,6 @@ namespace Zenlavo.Model.Common
             get
             {
                 string identity = "";
-                _ = LineNum;
                 identity = LineNum.ToString();
 
                 return identity;

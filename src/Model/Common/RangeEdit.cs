@@ -231,7 +231,6 @@ namespace Zenlavo.Model.Common
 			get
 			{
 				string text = "";
-				var identity = SeqNum;
 				text = SeqNum.ToString();
 				return text;
 			}

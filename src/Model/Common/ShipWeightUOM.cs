@@ -143,7 +143,6 @@ namespace Zenlavo.Model.Common
 			get
 			{
 				var result = "";
-				var id1 = Seqnum;
 				result = Seqnum.ToString();
 				return result;
 			}

@@ -1271,7 +1271,6 @@ this.LastChangedDateTime = vtakeoffbycategory.LastChangedDateTime;
     public override string DefaultFriendlyIdentity {
       get {
         string identity = "";
-        var tmp=TakeCatID;
         identity = TakeCatID.ToString();
         return identity;
       }
