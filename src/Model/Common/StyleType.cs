@@ -69,7 +69,6 @@ namespace Zenlavo.Model.Common {
     public StyleType() {
       // The properties and their backing fields start out equal. Save compares the two to decide
       // which columns to update.
-      bool Y=true;
 
       // SeqNum 0 marks an instance that has not been saved, so ExistsInDatabase is false and Save
       // will insert.
@@ -79,7 +78,7 @@ namespace Zenlavo.Model.Common {
       _insertedDateTime = InsertedDateTime = null;
       _lastChangedBy = LastChangedBy = "";
       _lastChangedDateTime = LastChangedDateTime = null;
-      AddOnInit(Y);
+      AddOnInit(true);
     }
 
     /// <summary>
@@ -242,7 +241,6 @@ namespace Zenlavo.Model.Common {
     /// <param name="skipValidation">Optionally skip validation on the save (default false)</param>
     /// <returns>A list of results of the operation</returns>
     public override OperationResponseList Save(bool skipValidation = false) {
-      bool Y = true; bool N = false;
       OperationResponseList mr = null;
       Zenlavo.Model.Validation.IDataValidator dv = null;
 
@@ -272,7 +270,7 @@ namespace Zenlavo.Model.Common {
               if( Style != _style ) {
                 cmd.CommandText += (firstSet ? "" : ",") + "[Style]=@Style";
                 SqlHelper.AddWithValue(cmd, "@Style", System.Data.SqlDbType.VarChar, Zenlavo.Model.Common.StyleType.STYLE_SIZE,
-                      EvalSqlString(N, Y, Style) ); //not null:undefined  allow empty:default/legacy 
+                      EvalSqlString(false, true, Style) ); //not null:undefined  allow empty:default/legacy 
                 changesMade = true;
                 firstSet = false;
               }
@@ -319,7 +317,7 @@ namespace Zenlavo.Model.Common {
               cmd.CommandText = "INSERT INTO [dbo].[StyleType] ([Style]) VALUES (@Style)";
 
               SqlHelper.AddWithValue(cmd, "@Style", System.Data.SqlDbType.VarChar, Zenlavo.Model.Common.StyleType.STYLE_SIZE,
-                      EvalSqlString(N, Y, Style) ); //not null:undefined  allow empty:default/legacy 
+                      EvalSqlString(false, true, Style) ); //not null:undefined  allow empty:default/legacy 
 
               SqlResponse res = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
               mr.AddResult("Save", res);

@@ -78,7 +78,6 @@ namespace Zenlavo.Model.Common {
     public SubAccount() {
       // The properties and their backing fields start out equal. Save compares the two to decide
       // which columns to update.
-      bool Y=true;
 
       // SeqNum 0 marks an unsaved instance, so the next Save inserts.
       _seqNum = SeqNum = 0;
@@ -89,7 +88,7 @@ namespace Zenlavo.Model.Common {
       _insertedDateTime = InsertedDateTime = null;
       _lastChangedBy = LastChangedBy = "";
       _lastChangedDateTime = LastChangedDateTime = null;
-      AddOnInit(Y);
+      AddOnInit(true);
     }
 
     /// <summary>
@@ -271,7 +270,6 @@ namespace Zenlavo.Model.Common {
     /// <param name="skipValidation">Optionally skip validation on the save (default false)</param>
     /// <returns>A list of results of the operation</returns>
     public override OperationResponseList Save(bool skipValidation = false) {
-      bool Y = true; bool N = false;
       OperationResponseList mr = null;
       Zenlavo.Model.Validation.IDataValidator dv = null;
 
@@ -303,7 +301,7 @@ namespace Zenlavo.Model.Common {
                 cmd.CommandText += (firstSet ? "" : ",") + "[Act_Code]=@Act_Code";
                 // The value is sent as VarChar sized ACT_CODE_SIZE (6), matching the column.
                 SqlHelper.AddWithValue(cmd, "@Act_Code", System.Data.SqlDbType.VarChar, Zenlavo.Model.Common.SubAccount.ACT_CODE_SIZE,
-                      EvalSqlString(N, Y, Act_Code) ); //not null:undefined  allow empty:default/legacy 
+                      EvalSqlString(false, true, Act_Code) ); //not null:undefined  allow empty:default/legacy 
                 changesMade = true;
                 firstSet = false;
               }
@@ -318,7 +316,7 @@ namespace Zenlavo.Model.Common {
               if( Description != _description ) {
                 cmd.CommandText += (firstSet ? "" : ",") + "[Description]=@Description";
                 SqlHelper.AddWithValue(cmd, "@Description", System.Data.SqlDbType.VarChar, Zenlavo.Model.Common.SubAccount.DESCRIPTION_SIZE,
-                      EvalSqlString(N, Y, Description) ); //not null:undefined  allow empty:default/legacy 
+                      EvalSqlString(false, true, Description) ); //not null:undefined  allow empty:default/legacy 
                 changesMade = true;
                 firstSet = false;
               }
@@ -364,10 +362,10 @@ namespace Zenlavo.Model.Common {
               cmd.CommandText = "INSERT INTO [dbo].[SubAccount] ([Act_Code],[SubCode],[Description]) VALUES (@Act_Code,@SubCode,@Description)";
 
                         SqlHelper.AddWithValue(cmd, "@Act_Code", System.Data.SqlDbType.VarChar, Zenlavo.Model.Common.SubAccount.ACT_CODE_SIZE,
-                      EvalSqlString(N, Y, Act_Code) ); //not null:undefined  allow empty:default/legacy 
+                      EvalSqlString(false, true, Act_Code) ); //not null:undefined  allow empty:default/legacy 
                         SqlHelper.AddWithValue(cmd, "@SubCode", this.SubCode); // Int32
                         SqlHelper.AddWithValue(cmd, "@Description", System.Data.SqlDbType.VarChar, Zenlavo.Model.Common.SubAccount.DESCRIPTION_SIZE,
-                      EvalSqlString(N, Y, Description) ); //not null:undefined  allow empty:default/legacy 
+                      EvalSqlString(false, true, Description) ); //not null:undefined  allow empty:default/legacy 
 
               SqlResponse res = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
               mr.AddResult("Save", res);
