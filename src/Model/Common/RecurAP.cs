@@ -808,7 +808,7 @@ namespace Zenlavo.Model.Common
 							// but PostSave still runs.
 							if (changed)
 							{
-								SqlResponse response = sqlCommand.ExecuteUpdateWithErrorReporting(new int?(1));
+								SqlResponse response = sqlCommand.ExecuteUpdateWithErrorReporting(1);
 								operationResponseList.AddResult("Save", response);
 								if (!response.IsError)
 								{
