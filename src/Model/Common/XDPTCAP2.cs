@@ -332,9 +332,9 @@ namespace Zenlavo.Model.Common
                         // The match is on the two type strings only; DepotName needs no test
                         // because existingCC was loaded for this depot. It uses exact,
                         // case-sensitive string equality on the values as trimmed by Init.
-                        foreach (XDPTCAP2 aMaterialType in existingCC)
+                        foreach (XDPTCAP2 existingCrossCapacity in existingCC)
                         {
-                            if (newCrossCapacity.MaterialType == aMaterialType.MaterialType && newCrossCapacity.CrossMaterialType == aMaterialType.CrossMaterialType)
+                            if (newCrossCapacity.MaterialType == existingCrossCapacity.MaterialType && newCrossCapacity.CrossMaterialType == existingCrossCapacity.CrossMaterialType)
                             {
                                 found = true;
                                 break;
