@@ -144,11 +144,11 @@ namespace Zenlavo.Model.Common
                 command.Parameters.Add(new SqlParameter("@Roll_Num", SqlDbType.VarChar, 13));
                 command.Parameters.Add(new SqlParameter("@Inv_Num", SqlDbType.VarChar, 22));
                 command.Parameters.Add(new SqlParameter("@Line_Num", SqlDbType.SmallInt));
-                foreach (var histories in rollHistories)
+                foreach (var history in rollHistories)
                 {
-                    command.Parameters["@Roll_Num"].Value = histories.InitialRollNumber;
-                    command.Parameters["@Inv_Num"].Value = histories.InvoiceNumber;
-                    command.Parameters["@Line_Num"].Value = histories.LineNumber;
+                    command.Parameters["@Roll_Num"].Value = history.InitialRollNumber;
+                    command.Parameters["@Inv_Num"].Value = history.InvoiceNumber;
+                    command.Parameters["@Line_Num"].Value = history.LineNumber;
                     // One failed update makes the overall result false, but the remaining
                     // histories are still processed. An empty list returns true.
                     results &= SqlHelper.ExecuteUpdate(command);
