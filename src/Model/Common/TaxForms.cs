@@ -889,12 +889,12 @@ namespace Zenlavo.Model.Common
                       if (allForms != null)
                       {
                         //for each zone
-                        foreach (TaxForms g in allForms)
+                        foreach (TaxForms taxForm in allForms)
                         {
 
                           // Forms with Tax_Type "1" are skipped, and the scan moves on to the
                           // next form.
-                          if (g.Tax_Type.Equals("1"))
+                          if (taxForm.Tax_Type.Equals("1"))
                             continue; //we check Tax types for W2, or NEC in this loop
 
 
@@ -907,14 +907,14 @@ namespace Zenlavo.Model.Common
                             // When FICA gross is over the limit, FICA gross is set to the limit
                             // value. Medicare gross is capped against the FICA gross and is
                             // not saved on its own.
-                            if (g.FICA_Gross.Round(2) > medicareLimit.Round(2))
+                            if (taxForm.FICA_Gross.Round(2) > medicareLimit.Round(2))
                             {
-                              g.Medicare_Gross = medicareLimit;
+                              taxForm.Medicare_Gross = medicareLimit;
                             }
 
-                            if (g.FICA_Gross.Round(2) > ficaLimit.Round(2))
+                            if (taxForm.FICA_Gross.Round(2) > ficaLimit.Round(2))
                             {
-                              g.FICA_Gross = ficaLimit;
+                              taxForm.FICA_Gross = ficaLimit;
                               postNewTaxForm = true;
                             }
                           }
@@ -922,26 +922,26 @@ namespace Zenlavo.Model.Common
                           {
                             // Canadian deduction boxes are stored as positive values. Any one
                             // negative field triggers Abs on all four.
-                            if (g.UnionDues < 0 || g.CharitableDonations < 0 || g.PensionAdjustment < 0 || g.PPIP_Premiums < 0)
+                            if (taxForm.UnionDues < 0 || taxForm.CharitableDonations < 0 || taxForm.PensionAdjustment < 0 || taxForm.PPIP_Premiums < 0)
                             {
-                              g.UnionDues = Math.Abs(g.UnionDues);
-                              g.CharitableDonations = Math.Abs(g.CharitableDonations);
-                              g.PensionAdjustment = Math.Abs(g.PensionAdjustment);
-                              g.PPIP_Premiums = Math.Abs(g.PPIP_Premiums);
+                              taxForm.UnionDues = Math.Abs(taxForm.UnionDues);
+                              taxForm.CharitableDonations = Math.Abs(taxForm.CharitableDonations);
+                              taxForm.PensionAdjustment = Math.Abs(taxForm.PensionAdjustment);
+                              taxForm.PPIP_Premiums = Math.Abs(taxForm.PPIP_Premiums);
                               postNewTaxForm = true;
                             }
 
                             // CPP gross is limited by find.FicaLimit and EI gross by
                             // find.MedicareLimit.
-                            if (g.CPP_Gross.Round(2) > ficaLimit.Round(2))
+                            if (taxForm.CPP_Gross.Round(2) > ficaLimit.Round(2))
                             {
-                              g.CPP_Gross = ficaLimit;
+                              taxForm.CPP_Gross = ficaLimit;
                               postNewTaxForm = true;
                             }
 
-                            if (g.EI_Gross.Round(2) > medicareLimit.Round(2))
+                            if (taxForm.EI_Gross.Round(2) > medicareLimit.Round(2))
                             {
-                              g.EI_Gross = medicareLimit;
+                              taxForm.EI_Gross = medicareLimit;
                               postNewTaxForm = true;
                             }
                           }
@@ -950,7 +950,7 @@ namespace Zenlavo.Model.Common
                           // is not added to the response list.
                           if (postNewTaxForm)
                           {
-                            g.Save(false);
+                            taxForm.Save(false);
                           }
                         }
                       }
