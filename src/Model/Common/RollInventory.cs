@@ -1988,8 +1988,7 @@ namespace Zenlavo.Model.Common
       /// <param name="smartSearchString">The string to search with</param>
       public static List<RollInventory> SmartSearch(string smartSearchString)
       {
-         List<RollInventory> roll = new List<RollInventory>();
-         return roll;
+         return new List<RollInventory>();
       }
 
       /// <summary>
