@@ -519,8 +519,7 @@ namespace Zenlavo.Model.Common
         #region Other Methods
         public override string ToString()
         {
-            string classname = "zz_Pricelist_PatternData";
-            return classname;
+            return "zz_Pricelist_PatternData";
         }
 
         public override bool Equals(object obj)
