@@ -1808,8 +1808,6 @@ namespace Zenlavo.Model.Common
       /// <param name="inRoll_Num">The roll number</param>
       public static RollInventory Get(string inRoll_Num)
       {
-         RollInventory Tempitemdesc = null;
-
          using (SqlCommand cmd = DbLogon.SqlCommand)
          {
 
@@ -1825,7 +1823,7 @@ namespace Zenlavo.Model.Common
             }
          }
 
-         return Tempitemdesc;
+         return null;
       }
 
       /// <summary>
