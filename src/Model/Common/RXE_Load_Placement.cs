@@ -800,9 +800,9 @@ namespace Zenlavo.Model.Common
                             // the response holds no "Save" result.
                             if (doSave)
                             {
-                                Zenlavo.Utility.SqlResponse response2 = Zenlavo.Utility.SqlHelper.ExecuteUpdateWithErrorReporting(dbc, 1);
-                                response.AddResult("Save", ((SqlResponse)response2));
-                                if (!response2.IsError)
+                                Zenlavo.Utility.SqlResponse sqlResponse = Zenlavo.Utility.SqlHelper.ExecuteUpdateWithErrorReporting(dbc, 1);
+                                response.AddResult("Save", ((SqlResponse)sqlResponse));
+                                if (!sqlResponse.IsError)
                                 {
                                     // Reloading copies the stored values into both the properties
                                     // and the cached fields. That clears the pending changes and
@@ -872,14 +872,14 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(dbc, "@User6Type", this.User6Type);
                             SqlHelper.AddWithValue(dbc, "@User6MatOnly", this.User6MatOnly);
 
-                            Zenlavo.Utility.SqlResponse response2 = Zenlavo.Utility.SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(dbc);
-                            response.AddResult("Save", ((SqlResponse)response2));
-                            if (!response2.IsError)
+                            Zenlavo.Utility.SqlResponse sqlResponse = Zenlavo.Utility.SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(dbc);
+                            response.AddResult("Save", ((SqlResponse)sqlResponse));
+                            if (!sqlResponse.IsError)
                             {
                                 // The key must be set before Refresh, because Refresh looks the
                                 // row up by SeqNum. This also makes ExistsInDatabase true, so a
                                 // later Save updates instead of inserting again.
-                                this.SeqNum = response2.Identity;
+                                this.SeqNum = sqlResponse.Identity;
                                 Refresh();
                             }
                             PostSave(response, skipValidation);
@@ -1066,8 +1066,8 @@ namespace Zenlavo.Model.Common
                     {
                         dbc.CommandText = "DELETE FROM [dbo].[RXE_Load_Placement] WHERE [SeqNum]=@SeqNum";
                         SqlHelper.AddWithValue(dbc, "@SeqNum", this.SeqNum);
-                        Zenlavo.Utility.SqlResponse response2 = Zenlavo.Utility.SqlHelper.ExecuteDeleteWithErrorReporting(dbc);
-                        response.AddResult("Delete", ((SqlResponse)response2));
+                        Zenlavo.Utility.SqlResponse sqlResponse = Zenlavo.Utility.SqlHelper.ExecuteDeleteWithErrorReporting(dbc);
+                        response.AddResult("Delete", ((SqlResponse)sqlResponse));
 
                         // PostDelete runs before this instance is reset and whether or not the
                         // delete succeeded. At that point it still sees the old key.
@@ -1076,7 +1076,7 @@ namespace Zenlavo.Model.Common
                         // After a successful delete, the key and audit values are cleared so the
                         // instance counts as new. The settings values are kept, so calling Save
                         // again would insert them as a new row with a new key.
-                        if (!response2.IsError)
+                        if (!sqlResponse.IsError)
                         {
                             this.SeqNum = _seqNum = 0;
                             this.InsertedBy = _insertedBy = "";

@@ -857,13 +857,13 @@ namespace Zenlavo.Model.Common
 							sqlCommand.AddWithValue("@GSTIncluded", this.GSTIncluded);
 							sqlCommand.AddWithValue("@GSTTaxActCode", SqlDbType.VarChar, 6, AbstractModel.EvalSqlString(false, true, this.GSTTaxActCode));
 							sqlCommand.AddWithValue("@GSTTaxRate", this.GSTTaxRate);
-							SqlResponse response2 = sqlCommand.ExecuteInsertWithIdentityWithErrorReporting();
-							operationResponseList.AddResult("Save", response2);
-							if (!response2.IsError)
+							SqlResponse response = sqlCommand.ExecuteInsertWithIdentityWithErrorReporting();
+							operationResponseList.AddResult("Save", response);
+							if (!response.IsError)
 							{
 								// The new identity must be set before Refresh, since Refresh
 								// selects by SeqNum.
-								this.SeqNum = response2.Identity;
+								this.SeqNum = response.Identity;
 								this.Refresh();
 							}
 							this.PostSave(operationResponseList, skipValidation);

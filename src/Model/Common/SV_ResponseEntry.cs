@@ -272,9 +272,9 @@ namespace Zenlavo.Model.Common {
               if (dirty) {
                 // The expected row count of 1 lets a zero-row update, such as a concurrent edit or
                 // a deleted row, be reported as an error instead of silently succeeding.
-                var temp = SqlHelper.ExecuteUpdateWithErrorReporting(cmd, 1);
-                result.AddResult(MethodBase.GetCurrentMethod().Name, temp);
-                if (!temp.IsError) {
+                var response = SqlHelper.ExecuteUpdateWithErrorReporting(cmd, 1);
+                result.AddResult(MethodBase.GetCurrentMethod().Name, response);
+                if (!response.IsError) {
                   // Reloading after a successful write refreshes the cached fields and the audit
                   // columns, so the next Save compares against what is now stored and uses the new
                   // timestamp for its concurrency check.
@@ -300,12 +300,12 @@ namespace Zenlavo.Model.Common {
               SqlHelper.AddWithValue(cmd, "@Question", SqlDbType.VarChar, -1, EvalSqlString(false, true, Question));
               SqlHelper.AddWithValue(cmd, "@Response", SqlDbType.VarChar, -1, EvalSqlString(false, true, Response));
 
-              var temp = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
-              result.AddResult(MethodBase.GetCurrentMethod().Name, temp);
-              if (!temp.IsError) {
+              var response = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
+              result.AddResult(MethodBase.GetCurrentMethod().Name, response);
+              if (!response.IsError) {
                 // SeqNum must be set before Refresh, because Refresh selects by SeqNum; afterwards
                 // ExistsInDatabase is true and a later Save becomes an update.
-                SeqNum = temp.Identity;
+                SeqNum = response.Identity;
                 Refresh();
               }
               PostSave(result, skipValidation);
@@ -438,14 +438,14 @@ namespace Zenlavo.Model.Common {
           if (!result.IsError) {
             cmd.CommandText = "DELETE FROM [dbo].[SV_ResponseEntry] WHERE [SeqNum]=@SeqNum";
             SqlHelper.AddWithValue(cmd, "@SeqNum", SeqNum);
-            var temp = SqlHelper.ExecuteDeleteWithErrorReporting(cmd);
-            result.AddResult(MethodBase.GetCurrentMethod().Name, temp);
+            var response = SqlHelper.ExecuteDeleteWithErrorReporting(cmd);
+            result.AddResult(MethodBase.GetCurrentMethod().Name, response);
 
             // PostDelete runs while SeqNum and the audit fields are still set, and it runs even
             // when the delete reported an error.
             PostDelete(result); //do this before we wipe the object out!
 
-            if (!temp.IsError) {
+            if (!response.IsError) {
               // After a successful delete the key is cleared, so the object counts as new again
               // and Save would insert it; content fields are kept.
               SeqNum = _seqNum = 0;

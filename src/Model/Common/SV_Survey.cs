@@ -459,10 +459,10 @@ namespace Zenlavo.Model.Common
 								// The expected row count is 1, so an update blocked by the
 								// concurrency check, or made against a deleted row, is reported as
 								// an error.
-								SqlResponse r1 = SqlHelper.ExecuteUpdateWithErrorReporting(comm, 1);
-								und.AddResult("Save", r1);
+								SqlResponse sqlResponse = SqlHelper.ExecuteUpdateWithErrorReporting(comm, 1);
+								und.AddResult("Save", sqlResponse);
 								
-								if (!r1.IsError)
+								if (!sqlResponse.IsError)
 								{
 									// Reloading resets the cache and pulls in database-maintained
 									// audit values, so a second Save with no edits writes nothing.
@@ -513,14 +513,14 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(comm, "@FirstQuestion", FirstQuestion);
 							SqlHelper.AddWithValue(comm, "@Type", System.Data.SqlDbType.VarChar, -1, AbstractBaseModel.EvalSqlString(false, true, Type));
 							
-                            SqlResponse r2 = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(comm);
-                            und.AddResult("Save", r2);
+                            SqlResponse sqlResponse = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(comm);
+                            und.AddResult("Save", sqlResponse);
 
-                            if (!r2.IsError)
+                            if (!sqlResponse.IsError)
                             {
 								// Setting SeqNum makes ExistsInDatabase true, so later saves take
 								// the update path.
-								SeqNum = r2.Identity;
+								SeqNum = sqlResponse.Identity;
 								
                                 Refresh();
                             }
@@ -704,13 +704,13 @@ namespace Zenlavo.Model.Common
 						
 						SqlHelper.AddWithValue(comm, "@SeqNum", SeqNum);
 						
-                        SqlResponse r1 = SqlHelper.ExecuteDeleteWithErrorReporting(comm);
-                        und.AddResult("Delete", r1);
+                        SqlResponse sqlResponse = SqlHelper.ExecuteDeleteWithErrorReporting(comm);
+                        und.AddResult("Delete", sqlResponse);
 
                         // PostDelete runs even when the delete reported an error.
                         PostDelete(und);
 						
-						if (!r1.IsError)
+						if (!sqlResponse.IsError)
 						{
 							// Clearing the key makes the instance count as new, so a later Save
 							// inserts it again with the same data values. The audit fields are

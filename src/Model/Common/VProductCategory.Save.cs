@@ -1597,14 +1597,14 @@ namespace Zenlavo.Model.Common{
 						if (dataWasChanged) {
 							// The second argument is 1, the number of rows the key condition can
 							// select. A stale LastChangedDateTime selects none.
-							SqlResponse r2 = SqlHelper.ExecuteUpdateWithErrorReporting(cmd, 1);
-							o.AddResult("Save", r2);
+							SqlResponse sqlResponse = SqlHelper.ExecuteUpdateWithErrorReporting(cmd, 1);
+							o.AddResult("Save", sqlResponse);
 
 							// Refresh runs only after a successful update. It keeps the snapshot
 							// fields and LastChangedDateTime in step with the row; without it, the
 							// next Save would compare against outdated values and its concurrency
 							// condition could fail to match.
-							if (r2.IsError == false) {
+							if (sqlResponse.IsError == false) {
 								Refresh();
 							}
 						}
@@ -1842,15 +1842,15 @@ namespace Zenlavo.Model.Common{
 						SqlHelper.AddWithValue(cmd, "@Pattern3FBADiagInc", this.Pattern3FBADiagInc);
 						SqlHelper.AddWithValue(cmd, "@Pattern4FBADiagInc", this.Pattern4FBADiagInc);
 						SqlHelper.AddWithValue(cmd, "@UnderlaymentTakeoff", this.UnderlaymentTakeoff);
-						// The insert helper returns the new identity value in r2.Identity.
-						SqlResponse r2 = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
-						o.AddResult("Save", r2);
+						// The insert helper returns the new identity value in sqlResponse.Identity.
+						SqlResponse sqlResponse = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
+						o.AddResult("Save", sqlResponse);
 
-						if (r2.IsError == false) {
+						if (sqlResponse.IsError == false) {
 							// The new key is stored before Refresh, so Refresh runs with the row's
 							// real ProductCategoryID. If the insert fails, the key stays
 							// unassigned and no refresh happens.
-							this.ProductCategoryID = r2.Identity;
+							this.ProductCategoryID = sqlResponse.Identity;
 							Refresh();
 						}
 						// As on the update path, PostSave runs after the insert whatever its

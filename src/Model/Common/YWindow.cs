@@ -500,13 +500,13 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(aCmd, "@Completed", this.Completed);
                             SqlHelper.AddWithValue(aCmd, "@UnusedString", SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(false, true, this.UnusedString));
                             SqlHelper.AddWithValue(aCmd, "@ScenarioNum", this.ScenarioNum);
-                            SqlResponse response2 = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(aCmd);
-                            results.AddResult("Save", response2);
-                            if (!response2.IsError)
+                            SqlResponse response = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(aCmd);
+                            results.AddResult("Save", response);
+                            if (!response.IsError)
                             {
                                 // The new identity must be stored before Refresh, because Refresh
                                 // looks the row up by HBWindowID.
-                                this.HBWindowID = response2.Identity;
+                                this.HBWindowID = response.Identity;
                                 this.Refresh();
                             }
                             this.PostSave(results, skipValidation);
