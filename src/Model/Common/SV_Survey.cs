@@ -346,7 +346,7 @@ namespace Zenlavo.Model.Common
         /// </summary>
         public override OperationResponseList Save(bool skipValidation = false)
         {
-            OperationResponseList und = null;
+            OperationResponseList results = null;
             IDataValidator validator = null;
 
             try
@@ -359,18 +359,18 @@ namespace Zenlavo.Model.Common
                     //
                     if (this.ExistsInDatabase)
                     {
-                        und = new OperationResponseList(ModelOperation.Update, skipValidation, this);
-                        PreSave(und, skipValidation);
+                        results = new OperationResponseList(ModelOperation.Update, skipValidation, this);
+                        PreSave(results, skipValidation);
 
                         if (!skipValidation)
                         {
                             validator = GetDataValidator();
-                            und.Validation = validator.Validate(ModelOperation.Update);
+                            results.Validation = validator.Validate(ModelOperation.Update);
                         }
 
                         // A failed validation, or an error recorded by PreSave, skips the database
                         // write and PostSave.
-                        if (!und.IsError)
+                        if (!results.IsError)
                         {
                             // firstcol controls the comma before each SET item. changed records
                             // whether anything needs writing.
@@ -460,7 +460,7 @@ namespace Zenlavo.Model.Common
 								// concurrency check, or made against a deleted row, is reported as
 								// an error.
 								SqlResponse sqlResponse = SqlHelper.ExecuteUpdateWithErrorReporting(comm, 1);
-								und.AddResult("Save", sqlResponse);
+								results.AddResult("Save", sqlResponse);
 								
 								if (!sqlResponse.IsError)
 								{
@@ -472,21 +472,21 @@ namespace Zenlavo.Model.Common
 
 							// PostSave runs whether or not a statement was executed and whether or
 							// not it succeeded.
-							PostSave(und, skipValidation);
+							PostSave(results, skipValidation);
                         }
                     }//  We need to do an insert because we do not already exist in the database
                     else
                     {
-                        und = new OperationResponseList(ModelOperation.Insert, skipValidation, this);
-                        PreSave(und, skipValidation);
+                        results = new OperationResponseList(ModelOperation.Insert, skipValidation, this);
+                        PreSave(results, skipValidation);
 
                         if (!skipValidation)
                         {
                             validator = GetDataValidator();
-                            und.Validation = validator.Validate(ModelOperation.Insert);
+                            results.Validation = validator.Validate(ModelOperation.Insert);
                         }
 
-                        if (!und.IsError)
+                        if (!results.IsError)
                         {
                             // SeqNum and the audit columns are left out. The key comes back as the
                             // identity value, and the audit values are loaded by Refresh.
@@ -514,7 +514,7 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(comm, "@Type", System.Data.SqlDbType.VarChar, -1, AbstractBaseModel.EvalSqlString(false, true, Type));
 							
                             SqlResponse sqlResponse = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(comm);
-                            und.AddResult("Save", sqlResponse);
+                            results.AddResult("Save", sqlResponse);
 
                             if (!sqlResponse.IsError)
                             {
@@ -525,7 +525,7 @@ namespace Zenlavo.Model.Common
                                 Refresh();
                             }
 
-                            PostSave(und, skipValidation);
+                            PostSave(results, skipValidation);
                         }
                     }
                 }
@@ -533,16 +533,16 @@ namespace Zenlavo.Model.Common
             catch (Exception e)
             {
                 LOG.Error(e);
-				// An exception can occur before und is created, for example while getting the
+				// An exception can occur before results is created, for example while getting the
 				// command, so a response list is built here to carry it.
-				if (und == null)
+				if (results == null)
 				{
-					und = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
+					results = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				}
-				und.AddResult("Save", e);
+				results.AddResult("Save", e);
             }
 			
-			return und;
+			return results;
         }
         
         /// <summary>
@@ -682,7 +682,7 @@ namespace Zenlavo.Model.Common
 
         public override OperationResponseList Delete(bool skipValidation = false)
         {
-            OperationResponseList und = new OperationResponseList(ModelOperation.Delete, skipValidation, this);
+            OperationResponseList results = new OperationResponseList(ModelOperation.Delete, skipValidation, this);
 			
             IDataValidator validator = null;
 
@@ -695,20 +695,20 @@ namespace Zenlavo.Model.Common
 					if (!skipValidation)
 					{
                         validator = GetDataValidator();
-                        und.Validation = validator.Validate(ModelOperation.Delete);
+                        results.Validation = validator.Validate(ModelOperation.Delete);
 					}
 
-                    if (!und.IsError)
+                    if (!results.IsError)
                     {
                         comm.CommandText = @"DELETE FROM [dbo].[SV_Survey] WHERE [SeqNum]=@SeqNum";
 						
 						SqlHelper.AddWithValue(comm, "@SeqNum", SeqNum);
 						
                         SqlResponse sqlResponse = SqlHelper.ExecuteDeleteWithErrorReporting(comm);
-                        und.AddResult("Delete", sqlResponse);
+                        results.AddResult("Delete", sqlResponse);
 
                         // PostDelete runs even when the delete reported an error.
-                        PostDelete(und);
+                        PostDelete(results);
 						
 						if (!sqlResponse.IsError)
 						{
@@ -728,10 +728,10 @@ namespace Zenlavo.Model.Common
             catch (Exception e)
             {
                 LOG.Error(e);
-				und.AddResult("Delete", e);
+				results.AddResult("Delete", e);
             }
 
-            return und;
+            return results;
         }
         
         public override string ToString()
