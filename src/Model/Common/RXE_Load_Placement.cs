@@ -801,7 +801,7 @@ namespace Zenlavo.Model.Common
                             if (doSave)
                             {
                                 Zenlavo.Utility.SqlResponse sqlResponse = Zenlavo.Utility.SqlHelper.ExecuteUpdateWithErrorReporting(dbc, 1);
-                                response.AddResult("Save", ((SqlResponse)sqlResponse));
+                                response.AddResult("Save", sqlResponse);
                                 if (!sqlResponse.IsError)
                                 {
                                     // Reloading copies the stored values into both the properties
@@ -873,7 +873,7 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(dbc, "@User6MatOnly", this.User6MatOnly);
 
                             Zenlavo.Utility.SqlResponse sqlResponse = Zenlavo.Utility.SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(dbc);
-                            response.AddResult("Save", ((SqlResponse)sqlResponse));
+                            response.AddResult("Save", sqlResponse);
                             if (!sqlResponse.IsError)
                             {
                                 // The key must be set before Refresh, because Refresh looks the
@@ -1067,7 +1067,7 @@ namespace Zenlavo.Model.Common
                         dbc.CommandText = "DELETE FROM [dbo].[RXE_Load_Placement] WHERE [SeqNum]=@SeqNum";
                         SqlHelper.AddWithValue(dbc, "@SeqNum", this.SeqNum);
                         Zenlavo.Utility.SqlResponse sqlResponse = Zenlavo.Utility.SqlHelper.ExecuteDeleteWithErrorReporting(dbc);
-                        response.AddResult("Delete", ((SqlResponse)sqlResponse));
+                        response.AddResult("Delete", sqlResponse);
 
                         // PostDelete runs before this instance is reset and whether or not the
                         // delete succeeded. At that point it still sees the old key.
