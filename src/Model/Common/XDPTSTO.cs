@@ -873,7 +873,7 @@ namespace Zenlavo.Model.Common
                                 // conflict or a deleted row when the UPDATE touches zero rows. The
                                 // statement runs only when at least one column changed; otherwise
                                 // it would be "SET WHERE ...", which is invalid SQL.
-                                SqlResponse res = SqlHelper.ExecuteUpdateWithErrorReporting(cmd, new int?(1));
+                                SqlResponse res = SqlHelper.ExecuteUpdateWithErrorReporting(cmd, 1);
                                 resultList.AddResult("Save", res);
                                 // Refresh re-reads the row, including the audit columns and the
                                 // new LastChangedDateTime. It also resets the cached fields, so

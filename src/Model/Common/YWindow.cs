@@ -455,7 +455,7 @@ namespace Zenlavo.Model.Common
                                 // Exactly one affected row is expected. Zero rows, for example
                                 // after another edit changed the timestamp, is reported as an
                                 // error in the response.
-                                SqlResponse response = SqlHelper.ExecuteUpdateWithErrorReporting(aCmd, new int?(1));
+                                SqlResponse response = SqlHelper.ExecuteUpdateWithErrorReporting(aCmd, 1);
                                 results.AddResult("Save", response);
                                 if (!response.IsError)
                                 {
