@@ -266,18 +266,18 @@ namespace Zenlavo.Model.Common
                 // because TaxState links to the form by that number.
                 if (!taxPayer.Save().IsError && taxPayer != null && taxPayer.SeqNum > 0)
                 {
-                    TaxState taxState1 = new TaxState();
-                    taxState1.TaxFormSeqNum = taxPayer.SeqNum;
-                    taxState1.StateName = "";
+                    TaxState taxState = new TaxState();
+                    taxState.TaxFormSeqNum = taxPayer.SeqNum;
+                    taxState.StateName = "";
                     // The state line is saved once empty, then given the tax ID and gross and
                     // saved again; the form is saved again too so StateGross[0] matches. Amounts
                     // are rounded to 2 places, e.g. 0 + 1250.456 gives 1250.46.
-                    if (!taxState1.Save().IsError)
+                    if (!taxState.Save().IsError)
                     {
-                        taxState1.StateID = TaxID;
-                        taxState1.Gross = MathHelper.Round(taxState1.Gross + Gross, 2);
+                        taxState.StateID = TaxID;
+                        taxState.Gross = MathHelper.Round(taxState.Gross + Gross, 2);
                         taxPayer.StateGross[0] = MathHelper.Round(taxPayer.StateGross[0] + Gross, 2);
-                        taxState1.Save();
+                        taxState.Save();
                         taxPayer.Save();
                     }
                     //Transfer successful. Delete TaxFormAP record to prevent duplicates
