@@ -789,7 +789,7 @@ namespace Zenlavo.Model.Common
         /// <returns>Model exists.</returns>
         public override bool Refresh()
         {
-            bool flag = false;
+            bool exists = false;
             try
             {
                 using (SqlCommand cmd = DbLogon.SqlCommand)
@@ -804,7 +804,7 @@ namespace Zenlavo.Model.Common
                         if (rs.Read())
                         {
                             Init(rs);
-                            flag = true;
+                            exists = true;
                         }
                     }
                 }
@@ -812,9 +812,9 @@ namespace Zenlavo.Model.Common
             catch (Exception ex)
             {
                 LOG.Error(ex);
-                flag = false;
+                exists = false;
             }
-            return flag;
+            return exists;
         }
  
         /// <summary>
