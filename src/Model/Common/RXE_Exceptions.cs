@@ -149,9 +149,9 @@ namespace Zenlavo.Model.Common {
 
     public override string DefaultFriendlyIdentity {
       get {
-        string x = "";  
-        if(SeqNum != null) x = SeqNum.ToString();
-        return x;
+        string identity = "";  
+        if(SeqNum != null) identity = SeqNum.ToString();
+        return identity;
       }
     }
 
