@@ -195,19 +195,19 @@ namespace Zenlavo.Model.Common
 			// GetByte throw.
 			SeqNum = _seqNum = rs.GetInt32(0);
 			PackageNumber = _packageNumber = rs.GetString(1).EvalStringIgnoreTab();
-			UpdateCost = _updateCost = ((byte)rs.GetByte(2)).ConvertType<bool>();
-			AddSize = _addSize = ((byte)rs.GetByte(3)).ConvertType<bool>();
-			CopyBuySell = _copyBuySell = ((byte)rs.GetByte(4)).ConvertType<bool>();
-			NoCostImport = _noCostImport = ((byte)rs.GetByte(5)).ConvertType<bool>();
-			NewInActive = _newInActive = ((byte)rs.GetByte(6)).ConvertType<bool>();
-			Supplementary = _supplementary = ((byte)rs.GetByte(7)).ConvertType<bool>();
-			UpdateCollection = _updateCollection = ((byte)rs.GetByte(8)).ConvertType<bool>();
-			UpdateFiber = _updateFiber = ((byte)rs.GetByte(9)).ConvertType<bool>();
+			UpdateCost = _updateCost = rs.GetByte(2).ConvertType<bool>();
+			AddSize = _addSize = rs.GetByte(3).ConvertType<bool>();
+			CopyBuySell = _copyBuySell = rs.GetByte(4).ConvertType<bool>();
+			NoCostImport = _noCostImport = rs.GetByte(5).ConvertType<bool>();
+			NewInActive = _newInActive = rs.GetByte(6).ConvertType<bool>();
+			Supplementary = _supplementary = rs.GetByte(7).ConvertType<bool>();
+			UpdateCollection = _updateCollection = rs.GetByte(8).ConvertType<bool>();
+			UpdateFiber = _updateFiber = rs.GetByte(9).ConvertType<bool>();
 			JobSchedule = _jobSchedule = rs.GetString(10).EvalStringIgnoreTab();
 			// Active is a bit column, unlike the other flags, so it is read with GetBoolean rather
 			// than GetByte.
 			Active = _active = rs.GetBoolean(11);
-			Delta = _delta = ((byte)rs.GetByte(12)).ConvertType<bool>();
+			Delta = _delta = rs.GetByte(12).ConvertType<bool>();
 			CCA_GUID = _cCA_GUID = rs.GetString(13).EvalStringIgnoreTab();
 			GuidSeqNum = _guidSeqNum = rs.GetInt32(14);
 			BuySellUpdate = _buySellUpdate = rs.GetInt32(15);
@@ -440,127 +440,127 @@ namespace Zenlavo.Model.Common
 						// stops the statement from being built or run.
 						if (!opResponses.IsError)
 						{
-							// firstItemParsed puts a comma before every SET item except the first.
+							// first puts a comma before every SET item except the first.
 							// For example, changing only AddSize and Delta gives "SET
 							// [AddSize]=@AddSize,[Delta]=@Delta".
-							bool firstItemParsed = true;
+							bool first = true;
 							bool changed = false;
 							command.CommandText = "UPDATE [dbo].[RXE_GWPkgSettings] SET ";
 							// A column goes into the SET list only when its property differs from
 							// the cached field. The audit columns are never part of the list.
 							if (PackageNumber != _packageNumber)
 							{
-								command.CommandText += ((!firstItemParsed) ? "," : "") + "[PackageNumber]=@PackageNumber";
+								command.CommandText += ((!first) ? "," : "") + "[PackageNumber]=@PackageNumber";
 								// String parameters are sent as VarChar with the same lengths as
 								// the *_SIZE constants: 255, 1024 and 100.
 								SqlHelper.AddWithValue(command, "@PackageNumber", System.Data.SqlDbType.VarChar, 255, EvalSqlString(false, true, PackageNumber));
 								changed = true;
-								firstItemParsed = false;
+								first = false;
 							}
 							if (UpdateCost != _updateCost)
 							{
-								command.CommandText += ((!firstItemParsed) ? "," : "") + "[UpdateCost]=@UpdateCost";
+								command.CommandText += ((!first) ? "," : "") + "[UpdateCost]=@UpdateCost";
 								SqlHelper.AddWithValue(command, "@UpdateCost", UpdateCost);
 								changed = true;
-								firstItemParsed = false;
+								first = false;
 							}
 							if (AddSize != _addSize)
 							{
-								command.CommandText += ((!firstItemParsed) ? "," : "") + "[AddSize]=@AddSize";
+								command.CommandText += ((!first) ? "," : "") + "[AddSize]=@AddSize";
 								SqlHelper.AddWithValue(command, "@AddSize", AddSize);
 								changed = true;
-								firstItemParsed = false;
+								first = false;
 							}
 							if (CopyBuySell != _copyBuySell)
 							{
-								command.CommandText += ((!firstItemParsed) ? "," : "") + "[CopyBuySell]=@CopyBuySell";
+								command.CommandText += ((!first) ? "," : "") + "[CopyBuySell]=@CopyBuySell";
 								SqlHelper.AddWithValue(command, "@CopyBuySell", CopyBuySell);
 								changed = true;
-								firstItemParsed = false;
+								first = false;
 							}
 							if (NoCostImport != _noCostImport)
 							{
-								command.CommandText += ((!firstItemParsed) ? "," : "") + "[NoCostImport]=@NoCostImport";
+								command.CommandText += ((!first) ? "," : "") + "[NoCostImport]=@NoCostImport";
 								SqlHelper.AddWithValue(command, "@NoCostImport", NoCostImport);
 								changed = true;
-								firstItemParsed = false;
+								first = false;
 							}
 							if (NewInActive != _newInActive)
 							{
-								command.CommandText += ((!firstItemParsed) ? "," : "") + "[NewInActive]=@NewInActive";
+								command.CommandText += ((!first) ? "," : "") + "[NewInActive]=@NewInActive";
 								SqlHelper.AddWithValue(command, "@NewInActive", NewInActive);
 								changed = true;
-								firstItemParsed = false;
+								first = false;
 							}
 							if (Supplementary != _supplementary)
 							{
-								command.CommandText += ((!firstItemParsed) ? "," : "") + "[Supplementary]=@Supplementary";
+								command.CommandText += ((!first) ? "," : "") + "[Supplementary]=@Supplementary";
 								SqlHelper.AddWithValue(command, "@Supplementary", Supplementary);
 								changed = true;
-								firstItemParsed = false;
+								first = false;
 							}
 							if (UpdateCollection != _updateCollection)
 							{
-								command.CommandText += ((!firstItemParsed) ? "," : "") + "[UpdateCollection]=@UpdateCollection";
+								command.CommandText += ((!first) ? "," : "") + "[UpdateCollection]=@UpdateCollection";
 								SqlHelper.AddWithValue(command, "@UpdateCollection", UpdateCollection);
 								changed = true;
-								firstItemParsed = false;
+								first = false;
 							}
 							if (UpdateFiber != _updateFiber)
 							{
-								command.CommandText += ((!firstItemParsed) ? "," : "") + "[UpdateFiber]=@UpdateFiber";
+								command.CommandText += ((!first) ? "," : "") + "[UpdateFiber]=@UpdateFiber";
 								SqlHelper.AddWithValue(command, "@UpdateFiber", UpdateFiber);
 								changed = true;
-								firstItemParsed = false;
+								first = false;
 							}
 							if (JobSchedule != _jobSchedule)
 							{
-								command.CommandText += ((!firstItemParsed) ? "," : "") + "[JobSchedule]=@JobSchedule";
+								command.CommandText += ((!first) ? "," : "") + "[JobSchedule]=@JobSchedule";
 								SqlHelper.AddWithValue(command, "@JobSchedule", System.Data.SqlDbType.VarChar, 1024, EvalSqlString(false, true, JobSchedule));
 								changed = true;
-								firstItemParsed = false;
+								first = false;
 							}
 							if (Active != _active)
 							{
-								command.CommandText += ((!firstItemParsed) ? "," : "") + "[Active]=@Active";
+								command.CommandText += ((!first) ? "," : "") + "[Active]=@Active";
 								SqlHelper.AddWithValue(command, "@Active", Active);
 								changed = true;
-								firstItemParsed = false;
+								first = false;
 							}
 							if (Delta != _delta)
 							{
-								command.CommandText += ((!firstItemParsed) ? "," : "") + "[Delta]=@Delta";
+								command.CommandText += ((!first) ? "," : "") + "[Delta]=@Delta";
 								SqlHelper.AddWithValue(command, "@Delta", Delta);
 								changed = true;
-								firstItemParsed = false;
+								first = false;
 							}
 							if (CCA_GUID != _cCA_GUID)
 							{
-								command.CommandText += ((!firstItemParsed) ? "," : "") + "[CCA_GUID]=@CCA_GUID";
+								command.CommandText += ((!first) ? "," : "") + "[CCA_GUID]=@CCA_GUID";
 								SqlHelper.AddWithValue(command, "@CCA_GUID", System.Data.SqlDbType.VarChar, 100, EvalSqlString(false, true, CCA_GUID));
 								changed = true;
-								firstItemParsed = false;
+								first = false;
 							}
 							if (GuidSeqNum != _guidSeqNum)
 							{
-								command.CommandText += ((!firstItemParsed) ? "," : "") + "[GuidSeqNum]=@GuidSeqNum";
+								command.CommandText += ((!first) ? "," : "") + "[GuidSeqNum]=@GuidSeqNum";
 								SqlHelper.AddWithValue(command, "@GuidSeqNum", GuidSeqNum);
 								changed = true;
-								firstItemParsed = false;
+								first = false;
 							}
 							if (BuySellUpdate != _buySellUpdate)
 							{
-								command.CommandText += ((!firstItemParsed) ? "," : "") + "[BuySellUpdate]=@BuySellUpdate";
+								command.CommandText += ((!first) ? "," : "") + "[BuySellUpdate]=@BuySellUpdate";
 								SqlHelper.AddWithValue(command, "@BuySellUpdate", BuySellUpdate);
 								changed = true;
-								firstItemParsed = false;
+								first = false;
 							}
 							if (ManualCostUpdate != _manualCostUpdate)
 							{
-								command.CommandText += ((!firstItemParsed) ? "," : "") + "[ManualCostUpdate]=@ManualCostUpdate";
+								command.CommandText += ((!first) ? "," : "") + "[ManualCostUpdate]=@ManualCostUpdate";
 								SqlHelper.AddWithValue(command, "@ManualCostUpdate", ManualCostUpdate);
 								changed = true;
-								firstItemParsed = false;
+								first = false;
 							}
 							// The WHERE clause is appended even when nothing changed, but it is
 							// only executed when changed is true. That avoids sending "SET

@@ -800,9 +800,9 @@ namespace Zenlavo.Model.Common
                             // the response holds no "Save" result.
                             if (doSave)
                             {
-                                Zenlavo.Utility.SqlResponse response2 = Zenlavo.Utility.SqlHelper.ExecuteUpdateWithErrorReporting(dbc, 1);
-                                response.AddResult("Save", ((SqlResponse)response2));
-                                if (!response2.IsError)
+                                Zenlavo.Utility.SqlResponse sqlResponse = Zenlavo.Utility.SqlHelper.ExecuteUpdateWithErrorReporting(dbc, 1);
+                                response.AddResult("Save", sqlResponse);
+                                if (!sqlResponse.IsError)
                                 {
                                     // Reloading copies the stored values into both the properties
                                     // and the cached fields. That clears the pending changes and
@@ -836,50 +836,50 @@ namespace Zenlavo.Model.Common
                             dbc.CommandText = "INSERT INTO [dbo].[RXE_Load_Placement] " +
                                 "([XE_ProductType_SeqNum],[Store],[Frt],[FrtType],[FrtMatOnly],[OverHead],[OverHeadType],[OverHeadMatOnly],[EverGuard],[EverGuardType],[EverGuardMatOnly],[Pad],[PadType],[PadMatOnly],[Labor],[LaborType],[LaborMatOnly],[User1],[User1Type],[User1MatOnly],[User2],[User2Type],[User2MatOnly],[User3],[User3Type],[User3MatOnly],[User4],[User4Type],[User4MatOnly],[User5],[User5Type],[User5MatOnly],[User6],[User6Type],[User6MatOnly]) VALUES " +
                                 "(@XE_ProductType_SeqNum,@Store,@Frt,@FrtType,@FrtMatOnly,@OverHead,@OverHeadType,@OverHeadMatOnly,@EverGuard,@EverGuardType,@EverGuardMatOnly,@Pad,@PadType,@PadMatOnly,@Labor,@LaborType,@LaborMatOnly,@User1,@User1Type,@User1MatOnly,@User2,@User2Type,@User2MatOnly,@User3,@User3Type,@User3MatOnly,@User4,@User4Type,@User4MatOnly,@User5,@User5Type,@User5MatOnly,@User6,@User6Type,@User6MatOnly)";
-                            SqlHelper.AddWithValue(dbc, "@XE_ProductType_SeqNum", ((int)this.XE_ProductType_SeqNum));
-                            SqlHelper.AddWithValue(dbc, "@Store", ((int)this.Store));
-                            SqlHelper.AddWithValue(dbc, "@Frt", ((int)this.Frt));
-                            SqlHelper.AddWithValue(dbc, "@FrtType", ((int)this.FrtType));
-                            SqlHelper.AddWithValue(dbc, "@FrtMatOnly", ((bool)this.FrtMatOnly));
-                            SqlHelper.AddWithValue(dbc, "@OverHead", ((int)this.OverHead));
-                            SqlHelper.AddWithValue(dbc, "@OverHeadType", ((int)this.OverHeadType));
-                            SqlHelper.AddWithValue(dbc, "@OverHeadMatOnly", ((bool)this.OverHeadMatOnly));
-                            SqlHelper.AddWithValue(dbc, "@EverGuard", ((int)this.EverGuard));
-                            SqlHelper.AddWithValue(dbc, "@EverGuardType", ((int)this.EverGuardType));
-                            SqlHelper.AddWithValue(dbc, "@EverGuardMatOnly", ((bool)this.EverGuardMatOnly));
-                            SqlHelper.AddWithValue(dbc, "@Pad", ((int)this.Pad));
-                            SqlHelper.AddWithValue(dbc, "@PadType", ((int)this.PadType));
-                            SqlHelper.AddWithValue(dbc, "@PadMatOnly", ((bool)this.PadMatOnly));
-                            SqlHelper.AddWithValue(dbc, "@Labor", ((int)this.Labor));
-                            SqlHelper.AddWithValue(dbc, "@LaborType", ((int)this.LaborType));
-                            SqlHelper.AddWithValue(dbc, "@LaborMatOnly", ((bool)this.LaborMatOnly));
-                            SqlHelper.AddWithValue(dbc, "@User1", ((int)this.User1));
-                            SqlHelper.AddWithValue(dbc, "@User1Type", ((int)this.User1Type));
-                            SqlHelper.AddWithValue(dbc, "@User1MatOnly", ((bool)this.User1MatOnly));
-                            SqlHelper.AddWithValue(dbc, "@User2", ((int)this.User2));
-                            SqlHelper.AddWithValue(dbc, "@User2Type", ((int)this.User2Type));
-                            SqlHelper.AddWithValue(dbc, "@User2MatOnly", ((bool)this.User2MatOnly));
-                            SqlHelper.AddWithValue(dbc, "@User3", ((int)this.User3));
-                            SqlHelper.AddWithValue(dbc, "@User3Type", ((int)this.User3Type));
-                            SqlHelper.AddWithValue(dbc, "@User3MatOnly", ((bool)this.User3MatOnly));
-                            SqlHelper.AddWithValue(dbc, "@User4", ((int)this.User4));
-                            SqlHelper.AddWithValue(dbc, "@User4Type", ((int)this.User4Type));
-                            SqlHelper.AddWithValue(dbc, "@User4MatOnly", ((bool)this.User4MatOnly));
-                            SqlHelper.AddWithValue(dbc, "@User5", ((int)this.User5));
-                            SqlHelper.AddWithValue(dbc, "@User5Type", ((int)this.User5Type));
-                            SqlHelper.AddWithValue(dbc, "@User5MatOnly", ((bool)this.User5MatOnly));
-                            SqlHelper.AddWithValue(dbc, "@User6", ((int)this.User6));
-                            SqlHelper.AddWithValue(dbc, "@User6Type", ((int)this.User6Type));
-                            SqlHelper.AddWithValue(dbc, "@User6MatOnly", ((bool)this.User6MatOnly));
+                            SqlHelper.AddWithValue(dbc, "@XE_ProductType_SeqNum", this.XE_ProductType_SeqNum);
+                            SqlHelper.AddWithValue(dbc, "@Store", this.Store);
+                            SqlHelper.AddWithValue(dbc, "@Frt", this.Frt);
+                            SqlHelper.AddWithValue(dbc, "@FrtType", this.FrtType);
+                            SqlHelper.AddWithValue(dbc, "@FrtMatOnly", this.FrtMatOnly);
+                            SqlHelper.AddWithValue(dbc, "@OverHead", this.OverHead);
+                            SqlHelper.AddWithValue(dbc, "@OverHeadType", this.OverHeadType);
+                            SqlHelper.AddWithValue(dbc, "@OverHeadMatOnly", this.OverHeadMatOnly);
+                            SqlHelper.AddWithValue(dbc, "@EverGuard", this.EverGuard);
+                            SqlHelper.AddWithValue(dbc, "@EverGuardType", this.EverGuardType);
+                            SqlHelper.AddWithValue(dbc, "@EverGuardMatOnly", this.EverGuardMatOnly);
+                            SqlHelper.AddWithValue(dbc, "@Pad", this.Pad);
+                            SqlHelper.AddWithValue(dbc, "@PadType", this.PadType);
+                            SqlHelper.AddWithValue(dbc, "@PadMatOnly", this.PadMatOnly);
+                            SqlHelper.AddWithValue(dbc, "@Labor", this.Labor);
+                            SqlHelper.AddWithValue(dbc, "@LaborType", this.LaborType);
+                            SqlHelper.AddWithValue(dbc, "@LaborMatOnly", this.LaborMatOnly);
+                            SqlHelper.AddWithValue(dbc, "@User1", this.User1);
+                            SqlHelper.AddWithValue(dbc, "@User1Type", this.User1Type);
+                            SqlHelper.AddWithValue(dbc, "@User1MatOnly", this.User1MatOnly);
+                            SqlHelper.AddWithValue(dbc, "@User2", this.User2);
+                            SqlHelper.AddWithValue(dbc, "@User2Type", this.User2Type);
+                            SqlHelper.AddWithValue(dbc, "@User2MatOnly", this.User2MatOnly);
+                            SqlHelper.AddWithValue(dbc, "@User3", this.User3);
+                            SqlHelper.AddWithValue(dbc, "@User3Type", this.User3Type);
+                            SqlHelper.AddWithValue(dbc, "@User3MatOnly", this.User3MatOnly);
+                            SqlHelper.AddWithValue(dbc, "@User4", this.User4);
+                            SqlHelper.AddWithValue(dbc, "@User4Type", this.User4Type);
+                            SqlHelper.AddWithValue(dbc, "@User4MatOnly", this.User4MatOnly);
+                            SqlHelper.AddWithValue(dbc, "@User5", this.User5);
+                            SqlHelper.AddWithValue(dbc, "@User5Type", this.User5Type);
+                            SqlHelper.AddWithValue(dbc, "@User5MatOnly", this.User5MatOnly);
+                            SqlHelper.AddWithValue(dbc, "@User6", this.User6);
+                            SqlHelper.AddWithValue(dbc, "@User6Type", this.User6Type);
+                            SqlHelper.AddWithValue(dbc, "@User6MatOnly", this.User6MatOnly);
 
-                            Zenlavo.Utility.SqlResponse response2 = Zenlavo.Utility.SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(dbc);
-                            response.AddResult("Save", ((SqlResponse)response2));
-                            if (!response2.IsError)
+                            Zenlavo.Utility.SqlResponse sqlResponse = Zenlavo.Utility.SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(dbc);
+                            response.AddResult("Save", sqlResponse);
+                            if (!sqlResponse.IsError)
                             {
                                 // The key must be set before Refresh, because Refresh looks the
                                 // row up by SeqNum. This also makes ExistsInDatabase true, so a
                                 // later Save updates instead of inserting again.
-                                this.SeqNum = response2.Identity;
+                                this.SeqNum = sqlResponse.Identity;
                                 Refresh();
                             }
                             PostSave(response, skipValidation);
@@ -1066,8 +1066,8 @@ namespace Zenlavo.Model.Common
                     {
                         dbc.CommandText = "DELETE FROM [dbo].[RXE_Load_Placement] WHERE [SeqNum]=@SeqNum";
                         SqlHelper.AddWithValue(dbc, "@SeqNum", this.SeqNum);
-                        Zenlavo.Utility.SqlResponse response2 = Zenlavo.Utility.SqlHelper.ExecuteDeleteWithErrorReporting(dbc);
-                        response.AddResult("Delete", ((SqlResponse)response2));
+                        Zenlavo.Utility.SqlResponse sqlResponse = Zenlavo.Utility.SqlHelper.ExecuteDeleteWithErrorReporting(dbc);
+                        response.AddResult("Delete", sqlResponse);
 
                         // PostDelete runs before this instance is reset and whether or not the
                         // delete succeeded. At that point it still sees the old key.
@@ -1076,7 +1076,7 @@ namespace Zenlavo.Model.Common
                         // After a successful delete, the key and audit values are cleared so the
                         // instance counts as new. The settings values are kept, so calling Save
                         // again would insert them as a new row with a new key.
-                        if (!response2.IsError)
+                        if (!sqlResponse.IsError)
                         {
                             this.SeqNum = _seqNum = 0;
                             this.InsertedBy = _insertedBy = "";

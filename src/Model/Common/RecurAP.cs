@@ -200,23 +200,23 @@ namespace Zenlavo.Model.Common
 		{
 			RecurAP result = new RecurAP();
 			string commandText;
-			string parameter2;
+			string parameterName;
 			if (parameterType == SearchParameter.Supplier)
 			{
 				commandText = RecurAP.BASE_QUERY + "WHERE [Supplier]=@Supplier";
-				parameter2 = "@Supplier";
+				parameterName = "@Supplier";
 			}
 			else
 			{
 				commandText = RecurAP.BASE_QUERY + "WHERE [Inv_Num]=@Inv_Num";
-				parameter2 = "@Inv_Num";
+				parameterName = "@Inv_Num";
 			}
 			try
 			{
 				using (SqlCommand sqlCommand = DbLogon.SqlCommand)
 				{
 					sqlCommand.CommandText = commandText;
-					sqlCommand.AddWithValue(parameter2, parameter);
+					sqlCommand.AddWithValue(parameterName, parameter);
 					using (SqlDataReader sqlDataReader = sqlCommand.ExecuteReader())
 					{
 						if (sqlDataReader.Read())
@@ -276,41 +276,31 @@ namespace Zenlavo.Model.Common
 		public RecurAP()
 		{
 			this.SeqNum = (this._seqNum = 0);
-			bool flag;
-			string text3;
-			this.Tagged = (this._tagged = (flag = false));
-			this.Inv_Num = (this._inv_Num = (text3 = ""));
-			Date date2;
-			this._inv_Date = (date2 = null);
-			this.Inv_Date = date2;
-			this.Supplier = (this._supplier = text3);
-			this.DayOfMonth = (this._dayOfMonth = text3);
-			double num;
-			this.Disc_Rate = (this._disc_Rate = (num = 0.0));
-			this.Discountable = (this._discountable = num);
-			this.Inv_Tot = (this._inv_Tot = num);
-			this.Non_Disc = (this._non_Disc = num);
-			this.MaxRecurrance = (this._maxRecurrance = text3);
-			this.TimesPosted = (this._timesPosted = text3);
-			this.Status = (this._status = text3);
-			this.NumberRemaining = (this._numberRemaining = text3);
-			this._trans_Date = (date2 = null);
-			this.Trans_Date = (date2);
-			this.Source = (this._source = (flag = false));
-			this.ERRM = (this._eRRM = flag);
+			this.Tagged = this._tagged = false;
+			this.Inv_Num = this._inv_Num = "";
+			this.Inv_Date = this._inv_Date = null;
+			this.Supplier = this._supplier = "";
+			this.DayOfMonth = this._dayOfMonth = "";
+			this.Disc_Rate = this._disc_Rate = 0.0;
+			this.Discountable = this._discountable = 0.0;
+			this.Inv_Tot = this._inv_Tot = 0.0;
+			this.Non_Disc = this._non_Disc = 0.0;
+			this.MaxRecurrance = this._maxRecurrance = "";
+			this.TimesPosted = this._timesPosted = "";
+			this.Status = this._status = "";
+			this.NumberRemaining = this._numberRemaining = "";
+			this.Trans_Date = this._trans_Date = null;
+			this.Source = this._source = false;
+			this.ERRM = this._eRRM = false;
 			this.Origin = (this._origin = 0);
-			this.EditedAfterCosting = (this._editedAfterCosting = flag);
-			this.InsertedBy = (this._insertedBy = text3);
-			DateTime? dateTime;
-			this._insertedDateTime = (dateTime = null);
-			this.InsertedDateTime = dateTime;
-			this.LastChangedBy = (this._lastChangedBy = text3);
-			dateTime = null;
-			this._lastChangedDateTime = dateTime;
-			this.LastChangedDateTime = dateTime;
-			this.GSTIncluded = (this._gSTIncluded = (flag = false));
-			this.GSTTaxActCode = (this._gSTTaxActCode = text3);
-			this.GSTTaxRate = (this._gSTTaxRate = num);
+			this.EditedAfterCosting = this._editedAfterCosting = false;
+			this.InsertedBy = this._insertedBy = "";
+			this.InsertedDateTime = this._insertedDateTime = null;
+			this.LastChangedBy = this._lastChangedBy = "";
+			this.LastChangedDateTime = this._lastChangedDateTime = null;
+			this.GSTIncluded = this._gSTIncluded = false;
+			this.GSTTaxActCode = this._gSTTaxActCode = "";
+			this.GSTTaxRate = this._gSTTaxRate = 0.0;
 			this.AddOnInit(true);
 		}
 		/// <summary>
@@ -622,182 +612,182 @@ namespace Zenlavo.Model.Common
 						}
 						if (!operationResponseList.IsError)
 						{
-							// flag is true until the first column is written, so no leading comma
-							// is emitted. flag2 records that at least one SET clause exists.
-							bool flag = true;
-							bool flag2 = false;
+							// first is true until the first column is written, so no leading comma
+							// is emitted. changed records that at least one SET clause exists.
+							bool first = true;
+							bool changed = false;
 							// Inv_Date and Trans_Date use reference inequality on Date, so a
 							// different instance with the same value is still written.
 							sqlCommand.CommandText = "UPDATE [dbo].[RecurAP] SET ";
 							if (this.Tagged != this._tagged)
 							{
-								sqlCommand.CommandText += (flag ? "" : ",");
+								sqlCommand.CommandText += (first ? "" : ",");
 								sqlCommand.CommandText += "[Tagged]=@Tagged";
 								sqlCommand.AddWithValue("@Tagged", this.Tagged);
-								flag2 = true;
-								flag = false;
+								changed = true;
+								first = false;
 							}
 							if (this.Inv_Num != this._inv_Num)
 							{
-								sqlCommand.CommandText += (flag ? "" : ",");
+								sqlCommand.CommandText += (first ? "" : ",");
 								sqlCommand.CommandText += "[Inv_Num]=@Inv_Num";
 								sqlCommand.AddWithValue("@Inv_Num", SqlDbType.VarChar, 22, AbstractModel.EvalSqlString(false, true, this.Inv_Num));
-								flag2 = true;
-								flag = false;
+								changed = true;
+								first = false;
 							}
 							if (this.Inv_Date != this._inv_Date)
 							{
-								sqlCommand.CommandText += (flag ? "" : ",");
+								sqlCommand.CommandText += (first ? "" : ",");
 								sqlCommand.CommandText += "[Inv_Date]=@Inv_Date";
 								sqlCommand.AddWithValue("@Inv_Date", this.Inv_Date);
-								flag2 = true;
-								flag = false;
+								changed = true;
+								first = false;
 							}
 							if (this.Supplier != this._supplier)
 							{
-								sqlCommand.CommandText += (flag ? "" : ",");
+								sqlCommand.CommandText += (first ? "" : ",");
 								sqlCommand.CommandText += "[Supplier]=@Supplier";
 								sqlCommand.AddWithValue("@Supplier", SqlDbType.VarChar, 80, AbstractModel.EvalSqlString(false, true, this.Supplier));
-								flag2 = true;
-								flag = false;
+								changed = true;
+								first = false;
 							}
 							if (this.DayOfMonth != this._dayOfMonth)
 							{
-								sqlCommand.CommandText += (flag ? "" : ",");
+								sqlCommand.CommandText += (first ? "" : ",");
 								sqlCommand.CommandText += "[Due_Date]=@Due_Date";
 								sqlCommand.AddWithValue("@Due_Date", SqlDbType.VarChar, 8, AbstractModel.EvalSqlString(false, true, this.DayOfMonth));
-								flag2 = true;
-								flag = false;
+								changed = true;
+								first = false;
 							}
 							if (this.Disc_Rate != this._disc_Rate)
 							{
-								sqlCommand.CommandText += (flag ? "" : ",");
+								sqlCommand.CommandText += (first ? "" : ",");
 								sqlCommand.CommandText += "[Disc_Rate]=@Disc_Rate";
 								sqlCommand.AddWithValue("@Disc_Rate", this.Disc_Rate);
-								flag2 = true;
-								flag = false;
+								changed = true;
+								first = false;
 							}
 							if (this.Discountable != this._discountable)
 							{
-								sqlCommand.CommandText += (flag ? "" : ",");
+								sqlCommand.CommandText += (first ? "" : ",");
 								sqlCommand.CommandText += "[Discountable]=@Discountable";
 								sqlCommand.AddWithValue("@Discountable", this.Discountable);
-								flag2 = true;
-								flag = false;
+								changed = true;
+								first = false;
 							}
 							if (this.Inv_Tot != this._inv_Tot)
 							{
-								sqlCommand.CommandText += (flag ? "" : ",");
+								sqlCommand.CommandText += (first ? "" : ",");
 								sqlCommand.CommandText += "[Inv_Tot]=@Inv_Tot";
 								sqlCommand.AddWithValue("@Inv_Tot", this.Inv_Tot);
-								flag2 = true;
-								flag = false;
+								changed = true;
+								first = false;
 							}
 							if (this.Non_Disc != this._non_Disc)
 							{
-								sqlCommand.CommandText += (flag ? "" : ",");
+								sqlCommand.CommandText += (first ? "" : ",");
 								sqlCommand.CommandText += "[Non_Disc]=@Non_Disc";
 								sqlCommand.AddWithValue("@Non_Disc", this.Non_Disc);
-								flag2 = true;
-								flag = false;
+								changed = true;
+								first = false;
 							}
 							if (this.MaxRecurrance != this._maxRecurrance)
 							{
-								sqlCommand.CommandText += (flag ? "" : ",");
+								sqlCommand.CommandText += (first ? "" : ",");
 								sqlCommand.CommandText += "[Date_Paid]=@Date_Paid";
 								sqlCommand.AddWithValue("@Date_Paid", SqlDbType.VarChar, 8, AbstractModel.EvalSqlString(false, true, this.MaxRecurrance));
-								flag2 = true;
-								flag = false;
+								changed = true;
+								first = false;
 							}
 							if (this.TimesPosted != this._timesPosted)
 							{
-								sqlCommand.CommandText += (flag ? "" : ",");
+								sqlCommand.CommandText += (first ? "" : ",");
 								sqlCommand.CommandText += "[Chk_Num]=@Chk_Num";
 								sqlCommand.AddWithValue("@Chk_Num", SqlDbType.VarChar, 6, AbstractModel.EvalSqlString(false, true, this.TimesPosted));
-								flag2 = true;
-								flag = false;
+								changed = true;
+								first = false;
 							}
 							if (this.Status != this._status)
 							{
-								sqlCommand.CommandText += (flag ? "" : ",");
+								sqlCommand.CommandText += (first ? "" : ",");
 								sqlCommand.CommandText += "[Status]=@Status";
 								// Status goes out as a fixed Char of length 1. Text sizes here
 								// must match INV_NUM_SIZE and the other size constants.
 								sqlCommand.AddWithValue("@Status", SqlDbType.Char, 1, AbstractModel.EvalSqlString(false, true, this.Status));
-								flag2 = true;
-								flag = false;
+								changed = true;
+								first = false;
 							}
 							if (this.NumberRemaining != this._numberRemaining)
 							{
-								sqlCommand.CommandText += (flag ? "" : ",");
+								sqlCommand.CommandText += (first ? "" : ",");
 								sqlCommand.CommandText += "[Chk_Act]=@Chk_Act";
 								sqlCommand.AddWithValue("@Chk_Act", SqlDbType.VarChar, 6, AbstractModel.EvalSqlString(false, true, this.NumberRemaining));
-								flag2 = true;
-								flag = false;
+								changed = true;
+								first = false;
 							}
 							if (this.Trans_Date != this._trans_Date)
 							{
-								sqlCommand.CommandText += (flag ? "" : ",");
+								sqlCommand.CommandText += (first ? "" : ",");
 								sqlCommand.CommandText += "[Trans_Date]=@Trans_Date";
 								sqlCommand.AddWithValue("@Trans_Date", this.Trans_Date);
-								flag2 = true;
-								flag = false;
+								changed = true;
+								first = false;
 							}
 							if (this.Source != this._source)
 							{
-								sqlCommand.CommandText += (flag ? "" : ",");
+								sqlCommand.CommandText += (first ? "" : ",");
 								sqlCommand.CommandText += "[Source]=@Source";
 								sqlCommand.AddWithValue("@Source", this.Source);
-								flag2 = true;
-								flag = false;
+								changed = true;
+								first = false;
 							}
 							if (this.ERRM != this._eRRM)
 							{
-								sqlCommand.CommandText += (flag ? "" : ",");
+								sqlCommand.CommandText += (first ? "" : ",");
 								sqlCommand.CommandText += "[ERRM]=@ERRM";
 								sqlCommand.AddWithValue("@ERRM", this.ERRM);
-								flag2 = true;
-								flag = false;
+								changed = true;
+								first = false;
 							}
 							if (this.Origin != this._origin)
 							{
-								sqlCommand.CommandText += (flag ? "" : ",");
+								sqlCommand.CommandText += (first ? "" : ",");
 								sqlCommand.CommandText += "[Origin]=@Origin";
 								sqlCommand.AddWithValue("@Origin", this.Origin);
-								flag2 = true;
-								flag = false;
+								changed = true;
+								first = false;
 							}
 							if (this.EditedAfterCosting != this._editedAfterCosting)
 							{
-								sqlCommand.CommandText += (flag ? "" : ",");
+								sqlCommand.CommandText += (first ? "" : ",");
 								sqlCommand.CommandText += "[EditedAfterCosting]=@EditedAfterCosting";
 								sqlCommand.AddWithValue("@EditedAfterCosting", this.EditedAfterCosting);
-								flag2 = true;
-								flag = false;
+								changed = true;
+								first = false;
 							}
 							if (this.GSTIncluded != this._gSTIncluded)
 							{
-								sqlCommand.CommandText += (flag ? "" : ",");
+								sqlCommand.CommandText += (first ? "" : ",");
 								sqlCommand.CommandText += "[GSTIncluded]=@GSTIncluded";
 								sqlCommand.AddWithValue("@GSTIncluded", this.GSTIncluded);
-								flag2 = true;
-								flag = false;
+								changed = true;
+								first = false;
 							}
 							if (this.GSTTaxActCode != this._gSTTaxActCode)
 							{
-								sqlCommand.CommandText += (flag ? "" : ",");
+								sqlCommand.CommandText += (first ? "" : ",");
 								sqlCommand.CommandText += "[GSTTaxActCode]=@GSTTaxActCode";
 								sqlCommand.AddWithValue("@GSTTaxActCode", SqlDbType.VarChar, 6, AbstractModel.EvalSqlString(false, true, this.GSTTaxActCode));
-								flag2 = true;
-								flag = false;
+								changed = true;
+								first = false;
 							}
 							if (this.GSTTaxRate != this._gSTTaxRate)
 							{
-								sqlCommand.CommandText += (flag ? "" : ",");
+								sqlCommand.CommandText += (first ? "" : ",");
 								sqlCommand.CommandText += "[GSTTaxRate]=@GSTTaxRate";
 								sqlCommand.AddWithValue("@GSTTaxRate", this.GSTTaxRate);
-								flag2 = true;
-								flag = false;
+								changed = true;
+								first = false;
 							}
 							// Optimistic concurrency: the row is updated only if
 							// LastChangedDateTime still equals the loaded value, or both are null.
@@ -816,9 +806,9 @@ namespace Zenlavo.Model.Common
 							}
 							// With no changed columns, no statement runs and there is no refresh,
 							// but PostSave still runs.
-							if (flag2)
+							if (changed)
 							{
-								SqlResponse response = sqlCommand.ExecuteUpdateWithErrorReporting(new int?(1));
+								SqlResponse response = sqlCommand.ExecuteUpdateWithErrorReporting(1);
 								operationResponseList.AddResult("Save", response);
 								if (!response.IsError)
 								{
@@ -867,13 +857,13 @@ namespace Zenlavo.Model.Common
 							sqlCommand.AddWithValue("@GSTIncluded", this.GSTIncluded);
 							sqlCommand.AddWithValue("@GSTTaxActCode", SqlDbType.VarChar, 6, AbstractModel.EvalSqlString(false, true, this.GSTTaxActCode));
 							sqlCommand.AddWithValue("@GSTTaxRate", this.GSTTaxRate);
-							SqlResponse response2 = sqlCommand.ExecuteInsertWithIdentityWithErrorReporting();
-							operationResponseList.AddResult("Save", response2);
-							if (!response2.IsError)
+							SqlResponse response = sqlCommand.ExecuteInsertWithIdentityWithErrorReporting();
+							operationResponseList.AddResult("Save", response);
+							if (!response.IsError)
 							{
 								// The new identity must be set before Refresh, since Refresh
 								// selects by SeqNum.
-								this.SeqNum = response2.Identity;
+								this.SeqNum = response.Identity;
 								this.Refresh();
 							}
 							this.PostSave(operationResponseList, skipValidation);
@@ -1035,15 +1025,10 @@ namespace Zenlavo.Model.Common
 							// record. The other values are kept, so a later Save re-inserts them
 							// under a new SeqNum.
 							this.SeqNum = (this._seqNum = 0);
-							string text2;
-							this.InsertedBy = (this._insertedBy = (text2 = ""));
-							DateTime? dateTime;
-							this._insertedDateTime = (dateTime = null);
-							this.InsertedDateTime = dateTime;
-							this.LastChangedBy = (this._lastChangedBy = text2);
-							dateTime = null;
-							this._lastChangedDateTime = dateTime;
-							this.LastChangedDateTime = dateTime;
+							this.InsertedBy = this._insertedBy = "";
+							this.InsertedDateTime = this._insertedDateTime = null;
+							this.LastChangedBy = this._lastChangedBy = "";
+							this.LastChangedDateTime = this._lastChangedDateTime = null;
 						}
 					}
 				}

@@ -346,7 +346,7 @@ namespace Zenlavo.Model.Common
         /// </summary>
         public override OperationResponseList Save(bool skipValidation = false)
         {
-            OperationResponseList und = null;
+            OperationResponseList results = null;
             IDataValidator validator = null;
 
             try
@@ -359,18 +359,18 @@ namespace Zenlavo.Model.Common
                     //
                     if (this.ExistsInDatabase)
                     {
-                        und = new OperationResponseList(ModelOperation.Update, skipValidation, this);
-                        PreSave(und, skipValidation);
+                        results = new OperationResponseList(ModelOperation.Update, skipValidation, this);
+                        PreSave(results, skipValidation);
 
                         if (!skipValidation)
                         {
                             validator = GetDataValidator();
-                            und.Validation = validator.Validate(ModelOperation.Update);
+                            results.Validation = validator.Validate(ModelOperation.Update);
                         }
 
                         // A failed validation, or an error recorded by PreSave, skips the database
                         // write and PostSave.
-                        if (!und.IsError)
+                        if (!results.IsError)
                         {
                             // firstcol controls the comma before each SET item. changed records
                             // whether anything needs writing.
@@ -459,10 +459,10 @@ namespace Zenlavo.Model.Common
 								// The expected row count is 1, so an update blocked by the
 								// concurrency check, or made against a deleted row, is reported as
 								// an error.
-								SqlResponse r1 = SqlHelper.ExecuteUpdateWithErrorReporting(comm, 1);
-								und.AddResult("Save", r1);
+								SqlResponse sqlResponse = SqlHelper.ExecuteUpdateWithErrorReporting(comm, 1);
+								results.AddResult("Save", sqlResponse);
 								
-								if (!r1.IsError)
+								if (!sqlResponse.IsError)
 								{
 									// Reloading resets the cache and pulls in database-maintained
 									// audit values, so a second Save with no edits writes nothing.
@@ -472,21 +472,21 @@ namespace Zenlavo.Model.Common
 
 							// PostSave runs whether or not a statement was executed and whether or
 							// not it succeeded.
-							PostSave(und, skipValidation);
+							PostSave(results, skipValidation);
                         }
                     }//  We need to do an insert because we do not already exist in the database
                     else
                     {
-                        und = new OperationResponseList(ModelOperation.Insert, skipValidation, this);
-                        PreSave(und, skipValidation);
+                        results = new OperationResponseList(ModelOperation.Insert, skipValidation, this);
+                        PreSave(results, skipValidation);
 
                         if (!skipValidation)
                         {
                             validator = GetDataValidator();
-                            und.Validation = validator.Validate(ModelOperation.Insert);
+                            results.Validation = validator.Validate(ModelOperation.Insert);
                         }
 
-                        if (!und.IsError)
+                        if (!results.IsError)
                         {
                             // SeqNum and the audit columns are left out. The key comes back as the
                             // identity value, and the audit values are loaded by Refresh.
@@ -513,19 +513,19 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(comm, "@FirstQuestion", FirstQuestion);
 							SqlHelper.AddWithValue(comm, "@Type", System.Data.SqlDbType.VarChar, -1, AbstractBaseModel.EvalSqlString(false, true, Type));
 							
-                            SqlResponse r2 = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(comm);
-                            und.AddResult("Save", r2);
+                            SqlResponse sqlResponse = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(comm);
+                            results.AddResult("Save", sqlResponse);
 
-                            if (!r2.IsError)
+                            if (!sqlResponse.IsError)
                             {
 								// Setting SeqNum makes ExistsInDatabase true, so later saves take
 								// the update path.
-								SeqNum = r2.Identity;
+								SeqNum = sqlResponse.Identity;
 								
                                 Refresh();
                             }
 
-                            PostSave(und, skipValidation);
+                            PostSave(results, skipValidation);
                         }
                     }
                 }
@@ -533,16 +533,16 @@ namespace Zenlavo.Model.Common
             catch (Exception e)
             {
                 LOG.Error(e);
-				// An exception can occur before und is created, for example while getting the
+				// An exception can occur before results is created, for example while getting the
 				// command, so a response list is built here to carry it.
-				if (und == null)
+				if (results == null)
 				{
-					und = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
+					results = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
 				}
-				und.AddResult("Save", e);
+				results.AddResult("Save", e);
             }
 			
-			return und;
+			return results;
         }
         
         /// <summary>
@@ -682,7 +682,7 @@ namespace Zenlavo.Model.Common
 
         public override OperationResponseList Delete(bool skipValidation = false)
         {
-            OperationResponseList und = new OperationResponseList(ModelOperation.Delete, skipValidation, this);
+            OperationResponseList results = new OperationResponseList(ModelOperation.Delete, skipValidation, this);
 			
             IDataValidator validator = null;
 
@@ -695,22 +695,22 @@ namespace Zenlavo.Model.Common
 					if (!skipValidation)
 					{
                         validator = GetDataValidator();
-                        und.Validation = validator.Validate(ModelOperation.Delete);
+                        results.Validation = validator.Validate(ModelOperation.Delete);
 					}
 
-                    if (!und.IsError)
+                    if (!results.IsError)
                     {
                         comm.CommandText = @"DELETE FROM [dbo].[SV_Survey] WHERE [SeqNum]=@SeqNum";
 						
 						SqlHelper.AddWithValue(comm, "@SeqNum", SeqNum);
 						
-                        SqlResponse r1 = SqlHelper.ExecuteDeleteWithErrorReporting(comm);
-                        und.AddResult("Delete", r1);
+                        SqlResponse sqlResponse = SqlHelper.ExecuteDeleteWithErrorReporting(comm);
+                        results.AddResult("Delete", sqlResponse);
 
                         // PostDelete runs even when the delete reported an error.
-                        PostDelete(und);
+                        PostDelete(results);
 						
-						if (!r1.IsError)
+						if (!sqlResponse.IsError)
 						{
 							// Clearing the key makes the instance count as new, so a later Save
 							// inserts it again with the same data values. The audit fields are
@@ -728,10 +728,10 @@ namespace Zenlavo.Model.Common
             catch (Exception e)
             {
                 LOG.Error(e);
-				und.AddResult("Delete", e);
+				results.AddResult("Delete", e);
             }
 
-            return und;
+            return results;
         }
         
         public override string ToString()

@@ -152,9 +152,9 @@ namespace Zenlavo.Model.Common
 			this.Over_Ride = this._over_Ride = false;
 			this.Inactive = this._inactive = false;
 			this.InsertedBy = this._insertedBy = string.Empty;
-			this.InsertedDateTime = this._insertedDateTime = (DateTime?)null;
+			this.InsertedDateTime = this._insertedDateTime = null;
 			this.LastChangedBy = this._lastChangedBy = string.Empty;
-			this.LastChangedDateTime = this._lastChangedDateTime = (DateTime?)null;
+			this.LastChangedDateTime = this._lastChangedDateTime = null;
 			this.Email = this._email = string.Empty;
 			this.MobilePhone = this._mobilePhone = string.Empty;
 			this.SeqNum = this._seqNum = 0;
@@ -362,53 +362,53 @@ namespace Zenlavo.Model.Common
 						{
 							// Set to true until the first changed column is appended, so only
 							// later columns get a leading comma.
-							bool useSeperatorSQLPart = true;
-							bool useSetCriteriaLogic = false;
+							bool first = true;
+							bool changed = false;
 							cmd.CommandText = "UPDATE [dbo].[SlmnMast] SET ";
 							// Each column is compared with the snapshot taken at load or last
 							// save, so only columns the caller changed are written. Audit columns
 							// and SeqNum are never written here.
 							if (this.Salesman != this._salesman)  //LOOKUP: type=SlmnSlmn, cachecompare=true
 							{
-								cmd.CommandText += (!useSeperatorSQLPart ? "," : "") + "[Salesman]=@Salesman";
+								cmd.CommandText += (!first ? "," : "") + "[Salesman]=@Salesman";
 								SqlHelper.AddWithValue(cmd, "@Salesman", SqlDbType.VarChar, 25, AbstractBaseModel.EvalSqlString(false, true, this.Salesman));
-								useSetCriteriaLogic = true;
-								useSeperatorSQLPart = false;
+								changed = true;
+								first = false;
 							}
 							if (this.Comm_Schd != this._comm_Schd)  //LOOKUP: type=Comm, cachecompare=true
 							{
-								cmd.CommandText += (!useSeperatorSQLPart ? "," : "") + "[Comm_Schd]=@Comm_Schd";
+								cmd.CommandText += (!first ? "," : "") + "[Comm_Schd]=@Comm_Schd";
 								SqlHelper.AddWithValue(cmd, "@Comm_Schd", SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(false, true, this.Comm_Schd));
-								useSetCriteriaLogic = true;
-								useSeperatorSQLPart = false;
+								changed = true;
+								first = false;
 							}
 							if (this.Over_Ride != this._over_Ride)  //BYTE(boolean)
 							{
-								cmd.CommandText += (!useSeperatorSQLPart ? "," : "") + "[Over_Ride]=@Over_Ride";
+								cmd.CommandText += (!first ? "," : "") + "[Over_Ride]=@Over_Ride";
 								SqlHelper.AddWithValue(cmd, "@Over_Ride", this.Over_Ride);
-								useSetCriteriaLogic = true;
-								useSeperatorSQLPart = false;
+								changed = true;
+								first = false;
 							}
 							if (this.Inactive != this._inactive)  //BYTE(boolean)
 							{
-								cmd.CommandText += (!useSeperatorSQLPart ? "," : "") + "[Inactive]=@Inactive";
+								cmd.CommandText += (!first ? "," : "") + "[Inactive]=@Inactive";
 								SqlHelper.AddWithValue(cmd, "@Inactive", this.Inactive);
-								useSetCriteriaLogic = true;
-								useSeperatorSQLPart = false;
+								changed = true;
+								first = false;
 							}
 							if (this.Email != this._email)  //PreComparison by native type.
 							{
-								cmd.CommandText += (!useSeperatorSQLPart ? "," : "") + "[Email]=@Email";
+								cmd.CommandText += (!first ? "," : "") + "[Email]=@Email";
 								SqlHelper.AddWithValue(cmd, "@Email", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.Email));
-								useSetCriteriaLogic = true;
-								useSeperatorSQLPart = false;
+								changed = true;
+								first = false;
 							}
 							if (this.MobilePhone != this._mobilePhone)  //PreComparison by native type.
 							{
-								cmd.CommandText += (!useSeperatorSQLPart ? "," : "") + "[MobilePhone]=@MobilePhone";
+								cmd.CommandText += (!first ? "," : "") + "[MobilePhone]=@MobilePhone";
 								SqlHelper.AddWithValue(cmd, "@MobilePhone", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.MobilePhone));
-								useSetCriteriaLogic = true;
-								useSeperatorSQLPart = false;
+								changed = true;
+								first = false;
 							}
 							cmd.CommandText += " WHERE [SeqNum]=@SeqNum ";
 							SqlHelper.AddWithValue(cmd, "@SeqNum", this.SeqNum);
@@ -426,7 +426,7 @@ namespace Zenlavo.Model.Common
 							// When nothing changed, the SET clause is empty and the statement
 							// would be invalid SQL. It is built but never run, and the object is
 							// not refreshed.
-							if (useSetCriteriaLogic) //only update if there was at least one change.
+							if (changed) //only update if there was at least one change.
 							{
 								//Exactly one match is expected (with called throw an exception to cause a transaction rollback).
 								SqlResponse result = SqlHelper.ExecuteUpdateWithErrorReporting(cmd, 1);
@@ -719,9 +719,9 @@ namespace Zenlavo.Model.Common
 							// so saving this object again inserts a new row.
 							this.SeqNum = this._seqNum = 0;
 							this.InsertedBy = this._insertedBy = string.Empty;
-							this.InsertedDateTime = this._insertedDateTime = (DateTime?)null;
+							this.InsertedDateTime = this._insertedDateTime = null;
 							this.LastChangedBy = this._lastChangedBy = string.Empty;
-							this.LastChangedDateTime = this._lastChangedDateTime = (DateTime?)null;
+							this.LastChangedDateTime = this._lastChangedDateTime = null;
 							lock (LOCK)
 							{ //LOCKED: LOCK OPERATIONS INVOLVING CACHE TABLE.
 								// The next List call reloads, because the stamp comparison would

@@ -33,11 +33,11 @@ namespace Zenlavo.Model.Common {
     public UserCountNew() {
       // Both the property and its snapshot field are set so a new object starts with no pending
       // changes. UserNo 0 makes ExistsInDatabase false, so the first Save inserts.
-      UserNo = _userNo = (int)0;
+      UserNo = _userNo = 0;
       _userName = UserName =  string.Empty;
       ProcessCount = _processCount = (bool)false;
-      CheckInDateSeq = _checkInDateSeq = (int)0;
-      CheckInTimeSeq = _checkInTimeSeq = (int)0;
+      CheckInDateSeq = _checkInDateSeq = 0;
+      CheckInTimeSeq = _checkInTimeSeq = 0;
       _insertedBy = InsertedBy =  string.Empty;
       _insertedDateTime = InsertedDateTime = default(DateTime?);
       _lastChangedBy = LastChangedBy =  string.Empty;
@@ -308,15 +308,15 @@ namespace Zenlavo.Model.Common {
 
     // Data Reader Init
     private void Init(SqlDataReader rs) {
-      UserNo = _userNo = (int)rs.GetInt32(0);
+      UserNo = _userNo = rs.GetInt32(0);
       // ProcessCount is read as a byte and converted to bool, with false as the fallback passed
       // in.
       UserName = _userName = Utilities.EvalStringIgnoreTab(rs.GetString(1));
       // String columns are read with GetString, which throws on a database NULL, so these columns
       // must hold values.
       ProcessCount = _processCount = (bool)Utilities.ConvertType<bool>(rs.GetByte(2), false);
-      CheckInDateSeq = _checkInDateSeq = (int)rs.GetInt32(3);
-      CheckInTimeSeq = _checkInTimeSeq = (int)rs.GetInt32(4);
+      CheckInDateSeq = _checkInDateSeq = rs.GetInt32(3);
+      CheckInTimeSeq = _checkInTimeSeq = rs.GetInt32(4);
       InsertedBy = _insertedBy = Utilities.EvalStringIgnoreTab(rs.GetString(5));
       InsertedDateTime = _insertedDateTime = rs.GetNullableDate(6);
       LastChangedBy = _lastChangedBy = Utilities.EvalStringIgnoreTab(rs.GetString(7));
@@ -371,7 +371,7 @@ namespace Zenlavo.Model.Common {
             if(!response.IsError) {
               // Clearing the key makes ExistsInDatabase false, so a later Save inserts a new row.
               // UserName and the counters are kept.
-              UserNo = _userNo = (int)0;
+              UserNo = _userNo = 0;
               _insertedBy = InsertedBy =  string.Empty;
               _insertedDateTime = InsertedDateTime = default(DateTime?);
               _lastChangedBy = LastChangedBy =  string.Empty;

@@ -33,9 +33,9 @@ namespace Zenlavo.Model.Common {
     /// pending changes.
     /// </summary>
     public UserGroup() {
-      SeqNum = _seqNum = (int)0;
-      UserSeqNum = _userSeqNum = (int)0;
-      UserToImitate = _userToImitate = (int)0;
+      SeqNum = _seqNum = 0;
+      UserSeqNum = _userSeqNum = 0;
+      UserToImitate = _userToImitate = 0;
       _insertedBy = InsertedBy =  string.Empty;
       _insertedDateTime = InsertedDateTime = default(DateTime?);
       _lastChangedBy = LastChangedBy =  string.Empty;
@@ -282,9 +282,9 @@ namespace Zenlavo.Model.Common {
 
     // Data Reader Init
     private void Init(SqlDataReader rs) {
-      SeqNum = _seqNum = (int)rs.GetInt32(0);
-      UserSeqNum = _userSeqNum = (int)rs.GetInt32(1);
-      UserToImitate = _userToImitate = (int)rs.GetInt32(2);
+      SeqNum = _seqNum = rs.GetInt32(0);
+      UserSeqNum = _userSeqNum = rs.GetInt32(1);
+      UserToImitate = _userToImitate = rs.GetInt32(2);
       // GetString throws on a database NULL, so InsertedBy and LastChangedBy must be non-null in
       // the row.
       InsertedBy = _insertedBy = Utilities.EvalStringIgnoreTab(rs.GetString(3));
@@ -337,7 +337,7 @@ namespace Zenlavo.Model.Common {
             if(!response.IsError) {
               // With SeqNum back at 0 the object counts as unsaved, and a later Save inserts it
               // again under a new identity.
-              SeqNum = _seqNum = (int)0;
+              SeqNum = _seqNum = 0;
               _insertedBy = InsertedBy =  string.Empty;
               _insertedDateTime = InsertedDateTime = default(DateTime?);
               _lastChangedBy = LastChangedBy =  string.Empty;

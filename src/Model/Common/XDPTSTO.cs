@@ -304,59 +304,42 @@ namespace Zenlavo.Model.Common
         /// </summary>
         public XDPTSTO()
         {
-            String empty;
-            this._storeName = empty = "";
-            this.StoreName = empty;
+            this.StoreName = this._storeName = "";
             this.Current = this._current = false;
-            this._priDepotName = empty = "";
-            this.PriDepotName = empty;
-            this._secDepotName = empty = "";
-            this.SecDepotName = empty;
-            this._unused = empty = "";
-            this.Unused = empty;
+            this.PriDepotName = this._priDepotName = "";
+            this.SecDepotName = this._secDepotName = "";
+            this.Unused = this._unused = "";
             this.HandHeld = this._handHeld = false;
             this.JobCostOE = this._jobCostOE = false;
-            this.ManJCStatus = this._manJCStatus = (byte)0;
-            this.BatchJCStatus = this._batchJCStatus = (byte)0;
-            this.MapCustomer = this._mapCustomer = (byte)0;
-            this.MapReference = this._mapReference = (byte)0;
-            this.MapJobNumber = this._mapJobNumber = (byte)0;
-            this.MapShipName = this._mapShipName = (byte)0;
-            this.MapShipAdd1 = this._mapShipAdd1 = (byte)0;
-            this.MapShipAdd2 = this._mapShipAdd2 = (byte)0;
-            this.MapShipCity = this._mapShipCity = (byte)0;
-            this.MapShipState = this._mapShipState = (byte)0;
-            this.MapShipZip = this._mapShipZip = (byte)0;
-            this.MapTele1 = this._mapTele1 = (byte)0;
-            this.MapTele2 = this._mapTele2 = (byte)0;
+            this.ManJCStatus = this._manJCStatus = 0;
+            this.BatchJCStatus = this._batchJCStatus = 0;
+            this.MapCustomer = this._mapCustomer = 0;
+            this.MapReference = this._mapReference = 0;
+            this.MapJobNumber = this._mapJobNumber = 0;
+            this.MapShipName = this._mapShipName = 0;
+            this.MapShipAdd1 = this._mapShipAdd1 = 0;
+            this.MapShipAdd2 = this._mapShipAdd2 = 0;
+            this.MapShipCity = this._mapShipCity = 0;
+            this.MapShipState = this._mapShipState = 0;
+            this.MapShipZip = this._mapShipZip = 0;
+            this.MapTele1 = this._mapTele1 = 0;
+            this.MapTele2 = this._mapTele2 = 0;
             this.RestrictAdd = this._restrictAdd = false;
-            this.RestrictAddInterval = this._restrictAddInterval = (byte)0;
-            Time timeOrNull;
-            this._restrictAddTime = timeOrNull = (Time)null;
-            this.RestrictAddTime = timeOrNull;
+            this.RestrictAddInterval = this._restrictAddInterval = 0;
+            this.RestrictAddTime = this._restrictAddTime = null;
             this.RestrictEdit = this._restrictEdit = false;
-            this.RestrictEditInterval = this._restrictEditInterval = (byte)0;
-            this._restrictEditTime = timeOrNull = (Time)null;
-            this.RestrictEditTime = timeOrNull;
+            this.RestrictEditInterval = this._restrictEditInterval = 0;
+            this.RestrictEditTime = this._restrictEditTime = null;
             this.Switch1 = this._switch1 = false;
             this.Switch2 = this._switch2 = false;
             this.Switch3 = this._switch3 = false;
             this.Switch4 = this._switch4 = false;
-            int num1;
-            this._store_Code = num1 = 0;
-            this.Store_Code = num1;
-            this._insertedBy = empty = "";
-            this.InsertedBy = empty;
-            DateTime? dateTime1;
-            this._insertedDateTime = dateTime1 = new DateTime?();
-            this.InsertedDateTime = dateTime1;
-            this._lastChangedBy = empty = "";
-            this.LastChangedBy = empty;
-            DateTime? dateTime2;
-            this._lastChangedDateTime = dateTime2 = new DateTime?();
-            this.LastChangedDateTime = dateTime2;
-            this._seqNum = num1 = 0;
-            this.SeqNum = num1;
+            this.Store_Code = this._store_Code = 0;
+            this.InsertedBy = this._insertedBy = "";
+            this.InsertedDateTime = this._insertedDateTime = null;
+            this.LastChangedBy = this._lastChangedBy = "";
+            this.LastChangedDateTime = this._lastChangedDateTime = null;
+            this.SeqNum = this._seqNum = 0;
             // AddOnInit(true) tells the base class that this instance was created fresh. The copy,
             // reader and merge paths pass false.
             this.AddOnInit(true);
@@ -630,7 +613,7 @@ namespace Zenlavo.Model.Common
                         if (!resultList.IsError)
                         {
                             // Build UPDATE clause...
-                            bool leadingComma = true;
+                            bool first = true;
                             bool dirty = false;
                             cmd.CommandText = "UPDATE [dbo].[XDPTSTO] SET ";
 
@@ -640,162 +623,162 @@ namespace Zenlavo.Model.Common
                             // that column.
                             if (this.StoreName != this._storeName)
                             {
-                                cmd.CommandText += ((!leadingComma) ? "," : "") + "[StoreName]=@StoreName";
+                                cmd.CommandText += ((!first) ? "," : "") + "[StoreName]=@StoreName";
                                 // Store and depot names are sent as fixed-length Char(30). The
                                 // EvalSqlString flags and the size must stay in step with the
                                 // INSERT branch, or the two paths would store the same name
                                 // differently.
                                 SqlHelper.AddWithValue(cmd, "@StoreName", SqlDbType.Char, 30, AbstractBaseModel.EvalSqlString(false, true, this.StoreName));
                                 dirty = true;
-                                leadingComma = false;
+                                first = false;
                             }
                             if (this.Current != this._current)
                             {
-                                cmd.CommandText += ((!leadingComma) ? "," : "") + "[Current]=@Current";
+                                cmd.CommandText += ((!first) ? "," : "") + "[Current]=@Current";
                                 SqlHelper.AddWithValue(cmd, "@Current", this.Current);
                                 dirty = true;
-                                leadingComma = false;
+                                first = false;
                             }
                             if (this.PriDepotName != this._priDepotName)
                             {
-                                cmd.CommandText += ((!leadingComma) ? "," : "") + "[PriDepotName]=@PriDepotName";
+                                cmd.CommandText += ((!first) ? "," : "") + "[PriDepotName]=@PriDepotName";
                                 SqlHelper.AddWithValue(cmd, "@PriDepotName", SqlDbType.Char, 30, AbstractBaseModel.EvalSqlString(false, true, this.PriDepotName));
                                 dirty = true;
-                                leadingComma = false;
+                                first = false;
                             }
                             if (this.SecDepotName != this._secDepotName)
                             {
-                                cmd.CommandText += ((!leadingComma) ? "," : "") + "[SecDepotName]=@SecDepotName";
+                                cmd.CommandText += ((!first) ? "," : "") + "[SecDepotName]=@SecDepotName";
                                 SqlHelper.AddWithValue(cmd, "@SecDepotName", SqlDbType.Char, 30, AbstractBaseModel.EvalSqlString(false, true, this.SecDepotName));
                                 dirty = true;
-                                leadingComma = false;
+                                first = false;
                             }
                             if (this.Unused != this._unused)
                             {
-                                cmd.CommandText += ((!leadingComma) ? "," : "") + "[Unused]=@Unused";
+                                cmd.CommandText += ((!first) ? "," : "") + "[Unused]=@Unused";
                                 // Unused is sent as VarChar(19), which matches UNUSED_SIZE.
                                 SqlHelper.AddWithValue(cmd, "@Unused", SqlDbType.VarChar, 19, AbstractBaseModel.EvalSqlString(false, true, this.Unused));
                                 dirty = true;
-                                leadingComma = false;
+                                first = false;
                             }
                             if (this.HandHeld != this._handHeld)
                             {
-                                cmd.CommandText += ((!leadingComma) ? "," : "") + "[HandHeld]=@HandHeld";
+                                cmd.CommandText += ((!first) ? "," : "") + "[HandHeld]=@HandHeld";
                                 SqlHelper.AddWithValue(cmd, "@HandHeld", this.HandHeld);
                                 dirty = true;
-                                leadingComma = false;
+                                first = false;
                             }
                             if (this.JobCostOE != this._jobCostOE)
                             {
-                                cmd.CommandText += ((!leadingComma) ? "," : "") + "[JobCostOE]=@JobCostOE";
+                                cmd.CommandText += ((!first) ? "," : "") + "[JobCostOE]=@JobCostOE";
                                 SqlHelper.AddWithValue(cmd, "@JobCostOE", this.JobCostOE);
                                 dirty = true;
-                                leadingComma = false;
+                                first = false;
                             }
-                            if ((int)this.ManJCStatus != (int)this._manJCStatus)
+                            if (this.ManJCStatus != this._manJCStatus)
                             {
-                                cmd.CommandText += ((!leadingComma) ? "," : "") + "[ManJCStatus]=@ManJCStatus";
+                                cmd.CommandText += ((!first) ? "," : "") + "[ManJCStatus]=@ManJCStatus";
                                 SqlHelper.AddWithValue(cmd, "@ManJCStatus", this.ManJCStatus);
                                 dirty = true;
-                                leadingComma = false;
+                                first = false;
                             }
-                            if ((int)this.BatchJCStatus != (int)this._batchJCStatus)
+                            if (this.BatchJCStatus != this._batchJCStatus)
                             {
-                                cmd.CommandText += ((!leadingComma) ? "," : "") + "[BatchJCStatus]=@BatchJCStatus";
+                                cmd.CommandText += ((!first) ? "," : "") + "[BatchJCStatus]=@BatchJCStatus";
                                 SqlHelper.AddWithValue(cmd, "@BatchJCStatus", this.BatchJCStatus);
                                 dirty = true;
-                                leadingComma = false;
+                                first = false;
                             }
-                            if ((int)this.MapCustomer != (int)this._mapCustomer)
+                            if (this.MapCustomer != this._mapCustomer)
                             {
-                                cmd.CommandText += ((!leadingComma) ? "," : "") + "[MapCustomer]=@MapCustomer";
+                                cmd.CommandText += ((!first) ? "," : "") + "[MapCustomer]=@MapCustomer";
                                 SqlHelper.AddWithValue(cmd, "@MapCustomer", this.MapCustomer);
                                 dirty = true;
-                                leadingComma = false;
+                                first = false;
                             }
-                            if ((int)this.MapReference != (int)this._mapReference)
+                            if (this.MapReference != this._mapReference)
                             {
-                                cmd.CommandText += ((!leadingComma) ? "," : "") + "[MapReference]=@MapReference";
+                                cmd.CommandText += ((!first) ? "," : "") + "[MapReference]=@MapReference";
                                 SqlHelper.AddWithValue(cmd, "@MapReference", this.MapReference);
                                 dirty = true;
-                                leadingComma = false;
+                                first = false;
                             }
-                            if ((int)this.MapJobNumber != (int)this._mapJobNumber)
+                            if (this.MapJobNumber != this._mapJobNumber)
                             {
-                                cmd.CommandText += ((!leadingComma) ? "," : "") + "[MapJobNumber]=@MapJobNumber";
+                                cmd.CommandText += ((!first) ? "," : "") + "[MapJobNumber]=@MapJobNumber";
                                 SqlHelper.AddWithValue(cmd, "@MapJobNumber", this.MapJobNumber);
                                 dirty = true;
-                                leadingComma = false;
+                                first = false;
                             }
-                            if ((int)this.MapShipName != (int)this._mapShipName)
+                            if (this.MapShipName != this._mapShipName)
                             {
-                                cmd.CommandText += ((!leadingComma) ? "," : "") + "[MapShipName]=@MapShipName";
+                                cmd.CommandText += ((!first) ? "," : "") + "[MapShipName]=@MapShipName";
                                 SqlHelper.AddWithValue(cmd, "@MapShipName", this.MapShipName);
                                 dirty = true;
-                                leadingComma = false;
+                                first = false;
                             }
-                            if ((int)this.MapShipAdd1 != (int)this._mapShipAdd1)
+                            if (this.MapShipAdd1 != this._mapShipAdd1)
                             {
-                                cmd.CommandText += ((!leadingComma) ? "," : "") + "[MapShipAdd1]=@MapShipAdd1";
+                                cmd.CommandText += ((!first) ? "," : "") + "[MapShipAdd1]=@MapShipAdd1";
                                 SqlHelper.AddWithValue(cmd, "@MapShipAdd1", this.MapShipAdd1);
                                 dirty = true;
-                                leadingComma = false;
+                                first = false;
                             }
-                            if ((int)this.MapShipAdd2 != (int)this._mapShipAdd2)
+                            if (this.MapShipAdd2 != this._mapShipAdd2)
                             {
-                                cmd.CommandText += ((!leadingComma) ? "," : "") + "[MapShipAdd2]=@MapShipAdd2";
+                                cmd.CommandText += ((!first) ? "," : "") + "[MapShipAdd2]=@MapShipAdd2";
                                 SqlHelper.AddWithValue(cmd, "@MapShipAdd2", this.MapShipAdd2);
                                 dirty = true;
-                                leadingComma = false;
+                                first = false;
                             }
-                            if ((int)this.MapShipCity != (int)this._mapShipCity)
+                            if (this.MapShipCity != this._mapShipCity)
                             {
-                                cmd.CommandText += ((!leadingComma) ? "," : "") + "[MapShipCity]=@MapShipCity";
+                                cmd.CommandText += ((!first) ? "," : "") + "[MapShipCity]=@MapShipCity";
                                 SqlHelper.AddWithValue(cmd, "@MapShipCity", this.MapShipCity);
                                 dirty = true;
-                                leadingComma = false;
+                                first = false;
                             }
-                            if ((int)this.MapShipState != (int)this._mapShipState)
+                            if (this.MapShipState != this._mapShipState)
                             {
-                                cmd.CommandText += ((!leadingComma) ? "," : "") + "[MapShipState]=@MapShipState";
+                                cmd.CommandText += ((!first) ? "," : "") + "[MapShipState]=@MapShipState";
                                 SqlHelper.AddWithValue(cmd, "@MapShipState", this.MapShipState);
                                 dirty = true;
-                                leadingComma = false;
+                                first = false;
                             }
-                            if ((int)this.MapShipZip != (int)this._mapShipZip)
+                            if (this.MapShipZip != this._mapShipZip)
                             {
-                                cmd.CommandText += ((!leadingComma) ? "," : "") + "[MapShipZip]=@MapShipZip";
+                                cmd.CommandText += ((!first) ? "," : "") + "[MapShipZip]=@MapShipZip";
                                 SqlHelper.AddWithValue(cmd, "@MapShipZip", this.MapShipZip);
                                 dirty = true;
-                                leadingComma = false;
+                                first = false;
                             }
-                            if ((int)this.MapTele1 != (int)this._mapTele1)
+                            if (this.MapTele1 != this._mapTele1)
                             {
-                                cmd.CommandText += ((!leadingComma) ? "," : "") + "[MapTele1]=@MapTele1";
+                                cmd.CommandText += ((!first) ? "," : "") + "[MapTele1]=@MapTele1";
                                 SqlHelper.AddWithValue(cmd, "@MapTele1", this.MapTele1);
                                 dirty = true;
-                                leadingComma = false;
+                                first = false;
                             }
-                            if ((int)this.MapTele2 != (int)this._mapTele2)
+                            if (this.MapTele2 != this._mapTele2)
                             {
-                                cmd.CommandText += ((!leadingComma) ? "," : "") + "[MapTele2]=@MapTele2";
+                                cmd.CommandText += ((!first) ? "," : "") + "[MapTele2]=@MapTele2";
                                 SqlHelper.AddWithValue(cmd, "@MapTele2", this.MapTele2);
                                 dirty = true;
-                                leadingComma = false;
+                                first = false;
                             }
                             if (this.RestrictAdd != this._restrictAdd)
                             {
-                                cmd.CommandText += ((!leadingComma) ? "," : "") + "[RestrictAdd]=@RestrictAdd";
+                                cmd.CommandText += ((!first) ? "," : "") + "[RestrictAdd]=@RestrictAdd";
                                 SqlHelper.AddWithValue(cmd, "@RestrictAdd", this.RestrictAdd);
                                 dirty = true;
-                                leadingComma = false;
+                                first = false;
                             }
-                            if ((int)this.RestrictAddInterval != (int)this._restrictAddInterval)
+                            if (this.RestrictAddInterval != this._restrictAddInterval)
                             {
-                                cmd.CommandText += ((!leadingComma) ? "," : "") + "[RestrictAddInterval]=@RestrictAddInterval";
+                                cmd.CommandText += ((!first) ? "," : "") + "[RestrictAddInterval]=@RestrictAddInterval";
                                 SqlHelper.AddWithValue(cmd, "@RestrictAddInterval", this.RestrictAddInterval);
                                 dirty = true;
-                                leadingComma = false;
+                                first = false;
                             }
                             // Time values count as changed when the property holds a different
                             // instance from the cached field, not when the times differ. Assigning
@@ -803,70 +786,70 @@ namespace Zenlavo.Model.Common
                             // changed in place without being reassigned is not written.
                             if (!object.ReferenceEquals((object)this.RestrictAddTime, (object)this._restrictAddTime))
                             {
-                                cmd.CommandText += ((!leadingComma) ? "," : "") + "[RestrictAddTime]=@RestrictAddTime";
+                                cmd.CommandText += ((!first) ? "," : "") + "[RestrictAddTime]=@RestrictAddTime";
                                 SqlHelper.AddWithValue(cmd, "@RestrictAddTime", this.RestrictAddTime);
                                 dirty = true;
-                                leadingComma = false;
+                                first = false;
                             }
                             if (this.RestrictEdit != this._restrictEdit)
                             {
-                                cmd.CommandText += ((!leadingComma) ? "," : "") + "[RestrictEdit]=@RestrictEdit";
+                                cmd.CommandText += ((!first) ? "," : "") + "[RestrictEdit]=@RestrictEdit";
                                 SqlHelper.AddWithValue(cmd, "@RestrictEdit", this.RestrictEdit);
                                 dirty = true;
-                                leadingComma = false;
+                                first = false;
                             }
-                            if ((int)this.RestrictEditInterval != (int)this._restrictEditInterval)
+                            if (this.RestrictEditInterval != this._restrictEditInterval)
                             {
-                                cmd.CommandText += ((!leadingComma) ? "," : "") + "[RestrictEditInterval]=@RestrictEditInterval";
+                                cmd.CommandText += ((!first) ? "," : "") + "[RestrictEditInterval]=@RestrictEditInterval";
                                 SqlHelper.AddWithValue(cmd, "@RestrictEditInterval", this.RestrictEditInterval);
                                 dirty = true;
-                                leadingComma = false;
+                                first = false;
                             }
                             // Same instance rule as RestrictAddTime: only reassigning the property
                             // marks this column for update.
                             if (!object.ReferenceEquals((object)this.RestrictEditTime, (object)this._restrictEditTime))
                             {
-                                cmd.CommandText += ((!leadingComma) ? "," : "") + "[RestrictEditTime]=@RestrictEditTime";
+                                cmd.CommandText += ((!first) ? "," : "") + "[RestrictEditTime]=@RestrictEditTime";
                                 SqlHelper.AddWithValue(cmd, "@RestrictEditTime", this.RestrictEditTime);
                                 dirty = true;
-                                leadingComma = false;
+                                first = false;
                             }
                             if (this.Switch1 != this._switch1)
                             {
-                                cmd.CommandText += ((!leadingComma) ? "," : "") + "[Switch1]=@Switch1";
+                                cmd.CommandText += ((!first) ? "," : "") + "[Switch1]=@Switch1";
                                 SqlHelper.AddWithValue(cmd, "@Switch1", this.Switch1);
                                 dirty = true;
-                                leadingComma = false;
+                                first = false;
                             }
                             if (this.Switch2 != this._switch2)
                             {
-                                cmd.CommandText += ((!leadingComma) ? "," : "") + "[Switch2]=@Switch2";
+                                cmd.CommandText += ((!first) ? "," : "") + "[Switch2]=@Switch2";
                                 SqlHelper.AddWithValue(cmd, "@Switch2", this.Switch2);
                                 dirty = true;
-                                leadingComma = false;
+                                first = false;
                             }
                             if (this.Switch3 != this._switch3)
                             {
-                                cmd.CommandText += ((!leadingComma) ? "," : "") + "[Switch3]=@Switch3";
+                                cmd.CommandText += ((!first) ? "," : "") + "[Switch3]=@Switch3";
                                 SqlHelper.AddWithValue(cmd, "@Switch3", this.Switch3);
                                 dirty = true;
-                                leadingComma = false;
+                                first = false;
                             }
                             if (this.Switch4 != this._switch4)
                             {
-                                cmd.CommandText += ((!leadingComma) ? "," : "") + "[Switch4]=@Switch4";
+                                cmd.CommandText += ((!first) ? "," : "") + "[Switch4]=@Switch4";
                                 SqlHelper.AddWithValue(cmd, "@Switch4", this.Switch4);
                                 dirty = true;
-                                leadingComma = false;
+                                first = false;
                             }
                             // Store_Code can be changed through an update. Lookups by store then
                             // find this row under the new code.
                             if (this.Store_Code != this._store_Code)
                             {
-                                cmd.CommandText += ((!leadingComma) ? "," : "") + "[Store_Code]=@Store_Code";
+                                cmd.CommandText += ((!first) ? "," : "") + "[Store_Code]=@Store_Code";
                                 SqlHelper.AddWithValue(cmd, "@Store_Code", this.Store_Code);
                                 dirty = true;
-                                leadingComma = false;
+                                first = false;
                             }
                             // SeqNum is the identity key and is never written by Save. It is only
                             // matched here.
@@ -890,7 +873,7 @@ namespace Zenlavo.Model.Common
                                 // conflict or a deleted row when the UPDATE touches zero rows. The
                                 // statement runs only when at least one column changed; otherwise
                                 // it would be "SET WHERE ...", which is invalid SQL.
-                                SqlResponse res = SqlHelper.ExecuteUpdateWithErrorReporting(cmd, new int?(1));
+                                SqlResponse res = SqlHelper.ExecuteUpdateWithErrorReporting(cmd, 1);
                                 resultList.AddResult("Save", res);
                                 // Refresh re-reads the row, including the audit columns and the
                                 // new LastChangedDateTime. It also resets the cached fields, so
@@ -1188,16 +1171,10 @@ namespace Zenlavo.Model.Common
                         if (!res.IsError)
                         {
                             this.SeqNum = this._seqNum = 0;
-                            String empty;
-                            this._insertedBy = empty = "";
-                            this.InsertedBy = empty;
-                            DateTime? nullable;
-                            this._insertedDateTime = nullable = new DateTime?();
-                            this.InsertedDateTime = nullable;
-                            this._lastChangedBy = empty = "";
-                            this.LastChangedBy = empty;
-                            this._lastChangedDateTime = nullable = new DateTime?();
-                            this.LastChangedDateTime = nullable;
+                            this.InsertedBy = this._insertedBy = "";
+                            this.InsertedDateTime = this._insertedDateTime = null;
+                            this.LastChangedBy = this._lastChangedBy = "";
+                            this.LastChangedDateTime = this._lastChangedDateTime = null;
                         }
                     }
                 }
