@@ -28,7 +28,7 @@ namespace Zenlavo.JsonModel.Common
         {
             // A SeqNum of 0 is what an unmatched record carries, so GenerateModel looks up 0 and
             // falls back to a new GW_Combo if none is found.
-            SeqNum = (int)0;
+            SeqNum = 0;
             // Text fields start empty rather than null, so a JSON object that omits them still
             // yields empty strings.
             RevelationStyleNumber = "";

@@ -26,7 +26,7 @@ namespace Zenlavo.JsonModel.Common
         [JsonConstructor]
         private GW_CostJsonModel()
         {
-            SeqNum = (int)0;
+            SeqNum = 0;
             RevelationStyleNumber = "";
             Cost = "";
             CostTypeCode = "";

@@ -26,7 +26,7 @@ namespace Zenlavo.JsonModel.Common
         [JsonConstructor]
         private GW_DisplayDtlJsonModel()
         {
-            SeqNum = (int)0;
+            SeqNum = 0;
             DisplayID = "";
             SlotName = "";
             RevelationStyleNumber = "";

@@ -25,7 +25,7 @@ namespace Zenlavo.JsonModel.Common
         [JsonConstructor]
         private GW_DisplayJsonModel()
         {
-            SeqNum = (int)0;
+            SeqNum = 0;
             DisplayID = "";
             DisplayName = "";
             DivisionName = "";
