@@ -265,19 +265,19 @@ namespace Zenlavo.JsonModel.Legacy
                 this.Email = order.Email;
                 this.JobNumber = order.JobNumber;
                 this.CustomerType = JobType.GetCustomerTypeFullName(order.Job_Type);
-                this.MaterialOnly = (double)order.Mat_Only;
-                this.Labor = (double)order.Labor;
-                this.MiscCharges = (double)order.MiscCharge;
-                this.SalesTax = (double)order.CC_Tax;
-                this.MiscTax = (double)order.MiscTax;
-                this.InvoiceTotal = (double)order.Inv_Total;
-                this.GrandInvoiceTotal = (double)order.Grand_Inv_Total;
-                this.DiscountRate = (double)order.Disc_Rate;
-                this.DiscountAmount = (double)order.Disc_Amt;
-                this.TotalFCCharge = (double)order.Tot_FC_Charge;
-                this.FCCurrent = (double)order.FC_Current;
-                this.TotalPaid = (double)order.Tot_Pay;
-                this.Balance = (double)order.Balance;
+                this.MaterialOnly = order.Mat_Only;
+                this.Labor = order.Labor;
+                this.MiscCharges = order.MiscCharge;
+                this.SalesTax = order.CC_Tax;
+                this.MiscTax = order.MiscTax;
+                this.InvoiceTotal = order.Inv_Total;
+                this.GrandInvoiceTotal = order.Grand_Inv_Total;
+                this.DiscountRate = order.Disc_Rate;
+                this.DiscountAmount = order.Disc_Amt;
+                this.TotalFCCharge = order.Tot_FC_Charge;
+                this.FCCurrent = order.FC_Current;
+                this.TotalPaid = order.Tot_Pay;
+                this.Balance = order.Balance;
                 this.ControlNumber = order.Control_Num;
                 this.OriginalInvType = order.Orig_Inv_Type;
                 this.PreviousHeader = order.PrevHead;
@@ -291,14 +291,13 @@ namespace Zenlavo.JsonModel.Legacy
                 this.OriginalPartialBillDate = Date.ToString(order.OrigPBDate);
                 this.PartialBillDate = Date.ToString(order.PBDate);
                 this.PartialBillSeqNum = order.PBSeqNum;
-                this.PercentRetainage = (double)order.PerRetainage;
+                this.PercentRetainage = order.PerRetainage;
                 this.RetainageTerms = order.RetainageTerms;
                 this.RetainageBilled = order.RetainageBilled;
                 this.InvoicePrintDate = Date.ToString(order.InvPrtDate);
                 this.TimesInvoicePrinted = order.TimesInvPrinted;
-                // The salesman value is cast to string before the tab handling is applied.
-                this.SalesPerson1 = ((string)order.Salesman1).EvalStringIgnoreTab();
-                this.SalesPerson2 = ((string)order.Salesman2).EvalStringIgnoreTab();
+                this.SalesPerson1 = order.Salesman1.EvalStringIgnoreTab();
+                this.SalesPerson2 = order.Salesman2.EvalStringIgnoreTab();
                 this.Hold = order.Hold;
                 this.MeasureDate = Date.ToString(order.MeasureDate);
                 this.PONumber = order.LongPONum;
@@ -323,14 +322,14 @@ namespace Zenlavo.JsonModel.Legacy
                 this.Closed = Date.ToString(order.Closed);
                 this.AgeFrom = Date.ToString(order.AgeFrom);
                 this.Completed = order.Completed;
-                this.DispMatOnly = (double)order.DispMatOnly;
-                this.DispLabor = (double)order.DispLabor;
-                this.DispMiscCharge = (double)order.DispMiscCharge;
+                this.DispMatOnly = order.DispMatOnly;
+                this.DispLabor = order.DispLabor;
+                this.DispMiscCharge = order.DispMiscCharge;
                 this.BidProSeqNum = order.BidProHeaderSeqNum;
-                this.OverheadMarginPercent = (double)order.OverHeadMarginPercent;
+                this.OverheadMarginPercent = order.OverHeadMarginPercent;
                 this.OverheadMarginBase = order.OverHeadMarginBase;
                 this.TaxCode = order.TaxCode;
-                this.CommisionSplitPercent = (double)order.CommSplitPerc;
+                this.CommisionSplitPercent = order.CommSplitPerc;
                 this.ShipToLocked = order.ShipToLocked;
                 this.Origin = order.Origin;
                 this.SubQuote = order.SubQuote;
@@ -339,8 +338,8 @@ namespace Zenlavo.JsonModel.Legacy
                 this.Property = "";
                 this.Model = order.Model;
                 this.OriginalQuoteNum = order.OrigQuoteNum;
-                this.RecycleFee = (double)order.CA_RecycleFee;
-                this.SqydCarpet = (double)order.SqYdCarpet;
+                this.RecycleFee = order.CA_RecycleFee;
+                this.SqydCarpet = order.SqYdCarpet;
                 this.ApplyRecycleFee = order.ApplyCARecycleFee;
                 this.Unit = order.Unit;
                 // Only quotes carry the stored exported state. Other orders always report false.
@@ -429,7 +428,7 @@ namespace Zenlavo.JsonModel.Legacy
                         this.PSBusinessName = "";
                     }
                 }
-                this.ReferralAmount = (double)order.ReferralAmount;
+                this.ReferralAmount = order.ReferralAmount;
                 this.ReferralLocked = order.ReferralLocked;
                 this.PriceLevel = order.PriceLevel;
                 // A price level of 0 on the order means none was chosen, so the customer's default
