@@ -579,12 +579,11 @@ namespace Zenlavo.JsonModel.GridDataSources
             CSVOutput.AddColumn("Inv Number", this.InvoiceNumber);
             // Date is filled from DateEntered as well, so both date columns hold the same value.
             CSVOutput.AddDateColumn("Date", this.DateEntered);
-            // The casts to object pick the object overload of AddColumn for the numeric columns.
-            CSVOutput.AddColumn("P1Heading", (object)this.Period1);
-            CSVOutput.AddColumn("P2Heading", (object)this.Period2);
-            CSVOutput.AddColumn("P3Heading", (object)this.Period3);
-            CSVOutput.AddColumn("P4Heading", (object)this.Period4);
-            CSVOutput.AddColumn("Balance", (object)this.Balance);
+            CSVOutput.AddColumn("P1Heading", this.Period1);
+            CSVOutput.AddColumn("P2Heading", this.Period2);
+            CSVOutput.AddColumn("P3Heading", this.Period3);
+            CSVOutput.AddColumn("P4Heading", this.Period4);
+            CSVOutput.AddColumn("Balance", this.Balance);
             CSVOutput.AddColumn("Retainage", this.RetainageInformation);
             CSVOutput.AddColumn("PO_Num", this.PONumber);
             CSVOutput.AddDateColumn("DueDate", this.DueDate);
