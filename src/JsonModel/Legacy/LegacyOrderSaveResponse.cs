@@ -114,12 +114,12 @@ namespace Zenlavo.JsonModel.Legacy
                                     // Only the first result for a line number is kept; later
                                     // results for the same line are dropped instead of throwing on
                                     // a duplicate key.
-                                    if (LineSaveResponses.ContainsKey((int)legacyLine.LineNumber))
+                                    if (LineSaveResponses.ContainsKey(legacyLine.LineNumber))
                                     {
                                         break;
                                     }
 
-                                    LineSaveResponses.Add((int)legacyLine.LineNumber, new LegacyLineSaveResponse(mor, r, legacyLine));
+                                    LineSaveResponses.Add(legacyLine.LineNumber, new LegacyLineSaveResponse(mor, r, legacyLine));
                                     break;
                                 }
                             }
@@ -208,12 +208,12 @@ namespace Zenlavo.JsonModel.Legacy
                             {
                                 // On a duplicate line number, found stays false, so the result
                                 // falls through and is added under a negative key.
-                                if (LineSaveResponses.ContainsKey((int)legacyLine.LineNumber))
+                                if (LineSaveResponses.ContainsKey(legacyLine.LineNumber))
                                 {
                                     break;
                                 }
 
-                                LineSaveResponses.Add((int)legacyLine.LineNumber, new LegacyLineSaveResponse(mor, r, legacyLine));
+                                LineSaveResponses.Add(legacyLine.LineNumber, new LegacyLineSaveResponse(mor, r, legacyLine));
                                 found = true;
                                 break;
                             }
