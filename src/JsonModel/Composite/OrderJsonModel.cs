@@ -1262,13 +1262,13 @@ namespace Zenlavo.JsonModel.Composite {
 			}
 			Zenlavo.Model.Composite.LineProductInfo.CheckProductReferenceInfo(Zenlavo.Model.Interfaces.IProductReferenceHelper.GetProductReferences(order.Lines));
 			Dictionary<int, Zenlavo.Model.Composite.LineInvInfo> lineInvInfo = Zenlavo.Model.Composite.LineInvInfo.GetBulk(order.Inv_Num, order.IsQuote);
-			foreach (Zenlavo.Model.Composite.OrderLine item2 in order.Lines) {
-				if (lineInvInfo.ContainsKey(item2.Line_Num)) {
-					item2.LineInvInfo = lineInvInfo[item2.Line_Num];
+			foreach (Zenlavo.Model.Composite.OrderLine line in order.Lines) {
+				if (lineInvInfo.ContainsKey(line.Line_Num)) {
+					line.LineInvInfo = lineInvInfo[line.Line_Num];
 				}
 			}
-			foreach (JCXTCommJsonModel item3 in AdditionalCommissions) {
-				JCXTComm comm = (JCXTComm)item3.GetMergedModel();
+			foreach (JCXTCommJsonModel commissionJson in AdditionalCommissions) {
+				JCXTComm comm = (JCXTComm)commissionJson.GetMergedModel();
 				// Commissions are tied to this order's SeqNum, whatever head they carried in the
 				// JSON.
 				comm.HeadSeqNum = order.SeqNum;
