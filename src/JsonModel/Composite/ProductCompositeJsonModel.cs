@@ -1336,7 +1336,7 @@ namespace Zenlavo.JsonModel.Composite
                 model = new Zenlavo.Model.Composite.Product(null, true, true, true, 0);
             // This single flag is reused by every merge loop below. It is reset before each
             // incoming item and records whether that item matched an existing row.
-            bool flag = false;
+            bool matched = false;
             try
             {
                 // Units is converted in place before it is copied to the record.
@@ -1678,26 +1678,26 @@ namespace Zenlavo.JsonModel.Composite
                 // this list are left untouched.
                 if (this.BackXReferences != null)
                 {
-                    Zenlavo.Model.Common.BackXRef model2 = null;
+                    Zenlavo.Model.Common.BackXRef backXRefModel = null;
                     foreach (BackXRefJsonModel backXReference in this.BackXReferences)
                     {
-                        model2 = backXReference.GenerateModel();
-                        flag = false;
+                        backXRefModel = backXReference.GenerateModel();
+                        matched = false;
                         foreach (Zenlavo.Model.Common.BackXRef bx in model.BackXRefs)
                         {
-                            if (bx.SeqNum == model2.SeqNum)
+                            if (bx.SeqNum == backXRefModel.SeqNum)
                             {
-                                bx.Merge(model2);
+                                bx.Merge(backXRefModel);
                                 // The delete flag is copied after Merge so the screen's delete
                                 // request is always carried over, whatever Merge itself copies.
-                                bx.FlagForDelete = model2.FlagForDelete;
-                                flag = true;
+                                bx.FlagForDelete = backXRefModel.FlagForDelete;
+                                matched = true;
                                 break;
                             }
                         }
-                        if (!flag)
+                        if (!matched)
                         {
-                            model.BackXRefs.Add(model2);
+                            model.BackXRefs.Add(backXRefModel);
                         }
                     }
                 }
@@ -1706,24 +1706,24 @@ namespace Zenlavo.JsonModel.Composite
                 // append, and always carry the delete flag across.
                 if (this.SampleXReferences != null)
                 {
-                    Zenlavo.Model.Common.SampleXRef model2 = null;
+                    Zenlavo.Model.Common.SampleXRef sampleXRefModel = null;
                     foreach (SampleXRefJsonModel sampleXReference in this.SampleXReferences)
                     {
-                        model2 = sampleXReference.GenerateModel();
-                        flag = false;
+                        sampleXRefModel = sampleXReference.GenerateModel();
+                        matched = false;
                         foreach (Zenlavo.Model.Common.SampleXRef sx in model.SampleXRefs)
                         {
-                            if (sx.SeqNum == model2.SeqNum)
+                            if (sx.SeqNum == sampleXRefModel.SeqNum)
                             {
-                                sx.Merge(model2);
-                                sx.FlagForDelete = model2.FlagForDelete;
-                                flag = true;
+                                sx.Merge(sampleXRefModel);
+                                sx.FlagForDelete = sampleXRefModel.FlagForDelete;
+                                matched = true;
                                 break;
                             }
                         }
-                        if (!flag)
+                        if (!matched)
                         {
-                            model.SampleXRefs.Add(model2);
+                            model.SampleXRefs.Add(sampleXRefModel);
                         }
                     }
                 }
@@ -1732,26 +1732,26 @@ namespace Zenlavo.JsonModel.Composite
                 // a manual entry.
                 if (this.ProductCosts != null)
                 {
-                    ProdCost model2 = null;
+                    ProdCost prodCostModel = null;
                     foreach (ProdCostJsonModel productCost in this.ProductCosts)
                     {
-                        model2 = productCost.GenerateModel(this.ProductCode);
-                        if (model2.CostSourceFlag == CostSourceFlag.UNKNOWN)
+                        prodCostModel = productCost.GenerateModel(this.ProductCode);
+                        if (prodCostModel.CostSourceFlag == CostSourceFlag.UNKNOWN)
                         {
-                            model2.CostSourceFlag = CostSourceFlag.MANUAL;
+                            prodCostModel.CostSourceFlag = CostSourceFlag.MANUAL;
                         }
-                        flag = false;
+                        matched = false;
                         // A SeqNum of zero marks a cost row that was never stored. Such a row is
                         // always appended without looking for a match.
                         if (productCost.SeqNum == 0)
                         {
-                            model.ProdCosts.Add(model2);
+                            model.ProdCosts.Add(prodCostModel);
                         }
                         else
                         {
                             foreach (ProdCost pc in model.ProdCosts)
                             {
-                                if (pc.SeqNum == model2.SeqNum)
+                                if (pc.SeqNum == prodCostModel.SeqNum)
                                 {
                                     // An existing cost that came from the gateway or e-commerce
                                     // feed is kept as stored. The edited row is dropped and is not
@@ -1759,17 +1759,17 @@ namespace Zenlavo.JsonModel.Composite
                                     // breaks.
                                     if (pc.CostSourceFlag == CostSourceFlag.GATEWAY || pc.CostSourceFlag == CostSourceFlag.ECOMMERCE)
                                     {
-                                        flag = true;
+                                        matched = true;
                                         break;
                                     }
-                                    pc.Merge(model2);
-                                    flag = true;
+                                    pc.Merge(prodCostModel);
+                                    matched = true;
                                     break;
                                 }
                             }
-                            if (!flag)
+                            if (!matched)
                             {
-                                model.ProdCosts.Add(model2);
+                                model.ProdCosts.Add(prodCostModel);
                             }
                         }
                     }
@@ -1784,7 +1784,7 @@ namespace Zenlavo.JsonModel.Composite
                     foreach (TieredCostJsonModel tieredCost in this.TieredCosts)
                     {
                         costModel = tieredCost.GenerateModel();
-                        flag = false;
+                        matched = false;
                         foreach (TieredCost tc in model.TieredCosts)
                         {
                             // A match needs both the same SeqNum and a Manual type on the stored
@@ -1792,11 +1792,11 @@ namespace Zenlavo.JsonModel.Composite
                             if (tc.SeqNum == costModel.SeqNum && tc.TieredCostTypeFlag == TieredCostTypeFlag.Manual)
                             {
                                 tc.Merge(costModel);
-                                flag = true;
+                                matched = true;
                                 break;
                             }
                         }
-                        if (!flag && costModel.TieredCostTypeFlag == TieredCostTypeFlag.Manual)
+                        if (!matched && costModel.TieredCostTypeFlag == TieredCostTypeFlag.Manual)
                         {
                             model.TieredCosts.Add(costModel);
                         }
@@ -1811,7 +1811,7 @@ namespace Zenlavo.JsonModel.Composite
                     foreach (ColorJsonModel color in this.Colors)
                     {
                         productColorModel = color.GenerateModel();
-                        flag = false;
+                        matched = false;
                         if (productColorModel.ColorSeqNum != 0)
                         {
                             foreach (Zenlavo.Model.Composite.Color pc in model.Colors)
@@ -1822,12 +1822,12 @@ namespace Zenlavo.JsonModel.Composite
                                 if (pc.ColorSeqNum == color.ColorSeqNum && pc.PriceListSeqNum == color.PriceListSeqNum)
                                 {
                                     pc.Merge(productColorModel);
-                                    flag = true;
+                                    matched = true;
                                     break;
                                 }
                             }
                         }
-                        if (!flag)
+                        if (!matched)
                         {
                             model.Colors.Add(productColorModel);
                         }
