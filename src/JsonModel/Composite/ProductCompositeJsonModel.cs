@@ -1348,9 +1348,8 @@ namespace Zenlavo.JsonModel.Composite
                 {
                     // Roll cost and cut cost take the unit cost in display units here. They are
                     // then converted back by the from-display calls just below, as UnitCost is.
-                    double num = this.UnitCost;
-                    this.RollCost = num;
-                    this.CutCost = num;
+                    this.RollCost = this.UnitCost;
+                    this.CutCost = this.UnitCost;
                 }
                 // Every from-display conversion depends on ProductCode, so ProductCode must
                 // already hold the edited value at this point. Each conversion here pairs with a
