@@ -77,7 +77,7 @@ namespace Zenlavo.JsonModel.Legacy
 
             // Holds the SeqNum of the current result's model, or -1 when the model is not a line
             // type.
-            int x = -1;
+            int lineSeqNum = -1;
             // Line results are matched against Order.Lines, so without a built order there is
             // nothing to match against.
             if (Order != null)
@@ -91,25 +91,25 @@ namespace Zenlavo.JsonModel.Legacy
                         {
                             if (r.Model is OrderLine)
                             {
-                                x = ((OrderLine)r.Model).SeqNum;
+                                lineSeqNum = ((OrderLine)r.Model).SeqNum;
                             }
                             else if (r.Model is CustLine)
                             {
-                                x = ((CustLine)r.Model).SeqNum;
+                                lineSeqNum = ((CustLine)r.Model).SeqNum;
                             }
                             else if (r.Model is Zenlavo.Model.Common.EstLine)
                             {
-                                x = ((Zenlavo.Model.Common.EstLine)r.Model).SeqNum;
+                                lineSeqNum = ((Zenlavo.Model.Common.EstLine)r.Model).SeqNum;
                             }
                             else
                             {
                                 // A SeqNum of -1 only matches a line whose SeqNum is also -1.
-                                x = -1;
+                                lineSeqNum = -1;
                             }
 
                             foreach (LegacyOrderLine legacyLine in Order.Lines)
                             {
-                                if (legacyLine.SeqNum == x)
+                                if (legacyLine.SeqNum == lineSeqNum)
                                 {
                                     // Only the first result for a line number is kept; later
                                     // results for the same line are dropped instead of throwing on
@@ -167,7 +167,7 @@ namespace Zenlavo.JsonModel.Legacy
 
             // Next key for results with no matching line: -1, -2, ... Negative keys keep them
             // apart from real line numbers.
-            int x = -1;
+            int unmatchedKey = -1;
             bool found = false;
             int orSeqNum = -1;
 
@@ -226,8 +226,8 @@ namespace Zenlavo.JsonModel.Legacy
                         // Example: two unmatched results are stored under keys -1 and -2.
                         if (!found)
                         {
-                            LineSaveResponses.Add(x, new LegacyLineSaveResponse(mor, r, null));
-                            x--;
+                            LineSaveResponses.Add(unmatchedKey, new LegacyLineSaveResponse(mor, r, null));
+                            unmatchedKey--;
                         }
 
                         #endregion
