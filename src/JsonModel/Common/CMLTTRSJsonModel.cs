@@ -321,17 +321,17 @@ namespace Zenlavo.JsonModel.Common
         /// </summary>
         public static List<CMLTTRSJsonModel> ToJsonModel(List<CMLTTRS> models)
         {
-            List<CMLTTRSJsonModel> models1 = new List<CMLTTRSJsonModel>();
+            List<CMLTTRSJsonModel> jsonModels = new List<CMLTTRSJsonModel>();
 
             if (models != null)
             {
                 foreach (CMLTTRS item in models)
                 {
-                    models1.Add(new CMLTTRSJsonModel(item));
+                    jsonModels.Add(new CMLTTRSJsonModel(item));
                 }
             }
 
-            return models1;
+            return jsonModels;
         }
     }
 }

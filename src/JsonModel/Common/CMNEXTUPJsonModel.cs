@@ -135,17 +135,17 @@ namespace Zenlavo.JsonModel.Common
         /// </summary>
         public static List<CMNEXTUPJsonModel> ToJsonModel(List<CMNEXTUP> models)
         {
-            List<CMNEXTUPJsonModel> models1 = new List<CMNEXTUPJsonModel>();
+            List<CMNEXTUPJsonModel> jsonModels = new List<CMNEXTUPJsonModel>();
 
             if (models != null)
             {
                 foreach (CMNEXTUP item in models)
                 {
-                    models1.Add(new CMNEXTUPJsonModel(item));
+                    jsonModels.Add(new CMNEXTUPJsonModel(item));
                 }
             }
 
-            return models1;
+            return jsonModels;
         }
     }
 }

@@ -171,17 +171,17 @@ namespace Zenlavo.JsonModel.Common
         /// </summary>
         public static List<CMNOTESJsonModel> ToJsonModel(List<CMNOTES> models)
         {
-            List<CMNOTESJsonModel> models1 = new List<CMNOTESJsonModel>();
+            List<CMNOTESJsonModel> jsonModels = new List<CMNOTESJsonModel>();
 
             if (models != null)
             {
                 foreach (CMNOTES item in models)
                 {
-                    models1.Add(new CMNOTESJsonModel(item));
+                    jsonModels.Add(new CMNOTESJsonModel(item));
                 }
             }
 
-            return models1;
+            return jsonModels;
         }
     }
 }

@@ -114,17 +114,17 @@ namespace Zenlavo.JsonModel.Common
         /// </summary>
         public static List<CMREGIONJsonModel> ToJsonModel(List<CMREGION> models)
         {
-            List<CMREGIONJsonModel> models1 = new List<CMREGIONJsonModel>();
+            List<CMREGIONJsonModel> jsonModels = new List<CMREGIONJsonModel>();
 
             if (models != null)
             {
                 foreach (CMREGION item in models)
                 {
-                    models1.Add(new CMREGIONJsonModel(item));
+                    jsonModels.Add(new CMREGIONJsonModel(item));
                 }
             }
 
-            return models1;
+            return jsonModels;
         }
     }
 }

@@ -250,15 +250,15 @@ namespace Zenlavo.JsonModel.Common
 		//================================================================================
 		public static List<GLParamsJsonModel> ToJsonModel(List<GLParams> models)
 		{
-            List<GLParamsJsonModel> models2 = new List<GLParamsJsonModel>();
+            List<GLParamsJsonModel> jsonModels = new List<GLParamsJsonModel>();
             if (models != null)
             {
                 foreach (var x in models)
                 {
-                    models2.Add(new GLParamsJsonModel(x));
+                    jsonModels.Add(new GLParamsJsonModel(x));
                 }
             }
-			return models2;
+			return jsonModels;
 		}		
 	}
 }

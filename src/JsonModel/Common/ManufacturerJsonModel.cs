@@ -232,15 +232,15 @@ namespace Zenlavo.JsonModel.Common
 		//================================================================================
 		public static List<ManufacturerJsonModel> ToJsonModel(List<Manufacturer> models)
 		{
-            List<ManufacturerJsonModel> models2 = new List<ManufacturerJsonModel>();
+            List<ManufacturerJsonModel> jsonModels = new List<ManufacturerJsonModel>();
             if (models != null)
             {
                 foreach (var x in models)
                 {
-                    models2.Add(new ManufacturerJsonModel(x));
+                    jsonModels.Add(new ManufacturerJsonModel(x));
                 }
             }
-			return models2;
+			return jsonModels;
 		}		
 	}
 }

@@ -86,15 +86,15 @@ namespace Zenlavo.JsonModel.Common
         //================================================================================
         public static List<ProdCodeJsonModel> ToJsonModel(List<ProdCodeDescriptor> models)
         {
-            List<ProdCodeJsonModel> models2 = new List<ProdCodeJsonModel>();
+            List<ProdCodeJsonModel> jsonModels = new List<ProdCodeJsonModel>();
             if (models != null)
             {
                 foreach (var x in models)
                 {
-                    models2.Add(new ProdCodeJsonModel(x));
+                    jsonModels.Add(new ProdCodeJsonModel(x));
                 }
             }
-            return models2;
+            return jsonModels;
         }		
 	}
 }

@@ -114,15 +114,15 @@ namespace Zenlavo.JsonModel.Common
 		//================================================================================
 		public static List<RXE_Slot_Color_XRefJsonModel> ToJsonModel(List<RXE_Slot_Color_XRef> models)
 		{
-            List<RXE_Slot_Color_XRefJsonModel> models2 = new List<RXE_Slot_Color_XRefJsonModel>();
+            List<RXE_Slot_Color_XRefJsonModel> jsonModels = new List<RXE_Slot_Color_XRefJsonModel>();
             if (models != null)
             {
                 foreach (var x in models)
                 {
-                    models2.Add(new RXE_Slot_Color_XRefJsonModel(x));
+                    jsonModels.Add(new RXE_Slot_Color_XRefJsonModel(x));
                 }
             }
-			return models2;
+			return jsonModels;
 		}		
 	}
 }
