@@ -532,7 +532,7 @@ public class LegacyOrderLine
 		{
 			// Keeps the tax-inclusive total so GST can be derived as the difference after tax is
 			// removed.
-			double p1 = newModel.Line_Tot;
+			double inclusiveTotal = newModel.Line_Tot;
 			var store = Zenlavo.Model.Common.Store.GetByStoreNumber(order.Store);
 			if (store != null)
 			{
@@ -558,7 +558,7 @@ public class LegacyOrderLine
 						// price set from UnitPrice above.
 						newModel.Price = Zenlavo.Utility.MathHelper.Round(newModel.Line_Tot / ((tmpBillQty == 0) ? newModel.Qty : tmpBillQty), 4);
 					}
-					newModel.GST = Zenlavo.Utility.MathHelper.Round(p1 - newModel.Line_Tot);
+					newModel.GST = Zenlavo.Utility.MathHelper.Round(inclusiveTotal - newModel.Line_Tot);
 				}
 			}
 		}
