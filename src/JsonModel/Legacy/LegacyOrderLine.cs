@@ -544,7 +544,7 @@ public class LegacyOrderLine
 					// Backs tax out of the inclusive total entered on screen. Example: Line_Tot
 					// 110 with SalesTaxPerc 0.10 becomes 100, and GST below becomes 110 - 100 =
 					// 10. Service lines are treated this way only when the store taxes labour.
-					newModel.Line_Tot = Zenlavo.Utility.MathHelper.Round(newModel.Line_Tot / (1.0 + (double)store.SalesTaxPerc));
+					newModel.Line_Tot = Zenlavo.Utility.MathHelper.Round(newModel.Line_Tot / (1.0 + store.SalesTaxPerc));
 					// A zero quantity yields a zero price instead of a division by zero.
 					if (newModel.Qty == 0)
 					{
