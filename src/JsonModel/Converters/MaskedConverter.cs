@@ -39,8 +39,7 @@ namespace Zenlavo.JsonModel.Converters
 
         public override bool CanConvert(Type objectType)
         {
-            bool can = (objectType == typeof(string));
-            return can;
+            return objectType == typeof(string);
         }
 
         public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)

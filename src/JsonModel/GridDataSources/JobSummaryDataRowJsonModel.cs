@@ -181,8 +181,7 @@ namespace Zenlavo.JsonModel.GridDataSources
         /// </summary>
         public JobSummaryDataRow GetModel() 
         {
-            JobSummaryDataRow newModel = new JobSummaryDataRow();
-           return newModel;
+            return new JobSummaryDataRow();
         }
     }
 }

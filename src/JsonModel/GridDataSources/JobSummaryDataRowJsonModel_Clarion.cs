@@ -177,8 +177,7 @@ namespace Zenlavo.JsonModel.GridDataSources
 		/// </summary>
 		public JobSummaryDataRow GetModel()
 		{
-			JobSummaryDataRow dataRow = new JobSummaryDataRow();
-			return dataRow;
+			return new JobSummaryDataRow();
 		}
 	}
 }
