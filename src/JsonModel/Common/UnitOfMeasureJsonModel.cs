@@ -90,19 +90,19 @@ namespace Zenlavo.JsonModel.Common
         /// </summary>
         public UnitOfMeasure GenerateModel()
         {
-            var _object = Model.Common.UnitOfMeasure.Get(this.SeqNum);
-            if (_object == null)
+            var model = Model.Common.UnitOfMeasure.Get(this.SeqNum);
+            if (model == null)
             {
-                _object = new Model.Common.UnitOfMeasure();
+                model = new Model.Common.UnitOfMeasure();
             }
-            _object.Code = this.Code;
-            _object.Description = this.Description;
-            _object.InsertedBy = this.InsertedBy;
-            _object.InsertedDateTime = this.InsertedDateTime;
-            _object.LastChangedBy = this.LastChangedBy;
-            _object.LastChangedDateTime = this.LastChangedDateTime;
-            _object.SeqNum = this.SeqNum;
-            return _object;
+            model.Code = this.Code;
+            model.Description = this.Description;
+            model.InsertedBy = this.InsertedBy;
+            model.InsertedDateTime = this.InsertedDateTime;
+            model.LastChangedBy = this.LastChangedBy;
+            model.LastChangedDateTime = this.LastChangedDateTime;
+            model.SeqNum = this.SeqNum;
+            return model;
         }
 
         public override string ToString()

@@ -108,23 +108,23 @@ namespace Zenlavo.JsonModel.Common
         /// </summary>
         public XCRWCAP GenerateModel()
         {
-            var _object = Model.Common.XCRWCAP.Get(this.CrewCapID);
-            if (_object == null)
+            var model = Model.Common.XCRWCAP.Get(this.CrewCapID);
+            if (model == null)
             {
-                _object = new Model.Common.XCRWCAP();
+                model = new Model.Common.XCRWCAP();
             }
-            _object.CrewCapID = this.CrewCapID;
-            _object.CrewName = this.CrewName;
-            _object.MaterialType = this.MaterialType;
-            _object.SkillLevel = this.SkillLevel;
-            _object.DailyLimit = this.DailyLimit;
-            _object.DailyJobs = this.DailyJobs;
-            _object.Unused = this.Unused;
-            _object.InsertedBy = this.InsertedBy;
-            _object.InsertedDateTime = this.InsertedDateTime;
-            _object.LastChangedBy = this.LastChangedBy;
-            _object.LastChangedDateTime = this.LastChangedDateTime;
-            return _object;
+            model.CrewCapID = this.CrewCapID;
+            model.CrewName = this.CrewName;
+            model.MaterialType = this.MaterialType;
+            model.SkillLevel = this.SkillLevel;
+            model.DailyLimit = this.DailyLimit;
+            model.DailyJobs = this.DailyJobs;
+            model.Unused = this.Unused;
+            model.InsertedBy = this.InsertedBy;
+            model.InsertedDateTime = this.InsertedDateTime;
+            model.LastChangedBy = this.LastChangedBy;
+            model.LastChangedDateTime = this.LastChangedDateTime;
+            return model;
         }
 
         public override string ToString()

@@ -116,25 +116,25 @@ namespace Zenlavo.JsonModel.Common
         /// </summary>
         public XCRWCNT GenerateModel()
         {
-            var _object = Model.Common.XCRWCNT.Get(this.ContactID);
-            if (_object == null)
+            var model = Model.Common.XCRWCNT.Get(this.ContactID);
+            if (model == null)
             {
-                _object = new Model.Common.XCRWCNT();
+                model = new Model.Common.XCRWCNT();
             }
-            _object.ContactID = this.ContactID;
-            _object.CrewName = this.CrewName;
-            _object.MainContact = this.MainContact;
-            _object.FirstName = this.FirstName;
-            _object.LastName = this.LastName;
-            _object.Title = this.Title;
-            _object.Telephone = JsonHelper.TelephoneFromJson(this.Telephone);
-            _object.Mobile = JsonHelper.TelephoneFromJson(this.Mobile);
-            _object.Unused = this.Unused;
-            _object.InsertedBy = this.InsertedBy;
-            _object.InsertedDateTime = this.InsertedDateTime;
-            _object.LastChangedBy = this.LastChangedBy;
-            _object.LastChangedDateTime = this.LastChangedDateTime;
-            return _object;
+            model.ContactID = this.ContactID;
+            model.CrewName = this.CrewName;
+            model.MainContact = this.MainContact;
+            model.FirstName = this.FirstName;
+            model.LastName = this.LastName;
+            model.Title = this.Title;
+            model.Telephone = JsonHelper.TelephoneFromJson(this.Telephone);
+            model.Mobile = JsonHelper.TelephoneFromJson(this.Mobile);
+            model.Unused = this.Unused;
+            model.InsertedBy = this.InsertedBy;
+            model.InsertedDateTime = this.InsertedDateTime;
+            model.LastChangedBy = this.LastChangedBy;
+            model.LastChangedDateTime = this.LastChangedDateTime;
+            return model;
         }
 
         public override string ToString()

@@ -112,23 +112,23 @@ namespace Zenlavo.JsonModel.Common
         /// </summary>
         public XCRWOFF GenerateModel()
         {
-            var _object = Model.Common.XCRWOFF.Get(this.CrewOffID);
-            if (_object == null)
+            var model = Model.Common.XCRWOFF.Get(this.CrewOffID);
+            if (model == null)
             {
-                _object = new Model.Common.XCRWOFF();
+                model = new Model.Common.XCRWOFF();
             }
-            _object.CrewOffID = this.CrewOffID;
-            _object.OffType = this.OffType;
-            _object.DepotName = this.DepotName;
-            _object.CrewName = this.CrewName;
-            _object.OffDate = this.OffDate;
-            _object.Description = this.Description;
-            _object.Unused = this.Unused;
-            _object.InsertedBy = this.InsertedBy;
-            _object.InsertedDateTime = this.InsertedDateTime;
-            _object.LastChangedBy = this.LastChangedBy;
-            _object.LastChangedDateTime = this.LastChangedDateTime;
-            return _object;
+            model.CrewOffID = this.CrewOffID;
+            model.OffType = this.OffType;
+            model.DepotName = this.DepotName;
+            model.CrewName = this.CrewName;
+            model.OffDate = this.OffDate;
+            model.Description = this.Description;
+            model.Unused = this.Unused;
+            model.InsertedBy = this.InsertedBy;
+            model.InsertedDateTime = this.InsertedDateTime;
+            model.LastChangedBy = this.LastChangedBy;
+            model.LastChangedDateTime = this.LastChangedDateTime;
+            return model;
         }
 
         public override string ToString()

@@ -89,20 +89,20 @@ namespace Zenlavo.JsonModel.Common
         /// </summary>
         public XDEPOT GenerateModel()
         {
-            var _object = Model.Common.XDEPOT.Get(this.SeqNum);
-            if (_object == null)
+            var model = Model.Common.XDEPOT.Get(this.SeqNum);
+            if (model == null)
             {
-                _object = new Model.Common.XDEPOT();
+                model = new Model.Common.XDEPOT();
             }
-            _object.DepotName = this.DepotName;
-            _object.DepotLocation = this.DepotLocation;
-            _object.Unused = this.Unused;
-            _object.InsertedBy = this.InsertedBy;
-            _object.InsertedDateTime = this.InsertedDateTime;
-            _object.LastChangedBy = this.LastChangedBy;
-            _object.LastChangedDateTime = this.LastChangedDateTime;
-            _object.SeqNum = this.SeqNum;
-            return _object;
+            model.DepotName = this.DepotName;
+            model.DepotLocation = this.DepotLocation;
+            model.Unused = this.Unused;
+            model.InsertedBy = this.InsertedBy;
+            model.InsertedDateTime = this.InsertedDateTime;
+            model.LastChangedBy = this.LastChangedBy;
+            model.LastChangedDateTime = this.LastChangedDateTime;
+            model.SeqNum = this.SeqNum;
+            return model;
         }
 
         public override string ToString()

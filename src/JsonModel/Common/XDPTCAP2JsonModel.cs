@@ -208,42 +208,42 @@ namespace Zenlavo.JsonModel.Common
         /// </summary>
         public XDPTCAP2 GenerateModel()
         {
-            var _object = Model.Common.XDPTCAP2.Get(this.DepCapCrossID);
-            if (_object == null)
+            var model = Model.Common.XDPTCAP2.Get(this.DepCapCrossID);
+            if (model == null)
             {
-                _object = new Model.Common.XDPTCAP2();
+                model = new Model.Common.XDPTCAP2();
             }
-            _object.DepCapCrossID = this.DepCapCrossID;
-            _object.DepotName = this.DepotName;
-            _object.MaterialType = this.MaterialType;
-            _object.CrossMaterialType = this.CrossMaterialType;
-            _object.CrossDailyQty1 = this.CrossDailyQty1;
-            _object.CrossDailyQty2 = this.CrossDailyQty2;
-            _object.CrossDailyQty3 = this.CrossDailyQty3;
-            _object.CrossDailyQty4 = this.CrossDailyQty4;
-            _object.CrossDailyQty5 = this.CrossDailyQty5;
-            _object.CrossDailyQty6 = this.CrossDailyQty6;
-            _object.CrossDailyQty7 = this.CrossDailyQty7;
-            _object.Unused = this.Unused;
-            _object.CrossCrews1 = this.CrossCrews1;
-            _object.CrossCrews2 = this.CrossCrews2;
-            _object.CrossCrews3 = this.CrossCrews3;
-            _object.CrossCrews4 = this.CrossCrews4;
-            _object.CrossCrews5 = this.CrossCrews5;
-            _object.CrossCrews6 = this.CrossCrews6;
-            _object.CrossCrews7 = this.CrossCrews7;
-            _object.AvgNumOfMaterials1 = this.AvgNumOfMaterials1;
-            _object.AvgNumOfMaterials2 = this.AvgNumOfMaterials2;
-            _object.AvgNumOfMaterials3 = this.AvgNumOfMaterials3;
-            _object.AvgNumOfMaterials4 = this.AvgNumOfMaterials4;
-            _object.AvgNumOfMaterials5 = this.AvgNumOfMaterials5;
-            _object.AvgNumOfMaterials6 = this.AvgNumOfMaterials6;
-            _object.AvgNumOfMaterials7 = this.AvgNumOfMaterials7;
-            _object.InsertedBy = this.InsertedBy;
-            _object.InsertedDateTime = this.InsertedDateTime;
-            _object.LastChangedBy = this.LastChangedBy;
-            _object.LastChangedDateTime = this.LastChangedDateTime;
-            return _object;
+            model.DepCapCrossID = this.DepCapCrossID;
+            model.DepotName = this.DepotName;
+            model.MaterialType = this.MaterialType;
+            model.CrossMaterialType = this.CrossMaterialType;
+            model.CrossDailyQty1 = this.CrossDailyQty1;
+            model.CrossDailyQty2 = this.CrossDailyQty2;
+            model.CrossDailyQty3 = this.CrossDailyQty3;
+            model.CrossDailyQty4 = this.CrossDailyQty4;
+            model.CrossDailyQty5 = this.CrossDailyQty5;
+            model.CrossDailyQty6 = this.CrossDailyQty6;
+            model.CrossDailyQty7 = this.CrossDailyQty7;
+            model.Unused = this.Unused;
+            model.CrossCrews1 = this.CrossCrews1;
+            model.CrossCrews2 = this.CrossCrews2;
+            model.CrossCrews3 = this.CrossCrews3;
+            model.CrossCrews4 = this.CrossCrews4;
+            model.CrossCrews5 = this.CrossCrews5;
+            model.CrossCrews6 = this.CrossCrews6;
+            model.CrossCrews7 = this.CrossCrews7;
+            model.AvgNumOfMaterials1 = this.AvgNumOfMaterials1;
+            model.AvgNumOfMaterials2 = this.AvgNumOfMaterials2;
+            model.AvgNumOfMaterials3 = this.AvgNumOfMaterials3;
+            model.AvgNumOfMaterials4 = this.AvgNumOfMaterials4;
+            model.AvgNumOfMaterials5 = this.AvgNumOfMaterials5;
+            model.AvgNumOfMaterials6 = this.AvgNumOfMaterials6;
+            model.AvgNumOfMaterials7 = this.AvgNumOfMaterials7;
+            model.InsertedBy = this.InsertedBy;
+            model.InsertedDateTime = this.InsertedDateTime;
+            model.LastChangedBy = this.LastChangedBy;
+            model.LastChangedDateTime = this.LastChangedDateTime;
+            return model;
         }
 
         public override string ToString()
