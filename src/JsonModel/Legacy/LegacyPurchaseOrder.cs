@@ -89,7 +89,6 @@ namespace Zenlavo.JsonModel.Legacy
         /// </summary>
         private LegacyPurchaseOrder(SqlDataReader rs) : this()
         {
-            //B001 FIX 8/9/2016
             //[PoNum], [PoLine], [Supplier], [OrderDate], [StyleItem], [ColorDesc], [Manufacturer],
             //[AmtOrdered], [AmtRecevied], [Units],[PromiseDate], [Pr_Code], [ItemNum], [Width], [PoLength],
             //[RollCut], [OrderedBy], [TakenBy], [SideMark], [Comments], [QuotedPrice], [Status], [TimesPrinted],
@@ -575,7 +574,7 @@ namespace Zenlavo.JsonModel.Legacy
 
 
 
-        //B001 FIX 8/9/2016 Added supplier phone, email and account no
+        // Added supplier phone, email and account no
         public static string BASE_QUERY =
         "SELECT P.[PoNum],P.[PoLine],P.[Supplier],P.[OrderDate],P.[StyleItem],P.[ColorDesc],P.[Manufacturer]," +
         "P.[AmtOrdered],P.[AmtRecevied],P.[Units],P.[PromiseDate],P.[Pr_Code],P.[ItemNum],P.[Width],P.[PoLength]," +
