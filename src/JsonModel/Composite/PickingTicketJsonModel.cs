@@ -416,7 +416,7 @@ namespace Zenlavo.JsonModel.Composite
       bool Estimate_WeigtFlag = false;
       double lineTotalShipWeight;
       double Shipweight_OZ = 0;
-      double Shipweight_Mg = 0;
+      double Shipweight_G = 0;
       double Estimated_Weight = 0;
       double SumWeight = 0;
       string SumWeight_Uom = "";
@@ -447,21 +447,21 @@ namespace Zenlavo.JsonModel.Composite
             Weigt_PropulateFlag = true;
             break;
           case "MG":
-            // The metric accumulator is in grams despite its name. For example, 500 MG becomes 0.5
+            // The metric accumulator is in grams. For example, 500 MG becomes 0.5
             // g.
-            Shipweight_Mg = Shipweight_Mg + (lineTotalShipWeight / 1000);
+            Shipweight_G = Shipweight_G + (lineTotalShipWeight / 1000);
             Weigt_PropulateFlag = true;
             break;
           case "G":
-            Shipweight_Mg = Shipweight_Mg + (lineTotalShipWeight);
+            Shipweight_G = Shipweight_G + (lineTotalShipWeight);
             Weigt_PropulateFlag = true;
             break;
           case "KG":
-            Shipweight_Mg = Shipweight_Mg + (lineTotalShipWeight * 1000);
+            Shipweight_G = Shipweight_G + (lineTotalShipWeight * 1000);
             Weigt_PropulateFlag = true;
             break;
           case "MT":
-            Shipweight_Mg = Shipweight_Mg + (lineTotalShipWeight * 1000 * 1000);
+            Shipweight_G = Shipweight_G + (lineTotalShipWeight * 1000 * 1000);
             Weigt_PropulateFlag = true;
             break;
 
@@ -527,10 +527,10 @@ namespace Zenlavo.JsonModel.Composite
             if (Weigt_PropulateFlag)
             {
               double totalOunces = Shipweight_OZ;
-              if (Shipweight_Mg != 0)
+              if (Shipweight_G != 0)
               {
                 // Converts grams to ounces, at 28.3495 g per ounce.
-                totalOunces = totalOunces + (Shipweight_Mg / 28.3495);
+                totalOunces = totalOunces + (Shipweight_G / 28.3495);
               }
               // Exactly 32000 oz (1 T) falls through to the ounces branch, because both
               // comparisons are strict.
