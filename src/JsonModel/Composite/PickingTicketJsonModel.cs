@@ -412,8 +412,8 @@ namespace Zenlavo.JsonModel.Composite
     /// </summary>
     public Tuple<double, string> CalcOrderTotalWeight(List<PickingTicketLineJsonModel> PickList)
     {
-      bool Weigt_PropulateFlag = false;
-      bool Estimate_WeigtFlag = false;
+      bool Weight_PopulatedFlag = false;
+      bool Estimate_WeightFlag = false;
       double lineTotalShipWeight;
       double Shipweight_OZ = 0;
       double Shipweight_G = 0;
@@ -436,74 +436,74 @@ namespace Zenlavo.JsonModel.Composite
         {
           case "OZ":
             Shipweight_OZ = Shipweight_OZ + lineTotalShipWeight;
-            Weigt_PropulateFlag = true;
+            Weight_PopulatedFlag = true;
             break;
           case "LB":
             Shipweight_OZ = Shipweight_OZ + (lineTotalShipWeight * 16);
-            Weigt_PropulateFlag = true;
+            Weight_PopulatedFlag = true;
             break;
           case "T":
             Shipweight_OZ = Shipweight_OZ + (lineTotalShipWeight * 2000 * 16);
-            Weigt_PropulateFlag = true;
+            Weight_PopulatedFlag = true;
             break;
           case "MG":
             // The metric accumulator is in grams. For example, 500 MG becomes 0.5
             // g.
             Shipweight_G = Shipweight_G + (lineTotalShipWeight / 1000);
-            Weigt_PropulateFlag = true;
+            Weight_PopulatedFlag = true;
             break;
           case "G":
             Shipweight_G = Shipweight_G + (lineTotalShipWeight);
-            Weigt_PropulateFlag = true;
+            Weight_PopulatedFlag = true;
             break;
           case "KG":
             Shipweight_G = Shipweight_G + (lineTotalShipWeight * 1000);
-            Weigt_PropulateFlag = true;
+            Weight_PopulatedFlag = true;
             break;
           case "MT":
             Shipweight_G = Shipweight_G + (lineTotalShipWeight * 1000 * 1000);
-            Weigt_PropulateFlag = true;
+            Weight_PopulatedFlag = true;
             break;
 
           case "37":
             Estimated_Weight = Estimated_Weight + (lineTotalShipWeight); // Carpet (less than 3/8 inch) (37)
-            Estimate_WeigtFlag = true;
+            Estimate_WeightFlag = true;
             count_37 = 1;
             break;
           case "3G":
             Estimated_Weight = Estimated_Weight + (lineTotalShipWeight); // Carpet (greater than 3/8 inch) (3G)
-            Estimate_WeigtFlag = true;
+            Estimate_WeightFlag = true;
             count_3G = 1;
             break;
           case "3I":
             Estimated_Weight = Estimated_Weight + (lineTotalShipWeight); // Inlay (3I)
-            Estimate_WeigtFlag = true;
+            Estimate_WeightFlag = true;
             count_3I = 1;
             break;
           case "FP":
             Estimated_Weight = Estimated_Weight + (lineTotalShipWeight); // Floor Pad (FP)
-            Estimate_WeigtFlag = true;
+            Estimate_WeightFlag = true;
             count_FP = 1;
             break;
           case "GE":
             Estimated_Weight = Estimated_Weight + (lineTotalShipWeight); // WoodFlooringle (GE)
-            Estimate_WeigtFlag = true;
+            Estimate_WeightFlag = true;
             count_GE = 1;
             break;
           case "ON":
             Estimated_Weight = Estimated_Weight + (lineTotalShipWeight); // Unit (ON)
-            Estimate_WeigtFlag = true;
+            Estimate_WeightFlag = true;
             count_ON = 1;
             break;
         }
         // The result is worked out again after every line, so only the state after the last line
         // counts. Once both real and estimated units have appeared, the result stays "MIXED".
-        if (Estimate_WeigtFlag && Weigt_PropulateFlag != false)
+        if (Estimate_WeightFlag && Weight_PopulatedFlag != false)
         {
           SumWeight = 0;
           SumWeight_Uom = "MIXED";
         }
-        else if (Estimate_WeigtFlag && !Weigt_PropulateFlag)
+        else if (Estimate_WeightFlag && !Weight_PopulatedFlag)
         {
           int TotalCount = count_37 + count_3G + count_3I + count_FP + count_GE + count_ON;
           if (TotalCount == 1)
@@ -521,10 +521,10 @@ namespace Zenlavo.JsonModel.Composite
             SumWeight_Uom = "MIXED";
           }
         }
-        else if (!Estimate_WeigtFlag)
+        else if (!Estimate_WeightFlag)
         {
           {
-            if (Weigt_PropulateFlag)
+            if (Weight_PopulatedFlag)
             {
               double totalOunces = Shipweight_OZ;
               if (Shipweight_G != 0)
