@@ -39,17 +39,11 @@ namespace Zenlavo.JsonModel.Common
 			// ---------
 		    Test_Prod = "";
 			// ---------
-		    Date nullable_TransDate = null;
-			nullable_TransDate = null;
-		    TransDate = nullable_TransDate;
+		    TransDate = null;
 			// ---------
-		    Date nullable_Invoice_Date = null;
-			nullable_Invoice_Date = null;
-		    Invoice_Date = nullable_Invoice_Date;
+		    Invoice_Date = null;
 			// ---------
-		    Date nullable_PurOrder_Date = null;
-			nullable_PurOrder_Date = null;
-		    PurOrder_Date = nullable_PurOrder_Date;
+		    PurOrder_Date = null;
 			// ---------
 			// String type field handle
 			Invoice_Num = "";
@@ -100,18 +94,14 @@ namespace Zenlavo.JsonModel.Common
 			BillTo_Telephone = "";
 			Header_Notes = "";
 			// ---------
-		    Date nullable_Net_Due_Date = null;
-			nullable_Net_Due_Date = null;
-		    Net_Due_Date = nullable_Net_Due_Date;
+		    Net_Due_Date = null;
 			// ---------
 			// String type field handle
 			Terms_Type_Code1 = "";
 		    // Number Field handle
 			Disc_Percent1 = 0;
 			// ---------
-		    Date nullable_Disc_Due_Date1 = null;
-			nullable_Disc_Due_Date1 = null;
-		    Disc_Due_Date1 = nullable_Disc_Due_Date1;
+		    Disc_Due_Date1 = null;
 			// ---------
 			// Number Field handle
 			Days_Due1 = 0;
@@ -122,9 +112,7 @@ namespace Zenlavo.JsonModel.Common
 			// Number Field handle
 			Disc_Amount1 = 0;
 			// ---------
-		    Date nullable_Deferred_Due_Date1 = null;
-			nullable_Deferred_Due_Date1 = null;
-		    Deferred_Due_Date1 = nullable_Deferred_Due_Date1;
+		    Deferred_Due_Date1 = null;
 			// ---------
 		    // Number Field handle
 			Deferred_Amt_Due1 = 0;
@@ -134,9 +122,7 @@ namespace Zenlavo.JsonModel.Common
 		    // Number Field handle
 			Disc_Percent2 = 0;
 			// ---------
-		    Date nullable_Disc_Due_Date2 = null;
-			nullable_Disc_Due_Date2 = null;
-		    Disc_Due_Date2 = nullable_Disc_Due_Date2;
+		    Disc_Due_Date2 = null;
 			// ---------
 			// Number Field handle
 			Days_Due2 = 0;
@@ -147,9 +133,7 @@ namespace Zenlavo.JsonModel.Common
 			// Number Field handle
 			Disc_Amount2 = 0;
 			// ---------
-		    Date nullable_Deferred_Due_Date2 = null;
-			nullable_Deferred_Due_Date2 = null;
-		    Deferred_Due_Date2 = nullable_Deferred_Due_Date2;
+		    Deferred_Due_Date2 = null;
 			// ---------
 		    // Number Field handle
 			Deferred_Amt_Due2 = 0;
@@ -159,9 +143,7 @@ namespace Zenlavo.JsonModel.Common
 		    // Number Field handle
 			Disc_Percent3 = 0;
 			// ---------
-		    Date nullable_Disc_Due_Date3 = null;
-			nullable_Disc_Due_Date3 = null;
-		    Disc_Due_Date3 = nullable_Disc_Due_Date3;
+		    Disc_Due_Date3 = null;
 			// ---------
 			// Number Field handle
 			Days_Due3 = 0;
@@ -172,9 +154,7 @@ namespace Zenlavo.JsonModel.Common
 			// Number Field handle
 			Disc_Amount3 = 0;
 			// ---------
-		    Date nullable_Deferred_Due_Date3 = null;
-			nullable_Deferred_Due_Date3 = null;
-		    Deferred_Due_Date3 = nullable_Deferred_Due_Date3;
+		    Deferred_Due_Date3 = null;
 			// ---------
 		    // Number Field handle
 			Deferred_Amt_Due3 = 0;
@@ -184,9 +164,7 @@ namespace Zenlavo.JsonModel.Common
 		    // Number Field handle
 			Disc_Percent4 = 0;
 			// ---------
-		    Date nullable_Disc_Due_Date4 = null;
-			nullable_Disc_Due_Date4 = null;
-		    Disc_Due_Date4 = nullable_Disc_Due_Date4;
+		    Disc_Due_Date4 = null;
 			// ---------
 			// Number Field handle
 			Days_Due4 = 0;
@@ -197,9 +175,7 @@ namespace Zenlavo.JsonModel.Common
 			// Number Field handle
 			Disc_Amount4 = 0;
 			// ---------
-		    Date nullable_Deferred_Due_Date4 = null;
-			nullable_Deferred_Due_Date4 = null;
-		    Deferred_Due_Date4 = nullable_Deferred_Due_Date4;
+		    Deferred_Due_Date4 = null;
 			// ---------
 		    // Number Field handle
 			Deferred_Amt_Due4 = 0;
@@ -209,9 +185,7 @@ namespace Zenlavo.JsonModel.Common
 		    // Number Field handle
 			Disc_Percent5 = 0;
 			// ---------
-		    Date nullable_Disc_Due_Date5 = null;
-			nullable_Disc_Due_Date5 = null;
-		    Disc_Due_Date5 = nullable_Disc_Due_Date5;
+		    Disc_Due_Date5 = null;
 			// ---------
 			// Number Field handle
 			Days_Due5 = 0;
@@ -222,9 +196,7 @@ namespace Zenlavo.JsonModel.Common
 			// Number Field handle
 			Disc_Amount5 = 0;
 			// ---------
-		    Date nullable_Deferred_Due_Date5 = null;
-			nullable_Deferred_Due_Date5 = null;
-		    Deferred_Due_Date5 = nullable_Deferred_Due_Date5;
+		    Deferred_Due_Date5 = null;
 			// ---------
 		    // Number Field handle
 			Deferred_Amt_Due5 = 0;
@@ -234,9 +206,7 @@ namespace Zenlavo.JsonModel.Common
 		    // Number Field handle
 			Disc_Percent6 = 0;
 			// ---------
-		    Date nullable_Disc_Due_Date6 = null;
-			nullable_Disc_Due_Date6 = null;
-		    Disc_Due_Date6 = nullable_Disc_Due_Date6;
+		    Disc_Due_Date6 = null;
 			// ---------
 			// Number Field handle
 			Days_Due6 = 0;
@@ -247,9 +217,7 @@ namespace Zenlavo.JsonModel.Common
 			// Number Field handle
 			Disc_Amount6 = 0;
 			// ---------
-		    Date nullable_Deferred_Due_Date6 = null;
-			nullable_Deferred_Due_Date6 = null;
-		    Deferred_Due_Date6 = nullable_Deferred_Due_Date6;
+		    Deferred_Due_Date6 = null;
 			// ---------
 		    // Number Field handle
 			Deferred_Amt_Due6 = 0;
@@ -260,9 +228,7 @@ namespace Zenlavo.JsonModel.Common
 			Inv_Tot = 0;
 			Disc_Amt = 0;
 			// ---------
-		    Date nullable_Ship_Date = null;
-			nullable_Ship_Date = null;
-		    Ship_Date = nullable_Ship_Date;
+		    Ship_Date = null;
 			// ---------
 		    // Number Field handle
 			Ship_Charge = 0;
@@ -292,13 +258,9 @@ namespace Zenlavo.JsonModel.Common
 			// String type field handle
 			Header_Note = "";
 			// ---------
-		    Date nullable_Date_Prepared = null;
-			nullable_Date_Prepared = null;
-		    Date_Prepared = nullable_Date_Prepared;
+		    Date_Prepared = null;
 			// ---------
-		    Date nullable_Date_Processed = null;
-			nullable_Date_Processed = null;
-		    Date_Processed = nullable_Date_Processed;
+		    Date_Processed = null;
 			// ---------
 			// String type field handle
 			ZENLAVO_Invoice_Num = "";
@@ -312,9 +274,7 @@ namespace Zenlavo.JsonModel.Common
 			Filler = "";
 		    // The insert and change times are DateTime?, not Date, so they keep their time of day.
 		    // Null means the time was never set.
-		    DateTime? nullable_InsertDateTime = null;
-			nullable_InsertDateTime = null;
-			InsertDateTime = nullable_InsertDateTime;
+			InsertDateTime = null;
 			// String type field handle
 			DLFileName = "";
 			SendDelNum = "";
@@ -325,25 +285,19 @@ namespace Zenlavo.JsonModel.Common
 			// String type field handle
 			Orginal_InvNum = "";
 			// ---------
-		    Date nullable_Orginal_InvDate = null;
-			nullable_Orginal_InvDate = null;
-		    Orginal_InvDate = nullable_Orginal_InvDate;
+		    Orginal_InvDate = null;
 			// ---------
 		    // Number Field handle
 			Recycle_Charge = 0;
 			// String type field handle
 			InsertedBy = "";
 			// ---------
-			DateTime? nullable_InsertedDateTime = null;
-			nullable_InsertedDateTime = null;
-			InsertedDateTime = nullable_InsertedDateTime;
+			InsertedDateTime = null;
 			// ---------
 			// String type field handle
 			LastChangedBy = "";
 			// ---------
-			DateTime? nullable_LastChangedDateTime = null;
-			nullable_LastChangedDateTime = null;
-			LastChangedDateTime = nullable_LastChangedDateTime;
+			LastChangedDateTime = null;
 			// ---------
 		}
 
