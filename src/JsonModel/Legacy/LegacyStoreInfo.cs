@@ -213,7 +213,7 @@ namespace Zenlavo.JsonModel.Legacy
             {
                 return PriceLevels[level];
             }
-            return new LegacyPriceLevel(Convert.ToInt32(level), "");
+            return new LegacyPriceLevel(level, "");
         }
 
         #endregion
