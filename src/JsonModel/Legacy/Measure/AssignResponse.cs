@@ -42,16 +42,16 @@ namespace Zenlavo.JsonModel.Legacy.Measure
                 if (split.Length == 2)
                 {
                     this._value = split[1];
-                    string[] split2 = split[0].Split(' ');
+                    string[] words = split[0].Split(' ');
 
                     // The part before the colon must be exactly two space-separated words, and the
                     // second is read as the line number. "Line 12" passes, while "At line 12"
                     // leaves Line at 0.
-                    if (split2.Length == 2)
+                    if (words.Length == 2)
                     {
                         try
                         {
-                            this._line = Convert.ToInt32(split2[1].Trim());
+                            this._line = Convert.ToInt32(words[1].Trim());
                         }
                         catch (Exception)
                         {
