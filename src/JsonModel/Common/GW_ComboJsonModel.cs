@@ -61,9 +61,9 @@ namespace Zenlavo.JsonModel.Common
             fcB2BUniversalProdNum = "";
             RecoveryFee = "";
             InsertedBy = "";
-            InsertedDateTime = (DateTime?)null;
+            InsertedDateTime = null;
             LastChangedBy = "";
-            LastChangedDateTime = (DateTime?)null;
+            LastChangedDateTime = null;
         }
 
         /// <summary>

@@ -47,9 +47,9 @@ namespace Zenlavo.JsonModel.Common
             Quantity = "";
             fcB2BFOB = "";
             InsertedBy = "";
-            InsertedDateTime = (DateTime?)null;
+            InsertedDateTime = null;
             LastChangedBy = "";
-            LastChangedDateTime = (DateTime?)null;
+            LastChangedDateTime = null;
         }
 
         /// <summary>

@@ -33,9 +33,9 @@ namespace Zenlavo.JsonModel.Common
             SizeID = "";
             ColorID = "";
             InsertedBy = "";
-            InsertedDateTime = (DateTime?)null;
+            InsertedDateTime = null;
             LastChangedBy = "";
-            LastChangedDateTime = (DateTime?)null;
+            LastChangedDateTime = null;
         }
 
         /// <summary>

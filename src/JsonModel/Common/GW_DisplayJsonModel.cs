@@ -31,9 +31,9 @@ namespace Zenlavo.JsonModel.Common
             DivisionName = "";
             DivisionCode = "";
             InsertedBy = "";
-            InsertedDateTime = (DateTime?)null;
+            InsertedDateTime = null;
             LastChangedBy = "";
-            LastChangedDateTime = (DateTime?)null;
+            LastChangedDateTime = null;
         }
 
         /// <summary>

@@ -158,10 +158,10 @@ namespace Zenlavo.JsonModel.Common
             // These are plain nullable DateTime values, without ZenlavoDateConverter, so
             // Json.NET's default date handling applies to them rather than the converter used for
             // the Date fields.
-            InsertedDateTime            = (DateTime?)null;
+            InsertedDateTime            = null;
             LastChangedBy               = "";
-            LastChangedDateTime         = (DateTime?)null;
-            ItemThickness               = (float?)null;
+            LastChangedDateTime         = null;
+            ItemThickness               = null;
 
             RecoveryFee = 0.0d;
             BuyConversionColor = 0.0d;
