@@ -1077,7 +1077,7 @@ namespace Zenlavo.JsonModel.Composite
 				}
 				if (!valueUpdated)
 				{
-					model.CustShipComposites.Add((CustShipComposite)cscomp.GenerateModel());
+					model.CustShipComposites.Add(cscomp.GenerateModel());
 				}
 			}
 			return model;
