@@ -110,7 +110,7 @@ namespace Zenlavo.JsonModel.Legacy
 				this.Location = fi.Location;
 				// A missing date becomes an empty string, so the JSON always has text here and
 				// never null.
-				this.DateReceived = (fi.DateReceived != (Zenlavo.Model.Types.Date)null ? fi.DateReceived.ToString() : "");
+				this.DateReceived = (fi.DateReceived != null ? fi.DateReceived.ToString() : "");
 				this.Sidemark = fi.Sidemark;
 				this.Collection = fi.Collection;
 				this.PrivateCollection = fi.PrivateCollection;
@@ -133,7 +133,7 @@ namespace Zenlavo.JsonModel.Legacy
 				this.Freight = UnitQuantityConversionHelper.AdjustPriceToDisplay(this.ProductCode, fi.Freight);
 				this.Load = UnitQuantityConversionHelper.AdjustCostToDisplay(this.ProductCode, fi.Load);
 				this.OnOrder = fi.OnOrder;
-				this.PromiseDate = (fi.PromiseDate != (Zenlavo.Model.Types.Date)null ? fi.PromiseDate.ToString() : "");
+				this.PromiseDate = (fi.PromiseDate != null ? fi.PromiseDate.ToString() : "");
 				this.IsInventoryCosted = fi.IsInventoryCosted;
 			}
 		}
