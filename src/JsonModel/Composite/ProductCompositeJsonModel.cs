@@ -723,12 +723,12 @@ namespace Zenlavo.JsonModel.Composite
         [JsonProperty]
         public int SeqNum { get; private set; }
         [JsonProperty]
-        [JsonConverter(typeof(ZenlavoEnumConverter), (object)Zenlavo.Model.Flags.InventoryType.Unknown)]
+        [JsonConverter(typeof(ZenlavoEnumConverter), Zenlavo.Model.Flags.InventoryType.Unknown)]
         public Zenlavo.Model.Flags.InventoryType InventoryType { get; private set; }
-        [JsonConverter(typeof(ZenlavoEnumConverter), (object)StatusFlag.Active)]
+        [JsonConverter(typeof(ZenlavoEnumConverter), StatusFlag.Active)]
         [JsonProperty]
         public StatusFlag StatusFlag { get; private set; }
-        [JsonConverter(typeof(ZenlavoEnumConverter), (object)Zenlavo.Model.Flags.EntryTypeFlag.Manual)]
+        [JsonConverter(typeof(ZenlavoEnumConverter), Zenlavo.Model.Flags.EntryTypeFlag.Manual)]
         [JsonProperty]
         public Zenlavo.Model.Flags.EntryTypeFlag EntryType { get; private set; }
         [JsonProperty]
@@ -813,7 +813,7 @@ namespace Zenlavo.JsonModel.Composite
         public double PatternLength { get; private set; }
         [JsonProperty]
         public double PatternWidth { get; private set; }
-        [JsonConverter(typeof(ZenlavoEnumConverter), (object)Zenlavo.Model.Flags.PatternDropFlag.None)]
+        [JsonConverter(typeof(ZenlavoEnumConverter), Zenlavo.Model.Flags.PatternDropFlag.None)]
         [JsonProperty]
         public PatternDropFlag PatternDropValue { get; private set; }
         [JsonProperty]
@@ -879,7 +879,7 @@ namespace Zenlavo.JsonModel.Composite
         [JsonProperty]
         public bool? UseTaxRule { get; private set; }
         [JsonProperty]
-        [JsonConverter(typeof(ZenlavoEnumConverter), (object)BerberTypeFlag.No)]
+        [JsonConverter(typeof(ZenlavoEnumConverter), BerberTypeFlag.No)]
         public BerberTypeFlag BerberTypeFlag { get; private set; }
         [JsonProperty]
         public double BuyConversion { get; private set; }
@@ -920,7 +920,7 @@ namespace Zenlavo.JsonModel.Composite
         [JsonProperty]
         public double CutGap { get; private set; }
         [JsonProperty]
-        [JsonConverter(typeof(ZenlavoEnumConverter), (object)Zenlavo.Model.Flags.CutGapTypeFlag.Guillotine)]
+        [JsonConverter(typeof(ZenlavoEnumConverter), Zenlavo.Model.Flags.CutGapTypeFlag.Guillotine)]
         public Zenlavo.Model.Flags.CutGapTypeFlag CutGapTypeFlag { get; private set; }
         [JsonProperty]
         public bool CutSquareFlag { get; private set; }
@@ -933,25 +933,25 @@ namespace Zenlavo.JsonModel.Composite
         [JsonProperty]
         public double WasteFactor { get; private set; }
         [JsonProperty]
-        [JsonConverter(typeof(ZenlavoEnumConverter), (object)WasteFactorTypeFlag.Percentage)]
+        [JsonConverter(typeof(ZenlavoEnumConverter), WasteFactorTypeFlag.Percentage)]
         public WasteFactorTypeFlag WasteFactorTypeFlag { get; private set; }
-        [JsonConverter(typeof(ZenlavoEnumConverter), (object)Zenlavo.Model.Flags.WasteRotationFlag.None)]
+        [JsonConverter(typeof(ZenlavoEnumConverter), Zenlavo.Model.Flags.WasteRotationFlag.None)]
         [JsonProperty]
         public Zenlavo.Model.Flags.WasteRotationFlag WasteRotationFlag { get; private set; }
         [JsonProperty]
         public bool NHMS { get; private set; }
         [JsonProperty]
         public bool MeasureProductFlag { get; private set; }
-        [JsonConverter(typeof(ZenlavoEnumConverter), (object)Zenlavo.Model.Flags.MeasureStatusFlag.NotCached)]
+        [JsonConverter(typeof(ZenlavoEnumConverter), Zenlavo.Model.Flags.MeasureStatusFlag.NotCached)]
         [JsonProperty]
         public MeasureStatusFlag MeasureStatusFlag { get; private set; }
-        [JsonConverter(typeof(ZenlavoEnumConverter), (object)Zenlavo.Model.Flags.EstimatingUomFlag.Imperial)]
+        [JsonConverter(typeof(ZenlavoEnumConverter), Zenlavo.Model.Flags.EstimatingUomFlag.Imperial)]
         [JsonProperty]
         public EstimatingUomFlag EstimatingUomFlag { get; private set; }
         [JsonProperty]
-        [JsonConverter(typeof(ZenlavoEnumConverter), (object)Zenlavo.Model.Flags.RoundingFlag.ActualPrice)]
+        [JsonConverter(typeof(ZenlavoEnumConverter), Zenlavo.Model.Flags.RoundingFlag.ActualPrice)]
         public Zenlavo.Model.Flags.RoundingFlag Round { get; private set; }
-        [JsonConverter(typeof(ZenlavoEnumConverter), (object)Zenlavo.Model.Flags.RoundToFlag.Regular)]
+        [JsonConverter(typeof(ZenlavoEnumConverter), Zenlavo.Model.Flags.RoundToFlag.Regular)]
         [JsonProperty]
         public RoundToFlag RoundToDollar { get; private set; }
         /// <summary>
@@ -961,7 +961,7 @@ namespace Zenlavo.JsonModel.Composite
         public byte RoundDollarsLow { get; private set; }
         [JsonProperty]
         public byte RoundDollarsHigh { get; private set; }
-        [JsonConverter(typeof(ZenlavoEnumConverter), (object)Zenlavo.Model.Flags.RoundToFlag.Regular)]
+        [JsonConverter(typeof(ZenlavoEnumConverter), Zenlavo.Model.Flags.RoundToFlag.Regular)]
         [JsonProperty]
         public RoundToFlag RoundToCent { get; private set; }
         /// <summary>
