@@ -26,7 +26,7 @@ namespace Zenlavo.JsonModel.Common
         [JsonConstructor]
         private GW_CostJsonModel()
         {
-            SeqNum = (int)0;
+            SeqNum = 0;
             RevelationStyleNumber = "";
             Cost = "";
             CostTypeCode = "";
@@ -47,9 +47,9 @@ namespace Zenlavo.JsonModel.Common
             Quantity = "";
             fcB2BFOB = "";
             InsertedBy = "";
-            InsertedDateTime = (DateTime?)null;
+            InsertedDateTime = null;
             LastChangedBy = "";
-            LastChangedDateTime = (DateTime?)null;
+            LastChangedDateTime = null;
         }
 
         /// <summary>

@@ -26,16 +26,16 @@ namespace Zenlavo.JsonModel.Common
         [JsonConstructor]
         private GW_DisplayDtlJsonModel()
         {
-            SeqNum = (int)0;
+            SeqNum = 0;
             DisplayID = "";
             SlotName = "";
             RevelationStyleNumber = "";
             SizeID = "";
             ColorID = "";
             InsertedBy = "";
-            InsertedDateTime = (DateTime?)null;
+            InsertedDateTime = null;
             LastChangedBy = "";
-            LastChangedDateTime = (DateTime?)null;
+            LastChangedDateTime = null;
         }
 
         /// <summary>

@@ -25,15 +25,15 @@ namespace Zenlavo.JsonModel.Common
         [JsonConstructor]
         private GW_DisplayJsonModel()
         {
-            SeqNum = (int)0;
+            SeqNum = 0;
             DisplayID = "";
             DisplayName = "";
             DivisionName = "";
             DivisionCode = "";
             InsertedBy = "";
-            InsertedDateTime = (DateTime?)null;
+            InsertedDateTime = null;
             LastChangedBy = "";
-            LastChangedDateTime = (DateTime?)null;
+            LastChangedDateTime = null;
         }
 
         /// <summary>

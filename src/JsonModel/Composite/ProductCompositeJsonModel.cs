@@ -723,12 +723,12 @@ namespace Zenlavo.JsonModel.Composite
         [JsonProperty]
         public int SeqNum { get; private set; }
         [JsonProperty]
-        [JsonConverter(typeof(ZenlavoEnumConverter), (object)Zenlavo.Model.Flags.InventoryType.Unknown)]
+        [JsonConverter(typeof(ZenlavoEnumConverter), Zenlavo.Model.Flags.InventoryType.Unknown)]
         public Zenlavo.Model.Flags.InventoryType InventoryType { get; private set; }
-        [JsonConverter(typeof(ZenlavoEnumConverter), (object)StatusFlag.Active)]
+        [JsonConverter(typeof(ZenlavoEnumConverter), StatusFlag.Active)]
         [JsonProperty]
         public StatusFlag StatusFlag { get; private set; }
-        [JsonConverter(typeof(ZenlavoEnumConverter), (object)Zenlavo.Model.Flags.EntryTypeFlag.Manual)]
+        [JsonConverter(typeof(ZenlavoEnumConverter), Zenlavo.Model.Flags.EntryTypeFlag.Manual)]
         [JsonProperty]
         public Zenlavo.Model.Flags.EntryTypeFlag EntryType { get; private set; }
         [JsonProperty]
@@ -813,7 +813,7 @@ namespace Zenlavo.JsonModel.Composite
         public double PatternLength { get; private set; }
         [JsonProperty]
         public double PatternWidth { get; private set; }
-        [JsonConverter(typeof(ZenlavoEnumConverter), (object)Zenlavo.Model.Flags.PatternDropFlag.None)]
+        [JsonConverter(typeof(ZenlavoEnumConverter), Zenlavo.Model.Flags.PatternDropFlag.None)]
         [JsonProperty]
         public PatternDropFlag PatternDropValue { get; private set; }
         [JsonProperty]
@@ -879,7 +879,7 @@ namespace Zenlavo.JsonModel.Composite
         [JsonProperty]
         public bool? UseTaxRule { get; private set; }
         [JsonProperty]
-        [JsonConverter(typeof(ZenlavoEnumConverter), (object)BerberTypeFlag.No)]
+        [JsonConverter(typeof(ZenlavoEnumConverter), BerberTypeFlag.No)]
         public BerberTypeFlag BerberTypeFlag { get; private set; }
         [JsonProperty]
         public double BuyConversion { get; private set; }
@@ -920,7 +920,7 @@ namespace Zenlavo.JsonModel.Composite
         [JsonProperty]
         public double CutGap { get; private set; }
         [JsonProperty]
-        [JsonConverter(typeof(ZenlavoEnumConverter), (object)Zenlavo.Model.Flags.CutGapTypeFlag.Guillotine)]
+        [JsonConverter(typeof(ZenlavoEnumConverter), Zenlavo.Model.Flags.CutGapTypeFlag.Guillotine)]
         public Zenlavo.Model.Flags.CutGapTypeFlag CutGapTypeFlag { get; private set; }
         [JsonProperty]
         public bool CutSquareFlag { get; private set; }
@@ -933,25 +933,25 @@ namespace Zenlavo.JsonModel.Composite
         [JsonProperty]
         public double WasteFactor { get; private set; }
         [JsonProperty]
-        [JsonConverter(typeof(ZenlavoEnumConverter), (object)WasteFactorTypeFlag.Percentage)]
+        [JsonConverter(typeof(ZenlavoEnumConverter), WasteFactorTypeFlag.Percentage)]
         public WasteFactorTypeFlag WasteFactorTypeFlag { get; private set; }
-        [JsonConverter(typeof(ZenlavoEnumConverter), (object)Zenlavo.Model.Flags.WasteRotationFlag.None)]
+        [JsonConverter(typeof(ZenlavoEnumConverter), Zenlavo.Model.Flags.WasteRotationFlag.None)]
         [JsonProperty]
         public Zenlavo.Model.Flags.WasteRotationFlag WasteRotationFlag { get; private set; }
         [JsonProperty]
         public bool NHMS { get; private set; }
         [JsonProperty]
         public bool MeasureProductFlag { get; private set; }
-        [JsonConverter(typeof(ZenlavoEnumConverter), (object)Zenlavo.Model.Flags.MeasureStatusFlag.NotCached)]
+        [JsonConverter(typeof(ZenlavoEnumConverter), Zenlavo.Model.Flags.MeasureStatusFlag.NotCached)]
         [JsonProperty]
         public MeasureStatusFlag MeasureStatusFlag { get; private set; }
-        [JsonConverter(typeof(ZenlavoEnumConverter), (object)Zenlavo.Model.Flags.EstimatingUomFlag.Imperial)]
+        [JsonConverter(typeof(ZenlavoEnumConverter), Zenlavo.Model.Flags.EstimatingUomFlag.Imperial)]
         [JsonProperty]
         public EstimatingUomFlag EstimatingUomFlag { get; private set; }
         [JsonProperty]
-        [JsonConverter(typeof(ZenlavoEnumConverter), (object)Zenlavo.Model.Flags.RoundingFlag.ActualPrice)]
+        [JsonConverter(typeof(ZenlavoEnumConverter), Zenlavo.Model.Flags.RoundingFlag.ActualPrice)]
         public Zenlavo.Model.Flags.RoundingFlag Round { get; private set; }
-        [JsonConverter(typeof(ZenlavoEnumConverter), (object)Zenlavo.Model.Flags.RoundToFlag.Regular)]
+        [JsonConverter(typeof(ZenlavoEnumConverter), Zenlavo.Model.Flags.RoundToFlag.Regular)]
         [JsonProperty]
         public RoundToFlag RoundToDollar { get; private set; }
         /// <summary>
@@ -961,7 +961,7 @@ namespace Zenlavo.JsonModel.Composite
         public byte RoundDollarsLow { get; private set; }
         [JsonProperty]
         public byte RoundDollarsHigh { get; private set; }
-        [JsonConverter(typeof(ZenlavoEnumConverter), (object)Zenlavo.Model.Flags.RoundToFlag.Regular)]
+        [JsonConverter(typeof(ZenlavoEnumConverter), Zenlavo.Model.Flags.RoundToFlag.Regular)]
         [JsonProperty]
         public RoundToFlag RoundToCent { get; private set; }
         /// <summary>
@@ -1336,7 +1336,7 @@ namespace Zenlavo.JsonModel.Composite
                 model = new Zenlavo.Model.Composite.Product(null, true, true, true, 0);
             // This single flag is reused by every merge loop below. It is reset before each
             // incoming item and records whether that item matched an existing row.
-            bool flag = false;
+            bool matched = false;
             try
             {
                 // Units is converted in place before it is copied to the record.
@@ -1348,9 +1348,8 @@ namespace Zenlavo.JsonModel.Composite
                 {
                     // Roll cost and cut cost take the unit cost in display units here. They are
                     // then converted back by the from-display calls just below, as UnitCost is.
-                    double num = this.UnitCost;
-                    this.RollCost = num;
-                    this.CutCost = num;
+                    this.RollCost = this.UnitCost;
+                    this.CutCost = this.UnitCost;
                 }
                 // Every from-display conversion depends on ProductCode, so ProductCode must
                 // already hold the edited value at this point. Each conversion here pairs with a
@@ -1678,26 +1677,26 @@ namespace Zenlavo.JsonModel.Composite
                 // this list are left untouched.
                 if (this.BackXReferences != null)
                 {
-                    Zenlavo.Model.Common.BackXRef model2 = null;
+                    Zenlavo.Model.Common.BackXRef backXRefModel = null;
                     foreach (BackXRefJsonModel backXReference in this.BackXReferences)
                     {
-                        model2 = backXReference.GenerateModel();
-                        flag = false;
+                        backXRefModel = backXReference.GenerateModel();
+                        matched = false;
                         foreach (Zenlavo.Model.Common.BackXRef bx in model.BackXRefs)
                         {
-                            if (bx.SeqNum == model2.SeqNum)
+                            if (bx.SeqNum == backXRefModel.SeqNum)
                             {
-                                bx.Merge(model2);
+                                bx.Merge(backXRefModel);
                                 // The delete flag is copied after Merge so the screen's delete
                                 // request is always carried over, whatever Merge itself copies.
-                                bx.FlagForDelete = model2.FlagForDelete;
-                                flag = true;
+                                bx.FlagForDelete = backXRefModel.FlagForDelete;
+                                matched = true;
                                 break;
                             }
                         }
-                        if (!flag)
+                        if (!matched)
                         {
-                            model.BackXRefs.Add(model2);
+                            model.BackXRefs.Add(backXRefModel);
                         }
                     }
                 }
@@ -1706,24 +1705,24 @@ namespace Zenlavo.JsonModel.Composite
                 // append, and always carry the delete flag across.
                 if (this.SampleXReferences != null)
                 {
-                    Zenlavo.Model.Common.SampleXRef model2 = null;
+                    Zenlavo.Model.Common.SampleXRef sampleXRefModel = null;
                     foreach (SampleXRefJsonModel sampleXReference in this.SampleXReferences)
                     {
-                        model2 = sampleXReference.GenerateModel();
-                        flag = false;
+                        sampleXRefModel = sampleXReference.GenerateModel();
+                        matched = false;
                         foreach (Zenlavo.Model.Common.SampleXRef sx in model.SampleXRefs)
                         {
-                            if (sx.SeqNum == model2.SeqNum)
+                            if (sx.SeqNum == sampleXRefModel.SeqNum)
                             {
-                                sx.Merge(model2);
-                                sx.FlagForDelete = model2.FlagForDelete;
-                                flag = true;
+                                sx.Merge(sampleXRefModel);
+                                sx.FlagForDelete = sampleXRefModel.FlagForDelete;
+                                matched = true;
                                 break;
                             }
                         }
-                        if (!flag)
+                        if (!matched)
                         {
-                            model.SampleXRefs.Add(model2);
+                            model.SampleXRefs.Add(sampleXRefModel);
                         }
                     }
                 }
@@ -1732,26 +1731,26 @@ namespace Zenlavo.JsonModel.Composite
                 // a manual entry.
                 if (this.ProductCosts != null)
                 {
-                    ProdCost model2 = null;
+                    ProdCost prodCostModel = null;
                     foreach (ProdCostJsonModel productCost in this.ProductCosts)
                     {
-                        model2 = productCost.GenerateModel(this.ProductCode);
-                        if (model2.CostSourceFlag == CostSourceFlag.UNKNOWN)
+                        prodCostModel = productCost.GenerateModel(this.ProductCode);
+                        if (prodCostModel.CostSourceFlag == CostSourceFlag.UNKNOWN)
                         {
-                            model2.CostSourceFlag = CostSourceFlag.MANUAL;
+                            prodCostModel.CostSourceFlag = CostSourceFlag.MANUAL;
                         }
-                        flag = false;
+                        matched = false;
                         // A SeqNum of zero marks a cost row that was never stored. Such a row is
                         // always appended without looking for a match.
                         if (productCost.SeqNum == 0)
                         {
-                            model.ProdCosts.Add(model2);
+                            model.ProdCosts.Add(prodCostModel);
                         }
                         else
                         {
                             foreach (ProdCost pc in model.ProdCosts)
                             {
-                                if (pc.SeqNum == model2.SeqNum)
+                                if (pc.SeqNum == prodCostModel.SeqNum)
                                 {
                                     // An existing cost that came from the gateway or e-commerce
                                     // feed is kept as stored. The edited row is dropped and is not
@@ -1759,17 +1758,17 @@ namespace Zenlavo.JsonModel.Composite
                                     // breaks.
                                     if (pc.CostSourceFlag == CostSourceFlag.GATEWAY || pc.CostSourceFlag == CostSourceFlag.ECOMMERCE)
                                     {
-                                        flag = true;
+                                        matched = true;
                                         break;
                                     }
-                                    pc.Merge(model2);
-                                    flag = true;
+                                    pc.Merge(prodCostModel);
+                                    matched = true;
                                     break;
                                 }
                             }
-                            if (!flag)
+                            if (!matched)
                             {
-                                model.ProdCosts.Add(model2);
+                                model.ProdCosts.Add(prodCostModel);
                             }
                         }
                     }
@@ -1784,7 +1783,7 @@ namespace Zenlavo.JsonModel.Composite
                     foreach (TieredCostJsonModel tieredCost in this.TieredCosts)
                     {
                         costModel = tieredCost.GenerateModel();
-                        flag = false;
+                        matched = false;
                         foreach (TieredCost tc in model.TieredCosts)
                         {
                             // A match needs both the same SeqNum and a Manual type on the stored
@@ -1792,11 +1791,11 @@ namespace Zenlavo.JsonModel.Composite
                             if (tc.SeqNum == costModel.SeqNum && tc.TieredCostTypeFlag == TieredCostTypeFlag.Manual)
                             {
                                 tc.Merge(costModel);
-                                flag = true;
+                                matched = true;
                                 break;
                             }
                         }
-                        if (!flag && costModel.TieredCostTypeFlag == TieredCostTypeFlag.Manual)
+                        if (!matched && costModel.TieredCostTypeFlag == TieredCostTypeFlag.Manual)
                         {
                             model.TieredCosts.Add(costModel);
                         }
@@ -1811,7 +1810,7 @@ namespace Zenlavo.JsonModel.Composite
                     foreach (ColorJsonModel color in this.Colors)
                     {
                         productColorModel = color.GenerateModel();
-                        flag = false;
+                        matched = false;
                         if (productColorModel.ColorSeqNum != 0)
                         {
                             foreach (Zenlavo.Model.Composite.Color pc in model.Colors)
@@ -1822,12 +1821,12 @@ namespace Zenlavo.JsonModel.Composite
                                 if (pc.ColorSeqNum == color.ColorSeqNum && pc.PriceListSeqNum == color.PriceListSeqNum)
                                 {
                                     pc.Merge(productColorModel);
-                                    flag = true;
+                                    matched = true;
                                     break;
                                 }
                             }
                         }
-                        if (!flag)
+                        if (!matched)
                         {
                             model.Colors.Add(productColorModel);
                         }

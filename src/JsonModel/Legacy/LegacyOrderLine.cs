@@ -532,7 +532,7 @@ public class LegacyOrderLine
 		{
 			// Keeps the tax-inclusive total so GST can be derived as the difference after tax is
 			// removed.
-			double p1 = newModel.Line_Tot;
+			double inclusiveTotal = newModel.Line_Tot;
 			var store = Zenlavo.Model.Common.Store.GetByStoreNumber(order.Store);
 			if (store != null)
 			{
@@ -544,7 +544,7 @@ public class LegacyOrderLine
 					// Backs tax out of the inclusive total entered on screen. Example: Line_Tot
 					// 110 with SalesTaxPerc 0.10 becomes 100, and GST below becomes 110 - 100 =
 					// 10. Service lines are treated this way only when the store taxes labour.
-					newModel.Line_Tot = Zenlavo.Utility.MathHelper.Round(newModel.Line_Tot / (1.0 + (double)store.SalesTaxPerc));
+					newModel.Line_Tot = Zenlavo.Utility.MathHelper.Round(newModel.Line_Tot / (1.0 + store.SalesTaxPerc));
 					// A zero quantity yields a zero price instead of a division by zero.
 					if (newModel.Qty == 0)
 					{
@@ -558,7 +558,7 @@ public class LegacyOrderLine
 						// price set from UnitPrice above.
 						newModel.Price = Zenlavo.Utility.MathHelper.Round(newModel.Line_Tot / ((tmpBillQty == 0) ? newModel.Qty : tmpBillQty), 4);
 					}
-					newModel.GST = Zenlavo.Utility.MathHelper.Round(p1 - newModel.Line_Tot);
+					newModel.GST = Zenlavo.Utility.MathHelper.Round(inclusiveTotal - newModel.Line_Tot);
 				}
 			}
 		}
