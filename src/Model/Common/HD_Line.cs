@@ -84,16 +84,15 @@ namespace Zenlavo.Model.Common
         public HD_Line()
             : base()
         {
-            string defStr = "";
-            _hD_Text = HD_Text = defStr;
-            _pr_Code = Pr_Code = defStr;
-            _itemNum = ItemNum = defStr;
-            _name = Name = defStr;
-            _description = Description = defStr;
-            _units = Units = defStr;
+            _hD_Text = HD_Text = "";
+            _pr_Code = Pr_Code = "";
+            _itemNum = ItemNum = "";
+            _name = Name = "";
+            _description = Description = "";
+            _units = Units = "";
             _qty = Qty = 0;
             _divBy9 = DivBy9 = false;
-            _xtra1 = Xtra1 = defStr;
+            _xtra1 = Xtra1 = "";
             _header_SeqNum = Header_SeqNum = 0;
             _seq_Num = Seq_Num = 0;
             _hD_Store_Num = HD_Store_Num = 0;
@@ -102,12 +101,10 @@ namespace Zenlavo.Model.Common
             _retailPercent = RetailPercent = 0;
             _costPercent = CostPercent = 0;
             _priceLocation = PriceLocation = 0;
-            _insertedBy = InsertedBy = defStr;
-            DateTime? defDT = null;
-            _insertedDateTime = InsertedDateTime = defDT;
-            _lastChangedBy = LastChangedBy = defStr;
-            DateTime? defDT2 = null;
-            _lastChangedDateTime = LastChangedDateTime = defDT2;
+            _insertedBy = InsertedBy = "";
+            _insertedDateTime = InsertedDateTime = null;
+            _lastChangedBy = LastChangedBy = "";
+            _lastChangedDateTime = LastChangedDateTime = null;
             AddOnInit(true);
         }
         /// <summary>
@@ -730,13 +727,9 @@ namespace Zenlavo.Model.Common
                             Seq_Num = _seq_Num = 0;
                             //reset instance variables(as cached)
                             InsertedBy = _insertedBy = "";
-                            DateTime? defDT;
-                            defDT = null;
-                            InsertedDateTime = _insertedDateTime = defDT;
+                            InsertedDateTime = _insertedDateTime = null;
                             LastChangedBy = _lastChangedBy = "";
-                            DateTime? defDT2;
-                            defDT2 = null;
-                            LastChangedDateTime = _lastChangedDateTime = defDT2;
+                            LastChangedDateTime = _lastChangedDateTime = null;
                         }
                     }
 
