@@ -115,39 +115,23 @@ namespace Zenlavo.Model.Common
         public PROREFHD()
         {
             // Value type properties with default values.
-            String v_default;
             // The private fields hold the values as last loaded from the database and are what
             // Save compares against and ResetFromCached restores from; both copies start equal so
             // a new model has no pending changes.
-            _inv_Num = v_default = "";
-            Inv_Num = v_default;
+            Inv_Num = _inv_Num = "";
             ReferralTotal = _referralTotal = 0d;
-            {
-                int v_default_value;
-                _memberNo = v_default_value = 0;
-                MemberNo = v_default_value;
-            }
+            MemberNo = _memberNo = 0;
             MemberLevelOneDisc = _memberLevelOneDisc = 0d;
             MemberLevelTwoDisc = _memberLevelTwoDisc = 0d;
             ClientLevelOneDisc = _clientLevelOneDisc = 0d;
             ClientLevelTwoDisc = _clientLevelTwoDisc = 0d;
-            _referFeeMethod = v_default = "";
-            ReferFeeMethod = v_default;
+            ReferFeeMethod = _referFeeMethod = "";
             Locked = _locked = false;
-            _insertedBy = v_default = "";
-            InsertedBy = v_default;
-            DateTime? v_Nullable;
-            _insertedDateTime = v_Nullable = null;
-            InsertedDateTime = v_Nullable;
-            _lastChangedBy = v_default = "";
-            LastChangedBy = v_default;
-            _lastChangedDateTime = v_Nullable = null;
-            LastChangedDateTime = v_Nullable;
-            {
-                int v_default_value;
-                _seqNum = v_default_value = 0;
-                SeqNum = v_default_value;
-            }
+            InsertedBy = _insertedBy = "";
+            InsertedDateTime = _insertedDateTime = null;
+            LastChangedBy = _lastChangedBy = "";
+            LastChangedDateTime = _lastChangedDateTime = null;
+            SeqNum = _seqNum = 0;
             // Perform any Add On Inits specified in the partial class Initialization method.
             AddOnInit(true);
         }
@@ -710,22 +694,11 @@ namespace Zenlavo.Model.Common
                         // clearing, so it still sees the old SeqNum.
                         if (!response.IsError)
                         {
-                            SeqNum = _seqNum = (int)0;
-                            {
-                                String v_default;
-                                _insertedBy = v_default = "";
-                                InsertedBy = v_default;
-                            }
-                            DateTime? v_Nullable;
-                            _insertedDateTime = v_Nullable = null;
-                            InsertedDateTime = v_Nullable;
-                            {
-                                String v_default;
-                                _lastChangedBy = v_default = "";
-                                LastChangedBy = v_default;
-                            }
-                            _lastChangedDateTime = v_Nullable = null;
-                            LastChangedDateTime = v_Nullable;
+                            SeqNum = _seqNum = 0;
+                            InsertedBy = _insertedBy = "";
+                            InsertedDateTime = _insertedDateTime = null;
+                            LastChangedBy = _lastChangedBy = "";
+                            LastChangedDateTime = _lastChangedDateTime = null;
                         }
                     }
                 }
