@@ -310,7 +310,7 @@ namespace Zenlavo.Model.Common
 			this.EstNum=(_estNum=Utilities.EvalStringIgnoreTab(rs.GetString(1)));
 			// The bool columns are read with GetByte, so they are stored as tinyint. Saving passes
 			// a bool, which the database converts to 0 or 1.
-			this.SubNum=(_subNum=Utilities.ConvertType<bool>(rs.GetByte(2), (bool)false));
+			this.SubNum=(_subNum=Utilities.ConvertType<bool>(rs.GetByte(2), false));
 			this.LineNum=(_lineNum=rs.GetInt32(3));
 			this.Area=(_area=Utilities.EvalStringIgnoreTab(rs.GetString(4)));
 			this.Pr_Code=(_pr_Code=Utilities.EvalStringIgnoreTab(rs.GetString(5)));
@@ -331,9 +331,9 @@ namespace Zenlavo.Model.Common
 			this.OGp=(_oGp=rs.GetDouble(20));
 			this.OTotal=(_oTotal=rs.GetDouble(21));
 			this.OCost=(_oCost=rs.GetDouble(22));
-			this.Imported=(_imported=Utilities.ConvertType<bool>(rs.GetByte(23), (bool)false));
+			this.Imported=(_imported=Utilities.ConvertType<bool>(rs.GetByte(23), false));
 			this.Units=(_units=Utilities.EvalStringIgnoreTab(rs.GetString(24)));
-			this.UseTaxLine=(_useTaxLine=Utilities.ConvertType<bool>(rs.GetByte(25), (bool)false));
+			this.UseTaxLine=(_useTaxLine=Utilities.ConvertType<bool>(rs.GetByte(25), false));
 			this.AFrt=(_aFrt=rs.GetDouble(26));
 			this.ADiscPrct=(_aDiscPrct=rs.GetDouble(27));
 			this.ANet=(_aNet=rs.GetDouble(28));
@@ -349,16 +349,16 @@ namespace Zenlavo.Model.Common
 			this.SerialNo=(_serialNo=Utilities.EvalStringIgnoreTab(rs.GetString(38)));
 			this.Supplier=(_supplier=Utilities.EvalStringIgnoreTab(rs.GetString(39)));
 			this.TMPEventName=(_tMPEventName=Utilities.EvalStringIgnoreTab(rs.GetString(40)));
-			this.ABiasLock=(_aBiasLock=Utilities.ConvertType<bool>(rs.GetByte(41), (bool)false));
-			this.OBiasLock=(_oBiasLock=Utilities.ConvertType<bool>(rs.GetByte(42), (bool)false));
+			this.ABiasLock=(_aBiasLock=Utilities.ConvertType<bool>(rs.GetByte(41), false));
+			this.OBiasLock=(_oBiasLock=Utilities.ConvertType<bool>(rs.GetByte(42), false));
 			// The date columns are read as strings and parsed by Date.DateFromString, so the
 			// stored text format must be one that parser accepts.
 			this.EstStartDate=(_estStartDate=Zenlavo.Model.Types.Date.DateFromString(rs.GetString(43)));
 			this.EstCompDate=(_estCompDate=Zenlavo.Model.Types.Date.DateFromString(rs.GetString(44)));
 			this.TemplateNum=(_templateNum=Utilities.EvalStringIgnoreTab(rs.GetString(45)));
-			this.TemplateSubNum=(_templateSubNum=Utilities.ConvertType<bool>(rs.GetByte(46), (bool)false));
+			this.TemplateSubNum=(_templateSubNum=Utilities.ConvertType<bool>(rs.GetByte(46), false));
 			this.TemplateLine=(_templateLine=Utilities.EvalStringIgnoreTab(rs.GetString(47)));
-			this.ActualOnly=(_actualOnly=Utilities.ConvertType<bool>(rs.GetByte(48), (bool)false));
+			this.ActualOnly=(_actualOnly=Utilities.ConvertType<bool>(rs.GetByte(48), false));
 			this.HeaSeqNum=(_heaSeqNum=rs.GetInt32(49));
 			this.DateExp=(_dateExp=Zenlavo.Model.Types.Date.DateFromString(rs.GetString(50)));
 			this.Status=(_status=Utilities.EvalStringIgnoreTab(rs.GetString(51)));
@@ -374,11 +374,11 @@ namespace Zenlavo.Model.Common
 			this.User1=(_user1=Utilities.EvalStringIgnoreTab(rs.GetString(61)));
 			this.User2=(_user2=Utilities.EvalStringIgnoreTab(rs.GetString(62)));
 			this.ColorSequenceNumber=(_colorSequenceNumber=rs.GetInt32(63));
-			this.ForceZeroTotal=(_forceZeroTotal=Utilities.ConvertType<bool>(rs.GetByte(64), (bool)false));
+			this.ForceZeroTotal=(_forceZeroTotal=Utilities.ConvertType<bool>(rs.GetByte(64), false));
 			this.Reserved=(_reserved=Utilities.EvalStringIgnoreTab(rs.GetString(65)));
 			this.InvoiceNumber=(_invoiceNumber=Utilities.EvalStringIgnoreTab(rs.GetString(66)));
 			this.DateExported=(_dateExported=Zenlavo.Model.Types.Date.DateFromString(rs.GetString(67)));
-			this.AppendedToLine=(_appendedToLine=Utilities.ConvertType<bool>(rs.GetByte(68), (bool)false));
+			this.AppendedToLine=(_appendedToLine=Utilities.ConvertType<bool>(rs.GetByte(68), false));
 			this.Store=(_store=rs.GetInt32(69));
 			this.JeHdrHstSeqNum=(_jeHdrHstSeqNum=rs.GetInt32(70));
 			this.OLoad=(_oLoad=rs.GetDouble(71));
@@ -392,13 +392,13 @@ namespace Zenlavo.Model.Common
 			this.InsertedDateTime=(_insertedDateTime=Zenlavo.Utility.SqlHelper.GetNullableDate(rs, 77));
 			this.LastChangedBy=(_lastChangedBy=Utilities.EvalStringIgnoreTab(rs.GetString(78)));
 			this.LastChangedDateTime=(_lastChangedDateTime=Zenlavo.Utility.SqlHelper.GetNullableDate(rs, 79));
-			this.TBD_Color=(_tBD_Color=Utilities.ConvertType<bool>(rs.GetByte(80), (bool)false));
+			this.TBD_Color=(_tBD_Color=Utilities.ConvertType<bool>(rs.GetByte(80), false));
 			this.Special_POCost_Ref=(_special_POCost_Ref=Utilities.EvalStringIgnoreTab(rs.GetString(81)));
 			// A NULL tinyint comes back as null and is replaced by false, so these bool?
 			// properties are never null right after a load.
-			this.Bundled=(_bundled=Utilities.ConvertType<bool>(Zenlavo.Utility.SqlHelper.GetNullableTinyInt(rs, 82), (bool)false));
+			this.Bundled=(_bundled=Utilities.ConvertType<bool>(Zenlavo.Utility.SqlHelper.GetNullableTinyInt(rs, 82), false));
 			this.BundleName=(_bundleName=Utilities.EvalStringIgnoreTab(rs.GetString(83)));
-			this.BundleMaster=(_bundleMaster=Utilities.ConvertType<bool>(Zenlavo.Utility.SqlHelper.GetNullableTinyInt(rs, 84), (bool)false));
+			this.BundleMaster=(_bundleMaster=Utilities.ConvertType<bool>(Zenlavo.Utility.SqlHelper.GetNullableTinyInt(rs, 84), false));
 			// The cost and bill columns keep NULL as null. They are not turned into 0, so "not
 			// set" stays distinct from zero.
 			this.OrigActualCost=(_origActualCost=Zenlavo.Utility.SqlHelper.GetNullableDouble(rs, 85));
@@ -414,20 +414,20 @@ namespace Zenlavo.Model.Common
 			this.OrigManufacturer=(_origManufacturer=Utilities.EvalStringIgnoreTab(rs.GetString(95)));
 			this.OrigColorSequenceNumber=(_origColorSequenceNumber=Zenlavo.Utility.SqlHelper.GetNullableInt(rs, 96));
 			this.OrigPricelistSequenceNumber=(_origPricelistSequenceNumber=Zenlavo.Utility.SqlHelper.GetNullableInt(rs, 97));
-			this.OverheadFixed=(_overheadFixed=Utilities.ConvertType<bool>(Zenlavo.Utility.SqlHelper.GetNullableTinyInt(rs, 98), (bool)false));
+			this.OverheadFixed=(_overheadFixed=Utilities.ConvertType<bool>(Zenlavo.Utility.SqlHelper.GetNullableTinyInt(rs, 98), false));
 			this.OrigUnit=(_origUnit=Utilities.EvalStringIgnoreTab(rs.GetString(99)));
-			this.PriceLocked=(_priceLocked=Utilities.ConvertType<bool>(Zenlavo.Utility.SqlHelper.GetNullableTinyInt(rs, 100), (bool)false));
-			this.PriceOverridden=(_priceOverridden=Utilities.ConvertType<bool>(Zenlavo.Utility.SqlHelper.GetNullableTinyInt(rs, 101), (bool)false));
+			this.PriceLocked=(_priceLocked=Utilities.ConvertType<bool>(Zenlavo.Utility.SqlHelper.GetNullableTinyInt(rs, 100), false));
+			this.PriceOverridden=(_priceOverridden=Utilities.ConvertType<bool>(Zenlavo.Utility.SqlHelper.GetNullableTinyInt(rs, 101), false));
 			// IsContractProduct is read as a nullable int, not as a flag. Its documented states
 			// are 0, 1 and 2, so it must not be collapsed to a bool.
 			this.IsContractProduct=(_isContractProduct=Zenlavo.Utility.SqlHelper.GetNullableInt(rs, 102));
-			this.UseBillQty=(_useBillQty=Utilities.ConvertType<bool>(Zenlavo.Utility.SqlHelper.GetNullableTinyInt(rs, 103), (bool)false));
+			this.UseBillQty=(_useBillQty=Utilities.ConvertType<bool>(Zenlavo.Utility.SqlHelper.GetNullableTinyInt(rs, 103), false));
 			this.ABillQty=(_aBillQty=Zenlavo.Utility.SqlHelper.GetNullableDouble(rs, 104));
 			this.ABillLength=(_aBillLength=Zenlavo.Utility.SqlHelper.GetNullableDouble(rs, 105));
 			this.OBillQty=(_oBillQty=Zenlavo.Utility.SqlHelper.GetNullableDouble(rs, 106));
 			this.OBillLength=(_oBillLength=Zenlavo.Utility.SqlHelper.GetNullableDouble(rs, 107));
-			this.LockActualTotal=(_lockActualTotal=Utilities.ConvertType<bool>(Zenlavo.Utility.SqlHelper.GetNullableTinyInt(rs, 108), (bool)false));
-			this.LockAllowedTotal=(_lockAllowedTotal=Utilities.ConvertType<bool>(Zenlavo.Utility.SqlHelper.GetNullableTinyInt(rs, 109), (bool)false));
+			this.LockActualTotal=(_lockActualTotal=Utilities.ConvertType<bool>(Zenlavo.Utility.SqlHelper.GetNullableTinyInt(rs, 108), false));
+			this.LockAllowedTotal=(_lockAllowedTotal=Utilities.ConvertType<bool>(Zenlavo.Utility.SqlHelper.GetNullableTinyInt(rs, 109), false));
 		}
 
 		/// <summary>

@@ -53,12 +53,12 @@ public class JePrGLin : AbstractModel
     {
         // Each property and its cached field are set together; Save compares the property against
         // the cached field to decide which columns changed, so both must start equal.
-        this.SysId = _sysId = (int)0;
-        this.JPDSysId = _jPDSysId = (int)0;
-        this.JPHSysId = _jPHSysId = (int)0;
+        this.SysId = _sysId = 0;
+        this.JPDSysId = _jPDSysId = 0;
+        this.JPHSysId = _jPHSysId = 0;
         this.EstNum = _estNum = "";
         this.SubNum = _subNum = (byte)0;
-        this.LineNum = _lineNum = (int)0;
+        this.LineNum = _lineNum = 0;
         this.InsertedBy = _insertedBy = "";
         this.InsertedDateTime = _insertedDateTime = null;
         this.LastChangedBy = _lastChangedBy = "";

@@ -192,12 +192,12 @@ namespace Zenlavo.Model.Common
             // Ordinals 0 to 13 follow the column order of BASE_QUERY exactly; adding or reordering
             // a column there means updating every index here.
             Inv_Num = _inv_Num = Utilities.EvalStringIgnoreTab(rs.GetString(0));
-            ReferralTotal = _referralTotal = (double)rs.GetDouble(1);
-            MemberNo = _memberNo = (int)rs.GetInt32(2);
-            MemberLevelOneDisc = _memberLevelOneDisc = (double)rs.GetDouble(3);
-            MemberLevelTwoDisc = _memberLevelTwoDisc = (double)rs.GetDouble(4);
-            ClientLevelOneDisc = _clientLevelOneDisc = (double)rs.GetDouble(5);
-            ClientLevelTwoDisc = _clientLevelTwoDisc = (double)rs.GetDouble(6);
+            ReferralTotal = _referralTotal = rs.GetDouble(1);
+            MemberNo = _memberNo = rs.GetInt32(2);
+            MemberLevelOneDisc = _memberLevelOneDisc = rs.GetDouble(3);
+            MemberLevelTwoDisc = _memberLevelTwoDisc = rs.GetDouble(4);
+            ClientLevelOneDisc = _clientLevelOneDisc = rs.GetDouble(5);
+            ClientLevelTwoDisc = _clientLevelTwoDisc = rs.GetDouble(6);
             ReferFeeMethod = _referFeeMethod = Utilities.EvalStringIgnoreTab(rs.GetString(7));
             // Locked is read as a byte from column 8 and converted, falling back to false when
             // conversion fails.
@@ -206,7 +206,7 @@ namespace Zenlavo.Model.Common
             InsertedDateTime = _insertedDateTime = SqlHelper.GetNullableDate(rs, 10);
             LastChangedBy = _lastChangedBy = Utilities.EvalStringIgnoreTab(rs.GetString(11));
             LastChangedDateTime = _lastChangedDateTime = SqlHelper.GetNullableDate(rs, 12);
-            SeqNum = _seqNum = (int)rs.GetInt32(13);
+            SeqNum = _seqNum = rs.GetInt32(13);
         }
 
         /// <summary>

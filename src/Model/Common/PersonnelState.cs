@@ -250,23 +250,23 @@ namespace Zenlavo.Model.Common
 		/// </summary>
 		private void Init(SqlDataReader rs)
 		{
-			SeqNum = _seqNum = (int)rs.GetInt32(0);
-			PerSeqNum = _perSeqNum = (int)rs.GetInt32(1);
+			SeqNum = _seqNum = rs.GetInt32(0);
+			PerSeqNum = _perSeqNum = rs.GetInt32(1);
 			State_Subst = _state_Subst = Utilities.EvalStringIgnoreTab(rs.GetString(2));
-			Act = _act = (int)rs.GetInt32(3);
-			Depend = _depend = (int)rs.GetInt32(4);
-			Rate = _rate = (double)rs.GetDouble(5);
-			Method = _method = (byte)rs.GetByte(6);
+			Act = _act = rs.GetInt32(3);
+			Depend = _depend = rs.GetInt32(4);
+			Rate = _rate = rs.GetDouble(5);
+			Method = _method = rs.GetByte(6);
 			// HireDate is stored as a string, size 8 per HIREDATE_SIZE, and is parsed into a Date
 			// here.
 			HireDate = _hireDate = Date.DateFromString(rs.GetString(7));
-			Exempt = _exempt = (byte)rs.GetByte(8);
-			Sub = _sub = (byte)rs.GetByte(9);
+			Exempt = _exempt = rs.GetByte(8);
+			Sub = _sub = rs.GetByte(9);
 			InsertedBy = _insertedBy = Utilities.EvalStringIgnoreTab(rs.GetString(10));
 			InsertedDateTime = _insertedDateTime = SqlHelper.GetNullableDate(rs, 11);
 			LastChangedBy = _lastChangedBy = Utilities.EvalStringIgnoreTab(rs.GetString(12));
 			LastChangedDateTime = _lastChangedDateTime = SqlHelper.GetNullableDate(rs, 13);
-			Allowances = _allowances = (int)rs.GetInt32(14);
+			Allowances = _allowances = rs.GetInt32(14);
 		}
 
 		#endregion // end of INIT

@@ -48,12 +48,12 @@ namespace Zenlavo.Model.Common
         public ProductsMaintenance()
         {
             //defaults
-            SeqNum = _seqNum = (int) 0;
+            SeqNum = _seqNum = 0;
             // Each property and its private copy start at the same value. The copies record the
             // state last loaded from the database, and Save compares the properties against them
             // to find changed columns.
-            LastRunDate = _lastRunDate = (int) 0;
-            LastRunTime = _lastRunTime = (int) 0;
+            LastRunDate = _lastRunDate = 0;
+            LastRunTime = _lastRunTime = 0;
             MaintenanceType = _maintenanceType = "";
             InsertedBy = _insertedBy = "";
             InsertedDateTime = _insertedDateTime = null;
@@ -499,7 +499,7 @@ namespace Zenlavo.Model.Common
                         if (!resp.IsError)
                         {
                             // null this out
-                            this.SeqNum = _seqNum = (int) 0;
+                            this.SeqNum = _seqNum = 0;
                             this.InsertedBy = _insertedBy = "";
                             this.InsertedDateTime = _insertedDateTime = (DateTime?) null;
                             this.LastChangedBy = _lastChangedBy = "";
