@@ -424,7 +424,7 @@ namespace Zenlavo.Model.Common
 							if (!srInsert.IsError)
 							{
 								//Save newly created SeqNum
-								SeqNum = (int)srInsert.Identity;
+								SeqNum = srInsert.Identity;
 								//Update this object with the most recent data
 								Refresh();
 							}

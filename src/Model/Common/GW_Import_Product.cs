@@ -646,7 +646,7 @@ namespace Zenlavo.Model.Common
                             res = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
                             if (!res.IsError)
                             {
-                                SeqNum = (int)res.Identity;
+                                SeqNum = res.Identity;
                             }
                         }
                         if (res != null)

@@ -238,7 +238,7 @@ namespace Zenlavo.Model.Common {
 								// The identity of the new row becomes SeqNum, which makes
 								// ExistsInDatabase true. The Refresh that follows then loads the
 								// audit columns the INSERT did not set.
-								SeqNum = (int)sqlInsertOperation.Identity;
+								SeqNum = sqlInsertOperation.Identity;
 								Refresh();
 							}
 							PostSave(morl, skipValidation);

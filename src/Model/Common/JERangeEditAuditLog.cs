@@ -446,7 +446,7 @@ namespace Zenlavo.Model.Common
                             res = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
                             if (!res.IsError)
                             {
-                                Seqnum = (int)res.Identity;
+                                Seqnum = res.Identity;
                             }
                         }
                         if (res != null)

@@ -508,7 +508,7 @@ namespace Zenlavo.Model.Common
 								// The identity returned by the insert becomes the key, which makes
 								// ExistsInDatabase true, so the next Save updates instead of
 								// inserting again.
-								Seqnum = (int)sqlResult.Identity;
+								Seqnum = sqlResult.Identity;
 								Refresh();
 							}
 							PostSave(response, skipValidation);

@@ -441,7 +441,7 @@ namespace Zenlavo.Model.Common
                             res = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
                             if (!res.IsError)
                             {
-                                SQL_SeqNum = (int)res.Identity;
+                                SQL_SeqNum = res.Identity;
                             }
                         }
                         if (res != null)

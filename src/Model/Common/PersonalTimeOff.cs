@@ -283,7 +283,7 @@ namespace Zenlavo.Model.Common {
                                 // The identity returned by the insert becomes the primary key,
                                 // which makes ExistsInDatabase true, so later Saves take the
                                 // update branch.
-                                SeqNum=(int)sr.Identity;
+                                SeqNum=sr.Identity;
                                 Refresh();
                             }
                             PostSave(response, skipValidation);
