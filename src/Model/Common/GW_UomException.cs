@@ -226,7 +226,7 @@ namespace Zenlavo.Model.Common
                         // responses is only assigned inside each branch; when an exception is
                         // thrown before this point, the catch block creates it to carry the
                         // error.
-                        responses = new OperationResponseList(ModelOperation.Update, skipValidation, (object) this);
+                        responses = new OperationResponseList(ModelOperation.Update, skipValidation, this);
                         PreSave(responses, skipValidation);
 
                         if (!skipValidation)
@@ -340,7 +340,7 @@ namespace Zenlavo.Model.Common
                     {
                         #region Insert
 
-                        responses = new OperationResponseList(ModelOperation.Insert, skipValidation, (object) this);
+                        responses = new OperationResponseList(ModelOperation.Insert, skipValidation, this);
                         PreSave(responses, skipValidation);
 
                         if (!skipValidation)
@@ -386,7 +386,7 @@ namespace Zenlavo.Model.Common
             catch(Exception e)
             {
                 LOG.Error(e);
-                if (responses == null) responses = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, (object) this);
+                if (responses == null) responses = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
                 responses.AddResult("Save", e);
             }
 
@@ -516,7 +516,7 @@ namespace Zenlavo.Model.Common
 
         public override OperationResponseList Delete (bool skipValidation = false)
         {
-            OperationResponseList responses = new OperationResponseList(ModelOperation.Delete, skipValidation, (object) this);
+            OperationResponseList responses = new OperationResponseList(ModelOperation.Delete, skipValidation, this);
             IDataValidator validator = null;
 
             try

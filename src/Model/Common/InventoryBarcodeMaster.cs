@@ -304,35 +304,35 @@ namespace Zenlavo.Model.Common
                             if (this.Pr_Code != _pr_Code)
                             {
                                 cmd.CommandText = cmd.CommandText + (first ? "" : ",") + "[Pr_Code]=@Pr_Code";
-                                SqlHelper.AddWithValue(cmd, "@Pr_Code", SqlDbType.VarChar, InventoryBarcodeMaster.PR_CODE_SIZE, AbstractBaseModel.EvalSqlString(true, true, (string)this.Pr_Code));
+                                SqlHelper.AddWithValue(cmd, "@Pr_Code", SqlDbType.VarChar, InventoryBarcodeMaster.PR_CODE_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.Pr_Code));
                                 didUpdate = true;
                                 first = false;
                             }
                             if (this.Item_Num != _item_Num)
                             {
                                 cmd.CommandText = cmd.CommandText + (first ? "" : ",") + "[Item_Num]=@Item_Num";
-                                SqlHelper.AddWithValue(cmd, "@Item_Num", SqlDbType.VarChar, InventoryBarcodeMaster.ITEM_NUM_SIZE, AbstractBaseModel.EvalSqlString(true, true, (string)this.Item_Num));
+                                SqlHelper.AddWithValue(cmd, "@Item_Num", SqlDbType.VarChar, InventoryBarcodeMaster.ITEM_NUM_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.Item_Num));
                                 didUpdate = true;
                                 first = false;
                             }
                             if (this.Style != _style)
                             {
                                 cmd.CommandText = cmd.CommandText + (first ? "" : ",") + "[Style]=@Style";
-                                SqlHelper.AddWithValue(cmd, "@Style", SqlDbType.VarChar, InventoryBarcodeMaster.STYLE_SIZE, AbstractBaseModel.EvalSqlString(true, true, (string)this.Style));
+                                SqlHelper.AddWithValue(cmd, "@Style", SqlDbType.VarChar, InventoryBarcodeMaster.STYLE_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.Style));
                                 didUpdate = true;
                                 first = false;
                             }
                             if (this.Color != _color)
                             {
                                 cmd.CommandText = cmd.CommandText + (first ? "" : ",") + "[Color]=@Color";
-                                SqlHelper.AddWithValue(cmd, "@Color", SqlDbType.VarChar, InventoryBarcodeMaster.COLOR_SIZE, AbstractBaseModel.EvalSqlString(true, true, (string)this.Color));
+                                SqlHelper.AddWithValue(cmd, "@Color", SqlDbType.VarChar, InventoryBarcodeMaster.COLOR_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.Color));
                                 didUpdate = true;
                                 first = false;
                             }
                             if (this.RunLot != _runLot)
                             {
                                 cmd.CommandText = cmd.CommandText + (first ? "" : ",") + "[RunLot]=@RunLot";
-                                SqlHelper.AddWithValue(cmd, "@RunLot", SqlDbType.VarChar, InventoryBarcodeMaster.RUNLOT_SIZE, AbstractBaseModel.EvalSqlString(true, true, (string)this.RunLot));
+                                SqlHelper.AddWithValue(cmd, "@RunLot", SqlDbType.VarChar, InventoryBarcodeMaster.RUNLOT_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.RunLot));
                                 didUpdate = true;
                                 first = false;
                             }
@@ -343,7 +343,7 @@ namespace Zenlavo.Model.Common
                                 // UPC is the only string passed with false as the first flag to
                                 // EvalSqlString, unlike the other columns. The insert uses the
                                 // same flags, so keep both in step if this changes.
-                                SqlHelper.AddWithValue(cmd, "@UPC", SqlDbType.VarChar, InventoryBarcodeMaster.UPC_SIZE, AbstractBaseModel.EvalSqlString(false, true, (string)this.UPC));
+                                SqlHelper.AddWithValue(cmd, "@UPC", SqlDbType.VarChar, InventoryBarcodeMaster.UPC_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.UPC));
                                 didUpdate = true;
                                 first = false;
                             }
@@ -405,12 +405,12 @@ namespace Zenlavo.Model.Common
                             // and Refresh reads back whatever it stored.
                             cmd.CommandText = "INSERT INTO [dbo].[InventoryBarcodeMaster] ([Store],[Pr_Code],[Item_Num],[Style],[Color],[RunLot],[UPC]) VALUES (@Store,@Pr_Code,@Item_Num,@Style,@Color,@RunLot,@UPC)";
                             SqlHelper.AddWithValue(cmd, "@Store", this.Store);
-                            SqlHelper.AddWithValue(cmd, "@Pr_Code", SqlDbType.VarChar, InventoryBarcodeMaster.PR_CODE_SIZE, AbstractBaseModel.EvalSqlString(true, true, (string)this.Pr_Code));
-                            SqlHelper.AddWithValue(cmd, "@Item_Num", SqlDbType.VarChar, InventoryBarcodeMaster.ITEM_NUM_SIZE, AbstractBaseModel.EvalSqlString(true, true, (string)this.Item_Num));
-                            SqlHelper.AddWithValue(cmd, "@Style", SqlDbType.VarChar, InventoryBarcodeMaster.STYLE_SIZE, AbstractBaseModel.EvalSqlString(true, true, (string)this.Style));
-                            SqlHelper.AddWithValue(cmd, "@Color", SqlDbType.VarChar, InventoryBarcodeMaster.COLOR_SIZE, AbstractBaseModel.EvalSqlString(true, true, (string)this.Color));
-                            SqlHelper.AddWithValue(cmd, "@RunLot", SqlDbType.VarChar, InventoryBarcodeMaster.RUNLOT_SIZE, AbstractBaseModel.EvalSqlString(true, true, (string)this.RunLot));
-                            SqlHelper.AddWithValue(cmd, "@UPC", SqlDbType.VarChar, InventoryBarcodeMaster.UPC_SIZE, AbstractBaseModel.EvalSqlString(false, true, (string)this.UPC));
+                            SqlHelper.AddWithValue(cmd, "@Pr_Code", SqlDbType.VarChar, InventoryBarcodeMaster.PR_CODE_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.Pr_Code));
+                            SqlHelper.AddWithValue(cmd, "@Item_Num", SqlDbType.VarChar, InventoryBarcodeMaster.ITEM_NUM_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.Item_Num));
+                            SqlHelper.AddWithValue(cmd, "@Style", SqlDbType.VarChar, InventoryBarcodeMaster.STYLE_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.Style));
+                            SqlHelper.AddWithValue(cmd, "@Color", SqlDbType.VarChar, InventoryBarcodeMaster.COLOR_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.Color));
+                            SqlHelper.AddWithValue(cmd, "@RunLot", SqlDbType.VarChar, InventoryBarcodeMaster.RUNLOT_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.RunLot));
+                            SqlHelper.AddWithValue(cmd, "@UPC", SqlDbType.VarChar, InventoryBarcodeMaster.UPC_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.UPC));
 
                             SqlResponse result = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
                             ore.AddResult("Save", result);

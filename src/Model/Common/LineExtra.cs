@@ -448,7 +448,7 @@ namespace Zenlavo.Model.Common
                      if (Inv_Num != _inv_Num)
                      {
                         command.CommandText += (addComma ? "" : ",") + "[Inv_Num]=@Inv_Num";
-                        command.AddWithValue("@Inv_Num", SqlDbType.VarChar, 8, (object)Zenlavo.Model.AbstractBaseModel.EvalSqlString(false, true, Inv_Num));
+                        command.AddWithValue("@Inv_Num", SqlDbType.VarChar, 8, Zenlavo.Model.AbstractBaseModel.EvalSqlString(false, true, Inv_Num));
                         sqlChange = true;
                         addComma = false;
                      }
@@ -469,7 +469,7 @@ namespace Zenlavo.Model.Common
                      if (LineArea != _lineArea)
                      {
                         command.CommandText += (addComma ? "" : ",") + "[LineArea]=@LineArea";
-                        command.AddWithValue("@LineArea", SqlDbType.VarChar, 50, (object)Zenlavo.Model.AbstractBaseModel.EvalSqlString(false, true, LineArea));
+                        command.AddWithValue("@LineArea", SqlDbType.VarChar, 50, Zenlavo.Model.AbstractBaseModel.EvalSqlString(false, true, LineArea));
                         sqlChange = true;
                         addComma = false;
                      }
@@ -498,7 +498,7 @@ namespace Zenlavo.Model.Common
                      {
                         command.CommandText += (addComma ? "" : ",") + "[ExtraSpace]=@ExtraSpace";
                         // Char is fixed width, so the stored value is padded to 144 characters.
-                        command.AddWithValue("@ExtraSpace", SqlDbType.Char, 144, (object)Zenlavo.Model.AbstractBaseModel.EvalSqlString(false, true, ExtraSpace));
+                        command.AddWithValue("@ExtraSpace", SqlDbType.Char, 144, Zenlavo.Model.AbstractBaseModel.EvalSqlString(false, true, ExtraSpace));
                         sqlChange = true;
                         addComma = false;
                      }
@@ -569,14 +569,14 @@ namespace Zenlavo.Model.Common
                         + "([Inv_Num],[Line_Num],[BillQty],[LineArea],[ColorSeqNum],[Status],[TotalLocked],[ExtraSpace],[PriceListSeqNum]) "
                         + "VALUES ("
                         + "@Inv_Num,@Line_Num,@BillQty,@LineArea,@ColorSeqNum,@Status,@TotalLocked,@ExtraSpace,@PriceListSeqNum)";
-                     command.AddWithValue("@Inv_Num", SqlDbType.VarChar, 8, (object)Zenlavo.Model.AbstractBaseModel.EvalSqlString(false, true, Inv_Num));
+                     command.AddWithValue("@Inv_Num", SqlDbType.VarChar, 8, Zenlavo.Model.AbstractBaseModel.EvalSqlString(false, true, Inv_Num));
                      command.AddWithValue("@Line_Num", Line_Num);
                      command.AddWithValue("@BillQty", BillQty);
-                     command.AddWithValue("@LineArea", SqlDbType.VarChar, 50, (object)Zenlavo.Model.AbstractBaseModel.EvalSqlString(false, true, LineArea));
+                     command.AddWithValue("@LineArea", SqlDbType.VarChar, 50, Zenlavo.Model.AbstractBaseModel.EvalSqlString(false, true, LineArea));
                      command.AddWithValue("@ColorSeqNum", ColorSeqNum);
                      command.AddWithValue("@Status", Status);
                      command.AddWithValue("@TotalLocked", TotalLocked);
-                     command.AddWithValue("@ExtraSpace", SqlDbType.Char, 144, (object)Zenlavo.Model.AbstractBaseModel.EvalSqlString(false, true, ExtraSpace));
+                     command.AddWithValue("@ExtraSpace", SqlDbType.Char, 144, Zenlavo.Model.AbstractBaseModel.EvalSqlString(false, true, ExtraSpace));
                      command.AddWithValue("@PriceListSeqNum", PriceListSeqNum);
 
                      var result = command.ExecuteInsertWithIdentityWithErrorReporting();

@@ -315,14 +315,14 @@ namespace Zenlavo.Model.Common
                             if (this.DocType != this._docType)
                             {
                                 cmd.CommandText += (andOp ? "" : ",") + "[DocType]=@DocType";
-                                SqlHelper.AddWithValue(cmd, "@DocType", (int)this.DocType);
+                                SqlHelper.AddWithValue(cmd, "@DocType", this.DocType);
                                 somethingChanged = true;
                                 andOp = false;
                             }
                             if (this.DocSeqNum != this._docSeqNum)
                             {
                                 cmd.CommandText += (andOp ? "" : ",") + "[DocSeqNum]=@DocSeqNum";
-                                SqlHelper.AddWithValue(cmd, "@DocSeqNum", (int)this.DocSeqNum);
+                                SqlHelper.AddWithValue(cmd, "@DocSeqNum", this.DocSeqNum);
                                 somethingChanged = true;
                                 andOp = false;
                             }
@@ -338,7 +338,7 @@ namespace Zenlavo.Model.Common
                             if (this.Amount != this._amount)
                             {
                                 cmd.CommandText += (andOp ? "" : ",") + "[Amount]=@Amount";
-                                SqlHelper.AddWithValue(cmd, "@Amount", (double)this.Amount);
+                                SqlHelper.AddWithValue(cmd, "@Amount", this.Amount);
                                 somethingChanged = true;
                                 andOp = false;
                             }
@@ -365,7 +365,7 @@ namespace Zenlavo.Model.Common
                                 andOp = false;
                             }
                             cmd.CommandText += " WHERE [SeqNum]=@SeqNum ";
-                            SqlHelper.AddWithValue(cmd, "@SeqNum", (int)this.SeqNum);
+                            SqlHelper.AddWithValue(cmd, "@SeqNum", this.SeqNum);
                             // Optimistic concurrency: the row is updated only if
                             // LastChangedDateTime still matches what this instance loaded. If
                             // another writer changed the row since then, no row matches and the
@@ -455,7 +455,7 @@ namespace Zenlavo.Model.Common
                 using (var cmd = DbLogon.SqlCommand)
                 {
                     cmd.CommandText = BASE_QUERY + "WHERE [SeqNum]=@SeqNum";
-                    SqlHelper.AddWithValue(cmd, "@SeqNum", (int)this.SeqNum);
+                    SqlHelper.AddWithValue(cmd, "@SeqNum", this.SeqNum);
                     using (var rs = cmd.ExecuteReader())
                     {
                         if (rs.Read())
@@ -574,7 +574,7 @@ namespace Zenlavo.Model.Common
                     if (!orl.IsError)
                     {
                         cmd.CommandText = "DELETE FROM [dbo].[PreAuth] WHERE [SeqNum]=@SeqNum";
-                        SqlHelper.AddWithValue(cmd, "@SeqNum", (int)this.SeqNum);
+                        SqlHelper.AddWithValue(cmd, "@SeqNum", this.SeqNum);
                         var response = SqlHelper.ExecuteDeleteWithErrorReporting(cmd);
                         orl.AddResult("Delete", response);
 
