@@ -902,7 +902,7 @@ namespace Zenlavo.Model.Common
         protected override void AddOnInit(bool isDefaultConstructor)
         {
             if (isDefaultConstructor) {
-                DefaultQty = (double) (1);
+                DefaultQty = 1;
                 Source = "MANUAL IMP";
             } else {
                 if (Style == null)

@@ -890,16 +890,16 @@ namespace Zenlavo.Model.Common
 			// bits. Null clears every line's exemptions to 0.
 			if (earningsExemptions != null)
 			{
-				Earnings_Exempt1 = (byte)(int)earningsExemptions[0];
-				Earnings_Exempt2 = (byte)(int)earningsExemptions[1];
-				Earnings_Exempt3 = (byte)(int)earningsExemptions[2];
-				Earnings_Exempt4 = (byte)(int)earningsExemptions[3];
-				Earnings_Exempt5 = (byte)(int)earningsExemptions[4];
-				Earnings_Exempt6 = (byte)(int)earningsExemptions[5];
-				Earnings_Exempt7 = (byte)(int)earningsExemptions[6];
-				Earnings_Exempt8 = (byte)(int)earningsExemptions[7];
-				Earnings_Exempt9 = (byte)(int)earningsExemptions[8];
-				Earnings_Exempt10 = (byte)(int)earningsExemptions[9];
+				Earnings_Exempt1 = (byte)earningsExemptions[0];
+				Earnings_Exempt2 = (byte)earningsExemptions[1];
+				Earnings_Exempt3 = (byte)earningsExemptions[2];
+				Earnings_Exempt4 = (byte)earningsExemptions[3];
+				Earnings_Exempt5 = (byte)earningsExemptions[4];
+				Earnings_Exempt6 = (byte)earningsExemptions[5];
+				Earnings_Exempt7 = (byte)earningsExemptions[6];
+				Earnings_Exempt8 = (byte)earningsExemptions[7];
+				Earnings_Exempt9 = (byte)earningsExemptions[8];
+				Earnings_Exempt10 = (byte)earningsExemptions[9];
 			}
 			else
 			{
