@@ -346,27 +346,27 @@ namespace Zenlavo.Model.Common
 		/// </summary>
 		private void Init(SqlDataReader rs)
 		{
-			SystemRefNum = _systemRefNum = System.Convert.ToInt32(rs.GetInt32(0));
+			SystemRefNum = _systemRefNum = rs.GetInt32(0);
 			Item_Num = _item_Num = Utilities.EvalStringIgnoreTab(rs.GetString(1));
 			Pr_Code = _pr_Code = Utilities.EvalStringIgnoreTab(rs.GetString(2));
 			Manf = _manf = Utilities.EvalStringIgnoreTab(rs.GetString(3));
 			Units = _units = Utilities.EvalStringIgnoreTab(rs.GetString(4));
 			Style = _style = Utilities.EvalStringIgnoreTab(rs.GetString(5));
 			Color = _color = Utilities.EvalStringIgnoreTab(rs.GetString(6));
-			Qty_Used = _qty_Used = System.Convert.ToDouble(rs.GetDouble(7));
-			Qty_Rcvd = _qty_Rcvd = System.Convert.ToDouble(rs.GetDouble(8));
-			Qty_Resv = _qty_Resv = System.Convert.ToDouble(rs.GetDouble(9));
-			Qty_Avail = _qty_Avail = System.Convert.ToDouble(rs.GetDouble(10));
-			Unit_Price = _unit_Price = System.Convert.ToDouble(rs.GetDouble(11));
+			Qty_Used = _qty_Used = rs.GetDouble(7);
+			Qty_Rcvd = _qty_Rcvd = rs.GetDouble(8);
+			Qty_Resv = _qty_Resv = rs.GetDouble(9);
+			Qty_Avail = _qty_Avail = rs.GetDouble(10);
+			Unit_Price = _unit_Price = rs.GetDouble(11);
 			Inv_Date = _inv_Date = Zenlavo.Model.Types.Date.DateFromString(rs.GetString(12));
 			Supplier = _supplier = Utilities.EvalStringIgnoreTab(rs.GetString(13));
 			Date_Rcvd = _date_Rcvd = Zenlavo.Model.Types.Date.DateFromString(rs.GetString(14));
-			Freight = _freight = System.Convert.ToDouble(rs.GetDouble(15));
-			Net_Cost = _net_Cost = System.Convert.ToDouble(rs.GetDouble(16));
-			Grs_Cost = _grs_Cost = System.Convert.ToDouble(rs.GetDouble(17));
+			Freight = _freight = rs.GetDouble(15);
+			Net_Cost = _net_Cost = rs.GetDouble(16);
+			Grs_Cost = _grs_Cost = rs.GetDouble(17);
 			Inv_Num = _inv_Num = Utilities.EvalStringIgnoreTab(rs.GetString(18));
 			Comments = _comments = Utilities.EvalStringIgnoreTab(rs.GetString(19));
-			SeqNum = _seqNum = System.Convert.ToInt32(rs.GetInt32(20));
+			SeqNum = _seqNum = rs.GetInt32(20);
 			LadingNum = _ladingNum = Utilities.EvalStringIgnoreTab(rs.GetString(21));
 			SerialNo = _serialNo = Utilities.EvalStringIgnoreTab(rs.GetString(22));
 			RunLot = _runLot = Utilities.EvalStringIgnoreTab(rs.GetString(23));
@@ -374,39 +374,39 @@ namespace Zenlavo.Model.Common
 			PrivLabelCo = _privLabelCo = Utilities.EvalStringIgnoreTab(rs.GetString(25));
 			PONumber = _pONumber = Utilities.EvalStringIgnoreTab(rs.GetString(26));
 			SoftReserve = _softReserve = Utilities.ConvertType<bool>(rs.GetByte(27), false);
-			Load = _load = System.Convert.ToDouble(rs.GetDouble(28));
+			Load = _load = rs.GetDouble(28);
 			Sidemark = _sidemark = Utilities.EvalStringIgnoreTab(rs.GetString(29));
 			ItemLength = _itemLength = Utilities.EvalStringIgnoreTab(rs.GetString(30));
 			ItemWidth = _itemWidth = Utilities.EvalStringIgnoreTab(rs.GetString(31));
-			Store = _store = System.Convert.ToInt32(rs.GetInt32(32));
+			Store = _store = rs.GetInt32(32);
 			Stock = _stock = Utilities.ConvertType<bool>(rs.GetByte(33), false);
 			ERRM = _eRRM = Utilities.ConvertType<bool>(rs.GetByte(34), false);
 			ColorNum = _colorNum = Utilities.EvalStringIgnoreTab(rs.GetString(35));
-			PriceListSeqNum = _priceListSeqNum = System.Convert.ToInt32(rs.GetInt32(36));
-			ColorSeqNum = _colorSeqNum = System.Convert.ToInt32(rs.GetInt32(37));
+			PriceListSeqNum = _priceListSeqNum = rs.GetInt32(36);
+			ColorSeqNum = _colorSeqNum = rs.GetInt32(37);
 			InsertedBy = _insertedBy = Utilities.EvalStringIgnoreTab(rs.GetString(38));
 			InsertedDateTime = _insertedDateTime = rs.GetNullableDate(39);
 			LastChangedBy = _lastChangedBy = Utilities.EvalStringIgnoreTab(rs.GetString(40));
 			LastChangedDateTime = _lastChangedDateTime = rs.GetNullableDate(41);
 			Source = _source = Utilities.EvalStringIgnoreTab(rs.GetString(42));
 			AP_Voided = _aP_Voided = Utilities.ConvertType<bool>(rs.GetByte(43), false);
-			UserReal1 = _userReal1 = System.Convert.ToDouble(rs.GetDouble(44));
-			BuyQty = _buyQty = System.Convert.ToDouble(rs.GetDouble(45));
+			UserReal1 = _userReal1 = rs.GetDouble(44);
+			BuyQty = _buyQty = rs.GetDouble(45);
 			BuyQtyUnit = _buyQtyUnit = Utilities.EvalStringIgnoreTab(rs.GetString(46));
-			BatchNum = _batchNum = System.Convert.ToInt32(rs.GetInt32(47));
+			BatchNum = _batchNum = rs.GetInt32(47);
 			Trans_Date = _trans_Date = rs.GetNullableDate(48);
 			UseExtendedHistory = _useExtendedHistory = Utilities.ConvertType<bool>(rs.GetByte(49), false);
 			Collection = _collection = Utilities.EvalStringIgnoreTab(rs.GetString(50));
 			PriceCode = _priceCode = Utilities.EvalStringIgnoreTab(rs.GetString(51));
 			Construction = _construction = Utilities.EvalStringIgnoreTab(rs.GetString(52));
-			CountryofOrigin = _countryofOrigin = System.Convert.ToInt32(rs.GetInt32(53));
-			FiberType = _fiberType = System.Convert.ToInt32(rs.GetInt32(54));
+			CountryofOrigin = _countryofOrigin = rs.GetInt32(53);
+			FiberType = _fiberType = rs.GetInt32(54);
 			PrivCollection = _privCollection = Utilities.EvalStringIgnoreTab(rs.GetString(55));
-			InitalValue = _initalValue = System.Convert.ToDouble(rs.GetDouble(56));
+			InitalValue = _initalValue = rs.GetDouble(56);
 			Instate = _instate = Utilities.ConvertType<bool>(rs.GetByte(57), false);
 			UseTotalValueEntered = _useTotalValueEntered = Utilities.ConvertType<bool>(rs.GetByte(58), false);
 			ReceivedBy = _receivedBy = Utilities.EvalStringIgnoreTab(rs.GetString(59));
-			Received_Cost = _received_Cost = System.Convert.ToDouble(rs.GetDouble(60));
+			Received_Cost = _received_Cost = rs.GetDouble(60);
 		}
 
 		/// <summary>
