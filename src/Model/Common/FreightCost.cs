@@ -258,9 +258,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                String identity = "";
-                identity = (SeqNum).ToString();
-                return identity;
+                return (SeqNum).ToString();
             }
         }
 

@@ -209,9 +209,7 @@ namespace Zenlavo.Model.Common {
 
     public override string DefaultFriendlyIdentity {
       get {
-        string retVal="";
-        retVal = SeqNum.ToString();
-        return retVal;
+        return SeqNum.ToString();
       }
     }
 

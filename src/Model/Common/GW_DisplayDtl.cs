@@ -189,9 +189,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				string s = "";
-				s = SeqNum + "";
-				return s;
+				return SeqNum + "";
 			}
 		}
 

@@ -1970,9 +1970,7 @@ namespace Zenlavo.Model.Common
 		public override string DefaultFriendlyIdentity
 		{
 			get {
-				String iden = "";
-				iden = SeqNum.ToString();
-				return iden;
+				return SeqNum.ToString();
 			}
 		}
 

@@ -186,9 +186,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string identity = "";
-                identity = SeqNum + "";
-                return identity;
+                return SeqNum + "";
             }
         }
 

@@ -265,9 +265,7 @@ namespace Zenlavo.Model.Common
       {
          get
          {
-            string ret = "";
-            ret = SeqNum + "";
-            return ret;
+            return SeqNum + "";
          }
       }
 

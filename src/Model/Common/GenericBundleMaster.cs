@@ -329,9 +329,7 @@ namespace Zenlavo.Model.Common
         public override string DefaultFriendlyIdentity
         {
             get { 
-                        string toReturn = "";
-                    toReturn = SeqNum.ToString();
-                return toReturn;
+                        return SeqNum.ToString();
             }
         }
         public override string DefaultFriendlyName

@@ -321,9 +321,7 @@ namespace Zenlavo.Model.Common
         {
             get 
             {
-                string returnString = "";
-                returnString = Seq_Num.ToString();
-                return returnString;
+                return Seq_Num.ToString();
             }
         }
         public override string DefaultFriendlyName { get { return TABLE; } }

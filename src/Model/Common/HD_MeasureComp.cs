@@ -326,9 +326,7 @@ namespace Zenlavo.Model.Common {
 
 		public override string DefaultFriendlyIdentity {
 			get {
-				string name = "";
-				name = SeqNum.ToString();
-				return name;
+				return SeqNum.ToString();
 			}
 		}
 

@@ -130,9 +130,7 @@ public HD_MeasureDatePost()
 
     public override string DefaultFriendlyIdentity {
       get {
-        string identity = "";
-        identity = SeqNum.ToString();
-        return identity;
+        return SeqNum.ToString();
       }
     }
 

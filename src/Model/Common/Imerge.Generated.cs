@@ -296,9 +296,7 @@ namespace Zenlavo.Model.Common
         public override string DefaultFriendlyIdentity { 
             get
             {
-                string identity = "";
-                identity = IMERGESEQNUM.ToString();
-                return identity;
+                return IMERGESEQNUM.ToString();
             } 
         }
 

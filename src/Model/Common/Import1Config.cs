@@ -174,9 +174,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                String retVal = "";
-                retVal = SeqNo.ToString();
-                return retVal;
+                return SeqNo.ToString();
             }
         }
 

@@ -651,10 +651,8 @@ namespace Zenlavo.Model.Common
 				{
 						get
 						{
-								string friendlyIdentity = "";
 								// Uses the key alone, so every unsaved instance shows "0".
-								friendlyIdentity = SeqNum.ToString();
-								return friendlyIdentity;
+								return SeqNum.ToString();
 						}
 				}
 

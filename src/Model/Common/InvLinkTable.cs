@@ -214,9 +214,7 @@ namespace Zenlavo.Model.Common
     /// <value>The suggested i18n lookup for this instance.</value>
     public override string DefaultFriendlyIdentity {
       get {
-        string ret = "";
-        ret = SeqNum.ToString();
-        return ret;
+        return SeqNum.ToString();
       }
     }
 

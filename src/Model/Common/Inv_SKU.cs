@@ -372,9 +372,7 @@ namespace Zenlavo.Model.Common
         {
             get 
             {
-            	string v="";
-            	v=this.File_SeqNum.ToString();
-            	return v;
+            	return this.File_SeqNum.ToString();
             }
         }
 

@@ -247,9 +247,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string result = "";
-                result = ZENLAVOBarcode.ToString();
-                return result;
+                return ZENLAVOBarcode.ToString();
             }
         }
 

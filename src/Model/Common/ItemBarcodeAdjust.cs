@@ -631,9 +631,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				string answer = "";
-				answer = this.SEQNUM.ToString();
-				return answer;
+				return this.SEQNUM.ToString();
 			}
 		}// end DefaultFriendlyIdentity property //End Property DefaultFriendlyIdentity
 		/// <summary>

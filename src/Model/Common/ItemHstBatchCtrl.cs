@@ -177,9 +177,7 @@ namespace Zenlavo.Model.Common
 		{
 			get 
 				{
-				string val = "";
-					val = BatchNum.ToString();
-				return val;
+				return BatchNum.ToString();
 			}
 		}	
 		public override string DefaultFriendlyName

@@ -557,9 +557,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				string inventoryName = "";
-				inventoryName = SystemRefNum.ToString();
-				return inventoryName;
+				return SystemRefNum.ToString();
 			}
 		}
 		/// <summary>

@@ -586,9 +586,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string df = "";
-                df = this.SeqNum.ToString();
-                return df;
+                return this.SeqNum.ToString();
             }
         }
 

@@ -1313,9 +1313,7 @@ namespace Zenlavo.Model.Common
 			get
 			{
 				// Only the key is used, so every unsaved instance reports "0".
-				string d = "";
-				d = this.SeqNum.ToString();
-				return d;
+				return this.SeqNum.ToString();
 			}
 		}
 

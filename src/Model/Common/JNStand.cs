@@ -325,9 +325,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string me = "";
-                me = this.RecNo.ToString();
-                return me;
+                return this.RecNo.ToString();
             }
         }
 

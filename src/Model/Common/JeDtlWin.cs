@@ -1876,9 +1876,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				string toReturn = "";
-				toReturn = SeqNum.ToString();
-				return toReturn;
+				return SeqNum.ToString();
 			}
 		}
 

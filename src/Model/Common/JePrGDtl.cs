@@ -143,9 +143,7 @@ public class JePrGDtl : AbstractModel
    {
       get
       {
-         string friendlyName = "";
-         friendlyName = SysId.ToString();
-         return friendlyName;
+         return SysId.ToString();
       }
    }
 

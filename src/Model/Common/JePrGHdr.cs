@@ -147,9 +147,7 @@ public class JePrGHdr : AbstractModel
    {
       get
       {
-         string friendlyName = "";
-         friendlyName = SysId.ToString();
-         return friendlyName;
+         return SysId.ToString();
       }
    }
 

@@ -222,9 +222,7 @@ public class JePrGLin : AbstractModel
     {
         get 
         {
-            string returnVal = "";
-            returnVal = this.SysId.ToString();
-            return returnVal;
+            return this.SysId.ToString();
         }
     }
 

@@ -517,9 +517,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string result = string.Empty;
-                result = this.SeqNum.ToString();
-                return result;
+                return this.SeqNum.ToString();
             }
         }
 

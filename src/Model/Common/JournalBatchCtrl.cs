@@ -179,9 +179,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string rVal = string.Empty;
-                rVal = BatchNum.ToString();
-                return rVal;
+                return BatchNum.ToString();
             }
         }
 

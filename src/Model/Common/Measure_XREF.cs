@@ -201,9 +201,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				string friendlyName = "";
-				friendlyName = this.SeqNum.ToString();
-				return friendlyName;
+				return this.SeqNum.ToString();
 			}
 		}
 

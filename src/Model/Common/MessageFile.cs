@@ -166,9 +166,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string description = "";
-                description = MessageNo.ToString();
-                return description;
+                return MessageNo.ToString();
             }
         }
 

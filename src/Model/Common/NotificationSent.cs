@@ -407,9 +407,7 @@ namespace Zenlavo.Model.Common {
     }
     public override string DefaultFriendlyIdentity {
       get {
-        string friendly = "";
-        friendly = SeqNum.ToString();
-        return friendly;
+        return SeqNum.ToString();
       }
     }
     public override string DefaultFriendlyName {

@@ -823,10 +823,8 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string s = "";
                 // The row key is the only identity shown, so every unsaved instance reads "0".
-                s = SetUpSeqNum.ToString();
-                return s;
+                return SetUpSeqNum.ToString();
             }
         }
 

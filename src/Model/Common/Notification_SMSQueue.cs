@@ -239,9 +239,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-				var s="";
-    s = SeqNum.ToString();
-                return s;
+				return SeqNum.ToString();
             } 
         }
         public override string DefaultFriendlyName

@@ -157,9 +157,7 @@ namespace Zenlavo.Model.Common {
 
         public override string DefaultFriendlyIdentity {
             get {
-                string friendlyIdentity = "";
-                friendlyIdentity = this.SeqNum.ToString();
-                return friendlyIdentity;
+                return this.SeqNum.ToString();
             }
         }
 

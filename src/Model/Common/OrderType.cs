@@ -156,9 +156,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string friendly = "";
-                friendly = this.SeqNum.ToString();
-                return friendly; 
+                return this.SeqNum.ToString(); 
             }
         }
 

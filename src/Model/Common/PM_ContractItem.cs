@@ -637,11 +637,9 @@ FROM [dbo].[PM_ContractItem] WITH(NOLOCK) ";
         {
             get
             {
-                String s = "";
                 // The identity is the key as text. For example, SeqNum 42 gives "42", and an
                 // unsaved object gives "0".
-                s = "" + SeqNum;
-                return s;
+                return "" + SeqNum;
             }
         }
 

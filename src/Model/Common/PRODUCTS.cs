@@ -290,9 +290,7 @@ namespace Zenlavo.Model.Common
     {
       get
       {
-        string desc = "";
-        desc = this.SEQNUM.ToString();
-        return desc;
+        return this.SEQNUM.ToString();
       }
     }
 

@@ -227,9 +227,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string sValue = "";
-                sValue = SeqNum.ToString();
-                return sValue;
+                return SeqNum.ToString();
             }
         }
         public override string DefaultFriendlyName { get { return TABLE; } }

@@ -190,9 +190,7 @@ namespace Zenlavo.Model.Common {
         public override String DefaultFriendlyIdentity
         {
             get {
-                String s="";
-                s=SeqNum.ToString();
-                return s;
+                return SeqNum.ToString();
             }
         }
 

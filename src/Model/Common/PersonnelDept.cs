@@ -339,9 +339,7 @@ namespace Zenlavo.Model.Common
 		public override string DefaultFriendlyIdentity {
 			get
 			{
-				string rtnValue = "";
-				rtnValue = SeqNum.ToString();
-				return rtnValue;
+				return SeqNum.ToString();
 			}
 		}
 

@@ -774,9 +774,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				string s = "";
-				s = SysID.ToString();
-				return s;
+				return SysID.ToString();
 			}
 		}
 

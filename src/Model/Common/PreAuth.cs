@@ -121,9 +121,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                var friendlyId = "";
-                friendlyId = SeqNum.ToString();
-                return friendlyId;
+                return SeqNum.ToString();
             }
         }
 

@@ -220,9 +220,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string returnValue = "";
-                returnValue = SeqNum.ToString();
-                return returnValue;
+                return SeqNum.ToString();
             }
         }
         public override string DefaultFriendlyName { get { return TABLE; } }

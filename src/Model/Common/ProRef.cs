@@ -504,9 +504,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string s = "";
-                s = SeqNum.ToString();
-                return s;
+                return SeqNum.ToString();
             }
         }
 

@@ -134,9 +134,7 @@ namespace Zenlavo.Model.Common
 		
 		public override String DefaultFriendlyIdentity {
 			get {
-				String returnString = "";
-				returnString = SeqNum.ToString();
-				return returnString;
+				return SeqNum.ToString();
 			}
 		}
 		

@@ -1506,9 +1506,7 @@ namespace Zenlavo.Model.Common
 		public override string DefaultFriendlyIdentity
 		{
 			get {
-				string FriendlyIdentity = "";
-				FriendlyIdentity = Seqnum.ToString();
-				return FriendlyIdentity;
+				return Seqnum.ToString();
 			}
 		}
 		public override string DefaultFriendlyName

@@ -191,9 +191,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                var label = "";
-                label = SeqNum.ToString();
-                return label;
+                return SeqNum.ToString();
             }
         }
      

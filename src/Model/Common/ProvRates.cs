@@ -583,9 +583,7 @@ namespace Zenlavo.Model.Common
 	    {
 	        get
 	        {
-	            var o = "";
-                o = SeqNum.ToString();
-	            return o;
+	            return SeqNum.ToString();
 	        }
 	    }
 

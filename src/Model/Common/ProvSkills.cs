@@ -242,9 +242,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				string identity = "";
-				identity = this.SeqNum.ToString();
-				return identity;
+				return this.SeqNum.ToString();
 			}
 		}
 

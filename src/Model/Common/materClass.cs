@@ -251,9 +251,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				string friendlyName = "";
-				friendlyName = this.SEQNUM.ToString();
-				return friendlyName;
+				return this.SEQNUM.ToString();
 			}
 		}
 

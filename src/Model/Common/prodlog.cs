@@ -146,9 +146,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                String identity = "";
-                identity = seqnum.ToString();
-                return identity;
+                return seqnum.ToString();
             }
         }
         public override string DefaultFriendlyName { get { return TABLE; } }
