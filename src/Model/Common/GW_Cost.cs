@@ -475,12 +475,8 @@ namespace Zenlavo.Model.Common
       public override string DefaultFriendlyIdentity {
          get
          {
-            var dfi = "";
-
             //Use 'SeqNum'
-            dfi = SeqNum.ToString();
-
-            return dfi;
+            return SeqNum.ToString();
          }
       }
       public override string DefaultFriendlyName {

@@ -539,10 +539,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				string id = "";
-				id = this.Seq_Num.ToString();
-
-				return id;
+				return this.Seq_Num.ToString();
 			}
 		}
 

@@ -630,12 +630,8 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				string defaultFI = "";
-
 				// The identity is just the key. Every unsaved instance shows "0".
-				defaultFI = SeqNum.ToString(); ;
-				
-				return defaultFI;
+				return SeqNum.ToString();
 			}
 		}
 

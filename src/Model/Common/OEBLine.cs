@@ -286,7 +286,7 @@ namespace Zenlavo.Model.Common
 
       public override string DefaultFriendlyIdentity
       {
-          get { String identity = ""; identity = this.SEQNUM + ""; return identity; }
+          get { return this.SEQNUM + ""; }
       }
 
       public override string DefaultFriendlyName
