@@ -228,10 +228,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				string info = "";
-				_ = this.SeqNum;
-				info = SeqNum.ToString();
-				return info;
+				return SeqNum.ToString();
 			}
 		}
 

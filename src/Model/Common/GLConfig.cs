@@ -304,13 +304,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string ret = "";
-                if (SEQNUM > 0)
-                    ret = SEQNUM.ToString();
-                else
-                    ret = SEQNUM.ToString();
-
-                return ret;
+                return SEQNUM.ToString();
             }
         }
 

@@ -146,12 +146,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                var s = "";
-
-                int i = SeqNum;
-                s = this.SeqNum.ToString();
-
-                return s;
+                return this.SeqNum.ToString();
             }
         }
         public override string DefaultFriendlyName

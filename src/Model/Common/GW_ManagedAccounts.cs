@@ -157,13 +157,7 @@ namespace Zenlavo.Model.Common
         public override string DefaultFriendlyIdentity
         {
             get {
-                string fi = "";
-
-                if(SeqNum != null) {
-                    fi = SeqNum.ToString();
-                }
-
-                return fi;
+                return SeqNum.ToString();
             }
         }
         public override string DefaultFriendlyName { get { return GW_ManagedAccounts.TABLE; } }

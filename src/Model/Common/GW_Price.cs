@@ -229,12 +229,7 @@ public class GW_Price : AbstractModel
     {
         get
         {
-            string result = "";
-            if ( true )
-            {
-              result = SeqNum.ToString();
-            };
-            return result;
+            return SeqNum.ToString();
         }
     } // public String DefaultFriendlyIdentity
     public override string DefaultFriendlyName

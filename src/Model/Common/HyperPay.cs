@@ -254,10 +254,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string s = "";
-                if (SeqNum != null)
-                    s = SeqNum.ToString();
-                return s;
+                return SeqNum.ToString();
             }
         }
         public override string DefaultFriendlyName { get { return TABLE; } }
