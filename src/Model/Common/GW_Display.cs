@@ -173,9 +173,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                var val = "";
-				val += SeqNum;
-                return val;
+                return "" + SeqNum;
             }
         }
 

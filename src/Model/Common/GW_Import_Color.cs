@@ -295,9 +295,7 @@ namespace Zenlavo.Model.Common {
 		public override string DefaultFriendlyIdentity {
 			// For example, SeqNum 42 gives "42", and an unsaved object gives "0".
 			get {
-				string str = "";
-				str += SeqNum.ToString();
-				return str;
+				return SeqNum.ToString();
 			}
 		}
 

@@ -429,10 +429,8 @@ namespace Zenlavo.Model.Common {
 		/// </summary>
         public override string DefaultFriendlyIdentity {
 			get {
-				string identity = "";
 				// A record with SeqNum 42 yields "42". An unsaved record yields "0".
-				identity += SeqNum;
-				return identity;
+				return "" + SeqNum;
 			}
 		}
 		/// <summary>

@@ -145,9 +145,7 @@ namespace Zenlavo.Model.Common
 		{
         	get 
         	{
-        		  string friendlyIdentity = "";
-        		  friendlyIdentity += SeqNum;
-        		  return friendlyIdentity;
+        		  return "" + SeqNum;
         	}
 		}
 		

@@ -303,8 +303,7 @@ namespace Zenlavo.Model.Common
         public override string DefaultFriendlyName { 
             get
             {
-                string name = TABLE;
-                return name;
+                return TABLE;
             }
         }
 

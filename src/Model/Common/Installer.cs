@@ -666,9 +666,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string _s_ = "";
-                _s_ += SeqNum;
-                return _s_;
+                return "" + SeqNum;
             }
         }
 

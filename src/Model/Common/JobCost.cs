@@ -456,11 +456,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string strRtn = "";
-
-                strRtn += this.SeqNum;
-
-                return strRtn;
+                return "" + this.SeqNum;
             }
         }
         public override string DefaultFriendlyName

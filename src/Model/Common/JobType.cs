@@ -196,8 +196,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                String identity = JobTypeId.ToString();
-                return identity;
+                return JobTypeId.ToString();
             }
         }
 

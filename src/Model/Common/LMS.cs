@@ -413,9 +413,7 @@ namespace Zenlavo.Model.Common
 
 		public override string DefaultFriendlyIdentity {
 			get {
-				string identity = "";
-				identity += SeqNum;
-				return identity;
+				return "" + SeqNum;
 			}
 		}
 

@@ -162,11 +162,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				String identity = "";
-
-				identity += SeqNum.ToString();
-
-				return identity;
+				return SeqNum.ToString();
 			}
 		}
 

@@ -619,8 +619,7 @@ namespace Zenlavo.Model.Common
         /// </remarks>
         public override string ToString()
         {
-            string retVal = string.Format("ihColorDesc");
-            return retVal;
+            return string.Format("ihColorDesc");
         }
 
         /// <summary>
