@@ -187,11 +187,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                String id = "";
-
-                id = Seqnum.ToString();
-
-                return id;
+                return Seqnum.ToString();
             }
         }
 

@@ -554,11 +554,7 @@ namespace Zenlavo.Model.Common
             // This is the key as text, so an unsaved record shows "0".
             get 
             {
-                string rv = "";
-
-                rv = SeqNum.ToString();
-                
-                return rv;
+                return SeqNum.ToString();
             }
         }
 

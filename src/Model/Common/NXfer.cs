@@ -439,11 +439,8 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string retValue = "";
-
 				// The friendly identity is the key alone, which is "0" for an unsaved record.
-				retValue = this.SeqNum.ToString();
-                return retValue;
+                return this.SeqNum.ToString();
             }
         }
 

@@ -267,11 +267,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				string value = "";
-
-				value = SeqNum.ToString();
-
-				return value;
+				return SeqNum.ToString();
 			}
 		}
 

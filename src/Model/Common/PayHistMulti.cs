@@ -1074,12 +1074,8 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                String friendlyId = "";
-
                 // For an unsaved record this gives "0".
-                friendlyId = SysID.ToString();
-
-                return friendlyId;
+                return SysID.ToString();
             }
         }
 

@@ -726,10 +726,7 @@ namespace Zenlavo.Model.Common
         {
             get 
             {
-                var friendlyIdentity = string.Empty;
-                friendlyIdentity = SysID.ToString();
-
-                return friendlyIdentity;
+                return SysID.ToString();
             }
         }
 

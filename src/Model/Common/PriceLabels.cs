@@ -208,10 +208,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string val = "";
-                val = SeqNum.ToString();
-
-                return val;
+                return SeqNum.ToString();
             }
         }
         public override string DefaultFriendlyName { get { return TABLE; } }

@@ -2268,11 +2268,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string friendlyIdentity = "";
-
-                friendlyIdentity = this.SeqNum.ToString();
-
-                return friendlyIdentity;
+                return this.SeqNum.ToString();
             }
         }
 

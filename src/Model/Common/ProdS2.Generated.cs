@@ -237,13 +237,7 @@ namespace Zenlavo.Model.Common
     {
       get
       {
-        String result = "";
-
-
-        result = SeqNum.ToString();
-
-
-        return result;
+        return SeqNum.ToString();
       }
     }
 

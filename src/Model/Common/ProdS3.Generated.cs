@@ -235,13 +235,7 @@ namespace Zenlavo.Model.Common
     {
       get
       {
-        String result = "";
-
-
-        result = SeqNum.ToString();
-
-
-        return result;
+        return SeqNum.ToString();
       }
     }
 

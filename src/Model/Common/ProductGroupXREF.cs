@@ -180,10 +180,7 @@ namespace Zenlavo.Model.Common {
 
         public override string DefaultFriendlyIdentity {
 			get {
-                string n = "";
-
-				n = this.SeqNum.ToString();
-				return n;
+                return this.SeqNum.ToString();
             }
         }
 

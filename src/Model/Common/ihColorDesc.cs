@@ -233,12 +233,8 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string retVal = String.Empty;
-
                 // The identity is just the key, so every unsaved instance shows "0".
-                retVal = COLORSEQNUM.ToString();
-
-                return retVal;
+                return COLORSEQNUM.ToString();
             }
         }
 
