@@ -247,11 +247,7 @@ namespace Zenlavo.Model.Common {
 
         public override string DefaultFriendlyIdentity {
             get {
-                string friendlyId = "";
-                if (SeqNum != null) {
-                    friendlyId = SeqNum.ToString();
-                }
-                return friendlyId;
+                return SeqNum.ToString();
             }
         }
 

@@ -402,13 +402,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string returnString = "";
-
-
-                {
-                    returnString = SeqNum.ToString();
-                }
-                return returnString;
+                return SeqNum.ToString();
             }
         }
 

@@ -365,12 +365,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string friendlyIdentity = "";
-                if (SysID != null)
-                {
-                    friendlyIdentity = SysID.ToString();
-                }
-                return friendlyIdentity;
+                return SysID.ToString();
             }
         }
         public override string DefaultFriendlyName

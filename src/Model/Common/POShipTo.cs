@@ -235,13 +235,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                String output = "";
-                Object value = SeqNum;
-                if (value != null)
-                {
-                    output = value.ToString();
-                }
-                return output;
+                return SeqNum.ToString();
             }
         }
         public override string DefaultFriendlyName

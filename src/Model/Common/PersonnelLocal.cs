@@ -535,12 +535,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                String retVal = "";
-                if (this.SeqNum != default(int))
-                    retVal += this.SeqNum;
-                else
-                    retVal += this.SeqNum;
-                return retVal;
+                return "" + this.SeqNum;
             }
         }
 

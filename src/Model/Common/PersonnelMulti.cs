@@ -1564,17 +1564,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string result = "";
-
-                if (SysID > 0)
-                {
-                    result = SysID.ToString();
-                }
-                else
-                {
-                    result = SysID.ToString();
-                }
-                return result;
+                return SysID.ToString();
             }
         } // DefaultFriendlyIdentity
 

@@ -642,10 +642,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string ret = "";
-                if (SeqNum != null)
-                    ret += SeqNum.ToString();
-                return ret;
+                return SeqNum.ToString();
             }
         }
 
