@@ -1572,9 +1572,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string result = PersonnelMulti.TABLE;
-
-                return result;
+                return PersonnelMulti.TABLE;
             }
         } // DefaultFriendlyName
              
