@@ -81,17 +81,17 @@ namespace Zenlavo.Model.Common
 		{
 			// Each property and its cached field start out equal, so a new object compares as
 			// unchanged. SeqNum 0 marks it as not yet in the database, so Save inserts it.
-			SeqNum = (_seqNum = 0);
-			Trans_Date = (_trans_Date = null);
+			SeqNum = _seqNum = 0;
+			Trans_Date = _trans_Date = null;
 			Period = _period = 0;
 			Act_Code = _act_Code = "";
 			Description = _description = "";
-			Beg_Bal = (_beg_Bal = 0);
-			Debit = (_debit = 0);
-			Credit = (_credit = 0);
-			End_Bal = (_end_Bal = 0);
+			Beg_Bal = _beg_Bal = 0;
+			Debit = _debit = 0;
+			Credit = _credit = 0;
+			End_Bal = _end_Bal = 0;
 			Trans_Type = _trans_Type = "";
-			Store_Loc = (_store_Loc = 0);
+			Store_Loc = _store_Loc = 0;
 			InsertedBy = _insertedBy = "";
 			InsertedDateTime = _insertedDateTime = null;
 			LastChangedBy = _lastChangedBy = "";

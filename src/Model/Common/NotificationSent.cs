@@ -128,33 +128,33 @@ namespace Zenlavo.Model.Common {
     public NotificationSent()
       : base() {
       // Initialize member variables
-      SeqNum = (_seqNum = 0);
+      SeqNum = _seqNum = 0;
       // Each assignment sets both the cache and the property so a new object starts with no
       // pending changes.
-      NotificationSetUpSeqNum = (_notificationSetUpSeqNum = 0);
-      SystemGenerated = (_systemGenerated = false);
-      Owner = (_owner = "");
-      RelatedTable = (_relatedTable = false);
-      RelatedTableID = (_relatedTableID = 0);
-      SendMethod = (_sendMethod = "");
-      SendDate = (_sendDate = null);
-      SendTime = (_sendTime = null);
-      SendRelatedTable = (_sendRelatedTable = false);
-      SendRelatedTableID = (_sendRelatedTableID = 0);
-      SendAddress = (_sendAddress = "");
-      SendTitle = (_sendTitle = "");
-      SendMessage = (_sendMessage = null);
-      ReplyAllowed = (_replyAllowed = false);
-      ReplyDate = (_replyDate = null);
-      ReplyTime = (_replyTime = null);
-      ReplyText = (_replyText = null);
-      Status = (_status = false);
-      Completed = (_completed = false);
-      InsertedBy = (_insertedBy = "");
-      InsertedDateTime = (_insertedDateTime = null);
-      LastChangedBy = (_lastChangedBy = "");
-      LastChangedDateTime = (_lastChangedDateTime = null);
-      TrackGatherSeqNum = (_trackGatherSeqNum = 0);
+      NotificationSetUpSeqNum = _notificationSetUpSeqNum = 0;
+      SystemGenerated = _systemGenerated = false;
+      Owner = _owner = "";
+      RelatedTable = _relatedTable = false;
+      RelatedTableID = _relatedTableID = 0;
+      SendMethod = _sendMethod = "";
+      SendDate = _sendDate = null;
+      SendTime = _sendTime = null;
+      SendRelatedTable = _sendRelatedTable = false;
+      SendRelatedTableID = _sendRelatedTableID = 0;
+      SendAddress = _sendAddress = "";
+      SendTitle = _sendTitle = "";
+      SendMessage = _sendMessage = null;
+      ReplyAllowed = _replyAllowed = false;
+      ReplyDate = _replyDate = null;
+      ReplyTime = _replyTime = null;
+      ReplyText = _replyText = null;
+      Status = _status = false;
+      Completed = _completed = false;
+      InsertedBy = _insertedBy = "";
+      InsertedDateTime = _insertedDateTime = null;
+      LastChangedBy = _lastChangedBy = "";
+      LastChangedDateTime = _lastChangedDateTime = null;
+      TrackGatherSeqNum = _trackGatherSeqNum = 0;
       AddOnInit(true);
     }
 
@@ -169,32 +169,32 @@ namespace Zenlavo.Model.Common {
         // By default the copy gets SeqNum 0, so it is treated as a new record and saving it
         // inserts a new row rather than updating the source row.
         if (!clearPrimaryKey) {
-          SeqNum = (_seqNum = notificationsent.SeqNum);
+          SeqNum = _seqNum = notificationsent.SeqNum;
         }
-        NotificationSetUpSeqNum = (_notificationSetUpSeqNum = notificationsent.NotificationSetUpSeqNum);
-        SystemGenerated = (_systemGenerated = notificationsent.SystemGenerated);
-        Owner = (_owner = notificationsent.Owner);
-        RelatedTable = (_relatedTable = notificationsent.RelatedTable);
-        RelatedTableID = (_relatedTableID = notificationsent.RelatedTableID);
-        SendMethod = (_sendMethod = notificationsent.SendMethod);
-        SendDate = (_sendDate = notificationsent.SendDate);
-        SendTime = (_sendTime = notificationsent.SendTime);
-        SendRelatedTable = (_sendRelatedTable = notificationsent.SendRelatedTable);
-        SendRelatedTableID = (_sendRelatedTableID = notificationsent.SendRelatedTableID);
-        SendAddress = (_sendAddress = notificationsent.SendAddress);
-        SendTitle = (_sendTitle = notificationsent.SendTitle);
-        SendMessage = (_sendMessage = notificationsent.SendMessage);
-        ReplyAllowed = (_replyAllowed = notificationsent.ReplyAllowed);
-        ReplyDate = (_replyDate = notificationsent.ReplyDate);
-        ReplyTime = (_replyTime = notificationsent.ReplyTime);
-        ReplyText = (_replyText = notificationsent.ReplyText);
-        Status = (_status = notificationsent.Status);
-        Completed = (_completed = notificationsent.Completed);
-        InsertedBy = (_insertedBy = notificationsent.InsertedBy);
-        InsertedDateTime = (_insertedDateTime = notificationsent.InsertedDateTime);
-        LastChangedBy = (_lastChangedBy = notificationsent.LastChangedBy);
-        LastChangedDateTime = (_lastChangedDateTime = notificationsent.LastChangedDateTime);
-        TrackGatherSeqNum = (_trackGatherSeqNum = notificationsent.TrackGatherSeqNum);
+        NotificationSetUpSeqNum = _notificationSetUpSeqNum = notificationsent.NotificationSetUpSeqNum;
+        SystemGenerated = _systemGenerated = notificationsent.SystemGenerated;
+        Owner = _owner = notificationsent.Owner;
+        RelatedTable = _relatedTable = notificationsent.RelatedTable;
+        RelatedTableID = _relatedTableID = notificationsent.RelatedTableID;
+        SendMethod = _sendMethod = notificationsent.SendMethod;
+        SendDate = _sendDate = notificationsent.SendDate;
+        SendTime = _sendTime = notificationsent.SendTime;
+        SendRelatedTable = _sendRelatedTable = notificationsent.SendRelatedTable;
+        SendRelatedTableID = _sendRelatedTableID = notificationsent.SendRelatedTableID;
+        SendAddress = _sendAddress = notificationsent.SendAddress;
+        SendTitle = _sendTitle = notificationsent.SendTitle;
+        SendMessage = _sendMessage = notificationsent.SendMessage;
+        ReplyAllowed = _replyAllowed = notificationsent.ReplyAllowed;
+        ReplyDate = _replyDate = notificationsent.ReplyDate;
+        ReplyTime = _replyTime = notificationsent.ReplyTime;
+        ReplyText = _replyText = notificationsent.ReplyText;
+        Status = _status = notificationsent.Status;
+        Completed = _completed = notificationsent.Completed;
+        InsertedBy = _insertedBy = notificationsent.InsertedBy;
+        InsertedDateTime = _insertedDateTime = notificationsent.InsertedDateTime;
+        LastChangedBy = _lastChangedBy = notificationsent.LastChangedBy;
+        LastChangedDateTime = _lastChangedDateTime = notificationsent.LastChangedDateTime;
+        TrackGatherSeqNum = _trackGatherSeqNum = notificationsent.TrackGatherSeqNum;
         AddOnInit(false);
       }
     }
@@ -218,35 +218,35 @@ namespace Zenlavo.Model.Common {
     private void Init(SqlDataReader rs) {
       // Column ordinals here must match the column order of BASE_QUERY; adding or reordering a
       // column there requires changing every index below.
-      SeqNum = (_seqNum = rs.GetInt32(0));
-      NotificationSetUpSeqNum = (_notificationSetUpSeqNum = rs.GetInt32(1));
+      SeqNum = _seqNum = rs.GetInt32(0);
+      NotificationSetUpSeqNum = _notificationSetUpSeqNum = rs.GetInt32(1);
       // The flag columns are read as bytes and converted to bool, so they are expected to be
       // stored as a single-byte type.
-      SystemGenerated = (_systemGenerated = rs.GetByte(2).ConvertType<bool>());
-      Owner = (_owner = rs.GetString(3).EvalStringIgnoreTab());
-      RelatedTable = (_relatedTable = rs.GetByte(4).ConvertType<bool>());
-      RelatedTableID = (_relatedTableID = rs.GetInt32(5));
-      SendMethod = (_sendMethod = rs.GetString(6).EvalStringIgnoreTab());
-      SendDate = (_sendDate = Zenlavo.Model.Types.Date.DateFromString(rs.GetString(7)));
-      SendTime = (_sendTime = Zenlavo.Model.Types.Time.TimeOrNullFromDatabase(rs.GetString(8)));
-      SendRelatedTable = (_sendRelatedTable = rs.GetByte(9).ConvertType<bool>());
-      SendRelatedTableID = (_sendRelatedTableID = rs.GetInt32(10));
-      SendAddress = (_sendAddress = rs.GetString(11).EvalStringIgnoreTab());
-      SendTitle = (_sendTitle = rs.GetString(12).EvalStringIgnoreTab());
+      SystemGenerated = _systemGenerated = rs.GetByte(2).ConvertType<bool>();
+      Owner = _owner = rs.GetString(3).EvalStringIgnoreTab();
+      RelatedTable = _relatedTable = rs.GetByte(4).ConvertType<bool>();
+      RelatedTableID = _relatedTableID = rs.GetInt32(5);
+      SendMethod = _sendMethod = rs.GetString(6).EvalStringIgnoreTab();
+      SendDate = _sendDate = Zenlavo.Model.Types.Date.DateFromString(rs.GetString(7));
+      SendTime = _sendTime = Zenlavo.Model.Types.Time.TimeOrNullFromDatabase(rs.GetString(8));
+      SendRelatedTable = _sendRelatedTable = rs.GetByte(9).ConvertType<bool>();
+      SendRelatedTableID = _sendRelatedTableID = rs.GetInt32(10);
+      SendAddress = _sendAddress = rs.GetString(11).EvalStringIgnoreTab();
+      SendTitle = _sendTitle = rs.GetString(12).EvalStringIgnoreTab();
       // SendMessage and ReplyText are read as nullable strings, while the other text columns are
       // read with GetString and would fail on a NULL value.
-      SendMessage = (_sendMessage = rs.GetNullableString(13));
-      ReplyAllowed = (_replyAllowed = rs.GetByte(14).ConvertType<bool>());
-      ReplyDate = (_replyDate = Zenlavo.Model.Types.Date.DateFromString(rs.GetString(15)));
-      ReplyTime = (_replyTime = Zenlavo.Model.Types.Time.TimeOrNullFromDatabase(rs.GetString(16)));
-      ReplyText = (_replyText = rs.GetNullableString(17));
-      Status = (_status = rs.GetByte(18).ConvertType<bool>());
-      Completed = (_completed = rs.GetByte(19).ConvertType<bool>());
-      InsertedBy = (_insertedBy = rs.GetString(20).EvalStringIgnoreTab());
-      InsertedDateTime = (_insertedDateTime = rs.GetNullableDate(21));
-      LastChangedBy = (_lastChangedBy = rs.GetString(22).EvalStringIgnoreTab());
-      LastChangedDateTime = (_lastChangedDateTime = rs.GetNullableDate(23));
-      TrackGatherSeqNum = (_trackGatherSeqNum = rs.GetInt32(24));
+      SendMessage = _sendMessage = rs.GetNullableString(13);
+      ReplyAllowed = _replyAllowed = rs.GetByte(14).ConvertType<bool>();
+      ReplyDate = _replyDate = Zenlavo.Model.Types.Date.DateFromString(rs.GetString(15));
+      ReplyTime = _replyTime = Zenlavo.Model.Types.Time.TimeOrNullFromDatabase(rs.GetString(16));
+      ReplyText = _replyText = rs.GetNullableString(17);
+      Status = _status = rs.GetByte(18).ConvertType<bool>();
+      Completed = _completed = rs.GetByte(19).ConvertType<bool>();
+      InsertedBy = _insertedBy = rs.GetString(20).EvalStringIgnoreTab();
+      InsertedDateTime = _insertedDateTime = rs.GetNullableDate(21);
+      LastChangedBy = _lastChangedBy = rs.GetString(22).EvalStringIgnoreTab();
+      LastChangedDateTime = _lastChangedDateTime = rs.GetNullableDate(23);
+      TrackGatherSeqNum = _trackGatherSeqNum = rs.GetInt32(24);
     }
 
     /// <summary>
@@ -810,11 +810,11 @@ namespace Zenlavo.Model.Common {
 
             if (!sqlResponse.IsError) {                                                             // Successfully deleted, so reset local values
               // Reset this object
-              SeqNum = (_seqNum = 0);
-              InsertedBy = (_insertedBy = "");
-              InsertedDateTime = (_insertedDateTime = null);
-              LastChangedBy = (_lastChangedBy = "");
-              LastChangedDateTime = (_lastChangedDateTime = null);
+              SeqNum = _seqNum = 0;
+              InsertedBy = _insertedBy = "";
+              InsertedDateTime = _insertedDateTime = null;
+              LastChangedBy = _lastChangedBy = "";
+              LastChangedDateTime = _lastChangedDateTime = null;
             }
           }
         }
