@@ -548,140 +548,140 @@ namespace Zenlavo.Model.Common
 
                         if (!operationResponseList.IsError)
                         {
-                            // notFirst stays true until the first changed column is written. Every
+                            // firstColumn stays true until the first changed column is written. Every
                             // later column gets a leading comma, for example "SET
                             // [Style]=@Style,[Units]=@Units".
-                            bool notFirst = true;
+                            bool firstColumn = true;
 							bool addIt = false;
                             cmd.CommandText = "UPDATE [dbo].[GenericBundleDetail] SET ";
                             if (BundleMasterSeqNum != _bundleMasterSeqNum) 
 							{
-                                cmd.CommandText += (notFirst ? "" : ",") + "[BundleMasterSeqNum]=@BundleMasterSeqNum";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[BundleMasterSeqNum]=@BundleMasterSeqNum";
                                 SqlHelper.AddWithValue(cmd, "@BundleMasterSeqNum", BundleMasterSeqNum);
 								addIt = true;
-								notFirst = false;
+								firstColumn = false;
                             }
                             if (ProdCode != _prodCode) 
 							{
-                                cmd.CommandText += (notFirst ? "" : ",") + "[ProdCode]=@ProdCode";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[ProdCode]=@ProdCode";
                                 // A true first argument goes with columns that Init reads as
                                 // nullable. A false first argument goes with the columns Init
                                 // reads with GetString.
                                 SqlHelper.AddWithValue(cmd, "@ProdCode", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(true,true,ProdCode));
 								addIt = true;
-								notFirst = false;
+								firstColumn = false;
                             }
                             if (Style != _style) 
 							{
-                                cmd.CommandText += (notFirst ? "" : ",") + "[Style]=@Style";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[Style]=@Style";
                                 SqlHelper.AddWithValue(cmd, "@Style", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(true,true,Style));
 								addIt = true;
-								notFirst = false;
+								firstColumn = false;
                             }
                             if (PrivateStyle != _privateStyle) 
 							{
-                                cmd.CommandText += (notFirst ? "" : ",") + "[PrivateStyle]=@PrivateStyle";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[PrivateStyle]=@PrivateStyle";
                                 SqlHelper.AddWithValue(cmd, "@PrivateStyle", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(true,true,PrivateStyle));
 								addIt = true;
-								notFirst = false;
+								firstColumn = false;
                             }
                             if (StyleNumber != _styleNumber) 
 							{
-                                cmd.CommandText += (notFirst ? "" : ",") + "[StyleNumber]=@StyleNumber";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[StyleNumber]=@StyleNumber";
                                 SqlHelper.AddWithValue(cmd, "@StyleNumber", SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(true,true,StyleNumber));
 								addIt = true;
-								notFirst = false;
+								firstColumn = false;
                             }
                             if (PrivateStyleNumber != _privateStyleNumber) 
 							{
-                                cmd.CommandText += (notFirst ? "" : ",") + "[PrivateStyleNumber]=@PrivateStyleNumber";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[PrivateStyleNumber]=@PrivateStyleNumber";
                                 SqlHelper.AddWithValue(cmd, "@PrivateStyleNumber", SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(true,true,PrivateStyleNumber));
 								addIt = true;
-								notFirst = false;
+								firstColumn = false;
                             }
                             if (ColorDesc != _colorDesc) 
 							{
-                                cmd.CommandText += (notFirst ? "" : ",") + "[ColorDesc]=@ColorDesc";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[ColorDesc]=@ColorDesc";
                                 SqlHelper.AddWithValue(cmd, "@ColorDesc", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(true,true,ColorDesc));
 								addIt = true;
-								notFirst = false;
+								firstColumn = false;
                             }
                             if (ColorNumber != _colorNumber) 
 							{
-                                cmd.CommandText += (notFirst ? "" : ",") + "[ColorNumber]=@ColorNumber";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[ColorNumber]=@ColorNumber";
                                 SqlHelper.AddWithValue(cmd, "@ColorNumber", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(true,true,ColorNumber));
 								addIt = true;
-								notFirst = false;
+								firstColumn = false;
                             }
                             if (ColorSeqNum != _colorSeqNum) 
 							{
-                                cmd.CommandText += (notFirst ? "" : ",") + "[ColorSeqNum]=@ColorSeqNum";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[ColorSeqNum]=@ColorSeqNum";
                                 SqlHelper.AddWithValue(cmd, "@ColorSeqNum", ColorSeqNum);
 								addIt = true;
-								notFirst = false;
+								firstColumn = false;
                             }
                             if (PricelistSeqNum != _pricelistSeqNum) 
 							{
-                                cmd.CommandText += (notFirst ? "" : ",") + "[PricelistSeqNum]=@PricelistSeqNum";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[PricelistSeqNum]=@PricelistSeqNum";
                                 SqlHelper.AddWithValue(cmd, "@PricelistSeqNum", PricelistSeqNum);
 								addIt = true;
-								notFirst = false;
+								firstColumn = false;
                             }
                             if (Width != _width) 
 							{
-                                cmd.CommandText += (notFirst ? "" : ",") + "[Width]=@Width";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[Width]=@Width";
                                 SqlHelper.AddWithValue(cmd, "@Width", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false,true,Width));
 								addIt = true;
-								notFirst = false;
+								firstColumn = false;
                             }
                             if (Length != _length) 
 							{
-                                cmd.CommandText += (notFirst ? "" : ",") + "[Length]=@Length";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[Length]=@Length";
                                 SqlHelper.AddWithValue(cmd, "@Length", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false,true,Length));
 								addIt = true;
-								notFirst = false;
+								firstColumn = false;
                             }
                             if (DefaultQty != _defaultQty) 
 							{
-                                cmd.CommandText += (notFirst ? "" : ",") + "[DefaultQty]=@DefaultQty";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[DefaultQty]=@DefaultQty";
                                 SqlHelper.AddWithValue(cmd, "@DefaultQty", DefaultQty);
 								addIt = true;
-								notFirst = false;
+								firstColumn = false;
                             }
                             if (Store_Code != _store_Code) 
 							{
-                                cmd.CommandText += (notFirst ? "" : ",") + "[Store_Code]=@Store_Code";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[Store_Code]=@Store_Code";
                                 SqlHelper.AddWithValue(cmd, "@Store_Code", Store_Code);
 								addIt = true;
-								notFirst = false;
+								firstColumn = false;
                             }
                             if (Source != _source) 
 							{
-                                cmd.CommandText += (notFirst ? "" : ",") + "[Source]=@Source";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[Source]=@Source";
                                 SqlHelper.AddWithValue(cmd, "@Source", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false,true,Source));
 								addIt = true;
-								notFirst = false;
+								firstColumn = false;
                             }
                             if (Units != _units) 
 							{
-                                cmd.CommandText += (notFirst ? "" : ",") + "[Units]=@Units";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[Units]=@Units";
                                 SqlHelper.AddWithValue(cmd, "@Units", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false,true,Units));
 								addIt = true;
-								notFirst = false;
+								firstColumn = false;
                             }
                             if (Supplier != _supplier) 
 							{
-                                cmd.CommandText += (notFirst ? "" : ",") + "[Supplier]=@Supplier";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[Supplier]=@Supplier";
                                 SqlHelper.AddWithValue(cmd, "@Supplier", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false,true,Supplier));
 								addIt = true;
-								notFirst = false;
+								firstColumn = false;
                             }
                             if (PrivateSupplier != _privateSupplier) 
 							{
-                                cmd.CommandText += (notFirst ? "" : ",") + "[PrivateSupplier]=@PrivateSupplier";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[PrivateSupplier]=@PrivateSupplier";
                                 SqlHelper.AddWithValue(cmd, "@PrivateSupplier", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false,true,PrivateSupplier));
 								addIt = true;
-								notFirst = false;
+								firstColumn = false;
                             }
 
                             // Matching LastChangedDateTime as well as SeqNum makes the update

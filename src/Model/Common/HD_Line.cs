@@ -349,10 +349,10 @@ namespace Zenlavo.Model.Common
                         }
                         if (!returnList.IsError)
                         {
-                            // doComma starts true, which means no comma goes before the first SET
+                            // firstColumn starts true, which means no comma goes before the first SET
                             // column. After any column is added it becomes false, so every later
                             // column gets a leading comma.
-                            bool doComma = true;
+                            bool firstColumn = true;
                             bool didUpdate = false;
                             cmd.CommandText = "UPDATE [dbo].[HD_Line] SET ";
 
@@ -361,115 +361,115 @@ namespace Zenlavo.Model.Common
                             // column is therefore not overwritten by this save.
                             if (HD_Text != _hD_Text)
                             {
-                                cmd.CommandText += (doComma ? "" : ",") + "[HD_Text]=@HD_Text";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[HD_Text]=@HD_Text";
                                 SqlHelper.AddWithValue(cmd, "@HD_Text", SqlDbType.VarChar, 100, EvalSqlString(false, true, HD_Text));
                                 didUpdate = true;
-                                doComma = false;
+                                firstColumn = false;
                             }
                             if (Pr_Code != _pr_Code)
                             {
-                                cmd.CommandText += (doComma ? "" : ",") + "[Pr_Code]=@Pr_Code";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[Pr_Code]=@Pr_Code";
                                 SqlHelper.AddWithValue(cmd, "@Pr_Code", SqlDbType.VarChar, 2, EvalSqlString(false, true, Pr_Code));
                                 didUpdate = true;
-                                doComma = false;
+                                firstColumn = false;
                             }
                             if (ItemNum != _itemNum)
                             {
-                                cmd.CommandText += (doComma ? "" : ",") + "[ItemNum]=@ItemNum";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[ItemNum]=@ItemNum";
                                 SqlHelper.AddWithValue(cmd, "@ItemNum", SqlDbType.VarChar, 48, EvalSqlString(false, true, ItemNum));
                                 didUpdate = true;
-                                doComma = false;
+                                firstColumn = false;
                             }
                             if (Name != _name)
                             {
-                                cmd.CommandText += (doComma ? "" : ",") + "[Name]=@Name";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[Name]=@Name";
                                 SqlHelper.AddWithValue(cmd, "@Name", SqlDbType.VarChar, 80, EvalSqlString(false, true, Name));
                                 didUpdate = true;
-                                doComma = false;
+                                firstColumn = false;
                             }
                             if (Description != _description)
                             {
-                                cmd.CommandText += (doComma ? "" : ",") + "[Description]=@Description";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[Description]=@Description";
                                 SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, 80, EvalSqlString(false, true, Description));
                                 didUpdate = true;
-                                doComma = false;
+                                firstColumn = false;
                             }
                             if (Units != _units)
                             {
-                                cmd.CommandText += (doComma ? "" : ",") + "[Units]=@Units";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[Units]=@Units";
                                 SqlHelper.AddWithValue(cmd, "@Units", SqlDbType.VarChar, 2, EvalSqlString(false, true, Units));
                                 didUpdate = true;
-                                doComma = false;
+                                firstColumn = false;
                             }
                             if (Qty != _qty)
                             {
-                                cmd.CommandText += (doComma ? "" : ",") + "[Qty]=@Qty";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[Qty]=@Qty";
                                 SqlHelper.AddWithValue(cmd, "@Qty", Qty);
                                 didUpdate = true;
-                                doComma = false;
+                                firstColumn = false;
                             }
                             if (DivBy9 != _divBy9)
                             {
-                                cmd.CommandText += (doComma ? "" : ",") + "[DivBy9]=@DivBy9";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[DivBy9]=@DivBy9";
                                 SqlHelper.AddWithValue(cmd, "@DivBy9", DivBy9);
                                 didUpdate = true;
-                                doComma = false;
+                                firstColumn = false;
                             }
                             if (Xtra1 != _xtra1)
                             {
-                                cmd.CommandText += (doComma ? "" : ",") + "[Xtra1]=@Xtra1";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[Xtra1]=@Xtra1";
                                 SqlHelper.AddWithValue(cmd, "@Xtra1", SqlDbType.VarChar, 20, EvalSqlString(false, true, Xtra1));
                                 didUpdate = true;
-                                doComma = false;
+                                firstColumn = false;
                             }
                             if (Header_SeqNum != _header_SeqNum)
                             {
-                                cmd.CommandText += (doComma ? "" : ",") + "[Header_SeqNum]=@Header_SeqNum";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[Header_SeqNum]=@Header_SeqNum";
                                 SqlHelper.AddWithValue(cmd, "@Header_SeqNum", Header_SeqNum);
                                 didUpdate = true;
-                                doComma = false;
+                                firstColumn = false;
                             }
                             if (HD_Store_Num != _hD_Store_Num)
                             {
-                                cmd.CommandText += (doComma ? "" : ",") + "[HD_Store_Num]=@HD_Store_Num";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[HD_Store_Num]=@HD_Store_Num";
                                 SqlHelper.AddWithValue(cmd, "@HD_Store_Num", HD_Store_Num);
                                 didUpdate = true;
-                                doComma = false;
+                                firstColumn = false;
                             }
                             if (PriceListSeqNum != _priceListSeqNum)
                             {
-                                cmd.CommandText += (doComma ? "" : ",") + "[PriceListSeqNum]=@PriceListSeqNum";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[PriceListSeqNum]=@PriceListSeqNum";
                                 SqlHelper.AddWithValue(cmd, "@PriceListSeqNum", PriceListSeqNum);
                                 didUpdate = true;
-                                doComma = false;
+                                firstColumn = false;
                             }
                             if (ColorSeqNum != _colorSeqNum)
                             {
-                                cmd.CommandText += (doComma ? "" : ",") + "[ColorSeqNum]=@ColorSeqNum";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[ColorSeqNum]=@ColorSeqNum";
                                 SqlHelper.AddWithValue(cmd, "@ColorSeqNum", ColorSeqNum);
                                 didUpdate = true;
-                                doComma = false;
+                                firstColumn = false;
                             }
                             if (RetailPercent != _retailPercent)
                             {
-                                cmd.CommandText += (doComma ? "" : ",") + "[RetailPercent]=@RetailPercent";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[RetailPercent]=@RetailPercent";
                                 SqlHelper.AddWithValue(cmd, "@RetailPercent", RetailPercent);
                                 didUpdate = true;
-                                doComma = false;
+                                firstColumn = false;
                             }
                             if (CostPercent != _costPercent)
                             {
-                                cmd.CommandText += (doComma ? "" : ",") + "[CostPercent]=@CostPercent";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[CostPercent]=@CostPercent";
                                 SqlHelper.AddWithValue(cmd, "@CostPercent", CostPercent);
                                 didUpdate = true;
-                                doComma = false;
+                                firstColumn = false;
                             }
                             if (PriceLocation != _priceLocation)
                             {
-                                cmd.CommandText += (doComma ? "" : ",") + "[PriceLocation]=@PriceLocation";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[PriceLocation]=@PriceLocation";
                                 SqlHelper.AddWithValue(cmd, "@PriceLocation", PriceLocation);
                                 didUpdate = true;
-                                doComma = false;
+                                firstColumn = false;
                             }
                             cmd.CommandText += " WHERE [Seq_Num]=@Seq_Num ";
                             SqlHelper.AddWithValue(cmd, "@Seq_Num", Seq_Num);

@@ -312,25 +312,25 @@ namespace Zenlavo.Model.Common
 						{
 
 							// update existing row
-							bool comma = true;
+							bool firstColumn = true;
 							bool needToUpdate = false;
 							s.CommandText = "UPDATE " + "[dbo].[HoldLines]" + " SET ";
 							// Each column is compared with the snapshot from the last load, and
-							// only changed columns are written. The comma flag starts true,
+							// only changed columns are written. The firstColumn flag starts true,
 							// meaning no column has been added yet. The first column clears it so
 							// that later columns get a leading comma. With both changed, the text
 							// becomes "SET [HoldSeqNum]=@HoldSeqNum,[ActionID]=@ActionID".
 							if (this.HoldSeqNum != _holdSeqNum) {
-								s.CommandText += ((!comma) ? "," : "") + "[HoldSeqNum]=@HoldSeqNum";
+								s.CommandText += ((!firstColumn) ? "," : "") + "[HoldSeqNum]=@HoldSeqNum";
 								SqlHelper.AddWithValue(s, "@HoldSeqNum", this.HoldSeqNum);
 								needToUpdate = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (this.ActionID != _actionID) {
-								s.CommandText += ((!comma) ? "," : "") + "[ActionID]=@ActionID";
+								s.CommandText += ((!firstColumn) ? "," : "") + "[ActionID]=@ActionID";
 								SqlHelper.AddWithValue(s, "@ActionID", this.ActionID);
 								needToUpdate = true;
-								comma = false;
+								firstColumn = false;
 							}
 
 							s.CommandText += " WHERE [SeqNum]=@SeqNum ";

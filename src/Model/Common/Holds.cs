@@ -335,7 +335,7 @@ namespace Zenlavo.Model.Common
 						{
 
 							// update existing row
-							bool comma = true;
+							bool firstColumn = true;
 							bool needToUpdate = false;
 							s.CommandText = "UPDATE " + "[dbo].[Holds]" + " SET ";
 							// Only changed columns are written. Parameters are typed to the column
@@ -344,22 +344,22 @@ namespace Zenlavo.Model.Common
 							// DisplayColor changed, the SET list is
 							// "[Description]=@Description,[DisplayColor]=@DisplayColor".
 							if (this.Description != _description) {
-								s.CommandText += ((!comma) ? "," : "") + "[Description]=@Description";
+								s.CommandText += ((!firstColumn) ? "," : "") + "[Description]=@Description";
 								SqlHelper.AddWithValue(s, "@Description", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.Description));
 								needToUpdate = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (this.HoldType != _holdType) {
-								s.CommandText += ((!comma) ? "," : "") + "[HoldType]=@HoldType";
+								s.CommandText += ((!firstColumn) ? "," : "") + "[HoldType]=@HoldType";
 								SqlHelper.AddWithValue(s, "@HoldType", SqlDbType.Char,1, EvalSqlString(false, true, this.HoldType));
 								needToUpdate = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (this.DisplayColor != _displayColor) {
-								s.CommandText += ((!comma) ? "," : "") + "[DisplayColor]=@DisplayColor";
+								s.CommandText += ((!firstColumn) ? "," : "") + "[DisplayColor]=@DisplayColor";
 								SqlHelper.AddWithValue(s, "@DisplayColor", SqlDbType.VarChar, 25, EvalSqlString(false, true, this.DisplayColor));
 								needToUpdate = true;
-								comma = false;
+								firstColumn = false;
 							}
 
 							s.CommandText += " WHERE [SeqNum]=@SeqNum ";

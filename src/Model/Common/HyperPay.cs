@@ -286,7 +286,7 @@ namespace Zenlavo.Model.Common
 						}
 						if(ret.IsError == false)
 						{
-							bool addComma = true;
+							bool firstColumn = true;
 							bool doQuery = false;
 							command.CommandText = "UPDATE [dbo].[HyperPay] SET ";
 							// Only properties that differ from the cached values loaded from the
@@ -294,201 +294,201 @@ namespace Zenlavo.Model.Common
 							// list.
 							if(HeaderSeqNum != _headerSeqNum)
 							{
-								// addComma starts true and means "no comma yet". After the first
+								// firstColumn starts true and means "no comma yet". After the first
 								// column it is false, so every later column gets a leading comma.
 								// For example, changing InvNum and Store yields
 								// "[InvNum]=@InvNum,[Store]=@Store".
-								command.CommandText+=(((addComma == false) ? (",") : ("")) + "[HeaderSeqNum]=@HeaderSeqNum");
+								command.CommandText+=(((firstColumn == false) ? (",") : ("")) + "[HeaderSeqNum]=@HeaderSeqNum");
 							    SqlHelper.AddWithValue(command, "@HeaderSeqNum", HeaderSeqNum);
 								doQuery = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if(InvNum != _invNum)
 							{
-								command.CommandText+=(((addComma == false) ? (",") : ("")) + "[InvNum]=@InvNum");
+								command.CommandText+=(((firstColumn == false) ? (",") : ("")) + "[InvNum]=@InvNum");
 	                            // String parameters carry the column's type and length. These
 	                            // match the *_SIZE constants at the bottom of the class.
 	                            SqlHelper.AddWithValue(command, "@InvNum", System.Data.SqlDbType.VarChar, 8, AbstractBaseModel.EvalSqlString(false, true, InvNum));
 								doQuery = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if(Cust_Name != _cust_Name)
 							{
-								command.CommandText+=(((addComma == false) ? (",") : ("")) + "[Cust_Name]=@Cust_Name");
+								command.CommandText+=(((firstColumn == false) ? (",") : ("")) + "[Cust_Name]=@Cust_Name");
 	                            SqlHelper.AddWithValue(command, "@Cust_Name", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Cust_Name));
 								doQuery = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if(Job_Name != _job_Name)
 							{
-								command.CommandText+=(((addComma == false) ? (",") : ("")) + "[Job_Name]=@Job_Name");
+								command.CommandText+=(((firstColumn == false) ? (",") : ("")) + "[Job_Name]=@Job_Name");
 	                            SqlHelper.AddWithValue(command, "@Job_Name", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Job_Name));
 								doQuery = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if(Job_Type != _job_Type)
 							{
-								command.CommandText+=(((addComma == false) ? (",") : ("")) + "[Job_Type]=@Job_Type");
+								command.CommandText+=(((firstColumn == false) ? (",") : ("")) + "[Job_Type]=@Job_Type");
 							    SqlHelper.AddWithValue(command, "@Job_Type", Job_Type);
 								doQuery = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if(Store != _store)
 							{
-								command.CommandText+=(((addComma == false) ? (",") : ("")) + "[Store]=@Store");
+								command.CommandText+=(((firstColumn == false) ? (",") : ("")) + "[Store]=@Store");
 							    SqlHelper.AddWithValue(command, "@Store", Store);
 								doQuery = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if(DelDate != _delDate)
 							{
-								command.CommandText+=(((addComma == false) ? (",") : ("")) + "[DelDate]=@DelDate");
+								command.CommandText+=(((firstColumn == false) ? (",") : ("")) + "[DelDate]=@DelDate");
 							    SqlHelper.AddWithValue(command, "@DelDate", DelDate);
 								doQuery = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if(OrdDate != _ordDate)
 							{
-								command.CommandText+=(((addComma == false) ? (",") : ("")) + "[OrdDate]=@OrdDate");
+								command.CommandText+=(((firstColumn == false) ? (",") : ("")) + "[OrdDate]=@OrdDate");
 							    SqlHelper.AddWithValue(command, "@OrdDate", OrdDate);
 								doQuery = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if(PayDate != _payDate)
 							{
-								command.CommandText+=(((addComma == false) ? (",") : ("")) + "[PayDate]=@PayDate");
+								command.CommandText+=(((firstColumn == false) ? (",") : ("")) + "[PayDate]=@PayDate");
 							    SqlHelper.AddWithValue(command, "@PayDate", PayDate);
 								doQuery = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if(Balance != _balance)
 							{
-								command.CommandText+=(((addComma == false) ? (",") : ("")) + "[Balance]=@Balance");
+								command.CommandText+=(((firstColumn == false) ? (",") : ("")) + "[Balance]=@Balance");
 							    SqlHelper.AddWithValue(command, "@Balance", Balance);
 								doQuery = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if(CheckAmt != _checkAmt)
 							{
-								command.CommandText+=(((addComma == false) ? (",") : ("")) + "[CheckAmt]=@CheckAmt");
+								command.CommandText+=(((firstColumn == false) ? (",") : ("")) + "[CheckAmt]=@CheckAmt");
 							    SqlHelper.AddWithValue(command, "@CheckAmt", CheckAmt);
 								doQuery = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if(CashAmt != _cashAmt)
 							{
-								command.CommandText+=(((addComma == false) ? (",") : ("")) + "[CashAmt]=@CashAmt");
+								command.CommandText+=(((firstColumn == false) ? (",") : ("")) + "[CashAmt]=@CashAmt");
 							    SqlHelper.AddWithValue(command, "@CashAmt", CashAmt);
 								doQuery = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if(CardAmt != _cardAmt)
 							{
-								command.CommandText+=(((addComma == false) ? (",") : ("")) + "[CardAmt]=@CardAmt");
+								command.CommandText+=(((firstColumn == false) ? (",") : ("")) + "[CardAmt]=@CardAmt");
 							    SqlHelper.AddWithValue(command, "@CardAmt", CardAmt);
 								doQuery = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if(MoniesRcvd != _moniesRcvd)
 							{
-								command.CommandText+=(((addComma == false) ? (",") : ("")) + "[MoniesRcvd]=@MoniesRcvd");
+								command.CommandText+=(((firstColumn == false) ? (",") : ("")) + "[MoniesRcvd]=@MoniesRcvd");
 							    SqlHelper.AddWithValue(command, "@MoniesRcvd", MoniesRcvd);
 								doQuery = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if(DiscAmt != _discAmt)
 							{
-								command.CommandText+=(((addComma == false) ? (",") : ("")) + "[DiscAmt]=@DiscAmt");
+								command.CommandText+=(((firstColumn == false) ? (",") : ("")) + "[DiscAmt]=@DiscAmt");
 							    SqlHelper.AddWithValue(command, "@DiscAmt", DiscAmt);
 								doQuery = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if(EndBal != _endBal)
 							{
-								command.CommandText+=(((addComma == false) ? (",") : ("")) + "[EndBal]=@EndBal");
+								command.CommandText+=(((firstColumn == false) ? (",") : ("")) + "[EndBal]=@EndBal");
 							    SqlHelper.AddWithValue(command, "@EndBal", EndBal);
 								doQuery = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if(Reference != _reference)
 							{
-								command.CommandText+=(((addComma == false) ? (",") : ("")) + "[Reference]=@Reference");
+								command.CommandText+=(((firstColumn == false) ? (",") : ("")) + "[Reference]=@Reference");
 	                            SqlHelper.AddWithValue(command, "@Reference", System.Data.SqlDbType.VarChar, 16, AbstractBaseModel.EvalSqlString(false, true, Reference));
 								doQuery = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if(Comments != _comments)
 							{
-								command.CommandText+=(((addComma == false) ? (",") : ("")) + "[Comments]=@Comments");
+								command.CommandText+=(((firstColumn == false) ? (",") : ("")) + "[Comments]=@Comments");
 	                            SqlHelper.AddWithValue(command, "@Comments", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, Comments));
 								doQuery = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if(JobNumber != _jobNumber)
 							{
-								command.CommandText+=(((addComma == false) ? (",") : ("")) + "[JobNumber]=@JobNumber");
+								command.CommandText+=(((firstColumn == false) ? (",") : ("")) + "[JobNumber]=@JobNumber");
 	                            SqlHelper.AddWithValue(command, "@JobNumber", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, JobNumber));
 								doQuery = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if(InvType != _invType)
 							{
-								command.CommandText+=(((addComma == false) ? (",") : ("")) + "[InvType]=@InvType");
+								command.CommandText+=(((firstColumn == false) ? (",") : ("")) + "[InvType]=@InvType");
 	                            SqlHelper.AddWithValue(command, "@InvType", System.Data.SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(false, true, InvType));
 								doQuery = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if(RecpNum != _recpNum)
 							{
-								command.CommandText+=(((addComma == false) ? (",") : ("")) + "[RecpNum]=@RecpNum");
+								command.CommandText+=(((firstColumn == false) ? (",") : ("")) + "[RecpNum]=@RecpNum");
 							    SqlHelper.AddWithValue(command, "@RecpNum", RecpNum);
 								doQuery = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if(LongCustPONum != _longCustPONum)
 							{
-								command.CommandText+=(((addComma == false) ? (",") : ("")) + "[LongCustPONum]=@LongCustPONum");
+								command.CommandText+=(((firstColumn == false) ? (",") : ("")) + "[LongCustPONum]=@LongCustPONum");
 	                            SqlHelper.AddWithValue(command, "@LongCustPONum", System.Data.SqlDbType.Char, 30, AbstractBaseModel.EvalSqlString(false, true, LongCustPONum));
 								doQuery = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if(ChkNum != _chkNum)
 							{
-								command.CommandText+=(((addComma == false) ? (",") : ("")) + "[ChkNum]=@ChkNum");
+								command.CommandText+=(((firstColumn == false) ? (",") : ("")) + "[ChkNum]=@ChkNum");
 	                            SqlHelper.AddWithValue(command, "@ChkNum", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, ChkNum));
 								doQuery = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if(PaySet != _paySet)
 							{
-								command.CommandText+=(((addComma == false) ? (",") : ("")) + "[PaySet]=@PaySet");
+								command.CommandText+=(((firstColumn == false) ? (",") : ("")) + "[PaySet]=@PaySet");
 	                            SqlHelper.AddWithValue(command, "@PaySet", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, PaySet));
 								doQuery = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if(Register != _register)
 							{
-								command.CommandText+=(((addComma == false) ? (",") : ("")) + "[Register]=@Register");
+								command.CommandText+=(((firstColumn == false) ? (",") : ("")) + "[Register]=@Register");
 							    SqlHelper.AddWithValue(command, "@Register", Register);
 								doQuery = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if(ERRM != _eRRM)
 							{
-								command.CommandText+=(((addComma == false) ? (",") : ("")) + "[ERRM]=@ERRM");
+								command.CommandText+=(((firstColumn == false) ? (",") : ("")) + "[ERRM]=@ERRM");
 							    SqlHelper.AddWithValue(command, "@ERRM", ERRM);
 								doQuery = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if(AgeFrom != _ageFrom)
 							{
-								command.CommandText+=(((addComma == false) ? (",") : ("")) + "[AgeFrom]=@AgeFrom");
+								command.CommandText+=(((firstColumn == false) ? (",") : ("")) + "[AgeFrom]=@AgeFrom");
 	                            // AgeFrom is the one string read back as nullable, and it is the
 	                            // only one passed to EvalSqlString with true as the first
 	                            // argument.
 	                            SqlHelper.AddWithValue(command, "@AgeFrom", System.Data.SqlDbType.VarChar, 8, AbstractBaseModel.EvalSqlString(true, true, AgeFrom));
 								doQuery = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							command.CommandText += " WHERE [SeqNum]=@SeqNum ";
                             SqlHelper.AddWithValue(command, "@SeqNum", SeqNum);

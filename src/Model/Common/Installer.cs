@@ -773,310 +773,310 @@ namespace Zenlavo.Model.Common
                         if (!_response.IsError)
                         {
                             // Only columns that differ from the cached values loaded from the
-                            // database are written. _coma_ stays true until the first column, so
+                            // database are written. firstColumn stays true until the first column, so
                             // no leading comma is added.
-                            bool _coma_ = true, _didWork_ = false;
+                            bool firstColumn = true, _didWork_ = false;
 
                             command.CommandText = "UPDATE [dbo].[Installer] SET ";
                             if (Inv_Num != _inv_Num)
                             {
-                                command.CommandText += (_coma_ ? "" : ",") + "[Inv_Num]=@Inv_Num";
+                                command.CommandText += (firstColumn ? "" : ",") + "[Inv_Num]=@Inv_Num";
                                 SqlHelper.AddWithValue(command, "@Inv_Num", SqlDbType.VarChar, 8, EvalSqlString(false, true, Inv_Num));
-                                _didWork_ = true; _coma_ = false;
+                                _didWork_ = true; firstColumn = false;
                             }
                             if (Del_Date != _del_Date)
                             {
-                                command.CommandText += (_coma_ ? "" : ",") + "[Del_Date]=@Del_Date";
+                                command.CommandText += (firstColumn ? "" : ",") + "[Del_Date]=@Del_Date";
                                 SqlHelper.AddWithValue(command, "@Del_Date", Del_Date);
-                                _didWork_ = true; _coma_ = false;
+                                _didWork_ = true; firstColumn = false;
                             }
                             if (FirstName != _firstName)
                             {
-                                command.CommandText += (_coma_ ? "" : ",") + "[FirstName]=@FirstName";
+                                command.CommandText += (firstColumn ? "" : ",") + "[FirstName]=@FirstName";
                                 SqlHelper.AddWithValue(command, "@FirstName", SqlDbType.VarChar, 80, EvalSqlString(false, true, FirstName));
-                                _didWork_ = true; _coma_ = false;
+                                _didWork_ = true; firstColumn = false;
                             }
                             if (LastName != _lastName)
                             {
-                                command.CommandText += (_coma_ ? "" : ",") + "[LastName]=@LastName";
+                                command.CommandText += (firstColumn ? "" : ",") + "[LastName]=@LastName";
                                 SqlHelper.AddWithValue(command, "@LastName", SqlDbType.VarChar, 80, EvalSqlString(false, true, LastName));
-                                _didWork_ = true; _coma_ = false;
+                                _didWork_ = true; firstColumn = false;
                             }
                             if (Pay_Type != _pay_Type)
                             {
-                                command.CommandText += (_coma_ ? "" : ",") + "[Pay_Type]=@Pay_Type";
+                                command.CommandText += (firstColumn ? "" : ",") + "[Pay_Type]=@Pay_Type";
                                 SqlHelper.AddWithValue(command, "@Pay_Type", SqlDbType.Char, 1, EvalSqlString(false, true, Pay_Type));
-                                _didWork_ = true; _coma_ = false;
+                                _didWork_ = true; firstColumn = false;
                             }
                             if (Inv_Date != _inv_Date)
                             {
-                                command.CommandText += (_coma_ ? "" : ",") + "[Inv_Date]=@Inv_Date";
+                                command.CommandText += (firstColumn ? "" : ",") + "[Inv_Date]=@Inv_Date";
                                 SqlHelper.AddWithValue(command, "@Inv_Date", Inv_Date);
-                                _didWork_ = true; _coma_ = false;
+                                _didWork_ = true; firstColumn = false;
                             }
                             if (Install_Date != _install_Date)
                             {
-                                command.CommandText += (_coma_ ? "" : ",") + "[Install_Date]=@Install_Date";
+                                command.CommandText += (firstColumn ? "" : ",") + "[Install_Date]=@Install_Date";
                                 SqlHelper.AddWithValue(command, "@Install_Date", Install_Date);
-                                _didWork_ = true; _coma_ = false;
+                                _didWork_ = true; firstColumn = false;
                             }
                             if (WorkOrderNum != _workOrderNum)
                             {
-                                command.CommandText += (_coma_ ? "" : ",") + "[WorkOrderNum]=@WorkOrderNum";
+                                command.CommandText += (firstColumn ? "" : ",") + "[WorkOrderNum]=@WorkOrderNum";
                                 SqlHelper.AddWithValue(command, "@WorkOrderNum", SqlDbType.VarChar, 8, EvalSqlString(false, true, WorkOrderNum));
-                                _didWork_ = true; _coma_ = false;
+                                _didWork_ = true; firstColumn = false;
                             }
                             if (Pr_Code != _pr_Code)
                             {
-                                command.CommandText += (_coma_ ? "" : ",") + "[Pr_Code]=@Pr_Code";
+                                command.CommandText += (firstColumn ? "" : ",") + "[Pr_Code]=@Pr_Code";
                                 SqlHelper.AddWithValue(command, "@Pr_Code", SqlDbType.VarChar, 2, EvalSqlString(false, true, Pr_Code));
-                                _didWork_ = true; _coma_ = false;
+                                _didWork_ = true; firstColumn = false;
                             }
                             if (RegHours != _regHours)
                             {
-                                command.CommandText += (_coma_ ? "" : ",") + "[RegHours]=@RegHours";
+                                command.CommandText += (firstColumn ? "" : ",") + "[RegHours]=@RegHours";
                                 SqlHelper.AddWithValue(command, "@RegHours", RegHours);
-                                _didWork_ = true; _coma_ = false;
+                                _didWork_ = true; firstColumn = false;
                             }
                             if (OvrHours != _ovrHours)
                             {
-                                command.CommandText += (_coma_ ? "" : ",") + "[OvrHours]=@OvrHours";
+                                command.CommandText += (firstColumn ? "" : ",") + "[OvrHours]=@OvrHours";
                                 SqlHelper.AddWithValue(command, "@OvrHours", OvrHours);
-                                _didWork_ = true; _coma_ = false;
+                                _didWork_ = true; firstColumn = false;
                             }
                             if (DoubHours != _doubHours)
                             {
-                                command.CommandText += (_coma_ ? "" : ",") + "[DoubHours]=@DoubHours";
+                                command.CommandText += (firstColumn ? "" : ",") + "[DoubHours]=@DoubHours";
                                 SqlHelper.AddWithValue(command, "@DoubHours", DoubHours);
-                                _didWork_ = true; _coma_ = false;
+                                _didWork_ = true; firstColumn = false;
                             }
                             if (MiscEarn != _miscEarn)
                             {
-                                command.CommandText += (_coma_ ? "" : ",") + "[MiscEarn]=@MiscEarn";
+                                command.CommandText += (firstColumn ? "" : ",") + "[MiscEarn]=@MiscEarn";
                                 SqlHelper.AddWithValue(command, "@MiscEarn", MiscEarn);
-                                _didWork_ = true; _coma_ = false;
+                                _didWork_ = true; firstColumn = false;
                             }
                             if (Pay_Cycle != _pay_Cycle)
                             {
-                                command.CommandText += (_coma_ ? "" : ",") + "[Pay_Cycle]=@Pay_Cycle";
+                                command.CommandText += (firstColumn ? "" : ",") + "[Pay_Cycle]=@Pay_Cycle";
                                 SqlHelper.AddWithValue(command, "@Pay_Cycle", SqlDbType.Char, 1, EvalSqlString(false, true, Pay_Cycle));
-                                _didWork_ = true; _coma_ = false;
+                                _didWork_ = true; firstColumn = false;
                             }
                             if (Rate != _rate)
                             {
-                                command.CommandText += (_coma_ ? "" : ",") + "[Rate]=@Rate";
+                                command.CommandText += (firstColumn ? "" : ",") + "[Rate]=@Rate";
                                 SqlHelper.AddWithValue(command, "@Rate", Rate);
-                                _didWork_ = true; _coma_ = false;
+                                _didWork_ = true; firstColumn = false;
                             }
                             if (Date_Paid != _date_Paid)
                             {
-                                command.CommandText += (_coma_ ? "" : ",") + "[Date_Paid]=@Date_Paid";
+                                command.CommandText += (firstColumn ? "" : ",") + "[Date_Paid]=@Date_Paid";
                                 SqlHelper.AddWithValue(command, "@Date_Paid", Date_Paid);
-                                _didWork_ = true; _coma_ = false;
+                                _didWork_ = true; firstColumn = false;
                             }
                             if (HR_PayDate != _hR_PayDate)
                             {
-                                command.CommandText += (_coma_ ? "" : ",") + "[HR_PayDate]=@HR_PayDate";
+                                command.CommandText += (firstColumn ? "" : ",") + "[HR_PayDate]=@HR_PayDate";
                                 SqlHelper.AddWithValue(command, "@HR_PayDate", HR_PayDate);
-                                _didWork_ = true; _coma_ = false;
+                                _didWork_ = true; firstColumn = false;
                             }
                             if (Style != _style)
                             {
-                                command.CommandText += (_coma_ ? "" : ",") + "[Style]=@Style";
+                                command.CommandText += (firstColumn ? "" : ",") + "[Style]=@Style";
                                 SqlHelper.AddWithValue(command, "@Style", SqlDbType.VarChar, 80, EvalSqlString(false, true, Style));
-                                _didWork_ = true; _coma_ = false;
+                                _didWork_ = true; firstColumn = false;
                             }
                             if (StyleNum != _styleNum)
                             {
-                                command.CommandText += (_coma_ ? "" : ",") + "[StyleNum]=@StyleNum";
+                                command.CommandText += (firstColumn ? "" : ",") + "[StyleNum]=@StyleNum";
                                 SqlHelper.AddWithValue(command, "@StyleNum", SqlDbType.VarChar, 48, EvalSqlString(false, true, StyleNum));
-                                _didWork_ = true; _coma_ = false;
+                                _didWork_ = true; firstColumn = false;
                             }
                             if (Store_Loc != _store_Loc)
                             {
-                                command.CommandText += (_coma_ ? "" : ",") + "[Store_Loc]=@Store_Loc";
+                                command.CommandText += (firstColumn ? "" : ",") + "[Store_Loc]=@Store_Loc";
                                 SqlHelper.AddWithValue(command, "@Store_Loc", Store_Loc);
-                                _didWork_ = true; _coma_ = false;
+                                _didWork_ = true; firstColumn = false;
                             }
                             if (WorkerNumber != _workerNumber)
                             {
-                                command.CommandText += (_coma_ ? "" : ",") + "[WorkerNumber]=@WorkerNumber";
+                                command.CommandText += (firstColumn ? "" : ",") + "[WorkerNumber]=@WorkerNumber";
                                 SqlHelper.AddWithValue(command, "@WorkerNumber", WorkerNumber);
-                                _didWork_ = true; _coma_ = false;
+                                _didWork_ = true; firstColumn = false;
                             }
                             if (SpecialPeriod != _specialPeriod)
                             {
-                                command.CommandText += (_coma_ ? "" : ",") + "[SpecialPeriod]=@SpecialPeriod";
+                                command.CommandText += (firstColumn ? "" : ",") + "[SpecialPeriod]=@SpecialPeriod";
                                 SqlHelper.AddWithValue(command, "@SpecialPeriod", SpecialPeriod);
-                                _didWork_ = true; _coma_ = false;
+                                _didWork_ = true; firstColumn = false;
                             }
                             if (DoNotPay != _doNotPay)
                             {
-                                command.CommandText += (_coma_ ? "" : ",") + "[DoNotPay]=@DoNotPay";
+                                command.CommandText += (firstColumn ? "" : ",") + "[DoNotPay]=@DoNotPay";
                                 SqlHelper.AddWithValue(command, "@DoNotPay", DoNotPay);
-                                _didWork_ = true; _coma_ = false;
+                                _didWork_ = true; firstColumn = false;
                             }
                             if (Load != _load)
                             {
-                                command.CommandText += (_coma_ ? "" : ",") + "[Load]=@Load";
+                                command.CommandText += (firstColumn ? "" : ",") + "[Load]=@Load";
                                 SqlHelper.AddWithValue(command, "@Load", Load);
-                                _didWork_ = true; _coma_ = false;
+                                _didWork_ = true; firstColumn = false;
                             }
                             if (CertPayroll != _certPayroll)
                             {
-                                command.CommandText += (_coma_ ? "" : ",") + "[CertPayroll]=@CertPayroll";
+                                command.CommandText += (firstColumn ? "" : ",") + "[CertPayroll]=@CertPayroll";
                                 SqlHelper.AddWithValue(command, "@CertPayroll", CertPayroll);
-                                _didWork_ = true; _coma_ = false;
+                                _didWork_ = true; firstColumn = false;
                             }
                             if (CertRate != _certRate)
                             {
-                                command.CommandText += (_coma_ ? "" : ",") + "[CertRate]=@CertRate";
+                                command.CommandText += (firstColumn ? "" : ",") + "[CertRate]=@CertRate";
                                 SqlHelper.AddWithValue(command, "@CertRate", CertRate);
-                                _didWork_ = true; _coma_ = false;
+                                _didWork_ = true; firstColumn = false;
                             }
                             if (CertRegHours != _certRegHours)
                             {
-                                command.CommandText += (_coma_ ? "" : ",") + "[CertRegHours]=@CertRegHours";
+                                command.CommandText += (firstColumn ? "" : ",") + "[CertRegHours]=@CertRegHours";
                                 SqlHelper.AddWithValue(command, "@CertRegHours", CertRegHours);
-                                _didWork_ = true; _coma_ = false;
+                                _didWork_ = true; firstColumn = false;
                             }
                             if (CertOvrHours != _certOvrHours)
                             {
-                                command.CommandText += (_coma_ ? "" : ",") + "[CertOvrHours]=@CertOvrHours";
+                                command.CommandText += (firstColumn ? "" : ",") + "[CertOvrHours]=@CertOvrHours";
                                 SqlHelper.AddWithValue(command, "@CertOvrHours", CertOvrHours);
-                                _didWork_ = true; _coma_ = false;
+                                _didWork_ = true; firstColumn = false;
                             }
                             if (CertDoubHours != _certDoubHours)
                             {
-                                command.CommandText += (_coma_ ? "" : ",") + "[CertDoubHours]=@CertDoubHours";
+                                command.CommandText += (firstColumn ? "" : ",") + "[CertDoubHours]=@CertDoubHours";
                                 SqlHelper.AddWithValue(command, "@CertDoubHours", CertDoubHours);
-                                _didWork_ = true; _coma_ = false;
+                                _didWork_ = true; firstColumn = false;
                             }
                             if (CertTotal != _certTotal)
                             {
-                                command.CommandText += (_coma_ ? "" : ",") + "[CertTotal]=@CertTotal";
+                                command.CommandText += (firstColumn ? "" : ",") + "[CertTotal]=@CertTotal";
                                 SqlHelper.AddWithValue(command, "@CertTotal", CertTotal);
-                                _didWork_ = true; _coma_ = false;
+                                _didWork_ = true; firstColumn = false;
                             }
                             if (DoNotAccrue != _doNotAccrue)
                             {
-                                command.CommandText += (_coma_ ? "" : ",") + "[DoNotAccrue]=@DoNotAccrue";
+                                command.CommandText += (firstColumn ? "" : ",") + "[DoNotAccrue]=@DoNotAccrue";
                                 SqlHelper.AddWithValue(command, "@DoNotAccrue", DoNotAccrue);
-                                _didWork_ = true; _coma_ = false;
+                                _didWork_ = true; firstColumn = false;
                             }
                             if (IsReferral != _isReferral)
                             {
-                                command.CommandText += (_coma_ ? "" : ",") + "[IsReferral]=@IsReferral";
+                                command.CommandText += (firstColumn ? "" : ",") + "[IsReferral]=@IsReferral";
                                 SqlHelper.AddWithValue(command, "@IsReferral", IsReferral);
-                                _didWork_ = true; _coma_ = false;
+                                _didWork_ = true; firstColumn = false;
                             }
                             if (HR_ChkNum != _hR_ChkNum)
                             {
-                                command.CommandText += (_coma_ ? "" : ",") + "[HR_ChkNum]=@HR_ChkNum";
+                                command.CommandText += (firstColumn ? "" : ",") + "[HR_ChkNum]=@HR_ChkNum";
                                 SqlHelper.AddWithValue(command, "@HR_ChkNum", SqlDbType.VarChar, 6, EvalSqlString(false, true, HR_ChkNum));
-                                _didWork_ = true; _coma_ = false;
+                                _didWork_ = true; firstColumn = false;
                             }
                             if (SkillSeqNum != _skillSeqNum)
                             {
-                                command.CommandText += (_coma_ ? "" : ",") + "[SkillSeqNum]=@SkillSeqNum";
+                                command.CommandText += (firstColumn ? "" : ",") + "[SkillSeqNum]=@SkillSeqNum";
                                 SqlHelper.AddWithValue(command, "@SkillSeqNum", SkillSeqNum);
-                                _didWork_ = true; _coma_ = false;
+                                _didWork_ = true; firstColumn = false;
                             }
                             if (ProvRateSeqNum != _provRateSeqNum)
                             {
-                                command.CommandText += (_coma_ ? "" : ",") + "[ProvRateSeqNum]=@ProvRateSeqNum";
+                                command.CommandText += (firstColumn ? "" : ",") + "[ProvRateSeqNum]=@ProvRateSeqNum";
                                 SqlHelper.AddWithValue(command, "@ProvRateSeqNum", ProvRateSeqNum);
-                                _didWork_ = true; _coma_ = false;
+                                _didWork_ = true; firstColumn = false;
                             }
                             if (Base != _base)
                             {
-                                command.CommandText += (_coma_ ? "" : ",") + "[Base]=@Base";
+                                command.CommandText += (firstColumn ? "" : ",") + "[Base]=@Base";
                                 SqlHelper.AddWithValue(command, "@Base", Base);
-                                _didWork_ = true; _coma_ = false;
+                                _didWork_ = true; firstColumn = false;
                             }
                             if (Fringe != _fringe)
                             {
-                                command.CommandText += (_coma_ ? "" : ",") + "[Fringe]=@Fringe";
+                                command.CommandText += (firstColumn ? "" : ",") + "[Fringe]=@Fringe";
                                 SqlHelper.AddWithValue(command, "@Fringe", Fringe);
-                                _didWork_ = true; _coma_ = false;
+                                _didWork_ = true; firstColumn = false;
                             }
                             if (Misc != _misc)
                             {
-                                command.CommandText += (_coma_ ? "" : ",") + "[Misc]=@Misc";
+                                command.CommandText += (firstColumn ? "" : ",") + "[Misc]=@Misc";
                                 SqlHelper.AddWithValue(command, "@Misc", Misc);
-                                _didWork_ = true; _coma_ = false;
+                                _didWork_ = true; firstColumn = false;
                             }
                             if (Deduction != _deduction)
                             {
-                                command.CommandText += (_coma_ ? "" : ",") + "[Deduction]=@Deduction";
+                                command.CommandText += (firstColumn ? "" : ",") + "[Deduction]=@Deduction";
                                 SqlHelper.AddWithValue(command, "@Deduction", Deduction);
-                                _didWork_ = true; _coma_ = false;
+                                _didWork_ = true; firstColumn = false;
                             }
                             if (OTRate != _oTRate)
                             {
-                                command.CommandText += (_coma_ ? "" : ",") + "[OTRate]=@OTRate";
+                                command.CommandText += (firstColumn ? "" : ",") + "[OTRate]=@OTRate";
                                 SqlHelper.AddWithValue(command, "@OTRate", OTRate);
-                                _didWork_ = true; _coma_ = false;
+                                _didWork_ = true; firstColumn = false;
                             }
                             if (DTRate != _dTRate)
                             {
-                                command.CommandText += (_coma_ ? "" : ",") + "[DTRate]=@DTRate";
+                                command.CommandText += (firstColumn ? "" : ",") + "[DTRate]=@DTRate";
                                 SqlHelper.AddWithValue(command, "@DTRate", DTRate);
-                                _didWork_ = true; _coma_ = false;
+                                _didWork_ = true; firstColumn = false;
                             }
                             if (QtyInstalled != _qtyInstalled)
                             {
-                                command.CommandText += (_coma_ ? "" : ",") + "[QtyInstalled]=@QtyInstalled";
+                                command.CommandText += (firstColumn ? "" : ",") + "[QtyInstalled]=@QtyInstalled";
                                 SqlHelper.AddWithValue(command, "@QtyInstalled", QtyInstalled);
-                                _didWork_ = true; _coma_ = false;
+                                _didWork_ = true; firstColumn = false;
                             }
                             if (CertProvRateSeqNum != _certProvRateSeqNum)
                             {
-                                command.CommandText += (_coma_ ? "" : ",") + "[CertProvRateSeqNum]=@CertProvRateSeqNum";
+                                command.CommandText += (firstColumn ? "" : ",") + "[CertProvRateSeqNum]=@CertProvRateSeqNum";
                                 SqlHelper.AddWithValue(command, "@CertProvRateSeqNum", CertProvRateSeqNum);
-                                _didWork_ = true; _coma_ = false;
+                                _didWork_ = true; firstColumn = false;
                             }
                             if (CertBase != _certBase)
                             {
-                                command.CommandText += (_coma_ ? "" : ",") + "[CertBase]=@CertBase";
+                                command.CommandText += (firstColumn ? "" : ",") + "[CertBase]=@CertBase";
                                 SqlHelper.AddWithValue(command, "@CertBase", CertBase);
-                                _didWork_ = true; _coma_ = false;
+                                _didWork_ = true; firstColumn = false;
                             }
                             if (CertFringe != _certFringe)
                             {
-                                command.CommandText += (_coma_ ? "" : ",") + "[CertFringe]=@CertFringe";
+                                command.CommandText += (firstColumn ? "" : ",") + "[CertFringe]=@CertFringe";
                                 SqlHelper.AddWithValue(command, "@CertFringe", CertFringe);
-                                _didWork_ = true; _coma_ = false;
+                                _didWork_ = true; firstColumn = false;
                             }
                             if (CertOTRate != _certOTRate)
                             {
-                                command.CommandText += (_coma_ ? "" : ",") + "[CertOTRate]=@CertOTRate";
+                                command.CommandText += (firstColumn ? "" : ",") + "[CertOTRate]=@CertOTRate";
                                 SqlHelper.AddWithValue(command, "@CertOTRate", CertOTRate);
-                                _didWork_ = true; _coma_ = false;
+                                _didWork_ = true; firstColumn = false;
                             }
                             if (CertDTRate != _certDTRate)
                             {
-                                command.CommandText += (_coma_ ? "" : ",") + "[CertDTRate]=@CertDTRate";
+                                command.CommandText += (firstColumn ? "" : ",") + "[CertDTRate]=@CertDTRate";
                                 SqlHelper.AddWithValue(command, "@CertDTRate", CertDTRate);
-                                _didWork_ = true; _coma_ = false;
+                                _didWork_ = true; firstColumn = false;
                             }
                             if (CalculateByPieceWork != _calculateByPieceWork)
                             {
-                                command.CommandText += (_coma_ ? "" : ",") + "[CalculateByPieceWork]=@CalculateByPieceWork";
+                                command.CommandText += (firstColumn ? "" : ",") + "[CalculateByPieceWork]=@CalculateByPieceWork";
                                 SqlHelper.AddWithValue(command, "@CalculateByPieceWork", CalculateByPieceWork);
-                                _didWork_ = true; _coma_ = false;
+                                _didWork_ = true; firstColumn = false;
                             }
                             if (ProviderInvNum != _providerInvNum)
                             {
-                                command.CommandText += (_coma_ ? "" : ",") + "[ProviderInvNum]=@ProviderInvNum";
+                                command.CommandText += (firstColumn ? "" : ",") + "[ProviderInvNum]=@ProviderInvNum";
                                 SqlHelper.AddWithValue(command, "@ProviderInvNum", SqlDbType.VarChar, 20, EvalSqlString(false, true, ProviderInvNum));
-                                _didWork_ = true; _coma_ = false;
+                                _didWork_ = true; firstColumn = false;
                             }
                             if (ProviderInvDate != _providerInvDate)
                             {
-                                command.CommandText += (_coma_ ? "" : ",") + "[ProviderInvDate]=@ProviderInvDate";
+                                command.CommandText += (firstColumn ? "" : ",") + "[ProviderInvDate]=@ProviderInvDate";
                                 SqlHelper.AddWithValue(command, "@ProviderInvDate", ProviderInvDate);
-                                _didWork_ = true; _coma_ = false;
+                                _didWork_ = true; firstColumn = false;
                             }
                             // Optimistic concurrency: the update matches only while
                             // LastChangedDateTime is unchanged since the load. If another writer

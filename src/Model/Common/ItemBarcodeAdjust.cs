@@ -342,59 +342,59 @@ namespace Zenlavo.Model.Common
 						}
 						if (!response.IsError)
 						{
-							// addComma starts true but means "no comma yet": the first changed
+							// firstColumn starts true and means "no comma yet": the first changed
 							// column is written without a leading comma and sets it false, so each
 							// later column gets one. For example, with only ADJUSTAMT and LOCATION
 							// changed the text becomes "SET
 							// [ADJUSTAMT]=@ADJUSTAMT,[LOCATION]=@LOCATION".
-							bool addComma = true;
+							bool firstColumn = true;
 							bool originalValuesSet = false;
 							myCommand.CommandText = "UPDATE [dbo].[ItemBarcodeAdjust] SET ";
 							// CHECK EACH PROPERTY FOR CHANGES
 							if (!this.RFMSBARCODE.Equals(this._rFMSBARCODE))
 							{
-								myCommand.CommandText += (addComma ? "" : ",") + "[RFMSBARCODE]=@RFMSBARCODE";
+								myCommand.CommandText += (firstColumn ? "" : ",") + "[RFMSBARCODE]=@RFMSBARCODE";
 								SqlHelper.AddWithValue(myCommand, "@RFMSBARCODE", this.RFMSBARCODE);
 								originalValuesSet = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (!this.SYSTEMREFNUM.Equals(this._sYSTEMREFNUM))
 							{
-								myCommand.CommandText += (addComma ? "" : ",") + "[SYSTEMREFNUM]=@SYSTEMREFNUM";
+								myCommand.CommandText += (firstColumn ? "" : ",") + "[SYSTEMREFNUM]=@SYSTEMREFNUM";
 								SqlHelper.AddWithValue(myCommand, "@SYSTEMREFNUM", this.SYSTEMREFNUM);
 								originalValuesSet = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							// ADJUSTAMT is a double compared exactly, so any difference in the
 							// value counts as a change.
 							if (this.ADJUSTAMT != this._aDJUSTAMT)
 							{
-								myCommand.CommandText += (addComma ? "" : ",") + "[ADJUSTAMT]=@ADJUSTAMT";
+								myCommand.CommandText += (firstColumn ? "" : ",") + "[ADJUSTAMT]=@ADJUSTAMT";
 								SqlHelper.AddWithValue(myCommand, "@ADJUSTAMT", this.ADJUSTAMT);
 								originalValuesSet = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (this.LOCATION != this._lOCATION)
 							{
-								myCommand.CommandText += (addComma ? "" : ",") + "[LOCATION]=@LOCATION";
+								myCommand.CommandText += (firstColumn ? "" : ",") + "[LOCATION]=@LOCATION";
 								// The length 12 matches LOCATION_SIZE.
 								SqlHelper.AddWithValue(myCommand, "@LOCATION", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.LOCATION));
 								originalValuesSet = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (!this.CANTADJUST.Equals(this._cANTADJUST))
 							{
-								myCommand.CommandText += (addComma ? "" : ",") + "[CANTADJUST]=@CANTADJUST";
+								myCommand.CommandText += (firstColumn ? "" : ",") + "[CANTADJUST]=@CANTADJUST";
 								SqlHelper.AddWithValue(myCommand, "@CANTADJUST", this.CANTADJUST);
 								originalValuesSet = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (this.BARCODESTR != this._bARCODESTR)
 							{
-								myCommand.CommandText += (addComma ? "" : ",") + "[BARCODESTR]=@BARCODESTR";
+								myCommand.CommandText += (firstColumn ? "" : ",") + "[BARCODESTR]=@BARCODESTR";
 								SqlHelper.AddWithValue(myCommand, "@BARCODESTR", SqlDbType.Char, 99, AbstractBaseModel.EvalSqlString(false, true, this.BARCODESTR)); // 99=BARCODESTR MAX LENGTH
 								originalValuesSet = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							myCommand.CommandText += " WHERE [SEQNUM]=@SEQNUM ";
 							SqlHelper.AddWithValue(myCommand, "@SEQNUM", this.SEQNUM);

@@ -363,11 +363,11 @@ namespace Zenlavo.Model.Common
 
                         if (!ret.IsError)
                         {
-                            // hadOne is true while no column has been appended yet. The first
+                            // firstColumn is true while no column has been appended yet. The first
                             // match adds no comma and sets it to false. For example, if only
                             // Act_Code and Debit changed, the text becomes "SET
                             // [Act_Code]=@Act_Code,[Debit]=@Debit".
-                            Boolean hadOne = true;
+                            Boolean firstColumn = true;
                             // changed records whether any SET clause was added. Without one, the
                             // statement would be "UPDATE ... SET  WHERE ...", which is not valid,
                             // so it is sent only when changed is true.
@@ -377,143 +377,143 @@ namespace Zenlavo.Model.Common
 
                             if (this.Act_Code != this._act_Code)
                             {
-                                cmd.CommandText += (!hadOne ? "," : "") + "[Act_Code]=@Act_Code";
+                                cmd.CommandText += (!firstColumn ? "," : "") + "[Act_Code]=@Act_Code";
                                 // The VarChar sizes 6, 30, 20, 3 and 75 used for the string
                                 // parameters match ACT_CODE_SIZE, ACT_NAME_SIZE, DESCRIPTION_SIZE,
                                 // OP_ID_SIZE and COMMENT_SIZE.
                                 SqlHelper.AddWithValue(cmd, "@Act_Code", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.Act_Code)); changed = true;
-                                hadOne = false;
+                                firstColumn = false;
                             }
                             if (this.Act_Name != this._act_Name)
                             {
-                                cmd.CommandText += (!hadOne ? "," : "") + "[Act_Name]=@Act_Name";
+                                cmd.CommandText += (!firstColumn ? "," : "") + "[Act_Name]=@Act_Name";
                                 SqlHelper.AddWithValue(cmd, "@Act_Name", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.Act_Name)); changed = true;
-                                hadOne = false;
+                                firstColumn = false;
                             }
                             if (this.Sub_Act != this._sub_Act)
                             {
-                                cmd.CommandText += (!hadOne ? "," : "") + "[Sub_Act]=@Sub_Act";
+                                cmd.CommandText += (!firstColumn ? "," : "") + "[Sub_Act]=@Sub_Act";
                                 SqlHelper.AddWithValue(cmd, "@Sub_Act", this.Sub_Act); changed = true;
-                                hadOne = false;
+                                firstColumn = false;
                             }
                             // The doubles are compared exactly, so any difference at all, however
                             // small, counts as a change and is written.
                             if (this.Debit != this._debit)
                             {
-                                cmd.CommandText += (!hadOne ? "," : "") + "[Debit]=@Debit";
+                                cmd.CommandText += (!firstColumn ? "," : "") + "[Debit]=@Debit";
                                 SqlHelper.AddWithValue(cmd, "@Debit", this.Debit); changed = true;
-                                hadOne = false;
+                                firstColumn = false;
                             }
                             if (this.Credit != this._credit)
                             {
-                                cmd.CommandText += (!hadOne ? "," : "") + "[Credit]=@Credit";
+                                cmd.CommandText += (!firstColumn ? "," : "") + "[Credit]=@Credit";
                                 SqlHelper.AddWithValue(cmd, "@Credit", this.Credit); changed = true;
-                                hadOne = false;
+                                firstColumn = false;
                             }
                             if (this.Description != this._description)
                             {
-                                cmd.CommandText += (!hadOne ? "," : "") + "[Description]=@Description";
+                                cmd.CommandText += (!firstColumn ? "," : "") + "[Description]=@Description";
                                 SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Description)); changed = true;
-                                hadOne = false;
+                                firstColumn = false;
                             }
                             if (this.Op_ID != this._op_ID)
                             {
-                                cmd.CommandText += (!hadOne ? "," : "") + "[Op_ID]=@Op_ID";
+                                cmd.CommandText += (!firstColumn ? "," : "") + "[Op_ID]=@Op_ID";
                                 SqlHelper.AddWithValue(cmd, "@Op_ID", SqlDbType.VarChar, 3, EvalSqlString(false, true, this.Op_ID)); changed = true;
-                                hadOne = false;
+                                firstColumn = false;
                             }
                             // Date values are compared with != here, so whether an equal date on a
                             // different instance counts as a change depends on how Date defines
                             // that operator.
                             if (this.Trans_Date != this._trans_Date)
                             {
-                                cmd.CommandText += (!hadOne ? "," : "") + "[Trans_Date]=@Trans_Date";
+                                cmd.CommandText += (!firstColumn ? "," : "") + "[Trans_Date]=@Trans_Date";
                                 SqlHelper.AddWithValue(cmd, "@Trans_Date", this.Trans_Date); changed = true;
-                                hadOne = false;
+                                firstColumn = false;
                             }
                             if (this.Comment != this._comment)
                             {
-                                cmd.CommandText += (!hadOne ? "," : "") + "[Comment]=@Comment";
+                                cmd.CommandText += (!firstColumn ? "," : "") + "[Comment]=@Comment";
                                 SqlHelper.AddWithValue(cmd, "@Comment", SqlDbType.VarChar, 75, EvalSqlString(false, true, this.Comment)); changed = true;
-                                hadOne = false;
+                                firstColumn = false;
                             }
                             if (this.Store_Loc != this._store_Loc)
                             {
-                                cmd.CommandText += (!hadOne ? "," : "") + "[Store_Loc]=@Store_Loc";
+                                cmd.CommandText += (!firstColumn ? "," : "") + "[Store_Loc]=@Store_Loc";
                                 SqlHelper.AddWithValue(cmd, "@Store_Loc", this.Store_Loc); changed = true;
-                                hadOne = false;
+                                firstColumn = false;
                             }
                             if (this.RecOrder != this._recOrder)
                             {
-                                cmd.CommandText += (!hadOne ? "," : "") + "[RecOrder]=@RecOrder";
+                                cmd.CommandText += (!firstColumn ? "," : "") + "[RecOrder]=@RecOrder";
                                 SqlHelper.AddWithValue(cmd, "@RecOrder", this.RecOrder); changed = true;
-                                hadOne = false;
+                                firstColumn = false;
                             }
                             if (this.PostType != this._postType)
                             {
-                                cmd.CommandText += (!hadOne ? "," : "") + "[PostType]=@PostType";
+                                cmd.CommandText += (!firstColumn ? "," : "") + "[PostType]=@PostType";
                                 SqlHelper.AddWithValue(cmd, "@PostType", this.PostType); changed = true;
-                                hadOne = false;
+                                firstColumn = false;
                             }
                             if (this.ControlPostAmtDebit != this._controlPostAmtDebit)
                             {
-                                cmd.CommandText += (!hadOne ? "," : "") + "[ControlPostAmtDebit]=@ControlPostAmtDebit";
+                                cmd.CommandText += (!firstColumn ? "," : "") + "[ControlPostAmtDebit]=@ControlPostAmtDebit";
                                 SqlHelper.AddWithValue(cmd, "@ControlPostAmtDebit", this.ControlPostAmtDebit); changed = true;
-                                hadOne = false;
+                                firstColumn = false;
                             }
                             if (this.ControlPostAmtCredit != this._controlPostAmtCredit)
                             {
-                                cmd.CommandText += (!hadOne ? "," : "") + "[ControlPostAmtCredit]=@ControlPostAmtCredit";
+                                cmd.CommandText += (!firstColumn ? "," : "") + "[ControlPostAmtCredit]=@ControlPostAmtCredit";
                                 SqlHelper.AddWithValue(cmd, "@ControlPostAmtCredit", this.ControlPostAmtCredit); changed = true;
-                                hadOne = false;
+                                firstColumn = false;
                             }
                             if (this.LastPostedAmtDebit != this._lastPostedAmtDebit)
                             {
-                                cmd.CommandText += (!hadOne ? "," : "") + "[LastPostedAmtDebit]=@LastPostedAmtDebit";
+                                cmd.CommandText += (!firstColumn ? "," : "") + "[LastPostedAmtDebit]=@LastPostedAmtDebit";
                                 SqlHelper.AddWithValue(cmd, "@LastPostedAmtDebit", this.LastPostedAmtDebit); changed = true;
-                                hadOne = false;
+                                firstColumn = false;
                             }
                             if (this.LastPostedAmtCredit != this._lastPostedAmtCredit)
                             {
-                                cmd.CommandText += (!hadOne ? "," : "") + "[LastPostedAmtCredit]=@LastPostedAmtCredit";
+                                cmd.CommandText += (!firstColumn ? "," : "") + "[LastPostedAmtCredit]=@LastPostedAmtCredit";
                                 SqlHelper.AddWithValue(cmd, "@LastPostedAmtCredit", this.LastPostedAmtCredit); changed = true;
-                                hadOne = false;
+                                firstColumn = false;
                             }
                             if (this.TotalPostedAmtDebit != this._totalPostedAmtDebit)
                             {
-                                cmd.CommandText += (!hadOne ? "," : "") + "[TotalPostedAmtDebit]=@TotalPostedAmtDebit";
+                                cmd.CommandText += (!firstColumn ? "," : "") + "[TotalPostedAmtDebit]=@TotalPostedAmtDebit";
                                 SqlHelper.AddWithValue(cmd, "@TotalPostedAmtDebit", this.TotalPostedAmtDebit); changed = true;
-                                hadOne = false;
+                                firstColumn = false;
                             }
                             if (this.TotalPostedAmtCredit != this._totalPostedAmtCredit)
                             {
-                                cmd.CommandText += (!hadOne ? "," : "") + "[TotalPostedAmtCredit]=@TotalPostedAmtCredit";
+                                cmd.CommandText += (!firstColumn ? "," : "") + "[TotalPostedAmtCredit]=@TotalPostedAmtCredit";
                                 SqlHelper.AddWithValue(cmd, "@TotalPostedAmtCredit", this.TotalPostedAmtCredit); changed = true;
-                                hadOne = false;
+                                firstColumn = false;
                             }
                             if (this.PostFreq != this._postFreq)
                             {
-                                cmd.CommandText += (!hadOne ? "," : "") + "[PostFreq]=@PostFreq";
+                                cmd.CommandText += (!firstColumn ? "," : "") + "[PostFreq]=@PostFreq";
                                 SqlHelper.AddWithValue(cmd, "@PostFreq", this.PostFreq); changed = true;
-                                hadOne = false;
+                                firstColumn = false;
                             }
                             if (this.PostedCount != this._postedCount)
                             {
-                                cmd.CommandText += (!hadOne ? "," : "") + "[PostedCount]=@PostedCount";
+                                cmd.CommandText += (!firstColumn ? "," : "") + "[PostedCount]=@PostedCount";
                                 SqlHelper.AddWithValue(cmd, "@PostedCount", this.PostedCount); changed = true;
-                                hadOne = false;
+                                firstColumn = false;
                             }
                             if (this.LastPostedDate != this._lastPostedDate)
                             {
-                                cmd.CommandText += (!hadOne ? "," : "") + "[LastPostedDate]=@LastPostedDate";
+                                cmd.CommandText += (!firstColumn ? "," : "") + "[LastPostedDate]=@LastPostedDate";
                                 SqlHelper.AddWithValue(cmd, "@LastPostedDate", this.LastPostedDate); changed = true;
-                                hadOne = false;
+                                firstColumn = false;
                             }
                             if (this.StartDate != this._startDate)
                             {
-                                cmd.CommandText += (!hadOne ? "," : "") + "[StartDate]=@StartDate";
+                                cmd.CommandText += (!firstColumn ? "," : "") + "[StartDate]=@StartDate";
                                 SqlHelper.AddWithValue(cmd, "@StartDate", this.StartDate); changed = true;
-                                hadOne = false;
+                                firstColumn = false;
                             }
                             // RecNo is bound as a parameter alongside whatever SET parameters were
                             // added, so the parameter names must stay unique across both parts.

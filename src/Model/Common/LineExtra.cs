@@ -440,72 +440,72 @@ namespace Zenlavo.Model.Common
                      // the column gets no leading comma. Once one column is added it becomes
                      // false, and every later column is prefixed with ",". For example, a change
                      // to BillQty and Status gives "SET [BillQty]=@BillQty,[Status]=@Status".
-                     bool addComma = true;
+                     bool firstColumn = true;
                      bool sqlChange = false;
                      command.CommandText = "UPDATE [dbo].[LineExtra] SET ";
                      if (Inv_Num != _inv_Num)
                      {
-                        command.CommandText += (addComma ? "" : ",") + "[Inv_Num]=@Inv_Num";
+                        command.CommandText += (firstColumn ? "" : ",") + "[Inv_Num]=@Inv_Num";
                         command.AddWithValue("@Inv_Num", SqlDbType.VarChar, 8, Zenlavo.Model.AbstractBaseModel.EvalSqlString(false, true, Inv_Num));
                         sqlChange = true;
-                        addComma = false;
+                        firstColumn = false;
                      }
                      if (Line_Num != _line_Num)
                      {
-                        command.CommandText += (addComma ? "" : ",") + "[Line_Num]=@Line_Num";
+                        command.CommandText += (firstColumn ? "" : ",") + "[Line_Num]=@Line_Num";
                         command.AddWithValue("@Line_Num", Line_Num);
                         sqlChange = true;
-                        addComma = false;
+                        firstColumn = false;
                      }
                      if (BillQty != _billQty)
                      {
-                        command.CommandText += (addComma ? "" : ",") + "[BillQty]=@BillQty";
+                        command.CommandText += (firstColumn ? "" : ",") + "[BillQty]=@BillQty";
                         command.AddWithValue("@BillQty", BillQty);
                         sqlChange = true;
-                        addComma = false;
+                        firstColumn = false;
                      }
                      if (LineArea != _lineArea)
                      {
-                        command.CommandText += (addComma ? "" : ",") + "[LineArea]=@LineArea";
+                        command.CommandText += (firstColumn ? "" : ",") + "[LineArea]=@LineArea";
                         command.AddWithValue("@LineArea", SqlDbType.VarChar, 50, Zenlavo.Model.AbstractBaseModel.EvalSqlString(false, true, LineArea));
                         sqlChange = true;
-                        addComma = false;
+                        firstColumn = false;
                      }
                      if (ColorSeqNum != _colorSeqNum)
                      {
-                        command.CommandText += (addComma ? "" : ",") + "[ColorSeqNum]=@ColorSeqNum";
+                        command.CommandText += (firstColumn ? "" : ",") + "[ColorSeqNum]=@ColorSeqNum";
                         command.AddWithValue("@ColorSeqNum", ColorSeqNum);
                         sqlChange = true;
-                        addComma = false;
+                        firstColumn = false;
                      }
                      if (Status != _status)
                      {
-                        command.CommandText += (addComma ? "" : ",") + "[Status]=@Status";
+                        command.CommandText += (firstColumn ? "" : ",") + "[Status]=@Status";
                         command.AddWithValue("@Status", Status);
                         sqlChange = true;
-                        addComma = false;
+                        firstColumn = false;
                      }
                      if (TotalLocked != _totalLocked)
                      {
-                        command.CommandText += (addComma ? "" : ",") + "[TotalLocked]=@TotalLocked";
+                        command.CommandText += (firstColumn ? "" : ",") + "[TotalLocked]=@TotalLocked";
                         command.AddWithValue("@TotalLocked", TotalLocked);
                         sqlChange = true;
-                        addComma = false;
+                        firstColumn = false;
                      }
                      if (ExtraSpace != _extraSpace)
                      {
-                        command.CommandText += (addComma ? "" : ",") + "[ExtraSpace]=@ExtraSpace";
+                        command.CommandText += (firstColumn ? "" : ",") + "[ExtraSpace]=@ExtraSpace";
                         // Char is fixed width, so the stored value is padded to 144 characters.
                         command.AddWithValue("@ExtraSpace", SqlDbType.Char, 144, Zenlavo.Model.AbstractBaseModel.EvalSqlString(false, true, ExtraSpace));
                         sqlChange = true;
-                        addComma = false;
+                        firstColumn = false;
                      }
                      if (PriceListSeqNum != _priceListSeqNum)
                      {
-                        command.CommandText += (addComma ? "" : ",") + "[PriceListSeqNum]=@PriceListSeqNum";
+                        command.CommandText += (firstColumn ? "" : ",") + "[PriceListSeqNum]=@PriceListSeqNum";
                         command.AddWithValue("@PriceListSeqNum", PriceListSeqNum);
                         sqlChange = true;
-                        addComma = false;
+                        firstColumn = false;
                      }
                      // Add the where clause
                      command.CommandText += " WHERE [SeqNum]=@SeqNum ";

@@ -443,133 +443,133 @@ namespace Zenlavo.Model.Common {
             // Validation errors stop the statement from being built and also skip PostSave.
             if (!ret.IsError) {
               // Build update statement
-              Boolean comma = true;
+              Boolean firstColumn = true;
               Boolean foundChange = false;
               // Each column below is added only when its property differs from the value cached at
               // the last load, so only changed fields are written. InsertedBy, InsertedDateTime,
               // LastChangedBy and LastChangedDateTime are never set here.
               insert.CommandText = "UPDATE [dbo].[NotificationSent] SET ";
               if (NotificationSetUpSeqNum != _notificationSetUpSeqNum) {
-                insert.CommandText += (comma ? "" : ",") + "[NotificationSetUpSeqNum]=@NotificationSetUpSeqNum";
+                insert.CommandText += (firstColumn ? "" : ",") + "[NotificationSetUpSeqNum]=@NotificationSetUpSeqNum";
                 insert.AddWithValue("@NotificationSetUpSeqNum", NotificationSetUpSeqNum);
                 foundChange = true;
-                comma = false;
+                firstColumn = false;
               }
               if (SystemGenerated != _systemGenerated) {
-                insert.CommandText += (comma ? "" : ",") + "[SystemGenerated]=@SystemGenerated";
+                insert.CommandText += (firstColumn ? "" : ",") + "[SystemGenerated]=@SystemGenerated";
                 insert.AddWithValue("@SystemGenerated", SystemGenerated);
                 foundChange = true;
-                comma = false;
+                firstColumn = false;
               }
               if (Owner != _owner) {
-                insert.CommandText += (comma ? "" : ",") + "[Owner]=@Owner";
+                insert.CommandText += (firstColumn ? "" : ",") + "[Owner]=@Owner";
                 insert.AddWithValue("@Owner", System.Data.SqlDbType.VarChar, 100, EvalSqlString(false, true, Owner));
                 foundChange = true;
-                comma = false;
+                firstColumn = false;
               }
               if (RelatedTable != _relatedTable) {
-                insert.CommandText += (comma ? "" : ",") + "[RelatedTable]=@RelatedTable";
+                insert.CommandText += (firstColumn ? "" : ",") + "[RelatedTable]=@RelatedTable";
                 insert.AddWithValue("@RelatedTable", RelatedTable);
                 foundChange = true;
-                comma = false;
+                firstColumn = false;
               }
               if (RelatedTableID != _relatedTableID) {
-                insert.CommandText += (comma ? "" : ",") + "[RelatedTableID]=@RelatedTableID";
+                insert.CommandText += (firstColumn ? "" : ",") + "[RelatedTableID]=@RelatedTableID";
                 insert.AddWithValue("@RelatedTableID", RelatedTableID);
                 foundChange = true;
-                comma = false;
+                firstColumn = false;
               }
               if (SendMethod != _sendMethod) {
-                insert.CommandText += (comma ? "" : ",") + "[SendMethod]=@SendMethod";
+                insert.CommandText += (firstColumn ? "" : ",") + "[SendMethod]=@SendMethod";
                 insert.AddWithValue("@SendMethod", System.Data.SqlDbType.VarChar, 2, EvalSqlString(false, true, SendMethod));
                 foundChange = true;
-                comma = false;
+                firstColumn = false;
               }
               // Date and Time are compared with != on their type, so whether a new instance with
               // the same value counts as a change depends on how that type defines equality.
               if (SendDate != _sendDate) {
-                insert.CommandText += (comma ? "" : ",") + "[SendDate]=@SendDate";
+                insert.CommandText += (firstColumn ? "" : ",") + "[SendDate]=@SendDate";
                 insert.AddWithValue("@SendDate", SendDate);
                 foundChange = true;
-                comma = false;
+                firstColumn = false;
               }
               if (SendTime != _sendTime) {
-                insert.CommandText += (comma ? "" : ",") + "[SendTime]=@SendTime";
+                insert.CommandText += (firstColumn ? "" : ",") + "[SendTime]=@SendTime";
                 insert.AddWithValue("@SendTime", SendTime);
                 foundChange = true;
-                comma = false;
+                firstColumn = false;
               }
               if (SendRelatedTable != _sendRelatedTable) {
-                insert.CommandText += (comma ? "" : ",") + "[SendRelatedTable]=@SendRelatedTable";
+                insert.CommandText += (firstColumn ? "" : ",") + "[SendRelatedTable]=@SendRelatedTable";
                 insert.AddWithValue("@SendRelatedTable", SendRelatedTable);
                 foundChange = true;
-                comma = false;
+                firstColumn = false;
               }
               if (SendRelatedTableID != _sendRelatedTableID) {
-                insert.CommandText += (comma ? "" : ",") + "[SendRelatedTableID]=@SendRelatedTableID";
+                insert.CommandText += (firstColumn ? "" : ",") + "[SendRelatedTableID]=@SendRelatedTableID";
                 insert.AddWithValue("@SendRelatedTableID", SendRelatedTableID);
                 foundChange = true;
-                comma = false;
+                firstColumn = false;
               }
               if (SendAddress != _sendAddress) {
-                insert.CommandText += (comma ? "" : ",") + "[SendAddress]=@SendAddress";
+                insert.CommandText += (firstColumn ? "" : ",") + "[SendAddress]=@SendAddress";
                 insert.AddWithValue("@SendAddress", System.Data.SqlDbType.VarChar, 100, EvalSqlString(false, true, SendAddress));
                 foundChange = true;
-                comma = false;
+                firstColumn = false;
               }
               if (SendTitle != _sendTitle) {
-                insert.CommandText += (comma ? "" : ",") + "[SendTitle]=@SendTitle";
+                insert.CommandText += (firstColumn ? "" : ",") + "[SendTitle]=@SendTitle";
                 insert.AddWithValue("@SendTitle", System.Data.SqlDbType.VarChar, 100, EvalSqlString(false, true, SendTitle));
                 foundChange = true;
-                comma = false;
+                firstColumn = false;
               }
               if (SendMessage != _sendMessage) {
-                insert.CommandText += (comma ? "" : ",") + "[SendMessage]=@SendMessage";
+                insert.CommandText += (firstColumn ? "" : ",") + "[SendMessage]=@SendMessage";
                 insert.AddWithValue("@SendMessage", System.Data.SqlDbType.VarChar, -1, EvalSqlString(true, true, SendMessage));
                 foundChange = true;
-                comma = false;
+                firstColumn = false;
               }
               if (ReplyAllowed != _replyAllowed) {
-                insert.CommandText += (comma ? "" : ",") + "[ReplyAllowed]=@ReplyAllowed";
+                insert.CommandText += (firstColumn ? "" : ",") + "[ReplyAllowed]=@ReplyAllowed";
                 insert.AddWithValue("@ReplyAllowed", ReplyAllowed);
                 foundChange = true;
-                comma = false;
+                firstColumn = false;
               }
               if (ReplyDate != _replyDate) {
-                insert.CommandText += (comma ? "" : ",") + "[ReplyDate]=@ReplyDate";
+                insert.CommandText += (firstColumn ? "" : ",") + "[ReplyDate]=@ReplyDate";
                 insert.AddWithValue("@ReplyDate", ReplyDate);
                 foundChange = true;
-                comma = false;
+                firstColumn = false;
               }
               if (ReplyTime != _replyTime) {
-                insert.CommandText += (comma ? "" : ",") + "[ReplyTime]=@ReplyTime";
+                insert.CommandText += (firstColumn ? "" : ",") + "[ReplyTime]=@ReplyTime";
                 insert.AddWithValue("@ReplyTime", ReplyTime);
                 foundChange = true;
-                comma = false;
+                firstColumn = false;
               }
               if (ReplyText != _replyText) {
-                insert.CommandText += (comma ? "" : ",") + "[ReplyText]=@ReplyText";
+                insert.CommandText += (firstColumn ? "" : ",") + "[ReplyText]=@ReplyText";
                 insert.AddWithValue("@ReplyText", System.Data.SqlDbType.VarChar, -1, EvalSqlString(true, true, ReplyText));
                 foundChange = true;
-                comma = false;
+                firstColumn = false;
               }
               if (Status != _status) {
-                insert.CommandText += (comma ? "" : ",") + "[Status]=@Status";
+                insert.CommandText += (firstColumn ? "" : ",") + "[Status]=@Status";
                 insert.AddWithValue("@Status", Status);
                 foundChange = true;
-                comma = false;
+                firstColumn = false;
               }
               if (Completed != _completed) {
-                insert.CommandText += (comma ? "" : ",") + "[Completed]=@Completed";
+                insert.CommandText += (firstColumn ? "" : ",") + "[Completed]=@Completed";
                 insert.AddWithValue("@Completed", Completed);
                 foundChange = true;
-                comma = false;
+                firstColumn = false;
               }
               if (TrackGatherSeqNum != _trackGatherSeqNum) {
-                insert.CommandText += (comma ? "" : ",") + "[TrackGatherSeqNum]=@TrackGatherSeqNum";
+                insert.CommandText += (firstColumn ? "" : ",") + "[TrackGatherSeqNum]=@TrackGatherSeqNum";
                 insert.AddWithValue("@TrackGatherSeqNum", TrackGatherSeqNum);
                 foundChange = true;
-                comma = false;
+                firstColumn = false;
               }
 
               insert.CommandText += " WHERE [SeqNum]=@SeqNum ";

@@ -282,69 +282,69 @@ namespace Zenlavo.Model.Common
 
                         if (!r.IsError)
                         {
-                            bool needsComma = true;
+                            bool firstColumn = true;
                             bool updateNeeded = false;
                             // Dirty-field update: each changed property adds "[Col]=@Col" and its
-                            // parameter. needsComma starts true, so the first column gets no
+                            // parameter. firstColumn starts true, so the first column gets no
                             // leading comma and later ones do. For example, changing only To and
                             // IsSend gives "SET [To]=@To,[IsSend]=@IsSend".
                             cmd.CommandText = "UPDATE [dbo].[Notification_SMSQueue] SET ";
                             
                             if (From != _from) 
                             {
-                                cmd.CommandText += (needsComma ? "" : ",") + "[From]=@From";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[From]=@From";
                                 SqlHelper.AddWithValue(cmd, "@From", SqlDbType.VarChar, 32, EvalSqlString(false, true, From));
                                 updateNeeded = true;
-                                needsComma = false;
+                                firstColumn = false;
                             }
                             if (To != _to) 
                             {
-                                cmd.CommandText += (needsComma ? "" : ",") + "[To]=@To";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[To]=@To";
                                 SqlHelper.AddWithValue(cmd, "@To", SqlDbType.VarChar, 32, EvalSqlString(false, true, To));
                                 updateNeeded = true;
-                                needsComma = false;
+                                firstColumn = false;
                             }
                             if (DateTime != _dateTime) 
                             {
-                                cmd.CommandText += (needsComma ? "" : ",") + "[DateTime]=@DateTime";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[DateTime]=@DateTime";
                                 SqlHelper.AddWithValue(cmd, "@DateTime", DateTime);
                                 updateNeeded = true;
-                                needsComma = false;
+                                firstColumn = false;
                             }
                             if (Message != _message) 
                             {
-                                cmd.CommandText += (needsComma ? "" : ",") + "[Message]=@Message";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[Message]=@Message";
                                 SqlHelper.AddWithValue(cmd, "@Message", SqlDbType.VarChar, -1, EvalSqlString(false, true, Message));
                                 updateNeeded = true;
-                                needsComma = false;
+                                firstColumn = false;
                             }
                             if (Return != _return) 
                             {
-                                cmd.CommandText += (needsComma ? "" : ",") + "[Return]=@Return";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[Return]=@Return";
                                 SqlHelper.AddWithValue(cmd, "@Return", SqlDbType.VarChar, -1, EvalSqlString(false, true, Return));
                                 updateNeeded = true;
-                                needsComma = false;
+                                firstColumn = false;
                             }
                             if (IsSend != _isSend) 
                             {
-                                cmd.CommandText += (needsComma ? "" : ",") + "[IsSend]=@IsSend";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[IsSend]=@IsSend";
                                 SqlHelper.AddWithValue(cmd, "@IsSend", IsSend);
                                 updateNeeded = true;
-                                needsComma = false;
+                                firstColumn = false;
                             }
                             if (IsError != _isError) 
                             {
-                                cmd.CommandText += (needsComma ? "" : ",") + "[IsError]=@IsError";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[IsError]=@IsError";
                                 SqlHelper.AddWithValue(cmd, "@IsError", IsError);
                                 updateNeeded = true;
-                                needsComma = false;
+                                firstColumn = false;
                             }
                             if (Notification_SMSSeqNum != _notification_SMSSeqNum) 
                             {
-                                cmd.CommandText += (needsComma ? "" : ",") + "[Notification_SMSSeqNum]=@Notification_SMSSeqNum";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[Notification_SMSSeqNum]=@Notification_SMSSeqNum";
                                 SqlHelper.AddWithValue(cmd, "@Notification_SMSSeqNum", Notification_SMSSeqNum);
                                 updateNeeded = true;
-                                needsComma = false;
+                                firstColumn = false;
                             }
 
                             //Append WHERE for update based on primary key. 

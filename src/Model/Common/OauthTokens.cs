@@ -365,11 +365,11 @@ namespace Zenlavo.Model.Common
                         // not run.
                         if (!response.IsError)
                         {
-                            // doComma starts true, which means "no comma yet"; it turns false
+                            // firstColumn starts true, which means "no comma yet"; it turns false
                             // after the first column, so every later column is prefixed with a
                             // comma. For example, a changed User and Scope give
                             // "[User]=@User,[Scope]=@Scope".
-                            Boolean doComma = true;
+                            Boolean firstColumn = true;
                             Boolean tableModified = false;
                             cmd.CommandText = "UPDATE [dbo].[OauthTokens] SET ";
                             // Each property is compared with the cached value from the last load
@@ -378,38 +378,38 @@ namespace Zenlavo.Model.Common
                             // database.
                             if (User != _user)
                             {
-                                cmd.CommandText += (doComma == false ? ",": "" ) + "[User]=@User";
+                                cmd.CommandText += (firstColumn == false ? ",": "" ) + "[User]=@User";
                                 SqlHelper.AddWithValue(cmd, "@User", SqlDbType.VarChar, USER_SIZE, AbstractBaseModel.EvalSqlString(false, true, User));
                                 tableModified = true;
-                                doComma = false;
+                                firstColumn = false;
                             }
                             if (TokenProvider != _tokenProvider)
                             {
-                                cmd.CommandText += (doComma == false ? ",": "" ) + "[TokenProvider]=@TokenProvider";
+                                cmd.CommandText += (firstColumn == false ? ",": "" ) + "[TokenProvider]=@TokenProvider";
                                 SqlHelper.AddWithValue(cmd, "@TokenProvider", SqlDbType.VarChar, TOKENPROVIDER_SIZE, AbstractBaseModel.EvalSqlString(false, true, TokenProvider));
                                 tableModified = true;
-                                doComma = false;
+                                firstColumn = false;
                             }
                             if (Application != _application)
                             {
-                                cmd.CommandText += (doComma == false ? ",": "" ) + "[Application]=@Application";
+                                cmd.CommandText += (firstColumn == false ? ",": "" ) + "[Application]=@Application";
                                 SqlHelper.AddWithValue(cmd, "@Application", SqlDbType.VarChar, APPLICATION_SIZE, AbstractBaseModel.EvalSqlString(false, true, Application));
                                 tableModified = true;
-                                doComma = false;
+                                firstColumn = false;
                             }
                             if (Scope != _scope)
                             {
-                                cmd.CommandText += (doComma == false ? ",": "" ) + "[Scope]=@Scope";
+                                cmd.CommandText += (firstColumn == false ? ",": "" ) + "[Scope]=@Scope";
                                 SqlHelper.AddWithValue(cmd, "@Scope", SqlDbType.VarChar, SCOPE_SIZE, AbstractBaseModel.EvalSqlString(false, true, Scope));
                                 tableModified = true;
-                                doComma = false;
+                                firstColumn = false;
                             }
                             if (Token != _token)
                             {
-                                cmd.CommandText += (doComma == false ? ",": "" ) + "[Token]=@Token";
+                                cmd.CommandText += (firstColumn == false ? ",": "" ) + "[Token]=@Token";
                                 SqlHelper.AddWithValue(cmd, "@Token", SqlDbType.VarChar, TOKEN_SIZE, AbstractBaseModel.EvalSqlString(true, true, Token));
                                 tableModified = true;
-                                doComma = false;
+                                firstColumn = false;
                             }
 
                             cmd.CommandText += " WHERE [SeqNum]=@SeqNum ";

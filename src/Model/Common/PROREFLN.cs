@@ -251,106 +251,106 @@ namespace Zenlavo.Model.Common
 
                         if (!result.IsError)
                         {
-                            bool comma = true;
+                            bool firstColumn = true;
                             bool wasChange = false;
 
-                            // The "comma" flag stays true until the first changed column is
+                            // The firstColumn flag stays true until the first changed column is
                             // appended, and every later column is prefixed with a comma. With
                             // three changed columns the text reads "SET [A]=@A,[B]=@B,[C]=@C".
                             cmd.CommandText = "UPDATE [dbo].[PROREFLN] SET ";
                             if (Inv_Num != _inv_Num)
                             {
-                                cmd.CommandText += (!comma ? "," : "") + "[Inv_Num]=@Inv_Num";
+                                cmd.CommandText += (!firstColumn ? "," : "") + "[Inv_Num]=@Inv_Num";
                                 // Inv_Num is bound as char(8), and the *Calc columns below as
                                 // char(40). The same sizes are used in the INSERT, so both
                                 // statements must stay in step with the table definition.
                                 SqlHelper.AddWithValue(cmd, "@Inv_Num", System.Data.SqlDbType.Char, 8, EvalSqlString(false, true, Inv_Num));
                                 wasChange = true;
-                                comma = false;
+                                firstColumn = false;
                             }
                             if (Line_Num != _line_Num)
                             {
-                                cmd.CommandText += (!comma ? "," : "") + "[Line_Num]=@Line_Num";
+                                cmd.CommandText += (!firstColumn ? "," : "") + "[Line_Num]=@Line_Num";
                                 SqlHelper.AddWithValue(cmd, "@Line_Num", Line_Num);
                                 wasChange = true;
-                                comma = false;
+                                firstColumn = false;
                             }
                             if (Pr_Code != _pr_Code)
                             {
-                                cmd.CommandText += (!comma ? "," : "") + "[Pr_Code]=@Pr_Code";
+                                cmd.CommandText += (!firstColumn ? "," : "") + "[Pr_Code]=@Pr_Code";
                                 SqlHelper.AddWithValue(cmd, "@Pr_Code", Pr_Code);
                                 wasChange = true;
-                                comma = false;
+                                firstColumn = false;
                             }
                             if (RetailPrice != _retailPrice)
                             {
-                                cmd.CommandText += (!comma ? "," : "") + "[RetailPrice]=@RetailPrice";
+                                cmd.CommandText += (!firstColumn ? "," : "") + "[RetailPrice]=@RetailPrice";
                                 SqlHelper.AddWithValue(cmd, "@RetailPrice", RetailPrice);
                                 wasChange = true;
-                                comma = false;
+                                firstColumn = false;
                             }
                             if (MemberPrice != _memberPrice)
                             {
-                                cmd.CommandText += (!comma ? "," : "") + "[MemberPrice]=@MemberPrice";
+                                cmd.CommandText += (!firstColumn ? "," : "") + "[MemberPrice]=@MemberPrice";
                                 SqlHelper.AddWithValue(cmd, "@MemberPrice", MemberPrice);
                                 wasChange = true;
-                                comma = false;
+                                firstColumn = false;
                             }
                             if (MemberPriceCalc != _memberPriceCalc)
                             {
-                                cmd.CommandText += (!comma ? "," : "") + "[MemberPriceCalc]=@MemberPriceCalc";
+                                cmd.CommandText += (!firstColumn ? "," : "") + "[MemberPriceCalc]=@MemberPriceCalc";
                                 SqlHelper.AddWithValue(cmd, "@MemberPriceCalc", System.Data.SqlDbType.Char, 40, EvalSqlString(false, true, MemberPriceCalc));
                                 wasChange = true;
-                                comma = false;
+                                firstColumn = false;
                             }
                             if (ClientPrice != _clientPrice)
                             {
-                                cmd.CommandText += (!comma ? "," : "") + "[ClientPrice]=@ClientPrice";
+                                cmd.CommandText += (!firstColumn ? "," : "") + "[ClientPrice]=@ClientPrice";
                                 SqlHelper.AddWithValue(cmd, "@ClientPrice", ClientPrice);
                                 wasChange = true;
-                                comma = false;
+                                firstColumn = false;
                             }
                             if (Base != _base)
                             {
-                                cmd.CommandText += (!comma ? "," : "") + "[Base]=@Base";
+                                cmd.CommandText += (!firstColumn ? "," : "") + "[Base]=@Base";
                                 SqlHelper.AddWithValue(cmd, "@Base", Base);
                                 wasChange = true;
-                                comma = false;
+                                firstColumn = false;
                             }
                             if (BaseCalc != _baseCalc)
                             {
-                                cmd.CommandText += (!comma ? "," : "") + "[BaseCalc]=@BaseCalc";
+                                cmd.CommandText += (!firstColumn ? "," : "") + "[BaseCalc]=@BaseCalc";
                                 SqlHelper.AddWithValue(cmd, "@BaseCalc", System.Data.SqlDbType.Char, 40, EvalSqlString(false, true, BaseCalc));
                                 wasChange = true;
-                                comma = false;
+                                firstColumn = false;
                             }
                             if (Percent_ != _percent_)
                             {
-                                cmd.CommandText += (!comma ? "," : "") + "[Percent_]=@Percent_";
+                                cmd.CommandText += (!firstColumn ? "," : "") + "[Percent_]=@Percent_";
                                 SqlHelper.AddWithValue(cmd, "@Percent_", Percent_);
                                 wasChange = true;
-                                comma = false;
+                                firstColumn = false;
                             }
                             if (PercentCalc != _percentCalc)
                             {
-                                cmd.CommandText += (!comma ? "," : "") + "[PercentCalc]=@PercentCalc";
+                                cmd.CommandText += (!firstColumn ? "," : "") + "[PercentCalc]=@PercentCalc";
                                 SqlHelper.AddWithValue(cmd, "@PercentCalc", System.Data.SqlDbType.Char, 40, EvalSqlString(false, true, PercentCalc));
                                 wasChange = true;
-                                comma = false;
+                                firstColumn = false;
                             }
                             if (Referral != _referral)
                             {
-                                cmd.CommandText += (!comma ? "," : "") + "[Referral]=@Referral";
+                                cmd.CommandText += (!firstColumn ? "," : "") + "[Referral]=@Referral";
                                 SqlHelper.AddWithValue(cmd, "@Referral", Referral);
                                 wasChange = true;
-                                comma = false;
+                                firstColumn = false;
                             }
                             if (Qty != _qty)
                             {
-                                cmd.CommandText += (!comma ? "," : "") + "[Qty]=@Qty";
+                                cmd.CommandText += (!firstColumn ? "," : "") + "[Qty]=@Qty";
                                 SqlHelper.AddWithValue(cmd, "@Qty", Qty);
                                 wasChange = true;
-                                comma = false;
+                                firstColumn = false;
                             }
                             // The WHERE clause is always appended, even when nothing changed, but
                             // the command only runs when wasChange is set.

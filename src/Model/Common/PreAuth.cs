@@ -300,9 +300,9 @@ namespace Zenlavo.Model.Common
 
                         if (!orl.IsError)
                         {
-                            bool andOp = true;
+                            bool firstColumn = true;
                             bool somethingChanged = false;
-                            // andOp stays true until the first assignment is appended, so that one
+                            // firstColumn stays true until the first assignment is appended, so that one
                             // gets no leading comma and every later one does.
                             cmd.CommandText = "UPDATE [dbo].[PreAuth] SET ";
 
@@ -312,55 +312,55 @@ namespace Zenlavo.Model.Common
                             // LastChangedBy and LastChangedDateTime are never written from here.
                             if (this.DocType != this._docType)
                             {
-                                cmd.CommandText += (andOp ? "" : ",") + "[DocType]=@DocType";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[DocType]=@DocType";
                                 SqlHelper.AddWithValue(cmd, "@DocType", this.DocType);
                                 somethingChanged = true;
-                                andOp = false;
+                                firstColumn = false;
                             }
                             if (this.DocSeqNum != this._docSeqNum)
                             {
-                                cmd.CommandText += (andOp ? "" : ",") + "[DocSeqNum]=@DocSeqNum";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[DocSeqNum]=@DocSeqNum";
                                 SqlHelper.AddWithValue(cmd, "@DocSeqNum", this.DocSeqNum);
                                 somethingChanged = true;
-                                andOp = false;
+                                firstColumn = false;
                             }
                             if (this.RetRef != this._retRef)
                             {
-                                cmd.CommandText += (andOp ? "" : ",") + "[RetRef]=@RetRef";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[RetRef]=@RetRef";
                                 // The length of 80 matches RETREF_SIZE. Values go through
                                 // EvalSqlString before binding.
                                 SqlHelper.AddWithValue(cmd, "@RetRef", SqlDbType.VarChar, 80, EvalSqlString(false, false, this.RetRef));
                                 somethingChanged = true;
-                                andOp = false;
+                                firstColumn = false;
                             }
                             if (this.Amount != this._amount)
                             {
-                                cmd.CommandText += (andOp ? "" : ",") + "[Amount]=@Amount";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[Amount]=@Amount";
                                 SqlHelper.AddWithValue(cmd, "@Amount", this.Amount);
                                 somethingChanged = true;
-                                andOp = false;
+                                firstColumn = false;
                             }
                             if (this.PreAuthUsed != this._preAuthUsed)
                             {
-                                cmd.CommandText += (andOp ? "" : ",") + "[PreAuthUsed]=@PreAuthUsed";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[PreAuthUsed]=@PreAuthUsed";
                                 SqlHelper.AddWithValue(cmd, "@PreAuthUsed", this.PreAuthUsed);
                                 somethingChanged = true;
-                                andOp = false;
+                                firstColumn = false;
                             }
                             if (this.Token != this._token)
                             {
-                                cmd.CommandText += (andOp ? "" : ",") + "[Token]=@Token";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[Token]=@Token";
                                 // The length of 100 matches TOKEN_SIZE.
                                 SqlHelper.AddWithValue(cmd, "@Token", SqlDbType.VarChar, 100, EvalSqlString(false, false, this.Token));
                                 somethingChanged = true;
-                                andOp = false;
+                                firstColumn = false;
                             }
                             if (this.ObvitecExpireDateTime != this._obvitecExpireDateTime)
                             {
-                                cmd.CommandText += (andOp ? "" : ",") + "[ObvitecExpireDateTime]=@ObvitecExpireDateTime";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[ObvitecExpireDateTime]=@ObvitecExpireDateTime";
                                 SqlHelper.AddWithValue(cmd, "@ObvitecExpireDateTime", this.ObvitecExpireDateTime);
                                 somethingChanged = true;
-                                andOp = false;
+                                firstColumn = false;
                             }
                             cmd.CommandText += " WHERE [SeqNum]=@SeqNum ";
                             SqlHelper.AddWithValue(cmd, "@SeqNum", this.SeqNum);

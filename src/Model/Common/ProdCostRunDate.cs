@@ -275,7 +275,7 @@ namespace Zenlavo.Model.Common
                         // Good to save
                         if (!response.IsError)
                         {
-                            bool useComma = true;
+                            bool firstColumn = true;
                             bool dataChanged = false;
 
                             // Update
@@ -284,10 +284,10 @@ namespace Zenlavo.Model.Common
                             // LastRunDate
                             if (LastRunDate != _lastRunDate)
                             {
-                                cmd.CommandText += (useComma ? "" : ",") + "[LastRunDate]=@LastRunDate";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[LastRunDate]=@LastRunDate";
                                 SqlHelper.AddWithValue(cmd, "@LastRunDate", LastRunDate);
                                 dataChanged = true;
-                                useComma = false;
+                                firstColumn = false;
                             }
 
                             cmd.CommandText += " WHERE [SeqNum]=@SeqNum ";

@@ -685,149 +685,149 @@ namespace Zenlavo.Model.Common
                         }
                         if (!ret.IsError)
                         {
-                            bool needASet = true;
+                            bool firstColumn = true;
                             bool isUpdateNeeded = false;
 
                             command.CommandText = "UPDATE [dbo].[ProdLink] SET ";
                             if (this.ColorSeqNum != _colorSeqNum)
                             {
-                                command.CommandText += (needASet ? "" : ",") + "[ColorSeqNum]=@ColorSeqNum";
+                                command.CommandText += (firstColumn ? "" : ",") + "[ColorSeqNum]=@ColorSeqNum";
                                 command.AddWithValue("@ColorSeqNum", this.ColorSeqNum);
                                 isUpdateNeeded = true;
-                                needASet = false;
+                                firstColumn = false;
                             }
                             if (this.LinkID != _linkID)
                             {
-                                command.CommandText += (needASet ? "" : ",") + "[LinkID]=@LinkID";
+                                command.CommandText += (firstColumn ? "" : ",") + "[LinkID]=@LinkID";
                                 command.AddWithValue("@LinkID", this.LinkID);
                                 isUpdateNeeded = true;
-                                needASet = false;
+                                firstColumn = false;
                             }
                             if (this.PriceListSeqNum != _priceListSeqNum)
                             {
-                                command.CommandText += (needASet ? "" : ",") + "[PriceListSeqNum]=@PriceListSeqNum";
+                                command.CommandText += (firstColumn ? "" : ",") + "[PriceListSeqNum]=@PriceListSeqNum";
                                 command.AddWithValue("@PriceListSeqNum", this.PriceListSeqNum);
                                 isUpdateNeeded = true;
-                                needASet = false;
+                                firstColumn = false;
                             }
                             if (this.PrivateStyle != _privateStyle)
                             {
-                                command.CommandText += (needASet ? "" : ",") + "[PrivateStyle]=@PrivateStyle";
+                                command.CommandText += (firstColumn ? "" : ",") + "[PrivateStyle]=@PrivateStyle";
                                 command.AddWithValue("@PrivateStyle", SqlDbType.VarChar, PRIVATESTYLE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.PrivateStyle));
                                 isUpdateNeeded = true;
-                                needASet = false;
+                                firstColumn = false;
                             }
                             if (this.PrivateColor != _privateColor)
                             {
-                                command.CommandText += (needASet ? "" : ",") + "[PrivateColor]=@PrivateColor";
+                                command.CommandText += (firstColumn ? "" : ",") + "[PrivateColor]=@PrivateColor";
                                 command.AddWithValue("@PrivateColor", SqlDbType.VarChar, PRIVATECOLOR_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.PrivateColor));
                                 isUpdateNeeded = true;
-                                needASet = false;
+                                firstColumn = false;
                             }
                             if (this.SupplierStyle != _supplierStyle)
                             {
-                                command.CommandText += (needASet ? "" : ",") + "[SupplierStyle]=@SupplierStyle";
+                                command.CommandText += (firstColumn ? "" : ",") + "[SupplierStyle]=@SupplierStyle";
                                 command.AddWithValue("@SupplierStyle", SqlDbType.VarChar, SUPPLIERSTYLE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.SupplierStyle));
                                 isUpdateNeeded = true;
-                                needASet = false;
+                                firstColumn = false;
                             }
                             if (this.Color != _color)
                             {
-                                command.CommandText += (needASet ? "" : ",") + "[Color]=@Color";
+                                command.CommandText += (firstColumn ? "" : ",") + "[Color]=@Color";
                                 command.AddWithValue("@Color", SqlDbType.VarChar, COLOR_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Color));
                                 isUpdateNeeded = true;
-                                needASet = false;
+                                firstColumn = false;
                             }
                             if (this.SupplierStyleNumber != _supplierStyleNumber)
                             {
-                                command.CommandText += (needASet ? "" : ",") + "[SupplierStyleNumber]=@SupplierStyleNumber";
+                                command.CommandText += (firstColumn ? "" : ",") + "[SupplierStyleNumber]=@SupplierStyleNumber";
                                 command.AddWithValue("@SupplierStyleNumber", SqlDbType.VarChar, SUPPLIERSTYLENUMBER_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.SupplierStyleNumber));
                                 isUpdateNeeded = true;
-                                needASet = false;
+                                firstColumn = false;
                             }
                             if (this.PrivateStyleNumber != _privateStyleNumber)
                             {
-                                command.CommandText += (needASet ? "" : ",") + "[PrivateStyleNumber]=@PrivateStyleNumber";
+                                command.CommandText += (firstColumn ? "" : ",") + "[PrivateStyleNumber]=@PrivateStyleNumber";
                                 command.AddWithValue("@PrivateStyleNumber", SqlDbType.VarChar, PRIVATESTYLENUMBER_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.PrivateStyleNumber));
                                 isUpdateNeeded = true;
-                                needASet = false;
+                                firstColumn = false;
                             }
                             if (this.SupplierColorNumber != _supplierColorNumber)
                             {
-                                command.CommandText += (needASet ? "" : ",") + "[SupplierColorNumber]=@SupplierColorNumber";
+                                command.CommandText += (firstColumn ? "" : ",") + "[SupplierColorNumber]=@SupplierColorNumber";
                                 command.AddWithValue("@SupplierColorNumber", SqlDbType.VarChar, SUPPLIERCOLORNUMBER_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.SupplierColorNumber));
                                 isUpdateNeeded = true;
-                                needASet = false;
+                                firstColumn = false;
                             }
                             if (this.PrivateColorNumber != _privateColorNumber)
                             {
-                                command.CommandText += (needASet ? "" : ",") + "[PrivateColorNumber]=@PrivateColorNumber";
+                                command.CommandText += (firstColumn ? "" : ",") + "[PrivateColorNumber]=@PrivateColorNumber";
                                 command.AddWithValue("@PrivateColorNumber", SqlDbType.VarChar, PRIVATECOLORNUMBER_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.PrivateColorNumber));
                                 isUpdateNeeded = true;
-                                needASet = false;
+                                firstColumn = false;
                             }
                             if (this.Supplier != _supplier)
                             {
-                                command.CommandText += (needASet ? "" : ",") + "[Supplier]=@Supplier";
+                                command.CommandText += (firstColumn ? "" : ",") + "[Supplier]=@Supplier";
                                 command.AddWithValue("@Supplier", SqlDbType.VarChar, SUPPLIER_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Supplier));
                                 isUpdateNeeded = true;
-                                needASet = false;
+                                firstColumn = false;
                             }
                             if (this.Manufacturer != _manufacturer)
                             {
-                                command.CommandText += (needASet ? "" : ",") + "[Manufacturer]=@Manufacturer";
+                                command.CommandText += (firstColumn ? "" : ",") + "[Manufacturer]=@Manufacturer";
                                 command.AddWithValue("@Manufacturer", SqlDbType.VarChar, MANUFACTURER_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Manufacturer));
                                 isUpdateNeeded = true;
-                                needASet = false;
+                                firstColumn = false;
                             }
                             if (this.RollCost != _rollCost)
                             {
-                                command.CommandText += (needASet ? "" : ",") + "[RollCost]=@RollCost";
+                                command.CommandText += (firstColumn ? "" : ",") + "[RollCost]=@RollCost";
                                 command.AddWithValue("@RollCost", this.RollCost);
                                 isUpdateNeeded = true;
-                                needASet = false;
+                                firstColumn = false;
                             }
                             if (this.CutCost != _cutCost)
                             {
-                                command.CommandText += (needASet ? "" : ",") + "[CutCost]=@CutCost";
+                                command.CommandText += (firstColumn ? "" : ",") + "[CutCost]=@CutCost";
                                 command.AddWithValue("@CutCost", this.CutCost);
                                 isUpdateNeeded = true;
-                                needASet = false;
+                                firstColumn = false;
                             }
                             if (this.SKU != _sKU)
                             {
-                                command.CommandText += (needASet ? "" : ",") + "[SKU]=@SKU";
+                                command.CommandText += (firstColumn ? "" : ",") + "[SKU]=@SKU";
                                 command.AddWithValue("@SKU", SqlDbType.VarChar, SKU_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.SKU));
                                 isUpdateNeeded = true;
-                                needASet = false;
+                                firstColumn = false;
                             }
                             if (this.DefaultChoice != _defaultChoice)
                             {
-                                command.CommandText += (needASet ? "" : ",") + "[DefaultChoice]=@DefaultChoice";
+                                command.CommandText += (firstColumn ? "" : ",") + "[DefaultChoice]=@DefaultChoice";
                                 command.AddWithValue("@DefaultChoice", this.DefaultChoice);
                                 isUpdateNeeded = true;
-                                needASet = false;
+                                firstColumn = false;
                             }
                             if (this.ProductType != _productType)
                             {
-                                command.CommandText += (needASet ? "" : ",") + "[ProductType]=@ProductType";
+                                command.CommandText += (firstColumn ? "" : ",") + "[ProductType]=@ProductType";
                                 command.AddWithValue("@ProductType", SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(false, true, this.ProductType));
                                 isUpdateNeeded = true;
-                                needASet = false;
+                                firstColumn = false;
                             }
                             if (this.Reserved != _reserved)
                             {
-                                command.CommandText += (needASet ? "" : ",") + "[Reserved]=@Reserved";
+                                command.CommandText += (firstColumn ? "" : ",") + "[Reserved]=@Reserved";
                                 command.AddWithValue("@Reserved", SqlDbType.VarChar, RESERVED_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Reserved));
                                 isUpdateNeeded = true;
-                                needASet = false;
+                                firstColumn = false;
                             }
                             if (this.Store_Code != _store_Code)
                             {
-                                command.CommandText += (needASet ? "" : ",") + "[Store_Code]=@Store_Code";
+                                command.CommandText += (firstColumn ? "" : ",") + "[Store_Code]=@Store_Code";
                                 command.AddWithValue("@Store_Code", this.Store_Code);
                                 isUpdateNeeded = true;
-                                needASet = false;
+                                firstColumn = false;
                             }
 
                             command.CommandText += " WHERE [SeqNum]=@SeqNum ";

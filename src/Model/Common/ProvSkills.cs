@@ -267,11 +267,11 @@ namespace Zenlavo.Model.Common
 							operationResponseList.Validation = validator.Validate(ModelOperation.Update);
 						}
 						if (!operationResponseList.IsError) {
-							// Despite its name, needsComma is true only until the first changed
+							// firstColumn is true only until the first changed
 							// column is written; the expression adds a comma before every column
 							// after the first. Example: changing Inactive and BasePrcnt gives "SET
 							// [Inactive]=@Inactive,[BasePrcnt]=@BasePrcnt".
-							bool needsComma = true;
+							bool firstColumn = true;
 							bool modified = false;
 							cmd.CommandText = "UPDATE [dbo].[ProvSkills] SET ";
 							// Each column is compared with the value cached at the last load or
@@ -279,76 +279,76 @@ namespace Zenlavo.Model.Common
 							// and both timestamps are never written here; they only come back
 							// through Refresh.
 							if (this.Inactive != _inactive) {
-								cmd.CommandText += (needsComma ? "" : ",") + "[Inactive]=@Inactive";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[Inactive]=@Inactive";
 								SqlHelper.AddWithValue(cmd, "@Inactive", this.Inactive);
 								modified = true;
-								needsComma = false;
+								firstColumn = false;
 							}
 							if (this.StoreCode != _storeCode) {
-								cmd.CommandText += (needsComma ? "" : ",") + "[StoreCode]=@StoreCode";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[StoreCode]=@StoreCode";
 								SqlHelper.AddWithValue(cmd, "@StoreCode", this.StoreCode);
 								modified = true;
-								needsComma = false;
+								firstColumn = false;
 							}
 							if (this.PrCode != _prCode) {
-								cmd.CommandText += (needsComma ? "" : ",") + "[PrCode]=@PrCode";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[PrCode]=@PrCode";
 								SqlHelper.AddWithValue(cmd, "@PrCode", SqlDbType.VarChar, 2, EvalSqlString(false, true, this.PrCode));
 								modified = true;
-								needsComma = false;
+								firstColumn = false;
 							}
 							if (this.Type != _type) {
-								cmd.CommandText += (needsComma ? "" : ",") + "[Type]=@Type";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[Type]=@Type";
 								SqlHelper.AddWithValue(cmd, "@Type", this.Type);
 								modified = true;
-								needsComma = false;
+								firstColumn = false;
 							}
 							if (this.SkillLevel != _skillLevel) {
-								cmd.CommandText += (needsComma ? "" : ",") + "[SkillLevel]=@SkillLevel";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[SkillLevel]=@SkillLevel";
 								SqlHelper.AddWithValue(cmd, "@SkillLevel", SqlDbType.VarChar, 50, EvalSqlString(false, true, this.SkillLevel));
 								modified = true;
-								needsComma = false;
+								firstColumn = false;
 							}
 							if (this.SkillCode != _skillCode) {
-								cmd.CommandText += (needsComma ? "" : ",") + "[SkillCode]=@SkillCode";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[SkillCode]=@SkillCode";
 								SqlHelper.AddWithValue(cmd, "@SkillCode", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.SkillCode));
 								modified = true;
-								needsComma = false;
+								firstColumn = false;
 							}
 							if (this.Description != _description) {
-								cmd.CommandText += (needsComma ? "" : ",") + "[Description]=@Description";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[Description]=@Description";
 								SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, 50, EvalSqlString(false, true, this.Description));
 								modified = true;
-								needsComma = false;
+								firstColumn = false;
 							}
 							if (this.UnionCode != _unionCode) {
-								cmd.CommandText += (needsComma ? "" : ",") + "[UnionCode]=@UnionCode";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[UnionCode]=@UnionCode";
 								SqlHelper.AddWithValue(cmd, "@UnionCode", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.UnionCode));
 								modified = true;
-								needsComma = false;
+								firstColumn = false;
 							}
 							if (this.UnionLocal != _unionLocal) {
-								cmd.CommandText += (needsComma ? "" : ",") + "[UnionLocal]=@UnionLocal";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[UnionLocal]=@UnionLocal";
 								SqlHelper.AddWithValue(cmd, "@UnionLocal", SqlDbType.VarChar, 50, EvalSqlString(false, true, this.UnionLocal));
 								modified = true;
-								needsComma = false;
+								firstColumn = false;
 							}
 							if (this.Seniority != _seniority) {
-								cmd.CommandText += (needsComma ? "" : ",") + "[Seniority]=@Seniority";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[Seniority]=@Seniority";
 								SqlHelper.AddWithValue(cmd, "@Seniority", SqlDbType.VarChar, 50, EvalSqlString(false, true, this.Seniority));
 								modified = true;
-								needsComma = false;
+								firstColumn = false;
 							}
 							if (this.BasePrcnt != _basePrcnt) {
-								cmd.CommandText += (needsComma ? "" : ",") + "[BasePrcnt]=@BasePrcnt";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[BasePrcnt]=@BasePrcnt";
 								SqlHelper.AddWithValue(cmd, "@BasePrcnt", this.BasePrcnt);
 								modified = true;
-								needsComma = false;
+								firstColumn = false;
 							}
 							if (this.FringePrcnt != _fringePrcnt) {
-								cmd.CommandText += (needsComma ? "" : ",") + "[FringePrcnt]=@FringePrcnt";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[FringePrcnt]=@FringePrcnt";
 								SqlHelper.AddWithValue(cmd, "@FringePrcnt", this.FringePrcnt);
 								modified = true;
-								needsComma = false;
+								firstColumn = false;
 							}
 							// The update is scoped to the row id and to the LastChangedDateTime
 							// this object last read, so a row changed by someone else since then

@@ -219,63 +219,63 @@ namespace Zenlavo.Model.Common
 
 						if (!operationResponseList.IsError)
 						{
-							// useSeparator is true only until the first changed column is written,
+							// firstColumn is true only until the first changed column is written,
 							// so the first column gets no leading comma and every later one does;
 							// e.g. changing only Type and Revision gives "SET
 							// [Type]=@Type,[Revision]=@Revision".
-							bool useSeparator = true;
+							bool firstColumn = true;
 							bool fieldsToSave = false;
 							m_sqlCommand.CommandText = @"UPDATE [dbo].[ProvWageDeters] SET ";
 							// Each field is compared against its cached copy from the last load,
 							// so only columns the caller actually changed go into the SET list.
 							if ((Inactive != _inactive))
 							{
-								m_sqlCommand.CommandText += (useSeparator ? "" : ",") + @"[Inactive]=@Inactive";
+								m_sqlCommand.CommandText += (firstColumn ? "" : ",") + @"[Inactive]=@Inactive";
 								SqlHelper.AddWithValue(m_sqlCommand, "@Inactive", Inactive);
 								fieldsToSave = true;
-								useSeparator = false;
+								firstColumn = false;
 							}
 							if ((Type != _type))
 							{
-								m_sqlCommand.CommandText += (useSeparator ? "" : ",") + @"[Type]=@Type";
+								m_sqlCommand.CommandText += (firstColumn ? "" : ",") + @"[Type]=@Type";
 								SqlHelper.AddWithValue(m_sqlCommand, "@Type", Type);
 								fieldsToSave = true;
-								useSeparator = false;
+								firstColumn = false;
 							}
 							if ((WDNumber != _wDNumber))
 							{
-								m_sqlCommand.CommandText += (useSeparator ? "" : ",") + @"[WDNumber]=@WDNumber";
+								m_sqlCommand.CommandText += (firstColumn ? "" : ",") + @"[WDNumber]=@WDNumber";
 								SqlHelper.AddWithValue(m_sqlCommand, "@WDNumber", System.Data.SqlDbType.VarChar, 50, EvalSqlString(false, true, WDNumber));
 								fieldsToSave = true;
-								useSeparator = false;
+								firstColumn = false;
 							}
 							if ((StartDate != _startDate))
 							{
-								m_sqlCommand.CommandText += (useSeparator ? "" : ",") + @"[StartDate]=@StartDate";
+								m_sqlCommand.CommandText += (firstColumn ? "" : ",") + @"[StartDate]=@StartDate";
 								SqlHelper.AddWithValue(m_sqlCommand, "@StartDate", StartDate);
 								fieldsToSave = true;
-								useSeparator = false;
+								firstColumn = false;
 							}
 							if ((EndDate != _endDate))
 							{
-								m_sqlCommand.CommandText += (useSeparator ? "" : ",") + @"[EndDate]=@EndDate";
+								m_sqlCommand.CommandText += (firstColumn ? "" : ",") + @"[EndDate]=@EndDate";
 								SqlHelper.AddWithValue(m_sqlCommand, "@EndDate", EndDate);
 								fieldsToSave = true;
-								useSeparator = false;
+								firstColumn = false;
 							}
 							if ((Revision != _revision))
 							{
-								m_sqlCommand.CommandText += (useSeparator ? "" : ",") + @"[Revision]=@Revision";
+								m_sqlCommand.CommandText += (firstColumn ? "" : ",") + @"[Revision]=@Revision";
 								SqlHelper.AddWithValue(m_sqlCommand, "@Revision", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, Revision));
 								fieldsToSave = true;
-								useSeparator = false;
+								firstColumn = false;
 							}
 							if ((UnionSeqNum != _unionSeqNum))
 							{
-								m_sqlCommand.CommandText += (useSeparator ? "" : ",") + @"[UnionSeqNum]=@UnionSeqNum";
+								m_sqlCommand.CommandText += (firstColumn ? "" : ",") + @"[UnionSeqNum]=@UnionSeqNum";
 								SqlHelper.AddWithValue(m_sqlCommand, "@UnionSeqNum", UnionSeqNum);
 								fieldsToSave = true;
-								useSeparator = false;
+								firstColumn = false;
 							}
 							m_sqlCommand.CommandText += " WHERE [SeqNum]=@SeqNum ";
 							SqlHelper.AddWithValue(m_sqlCommand, "@SeqNum", SeqNum);

@@ -260,18 +260,18 @@ namespace Zenlavo.Model.Common
 						}
 
 						if( !mr.IsError ) {
-							// append is true until the first changed column is written, so a comma
+							// firstColumn is true until the first changed column is written, so a comma
 							// goes in front of every later column only.
-							bool append = true;
+							bool firstColumn = true;
 							bool changesDetected = false;
 							cmd.CommandText = "UPDATE [dbo].[Quality] SET ";
 							// Only the description is updatable here; the audit columns are not
 							// written, which leaves them to the database to maintain.
 							if( Description != _description ) {
-								cmd.CommandText += ( !append ? "," : "" ) + "[Quality]=@Quality";
+								cmd.CommandText += ( !firstColumn ? "," : "" ) + "[Quality]=@Quality";
 								SqlHelper.AddWithValue( cmd, "@Quality", SqlDbType.VarChar, QUALITY_SIZE, EvalSqlString(allowNull: false, forceUpperCase: true, value: Description ) );
 								changesDetected = true;
-								append = false;
+								firstColumn = false;
 							}
 
 							//do not try to save if there is nothing to save
