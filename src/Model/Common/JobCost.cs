@@ -493,11 +493,10 @@ namespace Zenlavo.Model.Common
                         }
                         if (!response.IsError)
                         {
-                            // isFirst controls where commas go in the SET list. notChanged is set
-                            // to true when at least one column has changed, despite what its name
-                            // suggests.
+                            // isFirst controls where commas go in the SET list. anyChanged is set
+                            // to true when at least one column has changed.
                             bool isFirst = true;
-                            bool notChanged = false;
+                            bool anyChanged = false;
                             command.CommandText = "UPDATE [dbo].[JobCost] SET ";
                             // Date is a reference type, so this comparison depends on how Date
                             // defines inequality.
@@ -505,7 +504,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[Del_Date]=@Del_Date";
                                 SqlHelper.AddWithValue(command, "@Del_Date", this.Del_Date);
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -515,7 +514,7 @@ namespace Zenlavo.Model.Common
                                 // String columns are sent with an explicit SQL type and length
                                 // that match the *_SIZE constants and the database column widths.
                                 SqlHelper.AddWithValue(command, "@Inv_Num", SqlDbType.VarChar, 8, AbstractBaseModel.EvalSqlString(false, true, Inv_Num));
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -523,7 +522,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[MatCharge]=@MatCharge";
                                 SqlHelper.AddWithValue(command, "@MatCharge", this.MatCharge);
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -531,7 +530,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[InstSvcCharge]=@InstSvcCharge";
                                 SqlHelper.AddWithValue(command, "@InstSvcCharge", this.InstSvcCharge);
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -539,7 +538,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[MiscCharge]=@MiscCharge";
                                 SqlHelper.AddWithValue(command, "@MiscCharge", this.MiscCharge);
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -547,7 +546,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[Tot_Sales]=@Tot_Sales";
                                 SqlHelper.AddWithValue(command, "@Tot_Sales", this.Tot_Sales);
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -555,7 +554,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[SalesTaxBase]=@SalesTaxBase";
                                 SqlHelper.AddWithValue(command, "@SalesTaxBase", this.SalesTaxBase);
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -563,7 +562,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[SalesTaxPerc]=@SalesTaxPerc";
                                 SqlHelper.AddWithValue(command, "@SalesTaxPerc", this.SalesTaxPerc);
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -571,7 +570,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[SalesTax]=@SalesTax";
                                 SqlHelper.AddWithValue(command, "@SalesTax", this.SalesTax);
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -579,7 +578,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[MiscTaxBase]=@MiscTaxBase";
                                 SqlHelper.AddWithValue(command, "@MiscTaxBase", this.MiscTaxBase);
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -587,7 +586,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[MiscTaxPerc]=@MiscTaxPerc";
                                 SqlHelper.AddWithValue(command, "@MiscTaxPerc", this.MiscTaxPerc);
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -595,7 +594,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[MiscTax]=@MiscTax";
                                 SqlHelper.AddWithValue(command, "@MiscTax", this.MiscTax);
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -603,7 +602,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[MatNetCost]=@MatNetCost";
                                 SqlHelper.AddWithValue(command, "@MatNetCost", this.MatNetCost);
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -611,7 +610,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[UseTax]=@UseTax";
                                 SqlHelper.AddWithValue(command, "@UseTax", this.UseTax);
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -619,7 +618,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[UseTaxPerc]=@UseTaxPerc";
                                 SqlHelper.AddWithValue(command, "@UseTaxPerc", this.UseTaxPerc);
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -627,7 +626,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[MatGrsCost]=@MatGrsCost";
                                 SqlHelper.AddWithValue(command, "@MatGrsCost", this.MatGrsCost);
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -635,7 +634,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[RegLaborCost]=@RegLaborCost";
                                 SqlHelper.AddWithValue(command, "@RegLaborCost", this.RegLaborCost);
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -643,7 +642,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[ExtraLaborCost]=@ExtraLaborCost";
                                 SqlHelper.AddWithValue(command, "@ExtraLaborCost", this.ExtraLaborCost);
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -651,7 +650,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[FreightCost]=@FreightCost";
                                 SqlHelper.AddWithValue(command, "@FreightCost", this.FreightCost);
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -659,7 +658,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[MiscOverHeadCost]=@MiscOverHeadCost";
                                 SqlHelper.AddWithValue(command, "@MiscOverHeadCost", this.MiscOverHeadCost);
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -667,7 +666,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[MiscOverHeadPerc]=@MiscOverHeadPerc";
                                 SqlHelper.AddWithValue(command, "@MiscOverHeadPerc", this.MiscOverHeadPerc);
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -675,7 +674,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[TaxMethod]=@TaxMethod";
                                 SqlHelper.AddWithValue(command, "@TaxMethod", SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(false, true, TaxMethod));
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -683,7 +682,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[DateTaxPaid]=@DateTaxPaid";
                                 SqlHelper.AddWithValue(command, "@DateTaxPaid", this.DateTaxPaid);
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -691,7 +690,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[Voided]=@Voided";
                                 SqlHelper.AddWithValue(command, "@Voided", this.Voided);
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -699,7 +698,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[CoSeqNum]=@CoSeqNum";
                                 SqlHelper.AddWithValue(command, "@CoSeqNum", this.CoSeqNum);
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -707,7 +706,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[DateEntered]=@DateEntered";
                                 SqlHelper.AddWithValue(command, "@DateEntered", this.DateEntered);
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -715,7 +714,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[State]=@State";
                                 SqlHelper.AddWithValue(command, "@State", SqlDbType.VarChar, 5, AbstractBaseModel.EvalSqlString(false, true, State));
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -723,7 +722,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[Tax_Status]=@Tax_Status";
                                 SqlHelper.AddWithValue(command, "@Tax_Status", SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(false, true, Tax_Status));
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -731,7 +730,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[MiscExtraCost]=@MiscExtraCost";
                                 SqlHelper.AddWithValue(command, "@MiscExtraCost", this.MiscExtraCost);
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -739,7 +738,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[Store_Loc]=@Store_Loc";
                                 SqlHelper.AddWithValue(command, "@Store_Loc", this.Store_Loc);
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -747,7 +746,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[Load]=@Load";
                                 SqlHelper.AddWithValue(command, "@Load", this.Load);
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -755,7 +754,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[Closed]=@Closed";
                                 SqlHelper.AddWithValue(command, "@Closed", SqlDbType.VarChar, 8, AbstractBaseModel.EvalSqlString(false, true, Closed));
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -763,7 +762,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[TaxCode]=@TaxCode";
                                 SqlHelper.AddWithValue(command, "@TaxCode", SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(false, true, TaxCode));
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -771,7 +770,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[UseTaxGross]=@UseTaxGross";
                                 SqlHelper.AddWithValue(command, "@UseTaxGross", this.UseTaxGross);
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -779,7 +778,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[UseTaxNet]=@UseTaxNet";
                                 SqlHelper.AddWithValue(command, "@UseTaxNet", this.UseTaxNet);
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -787,7 +786,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[CA_RecycleFee]=@CA_RecycleFee";
                                 SqlHelper.AddWithValue(command, "@CA_RecycleFee", this.CA_RecycleFee);
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -795,7 +794,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[Job_City]=@Job_City";
                                 SqlHelper.AddWithValue(command, "@Job_City", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, Job_City));
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -803,7 +802,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[Job_State]=@Job_State";
                                 SqlHelper.AddWithValue(command, "@Job_State", SqlDbType.VarChar, 5, AbstractBaseModel.EvalSqlString(false, true, Job_State));
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -811,12 +810,12 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[Job_Zip]=@Job_Zip";
                                 SqlHelper.AddWithValue(command, "@Job_Zip", SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, Job_Zip));
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
                             // The WHERE clause is built even when nothing changed, but it is only
-                            // executed when notChanged is true.
+                            // executed when anyChanged is true.
                             command.CommandText += " WHERE [SeqNum]=@SeqNum ";
                             SqlHelper.AddWithValue(command, "@SeqNum", this.SeqNum);
                             // Optimistic concurrency: the row updates only if LastChangedDateTime
@@ -830,7 +829,7 @@ namespace Zenlavo.Model.Common
                                 SqlHelper.AddWithValue(command, "@LastChangedDateTime", this.LastChangedDateTime.Value);
                             }
 
-                            if (notChanged)
+                            if (anyChanged)
                             {
                                 // The update expects exactly one affected row. A concurrency miss
                                 // or a missing row is reported through sqlResponse.
