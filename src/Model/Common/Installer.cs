@@ -775,308 +775,308 @@ namespace Zenlavo.Model.Common
                             // Only columns that differ from the cached values loaded from the
                             // database are written. firstColumn stays true until the first column, so
                             // no leading comma is added.
-                            bool firstColumn = true, _didWork_ = false;
+                            bool firstColumn = true, didWork = false;
 
                             command.CommandText = "UPDATE [dbo].[Installer] SET ";
                             if (Inv_Num != _inv_Num)
                             {
                                 command.CommandText += (firstColumn ? "" : ",") + "[Inv_Num]=@Inv_Num";
                                 SqlHelper.AddWithValue(command, "@Inv_Num", SqlDbType.VarChar, 8, EvalSqlString(false, true, Inv_Num));
-                                _didWork_ = true; firstColumn = false;
+                                didWork = true; firstColumn = false;
                             }
                             if (Del_Date != _del_Date)
                             {
                                 command.CommandText += (firstColumn ? "" : ",") + "[Del_Date]=@Del_Date";
                                 SqlHelper.AddWithValue(command, "@Del_Date", Del_Date);
-                                _didWork_ = true; firstColumn = false;
+                                didWork = true; firstColumn = false;
                             }
                             if (FirstName != _firstName)
                             {
                                 command.CommandText += (firstColumn ? "" : ",") + "[FirstName]=@FirstName";
                                 SqlHelper.AddWithValue(command, "@FirstName", SqlDbType.VarChar, 80, EvalSqlString(false, true, FirstName));
-                                _didWork_ = true; firstColumn = false;
+                                didWork = true; firstColumn = false;
                             }
                             if (LastName != _lastName)
                             {
                                 command.CommandText += (firstColumn ? "" : ",") + "[LastName]=@LastName";
                                 SqlHelper.AddWithValue(command, "@LastName", SqlDbType.VarChar, 80, EvalSqlString(false, true, LastName));
-                                _didWork_ = true; firstColumn = false;
+                                didWork = true; firstColumn = false;
                             }
                             if (Pay_Type != _pay_Type)
                             {
                                 command.CommandText += (firstColumn ? "" : ",") + "[Pay_Type]=@Pay_Type";
                                 SqlHelper.AddWithValue(command, "@Pay_Type", SqlDbType.Char, 1, EvalSqlString(false, true, Pay_Type));
-                                _didWork_ = true; firstColumn = false;
+                                didWork = true; firstColumn = false;
                             }
                             if (Inv_Date != _inv_Date)
                             {
                                 command.CommandText += (firstColumn ? "" : ",") + "[Inv_Date]=@Inv_Date";
                                 SqlHelper.AddWithValue(command, "@Inv_Date", Inv_Date);
-                                _didWork_ = true; firstColumn = false;
+                                didWork = true; firstColumn = false;
                             }
                             if (Install_Date != _install_Date)
                             {
                                 command.CommandText += (firstColumn ? "" : ",") + "[Install_Date]=@Install_Date";
                                 SqlHelper.AddWithValue(command, "@Install_Date", Install_Date);
-                                _didWork_ = true; firstColumn = false;
+                                didWork = true; firstColumn = false;
                             }
                             if (WorkOrderNum != _workOrderNum)
                             {
                                 command.CommandText += (firstColumn ? "" : ",") + "[WorkOrderNum]=@WorkOrderNum";
                                 SqlHelper.AddWithValue(command, "@WorkOrderNum", SqlDbType.VarChar, 8, EvalSqlString(false, true, WorkOrderNum));
-                                _didWork_ = true; firstColumn = false;
+                                didWork = true; firstColumn = false;
                             }
                             if (Pr_Code != _pr_Code)
                             {
                                 command.CommandText += (firstColumn ? "" : ",") + "[Pr_Code]=@Pr_Code";
                                 SqlHelper.AddWithValue(command, "@Pr_Code", SqlDbType.VarChar, 2, EvalSqlString(false, true, Pr_Code));
-                                _didWork_ = true; firstColumn = false;
+                                didWork = true; firstColumn = false;
                             }
                             if (RegHours != _regHours)
                             {
                                 command.CommandText += (firstColumn ? "" : ",") + "[RegHours]=@RegHours";
                                 SqlHelper.AddWithValue(command, "@RegHours", RegHours);
-                                _didWork_ = true; firstColumn = false;
+                                didWork = true; firstColumn = false;
                             }
                             if (OvrHours != _ovrHours)
                             {
                                 command.CommandText += (firstColumn ? "" : ",") + "[OvrHours]=@OvrHours";
                                 SqlHelper.AddWithValue(command, "@OvrHours", OvrHours);
-                                _didWork_ = true; firstColumn = false;
+                                didWork = true; firstColumn = false;
                             }
                             if (DoubHours != _doubHours)
                             {
                                 command.CommandText += (firstColumn ? "" : ",") + "[DoubHours]=@DoubHours";
                                 SqlHelper.AddWithValue(command, "@DoubHours", DoubHours);
-                                _didWork_ = true; firstColumn = false;
+                                didWork = true; firstColumn = false;
                             }
                             if (MiscEarn != _miscEarn)
                             {
                                 command.CommandText += (firstColumn ? "" : ",") + "[MiscEarn]=@MiscEarn";
                                 SqlHelper.AddWithValue(command, "@MiscEarn", MiscEarn);
-                                _didWork_ = true; firstColumn = false;
+                                didWork = true; firstColumn = false;
                             }
                             if (Pay_Cycle != _pay_Cycle)
                             {
                                 command.CommandText += (firstColumn ? "" : ",") + "[Pay_Cycle]=@Pay_Cycle";
                                 SqlHelper.AddWithValue(command, "@Pay_Cycle", SqlDbType.Char, 1, EvalSqlString(false, true, Pay_Cycle));
-                                _didWork_ = true; firstColumn = false;
+                                didWork = true; firstColumn = false;
                             }
                             if (Rate != _rate)
                             {
                                 command.CommandText += (firstColumn ? "" : ",") + "[Rate]=@Rate";
                                 SqlHelper.AddWithValue(command, "@Rate", Rate);
-                                _didWork_ = true; firstColumn = false;
+                                didWork = true; firstColumn = false;
                             }
                             if (Date_Paid != _date_Paid)
                             {
                                 command.CommandText += (firstColumn ? "" : ",") + "[Date_Paid]=@Date_Paid";
                                 SqlHelper.AddWithValue(command, "@Date_Paid", Date_Paid);
-                                _didWork_ = true; firstColumn = false;
+                                didWork = true; firstColumn = false;
                             }
                             if (HR_PayDate != _hR_PayDate)
                             {
                                 command.CommandText += (firstColumn ? "" : ",") + "[HR_PayDate]=@HR_PayDate";
                                 SqlHelper.AddWithValue(command, "@HR_PayDate", HR_PayDate);
-                                _didWork_ = true; firstColumn = false;
+                                didWork = true; firstColumn = false;
                             }
                             if (Style != _style)
                             {
                                 command.CommandText += (firstColumn ? "" : ",") + "[Style]=@Style";
                                 SqlHelper.AddWithValue(command, "@Style", SqlDbType.VarChar, 80, EvalSqlString(false, true, Style));
-                                _didWork_ = true; firstColumn = false;
+                                didWork = true; firstColumn = false;
                             }
                             if (StyleNum != _styleNum)
                             {
                                 command.CommandText += (firstColumn ? "" : ",") + "[StyleNum]=@StyleNum";
                                 SqlHelper.AddWithValue(command, "@StyleNum", SqlDbType.VarChar, 48, EvalSqlString(false, true, StyleNum));
-                                _didWork_ = true; firstColumn = false;
+                                didWork = true; firstColumn = false;
                             }
                             if (Store_Loc != _store_Loc)
                             {
                                 command.CommandText += (firstColumn ? "" : ",") + "[Store_Loc]=@Store_Loc";
                                 SqlHelper.AddWithValue(command, "@Store_Loc", Store_Loc);
-                                _didWork_ = true; firstColumn = false;
+                                didWork = true; firstColumn = false;
                             }
                             if (WorkerNumber != _workerNumber)
                             {
                                 command.CommandText += (firstColumn ? "" : ",") + "[WorkerNumber]=@WorkerNumber";
                                 SqlHelper.AddWithValue(command, "@WorkerNumber", WorkerNumber);
-                                _didWork_ = true; firstColumn = false;
+                                didWork = true; firstColumn = false;
                             }
                             if (SpecialPeriod != _specialPeriod)
                             {
                                 command.CommandText += (firstColumn ? "" : ",") + "[SpecialPeriod]=@SpecialPeriod";
                                 SqlHelper.AddWithValue(command, "@SpecialPeriod", SpecialPeriod);
-                                _didWork_ = true; firstColumn = false;
+                                didWork = true; firstColumn = false;
                             }
                             if (DoNotPay != _doNotPay)
                             {
                                 command.CommandText += (firstColumn ? "" : ",") + "[DoNotPay]=@DoNotPay";
                                 SqlHelper.AddWithValue(command, "@DoNotPay", DoNotPay);
-                                _didWork_ = true; firstColumn = false;
+                                didWork = true; firstColumn = false;
                             }
                             if (Load != _load)
                             {
                                 command.CommandText += (firstColumn ? "" : ",") + "[Load]=@Load";
                                 SqlHelper.AddWithValue(command, "@Load", Load);
-                                _didWork_ = true; firstColumn = false;
+                                didWork = true; firstColumn = false;
                             }
                             if (CertPayroll != _certPayroll)
                             {
                                 command.CommandText += (firstColumn ? "" : ",") + "[CertPayroll]=@CertPayroll";
                                 SqlHelper.AddWithValue(command, "@CertPayroll", CertPayroll);
-                                _didWork_ = true; firstColumn = false;
+                                didWork = true; firstColumn = false;
                             }
                             if (CertRate != _certRate)
                             {
                                 command.CommandText += (firstColumn ? "" : ",") + "[CertRate]=@CertRate";
                                 SqlHelper.AddWithValue(command, "@CertRate", CertRate);
-                                _didWork_ = true; firstColumn = false;
+                                didWork = true; firstColumn = false;
                             }
                             if (CertRegHours != _certRegHours)
                             {
                                 command.CommandText += (firstColumn ? "" : ",") + "[CertRegHours]=@CertRegHours";
                                 SqlHelper.AddWithValue(command, "@CertRegHours", CertRegHours);
-                                _didWork_ = true; firstColumn = false;
+                                didWork = true; firstColumn = false;
                             }
                             if (CertOvrHours != _certOvrHours)
                             {
                                 command.CommandText += (firstColumn ? "" : ",") + "[CertOvrHours]=@CertOvrHours";
                                 SqlHelper.AddWithValue(command, "@CertOvrHours", CertOvrHours);
-                                _didWork_ = true; firstColumn = false;
+                                didWork = true; firstColumn = false;
                             }
                             if (CertDoubHours != _certDoubHours)
                             {
                                 command.CommandText += (firstColumn ? "" : ",") + "[CertDoubHours]=@CertDoubHours";
                                 SqlHelper.AddWithValue(command, "@CertDoubHours", CertDoubHours);
-                                _didWork_ = true; firstColumn = false;
+                                didWork = true; firstColumn = false;
                             }
                             if (CertTotal != _certTotal)
                             {
                                 command.CommandText += (firstColumn ? "" : ",") + "[CertTotal]=@CertTotal";
                                 SqlHelper.AddWithValue(command, "@CertTotal", CertTotal);
-                                _didWork_ = true; firstColumn = false;
+                                didWork = true; firstColumn = false;
                             }
                             if (DoNotAccrue != _doNotAccrue)
                             {
                                 command.CommandText += (firstColumn ? "" : ",") + "[DoNotAccrue]=@DoNotAccrue";
                                 SqlHelper.AddWithValue(command, "@DoNotAccrue", DoNotAccrue);
-                                _didWork_ = true; firstColumn = false;
+                                didWork = true; firstColumn = false;
                             }
                             if (IsReferral != _isReferral)
                             {
                                 command.CommandText += (firstColumn ? "" : ",") + "[IsReferral]=@IsReferral";
                                 SqlHelper.AddWithValue(command, "@IsReferral", IsReferral);
-                                _didWork_ = true; firstColumn = false;
+                                didWork = true; firstColumn = false;
                             }
                             if (HR_ChkNum != _hR_ChkNum)
                             {
                                 command.CommandText += (firstColumn ? "" : ",") + "[HR_ChkNum]=@HR_ChkNum";
                                 SqlHelper.AddWithValue(command, "@HR_ChkNum", SqlDbType.VarChar, 6, EvalSqlString(false, true, HR_ChkNum));
-                                _didWork_ = true; firstColumn = false;
+                                didWork = true; firstColumn = false;
                             }
                             if (SkillSeqNum != _skillSeqNum)
                             {
                                 command.CommandText += (firstColumn ? "" : ",") + "[SkillSeqNum]=@SkillSeqNum";
                                 SqlHelper.AddWithValue(command, "@SkillSeqNum", SkillSeqNum);
-                                _didWork_ = true; firstColumn = false;
+                                didWork = true; firstColumn = false;
                             }
                             if (ProvRateSeqNum != _provRateSeqNum)
                             {
                                 command.CommandText += (firstColumn ? "" : ",") + "[ProvRateSeqNum]=@ProvRateSeqNum";
                                 SqlHelper.AddWithValue(command, "@ProvRateSeqNum", ProvRateSeqNum);
-                                _didWork_ = true; firstColumn = false;
+                                didWork = true; firstColumn = false;
                             }
                             if (Base != _base)
                             {
                                 command.CommandText += (firstColumn ? "" : ",") + "[Base]=@Base";
                                 SqlHelper.AddWithValue(command, "@Base", Base);
-                                _didWork_ = true; firstColumn = false;
+                                didWork = true; firstColumn = false;
                             }
                             if (Fringe != _fringe)
                             {
                                 command.CommandText += (firstColumn ? "" : ",") + "[Fringe]=@Fringe";
                                 SqlHelper.AddWithValue(command, "@Fringe", Fringe);
-                                _didWork_ = true; firstColumn = false;
+                                didWork = true; firstColumn = false;
                             }
                             if (Misc != _misc)
                             {
                                 command.CommandText += (firstColumn ? "" : ",") + "[Misc]=@Misc";
                                 SqlHelper.AddWithValue(command, "@Misc", Misc);
-                                _didWork_ = true; firstColumn = false;
+                                didWork = true; firstColumn = false;
                             }
                             if (Deduction != _deduction)
                             {
                                 command.CommandText += (firstColumn ? "" : ",") + "[Deduction]=@Deduction";
                                 SqlHelper.AddWithValue(command, "@Deduction", Deduction);
-                                _didWork_ = true; firstColumn = false;
+                                didWork = true; firstColumn = false;
                             }
                             if (OTRate != _oTRate)
                             {
                                 command.CommandText += (firstColumn ? "" : ",") + "[OTRate]=@OTRate";
                                 SqlHelper.AddWithValue(command, "@OTRate", OTRate);
-                                _didWork_ = true; firstColumn = false;
+                                didWork = true; firstColumn = false;
                             }
                             if (DTRate != _dTRate)
                             {
                                 command.CommandText += (firstColumn ? "" : ",") + "[DTRate]=@DTRate";
                                 SqlHelper.AddWithValue(command, "@DTRate", DTRate);
-                                _didWork_ = true; firstColumn = false;
+                                didWork = true; firstColumn = false;
                             }
                             if (QtyInstalled != _qtyInstalled)
                             {
                                 command.CommandText += (firstColumn ? "" : ",") + "[QtyInstalled]=@QtyInstalled";
                                 SqlHelper.AddWithValue(command, "@QtyInstalled", QtyInstalled);
-                                _didWork_ = true; firstColumn = false;
+                                didWork = true; firstColumn = false;
                             }
                             if (CertProvRateSeqNum != _certProvRateSeqNum)
                             {
                                 command.CommandText += (firstColumn ? "" : ",") + "[CertProvRateSeqNum]=@CertProvRateSeqNum";
                                 SqlHelper.AddWithValue(command, "@CertProvRateSeqNum", CertProvRateSeqNum);
-                                _didWork_ = true; firstColumn = false;
+                                didWork = true; firstColumn = false;
                             }
                             if (CertBase != _certBase)
                             {
                                 command.CommandText += (firstColumn ? "" : ",") + "[CertBase]=@CertBase";
                                 SqlHelper.AddWithValue(command, "@CertBase", CertBase);
-                                _didWork_ = true; firstColumn = false;
+                                didWork = true; firstColumn = false;
                             }
                             if (CertFringe != _certFringe)
                             {
                                 command.CommandText += (firstColumn ? "" : ",") + "[CertFringe]=@CertFringe";
                                 SqlHelper.AddWithValue(command, "@CertFringe", CertFringe);
-                                _didWork_ = true; firstColumn = false;
+                                didWork = true; firstColumn = false;
                             }
                             if (CertOTRate != _certOTRate)
                             {
                                 command.CommandText += (firstColumn ? "" : ",") + "[CertOTRate]=@CertOTRate";
                                 SqlHelper.AddWithValue(command, "@CertOTRate", CertOTRate);
-                                _didWork_ = true; firstColumn = false;
+                                didWork = true; firstColumn = false;
                             }
                             if (CertDTRate != _certDTRate)
                             {
                                 command.CommandText += (firstColumn ? "" : ",") + "[CertDTRate]=@CertDTRate";
                                 SqlHelper.AddWithValue(command, "@CertDTRate", CertDTRate);
-                                _didWork_ = true; firstColumn = false;
+                                didWork = true; firstColumn = false;
                             }
                             if (CalculateByPieceWork != _calculateByPieceWork)
                             {
                                 command.CommandText += (firstColumn ? "" : ",") + "[CalculateByPieceWork]=@CalculateByPieceWork";
                                 SqlHelper.AddWithValue(command, "@CalculateByPieceWork", CalculateByPieceWork);
-                                _didWork_ = true; firstColumn = false;
+                                didWork = true; firstColumn = false;
                             }
                             if (ProviderInvNum != _providerInvNum)
                             {
                                 command.CommandText += (firstColumn ? "" : ",") + "[ProviderInvNum]=@ProviderInvNum";
                                 SqlHelper.AddWithValue(command, "@ProviderInvNum", SqlDbType.VarChar, 20, EvalSqlString(false, true, ProviderInvNum));
-                                _didWork_ = true; firstColumn = false;
+                                didWork = true; firstColumn = false;
                             }
                             if (ProviderInvDate != _providerInvDate)
                             {
                                 command.CommandText += (firstColumn ? "" : ",") + "[ProviderInvDate]=@ProviderInvDate";
                                 SqlHelper.AddWithValue(command, "@ProviderInvDate", ProviderInvDate);
-                                _didWork_ = true; firstColumn = false;
+                                didWork = true; firstColumn = false;
                             }
                             // Optimistic concurrency: the update matches only while
                             // LastChangedDateTime is unchanged since the load. If another writer
@@ -1096,7 +1096,7 @@ namespace Zenlavo.Model.Common
                             }
 
                             // When no column changed, no SQL runs, but PostSave is still called.
-                            if (_didWork_)
+                            if (didWork)
                             {
                                 SqlResponse _result = SqlHelper.ExecuteUpdateWithErrorReporting(command, 1);
                                 _response.AddResult("Save", _result);
@@ -1124,84 +1124,84 @@ namespace Zenlavo.Model.Common
 
         public override bool Refresh()
         {
-            bool _result_ = false;
+            bool result = false;
             try
             {
-                using (SqlCommand _command_ = DbLogon.SqlCommand)
+                using (SqlCommand command = DbLogon.SqlCommand)
                 {
-                    _command_.CommandText = BASE_QUERY + "WHERE [SeqNum]=@SeqNum";
-                    SqlHelper.AddWithValue(_command_, "@SeqNum", SeqNum);
-                    using (SqlDataReader _reader_ = _command_.ExecuteReader())
+                    command.CommandText = BASE_QUERY + "WHERE [SeqNum]=@SeqNum";
+                    SqlHelper.AddWithValue(command, "@SeqNum", SeqNum);
+                    using (SqlDataReader reader = command.ExecuteReader())
                     {
-                        if (_reader_.Read())
+                        if (reader.Read())
                         {
                             #region reset model from database
-                            Init(_reader_);
-                            _result_ = true;
+                            Init(reader);
+                            result = true;
                             #endregion
                         }
                     }
                 }
             }
-            catch (Exception _e_)
+            catch (Exception e)
             {
-                LOG.Error(_e_);
-                _result_ = false;
+                LOG.Error(e);
+                result = false;
             }
-            return _result_;
+            return result;
         }
 
         public static Installer Get(int SeqNum)
         {
-            Installer _item_ = null;
+            Installer item = null;
             try
             {
-                using (SqlCommand _command_ = DbLogon.SqlCommand)
+                using (SqlCommand command = DbLogon.SqlCommand)
                 {
-                    _command_.CommandText = BASE_QUERY + "WHERE [SeqNum]=@SeqNum";
-                    SqlHelper.AddWithValue(_command_, "@SeqNum", SeqNum);
-                    using (SqlDataReader _reader_ = _command_.ExecuteReader())
+                    command.CommandText = BASE_QUERY + "WHERE [SeqNum]=@SeqNum";
+                    SqlHelper.AddWithValue(command, "@SeqNum", SeqNum);
+                    using (SqlDataReader reader = command.ExecuteReader())
                     {
-                        if (_reader_.Read())
+                        if (reader.Read())
                         {
-                            _item_ = new Installer(_reader_);
+                            item = new Installer(reader);
                         }
                     }
                 }
             }
-            catch (Exception _e_)
+            catch (Exception e)
             {
-                LOG.Error(_e_);
-                _item_ = null;
+                LOG.Error(e);
+                item = null;
             }
-            return _item_;
+            return item;
         }
 
         public static List<Installer> Get(List<int> SeqNum)
         {
-            List<Installer> _list_ = new List<Installer>();
+            List<Installer> list = new List<Installer>();
             try
             {
-                using (SqlCommand _command_ = DbLogon.SqlCommand)
+                using (SqlCommand command = DbLogon.SqlCommand)
                 {
-                    _command_.CommandText = BASE_QUERY + "WHERE ";
+                    command.CommandText = BASE_QUERY + "WHERE ";
                     // The IN clause holds one parameter for each sequence number.
-                    SqlHelper.AddSqlInClause<int>(_command_, "@Param", "[SeqNum]", SeqNum);
-                    using (SqlDataReader _reader_ = _command_.ExecuteReader())
+                    SqlHelper.AddSqlInClause<int>(command, "@Param", "[SeqNum]", SeqNum);
+                    using (SqlDataReader reader = command.ExecuteReader())
                     {
-                        while (_reader_.Read())
+                        while (reader.Read())
                         {
-                            _list_.Add(new Installer(_reader_));
+                            list.Add(new Installer(reader));
                         }
                     }
                 }
             }
-            catch (Exception _e_)
+            catch (Exception e)
             {
-                LOG.Error(_e_);
-                _list_ = new List<Installer>();
+                LOG.Error(e);
+                list = new List<Installer>();
             }
-            return _list_;
+            return list;
         }
 
         /// <summary>
@@ -1357,88 +1357,88 @@ namespace Zenlavo.Model.Common
 
         public static List<Installer> GetInstallersForOrder(string inInv_Num)
         {
-            List<Installer> _list_ = new List<Installer>();
+            List<Installer> list = new List<Installer>();
             try
             {
-                using (SqlCommand _command_ = DbLogon.SqlCommand)
+                using (SqlCommand command = DbLogon.SqlCommand)
                 {
                     // Results come in SeqNum order, which is insertion order. On error an empty or
                     // partial list is returned.
-                    _command_.CommandText = BASE_QUERY + " Where Inv_Num = @P1 Order By SeqNum";
-                    SqlHelper.AddWithValue(_command_, "@P1", inInv_Num);
-                    using (SqlDataReader _reader_ = _command_.ExecuteReader())
+                    command.CommandText = BASE_QUERY + " Where Inv_Num = @P1 Order By SeqNum";
+                    SqlHelper.AddWithValue(command, "@P1", inInv_Num);
+                    using (SqlDataReader reader = command.ExecuteReader())
                     {
-                        while (_reader_.Read())
+                        while (reader.Read())
                         {
-                            _list_.Add(new Installer(_reader_));
+                            list.Add(new Installer(reader));
                         }
                     }
                 }
             }
-            catch (Exception _e_)
+            catch (Exception e)
             {
-                LOG.Error(_e_);
+                LOG.Error(e);
             }
 
-            return _list_;
+            return list;
         }
 
         public static Installer GetForPayable(int inRateSeqNum)
         {
-            Installer _item_ = null;
+            Installer item = null;
             try
             {
-                using (SqlCommand _command_ = DbLogon.SqlCommand)
+                using (SqlCommand command = DbLogon.SqlCommand)
                 {
-                    _command_.CommandText = BASE_QUERY + "WHERE [Rate] = @Rate";
-                    SqlHelper.AddWithValue(_command_, "@Rate", inRateSeqNum);
-                    using (SqlDataReader _reader_ = _command_.ExecuteReader())
+                    command.CommandText = BASE_QUERY + "WHERE [Rate] = @Rate";
+                    SqlHelper.AddWithValue(command, "@Rate", inRateSeqNum);
+                    using (SqlDataReader reader = command.ExecuteReader())
                     {
                         // When several rows match, the last row read is returned. No match returns
                         // null, and an error returns a new empty record.
-                        while (_reader_.Read())
+                        while (reader.Read())
                         {
-                            _item_ = new Installer(_reader_);
+                            item = new Installer(reader);
                         }
                     }
                 }
             }
-            catch (Exception _e_)
+            catch (Exception e)
             {
-                LOG.Error(_e_);
-                _item_ = new Installer();
+                LOG.Error(e);
+                item = new Installer();
             }
-            return _item_;
+            return item;
         }
 
         public static Installer GetForCheck(string checkNumber, Date checkDate)
         {
-            Installer _item_ = null;
+            Installer item = null;
             try
             {
-                using (SqlCommand _command_ = DbLogon.SqlCommand)
+                using (SqlCommand command = DbLogon.SqlCommand)
                 {
-                    _command_.CommandText = BASE_QUERY + " WHERE [HR_PayDate]=@PayDate AND [HR_ChkNum]=@ChkNum";
-                    SqlHelper.AddWithValue(_command_, "@PayDate", checkDate);
-                    SqlHelper.AddWithValue(_command_, "@ChkNum", checkNumber);
-                    using (SqlDataReader _reader_ = _command_.ExecuteReader())
+                    command.CommandText = BASE_QUERY + " WHERE [HR_PayDate]=@PayDate AND [HR_ChkNum]=@ChkNum";
+                    SqlHelper.AddWithValue(command, "@PayDate", checkDate);
+                    SqlHelper.AddWithValue(command, "@ChkNum", checkNumber);
+                    using (SqlDataReader reader = command.ExecuteReader())
                     {
                         // If more than one row shares the pay date and check number, the last one
                         // read wins.
-                        while (_reader_.Read())
+                        while (reader.Read())
                         {
-                            _item_ = new Installer(_reader_);
+                            item = new Installer(reader);
                         }
                     }
                 }
             }
-            catch (Exception _e_)
+            catch (Exception e)
             {
-                LOG.Error(_e_);
-                _item_ = new Installer();
+                LOG.Error(e);
+                item = new Installer();
             }
 
-            return _item_;
+            return item;
         }
 
         #endregion
@@ -1447,39 +1447,39 @@ namespace Zenlavo.Model.Common
 
         public static bool GetCount(int seqnum)
         {
-            bool _count_ = false;
+            bool found = false;
             try
             {
                 using (SqlCommand command = DbLogon.SqlCommand)
                 {
-                    _count_ = Installer.GetCount(command, seqnum);
+                    found = Installer.GetCount(command, seqnum);
                 }
             }
             catch (Exception) { }
-            return _count_;
+            return found;
         }
 
         public static bool GetCount(SqlCommand command, int seqnum)
         {
-            bool _result_ = false;
+            bool result = false;
             command.Parameters.Clear();
             command.CommandText = " SELECT COUNT(*) FROM Installer WHERE [ProvRateSeqNum] = @P1 OR [CertProvRateSeqNum] = @P2 ";
             SqlHelper.AddWithValue(command, "@P1", seqnum);
             SqlHelper.AddWithValue(command, "@P2", seqnum);
-            using (SqlDataReader _reader_ = SqlHelper.ExecuteReader(command))
+            using (SqlDataReader reader = SqlHelper.ExecuteReader(command))
             {
-                if (_reader_.Read() && _reader_.GetInt32(0) > 0)
+                if (reader.Read() && reader.GetInt32(0) > 0)
                 {
-                    _result_ = true;
+                    result = true;
                 }
             }
 
-            return _result_;
+            return result;
         }
 
         public static int GetCount(Date paydate, string username)
         {
-            int _result_ = 0;
+            int result = 0;
             try
             {
                 using (SqlCommand command = DbLogon.SqlCommand)
@@ -1487,15 +1487,15 @@ namespace Zenlavo.Model.Common
                     command.CommandText = " SELECT COUNT(*)  FROM  dbo.Personnel A  JOIN  PersonnelMulti B ON (A.SeqNum = B.PerSeqNum)  JOIN  PersonnelDept C ON (B.DeptSeqNum = C.SeqNum)  where  (C.username = @termname  AND A.PayDate = @paydate) AND ( A.EarningsDesc1 like '%-PROV%' OR  A.EarningsDesc2 like '%-PROV%' OR  A.EarningsDesc3 like '%-PROV%' OR  A.EarningsDesc4 like '%-PROV%' OR  A.EarningsDesc5 like '%-PROV%' OR  A.EarningsDesc6 like '%-PROV%' OR  A.EarningsDesc7 like '%-PROV%' OR  A.EarningsDesc8 like '%-PROV%' OR  A.EarningsDesc9 like '%-PROV%' OR  A.EarningsDesc10 like '%-PROV%')";
                     SqlHelper.AddWithValue(command, "@paydate", paydate);
                     SqlHelper.AddWithValue(command, "@termname", username);
-                    _result_ = SqlHelper.ExecuteScalar<int>(command, 0);
+                    result = SqlHelper.ExecuteScalar<int>(command, 0);
                 }
             }
-            catch (Exception _e_)
+            catch (Exception e)
             {
-                LOG.Error(_e_);
-                _result_ = 0;
+                LOG.Error(e);
+                result = 0;
             }
-            return _result_;
+            return result;
         }
 
         #endregion
@@ -2215,30 +2215,30 @@ namespace Zenlavo.Model.Common
             {
                 try
                 {
-                    using (SqlCommand _command_ = DbLogon.SqlCommand)
+                    using (SqlCommand command = DbLogon.SqlCommand)
                     {
                         // Only the column name is built into the SQL, and it can only be one of
                         // two fixed literals. Every filter value goes in as a parameter.
-                        _command_.CommandText = "SELECT Sum(" + _strToUse + ") FROM dbo.[XJOBDTL] " +
+                        command.CommandText = "SELECT Sum(" + _strToUse + ") FROM dbo.[XJOBDTL] " +
                                                   "WHERE [JobID] = @JobID " +
                                                   "AND [Line_Num] = @LineNum " +
                                                   "AND [MaterialType] = @MaterialType " +
                                                   "AND [CrewName] = @CrewName " +
                                                   "AND [Style] = @Style";
-                        SqlHelper.AddWithValue(_command_, "@JobID", inLine.JobID);
-                        SqlHelper.AddWithValue(_command_, "@LineNum", inLine.LineNumber);
-                        SqlHelper.AddWithValue(_command_, "@MaterialType", inLine.MaterialType);
-                        SqlHelper.AddWithValue(_command_, "@CrewName", inLine.CrewName);
-                        SqlHelper.AddWithValue(_command_, "@Style", inLine.Style);
+                        SqlHelper.AddWithValue(command, "@JobID", inLine.JobID);
+                        SqlHelper.AddWithValue(command, "@LineNum", inLine.LineNumber);
+                        SqlHelper.AddWithValue(command, "@MaterialType", inLine.MaterialType);
+                        SqlHelper.AddWithValue(command, "@CrewName", inLine.CrewName);
+                        SqlHelper.AddWithValue(command, "@Style", inLine.Style);
 
                         // SUM over no matching rows returns NULL. Its text does not convert, so
                         // the quantity falls back to 0 instead of throwing.
-                        _dtlReturn = Utilities.ConvertType<double>(_command_.ExecuteScalar().ToString(), 0);
+                        _dtlReturn = Utilities.ConvertType<double>(command.ExecuteScalar().ToString(), 0);
                     }
                 }
-                catch (Exception _e_)
+                catch (Exception e)
                 {
-                    LOG.Error(_e_);
+                    LOG.Error(e);
                     _dtlReturn = 0;
                 }
             }
@@ -2291,14 +2291,14 @@ namespace Zenlavo.Model.Common
                         SqlHelper.AddWithValue(command, "@CrewName", inLine.CrewName);
                         SqlHelper.AddWithValue(command, "@Style", inLine.Style);
 
-                        using (SqlDataReader _reader_ = command.ExecuteReader())
+                        using (SqlDataReader reader = command.ExecuteReader())
                         {
-                            while (_reader_.Read())
+                            while (reader.Read())
                             {
                                 // Column 1 is the end time and column 0 the start time, matching
                                 // the order in _strToUse. Text that does not convert becomes 0, so
                                 // a row with a missing start counts its whole end time.
-                                _intReturn = Utilities.ConvertType<int>(_reader_.GetString(1), 0) - Utilities.ConvertType<int>(_reader_.GetString(0), 0);
+                                _intReturn = Utilities.ConvertType<int>(reader.GetString(1), 0) - Utilities.ConvertType<int>(reader.GetString(0), 0);
                                 // Each row gets the one-hour reduction on its own before summing.
                                 // Two rows of 5 hours each keep 10 hours, but one row of 10 hours
                                 // becomes 9.
@@ -2314,9 +2314,9 @@ namespace Zenlavo.Model.Common
                         }
                     }
                 }
-                catch (Exception _e_)
+                catch (Exception e)
                 {
-                    LOG.Error(_e_);
+                    LOG.Error(e);
                     _dtlReturn = 0;
                 }
             }
@@ -2354,10 +2354,10 @@ namespace Zenlavo.Model.Common
                     command.ExecuteNonQuery();
                 }
             }
-            catch (Exception _e_)
+            catch (Exception e)
             {
-                LOG.Error(_e_);
-                _objResult.AddResult("UpdateCombinedJobLines", _e_);
+                LOG.Error(e);
+                _objResult.AddResult("UpdateCombinedJobLines", e);
             }
             return _objResult;
         }
