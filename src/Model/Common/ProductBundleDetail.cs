@@ -146,7 +146,7 @@ namespace Zenlavo.Model.Common {
             /// </summary>
             public override bool ExistsInDatabase { get { return this.SeqNum != 0; } }
             public override bool IsInsert { get { return !ExistsInDatabase; } }
-            public override string DefaultFriendlyIdentity { get { string result = ""; if (SeqNum != null) result = SeqNum.ToString(); return result; } }
+            public override string DefaultFriendlyIdentity { get { return SeqNum.ToString(); } }
             public override string DefaultFriendlyName { get { return TABLE; } }
 
             public override OperationResponseList Save(bool skipValidation = false) {

@@ -623,9 +623,7 @@ namespace Zenlavo.Model.Common
     {
       get
       {
-        string sep = "", result = "";
-        if (this.SeqNum != null) { result += sep + this.SeqNum; sep = ","; }
-        return result;
+        return "" + this.SeqNum;
       }
     }
 
