@@ -133,7 +133,7 @@ namespace Zenlavo.Model.Common {
 		/// </summary>
 		public override bool ExistsInDatabase { get { return SeqNum != 0; } }
 		public override bool IsInsert { get { return !ExistsInDatabase; } }
-		public override string DefaultFriendlyIdentity { get { string ret = ""; { ret = SeqNum.ToString(); } return ret; } }
+		public override string DefaultFriendlyIdentity { get { return SeqNum.ToString(); } }
 		public override string DefaultFriendlyName { get { return TABLE; } }
 
 		#endregion IMPLEMENTED ABSTRACT PROPERTIES

@@ -582,7 +582,7 @@ namespace Zenlavo.Model.Common
         public override bool IsInsert { get { return !ExistsInDatabase; } }
 
         /// <summary>The default or major friendly identity of persistent model. This can be a key or a composite of keys.</summary>
-        public override string DefaultFriendlyIdentity { get { string res = ""; res = SeqNum.ToString(); return res; } }
+        public override string DefaultFriendlyIdentity { get { return SeqNum.ToString(); } }
 
         /// <summary>The friendly name of persistent model in singular form.</summary>
         /// <example>Inventory Item, Customer, Invoice.</example>

@@ -1002,7 +1002,7 @@ namespace Zenlavo.Model.Common
 		/******************************************************************************
 		 * Returns a default friendly identity of the instance.
 		 ******************************************************************************/
-		public override string DefaultFriendlyIdentity { get { string ident = ""; ident = this.SeqNum.ToString(); return ident; } }
+		public override string DefaultFriendlyIdentity { get { return this.SeqNum.ToString(); } }
 
 		/******************************************************************************
 		 * Returns a default friendly name of the instance.

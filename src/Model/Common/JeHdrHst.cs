@@ -1927,7 +1927,7 @@ namespace Zenlavo.Model.Common
         }
 
         /// <summary>Gets the Default Display (Friendly) Identity of the model instance.</summary>
-        public override string DefaultFriendlyIdentity { get { string DefaultFriendlyIdentity_Temp = ""; DefaultFriendlyIdentity_Temp = SEQNUM.ToString(); return DefaultFriendlyIdentity_Temp; } }
+        public override string DefaultFriendlyIdentity { get { return SEQNUM.ToString(); } }
         /// <summary>Gets the Default Display (Friendly) Name of the model instance.</summary>
         public override string DefaultFriendlyName { get { return TABLE; } }
         /// <summary>

@@ -673,7 +673,7 @@ namespace Zenlavo.Model.Common
 		/// </summary>
 		public override string DefaultFriendlyIdentity
 		{
-			get { string defaultFriendlyIdentity = ""; defaultFriendlyIdentity = RowVer.ToString(); return defaultFriendlyIdentity; } }
+			get { return RowVer.ToString(); } }
 
 		/// <summary>
 		/// The name of this instance's model. For instance, the <b>DefaultFriendlyName</b> of InventoryChild

@@ -187,10 +187,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string identity = "";
-                identity = Seqnum.ToString();
-
-                return (identity);
+                return Seqnum.ToString();
             }
         }
         public override string DefaultFriendlyName

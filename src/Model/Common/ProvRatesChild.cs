@@ -150,7 +150,7 @@ namespace Zenlavo.Model.Common
         /// </summary>
         public override bool   ExistsInDatabase         { get { return 0 != SeqNum; } }
         public override bool   IsInsert                 { get { return !ExistsInDatabase; } }
-        public override string DefaultFriendlyIdentity  { get { var id = ""; id = SeqNum.ToString(); return (id); } }
+        public override string DefaultFriendlyIdentity  { get { return SeqNum.ToString(); } }
         public override string DefaultFriendlyName      { get { return TABLE; } }
 
         #endregion Properties

@@ -163,9 +163,7 @@ namespace Zenlavo.Model.Common {
 
         public override string DefaultFriendlyIdentity {
             get {
-                string prompt = ""; // Assume for now, since this will not be overloaded
-                prompt = SeqNum.ToString();
-                return prompt;
+                return SeqNum.ToString(); // Assume for now, since this will not be overloaded
             }
         }
 

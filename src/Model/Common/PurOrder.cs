@@ -521,10 +521,8 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				string friendlyIdentity="";
 				// Identity is the primary key alone. An unsaved record shows "0".
-				friendlyIdentity=SeqNum.ToString();
-				return (friendlyIdentity);
+				return SeqNum.ToString();
 			}
 		}
 

@@ -210,11 +210,8 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				string text = "";
 				// Only the numeric key is shown, for example SeqNum 42 gives "42".
-				var identity = SeqNum;
-				text = SeqNum.ToString();
-				return text;
+				return SeqNum.ToString();
 			}
 		}
 
