@@ -179,7 +179,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                return ExistsInDatabase ? false : true;
+                return !ExistsInDatabase;
             }
         }
 

@@ -3447,7 +3447,7 @@ namespace Zenlavo.Model.Common
 							"SeqNum = @SeqNum";
 				SqlHelper.AddWithValue(comm, "@SeqNum", inSeqNum);
 
-				retval = (SqlHelper.ExecuteScalar<int>(comm, 0) > 0) ? true : false;
+				retval = SqlHelper.ExecuteScalar<int>(comm, 0) > 0;
 			}
 			return retval;
 		}

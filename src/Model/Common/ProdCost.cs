@@ -822,7 +822,7 @@ namespace Zenlavo.Model.Common
         public bool DeletedBool
         {
             // Only the value 1 counts as deleted. Any other non-zero value reads as false.
-            get { return (Deleted == 1) ? true : false; }
+            get { return Deleted == 1; }
             set { if (value == true) { Deleted = 1; } else { Deleted = 0; } }
         }
 
