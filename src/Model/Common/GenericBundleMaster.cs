@@ -329,9 +329,7 @@ namespace Zenlavo.Model.Common
         public override string DefaultFriendlyIdentity
         {
             get { 
-                        string toReturn = "";
-                    toReturn = SeqNum.ToString();
-                return toReturn;
+                        return SeqNum.ToString();
             }
         }
         public override string DefaultFriendlyName
@@ -902,7 +900,7 @@ namespace Zenlavo.Model.Common
         protected override void AddOnInit(bool isDefaultConstructor)
         {
             if (isDefaultConstructor) {
-                DefaultQty = (double) (1);
+                DefaultQty = 1;
                 Source = "MANUAL IMP";
             } else {
                 if (Style == null)

@@ -84,16 +84,15 @@ namespace Zenlavo.Model.Common
         public HD_Line()
             : base()
         {
-            string defStr = "";
-            _hD_Text = HD_Text = defStr;
-            _pr_Code = Pr_Code = defStr;
-            _itemNum = ItemNum = defStr;
-            _name = Name = defStr;
-            _description = Description = defStr;
-            _units = Units = defStr;
+            _hD_Text = HD_Text = "";
+            _pr_Code = Pr_Code = "";
+            _itemNum = ItemNum = "";
+            _name = Name = "";
+            _description = Description = "";
+            _units = Units = "";
             _qty = Qty = 0;
             _divBy9 = DivBy9 = false;
-            _xtra1 = Xtra1 = defStr;
+            _xtra1 = Xtra1 = "";
             _header_SeqNum = Header_SeqNum = 0;
             _seq_Num = Seq_Num = 0;
             _hD_Store_Num = HD_Store_Num = 0;
@@ -102,12 +101,10 @@ namespace Zenlavo.Model.Common
             _retailPercent = RetailPercent = 0;
             _costPercent = CostPercent = 0;
             _priceLocation = PriceLocation = 0;
-            _insertedBy = InsertedBy = defStr;
-            DateTime? defDT = null;
-            _insertedDateTime = InsertedDateTime = defDT;
-            _lastChangedBy = LastChangedBy = defStr;
-            DateTime? defDT2 = null;
-            _lastChangedDateTime = LastChangedDateTime = defDT2;
+            _insertedBy = InsertedBy = "";
+            _insertedDateTime = InsertedDateTime = null;
+            _lastChangedBy = LastChangedBy = "";
+            _lastChangedDateTime = LastChangedDateTime = null;
             AddOnInit(true);
         }
         /// <summary>
@@ -324,9 +321,7 @@ namespace Zenlavo.Model.Common
         {
             get 
             {
-                string returnString = "";
-                returnString = Seq_Num.ToString();
-                return returnString;
+                return Seq_Num.ToString();
             }
         }
         public override string DefaultFriendlyName { get { return TABLE; } }
@@ -354,10 +349,10 @@ namespace Zenlavo.Model.Common
                         }
                         if (!returnList.IsError)
                         {
-                            // doComma starts true, which means no comma goes before the first SET
+                            // firstColumn starts true, which means no comma goes before the first SET
                             // column. After any column is added it becomes false, so every later
                             // column gets a leading comma.
-                            bool doComma = true;
+                            bool firstColumn = true;
                             bool didUpdate = false;
                             cmd.CommandText = "UPDATE [dbo].[HD_Line] SET ";
 
@@ -366,115 +361,115 @@ namespace Zenlavo.Model.Common
                             // column is therefore not overwritten by this save.
                             if (HD_Text != _hD_Text)
                             {
-                                cmd.CommandText += (doComma ? "" : ",") + "[HD_Text]=@HD_Text";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[HD_Text]=@HD_Text";
                                 SqlHelper.AddWithValue(cmd, "@HD_Text", SqlDbType.VarChar, 100, EvalSqlString(false, true, HD_Text));
                                 didUpdate = true;
-                                doComma = false;
+                                firstColumn = false;
                             }
                             if (Pr_Code != _pr_Code)
                             {
-                                cmd.CommandText += (doComma ? "" : ",") + "[Pr_Code]=@Pr_Code";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[Pr_Code]=@Pr_Code";
                                 SqlHelper.AddWithValue(cmd, "@Pr_Code", SqlDbType.VarChar, 2, EvalSqlString(false, true, Pr_Code));
                                 didUpdate = true;
-                                doComma = false;
+                                firstColumn = false;
                             }
                             if (ItemNum != _itemNum)
                             {
-                                cmd.CommandText += (doComma ? "" : ",") + "[ItemNum]=@ItemNum";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[ItemNum]=@ItemNum";
                                 SqlHelper.AddWithValue(cmd, "@ItemNum", SqlDbType.VarChar, 48, EvalSqlString(false, true, ItemNum));
                                 didUpdate = true;
-                                doComma = false;
+                                firstColumn = false;
                             }
                             if (Name != _name)
                             {
-                                cmd.CommandText += (doComma ? "" : ",") + "[Name]=@Name";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[Name]=@Name";
                                 SqlHelper.AddWithValue(cmd, "@Name", SqlDbType.VarChar, 80, EvalSqlString(false, true, Name));
                                 didUpdate = true;
-                                doComma = false;
+                                firstColumn = false;
                             }
                             if (Description != _description)
                             {
-                                cmd.CommandText += (doComma ? "" : ",") + "[Description]=@Description";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[Description]=@Description";
                                 SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, 80, EvalSqlString(false, true, Description));
                                 didUpdate = true;
-                                doComma = false;
+                                firstColumn = false;
                             }
                             if (Units != _units)
                             {
-                                cmd.CommandText += (doComma ? "" : ",") + "[Units]=@Units";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[Units]=@Units";
                                 SqlHelper.AddWithValue(cmd, "@Units", SqlDbType.VarChar, 2, EvalSqlString(false, true, Units));
                                 didUpdate = true;
-                                doComma = false;
+                                firstColumn = false;
                             }
                             if (Qty != _qty)
                             {
-                                cmd.CommandText += (doComma ? "" : ",") + "[Qty]=@Qty";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[Qty]=@Qty";
                                 SqlHelper.AddWithValue(cmd, "@Qty", Qty);
                                 didUpdate = true;
-                                doComma = false;
+                                firstColumn = false;
                             }
                             if (DivBy9 != _divBy9)
                             {
-                                cmd.CommandText += (doComma ? "" : ",") + "[DivBy9]=@DivBy9";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[DivBy9]=@DivBy9";
                                 SqlHelper.AddWithValue(cmd, "@DivBy9", DivBy9);
                                 didUpdate = true;
-                                doComma = false;
+                                firstColumn = false;
                             }
                             if (Xtra1 != _xtra1)
                             {
-                                cmd.CommandText += (doComma ? "" : ",") + "[Xtra1]=@Xtra1";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[Xtra1]=@Xtra1";
                                 SqlHelper.AddWithValue(cmd, "@Xtra1", SqlDbType.VarChar, 20, EvalSqlString(false, true, Xtra1));
                                 didUpdate = true;
-                                doComma = false;
+                                firstColumn = false;
                             }
                             if (Header_SeqNum != _header_SeqNum)
                             {
-                                cmd.CommandText += (doComma ? "" : ",") + "[Header_SeqNum]=@Header_SeqNum";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[Header_SeqNum]=@Header_SeqNum";
                                 SqlHelper.AddWithValue(cmd, "@Header_SeqNum", Header_SeqNum);
                                 didUpdate = true;
-                                doComma = false;
+                                firstColumn = false;
                             }
                             if (HD_Store_Num != _hD_Store_Num)
                             {
-                                cmd.CommandText += (doComma ? "" : ",") + "[HD_Store_Num]=@HD_Store_Num";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[HD_Store_Num]=@HD_Store_Num";
                                 SqlHelper.AddWithValue(cmd, "@HD_Store_Num", HD_Store_Num);
                                 didUpdate = true;
-                                doComma = false;
+                                firstColumn = false;
                             }
                             if (PriceListSeqNum != _priceListSeqNum)
                             {
-                                cmd.CommandText += (doComma ? "" : ",") + "[PriceListSeqNum]=@PriceListSeqNum";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[PriceListSeqNum]=@PriceListSeqNum";
                                 SqlHelper.AddWithValue(cmd, "@PriceListSeqNum", PriceListSeqNum);
                                 didUpdate = true;
-                                doComma = false;
+                                firstColumn = false;
                             }
                             if (ColorSeqNum != _colorSeqNum)
                             {
-                                cmd.CommandText += (doComma ? "" : ",") + "[ColorSeqNum]=@ColorSeqNum";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[ColorSeqNum]=@ColorSeqNum";
                                 SqlHelper.AddWithValue(cmd, "@ColorSeqNum", ColorSeqNum);
                                 didUpdate = true;
-                                doComma = false;
+                                firstColumn = false;
                             }
                             if (RetailPercent != _retailPercent)
                             {
-                                cmd.CommandText += (doComma ? "" : ",") + "[RetailPercent]=@RetailPercent";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[RetailPercent]=@RetailPercent";
                                 SqlHelper.AddWithValue(cmd, "@RetailPercent", RetailPercent);
                                 didUpdate = true;
-                                doComma = false;
+                                firstColumn = false;
                             }
                             if (CostPercent != _costPercent)
                             {
-                                cmd.CommandText += (doComma ? "" : ",") + "[CostPercent]=@CostPercent";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[CostPercent]=@CostPercent";
                                 SqlHelper.AddWithValue(cmd, "@CostPercent", CostPercent);
                                 didUpdate = true;
-                                doComma = false;
+                                firstColumn = false;
                             }
                             if (PriceLocation != _priceLocation)
                             {
-                                cmd.CommandText += (doComma ? "" : ",") + "[PriceLocation]=@PriceLocation";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[PriceLocation]=@PriceLocation";
                                 SqlHelper.AddWithValue(cmd, "@PriceLocation", PriceLocation);
                                 didUpdate = true;
-                                doComma = false;
+                                firstColumn = false;
                             }
                             cmd.CommandText += " WHERE [Seq_Num]=@Seq_Num ";
                             SqlHelper.AddWithValue(cmd, "@Seq_Num", Seq_Num);
@@ -730,13 +725,9 @@ namespace Zenlavo.Model.Common
                             Seq_Num = _seq_Num = 0;
                             //reset instance variables(as cached)
                             InsertedBy = _insertedBy = "";
-                            DateTime? defDT;
-                            defDT = null;
-                            InsertedDateTime = _insertedDateTime = defDT;
+                            InsertedDateTime = _insertedDateTime = null;
                             LastChangedBy = _lastChangedBy = "";
-                            DateTime? defDT2;
-                            defDT2 = null;
-                            LastChangedDateTime = _lastChangedDateTime = defDT2;
+                            LastChangedDateTime = _lastChangedDateTime = null;
                         }
                     }
 

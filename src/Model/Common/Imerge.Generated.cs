@@ -296,17 +296,14 @@ namespace Zenlavo.Model.Common
         public override string DefaultFriendlyIdentity { 
             get
             {
-                string identity = "";
-                identity = IMERGESEQNUM.ToString();
-                return identity;
+                return IMERGESEQNUM.ToString();
             } 
         }
 
         public override string DefaultFriendlyName { 
             get
             {
-                string name = TABLE;
-                return name;
+                return TABLE;
             }
         }
 

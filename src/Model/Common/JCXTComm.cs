@@ -134,9 +134,7 @@ namespace Zenlavo.Model.Common {
 
 		public override string DefaultFriendlyIdentity {
 			get {
-				string id = "";
-				id = SeqNum.ToString();
-				return id;
+				return SeqNum.ToString();
 			}
 		}
 
@@ -238,7 +236,7 @@ namespace Zenlavo.Model.Common {
 								// The identity of the new row becomes SeqNum, which makes
 								// ExistsInDatabase true. The Refresh that follows then loads the
 								// audit columns the INSERT did not set.
-								SeqNum = (int)sqlInsertOperation.Identity;
+								SeqNum = sqlInsertOperation.Identity;
 								Refresh();
 							}
 							PostSave(morl, skipValidation);

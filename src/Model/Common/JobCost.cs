@@ -456,11 +456,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string strRtn = "";
-
-                strRtn += this.SeqNum;
-
-                return strRtn;
+                return "" + this.SeqNum;
             }
         }
         public override string DefaultFriendlyName
@@ -497,11 +493,10 @@ namespace Zenlavo.Model.Common
                         }
                         if (!response.IsError)
                         {
-                            // isFirst controls where commas go in the SET list. notChanged is set
-                            // to true when at least one column has changed, despite what its name
-                            // suggests.
+                            // isFirst controls where commas go in the SET list. anyChanged is set
+                            // to true when at least one column has changed.
                             bool isFirst = true;
-                            bool notChanged = false;
+                            bool anyChanged = false;
                             command.CommandText = "UPDATE [dbo].[JobCost] SET ";
                             // Date is a reference type, so this comparison depends on how Date
                             // defines inequality.
@@ -509,7 +504,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[Del_Date]=@Del_Date";
                                 SqlHelper.AddWithValue(command, "@Del_Date", this.Del_Date);
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -519,7 +514,7 @@ namespace Zenlavo.Model.Common
                                 // String columns are sent with an explicit SQL type and length
                                 // that match the *_SIZE constants and the database column widths.
                                 SqlHelper.AddWithValue(command, "@Inv_Num", SqlDbType.VarChar, 8, AbstractBaseModel.EvalSqlString(false, true, Inv_Num));
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -527,7 +522,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[MatCharge]=@MatCharge";
                                 SqlHelper.AddWithValue(command, "@MatCharge", this.MatCharge);
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -535,7 +530,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[InstSvcCharge]=@InstSvcCharge";
                                 SqlHelper.AddWithValue(command, "@InstSvcCharge", this.InstSvcCharge);
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -543,7 +538,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[MiscCharge]=@MiscCharge";
                                 SqlHelper.AddWithValue(command, "@MiscCharge", this.MiscCharge);
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -551,7 +546,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[Tot_Sales]=@Tot_Sales";
                                 SqlHelper.AddWithValue(command, "@Tot_Sales", this.Tot_Sales);
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -559,7 +554,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[SalesTaxBase]=@SalesTaxBase";
                                 SqlHelper.AddWithValue(command, "@SalesTaxBase", this.SalesTaxBase);
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -567,7 +562,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[SalesTaxPerc]=@SalesTaxPerc";
                                 SqlHelper.AddWithValue(command, "@SalesTaxPerc", this.SalesTaxPerc);
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -575,7 +570,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[SalesTax]=@SalesTax";
                                 SqlHelper.AddWithValue(command, "@SalesTax", this.SalesTax);
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -583,7 +578,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[MiscTaxBase]=@MiscTaxBase";
                                 SqlHelper.AddWithValue(command, "@MiscTaxBase", this.MiscTaxBase);
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -591,7 +586,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[MiscTaxPerc]=@MiscTaxPerc";
                                 SqlHelper.AddWithValue(command, "@MiscTaxPerc", this.MiscTaxPerc);
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -599,7 +594,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[MiscTax]=@MiscTax";
                                 SqlHelper.AddWithValue(command, "@MiscTax", this.MiscTax);
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -607,7 +602,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[MatNetCost]=@MatNetCost";
                                 SqlHelper.AddWithValue(command, "@MatNetCost", this.MatNetCost);
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -615,7 +610,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[UseTax]=@UseTax";
                                 SqlHelper.AddWithValue(command, "@UseTax", this.UseTax);
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -623,7 +618,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[UseTaxPerc]=@UseTaxPerc";
                                 SqlHelper.AddWithValue(command, "@UseTaxPerc", this.UseTaxPerc);
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -631,7 +626,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[MatGrsCost]=@MatGrsCost";
                                 SqlHelper.AddWithValue(command, "@MatGrsCost", this.MatGrsCost);
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -639,7 +634,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[RegLaborCost]=@RegLaborCost";
                                 SqlHelper.AddWithValue(command, "@RegLaborCost", this.RegLaborCost);
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -647,7 +642,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[ExtraLaborCost]=@ExtraLaborCost";
                                 SqlHelper.AddWithValue(command, "@ExtraLaborCost", this.ExtraLaborCost);
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -655,7 +650,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[FreightCost]=@FreightCost";
                                 SqlHelper.AddWithValue(command, "@FreightCost", this.FreightCost);
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -663,7 +658,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[MiscOverHeadCost]=@MiscOverHeadCost";
                                 SqlHelper.AddWithValue(command, "@MiscOverHeadCost", this.MiscOverHeadCost);
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -671,7 +666,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[MiscOverHeadPerc]=@MiscOverHeadPerc";
                                 SqlHelper.AddWithValue(command, "@MiscOverHeadPerc", this.MiscOverHeadPerc);
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -679,7 +674,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[TaxMethod]=@TaxMethod";
                                 SqlHelper.AddWithValue(command, "@TaxMethod", SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(false, true, TaxMethod));
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -687,7 +682,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[DateTaxPaid]=@DateTaxPaid";
                                 SqlHelper.AddWithValue(command, "@DateTaxPaid", this.DateTaxPaid);
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -695,7 +690,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[Voided]=@Voided";
                                 SqlHelper.AddWithValue(command, "@Voided", this.Voided);
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -703,7 +698,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[CoSeqNum]=@CoSeqNum";
                                 SqlHelper.AddWithValue(command, "@CoSeqNum", this.CoSeqNum);
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -711,7 +706,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[DateEntered]=@DateEntered";
                                 SqlHelper.AddWithValue(command, "@DateEntered", this.DateEntered);
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -719,7 +714,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[State]=@State";
                                 SqlHelper.AddWithValue(command, "@State", SqlDbType.VarChar, 5, AbstractBaseModel.EvalSqlString(false, true, State));
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -727,7 +722,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[Tax_Status]=@Tax_Status";
                                 SqlHelper.AddWithValue(command, "@Tax_Status", SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(false, true, Tax_Status));
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -735,7 +730,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[MiscExtraCost]=@MiscExtraCost";
                                 SqlHelper.AddWithValue(command, "@MiscExtraCost", this.MiscExtraCost);
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -743,7 +738,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[Store_Loc]=@Store_Loc";
                                 SqlHelper.AddWithValue(command, "@Store_Loc", this.Store_Loc);
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -751,7 +746,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[Load]=@Load";
                                 SqlHelper.AddWithValue(command, "@Load", this.Load);
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -759,7 +754,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[Closed]=@Closed";
                                 SqlHelper.AddWithValue(command, "@Closed", SqlDbType.VarChar, 8, AbstractBaseModel.EvalSqlString(false, true, Closed));
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -767,7 +762,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[TaxCode]=@TaxCode";
                                 SqlHelper.AddWithValue(command, "@TaxCode", SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(false, true, TaxCode));
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -775,7 +770,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[UseTaxGross]=@UseTaxGross";
                                 SqlHelper.AddWithValue(command, "@UseTaxGross", this.UseTaxGross);
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -783,7 +778,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[UseTaxNet]=@UseTaxNet";
                                 SqlHelper.AddWithValue(command, "@UseTaxNet", this.UseTaxNet);
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -791,7 +786,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[CA_RecycleFee]=@CA_RecycleFee";
                                 SqlHelper.AddWithValue(command, "@CA_RecycleFee", this.CA_RecycleFee);
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -799,7 +794,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[Job_City]=@Job_City";
                                 SqlHelper.AddWithValue(command, "@Job_City", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, Job_City));
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -807,7 +802,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[Job_State]=@Job_State";
                                 SqlHelper.AddWithValue(command, "@Job_State", SqlDbType.VarChar, 5, AbstractBaseModel.EvalSqlString(false, true, Job_State));
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
@@ -815,12 +810,12 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[Job_Zip]=@Job_Zip";
                                 SqlHelper.AddWithValue(command, "@Job_Zip", SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, Job_Zip));
-                                notChanged = true;
+                                anyChanged = true;
                                 isFirst = false;
                             }
 
                             // The WHERE clause is built even when nothing changed, but it is only
-                            // executed when notChanged is true.
+                            // executed when anyChanged is true.
                             command.CommandText += " WHERE [SeqNum]=@SeqNum ";
                             SqlHelper.AddWithValue(command, "@SeqNum", this.SeqNum);
                             // Optimistic concurrency: the row updates only if LastChangedDateTime
@@ -834,7 +829,7 @@ namespace Zenlavo.Model.Common
                                 SqlHelper.AddWithValue(command, "@LastChangedDateTime", this.LastChangedDateTime.Value);
                             }
 
-                            if (notChanged)
+                            if (anyChanged)
                             {
                                 // The update expects exactly one affected row. A concurrency miss
                                 // or a missing row is reported through sqlResponse.

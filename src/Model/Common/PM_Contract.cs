@@ -226,11 +226,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string friendlyIdentity = "";
-
-                friendlyIdentity = SeqNum.ToString();
-
-                return friendlyIdentity;
+                return SeqNum.ToString();
             }
         }
 
@@ -272,7 +268,7 @@ namespace Zenlavo.Model.Common
 
                         if (!responses.IsError)
                         {
-                            bool cont = true;
+                            bool firstColumn = true;
 
                             bool added = false;
 
@@ -280,17 +276,17 @@ namespace Zenlavo.Model.Common
 
                             // Only columns whose current value differs from the cached copy taken
                             // at the last load are written, so an unchanged property never reaches
-                            // the database. The cont flag is true until the first column is
+                            // the database. The firstColumn flag is true until the first column is
                             // appended, so the comma goes before every column except the first.
-                            if (CompanySeqNum != _companySeqNum                                                                                                                 ) { command.CommandText += (!cont ? "," : "") + "[CompanySeqNum]=@CompanySeqNum"; SqlHelper.AddWithValue(command, "@CompanySeqNum", CompanySeqNum); added = true; cont = false; }
-                            if (PropertySeqNum != _propertySeqNum                                                                                                               ) { command.CommandText += (!cont ? "," : "") + "[PropertySeqNum]=@PropertySeqNum"; SqlHelper.AddWithValue(command, "@PropertySeqNum", PropertySeqNum); added = true; cont = false; }
-                            if (Inactive != _inactive                                                                                                                           ) { command.CommandText += (!cont ? "," : "") + "[Inactive]=@Inactive"; SqlHelper.AddWithValue(command, "@Inactive", Inactive); added = true; cont = false; }
-                            if (StartDate != _startDate                                                                                                                         ) { command.CommandText += (!cont ? "," : "") + "[StartDate]=@StartDate"; SqlHelper.AddWithValue(command, "@StartDate", StartDate); added = true; cont = false; }
-                            if (ExpirationDate != _expirationDate                                                                                                               ) { command.CommandText += (!cont ? "," : "") + "[ExpirationDate]=@ExpirationDate"; SqlHelper.AddWithValue(command, "@ExpirationDate", ExpirationDate); added = true; cont = false; }
-                            if (Maintenance_Manager != _maintenance_Manager                                                                                                     ) { command.CommandText += (!cont ? "," : "") + "[Maintenance_Manager]=@Maintenance_Manager"; SqlHelper.AddWithValue(command, "@Maintenance_Manager", System.Data.SqlDbType.VarChar,   50, AbstractBaseModel.EvalSqlString(false, true, Maintenance_Manager)); added = true; cont = false; }
-                            if (Property_Manager != _property_Manager                                                                                                           ) { command.CommandText += (!cont ? "," : "") + "[Property_Manager]=@Property_Manager"; SqlHelper.AddWithValue(command, "@Property_Manager", System.Data.SqlDbType.VarChar,   50, AbstractBaseModel.EvalSqlString(false, true, Property_Manager)); added = true; cont = false; }
-                            if (Regional_Manager != _regional_Manager                                                                                                           ) { command.CommandText += (!cont ? "," : "") + "[Regional_Manager]=@Regional_Manager"; SqlHelper.AddWithValue(command, "@Regional_Manager", System.Data.SqlDbType.VarChar,   50, AbstractBaseModel.EvalSqlString(false, true, Regional_Manager)); added = true; cont = false; }
-                            if (Notes != _notes                                                                                                                                 ) { command.CommandText += (!cont ? "," : "") + "[Notes]=@Notes"; SqlHelper.AddWithValue(command, "@Notes", System.Data.SqlDbType.VarChar,   -1, AbstractBaseModel.EvalSqlString(false, true, Notes)); added = true; cont = false; }
+                            if (CompanySeqNum != _companySeqNum                                                                                                                 ) { command.CommandText += (!firstColumn ? "," : "") + "[CompanySeqNum]=@CompanySeqNum"; SqlHelper.AddWithValue(command, "@CompanySeqNum", CompanySeqNum); added = true; firstColumn = false; }
+                            if (PropertySeqNum != _propertySeqNum                                                                                                               ) { command.CommandText += (!firstColumn ? "," : "") + "[PropertySeqNum]=@PropertySeqNum"; SqlHelper.AddWithValue(command, "@PropertySeqNum", PropertySeqNum); added = true; firstColumn = false; }
+                            if (Inactive != _inactive                                                                                                                           ) { command.CommandText += (!firstColumn ? "," : "") + "[Inactive]=@Inactive"; SqlHelper.AddWithValue(command, "@Inactive", Inactive); added = true; firstColumn = false; }
+                            if (StartDate != _startDate                                                                                                                         ) { command.CommandText += (!firstColumn ? "," : "") + "[StartDate]=@StartDate"; SqlHelper.AddWithValue(command, "@StartDate", StartDate); added = true; firstColumn = false; }
+                            if (ExpirationDate != _expirationDate                                                                                                               ) { command.CommandText += (!firstColumn ? "," : "") + "[ExpirationDate]=@ExpirationDate"; SqlHelper.AddWithValue(command, "@ExpirationDate", ExpirationDate); added = true; firstColumn = false; }
+                            if (Maintenance_Manager != _maintenance_Manager                                                                                                     ) { command.CommandText += (!firstColumn ? "," : "") + "[Maintenance_Manager]=@Maintenance_Manager"; SqlHelper.AddWithValue(command, "@Maintenance_Manager", System.Data.SqlDbType.VarChar,   50, AbstractBaseModel.EvalSqlString(false, true, Maintenance_Manager)); added = true; firstColumn = false; }
+                            if (Property_Manager != _property_Manager                                                                                                           ) { command.CommandText += (!firstColumn ? "," : "") + "[Property_Manager]=@Property_Manager"; SqlHelper.AddWithValue(command, "@Property_Manager", System.Data.SqlDbType.VarChar,   50, AbstractBaseModel.EvalSqlString(false, true, Property_Manager)); added = true; firstColumn = false; }
+                            if (Regional_Manager != _regional_Manager                                                                                                           ) { command.CommandText += (!firstColumn ? "," : "") + "[Regional_Manager]=@Regional_Manager"; SqlHelper.AddWithValue(command, "@Regional_Manager", System.Data.SqlDbType.VarChar,   50, AbstractBaseModel.EvalSqlString(false, true, Regional_Manager)); added = true; firstColumn = false; }
+                            if (Notes != _notes                                                                                                                                 ) { command.CommandText += (!firstColumn ? "," : "") + "[Notes]=@Notes"; SqlHelper.AddWithValue(command, "@Notes", System.Data.SqlDbType.VarChar,   -1, AbstractBaseModel.EvalSqlString(false, true, Notes)); added = true; firstColumn = false; }
   
                             // The key and the LastChangedDateTime check together make this an
                             // optimistic-concurrency update: if another editor has saved since

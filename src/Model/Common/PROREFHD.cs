@@ -115,39 +115,23 @@ namespace Zenlavo.Model.Common
         public PROREFHD()
         {
             // Value type properties with default values.
-            String v_default;
             // The private fields hold the values as last loaded from the database and are what
             // Save compares against and ResetFromCached restores from; both copies start equal so
             // a new model has no pending changes.
-            _inv_Num = v_default = "";
-            Inv_Num = v_default;
+            Inv_Num = _inv_Num = "";
             ReferralTotal = _referralTotal = 0d;
-            {
-                int v_default_value;
-                _memberNo = v_default_value = 0;
-                MemberNo = v_default_value;
-            }
+            MemberNo = _memberNo = 0;
             MemberLevelOneDisc = _memberLevelOneDisc = 0d;
             MemberLevelTwoDisc = _memberLevelTwoDisc = 0d;
             ClientLevelOneDisc = _clientLevelOneDisc = 0d;
             ClientLevelTwoDisc = _clientLevelTwoDisc = 0d;
-            _referFeeMethod = v_default = "";
-            ReferFeeMethod = v_default;
+            ReferFeeMethod = _referFeeMethod = "";
             Locked = _locked = false;
-            _insertedBy = v_default = "";
-            InsertedBy = v_default;
-            DateTime? v_Nullable;
-            _insertedDateTime = v_Nullable = null;
-            InsertedDateTime = v_Nullable;
-            _lastChangedBy = v_default = "";
-            LastChangedBy = v_default;
-            _lastChangedDateTime = v_Nullable = null;
-            LastChangedDateTime = v_Nullable;
-            {
-                int v_default_value;
-                _seqNum = v_default_value = 0;
-                SeqNum = v_default_value;
-            }
+            InsertedBy = _insertedBy = "";
+            InsertedDateTime = _insertedDateTime = null;
+            LastChangedBy = _lastChangedBy = "";
+            LastChangedDateTime = _lastChangedDateTime = null;
+            SeqNum = _seqNum = 0;
             // Perform any Add On Inits specified in the partial class Initialization method.
             AddOnInit(true);
         }
@@ -208,12 +192,12 @@ namespace Zenlavo.Model.Common
             // Ordinals 0 to 13 follow the column order of BASE_QUERY exactly; adding or reordering
             // a column there means updating every index here.
             Inv_Num = _inv_Num = Utilities.EvalStringIgnoreTab(rs.GetString(0));
-            ReferralTotal = _referralTotal = (double)rs.GetDouble(1);
-            MemberNo = _memberNo = (int)rs.GetInt32(2);
-            MemberLevelOneDisc = _memberLevelOneDisc = (double)rs.GetDouble(3);
-            MemberLevelTwoDisc = _memberLevelTwoDisc = (double)rs.GetDouble(4);
-            ClientLevelOneDisc = _clientLevelOneDisc = (double)rs.GetDouble(5);
-            ClientLevelTwoDisc = _clientLevelTwoDisc = (double)rs.GetDouble(6);
+            ReferralTotal = _referralTotal = rs.GetDouble(1);
+            MemberNo = _memberNo = rs.GetInt32(2);
+            MemberLevelOneDisc = _memberLevelOneDisc = rs.GetDouble(3);
+            MemberLevelTwoDisc = _memberLevelTwoDisc = rs.GetDouble(4);
+            ClientLevelOneDisc = _clientLevelOneDisc = rs.GetDouble(5);
+            ClientLevelTwoDisc = _clientLevelTwoDisc = rs.GetDouble(6);
             ReferFeeMethod = _referFeeMethod = Utilities.EvalStringIgnoreTab(rs.GetString(7));
             // Locked is read as a byte from column 8 and converted, falling back to false when
             // conversion fails.
@@ -222,7 +206,7 @@ namespace Zenlavo.Model.Common
             InsertedDateTime = _insertedDateTime = SqlHelper.GetNullableDate(rs, 10);
             LastChangedBy = _lastChangedBy = Utilities.EvalStringIgnoreTab(rs.GetString(11));
             LastChangedDateTime = _lastChangedDateTime = SqlHelper.GetNullableDate(rs, 12);
-            SeqNum = _seqNum = (int)rs.GetInt32(13);
+            SeqNum = _seqNum = rs.GetInt32(13);
         }
 
         /// <summary>
@@ -342,9 +326,7 @@ namespace Zenlavo.Model.Common
         { 
             get 
             { 
-                String value = "";
-                value = SeqNum.ToString();
-                return value;
+                return SeqNum.ToString();
             } 
         }
 
@@ -710,22 +692,11 @@ namespace Zenlavo.Model.Common
                         // clearing, so it still sees the old SeqNum.
                         if (!response.IsError)
                         {
-                            SeqNum = _seqNum = (int)0;
-                            {
-                                String v_default;
-                                _insertedBy = v_default = "";
-                                InsertedBy = v_default;
-                            }
-                            DateTime? v_Nullable;
-                            _insertedDateTime = v_Nullable = null;
-                            InsertedDateTime = v_Nullable;
-                            {
-                                String v_default;
-                                _lastChangedBy = v_default = "";
-                                LastChangedBy = v_default;
-                            }
-                            _lastChangedDateTime = v_Nullable = null;
-                            LastChangedDateTime = v_Nullable;
+                            SeqNum = _seqNum = 0;
+                            InsertedBy = _insertedBy = "";
+                            InsertedDateTime = _insertedDateTime = null;
+                            LastChangedBy = _lastChangedBy = "";
+                            LastChangedDateTime = _lastChangedDateTime = null;
                         }
                     }
                 }
