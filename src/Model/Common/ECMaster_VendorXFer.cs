@@ -131,19 +131,16 @@ namespace Zenlavo.Model.Common
 		/// </summary>
 		public ECMaster_VendorXFer()
 		{
-			int int0;
-			string string0;
-			DateTime? date0;
 			// Each property and its cached field get the same value, so a new object has no
 			// pending changes. SeqNum 0 marks it as not yet inserted.
-			this.SeqNum = this._seqNum = int0 = 0;
+			this.SeqNum = this._seqNum = 0;
 			this.VendorSeqNum = this._vendorSeqNum = 0;
 			this.SQLTableSeqNum = this._sQLTableSeqNum = 0;
-			this.SQLTable = this._sQLTable = string0 = "";
-			this.InsertedBy = this._insertedBy = string0 = "";
-			this.InsertedDateTime = this._insertedDateTime = date0 = null;
-			this.LastChangedBy = this._lastChangedBy = string0 = "";
-			this.LastChangedDateTime = this._lastChangedDateTime = date0 = null;
+			this.SQLTable = this._sQLTable = "";
+			this.InsertedBy = this._insertedBy = "";
+			this.InsertedDateTime = this._insertedDateTime = null;
+			this.LastChangedBy = this._lastChangedBy = "";
+			this.LastChangedDateTime = this._lastChangedDateTime = null;
 
 			this.AddOnInit(true);
 		}
