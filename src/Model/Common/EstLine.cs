@@ -381,152 +381,104 @@ namespace Zenlavo.Model.Common
         /// </summary>
         public EstLine()
         {
-            string stringDefault;
+            Status = _status = "";
 
-            _status = stringDefault = "";
-            Status = stringDefault;
+            Pr_Code = _pr_Code = "";
 
-            _pr_Code = stringDefault = "";
-            Pr_Code = stringDefault;
+            Units = _units = "";
 
-            _units = stringDefault = "";
-            Units = stringDefault;
+            Inv_Type = _inv_Type = "";
 
-            _inv_Type = stringDefault = "";
-            Inv_Type = stringDefault;
+            Inv_Num = _inv_Num = "";
 
-            _inv_Num = stringDefault = "";
-            Inv_Num = stringDefault;
+            Roll_Item_Num = _roll_Item_Num = "";
 
-            _roll_Item_Num = stringDefault = "";
-            Roll_Item_Num = stringDefault;
+            Style = _style = "";
 
-            _style = stringDefault = "";
-            Style = stringDefault;
-
-            _color = stringDefault = "";
-            Color = stringDefault;
+            Color = _color = "";
 
             _line_Num = Line_Num = 0;
 
-            double doubleDefault;
+            Qty = _qty = 0;
 
-            _qty = doubleDefault = 0;
-            Qty = doubleDefault;
+            Net_Cost = _net_Cost = 0;
 
-            _net_Cost = doubleDefault = 0;
-            Net_Cost = doubleDefault;
+            Grs_Cost = _grs_Cost = 0;
 
-            _grs_Cost = doubleDefault = 0;
-            Grs_Cost = doubleDefault;
+            Freight = _freight = 0;
 
-            _freight = doubleDefault = 0;
-            Freight = doubleDefault;
+            Price = _price = 0;
 
-            _price = doubleDefault = 0;
-            Price = doubleDefault;
+            Line_Tot = _line_Tot = 0;
 
-            _line_Tot = doubleDefault = 0;
-            Line_Tot = doubleDefault;
+            Width = _width = 0;
 
-            _width = doubleDefault = 0;
-            Width = doubleDefault;
+            Prof_Perc = _prof_Perc = 0;
 
-            _prof_Perc = doubleDefault = 0;
-            Prof_Perc = doubleDefault;
+            Commission_Perc = _commission_Perc = 0;
 
-            _commission_Perc = doubleDefault = 0;
-            Commission_Perc = doubleDefault;
+            PBSeqNum = _pBSeqNum = 0;
 
-            int intDefault;
-
-            _pBSeqNum = intDefault = 0;
-            PBSeqNum = intDefault;
-
-            _itemSeqNum = intDefault = 0;
-            ItemSeqNum = intDefault;
+            ItemSeqNum = _itemSeqNum = 0;
 
             _jobCostDate = JobCostDate = null;
             _cutDate = CutDate = null;
 
-            _supplier = stringDefault = "";
-            this.Supplier = stringDefault;
+            this.Supplier = _supplier = "";
 
-            _serialNo = stringDefault = "";
-            SerialNo = stringDefault;
+            SerialNo = _serialNo = "";
 
-            bool boolDefault;
-            _useTaxLine = boolDefault = false;
-            UseTaxLine = boolDefault;
+            UseTaxLine = _useTaxLine = false;
 
-            _change = doubleDefault = 0;
-            Change = doubleDefault;
+            Change = _change = 0;
 
             _installDate = InstallDate = null;
-            _load = doubleDefault = 0;
-            Load = doubleDefault;
+            Load = _load = 0;
 
             // SeqNum has only an internal setter; it stays 0 until an insert or a load gives it a
             // value.
-            _seqNum = SeqNum = intDefault = 0;
-            _pOCost = doubleDefault = 0;
-            POCost = doubleDefault;
+            _seqNum = SeqNum = 0;
+            POCost = _pOCost = 0;
 
-            _gST = doubleDefault = 0;
-            GST = doubleDefault;
+            GST = _gST = 0;
 
             _delTktDate = DelTktDate = null;
 
-            _lineGroup = intDefault = 0;
-            this.LineGroup = intDefault;
+            this.LineGroup = _lineGroup = 0;
 
-            _overhead = doubleDefault = 0;
-            Overhead = doubleDefault;
+            Overhead = _overhead = 0;
 
-            _userReal1 = doubleDefault = 0;
-            UserReal1 = doubleDefault;
+            UserReal1 = _userReal1 = 0;
 
-            _insertedBy = stringDefault = "";
-            InsertedBy = stringDefault;
+            InsertedBy = _insertedBy = "";
 
             _insertedDateTime = InsertedDateTime = null;
 
-            _lastChangedBy = stringDefault = "";
-            LastChangedBy = stringDefault;
+            LastChangedBy = _lastChangedBy = "";
 
             _lastChangedDateTime = LastChangedDateTime = null;
 
-            _overheadMarginPercent = doubleDefault = 0;
-            OverheadMarginPercent = doubleDefault;
+            OverheadMarginPercent = _overheadMarginPercent = 0;
 
             _priceLevel = PriceLevel = 0;
-            _notified = boolDefault = false;
-            Notified = boolDefault;
+            Notified = _notified = false;
 
             _inTransit = InTransit = 0;
-            _skillSeqNum = intDefault = 0;
-            SkillSeqNum = intDefault;
+            SkillSeqNum = _skillSeqNum = 0;
 
-            _provRateDiff = doubleDefault = 0;
-            ProvRateDiff = doubleDefault;
+            ProvRateDiff = _provRateDiff = 0;
 
-            _tBD_Color = boolDefault = false;
-            TBD_Color = boolDefault;
+            TBD_Color = _tBD_Color = false;
 
-            _special_POCost = doubleDefault = 0;
-            Special_POCost = doubleDefault;
+            Special_POCost = _special_POCost = 0;
 
-            _special_POCost_Ref = stringDefault = "";
-            Special_POCost_Ref = stringDefault;
+            Special_POCost_Ref = _special_POCost_Ref = "";
 
-            _inv_SysRefNum_Quote = intDefault = 0;
-            Inv_SysRefNum_Quote = intDefault;
+            Inv_SysRefNum_Quote = _inv_SysRefNum_Quote = 0;
 
-            _readyToProcessPT = boolDefault = false;
-            ReadyToProcessPT = boolDefault;
+            ReadyToProcessPT = _readyToProcessPT = false;
 
-            _pickedBy = stringDefault = "";
-            PickedBy = stringDefault;
+            PickedBy = _pickedBy = "";
 
             _pickedDateTimeUTC = PickedDateTimeUTC = null;
 
