@@ -216,14 +216,14 @@ namespace Zenlavo.Model.Common
 		/// </summary>
 		private void Init(SqlDataReader rs)
 		{
-			SeqNum = (_seqNum = (int)(rs.GetInt32(0)));
+			SeqNum = (_seqNum = rs.GetInt32(0));
 			City_Code = (_city_Code = Utilities.EvalStringIgnoreTab(rs.GetString(1)));
 			Job_City = (_job_City = Utilities.EvalStringIgnoreTab(rs.GetString(2)));
 			Job_State = (_job_State = Utilities.EvalStringIgnoreTab(rs.GetString(3)));
 			Job_County = (_job_County = Utilities.EvalStringIgnoreTab(rs.GetString(4)));
-			UseTaxPerc = (_useTaxPerc = (double)(rs.GetDouble(5)));
-			SalesTaxPerc = (_salesTaxPerc = (double)(rs.GetDouble(6)));
-			MiscTaxPerc = (_miscTaxPerc = (double)(rs.GetDouble(7)));
+			UseTaxPerc = (_useTaxPerc = rs.GetDouble(5));
+			SalesTaxPerc = (_salesTaxPerc = rs.GetDouble(6));
+			MiscTaxPerc = (_miscTaxPerc = rs.GetDouble(7));
 			TaxMethod = (_taxMethod = Utilities.EvalStringIgnoreTab(rs.GetString(8)));
 			SalesTaxBase = (_salesTaxBase = Utilities.EvalStringIgnoreTab(rs.GetString(9)));
 			MiscTaxBase = (_miscTaxBase = Utilities.EvalStringIgnoreTab(rs.GetString(10)));
