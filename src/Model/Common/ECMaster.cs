@@ -207,7 +207,7 @@ namespace Zenlavo.Model.Common
             this.InstallDate = this._installDate = null;
             this.InActiveDate = this._inActiveDate = null;
             this.WebServices = this._webServices = false;
-            this.Updated = this._updated = (byte)((int)0);
+            this.Updated = this._updated = 0;
             this.Zip = this._zip = "";
             this.LastWCDate = this._lastWCDate = null;
             this.InsertedBy = this._insertedBy = "";
