@@ -42,7 +42,7 @@ namespace Zenlavo.Model.Common
 
 		public DoNotPayReason() : base()
 		{
-			_seqNum = (byte)(0);
+			_seqNum = 0;
 			SeqNum = _seqNum;
 			_reason = "";
 			Reason = _reason;
@@ -413,7 +413,7 @@ namespace Zenlavo.Model.Common
 						{
 							// Reason is not cleared, so after a delete the instance keeps its text
 							// with SeqNum 0 and a later Save inserts it again as a new row.
-							_seqNum = (byte)(0);
+							_seqNum = 0;
 							SeqNum = _seqNum;
 							_insertedBy = "";
 							InsertedBy = _insertedBy;
