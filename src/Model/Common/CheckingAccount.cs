@@ -444,7 +444,6 @@ namespace Zenlavo.Model.Common {
             return micrs;
         }
 
-        // #632 - added routine to "Cancel" any field changes not yet saved
         public void ResetFromCached() {
             // Restores every property from the values cached at the last load or save, dropping
             // edits not yet saved.
