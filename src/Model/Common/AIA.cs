@@ -218,9 +218,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				string name = "";
-				name = SEQNUM.ToString();
-				return name;
+				return SEQNUM.ToString();
 			}
 		}
 

@@ -195,9 +195,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				string retval = "";
-				retval = HEADERSEQNUM.ToString();
-				return retval;
+				return HEADERSEQNUM.ToString();
 			}
 		}
 

@@ -274,11 +274,7 @@ public class AIADetail : AbstractModel
     {
         get
         {
-            String myIdendityString = "";
-
-            myIdendityString = this.SEQNUM.ToString();
-
-            return myIdendityString;
+            return this.SEQNUM.ToString();
 
         }
     }

@@ -278,11 +278,7 @@ namespace Zenlavo.Model.Common
             {
                 // Some dbs have a singular value that serves as the 'friendly name' like a name or title.  Given this field is merely a description,
                 // I don't think that really applies here. INstead, I just use the primary key.
-                string friendlyKey = "";
-
-                friendlyKey = SeqNum.ToString();
-
-                return friendlyKey;
+                return SeqNum.ToString();
             }
         }
 

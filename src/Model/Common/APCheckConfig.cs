@@ -440,12 +440,7 @@ namespace Zenlavo.Model.Common
          {
             get
             {
-                string value = "";
-                                   
-                value = this.SeqNum.ToString();
-                    
-                
-                return value;
+                return this.SeqNum.ToString();
             }
          }
 

@@ -193,9 +193,7 @@ namespace Zenlavo.Model.Common {
     //-------------------------------------------------------------
     public override string DefaultFriendlyIdentity {
       get {
-        String identity = "";
-        identity = this.SeqNum.ToString();
-        return identity;
+        return this.SeqNum.ToString();
       }
     }
     //-------------------------------------------------------------

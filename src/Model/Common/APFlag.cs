@@ -212,9 +212,7 @@ namespace Zenlavo.Model.Common
     {
       get
       {
-        string seqNum = "";
-        seqNum = SeqNum.ToString();
-        return seqNum;
+        return SeqNum.ToString();
       }
     }
 

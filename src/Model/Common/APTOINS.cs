@@ -300,9 +300,7 @@ namespace Zenlavo.Model.Common
 		{
 			get 
 			{
-				String sValue = "";
-				sValue = SeqNum.ToString();
-				return sValue;
+				return SeqNum.ToString();
 
 			} //get
 		} //DefaultFriendlyIdentity

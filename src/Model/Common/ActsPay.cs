@@ -717,11 +717,7 @@ namespace Zenlavo.Model.Common
     {
       get
       {
-        string rslt = "";
-
-        rslt = SeqNum.ToString();
-
-        return rslt;
+        return SeqNum.ToString();
       }
     }
 

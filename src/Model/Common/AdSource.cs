@@ -209,9 +209,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                String str = "";
-                str = SeqNum + "";
-                return str;
+                return SeqNum + "";
             }
         }
 

@@ -150,9 +150,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                String diy = "";
-                diy = SeqNum.ToString();
-                return (diy);
+                return SeqNum.ToString();
             }
         }
         public override String DefaultFriendlyName

@@ -293,9 +293,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                String retval = "";
-                retval = this.SeqNum.ToString();
-                return retval;
+                return this.SeqNum.ToString();
             }
         }
 

@@ -195,9 +195,7 @@ namespace Zenlavo.Model.Common
         //DefaultFriendlyIdentity
         public override string DefaultFriendlyIdentity {
             get {
-                string df = "";
-                df = SeqNum.ToString();
-                return df;
+                return SeqNum.ToString();
             }
         }
 

@@ -165,10 +165,7 @@ namespace Zenlavo.Model.Common
 
         public override String DefaultFriendlyIdentity
         {
-            get {  string friendlyIdentity = "";
-
-               friendlyIdentity = SeqNum.ToString();
-               return friendlyIdentity;
+            get {  return SeqNum.ToString();
             }
         }
 

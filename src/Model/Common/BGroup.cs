@@ -195,10 +195,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string friendlyIdentity = "";
-                friendlyIdentity = SeqNum.ToString(); 
-                
-                return friendlyIdentity;
+                return SeqNum.ToString();
             }
         }
         public override string DefaultFriendlyName

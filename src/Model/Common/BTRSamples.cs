@@ -214,11 +214,7 @@ namespace Zenlavo.Model.Common
     {
       get
       {
-        string identity = "";
-        
-        identity = Seqnum.ToString();
-
-        return identity;
+        return Seqnum.ToString();
       }
     }
     

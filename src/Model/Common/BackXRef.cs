@@ -174,9 +174,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string friendlyIdentity = "";
-                friendlyIdentity = SeqNum.ToString();
-                return friendlyIdentity;
+                return SeqNum.ToString();
             }
         }
 

@@ -138,10 +138,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                var retVal = "";
-                
-                retVal = SeqNum.ToString();
-                return retVal;
+                return SeqNum.ToString();
             }
         }
         public override string DefaultFriendlyName => TABLE;

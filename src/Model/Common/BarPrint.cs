@@ -301,7 +301,7 @@ public class BarPrint : AbstractModel
 	/// <summary>
 	/// Gets the primary key text, can be used to identify this object in logged or for the operator
 	/// </summary>
-	public override string DefaultFriendlyIdentity { get { string defaultFriendlyIdentity = ""; defaultFriendlyIdentity = this.SeqNum.ToString(); return defaultFriendlyIdentity; } }
+	public override string DefaultFriendlyIdentity { get { return this.SeqNum.ToString(); } }
 	/// <summary>
 	/// Gets the table name, can be used to identify this object in logged or for the operator
 	/// </summary>

@@ -755,11 +755,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string ffi = "";
-
-                ffi = SeqNum.ToString();
-
-                return ffi;
+                return SeqNum.ToString();
             }
         }
 

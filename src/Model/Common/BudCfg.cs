@@ -530,9 +530,7 @@ namespace Zenlavo.Model.Common {
 		/// </summary>
 		public override string DefaultFriendlyIdentity {
 			get {
-				var ret = "";
-				ret = this.BudgetSheetID.ToString();
-				return ret;
+				return this.BudgetSheetID.ToString();
 			}
 		}
 

@@ -238,9 +238,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string s = "";
-                s = TypeID.ToString();
-                return s;
+                return TypeID.ToString();
             }
         }
         public override string DefaultFriendlyName

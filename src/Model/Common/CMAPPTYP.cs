@@ -282,9 +282,7 @@ namespace Zenlavo.Model.Common
     public override string DefaultFriendlyIdentity {
       get
       {
-        string ret = "";
-        ret = this.TypeID.ToString();
-        return ret;
+        return this.TypeID.ToString();
       }
     }
 

@@ -229,11 +229,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                var identity = "";
-
-                identity = ColDetailID.ToString();
-
-                return identity;
+                return ColDetailID.ToString();
             }
         }
 

@@ -428,9 +428,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				string friendly = "";
-				friendly = HistoryID.ToString();
-				return friendly;
+				return HistoryID.ToString();
 			}
 		}
 

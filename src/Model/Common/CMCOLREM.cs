@@ -310,9 +310,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				String dfi = "";
-				dfi = ColRemID.ToString();
-				return dfi;
+				return ColRemID.ToString();
 			}
 		}
 

@@ -573,9 +573,7 @@ namespace Zenlavo.Model.Common
     {
       get
       {
-        String friendlyIdentity = "";
-        friendlyIdentity = CustListID.ToString();
-        return friendlyIdentity;
+        return CustListID.ToString();
       }
     }
 

@@ -237,9 +237,7 @@ namespace Zenlavo.Model.Common
     {
       get
       {
-        string value = "";
-        value = LineID.ToString();
-        return value;
+        return LineID.ToString();
       }
     }
 

@@ -229,10 +229,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                String ret = "";
-                ret = LocationID.ToString();
-
-                return ret;
+                return LocationID.ToString();
             }
         }
 

@@ -640,11 +640,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				string rval = "";
-
-				rval = LetterID.ToString();
-
-				return rval;
+				return LetterID.ToString();
 			}
 		}
 

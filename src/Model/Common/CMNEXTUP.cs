@@ -406,11 +406,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string identity = "";
-
-                identity = NextUpID.ToString();
-
-                return identity;
+                return NextUpID.ToString();
             }
         }
 

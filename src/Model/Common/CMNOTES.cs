@@ -307,9 +307,7 @@ namespace Zenlavo.Model.Common
 		public override string DefaultFriendlyIdentity
 		{
 			get {
-				string friendlyId = "";
-				friendlyId = NoteID.ToString();
-				return friendlyId;
+				return NoteID.ToString();
 			}
 		}
 

@@ -245,9 +245,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string identity = "";
-                identity = this.TypeID.ToString();
-                return identity;
+                return this.TypeID.ToString();
             }
         }
 

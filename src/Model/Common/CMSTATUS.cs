@@ -298,11 +298,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string result = "";
-
-                result = StatusID.ToString();
-
-                return result;
+                return StatusID.ToString();
             }
         }
 

@@ -371,10 +371,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                String s = "";
-                s = TaskID.ToString();
-
-                return s;
+                return TaskID.ToString();
             }
         }
 

@@ -280,10 +280,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string result = "";
-                result = TrackID.ToString();
-
-                return result;
+                return TrackID.ToString();
             }
         }
 

@@ -301,9 +301,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				string retVal = "";
-				retVal = TestDetailID.ToString();
-				return retVal;
+				return TestDetailID.ToString();
 			}
 		}
 

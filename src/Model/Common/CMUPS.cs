@@ -576,9 +576,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string ret = "";
-                ret = UpID.ToString();
-                return ret;
+                return UpID.ToString();
             }
         }
 

@@ -188,9 +188,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string friendlyId = "";
-                friendlyId = TypeID.ToString();
-                return friendlyId;
+                return TypeID.ToString();
             }
         }
 

@@ -509,9 +509,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string str = "";
-                str = this.WFSetID.ToString();
-                return str;
+                return this.WFSetID.ToString();
             }
         }
 

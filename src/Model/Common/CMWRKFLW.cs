@@ -456,9 +456,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				String defaultIdentity = "";
-				defaultIdentity = WorkflowID.ToString();
-				return defaultIdentity;
+				return WorkflowID.ToString();
 			}
 		}
 

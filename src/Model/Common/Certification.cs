@@ -244,9 +244,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string _friendlyID = "";
-                _friendlyID = this.SeqNum.ToString();
-                return _friendlyID;
+                return this.SeqNum.ToString();
             }
         }
 

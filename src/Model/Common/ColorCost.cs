@@ -265,11 +265,7 @@ namespace Zenlavo.Model.Common
 		{
 			// The row's SeqNum as text, for example "42", or "-1" for an unsaved object.
 			get {
-				String value = "";
-
-				value = SeqNum.ToString();
-
-				return value;
+				return SeqNum.ToString();
 			}
 		}
 		

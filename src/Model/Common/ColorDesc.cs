@@ -726,9 +726,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string t = "";
-                t = ColorSeqNum.ToString();
-                return t;
+                return ColorSeqNum.ToString();
             }
         }   // ReadOnly
 

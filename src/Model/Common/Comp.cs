@@ -228,9 +228,7 @@ namespace Zenlavo.Model.Common
 		/// </summary>
 		public override string DefaultFriendlyIdentity {
 			get {
-				string value = "";
-				value = SeqNum.ToString();
-				return value;
+				return SeqNum.ToString();
 			}
 		}
 		/// <summary>

@@ -544,9 +544,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				string identity = "";
-				identity = SeqNum.ToString();
-				return identity;
+				return SeqNum.ToString();
 			}
 		}
 

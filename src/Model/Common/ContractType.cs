@@ -154,9 +154,7 @@ namespace Zenlavo.Model.Common
         {
             get 
             {
-                string retval = "";
-                retval = SeqNum.ToString();
-                return retval;
+                return SeqNum.ToString();
             }
         }
         

@@ -204,9 +204,7 @@ namespace Zenlavo.Model.Common
         {
 			get
 			{
-				string displayValue = "";
-				displayValue = SeqNum.ToString();
-				return displayValue;
+				return SeqNum.ToString();
 			}
         }
 

@@ -189,7 +189,7 @@ namespace Zenlavo.Model.Common
 		}
 		public override string DefaultFriendlyIdentity
 		{
-			get { String dfi = ""; dfi = SeqNum.ToString(); return dfi; }
+			get { return SeqNum.ToString(); }
 		}
 		public override string DefaultFriendlyName
 		{

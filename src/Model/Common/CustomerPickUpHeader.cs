@@ -187,9 +187,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string ident = "";
-                ident = this.SeqNum.ToString();
-                return ident;
+                return this.SeqNum.ToString();
             }
         }
 

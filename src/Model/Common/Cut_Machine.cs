@@ -506,9 +506,7 @@ namespace Zenlavo.Model.Common
             // Unsaved records all return "0".
             get
             {
-                string rv = "";
-                rv = SEQNUM.ToString();
-                return rv;
+                return SEQNUM.ToString();
             }
         }
 

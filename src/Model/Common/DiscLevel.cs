@@ -187,9 +187,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				var retVal = "";
-				retVal = SeqNum.ToString();
-				return retVal;
+				return SeqNum.ToString();
 			}
 		}
 

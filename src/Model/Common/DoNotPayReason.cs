@@ -172,9 +172,7 @@ namespace Zenlavo.Model.Common
 
 		public override String DefaultFriendlyIdentity { get
 		{
-			String s = "";
-			s = SeqNum.ToString();
-			return s;
+			return SeqNum.ToString();
 		}}
 
 		public override String DefaultFriendlyName { get { return TABLE; } }

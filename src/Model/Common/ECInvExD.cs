@@ -536,11 +536,7 @@ namespace Zenlavo.Model.Common {
 
         public override string DefaultFriendlyIdentity {
             get {
-                string identity = "";
-
-                identity = SeqNum.ToString();
-
-                return identity;
+                return SeqNum.ToString();
             }
         }
 

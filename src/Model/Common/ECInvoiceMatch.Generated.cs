@@ -237,9 +237,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string friendly = "";
-                friendly = Seq_Num.ToString();
-                return friendly;
+                return Seq_Num.ToString();
             }
         }
 

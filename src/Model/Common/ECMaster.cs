@@ -495,7 +495,7 @@ namespace Zenlavo.Model.Common
         public override string DefaultFriendlyName { get { return "ECMaster"; } }
 
         /// <returns>A default string representation of the object's identity</returns>
-        public override string DefaultFriendlyIdentity { get { string friendlyIdentity = ""; friendlyIdentity = this.SeqNum.ToString(); return friendlyIdentity; } }
+        public override string DefaultFriendlyIdentity { get { return this.SeqNum.ToString(); } }
         
         /// <summary>Saves this record to the database, including running any validation rules</summary>
         /// <param name="skipValidation">Validation is NOT performed if this parameter is true</param>

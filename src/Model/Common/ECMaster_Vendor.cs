@@ -595,9 +595,7 @@ namespace Zenlavo.Model.Common{
 		{
 			get
 			{
-				string s = "";	
-				s = this.SeqNum.ToString();
-				return s;
+				return this.SeqNum.ToString();
 			}
 		}
 		#endregion Public Readonly Properties

@@ -292,9 +292,7 @@ namespace Zenlavo.Model.Common {
 		/// </summary>
 		public override string DefaultFriendlyIdentity {
 			get {
-				string ret = "";
-				ret = SeqNum.ToString();
-				return ret;
+				return SeqNum.ToString();
 			}
 		}
 

@@ -271,9 +271,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string friendlyIdnetity = "";
-                friendlyIdnetity = this.SeqNum.ToString();
-                return friendlyIdnetity;
+                return this.SeqNum.ToString();
             }
         }
 

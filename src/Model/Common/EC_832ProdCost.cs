@@ -555,10 +555,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				String ident = "";
-
-				ident = SeqNum.ToString();
-				return ident;
+				return SeqNum.ToString();
 			}
 		}
 

@@ -1770,11 +1770,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				string s = "";
-
-				s = s + SeqNum;
-
-				return s;
+				return "" + SeqNum;
 			}
 		}
 

@@ -168,7 +168,7 @@ namespace Zenlavo.Model.Common
 
     public override string DefaultFriendlyIdentity
     {
-      get { string value = ""; value = SeqNum.ToString(); return value; }
+      get { return SeqNum.ToString(); }
     }
     
     public override string DefaultFriendlyName

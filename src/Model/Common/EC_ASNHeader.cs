@@ -470,9 +470,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string f = "";
-                f = SeqNum.ToString();
-                return f;
+                return SeqNum.ToString();
             }
         }
 

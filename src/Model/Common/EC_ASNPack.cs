@@ -207,9 +207,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                var identity = "";
-                identity = SeqNum.ToString();
-                return identity;
+                return SeqNum.ToString();
             }
         }
 

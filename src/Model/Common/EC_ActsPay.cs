@@ -306,9 +306,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				string id = "";
-				id = SeqNum.ToString();
-				return id;
+				return SeqNum.ToString();
 			}
 		}
 

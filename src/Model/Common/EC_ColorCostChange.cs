@@ -218,11 +218,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				String str = "";
-
-				str = this.SeqNum.ToString();
-
-				return str;
+				return this.SeqNum.ToString();
 			}
 		}
 

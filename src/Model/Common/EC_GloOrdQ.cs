@@ -192,9 +192,7 @@ namespace Zenlavo.Model.Common
     {
           get
       {
-        string friendlyIdentity = "";
-        friendlyIdentity = SysID.ToString();
-        return friendlyIdentity;
+        return SysID.ToString();
       }
     }
     

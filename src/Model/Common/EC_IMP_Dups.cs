@@ -194,9 +194,7 @@ namespace Zenlavo.Model.Common {
 
         public override string DefaultFriendlyIdentity {
             get {
-                string result = "";
-                result = SeqNum.ToString();
-                return result;
+                return SeqNum.ToString();
             }
         }
 

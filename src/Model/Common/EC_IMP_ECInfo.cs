@@ -247,9 +247,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string friendlyIdentity = "";
-                friendlyIdentity = SeqNum.ToString();
-                return friendlyIdentity;
+                return SeqNum.ToString();
             }
         }
 

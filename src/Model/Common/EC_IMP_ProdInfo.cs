@@ -287,7 +287,7 @@ namespace Zenlavo.Model.Common
 
         /// <summary>A unique ID for use when displaying this model to a user.</summary>
         /// <returns>string</returns>
-        public override string DefaultFriendlyIdentity { get { string id = ""; id = SeqNum.ToString(); return id; } }
+        public override string DefaultFriendlyIdentity { get { return SeqNum.ToString(); } }
 
         #endregion
         #endregion

@@ -334,9 +334,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				String result = "";
-				result = this.SeqNum.ToString();
-				return result;
+				return this.SeqNum.ToString();
 			}
 		}
 

@@ -164,9 +164,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				string identity = "";
-				identity = this.SeqNum.ToString();
-				return identity;
+				return this.SeqNum.ToString();
 			}
 		}
 

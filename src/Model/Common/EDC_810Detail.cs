@@ -572,7 +572,7 @@ public class EDC_810Detail : AbstractModel
     /// <summary>
     /// The friendly identity is the key as text, for example "57", or "0" before the first insert.
     /// </summary>
-    public override string DefaultFriendlyIdentity { get { string _d = ""; _d = SeqNum.ToString(); return _d; } }
+    public override string DefaultFriendlyIdentity { get { return SeqNum.ToString(); } }
     public override string DefaultFriendlyName { get { return TABLE; } }
 
     public override OperationResponseList Save(bool skipValidation = false)

@@ -1069,9 +1069,7 @@ namespace Zenlavo.Model.Common
 
 		public override string DefaultFriendlyIdentity
 		{
-			get	{ string identity = "";
-					  identity = SeqNum.ToString();
-				  return identity;
+			get	{ return SeqNum.ToString();
 				}
 		}
 

@@ -239,7 +239,7 @@ namespace Zenlavo.Model.Common
         /// </summary>
         public override Boolean ExistsInDatabase { get { return Seqnum != 0; } }
         public override Boolean IsInsert { get { return !ExistsInDatabase; } }
-        public override String DefaultFriendlyIdentity { get { var friendlyIdentity = ""; friendlyIdentity = Seqnum.ToString(); return friendlyIdentity; } }
+        public override String DefaultFriendlyIdentity { get { return Seqnum.ToString(); } }
         public override String DefaultFriendlyName { get { return TABLE; } }
 
         #endregion

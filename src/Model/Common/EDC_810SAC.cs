@@ -226,9 +226,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				String s = "";
-				s = Seqnum.ToString();
-				return s;
+				return Seqnum.ToString();
 			}
 		}
 		

@@ -1271,9 +1271,7 @@ namespace Zenlavo.Model.Common
             get
             {
                 // This is the numeric key as text, so any unsaved instance shows "0".
-                string id = "";
-                id = SeqNum.ToString();
-                return id;
+                return SeqNum.ToString();
             }
         }
         

@@ -345,9 +345,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				String friendlyName = "";
-				friendlyName = SeqNum.ToString();
-				return (friendlyName);
+				return SeqNum.ToString();
 			}
 		}
 

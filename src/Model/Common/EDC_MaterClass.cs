@@ -143,7 +143,7 @@ namespace Zenlavo.Model.Common
         ////=============================
         //// Friendly Name
         
-        public override string DefaultFriendlyIdentity { get { string friendlyIdentity = ""; friendlyIdentity = SeqNum.ToString(); return friendlyIdentity; } }
+        public override string DefaultFriendlyIdentity { get { return SeqNum.ToString(); } }
         public override string DefaultFriendlyName { get { return TABLE; } }
         
         ////=============================

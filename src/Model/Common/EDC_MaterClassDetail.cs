@@ -235,9 +235,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{ 
-				string buf = ""; 
-				buf = SeqNum.ToString(); 
-				return buf;
+				return SeqNum.ToString();
 			}
 		}
 

@@ -160,9 +160,7 @@ public class EDC_ProdDetail : AbstractModel
 	{
 		get
 		{
-			string s = "";
-			s = SeqNum.ToString();
-			return s;
+			return SeqNum.ToString();
 		}
 	}
 	

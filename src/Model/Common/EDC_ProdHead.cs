@@ -186,9 +186,7 @@ public class EDC_ProdHead : AbstractModel
 	{
 		get
 		{
-			string s = "";
-			s = SeqNum.ToString();
-			return s;
+			return SeqNum.ToString();
 		}
 	}
 	

@@ -241,9 +241,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string friendlyIdentity = "";
-                friendlyIdentity = "" + this.SeqNum;
-                return friendlyIdentity;
+                return "" + this.SeqNum;
             }
         }
 
