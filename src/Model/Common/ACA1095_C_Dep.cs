@@ -305,10 +305,8 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				string id = "";
 				// Unsaved records render as "0".
-				id = id + SeqNum;
-				return id;
+				return "" + SeqNum;
 			}
 		}
 

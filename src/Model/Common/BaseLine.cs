@@ -392,10 +392,8 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string retVal = "";
                 // SeqNum is used as the display identity, so every unsaved line shows as "0".
-                retVal = SeqNum.ToString();
-                return retVal;
+                return SeqNum.ToString();
             }
         }
 

@@ -675,11 +675,9 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string friendly_identity = "";
                 // The identity shown is the numeric key, so it is "0" for an instance that is not
                 // yet stored.
-                friendly_identity = SystemID.ToString();
-                return friendly_identity;
+                return SystemID.ToString();
             }
         }
 

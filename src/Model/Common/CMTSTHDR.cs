@@ -531,10 +531,8 @@ namespace Zenlavo.Model.Common {
         /// <inheritdoc/>
         public override string DefaultFriendlyIdentity {
             get {
-                String sRet = "";
                 // The identity is the key as text, so every unsaved instance reports "0".
-                sRet = TestID.ToString();
-                return sRet;
+                return TestID.ToString();
             }//End Get Property DefaultFriendlyIdentity
         }//End Property DefaultFriendlyIdentity
 

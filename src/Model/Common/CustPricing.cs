@@ -1090,11 +1090,9 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string id = "";
                 // The identity is the key alone, which reads "0" for an instance that has not been
                 // saved.
-                id = CupSeqNum.ToString();
-                return id;
+                return CupSeqNum.ToString();
             }
         }
 

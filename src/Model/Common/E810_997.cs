@@ -984,11 +984,9 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string identity = "";
                 // The key as text, for example "42" for Seq_Num 42, and "0" before the first
                 // insert.
-                identity = Seq_Num.ToString();
-                return identity;
+                return Seq_Num.ToString();
             }
         }
 

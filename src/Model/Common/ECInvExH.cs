@@ -1106,12 +1106,8 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string friendlyId = "";
-
                 // An unsaved record shows here as "0".
-                friendlyId = Seq_Num.ToString();
-
-                return friendlyId;
+                return Seq_Num.ToString();
             }
         }
 

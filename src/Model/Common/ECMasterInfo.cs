@@ -304,10 +304,8 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string retVal = String.Empty;
                 // This is the key as text, and it is "0" for an unsaved object.
-                retVal = SeqNum.ToString();
-                return retVal;
+                return SeqNum.ToString();
             }
         }
 

@@ -331,9 +331,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string retVal = String.Empty;
-                retVal = SeqNum.ToString();
-                return retVal;
+                return SeqNum.ToString();
             }
         }
 

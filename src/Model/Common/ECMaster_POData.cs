@@ -423,11 +423,8 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				string friendly = "";
 				// The key alone identifies the row, and it is "0" before the first insert.
-				friendly = SeqNum.ToString();
-
-				return friendly;
+				return SeqNum.ToString();
 			}
 		}
 		#endregion Read-Only Properties

@@ -221,10 +221,8 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string rv = EMPTY;
                 // An unsaved entry gives "0".
-                rv = this.SeqNum.ToString();
-                return rv;
+                return this.SeqNum.ToString();
             }
         }
 

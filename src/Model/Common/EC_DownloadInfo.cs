@@ -289,9 +289,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string oName;
-                oName = SeqNum.ToString();
-                return oName;
+                return SeqNum.ToString();
             }
         }
 

@@ -378,10 +378,8 @@ WHERE
         {
             get
             {
-                string result = "";
                 // for primary keys just return the simple numeric value
-                result = (SeqNum).ToString();
-                return result;
+                return (SeqNum).ToString();
             }
         }
 

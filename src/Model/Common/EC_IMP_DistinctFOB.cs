@@ -322,10 +322,8 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string ret = "";
                 // The identity shown is the SeqNum, so "0" means not yet stored.
-                ret = this.SeqNum.ToString();
-                return ret;
+                return this.SeqNum.ToString();
             }
         }
 

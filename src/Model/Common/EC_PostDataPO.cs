@@ -295,13 +295,8 @@ namespace Zenlavo.Model.Common {
         /// <returns>Returns an identifier/title for this model instance.</returns>
         public override String DefaultFriendlyIdentity {
             get {
-                String str = "";
-
                 // Unsaved instances show "0".
-                var i = SeqNum;
-                str = i.ToString();
-
-                return str;
+                return SeqNum.ToString();
             }
         }
 

@@ -899,10 +899,8 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				string s = "";
 				// The friendly identity is just the key as text, "0" for an unsaved record.
-				s = SysID.ToString();
-				return s;
+				return SysID.ToString();
 			}
 		}
 

@@ -2774,11 +2774,9 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				string name = "";
 				// The identity is the numeric key as text, for example "0" for an unsaved
 				// estimate.
-				name = SeqNum.ToString();
-				return name;
+				return SeqNum.ToString();
 			}
 		}
 
