@@ -450,8 +450,7 @@ namespace Zenlavo.Model.Common
         /// </summary>
         public override string ToString()
         {
-            var retVal = "Area";
-            return retVal;
+            return "Area";
         }
 
         /// <summary>

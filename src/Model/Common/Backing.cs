@@ -411,8 +411,7 @@ namespace Zenlavo.Model.Common
 
         public override string ToString()
         {
-            var retVal = "Backing";
-            return retVal;
+            return "Backing";
         }
 
         /// <summary>

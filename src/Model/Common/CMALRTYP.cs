@@ -223,8 +223,7 @@ namespace Zenlavo.Model.Common
             {
                 // TypeID 0 is the marker for a record not yet stored. The constructors and a
                 // successful Delete set it back to 0.
-                bool _ExistsInDatabase = (TypeID != 0);
-                return _ExistsInDatabase;
+                return (TypeID != 0);
             }
         }
         public override bool IsInsert

@@ -1319,9 +1319,7 @@ namespace Zenlavo.Model.Common
 
 		public override string ToString()
 		{
-			string rval = "CMLTTRS";
-
-			return rval;
+			return "CMLTTRS";
 		}
 
 		/// <summary>

@@ -1984,8 +1984,7 @@ namespace Zenlavo.Model.Common
 		/// </summary>
 		public override int GetHashCode()
 		{
-			var x = TagSeqNum.GetHashCode();
-			return x;
+			return TagSeqNum.GetHashCode();
 		}
 	}
 }

@@ -752,8 +752,7 @@ WHERE
         {
             // Equality rests on SeqNum alone, so all unsaved instances (SeqNum 0) are equal to
             // each other and share one hash code.
-            bool ans = obj != null && obj is EC_IMP_ColorAdd && ((EC_IMP_ColorAdd)obj).SeqNum == this.SeqNum;
-            return ans;
+            return obj != null && obj is EC_IMP_ColorAdd && ((EC_IMP_ColorAdd)obj).SeqNum == this.SeqNum;
         }
 
         /// <summary>

@@ -631,8 +631,7 @@ namespace Zenlavo.Model.Common
         {
             // The hash uses only SeqNum so it stays consistent with Equals. A hash taken before
             // Save changes once the identity is assigned.
-            int SeqNumHashCode = this.SeqNum.GetHashCode();
-            return SeqNumHashCode;
+            return this.SeqNum.GetHashCode();
         }
     }
 }

@@ -530,8 +530,7 @@ namespace Zenlavo.Model.Common
 		[System.Diagnostics.DebuggerStepThrough]
 		public override String ToString()
 		{
-			string extraInformation = "EC_IMP_UpdateTable";
-			return extraInformation;
+			return "EC_IMP_UpdateTable";
 		}
 
 		/// <summary>

@@ -2350,8 +2350,7 @@ namespace Zenlavo.Model.Common
 		
 		public override string ToString()
 		{
-			string name = "EDC_810Header";
-			return name;
+			return "EDC_810Header";
 		}
 		
 		public override bool Equals(object obj)
