@@ -485,7 +485,7 @@ namespace Zenlavo.Model.Common
 		/// </summary>
 		public static E855SubLines Get(int SeqNum)
 		{
-			E855SubLines towork = null;
+			E855SubLines result = null;
 			try
 			{
 				using (SqlCommand sqlCommand = Zenlavo.Database.DbLogon.SqlCommand)
@@ -496,7 +496,7 @@ namespace Zenlavo.Model.Common
 					{
 						if (rs.Read())
 						{
-							towork = new E855SubLines(rs);
+							result = new E855SubLines(rs);
 						}
 					}
 				}
@@ -504,9 +504,9 @@ namespace Zenlavo.Model.Common
 			catch (Exception e)
 			{
 				LOG.Error(e);
-				towork = null;
+				result = null;
 			}
-			return towork;
+			return result;
 		}
 
 		/// <summary>
@@ -673,10 +673,10 @@ namespace Zenlavo.Model.Common
 
 			if (lines.Count > 0)
 			{
-				foreach (E855Lines cuml in lines)
+				foreach (E855Lines line in lines)
 				{
-					linesToGet.Add(cuml.SeqNum);
-					result.Add(cuml.SeqNum, new List<E855SubLines>());
+					linesToGet.Add(line.SeqNum);
+					result.Add(line.SeqNum, new List<E855SubLines>());
 				}
 
 				using (SqlCommand sqlCommand = Zenlavo.Database.DbLogon.SqlCommand)
@@ -687,11 +687,11 @@ namespace Zenlavo.Model.Common
 					{
 						while (rs.Read())
 						{
-							var cuml = new E855SubLines(rs);
+							var subLine = new E855SubLines(rs);
 							// Skips any returned row whose parent was not requested.
-							if (result.ContainsKey(cuml.E855_SeqNum))
+							if (result.ContainsKey(subLine.E855_SeqNum))
 							{
-								result[cuml.E855_SeqNum].Add(cuml);
+								result[subLine.E855_SeqNum].Add(subLine);
 							}
 						}
 					}
