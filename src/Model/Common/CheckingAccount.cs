@@ -676,12 +676,12 @@ namespace Zenlavo.Model.Common {
         public static CheckingAccount GetByActCode(string inActCode) {
             CheckingAccount retVal = null;
 
-            List<CheckingAccount> checks = CheckingAccount.GetList();
-            foreach (CheckingAccount check in checks)
+            List<CheckingAccount> accounts = CheckingAccount.GetList();
+            foreach (CheckingAccount account in accounts)
             { 
-                if (check.ActCode == inActCode)
+                if (account.ActCode == inActCode)
                 { 
-                    retVal = check; 
+                    retVal = account; 
                     break; 
                 }
             }
