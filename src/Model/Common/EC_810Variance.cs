@@ -641,18 +641,18 @@ namespace Zenlavo.Model.Common {
         private static Boolean isItemVarianceQuantityOk(double invoiceQuantity, double inventoryAmount, ECommerceInvoiceVarianceSetup setUp, double varianceAmount)
         {
             //item non-discriminants are discrete only
-            ECommerceInvoiceVarianceSetupRollLength setUp2 = ECommerceInvoiceVarianceSetupRollLengthHelper.Get(setUp);
+            ECommerceInvoiceVarianceSetupRollLength rollLengthSetUp = ECommerceInvoiceVarianceSetupRollLengthHelper.Get(setUp);
 
-            return isVarianceOk(invoiceQuantity, inventoryAmount, setUp2, varianceAmount);
+            return isVarianceOk(invoiceQuantity, inventoryAmount, rollLengthSetUp, varianceAmount);
         }
 
         /// <returns>True, if we are approved to autocost fabric, otherwise false.</returns>
         private static Boolean isItemVariancePriceOk(double invoicePrice, double inventoryPrice, ECommerceInvoiceVarianceSetup setUp, double varianceAmount)
         {
             //item non-discriminants are discrete only
-            ECommerceInvoiceVarianceSetupRollLength setUp2 = ECommerceInvoiceVarianceSetupRollLengthHelper.Get(ECommerceInvoiceVarianceSetupHelper.Get(setUp));
+            ECommerceInvoiceVarianceSetupRollLength rollLengthSetUp = ECommerceInvoiceVarianceSetupRollLengthHelper.Get(ECommerceInvoiceVarianceSetupHelper.Get(setUp));
 
-            return isVarianceOk(invoicePrice, inventoryPrice, setUp2, varianceAmount);
+            return isVarianceOk(invoicePrice, inventoryPrice, rollLengthSetUp, varianceAmount);
         }
 
         /// <returns>True, if we are approved to autocost fabric, otherwise false.</returns>
@@ -673,10 +673,10 @@ namespace Zenlavo.Model.Common {
         {
             // Roll price uses the general setup type, mapped as in the item checks, and passes no
             // roll limits.
-            ECommerceInvoiceVarianceSetupRollLength setUp2 = ECommerceInvoiceVarianceSetupRollLengthHelper.Get(ECommerceInvoiceVarianceSetupHelper.Get(setUp));
+            ECommerceInvoiceVarianceSetupRollLength rollLengthSetUp = ECommerceInvoiceVarianceSetupRollLengthHelper.Get(ECommerceInvoiceVarianceSetupHelper.Get(setUp));
 
 
-            return isVarianceOk(invoicePrice, inventoryPrice, setUp2, varianceAmount);
+            return isVarianceOk(invoicePrice, inventoryPrice, rollLengthSetUp, varianceAmount);
         }
 
         /// <summary>
@@ -686,11 +686,11 @@ namespace Zenlavo.Model.Common {
         /// a fraction, so stock 100 with variance 0.05 accepts 95 to 105. FollowMinMax ignores the
         /// stock figure and the variance and checks the invoice figure against rollMin and rollMax.
         /// </summary>
-        private static Boolean isVarianceOk(double invoiceAmt, double inventoryAmt, ECommerceInvoiceVarianceSetupRollLength setUp2, double varianceAmount, double rollMin = 0, double rollMax = 0)
+        private static Boolean isVarianceOk(double invoiceAmt, double inventoryAmt, ECommerceInvoiceVarianceSetupRollLength rollLengthSetUp, double varianceAmount, double rollMin = 0, double rollMax = 0)
         {
             Boolean autoCostApproved = false;
 
-            switch(setUp2)
+            switch(rollLengthSetUp)
             {
                 // The default label shares the Unknown branch, so an unmapped setup value falls
                 // back to an exact match and never to a looser rule.
