@@ -267,7 +267,7 @@ namespace Zenlavo.Model.Common
                         {
 
                             bool first = true;
-                            bool useB = false;
+                            bool hasChanges = false;
 
                             // Only columns whose value differs from the cached copy are added to
                             // SET, so an update never rewrites fields this instance did not
@@ -279,7 +279,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Class]=@Class";
 								SqlHelper.AddWithValue(cmd, "@Class", System.Data.SqlDbType.VarChar, 4, EvalSqlString(false,true,this.Class));
-								useB = true;
+								hasChanges = true;
 							    first = false;
 							}
 							
@@ -287,7 +287,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText += (first ? "" : ",") + "[ClassDesc]=@ClassDesc";
 								SqlHelper.AddWithValue(cmd, "@ClassDesc", System.Data.SqlDbType.VarChar, 25, EvalSqlString(false,true,this.ClassDesc));
-								useB = true;
+								hasChanges = true;
 							    first = false;
 							}
 							
@@ -295,7 +295,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText += (first ? "" : ",") + "[SClass]=@SClass";
 								SqlHelper.AddWithValue(cmd, "@SClass", System.Data.SqlDbType.VarChar, 4, EvalSqlString(false,true,this.SClass));
-								useB = true;
+								hasChanges = true;
 							    first = false;
 							}
 							
@@ -303,7 +303,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText += (first ? "" : ",") + "[SClassDesc]=@SClassDesc";
 								SqlHelper.AddWithValue(cmd, "@SClassDesc", System.Data.SqlDbType.VarChar, 35, EvalSqlString(false,true,this.SClassDesc));
-								useB = true;
+								hasChanges = true;
 							    first = false;
 							}
 							
@@ -326,18 +326,18 @@ namespace Zenlavo.Model.Common
                             // With no changed column the SET list would be empty and the statement
                             // invalid, so nothing is sent to the database, yet PostSave still runs
                             // and no "Save" result is added.
-                            if (useB)
+                            if (hasChanges)
                             {
                                 // Exactly one row is expected. When another user changed the row
                                 // meanwhile, the WHERE clause matches nothing and the response
                                 // reports the error instead of overwriting their change.
-                                SqlResponse rsp1 = SqlHelper.ExecuteUpdateWithErrorReporting(cmd, 1);
-                                orl.AddResult("Save", rsp1);
+                                SqlResponse updateResponse = SqlHelper.ExecuteUpdateWithErrorReporting(cmd, 1);
+                                orl.AddResult("Save", updateResponse);
                                 // Reloading after a successful write brings back the new
                                 // LastChangedDateTime and resets the cached fields, so the next
                                 // Save compares against, and guards with, the current database
                                 // state.
-                                if (!rsp1.IsError)
+                                if (!updateResponse.IsError)
                                     Refresh();
                             }
 
@@ -364,14 +364,14 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(cmd, "@ClassDesc", System.Data.SqlDbType.VarChar, 25, EvalSqlString(false,true,this.ClassDesc));
 							SqlHelper.AddWithValue(cmd, "@SClass", System.Data.SqlDbType.VarChar, 4, EvalSqlString(false,true,this.SClass));
 							SqlHelper.AddWithValue(cmd, "@SClassDesc", System.Data.SqlDbType.VarChar, 35, EvalSqlString(false,true,this.SClassDesc));
-                            SqlResponse rsp2 = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
-                            orl.AddResult("Save", rsp2);
-                            if (!rsp2.IsError)
+                            SqlResponse insertResponse = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
+                            orl.AddResult("Save", insertResponse);
+                            if (!insertResponse.IsError)
                             {
                                 // Setting SeqNum from the returned identity makes ExistsInDatabase
                                 // true, so Refresh can load the row and the next Save becomes an
                                 // update.
-                                this.SeqNum = rsp2.Identity;
+                                this.SeqNum = insertResponse.Identity;
                                 Refresh();
                             }
 
