@@ -74,25 +74,25 @@ namespace Zenlavo.Model.Common
             using (SqlCommand COMMAND = DbLogon.SqlCommand)
             {
                 // only collect product records that are in the correct version state
-                string whereClause1 = "WHERE ([VersionType] = '0' OR [VersionType] = '')";
+                string whereClause = "WHERE ([VersionType] = '0' OR [VersionType] = '')";
 
                 // The Tag and PrCode tests apply to the joined product alias C. Colours with no
                 // matching product therefore drop out when tagged records are processed.
                 if(isProcessingTaggedRecords)
                 {
-                    whereClause1 += " AND C.[Tag] = 1 AND C.[PrCode] <> '' ";
+                    whereClause += " AND C.[Tag] = 1 AND C.[PrCode] <> '' ";
                 }
 
                 // handles all products in a single pass
-                string selectClause1 = @"
+                string insertSql = @"
         INSERT INTO EC_IMP_ECInfo ([ProdSeqNum],[EC832ColorSeqNum],[SKU],[FOB],[AccountNumber],[SenderID]) 
         SELECT A.[ProdSeqNum], A.[SeqNum], A.[Sku], COALESCE(B.[FOB], ''), C.[AccountNum], C.[SenderID]
         FROM EC_832Color A WITH (NOLOCK)
         LEFT OUTER JOIN EC_IMP_DistinctFOB B WITH (NOLOCK) ON (A.ProdSeqNum = B.ProdSeqNum)
         LEFT OUTER JOIN EC_832Product C WITH (NOLOCK) ON (A.ProdSeqNum = C.SeqNum)
-        " + whereClause1;
+        " + whereClause;
 
-                COMMAND.CommandText = selectClause1; 
+                COMMAND.CommandText = insertSql; 
                 COMMAND.ExecuteNonQuery();
             }
         }
