@@ -172,15 +172,15 @@ namespace Zenlavo.Model.Common
                             command.AddWithValue("@UserName", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(allowNull: false, forceUpperCase: true, value: UserName));
                             command.AddWithValue("@DateTime", DateTime);
 
-                            SqlResponse sr1 = command.ExecuteInsertUpdateWithRowVerWithErrorReporting();
-                            response.AddResult("Save", sr1);
+                            SqlResponse sqlResponse = command.ExecuteInsertUpdateWithRowVerWithErrorReporting();
+                            response.AddResult("Save", sqlResponse);
 
-                            if (!sr1.IsError)
+                            if (!sqlResponse.IsError)
                             {
                                 // The new row's RowVer comes back in LongIdentity. Refresh then
                                 // reloads the row, so the fields hold the values as the database
                                 // stored them.
-                                RowVer = sr1.LongIdentity;
+                                RowVer = sqlResponse.LongIdentity;
                                 Refresh();
                             }
                         }

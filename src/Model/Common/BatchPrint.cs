@@ -440,9 +440,9 @@ namespace Zenlavo.Model.Common
 							{
 								// The 1 is the number of rows this update must affect; zero rows
 								// means the row was deleted or changed since loading.
-								SqlResponse sqlResponse1 = SqlHelper.ExecuteUpdateWithErrorReporting(sqlCommand, 1);
-								orl.AddResult("Save", sqlResponse1);
-								if (!sqlResponse1.IsError)
+								SqlResponse sqlResponse = SqlHelper.ExecuteUpdateWithErrorReporting(sqlCommand, 1);
+								orl.AddResult("Save", sqlResponse);
+								if (!sqlResponse.IsError)
 								{
 									// Reloading copies the stored row into both the properties and
 									// the cached fields. The next Save then compares against the
@@ -483,13 +483,13 @@ namespace Zenlavo.Model.Common
 							sqlCommand.AddWithValue("@STATUS", STATUS);
 							sqlCommand.AddWithValue("@USERNAME", SqlDbType.Char, 32, AbstractBaseModel.EvalSqlString(false, true, USERNAME));
 							sqlCommand.AddWithValue("@Store", Store);
-							SqlResponse sqlResponse1 = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(sqlCommand);
-							orl.AddResult("Save", sqlResponse1);
-							if (!sqlResponse1.IsError)
+							SqlResponse sqlResponse = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(sqlCommand);
+							orl.AddResult("Save", sqlResponse);
+							if (!sqlResponse.IsError)
 							{
 								// The new identity becomes SEQNUM before Refresh, because Refresh
 								// looks the row up by SEQNUM.
-								SEQNUM = sqlResponse1.Identity;
+								SEQNUM = sqlResponse.Identity;
 								Refresh();
 							}
 							PostSave(orl, skipValidation);
@@ -649,10 +649,10 @@ namespace Zenlavo.Model.Common
                     {
                         sqlCommand.CommandText = "DELETE FROM [dbo].[BatchPrint] WHERE [SEQNUM]=@SEQNUM";
                         sqlCommand.AddWithValue("@SEQNUM", SEQNUM);
-                        SqlResponse sqlResponse2 = SqlHelper.ExecuteDeleteWithErrorReporting(sqlCommand);
-                        orl.AddResult("Delete", sqlResponse2);
+                        SqlResponse sqlResponse = SqlHelper.ExecuteDeleteWithErrorReporting(sqlCommand);
+                        orl.AddResult("Delete", sqlResponse);
                         PostDelete(orl);
-                        if (!sqlResponse2.IsError)
+                        if (!sqlResponse.IsError)
                         {
                             SEQNUM = _sEQNUM = 0;
                             _insertedBy = string.Empty;
