@@ -82,19 +82,19 @@ namespace Zenlavo.Model.Common
 		#region Constructors
 		public CMCOLREM()
 		{
-			this.ColRemID = this._colRemID = (int)0;
+			this.ColRemID = this._colRemID = 0;
 			this.DateCreated = this._dateCreated = null;
 			this.CreatedBy = this._createdBy = "";
 			this.DateEdited = this._dateEdited = null;
 			this.EditedBy = this._editedBy = "";
 			this.ColSpecific = this._colSpecific = false;
-			this.ColID = this._colID = (int)0;
+			this.ColID = this._colID = 0;
 			this.ColType = this._colType = "";
 			this.ActionType = this._actionType = "";
 			this.Item = this._item = "";
 			this.State = this._state = "";
 			this.LeadDateToUse = this._leadDateToUse = false;
-			this.LeadDays = this._leadDays = (int)0;
+			this.LeadDays = this._leadDays = 0;
 			this.InsertedBy = this._insertedBy = "";
 			this.InsertedDateTime = this._insertedDateTime = default(DateTime?);
 			this.LastChangedBy = this._lastChangedBy = "";
@@ -155,13 +155,13 @@ namespace Zenlavo.Model.Common
 			this.CreatedBy= this._createdBy = Utilities.EvalStringIgnoreTab(rs.GetString(2));
 			this.DateEdited= this._dateEdited = Date.DateFromString(rs.GetString(3));
 			this.EditedBy= this._editedBy = Utilities.EvalStringIgnoreTab(rs.GetString(4));
-			this.ColSpecific= this._colSpecific = Utilities.ConvertType<bool>(rs.GetByte(5), (bool)false);
+			this.ColSpecific= this._colSpecific = Utilities.ConvertType<bool>(rs.GetByte(5), false);
 			this.ColID= this._colID = rs.GetInt32(6);
 			this.ColType= this._colType = Utilities.EvalStringIgnoreTab(rs.GetString(7));
 			this.ActionType= this._actionType = Utilities.EvalStringIgnoreTab(rs.GetString(8));
 			this.Item= this._item = Utilities.EvalStringIgnoreTab(rs.GetString(9));
 			this.State= this._state = Utilities.EvalStringIgnoreTab(rs.GetString(10));
-			this.LeadDateToUse= this._leadDateToUse = Utilities.ConvertType<bool>(rs.GetByte(11), (bool)false);
+			this.LeadDateToUse= this._leadDateToUse = Utilities.ConvertType<bool>(rs.GetByte(11), false);
 			this.LeadDays= this._leadDays = rs.GetInt32(12);
 			this.InsertedBy= this._insertedBy = Utilities.EvalStringIgnoreTab(rs.GetString(13));
 			this.InsertedDateTime= this._insertedDateTime = SqlHelper.GetNullableDate(rs, 14);
@@ -675,7 +675,7 @@ namespace Zenlavo.Model.Common
 							// fields are cleared in both the properties and the cached fields, so
 							// ExistsInDatabase becomes false and a later Save inserts a new row.
 							// The user-editable values are kept.
-							this.ColRemID = this._colRemID = (int)0;
+							this.ColRemID = this._colRemID = 0;
 							this.InsertedBy = this._insertedBy = "";
 							this.InsertedDateTime = this._insertedDateTime = default(DateTime?);
 							this.LastChangedBy = this._lastChangedBy = "";
