@@ -39,7 +39,7 @@ namespace Zenlavo.Model.Common
 		public static readonly int INSERTEDBY_SIZE = 100;
 		public static readonly int LASTCHANGEDBY_SIZE = 100;
 
-        private int _seqNum = (int)0;
+        private int _seqNum = 0;
         private string _cardPrefix = "";
         private byte _recpSeq = (byte)0;
         private int? _defaultStore = (int?)null;
@@ -355,7 +355,7 @@ namespace Zenlavo.Model.Common
                             if (!result.IsError)
                             {
                                 // Assign identity id back to this object if no error is found
-                                SeqNum = (int)result.Identity;
+                                SeqNum = result.Identity;
 
 									// Refresh local copy of object if the operation was successful
 									Refresh();
@@ -534,7 +534,7 @@ namespace Zenlavo.Model.Common
                             // After a successful delete, the key and audit values are cleared but
                             // the editable values are kept. A later Save therefore inserts them as
                             // a new row.
-                            SeqNum = _seqNum = (int)0;
+                            SeqNum = _seqNum = 0;
                             InsertedBy = _insertedBy = "";
                             InsertedDateTime = _insertedDateTime = null;
                             LastChangedBy = _lastChangedBy = "";
