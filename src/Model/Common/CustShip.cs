@@ -123,8 +123,8 @@ namespace Zenlavo.Model.Common {
         private void Init(SqlDataReader rs) {
             // Every field is set on both the property and its cached copy, so a freshly read
             // object shows no pending changes.
-            SeqNum = _seqNum = Convert.ToInt32(rs.GetInt32(0));
-            CustID = _custID = Convert.ToInt32(rs.GetInt32(1));
+            SeqNum = _seqNum = rs.GetInt32(0);
+            CustID = _custID = rs.GetInt32(1);
             Sal = _sal = Utilities.EvalStringIgnoreTab(rs.GetString(2));
             Ship_Name = _ship_Name = Utilities.EvalStringIgnoreTab(rs.GetString(3));
             Bus_Name = _bus_Name = Utilities.EvalStringIgnoreTab(rs.GetString(4));
