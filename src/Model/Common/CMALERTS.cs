@@ -134,8 +134,8 @@ namespace Zenlavo.Model.Common
             _createdBy = CreatedBy = "";
             _dateEdited = DateEdited = null;
             _editedBy = EditedBy = "";
-            _viewingRights = ViewingRights = (byte)0;
-            _relatedTable = RelatedTable = (byte)0;
+            _viewingRights = ViewingRights = 0;
+            _relatedTable = RelatedTable = 0;
             _relatedTableID = RelatedTableID = 0;
             _status = Status = false;
             _userName = UserName = "";

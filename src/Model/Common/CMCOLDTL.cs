@@ -48,7 +48,7 @@ namespace Zenlavo.Model.Common
         private int _collectionID = 0;
         private Date _dateAdded = null;
         private string _addedBy = "";
-        private byte _relatedTable = ((byte)0);
+        private byte _relatedTable = 0;
         private int _relatedTableID = 0;
         private bool _included = false;
         private string _insertedBy = "";
@@ -69,7 +69,7 @@ namespace Zenlavo.Model.Common
             CollectionID = _collectionID = 0;
             DateAdded = _dateAdded = null;
             AddedBy = _addedBy = "";
-            RelatedTable = _relatedTable = ((byte)0);
+            RelatedTable = _relatedTable = 0;
             RelatedTableID = _relatedTableID = 0;
             Included = _included = false;
             InsertedBy = _insertedBy = "";

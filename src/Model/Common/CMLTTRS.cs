@@ -181,9 +181,9 @@ namespace Zenlavo.Model.Common
 			DateEdited = _dateEdited;
 			_editedBy = "";
 			EditedBy = _editedBy;
-			_viewingRights = (byte)0;
+			_viewingRights = 0;
 			ViewingRights = _viewingRights;
-			_relatedTable = (byte)0;
+			_relatedTable = 0;
 			RelatedTable = _relatedTable;
 			_relatedTableID = 0;
 			RelatedTableID = _relatedTableID;

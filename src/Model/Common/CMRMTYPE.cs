@@ -102,7 +102,7 @@ namespace Zenlavo.Model.Common
             this.CreatedBy = this._createdBy = "";
             this.DateEdited = this._dateEdited = null;
             this.EditedBy = this._editedBy = "";
-            this.Status = this._status = (byte)0;
+            this.Status = this._status = 0;
             this.RemarkType = this._remarkType = "";
             this.InsertedBy = this._insertedBy = "";
             this.InsertedDateTime = this._insertedDateTime = null;

@@ -41,7 +41,7 @@ namespace Zenlavo.Model.Common
 
         private int _seqNum = 0;
         private string _cardPrefix = "";
-        private byte _recpSeq = (byte)0;
+        private byte _recpSeq = 0;
         private int? _defaultStore = (int?)null;
         private string _merchantCode = "";
         private string _insertedBy = "";

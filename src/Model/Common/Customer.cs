@@ -443,7 +443,7 @@ namespace Zenlavo.Model.Common
             this._user2 = this.User2 = "";
             this._storeCode = this.StoreCode = 0;
             this._cMRecord = this.CMRecord = false;
-            this._cMProspect = this.CMProspect = (byte)0;
+            this._cMProspect = this.CMProspect = 0;
             this._cMSource = this.CMSource = "";
             this._cMLocationID = this.CMLocationID = 0;
             this._gender = this.Gender = "";
@@ -457,9 +457,9 @@ namespace Zenlavo.Model.Common
             this._cMCreatedBy = this.CMCreatedBy = "";
             this._cMEditedBy = this.CMEditedBy = "";
             // Byte-typed columns need the explicit cast for the zero default.
-            this._cMViewingRights = this.CMViewingRights = (byte)0;
+            this._cMViewingRights = this.CMViewingRights = 0;
             this._affiliation = this.Affiliation = "";
-            this._prospectOutlook = this.ProspectOutlook = (byte)0;
+            this._prospectOutlook = this.ProspectOutlook = 0;
             this._yearlyVolume = this.YearlyVolume = 0;
             this._insertedBy = this.InsertedBy = "";
             this._insertedDateTime = this.InsertedDateTime = null;

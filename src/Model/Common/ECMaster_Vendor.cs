@@ -158,10 +158,10 @@ namespace Zenlavo.Model.Common{
 			ServerName = _serverName = "";
 			DownloadPath = _downloadPath = "";
 			UploadPath = _uploadPath = "";
-			Doc810 = _doc810 = (byte)0;
-			Doc832 = _doc832 = (byte)0;
-			Doc850 = _doc850 = (byte)0;
-			Doc856 = _doc856 = (byte)0;
+			Doc810 = _doc810 = 0;
+			Doc832 = _doc832 = 0;
+			Doc850 = _doc850 = 0;
+			Doc856 = _doc856 = 0;
 			WebService = _webService = false;
 			FTPPort = _fTPPort = 0;
 			SenderIDQualifier = _senderIDQualifier = "";

@@ -82,7 +82,7 @@ namespace Zenlavo.Model.Common
 			this.OriginationSeqnum = this._originationSeqnum = 0;
 			this.SAC_1 = this._sAC_1 = "";
 			this.SAC_2 = this._sAC_2 = "";
-			this.SAC_5 = this._sAC_5 = (float)0;
+			this.SAC_5 = this._sAC_5 = 0;
 			this.SAC_12 = this._sAC_12 = "";
 			this.SAC_15 = this._sAC_15 = "";
 			this.InsertedBy = this._insertedBy = "";
