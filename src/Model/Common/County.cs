@@ -67,7 +67,7 @@ namespace Zenlavo.Model.Common
 		/// <summary>
 		/// Guards GetCountyName only. It is separate from LOCK, which guards the cache.
 		/// </summary>
-		private static object _lock1=new object();
+		private static object _countyNameLock=new object();
 
 		public static void ClearCachedData()
 		{
@@ -1087,7 +1087,7 @@ public DateTime? LastChangedDateTime { get; internal set; }
             state = state.TrimEnd();
             zip = zip.TrimEnd();
             County c = null;
-            lock (_lock1)
+            lock (_countyNameLock)
             {
                 // Keys are built the same way as in GetCountyDct: values joined with "|", with a
                 // trailing "|" for a city-only key. The lookups run from most specific to least
