@@ -525,7 +525,7 @@ namespace Zenlavo.Model.Common
         //Static Methods
         public static List<CMCOLTYP> List(bool activeOnly = true)
         {
-            List<CMCOLTYP> CMCOLTY = new List<CMCOLTYP>();
+            List<CMCOLTYP> CMCOLTYPList = new List<CMCOLTYP>();
             try
             {
                 using (SqlCommand sqlCommand = DbLogon.SqlCommand)
@@ -540,7 +540,7 @@ namespace Zenlavo.Model.Common
                     {
                         while (sqlDataReader.Read())
                         {
-                            CMCOLTY.Add(new CMCOLTYP(sqlDataReader));
+                            CMCOLTYPList.Add(new CMCOLTYP(sqlDataReader));
                         }
                     }
                 }
@@ -548,9 +548,9 @@ namespace Zenlavo.Model.Common
             catch (Exception ex)
             {
                 LOG.Error(ex);
-                CMCOLTY = new List<CMCOLTYP>();
+                CMCOLTYPList = new List<CMCOLTYP>();
             }
-            return CMCOLTY;
+            return CMCOLTYPList;
         }
     }
 }
