@@ -87,11 +87,11 @@ namespace Zenlavo.Model.Common.Attachments
                     IsLoaded = true;
                     // LoadFrom throws on a missing or unreadable file, so that case is handled by
                     // the catch below and not by the null check.
-                    Assembly ass = Assembly.LoadFrom(Path.Combine(DbLogon.ZenlavoDir, "PE_ZENLAVOAttachmentAPI.dll"));
-                    if (ass != null)
+                    Assembly apiAssembly = Assembly.LoadFrom(Path.Combine(DbLogon.ZenlavoDir, "PE_ZENLAVOAttachmentAPI.dll"));
+                    if (apiAssembly != null)
                     {
                         //public class AttachmentAPISilent  
-                        AttachmentAPISilent = ass.GetType("PE_ZENLAVOAttachmentAPI.AttachmentAPISilent");
+                        AttachmentAPISilent = apiAssembly.GetType("PE_ZENLAVOAttachmentAPI.AttachmentAPISilent");
                         if (AttachmentAPISilent != null)
                         {
                             // GetMethod returns null for a missing member without clearing
@@ -115,7 +115,7 @@ namespace Zenlavo.Model.Common.Attachments
                         }
 
                         //public class AttachmentImporter
-                        AttachmentImporter = ass.GetType("PE_ZENLAVOAttachmentAPI.AttachmentImporter");
+                        AttachmentImporter = apiAssembly.GetType("PE_ZENLAVOAttachmentAPI.AttachmentImporter");
                         if (AttachmentImporter != null)
                         {
                             AttachmentImporter_Initialize = AttachmentImporter.GetMethod("Initialize");
@@ -138,7 +138,7 @@ namespace Zenlavo.Model.Common.Attachments
                         }
 
                         // Import Attachment
-                        ImportAttachmentArgs = ass.GetType("PE_ZENLAVOAttachmentAPI.ImportAttachmentArgs");
+                        ImportAttachmentArgs = apiAssembly.GetType("PE_ZENLAVOAttachmentAPI.ImportAttachmentArgs");
                         if (ImportAttachmentArgs != null)
                         {
                             // Parameterless constructor; the fields are filled one by one
@@ -170,7 +170,7 @@ namespace Zenlavo.Model.Common.Attachments
                             IsLoaded = false;
                         }
 
-                        ImportAttachmentReturnArgs = ass.GetType("PE_ZENLAVOAttachmentAPI.ImportAttachmentReturnArgs");
+                        ImportAttachmentReturnArgs = apiAssembly.GetType("PE_ZENLAVOAttachmentAPI.ImportAttachmentReturnArgs");
                         if (ImportAttachmentReturnArgs != null)
                         {
                             ImportAttachmentReturnArgs_Success = ImportAttachmentReturnArgs.GetField("Success");
@@ -187,7 +187,7 @@ namespace Zenlavo.Model.Common.Attachments
                         }
 
                         // Update Attachment
-                        UpdateAttachmentArgs = ass.GetType("PE_ZENLAVOAttachmentAPI.UpdateAttachmentArgs");
+                        UpdateAttachmentArgs = apiAssembly.GetType("PE_ZENLAVOAttachmentAPI.UpdateAttachmentArgs");
                         if (UpdateAttachmentArgs != null)
                         {
                             UpdateAttachmentArgs_Constructor = UpdateAttachmentArgs.GetConstructor(new Type[0]);
@@ -213,7 +213,7 @@ namespace Zenlavo.Model.Common.Attachments
                             IsLoaded = false;
                         }
 
-                        UpdateAttachmentReturnArgs = ass.GetType("PE_ZENLAVOAttachmentAPI.UpdateAttachmentReturnArgs");
+                        UpdateAttachmentReturnArgs = apiAssembly.GetType("PE_ZENLAVOAttachmentAPI.UpdateAttachmentReturnArgs");
                         if (UpdateAttachmentReturnArgs != null)
                         {
                             UpdateAttachmentReturnArgs_Success = UpdateAttachmentReturnArgs.GetField("Success");
