@@ -115,13 +115,14 @@ namespace Zenlavo.Model.Common
 
         private void Init()
         {
-            // load1 covers a provider whose record is already saved. load2 covers record number 0,
-            // which is what global comment types use, because the query sends 0 for them anyway,
-            // and what GlobalCommentSeqnumProvider asks for (the standard picking-ticket note).
+            // loadSavedRecord covers a provider whose record is already saved. loadRecordZero
+            // covers record number 0, which is what global comment types use, because the query
+            // sends 0 for them anyway, and what GlobalCommentSeqnumProvider asks for (the
+            // standard picking-ticket note).
             // Anything else stays blank, for example a quote that has not been saved yet.
-            var load1 = FileCode != FileCode.Unknown && Provider != null && Provider.CommentRecordSeqNum > 0;
-            var load2 = FileCode != FileCode.Unknown && Provider != null && Provider.CommentRecordSeqNum == 0 && (IsGlobalComment || Provider is GlobalCommentSeqnumProvider);
-            if (load1 || load2)
+            var loadSavedRecord = FileCode != FileCode.Unknown && Provider != null && Provider.CommentRecordSeqNum > 0;
+            var loadRecordZero = FileCode != FileCode.Unknown && Provider != null && Provider.CommentRecordSeqNum == 0 && (IsGlobalComment || Provider is GlobalCommentSeqnumProvider);
+            if (loadSavedRecord || loadRecordZero)
             {
                 // comment from file
                 try
