@@ -388,11 +388,11 @@ namespace Zenlavo.Model.Common
                         PostDelete(operationResponseList);
                         if (!sqlResponse.IsError)
                         {
-                            ListID = (_listID = 0);
-                            InsertedBy = (_insertedBy = "");
-                            InsertedDateTime = (_insertedDateTime = null);
-                            LastChangedBy = (_lastChangedBy = "");
-                            LastChangedDateTime = (_lastChangedDateTime = null);
+                            ListID = _listID = 0;
+                            InsertedBy = _insertedBy = "";
+                            InsertedDateTime = _insertedDateTime = null;
+                            LastChangedBy = _lastChangedBy = "";
+                            LastChangedDateTime = _lastChangedDateTime = null;
                         }
                     }
                 }
@@ -445,20 +445,20 @@ namespace Zenlavo.Model.Common
         /// </summary>
         private void Init(SqlDataReader rs)
         {
-            ListID = (_listID = rs.GetInt32(0));
+            ListID = _listID = rs.GetInt32(0);
             // The date columns are read as strings and parsed; Status is read as a byte and
             // converted to bool, with false as the fallback.
-            DateCreated = (_dateCreated = Date.DateFromString(rs.GetString(1)));
-            CreatedBy = (_createdBy = Utilities.EvalStringIgnoreTab(rs.GetString(2)));
-            DateEdited = (_dateEdited = Date.DateFromString(rs.GetString(3)));
-            EditedBy = (_editedBy = Utilities.EvalStringIgnoreTab(rs.GetString(4)));
-            Status = (_status = Utilities.ConvertType<bool>(rs.GetByte(5), false));
-            Item = (_item = Utilities.EvalStringIgnoreTab(rs.GetString(6)));
-            RelatedTable = (_relatedTable = rs.GetByte(7));
-            InsertedBy = (_insertedBy = Utilities.EvalStringIgnoreTab(rs.GetString(8)));
-            InsertedDateTime = (_insertedDateTime = SqlHelper.GetNullableDate(rs, 9));
-            LastChangedBy = (_lastChangedBy = Utilities.EvalStringIgnoreTab(rs.GetString(10)));
-            LastChangedDateTime = (_lastChangedDateTime = SqlHelper.GetNullableDate(rs, 11));
+            DateCreated = _dateCreated = Date.DateFromString(rs.GetString(1));
+            CreatedBy = _createdBy = Utilities.EvalStringIgnoreTab(rs.GetString(2));
+            DateEdited = _dateEdited = Date.DateFromString(rs.GetString(3));
+            EditedBy = _editedBy = Utilities.EvalStringIgnoreTab(rs.GetString(4));
+            Status = _status = Utilities.ConvertType<bool>(rs.GetByte(5), false);
+            Item = _item = Utilities.EvalStringIgnoreTab(rs.GetString(6));
+            RelatedTable = _relatedTable = rs.GetByte(7);
+            InsertedBy = _insertedBy = Utilities.EvalStringIgnoreTab(rs.GetString(8));
+            InsertedDateTime = _insertedDateTime = SqlHelper.GetNullableDate(rs, 9);
+            LastChangedBy = _lastChangedBy = Utilities.EvalStringIgnoreTab(rs.GetString(10));
+            LastChangedDateTime = _lastChangedDateTime = SqlHelper.GetNullableDate(rs, 11);
         }
     }
 }

@@ -216,25 +216,25 @@ namespace Zenlavo.Model.Common
 		/// </summary>
 		private void Init(SqlDataReader rs)
 		{
-			SeqNum = (_seqNum = rs.GetInt32(0));
-			City_Code = (_city_Code = Utilities.EvalStringIgnoreTab(rs.GetString(1)));
-			Job_City = (_job_City = Utilities.EvalStringIgnoreTab(rs.GetString(2)));
-			Job_State = (_job_State = Utilities.EvalStringIgnoreTab(rs.GetString(3)));
-			Job_County = (_job_County = Utilities.EvalStringIgnoreTab(rs.GetString(4)));
-			UseTaxPerc = (_useTaxPerc = rs.GetDouble(5));
-			SalesTaxPerc = (_salesTaxPerc = rs.GetDouble(6));
-			MiscTaxPerc = (_miscTaxPerc = rs.GetDouble(7));
-			TaxMethod = (_taxMethod = Utilities.EvalStringIgnoreTab(rs.GetString(8)));
-			SalesTaxBase = (_salesTaxBase = Utilities.EvalStringIgnoreTab(rs.GetString(9)));
-			MiscTaxBase = (_miscTaxBase = Utilities.EvalStringIgnoreTab(rs.GetString(10)));
-			ZipCode = (_zipCode = Utilities.EvalStringIgnoreTab(rs.GetString(11)));
-			PayTaxWhen = (_payTaxWhen = Utilities.EvalStringIgnoreTab(rs.GetString(12)));
-			TaxCode = (_taxCode = Utilities.EvalStringIgnoreTab(rs.GetString(13)));
-			LicenseExpDate = (_licenseExpDate = Date.DateFromString(rs.GetString(14)));
-			InsertedBy = (_insertedBy = Utilities.EvalStringIgnoreTab(rs.GetString(15)));
-			InsertedDateTime = (_insertedDateTime = SqlHelper.GetNullableDate(rs,16));
-			LastChangedBy = (_lastChangedBy = Utilities.EvalStringIgnoreTab(rs.GetString(17)));
-			LastChangedDateTime = (_lastChangedDateTime = SqlHelper.GetNullableDate(rs,18));
+			SeqNum = _seqNum = rs.GetInt32(0);
+			City_Code = _city_Code = Utilities.EvalStringIgnoreTab(rs.GetString(1));
+			Job_City = _job_City = Utilities.EvalStringIgnoreTab(rs.GetString(2));
+			Job_State = _job_State = Utilities.EvalStringIgnoreTab(rs.GetString(3));
+			Job_County = _job_County = Utilities.EvalStringIgnoreTab(rs.GetString(4));
+			UseTaxPerc = _useTaxPerc = rs.GetDouble(5);
+			SalesTaxPerc = _salesTaxPerc = rs.GetDouble(6);
+			MiscTaxPerc = _miscTaxPerc = rs.GetDouble(7);
+			TaxMethod = _taxMethod = Utilities.EvalStringIgnoreTab(rs.GetString(8));
+			SalesTaxBase = _salesTaxBase = Utilities.EvalStringIgnoreTab(rs.GetString(9));
+			MiscTaxBase = _miscTaxBase = Utilities.EvalStringIgnoreTab(rs.GetString(10));
+			ZipCode = _zipCode = Utilities.EvalStringIgnoreTab(rs.GetString(11));
+			PayTaxWhen = _payTaxWhen = Utilities.EvalStringIgnoreTab(rs.GetString(12));
+			TaxCode = _taxCode = Utilities.EvalStringIgnoreTab(rs.GetString(13));
+			LicenseExpDate = _licenseExpDate = Date.DateFromString(rs.GetString(14));
+			InsertedBy = _insertedBy = Utilities.EvalStringIgnoreTab(rs.GetString(15));
+			InsertedDateTime = _insertedDateTime = SqlHelper.GetNullableDate(rs,16);
+			LastChangedBy = _lastChangedBy = Utilities.EvalStringIgnoreTab(rs.GetString(17));
+			LastChangedDateTime = _lastChangedDateTime = SqlHelper.GetNullableDate(rs,18);
 		}
 		#endregion
 
