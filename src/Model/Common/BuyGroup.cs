@@ -211,9 +211,7 @@ namespace Zenlavo.Model.Common
         /// </summary>
         public override string DefaultFriendlyIdentity {
 			get {
-                string friendlyIdentity = "";
-                friendlyIdentity += SeqNum;
-                return friendlyIdentity;
+                return SeqNum.ToString();
             }
 		}
 

@@ -385,9 +385,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                String friendlyIdentity = "";
-                friendlyIdentity += ApptID.ToString();
-                return friendlyIdentity;
+                return ApptID.ToString();
             }
         }
 

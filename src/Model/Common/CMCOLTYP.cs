@@ -81,9 +81,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string result = "";
-                result += TypeID;
-                return result;
+                return TypeID.ToString();
             }
         }
         public override string DefaultFriendlyName

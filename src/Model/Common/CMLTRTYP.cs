@@ -353,11 +353,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string strIdent = "";
-
-                strIdent += TypeID.ToString();
-
-                return strIdent;
+                return TypeID.ToString();
             }
         }
 

@@ -216,9 +216,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                String friendlyIdentity = "";
-                friendlyIdentity += TypeID;
-                return friendlyIdentity;
+                return TypeID.ToString();
             }
         }
 

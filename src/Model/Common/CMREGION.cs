@@ -159,10 +159,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                String s = "";
-                s += RegionID;
-
-                return s;
+                return RegionID.ToString();
             }
         }
 

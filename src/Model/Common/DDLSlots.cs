@@ -259,10 +259,7 @@ namespace Zenlavo.Model.Common
             {
                 // Builds the identity text from the key alone, for example "42"; an unsaved record
                 // gives "0".
-                string str = "";
-                str += SeqNum;
-
-                return str;
+                return SeqNum.ToString();
             }
         }
 

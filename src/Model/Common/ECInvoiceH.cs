@@ -1215,9 +1215,7 @@ namespace Zenlavo.Model.Common
 			// The key alone identifies the object in logs. Unsaved objects all show "0".
 			get
 			{
-				string friendly = "";
-				friendly += Seq_Num.ToString();
-				return friendly;
+				return Seq_Num.ToString();
 			}
 		}
 		

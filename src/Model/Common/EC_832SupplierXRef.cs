@@ -351,9 +351,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string ret = "";
-                ret += this.Seqnum;
-                return ret;
+                return this.Seqnum.ToString();
             }
         }
 

@@ -245,7 +245,7 @@ namespace Zenlavo.Model.Common
 
 		public override bool IsInsert { get { return !ExistsInDatabase; } }
 
-        public override string DefaultFriendlyIdentity {get { string s = ""; s += SeqNum.ToString(); return s; }}
+        public override string DefaultFriendlyIdentity {get { return SeqNum.ToString(); }}
 		public override string DefaultFriendlyName { get { return TABLE; } }
 
         /// <summary>

@@ -233,9 +233,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				string customIdentity = "";
-				customIdentity += SeqNum;
-				return customIdentity;
+				return SeqNum.ToString();
 			}
 		}
 

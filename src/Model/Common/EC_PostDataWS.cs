@@ -164,9 +164,7 @@ namespace Zenlavo.Model.Common
         {
             get 
             {
-                String ret = "";
-                ret += SeqNum;
-                return ret;
+                return SeqNum.ToString();
             }
         }
         public override string DefaultFriendlyName {

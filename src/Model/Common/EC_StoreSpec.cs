@@ -154,9 +154,7 @@ namespace Zenlavo.Model.Common
         {
             get 
             {
-                String ret = "";
-                ret += SeqNum;
-                return ret;
+                return SeqNum.ToString();
             }
         }
         public override string DefaultFriendlyName {

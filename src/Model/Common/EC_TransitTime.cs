@@ -236,9 +236,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				string str = "";
-				str += this.SeqNum;
-				return str;
+				return this.SeqNum.ToString();
 			}
 		}
 		public override string DefaultFriendlyName

@@ -196,9 +196,7 @@ namespace Zenlavo.Model.Common {
     /// </summary>
     public override string DefaultFriendlyIdentity {
       get {
-        string friendlyId = "";
-        friendlyId += SeqNum.ToString();
-        return friendlyId;
+        return SeqNum.ToString();
       }
     }
 
