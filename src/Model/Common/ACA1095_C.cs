@@ -783,13 +783,9 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string friendlyIdentity = "";
-
                 // An unsaved object yields "0", so unsaved objects all share the same friendly
                 // identity.
-                friendlyIdentity += SysRefNum;
-
-                return friendlyIdentity;
+                return SysRefNum.ToString();
             }
         }
 

@@ -351,11 +351,8 @@ namespace Zenlavo.Model.Common
             get
             {
                 // This yields the key as text, e.g. "42", or "0" for an unsaved object.
-                string id = "";
                 // primary key field(s)
-                id += SeqNum;
-
-                return id;
+                return SeqNum.ToString();
             }
         }
 

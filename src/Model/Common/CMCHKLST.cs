@@ -143,7 +143,7 @@ namespace Zenlavo.Model.Common
         /// </summary>
         public override bool ExistsInDatabase => ListID != 0;
         public override bool IsInsert => !ExistsInDatabase;
-        public override string DefaultFriendlyIdentity { get { string defaultFriendlyIdentity = ""; int listID = ListID; defaultFriendlyIdentity = listID.ToString(); return defaultFriendlyIdentity; } }
+        public override string DefaultFriendlyIdentity { get { return ListID.ToString(); } }
         public override string DefaultFriendlyName => TABLE;
         public override OperationResponseList Save(bool skipValidation = false)
         {

@@ -313,10 +313,7 @@ public DateTime? LastChangedDateTime { get; internal set; }
 		{
 			get
 			{
-				string identifier="";
-
-				identifier=SeqNum.ToString();
-				return identifier;
+				return SeqNum.ToString();
 			}
 		}
 

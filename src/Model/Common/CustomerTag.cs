@@ -956,10 +956,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				var friendlyName = "";
-				var pk = TagSeqNum;
-				friendlyName = TagSeqNum.ToString();
-				return friendlyName;
+				return TagSeqNum.ToString();
 			}
 		}
 

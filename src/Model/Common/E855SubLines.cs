@@ -262,10 +262,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				String identity = "";
-				int id = SeqNum;
-				identity = id.ToString();
-				return identity;
+				return SeqNum.ToString();
 			}
 		}
 

@@ -176,7 +176,7 @@ namespace Zenlavo.Model.Common
 
     public override string DefaultFriendlyIdentity
     {
-      get { string friendlyIdentity = ""; _ = this.SeqNum; friendlyIdentity = this.SeqNum.ToString(); return friendlyIdentity; }
+      get { return this.SeqNum.ToString(); }
     }
 
     public override string DefaultFriendlyName
