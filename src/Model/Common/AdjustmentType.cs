@@ -269,14 +269,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                String str = @"";
-                switch (0)
-                {
-                    case 0:
-                        str = SeqNum.ToString();
-                        break;
-                }
-                return str;
+                return SeqNum.ToString();
             }
         }
 
