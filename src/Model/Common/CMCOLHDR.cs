@@ -753,15 +753,8 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				string identity = "";
-				
-				// The discard reads the key without using the result. The identity is just the key
-				// as text, for example "0" for an unsaved record.
-				_ = CollectionID;
-
-				identity = CollectionID.ToString();
-
-				return identity;
+				// The identity is just the key as text, for example "0" for an unsaved record.
+				return CollectionID.ToString();
 			}
 		}
 		

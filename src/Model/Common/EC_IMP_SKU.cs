@@ -231,12 +231,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				string id = "";
-
-				_ = this.SeqNum;
-				id = this.SeqNum.ToString();
-
-				return id;
+				return this.SeqNum.ToString();
 			}
 		}
 
