@@ -333,9 +333,7 @@ namespace Zenlavo.Model.Common
 		{
 			get 
 			{
-				String identity = "";
-				identity=this.SeqNum.ToString();
-				return identity;
+				return this.SeqNum.ToString();
 			}
 		}
 

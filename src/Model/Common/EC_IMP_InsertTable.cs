@@ -213,7 +213,7 @@ namespace Zenlavo.Model.Common
         [JsonIgnore]
         public override string DefaultFriendlyName { get { return TABLE; } }
         [JsonIgnore]
-        public override string DefaultFriendlyIdentity { get { string result = @""; result = SeqNum.ToString(); return result; } }
+        public override string DefaultFriendlyIdentity { get { return SeqNum.ToString(); } }
         #endregion
 
         #region CRUD - Save, Refresh, Get, ToString, Equals, GetHashCode
