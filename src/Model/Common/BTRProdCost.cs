@@ -331,12 +331,12 @@ namespace Zenlavo.Model.Common
 						}
 					}
 				}
-				catch (Exception e2)
+				catch (Exception e)
 				{
-					LOG.Error(e2);
+					LOG.Error(e);
 					if (response == null)
 						response = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
-					response.AddResult( "Save",e2 );
+					response.AddResult( "Save",e );
 				}
 				return response;
 		}
@@ -364,9 +364,9 @@ namespace Zenlavo.Model.Common
 					}
 				}
 			}
-			catch (Exception e2)
+			catch (Exception e)
 			{
-				LOG.Error(e2);
+				LOG.Error(e);
 				refreshed = false;
 			}
 			return refreshed;
@@ -393,9 +393,9 @@ namespace Zenlavo.Model.Common
 					}
 				}
 			}
-			catch (Exception e2)
+			catch (Exception e)
 			{
-				LOG.Error(e2);
+				LOG.Error(e);
 				result = null;
 			}
 			return result;
@@ -423,9 +423,9 @@ namespace Zenlavo.Model.Common
 					}
 				}
 			}
-			catch (Exception e2)
+			catch (Exception e)
 			{
-				LOG.Error(e2);
+				LOG.Error(e);
 				resultList = new List<BTRProdCost>();
 			}
 			return resultList;
@@ -487,10 +487,10 @@ namespace Zenlavo.Model.Common
 					}
 				}
 			}
-			catch (Exception e2)
+			catch (Exception e)
 			{
-				LOG.Error(e2);
-				response.AddResult( "Delete",e2 );
+				LOG.Error(e);
+				response.AddResult( "Delete",e );
 			}
 			return response;
 		}
