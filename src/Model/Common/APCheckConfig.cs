@@ -492,7 +492,7 @@ namespace Zenlavo.Model.Common
                         if (!response.IsError)
                         {
                                                     
-                            bool useComma = true;                           
+                            bool firstColumn = true;                           
                             bool updateModel = false;
 
                             cmd.CommandText = "UPDATE [dbo].[APCheckConfig] SET ";  
@@ -501,252 +501,252 @@ namespace Zenlavo.Model.Common
                             // successful Refresh afterwards resets the baseline for the next save.
                             if (this.TextX != this._textX)
                             {                                                                    
-                                // useComma starts true and is cleared after the first changed
+                                // firstColumn starts true and is cleared after the first changed
                                 // column. That puts "," before every assignment except the first.
                                 // Example: if TextX and AmtY changed, the text becomes "SET
                                 // [TextX]=@TextX,[AmtY]=@AmtY".
-                                cmd.CommandText = cmd.CommandText + (!useComma ? "," : "") + "[TextX]=@TextX";
+                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[TextX]=@TextX";
                                 SqlHelper.AddWithValue(cmd, "@TextX", this.TextX);                                                   
                                 updateModel = true;
-                                useComma = false;
+                                firstColumn = false;
                             }
                             if (this.TextY != this._textY)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!useComma ? "," : "") + "[TextY]=@TextY";
+                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[TextY]=@TextY";
                                 SqlHelper.AddWithValue(cmd, "@TextY", this.TextY);                                                   
                                 updateModel = true;
-                                useComma = false;
+                                firstColumn = false;
                             }
                             if (this.AlphaX != this._alphaX)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!useComma ? "," : "") + "[AlphaX]=@AlphaX";
+                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[AlphaX]=@AlphaX";
                                 SqlHelper.AddWithValue(cmd, "@AlphaX", this.AlphaX);                                                   
                                 updateModel = true;
-                                useComma = false;
+                                firstColumn = false;
                             }
                             if (this.AlphaY != this._alphaY)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!useComma ? "," : "") + "[AlphaY]=@AlphaY";
+                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[AlphaY]=@AlphaY";
                                 SqlHelper.AddWithValue(cmd, "@AlphaY", this.AlphaY);                                                   
                                 updateModel = true;
-                                useComma = false;
+                                firstColumn = false;
                             }
                             if (this.DateX != this._dateX)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!useComma ? "," : "") + "[DateX]=@DateX";
+                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[DateX]=@DateX";
                                 SqlHelper.AddWithValue(cmd, "@DateX", this.DateX);                                                   
                                 updateModel = true;
-                                useComma = false;
+                                firstColumn = false;
                             }
                             if (this.DateY != this._dateY)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!useComma ? "," : "") + "[DateY]=@DateY";
+                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[DateY]=@DateY";
                                 SqlHelper.AddWithValue(cmd, "@DateY", this.DateY);                                                   
                                 updateModel = true;
-                                useComma = false;
+                                firstColumn = false;
                             }
                             if (this.AmtX != this._amtX)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!useComma ? "," : "") + "[AmtX]=@AmtX";
+                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[AmtX]=@AmtX";
                                 SqlHelper.AddWithValue(cmd, "@AmtX", this.AmtX);                                                   
                                 updateModel = true;
-                                useComma = false;
+                                firstColumn = false;
                             }
                             if (this.AmtY != this._amtY)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!useComma ? "," : "") + "[AmtY]=@AmtY";
+                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[AmtY]=@AmtY";
                                 SqlHelper.AddWithValue(cmd, "@AmtY", this.AmtY);                                                   
                                 updateModel = true;
-                                useComma = false;
+                                firstColumn = false;
                             }
                             if (this.NumX != this._numX)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!useComma ? "," : "") + "[NumX]=@NumX";
+                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[NumX]=@NumX";
                                 SqlHelper.AddWithValue(cmd, "@NumX", this.NumX);                                                   
                                 updateModel = true;
-                                useComma = false;
+                                firstColumn = false;
                             }
                             if (this.NumY != this._numY)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!useComma ? "," : "") + "[NumY]=@NumY";
+                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[NumY]=@NumY";
                                 SqlHelper.AddWithValue(cmd, "@NumY", this.NumY);                                                   
                                 updateModel = true;
-                                useComma = false;
+                                firstColumn = false;
                             }
                             if (this.StubType != this._stubType)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!useComma ? "," : "") + "[StubType]=@StubType";
+                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[StubType]=@StubType";
                                 SqlHelper.AddWithValue(cmd, "@StubType", this.StubType);                                                   
                                 updateModel = true;
-                                useComma = false;
+                                firstColumn = false;
                             }
                             if (this.PrintDueDate != this._printDueDate)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!useComma ? "," : "") + "[PrintDueDate]=@PrintDueDate";
+                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[PrintDueDate]=@PrintDueDate";
                                 SqlHelper.AddWithValue(cmd, "@PrintDueDate", this.PrintDueDate);                                                   
                                 updateModel = true;
-                                useComma = false;
+                                firstColumn = false;
                             }
                             if (this.PrintCheckNum != this._printCheckNum)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!useComma ? "," : "") + "[PrintCheckNum]=@PrintCheckNum";
+                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[PrintCheckNum]=@PrintCheckNum";
                                 SqlHelper.AddWithValue(cmd, "@PrintCheckNum", this.PrintCheckNum);                                                   
                                 updateModel = true;
-                                useComma = false;
+                                firstColumn = false;
                             }
                             if (this.VerboseDollars != this._verboseDollars)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!useComma ? "," : "") + "[VerboseDollars]=@VerboseDollars";
+                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[VerboseDollars]=@VerboseDollars";
                                 SqlHelper.AddWithValue(cmd, "@VerboseDollars", this.VerboseDollars);                                                   
                                 updateModel = true;
-                                useComma = false;
+                                firstColumn = false;
                             }
                             if (this.ShowActNumOnCheck != this._showActNumOnCheck)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!useComma ? "," : "") + "[ShowActNumOnCheck]=@ShowActNumOnCheck";
+                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[ShowActNumOnCheck]=@ShowActNumOnCheck";
                                 SqlHelper.AddWithValue(cmd, "@ShowActNumOnCheck", this.ShowActNumOnCheck);                                                   
                                 updateModel = true;
-                                useComma = false;
+                                firstColumn = false;
                             }
                             if (this.ActNumX != this._actNumX)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!useComma ? "," : "") + "[ActNumX]=@ActNumX";
+                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[ActNumX]=@ActNumX";
                                 SqlHelper.AddWithValue(cmd, "@ActNumX", this.ActNumX);                                                   
                                 updateModel = true;
-                                useComma = false;
+                                firstColumn = false;
                             }
                             if (this.ActNumY != this._actNumY)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!useComma ? "," : "") + "[ActNumY]=@ActNumY";
+                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[ActNumY]=@ActNumY";
                                 SqlHelper.AddWithValue(cmd, "@ActNumY", this.ActNumY);                                                   
                                 updateModel = true;
-                                useComma = false;
+                                firstColumn = false;
                             }
                             if (this.ExtraPayee != this._extraPayee)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!useComma ? "," : "") + "[ExtraPayee]=@ExtraPayee";
+                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[ExtraPayee]=@ExtraPayee";
                                 SqlHelper.AddWithValue(cmd, "@ExtraPayee", this.ExtraPayee);                                                   
                                 updateModel = true;
-                                useComma = false;
+                                firstColumn = false;
                             }
                             if (this.ExtraPayeeX != this._extraPayeeX)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!useComma ? "," : "") + "[ExtraPayeeX]=@ExtraPayeeX";
+                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[ExtraPayeeX]=@ExtraPayeeX";
                                 SqlHelper.AddWithValue(cmd, "@ExtraPayeeX", this.ExtraPayeeX);                                                   
                                 updateModel = true;
-                                useComma = false;
+                                firstColumn = false;
                             }
                             if (this.ExtraPayeeY != this._extraPayeeY)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!useComma ? "," : "") + "[ExtraPayeeY]=@ExtraPayeeY";
+                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[ExtraPayeeY]=@ExtraPayeeY";
                                 SqlHelper.AddWithValue(cmd, "@ExtraPayeeY", this.ExtraPayeeY);                                                   
                                 updateModel = true;
-                                useComma = false;
+                                firstColumn = false;
                             }
                             if (this.HideCanadaDateLabel != this._hideCanadaDateLabel)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!useComma ? "," : "") + "[HideCanadaDateLabel]=@HideCanadaDateLabel";
+                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[HideCanadaDateLabel]=@HideCanadaDateLabel";
                                 SqlHelper.AddWithValue(cmd, "@HideCanadaDateLabel", this.HideCanadaDateLabel);                                                   
                                 updateModel = true;
-                                useComma = false;
+                                firstColumn = false;
                             }
                             if (this.HideDollarSign != this._hideDollarSign)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!useComma ? "," : "") + "[HideDollarSign]=@HideDollarSign";
+                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[HideDollarSign]=@HideDollarSign";
                                 SqlHelper.AddWithValue(cmd, "@HideDollarSign", this.HideDollarSign);                                                   
                                 updateModel = true;
-                                useComma = false;
+                                firstColumn = false;
                             }
                             if (this.PrintCoInfo != this._printCoInfo)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!useComma ? "," : "") + "[PrintCoInfo]=@PrintCoInfo";
+                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[PrintCoInfo]=@PrintCoInfo";
                                 SqlHelper.AddWithValue(cmd, "@PrintCoInfo", this.PrintCoInfo);                                                   
                                 updateModel = true;
-                                useComma = false;
+                                firstColumn = false;
                             }
                             if (this.PrintCoInfoX != this._printCoInfoX)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!useComma ? "," : "") + "[PrintCoInfoX]=@PrintCoInfoX";
+                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[PrintCoInfoX]=@PrintCoInfoX";
                                 SqlHelper.AddWithValue(cmd, "@PrintCoInfoX", this.PrintCoInfoX);                                                   
                                 updateModel = true;
-                                useComma = false;
+                                firstColumn = false;
                             }
                             if (this.PrintCoInfoY != this._printCoInfoY)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!useComma ? "," : "") + "[PrintCoInfoY]=@PrintCoInfoY";
+                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[PrintCoInfoY]=@PrintCoInfoY";
                                 SqlHelper.AddWithValue(cmd, "@PrintCoInfoY", this.PrintCoInfoY);                                                   
                                 updateModel = true;
-                                useComma = false;
+                                firstColumn = false;
                             }
                             if (this.PrintMICR != this._printMICR)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!useComma ? "," : "") + "[PrintMICR]=@PrintMICR";
+                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[PrintMICR]=@PrintMICR";
                                 SqlHelper.AddWithValue(cmd, "@PrintMICR", this.PrintMICR);                                                   
                                 updateModel = true;
-                                useComma = false;
+                                firstColumn = false;
                             }
                             if (this.PrintSignature != this._printSignature)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!useComma ? "," : "") + "[PrintSignature]=@PrintSignature";
+                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[PrintSignature]=@PrintSignature";
                                 SqlHelper.AddWithValue(cmd, "@PrintSignature", this.PrintSignature);                                                   
                                 updateModel = true;
-                                useComma = false;
+                                firstColumn = false;
                             }
                             if (this.SignX != this._signX)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!useComma ? "," : "") + "[SignX]=@SignX";
+                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[SignX]=@SignX";
                                 SqlHelper.AddWithValue(cmd, "@SignX", this.SignX);                                                   
                                 updateModel = true;
-                                useComma = false;
+                                firstColumn = false;
                             }
                             if (this.SignY != this._signY)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!useComma ? "," : "") + "[SignY]=@SignY";
+                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[SignY]=@SignY";
                                 SqlHelper.AddWithValue(cmd, "@SignY", this.SignY);                                                   
                                 updateModel = true;
-                                useComma = false;
+                                firstColumn = false;
                             }
                             if (this.PrintBankName != this._printBankName)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!useComma ? "," : "") + "[PrintBankName]=@PrintBankName";
+                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[PrintBankName]=@PrintBankName";
                                 SqlHelper.AddWithValue(cmd, "@PrintBankName", this.PrintBankName);                                                   
                                 updateModel = true;
-                                useComma = false;
+                                firstColumn = false;
                             }
                             if (this.PrintBankNameX != this._printBankNameX)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!useComma ? "," : "") + "[PrintBankNameX]=@PrintBankNameX";
+                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[PrintBankNameX]=@PrintBankNameX";
                                 SqlHelper.AddWithValue(cmd, "@PrintBankNameX", this.PrintBankNameX);                                                   
                                 updateModel = true;
-                                useComma = false;
+                                firstColumn = false;
                             }
                             if (this.PrintBankNameY != this._printBankNameY)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!useComma ? "," : "") + "[PrintBankNameY]=@PrintBankNameY";
+                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[PrintBankNameY]=@PrintBankNameY";
                                 SqlHelper.AddWithValue(cmd, "@PrintBankNameY", this.PrintBankNameY);                                                   
                                 updateModel = true;
-                                useComma = false;
+                                firstColumn = false;
                             }
                             if (this.PrintFR != this._printFR)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!useComma ? "," : "") + "[PrintFR]=@PrintFR";
+                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[PrintFR]=@PrintFR";
                                 SqlHelper.AddWithValue(cmd, "@PrintFR", this.PrintFR);                                                   
                                 updateModel = true;
-                                useComma = false;
+                                firstColumn = false;
                             }
                             if (this.PrintFRX != this._printFRX)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!useComma ? "," : "") + "[PrintFRX]=@PrintFRX";
+                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[PrintFRX]=@PrintFRX";
                                 SqlHelper.AddWithValue(cmd, "@PrintFRX", this.PrintFRX);                                                   
                                 updateModel = true;
-                                useComma = false;
+                                firstColumn = false;
                             }
                             if (this.PrintFRY != this._printFRY)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!useComma ? "," : "") + "[PrintFRY]=@PrintFRY";
+                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[PrintFRY]=@PrintFRY";
                                 SqlHelper.AddWithValue(cmd, "@PrintFRY", this.PrintFRY);                                                   
                                 updateModel = true;
-                                useComma = false;
+                                firstColumn = false;
                             }
 
                              
