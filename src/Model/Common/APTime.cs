@@ -179,33 +179,33 @@ namespace Zenlavo.Model.Common
 
                         if( ! operationResponseList.IsError)
                         {
-                            bool addComma = true;
+                            bool firstColumn = true;
                             bool doSave = false;
 
                             cmd.CommandText = "UPDATE [dbo].[APTime] SET ";
                             if( ID != _iD  )
                             {
-                                cmd.CommandText += (addComma ? "" : ",") + "[ID]=@ID";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[ID]=@ID";
                                 SqlHelper.AddWithValue( cmd, "@ID", SqlDbType.VarChar, 10, EvalSqlString( false, true, ID ));
 
                                 doSave = true;
-                                addComma = false;
+                                firstColumn = false;
                             }
                             if( TheUser != _theUser  )
                             {
-                                cmd.CommandText += (addComma ? "" : ",") + "[TheUser]=@TheUser";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[TheUser]=@TheUser";
                                 SqlHelper.AddWithValue( cmd, "@TheUser", SqlDbType.VarChar, 100, EvalSqlString( false, true, TheUser ));
 
                                 doSave = true;
-                                addComma = false;
+                                firstColumn = false;
                             }
                             if( ClockTick != _clockTick  )
                             {
-                                cmd.CommandText += (addComma ? "" : ",") + "[ClockTick]=@ClockTick";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[ClockTick]=@ClockTick";
                                 SqlHelper.AddWithValue( cmd, "@ClockTick", ClockTick );
 
                                 doSave = true;
-                                addComma = false;
+                                firstColumn = false;
                             }
 
                             cmd.CommandText += " WHERE [SeqNum]=@SeqNum ";

@@ -196,51 +196,51 @@ namespace Zenlavo.Model.Common
 
                         if( ! operationResponseList.IsError)
                         {
-                            bool addComma = true;
+                            bool firstColumn = true;
                             bool doSave = false;
 
                             cmd.CommandText = "UPDATE [dbo].[Api_Login] SET ";
                             if( Email != _email  )
                             {
-                                cmd.CommandText += (addComma ? "" : ",") + "[Email]=@Email";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[Email]=@Email";
                                 SqlHelper.AddWithValue( cmd, "@Email", SqlDbType.VarChar, 64, EvalSqlString( false, true, Email ));
 
                                 doSave = true;
-                                addComma = false;
+                                firstColumn = false;
                             }
                             if( Password != _password  )
                             {
-                                cmd.CommandText += (addComma ? "" : ",") + "[Password]=@Password";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[Password]=@Password";
                                 SqlHelper.AddWithValue( cmd, "@Password", SqlDbType.VarChar, 64, EvalSqlString( true, true, Password ));
 
                                 doSave = true;
-                                addComma = false;
+                                firstColumn = false;
                             }
                             if( Salesman != _salesman  )
                             {
-                                cmd.CommandText += (addComma ? "" : ",") + "[Salesman]=@Salesman";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[Salesman]=@Salesman";
                                 SqlHelper.AddWithValue( cmd, "@Salesman", SqlDbType.VarChar, 26, EvalSqlString( false, true, Salesman ));
 
                                 doSave = true;
-                                addComma = false;
+                                firstColumn = false;
                             }
                             if( WindowsUsername != _windowsUsername  )
                             {
-                                cmd.CommandText += (addComma ? "" : ",") + "[WindowsUsername]=@WindowsUsername";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[WindowsUsername]=@WindowsUsername";
                                 SqlHelper.AddWithValue( cmd, "@WindowsUsername", SqlDbType.VarChar, 32, EvalSqlString( false, true, WindowsUsername ));
 
                                 doSave = true;
-                                addComma = false;
+                                firstColumn = false;
                             }
                             if(( DateCreated != _dateCreated ) &&
                                   ( DateCreated  != null || _dateCreated != null ) &&
                                   !( DateCreated != null && _dateCreated != null && DateCreated == _dateCreated ))
                             {
-                                cmd.CommandText += (addComma ? "" : ",") + "[DateCreated]=@DateCreated";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[DateCreated]=@DateCreated";
                                 SqlHelper.AddWithValue( cmd, "@DateCreated", DateCreated );
 
                                 doSave = true;
-                                addComma = false;
+                                firstColumn = false;
                             }
 
                             cmd.CommandText += " WHERE [SeqNum]=@SeqNum ";

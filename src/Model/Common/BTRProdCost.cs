@@ -208,59 +208,59 @@ namespace Zenlavo.Model.Common
 								// The name reads backwards: true means no column has been written
 								// yet, so no comma goes in front. After the first SET column it
 								// becomes false and later columns get a leading comma.
-								bool addComma = true;
+								bool firstColumn = true;
 								bool changed = false;
 								cmd.CommandText = "UPDATE [dbo].[BTRProdCost] SET ";
 							if (ProdSeqNum != _prodSeqNum)
 							{
-								cmd.CommandText += (addComma ? "" : ",") + "[ProdSeqNum]=@ProdSeqNum";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[ProdSeqNum]=@ProdSeqNum";
 								Utility.SqlHelper.AddWithValue(cmd, "@ProdSeqNum", ProdSeqNum);
 								changed = true;
-								addComma = false;
+								firstColumn = false;
 							}	
 							if (CostType != _costType)
 							{
-								cmd.CommandText += (addComma ? "" : ",") + "[CostType]=@CostType";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[CostType]=@CostType";
 								// CostType is sent as Char(1).
 								Utility.SqlHelper.AddWithValue(cmd, "@CostType", SqlDbType.Char, 1, EvalSqlString( false,true,CostType ));
 								changed = true;
-								addComma = false;
+								firstColumn = false;
 							}	
 							if (Cost != _cost)
 							{
-								cmd.CommandText += (addComma ? "" : ",") + "[Cost]=@Cost";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[Cost]=@Cost";
 								Utility.SqlHelper.AddWithValue(cmd, "@Cost", Cost);
 								changed = true;
-								addComma = false;
+								firstColumn = false;
 							}	
 							if (MinQty != _minQty)
 							{
-								cmd.CommandText += (addComma ? "" : ",") + "[MinQty]=@MinQty";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[MinQty]=@MinQty";
 								Utility.SqlHelper.AddWithValue(cmd, "@MinQty", MinQty);
 								changed = true;
-								addComma = false;
+								firstColumn = false;
 							}	
 							if (StartDate != _startDate)
 							{
-								cmd.CommandText += (addComma ? "" : ",") + "[StartDate]=@StartDate";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[StartDate]=@StartDate";
 								Utility.SqlHelper.AddWithValue(cmd, "@StartDate", StartDate);
 								changed = true;
-								addComma = false;
+								firstColumn = false;
 							}	
 							if (EndDate != _endDate)
 							{
-								cmd.CommandText += (addComma ? "" : ",") + "[EndDate]=@EndDate";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[EndDate]=@EndDate";
 								Utility.SqlHelper.AddWithValue(cmd, "@EndDate", EndDate);
 								changed = true;
-								addComma = false;
+								firstColumn = false;
 							}	
 							if (Xtra != _xtra)
 							{
-								cmd.CommandText += (addComma ? "" : ",") + "[Xtra]=@Xtra";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[Xtra]=@Xtra";
 								// Xtra is sent as Char(100).
 								Utility.SqlHelper.AddWithValue(cmd, "@Xtra", SqlDbType.Char, 100, EvalSqlString( false,true,Xtra ));
 								changed = true;
-								addComma = false;
+								firstColumn = false;
 							}	
 							
 							// The row must still carry the LastChangedDateTime this object loaded.

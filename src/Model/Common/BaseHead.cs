@@ -797,7 +797,7 @@ namespace Zenlavo.Model.Common
                         if (!operationResponse.IsError)
                         {
                             // Create the command text
-                            Boolean addComma = true;
+                            Boolean firstColumn = true;
                             // Stays false when no property differs from its cached value. In that
                             // case no SQL runs and no Refresh happens, but PostSave still runs.
                             Boolean addChanged = false;
@@ -809,244 +809,244 @@ namespace Zenlavo.Model.Common
                             // the value, however tiny, counts as a change.
                             if (DateCreated != _dateCreated)
                             {
-                                dbc.CommandText += (addComma ? "" : ",") + "[DateCreated]=@DateCreated";
+                                dbc.CommandText += (firstColumn ? "" : ",") + "[DateCreated]=@DateCreated";
                                 SqlHelper.AddWithValue(dbc, "@DateCreated", DateCreated);
                                 addChanged = true;
-                                addComma = false;
+                                firstColumn = false;
                             }
 
                             if (CreatedBy != _createdBy)
                             {
-                                dbc.CommandText += (addComma ? "" : ",") + "[CreatedBy]=@CreatedBy";
+                                dbc.CommandText += (firstColumn ? "" : ",") + "[CreatedBy]=@CreatedBy";
                                 // String columns are sent as VarChar with the declared size, after
                                 // passing through EvalSqlString.
                                 SqlHelper.AddWithValue(dbc, "@CreatedBy", SqlDbType.VarChar, CREATEDBY_SIZE, EvalSqlString(false, true, CreatedBy));
                                 addChanged = true;
-                                addComma = false;
+                                firstColumn = false;
                             }
 
                             if (HeaderSeqNum != _headerSeqNum)
                             {
-                                dbc.CommandText += (addComma ? "" : ",") + "[HeaderSeqNum]=@HeaderSeqNum";
+                                dbc.CommandText += (firstColumn ? "" : ",") + "[HeaderSeqNum]=@HeaderSeqNum";
                                 SqlHelper.AddWithValue(dbc, "@HeaderSeqNum", HeaderSeqNum);
                                 addChanged = true;
-                                addComma = false;
+                                firstColumn = false;
                             }
 
                             if (Inv_Num != _inv_Num)
                             {
-                                dbc.CommandText += (addComma ? "" : ",") + "[Inv_Num]=@Inv_Num";
+                                dbc.CommandText += (firstColumn ? "" : ",") + "[Inv_Num]=@Inv_Num";
                                 SqlHelper.AddWithValue(dbc, "@Inv_Num", SqlDbType.VarChar, INV_NUM_SIZE, EvalSqlString(false, true, Inv_Num));
                                 addChanged = true;
-                                addComma = false;
+                                firstColumn = false;
                             }
 
                             if (Inv_Type != _inv_Type)
                             {
-                                dbc.CommandText += (addComma ? "" : ",") + "[Inv_Type]=@Inv_Type";
+                                dbc.CommandText += (firstColumn ? "" : ",") + "[Inv_Type]=@Inv_Type";
                                 SqlHelper.AddWithValue(dbc, "@Inv_Type", SqlDbType.VarChar, INV_TYPE_SIZE, EvalSqlString(false, true, Inv_Type));
                                 addChanged = true;
-                                addComma = false;
+                                firstColumn = false;
                             }
 
                             if (Control_Num != _control_Num)
                             {
-                                dbc.CommandText += (addComma ? "" : ",") + "[Control_Num]=@Control_Num";
+                                dbc.CommandText += (firstColumn ? "" : ",") + "[Control_Num]=@Control_Num";
                                 SqlHelper.AddWithValue(dbc, "@Control_Num", SqlDbType.VarChar, CONTROL_NUM_SIZE, EvalSqlString(false, true, Control_Num));
                                 addChanged = true;
-                                addComma = false;
+                                firstColumn = false;
                             }
 
                             if (BGHeadSeqNum != _bGHeadSeqNum)
                             {
-                                dbc.CommandText += (addComma ? "" : ",") + "[BGHeadSeqNum]=@BGHeadSeqNum";
+                                dbc.CommandText += (firstColumn ? "" : ",") + "[BGHeadSeqNum]=@BGHeadSeqNum";
                                 SqlHelper.AddWithValue(dbc, "@BGHeadSeqNum", BGHeadSeqNum);
                                 addChanged = true;
-                                addComma = false;
+                                firstColumn = false;
                             }
 
                             if (Mat_Only != _mat_Only)
                             {
-                                dbc.CommandText += (addComma ? "" : ",") + "[Mat_Only]=@Mat_Only";
+                                dbc.CommandText += (firstColumn ? "" : ",") + "[Mat_Only]=@Mat_Only";
                                 SqlHelper.AddWithValue(dbc, "@Mat_Only", Mat_Only);
                                 addChanged = true;
-                                addComma = false;
+                                firstColumn = false;
                             }
 
                             if (Labor != _labor)
                             {
-                                dbc.CommandText += (addComma ? "" : ",") + "[Labor]=@Labor";
+                                dbc.CommandText += (firstColumn ? "" : ",") + "[Labor]=@Labor";
                                 SqlHelper.AddWithValue(dbc, "@Labor", Labor);
                                 addChanged = true;
-                                addComma = false;
+                                firstColumn = false;
                             }
 
                             if (MiscCharge != _miscCharge)
                             {
-                                dbc.CommandText += (addComma ? "" : ",") + "[MiscCharge]=@MiscCharge";
+                                dbc.CommandText += (firstColumn ? "" : ",") + "[MiscCharge]=@MiscCharge";
                                 SqlHelper.AddWithValue(dbc, "@MiscCharge", MiscCharge);
                                 addChanged = true;
-                                addComma = false;
+                                firstColumn = false;
                             }
 
                             if (CC_Tax != _cC_Tax)
                             {
-                                dbc.CommandText += (addComma ? "" : ",") + "[CC_Tax]=@CC_Tax";
+                                dbc.CommandText += (firstColumn ? "" : ",") + "[CC_Tax]=@CC_Tax";
                                 SqlHelper.AddWithValue(dbc, "@CC_Tax", CC_Tax);
                                 addChanged = true;
-                                addComma = false;
+                                firstColumn = false;
                             }
 
                             if (MiscTax != _miscTax)
                             {
-                                dbc.CommandText += (addComma ? "" : ",") + "[MiscTax]=@MiscTax";
+                                dbc.CommandText += (firstColumn ? "" : ",") + "[MiscTax]=@MiscTax";
                                 SqlHelper.AddWithValue(dbc, "@MiscTax", MiscTax);
                                 addChanged = true;
-                                addComma = false;
+                                firstColumn = false;
                             }
 
                             if (Inv_Total != _inv_Total)
                             {
-                                dbc.CommandText += (addComma ? "" : ",") + "[Inv_Total]=@Inv_Total";
+                                dbc.CommandText += (firstColumn ? "" : ",") + "[Inv_Total]=@Inv_Total";
                                 SqlHelper.AddWithValue(dbc, "@Inv_Total", Inv_Total);
                                 addChanged = true;
-                                addComma = false;
+                                firstColumn = false;
                             }
 
                             if (Grand_Inv_Total != _grand_Inv_Total)
                             {
-                                dbc.CommandText += (addComma ? "" : ",") + "[Grand_Inv_Total]=@Grand_Inv_Total";
+                                dbc.CommandText += (firstColumn ? "" : ",") + "[Grand_Inv_Total]=@Grand_Inv_Total";
                                 SqlHelper.AddWithValue(dbc, "@Grand_Inv_Total", Grand_Inv_Total);
                                 addChanged = true;
-                                addComma = false;
+                                firstColumn = false;
                             }
 
                             if (Disc_Amt != _disc_Amt)
                             {
-                                dbc.CommandText += (addComma ? "" : ",") + "[Disc_Amt]=@Disc_Amt";
+                                dbc.CommandText += (firstColumn ? "" : ",") + "[Disc_Amt]=@Disc_Amt";
                                 SqlHelper.AddWithValue(dbc, "@Disc_Amt", Disc_Amt);
                                 addChanged = true;
-                                addComma = false;
+                                firstColumn = false;
                             }
 
                             if (Total_FC_Charge != _total_FC_Charge)
                             {
-                                dbc.CommandText += (addComma ? "" : ",") + "[Total_FC_Charge]=@Total_FC_Charge";
+                                dbc.CommandText += (firstColumn ? "" : ",") + "[Total_FC_Charge]=@Total_FC_Charge";
                                 SqlHelper.AddWithValue(dbc, "@Total_FC_Charge", Total_FC_Charge);
                                 addChanged = true;
-                                addComma = false;
+                                firstColumn = false;
                             }
 
                             if (FC_Current != _fC_Current)
                             {
-                                dbc.CommandText += (addComma ? "" : ",") + "[FC_Current]=@FC_Current";
+                                dbc.CommandText += (firstColumn ? "" : ",") + "[FC_Current]=@FC_Current";
                                 SqlHelper.AddWithValue(dbc, "@FC_Current", FC_Current);
                                 addChanged = true;
-                                addComma = false;
+                                firstColumn = false;
                             }
 
                             if (ChangeOrder != _changeOrder)
                             {
-                                dbc.CommandText += (addComma ? "" : ",") + "[ChangeOrder]=@ChangeOrder";
+                                dbc.CommandText += (firstColumn ? "" : ",") + "[ChangeOrder]=@ChangeOrder";
                                 SqlHelper.AddWithValue(dbc, "@ChangeOrder", ChangeOrder);
                                 addChanged = true;
-                                addComma = false;
+                                firstColumn = false;
                             }
 
                             if (Store != _store)
                             {
-                                dbc.CommandText += (addComma ? "" : ",") + "[Store]=@Store";
+                                dbc.CommandText += (firstColumn ? "" : ",") + "[Store]=@Store";
                                 SqlHelper.AddWithValue(dbc, "@Store", Store);
                                 addChanged = true;
-                                addComma = false;
+                                firstColumn = false;
                             }
 
                             if (Job_City != _job_City)
                             {
-                                dbc.CommandText += (addComma ? "" : ",") + "[Job_City]=@Job_City";
+                                dbc.CommandText += (firstColumn ? "" : ",") + "[Job_City]=@Job_City";
                                 SqlHelper.AddWithValue(dbc, "@Job_City", SqlDbType.VarChar, JOB_CITY_SIZE, EvalSqlString(false, true, Job_City));
                                 addChanged = true;
-                                addComma = false;
+                                firstColumn = false;
                             }
 
                             if (Job_State != _job_State)
                             {
-                                dbc.CommandText += (addComma ? "" : ",") + "[Job_State]=@Job_State";
+                                dbc.CommandText += (firstColumn ? "" : ",") + "[Job_State]=@Job_State";
                                 SqlHelper.AddWithValue(dbc, "@Job_State", SqlDbType.VarChar, JOB_STATE_SIZE, EvalSqlString(false, true, Job_State));
                                 addChanged = true;
-                                addComma = false;
+                                firstColumn = false;
                             }
 
                             if (Job_Zip != _job_Zip)
                             {
-                                dbc.CommandText += (addComma ? "" : ",") + "[Job_Zip]=@Job_Zip";
+                                dbc.CommandText += (firstColumn ? "" : ",") + "[Job_Zip]=@Job_Zip";
                                 SqlHelper.AddWithValue(dbc, "@Job_Zip", SqlDbType.VarChar, JOB_ZIP_SIZE, EvalSqlString(false, true, Job_Zip));
                                 addChanged = true;
-                                addComma = false;
+                                firstColumn = false;
                             }
 
                             if (Tax_Status != _tax_Status)
                             {
-                                dbc.CommandText += (addComma ? "" : ",") + "[Tax_Status]=@Tax_Status";
+                                dbc.CommandText += (firstColumn ? "" : ",") + "[Tax_Status]=@Tax_Status";
                                 SqlHelper.AddWithValue(dbc, "@Tax_Status", SqlDbType.VarChar, TAX_STATUS_SIZE, EvalSqlString(false, true, Tax_Status));
                                 addChanged = true;
-                                addComma = false;
+                                firstColumn = false;
                             }
 
                             if (BaselineOrigin != _baselineOrigin)
                             {
-                                dbc.CommandText += (addComma ? "" : ",") + "[BaselineOrigin]=@BaselineOrigin";
+                                dbc.CommandText += (firstColumn ? "" : ",") + "[BaselineOrigin]=@BaselineOrigin";
                                 SqlHelper.AddWithValue(dbc, "@BaselineOrigin", SqlDbType.VarChar, BASELINEORIGIN_SIZE, EvalSqlString(false, true, BaselineOrigin));
                                 addChanged = true;
-                                addComma = false;
+                                firstColumn = false;
                             }
 
                             if (CMMProjID != _cMMProjID)
                             {
-                                dbc.CommandText += (addComma ? "" : ",") + "[CMMProjID]=@CMMProjID";
+                                dbc.CommandText += (firstColumn ? "" : ",") + "[CMMProjID]=@CMMProjID";
                                 SqlHelper.AddWithValue(dbc, "@CMMProjID", CMMProjID);
                                 addChanged = true;
-                                addComma = false;
+                                firstColumn = false;
                             }
 
                             if (Overages != _overages)
                             {
-                                dbc.CommandText += (addComma ? "" : ",") + "[Overages]=@Overages";
+                                dbc.CommandText += (firstColumn ? "" : ",") + "[Overages]=@Overages";
                                 SqlHelper.AddWithValue(dbc, "@Overages", Overages);
                                 addChanged = true;
-                                addComma = false;
+                                firstColumn = false;
                             }
 
                             if (AddOns != _addOns)
                             {
-                                dbc.CommandText += (addComma ? "" : ",") + "[AddOns]=@AddOns";
+                                dbc.CommandText += (firstColumn ? "" : ",") + "[AddOns]=@AddOns";
                                 SqlHelper.AddWithValue(dbc, "@AddOns", AddOns);
                                 addChanged = true;
-                                addComma = false;
+                                firstColumn = false;
                             }
 
                             if (CreditMemos != _creditMemos)
                             {
-                                dbc.CommandText += (addComma ? "" : ",") + "[CreditMemos]=@CreditMemos";
+                                dbc.CommandText += (firstColumn ? "" : ",") + "[CreditMemos]=@CreditMemos";
                                 SqlHelper.AddWithValue(dbc, "@CreditMemos", CreditMemos);
                                 addChanged = true;
-                                addComma = false;
+                                firstColumn = false;
                             }
 
                             if (CARecycleFee != _cARecycleFee)
                             {
-                                dbc.CommandText += (addComma ? "" : ",") + "[CARecycleFee]=@CARecycleFee";
+                                dbc.CommandText += (firstColumn ? "" : ",") + "[CARecycleFee]=@CARecycleFee";
                                 SqlHelper.AddWithValue(dbc, "@CARecycleFee", CARecycleFee);
                                 addChanged = true;
-                                addComma = false;
+                                firstColumn = false;
                             }
 
                             if (Expenses != _expenses)
                             {
-                                dbc.CommandText += (addComma ? "" : ",") + "[Expenses]=@Expenses";
+                                dbc.CommandText += (firstColumn ? "" : ",") + "[Expenses]=@Expenses";
                                 SqlHelper.AddWithValue(dbc, "@Expenses", Expenses);
                                 addChanged = true;
-                                addComma = false;
+                                firstColumn = false;
                             }
 
                             // Note: Primary Keys and LastChangeDate Excluded

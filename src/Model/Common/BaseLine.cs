@@ -443,11 +443,11 @@ namespace Zenlavo.Model.Common
                         // response list carries the validation result back to the caller.
                         if (!opListResponseList.IsError)
                         {
-                            // needComma starts true but means "no separator yet". The first
+                            // firstColumn starts true but means "no separator yet". The first
                             // changed column gets no leading comma, and every later one gets ",".
                             // For example, if only Qty and Price changed, the text becomes "SET
                             // [Qty]=@Qty,[Price]=@Price".
-                            Boolean needComma = true;
+                            Boolean firstColumn = true;
                             bool atLeastOneDirty = false;
                             cmd.CommandText = "UPDATE [dbo].[BaseLine] SET ";
                             // Each column is written only when its property differs from the
@@ -455,165 +455,165 @@ namespace Zenlavo.Model.Common
                             // untouched, so a concurrent writer's edits to other columns survive.
                             if (Pr_Code != _pr_Code)
                             {
-                                cmd.CommandText += (needComma ? "" : ",") + "[Pr_Code]=@Pr_Code";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[Pr_Code]=@Pr_Code";
                                 // String parameters are sent as varchar of the declared size
                                 // rather than inferred nvarchar, matching the column type.
                                 SqlHelper.AddWithValue(cmd, "@Pr_Code", SqlDbType.VarChar, PR_CODE_SIZE, EvalSqlString(false, true, Pr_Code));
                                 atLeastOneDirty = true;
-                                needComma = false;
+                                firstColumn = false;
                             }
                             if (Inv_Num != _inv_Num)
                             {
-                                cmd.CommandText += (needComma ? "" : ",") + "[Inv_Num]=@Inv_Num";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[Inv_Num]=@Inv_Num";
                                 SqlHelper.AddWithValue(cmd, "@Inv_Num", SqlDbType.VarChar, INV_NUM_SIZE, EvalSqlString(false, true, Inv_Num));
                                 atLeastOneDirty = true;
-                                needComma = false;
+                                firstColumn = false;
                             }
                             if (Roll_Item_Num != _roll_Item_Num)
                             {
-                                cmd.CommandText += (needComma ? "" : ",") + "[Roll_Item_Num]=@Roll_Item_Num";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[Roll_Item_Num]=@Roll_Item_Num";
                                 SqlHelper.AddWithValue(cmd, "@Roll_Item_Num", SqlDbType.VarChar, ROLL_ITEM_NUM_SIZE, EvalSqlString(false, true, Roll_Item_Num));
                                 atLeastOneDirty = true;
-                                needComma = false;
+                                firstColumn = false;
                             }
                             if (Style != _style)
                             {
-                                cmd.CommandText += (needComma ? "" : ",") + "[Style]=@Style";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[Style]=@Style";
                                 SqlHelper.AddWithValue(cmd, "@Style", SqlDbType.VarChar, STYLE_SIZE, EvalSqlString(false, true, Style));
                                 atLeastOneDirty = true;
-                                needComma = false;
+                                firstColumn = false;
                             }
                             if (Color != _color)
                             {
-                                cmd.CommandText += (needComma ? "" : ",") + "[Color]=@Color";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[Color]=@Color";
                                 SqlHelper.AddWithValue(cmd, "@Color", SqlDbType.VarChar, COLOR_SIZE, EvalSqlString(false, true, Color));
                                 atLeastOneDirty = true;
-                                needComma = false;
+                                firstColumn = false;
                             }
                             // Doubles are compared exactly, so any change in the last bit, even
                             // one that comes from arithmetic rounding, marks the column as
                             // changed.
                             if (Qty != _qty)
                             {
-                                cmd.CommandText += (needComma ? "" : ",") + "[Qty]=@Qty";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[Qty]=@Qty";
                                 SqlHelper.AddWithValue(cmd, "@Qty", Qty);
                                 atLeastOneDirty = true;
-                                needComma = false;
+                                firstColumn = false;
                             }
                             if (Net_Cost != _net_Cost)
                             {
-                                cmd.CommandText += (needComma ? "" : ",") + "[Net_Cost]=@Net_Cost";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[Net_Cost]=@Net_Cost";
                                 SqlHelper.AddWithValue(cmd, "@Net_Cost", Net_Cost);
                                 atLeastOneDirty = true;
-                                needComma = false;
+                                firstColumn = false;
                             }
                             if (Grs_Cost != _grs_Cost)
                             {
-                                cmd.CommandText += (needComma ? "" : ",") + "[Grs_Cost]=@Grs_Cost";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[Grs_Cost]=@Grs_Cost";
                                 SqlHelper.AddWithValue(cmd, "@Grs_Cost", Grs_Cost);
                                 atLeastOneDirty = true;
-                                needComma = false;
+                                firstColumn = false;
                             }
                             if (Freight != _freight)
                             {
-                                cmd.CommandText += (needComma ? "" : ",") + "[Freight]=@Freight";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[Freight]=@Freight";
                                 SqlHelper.AddWithValue(cmd, "@Freight", Freight);
                                 atLeastOneDirty = true;
-                                needComma = false;
+                                firstColumn = false;
                             }
                             if (Price != _price)
                             {
-                                cmd.CommandText += (needComma ? "" : ",") + "[Price]=@Price";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[Price]=@Price";
                                 SqlHelper.AddWithValue(cmd, "@Price", Price);
                                 atLeastOneDirty = true;
-                                needComma = false;
+                                firstColumn = false;
                             }
                             if (Line_Tot != _line_Tot)
                             {
-                                cmd.CommandText += (needComma ? "" : ",") + "[Line_Tot]=@Line_Tot";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[Line_Tot]=@Line_Tot";
                                 SqlHelper.AddWithValue(cmd, "@Line_Tot", Line_Tot);
                                 atLeastOneDirty = true;
-                                needComma = false;
+                                firstColumn = false;
                             }
                             if (Width != _width)
                             {
-                                cmd.CommandText += (needComma ? "" : ",") + "[Width]=@Width";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[Width]=@Width";
                                 SqlHelper.AddWithValue(cmd, "@Width", Width);
                                 atLeastOneDirty = true;
-                                needComma = false;
+                                firstColumn = false;
                             }
                             if (Prof_Perc != _prof_Perc)
                             {
-                                cmd.CommandText += (needComma ? "" : ",") + "[Prof_Perc]=@Prof_Perc";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[Prof_Perc]=@Prof_Perc";
                                 SqlHelper.AddWithValue(cmd, "@Prof_Perc", Prof_Perc);
                                 atLeastOneDirty = true;
-                                needComma = false;
+                                firstColumn = false;
                             }
                             if (ItemSeqNum != _itemSeqNum)
                             {
-                                cmd.CommandText += (needComma ? "" : ",") + "[ItemSeqNum]=@ItemSeqNum";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[ItemSeqNum]=@ItemSeqNum";
                                 SqlHelper.AddWithValue(cmd, "@ItemSeqNum", ItemSeqNum);
                                 atLeastOneDirty = true;
-                                needComma = false;
+                                firstColumn = false;
                             }
                             if (Supplier != _supplier)
                             {
-                                cmd.CommandText += (needComma ? "" : ",") + "[Supplier]=@Supplier";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[Supplier]=@Supplier";
                                 SqlHelper.AddWithValue(cmd, "@Supplier", SqlDbType.VarChar, SUPPLIER_SIZE, EvalSqlString(false, true, Supplier));
                                 atLeastOneDirty = true;
-                                needComma = false;
+                                firstColumn = false;
                             }
                             if (SerialNum != _serialNum)
                             {
-                                cmd.CommandText += (needComma ? "" : ",") + "[SerialNum]=@SerialNum";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[SerialNum]=@SerialNum";
                                 SqlHelper.AddWithValue(cmd, "@SerialNum", SqlDbType.VarChar, SERIALNUM_SIZE, EvalSqlString(false, true, SerialNum));
                                 atLeastOneDirty = true;
-                                needComma = false;
+                                firstColumn = false;
                             }
                             // Cached and current flags are compared as bools. The parameter is
                             // sent as a bool, while Init reads the column back as a byte.
                             if (UseTaxLine != _useTaxLine)
                             {
-                                cmd.CommandText += (needComma ? "" : ",") + "[UseTaxLine]=@UseTaxLine";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[UseTaxLine]=@UseTaxLine";
                                 SqlHelper.AddWithValue(cmd, "@UseTaxLine", UseTaxLine);
                                 atLeastOneDirty = true;
-                                needComma = false;
+                                firstColumn = false;
                             }
                             if(Overhead != _overhead)
                             {
-                                cmd.CommandText += (needComma ? "" : ",") + "[Overhead]=@Overhead";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[Overhead]=@Overhead";
                                 SqlHelper.AddWithValue(cmd, "@Overhead", Overhead);
                                 atLeastOneDirty = true;
-                                needComma = false;
+                                firstColumn = false;
                             }
                             if(LineLoad != _lineLoad)
                             {
-                                cmd.CommandText += (needComma ? "" : ",") + "[LineLoad]=@LineLoad";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[LineLoad]=@LineLoad";
                                 SqlHelper.AddWithValue(cmd, "@LineLoad", LineLoad);
 
                                 atLeastOneDirty = true;
-                                needComma = false;
+                                firstColumn = false;
                             }
                             if (LineSeqNum != _lineSeqNum)
                             {
-                                cmd.CommandText += (needComma ? "" : ",") + "[LineSeqNum]=@LineSeqNum";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[LineSeqNum]=@LineSeqNum";
                                 SqlHelper.AddWithValue(cmd, "@LineSeqNum", LineSeqNum);
                                 atLeastOneDirty = true;
-                                needComma = false;
+                                firstColumn = false;
                             }
                             if (HeaderSeqNum != _headerSeqNum)
                             {
-                                cmd.CommandText += (needComma ? "" : ",") + "[HeaderSeqNum]=@HeaderSeqNum";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[HeaderSeqNum]=@HeaderSeqNum";
                                 SqlHelper.AddWithValue(cmd, "@HeaderSeqNum", HeaderSeqNum);
                                 atLeastOneDirty = true;
-                                needComma = false;
+                                firstColumn = false;
                             }
                             if(BaseHeadSeqNum != _baseHeadSeqNum)
                             {
-                                cmd.CommandText += (needComma ? "" : ",") + "[BaseHeadSeqNum]=@BaseHeadSeqNum";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[BaseHeadSeqNum]=@BaseHeadSeqNum";
                                 SqlHelper.AddWithValue(cmd, "@BaseHeadSeqNum", BaseHeadSeqNum);
                                 atLeastOneDirty = true;
-                                needComma = false;
+                                firstColumn = false;
                             }
 
                             // The WHERE clause and its parameters are always added, even when

@@ -278,51 +278,51 @@ namespace Zenlavo.Model.Common
                             // item gets no leading comma. For example, with only Status and
                             // AlertType changed, the text becomes "SET
                             // [Status]=@Status,[AlertType]=@AlertType".
-                            bool WithPrependComma = true;
+                            bool firstColumn = true;
                             bool IsResultsFound = false;
 
                             command.CommandText = "UPDATE [dbo].[CMALRTYP] SET ";
                             if (DateCreated != _dateCreated)
                             {
-                                command.CommandText += (WithPrependComma ? "" : ",") + "[DateCreated]=@DateCreated";
+                                command.CommandText += (firstColumn ? "" : ",") + "[DateCreated]=@DateCreated";
                                 SqlHelper.AddWithValue(command, "@DateCreated", DateCreated);
                                 IsResultsFound = true;
-                                WithPrependComma = false;
+                                firstColumn = false;
                             }
                             if (CreatedBy != _createdBy)
                             {
-                                command.CommandText += (WithPrependComma ? "" : ",") + "[CreatedBy]=@CreatedBy";
+                                command.CommandText += (firstColumn ? "" : ",") + "[CreatedBy]=@CreatedBy";
                                 SqlHelper.AddWithValue(command, "@CreatedBy", SqlDbType.VarChar, 100, EvalSqlString(false, true, CreatedBy));
                                 IsResultsFound = true;
-                                WithPrependComma = false;
+                                firstColumn = false;
                             }
                             if (DateEdited != _dateEdited)
                             {
-                                command.CommandText += (WithPrependComma ? "" : ",") + "[DateEdited]=@DateEdited";
+                                command.CommandText += (firstColumn ? "" : ",") + "[DateEdited]=@DateEdited";
                                 SqlHelper.AddWithValue(command, "@DateEdited", DateEdited);
                                 IsResultsFound = true;
-                                WithPrependComma = false;
+                                firstColumn = false;
                             }
                             if (EditedBy != _editedBy)
                             {
-                                command.CommandText += (WithPrependComma ? "" : ",") + "[EditedBy]=@EditedBy";
+                                command.CommandText += (firstColumn ? "" : ",") + "[EditedBy]=@EditedBy";
                                 SqlHelper.AddWithValue(command, "@EditedBy", SqlDbType.VarChar, 100, EvalSqlString(false, true, EditedBy));
                                 IsResultsFound = true;
-                                WithPrependComma = false;
+                                firstColumn = false;
                             }
                             if (Status != _status)
                             {
-                                command.CommandText += (WithPrependComma ? "" : ",") + "[Status]=@Status";
+                                command.CommandText += (firstColumn ? "" : ",") + "[Status]=@Status";
                                 SqlHelper.AddWithValue(command, "@Status", Status);
                                 IsResultsFound = true;
-                                WithPrependComma = false;
+                                firstColumn = false;
                             }
                             if (AlertType != _alertType)
                             {
-                                command.CommandText += (WithPrependComma ? "" : ",") + "[AlertType]=@AlertType";
+                                command.CommandText += (firstColumn ? "" : ",") + "[AlertType]=@AlertType";
                                 SqlHelper.AddWithValue(command, "@AlertType", SqlDbType.VarChar, 50, EvalSqlString(false, true, AlertType));
                                 IsResultsFound = true;
-                                WithPrependComma = false;
+                                firstColumn = false;
                             }
                             command.CommandText += " WHERE [TypeID]=@TypeID "; // No comma separator here
                             SqlHelper.AddWithValue(command, "@TypeID", TypeID);

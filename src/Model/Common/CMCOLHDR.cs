@@ -796,11 +796,11 @@ namespace Zenlavo.Model.Common
 						
 						if (!operationResponseList.IsError)
 						{
-							// addComma starts true to mean no column has been written yet, so the
+							// firstColumn starts true to mean no column has been written yet, so the
 							// first SET fragment gets no leading comma. After the first column it
 							// is false, and each later fragment is prefixed with ",". Example:
 							// with two changes the text becomes "SET [A]=@A,[B]=@B".
-							bool addComma = true;
+							bool firstColumn = true;
 							bool anyUpdates = false;
 							
 							command.CommandText = "UPDATE [dbo].[CMCOLHDR] SET ";
@@ -810,500 +810,500 @@ namespace Zenlavo.Model.Common
 							// written, so a concurrent change to them is not overwritten.
 							if (DateCreated != _dateCreated)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[DateCreated]=@DateCreated";
+								command.CommandText += (firstColumn ? "" : ",") + "[DateCreated]=@DateCreated";
 								SqlHelper.AddWithValue(command, "@DateCreated", this.DateCreated);
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (CreatedBy != _createdBy)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[CreatedBy]=@CreatedBy";
+								command.CommandText += (firstColumn ? "" : ",") + "[CreatedBy]=@CreatedBy";
 								SqlHelper.AddWithValue(command, "@CreatedBy", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.CreatedBy));
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (DateEdited != _dateEdited)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[DateEdited]=@DateEdited";
+								command.CommandText += (firstColumn ? "" : ",") + "[DateEdited]=@DateEdited";
 								SqlHelper.AddWithValue(command, "@DateEdited", this.DateEdited);
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (EditedBy != _editedBy)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[EditedBy]=@EditedBy";
+								command.CommandText += (firstColumn ? "" : ",") + "[EditedBy]=@EditedBy";
 								SqlHelper.AddWithValue(command, "@EditedBy", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.EditedBy));
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (ViewingRights != _viewingRights)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[ViewingRights]=@ViewingRights";
+								command.CommandText += (firstColumn ? "" : ",") + "[ViewingRights]=@ViewingRights";
 								SqlHelper.AddWithValue(command, "@ViewingRights", this.ViewingRights);
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (RelatedTable != _relatedTable)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[RelatedTable]=@RelatedTable";
+								command.CommandText += (firstColumn ? "" : ",") + "[RelatedTable]=@RelatedTable";
 								SqlHelper.AddWithValue(command, "@RelatedTable", this.RelatedTable);
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (RelatedTableID != _relatedTableID)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[RelatedTableID]=@RelatedTableID";
+								command.CommandText += (firstColumn ? "" : ",") + "[RelatedTableID]=@RelatedTableID";
 								SqlHelper.AddWithValue(command, "@RelatedTableID", this.RelatedTableID);
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (Status != _status)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[Status]=@Status";
+								command.CommandText += (firstColumn ? "" : ",") + "[Status]=@Status";
 								SqlHelper.AddWithValue(command, "@Status", this.Status);
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (CollectionName != _collectionName)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[CollectionName]=@CollectionName";
+								command.CommandText += (firstColumn ? "" : ",") + "[CollectionName]=@CollectionName";
 								SqlHelper.AddWithValue(command, "@CollectionName", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.CollectionName));
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (CollectionType != _collectionType)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[CollectionType]=@CollectionType";
+								command.CommandText += (firstColumn ? "" : ",") + "[CollectionType]=@CollectionType";
 								SqlHelper.AddWithValue(command, "@CollectionType", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.CollectionType));
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (Completed != _completed)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[Completed]=@Completed";
+								command.CommandText += (firstColumn ? "" : ",") + "[Completed]=@Completed";
 								SqlHelper.AddWithValue(command, "@Completed", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.Completed));
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (JobNumber != _jobNumber)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[JobNumber]=@JobNumber";
+								command.CommandText += (firstColumn ? "" : ",") + "[JobNumber]=@JobNumber";
 								SqlHelper.AddWithValue(command, "@JobNumber", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.JobNumber));
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (RelatedBidProSeqNum != _relatedBidProSeqNum)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[RelatedBidProSeqNum]=@RelatedBidProSeqNum";
+								command.CommandText += (firstColumn ? "" : ",") + "[RelatedBidProSeqNum]=@RelatedBidProSeqNum";
 								SqlHelper.AddWithValue(command, "@RelatedBidProSeqNum", this.RelatedBidProSeqNum);
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (EstimateDate != _estimateDate)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[EstimateDate]=@EstimateDate";
+								command.CommandText += (firstColumn ? "" : ",") + "[EstimateDate]=@EstimateDate";
 								SqlHelper.AddWithValue(command, "@EstimateDate", this.EstimateDate);
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (StartDate != _startDate)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[StartDate]=@StartDate";
+								command.CommandText += (firstColumn ? "" : ",") + "[StartDate]=@StartDate";
 								SqlHelper.AddWithValue(command, "@StartDate", this.StartDate);
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (CompleteDate != _completeDate)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[CompleteDate]=@CompleteDate";
+								command.CommandText += (firstColumn ? "" : ",") + "[CompleteDate]=@CompleteDate";
 								SqlHelper.AddWithValue(command, "@CompleteDate", this.CompleteDate);
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (Date1 != _date1)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[Date1]=@Date1";
+								command.CommandText += (firstColumn ? "" : ",") + "[Date1]=@Date1";
 								SqlHelper.AddWithValue(command, "@Date1", this.Date1);
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (Date2 != _date2)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[Date2]=@Date2";
+								command.CommandText += (firstColumn ? "" : ",") + "[Date2]=@Date2";
 								SqlHelper.AddWithValue(command, "@Date2", this.Date2);
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (Date3 != _date3)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[Date3]=@Date3";
+								command.CommandText += (firstColumn ? "" : ",") + "[Date3]=@Date3";
 								SqlHelper.AddWithValue(command, "@Date3", this.Date3);
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (Date4 != _date4)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[Date4]=@Date4";
+								command.CommandText += (firstColumn ? "" : ",") + "[Date4]=@Date4";
 								SqlHelper.AddWithValue(command, "@Date4", this.Date4);
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (Date5 != _date5)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[Date5]=@Date5";
+								command.CommandText += (firstColumn ? "" : ",") + "[Date5]=@Date5";
 								SqlHelper.AddWithValue(command, "@Date5", this.Date5);
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (Date6 != _date6)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[Date6]=@Date6";
+								command.CommandText += (firstColumn ? "" : ",") + "[Date6]=@Date6";
 								SqlHelper.AddWithValue(command, "@Date6", this.Date6);
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (User1 != _user1)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[User1]=@User1";
+								command.CommandText += (firstColumn ? "" : ",") + "[User1]=@User1";
 								SqlHelper.AddWithValue(command, "@User1", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.User1));
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (User2 != _user2)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[User2]=@User2";
+								command.CommandText += (firstColumn ? "" : ",") + "[User2]=@User2";
 								SqlHelper.AddWithValue(command, "@User2", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.User2));
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (User3 != _user3)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[User3]=@User3";
+								command.CommandText += (firstColumn ? "" : ",") + "[User3]=@User3";
 								SqlHelper.AddWithValue(command, "@User3", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.User3));
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (User4 != _user4)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[User4]=@User4";
+								command.CommandText += (firstColumn ? "" : ",") + "[User4]=@User4";
 								SqlHelper.AddWithValue(command, "@User4", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.User4));
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (PrimaryContact != _primaryContact)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[PrimaryContact]=@PrimaryContact";
+								command.CommandText += (firstColumn ? "" : ",") + "[PrimaryContact]=@PrimaryContact";
 								SqlHelper.AddWithValue(command, "@PrimaryContact", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.PrimaryContact));
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (PrimaryBusiness != _primaryBusiness)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[PrimaryBusiness]=@PrimaryBusiness";
+								command.CommandText += (firstColumn ? "" : ",") + "[PrimaryBusiness]=@PrimaryBusiness";
 								SqlHelper.AddWithValue(command, "@PrimaryBusiness", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.PrimaryBusiness));
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (PrimaryAddress1 != _primaryAddress1)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[PrimaryAddress1]=@PrimaryAddress1";
+								command.CommandText += (firstColumn ? "" : ",") + "[PrimaryAddress1]=@PrimaryAddress1";
 								SqlHelper.AddWithValue(command, "@PrimaryAddress1", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.PrimaryAddress1));
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (PrimaryAddress2 != _primaryAddress2)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[PrimaryAddress2]=@PrimaryAddress2";
+								command.CommandText += (firstColumn ? "" : ",") + "[PrimaryAddress2]=@PrimaryAddress2";
 								SqlHelper.AddWithValue(command, "@PrimaryAddress2", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.PrimaryAddress2));
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (PrimaryCity != _primaryCity)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[PrimaryCity]=@PrimaryCity";
+								command.CommandText += (firstColumn ? "" : ",") + "[PrimaryCity]=@PrimaryCity";
 								SqlHelper.AddWithValue(command, "@PrimaryCity", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.PrimaryCity));
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (PrimaryState != _primaryState)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[PrimaryState]=@PrimaryState";
+								command.CommandText += (firstColumn ? "" : ",") + "[PrimaryState]=@PrimaryState";
 								SqlHelper.AddWithValue(command, "@PrimaryState", SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, this.PrimaryState));
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (PrimaryZip != _primaryZip)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[PrimaryZip]=@PrimaryZip";
+								command.CommandText += (firstColumn ? "" : ",") + "[PrimaryZip]=@PrimaryZip";
 								SqlHelper.AddWithValue(command, "@PrimaryZip", SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, this.PrimaryZip));
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (PrimaryWorkPhone != _primaryWorkPhone)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[PrimaryWorkPhone]=@PrimaryWorkPhone";
+								command.CommandText += (firstColumn ? "" : ",") + "[PrimaryWorkPhone]=@PrimaryWorkPhone";
 								SqlHelper.AddWithValue(command, "@PrimaryWorkPhone", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.PrimaryWorkPhone));
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (PrimaryMobilePhone != _primaryMobilePhone)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[PrimaryMobilePhone]=@PrimaryMobilePhone";
+								command.CommandText += (firstColumn ? "" : ",") + "[PrimaryMobilePhone]=@PrimaryMobilePhone";
 								SqlHelper.AddWithValue(command, "@PrimaryMobilePhone", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.PrimaryMobilePhone));
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (PrimaryEmail != _primaryEmail)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[PrimaryEmail]=@PrimaryEmail";
+								command.CommandText += (firstColumn ? "" : ",") + "[PrimaryEmail]=@PrimaryEmail";
 								SqlHelper.AddWithValue(command, "@PrimaryEmail", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.PrimaryEmail));
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (BusinessPhone != _businessPhone)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[BusinessPhone]=@BusinessPhone";
+								command.CommandText += (firstColumn ? "" : ",") + "[BusinessPhone]=@BusinessPhone";
 								SqlHelper.AddWithValue(command, "@BusinessPhone", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.BusinessPhone));
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (OtherPhone != _otherPhone)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[OtherPhone]=@OtherPhone";
+								command.CommandText += (firstColumn ? "" : ",") + "[OtherPhone]=@OtherPhone";
 								SqlHelper.AddWithValue(command, "@OtherPhone", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.OtherPhone));
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (OtherPhoneDescrip != _otherPhoneDescrip)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[OtherPhoneDescrip]=@OtherPhoneDescrip";
+								command.CommandText += (firstColumn ? "" : ",") + "[OtherPhoneDescrip]=@OtherPhoneDescrip";
 								SqlHelper.AddWithValue(command, "@OtherPhoneDescrip", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, this.OtherPhoneDescrip));
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (Store != _store)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[Store]=@Store";
+								command.CommandText += (firstColumn ? "" : ",") + "[Store]=@Store";
 								SqlHelper.AddWithValue(command, "@Store", this.Store);
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (ContractNumber != _contractNumber)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[ContractNumber]=@ContractNumber";
+								command.CommandText += (firstColumn ? "" : ",") + "[ContractNumber]=@ContractNumber";
 								SqlHelper.AddWithValue(command, "@ContractNumber", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.ContractNumber));
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (ProposalNumber != _proposalNumber)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[ProposalNumber]=@ProposalNumber";
+								command.CommandText += (firstColumn ? "" : ",") + "[ProposalNumber]=@ProposalNumber";
 								SqlHelper.AddWithValue(command, "@ProposalNumber", this.ProposalNumber);
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (TransmittalNumber != _transmittalNumber)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[TransmittalNumber]=@TransmittalNumber";
+								command.CommandText += (firstColumn ? "" : ",") + "[TransmittalNumber]=@TransmittalNumber";
 								SqlHelper.AddWithValue(command, "@TransmittalNumber", this.TransmittalNumber);
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (RequestNumber != _requestNumber)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[RequestNumber]=@RequestNumber";
+								command.CommandText += (firstColumn ? "" : ",") + "[RequestNumber]=@RequestNumber";
 								SqlHelper.AddWithValue(command, "@RequestNumber", this.RequestNumber);
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (ProjectManager != _projectManager)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[ProjectManager]=@ProjectManager";
+								command.CommandText += (firstColumn ? "" : ",") + "[ProjectManager]=@ProjectManager";
 								SqlHelper.AddWithValue(command, "@ProjectManager", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.ProjectManager));
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (Salesperson != _salesperson)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[Salesperson]=@Salesperson";
+								command.CommandText += (firstColumn ? "" : ",") + "[Salesperson]=@Salesperson";
 								SqlHelper.AddWithValue(command, "@Salesperson", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.Salesperson));
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (Estimator != _estimator)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[Estimator]=@Estimator";
+								command.CommandText += (firstColumn ? "" : ",") + "[Estimator]=@Estimator";
 								SqlHelper.AddWithValue(command, "@Estimator", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.Estimator));
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (Architect != _architect)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[Architect]=@Architect";
+								command.CommandText += (firstColumn ? "" : ",") + "[Architect]=@Architect";
 								SqlHelper.AddWithValue(command, "@Architect", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.Architect));
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (ArchitectAddress1 != _architectAddress1)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[ArchitectAddress1]=@ArchitectAddress1";
+								command.CommandText += (firstColumn ? "" : ",") + "[ArchitectAddress1]=@ArchitectAddress1";
 								SqlHelper.AddWithValue(command, "@ArchitectAddress1", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.ArchitectAddress1));
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (ArchitectAddress2 != _architectAddress2)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[ArchitectAddress2]=@ArchitectAddress2";
+								command.CommandText += (firstColumn ? "" : ",") + "[ArchitectAddress2]=@ArchitectAddress2";
 								SqlHelper.AddWithValue(command, "@ArchitectAddress2", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.ArchitectAddress2));
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (ArchitectCity != _architectCity)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[ArchitectCity]=@ArchitectCity";
+								command.CommandText += (firstColumn ? "" : ",") + "[ArchitectCity]=@ArchitectCity";
 								SqlHelper.AddWithValue(command, "@ArchitectCity", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.ArchitectCity));
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (ArchitectState != _architectState)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[ArchitectState]=@ArchitectState";
+								command.CommandText += (firstColumn ? "" : ",") + "[ArchitectState]=@ArchitectState";
 								SqlHelper.AddWithValue(command, "@ArchitectState", SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, this.ArchitectState));
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (ArchitectZip != _architectZip)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[ArchitectZip]=@ArchitectZip";
+								command.CommandText += (firstColumn ? "" : ",") + "[ArchitectZip]=@ArchitectZip";
 								SqlHelper.AddWithValue(command, "@ArchitectZip", SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, this.ArchitectZip));
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (ArchitectPhone != _architectPhone)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[ArchitectPhone]=@ArchitectPhone";
+								command.CommandText += (firstColumn ? "" : ",") + "[ArchitectPhone]=@ArchitectPhone";
 								SqlHelper.AddWithValue(command, "@ArchitectPhone", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.ArchitectPhone));
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (SiteName != _siteName)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[SiteName]=@SiteName";
+								command.CommandText += (firstColumn ? "" : ",") + "[SiteName]=@SiteName";
 								SqlHelper.AddWithValue(command, "@SiteName", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.SiteName));
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (SiteAddress1 != _siteAddress1)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[SiteAddress1]=@SiteAddress1";
+								command.CommandText += (firstColumn ? "" : ",") + "[SiteAddress1]=@SiteAddress1";
 								SqlHelper.AddWithValue(command, "@SiteAddress1", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.SiteAddress1));
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (SiteAddress2 != _siteAddress2)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[SiteAddress2]=@SiteAddress2";
+								command.CommandText += (firstColumn ? "" : ",") + "[SiteAddress2]=@SiteAddress2";
 								SqlHelper.AddWithValue(command, "@SiteAddress2", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.SiteAddress2));
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (SiteCity != _siteCity)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[SiteCity]=@SiteCity";
+								command.CommandText += (firstColumn ? "" : ",") + "[SiteCity]=@SiteCity";
 								SqlHelper.AddWithValue(command, "@SiteCity", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.SiteCity));
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (SiteState != _siteState)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[SiteState]=@SiteState";
+								command.CommandText += (firstColumn ? "" : ",") + "[SiteState]=@SiteState";
 								SqlHelper.AddWithValue(command, "@SiteState", SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, this.SiteState));
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (SiteZip != _siteZip)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[SiteZip]=@SiteZip";
+								command.CommandText += (firstColumn ? "" : ",") + "[SiteZip]=@SiteZip";
 								SqlHelper.AddWithValue(command, "@SiteZip", SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, this.SiteZip));
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (SitePhone != _sitePhone)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[SitePhone]=@SitePhone";
+								command.CommandText += (firstColumn ? "" : ",") + "[SitePhone]=@SitePhone";
 								SqlHelper.AddWithValue(command, "@SitePhone", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.SitePhone));
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (Description != _description)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[Description]=@Description";
+								command.CommandText += (firstColumn ? "" : ",") + "[Description]=@Description";
 								SqlHelper.AddWithValue(command, "@Description", SqlDbType.VarChar, 1000, AbstractBaseModel.EvalSqlString(false, true, this.Description));
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (WarrantyDate != _warrantyDate)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[WarrantyDate]=@WarrantyDate";
+								command.CommandText += (firstColumn ? "" : ",") + "[WarrantyDate]=@WarrantyDate";
 								SqlHelper.AddWithValue(command, "@WarrantyDate", this.WarrantyDate);
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (WageReportDate != _wageReportDate)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[WageReportDate]=@WageReportDate";
+								command.CommandText += (firstColumn ? "" : ",") + "[WageReportDate]=@WageReportDate";
 								SqlHelper.AddWithValue(command, "@WageReportDate", this.WageReportDate);
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (CustSeqNum != _custSeqNum)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[CustSeqNum]=@CustSeqNum";
+								command.CommandText += (firstColumn ? "" : ",") + "[CustSeqNum]=@CustSeqNum";
 								SqlHelper.AddWithValue(command, "@CustSeqNum", this.CustSeqNum);
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (Tele1 != _tele1)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[Tele1]=@Tele1";
+								command.CommandText += (firstColumn ? "" : ",") + "[Tele1]=@Tele1";
 								SqlHelper.AddWithValue(command, "@Tele1", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.Tele1));
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (Tele1Ext != _tele1Ext)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[Tele1Ext]=@Tele1Ext";
+								command.CommandText += (firstColumn ? "" : ",") + "[Tele1Ext]=@Tele1Ext";
 								SqlHelper.AddWithValue(command, "@Tele1Ext", SqlDbType.VarChar, 4, AbstractBaseModel.EvalSqlString(false, true, this.Tele1Ext));
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (Tele2 != _tele2)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[Tele2]=@Tele2";
+								command.CommandText += (firstColumn ? "" : ",") + "[Tele2]=@Tele2";
 								SqlHelper.AddWithValue(command, "@Tele2", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.Tele2));
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (WorkPhoneDesc != _workPhoneDesc)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[WorkPhoneDesc]=@WorkPhoneDesc";
+								command.CommandText += (firstColumn ? "" : ",") + "[WorkPhoneDesc]=@WorkPhoneDesc";
 								SqlHelper.AddWithValue(command, "@WorkPhoneDesc", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, this.WorkPhoneDesc));
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (MobilePhoneDesc != _mobilePhoneDesc)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[MobilePhoneDesc]=@MobilePhoneDesc";
+								command.CommandText += (firstColumn ? "" : ",") + "[MobilePhoneDesc]=@MobilePhoneDesc";
 								SqlHelper.AddWithValue(command, "@MobilePhoneDesc", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, this.MobilePhoneDesc));
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							if (BusPhoneDesc != _busPhoneDesc)
 							{
-								command.CommandText += (addComma ? "" : ",") + "[BusPhoneDesc]=@BusPhoneDesc";
+								command.CommandText += (firstColumn ? "" : ",") + "[BusPhoneDesc]=@BusPhoneDesc";
 								SqlHelper.AddWithValue(command, "@BusPhoneDesc", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, this.BusPhoneDesc));
 								anyUpdates = true;
-								addComma = false;
+								firstColumn = false;
 							}
 							
 							// The key and the concurrency condition are appended after every SET

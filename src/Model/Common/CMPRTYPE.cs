@@ -247,7 +247,7 @@ namespace Zenlavo.Model.Common
                         if (!operationResponseList.IsError)
                         {
                             // Build the SQL
-                            Boolean updateComma = true;
+                            Boolean firstColumn = true;
                             Boolean updateNecessary = false;
                             sqlCommand.CommandText = "UPDATE [dbo].[CMPRTYPE] SET ";
                             // Only columns whose property differs from the cached value loaded
@@ -255,45 +255,45 @@ namespace Zenlavo.Model.Common
                             // database has them.
                             if (DateCreated != _dateCreated)
                             {
-                                sqlCommand.CommandText += (updateComma ? "" : ",") + "[DateCreated]=@DateCreated";
+                                sqlCommand.CommandText += (firstColumn ? "" : ",") + "[DateCreated]=@DateCreated";
                                 SqlHelper.AddWithValue(sqlCommand, "@DateCreated", DateCreated);
                                 updateNecessary = true;
-                                updateComma = false;
+                                firstColumn = false;
                             }
                             if (CreatedBy != _createdBy)
                             {
-                                sqlCommand.CommandText += (updateComma ? "" : ",") + "[CreatedBy]=@CreatedBy";
+                                sqlCommand.CommandText += (firstColumn ? "" : ",") + "[CreatedBy]=@CreatedBy";
                                 SqlHelper.AddWithValue(sqlCommand, "@CreatedBy", SqlDbType.VarChar, CREATEDBY_SIZE, EvalSqlString(false, true, CreatedBy));
                                 updateNecessary = true;
-                                updateComma = false;
+                                firstColumn = false;
                             }
                             if (DateEdited != _dateEdited)
                             {
-                                sqlCommand.CommandText += (updateComma ? "" : ",") + "[DateEdited]=@DateEdited";
+                                sqlCommand.CommandText += (firstColumn ? "" : ",") + "[DateEdited]=@DateEdited";
                                 SqlHelper.AddWithValue(sqlCommand, "@DateEdited", DateEdited);
                                 updateNecessary = true;
-                                updateComma = false;
+                                firstColumn = false;
                             }
                             if (EditedBy != _editedBy)
                             {
-                                sqlCommand.CommandText += (updateComma ? "" : ",") + "[EditedBy]=@EditedBy";
+                                sqlCommand.CommandText += (firstColumn ? "" : ",") + "[EditedBy]=@EditedBy";
                                 SqlHelper.AddWithValue(sqlCommand, "@EditedBy", SqlDbType.VarChar, EDITEDBY_SIZE, EvalSqlString(false, true, EditedBy));
                                 updateNecessary = true;
-                                updateComma = false;
+                                firstColumn = false;
                             }
                             if (Status != _status)
                             {
-                                sqlCommand.CommandText += (updateComma ? "" : ",") + "[Status]=@Status";
+                                sqlCommand.CommandText += (firstColumn ? "" : ",") + "[Status]=@Status";
                                 SqlHelper.AddWithValue(sqlCommand, "@Status", Status);
                                 updateNecessary = true;
-                                updateComma = false;
+                                firstColumn = false;
                             }
                             if (ProspectType != _prospectType)
                             {
-                                sqlCommand.CommandText += (updateComma ? "" : ",") + "[ProspectType]=@ProspectType";
+                                sqlCommand.CommandText += (firstColumn ? "" : ",") + "[ProspectType]=@ProspectType";
                                 SqlHelper.AddWithValue(sqlCommand, "@ProspectType", SqlDbType.VarChar, PROSPECTTYPE_SIZE, EvalSqlString(false, true, ProspectType));
                                 updateNecessary = true;
-                                updateComma = false;
+                                firstColumn = false;
                             }
                             sqlCommand.CommandText += " WHERE [TypeID]=@TypeID ";
                             SqlHelper.AddWithValue(sqlCommand, "@TypeID", TypeID);

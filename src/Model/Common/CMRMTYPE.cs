@@ -280,56 +280,56 @@ namespace Zenlavo.Model.Common
                         }
                         if (!operationResponseList.IsError)
                         {
-                            // needsComma starts true and is set false after the first column, so
+                            // firstColumn starts true and is set false after the first column, so
                             // the first SET item gets no leading comma and every later one does;
                             // for example, changing Status and RemarkType gives
                             // "[Status]=@Status,[RemarkType]=@RemarkType".
-                            bool needsComma = true;
+                            bool firstColumn = true;
                             bool needsSave = false;
                             cmd.CommandText = "UPDATE [dbo].[CMRMTYPE] SET ";
                             // Each column is written only when its property differs from the
                             // cached value taken at load, so untouched columns are never sent.
                             if (this.DateCreated != this._dateCreated)
                             {
-                                cmd.CommandText += (needsComma ? "" : ",") + "[DateCreated]=@DateCreated";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[DateCreated]=@DateCreated";
                                 SqlHelper.AddWithValue(cmd, "@DateCreated", this.DateCreated);
                                 needsSave = true;
-                                needsComma = false;
+                                firstColumn = false;
                             } // if (this.DateCreated != this._dateCreated)
                             if (this.CreatedBy != this._createdBy)
                             {
-                                cmd.CommandText += (needsComma ? "" : ",") + "[CreatedBy]=@CreatedBy";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[CreatedBy]=@CreatedBy";
                                 SqlHelper.AddWithValue(cmd, "@CreatedBy", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.CreatedBy));
                                 needsSave = true;
-                                needsComma = false;
+                                firstColumn = false;
                             } // if (this.CreatedBy != this._createdBy)
                             if (this.DateEdited != this._dateEdited)
                             {
-                                cmd.CommandText += (needsComma ? "" : ",") + "[DateEdited]=@DateEdited";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[DateEdited]=@DateEdited";
                                 SqlHelper.AddWithValue(cmd, "@DateEdited", this.DateEdited);
                                 needsSave = true;
-                                needsComma = false;
+                                firstColumn = false;
                             } // if (this.DateEdited != this._dateEdited)
                             if (this.EditedBy != this._editedBy)
                             {
-                                cmd.CommandText += (needsComma ? "" : ",") + "[EditedBy]=@EditedBy";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[EditedBy]=@EditedBy";
                                 SqlHelper.AddWithValue(cmd, "@EditedBy", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.EditedBy));
                                 needsSave = true;
-                                needsComma = false;
+                                firstColumn = false;
                             } // if (this.EditedBy != this._editedBy)
                             if (this.Status != this._status)
                             {
-                                cmd.CommandText += (needsComma ? "" : ",") + "[Status]=@Status";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[Status]=@Status";
                                 SqlHelper.AddWithValue(cmd, "@Status", this.Status);
                                 needsSave = true;
-                                needsComma = false;
+                                firstColumn = false;
                             } // if (this.Status != this._status)
                             if (this.RemarkType != this._remarkType)
                             {
-                                cmd.CommandText += (needsComma ? "" : ",") + "[RemarkType]=@RemarkType";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[RemarkType]=@RemarkType";
                                 SqlHelper.AddWithValue(cmd, "@RemarkType", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.RemarkType));
                                 needsSave = true;
-                                needsComma = false;
+                                firstColumn = false;
                             } // if (this.RemarkType != this._remarkType)
                             // The WHERE clause is added even when no column changed, but the
                             // command only runs when needsSave is true, so an unchanged object

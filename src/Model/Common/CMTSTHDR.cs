@@ -568,13 +568,13 @@ namespace Zenlavo.Model.Common {
                         }
                         //If no validation errors, do save
                         if (!operationResponseList.IsError) {
-                            // needsComma starts true, and true means no comma is written. The
+                            // firstColumn starts true, and true means no comma is written. The
                             // first changed column sets it to false, so every later column gets a
                             // leading comma. For example, if only Status and Completed changed,
                             // the text becomes "SET [Status]=@Status,[Completed]=@Completed". Keep
                             // the flag flip in every branch, or the SET list will lose or double
                             // its separators.
-                            bool needsComma = true;
+                            bool firstColumn = true;
                             bool hasChanged = false;
                             command.CommandText = "UPDATE [dbo].[CMTSTHDR] SET ";
                             // Each branch adds its column only when the property differs from the
@@ -583,172 +583,172 @@ namespace Zenlavo.Model.Common {
                             // audit columns (InsertedBy, InsertedDateTime, LastChangedBy,
                             // LastChangedDateTime) are never in this list.
                             if (DateCreated != _dateCreated) {
-                                command.CommandText += (needsComma ? "" : ",") + "[DateCreated]=@DateCreated";
+                                command.CommandText += (firstColumn ? "" : ",") + "[DateCreated]=@DateCreated";
                                 SqlHelper.AddWithValue(command, "@DateCreated", DateCreated);
                                 hasChanged = true;
-                                needsComma = false;
+                                firstColumn = false;
                             }//End if PropertyIs Old Value
                             if (CreatedBy != _createdBy) {
-                                command.CommandText += (needsComma ? "" : ",") + "[CreatedBy]=@CreatedBy";
+                                command.CommandText += (firstColumn ? "" : ",") + "[CreatedBy]=@CreatedBy";
                                 SqlHelper.AddWithValue(command, "@CreatedBy", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, CreatedBy));
                                 hasChanged = true;
-                                needsComma = false;
+                                firstColumn = false;
                             }//End if PropertyIs Old Value
                             if (DateEdited != _dateEdited) {
-                                command.CommandText += (needsComma ? "" : ",") + "[DateEdited]=@DateEdited";
+                                command.CommandText += (firstColumn ? "" : ",") + "[DateEdited]=@DateEdited";
                                 SqlHelper.AddWithValue(command, "@DateEdited", DateEdited);
                                 hasChanged = true;
-                                needsComma = false;
+                                firstColumn = false;
                             }//End if PropertyIs Old Value
                             if (EditedBy != _editedBy) {
-                                command.CommandText += (needsComma ? "" : ",") + "[EditedBy]=@EditedBy";
+                                command.CommandText += (firstColumn ? "" : ",") + "[EditedBy]=@EditedBy";
                                 SqlHelper.AddWithValue(command, "@EditedBy", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, EditedBy));
                                 hasChanged = true;
-                                needsComma = false;
+                                firstColumn = false;
                             }//End if PropertyIs Old Value
                             if (ViewingRights != _viewingRights) {
-                                command.CommandText += (needsComma ? "" : ",") + "[ViewingRights]=@ViewingRights";
+                                command.CommandText += (firstColumn ? "" : ",") + "[ViewingRights]=@ViewingRights";
                                 SqlHelper.AddWithValue(command, "@ViewingRights", ViewingRights);
                                 hasChanged = true;
-                                needsComma = false;
+                                firstColumn = false;
                             }//End if PropertyIs Old Value
                             if (RelatedTable != _relatedTable) {
-                                command.CommandText += (needsComma ? "" : ",") + "[RelatedTable]=@RelatedTable";
+                                command.CommandText += (firstColumn ? "" : ",") + "[RelatedTable]=@RelatedTable";
                                 SqlHelper.AddWithValue(command, "@RelatedTable", RelatedTable);
                                 hasChanged = true;
-                                needsComma = false;
+                                firstColumn = false;
                             }//End if PropertyIs Old Value
                             if (RelatedTableID != _relatedTableID) {
-                                command.CommandText += (needsComma ? "" : ",") + "[RelatedTableID]=@RelatedTableID";
+                                command.CommandText += (firstColumn ? "" : ",") + "[RelatedTableID]=@RelatedTableID";
                                 SqlHelper.AddWithValue(command, "@RelatedTableID", RelatedTableID);
                                 hasChanged = true;
-                                needsComma = false;
+                                firstColumn = false;
                             }//End if PropertyIs Old Value
                             if (Status != _status) {
-                                command.CommandText += (needsComma ? "" : ",") + "[Status]=@Status";
+                                command.CommandText += (firstColumn ? "" : ",") + "[Status]=@Status";
                                 SqlHelper.AddWithValue(command, "@Status", Status);
                                 hasChanged = true;
-                                needsComma = false;
+                                firstColumn = false;
                             }//End if PropertyIs Old Value
                             if (Completed != _completed) {
-                                command.CommandText += (needsComma ? "" : ",") + "[Completed]=@Completed";
+                                command.CommandText += (firstColumn ? "" : ",") + "[Completed]=@Completed";
                                 SqlHelper.AddWithValue(command, "@Completed", Completed);
                                 hasChanged = true;
-                                needsComma = false;
+                                firstColumn = false;
                             }//End if PropertyIs Old Value
                             if (TestType != _testType) {
-                                command.CommandText += (needsComma ? "" : ",") + "[TestType]=@TestType";
+                                command.CommandText += (firstColumn ? "" : ",") + "[TestType]=@TestType";
                                 SqlHelper.AddWithValue(command, "@TestType", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, TestType));
                                 hasChanged = true;
-                                needsComma = false;
+                                firstColumn = false;
                             }//End if PropertyIs Old Value
                             if (TestNumber != _testNumber) {
-                                command.CommandText += (needsComma ? "" : ",") + "[TestNumber]=@TestNumber";
+                                command.CommandText += (firstColumn ? "" : ",") + "[TestNumber]=@TestNumber";
                                 SqlHelper.AddWithValue(command, "@TestNumber", TestNumber);
                                 hasChanged = true;
-                                needsComma = false;
+                                firstColumn = false;
                             }//End if PropertyIs Old Value
                             if (Details != _details) {
-                                command.CommandText += (needsComma ? "" : ",") + "[Details]=@Details";
+                                command.CommandText += (firstColumn ? "" : ",") + "[Details]=@Details";
                                 SqlHelper.AddWithValue(command, "@Details", System.Data.SqlDbType.VarChar, 500, AbstractBaseModel.EvalSqlString(false, true, Details));
                                 hasChanged = true;
-                                needsComma = false;
+                                firstColumn = false;
                             }//End if PropertyIs Old Value
                             if (StartDate != _startDate) {
-                                command.CommandText += (needsComma ? "" : ",") + "[StartDate]=@StartDate";
+                                command.CommandText += (firstColumn ? "" : ",") + "[StartDate]=@StartDate";
                                 SqlHelper.AddWithValue(command, "@StartDate", StartDate);
                                 hasChanged = true;
-                                needsComma = false;
+                                firstColumn = false;
                             }//End if PropertyIs Old Value
                             if (EndDate != _endDate) {
-                                command.CommandText += (needsComma ? "" : ",") + "[EndDate]=@EndDate";
+                                command.CommandText += (firstColumn ? "" : ",") + "[EndDate]=@EndDate";
                                 SqlHelper.AddWithValue(command, "@EndDate", EndDate);
                                 hasChanged = true;
-                                needsComma = false;
+                                firstColumn = false;
                             }//End if PropertyIs Old Value
                             if (TestedBy != _testedBy) {
-                                command.CommandText += (needsComma ? "" : ",") + "[TestedBy]=@TestedBy";
+                                command.CommandText += (firstColumn ? "" : ",") + "[TestedBy]=@TestedBy";
                                 SqlHelper.AddWithValue(command, "@TestedBy", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, TestedBy));
                                 hasChanged = true;
-                                needsComma = false;
+                                firstColumn = false;
                             }//End if PropertyIs Old Value
                             if (Recurring != _recurring) {
-                                command.CommandText += (needsComma ? "" : ",") + "[Recurring]=@Recurring";
+                                command.CommandText += (firstColumn ? "" : ",") + "[Recurring]=@Recurring";
                                 SqlHelper.AddWithValue(command, "@Recurring", Recurring);
                                 hasChanged = true;
-                                needsComma = false;
+                                firstColumn = false;
                             }//End if PropertyIs Old Value
                             if (MTAir != _mTAir) {
-                                command.CommandText += (needsComma ? "" : ",") + "[MTAir]=@MTAir";
+                                command.CommandText += (firstColumn ? "" : ",") + "[MTAir]=@MTAir";
                                 SqlHelper.AddWithValue(command, "@MTAir", MTAir);
                                 hasChanged = true;
-                                needsComma = false;
+                                firstColumn = false;
                             }//End if PropertyIs Old Value
                             if (MTHVAC != _mTHVAC) {
-                                command.CommandText += (needsComma ? "" : ",") + "[MTHVAC]=@MTHVAC";
+                                command.CommandText += (firstColumn ? "" : ",") + "[MTHVAC]=@MTHVAC";
                                 SqlHelper.AddWithValue(command, "@MTHVAC", MTHVAC);
                                 hasChanged = true;
-                                needsComma = false;
+                                firstColumn = false;
                             }//End if PropertyIs Old Value
                             if (OutsideTemp != _outsideTemp) {
-                                command.CommandText += (needsComma ? "" : ",") + "[OutsideTemp]=@OutsideTemp";
+                                command.CommandText += (firstColumn ? "" : ",") + "[OutsideTemp]=@OutsideTemp";
                                 SqlHelper.AddWithValue(command, "@OutsideTemp", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, OutsideTemp));
                                 hasChanged = true;
-                                needsComma = false;
+                                firstColumn = false;
                             }//End if PropertyIs Old Value
                             if (SlabTemp != _slabTemp) {
-                                command.CommandText += (needsComma ? "" : ",") + "[SlabTemp]=@SlabTemp";
+                                command.CommandText += (firstColumn ? "" : ",") + "[SlabTemp]=@SlabTemp";
                                 SqlHelper.AddWithValue(command, "@SlabTemp", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, SlabTemp));
                                 hasChanged = true;
-                                needsComma = false;
+                                firstColumn = false;
                             }//End if PropertyIs Old Value
                             if (SlabPH != _slabPH) {
-                                command.CommandText += (needsComma ? "" : ",") + "[SlabPH]=@SlabPH";
+                                command.CommandText += (firstColumn ? "" : ",") + "[SlabPH]=@SlabPH";
                                 SqlHelper.AddWithValue(command, "@SlabPH", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, SlabPH));
                                 hasChanged = true;
-                                needsComma = false;
+                                firstColumn = false;
                             }//End if PropertyIs Old Value
                             if (AssignedTo != _assignedTo) {
-                                command.CommandText += (needsComma ? "" : ",") + "[AssignedTo]=@AssignedTo";
+                                command.CommandText += (firstColumn ? "" : ",") + "[AssignedTo]=@AssignedTo";
                                 SqlHelper.AddWithValue(command, "@AssignedTo", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, AssignedTo));
                                 hasChanged = true;
-                                needsComma = false;
+                                firstColumn = false;
                             }//End if PropertyIs Old Value
                             if (AssignedToStatus != _assignedToStatus) {
-                                command.CommandText += (needsComma ? "" : ",") + "[AssignedToStatus]=@AssignedToStatus";
+                                command.CommandText += (firstColumn ? "" : ",") + "[AssignedToStatus]=@AssignedToStatus";
                                 SqlHelper.AddWithValue(command, "@AssignedToStatus", AssignedToStatus);
                                 hasChanged = true;
-                                needsComma = false;
+                                firstColumn = false;
                             }//End if PropertyIs Old Value
                             if (DueDate != _dueDate) {
-                                command.CommandText += (needsComma ? "" : ",") + "[DueDate]=@DueDate";
+                                command.CommandText += (firstColumn ? "" : ",") + "[DueDate]=@DueDate";
                                 SqlHelper.AddWithValue(command, "@DueDate", DueDate);
                                 hasChanged = true;
-                                needsComma = false;
+                                firstColumn = false;
                             }//End if PropertyIs Old Value
                             if (Priority != _priority) {
-                                command.CommandText += (needsComma ? "" : ",") + "[Priority]=@Priority";
+                                command.CommandText += (firstColumn ? "" : ",") + "[Priority]=@Priority";
                                 SqlHelper.AddWithValue(command, "@Priority", Priority);
                                 hasChanged = true;
-                                needsComma = false;
+                                firstColumn = false;
                             }//End if PropertyIs Old Value
                             if (Reminder != _reminder) {
-                                command.CommandText += (needsComma ? "" : ",") + "[Reminder]=@Reminder";
+                                command.CommandText += (firstColumn ? "" : ",") + "[Reminder]=@Reminder";
                                 SqlHelper.AddWithValue(command, "@Reminder", Reminder);
                                 hasChanged = true;
-                                needsComma = false;
+                                firstColumn = false;
                             }//End if PropertyIs Old Value
                             if (ReminderDate != _reminderDate) {
-                                command.CommandText += (needsComma ? "" : ",") + "[ReminderDate]=@ReminderDate";
+                                command.CommandText += (firstColumn ? "" : ",") + "[ReminderDate]=@ReminderDate";
                                 SqlHelper.AddWithValue(command, "@ReminderDate", ReminderDate);
                                 hasChanged = true;
-                                needsComma = false;
+                                firstColumn = false;
                             }//End if PropertyIs Old Value
                             if (ReminderTime != _reminderTime) {
-                                command.CommandText += (needsComma ? "" : ",") + "[ReminderTime]=@ReminderTime";
+                                command.CommandText += (firstColumn ? "" : ",") + "[ReminderTime]=@ReminderTime";
                                 SqlHelper.AddWithValue(command, "@ReminderTime", ReminderTime);
                                 hasChanged = true;
-                                needsComma = false;
+                                firstColumn = false;
                             }//End if PropertyIs Old Value
                             // The WHERE clause works as an optimistic lock. The row matches only
                             // when its LastChangedDateTime still equals the one this instance

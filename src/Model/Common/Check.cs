@@ -311,103 +311,103 @@ namespace Zenlavo.Model.Common
                         if (!rtn.IsError)
                         {
                             // Update
-                            bool prependComma = true;
+                            bool firstColumn = true;
                             bool hasChanged = false;
 
-                            // prependComma starts true, meaning no comma yet. The first changed
+                            // firstColumn starts true, meaning no comma yet. The first changed
                             // column clears it so later columns are comma-separated.
                             cmd.CommandText = "UPDATE " + QuoteTableName(TableName) + " SET ";
 
                             if (_Cycle != __Cycle)
                             {
-                                cmd.CommandText += (prependComma ? "" : ",") + "[_Cycle]=@_Cycle";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[_Cycle]=@_Cycle";
                                 SqlHelper.AddWithValue(cmd, "@_Cycle", SqlDbType.Char, 1, EvalSqlString(false, true, _Cycle));
                                 hasChanged = true;
-                                prependComma = false;
+                                firstColumn = false;
                             }
                             if (Chk_Num != _chk_Num)
                             {
-                                cmd.CommandText += (prependComma ? "" : ",") + "[Chk_Num]=@Chk_Num";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[Chk_Num]=@Chk_Num";
                                 SqlHelper.AddWithValue(cmd, "@Chk_Num", SqlDbType.VarChar, 7, EvalSqlString(false, true, Chk_Num));
                                 hasChanged = true;
-                                prependComma = false;
+                                firstColumn = false;
                             }
                             if (Dep_Date != _dep_Date)
                             {
-                                cmd.CommandText += (prependComma ? "" : ",") + "[Dep_Date]=@Dep_Date";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[Dep_Date]=@Dep_Date";
                                 SqlHelper.AddWithValue(cmd, "@Dep_Date", Dep_Date);
                                 hasChanged = true;
-                                prependComma = false;
+                                firstColumn = false;
                             }
                             if (Date != _date)
                             {
-                                cmd.CommandText += (prependComma ? "" : ",") + "[Date]=@Date";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[Date]=@Date";
                                 SqlHelper.AddWithValue(cmd, "@Date", Date);
                                 hasChanged = true;
-                                prependComma = false;
+                                firstColumn = false;
                             }
                             if (Payee != _payee)
                             {
-                                cmd.CommandText += (prependComma ? "" : ",") + "[Payee]=@Payee";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[Payee]=@Payee";
                                 SqlHelper.AddWithValue(cmd, "@Payee", SqlDbType.VarChar, 80, EvalSqlString(false, true, Payee));
                                 hasChanged = true;
-                                prependComma = false;
+                                firstColumn = false;
                             }
                             if (Amount != _amount)
                             {
-                                cmd.CommandText += (prependComma ? "" : ",") + "[Amount]=@Amount";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[Amount]=@Amount";
                                 SqlHelper.AddWithValue(cmd, "@Amount", Amount);
                                 hasChanged = true;
-                                prependComma = false;
+                                firstColumn = false;
                             }
                             if (Amount_Type != _amount_Type)
                             {
-                                cmd.CommandText += (prependComma ? "" : ",") + "[Amount_Type]=@Amount_Type";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[Amount_Type]=@Amount_Type";
                                 SqlHelper.AddWithValue(cmd, "@Amount_Type", SqlDbType.Char, 1, EvalSqlString(false, true, Amount_Type));
                                 hasChanged = true;
-                                prependComma = false;
+                                firstColumn = false;
                             }
                             if (Supplier != _supplier)
                             {
-                                cmd.CommandText += (prependComma ? "" : ",") + "[Supplier]=@Supplier";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[Supplier]=@Supplier";
                                 SqlHelper.AddWithValue(cmd, "@Supplier", SqlDbType.VarChar, 80, EvalSqlString(false, true, Supplier));
                                 hasChanged = true;
-                                prependComma = false;
+                                firstColumn = false;
                             }
                             if (Status != _status)
                             {
-                                cmd.CommandText += (prependComma ? "" : ",") + "[Status]=@Status";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[Status]=@Status";
                                 SqlHelper.AddWithValue(cmd, "@Status", SqlDbType.Char, 1, EvalSqlString(false, true, Status));
                                 hasChanged = true;
-                                prependComma = false;
+                                firstColumn = false;
                             }
                             if (Balance != _balance)
                             {
-                                cmd.CommandText += (prependComma ? "" : ",") + "[Balance]=@Balance";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[Balance]=@Balance";
                                 SqlHelper.AddWithValue(cmd, "@Balance", Balance);
                                 hasChanged = true;
-                                prependComma = false;
+                                firstColumn = false;
                             }
                             if (Trans_Type != _trans_Type)
                             {
-                                cmd.CommandText += (prependComma ? "" : ",") + "[Trans_Type]=@Trans_Type";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[Trans_Type]=@Trans_Type";
                                 SqlHelper.AddWithValue(cmd, "@Trans_Type", SqlDbType.Char, 1, EvalSqlString(false, true, Trans_Type));
                                 hasChanged = true;
-                                prependComma = false;
+                                firstColumn = false;
                             }
                             if (OnlineAPSeqNum != _onlineAPSeqNum)
                             {
-                                cmd.CommandText += (prependComma ? "" : ",") + "[OnlineAPSeqNum]=@OnlineAPSeqNum";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[OnlineAPSeqNum]=@OnlineAPSeqNum";
                                 SqlHelper.AddWithValue(cmd, "@OnlineAPSeqNum", OnlineAPSeqNum);
                                 hasChanged = true;
-                                prependComma = false;
+                                firstColumn = false;
                             }
                             if (Reconcile_Date != _reconcile_Date)
                             {
-                                cmd.CommandText += (prependComma ? "" : ",") + "[Reconcile_Date]=@Reconcile_Date";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[Reconcile_Date]=@Reconcile_Date";
                                 SqlHelper.AddWithValue(cmd, "@Reconcile_Date", Reconcile_Date);
                                 hasChanged = true;
-                                prependComma = false;
+                                firstColumn = false;
                             }
 
                             cmd.CommandText += " WHERE [SeqNum]=@SeqNum ";

@@ -994,7 +994,7 @@ namespace Zenlavo.Model.Common
 						if (!response.IsError)
 						{
 							// build dynamic SQL
-							bool comma = true;
+							bool firstColumn = true;
 							// This stays false when no property differs from its snapshot. No
 							// statement is then executed, but PostSave still runs.
 							bool hasChanges = false;
@@ -1003,558 +1003,558 @@ namespace Zenlavo.Model.Common
 							// counts as no change.
 							if (Cust_Name != _cust_Name)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[Cust_Name]=@Cust_Name";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[Cust_Name]=@Cust_Name";
 								// The length given to each string parameter is the column width,
 								// matching the *_SIZE constants.
 								SqlHelper.AddWithValue(cmd, "@Cust_Name", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Cust_Name));
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (Cust_Addr1 != _cust_Addr1)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[Cust_Addr1]=@Cust_Addr1";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[Cust_Addr1]=@Cust_Addr1";
 								SqlHelper.AddWithValue(cmd, "@Cust_Addr1", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, Cust_Addr1));
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (Cust_Addr2 != _cust_Addr2)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[Cust_Addr2]=@Cust_Addr2";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[Cust_Addr2]=@Cust_Addr2";
 								SqlHelper.AddWithValue(cmd, "@Cust_Addr2", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, Cust_Addr2));
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (City != _city)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[City]=@City";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[City]=@City";
 								SqlHelper.AddWithValue(cmd, "@City", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, City));
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (State != _state)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[State]=@State";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[State]=@State";
 								SqlHelper.AddWithValue(cmd, "@State", System.Data.SqlDbType.VarChar, 5, AbstractBaseModel.EvalSqlString(false, true, State));
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (Zip != _zip)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[Zip]=@Zip";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[Zip]=@Zip";
 								SqlHelper.AddWithValue(cmd, "@Zip", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, Zip));
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (Country != _country)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[Country]=@Country";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[Country]=@Country";
 								SqlHelper.AddWithValue(cmd, "@Country", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, Country));
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (Ship_Name != _ship_Name)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[Ship_Name]=@Ship_Name";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[Ship_Name]=@Ship_Name";
 								SqlHelper.AddWithValue(cmd, "@Ship_Name", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Ship_Name));
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (Ship_Addr1 != _ship_Addr1)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[Ship_Addr1]=@Ship_Addr1";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[Ship_Addr1]=@Ship_Addr1";
 								SqlHelper.AddWithValue(cmd, "@Ship_Addr1", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, Ship_Addr1));
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (Ship_Addr2 != _ship_Addr2)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[Ship_Addr2]=@Ship_Addr2";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[Ship_Addr2]=@Ship_Addr2";
 								SqlHelper.AddWithValue(cmd, "@Ship_Addr2", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, Ship_Addr2));
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (Ship_City != _ship_City)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[Ship_City]=@Ship_City";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[Ship_City]=@Ship_City";
 								SqlHelper.AddWithValue(cmd, "@Ship_City", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, Ship_City));
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (Ship_State != _ship_State)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[Ship_State]=@Ship_State";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[Ship_State]=@Ship_State";
 								SqlHelper.AddWithValue(cmd, "@Ship_State", System.Data.SqlDbType.VarChar, 5, AbstractBaseModel.EvalSqlString(false, true, Ship_State));
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (Ship_Zip != _ship_Zip)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[Ship_Zip]=@Ship_Zip";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[Ship_Zip]=@Ship_Zip";
 								SqlHelper.AddWithValue(cmd, "@Ship_Zip", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, Ship_Zip));
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (Ship_Country != _ship_Country)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[Ship_Country]=@Ship_Country";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[Ship_Country]=@Ship_Country";
 								SqlHelper.AddWithValue(cmd, "@Ship_Country", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, Ship_Country));
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (Ship_Via != _ship_Via)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[Ship_Via]=@Ship_Via";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[Ship_Via]=@Ship_Via";
 								SqlHelper.AddWithValue(cmd, "@Ship_Via", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, Ship_Via));
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (Telephone1 != _telephone1)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[Telephone1]=@Telephone1";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[Telephone1]=@Telephone1";
 								SqlHelper.AddWithValue(cmd, "@Telephone1", System.Data.SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, Telephone1));
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (Telephone2 != _telephone2)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[Telephone2]=@Telephone2";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[Telephone2]=@Telephone2";
 								SqlHelper.AddWithValue(cmd, "@Telephone2", System.Data.SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, Telephone2));
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (Telephone3 != _telephone3)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[Telephone3]=@Telephone3";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[Telephone3]=@Telephone3";
 								SqlHelper.AddWithValue(cmd, "@Telephone3", System.Data.SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, Telephone3));
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (Salesman1 != _salesman1)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[Salesman1]=@Salesman1";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[Salesman1]=@Salesman1";
 								SqlHelper.AddWithValue(cmd, "@Salesman1", System.Data.SqlDbType.VarChar, 25, AbstractBaseModel.EvalSqlString(false, true, Salesman1));
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (Salesman2 != _salesman2)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[Salesman2]=@Salesman2";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[Salesman2]=@Salesman2";
 								SqlHelper.AddWithValue(cmd, "@Salesman2", System.Data.SqlDbType.VarChar, 25, AbstractBaseModel.EvalSqlString(false, true, Salesman2));
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (Account_ID != _account_ID)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[Account_ID]=@Account_ID";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[Account_ID]=@Account_ID";
 								SqlHelper.AddWithValue(cmd, "@Account_ID", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, Account_ID));
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (Tax_ID != _tax_ID)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[Tax_ID]=@Tax_ID";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[Tax_ID]=@Tax_ID";
 								SqlHelper.AddWithValue(cmd, "@Tax_ID", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, Tax_ID));
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (Contact1 != _contact1)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[Contact1]=@Contact1";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[Contact1]=@Contact1";
 								SqlHelper.AddWithValue(cmd, "@Contact1", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, Contact1));
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (Contact2 != _contact2)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[Contact2]=@Contact2";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[Contact2]=@Contact2";
 								SqlHelper.AddWithValue(cmd, "@Contact2", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, Contact2));
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (Credit_Limit != _credit_Limit)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[Credit_Limit]=@Credit_Limit";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[Credit_Limit]=@Credit_Limit";
 								// Doubles are compared exactly. Any difference in the value,
 								// however small, writes the column.
 								SqlHelper.AddWithValue(cmd, "@Credit_Limit", Credit_Limit);
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (Cust_Type != _cust_Type)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[Cust_Type]=@Cust_Type";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[Cust_Type]=@Cust_Type";
 								SqlHelper.AddWithValue(cmd, "@Cust_Type", Cust_Type);
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (CustomerID != _customerID)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[CustomerID]=@CustomerID";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[CustomerID]=@CustomerID";
 								SqlHelper.AddWithValue(cmd, "@CustomerID", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, CustomerID));
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (Terms != _terms)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[Terms]=@Terms";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[Terms]=@Terms";
 								SqlHelper.AddWithValue(cmd, "@Terms", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, Terms));
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (Change != _change)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[Change]=@Change";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[Change]=@Change";
 								SqlHelper.AddWithValue(cmd, "@Change", Change);
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (SeqNum != _seqNum)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[SeqNum]=@SeqNum";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[SeqNum]=@SeqNum";
 								SqlHelper.AddWithValue(cmd, "@SeqNum", SeqNum);
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (RequirePO != _requirePO)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[RequirePO]=@RequirePO";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[RequirePO]=@RequirePO";
 								SqlHelper.AddWithValue(cmd, "@RequirePO", RequirePO);
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (TermDays != _termDays)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[TermDays]=@TermDays";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[TermDays]=@TermDays";
 								SqlHelper.AddWithValue(cmd, "@TermDays", TermDays);
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (Temp != _temp)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[Temp]=@Temp";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[Temp]=@Temp";
 								SqlHelper.AddWithValue(cmd, "@Temp", Temp);
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (Status != _status)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[Status]=@Status";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[Status]=@Status";
 								SqlHelper.AddWithValue(cmd, "@Status", Status);
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (P_Type != _p_Type)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[P_Type]=@P_Type";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[P_Type]=@P_Type";
 								SqlHelper.AddWithValue(cmd, "@P_Type", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, P_Type));
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (Classification != _classification)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[Classification]=@Classification";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[Classification]=@Classification";
 								SqlHelper.AddWithValue(cmd, "@Classification", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, Classification));
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (Sal_Sold != _sal_Sold)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[Sal_Sold]=@Sal_Sold";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[Sal_Sold]=@Sal_Sold";
 								SqlHelper.AddWithValue(cmd, "@Sal_Sold", System.Data.SqlDbType.VarChar, 5, AbstractBaseModel.EvalSqlString(false, true, Sal_Sold));
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (Bus_Sold != _bus_Sold)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[Bus_Sold]=@Bus_Sold";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[Bus_Sold]=@Bus_Sold";
 								SqlHelper.AddWithValue(cmd, "@Bus_Sold", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Bus_Sold));
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (Sal_Ship != _sal_Ship)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[Sal_Ship]=@Sal_Ship";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[Sal_Ship]=@Sal_Ship";
 								SqlHelper.AddWithValue(cmd, "@Sal_Ship", System.Data.SqlDbType.VarChar, 5, AbstractBaseModel.EvalSqlString(false, true, Sal_Ship));
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (Bus_Ship != _bus_Ship)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[Bus_Ship]=@Bus_Ship";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[Bus_Ship]=@Bus_Ship";
 								SqlHelper.AddWithValue(cmd, "@Bus_Ship", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Bus_Ship));
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (EMail != _eMail)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[EMail]=@EMail";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[EMail]=@EMail";
 								SqlHelper.AddWithValue(cmd, "@EMail", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, EMail));
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (Tele4 != _tele4)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[Tele4]=@Tele4";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[Tele4]=@Tele4";
 								SqlHelper.AddWithValue(cmd, "@Tele4", System.Data.SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, Tele4));
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (Extension != _extension)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[Extension]=@Extension";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[Extension]=@Extension";
 								SqlHelper.AddWithValue(cmd, "@Extension", System.Data.SqlDbType.VarChar, 4, AbstractBaseModel.EvalSqlString(false, true, Extension));
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (Tele5 != _tele5)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[Tele5]=@Tele5";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[Tele5]=@Tele5";
 								SqlHelper.AddWithValue(cmd, "@Tele5", System.Data.SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, Tele5));
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (ReferringMember != _referringMember)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[ReferringMember]=@ReferringMember";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[ReferringMember]=@ReferringMember";
 								SqlHelper.AddWithValue(cmd, "@ReferringMember", ReferringMember);
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (PSMemberNumber != _pSMemberNumber)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[PSMemberNumber]=@PSMemberNumber";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[PSMemberNumber]=@PSMemberNumber";
 								SqlHelper.AddWithValue(cmd, "@PSMemberNumber", PSMemberNumber);
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (RenewalDate != _renewalDate)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[RenewalDate]=@RenewalDate";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[RenewalDate]=@RenewalDate";
 								SqlHelper.AddWithValue(cmd, "@RenewalDate", RenewalDate);
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (Source != _source)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[Source]=@Source";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[Source]=@Source";
 								SqlHelper.AddWithValue(cmd, "@Source", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, Source));
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (SS_FEIN != _sS_FEIN)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[SS_FEIN]=@SS_FEIN";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[SS_FEIN]=@SS_FEIN";
 								SqlHelper.AddWithValue(cmd, "@SS_FEIN", System.Data.SqlDbType.VarChar, 11, AbstractBaseModel.EvalSqlString(false, true, SS_FEIN));
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (DL != _dL)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[DL]=@DL";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[DL]=@DL";
 								SqlHelper.AddWithValue(cmd, "@DL", System.Data.SqlDbType.VarChar, 15, AbstractBaseModel.EvalSqlString(false, true, DL));
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (DL_State != _dL_State)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[DL_State]=@DL_State";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[DL_State]=@DL_State";
 								SqlHelper.AddWithValue(cmd, "@DL_State", System.Data.SqlDbType.VarChar, 5, AbstractBaseModel.EvalSqlString(false, true, DL_State));
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (DOB != _dOB)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[DOB]=@DOB";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[DOB]=@DOB";
 								SqlHelper.AddWithValue(cmd, "@DOB", System.Data.SqlDbType.VarChar, 8, AbstractBaseModel.EvalSqlString(false, true, DOB));
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (TaxType != _taxType)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[TaxType]=@TaxType";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[TaxType]=@TaxType";
 								// TaxType is sent as a fixed one-character value, unlike the
 								// VarChar columns around it.
 								SqlHelper.AddWithValue(cmd, "@TaxType", System.Data.SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(false, true, TaxType));
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (TaxID != _taxID)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[TaxID]=@TaxID";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[TaxID]=@TaxID";
 								SqlHelper.AddWithValue(cmd, "@TaxID", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, TaxID));
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (BusCard != _busCard)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[BusCard]=@BusCard";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[BusCard]=@BusCard";
 								SqlHelper.AddWithValue(cmd, "@BusCard", BusCard);
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (AllowMail != _allowMail)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[AllowMail]=@AllowMail";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[AllowMail]=@AllowMail";
 								SqlHelper.AddWithValue(cmd, "@AllowMail", AllowMail);
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (PriceLevel != _priceLevel)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[PriceLevel]=@PriceLevel";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[PriceLevel]=@PriceLevel";
 								SqlHelper.AddWithValue(cmd, "@PriceLevel", PriceLevel);
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (Default_Installer != _default_Installer)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[Default_Installer]=@Default_Installer";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[Default_Installer]=@Default_Installer";
 								SqlHelper.AddWithValue(cmd, "@Default_Installer", Default_Installer);
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (DateEntered != _dateEntered)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[DateEntered]=@DateEntered";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[DateEntered]=@DateEntered";
 								SqlHelper.AddWithValue(cmd, "@DateEntered", DateEntered);
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (DateEdited != _dateEdited)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[DateEdited]=@DateEdited";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[DateEdited]=@DateEdited";
 								SqlHelper.AddWithValue(cmd, "@DateEdited", DateEdited);
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (Install_Status != _install_Status)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[Install_Status]=@Install_Status";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[Install_Status]=@Install_Status";
 								// Install_Status is also sent as Char of length 1.
 								SqlHelper.AddWithValue(cmd, "@Install_Status", System.Data.SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(false, true, Install_Status));
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (Installer != _installer)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[Installer]=@Installer";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[Installer]=@Installer";
 								SqlHelper.AddWithValue(cmd, "@Installer", Installer);
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (Service1 != _service1)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[Service1]=@Service1";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[Service1]=@Service1";
 								SqlHelper.AddWithValue(cmd, "@Service1", Service1);
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (Service2 != _service2)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[Service2]=@Service2";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[Service2]=@Service2";
 								SqlHelper.AddWithValue(cmd, "@Service2", Service2);
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (Service3 != _service3)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[Service3]=@Service3";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[Service3]=@Service3";
 								SqlHelper.AddWithValue(cmd, "@Service3", Service3);
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (Service4 != _service4)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[Service4]=@Service4";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[Service4]=@Service4";
 								SqlHelper.AddWithValue(cmd, "@Service4", Service4);
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (Service5 != _service5)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[Service5]=@Service5";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[Service5]=@Service5";
 								SqlHelper.AddWithValue(cmd, "@Service5", Service5);
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (Service6 != _service6)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[Service6]=@Service6";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[Service6]=@Service6";
 								SqlHelper.AddWithValue(cmd, "@Service6", Service6);
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (Service7 != _service7)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[Service7]=@Service7";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[Service7]=@Service7";
 								SqlHelper.AddWithValue(cmd, "@Service7", Service7);
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (Service8 != _service8)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[Service8]=@Service8";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[Service8]=@Service8";
 								SqlHelper.AddWithValue(cmd, "@Service8", Service8);
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (Service9 != _service9)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[Service9]=@Service9";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[Service9]=@Service9";
 								SqlHelper.AddWithValue(cmd, "@Service9", Service9);
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (Service10 != _service10)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[Service10]=@Service10";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[Service10]=@Service10";
 								SqlHelper.AddWithValue(cmd, "@Service10", Service10);
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (MemberSince != _memberSince)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[MemberSince]=@MemberSince";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[MemberSince]=@MemberSince";
 								SqlHelper.AddWithValue(cmd, "@MemberSince", System.Data.SqlDbType.VarChar, 8, AbstractBaseModel.EvalSqlString(false, true, MemberSince));
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (LastOrderDate != _lastOrderDate)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[LastOrderDate]=@LastOrderDate";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[LastOrderDate]=@LastOrderDate";
 								SqlHelper.AddWithValue(cmd, "@LastOrderDate", LastOrderDate);
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (LastDelDate != _lastDelDate)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[LastDelDate]=@LastDelDate";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[LastDelDate]=@LastDelDate";
 								SqlHelper.AddWithValue(cmd, "@LastDelDate", LastDelDate);
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (User1 != _user1)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[User1]=@User1";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[User1]=@User1";
 								SqlHelper.AddWithValue(cmd, "@User1", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, User1));
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							if (User2 != _user2)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[User2]=@User2";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[User2]=@User2";
 								SqlHelper.AddWithValue(cmd, "@User2", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, User2));
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							// The key and the audit columns never appear in the SET list. Only
 							// Refresh brings back the database's values for them.
 							if (StoreCode != _storeCode)
 							{
-								cmd.CommandText += (comma ? "" : ",") + "[StoreCode]=@StoreCode";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[StoreCode]=@StoreCode";
 								SqlHelper.AddWithValue(cmd, "@StoreCode", StoreCode);
 								hasChanges = true;
-								comma = false;
+								firstColumn = false;
 							}
 							// finish SQL
 							cmd.CommandText += " WHERE [TagSeqNum]=@TagSeqNum ";

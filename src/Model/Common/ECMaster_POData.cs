@@ -464,94 +464,94 @@ namespace Zenlavo.Model.Common
 						// if we have no validation errors proceed with the database update
 						if (!response.IsError)
 						{
-							// needsComma starts true, and here true means "leave out the comma".
+							// firstColumn starts true, and here true means "leave out the comma".
 							// The first changed column adds no comma and then sets it to false, so
 							// later columns add one. With SenderID and Unit changed, the text
 							// becomes "SET [SenderID]=@SenderID,[Unit]=@Unit".
-							bool needsComma = true;
+							bool firstColumn = true;
 							bool sqlUpdate = false;
 							cmd.CommandText = "UPDATE [dbo].[ECMaster_POData] SET ";
 							// Each column is compared with the value it had when loaded. Only
 							// columns that differ go into the SET list and get a parameter.
 							if (SenderID != _senderID)
 							{
-								cmd.CommandText += (needsComma ? "" : ",") + "[SenderID]=@SenderID";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[SenderID]=@SenderID";
 								SqlHelper.AddWithValue(cmd, "@SenderID", System.Data.SqlDbType.VarChar, 15, EvalSqlString(false, true, SenderID));
 								sqlUpdate = true;
-								needsComma = false;
+								firstColumn = false;
 							}
 							if (ReceiverID != _receiverID)
 							{
-								cmd.CommandText += (needsComma ? "" : ",") + "[ReceiverID]=@ReceiverID";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[ReceiverID]=@ReceiverID";
 								SqlHelper.AddWithValue(cmd, "@ReceiverID", System.Data.SqlDbType.VarChar, 15, EvalSqlString(false, true, ReceiverID));
 								sqlUpdate = true;
-								needsComma = false;
+								firstColumn = false;
 							}
 							if (AcctNum != _acctNum)
 							{
-								cmd.CommandText += (needsComma ? "" : ",") + "[AcctNum]=@AcctNum";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[AcctNum]=@AcctNum";
 								SqlHelper.AddWithValue(cmd, "@AcctNum", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, AcctNum));
 								sqlUpdate = true;
-								needsComma = false;
+								firstColumn = false;
 							}
 							if (PONum != _pONum)
 							{
-								cmd.CommandText += (needsComma ? "" : ",") + "[PONum]=@PONum";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[PONum]=@PONum";
 								SqlHelper.AddWithValue(cmd, "@PONum", System.Data.SqlDbType.VarChar, 22, EvalSqlString(false, true, PONum));
 								sqlUpdate = true;
-								needsComma = false;
+								firstColumn = false;
 							}
 							if (PoLine != _poLine)
 							{
-								cmd.CommandText += (needsComma ? "" : ",") + "[PoLine]=@PoLine";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[PoLine]=@PoLine";
 								SqlHelper.AddWithValue(cmd, "@PoLine", PoLine);
 								sqlUpdate = true;
-								needsComma = false;
+								firstColumn = false;
 							}
 							// ReSharper disable once CompareOfFloatsByEqualityOperator
 							if (QtyOrdered != _qtyOrdered)
 							{
-								cmd.CommandText += (needsComma ? "" : ",") + "[QtyOrdered]=@QtyOrdered";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[QtyOrdered]=@QtyOrdered";
 								SqlHelper.AddWithValue(cmd, "@QtyOrdered", QtyOrdered);
 								sqlUpdate = true;
-								needsComma = false;
+								firstColumn = false;
 							}
 							if (Unit != _unit)
 							{
-								cmd.CommandText += (needsComma ? "" : ",") + "[Unit]=@Unit";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[Unit]=@Unit";
 								SqlHelper.AddWithValue(cmd, "@Unit", System.Data.SqlDbType.VarChar, 2, EvalSqlString(false, true, Unit));
 								sqlUpdate = true;
-								needsComma = false;
+								firstColumn = false;
 							}
 							// ReSharper disable once CompareOfFloatsByEqualityOperator
 							if (UnitPrice != _unitPrice)
 							{
-								cmd.CommandText += (needsComma ? "" : ",") + "[UnitPrice]=@UnitPrice";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[UnitPrice]=@UnitPrice";
 								SqlHelper.AddWithValue(cmd, "@UnitPrice", UnitPrice);
 								sqlUpdate = true;
-								needsComma = false;
+								firstColumn = false;
 							}
 							if (SKU != _sKU)
 							{
-								cmd.CommandText += (needsComma ? "" : ",") + "[SKU]=@SKU";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[SKU]=@SKU";
 								SqlHelper.AddWithValue(cmd, "@SKU", System.Data.SqlDbType.VarChar, 48, EvalSqlString(false, true, SKU));
 								sqlUpdate = true;
-								needsComma = false;
+								firstColumn = false;
 							}
 							if (ProdType != _prodType)
 							{
-								cmd.CommandText += (needsComma ? "" : ",") + "[ProdType]=@ProdType";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[ProdType]=@ProdType";
 								SqlHelper.AddWithValue(cmd, "@ProdType", System.Data.SqlDbType.VarChar, 1, EvalSqlString(false, true, ProdType));
 								sqlUpdate = true;
-								needsComma = false;
+								firstColumn = false;
 							}
 
 							if (InsertDT != _insertDT)
 							{
-								cmd.CommandText += (needsComma ? "" : ",") + "[InsertDT]=@InsertDT";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[InsertDT]=@InsertDT";
 								SqlHelper.AddWithValue(cmd, "@InsertDT", InsertDT);
 								sqlUpdate = true;
-								needsComma = false;
+								firstColumn = false;
 							}
 							// The key filter goes after the SET list, so it must be appended once
 							// every changed column has been added.

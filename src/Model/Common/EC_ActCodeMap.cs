@@ -250,7 +250,7 @@ namespace Zenlavo.Model.Common
 
                         if (!operationResponseList.IsError)
                         {
-                            bool addComma = true;
+                            bool firstColumn = true;
                             bool atLeastOneChange = false;
 
                             // The SET list is built only from columns whose value differs from the
@@ -262,38 +262,38 @@ namespace Zenlavo.Model.Common
 
                             if (Description != _description)
                             {
-                                cmd.CommandText += (addComma ? "" : ",") + "[Description]=@Description";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[Description]=@Description";
                                 SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, 40, AbstractBaseModel.EvalSqlString(false, true, Description));
 
                                 atLeastOneChange = true;
-                                addComma = false;
+                                firstColumn = false;
                             }
 
                             if (Mapping != _mapping)
                             {
-                                cmd.CommandText += (addComma ? "" : ",") + "[Mapping]=@Mapping";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[Mapping]=@Mapping";
                                 SqlHelper.AddWithValue(cmd, "@Mapping", Mapping);
 
                                 atLeastOneChange = true;
-                                addComma = false;
+                                firstColumn = false;
                             }
 
                             if (ActCode != _actCode)
                             {
-                                cmd.CommandText += (addComma ? "" : ",") + "[ActCode]=@ActCode";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[ActCode]=@ActCode";
                                 SqlHelper.AddWithValue(cmd, "@ActCode", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, ActCode));
 
                                 atLeastOneChange = true;
-                                addComma = false;
+                                firstColumn = false;
                             }
 
                             if (Sub != _sub)
                             {
-                                cmd.CommandText += (addComma ? "" : ",") + "[Sub]=@Sub";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[Sub]=@Sub";
                                 SqlHelper.AddWithValue(cmd, "@Sub", Sub);
 
                                 atLeastOneChange = true;
-                                addComma = false;
+                                firstColumn = false;
                             }
 
                             cmd.CommandText += " WHERE [SeqNum]=@SeqNum ";

@@ -375,57 +375,57 @@ namespace Zenlavo.Model.Common
 						    // While this is true no column has been added yet, so the first column
 						    // gets no leading comma. For example, if Supplier and Active changed,
 						    // the text becomes "SET [Supplier]=@Supplier,[Active]=@Active".
-						    Boolean setComma = true;
+						    Boolean firstColumn = true;
 						    Boolean changes = false;
 						    if (Supplier != _supplier) {
-							    command.CommandText += (setComma ? "" : ",") + "[Supplier]=@Supplier";
+							    command.CommandText += (firstColumn ? "" : ",") + "[Supplier]=@Supplier";
 							    command.AddWithValue("@Supplier", SqlDbType.VarChar, SUPPLIER_SIZE, AbstractBaseModel.EvalSqlString(false, false, Supplier));
 							    changes = true;
-							    setComma = false;
+							    firstColumn = false;
 						    }
 						    if (SenderID != _senderID) {
-							    command.CommandText += (setComma ? "" : ",") + "[SenderID]=@SenderID";
+							    command.CommandText += (firstColumn ? "" : ",") + "[SenderID]=@SenderID";
 							    command.AddWithValue("@SenderID", SqlDbType.VarChar, SENDERID_SIZE, AbstractBaseModel.EvalSqlString(false, false, SenderID));
 							    changes = true;
-							    setComma = false;
+							    firstColumn = false;
 						    }
 						    if (AccountNum != _accountNum) {
-							    command.CommandText += (setComma ? "" : ",") + "[AccountNum]=@AccountNum";
+							    command.CommandText += (firstColumn ? "" : ",") + "[AccountNum]=@AccountNum";
 							    command.AddWithValue("@AccountNum", SqlDbType.VarChar, ACCOUNTNUM_SIZE, AbstractBaseModel.EvalSqlString(false, false, AccountNum));
 							    changes = true;
-							    setComma = false;
+							    firstColumn = false;
 						    }
 						    if (ClientID != _clientID) {
-							    command.CommandText += (setComma ? "" : ",") + "[ClientID]=@ClientID";
+							    command.CommandText += (firstColumn ? "" : ",") + "[ClientID]=@ClientID";
 							    command.AddWithValue("@ClientID", SqlDbType.VarChar, CLIENTID_SIZE, AbstractBaseModel.EvalSqlString(false, false, ClientID));
 							    changes = true;
-							    setComma = false;
+							    firstColumn = false;
 						    }
 						    if (API_KEY != _aPI_KEY) {
-							    command.CommandText += (setComma ? "" : ",") + "[API_KEY]=@API_KEY";
+							    command.CommandText += (firstColumn ? "" : ",") + "[API_KEY]=@API_KEY";
 							    command.AddWithValue("@API_KEY", SqlDbType.VarChar, API_KEY_SIZE, AbstractBaseModel.EvalSqlString(false, false, API_KEY));
 							    changes = true;
-							    setComma = false;
+							    firstColumn = false;
 						    }
 						    if (Secret_Key != _secret_Key) {
-							    command.CommandText += (setComma ? "" : ",") + "[Secret_Key]=@Secret_Key";
+							    command.CommandText += (firstColumn ? "" : ",") + "[Secret_Key]=@Secret_Key";
 							    command.AddWithValue("@Secret_Key", SqlDbType.VarChar, SECRET_KEY_SIZE, AbstractBaseModel.EvalSqlString(false, false, Secret_Key));
 							    changes = true;
-							    setComma = false;
+							    firstColumn = false;
 						    }
 						    if (WebAddress != _webAddress) {
-							    command.CommandText += (setComma ? "" : ",") + "[WebAddress]=@WebAddress";
+							    command.CommandText += (firstColumn ? "" : ",") + "[WebAddress]=@WebAddress";
 							    command.AddWithValue("@WebAddress", SqlDbType.VarChar, WEBADDRESS_SIZE, AbstractBaseModel.EvalSqlString(false, false, WebAddress));
 							    changes = true;
-							    setComma = false;
+							    firstColumn = false;
 						    }
 						    // Active is sent without an explicit SQL type. A null value here
 						    // relies on how AddWithValue handles null.
 						    if (Active != _active) {
-							    command.CommandText += (setComma ? "" : ",") + "[Active]=@Active";
+							    command.CommandText += (firstColumn ? "" : ",") + "[Active]=@Active";
 							    command.AddWithValue("@Active", Active);
 							    changes = true;
-							    setComma = false;
+							    firstColumn = false;
 						    }
 						    // The key and the last-changed time are both matched, so the row is
 						    // updated only if nobody changed it since it was loaded. If someone
