@@ -248,27 +248,27 @@ namespace Zenlavo.Model.Common
                         if (!ores.IsError)
                         {
                             //main data sql
-                            Boolean needsCommit = true;
+                            Boolean firstColumn = true;
                             Boolean hasSQL = false;
                             cmd.CommandText =
                                 "UPDATE [dbo].[AdSource] SET ";
 
                             // Only columns whose value differs from the copy loaded from the
-                            // database are written; needsCommit is true until the first column is
+                            // database are written; firstColumn is true until the first column is
                             // added and so decides whether a comma separator is needed.
                             if ( Source != _source )
                             {
-                                cmd.CommandText += (needsCommit ? "" : ",") + "[Source]=@Source";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[Source]=@Source";
                                 SqlHelper.AddWithValue(cmd, "@Source", SqlDbType.VarChar, 30, AdSource.EvalSqlString(false, true, Source));
                                 hasSQL = true;
-                                needsCommit = false;
+                                firstColumn = false;
                             }
                             if (Inactive != _inactive)
                             {
-                                cmd.CommandText += (needsCommit ? "" : ",") + "[Inactive]=@Inactive";
+                                cmd.CommandText += (firstColumn ? "" : ",") + "[Inactive]=@Inactive";
                                 SqlHelper.AddWithValue(cmd, "@Inactive", Inactive);
                                 hasSQL = true;
-                                needsCommit = false;
+                                firstColumn = false;
                             }
 
                             cmd.CommandText +=

@@ -303,9 +303,9 @@ namespace Zenlavo.Model.Common
 						// database unless opResponse has no error.
 						if(!opResponse.IsError)                
 		                {
-			                // cont is true until the first changed column is appended. It controls
+			                // firstColumn is true until the first changed column is appended. It controls
 			                // the comma, so two changes give "SET [Cost]=@Cost,[MinQty]=@MinQty".
-			                bool cont = true;
+			                bool firstColumn = true;
                             // Set when at least one column changed. If none changed, the command
                             // is built but never run, and PostSave still runs.
                             bool updated = false;
@@ -313,116 +313,116 @@ namespace Zenlavo.Model.Common
 			                cmd.CommandText = "UPDATE [dbo].[ColorCost] SET ";
                                         			if(ColorDescSeqNum != _colorDescSeqNum) 
 			                {
-				                cmd.CommandText += (cont?"":",") + "[ColorDescSeqNum]=@ColorDescSeqNum" ;
+				                cmd.CommandText += (firstColumn?"":",") + "[ColorDescSeqNum]=@ColorDescSeqNum" ;
                                 SqlHelper.AddWithValue(cmd, "@ColorDescSeqNum", ColorDescSeqNum);
                                 updated = true;
-                                cont = false;
+                                firstColumn = false;
 			                }
                     			if(ColorSeqNum != _colorSeqNum) 
 			                {
-				                cmd.CommandText += (cont?"":",") + "[ColorSeqNum]=@ColorSeqNum" ;
+				                cmd.CommandText += (firstColumn?"":",") + "[ColorSeqNum]=@ColorSeqNum" ;
                                 SqlHelper.AddWithValue(cmd, "@ColorSeqNum", ColorSeqNum);
                                 updated = true;
-                                cont = false;
+                                firstColumn = false;
 			                }
                     			if(CostType != _costType) 
 			                {
-				                cmd.CommandText += (cont?"":",") + "[CostType]=@CostType" ;
+				                cmd.CommandText += (firstColumn?"":",") + "[CostType]=@CostType" ;
                                 SqlHelper.AddWithValue(cmd, "@CostType", CostType);
                                 updated = true;
-                                cont = false;
+                                firstColumn = false;
 			                }
                     			
 			                if(Cost != _cost) 
 			                {
-				                cmd.CommandText += (cont?"":",") + "[Cost]=@Cost" ;
+				                cmd.CommandText += (firstColumn?"":",") + "[Cost]=@Cost" ;
                                 SqlHelper.AddWithValue(cmd, "@Cost", Cost);
                                 updated = true;
-                                cont = false;
+                                firstColumn = false;
 			                }
                     			if(MinQty != _minQty) 
 			                {
-				                cmd.CommandText += (cont?"":",") + "[MinQty]=@MinQty" ;
+				                cmd.CommandText += (firstColumn?"":",") + "[MinQty]=@MinQty" ;
                                 SqlHelper.AddWithValue(cmd, "@MinQty", MinQty);
                                 updated = true;
-                                cont = false;
+                                firstColumn = false;
 			                }
                     			if(DateFrom != _dateFrom) 
 			                {
-				                cmd.CommandText += (cont?"":",") + "[DateFrom]=@DateFrom" ;
+				                cmd.CommandText += (firstColumn?"":",") + "[DateFrom]=@DateFrom" ;
                                 SqlHelper.AddWithValue(cmd, "@DateFrom", DateFrom);
                                 updated = true;
-                                cont = false;
+                                firstColumn = false;
 			                }
                     			if(DateTo != _dateTo) 
 			                {
-				                cmd.CommandText += (cont?"":",") + "[DateTo]=@DateTo" ;
+				                cmd.CommandText += (firstColumn?"":",") + "[DateTo]=@DateTo" ;
                                 SqlHelper.AddWithValue(cmd, "@DateTo", DateTo);
                                 updated = true;
-                                cont = false;
+                                firstColumn = false;
 			                }
                     			
 			                if(Active != _active) 
 			                {
-				                cmd.CommandText += (cont?"":",") + "[Active]=@Active" ;
+				                cmd.CommandText += (firstColumn?"":",") + "[Active]=@Active" ;
                                 SqlHelper.AddWithValue(cmd, "@Active", Active);
                                 updated = true;
-                                cont = false;
+                                firstColumn = false;
 			                }
                     			if(Comment != _comment) 
 			                {
-				                cmd.CommandText += (cont?"":",") + "[Comment]=@Comment" ;
+				                cmd.CommandText += (firstColumn?"":",") + "[Comment]=@Comment" ;
                                 // Comment is sent as VarChar(50), matching COMMENT_SIZE.
                                 SqlHelper.AddWithValue(cmd, "@Comment", SqlDbType.VarChar, 50, EvalSqlString(true, true, Comment));
                                 updated = true;
-                                cont = false;
+                                firstColumn = false;
 			                }
                     			if(PackageType != _packageType) 
 			                {
-				                cmd.CommandText += (cont?"":",") + "[PackageType]=@PackageType" ;
+				                cmd.CommandText += (firstColumn?"":",") + "[PackageType]=@PackageType" ;
                                 // PackageType and PackageUOM are sent as Char(2).
                                 SqlHelper.AddWithValue(cmd, "@PackageType", SqlDbType.Char, 2, EvalSqlString(true, true, PackageType));
                                 updated = true;
-                                cont = false;
+                                firstColumn = false;
 			                }
                     			if(PackageUOM != _packageUOM) 
 			                {
-				                cmd.CommandText += (cont?"":",") + "[PackageUOM]=@PackageUOM" ;
+				                cmd.CommandText += (firstColumn?"":",") + "[PackageUOM]=@PackageUOM" ;
                                 SqlHelper.AddWithValue(cmd, "@PackageUOM", SqlDbType.Char, 2, EvalSqlString(true, true, PackageUOM));
                                 updated = true;
-                                cont = false;
+                                firstColumn = false;
 			                }
                     			
 			                if(StoreCode != _storeCode) 
 			                {
-				                cmd.CommandText += (cont?"":",") + "[StoreCode]=@StoreCode" ;
+				                cmd.CommandText += (firstColumn?"":",") + "[StoreCode]=@StoreCode" ;
                                 SqlHelper.AddWithValue(cmd, "@StoreCode", StoreCode);
                                 updated = true;
-                                cont = false;
+                                firstColumn = false;
 			                }
                     			
 			                if(InsertDateTime != _insertDateTime) 
 			                {
-				                cmd.CommandText += (cont?"":",") + "[InsertDateTime]=@InsertDateTime" ;
+				                cmd.CommandText += (firstColumn?"":",") + "[InsertDateTime]=@InsertDateTime" ;
                                 SqlHelper.AddWithValue(cmd, "@InsertDateTime", InsertDateTime);
                                 updated = true;
-                                cont = false;
+                                firstColumn = false;
 			                }
                     			
 			                if(ModifyDateTime != _modifyDateTime) 
 			                {
-				                cmd.CommandText += (cont?"":",") + "[ModifyDateTime]=@ModifyDateTime" ;
+				                cmd.CommandText += (firstColumn?"":",") + "[ModifyDateTime]=@ModifyDateTime" ;
                                 SqlHelper.AddWithValue(cmd, "@ModifyDateTime", ModifyDateTime);
                                 updated = true;
-                                cont = false;
+                                firstColumn = false;
 			                }
                     			
 			                if(PackageQty != _packageQty) 
 			                {
-				                cmd.CommandText += (cont?"":",") + "[PackageQty]=@PackageQty" ;
+				                cmd.CommandText += (firstColumn?"":",") + "[PackageQty]=@PackageQty" ;
                                 SqlHelper.AddWithValue(cmd, "@PackageQty", PackageQty);
                                 updated = true;
-                                cont = false;
+                                firstColumn = false;
 			                }
                     			                // SeqNum and the audit columns are never in the SET
                     			                // list. The WHERE clause also matches the

@@ -1824,11 +1824,11 @@ namespace Zenlavo.Model.Common
 						//
 						if (!orl.IsError)
 						{
-							// needUpdate is true only until the first changed column is appended.
+							// firstColumn is true only until the first changed column is appended.
 							// It decides whether a comma goes before the next "[Col]=@Col" pair.
 							// For example, if Tag and Guage changed, the text is
 							// "[Tag]=@Tag,[Guage]=@Guage".
-							bool needUpdate = true;
+							bool firstColumn = true;
 							bool actualChange = false;
 
 							//
@@ -1842,508 +1842,508 @@ namespace Zenlavo.Model.Common
 							// counts as a change.
 							if (Tag != _tag)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[Tag]=@Tag";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[Tag]=@Tag";
 								SqlHelper.AddWithValue(dbCommand, "@Tag", Tag);
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (PrCode != _prCode)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[PrCode]=@PrCode";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[PrCode]=@PrCode";
 								// PrCode is sent as fixed-width Char(2), while every other text
 								// column is VarChar.
 								SqlHelper.AddWithValue(dbCommand, "@PrCode", SqlDbType.Char, 2, AbstractBaseModel.EvalSqlString(false, true, PrCode));
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (SenderID != _senderID)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[SenderID]=@SenderID";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[SenderID]=@SenderID";
 								SqlHelper.AddWithValue(dbCommand, "@SenderID", SqlDbType.VarChar, 15, AbstractBaseModel.EvalSqlString(false, true, SenderID));
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (Test != _test)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[Test]=@Test";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[Test]=@Test";
 								SqlHelper.AddWithValue(dbCommand, "@Test", SqlDbType.VarChar, 1, AbstractBaseModel.EvalSqlString(false, true, Test));
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (GS_Date != _gS_Date)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[GS_Date]=@GS_Date";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[GS_Date]=@GS_Date";
 								SqlHelper.AddWithValue(dbCommand, "@GS_Date", GS_Date);
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (GS_Time != _gS_Time)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[GS_Time]=@GS_Time";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[GS_Time]=@GS_Time";
 								// Both the constructor and TimeOrNullFromDatabase can leave GS_Time
 								// null, which is written as an empty string.
 								SqlHelper.AddWithValue(dbCommand, "@GS_Time", SqlDbType.VarChar, 6, GS_Time == null ? "" : GS_Time.ToHHMMSS());
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (GS_ControlNum != _gS_ControlNum)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[GS_ControlNum]=@GS_ControlNum";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[GS_ControlNum]=@GS_ControlNum";
 								SqlHelper.AddWithValue(dbCommand, "@GS_ControlNum", SqlDbType.VarChar, 9, AbstractBaseModel.EvalSqlString(false, true, GS_ControlNum));
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (VersionType != _versionType)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[VersionType]=@VersionType";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[VersionType]=@VersionType";
 								SqlHelper.AddWithValue(dbCommand, "@VersionType", SqlDbType.VarChar, 15, AbstractBaseModel.EvalSqlString(false, true, VersionType));
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (CurrencyCode != _currencyCode)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[CurrencyCode]=@CurrencyCode";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[CurrencyCode]=@CurrencyCode";
 								SqlHelper.AddWithValue(dbCommand, "@CurrencyCode", SqlDbType.VarChar, 3, AbstractBaseModel.EvalSqlString(false, true, CurrencyCode));
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (AccountNum != _accountNum)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[AccountNum]=@AccountNum";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[AccountNum]=@AccountNum";
 								SqlHelper.AddWithValue(dbCommand, "@AccountNum", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, AccountNum));
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (PricingGroup != _pricingGroup)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[PricingGroup]=@PricingGroup";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[PricingGroup]=@PricingGroup";
 								SqlHelper.AddWithValue(dbCommand, "@PricingGroup", SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, true, PricingGroup));
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (Manufacturer != _manufacturer)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[Manufacturer]=@Manufacturer";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[Manufacturer]=@Manufacturer";
 								SqlHelper.AddWithValue(dbCommand, "@Manufacturer", SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, true, Manufacturer));
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (StyleNum != _styleNum)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[StyleNum]=@StyleNum";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[StyleNum]=@StyleNum";
 								SqlHelper.AddWithValue(dbCommand, "@StyleNum", SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, true, StyleNum));
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (Backing != _backing)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[Backing]=@Backing";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[Backing]=@Backing";
 								SqlHelper.AddWithValue(dbCommand, "@Backing", SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, true, Backing));
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (SizeCode != _sizeCode)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[SizeCode]=@SizeCode";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[SizeCode]=@SizeCode";
 								SqlHelper.AddWithValue(dbCommand, "@SizeCode", SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, true, SizeCode));
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (ManufStyleNum != _manufStyleNum)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[ManufStyleNum]=@ManufStyleNum";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[ManufStyleNum]=@ManufStyleNum";
 								SqlHelper.AddWithValue(dbCommand, "@ManufStyleNum", SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, true, ManufStyleNum));
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (ManufStyleName != _manufStyleName)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[ManufStyleName]=@ManufStyleName";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[ManufStyleName]=@ManufStyleName";
 								SqlHelper.AddWithValue(dbCommand, "@ManufStyleName", SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, true, ManufStyleName));
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (EffectiveDate != _effectiveDate)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[EffectiveDate]=@EffectiveDate";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[EffectiveDate]=@EffectiveDate";
 								SqlHelper.AddWithValue(dbCommand, "@EffectiveDate", EffectiveDate);
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (PendingDate != _pendingDate)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[PendingDate]=@PendingDate";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[PendingDate]=@PendingDate";
 								SqlHelper.AddWithValue(dbCommand, "@PendingDate", PendingDate);
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (DroppedDate != _droppedDate)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[DroppedDate]=@DroppedDate";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[DroppedDate]=@DroppedDate";
 								SqlHelper.AddWithValue(dbCommand, "@DroppedDate", DroppedDate);
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (BuyingGroup != _buyingGroup)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[BuyingGroup]=@BuyingGroup";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[BuyingGroup]=@BuyingGroup";
 								SqlHelper.AddWithValue(dbCommand, "@BuyingGroup", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, BuyingGroup));
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (ContractPrice != _contractPrice)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[ContractPrice]=@ContractPrice";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[ContractPrice]=@ContractPrice";
 								// ContractPrice is the only string passed with true as the first
 								// EvalSqlString argument. It is also the only string read through
 								// GetNullableString, so a null value stays null on the way in and
 								// out.
 								SqlHelper.AddWithValue(dbCommand, "@ContractPrice", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(true, true, ContractPrice));
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (SellingCompany != _sellingCompany)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[SellingCompany]=@SellingCompany";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[SellingCompany]=@SellingCompany";
 								SqlHelper.AddWithValue(dbCommand, "@SellingCompany", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, SellingCompany));
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (AssocProdNum != _assocProdNum)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[AssocProdNum]=@AssocProdNum";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[AssocProdNum]=@AssocProdNum";
 								SqlHelper.AddWithValue(dbCommand, "@AssocProdNum", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, AssocProdNum));
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (Guage != _guage)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[Guage]=@Guage";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[Guage]=@Guage";
 								SqlHelper.AddWithValue(dbCommand, "@Guage", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, Guage));
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (Pid_StyleName != _pid_StyleName)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[Pid_StyleName]=@Pid_StyleName";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[Pid_StyleName]=@Pid_StyleName";
 								SqlHelper.AddWithValue(dbCommand, "@Pid_StyleName", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Pid_StyleName));
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (Pid_ColorName != _pid_ColorName)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[Pid_ColorName]=@Pid_ColorName";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[Pid_ColorName]=@Pid_ColorName";
 								SqlHelper.AddWithValue(dbCommand, "@Pid_ColorName", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Pid_ColorName));
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (Pid_ColorNum != _pid_ColorNum)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[Pid_ColorNum]=@Pid_ColorNum";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[Pid_ColorNum]=@Pid_ColorNum";
 								SqlHelper.AddWithValue(dbCommand, "@Pid_ColorNum", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Pid_ColorNum));
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (Pid_MaterClass != _pid_MaterClass)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[Pid_MaterClass]=@Pid_MaterClass";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[Pid_MaterClass]=@Pid_MaterClass";
 								SqlHelper.AddWithValue(dbCommand, "@Pid_MaterClass", SqlDbType.VarChar, 7, AbstractBaseModel.EvalSqlString(false, true, Pid_MaterClass));
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (Pid_Collection != _pid_Collection)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[Pid_Collection]=@Pid_Collection";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[Pid_Collection]=@Pid_Collection";
 								SqlHelper.AddWithValue(dbCommand, "@Pid_Collection", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Pid_Collection));
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (Pid_PrimComp != _pid_PrimComp)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[Pid_PrimComp]=@Pid_PrimComp";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[Pid_PrimComp]=@Pid_PrimComp";
 								SqlHelper.AddWithValue(dbCommand, "@Pid_PrimComp", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Pid_PrimComp));
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (Pid_Composition != _pid_Composition)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[Pid_Composition]=@Pid_Composition";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[Pid_Composition]=@Pid_Composition";
 								SqlHelper.AddWithValue(dbCommand, "@Pid_Composition", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Pid_Composition));
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (Pid_Type != _pid_Type)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[Pid_Type]=@Pid_Type";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[Pid_Type]=@Pid_Type";
 								SqlHelper.AddWithValue(dbCommand, "@Pid_Type", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Pid_Type));
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (Pid_WarrantyCode != _pid_WarrantyCode)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[Pid_WarrantyCode]=@Pid_WarrantyCode";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[Pid_WarrantyCode]=@Pid_WarrantyCode";
 								SqlHelper.AddWithValue(dbCommand, "@Pid_WarrantyCode", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, Pid_WarrantyCode));
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (Pid_WarrantyDecs != _pid_WarrantyDecs)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[Pid_WarrantyDecs]=@Pid_WarrantyDecs";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[Pid_WarrantyDecs]=@Pid_WarrantyDecs";
 								SqlHelper.AddWithValue(dbCommand, "@Pid_WarrantyDecs", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Pid_WarrantyDecs));
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (Pid_WarrantyCondition != _pid_WarrantyCondition)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[Pid_WarrantyCondition]=@Pid_WarrantyCondition";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[Pid_WarrantyCondition]=@Pid_WarrantyCondition";
 								SqlHelper.AddWithValue(dbCommand, "@Pid_WarrantyCondition", SqlDbType.VarChar, 1, AbstractBaseModel.EvalSqlString(false, true, Pid_WarrantyCondition));
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (PatternRepeat_Qty != _patternRepeat_Qty)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[PatternRepeat_Qty]=@PatternRepeat_Qty";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[PatternRepeat_Qty]=@PatternRepeat_Qty";
 								SqlHelper.AddWithValue(dbCommand, "@PatternRepeat_Qty", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, PatternRepeat_Qty));
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (PatternRepeat_Uom != _patternRepeat_Uom)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[PatternRepeat_Uom]=@PatternRepeat_Uom";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[PatternRepeat_Uom]=@PatternRepeat_Uom";
 								SqlHelper.AddWithValue(dbCommand, "@PatternRepeat_Uom", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, PatternRepeat_Uom));
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (StdLength_Qty != _stdLength_Qty)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[StdLength_Qty]=@StdLength_Qty";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[StdLength_Qty]=@StdLength_Qty";
 								SqlHelper.AddWithValue(dbCommand, "@StdLength_Qty", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, StdLength_Qty));
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (StdLength_Uom != _stdLength_Uom)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[StdLength_Uom]=@StdLength_Uom";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[StdLength_Uom]=@StdLength_Uom";
 								SqlHelper.AddWithValue(dbCommand, "@StdLength_Uom", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, StdLength_Uom));
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (StdWidth_Qty != _stdWidth_Qty)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[StdWidth_Qty]=@StdWidth_Qty";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[StdWidth_Qty]=@StdWidth_Qty";
 								SqlHelper.AddWithValue(dbCommand, "@StdWidth_Qty", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, StdWidth_Qty));
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (StdWidth_Uom != _stdWidth_Uom)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[StdWidth_Uom]=@StdWidth_Uom";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[StdWidth_Uom]=@StdWidth_Uom";
 								SqlHelper.AddWithValue(dbCommand, "@StdWidth_Uom", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, StdWidth_Uom));
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (ActLength_Qty != _actLength_Qty)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[ActLength_Qty]=@ActLength_Qty";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[ActLength_Qty]=@ActLength_Qty";
 								SqlHelper.AddWithValue(dbCommand, "@ActLength_Qty", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, ActLength_Qty));
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (ActLength_Uom != _actLength_Uom)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[ActLength_Uom]=@ActLength_Uom";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[ActLength_Uom]=@ActLength_Uom";
 								SqlHelper.AddWithValue(dbCommand, "@ActLength_Uom", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, ActLength_Uom));
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (ActWidth_Qty != _actWidth_Qty)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[ActWidth_Qty]=@ActWidth_Qty";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[ActWidth_Qty]=@ActWidth_Qty";
 								SqlHelper.AddWithValue(dbCommand, "@ActWidth_Qty", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, ActWidth_Qty));
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (ActWidth_Uom != _actWidth_Uom)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[ActWidth_Uom]=@ActWidth_Uom";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[ActWidth_Uom]=@ActWidth_Uom";
 								SqlHelper.AddWithValue(dbCommand, "@ActWidth_Uom", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, ActWidth_Uom));
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (Heigth_Qty != _heigth_Qty)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[Heigth_Qty]=@Heigth_Qty";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[Heigth_Qty]=@Heigth_Qty";
 								SqlHelper.AddWithValue(dbCommand, "@Heigth_Qty", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, Heigth_Qty));
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (Heigth_Uom != _heigth_Uom)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[Heigth_Uom]=@Heigth_Uom";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[Heigth_Uom]=@Heigth_Uom";
 								SqlHelper.AddWithValue(dbCommand, "@Heigth_Uom", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, Heigth_Uom));
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (ShippingWeight_Qty != _shippingWeight_Qty)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[ShippingWeight_Qty]=@ShippingWeight_Qty";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[ShippingWeight_Qty]=@ShippingWeight_Qty";
 								SqlHelper.AddWithValue(dbCommand, "@ShippingWeight_Qty", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, ShippingWeight_Qty));
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (ShippingWeight_Uom != _shippingWeight_Uom)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[ShippingWeight_Uom]=@ShippingWeight_Uom";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[ShippingWeight_Uom]=@ShippingWeight_Uom";
 								SqlHelper.AddWithValue(dbCommand, "@ShippingWeight_Uom", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, ShippingWeight_Uom));
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (FaceWeigth_Qty != _faceWeigth_Qty)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[FaceWeigth_Qty]=@FaceWeigth_Qty";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[FaceWeigth_Qty]=@FaceWeigth_Qty";
 								SqlHelper.AddWithValue(dbCommand, "@FaceWeigth_Qty", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, FaceWeigth_Qty));
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (FaceWeigth_Uom != _faceWeigth_Uom)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[FaceWeigth_Uom]=@FaceWeigth_Uom";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[FaceWeigth_Uom]=@FaceWeigth_Uom";
 								SqlHelper.AddWithValue(dbCommand, "@FaceWeigth_Uom", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, FaceWeigth_Uom));
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (SellingUnit_Qty != _sellingUnit_Qty)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[SellingUnit_Qty]=@SellingUnit_Qty";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[SellingUnit_Qty]=@SellingUnit_Qty";
 								SqlHelper.AddWithValue(dbCommand, "@SellingUnit_Qty", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, SellingUnit_Qty));
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (SellingUnit_Uom != _sellingUnit_Uom)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[SellingUnit_Uom]=@SellingUnit_Uom";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[SellingUnit_Uom]=@SellingUnit_Uom";
 								SqlHelper.AddWithValue(dbCommand, "@SellingUnit_Uom", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, SellingUnit_Uom));
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (PrivSupplier != _privSupplier)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[PrivSupplier]=@PrivSupplier";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[PrivSupplier]=@PrivSupplier";
 								SqlHelper.AddWithValue(dbCommand, "@PrivSupplier", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, PrivSupplier));
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (PrivStyle != _privStyle)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[PrivStyle]=@PrivStyle";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[PrivStyle]=@PrivStyle";
 								SqlHelper.AddWithValue(dbCommand, "@PrivStyle", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, PrivStyle));
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (PrivStyleNum != _privStyleNum)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[PrivStyleNum]=@PrivStyleNum";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[PrivStyleNum]=@PrivStyleNum";
 								SqlHelper.AddWithValue(dbCommand, "@PrivStyleNum", SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, true, PrivStyleNum));
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (TransSetPur != _transSetPur)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[TransSetPur]=@TransSetPur";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[TransSetPur]=@TransSetPur";
 								SqlHelper.AddWithValue(dbCommand, "@TransSetPur", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, TransSetPur));
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (VendorName != _vendorName)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[VendorName]=@VendorName";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[VendorName]=@VendorName";
 								SqlHelper.AddWithValue(dbCommand, "@VendorName", SqlDbType.VarChar, 60, AbstractBaseModel.EvalSqlString(false, true, VendorName));
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (ErrorDate != _errorDate)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[ErrorDate]=@ErrorDate";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[ErrorDate]=@ErrorDate";
 								SqlHelper.AddWithValue(dbCommand, "@ErrorDate", ErrorDate);
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (BuilderDesc != _builderDesc)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[BuilderDesc]=@BuilderDesc";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[BuilderDesc]=@BuilderDesc";
 								SqlHelper.AddWithValue(dbCommand, "@BuilderDesc", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, BuilderDesc));
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (BuilderResponse != _builderResponse)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[BuilderResponse]=@BuilderResponse";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[BuilderResponse]=@BuilderResponse";
 								SqlHelper.AddWithValue(dbCommand, "@BuilderResponse", SqlDbType.VarChar, 1, AbstractBaseModel.EvalSqlString(false, true, BuilderResponse));
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (PatterDrop_Qty != _patterDrop_Qty)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[PatterDrop_Qty]=@PatterDrop_Qty";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[PatterDrop_Qty]=@PatterDrop_Qty";
 								SqlHelper.AddWithValue(dbCommand, "@PatterDrop_Qty", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, PatterDrop_Qty));
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (PatterDrop_UOM != _patterDrop_UOM)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[PatterDrop_UOM]=@PatterDrop_UOM";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[PatterDrop_UOM]=@PatterDrop_UOM";
 								SqlHelper.AddWithValue(dbCommand, "@PatterDrop_UOM", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, PatterDrop_UOM));
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (PatterLength_Qty != _patterLength_Qty)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[PatterLength_Qty]=@PatterLength_Qty";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[PatterLength_Qty]=@PatterLength_Qty";
 								SqlHelper.AddWithValue(dbCommand, "@PatterLength_Qty", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, PatterLength_Qty));
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (PatterLength_UOM != _patterLength_UOM)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[PatterLength_UOM]=@PatterLength_UOM";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[PatterLength_UOM]=@PatterLength_UOM";
 								SqlHelper.AddWithValue(dbCommand, "@PatterLength_UOM", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, PatterLength_UOM));
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (PatterWidth_Qty != _patterWidth_Qty)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[PatterWidth_Qty]=@PatterWidth_Qty";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[PatterWidth_Qty]=@PatterWidth_Qty";
 								SqlHelper.AddWithValue(dbCommand, "@PatterWidth_Qty", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, PatterWidth_Qty));
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (PatterWidth_UOM != _patterWidth_UOM)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[PatterWidth_UOM]=@PatterWidth_UOM";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[PatterWidth_UOM]=@PatterWidth_UOM";
 								SqlHelper.AddWithValue(dbCommand, "@PatterWidth_UOM", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, PatterWidth_UOM));
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (ECUniqueID != _eCUniqueID)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[ECUniqueID]=@ECUniqueID";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[ECUniqueID]=@ECUniqueID";
 								SqlHelper.AddWithValue(dbCommand, "@ECUniqueID", SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, true, ECUniqueID));
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (RecoveryFee != _recoveryFee)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[RecoveryFee]=@RecoveryFee";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[RecoveryFee]=@RecoveryFee";
 								SqlHelper.AddWithValue(dbCommand, "@RecoveryFee", RecoveryFee);
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 							if (RecoveryFeeUOM != _recoveryFeeUOM)
 							{
-								dbCommand.CommandText += (needUpdate ? "" : ",") + "[RecoveryFeeUOM]=@RecoveryFeeUOM";
+								dbCommand.CommandText += (firstColumn ? "" : ",") + "[RecoveryFeeUOM]=@RecoveryFeeUOM";
 								SqlHelper.AddWithValue(dbCommand, "@RecoveryFeeUOM", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, RecoveryFeeUOM));
 								actualChange = true;
-								needUpdate = false;
+								firstColumn = false;
 							}
 
 							// Every UPDATE is keyed on SeqNum and also on LastChangedDateTime as

@@ -341,9 +341,9 @@ namespace Zenlavo.Model.Common {
 
                         if (!result.IsError) {
 
-                            // preCondition is true until the first changed column is appended, so
+                            // firstColumn is true until the first changed column is appended, so
                             // the first column gets no leading comma and every later one gets one.
-                            Boolean preCondition = true;
+                            Boolean firstColumn = true;
                             // Stays false when nothing differs from the snapshot. In that case no
                             // statement is sent to the server, but PostSave still runs.
                             Boolean performUpdate = false;
@@ -353,76 +353,76 @@ namespace Zenlavo.Model.Common {
                             // QtyOrdered 5 to 7 sends only "[QtyOrdered]=@QtyOrdered".
                             command.CommandText = "UPDATE [dbo].[EC_PostDataPO] SET ";
                             if (SenderID != _senderID) {
-                                command.CommandText += (preCondition ? "" : ",") + "[SenderID]=@SenderID";
+                                command.CommandText += (firstColumn ? "" : ",") + "[SenderID]=@SenderID";
                                 SqlHelper.AddWithValue(command, "@SenderID", SqlDbType.VarChar, SENDERID_SIZE, EvalSqlString(false, true, SenderID));
                                 performUpdate = true;
-                                preCondition = false;
+                                firstColumn = false;
                             }
                             if (ReceiverID != _receiverID) {
-                                command.CommandText += (preCondition ? "" : ",") + "[ReceiverID]=@ReceiverID";
+                                command.CommandText += (firstColumn ? "" : ",") + "[ReceiverID]=@ReceiverID";
                                 SqlHelper.AddWithValue(command, "@ReceiverID", SqlDbType.VarChar, RECEIVERID_SIZE, EvalSqlString(false, true, ReceiverID));
                                 performUpdate = true;
-                                preCondition = false;
+                                firstColumn = false;
                             }
                             if (AcctNum != _acctNum) {
-                                command.CommandText += (preCondition ? "" : ",") + "[AcctNum]=@AcctNum";
+                                command.CommandText += (firstColumn ? "" : ",") + "[AcctNum]=@AcctNum";
                                 SqlHelper.AddWithValue(command, "@AcctNum", SqlDbType.VarChar, ACCTNUM_SIZE, EvalSqlString(false, true, AcctNum));
                                 performUpdate = true;
-                                preCondition = false;
+                                firstColumn = false;
                             }
                             if (PONum != _pONum) {
-                                command.CommandText += (preCondition ? "" : ",") + "[PONum]=@PONum";
+                                command.CommandText += (firstColumn ? "" : ",") + "[PONum]=@PONum";
                                 SqlHelper.AddWithValue(command, "@PONum", SqlDbType.VarChar, PONUM_SIZE, EvalSqlString(false, true, PONum));
                                 performUpdate = true;
-                                preCondition = false;
+                                firstColumn = false;
                             }
                             if (PoLine != _poLine) {
-                                command.CommandText += (preCondition ? "" : ",") + "[PoLine]=@PoLine";
+                                command.CommandText += (firstColumn ? "" : ",") + "[PoLine]=@PoLine";
                                 SqlHelper.AddWithValue(command, "@PoLine", PoLine);
                                 performUpdate = true;
-                                preCondition = false;
+                                firstColumn = false;
                             }
                             if (QtyOrdered != _qtyOrdered) {
-                                command.CommandText += (preCondition ? "" : ",") + "[QtyOrdered]=@QtyOrdered";
+                                command.CommandText += (firstColumn ? "" : ",") + "[QtyOrdered]=@QtyOrdered";
                                 SqlHelper.AddWithValue(command, "@QtyOrdered", QtyOrdered);
                                 performUpdate = true;
-                                preCondition = false;
+                                firstColumn = false;
                             }
                             if (Unit != _unit) {
-                                command.CommandText += (preCondition ? "" : ",") + "[Unit]=@Unit";
+                                command.CommandText += (firstColumn ? "" : ",") + "[Unit]=@Unit";
                                 SqlHelper.AddWithValue(command, "@Unit", SqlDbType.VarChar, UNIT_SIZE, EvalSqlString(false, true, Unit));
                                 performUpdate = true;
-                                preCondition = false;
+                                firstColumn = false;
                             }
                             if (UnitPrice != _unitPrice) {
-                                command.CommandText += (preCondition ? "" : ",") + "[UnitPrice]=@UnitPrice";
+                                command.CommandText += (firstColumn ? "" : ",") + "[UnitPrice]=@UnitPrice";
                                 SqlHelper.AddWithValue(command, "@UnitPrice", UnitPrice);
                                 performUpdate = true;
-                                preCondition = false;
+                                firstColumn = false;
                             }
                             if (SKU != _sKU) {
-                                command.CommandText += (preCondition ? "" : ",") + "[SKU]=@SKU";
+                                command.CommandText += (firstColumn ? "" : ",") + "[SKU]=@SKU";
                                 SqlHelper.AddWithValue(command, "@SKU", SqlDbType.VarChar, SKU_SIZE, EvalSqlString(false, true, SKU));
                                 performUpdate = true;
-                                preCondition = false;
+                                firstColumn = false;
                             }
                             if (ProdType != _prodType) {
-                                command.CommandText += (preCondition ? "" : ",") + "[ProdType]=@ProdType";
+                                command.CommandText += (firstColumn ? "" : ",") + "[ProdType]=@ProdType";
                                 SqlHelper.AddWithValue(command, "@ProdType", SqlDbType.VarChar, PRODTYPE_SIZE, EvalSqlString(false, true, ProdType));
                                 performUpdate = true;
-                                preCondition = false;
+                                firstColumn = false;
                             }
                             if (Post != _post) {
-                                command.CommandText += (preCondition ? "" : ",") + "[Post]=@Post";
+                                command.CommandText += (firstColumn ? "" : ",") + "[Post]=@Post";
                                 SqlHelper.AddWithValue(command, "@Post", Post);
                                 performUpdate = true;
-                                preCondition = false;
+                                firstColumn = false;
                             }
                             if (InsertDT != _insertDT) {
-                                command.CommandText += (preCondition ? "" : ",") + "[InsertDT]=@InsertDT";
+                                command.CommandText += (firstColumn ? "" : ",") + "[InsertDT]=@InsertDT";
                                 SqlHelper.AddWithValue(command, "@InsertDT", InsertDT);
                                 performUpdate = true;
-                                preCondition = false;
+                                firstColumn = false;
                             }
 
                             // The WHERE clause is appended even when no column changed; it is only
