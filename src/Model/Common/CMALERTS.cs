@@ -493,7 +493,7 @@ namespace Zenlavo.Model.Common
             {
                 string identity = "";
                 // An object with no key returns an empty string, not the table name.
-                if (AlertID != null) identity = AlertID.ToString();
+                if (AlertID != null) identity = AlertID;
                 return identity;
             } 
         }

@@ -272,7 +272,7 @@ namespace Zenlavo.Model.Common
             get
             {
                 string rtn = "";
-                if (Chk_Num != null) rtn = Chk_Num.ToString();
+                if (Chk_Num != null) rtn = Chk_Num;
                 return rtn;
             }
         }

@@ -290,7 +290,7 @@ namespace Zenlavo.Model.Common
 				string str = "";
 				if (BusName != null)
 				{
-					str = BusName.ToString();
+					str = BusName;
 				}
 				return str;
 			}
