@@ -3112,7 +3112,7 @@ namespace Zenlavo.Model.Common
         /// </summary>
         public static Int32 CustomerExists(String firstname, String lastname, String phone1)
         {
-            Int32 info = 0;
+            Int32 customerSeqNum = 0;
             String name = Format(firstname, lastname);
 
             using (SqlCommand command = DbLogon.SqlCommand)
@@ -3123,10 +3123,10 @@ namespace Zenlavo.Model.Common
                 SqlHelper.AddWithValue(command, "@CustName", SqlDbType.VarChar, 80, name);
                 SqlHelper.AddWithValue(command, "@CustName2", SqlDbType.VarChar, 80, lastname + @"," + firstname);
                 SqlHelper.AddWithValue(command, "@Phone", SqlDbType.VarChar, 13, phone1);
-                info = SqlHelper.ExecuteScalar<Int32>(command, 0);
+                customerSeqNum = SqlHelper.ExecuteScalar<Int32>(command, 0);
             }
 
-            return info;
+            return customerSeqNum;
         }
 
         /// <summary>
@@ -3475,7 +3475,7 @@ namespace Zenlavo.Model.Common
             List<Customer> customers = new List<Customer>();
             try
             {
-                List<Int32> custInt = new List<int>();
+                List<Int32> branchSeqNums = new List<int>();
                 using (SqlCommand command = DbLogon.SqlCommand)
                 {
                     command.CommandText = "SELECT C.[SeqNum] FROM [dbo].[Customer] C WITH(NOLOCK) LEFT OUTER JOIN [dbo].[JobType] J WITH(NOLOCK) ON C.[Cust_Type]=J.JobType WHERE C.[ReferringMember]=@MainSeqNum AND C.[P_Type]='Client' " + (activeOnly ? " AND C.[Status]=1 " : " ") + " ORDER BY C.[Cust_Name] ASC";
@@ -3485,11 +3485,11 @@ namespace Zenlavo.Model.Common
                     {
                         while (rs.Read())
                         {
-                            custInt.Add(rs.GetInt32(0));
+                            branchSeqNums.Add(rs.GetInt32(0));
                         }
                     }
                 }
-                customers = Get(custInt);
+                customers = Get(branchSeqNums);
             }
             catch (Exception)
             {
