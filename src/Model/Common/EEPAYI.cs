@@ -504,7 +504,7 @@ namespace Zenlavo.Model.Common
 
 		public override OperationResponseList Delete(bool skipValidation = false)
 		{
-			OperationResponseList _list = new OperationResponseList(ModelOperation.Delete, skipValidation, this);
+			OperationResponseList response = new OperationResponseList(ModelOperation.Delete, skipValidation, this);
 			Zenlavo.Model.Validation.IDataValidator validator = null;
 			try
 			{
@@ -513,16 +513,16 @@ namespace Zenlavo.Model.Common
 					if (!skipValidation)
 					{
 						validator = GetDataValidator();
-						_list.Validation = validator.Validate(ModelOperation.Delete);
+						response.Validation = validator.Validate(ModelOperation.Delete);
 					}
-					if (!_list.IsError)
+					if (!response.IsError)
 					{
 						cmd.CommandText = "DELETE FROM " + "[dbo].[EEPAYI]" + " WHERE " + "[SeqNum]=@SeqNum";
 						SqlHelper.AddWithValue(cmd, "@SeqNum", SeqNum);
 						SqlResponse resp = SqlHelper.ExecuteDeleteWithErrorReporting(cmd);
-						_list.AddResult("Delete", resp);
+						response.AddResult("Delete", resp);
 						// PostDelete runs whether or not the delete succeeded.
-						PostDelete(_list);
+						PostDelete(response);
 						if (!resp.IsError)
 						{
 							// Zeroing the key makes ExistsInDatabase false, so a later Save
@@ -540,9 +540,9 @@ namespace Zenlavo.Model.Common
 			catch (Exception e)
 			{
 				LOG.Error(e);
-				_list.AddResult("Delete", e);
+				response.AddResult("Delete", e);
 			}
-			return _list;
+			return response;
 		}
 		#endregion Database CRUD
 
