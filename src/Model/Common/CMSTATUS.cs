@@ -430,14 +430,14 @@ namespace Zenlavo.Model.Common
                                 // The 1 is the expected affected-row count. A concurrency miss or
                                 // a vanished row shows up as an error in the response rather than
                                 // as an exception.
-                                SqlResponse sqa = SqlHelper.ExecuteUpdateWithErrorReporting(cmd, 1);
-                                osr.AddResult("Save", sqa);
+                                SqlResponse sqlResponse = SqlHelper.ExecuteUpdateWithErrorReporting(cmd, 1);
+                                osr.AddResult("Save", sqlResponse);
 
                                 // Refresh reloads the row, including the server-maintained
                                 // InsertedBy/LastChanged columns, and through Init resets the
                                 // cached copies. The next Save then diffs against the new state
                                 // and filters on the new LastChangedDateTime.
-                                if (!sqa.IsError)
+                                if (!sqlResponse.IsError)
                                     Refresh();
                             }
                             PostSave(osr, skipValidation);
@@ -472,15 +472,15 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(cmd, "@Order", Order);
                             SqlHelper.AddWithValue(cmd, "@RelatedTable", RelatedTable);
 
-                            SqlResponse sqa = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
-                            osr.AddResult("Save", sqa);
+                            SqlResponse sqlResponse = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
+                            osr.AddResult("Save", sqlResponse);
 
-                            if (!sqa.IsError)
+                            if (!sqlResponse.IsError)
                             {
                                 // The new identity must be assigned before Refresh, which looks
                                 // the row up by StatusID. With a 0 key the Refresh would find
                                 // nothing.
-                                StatusID = sqa.Identity;
+                                StatusID = sqlResponse.Identity;
                                 Refresh();
                             }
                             PostSave(osr, skipValidation);
@@ -638,8 +638,8 @@ namespace Zenlavo.Model.Common
                     {
                         cmd.CommandText = $"DELETE FROM [dbo].[{TABLE}] WHERE [StatusID]=@StatusID";
                         SqlHelper.AddWithValue(cmd, "@StatusID", StatusID);
-                        SqlResponse sqa = SqlHelper.ExecuteDeleteWithErrorReporting(cmd);
-                        osr.AddResult("Delete", sqa);
+                        SqlResponse sqlResponse = SqlHelper.ExecuteDeleteWithErrorReporting(cmd);
+                        osr.AddResult("Delete", sqlResponse);
 
                         // PostDelete runs whether or not the delete succeeded. Its result is in
                         // osr.
@@ -648,7 +648,7 @@ namespace Zenlavo.Model.Common
                         // Only on success does the object go back to the unsaved state. The
                         // business fields are kept, so a later Save inserts them as a new row with
                         // a new ID.
-                        if (!sqa.IsError)
+                        if (!sqlResponse.IsError)
                         {
                             StatusID = _statusID = 0;
 
