@@ -151,10 +151,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                var retVal = "";
-                
-                retVal = SeqNum.ToString();
-                return retVal;
+                return SeqNum.ToString();
             }
         }
         public override string DefaultFriendlyName => TABLE;
@@ -453,8 +450,7 @@ namespace Zenlavo.Model.Common
         /// </summary>
         public override string ToString()
         {
-            var retVal = "Area";
-            return retVal;
+            return "Area";
         }
 
         /// <summary>

@@ -173,9 +173,7 @@ namespace Zenlavo.Model.Common
         {
 			get
 			{
-				string friendlyId = "";
-				friendlyId = SeqNum.ToString();
-				return friendlyId;
+				return SeqNum.ToString();
 			}
 		}
 
@@ -210,59 +208,59 @@ namespace Zenlavo.Model.Common
 								// The name reads backwards: true means no column has been written
 								// yet, so no comma goes in front. After the first SET column it
 								// becomes false and later columns get a leading comma.
-								bool addComma = true;
+								bool firstColumn = true;
 								bool changed = false;
 								cmd.CommandText = "UPDATE [dbo].[BTRProdCost] SET ";
 							if (ProdSeqNum != _prodSeqNum)
 							{
-								cmd.CommandText += (addComma ? "" : ",") + "[ProdSeqNum]=@ProdSeqNum";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[ProdSeqNum]=@ProdSeqNum";
 								Utility.SqlHelper.AddWithValue(cmd, "@ProdSeqNum", ProdSeqNum);
 								changed = true;
-								addComma = false;
+								firstColumn = false;
 							}	
 							if (CostType != _costType)
 							{
-								cmd.CommandText += (addComma ? "" : ",") + "[CostType]=@CostType";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[CostType]=@CostType";
 								// CostType is sent as Char(1).
 								Utility.SqlHelper.AddWithValue(cmd, "@CostType", SqlDbType.Char, 1, EvalSqlString( false,true,CostType ));
 								changed = true;
-								addComma = false;
+								firstColumn = false;
 							}	
 							if (Cost != _cost)
 							{
-								cmd.CommandText += (addComma ? "" : ",") + "[Cost]=@Cost";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[Cost]=@Cost";
 								Utility.SqlHelper.AddWithValue(cmd, "@Cost", Cost);
 								changed = true;
-								addComma = false;
+								firstColumn = false;
 							}	
 							if (MinQty != _minQty)
 							{
-								cmd.CommandText += (addComma ? "" : ",") + "[MinQty]=@MinQty";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[MinQty]=@MinQty";
 								Utility.SqlHelper.AddWithValue(cmd, "@MinQty", MinQty);
 								changed = true;
-								addComma = false;
+								firstColumn = false;
 							}	
 							if (StartDate != _startDate)
 							{
-								cmd.CommandText += (addComma ? "" : ",") + "[StartDate]=@StartDate";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[StartDate]=@StartDate";
 								Utility.SqlHelper.AddWithValue(cmd, "@StartDate", StartDate);
 								changed = true;
-								addComma = false;
+								firstColumn = false;
 							}	
 							if (EndDate != _endDate)
 							{
-								cmd.CommandText += (addComma ? "" : ",") + "[EndDate]=@EndDate";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[EndDate]=@EndDate";
 								Utility.SqlHelper.AddWithValue(cmd, "@EndDate", EndDate);
 								changed = true;
-								addComma = false;
+								firstColumn = false;
 							}	
 							if (Xtra != _xtra)
 							{
-								cmd.CommandText += (addComma ? "" : ",") + "[Xtra]=@Xtra";
+								cmd.CommandText += (firstColumn ? "" : ",") + "[Xtra]=@Xtra";
 								// Xtra is sent as Char(100).
 								Utility.SqlHelper.AddWithValue(cmd, "@Xtra", SqlDbType.Char, 100, EvalSqlString( false,true,Xtra ));
 								changed = true;
-								addComma = false;
+								firstColumn = false;
 							}	
 							
 							// The row must still carry the LastChangedDateTime this object loaded.
@@ -333,12 +331,12 @@ namespace Zenlavo.Model.Common
 						}
 					}
 				}
-				catch (Exception e2)
+				catch (Exception e)
 				{
-					LOG.Error(e2);
+					LOG.Error(e);
 					if (response == null)
 						response = new OperationResponseList(ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert, skipValidation, this);
-					response.AddResult( "Save",e2 );
+					response.AddResult( "Save",e );
 				}
 				return response;
 		}
@@ -366,9 +364,9 @@ namespace Zenlavo.Model.Common
 					}
 				}
 			}
-			catch (Exception e2)
+			catch (Exception e)
 			{
-				LOG.Error(e2);
+				LOG.Error(e);
 				refreshed = false;
 			}
 			return refreshed;
@@ -395,9 +393,9 @@ namespace Zenlavo.Model.Common
 					}
 				}
 			}
-			catch (Exception e2)
+			catch (Exception e)
 			{
-				LOG.Error(e2);
+				LOG.Error(e);
 				result = null;
 			}
 			return result;
@@ -425,9 +423,9 @@ namespace Zenlavo.Model.Common
 					}
 				}
 			}
-			catch (Exception e2)
+			catch (Exception e)
 			{
-				LOG.Error(e2);
+				LOG.Error(e);
 				resultList = new List<BTRProdCost>();
 			}
 			return resultList;
@@ -489,10 +487,10 @@ namespace Zenlavo.Model.Common
 					}
 				}
 			}
-			catch (Exception e2)
+			catch (Exception e)
 			{
-				LOG.Error(e2);
-				response.AddResult( "Delete",e2 );
+				LOG.Error(e);
+				response.AddResult( "Delete",e );
 			}
 			return response;
 		}

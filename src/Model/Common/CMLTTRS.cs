@@ -181,9 +181,9 @@ namespace Zenlavo.Model.Common
 			DateEdited = _dateEdited;
 			_editedBy = "";
 			EditedBy = _editedBy;
-			_viewingRights = (byte)0;
+			_viewingRights = 0;
 			ViewingRights = _viewingRights;
-			_relatedTable = (byte)0;
+			_relatedTable = 0;
 			RelatedTable = _relatedTable;
 			_relatedTableID = 0;
 			RelatedTableID = _relatedTableID;
@@ -640,11 +640,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				string rval = "";
-
-				rval = LetterID.ToString();
-
-				return rval;
+				return LetterID.ToString();
 			}
 		}
 
@@ -1323,9 +1319,7 @@ namespace Zenlavo.Model.Common
 
 		public override string ToString()
 		{
-			string rval = "CMLTTRS";
-
-			return rval;
+			return "CMLTTRS";
 		}
 
 		/// <summary>

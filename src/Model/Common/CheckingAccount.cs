@@ -145,9 +145,7 @@ namespace Zenlavo.Model.Common {
                 #pragma warning disable CS0472 // The result of the expression is always 'true' since a value of type 'int' is never equal to 'null' of type 'int?'
                 if (SeqNum != null) {
                                     #pragma warning restore CS0472 // The result of the expression is always 'true' since a value of type 'int' is never equal to 'null' of type 'int?'
-#pragma warning disable CS0472 // The result of the expression is always 'true' since a value of type 'int' is never equal to 'null' of type 'int?'
                     s = SeqNum.ToString();
-#pragma warning restore CS0472 // The result of the expression is always 'true' since a value of type 'int' is never equal to 'null' of type 'int?'
                 }
                 return s;
             }
@@ -444,7 +442,6 @@ namespace Zenlavo.Model.Common {
             return micrs;
         }
 
-        // #632 - added routine to "Cancel" any field changes not yet saved
         public void ResetFromCached() {
             // Restores every property from the values cached at the last load or save, dropping
             // edits not yet saved.
@@ -677,12 +674,12 @@ namespace Zenlavo.Model.Common {
         public static CheckingAccount GetByActCode(string inActCode) {
             CheckingAccount retVal = null;
 
-            List<CheckingAccount> checks = CheckingAccount.GetList();
-            foreach (CheckingAccount check in checks)
+            List<CheckingAccount> accounts = CheckingAccount.GetList();
+            foreach (CheckingAccount account in accounts)
             { 
-                if (check.ActCode == inActCode)
+                if (account.ActCode == inActCode)
                 { 
-                    retVal = check; 
+                    retVal = account; 
                     break; 
                 }
             }

@@ -42,7 +42,7 @@ namespace Zenlavo.Model.Common
 
 		public DoNotPayReason() : base()
 		{
-			_seqNum = (byte)(0);
+			_seqNum = 0;
 			SeqNum = _seqNum;
 			_reason = "";
 			Reason = _reason;
@@ -172,9 +172,7 @@ namespace Zenlavo.Model.Common
 
 		public override String DefaultFriendlyIdentity { get
 		{
-			String s = "";
-			s = SeqNum.ToString();
-			return s;
+			return SeqNum.ToString();
 		}}
 
 		public override String DefaultFriendlyName { get { return TABLE; } }
@@ -413,7 +411,7 @@ namespace Zenlavo.Model.Common
 						{
 							// Reason is not cleared, so after a delete the instance keeps its text
 							// with SeqNum 0 and a later Save inserts it again as a new row.
-							_seqNum = (byte)(0);
+							_seqNum = 0;
 							SeqNum = _seqNum;
 							_insertedBy = "";
 							InsertedBy = _insertedBy;

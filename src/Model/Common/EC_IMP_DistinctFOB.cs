@@ -322,10 +322,8 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string ret = "";
                 // The identity shown is the SeqNum, so "0" means not yet stored.
-                ret = this.SeqNum.ToString();
-                return ret;
+                return this.SeqNum.ToString();
             }
         }
 
@@ -633,8 +631,7 @@ namespace Zenlavo.Model.Common
         {
             // The hash uses only SeqNum so it stays consistent with Equals. A hash taken before
             // Save changes once the identity is assigned.
-            int SeqNumHashCode = this.SeqNum.GetHashCode();
-            return SeqNumHashCode;
+            return this.SeqNum.GetHashCode();
         }
     }
 }

@@ -233,9 +233,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				string customIdentity = "";
-				customIdentity += SeqNum;
-				return customIdentity;
+				return SeqNum.ToString();
 			}
 		}
 
@@ -530,8 +528,7 @@ namespace Zenlavo.Model.Common
 		[System.Diagnostics.DebuggerStepThrough]
 		public override String ToString()
 		{
-			string extraInformation = "EC_IMP_UpdateTable";
-			return extraInformation;
+			return "EC_IMP_UpdateTable";
 		}
 
 		/// <summary>

@@ -1069,9 +1069,7 @@ namespace Zenlavo.Model.Common
 
 		public override string DefaultFriendlyIdentity
 		{
-			get	{ string identity = "";
-					  identity = SeqNum.ToString();
-				  return identity;
+			get	{ return SeqNum.ToString();
 				}
 		}
 
@@ -2352,8 +2350,7 @@ namespace Zenlavo.Model.Common
 		
 		public override string ToString()
 		{
-			string name = "EDC_810Header";
-			return name;
+			return "EDC_810Header";
 		}
 		
 		public override bool Equals(object obj)
