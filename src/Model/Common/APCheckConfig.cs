@@ -492,7 +492,7 @@ namespace Zenlavo.Model.Common
                         if (!response.IsError)
                         {
                                                     
-                            bool firstColumn = true;                           
+                            bool first = true;                           
                             bool updateModel = false;
 
                             cmd.CommandText = "UPDATE [dbo].[APCheckConfig] SET ";  
@@ -501,252 +501,252 @@ namespace Zenlavo.Model.Common
                             // successful Refresh afterwards resets the baseline for the next save.
                             if (this.TextX != this._textX)
                             {                                                                    
-                                // firstColumn starts true and is cleared after the first changed
+                                // first starts true and is cleared after the first changed
                                 // column. That puts "," before every assignment except the first.
                                 // Example: if TextX and AmtY changed, the text becomes "SET
                                 // [TextX]=@TextX,[AmtY]=@AmtY".
-                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[TextX]=@TextX";
+                                cmd.CommandText = cmd.CommandText + (!first ? "," : "") + "[TextX]=@TextX";
                                 SqlHelper.AddWithValue(cmd, "@TextX", this.TextX);                                                   
                                 updateModel = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (this.TextY != this._textY)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[TextY]=@TextY";
+                                cmd.CommandText = cmd.CommandText + (!first ? "," : "") + "[TextY]=@TextY";
                                 SqlHelper.AddWithValue(cmd, "@TextY", this.TextY);                                                   
                                 updateModel = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (this.AlphaX != this._alphaX)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[AlphaX]=@AlphaX";
+                                cmd.CommandText = cmd.CommandText + (!first ? "," : "") + "[AlphaX]=@AlphaX";
                                 SqlHelper.AddWithValue(cmd, "@AlphaX", this.AlphaX);                                                   
                                 updateModel = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (this.AlphaY != this._alphaY)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[AlphaY]=@AlphaY";
+                                cmd.CommandText = cmd.CommandText + (!first ? "," : "") + "[AlphaY]=@AlphaY";
                                 SqlHelper.AddWithValue(cmd, "@AlphaY", this.AlphaY);                                                   
                                 updateModel = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (this.DateX != this._dateX)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[DateX]=@DateX";
+                                cmd.CommandText = cmd.CommandText + (!first ? "," : "") + "[DateX]=@DateX";
                                 SqlHelper.AddWithValue(cmd, "@DateX", this.DateX);                                                   
                                 updateModel = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (this.DateY != this._dateY)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[DateY]=@DateY";
+                                cmd.CommandText = cmd.CommandText + (!first ? "," : "") + "[DateY]=@DateY";
                                 SqlHelper.AddWithValue(cmd, "@DateY", this.DateY);                                                   
                                 updateModel = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (this.AmtX != this._amtX)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[AmtX]=@AmtX";
+                                cmd.CommandText = cmd.CommandText + (!first ? "," : "") + "[AmtX]=@AmtX";
                                 SqlHelper.AddWithValue(cmd, "@AmtX", this.AmtX);                                                   
                                 updateModel = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (this.AmtY != this._amtY)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[AmtY]=@AmtY";
+                                cmd.CommandText = cmd.CommandText + (!first ? "," : "") + "[AmtY]=@AmtY";
                                 SqlHelper.AddWithValue(cmd, "@AmtY", this.AmtY);                                                   
                                 updateModel = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (this.NumX != this._numX)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[NumX]=@NumX";
+                                cmd.CommandText = cmd.CommandText + (!first ? "," : "") + "[NumX]=@NumX";
                                 SqlHelper.AddWithValue(cmd, "@NumX", this.NumX);                                                   
                                 updateModel = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (this.NumY != this._numY)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[NumY]=@NumY";
+                                cmd.CommandText = cmd.CommandText + (!first ? "," : "") + "[NumY]=@NumY";
                                 SqlHelper.AddWithValue(cmd, "@NumY", this.NumY);                                                   
                                 updateModel = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (this.StubType != this._stubType)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[StubType]=@StubType";
+                                cmd.CommandText = cmd.CommandText + (!first ? "," : "") + "[StubType]=@StubType";
                                 SqlHelper.AddWithValue(cmd, "@StubType", this.StubType);                                                   
                                 updateModel = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (this.PrintDueDate != this._printDueDate)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[PrintDueDate]=@PrintDueDate";
+                                cmd.CommandText = cmd.CommandText + (!first ? "," : "") + "[PrintDueDate]=@PrintDueDate";
                                 SqlHelper.AddWithValue(cmd, "@PrintDueDate", this.PrintDueDate);                                                   
                                 updateModel = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (this.PrintCheckNum != this._printCheckNum)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[PrintCheckNum]=@PrintCheckNum";
+                                cmd.CommandText = cmd.CommandText + (!first ? "," : "") + "[PrintCheckNum]=@PrintCheckNum";
                                 SqlHelper.AddWithValue(cmd, "@PrintCheckNum", this.PrintCheckNum);                                                   
                                 updateModel = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (this.VerboseDollars != this._verboseDollars)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[VerboseDollars]=@VerboseDollars";
+                                cmd.CommandText = cmd.CommandText + (!first ? "," : "") + "[VerboseDollars]=@VerboseDollars";
                                 SqlHelper.AddWithValue(cmd, "@VerboseDollars", this.VerboseDollars);                                                   
                                 updateModel = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (this.ShowActNumOnCheck != this._showActNumOnCheck)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[ShowActNumOnCheck]=@ShowActNumOnCheck";
+                                cmd.CommandText = cmd.CommandText + (!first ? "," : "") + "[ShowActNumOnCheck]=@ShowActNumOnCheck";
                                 SqlHelper.AddWithValue(cmd, "@ShowActNumOnCheck", this.ShowActNumOnCheck);                                                   
                                 updateModel = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (this.ActNumX != this._actNumX)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[ActNumX]=@ActNumX";
+                                cmd.CommandText = cmd.CommandText + (!first ? "," : "") + "[ActNumX]=@ActNumX";
                                 SqlHelper.AddWithValue(cmd, "@ActNumX", this.ActNumX);                                                   
                                 updateModel = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (this.ActNumY != this._actNumY)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[ActNumY]=@ActNumY";
+                                cmd.CommandText = cmd.CommandText + (!first ? "," : "") + "[ActNumY]=@ActNumY";
                                 SqlHelper.AddWithValue(cmd, "@ActNumY", this.ActNumY);                                                   
                                 updateModel = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (this.ExtraPayee != this._extraPayee)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[ExtraPayee]=@ExtraPayee";
+                                cmd.CommandText = cmd.CommandText + (!first ? "," : "") + "[ExtraPayee]=@ExtraPayee";
                                 SqlHelper.AddWithValue(cmd, "@ExtraPayee", this.ExtraPayee);                                                   
                                 updateModel = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (this.ExtraPayeeX != this._extraPayeeX)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[ExtraPayeeX]=@ExtraPayeeX";
+                                cmd.CommandText = cmd.CommandText + (!first ? "," : "") + "[ExtraPayeeX]=@ExtraPayeeX";
                                 SqlHelper.AddWithValue(cmd, "@ExtraPayeeX", this.ExtraPayeeX);                                                   
                                 updateModel = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (this.ExtraPayeeY != this._extraPayeeY)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[ExtraPayeeY]=@ExtraPayeeY";
+                                cmd.CommandText = cmd.CommandText + (!first ? "," : "") + "[ExtraPayeeY]=@ExtraPayeeY";
                                 SqlHelper.AddWithValue(cmd, "@ExtraPayeeY", this.ExtraPayeeY);                                                   
                                 updateModel = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (this.HideCanadaDateLabel != this._hideCanadaDateLabel)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[HideCanadaDateLabel]=@HideCanadaDateLabel";
+                                cmd.CommandText = cmd.CommandText + (!first ? "," : "") + "[HideCanadaDateLabel]=@HideCanadaDateLabel";
                                 SqlHelper.AddWithValue(cmd, "@HideCanadaDateLabel", this.HideCanadaDateLabel);                                                   
                                 updateModel = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (this.HideDollarSign != this._hideDollarSign)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[HideDollarSign]=@HideDollarSign";
+                                cmd.CommandText = cmd.CommandText + (!first ? "," : "") + "[HideDollarSign]=@HideDollarSign";
                                 SqlHelper.AddWithValue(cmd, "@HideDollarSign", this.HideDollarSign);                                                   
                                 updateModel = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (this.PrintCoInfo != this._printCoInfo)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[PrintCoInfo]=@PrintCoInfo";
+                                cmd.CommandText = cmd.CommandText + (!first ? "," : "") + "[PrintCoInfo]=@PrintCoInfo";
                                 SqlHelper.AddWithValue(cmd, "@PrintCoInfo", this.PrintCoInfo);                                                   
                                 updateModel = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (this.PrintCoInfoX != this._printCoInfoX)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[PrintCoInfoX]=@PrintCoInfoX";
+                                cmd.CommandText = cmd.CommandText + (!first ? "," : "") + "[PrintCoInfoX]=@PrintCoInfoX";
                                 SqlHelper.AddWithValue(cmd, "@PrintCoInfoX", this.PrintCoInfoX);                                                   
                                 updateModel = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (this.PrintCoInfoY != this._printCoInfoY)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[PrintCoInfoY]=@PrintCoInfoY";
+                                cmd.CommandText = cmd.CommandText + (!first ? "," : "") + "[PrintCoInfoY]=@PrintCoInfoY";
                                 SqlHelper.AddWithValue(cmd, "@PrintCoInfoY", this.PrintCoInfoY);                                                   
                                 updateModel = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (this.PrintMICR != this._printMICR)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[PrintMICR]=@PrintMICR";
+                                cmd.CommandText = cmd.CommandText + (!first ? "," : "") + "[PrintMICR]=@PrintMICR";
                                 SqlHelper.AddWithValue(cmd, "@PrintMICR", this.PrintMICR);                                                   
                                 updateModel = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (this.PrintSignature != this._printSignature)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[PrintSignature]=@PrintSignature";
+                                cmd.CommandText = cmd.CommandText + (!first ? "," : "") + "[PrintSignature]=@PrintSignature";
                                 SqlHelper.AddWithValue(cmd, "@PrintSignature", this.PrintSignature);                                                   
                                 updateModel = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (this.SignX != this._signX)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[SignX]=@SignX";
+                                cmd.CommandText = cmd.CommandText + (!first ? "," : "") + "[SignX]=@SignX";
                                 SqlHelper.AddWithValue(cmd, "@SignX", this.SignX);                                                   
                                 updateModel = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (this.SignY != this._signY)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[SignY]=@SignY";
+                                cmd.CommandText = cmd.CommandText + (!first ? "," : "") + "[SignY]=@SignY";
                                 SqlHelper.AddWithValue(cmd, "@SignY", this.SignY);                                                   
                                 updateModel = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (this.PrintBankName != this._printBankName)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[PrintBankName]=@PrintBankName";
+                                cmd.CommandText = cmd.CommandText + (!first ? "," : "") + "[PrintBankName]=@PrintBankName";
                                 SqlHelper.AddWithValue(cmd, "@PrintBankName", this.PrintBankName);                                                   
                                 updateModel = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (this.PrintBankNameX != this._printBankNameX)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[PrintBankNameX]=@PrintBankNameX";
+                                cmd.CommandText = cmd.CommandText + (!first ? "," : "") + "[PrintBankNameX]=@PrintBankNameX";
                                 SqlHelper.AddWithValue(cmd, "@PrintBankNameX", this.PrintBankNameX);                                                   
                                 updateModel = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (this.PrintBankNameY != this._printBankNameY)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[PrintBankNameY]=@PrintBankNameY";
+                                cmd.CommandText = cmd.CommandText + (!first ? "," : "") + "[PrintBankNameY]=@PrintBankNameY";
                                 SqlHelper.AddWithValue(cmd, "@PrintBankNameY", this.PrintBankNameY);                                                   
                                 updateModel = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (this.PrintFR != this._printFR)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[PrintFR]=@PrintFR";
+                                cmd.CommandText = cmd.CommandText + (!first ? "," : "") + "[PrintFR]=@PrintFR";
                                 SqlHelper.AddWithValue(cmd, "@PrintFR", this.PrintFR);                                                   
                                 updateModel = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (this.PrintFRX != this._printFRX)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[PrintFRX]=@PrintFRX";
+                                cmd.CommandText = cmd.CommandText + (!first ? "," : "") + "[PrintFRX]=@PrintFRX";
                                 SqlHelper.AddWithValue(cmd, "@PrintFRX", this.PrintFRX);                                                   
                                 updateModel = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (this.PrintFRY != this._printFRY)
                             {                                                                    
-                                cmd.CommandText = cmd.CommandText + (!firstColumn ? "," : "") + "[PrintFRY]=@PrintFRY";
+                                cmd.CommandText = cmd.CommandText + (!first ? "," : "") + "[PrintFRY]=@PrintFRY";
                                 SqlHelper.AddWithValue(cmd, "@PrintFRY", this.PrintFRY);                                                   
                                 updateModel = true;
-                                firstColumn = false;
+                                first = false;
                             }
 
                              

@@ -179,33 +179,33 @@ namespace Zenlavo.Model.Common
 
                         if( ! operationResponseList.IsError)
                         {
-                            bool firstColumn = true;
+                            bool first = true;
                             bool doSave = false;
 
                             cmd.CommandText = "UPDATE [dbo].[APTime] SET ";
                             if( ID != _iD  )
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[ID]=@ID";
+                                cmd.CommandText += (first ? "" : ",") + "[ID]=@ID";
                                 SqlHelper.AddWithValue( cmd, "@ID", SqlDbType.VarChar, 10, EvalSqlString( false, true, ID ));
 
                                 doSave = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if( TheUser != _theUser  )
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[TheUser]=@TheUser";
+                                cmd.CommandText += (first ? "" : ",") + "[TheUser]=@TheUser";
                                 SqlHelper.AddWithValue( cmd, "@TheUser", SqlDbType.VarChar, 100, EvalSqlString( false, true, TheUser ));
 
                                 doSave = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if( ClockTick != _clockTick  )
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[ClockTick]=@ClockTick";
+                                cmd.CommandText += (first ? "" : ",") + "[ClockTick]=@ClockTick";
                                 SqlHelper.AddWithValue( cmd, "@ClockTick", ClockTick );
 
                                 doSave = true;
-                                firstColumn = false;
+                                first = false;
                             }
 
                             cmd.CommandText += " WHERE [SeqNum]=@SeqNum ";

@@ -762,7 +762,7 @@ namespace Zenlavo.Model.Common
 
             if( !response.IsError )
             {
-              bool firstColumn = true;
+              bool first = true;
 
               #region set cmdtext and parms
 
@@ -770,7 +770,7 @@ namespace Zenlavo.Model.Common
               // columns whose property now differs from that cached value go into the SET list, so
               // a save that changes nothing sends no statement at all.
               bool saveThisObject = false;
-              // firstColumn stays true until the first changed column is appended; every later column is
+              // first stays true until the first changed column is appended; every later column is
               // prefixed with a comma. With Tagged and Inv_Tot changed the text becomes "SET
               // [Tagged]=@Tagged,[Inv_Tot]=@Inv_Tot".
               cmd.CommandText = "UPDATE [dbo].[ActsPay] SET ";
@@ -780,190 +780,190 @@ namespace Zenlavo.Model.Common
               {
                 // Audit columns are never part of the SET list, so edits to InsertedBy or
                 // LastChangedBy through this object are not written.
-                cmd.CommandText += ( !firstColumn ? "," : "" ) + "[Tagged]=@Tagged";
+                cmd.CommandText += ( !first ? "," : "" ) + "[Tagged]=@Tagged";
                 SqlHelper.AddWithValue( cmd, "@Tagged", Tagged );
                 saveThisObject = true;
-                firstColumn = false;
+                first = false;
               }
 
               // Inv_Num
               if( this.Inv_Num != _inv_Num )
               {
-                cmd.CommandText += ( !firstColumn ? "," : "" ) + "[Inv_Num]=@Inv_Num";
+                cmd.CommandText += ( !first ? "," : "" ) + "[Inv_Num]=@Inv_Num";
                 SqlHelper.AddWithValue( cmd, "@Inv_Num", SqlDbType.VarChar, INV_NUM_SIZE, EvalSqlString( false, true, Inv_Num ) );
                 saveThisObject = true;
-                firstColumn = false;
+                first = false;
               }
 
               // Inv_Date
               if( this.Inv_Date != _inv_Date )
               {
-                cmd.CommandText += ( !firstColumn ? "," : "" ) + "[Inv_Date]=@Inv_Date";
+                cmd.CommandText += ( !first ? "," : "" ) + "[Inv_Date]=@Inv_Date";
                 SqlHelper.AddWithValue( cmd, "@Inv_Date", Inv_Date );
                 saveThisObject = true;
-                firstColumn = false;
+                first = false;
               }
 
               // Supplier
               if( this.Supplier != _supplier )
               {
-                cmd.CommandText += ( !firstColumn ? "," : "" ) + "[Supplier]=@Supplier";
+                cmd.CommandText += ( !first ? "," : "" ) + "[Supplier]=@Supplier";
                 SqlHelper.AddWithValue( cmd, "@Supplier", SqlDbType.VarChar, SUPPLIER_SIZE, EvalSqlString( false, true, Supplier ) );
                 saveThisObject = true;
-                firstColumn = false;
+                first = false;
               }
 
               // Due_Date
               if( this.Due_Date != _due_Date )
               {
-                cmd.CommandText += ( !firstColumn ? "," : "" ) + "[Due_Date]=@Due_Date";
+                cmd.CommandText += ( !first ? "," : "" ) + "[Due_Date]=@Due_Date";
                 SqlHelper.AddWithValue( cmd, "@Due_Date", Due_Date );
                 saveThisObject = true;
-                firstColumn = false;
+                first = false;
               }
 
               // Disc_Rate
               if( this.Disc_Rate != _disc_Rate )
               {
-                cmd.CommandText += ( !firstColumn ? "," : "" ) + "[Disc_Rate]=@Disc_Rate";
+                cmd.CommandText += ( !first ? "," : "" ) + "[Disc_Rate]=@Disc_Rate";
                 SqlHelper.AddWithValue( cmd, "@Disc_Rate", Disc_Rate );
                 saveThisObject = true;
-                firstColumn = false;
+                first = false;
               }
 
               // Discountable
               if( this.Discountable != _discountable )
               {
-                cmd.CommandText += ( !firstColumn ? "," : "" ) + "[Discountable]=@Discountable";
+                cmd.CommandText += ( !first ? "," : "" ) + "[Discountable]=@Discountable";
                 SqlHelper.AddWithValue( cmd, "@Discountable", Discountable );
                 saveThisObject = true;
-                firstColumn = false;
+                first = false;
               }
 
               // Inv_Tot
               if( this.Inv_Tot != _inv_Tot )
               {
-                cmd.CommandText += ( !firstColumn ? "," : "" ) + "[Inv_Tot]=@Inv_Tot";
+                cmd.CommandText += ( !first ? "," : "" ) + "[Inv_Tot]=@Inv_Tot";
                 SqlHelper.AddWithValue( cmd, "@Inv_Tot", Inv_Tot );
                 saveThisObject = true;
-                firstColumn = false;
+                first = false;
               }
 
               // Non_Disc
               if( this.Non_Disc != _non_Disc )
               {
-                cmd.CommandText += ( !firstColumn ? "," : "" ) + "[Non_Disc]=@Non_Disc";
+                cmd.CommandText += ( !first ? "," : "" ) + "[Non_Disc]=@Non_Disc";
                 SqlHelper.AddWithValue( cmd, "@Non_Disc", Non_Disc );
                 saveThisObject = true;
-                firstColumn = false;
+                first = false;
               }
 
               // Date_Paid
               if( this.Date_Paid != _date_Paid )
               {
-                cmd.CommandText += ( !firstColumn ? "," : "" ) + "[Date_Paid]=@Date_Paid";
+                cmd.CommandText += ( !first ? "," : "" ) + "[Date_Paid]=@Date_Paid";
                 SqlHelper.AddWithValue( cmd, "@Date_Paid", Date_Paid );
                 saveThisObject = true;
-                firstColumn = false;
+                first = false;
               }
 
               // Chk_Num
               if( this.Chk_Num != _chk_Num )
               {
-                cmd.CommandText += ( !firstColumn ? "," : "" ) + "[Chk_Num]=@Chk_Num";
+                cmd.CommandText += ( !first ? "," : "" ) + "[Chk_Num]=@Chk_Num";
                 SqlHelper.AddWithValue( cmd, "@Chk_Num", SqlDbType.VarChar, CHK_NUM_SIZE, EvalSqlString( false, true, Chk_Num ) );
                 saveThisObject = true;
-                firstColumn = false;
+                first = false;
               }
 
               // Status
               if( this.Status != _status )
               {
-                cmd.CommandText += ( !firstColumn ? "," : "" ) + "[Status]=@Status";
+                cmd.CommandText += ( !first ? "," : "" ) + "[Status]=@Status";
                 SqlHelper.AddWithValue( cmd, "@Status", SqlDbType.Char, 1, EvalSqlString( false, true, Status ) );
                 saveThisObject = true;
-                firstColumn = false;
+                first = false;
               }
 
               // Chk_Act
               if( this.Chk_Act != _chk_Act )
               {
-                cmd.CommandText += ( !firstColumn ? "," : "" ) + "[Chk_Act]=@Chk_Act";
+                cmd.CommandText += ( !first ? "," : "" ) + "[Chk_Act]=@Chk_Act";
                 SqlHelper.AddWithValue( cmd, "@Chk_Act", SqlDbType.VarChar, CHK_ACT_SIZE, EvalSqlString( false, true, Chk_Act ) );
                 saveThisObject = true;
-                firstColumn = false;
+                first = false;
               }
 
               // Trans_Date
               if( this.Trans_Date != _trans_Date )
               {
-                cmd.CommandText += ( !firstColumn ? "," : "" ) + "[Trans_Date]=@Trans_Date";
+                cmd.CommandText += ( !first ? "," : "" ) + "[Trans_Date]=@Trans_Date";
                 SqlHelper.AddWithValue( cmd, "@Trans_Date", Trans_Date );
                 saveThisObject = true;
-                firstColumn = false;
+                first = false;
               }
 
               // Source
               if( this.Source != _source )
               {
-                cmd.CommandText += ( !firstColumn ? "," : "" ) + "[Source]=@Source";
+                cmd.CommandText += ( !first ? "," : "" ) + "[Source]=@Source";
                 SqlHelper.AddWithValue( cmd, "@Source", Source );
                 saveThisObject = true;
-                firstColumn = false;
+                first = false;
               }
 
               // ERRM
               if( this.ERRM != _eRRM )
               {
-                cmd.CommandText += ( !firstColumn ? "," : "" ) + "[ERRM]=@ERRM";
+                cmd.CommandText += ( !first ? "," : "" ) + "[ERRM]=@ERRM";
                 SqlHelper.AddWithValue( cmd, "@ERRM", ERRM );
                 saveThisObject = true;
-                firstColumn = false;
+                first = false;
               }
 
               // Origin
               if( this.Origin != _origin )
               {
-                cmd.CommandText += ( !firstColumn ? "," : "" ) + "[Origin]=@Origin";
+                cmd.CommandText += ( !first ? "," : "" ) + "[Origin]=@Origin";
                 SqlHelper.AddWithValue( cmd, "@Origin", Origin );
                 saveThisObject = true;
-                firstColumn = false;
+                first = false;
               }
 
               // EditedAfterCosting
               if( this.EditedAfterCosting != _editedAfterCosting )
               {
-                cmd.CommandText += ( !firstColumn ? "," : "" ) + "[EditedAfterCosting]=@EditedAfterCosting";
+                cmd.CommandText += ( !first ? "," : "" ) + "[EditedAfterCosting]=@EditedAfterCosting";
                 SqlHelper.AddWithValue( cmd, "@EditedAfterCosting", EditedAfterCosting );
                 saveThisObject = true;
-                firstColumn = false;
+                first = false;
               }
 
               // GSTIncluded
               if( this.GSTIncluded != _gSTIncluded )
               {
-                cmd.CommandText += ( !firstColumn ? "," : "" ) + "[GSTIncluded]=@GSTIncluded";
+                cmd.CommandText += ( !first ? "," : "" ) + "[GSTIncluded]=@GSTIncluded";
                 SqlHelper.AddWithValue( cmd, "@GSTIncluded", GSTIncluded );
                 saveThisObject = true;
-                firstColumn = false;
+                first = false;
               }
 
               // GSTTaxActCode
               if( this.GSTTaxActCode != _gSTTaxActCode )
               {
-                cmd.CommandText += ( !firstColumn ? "," : "" ) + "[GSTTaxActCode]=@GSTTaxActCode";
+                cmd.CommandText += ( !first ? "," : "" ) + "[GSTTaxActCode]=@GSTTaxActCode";
                 SqlHelper.AddWithValue( cmd, "@GSTTaxActCode", SqlDbType.VarChar, GSTTAXACTCODE_SIZE, EvalSqlString( false, true, GSTTaxActCode ) );
                 saveThisObject = true;
-                firstColumn = false;
+                first = false;
               }
 
               // GSTTaxRate
               if( this.GSTTaxRate != _gSTTaxRate )
               {
-                cmd.CommandText += ( !firstColumn ? "," : "" ) + "[GSTTaxRate]=@GSTTaxRate";
+                cmd.CommandText += ( !first ? "," : "" ) + "[GSTTaxRate]=@GSTTaxRate";
                 SqlHelper.AddWithValue( cmd, "@GSTTaxRate", GSTTaxRate );
                 saveThisObject = true;
-                firstColumn = false;
+                first = false;
               }
 
 

@@ -196,51 +196,51 @@ namespace Zenlavo.Model.Common
 
                         if( ! operationResponseList.IsError)
                         {
-                            bool firstColumn = true;
+                            bool first = true;
                             bool doSave = false;
 
                             cmd.CommandText = "UPDATE [dbo].[Api_Login] SET ";
                             if( Email != _email  )
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[Email]=@Email";
+                                cmd.CommandText += (first ? "" : ",") + "[Email]=@Email";
                                 SqlHelper.AddWithValue( cmd, "@Email", SqlDbType.VarChar, 64, EvalSqlString( false, true, Email ));
 
                                 doSave = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if( Password != _password  )
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[Password]=@Password";
+                                cmd.CommandText += (first ? "" : ",") + "[Password]=@Password";
                                 SqlHelper.AddWithValue( cmd, "@Password", SqlDbType.VarChar, 64, EvalSqlString( true, true, Password ));
 
                                 doSave = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if( Salesman != _salesman  )
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[Salesman]=@Salesman";
+                                cmd.CommandText += (first ? "" : ",") + "[Salesman]=@Salesman";
                                 SqlHelper.AddWithValue( cmd, "@Salesman", SqlDbType.VarChar, 26, EvalSqlString( false, true, Salesman ));
 
                                 doSave = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if( WindowsUsername != _windowsUsername  )
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[WindowsUsername]=@WindowsUsername";
+                                cmd.CommandText += (first ? "" : ",") + "[WindowsUsername]=@WindowsUsername";
                                 SqlHelper.AddWithValue( cmd, "@WindowsUsername", SqlDbType.VarChar, 32, EvalSqlString( false, true, WindowsUsername ));
 
                                 doSave = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if(( DateCreated != _dateCreated ) &&
                                   ( DateCreated  != null || _dateCreated != null ) &&
                                   !( DateCreated != null && _dateCreated != null && DateCreated == _dateCreated ))
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[DateCreated]=@DateCreated";
+                                cmd.CommandText += (first ? "" : ",") + "[DateCreated]=@DateCreated";
                                 SqlHelper.AddWithValue( cmd, "@DateCreated", DateCreated );
 
                                 doSave = true;
-                                firstColumn = false;
+                                first = false;
                             }
 
                             cmd.CommandText += " WHERE [SeqNum]=@SeqNum ";

@@ -208,59 +208,59 @@ namespace Zenlavo.Model.Common
 								// The name reads backwards: true means no column has been written
 								// yet, so no comma goes in front. After the first SET column it
 								// becomes false and later columns get a leading comma.
-								bool firstColumn = true;
+								bool first = true;
 								bool changed = false;
 								cmd.CommandText = "UPDATE [dbo].[BTRProdCost] SET ";
 							if (ProdSeqNum != _prodSeqNum)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[ProdSeqNum]=@ProdSeqNum";
+								cmd.CommandText += (first ? "" : ",") + "[ProdSeqNum]=@ProdSeqNum";
 								Utility.SqlHelper.AddWithValue(cmd, "@ProdSeqNum", ProdSeqNum);
 								changed = true;
-								firstColumn = false;
+								first = false;
 							}	
 							if (CostType != _costType)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[CostType]=@CostType";
+								cmd.CommandText += (first ? "" : ",") + "[CostType]=@CostType";
 								// CostType is sent as Char(1).
 								Utility.SqlHelper.AddWithValue(cmd, "@CostType", SqlDbType.Char, 1, EvalSqlString( false,true,CostType ));
 								changed = true;
-								firstColumn = false;
+								first = false;
 							}	
 							if (Cost != _cost)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Cost]=@Cost";
+								cmd.CommandText += (first ? "" : ",") + "[Cost]=@Cost";
 								Utility.SqlHelper.AddWithValue(cmd, "@Cost", Cost);
 								changed = true;
-								firstColumn = false;
+								first = false;
 							}	
 							if (MinQty != _minQty)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[MinQty]=@MinQty";
+								cmd.CommandText += (first ? "" : ",") + "[MinQty]=@MinQty";
 								Utility.SqlHelper.AddWithValue(cmd, "@MinQty", MinQty);
 								changed = true;
-								firstColumn = false;
+								first = false;
 							}	
 							if (StartDate != _startDate)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[StartDate]=@StartDate";
+								cmd.CommandText += (first ? "" : ",") + "[StartDate]=@StartDate";
 								Utility.SqlHelper.AddWithValue(cmd, "@StartDate", StartDate);
 								changed = true;
-								firstColumn = false;
+								first = false;
 							}	
 							if (EndDate != _endDate)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[EndDate]=@EndDate";
+								cmd.CommandText += (first ? "" : ",") + "[EndDate]=@EndDate";
 								Utility.SqlHelper.AddWithValue(cmd, "@EndDate", EndDate);
 								changed = true;
-								firstColumn = false;
+								first = false;
 							}	
 							if (Xtra != _xtra)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Xtra]=@Xtra";
+								cmd.CommandText += (first ? "" : ",") + "[Xtra]=@Xtra";
 								// Xtra is sent as Char(100).
 								Utility.SqlHelper.AddWithValue(cmd, "@Xtra", SqlDbType.Char, 100, EvalSqlString( false,true,Xtra ));
 								changed = true;
-								firstColumn = false;
+								first = false;
 							}	
 							
 							// The row must still carry the LastChangedDateTime this object loaded.

@@ -251,7 +251,7 @@ namespace Zenlavo.Model.Common
                         }
                         if (!operationResponseList.IsError) {
                             // Let's build a dynamic update statement
-                            bool firstColumn = true;
+                            bool first = true;
                             bool dataChanged = false;
                             // Starts as true so the first changed column gets no leading comma;
                             // after any column is added it turns false and later columns are
@@ -262,22 +262,22 @@ namespace Zenlavo.Model.Common
                             // statement becomes "UPDATE [dbo].[BuyGroup] SET [Prefix]=@Prefix
                             // WHERE [SeqNum]=@SeqNum AND ...".
                             if (Prefix != _prefix) {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[Prefix]=@Prefix";
+                                cmd.CommandText += (first ? "" : ",") + "[Prefix]=@Prefix";
                                 SqlHelper.AddWithValue(cmd, "@Prefix", SqlDbType.Char, 1, EvalSqlString(false, true, Prefix));
                                 dataChanged = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (GroupCode != _groupCode) {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[GroupCode]=@GroupCode";
+                                cmd.CommandText += (first ? "" : ",") + "[GroupCode]=@GroupCode";
                                 SqlHelper.AddWithValue(cmd, "@GroupCode", GroupCode);
                                 dataChanged = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (ZENLAVOCode != _zenlaVoCode) {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[ZENLAVOCode]=@ZENLAVOCode";
+                                cmd.CommandText += (first ? "" : ",") + "[ZENLAVOCode]=@ZENLAVOCode";
                                 SqlHelper.AddWithValue(cmd, "@ZENLAVOCode", ZENLAVOCode);
                                 dataChanged = true;
-                                firstColumn = false;
+                                first = false;
                             }
 
                             // Where clause

@@ -278,51 +278,51 @@ namespace Zenlavo.Model.Common
                             // item gets no leading comma. For example, with only Status and
                             // AlertType changed, the text becomes "SET
                             // [Status]=@Status,[AlertType]=@AlertType".
-                            bool firstColumn = true;
+                            bool first = true;
                             bool IsResultsFound = false;
 
                             command.CommandText = "UPDATE [dbo].[CMALRTYP] SET ";
                             if (DateCreated != _dateCreated)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[DateCreated]=@DateCreated";
+                                command.CommandText += (first ? "" : ",") + "[DateCreated]=@DateCreated";
                                 SqlHelper.AddWithValue(command, "@DateCreated", DateCreated);
                                 IsResultsFound = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (CreatedBy != _createdBy)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[CreatedBy]=@CreatedBy";
+                                command.CommandText += (first ? "" : ",") + "[CreatedBy]=@CreatedBy";
                                 SqlHelper.AddWithValue(command, "@CreatedBy", SqlDbType.VarChar, 100, EvalSqlString(false, true, CreatedBy));
                                 IsResultsFound = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (DateEdited != _dateEdited)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[DateEdited]=@DateEdited";
+                                command.CommandText += (first ? "" : ",") + "[DateEdited]=@DateEdited";
                                 SqlHelper.AddWithValue(command, "@DateEdited", DateEdited);
                                 IsResultsFound = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (EditedBy != _editedBy)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[EditedBy]=@EditedBy";
+                                command.CommandText += (first ? "" : ",") + "[EditedBy]=@EditedBy";
                                 SqlHelper.AddWithValue(command, "@EditedBy", SqlDbType.VarChar, 100, EvalSqlString(false, true, EditedBy));
                                 IsResultsFound = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (Status != _status)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[Status]=@Status";
+                                command.CommandText += (first ? "" : ",") + "[Status]=@Status";
                                 SqlHelper.AddWithValue(command, "@Status", Status);
                                 IsResultsFound = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (AlertType != _alertType)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[AlertType]=@AlertType";
+                                command.CommandText += (first ? "" : ",") + "[AlertType]=@AlertType";
                                 SqlHelper.AddWithValue(command, "@AlertType", SqlDbType.VarChar, 50, EvalSqlString(false, true, AlertType));
                                 IsResultsFound = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             command.CommandText += " WHERE [TypeID]=@TypeID "; // No comma separator here
                             SqlHelper.AddWithValue(command, "@TypeID", TypeID);

@@ -796,11 +796,11 @@ namespace Zenlavo.Model.Common
 						
 						if (!operationResponseList.IsError)
 						{
-							// firstColumn starts true to mean no column has been written yet, so the
+							// first starts true to mean no column has been written yet, so the
 							// first SET fragment gets no leading comma. After the first column it
 							// is false, and each later fragment is prefixed with ",". Example:
 							// with two changes the text becomes "SET [A]=@A,[B]=@B".
-							bool firstColumn = true;
+							bool first = true;
 							bool anyUpdates = false;
 							
 							command.CommandText = "UPDATE [dbo].[CMCOLHDR] SET ";
@@ -810,500 +810,500 @@ namespace Zenlavo.Model.Common
 							// written, so a concurrent change to them is not overwritten.
 							if (DateCreated != _dateCreated)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[DateCreated]=@DateCreated";
+								command.CommandText += (first ? "" : ",") + "[DateCreated]=@DateCreated";
 								SqlHelper.AddWithValue(command, "@DateCreated", this.DateCreated);
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (CreatedBy != _createdBy)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[CreatedBy]=@CreatedBy";
+								command.CommandText += (first ? "" : ",") + "[CreatedBy]=@CreatedBy";
 								SqlHelper.AddWithValue(command, "@CreatedBy", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.CreatedBy));
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (DateEdited != _dateEdited)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[DateEdited]=@DateEdited";
+								command.CommandText += (first ? "" : ",") + "[DateEdited]=@DateEdited";
 								SqlHelper.AddWithValue(command, "@DateEdited", this.DateEdited);
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (EditedBy != _editedBy)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[EditedBy]=@EditedBy";
+								command.CommandText += (first ? "" : ",") + "[EditedBy]=@EditedBy";
 								SqlHelper.AddWithValue(command, "@EditedBy", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.EditedBy));
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (ViewingRights != _viewingRights)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[ViewingRights]=@ViewingRights";
+								command.CommandText += (first ? "" : ",") + "[ViewingRights]=@ViewingRights";
 								SqlHelper.AddWithValue(command, "@ViewingRights", this.ViewingRights);
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (RelatedTable != _relatedTable)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[RelatedTable]=@RelatedTable";
+								command.CommandText += (first ? "" : ",") + "[RelatedTable]=@RelatedTable";
 								SqlHelper.AddWithValue(command, "@RelatedTable", this.RelatedTable);
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (RelatedTableID != _relatedTableID)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[RelatedTableID]=@RelatedTableID";
+								command.CommandText += (first ? "" : ",") + "[RelatedTableID]=@RelatedTableID";
 								SqlHelper.AddWithValue(command, "@RelatedTableID", this.RelatedTableID);
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Status != _status)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[Status]=@Status";
+								command.CommandText += (first ? "" : ",") + "[Status]=@Status";
 								SqlHelper.AddWithValue(command, "@Status", this.Status);
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (CollectionName != _collectionName)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[CollectionName]=@CollectionName";
+								command.CommandText += (first ? "" : ",") + "[CollectionName]=@CollectionName";
 								SqlHelper.AddWithValue(command, "@CollectionName", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.CollectionName));
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (CollectionType != _collectionType)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[CollectionType]=@CollectionType";
+								command.CommandText += (first ? "" : ",") + "[CollectionType]=@CollectionType";
 								SqlHelper.AddWithValue(command, "@CollectionType", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.CollectionType));
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Completed != _completed)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[Completed]=@Completed";
+								command.CommandText += (first ? "" : ",") + "[Completed]=@Completed";
 								SqlHelper.AddWithValue(command, "@Completed", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.Completed));
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (JobNumber != _jobNumber)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[JobNumber]=@JobNumber";
+								command.CommandText += (first ? "" : ",") + "[JobNumber]=@JobNumber";
 								SqlHelper.AddWithValue(command, "@JobNumber", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.JobNumber));
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (RelatedBidProSeqNum != _relatedBidProSeqNum)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[RelatedBidProSeqNum]=@RelatedBidProSeqNum";
+								command.CommandText += (first ? "" : ",") + "[RelatedBidProSeqNum]=@RelatedBidProSeqNum";
 								SqlHelper.AddWithValue(command, "@RelatedBidProSeqNum", this.RelatedBidProSeqNum);
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (EstimateDate != _estimateDate)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[EstimateDate]=@EstimateDate";
+								command.CommandText += (first ? "" : ",") + "[EstimateDate]=@EstimateDate";
 								SqlHelper.AddWithValue(command, "@EstimateDate", this.EstimateDate);
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (StartDate != _startDate)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[StartDate]=@StartDate";
+								command.CommandText += (first ? "" : ",") + "[StartDate]=@StartDate";
 								SqlHelper.AddWithValue(command, "@StartDate", this.StartDate);
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (CompleteDate != _completeDate)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[CompleteDate]=@CompleteDate";
+								command.CommandText += (first ? "" : ",") + "[CompleteDate]=@CompleteDate";
 								SqlHelper.AddWithValue(command, "@CompleteDate", this.CompleteDate);
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Date1 != _date1)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[Date1]=@Date1";
+								command.CommandText += (first ? "" : ",") + "[Date1]=@Date1";
 								SqlHelper.AddWithValue(command, "@Date1", this.Date1);
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Date2 != _date2)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[Date2]=@Date2";
+								command.CommandText += (first ? "" : ",") + "[Date2]=@Date2";
 								SqlHelper.AddWithValue(command, "@Date2", this.Date2);
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Date3 != _date3)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[Date3]=@Date3";
+								command.CommandText += (first ? "" : ",") + "[Date3]=@Date3";
 								SqlHelper.AddWithValue(command, "@Date3", this.Date3);
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Date4 != _date4)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[Date4]=@Date4";
+								command.CommandText += (first ? "" : ",") + "[Date4]=@Date4";
 								SqlHelper.AddWithValue(command, "@Date4", this.Date4);
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Date5 != _date5)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[Date5]=@Date5";
+								command.CommandText += (first ? "" : ",") + "[Date5]=@Date5";
 								SqlHelper.AddWithValue(command, "@Date5", this.Date5);
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Date6 != _date6)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[Date6]=@Date6";
+								command.CommandText += (first ? "" : ",") + "[Date6]=@Date6";
 								SqlHelper.AddWithValue(command, "@Date6", this.Date6);
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (User1 != _user1)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[User1]=@User1";
+								command.CommandText += (first ? "" : ",") + "[User1]=@User1";
 								SqlHelper.AddWithValue(command, "@User1", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.User1));
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (User2 != _user2)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[User2]=@User2";
+								command.CommandText += (first ? "" : ",") + "[User2]=@User2";
 								SqlHelper.AddWithValue(command, "@User2", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.User2));
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (User3 != _user3)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[User3]=@User3";
+								command.CommandText += (first ? "" : ",") + "[User3]=@User3";
 								SqlHelper.AddWithValue(command, "@User3", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.User3));
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (User4 != _user4)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[User4]=@User4";
+								command.CommandText += (first ? "" : ",") + "[User4]=@User4";
 								SqlHelper.AddWithValue(command, "@User4", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.User4));
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (PrimaryContact != _primaryContact)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[PrimaryContact]=@PrimaryContact";
+								command.CommandText += (first ? "" : ",") + "[PrimaryContact]=@PrimaryContact";
 								SqlHelper.AddWithValue(command, "@PrimaryContact", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.PrimaryContact));
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (PrimaryBusiness != _primaryBusiness)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[PrimaryBusiness]=@PrimaryBusiness";
+								command.CommandText += (first ? "" : ",") + "[PrimaryBusiness]=@PrimaryBusiness";
 								SqlHelper.AddWithValue(command, "@PrimaryBusiness", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.PrimaryBusiness));
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (PrimaryAddress1 != _primaryAddress1)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[PrimaryAddress1]=@PrimaryAddress1";
+								command.CommandText += (first ? "" : ",") + "[PrimaryAddress1]=@PrimaryAddress1";
 								SqlHelper.AddWithValue(command, "@PrimaryAddress1", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.PrimaryAddress1));
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (PrimaryAddress2 != _primaryAddress2)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[PrimaryAddress2]=@PrimaryAddress2";
+								command.CommandText += (first ? "" : ",") + "[PrimaryAddress2]=@PrimaryAddress2";
 								SqlHelper.AddWithValue(command, "@PrimaryAddress2", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.PrimaryAddress2));
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (PrimaryCity != _primaryCity)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[PrimaryCity]=@PrimaryCity";
+								command.CommandText += (first ? "" : ",") + "[PrimaryCity]=@PrimaryCity";
 								SqlHelper.AddWithValue(command, "@PrimaryCity", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.PrimaryCity));
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (PrimaryState != _primaryState)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[PrimaryState]=@PrimaryState";
+								command.CommandText += (first ? "" : ",") + "[PrimaryState]=@PrimaryState";
 								SqlHelper.AddWithValue(command, "@PrimaryState", SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, this.PrimaryState));
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (PrimaryZip != _primaryZip)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[PrimaryZip]=@PrimaryZip";
+								command.CommandText += (first ? "" : ",") + "[PrimaryZip]=@PrimaryZip";
 								SqlHelper.AddWithValue(command, "@PrimaryZip", SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, this.PrimaryZip));
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (PrimaryWorkPhone != _primaryWorkPhone)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[PrimaryWorkPhone]=@PrimaryWorkPhone";
+								command.CommandText += (first ? "" : ",") + "[PrimaryWorkPhone]=@PrimaryWorkPhone";
 								SqlHelper.AddWithValue(command, "@PrimaryWorkPhone", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.PrimaryWorkPhone));
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (PrimaryMobilePhone != _primaryMobilePhone)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[PrimaryMobilePhone]=@PrimaryMobilePhone";
+								command.CommandText += (first ? "" : ",") + "[PrimaryMobilePhone]=@PrimaryMobilePhone";
 								SqlHelper.AddWithValue(command, "@PrimaryMobilePhone", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.PrimaryMobilePhone));
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (PrimaryEmail != _primaryEmail)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[PrimaryEmail]=@PrimaryEmail";
+								command.CommandText += (first ? "" : ",") + "[PrimaryEmail]=@PrimaryEmail";
 								SqlHelper.AddWithValue(command, "@PrimaryEmail", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.PrimaryEmail));
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (BusinessPhone != _businessPhone)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[BusinessPhone]=@BusinessPhone";
+								command.CommandText += (first ? "" : ",") + "[BusinessPhone]=@BusinessPhone";
 								SqlHelper.AddWithValue(command, "@BusinessPhone", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.BusinessPhone));
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (OtherPhone != _otherPhone)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[OtherPhone]=@OtherPhone";
+								command.CommandText += (first ? "" : ",") + "[OtherPhone]=@OtherPhone";
 								SqlHelper.AddWithValue(command, "@OtherPhone", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.OtherPhone));
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (OtherPhoneDescrip != _otherPhoneDescrip)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[OtherPhoneDescrip]=@OtherPhoneDescrip";
+								command.CommandText += (first ? "" : ",") + "[OtherPhoneDescrip]=@OtherPhoneDescrip";
 								SqlHelper.AddWithValue(command, "@OtherPhoneDescrip", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, this.OtherPhoneDescrip));
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Store != _store)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[Store]=@Store";
+								command.CommandText += (first ? "" : ",") + "[Store]=@Store";
 								SqlHelper.AddWithValue(command, "@Store", this.Store);
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (ContractNumber != _contractNumber)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[ContractNumber]=@ContractNumber";
+								command.CommandText += (first ? "" : ",") + "[ContractNumber]=@ContractNumber";
 								SqlHelper.AddWithValue(command, "@ContractNumber", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.ContractNumber));
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (ProposalNumber != _proposalNumber)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[ProposalNumber]=@ProposalNumber";
+								command.CommandText += (first ? "" : ",") + "[ProposalNumber]=@ProposalNumber";
 								SqlHelper.AddWithValue(command, "@ProposalNumber", this.ProposalNumber);
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (TransmittalNumber != _transmittalNumber)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[TransmittalNumber]=@TransmittalNumber";
+								command.CommandText += (first ? "" : ",") + "[TransmittalNumber]=@TransmittalNumber";
 								SqlHelper.AddWithValue(command, "@TransmittalNumber", this.TransmittalNumber);
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (RequestNumber != _requestNumber)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[RequestNumber]=@RequestNumber";
+								command.CommandText += (first ? "" : ",") + "[RequestNumber]=@RequestNumber";
 								SqlHelper.AddWithValue(command, "@RequestNumber", this.RequestNumber);
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (ProjectManager != _projectManager)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[ProjectManager]=@ProjectManager";
+								command.CommandText += (first ? "" : ",") + "[ProjectManager]=@ProjectManager";
 								SqlHelper.AddWithValue(command, "@ProjectManager", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.ProjectManager));
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Salesperson != _salesperson)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[Salesperson]=@Salesperson";
+								command.CommandText += (first ? "" : ",") + "[Salesperson]=@Salesperson";
 								SqlHelper.AddWithValue(command, "@Salesperson", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.Salesperson));
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Estimator != _estimator)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[Estimator]=@Estimator";
+								command.CommandText += (first ? "" : ",") + "[Estimator]=@Estimator";
 								SqlHelper.AddWithValue(command, "@Estimator", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.Estimator));
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Architect != _architect)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[Architect]=@Architect";
+								command.CommandText += (first ? "" : ",") + "[Architect]=@Architect";
 								SqlHelper.AddWithValue(command, "@Architect", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.Architect));
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (ArchitectAddress1 != _architectAddress1)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[ArchitectAddress1]=@ArchitectAddress1";
+								command.CommandText += (first ? "" : ",") + "[ArchitectAddress1]=@ArchitectAddress1";
 								SqlHelper.AddWithValue(command, "@ArchitectAddress1", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.ArchitectAddress1));
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (ArchitectAddress2 != _architectAddress2)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[ArchitectAddress2]=@ArchitectAddress2";
+								command.CommandText += (first ? "" : ",") + "[ArchitectAddress2]=@ArchitectAddress2";
 								SqlHelper.AddWithValue(command, "@ArchitectAddress2", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.ArchitectAddress2));
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (ArchitectCity != _architectCity)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[ArchitectCity]=@ArchitectCity";
+								command.CommandText += (first ? "" : ",") + "[ArchitectCity]=@ArchitectCity";
 								SqlHelper.AddWithValue(command, "@ArchitectCity", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.ArchitectCity));
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (ArchitectState != _architectState)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[ArchitectState]=@ArchitectState";
+								command.CommandText += (first ? "" : ",") + "[ArchitectState]=@ArchitectState";
 								SqlHelper.AddWithValue(command, "@ArchitectState", SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, this.ArchitectState));
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (ArchitectZip != _architectZip)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[ArchitectZip]=@ArchitectZip";
+								command.CommandText += (first ? "" : ",") + "[ArchitectZip]=@ArchitectZip";
 								SqlHelper.AddWithValue(command, "@ArchitectZip", SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, this.ArchitectZip));
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (ArchitectPhone != _architectPhone)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[ArchitectPhone]=@ArchitectPhone";
+								command.CommandText += (first ? "" : ",") + "[ArchitectPhone]=@ArchitectPhone";
 								SqlHelper.AddWithValue(command, "@ArchitectPhone", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.ArchitectPhone));
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (SiteName != _siteName)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[SiteName]=@SiteName";
+								command.CommandText += (first ? "" : ",") + "[SiteName]=@SiteName";
 								SqlHelper.AddWithValue(command, "@SiteName", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.SiteName));
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (SiteAddress1 != _siteAddress1)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[SiteAddress1]=@SiteAddress1";
+								command.CommandText += (first ? "" : ",") + "[SiteAddress1]=@SiteAddress1";
 								SqlHelper.AddWithValue(command, "@SiteAddress1", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.SiteAddress1));
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (SiteAddress2 != _siteAddress2)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[SiteAddress2]=@SiteAddress2";
+								command.CommandText += (first ? "" : ",") + "[SiteAddress2]=@SiteAddress2";
 								SqlHelper.AddWithValue(command, "@SiteAddress2", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.SiteAddress2));
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (SiteCity != _siteCity)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[SiteCity]=@SiteCity";
+								command.CommandText += (first ? "" : ",") + "[SiteCity]=@SiteCity";
 								SqlHelper.AddWithValue(command, "@SiteCity", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.SiteCity));
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (SiteState != _siteState)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[SiteState]=@SiteState";
+								command.CommandText += (first ? "" : ",") + "[SiteState]=@SiteState";
 								SqlHelper.AddWithValue(command, "@SiteState", SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, this.SiteState));
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (SiteZip != _siteZip)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[SiteZip]=@SiteZip";
+								command.CommandText += (first ? "" : ",") + "[SiteZip]=@SiteZip";
 								SqlHelper.AddWithValue(command, "@SiteZip", SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, this.SiteZip));
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (SitePhone != _sitePhone)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[SitePhone]=@SitePhone";
+								command.CommandText += (first ? "" : ",") + "[SitePhone]=@SitePhone";
 								SqlHelper.AddWithValue(command, "@SitePhone", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.SitePhone));
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Description != _description)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[Description]=@Description";
+								command.CommandText += (first ? "" : ",") + "[Description]=@Description";
 								SqlHelper.AddWithValue(command, "@Description", SqlDbType.VarChar, 1000, AbstractBaseModel.EvalSqlString(false, true, this.Description));
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (WarrantyDate != _warrantyDate)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[WarrantyDate]=@WarrantyDate";
+								command.CommandText += (first ? "" : ",") + "[WarrantyDate]=@WarrantyDate";
 								SqlHelper.AddWithValue(command, "@WarrantyDate", this.WarrantyDate);
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (WageReportDate != _wageReportDate)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[WageReportDate]=@WageReportDate";
+								command.CommandText += (first ? "" : ",") + "[WageReportDate]=@WageReportDate";
 								SqlHelper.AddWithValue(command, "@WageReportDate", this.WageReportDate);
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (CustSeqNum != _custSeqNum)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[CustSeqNum]=@CustSeqNum";
+								command.CommandText += (first ? "" : ",") + "[CustSeqNum]=@CustSeqNum";
 								SqlHelper.AddWithValue(command, "@CustSeqNum", this.CustSeqNum);
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Tele1 != _tele1)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[Tele1]=@Tele1";
+								command.CommandText += (first ? "" : ",") + "[Tele1]=@Tele1";
 								SqlHelper.AddWithValue(command, "@Tele1", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.Tele1));
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Tele1Ext != _tele1Ext)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[Tele1Ext]=@Tele1Ext";
+								command.CommandText += (first ? "" : ",") + "[Tele1Ext]=@Tele1Ext";
 								SqlHelper.AddWithValue(command, "@Tele1Ext", SqlDbType.VarChar, 4, AbstractBaseModel.EvalSqlString(false, true, this.Tele1Ext));
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Tele2 != _tele2)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[Tele2]=@Tele2";
+								command.CommandText += (first ? "" : ",") + "[Tele2]=@Tele2";
 								SqlHelper.AddWithValue(command, "@Tele2", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.Tele2));
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (WorkPhoneDesc != _workPhoneDesc)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[WorkPhoneDesc]=@WorkPhoneDesc";
+								command.CommandText += (first ? "" : ",") + "[WorkPhoneDesc]=@WorkPhoneDesc";
 								SqlHelper.AddWithValue(command, "@WorkPhoneDesc", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, this.WorkPhoneDesc));
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (MobilePhoneDesc != _mobilePhoneDesc)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[MobilePhoneDesc]=@MobilePhoneDesc";
+								command.CommandText += (first ? "" : ",") + "[MobilePhoneDesc]=@MobilePhoneDesc";
 								SqlHelper.AddWithValue(command, "@MobilePhoneDesc", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, this.MobilePhoneDesc));
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (BusPhoneDesc != _busPhoneDesc)
 							{
-								command.CommandText += (firstColumn ? "" : ",") + "[BusPhoneDesc]=@BusPhoneDesc";
+								command.CommandText += (first ? "" : ",") + "[BusPhoneDesc]=@BusPhoneDesc";
 								SqlHelper.AddWithValue(command, "@BusPhoneDesc", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, this.BusPhoneDesc));
 								anyUpdates = true;
-								firstColumn = false;
+								first = false;
 							}
 							
 							// The key and the concurrency condition are appended after every SET

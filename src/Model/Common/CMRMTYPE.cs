@@ -280,56 +280,56 @@ namespace Zenlavo.Model.Common
                         }
                         if (!operationResponseList.IsError)
                         {
-                            // firstColumn starts true and is set false after the first column, so
+                            // first starts true and is set false after the first column, so
                             // the first SET item gets no leading comma and every later one does;
                             // for example, changing Status and RemarkType gives
                             // "[Status]=@Status,[RemarkType]=@RemarkType".
-                            bool firstColumn = true;
+                            bool first = true;
                             bool needsSave = false;
                             cmd.CommandText = "UPDATE [dbo].[CMRMTYPE] SET ";
                             // Each column is written only when its property differs from the
                             // cached value taken at load, so untouched columns are never sent.
                             if (this.DateCreated != this._dateCreated)
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[DateCreated]=@DateCreated";
+                                cmd.CommandText += (first ? "" : ",") + "[DateCreated]=@DateCreated";
                                 SqlHelper.AddWithValue(cmd, "@DateCreated", this.DateCreated);
                                 needsSave = true;
-                                firstColumn = false;
+                                first = false;
                             } // if (this.DateCreated != this._dateCreated)
                             if (this.CreatedBy != this._createdBy)
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[CreatedBy]=@CreatedBy";
+                                cmd.CommandText += (first ? "" : ",") + "[CreatedBy]=@CreatedBy";
                                 SqlHelper.AddWithValue(cmd, "@CreatedBy", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.CreatedBy));
                                 needsSave = true;
-                                firstColumn = false;
+                                first = false;
                             } // if (this.CreatedBy != this._createdBy)
                             if (this.DateEdited != this._dateEdited)
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[DateEdited]=@DateEdited";
+                                cmd.CommandText += (first ? "" : ",") + "[DateEdited]=@DateEdited";
                                 SqlHelper.AddWithValue(cmd, "@DateEdited", this.DateEdited);
                                 needsSave = true;
-                                firstColumn = false;
+                                first = false;
                             } // if (this.DateEdited != this._dateEdited)
                             if (this.EditedBy != this._editedBy)
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[EditedBy]=@EditedBy";
+                                cmd.CommandText += (first ? "" : ",") + "[EditedBy]=@EditedBy";
                                 SqlHelper.AddWithValue(cmd, "@EditedBy", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.EditedBy));
                                 needsSave = true;
-                                firstColumn = false;
+                                first = false;
                             } // if (this.EditedBy != this._editedBy)
                             if (this.Status != this._status)
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[Status]=@Status";
+                                cmd.CommandText += (first ? "" : ",") + "[Status]=@Status";
                                 SqlHelper.AddWithValue(cmd, "@Status", this.Status);
                                 needsSave = true;
-                                firstColumn = false;
+                                first = false;
                             } // if (this.Status != this._status)
                             if (this.RemarkType != this._remarkType)
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[RemarkType]=@RemarkType";
+                                cmd.CommandText += (first ? "" : ",") + "[RemarkType]=@RemarkType";
                                 SqlHelper.AddWithValue(cmd, "@RemarkType", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.RemarkType));
                                 needsSave = true;
-                                firstColumn = false;
+                                first = false;
                             } // if (this.RemarkType != this._remarkType)
                             // The WHERE clause is added even when no column changed, but the
                             // command only runs when needsSave is true, so an unchanged object

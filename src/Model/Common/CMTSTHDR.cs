@@ -568,13 +568,13 @@ namespace Zenlavo.Model.Common {
                         }
                         //If no validation errors, do save
                         if (!operationResponseList.IsError) {
-                            // firstColumn starts true, and true means no comma is written. The
+                            // first starts true, and true means no comma is written. The
                             // first changed column sets it to false, so every later column gets a
                             // leading comma. For example, if only Status and Completed changed,
                             // the text becomes "SET [Status]=@Status,[Completed]=@Completed". Keep
                             // the flag flip in every branch, or the SET list will lose or double
                             // its separators.
-                            bool firstColumn = true;
+                            bool first = true;
                             bool hasChanged = false;
                             command.CommandText = "UPDATE [dbo].[CMTSTHDR] SET ";
                             // Each branch adds its column only when the property differs from the
@@ -583,172 +583,172 @@ namespace Zenlavo.Model.Common {
                             // audit columns (InsertedBy, InsertedDateTime, LastChangedBy,
                             // LastChangedDateTime) are never in this list.
                             if (DateCreated != _dateCreated) {
-                                command.CommandText += (firstColumn ? "" : ",") + "[DateCreated]=@DateCreated";
+                                command.CommandText += (first ? "" : ",") + "[DateCreated]=@DateCreated";
                                 SqlHelper.AddWithValue(command, "@DateCreated", DateCreated);
                                 hasChanged = true;
-                                firstColumn = false;
+                                first = false;
                             }//End if PropertyIs Old Value
                             if (CreatedBy != _createdBy) {
-                                command.CommandText += (firstColumn ? "" : ",") + "[CreatedBy]=@CreatedBy";
+                                command.CommandText += (first ? "" : ",") + "[CreatedBy]=@CreatedBy";
                                 SqlHelper.AddWithValue(command, "@CreatedBy", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, CreatedBy));
                                 hasChanged = true;
-                                firstColumn = false;
+                                first = false;
                             }//End if PropertyIs Old Value
                             if (DateEdited != _dateEdited) {
-                                command.CommandText += (firstColumn ? "" : ",") + "[DateEdited]=@DateEdited";
+                                command.CommandText += (first ? "" : ",") + "[DateEdited]=@DateEdited";
                                 SqlHelper.AddWithValue(command, "@DateEdited", DateEdited);
                                 hasChanged = true;
-                                firstColumn = false;
+                                first = false;
                             }//End if PropertyIs Old Value
                             if (EditedBy != _editedBy) {
-                                command.CommandText += (firstColumn ? "" : ",") + "[EditedBy]=@EditedBy";
+                                command.CommandText += (first ? "" : ",") + "[EditedBy]=@EditedBy";
                                 SqlHelper.AddWithValue(command, "@EditedBy", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, EditedBy));
                                 hasChanged = true;
-                                firstColumn = false;
+                                first = false;
                             }//End if PropertyIs Old Value
                             if (ViewingRights != _viewingRights) {
-                                command.CommandText += (firstColumn ? "" : ",") + "[ViewingRights]=@ViewingRights";
+                                command.CommandText += (first ? "" : ",") + "[ViewingRights]=@ViewingRights";
                                 SqlHelper.AddWithValue(command, "@ViewingRights", ViewingRights);
                                 hasChanged = true;
-                                firstColumn = false;
+                                first = false;
                             }//End if PropertyIs Old Value
                             if (RelatedTable != _relatedTable) {
-                                command.CommandText += (firstColumn ? "" : ",") + "[RelatedTable]=@RelatedTable";
+                                command.CommandText += (first ? "" : ",") + "[RelatedTable]=@RelatedTable";
                                 SqlHelper.AddWithValue(command, "@RelatedTable", RelatedTable);
                                 hasChanged = true;
-                                firstColumn = false;
+                                first = false;
                             }//End if PropertyIs Old Value
                             if (RelatedTableID != _relatedTableID) {
-                                command.CommandText += (firstColumn ? "" : ",") + "[RelatedTableID]=@RelatedTableID";
+                                command.CommandText += (first ? "" : ",") + "[RelatedTableID]=@RelatedTableID";
                                 SqlHelper.AddWithValue(command, "@RelatedTableID", RelatedTableID);
                                 hasChanged = true;
-                                firstColumn = false;
+                                first = false;
                             }//End if PropertyIs Old Value
                             if (Status != _status) {
-                                command.CommandText += (firstColumn ? "" : ",") + "[Status]=@Status";
+                                command.CommandText += (first ? "" : ",") + "[Status]=@Status";
                                 SqlHelper.AddWithValue(command, "@Status", Status);
                                 hasChanged = true;
-                                firstColumn = false;
+                                first = false;
                             }//End if PropertyIs Old Value
                             if (Completed != _completed) {
-                                command.CommandText += (firstColumn ? "" : ",") + "[Completed]=@Completed";
+                                command.CommandText += (first ? "" : ",") + "[Completed]=@Completed";
                                 SqlHelper.AddWithValue(command, "@Completed", Completed);
                                 hasChanged = true;
-                                firstColumn = false;
+                                first = false;
                             }//End if PropertyIs Old Value
                             if (TestType != _testType) {
-                                command.CommandText += (firstColumn ? "" : ",") + "[TestType]=@TestType";
+                                command.CommandText += (first ? "" : ",") + "[TestType]=@TestType";
                                 SqlHelper.AddWithValue(command, "@TestType", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, TestType));
                                 hasChanged = true;
-                                firstColumn = false;
+                                first = false;
                             }//End if PropertyIs Old Value
                             if (TestNumber != _testNumber) {
-                                command.CommandText += (firstColumn ? "" : ",") + "[TestNumber]=@TestNumber";
+                                command.CommandText += (first ? "" : ",") + "[TestNumber]=@TestNumber";
                                 SqlHelper.AddWithValue(command, "@TestNumber", TestNumber);
                                 hasChanged = true;
-                                firstColumn = false;
+                                first = false;
                             }//End if PropertyIs Old Value
                             if (Details != _details) {
-                                command.CommandText += (firstColumn ? "" : ",") + "[Details]=@Details";
+                                command.CommandText += (first ? "" : ",") + "[Details]=@Details";
                                 SqlHelper.AddWithValue(command, "@Details", System.Data.SqlDbType.VarChar, 500, AbstractBaseModel.EvalSqlString(false, true, Details));
                                 hasChanged = true;
-                                firstColumn = false;
+                                first = false;
                             }//End if PropertyIs Old Value
                             if (StartDate != _startDate) {
-                                command.CommandText += (firstColumn ? "" : ",") + "[StartDate]=@StartDate";
+                                command.CommandText += (first ? "" : ",") + "[StartDate]=@StartDate";
                                 SqlHelper.AddWithValue(command, "@StartDate", StartDate);
                                 hasChanged = true;
-                                firstColumn = false;
+                                first = false;
                             }//End if PropertyIs Old Value
                             if (EndDate != _endDate) {
-                                command.CommandText += (firstColumn ? "" : ",") + "[EndDate]=@EndDate";
+                                command.CommandText += (first ? "" : ",") + "[EndDate]=@EndDate";
                                 SqlHelper.AddWithValue(command, "@EndDate", EndDate);
                                 hasChanged = true;
-                                firstColumn = false;
+                                first = false;
                             }//End if PropertyIs Old Value
                             if (TestedBy != _testedBy) {
-                                command.CommandText += (firstColumn ? "" : ",") + "[TestedBy]=@TestedBy";
+                                command.CommandText += (first ? "" : ",") + "[TestedBy]=@TestedBy";
                                 SqlHelper.AddWithValue(command, "@TestedBy", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, TestedBy));
                                 hasChanged = true;
-                                firstColumn = false;
+                                first = false;
                             }//End if PropertyIs Old Value
                             if (Recurring != _recurring) {
-                                command.CommandText += (firstColumn ? "" : ",") + "[Recurring]=@Recurring";
+                                command.CommandText += (first ? "" : ",") + "[Recurring]=@Recurring";
                                 SqlHelper.AddWithValue(command, "@Recurring", Recurring);
                                 hasChanged = true;
-                                firstColumn = false;
+                                first = false;
                             }//End if PropertyIs Old Value
                             if (MTAir != _mTAir) {
-                                command.CommandText += (firstColumn ? "" : ",") + "[MTAir]=@MTAir";
+                                command.CommandText += (first ? "" : ",") + "[MTAir]=@MTAir";
                                 SqlHelper.AddWithValue(command, "@MTAir", MTAir);
                                 hasChanged = true;
-                                firstColumn = false;
+                                first = false;
                             }//End if PropertyIs Old Value
                             if (MTHVAC != _mTHVAC) {
-                                command.CommandText += (firstColumn ? "" : ",") + "[MTHVAC]=@MTHVAC";
+                                command.CommandText += (first ? "" : ",") + "[MTHVAC]=@MTHVAC";
                                 SqlHelper.AddWithValue(command, "@MTHVAC", MTHVAC);
                                 hasChanged = true;
-                                firstColumn = false;
+                                first = false;
                             }//End if PropertyIs Old Value
                             if (OutsideTemp != _outsideTemp) {
-                                command.CommandText += (firstColumn ? "" : ",") + "[OutsideTemp]=@OutsideTemp";
+                                command.CommandText += (first ? "" : ",") + "[OutsideTemp]=@OutsideTemp";
                                 SqlHelper.AddWithValue(command, "@OutsideTemp", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, OutsideTemp));
                                 hasChanged = true;
-                                firstColumn = false;
+                                first = false;
                             }//End if PropertyIs Old Value
                             if (SlabTemp != _slabTemp) {
-                                command.CommandText += (firstColumn ? "" : ",") + "[SlabTemp]=@SlabTemp";
+                                command.CommandText += (first ? "" : ",") + "[SlabTemp]=@SlabTemp";
                                 SqlHelper.AddWithValue(command, "@SlabTemp", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, SlabTemp));
                                 hasChanged = true;
-                                firstColumn = false;
+                                first = false;
                             }//End if PropertyIs Old Value
                             if (SlabPH != _slabPH) {
-                                command.CommandText += (firstColumn ? "" : ",") + "[SlabPH]=@SlabPH";
+                                command.CommandText += (first ? "" : ",") + "[SlabPH]=@SlabPH";
                                 SqlHelper.AddWithValue(command, "@SlabPH", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, SlabPH));
                                 hasChanged = true;
-                                firstColumn = false;
+                                first = false;
                             }//End if PropertyIs Old Value
                             if (AssignedTo != _assignedTo) {
-                                command.CommandText += (firstColumn ? "" : ",") + "[AssignedTo]=@AssignedTo";
+                                command.CommandText += (first ? "" : ",") + "[AssignedTo]=@AssignedTo";
                                 SqlHelper.AddWithValue(command, "@AssignedTo", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, AssignedTo));
                                 hasChanged = true;
-                                firstColumn = false;
+                                first = false;
                             }//End if PropertyIs Old Value
                             if (AssignedToStatus != _assignedToStatus) {
-                                command.CommandText += (firstColumn ? "" : ",") + "[AssignedToStatus]=@AssignedToStatus";
+                                command.CommandText += (first ? "" : ",") + "[AssignedToStatus]=@AssignedToStatus";
                                 SqlHelper.AddWithValue(command, "@AssignedToStatus", AssignedToStatus);
                                 hasChanged = true;
-                                firstColumn = false;
+                                first = false;
                             }//End if PropertyIs Old Value
                             if (DueDate != _dueDate) {
-                                command.CommandText += (firstColumn ? "" : ",") + "[DueDate]=@DueDate";
+                                command.CommandText += (first ? "" : ",") + "[DueDate]=@DueDate";
                                 SqlHelper.AddWithValue(command, "@DueDate", DueDate);
                                 hasChanged = true;
-                                firstColumn = false;
+                                first = false;
                             }//End if PropertyIs Old Value
                             if (Priority != _priority) {
-                                command.CommandText += (firstColumn ? "" : ",") + "[Priority]=@Priority";
+                                command.CommandText += (first ? "" : ",") + "[Priority]=@Priority";
                                 SqlHelper.AddWithValue(command, "@Priority", Priority);
                                 hasChanged = true;
-                                firstColumn = false;
+                                first = false;
                             }//End if PropertyIs Old Value
                             if (Reminder != _reminder) {
-                                command.CommandText += (firstColumn ? "" : ",") + "[Reminder]=@Reminder";
+                                command.CommandText += (first ? "" : ",") + "[Reminder]=@Reminder";
                                 SqlHelper.AddWithValue(command, "@Reminder", Reminder);
                                 hasChanged = true;
-                                firstColumn = false;
+                                first = false;
                             }//End if PropertyIs Old Value
                             if (ReminderDate != _reminderDate) {
-                                command.CommandText += (firstColumn ? "" : ",") + "[ReminderDate]=@ReminderDate";
+                                command.CommandText += (first ? "" : ",") + "[ReminderDate]=@ReminderDate";
                                 SqlHelper.AddWithValue(command, "@ReminderDate", ReminderDate);
                                 hasChanged = true;
-                                firstColumn = false;
+                                first = false;
                             }//End if PropertyIs Old Value
                             if (ReminderTime != _reminderTime) {
-                                command.CommandText += (firstColumn ? "" : ",") + "[ReminderTime]=@ReminderTime";
+                                command.CommandText += (first ? "" : ",") + "[ReminderTime]=@ReminderTime";
                                 SqlHelper.AddWithValue(command, "@ReminderTime", ReminderTime);
                                 hasChanged = true;
-                                firstColumn = false;
+                                first = false;
                             }//End if PropertyIs Old Value
                             // The WHERE clause works as an optimistic lock. The row matches only
                             // when its LastChangedDateTime still equals the one this instance

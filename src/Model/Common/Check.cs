@@ -311,103 +311,103 @@ namespace Zenlavo.Model.Common
                         if (!rtn.IsError)
                         {
                             // Update
-                            bool firstColumn = true;
+                            bool first = true;
                             bool hasChanged = false;
 
-                            // firstColumn starts true, meaning no comma yet. The first changed
+                            // first starts true, meaning no comma yet. The first changed
                             // column clears it so later columns are comma-separated.
                             cmd.CommandText = "UPDATE " + QuoteTableName(TableName) + " SET ";
 
                             if (_Cycle != __Cycle)
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[_Cycle]=@_Cycle";
+                                cmd.CommandText += (first ? "" : ",") + "[_Cycle]=@_Cycle";
                                 SqlHelper.AddWithValue(cmd, "@_Cycle", SqlDbType.Char, 1, EvalSqlString(false, true, _Cycle));
                                 hasChanged = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (Chk_Num != _chk_Num)
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[Chk_Num]=@Chk_Num";
+                                cmd.CommandText += (first ? "" : ",") + "[Chk_Num]=@Chk_Num";
                                 SqlHelper.AddWithValue(cmd, "@Chk_Num", SqlDbType.VarChar, 7, EvalSqlString(false, true, Chk_Num));
                                 hasChanged = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (Dep_Date != _dep_Date)
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[Dep_Date]=@Dep_Date";
+                                cmd.CommandText += (first ? "" : ",") + "[Dep_Date]=@Dep_Date";
                                 SqlHelper.AddWithValue(cmd, "@Dep_Date", Dep_Date);
                                 hasChanged = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (Date != _date)
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[Date]=@Date";
+                                cmd.CommandText += (first ? "" : ",") + "[Date]=@Date";
                                 SqlHelper.AddWithValue(cmd, "@Date", Date);
                                 hasChanged = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (Payee != _payee)
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[Payee]=@Payee";
+                                cmd.CommandText += (first ? "" : ",") + "[Payee]=@Payee";
                                 SqlHelper.AddWithValue(cmd, "@Payee", SqlDbType.VarChar, 80, EvalSqlString(false, true, Payee));
                                 hasChanged = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (Amount != _amount)
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[Amount]=@Amount";
+                                cmd.CommandText += (first ? "" : ",") + "[Amount]=@Amount";
                                 SqlHelper.AddWithValue(cmd, "@Amount", Amount);
                                 hasChanged = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (Amount_Type != _amount_Type)
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[Amount_Type]=@Amount_Type";
+                                cmd.CommandText += (first ? "" : ",") + "[Amount_Type]=@Amount_Type";
                                 SqlHelper.AddWithValue(cmd, "@Amount_Type", SqlDbType.Char, 1, EvalSqlString(false, true, Amount_Type));
                                 hasChanged = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (Supplier != _supplier)
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[Supplier]=@Supplier";
+                                cmd.CommandText += (first ? "" : ",") + "[Supplier]=@Supplier";
                                 SqlHelper.AddWithValue(cmd, "@Supplier", SqlDbType.VarChar, 80, EvalSqlString(false, true, Supplier));
                                 hasChanged = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (Status != _status)
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[Status]=@Status";
+                                cmd.CommandText += (first ? "" : ",") + "[Status]=@Status";
                                 SqlHelper.AddWithValue(cmd, "@Status", SqlDbType.Char, 1, EvalSqlString(false, true, Status));
                                 hasChanged = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (Balance != _balance)
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[Balance]=@Balance";
+                                cmd.CommandText += (first ? "" : ",") + "[Balance]=@Balance";
                                 SqlHelper.AddWithValue(cmd, "@Balance", Balance);
                                 hasChanged = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (Trans_Type != _trans_Type)
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[Trans_Type]=@Trans_Type";
+                                cmd.CommandText += (first ? "" : ",") + "[Trans_Type]=@Trans_Type";
                                 SqlHelper.AddWithValue(cmd, "@Trans_Type", SqlDbType.Char, 1, EvalSqlString(false, true, Trans_Type));
                                 hasChanged = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (OnlineAPSeqNum != _onlineAPSeqNum)
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[OnlineAPSeqNum]=@OnlineAPSeqNum";
+                                cmd.CommandText += (first ? "" : ",") + "[OnlineAPSeqNum]=@OnlineAPSeqNum";
                                 SqlHelper.AddWithValue(cmd, "@OnlineAPSeqNum", OnlineAPSeqNum);
                                 hasChanged = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (Reconcile_Date != _reconcile_Date)
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[Reconcile_Date]=@Reconcile_Date";
+                                cmd.CommandText += (first ? "" : ",") + "[Reconcile_Date]=@Reconcile_Date";
                                 SqlHelper.AddWithValue(cmd, "@Reconcile_Date", Reconcile_Date);
                                 hasChanged = true;
-                                firstColumn = false;
+                                first = false;
                             }
 
                             cmd.CommandText += " WHERE [SeqNum]=@SeqNum ";

@@ -303,9 +303,9 @@ namespace Zenlavo.Model.Common
 						// database unless opResponse has no error.
 						if(!opResponse.IsError)                
 		                {
-			                // firstColumn is true until the first changed column is appended. It controls
+			                // first is true until the first changed column is appended. It controls
 			                // the comma, so two changes give "SET [Cost]=@Cost,[MinQty]=@MinQty".
-			                bool firstColumn = true;
+			                bool first = true;
                             // Set when at least one column changed. If none changed, the command
                             // is built but never run, and PostSave still runs.
                             bool updated = false;
@@ -313,116 +313,116 @@ namespace Zenlavo.Model.Common
 			                cmd.CommandText = "UPDATE [dbo].[ColorCost] SET ";
                                         			if(ColorDescSeqNum != _colorDescSeqNum) 
 			                {
-				                cmd.CommandText += (firstColumn?"":",") + "[ColorDescSeqNum]=@ColorDescSeqNum" ;
+				                cmd.CommandText += (first?"":",") + "[ColorDescSeqNum]=@ColorDescSeqNum" ;
                                 SqlHelper.AddWithValue(cmd, "@ColorDescSeqNum", ColorDescSeqNum);
                                 updated = true;
-                                firstColumn = false;
+                                first = false;
 			                }
                     			if(ColorSeqNum != _colorSeqNum) 
 			                {
-				                cmd.CommandText += (firstColumn?"":",") + "[ColorSeqNum]=@ColorSeqNum" ;
+				                cmd.CommandText += (first?"":",") + "[ColorSeqNum]=@ColorSeqNum" ;
                                 SqlHelper.AddWithValue(cmd, "@ColorSeqNum", ColorSeqNum);
                                 updated = true;
-                                firstColumn = false;
+                                first = false;
 			                }
                     			if(CostType != _costType) 
 			                {
-				                cmd.CommandText += (firstColumn?"":",") + "[CostType]=@CostType" ;
+				                cmd.CommandText += (first?"":",") + "[CostType]=@CostType" ;
                                 SqlHelper.AddWithValue(cmd, "@CostType", CostType);
                                 updated = true;
-                                firstColumn = false;
+                                first = false;
 			                }
                     			
 			                if(Cost != _cost) 
 			                {
-				                cmd.CommandText += (firstColumn?"":",") + "[Cost]=@Cost" ;
+				                cmd.CommandText += (first?"":",") + "[Cost]=@Cost" ;
                                 SqlHelper.AddWithValue(cmd, "@Cost", Cost);
                                 updated = true;
-                                firstColumn = false;
+                                first = false;
 			                }
                     			if(MinQty != _minQty) 
 			                {
-				                cmd.CommandText += (firstColumn?"":",") + "[MinQty]=@MinQty" ;
+				                cmd.CommandText += (first?"":",") + "[MinQty]=@MinQty" ;
                                 SqlHelper.AddWithValue(cmd, "@MinQty", MinQty);
                                 updated = true;
-                                firstColumn = false;
+                                first = false;
 			                }
                     			if(DateFrom != _dateFrom) 
 			                {
-				                cmd.CommandText += (firstColumn?"":",") + "[DateFrom]=@DateFrom" ;
+				                cmd.CommandText += (first?"":",") + "[DateFrom]=@DateFrom" ;
                                 SqlHelper.AddWithValue(cmd, "@DateFrom", DateFrom);
                                 updated = true;
-                                firstColumn = false;
+                                first = false;
 			                }
                     			if(DateTo != _dateTo) 
 			                {
-				                cmd.CommandText += (firstColumn?"":",") + "[DateTo]=@DateTo" ;
+				                cmd.CommandText += (first?"":",") + "[DateTo]=@DateTo" ;
                                 SqlHelper.AddWithValue(cmd, "@DateTo", DateTo);
                                 updated = true;
-                                firstColumn = false;
+                                first = false;
 			                }
                     			
 			                if(Active != _active) 
 			                {
-				                cmd.CommandText += (firstColumn?"":",") + "[Active]=@Active" ;
+				                cmd.CommandText += (first?"":",") + "[Active]=@Active" ;
                                 SqlHelper.AddWithValue(cmd, "@Active", Active);
                                 updated = true;
-                                firstColumn = false;
+                                first = false;
 			                }
                     			if(Comment != _comment) 
 			                {
-				                cmd.CommandText += (firstColumn?"":",") + "[Comment]=@Comment" ;
+				                cmd.CommandText += (first?"":",") + "[Comment]=@Comment" ;
                                 // Comment is sent as VarChar(50), matching COMMENT_SIZE.
                                 SqlHelper.AddWithValue(cmd, "@Comment", SqlDbType.VarChar, 50, EvalSqlString(true, true, Comment));
                                 updated = true;
-                                firstColumn = false;
+                                first = false;
 			                }
                     			if(PackageType != _packageType) 
 			                {
-				                cmd.CommandText += (firstColumn?"":",") + "[PackageType]=@PackageType" ;
+				                cmd.CommandText += (first?"":",") + "[PackageType]=@PackageType" ;
                                 // PackageType and PackageUOM are sent as Char(2).
                                 SqlHelper.AddWithValue(cmd, "@PackageType", SqlDbType.Char, 2, EvalSqlString(true, true, PackageType));
                                 updated = true;
-                                firstColumn = false;
+                                first = false;
 			                }
                     			if(PackageUOM != _packageUOM) 
 			                {
-				                cmd.CommandText += (firstColumn?"":",") + "[PackageUOM]=@PackageUOM" ;
+				                cmd.CommandText += (first?"":",") + "[PackageUOM]=@PackageUOM" ;
                                 SqlHelper.AddWithValue(cmd, "@PackageUOM", SqlDbType.Char, 2, EvalSqlString(true, true, PackageUOM));
                                 updated = true;
-                                firstColumn = false;
+                                first = false;
 			                }
                     			
 			                if(StoreCode != _storeCode) 
 			                {
-				                cmd.CommandText += (firstColumn?"":",") + "[StoreCode]=@StoreCode" ;
+				                cmd.CommandText += (first?"":",") + "[StoreCode]=@StoreCode" ;
                                 SqlHelper.AddWithValue(cmd, "@StoreCode", StoreCode);
                                 updated = true;
-                                firstColumn = false;
+                                first = false;
 			                }
                     			
 			                if(InsertDateTime != _insertDateTime) 
 			                {
-				                cmd.CommandText += (firstColumn?"":",") + "[InsertDateTime]=@InsertDateTime" ;
+				                cmd.CommandText += (first?"":",") + "[InsertDateTime]=@InsertDateTime" ;
                                 SqlHelper.AddWithValue(cmd, "@InsertDateTime", InsertDateTime);
                                 updated = true;
-                                firstColumn = false;
+                                first = false;
 			                }
                     			
 			                if(ModifyDateTime != _modifyDateTime) 
 			                {
-				                cmd.CommandText += (firstColumn?"":",") + "[ModifyDateTime]=@ModifyDateTime" ;
+				                cmd.CommandText += (first?"":",") + "[ModifyDateTime]=@ModifyDateTime" ;
                                 SqlHelper.AddWithValue(cmd, "@ModifyDateTime", ModifyDateTime);
                                 updated = true;
-                                firstColumn = false;
+                                first = false;
 			                }
                     			
 			                if(PackageQty != _packageQty) 
 			                {
-				                cmd.CommandText += (firstColumn?"":",") + "[PackageQty]=@PackageQty" ;
+				                cmd.CommandText += (first?"":",") + "[PackageQty]=@PackageQty" ;
                                 SqlHelper.AddWithValue(cmd, "@PackageQty", PackageQty);
                                 updated = true;
-                                firstColumn = false;
+                                first = false;
 			                }
                     			                // SeqNum and the audit columns are never in the SET
                     			                // list. The WHERE clause also matches the

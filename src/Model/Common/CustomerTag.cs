@@ -994,7 +994,7 @@ namespace Zenlavo.Model.Common
 						if (!response.IsError)
 						{
 							// build dynamic SQL
-							bool firstColumn = true;
+							bool first = true;
 							// This stays false when no property differs from its snapshot. No
 							// statement is then executed, but PostSave still runs.
 							bool hasChanges = false;
@@ -1003,558 +1003,558 @@ namespace Zenlavo.Model.Common
 							// counts as no change.
 							if (Cust_Name != _cust_Name)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Cust_Name]=@Cust_Name";
+								cmd.CommandText += (first ? "" : ",") + "[Cust_Name]=@Cust_Name";
 								// The length given to each string parameter is the column width,
 								// matching the *_SIZE constants.
 								SqlHelper.AddWithValue(cmd, "@Cust_Name", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Cust_Name));
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Cust_Addr1 != _cust_Addr1)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Cust_Addr1]=@Cust_Addr1";
+								cmd.CommandText += (first ? "" : ",") + "[Cust_Addr1]=@Cust_Addr1";
 								SqlHelper.AddWithValue(cmd, "@Cust_Addr1", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, Cust_Addr1));
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Cust_Addr2 != _cust_Addr2)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Cust_Addr2]=@Cust_Addr2";
+								cmd.CommandText += (first ? "" : ",") + "[Cust_Addr2]=@Cust_Addr2";
 								SqlHelper.AddWithValue(cmd, "@Cust_Addr2", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, Cust_Addr2));
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (City != _city)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[City]=@City";
+								cmd.CommandText += (first ? "" : ",") + "[City]=@City";
 								SqlHelper.AddWithValue(cmd, "@City", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, City));
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (State != _state)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[State]=@State";
+								cmd.CommandText += (first ? "" : ",") + "[State]=@State";
 								SqlHelper.AddWithValue(cmd, "@State", System.Data.SqlDbType.VarChar, 5, AbstractBaseModel.EvalSqlString(false, true, State));
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Zip != _zip)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Zip]=@Zip";
+								cmd.CommandText += (first ? "" : ",") + "[Zip]=@Zip";
 								SqlHelper.AddWithValue(cmd, "@Zip", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, Zip));
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Country != _country)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Country]=@Country";
+								cmd.CommandText += (first ? "" : ",") + "[Country]=@Country";
 								SqlHelper.AddWithValue(cmd, "@Country", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, Country));
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Ship_Name != _ship_Name)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Ship_Name]=@Ship_Name";
+								cmd.CommandText += (first ? "" : ",") + "[Ship_Name]=@Ship_Name";
 								SqlHelper.AddWithValue(cmd, "@Ship_Name", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Ship_Name));
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Ship_Addr1 != _ship_Addr1)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Ship_Addr1]=@Ship_Addr1";
+								cmd.CommandText += (first ? "" : ",") + "[Ship_Addr1]=@Ship_Addr1";
 								SqlHelper.AddWithValue(cmd, "@Ship_Addr1", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, Ship_Addr1));
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Ship_Addr2 != _ship_Addr2)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Ship_Addr2]=@Ship_Addr2";
+								cmd.CommandText += (first ? "" : ",") + "[Ship_Addr2]=@Ship_Addr2";
 								SqlHelper.AddWithValue(cmd, "@Ship_Addr2", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, Ship_Addr2));
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Ship_City != _ship_City)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Ship_City]=@Ship_City";
+								cmd.CommandText += (first ? "" : ",") + "[Ship_City]=@Ship_City";
 								SqlHelper.AddWithValue(cmd, "@Ship_City", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, Ship_City));
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Ship_State != _ship_State)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Ship_State]=@Ship_State";
+								cmd.CommandText += (first ? "" : ",") + "[Ship_State]=@Ship_State";
 								SqlHelper.AddWithValue(cmd, "@Ship_State", System.Data.SqlDbType.VarChar, 5, AbstractBaseModel.EvalSqlString(false, true, Ship_State));
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Ship_Zip != _ship_Zip)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Ship_Zip]=@Ship_Zip";
+								cmd.CommandText += (first ? "" : ",") + "[Ship_Zip]=@Ship_Zip";
 								SqlHelper.AddWithValue(cmd, "@Ship_Zip", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, Ship_Zip));
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Ship_Country != _ship_Country)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Ship_Country]=@Ship_Country";
+								cmd.CommandText += (first ? "" : ",") + "[Ship_Country]=@Ship_Country";
 								SqlHelper.AddWithValue(cmd, "@Ship_Country", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, Ship_Country));
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Ship_Via != _ship_Via)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Ship_Via]=@Ship_Via";
+								cmd.CommandText += (first ? "" : ",") + "[Ship_Via]=@Ship_Via";
 								SqlHelper.AddWithValue(cmd, "@Ship_Via", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, Ship_Via));
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Telephone1 != _telephone1)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Telephone1]=@Telephone1";
+								cmd.CommandText += (first ? "" : ",") + "[Telephone1]=@Telephone1";
 								SqlHelper.AddWithValue(cmd, "@Telephone1", System.Data.SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, Telephone1));
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Telephone2 != _telephone2)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Telephone2]=@Telephone2";
+								cmd.CommandText += (first ? "" : ",") + "[Telephone2]=@Telephone2";
 								SqlHelper.AddWithValue(cmd, "@Telephone2", System.Data.SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, Telephone2));
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Telephone3 != _telephone3)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Telephone3]=@Telephone3";
+								cmd.CommandText += (first ? "" : ",") + "[Telephone3]=@Telephone3";
 								SqlHelper.AddWithValue(cmd, "@Telephone3", System.Data.SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, Telephone3));
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Salesman1 != _salesman1)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Salesman1]=@Salesman1";
+								cmd.CommandText += (first ? "" : ",") + "[Salesman1]=@Salesman1";
 								SqlHelper.AddWithValue(cmd, "@Salesman1", System.Data.SqlDbType.VarChar, 25, AbstractBaseModel.EvalSqlString(false, true, Salesman1));
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Salesman2 != _salesman2)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Salesman2]=@Salesman2";
+								cmd.CommandText += (first ? "" : ",") + "[Salesman2]=@Salesman2";
 								SqlHelper.AddWithValue(cmd, "@Salesman2", System.Data.SqlDbType.VarChar, 25, AbstractBaseModel.EvalSqlString(false, true, Salesman2));
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Account_ID != _account_ID)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Account_ID]=@Account_ID";
+								cmd.CommandText += (first ? "" : ",") + "[Account_ID]=@Account_ID";
 								SqlHelper.AddWithValue(cmd, "@Account_ID", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, Account_ID));
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Tax_ID != _tax_ID)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Tax_ID]=@Tax_ID";
+								cmd.CommandText += (first ? "" : ",") + "[Tax_ID]=@Tax_ID";
 								SqlHelper.AddWithValue(cmd, "@Tax_ID", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, Tax_ID));
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Contact1 != _contact1)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Contact1]=@Contact1";
+								cmd.CommandText += (first ? "" : ",") + "[Contact1]=@Contact1";
 								SqlHelper.AddWithValue(cmd, "@Contact1", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, Contact1));
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Contact2 != _contact2)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Contact2]=@Contact2";
+								cmd.CommandText += (first ? "" : ",") + "[Contact2]=@Contact2";
 								SqlHelper.AddWithValue(cmd, "@Contact2", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, Contact2));
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Credit_Limit != _credit_Limit)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Credit_Limit]=@Credit_Limit";
+								cmd.CommandText += (first ? "" : ",") + "[Credit_Limit]=@Credit_Limit";
 								// Doubles are compared exactly. Any difference in the value,
 								// however small, writes the column.
 								SqlHelper.AddWithValue(cmd, "@Credit_Limit", Credit_Limit);
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Cust_Type != _cust_Type)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Cust_Type]=@Cust_Type";
+								cmd.CommandText += (first ? "" : ",") + "[Cust_Type]=@Cust_Type";
 								SqlHelper.AddWithValue(cmd, "@Cust_Type", Cust_Type);
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (CustomerID != _customerID)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[CustomerID]=@CustomerID";
+								cmd.CommandText += (first ? "" : ",") + "[CustomerID]=@CustomerID";
 								SqlHelper.AddWithValue(cmd, "@CustomerID", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, CustomerID));
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Terms != _terms)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Terms]=@Terms";
+								cmd.CommandText += (first ? "" : ",") + "[Terms]=@Terms";
 								SqlHelper.AddWithValue(cmd, "@Terms", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, Terms));
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Change != _change)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Change]=@Change";
+								cmd.CommandText += (first ? "" : ",") + "[Change]=@Change";
 								SqlHelper.AddWithValue(cmd, "@Change", Change);
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (SeqNum != _seqNum)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[SeqNum]=@SeqNum";
+								cmd.CommandText += (first ? "" : ",") + "[SeqNum]=@SeqNum";
 								SqlHelper.AddWithValue(cmd, "@SeqNum", SeqNum);
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (RequirePO != _requirePO)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[RequirePO]=@RequirePO";
+								cmd.CommandText += (first ? "" : ",") + "[RequirePO]=@RequirePO";
 								SqlHelper.AddWithValue(cmd, "@RequirePO", RequirePO);
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (TermDays != _termDays)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[TermDays]=@TermDays";
+								cmd.CommandText += (first ? "" : ",") + "[TermDays]=@TermDays";
 								SqlHelper.AddWithValue(cmd, "@TermDays", TermDays);
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Temp != _temp)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Temp]=@Temp";
+								cmd.CommandText += (first ? "" : ",") + "[Temp]=@Temp";
 								SqlHelper.AddWithValue(cmd, "@Temp", Temp);
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Status != _status)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Status]=@Status";
+								cmd.CommandText += (first ? "" : ",") + "[Status]=@Status";
 								SqlHelper.AddWithValue(cmd, "@Status", Status);
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (P_Type != _p_Type)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[P_Type]=@P_Type";
+								cmd.CommandText += (first ? "" : ",") + "[P_Type]=@P_Type";
 								SqlHelper.AddWithValue(cmd, "@P_Type", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, P_Type));
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Classification != _classification)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Classification]=@Classification";
+								cmd.CommandText += (first ? "" : ",") + "[Classification]=@Classification";
 								SqlHelper.AddWithValue(cmd, "@Classification", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, Classification));
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Sal_Sold != _sal_Sold)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Sal_Sold]=@Sal_Sold";
+								cmd.CommandText += (first ? "" : ",") + "[Sal_Sold]=@Sal_Sold";
 								SqlHelper.AddWithValue(cmd, "@Sal_Sold", System.Data.SqlDbType.VarChar, 5, AbstractBaseModel.EvalSqlString(false, true, Sal_Sold));
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Bus_Sold != _bus_Sold)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Bus_Sold]=@Bus_Sold";
+								cmd.CommandText += (first ? "" : ",") + "[Bus_Sold]=@Bus_Sold";
 								SqlHelper.AddWithValue(cmd, "@Bus_Sold", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Bus_Sold));
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Sal_Ship != _sal_Ship)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Sal_Ship]=@Sal_Ship";
+								cmd.CommandText += (first ? "" : ",") + "[Sal_Ship]=@Sal_Ship";
 								SqlHelper.AddWithValue(cmd, "@Sal_Ship", System.Data.SqlDbType.VarChar, 5, AbstractBaseModel.EvalSqlString(false, true, Sal_Ship));
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Bus_Ship != _bus_Ship)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Bus_Ship]=@Bus_Ship";
+								cmd.CommandText += (first ? "" : ",") + "[Bus_Ship]=@Bus_Ship";
 								SqlHelper.AddWithValue(cmd, "@Bus_Ship", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Bus_Ship));
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (EMail != _eMail)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[EMail]=@EMail";
+								cmd.CommandText += (first ? "" : ",") + "[EMail]=@EMail";
 								SqlHelper.AddWithValue(cmd, "@EMail", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, EMail));
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Tele4 != _tele4)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Tele4]=@Tele4";
+								cmd.CommandText += (first ? "" : ",") + "[Tele4]=@Tele4";
 								SqlHelper.AddWithValue(cmd, "@Tele4", System.Data.SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, Tele4));
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Extension != _extension)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Extension]=@Extension";
+								cmd.CommandText += (first ? "" : ",") + "[Extension]=@Extension";
 								SqlHelper.AddWithValue(cmd, "@Extension", System.Data.SqlDbType.VarChar, 4, AbstractBaseModel.EvalSqlString(false, true, Extension));
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Tele5 != _tele5)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Tele5]=@Tele5";
+								cmd.CommandText += (first ? "" : ",") + "[Tele5]=@Tele5";
 								SqlHelper.AddWithValue(cmd, "@Tele5", System.Data.SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, Tele5));
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (ReferringMember != _referringMember)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[ReferringMember]=@ReferringMember";
+								cmd.CommandText += (first ? "" : ",") + "[ReferringMember]=@ReferringMember";
 								SqlHelper.AddWithValue(cmd, "@ReferringMember", ReferringMember);
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (PSMemberNumber != _pSMemberNumber)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[PSMemberNumber]=@PSMemberNumber";
+								cmd.CommandText += (first ? "" : ",") + "[PSMemberNumber]=@PSMemberNumber";
 								SqlHelper.AddWithValue(cmd, "@PSMemberNumber", PSMemberNumber);
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (RenewalDate != _renewalDate)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[RenewalDate]=@RenewalDate";
+								cmd.CommandText += (first ? "" : ",") + "[RenewalDate]=@RenewalDate";
 								SqlHelper.AddWithValue(cmd, "@RenewalDate", RenewalDate);
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Source != _source)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Source]=@Source";
+								cmd.CommandText += (first ? "" : ",") + "[Source]=@Source";
 								SqlHelper.AddWithValue(cmd, "@Source", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, Source));
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (SS_FEIN != _sS_FEIN)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[SS_FEIN]=@SS_FEIN";
+								cmd.CommandText += (first ? "" : ",") + "[SS_FEIN]=@SS_FEIN";
 								SqlHelper.AddWithValue(cmd, "@SS_FEIN", System.Data.SqlDbType.VarChar, 11, AbstractBaseModel.EvalSqlString(false, true, SS_FEIN));
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (DL != _dL)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[DL]=@DL";
+								cmd.CommandText += (first ? "" : ",") + "[DL]=@DL";
 								SqlHelper.AddWithValue(cmd, "@DL", System.Data.SqlDbType.VarChar, 15, AbstractBaseModel.EvalSqlString(false, true, DL));
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (DL_State != _dL_State)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[DL_State]=@DL_State";
+								cmd.CommandText += (first ? "" : ",") + "[DL_State]=@DL_State";
 								SqlHelper.AddWithValue(cmd, "@DL_State", System.Data.SqlDbType.VarChar, 5, AbstractBaseModel.EvalSqlString(false, true, DL_State));
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (DOB != _dOB)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[DOB]=@DOB";
+								cmd.CommandText += (first ? "" : ",") + "[DOB]=@DOB";
 								SqlHelper.AddWithValue(cmd, "@DOB", System.Data.SqlDbType.VarChar, 8, AbstractBaseModel.EvalSqlString(false, true, DOB));
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (TaxType != _taxType)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[TaxType]=@TaxType";
+								cmd.CommandText += (first ? "" : ",") + "[TaxType]=@TaxType";
 								// TaxType is sent as a fixed one-character value, unlike the
 								// VarChar columns around it.
 								SqlHelper.AddWithValue(cmd, "@TaxType", System.Data.SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(false, true, TaxType));
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (TaxID != _taxID)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[TaxID]=@TaxID";
+								cmd.CommandText += (first ? "" : ",") + "[TaxID]=@TaxID";
 								SqlHelper.AddWithValue(cmd, "@TaxID", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, TaxID));
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (BusCard != _busCard)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[BusCard]=@BusCard";
+								cmd.CommandText += (first ? "" : ",") + "[BusCard]=@BusCard";
 								SqlHelper.AddWithValue(cmd, "@BusCard", BusCard);
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (AllowMail != _allowMail)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[AllowMail]=@AllowMail";
+								cmd.CommandText += (first ? "" : ",") + "[AllowMail]=@AllowMail";
 								SqlHelper.AddWithValue(cmd, "@AllowMail", AllowMail);
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (PriceLevel != _priceLevel)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[PriceLevel]=@PriceLevel";
+								cmd.CommandText += (first ? "" : ",") + "[PriceLevel]=@PriceLevel";
 								SqlHelper.AddWithValue(cmd, "@PriceLevel", PriceLevel);
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Default_Installer != _default_Installer)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Default_Installer]=@Default_Installer";
+								cmd.CommandText += (first ? "" : ",") + "[Default_Installer]=@Default_Installer";
 								SqlHelper.AddWithValue(cmd, "@Default_Installer", Default_Installer);
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (DateEntered != _dateEntered)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[DateEntered]=@DateEntered";
+								cmd.CommandText += (first ? "" : ",") + "[DateEntered]=@DateEntered";
 								SqlHelper.AddWithValue(cmd, "@DateEntered", DateEntered);
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (DateEdited != _dateEdited)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[DateEdited]=@DateEdited";
+								cmd.CommandText += (first ? "" : ",") + "[DateEdited]=@DateEdited";
 								SqlHelper.AddWithValue(cmd, "@DateEdited", DateEdited);
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Install_Status != _install_Status)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Install_Status]=@Install_Status";
+								cmd.CommandText += (first ? "" : ",") + "[Install_Status]=@Install_Status";
 								// Install_Status is also sent as Char of length 1.
 								SqlHelper.AddWithValue(cmd, "@Install_Status", System.Data.SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(false, true, Install_Status));
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Installer != _installer)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Installer]=@Installer";
+								cmd.CommandText += (first ? "" : ",") + "[Installer]=@Installer";
 								SqlHelper.AddWithValue(cmd, "@Installer", Installer);
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Service1 != _service1)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Service1]=@Service1";
+								cmd.CommandText += (first ? "" : ",") + "[Service1]=@Service1";
 								SqlHelper.AddWithValue(cmd, "@Service1", Service1);
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Service2 != _service2)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Service2]=@Service2";
+								cmd.CommandText += (first ? "" : ",") + "[Service2]=@Service2";
 								SqlHelper.AddWithValue(cmd, "@Service2", Service2);
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Service3 != _service3)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Service3]=@Service3";
+								cmd.CommandText += (first ? "" : ",") + "[Service3]=@Service3";
 								SqlHelper.AddWithValue(cmd, "@Service3", Service3);
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Service4 != _service4)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Service4]=@Service4";
+								cmd.CommandText += (first ? "" : ",") + "[Service4]=@Service4";
 								SqlHelper.AddWithValue(cmd, "@Service4", Service4);
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Service5 != _service5)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Service5]=@Service5";
+								cmd.CommandText += (first ? "" : ",") + "[Service5]=@Service5";
 								SqlHelper.AddWithValue(cmd, "@Service5", Service5);
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Service6 != _service6)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Service6]=@Service6";
+								cmd.CommandText += (first ? "" : ",") + "[Service6]=@Service6";
 								SqlHelper.AddWithValue(cmd, "@Service6", Service6);
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Service7 != _service7)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Service7]=@Service7";
+								cmd.CommandText += (first ? "" : ",") + "[Service7]=@Service7";
 								SqlHelper.AddWithValue(cmd, "@Service7", Service7);
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Service8 != _service8)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Service8]=@Service8";
+								cmd.CommandText += (first ? "" : ",") + "[Service8]=@Service8";
 								SqlHelper.AddWithValue(cmd, "@Service8", Service8);
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Service9 != _service9)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Service9]=@Service9";
+								cmd.CommandText += (first ? "" : ",") + "[Service9]=@Service9";
 								SqlHelper.AddWithValue(cmd, "@Service9", Service9);
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Service10 != _service10)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Service10]=@Service10";
+								cmd.CommandText += (first ? "" : ",") + "[Service10]=@Service10";
 								SqlHelper.AddWithValue(cmd, "@Service10", Service10);
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (MemberSince != _memberSince)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[MemberSince]=@MemberSince";
+								cmd.CommandText += (first ? "" : ",") + "[MemberSince]=@MemberSince";
 								SqlHelper.AddWithValue(cmd, "@MemberSince", System.Data.SqlDbType.VarChar, 8, AbstractBaseModel.EvalSqlString(false, true, MemberSince));
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (LastOrderDate != _lastOrderDate)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[LastOrderDate]=@LastOrderDate";
+								cmd.CommandText += (first ? "" : ",") + "[LastOrderDate]=@LastOrderDate";
 								SqlHelper.AddWithValue(cmd, "@LastOrderDate", LastOrderDate);
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (LastDelDate != _lastDelDate)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[LastDelDate]=@LastDelDate";
+								cmd.CommandText += (first ? "" : ",") + "[LastDelDate]=@LastDelDate";
 								SqlHelper.AddWithValue(cmd, "@LastDelDate", LastDelDate);
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (User1 != _user1)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[User1]=@User1";
+								cmd.CommandText += (first ? "" : ",") + "[User1]=@User1";
 								SqlHelper.AddWithValue(cmd, "@User1", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, User1));
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (User2 != _user2)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[User2]=@User2";
+								cmd.CommandText += (first ? "" : ",") + "[User2]=@User2";
 								SqlHelper.AddWithValue(cmd, "@User2", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, User2));
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							// The key and the audit columns never appear in the SET list. Only
 							// Refresh brings back the database's values for them.
 							if (StoreCode != _storeCode)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[StoreCode]=@StoreCode";
+								cmd.CommandText += (first ? "" : ",") + "[StoreCode]=@StoreCode";
 								SqlHelper.AddWithValue(cmd, "@StoreCode", StoreCode);
 								hasChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							// finish SQL
 							cmd.CommandText += " WHERE [TagSeqNum]=@TagSeqNum ";

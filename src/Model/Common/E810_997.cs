@@ -1034,474 +1034,474 @@ namespace Zenlavo.Model.Common
                         // flags an error, no SQL runs and PostSave is not called.
                         if ( !operationResponse.IsError )
                         {
-                            // firstColumn true means no comma yet. The first
+                            // first true means no comma yet. The first
                             // changed column is written without a leading comma, and after that
                             // every column gets one. For example, if ISA and GS changed, the text
                             // becomes SET [ISA]=@ISA,[GS]=@GS.
-                            bool firstColumn = true;      // Prefix with a comma, too lazy to check every time where I need to use it.
+                            bool first = true;      // Prefix with a comma, too lazy to check every time where I need to use it.
                             bool requiresUpdate = false;  // Will track if an update query is even needed
                             cmd.CommandText = "UPDATE [dbo].[E810_997] SET ";
                             // Include columns that need to be updated
                             
                             if ( ISA != _iSA )
                             {
-                                cmd.CommandText += ( (!firstColumn?",":"") + "[ISA]=@ISA" );
+                                cmd.CommandText += ( (!first?",":"") + "[ISA]=@ISA" );
                                 // The type and length given for each parameter here must match the
                                 // same parameter in the INSERT branch below, and they are kept in
                                 // step by hand. For example, ISA is Char 4 in both places.
                                 SqlHelper.AddWithValue(cmd, "@ISA", System.Data.SqlDbType.Char, 4, EvalSqlString(false, true, ISA));
                                 requiresUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             
                             if ( ISA_1 != _iSA_1 )
                             {
-                                cmd.CommandText += ( (!firstColumn?",":"") + "[ISA_1]=@ISA_1" );
+                                cmd.CommandText += ( (!first?",":"") + "[ISA_1]=@ISA_1" );
                                 SqlHelper.AddWithValue(cmd, "@ISA_1", System.Data.SqlDbType.Char, 3, EvalSqlString(false, true, ISA_1));
                                 requiresUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             
                             if ( ISA_2 != _iSA_2 )
                             {
-                                cmd.CommandText += ( (!firstColumn?",":"") + "[ISA_2]=@ISA_2" );
+                                cmd.CommandText += ( (!first?",":"") + "[ISA_2]=@ISA_2" );
                                 SqlHelper.AddWithValue(cmd, "@ISA_2", System.Data.SqlDbType.Char, 11, EvalSqlString(false, true, ISA_2));
                                 requiresUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             
                             if ( ISA_3 != _iSA_3 )
                             {
-                                cmd.CommandText += ( (!firstColumn?",":"") + "[ISA_3]=@ISA_3" );
+                                cmd.CommandText += ( (!first?",":"") + "[ISA_3]=@ISA_3" );
                                 SqlHelper.AddWithValue(cmd, "@ISA_3", System.Data.SqlDbType.Char, 3, EvalSqlString(false, true, ISA_3));
                                 requiresUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             
                             if ( ISA_4 != _iSA_4 )
                             {
-                                cmd.CommandText += ( (!firstColumn?",":"") + "[ISA_4]=@ISA_4" );
+                                cmd.CommandText += ( (!first?",":"") + "[ISA_4]=@ISA_4" );
                                 SqlHelper.AddWithValue(cmd, "@ISA_4", System.Data.SqlDbType.Char, 11, EvalSqlString(false, true, ISA_4));
                                 requiresUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             
                             if ( ISA_5 != _iSA_5 )
                             {
-                                cmd.CommandText += ( (!firstColumn?",":"") + "[ISA_5]=@ISA_5" );
+                                cmd.CommandText += ( (!first?",":"") + "[ISA_5]=@ISA_5" );
                                 SqlHelper.AddWithValue(cmd, "@ISA_5", System.Data.SqlDbType.Char, 3, EvalSqlString(false, true, ISA_5));
                                 requiresUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             
                             if ( ISA_6 != _iSA_6 )
                             {
-                                cmd.CommandText += ( (!firstColumn?",":"") + "[ISA_6]=@ISA_6" );
+                                cmd.CommandText += ( (!first?",":"") + "[ISA_6]=@ISA_6" );
                                 SqlHelper.AddWithValue(cmd, "@ISA_6", System.Data.SqlDbType.Char, 16, EvalSqlString(false, true, ISA_6));
                                 requiresUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             
                             if ( ISA_7 != _iSA_7 )
                             {
-                                cmd.CommandText += ( (!firstColumn?",":"") + "[ISA_7]=@ISA_7" );
+                                cmd.CommandText += ( (!first?",":"") + "[ISA_7]=@ISA_7" );
                                 SqlHelper.AddWithValue(cmd, "@ISA_7", System.Data.SqlDbType.Char, 3, EvalSqlString(false, true, ISA_7));
                                 requiresUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             
                             if ( ISA_8 != _iSA_8 )
                             {
-                                cmd.CommandText += ( (!firstColumn?",":"") + "[ISA_8]=@ISA_8" );
+                                cmd.CommandText += ( (!first?",":"") + "[ISA_8]=@ISA_8" );
                                 SqlHelper.AddWithValue(cmd, "@ISA_8", System.Data.SqlDbType.Char, 16, EvalSqlString(false, true, ISA_8));
                                 requiresUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             
                             if ( ISA_9 != _iSA_9 )
                             {
-                                cmd.CommandText += ( (!firstColumn?",":"") + "[ISA_9]=@ISA_9" );
+                                cmd.CommandText += ( (!first?",":"") + "[ISA_9]=@ISA_9" );
                                 SqlHelper.AddWithValue(cmd, "@ISA_9", System.Data.SqlDbType.Char, 7, EvalSqlString(false, true, ISA_9));
                                 requiresUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             
                             if ( ISA_10 != _iSA_10 )
                             {
-                                cmd.CommandText += ( (!firstColumn?",":"") + "[ISA_10]=@ISA_10" );
+                                cmd.CommandText += ( (!first?",":"") + "[ISA_10]=@ISA_10" );
                                 SqlHelper.AddWithValue(cmd, "@ISA_10", System.Data.SqlDbType.Char, 5, EvalSqlString(false, true, ISA_10));
                                 requiresUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             
                             if ( ISA_11 != _iSA_11 )
                             {
-                                cmd.CommandText += ( (!firstColumn?",":"") + "[ISA_11]=@ISA_11" );
+                                cmd.CommandText += ( (!first?",":"") + "[ISA_11]=@ISA_11" );
                                 SqlHelper.AddWithValue(cmd, "@ISA_11", System.Data.SqlDbType.Char, 2, EvalSqlString(false, true, ISA_11));
                                 requiresUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             
                             if ( ISA_12 != _iSA_12 )
                             {
-                                cmd.CommandText += ( (!firstColumn?",":"") + "[ISA_12]=@ISA_12" );
+                                cmd.CommandText += ( (!first?",":"") + "[ISA_12]=@ISA_12" );
                                 SqlHelper.AddWithValue(cmd, "@ISA_12", System.Data.SqlDbType.Char, 6, EvalSqlString(false, true, ISA_12));
                                 requiresUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             
                             if ( ISA_13 != _iSA_13 )
                             {
-                                cmd.CommandText += ( (!firstColumn?",":"") + "[ISA_13]=@ISA_13" );
+                                cmd.CommandText += ( (!first?",":"") + "[ISA_13]=@ISA_13" );
                                 SqlHelper.AddWithValue(cmd, "@ISA_13", System.Data.SqlDbType.Char, 10, EvalSqlString(false, true, ISA_13));
                                 requiresUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             
                             if ( ISA_14 != _iSA_14 )
                             {
-                                cmd.CommandText += ( (!firstColumn?",":"") + "[ISA_14]=@ISA_14" );
+                                cmd.CommandText += ( (!first?",":"") + "[ISA_14]=@ISA_14" );
                                 SqlHelper.AddWithValue(cmd, "@ISA_14", System.Data.SqlDbType.Char, 2, EvalSqlString(false, true, ISA_14));
                                 requiresUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             
                             if ( ISA_15 != _iSA_15 )
                             {
-                                cmd.CommandText += ( (!firstColumn?",":"") + "[ISA_15]=@ISA_15" );
+                                cmd.CommandText += ( (!first?",":"") + "[ISA_15]=@ISA_15" );
                                 SqlHelper.AddWithValue(cmd, "@ISA_15", System.Data.SqlDbType.Char, 2, EvalSqlString(false, true, ISA_15));
                                 requiresUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             
                             if ( ISA_16 != _iSA_16 )
                             {
-                                cmd.CommandText += ( (!firstColumn?",":"") + "[ISA_16]=@ISA_16" );
+                                cmd.CommandText += ( (!first?",":"") + "[ISA_16]=@ISA_16" );
                                 SqlHelper.AddWithValue(cmd, "@ISA_16", System.Data.SqlDbType.Char, 1, EvalSqlString(false, true, ISA_16));
                                 requiresUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             
                             if ( ISA_End != _iSA_End )
                             {
-                                cmd.CommandText += ( (!firstColumn?",":"") + "[ISA_End]=@ISA_End" );
+                                cmd.CommandText += ( (!first?",":"") + "[ISA_End]=@ISA_End" );
                                 SqlHelper.AddWithValue(cmd, "@ISA_End", System.Data.SqlDbType.Char, 2, EvalSqlString(false, true, ISA_End));
                                 requiresUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             
                             if ( GS != _gS )
                             {
-                                cmd.CommandText += ( (!firstColumn?",":"") + "[GS]=@GS" );
+                                cmd.CommandText += ( (!first?",":"") + "[GS]=@GS" );
                                 SqlHelper.AddWithValue(cmd, "@GS", System.Data.SqlDbType.Char, 3, EvalSqlString(false, true, GS));
                                 requiresUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             
                             if ( GS_1 != _gS_1 )
                             {
-                                cmd.CommandText += ( (!firstColumn?",":"") + "[GS_1]=@GS_1" );
+                                cmd.CommandText += ( (!first?",":"") + "[GS_1]=@GS_1" );
                                 SqlHelper.AddWithValue(cmd, "@GS_1", System.Data.SqlDbType.Char, 3, EvalSqlString(false, true, GS_1));
                                 requiresUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             
                             if ( GS_2 != _gS_2 )
                             {
-                                cmd.CommandText += ( (!firstColumn?",":"") + "[GS_2]=@GS_2" );
+                                cmd.CommandText += ( (!first?",":"") + "[GS_2]=@GS_2" );
                                 SqlHelper.AddWithValue(cmd, "@GS_2", System.Data.SqlDbType.Char, 16, EvalSqlString(false, true, GS_2));
                                 requiresUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             
                             if ( GS_3 != _gS_3 )
                             {
-                                cmd.CommandText += ( (!firstColumn?",":"") + "[GS_3]=@GS_3" );
+                                cmd.CommandText += ( (!first?",":"") + "[GS_3]=@GS_3" );
                                 SqlHelper.AddWithValue(cmd, "@GS_3", System.Data.SqlDbType.Char, 16, EvalSqlString(false, true, GS_3));
                                 requiresUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             
                             if ( GS_4 != _gS_4 )
                             {
-                                cmd.CommandText += ( (!firstColumn?",":"") + "[GS_4]=@GS_4" );
+                                cmd.CommandText += ( (!first?",":"") + "[GS_4]=@GS_4" );
                                 SqlHelper.AddWithValue(cmd, "@GS_4", System.Data.SqlDbType.Char, 9, EvalSqlString(false, true, GS_4));
                                 requiresUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             
                             if ( GS_5 != _gS_5 )
                             {
-                                cmd.CommandText += ( (!firstColumn?",":"") + "[GS_5]=@GS_5" );
+                                cmd.CommandText += ( (!first?",":"") + "[GS_5]=@GS_5" );
                                 SqlHelper.AddWithValue(cmd, "@GS_5", System.Data.SqlDbType.Char, 7, EvalSqlString(false, true, GS_5));
                                 requiresUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             
                             if ( GS_6 != _gS_6 )
                             {
-                                cmd.CommandText += ( (!firstColumn?",":"") + "[GS_6]=@GS_6" );
+                                cmd.CommandText += ( (!first?",":"") + "[GS_6]=@GS_6" );
                                 SqlHelper.AddWithValue(cmd, "@GS_6", System.Data.SqlDbType.Char, 10, EvalSqlString(false, true, GS_6));
                                 requiresUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             
                             if ( GS_7 != _gS_7 )
                             {
-                                cmd.CommandText += ( (!firstColumn?",":"") + "[GS_7]=@GS_7" );
+                                cmd.CommandText += ( (!first?",":"") + "[GS_7]=@GS_7" );
                                 SqlHelper.AddWithValue(cmd, "@GS_7", System.Data.SqlDbType.Char, 3, EvalSqlString(false, true, GS_7));
                                 requiresUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             
                             if ( GS_8 != _gS_8 )
                             {
-                                cmd.CommandText += ( (!firstColumn?",":"") + "[GS_8]=@GS_8" );
+                                cmd.CommandText += ( (!first?",":"") + "[GS_8]=@GS_8" );
                                 SqlHelper.AddWithValue(cmd, "@GS_8", System.Data.SqlDbType.Char, 12, EvalSqlString(false, true, GS_8));
                                 requiresUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             
                             if ( GS_End != _gS_End )
                             {
-                                cmd.CommandText += ( (!firstColumn?",":"") + "[GS_End]=@GS_End" );
+                                cmd.CommandText += ( (!first?",":"") + "[GS_End]=@GS_End" );
                                 SqlHelper.AddWithValue(cmd, "@GS_End", System.Data.SqlDbType.Char, 2, EvalSqlString(false, true, GS_End));
                                 requiresUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             
                             if ( ST != _sT )
                             {
-                                cmd.CommandText += ( (!firstColumn?",":"") + "[ST]=@ST" );
+                                cmd.CommandText += ( (!first?",":"") + "[ST]=@ST" );
                                 SqlHelper.AddWithValue(cmd, "@ST", System.Data.SqlDbType.Char, 3, EvalSqlString(false, true, ST));
                                 requiresUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             
                             if ( ST_1 != _sT_1 )
                             {
-                                cmd.CommandText += ( (!firstColumn?",":"") + "[ST_1]=@ST_1" );
+                                cmd.CommandText += ( (!first?",":"") + "[ST_1]=@ST_1" );
                                 SqlHelper.AddWithValue(cmd, "@ST_1", System.Data.SqlDbType.Char, 4, EvalSqlString(false, true, ST_1));
                                 requiresUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             
                             if ( ST_2 != _sT_2 )
                             {
-                                cmd.CommandText += ( (!firstColumn?",":"") + "[ST_2]=@ST_2" );
+                                cmd.CommandText += ( (!first?",":"") + "[ST_2]=@ST_2" );
                                 SqlHelper.AddWithValue(cmd, "@ST_2", System.Data.SqlDbType.Char, 9, EvalSqlString(false, true, ST_2));
                                 requiresUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             
                             if ( ST_End != _sT_End )
                             {
-                                cmd.CommandText += ( (!firstColumn?",":"") + "[ST_End]=@ST_End" );
+                                cmd.CommandText += ( (!first?",":"") + "[ST_End]=@ST_End" );
                                 SqlHelper.AddWithValue(cmd, "@ST_End", System.Data.SqlDbType.Char, 2, EvalSqlString(false, true, ST_End));
                                 requiresUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             
                             if ( AK1 != _aK1 )
                             {
-                                cmd.CommandText += ( (!firstColumn?",":"") + "[AK1]=@AK1" );
+                                cmd.CommandText += ( (!first?",":"") + "[AK1]=@AK1" );
                                 SqlHelper.AddWithValue(cmd, "@AK1", System.Data.SqlDbType.Char, 4, EvalSqlString(false, true, AK1));
                                 requiresUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             
                             if ( AK1_1 != _aK1_1 )
                             {
-                                cmd.CommandText += ( (!firstColumn?",":"") + "[AK1_1]=@AK1_1" );
+                                cmd.CommandText += ( (!first?",":"") + "[AK1_1]=@AK1_1" );
                                 SqlHelper.AddWithValue(cmd, "@AK1_1", System.Data.SqlDbType.Char, 3, EvalSqlString(false, true, AK1_1));
                                 requiresUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             
                             if ( AK1_2 != _aK1_2 )
                             {
-                                cmd.CommandText += ( (!firstColumn?",":"") + "[AK1_2]=@AK1_2" );
+                                cmd.CommandText += ( (!first?",":"") + "[AK1_2]=@AK1_2" );
                                 SqlHelper.AddWithValue(cmd, "@AK1_2", System.Data.SqlDbType.Char, 9, EvalSqlString(false, true, AK1_2));
                                 requiresUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             
                             if ( AK1_End != _aK1_End )
                             {
-                                cmd.CommandText += ( (!firstColumn?",":"") + "[AK1_End]=@AK1_End" );
+                                cmd.CommandText += ( (!first?",":"") + "[AK1_End]=@AK1_End" );
                                 SqlHelper.AddWithValue(cmd, "@AK1_End", System.Data.SqlDbType.Char, 2, EvalSqlString(false, true, AK1_End));
                                 requiresUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             
                             if ( AK9 != _aK9 )
                             {
-                                cmd.CommandText += ( (!firstColumn?",":"") + "[AK9]=@AK9" );
+                                cmd.CommandText += ( (!first?",":"") + "[AK9]=@AK9" );
                                 SqlHelper.AddWithValue(cmd, "@AK9", System.Data.SqlDbType.Char, 4, EvalSqlString(false, true, AK9));
                                 requiresUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             
                             if ( AK9_1 != _aK9_1 )
                             {
-                                cmd.CommandText += ( (!firstColumn?",":"") + "[AK9_1]=@AK9_1" );
+                                cmd.CommandText += ( (!first?",":"") + "[AK9_1]=@AK9_1" );
                                 SqlHelper.AddWithValue(cmd, "@AK9_1", System.Data.SqlDbType.Char, 2, EvalSqlString(false, true, AK9_1));
                                 requiresUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             
                             if ( AK9_2 != _aK9_2 )
                             {
-                                cmd.CommandText += ( (!firstColumn?",":"") + "[AK9_2]=@AK9_2" );
+                                cmd.CommandText += ( (!first?",":"") + "[AK9_2]=@AK9_2" );
                                 SqlHelper.AddWithValue(cmd, "@AK9_2", System.Data.SqlDbType.Char, 7, EvalSqlString(false, true, AK9_2));
                                 requiresUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             
                             if ( AK9_3 != _aK9_3 )
                             {
-                                cmd.CommandText += ( (!firstColumn?",":"") + "[AK9_3]=@AK9_3" );
+                                cmd.CommandText += ( (!first?",":"") + "[AK9_3]=@AK9_3" );
                                 SqlHelper.AddWithValue(cmd, "@AK9_3", System.Data.SqlDbType.Char, 7, EvalSqlString(false, true, AK9_3));
                                 requiresUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             
                             if ( AK9_4 != _aK9_4 )
                             {
-                                cmd.CommandText += ( (!firstColumn?",":"") + "[AK9_4]=@AK9_4" );
+                                cmd.CommandText += ( (!first?",":"") + "[AK9_4]=@AK9_4" );
                                 SqlHelper.AddWithValue(cmd, "@AK9_4", System.Data.SqlDbType.Char, 6, EvalSqlString(false, true, AK9_4));
                                 requiresUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             
                             if ( AK9_End != _aK9_End )
                             {
-                                cmd.CommandText += ( (!firstColumn?",":"") + "[AK9_End]=@AK9_End" );
+                                cmd.CommandText += ( (!first?",":"") + "[AK9_End]=@AK9_End" );
                                 SqlHelper.AddWithValue(cmd, "@AK9_End", System.Data.SqlDbType.Char, 2, EvalSqlString(false, true, AK9_End));
                                 requiresUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             
                             if ( SE != _sE )
                             {
-                                cmd.CommandText += ( (!firstColumn?",":"") + "[SE]=@SE" );
+                                cmd.CommandText += ( (!first?",":"") + "[SE]=@SE" );
                                 SqlHelper.AddWithValue(cmd, "@SE", System.Data.SqlDbType.Char, 3, EvalSqlString(false, true, SE));
                                 requiresUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             
                             if ( SE_1 != _sE_1 )
                             {
-                                cmd.CommandText += ( (!firstColumn?",":"") + "[SE_1]=@SE_1" );
+                                cmd.CommandText += ( (!first?",":"") + "[SE_1]=@SE_1" );
                                 SqlHelper.AddWithValue(cmd, "@SE_1", System.Data.SqlDbType.Char, 11, EvalSqlString(false, true, SE_1));
                                 requiresUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             
                             if ( SE_2 != _sE_2 )
                             {
-                                cmd.CommandText += ( (!firstColumn?",":"") + "[SE_2]=@SE_2" );
+                                cmd.CommandText += ( (!first?",":"") + "[SE_2]=@SE_2" );
                                 SqlHelper.AddWithValue(cmd, "@SE_2", System.Data.SqlDbType.Char, 9, EvalSqlString(false, true, SE_2));
                                 requiresUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             
                             if ( SE_End != _sE_End )
                             {
-                                cmd.CommandText += ( (!firstColumn?",":"") + "[SE_End]=@SE_End" );
+                                cmd.CommandText += ( (!first?",":"") + "[SE_End]=@SE_End" );
                                 SqlHelper.AddWithValue(cmd, "@SE_End", System.Data.SqlDbType.Char, 2, EvalSqlString(false, true, SE_End));
                                 requiresUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             
                             if ( GE != _gE )
                             {
-                                cmd.CommandText += ( (!firstColumn?",":"") + "[GE]=@GE" );
+                                cmd.CommandText += ( (!first?",":"") + "[GE]=@GE" );
                                 SqlHelper.AddWithValue(cmd, "@GE", System.Data.SqlDbType.Char, 3, EvalSqlString(false, true, GE));
                                 requiresUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             
                             if ( GE_1 != _gE_1 )
                             {
-                                cmd.CommandText += ( (!firstColumn?",":"") + "[GE_1]=@GE_1" );
+                                cmd.CommandText += ( (!first?",":"") + "[GE_1]=@GE_1" );
                                 SqlHelper.AddWithValue(cmd, "@GE_1", System.Data.SqlDbType.Char, 7, EvalSqlString(false, true, GE_1));
                                 requiresUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             
                             if ( GE_2 != _gE_2 )
                             {
-                                cmd.CommandText += ( (!firstColumn?",":"") + "[GE_2]=@GE_2" );
+                                cmd.CommandText += ( (!first?",":"") + "[GE_2]=@GE_2" );
                                 SqlHelper.AddWithValue(cmd, "@GE_2", System.Data.SqlDbType.Char, 9, EvalSqlString(false, true, GE_2));
                                 requiresUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             
                             if ( GE_End != _gE_End )
                             {
-                                cmd.CommandText += ( (!firstColumn?",":"") + "[GE_End]=@GE_End" );
+                                cmd.CommandText += ( (!first?",":"") + "[GE_End]=@GE_End" );
                                 SqlHelper.AddWithValue(cmd, "@GE_End", System.Data.SqlDbType.Char, 2, EvalSqlString(false, true, GE_End));
                                 requiresUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             
                             if ( IEA != _iEA )
                             {
-                                cmd.CommandText += ( (!firstColumn?",":"") + "[IEA]=@IEA" );
+                                cmd.CommandText += ( (!first?",":"") + "[IEA]=@IEA" );
                                 SqlHelper.AddWithValue(cmd, "@IEA", System.Data.SqlDbType.Char, 4, EvalSqlString(false, true, IEA));
                                 requiresUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             
                             if ( IEA_1 != _iEA_1 )
                             {
-                                cmd.CommandText += ( (!firstColumn?",":"") + "[IEA_1]=@IEA_1" );
+                                cmd.CommandText += ( (!first?",":"") + "[IEA_1]=@IEA_1" );
                                 SqlHelper.AddWithValue(cmd, "@IEA_1", System.Data.SqlDbType.Char, 6, EvalSqlString(false, true, IEA_1));
                                 requiresUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             
                             if ( IEA_2 != _iEA_2 )
                             {
-                                cmd.CommandText += ( (!firstColumn?",":"") + "[IEA_2]=@IEA_2" );
+                                cmd.CommandText += ( (!first?",":"") + "[IEA_2]=@IEA_2" );
                                 SqlHelper.AddWithValue(cmd, "@IEA_2", System.Data.SqlDbType.Char, 9, EvalSqlString(false, true, IEA_2));
                                 requiresUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             
                             if ( DocType != _docType )
                             {
-                                cmd.CommandText += ( (!firstColumn?",":"") + "[DocType]=@DocType" );
+                                cmd.CommandText += ( (!first?",":"") + "[DocType]=@DocType" );
                                 // The integer columns are passed without an explicit SQL type or
                                 // length, unlike the text columns.
                                 SqlHelper.AddWithValue(cmd, "@DocType", DocType);
                                 requiresUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             
                             if ( Direction != _direction )
                             {
-                                cmd.CommandText += ( (!firstColumn?",":"") + "[Direction]=@Direction" );
+                                cmd.CommandText += ( (!first?",":"") + "[Direction]=@Direction" );
                                 SqlHelper.AddWithValue(cmd, "@Direction", System.Data.SqlDbType.Char, 1, EvalSqlString(false, true, Direction));
                                 requiresUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             
                             if ( AuditDate != _auditDate )
                             {
-                                cmd.CommandText += ( (!firstColumn?",":"") + "[AuditDate]=@AuditDate" );
+                                cmd.CommandText += ( (!first?",":"") + "[AuditDate]=@AuditDate" );
                                 SqlHelper.AddWithValue(cmd, "@AuditDate", AuditDate);
                                 requiresUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             
                             if ( AuditTime != _auditTime )
                             {
-                                cmd.CommandText += ( (!firstColumn?",":"") + "[AuditTime]=@AuditTime" );
+                                cmd.CommandText += ( (!first?",":"") + "[AuditTime]=@AuditTime" );
                                 SqlHelper.AddWithValue(cmd, "@AuditTime", AuditTime);
                                 requiresUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             
                             // The key and the concurrency condition are appended even when no

@@ -464,94 +464,94 @@ namespace Zenlavo.Model.Common
 						// if we have no validation errors proceed with the database update
 						if (!response.IsError)
 						{
-							// firstColumn starts true, and here true means "leave out the comma".
+							// first starts true, and here true means "leave out the comma".
 							// The first changed column adds no comma and then sets it to false, so
 							// later columns add one. With SenderID and Unit changed, the text
 							// becomes "SET [SenderID]=@SenderID,[Unit]=@Unit".
-							bool firstColumn = true;
+							bool first = true;
 							bool sqlUpdate = false;
 							cmd.CommandText = "UPDATE [dbo].[ECMaster_POData] SET ";
 							// Each column is compared with the value it had when loaded. Only
 							// columns that differ go into the SET list and get a parameter.
 							if (SenderID != _senderID)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[SenderID]=@SenderID";
+								cmd.CommandText += (first ? "" : ",") + "[SenderID]=@SenderID";
 								SqlHelper.AddWithValue(cmd, "@SenderID", System.Data.SqlDbType.VarChar, 15, EvalSqlString(false, true, SenderID));
 								sqlUpdate = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (ReceiverID != _receiverID)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[ReceiverID]=@ReceiverID";
+								cmd.CommandText += (first ? "" : ",") + "[ReceiverID]=@ReceiverID";
 								SqlHelper.AddWithValue(cmd, "@ReceiverID", System.Data.SqlDbType.VarChar, 15, EvalSqlString(false, true, ReceiverID));
 								sqlUpdate = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (AcctNum != _acctNum)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[AcctNum]=@AcctNum";
+								cmd.CommandText += (first ? "" : ",") + "[AcctNum]=@AcctNum";
 								SqlHelper.AddWithValue(cmd, "@AcctNum", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, AcctNum));
 								sqlUpdate = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (PONum != _pONum)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[PONum]=@PONum";
+								cmd.CommandText += (first ? "" : ",") + "[PONum]=@PONum";
 								SqlHelper.AddWithValue(cmd, "@PONum", System.Data.SqlDbType.VarChar, 22, EvalSqlString(false, true, PONum));
 								sqlUpdate = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (PoLine != _poLine)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[PoLine]=@PoLine";
+								cmd.CommandText += (first ? "" : ",") + "[PoLine]=@PoLine";
 								SqlHelper.AddWithValue(cmd, "@PoLine", PoLine);
 								sqlUpdate = true;
-								firstColumn = false;
+								first = false;
 							}
 							// ReSharper disable once CompareOfFloatsByEqualityOperator
 							if (QtyOrdered != _qtyOrdered)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[QtyOrdered]=@QtyOrdered";
+								cmd.CommandText += (first ? "" : ",") + "[QtyOrdered]=@QtyOrdered";
 								SqlHelper.AddWithValue(cmd, "@QtyOrdered", QtyOrdered);
 								sqlUpdate = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Unit != _unit)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Unit]=@Unit";
+								cmd.CommandText += (first ? "" : ",") + "[Unit]=@Unit";
 								SqlHelper.AddWithValue(cmd, "@Unit", System.Data.SqlDbType.VarChar, 2, EvalSqlString(false, true, Unit));
 								sqlUpdate = true;
-								firstColumn = false;
+								first = false;
 							}
 							// ReSharper disable once CompareOfFloatsByEqualityOperator
 							if (UnitPrice != _unitPrice)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[UnitPrice]=@UnitPrice";
+								cmd.CommandText += (first ? "" : ",") + "[UnitPrice]=@UnitPrice";
 								SqlHelper.AddWithValue(cmd, "@UnitPrice", UnitPrice);
 								sqlUpdate = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (SKU != _sKU)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[SKU]=@SKU";
+								cmd.CommandText += (first ? "" : ",") + "[SKU]=@SKU";
 								SqlHelper.AddWithValue(cmd, "@SKU", System.Data.SqlDbType.VarChar, 48, EvalSqlString(false, true, SKU));
 								sqlUpdate = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (ProdType != _prodType)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[ProdType]=@ProdType";
+								cmd.CommandText += (first ? "" : ",") + "[ProdType]=@ProdType";
 								SqlHelper.AddWithValue(cmd, "@ProdType", System.Data.SqlDbType.VarChar, 1, EvalSqlString(false, true, ProdType));
 								sqlUpdate = true;
-								firstColumn = false;
+								first = false;
 							}
 
 							if (InsertDT != _insertDT)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[InsertDT]=@InsertDT";
+								cmd.CommandText += (first ? "" : ",") + "[InsertDT]=@InsertDT";
 								SqlHelper.AddWithValue(cmd, "@InsertDT", InsertDT);
 								sqlUpdate = true;
-								firstColumn = false;
+								first = false;
 							}
 							// The key filter goes after the SET list, so it must be appended once
 							// every changed column has been added.

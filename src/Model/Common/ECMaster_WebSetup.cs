@@ -355,11 +355,11 @@ namespace Zenlavo.Model.Common
 			{
 				using (SqlCommand cmd = Database.DbLogon.SqlCommand)
 				{
-					// The firstColumn flag is true until the first changed column is written, which keeps
+					// The first flag is true until the first changed column is written, which keeps
 					// a comma from being placed before the first SET item. For example, with only
 					// SenderID and Active changed the text becomes "SET
 					// [SenderID]=@SenderID,[Active]=@Active".
-					bool firstColumn = true;
+					bool first = true;
 					if (ExistsInDatabase)
 					{
 						ret = new OperationResponseList(ModelOperation.Update, skipValidation, this);
@@ -386,76 +386,76 @@ namespace Zenlavo.Model.Common
 							// field must be set on load for this comparison to work.
 							if(this.Supplier != _supplier)
 							{
-								cmd.CommandText += (firstColumn?"":",") + "[Supplier]=@Supplier";
+								cmd.CommandText += (first?"":",") + "[Supplier]=@Supplier";
 								SqlHelper.AddWithValue(cmd, "@Supplier", SqlDbType.VarChar, 80, EvalSqlString(false, false, this.Supplier));
 								columnsAdded     = true;
-								firstColumn      = false;
+								first      = false;
 							}
 
 							if(SenderID != _senderID)
 							{
-								cmd.CommandText += (firstColumn?"":",") + "[SenderID]=@SenderID";
+								cmd.CommandText += (first?"":",") + "[SenderID]=@SenderID";
 								SqlHelper.AddWithValue(cmd, "@SenderID", SqlDbType.VarChar, 15, EvalSqlString(false, false, this.SenderID));
 								columnsAdded     = true;
-								firstColumn      = false;
+								first      = false;
 							}
 
 							if(AccountNum != _accountNum)
 							{
-								cmd.CommandText += (firstColumn?"":",") + "[AccountNum]=@AccountNum";
+								cmd.CommandText += (first?"":",") + "[AccountNum]=@AccountNum";
 								SqlHelper.AddWithValue(cmd, "@AccountNum", SqlDbType.VarChar, 30, EvalSqlString(false, false, this.AccountNum));
 								columnsAdded     = true;
-								firstColumn      = false;
+								first      = false;
 							}
 
 							if(ClientID != _clientID)
 							{
-								cmd.CommandText += (firstColumn?"":",") + "[ClientID]=@ClientID";
+								cmd.CommandText += (first?"":",") + "[ClientID]=@ClientID";
 								SqlHelper.AddWithValue(cmd, "@ClientID", SqlDbType.VarChar, 100, EvalSqlString(false, false, this.ClientID));
 								columnsAdded     = true;
-								firstColumn      = false;
+								first      = false;
 							}
 
 							if(API_KEY != _aPI_KEY)
 							{
-								cmd.CommandText += (firstColumn?"":",") + "[API_KEY]=@API_KEY";
+								cmd.CommandText += (first?"":",") + "[API_KEY]=@API_KEY";
 								SqlHelper.AddWithValue(cmd, "@API_KEY", SqlDbType.VarChar, 100, EvalSqlString(false, false, this.API_KEY));
 								columnsAdded     = true;
-								firstColumn      = false;
+								first      = false;
 							}
 
 							if(Secret_Key != _secret_Key)
 							{
-								cmd.CommandText += (firstColumn?"":",") + "[Secret_Key]=@Secret_Key";
+								cmd.CommandText += (first?"":",") + "[Secret_Key]=@Secret_Key";
 								SqlHelper.AddWithValue(cmd, "@Secret_Key", SqlDbType.VarChar, 100, EvalSqlString(false, false, this.Secret_Key));
 								columnsAdded     = true;
-								firstColumn      = false;
+								first      = false;
 							}
 
 							if(WebAddress != _webAddress)
 							{
-								cmd.CommandText += (firstColumn?"":",") + "[WebAddress]=@WebAddress";
+								cmd.CommandText += (first?"":",") + "[WebAddress]=@WebAddress";
 								SqlHelper.AddWithValue(cmd, "@WebAddress", SqlDbType.VarChar, 1000, EvalSqlString(false, false, this.WebAddress));
 								columnsAdded     = true;
-								firstColumn      = false;
+								first      = false;
 							}
 
 							if(Active != _active)
 							{
-								cmd.CommandText += (firstColumn?"":",") + "[Active]=@Active";
+								cmd.CommandText += (first?"":",") + "[Active]=@Active";
 								// Active is a nullable bool here, while on load column 8 is read
 								// as a tiny int and converted to Boolean.
 								SqlHelper.AddWithValue(cmd, "@Active", this.Active);
 								columnsAdded     = true;
-								firstColumn      = false;
+								first      = false;
 							}
 
 							if(ClientPhone != _clientPhone)
 							{
-								cmd.CommandText += (firstColumn?"":",") + "[ClientPhone]=@ClientPhone";
+								cmd.CommandText += (first?"":",") + "[ClientPhone]=@ClientPhone";
 								SqlHelper.AddWithValue(cmd, "@ClientPhone", SqlDbType.VarChar, 11, EvalSqlString(false, false, this.ClientPhone));
 								columnsAdded     = true;
-								firstColumn      = false;
+								first      = false;
 							}
 
 							// The WHERE clause matches both the key and the LastChangedDateTime

@@ -1824,11 +1824,11 @@ namespace Zenlavo.Model.Common
 						//
 						if (!orl.IsError)
 						{
-							// firstColumn is true only until the first changed column is appended.
+							// first is true only until the first changed column is appended.
 							// It decides whether a comma goes before the next "[Col]=@Col" pair.
 							// For example, if Tag and Guage changed, the text is
 							// "[Tag]=@Tag,[Guage]=@Guage".
-							bool firstColumn = true;
+							bool first = true;
 							bool actualChange = false;
 
 							//
@@ -1842,508 +1842,508 @@ namespace Zenlavo.Model.Common
 							// counts as a change.
 							if (Tag != _tag)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[Tag]=@Tag";
+								dbCommand.CommandText += (first ? "" : ",") + "[Tag]=@Tag";
 								SqlHelper.AddWithValue(dbCommand, "@Tag", Tag);
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (PrCode != _prCode)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[PrCode]=@PrCode";
+								dbCommand.CommandText += (first ? "" : ",") + "[PrCode]=@PrCode";
 								// PrCode is sent as fixed-width Char(2), while every other text
 								// column is VarChar.
 								SqlHelper.AddWithValue(dbCommand, "@PrCode", SqlDbType.Char, 2, AbstractBaseModel.EvalSqlString(false, true, PrCode));
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (SenderID != _senderID)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[SenderID]=@SenderID";
+								dbCommand.CommandText += (first ? "" : ",") + "[SenderID]=@SenderID";
 								SqlHelper.AddWithValue(dbCommand, "@SenderID", SqlDbType.VarChar, 15, AbstractBaseModel.EvalSqlString(false, true, SenderID));
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Test != _test)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[Test]=@Test";
+								dbCommand.CommandText += (first ? "" : ",") + "[Test]=@Test";
 								SqlHelper.AddWithValue(dbCommand, "@Test", SqlDbType.VarChar, 1, AbstractBaseModel.EvalSqlString(false, true, Test));
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (GS_Date != _gS_Date)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[GS_Date]=@GS_Date";
+								dbCommand.CommandText += (first ? "" : ",") + "[GS_Date]=@GS_Date";
 								SqlHelper.AddWithValue(dbCommand, "@GS_Date", GS_Date);
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (GS_Time != _gS_Time)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[GS_Time]=@GS_Time";
+								dbCommand.CommandText += (first ? "" : ",") + "[GS_Time]=@GS_Time";
 								// Both the constructor and TimeOrNullFromDatabase can leave GS_Time
 								// null, which is written as an empty string.
 								SqlHelper.AddWithValue(dbCommand, "@GS_Time", SqlDbType.VarChar, 6, GS_Time == null ? "" : GS_Time.ToHHMMSS());
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (GS_ControlNum != _gS_ControlNum)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[GS_ControlNum]=@GS_ControlNum";
+								dbCommand.CommandText += (first ? "" : ",") + "[GS_ControlNum]=@GS_ControlNum";
 								SqlHelper.AddWithValue(dbCommand, "@GS_ControlNum", SqlDbType.VarChar, 9, AbstractBaseModel.EvalSqlString(false, true, GS_ControlNum));
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (VersionType != _versionType)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[VersionType]=@VersionType";
+								dbCommand.CommandText += (first ? "" : ",") + "[VersionType]=@VersionType";
 								SqlHelper.AddWithValue(dbCommand, "@VersionType", SqlDbType.VarChar, 15, AbstractBaseModel.EvalSqlString(false, true, VersionType));
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (CurrencyCode != _currencyCode)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[CurrencyCode]=@CurrencyCode";
+								dbCommand.CommandText += (first ? "" : ",") + "[CurrencyCode]=@CurrencyCode";
 								SqlHelper.AddWithValue(dbCommand, "@CurrencyCode", SqlDbType.VarChar, 3, AbstractBaseModel.EvalSqlString(false, true, CurrencyCode));
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (AccountNum != _accountNum)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[AccountNum]=@AccountNum";
+								dbCommand.CommandText += (first ? "" : ",") + "[AccountNum]=@AccountNum";
 								SqlHelper.AddWithValue(dbCommand, "@AccountNum", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, AccountNum));
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (PricingGroup != _pricingGroup)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[PricingGroup]=@PricingGroup";
+								dbCommand.CommandText += (first ? "" : ",") + "[PricingGroup]=@PricingGroup";
 								SqlHelper.AddWithValue(dbCommand, "@PricingGroup", SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, true, PricingGroup));
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Manufacturer != _manufacturer)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[Manufacturer]=@Manufacturer";
+								dbCommand.CommandText += (first ? "" : ",") + "[Manufacturer]=@Manufacturer";
 								SqlHelper.AddWithValue(dbCommand, "@Manufacturer", SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, true, Manufacturer));
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (StyleNum != _styleNum)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[StyleNum]=@StyleNum";
+								dbCommand.CommandText += (first ? "" : ",") + "[StyleNum]=@StyleNum";
 								SqlHelper.AddWithValue(dbCommand, "@StyleNum", SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, true, StyleNum));
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Backing != _backing)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[Backing]=@Backing";
+								dbCommand.CommandText += (first ? "" : ",") + "[Backing]=@Backing";
 								SqlHelper.AddWithValue(dbCommand, "@Backing", SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, true, Backing));
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (SizeCode != _sizeCode)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[SizeCode]=@SizeCode";
+								dbCommand.CommandText += (first ? "" : ",") + "[SizeCode]=@SizeCode";
 								SqlHelper.AddWithValue(dbCommand, "@SizeCode", SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, true, SizeCode));
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (ManufStyleNum != _manufStyleNum)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[ManufStyleNum]=@ManufStyleNum";
+								dbCommand.CommandText += (first ? "" : ",") + "[ManufStyleNum]=@ManufStyleNum";
 								SqlHelper.AddWithValue(dbCommand, "@ManufStyleNum", SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, true, ManufStyleNum));
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (ManufStyleName != _manufStyleName)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[ManufStyleName]=@ManufStyleName";
+								dbCommand.CommandText += (first ? "" : ",") + "[ManufStyleName]=@ManufStyleName";
 								SqlHelper.AddWithValue(dbCommand, "@ManufStyleName", SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, true, ManufStyleName));
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (EffectiveDate != _effectiveDate)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[EffectiveDate]=@EffectiveDate";
+								dbCommand.CommandText += (first ? "" : ",") + "[EffectiveDate]=@EffectiveDate";
 								SqlHelper.AddWithValue(dbCommand, "@EffectiveDate", EffectiveDate);
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (PendingDate != _pendingDate)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[PendingDate]=@PendingDate";
+								dbCommand.CommandText += (first ? "" : ",") + "[PendingDate]=@PendingDate";
 								SqlHelper.AddWithValue(dbCommand, "@PendingDate", PendingDate);
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (DroppedDate != _droppedDate)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[DroppedDate]=@DroppedDate";
+								dbCommand.CommandText += (first ? "" : ",") + "[DroppedDate]=@DroppedDate";
 								SqlHelper.AddWithValue(dbCommand, "@DroppedDate", DroppedDate);
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (BuyingGroup != _buyingGroup)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[BuyingGroup]=@BuyingGroup";
+								dbCommand.CommandText += (first ? "" : ",") + "[BuyingGroup]=@BuyingGroup";
 								SqlHelper.AddWithValue(dbCommand, "@BuyingGroup", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, BuyingGroup));
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (ContractPrice != _contractPrice)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[ContractPrice]=@ContractPrice";
+								dbCommand.CommandText += (first ? "" : ",") + "[ContractPrice]=@ContractPrice";
 								// ContractPrice is the only string passed with true as the first
 								// EvalSqlString argument. It is also the only string read through
 								// GetNullableString, so a null value stays null on the way in and
 								// out.
 								SqlHelper.AddWithValue(dbCommand, "@ContractPrice", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(true, true, ContractPrice));
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (SellingCompany != _sellingCompany)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[SellingCompany]=@SellingCompany";
+								dbCommand.CommandText += (first ? "" : ",") + "[SellingCompany]=@SellingCompany";
 								SqlHelper.AddWithValue(dbCommand, "@SellingCompany", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, SellingCompany));
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (AssocProdNum != _assocProdNum)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[AssocProdNum]=@AssocProdNum";
+								dbCommand.CommandText += (first ? "" : ",") + "[AssocProdNum]=@AssocProdNum";
 								SqlHelper.AddWithValue(dbCommand, "@AssocProdNum", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, AssocProdNum));
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Guage != _guage)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[Guage]=@Guage";
+								dbCommand.CommandText += (first ? "" : ",") + "[Guage]=@Guage";
 								SqlHelper.AddWithValue(dbCommand, "@Guage", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, Guage));
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Pid_StyleName != _pid_StyleName)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[Pid_StyleName]=@Pid_StyleName";
+								dbCommand.CommandText += (first ? "" : ",") + "[Pid_StyleName]=@Pid_StyleName";
 								SqlHelper.AddWithValue(dbCommand, "@Pid_StyleName", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Pid_StyleName));
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Pid_ColorName != _pid_ColorName)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[Pid_ColorName]=@Pid_ColorName";
+								dbCommand.CommandText += (first ? "" : ",") + "[Pid_ColorName]=@Pid_ColorName";
 								SqlHelper.AddWithValue(dbCommand, "@Pid_ColorName", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Pid_ColorName));
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Pid_ColorNum != _pid_ColorNum)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[Pid_ColorNum]=@Pid_ColorNum";
+								dbCommand.CommandText += (first ? "" : ",") + "[Pid_ColorNum]=@Pid_ColorNum";
 								SqlHelper.AddWithValue(dbCommand, "@Pid_ColorNum", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Pid_ColorNum));
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Pid_MaterClass != _pid_MaterClass)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[Pid_MaterClass]=@Pid_MaterClass";
+								dbCommand.CommandText += (first ? "" : ",") + "[Pid_MaterClass]=@Pid_MaterClass";
 								SqlHelper.AddWithValue(dbCommand, "@Pid_MaterClass", SqlDbType.VarChar, 7, AbstractBaseModel.EvalSqlString(false, true, Pid_MaterClass));
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Pid_Collection != _pid_Collection)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[Pid_Collection]=@Pid_Collection";
+								dbCommand.CommandText += (first ? "" : ",") + "[Pid_Collection]=@Pid_Collection";
 								SqlHelper.AddWithValue(dbCommand, "@Pid_Collection", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Pid_Collection));
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Pid_PrimComp != _pid_PrimComp)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[Pid_PrimComp]=@Pid_PrimComp";
+								dbCommand.CommandText += (first ? "" : ",") + "[Pid_PrimComp]=@Pid_PrimComp";
 								SqlHelper.AddWithValue(dbCommand, "@Pid_PrimComp", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Pid_PrimComp));
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Pid_Composition != _pid_Composition)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[Pid_Composition]=@Pid_Composition";
+								dbCommand.CommandText += (first ? "" : ",") + "[Pid_Composition]=@Pid_Composition";
 								SqlHelper.AddWithValue(dbCommand, "@Pid_Composition", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Pid_Composition));
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Pid_Type != _pid_Type)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[Pid_Type]=@Pid_Type";
+								dbCommand.CommandText += (first ? "" : ",") + "[Pid_Type]=@Pid_Type";
 								SqlHelper.AddWithValue(dbCommand, "@Pid_Type", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Pid_Type));
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Pid_WarrantyCode != _pid_WarrantyCode)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[Pid_WarrantyCode]=@Pid_WarrantyCode";
+								dbCommand.CommandText += (first ? "" : ",") + "[Pid_WarrantyCode]=@Pid_WarrantyCode";
 								SqlHelper.AddWithValue(dbCommand, "@Pid_WarrantyCode", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, Pid_WarrantyCode));
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Pid_WarrantyDecs != _pid_WarrantyDecs)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[Pid_WarrantyDecs]=@Pid_WarrantyDecs";
+								dbCommand.CommandText += (first ? "" : ",") + "[Pid_WarrantyDecs]=@Pid_WarrantyDecs";
 								SqlHelper.AddWithValue(dbCommand, "@Pid_WarrantyDecs", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Pid_WarrantyDecs));
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Pid_WarrantyCondition != _pid_WarrantyCondition)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[Pid_WarrantyCondition]=@Pid_WarrantyCondition";
+								dbCommand.CommandText += (first ? "" : ",") + "[Pid_WarrantyCondition]=@Pid_WarrantyCondition";
 								SqlHelper.AddWithValue(dbCommand, "@Pid_WarrantyCondition", SqlDbType.VarChar, 1, AbstractBaseModel.EvalSqlString(false, true, Pid_WarrantyCondition));
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (PatternRepeat_Qty != _patternRepeat_Qty)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[PatternRepeat_Qty]=@PatternRepeat_Qty";
+								dbCommand.CommandText += (first ? "" : ",") + "[PatternRepeat_Qty]=@PatternRepeat_Qty";
 								SqlHelper.AddWithValue(dbCommand, "@PatternRepeat_Qty", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, PatternRepeat_Qty));
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (PatternRepeat_Uom != _patternRepeat_Uom)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[PatternRepeat_Uom]=@PatternRepeat_Uom";
+								dbCommand.CommandText += (first ? "" : ",") + "[PatternRepeat_Uom]=@PatternRepeat_Uom";
 								SqlHelper.AddWithValue(dbCommand, "@PatternRepeat_Uom", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, PatternRepeat_Uom));
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (StdLength_Qty != _stdLength_Qty)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[StdLength_Qty]=@StdLength_Qty";
+								dbCommand.CommandText += (first ? "" : ",") + "[StdLength_Qty]=@StdLength_Qty";
 								SqlHelper.AddWithValue(dbCommand, "@StdLength_Qty", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, StdLength_Qty));
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (StdLength_Uom != _stdLength_Uom)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[StdLength_Uom]=@StdLength_Uom";
+								dbCommand.CommandText += (first ? "" : ",") + "[StdLength_Uom]=@StdLength_Uom";
 								SqlHelper.AddWithValue(dbCommand, "@StdLength_Uom", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, StdLength_Uom));
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (StdWidth_Qty != _stdWidth_Qty)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[StdWidth_Qty]=@StdWidth_Qty";
+								dbCommand.CommandText += (first ? "" : ",") + "[StdWidth_Qty]=@StdWidth_Qty";
 								SqlHelper.AddWithValue(dbCommand, "@StdWidth_Qty", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, StdWidth_Qty));
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (StdWidth_Uom != _stdWidth_Uom)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[StdWidth_Uom]=@StdWidth_Uom";
+								dbCommand.CommandText += (first ? "" : ",") + "[StdWidth_Uom]=@StdWidth_Uom";
 								SqlHelper.AddWithValue(dbCommand, "@StdWidth_Uom", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, StdWidth_Uom));
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (ActLength_Qty != _actLength_Qty)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[ActLength_Qty]=@ActLength_Qty";
+								dbCommand.CommandText += (first ? "" : ",") + "[ActLength_Qty]=@ActLength_Qty";
 								SqlHelper.AddWithValue(dbCommand, "@ActLength_Qty", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, ActLength_Qty));
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (ActLength_Uom != _actLength_Uom)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[ActLength_Uom]=@ActLength_Uom";
+								dbCommand.CommandText += (first ? "" : ",") + "[ActLength_Uom]=@ActLength_Uom";
 								SqlHelper.AddWithValue(dbCommand, "@ActLength_Uom", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, ActLength_Uom));
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (ActWidth_Qty != _actWidth_Qty)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[ActWidth_Qty]=@ActWidth_Qty";
+								dbCommand.CommandText += (first ? "" : ",") + "[ActWidth_Qty]=@ActWidth_Qty";
 								SqlHelper.AddWithValue(dbCommand, "@ActWidth_Qty", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, ActWidth_Qty));
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (ActWidth_Uom != _actWidth_Uom)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[ActWidth_Uom]=@ActWidth_Uom";
+								dbCommand.CommandText += (first ? "" : ",") + "[ActWidth_Uom]=@ActWidth_Uom";
 								SqlHelper.AddWithValue(dbCommand, "@ActWidth_Uom", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, ActWidth_Uom));
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Heigth_Qty != _heigth_Qty)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[Heigth_Qty]=@Heigth_Qty";
+								dbCommand.CommandText += (first ? "" : ",") + "[Heigth_Qty]=@Heigth_Qty";
 								SqlHelper.AddWithValue(dbCommand, "@Heigth_Qty", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, Heigth_Qty));
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Heigth_Uom != _heigth_Uom)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[Heigth_Uom]=@Heigth_Uom";
+								dbCommand.CommandText += (first ? "" : ",") + "[Heigth_Uom]=@Heigth_Uom";
 								SqlHelper.AddWithValue(dbCommand, "@Heigth_Uom", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, Heigth_Uom));
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (ShippingWeight_Qty != _shippingWeight_Qty)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[ShippingWeight_Qty]=@ShippingWeight_Qty";
+								dbCommand.CommandText += (first ? "" : ",") + "[ShippingWeight_Qty]=@ShippingWeight_Qty";
 								SqlHelper.AddWithValue(dbCommand, "@ShippingWeight_Qty", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, ShippingWeight_Qty));
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (ShippingWeight_Uom != _shippingWeight_Uom)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[ShippingWeight_Uom]=@ShippingWeight_Uom";
+								dbCommand.CommandText += (first ? "" : ",") + "[ShippingWeight_Uom]=@ShippingWeight_Uom";
 								SqlHelper.AddWithValue(dbCommand, "@ShippingWeight_Uom", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, ShippingWeight_Uom));
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (FaceWeigth_Qty != _faceWeigth_Qty)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[FaceWeigth_Qty]=@FaceWeigth_Qty";
+								dbCommand.CommandText += (first ? "" : ",") + "[FaceWeigth_Qty]=@FaceWeigth_Qty";
 								SqlHelper.AddWithValue(dbCommand, "@FaceWeigth_Qty", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, FaceWeigth_Qty));
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (FaceWeigth_Uom != _faceWeigth_Uom)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[FaceWeigth_Uom]=@FaceWeigth_Uom";
+								dbCommand.CommandText += (first ? "" : ",") + "[FaceWeigth_Uom]=@FaceWeigth_Uom";
 								SqlHelper.AddWithValue(dbCommand, "@FaceWeigth_Uom", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, FaceWeigth_Uom));
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (SellingUnit_Qty != _sellingUnit_Qty)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[SellingUnit_Qty]=@SellingUnit_Qty";
+								dbCommand.CommandText += (first ? "" : ",") + "[SellingUnit_Qty]=@SellingUnit_Qty";
 								SqlHelper.AddWithValue(dbCommand, "@SellingUnit_Qty", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, SellingUnit_Qty));
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (SellingUnit_Uom != _sellingUnit_Uom)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[SellingUnit_Uom]=@SellingUnit_Uom";
+								dbCommand.CommandText += (first ? "" : ",") + "[SellingUnit_Uom]=@SellingUnit_Uom";
 								SqlHelper.AddWithValue(dbCommand, "@SellingUnit_Uom", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, SellingUnit_Uom));
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (PrivSupplier != _privSupplier)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[PrivSupplier]=@PrivSupplier";
+								dbCommand.CommandText += (first ? "" : ",") + "[PrivSupplier]=@PrivSupplier";
 								SqlHelper.AddWithValue(dbCommand, "@PrivSupplier", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, PrivSupplier));
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (PrivStyle != _privStyle)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[PrivStyle]=@PrivStyle";
+								dbCommand.CommandText += (first ? "" : ",") + "[PrivStyle]=@PrivStyle";
 								SqlHelper.AddWithValue(dbCommand, "@PrivStyle", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, PrivStyle));
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (PrivStyleNum != _privStyleNum)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[PrivStyleNum]=@PrivStyleNum";
+								dbCommand.CommandText += (first ? "" : ",") + "[PrivStyleNum]=@PrivStyleNum";
 								SqlHelper.AddWithValue(dbCommand, "@PrivStyleNum", SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, true, PrivStyleNum));
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (TransSetPur != _transSetPur)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[TransSetPur]=@TransSetPur";
+								dbCommand.CommandText += (first ? "" : ",") + "[TransSetPur]=@TransSetPur";
 								SqlHelper.AddWithValue(dbCommand, "@TransSetPur", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, TransSetPur));
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (VendorName != _vendorName)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[VendorName]=@VendorName";
+								dbCommand.CommandText += (first ? "" : ",") + "[VendorName]=@VendorName";
 								SqlHelper.AddWithValue(dbCommand, "@VendorName", SqlDbType.VarChar, 60, AbstractBaseModel.EvalSqlString(false, true, VendorName));
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (ErrorDate != _errorDate)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[ErrorDate]=@ErrorDate";
+								dbCommand.CommandText += (first ? "" : ",") + "[ErrorDate]=@ErrorDate";
 								SqlHelper.AddWithValue(dbCommand, "@ErrorDate", ErrorDate);
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (BuilderDesc != _builderDesc)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[BuilderDesc]=@BuilderDesc";
+								dbCommand.CommandText += (first ? "" : ",") + "[BuilderDesc]=@BuilderDesc";
 								SqlHelper.AddWithValue(dbCommand, "@BuilderDesc", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, BuilderDesc));
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (BuilderResponse != _builderResponse)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[BuilderResponse]=@BuilderResponse";
+								dbCommand.CommandText += (first ? "" : ",") + "[BuilderResponse]=@BuilderResponse";
 								SqlHelper.AddWithValue(dbCommand, "@BuilderResponse", SqlDbType.VarChar, 1, AbstractBaseModel.EvalSqlString(false, true, BuilderResponse));
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (PatterDrop_Qty != _patterDrop_Qty)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[PatterDrop_Qty]=@PatterDrop_Qty";
+								dbCommand.CommandText += (first ? "" : ",") + "[PatterDrop_Qty]=@PatterDrop_Qty";
 								SqlHelper.AddWithValue(dbCommand, "@PatterDrop_Qty", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, PatterDrop_Qty));
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (PatterDrop_UOM != _patterDrop_UOM)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[PatterDrop_UOM]=@PatterDrop_UOM";
+								dbCommand.CommandText += (first ? "" : ",") + "[PatterDrop_UOM]=@PatterDrop_UOM";
 								SqlHelper.AddWithValue(dbCommand, "@PatterDrop_UOM", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, PatterDrop_UOM));
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (PatterLength_Qty != _patterLength_Qty)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[PatterLength_Qty]=@PatterLength_Qty";
+								dbCommand.CommandText += (first ? "" : ",") + "[PatterLength_Qty]=@PatterLength_Qty";
 								SqlHelper.AddWithValue(dbCommand, "@PatterLength_Qty", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, PatterLength_Qty));
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (PatterLength_UOM != _patterLength_UOM)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[PatterLength_UOM]=@PatterLength_UOM";
+								dbCommand.CommandText += (first ? "" : ",") + "[PatterLength_UOM]=@PatterLength_UOM";
 								SqlHelper.AddWithValue(dbCommand, "@PatterLength_UOM", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, PatterLength_UOM));
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (PatterWidth_Qty != _patterWidth_Qty)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[PatterWidth_Qty]=@PatterWidth_Qty";
+								dbCommand.CommandText += (first ? "" : ",") + "[PatterWidth_Qty]=@PatterWidth_Qty";
 								SqlHelper.AddWithValue(dbCommand, "@PatterWidth_Qty", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, PatterWidth_Qty));
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (PatterWidth_UOM != _patterWidth_UOM)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[PatterWidth_UOM]=@PatterWidth_UOM";
+								dbCommand.CommandText += (first ? "" : ",") + "[PatterWidth_UOM]=@PatterWidth_UOM";
 								SqlHelper.AddWithValue(dbCommand, "@PatterWidth_UOM", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, PatterWidth_UOM));
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (ECUniqueID != _eCUniqueID)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[ECUniqueID]=@ECUniqueID";
+								dbCommand.CommandText += (first ? "" : ",") + "[ECUniqueID]=@ECUniqueID";
 								SqlHelper.AddWithValue(dbCommand, "@ECUniqueID", SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, true, ECUniqueID));
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (RecoveryFee != _recoveryFee)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[RecoveryFee]=@RecoveryFee";
+								dbCommand.CommandText += (first ? "" : ",") + "[RecoveryFee]=@RecoveryFee";
 								SqlHelper.AddWithValue(dbCommand, "@RecoveryFee", RecoveryFee);
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (RecoveryFeeUOM != _recoveryFeeUOM)
 							{
-								dbCommand.CommandText += (firstColumn ? "" : ",") + "[RecoveryFeeUOM]=@RecoveryFeeUOM";
+								dbCommand.CommandText += (first ? "" : ",") + "[RecoveryFeeUOM]=@RecoveryFeeUOM";
 								SqlHelper.AddWithValue(dbCommand, "@RecoveryFeeUOM", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, RecoveryFeeUOM));
 								actualChange = true;
-								firstColumn = false;
+								first = false;
 							}
 
 							// Every UPDATE is keyed on SeqNum and also on LastChangedDateTime as

@@ -250,7 +250,7 @@ namespace Zenlavo.Model.Common
 
                         if (!operationResponseList.IsError)
                         {
-                            bool firstColumn = true;
+                            bool first = true;
                             bool atLeastOneChange = false;
 
                             // The SET list is built only from columns whose value differs from the
@@ -262,38 +262,38 @@ namespace Zenlavo.Model.Common
 
                             if (Description != _description)
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[Description]=@Description";
+                                cmd.CommandText += (first ? "" : ",") + "[Description]=@Description";
                                 SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, 40, AbstractBaseModel.EvalSqlString(false, true, Description));
 
                                 atLeastOneChange = true;
-                                firstColumn = false;
+                                first = false;
                             }
 
                             if (Mapping != _mapping)
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[Mapping]=@Mapping";
+                                cmd.CommandText += (first ? "" : ",") + "[Mapping]=@Mapping";
                                 SqlHelper.AddWithValue(cmd, "@Mapping", Mapping);
 
                                 atLeastOneChange = true;
-                                firstColumn = false;
+                                first = false;
                             }
 
                             if (ActCode != _actCode)
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[ActCode]=@ActCode";
+                                cmd.CommandText += (first ? "" : ",") + "[ActCode]=@ActCode";
                                 SqlHelper.AddWithValue(cmd, "@ActCode", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, ActCode));
 
                                 atLeastOneChange = true;
-                                firstColumn = false;
+                                first = false;
                             }
 
                             if (Sub != _sub)
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[Sub]=@Sub";
+                                cmd.CommandText += (first ? "" : ",") + "[Sub]=@Sub";
                                 SqlHelper.AddWithValue(cmd, "@Sub", Sub);
 
                                 atLeastOneChange = true;
-                                firstColumn = false;
+                                first = false;
                             }
 
                             cmd.CommandText += " WHERE [SeqNum]=@SeqNum ";

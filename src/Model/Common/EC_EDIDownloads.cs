@@ -183,26 +183,26 @@ namespace Zenlavo.Model.Common
             }
             if (!resp.IsError)
 						{
-              bool firstColumn = true;
+              bool first = true;
 							bool needsRecord = false;
 							cmd.CommandText = "UPDATE [dbo].[EC_EDIDownloads] SET ";
 							// A column is added to SET only if its value differs from the cached
 							// one. Unchanged columns are left as they are in the database.
 							if (Supp_Name != _supp_Name)
 							{
-								cmd.CommandText += (!firstColumn ? "," : "") + "[Supp_Name]=@Supp_Name";
+								cmd.CommandText += (!first ? "," : "") + "[Supp_Name]=@Supp_Name";
 								// Size 80 matches SUPP_NAME_SIZE.
 								SqlHelper.AddWithValue(cmd, "@Supp_Name", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Supp_Name));
 								needsRecord = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (DLFileName != _dLFileName)
 							{
-								cmd.CommandText += (!firstColumn ? "," : "") + "[DLFileName]=@DLFileName";
+								cmd.CommandText += (!first ? "," : "") + "[DLFileName]=@DLFileName";
 								// Size 259 matches DLFILENAME_SIZE.
 								SqlHelper.AddWithValue(cmd, "@DLFileName", SqlDbType.VarChar, 259, AbstractBaseModel.EvalSqlString(false, true, DLFileName));
 								needsRecord = true;
-								firstColumn = false;
+								first = false;
 							}
 							// not updating InsertedBy
 							// not updating InsertedDateTime

@@ -206,17 +206,17 @@ namespace Zenlavo.Model.Common
             }
             if (!resp.IsError)
 						{
-              bool firstColumn = true;
+              bool first = true;
 							bool needsRecord = false;
 							cmd.CommandText = "UPDATE [dbo].[EC_IMP_AddNum] SET ";
 							// ProdSeqNum is the only column that can be updated. If it is
 							// unchanged, needsRecord stays false and nothing is sent.
 							if (ProdSeqNum != _prodSeqNum)
 							{
-								cmd.CommandText += (!firstColumn ? "," : "") + "[ProdSeqNum]=@ProdSeqNum";
+								cmd.CommandText += (!first ? "," : "") + "[ProdSeqNum]=@ProdSeqNum";
 								SqlHelper.AddWithValue(cmd, "@ProdSeqNum", ProdSeqNum);
 								needsRecord = true;
-								firstColumn = false;
+								first = false;
 							}
 							// not updating InsertedBy
 							// not updating InsertedDateTime

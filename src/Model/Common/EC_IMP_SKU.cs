@@ -272,60 +272,60 @@ namespace Zenlavo.Model.Common
 
 						if (!opResponseList.IsError)
 						{
-							// firstColumn stays true until the first column is appended, so no comma
+							// first stays true until the first column is appended, so no comma
 							// goes before the first SET item. For example, a changed UPC and
 							// Manf_SKU give "SET [UPC]=@UPC,[Manf_SKU]=@Manf_SKU".
-							bool firstColumn = true;
+							bool first = true;
 							bool bChange = false;
 
 							com.CommandText = "UPDATE [dbo].[EC_IMP_SKU] SET ";
 
 							if (this.EC832ColorSeqNum != this._eC832ColorSeqNum)
 							{
-								com.CommandText += (!firstColumn ? "," : "") + "[EC832ColorSeqNum]=@EC832ColorSeqNum";
+								com.CommandText += (!first ? "," : "") + "[EC832ColorSeqNum]=@EC832ColorSeqNum";
 								SqlHelper.AddWithValue(com, "@EC832ColorSeqNum", this.EC832ColorSeqNum);
 								bChange = true;
-								firstColumn = false;
+								first = false;
 							}
 
 							if (this.ColorSeqNum != this._colorSeqNum)
 							{
-								com.CommandText += (!firstColumn ? "," : "") + "[ColorSeqNum]=@ColorSeqNum";
+								com.CommandText += (!first ? "," : "") + "[ColorSeqNum]=@ColorSeqNum";
 								SqlHelper.AddWithValue(com, "@ColorSeqNum", this.ColorSeqNum);
 								bChange = true;
-								firstColumn = false;
+								first = false;
 							}
 
 							if (this.DLUPC != this._dLUPC)
 							{
-								com.CommandText += (!firstColumn ? "," : "") + "[DLUPC]=@DLUPC";
+								com.CommandText += (!first ? "," : "") + "[DLUPC]=@DLUPC";
 								SqlHelper.AddWithValue(com, "@DLUPC", SqlDbType.VarChar, 48, EvalSqlString(false, true, this.DLUPC));
 								bChange = true;
-								firstColumn = false;
+								first = false;
 							}
 
 							if (this.ManufPartNum != this._manufPartNum)
 							{
-								com.CommandText += (!firstColumn ? "," : "") + "[ManufPartNum]=@ManufPartNum";
+								com.CommandText += (!first ? "," : "") + "[ManufPartNum]=@ManufPartNum";
 								SqlHelper.AddWithValue(com, "@ManufPartNum", SqlDbType.VarChar, 48, EvalSqlString(false, true, this.ManufPartNum));
 								bChange = true;
-								firstColumn = false;
+								first = false;
 							}
 
 							if (this.UPC != this._uPC)
 							{
-								com.CommandText += (!firstColumn ? "," : "") + "[UPC]=@UPC";
+								com.CommandText += (!first ? "," : "") + "[UPC]=@UPC";
 								SqlHelper.AddWithValue(com, "@UPC", SqlDbType.VarChar, 48, EvalSqlString(false, true, this.UPC));
 								bChange = true;
-								firstColumn = false;
+								first = false;
 							}
 
 							if (this.Manf_SKU != this._manf_SKU)
 							{
-								com.CommandText += (!firstColumn ? "," : "") + "[Manf_SKU]=@Manf_SKU";
+								com.CommandText += (!first ? "," : "") + "[Manf_SKU]=@Manf_SKU";
 								SqlHelper.AddWithValue(com, "@Manf_SKU", SqlDbType.VarChar, 48, EvalSqlString(false, true, this.Manf_SKU));
 								bChange = true;
-								firstColumn = false;
+								first = false;
 							}
 
 							// The WHERE clause also matches the LastChangedDateTime this instance

@@ -227,7 +227,7 @@ namespace Zenlavo.Model.Common
 						if (!orl.IsError)
 						{
 							// Using this flag instead of checking StringBuilder.ToString().Length greatly improves performance.
-							bool firstColumn = true;
+							bool first = true;
 							// Stays false when no tracked field differs, so nothing is executed
 							// and the timestamp is left untouched.
 							bool shouldWeSaveChanges = false;
@@ -238,31 +238,31 @@ namespace Zenlavo.Model.Common
 							// written; a field set back to its loaded value is not sent.
 							if (GeneralClass != _generalClass)
 							{
-								cm.CommandText += (firstColumn ? "" : ",") + $"[{CN_GeneralClass}]=@{CN_GeneralClass}";
+								cm.CommandText += (first ? "" : ",") + $"[{CN_GeneralClass}]=@{CN_GeneralClass}";
 								SqlHelper.AddWithValue(cm, $"@{CN_GeneralClass}", SqlDbType.VarChar, GENERALCLASS_SIZE, EvalSqlString(false, true, GeneralClass));
 								shouldWeSaveChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (SubClass != _subClass)
 							{
-								cm.CommandText += (firstColumn ? "" : ",") + $"[{CN_SubClass}]=@{CN_SubClass}";
+								cm.CommandText += (first ? "" : ",") + $"[{CN_SubClass}]=@{CN_SubClass}";
 								SqlHelper.AddWithValue(cm, $"@{CN_SubClass}", SqlDbType.VarChar, SUBCLASS_SIZE, EvalSqlString(false, true, SubClass));
 								shouldWeSaveChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (GeneralDesc != _generalDesc)
 							{
-								cm.CommandText += (firstColumn ? "" : ",") + $"[{CN_GeneralDesc}]=@{CN_GeneralDesc}";
+								cm.CommandText += (first ? "" : ",") + $"[{CN_GeneralDesc}]=@{CN_GeneralDesc}";
 								SqlHelper.AddWithValue(cm, $"@{CN_GeneralDesc}", SqlDbType.VarChar, GENERALDESC_SIZE, EvalSqlString(false, true, GeneralDesc));
 								shouldWeSaveChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (SubDesc != _subDesc)
 							{
-								cm.CommandText += (firstColumn ? "" : ",") + $"[{CN_SubDesc}]=@{CN_SubDesc}";
+								cm.CommandText += (first ? "" : ",") + $"[{CN_SubDesc}]=@{CN_SubDesc}";
 								SqlHelper.AddWithValue(cm, $"@{CN_SubDesc}", SqlDbType.VarChar, SUBDESC_SIZE, EvalSqlString(false, true, SubDesc));
 								shouldWeSaveChanges = true;
-								firstColumn = false;
+								first = false;
 							}
 
 							// Every UPDATE sends this WHERE clause, even when no column changed;

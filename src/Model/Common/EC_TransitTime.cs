@@ -278,43 +278,43 @@ namespace Zenlavo.Model.Common
 
 						if (!res.IsError)
 						{
-							// firstColumn stays true until the first changed column is appended, so only
+							// first stays true until the first changed column is appended, so only
 							// later columns get a leading comma. For example, if only Store and
 							// PrCode changed, the SQL reads "SET [Store]=@Store,[PrCode]=@PrCode".
-							bool firstColumn = true;
+							bool first = true;
 							bool modified = false;
 							cmd.CommandText = @"UPDATE [dbo].[EC_TransitTime] SET ";
 							// Each property is compared with the underscore snapshot taken at load
 							// or Refresh, so only columns the caller actually changed are written.
 							if (SenderID != _senderID)
 							{
-								cmd.CommandText += (!firstColumn ? "," : "") + "[SenderID]=@SenderID";
+								cmd.CommandText += (!first ? "," : "") + "[SenderID]=@SenderID";
 								// The parameter length matches the SenderID column size of 15.
 								SqlHelper.AddWithValue(cmd, "@SenderID", SqlDbType.VarChar, 15, AbstractBaseModel.EvalSqlString(false, true, SenderID));
 								modified = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Store != _store)
 							{
-								cmd.CommandText += (!firstColumn ? "," : "") + "[Store]=@Store";
+								cmd.CommandText += (!first ? "," : "") + "[Store]=@Store";
 								SqlHelper.AddWithValue(cmd, "@Store", Store);
 								modified = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (PrCode != _prCode)
 							{
-								cmd.CommandText += (!firstColumn ? "," : "") + "[PrCode]=@PrCode";
+								cmd.CommandText += (!first ? "," : "") + "[PrCode]=@PrCode";
 								// The parameter length matches the PrCode column size of 2.
 								SqlHelper.AddWithValue(cmd, "@PrCode", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, PrCode));
 								modified = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (PromiseDateAdjust != _promiseDateAdjust)
 							{
-								cmd.CommandText += (!firstColumn ? "," : "") + "[PromiseDateAdjust]=@PromiseDateAdjust";
+								cmd.CommandText += (!first ? "," : "") + "[PromiseDateAdjust]=@PromiseDateAdjust";
 								SqlHelper.AddWithValue(cmd, "@PromiseDateAdjust", PromiseDateAdjust);
 								modified = true;
-								firstColumn = false;
+								first = false;
 							}
 							//LastChanged fields are updated automatically, not manually
 							cmd.CommandText += @" WHERE [SeqNum]=@SeqNum ";

@@ -232,7 +232,7 @@ namespace Zenlavo.Model.Common
 					
 						if(!response.IsError)
 						{
-							bool firstColumn = true;
+							bool first = true;
 							bool shouldPerformUpdate = false;
 							cmd.CommandText = "UPDATE [dbo].[EDIErrors] SET ";
 
@@ -244,73 +244,73 @@ namespace Zenlavo.Model.Common
 								// The first column appended has no leading comma; every later one
 								// gets one. For example, changing only Date and Time produces "SET
 								// [Date]=@Date,[Time]=@Time".
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Doc_Identifier]=@Doc_Identifier";
+								cmd.CommandText += (first ? "" : ",") + "[Doc_Identifier]=@Doc_Identifier";
 								SqlHelper.AddWithValue(cmd, "@Doc_Identifier", System.Data.SqlDbType.Char, 5, EvalSqlString(false, true, Doc_Identifier));
 								shouldPerformUpdate = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Date != _date)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Date]=@Date";
+								cmd.CommandText += (first ? "" : ",") + "[Date]=@Date";
 								SqlHelper.AddWithValue(cmd, "@Date", Date);
 								shouldPerformUpdate = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Data_Seg != _data_Seg)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Data_Seg]=@Data_Seg";
+								cmd.CommandText += (first ? "" : ",") + "[Data_Seg]=@Data_Seg";
 								SqlHelper.AddWithValue(cmd, "@Data_Seg", System.Data.SqlDbType.Char, 5, EvalSqlString(false, true, Data_Seg));
 								shouldPerformUpdate = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Data_Element != _data_Element)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Data_Element]=@Data_Element";
+								cmd.CommandText += (first ? "" : ",") + "[Data_Element]=@Data_Element";
 								SqlHelper.AddWithValue(cmd, "@Data_Element", Data_Element);
 								shouldPerformUpdate = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Error_Num != _error_Num)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Error_Num]=@Error_Num";
+								cmd.CommandText += (first ? "" : ",") + "[Error_Num]=@Error_Num";
 								SqlHelper.AddWithValue(cmd, "@Error_Num", Error_Num);
 								shouldPerformUpdate = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Error_Desc != _error_Desc)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Error_Desc]=@Error_Desc";
+								cmd.CommandText += (first ? "" : ",") + "[Error_Desc]=@Error_Desc";
 								SqlHelper.AddWithValue(cmd, "@Error_Desc", System.Data.SqlDbType.Char, 20, EvalSqlString(false, true, Error_Desc));
 								shouldPerformUpdate = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Error_Severity != _error_Severity)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Error_Severity]=@Error_Severity";
+								cmd.CommandText += (first ? "" : ",") + "[Error_Severity]=@Error_Severity";
 								SqlHelper.AddWithValue(cmd, "@Error_Severity", Error_Severity);
 								shouldPerformUpdate = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Value != _value)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Value]=@Value";
+								cmd.CommandText += (first ? "" : ",") + "[Value]=@Value";
 								SqlHelper.AddWithValue(cmd, "@Value", System.Data.SqlDbType.Char, 100, EvalSqlString(false, true, Value));
 								shouldPerformUpdate = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Time != _time)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Time]=@Time";
+								cmd.CommandText += (first ? "" : ",") + "[Time]=@Time";
 								SqlHelper.AddWithValue(cmd, "@Time", Time);
 								shouldPerformUpdate = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (Extra != _extra)
 							{
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Extra]=@Extra";
+								cmd.CommandText += (first ? "" : ",") + "[Extra]=@Extra";
 								SqlHelper.AddWithValue(cmd, "@Extra", System.Data.SqlDbType.VarChar, 195, EvalSqlString(false, true, Extra));
 								shouldPerformUpdate = true;
-								firstColumn = false;
+								first = false;
 							}
 
 							// The WHERE clause matches both the key and the last-changed timestamp

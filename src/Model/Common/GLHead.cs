@@ -485,12 +485,12 @@ namespace Zenlavo.Model.Common
                         if (!response.IsError)
                         {
 
-                            // firstColumn starts true so the first changed column goes in with no
+                            // first starts true so the first changed column goes in with no
                             // leading comma. Once any column is added it becomes false, and every
                             // later column gets a comma. For example, if only Heading and Priority
                             // changed, the text reads "SET
                             // [Heading]=@Heading,[Priority]=@Priority".
-                            bool firstColumn = true;
+                            bool first = true;
                             // Records whether any tracked column differs from its loaded value. If
                             // none does, the command is built but never run.
                             bool somethingToUpdate = false;
@@ -504,52 +504,52 @@ namespace Zenlavo.Model.Common
                             // untouched, so other writers' changes to them survive.
                             if (this.GLConfigFileSeqNum != this._gLConfigFileSeqNum)
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[GLConfigFileSeqNum]=@GLConfigFileSeqNum";
+                                cmd.CommandText += (first ? "" : ",") + "[GLConfigFileSeqNum]=@GLConfigFileSeqNum";
                                 SqlHelper.AddWithValue(cmd, "@GLConfigFileSeqNum", this.GLConfigFileSeqNum);
 
                                 somethingToUpdate = true;
-                                firstColumn = false; }
+                                first = false; }
 
 
                             if (this.Heading != this._heading)
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[Heading]=@Heading";
+                                cmd.CommandText += (first ? "" : ",") + "[Heading]=@Heading";
                                 // Heading is sent as a fixed-width char of 30 and Type below as a
                                 // char of 1. Longer values have to fit those sizes, which the
                                 // validator is expected to enforce.
                                 SqlHelper.AddWithValue(cmd, "@Heading", SqlDbType.Char, 30, AbstractBaseModel.EvalSqlString(false, true, this.Heading));
 
                                 somethingToUpdate = true;
-                                firstColumn = false; }
+                                first = false; }
 
 
                             if (this.Type != this._type)
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[Type]=@Type";
+                                cmd.CommandText += (first ? "" : ",") + "[Type]=@Type";
                                 SqlHelper.AddWithValue(cmd, "@Type", SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(false, true, this.Type));
 
                                 somethingToUpdate = true;
-                                firstColumn = false; }
+                                first = false; }
 
 
                             if (this.Priority != this._priority)
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[Priority]=@Priority";
+                                cmd.CommandText += (first ? "" : ",") + "[Priority]=@Priority";
                                 SqlHelper.AddWithValue(cmd, "@Priority", this.Priority);
 
                                 somethingToUpdate = true;
-                                firstColumn = false; }
+                                first = false; }
 
 
                             // Only these five columns can be updated here. The audit columns are
                             // never written by this class and are only read back through Refresh.
                             if (this.ShowDetail != this._showDetail)
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[ShowDetail]=@ShowDetail";
+                                cmd.CommandText += (first ? "" : ",") + "[ShowDetail]=@ShowDetail";
                                 SqlHelper.AddWithValue(cmd, "@ShowDetail", this.ShowDetail);
 
                                 somethingToUpdate = true;
-                                firstColumn = false; }
+                                first = false; }
 
 
                             

@@ -325,31 +325,31 @@ namespace Zenlavo.Model.Common {
 							operationResponseList.Validation = dv.Validate(ModelOperation.Update);
 						}
 						if (!operationResponseList.IsError) {
-							// firstColumn is true only before the first column is
+							// first is true only before the first column is
 							// added, so that column gets no leading comma and every later one
 							// does. For example, changing Color and UPC gives
 							// "[Color]=@Color,[UPC]=@UPC".
-							bool firstColumn = true;
+							bool first = true;
 							// This stays false when no property differs from its cached value. The
 							// UPDATE is then not sent, but PostSave still runs.
 							bool dirty = false;
 							cmd.CommandText = "UPDATE [dbo].[GW_Import_Color] SET ";
-							if (ProdSeqNum != _prodSeqNum) { cmd.CommandText += ((!firstColumn) ? "," : "") + "[ProdSeqNum]=@ProdSeqNum"; cmd.AddWithValue("@ProdSeqNum", ProdSeqNum); dirty = true; firstColumn = false; }
-							if (Color != _color) { cmd.CommandText += ((!firstColumn) ? "," : "") + "[Color]=@Color"; cmd.AddWithValue("@Color", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Color)); dirty = true; firstColumn = false; }
-							if (PrivateColor != _privateColor) { cmd.CommandText += ((!firstColumn) ? "," : "") + "[PrivateColor]=@PrivateColor"; cmd.AddWithValue("@PrivateColor", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, PrivateColor)); dirty = true; firstColumn = false; }
-							if (ColorNum != _colorNum) { cmd.CommandText += ((!firstColumn) ? "," : "") + "[ColorNum]=@ColorNum"; cmd.AddWithValue("@ColorNum", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, ColorNum)); dirty = true; firstColumn = false; }
-							if (PrivColorNum != _privColorNum) { cmd.CommandText += ((!firstColumn) ? "," : "") + "[PrivColorNum]=@PrivColorNum"; cmd.AddWithValue("@PrivColorNum", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, PrivColorNum)); dirty = true; firstColumn = false; }
-							if (ColorType != _colorType) { cmd.CommandText += ((!firstColumn) ? "," : "") + "[ColorType]=@ColorType"; cmd.AddWithValue("@ColorType", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, ColorType)); dirty = true; firstColumn = false; }
-							if (SKU != _sKU) { cmd.CommandText += ((!firstColumn) ? "," : "") + "[SKU]=@SKU"; cmd.AddWithValue("@SKU", SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, true, SKU)); dirty = true; firstColumn = false; }
-							if (Manf_SKU != _manf_SKU) { cmd.CommandText += ((!firstColumn) ? "," : "") + "[Manf_SKU]=@Manf_SKU"; cmd.AddWithValue("@Manf_SKU", SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, true, Manf_SKU)); dirty = true; firstColumn = false; }
-							if (UPC != _uPC) { cmd.CommandText += ((!firstColumn) ? "," : "") + "[UPC]=@UPC"; cmd.AddWithValue("@UPC", SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, true, UPC)); dirty = true; firstColumn = false; }
-							if (ECColorID != _eCColorID) { cmd.CommandText += ((!firstColumn) ? "," : "") + "[ECColorID]=@ECColorID"; cmd.AddWithValue("@ECColorID", SqlDbType.VarChar, 81, AbstractBaseModel.EvalSqlString(false, true, ECColorID)); dirty = true; firstColumn = false; }
+							if (ProdSeqNum != _prodSeqNum) { cmd.CommandText += ((!first) ? "," : "") + "[ProdSeqNum]=@ProdSeqNum"; cmd.AddWithValue("@ProdSeqNum", ProdSeqNum); dirty = true; first = false; }
+							if (Color != _color) { cmd.CommandText += ((!first) ? "," : "") + "[Color]=@Color"; cmd.AddWithValue("@Color", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Color)); dirty = true; first = false; }
+							if (PrivateColor != _privateColor) { cmd.CommandText += ((!first) ? "," : "") + "[PrivateColor]=@PrivateColor"; cmd.AddWithValue("@PrivateColor", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, PrivateColor)); dirty = true; first = false; }
+							if (ColorNum != _colorNum) { cmd.CommandText += ((!first) ? "," : "") + "[ColorNum]=@ColorNum"; cmd.AddWithValue("@ColorNum", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, ColorNum)); dirty = true; first = false; }
+							if (PrivColorNum != _privColorNum) { cmd.CommandText += ((!first) ? "," : "") + "[PrivColorNum]=@PrivColorNum"; cmd.AddWithValue("@PrivColorNum", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, PrivColorNum)); dirty = true; first = false; }
+							if (ColorType != _colorType) { cmd.CommandText += ((!first) ? "," : "") + "[ColorType]=@ColorType"; cmd.AddWithValue("@ColorType", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, ColorType)); dirty = true; first = false; }
+							if (SKU != _sKU) { cmd.CommandText += ((!first) ? "," : "") + "[SKU]=@SKU"; cmd.AddWithValue("@SKU", SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, true, SKU)); dirty = true; first = false; }
+							if (Manf_SKU != _manf_SKU) { cmd.CommandText += ((!first) ? "," : "") + "[Manf_SKU]=@Manf_SKU"; cmd.AddWithValue("@Manf_SKU", SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, true, Manf_SKU)); dirty = true; first = false; }
+							if (UPC != _uPC) { cmd.CommandText += ((!first) ? "," : "") + "[UPC]=@UPC"; cmd.AddWithValue("@UPC", SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, true, UPC)); dirty = true; first = false; }
+							if (ECColorID != _eCColorID) { cmd.CommandText += ((!first) ? "," : "") + "[ECColorID]=@ECColorID"; cmd.AddWithValue("@ECColorID", SqlDbType.VarChar, 81, AbstractBaseModel.EvalSqlString(false, true, ECColorID)); dirty = true; first = false; }
 							// The compare uses the Date type's != operator, and the parameter is
 							// passed as the Date object itself.
-							if (InActiveDate != _inActiveDate) { cmd.CommandText += ((!firstColumn) ? "," : "") + "[InActiveDate]=@InActiveDate"; cmd.AddWithValue("@InActiveDate", InActiveDate); dirty = true; firstColumn = false; }
-							if (PricelistSeqNum != _pricelistSeqNum) { cmd.CommandText += ((!firstColumn) ? "," : "") + "[PricelistSeqNum]=@PricelistSeqNum"; cmd.AddWithValue("@PricelistSeqNum", PricelistSeqNum); dirty = true; firstColumn = false; }
-							if (Match != _match) { cmd.CommandText += ((!firstColumn) ? "," : "") + "[Match]=@Match"; cmd.AddWithValue("@Match", Match); dirty = true; firstColumn = false; }
-							if (IsEC != _isEC) { cmd.CommandText += ((!firstColumn) ? "," : "") + "[IsEC]=@IsEC"; cmd.AddWithValue("@IsEC", IsEC); dirty = true; firstColumn = false; }
+							if (InActiveDate != _inActiveDate) { cmd.CommandText += ((!first) ? "," : "") + "[InActiveDate]=@InActiveDate"; cmd.AddWithValue("@InActiveDate", InActiveDate); dirty = true; first = false; }
+							if (PricelistSeqNum != _pricelistSeqNum) { cmd.CommandText += ((!first) ? "," : "") + "[PricelistSeqNum]=@PricelistSeqNum"; cmd.AddWithValue("@PricelistSeqNum", PricelistSeqNum); dirty = true; first = false; }
+							if (Match != _match) { cmd.CommandText += ((!first) ? "," : "") + "[Match]=@Match"; cmd.AddWithValue("@Match", Match); dirty = true; first = false; }
+							if (IsEC != _isEC) { cmd.CommandText += ((!first) ? "," : "") + "[IsEC]=@IsEC"; cmd.AddWithValue("@IsEC", IsEC); dirty = true; first = false; }
 							// The WHERE...
 							cmd.CommandText += " WHERE [SeqNum]=@SeqNum ";
 							cmd.AddWithValue("@SeqNum", SeqNum);

@@ -548,140 +548,140 @@ namespace Zenlavo.Model.Common
 
                         if (!operationResponseList.IsError)
                         {
-                            // firstColumn stays true until the first changed column is written. Every
+                            // first stays true until the first changed column is written. Every
                             // later column gets a leading comma, for example "SET
                             // [Style]=@Style,[Units]=@Units".
-                            bool firstColumn = true;
+                            bool first = true;
 							bool addIt = false;
                             cmd.CommandText = "UPDATE [dbo].[GenericBundleDetail] SET ";
                             if (BundleMasterSeqNum != _bundleMasterSeqNum) 
 							{
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[BundleMasterSeqNum]=@BundleMasterSeqNum";
+                                cmd.CommandText += (first ? "" : ",") + "[BundleMasterSeqNum]=@BundleMasterSeqNum";
                                 SqlHelper.AddWithValue(cmd, "@BundleMasterSeqNum", BundleMasterSeqNum);
 								addIt = true;
-								firstColumn = false;
+								first = false;
                             }
                             if (ProdCode != _prodCode) 
 							{
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[ProdCode]=@ProdCode";
+                                cmd.CommandText += (first ? "" : ",") + "[ProdCode]=@ProdCode";
                                 // A true first argument goes with columns that Init reads as
                                 // nullable. A false first argument goes with the columns Init
                                 // reads with GetString.
                                 SqlHelper.AddWithValue(cmd, "@ProdCode", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(true,true,ProdCode));
 								addIt = true;
-								firstColumn = false;
+								first = false;
                             }
                             if (Style != _style) 
 							{
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[Style]=@Style";
+                                cmd.CommandText += (first ? "" : ",") + "[Style]=@Style";
                                 SqlHelper.AddWithValue(cmd, "@Style", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(true,true,Style));
 								addIt = true;
-								firstColumn = false;
+								first = false;
                             }
                             if (PrivateStyle != _privateStyle) 
 							{
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[PrivateStyle]=@PrivateStyle";
+                                cmd.CommandText += (first ? "" : ",") + "[PrivateStyle]=@PrivateStyle";
                                 SqlHelper.AddWithValue(cmd, "@PrivateStyle", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(true,true,PrivateStyle));
 								addIt = true;
-								firstColumn = false;
+								first = false;
                             }
                             if (StyleNumber != _styleNumber) 
 							{
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[StyleNumber]=@StyleNumber";
+                                cmd.CommandText += (first ? "" : ",") + "[StyleNumber]=@StyleNumber";
                                 SqlHelper.AddWithValue(cmd, "@StyleNumber", SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(true,true,StyleNumber));
 								addIt = true;
-								firstColumn = false;
+								first = false;
                             }
                             if (PrivateStyleNumber != _privateStyleNumber) 
 							{
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[PrivateStyleNumber]=@PrivateStyleNumber";
+                                cmd.CommandText += (first ? "" : ",") + "[PrivateStyleNumber]=@PrivateStyleNumber";
                                 SqlHelper.AddWithValue(cmd, "@PrivateStyleNumber", SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(true,true,PrivateStyleNumber));
 								addIt = true;
-								firstColumn = false;
+								first = false;
                             }
                             if (ColorDesc != _colorDesc) 
 							{
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[ColorDesc]=@ColorDesc";
+                                cmd.CommandText += (first ? "" : ",") + "[ColorDesc]=@ColorDesc";
                                 SqlHelper.AddWithValue(cmd, "@ColorDesc", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(true,true,ColorDesc));
 								addIt = true;
-								firstColumn = false;
+								first = false;
                             }
                             if (ColorNumber != _colorNumber) 
 							{
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[ColorNumber]=@ColorNumber";
+                                cmd.CommandText += (first ? "" : ",") + "[ColorNumber]=@ColorNumber";
                                 SqlHelper.AddWithValue(cmd, "@ColorNumber", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(true,true,ColorNumber));
 								addIt = true;
-								firstColumn = false;
+								first = false;
                             }
                             if (ColorSeqNum != _colorSeqNum) 
 							{
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[ColorSeqNum]=@ColorSeqNum";
+                                cmd.CommandText += (first ? "" : ",") + "[ColorSeqNum]=@ColorSeqNum";
                                 SqlHelper.AddWithValue(cmd, "@ColorSeqNum", ColorSeqNum);
 								addIt = true;
-								firstColumn = false;
+								first = false;
                             }
                             if (PricelistSeqNum != _pricelistSeqNum) 
 							{
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[PricelistSeqNum]=@PricelistSeqNum";
+                                cmd.CommandText += (first ? "" : ",") + "[PricelistSeqNum]=@PricelistSeqNum";
                                 SqlHelper.AddWithValue(cmd, "@PricelistSeqNum", PricelistSeqNum);
 								addIt = true;
-								firstColumn = false;
+								first = false;
                             }
                             if (Width != _width) 
 							{
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[Width]=@Width";
+                                cmd.CommandText += (first ? "" : ",") + "[Width]=@Width";
                                 SqlHelper.AddWithValue(cmd, "@Width", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false,true,Width));
 								addIt = true;
-								firstColumn = false;
+								first = false;
                             }
                             if (Length != _length) 
 							{
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[Length]=@Length";
+                                cmd.CommandText += (first ? "" : ",") + "[Length]=@Length";
                                 SqlHelper.AddWithValue(cmd, "@Length", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false,true,Length));
 								addIt = true;
-								firstColumn = false;
+								first = false;
                             }
                             if (DefaultQty != _defaultQty) 
 							{
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[DefaultQty]=@DefaultQty";
+                                cmd.CommandText += (first ? "" : ",") + "[DefaultQty]=@DefaultQty";
                                 SqlHelper.AddWithValue(cmd, "@DefaultQty", DefaultQty);
 								addIt = true;
-								firstColumn = false;
+								first = false;
                             }
                             if (Store_Code != _store_Code) 
 							{
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[Store_Code]=@Store_Code";
+                                cmd.CommandText += (first ? "" : ",") + "[Store_Code]=@Store_Code";
                                 SqlHelper.AddWithValue(cmd, "@Store_Code", Store_Code);
 								addIt = true;
-								firstColumn = false;
+								first = false;
                             }
                             if (Source != _source) 
 							{
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[Source]=@Source";
+                                cmd.CommandText += (first ? "" : ",") + "[Source]=@Source";
                                 SqlHelper.AddWithValue(cmd, "@Source", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false,true,Source));
 								addIt = true;
-								firstColumn = false;
+								first = false;
                             }
                             if (Units != _units) 
 							{
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[Units]=@Units";
+                                cmd.CommandText += (first ? "" : ",") + "[Units]=@Units";
                                 SqlHelper.AddWithValue(cmd, "@Units", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false,true,Units));
 								addIt = true;
-								firstColumn = false;
+								first = false;
                             }
                             if (Supplier != _supplier) 
 							{
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[Supplier]=@Supplier";
+                                cmd.CommandText += (first ? "" : ",") + "[Supplier]=@Supplier";
                                 SqlHelper.AddWithValue(cmd, "@Supplier", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false,true,Supplier));
 								addIt = true;
-								firstColumn = false;
+								first = false;
                             }
                             if (PrivateSupplier != _privateSupplier) 
 							{
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[PrivateSupplier]=@PrivateSupplier";
+                                cmd.CommandText += (first ? "" : ",") + "[PrivateSupplier]=@PrivateSupplier";
                                 SqlHelper.AddWithValue(cmd, "@PrivateSupplier", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false,true,PrivateSupplier));
 								addIt = true;
-								firstColumn = false;
+								first = false;
                             }
 
                             // Matching LastChangedDateTime as well as SeqNum makes the update

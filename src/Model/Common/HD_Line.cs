@@ -349,10 +349,10 @@ namespace Zenlavo.Model.Common
                         }
                         if (!returnList.IsError)
                         {
-                            // firstColumn starts true, which means no comma goes before the first SET
+                            // first starts true, which means no comma goes before the first SET
                             // column. After any column is added it becomes false, so every later
                             // column gets a leading comma.
-                            bool firstColumn = true;
+                            bool first = true;
                             bool didUpdate = false;
                             cmd.CommandText = "UPDATE [dbo].[HD_Line] SET ";
 
@@ -361,115 +361,115 @@ namespace Zenlavo.Model.Common
                             // column is therefore not overwritten by this save.
                             if (HD_Text != _hD_Text)
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[HD_Text]=@HD_Text";
+                                cmd.CommandText += (first ? "" : ",") + "[HD_Text]=@HD_Text";
                                 SqlHelper.AddWithValue(cmd, "@HD_Text", SqlDbType.VarChar, 100, EvalSqlString(false, true, HD_Text));
                                 didUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (Pr_Code != _pr_Code)
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[Pr_Code]=@Pr_Code";
+                                cmd.CommandText += (first ? "" : ",") + "[Pr_Code]=@Pr_Code";
                                 SqlHelper.AddWithValue(cmd, "@Pr_Code", SqlDbType.VarChar, 2, EvalSqlString(false, true, Pr_Code));
                                 didUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (ItemNum != _itemNum)
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[ItemNum]=@ItemNum";
+                                cmd.CommandText += (first ? "" : ",") + "[ItemNum]=@ItemNum";
                                 SqlHelper.AddWithValue(cmd, "@ItemNum", SqlDbType.VarChar, 48, EvalSqlString(false, true, ItemNum));
                                 didUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (Name != _name)
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[Name]=@Name";
+                                cmd.CommandText += (first ? "" : ",") + "[Name]=@Name";
                                 SqlHelper.AddWithValue(cmd, "@Name", SqlDbType.VarChar, 80, EvalSqlString(false, true, Name));
                                 didUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (Description != _description)
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[Description]=@Description";
+                                cmd.CommandText += (first ? "" : ",") + "[Description]=@Description";
                                 SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, 80, EvalSqlString(false, true, Description));
                                 didUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (Units != _units)
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[Units]=@Units";
+                                cmd.CommandText += (first ? "" : ",") + "[Units]=@Units";
                                 SqlHelper.AddWithValue(cmd, "@Units", SqlDbType.VarChar, 2, EvalSqlString(false, true, Units));
                                 didUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (Qty != _qty)
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[Qty]=@Qty";
+                                cmd.CommandText += (first ? "" : ",") + "[Qty]=@Qty";
                                 SqlHelper.AddWithValue(cmd, "@Qty", Qty);
                                 didUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (DivBy9 != _divBy9)
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[DivBy9]=@DivBy9";
+                                cmd.CommandText += (first ? "" : ",") + "[DivBy9]=@DivBy9";
                                 SqlHelper.AddWithValue(cmd, "@DivBy9", DivBy9);
                                 didUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (Xtra1 != _xtra1)
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[Xtra1]=@Xtra1";
+                                cmd.CommandText += (first ? "" : ",") + "[Xtra1]=@Xtra1";
                                 SqlHelper.AddWithValue(cmd, "@Xtra1", SqlDbType.VarChar, 20, EvalSqlString(false, true, Xtra1));
                                 didUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (Header_SeqNum != _header_SeqNum)
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[Header_SeqNum]=@Header_SeqNum";
+                                cmd.CommandText += (first ? "" : ",") + "[Header_SeqNum]=@Header_SeqNum";
                                 SqlHelper.AddWithValue(cmd, "@Header_SeqNum", Header_SeqNum);
                                 didUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (HD_Store_Num != _hD_Store_Num)
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[HD_Store_Num]=@HD_Store_Num";
+                                cmd.CommandText += (first ? "" : ",") + "[HD_Store_Num]=@HD_Store_Num";
                                 SqlHelper.AddWithValue(cmd, "@HD_Store_Num", HD_Store_Num);
                                 didUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (PriceListSeqNum != _priceListSeqNum)
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[PriceListSeqNum]=@PriceListSeqNum";
+                                cmd.CommandText += (first ? "" : ",") + "[PriceListSeqNum]=@PriceListSeqNum";
                                 SqlHelper.AddWithValue(cmd, "@PriceListSeqNum", PriceListSeqNum);
                                 didUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (ColorSeqNum != _colorSeqNum)
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[ColorSeqNum]=@ColorSeqNum";
+                                cmd.CommandText += (first ? "" : ",") + "[ColorSeqNum]=@ColorSeqNum";
                                 SqlHelper.AddWithValue(cmd, "@ColorSeqNum", ColorSeqNum);
                                 didUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (RetailPercent != _retailPercent)
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[RetailPercent]=@RetailPercent";
+                                cmd.CommandText += (first ? "" : ",") + "[RetailPercent]=@RetailPercent";
                                 SqlHelper.AddWithValue(cmd, "@RetailPercent", RetailPercent);
                                 didUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (CostPercent != _costPercent)
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[CostPercent]=@CostPercent";
+                                cmd.CommandText += (first ? "" : ",") + "[CostPercent]=@CostPercent";
                                 SqlHelper.AddWithValue(cmd, "@CostPercent", CostPercent);
                                 didUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (PriceLocation != _priceLocation)
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[PriceLocation]=@PriceLocation";
+                                cmd.CommandText += (first ? "" : ",") + "[PriceLocation]=@PriceLocation";
                                 SqlHelper.AddWithValue(cmd, "@PriceLocation", PriceLocation);
                                 didUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             cmd.CommandText += " WHERE [Seq_Num]=@Seq_Num ";
                             SqlHelper.AddWithValue(cmd, "@Seq_Num", Seq_Num);

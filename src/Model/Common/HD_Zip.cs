@@ -219,45 +219,45 @@ namespace Zenlavo.Model.Common
                         {
                             // The UPDATE text is built only from columns whose property differs
                             // from the cached value, so untouched columns are never written.
-                            // firstColumn is true until the first SET clause is
+                            // first is true until the first SET clause is
                             // added; after that every clause is prefixed with a comma.
-                            bool firstColumn = true;
+                            bool first = true;
                             bool runCommand = false;
                             cmd.CommandText="UPDATE [dbo].[HD_Zip] SET ";
                             if(Zip != _zip)
                             {
-                                cmd.CommandText=cmd.CommandText + (firstColumn?"":",") + "[Zip]=@Zip";
+                                cmd.CommandText=cmd.CommandText + (first?"":",") + "[Zip]=@Zip";
                                 SqlHelper.AddWithValue(cmd, "@Zip", Zip);
                                 runCommand = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if(Store != _store)
                             {
-                                cmd.CommandText=cmd.CommandText + (firstColumn?"":",") + "[Store]=@Store";
+                                cmd.CommandText=cmd.CommandText + (first?"":",") + "[Store]=@Store";
                                 SqlHelper.AddWithValue(cmd, "@Store", Store);
                                 runCommand = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if(Location != _location)
                             {
-                                cmd.CommandText=cmd.CommandText + (firstColumn?"":",") + "[Location]=@Location";
+                                cmd.CommandText=cmd.CommandText + (first?"":",") + "[Location]=@Location";
                                 SqlHelper.AddWithValue(cmd, "@Location", SqlDbType.VarChar, 40, AbstractBaseModel.EvalSqlString(false, true, Location));
                                 runCommand = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if(Xtra1 != _xtra1)
                             {
-                                cmd.CommandText=cmd.CommandText + (firstColumn?"":",") + "[Xtra1]=@Xtra1";
+                                cmd.CommandText=cmd.CommandText + (first?"":",") + "[Xtra1]=@Xtra1";
                                 SqlHelper.AddWithValue(cmd, "@Xtra1", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, Xtra1));
                                 runCommand = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if(PriceLocation != _priceLocation)
                             {
-                                cmd.CommandText=cmd.CommandText + (firstColumn?"":",") + "[PriceLocation]=@PriceLocation";
+                                cmd.CommandText=cmd.CommandText + (first?"":",") + "[PriceLocation]=@PriceLocation";
                                 SqlHelper.AddWithValue(cmd, "@PriceLocation", PriceLocation);
                                 runCommand = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             cmd.CommandText+=" WHERE [Seq_Num]=@Seq_Num ";
                             SqlHelper.AddWithValue(cmd, "@Seq_Num", Seq_Num);

@@ -312,25 +312,25 @@ namespace Zenlavo.Model.Common
 						{
 
 							// update existing row
-							bool firstColumn = true;
+							bool first = true;
 							bool needToUpdate = false;
 							s.CommandText = "UPDATE " + "[dbo].[HoldLines]" + " SET ";
 							// Each column is compared with the snapshot from the last load, and
-							// only changed columns are written. The firstColumn flag starts true,
+							// only changed columns are written. The first flag starts true,
 							// meaning no column has been added yet. The first column clears it so
 							// that later columns get a leading comma. With both changed, the text
 							// becomes "SET [HoldSeqNum]=@HoldSeqNum,[ActionID]=@ActionID".
 							if (this.HoldSeqNum != _holdSeqNum) {
-								s.CommandText += ((!firstColumn) ? "," : "") + "[HoldSeqNum]=@HoldSeqNum";
+								s.CommandText += ((!first) ? "," : "") + "[HoldSeqNum]=@HoldSeqNum";
 								SqlHelper.AddWithValue(s, "@HoldSeqNum", this.HoldSeqNum);
 								needToUpdate = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (this.ActionID != _actionID) {
-								s.CommandText += ((!firstColumn) ? "," : "") + "[ActionID]=@ActionID";
+								s.CommandText += ((!first) ? "," : "") + "[ActionID]=@ActionID";
 								SqlHelper.AddWithValue(s, "@ActionID", this.ActionID);
 								needToUpdate = true;
-								firstColumn = false;
+								first = false;
 							}
 
 							s.CommandText += " WHERE [SeqNum]=@SeqNum ";

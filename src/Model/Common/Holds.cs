@@ -335,7 +335,7 @@ namespace Zenlavo.Model.Common
 						{
 
 							// update existing row
-							bool firstColumn = true;
+							bool first = true;
 							bool needToUpdate = false;
 							s.CommandText = "UPDATE " + "[dbo].[Holds]" + " SET ";
 							// Only changed columns are written. Parameters are typed to the column
@@ -344,22 +344,22 @@ namespace Zenlavo.Model.Common
 							// DisplayColor changed, the SET list is
 							// "[Description]=@Description,[DisplayColor]=@DisplayColor".
 							if (this.Description != _description) {
-								s.CommandText += ((!firstColumn) ? "," : "") + "[Description]=@Description";
+								s.CommandText += ((!first) ? "," : "") + "[Description]=@Description";
 								SqlHelper.AddWithValue(s, "@Description", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.Description));
 								needToUpdate = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (this.HoldType != _holdType) {
-								s.CommandText += ((!firstColumn) ? "," : "") + "[HoldType]=@HoldType";
+								s.CommandText += ((!first) ? "," : "") + "[HoldType]=@HoldType";
 								SqlHelper.AddWithValue(s, "@HoldType", SqlDbType.Char,1, EvalSqlString(false, true, this.HoldType));
 								needToUpdate = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (this.DisplayColor != _displayColor) {
-								s.CommandText += ((!firstColumn) ? "," : "") + "[DisplayColor]=@DisplayColor";
+								s.CommandText += ((!first) ? "," : "") + "[DisplayColor]=@DisplayColor";
 								SqlHelper.AddWithValue(s, "@DisplayColor", SqlDbType.VarChar, 25, EvalSqlString(false, true, this.DisplayColor));
 								needToUpdate = true;
-								firstColumn = false;
+								first = false;
 							}
 
 							s.CommandText += " WHERE [SeqNum]=@SeqNum ";

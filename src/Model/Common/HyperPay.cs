@@ -286,7 +286,7 @@ namespace Zenlavo.Model.Common
 						}
 						if(ret.IsError == false)
 						{
-							bool firstColumn = true;
+							bool first = true;
 							bool doQuery = false;
 							command.CommandText = "UPDATE [dbo].[HyperPay] SET ";
 							// Only properties that differ from the cached values loaded from the
@@ -294,201 +294,201 @@ namespace Zenlavo.Model.Common
 							// list.
 							if(HeaderSeqNum != _headerSeqNum)
 							{
-								// firstColumn starts true and means "no comma yet". After the first
+								// first starts true and means "no comma yet". After the first
 								// column it is false, so every later column gets a leading comma.
 								// For example, changing InvNum and Store yields
 								// "[InvNum]=@InvNum,[Store]=@Store".
-								command.CommandText+=(((firstColumn == false) ? (",") : ("")) + "[HeaderSeqNum]=@HeaderSeqNum");
+								command.CommandText+=(((first == false) ? (",") : ("")) + "[HeaderSeqNum]=@HeaderSeqNum");
 							    SqlHelper.AddWithValue(command, "@HeaderSeqNum", HeaderSeqNum);
 								doQuery = true;
-								firstColumn = false;
+								first = false;
 							}
 							if(InvNum != _invNum)
 							{
-								command.CommandText+=(((firstColumn == false) ? (",") : ("")) + "[InvNum]=@InvNum");
+								command.CommandText+=(((first == false) ? (",") : ("")) + "[InvNum]=@InvNum");
 	                            // String parameters carry the column's type and length. These
 	                            // match the *_SIZE constants at the bottom of the class.
 	                            SqlHelper.AddWithValue(command, "@InvNum", System.Data.SqlDbType.VarChar, 8, AbstractBaseModel.EvalSqlString(false, true, InvNum));
 								doQuery = true;
-								firstColumn = false;
+								first = false;
 							}
 							if(Cust_Name != _cust_Name)
 							{
-								command.CommandText+=(((firstColumn == false) ? (",") : ("")) + "[Cust_Name]=@Cust_Name");
+								command.CommandText+=(((first == false) ? (",") : ("")) + "[Cust_Name]=@Cust_Name");
 	                            SqlHelper.AddWithValue(command, "@Cust_Name", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Cust_Name));
 								doQuery = true;
-								firstColumn = false;
+								first = false;
 							}
 							if(Job_Name != _job_Name)
 							{
-								command.CommandText+=(((firstColumn == false) ? (",") : ("")) + "[Job_Name]=@Job_Name");
+								command.CommandText+=(((first == false) ? (",") : ("")) + "[Job_Name]=@Job_Name");
 	                            SqlHelper.AddWithValue(command, "@Job_Name", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Job_Name));
 								doQuery = true;
-								firstColumn = false;
+								first = false;
 							}
 							if(Job_Type != _job_Type)
 							{
-								command.CommandText+=(((firstColumn == false) ? (",") : ("")) + "[Job_Type]=@Job_Type");
+								command.CommandText+=(((first == false) ? (",") : ("")) + "[Job_Type]=@Job_Type");
 							    SqlHelper.AddWithValue(command, "@Job_Type", Job_Type);
 								doQuery = true;
-								firstColumn = false;
+								first = false;
 							}
 							if(Store != _store)
 							{
-								command.CommandText+=(((firstColumn == false) ? (",") : ("")) + "[Store]=@Store");
+								command.CommandText+=(((first == false) ? (",") : ("")) + "[Store]=@Store");
 							    SqlHelper.AddWithValue(command, "@Store", Store);
 								doQuery = true;
-								firstColumn = false;
+								first = false;
 							}
 							if(DelDate != _delDate)
 							{
-								command.CommandText+=(((firstColumn == false) ? (",") : ("")) + "[DelDate]=@DelDate");
+								command.CommandText+=(((first == false) ? (",") : ("")) + "[DelDate]=@DelDate");
 							    SqlHelper.AddWithValue(command, "@DelDate", DelDate);
 								doQuery = true;
-								firstColumn = false;
+								first = false;
 							}
 							if(OrdDate != _ordDate)
 							{
-								command.CommandText+=(((firstColumn == false) ? (",") : ("")) + "[OrdDate]=@OrdDate");
+								command.CommandText+=(((first == false) ? (",") : ("")) + "[OrdDate]=@OrdDate");
 							    SqlHelper.AddWithValue(command, "@OrdDate", OrdDate);
 								doQuery = true;
-								firstColumn = false;
+								first = false;
 							}
 							if(PayDate != _payDate)
 							{
-								command.CommandText+=(((firstColumn == false) ? (",") : ("")) + "[PayDate]=@PayDate");
+								command.CommandText+=(((first == false) ? (",") : ("")) + "[PayDate]=@PayDate");
 							    SqlHelper.AddWithValue(command, "@PayDate", PayDate);
 								doQuery = true;
-								firstColumn = false;
+								first = false;
 							}
 							if(Balance != _balance)
 							{
-								command.CommandText+=(((firstColumn == false) ? (",") : ("")) + "[Balance]=@Balance");
+								command.CommandText+=(((first == false) ? (",") : ("")) + "[Balance]=@Balance");
 							    SqlHelper.AddWithValue(command, "@Balance", Balance);
 								doQuery = true;
-								firstColumn = false;
+								first = false;
 							}
 							if(CheckAmt != _checkAmt)
 							{
-								command.CommandText+=(((firstColumn == false) ? (",") : ("")) + "[CheckAmt]=@CheckAmt");
+								command.CommandText+=(((first == false) ? (",") : ("")) + "[CheckAmt]=@CheckAmt");
 							    SqlHelper.AddWithValue(command, "@CheckAmt", CheckAmt);
 								doQuery = true;
-								firstColumn = false;
+								first = false;
 							}
 							if(CashAmt != _cashAmt)
 							{
-								command.CommandText+=(((firstColumn == false) ? (",") : ("")) + "[CashAmt]=@CashAmt");
+								command.CommandText+=(((first == false) ? (",") : ("")) + "[CashAmt]=@CashAmt");
 							    SqlHelper.AddWithValue(command, "@CashAmt", CashAmt);
 								doQuery = true;
-								firstColumn = false;
+								first = false;
 							}
 							if(CardAmt != _cardAmt)
 							{
-								command.CommandText+=(((firstColumn == false) ? (",") : ("")) + "[CardAmt]=@CardAmt");
+								command.CommandText+=(((first == false) ? (",") : ("")) + "[CardAmt]=@CardAmt");
 							    SqlHelper.AddWithValue(command, "@CardAmt", CardAmt);
 								doQuery = true;
-								firstColumn = false;
+								first = false;
 							}
 							if(MoniesRcvd != _moniesRcvd)
 							{
-								command.CommandText+=(((firstColumn == false) ? (",") : ("")) + "[MoniesRcvd]=@MoniesRcvd");
+								command.CommandText+=(((first == false) ? (",") : ("")) + "[MoniesRcvd]=@MoniesRcvd");
 							    SqlHelper.AddWithValue(command, "@MoniesRcvd", MoniesRcvd);
 								doQuery = true;
-								firstColumn = false;
+								first = false;
 							}
 							if(DiscAmt != _discAmt)
 							{
-								command.CommandText+=(((firstColumn == false) ? (",") : ("")) + "[DiscAmt]=@DiscAmt");
+								command.CommandText+=(((first == false) ? (",") : ("")) + "[DiscAmt]=@DiscAmt");
 							    SqlHelper.AddWithValue(command, "@DiscAmt", DiscAmt);
 								doQuery = true;
-								firstColumn = false;
+								first = false;
 							}
 							if(EndBal != _endBal)
 							{
-								command.CommandText+=(((firstColumn == false) ? (",") : ("")) + "[EndBal]=@EndBal");
+								command.CommandText+=(((first == false) ? (",") : ("")) + "[EndBal]=@EndBal");
 							    SqlHelper.AddWithValue(command, "@EndBal", EndBal);
 								doQuery = true;
-								firstColumn = false;
+								first = false;
 							}
 							if(Reference != _reference)
 							{
-								command.CommandText+=(((firstColumn == false) ? (",") : ("")) + "[Reference]=@Reference");
+								command.CommandText+=(((first == false) ? (",") : ("")) + "[Reference]=@Reference");
 	                            SqlHelper.AddWithValue(command, "@Reference", System.Data.SqlDbType.VarChar, 16, AbstractBaseModel.EvalSqlString(false, true, Reference));
 								doQuery = true;
-								firstColumn = false;
+								first = false;
 							}
 							if(Comments != _comments)
 							{
-								command.CommandText+=(((firstColumn == false) ? (",") : ("")) + "[Comments]=@Comments");
+								command.CommandText+=(((first == false) ? (",") : ("")) + "[Comments]=@Comments");
 	                            SqlHelper.AddWithValue(command, "@Comments", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, Comments));
 								doQuery = true;
-								firstColumn = false;
+								first = false;
 							}
 							if(JobNumber != _jobNumber)
 							{
-								command.CommandText+=(((firstColumn == false) ? (",") : ("")) + "[JobNumber]=@JobNumber");
+								command.CommandText+=(((first == false) ? (",") : ("")) + "[JobNumber]=@JobNumber");
 	                            SqlHelper.AddWithValue(command, "@JobNumber", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, JobNumber));
 								doQuery = true;
-								firstColumn = false;
+								first = false;
 							}
 							if(InvType != _invType)
 							{
-								command.CommandText+=(((firstColumn == false) ? (",") : ("")) + "[InvType]=@InvType");
+								command.CommandText+=(((first == false) ? (",") : ("")) + "[InvType]=@InvType");
 	                            SqlHelper.AddWithValue(command, "@InvType", System.Data.SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(false, true, InvType));
 								doQuery = true;
-								firstColumn = false;
+								first = false;
 							}
 							if(RecpNum != _recpNum)
 							{
-								command.CommandText+=(((firstColumn == false) ? (",") : ("")) + "[RecpNum]=@RecpNum");
+								command.CommandText+=(((first == false) ? (",") : ("")) + "[RecpNum]=@RecpNum");
 							    SqlHelper.AddWithValue(command, "@RecpNum", RecpNum);
 								doQuery = true;
-								firstColumn = false;
+								first = false;
 							}
 							if(LongCustPONum != _longCustPONum)
 							{
-								command.CommandText+=(((firstColumn == false) ? (",") : ("")) + "[LongCustPONum]=@LongCustPONum");
+								command.CommandText+=(((first == false) ? (",") : ("")) + "[LongCustPONum]=@LongCustPONum");
 	                            SqlHelper.AddWithValue(command, "@LongCustPONum", System.Data.SqlDbType.Char, 30, AbstractBaseModel.EvalSqlString(false, true, LongCustPONum));
 								doQuery = true;
-								firstColumn = false;
+								first = false;
 							}
 							if(ChkNum != _chkNum)
 							{
-								command.CommandText+=(((firstColumn == false) ? (",") : ("")) + "[ChkNum]=@ChkNum");
+								command.CommandText+=(((first == false) ? (",") : ("")) + "[ChkNum]=@ChkNum");
 	                            SqlHelper.AddWithValue(command, "@ChkNum", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, ChkNum));
 								doQuery = true;
-								firstColumn = false;
+								first = false;
 							}
 							if(PaySet != _paySet)
 							{
-								command.CommandText+=(((firstColumn == false) ? (",") : ("")) + "[PaySet]=@PaySet");
+								command.CommandText+=(((first == false) ? (",") : ("")) + "[PaySet]=@PaySet");
 	                            SqlHelper.AddWithValue(command, "@PaySet", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, PaySet));
 								doQuery = true;
-								firstColumn = false;
+								first = false;
 							}
 							if(Register != _register)
 							{
-								command.CommandText+=(((firstColumn == false) ? (",") : ("")) + "[Register]=@Register");
+								command.CommandText+=(((first == false) ? (",") : ("")) + "[Register]=@Register");
 							    SqlHelper.AddWithValue(command, "@Register", Register);
 								doQuery = true;
-								firstColumn = false;
+								first = false;
 							}
 							if(ERRM != _eRRM)
 							{
-								command.CommandText+=(((firstColumn == false) ? (",") : ("")) + "[ERRM]=@ERRM");
+								command.CommandText+=(((first == false) ? (",") : ("")) + "[ERRM]=@ERRM");
 							    SqlHelper.AddWithValue(command, "@ERRM", ERRM);
 								doQuery = true;
-								firstColumn = false;
+								first = false;
 							}
 							if(AgeFrom != _ageFrom)
 							{
-								command.CommandText+=(((firstColumn == false) ? (",") : ("")) + "[AgeFrom]=@AgeFrom");
+								command.CommandText+=(((first == false) ? (",") : ("")) + "[AgeFrom]=@AgeFrom");
 	                            // AgeFrom is the one string read back as nullable, and it is the
 	                            // only one passed to EvalSqlString with true as the first
 	                            // argument.
 	                            SqlHelper.AddWithValue(command, "@AgeFrom", System.Data.SqlDbType.VarChar, 8, AbstractBaseModel.EvalSqlString(true, true, AgeFrom));
 								doQuery = true;
-								firstColumn = false;
+								first = false;
 							}
 							command.CommandText += " WHERE [SeqNum]=@SeqNum ";
                             SqlHelper.AddWithValue(command, "@SeqNum", SeqNum);

@@ -773,310 +773,310 @@ namespace Zenlavo.Model.Common
                         if (!_response.IsError)
                         {
                             // Only columns that differ from the cached values loaded from the
-                            // database are written. firstColumn stays true until the first column, so
+                            // database are written. first stays true until the first column, so
                             // no leading comma is added.
-                            bool firstColumn = true, didWork = false;
+                            bool first = true, didWork = false;
 
                             command.CommandText = "UPDATE [dbo].[Installer] SET ";
                             if (Inv_Num != _inv_Num)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[Inv_Num]=@Inv_Num";
+                                command.CommandText += (first ? "" : ",") + "[Inv_Num]=@Inv_Num";
                                 SqlHelper.AddWithValue(command, "@Inv_Num", SqlDbType.VarChar, 8, EvalSqlString(false, true, Inv_Num));
-                                didWork = true; firstColumn = false;
+                                didWork = true; first = false;
                             }
                             if (Del_Date != _del_Date)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[Del_Date]=@Del_Date";
+                                command.CommandText += (first ? "" : ",") + "[Del_Date]=@Del_Date";
                                 SqlHelper.AddWithValue(command, "@Del_Date", Del_Date);
-                                didWork = true; firstColumn = false;
+                                didWork = true; first = false;
                             }
                             if (FirstName != _firstName)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[FirstName]=@FirstName";
+                                command.CommandText += (first ? "" : ",") + "[FirstName]=@FirstName";
                                 SqlHelper.AddWithValue(command, "@FirstName", SqlDbType.VarChar, 80, EvalSqlString(false, true, FirstName));
-                                didWork = true; firstColumn = false;
+                                didWork = true; first = false;
                             }
                             if (LastName != _lastName)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[LastName]=@LastName";
+                                command.CommandText += (first ? "" : ",") + "[LastName]=@LastName";
                                 SqlHelper.AddWithValue(command, "@LastName", SqlDbType.VarChar, 80, EvalSqlString(false, true, LastName));
-                                didWork = true; firstColumn = false;
+                                didWork = true; first = false;
                             }
                             if (Pay_Type != _pay_Type)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[Pay_Type]=@Pay_Type";
+                                command.CommandText += (first ? "" : ",") + "[Pay_Type]=@Pay_Type";
                                 SqlHelper.AddWithValue(command, "@Pay_Type", SqlDbType.Char, 1, EvalSqlString(false, true, Pay_Type));
-                                didWork = true; firstColumn = false;
+                                didWork = true; first = false;
                             }
                             if (Inv_Date != _inv_Date)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[Inv_Date]=@Inv_Date";
+                                command.CommandText += (first ? "" : ",") + "[Inv_Date]=@Inv_Date";
                                 SqlHelper.AddWithValue(command, "@Inv_Date", Inv_Date);
-                                didWork = true; firstColumn = false;
+                                didWork = true; first = false;
                             }
                             if (Install_Date != _install_Date)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[Install_Date]=@Install_Date";
+                                command.CommandText += (first ? "" : ",") + "[Install_Date]=@Install_Date";
                                 SqlHelper.AddWithValue(command, "@Install_Date", Install_Date);
-                                didWork = true; firstColumn = false;
+                                didWork = true; first = false;
                             }
                             if (WorkOrderNum != _workOrderNum)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[WorkOrderNum]=@WorkOrderNum";
+                                command.CommandText += (first ? "" : ",") + "[WorkOrderNum]=@WorkOrderNum";
                                 SqlHelper.AddWithValue(command, "@WorkOrderNum", SqlDbType.VarChar, 8, EvalSqlString(false, true, WorkOrderNum));
-                                didWork = true; firstColumn = false;
+                                didWork = true; first = false;
                             }
                             if (Pr_Code != _pr_Code)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[Pr_Code]=@Pr_Code";
+                                command.CommandText += (first ? "" : ",") + "[Pr_Code]=@Pr_Code";
                                 SqlHelper.AddWithValue(command, "@Pr_Code", SqlDbType.VarChar, 2, EvalSqlString(false, true, Pr_Code));
-                                didWork = true; firstColumn = false;
+                                didWork = true; first = false;
                             }
                             if (RegHours != _regHours)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[RegHours]=@RegHours";
+                                command.CommandText += (first ? "" : ",") + "[RegHours]=@RegHours";
                                 SqlHelper.AddWithValue(command, "@RegHours", RegHours);
-                                didWork = true; firstColumn = false;
+                                didWork = true; first = false;
                             }
                             if (OvrHours != _ovrHours)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[OvrHours]=@OvrHours";
+                                command.CommandText += (first ? "" : ",") + "[OvrHours]=@OvrHours";
                                 SqlHelper.AddWithValue(command, "@OvrHours", OvrHours);
-                                didWork = true; firstColumn = false;
+                                didWork = true; first = false;
                             }
                             if (DoubHours != _doubHours)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[DoubHours]=@DoubHours";
+                                command.CommandText += (first ? "" : ",") + "[DoubHours]=@DoubHours";
                                 SqlHelper.AddWithValue(command, "@DoubHours", DoubHours);
-                                didWork = true; firstColumn = false;
+                                didWork = true; first = false;
                             }
                             if (MiscEarn != _miscEarn)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[MiscEarn]=@MiscEarn";
+                                command.CommandText += (first ? "" : ",") + "[MiscEarn]=@MiscEarn";
                                 SqlHelper.AddWithValue(command, "@MiscEarn", MiscEarn);
-                                didWork = true; firstColumn = false;
+                                didWork = true; first = false;
                             }
                             if (Pay_Cycle != _pay_Cycle)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[Pay_Cycle]=@Pay_Cycle";
+                                command.CommandText += (first ? "" : ",") + "[Pay_Cycle]=@Pay_Cycle";
                                 SqlHelper.AddWithValue(command, "@Pay_Cycle", SqlDbType.Char, 1, EvalSqlString(false, true, Pay_Cycle));
-                                didWork = true; firstColumn = false;
+                                didWork = true; first = false;
                             }
                             if (Rate != _rate)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[Rate]=@Rate";
+                                command.CommandText += (first ? "" : ",") + "[Rate]=@Rate";
                                 SqlHelper.AddWithValue(command, "@Rate", Rate);
-                                didWork = true; firstColumn = false;
+                                didWork = true; first = false;
                             }
                             if (Date_Paid != _date_Paid)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[Date_Paid]=@Date_Paid";
+                                command.CommandText += (first ? "" : ",") + "[Date_Paid]=@Date_Paid";
                                 SqlHelper.AddWithValue(command, "@Date_Paid", Date_Paid);
-                                didWork = true; firstColumn = false;
+                                didWork = true; first = false;
                             }
                             if (HR_PayDate != _hR_PayDate)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[HR_PayDate]=@HR_PayDate";
+                                command.CommandText += (first ? "" : ",") + "[HR_PayDate]=@HR_PayDate";
                                 SqlHelper.AddWithValue(command, "@HR_PayDate", HR_PayDate);
-                                didWork = true; firstColumn = false;
+                                didWork = true; first = false;
                             }
                             if (Style != _style)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[Style]=@Style";
+                                command.CommandText += (first ? "" : ",") + "[Style]=@Style";
                                 SqlHelper.AddWithValue(command, "@Style", SqlDbType.VarChar, 80, EvalSqlString(false, true, Style));
-                                didWork = true; firstColumn = false;
+                                didWork = true; first = false;
                             }
                             if (StyleNum != _styleNum)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[StyleNum]=@StyleNum";
+                                command.CommandText += (first ? "" : ",") + "[StyleNum]=@StyleNum";
                                 SqlHelper.AddWithValue(command, "@StyleNum", SqlDbType.VarChar, 48, EvalSqlString(false, true, StyleNum));
-                                didWork = true; firstColumn = false;
+                                didWork = true; first = false;
                             }
                             if (Store_Loc != _store_Loc)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[Store_Loc]=@Store_Loc";
+                                command.CommandText += (first ? "" : ",") + "[Store_Loc]=@Store_Loc";
                                 SqlHelper.AddWithValue(command, "@Store_Loc", Store_Loc);
-                                didWork = true; firstColumn = false;
+                                didWork = true; first = false;
                             }
                             if (WorkerNumber != _workerNumber)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[WorkerNumber]=@WorkerNumber";
+                                command.CommandText += (first ? "" : ",") + "[WorkerNumber]=@WorkerNumber";
                                 SqlHelper.AddWithValue(command, "@WorkerNumber", WorkerNumber);
-                                didWork = true; firstColumn = false;
+                                didWork = true; first = false;
                             }
                             if (SpecialPeriod != _specialPeriod)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[SpecialPeriod]=@SpecialPeriod";
+                                command.CommandText += (first ? "" : ",") + "[SpecialPeriod]=@SpecialPeriod";
                                 SqlHelper.AddWithValue(command, "@SpecialPeriod", SpecialPeriod);
-                                didWork = true; firstColumn = false;
+                                didWork = true; first = false;
                             }
                             if (DoNotPay != _doNotPay)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[DoNotPay]=@DoNotPay";
+                                command.CommandText += (first ? "" : ",") + "[DoNotPay]=@DoNotPay";
                                 SqlHelper.AddWithValue(command, "@DoNotPay", DoNotPay);
-                                didWork = true; firstColumn = false;
+                                didWork = true; first = false;
                             }
                             if (Load != _load)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[Load]=@Load";
+                                command.CommandText += (first ? "" : ",") + "[Load]=@Load";
                                 SqlHelper.AddWithValue(command, "@Load", Load);
-                                didWork = true; firstColumn = false;
+                                didWork = true; first = false;
                             }
                             if (CertPayroll != _certPayroll)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[CertPayroll]=@CertPayroll";
+                                command.CommandText += (first ? "" : ",") + "[CertPayroll]=@CertPayroll";
                                 SqlHelper.AddWithValue(command, "@CertPayroll", CertPayroll);
-                                didWork = true; firstColumn = false;
+                                didWork = true; first = false;
                             }
                             if (CertRate != _certRate)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[CertRate]=@CertRate";
+                                command.CommandText += (first ? "" : ",") + "[CertRate]=@CertRate";
                                 SqlHelper.AddWithValue(command, "@CertRate", CertRate);
-                                didWork = true; firstColumn = false;
+                                didWork = true; first = false;
                             }
                             if (CertRegHours != _certRegHours)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[CertRegHours]=@CertRegHours";
+                                command.CommandText += (first ? "" : ",") + "[CertRegHours]=@CertRegHours";
                                 SqlHelper.AddWithValue(command, "@CertRegHours", CertRegHours);
-                                didWork = true; firstColumn = false;
+                                didWork = true; first = false;
                             }
                             if (CertOvrHours != _certOvrHours)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[CertOvrHours]=@CertOvrHours";
+                                command.CommandText += (first ? "" : ",") + "[CertOvrHours]=@CertOvrHours";
                                 SqlHelper.AddWithValue(command, "@CertOvrHours", CertOvrHours);
-                                didWork = true; firstColumn = false;
+                                didWork = true; first = false;
                             }
                             if (CertDoubHours != _certDoubHours)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[CertDoubHours]=@CertDoubHours";
+                                command.CommandText += (first ? "" : ",") + "[CertDoubHours]=@CertDoubHours";
                                 SqlHelper.AddWithValue(command, "@CertDoubHours", CertDoubHours);
-                                didWork = true; firstColumn = false;
+                                didWork = true; first = false;
                             }
                             if (CertTotal != _certTotal)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[CertTotal]=@CertTotal";
+                                command.CommandText += (first ? "" : ",") + "[CertTotal]=@CertTotal";
                                 SqlHelper.AddWithValue(command, "@CertTotal", CertTotal);
-                                didWork = true; firstColumn = false;
+                                didWork = true; first = false;
                             }
                             if (DoNotAccrue != _doNotAccrue)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[DoNotAccrue]=@DoNotAccrue";
+                                command.CommandText += (first ? "" : ",") + "[DoNotAccrue]=@DoNotAccrue";
                                 SqlHelper.AddWithValue(command, "@DoNotAccrue", DoNotAccrue);
-                                didWork = true; firstColumn = false;
+                                didWork = true; first = false;
                             }
                             if (IsReferral != _isReferral)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[IsReferral]=@IsReferral";
+                                command.CommandText += (first ? "" : ",") + "[IsReferral]=@IsReferral";
                                 SqlHelper.AddWithValue(command, "@IsReferral", IsReferral);
-                                didWork = true; firstColumn = false;
+                                didWork = true; first = false;
                             }
                             if (HR_ChkNum != _hR_ChkNum)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[HR_ChkNum]=@HR_ChkNum";
+                                command.CommandText += (first ? "" : ",") + "[HR_ChkNum]=@HR_ChkNum";
                                 SqlHelper.AddWithValue(command, "@HR_ChkNum", SqlDbType.VarChar, 6, EvalSqlString(false, true, HR_ChkNum));
-                                didWork = true; firstColumn = false;
+                                didWork = true; first = false;
                             }
                             if (SkillSeqNum != _skillSeqNum)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[SkillSeqNum]=@SkillSeqNum";
+                                command.CommandText += (first ? "" : ",") + "[SkillSeqNum]=@SkillSeqNum";
                                 SqlHelper.AddWithValue(command, "@SkillSeqNum", SkillSeqNum);
-                                didWork = true; firstColumn = false;
+                                didWork = true; first = false;
                             }
                             if (ProvRateSeqNum != _provRateSeqNum)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[ProvRateSeqNum]=@ProvRateSeqNum";
+                                command.CommandText += (first ? "" : ",") + "[ProvRateSeqNum]=@ProvRateSeqNum";
                                 SqlHelper.AddWithValue(command, "@ProvRateSeqNum", ProvRateSeqNum);
-                                didWork = true; firstColumn = false;
+                                didWork = true; first = false;
                             }
                             if (Base != _base)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[Base]=@Base";
+                                command.CommandText += (first ? "" : ",") + "[Base]=@Base";
                                 SqlHelper.AddWithValue(command, "@Base", Base);
-                                didWork = true; firstColumn = false;
+                                didWork = true; first = false;
                             }
                             if (Fringe != _fringe)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[Fringe]=@Fringe";
+                                command.CommandText += (first ? "" : ",") + "[Fringe]=@Fringe";
                                 SqlHelper.AddWithValue(command, "@Fringe", Fringe);
-                                didWork = true; firstColumn = false;
+                                didWork = true; first = false;
                             }
                             if (Misc != _misc)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[Misc]=@Misc";
+                                command.CommandText += (first ? "" : ",") + "[Misc]=@Misc";
                                 SqlHelper.AddWithValue(command, "@Misc", Misc);
-                                didWork = true; firstColumn = false;
+                                didWork = true; first = false;
                             }
                             if (Deduction != _deduction)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[Deduction]=@Deduction";
+                                command.CommandText += (first ? "" : ",") + "[Deduction]=@Deduction";
                                 SqlHelper.AddWithValue(command, "@Deduction", Deduction);
-                                didWork = true; firstColumn = false;
+                                didWork = true; first = false;
                             }
                             if (OTRate != _oTRate)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[OTRate]=@OTRate";
+                                command.CommandText += (first ? "" : ",") + "[OTRate]=@OTRate";
                                 SqlHelper.AddWithValue(command, "@OTRate", OTRate);
-                                didWork = true; firstColumn = false;
+                                didWork = true; first = false;
                             }
                             if (DTRate != _dTRate)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[DTRate]=@DTRate";
+                                command.CommandText += (first ? "" : ",") + "[DTRate]=@DTRate";
                                 SqlHelper.AddWithValue(command, "@DTRate", DTRate);
-                                didWork = true; firstColumn = false;
+                                didWork = true; first = false;
                             }
                             if (QtyInstalled != _qtyInstalled)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[QtyInstalled]=@QtyInstalled";
+                                command.CommandText += (first ? "" : ",") + "[QtyInstalled]=@QtyInstalled";
                                 SqlHelper.AddWithValue(command, "@QtyInstalled", QtyInstalled);
-                                didWork = true; firstColumn = false;
+                                didWork = true; first = false;
                             }
                             if (CertProvRateSeqNum != _certProvRateSeqNum)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[CertProvRateSeqNum]=@CertProvRateSeqNum";
+                                command.CommandText += (first ? "" : ",") + "[CertProvRateSeqNum]=@CertProvRateSeqNum";
                                 SqlHelper.AddWithValue(command, "@CertProvRateSeqNum", CertProvRateSeqNum);
-                                didWork = true; firstColumn = false;
+                                didWork = true; first = false;
                             }
                             if (CertBase != _certBase)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[CertBase]=@CertBase";
+                                command.CommandText += (first ? "" : ",") + "[CertBase]=@CertBase";
                                 SqlHelper.AddWithValue(command, "@CertBase", CertBase);
-                                didWork = true; firstColumn = false;
+                                didWork = true; first = false;
                             }
                             if (CertFringe != _certFringe)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[CertFringe]=@CertFringe";
+                                command.CommandText += (first ? "" : ",") + "[CertFringe]=@CertFringe";
                                 SqlHelper.AddWithValue(command, "@CertFringe", CertFringe);
-                                didWork = true; firstColumn = false;
+                                didWork = true; first = false;
                             }
                             if (CertOTRate != _certOTRate)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[CertOTRate]=@CertOTRate";
+                                command.CommandText += (first ? "" : ",") + "[CertOTRate]=@CertOTRate";
                                 SqlHelper.AddWithValue(command, "@CertOTRate", CertOTRate);
-                                didWork = true; firstColumn = false;
+                                didWork = true; first = false;
                             }
                             if (CertDTRate != _certDTRate)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[CertDTRate]=@CertDTRate";
+                                command.CommandText += (first ? "" : ",") + "[CertDTRate]=@CertDTRate";
                                 SqlHelper.AddWithValue(command, "@CertDTRate", CertDTRate);
-                                didWork = true; firstColumn = false;
+                                didWork = true; first = false;
                             }
                             if (CalculateByPieceWork != _calculateByPieceWork)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[CalculateByPieceWork]=@CalculateByPieceWork";
+                                command.CommandText += (first ? "" : ",") + "[CalculateByPieceWork]=@CalculateByPieceWork";
                                 SqlHelper.AddWithValue(command, "@CalculateByPieceWork", CalculateByPieceWork);
-                                didWork = true; firstColumn = false;
+                                didWork = true; first = false;
                             }
                             if (ProviderInvNum != _providerInvNum)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[ProviderInvNum]=@ProviderInvNum";
+                                command.CommandText += (first ? "" : ",") + "[ProviderInvNum]=@ProviderInvNum";
                                 SqlHelper.AddWithValue(command, "@ProviderInvNum", SqlDbType.VarChar, 20, EvalSqlString(false, true, ProviderInvNum));
-                                didWork = true; firstColumn = false;
+                                didWork = true; first = false;
                             }
                             if (ProviderInvDate != _providerInvDate)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[ProviderInvDate]=@ProviderInvDate";
+                                command.CommandText += (first ? "" : ",") + "[ProviderInvDate]=@ProviderInvDate";
                                 SqlHelper.AddWithValue(command, "@ProviderInvDate", ProviderInvDate);
-                                didWork = true; firstColumn = false;
+                                didWork = true; first = false;
                             }
                             // Optimistic concurrency: the update matches only while
                             // LastChangedDateTime is unchanged since the load. If another writer

@@ -342,59 +342,59 @@ namespace Zenlavo.Model.Common
 						}
 						if (!response.IsError)
 						{
-							// firstColumn starts true and means "no comma yet": the first changed
+							// first starts true and means "no comma yet": the first changed
 							// column is written without a leading comma and sets it false, so each
 							// later column gets one. For example, with only ADJUSTAMT and LOCATION
 							// changed the text becomes "SET
 							// [ADJUSTAMT]=@ADJUSTAMT,[LOCATION]=@LOCATION".
-							bool firstColumn = true;
+							bool first = true;
 							bool originalValuesSet = false;
 							myCommand.CommandText = "UPDATE [dbo].[ItemBarcodeAdjust] SET ";
 							// CHECK EACH PROPERTY FOR CHANGES
 							if (!this.RFMSBARCODE.Equals(this._rFMSBARCODE))
 							{
-								myCommand.CommandText += (firstColumn ? "" : ",") + "[RFMSBARCODE]=@RFMSBARCODE";
+								myCommand.CommandText += (first ? "" : ",") + "[RFMSBARCODE]=@RFMSBARCODE";
 								SqlHelper.AddWithValue(myCommand, "@RFMSBARCODE", this.RFMSBARCODE);
 								originalValuesSet = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (!this.SYSTEMREFNUM.Equals(this._sYSTEMREFNUM))
 							{
-								myCommand.CommandText += (firstColumn ? "" : ",") + "[SYSTEMREFNUM]=@SYSTEMREFNUM";
+								myCommand.CommandText += (first ? "" : ",") + "[SYSTEMREFNUM]=@SYSTEMREFNUM";
 								SqlHelper.AddWithValue(myCommand, "@SYSTEMREFNUM", this.SYSTEMREFNUM);
 								originalValuesSet = true;
-								firstColumn = false;
+								first = false;
 							}
 							// ADJUSTAMT is a double compared exactly, so any difference in the
 							// value counts as a change.
 							if (this.ADJUSTAMT != this._aDJUSTAMT)
 							{
-								myCommand.CommandText += (firstColumn ? "" : ",") + "[ADJUSTAMT]=@ADJUSTAMT";
+								myCommand.CommandText += (first ? "" : ",") + "[ADJUSTAMT]=@ADJUSTAMT";
 								SqlHelper.AddWithValue(myCommand, "@ADJUSTAMT", this.ADJUSTAMT);
 								originalValuesSet = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (this.LOCATION != this._lOCATION)
 							{
-								myCommand.CommandText += (firstColumn ? "" : ",") + "[LOCATION]=@LOCATION";
+								myCommand.CommandText += (first ? "" : ",") + "[LOCATION]=@LOCATION";
 								// The length 12 matches LOCATION_SIZE.
 								SqlHelper.AddWithValue(myCommand, "@LOCATION", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.LOCATION));
 								originalValuesSet = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (!this.CANTADJUST.Equals(this._cANTADJUST))
 							{
-								myCommand.CommandText += (firstColumn ? "" : ",") + "[CANTADJUST]=@CANTADJUST";
+								myCommand.CommandText += (first ? "" : ",") + "[CANTADJUST]=@CANTADJUST";
 								SqlHelper.AddWithValue(myCommand, "@CANTADJUST", this.CANTADJUST);
 								originalValuesSet = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (this.BARCODESTR != this._bARCODESTR)
 							{
-								myCommand.CommandText += (firstColumn ? "" : ",") + "[BARCODESTR]=@BARCODESTR";
+								myCommand.CommandText += (first ? "" : ",") + "[BARCODESTR]=@BARCODESTR";
 								SqlHelper.AddWithValue(myCommand, "@BARCODESTR", SqlDbType.Char, 99, AbstractBaseModel.EvalSqlString(false, true, this.BARCODESTR)); // 99=BARCODESTR MAX LENGTH
 								originalValuesSet = true;
-								firstColumn = false;
+								first = false;
 							}
 							myCommand.CommandText += " WHERE [SEQNUM]=@SEQNUM ";
 							SqlHelper.AddWithValue(myCommand, "@SEQNUM", this.SEQNUM);

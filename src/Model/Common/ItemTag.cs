@@ -735,8 +735,8 @@ namespace Zenlavo.Model.Common
                         if (!errors.IsError)
                         {
                             ///It's easier to read and debug embedded SQL this way...
-                            bool firstColumn = true;
-                            // firstColumn is true until the first changed column is added. A
+                            bool first = true;
+                            // first is true until the first changed column is added. A
                             // comma goes in front of every column after the first. For example,
                             // changing Manf and Color gives "SET [Manf]=@Manf,[Color]=@Color".
                             bool PerformUpdate = false;
@@ -745,278 +745,278 @@ namespace Zenlavo.Model.Common
                             // this compares content, and for doubles it compares exact values.
                             if (Item_Num != _item_Num)
                             {
-                                cmd.CommandText += (firstColumn == false ? "," : "") + "[Item_Num]=@Item_Num";
+                                cmd.CommandText += (first == false ? "," : "") + "[Item_Num]=@Item_Num";
                                 // Every string column is sent as a sized VarChar, run through
                                 // EvalSqlString. The length matches the size constants above (48
                                 // here).
                                 cmd.AddWithValue("@Item_Num", SqlDbType.VarChar, 48, EvalSqlString(false, false, Item_Num));
                                 PerformUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
 
                             if (Pr_Code != _pr_Code)
                             {
-                                cmd.CommandText += (firstColumn == false ? "," : "") + "[Pr_Code]=@Pr_Code";
+                                cmd.CommandText += (first == false ? "," : "") + "[Pr_Code]=@Pr_Code";
                                 cmd.AddWithValue("@Pr_Code", SqlDbType.VarChar, 2, EvalSqlString(false, false, Pr_Code));
                                 PerformUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
 
                             if (Manf != _manf)
                             {
-                                cmd.CommandText += (firstColumn == false ? "," : "") + "[Manf]=@Manf";
+                                cmd.CommandText += (first == false ? "," : "") + "[Manf]=@Manf";
                                 cmd.AddWithValue("@Manf", SqlDbType.VarChar, 80, EvalSqlString(false, false, Manf));
                                 PerformUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
 
                             if (Units != _units)
                             {
-                                cmd.CommandText += (firstColumn == false ? "," : "") + "[Units]=@Units";
+                                cmd.CommandText += (first == false ? "," : "") + "[Units]=@Units";
                                 cmd.AddWithValue("@Units", SqlDbType.VarChar, 4, EvalSqlString(false, false, Units));
                                 PerformUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
 
                             if (Style != _style)
                             {
-                                cmd.CommandText += (firstColumn == false ? "," : "") + "[Style]=@Style";
+                                cmd.CommandText += (first == false ? "," : "") + "[Style]=@Style";
                                 cmd.AddWithValue("@Style", SqlDbType.VarChar, 80, EvalSqlString(false, false, Style));
                                 PerformUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
 
                             if (Color != _color)
                             {
-                                cmd.CommandText += (firstColumn == false ? "," : "") + "[Color]=@Color";
+                                cmd.CommandText += (first == false ? "," : "") + "[Color]=@Color";
                                 cmd.AddWithValue("@Color", SqlDbType.VarChar, 80, EvalSqlString(false, false, Color));
                                 PerformUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
 
                             if (Qty_Used != _qty_Used)
                             {
-                                cmd.CommandText += (firstColumn == false ? "," : "") + "[Qty_Used]=@Qty_Used";
+                                cmd.CommandText += (first == false ? "," : "") + "[Qty_Used]=@Qty_Used";
                                 // Numeric and bool values are passed without an explicit type or
                                 // size, so the SQL type comes from the CLR type of the value.
                                 cmd.AddWithValue("@Qty_Used", Qty_Used);
                                 PerformUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
 
                             if (Qty_Rcvd != _qty_Rcvd)
                             {
-                                cmd.CommandText += (firstColumn == false ? "," : "") + "[Qty_Rcvd]=@Qty_Rcvd";
+                                cmd.CommandText += (first == false ? "," : "") + "[Qty_Rcvd]=@Qty_Rcvd";
                                 cmd.AddWithValue("@Qty_Rcvd", Qty_Rcvd);
                                 PerformUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
 
                             if (Qty_Resv != _qty_Resv)
                             {
-                                cmd.CommandText += (firstColumn == false ? "," : "") + "[Qty_Resv]=@Qty_Resv";
+                                cmd.CommandText += (first == false ? "," : "") + "[Qty_Resv]=@Qty_Resv";
                                 cmd.AddWithValue("@Qty_Resv", Qty_Resv);
                                 PerformUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
 
                             if (Qty_Avail != _qty_Avail)
                             {
-                                cmd.CommandText += (firstColumn == false ? "," : "") + "[Qty_Avail]=@Qty_Avail";
+                                cmd.CommandText += (first == false ? "," : "") + "[Qty_Avail]=@Qty_Avail";
                                 cmd.AddWithValue("@Qty_Avail", Qty_Avail);
                                 PerformUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
 
                             if (Unit_Price != _unit_Price)
                             {
-                                cmd.CommandText += (firstColumn == false ? "," : "") + "[Unit_Price]=@Unit_Price";
+                                cmd.CommandText += (first == false ? "," : "") + "[Unit_Price]=@Unit_Price";
                                 cmd.AddWithValue("@Unit_Price", Unit_Price);
                                 PerformUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
 
                             // Date is compared with !=, so whether an equal but separate Date
                             // counts as unchanged depends on how that type defines equality.
                             if (Inv_Date != _inv_Date)
                             {
-                                cmd.CommandText += (firstColumn == false ? "," : "") + "[Inv_Date]=@Inv_Date";
+                                cmd.CommandText += (first == false ? "," : "") + "[Inv_Date]=@Inv_Date";
                                 // The Date object itself is passed as the parameter value, and
                                 // null is possible here. How it reaches the database depends on
                                 // this AddWithValue overload.
                                 cmd.AddWithValue("@Inv_Date", Inv_Date);
                                 PerformUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
 
                             if (Supplier != _supplier)
                             {
-                                cmd.CommandText += (firstColumn == false ? "," : "") + "[Supplier]=@Supplier";
+                                cmd.CommandText += (first == false ? "," : "") + "[Supplier]=@Supplier";
                                 cmd.AddWithValue("@Supplier", SqlDbType.VarChar, 80, EvalSqlString(false, false, Supplier));
                                 PerformUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
 
                             if (Date_Rcvd != _date_Rcvd)
                             {
-                                cmd.CommandText += (firstColumn == false ? "," : "") + "[Date_Rcvd]=@Date_Rcvd";
+                                cmd.CommandText += (first == false ? "," : "") + "[Date_Rcvd]=@Date_Rcvd";
                                 cmd.AddWithValue("@Date_Rcvd", Date_Rcvd);
                                 PerformUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
 
                             if (Freight != _freight)
                             {
-                                cmd.CommandText += (firstColumn == false ? "," : "") + "[Freight]=@Freight";
+                                cmd.CommandText += (first == false ? "," : "") + "[Freight]=@Freight";
                                 cmd.AddWithValue("@Freight", Freight);
                                 PerformUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
 
                             if (Net_Cost != _net_Cost)
                             {
-                                cmd.CommandText += (firstColumn == false ? "," : "") + "[Net_Cost]=@Net_Cost";
+                                cmd.CommandText += (first == false ? "," : "") + "[Net_Cost]=@Net_Cost";
                                 cmd.AddWithValue("@Net_Cost", Net_Cost);
                                 PerformUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
 
                             if (Grs_Cost != _grs_Cost)
                             {
-                                cmd.CommandText += (firstColumn == false ? "," : "") + "[Grs_Cost]=@Grs_Cost";
+                                cmd.CommandText += (first == false ? "," : "") + "[Grs_Cost]=@Grs_Cost";
                                 cmd.AddWithValue("@Grs_Cost", Grs_Cost);
                                 PerformUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
 
                             if (Inv_Num != _inv_Num)
                             {
-                                cmd.CommandText += (firstColumn == false ? "," : "") + "[Inv_Num]=@Inv_Num";
+                                cmd.CommandText += (first == false ? "," : "") + "[Inv_Num]=@Inv_Num";
                                 cmd.AddWithValue("@Inv_Num", SqlDbType.VarChar, 22, EvalSqlString(false, false, Inv_Num));
                                 PerformUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
 
                             if (Comments != _comments)
                             {
-                                cmd.CommandText += (firstColumn == false ? "," : "") + "[Comments]=@Comments";
+                                cmd.CommandText += (first == false ? "," : "") + "[Comments]=@Comments";
                                 cmd.AddWithValue("@Comments", SqlDbType.VarChar, 30, EvalSqlString(false, false, Comments));
                                 PerformUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
 
                             if (SeqNum != _seqNum)
                             {
-                                cmd.CommandText += (firstColumn == false ? "," : "") + "[SeqNum]=@SeqNum";
+                                cmd.CommandText += (first == false ? "," : "") + "[SeqNum]=@SeqNum";
                                 cmd.AddWithValue("@SeqNum", SeqNum);
                                 PerformUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
 
                             if (LadingNum != _ladingNum)
                             {
-                                cmd.CommandText += (firstColumn == false ? "," : "") + "[LadingNum]=@LadingNum";
+                                cmd.CommandText += (first == false ? "," : "") + "[LadingNum]=@LadingNum";
                                 cmd.AddWithValue("@LadingNum", SqlDbType.VarChar, 12, EvalSqlString(false, false, LadingNum));
                                 PerformUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
 
                             if (SerialNo != _serialNo)
                             {
-                                cmd.CommandText += (firstColumn == false ? "," : "") + "[SerialNo]=@SerialNo";
+                                cmd.CommandText += (first == false ? "," : "") + "[SerialNo]=@SerialNo";
                                 cmd.AddWithValue("@SerialNo", SqlDbType.VarChar, 40, EvalSqlString(false, false, SerialNo));
                                 PerformUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
 
                             if (RunLot != _runLot)
                             {
-                                cmd.CommandText += (firstColumn == false ? "," : "") + "[RunLot]=@RunLot";
+                                cmd.CommandText += (first == false ? "," : "") + "[RunLot]=@RunLot";
                                 cmd.AddWithValue("@RunLot", SqlDbType.VarChar, 48, EvalSqlString(false, false, RunLot));
                                 PerformUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
 
                             if (Location != _location)
                             {
-                                cmd.CommandText += (firstColumn == false ? "," : "") + "[Location]=@Location";
+                                cmd.CommandText += (first == false ? "," : "") + "[Location]=@Location";
                                 cmd.AddWithValue("@Location", SqlDbType.VarChar, 12, EvalSqlString(false, false, Location));
                                 PerformUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
 
                             if (PrivLabelCo != _privLabelCo)
                             {
-                                cmd.CommandText += (firstColumn == false ? "," : "") + "[PrivLabelCo]=@PrivLabelCo";
+                                cmd.CommandText += (first == false ? "," : "") + "[PrivLabelCo]=@PrivLabelCo";
                                 cmd.AddWithValue("@PrivLabelCo", SqlDbType.VarChar, 80, EvalSqlString(false, false, PrivLabelCo));
                                 PerformUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
 
                             if (PONumber != _pONumber)
                             {
-                                cmd.CommandText += (firstColumn == false ? "," : "") + "[PONumber]=@PONumber";
+                                cmd.CommandText += (first == false ? "," : "") + "[PONumber]=@PONumber";
                                 cmd.AddWithValue("@PONumber", SqlDbType.VarChar, 12, EvalSqlString(false, false, PONumber));
                                 PerformUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
 
                             if (SoftReserve != _softReserve)
                             {
-                                cmd.CommandText += (firstColumn == false ? "," : "") + "[SoftReserve]=@SoftReserve";
+                                cmd.CommandText += (first == false ? "," : "") + "[SoftReserve]=@SoftReserve";
                                 cmd.AddWithValue("@SoftReserve", SoftReserve);
                                 PerformUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
 
                             if (SystemRefNum != _systemRefNum)
                             {
-                                cmd.CommandText += (firstColumn == false ? "," : "") + "[SystemRefNum]=@SystemRefNum";
+                                cmd.CommandText += (first == false ? "," : "") + "[SystemRefNum]=@SystemRefNum";
                                 cmd.AddWithValue("@SystemRefNum", SystemRefNum);
                                 PerformUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
 
                             if (Load != _load)
                             {
-                                cmd.CommandText += (firstColumn == false ? "," : "") + "[Load]=@Load";
+                                cmd.CommandText += (first == false ? "," : "") + "[Load]=@Load";
                                 cmd.AddWithValue("@Load", Load);
                                 PerformUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
 
                             if (Store != _store)
                             {
-                                cmd.CommandText += (firstColumn == false ? "," : "") + "[Store]=@Store";
+                                cmd.CommandText += (first == false ? "," : "") + "[Store]=@Store";
                                 cmd.AddWithValue("@Store", Store);
                                 PerformUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
 
                             if (ColorNum != _colorNum)
                             {
-                                cmd.CommandText += (firstColumn == false ? "," : "") + "[ColorNum]=@ColorNum";
+                                cmd.CommandText += (first == false ? "," : "") + "[ColorNum]=@ColorNum";
                                 cmd.AddWithValue("@ColorNum", SqlDbType.VarChar, 80, EvalSqlString(false, false, ColorNum));
                                 PerformUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
 
                             if (UserName != _userName)
                             {
-                                cmd.CommandText += (firstColumn == false ? "," : "") + "[UserName]=@UserName";
+                                cmd.CommandText += (first == false ? "," : "") + "[UserName]=@UserName";
                                 cmd.AddWithValue("@UserName", SqlDbType.VarChar, 100, EvalSqlString(false, false, UserName));
                                 PerformUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
 
                             // Receiving is the last column that can be updated. SysID and the four
                             // audit columns are never set by this UPDATE.
                             if (Receiving != _receiving)
                             {
-                                cmd.CommandText += (firstColumn == false ? "," : "") + "[Receiving]=@Receiving";
+                                cmd.CommandText += (first == false ? "," : "") + "[Receiving]=@Receiving";
                                 cmd.AddWithValue("@Receiving", Receiving);
                                 PerformUpdate = true;
-                                firstColumn = false;
+                                first = false;
                             }
 
 

@@ -440,72 +440,72 @@ namespace Zenlavo.Model.Common
                      // the column gets no leading comma. Once one column is added it becomes
                      // false, and every later column is prefixed with ",". For example, a change
                      // to BillQty and Status gives "SET [BillQty]=@BillQty,[Status]=@Status".
-                     bool firstColumn = true;
+                     bool first = true;
                      bool sqlChange = false;
                      command.CommandText = "UPDATE [dbo].[LineExtra] SET ";
                      if (Inv_Num != _inv_Num)
                      {
-                        command.CommandText += (firstColumn ? "" : ",") + "[Inv_Num]=@Inv_Num";
+                        command.CommandText += (first ? "" : ",") + "[Inv_Num]=@Inv_Num";
                         command.AddWithValue("@Inv_Num", SqlDbType.VarChar, 8, Zenlavo.Model.AbstractBaseModel.EvalSqlString(false, true, Inv_Num));
                         sqlChange = true;
-                        firstColumn = false;
+                        first = false;
                      }
                      if (Line_Num != _line_Num)
                      {
-                        command.CommandText += (firstColumn ? "" : ",") + "[Line_Num]=@Line_Num";
+                        command.CommandText += (first ? "" : ",") + "[Line_Num]=@Line_Num";
                         command.AddWithValue("@Line_Num", Line_Num);
                         sqlChange = true;
-                        firstColumn = false;
+                        first = false;
                      }
                      if (BillQty != _billQty)
                      {
-                        command.CommandText += (firstColumn ? "" : ",") + "[BillQty]=@BillQty";
+                        command.CommandText += (first ? "" : ",") + "[BillQty]=@BillQty";
                         command.AddWithValue("@BillQty", BillQty);
                         sqlChange = true;
-                        firstColumn = false;
+                        first = false;
                      }
                      if (LineArea != _lineArea)
                      {
-                        command.CommandText += (firstColumn ? "" : ",") + "[LineArea]=@LineArea";
+                        command.CommandText += (first ? "" : ",") + "[LineArea]=@LineArea";
                         command.AddWithValue("@LineArea", SqlDbType.VarChar, 50, Zenlavo.Model.AbstractBaseModel.EvalSqlString(false, true, LineArea));
                         sqlChange = true;
-                        firstColumn = false;
+                        first = false;
                      }
                      if (ColorSeqNum != _colorSeqNum)
                      {
-                        command.CommandText += (firstColumn ? "" : ",") + "[ColorSeqNum]=@ColorSeqNum";
+                        command.CommandText += (first ? "" : ",") + "[ColorSeqNum]=@ColorSeqNum";
                         command.AddWithValue("@ColorSeqNum", ColorSeqNum);
                         sqlChange = true;
-                        firstColumn = false;
+                        first = false;
                      }
                      if (Status != _status)
                      {
-                        command.CommandText += (firstColumn ? "" : ",") + "[Status]=@Status";
+                        command.CommandText += (first ? "" : ",") + "[Status]=@Status";
                         command.AddWithValue("@Status", Status);
                         sqlChange = true;
-                        firstColumn = false;
+                        first = false;
                      }
                      if (TotalLocked != _totalLocked)
                      {
-                        command.CommandText += (firstColumn ? "" : ",") + "[TotalLocked]=@TotalLocked";
+                        command.CommandText += (first ? "" : ",") + "[TotalLocked]=@TotalLocked";
                         command.AddWithValue("@TotalLocked", TotalLocked);
                         sqlChange = true;
-                        firstColumn = false;
+                        first = false;
                      }
                      if (ExtraSpace != _extraSpace)
                      {
-                        command.CommandText += (firstColumn ? "" : ",") + "[ExtraSpace]=@ExtraSpace";
+                        command.CommandText += (first ? "" : ",") + "[ExtraSpace]=@ExtraSpace";
                         // Char is fixed width, so the stored value is padded to 144 characters.
                         command.AddWithValue("@ExtraSpace", SqlDbType.Char, 144, Zenlavo.Model.AbstractBaseModel.EvalSqlString(false, true, ExtraSpace));
                         sqlChange = true;
-                        firstColumn = false;
+                        first = false;
                      }
                      if (PriceListSeqNum != _priceListSeqNum)
                      {
-                        command.CommandText += (firstColumn ? "" : ",") + "[PriceListSeqNum]=@PriceListSeqNum";
+                        command.CommandText += (first ? "" : ",") + "[PriceListSeqNum]=@PriceListSeqNum";
                         command.AddWithValue("@PriceListSeqNum", PriceListSeqNum);
                         sqlChange = true;
-                        firstColumn = false;
+                        first = false;
                      }
                      // Add the where clause
                      command.CommandText += " WHERE [SeqNum]=@SeqNum ";

@@ -282,69 +282,69 @@ namespace Zenlavo.Model.Common
 
                         if (!r.IsError)
                         {
-                            bool firstColumn = true;
+                            bool first = true;
                             bool updateNeeded = false;
                             // Dirty-field update: each changed property adds "[Col]=@Col" and its
-                            // parameter. firstColumn starts true, so the first column gets no
+                            // parameter. first starts true, so the first column gets no
                             // leading comma and later ones do. For example, changing only To and
                             // IsSend gives "SET [To]=@To,[IsSend]=@IsSend".
                             cmd.CommandText = "UPDATE [dbo].[Notification_SMSQueue] SET ";
                             
                             if (From != _from) 
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[From]=@From";
+                                cmd.CommandText += (first ? "" : ",") + "[From]=@From";
                                 SqlHelper.AddWithValue(cmd, "@From", SqlDbType.VarChar, 32, EvalSqlString(false, true, From));
                                 updateNeeded = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (To != _to) 
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[To]=@To";
+                                cmd.CommandText += (first ? "" : ",") + "[To]=@To";
                                 SqlHelper.AddWithValue(cmd, "@To", SqlDbType.VarChar, 32, EvalSqlString(false, true, To));
                                 updateNeeded = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (DateTime != _dateTime) 
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[DateTime]=@DateTime";
+                                cmd.CommandText += (first ? "" : ",") + "[DateTime]=@DateTime";
                                 SqlHelper.AddWithValue(cmd, "@DateTime", DateTime);
                                 updateNeeded = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (Message != _message) 
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[Message]=@Message";
+                                cmd.CommandText += (first ? "" : ",") + "[Message]=@Message";
                                 SqlHelper.AddWithValue(cmd, "@Message", SqlDbType.VarChar, -1, EvalSqlString(false, true, Message));
                                 updateNeeded = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (Return != _return) 
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[Return]=@Return";
+                                cmd.CommandText += (first ? "" : ",") + "[Return]=@Return";
                                 SqlHelper.AddWithValue(cmd, "@Return", SqlDbType.VarChar, -1, EvalSqlString(false, true, Return));
                                 updateNeeded = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (IsSend != _isSend) 
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[IsSend]=@IsSend";
+                                cmd.CommandText += (first ? "" : ",") + "[IsSend]=@IsSend";
                                 SqlHelper.AddWithValue(cmd, "@IsSend", IsSend);
                                 updateNeeded = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (IsError != _isError) 
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[IsError]=@IsError";
+                                cmd.CommandText += (first ? "" : ",") + "[IsError]=@IsError";
                                 SqlHelper.AddWithValue(cmd, "@IsError", IsError);
                                 updateNeeded = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (Notification_SMSSeqNum != _notification_SMSSeqNum) 
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[Notification_SMSSeqNum]=@Notification_SMSSeqNum";
+                                cmd.CommandText += (first ? "" : ",") + "[Notification_SMSSeqNum]=@Notification_SMSSeqNum";
                                 SqlHelper.AddWithValue(cmd, "@Notification_SMSSeqNum", Notification_SMSSeqNum);
                                 updateNeeded = true;
-                                firstColumn = false;
+                                first = false;
                             }
 
                             //Append WHERE for update based on primary key. 

@@ -185,7 +185,7 @@ namespace Zenlavo.Model.Common {
                         }
 
                         if (!opResponse.IsError) {
-                            bool firstColumn = true;
+                            bool first = true;
                             bool anyValuesChanged = false;
 
                             cmd.CommandText = "UPDATE [dbo].[OrderOrigin] SET ";
@@ -193,11 +193,11 @@ namespace Zenlavo.Model.Common {
                             // Only Origin is written. It is compared with the cached value from
                             // the last load, so an unchanged record sends no UPDATE at all.
                             if (this.Origin != this._origin) {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[Origin]=@Origin";
+                                cmd.CommandText += (first ? "" : ",") + "[Origin]=@Origin";
                                 // Length 20 matches ORIGIN_SIZE and the column size.
                                 Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@Origin", System.Data.SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Origin));
                                 anyValuesChanged = true;
-                                firstColumn = false;
+                                first = false;
                             }
 
                             cmd.CommandText += " WHERE [SeqNum]=@SeqNum ";

@@ -251,106 +251,106 @@ namespace Zenlavo.Model.Common
 
                         if (!result.IsError)
                         {
-                            bool firstColumn = true;
+                            bool first = true;
                             bool wasChange = false;
 
-                            // The firstColumn flag stays true until the first changed column is
+                            // The first flag stays true until the first changed column is
                             // appended, and every later column is prefixed with a comma. With
                             // three changed columns the text reads "SET [A]=@A,[B]=@B,[C]=@C".
                             cmd.CommandText = "UPDATE [dbo].[PROREFLN] SET ";
                             if (Inv_Num != _inv_Num)
                             {
-                                cmd.CommandText += (!firstColumn ? "," : "") + "[Inv_Num]=@Inv_Num";
+                                cmd.CommandText += (!first ? "," : "") + "[Inv_Num]=@Inv_Num";
                                 // Inv_Num is bound as char(8), and the *Calc columns below as
                                 // char(40). The same sizes are used in the INSERT, so both
                                 // statements must stay in step with the table definition.
                                 SqlHelper.AddWithValue(cmd, "@Inv_Num", System.Data.SqlDbType.Char, 8, EvalSqlString(false, true, Inv_Num));
                                 wasChange = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (Line_Num != _line_Num)
                             {
-                                cmd.CommandText += (!firstColumn ? "," : "") + "[Line_Num]=@Line_Num";
+                                cmd.CommandText += (!first ? "," : "") + "[Line_Num]=@Line_Num";
                                 SqlHelper.AddWithValue(cmd, "@Line_Num", Line_Num);
                                 wasChange = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (Pr_Code != _pr_Code)
                             {
-                                cmd.CommandText += (!firstColumn ? "," : "") + "[Pr_Code]=@Pr_Code";
+                                cmd.CommandText += (!first ? "," : "") + "[Pr_Code]=@Pr_Code";
                                 SqlHelper.AddWithValue(cmd, "@Pr_Code", Pr_Code);
                                 wasChange = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (RetailPrice != _retailPrice)
                             {
-                                cmd.CommandText += (!firstColumn ? "," : "") + "[RetailPrice]=@RetailPrice";
+                                cmd.CommandText += (!first ? "," : "") + "[RetailPrice]=@RetailPrice";
                                 SqlHelper.AddWithValue(cmd, "@RetailPrice", RetailPrice);
                                 wasChange = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (MemberPrice != _memberPrice)
                             {
-                                cmd.CommandText += (!firstColumn ? "," : "") + "[MemberPrice]=@MemberPrice";
+                                cmd.CommandText += (!first ? "," : "") + "[MemberPrice]=@MemberPrice";
                                 SqlHelper.AddWithValue(cmd, "@MemberPrice", MemberPrice);
                                 wasChange = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (MemberPriceCalc != _memberPriceCalc)
                             {
-                                cmd.CommandText += (!firstColumn ? "," : "") + "[MemberPriceCalc]=@MemberPriceCalc";
+                                cmd.CommandText += (!first ? "," : "") + "[MemberPriceCalc]=@MemberPriceCalc";
                                 SqlHelper.AddWithValue(cmd, "@MemberPriceCalc", System.Data.SqlDbType.Char, 40, EvalSqlString(false, true, MemberPriceCalc));
                                 wasChange = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (ClientPrice != _clientPrice)
                             {
-                                cmd.CommandText += (!firstColumn ? "," : "") + "[ClientPrice]=@ClientPrice";
+                                cmd.CommandText += (!first ? "," : "") + "[ClientPrice]=@ClientPrice";
                                 SqlHelper.AddWithValue(cmd, "@ClientPrice", ClientPrice);
                                 wasChange = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (Base != _base)
                             {
-                                cmd.CommandText += (!firstColumn ? "," : "") + "[Base]=@Base";
+                                cmd.CommandText += (!first ? "," : "") + "[Base]=@Base";
                                 SqlHelper.AddWithValue(cmd, "@Base", Base);
                                 wasChange = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (BaseCalc != _baseCalc)
                             {
-                                cmd.CommandText += (!firstColumn ? "," : "") + "[BaseCalc]=@BaseCalc";
+                                cmd.CommandText += (!first ? "," : "") + "[BaseCalc]=@BaseCalc";
                                 SqlHelper.AddWithValue(cmd, "@BaseCalc", System.Data.SqlDbType.Char, 40, EvalSqlString(false, true, BaseCalc));
                                 wasChange = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (Percent_ != _percent_)
                             {
-                                cmd.CommandText += (!firstColumn ? "," : "") + "[Percent_]=@Percent_";
+                                cmd.CommandText += (!first ? "," : "") + "[Percent_]=@Percent_";
                                 SqlHelper.AddWithValue(cmd, "@Percent_", Percent_);
                                 wasChange = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (PercentCalc != _percentCalc)
                             {
-                                cmd.CommandText += (!firstColumn ? "," : "") + "[PercentCalc]=@PercentCalc";
+                                cmd.CommandText += (!first ? "," : "") + "[PercentCalc]=@PercentCalc";
                                 SqlHelper.AddWithValue(cmd, "@PercentCalc", System.Data.SqlDbType.Char, 40, EvalSqlString(false, true, PercentCalc));
                                 wasChange = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (Referral != _referral)
                             {
-                                cmd.CommandText += (!firstColumn ? "," : "") + "[Referral]=@Referral";
+                                cmd.CommandText += (!first ? "," : "") + "[Referral]=@Referral";
                                 SqlHelper.AddWithValue(cmd, "@Referral", Referral);
                                 wasChange = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (Qty != _qty)
                             {
-                                cmd.CommandText += (!firstColumn ? "," : "") + "[Qty]=@Qty";
+                                cmd.CommandText += (!first ? "," : "") + "[Qty]=@Qty";
                                 SqlHelper.AddWithValue(cmd, "@Qty", Qty);
                                 wasChange = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             // The WHERE clause is always appended, even when nothing changed, but
                             // the command only runs when wasChange is set.

@@ -218,17 +218,17 @@ namespace Zenlavo.Model.Common {
                         }
                         // Save only if Validation did not fail
                         if (!response.IsError) {
-                            // firstColumn stays true until the first changed column is appended, so only
+                            // first stays true until the first changed column is appended, so only
                             // later columns get a leading comma and the SET list never starts with
                             // one.
-                            bool firstColumn=true;
+                            bool first=true;
                             bool changes=false;
                             cmd.CommandText="UPDATE [dbo].[PersonalTimeOff] SET ";
-                            if (PerSeqNum!=_perSeqNum) { cmd.CommandText+=(!firstColumn ? ",":"")+"[PerSeqNum]=@PerSeqNum"; SqlHelper.AddWithValue(cmd, "@PerSeqNum", PerSeqNum); changes=true; firstColumn=false; }
-                            if (Type!=_type) { cmd.CommandText+=(!firstColumn ? ",":"")+"[Type]=@Type"; SqlHelper.AddWithValue(cmd, "@Type", SqlDbType.Char, 1, PersonalTimeOff.EvalSqlString(false, true, Type)); changes=true; firstColumn=false; }
-                            if (Date!=_date) { cmd.CommandText+=(!firstColumn ? ",":"")+"[Date]=@Date"; SqlHelper.AddWithValue(cmd, "@Date", Date); changes=true; firstColumn=false; }
-                            if (DaysOff!=_daysOff) { cmd.CommandText+=(!firstColumn ? ",":"")+"[DaysOff]=@DaysOff"; SqlHelper.AddWithValue(cmd, "@DaysOff", DaysOff); changes=true; firstColumn=false; }
-                            if (Reason!=_reason) { cmd.CommandText+=(!firstColumn ? ",":"")+"[Reason]=@Reason"; SqlHelper.AddWithValue(cmd, "@Reason", SqlDbType.VarChar, 30, PersonalTimeOff.EvalSqlString(false, true, Reason)); changes=true; firstColumn=false; }
+                            if (PerSeqNum!=_perSeqNum) { cmd.CommandText+=(!first ? ",":"")+"[PerSeqNum]=@PerSeqNum"; SqlHelper.AddWithValue(cmd, "@PerSeqNum", PerSeqNum); changes=true; first=false; }
+                            if (Type!=_type) { cmd.CommandText+=(!first ? ",":"")+"[Type]=@Type"; SqlHelper.AddWithValue(cmd, "@Type", SqlDbType.Char, 1, PersonalTimeOff.EvalSqlString(false, true, Type)); changes=true; first=false; }
+                            if (Date!=_date) { cmd.CommandText+=(!first ? ",":"")+"[Date]=@Date"; SqlHelper.AddWithValue(cmd, "@Date", Date); changes=true; first=false; }
+                            if (DaysOff!=_daysOff) { cmd.CommandText+=(!first ? ",":"")+"[DaysOff]=@DaysOff"; SqlHelper.AddWithValue(cmd, "@DaysOff", DaysOff); changes=true; first=false; }
+                            if (Reason!=_reason) { cmd.CommandText+=(!first ? ",":"")+"[Reason]=@Reason"; SqlHelper.AddWithValue(cmd, "@Reason", SqlDbType.VarChar, 30, PersonalTimeOff.EvalSqlString(false, true, Reason)); changes=true; first=false; }
                             cmd.CommandText+=" WHERE [SeqNum]=@SeqNum ";
                             SqlHelper.AddWithValue(cmd, "@SeqNum", SeqNum);
                             // Optimistic concurrency: the row is updated only if

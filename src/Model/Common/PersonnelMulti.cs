@@ -1609,7 +1609,7 @@ namespace Zenlavo.Model.Common
                         {
                             // an indicator as to whether or not we should proceed with the
                             // query
-                            bool firstColumn = true;
+                            bool first = true;
 
                             // an indicator as to whether or not we ever changed anything about 
                             // the statement..in other words if we never have to change the query
@@ -1625,27 +1625,27 @@ namespace Zenlavo.Model.Common
                             // bit-level difference counts as a change.
                             if (PerSeqNum != _perSeqNum)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[PerSeqNum]=@PerSeqNum";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[PerSeqNum]=@PerSeqNum";
 
                                 SqlHelper.AddWithValue(Command, "@PerSeqNum", PerSeqNum);
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (DeptSeqNum != _deptSeqNum)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[DeptSeqNum]=@DeptSeqNum";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[DeptSeqNum]=@DeptSeqNum";
 
                                 SqlHelper.AddWithValue(Command, "@DeptSeqNum", DeptSeqNum);
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (EarningsState1 != _earningsState1)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[EarningsState1]=@EarningsState1";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[EarningsState1]=@EarningsState1";
 
                                 // The earnings and tax state columns are sent as Char(5). The
                                 // value passes through EvalSqlString before being bound.
@@ -1653,802 +1653,802 @@ namespace Zenlavo.Model.Common
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (EarningsState2 != _earningsState2)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[EarningsState2]=@EarningsState2";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[EarningsState2]=@EarningsState2";
 
                                 SqlHelper.AddWithValue(Command, "@EarningsState2", SqlDbType.Char, 5, EvalSqlString(false, true, EarningsState2));
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (EarningsState3 != _earningsState3)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[EarningsState3]=@EarningsState3";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[EarningsState3]=@EarningsState3";
 
                                 SqlHelper.AddWithValue(Command, "@EarningsState3", SqlDbType.Char, 5, EvalSqlString(false, true, EarningsState3));
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (EarningsState4 != _earningsState4)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[EarningsState4]=@EarningsState4";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[EarningsState4]=@EarningsState4";
 
                                 SqlHelper.AddWithValue(Command, "@EarningsState4", SqlDbType.Char, 5, EvalSqlString(false, true, EarningsState4));
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (EarningsState5 != _earningsState5)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[EarningsState5]=@EarningsState5";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[EarningsState5]=@EarningsState5";
 
                                 SqlHelper.AddWithValue(Command, "@EarningsState5", SqlDbType.Char, 5, EvalSqlString(false, true, EarningsState5));
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (EarningsState6 != _earningsState6)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[EarningsState6]=@EarningsState6";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[EarningsState6]=@EarningsState6";
 
                                 SqlHelper.AddWithValue(Command, "@EarningsState6", SqlDbType.Char, 5, EvalSqlString(false, true, EarningsState6));
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (EarningsState7 != _earningsState7)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[EarningsState7]=@EarningsState7";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[EarningsState7]=@EarningsState7";
 
                                 SqlHelper.AddWithValue(Command, "@EarningsState7", SqlDbType.Char, 5, EvalSqlString(false, true, EarningsState7));
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (EarningsState8 != _earningsState8)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[EarningsState8]=@EarningsState8";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[EarningsState8]=@EarningsState8";
 
                                 SqlHelper.AddWithValue(Command, "@EarningsState8", SqlDbType.Char, 5, EvalSqlString(false, true, EarningsState8));
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (EarningsState9 != _earningsState9)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[EarningsState9]=@EarningsState9";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[EarningsState9]=@EarningsState9";
 
                                 SqlHelper.AddWithValue(Command, "@EarningsState9", SqlDbType.Char, 5, EvalSqlString(false, true, EarningsState9));
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (EarningsState10 != _earningsState10)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[EarningsState10]=@EarningsState10";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[EarningsState10]=@EarningsState10";
 
                                 SqlHelper.AddWithValue(Command, "@EarningsState10", SqlDbType.Char, 5, EvalSqlString(false, true, EarningsState10));
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (StateGross1 != _stateGross1)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[StateGross1]=@StateGross1";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[StateGross1]=@StateGross1";
 
                                 SqlHelper.AddWithValue(Command, "@StateGross1", StateGross1);
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (StateGross2 != _stateGross2)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[StateGross2]=@StateGross2";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[StateGross2]=@StateGross2";
 
                                 SqlHelper.AddWithValue(Command, "@StateGross2", StateGross2);
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (StateGross3 != _stateGross3)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[StateGross3]=@StateGross3";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[StateGross3]=@StateGross3";
 
                                 SqlHelper.AddWithValue(Command, "@StateGross3", StateGross3);
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (StateGross4 != _stateGross4)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[StateGross4]=@StateGross4";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[StateGross4]=@StateGross4";
 
                                 SqlHelper.AddWithValue(Command, "@StateGross4", StateGross4);
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (StateGross5 != _stateGross5)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[StateGross5]=@StateGross5";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[StateGross5]=@StateGross5";
 
                                 SqlHelper.AddWithValue(Command, "@StateGross5", StateGross5);
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (StateGross6 != _stateGross6)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[StateGross6]=@StateGross6";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[StateGross6]=@StateGross6";
 
                                 SqlHelper.AddWithValue(Command, "@StateGross6", StateGross6);
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (StateGross7 != _stateGross7)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[StateGross7]=@StateGross7";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[StateGross7]=@StateGross7";
 
                                 SqlHelper.AddWithValue(Command, "@StateGross7", StateGross7);
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (StateGross8 != _stateGross8)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[StateGross8]=@StateGross8";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[StateGross8]=@StateGross8";
 
                                 SqlHelper.AddWithValue(Command, "@StateGross8", StateGross8);
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (StateGross9 != _stateGross9)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[StateGross9]=@StateGross9";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[StateGross9]=@StateGross9";
 
                                 SqlHelper.AddWithValue(Command, "@StateGross9", StateGross9);
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (StateGross10 != _stateGross10)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[StateGross10]=@StateGross10";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[StateGross10]=@StateGross10";
 
                                 SqlHelper.AddWithValue(Command, "@StateGross10", StateGross10);
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (TaxState1 != _taxState1)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[TaxState1]=@TaxState1";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[TaxState1]=@TaxState1";
 
                                 SqlHelper.AddWithValue(Command, "@TaxState1", SqlDbType.Char, 5, EvalSqlString(false, true, TaxState1));
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (TaxState2 != _taxState2)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[TaxState2]=@TaxState2";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[TaxState2]=@TaxState2";
 
                                 SqlHelper.AddWithValue(Command, "@TaxState2", SqlDbType.Char, 5, EvalSqlString(false, true, TaxState2));
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (TaxState3 != _taxState3)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[TaxState3]=@TaxState3";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[TaxState3]=@TaxState3";
 
                                 SqlHelper.AddWithValue(Command, "@TaxState3", SqlDbType.Char, 5, EvalSqlString(false, true, TaxState3));
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (TaxState4 != _taxState4)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[TaxState4]=@TaxState4";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[TaxState4]=@TaxState4";
 
                                 SqlHelper.AddWithValue(Command, "@TaxState4", SqlDbType.Char, 5, EvalSqlString(false, true, TaxState4));
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (TaxState5 != _taxState5)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[TaxState5]=@TaxState5";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[TaxState5]=@TaxState5";
 
                                 SqlHelper.AddWithValue(Command, "@TaxState5", SqlDbType.Char, 5, EvalSqlString(false, true, TaxState5));
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (TaxState6 != _taxState6)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[TaxState6]=@TaxState6";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[TaxState6]=@TaxState6";
 
                                 SqlHelper.AddWithValue(Command, "@TaxState6", SqlDbType.Char, 5, EvalSqlString(false, true, TaxState6));
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (TaxState7 != _taxState7)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[TaxState7]=@TaxState7";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[TaxState7]=@TaxState7";
 
                                 SqlHelper.AddWithValue(Command, "@TaxState7", SqlDbType.Char, 5, EvalSqlString(false, true, TaxState7));
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (TaxState8 != _taxState8)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[TaxState8]=@TaxState8";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[TaxState8]=@TaxState8";
 
                                 SqlHelper.AddWithValue(Command, "@TaxState8", SqlDbType.Char, 5, EvalSqlString(false, true, TaxState8));
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (TaxState9 != _taxState9)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[TaxState9]=@TaxState9";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[TaxState9]=@TaxState9";
 
                                 SqlHelper.AddWithValue(Command, "@TaxState9", SqlDbType.Char, 5, EvalSqlString(false, true, TaxState9));
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (TaxState10 != _taxState10)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[TaxState10]=@TaxState10";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[TaxState10]=@TaxState10";
 
                                 SqlHelper.AddWithValue(Command, "@TaxState10", SqlDbType.Char, 5, EvalSqlString(false, true, TaxState10));
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (SWHTax1 != _sWHTax1)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[SWHTax1]=@SWHTax1";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[SWHTax1]=@SWHTax1";
 
                                 SqlHelper.AddWithValue(Command, "@SWHTax1", SWHTax1);
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (SWHTax2 != _sWHTax2)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[SWHTax2]=@SWHTax2";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[SWHTax2]=@SWHTax2";
 
                                 SqlHelper.AddWithValue(Command, "@SWHTax2", SWHTax2);
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (SWHTax3 != _sWHTax3)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[SWHTax3]=@SWHTax3";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[SWHTax3]=@SWHTax3";
 
                                 SqlHelper.AddWithValue(Command, "@SWHTax3", SWHTax3);
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (SWHTax4 != _sWHTax4)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[SWHTax4]=@SWHTax4";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[SWHTax4]=@SWHTax4";
 
                                 SqlHelper.AddWithValue(Command, "@SWHTax4", SWHTax4);
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (SWHTax5 != _sWHTax5)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[SWHTax5]=@SWHTax5";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[SWHTax5]=@SWHTax5";
 
                                 SqlHelper.AddWithValue(Command, "@SWHTax5", SWHTax5);
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (SWHTax6 != _sWHTax6)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[SWHTax6]=@SWHTax6";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[SWHTax6]=@SWHTax6";
 
                                 SqlHelper.AddWithValue(Command, "@SWHTax6", SWHTax6);
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (SWHTax7 != _sWHTax7)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[SWHTax7]=@SWHTax7";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[SWHTax7]=@SWHTax7";
 
                                 SqlHelper.AddWithValue(Command, "@SWHTax7", SWHTax7);
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (SWHTax8 != _sWHTax8)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[SWHTax8]=@SWHTax8";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[SWHTax8]=@SWHTax8";
 
                                 SqlHelper.AddWithValue(Command, "@SWHTax8", SWHTax8);
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (SWHTax9 != _sWHTax9)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[SWHTax9]=@SWHTax9";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[SWHTax9]=@SWHTax9";
 
                                 SqlHelper.AddWithValue(Command, "@SWHTax9", SWHTax9);
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (SWHTax10 != _sWHTax10)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[SWHTax10]=@SWHTax10";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[SWHTax10]=@SWHTax10";
 
                                 SqlHelper.AddWithValue(Command, "@SWHTax10", SWHTax10);
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (PercSubAct1 != _percSubAct1)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[PercSubAct1]=@PercSubAct1";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[PercSubAct1]=@PercSubAct1";
 
                                 SqlHelper.AddWithValue(Command, "@PercSubAct1", PercSubAct1);
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (PercSubAct2 != _percSubAct2)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[PercSubAct2]=@PercSubAct2";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[PercSubAct2]=@PercSubAct2";
 
                                 SqlHelper.AddWithValue(Command, "@PercSubAct2", PercSubAct2);
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (PercSubAct3 != _percSubAct3)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[PercSubAct3]=@PercSubAct3";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[PercSubAct3]=@PercSubAct3";
 
                                 SqlHelper.AddWithValue(Command, "@PercSubAct3", PercSubAct3);
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (PercSubAct4 != _percSubAct4)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[PercSubAct4]=@PercSubAct4";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[PercSubAct4]=@PercSubAct4";
 
                                 SqlHelper.AddWithValue(Command, "@PercSubAct4", PercSubAct4);
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (PercSubAct5 != _percSubAct5)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[PercSubAct5]=@PercSubAct5";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[PercSubAct5]=@PercSubAct5";
 
                                 SqlHelper.AddWithValue(Command, "@PercSubAct5", PercSubAct5);
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (PercSubAct6 != _percSubAct6)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[PercSubAct6]=@PercSubAct6";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[PercSubAct6]=@PercSubAct6";
 
                                 SqlHelper.AddWithValue(Command, "@PercSubAct6", PercSubAct6);
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (PercSubAct7 != _percSubAct7)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[PercSubAct7]=@PercSubAct7";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[PercSubAct7]=@PercSubAct7";
 
                                 SqlHelper.AddWithValue(Command, "@PercSubAct7", PercSubAct7);
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (PercSubAct8 != _percSubAct8)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[PercSubAct8]=@PercSubAct8";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[PercSubAct8]=@PercSubAct8";
 
                                 SqlHelper.AddWithValue(Command, "@PercSubAct8", PercSubAct8);
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (PercSubAct9 != _percSubAct9)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[PercSubAct9]=@PercSubAct9";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[PercSubAct9]=@PercSubAct9";
 
                                 SqlHelper.AddWithValue(Command, "@PercSubAct9", PercSubAct9);
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (PercSubAct10 != _percSubAct10)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[PercSubAct10]=@PercSubAct10";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[PercSubAct10]=@PercSubAct10";
 
                                 SqlHelper.AddWithValue(Command, "@PercSubAct10", PercSubAct10);
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (MiscExemptState1 != _miscExemptState1)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[MiscExemptState1]=@MiscExemptState1";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[MiscExemptState1]=@MiscExemptState1";
 
                                 // The misc exempt state columns are sent as Char(20).
                                 SqlHelper.AddWithValue(Command, "@MiscExemptState1", SqlDbType.Char, 20, EvalSqlString(false, true, MiscExemptState1));
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (MiscExemptState2 != _miscExemptState2)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[MiscExemptState2]=@MiscExemptState2";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[MiscExemptState2]=@MiscExemptState2";
 
                                 SqlHelper.AddWithValue(Command, "@MiscExemptState2", SqlDbType.Char, 20, EvalSqlString(false, true, MiscExemptState2));
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (MiscExemptState3 != _miscExemptState3)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[MiscExemptState3]=@MiscExemptState3";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[MiscExemptState3]=@MiscExemptState3";
 
                                 SqlHelper.AddWithValue(Command, "@MiscExemptState3", SqlDbType.Char, 20, EvalSqlString(false, true, MiscExemptState3));
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (MiscExemptState4 != _miscExemptState4)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[MiscExemptState4]=@MiscExemptState4";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[MiscExemptState4]=@MiscExemptState4";
 
                                 SqlHelper.AddWithValue(Command, "@MiscExemptState4", SqlDbType.Char, 20, EvalSqlString(false, true, MiscExemptState4));
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (MiscExemptState5 != _miscExemptState5)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[MiscExemptState5]=@MiscExemptState5";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[MiscExemptState5]=@MiscExemptState5";
 
                                 SqlHelper.AddWithValue(Command, "@MiscExemptState5", SqlDbType.Char, 20, EvalSqlString(false, true, MiscExemptState5));
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (MiscExemptState6 != _miscExemptState6)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[MiscExemptState6]=@MiscExemptState6";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[MiscExemptState6]=@MiscExemptState6";
 
                                 SqlHelper.AddWithValue(Command, "@MiscExemptState6", SqlDbType.Char, 20, EvalSqlString(false, true, MiscExemptState6));
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (MiscExemptState7 != _miscExemptState7)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[MiscExemptState7]=@MiscExemptState7";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[MiscExemptState7]=@MiscExemptState7";
 
                                 SqlHelper.AddWithValue(Command, "@MiscExemptState7", SqlDbType.Char, 20, EvalSqlString(false, true, MiscExemptState7));
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (MiscExemptState8 != _miscExemptState8)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[MiscExemptState8]=@MiscExemptState8";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[MiscExemptState8]=@MiscExemptState8";
 
                                 SqlHelper.AddWithValue(Command, "@MiscExemptState8", SqlDbType.Char, 20, EvalSqlString(false, true, MiscExemptState8));
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (MiscExemptState9 != _miscExemptState9)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[MiscExemptState9]=@MiscExemptState9";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[MiscExemptState9]=@MiscExemptState9";
 
                                 SqlHelper.AddWithValue(Command, "@MiscExemptState9", SqlDbType.Char, 20, EvalSqlString(false, true, MiscExemptState9));
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (MiscExemptState10 != _miscExemptState10)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[MiscExemptState10]=@MiscExemptState10";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[MiscExemptState10]=@MiscExemptState10";
 
                                 SqlHelper.AddWithValue(Command, "@MiscExemptState10", SqlDbType.Char, 20, EvalSqlString(false, true, MiscExemptState10));
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (MiscNetDeduct1 != _miscNetDeduct1)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[MiscNetDeduct1]=@MiscNetDeduct1";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[MiscNetDeduct1]=@MiscNetDeduct1";
 
                                 SqlHelper.AddWithValue(Command, "@MiscNetDeduct1", MiscNetDeduct1);
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (MiscNetDeduct2 != _miscNetDeduct2)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[MiscNetDeduct2]=@MiscNetDeduct2";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[MiscNetDeduct2]=@MiscNetDeduct2";
 
                                 SqlHelper.AddWithValue(Command, "@MiscNetDeduct2", MiscNetDeduct2);
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (MiscNetDeduct3 != _miscNetDeduct3)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[MiscNetDeduct3]=@MiscNetDeduct3";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[MiscNetDeduct3]=@MiscNetDeduct3";
 
                                 SqlHelper.AddWithValue(Command, "@MiscNetDeduct3", MiscNetDeduct3);
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (MiscNetDeduct4 != _miscNetDeduct4)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[MiscNetDeduct4]=@MiscNetDeduct4";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[MiscNetDeduct4]=@MiscNetDeduct4";
 
                                 SqlHelper.AddWithValue(Command, "@MiscNetDeduct4", MiscNetDeduct4);
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (MiscNetDeduct5 != _miscNetDeduct5)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[MiscNetDeduct5]=@MiscNetDeduct5";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[MiscNetDeduct5]=@MiscNetDeduct5";
 
                                 SqlHelper.AddWithValue(Command, "@MiscNetDeduct5", MiscNetDeduct5);
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (MiscNetDeduct6 != _miscNetDeduct6)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[MiscNetDeduct6]=@MiscNetDeduct6";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[MiscNetDeduct6]=@MiscNetDeduct6";
 
                                 SqlHelper.AddWithValue(Command, "@MiscNetDeduct6", MiscNetDeduct6);
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (MiscNetDeduct7 != _miscNetDeduct7)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[MiscNetDeduct7]=@MiscNetDeduct7";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[MiscNetDeduct7]=@MiscNetDeduct7";
 
                                 SqlHelper.AddWithValue(Command, "@MiscNetDeduct7", MiscNetDeduct7);
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (MiscNetDeduct8 != _miscNetDeduct8)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[MiscNetDeduct8]=@MiscNetDeduct8";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[MiscNetDeduct8]=@MiscNetDeduct8";
 
                                 SqlHelper.AddWithValue(Command, "@MiscNetDeduct8", MiscNetDeduct8);
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (MiscNetDeduct9 != _miscNetDeduct9)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[MiscNetDeduct9]=@MiscNetDeduct9";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[MiscNetDeduct9]=@MiscNetDeduct9";
 
                                 SqlHelper.AddWithValue(Command, "@MiscNetDeduct9", MiscNetDeduct9);
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (MiscNetDeduct10 != _miscNetDeduct10)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[MiscNetDeduct10]=@MiscNetDeduct10";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[MiscNetDeduct10]=@MiscNetDeduct10";
 
                                 SqlHelper.AddWithValue(Command, "@MiscNetDeduct10", MiscNetDeduct10);
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (DeductionNo1 != _deductionNo1)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[DeductionNo1]=@DeductionNo1";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[DeductionNo1]=@DeductionNo1";
 
                                 SqlHelper.AddWithValue(Command, "@DeductionNo1", DeductionNo1);
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (DeductionNo2 != _deductionNo2)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[DeductionNo2]=@DeductionNo2";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[DeductionNo2]=@DeductionNo2";
 
                                 SqlHelper.AddWithValue(Command, "@DeductionNo2", DeductionNo2);
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (DeductionNo3 != _deductionNo3)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[DeductionNo3]=@DeductionNo3";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[DeductionNo3]=@DeductionNo3";
 
                                 SqlHelper.AddWithValue(Command, "@DeductionNo3", DeductionNo3);
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (DeductionNo4 != _deductionNo4)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[DeductionNo4]=@DeductionNo4";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[DeductionNo4]=@DeductionNo4";
 
                                 SqlHelper.AddWithValue(Command, "@DeductionNo4", DeductionNo4);
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (DeductionNo5 != _deductionNo5)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[DeductionNo5]=@DeductionNo5";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[DeductionNo5]=@DeductionNo5";
 
                                 SqlHelper.AddWithValue(Command, "@DeductionNo5", DeductionNo5);
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (DeductionNo6 != _deductionNo6)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[DeductionNo6]=@DeductionNo6";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[DeductionNo6]=@DeductionNo6";
 
                                 SqlHelper.AddWithValue(Command, "@DeductionNo6", DeductionNo6);
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (DeductionNo7 != _deductionNo7)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[DeductionNo7]=@DeductionNo7";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[DeductionNo7]=@DeductionNo7";
 
                                 SqlHelper.AddWithValue(Command, "@DeductionNo7", DeductionNo7);
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (DeductionNo8 != _deductionNo8)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[DeductionNo8]=@DeductionNo8";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[DeductionNo8]=@DeductionNo8";
 
                                 SqlHelper.AddWithValue(Command, "@DeductionNo8", DeductionNo8);
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (DeductionNo9 != _deductionNo9)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[DeductionNo9]=@DeductionNo9";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[DeductionNo9]=@DeductionNo9";
 
                                 SqlHelper.AddWithValue(Command, "@DeductionNo9", DeductionNo9);
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (DeductionNo10 != _deductionNo10)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[DeductionNo10]=@DeductionNo10";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[DeductionNo10]=@DeductionNo10";
 
                                 SqlHelper.AddWithValue(Command, "@DeductionNo10", DeductionNo10);
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
                             if (DLNumber != _dLNumber)
                             {
-                                Command.CommandText += ((firstColumn == true) ? "" : ",") + "[DLNumber]=@DLNumber";
+                                Command.CommandText += ((first == true) ? "" : ",") + "[DLNumber]=@DLNumber";
 
                                 // DLNumber is sent as Char(20). InsertedBy, LastChangedBy and
                                 // their timestamps are never in the SET list, so this class never
@@ -2457,7 +2457,7 @@ namespace Zenlavo.Model.Common
                                 
                                 actuallyChangedSomething = true;
                                 
-                                firstColumn = false;
+                                first = false;
                             }
 
                             // The WHERE clause pins both the row and its LastChangedDateTime as it

@@ -300,9 +300,9 @@ namespace Zenlavo.Model.Common
 
                         if (!orl.IsError)
                         {
-                            bool firstColumn = true;
+                            bool first = true;
                             bool somethingChanged = false;
-                            // firstColumn stays true until the first assignment is appended, so that one
+                            // first stays true until the first assignment is appended, so that one
                             // gets no leading comma and every later one does.
                             cmd.CommandText = "UPDATE [dbo].[PreAuth] SET ";
 
@@ -312,55 +312,55 @@ namespace Zenlavo.Model.Common
                             // LastChangedBy and LastChangedDateTime are never written from here.
                             if (this.DocType != this._docType)
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[DocType]=@DocType";
+                                cmd.CommandText += (first ? "" : ",") + "[DocType]=@DocType";
                                 SqlHelper.AddWithValue(cmd, "@DocType", this.DocType);
                                 somethingChanged = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (this.DocSeqNum != this._docSeqNum)
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[DocSeqNum]=@DocSeqNum";
+                                cmd.CommandText += (first ? "" : ",") + "[DocSeqNum]=@DocSeqNum";
                                 SqlHelper.AddWithValue(cmd, "@DocSeqNum", this.DocSeqNum);
                                 somethingChanged = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (this.RetRef != this._retRef)
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[RetRef]=@RetRef";
+                                cmd.CommandText += (first ? "" : ",") + "[RetRef]=@RetRef";
                                 // The length of 80 matches RETREF_SIZE. Values go through
                                 // EvalSqlString before binding.
                                 SqlHelper.AddWithValue(cmd, "@RetRef", SqlDbType.VarChar, 80, EvalSqlString(false, false, this.RetRef));
                                 somethingChanged = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (this.Amount != this._amount)
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[Amount]=@Amount";
+                                cmd.CommandText += (first ? "" : ",") + "[Amount]=@Amount";
                                 SqlHelper.AddWithValue(cmd, "@Amount", this.Amount);
                                 somethingChanged = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (this.PreAuthUsed != this._preAuthUsed)
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[PreAuthUsed]=@PreAuthUsed";
+                                cmd.CommandText += (first ? "" : ",") + "[PreAuthUsed]=@PreAuthUsed";
                                 SqlHelper.AddWithValue(cmd, "@PreAuthUsed", this.PreAuthUsed);
                                 somethingChanged = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (this.Token != this._token)
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[Token]=@Token";
+                                cmd.CommandText += (first ? "" : ",") + "[Token]=@Token";
                                 // The length of 100 matches TOKEN_SIZE.
                                 SqlHelper.AddWithValue(cmd, "@Token", SqlDbType.VarChar, 100, EvalSqlString(false, false, this.Token));
                                 somethingChanged = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (this.ObvitecExpireDateTime != this._obvitecExpireDateTime)
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[ObvitecExpireDateTime]=@ObvitecExpireDateTime";
+                                cmd.CommandText += (first ? "" : ",") + "[ObvitecExpireDateTime]=@ObvitecExpireDateTime";
                                 SqlHelper.AddWithValue(cmd, "@ObvitecExpireDateTime", this.ObvitecExpireDateTime);
                                 somethingChanged = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             cmd.CommandText += " WHERE [SeqNum]=@SeqNum ";
                             SqlHelper.AddWithValue(cmd, "@SeqNum", this.SeqNum);

@@ -252,10 +252,10 @@ namespace Zenlavo.Model.Common
 
                         if (!operationResponseList.IsError)
                         {
-                            // firstColumn starts true so that the first changed column gets no
+                            // first starts true so that the first changed column gets no
                             // leading comma. Each changed column sets it to false, so every column
                             // after it is prefixed with a comma.
-                            bool firstColumn = true;
+                            bool first = true;
                             // When this stays false, no command is executed and Refresh is
                             // skipped, but PostSave still runs.
                             bool isChanged = false; // Use to cancel an update when no fields are modified
@@ -267,59 +267,59 @@ namespace Zenlavo.Model.Common
 
                             if (Date != _date)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[Date]=@Date";
+                                command.CommandText += (first ? "" : ",") + "[Date]=@Date";
                                 SqlHelper.AddWithValue(command, "@Date", this.Date);
                                 isChanged = true;
-                                firstColumn = false;  // Force a comma to start all proceeding fields
+                                first = false;  // Force a comma to start all proceeding fields
                             }
                             if (Time != _time)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[Time]=@Time";
+                                command.CommandText += (first ? "" : ",") + "[Time]=@Time";
                                 SqlHelper.AddWithValue(command, "@Time", this.Time);
                                 isChanged = true;
-                                firstColumn = false;  // Force a comma to start all proceeding fields
+                                first = false;  // Force a comma to start all proceeding fields
                             }
                             if (Authorization != _authorization)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[Authorization]=@Authorization";
+                                command.CommandText += (first ? "" : ",") + "[Authorization]=@Authorization";
                                 SqlHelper.AddWithValue(command, "@Authorization", SqlDbType.VarChar, 10, EvalSqlString(false, true, this.Authorization));
                                 isChanged = true;
-                                firstColumn = false;  // Force a comma to start all proceeding fields
+                                first = false;  // Force a comma to start all proceeding fields
                             }
                             if (PR_Code != _pR_Code)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[PR_Code]=@PR_Code";
+                                command.CommandText += (first ? "" : ",") + "[PR_Code]=@PR_Code";
                                 SqlHelper.AddWithValue(command, "@PR_Code", this.PR_Code);
                                 isChanged = true;
-                                firstColumn = false;  // Force a comma to start all proceeding fields
+                                first = false;  // Force a comma to start all proceeding fields
                             }
                             if (Roll_Num != _roll_Num)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[Roll_Num]=@Roll_Num";
+                                command.CommandText += (first ? "" : ",") + "[Roll_Num]=@Roll_Num";
                                 SqlHelper.AddWithValue(command, "@Roll_Num", SqlDbType.VarChar, 48, EvalSqlString(false, true, this.Roll_Num));
                                 isChanged = true;
-                                firstColumn = false;  // Force a comma to start all proceeding fields
+                                first = false;  // Force a comma to start all proceeding fields
                             }
                             if (OrigPrice != _origPrice)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[OrigPrice]=@OrigPrice";
+                                command.CommandText += (first ? "" : ",") + "[OrigPrice]=@OrigPrice";
                                 SqlHelper.AddWithValue(command, "@OrigPrice", this.OrigPrice);
                                 isChanged = true;
-                                firstColumn = false;  // Force a comma to start all proceeding fields
+                                first = false;  // Force a comma to start all proceeding fields
                             }
                             if (NewPrice != _newPrice)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[NewPrice]=@NewPrice";
+                                command.CommandText += (first ? "" : ",") + "[NewPrice]=@NewPrice";
                                 SqlHelper.AddWithValue(command, "@NewPrice", this.NewPrice);
                                 isChanged = true;
-                                firstColumn = false;  // Force a comma to start all proceeding fields
+                                first = false;  // Force a comma to start all proceeding fields
                             }
                             if (Inv_Num != _inv_Num)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[Inv_Num]=@Inv_Num";
+                                command.CommandText += (first ? "" : ",") + "[Inv_Num]=@Inv_Num";
                                 SqlHelper.AddWithValue(command, "@Inv_Num", SqlDbType.VarChar, 8, EvalSqlString(false, true, this.Inv_Num));
                                 isChanged = true;
-                                firstColumn = false;  // Force a comma to start all proceeding fields
+                                first = false;  // Force a comma to start all proceeding fields
                             }
                             // Define the the WHERE CLAUSE
                             command.CommandText += " WHERE [SeqNum]=@SeqNum ";

@@ -275,7 +275,7 @@ namespace Zenlavo.Model.Common
                         // Good to save
                         if (!response.IsError)
                         {
-                            bool firstColumn = true;
+                            bool first = true;
                             bool dataChanged = false;
 
                             // Update
@@ -284,10 +284,10 @@ namespace Zenlavo.Model.Common
                             // LastRunDate
                             if (LastRunDate != _lastRunDate)
                             {
-                                cmd.CommandText += (firstColumn ? "" : ",") + "[LastRunDate]=@LastRunDate";
+                                cmd.CommandText += (first ? "" : ",") + "[LastRunDate]=@LastRunDate";
                                 SqlHelper.AddWithValue(cmd, "@LastRunDate", LastRunDate);
                                 dataChanged = true;
-                                firstColumn = false;
+                                first = false;
                             }
 
                             cmd.CommandText += " WHERE [SeqNum]=@SeqNum ";

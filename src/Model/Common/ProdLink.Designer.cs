@@ -685,149 +685,149 @@ namespace Zenlavo.Model.Common
                         }
                         if (!ret.IsError)
                         {
-                            bool firstColumn = true;
+                            bool first = true;
                             bool isUpdateNeeded = false;
 
                             command.CommandText = "UPDATE [dbo].[ProdLink] SET ";
                             if (this.ColorSeqNum != _colorSeqNum)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[ColorSeqNum]=@ColorSeqNum";
+                                command.CommandText += (first ? "" : ",") + "[ColorSeqNum]=@ColorSeqNum";
                                 command.AddWithValue("@ColorSeqNum", this.ColorSeqNum);
                                 isUpdateNeeded = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (this.LinkID != _linkID)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[LinkID]=@LinkID";
+                                command.CommandText += (first ? "" : ",") + "[LinkID]=@LinkID";
                                 command.AddWithValue("@LinkID", this.LinkID);
                                 isUpdateNeeded = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (this.PriceListSeqNum != _priceListSeqNum)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[PriceListSeqNum]=@PriceListSeqNum";
+                                command.CommandText += (first ? "" : ",") + "[PriceListSeqNum]=@PriceListSeqNum";
                                 command.AddWithValue("@PriceListSeqNum", this.PriceListSeqNum);
                                 isUpdateNeeded = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (this.PrivateStyle != _privateStyle)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[PrivateStyle]=@PrivateStyle";
+                                command.CommandText += (first ? "" : ",") + "[PrivateStyle]=@PrivateStyle";
                                 command.AddWithValue("@PrivateStyle", SqlDbType.VarChar, PRIVATESTYLE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.PrivateStyle));
                                 isUpdateNeeded = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (this.PrivateColor != _privateColor)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[PrivateColor]=@PrivateColor";
+                                command.CommandText += (first ? "" : ",") + "[PrivateColor]=@PrivateColor";
                                 command.AddWithValue("@PrivateColor", SqlDbType.VarChar, PRIVATECOLOR_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.PrivateColor));
                                 isUpdateNeeded = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (this.SupplierStyle != _supplierStyle)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[SupplierStyle]=@SupplierStyle";
+                                command.CommandText += (first ? "" : ",") + "[SupplierStyle]=@SupplierStyle";
                                 command.AddWithValue("@SupplierStyle", SqlDbType.VarChar, SUPPLIERSTYLE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.SupplierStyle));
                                 isUpdateNeeded = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (this.Color != _color)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[Color]=@Color";
+                                command.CommandText += (first ? "" : ",") + "[Color]=@Color";
                                 command.AddWithValue("@Color", SqlDbType.VarChar, COLOR_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Color));
                                 isUpdateNeeded = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (this.SupplierStyleNumber != _supplierStyleNumber)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[SupplierStyleNumber]=@SupplierStyleNumber";
+                                command.CommandText += (first ? "" : ",") + "[SupplierStyleNumber]=@SupplierStyleNumber";
                                 command.AddWithValue("@SupplierStyleNumber", SqlDbType.VarChar, SUPPLIERSTYLENUMBER_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.SupplierStyleNumber));
                                 isUpdateNeeded = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (this.PrivateStyleNumber != _privateStyleNumber)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[PrivateStyleNumber]=@PrivateStyleNumber";
+                                command.CommandText += (first ? "" : ",") + "[PrivateStyleNumber]=@PrivateStyleNumber";
                                 command.AddWithValue("@PrivateStyleNumber", SqlDbType.VarChar, PRIVATESTYLENUMBER_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.PrivateStyleNumber));
                                 isUpdateNeeded = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (this.SupplierColorNumber != _supplierColorNumber)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[SupplierColorNumber]=@SupplierColorNumber";
+                                command.CommandText += (first ? "" : ",") + "[SupplierColorNumber]=@SupplierColorNumber";
                                 command.AddWithValue("@SupplierColorNumber", SqlDbType.VarChar, SUPPLIERCOLORNUMBER_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.SupplierColorNumber));
                                 isUpdateNeeded = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (this.PrivateColorNumber != _privateColorNumber)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[PrivateColorNumber]=@PrivateColorNumber";
+                                command.CommandText += (first ? "" : ",") + "[PrivateColorNumber]=@PrivateColorNumber";
                                 command.AddWithValue("@PrivateColorNumber", SqlDbType.VarChar, PRIVATECOLORNUMBER_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.PrivateColorNumber));
                                 isUpdateNeeded = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (this.Supplier != _supplier)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[Supplier]=@Supplier";
+                                command.CommandText += (first ? "" : ",") + "[Supplier]=@Supplier";
                                 command.AddWithValue("@Supplier", SqlDbType.VarChar, SUPPLIER_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Supplier));
                                 isUpdateNeeded = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (this.Manufacturer != _manufacturer)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[Manufacturer]=@Manufacturer";
+                                command.CommandText += (first ? "" : ",") + "[Manufacturer]=@Manufacturer";
                                 command.AddWithValue("@Manufacturer", SqlDbType.VarChar, MANUFACTURER_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Manufacturer));
                                 isUpdateNeeded = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (this.RollCost != _rollCost)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[RollCost]=@RollCost";
+                                command.CommandText += (first ? "" : ",") + "[RollCost]=@RollCost";
                                 command.AddWithValue("@RollCost", this.RollCost);
                                 isUpdateNeeded = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (this.CutCost != _cutCost)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[CutCost]=@CutCost";
+                                command.CommandText += (first ? "" : ",") + "[CutCost]=@CutCost";
                                 command.AddWithValue("@CutCost", this.CutCost);
                                 isUpdateNeeded = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (this.SKU != _sKU)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[SKU]=@SKU";
+                                command.CommandText += (first ? "" : ",") + "[SKU]=@SKU";
                                 command.AddWithValue("@SKU", SqlDbType.VarChar, SKU_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.SKU));
                                 isUpdateNeeded = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (this.DefaultChoice != _defaultChoice)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[DefaultChoice]=@DefaultChoice";
+                                command.CommandText += (first ? "" : ",") + "[DefaultChoice]=@DefaultChoice";
                                 command.AddWithValue("@DefaultChoice", this.DefaultChoice);
                                 isUpdateNeeded = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (this.ProductType != _productType)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[ProductType]=@ProductType";
+                                command.CommandText += (first ? "" : ",") + "[ProductType]=@ProductType";
                                 command.AddWithValue("@ProductType", SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(false, true, this.ProductType));
                                 isUpdateNeeded = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (this.Reserved != _reserved)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[Reserved]=@Reserved";
+                                command.CommandText += (first ? "" : ",") + "[Reserved]=@Reserved";
                                 command.AddWithValue("@Reserved", SqlDbType.VarChar, RESERVED_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Reserved));
                                 isUpdateNeeded = true;
-                                firstColumn = false;
+                                first = false;
                             }
                             if (this.Store_Code != _store_Code)
                             {
-                                command.CommandText += (firstColumn ? "" : ",") + "[Store_Code]=@Store_Code";
+                                command.CommandText += (first ? "" : ",") + "[Store_Code]=@Store_Code";
                                 command.AddWithValue("@Store_Code", this.Store_Code);
                                 isUpdateNeeded = true;
-                                firstColumn = false;
+                                first = false;
                             }
 
                             command.CommandText += " WHERE [SeqNum]=@SeqNum ";

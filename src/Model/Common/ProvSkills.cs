@@ -267,11 +267,11 @@ namespace Zenlavo.Model.Common
 							operationResponseList.Validation = validator.Validate(ModelOperation.Update);
 						}
 						if (!operationResponseList.IsError) {
-							// firstColumn is true only until the first changed
+							// first is true only until the first changed
 							// column is written; the expression adds a comma before every column
 							// after the first. Example: changing Inactive and BasePrcnt gives "SET
 							// [Inactive]=@Inactive,[BasePrcnt]=@BasePrcnt".
-							bool firstColumn = true;
+							bool first = true;
 							bool modified = false;
 							cmd.CommandText = "UPDATE [dbo].[ProvSkills] SET ";
 							// Each column is compared with the value cached at the last load or
@@ -279,76 +279,76 @@ namespace Zenlavo.Model.Common
 							// and both timestamps are never written here; they only come back
 							// through Refresh.
 							if (this.Inactive != _inactive) {
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Inactive]=@Inactive";
+								cmd.CommandText += (first ? "" : ",") + "[Inactive]=@Inactive";
 								SqlHelper.AddWithValue(cmd, "@Inactive", this.Inactive);
 								modified = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (this.StoreCode != _storeCode) {
-								cmd.CommandText += (firstColumn ? "" : ",") + "[StoreCode]=@StoreCode";
+								cmd.CommandText += (first ? "" : ",") + "[StoreCode]=@StoreCode";
 								SqlHelper.AddWithValue(cmd, "@StoreCode", this.StoreCode);
 								modified = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (this.PrCode != _prCode) {
-								cmd.CommandText += (firstColumn ? "" : ",") + "[PrCode]=@PrCode";
+								cmd.CommandText += (first ? "" : ",") + "[PrCode]=@PrCode";
 								SqlHelper.AddWithValue(cmd, "@PrCode", SqlDbType.VarChar, 2, EvalSqlString(false, true, this.PrCode));
 								modified = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (this.Type != _type) {
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Type]=@Type";
+								cmd.CommandText += (first ? "" : ",") + "[Type]=@Type";
 								SqlHelper.AddWithValue(cmd, "@Type", this.Type);
 								modified = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (this.SkillLevel != _skillLevel) {
-								cmd.CommandText += (firstColumn ? "" : ",") + "[SkillLevel]=@SkillLevel";
+								cmd.CommandText += (first ? "" : ",") + "[SkillLevel]=@SkillLevel";
 								SqlHelper.AddWithValue(cmd, "@SkillLevel", SqlDbType.VarChar, 50, EvalSqlString(false, true, this.SkillLevel));
 								modified = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (this.SkillCode != _skillCode) {
-								cmd.CommandText += (firstColumn ? "" : ",") + "[SkillCode]=@SkillCode";
+								cmd.CommandText += (first ? "" : ",") + "[SkillCode]=@SkillCode";
 								SqlHelper.AddWithValue(cmd, "@SkillCode", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.SkillCode));
 								modified = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (this.Description != _description) {
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Description]=@Description";
+								cmd.CommandText += (first ? "" : ",") + "[Description]=@Description";
 								SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, 50, EvalSqlString(false, true, this.Description));
 								modified = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (this.UnionCode != _unionCode) {
-								cmd.CommandText += (firstColumn ? "" : ",") + "[UnionCode]=@UnionCode";
+								cmd.CommandText += (first ? "" : ",") + "[UnionCode]=@UnionCode";
 								SqlHelper.AddWithValue(cmd, "@UnionCode", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.UnionCode));
 								modified = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (this.UnionLocal != _unionLocal) {
-								cmd.CommandText += (firstColumn ? "" : ",") + "[UnionLocal]=@UnionLocal";
+								cmd.CommandText += (first ? "" : ",") + "[UnionLocal]=@UnionLocal";
 								SqlHelper.AddWithValue(cmd, "@UnionLocal", SqlDbType.VarChar, 50, EvalSqlString(false, true, this.UnionLocal));
 								modified = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (this.Seniority != _seniority) {
-								cmd.CommandText += (firstColumn ? "" : ",") + "[Seniority]=@Seniority";
+								cmd.CommandText += (first ? "" : ",") + "[Seniority]=@Seniority";
 								SqlHelper.AddWithValue(cmd, "@Seniority", SqlDbType.VarChar, 50, EvalSqlString(false, true, this.Seniority));
 								modified = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (this.BasePrcnt != _basePrcnt) {
-								cmd.CommandText += (firstColumn ? "" : ",") + "[BasePrcnt]=@BasePrcnt";
+								cmd.CommandText += (first ? "" : ",") + "[BasePrcnt]=@BasePrcnt";
 								SqlHelper.AddWithValue(cmd, "@BasePrcnt", this.BasePrcnt);
 								modified = true;
-								firstColumn = false;
+								first = false;
 							}
 							if (this.FringePrcnt != _fringePrcnt) {
-								cmd.CommandText += (firstColumn ? "" : ",") + "[FringePrcnt]=@FringePrcnt";
+								cmd.CommandText += (first ? "" : ",") + "[FringePrcnt]=@FringePrcnt";
 								SqlHelper.AddWithValue(cmd, "@FringePrcnt", this.FringePrcnt);
 								modified = true;
-								firstColumn = false;
+								first = false;
 							}
 							// The update is scoped to the row id and to the LastChangedDateTime
 							// this object last read, so a row changed by someone else since then

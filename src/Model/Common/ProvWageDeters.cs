@@ -219,63 +219,63 @@ namespace Zenlavo.Model.Common
 
 						if (!operationResponseList.IsError)
 						{
-							// firstColumn is true only until the first changed column is written,
+							// first is true only until the first changed column is written,
 							// so the first column gets no leading comma and every later one does;
 							// e.g. changing only Type and Revision gives "SET
 							// [Type]=@Type,[Revision]=@Revision".
-							bool firstColumn = true;
+							bool first = true;
 							bool fieldsToSave = false;
 							m_sqlCommand.CommandText = @"UPDATE [dbo].[ProvWageDeters] SET ";
 							// Each field is compared against its cached copy from the last load,
 							// so only columns the caller actually changed go into the SET list.
 							if ((Inactive != _inactive))
 							{
-								m_sqlCommand.CommandText += (firstColumn ? "" : ",") + @"[Inactive]=@Inactive";
+								m_sqlCommand.CommandText += (first ? "" : ",") + @"[Inactive]=@Inactive";
 								SqlHelper.AddWithValue(m_sqlCommand, "@Inactive", Inactive);
 								fieldsToSave = true;
-								firstColumn = false;
+								first = false;
 							}
 							if ((Type != _type))
 							{
-								m_sqlCommand.CommandText += (firstColumn ? "" : ",") + @"[Type]=@Type";
+								m_sqlCommand.CommandText += (first ? "" : ",") + @"[Type]=@Type";
 								SqlHelper.AddWithValue(m_sqlCommand, "@Type", Type);
 								fieldsToSave = true;
-								firstColumn = false;
+								first = false;
 							}
 							if ((WDNumber != _wDNumber))
 							{
-								m_sqlCommand.CommandText += (firstColumn ? "" : ",") + @"[WDNumber]=@WDNumber";
+								m_sqlCommand.CommandText += (first ? "" : ",") + @"[WDNumber]=@WDNumber";
 								SqlHelper.AddWithValue(m_sqlCommand, "@WDNumber", System.Data.SqlDbType.VarChar, 50, EvalSqlString(false, true, WDNumber));
 								fieldsToSave = true;
-								firstColumn = false;
+								first = false;
 							}
 							if ((StartDate != _startDate))
 							{
-								m_sqlCommand.CommandText += (firstColumn ? "" : ",") + @"[StartDate]=@StartDate";
+								m_sqlCommand.CommandText += (first ? "" : ",") + @"[StartDate]=@StartDate";
 								SqlHelper.AddWithValue(m_sqlCommand, "@StartDate", StartDate);
 								fieldsToSave = true;
-								firstColumn = false;
+								first = false;
 							}
 							if ((EndDate != _endDate))
 							{
-								m_sqlCommand.CommandText += (firstColumn ? "" : ",") + @"[EndDate]=@EndDate";
+								m_sqlCommand.CommandText += (first ? "" : ",") + @"[EndDate]=@EndDate";
 								SqlHelper.AddWithValue(m_sqlCommand, "@EndDate", EndDate);
 								fieldsToSave = true;
-								firstColumn = false;
+								first = false;
 							}
 							if ((Revision != _revision))
 							{
-								m_sqlCommand.CommandText += (firstColumn ? "" : ",") + @"[Revision]=@Revision";
+								m_sqlCommand.CommandText += (first ? "" : ",") + @"[Revision]=@Revision";
 								SqlHelper.AddWithValue(m_sqlCommand, "@Revision", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, Revision));
 								fieldsToSave = true;
-								firstColumn = false;
+								first = false;
 							}
 							if ((UnionSeqNum != _unionSeqNum))
 							{
-								m_sqlCommand.CommandText += (firstColumn ? "" : ",") + @"[UnionSeqNum]=@UnionSeqNum";
+								m_sqlCommand.CommandText += (first ? "" : ",") + @"[UnionSeqNum]=@UnionSeqNum";
 								SqlHelper.AddWithValue(m_sqlCommand, "@UnionSeqNum", UnionSeqNum);
 								fieldsToSave = true;
-								firstColumn = false;
+								first = false;
 							}
 							m_sqlCommand.CommandText += " WHERE [SeqNum]=@SeqNum ";
 							SqlHelper.AddWithValue(m_sqlCommand, "@SeqNum", SeqNum);

@@ -257,18 +257,18 @@ namespace Zenlavo.Model.Common
 						}
 
 						if( !mr.IsError ) {
-							// firstColumn is true until the first changed column is written, so a comma
+							// first is true until the first changed column is written, so a comma
 							// goes in front of every later column only.
-							bool firstColumn = true;
+							bool first = true;
 							bool changesDetected = false;
 							cmd.CommandText = "UPDATE [dbo].[Quality] SET ";
 							// Only the description is updatable here; the audit columns are not
 							// written, which leaves them to the database to maintain.
 							if( Description != _description ) {
-								cmd.CommandText += ( !firstColumn ? "," : "" ) + "[Quality]=@Quality";
+								cmd.CommandText += ( !first ? "," : "" ) + "[Quality]=@Quality";
 								SqlHelper.AddWithValue( cmd, "@Quality", SqlDbType.VarChar, QUALITY_SIZE, EvalSqlString(allowNull: false, forceUpperCase: true, value: Description ) );
 								changesDetected = true;
-								firstColumn = false;
+								first = false;
 							}
 
 							//do not try to save if there is nothing to save
