@@ -1706,7 +1706,6 @@ namespace Zenlavo.Model.Composite
         /// <returns></returns>
         public static EmployeeInfo Get()
         {
-            //PXRIFFLES-1261 better catch and report error from here
             try
             {
                 // Construction errors are logged and reported as null, in the same way as
@@ -1728,7 +1727,6 @@ namespace Zenlavo.Model.Composite
         /// <returns></returns>
         public static EmployeeInfo Get(int personnelSeqnum)
         {
-            //PXRIFFLES-1261 better catch and report error from here
             try
             {
                 // A failure in any of the section loads is caught, logged and turned into a null

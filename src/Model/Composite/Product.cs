@@ -3966,7 +3966,7 @@ namespace Zenlavo.Model.Composite
                 {
                     case 1:
                         command.CommandText = "SELECT COUNT(*) FROM [dbo].[ColorDesc] A WITH(NOLOCK) JOIN [dbo].[PriceList] B WITH(NOLOCK) ON A.[SeqNum]=B.[SeqNum] WHERE A.[ColorSeqNum]=@P1 AND A.[PrivateColor]=@P7 AND B.[Pr_Code]=@P3 AND B.[Private_Style]=@P4";
-                        command.CommandText += " AND B.Supplier=@P5 "; // Changed in Ticket#13279 to guarantee not to find duplicate.
+                        command.CommandText += " AND B.Supplier=@P5 "; // Also filtered by supplier to guarantee not to find a duplicate.
                         SqlHelper.AddWithValue(command, "@P5", supplier);
                         if (SqlHelper.ExecuteScalar<int>(command, 0) == 0)
                         {
@@ -3983,7 +3983,7 @@ namespace Zenlavo.Model.Composite
                     case 3:
                         //searching pr code, supplier, and private style and checking if in the two list is above.
                         command.CommandText = "SELECT B.[SeqNum] FROM [dbo].[PriceList] B WITH(NOLOCK) WHERE B.[Pr_Code]=@P3 AND B.[Private_Style]=@P4";
-                        command.CommandText += " AND B.Supplier=@P5 "; // Changed in Ticket#13279 to guarantee not to find duplicate.
+                        command.CommandText += " AND B.Supplier=@P5 "; // Also filtered by supplier to guarantee not to find a duplicate.
                         SqlHelper.AddWithValue(command, "@P5", supplier);
                         using (System.Data.SqlClient.SqlDataReader reader = command.ExecuteReader())
                         {

@@ -20,9 +20,8 @@ namespace Zenlavo.Model.GridDataSources
 	/// Instead of using a dataset query the grid will have to determine the datasourse app,
 	/// find the relavent table, flags and join the realtive extra tables for associations like
 	/// Customer type etc.
-	/// Alghough not specified in this ticket:  Beahvior of the ARI window grid should be tied to 
+	/// Alghough not specified:  Beahvior of the ARI window grid should be tied to 
 	/// detectting if the invoice is received via an ARI query vs an INV query.
-	///	Ticket:
 	///	Instead of quering al the may joins with a ton of dynamic data, the grid(s) will start using
 	///	this object/query to get a cleaner list of data rows for the invoice and quote windows.  The
 	///	intent of this object/query is to quicken the return of a list within ZENLAVO.

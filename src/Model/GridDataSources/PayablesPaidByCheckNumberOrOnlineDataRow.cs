@@ -123,7 +123,7 @@ namespace Zenlavo.Model.GridDataSources
         public double GTDiscountTaken { get; set; }
         public double GTNetAmount { get; set; }
 
-        // new for Sprint #14 - addresses 
+        // addresses
         public string SupplierAddress1 { get; set; }
         public string SupplierAddress2 { get; set; }
         public string CityState { get; set; }
