@@ -262,8 +262,8 @@ namespace Zenlavo.Model.Composite
 		public string OverageCounty { get => _header.OverageCounty; set => _header.OverageCounty = value; }
 		public string Terms { get => _header.Terms; set => _header.Terms = value; }
 		public string Reserved { get => _header.Reserved; set => _header.Reserved = value; }
-		public double OverheadMarginPercent { get => _header.OverheadMarginPercent.HasValue ? _header.OverheadMarginPercent.Value : ((double)0); set => _header.OverheadMarginPercent = value; }
-		public double OverheadMargin { get => _header.OverheadMargin.HasValue ? _header.OverheadMargin.Value : ((double)0); set => _header.OverheadMargin = value; }
+		public double OverheadMarginPercent { get => _header.OverheadMarginPercent.HasValue ? _header.OverheadMarginPercent.Value : 0; set => _header.OverheadMarginPercent = value; }
+		public double OverheadMargin { get => _header.OverheadMargin.HasValue ? _header.OverheadMargin.Value : 0; set => _header.OverheadMargin = value; }
 		public Zenlavo.Model.Flags.OverheadMarginBase OverheadMarginType { get => Zenlavo.Model.Flags.OverheadMarginBaseHelper.GetOverheadMarginType(_header.OverheadMarginType); set => _header.OverheadMarginType = Zenlavo.Model.Flags.OverheadMarginBaseHelper.OverheadMarginBaseName(value); }
 		public int Store { get => _header.Store_Loc; set => _header.Store_Loc = value; }
 		public int SeqNum { get => _header.SeqNum; set => _header.SeqNum = value; }
@@ -290,7 +290,7 @@ namespace Zenlavo.Model.Composite
 		public int HoldTypeSeqNum { get => _header.HoldTypeSeqNum; set => _header.HoldTypeSeqNum = value; }
 		public double CommisonSplitPercent { get => _header.CommSplitPerc; set => _header.CommSplitPerc = value; }
 		public Occupied Occupied { get => _header.OccupiedFlag; set => _header.OccupiedFlag = value; }
-		public bool TaxInclusive { get => _header.TaxInclusive.HasValue ? _header.TaxInclusive.Value : ((bool)false); set => _header.TaxInclusive = value; }
+		public bool TaxInclusive { get => _header.TaxInclusive.HasValue ? _header.TaxInclusive.Value : false; set => _header.TaxInclusive = value; }
 		public int TaxCertificateSeqNum { get => _header.TaxCertSeqNum; set => _header.TaxCertSeqNum = value; }
 
 		//These properties are used for one Time settings/populating managed by Lead Manager. These should be applied to the Overage

@@ -416,7 +416,7 @@ namespace Zenlavo.Model.BusinessLogic.SchedulePro
             {
                 // Every date in the range starts at zero, so every day appears in the result even
                 // when no crew is off.
-                dictionary.Add(new Date(workingDate), (double)0);
+                dictionary.Add(new Date(workingDate), 0);
                 workingDate.AddDays(1);
             }
 
