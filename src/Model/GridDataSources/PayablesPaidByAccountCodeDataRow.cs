@@ -100,7 +100,7 @@ namespace Zenlavo.Model.GridDataSources {
             Dictionary<string, string> acctCodesDct = AccountCodeResolver.GetAccountCodesDct(null);
             Dictionary<string, string> subAcctCodesDct = AccountCodeResolver.GetSubAccountCodesDct(null);
 
-            Dictionary<string, PayablesPaidByAccountCodeDataRow> tumCombinedStores = new Dictionary<string, PayablesPaidByAccountCodeDataRow>();
+            Dictionary<string, PayablesPaidByAccountCodeDataRow> combinedRows = new Dictionary<string, PayablesPaidByAccountCodeDataRow>();
 
             try {
                 using (SqlCommand cmd = DbLogon.SqlCommand) {
@@ -126,10 +126,10 @@ namespace Zenlavo.Model.GridDataSources {
                                 // under one caption with 100.00 and 50.00 on the same invoice and
                                 // code give a single 150.00 line.
                                 string uniqueKey = pbacdr.Store + "|" + pbacdr.Supplier + "|" + pbacdr.InvoiceNumber + "|" + pbacdr.AccountCode + "|" + pbacdr.SubAccountCode;
-                                if (!tumCombinedStores.ContainsKey(uniqueKey)) {
+                                if (!combinedRows.ContainsKey(uniqueKey)) {
                                     // The first line's dates, check and address values stand for
                                     // the whole group, and only GrossAmount is summed afterwards.
-                                    tumCombinedStores[uniqueKey] = new PayablesPaidByAccountCodeDataRow { 
+                                    combinedRows[uniqueKey] = new PayablesPaidByAccountCodeDataRow { 
                                         Store = pbacdr.Store, Supplier = pbacdr.Supplier, InvoiceNumber = pbacdr.InvoiceNumber 
                                         , InvoiceDate = pbacdr.InvoiceDate, TransactionDate = pbacdr.TransactionDate, DatePaid = pbacdr.DatePaid
                                         , CheckNumber = pbacdr.CheckNumber, CheckingAccount = pbacdr.CheckingAccount, GrossAmount = pbacdr.GrossAmount, AccountCode = pbacdr.AccountCode, SubAccountCode = pbacdr.SubAccountCode
@@ -138,14 +138,14 @@ namespace Zenlavo.Model.GridDataSources {
                                         , SupplierAddress1 = pbacdr.SupplierAddress1, SupplierAddress2 = pbacdr.SupplierAddress2
                                         , CityState = pbacdr.CityState, AccountNumber = pbacdr.AccountNumber};
                                 } else {
-                                    tumCombinedStores[uniqueKey].GrossAmount += pbacdr.GrossAmount;
+                                    combinedRows[uniqueKey].GrossAmount += pbacdr.GrossAmount;
                                 }
                             }
 
                             // Merged rows replace the raw rows, in the dictionary's enumeration
                             // order.
                             retVal.Clear();
-                            foreach (KeyValuePair<string, PayablesPaidByAccountCodeDataRow> combo in tumCombinedStores) {
+                            foreach (KeyValuePair<string, PayablesPaidByAccountCodeDataRow> combo in combinedRows) {
                                 retVal.Add(combo.Value);
                             }
                         }
