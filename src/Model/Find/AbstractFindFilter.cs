@@ -159,21 +159,21 @@ namespace Zenlavo.Model.Find {
             if (SqlCommand != null && CanSmartSearch && !string.IsNullOrWhiteSpace(SmartSearchString) && realSearch) {
                 #region Parse out notes
                 List<string> notes = new List<string>();
-                string ss = SmartSearchString;
+                string searchText = SmartSearchString;
                 // Text between a pair of pipes is a note and is matched as one phrase with its
                 // spaces kept. For "red |wool blend| rug" the notes are "|wool blend|" and the
                 // words "red" and "rug". A single unpaired pipe stays in the text.
-                while (ss.Contains("|")) {
-                    Int32 strtLoc = ss.IndexOf("|");
-                    Int32 endLoc = ss.IndexOf("|", strtLoc + 1);
+                while (searchText.Contains("|")) {
+                    Int32 strtLoc = searchText.IndexOf("|");
+                    Int32 endLoc = searchText.IndexOf("|", strtLoc + 1);
                     if (endLoc < 0) {
                         break;
                     }
-                    string sss = ss.Substring(strtLoc, (endLoc - strtLoc + 1));
-                    notes.Add(sss);
+                    string note = searchText.Substring(strtLoc, (endLoc - strtLoc + 1));
+                    notes.Add(note);
                     // Replace removes every copy of the note, so a note typed twice is searched
                     // only once.
-                    ss = ss.Replace(sss, "");
+                    searchText = searchText.Replace(note, "");
                 }
                 #endregion
 
@@ -197,17 +197,17 @@ namespace Zenlavo.Model.Find {
                 SqlCommand.CommandText += " JOIN [dbo].[" + SmartSearchView + "] ON " + SmartSearchPrimaryField + " = [" +
                     SmartSearchView + "]." + viewColumnName + " WHERE ";
                 //now handle the rest of the search string
-                string[] vSSS = ss.Split(new[] { " " }, StringSplitOptions.RemoveEmptyEntries);
+                string[] words = searchText.Split(new[] { " " }, StringSplitOptions.RemoveEmptyEntries);
                 // "" before the first condition and " AND " after it, so the WHERE written above
                 // never starts with AND.
                 string firstLoopClause = "";
                 Int32 x = 0;
                 paramsAdded = true;
-                foreach (string ssss in vSSS) {
+                foreach (string word in words) {
                     SqlCommand.CommandText += firstLoopClause + "([" + SmartSearchView + "].[FindCol] LIKE @SSFLD" + x + ")";
                     // Each word is wrapped as %word%, so it matches anywhere in FindCol. The
                     // counter x keeps the parameter names apart: @SSFLD0, @SSFLD1 and so on.
-                    SqlHelper.AddWithValue(SqlCommand, "@SSFLD" + x, "%" + ssss + "%");
+                    SqlHelper.AddWithValue(SqlCommand, "@SSFLD" + x, "%" + word + "%");
                     firstLoopClause = " AND ";
                     x++;
                     filterAdded = true;
