@@ -7199,16 +7199,16 @@ namespace Zenlavo.Model.Composite
                         // conversion, so they never reach the order.
                         if (LinesToImport != null)
                         {
-                            Dictionary<int, int> temp = new Dictionary<int, int>();
-                            foreach (int temp2 in LinesToImport)
+                            Dictionary<int, int> linesToKeep = new Dictionary<int, int>();
+                            foreach (int lineNumber in LinesToImport)
                             {
-                                temp.Add(temp2, 0);
+                                linesToKeep.Add(lineNumber, 0);
                             }
 
                             List<OrderLine> linesToRemove = new List<OrderLine>();
                             foreach (OrderLine line in quote.Lines)
                             {
-                                if (!temp.ContainsKey(line.Line_Num))
+                                if (!linesToKeep.ContainsKey(line.Line_Num))
                                 {
                                     linesToRemove.Add(line);
                                 }
@@ -7219,23 +7219,23 @@ namespace Zenlavo.Model.Composite
                             }
                         }
 
-                        Zenlavo.JsonModel.Composite.OrderJsonModel temp3 = new Zenlavo.JsonModel.Composite.OrderJsonModel(quote);
-                        temp3.PrepareForInsertAsNew(InInv_Num, false);
+                        Zenlavo.JsonModel.Composite.OrderJsonModel orderJson = new Zenlavo.JsonModel.Composite.OrderJsonModel(quote);
+                        orderJson.PrepareForInsertAsNew(InInv_Num, false);
 
                         if (asWebOrder)
                         {
-                            temp3.IsWebOrder = true;
-                            temp3.InvoiceType = InvoiceType.WebOrder;
+                            orderJson.IsWebOrder = true;
+                            orderJson.InvoiceType = InvoiceType.WebOrder;
                         }
                         else
                         {
-                            temp3.IsWebOrder = false;
-                            temp3.InvoiceType = InvoiceType.OriginalInvoice;
+                            orderJson.IsWebOrder = false;
+                            orderJson.InvoiceType = InvoiceType.OriginalInvoice;
                         }
-                        temp3.OriginalQuoteNum = InQuote_Num;
-                        temp3.DeliveryDate = null;
+                        orderJson.OriginalQuoteNum = InQuote_Num;
+                        orderJson.DeliveryDate = null;
 
-                        foreach (Zenlavo.JsonModel.Composite.OrderLineJsonModel line in temp3.Lines)
+                        foreach (Zenlavo.JsonModel.Composite.OrderLineJsonModel line in orderJson.Lines)
                         {
                             if(line.InvSysRefNumQuote != 0)
                             {
@@ -7267,7 +7267,7 @@ namespace Zenlavo.Model.Composite
                             }
                         }
 
-                        order = temp3.GenerateModel();
+                        order = orderJson.GenerateModel();
                         order.Exported = false;
                         order.IsExportFromQuote = true;
 
