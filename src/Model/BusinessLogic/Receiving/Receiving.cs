@@ -317,7 +317,7 @@ namespace Zenlavo.Model.BusinessLogic.Receiving
                                                     // the in-memory ones.
                                                     rollInventory.Refresh();
 
-                                                    ProductExistsResults oProductResult = Zenlavo.Model.Composite.Product.CheckExists(rollInventory.Pr_Code, rollInventory.Supplier, rollInventory.Style, rollInventory.Color, (int)rollInventory.ColorSeqNum, (int)rollInventory.PriceListSeqNum);
+                                                    ProductExistsResults oProductResult = Zenlavo.Model.Composite.Product.CheckExists(rollInventory.Pr_Code, rollInventory.Supplier, rollInventory.Style, rollInventory.Color, rollInventory.ColorSeqNum, rollInventory.PriceListSeqNum);
 
                                                     if (oProductResult.ExistsFlag == ProductExistsFlag.NotFound || oProductResult.ExistsFlag == ProductExistsFlag.ProductFound)
                                                     {
@@ -337,12 +337,12 @@ namespace Zenlavo.Model.BusinessLogic.Receiving
                                                         // found product, so values already set are kept.
                                                         if (rollInventory.PriceListSeqNum == 0)
                                                         {
-                                                            rollInventory.PriceListSeqNum = (int)oProductResult.PricelistSeqnum;
+                                                            rollInventory.PriceListSeqNum = oProductResult.PricelistSeqnum;
                                                         }
 
                                                         if (rollInventory.ColorSeqNum == 0)
                                                         {
-                                                            rollInventory.ColorSeqNum = (int)oProductResult.ColorSeqnum;
+                                                            rollInventory.ColorSeqNum = oProductResult.ColorSeqnum;
                                                         }
 
                                                         rollInventory.Save(false);
@@ -408,7 +408,7 @@ namespace Zenlavo.Model.BusinessLogic.Receiving
 
                                                     itemInventory.Refresh();
 
-                                                    ProductExistsResults oProductResult = Composite.Product.CheckExists(itemInventory.Pr_Code, itemInventory.Supplier, itemInventory.Style, itemInventory.Color, (int)itemInventory.ColorSeqNum, (int)itemInventory.PriceListSeqNum);
+                                                    ProductExistsResults oProductResult = Composite.Product.CheckExists(itemInventory.Pr_Code, itemInventory.Supplier, itemInventory.Style, itemInventory.Color, itemInventory.ColorSeqNum, itemInventory.PriceListSeqNum);
 
                                                     if (oProductResult.ExistsFlag == ProductExistsFlag.NotFound || oProductResult.ExistsFlag == ProductExistsFlag.ProductFound)
                                                     {
@@ -426,12 +426,12 @@ namespace Zenlavo.Model.BusinessLogic.Receiving
                                                     {
                                                         if (itemInventory.PriceListSeqNum == 0)
                                                         {
-                                                            itemInventory.PriceListSeqNum = (int)oProductResult.PricelistSeqnum;
+                                                            itemInventory.PriceListSeqNum = oProductResult.PricelistSeqnum;
                                                         }
 
                                                         if (itemInventory.ColorSeqNum == 0)
                                                         {
-                                                            itemInventory.ColorSeqNum = (int)oProductResult.ColorSeqnum;
+                                                            itemInventory.ColorSeqNum = oProductResult.ColorSeqnum;
                                                         }
 
                                                         itemInventory.Save(false);
@@ -643,7 +643,7 @@ namespace Zenlavo.Model.BusinessLogic.Receiving
                     oResult.SetCode(200, "Failed to insert roll inventory");
                 }
 
-                rollInventory.Store = (int)receivedRollItem.Store;
+                rollInventory.Store = receivedRollItem.Store;
                 if (!oResult.IsError && RollHst.CreateHistory(rollInventory, "RECEIVING") == null)
                 {
                     oResult.SetCode(201, "Failed to create new roll history");
@@ -737,7 +737,7 @@ namespace Zenlavo.Model.BusinessLogic.Receiving
                                     oResult.SetCode(205, "Failed to add new roll inventory");
                                 }
 
-                                newRollInventory.Store = (int)receivedRollItem.Store;
+                                newRollInventory.Store = receivedRollItem.Store;
 
                                 if (!oResult.IsError && !Inv_SKU.UpdateSKUInfo(receivedRollItem, newRollInventory))
                                 {
@@ -787,7 +787,7 @@ namespace Zenlavo.Model.BusinessLogic.Receiving
             double originalQuantityReserved = itemInventory.Qty_Resv;
             int store = itemInventory.Store;
 
-            itemInventory.Store = (int)receivedRollItem.Store;
+            itemInventory.Store = receivedRollItem.Store;
             itemInventory.Manf = receivedRollItem.Manufacturer;
             itemInventory.Supplier = receivedRollItem.Supplier;
             itemInventory.PrivLabelCo = receivedRollItem.PrivateLabelCo;
@@ -931,7 +931,7 @@ namespace Zenlavo.Model.BusinessLogic.Receiving
                     oResult.SetCode(305, "Failed to add Item inventory");
                 }
 
-                itemInventory.Store = (int)receivedRollItem.Store;
+                itemInventory.Store = receivedRollItem.Store;
 
                 if (!oResult.IsError)
                 {
@@ -1092,7 +1092,7 @@ namespace Zenlavo.Model.BusinessLogic.Receiving
                                 }
                                 else
                                 {
-                                    itemInventory.Store = (int)receivedRollItem.Store;
+                                    itemInventory.Store = receivedRollItem.Store;
                                     itemInventory.SeqNum = receivedRollItem.InitialSeqNum;
 
                                     if (ItemHst.AddHistorytoBlankItem(itemInventory, false) == null)
