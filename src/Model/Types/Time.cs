@@ -73,9 +73,9 @@ namespace Zenlavo.Model.Types
                         // Whole hours are 360000 centiseconds and minutes 6000; the remainder is
                         // truncated to seconds, so the added one in ToString is dropped on the way
                         // back.
-                        this.Hour = (int)(timeNumber / 360000);
-                        this.Minute = (int)((timeNumber - (this.Hour * 360000)) / 6000);
-                        this.Second = (int)((timeNumber - ((this.Hour * 360000) + (this.Minute * 6000))) / 100);
+                        this.Hour = timeNumber / 360000;
+                        this.Minute = (timeNumber - (this.Hour * 360000)) / 6000;
+                        this.Second = (timeNumber - ((this.Hour * 360000) + (this.Minute * 6000))) / 100;
                     }
                 }
                 catch (Exception ex)
