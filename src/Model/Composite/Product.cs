@@ -633,7 +633,7 @@ namespace Zenlavo.Model.Composite
                 }
                 if (loadComments)
                 {
-                    this._note = new Zenlavo.Model.Common.CommentsBuffer(Zenlavo.Model.Flags.CommentType.ProductServiceNote, (ICommentRecSeqnumProvider)this);
+                    this._note = new Zenlavo.Model.Common.CommentsBuffer(Zenlavo.Model.Flags.CommentType.ProductServiceNote, this);
                 }
                 // Roll, color, cross-reference and tiered-cost data are loaded only for Roll and
                 // Item products. Other types keep the empty defaults.
@@ -2855,7 +2855,7 @@ namespace Zenlavo.Model.Composite
         public override OperationResponseList Save(bool skipValidation = false)
         {
             ModelOperation database = this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert;
-            OperationResponseList opResponse = new OperationResponseList(database, skipValidation, (object)this);
+            OperationResponseList opResponse = new OperationResponseList(database, skipValidation, this);
             this.PreSave();
             if (!skipValidation)
             {
@@ -3088,7 +3088,7 @@ namespace Zenlavo.Model.Composite
         /// </summary>
         public override OperationResponseList Delete(bool skipValidation = false)
         {
-            OperationResponseList opResponse = new OperationResponseList(ModelOperation.Delete, skipValidation, (object)this);
+            OperationResponseList opResponse = new OperationResponseList(ModelOperation.Delete, skipValidation, this);
             if (!skipValidation)
             {
                 Zenlavo.Model.Validation.IDataValidator validator = this.GetDataValidator();
@@ -3620,7 +3620,7 @@ namespace Zenlavo.Model.Composite
             if (this.ExistsInDatabase)
             {
                 // When no entry type was loaded, the default of 1 is passed to EntryTypeHelper.
-                Zenlavo.Model.Flags.EntryTypeFlag oldEntryType = EntryTypeHelper.Get(this._prodAdd.GetBackingFieldValue<byte>("EntryType", (byte)1));
+                Zenlavo.Model.Flags.EntryTypeFlag oldEntryType = EntryTypeHelper.Get(this._prodAdd.GetBackingFieldValue<byte>("EntryType", 1));
                 // Remove/add Ec or Gateway assigned colors
                 if (this.EditByEntryType != EntryTypeFlag.ECommerce && this.EditByEntryType != EntryTypeFlag.Gateway)
                 {
