@@ -76,11 +76,11 @@ namespace Zenlavo.Model.Composite
 				// Product info rows whose line number has no matching line are skipped. Rows with
 				// PriceListSeqNum 0 are ignored as well, so such a line keeps whatever
 				// LineProductInfo it already has.
-				if (lineMap.ContainsKey((int)item.Line_Num))
+				if (lineMap.ContainsKey(item.Line_Num))
 				{
 					if (item.PriceListSeqNum != 0)
 					{
-						lineMap[(int)item.Line_Num].LineProductInfo = item;
+						lineMap[item.Line_Num].LineProductInfo = item;
 					}
 				}
 			}

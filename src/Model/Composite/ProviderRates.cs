@@ -298,7 +298,7 @@ namespace Zenlavo.Model.Composite
             // Insert or Update is decided before anything is written, from whether the parent row
             // already exists.
             ModelOperation operationType = this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert;
-            OperationResponseList results = new OperationResponseList((ModelOperation)operationType, skipValidation, this);
+            OperationResponseList results = new OperationResponseList(operationType, skipValidation, this);
 
             if (!skipValidation)
             {

@@ -245,7 +245,7 @@ namespace Zenlavo.Model.Composite
         /// </summary>
         public ScheduleProOrderType OrderType
         {
-            get { return ScheduleProOrderTypeHelper.Get((int)_job.NoOrder); }
+            get { return ScheduleProOrderTypeHelper.Get(_job.NoOrder); }
             set { _job.NoOrder = ScheduleProOrderTypeHelper.Get(value); }
         }
 

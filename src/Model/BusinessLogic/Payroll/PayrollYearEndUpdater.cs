@@ -470,7 +470,7 @@ namespace Zenlavo.Model.BusinessLogic.Payroll
 
 				foreach((int ActNum, byte SubActNum) deduceBy in uniqueAccounts)
 				{
-					double ytdAmount = _payrollDBContext.PersonnelYTDRepository.GetYTDAmt(personnel.SeqNum, DeductionTypeMethods.DeductionTypeToString(DeductionType.Standard), (string)null, deduceBy.ActNum, deduceBy.SubActNum);
+					double ytdAmount = _payrollDBContext.PersonnelYTDRepository.GetYTDAmt(personnel.SeqNum, DeductionTypeMethods.DeductionTypeToString(DeductionType.Standard), null, deduceBy.ActNum, deduceBy.SubActNum);
 					int lastDeductionSeqNum = 0;
 
 					foreach (Deductions deduction in RetrieveWorkerDeductions(personnel.SeqNum, DeductionType.Personal, $"{deduceBy.ActNum}", deduceBy.SubActNum, false))

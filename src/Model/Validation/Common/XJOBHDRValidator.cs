@@ -37,7 +37,7 @@ namespace Zenlavo.Model.Validation.Common {
                     results.AddResult("DepotName", "Depot Name is invalid");
 
                 // NoOrder is cast to int and mapped to a schedule order type.
-                ScheduleProOrderType orderType=ScheduleProOrderTypeHelper.Get((int)_xJobHdr.NoOrder);
+                ScheduleProOrderType orderType=ScheduleProOrderTypeHelper.Get(_xJobHdr.NoOrder);
                 // An invoice number is needed unless the type is NoOrder or the enum's default
                 // value.
                 if (String.IsNullOrWhiteSpace(_xJobHdr.Inv_Num) && orderType != ScheduleProOrderType.NoOrder && orderType != default(ScheduleProOrderType))
