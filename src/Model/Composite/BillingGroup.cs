@@ -117,9 +117,7 @@ namespace Zenlavo.Model.Composite
         {
             get
             {
-                string ret = "";
-                ret = this.BillNo.ToString();
-                return ret;
+                return this.BillNo.ToString();
             }
         }
 

@@ -1179,7 +1179,7 @@ namespace Zenlavo.Model.Composite
 
         public override string DefaultFriendlyIdentity
         {
-            get { string retval = ""; retval = this.SeqNum.ToString(); return retval; }
+            get { return this.SeqNum.ToString(); }
         }
 
         #region Private Methods

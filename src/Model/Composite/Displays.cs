@@ -117,11 +117,7 @@ namespace Zenlavo.Model.Composite
         {
             get
             {
-                string ret = "";
-
-                ret = SeqNum.ToString();
-
-                return ret;
+                return SeqNum.ToString();
             }
         }
         #endregion Properties

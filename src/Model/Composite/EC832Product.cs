@@ -680,12 +680,7 @@ namespace Zenlavo.Model.Composite
 		{
 			get
 			{
-				string val = "";
-				
-				int i = this.SeqNum;
-				val = SeqNum.ToString();
-
-				return val;
+				return SeqNum.ToString();
 			}
 		}
 

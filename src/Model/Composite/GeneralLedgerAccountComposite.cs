@@ -165,9 +165,7 @@ namespace Zenlavo.Model.Composite
             get
             {
                 // This is the GLHAct SeqNum, which may be 0 before the record is first saved.
-                string retVal = "";
-                retVal = this.SeqNum.ToString();
-                return retVal;
+                return this.SeqNum.ToString();
             }
         }
 

@@ -142,9 +142,7 @@ namespace Zenlavo.Model.Composite
         {
             get
             {
-                string ret = "";
-                ret = SeqNum.ToString();
-                return ret;
+                return SeqNum.ToString();
             }
         }
 

@@ -74,10 +74,7 @@ namespace Zenlavo.Model.Composite
         {
             get
             {
-                string ret = "";
-                ret = LineNumber.ToString();
-
-                return ret;
+                return LineNumber.ToString();
             }
         }
         public CommentsBuffer OrderLineNote { get { return _orderLineNote; } set { _orderLineNote = value; } }

@@ -48,9 +48,7 @@ namespace Zenlavo.Model.Composite
         {
             get
             {
-                String retVal = ("");
-                retVal = SeqNum.ToString();
-                return retVal;
+                return SeqNum.ToString();
             }
         }
 
