@@ -479,7 +479,6 @@ namespace Zenlavo.Model.Types
         // uses empty time
         public static System.DateTime ToDateTime(Date date, int hour = 0, int minute = 0, int second = 0)
         {
-            Time time = Time.Now;
             return new System.DateTime(date.Year, date.Month, date.Day, hour, minute, second);
         }
 
