@@ -6146,7 +6146,7 @@ namespace Zenlavo.Model.Composite
                                     {
                                         record.Source = (byte)OrderTrackingSource;
                                     }
-                                    record.DestinationTable = 9;
+                                    record.DestinationTable = (byte)SourceDestinationTable.Header;
                                     record.DestinationID = SeqNum;
                                     record.DestinationDescription = "ZENLAVO ORDER";
                                     responseList.AddResults(record.Save(true));
@@ -6174,7 +6174,7 @@ namespace Zenlavo.Model.Composite
                                     {
                                         record.Source = 2;
                                     }
-                                    record.DestinationTable = 10;
+                                    record.DestinationTable = (byte)SourceDestinationTable.Quote;
                                     record.DestinationID = SeqNum;
                                     record.DestinationDescription = "ZENLAVO QUOTE";
                                     responseList.AddResults(record.Save(true));
