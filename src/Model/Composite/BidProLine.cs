@@ -1868,10 +1868,9 @@ namespace Zenlavo.Model.Composite
 
 		public override bool Refresh()
 		{
-			bool flag = true;
 			// Every part is refreshed, because & does not short-circuit; a note that was never
 			// loaded counts as success. The result is true only if every refresh succeeds.
-			return flag & this._line.Refresh() & (this.CustomNote == null || this.CustomNote.Refresh()) & (this.InternalNote == null || this.InternalNote.Refresh());
+			return this._line.Refresh() & (this.CustomNote == null || this.CustomNote.Refresh()) & (this.InternalNote == null || this.InternalNote.Refresh());
 		}
 
 		public override string ToString()
