@@ -271,7 +271,7 @@ namespace Zenlavo.Model.Composite
 
 				if (ActCode != null)
 				{
-					identity = ActCode.ToString();
+					identity = ActCode;
 				}
 
 

@@ -382,7 +382,7 @@ namespace Zenlavo.Model.Composite
 
                 if (Inv_Num != null)
                 {
-                    returnValue = Inv_Num.ToString();
+                    returnValue = Inv_Num;
                 }
 
                 return returnValue;

@@ -349,7 +349,7 @@ namespace Zenlavo.Model.Composite
             {
                 string returnData = "";
                 // When the account is null this returns an empty string instead of throwing.
-                if (Act != null) returnData = Act.ToString(); ;
+                if (Act != null) returnData = Act; ;
                 return returnData;
             }
         }

@@ -238,7 +238,7 @@ namespace Zenlavo.Model.Composite
                 // Returns an empty string instead of null when the crew has no name.
                 if (CrewName != null)
                 {
-                    ret = CrewName.ToString();
+                    ret = CrewName;
                 }
                 return ret;
             }

@@ -47,7 +47,7 @@ namespace Zenlavo.Model.Composite
                 string customerString = "";
                 if (DepotName != null)
                 {
-                    customerString = DepotName.ToString();
+                    customerString = DepotName;
                 }
 
                 return customerString;

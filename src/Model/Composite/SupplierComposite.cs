@@ -853,7 +853,7 @@ namespace Zenlavo.Model.Composite
 
                 if (Supplier != null)
                 {
-                    retVal = Supplier.ToString();
+                    retVal = Supplier;
                 }
 
                 return retVal;
