@@ -44,13 +44,13 @@ namespace Zenlavo.Model.Composite
             get
             {
                 // A depot with no name yields an empty identity, never null.
-                string customerString = "";
+                string identity = "";
                 if (DepotName != null)
                 {
-                    customerString = DepotName;
+                    identity = DepotName;
                 }
 
-                return customerString;
+                return identity;
             }
         }
         /// <summary>
