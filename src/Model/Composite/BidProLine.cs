@@ -1399,9 +1399,7 @@ namespace Zenlavo.Model.Composite
 		{
 			get
 			{
-				string identity = "";
-				identity = this.LineNumber.ToString();
-				return identity;
+				return this.LineNumber.ToString();
 			}
 		}
 

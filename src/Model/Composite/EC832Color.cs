@@ -444,9 +444,7 @@ namespace Zenlavo.Model.Composite
         {
             get
             {
-                string result = "";
-                result = this.SeqNum.ToString();
-                return result;
+                return this.SeqNum.ToString();
             }
         }
 

@@ -433,9 +433,7 @@ namespace Zenlavo.Model.Composite
         {
             get
             {
-                string result = "";
-                result = SeqNum.ToString();
-                return result;
+                return SeqNum.ToString();
             }
         }
 

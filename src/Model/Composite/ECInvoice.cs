@@ -911,9 +911,7 @@ namespace Zenlavo.Model.Composite
     {
       get
       {
-        string Result = "";
-        Result = Seq_Num.ToString();
-        return Result;
+        return Seq_Num.ToString();
       }
     }
 

@@ -110,9 +110,7 @@ namespace Zenlavo.Model.Composite
         {
             get 
             {
-                string output = "";
-                output = Seq_Num.ToString();
-                return output;
+                return Seq_Num.ToString();
             }
         }
 

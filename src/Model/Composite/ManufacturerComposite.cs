@@ -286,9 +286,7 @@ namespace Zenlavo.Model.Composite
         {
             get
             {
-                string result = "";
-                result = SeqNum.ToString();
-                return result;
+                return SeqNum.ToString();
             }
         }
 

@@ -2533,9 +2533,7 @@ namespace Zenlavo.Model.Composite
         {
             get
             {
-                string identity = "";
-                identity = this.SeqNum.ToString();
-                return identity;
+                return this.SeqNum.ToString();
             }
         }
         #endregion

@@ -775,10 +775,7 @@ namespace Zenlavo.Model.Composite
         {
             get
             {
-                string UserString = "";
-                UserString = SeqNum.ToString();
-
-                return UserString;
+                return SeqNum.ToString();
             }
         }
 

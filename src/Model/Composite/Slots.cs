@@ -47,9 +47,7 @@ namespace Zenlavo.Model.Composite
         {
             get
             {
-                string identity = "";
-                identity = this.SeqNum.ToString();
-                return identity;
+                return this.SeqNum.ToString();
             }
         }
         public override IDataValidator GetDataValidator()
