@@ -1710,8 +1710,7 @@ namespace Zenlavo.Model.Composite
             {
                 // Construction errors are logged and reported as null, in the same way as
                 // Get(int).
-                EmployeeInfo emp = new EmployeeInfo();
-                return emp;
+                return new EmployeeInfo();
             }
             catch (Exception ex)
             {
@@ -1731,8 +1730,7 @@ namespace Zenlavo.Model.Composite
             {
                 // A failure in any of the section loads is caught, logged and turned into a null
                 // return. Callers must check the result for null instead of catching an exception.
-                EmployeeInfo emp = new EmployeeInfo(personnelSeqnum);
-                return emp;
+                return new EmployeeInfo(personnelSeqnum);
             }
             catch (Exception ex)
             {

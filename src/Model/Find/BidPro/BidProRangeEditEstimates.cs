@@ -231,8 +231,7 @@ namespace Zenlavo.Model.Find.BidPro
 		/// </summary>
 		private static string BuildForOnly(string field, string value)
 		{
-			string strWhere = " " + field + " = '" + (value ?? string.Empty).Replace("'", "''") + "' ";
-			return strWhere;
+			return " " + field + " = '" + (value ?? string.Empty).Replace("'", "''") + "' ";
 		}
 
 
