@@ -327,9 +327,7 @@ namespace Zenlavo.Model.Composite
         /// </summary>
         public override bool Refresh()
         {
-            bool refreshed = true;
-
-            return refreshed;
+            return true;
         }
 
         /// <summary>

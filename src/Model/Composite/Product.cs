@@ -2686,9 +2686,7 @@ namespace Zenlavo.Model.Composite
         #region .  Public Static  Methods - ForceMatch  .
         public static OperationResponseList ProductLevelForceMatch(Model.Common.ForceMatch productForceMatch)
         {
-            OperationResponseList results = new OperationResponseList(ModelOperation.Update, false, "Product");
-
-            return results;
+            return new OperationResponseList(ModelOperation.Update, false, "Product");
         } 
         #endregion
 

@@ -19,9 +19,7 @@ namespace Zenlavo.Model.Validation.Composite
         /// </summary>
         public override ValidationResultList Validate(ModelOperation operation)
         {
-            var results = new ValidationResultList(operation, this._billingGroup);
-
-            return results;
+            return new ValidationResultList(operation, this._billingGroup);
         }
     }
 }
