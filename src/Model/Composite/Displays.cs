@@ -117,11 +117,7 @@ namespace Zenlavo.Model.Composite
         {
             get
             {
-                string ret = "";
-
-                ret = SeqNum.ToString();
-
-                return ret;
+                return SeqNum.ToString();
             }
         }
         #endregion Properties
@@ -331,9 +327,7 @@ namespace Zenlavo.Model.Composite
         /// </summary>
         public override bool Refresh()
         {
-            bool refreshed = true;
-
-            return refreshed;
+            return true;
         }
 
         /// <summary>

@@ -1706,13 +1706,11 @@ namespace Zenlavo.Model.Composite
         /// <returns></returns>
         public static EmployeeInfo Get()
         {
-            //PXRIFFLES-1261 better catch and report error from here
             try
             {
                 // Construction errors are logged and reported as null, in the same way as
                 // Get(int).
-                EmployeeInfo emp = new EmployeeInfo();
-                return emp;
+                return new EmployeeInfo();
             }
             catch (Exception ex)
             {
@@ -1728,13 +1726,11 @@ namespace Zenlavo.Model.Composite
         /// <returns></returns>
         public static EmployeeInfo Get(int personnelSeqnum)
         {
-            //PXRIFFLES-1261 better catch and report error from here
             try
             {
                 // A failure in any of the section loads is caught, logged and turned into a null
                 // return. Callers must check the result for null instead of catching an exception.
-                EmployeeInfo emp = new EmployeeInfo(personnelSeqnum);
-                return emp;
+                return new EmployeeInfo(personnelSeqnum);
             }
             catch (Exception ex)
             {

@@ -633,7 +633,7 @@ namespace Zenlavo.Model.Composite
                 }
                 if (loadComments)
                 {
-                    this._note = new Zenlavo.Model.Common.CommentsBuffer(Zenlavo.Model.Flags.CommentType.ProductServiceNote, (ICommentRecSeqnumProvider)this);
+                    this._note = new Zenlavo.Model.Common.CommentsBuffer(Zenlavo.Model.Flags.CommentType.ProductServiceNote, this);
                 }
                 // Roll, color, cross-reference and tiered-cost data are loaded only for Roll and
                 // Item products. Other types keep the empty defaults.
@@ -2533,9 +2533,7 @@ namespace Zenlavo.Model.Composite
         {
             get
             {
-                string identity = "";
-                identity = this.SeqNum.ToString();
-                return identity;
+                return this.SeqNum.ToString();
             }
         }
         #endregion
@@ -2688,9 +2686,7 @@ namespace Zenlavo.Model.Composite
         #region .  Public Static  Methods - ForceMatch  .
         public static OperationResponseList ProductLevelForceMatch(Model.Common.ForceMatch productForceMatch)
         {
-            OperationResponseList results = new OperationResponseList(ModelOperation.Update, false, "Product");
-
-            return results;
+            return new OperationResponseList(ModelOperation.Update, false, "Product");
         } 
         #endregion
 
@@ -2855,7 +2851,7 @@ namespace Zenlavo.Model.Composite
         public override OperationResponseList Save(bool skipValidation = false)
         {
             ModelOperation database = this.ExistsInDatabase ? ModelOperation.Update : ModelOperation.Insert;
-            OperationResponseList opResponse = new OperationResponseList(database, skipValidation, (object)this);
+            OperationResponseList opResponse = new OperationResponseList(database, skipValidation, this);
             this.PreSave();
             if (!skipValidation)
             {
@@ -3088,7 +3084,7 @@ namespace Zenlavo.Model.Composite
         /// </summary>
         public override OperationResponseList Delete(bool skipValidation = false)
         {
-            OperationResponseList opResponse = new OperationResponseList(ModelOperation.Delete, skipValidation, (object)this);
+            OperationResponseList opResponse = new OperationResponseList(ModelOperation.Delete, skipValidation, this);
             if (!skipValidation)
             {
                 Zenlavo.Model.Validation.IDataValidator validator = this.GetDataValidator();
@@ -3620,7 +3616,7 @@ namespace Zenlavo.Model.Composite
             if (this.ExistsInDatabase)
             {
                 // When no entry type was loaded, the default of 1 is passed to EntryTypeHelper.
-                Zenlavo.Model.Flags.EntryTypeFlag oldEntryType = EntryTypeHelper.Get(this._prodAdd.GetBackingFieldValue<byte>("EntryType", (byte)1));
+                Zenlavo.Model.Flags.EntryTypeFlag oldEntryType = EntryTypeHelper.Get(this._prodAdd.GetBackingFieldValue<byte>("EntryType", 1));
                 // Remove/add Ec or Gateway assigned colors
                 if (this.EditByEntryType != EntryTypeFlag.ECommerce && this.EditByEntryType != EntryTypeFlag.Gateway)
                 {
@@ -3966,7 +3962,7 @@ namespace Zenlavo.Model.Composite
                 {
                     case 1:
                         command.CommandText = "SELECT COUNT(*) FROM [dbo].[ColorDesc] A WITH(NOLOCK) JOIN [dbo].[PriceList] B WITH(NOLOCK) ON A.[SeqNum]=B.[SeqNum] WHERE A.[ColorSeqNum]=@P1 AND A.[PrivateColor]=@P7 AND B.[Pr_Code]=@P3 AND B.[Private_Style]=@P4";
-                        command.CommandText += " AND B.Supplier=@P5 "; // Changed in Ticket#13279 to guarantee not to find duplicate.
+                        command.CommandText += " AND B.Supplier=@P5 "; // Also filtered by supplier to guarantee not to find a duplicate.
                         SqlHelper.AddWithValue(command, "@P5", supplier);
                         if (SqlHelper.ExecuteScalar<int>(command, 0) == 0)
                         {
@@ -3983,7 +3979,7 @@ namespace Zenlavo.Model.Composite
                     case 3:
                         //searching pr code, supplier, and private style and checking if in the two list is above.
                         command.CommandText = "SELECT B.[SeqNum] FROM [dbo].[PriceList] B WITH(NOLOCK) WHERE B.[Pr_Code]=@P3 AND B.[Private_Style]=@P4";
-                        command.CommandText += " AND B.Supplier=@P5 "; // Changed in Ticket#13279 to guarantee not to find duplicate.
+                        command.CommandText += " AND B.Supplier=@P5 "; // Also filtered by supplier to guarantee not to find a duplicate.
                         SqlHelper.AddWithValue(command, "@P5", supplier);
                         using (System.Data.SqlClient.SqlDataReader reader = command.ExecuteReader())
                         {
