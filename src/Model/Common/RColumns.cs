@@ -179,10 +179,8 @@ namespace Zenlavo.Model.Common
     {
       get
       {
-        string friendly = "";
         // For example SeqNum 7 gives "7".
-        friendly = SeqNum + "";
-        return friendly;
+        return SeqNum + "";
       }
     }
 

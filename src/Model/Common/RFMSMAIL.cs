@@ -455,9 +455,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				string friendlyId = "";
-				friendlyId = this.SeqNum.ToString();
-				return friendlyId;
+				return this.SeqNum.ToString();
 			}
 		}
 		public override string DefaultFriendlyName => TABLE;

@@ -187,9 +187,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-				string desc = "";
-				desc += $"{SeqNum}";
-				return desc;
+				return $"{SeqNum}";
 			}
         }
 

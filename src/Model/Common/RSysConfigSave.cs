@@ -130,10 +130,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string identity = "";
-                identity = LineNum.ToString();
-
-                return identity;
+                return LineNum.ToString();
             }
         }
         public override string DefaultFriendlyName { get { return TABLE; } }

@@ -628,11 +628,7 @@ namespace Zenlavo.Model.Common
         {
             get 
             {
-                string friendly = "";
-
-                friendly = SeqNum.ToString();
-
-                return friendly;
+                return SeqNum.ToString();
             }
         }
 

@@ -249,9 +249,7 @@ namespace Zenlavo.Model.Common
 		{ 
 			get
 			{
-				string friendlyIdentity = "";
-				friendlyIdentity += this.SeqNum;
-				return friendlyIdentity;
+				return this.SeqNum.ToString();
 			}
 		}
 

@@ -355,9 +355,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                String s = "";
-                s = SeqNum.ToString();
-                return s;
+                return SeqNum.ToString();
             }
         }
 

@@ -145,9 +145,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				string identity = "";
-				identity = SeqNum.ToString();
-				return identity;
+				return SeqNum.ToString();
 			}
 		}
 		public override string DefaultFriendlyName

@@ -72,9 +72,7 @@ namespace Zenlavo.Model.Common
 			get
 			{
 				// Gives the key as text, for example "42", or "0" before the first save.
-				string result = "";
-				result += SeqNum;
-				return result;
+				return SeqNum.ToString();
 			}
 		}
 		public override string DefaultFriendlyName

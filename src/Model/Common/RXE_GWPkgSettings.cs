@@ -392,9 +392,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				string id = "";
-				id = "" + SeqNum;
-				return id;
+				return SeqNum.ToString();
 			}
 		}
 

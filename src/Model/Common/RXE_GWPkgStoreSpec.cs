@@ -320,11 +320,7 @@ namespace Zenlavo.Model.Common
           	{
           		get
           		{
-          			string defaultFriendlyIdentity = "";
-          			
-						defaultFriendlyIdentity += SeqNum;
-					
-          			return defaultFriendlyIdentity;
+						return SeqNum.ToString();
           		}
           	}
           	

@@ -479,9 +479,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string fi = "";
-                fi = this.SeqNum.ToString();
-                return fi;
+                return this.SeqNum.ToString();
             }
         }
 

@@ -798,9 +798,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				string retval = "";
-				retval += SeqNum;
-				return retval;
+				return SeqNum.ToString();
 			}
 		}
 

@@ -210,9 +210,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string fi = "";
-		        fi = SeqNum.ToString();
-                return fi;
+		        return SeqNum.ToString();
             }
         }
 		

@@ -169,9 +169,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				string result = "";
-				result = SeqNum.ToString();
-				return result;
+				return SeqNum.ToString();
 			}
 		}
 

@@ -173,12 +173,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                String name = "";
-
-                name = this.SeqNum.ToString();
-
-                return name;
-
+                return this.SeqNum.ToString();
             }
         }
 

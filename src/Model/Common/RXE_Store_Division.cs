@@ -261,9 +261,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				string rtn = "";
-				rtn += SeqNum;
-				return rtn;
+				return SeqNum.ToString();
 			}
 		}
 

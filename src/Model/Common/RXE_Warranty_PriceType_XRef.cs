@@ -589,11 +589,9 @@ namespace Zenlavo.Model.Common
 		/// <summary> Provides a reasonable default identity (e.g. the SQL Server Identity column) for this table </summary>
 		public override string DefaultFriendlyIdentity { 
 			get { 
-				string fid = ""; 
 				// The string is just the decimal key, for example "42". An unsaved object yields
 				// "0".
-				fid += SeqNum.ToString();
-				return fid; 
+				return SeqNum.ToString();
 			} 
 		} 
 

@@ -230,9 +230,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				string text = "";
-				text = SeqNum.ToString();
-				return text;
+				return SeqNum.ToString();
 			}
 		}
 

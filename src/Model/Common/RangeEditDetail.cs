@@ -182,10 +182,8 @@ namespace Zenlavo.Model.Common
     {
       get
       {
-        string friendly = "";
         // The key as text, for example SeqNum 42 gives "42" and an unsaved object gives "0".
-        friendly = SeqNum + "";
-        return friendly;
+        return SeqNum + "";
       }
     }
 

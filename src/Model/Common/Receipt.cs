@@ -536,9 +536,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string identity = "";
-                identity = this.SystemRefNum.ToString();
-                return identity;
+                return this.SystemRefNum.ToString();
             }
         }
 

@@ -169,9 +169,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string friendlyID = "";
-                friendlyID = SystemRefNum.ToString();
-                return friendlyID;
+                return SystemRefNum.ToString();
             }
         }
         public override string DefaultFriendlyName

@@ -188,9 +188,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                String ret = "";
-                ret = SeqNum.ToString();
-                return ret;
+                return SeqNum.ToString();
             }
         }
     

@@ -576,9 +576,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				string result = "";
-				result = this.SeqNum.ToString();
-				return result;
+				return this.SeqNum.ToString();
 			}
 		}
 		public override string DefaultFriendlyName

@@ -228,9 +228,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                String retStr = "";
-                retStr = SeqNum.ToString();
-                return retStr;
+                return SeqNum.ToString();
             }
         }
         public override String DefaultFriendlyName

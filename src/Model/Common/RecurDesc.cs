@@ -148,9 +148,7 @@ namespace Zenlavo.Model.Common
     {
       get
       {
-        string id = "";
-        id = SeqNum.ToString();
-        return id;
+        return SeqNum.ToString();
       }
     }
 

@@ -857,7 +857,7 @@ namespace Zenlavo.Model.Common
 		/// </summary>
 		public override String DefaultFriendlyIdentity
 		{
-			get { String ret = ""; ret = SeqNum.ToString(); return ret; }
+			get { return SeqNum.ToString(); }
 		}
 
 		public override String DefaultFriendlyName

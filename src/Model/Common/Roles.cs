@@ -177,9 +177,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-				string desc = "";
-				desc += $"{Level}";
-				return desc;
+				return $"{Level}";
 			}
         }
 

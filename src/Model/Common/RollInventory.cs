@@ -607,9 +607,7 @@ namespace Zenlavo.Model.Common
          get
          {
             // The friendly identity is just the SeqNum, so it is "0" for every unsaved record.
-            string identity = "";
-            identity = this.SeqNum.ToString();
-            return identity;
+            return this.SeqNum.ToString();
          }
       }
 

@@ -203,11 +203,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                var retVal = "";
-
-                retVal = SeqNum.ToString();
-
-                return retVal;
+                return SeqNum.ToString();
             }
         }
 

@@ -171,9 +171,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string value = "";
-                value = SeqNum.ToString();
-                return value;
+                return SeqNum.ToString();
             }
         }
 

@@ -203,10 +203,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                String friendlyIdentity = "";
-                friendlyIdentity = SeqNum.ToString();
-
-                return friendlyIdentity;
+                return SeqNum.ToString();
             }
         }
         public override String DefaultFriendlyName

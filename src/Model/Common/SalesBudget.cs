@@ -367,9 +367,7 @@ namespace Zenlavo.Model.Common
             {
                 // The identity shown is just the key, for example "42", or "0" before the first
                 // save.
-                String friendlyIdentity = "";
-                friendlyIdentity += SeqNum.ToString();
-                return friendlyIdentity;
+                return SeqNum.ToString();
             }
         }
         public override string DefaultFriendlyName

@@ -172,9 +172,7 @@ namespace Zenlavo.Model.Common {
 
         public override string DefaultFriendlyIdentity {
             get {
-                string FriendlyIdentity = "";
-                FriendlyIdentity = SEQNUM.ToString();
-                return FriendlyIdentity;
+                return SEQNUM.ToString();
             }
         }
 

@@ -190,9 +190,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				var friendlyId = "";
-				friendlyId = SeqNum.ToString();
-				return friendlyId;
+				return SeqNum.ToString();
 			}
 		}
 		public override string DefaultFriendlyName { get { return TABLE; } }

@@ -199,9 +199,7 @@ namespace Zenlavo.Model.Common
 		
 		public override string DefaultFriendlyIdentity {
 			get {
-				string s = "";
-				s = SeqNum.ToString();
-				return s;
+				return SeqNum.ToString();
 			}
 		}
 		

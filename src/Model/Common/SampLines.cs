@@ -275,10 +275,8 @@ namespace Zenlavo.Model.Common
         {
             get 
             {
-                string ret = "";
                 // An unsaved instance reports "0".
-                ret = SeqNum.ToString();
-                return ret;
+                return SeqNum.ToString();
             }
         }
 

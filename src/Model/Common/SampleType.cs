@@ -192,9 +192,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				String friendlyIdentity = "";
-				friendlyIdentity = SeqNum.ToString();
-				return friendlyIdentity;
+				return SeqNum.ToString();
 			}
 		}
 

@@ -138,9 +138,7 @@ namespace Zenlavo.Model.Common{
 
     public override String DefaultFriendlyIdentity { 
       get {
-        String sReturn = ""; 
-        sReturn = SeqNum.ToString();
-        return sReturn;
+        return SeqNum.ToString();
       }
     }
 

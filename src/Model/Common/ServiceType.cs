@@ -196,9 +196,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string identity = "";
-                identity = SeqNum.ToString();
-                return identity;
+                return SeqNum.ToString();
             }
         }
 

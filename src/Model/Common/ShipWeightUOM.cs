@@ -142,9 +142,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				var result = "";
-				result = Seqnum.ToString();
-				return result;
+				return Seqnum.ToString();
 			}
 		}
 

@@ -299,9 +299,7 @@ namespace Zenlavo.Model.Common
 		{
 			get 
 			{ 
-				String rv = "";
-				rv = SeqNum.ToString();
-				return rv;
+				return SeqNum.ToString();
 			}
 		}
 

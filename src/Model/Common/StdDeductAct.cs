@@ -185,9 +185,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-                String friendlyId = "";
-                friendlyId += SeqNum;
-                return friendlyId;
+                return SeqNum.ToString();
 			}
 		}
 

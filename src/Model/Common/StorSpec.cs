@@ -1205,12 +1205,8 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                String ret = "";
-
                 // The identity is the key as text, so every unsaved model reads "0".
-                ret += SeqNum;
-
-                return ret;
+                return SeqNum.ToString();
             }
         }
 

@@ -382,9 +382,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                String returnValue = "";
-                returnValue = SeqNum.ToString();
-                return returnValue;
+                return SeqNum.ToString();
             }
         }
 

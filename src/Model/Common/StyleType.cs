@@ -217,9 +217,7 @@ namespace Zenlavo.Model.Common {
     /// </summary>
     override public string DefaultFriendlyIdentity {
       get {
-        string identity = "";
-        identity = SeqNum.ToString();
-        return identity;
+        return SeqNum.ToString();
       }
     } // end DefaultFriendlyIdentity Property
 

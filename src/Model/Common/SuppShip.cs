@@ -256,9 +256,7 @@ namespace Zenlavo.Model.Common
         {
             get 
             {
-                string sIdentity = "";
-                sIdentity = SeqNum.ToString();
-                return sIdentity;
+                return SeqNum.ToString();
             }
         }
 

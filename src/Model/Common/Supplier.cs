@@ -986,11 +986,8 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				string FriendlyIdentity = "";
-
 				// The key is returned as text. For an unsaved supplier it is "0".
-				FriendlyIdentity = SeqNum.ToString();
-				return FriendlyIdentity;
+				return SeqNum.ToString();
 			}
 		}
 

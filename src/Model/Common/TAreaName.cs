@@ -237,11 +237,8 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				// The first assignment is always overwritten; the identity is AreaID as text, so
-				// an unsaved model reports "0".
-				string identity = "";
-				identity = AreaID.ToString();
-				return identity;
+				// The identity is AreaID as text, so an unsaved model reports "0".
+				return AreaID.ToString();
 			}
 		}
 

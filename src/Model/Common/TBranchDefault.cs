@@ -766,9 +766,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				string identity = "";
-				identity = LocationID.ToString();
-				return identity;
+				return LocationID.ToString();
 			}
 		}
 		public override string DefaultFriendlyName

@@ -174,9 +174,7 @@ namespace Zenlavo.Model.Common
     {
       get
       {
-        string friendlyId = "";
-        friendlyId = DesignCenterID.ToString();
-        return friendlyId;
+        return DesignCenterID.ToString();
       }
     }
 

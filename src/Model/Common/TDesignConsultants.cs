@@ -237,9 +237,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                String ret = "";
-                ret = DesignConsultantID.ToString();
-                return ret;
+                return DesignConsultantID.ToString();
             }
         }
 

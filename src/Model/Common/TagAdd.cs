@@ -748,11 +748,7 @@ namespace Zenlavo.Model.Common
     {
       get
       {
-        string retVal = "";
-
-        retVal = SysID.ToString();
-
-        return retVal;
+        return SysID.ToString();
       }
     }
 

@@ -608,9 +608,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                String toReturn = "";
-                toReturn = SeqNum.ToString();
-                return toReturn;
+                return SeqNum.ToString();
             }
         }
         public override String DefaultFriendlyName

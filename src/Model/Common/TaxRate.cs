@@ -138,9 +138,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string ret = "";
-                ret += LineNum;
-                return ret;
+                return LineNum.ToString();
             }
         }
 

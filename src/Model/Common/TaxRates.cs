@@ -989,11 +989,7 @@ namespace Zenlavo.Model.Common
 		{ 
 			get 
 			{ 
-				string id = "";
-				
-				id = Seqnum.ToString();
-				
-				return id;    
+				return Seqnum.ToString();
 			}
 		}
 		

@@ -238,11 +238,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				String val = "";
-
-				val = SeqNum.ToString();
-
-				return val;
+				return SeqNum.ToString();
 			}
 		}
 

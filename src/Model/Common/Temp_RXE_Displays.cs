@@ -227,9 +227,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				string id = "";
-				id = this.SeqNum.ToString();
-				return id;
+				return this.SeqNum.ToString();
 			}
 		}
 

@@ -305,12 +305,8 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string ret = "";
-
                 // Example: a record with SeqNum 42 yields "42"; an unsaved record yields "0".
-                ret = SeqNum.ToString();
-
-                return ret;
+                return SeqNum.ToString();
             }
         }
 

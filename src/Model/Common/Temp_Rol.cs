@@ -130,11 +130,9 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-            string defaultFriendlyIdentity = "";
             #pragma warning disable 162
-                defaultFriendlyIdentity = SeqNum.ToString();
+                return SeqNum.ToString();
             #pragma warning restore 162
-            return defaultFriendlyIdentity;
 			}
 		}
 		/// <summary>

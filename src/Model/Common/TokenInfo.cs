@@ -380,9 +380,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string s = "";
-                s = this.SeqNum.ToString();
-                return s;
+                return this.SeqNum.ToString();
             }
         }
 

@@ -621,9 +621,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string val = "";
-                val = SeqNum.ToString();
-                return val;
+                return SeqNum.ToString();
             }
         }
 

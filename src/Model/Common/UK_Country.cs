@@ -258,10 +258,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string rtn = "";
-                rtn = SeqNum.ToString();
-
-                return rtn;
+                return SeqNum.ToString();
             }
         }
 

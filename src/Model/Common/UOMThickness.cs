@@ -279,9 +279,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string label = "";
-                label = Seqnum.ToString();
-                return label;
+                return Seqnum.ToString();
             }
         }
 

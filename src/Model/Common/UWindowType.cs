@@ -485,7 +485,7 @@ namespace Zenlavo.Model.Common {
         //--Read only properties that return information about this row
         public override bool ExistsInDatabase { get { return (0 != WindowTypeID); } }
         public override bool IsInsert { get { return (!ExistsInDatabase); } }
-        public override String DefaultFriendlyIdentity { get { String identity = ""; identity = WindowTypeID.ToString(); return identity; } }
+        public override String DefaultFriendlyIdentity { get { return WindowTypeID.ToString(); } }
         public override String DefaultFriendlyName { get { return TABLE; } }
 
         //--Saves data by using a parameterized insert or update statement

@@ -201,9 +201,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string friendlyIdentity = "";
-                friendlyIdentity = WINDOWTYPECOLORID.ToString();
-                return friendlyIdentity;
+                return WINDOWTYPECOLORID.ToString();
             }
         }
 

@@ -164,9 +164,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				string friendlyIdentity = "";
-				friendlyIdentity = SeqNum.ToString();
-				return friendlyIdentity;
+				return SeqNum.ToString();
 			}
 		}
 

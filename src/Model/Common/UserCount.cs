@@ -158,9 +158,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string friendlyIdentity = "";
-                friendlyIdentity = UserNo.ToString();
-                return friendlyIdentity;
+                return UserNo.ToString();
             }
         }
 

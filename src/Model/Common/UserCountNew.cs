@@ -121,9 +121,7 @@ namespace Zenlavo.Model.Common {
 
     public override string DefaultFriendlyIdentity {
       get {
-        string id = "";
-        id = UserNo.ToString();
-        return id;
+        return UserNo.ToString();
       }
     }
     public override string DefaultFriendlyName { get { return TABLE; } }

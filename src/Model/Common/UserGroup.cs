@@ -116,9 +116,7 @@ namespace Zenlavo.Model.Common {
 
     public override string DefaultFriendlyIdentity {
       get {
-        string id = "";
-        id = SeqNum.ToString();
-        return id;
+        return SeqNum.ToString();
       }
     }
     public override string DefaultFriendlyName { get { return TABLE; } }

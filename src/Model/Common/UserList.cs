@@ -272,9 +272,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				string retVal = "";
-				retVal = SeqNum.ToString();
-				return retVal;
+				return SeqNum.ToString();
 			}
 		}
 

@@ -145,9 +145,7 @@ namespace Zenlavo.Model.Common
         /// </summary>
         public override string DefaultFriendlyIdentity {
             get {
-                String retVal = "";
-                retVal = SeqNum.ToString();
-                return retVal;
+                return SeqNum.ToString();
             }
         }
 

@@ -1147,12 +1147,8 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				string retVal = "";
-
 				// Example: an id of 42 yields "42", and an unsaved instance yields "0".
-				retVal += OptionByItemID;
-
-				return retVal;
+				return OptionByItemID.ToString();
 			}
 		}
 		public override string DefaultFriendlyName { get { return TABLE; } }

@@ -193,9 +193,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string s = "";
-                s = RelateID.ToString();
-                return s;
+                return RelateID.ToString();
             }
         }
 

@@ -311,9 +311,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string identity = "";
-                identity += OptionSpecColorID;
-                return identity;
+                return OptionSpecColorID.ToString();
             }
         }
         public override string DefaultFriendlyName

@@ -385,9 +385,7 @@ namespace Zenlavo.Model.Common
 
 		public override String DefaultFriendlyIdentity {
 			get {
-				string retVal = "";
-				retVal = PlanID.ToString();
-				return retVal;
+				return PlanID.ToString();
 			}
 		}
 

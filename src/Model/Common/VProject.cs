@@ -703,11 +703,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string friendlyName = "";
-
-                friendlyName = this.ProjectID.ToString();
-
-                return friendlyName;
+                return this.ProjectID.ToString();
             }
         }
 

@@ -216,9 +216,7 @@ namespace Zenlavo.Model.Common
 		{
 			get 
 			{
-				String result = "";
-				result = NoteID.ToString();
-				return result;
+				return NoteID.ToString();
 			}
 		} // DefaultFriendlyIdentity
 

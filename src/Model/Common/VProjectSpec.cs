@@ -1516,11 +1516,9 @@ namespace Zenlavo.Model.Common
         /// </summary>
         public override string DefaultFriendlyIdentity {
 	    get {
-		string s = "";
 		// Before insert this yields "0". After insert it yields the identity assigned by the
 		// database.
-		s = this.ProjectSpecID.ToString();
-		return s;
+		return this.ProjectSpecID.ToString();
 	    }
 	}
         /// <summary>

@@ -217,9 +217,7 @@ namespace Zenlavo.Model.Common
 		public override string DefaultFriendlyIdentity
 		{
 			get { 
-				string ret = "";
-					ret = ProjectSpecColorID.ToString();
-				return ret;
+					return ProjectSpecColorID.ToString();
 			}
 		}
 

@@ -302,7 +302,7 @@ namespace Zenlavo.Model.Common
 		//VALIDATION SUPPORT
 		public override bool ExistsInDatabase { get { return SCID != 0; } }
 		public override bool IsInsert { get { return !ExistsInDatabase; } }
-		public override string DefaultFriendlyIdentity { get { string name = ""; name += ""+SCID; return name; } }
+		public override string DefaultFriendlyIdentity { get { return SCID.ToString(); } }
 		public override string DefaultFriendlyName { get { return TABLE; } }
 
 		//SAVE IMPLEMENTATION

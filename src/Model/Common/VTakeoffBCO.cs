@@ -189,10 +189,8 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                String friendlyString = "";
                 // An unsaved record shows as "0".
-                friendlyString += FlexID.ToString();
-                return friendlyString;
+                return FlexID.ToString();
             }
         }
 

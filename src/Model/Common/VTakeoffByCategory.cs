@@ -1270,9 +1270,7 @@ this.LastChangedDateTime = vtakeoffbycategory.LastChangedDateTime;
     /// </summary>
     public override string DefaultFriendlyIdentity {
       get {
-        string identity = "";
-        identity = TakeCatID.ToString();
-        return identity;
+        return TakeCatID.ToString();
       }
     }
 

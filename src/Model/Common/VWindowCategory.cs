@@ -240,7 +240,7 @@ namespace Zenlavo.Model.Common
         /// <summary>
         /// Yields the key as text, for example "0" for an unsaved object.
         /// </summary>
-        public override string DefaultFriendlyIdentity { get { string r = ""; r += WindowCategoryID; return r; } }
+        public override string DefaultFriendlyIdentity { get { return WindowCategoryID.ToString(); } }
         public override string DefaultFriendlyName { get { return TABLE; } }
 
         public override OperationResponseList Save(bool skipValidation = false)

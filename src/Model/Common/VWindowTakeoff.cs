@@ -298,7 +298,7 @@ public static readonly string CN_LastChangedDateTime = "LastChangedDateTime";
 		/// <summary>
 		/// Gets the value of the object's Identity/Primary Key field.
 		/// </summary>
-		public override string DefaultFriendlyIdentity { get { string ret = ""; ret = WindowID.ToString(); return ret; } }
+		public override string DefaultFriendlyIdentity { get { return WindowID.ToString(); } }
 
 		/// <summary>
 		/// Gets the value of the object's Name field.

@@ -535,11 +535,7 @@ public int CommentRecordSeqNum
 		{
 			get
 			{
-				string title = "";
-
-				title = this.SeqNum.ToString();  
-
-				return title;
+				return this.SeqNum.ToString();
 			}
 		}
 

@@ -561,9 +561,7 @@ namespace Zenlavo.Model.Common
 			{
 				// The friendly identity is the record key. FriendlyIdentityOverride supplies
 				// WoLineNum instead.
-				string faid = "";
-				faid = SeqNum.ToString();
-				return faid;
+				return SeqNum.ToString();
 			}
 		}
 

@@ -331,11 +331,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				string ret = "";
-				
-				ret = SeqNum.ToString();
-				
-				return ret;
+				return SeqNum.ToString();
 			}
 		}
 

@@ -210,13 +210,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                var n = "";
-
-
-
-
-                n = SeqNum.ToString();
-                return n;
+                return SeqNum.ToString();
             }
         }
 

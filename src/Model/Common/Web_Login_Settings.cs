@@ -219,13 +219,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                var n = "";
-
-
-
-
-                n = SeqNum.ToString();
-                return n;
+                return SeqNum.ToString();
             }
         }
 

@@ -227,9 +227,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string ret = "";
-                ret = SeqNum.ToString();
-                return ret;
+                return SeqNum.ToString();
             }
         }
         public override string DefaultFriendlyName

@@ -305,9 +305,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string _returnValue = "";
-                _returnValue = SeqNum.ToString();
-                return _returnValue;
+                return SeqNum.ToString();
             }
         }
 

@@ -169,9 +169,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string s = "";
-                s = SeqNum.ToString();
-                return s;
+                return SeqNum.ToString();
             }
         }
 

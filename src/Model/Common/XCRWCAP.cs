@@ -182,11 +182,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				var name = "";
-
-				name = CrewCapID.ToString();
-
-				return name;
+				return CrewCapID.ToString();
 			}
 		}
 

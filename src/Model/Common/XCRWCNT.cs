@@ -287,10 +287,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				string rc = "";
-
-				rc = ContactID.ToString();
-				return rc;
+				return ContactID.ToString();
 			}
 		}
 

@@ -333,11 +333,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string friendlyIdentity = "";
-
-                friendlyIdentity = CrewOffID.ToString();
-
-                return friendlyIdentity;
+                return CrewOffID.ToString();
             }
         }
 

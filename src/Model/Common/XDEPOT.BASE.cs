@@ -199,10 +199,8 @@ namespace Zenlavo.Model.Common {
 
         public override string DefaultFriendlyIdentity {
             get {
-                String friendlyIdentity = "";
                 // SeqNum as text, for example "0" before insert or "42" after.
-                friendlyIdentity = SeqNum.ToString();
-                return friendlyIdentity;
+                return SeqNum.ToString();
             }
         }
 

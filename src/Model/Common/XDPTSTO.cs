@@ -570,9 +570,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                String name = "";
-                name = this.SeqNum.ToString();
-                return name;
+                return this.SeqNum.ToString();
             }
         }
         public override String DefaultFriendlyName

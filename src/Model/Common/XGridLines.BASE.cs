@@ -166,9 +166,7 @@ namespace Zenlavo.Model.Common {
 
         public override string DefaultFriendlyIdentity {
             get {
-                String friendlyIdentity = "";
-                friendlyIdentity = SeqNum.ToString();
-                return friendlyIdentity;
+                return SeqNum.ToString();
             }
         }
 

@@ -484,12 +484,8 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				string friendlyIdentity = "";
-				
 				// build friendly unique id for object
-				friendlyIdentity = this.JobLineID.ToString();
-				
-				return friendlyIdentity;
+				return this.JobLineID.ToString();
 			}
 		}
 

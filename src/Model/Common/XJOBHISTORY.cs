@@ -336,10 +336,8 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                String identity = "";
                 // For example, a key of 42 gives "42", and an unsaved instance gives "0".
-                identity = "" + JobHistoryID;
-                return identity;
+                return JobHistoryID.ToString();
             }
         }
 

@@ -284,7 +284,7 @@ namespace Zenlavo.Model.Common
 		/// </summary>
 		public override Boolean ExistsInDatabase { get { return SeqNum != 0; } }
 		public override Boolean IsInsert { get { return !ExistsInDatabase; } }
-		public override string DefaultFriendlyIdentity { get { string friendlyIdentity = ""; friendlyIdentity = SeqNum.ToString(); return friendlyIdentity; } }
+		public override string DefaultFriendlyIdentity { get { return SeqNum.ToString(); } }
 		public override string DefaultFriendlyName { get { return TABLE; } }
 		#endregion
 

@@ -244,9 +244,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                String value = "";
-                value = SeqNum.ToString();
-                return value;
+                return SeqNum.ToString();
             }
         }
 

@@ -154,9 +154,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string friendlyID = "";
-                friendlyID = this.SeqNum.ToString();
-                return friendlyID;
+                return this.SeqNum.ToString();
             }
         }
         public override string DefaultFriendlyName

@@ -368,9 +368,7 @@ namespace Zenlavo.Model.Common {
 
 		public override string DefaultFriendlyIdentity {
 			get {
-				String SP = "";
-				SP += StatusID;
-				return SP;
+				return StatusID.ToString();
 			}
 		}
 

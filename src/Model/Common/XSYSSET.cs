@@ -1146,10 +1146,7 @@ namespace Zenlavo.Model.Common
             {
                 // The friendly identity is just the key as text. Every unsaved object shows as
                 // "0".
-                String retVal = "";
-                retVal = LocationID.ToString();
-
-                return retVal;
+                return LocationID.ToString();
             }
         }
 

@@ -151,7 +151,7 @@ namespace Zenlavo.Model.Common
 		public override bool ExistsInDatabase { get { return (NoteID != 0); } }
 		public override bool IsInsert { get { return (ExistsInDatabase == false); } }
 
-		public override string DefaultFriendlyIdentity { get { string name = ""; name += NoteID; return name; } }
+		public override string DefaultFriendlyIdentity { get { return NoteID.ToString(); } }
 		public override string DefaultFriendlyName { get { return TABLE; } }
 
 		public override OperationResponseList Save(bool skipValidation = false)

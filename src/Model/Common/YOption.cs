@@ -366,10 +366,8 @@ namespace Zenlavo.Model.Common {
 		/// </summary> 
 		public override string DefaultFriendlyIdentity {
 			get {
-				string ident = "";
 				// The numeric key identifies the record, which gives "0" before it is inserted.
-				ident = HBItemID.ToString();
-				return ident;
+				return HBItemID.ToString();
 			}
 		}
 

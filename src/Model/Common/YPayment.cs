@@ -283,9 +283,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				string displayval = "";
-				displayval = Convert.ToString(PaymentID);
-				return displayval;
+				return Convert.ToString(PaymentID);
 			}
 		}
 		public override string DefaultFriendlyName

@@ -403,11 +403,8 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				string identity = "";
-
 				// The identity is the key as text, so it reads "0" before the first insert.
-				identity = RequestID.ToString();
-				return identity;
+				return RequestID.ToString();
 			}
 		}
 

@@ -684,9 +684,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				string s = "";
-				s += LineID;
-				return s;
+				return LineID.ToString();
 			}
 		}
 

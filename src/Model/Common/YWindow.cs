@@ -275,9 +275,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string str = "";
-                str = HBWindowID.ToString();
-                return str;
+                return HBWindowID.ToString();
             }
         }
 

@@ -180,9 +180,7 @@ namespace Zenlavo.Model.Common
         {
             get 
             {
-                String s = "";
-                s = SystemRefNum.ToString();
-                return s;
+                return SystemRefNum.ToString();
             }
         }
 

@@ -216,9 +216,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				string s = "";
-				s = SEQNUM.ToString();
-				return s;
+				return SEQNUM.ToString();
 			}
 		}
 		/// <summary>

@@ -176,9 +176,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-				var identity = "";
-				identity += SEQNUM.ToString();
-				return identity;
+				return SEQNUM.ToString();
             }
         }
 

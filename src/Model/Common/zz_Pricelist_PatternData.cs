@@ -182,9 +182,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string friendlyId = "";
-                friendlyId = SeqNum.ToString();
-                return friendlyId;
+                return SeqNum.ToString();
             }
         }
 

@@ -142,10 +142,8 @@ namespace Zenlavo.Model.Composite
         {
             get
             {
-                String s = "";
                 // Identity comes from the store part's SeqNum, not the setup's SQL_SeqNum.
-                s = SeqNum.ToString();
-                return s;
+                return SeqNum.ToString();
             }
         }
         public override bool IsInsert

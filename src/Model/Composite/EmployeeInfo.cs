@@ -1679,12 +1679,9 @@ namespace Zenlavo.Model.Composite
         {
             get
             {
-                string identity = "";
                 // The identity is the Personnel seqnum alone, so any unsaved employee shows the
                 // same value.
-                identity = this.SeqNum.ToString();
-
-                return identity;
+                return this.SeqNum.ToString();
             }
         }
 
