@@ -275,7 +275,7 @@ namespace Zenlavo.Model.Common
 		/// </summary>
 		public RecurAP()
 		{
-			this.SeqNum = (this._seqNum = 0);
+			this.SeqNum = this._seqNum = 0;
 			this.Tagged = this._tagged = false;
 			this.Inv_Num = this._inv_Num = "";
 			this.Inv_Date = this._inv_Date = null;
@@ -292,7 +292,7 @@ namespace Zenlavo.Model.Common
 			this.Trans_Date = this._trans_Date = null;
 			this.Source = this._source = false;
 			this.ERRM = this._eRRM = false;
-			this.Origin = (this._origin = 0);
+			this.Origin = this._origin = 0;
 			this.EditedAfterCosting = this._editedAfterCosting = false;
 			this.InsertedBy = this._insertedBy = "";
 			this.InsertedDateTime = this._insertedDateTime = null;
@@ -314,33 +314,33 @@ namespace Zenlavo.Model.Common
 			{
 				if (!clearPrimaryKey)
 				{
-					this.SeqNum = (this._seqNum = recurap.SeqNum);
+					this.SeqNum = this._seqNum = recurap.SeqNum;
 				}
-				this.Tagged = (this._tagged = recurap.Tagged);
-				this.Inv_Num = (this._inv_Num = recurap.Inv_Num);
-				this.Inv_Date = (this._inv_Date = recurap.Inv_Date);
-				this.Supplier = (this._supplier = recurap.Supplier);
-				this.DayOfMonth = (this._dayOfMonth = recurap.DayOfMonth);
-				this.Disc_Rate = (this._disc_Rate = recurap.Disc_Rate);
-				this.Discountable = (this._discountable = recurap.Discountable);
-				this.Inv_Tot = (this._inv_Tot = recurap.Inv_Tot);
-				this.Non_Disc = (this._non_Disc = recurap.Non_Disc);
-				this.MaxRecurrance = (this._maxRecurrance = recurap.MaxRecurrance);
-				this.TimesPosted = (this._timesPosted = recurap.TimesPosted);
-				this.Status = (this._status = recurap.Status);
-				this.NumberRemaining = (this._numberRemaining = recurap.NumberRemaining);
-				this.Trans_Date = (this._trans_Date = recurap.Trans_Date);
-				this.Source = (this._source = recurap.Source);
-				this.ERRM = (this._eRRM = recurap.ERRM);
-				this.Origin = (this._origin = recurap.Origin);
-				this.EditedAfterCosting = (this._editedAfterCosting = recurap.EditedAfterCosting);
-				this.InsertedBy = (this._insertedBy = recurap.InsertedBy);
-				this.InsertedDateTime = (this._insertedDateTime = recurap.InsertedDateTime);
-				this.LastChangedBy = (this._lastChangedBy = recurap.LastChangedBy);
-				this.LastChangedDateTime = (this._lastChangedDateTime = recurap.LastChangedDateTime);
-				this.GSTIncluded = (this._gSTIncluded = recurap.GSTIncluded);
-				this.GSTTaxActCode = (this._gSTTaxActCode = recurap.GSTTaxActCode);
-				this.GSTTaxRate = (this._gSTTaxRate = recurap.GSTTaxRate);
+				this.Tagged = this._tagged = recurap.Tagged;
+				this.Inv_Num = this._inv_Num = recurap.Inv_Num;
+				this.Inv_Date = this._inv_Date = recurap.Inv_Date;
+				this.Supplier = this._supplier = recurap.Supplier;
+				this.DayOfMonth = this._dayOfMonth = recurap.DayOfMonth;
+				this.Disc_Rate = this._disc_Rate = recurap.Disc_Rate;
+				this.Discountable = this._discountable = recurap.Discountable;
+				this.Inv_Tot = this._inv_Tot = recurap.Inv_Tot;
+				this.Non_Disc = this._non_Disc = recurap.Non_Disc;
+				this.MaxRecurrance = this._maxRecurrance = recurap.MaxRecurrance;
+				this.TimesPosted = this._timesPosted = recurap.TimesPosted;
+				this.Status = this._status = recurap.Status;
+				this.NumberRemaining = this._numberRemaining = recurap.NumberRemaining;
+				this.Trans_Date = this._trans_Date = recurap.Trans_Date;
+				this.Source = this._source = recurap.Source;
+				this.ERRM = this._eRRM = recurap.ERRM;
+				this.Origin = this._origin = recurap.Origin;
+				this.EditedAfterCosting = this._editedAfterCosting = recurap.EditedAfterCosting;
+				this.InsertedBy = this._insertedBy = recurap.InsertedBy;
+				this.InsertedDateTime = this._insertedDateTime = recurap.InsertedDateTime;
+				this.LastChangedBy = this._lastChangedBy = recurap.LastChangedBy;
+				this.LastChangedDateTime = this._lastChangedDateTime = recurap.LastChangedDateTime;
+				this.GSTIncluded = this._gSTIncluded = recurap.GSTIncluded;
+				this.GSTTaxActCode = this._gSTTaxActCode = recurap.GSTTaxActCode;
+				this.GSTTaxRate = this._gSTTaxRate = recurap.GSTTaxRate;
 				this.AddOnInit(false);
 			}
 		}
@@ -360,32 +360,32 @@ namespace Zenlavo.Model.Common
 		/// </summary>
 		private void Init(SqlDataReader rs)
 		{
-			this.SeqNum = (this._seqNum = rs.GetInt32(0));
-			this.Tagged = (this._tagged = rs.GetByte(1).ConvertType(false));
-			this.Inv_Num = (this._inv_Num = rs.GetString(2).EvalStringIgnoreTab());
-			this.Inv_Date = (this._inv_Date = Date.DateFromString(rs.GetString(3)));
-			this.Supplier = (this._supplier = rs.GetString(4).EvalStringIgnoreTab());
-			this.DayOfMonth = (this._dayOfMonth = rs.GetString(5).EvalStringIgnoreTab());
-			this.Disc_Rate = (this._disc_Rate = rs.GetDouble(6));
-			this.Discountable = (this._discountable = rs.GetDouble(7));
-			this.Inv_Tot = (this._inv_Tot = rs.GetDouble(8));
-			this.Non_Disc = (this._non_Disc = rs.GetDouble(9));
-			this.MaxRecurrance = (this._maxRecurrance = rs.GetString(10).EvalStringIgnoreTab());
-			this.TimesPosted = (this._timesPosted = rs.GetString(11).EvalStringIgnoreTab());
-			this.Status = (this._status = rs.GetString(12).EvalStringIgnoreTab());
-			this.NumberRemaining = (this._numberRemaining = rs.GetString(13).EvalStringIgnoreTab());
-			this.Trans_Date = (this._trans_Date = Date.DateFromString(rs.GetString(14)));
-			this.Source = (this._source = rs.GetByte(15).ConvertType(false));
-			this.ERRM = (this._eRRM = rs.GetByte(16).ConvertType(false));
-			this.Origin = (this._origin = rs.GetInt32(17));
-			this.EditedAfterCosting = (this._editedAfterCosting = rs.GetByte(18).ConvertType(false));
-			this.InsertedBy = (this._insertedBy = rs.GetString(19).EvalStringIgnoreTab());
-			this.InsertedDateTime = (this._insertedDateTime = rs.GetNullableDate(20));
-			this.LastChangedBy = (this._lastChangedBy = rs.GetString(21).EvalStringIgnoreTab());
-			this.LastChangedDateTime = (this._lastChangedDateTime = rs.GetNullableDate(22));
-			this.GSTIncluded = (this._gSTIncluded = rs.GetByte(23).ConvertType(false));
-			this.GSTTaxActCode = (this._gSTTaxActCode = rs.GetString(24).EvalStringIgnoreTab());
-			this.GSTTaxRate = (this._gSTTaxRate = rs.GetDouble(25));
+			this.SeqNum = this._seqNum = rs.GetInt32(0);
+			this.Tagged = this._tagged = rs.GetByte(1).ConvertType(false);
+			this.Inv_Num = this._inv_Num = rs.GetString(2).EvalStringIgnoreTab();
+			this.Inv_Date = this._inv_Date = Date.DateFromString(rs.GetString(3));
+			this.Supplier = this._supplier = rs.GetString(4).EvalStringIgnoreTab();
+			this.DayOfMonth = this._dayOfMonth = rs.GetString(5).EvalStringIgnoreTab();
+			this.Disc_Rate = this._disc_Rate = rs.GetDouble(6);
+			this.Discountable = this._discountable = rs.GetDouble(7);
+			this.Inv_Tot = this._inv_Tot = rs.GetDouble(8);
+			this.Non_Disc = this._non_Disc = rs.GetDouble(9);
+			this.MaxRecurrance = this._maxRecurrance = rs.GetString(10).EvalStringIgnoreTab();
+			this.TimesPosted = this._timesPosted = rs.GetString(11).EvalStringIgnoreTab();
+			this.Status = this._status = rs.GetString(12).EvalStringIgnoreTab();
+			this.NumberRemaining = this._numberRemaining = rs.GetString(13).EvalStringIgnoreTab();
+			this.Trans_Date = this._trans_Date = Date.DateFromString(rs.GetString(14));
+			this.Source = this._source = rs.GetByte(15).ConvertType(false);
+			this.ERRM = this._eRRM = rs.GetByte(16).ConvertType(false);
+			this.Origin = this._origin = rs.GetInt32(17);
+			this.EditedAfterCosting = this._editedAfterCosting = rs.GetByte(18).ConvertType(false);
+			this.InsertedBy = this._insertedBy = rs.GetString(19).EvalStringIgnoreTab();
+			this.InsertedDateTime = this._insertedDateTime = rs.GetNullableDate(20);
+			this.LastChangedBy = this._lastChangedBy = rs.GetString(21).EvalStringIgnoreTab();
+			this.LastChangedDateTime = this._lastChangedDateTime = rs.GetNullableDate(22);
+			this.GSTIncluded = this._gSTIncluded = rs.GetByte(23).ConvertType(false);
+			this.GSTTaxActCode = this._gSTTaxActCode = rs.GetString(24).EvalStringIgnoreTab();
+			this.GSTTaxRate = this._gSTTaxRate = rs.GetDouble(25);
 		}
 		/// <summary>
 		/// Copies values onto the properties only, leaving SeqNum and the cache alone. The merged
@@ -1022,7 +1022,7 @@ namespace Zenlavo.Model.Common
 							// Clearing the key and audit fields leaves the object as an unsaved
 							// record. The other values are kept, so a later Save re-inserts them
 							// under a new SeqNum.
-							this.SeqNum = (this._seqNum = 0);
+							this.SeqNum = this._seqNum = 0;
 							this.InsertedBy = this._insertedBy = "";
 							this.InsertedDateTime = this._insertedDateTime = null;
 							this.LastChangedBy = this._lastChangedBy = "";

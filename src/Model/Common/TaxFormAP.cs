@@ -465,15 +465,15 @@ namespace Zenlavo.Model.Common
         /// </summary>
         public TaxFormAP()
         {
-            SeqNum = (_seqNum = 0);
-            Supplier = (_supplier = "");
-            TaxID = (_taxID = "");
-            Gross = (_gross = 0);
-            TypeOf1099 = (_typeOf1099 = 0);
-            InsertedBy = (_insertedBy = "");
-            InsertedDateTime = (_insertedDateTime = null);
-            LastChangedBy = (_lastChangedBy = "");
-            LastChangedDateTime = (_lastChangedDateTime = null);
+            SeqNum = _seqNum = 0;
+            Supplier = _supplier = "";
+            TaxID = _taxID = "";
+            Gross = _gross = 0;
+            TypeOf1099 = _typeOf1099 = 0;
+            InsertedBy = _insertedBy = "";
+            InsertedDateTime = _insertedDateTime = null;
+            LastChangedBy = _lastChangedBy = "";
+            LastChangedDateTime = _lastChangedDateTime = null;
             AddOnInit(true);
         }
         /// <summary>
@@ -489,16 +489,16 @@ namespace Zenlavo.Model.Common
             }
             if (!clearPrimaryKey)
             {
-                this.SeqNum = (_seqNum = taxformap.SeqNum);
+                this.SeqNum = _seqNum = taxformap.SeqNum;
             }
-            this.Supplier = (_supplier = taxformap.Supplier);
-            this.TaxID = (_taxID = taxformap.TaxID);
-            this.Gross = (_gross = taxformap.Gross);
-            this.TypeOf1099 = (_typeOf1099 = taxformap.TypeOf1099);
-            this.InsertedBy = (_insertedBy = taxformap.InsertedBy);
-            this.InsertedDateTime = (_insertedDateTime = taxformap.InsertedDateTime);
-            this.LastChangedBy = (_lastChangedBy = taxformap.LastChangedBy);
-            this.LastChangedDateTime = (_lastChangedDateTime = taxformap.LastChangedDateTime);
+            this.Supplier = _supplier = taxformap.Supplier;
+            this.TaxID = _taxID = taxformap.TaxID;
+            this.Gross = _gross = taxformap.Gross;
+            this.TypeOf1099 = _typeOf1099 = taxformap.TypeOf1099;
+            this.InsertedBy = _insertedBy = taxformap.InsertedBy;
+            this.InsertedDateTime = _insertedDateTime = taxformap.InsertedDateTime;
+            this.LastChangedBy = _lastChangedBy = taxformap.LastChangedBy;
+            this.LastChangedDateTime = _lastChangedDateTime = taxformap.LastChangedDateTime;
             AddOnInit(false);
         }
         internal TaxFormAP(System.Data.SqlClient.SqlDataReader rs)
@@ -513,15 +513,15 @@ namespace Zenlavo.Model.Common
         /// </summary>
         private void Init(System.Data.SqlClient.SqlDataReader rs)
         {
-            this.SeqNum = (_seqNum = rs.GetInt32(0));
-            this.Supplier = (_supplier = Utilities.EvalStringIgnoreTab(rs.GetString(1)));
-            this.TaxID = (_taxID = Utilities.EvalStringIgnoreTab(rs.GetString(2)));
-            this.Gross = (_gross = rs.GetDouble(3));
-            this.TypeOf1099 = (_typeOf1099 = rs.GetByte(4));
-            this.InsertedBy = (_insertedBy = Utilities.EvalStringIgnoreTab(rs.GetString(5)));
-            this.InsertedDateTime = (_insertedDateTime = SqlHelper.GetNullableDate(rs, 6));
-            this.LastChangedBy = (_lastChangedBy = Utilities.EvalStringIgnoreTab(rs.GetString(7)));
-            this.LastChangedDateTime = (_lastChangedDateTime = SqlHelper.GetNullableDate(rs, 8));
+            this.SeqNum = _seqNum = rs.GetInt32(0);
+            this.Supplier = _supplier = Utilities.EvalStringIgnoreTab(rs.GetString(1));
+            this.TaxID = _taxID = Utilities.EvalStringIgnoreTab(rs.GetString(2));
+            this.Gross = _gross = rs.GetDouble(3);
+            this.TypeOf1099 = _typeOf1099 = rs.GetByte(4);
+            this.InsertedBy = _insertedBy = Utilities.EvalStringIgnoreTab(rs.GetString(5));
+            this.InsertedDateTime = _insertedDateTime = SqlHelper.GetNullableDate(rs, 6);
+            this.LastChangedBy = _lastChangedBy = Utilities.EvalStringIgnoreTab(rs.GetString(7));
+            this.LastChangedDateTime = _lastChangedDateTime = SqlHelper.GetNullableDate(rs, 8);
         }
 
         /// <summary>
@@ -912,11 +912,11 @@ namespace Zenlavo.Model.Common
                         {
                             // After a delete SeqNum is 0, so a later Save on this object inserts a
                             // new row; Supplier, TaxID and Gross are kept.
-                            SeqNum = (_seqNum = 0);
-                            InsertedBy = (_insertedBy = "");
-                            InsertedDateTime = (_insertedDateTime = null);
-                            LastChangedBy = (_lastChangedBy = "");
-                            LastChangedDateTime = (_lastChangedDateTime = null);
+                            SeqNum = _seqNum = 0;
+                            InsertedBy = _insertedBy = "";
+                            InsertedDateTime = _insertedDateTime = null;
+                            LastChangedBy = _lastChangedBy = "";
+                            LastChangedDateTime = _lastChangedDateTime = null;
 
                         }//end if no error
                     }//end if no problems
