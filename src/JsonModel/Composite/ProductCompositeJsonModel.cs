@@ -245,7 +245,7 @@ namespace Zenlavo.JsonModel.Composite
             this.WasteFactor = 0;
             this.TSeams = 0;
             this.WasteFactorTypeFlag = WasteFactorTypeFlag.Percentage;
-            this.UseTaxRule = new bool?();
+            this.UseTaxRule = null;
             this.MinimumPlankLength = 0;
             this.WasteRotationFlag = Zenlavo.Model.Flags.WasteRotationFlag.None;
             this.PriceList_InsertedBy = "";

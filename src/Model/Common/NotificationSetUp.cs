@@ -279,7 +279,7 @@ namespace Zenlavo.Model.Common
             EditedBy = _editedBy = null;
             NotificationName = _notificationName = null;
             Details = _details = null;
-            Status = _status = (new bool?());
+            Status = _status = null;
             DestinationType = _destinationType = null;
             Priority = _priority = ((byte?)null);
             NotificationMethod = _notificationMethod = null;
@@ -292,7 +292,7 @@ namespace Zenlavo.Model.Common
             ApplyToPC = _applyToPC = null;
             ApplyToJobType = _applyToJobType = ((int?)null);
             ApplyToState = _applyToState = null;
-            LeadDateToUse = _leadDateToUse = (new bool?());
+            LeadDateToUse = _leadDateToUse = null;
             LeadDays = _leadDays = ((short?)null);
             AttachFile = _attachFile = null;
             // The audit, trigger, owner and reply strings default to "" rather than null, while
