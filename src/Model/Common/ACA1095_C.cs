@@ -852,7 +852,7 @@ namespace Zenlavo.Model.Common
                             if (TaxYear != _taxYear)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[TaxYear]=@TaxYear";
-                                SqlHelper.AddWithValue(sqlCommand, "@TaxYear", SqlDbType.VarChar, 5, EvalSqlString(false, true, TaxYear));
+                                SqlHelper.AddWithValue(sqlCommand, "@TaxYear", SqlDbType.VarChar, TAXYEAR_SIZE, EvalSqlString(false, true, TaxYear));
 
                                 fieldsChanged = true;
                                 first = false;
@@ -868,7 +868,7 @@ namespace Zenlavo.Model.Common
                             if (FirstName != _firstName)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[FirstName]=@FirstName";
-                                SqlHelper.AddWithValue(sqlCommand, "@FirstName", SqlDbType.VarChar, 26, EvalSqlString(false, true, FirstName));
+                                SqlHelper.AddWithValue(sqlCommand, "@FirstName", SqlDbType.VarChar, FIRSTNAME_SIZE, EvalSqlString(false, true, FirstName));
 
                                 fieldsChanged = true;
                                 first = false;
@@ -876,7 +876,7 @@ namespace Zenlavo.Model.Common
                             if (LastName != _lastName)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[LastName]=@LastName";
-                                SqlHelper.AddWithValue(sqlCommand, "@LastName", SqlDbType.VarChar, 26, EvalSqlString(false, true, LastName));
+                                SqlHelper.AddWithValue(sqlCommand, "@LastName", SqlDbType.VarChar, LASTNAME_SIZE, EvalSqlString(false, true, LastName));
 
                                 fieldsChanged = true;
                                 first = false;
@@ -884,7 +884,7 @@ namespace Zenlavo.Model.Common
                             if (SS_Number != _sS_Number)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[SS_Number]=@SS_Number";
-                                SqlHelper.AddWithValue(sqlCommand, "@SS_Number", SqlDbType.VarChar, 12, EvalSqlString(false, true, SS_Number));
+                                SqlHelper.AddWithValue(sqlCommand, "@SS_Number", SqlDbType.VarChar, SS_NUMBER_SIZE, EvalSqlString(false, true, SS_Number));
 
                                 fieldsChanged = true;
                                 first = false;
@@ -892,7 +892,7 @@ namespace Zenlavo.Model.Common
                             if (Address != _address)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Address]=@Address";
-                                SqlHelper.AddWithValue(sqlCommand, "@Address", SqlDbType.VarChar, 61, EvalSqlString(false, true, Address));
+                                SqlHelper.AddWithValue(sqlCommand, "@Address", SqlDbType.VarChar, ADDRESS_SIZE, EvalSqlString(false, true, Address));
 
                                 fieldsChanged = true;
                                 first = false;
@@ -900,7 +900,7 @@ namespace Zenlavo.Model.Common
                             if (City != _city)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[City]=@City";
-                                SqlHelper.AddWithValue(sqlCommand, "@City", SqlDbType.VarChar, 21, EvalSqlString(false, true, City));
+                                SqlHelper.AddWithValue(sqlCommand, "@City", SqlDbType.VarChar, CITY_SIZE, EvalSqlString(false, true, City));
 
                                 fieldsChanged = true;
                                 first = false;
@@ -908,7 +908,7 @@ namespace Zenlavo.Model.Common
                             if (State != _state)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[State]=@State";
-                                SqlHelper.AddWithValue(sqlCommand, "@State", SqlDbType.VarChar, 6, EvalSqlString(false, true, State));
+                                SqlHelper.AddWithValue(sqlCommand, "@State", SqlDbType.VarChar, STATE_SIZE, EvalSqlString(false, true, State));
 
                                 fieldsChanged = true;
                                 first = false;
@@ -916,7 +916,7 @@ namespace Zenlavo.Model.Common
                             if (Zip != _zip)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Zip]=@Zip";
-                                SqlHelper.AddWithValue(sqlCommand, "@Zip", SqlDbType.VarChar, 11, EvalSqlString(false, true, Zip));
+                                SqlHelper.AddWithValue(sqlCommand, "@Zip", SqlDbType.VarChar, ZIP_SIZE, EvalSqlString(false, true, Zip));
 
                                 fieldsChanged = true;
                                 first = false;
@@ -1040,7 +1040,7 @@ namespace Zenlavo.Model.Common
                             if (PlanStartMonth != _planStartMonth)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[PlanStartMonth]=@PlanStartMonth";
-                                SqlHelper.AddWithValue(sqlCommand, "@PlanStartMonth", SqlDbType.VarChar, 2, EvalSqlString(false, true, PlanStartMonth));
+                                SqlHelper.AddWithValue(sqlCommand, "@PlanStartMonth", SqlDbType.VarChar, PLANSTARTMONTH_SIZE, EvalSqlString(false, true, PlanStartMonth));
 
                                 fieldsChanged = true;
                                 first = false;
@@ -1056,7 +1056,7 @@ namespace Zenlavo.Model.Common
                             if (All12Months14 != _all12Months14)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[All12Months14]=@All12Months14";
-                                SqlHelper.AddWithValue(sqlCommand, "@All12Months14", SqlDbType.VarChar, 2, EvalSqlString(false, true, All12Months14));
+                                SqlHelper.AddWithValue(sqlCommand, "@All12Months14", SqlDbType.VarChar, ALL12MONTHS14_SIZE, EvalSqlString(false, true, All12Months14));
 
                                 fieldsChanged = true;
                                 first = false;
@@ -1064,7 +1064,7 @@ namespace Zenlavo.Model.Common
                             if (Jan14 != _jan14)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Jan14]=@Jan14";
-                                SqlHelper.AddWithValue(sqlCommand, "@Jan14", SqlDbType.VarChar, 2, EvalSqlString(false, true, Jan14));
+                                SqlHelper.AddWithValue(sqlCommand, "@Jan14", SqlDbType.VarChar, JAN14_SIZE, EvalSqlString(false, true, Jan14));
 
                                 fieldsChanged = true;
                                 first = false;
@@ -1072,7 +1072,7 @@ namespace Zenlavo.Model.Common
                             if (Feb14 != _feb14)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Feb14]=@Feb14";
-                                SqlHelper.AddWithValue(sqlCommand, "@Feb14", SqlDbType.VarChar, 2, EvalSqlString(false, true, Feb14));
+                                SqlHelper.AddWithValue(sqlCommand, "@Feb14", SqlDbType.VarChar, FEB14_SIZE, EvalSqlString(false, true, Feb14));
 
                                 fieldsChanged = true;
                                 first = false;
@@ -1080,7 +1080,7 @@ namespace Zenlavo.Model.Common
                             if (Mar14 != _mar14)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Mar14]=@Mar14";
-                                SqlHelper.AddWithValue(sqlCommand, "@Mar14", SqlDbType.VarChar, 2, EvalSqlString(false, true, Mar14));
+                                SqlHelper.AddWithValue(sqlCommand, "@Mar14", SqlDbType.VarChar, MAR14_SIZE, EvalSqlString(false, true, Mar14));
 
                                 fieldsChanged = true;
                                 first = false;
@@ -1088,7 +1088,7 @@ namespace Zenlavo.Model.Common
                             if (Apr14 != _apr14)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Apr14]=@Apr14";
-                                SqlHelper.AddWithValue(sqlCommand, "@Apr14", SqlDbType.VarChar, 2, EvalSqlString(false, true, Apr14));
+                                SqlHelper.AddWithValue(sqlCommand, "@Apr14", SqlDbType.VarChar, APR14_SIZE, EvalSqlString(false, true, Apr14));
 
                                 fieldsChanged = true;
                                 first = false;
@@ -1096,7 +1096,7 @@ namespace Zenlavo.Model.Common
                             if (May14 != _may14)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[May14]=@May14";
-                                SqlHelper.AddWithValue(sqlCommand, "@May14", SqlDbType.VarChar, 2, EvalSqlString(false, true, May14));
+                                SqlHelper.AddWithValue(sqlCommand, "@May14", SqlDbType.VarChar, MAY14_SIZE, EvalSqlString(false, true, May14));
 
                                 fieldsChanged = true;
                                 first = false;
@@ -1104,7 +1104,7 @@ namespace Zenlavo.Model.Common
                             if (Jun14 != _jun14)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Jun14]=@Jun14";
-                                SqlHelper.AddWithValue(sqlCommand, "@Jun14", SqlDbType.VarChar, 2, EvalSqlString(false, true, Jun14));
+                                SqlHelper.AddWithValue(sqlCommand, "@Jun14", SqlDbType.VarChar, JUN14_SIZE, EvalSqlString(false, true, Jun14));
 
                                 fieldsChanged = true;
                                 first = false;
@@ -1112,7 +1112,7 @@ namespace Zenlavo.Model.Common
                             if (Jul14 != _jul14)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Jul14]=@Jul14";
-                                SqlHelper.AddWithValue(sqlCommand, "@Jul14", SqlDbType.VarChar, 2, EvalSqlString(false, true, Jul14));
+                                SqlHelper.AddWithValue(sqlCommand, "@Jul14", SqlDbType.VarChar, JUL14_SIZE, EvalSqlString(false, true, Jul14));
 
                                 fieldsChanged = true;
                                 first = false;
@@ -1120,7 +1120,7 @@ namespace Zenlavo.Model.Common
                             if (Aug14 != _aug14)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Aug14]=@Aug14";
-                                SqlHelper.AddWithValue(sqlCommand, "@Aug14", SqlDbType.VarChar, 2, EvalSqlString(false, true, Aug14));
+                                SqlHelper.AddWithValue(sqlCommand, "@Aug14", SqlDbType.VarChar, AUG14_SIZE, EvalSqlString(false, true, Aug14));
 
                                 fieldsChanged = true;
                                 first = false;
@@ -1128,7 +1128,7 @@ namespace Zenlavo.Model.Common
                             if (Sep14 != _sep14)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Sep14]=@Sep14";
-                                SqlHelper.AddWithValue(sqlCommand, "@Sep14", SqlDbType.VarChar, 2, EvalSqlString(false, true, Sep14));
+                                SqlHelper.AddWithValue(sqlCommand, "@Sep14", SqlDbType.VarChar, SEP14_SIZE, EvalSqlString(false, true, Sep14));
 
                                 fieldsChanged = true;
                                 first = false;
@@ -1136,7 +1136,7 @@ namespace Zenlavo.Model.Common
                             if (Oct14 != _oct14)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Oct14]=@Oct14";
-                                SqlHelper.AddWithValue(sqlCommand, "@Oct14", SqlDbType.VarChar, 2, EvalSqlString(false, true, Oct14));
+                                SqlHelper.AddWithValue(sqlCommand, "@Oct14", SqlDbType.VarChar, OCT14_SIZE, EvalSqlString(false, true, Oct14));
 
                                 fieldsChanged = true;
                                 first = false;
@@ -1144,7 +1144,7 @@ namespace Zenlavo.Model.Common
                             if (Nov14 != _nov14)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Nov14]=@Nov14";
-                                SqlHelper.AddWithValue(sqlCommand, "@Nov14", SqlDbType.VarChar, 2, EvalSqlString(false, true, Nov14));
+                                SqlHelper.AddWithValue(sqlCommand, "@Nov14", SqlDbType.VarChar, NOV14_SIZE, EvalSqlString(false, true, Nov14));
 
                                 fieldsChanged = true;
                                 first = false;
@@ -1152,7 +1152,7 @@ namespace Zenlavo.Model.Common
                             if (Dec14 != _dec14)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Dec14]=@Dec14";
-                                SqlHelper.AddWithValue(sqlCommand, "@Dec14", SqlDbType.VarChar, 2, EvalSqlString(false, true, Dec14));
+                                SqlHelper.AddWithValue(sqlCommand, "@Dec14", SqlDbType.VarChar, DEC14_SIZE, EvalSqlString(false, true, Dec14));
 
                                 fieldsChanged = true;
                                 first = false;
@@ -1266,7 +1266,7 @@ namespace Zenlavo.Model.Common
                             if (All12Months16 != _all12Months16)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[All12Months16]=@All12Months16";
-                                SqlHelper.AddWithValue(sqlCommand, "@All12Months16", SqlDbType.VarChar, 2, EvalSqlString(false, true, All12Months16));
+                                SqlHelper.AddWithValue(sqlCommand, "@All12Months16", SqlDbType.VarChar, ALL12MONTHS16_SIZE, EvalSqlString(false, true, All12Months16));
 
                                 fieldsChanged = true;
                                 first = false;
@@ -1274,7 +1274,7 @@ namespace Zenlavo.Model.Common
                             if (Jan16 != _jan16)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Jan16]=@Jan16";
-                                SqlHelper.AddWithValue(sqlCommand, "@Jan16", SqlDbType.VarChar, 2, EvalSqlString(false, true, Jan16));
+                                SqlHelper.AddWithValue(sqlCommand, "@Jan16", SqlDbType.VarChar, JAN16_SIZE, EvalSqlString(false, true, Jan16));
 
                                 fieldsChanged = true;
                                 first = false;
@@ -1282,7 +1282,7 @@ namespace Zenlavo.Model.Common
                             if (Feb16 != _feb16)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Feb16]=@Feb16";
-                                SqlHelper.AddWithValue(sqlCommand, "@Feb16", SqlDbType.VarChar, 2, EvalSqlString(false, true, Feb16));
+                                SqlHelper.AddWithValue(sqlCommand, "@Feb16", SqlDbType.VarChar, FEB16_SIZE, EvalSqlString(false, true, Feb16));
 
                                 fieldsChanged = true;
                                 first = false;
@@ -1290,7 +1290,7 @@ namespace Zenlavo.Model.Common
                             if (Mar16 != _mar16)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Mar16]=@Mar16";
-                                SqlHelper.AddWithValue(sqlCommand, "@Mar16", SqlDbType.VarChar, 2, EvalSqlString(false, true, Mar16));
+                                SqlHelper.AddWithValue(sqlCommand, "@Mar16", SqlDbType.VarChar, MAR16_SIZE, EvalSqlString(false, true, Mar16));
 
                                 fieldsChanged = true;
                                 first = false;
@@ -1298,7 +1298,7 @@ namespace Zenlavo.Model.Common
                             if (Apr16 != _apr16)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Apr16]=@Apr16";
-                                SqlHelper.AddWithValue(sqlCommand, "@Apr16", SqlDbType.VarChar, 2, EvalSqlString(false, true, Apr16));
+                                SqlHelper.AddWithValue(sqlCommand, "@Apr16", SqlDbType.VarChar, APR16_SIZE, EvalSqlString(false, true, Apr16));
 
                                 fieldsChanged = true;
                                 first = false;
@@ -1306,7 +1306,7 @@ namespace Zenlavo.Model.Common
                             if (May16 != _may16)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[May16]=@May16";
-                                SqlHelper.AddWithValue(sqlCommand, "@May16", SqlDbType.VarChar, 2, EvalSqlString(false, true, May16));
+                                SqlHelper.AddWithValue(sqlCommand, "@May16", SqlDbType.VarChar, MAY16_SIZE, EvalSqlString(false, true, May16));
 
                                 fieldsChanged = true;
                                 first = false;
@@ -1314,7 +1314,7 @@ namespace Zenlavo.Model.Common
                             if (Jun16 != _jun16)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Jun16]=@Jun16";
-                                SqlHelper.AddWithValue(sqlCommand, "@Jun16", SqlDbType.VarChar, 2, EvalSqlString(false, true, Jun16));
+                                SqlHelper.AddWithValue(sqlCommand, "@Jun16", SqlDbType.VarChar, JUN16_SIZE, EvalSqlString(false, true, Jun16));
 
                                 fieldsChanged = true;
                                 first = false;
@@ -1322,7 +1322,7 @@ namespace Zenlavo.Model.Common
                             if (Jul16 != _jul16)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Jul16]=@Jul16";
-                                SqlHelper.AddWithValue(sqlCommand, "@Jul16", SqlDbType.VarChar, 2, EvalSqlString(false, true, Jul16));
+                                SqlHelper.AddWithValue(sqlCommand, "@Jul16", SqlDbType.VarChar, JUL16_SIZE, EvalSqlString(false, true, Jul16));
 
                                 fieldsChanged = true;
                                 first = false;
@@ -1330,7 +1330,7 @@ namespace Zenlavo.Model.Common
                             if (Aug16 != _aug16)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Aug16]=@Aug16";
-                                SqlHelper.AddWithValue(sqlCommand, "@Aug16", SqlDbType.VarChar, 2, EvalSqlString(false, true, Aug16));
+                                SqlHelper.AddWithValue(sqlCommand, "@Aug16", SqlDbType.VarChar, AUG16_SIZE, EvalSqlString(false, true, Aug16));
 
                                 fieldsChanged = true;
                                 first = false;
@@ -1338,7 +1338,7 @@ namespace Zenlavo.Model.Common
                             if (Sep16 != _sep16)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Sep16]=@Sep16";
-                                SqlHelper.AddWithValue(sqlCommand, "@Sep16", SqlDbType.VarChar, 2, EvalSqlString(false, true, Sep16));
+                                SqlHelper.AddWithValue(sqlCommand, "@Sep16", SqlDbType.VarChar, SEP16_SIZE, EvalSqlString(false, true, Sep16));
 
                                 fieldsChanged = true;
                                 first = false;
@@ -1346,7 +1346,7 @@ namespace Zenlavo.Model.Common
                             if (Oct16 != _oct16)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Oct16]=@Oct16";
-                                SqlHelper.AddWithValue(sqlCommand, "@Oct16", SqlDbType.VarChar, 2, EvalSqlString(false, true, Oct16));
+                                SqlHelper.AddWithValue(sqlCommand, "@Oct16", SqlDbType.VarChar, OCT16_SIZE, EvalSqlString(false, true, Oct16));
 
                                 fieldsChanged = true;
                                 first = false;
@@ -1354,7 +1354,7 @@ namespace Zenlavo.Model.Common
                             if (Nov16 != _nov16)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Nov16]=@Nov16";
-                                SqlHelper.AddWithValue(sqlCommand, "@Nov16", SqlDbType.VarChar, 2, EvalSqlString(false, true, Nov16));
+                                SqlHelper.AddWithValue(sqlCommand, "@Nov16", SqlDbType.VarChar, NOV16_SIZE, EvalSqlString(false, true, Nov16));
 
                                 fieldsChanged = true;
                                 first = false;
@@ -1362,7 +1362,7 @@ namespace Zenlavo.Model.Common
                             if (Dec16 != _dec16)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Dec16]=@Dec16";
-                                SqlHelper.AddWithValue(sqlCommand, "@Dec16", SqlDbType.VarChar, 2, EvalSqlString(false, true, Dec16));
+                                SqlHelper.AddWithValue(sqlCommand, "@Dec16", SqlDbType.VarChar, DEC16_SIZE, EvalSqlString(false, true, Dec16));
 
                                 fieldsChanged = true;
                                 first = false;
@@ -1373,7 +1373,7 @@ namespace Zenlavo.Model.Common
                             if (All12Months17 != _all12Months17)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[All12Months17]=@All12Months17";
-                                SqlHelper.AddWithValue(sqlCommand, "@All12Months17", SqlDbType.VarChar, 11, EvalSqlString(false, true, All12Months17));
+                                SqlHelper.AddWithValue(sqlCommand, "@All12Months17", SqlDbType.VarChar, ALL12MONTHS17_SIZE, EvalSqlString(false, true, All12Months17));
 
                                 fieldsChanged = true;
                                 first = false;
@@ -1381,7 +1381,7 @@ namespace Zenlavo.Model.Common
                             if (Jan17 != _jan17)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Jan17]=@Jan17";
-                                SqlHelper.AddWithValue(sqlCommand, "@Jan17", SqlDbType.VarChar, 11, EvalSqlString(false, true, Jan17));
+                                SqlHelper.AddWithValue(sqlCommand, "@Jan17", SqlDbType.VarChar, JAN17_SIZE, EvalSqlString(false, true, Jan17));
 
                                 fieldsChanged = true;
                                 first = false;
@@ -1389,7 +1389,7 @@ namespace Zenlavo.Model.Common
                             if (Feb17 != _feb17)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Feb17]=@Feb17";
-                                SqlHelper.AddWithValue(sqlCommand, "@Feb17", SqlDbType.VarChar, 11, EvalSqlString(false, true, Feb17));
+                                SqlHelper.AddWithValue(sqlCommand, "@Feb17", SqlDbType.VarChar, FEB17_SIZE, EvalSqlString(false, true, Feb17));
 
                                 fieldsChanged = true;
                                 first = false;
@@ -1397,7 +1397,7 @@ namespace Zenlavo.Model.Common
                             if (Mar17 != _mar17)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Mar17]=@Mar17";
-                                SqlHelper.AddWithValue(sqlCommand, "@Mar17", SqlDbType.VarChar, 11, EvalSqlString(false, true, Mar17));
+                                SqlHelper.AddWithValue(sqlCommand, "@Mar17", SqlDbType.VarChar, MAR17_SIZE, EvalSqlString(false, true, Mar17));
 
                                 fieldsChanged = true;
                                 first = false;
@@ -1405,7 +1405,7 @@ namespace Zenlavo.Model.Common
                             if (Apr17 != _apr17)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Apr17]=@Apr17";
-                                SqlHelper.AddWithValue(sqlCommand, "@Apr17", SqlDbType.VarChar, 11, EvalSqlString(false, true, Apr17));
+                                SqlHelper.AddWithValue(sqlCommand, "@Apr17", SqlDbType.VarChar, APR17_SIZE, EvalSqlString(false, true, Apr17));
 
                                 fieldsChanged = true;
                                 first = false;
@@ -1413,7 +1413,7 @@ namespace Zenlavo.Model.Common
                             if (May17 != _may17)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[May17]=@May17";
-                                SqlHelper.AddWithValue(sqlCommand, "@May17", SqlDbType.VarChar, 11, EvalSqlString(false, true, May17));
+                                SqlHelper.AddWithValue(sqlCommand, "@May17", SqlDbType.VarChar, MAY17_SIZE, EvalSqlString(false, true, May17));
 
                                 fieldsChanged = true;
                                 first = false;
@@ -1421,7 +1421,7 @@ namespace Zenlavo.Model.Common
                             if (Jun17 != _jun17)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Jun17]=@Jun17";
-                                SqlHelper.AddWithValue(sqlCommand, "@Jun17", SqlDbType.VarChar, 11, EvalSqlString(false, true, Jun17));
+                                SqlHelper.AddWithValue(sqlCommand, "@Jun17", SqlDbType.VarChar, JUN17_SIZE, EvalSqlString(false, true, Jun17));
 
                                 fieldsChanged = true;
                                 first = false;
@@ -1429,7 +1429,7 @@ namespace Zenlavo.Model.Common
                             if (Jul17 != _jul17)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Jul17]=@Jul17";
-                                SqlHelper.AddWithValue(sqlCommand, "@Jul17", SqlDbType.VarChar, 11, EvalSqlString(false, true, Jul17));
+                                SqlHelper.AddWithValue(sqlCommand, "@Jul17", SqlDbType.VarChar, JUL17_SIZE, EvalSqlString(false, true, Jul17));
 
                                 fieldsChanged = true;
                                 first = false;
@@ -1437,7 +1437,7 @@ namespace Zenlavo.Model.Common
                             if (Aug17 != _aug17)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Aug17]=@Aug17";
-                                SqlHelper.AddWithValue(sqlCommand, "@Aug17", SqlDbType.VarChar, 11, EvalSqlString(false, true, Aug17));
+                                SqlHelper.AddWithValue(sqlCommand, "@Aug17", SqlDbType.VarChar, AUG17_SIZE, EvalSqlString(false, true, Aug17));
 
                                 fieldsChanged = true;
                                 first = false;
@@ -1445,7 +1445,7 @@ namespace Zenlavo.Model.Common
                             if (Sep17 != _sep17)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Sep17]=@Sep17";
-                                SqlHelper.AddWithValue(sqlCommand, "@Sep17", SqlDbType.VarChar, 11, EvalSqlString(false, true, Sep17));
+                                SqlHelper.AddWithValue(sqlCommand, "@Sep17", SqlDbType.VarChar, SEP17_SIZE, EvalSqlString(false, true, Sep17));
 
                                 fieldsChanged = true;
                                 first = false;
@@ -1453,7 +1453,7 @@ namespace Zenlavo.Model.Common
                             if (Oct17 != _oct17)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Oct17]=@Oct17";
-                                SqlHelper.AddWithValue(sqlCommand, "@Oct17", SqlDbType.VarChar, 11, EvalSqlString(false, true, Oct17));
+                                SqlHelper.AddWithValue(sqlCommand, "@Oct17", SqlDbType.VarChar, OCT17_SIZE, EvalSqlString(false, true, Oct17));
 
                                 fieldsChanged = true;
                                 first = false;
@@ -1461,7 +1461,7 @@ namespace Zenlavo.Model.Common
                             if (Nov17 != _nov17)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Nov17]=@Nov17";
-                                SqlHelper.AddWithValue(sqlCommand, "@Nov17", SqlDbType.VarChar, 11, EvalSqlString(false, true, Nov17));
+                                SqlHelper.AddWithValue(sqlCommand, "@Nov17", SqlDbType.VarChar, NOV17_SIZE, EvalSqlString(false, true, Nov17));
 
                                 fieldsChanged = true;
                                 first = false;
@@ -1469,7 +1469,7 @@ namespace Zenlavo.Model.Common
                             if (Dec17 != _dec17)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Dec17]=@Dec17";
-                                SqlHelper.AddWithValue(sqlCommand, "@Dec17", SqlDbType.VarChar, 11, EvalSqlString(false, true, Dec17));
+                                SqlHelper.AddWithValue(sqlCommand, "@Dec17", SqlDbType.VarChar, DEC17_SIZE, EvalSqlString(false, true, Dec17));
 
                                 fieldsChanged = true;
                                 first = false;
@@ -1553,15 +1553,15 @@ namespace Zenlavo.Model.Common
                             // matching _SIZE constant. The update branch uses the same lengths, so
                             // a size change must be made in the constants, in both statements and
                             // in the table together.
-                            SqlHelper.AddWithValue(sqlCommand, "@TaxYear", SqlDbType.VarChar, 5, EvalSqlString(false, true, TaxYear));
+                            SqlHelper.AddWithValue(sqlCommand, "@TaxYear", SqlDbType.VarChar, TAXYEAR_SIZE, EvalSqlString(false, true, TaxYear));
                             SqlHelper.AddWithValue(sqlCommand, "@SeqNum", SeqNum);
-                            SqlHelper.AddWithValue(sqlCommand, "@FirstName", SqlDbType.VarChar, 26, EvalSqlString(false, true, FirstName));
-                            SqlHelper.AddWithValue(sqlCommand, "@LastName", SqlDbType.VarChar, 26, EvalSqlString(false, true, LastName));
-                            SqlHelper.AddWithValue(sqlCommand, "@SS_Number", SqlDbType.VarChar, 12, EvalSqlString(false, true, SS_Number));
-                            SqlHelper.AddWithValue(sqlCommand, "@Address", SqlDbType.VarChar, 61, EvalSqlString(false, true, Address));
-                            SqlHelper.AddWithValue(sqlCommand, "@City", SqlDbType.VarChar, 21, EvalSqlString(false, true, City));
-                            SqlHelper.AddWithValue(sqlCommand, "@State", SqlDbType.VarChar, 6, EvalSqlString(false, true, State));
-                            SqlHelper.AddWithValue(sqlCommand, "@Zip", SqlDbType.VarChar, 11, EvalSqlString(false, true, Zip));
+                            SqlHelper.AddWithValue(sqlCommand, "@FirstName", SqlDbType.VarChar, FIRSTNAME_SIZE, EvalSqlString(false, true, FirstName));
+                            SqlHelper.AddWithValue(sqlCommand, "@LastName", SqlDbType.VarChar, LASTNAME_SIZE, EvalSqlString(false, true, LastName));
+                            SqlHelper.AddWithValue(sqlCommand, "@SS_Number", SqlDbType.VarChar, SS_NUMBER_SIZE, EvalSqlString(false, true, SS_Number));
+                            SqlHelper.AddWithValue(sqlCommand, "@Address", SqlDbType.VarChar, ADDRESS_SIZE, EvalSqlString(false, true, Address));
+                            SqlHelper.AddWithValue(sqlCommand, "@City", SqlDbType.VarChar, CITY_SIZE, EvalSqlString(false, true, City));
+                            SqlHelper.AddWithValue(sqlCommand, "@State", SqlDbType.VarChar, STATE_SIZE, EvalSqlString(false, true, State));
+                            SqlHelper.AddWithValue(sqlCommand, "@Zip", SqlDbType.VarChar, ZIP_SIZE, EvalSqlString(false, true, Zip));
                             SqlHelper.AddWithValue(sqlCommand, "@Age", Age);
                             SqlHelper.AddWithValue(sqlCommand, "@All12Months", All12Months);
                             SqlHelper.AddWithValue(sqlCommand, "@January", January);
@@ -1576,21 +1576,21 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(sqlCommand, "@October", October);
                             SqlHelper.AddWithValue(sqlCommand, "@November", November);
                             SqlHelper.AddWithValue(sqlCommand, "@December", December);
-                            SqlHelper.AddWithValue(sqlCommand, "@PlanStartMonth", SqlDbType.VarChar, 2, EvalSqlString(false, true, PlanStartMonth));
+                            SqlHelper.AddWithValue(sqlCommand, "@PlanStartMonth", SqlDbType.VarChar, PLANSTARTMONTH_SIZE, EvalSqlString(false, true, PlanStartMonth));
                             SqlHelper.AddWithValue(sqlCommand, "@CoveredIndividuals", CoveredIndividuals);
-                            SqlHelper.AddWithValue(sqlCommand, "@All12Months14", SqlDbType.VarChar, 2, EvalSqlString(false, true, All12Months14));
-                            SqlHelper.AddWithValue(sqlCommand, "@Jan14", SqlDbType.VarChar, 2, EvalSqlString(false, true, Jan14));
-                            SqlHelper.AddWithValue(sqlCommand, "@Feb14", SqlDbType.VarChar, 2, EvalSqlString(false, true, Feb14));
-                            SqlHelper.AddWithValue(sqlCommand, "@Mar14", SqlDbType.VarChar, 2, EvalSqlString(false, true, Mar14));
-                            SqlHelper.AddWithValue(sqlCommand, "@Apr14", SqlDbType.VarChar, 2, EvalSqlString(false, true, Apr14));
-                            SqlHelper.AddWithValue(sqlCommand, "@May14", SqlDbType.VarChar, 2, EvalSqlString(false, true, May14));
-                            SqlHelper.AddWithValue(sqlCommand, "@Jun14", SqlDbType.VarChar, 2, EvalSqlString(false, true, Jun14));
-                            SqlHelper.AddWithValue(sqlCommand, "@Jul14", SqlDbType.VarChar, 2, EvalSqlString(false, true, Jul14));
-                            SqlHelper.AddWithValue(sqlCommand, "@Aug14", SqlDbType.VarChar, 2, EvalSqlString(false, true, Aug14));
-                            SqlHelper.AddWithValue(sqlCommand, "@Sep14", SqlDbType.VarChar, 2, EvalSqlString(false, true, Sep14));
-                            SqlHelper.AddWithValue(sqlCommand, "@Oct14", SqlDbType.VarChar, 2, EvalSqlString(false, true, Oct14));
-                            SqlHelper.AddWithValue(sqlCommand, "@Nov14", SqlDbType.VarChar, 2, EvalSqlString(false, true, Nov14));
-                            SqlHelper.AddWithValue(sqlCommand, "@Dec14", SqlDbType.VarChar, 2, EvalSqlString(false, true, Dec14));
+                            SqlHelper.AddWithValue(sqlCommand, "@All12Months14", SqlDbType.VarChar, ALL12MONTHS14_SIZE, EvalSqlString(false, true, All12Months14));
+                            SqlHelper.AddWithValue(sqlCommand, "@Jan14", SqlDbType.VarChar, JAN14_SIZE, EvalSqlString(false, true, Jan14));
+                            SqlHelper.AddWithValue(sqlCommand, "@Feb14", SqlDbType.VarChar, FEB14_SIZE, EvalSqlString(false, true, Feb14));
+                            SqlHelper.AddWithValue(sqlCommand, "@Mar14", SqlDbType.VarChar, MAR14_SIZE, EvalSqlString(false, true, Mar14));
+                            SqlHelper.AddWithValue(sqlCommand, "@Apr14", SqlDbType.VarChar, APR14_SIZE, EvalSqlString(false, true, Apr14));
+                            SqlHelper.AddWithValue(sqlCommand, "@May14", SqlDbType.VarChar, MAY14_SIZE, EvalSqlString(false, true, May14));
+                            SqlHelper.AddWithValue(sqlCommand, "@Jun14", SqlDbType.VarChar, JUN14_SIZE, EvalSqlString(false, true, Jun14));
+                            SqlHelper.AddWithValue(sqlCommand, "@Jul14", SqlDbType.VarChar, JUL14_SIZE, EvalSqlString(false, true, Jul14));
+                            SqlHelper.AddWithValue(sqlCommand, "@Aug14", SqlDbType.VarChar, AUG14_SIZE, EvalSqlString(false, true, Aug14));
+                            SqlHelper.AddWithValue(sqlCommand, "@Sep14", SqlDbType.VarChar, SEP14_SIZE, EvalSqlString(false, true, Sep14));
+                            SqlHelper.AddWithValue(sqlCommand, "@Oct14", SqlDbType.VarChar, OCT14_SIZE, EvalSqlString(false, true, Oct14));
+                            SqlHelper.AddWithValue(sqlCommand, "@Nov14", SqlDbType.VarChar, NOV14_SIZE, EvalSqlString(false, true, Nov14));
+                            SqlHelper.AddWithValue(sqlCommand, "@Dec14", SqlDbType.VarChar, DEC14_SIZE, EvalSqlString(false, true, Dec14));
                             SqlHelper.AddWithValue(sqlCommand, "@All12Months15", All12Months15);
                             SqlHelper.AddWithValue(sqlCommand, "@Jan15", Jan15);
                             SqlHelper.AddWithValue(sqlCommand, "@Feb15", Feb15);
@@ -1604,32 +1604,32 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(sqlCommand, "@Oct15", Oct15);
                             SqlHelper.AddWithValue(sqlCommand, "@Nov15", Nov15);
                             SqlHelper.AddWithValue(sqlCommand, "@Dec15", Dec15);
-                            SqlHelper.AddWithValue(sqlCommand, "@All12Months16", SqlDbType.VarChar, 2, EvalSqlString(false, true, All12Months16));
-                            SqlHelper.AddWithValue(sqlCommand, "@Jan16", SqlDbType.VarChar, 2, EvalSqlString(false, true, Jan16));
-                            SqlHelper.AddWithValue(sqlCommand, "@Feb16", SqlDbType.VarChar, 2, EvalSqlString(false, true, Feb16));
-                            SqlHelper.AddWithValue(sqlCommand, "@Mar16", SqlDbType.VarChar, 2, EvalSqlString(false, true, Mar16));
-                            SqlHelper.AddWithValue(sqlCommand, "@Apr16", SqlDbType.VarChar, 2, EvalSqlString(false, true, Apr16));
-                            SqlHelper.AddWithValue(sqlCommand, "@May16", SqlDbType.VarChar, 2, EvalSqlString(false, true, May16));
-                            SqlHelper.AddWithValue(sqlCommand, "@Jun16", SqlDbType.VarChar, 2, EvalSqlString(false, true, Jun16));
-                            SqlHelper.AddWithValue(sqlCommand, "@Jul16", SqlDbType.VarChar, 2, EvalSqlString(false, true, Jul16));
-                            SqlHelper.AddWithValue(sqlCommand, "@Aug16", SqlDbType.VarChar, 2, EvalSqlString(false, true, Aug16));
-                            SqlHelper.AddWithValue(sqlCommand, "@Sep16", SqlDbType.VarChar, 2, EvalSqlString(false, true, Sep16));
-                            SqlHelper.AddWithValue(sqlCommand, "@Oct16", SqlDbType.VarChar, 2, EvalSqlString(false, true, Oct16));
-                            SqlHelper.AddWithValue(sqlCommand, "@Nov16", SqlDbType.VarChar, 2, EvalSqlString(false, true, Nov16));
-                            SqlHelper.AddWithValue(sqlCommand, "@Dec16", SqlDbType.VarChar, 2, EvalSqlString(false, true, Dec16));
-                            SqlHelper.AddWithValue(sqlCommand, "@All12Months17", SqlDbType.VarChar, 11, EvalSqlString(false, true, All12Months17));
-                            SqlHelper.AddWithValue(sqlCommand, "@Jan17", SqlDbType.VarChar, 11, EvalSqlString(false, true, Jan17));
-                            SqlHelper.AddWithValue(sqlCommand, "@Feb17", SqlDbType.VarChar, 11, EvalSqlString(false, true, Feb17));
-                            SqlHelper.AddWithValue(sqlCommand, "@Mar17", SqlDbType.VarChar, 11, EvalSqlString(false, true, Mar17));
-                            SqlHelper.AddWithValue(sqlCommand, "@Apr17", SqlDbType.VarChar, 11, EvalSqlString(false, true, Apr17));
-                            SqlHelper.AddWithValue(sqlCommand, "@May17", SqlDbType.VarChar, 11, EvalSqlString(false, true, May17));
-                            SqlHelper.AddWithValue(sqlCommand, "@Jun17", SqlDbType.VarChar, 11, EvalSqlString(false, true, Jun17));
-                            SqlHelper.AddWithValue(sqlCommand, "@Jul17", SqlDbType.VarChar, 11, EvalSqlString(false, true, Jul17));
-                            SqlHelper.AddWithValue(sqlCommand, "@Aug17", SqlDbType.VarChar, 11, EvalSqlString(false, true, Aug17));
-                            SqlHelper.AddWithValue(sqlCommand, "@Sep17", SqlDbType.VarChar, 11, EvalSqlString(false, true, Sep17));
-                            SqlHelper.AddWithValue(sqlCommand, "@Oct17", SqlDbType.VarChar, 11, EvalSqlString(false, true, Oct17));
-                            SqlHelper.AddWithValue(sqlCommand, "@Nov17", SqlDbType.VarChar, 11, EvalSqlString(false, true, Nov17));
-                            SqlHelper.AddWithValue(sqlCommand, "@Dec17", SqlDbType.VarChar, 11, EvalSqlString(false, true, Dec17));
+                            SqlHelper.AddWithValue(sqlCommand, "@All12Months16", SqlDbType.VarChar, ALL12MONTHS16_SIZE, EvalSqlString(false, true, All12Months16));
+                            SqlHelper.AddWithValue(sqlCommand, "@Jan16", SqlDbType.VarChar, JAN16_SIZE, EvalSqlString(false, true, Jan16));
+                            SqlHelper.AddWithValue(sqlCommand, "@Feb16", SqlDbType.VarChar, FEB16_SIZE, EvalSqlString(false, true, Feb16));
+                            SqlHelper.AddWithValue(sqlCommand, "@Mar16", SqlDbType.VarChar, MAR16_SIZE, EvalSqlString(false, true, Mar16));
+                            SqlHelper.AddWithValue(sqlCommand, "@Apr16", SqlDbType.VarChar, APR16_SIZE, EvalSqlString(false, true, Apr16));
+                            SqlHelper.AddWithValue(sqlCommand, "@May16", SqlDbType.VarChar, MAY16_SIZE, EvalSqlString(false, true, May16));
+                            SqlHelper.AddWithValue(sqlCommand, "@Jun16", SqlDbType.VarChar, JUN16_SIZE, EvalSqlString(false, true, Jun16));
+                            SqlHelper.AddWithValue(sqlCommand, "@Jul16", SqlDbType.VarChar, JUL16_SIZE, EvalSqlString(false, true, Jul16));
+                            SqlHelper.AddWithValue(sqlCommand, "@Aug16", SqlDbType.VarChar, AUG16_SIZE, EvalSqlString(false, true, Aug16));
+                            SqlHelper.AddWithValue(sqlCommand, "@Sep16", SqlDbType.VarChar, SEP16_SIZE, EvalSqlString(false, true, Sep16));
+                            SqlHelper.AddWithValue(sqlCommand, "@Oct16", SqlDbType.VarChar, OCT16_SIZE, EvalSqlString(false, true, Oct16));
+                            SqlHelper.AddWithValue(sqlCommand, "@Nov16", SqlDbType.VarChar, NOV16_SIZE, EvalSqlString(false, true, Nov16));
+                            SqlHelper.AddWithValue(sqlCommand, "@Dec16", SqlDbType.VarChar, DEC16_SIZE, EvalSqlString(false, true, Dec16));
+                            SqlHelper.AddWithValue(sqlCommand, "@All12Months17", SqlDbType.VarChar, ALL12MONTHS17_SIZE, EvalSqlString(false, true, All12Months17));
+                            SqlHelper.AddWithValue(sqlCommand, "@Jan17", SqlDbType.VarChar, JAN17_SIZE, EvalSqlString(false, true, Jan17));
+                            SqlHelper.AddWithValue(sqlCommand, "@Feb17", SqlDbType.VarChar, FEB17_SIZE, EvalSqlString(false, true, Feb17));
+                            SqlHelper.AddWithValue(sqlCommand, "@Mar17", SqlDbType.VarChar, MAR17_SIZE, EvalSqlString(false, true, Mar17));
+                            SqlHelper.AddWithValue(sqlCommand, "@Apr17", SqlDbType.VarChar, APR17_SIZE, EvalSqlString(false, true, Apr17));
+                            SqlHelper.AddWithValue(sqlCommand, "@May17", SqlDbType.VarChar, MAY17_SIZE, EvalSqlString(false, true, May17));
+                            SqlHelper.AddWithValue(sqlCommand, "@Jun17", SqlDbType.VarChar, JUN17_SIZE, EvalSqlString(false, true, Jun17));
+                            SqlHelper.AddWithValue(sqlCommand, "@Jul17", SqlDbType.VarChar, JUL17_SIZE, EvalSqlString(false, true, Jul17));
+                            SqlHelper.AddWithValue(sqlCommand, "@Aug17", SqlDbType.VarChar, AUG17_SIZE, EvalSqlString(false, true, Aug17));
+                            SqlHelper.AddWithValue(sqlCommand, "@Sep17", SqlDbType.VarChar, SEP17_SIZE, EvalSqlString(false, true, Sep17));
+                            SqlHelper.AddWithValue(sqlCommand, "@Oct17", SqlDbType.VarChar, OCT17_SIZE, EvalSqlString(false, true, Oct17));
+                            SqlHelper.AddWithValue(sqlCommand, "@Nov17", SqlDbType.VarChar, NOV17_SIZE, EvalSqlString(false, true, Nov17));
+                            SqlHelper.AddWithValue(sqlCommand, "@Dec17", SqlDbType.VarChar, DEC17_SIZE, EvalSqlString(false, true, Dec17));
 
                             // Runs the insert and returns the generated identity in
                             // operationResponse.Identity.

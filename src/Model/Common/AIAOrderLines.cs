@@ -406,28 +406,28 @@ namespace Zenlavo.Model.Common
                                 // length. Status, Pr_Code, Style, Color and Units pass true as the
                                 // first EvalSqlString argument, while DescripWork passes false.
                                 // Keep those flags as they are when adding columns alike.
-                                SqlHelper.AddWithValue(cmd, "@Status", SqlDbType.VarChar, 1, EvalSqlString(true, true, this.Status));
+                                SqlHelper.AddWithValue(cmd, "@Status", SqlDbType.VarChar, STATUS_SIZE, EvalSqlString(true, true, this.Status));
                                 hasAnyData = true;
                                 isFirstPart = false;
                             }
                             if (this.Pr_Code != _pr_Code)
                             {
                                 cmd.CommandText += (!isFirstPart ? "," : "") + "[Pr_Code]=@Pr_Code";
-                                SqlHelper.AddWithValue(cmd, "@Pr_Code", SqlDbType.VarChar, 2, EvalSqlString(true, true, this.Pr_Code));
+                                SqlHelper.AddWithValue(cmd, "@Pr_Code", SqlDbType.VarChar, PR_CODE_SIZE, EvalSqlString(true, true, this.Pr_Code));
                                 hasAnyData = true;
                                 isFirstPart = false;
                             }
                             if (this.Style != _style)
                             {
                                 cmd.CommandText += (!isFirstPart ? "," : "") + "[Style]=@Style";
-                                SqlHelper.AddWithValue(cmd, "@Style", SqlDbType.VarChar, 80, EvalSqlString(true, true, this.Style));
+                                SqlHelper.AddWithValue(cmd, "@Style", SqlDbType.VarChar, STYLE_SIZE, EvalSqlString(true, true, this.Style));
                                 hasAnyData = true;
                                 isFirstPart = false;
                             }
                             if (this.Color != _color)
                             {
                                 cmd.CommandText += (!isFirstPart ? "," : "") + "[Color]=@Color";
-                                SqlHelper.AddWithValue(cmd, "@Color", SqlDbType.VarChar, 80, EvalSqlString(true, true, this.Color));
+                                SqlHelper.AddWithValue(cmd, "@Color", SqlDbType.VarChar, COLOR_SIZE, EvalSqlString(true, true, this.Color));
                                 hasAnyData = true;
                                 isFirstPart = false;
                             }
@@ -448,7 +448,7 @@ namespace Zenlavo.Model.Common
                             if (this.Units != _units)
                             {
                                 cmd.CommandText += (!isFirstPart ? "," : "") + "[Units]=@Units";
-                                SqlHelper.AddWithValue(cmd, "@Units", SqlDbType.VarChar, 6, EvalSqlString(true, true, this.Units));
+                                SqlHelper.AddWithValue(cmd, "@Units", SqlDbType.VarChar, UNITS_SIZE, EvalSqlString(true, true, this.Units));
                                 hasAnyData = true;
                                 isFirstPart = false;
                             }
@@ -476,7 +476,7 @@ namespace Zenlavo.Model.Common
                             if (this.DescripWork != _descripWork)
                             {
                                 cmd.CommandText += (!isFirstPart ? "," : "") + "[DescripWork]=@DescripWork";
-                                SqlHelper.AddWithValue(cmd, "@DescripWork", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.DescripWork));
+                                SqlHelper.AddWithValue(cmd, "@DescripWork", SqlDbType.VarChar, DESCRIPWORK_SIZE, EvalSqlString(false, true, this.DescripWork));
                                 hasAnyData = true;
                                 isFirstPart = false;
                             }
@@ -546,17 +546,17 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(cmd, "@HeaderSeqNum", this.HeaderSeqNum);
                             SqlHelper.AddWithValue(cmd, "@CustLineSeqNum", this.CustLineSeqNum);
                             SqlHelper.AddWithValue(cmd, "@Line_Num", this.Line_Num);
-                            SqlHelper.AddWithValue(cmd, "@Status", SqlDbType.VarChar, 1, EvalSqlString(true, true, this.Status));
-                            SqlHelper.AddWithValue(cmd, "@Pr_Code", SqlDbType.VarChar, 2, EvalSqlString(true, true, this.Pr_Code));
-                            SqlHelper.AddWithValue(cmd, "@Style", SqlDbType.VarChar, 80, EvalSqlString(true, true, this.Style));
-                            SqlHelper.AddWithValue(cmd, "@Color", SqlDbType.VarChar, 80, EvalSqlString(true, true, this.Color));
+                            SqlHelper.AddWithValue(cmd, "@Status", SqlDbType.VarChar, STATUS_SIZE, EvalSqlString(true, true, this.Status));
+                            SqlHelper.AddWithValue(cmd, "@Pr_Code", SqlDbType.VarChar, PR_CODE_SIZE, EvalSqlString(true, true, this.Pr_Code));
+                            SqlHelper.AddWithValue(cmd, "@Style", SqlDbType.VarChar, STYLE_SIZE, EvalSqlString(true, true, this.Style));
+                            SqlHelper.AddWithValue(cmd, "@Color", SqlDbType.VarChar, COLOR_SIZE, EvalSqlString(true, true, this.Color));
                             SqlHelper.AddWithValue(cmd, "@Width", this.Width);
                             SqlHelper.AddWithValue(cmd, "@Qty", this.Qty);
-                            SqlHelper.AddWithValue(cmd, "@Units", SqlDbType.VarChar, 6, EvalSqlString(true, true, this.Units));
+                            SqlHelper.AddWithValue(cmd, "@Units", SqlDbType.VarChar, UNITS_SIZE, EvalSqlString(true, true, this.Units));
                             SqlHelper.AddWithValue(cmd, "@Price", this.Price);
                             SqlHelper.AddWithValue(cmd, "@Line_Tot", this.Line_Tot);
                             SqlHelper.AddWithValue(cmd, "@AIATotal", this.AIATotal);
-                            SqlHelper.AddWithValue(cmd, "@DescripWork", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.DescripWork));
+                            SqlHelper.AddWithValue(cmd, "@DescripWork", SqlDbType.VarChar, DESCRIPWORK_SIZE, EvalSqlString(false, true, this.DescripWork));
                             SqlHelper.AddWithValue(cmd, "@Split", this.Split);
                             SqlHelper.AddWithValue(cmd, "@Stored", this.Stored);
                             SqlResponse result = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);

@@ -329,7 +329,7 @@ namespace Zenlavo.Model.Common
                                 // String parameters are sent as VarChar sized to match the *_SIZE
                                 // constants (16, 50, 1771); changing a column width means changing
                                 // both places.
-                                cmd.CommandText += (first ? "" : ",") + "[Area]=@Area"; SqlHelper.AddWithValue(cmd, "@Area", System.Data.SqlDbType.VarChar, 16, EvalSqlString(false, true, Area)); hasUpdate = true; first = false;
+                                cmd.CommandText += (first ? "" : ",") + "[Area]=@Area"; SqlHelper.AddWithValue(cmd, "@Area", System.Data.SqlDbType.VarChar, AREA_SIZE, EvalSqlString(false, true, Area)); hasUpdate = true; first = false;
                             }
                             if (Length != _length)
                             {
@@ -360,7 +360,7 @@ namespace Zenlavo.Model.Common
                             }
                             if (CreatorName != _creatorName)
                             {
-                                cmd.CommandText += (first ? "" : ",") + "[CreatorName]=@CreatorName"; SqlHelper.AddWithValue(cmd, "@CreatorName", System.Data.SqlDbType.VarChar, 50, EvalSqlString(false, true, CreatorName)); hasUpdate = true; first = false;
+                                cmd.CommandText += (first ? "" : ",") + "[CreatorName]=@CreatorName"; SqlHelper.AddWithValue(cmd, "@CreatorName", System.Data.SqlDbType.VarChar, CREATORNAME_SIZE, EvalSqlString(false, true, CreatorName)); hasUpdate = true; first = false;
                             }
                             if (LastEditDate != _lastEditDate)
                             {
@@ -372,11 +372,11 @@ namespace Zenlavo.Model.Common
                             }
                             if (LastEditorName != _lastEditorName)
                             {
-                                cmd.CommandText += (first ? "" : ",") + "[LastEditorName]=@LastEditorName"; SqlHelper.AddWithValue(cmd, "@LastEditorName", System.Data.SqlDbType.VarChar, 50, EvalSqlString(false, true, LastEditorName)); hasUpdate = true; first = false;
+                                cmd.CommandText += (first ? "" : ",") + "[LastEditorName]=@LastEditorName"; SqlHelper.AddWithValue(cmd, "@LastEditorName", System.Data.SqlDbType.VarChar, LASTEDITORNAME_SIZE, EvalSqlString(false, true, LastEditorName)); hasUpdate = true; first = false;
                             }
                             if (Notes != _notes)
                             {
-                                cmd.CommandText += (first ? "" : ",") + "[Notes]=@Notes"; SqlHelper.AddWithValue(cmd, "@Notes", System.Data.SqlDbType.VarChar, 1771, EvalSqlString(false, true, Notes)); hasUpdate = true; first = false;
+                                cmd.CommandText += (first ? "" : ",") + "[Notes]=@Notes"; SqlHelper.AddWithValue(cmd, "@Notes", System.Data.SqlDbType.VarChar, NOTES_SIZE, EvalSqlString(false, true, Notes)); hasUpdate = true; first = false;
                             }
 
                             // The WHERE clause is appended even when no column changed; the
@@ -463,18 +463,18 @@ namespace Zenlavo.Model.Common
                                 "@LastEditTime," +
                                 "@LastEditorName," +
                                 "@Notes)";
-                            SqlHelper.AddWithValue(cmd, "@Area", System.Data.SqlDbType.VarChar, 16, EvalSqlString(false, true, Area));
+                            SqlHelper.AddWithValue(cmd, "@Area", System.Data.SqlDbType.VarChar, AREA_SIZE, EvalSqlString(false, true, Area));
                             SqlHelper.AddWithValue(cmd, "@Length", Length);
                             SqlHelper.AddWithValue(cmd, "@Qty", Qty);
                             SqlHelper.AddWithValue(cmd, "@TQty", TQty);
                             SqlHelper.AddWithValue(cmd, "@WoLineNum", WoLineNum);
                             SqlHelper.AddWithValue(cmd, "@CreateDate", CreateDate);
                             SqlHelper.AddWithValue(cmd, "@CreateTime", CreateTime);
-                            SqlHelper.AddWithValue(cmd, "@CreatorName", System.Data.SqlDbType.VarChar, 50, EvalSqlString(false, true, CreatorName));
+                            SqlHelper.AddWithValue(cmd, "@CreatorName", System.Data.SqlDbType.VarChar, CREATORNAME_SIZE, EvalSqlString(false, true, CreatorName));
                             SqlHelper.AddWithValue(cmd, "@LastEditDate", LastEditDate);
                             SqlHelper.AddWithValue(cmd, "@LastEditTime", LastEditTime);
-                            SqlHelper.AddWithValue(cmd, "@LastEditorName", System.Data.SqlDbType.VarChar, 50, EvalSqlString(false, true, LastEditorName));
-                            SqlHelper.AddWithValue(cmd, "@Notes", System.Data.SqlDbType.VarChar, 1771, EvalSqlString(false, true, Notes));
+                            SqlHelper.AddWithValue(cmd, "@LastEditorName", System.Data.SqlDbType.VarChar, LASTEDITORNAME_SIZE, EvalSqlString(false, true, LastEditorName));
+                            SqlHelper.AddWithValue(cmd, "@Notes", System.Data.SqlDbType.VarChar, NOTES_SIZE, EvalSqlString(false, true, Notes));
                             SqlResponse sr = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
                             response.AddResult("Save", sr);
 

@@ -232,7 +232,7 @@ namespace Zenlavo.Model.Common {
                 cmd.CommandText += (first ? "" : ",") + "[Act]=@Act";
                 // The length 6 matches ACT_SIZE, and 75 for the comment matches
                 // APDETAILCOMMENT_SIZE. Change both places together.
-                SqlHelper.AddWithValue(cmd, "@Act", SqlDbType.VarChar, 6, EvalSqlString(false, true, Act));
+                SqlHelper.AddWithValue(cmd, "@Act", SqlDbType.VarChar, ACT_SIZE, EvalSqlString(false, true, Act));
                 columnsToSave = true;
                 first = false;
               }
@@ -256,7 +256,7 @@ namespace Zenlavo.Model.Common {
               }
               if (_aPDetailComment != APDetailComment) {
                 cmd.CommandText += (first ? "" : ",") + "[APDetailComment]=@APDetailComment";
-                SqlHelper.AddWithValue(cmd, "@APDetailComment", SqlDbType.VarChar, 75, EvalSqlString(false, true, APDetailComment));
+                SqlHelper.AddWithValue(cmd, "@APDetailComment", SqlDbType.VarChar, APDETAILCOMMENT_SIZE, EvalSqlString(false, true, APDetailComment));
                 columnsToSave = true;
                 first = false;
               }
@@ -317,11 +317,11 @@ namespace Zenlavo.Model.Common {
               // database. The Refresh after the insert is what fills them in on this object.
               cmd.CommandText = "INSERT INTO [dbo].[APDetail] ([APSeqNum],[Act],[Sub],[Amt],[Store_Loc],[APDetailComment],[GSTCodeSeqNum],[GSTAmt]) VALUES (@APSeqNum,@Act,@Sub,@Amt,@Store_Loc,@APDetailComment,@GSTCodeSeqNum,@GSTAmt)";
               SqlHelper.AddWithValue(cmd, "@APSeqNum", APSeqNum);
-              SqlHelper.AddWithValue(cmd, "@Act", SqlDbType.VarChar, 6, EvalSqlString(false, true, Act));
+              SqlHelper.AddWithValue(cmd, "@Act", SqlDbType.VarChar, ACT_SIZE, EvalSqlString(false, true, Act));
               SqlHelper.AddWithValue(cmd, "@Sub", Sub);
               SqlHelper.AddWithValue(cmd, "@Amt", Amt);
               SqlHelper.AddWithValue(cmd, "@Store_Loc", Store_Loc);
-              SqlHelper.AddWithValue(cmd, "@APDetailComment", SqlDbType.VarChar, 75, EvalSqlString(false, true, APDetailComment));
+              SqlHelper.AddWithValue(cmd, "@APDetailComment", SqlDbType.VarChar, APDETAILCOMMENT_SIZE, EvalSqlString(false, true, APDetailComment));
               SqlHelper.AddWithValue(cmd, "@GSTCodeSeqNum", GSTCodeSeqNum);
               SqlHelper.AddWithValue(cmd, "@GSTAmt", GSTAmt);
               SqlResponse response = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);

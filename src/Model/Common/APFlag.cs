@@ -261,7 +261,7 @@ namespace Zenlavo.Model.Common
               if (Supplier != _supplier)
               {
                 cmd.CommandText += (firstElement ? "" : ",") + "[Supplier]=@Supplier";
-                SqlHelper.AddWithValue(cmd, "@Supplier", SqlDbType.VarChar, 80, EvalSqlString(false, true, Supplier));
+                SqlHelper.AddWithValue(cmd, "@Supplier", SqlDbType.VarChar, SUPPLIER_SIZE, EvalSqlString(false, true, Supplier));
                 // For update, only Supplier, INVOICE, DUMMY and the two dates are ever written;
                 // the audit columns are left to the database.
                 anyUpdate = true;
@@ -271,7 +271,7 @@ namespace Zenlavo.Model.Common
               if (INVOICE != _iNVOICE)
               {
                 cmd.CommandText += (firstElement ? "" : ",") + "[INVOICE]=@INVOICE";
-                SqlHelper.AddWithValue(cmd, "@INVOICE", SqlDbType.VarChar, 22, EvalSqlString(false, true, INVOICE));
+                SqlHelper.AddWithValue(cmd, "@INVOICE", SqlDbType.VarChar, INVOICE_SIZE, EvalSqlString(false, true, INVOICE));
                 anyUpdate = true;
                 firstElement = false;
               }
@@ -353,8 +353,8 @@ namespace Zenlavo.Model.Common
               //Add the APFlag
               cmd.CommandText = "INSERT INTO [dbo].[APFlag] ([Supplier],[INVOICE],[DUMMY],[Due_Date],[Inv_Date]) VALUES (@Supplier,@INVOICE,@DUMMY,@Due_Date,@Inv_Date)";
 
-              SqlHelper.AddWithValue(cmd, "@Supplier", SqlDbType.VarChar, 80, EvalSqlString(false, true, Supplier));
-              SqlHelper.AddWithValue(cmd, "@INVOICE", SqlDbType.VarChar, 22, EvalSqlString(false, true, INVOICE));
+              SqlHelper.AddWithValue(cmd, "@Supplier", SqlDbType.VarChar, SUPPLIER_SIZE, EvalSqlString(false, true, Supplier));
+              SqlHelper.AddWithValue(cmd, "@INVOICE", SqlDbType.VarChar, INVOICE_SIZE, EvalSqlString(false, true, INVOICE));
               SqlHelper.AddWithValue(cmd, "@DUMMY", SqlDbType.Char, 20, EvalSqlString(true, true, DUMMY));
               SqlHelper.AddWithValue(cmd, "@Due_Date", Due_Date);
               SqlHelper.AddWithValue(cmd, "@Inv_Date", Inv_Date);

@@ -212,7 +212,7 @@ namespace Zenlavo.Model.Common
                                 c.CommandText += (isFirstColumn ? "" : ",") + "[Token]=@Token";
                                 // Parameter lengths 100, 1 and 200 match TOKEN_SIZE, LOGTYPE_SIZE
                                 // and LOGMESSAGE_SIZE.
-                                Utility.SqlHelper.AddWithValue(c, "@Token", SqlDbType.VarChar, 100, EvalSqlString(true, true, Token));
+                                Utility.SqlHelper.AddWithValue(c, "@Token", SqlDbType.VarChar, TOKEN_SIZE, EvalSqlString(true, true, Token));
                                 somethingChanged = true;
                                 isFirstColumn = false;
                             }
@@ -226,13 +226,13 @@ namespace Zenlavo.Model.Common
                             }
                             if (LogType != _logType) {
                                 c.CommandText += (isFirstColumn ? "" : ",") + "[LogType]=@LogType";
-                                Utility.SqlHelper.AddWithValue(c, "@LogType", SqlDbType.VarChar, 1, EvalSqlString(true, true, LogType));
+                                Utility.SqlHelper.AddWithValue(c, "@LogType", SqlDbType.VarChar, LOGTYPE_SIZE, EvalSqlString(true, true, LogType));
                                 somethingChanged = true;
                                 isFirstColumn = false;
                             }
                             if (LogMessage != _logMessage) {
                                 c.CommandText += (isFirstColumn ? "" : ",") + "[LogMessage]=@LogMessage";
-                                Utility.SqlHelper.AddWithValue(c, "@LogMessage", SqlDbType.VarChar, 200, EvalSqlString(true, true, LogMessage));
+                                Utility.SqlHelper.AddWithValue(c, "@LogMessage", SqlDbType.VarChar, LOGMESSAGE_SIZE, EvalSqlString(true, true, LogMessage));
                                 somethingChanged = true;
                                 isFirstColumn = false;
                             }
@@ -270,10 +270,10 @@ namespace Zenlavo.Model.Common
                             c.CommandText = "INSERT INTO [dbo].[API_Log] " +
                                 "([Token],[LogDateTime],[LogType],[LogMessage]) VALUES " +
                                 "(@Token,@LogDateTime,@LogType,@LogMessage)";
-                            Utility.SqlHelper.AddWithValue(c, "@Token", SqlDbType.VarChar, 100, EvalSqlString(true, true, Token));
+                            Utility.SqlHelper.AddWithValue(c, "@Token", SqlDbType.VarChar, TOKEN_SIZE, EvalSqlString(true, true, Token));
                             Utility.SqlHelper.AddWithValue(c, "@LogDateTime", LogDateTime);
-                            Utility.SqlHelper.AddWithValue(c, "@LogType", SqlDbType.VarChar, 1, EvalSqlString(true, true, LogType));
-                            Utility.SqlHelper.AddWithValue(c, "@LogMessage", SqlDbType.VarChar, 200, EvalSqlString(true, true, LogMessage));
+                            Utility.SqlHelper.AddWithValue(c, "@LogType", SqlDbType.VarChar, LOGTYPE_SIZE, EvalSqlString(true, true, LogType));
+                            Utility.SqlHelper.AddWithValue(c, "@LogMessage", SqlDbType.VarChar, LOGMESSAGE_SIZE, EvalSqlString(true, true, LogMessage));
                             Utility.SqlResponse sr = Utility.SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(c);
                             orList.AddResult("Save", sr);
                             if (!sr.IsError) {

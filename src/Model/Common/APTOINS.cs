@@ -348,21 +348,21 @@ namespace Zenlavo.Model.Common
 							if (APInv_Num != _aPInv_Num)
 							{
 								cmd.CommandText += (bFirst   ?  "" : ",") + "[APInv_Num]=@APInv_Num";
-								SqlHelper.AddWithValue(cmd, "@APInv_Num",   SqlDbType.VarChar,    22, EvalSqlString(false, true, APInv_Num                  ));
+								SqlHelper.AddWithValue(cmd, "@APInv_Num",   SqlDbType.VarChar,    APINV_NUM_SIZE, EvalSqlString(false, true, APInv_Num                  ));
 								bChanges = true;
 								bFirst = false;
 							} //if
 							if (this.Supplier  != _supplier)
 							{
 								cmd.CommandText += (bFirst   ?  "" : ",") + "[Supplier]=@Supplier";
-								SqlHelper.AddWithValue(cmd, "@Supplier",    SqlDbType.VarChar,    80, EvalSqlString(false, true, this.Supplier              ));
+								SqlHelper.AddWithValue(cmd, "@Supplier",    SqlDbType.VarChar,    SUPPLIER_SIZE, EvalSqlString(false, true, this.Supplier              ));
 								bChanges = true;
 								bFirst = false;
 							} //if
 							if (OEInv_Num  != _oEInv_Num)
 							{
 								cmd.CommandText += (bFirst   ?  "" : ",") + "[OEInv_Num]=@OEInv_Num";
-								SqlHelper.AddWithValue(cmd, "@OEInv_Num",   SqlDbType.VarChar,     8, EvalSqlString(false, true, OEInv_Num                  ));
+								SqlHelper.AddWithValue(cmd, "@OEInv_Num",   SqlDbType.VarChar,     OEINV_NUM_SIZE, EvalSqlString(false, true, OEInv_Num                  ));
 								bChanges = true;
 								bFirst = false;
 							} //if
@@ -438,9 +438,9 @@ namespace Zenlavo.Model.Common
 							// Audit columns are not inserted here; their values come back only
 							// through the Refresh that follows.
 							cmd.CommandText="INSERT INTO [dbo].[APTOINS] ([APInv_Num],[Supplier],[OEInv_Num],[Rate_SeqNum],[InstallDate]) VALUES (@APInv_Num,@Supplier,@OEInv_Num,@Rate_SeqNum,@InstallDate)";
-							SqlHelper.AddWithValue(cmd, "@APInv_Num",   SqlDbType.VarChar,    22, EvalSqlString(false, true, APInv_Num                  ));
-							SqlHelper.AddWithValue(cmd, "@Supplier",    SqlDbType.VarChar,    80, EvalSqlString(false, true, this.Supplier              ));
-							SqlHelper.AddWithValue(cmd, "@OEInv_Num",   SqlDbType.VarChar,     8, EvalSqlString(false, true, OEInv_Num                  ));
+							SqlHelper.AddWithValue(cmd, "@APInv_Num",   SqlDbType.VarChar,    APINV_NUM_SIZE, EvalSqlString(false, true, APInv_Num                  ));
+							SqlHelper.AddWithValue(cmd, "@Supplier",    SqlDbType.VarChar,    SUPPLIER_SIZE, EvalSqlString(false, true, this.Supplier              ));
+							SqlHelper.AddWithValue(cmd, "@OEInv_Num",   SqlDbType.VarChar,     OEINV_NUM_SIZE, EvalSqlString(false, true, OEInv_Num                  ));
 							SqlHelper.AddWithValue(cmd, "@Rate_SeqNum", Rate_SeqNum);
 							SqlHelper.AddWithValue(cmd, "@InstallDate", InstallDate);
 

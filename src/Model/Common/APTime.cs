@@ -186,7 +186,7 @@ namespace Zenlavo.Model.Common
                             if( ID != _iD  )
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ID]=@ID";
-                                SqlHelper.AddWithValue( cmd, "@ID", SqlDbType.VarChar, 10, EvalSqlString( false, true, ID ));
+                                SqlHelper.AddWithValue( cmd, "@ID", SqlDbType.VarChar, ID_SIZE, EvalSqlString( false, true, ID ));
 
                                 doSave = true;
                                 first = false;
@@ -194,7 +194,7 @@ namespace Zenlavo.Model.Common
                             if( TheUser != _theUser  )
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[TheUser]=@TheUser";
-                                SqlHelper.AddWithValue( cmd, "@TheUser", SqlDbType.VarChar, 100, EvalSqlString( false, true, TheUser ));
+                                SqlHelper.AddWithValue( cmd, "@TheUser", SqlDbType.VarChar, THEUSER_SIZE, EvalSqlString( false, true, TheUser ));
 
                                 doSave = true;
                                 first = false;
@@ -248,8 +248,8 @@ namespace Zenlavo.Model.Common
                         {
                             cmd.CommandText = "INSERT INTO [dbo].[APTime] ([ID],[TheUser],[ClockTick]) "
                                 + "VALUES (@ID,@TheUser,@ClockTick)";
-                            SqlHelper.AddWithValue( cmd, "@ID", SqlDbType.VarChar, 10, EvalSqlString( false, true, ID ));
-                            SqlHelper.AddWithValue( cmd, "@TheUser", SqlDbType.VarChar, 100, EvalSqlString( false, true, TheUser ));
+                            SqlHelper.AddWithValue( cmd, "@ID", SqlDbType.VarChar, ID_SIZE, EvalSqlString( false, true, ID ));
+                            SqlHelper.AddWithValue( cmd, "@TheUser", SqlDbType.VarChar, THEUSER_SIZE, EvalSqlString( false, true, TheUser ));
                             SqlHelper.AddWithValue( cmd, "@ClockTick", ClockTick );
 
                             SqlResponse response = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting( cmd );

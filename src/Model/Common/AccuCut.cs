@@ -420,7 +420,7 @@ namespace Zenlavo.Model.Common
                                 // assignment. For example, a change to OrderLine and Store only
                                 // gives "SET [OrderLine]=@OrderLine,[Store]=@Store".
                                 sc.CommandText += ( !first ? "," : "" ) + "[OrderNumber]=@OrderNumber";
-                                SqlHelper.AddWithValue( sc, "@OrderNumber", SqlDbType.VarChar, 8, EvalSqlString( false, true, OrderNumber ) );
+                                SqlHelper.AddWithValue( sc, "@OrderNumber", SqlDbType.VarChar, ORDERNUMBER_SIZE, EvalSqlString( false, true, OrderNumber ) );
                                 haschanges = true;
                                 first = false;
                             }
@@ -441,7 +441,7 @@ namespace Zenlavo.Model.Common
                             if ( ItemCode != _itemCode )
                             {
                                 sc.CommandText += ( !first ? "," : "" ) + "[ItemCode]=@ItemCode";
-                                SqlHelper.AddWithValue( sc, "@ItemCode", SqlDbType.VarChar, 40, EvalSqlString( false, true, ItemCode ) );
+                                SqlHelper.AddWithValue( sc, "@ItemCode", SqlDbType.VarChar, ITEMCODE_SIZE, EvalSqlString( false, true, ItemCode ) );
                                 haschanges = true;
                                 first = false;
                             }
@@ -462,7 +462,7 @@ namespace Zenlavo.Model.Common
                             if ( RollNumber != _rollNumber )
                             {
                                 sc.CommandText += ( !first ? "," : "" ) + "[RollNumber]=@RollNumber";
-                                SqlHelper.AddWithValue( sc, "@RollNumber", SqlDbType.VarChar, 12, EvalSqlString( false, true, RollNumber ) );
+                                SqlHelper.AddWithValue( sc, "@RollNumber", SqlDbType.VarChar, ROLLNUMBER_SIZE, EvalSqlString( false, true, RollNumber ) );
                                 haschanges = true;
                                 first = false;
                             }
@@ -476,7 +476,7 @@ namespace Zenlavo.Model.Common
                             if ( CutUOM != _cutUOM )
                             {
                                 sc.CommandText += ( !first ? "," : "" ) + "[CutUOM]=@CutUOM";
-                                SqlHelper.AddWithValue( sc, "@CutUOM", SqlDbType.VarChar, 1, EvalSqlString( false, true, CutUOM ) );
+                                SqlHelper.AddWithValue( sc, "@CutUOM", SqlDbType.VarChar, CUTUOM_SIZE, EvalSqlString( false, true, CutUOM ) );
                                 haschanges = true;
                                 first = false;
                             }
@@ -504,21 +504,21 @@ namespace Zenlavo.Model.Common
                             if ( RollAssignedAcCut != _rollAssignedAcCut )
                             {
                                 sc.CommandText += ( !first ? "," : "" ) + "[RollAssignedAcCut]=@RollAssignedAcCut";
-                                SqlHelper.AddWithValue( sc, "@RollAssignedAcCut", SqlDbType.VarChar, 12, EvalSqlString( false, true, RollAssignedAcCut ) );
+                                SqlHelper.AddWithValue( sc, "@RollAssignedAcCut", SqlDbType.VarChar, ROLLASSIGNEDACCUT_SIZE, EvalSqlString( false, true, RollAssignedAcCut ) );
                                 haschanges = true;
                                 first = false;
                             }
                             if ( CustomerName != _customerName )
                             {
                                 sc.CommandText += ( !first ? "," : "" ) + "[CustomerName]=@CustomerName";
-                                SqlHelper.AddWithValue( sc, "@CustomerName", SqlDbType.VarChar, 80, EvalSqlString( false, true, CustomerName ) );
+                                SqlHelper.AddWithValue( sc, "@CustomerName", SqlDbType.VarChar, CUSTOMERNAME_SIZE, EvalSqlString( false, true, CustomerName ) );
                                 haschanges = true;
                                 first = false;
                             }
                             if ( CustomerAddress != _customerAddress )
                             {
                                 sc.CommandText += ( !first ? "," : "" ) + "[CustomerAddress]=@CustomerAddress";
-                                SqlHelper.AddWithValue( sc, "@CustomerAddress", SqlDbType.VarChar, 128, EvalSqlString( false, true, CustomerAddress ) );
+                                SqlHelper.AddWithValue( sc, "@CustomerAddress", SqlDbType.VarChar, CUSTOMERADDRESS_SIZE, EvalSqlString( false, true, CustomerAddress ) );
                                 haschanges = true;
                                 first = false;
                             }
@@ -532,21 +532,21 @@ namespace Zenlavo.Model.Common
                             if ( Export != _export )
                             {
                                 sc.CommandText += ( !first ? "," : "" ) + "[Export]=@Export";
-                                SqlHelper.AddWithValue( sc, "@Export", SqlDbType.VarChar, 5, EvalSqlString( false, true, Export ) );
+                                SqlHelper.AddWithValue( sc, "@Export", SqlDbType.VarChar, EXPORT_SIZE, EvalSqlString( false, true, Export ) );
                                 haschanges = true;
                                 first = false;
                             }
                             if ( Cancel != _cancel )
                             {
                                 sc.CommandText += ( !first ? "," : "" ) + "[Cancel]=@Cancel";
-                                SqlHelper.AddWithValue( sc, "@Cancel", SqlDbType.VarChar, 5, EvalSqlString( false, true, Cancel ) );
+                                SqlHelper.AddWithValue( sc, "@Cancel", SqlDbType.VarChar, CANCEL_SIZE, EvalSqlString( false, true, Cancel ) );
                                 haschanges = true;
                                 first = false;
                             }
                             if ( Manual != _manual )
                             {
                                 sc.CommandText += ( !first ? "," : "" ) + "[Manual]=@Manual";
-                                SqlHelper.AddWithValue( sc, "@Manual", SqlDbType.VarChar, 5, EvalSqlString( false, true, Manual ) );
+                                SqlHelper.AddWithValue( sc, "@Manual", SqlDbType.VarChar, MANUAL_SIZE, EvalSqlString( false, true, Manual ) );
                                 haschanges = true;
                                 first = false;
                             }
@@ -560,7 +560,7 @@ namespace Zenlavo.Model.Common
                             if ( DeleteMsg != _deleteMsg )
                             {
                                 sc.CommandText += ( !first ? "," : "" ) + "[DeleteMsg]=@DeleteMsg";
-                                SqlHelper.AddWithValue( sc, "@DeleteMsg", SqlDbType.VarChar, 128, EvalSqlString( false, true, DeleteMsg ) );
+                                SqlHelper.AddWithValue( sc, "@DeleteMsg", SqlDbType.VarChar, DELETEMSG_SIZE, EvalSqlString( false, true, DeleteMsg ) );
                                 haschanges = true;
                                 first = false;
                             }
@@ -625,27 +625,27 @@ namespace Zenlavo.Model.Common
                         {
                             sc.CommandText =
                                 "INSERT INTO [dbo].[AccuCut] ([OrderNumber],[OrderLine],[WOLine],[ItemCode],[ItemStyle],[ItemColor],[RollNumber],[CutDyeLot],[CutUOM],[CutLength],[ActualLengthCut],[RollWidth],[RollAssignedAcCut],[CustomerName],[CustomerAddress],[CutStatus],[Export],[Cancel],[Manual],[CutDate],[DeleteMsg],[Store]) VALUES (@OrderNumber,@OrderLine,@WOLine,@ItemCode,@ItemStyle,@ItemColor,@RollNumber,@CutDyeLot,@CutUOM,@CutLength,@ActualLengthCut,@RollWidth,@RollAssignedAcCut,@CustomerName,@CustomerAddress,@CutStatus,@Export,@Cancel,@Manual,@CutDate,@DeleteMsg,@Store)";
-                            SqlHelper.AddWithValue( sc, "@OrderNumber", SqlDbType.VarChar, 8, EvalSqlString( false, true, OrderNumber ) );
+                            SqlHelper.AddWithValue( sc, "@OrderNumber", SqlDbType.VarChar, ORDERNUMBER_SIZE, EvalSqlString( false, true, OrderNumber ) );
                             SqlHelper.AddWithValue( sc, "@OrderLine", OrderLine );
                             SqlHelper.AddWithValue( sc, "@WOLine", WOLine );
-                            SqlHelper.AddWithValue( sc, "@ItemCode", SqlDbType.VarChar, 40, EvalSqlString( false, true, ItemCode ) );
+                            SqlHelper.AddWithValue( sc, "@ItemCode", SqlDbType.VarChar, ITEMCODE_SIZE, EvalSqlString( false, true, ItemCode ) );
                             SqlHelper.AddWithValue( sc, "@ItemStyle", SqlDbType.Char, 80, EvalSqlString( false, true, ItemStyle ) );
                             SqlHelper.AddWithValue( sc, "@ItemColor", SqlDbType.Char, 80, EvalSqlString( false, true, ItemColor ) );
-                            SqlHelper.AddWithValue( sc, "@RollNumber", SqlDbType.VarChar, 12, EvalSqlString( false, true, RollNumber ) );
+                            SqlHelper.AddWithValue( sc, "@RollNumber", SqlDbType.VarChar, ROLLNUMBER_SIZE, EvalSqlString( false, true, RollNumber ) );
                             SqlHelper.AddWithValue( sc, "@CutDyeLot", SqlDbType.Char, 48, EvalSqlString( false, true, CutDyeLot ) );
-                            SqlHelper.AddWithValue( sc, "@CutUOM", SqlDbType.VarChar, 1, EvalSqlString( false, true, CutUOM ) );
+                            SqlHelper.AddWithValue( sc, "@CutUOM", SqlDbType.VarChar, CUTUOM_SIZE, EvalSqlString( false, true, CutUOM ) );
                             SqlHelper.AddWithValue( sc, "@CutLength", CutLength );
                             SqlHelper.AddWithValue( sc, "@ActualLengthCut", ActualLengthCut );
                             SqlHelper.AddWithValue( sc, "@RollWidth", RollWidth );
-                            SqlHelper.AddWithValue( sc, "@RollAssignedAcCut", SqlDbType.VarChar, 12, EvalSqlString( false, true, RollAssignedAcCut ) );
-                            SqlHelper.AddWithValue( sc, "@CustomerName", SqlDbType.VarChar, 80, EvalSqlString( false, true, CustomerName ) );
-                            SqlHelper.AddWithValue( sc, "@CustomerAddress", SqlDbType.VarChar, 128, EvalSqlString( false, true, CustomerAddress ) );
+                            SqlHelper.AddWithValue( sc, "@RollAssignedAcCut", SqlDbType.VarChar, ROLLASSIGNEDACCUT_SIZE, EvalSqlString( false, true, RollAssignedAcCut ) );
+                            SqlHelper.AddWithValue( sc, "@CustomerName", SqlDbType.VarChar, CUSTOMERNAME_SIZE, EvalSqlString( false, true, CustomerName ) );
+                            SqlHelper.AddWithValue( sc, "@CustomerAddress", SqlDbType.VarChar, CUSTOMERADDRESS_SIZE, EvalSqlString( false, true, CustomerAddress ) );
                             SqlHelper.AddWithValue( sc, "@CutStatus", SqlDbType.Char, 1, EvalSqlString( false, true, CutStatus ) );
-                            SqlHelper.AddWithValue( sc, "@Export", SqlDbType.VarChar, 5, EvalSqlString( false, true, Export ) );
-                            SqlHelper.AddWithValue( sc, "@Cancel", SqlDbType.VarChar, 5, EvalSqlString( false, true, Cancel ) );
-                            SqlHelper.AddWithValue( sc, "@Manual", SqlDbType.VarChar, 5, EvalSqlString( false, true, Manual ) );
+                            SqlHelper.AddWithValue( sc, "@Export", SqlDbType.VarChar, EXPORT_SIZE, EvalSqlString( false, true, Export ) );
+                            SqlHelper.AddWithValue( sc, "@Cancel", SqlDbType.VarChar, CANCEL_SIZE, EvalSqlString( false, true, Cancel ) );
+                            SqlHelper.AddWithValue( sc, "@Manual", SqlDbType.VarChar, MANUAL_SIZE, EvalSqlString( false, true, Manual ) );
                             SqlHelper.AddWithValue( sc, "@CutDate", CutDate );
-                            SqlHelper.AddWithValue( sc, "@DeleteMsg", SqlDbType.VarChar, 128, EvalSqlString( false, true, DeleteMsg ) );
+                            SqlHelper.AddWithValue( sc, "@DeleteMsg", SqlDbType.VarChar, DELETEMSG_SIZE, EvalSqlString( false, true, DeleteMsg ) );
                             SqlHelper.AddWithValue( sc, "@Store", Store );
                             // Audit columns and SeqNum are left out of the INSERT column list, so
                             // they are filled on the database side.

@@ -259,7 +259,7 @@ namespace Zenlavo.Model.Common
                             if ( Source != _source )
                             {
                                 cmd.CommandText += (firstColumn ? "" : ",") + "[Source]=@Source";
-                                SqlHelper.AddWithValue(cmd, "@Source", SqlDbType.VarChar, 30, AdSource.EvalSqlString(false, true, Source));
+                                SqlHelper.AddWithValue(cmd, "@Source", SqlDbType.VarChar, SOURCE_SIZE, AdSource.EvalSqlString(false, true, Source));
                                 hasSQL = true;
                                 firstColumn = false;
                             }
@@ -326,7 +326,7 @@ namespace Zenlavo.Model.Common
                                 "INSERT INTO [dbo].[AdSource] " +
                                 "([Source],[Inactive]) " +
                                 "VALUES (@Source,@Inactive)";
-                            SqlHelper.AddWithValue(cmd, "@Source", SqlDbType.VarChar, 30, AdSource.EvalSqlString(false, true, Source));
+                            SqlHelper.AddWithValue(cmd, "@Source", SqlDbType.VarChar, SOURCE_SIZE, AdSource.EvalSqlString(false, true, Source));
                             SqlHelper.AddWithValue(cmd, "@Inactive", Inactive);
 
                             SqlResponse res = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);

@@ -248,7 +248,7 @@ namespace Zenlavo.Model.Common
               if (Name != _name)
               {
                 cmd.CommandText += (firstElement ? "" : ",") + "[Name]=@Name";
-                SqlHelper.AddWithValue(cmd, "@Name", SqlDbType.VarChar, 400, EvalSqlString(false, true, Name));
+                SqlHelper.AddWithValue(cmd, "@Name", SqlDbType.VarChar, NAME_SIZE, EvalSqlString(false, true, Name));
                 anyUpdate = true;
                 firstElement = false;
               }
@@ -322,7 +322,7 @@ namespace Zenlavo.Model.Common
               cmd.CommandText = "INSERT INTO [dbo].[Api_Application] ([ApiLogin],[Name],[PosEqu],[Active]) VALUES (@ApiLogin,@Name,@PosEqu,@Active)";
 
               SqlHelper.AddWithValue(cmd, "@ApiLogin", ApiLogin);
-              SqlHelper.AddWithValue(cmd, "@Name", SqlDbType.VarChar, 400, EvalSqlString(false, true, Name));
+              SqlHelper.AddWithValue(cmd, "@Name", SqlDbType.VarChar, NAME_SIZE, EvalSqlString(false, true, Name));
               SqlHelper.AddWithValue(cmd, "@PosEqu", PosEqu);
               SqlHelper.AddWithValue(cmd, "@Active", Active);
               SqlResponse sqlresponse = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);

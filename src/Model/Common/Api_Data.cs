@@ -250,7 +250,7 @@ namespace Zenlavo.Model.Common
                                 c.CommandText += (isFirstColumn ? "" : ",") + "[Filter]=@Filter";
                                 // Parameter length 512 matches FILTER_SIZE; Data below uses -1 for
                                 // an unbounded varchar, as DATA_SIZE does.
-                                Utility.SqlHelper.AddWithValue(c, "@Filter", SqlDbType.VarChar, 512, EvalSqlString(false, true, Filter));
+                                Utility.SqlHelper.AddWithValue(c, "@Filter", SqlDbType.VarChar, FILTER_SIZE, EvalSqlString(false, true, Filter));
                                 somethingChanged = true;
                                 isFirstColumn = false;
                             }
@@ -302,7 +302,7 @@ namespace Zenlavo.Model.Common
                             Utility.SqlHelper.AddWithValue(c, "@ApiLogin", ApiLogin);
                             Utility.SqlHelper.AddWithValue(c, "@ApiApplication", ApiApplication);
                             Utility.SqlHelper.AddWithValue(c, "@PosEqu", PosEqu);
-                            Utility.SqlHelper.AddWithValue(c, "@Filter", SqlDbType.VarChar, 512, EvalSqlString(false, true, Filter));
+                            Utility.SqlHelper.AddWithValue(c, "@Filter", SqlDbType.VarChar, FILTER_SIZE, EvalSqlString(false, true, Filter));
                             Utility.SqlHelper.AddWithValue(c, "@Data", SqlDbType.VarChar, -1, EvalSqlString(false, true, Data));
                             Utility.SqlResponse sr = Utility.SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(c);
                             orList.AddResult("Save", sr);

@@ -203,7 +203,7 @@ namespace Zenlavo.Model.Common
                             if( Email != _email  )
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Email]=@Email";
-                                SqlHelper.AddWithValue( cmd, "@Email", SqlDbType.VarChar, 64, EvalSqlString( false, true, Email ));
+                                SqlHelper.AddWithValue( cmd, "@Email", SqlDbType.VarChar, EMAIL_SIZE, EvalSqlString( false, true, Email ));
 
                                 doSave = true;
                                 first = false;
@@ -211,7 +211,7 @@ namespace Zenlavo.Model.Common
                             if( Password != _password  )
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Password]=@Password";
-                                SqlHelper.AddWithValue( cmd, "@Password", SqlDbType.VarChar, 64, EvalSqlString( true, true, Password ));
+                                SqlHelper.AddWithValue( cmd, "@Password", SqlDbType.VarChar, PASSWORD_SIZE, EvalSqlString( true, true, Password ));
 
                                 doSave = true;
                                 first = false;
@@ -219,7 +219,7 @@ namespace Zenlavo.Model.Common
                             if( Salesman != _salesman  )
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Salesman]=@Salesman";
-                                SqlHelper.AddWithValue( cmd, "@Salesman", SqlDbType.VarChar, 26, EvalSqlString( false, true, Salesman ));
+                                SqlHelper.AddWithValue( cmd, "@Salesman", SqlDbType.VarChar, SALESMAN_SIZE, EvalSqlString( false, true, Salesman ));
 
                                 doSave = true;
                                 first = false;
@@ -227,7 +227,7 @@ namespace Zenlavo.Model.Common
                             if( WindowsUsername != _windowsUsername  )
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[WindowsUsername]=@WindowsUsername";
-                                SqlHelper.AddWithValue( cmd, "@WindowsUsername", SqlDbType.VarChar, 32, EvalSqlString( false, true, WindowsUsername ));
+                                SqlHelper.AddWithValue( cmd, "@WindowsUsername", SqlDbType.VarChar, WINDOWSUSERNAME_SIZE, EvalSqlString( false, true, WindowsUsername ));
 
                                 doSave = true;
                                 first = false;
@@ -283,10 +283,10 @@ namespace Zenlavo.Model.Common
                         {
                             cmd.CommandText = "INSERT INTO [dbo].[Api_Login] ([Email],[Password],[Salesman],[WindowsUsername],[DateCreated]) "
                                 + "VALUES (@Email,@Password,@Salesman,@WindowsUsername,@DateCreated)";
-                            SqlHelper.AddWithValue( cmd, "@Email", SqlDbType.VarChar, 64, EvalSqlString( false, true, Email ));
-                            SqlHelper.AddWithValue( cmd, "@Password", SqlDbType.VarChar, 64, EvalSqlString( true, true, Password ));
-                            SqlHelper.AddWithValue( cmd, "@Salesman", SqlDbType.VarChar, 26, EvalSqlString( false, true, Salesman ));
-                            SqlHelper.AddWithValue( cmd, "@WindowsUsername", SqlDbType.VarChar, 32, EvalSqlString( false, true, WindowsUsername ));
+                            SqlHelper.AddWithValue( cmd, "@Email", SqlDbType.VarChar, EMAIL_SIZE, EvalSqlString( false, true, Email ));
+                            SqlHelper.AddWithValue( cmd, "@Password", SqlDbType.VarChar, PASSWORD_SIZE, EvalSqlString( true, true, Password ));
+                            SqlHelper.AddWithValue( cmd, "@Salesman", SqlDbType.VarChar, SALESMAN_SIZE, EvalSqlString( false, true, Salesman ));
+                            SqlHelper.AddWithValue( cmd, "@WindowsUsername", SqlDbType.VarChar, WINDOWSUSERNAME_SIZE, EvalSqlString( false, true, WindowsUsername ));
                             SqlHelper.AddWithValue( cmd, "@DateCreated", DateCreated );
 
                             SqlResponse response = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting( cmd );

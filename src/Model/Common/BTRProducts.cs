@@ -748,7 +748,7 @@ namespace Zenlavo.Model.Common
 								cmd.CommandText += (first ? "" : ",") + "[DLFileName]=@DLFileName";
 								// DLFileName is sent as VarChar, unlike the other string columns,
 								// which are sent as Char.
-								SqlHelper.AddWithValue(cmd, "@DLFileName", SqlDbType.VarChar, 15, EvalSqlString(false, true, DLFileName));
+								SqlHelper.AddWithValue(cmd, "@DLFileName", SqlDbType.VarChar, DLFILENAME_SIZE, EvalSqlString(false, true, DLFileName));
 								updated = true;
 								// The audit columns are never part of the SET list, so editing
 								// them in memory has no effect on the row.
@@ -876,7 +876,7 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(cmd, "@CartonUOM", SqlDbType.Char, 2, EvalSqlString(false, true, CartonUOM));
 							SqlHelper.AddWithValue(cmd, "@Xtra", SqlDbType.Char, 192, EvalSqlString(false, true, Xtra));
 							SqlHelper.AddWithValue(cmd, "@InsertDateTime", InsertDateTime);
-							SqlHelper.AddWithValue(cmd, "@DLFileName", SqlDbType.VarChar, 15, EvalSqlString(false, true, DLFileName));
+							SqlHelper.AddWithValue(cmd, "@DLFileName", SqlDbType.VarChar, DLFILENAME_SIZE, EvalSqlString(false, true, DLFileName));
 
 							// Execute insert.
 							SqlResponse response = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);

@@ -224,7 +224,7 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += ((first == false) ? "," : "") + "[Roll_Num]=@Roll_Num";
                                 // Roll_Num is sent as VarChar with the same 48 as ROLL_NUM_SIZE;
                                 // the two must change together.
-                                SqlHelper.AddWithValue(cmd, "@Roll_Num", SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, true, Roll_Num));
+                                SqlHelper.AddWithValue(cmd, "@Roll_Num", SqlDbType.VarChar, ROLL_NUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, Roll_Num));
                                 dirtyFlag = true;
                                 first = false;
                             }
@@ -278,7 +278,7 @@ namespace Zenlavo.Model.Common
 
                             SqlHelper.AddWithValue(cmd, "@BarCode", SqlDbType.Char, 20, AbstractBaseModel.EvalSqlString(false, true, BarCodeEntry));
                             SqlHelper.AddWithValue(cmd, "@PR_Code", PR_Code);
-                            SqlHelper.AddWithValue(cmd, "@Roll_Num", SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, true, Roll_Num));
+                            SqlHelper.AddWithValue(cmd, "@Roll_Num", SqlDbType.VarChar, ROLL_NUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, Roll_Num));
                             SqlResponse sqlResponse = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
                             list.AddResult("Save", sqlResponse);
                             if (!sqlResponse.IsError)

@@ -281,7 +281,7 @@ namespace Zenlavo.Model.Common
                             if( Inv_Num != _inv_Num ) 
                             {
                                 cmd.CommandText = cmd.CommandText + (firstColumn ? "" : ",") + "[Inv_Num]=@Inv_Num";
-                                SqlHelper.AddWithValue(cmd,"@Inv_Num",SqlDbType.VarChar,8,EvalSqlString(false,true,Inv_Num));
+                                SqlHelper.AddWithValue(cmd,"@Inv_Num",SqlDbType.VarChar,INV_NUM_SIZE,EvalSqlString(false,true,Inv_Num));
                                 needToSave = true;
                                 firstColumn = false;
                             }
@@ -305,7 +305,7 @@ namespace Zenlavo.Model.Common
                             if( Roll_Item_Num != _roll_Item_Num ) 
                             {
                                 cmd.CommandText = cmd.CommandText + (firstColumn ? "" : ",") + "[Roll_Item_Num]=@Roll_Item_Num";
-                                SqlHelper.AddWithValue(cmd,"@Roll_Item_Num",SqlDbType.VarChar,48,EvalSqlString(false,true,Roll_Item_Num));
+                                SqlHelper.AddWithValue(cmd,"@Roll_Item_Num",SqlDbType.VarChar,ROLL_ITEM_NUM_SIZE,EvalSqlString(false,true,Roll_Item_Num));
                                 needToSave = true;
                                 firstColumn = false;
                             }
@@ -380,10 +380,10 @@ namespace Zenlavo.Model.Common
                             // The insert writes only the seven data columns. SeqNum and the audit
                             // values are read back afterwards.
                             cmd.CommandText = "INSERT INTO [dbo].[BillShip] ([Inv_Num],[Line_Num],[Pr_Code],[Roll_Item_Num],[ItemSeqNum],[PickTicketPrinted],[AIABilled]) VALUES (@Inv_Num,@Line_Num,@Pr_Code,@Roll_Item_Num,@ItemSeqNum,@PickTicketPrinted,@AIABilled)";
-                            SqlHelper.AddWithValue(cmd,"@Inv_Num",SqlDbType.VarChar,8,EvalSqlString(false,true,Inv_Num));
+                            SqlHelper.AddWithValue(cmd,"@Inv_Num",SqlDbType.VarChar,INV_NUM_SIZE,EvalSqlString(false,true,Inv_Num));
                             SqlHelper.AddWithValue(cmd,"@Line_Num",Line_Num);
                             SqlHelper.AddWithValue(cmd,"@Pr_Code",Pr_Code);
-                            SqlHelper.AddWithValue(cmd,"@Roll_Item_Num",SqlDbType.VarChar,48,EvalSqlString(false,true,Roll_Item_Num));
+                            SqlHelper.AddWithValue(cmd,"@Roll_Item_Num",SqlDbType.VarChar,ROLL_ITEM_NUM_SIZE,EvalSqlString(false,true,Roll_Item_Num));
                             SqlHelper.AddWithValue(cmd,"@ItemSeqNum",ItemSeqNum);
                             SqlHelper.AddWithValue(cmd,"@PickTicketPrinted",PickTicketPrinted);
                             SqlHelper.AddWithValue(cmd,"@AIABilled",AIABilled);

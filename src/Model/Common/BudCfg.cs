@@ -575,7 +575,7 @@ namespace Zenlavo.Model.Common {
 								// The parameter sizes mirror the column widths: name 25,
 								// SingleOrAll 1, BegMonth 3, each M column 9, each CD column 8.
 								// They must stay in step with the table and with the INSERT below.
-								SqlHelper.AddWithValue(cn, "@BudgetSheetName", SqlDbType.VarChar, 25, AbstractBaseModel.EvalSqlString(false, true, this.BudgetSheetName));
+								SqlHelper.AddWithValue(cn, "@BudgetSheetName", SqlDbType.VarChar, BUDGETSHEETNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.BudgetSheetName));
 								doUpdate = true;
 								firstField = false;
 							}
@@ -817,7 +817,7 @@ namespace Zenlavo.Model.Common {
 							// the identity value, and the audit fields are only known after the
 							// Refresh below reads them back from the row.
 							cn.CommandText = "INSERT INTO [dbo].[BudCfg] ([BudgetSheetName],[SingleOrAll],[BegMonth],[BegYear],[M1],[M2],[M3],[M4],[M5],[M6],[M7],[M8],[M9],[M10],[M11],[M12],[M13],[CD1],[CD2],[CD3],[CD4],[CD5],[CD6],[CD7],[CD8],[CD9],[CD10],[CD11],[CD12],[CD13],[ShowAll],[DefaultSheet],[StoreLoc]) VALUES (@BudgetSheetName,@SingleOrAll,@BegMonth,@BegYear,@M1,@M2,@M3,@M4,@M5,@M6,@M7,@M8,@M9,@M10,@M11,@M12,@M13,@CD1,@CD2,@CD3,@CD4,@CD5,@CD6,@CD7,@CD8,@CD9,@CD10,@CD11,@CD12,@CD13,@ShowAll,@DefaultSheet,@StoreLoc)";
-							SqlHelper.AddWithValue(cn, "@BudgetSheetName", SqlDbType.VarChar, 25, AbstractBaseModel.EvalSqlString(false, true, this.BudgetSheetName));
+							SqlHelper.AddWithValue(cn, "@BudgetSheetName", SqlDbType.VarChar, BUDGETSHEETNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.BudgetSheetName));
 							SqlHelper.AddWithValue(cn, "@SingleOrAll", SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(false, true, this.SingleOrAll));
 							SqlHelper.AddWithValue(cn, "@BegMonth", SqlDbType.Char, 3, AbstractBaseModel.EvalSqlString(false, true, this.BegMonth));
 							SqlHelper.AddWithValue(cn, "@BegYear", this.BegYear);

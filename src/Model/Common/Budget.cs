@@ -298,7 +298,7 @@ namespace Zenlavo.Model.Common
 							if (ActCode != _actCode)
 							{
 								cmd.CommandText += (!firstClause ? "," : "") + "[ActCode]=@ActCode";
-								SqlHelper.AddWithValue(cmd, "@ActCode", System.Data.SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, ActCode));
+								SqlHelper.AddWithValue(cmd, "@ActCode", System.Data.SqlDbType.VarChar, ACTCODE_SIZE, AbstractBaseModel.EvalSqlString(false, true, ActCode));
 								isSomethingChanged = true;
 								firstClause = false;
 							}
@@ -410,7 +410,7 @@ namespace Zenlavo.Model.Common
 							if (WhichCode != _whichCode)
 							{
 								cmd.CommandText += (!firstClause ? "," : "") + "[WhichCode]=@WhichCode";
-								SqlHelper.AddWithValue(cmd, "@WhichCode", System.Data.SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, WhichCode));
+								SqlHelper.AddWithValue(cmd, "@WhichCode", System.Data.SqlDbType.VarChar, WHICHCODE_SIZE, AbstractBaseModel.EvalSqlString(false, true, WhichCode));
 								isSomethingChanged = true;
 								firstClause = false;
 							}
@@ -482,7 +482,7 @@ namespace Zenlavo.Model.Common
 						{
 							cmd.CommandText = "INSERT INTO [dbo].[Budget] ([BudgetSheetID],[ActCode],[TieToSales],[PercOfSales],[BudAmt1],[BudAmt2],[BudAmt3],[BudAmt4],[BudAmt5],[BudAmt6],[BudAmt7],[BudAmt8],[BudAmt9],[BudAmt10],[BudAmt11],[BudAmt12],[FillMethod],[WhichCode],[TiedToMe],[Control]) VALUES (@BudgetSheetID,@ActCode,@TieToSales,@PercOfSales,@BudAmt1,@BudAmt2,@BudAmt3,@BudAmt4,@BudAmt5,@BudAmt6,@BudAmt7,@BudAmt8,@BudAmt9,@BudAmt10,@BudAmt11,@BudAmt12,@FillMethod,@WhichCode,@TiedToMe,@Control)";
 							SqlHelper.AddWithValue(cmd, "@BudgetSheetID", BudgetSheetID);
-							SqlHelper.AddWithValue(cmd, "@ActCode", System.Data.SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, ActCode));
+							SqlHelper.AddWithValue(cmd, "@ActCode", System.Data.SqlDbType.VarChar, ACTCODE_SIZE, AbstractBaseModel.EvalSqlString(false, true, ActCode));
 							SqlHelper.AddWithValue(cmd, "@TieToSales", TieToSales);
 							SqlHelper.AddWithValue(cmd, "@PercOfSales", PercOfSales);
 							SqlHelper.AddWithValue(cmd, "@BudAmt1", BudAmt1);
@@ -498,7 +498,7 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(cmd, "@BudAmt11", BudAmt11);
 							SqlHelper.AddWithValue(cmd, "@BudAmt12", BudAmt12);
 							SqlHelper.AddWithValue(cmd, "@FillMethod", System.Data.SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(false, true, FillMethod));
-							SqlHelper.AddWithValue(cmd, "@WhichCode", System.Data.SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, WhichCode));
+							SqlHelper.AddWithValue(cmd, "@WhichCode", System.Data.SqlDbType.VarChar, WHICHCODE_SIZE, AbstractBaseModel.EvalSqlString(false, true, WhichCode));
 							SqlHelper.AddWithValue(cmd, "@TiedToMe", TiedToMe);
 							SqlHelper.AddWithValue(cmd, "@Control", Control);
 							SqlResponse resp = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);

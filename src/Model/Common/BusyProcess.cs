@@ -434,7 +434,7 @@ namespace Zenlavo.Model.Common
                             if (this.NetAddress != this._netAddress)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[NetAddress]=@NetAddress";
-                                SqlHelper.AddWithValue(cmd, "@NetAddress", System.Data.SqlDbType.VarChar, 128, AbstractBaseModel.EvalSqlString(false, true, this.NetAddress));
+                                SqlHelper.AddWithValue(cmd, "@NetAddress", System.Data.SqlDbType.VarChar, NETADDRESS_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.NetAddress));
                                 mustUpdate = true;
                                 first = false;
                             }
@@ -524,7 +524,7 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(cmd, "@Hostname", System.Data.SqlDbType.NVarChar, 256, AbstractBaseModel.EvalSqlString(false, true, this.Hostname));
                             SqlHelper.AddWithValue(cmd, "@AppName", System.Data.SqlDbType.NVarChar, 256, AbstractBaseModel.EvalSqlString(false, true, this.AppName));
                             SqlHelper.AddWithValue(cmd, "@ProcessName", System.Data.SqlDbType.NVarChar, 256, AbstractBaseModel.EvalSqlString(false, true, this.ProcessName));
-                            SqlHelper.AddWithValue(cmd, "@NetAddress", System.Data.SqlDbType.VarChar, 128, AbstractBaseModel.EvalSqlString(false, true, this.NetAddress));
+                            SqlHelper.AddWithValue(cmd, "@NetAddress", System.Data.SqlDbType.VarChar, NETADDRESS_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.NetAddress));
                             SqlHelper.AddWithValue(cmd, "@IsRunning", this.IsRunning);
                             SqlHelper.AddWithValue(cmd, "@LastRun", this.LastRun);
 

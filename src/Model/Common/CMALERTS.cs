@@ -545,20 +545,20 @@ namespace Zenlavo.Model.Common
                             Boolean ok2Update = false;
                             SqlCommand.CommandText = "UPDATE [dbo].[CMALERTS] SET ";
                             if (DateCreated != _dateCreated) { SqlCommand.CommandText += (sqlFirst ? "" : ",") + "[DateCreated]=@DateCreated"; SqlHelper.AddWithValue(SqlCommand, "@DateCreated", DateCreated); ok2Update = true; sqlFirst = false; }
-                            if (CreatedBy != _createdBy) { SqlCommand.CommandText += (sqlFirst ? "" : ",") + "[CreatedBy]=@CreatedBy"; SqlHelper.AddWithValue(SqlCommand, "@CreatedBy", SqlDbType.VarChar, 100, EvalSqlString(false, true, CreatedBy)); ok2Update = true; sqlFirst = false; }
+                            if (CreatedBy != _createdBy) { SqlCommand.CommandText += (sqlFirst ? "" : ",") + "[CreatedBy]=@CreatedBy"; SqlHelper.AddWithValue(SqlCommand, "@CreatedBy", SqlDbType.VarChar, CREATEDBY_SIZE, EvalSqlString(false, true, CreatedBy)); ok2Update = true; sqlFirst = false; }
                             if (DateEdited != _dateEdited) { SqlCommand.CommandText += (sqlFirst ? "" : ",") + "[DateEdited]=@DateEdited"; SqlHelper.AddWithValue(SqlCommand, "@DateEdited", DateEdited); ok2Update = true; sqlFirst = false; }
-                            if (EditedBy != _editedBy) { SqlCommand.CommandText += (sqlFirst ? "" : ",") + "[EditedBy]=@EditedBy"; SqlHelper.AddWithValue(SqlCommand, "@EditedBy", SqlDbType.VarChar, 100, EvalSqlString(false, true, EditedBy)); ok2Update = true; sqlFirst = false; }
+                            if (EditedBy != _editedBy) { SqlCommand.CommandText += (sqlFirst ? "" : ",") + "[EditedBy]=@EditedBy"; SqlHelper.AddWithValue(SqlCommand, "@EditedBy", SqlDbType.VarChar, EDITEDBY_SIZE, EvalSqlString(false, true, EditedBy)); ok2Update = true; sqlFirst = false; }
                             if (ViewingRights != _viewingRights) { SqlCommand.CommandText += (sqlFirst ? "" : ",") + "[ViewingRights]=@ViewingRights"; SqlHelper.AddWithValue(SqlCommand, "@ViewingRights", ViewingRights); ok2Update = true; sqlFirst = false; }
                             if (RelatedTable != _relatedTable) { SqlCommand.CommandText += (sqlFirst ? "" : ",") + "[RelatedTable]=@RelatedTable"; SqlHelper.AddWithValue(SqlCommand, "@RelatedTable", RelatedTable); ok2Update = true; sqlFirst = false; }
                             if (RelatedTableID != _relatedTableID) { SqlCommand.CommandText += (sqlFirst ? "" : ",") + "[RelatedTableID]=@RelatedTableID"; SqlHelper.AddWithValue(SqlCommand, "@RelatedTableID", RelatedTableID); ok2Update = true; sqlFirst = false; }
                             if (Status != _status) { SqlCommand.CommandText += (sqlFirst ? "" : ",") + "[Status]=@Status"; SqlHelper.AddWithValue(SqlCommand, "@Status", Status); ok2Update = true; sqlFirst = false; }
-                            if (UserName != _userName) { SqlCommand.CommandText += (sqlFirst ? "" : ",") + "[UserName]=@UserName"; SqlHelper.AddWithValue(SqlCommand, "@UserName", SqlDbType.VarChar, 100, EvalSqlString(false, true, UserName)); ok2Update = true; sqlFirst = false; }
-                            if (AlertType != _alertType) { SqlCommand.CommandText += (sqlFirst ? "" : ",") + "[AlertType]=@AlertType"; SqlHelper.AddWithValue(SqlCommand, "@AlertType", SqlDbType.VarChar, 50, EvalSqlString(false, true, AlertType)); ok2Update = true; sqlFirst = false; }
-                            if (Details != _details) { SqlCommand.CommandText += (sqlFirst ? "" : ",") + "[Details]=@Details"; SqlHelper.AddWithValue(SqlCommand, "@Details", SqlDbType.VarChar, 100, EvalSqlString(false, true, Details)); ok2Update = true; sqlFirst = false; }
-                            if (ActionTaken != _actionTaken) { SqlCommand.CommandText += (sqlFirst ? "" : ",") + "[ActionTaken]=@ActionTaken"; SqlHelper.AddWithValue(SqlCommand, "@ActionTaken", SqlDbType.VarChar, 100, EvalSqlString(false, true, ActionTaken)); ok2Update = true; sqlFirst = false; }
+                            if (UserName != _userName) { SqlCommand.CommandText += (sqlFirst ? "" : ",") + "[UserName]=@UserName"; SqlHelper.AddWithValue(SqlCommand, "@UserName", SqlDbType.VarChar, USERNAME_SIZE, EvalSqlString(false, true, UserName)); ok2Update = true; sqlFirst = false; }
+                            if (AlertType != _alertType) { SqlCommand.CommandText += (sqlFirst ? "" : ",") + "[AlertType]=@AlertType"; SqlHelper.AddWithValue(SqlCommand, "@AlertType", SqlDbType.VarChar, ALERTTYPE_SIZE, EvalSqlString(false, true, AlertType)); ok2Update = true; sqlFirst = false; }
+                            if (Details != _details) { SqlCommand.CommandText += (sqlFirst ? "" : ",") + "[Details]=@Details"; SqlHelper.AddWithValue(SqlCommand, "@Details", SqlDbType.VarChar, DETAILS_SIZE, EvalSqlString(false, true, Details)); ok2Update = true; sqlFirst = false; }
+                            if (ActionTaken != _actionTaken) { SqlCommand.CommandText += (sqlFirst ? "" : ",") + "[ActionTaken]=@ActionTaken"; SqlHelper.AddWithValue(SqlCommand, "@ActionTaken", SqlDbType.VarChar, ACTIONTAKEN_SIZE, EvalSqlString(false, true, ActionTaken)); ok2Update = true; sqlFirst = false; }
                             if (ReminderDate != _reminderDate) { SqlCommand.CommandText += (sqlFirst ? "" : ",") + "[ReminderDate]=@ReminderDate"; SqlHelper.AddWithValue(SqlCommand, "@ReminderDate", ReminderDate); ok2Update = true; sqlFirst = false; }
-                            if (OldValue != _oldValue) { SqlCommand.CommandText += (sqlFirst ? "" : ",") + "[OldValue]=@OldValue"; SqlHelper.AddWithValue(SqlCommand, "@OldValue", SqlDbType.VarChar, 100, EvalSqlString(false, true, OldValue)); ok2Update = true; sqlFirst = false; }
-                            if (NewValue != _newValue) { SqlCommand.CommandText += (sqlFirst ? "" : ",") + "[NewValue]=@NewValue"; SqlHelper.AddWithValue(SqlCommand, "@NewValue", SqlDbType.VarChar, 100, EvalSqlString(false, true, NewValue)); ok2Update = true; sqlFirst = false; }
+                            if (OldValue != _oldValue) { SqlCommand.CommandText += (sqlFirst ? "" : ",") + "[OldValue]=@OldValue"; SqlHelper.AddWithValue(SqlCommand, "@OldValue", SqlDbType.VarChar, OLDVALUE_SIZE, EvalSqlString(false, true, OldValue)); ok2Update = true; sqlFirst = false; }
+                            if (NewValue != _newValue) { SqlCommand.CommandText += (sqlFirst ? "" : ",") + "[NewValue]=@NewValue"; SqlHelper.AddWithValue(SqlCommand, "@NewValue", SqlDbType.VarChar, NEWVALUE_SIZE, EvalSqlString(false, true, NewValue)); ok2Update = true; sqlFirst = false; }
                             if (SystemGenerated != _systemGenerated) { SqlCommand.CommandText += (sqlFirst ? "" : ",") + "[SystemGenerated]=@SystemGenerated"; SqlHelper.AddWithValue(SqlCommand, "@SystemGenerated", SystemGenerated); ok2Update = true; sqlFirst = false; }
                             if (Recurring != _recurring) { SqlCommand.CommandText += (sqlFirst ? "" : ",") + "[Recurring]=@Recurring"; SqlHelper.AddWithValue(SqlCommand, "@Recurring", Recurring); ok2Update = true; sqlFirst = false; }
                             if (Completed != _completed) { SqlCommand.CommandText += (sqlFirst ? "" : ",") + "[Completed]=@Completed"; SqlHelper.AddWithValue(SqlCommand, "@Completed", Completed); ok2Update = true; sqlFirst = false; }
@@ -572,11 +572,11 @@ namespace Zenlavo.Model.Common
                             if (AssignedToStatus != _assignedToStatus) { SqlCommand.CommandText += (sqlFirst ? "" : ",") + "[AssignedToStatus]=@AssignedToStatus"; SqlHelper.AddWithValue(SqlCommand, "@AssignedToStatus", AssignedToStatus); ok2Update = true; sqlFirst = false; }
                             if (DueDate != _dueDate) { SqlCommand.CommandText += (sqlFirst ? "" : ",") + "[DueDate]=@DueDate"; SqlHelper.AddWithValue(SqlCommand, "@DueDate", DueDate); ok2Update = true; sqlFirst = false; }
                             if (Priority != _priority) { SqlCommand.CommandText += (sqlFirst ? "" : ",") + "[Priority]=@Priority"; SqlHelper.AddWithValue(SqlCommand, "@Priority", Priority); ok2Update = true; sqlFirst = false; }
-                            if (AlertType2 != _alertType2) { SqlCommand.CommandText += (sqlFirst ? "" : ",") + "[AlertType2]=@AlertType2"; SqlHelper.AddWithValue(SqlCommand, "@AlertType2", SqlDbType.VarChar, 50, EvalSqlString(false, true, AlertType2)); ok2Update = true; sqlFirst = false; }
+                            if (AlertType2 != _alertType2) { SqlCommand.CommandText += (sqlFirst ? "" : ",") + "[AlertType2]=@AlertType2"; SqlHelper.AddWithValue(SqlCommand, "@AlertType2", SqlDbType.VarChar, ALERTTYPE2_SIZE, EvalSqlString(false, true, AlertType2)); ok2Update = true; sqlFirst = false; }
 
                             //WHERE Clause: Concurrency Check...
                             SqlCommand.CommandText += " WHERE [AlertID]=@AlertID ";
-                            SqlHelper.AddWithValue(SqlCommand, "@AlertID", SqlDbType.VarChar, 150, EvalSqlString(false, true, AlertID));
+                            SqlHelper.AddWithValue(SqlCommand, "@AlertID", SqlDbType.VarChar, ALERTID_SIZE, EvalSqlString(false, true, AlertID));
                             //If we are displaying the same as the database than see if the update has been modified by someone else...
                             if (LastChangedDateTime == null)
                             {
@@ -623,22 +623,22 @@ namespace Zenlavo.Model.Common
                             // The key is made on the client just before the insert and stored in
                             // AlertID, so the later Refresh can find the new row by that key.
                             AlertID = (string)GetNextIdentity();
-                            SqlHelper.AddWithValue(SqlCommand, "@AlertID", SqlDbType.VarChar, 150, EvalSqlString(false, true, AlertID));
+                            SqlHelper.AddWithValue(SqlCommand, "@AlertID", SqlDbType.VarChar, ALERTID_SIZE, EvalSqlString(false, true, AlertID));
                             SqlHelper.AddWithValue(SqlCommand, "@DateCreated", DateCreated);
-                            SqlHelper.AddWithValue(SqlCommand, "@CreatedBy", SqlDbType.VarChar, 100, EvalSqlString(false, true, CreatedBy));
+                            SqlHelper.AddWithValue(SqlCommand, "@CreatedBy", SqlDbType.VarChar, CREATEDBY_SIZE, EvalSqlString(false, true, CreatedBy));
                             SqlHelper.AddWithValue(SqlCommand, "@DateEdited", DateEdited);
-                            SqlHelper.AddWithValue(SqlCommand, "@EditedBy", SqlDbType.VarChar, 100, EvalSqlString(false, true, EditedBy));
+                            SqlHelper.AddWithValue(SqlCommand, "@EditedBy", SqlDbType.VarChar, EDITEDBY_SIZE, EvalSqlString(false, true, EditedBy));
                             SqlHelper.AddWithValue(SqlCommand, "@ViewingRights", ViewingRights);
                             SqlHelper.AddWithValue(SqlCommand, "@RelatedTable", RelatedTable);
                             SqlHelper.AddWithValue(SqlCommand, "@RelatedTableID", RelatedTableID);
                             SqlHelper.AddWithValue(SqlCommand, "@Status", Status);
-                            SqlHelper.AddWithValue(SqlCommand, "@UserName", SqlDbType.VarChar, 100, EvalSqlString(false, true, UserName));
-                            SqlHelper.AddWithValue(SqlCommand, "@AlertType", SqlDbType.VarChar, 50, EvalSqlString(false, true, AlertType));
-                            SqlHelper.AddWithValue(SqlCommand, "@Details", SqlDbType.VarChar, 100, EvalSqlString(false, true, Details));
-                            SqlHelper.AddWithValue(SqlCommand, "@ActionTaken", SqlDbType.VarChar, 100, EvalSqlString(false, true, ActionTaken));
+                            SqlHelper.AddWithValue(SqlCommand, "@UserName", SqlDbType.VarChar, USERNAME_SIZE, EvalSqlString(false, true, UserName));
+                            SqlHelper.AddWithValue(SqlCommand, "@AlertType", SqlDbType.VarChar, ALERTTYPE_SIZE, EvalSqlString(false, true, AlertType));
+                            SqlHelper.AddWithValue(SqlCommand, "@Details", SqlDbType.VarChar, DETAILS_SIZE, EvalSqlString(false, true, Details));
+                            SqlHelper.AddWithValue(SqlCommand, "@ActionTaken", SqlDbType.VarChar, ACTIONTAKEN_SIZE, EvalSqlString(false, true, ActionTaken));
                             SqlHelper.AddWithValue(SqlCommand, "@ReminderDate", ReminderDate);
-                            SqlHelper.AddWithValue(SqlCommand, "@OldValue", SqlDbType.VarChar, 100, EvalSqlString(false, true, OldValue));
-                            SqlHelper.AddWithValue(SqlCommand, "@NewValue", SqlDbType.VarChar, 100, EvalSqlString(false, true, NewValue));
+                            SqlHelper.AddWithValue(SqlCommand, "@OldValue", SqlDbType.VarChar, OLDVALUE_SIZE, EvalSqlString(false, true, OldValue));
+                            SqlHelper.AddWithValue(SqlCommand, "@NewValue", SqlDbType.VarChar, NEWVALUE_SIZE, EvalSqlString(false, true, NewValue));
                             SqlHelper.AddWithValue(SqlCommand, "@SystemGenerated", SystemGenerated);
                             SqlHelper.AddWithValue(SqlCommand, "@Recurring", Recurring);
                             SqlHelper.AddWithValue(SqlCommand, "@Completed", Completed);
@@ -649,7 +649,7 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(SqlCommand, "@AssignedToStatus", AssignedToStatus);
                             SqlHelper.AddWithValue(SqlCommand, "@DueDate", DueDate);
                             SqlHelper.AddWithValue(SqlCommand, "@Priority", Priority);
-                            SqlHelper.AddWithValue(SqlCommand, "@AlertType2", SqlDbType.VarChar, 50, EvalSqlString(false, true, AlertType2));
+                            SqlHelper.AddWithValue(SqlCommand, "@AlertType2", SqlDbType.VarChar, ALERTTYPE2_SIZE, EvalSqlString(false, true, AlertType2));
 
                             SqlResponse sqlResponse = SqlHelper.ExecuteInsertWithErrorReporting(SqlCommand);
                             operationResponseList.AddResult("Save", sqlResponse);
@@ -691,7 +691,7 @@ namespace Zenlavo.Model.Common
                     // WITH(NOLOCK) in BASE_QUERY lets this read see rows that are not yet
                     // committed.
                     SqlCommand.CommandText = CMALERTS.BASE_QUERY + "WHERE [AlertID]=@AlertID";
-                    SqlHelper.AddWithValue(SqlCommand, "@AlertID", SqlDbType.VarChar, 150, EvalSqlString(false, true, AlertID));
+                    SqlHelper.AddWithValue(SqlCommand, "@AlertID", SqlDbType.VarChar, ALERTID_SIZE, EvalSqlString(false, true, AlertID));
                     using (SqlDataReader rs = SqlCommand.ExecuteReader())
                     {
                         // When no row matches, the properties keep their current values and the
@@ -727,7 +727,7 @@ namespace Zenlavo.Model.Common
                 using (SqlCommand SqlCommand = DbLogon.SqlCommand)
                 {
                     SqlCommand.CommandText = CMALERTS.BASE_QUERY + "WHERE [AlertID]=@AlertID";
-                    SqlHelper.AddWithValue(SqlCommand, "@AlertID", SqlDbType.VarChar, 150, EvalSqlString(false, true, AlertID));
+                    SqlHelper.AddWithValue(SqlCommand, "@AlertID", SqlDbType.VarChar, ALERTID_SIZE, EvalSqlString(false, true, AlertID));
                     using (SqlDataReader rs = SqlCommand.ExecuteReader())
                     {
                         if (rs.Read())
@@ -838,7 +838,7 @@ namespace Zenlavo.Model.Common
                     if (!operationResponseList.IsError)
                     {
                         SqlCommand.CommandText = "DELETE FROM [dbo].[CMALERTS] WHERE [AlertID]=@AlertID";   
-                        SqlHelper.AddWithValue(SqlCommand, "@AlertID", SqlDbType.VarChar, 150, EvalSqlString(false, true, AlertID));
+                        SqlHelper.AddWithValue(SqlCommand, "@AlertID", SqlDbType.VarChar, ALERTID_SIZE, EvalSqlString(false, true, AlertID));
 
                         SqlResponse sqlResponse = SqlHelper.ExecuteDeleteWithErrorReporting(SqlCommand);
                         operationResponseList.AddResult("Delete", sqlResponse);

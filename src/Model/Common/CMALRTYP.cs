@@ -292,7 +292,7 @@ namespace Zenlavo.Model.Common
                             if (CreatedBy != _createdBy)
                             {
                                 command.CommandText += (first ? "" : ",") + "[CreatedBy]=@CreatedBy";
-                                SqlHelper.AddWithValue(command, "@CreatedBy", SqlDbType.VarChar, 100, EvalSqlString(false, true, CreatedBy));
+                                SqlHelper.AddWithValue(command, "@CreatedBy", SqlDbType.VarChar, CREATEDBY_SIZE, EvalSqlString(false, true, CreatedBy));
                                 IsResultsFound = true;
                                 first = false;
                             }
@@ -306,7 +306,7 @@ namespace Zenlavo.Model.Common
                             if (EditedBy != _editedBy)
                             {
                                 command.CommandText += (first ? "" : ",") + "[EditedBy]=@EditedBy";
-                                SqlHelper.AddWithValue(command, "@EditedBy", SqlDbType.VarChar, 100, EvalSqlString(false, true, EditedBy));
+                                SqlHelper.AddWithValue(command, "@EditedBy", SqlDbType.VarChar, EDITEDBY_SIZE, EvalSqlString(false, true, EditedBy));
                                 IsResultsFound = true;
                                 first = false;
                             }
@@ -320,7 +320,7 @@ namespace Zenlavo.Model.Common
                             if (AlertType != _alertType)
                             {
                                 command.CommandText += (first ? "" : ",") + "[AlertType]=@AlertType";
-                                SqlHelper.AddWithValue(command, "@AlertType", SqlDbType.VarChar, 50, EvalSqlString(false, true, AlertType));
+                                SqlHelper.AddWithValue(command, "@AlertType", SqlDbType.VarChar, ALERTTYPE_SIZE, EvalSqlString(false, true, AlertType));
                                 IsResultsFound = true;
                                 first = false;
                             }
@@ -376,11 +376,11 @@ namespace Zenlavo.Model.Common
                             command.CommandText = "INSERT INTO [dbo].[CMALRTYP] ([DateCreated],[CreatedBy],[DateEdited],[EditedBy],[Status],[AlertType]) VALUES (@DateCreated,@CreatedBy,@DateEdited,@EditedBy,@Status,@AlertType)";
 
                             SqlHelper.AddWithValue(command, "@DateCreated", DateCreated);
-                            SqlHelper.AddWithValue(command, "@CreatedBy", SqlDbType.VarChar, 100, EvalSqlString(false, true, CreatedBy));
+                            SqlHelper.AddWithValue(command, "@CreatedBy", SqlDbType.VarChar, CREATEDBY_SIZE, EvalSqlString(false, true, CreatedBy));
                             SqlHelper.AddWithValue(command, "@DateEdited", DateEdited);
-                            SqlHelper.AddWithValue(command, "@EditedBy", SqlDbType.VarChar, 100, EvalSqlString(false, true, EditedBy));
+                            SqlHelper.AddWithValue(command, "@EditedBy", SqlDbType.VarChar, EDITEDBY_SIZE, EvalSqlString(false, true, EditedBy));
                             SqlHelper.AddWithValue(command, "@Status", Status);
-                            SqlHelper.AddWithValue(command, "@AlertType", SqlDbType.VarChar, 50, EvalSqlString(false, true, AlertType));
+                            SqlHelper.AddWithValue(command, "@AlertType", SqlDbType.VarChar, ALERTTYPE_SIZE, EvalSqlString(false, true, AlertType));
 
                             SqlResponse sqlResponse = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(command);
                             res.AddResult("Save", sqlResponse);

@@ -334,7 +334,7 @@ namespace Zenlavo.Model.Common
               if (this.CreatedBy != this._createdBy)
               {
                 cmd.CommandText += (!first?",":"") + "[CreatedBy]=@CreatedBy";
-                SqlHelper.AddWithValue(cmd, "@CreatedBy", SqlDbType.VarChar, 100, EvalSqlString(false,true,this.CreatedBy));
+                SqlHelper.AddWithValue(cmd, "@CreatedBy", SqlDbType.VarChar, CREATEDBY_SIZE, EvalSqlString(false,true,this.CreatedBy));
                 needsUpdated = true;
                 first = false;
               }
@@ -348,7 +348,7 @@ namespace Zenlavo.Model.Common
               if (this.EditedBy != this._editedBy)
               {
                 cmd.CommandText += (!first?",":"") + "[EditedBy]=@EditedBy";
-                SqlHelper.AddWithValue(cmd, "@EditedBy", SqlDbType.VarChar, 100, EvalSqlString(false,true,this.EditedBy));
+                SqlHelper.AddWithValue(cmd, "@EditedBy", SqlDbType.VarChar, EDITEDBY_SIZE, EvalSqlString(false,true,this.EditedBy));
                 needsUpdated = true;
                 first = false;
               }
@@ -362,7 +362,7 @@ namespace Zenlavo.Model.Common
               if (this.ApptType != this._apptType)
               {
                 cmd.CommandText += (!first?",":"") + "[ApptType]=@ApptType";
-                SqlHelper.AddWithValue(cmd, "@ApptType", SqlDbType.VarChar, 50, EvalSqlString(false,true,this.ApptType));
+                SqlHelper.AddWithValue(cmd, "@ApptType", SqlDbType.VarChar, APPTTYPE_SIZE, EvalSqlString(false,true,this.ApptType));
                 needsUpdated = true;
                 first = false;
               }
@@ -432,11 +432,11 @@ namespace Zenlavo.Model.Common
               // and the audit columns are filled in by the later Refresh.
               cmd.CommandText="INSERT INTO [dbo].[CMAPPTYP] ([DateCreated],[CreatedBy],[DateEdited],[EditedBy],[Status],[ApptType],[BackColor],[TextColor]) VALUES (@DateCreated,@CreatedBy,@DateEdited,@EditedBy,@Status,@ApptType,@BackColor,@TextColor)";
               SqlHelper.AddWithValue(cmd, "@DateCreated", this.DateCreated);
-              SqlHelper.AddWithValue(cmd, "@CreatedBy", SqlDbType.VarChar, 100, EvalSqlString(false,true,this.CreatedBy));
+              SqlHelper.AddWithValue(cmd, "@CreatedBy", SqlDbType.VarChar, CREATEDBY_SIZE, EvalSqlString(false,true,this.CreatedBy));
               SqlHelper.AddWithValue(cmd, "@DateEdited", this.DateEdited);
-              SqlHelper.AddWithValue(cmd, "@EditedBy", SqlDbType.VarChar, 100, EvalSqlString(false,true,this.EditedBy));
+              SqlHelper.AddWithValue(cmd, "@EditedBy", SqlDbType.VarChar, EDITEDBY_SIZE, EvalSqlString(false,true,this.EditedBy));
               SqlHelper.AddWithValue(cmd, "@Status", this.Status);
-              SqlHelper.AddWithValue(cmd, "@ApptType", SqlDbType.VarChar, 50, EvalSqlString(false,true,this.ApptType));
+              SqlHelper.AddWithValue(cmd, "@ApptType", SqlDbType.VarChar, APPTTYPE_SIZE, EvalSqlString(false,true,this.ApptType));
               SqlHelper.AddWithValue(cmd, "@BackColor", this.BackColor);
               SqlHelper.AddWithValue(cmd, "@TextColor", this.TextColor);
               SqlResponse insertResponse = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);

@@ -818,7 +818,7 @@ namespace Zenlavo.Model.Common
 							if (CreatedBy != _createdBy)
 							{
 								command.CommandText += (first ? "" : ",") + "[CreatedBy]=@CreatedBy";
-								SqlHelper.AddWithValue(command, "@CreatedBy", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.CreatedBy));
+								SqlHelper.AddWithValue(command, "@CreatedBy", SqlDbType.VarChar, CREATEDBY_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.CreatedBy));
 								anyUpdates = true;
 								first = false;
 							}
@@ -832,7 +832,7 @@ namespace Zenlavo.Model.Common
 							if (EditedBy != _editedBy)
 							{
 								command.CommandText += (first ? "" : ",") + "[EditedBy]=@EditedBy";
-								SqlHelper.AddWithValue(command, "@EditedBy", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.EditedBy));
+								SqlHelper.AddWithValue(command, "@EditedBy", SqlDbType.VarChar, EDITEDBY_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.EditedBy));
 								anyUpdates = true;
 								first = false;
 							}
@@ -867,28 +867,28 @@ namespace Zenlavo.Model.Common
 							if (CollectionName != _collectionName)
 							{
 								command.CommandText += (first ? "" : ",") + "[CollectionName]=@CollectionName";
-								SqlHelper.AddWithValue(command, "@CollectionName", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.CollectionName));
+								SqlHelper.AddWithValue(command, "@CollectionName", SqlDbType.VarChar, COLLECTIONNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.CollectionName));
 								anyUpdates = true;
 								first = false;
 							}
 							if (CollectionType != _collectionType)
 							{
 								command.CommandText += (first ? "" : ",") + "[CollectionType]=@CollectionType";
-								SqlHelper.AddWithValue(command, "@CollectionType", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.CollectionType));
+								SqlHelper.AddWithValue(command, "@CollectionType", SqlDbType.VarChar, COLLECTIONTYPE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.CollectionType));
 								anyUpdates = true;
 								first = false;
 							}
 							if (Completed != _completed)
 							{
 								command.CommandText += (first ? "" : ",") + "[Completed]=@Completed";
-								SqlHelper.AddWithValue(command, "@Completed", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.Completed));
+								SqlHelper.AddWithValue(command, "@Completed", SqlDbType.VarChar, COMPLETED_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Completed));
 								anyUpdates = true;
 								first = false;
 							}
 							if (JobNumber != _jobNumber)
 							{
 								command.CommandText += (first ? "" : ",") + "[JobNumber]=@JobNumber";
-								SqlHelper.AddWithValue(command, "@JobNumber", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.JobNumber));
+								SqlHelper.AddWithValue(command, "@JobNumber", SqlDbType.VarChar, JOBNUMBER_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.JobNumber));
 								anyUpdates = true;
 								first = false;
 							}
@@ -965,119 +965,119 @@ namespace Zenlavo.Model.Common
 							if (User1 != _user1)
 							{
 								command.CommandText += (first ? "" : ",") + "[User1]=@User1";
-								SqlHelper.AddWithValue(command, "@User1", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.User1));
+								SqlHelper.AddWithValue(command, "@User1", SqlDbType.VarChar, USER1_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.User1));
 								anyUpdates = true;
 								first = false;
 							}
 							if (User2 != _user2)
 							{
 								command.CommandText += (first ? "" : ",") + "[User2]=@User2";
-								SqlHelper.AddWithValue(command, "@User2", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.User2));
+								SqlHelper.AddWithValue(command, "@User2", SqlDbType.VarChar, USER2_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.User2));
 								anyUpdates = true;
 								first = false;
 							}
 							if (User3 != _user3)
 							{
 								command.CommandText += (first ? "" : ",") + "[User3]=@User3";
-								SqlHelper.AddWithValue(command, "@User3", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.User3));
+								SqlHelper.AddWithValue(command, "@User3", SqlDbType.VarChar, USER3_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.User3));
 								anyUpdates = true;
 								first = false;
 							}
 							if (User4 != _user4)
 							{
 								command.CommandText += (first ? "" : ",") + "[User4]=@User4";
-								SqlHelper.AddWithValue(command, "@User4", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.User4));
+								SqlHelper.AddWithValue(command, "@User4", SqlDbType.VarChar, USER4_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.User4));
 								anyUpdates = true;
 								first = false;
 							}
 							if (PrimaryContact != _primaryContact)
 							{
 								command.CommandText += (first ? "" : ",") + "[PrimaryContact]=@PrimaryContact";
-								SqlHelper.AddWithValue(command, "@PrimaryContact", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.PrimaryContact));
+								SqlHelper.AddWithValue(command, "@PrimaryContact", SqlDbType.VarChar, PRIMARYCONTACT_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.PrimaryContact));
 								anyUpdates = true;
 								first = false;
 							}
 							if (PrimaryBusiness != _primaryBusiness)
 							{
 								command.CommandText += (first ? "" : ",") + "[PrimaryBusiness]=@PrimaryBusiness";
-								SqlHelper.AddWithValue(command, "@PrimaryBusiness", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.PrimaryBusiness));
+								SqlHelper.AddWithValue(command, "@PrimaryBusiness", SqlDbType.VarChar, PRIMARYBUSINESS_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.PrimaryBusiness));
 								anyUpdates = true;
 								first = false;
 							}
 							if (PrimaryAddress1 != _primaryAddress1)
 							{
 								command.CommandText += (first ? "" : ",") + "[PrimaryAddress1]=@PrimaryAddress1";
-								SqlHelper.AddWithValue(command, "@PrimaryAddress1", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.PrimaryAddress1));
+								SqlHelper.AddWithValue(command, "@PrimaryAddress1", SqlDbType.VarChar, PRIMARYADDRESS1_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.PrimaryAddress1));
 								anyUpdates = true;
 								first = false;
 							}
 							if (PrimaryAddress2 != _primaryAddress2)
 							{
 								command.CommandText += (first ? "" : ",") + "[PrimaryAddress2]=@PrimaryAddress2";
-								SqlHelper.AddWithValue(command, "@PrimaryAddress2", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.PrimaryAddress2));
+								SqlHelper.AddWithValue(command, "@PrimaryAddress2", SqlDbType.VarChar, PRIMARYADDRESS2_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.PrimaryAddress2));
 								anyUpdates = true;
 								first = false;
 							}
 							if (PrimaryCity != _primaryCity)
 							{
 								command.CommandText += (first ? "" : ",") + "[PrimaryCity]=@PrimaryCity";
-								SqlHelper.AddWithValue(command, "@PrimaryCity", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.PrimaryCity));
+								SqlHelper.AddWithValue(command, "@PrimaryCity", SqlDbType.VarChar, PRIMARYCITY_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.PrimaryCity));
 								anyUpdates = true;
 								first = false;
 							}
 							if (PrimaryState != _primaryState)
 							{
 								command.CommandText += (first ? "" : ",") + "[PrimaryState]=@PrimaryState";
-								SqlHelper.AddWithValue(command, "@PrimaryState", SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, this.PrimaryState));
+								SqlHelper.AddWithValue(command, "@PrimaryState", SqlDbType.VarChar, PRIMARYSTATE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.PrimaryState));
 								anyUpdates = true;
 								first = false;
 							}
 							if (PrimaryZip != _primaryZip)
 							{
 								command.CommandText += (first ? "" : ",") + "[PrimaryZip]=@PrimaryZip";
-								SqlHelper.AddWithValue(command, "@PrimaryZip", SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, this.PrimaryZip));
+								SqlHelper.AddWithValue(command, "@PrimaryZip", SqlDbType.VarChar, PRIMARYZIP_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.PrimaryZip));
 								anyUpdates = true;
 								first = false;
 							}
 							if (PrimaryWorkPhone != _primaryWorkPhone)
 							{
 								command.CommandText += (first ? "" : ",") + "[PrimaryWorkPhone]=@PrimaryWorkPhone";
-								SqlHelper.AddWithValue(command, "@PrimaryWorkPhone", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.PrimaryWorkPhone));
+								SqlHelper.AddWithValue(command, "@PrimaryWorkPhone", SqlDbType.VarChar, PRIMARYWORKPHONE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.PrimaryWorkPhone));
 								anyUpdates = true;
 								first = false;
 							}
 							if (PrimaryMobilePhone != _primaryMobilePhone)
 							{
 								command.CommandText += (first ? "" : ",") + "[PrimaryMobilePhone]=@PrimaryMobilePhone";
-								SqlHelper.AddWithValue(command, "@PrimaryMobilePhone", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.PrimaryMobilePhone));
+								SqlHelper.AddWithValue(command, "@PrimaryMobilePhone", SqlDbType.VarChar, PRIMARYMOBILEPHONE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.PrimaryMobilePhone));
 								anyUpdates = true;
 								first = false;
 							}
 							if (PrimaryEmail != _primaryEmail)
 							{
 								command.CommandText += (first ? "" : ",") + "[PrimaryEmail]=@PrimaryEmail";
-								SqlHelper.AddWithValue(command, "@PrimaryEmail", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.PrimaryEmail));
+								SqlHelper.AddWithValue(command, "@PrimaryEmail", SqlDbType.VarChar, PRIMARYEMAIL_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.PrimaryEmail));
 								anyUpdates = true;
 								first = false;
 							}
 							if (BusinessPhone != _businessPhone)
 							{
 								command.CommandText += (first ? "" : ",") + "[BusinessPhone]=@BusinessPhone";
-								SqlHelper.AddWithValue(command, "@BusinessPhone", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.BusinessPhone));
+								SqlHelper.AddWithValue(command, "@BusinessPhone", SqlDbType.VarChar, BUSINESSPHONE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.BusinessPhone));
 								anyUpdates = true;
 								first = false;
 							}
 							if (OtherPhone != _otherPhone)
 							{
 								command.CommandText += (first ? "" : ",") + "[OtherPhone]=@OtherPhone";
-								SqlHelper.AddWithValue(command, "@OtherPhone", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.OtherPhone));
+								SqlHelper.AddWithValue(command, "@OtherPhone", SqlDbType.VarChar, OTHERPHONE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OtherPhone));
 								anyUpdates = true;
 								first = false;
 							}
 							if (OtherPhoneDescrip != _otherPhoneDescrip)
 							{
 								command.CommandText += (first ? "" : ",") + "[OtherPhoneDescrip]=@OtherPhoneDescrip";
-								SqlHelper.AddWithValue(command, "@OtherPhoneDescrip", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, this.OtherPhoneDescrip));
+								SqlHelper.AddWithValue(command, "@OtherPhoneDescrip", SqlDbType.VarChar, OTHERPHONEDESCRIP_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OtherPhoneDescrip));
 								anyUpdates = true;
 								first = false;
 							}
@@ -1091,7 +1091,7 @@ namespace Zenlavo.Model.Common
 							if (ContractNumber != _contractNumber)
 							{
 								command.CommandText += (first ? "" : ",") + "[ContractNumber]=@ContractNumber";
-								SqlHelper.AddWithValue(command, "@ContractNumber", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.ContractNumber));
+								SqlHelper.AddWithValue(command, "@ContractNumber", SqlDbType.VarChar, CONTRACTNUMBER_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.ContractNumber));
 								anyUpdates = true;
 								first = false;
 							}
@@ -1119,126 +1119,126 @@ namespace Zenlavo.Model.Common
 							if (ProjectManager != _projectManager)
 							{
 								command.CommandText += (first ? "" : ",") + "[ProjectManager]=@ProjectManager";
-								SqlHelper.AddWithValue(command, "@ProjectManager", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.ProjectManager));
+								SqlHelper.AddWithValue(command, "@ProjectManager", SqlDbType.VarChar, PROJECTMANAGER_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.ProjectManager));
 								anyUpdates = true;
 								first = false;
 							}
 							if (Salesperson != _salesperson)
 							{
 								command.CommandText += (first ? "" : ",") + "[Salesperson]=@Salesperson";
-								SqlHelper.AddWithValue(command, "@Salesperson", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.Salesperson));
+								SqlHelper.AddWithValue(command, "@Salesperson", SqlDbType.VarChar, SALESPERSON_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Salesperson));
 								anyUpdates = true;
 								first = false;
 							}
 							if (Estimator != _estimator)
 							{
 								command.CommandText += (first ? "" : ",") + "[Estimator]=@Estimator";
-								SqlHelper.AddWithValue(command, "@Estimator", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.Estimator));
+								SqlHelper.AddWithValue(command, "@Estimator", SqlDbType.VarChar, ESTIMATOR_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Estimator));
 								anyUpdates = true;
 								first = false;
 							}
 							if (Architect != _architect)
 							{
 								command.CommandText += (first ? "" : ",") + "[Architect]=@Architect";
-								SqlHelper.AddWithValue(command, "@Architect", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.Architect));
+								SqlHelper.AddWithValue(command, "@Architect", SqlDbType.VarChar, ARCHITECT_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Architect));
 								anyUpdates = true;
 								first = false;
 							}
 							if (ArchitectAddress1 != _architectAddress1)
 							{
 								command.CommandText += (first ? "" : ",") + "[ArchitectAddress1]=@ArchitectAddress1";
-								SqlHelper.AddWithValue(command, "@ArchitectAddress1", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.ArchitectAddress1));
+								SqlHelper.AddWithValue(command, "@ArchitectAddress1", SqlDbType.VarChar, ARCHITECTADDRESS1_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.ArchitectAddress1));
 								anyUpdates = true;
 								first = false;
 							}
 							if (ArchitectAddress2 != _architectAddress2)
 							{
 								command.CommandText += (first ? "" : ",") + "[ArchitectAddress2]=@ArchitectAddress2";
-								SqlHelper.AddWithValue(command, "@ArchitectAddress2", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.ArchitectAddress2));
+								SqlHelper.AddWithValue(command, "@ArchitectAddress2", SqlDbType.VarChar, ARCHITECTADDRESS2_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.ArchitectAddress2));
 								anyUpdates = true;
 								first = false;
 							}
 							if (ArchitectCity != _architectCity)
 							{
 								command.CommandText += (first ? "" : ",") + "[ArchitectCity]=@ArchitectCity";
-								SqlHelper.AddWithValue(command, "@ArchitectCity", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.ArchitectCity));
+								SqlHelper.AddWithValue(command, "@ArchitectCity", SqlDbType.VarChar, ARCHITECTCITY_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.ArchitectCity));
 								anyUpdates = true;
 								first = false;
 							}
 							if (ArchitectState != _architectState)
 							{
 								command.CommandText += (first ? "" : ",") + "[ArchitectState]=@ArchitectState";
-								SqlHelper.AddWithValue(command, "@ArchitectState", SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, this.ArchitectState));
+								SqlHelper.AddWithValue(command, "@ArchitectState", SqlDbType.VarChar, ARCHITECTSTATE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.ArchitectState));
 								anyUpdates = true;
 								first = false;
 							}
 							if (ArchitectZip != _architectZip)
 							{
 								command.CommandText += (first ? "" : ",") + "[ArchitectZip]=@ArchitectZip";
-								SqlHelper.AddWithValue(command, "@ArchitectZip", SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, this.ArchitectZip));
+								SqlHelper.AddWithValue(command, "@ArchitectZip", SqlDbType.VarChar, ARCHITECTZIP_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.ArchitectZip));
 								anyUpdates = true;
 								first = false;
 							}
 							if (ArchitectPhone != _architectPhone)
 							{
 								command.CommandText += (first ? "" : ",") + "[ArchitectPhone]=@ArchitectPhone";
-								SqlHelper.AddWithValue(command, "@ArchitectPhone", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.ArchitectPhone));
+								SqlHelper.AddWithValue(command, "@ArchitectPhone", SqlDbType.VarChar, ARCHITECTPHONE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.ArchitectPhone));
 								anyUpdates = true;
 								first = false;
 							}
 							if (SiteName != _siteName)
 							{
 								command.CommandText += (first ? "" : ",") + "[SiteName]=@SiteName";
-								SqlHelper.AddWithValue(command, "@SiteName", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.SiteName));
+								SqlHelper.AddWithValue(command, "@SiteName", SqlDbType.VarChar, SITENAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.SiteName));
 								anyUpdates = true;
 								first = false;
 							}
 							if (SiteAddress1 != _siteAddress1)
 							{
 								command.CommandText += (first ? "" : ",") + "[SiteAddress1]=@SiteAddress1";
-								SqlHelper.AddWithValue(command, "@SiteAddress1", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.SiteAddress1));
+								SqlHelper.AddWithValue(command, "@SiteAddress1", SqlDbType.VarChar, SITEADDRESS1_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.SiteAddress1));
 								anyUpdates = true;
 								first = false;
 							}
 							if (SiteAddress2 != _siteAddress2)
 							{
 								command.CommandText += (first ? "" : ",") + "[SiteAddress2]=@SiteAddress2";
-								SqlHelper.AddWithValue(command, "@SiteAddress2", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.SiteAddress2));
+								SqlHelper.AddWithValue(command, "@SiteAddress2", SqlDbType.VarChar, SITEADDRESS2_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.SiteAddress2));
 								anyUpdates = true;
 								first = false;
 							}
 							if (SiteCity != _siteCity)
 							{
 								command.CommandText += (first ? "" : ",") + "[SiteCity]=@SiteCity";
-								SqlHelper.AddWithValue(command, "@SiteCity", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.SiteCity));
+								SqlHelper.AddWithValue(command, "@SiteCity", SqlDbType.VarChar, SITECITY_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.SiteCity));
 								anyUpdates = true;
 								first = false;
 							}
 							if (SiteState != _siteState)
 							{
 								command.CommandText += (first ? "" : ",") + "[SiteState]=@SiteState";
-								SqlHelper.AddWithValue(command, "@SiteState", SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, this.SiteState));
+								SqlHelper.AddWithValue(command, "@SiteState", SqlDbType.VarChar, SITESTATE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.SiteState));
 								anyUpdates = true;
 								first = false;
 							}
 							if (SiteZip != _siteZip)
 							{
 								command.CommandText += (first ? "" : ",") + "[SiteZip]=@SiteZip";
-								SqlHelper.AddWithValue(command, "@SiteZip", SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, this.SiteZip));
+								SqlHelper.AddWithValue(command, "@SiteZip", SqlDbType.VarChar, SITEZIP_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.SiteZip));
 								anyUpdates = true;
 								first = false;
 							}
 							if (SitePhone != _sitePhone)
 							{
 								command.CommandText += (first ? "" : ",") + "[SitePhone]=@SitePhone";
-								SqlHelper.AddWithValue(command, "@SitePhone", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.SitePhone));
+								SqlHelper.AddWithValue(command, "@SitePhone", SqlDbType.VarChar, SITEPHONE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.SitePhone));
 								anyUpdates = true;
 								first = false;
 							}
 							if (Description != _description)
 							{
 								command.CommandText += (first ? "" : ",") + "[Description]=@Description";
-								SqlHelper.AddWithValue(command, "@Description", SqlDbType.VarChar, 1000, AbstractBaseModel.EvalSqlString(false, true, this.Description));
+								SqlHelper.AddWithValue(command, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Description));
 								anyUpdates = true;
 								first = false;
 							}
@@ -1266,42 +1266,42 @@ namespace Zenlavo.Model.Common
 							if (Tele1 != _tele1)
 							{
 								command.CommandText += (first ? "" : ",") + "[Tele1]=@Tele1";
-								SqlHelper.AddWithValue(command, "@Tele1", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.Tele1));
+								SqlHelper.AddWithValue(command, "@Tele1", SqlDbType.VarChar, TELE1_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Tele1));
 								anyUpdates = true;
 								first = false;
 							}
 							if (Tele1Ext != _tele1Ext)
 							{
 								command.CommandText += (first ? "" : ",") + "[Tele1Ext]=@Tele1Ext";
-								SqlHelper.AddWithValue(command, "@Tele1Ext", SqlDbType.VarChar, 4, AbstractBaseModel.EvalSqlString(false, true, this.Tele1Ext));
+								SqlHelper.AddWithValue(command, "@Tele1Ext", SqlDbType.VarChar, TELE1EXT_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Tele1Ext));
 								anyUpdates = true;
 								first = false;
 							}
 							if (Tele2 != _tele2)
 							{
 								command.CommandText += (first ? "" : ",") + "[Tele2]=@Tele2";
-								SqlHelper.AddWithValue(command, "@Tele2", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.Tele2));
+								SqlHelper.AddWithValue(command, "@Tele2", SqlDbType.VarChar, TELE2_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Tele2));
 								anyUpdates = true;
 								first = false;
 							}
 							if (WorkPhoneDesc != _workPhoneDesc)
 							{
 								command.CommandText += (first ? "" : ",") + "[WorkPhoneDesc]=@WorkPhoneDesc";
-								SqlHelper.AddWithValue(command, "@WorkPhoneDesc", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, this.WorkPhoneDesc));
+								SqlHelper.AddWithValue(command, "@WorkPhoneDesc", SqlDbType.VarChar, WORKPHONEDESC_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.WorkPhoneDesc));
 								anyUpdates = true;
 								first = false;
 							}
 							if (MobilePhoneDesc != _mobilePhoneDesc)
 							{
 								command.CommandText += (first ? "" : ",") + "[MobilePhoneDesc]=@MobilePhoneDesc";
-								SqlHelper.AddWithValue(command, "@MobilePhoneDesc", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, this.MobilePhoneDesc));
+								SqlHelper.AddWithValue(command, "@MobilePhoneDesc", SqlDbType.VarChar, MOBILEPHONEDESC_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.MobilePhoneDesc));
 								anyUpdates = true;
 								first = false;
 							}
 							if (BusPhoneDesc != _busPhoneDesc)
 							{
 								command.CommandText += (first ? "" : ",") + "[BusPhoneDesc]=@BusPhoneDesc";
-								SqlHelper.AddWithValue(command, "@BusPhoneDesc", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, this.BusPhoneDesc));
+								SqlHelper.AddWithValue(command, "@BusPhoneDesc", SqlDbType.VarChar, BUSPHONEDESC_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.BusPhoneDesc));
 								anyUpdates = true;
 								first = false;
 							}
@@ -1374,17 +1374,17 @@ namespace Zenlavo.Model.Common
 							// value, and the audit columns are only ever read back by Refresh.
 							command.CommandText = "INSERT INTO [dbo].[CMCOLHDR] ([DateCreated],[CreatedBy],[DateEdited],[EditedBy],[ViewingRights],[RelatedTable],[RelatedTableID],[Status],[CollectionName],[CollectionType],[Completed],[JobNumber],[RelatedBidProSeqNum],[EstimateDate],[StartDate],[CompleteDate],[Date1],[Date2],[Date3],[Date4],[Date5],[Date6],[User1],[User2],[User3],[User4],[PrimaryContact],[PrimaryBusiness],[PrimaryAddress1],[PrimaryAddress2],[PrimaryCity],[PrimaryState],[PrimaryZip],[PrimaryWorkPhone],[PrimaryMobilePhone],[PrimaryEmail],[BusinessPhone],[OtherPhone],[OtherPhoneDescrip],[Store],[ContractNumber],[ProposalNumber],[TransmittalNumber],[RequestNumber],[ProjectManager],[Salesperson],[Estimator],[Architect],[ArchitectAddress1],[ArchitectAddress2],[ArchitectCity],[ArchitectState],[ArchitectZip],[ArchitectPhone],[SiteName],[SiteAddress1],[SiteAddress2],[SiteCity],[SiteState],[SiteZip],[SitePhone],[Description],[WarrantyDate],[WageReportDate],[CustSeqNum],[Tele1],[Tele1Ext],[Tele2],[WorkPhoneDesc],[MobilePhoneDesc],[BusPhoneDesc]) VALUES (@DateCreated,@CreatedBy,@DateEdited,@EditedBy,@ViewingRights,@RelatedTable,@RelatedTableID,@Status,@CollectionName,@CollectionType,@Completed,@JobNumber,@RelatedBidProSeqNum,@EstimateDate,@StartDate,@CompleteDate,@Date1,@Date2,@Date3,@Date4,@Date5,@Date6,@User1,@User2,@User3,@User4,@PrimaryContact,@PrimaryBusiness,@PrimaryAddress1,@PrimaryAddress2,@PrimaryCity,@PrimaryState,@PrimaryZip,@PrimaryWorkPhone,@PrimaryMobilePhone,@PrimaryEmail,@BusinessPhone,@OtherPhone,@OtherPhoneDescrip,@Store,@ContractNumber,@ProposalNumber,@TransmittalNumber,@RequestNumber,@ProjectManager,@Salesperson,@Estimator,@Architect,@ArchitectAddress1,@ArchitectAddress2,@ArchitectCity,@ArchitectState,@ArchitectZip,@ArchitectPhone,@SiteName,@SiteAddress1,@SiteAddress2,@SiteCity,@SiteState,@SiteZip,@SitePhone,@Description,@WarrantyDate,@WageReportDate,@CustSeqNum,@Tele1,@Tele1Ext,@Tele2,@WorkPhoneDesc,@MobilePhoneDesc,@BusPhoneDesc)";
 							SqlHelper.AddWithValue(command, "@DateCreated", this.DateCreated);
-							SqlHelper.AddWithValue(command, "@CreatedBy", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.CreatedBy));
+							SqlHelper.AddWithValue(command, "@CreatedBy", SqlDbType.VarChar, CREATEDBY_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.CreatedBy));
 							SqlHelper.AddWithValue(command, "@DateEdited", this.DateEdited);
-							SqlHelper.AddWithValue(command, "@EditedBy", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.EditedBy));
+							SqlHelper.AddWithValue(command, "@EditedBy", SqlDbType.VarChar, EDITEDBY_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.EditedBy));
 							SqlHelper.AddWithValue(command, "@ViewingRights", this.ViewingRights);
 							SqlHelper.AddWithValue(command, "@RelatedTable", this.RelatedTable);
 							SqlHelper.AddWithValue(command, "@RelatedTableID", this.RelatedTableID);
 							SqlHelper.AddWithValue(command, "@Status", this.Status);
-							SqlHelper.AddWithValue(command, "@CollectionName", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.CollectionName));
-							SqlHelper.AddWithValue(command, "@CollectionType", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.CollectionType));
-							SqlHelper.AddWithValue(command, "@Completed", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.Completed));
-							SqlHelper.AddWithValue(command, "@JobNumber", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.JobNumber));
+							SqlHelper.AddWithValue(command, "@CollectionName", SqlDbType.VarChar, COLLECTIONNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.CollectionName));
+							SqlHelper.AddWithValue(command, "@CollectionType", SqlDbType.VarChar, COLLECTIONTYPE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.CollectionType));
+							SqlHelper.AddWithValue(command, "@Completed", SqlDbType.VarChar, COMPLETED_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Completed));
+							SqlHelper.AddWithValue(command, "@JobNumber", SqlDbType.VarChar, JOBNUMBER_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.JobNumber));
 							SqlHelper.AddWithValue(command, "@RelatedBidProSeqNum", this.RelatedBidProSeqNum);
 							SqlHelper.AddWithValue(command, "@EstimateDate", this.EstimateDate);
 							SqlHelper.AddWithValue(command, "@StartDate", this.StartDate);
@@ -1395,56 +1395,56 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(command, "@Date4", this.Date4);
 							SqlHelper.AddWithValue(command, "@Date5", this.Date5);
 							SqlHelper.AddWithValue(command, "@Date6", this.Date6);
-							SqlHelper.AddWithValue(command, "@User1", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.User1));
-							SqlHelper.AddWithValue(command, "@User2", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.User2));
-							SqlHelper.AddWithValue(command, "@User3", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.User3));
-							SqlHelper.AddWithValue(command, "@User4", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.User4));
-							SqlHelper.AddWithValue(command, "@PrimaryContact", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.PrimaryContact));
-							SqlHelper.AddWithValue(command, "@PrimaryBusiness", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.PrimaryBusiness));
-							SqlHelper.AddWithValue(command, "@PrimaryAddress1", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.PrimaryAddress1));
-							SqlHelper.AddWithValue(command, "@PrimaryAddress2", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.PrimaryAddress2));
-							SqlHelper.AddWithValue(command, "@PrimaryCity", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.PrimaryCity));
-							SqlHelper.AddWithValue(command, "@PrimaryState", SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, this.PrimaryState));
-							SqlHelper.AddWithValue(command, "@PrimaryZip", SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, this.PrimaryZip));
-							SqlHelper.AddWithValue(command, "@PrimaryWorkPhone", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.PrimaryWorkPhone));
-							SqlHelper.AddWithValue(command, "@PrimaryMobilePhone", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.PrimaryMobilePhone));
-							SqlHelper.AddWithValue(command, "@PrimaryEmail", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.PrimaryEmail));
-							SqlHelper.AddWithValue(command, "@BusinessPhone", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.BusinessPhone));
-							SqlHelper.AddWithValue(command, "@OtherPhone", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.OtherPhone));
-							SqlHelper.AddWithValue(command, "@OtherPhoneDescrip", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, this.OtherPhoneDescrip));
+							SqlHelper.AddWithValue(command, "@User1", SqlDbType.VarChar, USER1_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.User1));
+							SqlHelper.AddWithValue(command, "@User2", SqlDbType.VarChar, USER2_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.User2));
+							SqlHelper.AddWithValue(command, "@User3", SqlDbType.VarChar, USER3_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.User3));
+							SqlHelper.AddWithValue(command, "@User4", SqlDbType.VarChar, USER4_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.User4));
+							SqlHelper.AddWithValue(command, "@PrimaryContact", SqlDbType.VarChar, PRIMARYCONTACT_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.PrimaryContact));
+							SqlHelper.AddWithValue(command, "@PrimaryBusiness", SqlDbType.VarChar, PRIMARYBUSINESS_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.PrimaryBusiness));
+							SqlHelper.AddWithValue(command, "@PrimaryAddress1", SqlDbType.VarChar, PRIMARYADDRESS1_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.PrimaryAddress1));
+							SqlHelper.AddWithValue(command, "@PrimaryAddress2", SqlDbType.VarChar, PRIMARYADDRESS2_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.PrimaryAddress2));
+							SqlHelper.AddWithValue(command, "@PrimaryCity", SqlDbType.VarChar, PRIMARYCITY_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.PrimaryCity));
+							SqlHelper.AddWithValue(command, "@PrimaryState", SqlDbType.VarChar, PRIMARYSTATE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.PrimaryState));
+							SqlHelper.AddWithValue(command, "@PrimaryZip", SqlDbType.VarChar, PRIMARYZIP_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.PrimaryZip));
+							SqlHelper.AddWithValue(command, "@PrimaryWorkPhone", SqlDbType.VarChar, PRIMARYWORKPHONE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.PrimaryWorkPhone));
+							SqlHelper.AddWithValue(command, "@PrimaryMobilePhone", SqlDbType.VarChar, PRIMARYMOBILEPHONE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.PrimaryMobilePhone));
+							SqlHelper.AddWithValue(command, "@PrimaryEmail", SqlDbType.VarChar, PRIMARYEMAIL_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.PrimaryEmail));
+							SqlHelper.AddWithValue(command, "@BusinessPhone", SqlDbType.VarChar, BUSINESSPHONE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.BusinessPhone));
+							SqlHelper.AddWithValue(command, "@OtherPhone", SqlDbType.VarChar, OTHERPHONE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OtherPhone));
+							SqlHelper.AddWithValue(command, "@OtherPhoneDescrip", SqlDbType.VarChar, OTHERPHONEDESCRIP_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OtherPhoneDescrip));
 							SqlHelper.AddWithValue(command, "@Store", this.Store);
-							SqlHelper.AddWithValue(command, "@ContractNumber", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.ContractNumber));
+							SqlHelper.AddWithValue(command, "@ContractNumber", SqlDbType.VarChar, CONTRACTNUMBER_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.ContractNumber));
 							SqlHelper.AddWithValue(command, "@ProposalNumber", this.ProposalNumber);
 							SqlHelper.AddWithValue(command, "@TransmittalNumber", this.TransmittalNumber);
 							SqlHelper.AddWithValue(command, "@RequestNumber", this.RequestNumber);
-							SqlHelper.AddWithValue(command, "@ProjectManager", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.ProjectManager));
-							SqlHelper.AddWithValue(command, "@Salesperson", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.Salesperson));
-							SqlHelper.AddWithValue(command, "@Estimator", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.Estimator));
-							SqlHelper.AddWithValue(command, "@Architect", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.Architect));
-							SqlHelper.AddWithValue(command, "@ArchitectAddress1", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.ArchitectAddress1));
-							SqlHelper.AddWithValue(command, "@ArchitectAddress2", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.ArchitectAddress2));
-							SqlHelper.AddWithValue(command, "@ArchitectCity", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.ArchitectCity));
-							SqlHelper.AddWithValue(command, "@ArchitectState", SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, this.ArchitectState));
-							SqlHelper.AddWithValue(command, "@ArchitectZip", SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, this.ArchitectZip));
-							SqlHelper.AddWithValue(command, "@ArchitectPhone", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.ArchitectPhone));
-							SqlHelper.AddWithValue(command, "@SiteName", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.SiteName));
-							SqlHelper.AddWithValue(command, "@SiteAddress1", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.SiteAddress1));
-							SqlHelper.AddWithValue(command, "@SiteAddress2", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.SiteAddress2));
-							SqlHelper.AddWithValue(command, "@SiteCity", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.SiteCity));
-							SqlHelper.AddWithValue(command, "@SiteState", SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, this.SiteState));
-							SqlHelper.AddWithValue(command, "@SiteZip", SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, this.SiteZip));
-							SqlHelper.AddWithValue(command, "@SitePhone", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.SitePhone));
-							SqlHelper.AddWithValue(command, "@Description", SqlDbType.VarChar, 1000, AbstractBaseModel.EvalSqlString(false, true, this.Description));
+							SqlHelper.AddWithValue(command, "@ProjectManager", SqlDbType.VarChar, PROJECTMANAGER_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.ProjectManager));
+							SqlHelper.AddWithValue(command, "@Salesperson", SqlDbType.VarChar, SALESPERSON_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Salesperson));
+							SqlHelper.AddWithValue(command, "@Estimator", SqlDbType.VarChar, ESTIMATOR_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Estimator));
+							SqlHelper.AddWithValue(command, "@Architect", SqlDbType.VarChar, ARCHITECT_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Architect));
+							SqlHelper.AddWithValue(command, "@ArchitectAddress1", SqlDbType.VarChar, ARCHITECTADDRESS1_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.ArchitectAddress1));
+							SqlHelper.AddWithValue(command, "@ArchitectAddress2", SqlDbType.VarChar, ARCHITECTADDRESS2_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.ArchitectAddress2));
+							SqlHelper.AddWithValue(command, "@ArchitectCity", SqlDbType.VarChar, ARCHITECTCITY_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.ArchitectCity));
+							SqlHelper.AddWithValue(command, "@ArchitectState", SqlDbType.VarChar, ARCHITECTSTATE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.ArchitectState));
+							SqlHelper.AddWithValue(command, "@ArchitectZip", SqlDbType.VarChar, ARCHITECTZIP_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.ArchitectZip));
+							SqlHelper.AddWithValue(command, "@ArchitectPhone", SqlDbType.VarChar, ARCHITECTPHONE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.ArchitectPhone));
+							SqlHelper.AddWithValue(command, "@SiteName", SqlDbType.VarChar, SITENAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.SiteName));
+							SqlHelper.AddWithValue(command, "@SiteAddress1", SqlDbType.VarChar, SITEADDRESS1_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.SiteAddress1));
+							SqlHelper.AddWithValue(command, "@SiteAddress2", SqlDbType.VarChar, SITEADDRESS2_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.SiteAddress2));
+							SqlHelper.AddWithValue(command, "@SiteCity", SqlDbType.VarChar, SITECITY_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.SiteCity));
+							SqlHelper.AddWithValue(command, "@SiteState", SqlDbType.VarChar, SITESTATE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.SiteState));
+							SqlHelper.AddWithValue(command, "@SiteZip", SqlDbType.VarChar, SITEZIP_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.SiteZip));
+							SqlHelper.AddWithValue(command, "@SitePhone", SqlDbType.VarChar, SITEPHONE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.SitePhone));
+							SqlHelper.AddWithValue(command, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Description));
 							SqlHelper.AddWithValue(command, "@WarrantyDate", this.WarrantyDate);
 							SqlHelper.AddWithValue(command, "@WageReportDate", this.WageReportDate);
 							SqlHelper.AddWithValue(command, "@CustSeqNum", this.CustSeqNum);
-							SqlHelper.AddWithValue(command, "@Tele1", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.Tele1));
-							SqlHelper.AddWithValue(command, "@Tele1Ext", SqlDbType.VarChar, 4, AbstractBaseModel.EvalSqlString(false, true, this.Tele1Ext));
-							SqlHelper.AddWithValue(command, "@Tele2", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.Tele2));
-							SqlHelper.AddWithValue(command, "@WorkPhoneDesc", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, this.WorkPhoneDesc));
-							SqlHelper.AddWithValue(command, "@MobilePhoneDesc", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, this.MobilePhoneDesc));
+							SqlHelper.AddWithValue(command, "@Tele1", SqlDbType.VarChar, TELE1_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Tele1));
+							SqlHelper.AddWithValue(command, "@Tele1Ext", SqlDbType.VarChar, TELE1EXT_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Tele1Ext));
+							SqlHelper.AddWithValue(command, "@Tele2", SqlDbType.VarChar, TELE2_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Tele2));
+							SqlHelper.AddWithValue(command, "@WorkPhoneDesc", SqlDbType.VarChar, WORKPHONEDESC_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.WorkPhoneDesc));
+							SqlHelper.AddWithValue(command, "@MobilePhoneDesc", SqlDbType.VarChar, MOBILEPHONEDESC_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.MobilePhoneDesc));
 
-							SqlHelper.AddWithValue(command, "@BusPhoneDesc", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, this.BusPhoneDesc));
+							SqlHelper.AddWithValue(command, "@BusPhoneDesc", SqlDbType.VarChar, BUSPHONEDESC_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.BusPhoneDesc));
 							
 							SqlResponse sqlResponse = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(command);
 							operationResponseList.AddResult("Save", sqlResponse);

@@ -492,7 +492,7 @@ namespace Zenlavo.Model.Common
 							if (CreatedBy != _createdBy)
 							{
 								command.CommandText += (first ? "" : ",") + "[CreatedBy]=@CreatedBy";
-								SqlHelper.AddWithValue(command, "@CreatedBy", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, CreatedBy));
+								SqlHelper.AddWithValue(command, "@CreatedBy", SqlDbType.VarChar, CREATEDBY_SIZE, AbstractBaseModel.EvalSqlString(false, true, CreatedBy));
 								useUpdate = true;
 								first = false;
 							}
@@ -506,7 +506,7 @@ namespace Zenlavo.Model.Common
 							if (Type != _type)
 							{
 								command.CommandText += (first ? "" : ",") + "[Type]=@Type";
-								SqlHelper.AddWithValue(command, "@Type", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, Type));
+								SqlHelper.AddWithValue(command, "@Type", SqlDbType.VarChar, TYPE_SIZE, AbstractBaseModel.EvalSqlString(false, true, Type));
 								useUpdate = true;
 								first = false;
 							}
@@ -527,14 +527,14 @@ namespace Zenlavo.Model.Common
 							if (Description != _description)
 							{
 								command.CommandText += (first ? "" : ",") + "[Description]=@Description";
-								SqlHelper.AddWithValue(command, "@Description", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, Description));
+								SqlHelper.AddWithValue(command, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, AbstractBaseModel.EvalSqlString(false, true, Description));
 								useUpdate = true;
 								first = false;
 							}
 							if (Details != _details)
 							{
 								command.CommandText += (first ? "" : ",") + "[Details]=@Details";
-								SqlHelper.AddWithValue(command, "@Details", SqlDbType.VarChar, 500, AbstractBaseModel.EvalSqlString(false, true, Details));
+								SqlHelper.AddWithValue(command, "@Details", SqlDbType.VarChar, DETAILS_SIZE, AbstractBaseModel.EvalSqlString(false, true, Details));
 								useUpdate = true;
 								first = false;
 							}
@@ -555,7 +555,7 @@ namespace Zenlavo.Model.Common
 							if (EditedBy != _editedBy)
 							{
 								command.CommandText += (first ? "" : ",") + "[EditedBy]=@EditedBy";
-								SqlHelper.AddWithValue(command, "@EditedBy", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, EditedBy));
+								SqlHelper.AddWithValue(command, "@EditedBy", SqlDbType.VarChar, EDITEDBY_SIZE, AbstractBaseModel.EvalSqlString(false, true, EditedBy));
 								useUpdate = true;
 								first = false;
 							}
@@ -569,7 +569,7 @@ namespace Zenlavo.Model.Common
 							if (SentBy != _sentBy)
 							{
 								command.CommandText += (first ? "" : ",") + "[SentBy]=@SentBy";
-								SqlHelper.AddWithValue(command, "@SentBy", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, SentBy));
+								SqlHelper.AddWithValue(command, "@SentBy", SqlDbType.VarChar, SENTBY_SIZE, AbstractBaseModel.EvalSqlString(false, true, SentBy));
 								useUpdate = true;
 								first = false;
 							}
@@ -649,18 +649,18 @@ namespace Zenlavo.Model.Common
 							command.CommandText = "INSERT INTO [dbo].[CMCOLHIS] ([PDF],[DateCreated],[CreatedBy],[CollectionID],[Type],[Number],[Date],[Description],[Details],[ColRemID],[DateEdited],[EditedBy],[DateSent],[SentBy],[TimeEdited],[Format],[RelatedTable]) VALUES (@PDF,@DateCreated,@CreatedBy,@CollectionID,@Type,@Number,@Date,@Description,@Details,@ColRemID,@DateEdited,@EditedBy,@DateSent,@SentBy,@TimeEdited,@Format,@RelatedTable)";
 							SqlHelper.AddWithValue(command, "@PDF", SqlDbType.VarChar, -1, AbstractBaseModel.EvalSqlString(true, true, PDF));
 							SqlHelper.AddWithValue(command, "@DateCreated", DateCreated);
-							SqlHelper.AddWithValue(command, "@CreatedBy", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, CreatedBy));
+							SqlHelper.AddWithValue(command, "@CreatedBy", SqlDbType.VarChar, CREATEDBY_SIZE, AbstractBaseModel.EvalSqlString(false, true, CreatedBy));
 							SqlHelper.AddWithValue(command, "@CollectionID", CollectionID);
-							SqlHelper.AddWithValue(command, "@Type", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, Type));
+							SqlHelper.AddWithValue(command, "@Type", SqlDbType.VarChar, TYPE_SIZE, AbstractBaseModel.EvalSqlString(false, true, Type));
 							SqlHelper.AddWithValue(command, "@Number", Number);
 							SqlHelper.AddWithValue(command, "@Date", Date);
-							SqlHelper.AddWithValue(command, "@Description", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, Description));
-							SqlHelper.AddWithValue(command, "@Details", SqlDbType.VarChar, 500, AbstractBaseModel.EvalSqlString(false, true, Details));
+							SqlHelper.AddWithValue(command, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, AbstractBaseModel.EvalSqlString(false, true, Description));
+							SqlHelper.AddWithValue(command, "@Details", SqlDbType.VarChar, DETAILS_SIZE, AbstractBaseModel.EvalSqlString(false, true, Details));
 							SqlHelper.AddWithValue(command, "@ColRemID", ColRemID);
 							SqlHelper.AddWithValue(command, "@DateEdited", DateEdited);
-							SqlHelper.AddWithValue(command, "@EditedBy", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, EditedBy));
+							SqlHelper.AddWithValue(command, "@EditedBy", SqlDbType.VarChar, EDITEDBY_SIZE, AbstractBaseModel.EvalSqlString(false, true, EditedBy));
 							SqlHelper.AddWithValue(command, "@DateSent", DateSent);
-							SqlHelper.AddWithValue(command, "@SentBy", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, SentBy));
+							SqlHelper.AddWithValue(command, "@SentBy", SqlDbType.VarChar, SENTBY_SIZE, AbstractBaseModel.EvalSqlString(false, true, SentBy));
 							SqlHelper.AddWithValue(command, "@TimeEdited", TimeEdited);
 							SqlHelper.AddWithValue(command, "@Format", Format);
 							SqlHelper.AddWithValue(command, "@RelatedTable", RelatedTable);

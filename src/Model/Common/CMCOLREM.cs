@@ -364,7 +364,7 @@ namespace Zenlavo.Model.Common
 							if (CreatedBy!=_createdBy)
 							{
 								cmd.CommandText = cmd.CommandText + (first?"":",") +"[CreatedBy]=@CreatedBy";
-								SqlHelper.AddWithValue(cmd, "@CreatedBy", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.CreatedBy));
+								SqlHelper.AddWithValue(cmd, "@CreatedBy", SqlDbType.VarChar, CREATEDBY_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.CreatedBy));
 								somethingChanged = true;
 								first = false;
 							}
@@ -378,7 +378,7 @@ namespace Zenlavo.Model.Common
 							if (EditedBy!=_editedBy)
 							{
 								cmd.CommandText = cmd.CommandText + (first?"":",") +"[EditedBy]=@EditedBy";
-								SqlHelper.AddWithValue(cmd, "@EditedBy", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.EditedBy));
+								SqlHelper.AddWithValue(cmd, "@EditedBy", SqlDbType.VarChar, EDITEDBY_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.EditedBy));
 								somethingChanged = true;
 								first = false;
 							}
@@ -399,28 +399,28 @@ namespace Zenlavo.Model.Common
 							if (ColType!=_colType)
 							{
 								cmd.CommandText = cmd.CommandText + (first?"":",") +"[ColType]=@ColType";
-								SqlHelper.AddWithValue(cmd, "@ColType", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.ColType));
+								SqlHelper.AddWithValue(cmd, "@ColType", SqlDbType.VarChar, COLTYPE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.ColType));
 								somethingChanged = true;
 								first = false;
 							}
 							if (ActionType!=_actionType)
 							{
 								cmd.CommandText = cmd.CommandText + (first?"":",") +"[ActionType]=@ActionType";
-								SqlHelper.AddWithValue(cmd, "@ActionType", SqlDbType.VarChar, 1, AbstractBaseModel.EvalSqlString(false, true, this.ActionType));
+								SqlHelper.AddWithValue(cmd, "@ActionType", SqlDbType.VarChar, ACTIONTYPE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.ActionType));
 								somethingChanged = true;
 								first = false;
 							}
 							if (Item!=_item)
 							{
 								cmd.CommandText = cmd.CommandText + (first?"":",") +"[Item]=@Item";
-								SqlHelper.AddWithValue(cmd, "@Item", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.Item));
+								SqlHelper.AddWithValue(cmd, "@Item", SqlDbType.VarChar, ITEM_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Item));
 								somethingChanged = true;
 								first = false;
 							}
 							if (State!=_state)
 							{
 								cmd.CommandText = cmd.CommandText + (first?"":",") +"[State]=@State";
-								SqlHelper.AddWithValue(cmd, "@State", SqlDbType.VarChar, 5, AbstractBaseModel.EvalSqlString(false, true, this.State));
+								SqlHelper.AddWithValue(cmd, "@State", SqlDbType.VarChar, STATE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.State));
 								somethingChanged = true;
 								first = false;
 							}
@@ -494,15 +494,15 @@ namespace Zenlavo.Model.Common
 							// returned identity and the rest are read back by Refresh.
 							cmd.CommandText = "INSERT INTO [dbo].[CMCOLREM] ([DateCreated],[CreatedBy],[DateEdited],[EditedBy],[ColSpecific],[ColID],[ColType],[ActionType],[Item],[State],[LeadDateToUse],[LeadDays]) VALUES (@DateCreated,@CreatedBy,@DateEdited,@EditedBy,@ColSpecific,@ColID,@ColType,@ActionType,@Item,@State,@LeadDateToUse,@LeadDays)";
 							SqlHelper.AddWithValue(cmd, "@DateCreated", this.DateCreated);
-							SqlHelper.AddWithValue(cmd, "@CreatedBy", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.CreatedBy));
+							SqlHelper.AddWithValue(cmd, "@CreatedBy", SqlDbType.VarChar, CREATEDBY_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.CreatedBy));
 							SqlHelper.AddWithValue(cmd, "@DateEdited", this.DateEdited);
-							SqlHelper.AddWithValue(cmd, "@EditedBy", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.EditedBy));
+							SqlHelper.AddWithValue(cmd, "@EditedBy", SqlDbType.VarChar, EDITEDBY_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.EditedBy));
 							SqlHelper.AddWithValue(cmd, "@ColSpecific", this.ColSpecific);
 							SqlHelper.AddWithValue(cmd, "@ColID", this.ColID);
-							SqlHelper.AddWithValue(cmd, "@ColType", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.ColType));
-							SqlHelper.AddWithValue(cmd, "@ActionType", SqlDbType.VarChar, 1, AbstractBaseModel.EvalSqlString(false, true, this.ActionType));
-							SqlHelper.AddWithValue(cmd, "@Item", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.Item));
-							SqlHelper.AddWithValue(cmd, "@State", SqlDbType.VarChar, 5, AbstractBaseModel.EvalSqlString(false, true, this.State));
+							SqlHelper.AddWithValue(cmd, "@ColType", SqlDbType.VarChar, COLTYPE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.ColType));
+							SqlHelper.AddWithValue(cmd, "@ActionType", SqlDbType.VarChar, ACTIONTYPE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.ActionType));
+							SqlHelper.AddWithValue(cmd, "@Item", SqlDbType.VarChar, ITEM_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Item));
+							SqlHelper.AddWithValue(cmd, "@State", SqlDbType.VarChar, STATE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.State));
 							SqlHelper.AddWithValue(cmd, "@LeadDateToUse", this.LeadDateToUse);
 							SqlHelper.AddWithValue(cmd, "@LeadDays", this.LeadDays);
 							SqlResponse resInsert = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);

@@ -230,15 +230,15 @@ namespace Zenlavo.Model.Common
               // only Item and Status gives "SET [Item]=@Item,[Status]=@Status".
               sqlCommand.CommandText = "UPDATE [dbo].[CMCUSCL] SET ";
               if ( DateCreated != _dateCreated ) { sqlCommand.CommandText += (first ? "" : ",") + "[DateCreated]=@DateCreated"; SqlHelper.AddWithValue( sqlCommand, "@DateCreated", DateCreated ); anythingChanged = true; first = false; }
-              if ( CreatedBy != _createdBy ) { sqlCommand.CommandText += (first ? "" : ",") + "[CreatedBy]=@CreatedBy"; SqlHelper.AddWithValue( sqlCommand, "@CreatedBy", SqlDbType.VarChar, 100, EvalSqlString( false, true, CreatedBy ) ); anythingChanged = true; first = false; }
+              if ( CreatedBy != _createdBy ) { sqlCommand.CommandText += (first ? "" : ",") + "[CreatedBy]=@CreatedBy"; SqlHelper.AddWithValue( sqlCommand, "@CreatedBy", SqlDbType.VarChar, CREATEDBY_SIZE, EvalSqlString( false, true, CreatedBy ) ); anythingChanged = true; first = false; }
               if ( DateEdited != _dateEdited ) { sqlCommand.CommandText += (first ? "" : ",") + "[DateEdited]=@DateEdited"; SqlHelper.AddWithValue( sqlCommand, "@DateEdited", DateEdited ); anythingChanged = true; first = false; }
-              if ( EditedBy != _editedBy ) { sqlCommand.CommandText += (first ? "" : ",") + "[EditedBy]=@EditedBy"; SqlHelper.AddWithValue( sqlCommand, "@EditedBy", SqlDbType.VarChar, 100, EvalSqlString( false, true, EditedBy ) ); anythingChanged = true; first = false; }
+              if ( EditedBy != _editedBy ) { sqlCommand.CommandText += (first ? "" : ",") + "[EditedBy]=@EditedBy"; SqlHelper.AddWithValue( sqlCommand, "@EditedBy", SqlDbType.VarChar, EDITEDBY_SIZE, EvalSqlString( false, true, EditedBy ) ); anythingChanged = true; first = false; }
               if ( RelatedTable != _relatedTable ) { sqlCommand.CommandText += (first ? "" : ",") + "[RelatedTable]=@RelatedTable"; SqlHelper.AddWithValue( sqlCommand, "@RelatedTable", RelatedTable ); anythingChanged = true; first = false; }
               if ( RelatedTableID != _relatedTableID ) { sqlCommand.CommandText += (first ? "" : ",") + "[RelatedTableID]=@RelatedTableID"; SqlHelper.AddWithValue( sqlCommand, "@RelatedTableID", RelatedTableID ); anythingChanged = true; first = false; }
-              if ( Item != _item ) { sqlCommand.CommandText += (first ? "" : ",") + "[Item]=@Item"; SqlHelper.AddWithValue( sqlCommand, "@Item", SqlDbType.VarChar, 50, EvalSqlString( false, true, Item ) ); anythingChanged = true; first = false; }
-              if ( AssignedTo != _assignedTo ) { sqlCommand.CommandText += (first ? "" : ",") + "[AssignedTo]=@AssignedTo"; SqlHelper.AddWithValue( sqlCommand, "@AssignedTo", SqlDbType.VarChar, 100, EvalSqlString( false, true, AssignedTo ) ); anythingChanged = true; first = false; }
+              if ( Item != _item ) { sqlCommand.CommandText += (first ? "" : ",") + "[Item]=@Item"; SqlHelper.AddWithValue( sqlCommand, "@Item", SqlDbType.VarChar, ITEM_SIZE, EvalSqlString( false, true, Item ) ); anythingChanged = true; first = false; }
+              if ( AssignedTo != _assignedTo ) { sqlCommand.CommandText += (first ? "" : ",") + "[AssignedTo]=@AssignedTo"; SqlHelper.AddWithValue( sqlCommand, "@AssignedTo", SqlDbType.VarChar, ASSIGNEDTO_SIZE, EvalSqlString( false, true, AssignedTo ) ); anythingChanged = true; first = false; }
               if ( Status != _status ) { sqlCommand.CommandText += (first ? "" : ",") + "[Status]=@Status"; SqlHelper.AddWithValue( sqlCommand, "@Status", Status ); anythingChanged = true; first = false; }
-              if ( Details != _details ) { sqlCommand.CommandText += (first ? "" : ",") + "[Details]=@Details"; SqlHelper.AddWithValue( sqlCommand, "@Details", SqlDbType.VarChar, 100, EvalSqlString( false, true, Details ) ); anythingChanged = true; first = false; }
+              if ( Details != _details ) { sqlCommand.CommandText += (first ? "" : ",") + "[Details]=@Details"; SqlHelper.AddWithValue( sqlCommand, "@Details", SqlDbType.VarChar, DETAILS_SIZE, EvalSqlString( false, true, Details ) ); anythingChanged = true; first = false; }
 
               // Every statement is keyed by CustListID. The LastChangedDateTime test below adds a
               // concurrency check: the row only updates if nobody has saved it since it was loaded
@@ -295,15 +295,15 @@ namespace Zenlavo.Model.Common
               // identity and the stored audit values are read back by Refresh after the insert.
               sqlCommand.CommandText = "INSERT INTO [dbo].[CMCUSCL] ([DateCreated],[CreatedBy],[DateEdited],[EditedBy],[RelatedTable],[RelatedTableID],[Item],[AssignedTo],[Status],[Details]) VALUES (@DateCreated,@CreatedBy,@DateEdited,@EditedBy,@RelatedTable,@RelatedTableID,@Item,@AssignedTo,@Status,@Details)";
               SqlHelper.AddWithValue( sqlCommand, "@DateCreated", DateCreated );
-              SqlHelper.AddWithValue( sqlCommand, "@CreatedBy", SqlDbType.VarChar, 100, EvalSqlString( false, true, CreatedBy ) );
+              SqlHelper.AddWithValue( sqlCommand, "@CreatedBy", SqlDbType.VarChar, CREATEDBY_SIZE, EvalSqlString( false, true, CreatedBy ) );
               SqlHelper.AddWithValue( sqlCommand, "@DateEdited", DateEdited );
-              SqlHelper.AddWithValue( sqlCommand, "@EditedBy", SqlDbType.VarChar, 100, EvalSqlString( false, true, EditedBy ) );
+              SqlHelper.AddWithValue( sqlCommand, "@EditedBy", SqlDbType.VarChar, EDITEDBY_SIZE, EvalSqlString( false, true, EditedBy ) );
               SqlHelper.AddWithValue( sqlCommand, "@RelatedTable", RelatedTable );
               SqlHelper.AddWithValue( sqlCommand, "@RelatedTableID", RelatedTableID );
-              SqlHelper.AddWithValue( sqlCommand, "@Item", SqlDbType.VarChar, 50, EvalSqlString( false, true, Item ) );
-              SqlHelper.AddWithValue( sqlCommand, "@AssignedTo", SqlDbType.VarChar, 100, EvalSqlString( false, true, AssignedTo ) );
+              SqlHelper.AddWithValue( sqlCommand, "@Item", SqlDbType.VarChar, ITEM_SIZE, EvalSqlString( false, true, Item ) );
+              SqlHelper.AddWithValue( sqlCommand, "@AssignedTo", SqlDbType.VarChar, ASSIGNEDTO_SIZE, EvalSqlString( false, true, AssignedTo ) );
               SqlHelper.AddWithValue( sqlCommand, "@Status", Status );
-              SqlHelper.AddWithValue( sqlCommand, "@Details", SqlDbType.VarChar, 100, EvalSqlString( false, true, Details ) );
+              SqlHelper.AddWithValue( sqlCommand, "@Details", SqlDbType.VarChar, DETAILS_SIZE, EvalSqlString( false, true, Details ) );
 
               SqlResponse insertResult = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting( sqlCommand );
               operationResponseList.AddResult( "Save", insertResult );

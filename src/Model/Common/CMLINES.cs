@@ -288,7 +288,7 @@ namespace Zenlavo.Model.Common
               if( CreatedBy != _createdBy )
               {
                 cmd.CommandText += ( ( first )? "" : "," ) + "[CreatedBy]=@" + "CreatedBy";
-                SqlHelper.AddWithValue( cmd, "@CreatedBy", System.Data.SqlDbType.VarChar, 100, EvalSqlString( false, true, CreatedBy ) );
+                SqlHelper.AddWithValue( cmd, "@CreatedBy", System.Data.SqlDbType.VarChar, CREATEDBY_SIZE, EvalSqlString( false, true, CreatedBy ) );
                 updateNeeded = true;
                 first = false;
               }
@@ -302,7 +302,7 @@ namespace Zenlavo.Model.Common
               if( EditedBy != _editedBy )
               {
                 cmd.CommandText += ( ( first )? "" : "," ) + "[EditedBy]=@" + "EditedBy";
-                SqlHelper.AddWithValue( cmd, "@EditedBy", System.Data.SqlDbType.VarChar, 100, EvalSqlString( false, true, EditedBy ) );
+                SqlHelper.AddWithValue( cmd, "@EditedBy", System.Data.SqlDbType.VarChar, EDITEDBY_SIZE, EvalSqlString( false, true, EditedBy ) );
                 updateNeeded = true;
                 first = false;
               }
@@ -323,7 +323,7 @@ namespace Zenlavo.Model.Common
               if( Type != _type )
               {
                 cmd.CommandText += ( ( first )? "" : "," ) + "[Type]=@" + "Type";
-                SqlHelper.AddWithValue( cmd, "@Type", System.Data.SqlDbType.VarChar, 25, EvalSqlString( false, true, Type ) );
+                SqlHelper.AddWithValue( cmd, "@Type", System.Data.SqlDbType.VarChar, TYPE_SIZE, EvalSqlString( false, true, Type ) );
                 updateNeeded = true;
                 first = false;
               }
@@ -344,14 +344,14 @@ namespace Zenlavo.Model.Common
               if( Description != _description )
               {
                 cmd.CommandText += ( ( first )? "" : "," ) + "[Description]=@" + "Description";
-                SqlHelper.AddWithValue( cmd, "@Description", System.Data.SqlDbType.VarChar, 500, EvalSqlString( false, true, Description ) );
+                SqlHelper.AddWithValue( cmd, "@Description", System.Data.SqlDbType.VarChar, DESCRIPTION_SIZE, EvalSqlString( false, true, Description ) );
                 updateNeeded = true;
                 first = false;
               }
               if( Remarks != _remarks )
               {
                 cmd.CommandText += ( ( first )? "" : "," ) + "[Remarks]=@" + "Remarks";
-                SqlHelper.AddWithValue( cmd, "@Remarks", System.Data.SqlDbType.VarChar, 500, EvalSqlString( false, true, Remarks ) );
+                SqlHelper.AddWithValue( cmd, "@Remarks", System.Data.SqlDbType.VarChar, REMARKS_SIZE, EvalSqlString( false, true, Remarks ) );
                 updateNeeded = true;
                 first = false;
               }
@@ -406,16 +406,16 @@ namespace Zenlavo.Model.Common
               // value, and Refresh reads the audit values once they have been filled in.
               cmd.CommandText = "INSERT INTO [dbo].[CMLINES] ([DateCreated],[CreatedBy],[DateEdited],[EditedBy],[RelatedTable],[RelatedTableID],[Type],[Number],[Date],[Description],[Remarks]) VALUES (@DateCreated,@CreatedBy,@DateEdited,@EditedBy,@RelatedTable,@RelatedTableID,@Type,@Number,@Date,@Description,@Remarks)";
               SqlHelper.AddWithValue( cmd, "@DateCreated", DateCreated );
-              SqlHelper.AddWithValue( cmd, "@CreatedBy", System.Data.SqlDbType.VarChar, 100, EvalSqlString( false, true, CreatedBy ) );
+              SqlHelper.AddWithValue( cmd, "@CreatedBy", System.Data.SqlDbType.VarChar, CREATEDBY_SIZE, EvalSqlString( false, true, CreatedBy ) );
               SqlHelper.AddWithValue( cmd, "@DateEdited", DateEdited );
-              SqlHelper.AddWithValue( cmd, "@EditedBy", System.Data.SqlDbType.VarChar, 100, EvalSqlString( false, true, EditedBy ) );
+              SqlHelper.AddWithValue( cmd, "@EditedBy", System.Data.SqlDbType.VarChar, EDITEDBY_SIZE, EvalSqlString( false, true, EditedBy ) );
               SqlHelper.AddWithValue( cmd, "@RelatedTable", RelatedTable );
               SqlHelper.AddWithValue( cmd, "@RelatedTableID", RelatedTableID );
-              SqlHelper.AddWithValue( cmd, "@Type", System.Data.SqlDbType.VarChar, 25, EvalSqlString( false, true, Type ) );
+              SqlHelper.AddWithValue( cmd, "@Type", System.Data.SqlDbType.VarChar, TYPE_SIZE, EvalSqlString( false, true, Type ) );
               SqlHelper.AddWithValue( cmd, "@Number", Number );
               SqlHelper.AddWithValue( cmd, "@Date", Date );
-              SqlHelper.AddWithValue( cmd, "@Description", System.Data.SqlDbType.VarChar, 500, EvalSqlString( false, true, Description ) );
-              SqlHelper.AddWithValue( cmd, "@Remarks", System.Data.SqlDbType.VarChar, 500, EvalSqlString( false, true, Remarks ) );
+              SqlHelper.AddWithValue( cmd, "@Description", System.Data.SqlDbType.VarChar, DESCRIPTION_SIZE, EvalSqlString( false, true, Description ) );
+              SqlHelper.AddWithValue( cmd, "@Remarks", System.Data.SqlDbType.VarChar, REMARKS_SIZE, EvalSqlString( false, true, Remarks ) );
               Zenlavo.Utility.SqlResponse sr = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting( cmd );
               operationResponseList.AddResult( "Save", sr );
               if( !sr.IsError )

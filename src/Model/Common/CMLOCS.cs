@@ -294,7 +294,7 @@ namespace Zenlavo.Model.Common
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[CreatedBy]=@CreatedBy";
                                 // The length 100 matches CREATEDBY_SIZE.
-                                SqlHelper.AddWithValue(cmd, "@CreatedBy", SqlDbType.VarChar, 100, EvalSqlString(false, true, CreatedBy));
+                                SqlHelper.AddWithValue(cmd, "@CreatedBy", SqlDbType.VarChar, CREATEDBY_SIZE, EvalSqlString(false, true, CreatedBy));
                                 updated = true;
                                 first = false;
                             }
@@ -302,7 +302,7 @@ namespace Zenlavo.Model.Common
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Location]=@Location";
                                 // The length 30 matches LOCATION_SIZE.
-                                SqlHelper.AddWithValue(cmd, "@Location", SqlDbType.VarChar, 30, EvalSqlString(false, true, Location));
+                                SqlHelper.AddWithValue(cmd, "@Location", SqlDbType.VarChar, LOCATION_SIZE, EvalSqlString(false, true, Location));
                                 updated = true;
                                 first = false;
                             }
@@ -372,8 +372,8 @@ namespace Zenlavo.Model.Common
                                 "VALUES " +
                                 "(@DateCreated,@CreatedBy,@Location)";
                             SqlHelper.AddWithValue(cmd, "@DateCreated", DateCreated);
-                            SqlHelper.AddWithValue(cmd, "@CreatedBy", SqlDbType.VarChar, 100, EvalSqlString(false, true, CreatedBy));
-                            SqlHelper.AddWithValue(cmd, "@Location", SqlDbType.VarChar, 30, EvalSqlString(false, true, Location));
+                            SqlHelper.AddWithValue(cmd, "@CreatedBy", SqlDbType.VarChar, CREATEDBY_SIZE, EvalSqlString(false, true, CreatedBy));
+                            SqlHelper.AddWithValue(cmd, "@Location", SqlDbType.VarChar, LOCATION_SIZE, EvalSqlString(false, true, Location));
 
                             SqlResponse response = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
                             responseList.AddResult("Save", response);

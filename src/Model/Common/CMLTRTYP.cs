@@ -411,7 +411,7 @@ namespace Zenlavo.Model.Common
                             if( CreatedBy != _createdBy )
                             {
                                 cmd.CommandText += ( !isFirst ? "," : "" ) + "[CreatedBy]=@CreatedBy";
-                                SqlHelper.AddWithValue( cmd, "@CreatedBy", SqlDbType.VarChar, 100, EvalSqlString( allowNull : false, true, CreatedBy ) );
+                                SqlHelper.AddWithValue( cmd, "@CreatedBy", SqlDbType.VarChar, CREATEDBY_SIZE, EvalSqlString( allowNull : false, true, CreatedBy ) );
                                 hasUpdate = true;
                                 isFirst = false;
                             }
@@ -427,7 +427,7 @@ namespace Zenlavo.Model.Common
                             if( EditedBy != _editedBy )
                             {
                                 cmd.CommandText += ( !isFirst ? "," : "" ) + "[EditedBy]=@EditedBy";
-                                SqlHelper.AddWithValue( cmd, "@EditedBy", SqlDbType.VarChar, 100, EvalSqlString( allowNull : false, true,  EditedBy ) );
+                                SqlHelper.AddWithValue( cmd, "@EditedBy", SqlDbType.VarChar, EDITEDBY_SIZE, EvalSqlString( allowNull : false, true,  EditedBy ) );
                                 hasUpdate = true;
                                 isFirst = false;
                             }
@@ -443,7 +443,7 @@ namespace Zenlavo.Model.Common
                             if( LetterType != _letterType )
                             {
                                 cmd.CommandText += ( !isFirst ? "," : "" ) + "[LetterType]=@LetterType";
-                                SqlHelper.AddWithValue( cmd, "@LetterType", SqlDbType.VarChar, 50, EvalSqlString( allowNull : false, true,  LetterType ) );
+                                SqlHelper.AddWithValue( cmd, "@LetterType", SqlDbType.VarChar, LETTERTYPE_SIZE, EvalSqlString( allowNull : false, true,  LetterType ) );
                                 hasUpdate = true;
                                 isFirst = false;
                             }
@@ -502,11 +502,11 @@ namespace Zenlavo.Model.Common
                             cmd.CommandText = "INSERT INTO [dbo].[CMLTRTYP] ([DateCreated],[CreatedBy],[DateEdited],[EditedBy],[Status],[LetterType]) VALUES (@DateCreated,@CreatedBy,@DateEdited,@EditedBy,@Status,@LetterType)";
 
                             SqlHelper.AddWithValue( cmd, "@DateCreated", DateCreated );
-                            SqlHelper.AddWithValue( cmd, "@CreatedBy", SqlDbType.VarChar, 100, EvalSqlString( allowNull : false, true, CreatedBy ) );
+                            SqlHelper.AddWithValue( cmd, "@CreatedBy", SqlDbType.VarChar, CREATEDBY_SIZE, EvalSqlString( allowNull : false, true, CreatedBy ) );
                             SqlHelper.AddWithValue( cmd, "@DateEdited", DateEdited );
-                            SqlHelper.AddWithValue( cmd, "@EditedBy", SqlDbType.VarChar, 100, EvalSqlString( allowNull : false, true,  EditedBy ) );
+                            SqlHelper.AddWithValue( cmd, "@EditedBy", SqlDbType.VarChar, EDITEDBY_SIZE, EvalSqlString( allowNull : false, true,  EditedBy ) );
                             SqlHelper.AddWithValue( cmd, "@Status", Status );
-                            SqlHelper.AddWithValue( cmd, "@LetterType", SqlDbType.VarChar, 50, EvalSqlString( allowNull : false, true,  LetterType ) );
+                            SqlHelper.AddWithValue( cmd, "@LetterType", SqlDbType.VarChar, LETTERTYPE_SIZE, EvalSqlString( allowNull : false, true,  LetterType ) );
 
                             SqlResponse resp = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting( cmd );
 

@@ -699,7 +699,7 @@ namespace Zenlavo.Model.Common
 								cmd.CommandText += (first ? "" : ",") + "[CreatedBy]=@CreatedBy";
 								// The VarChar sizes passed here match the *_SIZE constants above;
 								// when a column's width changes, both places must change together.
-								SqlHelper.AddWithValue(cmd, "@CreatedBy", SqlDbType.VarChar, 100, EvalSqlString(false, true, CreatedBy));
+								SqlHelper.AddWithValue(cmd, "@CreatedBy", SqlDbType.VarChar, CREATEDBY_SIZE, EvalSqlString(false, true, CreatedBy));
 								updated = true;
 								first = false;
 							}	
@@ -713,7 +713,7 @@ namespace Zenlavo.Model.Common
 							if (EditedBy != _editedBy)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[EditedBy]=@EditedBy";
-								SqlHelper.AddWithValue(cmd, "@EditedBy", SqlDbType.VarChar, 100, EvalSqlString(false, true, EditedBy));
+								SqlHelper.AddWithValue(cmd, "@EditedBy", SqlDbType.VarChar, EDITEDBY_SIZE, EvalSqlString(false, true, EditedBy));
 								updated = true;
 								first = false;
 							}	
@@ -755,14 +755,14 @@ namespace Zenlavo.Model.Common
 							if (Salutation != _salutation)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Salutation]=@Salutation";
-								SqlHelper.AddWithValue(cmd, "@Salutation", SqlDbType.VarChar, 100, EvalSqlString(false, true, Salutation));
+								SqlHelper.AddWithValue(cmd, "@Salutation", SqlDbType.VarChar, SALUTATION_SIZE, EvalSqlString(false, true, Salutation));
 								updated = true;
 								first = false;
 							}	
 							if (Regarding != _regarding)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Regarding]=@Regarding";
-								SqlHelper.AddWithValue(cmd, "@Regarding", SqlDbType.VarChar, 100, EvalSqlString(false, true, Regarding));
+								SqlHelper.AddWithValue(cmd, "@Regarding", SqlDbType.VarChar, REGARDING_SIZE, EvalSqlString(false, true, Regarding));
 								updated = true;
 								first = false;
 							}	
@@ -776,21 +776,21 @@ namespace Zenlavo.Model.Common
 							if (SentBy != _sentBy)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[SentBy]=@SentBy";
-								SqlHelper.AddWithValue(cmd, "@SentBy", SqlDbType.VarChar, 100, EvalSqlString(false, true, SentBy));
+								SqlHelper.AddWithValue(cmd, "@SentBy", SqlDbType.VarChar, SENTBY_SIZE, EvalSqlString(false, true, SentBy));
 								updated = true;
 								first = false;
 							}	
 							if (SentByTitle != _sentByTitle)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[SentByTitle]=@SentByTitle";
-								SqlHelper.AddWithValue(cmd, "@SentByTitle", SqlDbType.VarChar, 100, EvalSqlString(false, true, SentByTitle));
+								SqlHelper.AddWithValue(cmd, "@SentByTitle", SqlDbType.VarChar, SENTBYTITLE_SIZE, EvalSqlString(false, true, SentByTitle));
 								updated = true;
 								first = false;
 							}	
 							if (CC != _cC)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[CC]=@CC";
-								SqlHelper.AddWithValue(cmd, "@CC", SqlDbType.VarChar, 100, EvalSqlString(false, true, CC));
+								SqlHelper.AddWithValue(cmd, "@CC", SqlDbType.VarChar, CC_SIZE, EvalSqlString(false, true, CC));
 								updated = true;
 								first = false;
 							}	
@@ -821,84 +821,84 @@ namespace Zenlavo.Model.Common
 							if (Closing != _closing)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Closing]=@Closing";
-								SqlHelper.AddWithValue(cmd, "@Closing", SqlDbType.VarChar, 100, EvalSqlString(false, true, Closing));
+								SqlHelper.AddWithValue(cmd, "@Closing", SqlDbType.VarChar, CLOSING_SIZE, EvalSqlString(false, true, Closing));
 								updated = true;
 								first = false;
 							}	
 							if (Title != _title)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Title]=@Title";
-								SqlHelper.AddWithValue(cmd, "@Title", SqlDbType.VarChar, 100, EvalSqlString(false, true, Title));
+								SqlHelper.AddWithValue(cmd, "@Title", SqlDbType.VarChar, TITLE_SIZE, EvalSqlString(false, true, Title));
 								updated = true;
 								first = false;
 							}	
 							if (HeaderNotes != _headerNotes)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[HeaderNotes]=@HeaderNotes";
-								SqlHelper.AddWithValue(cmd, "@HeaderNotes", SqlDbType.VarChar, 2000, EvalSqlString(false, true, HeaderNotes));
+								SqlHelper.AddWithValue(cmd, "@HeaderNotes", SqlDbType.VarChar, HEADERNOTES_SIZE, EvalSqlString(false, true, HeaderNotes));
 								updated = true;
 								first = false;
 							}	
 							if (Attention != _attention)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Attention]=@Attention";
-								SqlHelper.AddWithValue(cmd, "@Attention", SqlDbType.VarChar, 100, EvalSqlString(false, true, Attention));
+								SqlHelper.AddWithValue(cmd, "@Attention", SqlDbType.VarChar, ATTENTION_SIZE, EvalSqlString(false, true, Attention));
 								updated = true;
 								first = false;
 							}	
 							if (PSNotes != _pSNotes)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[PSNotes]=@PSNotes";
-								SqlHelper.AddWithValue(cmd, "@PSNotes", SqlDbType.VarChar, 2000, EvalSqlString(false, true, PSNotes));
+								SqlHelper.AddWithValue(cmd, "@PSNotes", SqlDbType.VarChar, PSNOTES_SIZE, EvalSqlString(false, true, PSNotes));
 								updated = true;
 								first = false;
 							}	
 							if (ToCompany != _toCompany)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[ToCompany]=@ToCompany";
-								SqlHelper.AddWithValue(cmd, "@ToCompany", SqlDbType.VarChar, 50, EvalSqlString(false, true, ToCompany));
+								SqlHelper.AddWithValue(cmd, "@ToCompany", SqlDbType.VarChar, TOCOMPANY_SIZE, EvalSqlString(false, true, ToCompany));
 								updated = true;
 								first = false;
 							}	
 							if (ToContact != _toContact)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[ToContact]=@ToContact";
-								SqlHelper.AddWithValue(cmd, "@ToContact", SqlDbType.VarChar, 50, EvalSqlString(false, true, ToContact));
+								SqlHelper.AddWithValue(cmd, "@ToContact", SqlDbType.VarChar, TOCONTACT_SIZE, EvalSqlString(false, true, ToContact));
 								updated = true;
 								first = false;
 							}	
 							if (ToAddress1 != _toAddress1)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[ToAddress1]=@ToAddress1";
-								SqlHelper.AddWithValue(cmd, "@ToAddress1", SqlDbType.VarChar, 50, EvalSqlString(false, true, ToAddress1));
+								SqlHelper.AddWithValue(cmd, "@ToAddress1", SqlDbType.VarChar, TOADDRESS1_SIZE, EvalSqlString(false, true, ToAddress1));
 								updated = true;
 								first = false;
 							}	
 							if (ToAddress2 != _toAddress2)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[ToAddress2]=@ToAddress2";
-								SqlHelper.AddWithValue(cmd, "@ToAddress2", SqlDbType.VarChar, 50, EvalSqlString(false, true, ToAddress2));
+								SqlHelper.AddWithValue(cmd, "@ToAddress2", SqlDbType.VarChar, TOADDRESS2_SIZE, EvalSqlString(false, true, ToAddress2));
 								updated = true;
 								first = false;
 							}	
 							if (ToCity != _toCity)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[ToCity]=@ToCity";
-								SqlHelper.AddWithValue(cmd, "@ToCity", SqlDbType.VarChar, 30, EvalSqlString(false, true, ToCity));
+								SqlHelper.AddWithValue(cmd, "@ToCity", SqlDbType.VarChar, TOCITY_SIZE, EvalSqlString(false, true, ToCity));
 								updated = true;
 								first = false;
 							}	
 							if (ToState != _toState)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[ToState]=@ToState";
-								SqlHelper.AddWithValue(cmd, "@ToState", SqlDbType.VarChar, 5, EvalSqlString(false, true, ToState));
+								SqlHelper.AddWithValue(cmd, "@ToState", SqlDbType.VarChar, TOSTATE_SIZE, EvalSqlString(false, true, ToState));
 								updated = true;
 								first = false;
 							}	
 							if (ToZip != _toZip)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[ToZip]=@ToZip";
-								SqlHelper.AddWithValue(cmd, "@ToZip", SqlDbType.VarChar, 10, EvalSqlString(false, true, ToZip));
+								SqlHelper.AddWithValue(cmd, "@ToZip", SqlDbType.VarChar, TOZIP_SIZE, EvalSqlString(false, true, ToZip));
 								updated = true;
 								first = false;
 							}	
@@ -922,7 +922,7 @@ namespace Zenlavo.Model.Common
 							if (AssignedTo != _assignedTo)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[AssignedTo]=@AssignedTo";
-								SqlHelper.AddWithValue(cmd, "@AssignedTo", SqlDbType.VarChar, 100, EvalSqlString(false, true, AssignedTo));
+								SqlHelper.AddWithValue(cmd, "@AssignedTo", SqlDbType.VarChar, ASSIGNEDTO_SIZE, EvalSqlString(false, true, AssignedTo));
 								updated = true;
 								first = false;
 							}	
@@ -1026,38 +1026,38 @@ namespace Zenlavo.Model.Common
 							// the database supplies them and Refresh reads them back.
 							cmd.CommandText = @"INSERT INTO [dbo].[CMLTTRS] ([DateCreated],[CreatedBy],[DateEdited],[EditedBy],[ViewingRights],[RelatedTable],[RelatedTableID],[Status],[Type],[Salutation],[Regarding],[LetterDate],[SentBy],[SentByTitle],[CC],[Recurring],[Content],[Completed],[Closing],[Title],[HeaderNotes],[Attention],[PSNotes],[ToCompany],[ToContact],[ToAddress1],[ToAddress2],[ToCity],[ToState],[ToZip],[TimeCreated],[TimeEdited],[AssignedTo],[AssignedToStatus],[DueDate],[Priority],[Reminder],[ReminderDate],[ReminderTime]) VALUES (@DateCreated,@CreatedBy,@DateEdited,@EditedBy,@ViewingRights,@RelatedTable,@RelatedTableID,@Status,@Type,@Salutation,@Regarding,@LetterDate,@SentBy,@SentByTitle,@CC,@Recurring,@Content,@Completed,@Closing,@Title,@HeaderNotes,@Attention,@PSNotes,@ToCompany,@ToContact,@ToAddress1,@ToAddress2,@ToCity,@ToState,@ToZip,@TimeCreated,@TimeEdited,@AssignedTo,@AssignedToStatus,@DueDate,@Priority,@Reminder,@ReminderDate,@ReminderTime)";
 							SqlHelper.AddWithValue(cmd, "@DateCreated", DateCreated);
-							SqlHelper.AddWithValue(cmd, "@CreatedBy", SqlDbType.VarChar, 100, EvalSqlString(false, true, CreatedBy));
+							SqlHelper.AddWithValue(cmd, "@CreatedBy", SqlDbType.VarChar, CREATEDBY_SIZE, EvalSqlString(false, true, CreatedBy));
 							SqlHelper.AddWithValue(cmd, "@DateEdited", DateEdited);
-							SqlHelper.AddWithValue(cmd, "@EditedBy", SqlDbType.VarChar, 100, EvalSqlString(false, true, EditedBy));
+							SqlHelper.AddWithValue(cmd, "@EditedBy", SqlDbType.VarChar, EDITEDBY_SIZE, EvalSqlString(false, true, EditedBy));
 							SqlHelper.AddWithValue(cmd, "@ViewingRights", ViewingRights);
 							SqlHelper.AddWithValue(cmd, "@RelatedTable", RelatedTable);
 							SqlHelper.AddWithValue(cmd, "@RelatedTableID", RelatedTableID);
 							SqlHelper.AddWithValue(cmd, "@Status", Status);
 							SqlHelper.AddWithValue(cmd, "@Type", Type);
-							SqlHelper.AddWithValue(cmd, "@Salutation", SqlDbType.VarChar, 100, EvalSqlString(false, true, Salutation));
-							SqlHelper.AddWithValue(cmd, "@Regarding", SqlDbType.VarChar, 100, EvalSqlString(false, true, Regarding));
+							SqlHelper.AddWithValue(cmd, "@Salutation", SqlDbType.VarChar, SALUTATION_SIZE, EvalSqlString(false, true, Salutation));
+							SqlHelper.AddWithValue(cmd, "@Regarding", SqlDbType.VarChar, REGARDING_SIZE, EvalSqlString(false, true, Regarding));
 							SqlHelper.AddWithValue(cmd, "@LetterDate", LetterDate);
-							SqlHelper.AddWithValue(cmd, "@SentBy", SqlDbType.VarChar, 100, EvalSqlString(false, true, SentBy));
-							SqlHelper.AddWithValue(cmd, "@SentByTitle", SqlDbType.VarChar, 100, EvalSqlString(false, true, SentByTitle));
-							SqlHelper.AddWithValue(cmd, "@CC", SqlDbType.VarChar, 100, EvalSqlString(false, true, CC));
+							SqlHelper.AddWithValue(cmd, "@SentBy", SqlDbType.VarChar, SENTBY_SIZE, EvalSqlString(false, true, SentBy));
+							SqlHelper.AddWithValue(cmd, "@SentByTitle", SqlDbType.VarChar, SENTBYTITLE_SIZE, EvalSqlString(false, true, SentByTitle));
+							SqlHelper.AddWithValue(cmd, "@CC", SqlDbType.VarChar, CC_SIZE, EvalSqlString(false, true, CC));
 							SqlHelper.AddWithValue(cmd, "@Recurring", Recurring);
 							SqlHelper.AddWithValue(cmd, "@Content", SqlDbType.VarChar, -1, EvalSqlString(true, true, Content));
 							SqlHelper.AddWithValue(cmd, "@Completed", Completed);
-							SqlHelper.AddWithValue(cmd, "@Closing", SqlDbType.VarChar, 100, EvalSqlString(false, true, Closing));
-							SqlHelper.AddWithValue(cmd, "@Title", SqlDbType.VarChar, 100, EvalSqlString(false, true, Title));
-							SqlHelper.AddWithValue(cmd, "@HeaderNotes", SqlDbType.VarChar, 2000, EvalSqlString(false, true, HeaderNotes));
-							SqlHelper.AddWithValue(cmd, "@Attention", SqlDbType.VarChar, 100, EvalSqlString(false, true, Attention));
-							SqlHelper.AddWithValue(cmd, "@PSNotes", SqlDbType.VarChar, 2000, EvalSqlString(false, true, PSNotes));
-							SqlHelper.AddWithValue(cmd, "@ToCompany", SqlDbType.VarChar, 50, EvalSqlString(false, true, ToCompany));
-							SqlHelper.AddWithValue(cmd, "@ToContact", SqlDbType.VarChar, 50, EvalSqlString(false, true, ToContact));
-							SqlHelper.AddWithValue(cmd, "@ToAddress1", SqlDbType.VarChar, 50, EvalSqlString(false, true, ToAddress1));
-							SqlHelper.AddWithValue(cmd, "@ToAddress2", SqlDbType.VarChar, 50, EvalSqlString(false, true, ToAddress2));
-							SqlHelper.AddWithValue(cmd, "@ToCity", SqlDbType.VarChar, 30, EvalSqlString(false, true, ToCity));
-							SqlHelper.AddWithValue(cmd, "@ToState", SqlDbType.VarChar, 5, EvalSqlString(false, true, ToState));
-							SqlHelper.AddWithValue(cmd, "@ToZip", SqlDbType.VarChar, 10, EvalSqlString(false, true, ToZip));
+							SqlHelper.AddWithValue(cmd, "@Closing", SqlDbType.VarChar, CLOSING_SIZE, EvalSqlString(false, true, Closing));
+							SqlHelper.AddWithValue(cmd, "@Title", SqlDbType.VarChar, TITLE_SIZE, EvalSqlString(false, true, Title));
+							SqlHelper.AddWithValue(cmd, "@HeaderNotes", SqlDbType.VarChar, HEADERNOTES_SIZE, EvalSqlString(false, true, HeaderNotes));
+							SqlHelper.AddWithValue(cmd, "@Attention", SqlDbType.VarChar, ATTENTION_SIZE, EvalSqlString(false, true, Attention));
+							SqlHelper.AddWithValue(cmd, "@PSNotes", SqlDbType.VarChar, PSNOTES_SIZE, EvalSqlString(false, true, PSNotes));
+							SqlHelper.AddWithValue(cmd, "@ToCompany", SqlDbType.VarChar, TOCOMPANY_SIZE, EvalSqlString(false, true, ToCompany));
+							SqlHelper.AddWithValue(cmd, "@ToContact", SqlDbType.VarChar, TOCONTACT_SIZE, EvalSqlString(false, true, ToContact));
+							SqlHelper.AddWithValue(cmd, "@ToAddress1", SqlDbType.VarChar, TOADDRESS1_SIZE, EvalSqlString(false, true, ToAddress1));
+							SqlHelper.AddWithValue(cmd, "@ToAddress2", SqlDbType.VarChar, TOADDRESS2_SIZE, EvalSqlString(false, true, ToAddress2));
+							SqlHelper.AddWithValue(cmd, "@ToCity", SqlDbType.VarChar, TOCITY_SIZE, EvalSqlString(false, true, ToCity));
+							SqlHelper.AddWithValue(cmd, "@ToState", SqlDbType.VarChar, TOSTATE_SIZE, EvalSqlString(false, true, ToState));
+							SqlHelper.AddWithValue(cmd, "@ToZip", SqlDbType.VarChar, TOZIP_SIZE, EvalSqlString(false, true, ToZip));
 							SqlHelper.AddWithValue(cmd, "@TimeCreated", TimeCreated);
 							SqlHelper.AddWithValue(cmd, "@TimeEdited", TimeEdited);
-							SqlHelper.AddWithValue(cmd, "@AssignedTo", SqlDbType.VarChar, 100, EvalSqlString(false, true, AssignedTo));
+							SqlHelper.AddWithValue(cmd, "@AssignedTo", SqlDbType.VarChar, ASSIGNEDTO_SIZE, EvalSqlString(false, true, AssignedTo));
 							SqlHelper.AddWithValue(cmd, "@AssignedToStatus", AssignedToStatus);
 							SqlHelper.AddWithValue(cmd, "@DueDate", DueDate);
 							SqlHelper.AddWithValue(cmd, "@Priority", Priority);

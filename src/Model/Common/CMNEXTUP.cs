@@ -464,7 +464,7 @@ namespace Zenlavo.Model.Common
                             if( CreatedBy != this._createdBy )
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[CreatedBy]=@CreatedBy";
-                                SqlHelper.AddWithValue(sqlCommand, "@CreatedBy", System.Data.SqlDbType.VarChar, 100, EvalSqlString(false, true, CreatedBy));
+                                SqlHelper.AddWithValue(sqlCommand, "@CreatedBy", System.Data.SqlDbType.VarChar, CREATEDBY_SIZE, EvalSqlString(false, true, CreatedBy));
                                 isSomethingChanged = true;
                                 first = false;
                             }
@@ -488,7 +488,7 @@ namespace Zenlavo.Model.Common
                             if( Salesperson != this._salesperson )
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Salesperson]=@Salesperson";
-                                SqlHelper.AddWithValue(sqlCommand, "@Salesperson", System.Data.SqlDbType.VarChar, 25, EvalSqlString(false, true, Salesperson));
+                                SqlHelper.AddWithValue(sqlCommand, "@Salesperson", System.Data.SqlDbType.VarChar, SALESPERSON_SIZE, EvalSqlString(false, true, Salesperson));
                                 isSomethingChanged = true;
                                 first = false;
                             }
@@ -512,7 +512,7 @@ namespace Zenlavo.Model.Common
                             if( ResumePlace2 != this._resumePlace2 )
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[ResumePlace2]=@ResumePlace2";
-                                SqlHelper.AddWithValue(sqlCommand, "@ResumePlace2", System.Data.SqlDbType.VarChar, 25, EvalSqlString(false, true, ResumePlace2));
+                                SqlHelper.AddWithValue(sqlCommand, "@ResumePlace2", System.Data.SqlDbType.VarChar, RESUMEPLACE2_SIZE, EvalSqlString(false, true, ResumePlace2));
                                 isSomethingChanged = true;
                                 first = false;
                             }
@@ -582,13 +582,13 @@ namespace Zenlavo.Model.Common
                             // Refresh.
                             sqlCommand.CommandText = "INSERT INTO [dbo].[CMNEXTUP] ([DateCreated],[CreatedBy],[Status],[LocationID],[Salesperson],[CurrentPlace],[ResumePlace],[ResumePlace2]) VALUES (@DateCreated,@CreatedBy,@Status,@LocationID,@Salesperson,@CurrentPlace,@ResumePlace,@ResumePlace2)";
                             SqlHelper.AddWithValue(sqlCommand, "@DateCreated", DateCreated);
-                            SqlHelper.AddWithValue(sqlCommand, "@CreatedBy", System.Data.SqlDbType.VarChar, 100, EvalSqlString(false, true, CreatedBy));
+                            SqlHelper.AddWithValue(sqlCommand, "@CreatedBy", System.Data.SqlDbType.VarChar, CREATEDBY_SIZE, EvalSqlString(false, true, CreatedBy));
                             SqlHelper.AddWithValue(sqlCommand, "@Status", Status);
                             SqlHelper.AddWithValue(sqlCommand, "@LocationID", LocationID);
-                            SqlHelper.AddWithValue(sqlCommand, "@Salesperson", System.Data.SqlDbType.VarChar, 25, EvalSqlString(false, true, Salesperson));
+                            SqlHelper.AddWithValue(sqlCommand, "@Salesperson", System.Data.SqlDbType.VarChar, SALESPERSON_SIZE, EvalSqlString(false, true, Salesperson));
                             SqlHelper.AddWithValue(sqlCommand, "@CurrentPlace", CurrentPlace);
                             SqlHelper.AddWithValue(sqlCommand, "@ResumePlace", ResumePlace);
-                            SqlHelper.AddWithValue(sqlCommand, "@ResumePlace2", System.Data.SqlDbType.VarChar, 25, EvalSqlString(false, true, ResumePlace2));
+                            SqlHelper.AddWithValue(sqlCommand, "@ResumePlace2", System.Data.SqlDbType.VarChar, RESUMEPLACE2_SIZE, EvalSqlString(false, true, ResumePlace2));
 
                             SqlResponse sqlResponse = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(sqlCommand);
                             responseList.AddResult("Save", sqlResponse);

@@ -363,7 +363,7 @@ namespace Zenlavo.Model.Common
 							if( CreatedBy != _createdBy ) {
 								cmd.CommandText += ( !first ? "," : "" ) + "[CreatedBy]=@CreatedBy";
 
-								SqlHelper.AddWithValue(cmd, "@CreatedBy", SqlDbType.VarChar, 100, EvalSqlString(allowNull: false, forceUpperCase: true, value: CreatedBy));
+								SqlHelper.AddWithValue(cmd, "@CreatedBy", SqlDbType.VarChar, CREATEDBY_SIZE, EvalSqlString(allowNull: false, forceUpperCase: true, value: CreatedBy));
 								saveChanges = true;
 								first = false;
 							}
@@ -377,7 +377,7 @@ namespace Zenlavo.Model.Common
 							if( EditedBy != _editedBy ) {
 								cmd.CommandText += ( !first ? "," : "" ) + "[EditedBy]=@EditedBy";
 
-								SqlHelper.AddWithValue(cmd, "@EditedBy", SqlDbType.VarChar, 100, EvalSqlString(allowNull: false, forceUpperCase: true, value: EditedBy));
+								SqlHelper.AddWithValue(cmd, "@EditedBy", SqlDbType.VarChar, EDITEDBY_SIZE, EvalSqlString(allowNull: false, forceUpperCase: true, value: EditedBy));
 								saveChanges = true;
 								first = false;
 							}
@@ -412,7 +412,7 @@ namespace Zenlavo.Model.Common
 							if( Note != _note ) {
 								cmd.CommandText += ( !first ? "," : "" ) + "[Note]=@Note";
 
-								SqlHelper.AddWithValue(cmd, "@Note", SqlDbType.VarChar, 500, EvalSqlString(allowNull: false, forceUpperCase: true, value: Note));
+								SqlHelper.AddWithValue(cmd, "@Note", SqlDbType.VarChar, NOTE_SIZE, EvalSqlString(allowNull: false, forceUpperCase: true, value: Note));
 								saveChanges = true;
 								first = false;
 							}
@@ -433,7 +433,7 @@ namespace Zenlavo.Model.Common
 							if( RemarkType != _remarkType ) {
 								cmd.CommandText += ( !first ? "," : "" ) + "[RemarkType]=@RemarkType";
 
-								SqlHelper.AddWithValue(cmd, "@RemarkType", SqlDbType.VarChar, 50, EvalSqlString(allowNull: false, forceUpperCase: true, value: RemarkType));
+								SqlHelper.AddWithValue(cmd, "@RemarkType", SqlDbType.VarChar, REMARKTYPE_SIZE, EvalSqlString(allowNull: false, forceUpperCase: true, value: RemarkType));
 								saveChanges = true;
 								first = false;
 							}
@@ -526,17 +526,17 @@ namespace Zenlavo.Model.Common
 							",@Status" +
 							")";
 							SqlHelper.AddWithValue(cmd, "@DateCreated", DateCreated);
-							SqlHelper.AddWithValue(cmd, "@CreatedBy", SqlDbType.VarChar, 100, EvalSqlString(allowNull: false, forceUpperCase: true, value: CreatedBy));
+							SqlHelper.AddWithValue(cmd, "@CreatedBy", SqlDbType.VarChar, CREATEDBY_SIZE, EvalSqlString(allowNull: false, forceUpperCase: true, value: CreatedBy));
 							SqlHelper.AddWithValue(cmd, "@DateEdited", DateEdited);
-							SqlHelper.AddWithValue(cmd, "@EditedBy", SqlDbType.VarChar, 100, EvalSqlString(allowNull: false, forceUpperCase: true, value: EditedBy));
+							SqlHelper.AddWithValue(cmd, "@EditedBy", SqlDbType.VarChar, EDITEDBY_SIZE, EvalSqlString(allowNull: false, forceUpperCase: true, value: EditedBy));
 							SqlHelper.AddWithValue(cmd, "@ViewingRights", ViewingRights);
 							SqlHelper.AddWithValue(cmd, "@RelatedTable", RelatedTable);
 							SqlHelper.AddWithValue(cmd, "@RelatedTableID", RelatedTableID);
 							SqlHelper.AddWithValue(cmd, "@Recurring", Recurring);
-							SqlHelper.AddWithValue(cmd, "@Note", SqlDbType.VarChar, 500, EvalSqlString(allowNull: false, forceUpperCase: true, value: Note));
+							SqlHelper.AddWithValue(cmd, "@Note", SqlDbType.VarChar, NOTE_SIZE, EvalSqlString(allowNull: false, forceUpperCase: true, value: Note));
 							SqlHelper.AddWithValue(cmd, "@TimeCreated", TimeCreated);
 							SqlHelper.AddWithValue(cmd, "@TimeEdited", TimeEdited);
-							SqlHelper.AddWithValue(cmd, "@RemarkType", SqlDbType.VarChar, 50, EvalSqlString(allowNull: false, forceUpperCase: true, value: RemarkType));
+							SqlHelper.AddWithValue(cmd, "@RemarkType", SqlDbType.VarChar, REMARKTYPE_SIZE, EvalSqlString(allowNull: false, forceUpperCase: true, value: RemarkType));
 							SqlHelper.AddWithValue(cmd, "@Status", Status);
 
 							SqlResponse sqlResponse = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);

@@ -299,7 +299,7 @@ namespace Zenlavo.Model.Common
                             if (this.CreatedBy != this._createdBy)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[CreatedBy]=@CreatedBy";
-                                SqlHelper.AddWithValue(cmd, "@CreatedBy", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.CreatedBy));
+                                SqlHelper.AddWithValue(cmd, "@CreatedBy", System.Data.SqlDbType.VarChar, CREATEDBY_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.CreatedBy));
                                 needsSave = true;
                                 first = false;
                             } // if (this.CreatedBy != this._createdBy)
@@ -313,7 +313,7 @@ namespace Zenlavo.Model.Common
                             if (this.EditedBy != this._editedBy)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[EditedBy]=@EditedBy";
-                                SqlHelper.AddWithValue(cmd, "@EditedBy", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.EditedBy));
+                                SqlHelper.AddWithValue(cmd, "@EditedBy", System.Data.SqlDbType.VarChar, EDITEDBY_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.EditedBy));
                                 needsSave = true;
                                 first = false;
                             } // if (this.EditedBy != this._editedBy)
@@ -327,7 +327,7 @@ namespace Zenlavo.Model.Common
                             if (this.RemarkType != this._remarkType)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[RemarkType]=@RemarkType";
-                                SqlHelper.AddWithValue(cmd, "@RemarkType", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.RemarkType));
+                                SqlHelper.AddWithValue(cmd, "@RemarkType", System.Data.SqlDbType.VarChar, REMARKTYPE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.RemarkType));
                                 needsSave = true;
                                 first = false;
                             } // if (this.RemarkType != this._remarkType)
@@ -381,11 +381,11 @@ namespace Zenlavo.Model.Common
                             // database through Refresh after the insert.
                             cmd.CommandText = "INSERT INTO [dbo].[CMRMTYPE] ([DateCreated],[CreatedBy],[DateEdited],[EditedBy],[Status],[RemarkType]) VALUES (@DateCreated,@CreatedBy,@DateEdited,@EditedBy,@Status,@RemarkType)";
                             SqlHelper.AddWithValue(cmd, "@DateCreated", this.DateCreated);
-                            SqlHelper.AddWithValue(cmd, "@CreatedBy", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.CreatedBy));
+                            SqlHelper.AddWithValue(cmd, "@CreatedBy", System.Data.SqlDbType.VarChar, CREATEDBY_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.CreatedBy));
                             SqlHelper.AddWithValue(cmd, "@DateEdited", this.DateEdited);
-                            SqlHelper.AddWithValue(cmd, "@EditedBy", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.EditedBy));
+                            SqlHelper.AddWithValue(cmd, "@EditedBy", System.Data.SqlDbType.VarChar, EDITEDBY_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.EditedBy));
                             SqlHelper.AddWithValue(cmd, "@Status", this.Status);
-                            SqlHelper.AddWithValue(cmd, "@RemarkType", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.RemarkType));
+                            SqlHelper.AddWithValue(cmd, "@RemarkType", System.Data.SqlDbType.VarChar, REMARKTYPE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.RemarkType));
                             SqlResponse sqlResponse = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
                             operationResponseList.AddResult("Save", sqlResponse);
                             if (!sqlResponse.IsError)

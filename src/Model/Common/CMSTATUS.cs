@@ -358,7 +358,7 @@ namespace Zenlavo.Model.Common
                             if (CreatedBy != _createdBy)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[CreatedBy]=@CreatedBy";
-                                SqlHelper.AddWithValue(cmd, "@CreatedBy", SqlDbType.VarChar, 100, EvalSqlString(false, true, CreatedBy));
+                                SqlHelper.AddWithValue(cmd, "@CreatedBy", SqlDbType.VarChar, CREATEDBY_SIZE, EvalSqlString(false, true, CreatedBy));
                                 save = true;
                                 first = false;
                             }
@@ -372,7 +372,7 @@ namespace Zenlavo.Model.Common
                             if (EditedBy != _editedBy)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[EditedBy]=@EditedBy";
-                                SqlHelper.AddWithValue(cmd, "@EditedBy", SqlDbType.VarChar, 100, EvalSqlString(false, true, EditedBy));
+                                SqlHelper.AddWithValue(cmd, "@EditedBy", SqlDbType.VarChar, EDITEDBY_SIZE, EvalSqlString(false, true, EditedBy));
                                 save = true;
                                 first = false;
                             }
@@ -386,7 +386,7 @@ namespace Zenlavo.Model.Common
                             if (StatusDescrip != _statusDescrip)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[StatusDescrip]=@StatusDescrip";
-                                SqlHelper.AddWithValue(cmd, "@StatusDescrip", SqlDbType.VarChar, 50, EvalSqlString(false, true, StatusDescrip));
+                                SqlHelper.AddWithValue(cmd, "@StatusDescrip", SqlDbType.VarChar, STATUSDESCRIP_SIZE, EvalSqlString(false, true, StatusDescrip));
                                 save = true;
                                 first = false;
                             }
@@ -464,11 +464,11 @@ namespace Zenlavo.Model.Common
                                 + "([DateCreated],[CreatedBy],[DateEdited],[EditedBy],[Status],[StatusDescrip],[Order],[RelatedTable]) VALUES ("
                                 + "@DateCreated,@CreatedBy,@DateEdited,@EditedBy,@Status,@StatusDescrip,@Order,@RelatedTable)";
                             SqlHelper.AddWithValue(cmd, "@DateCreated", DateCreated);
-                            SqlHelper.AddWithValue(cmd, "@CreatedBy", SqlDbType.VarChar, 100, EvalSqlString(false, true, CreatedBy));
+                            SqlHelper.AddWithValue(cmd, "@CreatedBy", SqlDbType.VarChar, CREATEDBY_SIZE, EvalSqlString(false, true, CreatedBy));
                             SqlHelper.AddWithValue(cmd, "@DateEdited", DateEdited);
-                            SqlHelper.AddWithValue(cmd, "@EditedBy", SqlDbType.VarChar, 100, EvalSqlString(false, true, EditedBy));
+                            SqlHelper.AddWithValue(cmd, "@EditedBy", SqlDbType.VarChar, EDITEDBY_SIZE, EvalSqlString(false, true, EditedBy));
                             SqlHelper.AddWithValue(cmd, "@Status", Status);
-                            SqlHelper.AddWithValue(cmd, "@StatusDescrip", SqlDbType.VarChar, 50, EvalSqlString(false, true, StatusDescrip));
+                            SqlHelper.AddWithValue(cmd, "@StatusDescrip", SqlDbType.VarChar, STATUSDESCRIP_SIZE, EvalSqlString(false, true, StatusDescrip));
                             SqlHelper.AddWithValue(cmd, "@Order", Order);
                             SqlHelper.AddWithValue(cmd, "@RelatedTable", RelatedTable);
 

@@ -740,7 +740,7 @@ namespace Zenlavo.Model.Common
                             if (CreatedBy != _createdBy)
                             {
                                 sql_command.CommandText += (first ? "" : ",") + "[CreatedBy]=@CreatedBy";
-                                SqlHelper.AddWithValue(sql_command, "@CreatedBy", SqlDbType.VarChar, 100, EvalSqlString(false, true, CreatedBy));
+                                SqlHelper.AddWithValue(sql_command, "@CreatedBy", SqlDbType.VarChar, CREATEDBY_SIZE, EvalSqlString(false, true, CreatedBy));
                                 other_changes = true;
                                 first = false;
                             }
@@ -754,7 +754,7 @@ namespace Zenlavo.Model.Common
                             if (EditedBy != _editedBy)
                             {
                                 sql_command.CommandText += (first ? "" : ",") + "[EditedBy]=@EditedBy";
-                                SqlHelper.AddWithValue(sql_command, "@EditedBy", SqlDbType.VarChar, 100, EvalSqlString(false, true, EditedBy));
+                                SqlHelper.AddWithValue(sql_command, "@EditedBy", SqlDbType.VarChar, EDITEDBY_SIZE, EvalSqlString(false, true, EditedBy));
                                 other_changes = true;
                                 first = false;
                             }
@@ -810,273 +810,273 @@ namespace Zenlavo.Model.Common
                             if (User1Prompt != _user1Prompt)
                             {
                                 sql_command.CommandText += (first ? "" : ",") + "[User1Prompt]=@User1Prompt";
-                                SqlHelper.AddWithValue(sql_command, "@User1Prompt", SqlDbType.VarChar, 20, EvalSqlString(false, true, User1Prompt));
+                                SqlHelper.AddWithValue(sql_command, "@User1Prompt", SqlDbType.VarChar, USER1PROMPT_SIZE, EvalSqlString(false, true, User1Prompt));
                                 other_changes = true;
                                 first = false;
                             }
                             if (User2Prompt != _user2Prompt)
                             {
                                 sql_command.CommandText += (first ? "" : ",") + "[User2Prompt]=@User2Prompt";
-                                SqlHelper.AddWithValue(sql_command, "@User2Prompt", SqlDbType.VarChar, 20, EvalSqlString(false, true, User2Prompt));
+                                SqlHelper.AddWithValue(sql_command, "@User2Prompt", SqlDbType.VarChar, USER2PROMPT_SIZE, EvalSqlString(false, true, User2Prompt));
                                 other_changes = true;
                                 first = false;
                             }
                             if (User3Prompt != _user3Prompt)
                             {
                                 sql_command.CommandText += (first ? "" : ",") + "[User3Prompt]=@User3Prompt";
-                                SqlHelper.AddWithValue(sql_command, "@User3Prompt", SqlDbType.VarChar, 20, EvalSqlString(false, true, User3Prompt));
+                                SqlHelper.AddWithValue(sql_command, "@User3Prompt", SqlDbType.VarChar, USER3PROMPT_SIZE, EvalSqlString(false, true, User3Prompt));
                                 other_changes = true;
                                 first = false;
                             }
                             if (User4Prompt != _user4Prompt)
                             {
                                 sql_command.CommandText += (first ? "" : ",") + "[User4Prompt]=@User4Prompt";
-                                SqlHelper.AddWithValue(sql_command, "@User4Prompt", SqlDbType.VarChar, 20, EvalSqlString(false, true, User4Prompt));
+                                SqlHelper.AddWithValue(sql_command, "@User4Prompt", SqlDbType.VarChar, USER4PROMPT_SIZE, EvalSqlString(false, true, User4Prompt));
                                 other_changes = true;
                                 first = false;
                             }
                             if (CustomerAffiliationPrompt != _customerAffiliationPrompt)
                             {
                                 sql_command.CommandText += (first ? "" : ",") + "[CustomerAffiliationPrompt]=@CustomerAffiliationPrompt";
-                                SqlHelper.AddWithValue(sql_command, "@CustomerAffiliationPrompt", SqlDbType.VarChar, 20, EvalSqlString(false, true, CustomerAffiliationPrompt));
+                                SqlHelper.AddWithValue(sql_command, "@CustomerAffiliationPrompt", SqlDbType.VarChar, CUSTOMERAFFILIATIONPROMPT_SIZE, EvalSqlString(false, true, CustomerAffiliationPrompt));
                                 other_changes = true;
                                 first = false;
                             }
                             if (CustomerUser1Prompt != _customerUser1Prompt)
                             {
                                 sql_command.CommandText += (first ? "" : ",") + "[CustomerUser1Prompt]=@CustomerUser1Prompt";
-                                SqlHelper.AddWithValue(sql_command, "@CustomerUser1Prompt", SqlDbType.VarChar, 20, EvalSqlString(false, true, CustomerUser1Prompt));
+                                SqlHelper.AddWithValue(sql_command, "@CustomerUser1Prompt", SqlDbType.VarChar, CUSTOMERUSER1PROMPT_SIZE, EvalSqlString(false, true, CustomerUser1Prompt));
                                 other_changes = true;
                                 first = false;
                             }
                             if (CustomerUser2Prompt != _customerUser2Prompt)
                             {
                                 sql_command.CommandText += (first ? "" : ",") + "[CustomerUser2Prompt]=@CustomerUser2Prompt";
-                                SqlHelper.AddWithValue(sql_command, "@CustomerUser2Prompt", SqlDbType.VarChar, 20, EvalSqlString(false, true, CustomerUser2Prompt));
+                                SqlHelper.AddWithValue(sql_command, "@CustomerUser2Prompt", SqlDbType.VarChar, CUSTOMERUSER2PROMPT_SIZE, EvalSqlString(false, true, CustomerUser2Prompt));
                                 other_changes = true;
                                 first = false;
                             }
                             if (CheckListPrompt != _checkListPrompt)
                             {
                                 sql_command.CommandText += (first ? "" : ",") + "[CheckListPrompt]=@CheckListPrompt";
-                                SqlHelper.AddWithValue(sql_command, "@CheckListPrompt", SqlDbType.VarChar, 20, EvalSqlString(false, true, CheckListPrompt));
+                                SqlHelper.AddWithValue(sql_command, "@CheckListPrompt", SqlDbType.VarChar, CHECKLISTPROMPT_SIZE, EvalSqlString(false, true, CheckListPrompt));
                                 other_changes = true;
                                 first = false;
                             }
                             if (CLItemPrompt != _cLItemPrompt)
                             {
                                 sql_command.CommandText += (first ? "" : ",") + "[CLItemPrompt]=@CLItemPrompt";
-                                SqlHelper.AddWithValue(sql_command, "@CLItemPrompt", SqlDbType.VarChar, 20, EvalSqlString(false, true, CLItemPrompt));
+                                SqlHelper.AddWithValue(sql_command, "@CLItemPrompt", SqlDbType.VarChar, CLITEMPROMPT_SIZE, EvalSqlString(false, true, CLItemPrompt));
                                 other_changes = true;
                                 first = false;
                             }
                             if (CLStatus0Prompt != _cLStatus0Prompt)
                             {
                                 sql_command.CommandText += (first ? "" : ",") + "[CLStatus0Prompt]=@CLStatus0Prompt";
-                                SqlHelper.AddWithValue(sql_command, "@CLStatus0Prompt", SqlDbType.VarChar, 20, EvalSqlString(false, true, CLStatus0Prompt));
+                                SqlHelper.AddWithValue(sql_command, "@CLStatus0Prompt", SqlDbType.VarChar, CLSTATUS0PROMPT_SIZE, EvalSqlString(false, true, CLStatus0Prompt));
                                 other_changes = true;
                                 first = false;
                             }
                             if (CLStatus1Prompt != _cLStatus1Prompt)
                             {
                                 sql_command.CommandText += (first ? "" : ",") + "[CLStatus1Prompt]=@CLStatus1Prompt";
-                                SqlHelper.AddWithValue(sql_command, "@CLStatus1Prompt", SqlDbType.VarChar, 20, EvalSqlString(false, true, CLStatus1Prompt));
+                                SqlHelper.AddWithValue(sql_command, "@CLStatus1Prompt", SqlDbType.VarChar, CLSTATUS1PROMPT_SIZE, EvalSqlString(false, true, CLStatus1Prompt));
                                 other_changes = true;
                                 first = false;
                             }
                             if (CLStatus2Prompt != _cLStatus2Prompt)
                             {
                                 sql_command.CommandText += (first ? "" : ",") + "[CLStatus2Prompt]=@CLStatus2Prompt";
-                                SqlHelper.AddWithValue(sql_command, "@CLStatus2Prompt", SqlDbType.VarChar, 20, EvalSqlString(false, true, CLStatus2Prompt));
+                                SqlHelper.AddWithValue(sql_command, "@CLStatus2Prompt", SqlDbType.VarChar, CLSTATUS2PROMPT_SIZE, EvalSqlString(false, true, CLStatus2Prompt));
                                 other_changes = true;
                                 first = false;
                             }
                             if (CLStatus3Prompt != _cLStatus3Prompt)
                             {
                                 sql_command.CommandText += (first ? "" : ",") + "[CLStatus3Prompt]=@CLStatus3Prompt";
-                                SqlHelper.AddWithValue(sql_command, "@CLStatus3Prompt", SqlDbType.VarChar, 20, EvalSqlString(false, true, CLStatus3Prompt));
+                                SqlHelper.AddWithValue(sql_command, "@CLStatus3Prompt", SqlDbType.VarChar, CLSTATUS3PROMPT_SIZE, EvalSqlString(false, true, CLStatus3Prompt));
                                 other_changes = true;
                                 first = false;
                             }
                             if (CLStatus4Prompt != _cLStatus4Prompt)
                             {
                                 sql_command.CommandText += (first ? "" : ",") + "[CLStatus4Prompt]=@CLStatus4Prompt";
-                                SqlHelper.AddWithValue(sql_command, "@CLStatus4Prompt", SqlDbType.VarChar, 20, EvalSqlString(false, true, CLStatus4Prompt));
+                                SqlHelper.AddWithValue(sql_command, "@CLStatus4Prompt", SqlDbType.VarChar, CLSTATUS4PROMPT_SIZE, EvalSqlString(false, true, CLStatus4Prompt));
                                 other_changes = true;
                                 first = false;
                             }
                             if (CLStatus5Prompt != _cLStatus5Prompt)
                             {
                                 sql_command.CommandText += (first ? "" : ",") + "[CLStatus5Prompt]=@CLStatus5Prompt";
-                                SqlHelper.AddWithValue(sql_command, "@CLStatus5Prompt", SqlDbType.VarChar, 20, EvalSqlString(false, true, CLStatus5Prompt));
+                                SqlHelper.AddWithValue(sql_command, "@CLStatus5Prompt", SqlDbType.VarChar, CLSTATUS5PROMPT_SIZE, EvalSqlString(false, true, CLStatus5Prompt));
                                 other_changes = true;
                                 first = false;
                             }
                             if (CheckListPromptUps != _checkListPromptUps)
                             {
                                 sql_command.CommandText += (first ? "" : ",") + "[CheckListPromptUps]=@CheckListPromptUps";
-                                SqlHelper.AddWithValue(sql_command, "@CheckListPromptUps", SqlDbType.VarChar, 20, EvalSqlString(false, true, CheckListPromptUps));
+                                SqlHelper.AddWithValue(sql_command, "@CheckListPromptUps", SqlDbType.VarChar, CHECKLISTPROMPTUPS_SIZE, EvalSqlString(false, true, CheckListPromptUps));
                                 other_changes = true;
                                 first = false;
                             }
                             if (CLItemPromptUps != _cLItemPromptUps)
                             {
                                 sql_command.CommandText += (first ? "" : ",") + "[CLItemPromptUps]=@CLItemPromptUps";
-                                SqlHelper.AddWithValue(sql_command, "@CLItemPromptUps", SqlDbType.VarChar, 20, EvalSqlString(false, true, CLItemPromptUps));
+                                SqlHelper.AddWithValue(sql_command, "@CLItemPromptUps", SqlDbType.VarChar, CLITEMPROMPTUPS_SIZE, EvalSqlString(false, true, CLItemPromptUps));
                                 other_changes = true;
                                 first = false;
                             }
                             if (CLStatus0PromptUps != _cLStatus0PromptUps)
                             {
                                 sql_command.CommandText += (first ? "" : ",") + "[CLStatus0PromptUps]=@CLStatus0PromptUps";
-                                SqlHelper.AddWithValue(sql_command, "@CLStatus0PromptUps", SqlDbType.VarChar, 20, EvalSqlString(false, true, CLStatus0PromptUps));
+                                SqlHelper.AddWithValue(sql_command, "@CLStatus0PromptUps", SqlDbType.VarChar, CLSTATUS0PROMPTUPS_SIZE, EvalSqlString(false, true, CLStatus0PromptUps));
                                 other_changes = true;
                                 first = false;
                             }
                             if (CLStatus1PromptUps != _cLStatus1PromptUps)
                             {
                                 sql_command.CommandText += (first ? "" : ",") + "[CLStatus1PromptUps]=@CLStatus1PromptUps";
-                                SqlHelper.AddWithValue(sql_command, "@CLStatus1PromptUps", SqlDbType.VarChar, 20, EvalSqlString(false, true, CLStatus1PromptUps));
+                                SqlHelper.AddWithValue(sql_command, "@CLStatus1PromptUps", SqlDbType.VarChar, CLSTATUS1PROMPTUPS_SIZE, EvalSqlString(false, true, CLStatus1PromptUps));
                                 other_changes = true;
                                 first = false;
                             }
                             if (CLStatus2PromptUps != _cLStatus2PromptUps)
                             {
                                 sql_command.CommandText += (first ? "" : ",") + "[CLStatus2PromptUps]=@CLStatus2PromptUps";
-                                SqlHelper.AddWithValue(sql_command, "@CLStatus2PromptUps", SqlDbType.VarChar, 20, EvalSqlString(false, true, CLStatus2PromptUps));
+                                SqlHelper.AddWithValue(sql_command, "@CLStatus2PromptUps", SqlDbType.VarChar, CLSTATUS2PROMPTUPS_SIZE, EvalSqlString(false, true, CLStatus2PromptUps));
                                 other_changes = true;
                                 first = false;
                             }
                             if (CLStatus3PromptUps != _cLStatus3PromptUps)
                             {
                                 sql_command.CommandText += (first ? "" : ",") + "[CLStatus3PromptUps]=@CLStatus3PromptUps";
-                                SqlHelper.AddWithValue(sql_command, "@CLStatus3PromptUps", SqlDbType.VarChar, 20, EvalSqlString(false, true, CLStatus3PromptUps));
+                                SqlHelper.AddWithValue(sql_command, "@CLStatus3PromptUps", SqlDbType.VarChar, CLSTATUS3PROMPTUPS_SIZE, EvalSqlString(false, true, CLStatus3PromptUps));
                                 other_changes = true;
                                 first = false;
                             }
                             if (CLStatus4PromptUps != _cLStatus4PromptUps)
                             {
                                 sql_command.CommandText += (first ? "" : ",") + "[CLStatus4PromptUps]=@CLStatus4PromptUps";
-                                SqlHelper.AddWithValue(sql_command, "@CLStatus4PromptUps", SqlDbType.VarChar, 20, EvalSqlString(false, true, CLStatus4PromptUps));
+                                SqlHelper.AddWithValue(sql_command, "@CLStatus4PromptUps", SqlDbType.VarChar, CLSTATUS4PROMPTUPS_SIZE, EvalSqlString(false, true, CLStatus4PromptUps));
                                 other_changes = true;
                                 first = false;
                             }
                             if (CLStatus5PromptUps != _cLStatus5PromptUps)
                             {
                                 sql_command.CommandText += (first ? "" : ",") + "[CLStatus5PromptUps]=@CLStatus5PromptUps";
-                                SqlHelper.AddWithValue(sql_command, "@CLStatus5PromptUps", SqlDbType.VarChar, 20, EvalSqlString(false, true, CLStatus5PromptUps));
+                                SqlHelper.AddWithValue(sql_command, "@CLStatus5PromptUps", SqlDbType.VarChar, CLSTATUS5PROMPTUPS_SIZE, EvalSqlString(false, true, CLStatus5PromptUps));
                                 other_changes = true;
                                 first = false;
                             }
                             if (CheckListPromptPrj != _checkListPromptPrj)
                             {
                                 sql_command.CommandText += (first ? "" : ",") + "[CheckListPromptPrj]=@CheckListPromptPrj";
-                                SqlHelper.AddWithValue(sql_command, "@CheckListPromptPrj", SqlDbType.VarChar, 20, EvalSqlString(false, true, CheckListPromptPrj));
+                                SqlHelper.AddWithValue(sql_command, "@CheckListPromptPrj", SqlDbType.VarChar, CHECKLISTPROMPTPRJ_SIZE, EvalSqlString(false, true, CheckListPromptPrj));
                                 other_changes = true;
                                 first = false;
                             }
                             if (CLItemPromptPrj != _cLItemPromptPrj)
                             {
                                 sql_command.CommandText += (first ? "" : ",") + "[CLItemPromptPrj]=@CLItemPromptPrj";
-                                SqlHelper.AddWithValue(sql_command, "@CLItemPromptPrj", SqlDbType.VarChar, 20, EvalSqlString(false, true, CLItemPromptPrj));
+                                SqlHelper.AddWithValue(sql_command, "@CLItemPromptPrj", SqlDbType.VarChar, CLITEMPROMPTPRJ_SIZE, EvalSqlString(false, true, CLItemPromptPrj));
                                 other_changes = true;
                                 first = false;
                             }
                             if (CLStatus0PromptPrj != _cLStatus0PromptPrj)
                             {
                                 sql_command.CommandText += (first ? "" : ",") + "[CLStatus0PromptPrj]=@CLStatus0PromptPrj";
-                                SqlHelper.AddWithValue(sql_command, "@CLStatus0PromptPrj", SqlDbType.VarChar, 20, EvalSqlString(false, true, CLStatus0PromptPrj));
+                                SqlHelper.AddWithValue(sql_command, "@CLStatus0PromptPrj", SqlDbType.VarChar, CLSTATUS0PROMPTPRJ_SIZE, EvalSqlString(false, true, CLStatus0PromptPrj));
                                 other_changes = true;
                                 first = false;
                             }
                             if (CLStatus1PromptPrj != _cLStatus1PromptPrj)
                             {
                                 sql_command.CommandText += (first ? "" : ",") + "[CLStatus1PromptPrj]=@CLStatus1PromptPrj";
-                                SqlHelper.AddWithValue(sql_command, "@CLStatus1PromptPrj", SqlDbType.VarChar, 20, EvalSqlString(false, true, CLStatus1PromptPrj));
+                                SqlHelper.AddWithValue(sql_command, "@CLStatus1PromptPrj", SqlDbType.VarChar, CLSTATUS1PROMPTPRJ_SIZE, EvalSqlString(false, true, CLStatus1PromptPrj));
                                 other_changes = true;
                                 first = false;
                             }
                             if (CLStatus2PromptPrj != _cLStatus2PromptPrj)
                             {
                                 sql_command.CommandText += (first ? "" : ",") + "[CLStatus2PromptPrj]=@CLStatus2PromptPrj";
-                                SqlHelper.AddWithValue(sql_command, "@CLStatus2PromptPrj", SqlDbType.VarChar, 20, EvalSqlString(false, true, CLStatus2PromptPrj));
+                                SqlHelper.AddWithValue(sql_command, "@CLStatus2PromptPrj", SqlDbType.VarChar, CLSTATUS2PROMPTPRJ_SIZE, EvalSqlString(false, true, CLStatus2PromptPrj));
                                 other_changes = true;
                                 first = false;
                             }
                             if (CLStatus3PromptPrj != _cLStatus3PromptPrj)
                             {
                                 sql_command.CommandText += (first ? "" : ",") + "[CLStatus3PromptPrj]=@CLStatus3PromptPrj";
-                                SqlHelper.AddWithValue(sql_command, "@CLStatus3PromptPrj", SqlDbType.VarChar, 20, EvalSqlString(false, true, CLStatus3PromptPrj));
+                                SqlHelper.AddWithValue(sql_command, "@CLStatus3PromptPrj", SqlDbType.VarChar, CLSTATUS3PROMPTPRJ_SIZE, EvalSqlString(false, true, CLStatus3PromptPrj));
                                 other_changes = true;
                                 first = false;
                             }
                             if (CLStatus4PromptPrj != _cLStatus4PromptPrj)
                             {
                                 sql_command.CommandText += (first ? "" : ",") + "[CLStatus4PromptPrj]=@CLStatus4PromptPrj";
-                                SqlHelper.AddWithValue(sql_command, "@CLStatus4PromptPrj", SqlDbType.VarChar, 20, EvalSqlString(false, true, CLStatus4PromptPrj));
+                                SqlHelper.AddWithValue(sql_command, "@CLStatus4PromptPrj", SqlDbType.VarChar, CLSTATUS4PROMPTPRJ_SIZE, EvalSqlString(false, true, CLStatus4PromptPrj));
                                 other_changes = true;
                                 first = false;
                             }
                             if (CLStatus5PromptPrj != _cLStatus5PromptPrj)
                             {
                                 sql_command.CommandText += (first ? "" : ",") + "[CLStatus5PromptPrj]=@CLStatus5PromptPrj";
-                                SqlHelper.AddWithValue(sql_command, "@CLStatus5PromptPrj", SqlDbType.VarChar, 20, EvalSqlString(false, true, CLStatus5PromptPrj));
+                                SqlHelper.AddWithValue(sql_command, "@CLStatus5PromptPrj", SqlDbType.VarChar, CLSTATUS5PROMPTPRJ_SIZE, EvalSqlString(false, true, CLStatus5PromptPrj));
                                 other_changes = true;
                                 first = false;
                             }
                             if (CheckListPromptCon != _checkListPromptCon)
                             {
                                 sql_command.CommandText += (first ? "" : ",") + "[CheckListPromptCon]=@CheckListPromptCon";
-                                SqlHelper.AddWithValue(sql_command, "@CheckListPromptCon", SqlDbType.VarChar, 20, EvalSqlString(false, true, CheckListPromptCon));
+                                SqlHelper.AddWithValue(sql_command, "@CheckListPromptCon", SqlDbType.VarChar, CHECKLISTPROMPTCON_SIZE, EvalSqlString(false, true, CheckListPromptCon));
                                 other_changes = true;
                                 first = false;
                             }
                             if (CLItemPromptCon != _cLItemPromptCon)
                             {
                                 sql_command.CommandText += (first ? "" : ",") + "[CLItemPromptCon]=@CLItemPromptCon";
-                                SqlHelper.AddWithValue(sql_command, "@CLItemPromptCon", SqlDbType.VarChar, 20, EvalSqlString(false, true, CLItemPromptCon));
+                                SqlHelper.AddWithValue(sql_command, "@CLItemPromptCon", SqlDbType.VarChar, CLITEMPROMPTCON_SIZE, EvalSqlString(false, true, CLItemPromptCon));
                                 other_changes = true;
                                 first = false;
                             }
                             if (CLStatus0PromptCon != _cLStatus0PromptCon)
                             {
                                 sql_command.CommandText += (first ? "" : ",") + "[CLStatus0PromptCon]=@CLStatus0PromptCon";
-                                SqlHelper.AddWithValue(sql_command, "@CLStatus0PromptCon", SqlDbType.VarChar, 20, EvalSqlString(false, true, CLStatus0PromptCon));
+                                SqlHelper.AddWithValue(sql_command, "@CLStatus0PromptCon", SqlDbType.VarChar, CLSTATUS0PROMPTCON_SIZE, EvalSqlString(false, true, CLStatus0PromptCon));
                                 other_changes = true;
                                 first = false;
                             }
                             if (CLStatus1PromptCon != _cLStatus1PromptCon)
                             {
                                 sql_command.CommandText += (first ? "" : ",") + "[CLStatus1PromptCon]=@CLStatus1PromptCon";
-                                SqlHelper.AddWithValue(sql_command, "@CLStatus1PromptCon", SqlDbType.VarChar, 20, EvalSqlString(false, true, CLStatus1PromptCon));
+                                SqlHelper.AddWithValue(sql_command, "@CLStatus1PromptCon", SqlDbType.VarChar, CLSTATUS1PROMPTCON_SIZE, EvalSqlString(false, true, CLStatus1PromptCon));
                                 other_changes = true;
                                 first = false;
                             }
                             if (CLStatus2PromptCon != _cLStatus2PromptCon)
                             {
                                 sql_command.CommandText += (first ? "" : ",") + "[CLStatus2PromptCon]=@CLStatus2PromptCon";
-                                SqlHelper.AddWithValue(sql_command, "@CLStatus2PromptCon", SqlDbType.VarChar, 20, EvalSqlString(false, true, CLStatus2PromptCon));
+                                SqlHelper.AddWithValue(sql_command, "@CLStatus2PromptCon", SqlDbType.VarChar, CLSTATUS2PROMPTCON_SIZE, EvalSqlString(false, true, CLStatus2PromptCon));
                                 other_changes = true;
                                 first = false;
                             }
                             if (CLStatus3PromptCon != _cLStatus3PromptCon)
                             {
                                 sql_command.CommandText += (first ? "" : ",") + "[CLStatus3PromptCon]=@CLStatus3PromptCon";
-                                SqlHelper.AddWithValue(sql_command, "@CLStatus3PromptCon", SqlDbType.VarChar, 20, EvalSqlString(false, true, CLStatus3PromptCon));
+                                SqlHelper.AddWithValue(sql_command, "@CLStatus3PromptCon", SqlDbType.VarChar, CLSTATUS3PROMPTCON_SIZE, EvalSqlString(false, true, CLStatus3PromptCon));
                                 other_changes = true;
                                 first = false;
                             }
                             if (CLStatus4PromptCon != _cLStatus4PromptCon)
                             {
                                 sql_command.CommandText += (first ? "" : ",") + "[CLStatus4PromptCon]=@CLStatus4PromptCon";
-                                SqlHelper.AddWithValue(sql_command, "@CLStatus4PromptCon", SqlDbType.VarChar, 20, EvalSqlString(false, true, CLStatus4PromptCon));
+                                SqlHelper.AddWithValue(sql_command, "@CLStatus4PromptCon", SqlDbType.VarChar, CLSTATUS4PROMPTCON_SIZE, EvalSqlString(false, true, CLStatus4PromptCon));
                                 other_changes = true;
                                 first = false;
                             }
                             if (CLStatus5PromptCon != _cLStatus5PromptCon)
                             {
                                 sql_command.CommandText += (first ? "" : ",") + "[CLStatus5PromptCon]=@CLStatus5PromptCon";
-                                SqlHelper.AddWithValue(sql_command, "@CLStatus5PromptCon", SqlDbType.VarChar, 20, EvalSqlString(false, true, CLStatus5PromptCon));
+                                SqlHelper.AddWithValue(sql_command, "@CLStatus5PromptCon", SqlDbType.VarChar, CLSTATUS5PROMPTCON_SIZE, EvalSqlString(false, true, CLStatus5PromptCon));
                                 other_changes = true;
                                 first = false;
                             }
@@ -1190,9 +1190,9 @@ namespace Zenlavo.Model.Common
                             // the object through the Refresh that follows.
                             sql_command.CommandText = "INSERT INTO [dbo].[CMSYSSET] ([DateCreated],[CreatedBy],[DateEdited],[EditedBy],[SQLConvert],[Date1Prompt],[Date2Prompt],[Date3Prompt],[Date4Prompt],[Date5Prompt],[Date6Prompt],[User1Prompt],[User2Prompt],[User3Prompt],[User4Prompt],[CustomerAffiliationPrompt],[CustomerUser1Prompt],[CustomerUser2Prompt],[CheckListPrompt],[CLItemPrompt],[CLStatus0Prompt],[CLStatus1Prompt],[CLStatus2Prompt],[CLStatus3Prompt],[CLStatus4Prompt],[CLStatus5Prompt],[CheckListPromptUps],[CLItemPromptUps],[CLStatus0PromptUps],[CLStatus1PromptUps],[CLStatus2PromptUps],[CLStatus3PromptUps],[CLStatus4PromptUps],[CLStatus5PromptUps],[CheckListPromptPrj],[CLItemPromptPrj],[CLStatus0PromptPrj],[CLStatus1PromptPrj],[CLStatus2PromptPrj],[CLStatus3PromptPrj],[CLStatus4PromptPrj],[CLStatus5PromptPrj],[CheckListPromptCon],[CLItemPromptCon],[CLStatus0PromptCon],[CLStatus1PromptCon],[CLStatus2PromptCon],[CLStatus3PromptCon],[CLStatus4PromptCon],[CLStatus5PromptCon],[UpLostDays],[EditRemarkTypes],[WebLeads],[WebLeadsPhone],[WFUpdateDate],[WFUpdateTime]) VALUES (@DateCreated,@CreatedBy,@DateEdited,@EditedBy,@SQLConvert,@Date1Prompt,@Date2Prompt,@Date3Prompt,@Date4Prompt,@Date5Prompt,@Date6Prompt,@User1Prompt,@User2Prompt,@User3Prompt,@User4Prompt,@CustomerAffiliationPrompt,@CustomerUser1Prompt,@CustomerUser2Prompt,@CheckListPrompt,@CLItemPrompt,@CLStatus0Prompt,@CLStatus1Prompt,@CLStatus2Prompt,@CLStatus3Prompt,@CLStatus4Prompt,@CLStatus5Prompt,@CheckListPromptUps,@CLItemPromptUps,@CLStatus0PromptUps,@CLStatus1PromptUps,@CLStatus2PromptUps,@CLStatus3PromptUps,@CLStatus4PromptUps,@CLStatus5PromptUps,@CheckListPromptPrj,@CLItemPromptPrj,@CLStatus0PromptPrj,@CLStatus1PromptPrj,@CLStatus2PromptPrj,@CLStatus3PromptPrj,@CLStatus4PromptPrj,@CLStatus5PromptPrj,@CheckListPromptCon,@CLItemPromptCon,@CLStatus0PromptCon,@CLStatus1PromptCon,@CLStatus2PromptCon,@CLStatus3PromptCon,@CLStatus4PromptCon,@CLStatus5PromptCon,@UpLostDays,@EditRemarkTypes,@WebLeads,@WebLeadsPhone,@WFUpdateDate,@WFUpdateTime)";
                             SqlHelper.AddWithValue(sql_command, "@DateCreated", DateCreated);
-                            SqlHelper.AddWithValue(sql_command, "@CreatedBy", SqlDbType.VarChar, 100, EvalSqlString(false, true, CreatedBy));
+                            SqlHelper.AddWithValue(sql_command, "@CreatedBy", SqlDbType.VarChar, CREATEDBY_SIZE, EvalSqlString(false, true, CreatedBy));
                             SqlHelper.AddWithValue(sql_command, "@DateEdited", DateEdited);
-                            SqlHelper.AddWithValue(sql_command, "@EditedBy", SqlDbType.VarChar, 100, EvalSqlString(false, true, EditedBy));
+                            SqlHelper.AddWithValue(sql_command, "@EditedBy", SqlDbType.VarChar, EDITEDBY_SIZE, EvalSqlString(false, true, EditedBy));
                             SqlHelper.AddWithValue(sql_command, "@SQLConvert", SQLConvert);
                             SqlHelper.AddWithValue(sql_command, "@Date1Prompt", Date1Prompt);
                             SqlHelper.AddWithValue(sql_command, "@Date2Prompt", Date2Prompt);
@@ -1200,45 +1200,45 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(sql_command, "@Date4Prompt", Date4Prompt);
                             SqlHelper.AddWithValue(sql_command, "@Date5Prompt", Date5Prompt);
                             SqlHelper.AddWithValue(sql_command, "@Date6Prompt", Date6Prompt);
-                            SqlHelper.AddWithValue(sql_command, "@User1Prompt", SqlDbType.VarChar, 20, EvalSqlString(false, true, User1Prompt));
-                            SqlHelper.AddWithValue(sql_command, "@User2Prompt", SqlDbType.VarChar, 20, EvalSqlString(false, true, User2Prompt));
-                            SqlHelper.AddWithValue(sql_command, "@User3Prompt", SqlDbType.VarChar, 20, EvalSqlString(false, true, User3Prompt));
-                            SqlHelper.AddWithValue(sql_command, "@User4Prompt", SqlDbType.VarChar, 20, EvalSqlString(false, true, User4Prompt));
-                            SqlHelper.AddWithValue(sql_command, "@CustomerAffiliationPrompt", SqlDbType.VarChar, 20, EvalSqlString(false, true, CustomerAffiliationPrompt));
-                            SqlHelper.AddWithValue(sql_command, "@CustomerUser1Prompt", SqlDbType.VarChar, 20, EvalSqlString(false, true, CustomerUser1Prompt));
-                            SqlHelper.AddWithValue(sql_command, "@CustomerUser2Prompt", SqlDbType.VarChar, 20, EvalSqlString(false, true, CustomerUser2Prompt));
-                            SqlHelper.AddWithValue(sql_command, "@CheckListPrompt", SqlDbType.VarChar, 20, EvalSqlString(false, true, CheckListPrompt));
-                            SqlHelper.AddWithValue(sql_command, "@CLItemPrompt", SqlDbType.VarChar, 20, EvalSqlString(false, true, CLItemPrompt));
-                            SqlHelper.AddWithValue(sql_command, "@CLStatus0Prompt", SqlDbType.VarChar, 20, EvalSqlString(false, true, CLStatus0Prompt));
-                            SqlHelper.AddWithValue(sql_command, "@CLStatus1Prompt", SqlDbType.VarChar, 20, EvalSqlString(false, true, CLStatus1Prompt));
-                            SqlHelper.AddWithValue(sql_command, "@CLStatus2Prompt", SqlDbType.VarChar, 20, EvalSqlString(false, true, CLStatus2Prompt));
-                            SqlHelper.AddWithValue(sql_command, "@CLStatus3Prompt", SqlDbType.VarChar, 20, EvalSqlString(false, true, CLStatus3Prompt));
-                            SqlHelper.AddWithValue(sql_command, "@CLStatus4Prompt", SqlDbType.VarChar, 20, EvalSqlString(false, true, CLStatus4Prompt));
-                            SqlHelper.AddWithValue(sql_command, "@CLStatus5Prompt", SqlDbType.VarChar, 20, EvalSqlString(false, true, CLStatus5Prompt));
-                            SqlHelper.AddWithValue(sql_command, "@CheckListPromptUps", SqlDbType.VarChar, 20, EvalSqlString(false, true, CheckListPromptUps));
-                            SqlHelper.AddWithValue(sql_command, "@CLItemPromptUps", SqlDbType.VarChar, 20, EvalSqlString(false, true, CLItemPromptUps));
-                            SqlHelper.AddWithValue(sql_command, "@CLStatus0PromptUps", SqlDbType.VarChar, 20, EvalSqlString(false, true, CLStatus0PromptUps));
-                            SqlHelper.AddWithValue(sql_command, "@CLStatus1PromptUps", SqlDbType.VarChar, 20, EvalSqlString(false, true, CLStatus1PromptUps));
-                            SqlHelper.AddWithValue(sql_command, "@CLStatus2PromptUps", SqlDbType.VarChar, 20, EvalSqlString(false, true, CLStatus2PromptUps));
-                            SqlHelper.AddWithValue(sql_command, "@CLStatus3PromptUps", SqlDbType.VarChar, 20, EvalSqlString(false, true, CLStatus3PromptUps));
-                            SqlHelper.AddWithValue(sql_command, "@CLStatus4PromptUps", SqlDbType.VarChar, 20, EvalSqlString(false, true, CLStatus4PromptUps));
-                            SqlHelper.AddWithValue(sql_command, "@CLStatus5PromptUps", SqlDbType.VarChar, 20, EvalSqlString(false, true, CLStatus5PromptUps));
-                            SqlHelper.AddWithValue(sql_command, "@CheckListPromptPrj", SqlDbType.VarChar, 20, EvalSqlString(false, true, CheckListPromptPrj));
-                            SqlHelper.AddWithValue(sql_command, "@CLItemPromptPrj", SqlDbType.VarChar, 20, EvalSqlString(false, true, CLItemPromptPrj));
-                            SqlHelper.AddWithValue(sql_command, "@CLStatus0PromptPrj", SqlDbType.VarChar, 20, EvalSqlString(false, true, CLStatus0PromptPrj));
-                            SqlHelper.AddWithValue(sql_command, "@CLStatus1PromptPrj", SqlDbType.VarChar, 20, EvalSqlString(false, true, CLStatus1PromptPrj));
-                            SqlHelper.AddWithValue(sql_command, "@CLStatus2PromptPrj", SqlDbType.VarChar, 20, EvalSqlString(false, true, CLStatus2PromptPrj));
-                            SqlHelper.AddWithValue(sql_command, "@CLStatus3PromptPrj", SqlDbType.VarChar, 20, EvalSqlString(false, true, CLStatus3PromptPrj));
-                            SqlHelper.AddWithValue(sql_command, "@CLStatus4PromptPrj", SqlDbType.VarChar, 20, EvalSqlString(false, true, CLStatus4PromptPrj));
-                            SqlHelper.AddWithValue(sql_command, "@CLStatus5PromptPrj", SqlDbType.VarChar, 20, EvalSqlString(false, true, CLStatus5PromptPrj));
-                            SqlHelper.AddWithValue(sql_command, "@CheckListPromptCon", SqlDbType.VarChar, 20, EvalSqlString(false, true, CheckListPromptCon));
-                            SqlHelper.AddWithValue(sql_command, "@CLItemPromptCon", SqlDbType.VarChar, 20, EvalSqlString(false, true, CLItemPromptCon));
-                            SqlHelper.AddWithValue(sql_command, "@CLStatus0PromptCon", SqlDbType.VarChar, 20, EvalSqlString(false, true, CLStatus0PromptCon));
-                            SqlHelper.AddWithValue(sql_command, "@CLStatus1PromptCon", SqlDbType.VarChar, 20, EvalSqlString(false, true, CLStatus1PromptCon));
-                            SqlHelper.AddWithValue(sql_command, "@CLStatus2PromptCon", SqlDbType.VarChar, 20, EvalSqlString(false, true, CLStatus2PromptCon));
-                            SqlHelper.AddWithValue(sql_command, "@CLStatus3PromptCon", SqlDbType.VarChar, 20, EvalSqlString(false, true, CLStatus3PromptCon));
-                            SqlHelper.AddWithValue(sql_command, "@CLStatus4PromptCon", SqlDbType.VarChar, 20, EvalSqlString(false, true, CLStatus4PromptCon));
-                            SqlHelper.AddWithValue(sql_command, "@CLStatus5PromptCon", SqlDbType.VarChar, 20, EvalSqlString(false, true, CLStatus5PromptCon));
+                            SqlHelper.AddWithValue(sql_command, "@User1Prompt", SqlDbType.VarChar, USER1PROMPT_SIZE, EvalSqlString(false, true, User1Prompt));
+                            SqlHelper.AddWithValue(sql_command, "@User2Prompt", SqlDbType.VarChar, USER2PROMPT_SIZE, EvalSqlString(false, true, User2Prompt));
+                            SqlHelper.AddWithValue(sql_command, "@User3Prompt", SqlDbType.VarChar, USER3PROMPT_SIZE, EvalSqlString(false, true, User3Prompt));
+                            SqlHelper.AddWithValue(sql_command, "@User4Prompt", SqlDbType.VarChar, USER4PROMPT_SIZE, EvalSqlString(false, true, User4Prompt));
+                            SqlHelper.AddWithValue(sql_command, "@CustomerAffiliationPrompt", SqlDbType.VarChar, CUSTOMERAFFILIATIONPROMPT_SIZE, EvalSqlString(false, true, CustomerAffiliationPrompt));
+                            SqlHelper.AddWithValue(sql_command, "@CustomerUser1Prompt", SqlDbType.VarChar, CUSTOMERUSER1PROMPT_SIZE, EvalSqlString(false, true, CustomerUser1Prompt));
+                            SqlHelper.AddWithValue(sql_command, "@CustomerUser2Prompt", SqlDbType.VarChar, CUSTOMERUSER2PROMPT_SIZE, EvalSqlString(false, true, CustomerUser2Prompt));
+                            SqlHelper.AddWithValue(sql_command, "@CheckListPrompt", SqlDbType.VarChar, CHECKLISTPROMPT_SIZE, EvalSqlString(false, true, CheckListPrompt));
+                            SqlHelper.AddWithValue(sql_command, "@CLItemPrompt", SqlDbType.VarChar, CLITEMPROMPT_SIZE, EvalSqlString(false, true, CLItemPrompt));
+                            SqlHelper.AddWithValue(sql_command, "@CLStatus0Prompt", SqlDbType.VarChar, CLSTATUS0PROMPT_SIZE, EvalSqlString(false, true, CLStatus0Prompt));
+                            SqlHelper.AddWithValue(sql_command, "@CLStatus1Prompt", SqlDbType.VarChar, CLSTATUS1PROMPT_SIZE, EvalSqlString(false, true, CLStatus1Prompt));
+                            SqlHelper.AddWithValue(sql_command, "@CLStatus2Prompt", SqlDbType.VarChar, CLSTATUS2PROMPT_SIZE, EvalSqlString(false, true, CLStatus2Prompt));
+                            SqlHelper.AddWithValue(sql_command, "@CLStatus3Prompt", SqlDbType.VarChar, CLSTATUS3PROMPT_SIZE, EvalSqlString(false, true, CLStatus3Prompt));
+                            SqlHelper.AddWithValue(sql_command, "@CLStatus4Prompt", SqlDbType.VarChar, CLSTATUS4PROMPT_SIZE, EvalSqlString(false, true, CLStatus4Prompt));
+                            SqlHelper.AddWithValue(sql_command, "@CLStatus5Prompt", SqlDbType.VarChar, CLSTATUS5PROMPT_SIZE, EvalSqlString(false, true, CLStatus5Prompt));
+                            SqlHelper.AddWithValue(sql_command, "@CheckListPromptUps", SqlDbType.VarChar, CHECKLISTPROMPTUPS_SIZE, EvalSqlString(false, true, CheckListPromptUps));
+                            SqlHelper.AddWithValue(sql_command, "@CLItemPromptUps", SqlDbType.VarChar, CLITEMPROMPTUPS_SIZE, EvalSqlString(false, true, CLItemPromptUps));
+                            SqlHelper.AddWithValue(sql_command, "@CLStatus0PromptUps", SqlDbType.VarChar, CLSTATUS0PROMPTUPS_SIZE, EvalSqlString(false, true, CLStatus0PromptUps));
+                            SqlHelper.AddWithValue(sql_command, "@CLStatus1PromptUps", SqlDbType.VarChar, CLSTATUS1PROMPTUPS_SIZE, EvalSqlString(false, true, CLStatus1PromptUps));
+                            SqlHelper.AddWithValue(sql_command, "@CLStatus2PromptUps", SqlDbType.VarChar, CLSTATUS2PROMPTUPS_SIZE, EvalSqlString(false, true, CLStatus2PromptUps));
+                            SqlHelper.AddWithValue(sql_command, "@CLStatus3PromptUps", SqlDbType.VarChar, CLSTATUS3PROMPTUPS_SIZE, EvalSqlString(false, true, CLStatus3PromptUps));
+                            SqlHelper.AddWithValue(sql_command, "@CLStatus4PromptUps", SqlDbType.VarChar, CLSTATUS4PROMPTUPS_SIZE, EvalSqlString(false, true, CLStatus4PromptUps));
+                            SqlHelper.AddWithValue(sql_command, "@CLStatus5PromptUps", SqlDbType.VarChar, CLSTATUS5PROMPTUPS_SIZE, EvalSqlString(false, true, CLStatus5PromptUps));
+                            SqlHelper.AddWithValue(sql_command, "@CheckListPromptPrj", SqlDbType.VarChar, CHECKLISTPROMPTPRJ_SIZE, EvalSqlString(false, true, CheckListPromptPrj));
+                            SqlHelper.AddWithValue(sql_command, "@CLItemPromptPrj", SqlDbType.VarChar, CLITEMPROMPTPRJ_SIZE, EvalSqlString(false, true, CLItemPromptPrj));
+                            SqlHelper.AddWithValue(sql_command, "@CLStatus0PromptPrj", SqlDbType.VarChar, CLSTATUS0PROMPTPRJ_SIZE, EvalSqlString(false, true, CLStatus0PromptPrj));
+                            SqlHelper.AddWithValue(sql_command, "@CLStatus1PromptPrj", SqlDbType.VarChar, CLSTATUS1PROMPTPRJ_SIZE, EvalSqlString(false, true, CLStatus1PromptPrj));
+                            SqlHelper.AddWithValue(sql_command, "@CLStatus2PromptPrj", SqlDbType.VarChar, CLSTATUS2PROMPTPRJ_SIZE, EvalSqlString(false, true, CLStatus2PromptPrj));
+                            SqlHelper.AddWithValue(sql_command, "@CLStatus3PromptPrj", SqlDbType.VarChar, CLSTATUS3PROMPTPRJ_SIZE, EvalSqlString(false, true, CLStatus3PromptPrj));
+                            SqlHelper.AddWithValue(sql_command, "@CLStatus4PromptPrj", SqlDbType.VarChar, CLSTATUS4PROMPTPRJ_SIZE, EvalSqlString(false, true, CLStatus4PromptPrj));
+                            SqlHelper.AddWithValue(sql_command, "@CLStatus5PromptPrj", SqlDbType.VarChar, CLSTATUS5PROMPTPRJ_SIZE, EvalSqlString(false, true, CLStatus5PromptPrj));
+                            SqlHelper.AddWithValue(sql_command, "@CheckListPromptCon", SqlDbType.VarChar, CHECKLISTPROMPTCON_SIZE, EvalSqlString(false, true, CheckListPromptCon));
+                            SqlHelper.AddWithValue(sql_command, "@CLItemPromptCon", SqlDbType.VarChar, CLITEMPROMPTCON_SIZE, EvalSqlString(false, true, CLItemPromptCon));
+                            SqlHelper.AddWithValue(sql_command, "@CLStatus0PromptCon", SqlDbType.VarChar, CLSTATUS0PROMPTCON_SIZE, EvalSqlString(false, true, CLStatus0PromptCon));
+                            SqlHelper.AddWithValue(sql_command, "@CLStatus1PromptCon", SqlDbType.VarChar, CLSTATUS1PROMPTCON_SIZE, EvalSqlString(false, true, CLStatus1PromptCon));
+                            SqlHelper.AddWithValue(sql_command, "@CLStatus2PromptCon", SqlDbType.VarChar, CLSTATUS2PROMPTCON_SIZE, EvalSqlString(false, true, CLStatus2PromptCon));
+                            SqlHelper.AddWithValue(sql_command, "@CLStatus3PromptCon", SqlDbType.VarChar, CLSTATUS3PROMPTCON_SIZE, EvalSqlString(false, true, CLStatus3PromptCon));
+                            SqlHelper.AddWithValue(sql_command, "@CLStatus4PromptCon", SqlDbType.VarChar, CLSTATUS4PROMPTCON_SIZE, EvalSqlString(false, true, CLStatus4PromptCon));
+                            SqlHelper.AddWithValue(sql_command, "@CLStatus5PromptCon", SqlDbType.VarChar, CLSTATUS5PROMPTCON_SIZE, EvalSqlString(false, true, CLStatus5PromptCon));
                             SqlHelper.AddWithValue(sql_command, "@UpLostDays", UpLostDays);
                             SqlHelper.AddWithValue(sql_command, "@EditRemarkTypes", EditRemarkTypes);
                             SqlHelper.AddWithValue(sql_command, "@WebLeads", WebLeads);

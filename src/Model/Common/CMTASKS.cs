@@ -431,7 +431,7 @@ namespace Zenlavo.Model.Common
                             if (this.CreatedBy != this._createdBy)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[CreatedBy]=@CreatedBy";
-                                SqlHelper.AddWithValue(cmd, "@CreatedBy", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.CreatedBy));
+                                SqlHelper.AddWithValue(cmd, "@CreatedBy", System.Data.SqlDbType.VarChar, CREATEDBY_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.CreatedBy));
                                 somethingToSave = true;
                                 first = false;
                             }
@@ -445,7 +445,7 @@ namespace Zenlavo.Model.Common
                             if (this.EditedBy != this._editedBy)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[EditedBy]=@EditedBy";
-                                SqlHelper.AddWithValue(cmd, "@EditedBy", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.EditedBy));
+                                SqlHelper.AddWithValue(cmd, "@EditedBy", System.Data.SqlDbType.VarChar, EDITEDBY_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.EditedBy));
                                 somethingToSave = true;
                                 first = false;
                             }
@@ -480,14 +480,14 @@ namespace Zenlavo.Model.Common
                             if (this.Task != this._task)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Task]=@Task";
-                                SqlHelper.AddWithValue(cmd, "@Task", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.Task));
+                                SqlHelper.AddWithValue(cmd, "@Task", System.Data.SqlDbType.VarChar, TASK_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Task));
                                 somethingToSave = true;
                                 first = false;
                             }
                             if (this.Details != this._details)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Details]=@Details";
-                                SqlHelper.AddWithValue(cmd, "@Details", System.Data.SqlDbType.VarChar, 500, AbstractBaseModel.EvalSqlString(false, true, this.Details));
+                                SqlHelper.AddWithValue(cmd, "@Details", System.Data.SqlDbType.VarChar, DETAILS_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Details));
                                 somethingToSave = true;
                                 first = false;
                             }
@@ -508,7 +508,7 @@ namespace Zenlavo.Model.Common
                             if (this.AssignedTo != this._assignedTo)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[AssignedTo]=@AssignedTo";
-                                SqlHelper.AddWithValue(cmd, "@AssignedTo", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.AssignedTo));
+                                SqlHelper.AddWithValue(cmd, "@AssignedTo", System.Data.SqlDbType.VarChar, ASSIGNEDTO_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.AssignedTo));
                                 somethingToSave = true;
                                 first = false;
                             }
@@ -567,7 +567,7 @@ namespace Zenlavo.Model.Common
                             if (this.OutlookID != this._outlookID)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[OutlookID]=@OutlookID";
-                                SqlHelper.AddWithValue(cmd, "@OutlookID", System.Data.SqlDbType.VarChar, 255, AbstractBaseModel.EvalSqlString(false, true, this.OutlookID));
+                                SqlHelper.AddWithValue(cmd, "@OutlookID", System.Data.SqlDbType.VarChar, OUTLOOKID_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OutlookID));
                                 somethingToSave = true;
                                 first = false;
                             }
@@ -599,21 +599,21 @@ namespace Zenlavo.Model.Common
                             if (this.TaskType != this._taskType)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[TaskType]=@TaskType";
-                                SqlHelper.AddWithValue(cmd, "@TaskType", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.TaskType));
+                                SqlHelper.AddWithValue(cmd, "@TaskType", System.Data.SqlDbType.VarChar, TASKTYPE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.TaskType));
                                 somethingToSave = true;
                                 first = false;
                             }
                             if (this.OutlookIDSave != this._outlookIDSave)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[OutlookIDSave]=@OutlookIDSave";
-                                SqlHelper.AddWithValue(cmd, "@OutlookIDSave", System.Data.SqlDbType.VarChar, 255, AbstractBaseModel.EvalSqlString(false, true, this.OutlookIDSave));
+                                SqlHelper.AddWithValue(cmd, "@OutlookIDSave", System.Data.SqlDbType.VarChar, OUTLOOKIDSAVE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OutlookIDSave));
                                 somethingToSave = true;
                                 first = false;
                             }
                             if (this.GoogleID != this._googleID)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[GoogleID]=@GoogleID";
-                                SqlHelper.AddWithValue(cmd, "@GoogleID", System.Data.SqlDbType.VarChar, 1024, AbstractBaseModel.EvalSqlString(false, true, this.GoogleID));
+                                SqlHelper.AddWithValue(cmd, "@GoogleID", System.Data.SqlDbType.VarChar, GOOGLEID_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.GoogleID));
                                 somethingToSave = true;
                                 first = false;
                             }
@@ -672,18 +672,18 @@ namespace Zenlavo.Model.Common
                             // up by the Refresh that follows.
                             cmd.CommandText = "INSERT INTO [dbo].[CMTASKS] ([DateCreated],[CreatedBy],[DateEdited],[EditedBy],[ViewingRights],[RelatedTable],[RelatedTableID],[Status],[Task],[Details],[StartDate],[DueDate],[AssignedTo],[Recurring],[Completed],[Priority],[Type],[Reminder],[ReminderDate],[ReminderTime],[OutlookID],[TimeCreated],[TimeEdited],[AssignedToStatus],[TaskType],[OutlookIDSave],[GoogleID]) VALUES (@DateCreated,@CreatedBy,@DateEdited,@EditedBy,@ViewingRights,@RelatedTable,@RelatedTableID,@Status,@Task,@Details,@StartDate,@DueDate,@AssignedTo,@Recurring,@Completed,@Priority,@Type,@Reminder,@ReminderDate,@ReminderTime,@OutlookID,@TimeCreated,@TimeEdited,@AssignedToStatus,@TaskType,@OutlookIDSave,@GoogleID)";
                             SqlHelper.AddWithValue(cmd, "@DateCreated", this.DateCreated);
-                            SqlHelper.AddWithValue(cmd, "@CreatedBy", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.CreatedBy));
+                            SqlHelper.AddWithValue(cmd, "@CreatedBy", System.Data.SqlDbType.VarChar, CREATEDBY_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.CreatedBy));
                             SqlHelper.AddWithValue(cmd, "@DateEdited", this.DateEdited);
-                            SqlHelper.AddWithValue(cmd, "@EditedBy", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.EditedBy));
+                            SqlHelper.AddWithValue(cmd, "@EditedBy", System.Data.SqlDbType.VarChar, EDITEDBY_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.EditedBy));
                             SqlHelper.AddWithValue(cmd, "@ViewingRights", this.ViewingRights);
                             SqlHelper.AddWithValue(cmd, "@RelatedTable", this.RelatedTable);
                             SqlHelper.AddWithValue(cmd, "@RelatedTableID", this.RelatedTableID);
                             SqlHelper.AddWithValue(cmd, "@Status", this.Status);
-                            SqlHelper.AddWithValue(cmd, "@Task", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.Task));
-                            SqlHelper.AddWithValue(cmd, "@Details", System.Data.SqlDbType.VarChar, 500, AbstractBaseModel.EvalSqlString(false, true, this.Details));
+                            SqlHelper.AddWithValue(cmd, "@Task", System.Data.SqlDbType.VarChar, TASK_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Task));
+                            SqlHelper.AddWithValue(cmd, "@Details", System.Data.SqlDbType.VarChar, DETAILS_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Details));
                             SqlHelper.AddWithValue(cmd, "@StartDate", this.StartDate);
                             SqlHelper.AddWithValue(cmd, "@DueDate", this.DueDate);
-                            SqlHelper.AddWithValue(cmd, "@AssignedTo", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.AssignedTo));
+                            SqlHelper.AddWithValue(cmd, "@AssignedTo", System.Data.SqlDbType.VarChar, ASSIGNEDTO_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.AssignedTo));
                             SqlHelper.AddWithValue(cmd, "@Recurring", this.Recurring);
                             SqlHelper.AddWithValue(cmd, "@Completed", this.Completed);
                             SqlHelper.AddWithValue(cmd, "@Priority", this.Priority);
@@ -691,13 +691,13 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(cmd, "@Reminder", this.Reminder);
                             SqlHelper.AddWithValue(cmd, "@ReminderDate", this.ReminderDate);
                             SqlHelper.AddWithValue(cmd, "@ReminderTime", this.ReminderTime);
-                            SqlHelper.AddWithValue(cmd, "@OutlookID", System.Data.SqlDbType.VarChar, 255, AbstractBaseModel.EvalSqlString(false, true, this.OutlookID));
+                            SqlHelper.AddWithValue(cmd, "@OutlookID", System.Data.SqlDbType.VarChar, OUTLOOKID_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OutlookID));
                             SqlHelper.AddWithValue(cmd, "@TimeCreated", this.TimeCreated);
                             SqlHelper.AddWithValue(cmd, "@TimeEdited", this.TimeEdited);
                             SqlHelper.AddWithValue(cmd, "@AssignedToStatus", this.AssignedToStatus);
-                            SqlHelper.AddWithValue(cmd, "@TaskType", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.TaskType));
-                            SqlHelper.AddWithValue(cmd, "@OutlookIDSave", System.Data.SqlDbType.VarChar, 255, AbstractBaseModel.EvalSqlString(false, true, this.OutlookIDSave));
-                            SqlHelper.AddWithValue(cmd, "@GoogleID", System.Data.SqlDbType.VarChar, 1024, AbstractBaseModel.EvalSqlString(false, true, this.GoogleID));
+                            SqlHelper.AddWithValue(cmd, "@TaskType", System.Data.SqlDbType.VarChar, TASKTYPE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.TaskType));
+                            SqlHelper.AddWithValue(cmd, "@OutlookIDSave", System.Data.SqlDbType.VarChar, OUTLOOKIDSAVE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OutlookIDSave));
+                            SqlHelper.AddWithValue(cmd, "@GoogleID", System.Data.SqlDbType.VarChar, GOOGLEID_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.GoogleID));
 
                             var response = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
                             responseList.AddResult("Save", response);

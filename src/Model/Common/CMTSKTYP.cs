@@ -481,7 +481,7 @@ namespace Zenlavo.Model.Common
                             if (CreatedBy != _createdBy)
                             {
                                 cmd.CommandText += (firstColumn ? "" : ",") + "[CreatedBy]=@CreatedBy";
-                                SqlHelper.AddWithValue(cmd, "@CreatedBy", SqlDbType.VarChar, 100, EvalSqlString(false, true, CreatedBy));
+                                SqlHelper.AddWithValue(cmd, "@CreatedBy", SqlDbType.VarChar, CREATEDBY_SIZE, EvalSqlString(false, true, CreatedBy));
                                 updateColumns = true;
                                 firstColumn = false;
                             }
@@ -495,7 +495,7 @@ namespace Zenlavo.Model.Common
                             if (EditedBy != _editedBy)
                             {
                                 cmd.CommandText += (firstColumn ? "" : ",") + "[EditedBy]=@EditedBy";
-                                SqlHelper.AddWithValue(cmd, "@EditedBy", SqlDbType.VarChar, 100, EvalSqlString(false, true, EditedBy));
+                                SqlHelper.AddWithValue(cmd, "@EditedBy", SqlDbType.VarChar, EDITEDBY_SIZE, EvalSqlString(false, true, EditedBy));
                                 updateColumns = true;
                                 firstColumn = false;
                             }
@@ -509,7 +509,7 @@ namespace Zenlavo.Model.Common
                             if (TaskType != _taskType)
                             {
                                 cmd.CommandText += (firstColumn ? "" : ",") + "[TaskType]=@TaskType";
-                                SqlHelper.AddWithValue(cmd, "@TaskType", SqlDbType.VarChar, 50, EvalSqlString(false, true, TaskType));
+                                SqlHelper.AddWithValue(cmd, "@TaskType", SqlDbType.VarChar, TASKTYPE_SIZE, EvalSqlString(false, true, TaskType));
                                 updateColumns = true;
                                 firstColumn = false;
                             }
@@ -592,11 +592,11 @@ namespace Zenlavo.Model.Common
                                 "(@DateCreated,@CreatedBy,@DateEdited,@EditedBy,@Status,@TaskType,@BackColor,@TextColor)";
 
                             SqlHelper.AddWithValue(cmd, "@DateCreated", DateCreated);
-                            SqlHelper.AddWithValue(cmd, "@CreatedBy", SqlDbType.VarChar, 100, EvalSqlString(false, true, CreatedBy));
+                            SqlHelper.AddWithValue(cmd, "@CreatedBy", SqlDbType.VarChar, CREATEDBY_SIZE, EvalSqlString(false, true, CreatedBy));
                             SqlHelper.AddWithValue(cmd, "@DateEdited", DateEdited);
-                            SqlHelper.AddWithValue(cmd, "@EditedBy", SqlDbType.VarChar, 100, EvalSqlString(false, true, EditedBy));
+                            SqlHelper.AddWithValue(cmd, "@EditedBy", SqlDbType.VarChar, EDITEDBY_SIZE, EvalSqlString(false, true, EditedBy));
                             SqlHelper.AddWithValue(cmd, "@Status", Status);
-                            SqlHelper.AddWithValue(cmd, "@TaskType", SqlDbType.VarChar, 50, EvalSqlString(false, true, TaskType));
+                            SqlHelper.AddWithValue(cmd, "@TaskType", SqlDbType.VarChar, TASKTYPE_SIZE, EvalSqlString(false, true, TaskType));
                             SqlHelper.AddWithValue(cmd, "@BackColor", BackColor);
                             SqlHelper.AddWithValue(cmd, "@TextColor", TextColor);
 

@@ -590,7 +590,7 @@ namespace Zenlavo.Model.Common {
                             }//End if PropertyIs Old Value
                             if (CreatedBy != _createdBy) {
                                 command.CommandText += (first ? "" : ",") + "[CreatedBy]=@CreatedBy";
-                                SqlHelper.AddWithValue(command, "@CreatedBy", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, CreatedBy));
+                                SqlHelper.AddWithValue(command, "@CreatedBy", System.Data.SqlDbType.VarChar, CREATEDBY_SIZE, AbstractBaseModel.EvalSqlString(false, true, CreatedBy));
                                 hasChanged = true;
                                 first = false;
                             }//End if PropertyIs Old Value
@@ -602,7 +602,7 @@ namespace Zenlavo.Model.Common {
                             }//End if PropertyIs Old Value
                             if (EditedBy != _editedBy) {
                                 command.CommandText += (first ? "" : ",") + "[EditedBy]=@EditedBy";
-                                SqlHelper.AddWithValue(command, "@EditedBy", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, EditedBy));
+                                SqlHelper.AddWithValue(command, "@EditedBy", System.Data.SqlDbType.VarChar, EDITEDBY_SIZE, AbstractBaseModel.EvalSqlString(false, true, EditedBy));
                                 hasChanged = true;
                                 first = false;
                             }//End if PropertyIs Old Value
@@ -638,7 +638,7 @@ namespace Zenlavo.Model.Common {
                             }//End if PropertyIs Old Value
                             if (TestType != _testType) {
                                 command.CommandText += (first ? "" : ",") + "[TestType]=@TestType";
-                                SqlHelper.AddWithValue(command, "@TestType", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, TestType));
+                                SqlHelper.AddWithValue(command, "@TestType", System.Data.SqlDbType.VarChar, TESTTYPE_SIZE, AbstractBaseModel.EvalSqlString(false, true, TestType));
                                 hasChanged = true;
                                 first = false;
                             }//End if PropertyIs Old Value
@@ -650,7 +650,7 @@ namespace Zenlavo.Model.Common {
                             }//End if PropertyIs Old Value
                             if (Details != _details) {
                                 command.CommandText += (first ? "" : ",") + "[Details]=@Details";
-                                SqlHelper.AddWithValue(command, "@Details", System.Data.SqlDbType.VarChar, 500, AbstractBaseModel.EvalSqlString(false, true, Details));
+                                SqlHelper.AddWithValue(command, "@Details", System.Data.SqlDbType.VarChar, DETAILS_SIZE, AbstractBaseModel.EvalSqlString(false, true, Details));
                                 hasChanged = true;
                                 first = false;
                             }//End if PropertyIs Old Value
@@ -668,7 +668,7 @@ namespace Zenlavo.Model.Common {
                             }//End if PropertyIs Old Value
                             if (TestedBy != _testedBy) {
                                 command.CommandText += (first ? "" : ",") + "[TestedBy]=@TestedBy";
-                                SqlHelper.AddWithValue(command, "@TestedBy", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, TestedBy));
+                                SqlHelper.AddWithValue(command, "@TestedBy", System.Data.SqlDbType.VarChar, TESTEDBY_SIZE, AbstractBaseModel.EvalSqlString(false, true, TestedBy));
                                 hasChanged = true;
                                 first = false;
                             }//End if PropertyIs Old Value
@@ -692,25 +692,25 @@ namespace Zenlavo.Model.Common {
                             }//End if PropertyIs Old Value
                             if (OutsideTemp != _outsideTemp) {
                                 command.CommandText += (first ? "" : ",") + "[OutsideTemp]=@OutsideTemp";
-                                SqlHelper.AddWithValue(command, "@OutsideTemp", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, OutsideTemp));
+                                SqlHelper.AddWithValue(command, "@OutsideTemp", System.Data.SqlDbType.VarChar, OUTSIDETEMP_SIZE, AbstractBaseModel.EvalSqlString(false, true, OutsideTemp));
                                 hasChanged = true;
                                 first = false;
                             }//End if PropertyIs Old Value
                             if (SlabTemp != _slabTemp) {
                                 command.CommandText += (first ? "" : ",") + "[SlabTemp]=@SlabTemp";
-                                SqlHelper.AddWithValue(command, "@SlabTemp", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, SlabTemp));
+                                SqlHelper.AddWithValue(command, "@SlabTemp", System.Data.SqlDbType.VarChar, SLABTEMP_SIZE, AbstractBaseModel.EvalSqlString(false, true, SlabTemp));
                                 hasChanged = true;
                                 first = false;
                             }//End if PropertyIs Old Value
                             if (SlabPH != _slabPH) {
                                 command.CommandText += (first ? "" : ",") + "[SlabPH]=@SlabPH";
-                                SqlHelper.AddWithValue(command, "@SlabPH", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, SlabPH));
+                                SqlHelper.AddWithValue(command, "@SlabPH", System.Data.SqlDbType.VarChar, SLABPH_SIZE, AbstractBaseModel.EvalSqlString(false, true, SlabPH));
                                 hasChanged = true;
                                 first = false;
                             }//End if PropertyIs Old Value
                             if (AssignedTo != _assignedTo) {
                                 command.CommandText += (first ? "" : ",") + "[AssignedTo]=@AssignedTo";
-                                SqlHelper.AddWithValue(command, "@AssignedTo", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, AssignedTo));
+                                SqlHelper.AddWithValue(command, "@AssignedTo", System.Data.SqlDbType.VarChar, ASSIGNEDTO_SIZE, AbstractBaseModel.EvalSqlString(false, true, AssignedTo));
                                 hasChanged = true;
                                 first = false;
                             }//End if PropertyIs Old Value
@@ -797,27 +797,27 @@ namespace Zenlavo.Model.Common {
                             command.CommandText = @"INSERT INTO [dbo].[CMTSTHDR] ([DateCreated],[CreatedBy],[DateEdited],[EditedBy],[ViewingRights],[RelatedTable],[RelatedTableID],[Status],[Completed],[TestType],[TestNumber],[Details],[StartDate],[EndDate],[TestedBy],[Recurring],[MTAir],[MTHVAC],[OutsideTemp],[SlabTemp],[SlabPH],[AssignedTo],[AssignedToStatus],[DueDate],[Priority],[Reminder],[ReminderDate],[ReminderTime])
 			VALUES (@DateCreated,@CreatedBy,@DateEdited,@EditedBy,@ViewingRights,@RelatedTable,@RelatedTableID,@Status,@Completed,@TestType,@TestNumber,@Details,@StartDate,@EndDate,@TestedBy,@Recurring,@MTAir,@MTHVAC,@OutsideTemp,@SlabTemp,@SlabPH,@AssignedTo,@AssignedToStatus,@DueDate,@Priority,@Reminder,@ReminderDate,@ReminderTime)";
                             SqlHelper.AddWithValue(command, "@DateCreated", DateCreated);
-                            SqlHelper.AddWithValue(command, "@CreatedBy", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, CreatedBy));
+                            SqlHelper.AddWithValue(command, "@CreatedBy", System.Data.SqlDbType.VarChar, CREATEDBY_SIZE, AbstractBaseModel.EvalSqlString(false, true, CreatedBy));
                             SqlHelper.AddWithValue(command, "@DateEdited", DateEdited);
-                            SqlHelper.AddWithValue(command, "@EditedBy", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, EditedBy));
+                            SqlHelper.AddWithValue(command, "@EditedBy", System.Data.SqlDbType.VarChar, EDITEDBY_SIZE, AbstractBaseModel.EvalSqlString(false, true, EditedBy));
                             SqlHelper.AddWithValue(command, "@ViewingRights", ViewingRights);
                             SqlHelper.AddWithValue(command, "@RelatedTable", RelatedTable);
                             SqlHelper.AddWithValue(command, "@RelatedTableID", RelatedTableID);
                             SqlHelper.AddWithValue(command, "@Status", Status);
                             SqlHelper.AddWithValue(command, "@Completed", Completed);
-                            SqlHelper.AddWithValue(command, "@TestType", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, TestType));
+                            SqlHelper.AddWithValue(command, "@TestType", System.Data.SqlDbType.VarChar, TESTTYPE_SIZE, AbstractBaseModel.EvalSqlString(false, true, TestType));
                             SqlHelper.AddWithValue(command, "@TestNumber", TestNumber);
-                            SqlHelper.AddWithValue(command, "@Details", System.Data.SqlDbType.VarChar, 500, AbstractBaseModel.EvalSqlString(false, true, Details));
+                            SqlHelper.AddWithValue(command, "@Details", System.Data.SqlDbType.VarChar, DETAILS_SIZE, AbstractBaseModel.EvalSqlString(false, true, Details));
                             SqlHelper.AddWithValue(command, "@StartDate", StartDate);
                             SqlHelper.AddWithValue(command, "@EndDate", EndDate);
-                            SqlHelper.AddWithValue(command, "@TestedBy", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, TestedBy));
+                            SqlHelper.AddWithValue(command, "@TestedBy", System.Data.SqlDbType.VarChar, TESTEDBY_SIZE, AbstractBaseModel.EvalSqlString(false, true, TestedBy));
                             SqlHelper.AddWithValue(command, "@Recurring", Recurring);
                             SqlHelper.AddWithValue(command, "@MTAir", MTAir);
                             SqlHelper.AddWithValue(command, "@MTHVAC", MTHVAC);
-                            SqlHelper.AddWithValue(command, "@OutsideTemp", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, OutsideTemp));
-                            SqlHelper.AddWithValue(command, "@SlabTemp", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, SlabTemp));
-                            SqlHelper.AddWithValue(command, "@SlabPH", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, SlabPH));
-                            SqlHelper.AddWithValue(command, "@AssignedTo", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, AssignedTo));
+                            SqlHelper.AddWithValue(command, "@OutsideTemp", System.Data.SqlDbType.VarChar, OUTSIDETEMP_SIZE, AbstractBaseModel.EvalSqlString(false, true, OutsideTemp));
+                            SqlHelper.AddWithValue(command, "@SlabTemp", System.Data.SqlDbType.VarChar, SLABTEMP_SIZE, AbstractBaseModel.EvalSqlString(false, true, SlabTemp));
+                            SqlHelper.AddWithValue(command, "@SlabPH", System.Data.SqlDbType.VarChar, SLABPH_SIZE, AbstractBaseModel.EvalSqlString(false, true, SlabPH));
+                            SqlHelper.AddWithValue(command, "@AssignedTo", System.Data.SqlDbType.VarChar, ASSIGNEDTO_SIZE, AbstractBaseModel.EvalSqlString(false, true, AssignedTo));
                             SqlHelper.AddWithValue(command, "@AssignedToStatus", AssignedToStatus);
                             SqlHelper.AddWithValue(command, "@DueDate", DueDate);
                             SqlHelper.AddWithValue(command, "@Priority", Priority);

@@ -643,7 +643,7 @@ namespace Zenlavo.Model.Common
                             if ((CreatedBy != this._createdBy))
                             {
                                 comm.CommandText += (bFirst ? "" : ",") + "[CreatedBy]=@CreatedBy";
-                                SqlHelper.AddWithValue(comm, "@CreatedBy", SqlDbType.VarChar, 100, EvalSqlString(false, true, CreatedBy));
+                                SqlHelper.AddWithValue(comm, "@CreatedBy", SqlDbType.VarChar, CREATEDBY_SIZE, EvalSqlString(false, true, CreatedBy));
                                 bAtLeastOneColumnNeedsUpdate = true;
                                 bFirst = false;
                             }
@@ -657,7 +657,7 @@ namespace Zenlavo.Model.Common
                             if ((EditedBy != this._editedBy))
                             {
                                 comm.CommandText += (bFirst ? "" : ",") + "[EditedBy]=@EditedBy";
-                                SqlHelper.AddWithValue(comm, "@EditedBy", SqlDbType.VarChar, 100, EvalSqlString(false, true, EditedBy));
+                                SqlHelper.AddWithValue(comm, "@EditedBy", SqlDbType.VarChar, EDITEDBY_SIZE, EvalSqlString(false, true, EditedBy));
                                 bAtLeastOneColumnNeedsUpdate = true;
                                 bFirst = false;
                             }
@@ -685,14 +685,14 @@ namespace Zenlavo.Model.Common
                             if ((Details != this._details))
                             {
                                 comm.CommandText += (bFirst ? "" : ",") + "[Details]=@Details";
-                                SqlHelper.AddWithValue(comm, "@Details", SqlDbType.VarChar, 100, EvalSqlString(false, true, Details));
+                                SqlHelper.AddWithValue(comm, "@Details", SqlDbType.VarChar, DETAILS_SIZE, EvalSqlString(false, true, Details));
                                 bAtLeastOneColumnNeedsUpdate = true;
                                 bFirst = false;
                             }
                             if ((Salesperson != this._salesperson))
                             {
                                 comm.CommandText += (bFirst ? "" : ",") + "[Salesperson]=@Salesperson";
-                                SqlHelper.AddWithValue(comm, "@Salesperson", SqlDbType.VarChar, 30, EvalSqlString(false, true, Salesperson));
+                                SqlHelper.AddWithValue(comm, "@Salesperson", SqlDbType.VarChar, SALESPERSON_SIZE, EvalSqlString(false, true, Salesperson));
                                 bAtLeastOneColumnNeedsUpdate = true;
                                 bFirst = false;
                             }
@@ -811,14 +811,14 @@ namespace Zenlavo.Model.Common
                             if ((LMSID != this._lMSID))
                             {
                                 comm.CommandText += (bFirst ? "" : ",") + "[LMSID]=@LMSID";
-                                SqlHelper.AddWithValue(comm, "@LMSID", SqlDbType.VarChar, 18, EvalSqlString(false, true, LMSID));
+                                SqlHelper.AddWithValue(comm, "@LMSID", SqlDbType.VarChar, LMSID_SIZE, EvalSqlString(false, true, LMSID));
                                 bAtLeastOneColumnNeedsUpdate = true;
                                 bFirst = false;
                             }
                             if ((LeadDetails != this._leadDetails))
                             {
                                 comm.CommandText += (bFirst ? "" : ",") + "[LeadDetails]=@LeadDetails";
-                                SqlHelper.AddWithValue(comm, "@LeadDetails", SqlDbType.VarChar, 500, EvalSqlString(false, true, LeadDetails));
+                                SqlHelper.AddWithValue(comm, "@LeadDetails", SqlDbType.VarChar, LEADDETAILS_SIZE, EvalSqlString(false, true, LeadDetails));
                                 bAtLeastOneColumnNeedsUpdate = true;
                                 bFirst = false;
                             }
@@ -877,14 +877,14 @@ namespace Zenlavo.Model.Common
                             // Refresh, and their setters are internal.
                             comm.CommandText = "INSERT INTO [dbo].[CMUPS] ([DateCreated],[CreatedBy],[DateEdited],[EditedBy],[ViewingRights],[CusSeqNum],[Status],[Details],[Salesperson],[Completed],[PotentialSale],[TimeCreated],[TimeEdited],[UpType],[ReturnVisit],[FollowUp],[FollowUpDate],[FollowUpTime],[InterestLevel],[LocationID],[AdSourceID],[PromoID],[Lost],[AssignedToStatus],[DueDate],[LMSID],[LeadDetails]) VALUES (@DateCreated,@CreatedBy,@DateEdited,@EditedBy,@ViewingRights,@CusSeqNum,@Status,@Details,@Salesperson,@Completed,@PotentialSale,@TimeCreated,@TimeEdited,@UpType,@ReturnVisit,@FollowUp,@FollowUpDate,@FollowUpTime,@InterestLevel,@LocationID,@AdSourceID,@PromoID,@Lost,@AssignedToStatus,@DueDate,@LMSID,@LeadDetails)";
                             SqlHelper.AddWithValue(comm, "@DateCreated", DateCreated);
-                            SqlHelper.AddWithValue(comm, "@CreatedBy", SqlDbType.VarChar, 100, EvalSqlString(false, true, CreatedBy));
+                            SqlHelper.AddWithValue(comm, "@CreatedBy", SqlDbType.VarChar, CREATEDBY_SIZE, EvalSqlString(false, true, CreatedBy));
                             SqlHelper.AddWithValue(comm, "@DateEdited", DateEdited);
-                            SqlHelper.AddWithValue(comm, "@EditedBy", SqlDbType.VarChar, 100, EvalSqlString(false, true, EditedBy));
+                            SqlHelper.AddWithValue(comm, "@EditedBy", SqlDbType.VarChar, EDITEDBY_SIZE, EvalSqlString(false, true, EditedBy));
                             SqlHelper.AddWithValue(comm, "@ViewingRights", ViewingRights);
                             SqlHelper.AddWithValue(comm, "@CusSeqNum", CusSeqNum);
                             SqlHelper.AddWithValue(comm, "@Status", Status);
-                            SqlHelper.AddWithValue(comm, "@Details", SqlDbType.VarChar, 100, EvalSqlString(false, true, Details));
-                            SqlHelper.AddWithValue(comm, "@Salesperson", SqlDbType.VarChar, 30, EvalSqlString(false, true, Salesperson));
+                            SqlHelper.AddWithValue(comm, "@Details", SqlDbType.VarChar, DETAILS_SIZE, EvalSqlString(false, true, Details));
+                            SqlHelper.AddWithValue(comm, "@Salesperson", SqlDbType.VarChar, SALESPERSON_SIZE, EvalSqlString(false, true, Salesperson));
                             SqlHelper.AddWithValue(comm, "@Completed", Completed);
                             SqlHelper.AddWithValue(comm, "@PotentialSale", PotentialSale);
                             SqlHelper.AddWithValue(comm, "@TimeCreated", TimeCreated);
@@ -901,8 +901,8 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(comm, "@Lost", Lost);
                             SqlHelper.AddWithValue(comm, "@AssignedToStatus", AssignedToStatus);
                             SqlHelper.AddWithValue(comm, "@DueDate", DueDate);
-                            SqlHelper.AddWithValue(comm, "@LMSID", SqlDbType.VarChar, 18, EvalSqlString(false, true, LMSID));
-                            SqlHelper.AddWithValue(comm, "@LeadDetails", SqlDbType.VarChar, 500, EvalSqlString(false, true, LeadDetails));
+                            SqlHelper.AddWithValue(comm, "@LMSID", SqlDbType.VarChar, LMSID_SIZE, EvalSqlString(false, true, LMSID));
+                            SqlHelper.AddWithValue(comm, "@LeadDetails", SqlDbType.VarChar, LEADDETAILS_SIZE, EvalSqlString(false, true, LeadDetails));
                             SqlResponse sqlResponse = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(comm);
                             operationResponse.AddResult("Save", sqlResponse);
                             if (!sqlResponse.IsError)

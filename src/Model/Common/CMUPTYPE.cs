@@ -246,7 +246,7 @@ namespace Zenlavo.Model.Common
                             if (CreatedBy != _createdBy)
                             {
                                 cmd.CommandText = cmd.CommandText + (firstUpdate ? "" : ",") + "[CreatedBy]=@CreatedBy";
-                                SqlHelper.AddWithValue(cmd, "@CreatedBy", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, CreatedBy));
+                                SqlHelper.AddWithValue(cmd, "@CreatedBy", SqlDbType.VarChar, CREATEDBY_SIZE, AbstractBaseModel.EvalSqlString(false, true, CreatedBy));
                                 doUpdate = true;
                                 firstUpdate = false;
                             }
@@ -262,7 +262,7 @@ namespace Zenlavo.Model.Common
                             if (EditedBy != _editedBy)
                             {
                                 cmd.CommandText = cmd.CommandText + (firstUpdate ? "" : ",") + "[EditedBy]=@EditedBy";
-                                SqlHelper.AddWithValue(cmd, "@EditedBy", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, EditedBy));
+                                SqlHelper.AddWithValue(cmd, "@EditedBy", SqlDbType.VarChar, EDITEDBY_SIZE, AbstractBaseModel.EvalSqlString(false, true, EditedBy));
                                 doUpdate = true;
                                 firstUpdate = false;
                             }
@@ -278,7 +278,7 @@ namespace Zenlavo.Model.Common
                             if (UpType != _upType)
                             {
                                 cmd.CommandText = cmd.CommandText + (firstUpdate ? "" : ",") + "[UpType]=@UpType";
-                                SqlHelper.AddWithValue(cmd, "@UpType", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, UpType));
+                                SqlHelper.AddWithValue(cmd, "@UpType", SqlDbType.VarChar, UPTYPE_SIZE, AbstractBaseModel.EvalSqlString(false, true, UpType));
                                 doUpdate = true;
                                 firstUpdate = false;
                             }
@@ -339,11 +339,11 @@ namespace Zenlavo.Model.Common
                             cmd.CommandText = "INSERT INTO [dbo].[CMUPTYPE] ([DateCreated],[CreatedBy],[DateEdited],[EditedBy],[Status],[UpType]) VALUES (@DateCreated,@CreatedBy,@DateEdited,@EditedBy,@Status,@UpType)";
 
                             SqlHelper.AddWithValue(cmd, "@DateCreated", DateCreated);
-                            SqlHelper.AddWithValue(cmd, "@CreatedBy", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, CreatedBy));
+                            SqlHelper.AddWithValue(cmd, "@CreatedBy", SqlDbType.VarChar, CREATEDBY_SIZE, AbstractBaseModel.EvalSqlString(false, true, CreatedBy));
                             SqlHelper.AddWithValue(cmd, "@DateEdited", DateEdited);
-                            SqlHelper.AddWithValue(cmd, "@EditedBy", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, EditedBy));
+                            SqlHelper.AddWithValue(cmd, "@EditedBy", SqlDbType.VarChar, EDITEDBY_SIZE, AbstractBaseModel.EvalSqlString(false, true, EditedBy));
                             SqlHelper.AddWithValue(cmd, "@Status", Status);
-                            SqlHelper.AddWithValue(cmd, "@UpType", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, UpType));
+                            SqlHelper.AddWithValue(cmd, "@UpType", SqlDbType.VarChar, UPTYPE_SIZE, AbstractBaseModel.EvalSqlString(false, true, UpType));
 
                             SqlResponse response = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
                             result.AddResult("Save", response);

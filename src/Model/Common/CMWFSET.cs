@@ -567,7 +567,7 @@ namespace Zenlavo.Model.Common
                             }
                             if (this.CreatedBy != this._createdBy)
                             {
-                                cmd.CommandText += (first ? "" : ",") + "[CreatedBy]=@CreatedBy"; SqlHelper.AddWithValue(cmd, "@CreatedBy", SqlDbType.VarChar, 100, EvalSqlString(false, true, this.CreatedBy)); doSave = true; first = false;
+                                cmd.CommandText += (first ? "" : ",") + "[CreatedBy]=@CreatedBy"; SqlHelper.AddWithValue(cmd, "@CreatedBy", SqlDbType.VarChar, CREATEDBY_SIZE, EvalSqlString(false, true, this.CreatedBy)); doSave = true; first = false;
                             }
                             if (this.DateEdited != this._dateEdited)
                             {
@@ -579,7 +579,7 @@ namespace Zenlavo.Model.Common
                             }
                             if (this.EditedBy != this._editedBy)
                             {
-                                cmd.CommandText += (first ? "" : ",") + "[EditedBy]=@EditedBy"; SqlHelper.AddWithValue(cmd, "@EditedBy", SqlDbType.VarChar, 100, EvalSqlString(false, true, this.EditedBy)); doSave = true; first = false;
+                                cmd.CommandText += (first ? "" : ",") + "[EditedBy]=@EditedBy"; SqlHelper.AddWithValue(cmd, "@EditedBy", SqlDbType.VarChar, EDITEDBY_SIZE, EvalSqlString(false, true, this.EditedBy)); doSave = true; first = false;
                             }
                             if (this.Status != this._status)
                             {
@@ -591,7 +591,7 @@ namespace Zenlavo.Model.Common
                             }
                             if (this.RelatedTableType != this._relatedTableType)
                             {
-                                cmd.CommandText += (first ? "" : ",") + "[RelatedTableType]=@RelatedTableType"; SqlHelper.AddWithValue(cmd, "@RelatedTableType", SqlDbType.VarChar, 50, EvalSqlString(false, true, this.RelatedTableType)); doSave = true; first = false;
+                                cmd.CommandText += (first ? "" : ",") + "[RelatedTableType]=@RelatedTableType"; SqlHelper.AddWithValue(cmd, "@RelatedTableType", SqlDbType.VarChar, RELATEDTABLETYPE_SIZE, EvalSqlString(false, true, this.RelatedTableType)); doSave = true; first = false;
                             }
                             if (this.RecordSpecificTable != this._recordSpecificTable)
                             {
@@ -603,15 +603,15 @@ namespace Zenlavo.Model.Common
                             }
                             if (this.State != this._state)
                             {
-                                cmd.CommandText += (first ? "" : ",") + "[State]=@State"; SqlHelper.AddWithValue(cmd, "@State", SqlDbType.VarChar, 2, EvalSqlString(false, true, this.State)); doSave = true; first = false;
+                                cmd.CommandText += (first ? "" : ",") + "[State]=@State"; SqlHelper.AddWithValue(cmd, "@State", SqlDbType.VarChar, STATE_SIZE, EvalSqlString(false, true, this.State)); doSave = true; first = false;
                             }
                             if (this.ActionType != this._actionType)
                             {
-                                cmd.CommandText += (first ? "" : ",") + "[ActionType]=@ActionType"; SqlHelper.AddWithValue(cmd, "@ActionType", SqlDbType.VarChar, 25, EvalSqlString(false, true, this.ActionType)); doSave = true; first = false;
+                                cmd.CommandText += (first ? "" : ",") + "[ActionType]=@ActionType"; SqlHelper.AddWithValue(cmd, "@ActionType", SqlDbType.VarChar, ACTIONTYPE_SIZE, EvalSqlString(false, true, this.ActionType)); doSave = true; first = false;
                             }
                             if (this.Action != this._action)
                             {
-                                cmd.CommandText += (first ? "" : ",") + "[Action]=@Action"; SqlHelper.AddWithValue(cmd, "@Action", SqlDbType.VarChar, 50, EvalSqlString(false, true, this.Action)); doSave = true; first = false;
+                                cmd.CommandText += (first ? "" : ",") + "[Action]=@Action"; SqlHelper.AddWithValue(cmd, "@Action", SqlDbType.VarChar, ACTION_SIZE, EvalSqlString(false, true, this.Action)); doSave = true; first = false;
                             }
                             if (this.ReportID != this._reportID)
                             {
@@ -627,19 +627,19 @@ namespace Zenlavo.Model.Common
                             }
                             if (this.AssignedTo != this._assignedTo)
                             {
-                                cmd.CommandText += (first ? "" : ",") + "[AssignedTo]=@AssignedTo"; SqlHelper.AddWithValue(cmd, "@AssignedTo", SqlDbType.VarChar, 100, EvalSqlString(false, true, this.AssignedTo)); doSave = true; first = false;
+                                cmd.CommandText += (first ? "" : ",") + "[AssignedTo]=@AssignedTo"; SqlHelper.AddWithValue(cmd, "@AssignedTo", SqlDbType.VarChar, ASSIGNEDTO_SIZE, EvalSqlString(false, true, this.AssignedTo)); doSave = true; first = false;
                             }
                             if (this.AttachFile != this._attachFile)
                             {
-                                cmd.CommandText += (first ? "" : ",") + "[AttachFile]=@AttachFile"; SqlHelper.AddWithValue(cmd, "@AttachFile", SqlDbType.VarChar, 500, EvalSqlString(false, true, this.AttachFile)); doSave = true; first = false;
+                                cmd.CommandText += (first ? "" : ",") + "[AttachFile]=@AttachFile"; SqlHelper.AddWithValue(cmd, "@AttachFile", SqlDbType.VarChar, ATTACHFILE_SIZE, EvalSqlString(false, true, this.AttachFile)); doSave = true; first = false;
                             }
                             if (this.Details != this._details)
                             {
-                                cmd.CommandText += (first ? "" : ",") + "[Details]=@Details"; SqlHelper.AddWithValue(cmd, "@Details", SqlDbType.VarChar, 500, EvalSqlString(false, true, this.Details)); doSave = true; first = false;
+                                cmd.CommandText += (first ? "" : ",") + "[Details]=@Details"; SqlHelper.AddWithValue(cmd, "@Details", SqlDbType.VarChar, DETAILS_SIZE, EvalSqlString(false, true, this.Details)); doSave = true; first = false;
                             }
                             if (this.OutcomeRecordType != this._outcomeRecordType)
                             {
-                                cmd.CommandText += (first ? "" : ",") + "[OutcomeRecordType]=@OutcomeRecordType"; SqlHelper.AddWithValue(cmd, "@OutcomeRecordType", SqlDbType.VarChar, 50, EvalSqlString(false, true, this.OutcomeRecordType)); doSave = true; first = false;
+                                cmd.CommandText += (first ? "" : ",") + "[OutcomeRecordType]=@OutcomeRecordType"; SqlHelper.AddWithValue(cmd, "@OutcomeRecordType", SqlDbType.VarChar, OUTCOMERECORDTYPE_SIZE, EvalSqlString(false, true, this.OutcomeRecordType)); doSave = true; first = false;
                             }
                             if (this.AutoGenerate != this._autoGenerate)
                             {
@@ -715,25 +715,25 @@ namespace Zenlavo.Model.Common
 
                             SqlHelper.AddWithValue(cmd, "@DateCreated", this.DateCreated);
                             SqlHelper.AddWithValue(cmd, "@TimeCreated", this.TimeCreated);
-                            SqlHelper.AddWithValue(cmd, "@CreatedBy", SqlDbType.VarChar, 100, EvalSqlString(false, true, this.CreatedBy));
+                            SqlHelper.AddWithValue(cmd, "@CreatedBy", SqlDbType.VarChar, CREATEDBY_SIZE, EvalSqlString(false, true, this.CreatedBy));
                             SqlHelper.AddWithValue(cmd, "@DateEdited", this.DateEdited);
                             SqlHelper.AddWithValue(cmd, "@TimeEdited", this.TimeEdited);
-                            SqlHelper.AddWithValue(cmd, "@EditedBy", SqlDbType.VarChar, 100, EvalSqlString(false, true, this.EditedBy));
+                            SqlHelper.AddWithValue(cmd, "@EditedBy", SqlDbType.VarChar, EDITEDBY_SIZE, EvalSqlString(false, true, this.EditedBy));
                             SqlHelper.AddWithValue(cmd, "@Status", this.Status);
                             SqlHelper.AddWithValue(cmd, "@RelatedTable", this.RelatedTable);
-                            SqlHelper.AddWithValue(cmd, "@RelatedTableType", SqlDbType.VarChar, 50, EvalSqlString(false, true, this.RelatedTableType));
+                            SqlHelper.AddWithValue(cmd, "@RelatedTableType", SqlDbType.VarChar, RELATEDTABLETYPE_SIZE, EvalSqlString(false, true, this.RelatedTableType));
                             SqlHelper.AddWithValue(cmd, "@RecordSpecificTable", this.RecordSpecificTable);
                             SqlHelper.AddWithValue(cmd, "@RecordSpecificID", this.RecordSpecificID);
-                            SqlHelper.AddWithValue(cmd, "@State", SqlDbType.VarChar, 2, EvalSqlString(false, true, this.State));
-                            SqlHelper.AddWithValue(cmd, "@ActionType", SqlDbType.VarChar, 25, EvalSqlString(false, true, this.ActionType));
-                            SqlHelper.AddWithValue(cmd, "@Action", SqlDbType.VarChar, 50, EvalSqlString(false, true, this.Action));
+                            SqlHelper.AddWithValue(cmd, "@State", SqlDbType.VarChar, STATE_SIZE, EvalSqlString(false, true, this.State));
+                            SqlHelper.AddWithValue(cmd, "@ActionType", SqlDbType.VarChar, ACTIONTYPE_SIZE, EvalSqlString(false, true, this.ActionType));
+                            SqlHelper.AddWithValue(cmd, "@Action", SqlDbType.VarChar, ACTION_SIZE, EvalSqlString(false, true, this.Action));
                             SqlHelper.AddWithValue(cmd, "@ReportID", this.ReportID);
                             SqlHelper.AddWithValue(cmd, "@LeadDateToUse", this.LeadDateToUse);
                             SqlHelper.AddWithValue(cmd, "@LeadDays", this.LeadDays);
-                            SqlHelper.AddWithValue(cmd, "@AssignedTo", SqlDbType.VarChar, 100, EvalSqlString(false, true, this.AssignedTo));
-                            SqlHelper.AddWithValue(cmd, "@AttachFile", SqlDbType.VarChar, 500, EvalSqlString(false, true, this.AttachFile));
-                            SqlHelper.AddWithValue(cmd, "@Details", SqlDbType.VarChar, 500, EvalSqlString(false, true, this.Details));
-                            SqlHelper.AddWithValue(cmd, "@OutcomeRecordType", SqlDbType.VarChar, 50, EvalSqlString(false, true, this.OutcomeRecordType));
+                            SqlHelper.AddWithValue(cmd, "@AssignedTo", SqlDbType.VarChar, ASSIGNEDTO_SIZE, EvalSqlString(false, true, this.AssignedTo));
+                            SqlHelper.AddWithValue(cmd, "@AttachFile", SqlDbType.VarChar, ATTACHFILE_SIZE, EvalSqlString(false, true, this.AttachFile));
+                            SqlHelper.AddWithValue(cmd, "@Details", SqlDbType.VarChar, DETAILS_SIZE, EvalSqlString(false, true, this.Details));
+                            SqlHelper.AddWithValue(cmd, "@OutcomeRecordType", SqlDbType.VarChar, OUTCOMERECORDTYPE_SIZE, EvalSqlString(false, true, this.OutcomeRecordType));
                             SqlHelper.AddWithValue(cmd, "@AutoGenerate", this.AutoGenerate);
                             SqlResponse sqlResponse = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
                             operationResponseList.AddResult("Save", sqlResponse);

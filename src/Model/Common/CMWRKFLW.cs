@@ -533,7 +533,7 @@ namespace Zenlavo.Model.Common
 								cmd.CommandText += ((!first) ? "," : "") + "[CreatedBy]=@CreatedBy";
 								// Strings are passed as VarChar with the column length, so the
 								// size given here must match the table definition.
-								SqlHelper.AddWithValue(cmd, "@CreatedBy", SqlDbType.VarChar, 100, EvalSqlString(false, true, CreatedBy));
+								SqlHelper.AddWithValue(cmd, "@CreatedBy", SqlDbType.VarChar, CREATEDBY_SIZE, EvalSqlString(false, true, CreatedBy));
 								somethingSet = true;
 								first = false;
 							}
@@ -554,7 +554,7 @@ namespace Zenlavo.Model.Common
 							if (EditedBy != _editedBy)
 							{
 								cmd.CommandText += ((!first) ? "," : "") + "[EditedBy]=@EditedBy";
-								SqlHelper.AddWithValue(cmd, "@EditedBy", SqlDbType.VarChar, 100, EvalSqlString(false, true, EditedBy));
+								SqlHelper.AddWithValue(cmd, "@EditedBy", SqlDbType.VarChar, EDITEDBY_SIZE, EvalSqlString(false, true, EditedBy));
 								somethingSet = true;
 								first = false;
 							}
@@ -589,14 +589,14 @@ namespace Zenlavo.Model.Common
 							if (ActionType != _actionType)
 							{
 								cmd.CommandText += ((!first) ? "," : "") + "[ActionType]=@ActionType";
-								SqlHelper.AddWithValue(cmd, "@ActionType", SqlDbType.VarChar, 25, EvalSqlString(false, true, ActionType));
+								SqlHelper.AddWithValue(cmd, "@ActionType", SqlDbType.VarChar, ACTIONTYPE_SIZE, EvalSqlString(false, true, ActionType));
 								somethingSet = true;
 								first = false;
 							}
 							if (Action != _action)
 							{
 								cmd.CommandText += ((!first) ? "," : "") + "[Action]=@Action";
-								SqlHelper.AddWithValue(cmd, "@Action", SqlDbType.VarChar, 50, EvalSqlString(false, true, Action));
+								SqlHelper.AddWithValue(cmd, "@Action", SqlDbType.VarChar, ACTION_SIZE, EvalSqlString(false, true, Action));
 								somethingSet = true;
 								first = false;
 							}
@@ -666,7 +666,7 @@ namespace Zenlavo.Model.Common
 							if (AssignedTo != _assignedTo)
 							{
 								cmd.CommandText += ((!first) ? "," : "") + "[AssignedTo]=@AssignedTo";
-								SqlHelper.AddWithValue(cmd, "@AssignedTo", SqlDbType.VarChar, 100, EvalSqlString(false, true, AssignedTo));
+								SqlHelper.AddWithValue(cmd, "@AssignedTo", SqlDbType.VarChar, ASSIGNEDTO_SIZE, EvalSqlString(false, true, AssignedTo));
 								somethingSet = true;
 								first = false;
 							}
@@ -680,7 +680,7 @@ namespace Zenlavo.Model.Common
 							if (Details != _details)
 							{
 								cmd.CommandText += ((!first) ? "," : "") + "[Details]=@Details";
-								SqlHelper.AddWithValue(cmd, "@Details", SqlDbType.VarChar, 500, EvalSqlString(false, true, Details));
+								SqlHelper.AddWithValue(cmd, "@Details", SqlDbType.VarChar, DETAILS_SIZE, EvalSqlString(false, true, Details));
 								somethingSet = true;
 								first = false;
 							}
@@ -708,14 +708,14 @@ namespace Zenlavo.Model.Common
 							if (AttachFile != _attachFile)
 							{
 								cmd.CommandText += ((!first) ? "," : "") + "[AttachFile]=@AttachFile";
-								SqlHelper.AddWithValue(cmd, "@AttachFile", SqlDbType.VarChar, 500, EvalSqlString(false, true, AttachFile));
+								SqlHelper.AddWithValue(cmd, "@AttachFile", SqlDbType.VarChar, ATTACHFILE_SIZE, EvalSqlString(false, true, AttachFile));
 								somethingSet = true;
 								first = false;
 							}
 							if (OutcomeRecordType != _outcomeRecordType)
 							{
 								cmd.CommandText += ((!first) ? "," : "") + "[OutcomeRecordType]=@OutcomeRecordType";
-								SqlHelper.AddWithValue(cmd, "@OutcomeRecordType", SqlDbType.VarChar, 50, EvalSqlString(false, true, OutcomeRecordType));
+								SqlHelper.AddWithValue(cmd, "@OutcomeRecordType", SqlDbType.VarChar, OUTCOMERECORDTYPE_SIZE, EvalSqlString(false, true, OutcomeRecordType));
 								somethingSet = true;
 								first = false;
 							}
@@ -797,16 +797,16 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(cmd, "@WFSetID", WFSetID);
 							SqlHelper.AddWithValue(cmd, "@DateCreated", DateCreated);
 							SqlHelper.AddWithValue(cmd, "@TimeCreated", TimeCreated);
-							SqlHelper.AddWithValue(cmd, "@CreatedBy", SqlDbType.VarChar, 100, EvalSqlString(false, true, CreatedBy));
+							SqlHelper.AddWithValue(cmd, "@CreatedBy", SqlDbType.VarChar, CREATEDBY_SIZE, EvalSqlString(false, true, CreatedBy));
 							SqlHelper.AddWithValue(cmd, "@DateEdited", DateEdited);
 							SqlHelper.AddWithValue(cmd, "@TimeEdited", TimeEdited);
-							SqlHelper.AddWithValue(cmd, "@EditedBy", SqlDbType.VarChar, 100, EvalSqlString(false, true, EditedBy));
+							SqlHelper.AddWithValue(cmd, "@EditedBy", SqlDbType.VarChar, EDITEDBY_SIZE, EvalSqlString(false, true, EditedBy));
 							SqlHelper.AddWithValue(cmd, "@ViewingRights", ViewingRights);
 							SqlHelper.AddWithValue(cmd, "@Status", Status);
 							SqlHelper.AddWithValue(cmd, "@RelatedTable", RelatedTable);
 							SqlHelper.AddWithValue(cmd, "@RelatedTableID", RelatedTableID);
-							SqlHelper.AddWithValue(cmd, "@ActionType", SqlDbType.VarChar, 25, EvalSqlString(false, true, ActionType));
-							SqlHelper.AddWithValue(cmd, "@Action", SqlDbType.VarChar, 50, EvalSqlString(false, true, Action));
+							SqlHelper.AddWithValue(cmd, "@ActionType", SqlDbType.VarChar, ACTIONTYPE_SIZE, EvalSqlString(false, true, ActionType));
+							SqlHelper.AddWithValue(cmd, "@Action", SqlDbType.VarChar, ACTION_SIZE, EvalSqlString(false, true, Action));
 							SqlHelper.AddWithValue(cmd, "@ReportID", ReportID);
 							SqlHelper.AddWithValue(cmd, "@LeadDateToUse", LeadDateToUse);
 							SqlHelper.AddWithValue(cmd, "@LeadDate", LeadDate);
@@ -816,14 +816,14 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(cmd, "@DueDate", DueDate);
 							SqlHelper.AddWithValue(cmd, "@Completed", Completed);
 							SqlHelper.AddWithValue(cmd, "@Priority", Priority);
-							SqlHelper.AddWithValue(cmd, "@AssignedTo", SqlDbType.VarChar, 100, EvalSqlString(false, true, AssignedTo));
+							SqlHelper.AddWithValue(cmd, "@AssignedTo", SqlDbType.VarChar, ASSIGNEDTO_SIZE, EvalSqlString(false, true, AssignedTo));
 							SqlHelper.AddWithValue(cmd, "@AssignedToStatus", AssignedToStatus);
-							SqlHelper.AddWithValue(cmd, "@Details", SqlDbType.VarChar, 500, EvalSqlString(false, true, Details));
+							SqlHelper.AddWithValue(cmd, "@Details", SqlDbType.VarChar, DETAILS_SIZE, EvalSqlString(false, true, Details));
 							SqlHelper.AddWithValue(cmd, "@Reminder", Reminder);
 							SqlHelper.AddWithValue(cmd, "@ReminderDate", ReminderDate);
 							SqlHelper.AddWithValue(cmd, "@ReminderTime", ReminderTime);
-							SqlHelper.AddWithValue(cmd, "@AttachFile", SqlDbType.VarChar, 500, EvalSqlString(false, true, AttachFile));
-							SqlHelper.AddWithValue(cmd, "@OutcomeRecordType", SqlDbType.VarChar, 50, EvalSqlString(false, true, OutcomeRecordType));
+							SqlHelper.AddWithValue(cmd, "@AttachFile", SqlDbType.VarChar, ATTACHFILE_SIZE, EvalSqlString(false, true, AttachFile));
+							SqlHelper.AddWithValue(cmd, "@OutcomeRecordType", SqlDbType.VarChar, OUTCOMERECORDTYPE_SIZE, EvalSqlString(false, true, OutcomeRecordType));
 							SqlHelper.AddWithValue(cmd, "@SecondRelatedTable", SecondRelatedTable);
 							SqlHelper.AddWithValue(cmd, "@SecondRelatedTableID", SecondRelatedTableID);
 

@@ -326,7 +326,7 @@ namespace Zenlavo.Model.Common
                             if (this.CertificateNumber != this._certificateNumber)
                             {
                                 cmd.CommandText += (isFirst ? "" : ",") +"[CertificateNumber]=@CertificateNumber";
-                                SqlHelper.AddWithValue(cmd, "@CertificateNumber", SqlDbType.VarChar, 60, EvalSqlString(false,true,this.CertificateNumber));
+                                SqlHelper.AddWithValue(cmd, "@CertificateNumber", SqlDbType.VarChar, CERTIFICATENUMBER_SIZE, EvalSqlString(false,true,this.CertificateNumber));
                                 doSave = true;
                                 isFirst = false;
                             }
@@ -406,7 +406,7 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(cmd, "@CertificationType", this.CertificationType);
                             SqlHelper.AddWithValue(cmd, "@FileCode", this.FileCode);
                             SqlHelper.AddWithValue(cmd, "@ExpirationDate", this.ExpirationDate);
-                            SqlHelper.AddWithValue(cmd, "@CertificateNumber", SqlDbType.VarChar, 60, EvalSqlString(false,true,this.CertificateNumber));
+                            SqlHelper.AddWithValue(cmd, "@CertificateNumber", SqlDbType.VarChar, CERTIFICATENUMBER_SIZE, EvalSqlString(false,true,this.CertificateNumber));
                             SqlHelper.AddWithValue(cmd, "@CustomerSeqNum", this.CustomerSeqNum);
                             SqlHelper.AddWithValue(cmd, "@CustShipSeqNum", this.CustShipSeqNum);
                             SqlResponse saveResponse = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);

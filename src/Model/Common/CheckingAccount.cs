@@ -273,13 +273,13 @@ namespace Zenlavo.Model.Common {
                             // cached at load, so only edited columns are written.
                             if (this.ActCode != this._actCode) {
                                 cmd.CommandText += $"{(first ? "" : ",")}[ActCode]=@ActCode";
-                                SqlHelper.AddWithValue(cmd, "@ActCode", System.Data.SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, ActCode));
+                                SqlHelper.AddWithValue(cmd, "@ActCode", System.Data.SqlDbType.VarChar, ACTCODE_SIZE, AbstractBaseModel.EvalSqlString(false, true, ActCode));
                                 dirty = true;
                                 first = false;
                             }
                             if (this.Micr != this._micr) {
                                 cmd.CommandText += $"{(first ? "" : ",")}[Micr]=@Micr";
-                                SqlHelper.AddWithValue(cmd, "@Micr", System.Data.SqlDbType.VarChar, 60, AbstractBaseModel.EvalSqlString(false, true, Micr));
+                                SqlHelper.AddWithValue(cmd, "@Micr", System.Data.SqlDbType.VarChar, MICR_SIZE, AbstractBaseModel.EvalSqlString(false, true, Micr));
                                 dirty = true;
                                 first = false;
                             }
@@ -291,13 +291,13 @@ namespace Zenlavo.Model.Common {
                             }
                             if (this.BankName != this._bankName) {
                                 cmd.CommandText += $"{(first ? "" : ",")}[BankName]=@BankName";
-                                SqlHelper.AddWithValue(cmd, "@BankName", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, BankName));
+                                SqlHelper.AddWithValue(cmd, "@BankName", System.Data.SqlDbType.VarChar, BANKNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, BankName));
                                 dirty = true;
                                 first = false;
                             }
                             if (this.Frac_Routing != this._frac_Routing) {
                                 cmd.CommandText += $"{(first ? "" : ",")}[Frac_Routing]=@Frac_Routing";
-                                SqlHelper.AddWithValue(cmd, "@Frac_Routing", System.Data.SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, Frac_Routing));
+                                SqlHelper.AddWithValue(cmd, "@Frac_Routing", System.Data.SqlDbType.VarChar, FRAC_ROUTING_SIZE, AbstractBaseModel.EvalSqlString(false, true, Frac_Routing));
                                 dirty = true;
                                 first = false;
                             }
@@ -343,11 +343,11 @@ namespace Zenlavo.Model.Common {
 
                         if (!operationResponseList.IsError) {
                             cmd.CommandText = "INSERT INTO [dbo].[MICR] ([ActCode],[Micr],[ActType],[BankName],[Frac_Routing]) VALUES (@ActCode,@Micr,@ActType,@BankName,@Frac_Routing)";
-                            SqlHelper.AddWithValue(cmd, "@ActCode", System.Data.SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, ActCode));
-                            SqlHelper.AddWithValue(cmd, "@Micr", System.Data.SqlDbType.VarChar, 60, AbstractBaseModel.EvalSqlString(false, true, Micr));
+                            SqlHelper.AddWithValue(cmd, "@ActCode", System.Data.SqlDbType.VarChar, ACTCODE_SIZE, AbstractBaseModel.EvalSqlString(false, true, ActCode));
+                            SqlHelper.AddWithValue(cmd, "@Micr", System.Data.SqlDbType.VarChar, MICR_SIZE, AbstractBaseModel.EvalSqlString(false, true, Micr));
                             SqlHelper.AddWithValue(cmd, "@ActType", ActType);
-                            SqlHelper.AddWithValue(cmd, "@BankName", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, BankName));
-                            SqlHelper.AddWithValue(cmd, "@Frac_Routing", System.Data.SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, Frac_Routing));
+                            SqlHelper.AddWithValue(cmd, "@BankName", System.Data.SqlDbType.VarChar, BANKNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, BankName));
+                            SqlHelper.AddWithValue(cmd, "@Frac_Routing", System.Data.SqlDbType.VarChar, FRAC_ROUTING_SIZE, AbstractBaseModel.EvalSqlString(false, true, Frac_Routing));
 
                             SqlResponse response = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
                             operationResponseList.AddResult("Save", response);

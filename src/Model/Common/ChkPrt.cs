@@ -397,25 +397,25 @@ namespace Zenlavo.Model.Common
 							// refresh.
 							if ( SUPPLIER != _sUPPLIER ) {   // String Case varchar,nullable
 								cmd.CommandText += ( first ? "" : "," ) + "[SUPPLIER]=@SUPPLIER";
-								SqlHelper.AddWithValue(cmd, "@SUPPLIER", System.Data.SqlDbType.VarChar, 80, EvalSqlString(false, true, SUPPLIER));
+								SqlHelper.AddWithValue(cmd, "@SUPPLIER", System.Data.SqlDbType.VarChar, SUPPLIER_SIZE, EvalSqlString(false, true, SUPPLIER));
 								needsUpdate = true;
 								first = false;
 							}
 							if ( INV_NUM != _iNV_NUM ) {   // String Case varchar,nullable
 								cmd.CommandText += ( first ? "" : "," ) + "[INV_NUM]=@INV_NUM";
-								SqlHelper.AddWithValue(cmd, "@INV_NUM", System.Data.SqlDbType.VarChar, 22, EvalSqlString(false, true, INV_NUM));
+								SqlHelper.AddWithValue(cmd, "@INV_NUM", System.Data.SqlDbType.VarChar, INV_NUM_SIZE, EvalSqlString(false, true, INV_NUM));
 								needsUpdate = true;
 								first = false;
 							}
 							if ( PAY_TO != _pAY_TO ) {   // String Case varchar,nullable
 								cmd.CommandText += ( first ? "" : "," ) + "[PAY_TO]=@PAY_TO";
-								SqlHelper.AddWithValue(cmd, "@PAY_TO", System.Data.SqlDbType.VarChar, 80, EvalSqlString(true, true, PAY_TO));
+								SqlHelper.AddWithValue(cmd, "@PAY_TO", System.Data.SqlDbType.VarChar, PAY_TO_SIZE, EvalSqlString(true, true, PAY_TO));
 								needsUpdate = true;
 								first = false;
 							}
 							if ( CHK_NUM != _cHK_NUM ) {   // String Case varchar,nullable
 								cmd.CommandText += ( first ? "" : "," ) + "[CHK_NUM]=@CHK_NUM";
-								SqlHelper.AddWithValue(cmd, "@CHK_NUM", System.Data.SqlDbType.VarChar, 6, EvalSqlString(true, true, CHK_NUM));
+								SqlHelper.AddWithValue(cmd, "@CHK_NUM", System.Data.SqlDbType.VarChar, CHK_NUM_SIZE, EvalSqlString(true, true, CHK_NUM));
 								needsUpdate = true;
 								first = false;
 							}
@@ -493,10 +493,10 @@ namespace Zenlavo.Model.Common
 						if ( !opr.IsError ) {
 							cmd.CommandText = "INSERT INTO [dbo].[ChkPrt] ([SUPPLIER],[INV_NUM],[PAY_TO],[CHK_NUM],[DISCAMT],[AMTTOPAY],[DUE_DATE],[INV_DATE],[APSeqNum]) VALUES (@SUPPLIER,@INV_NUM,@PAY_TO,@CHK_NUM,@DISCAMT,@AMTTOPAY,@DUE_DATE,@INV_DATE,@APSeqNum)";
 
-							SqlHelper.AddWithValue(cmd, "@SUPPLIER", System.Data.SqlDbType.VarChar, 80, EvalSqlString(false, true, SUPPLIER));
-							SqlHelper.AddWithValue(cmd, "@INV_NUM", System.Data.SqlDbType.VarChar, 22, EvalSqlString(false, true, INV_NUM));
-							SqlHelper.AddWithValue(cmd, "@PAY_TO", System.Data.SqlDbType.VarChar, 80, EvalSqlString(true, true, PAY_TO));
-							SqlHelper.AddWithValue(cmd, "@CHK_NUM", System.Data.SqlDbType.VarChar, 6, EvalSqlString(true, true, CHK_NUM));
+							SqlHelper.AddWithValue(cmd, "@SUPPLIER", System.Data.SqlDbType.VarChar, SUPPLIER_SIZE, EvalSqlString(false, true, SUPPLIER));
+							SqlHelper.AddWithValue(cmd, "@INV_NUM", System.Data.SqlDbType.VarChar, INV_NUM_SIZE, EvalSqlString(false, true, INV_NUM));
+							SqlHelper.AddWithValue(cmd, "@PAY_TO", System.Data.SqlDbType.VarChar, PAY_TO_SIZE, EvalSqlString(true, true, PAY_TO));
+							SqlHelper.AddWithValue(cmd, "@CHK_NUM", System.Data.SqlDbType.VarChar, CHK_NUM_SIZE, EvalSqlString(true, true, CHK_NUM));
 							SqlHelper.AddWithValue(cmd, "@DISCAMT", DISCAMT);
 							SqlHelper.AddWithValue(cmd, "@AMTTOPAY", AMTTOPAY);
 							SqlHelper.AddWithValue(cmd, "@DUE_DATE", DUE_DATE);

@@ -317,7 +317,7 @@ namespace Zenlavo.Model.Common
                 sqlCommand.CommandText += (isFirstColumn ? "" : ",") + "[ActCode]=@ActCode";
                 // The parameter size matches ACTCODE_SIZE. Change both together if the column
                 // width changes.
-                SqlHelper.AddWithValue(sqlCommand, "@ActCode", SqlDbType.VarChar, 6, EvalSqlString(false, true, ActCode));
+                SqlHelper.AddWithValue(sqlCommand, "@ActCode", SqlDbType.VarChar, ACTCODE_SIZE, EvalSqlString(false, true, ActCode));
                 hasColumnsToUpdate = true;
                 isFirstColumn = false;
               }
@@ -326,21 +326,21 @@ namespace Zenlavo.Model.Common
                 sqlCommand.CommandText += (isFirstColumn ? "" : ",") + "[SubstCode]=@SubstCode";
                 // The first EvalSqlString argument is true only for SubstCode, which is the one
                 // nullable string column here.
-                SqlHelper.AddWithValue(sqlCommand, "@SubstCode", SqlDbType.VarChar, 4, EvalSqlString(true, true, SubstCode));
+                SqlHelper.AddWithValue(sqlCommand, "@SubstCode", SqlDbType.VarChar, SUBSTCODE_SIZE, EvalSqlString(true, true, SubstCode));
                 hasColumnsToUpdate = true;
                 isFirstColumn = false;
               }
               if (ActName != _actName)
               {
                 sqlCommand.CommandText += (isFirstColumn ? "" : ",") + "[ActName]=@ActName";
-                SqlHelper.AddWithValue(sqlCommand, "@ActName", SqlDbType.VarChar, 30, EvalSqlString(false, true, ActName));
+                SqlHelper.AddWithValue(sqlCommand, "@ActName", SqlDbType.VarChar, ACTNAME_SIZE, EvalSqlString(false, true, ActName));
                 hasColumnsToUpdate = true;
                 isFirstColumn = false;
               }
               if (ActType != _actType)
               {
                 sqlCommand.CommandText += (isFirstColumn ? "" : ",") + "[ActType]=@ActType";
-                SqlHelper.AddWithValue(sqlCommand, "@ActType", SqlDbType.VarChar, 2, EvalSqlString(false, true, ActType));
+                SqlHelper.AddWithValue(sqlCommand, "@ActType", SqlDbType.VarChar, ACTTYPE_SIZE, EvalSqlString(false, true, ActType));
                 hasColumnsToUpdate = true;
                 isFirstColumn = false;
               }
@@ -532,10 +532,10 @@ namespace Zenlavo.Model.Common
                                      + "VALUES "
                                      + "(@ActCode,@SubstCode,@ActName,@ActType,@DCBal,@CarryFwdBal,@CompareYTD,@Budget1,@Budget2,@Budget3,@Budget4,@Budget5,@Budget6,@Budget7,@Budget8,@Budget9,@Budget10,@Budget11,@Budget12,@Budget13,@InActive,@CFSActType,@GSTCodeSeqNum)";
 
-              SqlHelper.AddWithValue(sqlCommand, "@ActCode", SqlDbType.VarChar, 6, EvalSqlString(false, true, ActCode));
-              SqlHelper.AddWithValue(sqlCommand, "@SubstCode", SqlDbType.VarChar, 4, EvalSqlString(true, true, SubstCode));
-              SqlHelper.AddWithValue(sqlCommand, "@ActName", SqlDbType.VarChar, 30, EvalSqlString(false, true, ActName));
-              SqlHelper.AddWithValue(sqlCommand, "@ActType", SqlDbType.VarChar, 2, EvalSqlString(false, true, ActType));
+              SqlHelper.AddWithValue(sqlCommand, "@ActCode", SqlDbType.VarChar, ACTCODE_SIZE, EvalSqlString(false, true, ActCode));
+              SqlHelper.AddWithValue(sqlCommand, "@SubstCode", SqlDbType.VarChar, SUBSTCODE_SIZE, EvalSqlString(true, true, SubstCode));
+              SqlHelper.AddWithValue(sqlCommand, "@ActName", SqlDbType.VarChar, ACTNAME_SIZE, EvalSqlString(false, true, ActName));
+              SqlHelper.AddWithValue(sqlCommand, "@ActType", SqlDbType.VarChar, ACTTYPE_SIZE, EvalSqlString(false, true, ActType));
               SqlHelper.AddWithValue(sqlCommand, "@DCBal", DCBal);
               SqlHelper.AddWithValue(sqlCommand, "@CarryFwdBal", CarryFwdBal);
               SqlHelper.AddWithValue(sqlCommand, "@CompareYTD", CompareYTD);

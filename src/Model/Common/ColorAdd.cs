@@ -637,14 +637,14 @@ namespace Zenlavo.Model.Common {
 							if (this.ColorNum != _colorNum)
 							{
 								command.CommandText += (first ? "" : ",") + "[ColorNum]=@ColorNum";
-								SqlHelper.AddWithValue(command, "@ColorNum", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.ColorNum));
+								SqlHelper.AddWithValue(command, "@ColorNum", SqlDbType.VarChar, COLORNUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.ColorNum));
 								haschanges = true;
 								first = false;
 							}
 							if (this.PrivColorNum != _privColorNum)
 							{
 								command.CommandText += (first ? "" : ",") + "[PrivColorNum]=@PrivColorNum";
-								SqlHelper.AddWithValue(command, "@PrivColorNum", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.PrivColorNum));
+								SqlHelper.AddWithValue(command, "@PrivColorNum", SqlDbType.VarChar, PRIVCOLORNUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.PrivColorNum));
 								haschanges = true;
 								first = false;
 							}
@@ -731,8 +731,8 @@ namespace Zenlavo.Model.Common {
 							command.CommandText = "INSERT INTO [dbo].[ColorAdd] ([PriceListSeqNum],[ColorSeqNum],[ColorNum],[PrivColorNum],[ColorType],[Status],[InActiveDate],[TransDate],[GWPrivColorNum]) VALUES (@PriceListSeqNum,@ColorSeqNum,@ColorNum,@PrivColorNum,@ColorType,@Status,@InActiveDate,@TransDate,@GWPrivColorNum)";
 							SqlHelper.AddWithValue(command, "@PriceListSeqNum", this.PriceListSeqNum);
 							SqlHelper.AddWithValue(command, "@ColorSeqNum", this.ColorSeqNum);
-							SqlHelper.AddWithValue(command, "@ColorNum", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.ColorNum));
-							SqlHelper.AddWithValue(command, "@PrivColorNum", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.PrivColorNum));
+							SqlHelper.AddWithValue(command, "@ColorNum", SqlDbType.VarChar, COLORNUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.ColorNum));
+							SqlHelper.AddWithValue(command, "@PrivColorNum", SqlDbType.VarChar, PRIVCOLORNUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.PrivColorNum));
 							SqlHelper.AddWithValue(command, "@ColorType", this.ColorType);
 							SqlHelper.AddWithValue(command, "@Status", this.Status);
 							SqlHelper.AddWithValue(command, "@InActiveDate", this.InActiveDate);

@@ -373,7 +373,7 @@ namespace Zenlavo.Model.Common
 			                {
 				                cmd.CommandText += (first?"":",") + "[Comment]=@Comment" ;
                                 // Comment is sent as VarChar(50), matching COMMENT_SIZE.
-                                SqlHelper.AddWithValue(cmd, "@Comment", SqlDbType.VarChar, 50, EvalSqlString(true, true, Comment));
+                                SqlHelper.AddWithValue(cmd, "@Comment", SqlDbType.VarChar, COMMENT_SIZE, EvalSqlString(true, true, Comment));
                                 updated = true;
                                 first = false;
 			                }
@@ -482,7 +482,7 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(cmd, "@DateFrom", DateFrom);
 							SqlHelper.AddWithValue(cmd, "@DateTo", DateTo);
 							SqlHelper.AddWithValue(cmd, "@Active", Active);
-							SqlHelper.AddWithValue(cmd, "@Comment", SqlDbType.VarChar, 50, EvalSqlString(true, true, Comment));
+							SqlHelper.AddWithValue(cmd, "@Comment", SqlDbType.VarChar, COMMENT_SIZE, EvalSqlString(true, true, Comment));
 							SqlHelper.AddWithValue(cmd, "@PackageType", SqlDbType.Char, 2, EvalSqlString(true, true, PackageType));
 							SqlHelper.AddWithValue(cmd, "@PackageUOM", SqlDbType.Char, 2, EvalSqlString(true, true, PackageUOM));
 							SqlHelper.AddWithValue(cmd, "@StoreCode", StoreCode);

@@ -605,7 +605,7 @@ namespace Zenlavo.Model.Common
 							if (ConfigName != _configName)
 							{
 								cmd.CommandText += ((!first) ? "," : "") + "[ConfigName]=@ConfigName";
-								SqlHelper.AddWithValue(cmd, "@ConfigName", SqlDbType.VarChar, 20, EvalSqlString(false, true, ConfigName));
+								SqlHelper.AddWithValue(cmd, "@ConfigName", SqlDbType.VarChar, CONFIGNAME_SIZE, EvalSqlString(false, true, ConfigName));
 								save = true;
 								first = false;
 							}
@@ -621,7 +621,7 @@ namespace Zenlavo.Model.Common
 							if (LogoPath != _logoPath)
 							{
 								cmd.CommandText += ((!first) ? "," : "") + "[LogoPath]=@LogoPath";
-								SqlHelper.AddWithValue(cmd, "@LogoPath", SqlDbType.VarChar, 200, EvalSqlString(false, true, LogoPath));
+								SqlHelper.AddWithValue(cmd, "@LogoPath", SqlDbType.VarChar, LOGOPATH_SIZE, EvalSqlString(false, true, LogoPath));
 								save = true;
 								first = false;
 							}
@@ -645,7 +645,7 @@ namespace Zenlavo.Model.Common
 							if (CustomCompInfo != _customCompInfo)
 							{
 								cmd.CommandText += ((!first) ? "," : "") + "[CustomCompInfo]=@CustomCompInfo";
-								SqlHelper.AddWithValue(cmd, "@CustomCompInfo", SqlDbType.VarChar, 100, EvalSqlString(false, true, CustomCompInfo));
+								SqlHelper.AddWithValue(cmd, "@CustomCompInfo", SqlDbType.VarChar, CUSTOMCOMPINFO_SIZE, EvalSqlString(false, true, CustomCompInfo));
 								save = true;
 								first = false;
 							}
@@ -661,7 +661,7 @@ namespace Zenlavo.Model.Common
 							if (HeaderField1 != _headerField1)
 							{
 								cmd.CommandText += ((!first) ? "," : "") + "[HeaderField1]=@HeaderField1";
-								SqlHelper.AddWithValue(cmd, "@HeaderField1", SqlDbType.VarChar, 25, EvalSqlString(false, true, HeaderField1));
+								SqlHelper.AddWithValue(cmd, "@HeaderField1", SqlDbType.VarChar, HEADERFIELD1_SIZE, EvalSqlString(false, true, HeaderField1));
 								save = true;
 								first = false;
 							}
@@ -669,7 +669,7 @@ namespace Zenlavo.Model.Common
 							if (HeaderField1Title != _headerField1Title)
 							{
 								cmd.CommandText += ((!first) ? "," : "") + "[HeaderField1Title]=@HeaderField1Title";
-								SqlHelper.AddWithValue(cmd, "@HeaderField1Title", SqlDbType.VarChar, 20, EvalSqlString(false, true, HeaderField1Title));
+								SqlHelper.AddWithValue(cmd, "@HeaderField1Title", SqlDbType.VarChar, HEADERFIELD1TITLE_SIZE, EvalSqlString(false, true, HeaderField1Title));
 								save = true;
 								first = false;
 							}
@@ -677,7 +677,7 @@ namespace Zenlavo.Model.Common
 							if (HeaderField2 != _headerField2)
 							{
 								cmd.CommandText += ((!first) ? "," : "") + "[HeaderField2]=@HeaderField2";
-								SqlHelper.AddWithValue(cmd, "@HeaderField2", SqlDbType.VarChar, 25, EvalSqlString(false, true, HeaderField2));
+								SqlHelper.AddWithValue(cmd, "@HeaderField2", SqlDbType.VarChar, HEADERFIELD2_SIZE, EvalSqlString(false, true, HeaderField2));
 								save = true;
 								first = false;
 							}
@@ -685,7 +685,7 @@ namespace Zenlavo.Model.Common
 							if (HeaderField2Title != _headerField2Title)
 							{
 								cmd.CommandText += ((!first) ? "," : "") + "[HeaderField2Title]=@HeaderField2Title";
-								SqlHelper.AddWithValue(cmd, "@HeaderField2Title", SqlDbType.VarChar, 20, EvalSqlString(false, true, HeaderField2Title));
+								SqlHelper.AddWithValue(cmd, "@HeaderField2Title", SqlDbType.VarChar, HEADERFIELD2TITLE_SIZE, EvalSqlString(false, true, HeaderField2Title));
 								save = true;
 								first = false;
 							}
@@ -693,7 +693,7 @@ namespace Zenlavo.Model.Common
 							if (HeaderField3 != _headerField3)
 							{
 								cmd.CommandText += ((!first) ? "," : "") + "[HeaderField3]=@HeaderField3";
-								SqlHelper.AddWithValue(cmd, "@HeaderField3", SqlDbType.VarChar, 25, EvalSqlString(false, true, HeaderField3));
+								SqlHelper.AddWithValue(cmd, "@HeaderField3", SqlDbType.VarChar, HEADERFIELD3_SIZE, EvalSqlString(false, true, HeaderField3));
 								save = true;
 								first = false;
 							}
@@ -701,7 +701,7 @@ namespace Zenlavo.Model.Common
 							if (HeaderField3Title != _headerField3Title)
 							{
 								cmd.CommandText += ((!first) ? "," : "") + "[HeaderField3Title]=@HeaderField3Title";
-								SqlHelper.AddWithValue(cmd, "@HeaderField3Title", SqlDbType.VarChar, 20, EvalSqlString(false, true, HeaderField3Title));
+								SqlHelper.AddWithValue(cmd, "@HeaderField3Title", SqlDbType.VarChar, HEADERFIELD3TITLE_SIZE, EvalSqlString(false, true, HeaderField3Title));
 								save = true;
 								first = false;
 							}
@@ -709,7 +709,7 @@ namespace Zenlavo.Model.Common
 							if (HeaderField4 != _headerField4)
 							{
 								cmd.CommandText += ((!first) ? "," : "") + "[HeaderField4]=@HeaderField4";
-								SqlHelper.AddWithValue(cmd, "@HeaderField4", SqlDbType.VarChar, 25, EvalSqlString(false, true, HeaderField4));
+								SqlHelper.AddWithValue(cmd, "@HeaderField4", SqlDbType.VarChar, HEADERFIELD4_SIZE, EvalSqlString(false, true, HeaderField4));
 								save = true;
 								first = false;
 							}
@@ -717,7 +717,7 @@ namespace Zenlavo.Model.Common
 							if (HeaderField4Title != _headerField4Title)
 							{
 								cmd.CommandText += ((!first) ? "," : "") + "[HeaderField4Title]=@HeaderField4Title";
-								SqlHelper.AddWithValue(cmd, "@HeaderField4Title", SqlDbType.VarChar, 20, EvalSqlString(false, true, HeaderField4Title));
+								SqlHelper.AddWithValue(cmd, "@HeaderField4Title", SqlDbType.VarChar, HEADERFIELD4TITLE_SIZE, EvalSqlString(false, true, HeaderField4Title));
 								save = true;
 								first = false;
 							}
@@ -725,7 +725,7 @@ namespace Zenlavo.Model.Common
 							if (HeaderField5 != _headerField5)
 							{
 								cmd.CommandText += ((!first) ? "," : "") + "[HeaderField5]=@HeaderField5";
-								SqlHelper.AddWithValue(cmd, "@HeaderField5", SqlDbType.VarChar, 25, EvalSqlString(false, true, HeaderField5));
+								SqlHelper.AddWithValue(cmd, "@HeaderField5", SqlDbType.VarChar, HEADERFIELD5_SIZE, EvalSqlString(false, true, HeaderField5));
 								save = true;
 								first = false;
 							}
@@ -733,7 +733,7 @@ namespace Zenlavo.Model.Common
 							if (HeaderField5Title != _headerField5Title)
 							{
 								cmd.CommandText += ((!first) ? "," : "") + "[HeaderField5Title]=@HeaderField5Title";
-								SqlHelper.AddWithValue(cmd, "@HeaderField5Title", SqlDbType.VarChar, 20, EvalSqlString(false, true, HeaderField5Title));
+								SqlHelper.AddWithValue(cmd, "@HeaderField5Title", SqlDbType.VarChar, HEADERFIELD5TITLE_SIZE, EvalSqlString(false, true, HeaderField5Title));
 								save = true;
 								first = false;
 							}
@@ -775,7 +775,7 @@ namespace Zenlavo.Model.Common
 							if (TearOffSlipTitle != _tearOffSlipTitle)
 							{
 								cmd.CommandText += ((!first) ? "," : "") + "[TearOffSlipTitle]=@TearOffSlipTitle";
-								SqlHelper.AddWithValue(cmd, "@TearOffSlipTitle", SqlDbType.VarChar, 25, EvalSqlString(false, true, TearOffSlipTitle));
+								SqlHelper.AddWithValue(cmd, "@TearOffSlipTitle", SqlDbType.VarChar, TEAROFFSLIPTITLE_SIZE, EvalSqlString(false, true, TearOffSlipTitle));
 								save = true;
 								first = false;
 							}
@@ -831,7 +831,7 @@ namespace Zenlavo.Model.Common
 							if (CustomPmtOptionTitle != _customPmtOptionTitle)
 							{
 								cmd.CommandText += ((!first) ? "," : "") + "[CustomPmtOptionTitle]=@CustomPmtOptionTitle";
-								SqlHelper.AddWithValue(cmd, "@CustomPmtOptionTitle", SqlDbType.VarChar, 20, EvalSqlString(false, true, CustomPmtOptionTitle));
+								SqlHelper.AddWithValue(cmd, "@CustomPmtOptionTitle", SqlDbType.VarChar, CUSTOMPMTOPTIONTITLE_SIZE, EvalSqlString(false, true, CustomPmtOptionTitle));
 								save = true;
 								first = false;
 							}
@@ -847,7 +847,7 @@ namespace Zenlavo.Model.Common
 							if (TermsPath != _termsPath)
 							{
 								cmd.CommandText += ((!first) ? "," : "") + "[TermsPath]=@TermsPath";
-								SqlHelper.AddWithValue(cmd, "@TermsPath", SqlDbType.VarChar, 200, EvalSqlString(false, true, TermsPath));
+								SqlHelper.AddWithValue(cmd, "@TermsPath", SqlDbType.VarChar, TERMSPATH_SIZE, EvalSqlString(false, true, TermsPath));
 								save = true;
 								first = false;
 							}
@@ -858,7 +858,7 @@ namespace Zenlavo.Model.Common
 								// EFTBankDetails is the only column passed with true as the first
 								// EvalSqlString argument, in line with it being the nullable text
 								// column.
-								SqlHelper.AddWithValue(cmd, "@EFTBankDetails", SqlDbType.VarChar, 200, EvalSqlString(true, true, EFTBankDetails));
+								SqlHelper.AddWithValue(cmd, "@EFTBankDetails", SqlDbType.VarChar, EFTBANKDETAILS_SIZE, EvalSqlString(true, true, EFTBankDetails));
 								save = true;
 								first = false;
 							}
@@ -874,7 +874,7 @@ namespace Zenlavo.Model.Common
 							if (RTFPath != _rTFPath)
 							{
 								cmd.CommandText += ((!first) ? "," : "") + "[RTFPath]=@RTFPath";
-								SqlHelper.AddWithValue(cmd, "@RTFPath", SqlDbType.VarChar, 200, EvalSqlString(false, true, RTFPath));
+								SqlHelper.AddWithValue(cmd, "@RTFPath", SqlDbType.VarChar, RTFPATH_SIZE, EvalSqlString(false, true, RTFPath));
 								save = true;
 								first = false;
 							}
@@ -915,7 +915,7 @@ namespace Zenlavo.Model.Common
 							if (LineAreaColumns != _lineAreaColumns)
 							{
 								cmd.CommandText += ((!first) ? "," : "") + "[LineAreaColumns]=@LineAreaColumns";
-								SqlHelper.AddWithValue(cmd, "@LineAreaColumns", SqlDbType.VarChar, 8, EvalSqlString(false, true, LineAreaColumns));
+								SqlHelper.AddWithValue(cmd, "@LineAreaColumns", SqlDbType.VarChar, LINEAREACOLUMNS_SIZE, EvalSqlString(false, true, LineAreaColumns));
 								save = true;
 								first = false;
 							}
@@ -931,7 +931,7 @@ namespace Zenlavo.Model.Common
 							if (CustomDocumentTitle != _customDocumentTitle)
 							{
 								cmd.CommandText += ((!first) ? "," : "") + "[CustomDocumentTitle]=@CustomDocumentTitle";
-								SqlHelper.AddWithValue(cmd, "@CustomDocumentTitle", SqlDbType.VarChar, 20, EvalSqlString(false, true, CustomDocumentTitle));
+								SqlHelper.AddWithValue(cmd, "@CustomDocumentTitle", SqlDbType.VarChar, CUSTOMDOCUMENTTITLE_SIZE, EvalSqlString(false, true, CustomDocumentTitle));
 								save = true;
 								first = false;
 							}
@@ -1000,47 +1000,47 @@ namespace Zenlavo.Model.Common
 							cmd.CommandText = "INSERT INTO [dbo].[ConfigCreator] ([Store],[ConfigType],[ConfigName],[LogoAlign],[LogoPath],[CompInfoAlign],[UseCustomCompInfo],[CustomCompInfo],[HeaderFieldsCount],[HeaderField1],[HeaderField1Title],[HeaderField2],[HeaderField2Title],[HeaderField3],[HeaderField3Title],[HeaderField4],[HeaderField4Title],[HeaderField5],[HeaderField5Title],[UseCustomTerms],[TermDays],[FinChargeAmt],[UseTearOffSlip],[TearOffSlipTitle],[UseCashPmtOption],[UseCheckPmtOption],[UseEFTPmtOption],[UseVisaPmtOption],[UseMastercardPmtOption],[UseCustomPmtOption],[CustomPmtOptionTitle],[UseTermsPage],[TermsPath],[EFTBankDetails],[UseRTFPage],[RTFPath],[TermDaysOption],[TermDaysFrom],[UseCustomMessage],[CustomMessage],[LineAreaColumns],[UseCustomDocTitle],[CustomDocumentTitle],[ExcludeGroupSubtotal]) VALUES (@Store,@ConfigType,@ConfigName,@LogoAlign,@LogoPath,@CompInfoAlign,@UseCustomCompInfo,@CustomCompInfo,@HeaderFieldsCount,@HeaderField1,@HeaderField1Title,@HeaderField2,@HeaderField2Title,@HeaderField3,@HeaderField3Title,@HeaderField4,@HeaderField4Title,@HeaderField5,@HeaderField5Title,@UseCustomTerms,@TermDays,@FinChargeAmt,@UseTearOffSlip,@TearOffSlipTitle,@UseCashPmtOption,@UseCheckPmtOption,@UseEFTPmtOption,@UseVisaPmtOption,@UseMastercardPmtOption,@UseCustomPmtOption,@CustomPmtOptionTitle,@UseTermsPage,@TermsPath,@EFTBankDetails,@UseRTFPage,@RTFPath,@TermDaysOption,@TermDaysFrom,@UseCustomMessage,@CustomMessage,@LineAreaColumns,@UseCustomDocTitle,@CustomDocumentTitle,@ExcludeGroupSubtotal)";
 							SqlHelper.AddWithValue(cmd, "@Store", Store);
 							SqlHelper.AddWithValue(cmd, "@ConfigType", SqlDbType.Char, 1, EvalSqlString(false, true, ConfigType));
-							SqlHelper.AddWithValue(cmd, "@ConfigName", SqlDbType.VarChar, 20, EvalSqlString(false, true, ConfigName));
+							SqlHelper.AddWithValue(cmd, "@ConfigName", SqlDbType.VarChar, CONFIGNAME_SIZE, EvalSqlString(false, true, ConfigName));
 							SqlHelper.AddWithValue(cmd, "@LogoAlign", SqlDbType.Char, 1, EvalSqlString(false, true, LogoAlign));
-							SqlHelper.AddWithValue(cmd, "@LogoPath", SqlDbType.VarChar, 200, EvalSqlString(false, true, LogoPath));
+							SqlHelper.AddWithValue(cmd, "@LogoPath", SqlDbType.VarChar, LOGOPATH_SIZE, EvalSqlString(false, true, LogoPath));
 							SqlHelper.AddWithValue(cmd, "@CompInfoAlign", SqlDbType.Char, 1, EvalSqlString(false, true, CompInfoAlign));
 							SqlHelper.AddWithValue(cmd, "@UseCustomCompInfo", UseCustomCompInfo);
-							SqlHelper.AddWithValue(cmd, "@CustomCompInfo", SqlDbType.VarChar, 100, EvalSqlString(false, true, CustomCompInfo));
+							SqlHelper.AddWithValue(cmd, "@CustomCompInfo", SqlDbType.VarChar, CUSTOMCOMPINFO_SIZE, EvalSqlString(false, true, CustomCompInfo));
 							SqlHelper.AddWithValue(cmd, "@HeaderFieldsCount", HeaderFieldsCount);
-							SqlHelper.AddWithValue(cmd, "@HeaderField1", SqlDbType.VarChar, 25, EvalSqlString(false, true, HeaderField1));
-							SqlHelper.AddWithValue(cmd, "@HeaderField1Title", SqlDbType.VarChar, 20, EvalSqlString(false, true, HeaderField1Title));
-							SqlHelper.AddWithValue(cmd, "@HeaderField2", SqlDbType.VarChar, 25, EvalSqlString(false, true, HeaderField2));
-							SqlHelper.AddWithValue(cmd, "@HeaderField2Title", SqlDbType.VarChar, 20, EvalSqlString(false, true, HeaderField2Title));
-							SqlHelper.AddWithValue(cmd, "@HeaderField3", SqlDbType.VarChar, 25, EvalSqlString(false, true, HeaderField3));
-							SqlHelper.AddWithValue(cmd, "@HeaderField3Title", SqlDbType.VarChar, 20, EvalSqlString(false, true, HeaderField3Title));
-							SqlHelper.AddWithValue(cmd, "@HeaderField4", SqlDbType.VarChar, 25, EvalSqlString(false, true, HeaderField4));
-							SqlHelper.AddWithValue(cmd, "@HeaderField4Title", SqlDbType.VarChar, 20, EvalSqlString(false, true, HeaderField4Title));
-							SqlHelper.AddWithValue(cmd, "@HeaderField5", SqlDbType.VarChar, 25, EvalSqlString(false, true, HeaderField5));
-							SqlHelper.AddWithValue(cmd, "@HeaderField5Title", SqlDbType.VarChar, 20, EvalSqlString(false, true, HeaderField5Title));
+							SqlHelper.AddWithValue(cmd, "@HeaderField1", SqlDbType.VarChar, HEADERFIELD1_SIZE, EvalSqlString(false, true, HeaderField1));
+							SqlHelper.AddWithValue(cmd, "@HeaderField1Title", SqlDbType.VarChar, HEADERFIELD1TITLE_SIZE, EvalSqlString(false, true, HeaderField1Title));
+							SqlHelper.AddWithValue(cmd, "@HeaderField2", SqlDbType.VarChar, HEADERFIELD2_SIZE, EvalSqlString(false, true, HeaderField2));
+							SqlHelper.AddWithValue(cmd, "@HeaderField2Title", SqlDbType.VarChar, HEADERFIELD2TITLE_SIZE, EvalSqlString(false, true, HeaderField2Title));
+							SqlHelper.AddWithValue(cmd, "@HeaderField3", SqlDbType.VarChar, HEADERFIELD3_SIZE, EvalSqlString(false, true, HeaderField3));
+							SqlHelper.AddWithValue(cmd, "@HeaderField3Title", SqlDbType.VarChar, HEADERFIELD3TITLE_SIZE, EvalSqlString(false, true, HeaderField3Title));
+							SqlHelper.AddWithValue(cmd, "@HeaderField4", SqlDbType.VarChar, HEADERFIELD4_SIZE, EvalSqlString(false, true, HeaderField4));
+							SqlHelper.AddWithValue(cmd, "@HeaderField4Title", SqlDbType.VarChar, HEADERFIELD4TITLE_SIZE, EvalSqlString(false, true, HeaderField4Title));
+							SqlHelper.AddWithValue(cmd, "@HeaderField5", SqlDbType.VarChar, HEADERFIELD5_SIZE, EvalSqlString(false, true, HeaderField5));
+							SqlHelper.AddWithValue(cmd, "@HeaderField5Title", SqlDbType.VarChar, HEADERFIELD5TITLE_SIZE, EvalSqlString(false, true, HeaderField5Title));
 							SqlHelper.AddWithValue(cmd, "@UseCustomTerms", UseCustomTerms);
 							SqlHelper.AddWithValue(cmd, "@TermDays", TermDays);
 							SqlHelper.AddWithValue(cmd, "@FinChargeAmt", FinChargeAmt);
 							SqlHelper.AddWithValue(cmd, "@UseTearOffSlip", UseTearOffSlip);
-							SqlHelper.AddWithValue(cmd, "@TearOffSlipTitle", SqlDbType.VarChar, 25, EvalSqlString(false, true, TearOffSlipTitle));
+							SqlHelper.AddWithValue(cmd, "@TearOffSlipTitle", SqlDbType.VarChar, TEAROFFSLIPTITLE_SIZE, EvalSqlString(false, true, TearOffSlipTitle));
 							SqlHelper.AddWithValue(cmd, "@UseCashPmtOption", UseCashPmtOption);
 							SqlHelper.AddWithValue(cmd, "@UseCheckPmtOption", UseCheckPmtOption);
 							SqlHelper.AddWithValue(cmd, "@UseEFTPmtOption", UseEFTPmtOption);
 							SqlHelper.AddWithValue(cmd, "@UseVisaPmtOption", UseVisaPmtOption);
 							SqlHelper.AddWithValue(cmd, "@UseMastercardPmtOption", UseMastercardPmtOption);
 							SqlHelper.AddWithValue(cmd, "@UseCustomPmtOption", UseCustomPmtOption);
-							SqlHelper.AddWithValue(cmd, "@CustomPmtOptionTitle", SqlDbType.VarChar, 20, EvalSqlString(false, true, CustomPmtOptionTitle));
+							SqlHelper.AddWithValue(cmd, "@CustomPmtOptionTitle", SqlDbType.VarChar, CUSTOMPMTOPTIONTITLE_SIZE, EvalSqlString(false, true, CustomPmtOptionTitle));
 							SqlHelper.AddWithValue(cmd, "@UseTermsPage", UseTermsPage);
-							SqlHelper.AddWithValue(cmd, "@TermsPath", SqlDbType.VarChar, 200, EvalSqlString(false, true, TermsPath));
-							SqlHelper.AddWithValue(cmd, "@EFTBankDetails", SqlDbType.VarChar, 200, EvalSqlString(true, true, EFTBankDetails));
+							SqlHelper.AddWithValue(cmd, "@TermsPath", SqlDbType.VarChar, TERMSPATH_SIZE, EvalSqlString(false, true, TermsPath));
+							SqlHelper.AddWithValue(cmd, "@EFTBankDetails", SqlDbType.VarChar, EFTBANKDETAILS_SIZE, EvalSqlString(true, true, EFTBankDetails));
 							SqlHelper.AddWithValue(cmd, "@UseRTFPage", UseRTFPage);
-							SqlHelper.AddWithValue(cmd, "@RTFPath", SqlDbType.VarChar, 200, EvalSqlString(false, true, RTFPath));
+							SqlHelper.AddWithValue(cmd, "@RTFPath", SqlDbType.VarChar, RTFPATH_SIZE, EvalSqlString(false, true, RTFPath));
 							SqlHelper.AddWithValue(cmd, "@TermDaysOption", TermDaysOption);
 							SqlHelper.AddWithValue(cmd, "@TermDaysFrom", TermDaysFrom);
 							SqlHelper.AddWithValue(cmd, "@UseCustomMessage", UseCustomMessage);
 							SqlHelper.AddWithValue(cmd, "@CustomMessage", SqlDbType.VarChar, -1, EvalSqlString(false, true, CustomMessage));
-							SqlHelper.AddWithValue(cmd, "@LineAreaColumns", SqlDbType.VarChar, 8, EvalSqlString(false, true, LineAreaColumns));
+							SqlHelper.AddWithValue(cmd, "@LineAreaColumns", SqlDbType.VarChar, LINEAREACOLUMNS_SIZE, EvalSqlString(false, true, LineAreaColumns));
 							SqlHelper.AddWithValue(cmd, "@UseCustomDocTitle", UseCustomDocTitle);
-							SqlHelper.AddWithValue(cmd, "@CustomDocumentTitle", SqlDbType.VarChar, 20, EvalSqlString(false, true, CustomDocumentTitle));
+							SqlHelper.AddWithValue(cmd, "@CustomDocumentTitle", SqlDbType.VarChar, CUSTOMDOCUMENTTITLE_SIZE, EvalSqlString(false, true, CustomDocumentTitle));
 							SqlHelper.AddWithValue(cmd, "@ExcludeGroupSubtotal", ExcludeGroupSubtotal);
 							SqlResponse rsp = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
 							orl.AddResult("Save", rsp);

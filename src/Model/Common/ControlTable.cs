@@ -272,7 +272,7 @@ namespace Zenlavo.Model.Common
                             if (this.Control != _control)
                             {
                                 command.CommandText += (firstField ? "" : ",") + "[Control]=@Control";
-                                SqlHelper.AddWithValue(command, "@Control", System.Data.SqlDbType.VarChar, 100, EvalSqlString(true, true, this.Control));
+                                SqlHelper.AddWithValue(command, "@Control", System.Data.SqlDbType.VarChar, CONTROL_SIZE, EvalSqlString(true, true, this.Control));
                                 isUpdate = true;
                                 firstField = false;
                             }
@@ -331,7 +331,7 @@ namespace Zenlavo.Model.Common
                                                     "VALUES (@FileCode,@FSeqNum,@Control)";
                             SqlHelper.AddWithValue(command, "@FileCode", this.FileCode);
                             SqlHelper.AddWithValue(command, "@FSeqNum", this.FSeqNum);
-                            SqlHelper.AddWithValue(command, "@Control", System.Data.SqlDbType.VarChar, 100, EvalSqlString(true, true, this.Control));
+                            SqlHelper.AddWithValue(command, "@Control", System.Data.SqlDbType.VarChar, CONTROL_SIZE, EvalSqlString(true, true, this.Control));
                             
                             SqlResponse sr = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(command);
                             mr.AddResult("Save", sr);

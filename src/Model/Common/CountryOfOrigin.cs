@@ -245,7 +245,7 @@ namespace Zenlavo.Model.Common
                                 command.CommandText += (firstField ? "" : ",") + "[Country]=@Country";
                                 // The 50 matches COUNTRY_SIZE. EvalSqlString is called with
                                 // (false, true) here, where Control uses (true, true).
-                                SqlHelper.AddWithValue(command, "@Country", System.Data.SqlDbType.VarChar, 50, EvalSqlString(false, true, this.Country));
+                                SqlHelper.AddWithValue(command, "@Country", System.Data.SqlDbType.VarChar, COUNTRY_SIZE, EvalSqlString(false, true, this.Country));
                                 isUpdate = true;
                                 firstField = false;
                             }
@@ -308,7 +308,7 @@ namespace Zenlavo.Model.Common
                         {
                             command.CommandText = "INSERT INTO [dbo].[CountryOfOrigin] ([Country],[InActive]) " +
                                                     "VALUES (@Country,@InActive)";
-                            SqlHelper.AddWithValue(command, "@Country", System.Data.SqlDbType.VarChar, 50, EvalSqlString(false, true, this.Country));
+                            SqlHelper.AddWithValue(command, "@Country", System.Data.SqlDbType.VarChar, COUNTRY_SIZE, EvalSqlString(false, true, this.Country));
                             SqlHelper.AddWithValue(command, "@InActive", this.InActive);
                             
                             SqlResponse sr = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(command);

@@ -367,21 +367,21 @@ public DateTime? LastChangedDateTime { get; internal set; }
 							if(Job_City!=_job_City)
 							{
 								cmd.CommandText+=(!isFirst ? "," : "")+"[Job_City]=@Job_City";
-								SqlHelper.AddWithValue(cmd,"@Job_City",SqlDbType.VarChar,30,EvalSqlString(false,true,Job_City));
+								SqlHelper.AddWithValue(cmd,"@Job_City",SqlDbType.VarChar,JOB_CITY_SIZE,EvalSqlString(false,true,Job_City));
 								isDirty=true;
 								isFirst=false;
 							}
 							if(Job_State!=_job_State)
 							{
 								cmd.CommandText+=(!isFirst ? "," : "")+"[Job_State]=@Job_State";
-								SqlHelper.AddWithValue(cmd,"@Job_State",SqlDbType.VarChar,5,EvalSqlString(false,true,Job_State));
+								SqlHelper.AddWithValue(cmd,"@Job_State",SqlDbType.VarChar,JOB_STATE_SIZE,EvalSqlString(false,true,Job_State));
 								isDirty=true;
 								isFirst=false;
 							}
 							if(Job_County!=_job_County)
 							{
 								cmd.CommandText+=(!isFirst ? "," : "")+"[Job_County]=@Job_County";
-								SqlHelper.AddWithValue(cmd,"@Job_County",SqlDbType.VarChar,30,EvalSqlString(false,true,Job_County));
+								SqlHelper.AddWithValue(cmd,"@Job_County",SqlDbType.VarChar,JOB_COUNTY_SIZE,EvalSqlString(false,true,Job_County));
 								isDirty=true;
 								isFirst=false;
 							}
@@ -430,7 +430,7 @@ public DateTime? LastChangedDateTime { get; internal set; }
 							if(ZipCode!=_zipCode)
 							{
 								cmd.CommandText+=(!isFirst ? "," : "")+"[ZipCode]=@ZipCode";
-								SqlHelper.AddWithValue(cmd,"@ZipCode",SqlDbType.VarChar,10,EvalSqlString(false,true,ZipCode));
+								SqlHelper.AddWithValue(cmd,"@ZipCode",SqlDbType.VarChar,ZIPCODE_SIZE,EvalSqlString(false,true,ZipCode));
 								isDirty=true;
 								isFirst=false;
 							}
@@ -510,16 +510,16 @@ public DateTime? LastChangedDateTime { get; internal set; }
 						{
 							cmd.CommandText="INSERT INTO [dbo].[County] ([City_Code],[Job_City],[Job_State],[Job_County],[UseTaxPerc],[SalesTaxPerc],[MiscTaxPerc],[TaxMethod],[SalesTaxBase],[MiscTaxBase],[ZipCode],[PayTaxWhen],[TaxCode],[LicenseExpDate]) VALUES (@City_Code,@Job_City,@Job_State,@Job_County,@UseTaxPerc,@SalesTaxPerc,@MiscTaxPerc,@TaxMethod,@SalesTaxBase,@MiscTaxBase,@ZipCode,@PayTaxWhen,@TaxCode,@LicenseExpDate)";
 							SqlHelper.AddWithValue(cmd,"@City_Code",SqlDbType.Char,1,EvalSqlString(false,true,City_Code));
-							SqlHelper.AddWithValue(cmd,"@Job_City",SqlDbType.VarChar,30,EvalSqlString(false,true,Job_City));
-							SqlHelper.AddWithValue(cmd,"@Job_State",SqlDbType.VarChar,5,EvalSqlString(false,true,Job_State));
-							SqlHelper.AddWithValue(cmd,"@Job_County",SqlDbType.VarChar,30,EvalSqlString(false,true,Job_County));
+							SqlHelper.AddWithValue(cmd,"@Job_City",SqlDbType.VarChar,JOB_CITY_SIZE,EvalSqlString(false,true,Job_City));
+							SqlHelper.AddWithValue(cmd,"@Job_State",SqlDbType.VarChar,JOB_STATE_SIZE,EvalSqlString(false,true,Job_State));
+							SqlHelper.AddWithValue(cmd,"@Job_County",SqlDbType.VarChar,JOB_COUNTY_SIZE,EvalSqlString(false,true,Job_County));
 							SqlHelper.AddWithValue(cmd,"@UseTaxPerc",UseTaxPerc);
 							SqlHelper.AddWithValue(cmd,"@SalesTaxPerc",SalesTaxPerc);
 							SqlHelper.AddWithValue(cmd,"@MiscTaxPerc",MiscTaxPerc);
 							SqlHelper.AddWithValue(cmd,"@TaxMethod",SqlDbType.Char,1,EvalSqlString(false,true,TaxMethod));
 							SqlHelper.AddWithValue(cmd,"@SalesTaxBase",SqlDbType.Char,1,EvalSqlString(false,true,SalesTaxBase));
 							SqlHelper.AddWithValue(cmd,"@MiscTaxBase",SqlDbType.Char,1,EvalSqlString(false,true,MiscTaxBase));
-							SqlHelper.AddWithValue(cmd,"@ZipCode",SqlDbType.VarChar,10,EvalSqlString(false,true,ZipCode));
+							SqlHelper.AddWithValue(cmd,"@ZipCode",SqlDbType.VarChar,ZIPCODE_SIZE,EvalSqlString(false,true,ZipCode));
 							SqlHelper.AddWithValue(cmd,"@PayTaxWhen",SqlDbType.Char,1,EvalSqlString(false,true,PayTaxWhen));
 							SqlHelper.AddWithValue(cmd,"@TaxCode",SqlDbType.Char,1,EvalSqlString(false,true,TaxCode));
 							SqlHelper.AddWithValue(cmd,"@LicenseExpDate",LicenseExpDate);

@@ -267,7 +267,7 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (isFirst ? "" : ",") + "[CardPrefix]=@CardPrefix";
                                 // The length of 4 matches CARDPREFIX_SIZE and the varchar width of
                                 // the column.
-                                SqlHelper.AddWithValue(cmd, "@CardPrefix", SqlDbType.VarChar, 4, AbstractBaseModel.EvalSqlString(false, true, CardPrefix));
+                                SqlHelper.AddWithValue(cmd, "@CardPrefix", SqlDbType.VarChar, CARDPREFIX_SIZE, AbstractBaseModel.EvalSqlString(false, true, CardPrefix));
                                 updatePerformed = true;
                                 isFirst = false;
                             }
@@ -288,7 +288,7 @@ namespace Zenlavo.Model.Common
                             if (MerchantCode != _merchantCode)
                             {
                                 cmd.CommandText += (isFirst ? "" : ",") + "[MerchantCode]=@MerchantCode";
-                                SqlHelper.AddWithValue(cmd, "@MerchantCode", SqlDbType.VarChar, 4, AbstractBaseModel.EvalSqlString(false, true, MerchantCode));
+                                SqlHelper.AddWithValue(cmd, "@MerchantCode", SqlDbType.VarChar, MERCHANTCODE_SIZE, AbstractBaseModel.EvalSqlString(false, true, MerchantCode));
                                 updatePerformed = true;
                                 isFirst = false;
                             }
@@ -343,10 +343,10 @@ namespace Zenlavo.Model.Common
                              // Only the four editable columns are inserted. SeqNum comes from the
                              // identity, and the audit columns are not written by this statement.
                              cmd.CommandText = "INSERT INTO [dbo].[CreditCardConf] ([CardPrefix],[RecpSeq],[DefaultStore],[MerchantCode]) VALUES (@CardPrefix,@RecpSeq,@DefaultStore,@MerchantCode)";
-                            SqlHelper.AddWithValue(cmd, "@CardPrefix", SqlDbType.VarChar, 4, AbstractBaseModel.EvalSqlString(false, true, CardPrefix));
+                            SqlHelper.AddWithValue(cmd, "@CardPrefix", SqlDbType.VarChar, CARDPREFIX_SIZE, AbstractBaseModel.EvalSqlString(false, true, CardPrefix));
                             SqlHelper.AddWithValue(cmd, "@RecpSeq", RecpSeq);
                             SqlHelper.AddWithValue(cmd, "@DefaultStore", DefaultStore);
-                            SqlHelper.AddWithValue(cmd, "@MerchantCode", SqlDbType.VarChar, 4, AbstractBaseModel.EvalSqlString(false, true, MerchantCode));
+                            SqlHelper.AddWithValue(cmd, "@MerchantCode", SqlDbType.VarChar, MERCHANTCODE_SIZE, AbstractBaseModel.EvalSqlString(false, true, MerchantCode));
 
                             // The returned identity becomes SeqNum. From then on the object counts
                             // as existing, and Refresh can find the row.

@@ -1024,14 +1024,14 @@ namespace Zenlavo.Model.Common
                             if (Pr_Code != _pr_Code)
                             {
                                 command.CommandText += (first ? "" : ",") + "[Pr_Code]=@Pr_Code" ;
-                                SqlHelper.AddWithValue(command, "@Pr_Code", System.Data.SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, Pr_Code));
+                                SqlHelper.AddWithValue(command, "@Pr_Code", System.Data.SqlDbType.VarChar, PR_CODE_SIZE, AbstractBaseModel.EvalSqlString(false, true, Pr_Code));
                                 someChanges = true;
                                 first = false; // We have to consider writing a comma the next time around
                             }
                             if (Units != _units)
                             {
                                 command.CommandText += (first ? "" : ",") + "[Units]=@Units" ;
-                                SqlHelper.AddWithValue(command, "@Units", System.Data.SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, Units));
+                                SqlHelper.AddWithValue(command, "@Units", System.Data.SqlDbType.VarChar, UNITS_SIZE, AbstractBaseModel.EvalSqlString(false, true, Units));
                                 someChanges = true;
                                 first = false; // We have to consider writing a comma the next time around
                             }
@@ -1045,28 +1045,28 @@ namespace Zenlavo.Model.Common
                             if (Inv_Num != _inv_Num)
                             {
                                 command.CommandText += (first ? "" : ",") + "[Inv_Num]=@Inv_Num" ;
-                                SqlHelper.AddWithValue(command, "@Inv_Num", System.Data.SqlDbType.VarChar, 8, AbstractBaseModel.EvalSqlString(false, true, Inv_Num));
+                                SqlHelper.AddWithValue(command, "@Inv_Num", System.Data.SqlDbType.VarChar, INV_NUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, Inv_Num));
                                 someChanges = true;
                                 first = false; // We have to consider writing a comma the next time around
                             }
                             if (Roll_Item_Num != _roll_Item_Num)
                             {
                                 command.CommandText += (first ? "" : ",") + "[Roll_Item_Num]=@Roll_Item_Num" ;
-                                SqlHelper.AddWithValue(command, "@Roll_Item_Num", System.Data.SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, true, Roll_Item_Num));
+                                SqlHelper.AddWithValue(command, "@Roll_Item_Num", System.Data.SqlDbType.VarChar, ROLL_ITEM_NUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, Roll_Item_Num));
                                 someChanges = true;
                                 first = false; // We have to consider writing a comma the next time around
                             }
                             if (Style != _style)
                             {
                                 command.CommandText += (first ? "" : ",") + "[Style]=@Style" ;
-                                SqlHelper.AddWithValue(command, "@Style", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Style));
+                                SqlHelper.AddWithValue(command, "@Style", System.Data.SqlDbType.VarChar, STYLE_SIZE, AbstractBaseModel.EvalSqlString(false, true, Style));
                                 someChanges = true;
                                 first = false; // We have to consider writing a comma the next time around
                             }
                             if (Color != _color)
                             {
                                 command.CommandText += (first ? "" : ",") + "[Color]=@Color" ;
-                                SqlHelper.AddWithValue(command, "@Color", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Color));
+                                SqlHelper.AddWithValue(command, "@Color", System.Data.SqlDbType.VarChar, COLOR_SIZE, AbstractBaseModel.EvalSqlString(false, true, Color));
                                 someChanges = true;
                                 first = false; // We have to consider writing a comma the next time around
                             }
@@ -1171,14 +1171,14 @@ namespace Zenlavo.Model.Common
                             if (Supplier != _supplier)
                             {
                                 command.CommandText += (first ? "" : ",") + "[Supplier]=@Supplier" ;
-                                SqlHelper.AddWithValue(command, "@Supplier", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Supplier));
+                                SqlHelper.AddWithValue(command, "@Supplier", System.Data.SqlDbType.VarChar, SUPPLIER_SIZE, AbstractBaseModel.EvalSqlString(false, true, Supplier));
                                 someChanges = true;
                                 first = false; // We have to consider writing a comma the next time around
                             }
                             if (SerialNo != _serialNo)
                             {
                                 command.CommandText += (first ? "" : ",") + "[SerialNo]=@SerialNo" ;
-                                SqlHelper.AddWithValue(command, "@SerialNo", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(true, true, SerialNo));
+                                SqlHelper.AddWithValue(command, "@SerialNo", System.Data.SqlDbType.VarChar, SERIALNO_SIZE, AbstractBaseModel.EvalSqlString(true, true, SerialNo));
                                 someChanges = true;
                                 first = false; // We have to consider writing a comma the next time around
                             }
@@ -1311,7 +1311,7 @@ namespace Zenlavo.Model.Common
                             if (Special_POCost_Ref != _special_POCost_Ref)
                             {
                                 command.CommandText += (first ? "" : ",") + "[Special_POCost_Ref]=@Special_POCost_Ref" ;
-                                SqlHelper.AddWithValue(command, "@Special_POCost_Ref", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, Special_POCost_Ref));
+                                SqlHelper.AddWithValue(command, "@Special_POCost_Ref", System.Data.SqlDbType.VarChar, SPECIAL_POCOST_REF_SIZE, AbstractBaseModel.EvalSqlString(false, true, Special_POCost_Ref));
                                 someChanges = true;
                                 first = false; // We have to consider writing a comma the next time around
                             }
@@ -1332,7 +1332,7 @@ namespace Zenlavo.Model.Common
                             if (PickedBy != _pickedBy)
                             {
                                 command.CommandText += (first ? "" : ",") + "[PickedBy]=@PickedBy" ;
-                                SqlHelper.AddWithValue(command, "@PickedBy", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, PickedBy));
+                                SqlHelper.AddWithValue(command, "@PickedBy", System.Data.SqlDbType.VarChar, PICKEDBY_SIZE, AbstractBaseModel.EvalSqlString(false, true, PickedBy));
                                 someChanges = true;
                                 first = false; // We have to consider writing a comma the next time around
                             }
@@ -1405,13 +1405,13 @@ namespace Zenlavo.Model.Common
 
                             
                             SqlHelper.AddWithValue(command, "@Status", System.Data.SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(false, true, Status));
-                            SqlHelper.AddWithValue(command, "@Pr_Code", System.Data.SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, Pr_Code));
-                            SqlHelper.AddWithValue(command, "@Units", System.Data.SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, Units));
+                            SqlHelper.AddWithValue(command, "@Pr_Code", System.Data.SqlDbType.VarChar, PR_CODE_SIZE, AbstractBaseModel.EvalSqlString(false, true, Pr_Code));
+                            SqlHelper.AddWithValue(command, "@Units", System.Data.SqlDbType.VarChar, UNITS_SIZE, AbstractBaseModel.EvalSqlString(false, true, Units));
                             SqlHelper.AddWithValue(command, "@Inv_Type", System.Data.SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(false, true, Inv_Type));
-                            SqlHelper.AddWithValue(command, "@Inv_Num", System.Data.SqlDbType.VarChar, 8, AbstractBaseModel.EvalSqlString(false, true, Inv_Num));
-                            SqlHelper.AddWithValue(command, "@Roll_Item_Num", System.Data.SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, true, Roll_Item_Num));
-                            SqlHelper.AddWithValue(command, "@Style", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Style));
-                            SqlHelper.AddWithValue(command, "@Color", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Color));
+                            SqlHelper.AddWithValue(command, "@Inv_Num", System.Data.SqlDbType.VarChar, INV_NUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, Inv_Num));
+                            SqlHelper.AddWithValue(command, "@Roll_Item_Num", System.Data.SqlDbType.VarChar, ROLL_ITEM_NUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, Roll_Item_Num));
+                            SqlHelper.AddWithValue(command, "@Style", System.Data.SqlDbType.VarChar, STYLE_SIZE, AbstractBaseModel.EvalSqlString(false, true, Style));
+                            SqlHelper.AddWithValue(command, "@Color", System.Data.SqlDbType.VarChar, COLOR_SIZE, AbstractBaseModel.EvalSqlString(false, true, Color));
                             SqlHelper.AddWithValue(command, "@Line_Num", Line_Num);
                             SqlHelper.AddWithValue(command, "@Qty", Qty);
                             SqlHelper.AddWithValue(command, "@Net_Cost", Net_Cost);
@@ -1426,8 +1426,8 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(command, "@ItemSeqNum", ItemSeqNum);
                             SqlHelper.AddWithValue(command, "@JobCostDate", JobCostDate);
                             SqlHelper.AddWithValue(command, "@CutDate", CutDate);
-                            SqlHelper.AddWithValue(command, "@Supplier", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Supplier));
-                            SqlHelper.AddWithValue(command, "@SerialNo", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(true, true, SerialNo));
+                            SqlHelper.AddWithValue(command, "@Supplier", System.Data.SqlDbType.VarChar, SUPPLIER_SIZE, AbstractBaseModel.EvalSqlString(false, true, Supplier));
+                            SqlHelper.AddWithValue(command, "@SerialNo", System.Data.SqlDbType.VarChar, SERIALNO_SIZE, AbstractBaseModel.EvalSqlString(true, true, SerialNo));
                             SqlHelper.AddWithValue(command, "@UseTaxLine", UseTaxLine);
                             SqlHelper.AddWithValue(command, "@Change", Change);
                             SqlHelper.AddWithValue(command, "@InstallDate", InstallDate);
@@ -1446,10 +1446,10 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(command, "@ProvRateDiff", ProvRateDiff);
                             SqlHelper.AddWithValue(command, "@TBD_Color", TBD_Color);
                             SqlHelper.AddWithValue(command, "@Special_POCost", Special_POCost);
-                            SqlHelper.AddWithValue(command, "@Special_POCost_Ref", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, Special_POCost_Ref));
+                            SqlHelper.AddWithValue(command, "@Special_POCost_Ref", System.Data.SqlDbType.VarChar, SPECIAL_POCOST_REF_SIZE, AbstractBaseModel.EvalSqlString(false, true, Special_POCost_Ref));
                             SqlHelper.AddWithValue(command, "@Inv_SysRefNum_Quote", Inv_SysRefNum_Quote);
                             SqlHelper.AddWithValue(command, "@ReadyToProcessPT", ReadyToProcessPT);
-                            SqlHelper.AddWithValue(command, "@PickedBy", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, PickedBy));
+                            SqlHelper.AddWithValue(command, "@PickedBy", System.Data.SqlDbType.VarChar, PICKEDBY_SIZE, AbstractBaseModel.EvalSqlString(false, true, PickedBy));
                             SqlHelper.AddWithValue(command, "@PickedDateTimeUTC", PickedDateTimeUTC);
 
                             SqlResponse sr = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(command);

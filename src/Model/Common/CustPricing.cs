@@ -1185,7 +1185,7 @@ namespace Zenlavo.Model.Common
                             if (Formula1 != _formula1)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Formula1]=@Formula1";
-                                SqlHelper.AddWithValue(cmd, "@Formula1", System.Data.SqlDbType.VarChar, 25, EvalSqlString(false, true, Formula1));
+                                SqlHelper.AddWithValue(cmd, "@Formula1", System.Data.SqlDbType.VarChar, FORMULA1_SIZE, EvalSqlString(false, true, Formula1));
                                 changed = true;
                                 first = false;
                             }
@@ -1199,7 +1199,7 @@ namespace Zenlavo.Model.Common
                             if (Formula2 != _formula2)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Formula2]=@Formula2";
-                                SqlHelper.AddWithValue(cmd, "@Formula2", System.Data.SqlDbType.VarChar, 25, EvalSqlString(false, true, Formula2));
+                                SqlHelper.AddWithValue(cmd, "@Formula2", System.Data.SqlDbType.VarChar, FORMULA2_SIZE, EvalSqlString(false, true, Formula2));
                                 changed = true;
                                 first = false;
                             }
@@ -1213,7 +1213,7 @@ namespace Zenlavo.Model.Common
                             if (Formula3 != _formula3)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Formula3]=@Formula3";
-                                SqlHelper.AddWithValue(cmd, "@Formula3", System.Data.SqlDbType.VarChar, 25, EvalSqlString(false, true, Formula3));
+                                SqlHelper.AddWithValue(cmd, "@Formula3", System.Data.SqlDbType.VarChar, FORMULA3_SIZE, EvalSqlString(false, true, Formula3));
                                 changed = true;
                                 first = false;
                             }
@@ -1227,21 +1227,21 @@ namespace Zenlavo.Model.Common
                             if (Formula4 != _formula4)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Formula4]=@Formula4";
-                                SqlHelper.AddWithValue(cmd, "@Formula4", System.Data.SqlDbType.VarChar, 25, EvalSqlString(false, true, Formula4));
+                                SqlHelper.AddWithValue(cmd, "@Formula4", System.Data.SqlDbType.VarChar, FORMULA4_SIZE, EvalSqlString(false, true, Formula4));
                                 changed = true;
                                 first = false;
                             }
                             if (Formula5 != _formula5)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Formula5]=@Formula5";
-                                SqlHelper.AddWithValue(cmd, "@Formula5", System.Data.SqlDbType.VarChar, 25, EvalSqlString(false, true, Formula5));
+                                SqlHelper.AddWithValue(cmd, "@Formula5", System.Data.SqlDbType.VarChar, FORMULA5_SIZE, EvalSqlString(false, true, Formula5));
                                 changed = true;
                                 first = false;
                             }
                             if (Formula6 != _formula6)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Formula6]=@Formula6";
-                                SqlHelper.AddWithValue(cmd, "@Formula6", System.Data.SqlDbType.VarChar, 25, EvalSqlString(false, true, Formula6));
+                                SqlHelper.AddWithValue(cmd, "@Formula6", System.Data.SqlDbType.VarChar, FORMULA6_SIZE, EvalSqlString(false, true, Formula6));
                                 changed = true;
                                 first = false;
                             }
@@ -1391,7 +1391,7 @@ namespace Zenlavo.Model.Common
                             if (Units != _units)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Units]=@Units";
-                                SqlHelper.AddWithValue(cmd, "@Units", System.Data.SqlDbType.VarChar, 5, EvalSqlString(false, true, Units));
+                                SqlHelper.AddWithValue(cmd, "@Units", System.Data.SqlDbType.VarChar, UNITS_SIZE, EvalSqlString(false, true, Units));
                                 changed = true;
                                 first = false;
                             }
@@ -1503,7 +1503,7 @@ namespace Zenlavo.Model.Common
                             if (Comments != _comments)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Comments]=@Comments";
-                                SqlHelper.AddWithValue(cmd, "@Comments", System.Data.SqlDbType.VarChar, 2047, EvalSqlString(false, true, Comments));
+                                SqlHelper.AddWithValue(cmd, "@Comments", System.Data.SqlDbType.VarChar, COMMENTS_SIZE, EvalSqlString(false, true, Comments));
                                 changed = true;
                                 first = false;
                             }
@@ -1674,15 +1674,15 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(cmd, "@StyleName", System.Data.SqlDbType.Char, 80, EvalSqlString(false, true, StyleName));
                             SqlHelper.AddWithValue(cmd, "@StyleItemNo", System.Data.SqlDbType.Char, 48, EvalSqlString(false, true, StyleItemNo));
                             SqlHelper.AddWithValue(cmd, "@Price1", Price1);
-                            SqlHelper.AddWithValue(cmd, "@Formula1", System.Data.SqlDbType.VarChar, 25, EvalSqlString(false, true, Formula1));
+                            SqlHelper.AddWithValue(cmd, "@Formula1", System.Data.SqlDbType.VarChar, FORMULA1_SIZE, EvalSqlString(false, true, Formula1));
                             SqlHelper.AddWithValue(cmd, "@Price2", Price2);
-                            SqlHelper.AddWithValue(cmd, "@Formula2", System.Data.SqlDbType.VarChar, 25, EvalSqlString(false, true, Formula2));
+                            SqlHelper.AddWithValue(cmd, "@Formula2", System.Data.SqlDbType.VarChar, FORMULA2_SIZE, EvalSqlString(false, true, Formula2));
                             SqlHelper.AddWithValue(cmd, "@ItemPrice", ItemPrice);
-                            SqlHelper.AddWithValue(cmd, "@Formula3", System.Data.SqlDbType.VarChar, 25, EvalSqlString(false, true, Formula3));
+                            SqlHelper.AddWithValue(cmd, "@Formula3", System.Data.SqlDbType.VarChar, FORMULA3_SIZE, EvalSqlString(false, true, Formula3));
                             SqlHelper.AddWithValue(cmd, "@SpecialItemPrice", SpecialItemPrice);
-                            SqlHelper.AddWithValue(cmd, "@Formula4", System.Data.SqlDbType.VarChar, 25, EvalSqlString(false, true, Formula4));
-                            SqlHelper.AddWithValue(cmd, "@Formula5", System.Data.SqlDbType.VarChar, 25, EvalSqlString(false, true, Formula5));
-                            SqlHelper.AddWithValue(cmd, "@Formula6", System.Data.SqlDbType.VarChar, 25, EvalSqlString(false, true, Formula6));
+                            SqlHelper.AddWithValue(cmd, "@Formula4", System.Data.SqlDbType.VarChar, FORMULA4_SIZE, EvalSqlString(false, true, Formula4));
+                            SqlHelper.AddWithValue(cmd, "@Formula5", System.Data.SqlDbType.VarChar, FORMULA5_SIZE, EvalSqlString(false, true, Formula5));
+                            SqlHelper.AddWithValue(cmd, "@Formula6", System.Data.SqlDbType.VarChar, FORMULA6_SIZE, EvalSqlString(false, true, Formula6));
                             SqlHelper.AddWithValue(cmd, "@Price3", Price3);
                             SqlHelper.AddWithValue(cmd, "@Price4", Price4);
                             SqlHelper.AddWithValue(cmd, "@Price5", Price5);
@@ -1703,7 +1703,7 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(cmd, "@Flags", Flags);
                             SqlHelper.AddWithValue(cmd, "@ProdType", ProdType);
                             SqlHelper.AddWithValue(cmd, "@Completed", System.Data.SqlDbType.Char, 1, EvalSqlString(false, true, Completed));
-                            SqlHelper.AddWithValue(cmd, "@Units", System.Data.SqlDbType.VarChar, 5, EvalSqlString(false, true, Units));
+                            SqlHelper.AddWithValue(cmd, "@Units", System.Data.SqlDbType.VarChar, UNITS_SIZE, EvalSqlString(false, true, Units));
                             SqlHelper.AddWithValue(cmd, "@Commission1", Commission1);
                             SqlHelper.AddWithValue(cmd, "@Commission2", Commission2);
                             SqlHelper.AddWithValue(cmd, "@Commission3", Commission3);
@@ -1719,7 +1719,7 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(cmd, "@PadSeqNum", PadSeqNum);
                             SqlHelper.AddWithValue(cmd, "@PadPrice", PadPrice);
                             SqlHelper.AddWithValue(cmd, "@UnitPrice", UnitPrice);
-                            SqlHelper.AddWithValue(cmd, "@Comments", System.Data.SqlDbType.VarChar, 2047, EvalSqlString(false, true, Comments));
+                            SqlHelper.AddWithValue(cmd, "@Comments", System.Data.SqlDbType.VarChar, COMMENTS_SIZE, EvalSqlString(false, true, Comments));
 
                             // The insert omits CupSeqNum and the four audit columns. The key comes
                             // back as the identity value, and the audit columns are filled on the

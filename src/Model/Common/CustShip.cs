@@ -349,13 +349,13 @@ namespace Zenlavo.Model.Common {
 							}
                             if (Ship_Name != _ship_Name) {
                                  cmd.CommandText += ((comma) ? "" : ",") + "[Ship_Name]=@Ship_Name";
-                                 SqlHelper.AddWithValue(cmd,"@Ship_Name", System.Data.SqlDbType.VarChar, 80, (object)EvalSqlString(false, true, Ship_Name));
+                                 SqlHelper.AddWithValue(cmd,"@Ship_Name", System.Data.SqlDbType.VarChar, SHIP_NAME_SIZE, (object)EvalSqlString(false, true, Ship_Name));
                                 dirty = true;
 								 comma=false;
 							}
                             if (Bus_Name != _bus_Name) {
                                  cmd.CommandText += ((comma) ? "" : ",") + "[Bus_Name]=@Bus_Name";
-                                 SqlHelper.AddWithValue(cmd,"@Bus_Name", System.Data.SqlDbType.VarChar, 80, (object)EvalSqlString(false, true, Bus_Name));
+                                 SqlHelper.AddWithValue(cmd,"@Bus_Name", System.Data.SqlDbType.VarChar, BUS_NAME_SIZE, (object)EvalSqlString(false, true, Bus_Name));
                                 dirty = true;
 								 comma=false;
 							}
@@ -463,8 +463,8 @@ namespace Zenlavo.Model.Common {
 								// UPDATE branch above, so that insert and update write the same
 								// column widths.
 								SqlHelper.AddWithValue(cmd,"@Sal", System.Data.SqlDbType.Char, 5, (object)EvalSqlString(false, true, Sal));
-								SqlHelper.AddWithValue(cmd,"@Ship_Name", System.Data.SqlDbType.VarChar, 80, (object)EvalSqlString(false, true, Ship_Name));
-								SqlHelper.AddWithValue(cmd,"@Bus_Name", System.Data.SqlDbType.VarChar, 80, (object)EvalSqlString(false, true, Bus_Name));
+								SqlHelper.AddWithValue(cmd,"@Ship_Name", System.Data.SqlDbType.VarChar, SHIP_NAME_SIZE, (object)EvalSqlString(false, true, Ship_Name));
+								SqlHelper.AddWithValue(cmd,"@Bus_Name", System.Data.SqlDbType.VarChar, BUS_NAME_SIZE, (object)EvalSqlString(false, true, Bus_Name));
 								SqlHelper.AddWithValue(cmd,"@Addr1", System.Data.SqlDbType.Char, 30, (object)EvalSqlString(false, true, Addr1));
 								SqlHelper.AddWithValue(cmd,"@Addr2", System.Data.SqlDbType.Char, 30, (object)EvalSqlString(false, true, Addr2));
 								SqlHelper.AddWithValue(cmd,"@City", System.Data.SqlDbType.Char, 30, (object)EvalSqlString(false, true, City));

@@ -1006,168 +1006,168 @@ namespace Zenlavo.Model.Common
 								cmd.CommandText += (first ? "" : ",") + "[Cust_Name]=@Cust_Name";
 								// The length given to each string parameter is the column width,
 								// matching the *_SIZE constants.
-								SqlHelper.AddWithValue(cmd, "@Cust_Name", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Cust_Name));
+								SqlHelper.AddWithValue(cmd, "@Cust_Name", System.Data.SqlDbType.VarChar, CUST_NAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, Cust_Name));
 								hasChanges = true;
 								first = false;
 							}
 							if (Cust_Addr1 != _cust_Addr1)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Cust_Addr1]=@Cust_Addr1";
-								SqlHelper.AddWithValue(cmd, "@Cust_Addr1", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, Cust_Addr1));
+								SqlHelper.AddWithValue(cmd, "@Cust_Addr1", System.Data.SqlDbType.VarChar, CUST_ADDR1_SIZE, AbstractBaseModel.EvalSqlString(false, true, Cust_Addr1));
 								hasChanges = true;
 								first = false;
 							}
 							if (Cust_Addr2 != _cust_Addr2)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Cust_Addr2]=@Cust_Addr2";
-								SqlHelper.AddWithValue(cmd, "@Cust_Addr2", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, Cust_Addr2));
+								SqlHelper.AddWithValue(cmd, "@Cust_Addr2", System.Data.SqlDbType.VarChar, CUST_ADDR2_SIZE, AbstractBaseModel.EvalSqlString(false, true, Cust_Addr2));
 								hasChanges = true;
 								first = false;
 							}
 							if (City != _city)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[City]=@City";
-								SqlHelper.AddWithValue(cmd, "@City", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, City));
+								SqlHelper.AddWithValue(cmd, "@City", System.Data.SqlDbType.VarChar, CITY_SIZE, AbstractBaseModel.EvalSqlString(false, true, City));
 								hasChanges = true;
 								first = false;
 							}
 							if (State != _state)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[State]=@State";
-								SqlHelper.AddWithValue(cmd, "@State", System.Data.SqlDbType.VarChar, 5, AbstractBaseModel.EvalSqlString(false, true, State));
+								SqlHelper.AddWithValue(cmd, "@State", System.Data.SqlDbType.VarChar, STATE_SIZE, AbstractBaseModel.EvalSqlString(false, true, State));
 								hasChanges = true;
 								first = false;
 							}
 							if (Zip != _zip)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Zip]=@Zip";
-								SqlHelper.AddWithValue(cmd, "@Zip", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, Zip));
+								SqlHelper.AddWithValue(cmd, "@Zip", System.Data.SqlDbType.VarChar, ZIP_SIZE, AbstractBaseModel.EvalSqlString(false, true, Zip));
 								hasChanges = true;
 								first = false;
 							}
 							if (Country != _country)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Country]=@Country";
-								SqlHelper.AddWithValue(cmd, "@Country", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, Country));
+								SqlHelper.AddWithValue(cmd, "@Country", System.Data.SqlDbType.VarChar, COUNTRY_SIZE, AbstractBaseModel.EvalSqlString(false, true, Country));
 								hasChanges = true;
 								first = false;
 							}
 							if (Ship_Name != _ship_Name)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Ship_Name]=@Ship_Name";
-								SqlHelper.AddWithValue(cmd, "@Ship_Name", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Ship_Name));
+								SqlHelper.AddWithValue(cmd, "@Ship_Name", System.Data.SqlDbType.VarChar, SHIP_NAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, Ship_Name));
 								hasChanges = true;
 								first = false;
 							}
 							if (Ship_Addr1 != _ship_Addr1)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Ship_Addr1]=@Ship_Addr1";
-								SqlHelper.AddWithValue(cmd, "@Ship_Addr1", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, Ship_Addr1));
+								SqlHelper.AddWithValue(cmd, "@Ship_Addr1", System.Data.SqlDbType.VarChar, SHIP_ADDR1_SIZE, AbstractBaseModel.EvalSqlString(false, true, Ship_Addr1));
 								hasChanges = true;
 								first = false;
 							}
 							if (Ship_Addr2 != _ship_Addr2)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Ship_Addr2]=@Ship_Addr2";
-								SqlHelper.AddWithValue(cmd, "@Ship_Addr2", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, Ship_Addr2));
+								SqlHelper.AddWithValue(cmd, "@Ship_Addr2", System.Data.SqlDbType.VarChar, SHIP_ADDR2_SIZE, AbstractBaseModel.EvalSqlString(false, true, Ship_Addr2));
 								hasChanges = true;
 								first = false;
 							}
 							if (Ship_City != _ship_City)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Ship_City]=@Ship_City";
-								SqlHelper.AddWithValue(cmd, "@Ship_City", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, Ship_City));
+								SqlHelper.AddWithValue(cmd, "@Ship_City", System.Data.SqlDbType.VarChar, SHIP_CITY_SIZE, AbstractBaseModel.EvalSqlString(false, true, Ship_City));
 								hasChanges = true;
 								first = false;
 							}
 							if (Ship_State != _ship_State)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Ship_State]=@Ship_State";
-								SqlHelper.AddWithValue(cmd, "@Ship_State", System.Data.SqlDbType.VarChar, 5, AbstractBaseModel.EvalSqlString(false, true, Ship_State));
+								SqlHelper.AddWithValue(cmd, "@Ship_State", System.Data.SqlDbType.VarChar, SHIP_STATE_SIZE, AbstractBaseModel.EvalSqlString(false, true, Ship_State));
 								hasChanges = true;
 								first = false;
 							}
 							if (Ship_Zip != _ship_Zip)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Ship_Zip]=@Ship_Zip";
-								SqlHelper.AddWithValue(cmd, "@Ship_Zip", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, Ship_Zip));
+								SqlHelper.AddWithValue(cmd, "@Ship_Zip", System.Data.SqlDbType.VarChar, SHIP_ZIP_SIZE, AbstractBaseModel.EvalSqlString(false, true, Ship_Zip));
 								hasChanges = true;
 								first = false;
 							}
 							if (Ship_Country != _ship_Country)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Ship_Country]=@Ship_Country";
-								SqlHelper.AddWithValue(cmd, "@Ship_Country", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, Ship_Country));
+								SqlHelper.AddWithValue(cmd, "@Ship_Country", System.Data.SqlDbType.VarChar, SHIP_COUNTRY_SIZE, AbstractBaseModel.EvalSqlString(false, true, Ship_Country));
 								hasChanges = true;
 								first = false;
 							}
 							if (Ship_Via != _ship_Via)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Ship_Via]=@Ship_Via";
-								SqlHelper.AddWithValue(cmd, "@Ship_Via", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, Ship_Via));
+								SqlHelper.AddWithValue(cmd, "@Ship_Via", System.Data.SqlDbType.VarChar, SHIP_VIA_SIZE, AbstractBaseModel.EvalSqlString(false, true, Ship_Via));
 								hasChanges = true;
 								first = false;
 							}
 							if (Telephone1 != _telephone1)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Telephone1]=@Telephone1";
-								SqlHelper.AddWithValue(cmd, "@Telephone1", System.Data.SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, Telephone1));
+								SqlHelper.AddWithValue(cmd, "@Telephone1", System.Data.SqlDbType.VarChar, TELEPHONE1_SIZE, AbstractBaseModel.EvalSqlString(false, true, Telephone1));
 								hasChanges = true;
 								first = false;
 							}
 							if (Telephone2 != _telephone2)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Telephone2]=@Telephone2";
-								SqlHelper.AddWithValue(cmd, "@Telephone2", System.Data.SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, Telephone2));
+								SqlHelper.AddWithValue(cmd, "@Telephone2", System.Data.SqlDbType.VarChar, TELEPHONE2_SIZE, AbstractBaseModel.EvalSqlString(false, true, Telephone2));
 								hasChanges = true;
 								first = false;
 							}
 							if (Telephone3 != _telephone3)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Telephone3]=@Telephone3";
-								SqlHelper.AddWithValue(cmd, "@Telephone3", System.Data.SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, Telephone3));
+								SqlHelper.AddWithValue(cmd, "@Telephone3", System.Data.SqlDbType.VarChar, TELEPHONE3_SIZE, AbstractBaseModel.EvalSqlString(false, true, Telephone3));
 								hasChanges = true;
 								first = false;
 							}
 							if (Salesman1 != _salesman1)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Salesman1]=@Salesman1";
-								SqlHelper.AddWithValue(cmd, "@Salesman1", System.Data.SqlDbType.VarChar, 25, AbstractBaseModel.EvalSqlString(false, true, Salesman1));
+								SqlHelper.AddWithValue(cmd, "@Salesman1", System.Data.SqlDbType.VarChar, SALESMAN1_SIZE, AbstractBaseModel.EvalSqlString(false, true, Salesman1));
 								hasChanges = true;
 								first = false;
 							}
 							if (Salesman2 != _salesman2)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Salesman2]=@Salesman2";
-								SqlHelper.AddWithValue(cmd, "@Salesman2", System.Data.SqlDbType.VarChar, 25, AbstractBaseModel.EvalSqlString(false, true, Salesman2));
+								SqlHelper.AddWithValue(cmd, "@Salesman2", System.Data.SqlDbType.VarChar, SALESMAN2_SIZE, AbstractBaseModel.EvalSqlString(false, true, Salesman2));
 								hasChanges = true;
 								first = false;
 							}
 							if (Account_ID != _account_ID)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Account_ID]=@Account_ID";
-								SqlHelper.AddWithValue(cmd, "@Account_ID", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, Account_ID));
+								SqlHelper.AddWithValue(cmd, "@Account_ID", System.Data.SqlDbType.VarChar, ACCOUNT_ID_SIZE, AbstractBaseModel.EvalSqlString(false, true, Account_ID));
 								hasChanges = true;
 								first = false;
 							}
 							if (Tax_ID != _tax_ID)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Tax_ID]=@Tax_ID";
-								SqlHelper.AddWithValue(cmd, "@Tax_ID", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, Tax_ID));
+								SqlHelper.AddWithValue(cmd, "@Tax_ID", System.Data.SqlDbType.VarChar, TAX_ID_SIZE, AbstractBaseModel.EvalSqlString(false, true, Tax_ID));
 								hasChanges = true;
 								first = false;
 							}
 							if (Contact1 != _contact1)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Contact1]=@Contact1";
-								SqlHelper.AddWithValue(cmd, "@Contact1", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, Contact1));
+								SqlHelper.AddWithValue(cmd, "@Contact1", System.Data.SqlDbType.VarChar, CONTACT1_SIZE, AbstractBaseModel.EvalSqlString(false, true, Contact1));
 								hasChanges = true;
 								first = false;
 							}
 							if (Contact2 != _contact2)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Contact2]=@Contact2";
-								SqlHelper.AddWithValue(cmd, "@Contact2", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, Contact2));
+								SqlHelper.AddWithValue(cmd, "@Contact2", System.Data.SqlDbType.VarChar, CONTACT2_SIZE, AbstractBaseModel.EvalSqlString(false, true, Contact2));
 								hasChanges = true;
 								first = false;
 							}
@@ -1190,14 +1190,14 @@ namespace Zenlavo.Model.Common
 							if (CustomerID != _customerID)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[CustomerID]=@CustomerID";
-								SqlHelper.AddWithValue(cmd, "@CustomerID", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, CustomerID));
+								SqlHelper.AddWithValue(cmd, "@CustomerID", System.Data.SqlDbType.VarChar, CUSTOMERID_SIZE, AbstractBaseModel.EvalSqlString(false, true, CustomerID));
 								hasChanges = true;
 								first = false;
 							}
 							if (Terms != _terms)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Terms]=@Terms";
-								SqlHelper.AddWithValue(cmd, "@Terms", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, Terms));
+								SqlHelper.AddWithValue(cmd, "@Terms", System.Data.SqlDbType.VarChar, TERMS_SIZE, AbstractBaseModel.EvalSqlString(false, true, Terms));
 								hasChanges = true;
 								first = false;
 							}
@@ -1246,70 +1246,70 @@ namespace Zenlavo.Model.Common
 							if (P_Type != _p_Type)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[P_Type]=@P_Type";
-								SqlHelper.AddWithValue(cmd, "@P_Type", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, P_Type));
+								SqlHelper.AddWithValue(cmd, "@P_Type", System.Data.SqlDbType.VarChar, P_TYPE_SIZE, AbstractBaseModel.EvalSqlString(false, true, P_Type));
 								hasChanges = true;
 								first = false;
 							}
 							if (Classification != _classification)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Classification]=@Classification";
-								SqlHelper.AddWithValue(cmd, "@Classification", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, Classification));
+								SqlHelper.AddWithValue(cmd, "@Classification", System.Data.SqlDbType.VarChar, CLASSIFICATION_SIZE, AbstractBaseModel.EvalSqlString(false, true, Classification));
 								hasChanges = true;
 								first = false;
 							}
 							if (Sal_Sold != _sal_Sold)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Sal_Sold]=@Sal_Sold";
-								SqlHelper.AddWithValue(cmd, "@Sal_Sold", System.Data.SqlDbType.VarChar, 5, AbstractBaseModel.EvalSqlString(false, true, Sal_Sold));
+								SqlHelper.AddWithValue(cmd, "@Sal_Sold", System.Data.SqlDbType.VarChar, SAL_SOLD_SIZE, AbstractBaseModel.EvalSqlString(false, true, Sal_Sold));
 								hasChanges = true;
 								first = false;
 							}
 							if (Bus_Sold != _bus_Sold)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Bus_Sold]=@Bus_Sold";
-								SqlHelper.AddWithValue(cmd, "@Bus_Sold", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Bus_Sold));
+								SqlHelper.AddWithValue(cmd, "@Bus_Sold", System.Data.SqlDbType.VarChar, BUS_SOLD_SIZE, AbstractBaseModel.EvalSqlString(false, true, Bus_Sold));
 								hasChanges = true;
 								first = false;
 							}
 							if (Sal_Ship != _sal_Ship)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Sal_Ship]=@Sal_Ship";
-								SqlHelper.AddWithValue(cmd, "@Sal_Ship", System.Data.SqlDbType.VarChar, 5, AbstractBaseModel.EvalSqlString(false, true, Sal_Ship));
+								SqlHelper.AddWithValue(cmd, "@Sal_Ship", System.Data.SqlDbType.VarChar, SAL_SHIP_SIZE, AbstractBaseModel.EvalSqlString(false, true, Sal_Ship));
 								hasChanges = true;
 								first = false;
 							}
 							if (Bus_Ship != _bus_Ship)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Bus_Ship]=@Bus_Ship";
-								SqlHelper.AddWithValue(cmd, "@Bus_Ship", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Bus_Ship));
+								SqlHelper.AddWithValue(cmd, "@Bus_Ship", System.Data.SqlDbType.VarChar, BUS_SHIP_SIZE, AbstractBaseModel.EvalSqlString(false, true, Bus_Ship));
 								hasChanges = true;
 								first = false;
 							}
 							if (EMail != _eMail)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[EMail]=@EMail";
-								SqlHelper.AddWithValue(cmd, "@EMail", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, EMail));
+								SqlHelper.AddWithValue(cmd, "@EMail", System.Data.SqlDbType.VarChar, EMAIL_SIZE, AbstractBaseModel.EvalSqlString(false, true, EMail));
 								hasChanges = true;
 								first = false;
 							}
 							if (Tele4 != _tele4)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Tele4]=@Tele4";
-								SqlHelper.AddWithValue(cmd, "@Tele4", System.Data.SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, Tele4));
+								SqlHelper.AddWithValue(cmd, "@Tele4", System.Data.SqlDbType.VarChar, TELE4_SIZE, AbstractBaseModel.EvalSqlString(false, true, Tele4));
 								hasChanges = true;
 								first = false;
 							}
 							if (Extension != _extension)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Extension]=@Extension";
-								SqlHelper.AddWithValue(cmd, "@Extension", System.Data.SqlDbType.VarChar, 4, AbstractBaseModel.EvalSqlString(false, true, Extension));
+								SqlHelper.AddWithValue(cmd, "@Extension", System.Data.SqlDbType.VarChar, EXTENSION_SIZE, AbstractBaseModel.EvalSqlString(false, true, Extension));
 								hasChanges = true;
 								first = false;
 							}
 							if (Tele5 != _tele5)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Tele5]=@Tele5";
-								SqlHelper.AddWithValue(cmd, "@Tele5", System.Data.SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, Tele5));
+								SqlHelper.AddWithValue(cmd, "@Tele5", System.Data.SqlDbType.VarChar, TELE5_SIZE, AbstractBaseModel.EvalSqlString(false, true, Tele5));
 								hasChanges = true;
 								first = false;
 							}
@@ -1337,35 +1337,35 @@ namespace Zenlavo.Model.Common
 							if (Source != _source)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Source]=@Source";
-								SqlHelper.AddWithValue(cmd, "@Source", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, Source));
+								SqlHelper.AddWithValue(cmd, "@Source", System.Data.SqlDbType.VarChar, SOURCE_SIZE, AbstractBaseModel.EvalSqlString(false, true, Source));
 								hasChanges = true;
 								first = false;
 							}
 							if (SS_FEIN != _sS_FEIN)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[SS_FEIN]=@SS_FEIN";
-								SqlHelper.AddWithValue(cmd, "@SS_FEIN", System.Data.SqlDbType.VarChar, 11, AbstractBaseModel.EvalSqlString(false, true, SS_FEIN));
+								SqlHelper.AddWithValue(cmd, "@SS_FEIN", System.Data.SqlDbType.VarChar, SS_FEIN_SIZE, AbstractBaseModel.EvalSqlString(false, true, SS_FEIN));
 								hasChanges = true;
 								first = false;
 							}
 							if (DL != _dL)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[DL]=@DL";
-								SqlHelper.AddWithValue(cmd, "@DL", System.Data.SqlDbType.VarChar, 15, AbstractBaseModel.EvalSqlString(false, true, DL));
+								SqlHelper.AddWithValue(cmd, "@DL", System.Data.SqlDbType.VarChar, DL_SIZE, AbstractBaseModel.EvalSqlString(false, true, DL));
 								hasChanges = true;
 								first = false;
 							}
 							if (DL_State != _dL_State)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[DL_State]=@DL_State";
-								SqlHelper.AddWithValue(cmd, "@DL_State", System.Data.SqlDbType.VarChar, 5, AbstractBaseModel.EvalSqlString(false, true, DL_State));
+								SqlHelper.AddWithValue(cmd, "@DL_State", System.Data.SqlDbType.VarChar, DL_STATE_SIZE, AbstractBaseModel.EvalSqlString(false, true, DL_State));
 								hasChanges = true;
 								first = false;
 							}
 							if (DOB != _dOB)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[DOB]=@DOB";
-								SqlHelper.AddWithValue(cmd, "@DOB", System.Data.SqlDbType.VarChar, 8, AbstractBaseModel.EvalSqlString(false, true, DOB));
+								SqlHelper.AddWithValue(cmd, "@DOB", System.Data.SqlDbType.VarChar, DOB_SIZE, AbstractBaseModel.EvalSqlString(false, true, DOB));
 								hasChanges = true;
 								first = false;
 							}
@@ -1381,7 +1381,7 @@ namespace Zenlavo.Model.Common
 							if (TaxID != _taxID)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[TaxID]=@TaxID";
-								SqlHelper.AddWithValue(cmd, "@TaxID", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, TaxID));
+								SqlHelper.AddWithValue(cmd, "@TaxID", System.Data.SqlDbType.VarChar, TAXID_SIZE, AbstractBaseModel.EvalSqlString(false, true, TaxID));
 								hasChanges = true;
 								first = false;
 							}
@@ -1515,7 +1515,7 @@ namespace Zenlavo.Model.Common
 							if (MemberSince != _memberSince)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[MemberSince]=@MemberSince";
-								SqlHelper.AddWithValue(cmd, "@MemberSince", System.Data.SqlDbType.VarChar, 8, AbstractBaseModel.EvalSqlString(false, true, MemberSince));
+								SqlHelper.AddWithValue(cmd, "@MemberSince", System.Data.SqlDbType.VarChar, MEMBERSINCE_SIZE, AbstractBaseModel.EvalSqlString(false, true, MemberSince));
 								hasChanges = true;
 								first = false;
 							}
@@ -1536,14 +1536,14 @@ namespace Zenlavo.Model.Common
 							if (User1 != _user1)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[User1]=@User1";
-								SqlHelper.AddWithValue(cmd, "@User1", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, User1));
+								SqlHelper.AddWithValue(cmd, "@User1", System.Data.SqlDbType.VarChar, USER1_SIZE, AbstractBaseModel.EvalSqlString(false, true, User1));
 								hasChanges = true;
 								first = false;
 							}
 							if (User2 != _user2)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[User2]=@User2";
-								SqlHelper.AddWithValue(cmd, "@User2", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, User2));
+								SqlHelper.AddWithValue(cmd, "@User2", System.Data.SqlDbType.VarChar, USER2_SIZE, AbstractBaseModel.EvalSqlString(false, true, User2));
 								hasChanges = true;
 								first = false;
 							}
@@ -1614,60 +1614,60 @@ namespace Zenlavo.Model.Common
 								"([Cust_Name],[Cust_Addr1],[Cust_Addr2],[City],[State],[Zip],[Country],[Ship_Name],[Ship_Addr1],[Ship_Addr2],[Ship_City],[Ship_State],[Ship_Zip],[Ship_Country],[Ship_Via],[Telephone1],[Telephone2],[Telephone3],[Salesman1],[Salesman2],[Account_ID],[Tax_ID],[Contact1],[Contact2],[Credit_Limit],[Cust_Type],[CustomerID],[Terms],[Change],[SeqNum],[RequirePO],[TermDays],[Temp],[Status],[P_Type],[Classification],[Sal_Sold],[Bus_Sold],[Sal_Ship],[Bus_Ship],[EMail],[Tele4],[Extension],[Tele5],[ReferringMember],[PSMemberNumber],[RenewalDate],[Source],[SS_FEIN],[DL],[DL_State],[DOB],[TaxType],[TaxID],[BusCard],[AllowMail],[PriceLevel],[Default_Installer],[DateEntered],[DateEdited],[Install_Status],[Installer],[Service1],[Service2],[Service3],[Service4],[Service5],[Service6],[Service7],[Service8],[Service9],[Service10],[MemberSince],[LastOrderDate],[LastDelDate],[User1],[User2],[StoreCode]) " +
 								"VALUES (@Cust_Name,@Cust_Addr1,@Cust_Addr2,@City,@State,@Zip,@Country,@Ship_Name,@Ship_Addr1,@Ship_Addr2,@Ship_City,@Ship_State,@Ship_Zip,@Ship_Country,@Ship_Via,@Telephone1,@Telephone2,@Telephone3,@Salesman1,@Salesman2,@Account_ID,@Tax_ID,@Contact1,@Contact2,@Credit_Limit,@Cust_Type,@CustomerID,@Terms,@Change,@SeqNum,@RequirePO,@TermDays,@Temp,@Status,@P_Type,@Classification,@Sal_Sold,@Bus_Sold,@Sal_Ship,@Bus_Ship,@EMail,@Tele4,@Extension,@Tele5,@ReferringMember,@PSMemberNumber,@RenewalDate,@Source,@SS_FEIN,@DL,@DL_State,@DOB,@TaxType,@TaxID,@BusCard,@AllowMail,@PriceLevel,@Default_Installer,@DateEntered,@DateEdited,@Install_Status,@Installer,@Service1,@Service2,@Service3,@Service4,@Service5,@Service6,@Service7,@Service8,@Service9,@Service10,@MemberSince,@LastOrderDate,@LastDelDate,@User1,@User2,@StoreCode)";
 
-							SqlHelper.AddWithValue(cmd, "@Cust_Name", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Cust_Name));
-							SqlHelper.AddWithValue(cmd, "@Cust_Addr1", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, Cust_Addr1));
-							SqlHelper.AddWithValue(cmd, "@Cust_Addr2", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, Cust_Addr2));
-							SqlHelper.AddWithValue(cmd, "@City", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, City));
-							SqlHelper.AddWithValue(cmd, "@State", System.Data.SqlDbType.VarChar, 5, AbstractBaseModel.EvalSqlString(false, true, State));
-							SqlHelper.AddWithValue(cmd, "@Zip", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, Zip));
-							SqlHelper.AddWithValue(cmd, "@Country", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, Country));
-							SqlHelper.AddWithValue(cmd, "@Ship_Name", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Ship_Name));
-							SqlHelper.AddWithValue(cmd, "@Ship_Addr1", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, Ship_Addr1));
-							SqlHelper.AddWithValue(cmd, "@Ship_Addr2", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, Ship_Addr2));
-							SqlHelper.AddWithValue(cmd, "@Ship_City", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, Ship_City));
-							SqlHelper.AddWithValue(cmd, "@Ship_State", System.Data.SqlDbType.VarChar, 5, AbstractBaseModel.EvalSqlString(false, true, Ship_State));
-							SqlHelper.AddWithValue(cmd, "@Ship_Zip", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, Ship_Zip));
-							SqlHelper.AddWithValue(cmd, "@Ship_Country", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, Ship_Country));
-							SqlHelper.AddWithValue(cmd, "@Ship_Via", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, Ship_Via));
-							SqlHelper.AddWithValue(cmd, "@Telephone1", System.Data.SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, Telephone1));
-							SqlHelper.AddWithValue(cmd, "@Telephone2", System.Data.SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, Telephone2));
-							SqlHelper.AddWithValue(cmd, "@Telephone3", System.Data.SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, Telephone3));
-							SqlHelper.AddWithValue(cmd, "@Salesman1", System.Data.SqlDbType.VarChar, 25, AbstractBaseModel.EvalSqlString(false, true, Salesman1));
-							SqlHelper.AddWithValue(cmd, "@Salesman2", System.Data.SqlDbType.VarChar, 25, AbstractBaseModel.EvalSqlString(false, true, Salesman2));
-							SqlHelper.AddWithValue(cmd, "@Account_ID", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, Account_ID));
-							SqlHelper.AddWithValue(cmd, "@Tax_ID", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, Tax_ID));
-							SqlHelper.AddWithValue(cmd, "@Contact1", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, Contact1));
-							SqlHelper.AddWithValue(cmd, "@Contact2", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, Contact2));
+							SqlHelper.AddWithValue(cmd, "@Cust_Name", System.Data.SqlDbType.VarChar, CUST_NAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, Cust_Name));
+							SqlHelper.AddWithValue(cmd, "@Cust_Addr1", System.Data.SqlDbType.VarChar, CUST_ADDR1_SIZE, AbstractBaseModel.EvalSqlString(false, true, Cust_Addr1));
+							SqlHelper.AddWithValue(cmd, "@Cust_Addr2", System.Data.SqlDbType.VarChar, CUST_ADDR2_SIZE, AbstractBaseModel.EvalSqlString(false, true, Cust_Addr2));
+							SqlHelper.AddWithValue(cmd, "@City", System.Data.SqlDbType.VarChar, CITY_SIZE, AbstractBaseModel.EvalSqlString(false, true, City));
+							SqlHelper.AddWithValue(cmd, "@State", System.Data.SqlDbType.VarChar, STATE_SIZE, AbstractBaseModel.EvalSqlString(false, true, State));
+							SqlHelper.AddWithValue(cmd, "@Zip", System.Data.SqlDbType.VarChar, ZIP_SIZE, AbstractBaseModel.EvalSqlString(false, true, Zip));
+							SqlHelper.AddWithValue(cmd, "@Country", System.Data.SqlDbType.VarChar, COUNTRY_SIZE, AbstractBaseModel.EvalSqlString(false, true, Country));
+							SqlHelper.AddWithValue(cmd, "@Ship_Name", System.Data.SqlDbType.VarChar, SHIP_NAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, Ship_Name));
+							SqlHelper.AddWithValue(cmd, "@Ship_Addr1", System.Data.SqlDbType.VarChar, SHIP_ADDR1_SIZE, AbstractBaseModel.EvalSqlString(false, true, Ship_Addr1));
+							SqlHelper.AddWithValue(cmd, "@Ship_Addr2", System.Data.SqlDbType.VarChar, SHIP_ADDR2_SIZE, AbstractBaseModel.EvalSqlString(false, true, Ship_Addr2));
+							SqlHelper.AddWithValue(cmd, "@Ship_City", System.Data.SqlDbType.VarChar, SHIP_CITY_SIZE, AbstractBaseModel.EvalSqlString(false, true, Ship_City));
+							SqlHelper.AddWithValue(cmd, "@Ship_State", System.Data.SqlDbType.VarChar, SHIP_STATE_SIZE, AbstractBaseModel.EvalSqlString(false, true, Ship_State));
+							SqlHelper.AddWithValue(cmd, "@Ship_Zip", System.Data.SqlDbType.VarChar, SHIP_ZIP_SIZE, AbstractBaseModel.EvalSqlString(false, true, Ship_Zip));
+							SqlHelper.AddWithValue(cmd, "@Ship_Country", System.Data.SqlDbType.VarChar, SHIP_COUNTRY_SIZE, AbstractBaseModel.EvalSqlString(false, true, Ship_Country));
+							SqlHelper.AddWithValue(cmd, "@Ship_Via", System.Data.SqlDbType.VarChar, SHIP_VIA_SIZE, AbstractBaseModel.EvalSqlString(false, true, Ship_Via));
+							SqlHelper.AddWithValue(cmd, "@Telephone1", System.Data.SqlDbType.VarChar, TELEPHONE1_SIZE, AbstractBaseModel.EvalSqlString(false, true, Telephone1));
+							SqlHelper.AddWithValue(cmd, "@Telephone2", System.Data.SqlDbType.VarChar, TELEPHONE2_SIZE, AbstractBaseModel.EvalSqlString(false, true, Telephone2));
+							SqlHelper.AddWithValue(cmd, "@Telephone3", System.Data.SqlDbType.VarChar, TELEPHONE3_SIZE, AbstractBaseModel.EvalSqlString(false, true, Telephone3));
+							SqlHelper.AddWithValue(cmd, "@Salesman1", System.Data.SqlDbType.VarChar, SALESMAN1_SIZE, AbstractBaseModel.EvalSqlString(false, true, Salesman1));
+							SqlHelper.AddWithValue(cmd, "@Salesman2", System.Data.SqlDbType.VarChar, SALESMAN2_SIZE, AbstractBaseModel.EvalSqlString(false, true, Salesman2));
+							SqlHelper.AddWithValue(cmd, "@Account_ID", System.Data.SqlDbType.VarChar, ACCOUNT_ID_SIZE, AbstractBaseModel.EvalSqlString(false, true, Account_ID));
+							SqlHelper.AddWithValue(cmd, "@Tax_ID", System.Data.SqlDbType.VarChar, TAX_ID_SIZE, AbstractBaseModel.EvalSqlString(false, true, Tax_ID));
+							SqlHelper.AddWithValue(cmd, "@Contact1", System.Data.SqlDbType.VarChar, CONTACT1_SIZE, AbstractBaseModel.EvalSqlString(false, true, Contact1));
+							SqlHelper.AddWithValue(cmd, "@Contact2", System.Data.SqlDbType.VarChar, CONTACT2_SIZE, AbstractBaseModel.EvalSqlString(false, true, Contact2));
 							SqlHelper.AddWithValue(cmd, "@Credit_Limit", Credit_Limit);
 							SqlHelper.AddWithValue(cmd, "@Cust_Type", Cust_Type);
-							SqlHelper.AddWithValue(cmd, "@CustomerID", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, CustomerID));
-							SqlHelper.AddWithValue(cmd, "@Terms", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, Terms));
+							SqlHelper.AddWithValue(cmd, "@CustomerID", System.Data.SqlDbType.VarChar, CUSTOMERID_SIZE, AbstractBaseModel.EvalSqlString(false, true, CustomerID));
+							SqlHelper.AddWithValue(cmd, "@Terms", System.Data.SqlDbType.VarChar, TERMS_SIZE, AbstractBaseModel.EvalSqlString(false, true, Terms));
 							SqlHelper.AddWithValue(cmd, "@Change", Change);
 							SqlHelper.AddWithValue(cmd, "@SeqNum", SeqNum);
 							SqlHelper.AddWithValue(cmd, "@RequirePO", RequirePO);
 							SqlHelper.AddWithValue(cmd, "@TermDays", TermDays);
 							SqlHelper.AddWithValue(cmd, "@Temp", Temp);
 							SqlHelper.AddWithValue(cmd, "@Status", Status);
-							SqlHelper.AddWithValue(cmd, "@P_Type", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, P_Type));
-							SqlHelper.AddWithValue(cmd, "@Classification", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, Classification));
-							SqlHelper.AddWithValue(cmd, "@Sal_Sold", System.Data.SqlDbType.VarChar, 5, AbstractBaseModel.EvalSqlString(false, true, Sal_Sold));
-							SqlHelper.AddWithValue(cmd, "@Bus_Sold", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Bus_Sold));
-							SqlHelper.AddWithValue(cmd, "@Sal_Ship", System.Data.SqlDbType.VarChar, 5, AbstractBaseModel.EvalSqlString(false, true, Sal_Ship));
-							SqlHelper.AddWithValue(cmd, "@Bus_Ship", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Bus_Ship));
-							SqlHelper.AddWithValue(cmd, "@EMail", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, EMail));
-							SqlHelper.AddWithValue(cmd, "@Tele4", System.Data.SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, Tele4));
-							SqlHelper.AddWithValue(cmd, "@Extension", System.Data.SqlDbType.VarChar, 4, AbstractBaseModel.EvalSqlString(false, true, Extension));
-							SqlHelper.AddWithValue(cmd, "@Tele5", System.Data.SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, Tele5));
+							SqlHelper.AddWithValue(cmd, "@P_Type", System.Data.SqlDbType.VarChar, P_TYPE_SIZE, AbstractBaseModel.EvalSqlString(false, true, P_Type));
+							SqlHelper.AddWithValue(cmd, "@Classification", System.Data.SqlDbType.VarChar, CLASSIFICATION_SIZE, AbstractBaseModel.EvalSqlString(false, true, Classification));
+							SqlHelper.AddWithValue(cmd, "@Sal_Sold", System.Data.SqlDbType.VarChar, SAL_SOLD_SIZE, AbstractBaseModel.EvalSqlString(false, true, Sal_Sold));
+							SqlHelper.AddWithValue(cmd, "@Bus_Sold", System.Data.SqlDbType.VarChar, BUS_SOLD_SIZE, AbstractBaseModel.EvalSqlString(false, true, Bus_Sold));
+							SqlHelper.AddWithValue(cmd, "@Sal_Ship", System.Data.SqlDbType.VarChar, SAL_SHIP_SIZE, AbstractBaseModel.EvalSqlString(false, true, Sal_Ship));
+							SqlHelper.AddWithValue(cmd, "@Bus_Ship", System.Data.SqlDbType.VarChar, BUS_SHIP_SIZE, AbstractBaseModel.EvalSqlString(false, true, Bus_Ship));
+							SqlHelper.AddWithValue(cmd, "@EMail", System.Data.SqlDbType.VarChar, EMAIL_SIZE, AbstractBaseModel.EvalSqlString(false, true, EMail));
+							SqlHelper.AddWithValue(cmd, "@Tele4", System.Data.SqlDbType.VarChar, TELE4_SIZE, AbstractBaseModel.EvalSqlString(false, true, Tele4));
+							SqlHelper.AddWithValue(cmd, "@Extension", System.Data.SqlDbType.VarChar, EXTENSION_SIZE, AbstractBaseModel.EvalSqlString(false, true, Extension));
+							SqlHelper.AddWithValue(cmd, "@Tele5", System.Data.SqlDbType.VarChar, TELE5_SIZE, AbstractBaseModel.EvalSqlString(false, true, Tele5));
 							SqlHelper.AddWithValue(cmd, "@ReferringMember", ReferringMember);
 							SqlHelper.AddWithValue(cmd, "@PSMemberNumber", PSMemberNumber);
 							SqlHelper.AddWithValue(cmd, "@RenewalDate", RenewalDate);
-							SqlHelper.AddWithValue(cmd, "@Source", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, Source));
-							SqlHelper.AddWithValue(cmd, "@SS_FEIN", System.Data.SqlDbType.VarChar, 11, AbstractBaseModel.EvalSqlString(false, true, SS_FEIN));
-							SqlHelper.AddWithValue(cmd, "@DL", System.Data.SqlDbType.VarChar, 15, AbstractBaseModel.EvalSqlString(false, true, DL));
-							SqlHelper.AddWithValue(cmd, "@DL_State", System.Data.SqlDbType.VarChar, 5, AbstractBaseModel.EvalSqlString(false, true, DL_State));
-							SqlHelper.AddWithValue(cmd, "@DOB", System.Data.SqlDbType.VarChar, 8, AbstractBaseModel.EvalSqlString(false, true, DOB));
+							SqlHelper.AddWithValue(cmd, "@Source", System.Data.SqlDbType.VarChar, SOURCE_SIZE, AbstractBaseModel.EvalSqlString(false, true, Source));
+							SqlHelper.AddWithValue(cmd, "@SS_FEIN", System.Data.SqlDbType.VarChar, SS_FEIN_SIZE, AbstractBaseModel.EvalSqlString(false, true, SS_FEIN));
+							SqlHelper.AddWithValue(cmd, "@DL", System.Data.SqlDbType.VarChar, DL_SIZE, AbstractBaseModel.EvalSqlString(false, true, DL));
+							SqlHelper.AddWithValue(cmd, "@DL_State", System.Data.SqlDbType.VarChar, DL_STATE_SIZE, AbstractBaseModel.EvalSqlString(false, true, DL_State));
+							SqlHelper.AddWithValue(cmd, "@DOB", System.Data.SqlDbType.VarChar, DOB_SIZE, AbstractBaseModel.EvalSqlString(false, true, DOB));
 							SqlHelper.AddWithValue(cmd, "@TaxType", System.Data.SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(false, true, TaxType));
-							SqlHelper.AddWithValue(cmd, "@TaxID", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, TaxID));
+							SqlHelper.AddWithValue(cmd, "@TaxID", System.Data.SqlDbType.VarChar, TAXID_SIZE, AbstractBaseModel.EvalSqlString(false, true, TaxID));
 							SqlHelper.AddWithValue(cmd, "@BusCard", BusCard);
 							SqlHelper.AddWithValue(cmd, "@AllowMail", AllowMail);
 							SqlHelper.AddWithValue(cmd, "@PriceLevel", PriceLevel);
@@ -1686,11 +1686,11 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(cmd, "@Service8", Service8);
 							SqlHelper.AddWithValue(cmd, "@Service9", Service9);
 							SqlHelper.AddWithValue(cmd, "@Service10", Service10);
-							SqlHelper.AddWithValue(cmd, "@MemberSince", System.Data.SqlDbType.VarChar, 8, AbstractBaseModel.EvalSqlString(false, true, MemberSince));
+							SqlHelper.AddWithValue(cmd, "@MemberSince", System.Data.SqlDbType.VarChar, MEMBERSINCE_SIZE, AbstractBaseModel.EvalSqlString(false, true, MemberSince));
 							SqlHelper.AddWithValue(cmd, "@LastOrderDate", LastOrderDate);
 							SqlHelper.AddWithValue(cmd, "@LastDelDate", LastDelDate);
-							SqlHelper.AddWithValue(cmd, "@User1", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, User1));
-							SqlHelper.AddWithValue(cmd, "@User2", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, User2));
+							SqlHelper.AddWithValue(cmd, "@User1", System.Data.SqlDbType.VarChar, USER1_SIZE, AbstractBaseModel.EvalSqlString(false, true, User1));
+							SqlHelper.AddWithValue(cmd, "@User2", System.Data.SqlDbType.VarChar, USER2_SIZE, AbstractBaseModel.EvalSqlString(false, true, User2));
 							SqlHelper.AddWithValue(cmd, "@StoreCode", StoreCode);
 
 							SqlResponse r = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);

@@ -577,7 +577,7 @@ namespace Zenlavo.Model.Common
                             if (INV_NUM != _iNV_NUM)
                             {
                                 cmd.CommandText += ((first) ? "" : ",") + "[INV_NUM]=@INV_NUM";
-                                SqlHelper.AddWithValue(cmd, "@INV_NUM", System.Data.SqlDbType.VarChar, 8, Cut_Machine.EvalSqlString(false, true, INV_NUM));
+                                SqlHelper.AddWithValue(cmd, "@INV_NUM", System.Data.SqlDbType.VarChar, INV_NUM_SIZE, Cut_Machine.EvalSqlString(false, true, INV_NUM));
                                 needToUpdate = true;
                                 first = false;
                             }
@@ -591,35 +591,35 @@ namespace Zenlavo.Model.Common
                             if (ITEMCODE != _iTEMCODE)
                             {
                                 cmd.CommandText += ((first) ? "" : ",") + "[ITEMCODE]=@ITEMCODE";
-                                SqlHelper.AddWithValue(cmd, "@ITEMCODE", System.Data.SqlDbType.VarChar, 40, Cut_Machine.EvalSqlString(false, true, ITEMCODE));
+                                SqlHelper.AddWithValue(cmd, "@ITEMCODE", System.Data.SqlDbType.VarChar, ITEMCODE_SIZE, Cut_Machine.EvalSqlString(false, true, ITEMCODE));
                                 needToUpdate = true;
                                 first = false;
                             }
                             if (STYLE != _sTYLE)
                             {
                                 cmd.CommandText += ((first) ? "" : ",") + "[STYLE]=@STYLE";
-                                SqlHelper.AddWithValue(cmd, "@STYLE", System.Data.SqlDbType.VarChar, 80, Cut_Machine.EvalSqlString(false, true, STYLE));
+                                SqlHelper.AddWithValue(cmd, "@STYLE", System.Data.SqlDbType.VarChar, STYLE_SIZE, Cut_Machine.EvalSqlString(false, true, STYLE));
                                 needToUpdate = true;
                                 first = false;
                             }
                             if (COLOR != _cOLOR)
                             {
                                 cmd.CommandText += ((first) ? "" : ",") + "[COLOR]=@COLOR";
-                                SqlHelper.AddWithValue(cmd, "@COLOR", System.Data.SqlDbType.VarChar, 80, Cut_Machine.EvalSqlString(false, true, COLOR));
+                                SqlHelper.AddWithValue(cmd, "@COLOR", System.Data.SqlDbType.VarChar, COLOR_SIZE, Cut_Machine.EvalSqlString(false, true, COLOR));
                                 needToUpdate = true;
                                 first = false;
                             }
                             if (ROLL_NUM != _rOLL_NUM)
                             {
                                 cmd.CommandText += ((first) ? "" : ",") + "[ROLL_NUM]=@ROLL_NUM";
-                                SqlHelper.AddWithValue(cmd, "@ROLL_NUM", System.Data.SqlDbType.VarChar, 12, Cut_Machine.EvalSqlString(false, true, ROLL_NUM));
+                                SqlHelper.AddWithValue(cmd, "@ROLL_NUM", System.Data.SqlDbType.VarChar, ROLL_NUM_SIZE, Cut_Machine.EvalSqlString(false, true, ROLL_NUM));
                                 needToUpdate = true;
                                 first = false;
                             }
                             if (CUTDYELOT != _cUTDYELOT)
                             {
                                 cmd.CommandText += ((first) ? "" : ",") + "[CUTDYELOT]=@CUTDYELOT";
-                                SqlHelper.AddWithValue(cmd, "@CUTDYELOT", System.Data.SqlDbType.VarChar, 48, Cut_Machine.EvalSqlString(false, true, CUTDYELOT));
+                                SqlHelper.AddWithValue(cmd, "@CUTDYELOT", System.Data.SqlDbType.VarChar, CUTDYELOT_SIZE, Cut_Machine.EvalSqlString(false, true, CUTDYELOT));
                                 needToUpdate = true;
                                 first = false;
                             }
@@ -633,56 +633,56 @@ namespace Zenlavo.Model.Common
                             if (CUTLENGTH != _cUTLENGTH)
                             {
                                 cmd.CommandText += ((first) ? "" : ",") + "[CUTLENGTH]=@CUTLENGTH";
-                                SqlHelper.AddWithValue(cmd, "@CUTLENGTH", System.Data.SqlDbType.VarChar, 10, Cut_Machine.EvalSqlString(false, true, CUTLENGTH));
+                                SqlHelper.AddWithValue(cmd, "@CUTLENGTH", System.Data.SqlDbType.VarChar, CUTLENGTH_SIZE, Cut_Machine.EvalSqlString(false, true, CUTLENGTH));
                                 needToUpdate = true;
                                 first = false;
                             }
                             if (ACTUALLENGTHCUT != _aCTUALLENGTHCUT)
                             {
                                 cmd.CommandText += ((first) ? "" : ",") + "[ACTUALLENGTHCUT]=@ACTUALLENGTHCUT";
-                                SqlHelper.AddWithValue(cmd, "@ACTUALLENGTHCUT", System.Data.SqlDbType.VarChar, 10, Cut_Machine.EvalSqlString(false, true, ACTUALLENGTHCUT));
+                                SqlHelper.AddWithValue(cmd, "@ACTUALLENGTHCUT", System.Data.SqlDbType.VarChar, ACTUALLENGTHCUT_SIZE, Cut_Machine.EvalSqlString(false, true, ACTUALLENGTHCUT));
                                 needToUpdate = true;
                                 first = false;
                             }
                             if (ROLLWIDTH != _rOLLWIDTH)
                             {
                                 cmd.CommandText += ((first) ? "" : ",") + "[ROLLWIDTH]=@ROLLWIDTH";
-                                SqlHelper.AddWithValue(cmd, "@ROLLWIDTH", System.Data.SqlDbType.VarChar, 10, Cut_Machine.EvalSqlString(false, true, ROLLWIDTH));
+                                SqlHelper.AddWithValue(cmd, "@ROLLWIDTH", System.Data.SqlDbType.VarChar, ROLLWIDTH_SIZE, Cut_Machine.EvalSqlString(false, true, ROLLWIDTH));
                                 needToUpdate = true;
                                 first = false;
                             }
                             if (ROLLASSIGNEDTOCUT != _rOLLASSIGNEDTOCUT)
                             {
                                 cmd.CommandText += ((first) ? "" : ",") + "[ROLLASSIGNEDTOCUT]=@ROLLASSIGNEDTOCUT";
-                                SqlHelper.AddWithValue(cmd, "@ROLLASSIGNEDTOCUT", System.Data.SqlDbType.VarChar, 12, Cut_Machine.EvalSqlString(false, true, ROLLASSIGNEDTOCUT));
+                                SqlHelper.AddWithValue(cmd, "@ROLLASSIGNEDTOCUT", System.Data.SqlDbType.VarChar, ROLLASSIGNEDTOCUT_SIZE, Cut_Machine.EvalSqlString(false, true, ROLLASSIGNEDTOCUT));
                                 needToUpdate = true;
                                 first = false;
                             }
                             if (ROLLASSIGNEDACCUT != _rOLLASSIGNEDACCUT)
                             {
                                 cmd.CommandText += ((first) ? "" : ",") + "[ROLLASSIGNEDACCUT]=@ROLLASSIGNEDACCUT";
-                                SqlHelper.AddWithValue(cmd, "@ROLLASSIGNEDACCUT", System.Data.SqlDbType.VarChar, 12, Cut_Machine.EvalSqlString(false, true, ROLLASSIGNEDACCUT));
+                                SqlHelper.AddWithValue(cmd, "@ROLLASSIGNEDACCUT", System.Data.SqlDbType.VarChar, ROLLASSIGNEDACCUT_SIZE, Cut_Machine.EvalSqlString(false, true, ROLLASSIGNEDACCUT));
                                 needToUpdate = true;
                                 first = false;
                             }
                             if (CUSTOMERID != _cUSTOMERID)
                             {
                                 cmd.CommandText += ((first) ? "" : ",") + "[CUSTOMERID]=@CUSTOMERID";
-                                SqlHelper.AddWithValue(cmd, "@CUSTOMERID", System.Data.SqlDbType.VarChar, 10, Cut_Machine.EvalSqlString(false, true, CUSTOMERID));
+                                SqlHelper.AddWithValue(cmd, "@CUSTOMERID", System.Data.SqlDbType.VarChar, CUSTOMERID_SIZE, Cut_Machine.EvalSqlString(false, true, CUSTOMERID));
                                 needToUpdate = true;
                                 first = false;
                             }
                             if (CUSTOMERNAME != _cUSTOMERNAME)
                             {
                                 cmd.CommandText += ((first) ? "" : ",") + "[CUSTOMERNAME]=@CUSTOMERNAME";
-                                SqlHelper.AddWithValue(cmd, "@CUSTOMERNAME", System.Data.SqlDbType.VarChar, 30, Cut_Machine.EvalSqlString(false, true, CUSTOMERNAME));
+                                SqlHelper.AddWithValue(cmd, "@CUSTOMERNAME", System.Data.SqlDbType.VarChar, CUSTOMERNAME_SIZE, Cut_Machine.EvalSqlString(false, true, CUSTOMERNAME));
                                 needToUpdate = true;
                                 first = false;
                             }
                             if (CUSTOMERADDRESS != _cUSTOMERADDRESS)
                             {
                                 cmd.CommandText += ((first) ? "" : ",") + "[CUSTOMERADDRESS]=@CUSTOMERADDRESS";
-                                SqlHelper.AddWithValue(cmd, "@CUSTOMERADDRESS", System.Data.SqlDbType.VarChar, 128, Cut_Machine.EvalSqlString(false, true, CUSTOMERADDRESS));
+                                SqlHelper.AddWithValue(cmd, "@CUSTOMERADDRESS", System.Data.SqlDbType.VarChar, CUSTOMERADDRESS_SIZE, Cut_Machine.EvalSqlString(false, true, CUSTOMERADDRESS));
                                 needToUpdate = true;
                                 first = false;
                             }
@@ -696,21 +696,21 @@ namespace Zenlavo.Model.Common
                             if (EXPORT != _eXPORT)
                             {
                                 cmd.CommandText += ((first) ? "" : ",") + "[EXPORT]=@EXPORT";
-                                SqlHelper.AddWithValue(cmd, "@EXPORT", System.Data.SqlDbType.VarChar, 5, Cut_Machine.EvalSqlString(false, true, EXPORT));
+                                SqlHelper.AddWithValue(cmd, "@EXPORT", System.Data.SqlDbType.VarChar, EXPORT_SIZE, Cut_Machine.EvalSqlString(false, true, EXPORT));
                                 needToUpdate = true;
                                 first = false;
                             }
                             if (CANCEL != _cANCEL)
                             {
                                 cmd.CommandText += ((first) ? "" : ",") + "[CANCEL]=@CANCEL";
-                                SqlHelper.AddWithValue(cmd, "@CANCEL", System.Data.SqlDbType.VarChar, 5, Cut_Machine.EvalSqlString(false, true, CANCEL));
+                                SqlHelper.AddWithValue(cmd, "@CANCEL", System.Data.SqlDbType.VarChar, CANCEL_SIZE, Cut_Machine.EvalSqlString(false, true, CANCEL));
                                 needToUpdate = true;
                                 first = false;
                             }
                             if (MANUAL != _mANUAL)
                             {
                                 cmd.CommandText += ((first) ? "" : ",") + "[MANUAL]=@MANUAL";
-                                SqlHelper.AddWithValue(cmd, "@MANUAL", System.Data.SqlDbType.VarChar, 5, Cut_Machine.EvalSqlString(false, true, MANUAL));
+                                SqlHelper.AddWithValue(cmd, "@MANUAL", System.Data.SqlDbType.VarChar, MANUAL_SIZE, Cut_Machine.EvalSqlString(false, true, MANUAL));
                                 needToUpdate = true;
                                 first = false;
                             }
@@ -724,21 +724,21 @@ namespace Zenlavo.Model.Common
                             if (DELETEMSG != _dELETEMSG)
                             {
                                 cmd.CommandText += ((first) ? "" : ",") + "[DELETEMSG]=@DELETEMSG";
-                                SqlHelper.AddWithValue(cmd, "@DELETEMSG", System.Data.SqlDbType.VarChar, 128, Cut_Machine.EvalSqlString(false, true, DELETEMSG));
+                                SqlHelper.AddWithValue(cmd, "@DELETEMSG", System.Data.SqlDbType.VarChar, DELETEMSG_SIZE, Cut_Machine.EvalSqlString(false, true, DELETEMSG));
                                 needToUpdate = true;
                                 first = false;
                             }
                             if (LOCATION != _lOCATION)
                             {
                                 cmd.CommandText += ((first) ? "" : ",") + "[LOCATION]=@LOCATION";
-                                SqlHelper.AddWithValue(cmd, "@LOCATION", System.Data.SqlDbType.VarChar, 12, Cut_Machine.EvalSqlString(false, true, LOCATION));
+                                SqlHelper.AddWithValue(cmd, "@LOCATION", System.Data.SqlDbType.VarChar, LOCATION_SIZE, Cut_Machine.EvalSqlString(false, true, LOCATION));
                                 needToUpdate = true;
                                 first = false;
                             }
                             if (MANF != _mANF)
                             {
                                 cmd.CommandText += ((first) ? "" : ",") + "[MANF]=@MANF";
-                                SqlHelper.AddWithValue(cmd, "@MANF", System.Data.SqlDbType.VarChar, 80, Cut_Machine.EvalSqlString(false, true, MANF));
+                                SqlHelper.AddWithValue(cmd, "@MANF", System.Data.SqlDbType.VarChar, MANF_SIZE, Cut_Machine.EvalSqlString(false, true, MANF));
                                 needToUpdate = true;
                                 first = false;
                             }
@@ -825,30 +825,30 @@ namespace Zenlavo.Model.Common
                             cmd.CommandText = "INSERT INTO [dbo].[Cut_Machine] ([COMPANYID],[STORE],[INV_NUM],[WOLINE_NUM],[ITEMCODE],[STYLE],[COLOR],[ROLL_NUM],[CUTDYELOT],[CUTUOM],[CUTLENGTH],[ACTUALLENGTHCUT],[ROLLWIDTH],[ROLLASSIGNEDTOCUT],[ROLLASSIGNEDACCUT],[CUSTOMERID],[CUSTOMERNAME],[CUSTOMERADDRESS],[CUTSTATUS],[EXPORT],[CANCEL],[MANUAL],[CUTDATE],[DELETEMSG],[LOCATION],[MANF],[CURRENTROLLBALANCE],[POSTED],[MATERIALTYPE],[STORE_INV]) VALUES (@COMPANYID,@STORE,@INV_NUM,@WOLINE_NUM,@ITEMCODE,@STYLE,@COLOR,@ROLL_NUM,@CUTDYELOT,@CUTUOM,@CUTLENGTH,@ACTUALLENGTHCUT,@ROLLWIDTH,@ROLLASSIGNEDTOCUT,@ROLLASSIGNEDACCUT,@CUSTOMERID,@CUSTOMERNAME,@CUSTOMERADDRESS,@CUTSTATUS,@EXPORT,@CANCEL,@MANUAL,@CUTDATE,@DELETEMSG,@LOCATION,@MANF,@CURRENTROLLBALANCE,@POSTED,@MATERIALTYPE,@STORE_INV)";
                             SqlHelper.AddWithValue(cmd, "@COMPANYID", System.Data.SqlDbType.Char, 1, Cut_Machine.EvalSqlString(false, true, COMPANYID));
                             SqlHelper.AddWithValue(cmd, "@STORE", STORE);
-                            SqlHelper.AddWithValue(cmd, "@INV_NUM", System.Data.SqlDbType.VarChar, 8, Cut_Machine.EvalSqlString(false, true, INV_NUM));
+                            SqlHelper.AddWithValue(cmd, "@INV_NUM", System.Data.SqlDbType.VarChar, INV_NUM_SIZE, Cut_Machine.EvalSqlString(false, true, INV_NUM));
                             SqlHelper.AddWithValue(cmd, "@WOLINE_NUM", WOLINE_NUM);
-                            SqlHelper.AddWithValue(cmd, "@ITEMCODE", System.Data.SqlDbType.VarChar, 40, Cut_Machine.EvalSqlString(false, true, ITEMCODE));
-                            SqlHelper.AddWithValue(cmd, "@STYLE", System.Data.SqlDbType.VarChar, 80, Cut_Machine.EvalSqlString(false, true, STYLE));
-                            SqlHelper.AddWithValue(cmd, "@COLOR", System.Data.SqlDbType.VarChar, 80, Cut_Machine.EvalSqlString(false, true, COLOR));
-                            SqlHelper.AddWithValue(cmd, "@ROLL_NUM", System.Data.SqlDbType.VarChar, 12, Cut_Machine.EvalSqlString(false, true, ROLL_NUM));
-                            SqlHelper.AddWithValue(cmd, "@CUTDYELOT", System.Data.SqlDbType.VarChar, 48, Cut_Machine.EvalSqlString(false, true, CUTDYELOT));
+                            SqlHelper.AddWithValue(cmd, "@ITEMCODE", System.Data.SqlDbType.VarChar, ITEMCODE_SIZE, Cut_Machine.EvalSqlString(false, true, ITEMCODE));
+                            SqlHelper.AddWithValue(cmd, "@STYLE", System.Data.SqlDbType.VarChar, STYLE_SIZE, Cut_Machine.EvalSqlString(false, true, STYLE));
+                            SqlHelper.AddWithValue(cmd, "@COLOR", System.Data.SqlDbType.VarChar, COLOR_SIZE, Cut_Machine.EvalSqlString(false, true, COLOR));
+                            SqlHelper.AddWithValue(cmd, "@ROLL_NUM", System.Data.SqlDbType.VarChar, ROLL_NUM_SIZE, Cut_Machine.EvalSqlString(false, true, ROLL_NUM));
+                            SqlHelper.AddWithValue(cmd, "@CUTDYELOT", System.Data.SqlDbType.VarChar, CUTDYELOT_SIZE, Cut_Machine.EvalSqlString(false, true, CUTDYELOT));
                             SqlHelper.AddWithValue(cmd, "@CUTUOM", System.Data.SqlDbType.Char, 1, Cut_Machine.EvalSqlString(false, true, CUTUOM));
-                            SqlHelper.AddWithValue(cmd, "@CUTLENGTH", System.Data.SqlDbType.VarChar, 10, Cut_Machine.EvalSqlString(false, true, CUTLENGTH));
-                            SqlHelper.AddWithValue(cmd, "@ACTUALLENGTHCUT", System.Data.SqlDbType.VarChar, 10, Cut_Machine.EvalSqlString(false, true, ACTUALLENGTHCUT));
-                            SqlHelper.AddWithValue(cmd, "@ROLLWIDTH", System.Data.SqlDbType.VarChar, 10, Cut_Machine.EvalSqlString(false, true, ROLLWIDTH));
-                            SqlHelper.AddWithValue(cmd, "@ROLLASSIGNEDTOCUT", System.Data.SqlDbType.VarChar, 12, Cut_Machine.EvalSqlString(false, true, ROLLASSIGNEDTOCUT));
-                            SqlHelper.AddWithValue(cmd, "@ROLLASSIGNEDACCUT", System.Data.SqlDbType.VarChar, 12, Cut_Machine.EvalSqlString(false, true, ROLLASSIGNEDACCUT));
-                            SqlHelper.AddWithValue(cmd, "@CUSTOMERID", System.Data.SqlDbType.VarChar, 10, Cut_Machine.EvalSqlString(false, true, CUSTOMERID));
-                            SqlHelper.AddWithValue(cmd, "@CUSTOMERNAME", System.Data.SqlDbType.VarChar, 30, Cut_Machine.EvalSqlString(false, true, CUSTOMERNAME));
-                            SqlHelper.AddWithValue(cmd, "@CUSTOMERADDRESS", System.Data.SqlDbType.VarChar, 128, Cut_Machine.EvalSqlString(false, true, CUSTOMERADDRESS));
+                            SqlHelper.AddWithValue(cmd, "@CUTLENGTH", System.Data.SqlDbType.VarChar, CUTLENGTH_SIZE, Cut_Machine.EvalSqlString(false, true, CUTLENGTH));
+                            SqlHelper.AddWithValue(cmd, "@ACTUALLENGTHCUT", System.Data.SqlDbType.VarChar, ACTUALLENGTHCUT_SIZE, Cut_Machine.EvalSqlString(false, true, ACTUALLENGTHCUT));
+                            SqlHelper.AddWithValue(cmd, "@ROLLWIDTH", System.Data.SqlDbType.VarChar, ROLLWIDTH_SIZE, Cut_Machine.EvalSqlString(false, true, ROLLWIDTH));
+                            SqlHelper.AddWithValue(cmd, "@ROLLASSIGNEDTOCUT", System.Data.SqlDbType.VarChar, ROLLASSIGNEDTOCUT_SIZE, Cut_Machine.EvalSqlString(false, true, ROLLASSIGNEDTOCUT));
+                            SqlHelper.AddWithValue(cmd, "@ROLLASSIGNEDACCUT", System.Data.SqlDbType.VarChar, ROLLASSIGNEDACCUT_SIZE, Cut_Machine.EvalSqlString(false, true, ROLLASSIGNEDACCUT));
+                            SqlHelper.AddWithValue(cmd, "@CUSTOMERID", System.Data.SqlDbType.VarChar, CUSTOMERID_SIZE, Cut_Machine.EvalSqlString(false, true, CUSTOMERID));
+                            SqlHelper.AddWithValue(cmd, "@CUSTOMERNAME", System.Data.SqlDbType.VarChar, CUSTOMERNAME_SIZE, Cut_Machine.EvalSqlString(false, true, CUSTOMERNAME));
+                            SqlHelper.AddWithValue(cmd, "@CUSTOMERADDRESS", System.Data.SqlDbType.VarChar, CUSTOMERADDRESS_SIZE, Cut_Machine.EvalSqlString(false, true, CUSTOMERADDRESS));
                             SqlHelper.AddWithValue(cmd, "@CUTSTATUS", CUTSTATUS);
-                            SqlHelper.AddWithValue(cmd, "@EXPORT", System.Data.SqlDbType.VarChar, 5, Cut_Machine.EvalSqlString(false, true, EXPORT));
-                            SqlHelper.AddWithValue(cmd, "@CANCEL", System.Data.SqlDbType.VarChar, 5, Cut_Machine.EvalSqlString(false, true, CANCEL));
-                            SqlHelper.AddWithValue(cmd, "@MANUAL", System.Data.SqlDbType.VarChar, 5, Cut_Machine.EvalSqlString(false, true, MANUAL));
+                            SqlHelper.AddWithValue(cmd, "@EXPORT", System.Data.SqlDbType.VarChar, EXPORT_SIZE, Cut_Machine.EvalSqlString(false, true, EXPORT));
+                            SqlHelper.AddWithValue(cmd, "@CANCEL", System.Data.SqlDbType.VarChar, CANCEL_SIZE, Cut_Machine.EvalSqlString(false, true, CANCEL));
+                            SqlHelper.AddWithValue(cmd, "@MANUAL", System.Data.SqlDbType.VarChar, MANUAL_SIZE, Cut_Machine.EvalSqlString(false, true, MANUAL));
                             SqlHelper.AddWithValue(cmd, "@CUTDATE", CUTDATE);
-                            SqlHelper.AddWithValue(cmd, "@DELETEMSG", System.Data.SqlDbType.VarChar, 128, Cut_Machine.EvalSqlString(false, true, DELETEMSG));
-                            SqlHelper.AddWithValue(cmd, "@LOCATION", System.Data.SqlDbType.VarChar, 12, Cut_Machine.EvalSqlString(false, true, LOCATION));
-                            SqlHelper.AddWithValue(cmd, "@MANF", System.Data.SqlDbType.VarChar, 80, Cut_Machine.EvalSqlString(false, true, MANF));
+                            SqlHelper.AddWithValue(cmd, "@DELETEMSG", System.Data.SqlDbType.VarChar, DELETEMSG_SIZE, Cut_Machine.EvalSqlString(false, true, DELETEMSG));
+                            SqlHelper.AddWithValue(cmd, "@LOCATION", System.Data.SqlDbType.VarChar, LOCATION_SIZE, Cut_Machine.EvalSqlString(false, true, LOCATION));
+                            SqlHelper.AddWithValue(cmd, "@MANF", System.Data.SqlDbType.VarChar, MANF_SIZE, Cut_Machine.EvalSqlString(false, true, MANF));
                             SqlHelper.AddWithValue(cmd, "@CURRENTROLLBALANCE", CURRENTROLLBALANCE);
                             SqlHelper.AddWithValue(cmd, "@POSTED", POSTED);
                             SqlHelper.AddWithValue(cmd, "@MATERIALTYPE", System.Data.SqlDbType.Char, 2, Cut_Machine.EvalSqlString(false, true, MATERIALTYPE));

@@ -233,7 +233,7 @@ namespace Zenlavo.Model.Common
                             // ComputerName are the only columns an update can write; the insert
                             // and change audit columns are never set from here.
                             if (Store != _store) { cmd.CommandText += (first ? "" : ",") + "[Store]=@Store"; SqlHelper.AddWithValue(cmd, "@Store", Store); dirty = true; first = false; }
-                            if (ComputerName != _computerName) { cmd.CommandText += (first ? "" : ",") + "[ComputerName]=@ComputerName"; SqlHelper.AddWithValue(cmd, "@ComputerName", SqlDbType.VarChar, 100, EvalSqlString(false, true, ComputerName)); dirty = true; first = false; }
+                            if (ComputerName != _computerName) { cmd.CommandText += (first ? "" : ",") + "[ComputerName]=@ComputerName"; SqlHelper.AddWithValue(cmd, "@ComputerName", SqlDbType.VarChar, COMPUTERNAME_SIZE, EvalSqlString(false, true, ComputerName)); dirty = true; first = false; }
 
                             // This WHERE clause is added even when no column is dirty. It is
                             // harmless then, because the command only runs when dirty is true.
@@ -288,7 +288,7 @@ namespace Zenlavo.Model.Common
                             cmd.CommandText = "INSERT INTO [dbo].[" + TABLE + "] ([Store],[ComputerName]) " +
                                 "VALUES (@Store,@ComputerName)";
                             SqlHelper.AddWithValue(cmd, "@Store", Store);
-                            SqlHelper.AddWithValue(cmd, "@ComputerName", SqlDbType.VarChar, 100, EvalSqlString(false, true, ComputerName));
+                            SqlHelper.AddWithValue(cmd, "@ComputerName", SqlDbType.VarChar, COMPUTERNAME_SIZE, EvalSqlString(false, true, ComputerName));
 
 
                             //Run query

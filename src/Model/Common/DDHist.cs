@@ -616,14 +616,14 @@ namespace Zenlavo.Model.Common
                                 // CustName and Inv_Num go as VarChar while the other text columns
                                 // go as fixed Char with the column's size, matching the sizes in
                                 // the schema constants.
-                                SqlHelper.AddWithValue(cmd, "@CustName", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.CustName));
+                                SqlHelper.AddWithValue(cmd, "@CustName", SqlDbType.VarChar, CUSTNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.CustName));
                                 fieldEdited = true;
                                 firstField = false;
                             }
                             if (this.Inv_Num != _inv_Num)
                             {
                                 cmd.CommandText += ((firstField) ? "" : ",") + "[Inv_Num]=@Inv_Num";
-                                SqlHelper.AddWithValue(cmd, "@Inv_Num", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.Inv_Num));
+                                SqlHelper.AddWithValue(cmd, "@Inv_Num", SqlDbType.VarChar, INV_NUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Inv_Num));
                                 fieldEdited = true;
                                 firstField = false;
                             }
@@ -701,8 +701,8 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(cmd, "@DummyPlaceHold", SqlDbType.Char, 16, AbstractBaseModel.EvalSqlString(false, true, this.DummyPlaceHold));
                             SqlHelper.AddWithValue(cmd, "@Status", SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(false, true, this.Status));
                             SqlHelper.AddWithValue(cmd, "@XMitDate", this.XMitDate, true);
-                            SqlHelper.AddWithValue(cmd, "@CustName", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.CustName));
-                            SqlHelper.AddWithValue(cmd, "@Inv_Num", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.Inv_Num));
+                            SqlHelper.AddWithValue(cmd, "@CustName", SqlDbType.VarChar, CUSTNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.CustName));
+                            SqlHelper.AddWithValue(cmd, "@Inv_Num", SqlDbType.VarChar, INV_NUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Inv_Num));
 
                             SqlResponse insert = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
                             retObj.AddResult("Save", insert);

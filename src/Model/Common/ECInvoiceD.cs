@@ -578,7 +578,7 @@ namespace Zenlavo.Model.Common
 							if (Detail_Note != _detail_Note){cmd.CommandText += (first ? "" : ",") + "[Detail_Note]=@Detail_Note"; SqlHelper.AddWithValue(cmd, "@Detail_Note", SqlDbType.Char, 200, EvalSqlString(false, true, Detail_Note)); needUpdate = true; first = false;}
 							if (SKU != _sKU){cmd.CommandText += (first ? "" : ",") + "[SKU]=@SKU"; SqlHelper.AddWithValue(cmd, "@SKU", SqlDbType.Char, 48, EvalSqlString(false, true, SKU)); needUpdate = true; first = false;}
 							if (Filler != _filler){cmd.CommandText += (first ? "" : ",") + "[Filler]=@Filler"; SqlHelper.AddWithValue(cmd, "@Filler", SqlDbType.Char, 152, EvalSqlString(false, true, Filler)); needUpdate = true; first = false;}
-							if (Add_SideMark != _add_SideMark){cmd.CommandText += (first ? "" : ",") + "[Add_SideMark]=@Add_SideMark"; SqlHelper.AddWithValue(cmd, "@Add_SideMark", SqlDbType.VarChar, 30, EvalSqlString(false, true, Add_SideMark)); needUpdate = true; first = false;}
+							if (Add_SideMark != _add_SideMark){cmd.CommandText += (first ? "" : ",") + "[Add_SideMark]=@Add_SideMark"; SqlHelper.AddWithValue(cmd, "@Add_SideMark", SqlDbType.VarChar, ADD_SIDEMARK_SIZE, EvalSqlString(false, true, Add_SideMark)); needUpdate = true; first = false;}
 							if (Recycle_Charge != _recycle_Charge){cmd.CommandText += (first ? "" : ",") + "[Recycle_Charge]=@Recycle_Charge"; SqlHelper.AddWithValue(cmd, "@Recycle_Charge", Recycle_Charge);needUpdate = true; first = false;}
 							cmd.CommandText += " WHERE [Seq_Num]=@Seq_Num ";
 							SqlHelper.AddWithValue(cmd, "@Seq_Num", Seq_Num);
@@ -682,7 +682,7 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(cmd, "@Detail_Note", SqlDbType.Char, 200, EvalSqlString(false, true, Detail_Note));
 							SqlHelper.AddWithValue(cmd, "@SKU", SqlDbType.Char, 48, EvalSqlString(false, true, SKU));
 							SqlHelper.AddWithValue(cmd, "@Filler", SqlDbType.Char, 152, EvalSqlString(false, true, Filler));
-							SqlHelper.AddWithValue(cmd, "@Add_SideMark", SqlDbType.VarChar, 30, EvalSqlString(false, true, Add_SideMark));
+							SqlHelper.AddWithValue(cmd, "@Add_SideMark", SqlDbType.VarChar, ADD_SIDEMARK_SIZE, EvalSqlString(false, true, Add_SideMark));
 							SqlHelper.AddWithValue(cmd, "@Recycle_Charge", Recycle_Charge);
 							SqlResponse response = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
 							responses.AddResult("Save", response);

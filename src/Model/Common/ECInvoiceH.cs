@@ -2210,14 +2210,14 @@ namespace Zenlavo.Model.Common
 							if (DLFileName != _dLFileName)
 							{
 								cmd.CommandText += (addComma ? "," : "") + "[DLFileName]=@DLFileName";
-								SqlHelper.AddWithValue(cmd, "@DLFileName", SqlDbType.VarChar, 15, EvalSqlString(false, true, DLFileName));
+								SqlHelper.AddWithValue(cmd, "@DLFileName", SqlDbType.VarChar, DLFILENAME_SIZE, EvalSqlString(false, true, DLFileName));
 								wasUpdated = true;
 								addComma = true;
 							}
 							if (SendDelNum != _sendDelNum)
 							{
 								cmd.CommandText += (addComma ? "," : "") + "[SendDelNum]=@SendDelNum";
-								SqlHelper.AddWithValue(cmd, "@SendDelNum", SqlDbType.VarChar, 30, EvalSqlString(false, true, SendDelNum));
+								SqlHelper.AddWithValue(cmd, "@SendDelNum", SqlDbType.VarChar, SENDDELNUM_SIZE, EvalSqlString(false, true, SendDelNum));
 								wasUpdated = true;
 								addComma = true;
 							}
@@ -2231,7 +2231,7 @@ namespace Zenlavo.Model.Common
 							if (Orginal_InvNum != _orginal_InvNum)
 							{
 								cmd.CommandText += (addComma ? "," : "") + "[Orginal_InvNum]=@Orginal_InvNum";
-								SqlHelper.AddWithValue(cmd, "@Orginal_InvNum", SqlDbType.VarChar, 30, EvalSqlString(false, true, Orginal_InvNum));
+								SqlHelper.AddWithValue(cmd, "@Orginal_InvNum", SqlDbType.VarChar, ORGINAL_INVNUM_SIZE, EvalSqlString(false, true, Orginal_InvNum));
 								wasUpdated = true;
 								addComma = true;
 							}
@@ -2446,10 +2446,10 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(cmd, "@Child_Acct_Num", SqlDbType.Char, 20, EvalSqlString(false, true, Child_Acct_Num));
 							SqlHelper.AddWithValue(cmd, "@Filler", SqlDbType.Char, 180, EvalSqlString(false, true, Filler));
 							SqlHelper.AddWithValue(cmd, "@InsertDateTime", InsertDateTime);
-							SqlHelper.AddWithValue(cmd, "@DLFileName", SqlDbType.VarChar, 15, EvalSqlString(false, true, DLFileName));
-							SqlHelper.AddWithValue(cmd, "@SendDelNum", SqlDbType.VarChar, 30, EvalSqlString(false, true, SendDelNum));
+							SqlHelper.AddWithValue(cmd, "@DLFileName", SqlDbType.VarChar, DLFILENAME_SIZE, EvalSqlString(false, true, DLFileName));
+							SqlHelper.AddWithValue(cmd, "@SendDelNum", SqlDbType.VarChar, SENDDELNUM_SIZE, EvalSqlString(false, true, SendDelNum));
 							SqlHelper.AddWithValue(cmd, "@CreditInv", CreditInv);
-							SqlHelper.AddWithValue(cmd, "@Orginal_InvNum", SqlDbType.VarChar, 30, EvalSqlString(false, true, Orginal_InvNum));
+							SqlHelper.AddWithValue(cmd, "@Orginal_InvNum", SqlDbType.VarChar, ORGINAL_INVNUM_SIZE, EvalSqlString(false, true, Orginal_InvNum));
 							SqlHelper.AddWithValue(cmd, "@Orginal_InvDate", Orginal_InvDate);
 							SqlHelper.AddWithValue(cmd, "@Recycle_Charge", Recycle_Charge);
 							// Runs the INSERT and returns the new identity in snippet.Identity on

@@ -532,28 +532,28 @@ namespace Zenlavo.Model.Common
                             if (this.ClientName != this._clientName)
                             {
                                 sqlCmd.CommandText += (firstTime ? "" : ",") + "[ClientName]=@ClientName";
-                                SqlHelper.AddWithValue(sqlCmd, "@ClientName", SqlDbType.VarChar, 100, EvalSqlString(false, true, this.ClientName));
+                                SqlHelper.AddWithValue(sqlCmd, "@ClientName", SqlDbType.VarChar, CLIENTNAME_SIZE, EvalSqlString(false, true, this.ClientName));
                                 saveRecord = true;
                                 firstTime = false;
                             }
                             if (this.Address1 != this._address1)
                             {
                                 sqlCmd.CommandText += (firstTime ? "" : ",") + "[Address1]=@Address1";
-                                SqlHelper.AddWithValue(sqlCmd, "@Address1", SqlDbType.VarChar, 100, EvalSqlString(false, true, this.Address1));
+                                SqlHelper.AddWithValue(sqlCmd, "@Address1", SqlDbType.VarChar, ADDRESS1_SIZE, EvalSqlString(false, true, this.Address1));
                                 saveRecord = true;
                                 firstTime = false;
                             }
                             if (this.Address2 != this._address2)
                             {
                                 sqlCmd.CommandText += (firstTime ? "" : ",") + "[Address2]=@Address2";
-                                SqlHelper.AddWithValue(sqlCmd, "@Address2", SqlDbType.VarChar, 100, EvalSqlString(false, true, this.Address2));
+                                SqlHelper.AddWithValue(sqlCmd, "@Address2", SqlDbType.VarChar, ADDRESS2_SIZE, EvalSqlString(false, true, this.Address2));
                                 saveRecord = true;
                                 firstTime = false;
                             }
                             if (this.City != this._city)
                             {
                                 sqlCmd.CommandText += (firstTime ? "" : ",") + "[City]=@City";
-                                SqlHelper.AddWithValue(sqlCmd, "@City", SqlDbType.VarChar, 100, EvalSqlString(false, true, this.City));
+                                SqlHelper.AddWithValue(sqlCmd, "@City", SqlDbType.VarChar, CITY_SIZE, EvalSqlString(false, true, this.City));
                                 saveRecord = true;
                                 firstTime = false;
                             }
@@ -581,49 +581,49 @@ namespace Zenlavo.Model.Common
                             if (this.Phone1 != this._phone1)
                             {
                                 sqlCmd.CommandText += (firstTime ? "" : ",") + "[Phone1]=@Phone1";
-                                SqlHelper.AddWithValue(sqlCmd, "@Phone1", SqlDbType.VarChar, 10, EvalSqlString(false, true, this.Phone1));
+                                SqlHelper.AddWithValue(sqlCmd, "@Phone1", SqlDbType.VarChar, PHONE1_SIZE, EvalSqlString(false, true, this.Phone1));
                                 saveRecord = true;
                                 firstTime = false;
                             }
                             if (this.Phone2 != this._phone2)
                             {
                                 sqlCmd.CommandText += (firstTime ? "" : ",") + "[Phone2]=@Phone2";
-                                SqlHelper.AddWithValue(sqlCmd, "@Phone2", SqlDbType.VarChar, 10, EvalSqlString(false, true, this.Phone2));
+                                SqlHelper.AddWithValue(sqlCmd, "@Phone2", SqlDbType.VarChar, PHONE2_SIZE, EvalSqlString(false, true, this.Phone2));
                                 saveRecord = true;
                                 firstTime = false;
                             }
                             if (this.Email1 != this._email1)
                             {
                                 sqlCmd.CommandText += (firstTime ? "" : ",") + "[Email1]=@Email1";
-                                SqlHelper.AddWithValue(sqlCmd, "@Email1", SqlDbType.VarChar, 100, EvalSqlString(false, true, this.Email1));
+                                SqlHelper.AddWithValue(sqlCmd, "@Email1", SqlDbType.VarChar, EMAIL1_SIZE, EvalSqlString(false, true, this.Email1));
                                 saveRecord = true;
                                 firstTime = false;
                             }
                             if (this.Email2 != this._email2)
                             {
                                 sqlCmd.CommandText += (firstTime ? "" : ",") + "[Email2]=@Email2";
-                                SqlHelper.AddWithValue(sqlCmd, "@Email2", SqlDbType.VarChar, 100, EvalSqlString(false, true, this.Email2));
+                                SqlHelper.AddWithValue(sqlCmd, "@Email2", SqlDbType.VarChar, EMAIL2_SIZE, EvalSqlString(false, true, this.Email2));
                                 saveRecord = true;
                                 firstTime = false;
                             }
                             if (this.Contact1 != this._contact1)
                             {
                                 sqlCmd.CommandText += (firstTime ? "" : ",") + "[Contact1]=@Contact1";
-                                SqlHelper.AddWithValue(sqlCmd, "@Contact1", SqlDbType.VarChar, 100, EvalSqlString(false, true, this.Contact1));
+                                SqlHelper.AddWithValue(sqlCmd, "@Contact1", SqlDbType.VarChar, CONTACT1_SIZE, EvalSqlString(false, true, this.Contact1));
                                 saveRecord = true;
                                 firstTime = false;
                             }
                             if (this.Contact2 != this._contact2)
                             {
                                 sqlCmd.CommandText += (firstTime ? "" : ",") + "[Contact2]=@Contact2";
-                                SqlHelper.AddWithValue(sqlCmd, "@Contact2", SqlDbType.VarChar, 100, EvalSqlString(false, true, this.Contact2));
+                                SqlHelper.AddWithValue(sqlCmd, "@Contact2", SqlDbType.VarChar, CONTACT2_SIZE, EvalSqlString(false, true, this.Contact2));
                                 saveRecord = true;
                                 firstTime = false;
                             }
                             if (this.DUNS != this._dUNS)
                             {
                                 sqlCmd.CommandText += (firstTime ? "" : ",") + "[DUNS]=@DUNS";
-                                SqlHelper.AddWithValue(sqlCmd, "@DUNS", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.DUNS));
+                                SqlHelper.AddWithValue(sqlCmd, "@DUNS", SqlDbType.VarChar, DUNS_SIZE, EvalSqlString(false, true, this.DUNS));
                                 saveRecord = true;
                                 firstTime = false;
                             }
@@ -744,7 +744,7 @@ namespace Zenlavo.Model.Common
                             if (this.Zip != this._zip)
                             {
                                 sqlCmd.CommandText += (firstTime ? "" : ",") + "[Zip]=@Zip";
-                                SqlHelper.AddWithValue(sqlCmd, "@Zip", SqlDbType.VarChar, 10, EvalSqlString(false, true, this.Zip));
+                                SqlHelper.AddWithValue(sqlCmd, "@Zip", SqlDbType.VarChar, ZIP_SIZE, EvalSqlString(false, true, this.Zip));
                                 saveRecord = true;
                                 firstTime = false;
                             }
@@ -765,7 +765,7 @@ namespace Zenlavo.Model.Common
                             if (this.PrimaryPhone != this._primaryPhone)
                             {
                                 sqlCmd.CommandText += (firstTime ? "" : ",") + "[PrimaryPhone]=@PrimaryPhone";
-                                SqlHelper.AddWithValue(sqlCmd, "@PrimaryPhone", SqlDbType.VarChar, 10, EvalSqlString(false, true, this.PrimaryPhone));
+                                SqlHelper.AddWithValue(sqlCmd, "@PrimaryPhone", SqlDbType.VarChar, PRIMARYPHONE_SIZE, EvalSqlString(false, true, this.PrimaryPhone));
                                 saveRecord = true;
                                 firstTime = false;
                             }
@@ -828,20 +828,20 @@ namespace Zenlavo.Model.Common
                             // Refresh.
                             sqlCmd.CommandText = 
                                 "INSERT INTO [dbo].[ECMaster] ([ClientName],[Address1],[Address2],[City],[State],[Country],[CustNumber],[Phone1],[Phone2],[Email1],[Email2],[Contact1],[Contact2],[DUNS],[Payment],[UserCount],[DirectDraft],[ProductCatalog],[Invoices],[PurchaseOrders],[AdvShipNotice],[ZENLAVOVersion],[Gateway],[NHMS],[SetupStatus],[ContractRcvdDate],[InstallDate],[InActiveDate],[WebServices],[Updated],[Zip],[LastWCDate],[HostedUser],[PrimaryPhone],[WindowsService]) VALUES (@ClientName,@Address1,@Address2,@City,@State,@Country,@CustNumber,@Phone1,@Phone2,@Email1,@Email2,@Contact1,@Contact2,@DUNS,@Payment,@UserCount,@DirectDraft,@ProductCatalog,@Invoices,@PurchaseOrders,@AdvShipNotice,@ZENLAVOVersion,@Gateway,@NHMS,@SetupStatus,@ContractRcvdDate,@InstallDate,@InActiveDate,@WebServices,@Updated,@Zip,@LastWCDate,@HostedUser,@PrimaryPhone,@WindowsService)";
-                            SqlHelper.AddWithValue(sqlCmd, "@ClientName", SqlDbType.VarChar, 100, EvalSqlString(false, true, this.ClientName));
-                            SqlHelper.AddWithValue(sqlCmd, "@Address1", SqlDbType.VarChar, 100, EvalSqlString(false, true, this.Address1));
-                            SqlHelper.AddWithValue(sqlCmd, "@Address2", SqlDbType.VarChar, 100, EvalSqlString(false, true, this.Address2));
-                            SqlHelper.AddWithValue(sqlCmd, "@City", SqlDbType.VarChar, 100, EvalSqlString(false, true, this.City));
+                            SqlHelper.AddWithValue(sqlCmd, "@ClientName", SqlDbType.VarChar, CLIENTNAME_SIZE, EvalSqlString(false, true, this.ClientName));
+                            SqlHelper.AddWithValue(sqlCmd, "@Address1", SqlDbType.VarChar, ADDRESS1_SIZE, EvalSqlString(false, true, this.Address1));
+                            SqlHelper.AddWithValue(sqlCmd, "@Address2", SqlDbType.VarChar, ADDRESS2_SIZE, EvalSqlString(false, true, this.Address2));
+                            SqlHelper.AddWithValue(sqlCmd, "@City", SqlDbType.VarChar, CITY_SIZE, EvalSqlString(false, true, this.City));
                             SqlHelper.AddWithValue(sqlCmd, "@State", this.State);
                             SqlHelper.AddWithValue(sqlCmd, "@Country", this.Country);
                             SqlHelper.AddWithValue(sqlCmd, "@CustNumber", this.CustNumber);
-                            SqlHelper.AddWithValue(sqlCmd, "@Phone1", SqlDbType.VarChar, 10, EvalSqlString(false, true, this.Phone1));
-                            SqlHelper.AddWithValue(sqlCmd, "@Phone2", SqlDbType.VarChar, 10, EvalSqlString(false, true, this.Phone2));
-                            SqlHelper.AddWithValue(sqlCmd, "@Email1", SqlDbType.VarChar, 100, EvalSqlString(false, true, this.Email1));
-                            SqlHelper.AddWithValue(sqlCmd, "@Email2", SqlDbType.VarChar, 100, EvalSqlString(false, true, this.Email2));
-                            SqlHelper.AddWithValue(sqlCmd, "@Contact1", SqlDbType.VarChar, 100, EvalSqlString(false, true, this.Contact1));
-                            SqlHelper.AddWithValue(sqlCmd, "@Contact2", SqlDbType.VarChar, 100, EvalSqlString(false, true, this.Contact2));
-                            SqlHelper.AddWithValue(sqlCmd, "@DUNS", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.DUNS));
+                            SqlHelper.AddWithValue(sqlCmd, "@Phone1", SqlDbType.VarChar, PHONE1_SIZE, EvalSqlString(false, true, this.Phone1));
+                            SqlHelper.AddWithValue(sqlCmd, "@Phone2", SqlDbType.VarChar, PHONE2_SIZE, EvalSqlString(false, true, this.Phone2));
+                            SqlHelper.AddWithValue(sqlCmd, "@Email1", SqlDbType.VarChar, EMAIL1_SIZE, EvalSqlString(false, true, this.Email1));
+                            SqlHelper.AddWithValue(sqlCmd, "@Email2", SqlDbType.VarChar, EMAIL2_SIZE, EvalSqlString(false, true, this.Email2));
+                            SqlHelper.AddWithValue(sqlCmd, "@Contact1", SqlDbType.VarChar, CONTACT1_SIZE, EvalSqlString(false, true, this.Contact1));
+                            SqlHelper.AddWithValue(sqlCmd, "@Contact2", SqlDbType.VarChar, CONTACT2_SIZE, EvalSqlString(false, true, this.Contact2));
+                            SqlHelper.AddWithValue(sqlCmd, "@DUNS", SqlDbType.VarChar, DUNS_SIZE, EvalSqlString(false, true, this.DUNS));
                             SqlHelper.AddWithValue(sqlCmd, "@Payment", this.Payment);
                             SqlHelper.AddWithValue(sqlCmd, "@UserCount", this.UserCount);
                             SqlHelper.AddWithValue(sqlCmd, "@DirectDraft", this.DirectDraft);
@@ -858,10 +858,10 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(sqlCmd, "@InActiveDate", this.InActiveDate);
                             SqlHelper.AddWithValue(sqlCmd, "@WebServices", this.WebServices);
                             SqlHelper.AddWithValue(sqlCmd, "@Updated", this.Updated);
-                            SqlHelper.AddWithValue(sqlCmd, "@Zip", SqlDbType.VarChar, 10, EvalSqlString(false, true, this.Zip));
+                            SqlHelper.AddWithValue(sqlCmd, "@Zip", SqlDbType.VarChar, ZIP_SIZE, EvalSqlString(false, true, this.Zip));
                             SqlHelper.AddWithValue(sqlCmd, "@LastWCDate", this.LastWCDate);
                             SqlHelper.AddWithValue(sqlCmd, "@HostedUser", this.HostedUser);
-                            SqlHelper.AddWithValue(sqlCmd, "@PrimaryPhone", SqlDbType.VarChar, 10, EvalSqlString(false, true, this.PrimaryPhone));
+                            SqlHelper.AddWithValue(sqlCmd, "@PrimaryPhone", SqlDbType.VarChar, PRIMARYPHONE_SIZE, EvalSqlString(false, true, this.PrimaryPhone));
                             SqlHelper.AddWithValue(sqlCmd, "@WindowsService", this.WindowsService);
                             
                             // This is reached only when validation produced no error. Validation

@@ -366,7 +366,7 @@ namespace Zenlavo.Model.Common
                                 // written. That keeps the SET list valid whichever subset of
                                 // columns changed.
                                 cmd.CommandText += (!isFirstParam ? "," : "") + "[DataType]=@DataType";
-                                SqlHelper.AddWithValue(cmd, "@DataType", SqlDbType.VarChar, 25, EvalSqlString(false, true, DataType));
+                                SqlHelper.AddWithValue(cmd, "@DataType", SqlDbType.VarChar, DATATYPE_SIZE, EvalSqlString(false, true, DataType));
                                 hasChanged = true;
                                 isFirstParam = false;
                             }
@@ -375,7 +375,7 @@ namespace Zenlavo.Model.Common
                             if (Data != _data)
                             {
                                 cmd.CommandText += (!isFirstParam ? "," : "") + "[Data]=@Data";
-                                SqlHelper.AddWithValue(cmd, "@Data", SqlDbType.VarChar, 100, EvalSqlString(false, true, Data));
+                                SqlHelper.AddWithValue(cmd, "@Data", SqlDbType.VarChar, DATA_SIZE, EvalSqlString(false, true, Data));
                                 hasChanged = true;
                                 isFirstParam = false;
                             }
@@ -441,8 +441,8 @@ namespace Zenlavo.Model.Common
                             // identity value, and the Inserted and LastChanged columns are never
                             // sent from here.
                             cmd.CommandText = "INSERT INTO [dbo].[ECMasterInfo] ([DataType],[Data]) VALUES (@DataType,@Data)";
-                            SqlHelper.AddWithValue(cmd, "@DataType", SqlDbType.VarChar, 25, EvalSqlString(false, true, DataType));
-                            SqlHelper.AddWithValue(cmd, "@Data", SqlDbType.VarChar, 100, EvalSqlString(false, true, Data));
+                            SqlHelper.AddWithValue(cmd, "@DataType", SqlDbType.VarChar, DATATYPE_SIZE, EvalSqlString(false, true, DataType));
+                            SqlHelper.AddWithValue(cmd, "@Data", SqlDbType.VarChar, DATA_SIZE, EvalSqlString(false, true, Data));
 
                             // Execute and set response
                             SqlResponse sr = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);

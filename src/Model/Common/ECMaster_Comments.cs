@@ -393,7 +393,7 @@ namespace Zenlavo.Model.Common
                             if (Comment != _comment)
                             {
                                 cmd.CommandText += (!isFirstParam ? "," : "") + "[Comment]=@Comment";
-                                SqlHelper.AddWithValue(cmd, "@Comment", SqlDbType.VarChar, 2500, EvalSqlString(false, true, Comment));
+                                SqlHelper.AddWithValue(cmd, "@Comment", SqlDbType.VarChar, COMMENT_SIZE, EvalSqlString(false, true, Comment));
                                 hasChanged = true;
                                 isFirstParam = false;
                             }
@@ -402,7 +402,7 @@ namespace Zenlavo.Model.Common
                             if (UserName != _userName)
                             {
                                 cmd.CommandText += (!isFirstParam ? "," : "") + "[UserName]=@UserName";
-                                SqlHelper.AddWithValue(cmd, "@UserName", SqlDbType.VarChar, 100, EvalSqlString(false, true, UserName));
+                                SqlHelper.AddWithValue(cmd, "@UserName", SqlDbType.VarChar, USERNAME_SIZE, EvalSqlString(false, true, UserName));
                                 hasChanged = true;
                                 isFirstParam = false;
                             }
@@ -473,8 +473,8 @@ namespace Zenlavo.Model.Common
                             // to the database.
                             cmd.CommandText = "INSERT INTO [dbo].[ECMaster_Comments] ([TableSeqNum],[Comment],[UserName],[SQlDateTime]) VALUES (@TableSeqNum,@Comment,@UserName,@SQlDateTime)";
                             SqlHelper.AddWithValue(cmd, "@TableSeqNum", TableSeqNum);
-                            SqlHelper.AddWithValue(cmd, "@Comment", SqlDbType.VarChar, 2500, EvalSqlString(false, true, Comment));
-                            SqlHelper.AddWithValue(cmd, "@UserName", SqlDbType.VarChar, 100, EvalSqlString(false, true, UserName));
+                            SqlHelper.AddWithValue(cmd, "@Comment", SqlDbType.VarChar, COMMENT_SIZE, EvalSqlString(false, true, Comment));
+                            SqlHelper.AddWithValue(cmd, "@UserName", SqlDbType.VarChar, USERNAME_SIZE, EvalSqlString(false, true, UserName));
                             // SQlDateTime may be null, since the column is declared Nullable=True.
                             SqlHelper.AddWithValue(cmd, "@SQlDateTime", SQlDateTime);
 

@@ -476,28 +476,28 @@ namespace Zenlavo.Model.Common
 							if (SenderID != _senderID)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[SenderID]=@SenderID";
-								SqlHelper.AddWithValue(cmd, "@SenderID", System.Data.SqlDbType.VarChar, 15, EvalSqlString(false, true, SenderID));
+								SqlHelper.AddWithValue(cmd, "@SenderID", System.Data.SqlDbType.VarChar, SENDERID_SIZE, EvalSqlString(false, true, SenderID));
 								sqlUpdate = true;
 								first = false;
 							}
 							if (ReceiverID != _receiverID)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[ReceiverID]=@ReceiverID";
-								SqlHelper.AddWithValue(cmd, "@ReceiverID", System.Data.SqlDbType.VarChar, 15, EvalSqlString(false, true, ReceiverID));
+								SqlHelper.AddWithValue(cmd, "@ReceiverID", System.Data.SqlDbType.VarChar, RECEIVERID_SIZE, EvalSqlString(false, true, ReceiverID));
 								sqlUpdate = true;
 								first = false;
 							}
 							if (AcctNum != _acctNum)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[AcctNum]=@AcctNum";
-								SqlHelper.AddWithValue(cmd, "@AcctNum", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, AcctNum));
+								SqlHelper.AddWithValue(cmd, "@AcctNum", System.Data.SqlDbType.VarChar, ACCTNUM_SIZE, EvalSqlString(false, true, AcctNum));
 								sqlUpdate = true;
 								first = false;
 							}
 							if (PONum != _pONum)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[PONum]=@PONum";
-								SqlHelper.AddWithValue(cmd, "@PONum", System.Data.SqlDbType.VarChar, 22, EvalSqlString(false, true, PONum));
+								SqlHelper.AddWithValue(cmd, "@PONum", System.Data.SqlDbType.VarChar, PONUM_SIZE, EvalSqlString(false, true, PONum));
 								sqlUpdate = true;
 								first = false;
 							}
@@ -519,7 +519,7 @@ namespace Zenlavo.Model.Common
 							if (Unit != _unit)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Unit]=@Unit";
-								SqlHelper.AddWithValue(cmd, "@Unit", System.Data.SqlDbType.VarChar, 2, EvalSqlString(false, true, Unit));
+								SqlHelper.AddWithValue(cmd, "@Unit", System.Data.SqlDbType.VarChar, UNIT_SIZE, EvalSqlString(false, true, Unit));
 								sqlUpdate = true;
 								first = false;
 							}
@@ -534,14 +534,14 @@ namespace Zenlavo.Model.Common
 							if (SKU != _sKU)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[SKU]=@SKU";
-								SqlHelper.AddWithValue(cmd, "@SKU", System.Data.SqlDbType.VarChar, 48, EvalSqlString(false, true, SKU));
+								SqlHelper.AddWithValue(cmd, "@SKU", System.Data.SqlDbType.VarChar, SKU_SIZE, EvalSqlString(false, true, SKU));
 								sqlUpdate = true;
 								first = false;
 							}
 							if (ProdType != _prodType)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[ProdType]=@ProdType";
-								SqlHelper.AddWithValue(cmd, "@ProdType", System.Data.SqlDbType.VarChar, 1, EvalSqlString(false, true, ProdType));
+								SqlHelper.AddWithValue(cmd, "@ProdType", System.Data.SqlDbType.VarChar, PRODTYPE_SIZE, EvalSqlString(false, true, ProdType));
 								sqlUpdate = true;
 								first = false;
 							}
@@ -598,16 +598,16 @@ namespace Zenlavo.Model.Common
 							// SeqNum is left out because its value comes back from the insert as
 							// the identity. The audit columns are not written here.
 							cmd.CommandText = "INSERT INTO [dbo].[ECMaster_POData] ([SenderID],[ReceiverID],[AcctNum],[PONum],[PoLine],[QtyOrdered],[Unit],[UnitPrice],[SKU],[ProdType],[InsertDT]) VALUES (@SenderID,@ReceiverID,@AcctNum,@PONum,@PoLine,@QtyOrdered,@Unit,@UnitPrice,@SKU,@ProdType,@InsertDT)";
-							SqlHelper.AddWithValue(cmd, "@SenderID", System.Data.SqlDbType.VarChar, 15, EvalSqlString(false, true, SenderID));
-							SqlHelper.AddWithValue(cmd, "@ReceiverID", System.Data.SqlDbType.VarChar, 15, EvalSqlString(false, true, ReceiverID));
-							SqlHelper.AddWithValue(cmd, "@AcctNum", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, AcctNum));
-							SqlHelper.AddWithValue(cmd, "@PONum", System.Data.SqlDbType.VarChar, 22, EvalSqlString(false, true, PONum));
+							SqlHelper.AddWithValue(cmd, "@SenderID", System.Data.SqlDbType.VarChar, SENDERID_SIZE, EvalSqlString(false, true, SenderID));
+							SqlHelper.AddWithValue(cmd, "@ReceiverID", System.Data.SqlDbType.VarChar, RECEIVERID_SIZE, EvalSqlString(false, true, ReceiverID));
+							SqlHelper.AddWithValue(cmd, "@AcctNum", System.Data.SqlDbType.VarChar, ACCTNUM_SIZE, EvalSqlString(false, true, AcctNum));
+							SqlHelper.AddWithValue(cmd, "@PONum", System.Data.SqlDbType.VarChar, PONUM_SIZE, EvalSqlString(false, true, PONum));
 							SqlHelper.AddWithValue(cmd, "@PoLine", PoLine);
 							SqlHelper.AddWithValue(cmd, "@QtyOrdered", QtyOrdered);
-							SqlHelper.AddWithValue(cmd, "@Unit", System.Data.SqlDbType.VarChar, 2, EvalSqlString(false, true, Unit));
+							SqlHelper.AddWithValue(cmd, "@Unit", System.Data.SqlDbType.VarChar, UNIT_SIZE, EvalSqlString(false, true, Unit));
 							SqlHelper.AddWithValue(cmd, "@UnitPrice", UnitPrice);
-							SqlHelper.AddWithValue(cmd, "@SKU", System.Data.SqlDbType.VarChar, 48, EvalSqlString(false, true, SKU));
-							SqlHelper.AddWithValue(cmd, "@ProdType", System.Data.SqlDbType.VarChar, 1, EvalSqlString(false, true, ProdType));
+							SqlHelper.AddWithValue(cmd, "@SKU", System.Data.SqlDbType.VarChar, SKU_SIZE, EvalSqlString(false, true, SKU));
+							SqlHelper.AddWithValue(cmd, "@ProdType", System.Data.SqlDbType.VarChar, PRODTYPE_SIZE, EvalSqlString(false, true, ProdType));
 							SqlHelper.AddWithValue(cmd, "@InsertDT", InsertDT);
 
 							// The insert result carries the new identity, which is read only when

@@ -526,7 +526,7 @@ namespace Zenlavo.Model.Common {
                                 cmd.CommandText += "[ECPrimaryID]=@ECPrimaryID";
                                 // The length 13 matches ECPRIMARYID_SIZE. Each string parameter's
                                 // length must agree with its size constant and column width.
-                                SqlHelper.AddWithValue(cmd, "@ECPrimaryID", SqlDbType.VarChar, 13, EvalSqlString(false, true, ECPrimaryID));
+                                SqlHelper.AddWithValue(cmd, "@ECPrimaryID", SqlDbType.VarChar, ECPRIMARYID_SIZE, EvalSqlString(false, true, ECPrimaryID));
                                 anyChanges = true;
                                 isFirst = false;
                             }
@@ -570,70 +570,70 @@ namespace Zenlavo.Model.Common {
                             if (StoreName != _storeName) {
                                 cmd.CommandText += (isFirst) ? "" : ",";
                                 cmd.CommandText += "[StoreName]=@StoreName";
-                                SqlHelper.AddWithValue(cmd, "@StoreName", SqlDbType.VarChar, 80, EvalSqlString(false, true, StoreName));
+                                SqlHelper.AddWithValue(cmd, "@StoreName", SqlDbType.VarChar, STORENAME_SIZE, EvalSqlString(false, true, StoreName));
                                 anyChanges = true;
                                 isFirst = false;
                             }
                             if (Address1 != _address1) {
                                 cmd.CommandText += (isFirst) ? "" : ",";
                                 cmd.CommandText += "[Address1]=@Address1";
-                                SqlHelper.AddWithValue(cmd, "@Address1", SqlDbType.VarChar, 31, EvalSqlString(false, true, Address1));
+                                SqlHelper.AddWithValue(cmd, "@Address1", SqlDbType.VarChar, ADDRESS1_SIZE, EvalSqlString(false, true, Address1));
                                 anyChanges = true;
                                 isFirst = false;
                             }
                             if (Address2 != _address2) {
                                 cmd.CommandText += (isFirst) ? "" : ",";
                                 cmd.CommandText += "[Address2]=@Address2";
-                                SqlHelper.AddWithValue(cmd, "@Address2", SqlDbType.VarChar, 31, EvalSqlString(false, true, Address2));
+                                SqlHelper.AddWithValue(cmd, "@Address2", SqlDbType.VarChar, ADDRESS2_SIZE, EvalSqlString(false, true, Address2));
                                 anyChanges = true;
                                 isFirst = false;
                             }
                             if (City != _city) {
                                 cmd.CommandText += (isFirst) ? "" : ",";
                                 cmd.CommandText += "[City]=@City";
-                                SqlHelper.AddWithValue(cmd, "@City", SqlDbType.VarChar, 31, EvalSqlString(false, true, City));
+                                SqlHelper.AddWithValue(cmd, "@City", SqlDbType.VarChar, CITY_SIZE, EvalSqlString(false, true, City));
                                 anyChanges = true;
                                 isFirst = false;
                             }
                             if (State != _state) {
                                 cmd.CommandText += (isFirst) ? "" : ",";
                                 cmd.CommandText += "[State]=@State";
-                                SqlHelper.AddWithValue(cmd, "@State", SqlDbType.VarChar, 5, EvalSqlString(false, true, State));
+                                SqlHelper.AddWithValue(cmd, "@State", SqlDbType.VarChar, STATE_SIZE, EvalSqlString(false, true, State));
                                 anyChanges = true;
                                 isFirst = false;
                             }
                             if (Zip != _zip) {
                                 cmd.CommandText += (isFirst) ? "" : ",";
                                 cmd.CommandText += "[Zip]=@Zip";
-                                SqlHelper.AddWithValue(cmd, "@Zip", SqlDbType.VarChar, 11, EvalSqlString(false, true, Zip));
+                                SqlHelper.AddWithValue(cmd, "@Zip", SqlDbType.VarChar, ZIP_SIZE, EvalSqlString(false, true, Zip));
                                 anyChanges = true;
                                 isFirst = false;
                             }
                             if (County != _county) {
                                 cmd.CommandText += (isFirst) ? "" : ",";
                                 cmd.CommandText += "[County]=@County";
-                                SqlHelper.AddWithValue(cmd, "@County", SqlDbType.VarChar, 31, EvalSqlString(false, true, County));
+                                SqlHelper.AddWithValue(cmd, "@County", SqlDbType.VarChar, COUNTY_SIZE, EvalSqlString(false, true, County));
                                 anyChanges = true;
                                 isFirst = false;
                             }
                             if (Telephone != _telephone) {
                                 cmd.CommandText += (isFirst) ? "" : ",";
                                 cmd.CommandText += "[Telephone]=@Telephone";
-                                SqlHelper.AddWithValue(cmd, "@Telephone", SqlDbType.VarChar, 13, EvalSqlString(false, true, Telephone));
+                                SqlHelper.AddWithValue(cmd, "@Telephone", SqlDbType.VarChar, TELEPHONE_SIZE, EvalSqlString(false, true, Telephone));
                                 anyChanges = true;
                                 isFirst = false;
                             }
                             if (Fax != _fax) {
                                 cmd.CommandText += (isFirst) ? "" : ",";
                                 cmd.CommandText += "[Fax]=@Fax";
-                                SqlHelper.AddWithValue(cmd, "@Fax", SqlDbType.VarChar, 13, EvalSqlString(false, true, Fax));
+                                SqlHelper.AddWithValue(cmd, "@Fax", SqlDbType.VarChar, FAX_SIZE, EvalSqlString(false, true, Fax));
                                 anyChanges = true;
                                 isFirst = false;
                             }
                             if (Modem != _modem) {
                                 cmd.CommandText += (isFirst) ? "" : ",";
                                 cmd.CommandText += "[Modem]=@Modem";
-                                SqlHelper.AddWithValue(cmd, "@Modem", SqlDbType.VarChar, 13, EvalSqlString(false, true, Modem));
+                                SqlHelper.AddWithValue(cmd, "@Modem", SqlDbType.VarChar, MODEM_SIZE, EvalSqlString(false, true, Modem));
                                 anyChanges = true;
                                 isFirst = false;
                             }
@@ -654,7 +654,7 @@ namespace Zenlavo.Model.Common {
                             if (Division != _division) {
                                 cmd.CommandText += (isFirst) ? "" : ",";
                                 cmd.CommandText += "[Division]=@Division";
-                                SqlHelper.AddWithValue(cmd, "@Division", SqlDbType.VarChar, 6, EvalSqlString(false, true, Division));
+                                SqlHelper.AddWithValue(cmd, "@Division", SqlDbType.VarChar, DIVISION_SIZE, EvalSqlString(false, true, Division));
                                 anyChanges = true;
                                 isFirst = false;
                             }
@@ -675,7 +675,7 @@ namespace Zenlavo.Model.Common {
                             if (Mp2Site != _mp2Site) {
                                 cmd.CommandText += (isFirst) ? "" : ",";
                                 cmd.CommandText += "[Mp2Site]=@Mp2Site";
-                                SqlHelper.AddWithValue(cmd, "@Mp2Site", SqlDbType.VarChar, 3, EvalSqlString(false, true, Mp2Site));
+                                SqlHelper.AddWithValue(cmd, "@Mp2Site", SqlDbType.VarChar, MP2SITE_SIZE, EvalSqlString(false, true, Mp2Site));
                                 anyChanges = true;
                                 isFirst = false;
                             }
@@ -696,28 +696,28 @@ namespace Zenlavo.Model.Common {
                             if (InvoicePrefix != _invoicePrefix) {
                                 cmd.CommandText += (isFirst) ? "" : ",";
                                 cmd.CommandText += "[InvoicePrefix]=@InvoicePrefix";
-                                SqlHelper.AddWithValue(cmd, "@InvoicePrefix", SqlDbType.VarChar, 2, EvalSqlString(false, true, InvoicePrefix));
+                                SqlHelper.AddWithValue(cmd, "@InvoicePrefix", SqlDbType.VarChar, INVOICEPREFIX_SIZE, EvalSqlString(false, true, InvoicePrefix));
                                 anyChanges = true;
                                 isFirst = false;
                             }
                             if (QuotePrefix != _quotePrefix) {
                                 cmd.CommandText += (isFirst) ? "" : ",";
                                 cmd.CommandText += "[QuotePrefix]=@QuotePrefix";
-                                SqlHelper.AddWithValue(cmd, "@QuotePrefix", SqlDbType.VarChar, 2, EvalSqlString(false, true, QuotePrefix));
+                                SqlHelper.AddWithValue(cmd, "@QuotePrefix", SqlDbType.VarChar, QUOTEPREFIX_SIZE, EvalSqlString(false, true, QuotePrefix));
                                 anyChanges = true;
                                 isFirst = false;
                             }
                             if (BidproPrefix != _bidproPrefix) {
                                 cmd.CommandText += (isFirst) ? "" : ",";
                                 cmd.CommandText += "[BidproPrefix]=@BidproPrefix";
-                                SqlHelper.AddWithValue(cmd, "@BidproPrefix", SqlDbType.VarChar, 2, EvalSqlString(false, true, BidproPrefix));
+                                SqlHelper.AddWithValue(cmd, "@BidproPrefix", SqlDbType.VarChar, BIDPROPREFIX_SIZE, EvalSqlString(false, true, BidproPrefix));
                                 anyChanges = true;
                                 isFirst = false;
                             }
                             if (XMemberNumber != _xMemberNumber) {
                                 cmd.CommandText += (isFirst) ? "" : ",";
                                 cmd.CommandText += "[XMemberNumber]=@XMemberNumber";
-                                SqlHelper.AddWithValue(cmd, "@XMemberNumber", SqlDbType.VarChar, 30, EvalSqlString(false, true, XMemberNumber));
+                                SqlHelper.AddWithValue(cmd, "@XMemberNumber", SqlDbType.VarChar, XMEMBERNUMBER_SIZE, EvalSqlString(false, true, XMemberNumber));
                                 anyChanges = true;
                                 isFirst = false;
                             }
@@ -774,34 +774,34 @@ namespace Zenlavo.Model.Common {
 "([ECPrimaryID],[UseTaxPerc],[SalesTaxPerc],[MiscTaxPerc],[TaxMethod],[SalesTaxBase],[StoreName],[Address1],[Address2],[City],[State],[Zip],[County],[Telephone],[Fax],[Modem],[MiscTaxBase],[PayTaxWhen],[Division],[CheckDuplicate],[RequireStyles],[Mp2Site],[STORE],[InActive],[InvoicePrefix],[QuotePrefix],[BidproPrefix],[XMemberNumber],[TaxCode]) VALUES " +
 "(@ECPrimaryID,@UseTaxPerc,@SalesTaxPerc,@MiscTaxPerc,@TaxMethod,@SalesTaxBase,@StoreName,@Address1,@Address2,@City,@State,@Zip,@County,@Telephone,@Fax,@Modem,@MiscTaxBase,@PayTaxWhen,@Division,@CheckDuplicate,@RequireStyles,@Mp2Site,@STORE,@InActive,@InvoicePrefix,@QuotePrefix,@BidproPrefix,@XMemberNumber,@TaxCode)";
 
-                            SqlHelper.AddWithValue(cmd, "@ECPrimaryID", SqlDbType.VarChar, 13, EvalSqlString(false, true, ECPrimaryID));
+                            SqlHelper.AddWithValue(cmd, "@ECPrimaryID", SqlDbType.VarChar, ECPRIMARYID_SIZE, EvalSqlString(false, true, ECPrimaryID));
                             SqlHelper.AddWithValue(cmd, "@UseTaxPerc", UseTaxPerc);
                             SqlHelper.AddWithValue(cmd, "@SalesTaxPerc", SalesTaxPerc);
                             SqlHelper.AddWithValue(cmd, "@MiscTaxPerc", MiscTaxPerc);
                             SqlHelper.AddWithValue(cmd, "@TaxMethod", SqlDbType.Char, 1, EvalSqlString(false, true, TaxMethod));
                             SqlHelper.AddWithValue(cmd, "@SalesTaxBase", SqlDbType.Char, 1, EvalSqlString(false, true, SalesTaxBase));
-                            SqlHelper.AddWithValue(cmd, "@StoreName", SqlDbType.VarChar, 80, EvalSqlString(false, true, StoreName));
-                            SqlHelper.AddWithValue(cmd, "@Address1", SqlDbType.VarChar, 31, EvalSqlString(false, true, Address1));
-                            SqlHelper.AddWithValue(cmd, "@Address2", SqlDbType.VarChar, 31, EvalSqlString(false, true, Address2));
-                            SqlHelper.AddWithValue(cmd, "@City", SqlDbType.VarChar, 31, EvalSqlString(false, true, City));
-                            SqlHelper.AddWithValue(cmd, "@State", SqlDbType.VarChar, 5, EvalSqlString(false, true, State));
-                            SqlHelper.AddWithValue(cmd, "@Zip", SqlDbType.VarChar, 11, EvalSqlString(false, true, Zip));
-                            SqlHelper.AddWithValue(cmd, "@County", SqlDbType.VarChar, 31, EvalSqlString(false, true, County));
-                            SqlHelper.AddWithValue(cmd, "@Telephone", SqlDbType.VarChar, 13, EvalSqlString(false, true, Telephone));
-                            SqlHelper.AddWithValue(cmd, "@Fax", SqlDbType.VarChar, 13, EvalSqlString(false, true, Fax));
-                            SqlHelper.AddWithValue(cmd, "@Modem", SqlDbType.VarChar, 13, EvalSqlString(false, true, Modem));
+                            SqlHelper.AddWithValue(cmd, "@StoreName", SqlDbType.VarChar, STORENAME_SIZE, EvalSqlString(false, true, StoreName));
+                            SqlHelper.AddWithValue(cmd, "@Address1", SqlDbType.VarChar, ADDRESS1_SIZE, EvalSqlString(false, true, Address1));
+                            SqlHelper.AddWithValue(cmd, "@Address2", SqlDbType.VarChar, ADDRESS2_SIZE, EvalSqlString(false, true, Address2));
+                            SqlHelper.AddWithValue(cmd, "@City", SqlDbType.VarChar, CITY_SIZE, EvalSqlString(false, true, City));
+                            SqlHelper.AddWithValue(cmd, "@State", SqlDbType.VarChar, STATE_SIZE, EvalSqlString(false, true, State));
+                            SqlHelper.AddWithValue(cmd, "@Zip", SqlDbType.VarChar, ZIP_SIZE, EvalSqlString(false, true, Zip));
+                            SqlHelper.AddWithValue(cmd, "@County", SqlDbType.VarChar, COUNTY_SIZE, EvalSqlString(false, true, County));
+                            SqlHelper.AddWithValue(cmd, "@Telephone", SqlDbType.VarChar, TELEPHONE_SIZE, EvalSqlString(false, true, Telephone));
+                            SqlHelper.AddWithValue(cmd, "@Fax", SqlDbType.VarChar, FAX_SIZE, EvalSqlString(false, true, Fax));
+                            SqlHelper.AddWithValue(cmd, "@Modem", SqlDbType.VarChar, MODEM_SIZE, EvalSqlString(false, true, Modem));
                             SqlHelper.AddWithValue(cmd, "@MiscTaxBase", SqlDbType.Char, 1, EvalSqlString(false, true, MiscTaxBase));
                             SqlHelper.AddWithValue(cmd, "@PayTaxWhen", SqlDbType.Char, 1, EvalSqlString(false, true, PayTaxWhen));
-                            SqlHelper.AddWithValue(cmd, "@Division", SqlDbType.VarChar, 6, EvalSqlString(false, true, Division));
+                            SqlHelper.AddWithValue(cmd, "@Division", SqlDbType.VarChar, DIVISION_SIZE, EvalSqlString(false, true, Division));
                             SqlHelper.AddWithValue(cmd, "@CheckDuplicate", CheckDuplicate);
                             SqlHelper.AddWithValue(cmd, "@RequireStyles", RequireStyles);
-                            SqlHelper.AddWithValue(cmd, "@Mp2Site", SqlDbType.VarChar, 3, EvalSqlString(false, true, Mp2Site));
+                            SqlHelper.AddWithValue(cmd, "@Mp2Site", SqlDbType.VarChar, MP2SITE_SIZE, EvalSqlString(false, true, Mp2Site));
                             SqlHelper.AddWithValue(cmd, "@STORE", STORE);
                             SqlHelper.AddWithValue(cmd, "@InActive", InActive);
-                            SqlHelper.AddWithValue(cmd, "@InvoicePrefix", SqlDbType.VarChar, 2, EvalSqlString(false, true, InvoicePrefix));
-                            SqlHelper.AddWithValue(cmd, "@QuotePrefix", SqlDbType.VarChar, 2, EvalSqlString(false, true, QuotePrefix));
-                            SqlHelper.AddWithValue(cmd, "@BidproPrefix", SqlDbType.VarChar, 2, EvalSqlString(false, true, BidproPrefix));
-                            SqlHelper.AddWithValue(cmd, "@XMemberNumber", SqlDbType.VarChar, 30, EvalSqlString(false, true, XMemberNumber));
+                            SqlHelper.AddWithValue(cmd, "@InvoicePrefix", SqlDbType.VarChar, INVOICEPREFIX_SIZE, EvalSqlString(false, true, InvoicePrefix));
+                            SqlHelper.AddWithValue(cmd, "@QuotePrefix", SqlDbType.VarChar, QUOTEPREFIX_SIZE, EvalSqlString(false, true, QuotePrefix));
+                            SqlHelper.AddWithValue(cmd, "@BidproPrefix", SqlDbType.VarChar, BIDPROPREFIX_SIZE, EvalSqlString(false, true, BidproPrefix));
+                            SqlHelper.AddWithValue(cmd, "@XMemberNumber", SqlDbType.VarChar, XMEMBERNUMBER_SIZE, EvalSqlString(false, true, XMemberNumber));
                             SqlHelper.AddWithValue(cmd, "@TaxCode", SqlDbType.Char, 1, EvalSqlString(false, true, TaxCode));
                             SqlResponse sr = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
                             resultObj.AddResult("Save", sr);

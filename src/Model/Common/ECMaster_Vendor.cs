@@ -638,7 +638,7 @@ namespace Zenlavo.Model.Common{
 							// Strings compare by value, so "" and null count as different.
 							if (this.VendorName != _vendorName) {
 								cmd.CommandText += ((!first) ? "," : "") + "[VendorName]=@VendorName";
-					     	SqlHelper.AddWithValue(cmd, "@VendorName", SqlDbType.VarChar,80,AbstractBaseModel.EvalSqlString(false,false,VendorName));
+					     	SqlHelper.AddWithValue(cmd, "@VendorName", SqlDbType.VarChar,VENDORNAME_SIZE,AbstractBaseModel.EvalSqlString(false,false,VendorName));
 								hasChanges = true;
 								first = false;
 							}
@@ -650,19 +650,19 @@ namespace Zenlavo.Model.Common{
 							}
 							if (this.ServerName != _serverName) {
 								cmd.CommandText += ((!first) ? "," : "") + "[ServerName]=@ServerName";
-					     	SqlHelper.AddWithValue(cmd, "@ServerName", SqlDbType.VarChar,45,AbstractBaseModel.EvalSqlString(false,false,ServerName));
+					     	SqlHelper.AddWithValue(cmd, "@ServerName", SqlDbType.VarChar,SERVERNAME_SIZE,AbstractBaseModel.EvalSqlString(false,false,ServerName));
 								hasChanges = true;
 								first = false;
 							}
 							if (this.DownloadPath != _downloadPath) {
 								cmd.CommandText += ((!first) ? "," : "") + "[DownloadPath]=@DownloadPath";
-					     	SqlHelper.AddWithValue(cmd, "@DownloadPath", SqlDbType.VarChar,200,AbstractBaseModel.EvalSqlString(false,false,DownloadPath));
+					     	SqlHelper.AddWithValue(cmd, "@DownloadPath", SqlDbType.VarChar,DOWNLOADPATH_SIZE,AbstractBaseModel.EvalSqlString(false,false,DownloadPath));
 								hasChanges = true;
 								first = false;
 							}
 							if (this.UploadPath != _uploadPath) {
 								cmd.CommandText += ((!first) ? "," : "") + "[UploadPath]=@UploadPath";
-					     	SqlHelper.AddWithValue(cmd, "@UploadPath", SqlDbType.VarChar,200,AbstractBaseModel.EvalSqlString(false,false,UploadPath));
+					     	SqlHelper.AddWithValue(cmd, "@UploadPath", SqlDbType.VarChar,UPLOADPATH_SIZE,AbstractBaseModel.EvalSqlString(false,false,UploadPath));
 								hasChanges = true;
 								first = false;
 							}
@@ -704,79 +704,79 @@ namespace Zenlavo.Model.Common{
 							}
 							if (this.SenderIDQualifier != _senderIDQualifier) {
 								cmd.CommandText += ((!first) ? "," : "") + "[SenderIDQualifier]=@SenderIDQualifier";
-					     	SqlHelper.AddWithValue(cmd, "@SenderIDQualifier", SqlDbType.VarChar,2,AbstractBaseModel.EvalSqlString(false,false,SenderIDQualifier));
+					     	SqlHelper.AddWithValue(cmd, "@SenderIDQualifier", SqlDbType.VarChar,SENDERIDQUALIFIER_SIZE,AbstractBaseModel.EvalSqlString(false,false,SenderIDQualifier));
 								hasChanges = true;
 								first = false;
 							}
 							if (this.SenderID != _senderID) {
 								cmd.CommandText += ((!first) ? "," : "") + "[SenderID]=@SenderID";
-					     	SqlHelper.AddWithValue(cmd, "@SenderID", SqlDbType.VarChar,15,AbstractBaseModel.EvalSqlString(false,false,SenderID));
+					     	SqlHelper.AddWithValue(cmd, "@SenderID", SqlDbType.VarChar,SENDERID_SIZE,AbstractBaseModel.EvalSqlString(false,false,SenderID));
 								hasChanges = true;
 								first = false;
 							}
 							if (this.ReceiverIDQualifier != _receiverIDQualifier) {
 								cmd.CommandText += ((!first) ? "," : "") + "[ReceiverIDQualifier]=@ReceiverIDQualifier";
-					     	SqlHelper.AddWithValue(cmd, "@ReceiverIDQualifier", SqlDbType.VarChar,2,AbstractBaseModel.EvalSqlString(false,false,ReceiverIDQualifier));
+					     	SqlHelper.AddWithValue(cmd, "@ReceiverIDQualifier", SqlDbType.VarChar,RECEIVERIDQUALIFIER_SIZE,AbstractBaseModel.EvalSqlString(false,false,ReceiverIDQualifier));
 								hasChanges = true;
 								first = false;
 							}
 							if (this.ReceiverID != _receiverID) {
 								cmd.CommandText += ((!first) ? "," : "") + "[ReceiverID]=@ReceiverID";
-					     	SqlHelper.AddWithValue(cmd, "@ReceiverID", SqlDbType.VarChar,15,AbstractBaseModel.EvalSqlString(false,false,ReceiverID));
+					     	SqlHelper.AddWithValue(cmd, "@ReceiverID", SqlDbType.VarChar,RECEIVERID_SIZE,AbstractBaseModel.EvalSqlString(false,false,ReceiverID));
 								hasChanges = true;
 								first = false;
 							}
 							if (this.DefaultUser != _defaultUser) {
 								cmd.CommandText += ((!first) ? "," : "") + "[DefaultUser]=@DefaultUser";
-					     	SqlHelper.AddWithValue(cmd, "@DefaultUser", SqlDbType.VarChar,45,AbstractBaseModel.EvalSqlString(false,false,DefaultUser));
+					     	SqlHelper.AddWithValue(cmd, "@DefaultUser", SqlDbType.VarChar,DEFAULTUSER_SIZE,AbstractBaseModel.EvalSqlString(false,false,DefaultUser));
 								hasChanges = true;
 								first = false;
 							}
 							if (this.DefaultPword != _defaultPword) {
 								cmd.CommandText += ((!first) ? "," : "") + "[DefaultPword]=@DefaultPword";
-					     	SqlHelper.AddWithValue(cmd, "@DefaultPword", SqlDbType.VarChar,45,AbstractBaseModel.EvalSqlString(false,false,DefaultPword));
+					     	SqlHelper.AddWithValue(cmd, "@DefaultPword", SqlDbType.VarChar,DEFAULTPWORD_SIZE,AbstractBaseModel.EvalSqlString(false,false,DefaultPword));
 								hasChanges = true;
 								first = false;
 							}
 							if (this.Contact1 != _contact1) {
 								cmd.CommandText += ((!first) ? "," : "") + "[Contact1]=@Contact1";
-					     	SqlHelper.AddWithValue(cmd, "@Contact1", SqlDbType.VarChar,100,AbstractBaseModel.EvalSqlString(false,false,Contact1));
+					     	SqlHelper.AddWithValue(cmd, "@Contact1", SqlDbType.VarChar,CONTACT1_SIZE,AbstractBaseModel.EvalSqlString(false,false,Contact1));
 								hasChanges = true;
 								first = false;
 							}
 							if (this.ContactEmail1 != _contactEmail1) {
 								cmd.CommandText += ((!first) ? "," : "") + "[ContactEmail1]=@ContactEmail1";
-					     	SqlHelper.AddWithValue(cmd, "@ContactEmail1", SqlDbType.VarChar,100,AbstractBaseModel.EvalSqlString(false,false,ContactEmail1));
+					     	SqlHelper.AddWithValue(cmd, "@ContactEmail1", SqlDbType.VarChar,CONTACTEMAIL1_SIZE,AbstractBaseModel.EvalSqlString(false,false,ContactEmail1));
 								hasChanges = true;
 								first = false;
 							}
 							if (this.ContactPhone1 != _contactPhone1) {
 								cmd.CommandText += ((!first) ? "," : "") + "[ContactPhone1]=@ContactPhone1";
-					     	SqlHelper.AddWithValue(cmd, "@ContactPhone1", SqlDbType.VarChar,10,AbstractBaseModel.EvalSqlString(false,false,ContactPhone1));
+					     	SqlHelper.AddWithValue(cmd, "@ContactPhone1", SqlDbType.VarChar,CONTACTPHONE1_SIZE,AbstractBaseModel.EvalSqlString(false,false,ContactPhone1));
 								hasChanges = true;
 								first = false;
 							}
 							if (this.Contact2 != _contact2) {
 								cmd.CommandText += ((!first) ? "," : "") + "[Contact2]=@Contact2";
-					     	SqlHelper.AddWithValue(cmd, "@Contact2", SqlDbType.VarChar,100,AbstractBaseModel.EvalSqlString(false,false,Contact2));
+					     	SqlHelper.AddWithValue(cmd, "@Contact2", SqlDbType.VarChar,CONTACT2_SIZE,AbstractBaseModel.EvalSqlString(false,false,Contact2));
 								hasChanges = true;
 								first = false;
 							}
 							if (this.ContactEmail2 != _contactEmail2) {
 								cmd.CommandText += ((!first) ? "," : "") + "[ContactEmail2]=@ContactEmail2";
-					     	SqlHelper.AddWithValue(cmd, "@ContactEmail2", SqlDbType.VarChar,100,AbstractBaseModel.EvalSqlString(false,false,ContactEmail2));
+					     	SqlHelper.AddWithValue(cmd, "@ContactEmail2", SqlDbType.VarChar,CONTACTEMAIL2_SIZE,AbstractBaseModel.EvalSqlString(false,false,ContactEmail2));
 								hasChanges = true;
 								first = false;
 							}
 							if (this.ContactPhone2 != _contactPhone2) {
 								cmd.CommandText += ((!first) ? "," : "") + "[ContactPhone2]=@ContactPhone2";
-					     	SqlHelper.AddWithValue(cmd, "@ContactPhone2", SqlDbType.VarChar,10,AbstractBaseModel.EvalSqlString(false,false,ContactPhone2));
+					     	SqlHelper.AddWithValue(cmd, "@ContactPhone2", SqlDbType.VarChar,CONTACTPHONE2_SIZE,AbstractBaseModel.EvalSqlString(false,false,ContactPhone2));
 								hasChanges = true;
 								first = false;
 							}
 							if (this.WebService_WebAddress != _webService_WebAddress) {
 								cmd.CommandText += ((!first) ? "," : "") + "[WebService_WebAddress]=@WebService_WebAddress";
-					     	SqlHelper.AddWithValue(cmd, "@WebService_WebAddress", SqlDbType.VarChar,1000,AbstractBaseModel.EvalSqlString(false,false,WebService_WebAddress));
+					     	SqlHelper.AddWithValue(cmd, "@WebService_WebAddress", SqlDbType.VarChar,WEBSERVICE_WEBADDRESS_SIZE,AbstractBaseModel.EvalSqlString(false,false,WebService_WebAddress));
 								hasChanges = true;
 								first = false;
 							}
@@ -788,13 +788,13 @@ namespace Zenlavo.Model.Common{
 							}
 							if (this.SFTP_SshHostKeyFingerprint != _sFTP_SshHostKeyFingerprint) {
 								cmd.CommandText += ((!first) ? "," : "") + "[SFTP_SshHostKeyFingerprint]=@SFTP_SshHostKeyFingerprint";
-					     	SqlHelper.AddWithValue(cmd, "@SFTP_SshHostKeyFingerprint", SqlDbType.VarChar,3072,AbstractBaseModel.EvalSqlString(false,false,SFTP_SshHostKeyFingerprint));
+					     	SqlHelper.AddWithValue(cmd, "@SFTP_SshHostKeyFingerprint", SqlDbType.VarChar,SFTP_SSHHOSTKEYFINGERPRINT_SIZE,AbstractBaseModel.EvalSqlString(false,false,SFTP_SshHostKeyFingerprint));
 								hasChanges = true;
 								first = false;
 							}
 							if (this.SFTP_ServerName != _sFTP_ServerName) {
 								cmd.CommandText += ((!first) ? "," : "") + "[SFTP_ServerName]=@SFTP_ServerName";
-					     	SqlHelper.AddWithValue(cmd, "@SFTP_ServerName", SqlDbType.VarChar,45,AbstractBaseModel.EvalSqlString(false,false,SFTP_ServerName));
+					     	SqlHelper.AddWithValue(cmd, "@SFTP_ServerName", SqlDbType.VarChar,SFTP_SERVERNAME_SIZE,AbstractBaseModel.EvalSqlString(false,false,SFTP_ServerName));
 								hasChanges = true;
 								first = false;
 							}
@@ -806,13 +806,13 @@ namespace Zenlavo.Model.Common{
 							}
 							if (this.SFTP_DownloadPath != _sFTP_DownloadPath) {
 								cmd.CommandText += ((!first) ? "," : "") + "[SFTP_DownloadPath]=@SFTP_DownloadPath";
-					     	SqlHelper.AddWithValue(cmd, "@SFTP_DownloadPath", SqlDbType.VarChar,200,AbstractBaseModel.EvalSqlString(false,false,SFTP_DownloadPath));
+					     	SqlHelper.AddWithValue(cmd, "@SFTP_DownloadPath", SqlDbType.VarChar,SFTP_DOWNLOADPATH_SIZE,AbstractBaseModel.EvalSqlString(false,false,SFTP_DownloadPath));
 								hasChanges = true;
 								first = false;
 							}
 							if (this.SFTP_UploadPath != _sFTP_UploadPath) {
 								cmd.CommandText += ((!first) ? "," : "") + "[SFTP_UploadPath]=@SFTP_UploadPath";
-					     	SqlHelper.AddWithValue(cmd, "@SFTP_UploadPath", SqlDbType.VarChar,200,AbstractBaseModel.EvalSqlString(false,false,SFTP_UploadPath));
+					     	SqlHelper.AddWithValue(cmd, "@SFTP_UploadPath", SqlDbType.VarChar,SFTP_UPLOADPATH_SIZE,AbstractBaseModel.EvalSqlString(false,false,SFTP_UploadPath));
 								hasChanges = true;
 								first = false;
 							}
@@ -869,36 +869,36 @@ namespace Zenlavo.Model.Common{
 							// SeqNum comes back as the identity, and the audit values are read
 							// back by Refresh.
 							cmd.CommandText = "INSERT INTO [dbo].[ECMaster_Vendor] ([VendorName],[Active],[ServerName],[DownloadPath],[UploadPath],[Doc810],[Doc832],[Doc850],[Doc856],[WebService],[FTPPort],[SenderIDQualifier],[SenderID],[ReceiverIDQualifier],[ReceiverID],[DefaultUser],[DefaultPword],[Contact1],[ContactEmail1],[ContactPhone1],[Contact2],[ContactEmail2],[ContactPhone2],[WebService_WebAddress],[SFTP],[SFTP_SshHostKeyFingerprint],[SFTP_ServerName],[SFTP_Port],[SFTP_DownloadPath],[SFTP_UploadPath]) VALUES (@VendorName,@Active,@ServerName,@DownloadPath,@UploadPath,@Doc810,@Doc832,@Doc850,@Doc856,@WebService,@FTPPort,@SenderIDQualifier,@SenderID,@ReceiverIDQualifier,@ReceiverID,@DefaultUser,@DefaultPword,@Contact1,@ContactEmail1,@ContactPhone1,@Contact2,@ContactEmail2,@ContactPhone2,@WebService_WebAddress,@SFTP,@SFTP_SshHostKeyFingerprint,@SFTP_ServerName,@SFTP_Port,@SFTP_DownloadPath,@SFTP_UploadPath)";
-							SqlHelper.AddWithValue(cmd, "@VendorName", SqlDbType.VarChar,80,AbstractBaseModel.EvalSqlString(false,false,VendorName));
+							SqlHelper.AddWithValue(cmd, "@VendorName", SqlDbType.VarChar,VENDORNAME_SIZE,AbstractBaseModel.EvalSqlString(false,false,VendorName));
 							SqlHelper.AddWithValue(cmd, "@Active", Active);
-							SqlHelper.AddWithValue(cmd, "@ServerName", SqlDbType.VarChar,45,AbstractBaseModel.EvalSqlString(false,false,ServerName));
-							SqlHelper.AddWithValue(cmd, "@DownloadPath", SqlDbType.VarChar,200,AbstractBaseModel.EvalSqlString(false,false,DownloadPath));
-							SqlHelper.AddWithValue(cmd, "@UploadPath", SqlDbType.VarChar,200,AbstractBaseModel.EvalSqlString(false,false,UploadPath));
+							SqlHelper.AddWithValue(cmd, "@ServerName", SqlDbType.VarChar,SERVERNAME_SIZE,AbstractBaseModel.EvalSqlString(false,false,ServerName));
+							SqlHelper.AddWithValue(cmd, "@DownloadPath", SqlDbType.VarChar,DOWNLOADPATH_SIZE,AbstractBaseModel.EvalSqlString(false,false,DownloadPath));
+							SqlHelper.AddWithValue(cmd, "@UploadPath", SqlDbType.VarChar,UPLOADPATH_SIZE,AbstractBaseModel.EvalSqlString(false,false,UploadPath));
 							SqlHelper.AddWithValue(cmd, "@Doc810", Doc810);
 							SqlHelper.AddWithValue(cmd, "@Doc832", Doc832);
 							SqlHelper.AddWithValue(cmd, "@Doc850", Doc850);
 							SqlHelper.AddWithValue(cmd, "@Doc856", Doc856);
 							SqlHelper.AddWithValue(cmd, "@WebService", WebService);
 							SqlHelper.AddWithValue(cmd, "@FTPPort", FTPPort);
-							SqlHelper.AddWithValue(cmd, "@SenderIDQualifier", SqlDbType.VarChar,2,AbstractBaseModel.EvalSqlString(false,false,SenderIDQualifier));
-							SqlHelper.AddWithValue(cmd, "@SenderID", SqlDbType.VarChar,15,AbstractBaseModel.EvalSqlString(false,false,SenderID));
-							SqlHelper.AddWithValue(cmd, "@ReceiverIDQualifier", SqlDbType.VarChar,2,AbstractBaseModel.EvalSqlString(false,false,ReceiverIDQualifier));
-							SqlHelper.AddWithValue(cmd, "@ReceiverID", SqlDbType.VarChar,15,AbstractBaseModel.EvalSqlString(false,false,ReceiverID));
-							SqlHelper.AddWithValue(cmd, "@DefaultUser", SqlDbType.VarChar,45,AbstractBaseModel.EvalSqlString(false,false,DefaultUser));
-							SqlHelper.AddWithValue(cmd, "@DefaultPword", SqlDbType.VarChar,45,AbstractBaseModel.EvalSqlString(false,false,DefaultPword));
-							SqlHelper.AddWithValue(cmd, "@Contact1", SqlDbType.VarChar,100,AbstractBaseModel.EvalSqlString(false,false,Contact1));
-							SqlHelper.AddWithValue(cmd, "@ContactEmail1", SqlDbType.VarChar,100,AbstractBaseModel.EvalSqlString(false,false,ContactEmail1));
-							SqlHelper.AddWithValue(cmd, "@ContactPhone1", SqlDbType.VarChar,10,AbstractBaseModel.EvalSqlString(false,false,ContactPhone1));
-							SqlHelper.AddWithValue(cmd, "@Contact2", SqlDbType.VarChar,100,AbstractBaseModel.EvalSqlString(false,false,Contact2));
-							SqlHelper.AddWithValue(cmd, "@ContactEmail2", SqlDbType.VarChar,100,AbstractBaseModel.EvalSqlString(false,false,ContactEmail2));
-							SqlHelper.AddWithValue(cmd, "@ContactPhone2", SqlDbType.VarChar,10,AbstractBaseModel.EvalSqlString(false,false,ContactPhone2));
-							SqlHelper.AddWithValue(cmd, "@WebService_WebAddress", SqlDbType.VarChar,1000,AbstractBaseModel.EvalSqlString(false,false,WebService_WebAddress));
+							SqlHelper.AddWithValue(cmd, "@SenderIDQualifier", SqlDbType.VarChar,SENDERIDQUALIFIER_SIZE,AbstractBaseModel.EvalSqlString(false,false,SenderIDQualifier));
+							SqlHelper.AddWithValue(cmd, "@SenderID", SqlDbType.VarChar,SENDERID_SIZE,AbstractBaseModel.EvalSqlString(false,false,SenderID));
+							SqlHelper.AddWithValue(cmd, "@ReceiverIDQualifier", SqlDbType.VarChar,RECEIVERIDQUALIFIER_SIZE,AbstractBaseModel.EvalSqlString(false,false,ReceiverIDQualifier));
+							SqlHelper.AddWithValue(cmd, "@ReceiverID", SqlDbType.VarChar,RECEIVERID_SIZE,AbstractBaseModel.EvalSqlString(false,false,ReceiverID));
+							SqlHelper.AddWithValue(cmd, "@DefaultUser", SqlDbType.VarChar,DEFAULTUSER_SIZE,AbstractBaseModel.EvalSqlString(false,false,DefaultUser));
+							SqlHelper.AddWithValue(cmd, "@DefaultPword", SqlDbType.VarChar,DEFAULTPWORD_SIZE,AbstractBaseModel.EvalSqlString(false,false,DefaultPword));
+							SqlHelper.AddWithValue(cmd, "@Contact1", SqlDbType.VarChar,CONTACT1_SIZE,AbstractBaseModel.EvalSqlString(false,false,Contact1));
+							SqlHelper.AddWithValue(cmd, "@ContactEmail1", SqlDbType.VarChar,CONTACTEMAIL1_SIZE,AbstractBaseModel.EvalSqlString(false,false,ContactEmail1));
+							SqlHelper.AddWithValue(cmd, "@ContactPhone1", SqlDbType.VarChar,CONTACTPHONE1_SIZE,AbstractBaseModel.EvalSqlString(false,false,ContactPhone1));
+							SqlHelper.AddWithValue(cmd, "@Contact2", SqlDbType.VarChar,CONTACT2_SIZE,AbstractBaseModel.EvalSqlString(false,false,Contact2));
+							SqlHelper.AddWithValue(cmd, "@ContactEmail2", SqlDbType.VarChar,CONTACTEMAIL2_SIZE,AbstractBaseModel.EvalSqlString(false,false,ContactEmail2));
+							SqlHelper.AddWithValue(cmd, "@ContactPhone2", SqlDbType.VarChar,CONTACTPHONE2_SIZE,AbstractBaseModel.EvalSqlString(false,false,ContactPhone2));
+							SqlHelper.AddWithValue(cmd, "@WebService_WebAddress", SqlDbType.VarChar,WEBSERVICE_WEBADDRESS_SIZE,AbstractBaseModel.EvalSqlString(false,false,WebService_WebAddress));
 							SqlHelper.AddWithValue(cmd, "@SFTP", SFTP);
-							SqlHelper.AddWithValue(cmd, "@SFTP_SshHostKeyFingerprint", SqlDbType.VarChar,3072,AbstractBaseModel.EvalSqlString(false,false,SFTP_SshHostKeyFingerprint));
-							SqlHelper.AddWithValue(cmd, "@SFTP_ServerName", SqlDbType.VarChar,45,AbstractBaseModel.EvalSqlString(false,false,SFTP_ServerName));
+							SqlHelper.AddWithValue(cmd, "@SFTP_SshHostKeyFingerprint", SqlDbType.VarChar,SFTP_SSHHOSTKEYFINGERPRINT_SIZE,AbstractBaseModel.EvalSqlString(false,false,SFTP_SshHostKeyFingerprint));
+							SqlHelper.AddWithValue(cmd, "@SFTP_ServerName", SqlDbType.VarChar,SFTP_SERVERNAME_SIZE,AbstractBaseModel.EvalSqlString(false,false,SFTP_ServerName));
 							SqlHelper.AddWithValue(cmd, "@SFTP_Port", SFTP_Port);
-							SqlHelper.AddWithValue(cmd, "@SFTP_DownloadPath", SqlDbType.VarChar,200,AbstractBaseModel.EvalSqlString(false,false,SFTP_DownloadPath));
-							SqlHelper.AddWithValue(cmd, "@SFTP_UploadPath", SqlDbType.VarChar,200,AbstractBaseModel.EvalSqlString(false,false,SFTP_UploadPath));
+							SqlHelper.AddWithValue(cmd, "@SFTP_DownloadPath", SqlDbType.VarChar,SFTP_DOWNLOADPATH_SIZE,AbstractBaseModel.EvalSqlString(false,false,SFTP_DownloadPath));
+							SqlHelper.AddWithValue(cmd, "@SFTP_UploadPath", SqlDbType.VarChar,SFTP_UPLOADPATH_SIZE,AbstractBaseModel.EvalSqlString(false,false,SFTP_UploadPath));
 							SqlResponse response = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);		
 							result.AddResult("Save", response);
 

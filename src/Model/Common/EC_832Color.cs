@@ -952,7 +952,7 @@ namespace Zenlavo.Model.Common
 							if(SKU != _sKU)
 							{
 								sqlCommand.CommandText += (first ? "" : ",") + "[SKU]=@SKU";
-								SqlHelper.AddWithValue(sqlCommand, "@SKU", SqlDbType.VarChar, 48, EvalSqlString(false, true, SKU));
+								SqlHelper.AddWithValue(sqlCommand, "@SKU", SqlDbType.VarChar, SKU_SIZE, EvalSqlString(false, true, SKU));
 								isUpdated = true;
 								first = false;
 							}
@@ -960,7 +960,7 @@ namespace Zenlavo.Model.Common
 							if(UPC != _uPC)
 							{
 								sqlCommand.CommandText += (first ? "" : ",") + "[UPC]=@UPC";
-								SqlHelper.AddWithValue(sqlCommand, "@UPC", SqlDbType.VarChar, 48, EvalSqlString(false, true, UPC));
+								SqlHelper.AddWithValue(sqlCommand, "@UPC", SqlDbType.VarChar, UPC_SIZE, EvalSqlString(false, true, UPC));
 								isUpdated = true;
 								first = false;
 							}
@@ -968,7 +968,7 @@ namespace Zenlavo.Model.Common
 							if(ManufPartNum != _manufPartNum)
 							{
 								sqlCommand.CommandText += (first ? "" : ",") + "[ManufPartNum]=@ManufPartNum";
-								SqlHelper.AddWithValue(sqlCommand, "@ManufPartNum", SqlDbType.VarChar, 48, EvalSqlString(false, true, ManufPartNum));
+								SqlHelper.AddWithValue(sqlCommand, "@ManufPartNum", SqlDbType.VarChar, MANUFPARTNUM_SIZE, EvalSqlString(false, true, ManufPartNum));
 								isUpdated = true;
 								first = false;
 							}
@@ -976,7 +976,7 @@ namespace Zenlavo.Model.Common
 							if(Sln_StyleNum != _sln_StyleNum)
 							{
 								sqlCommand.CommandText += (first ? "" : ",") + "[Sln_StyleNum]=@Sln_StyleNum";
-								SqlHelper.AddWithValue(sqlCommand, "@Sln_StyleNum", SqlDbType.VarChar, 48, EvalSqlString(false, true, Sln_StyleNum));
+								SqlHelper.AddWithValue(sqlCommand, "@Sln_StyleNum", SqlDbType.VarChar, SLN_STYLENUM_SIZE, EvalSqlString(false, true, Sln_StyleNum));
 								isUpdated = true;
 								first = false;
 							}
@@ -984,7 +984,7 @@ namespace Zenlavo.Model.Common
 							if(Sln_Backing != _sln_Backing)
 							{
 								sqlCommand.CommandText += (first ? "" : ",") + "[Sln_Backing]=@Sln_Backing";
-								SqlHelper.AddWithValue(sqlCommand, "@Sln_Backing", SqlDbType.VarChar, 48, EvalSqlString(false, true, Sln_Backing));
+								SqlHelper.AddWithValue(sqlCommand, "@Sln_Backing", SqlDbType.VarChar, SLN_BACKING_SIZE, EvalSqlString(false, true, Sln_Backing));
 								isUpdated = true;
 								first = false;
 							}
@@ -992,7 +992,7 @@ namespace Zenlavo.Model.Common
 							if(Sln_SizeCode != _sln_SizeCode)
 							{
 								sqlCommand.CommandText += (first ? "" : ",") + "[Sln_SizeCode]=@Sln_SizeCode";
-								SqlHelper.AddWithValue(sqlCommand, "@Sln_SizeCode", SqlDbType.VarChar, 48, EvalSqlString(false, true, Sln_SizeCode));
+								SqlHelper.AddWithValue(sqlCommand, "@Sln_SizeCode", SqlDbType.VarChar, SLN_SIZECODE_SIZE, EvalSqlString(false, true, Sln_SizeCode));
 								isUpdated = true;
 								first = false;
 							}
@@ -1000,7 +1000,7 @@ namespace Zenlavo.Model.Common
 							if(Sln_ManufStyleNum != _sln_ManufStyleNum)
 							{
 								sqlCommand.CommandText += (first ? "" : ",") + "[Sln_ManufStyleNum]=@Sln_ManufStyleNum";
-								SqlHelper.AddWithValue(sqlCommand, "@Sln_ManufStyleNum", SqlDbType.VarChar, 48, EvalSqlString(false, true, Sln_ManufStyleNum));
+								SqlHelper.AddWithValue(sqlCommand, "@Sln_ManufStyleNum", SqlDbType.VarChar, SLN_MANUFSTYLENUM_SIZE, EvalSqlString(false, true, Sln_ManufStyleNum));
 								isUpdated = true;
 								first = false;
 							}
@@ -1008,7 +1008,7 @@ namespace Zenlavo.Model.Common
 							if(Sln_ManufStyleName != _sln_ManufStyleName)
 							{
 								sqlCommand.CommandText += (first ? "" : ",") + "[Sln_ManufStyleName]=@Sln_ManufStyleName";
-								SqlHelper.AddWithValue(sqlCommand, "@Sln_ManufStyleName", SqlDbType.VarChar, 48, EvalSqlString(false, true, Sln_ManufStyleName));
+								SqlHelper.AddWithValue(sqlCommand, "@Sln_ManufStyleName", SqlDbType.VarChar, SLN_MANUFSTYLENAME_SIZE, EvalSqlString(false, true, Sln_ManufStyleName));
 								isUpdated = true;
 								first = false;
 							}
@@ -1016,7 +1016,7 @@ namespace Zenlavo.Model.Common
 							if(Pid_StyleName != _pid_StyleName)
 							{
 								sqlCommand.CommandText += (first ? "" : ",") + "[Pid_StyleName]=@Pid_StyleName";
-								SqlHelper.AddWithValue(sqlCommand, "@Pid_StyleName", SqlDbType.VarChar, 80, EvalSqlString(false, true, Pid_StyleName));
+								SqlHelper.AddWithValue(sqlCommand, "@Pid_StyleName", SqlDbType.VarChar, PID_STYLENAME_SIZE, EvalSqlString(false, true, Pid_StyleName));
 								isUpdated = true;
 								first = false;
 							}
@@ -1024,7 +1024,7 @@ namespace Zenlavo.Model.Common
 							if(Pid_ColorName != _pid_ColorName)
 							{
 								sqlCommand.CommandText += (first ? "" : ",") + "[Pid_ColorName]=@Pid_ColorName";
-								SqlHelper.AddWithValue(sqlCommand, "@Pid_ColorName", SqlDbType.VarChar, 80, EvalSqlString(false, true, Pid_ColorName));
+								SqlHelper.AddWithValue(sqlCommand, "@Pid_ColorName", SqlDbType.VarChar, PID_COLORNAME_SIZE, EvalSqlString(false, true, Pid_ColorName));
 								isUpdated = true;
 								first = false;
 							}
@@ -1032,7 +1032,7 @@ namespace Zenlavo.Model.Common
 							if(Pid_ColorNum != _pid_ColorNum)
 							{
 								sqlCommand.CommandText += (first ? "" : ",") + "[Pid_ColorNum]=@Pid_ColorNum";
-								SqlHelper.AddWithValue(sqlCommand, "@Pid_ColorNum", SqlDbType.VarChar, 80, EvalSqlString(false, true, Pid_ColorNum));
+								SqlHelper.AddWithValue(sqlCommand, "@Pid_ColorNum", SqlDbType.VarChar, PID_COLORNUM_SIZE, EvalSqlString(false, true, Pid_ColorNum));
 								isUpdated = true;
 								first = false;
 							}
@@ -1040,7 +1040,7 @@ namespace Zenlavo.Model.Common
 							if(PatternRepeat_Qty != _patternRepeat_Qty)
 							{
 								sqlCommand.CommandText += (first ? "" : ",") + "[PatternRepeat_Qty]=@PatternRepeat_Qty";
-								SqlHelper.AddWithValue(sqlCommand, "@PatternRepeat_Qty", SqlDbType.VarChar, 20, EvalSqlString(false, true, PatternRepeat_Qty));
+								SqlHelper.AddWithValue(sqlCommand, "@PatternRepeat_Qty", SqlDbType.VarChar, PATTERNREPEAT_QTY_SIZE, EvalSqlString(false, true, PatternRepeat_Qty));
 								isUpdated = true;
 								first = false;
 							}
@@ -1048,7 +1048,7 @@ namespace Zenlavo.Model.Common
 							if(PatternRepeat_Uom != _patternRepeat_Uom)
 							{
 								sqlCommand.CommandText += (first ? "" : ",") + "[PatternRepeat_Uom]=@PatternRepeat_Uom";
-								SqlHelper.AddWithValue(sqlCommand, "@PatternRepeat_Uom", SqlDbType.VarChar, 2, EvalSqlString(false, true, PatternRepeat_Uom));
+								SqlHelper.AddWithValue(sqlCommand, "@PatternRepeat_Uom", SqlDbType.VarChar, PATTERNREPEAT_UOM_SIZE, EvalSqlString(false, true, PatternRepeat_Uom));
 								isUpdated = true;
 								first = false;
 							}
@@ -1056,7 +1056,7 @@ namespace Zenlavo.Model.Common
 							if(StdLength_Qty != _stdLength_Qty)
 							{
 								sqlCommand.CommandText += (first ? "" : ",") + "[StdLength_Qty]=@StdLength_Qty";
-								SqlHelper.AddWithValue(sqlCommand, "@StdLength_Qty", SqlDbType.VarChar, 20, EvalSqlString(false, true, StdLength_Qty));
+								SqlHelper.AddWithValue(sqlCommand, "@StdLength_Qty", SqlDbType.VarChar, STDLENGTH_QTY_SIZE, EvalSqlString(false, true, StdLength_Qty));
 								isUpdated = true;
 								first = false;
 							}
@@ -1064,7 +1064,7 @@ namespace Zenlavo.Model.Common
 							if(StdLength_Uom != _stdLength_Uom)
 							{
 								sqlCommand.CommandText += (first ? "" : ",") + "[StdLength_Uom]=@StdLength_Uom";
-								SqlHelper.AddWithValue(sqlCommand, "@StdLength_Uom", SqlDbType.VarChar, 2, EvalSqlString(false, true, StdLength_Uom));
+								SqlHelper.AddWithValue(sqlCommand, "@StdLength_Uom", SqlDbType.VarChar, STDLENGTH_UOM_SIZE, EvalSqlString(false, true, StdLength_Uom));
 								isUpdated = true;
 								first = false;
 							}
@@ -1072,7 +1072,7 @@ namespace Zenlavo.Model.Common
 							if(StdWidth_Qty != _stdWidth_Qty)
 							{
 								sqlCommand.CommandText += (first ? "" : ",") + "[StdWidth_Qty]=@StdWidth_Qty";
-								SqlHelper.AddWithValue(sqlCommand, "@StdWidth_Qty", SqlDbType.VarChar, 20, EvalSqlString(false, true, StdWidth_Qty));
+								SqlHelper.AddWithValue(sqlCommand, "@StdWidth_Qty", SqlDbType.VarChar, STDWIDTH_QTY_SIZE, EvalSqlString(false, true, StdWidth_Qty));
 								isUpdated = true;
 								first = false;
 							}
@@ -1080,7 +1080,7 @@ namespace Zenlavo.Model.Common
 							if(StdWidth_Uom != _stdWidth_Uom)
 							{
 								sqlCommand.CommandText += (first ? "" : ",") + "[StdWidth_Uom]=@StdWidth_Uom";
-								SqlHelper.AddWithValue(sqlCommand, "@StdWidth_Uom", SqlDbType.VarChar, 2, EvalSqlString(false, true, StdWidth_Uom));
+								SqlHelper.AddWithValue(sqlCommand, "@StdWidth_Uom", SqlDbType.VarChar, STDWIDTH_UOM_SIZE, EvalSqlString(false, true, StdWidth_Uom));
 								isUpdated = true;
 								first = false;
 							}
@@ -1088,7 +1088,7 @@ namespace Zenlavo.Model.Common
 							if(ActLength_Qty != _actLength_Qty)
 							{
 								sqlCommand.CommandText += (first ? "" : ",") + "[ActLength_Qty]=@ActLength_Qty";
-								SqlHelper.AddWithValue(sqlCommand, "@ActLength_Qty", SqlDbType.VarChar, 20, EvalSqlString(false, true, ActLength_Qty));
+								SqlHelper.AddWithValue(sqlCommand, "@ActLength_Qty", SqlDbType.VarChar, ACTLENGTH_QTY_SIZE, EvalSqlString(false, true, ActLength_Qty));
 								isUpdated = true;
 								first = false;
 							}
@@ -1096,7 +1096,7 @@ namespace Zenlavo.Model.Common
 							if(ActLength_Uom != _actLength_Uom)
 							{
 								sqlCommand.CommandText += (first ? "" : ",") + "[ActLength_Uom]=@ActLength_Uom";
-								SqlHelper.AddWithValue(sqlCommand, "@ActLength_Uom", SqlDbType.VarChar, 2, EvalSqlString(false, true, ActLength_Uom));
+								SqlHelper.AddWithValue(sqlCommand, "@ActLength_Uom", SqlDbType.VarChar, ACTLENGTH_UOM_SIZE, EvalSqlString(false, true, ActLength_Uom));
 								isUpdated = true;
 								first = false;
 							}
@@ -1104,7 +1104,7 @@ namespace Zenlavo.Model.Common
 							if(ActWidth_Qty != _actWidth_Qty)
 							{
 								sqlCommand.CommandText += (first ? "" : ",") + "[ActWidth_Qty]=@ActWidth_Qty";
-								SqlHelper.AddWithValue(sqlCommand, "@ActWidth_Qty", SqlDbType.VarChar, 20, EvalSqlString(false, true, ActWidth_Qty));
+								SqlHelper.AddWithValue(sqlCommand, "@ActWidth_Qty", SqlDbType.VarChar, ACTWIDTH_QTY_SIZE, EvalSqlString(false, true, ActWidth_Qty));
 								isUpdated = true;
 								first = false;
 							}
@@ -1112,7 +1112,7 @@ namespace Zenlavo.Model.Common
 							if(ActWidth_Uom != _actWidth_Uom)
 							{
 								sqlCommand.CommandText += (first ? "" : ",") + "[ActWidth_Uom]=@ActWidth_Uom";
-								SqlHelper.AddWithValue(sqlCommand, "@ActWidth_Uom", SqlDbType.VarChar, 2, EvalSqlString(false, true, ActWidth_Uom));
+								SqlHelper.AddWithValue(sqlCommand, "@ActWidth_Uom", SqlDbType.VarChar, ACTWIDTH_UOM_SIZE, EvalSqlString(false, true, ActWidth_Uom));
 								isUpdated = true;
 								first = false;
 							}
@@ -1144,7 +1144,7 @@ namespace Zenlavo.Model.Common
 							if(PrivColor != _privColor)
 							{
 								sqlCommand.CommandText += (first ? "" : ",") + "[PrivColor]=@PrivColor";
-								SqlHelper.AddWithValue(sqlCommand, "@PrivColor", SqlDbType.VarChar, 80, EvalSqlString(false, true, PrivColor));
+								SqlHelper.AddWithValue(sqlCommand, "@PrivColor", SqlDbType.VarChar, PRIVCOLOR_SIZE, EvalSqlString(false, true, PrivColor));
 								isUpdated = true;
 								first = false;
 							}
@@ -1152,7 +1152,7 @@ namespace Zenlavo.Model.Common
 							if(PrivColorNum != _privColorNum)
 							{
 								sqlCommand.CommandText += (first ? "" : ",") + "[PrivColorNum]=@PrivColorNum";
-								SqlHelper.AddWithValue(sqlCommand, "@PrivColorNum", SqlDbType.VarChar, 80, EvalSqlString(false, true, PrivColorNum));
+								SqlHelper.AddWithValue(sqlCommand, "@PrivColorNum", SqlDbType.VarChar, PRIVCOLORNUM_SIZE, EvalSqlString(false, true, PrivColorNum));
 								isUpdated = true;
 								first = false;
 							}
@@ -1184,7 +1184,7 @@ namespace Zenlavo.Model.Common
 							if(PatterDrop_Qty != _patterDrop_Qty)
 							{
 								sqlCommand.CommandText += (first ? "" : ",") + "[PatterDrop_Qty]=@PatterDrop_Qty";
-								SqlHelper.AddWithValue(sqlCommand, "@PatterDrop_Qty", SqlDbType.VarChar, 20, EvalSqlString(false, true, PatterDrop_Qty));
+								SqlHelper.AddWithValue(sqlCommand, "@PatterDrop_Qty", SqlDbType.VarChar, PATTERDROP_QTY_SIZE, EvalSqlString(false, true, PatterDrop_Qty));
 								isUpdated = true;
 								first = false;
 							}
@@ -1192,7 +1192,7 @@ namespace Zenlavo.Model.Common
 							if(PatterDrop_UOM != _patterDrop_UOM)
 							{
 								sqlCommand.CommandText += (first ? "" : ",") + "[PatterDrop_UOM]=@PatterDrop_UOM";
-								SqlHelper.AddWithValue(sqlCommand, "@PatterDrop_UOM", SqlDbType.VarChar, 2, EvalSqlString(false, true, PatterDrop_UOM));
+								SqlHelper.AddWithValue(sqlCommand, "@PatterDrop_UOM", SqlDbType.VarChar, PATTERDROP_UOM_SIZE, EvalSqlString(false, true, PatterDrop_UOM));
 								isUpdated = true;
 								first = false;
 							}
@@ -1200,7 +1200,7 @@ namespace Zenlavo.Model.Common
 							if(PatterLength_Qty != _patterLength_Qty)
 							{
 								sqlCommand.CommandText += (first ? "" : ",") + "[PatterLength_Qty]=@PatterLength_Qty";
-								SqlHelper.AddWithValue(sqlCommand, "@PatterLength_Qty", SqlDbType.VarChar, 20, EvalSqlString(false, true, PatterLength_Qty));
+								SqlHelper.AddWithValue(sqlCommand, "@PatterLength_Qty", SqlDbType.VarChar, PATTERLENGTH_QTY_SIZE, EvalSqlString(false, true, PatterLength_Qty));
 								isUpdated = true;
 								first = false;
 							}
@@ -1208,7 +1208,7 @@ namespace Zenlavo.Model.Common
 							if(PatterLength_UOM != _patterLength_UOM)
 							{
 								sqlCommand.CommandText += (first ? "" : ",") + "[PatterLength_UOM]=@PatterLength_UOM";
-								SqlHelper.AddWithValue(sqlCommand, "@PatterLength_UOM", SqlDbType.VarChar, 2, EvalSqlString(false, true, PatterLength_UOM));
+								SqlHelper.AddWithValue(sqlCommand, "@PatterLength_UOM", SqlDbType.VarChar, PATTERLENGTH_UOM_SIZE, EvalSqlString(false, true, PatterLength_UOM));
 								isUpdated = true;
 								first = false;
 							}
@@ -1216,7 +1216,7 @@ namespace Zenlavo.Model.Common
 							if(PatterWidth_Qty != _patterWidth_Qty)
 							{
 								sqlCommand.CommandText += (first ? "" : ",") + "[PatterWidth_Qty]=@PatterWidth_Qty";
-								SqlHelper.AddWithValue(sqlCommand, "@PatterWidth_Qty", SqlDbType.VarChar, 20, EvalSqlString(false, true, PatterWidth_Qty));
+								SqlHelper.AddWithValue(sqlCommand, "@PatterWidth_Qty", SqlDbType.VarChar, PATTERWIDTH_QTY_SIZE, EvalSqlString(false, true, PatterWidth_Qty));
 								isUpdated = true;
 								first = false;
 							}
@@ -1224,7 +1224,7 @@ namespace Zenlavo.Model.Common
 							if(PatterWidth_UOM != _patterWidth_UOM)
 							{
 								sqlCommand.CommandText += (first ? "" : ",") + "[PatterWidth_UOM]=@PatterWidth_UOM";
-								SqlHelper.AddWithValue(sqlCommand, "@PatterWidth_UOM", SqlDbType.VarChar, 2, EvalSqlString(false, true, PatterWidth_UOM));
+								SqlHelper.AddWithValue(sqlCommand, "@PatterWidth_UOM", SqlDbType.VarChar, PATTERWIDTH_UOM_SIZE, EvalSqlString(false, true, PatterWidth_UOM));
 								isUpdated = true;
 								first = false;
 							}
@@ -1240,7 +1240,7 @@ namespace Zenlavo.Model.Common
 							if(RecoveryFeeUOM != _recoveryFeeUOM)
 							{
 								sqlCommand.CommandText += (first ? "" : ",") + "[RecoveryFeeUOM]=@RecoveryFeeUOM";
-								SqlHelper.AddWithValue(sqlCommand, "@RecoveryFeeUOM", SqlDbType.VarChar, 2, EvalSqlString(false, true, RecoveryFeeUOM));
+								SqlHelper.AddWithValue(sqlCommand, "@RecoveryFeeUOM", SqlDbType.VarChar, RECOVERYFEEUOM_SIZE, EvalSqlString(false, true, RecoveryFeeUOM));
 								isUpdated = true;
 								first = false;
 							}
@@ -1248,7 +1248,7 @@ namespace Zenlavo.Model.Common
 							if(SellingUnit_Qty != _sellingUnit_Qty)
 							{
 								sqlCommand.CommandText += (first ? "" : ",") + "[SellingUnit_Qty]=@SellingUnit_Qty";
-								SqlHelper.AddWithValue(sqlCommand, "@SellingUnit_Qty", SqlDbType.VarChar, 20, EvalSqlString(false, true, SellingUnit_Qty));
+								SqlHelper.AddWithValue(sqlCommand, "@SellingUnit_Qty", SqlDbType.VarChar, SELLINGUNIT_QTY_SIZE, EvalSqlString(false, true, SellingUnit_Qty));
 								isUpdated = true;
 								first = false;
 							}
@@ -1256,7 +1256,7 @@ namespace Zenlavo.Model.Common
 							if(SellingUnit_Uom != _sellingUnit_Uom)
 							{
 								sqlCommand.CommandText += (first ? "" : ",") + "[SellingUnit_Uom]=@SellingUnit_Uom";
-								SqlHelper.AddWithValue(sqlCommand, "@SellingUnit_Uom", SqlDbType.VarChar, 2, EvalSqlString(false, true, SellingUnit_Uom));
+								SqlHelper.AddWithValue(sqlCommand, "@SellingUnit_Uom", SqlDbType.VarChar, SELLINGUNIT_UOM_SIZE, EvalSqlString(false, true, SellingUnit_Uom));
 								isUpdated = true;
 								first = false;
 							}
@@ -1313,45 +1313,45 @@ namespace Zenlavo.Model.Common
 								+"(@ProdSeqNum,@SKU,@UPC,@ManufPartNum,@Sln_StyleNum,@Sln_Backing,@Sln_SizeCode,@Sln_ManufStyleNum,@Sln_ManufStyleName,@Pid_StyleName,@Pid_ColorName,@Pid_ColorNum,@PatternRepeat_Qty,@PatternRepeat_Uom,@StdLength_Qty,@StdLength_Uom,@StdWidth_Qty,@StdWidth_Uom,@ActLength_Qty,@ActLength_Uom,@ActWidth_Qty,@ActWidth_Uom,@EffectiveDate,@PendingDate,@DroppedDate,@PrivColor,@PrivColorNum,@ErrorDate,@PromoStartDate,@PromoEndDate,@PatterDrop_Qty,@PatterDrop_UOM,@PatterLength_Qty,@PatterLength_UOM,@PatterWidth_Qty,@PatterWidth_UOM,@RecoveryFee,@RecoveryFeeUOM,@SellingUnit_Qty,@SellingUnit_Uom)";
 							
 							SqlHelper.AddWithValue(sqlCommand, "@ProdSeqNum", ProdSeqNum);
-							SqlHelper.AddWithValue(sqlCommand, "@SKU", SqlDbType.VarChar, 48, EvalSqlString(false, true, SKU));
-							SqlHelper.AddWithValue(sqlCommand, "@UPC", SqlDbType.VarChar, 48, EvalSqlString(false, true, UPC));
-							SqlHelper.AddWithValue(sqlCommand, "@ManufPartNum", SqlDbType.VarChar, 48, EvalSqlString(false, true, ManufPartNum));
-							SqlHelper.AddWithValue(sqlCommand, "@Sln_StyleNum", SqlDbType.VarChar, 48, EvalSqlString(false, true, Sln_StyleNum));
-							SqlHelper.AddWithValue(sqlCommand, "@Sln_Backing", SqlDbType.VarChar, 48, EvalSqlString(false, true, Sln_Backing));
-							SqlHelper.AddWithValue(sqlCommand, "@Sln_SizeCode", SqlDbType.VarChar, 48, EvalSqlString(false, true, Sln_SizeCode));
-							SqlHelper.AddWithValue(sqlCommand, "@Sln_ManufStyleNum", SqlDbType.VarChar, 48, EvalSqlString(false, true, Sln_ManufStyleNum));
-							SqlHelper.AddWithValue(sqlCommand, "@Sln_ManufStyleName", SqlDbType.VarChar, 48, EvalSqlString(false, true, Sln_ManufStyleName));
-							SqlHelper.AddWithValue(sqlCommand, "@Pid_StyleName", SqlDbType.VarChar, 80, EvalSqlString(false, true, Pid_StyleName));
-							SqlHelper.AddWithValue(sqlCommand, "@Pid_ColorName", SqlDbType.VarChar, 80, EvalSqlString(false, true, Pid_ColorName));
-							SqlHelper.AddWithValue(sqlCommand, "@Pid_ColorNum", SqlDbType.VarChar, 80, EvalSqlString(false, true, Pid_ColorNum));
-							SqlHelper.AddWithValue(sqlCommand, "@PatternRepeat_Qty", SqlDbType.VarChar, 20, EvalSqlString(false, true, PatternRepeat_Qty));
-							SqlHelper.AddWithValue(sqlCommand, "@PatternRepeat_Uom", SqlDbType.VarChar, 2, EvalSqlString(false, true, PatternRepeat_Uom));
-							SqlHelper.AddWithValue(sqlCommand, "@StdLength_Qty", SqlDbType.VarChar, 20, EvalSqlString(false, true, StdLength_Qty));
-							SqlHelper.AddWithValue(sqlCommand, "@StdLength_Uom", SqlDbType.VarChar, 2, EvalSqlString(false, true, StdLength_Uom));
-							SqlHelper.AddWithValue(sqlCommand, "@StdWidth_Qty", SqlDbType.VarChar, 20, EvalSqlString(false, true, StdWidth_Qty));
-							SqlHelper.AddWithValue(sqlCommand, "@StdWidth_Uom", SqlDbType.VarChar, 2, EvalSqlString(false, true, StdWidth_Uom));
-							SqlHelper.AddWithValue(sqlCommand, "@ActLength_Qty", SqlDbType.VarChar, 20, EvalSqlString(false, true, ActLength_Qty));
-							SqlHelper.AddWithValue(sqlCommand, "@ActLength_Uom", SqlDbType.VarChar, 2, EvalSqlString(false, true, ActLength_Uom));
-							SqlHelper.AddWithValue(sqlCommand, "@ActWidth_Qty", SqlDbType.VarChar, 20, EvalSqlString(false, true, ActWidth_Qty));
-							SqlHelper.AddWithValue(sqlCommand, "@ActWidth_Uom", SqlDbType.VarChar, 2, EvalSqlString(false, true, ActWidth_Uom));
+							SqlHelper.AddWithValue(sqlCommand, "@SKU", SqlDbType.VarChar, SKU_SIZE, EvalSqlString(false, true, SKU));
+							SqlHelper.AddWithValue(sqlCommand, "@UPC", SqlDbType.VarChar, UPC_SIZE, EvalSqlString(false, true, UPC));
+							SqlHelper.AddWithValue(sqlCommand, "@ManufPartNum", SqlDbType.VarChar, MANUFPARTNUM_SIZE, EvalSqlString(false, true, ManufPartNum));
+							SqlHelper.AddWithValue(sqlCommand, "@Sln_StyleNum", SqlDbType.VarChar, SLN_STYLENUM_SIZE, EvalSqlString(false, true, Sln_StyleNum));
+							SqlHelper.AddWithValue(sqlCommand, "@Sln_Backing", SqlDbType.VarChar, SLN_BACKING_SIZE, EvalSqlString(false, true, Sln_Backing));
+							SqlHelper.AddWithValue(sqlCommand, "@Sln_SizeCode", SqlDbType.VarChar, SLN_SIZECODE_SIZE, EvalSqlString(false, true, Sln_SizeCode));
+							SqlHelper.AddWithValue(sqlCommand, "@Sln_ManufStyleNum", SqlDbType.VarChar, SLN_MANUFSTYLENUM_SIZE, EvalSqlString(false, true, Sln_ManufStyleNum));
+							SqlHelper.AddWithValue(sqlCommand, "@Sln_ManufStyleName", SqlDbType.VarChar, SLN_MANUFSTYLENAME_SIZE, EvalSqlString(false, true, Sln_ManufStyleName));
+							SqlHelper.AddWithValue(sqlCommand, "@Pid_StyleName", SqlDbType.VarChar, PID_STYLENAME_SIZE, EvalSqlString(false, true, Pid_StyleName));
+							SqlHelper.AddWithValue(sqlCommand, "@Pid_ColorName", SqlDbType.VarChar, PID_COLORNAME_SIZE, EvalSqlString(false, true, Pid_ColorName));
+							SqlHelper.AddWithValue(sqlCommand, "@Pid_ColorNum", SqlDbType.VarChar, PID_COLORNUM_SIZE, EvalSqlString(false, true, Pid_ColorNum));
+							SqlHelper.AddWithValue(sqlCommand, "@PatternRepeat_Qty", SqlDbType.VarChar, PATTERNREPEAT_QTY_SIZE, EvalSqlString(false, true, PatternRepeat_Qty));
+							SqlHelper.AddWithValue(sqlCommand, "@PatternRepeat_Uom", SqlDbType.VarChar, PATTERNREPEAT_UOM_SIZE, EvalSqlString(false, true, PatternRepeat_Uom));
+							SqlHelper.AddWithValue(sqlCommand, "@StdLength_Qty", SqlDbType.VarChar, STDLENGTH_QTY_SIZE, EvalSqlString(false, true, StdLength_Qty));
+							SqlHelper.AddWithValue(sqlCommand, "@StdLength_Uom", SqlDbType.VarChar, STDLENGTH_UOM_SIZE, EvalSqlString(false, true, StdLength_Uom));
+							SqlHelper.AddWithValue(sqlCommand, "@StdWidth_Qty", SqlDbType.VarChar, STDWIDTH_QTY_SIZE, EvalSqlString(false, true, StdWidth_Qty));
+							SqlHelper.AddWithValue(sqlCommand, "@StdWidth_Uom", SqlDbType.VarChar, STDWIDTH_UOM_SIZE, EvalSqlString(false, true, StdWidth_Uom));
+							SqlHelper.AddWithValue(sqlCommand, "@ActLength_Qty", SqlDbType.VarChar, ACTLENGTH_QTY_SIZE, EvalSqlString(false, true, ActLength_Qty));
+							SqlHelper.AddWithValue(sqlCommand, "@ActLength_Uom", SqlDbType.VarChar, ACTLENGTH_UOM_SIZE, EvalSqlString(false, true, ActLength_Uom));
+							SqlHelper.AddWithValue(sqlCommand, "@ActWidth_Qty", SqlDbType.VarChar, ACTWIDTH_QTY_SIZE, EvalSqlString(false, true, ActWidth_Qty));
+							SqlHelper.AddWithValue(sqlCommand, "@ActWidth_Uom", SqlDbType.VarChar, ACTWIDTH_UOM_SIZE, EvalSqlString(false, true, ActWidth_Uom));
 							SqlHelper.AddWithValue(sqlCommand, "@EffectiveDate", EffectiveDate);
 							SqlHelper.AddWithValue(sqlCommand, "@PendingDate", PendingDate);
 							SqlHelper.AddWithValue(sqlCommand, "@DroppedDate", DroppedDate);
-							SqlHelper.AddWithValue(sqlCommand, "@PrivColor", SqlDbType.VarChar, 80, EvalSqlString(false, true, PrivColor));
-							SqlHelper.AddWithValue(sqlCommand, "@PrivColorNum", SqlDbType.VarChar, 80, EvalSqlString(false, true, PrivColorNum));
+							SqlHelper.AddWithValue(sqlCommand, "@PrivColor", SqlDbType.VarChar, PRIVCOLOR_SIZE, EvalSqlString(false, true, PrivColor));
+							SqlHelper.AddWithValue(sqlCommand, "@PrivColorNum", SqlDbType.VarChar, PRIVCOLORNUM_SIZE, EvalSqlString(false, true, PrivColorNum));
 							SqlHelper.AddWithValue(sqlCommand, "@ErrorDate", ErrorDate);
 							SqlHelper.AddWithValue(sqlCommand, "@PromoStartDate", PromoStartDate);
 							SqlHelper.AddWithValue(sqlCommand, "@PromoEndDate", PromoEndDate);
-							SqlHelper.AddWithValue(sqlCommand, "@PatterDrop_Qty", SqlDbType.VarChar, 20, EvalSqlString(false, true, PatterDrop_Qty));
-							SqlHelper.AddWithValue(sqlCommand, "@PatterDrop_UOM", SqlDbType.VarChar, 2, EvalSqlString(false, true, PatterDrop_UOM));
-							SqlHelper.AddWithValue(sqlCommand, "@PatterLength_Qty", SqlDbType.VarChar, 20, EvalSqlString(false, true, PatterLength_Qty));
-							SqlHelper.AddWithValue(sqlCommand, "@PatterLength_UOM", SqlDbType.VarChar, 2, EvalSqlString(false, true, PatterLength_UOM));
-							SqlHelper.AddWithValue(sqlCommand, "@PatterWidth_Qty", SqlDbType.VarChar, 20, EvalSqlString(false, true, PatterWidth_Qty));
-							SqlHelper.AddWithValue(sqlCommand, "@PatterWidth_UOM", SqlDbType.VarChar, 2, EvalSqlString(false, true, PatterWidth_UOM));
+							SqlHelper.AddWithValue(sqlCommand, "@PatterDrop_Qty", SqlDbType.VarChar, PATTERDROP_QTY_SIZE, EvalSqlString(false, true, PatterDrop_Qty));
+							SqlHelper.AddWithValue(sqlCommand, "@PatterDrop_UOM", SqlDbType.VarChar, PATTERDROP_UOM_SIZE, EvalSqlString(false, true, PatterDrop_UOM));
+							SqlHelper.AddWithValue(sqlCommand, "@PatterLength_Qty", SqlDbType.VarChar, PATTERLENGTH_QTY_SIZE, EvalSqlString(false, true, PatterLength_Qty));
+							SqlHelper.AddWithValue(sqlCommand, "@PatterLength_UOM", SqlDbType.VarChar, PATTERLENGTH_UOM_SIZE, EvalSqlString(false, true, PatterLength_UOM));
+							SqlHelper.AddWithValue(sqlCommand, "@PatterWidth_Qty", SqlDbType.VarChar, PATTERWIDTH_QTY_SIZE, EvalSqlString(false, true, PatterWidth_Qty));
+							SqlHelper.AddWithValue(sqlCommand, "@PatterWidth_UOM", SqlDbType.VarChar, PATTERWIDTH_UOM_SIZE, EvalSqlString(false, true, PatterWidth_UOM));
 							SqlHelper.AddWithValue(sqlCommand, "@RecoveryFee", RecoveryFee);
-							SqlHelper.AddWithValue(sqlCommand, "@RecoveryFeeUOM", SqlDbType.VarChar, 2, EvalSqlString(false, true, RecoveryFeeUOM));
-							SqlHelper.AddWithValue(sqlCommand, "@SellingUnit_Qty", SqlDbType.VarChar, 20, EvalSqlString(false, true, SellingUnit_Qty));
-							SqlHelper.AddWithValue(sqlCommand, "@SellingUnit_Uom", SqlDbType.VarChar, 2, EvalSqlString(false, true, SellingUnit_Uom));
+							SqlHelper.AddWithValue(sqlCommand, "@RecoveryFeeUOM", SqlDbType.VarChar, RECOVERYFEEUOM_SIZE, EvalSqlString(false, true, RecoveryFeeUOM));
+							SqlHelper.AddWithValue(sqlCommand, "@SellingUnit_Qty", SqlDbType.VarChar, SELLINGUNIT_QTY_SIZE, EvalSqlString(false, true, SellingUnit_Qty));
+							SqlHelper.AddWithValue(sqlCommand, "@SellingUnit_Uom", SqlDbType.VarChar, SELLINGUNIT_UOM_SIZE, EvalSqlString(false, true, SellingUnit_Uom));
 							
 							SqlResponse response = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(sqlCommand);
 							responses.AddResult("Save", response);

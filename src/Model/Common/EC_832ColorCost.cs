@@ -340,7 +340,7 @@ namespace Zenlavo.Model.Common {
 							}
 							if(PriceCode != _priceCode) {
 								cmd.CommandText += ((!needsComma) ? "," : "") + "[PriceCode]=@PriceCode";
-								SqlHelper.AddWithValue(cmd, "@PriceCode", SqlDbType.VarChar, 3, AbstractBaseModel.EvalSqlString(false, true, PriceCode));
+								SqlHelper.AddWithValue(cmd, "@PriceCode", SqlDbType.VarChar, PRICECODE_SIZE, AbstractBaseModel.EvalSqlString(false, true, PriceCode));
 								needsSave = true;
 								needsComma = false;
 							}
@@ -352,19 +352,19 @@ namespace Zenlavo.Model.Common {
 							}
 							if(Quantity != _quantity) {
 								cmd.CommandText += ((!needsComma) ? "," : "") + "[Quantity]=@Quantity";
-								SqlHelper.AddWithValue(cmd, "@Quantity", SqlDbType.VarChar, 15, AbstractBaseModel.EvalSqlString(false, true, Quantity));
+								SqlHelper.AddWithValue(cmd, "@Quantity", SqlDbType.VarChar, QUANTITY_SIZE, AbstractBaseModel.EvalSqlString(false, true, Quantity));
 								needsSave = true;
 								needsComma = false;
 							}
 							if(UOM != _uOM) {
 								cmd.CommandText += ((!needsComma) ? "," : "") + "[UOM]=@UOM";
-								SqlHelper.AddWithValue(cmd, "@UOM", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, UOM));
+								SqlHelper.AddWithValue(cmd, "@UOM", SqlDbType.VarChar, UOM_SIZE, AbstractBaseModel.EvalSqlString(false, true, UOM));
 								needsSave = true;
 								needsComma = false;
 							}
 							if(BasisUnitCode != _basisUnitCode) {
 								cmd.CommandText += ((!needsComma) ? "," : "") + "[BasisUnitCode]=@BasisUnitCode";
-								SqlHelper.AddWithValue(cmd, "@BasisUnitCode", SqlDbType.VarChar, 3, AbstractBaseModel.EvalSqlString(false, true, BasisUnitCode));
+								SqlHelper.AddWithValue(cmd, "@BasisUnitCode", SqlDbType.VarChar, BASISUNITCODE_SIZE, AbstractBaseModel.EvalSqlString(false, true, BasisUnitCode));
 								needsSave = true;
 								needsComma = false;
 							}
@@ -382,7 +382,7 @@ namespace Zenlavo.Model.Common {
 							}
 							if(ConditionalVal != _conditionalVal) {
 								cmd.CommandText += ((!needsComma) ? "," : "") + "[ConditionalVal]=@ConditionalVal";
-								SqlHelper.AddWithValue(cmd, "@ConditionalVal", SqlDbType.VarChar, 8, AbstractBaseModel.EvalSqlString(false, true, ConditionalVal));
+								SqlHelper.AddWithValue(cmd, "@ConditionalVal", SqlDbType.VarChar, CONDITIONALVAL_SIZE, AbstractBaseModel.EvalSqlString(false, true, ConditionalVal));
 								needsSave = true;
 								needsComma = false;
 							}
@@ -423,14 +423,14 @@ namespace Zenlavo.Model.Common {
 							cmd.CommandText = "INSERT INTO [dbo].[EC_832ColorCost] ([ProdSeqNum],[ColorSeqNum],[PriceCode],[UnitPrice],[Quantity],[UOM],[BasisUnitCode],[PromoStartDate],[PromoEndDate],[ConditionalVal]) VALUES (@ProdSeqNum,@ColorSeqNum,@PriceCode,@UnitPrice,@Quantity,@UOM,@BasisUnitCode,@PromoStartDate,@PromoEndDate,@ConditionalVal)";
 							SqlHelper.AddWithValue(cmd, "@ProdSeqNum", ProdSeqNum);
 							SqlHelper.AddWithValue(cmd, "@ColorSeqNum", ColorSeqNum);
-							SqlHelper.AddWithValue(cmd, "@PriceCode", SqlDbType.VarChar, 3, AbstractBaseModel.EvalSqlString(false, true, PriceCode));
+							SqlHelper.AddWithValue(cmd, "@PriceCode", SqlDbType.VarChar, PRICECODE_SIZE, AbstractBaseModel.EvalSqlString(false, true, PriceCode));
 							SqlHelper.AddWithValue(cmd, "@UnitPrice", UnitPrice);
-							SqlHelper.AddWithValue(cmd, "@Quantity", SqlDbType.VarChar, 15, AbstractBaseModel.EvalSqlString(false, true, Quantity));
-							SqlHelper.AddWithValue(cmd, "@UOM", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, UOM));
-							SqlHelper.AddWithValue(cmd, "@BasisUnitCode", SqlDbType.VarChar, 3, AbstractBaseModel.EvalSqlString(false, true, BasisUnitCode));
+							SqlHelper.AddWithValue(cmd, "@Quantity", SqlDbType.VarChar, QUANTITY_SIZE, AbstractBaseModel.EvalSqlString(false, true, Quantity));
+							SqlHelper.AddWithValue(cmd, "@UOM", SqlDbType.VarChar, UOM_SIZE, AbstractBaseModel.EvalSqlString(false, true, UOM));
+							SqlHelper.AddWithValue(cmd, "@BasisUnitCode", SqlDbType.VarChar, BASISUNITCODE_SIZE, AbstractBaseModel.EvalSqlString(false, true, BasisUnitCode));
 							SqlHelper.AddWithValue(cmd, "@PromoStartDate", PromoStartDate);
 							SqlHelper.AddWithValue(cmd, "@PromoEndDate", PromoEndDate);
-							SqlHelper.AddWithValue(cmd, "@ConditionalVal", SqlDbType.VarChar, 8, AbstractBaseModel.EvalSqlString(false, true, ConditionalVal));
+							SqlHelper.AddWithValue(cmd, "@ConditionalVal", SqlDbType.VarChar, CONDITIONALVAL_SIZE, AbstractBaseModel.EvalSqlString(false, true, ConditionalVal));
 							SqlResponse saveResponse = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
 							response.AddResult("Save", saveResponse);
 							if(!saveResponse.IsError) {

@@ -338,14 +338,14 @@ namespace Zenlavo.Model.Common
                                 command.CommandText += (isFirst ? "" : ",") + "[Observation]=@Observation";
                                 // Parameter sizes repeat OBSERVATION_SIZE and URL_SIZE; keep them
                                 // in step if the column sizes change.
-                                SqlHelper.AddWithValue(command, "@Observation", SqlDbType.VarChar, 3, AbstractBaseModel.EvalSqlString(false, true, this.Observation));
+                                SqlHelper.AddWithValue(command, "@Observation", SqlDbType.VarChar, OBSERVATION_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Observation));
                                 hasUpdate = true;
                                 isFirst = false;
                             }
                             if (this.URL != _uRL)
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[URL]=@URL";
-                                SqlHelper.AddWithValue(command, "@URL", SqlDbType.VarChar, 5000, AbstractBaseModel.EvalSqlString(false, true, this.URL));
+                                SqlHelper.AddWithValue(command, "@URL", SqlDbType.VarChar, URL_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.URL));
                                 hasUpdate = true;
                                 isFirst = false;
                             }
@@ -420,8 +420,8 @@ namespace Zenlavo.Model.Common
                             command.CommandText = @"INSERT INTO [dbo].[EC_832Pict] ([ProdSeqNum],[ColorSeqNum],[Observation],[URL]) VALUES (@ProdSeqNum,@ColorSeqNum,@Observation,@URL)";
                             SqlHelper.AddWithValue(command, "@ProdSeqNum", this.ProdSeqNum);
                             SqlHelper.AddWithValue(command, "@ColorSeqNum", this.ColorSeqNum);
-                            SqlHelper.AddWithValue(command, "@Observation", SqlDbType.VarChar, 3, AbstractBaseModel.EvalSqlString(false, true, this.Observation));
-                            SqlHelper.AddWithValue(command, "@URL", SqlDbType.VarChar, 5000, AbstractBaseModel.EvalSqlString(false, true, this.URL));
+                            SqlHelper.AddWithValue(command, "@Observation", SqlDbType.VarChar, OBSERVATION_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Observation));
+                            SqlHelper.AddWithValue(command, "@URL", SqlDbType.VarChar, URL_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.URL));
 
                             SqlResponse rs = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(command);
                             responseList.AddResult("Save", rs);

@@ -605,7 +605,7 @@ namespace Zenlavo.Model.Common
 							if (this.PriceCode != this._priceCode)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[PriceCode]=@PriceCode";
-								SqlHelper.AddWithValue(cmd, "@PriceCode", SqlDbType.VarChar, 3, EvalSqlString(false, true, this.PriceCode)); changed = true; first = false;
+								SqlHelper.AddWithValue(cmd, "@PriceCode", SqlDbType.VarChar, PRICECODE_SIZE, EvalSqlString(false, true, this.PriceCode)); changed = true; first = false;
 							}
 				
 							// Float values are compared exactly. A value that is set again through
@@ -620,19 +620,19 @@ namespace Zenlavo.Model.Common
 							if (this.Quantity != this._quantity)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Quantity]=@Quantity";
-								SqlHelper.AddWithValue(cmd, "@Quantity", SqlDbType.VarChar, 15, EvalSqlString(false, true, this.Quantity)); changed = true; first = false;
+								SqlHelper.AddWithValue(cmd, "@Quantity", SqlDbType.VarChar, QUANTITY_SIZE, EvalSqlString(false, true, this.Quantity)); changed = true; first = false;
 							}
 				
 							if (this.UOM != this._uOM)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[UOM]=@UOM";
-								SqlHelper.AddWithValue(cmd, "@UOM", SqlDbType.VarChar, 2, EvalSqlString(false, true, this.UOM)); changed = true; first = false;
+								SqlHelper.AddWithValue(cmd, "@UOM", SqlDbType.VarChar, UOM_SIZE, EvalSqlString(false, true, this.UOM)); changed = true; first = false;
 							}
 				
 							if (this.BasisUnitCode != this._basisUnitCode)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[BasisUnitCode]=@BasisUnitCode";
-								SqlHelper.AddWithValue(cmd, "@BasisUnitCode", SqlDbType.VarChar, 2, EvalSqlString(false, true, this.BasisUnitCode)); changed = true; first = false;
+								SqlHelper.AddWithValue(cmd, "@BasisUnitCode", SqlDbType.VarChar, BASISUNITCODE_SIZE, EvalSqlString(false, true, this.BasisUnitCode)); changed = true; first = false;
 							}
 				
 							if (this.PromoStartDate != this._promoStartDate)
@@ -650,7 +650,7 @@ namespace Zenlavo.Model.Common
 							if (this.FOB != this._fOB)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[FOB]=@FOB";
-								SqlHelper.AddWithValue(cmd, "@FOB", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.FOB)); changed = true; first = false;
+								SqlHelper.AddWithValue(cmd, "@FOB", SqlDbType.VarChar, FOB_SIZE, EvalSqlString(false, true, this.FOB)); changed = true; first = false;
 							}
 				
 							if (this.RebateDollarAmt != this._rebateDollarAmt)
@@ -662,7 +662,7 @@ namespace Zenlavo.Model.Common
 							if (this.RebatePercent != this._rebatePercent)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[RebatePercent]=@RebatePercent";
-								SqlHelper.AddWithValue(cmd, "@RebatePercent", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.RebatePercent)); changed = true; first = false;
+								SqlHelper.AddWithValue(cmd, "@RebatePercent", SqlDbType.VarChar, REBATEPERCENT_SIZE, EvalSqlString(false, true, this.RebatePercent)); changed = true; first = false;
 							}
 				
 							if (this.MarginDollarAmt != this._marginDollarAmt)
@@ -674,13 +674,13 @@ namespace Zenlavo.Model.Common
 							if (this.MarginPercent != this._marginPercent)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[MarginPercent]=@MarginPercent";
-								SqlHelper.AddWithValue(cmd, "@MarginPercent", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.MarginPercent)); changed = true; first = false;
+								SqlHelper.AddWithValue(cmd, "@MarginPercent", SqlDbType.VarChar, MARGINPERCENT_SIZE, EvalSqlString(false, true, this.MarginPercent)); changed = true; first = false;
 							}
 				
 							if (this.ConditionalVal != this._conditionalVal)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[ConditionalVal]=@ConditionalVal";
-								SqlHelper.AddWithValue(cmd, "@ConditionalVal", SqlDbType.VarChar, 4, EvalSqlString(false, true, this.ConditionalVal)); changed = true; first = false;
+								SqlHelper.AddWithValue(cmd, "@ConditionalVal", SqlDbType.VarChar, CONDITIONALVAL_SIZE, EvalSqlString(false, true, this.ConditionalVal)); changed = true; first = false;
 							}
 				
 							if (this.EffectiveDate != this._effectiveDate)
@@ -710,7 +710,7 @@ namespace Zenlavo.Model.Common
 							if (this.Conversion != this._conversion)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Conversion]=@Conversion";
-								SqlHelper.AddWithValue(cmd, "@Conversion", SqlDbType.VarChar, 2, EvalSqlString(false, true, this.Conversion)); changed = true; first = false;
+								SqlHelper.AddWithValue(cmd, "@Conversion", SqlDbType.VarChar, CONVERSION_SIZE, EvalSqlString(false, true, this.Conversion)); changed = true; first = false;
 							}
 
 							// Where Key
@@ -764,24 +764,24 @@ namespace Zenlavo.Model.Common
 							// back by Refresh.
 							cmd.CommandText = "INSERT INTO [dbo].[EC_832ProdCost] ([ProdSeqNum],[PriceCode],[UnitPrice],[Quantity],[UOM],[BasisUnitCode],[PromoStartDate],[PromoEndDate],[FOB],[RebateDollarAmt],[RebatePercent],[MarginDollarAmt],[MarginPercent],[ConditionalVal],[EffectiveDate],[PendingDate],[DroppedeDate],[ErrorDate],[Conversion]) VALUES (@ProdSeqNum,@PriceCode,@UnitPrice,@Quantity,@UOM,@BasisUnitCode,@PromoStartDate,@PromoEndDate,@FOB,@RebateDollarAmt,@RebatePercent,@MarginDollarAmt,@MarginPercent,@ConditionalVal,@EffectiveDate,@PendingDate,@DroppedeDate,@ErrorDate,@Conversion)";
 							SqlHelper.AddWithValue(cmd, "@ProdSeqNum", this.ProdSeqNum);
-							SqlHelper.AddWithValue(cmd, "@PriceCode", SqlDbType.VarChar, 3, EvalSqlString(false, true, this.PriceCode));
+							SqlHelper.AddWithValue(cmd, "@PriceCode", SqlDbType.VarChar, PRICECODE_SIZE, EvalSqlString(false, true, this.PriceCode));
 							SqlHelper.AddWithValue(cmd, "@UnitPrice", this.UnitPrice);
-							SqlHelper.AddWithValue(cmd, "@Quantity", SqlDbType.VarChar, 15, EvalSqlString(false, true, this.Quantity));
-							SqlHelper.AddWithValue(cmd, "@UOM", SqlDbType.VarChar, 2, EvalSqlString(false, true, this.UOM));
-							SqlHelper.AddWithValue(cmd, "@BasisUnitCode", SqlDbType.VarChar, 2, EvalSqlString(false, true, this.BasisUnitCode));
+							SqlHelper.AddWithValue(cmd, "@Quantity", SqlDbType.VarChar, QUANTITY_SIZE, EvalSqlString(false, true, this.Quantity));
+							SqlHelper.AddWithValue(cmd, "@UOM", SqlDbType.VarChar, UOM_SIZE, EvalSqlString(false, true, this.UOM));
+							SqlHelper.AddWithValue(cmd, "@BasisUnitCode", SqlDbType.VarChar, BASISUNITCODE_SIZE, EvalSqlString(false, true, this.BasisUnitCode));
 							SqlHelper.AddWithValue(cmd, "@PromoStartDate", this.PromoStartDate);
 							SqlHelper.AddWithValue(cmd, "@PromoEndDate", this.PromoEndDate);
-							SqlHelper.AddWithValue(cmd, "@FOB", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.FOB));
+							SqlHelper.AddWithValue(cmd, "@FOB", SqlDbType.VarChar, FOB_SIZE, EvalSqlString(false, true, this.FOB));
 							SqlHelper.AddWithValue(cmd, "@RebateDollarAmt", this.RebateDollarAmt);
-							SqlHelper.AddWithValue(cmd, "@RebatePercent", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.RebatePercent));
+							SqlHelper.AddWithValue(cmd, "@RebatePercent", SqlDbType.VarChar, REBATEPERCENT_SIZE, EvalSqlString(false, true, this.RebatePercent));
 							SqlHelper.AddWithValue(cmd, "@MarginDollarAmt", this.MarginDollarAmt);
-							SqlHelper.AddWithValue(cmd, "@MarginPercent", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.MarginPercent));
-							SqlHelper.AddWithValue(cmd, "@ConditionalVal", SqlDbType.VarChar, 4, EvalSqlString(false, true, this.ConditionalVal));
+							SqlHelper.AddWithValue(cmd, "@MarginPercent", SqlDbType.VarChar, MARGINPERCENT_SIZE, EvalSqlString(false, true, this.MarginPercent));
+							SqlHelper.AddWithValue(cmd, "@ConditionalVal", SqlDbType.VarChar, CONDITIONALVAL_SIZE, EvalSqlString(false, true, this.ConditionalVal));
 							SqlHelper.AddWithValue(cmd, "@EffectiveDate", this.EffectiveDate);
 							SqlHelper.AddWithValue(cmd, "@PendingDate", this.PendingDate);
 							SqlHelper.AddWithValue(cmd, "@DroppedeDate", this.DroppedeDate);
 							SqlHelper.AddWithValue(cmd, "@ErrorDate", this.ErrorDate);
-							SqlHelper.AddWithValue(cmd, "@Conversion", SqlDbType.VarChar, 2, EvalSqlString(false, true, this.Conversion));
+							SqlHelper.AddWithValue(cmd, "@Conversion", SqlDbType.VarChar, CONVERSION_SIZE, EvalSqlString(false, true, this.Conversion));
 							SqlResponse sqlResult = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
 							operationResultList.AddResult("Save", sqlResult);
 							if (!sqlResult.IsError)

@@ -1859,14 +1859,14 @@ namespace Zenlavo.Model.Common
 							if (SenderID != _senderID)
 							{
 								dbCommand.CommandText += (first ? "" : ",") + "[SenderID]=@SenderID";
-								SqlHelper.AddWithValue(dbCommand, "@SenderID", SqlDbType.VarChar, 15, AbstractBaseModel.EvalSqlString(false, true, SenderID));
+								SqlHelper.AddWithValue(dbCommand, "@SenderID", SqlDbType.VarChar, SENDERID_SIZE, AbstractBaseModel.EvalSqlString(false, true, SenderID));
 								actualChange = true;
 								first = false;
 							}
 							if (Test != _test)
 							{
 								dbCommand.CommandText += (first ? "" : ",") + "[Test]=@Test";
-								SqlHelper.AddWithValue(dbCommand, "@Test", SqlDbType.VarChar, 1, AbstractBaseModel.EvalSqlString(false, true, Test));
+								SqlHelper.AddWithValue(dbCommand, "@Test", SqlDbType.VarChar, TEST_SIZE, AbstractBaseModel.EvalSqlString(false, true, Test));
 								actualChange = true;
 								first = false;
 							}
@@ -1882,84 +1882,84 @@ namespace Zenlavo.Model.Common
 								dbCommand.CommandText += (first ? "" : ",") + "[GS_Time]=@GS_Time";
 								// Both the constructor and TimeOrNullFromDatabase can leave GS_Time
 								// null, which is written as an empty string.
-								SqlHelper.AddWithValue(dbCommand, "@GS_Time", SqlDbType.VarChar, 6, GS_Time == null ? "" : GS_Time.ToHHMMSS());
+								SqlHelper.AddWithValue(dbCommand, "@GS_Time", SqlDbType.VarChar, GS_TIME_SIZE, GS_Time == null ? "" : GS_Time.ToHHMMSS());
 								actualChange = true;
 								first = false;
 							}
 							if (GS_ControlNum != _gS_ControlNum)
 							{
 								dbCommand.CommandText += (first ? "" : ",") + "[GS_ControlNum]=@GS_ControlNum";
-								SqlHelper.AddWithValue(dbCommand, "@GS_ControlNum", SqlDbType.VarChar, 9, AbstractBaseModel.EvalSqlString(false, true, GS_ControlNum));
+								SqlHelper.AddWithValue(dbCommand, "@GS_ControlNum", SqlDbType.VarChar, GS_CONTROLNUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, GS_ControlNum));
 								actualChange = true;
 								first = false;
 							}
 							if (VersionType != _versionType)
 							{
 								dbCommand.CommandText += (first ? "" : ",") + "[VersionType]=@VersionType";
-								SqlHelper.AddWithValue(dbCommand, "@VersionType", SqlDbType.VarChar, 15, AbstractBaseModel.EvalSqlString(false, true, VersionType));
+								SqlHelper.AddWithValue(dbCommand, "@VersionType", SqlDbType.VarChar, VERSIONTYPE_SIZE, AbstractBaseModel.EvalSqlString(false, true, VersionType));
 								actualChange = true;
 								first = false;
 							}
 							if (CurrencyCode != _currencyCode)
 							{
 								dbCommand.CommandText += (first ? "" : ",") + "[CurrencyCode]=@CurrencyCode";
-								SqlHelper.AddWithValue(dbCommand, "@CurrencyCode", SqlDbType.VarChar, 3, AbstractBaseModel.EvalSqlString(false, true, CurrencyCode));
+								SqlHelper.AddWithValue(dbCommand, "@CurrencyCode", SqlDbType.VarChar, CURRENCYCODE_SIZE, AbstractBaseModel.EvalSqlString(false, true, CurrencyCode));
 								actualChange = true;
 								first = false;
 							}
 							if (AccountNum != _accountNum)
 							{
 								dbCommand.CommandText += (first ? "" : ",") + "[AccountNum]=@AccountNum";
-								SqlHelper.AddWithValue(dbCommand, "@AccountNum", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, AccountNum));
+								SqlHelper.AddWithValue(dbCommand, "@AccountNum", SqlDbType.VarChar, ACCOUNTNUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, AccountNum));
 								actualChange = true;
 								first = false;
 							}
 							if (PricingGroup != _pricingGroup)
 							{
 								dbCommand.CommandText += (first ? "" : ",") + "[PricingGroup]=@PricingGroup";
-								SqlHelper.AddWithValue(dbCommand, "@PricingGroup", SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, true, PricingGroup));
+								SqlHelper.AddWithValue(dbCommand, "@PricingGroup", SqlDbType.VarChar, PRICINGGROUP_SIZE, AbstractBaseModel.EvalSqlString(false, true, PricingGroup));
 								actualChange = true;
 								first = false;
 							}
 							if (Manufacturer != _manufacturer)
 							{
 								dbCommand.CommandText += (first ? "" : ",") + "[Manufacturer]=@Manufacturer";
-								SqlHelper.AddWithValue(dbCommand, "@Manufacturer", SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, true, Manufacturer));
+								SqlHelper.AddWithValue(dbCommand, "@Manufacturer", SqlDbType.VarChar, MANUFACTURER_SIZE, AbstractBaseModel.EvalSqlString(false, true, Manufacturer));
 								actualChange = true;
 								first = false;
 							}
 							if (StyleNum != _styleNum)
 							{
 								dbCommand.CommandText += (first ? "" : ",") + "[StyleNum]=@StyleNum";
-								SqlHelper.AddWithValue(dbCommand, "@StyleNum", SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, true, StyleNum));
+								SqlHelper.AddWithValue(dbCommand, "@StyleNum", SqlDbType.VarChar, STYLENUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, StyleNum));
 								actualChange = true;
 								first = false;
 							}
 							if (Backing != _backing)
 							{
 								dbCommand.CommandText += (first ? "" : ",") + "[Backing]=@Backing";
-								SqlHelper.AddWithValue(dbCommand, "@Backing", SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, true, Backing));
+								SqlHelper.AddWithValue(dbCommand, "@Backing", SqlDbType.VarChar, BACKING_SIZE, AbstractBaseModel.EvalSqlString(false, true, Backing));
 								actualChange = true;
 								first = false;
 							}
 							if (SizeCode != _sizeCode)
 							{
 								dbCommand.CommandText += (first ? "" : ",") + "[SizeCode]=@SizeCode";
-								SqlHelper.AddWithValue(dbCommand, "@SizeCode", SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, true, SizeCode));
+								SqlHelper.AddWithValue(dbCommand, "@SizeCode", SqlDbType.VarChar, SIZECODE_SIZE, AbstractBaseModel.EvalSqlString(false, true, SizeCode));
 								actualChange = true;
 								first = false;
 							}
 							if (ManufStyleNum != _manufStyleNum)
 							{
 								dbCommand.CommandText += (first ? "" : ",") + "[ManufStyleNum]=@ManufStyleNum";
-								SqlHelper.AddWithValue(dbCommand, "@ManufStyleNum", SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, true, ManufStyleNum));
+								SqlHelper.AddWithValue(dbCommand, "@ManufStyleNum", SqlDbType.VarChar, MANUFSTYLENUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, ManufStyleNum));
 								actualChange = true;
 								first = false;
 							}
 							if (ManufStyleName != _manufStyleName)
 							{
 								dbCommand.CommandText += (first ? "" : ",") + "[ManufStyleName]=@ManufStyleName";
-								SqlHelper.AddWithValue(dbCommand, "@ManufStyleName", SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, true, ManufStyleName));
+								SqlHelper.AddWithValue(dbCommand, "@ManufStyleName", SqlDbType.VarChar, MANUFSTYLENAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, ManufStyleName));
 								actualChange = true;
 								first = false;
 							}
@@ -1987,7 +1987,7 @@ namespace Zenlavo.Model.Common
 							if (BuyingGroup != _buyingGroup)
 							{
 								dbCommand.CommandText += (first ? "" : ",") + "[BuyingGroup]=@BuyingGroup";
-								SqlHelper.AddWithValue(dbCommand, "@BuyingGroup", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, BuyingGroup));
+								SqlHelper.AddWithValue(dbCommand, "@BuyingGroup", SqlDbType.VarChar, BUYINGGROUP_SIZE, AbstractBaseModel.EvalSqlString(false, true, BuyingGroup));
 								actualChange = true;
 								first = false;
 							}
@@ -1998,266 +1998,266 @@ namespace Zenlavo.Model.Common
 								// EvalSqlString argument. It is also the only string read through
 								// GetNullableString, so a null value stays null on the way in and
 								// out.
-								SqlHelper.AddWithValue(dbCommand, "@ContractPrice", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(true, true, ContractPrice));
+								SqlHelper.AddWithValue(dbCommand, "@ContractPrice", SqlDbType.VarChar, CONTRACTPRICE_SIZE, AbstractBaseModel.EvalSqlString(true, true, ContractPrice));
 								actualChange = true;
 								first = false;
 							}
 							if (SellingCompany != _sellingCompany)
 							{
 								dbCommand.CommandText += (first ? "" : ",") + "[SellingCompany]=@SellingCompany";
-								SqlHelper.AddWithValue(dbCommand, "@SellingCompany", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, SellingCompany));
+								SqlHelper.AddWithValue(dbCommand, "@SellingCompany", SqlDbType.VarChar, SELLINGCOMPANY_SIZE, AbstractBaseModel.EvalSqlString(false, true, SellingCompany));
 								actualChange = true;
 								first = false;
 							}
 							if (AssocProdNum != _assocProdNum)
 							{
 								dbCommand.CommandText += (first ? "" : ",") + "[AssocProdNum]=@AssocProdNum";
-								SqlHelper.AddWithValue(dbCommand, "@AssocProdNum", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, AssocProdNum));
+								SqlHelper.AddWithValue(dbCommand, "@AssocProdNum", SqlDbType.VarChar, ASSOCPRODNUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, AssocProdNum));
 								actualChange = true;
 								first = false;
 							}
 							if (Guage != _guage)
 							{
 								dbCommand.CommandText += (first ? "" : ",") + "[Guage]=@Guage";
-								SqlHelper.AddWithValue(dbCommand, "@Guage", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, Guage));
+								SqlHelper.AddWithValue(dbCommand, "@Guage", SqlDbType.VarChar, GUAGE_SIZE, AbstractBaseModel.EvalSqlString(false, true, Guage));
 								actualChange = true;
 								first = false;
 							}
 							if (Pid_StyleName != _pid_StyleName)
 							{
 								dbCommand.CommandText += (first ? "" : ",") + "[Pid_StyleName]=@Pid_StyleName";
-								SqlHelper.AddWithValue(dbCommand, "@Pid_StyleName", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Pid_StyleName));
+								SqlHelper.AddWithValue(dbCommand, "@Pid_StyleName", SqlDbType.VarChar, PID_STYLENAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, Pid_StyleName));
 								actualChange = true;
 								first = false;
 							}
 							if (Pid_ColorName != _pid_ColorName)
 							{
 								dbCommand.CommandText += (first ? "" : ",") + "[Pid_ColorName]=@Pid_ColorName";
-								SqlHelper.AddWithValue(dbCommand, "@Pid_ColorName", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Pid_ColorName));
+								SqlHelper.AddWithValue(dbCommand, "@Pid_ColorName", SqlDbType.VarChar, PID_COLORNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, Pid_ColorName));
 								actualChange = true;
 								first = false;
 							}
 							if (Pid_ColorNum != _pid_ColorNum)
 							{
 								dbCommand.CommandText += (first ? "" : ",") + "[Pid_ColorNum]=@Pid_ColorNum";
-								SqlHelper.AddWithValue(dbCommand, "@Pid_ColorNum", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Pid_ColorNum));
+								SqlHelper.AddWithValue(dbCommand, "@Pid_ColorNum", SqlDbType.VarChar, PID_COLORNUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, Pid_ColorNum));
 								actualChange = true;
 								first = false;
 							}
 							if (Pid_MaterClass != _pid_MaterClass)
 							{
 								dbCommand.CommandText += (first ? "" : ",") + "[Pid_MaterClass]=@Pid_MaterClass";
-								SqlHelper.AddWithValue(dbCommand, "@Pid_MaterClass", SqlDbType.VarChar, 7, AbstractBaseModel.EvalSqlString(false, true, Pid_MaterClass));
+								SqlHelper.AddWithValue(dbCommand, "@Pid_MaterClass", SqlDbType.VarChar, PID_MATERCLASS_SIZE, AbstractBaseModel.EvalSqlString(false, true, Pid_MaterClass));
 								actualChange = true;
 								first = false;
 							}
 							if (Pid_Collection != _pid_Collection)
 							{
 								dbCommand.CommandText += (first ? "" : ",") + "[Pid_Collection]=@Pid_Collection";
-								SqlHelper.AddWithValue(dbCommand, "@Pid_Collection", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Pid_Collection));
+								SqlHelper.AddWithValue(dbCommand, "@Pid_Collection", SqlDbType.VarChar, PID_COLLECTION_SIZE, AbstractBaseModel.EvalSqlString(false, true, Pid_Collection));
 								actualChange = true;
 								first = false;
 							}
 							if (Pid_PrimComp != _pid_PrimComp)
 							{
 								dbCommand.CommandText += (first ? "" : ",") + "[Pid_PrimComp]=@Pid_PrimComp";
-								SqlHelper.AddWithValue(dbCommand, "@Pid_PrimComp", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Pid_PrimComp));
+								SqlHelper.AddWithValue(dbCommand, "@Pid_PrimComp", SqlDbType.VarChar, PID_PRIMCOMP_SIZE, AbstractBaseModel.EvalSqlString(false, true, Pid_PrimComp));
 								actualChange = true;
 								first = false;
 							}
 							if (Pid_Composition != _pid_Composition)
 							{
 								dbCommand.CommandText += (first ? "" : ",") + "[Pid_Composition]=@Pid_Composition";
-								SqlHelper.AddWithValue(dbCommand, "@Pid_Composition", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Pid_Composition));
+								SqlHelper.AddWithValue(dbCommand, "@Pid_Composition", SqlDbType.VarChar, PID_COMPOSITION_SIZE, AbstractBaseModel.EvalSqlString(false, true, Pid_Composition));
 								actualChange = true;
 								first = false;
 							}
 							if (Pid_Type != _pid_Type)
 							{
 								dbCommand.CommandText += (first ? "" : ",") + "[Pid_Type]=@Pid_Type";
-								SqlHelper.AddWithValue(dbCommand, "@Pid_Type", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Pid_Type));
+								SqlHelper.AddWithValue(dbCommand, "@Pid_Type", SqlDbType.VarChar, PID_TYPE_SIZE, AbstractBaseModel.EvalSqlString(false, true, Pid_Type));
 								actualChange = true;
 								first = false;
 							}
 							if (Pid_WarrantyCode != _pid_WarrantyCode)
 							{
 								dbCommand.CommandText += (first ? "" : ",") + "[Pid_WarrantyCode]=@Pid_WarrantyCode";
-								SqlHelper.AddWithValue(dbCommand, "@Pid_WarrantyCode", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, Pid_WarrantyCode));
+								SqlHelper.AddWithValue(dbCommand, "@Pid_WarrantyCode", SqlDbType.VarChar, PID_WARRANTYCODE_SIZE, AbstractBaseModel.EvalSqlString(false, true, Pid_WarrantyCode));
 								actualChange = true;
 								first = false;
 							}
 							if (Pid_WarrantyDecs != _pid_WarrantyDecs)
 							{
 								dbCommand.CommandText += (first ? "" : ",") + "[Pid_WarrantyDecs]=@Pid_WarrantyDecs";
-								SqlHelper.AddWithValue(dbCommand, "@Pid_WarrantyDecs", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Pid_WarrantyDecs));
+								SqlHelper.AddWithValue(dbCommand, "@Pid_WarrantyDecs", SqlDbType.VarChar, PID_WARRANTYDECS_SIZE, AbstractBaseModel.EvalSqlString(false, true, Pid_WarrantyDecs));
 								actualChange = true;
 								first = false;
 							}
 							if (Pid_WarrantyCondition != _pid_WarrantyCondition)
 							{
 								dbCommand.CommandText += (first ? "" : ",") + "[Pid_WarrantyCondition]=@Pid_WarrantyCondition";
-								SqlHelper.AddWithValue(dbCommand, "@Pid_WarrantyCondition", SqlDbType.VarChar, 1, AbstractBaseModel.EvalSqlString(false, true, Pid_WarrantyCondition));
+								SqlHelper.AddWithValue(dbCommand, "@Pid_WarrantyCondition", SqlDbType.VarChar, PID_WARRANTYCONDITION_SIZE, AbstractBaseModel.EvalSqlString(false, true, Pid_WarrantyCondition));
 								actualChange = true;
 								first = false;
 							}
 							if (PatternRepeat_Qty != _patternRepeat_Qty)
 							{
 								dbCommand.CommandText += (first ? "" : ",") + "[PatternRepeat_Qty]=@PatternRepeat_Qty";
-								SqlHelper.AddWithValue(dbCommand, "@PatternRepeat_Qty", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, PatternRepeat_Qty));
+								SqlHelper.AddWithValue(dbCommand, "@PatternRepeat_Qty", SqlDbType.VarChar, PATTERNREPEAT_QTY_SIZE, AbstractBaseModel.EvalSqlString(false, true, PatternRepeat_Qty));
 								actualChange = true;
 								first = false;
 							}
 							if (PatternRepeat_Uom != _patternRepeat_Uom)
 							{
 								dbCommand.CommandText += (first ? "" : ",") + "[PatternRepeat_Uom]=@PatternRepeat_Uom";
-								SqlHelper.AddWithValue(dbCommand, "@PatternRepeat_Uom", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, PatternRepeat_Uom));
+								SqlHelper.AddWithValue(dbCommand, "@PatternRepeat_Uom", SqlDbType.VarChar, PATTERNREPEAT_UOM_SIZE, AbstractBaseModel.EvalSqlString(false, true, PatternRepeat_Uom));
 								actualChange = true;
 								first = false;
 							}
 							if (StdLength_Qty != _stdLength_Qty)
 							{
 								dbCommand.CommandText += (first ? "" : ",") + "[StdLength_Qty]=@StdLength_Qty";
-								SqlHelper.AddWithValue(dbCommand, "@StdLength_Qty", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, StdLength_Qty));
+								SqlHelper.AddWithValue(dbCommand, "@StdLength_Qty", SqlDbType.VarChar, STDLENGTH_QTY_SIZE, AbstractBaseModel.EvalSqlString(false, true, StdLength_Qty));
 								actualChange = true;
 								first = false;
 							}
 							if (StdLength_Uom != _stdLength_Uom)
 							{
 								dbCommand.CommandText += (first ? "" : ",") + "[StdLength_Uom]=@StdLength_Uom";
-								SqlHelper.AddWithValue(dbCommand, "@StdLength_Uom", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, StdLength_Uom));
+								SqlHelper.AddWithValue(dbCommand, "@StdLength_Uom", SqlDbType.VarChar, STDLENGTH_UOM_SIZE, AbstractBaseModel.EvalSqlString(false, true, StdLength_Uom));
 								actualChange = true;
 								first = false;
 							}
 							if (StdWidth_Qty != _stdWidth_Qty)
 							{
 								dbCommand.CommandText += (first ? "" : ",") + "[StdWidth_Qty]=@StdWidth_Qty";
-								SqlHelper.AddWithValue(dbCommand, "@StdWidth_Qty", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, StdWidth_Qty));
+								SqlHelper.AddWithValue(dbCommand, "@StdWidth_Qty", SqlDbType.VarChar, STDWIDTH_QTY_SIZE, AbstractBaseModel.EvalSqlString(false, true, StdWidth_Qty));
 								actualChange = true;
 								first = false;
 							}
 							if (StdWidth_Uom != _stdWidth_Uom)
 							{
 								dbCommand.CommandText += (first ? "" : ",") + "[StdWidth_Uom]=@StdWidth_Uom";
-								SqlHelper.AddWithValue(dbCommand, "@StdWidth_Uom", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, StdWidth_Uom));
+								SqlHelper.AddWithValue(dbCommand, "@StdWidth_Uom", SqlDbType.VarChar, STDWIDTH_UOM_SIZE, AbstractBaseModel.EvalSqlString(false, true, StdWidth_Uom));
 								actualChange = true;
 								first = false;
 							}
 							if (ActLength_Qty != _actLength_Qty)
 							{
 								dbCommand.CommandText += (first ? "" : ",") + "[ActLength_Qty]=@ActLength_Qty";
-								SqlHelper.AddWithValue(dbCommand, "@ActLength_Qty", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, ActLength_Qty));
+								SqlHelper.AddWithValue(dbCommand, "@ActLength_Qty", SqlDbType.VarChar, ACTLENGTH_QTY_SIZE, AbstractBaseModel.EvalSqlString(false, true, ActLength_Qty));
 								actualChange = true;
 								first = false;
 							}
 							if (ActLength_Uom != _actLength_Uom)
 							{
 								dbCommand.CommandText += (first ? "" : ",") + "[ActLength_Uom]=@ActLength_Uom";
-								SqlHelper.AddWithValue(dbCommand, "@ActLength_Uom", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, ActLength_Uom));
+								SqlHelper.AddWithValue(dbCommand, "@ActLength_Uom", SqlDbType.VarChar, ACTLENGTH_UOM_SIZE, AbstractBaseModel.EvalSqlString(false, true, ActLength_Uom));
 								actualChange = true;
 								first = false;
 							}
 							if (ActWidth_Qty != _actWidth_Qty)
 							{
 								dbCommand.CommandText += (first ? "" : ",") + "[ActWidth_Qty]=@ActWidth_Qty";
-								SqlHelper.AddWithValue(dbCommand, "@ActWidth_Qty", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, ActWidth_Qty));
+								SqlHelper.AddWithValue(dbCommand, "@ActWidth_Qty", SqlDbType.VarChar, ACTWIDTH_QTY_SIZE, AbstractBaseModel.EvalSqlString(false, true, ActWidth_Qty));
 								actualChange = true;
 								first = false;
 							}
 							if (ActWidth_Uom != _actWidth_Uom)
 							{
 								dbCommand.CommandText += (first ? "" : ",") + "[ActWidth_Uom]=@ActWidth_Uom";
-								SqlHelper.AddWithValue(dbCommand, "@ActWidth_Uom", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, ActWidth_Uom));
+								SqlHelper.AddWithValue(dbCommand, "@ActWidth_Uom", SqlDbType.VarChar, ACTWIDTH_UOM_SIZE, AbstractBaseModel.EvalSqlString(false, true, ActWidth_Uom));
 								actualChange = true;
 								first = false;
 							}
 							if (Heigth_Qty != _heigth_Qty)
 							{
 								dbCommand.CommandText += (first ? "" : ",") + "[Heigth_Qty]=@Heigth_Qty";
-								SqlHelper.AddWithValue(dbCommand, "@Heigth_Qty", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, Heigth_Qty));
+								SqlHelper.AddWithValue(dbCommand, "@Heigth_Qty", SqlDbType.VarChar, HEIGTH_QTY_SIZE, AbstractBaseModel.EvalSqlString(false, true, Heigth_Qty));
 								actualChange = true;
 								first = false;
 							}
 							if (Heigth_Uom != _heigth_Uom)
 							{
 								dbCommand.CommandText += (first ? "" : ",") + "[Heigth_Uom]=@Heigth_Uom";
-								SqlHelper.AddWithValue(dbCommand, "@Heigth_Uom", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, Heigth_Uom));
+								SqlHelper.AddWithValue(dbCommand, "@Heigth_Uom", SqlDbType.VarChar, HEIGTH_UOM_SIZE, AbstractBaseModel.EvalSqlString(false, true, Heigth_Uom));
 								actualChange = true;
 								first = false;
 							}
 							if (ShippingWeight_Qty != _shippingWeight_Qty)
 							{
 								dbCommand.CommandText += (first ? "" : ",") + "[ShippingWeight_Qty]=@ShippingWeight_Qty";
-								SqlHelper.AddWithValue(dbCommand, "@ShippingWeight_Qty", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, ShippingWeight_Qty));
+								SqlHelper.AddWithValue(dbCommand, "@ShippingWeight_Qty", SqlDbType.VarChar, SHIPPINGWEIGHT_QTY_SIZE, AbstractBaseModel.EvalSqlString(false, true, ShippingWeight_Qty));
 								actualChange = true;
 								first = false;
 							}
 							if (ShippingWeight_Uom != _shippingWeight_Uom)
 							{
 								dbCommand.CommandText += (first ? "" : ",") + "[ShippingWeight_Uom]=@ShippingWeight_Uom";
-								SqlHelper.AddWithValue(dbCommand, "@ShippingWeight_Uom", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, ShippingWeight_Uom));
+								SqlHelper.AddWithValue(dbCommand, "@ShippingWeight_Uom", SqlDbType.VarChar, SHIPPINGWEIGHT_UOM_SIZE, AbstractBaseModel.EvalSqlString(false, true, ShippingWeight_Uom));
 								actualChange = true;
 								first = false;
 							}
 							if (FaceWeigth_Qty != _faceWeigth_Qty)
 							{
 								dbCommand.CommandText += (first ? "" : ",") + "[FaceWeigth_Qty]=@FaceWeigth_Qty";
-								SqlHelper.AddWithValue(dbCommand, "@FaceWeigth_Qty", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, FaceWeigth_Qty));
+								SqlHelper.AddWithValue(dbCommand, "@FaceWeigth_Qty", SqlDbType.VarChar, FACEWEIGTH_QTY_SIZE, AbstractBaseModel.EvalSqlString(false, true, FaceWeigth_Qty));
 								actualChange = true;
 								first = false;
 							}
 							if (FaceWeigth_Uom != _faceWeigth_Uom)
 							{
 								dbCommand.CommandText += (first ? "" : ",") + "[FaceWeigth_Uom]=@FaceWeigth_Uom";
-								SqlHelper.AddWithValue(dbCommand, "@FaceWeigth_Uom", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, FaceWeigth_Uom));
+								SqlHelper.AddWithValue(dbCommand, "@FaceWeigth_Uom", SqlDbType.VarChar, FACEWEIGTH_UOM_SIZE, AbstractBaseModel.EvalSqlString(false, true, FaceWeigth_Uom));
 								actualChange = true;
 								first = false;
 							}
 							if (SellingUnit_Qty != _sellingUnit_Qty)
 							{
 								dbCommand.CommandText += (first ? "" : ",") + "[SellingUnit_Qty]=@SellingUnit_Qty";
-								SqlHelper.AddWithValue(dbCommand, "@SellingUnit_Qty", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, SellingUnit_Qty));
+								SqlHelper.AddWithValue(dbCommand, "@SellingUnit_Qty", SqlDbType.VarChar, SELLINGUNIT_QTY_SIZE, AbstractBaseModel.EvalSqlString(false, true, SellingUnit_Qty));
 								actualChange = true;
 								first = false;
 							}
 							if (SellingUnit_Uom != _sellingUnit_Uom)
 							{
 								dbCommand.CommandText += (first ? "" : ",") + "[SellingUnit_Uom]=@SellingUnit_Uom";
-								SqlHelper.AddWithValue(dbCommand, "@SellingUnit_Uom", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, SellingUnit_Uom));
+								SqlHelper.AddWithValue(dbCommand, "@SellingUnit_Uom", SqlDbType.VarChar, SELLINGUNIT_UOM_SIZE, AbstractBaseModel.EvalSqlString(false, true, SellingUnit_Uom));
 								actualChange = true;
 								first = false;
 							}
 							if (PrivSupplier != _privSupplier)
 							{
 								dbCommand.CommandText += (first ? "" : ",") + "[PrivSupplier]=@PrivSupplier";
-								SqlHelper.AddWithValue(dbCommand, "@PrivSupplier", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, PrivSupplier));
+								SqlHelper.AddWithValue(dbCommand, "@PrivSupplier", SqlDbType.VarChar, PRIVSUPPLIER_SIZE, AbstractBaseModel.EvalSqlString(false, true, PrivSupplier));
 								actualChange = true;
 								first = false;
 							}
 							if (PrivStyle != _privStyle)
 							{
 								dbCommand.CommandText += (first ? "" : ",") + "[PrivStyle]=@PrivStyle";
-								SqlHelper.AddWithValue(dbCommand, "@PrivStyle", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, PrivStyle));
+								SqlHelper.AddWithValue(dbCommand, "@PrivStyle", SqlDbType.VarChar, PRIVSTYLE_SIZE, AbstractBaseModel.EvalSqlString(false, true, PrivStyle));
 								actualChange = true;
 								first = false;
 							}
 							if (PrivStyleNum != _privStyleNum)
 							{
 								dbCommand.CommandText += (first ? "" : ",") + "[PrivStyleNum]=@PrivStyleNum";
-								SqlHelper.AddWithValue(dbCommand, "@PrivStyleNum", SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, true, PrivStyleNum));
+								SqlHelper.AddWithValue(dbCommand, "@PrivStyleNum", SqlDbType.VarChar, PRIVSTYLENUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, PrivStyleNum));
 								actualChange = true;
 								first = false;
 							}
 							if (TransSetPur != _transSetPur)
 							{
 								dbCommand.CommandText += (first ? "" : ",") + "[TransSetPur]=@TransSetPur";
-								SqlHelper.AddWithValue(dbCommand, "@TransSetPur", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, TransSetPur));
+								SqlHelper.AddWithValue(dbCommand, "@TransSetPur", SqlDbType.VarChar, TRANSSETPUR_SIZE, AbstractBaseModel.EvalSqlString(false, true, TransSetPur));
 								actualChange = true;
 								first = false;
 							}
 							if (VendorName != _vendorName)
 							{
 								dbCommand.CommandText += (first ? "" : ",") + "[VendorName]=@VendorName";
-								SqlHelper.AddWithValue(dbCommand, "@VendorName", SqlDbType.VarChar, 60, AbstractBaseModel.EvalSqlString(false, true, VendorName));
+								SqlHelper.AddWithValue(dbCommand, "@VendorName", SqlDbType.VarChar, VENDORNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, VendorName));
 								actualChange = true;
 								first = false;
 							}
@@ -2271,63 +2271,63 @@ namespace Zenlavo.Model.Common
 							if (BuilderDesc != _builderDesc)
 							{
 								dbCommand.CommandText += (first ? "" : ",") + "[BuilderDesc]=@BuilderDesc";
-								SqlHelper.AddWithValue(dbCommand, "@BuilderDesc", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, BuilderDesc));
+								SqlHelper.AddWithValue(dbCommand, "@BuilderDesc", SqlDbType.VarChar, BUILDERDESC_SIZE, AbstractBaseModel.EvalSqlString(false, true, BuilderDesc));
 								actualChange = true;
 								first = false;
 							}
 							if (BuilderResponse != _builderResponse)
 							{
 								dbCommand.CommandText += (first ? "" : ",") + "[BuilderResponse]=@BuilderResponse";
-								SqlHelper.AddWithValue(dbCommand, "@BuilderResponse", SqlDbType.VarChar, 1, AbstractBaseModel.EvalSqlString(false, true, BuilderResponse));
+								SqlHelper.AddWithValue(dbCommand, "@BuilderResponse", SqlDbType.VarChar, BUILDERRESPONSE_SIZE, AbstractBaseModel.EvalSqlString(false, true, BuilderResponse));
 								actualChange = true;
 								first = false;
 							}
 							if (PatterDrop_Qty != _patterDrop_Qty)
 							{
 								dbCommand.CommandText += (first ? "" : ",") + "[PatterDrop_Qty]=@PatterDrop_Qty";
-								SqlHelper.AddWithValue(dbCommand, "@PatterDrop_Qty", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, PatterDrop_Qty));
+								SqlHelper.AddWithValue(dbCommand, "@PatterDrop_Qty", SqlDbType.VarChar, PATTERDROP_QTY_SIZE, AbstractBaseModel.EvalSqlString(false, true, PatterDrop_Qty));
 								actualChange = true;
 								first = false;
 							}
 							if (PatterDrop_UOM != _patterDrop_UOM)
 							{
 								dbCommand.CommandText += (first ? "" : ",") + "[PatterDrop_UOM]=@PatterDrop_UOM";
-								SqlHelper.AddWithValue(dbCommand, "@PatterDrop_UOM", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, PatterDrop_UOM));
+								SqlHelper.AddWithValue(dbCommand, "@PatterDrop_UOM", SqlDbType.VarChar, PATTERDROP_UOM_SIZE, AbstractBaseModel.EvalSqlString(false, true, PatterDrop_UOM));
 								actualChange = true;
 								first = false;
 							}
 							if (PatterLength_Qty != _patterLength_Qty)
 							{
 								dbCommand.CommandText += (first ? "" : ",") + "[PatterLength_Qty]=@PatterLength_Qty";
-								SqlHelper.AddWithValue(dbCommand, "@PatterLength_Qty", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, PatterLength_Qty));
+								SqlHelper.AddWithValue(dbCommand, "@PatterLength_Qty", SqlDbType.VarChar, PATTERLENGTH_QTY_SIZE, AbstractBaseModel.EvalSqlString(false, true, PatterLength_Qty));
 								actualChange = true;
 								first = false;
 							}
 							if (PatterLength_UOM != _patterLength_UOM)
 							{
 								dbCommand.CommandText += (first ? "" : ",") + "[PatterLength_UOM]=@PatterLength_UOM";
-								SqlHelper.AddWithValue(dbCommand, "@PatterLength_UOM", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, PatterLength_UOM));
+								SqlHelper.AddWithValue(dbCommand, "@PatterLength_UOM", SqlDbType.VarChar, PATTERLENGTH_UOM_SIZE, AbstractBaseModel.EvalSqlString(false, true, PatterLength_UOM));
 								actualChange = true;
 								first = false;
 							}
 							if (PatterWidth_Qty != _patterWidth_Qty)
 							{
 								dbCommand.CommandText += (first ? "" : ",") + "[PatterWidth_Qty]=@PatterWidth_Qty";
-								SqlHelper.AddWithValue(dbCommand, "@PatterWidth_Qty", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, PatterWidth_Qty));
+								SqlHelper.AddWithValue(dbCommand, "@PatterWidth_Qty", SqlDbType.VarChar, PATTERWIDTH_QTY_SIZE, AbstractBaseModel.EvalSqlString(false, true, PatterWidth_Qty));
 								actualChange = true;
 								first = false;
 							}
 							if (PatterWidth_UOM != _patterWidth_UOM)
 							{
 								dbCommand.CommandText += (first ? "" : ",") + "[PatterWidth_UOM]=@PatterWidth_UOM";
-								SqlHelper.AddWithValue(dbCommand, "@PatterWidth_UOM", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, PatterWidth_UOM));
+								SqlHelper.AddWithValue(dbCommand, "@PatterWidth_UOM", SqlDbType.VarChar, PATTERWIDTH_UOM_SIZE, AbstractBaseModel.EvalSqlString(false, true, PatterWidth_UOM));
 								actualChange = true;
 								first = false;
 							}
 							if (ECUniqueID != _eCUniqueID)
 							{
 								dbCommand.CommandText += (first ? "" : ",") + "[ECUniqueID]=@ECUniqueID";
-								SqlHelper.AddWithValue(dbCommand, "@ECUniqueID", SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, true, ECUniqueID));
+								SqlHelper.AddWithValue(dbCommand, "@ECUniqueID", SqlDbType.VarChar, ECUNIQUEID_SIZE, AbstractBaseModel.EvalSqlString(false, true, ECUniqueID));
 								actualChange = true;
 								first = false;
 							}
@@ -2341,7 +2341,7 @@ namespace Zenlavo.Model.Common
 							if (RecoveryFeeUOM != _recoveryFeeUOM)
 							{
 								dbCommand.CommandText += (first ? "" : ",") + "[RecoveryFeeUOM]=@RecoveryFeeUOM";
-								SqlHelper.AddWithValue(dbCommand, "@RecoveryFeeUOM", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, RecoveryFeeUOM));
+								SqlHelper.AddWithValue(dbCommand, "@RecoveryFeeUOM", SqlDbType.VarChar, RECOVERYFEEUOM_SIZE, AbstractBaseModel.EvalSqlString(false, true, RecoveryFeeUOM));
 								actualChange = true;
 								first = false;
 							}
@@ -2409,75 +2409,75 @@ namespace Zenlavo.Model.Common
 							dbCommand.CommandText = "INSERT INTO [dbo].[EC_832Product] ([Tag],[PrCode],[SenderID],[Test],[GS_Date],[GS_Time],[GS_ControlNum],[VersionType],[CurrencyCode],[AccountNum],[PricingGroup],[Manufacturer],[StyleNum],[Backing],[SizeCode],[ManufStyleNum],[ManufStyleName],[EffectiveDate],[PendingDate],[DroppedDate],[BuyingGroup],[ContractPrice],[SellingCompany],[AssocProdNum],[Guage],[Pid_StyleName],[Pid_ColorName],[Pid_ColorNum],[Pid_MaterClass],[Pid_Collection],[Pid_PrimComp],[Pid_Composition],[Pid_Type],[Pid_WarrantyCode],[Pid_WarrantyDecs],[Pid_WarrantyCondition],[PatternRepeat_Qty],[PatternRepeat_Uom],[StdLength_Qty],[StdLength_Uom],[StdWidth_Qty],[StdWidth_Uom],[ActLength_Qty],[ActLength_Uom],[ActWidth_Qty],[ActWidth_Uom],[Heigth_Qty],[Heigth_Uom],[ShippingWeight_Qty],[ShippingWeight_Uom],[FaceWeigth_Qty],[FaceWeigth_Uom],[SellingUnit_Qty],[SellingUnit_Uom],[PrivSupplier],[PrivStyle],[PrivStyleNum],[TransSetPur],[VendorName],[ErrorDate],[BuilderDesc],[BuilderResponse],[PatterDrop_Qty],[PatterDrop_UOM],[PatterLength_Qty],[PatterLength_UOM],[PatterWidth_Qty],[PatterWidth_UOM],[ECUniqueID],[RecoveryFee],[RecoveryFeeUOM]) VALUES (@Tag,@PrCode,@SenderID,@Test,@GS_Date,@GS_Time,@GS_ControlNum,@VersionType,@CurrencyCode,@AccountNum,@PricingGroup,@Manufacturer,@StyleNum,@Backing,@SizeCode,@ManufStyleNum,@ManufStyleName,@EffectiveDate,@PendingDate,@DroppedDate,@BuyingGroup,@ContractPrice,@SellingCompany,@AssocProdNum,@Guage,@Pid_StyleName,@Pid_ColorName,@Pid_ColorNum,@Pid_MaterClass,@Pid_Collection,@Pid_PrimComp,@Pid_Composition,@Pid_Type,@Pid_WarrantyCode,@Pid_WarrantyDecs,@Pid_WarrantyCondition,@PatternRepeat_Qty,@PatternRepeat_Uom,@StdLength_Qty,@StdLength_Uom,@StdWidth_Qty,@StdWidth_Uom,@ActLength_Qty,@ActLength_Uom,@ActWidth_Qty,@ActWidth_Uom,@Heigth_Qty,@Heigth_Uom,@ShippingWeight_Qty,@ShippingWeight_Uom,@FaceWeigth_Qty,@FaceWeigth_Uom,@SellingUnit_Qty,@SellingUnit_Uom,@PrivSupplier,@PrivStyle,@PrivStyleNum,@TransSetPur,@VendorName,@ErrorDate,@BuilderDesc,@BuilderResponse,@PatterDrop_Qty,@PatterDrop_UOM,@PatterLength_Qty,@PatterLength_UOM,@PatterWidth_Qty,@PatterWidth_UOM,@ECUniqueID,@RecoveryFee,@RecoveryFeeUOM)";
 							SqlHelper.AddWithValue(dbCommand, "@Tag", Tag);
 							SqlHelper.AddWithValue(dbCommand, "@PrCode", SqlDbType.Char, 2, AbstractBaseModel.EvalSqlString(false, true, PrCode));
-							SqlHelper.AddWithValue(dbCommand, "@SenderID", SqlDbType.VarChar, 15, AbstractBaseModel.EvalSqlString(false, true, SenderID));
-							SqlHelper.AddWithValue(dbCommand, "@Test", SqlDbType.VarChar, 1, AbstractBaseModel.EvalSqlString(false, true, Test));
+							SqlHelper.AddWithValue(dbCommand, "@SenderID", SqlDbType.VarChar, SENDERID_SIZE, AbstractBaseModel.EvalSqlString(false, true, SenderID));
+							SqlHelper.AddWithValue(dbCommand, "@Test", SqlDbType.VarChar, TEST_SIZE, AbstractBaseModel.EvalSqlString(false, true, Test));
 							SqlHelper.AddWithValue(dbCommand, "@GS_Date", GS_Date);
-							SqlHelper.AddWithValue(dbCommand, "@GS_Time", SqlDbType.VarChar, 6, GS_Time == null ? "" : GS_Time.ToHHMMSS());
-							SqlHelper.AddWithValue(dbCommand, "@GS_ControlNum", SqlDbType.VarChar, 9, AbstractBaseModel.EvalSqlString(false, true, GS_ControlNum));
-							SqlHelper.AddWithValue(dbCommand, "@VersionType", SqlDbType.VarChar, 15, AbstractBaseModel.EvalSqlString(false, true, VersionType));
-							SqlHelper.AddWithValue(dbCommand, "@CurrencyCode", SqlDbType.VarChar, 3, AbstractBaseModel.EvalSqlString(false, true, CurrencyCode));
-							SqlHelper.AddWithValue(dbCommand, "@AccountNum", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, AccountNum));
-							SqlHelper.AddWithValue(dbCommand, "@PricingGroup", SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, true, PricingGroup));
-							SqlHelper.AddWithValue(dbCommand, "@Manufacturer", SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, true, Manufacturer));
-							SqlHelper.AddWithValue(dbCommand, "@StyleNum", SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, true, StyleNum));
-							SqlHelper.AddWithValue(dbCommand, "@Backing", SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, true, Backing));
-							SqlHelper.AddWithValue(dbCommand, "@SizeCode", SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, true, SizeCode));
-							SqlHelper.AddWithValue(dbCommand, "@ManufStyleNum", SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, true, ManufStyleNum));
-							SqlHelper.AddWithValue(dbCommand, "@ManufStyleName", SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, true, ManufStyleName));
+							SqlHelper.AddWithValue(dbCommand, "@GS_Time", SqlDbType.VarChar, GS_TIME_SIZE, GS_Time == null ? "" : GS_Time.ToHHMMSS());
+							SqlHelper.AddWithValue(dbCommand, "@GS_ControlNum", SqlDbType.VarChar, GS_CONTROLNUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, GS_ControlNum));
+							SqlHelper.AddWithValue(dbCommand, "@VersionType", SqlDbType.VarChar, VERSIONTYPE_SIZE, AbstractBaseModel.EvalSqlString(false, true, VersionType));
+							SqlHelper.AddWithValue(dbCommand, "@CurrencyCode", SqlDbType.VarChar, CURRENCYCODE_SIZE, AbstractBaseModel.EvalSqlString(false, true, CurrencyCode));
+							SqlHelper.AddWithValue(dbCommand, "@AccountNum", SqlDbType.VarChar, ACCOUNTNUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, AccountNum));
+							SqlHelper.AddWithValue(dbCommand, "@PricingGroup", SqlDbType.VarChar, PRICINGGROUP_SIZE, AbstractBaseModel.EvalSqlString(false, true, PricingGroup));
+							SqlHelper.AddWithValue(dbCommand, "@Manufacturer", SqlDbType.VarChar, MANUFACTURER_SIZE, AbstractBaseModel.EvalSqlString(false, true, Manufacturer));
+							SqlHelper.AddWithValue(dbCommand, "@StyleNum", SqlDbType.VarChar, STYLENUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, StyleNum));
+							SqlHelper.AddWithValue(dbCommand, "@Backing", SqlDbType.VarChar, BACKING_SIZE, AbstractBaseModel.EvalSqlString(false, true, Backing));
+							SqlHelper.AddWithValue(dbCommand, "@SizeCode", SqlDbType.VarChar, SIZECODE_SIZE, AbstractBaseModel.EvalSqlString(false, true, SizeCode));
+							SqlHelper.AddWithValue(dbCommand, "@ManufStyleNum", SqlDbType.VarChar, MANUFSTYLENUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, ManufStyleNum));
+							SqlHelper.AddWithValue(dbCommand, "@ManufStyleName", SqlDbType.VarChar, MANUFSTYLENAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, ManufStyleName));
 							SqlHelper.AddWithValue(dbCommand, "@EffectiveDate", EffectiveDate);
 							SqlHelper.AddWithValue(dbCommand, "@PendingDate", PendingDate);
 							SqlHelper.AddWithValue(dbCommand, "@DroppedDate", DroppedDate);
-							SqlHelper.AddWithValue(dbCommand, "@BuyingGroup", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, BuyingGroup));
-							SqlHelper.AddWithValue(dbCommand, "@ContractPrice", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(true, true, ContractPrice));
-							SqlHelper.AddWithValue(dbCommand, "@SellingCompany", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, SellingCompany));
-							SqlHelper.AddWithValue(dbCommand, "@AssocProdNum", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, AssocProdNum));
-							SqlHelper.AddWithValue(dbCommand, "@Guage", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, Guage));
-							SqlHelper.AddWithValue(dbCommand, "@Pid_StyleName", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Pid_StyleName));
-							SqlHelper.AddWithValue(dbCommand, "@Pid_ColorName", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Pid_ColorName));
-							SqlHelper.AddWithValue(dbCommand, "@Pid_ColorNum", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Pid_ColorNum));
-							SqlHelper.AddWithValue(dbCommand, "@Pid_MaterClass", SqlDbType.VarChar, 7, AbstractBaseModel.EvalSqlString(false, true, Pid_MaterClass));
-							SqlHelper.AddWithValue(dbCommand, "@Pid_Collection", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Pid_Collection));
-							SqlHelper.AddWithValue(dbCommand, "@Pid_PrimComp", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Pid_PrimComp));
-							SqlHelper.AddWithValue(dbCommand, "@Pid_Composition", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Pid_Composition));
-							SqlHelper.AddWithValue(dbCommand, "@Pid_Type", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Pid_Type));
-							SqlHelper.AddWithValue(dbCommand, "@Pid_WarrantyCode", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, Pid_WarrantyCode));
-							SqlHelper.AddWithValue(dbCommand, "@Pid_WarrantyDecs", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Pid_WarrantyDecs));
-							SqlHelper.AddWithValue(dbCommand, "@Pid_WarrantyCondition", SqlDbType.VarChar, 1, AbstractBaseModel.EvalSqlString(false, true, Pid_WarrantyCondition));
-							SqlHelper.AddWithValue(dbCommand, "@PatternRepeat_Qty", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, PatternRepeat_Qty));
-							SqlHelper.AddWithValue(dbCommand, "@PatternRepeat_Uom", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, PatternRepeat_Uom));
-							SqlHelper.AddWithValue(dbCommand, "@StdLength_Qty", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, StdLength_Qty));
-							SqlHelper.AddWithValue(dbCommand, "@StdLength_Uom", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, StdLength_Uom));
-							SqlHelper.AddWithValue(dbCommand, "@StdWidth_Qty", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, StdWidth_Qty));
-							SqlHelper.AddWithValue(dbCommand, "@StdWidth_Uom", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, StdWidth_Uom));
-							SqlHelper.AddWithValue(dbCommand, "@ActLength_Qty", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, ActLength_Qty));
-							SqlHelper.AddWithValue(dbCommand, "@ActLength_Uom", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, ActLength_Uom));
-							SqlHelper.AddWithValue(dbCommand, "@ActWidth_Qty", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, ActWidth_Qty));
-							SqlHelper.AddWithValue(dbCommand, "@ActWidth_Uom", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, ActWidth_Uom));
-							SqlHelper.AddWithValue(dbCommand, "@Heigth_Qty", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, Heigth_Qty));
-							SqlHelper.AddWithValue(dbCommand, "@Heigth_Uom", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, Heigth_Uom));
-							SqlHelper.AddWithValue(dbCommand, "@ShippingWeight_Qty", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, ShippingWeight_Qty));
-							SqlHelper.AddWithValue(dbCommand, "@ShippingWeight_Uom", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, ShippingWeight_Uom));
-							SqlHelper.AddWithValue(dbCommand, "@FaceWeigth_Qty", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, FaceWeigth_Qty));
-							SqlHelper.AddWithValue(dbCommand, "@FaceWeigth_Uom", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, FaceWeigth_Uom));
-							SqlHelper.AddWithValue(dbCommand, "@SellingUnit_Qty", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, SellingUnit_Qty));
-							SqlHelper.AddWithValue(dbCommand, "@SellingUnit_Uom", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, SellingUnit_Uom));
-							SqlHelper.AddWithValue(dbCommand, "@PrivSupplier", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, PrivSupplier));
-							SqlHelper.AddWithValue(dbCommand, "@PrivStyle", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, PrivStyle));
-							SqlHelper.AddWithValue(dbCommand, "@PrivStyleNum", SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, true, PrivStyleNum));
-							SqlHelper.AddWithValue(dbCommand, "@TransSetPur", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, TransSetPur));
-							SqlHelper.AddWithValue(dbCommand, "@VendorName", SqlDbType.VarChar, 60, AbstractBaseModel.EvalSqlString(false, true, VendorName));
+							SqlHelper.AddWithValue(dbCommand, "@BuyingGroup", SqlDbType.VarChar, BUYINGGROUP_SIZE, AbstractBaseModel.EvalSqlString(false, true, BuyingGroup));
+							SqlHelper.AddWithValue(dbCommand, "@ContractPrice", SqlDbType.VarChar, CONTRACTPRICE_SIZE, AbstractBaseModel.EvalSqlString(true, true, ContractPrice));
+							SqlHelper.AddWithValue(dbCommand, "@SellingCompany", SqlDbType.VarChar, SELLINGCOMPANY_SIZE, AbstractBaseModel.EvalSqlString(false, true, SellingCompany));
+							SqlHelper.AddWithValue(dbCommand, "@AssocProdNum", SqlDbType.VarChar, ASSOCPRODNUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, AssocProdNum));
+							SqlHelper.AddWithValue(dbCommand, "@Guage", SqlDbType.VarChar, GUAGE_SIZE, AbstractBaseModel.EvalSqlString(false, true, Guage));
+							SqlHelper.AddWithValue(dbCommand, "@Pid_StyleName", SqlDbType.VarChar, PID_STYLENAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, Pid_StyleName));
+							SqlHelper.AddWithValue(dbCommand, "@Pid_ColorName", SqlDbType.VarChar, PID_COLORNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, Pid_ColorName));
+							SqlHelper.AddWithValue(dbCommand, "@Pid_ColorNum", SqlDbType.VarChar, PID_COLORNUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, Pid_ColorNum));
+							SqlHelper.AddWithValue(dbCommand, "@Pid_MaterClass", SqlDbType.VarChar, PID_MATERCLASS_SIZE, AbstractBaseModel.EvalSqlString(false, true, Pid_MaterClass));
+							SqlHelper.AddWithValue(dbCommand, "@Pid_Collection", SqlDbType.VarChar, PID_COLLECTION_SIZE, AbstractBaseModel.EvalSqlString(false, true, Pid_Collection));
+							SqlHelper.AddWithValue(dbCommand, "@Pid_PrimComp", SqlDbType.VarChar, PID_PRIMCOMP_SIZE, AbstractBaseModel.EvalSqlString(false, true, Pid_PrimComp));
+							SqlHelper.AddWithValue(dbCommand, "@Pid_Composition", SqlDbType.VarChar, PID_COMPOSITION_SIZE, AbstractBaseModel.EvalSqlString(false, true, Pid_Composition));
+							SqlHelper.AddWithValue(dbCommand, "@Pid_Type", SqlDbType.VarChar, PID_TYPE_SIZE, AbstractBaseModel.EvalSqlString(false, true, Pid_Type));
+							SqlHelper.AddWithValue(dbCommand, "@Pid_WarrantyCode", SqlDbType.VarChar, PID_WARRANTYCODE_SIZE, AbstractBaseModel.EvalSqlString(false, true, Pid_WarrantyCode));
+							SqlHelper.AddWithValue(dbCommand, "@Pid_WarrantyDecs", SqlDbType.VarChar, PID_WARRANTYDECS_SIZE, AbstractBaseModel.EvalSqlString(false, true, Pid_WarrantyDecs));
+							SqlHelper.AddWithValue(dbCommand, "@Pid_WarrantyCondition", SqlDbType.VarChar, PID_WARRANTYCONDITION_SIZE, AbstractBaseModel.EvalSqlString(false, true, Pid_WarrantyCondition));
+							SqlHelper.AddWithValue(dbCommand, "@PatternRepeat_Qty", SqlDbType.VarChar, PATTERNREPEAT_QTY_SIZE, AbstractBaseModel.EvalSqlString(false, true, PatternRepeat_Qty));
+							SqlHelper.AddWithValue(dbCommand, "@PatternRepeat_Uom", SqlDbType.VarChar, PATTERNREPEAT_UOM_SIZE, AbstractBaseModel.EvalSqlString(false, true, PatternRepeat_Uom));
+							SqlHelper.AddWithValue(dbCommand, "@StdLength_Qty", SqlDbType.VarChar, STDLENGTH_QTY_SIZE, AbstractBaseModel.EvalSqlString(false, true, StdLength_Qty));
+							SqlHelper.AddWithValue(dbCommand, "@StdLength_Uom", SqlDbType.VarChar, STDLENGTH_UOM_SIZE, AbstractBaseModel.EvalSqlString(false, true, StdLength_Uom));
+							SqlHelper.AddWithValue(dbCommand, "@StdWidth_Qty", SqlDbType.VarChar, STDWIDTH_QTY_SIZE, AbstractBaseModel.EvalSqlString(false, true, StdWidth_Qty));
+							SqlHelper.AddWithValue(dbCommand, "@StdWidth_Uom", SqlDbType.VarChar, STDWIDTH_UOM_SIZE, AbstractBaseModel.EvalSqlString(false, true, StdWidth_Uom));
+							SqlHelper.AddWithValue(dbCommand, "@ActLength_Qty", SqlDbType.VarChar, ACTLENGTH_QTY_SIZE, AbstractBaseModel.EvalSqlString(false, true, ActLength_Qty));
+							SqlHelper.AddWithValue(dbCommand, "@ActLength_Uom", SqlDbType.VarChar, ACTLENGTH_UOM_SIZE, AbstractBaseModel.EvalSqlString(false, true, ActLength_Uom));
+							SqlHelper.AddWithValue(dbCommand, "@ActWidth_Qty", SqlDbType.VarChar, ACTWIDTH_QTY_SIZE, AbstractBaseModel.EvalSqlString(false, true, ActWidth_Qty));
+							SqlHelper.AddWithValue(dbCommand, "@ActWidth_Uom", SqlDbType.VarChar, ACTWIDTH_UOM_SIZE, AbstractBaseModel.EvalSqlString(false, true, ActWidth_Uom));
+							SqlHelper.AddWithValue(dbCommand, "@Heigth_Qty", SqlDbType.VarChar, HEIGTH_QTY_SIZE, AbstractBaseModel.EvalSqlString(false, true, Heigth_Qty));
+							SqlHelper.AddWithValue(dbCommand, "@Heigth_Uom", SqlDbType.VarChar, HEIGTH_UOM_SIZE, AbstractBaseModel.EvalSqlString(false, true, Heigth_Uom));
+							SqlHelper.AddWithValue(dbCommand, "@ShippingWeight_Qty", SqlDbType.VarChar, SHIPPINGWEIGHT_QTY_SIZE, AbstractBaseModel.EvalSqlString(false, true, ShippingWeight_Qty));
+							SqlHelper.AddWithValue(dbCommand, "@ShippingWeight_Uom", SqlDbType.VarChar, SHIPPINGWEIGHT_UOM_SIZE, AbstractBaseModel.EvalSqlString(false, true, ShippingWeight_Uom));
+							SqlHelper.AddWithValue(dbCommand, "@FaceWeigth_Qty", SqlDbType.VarChar, FACEWEIGTH_QTY_SIZE, AbstractBaseModel.EvalSqlString(false, true, FaceWeigth_Qty));
+							SqlHelper.AddWithValue(dbCommand, "@FaceWeigth_Uom", SqlDbType.VarChar, FACEWEIGTH_UOM_SIZE, AbstractBaseModel.EvalSqlString(false, true, FaceWeigth_Uom));
+							SqlHelper.AddWithValue(dbCommand, "@SellingUnit_Qty", SqlDbType.VarChar, SELLINGUNIT_QTY_SIZE, AbstractBaseModel.EvalSqlString(false, true, SellingUnit_Qty));
+							SqlHelper.AddWithValue(dbCommand, "@SellingUnit_Uom", SqlDbType.VarChar, SELLINGUNIT_UOM_SIZE, AbstractBaseModel.EvalSqlString(false, true, SellingUnit_Uom));
+							SqlHelper.AddWithValue(dbCommand, "@PrivSupplier", SqlDbType.VarChar, PRIVSUPPLIER_SIZE, AbstractBaseModel.EvalSqlString(false, true, PrivSupplier));
+							SqlHelper.AddWithValue(dbCommand, "@PrivStyle", SqlDbType.VarChar, PRIVSTYLE_SIZE, AbstractBaseModel.EvalSqlString(false, true, PrivStyle));
+							SqlHelper.AddWithValue(dbCommand, "@PrivStyleNum", SqlDbType.VarChar, PRIVSTYLENUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, PrivStyleNum));
+							SqlHelper.AddWithValue(dbCommand, "@TransSetPur", SqlDbType.VarChar, TRANSSETPUR_SIZE, AbstractBaseModel.EvalSqlString(false, true, TransSetPur));
+							SqlHelper.AddWithValue(dbCommand, "@VendorName", SqlDbType.VarChar, VENDORNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, VendorName));
 							SqlHelper.AddWithValue(dbCommand, "@ErrorDate", ErrorDate);
-							SqlHelper.AddWithValue(dbCommand, "@BuilderDesc", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, BuilderDesc));
-							SqlHelper.AddWithValue(dbCommand, "@BuilderResponse", SqlDbType.VarChar, 1, AbstractBaseModel.EvalSqlString(false, true, BuilderResponse));
-							SqlHelper.AddWithValue(dbCommand, "@PatterDrop_Qty", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, PatterDrop_Qty));
-							SqlHelper.AddWithValue(dbCommand, "@PatterDrop_UOM", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, PatterDrop_UOM));
-							SqlHelper.AddWithValue(dbCommand, "@PatterLength_Qty", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, PatterLength_Qty));
-							SqlHelper.AddWithValue(dbCommand, "@PatterLength_UOM", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, PatterLength_UOM));
-							SqlHelper.AddWithValue(dbCommand, "@PatterWidth_Qty", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, PatterWidth_Qty));
-							SqlHelper.AddWithValue(dbCommand, "@PatterWidth_UOM", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, PatterWidth_UOM));
-							SqlHelper.AddWithValue(dbCommand, "@ECUniqueID", SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, true, ECUniqueID));
+							SqlHelper.AddWithValue(dbCommand, "@BuilderDesc", SqlDbType.VarChar, BUILDERDESC_SIZE, AbstractBaseModel.EvalSqlString(false, true, BuilderDesc));
+							SqlHelper.AddWithValue(dbCommand, "@BuilderResponse", SqlDbType.VarChar, BUILDERRESPONSE_SIZE, AbstractBaseModel.EvalSqlString(false, true, BuilderResponse));
+							SqlHelper.AddWithValue(dbCommand, "@PatterDrop_Qty", SqlDbType.VarChar, PATTERDROP_QTY_SIZE, AbstractBaseModel.EvalSqlString(false, true, PatterDrop_Qty));
+							SqlHelper.AddWithValue(dbCommand, "@PatterDrop_UOM", SqlDbType.VarChar, PATTERDROP_UOM_SIZE, AbstractBaseModel.EvalSqlString(false, true, PatterDrop_UOM));
+							SqlHelper.AddWithValue(dbCommand, "@PatterLength_Qty", SqlDbType.VarChar, PATTERLENGTH_QTY_SIZE, AbstractBaseModel.EvalSqlString(false, true, PatterLength_Qty));
+							SqlHelper.AddWithValue(dbCommand, "@PatterLength_UOM", SqlDbType.VarChar, PATTERLENGTH_UOM_SIZE, AbstractBaseModel.EvalSqlString(false, true, PatterLength_UOM));
+							SqlHelper.AddWithValue(dbCommand, "@PatterWidth_Qty", SqlDbType.VarChar, PATTERWIDTH_QTY_SIZE, AbstractBaseModel.EvalSqlString(false, true, PatterWidth_Qty));
+							SqlHelper.AddWithValue(dbCommand, "@PatterWidth_UOM", SqlDbType.VarChar, PATTERWIDTH_UOM_SIZE, AbstractBaseModel.EvalSqlString(false, true, PatterWidth_UOM));
+							SqlHelper.AddWithValue(dbCommand, "@ECUniqueID", SqlDbType.VarChar, ECUNIQUEID_SIZE, AbstractBaseModel.EvalSqlString(false, true, ECUniqueID));
 							SqlHelper.AddWithValue(dbCommand, "@RecoveryFee", RecoveryFee);
-							SqlHelper.AddWithValue(dbCommand, "@RecoveryFeeUOM", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, RecoveryFeeUOM));
+							SqlHelper.AddWithValue(dbCommand, "@RecoveryFeeUOM", SqlDbType.VarChar, RECOVERYFEEUOM_SIZE, AbstractBaseModel.EvalSqlString(false, true, RecoveryFeeUOM));
 							SqlResponse sqlr = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(dbCommand);
 							orl.AddResult("Save", sqlr);
 

@@ -398,14 +398,14 @@ namespace Zenlavo.Model.Common
                             if (SenderID != _senderID)
                             {
                                 update.CommandText = update.CommandText + (!firstSet ? "," : "") + "[SenderID]=@SenderID";
-                                SqlHelper.AddWithValue(update, "@SenderID", System.Data.SqlDbType.VarChar, 15, EvalSqlString(false, true, SenderID));
+                                SqlHelper.AddWithValue(update, "@SenderID", System.Data.SqlDbType.VarChar, SENDERID_SIZE, EvalSqlString(false, true, SenderID));
                                 changed = true;
                                 firstSet = false;
                             }
                             if (AcctNum != _acctNum)
                             {
                                 update.CommandText = update.CommandText + (!firstSet ? "," : "") + "[AcctNum]=@AcctNum";
-                                SqlHelper.AddWithValue(update, "@AcctNum", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, AcctNum));
+                                SqlHelper.AddWithValue(update, "@AcctNum", System.Data.SqlDbType.VarChar, ACCTNUM_SIZE, EvalSqlString(false, true, AcctNum));
                                 changed = true;
                                 firstSet = false;
                             }
@@ -486,8 +486,8 @@ namespace Zenlavo.Model.Common
                             // them, and Refresh reads them back.
                             update.CommandText =
                                 "INSERT INTO [dbo].[EC_832SupplierXRef] ([SenderID],[AcctNum],[SupplierSeqNum],[PSupplierSeqNum],[StoreCode]) VALUES (@SenderID,@AcctNum,@SupplierSeqNum,@PSupplierSeqNum,@StoreCode)";
-                            SqlHelper.AddWithValue(update, "@SenderID", System.Data.SqlDbType.VarChar, 15, EvalSqlString(false, true, SenderID));
-                            SqlHelper.AddWithValue(update, "@AcctNum", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, AcctNum));
+                            SqlHelper.AddWithValue(update, "@SenderID", System.Data.SqlDbType.VarChar, SENDERID_SIZE, EvalSqlString(false, true, SenderID));
+                            SqlHelper.AddWithValue(update, "@AcctNum", System.Data.SqlDbType.VarChar, ACCTNUM_SIZE, EvalSqlString(false, true, AcctNum));
                             SqlHelper.AddWithValue(update, "@SupplierSeqNum", SupplierSeqNum);
                             SqlHelper.AddWithValue(update, "@PSupplierSeqNum", PSupplierSeqNum);
                             SqlHelper.AddWithValue(update, "@StoreCode", StoreCode);

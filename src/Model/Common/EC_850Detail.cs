@@ -1372,7 +1372,7 @@ namespace Zenlavo.Model.Common {
 								// The VarChar sizes passed here must match the *_SIZE constants
 								// and the table definition. For example, Inv_Num is 9 in
 								// INV_NUM_SIZE, here and in the insert below.
-								SqlHelper.AddWithValue(cmd, "@Inv_Num", System.Data.SqlDbType.VarChar, 9, EC_850Detail.EvalSqlString(false, true, this.Inv_Num));
+								SqlHelper.AddWithValue(cmd, "@Inv_Num", System.Data.SqlDbType.VarChar, INV_NUM_SIZE, EC_850Detail.EvalSqlString(false, true, this.Inv_Num));
 								hasColumnChanges = true;
 								isFirstColumn = false;
 							}
@@ -1384,289 +1384,289 @@ namespace Zenlavo.Model.Common {
 							}
 							if (this.PO1_1 != this._pO1_1) {
 								cmd.CommandText += ((!isFirstColumn) ? ",":"") + "[PO1_1]=@PO1_1";
-								SqlHelper.AddWithValue(cmd, "@PO1_1", System.Data.SqlDbType.VarChar, 20, EC_850Detail.EvalSqlString(false, true, this.PO1_1));
+								SqlHelper.AddWithValue(cmd, "@PO1_1", System.Data.SqlDbType.VarChar, PO1_1_SIZE, EC_850Detail.EvalSqlString(false, true, this.PO1_1));
 								hasColumnChanges = true;
 								isFirstColumn = false;
 							}
 							if (this.PO1_2 != this._pO1_2) {
 								cmd.CommandText += ((!isFirstColumn) ? ",":"") + "[PO1_2]=@PO1_2";
-								SqlHelper.AddWithValue(cmd, "@PO1_2", System.Data.SqlDbType.VarChar, 15, EC_850Detail.EvalSqlString(false, true, this.PO1_2));
+								SqlHelper.AddWithValue(cmd, "@PO1_2", System.Data.SqlDbType.VarChar, PO1_2_SIZE, EC_850Detail.EvalSqlString(false, true, this.PO1_2));
 								hasColumnChanges = true;
 								isFirstColumn = false;
 							}
 							if (this.PO1_3 != this._pO1_3) {
 								cmd.CommandText += ((!isFirstColumn) ? ",":"") + "[PO1_3]=@PO1_3";
-								SqlHelper.AddWithValue(cmd, "@PO1_3", System.Data.SqlDbType.VarChar, 2, EC_850Detail.EvalSqlString(false, true, this.PO1_3));
+								SqlHelper.AddWithValue(cmd, "@PO1_3", System.Data.SqlDbType.VarChar, PO1_3_SIZE, EC_850Detail.EvalSqlString(false, true, this.PO1_3));
 								hasColumnChanges = true;
 								isFirstColumn = false;
 							}
 							if (this.PO1_4 != this._pO1_4) {
 								cmd.CommandText += ((!isFirstColumn) ? ",":"") + "[PO1_4]=@PO1_4";
-								SqlHelper.AddWithValue(cmd, "@PO1_4", System.Data.SqlDbType.VarChar, 17, EC_850Detail.EvalSqlString(false, true, this.PO1_4));
+								SqlHelper.AddWithValue(cmd, "@PO1_4", System.Data.SqlDbType.VarChar, PO1_4_SIZE, EC_850Detail.EvalSqlString(false, true, this.PO1_4));
 								hasColumnChanges = true;
 								isFirstColumn = false;
 							}
 							if (this.PO1_5 != this._pO1_5) {
 								cmd.CommandText += ((!isFirstColumn) ? ",":"") + "[PO1_5]=@PO1_5";
-								SqlHelper.AddWithValue(cmd, "@PO1_5", System.Data.SqlDbType.VarChar, 2, EC_850Detail.EvalSqlString(false, true, this.PO1_5));
+								SqlHelper.AddWithValue(cmd, "@PO1_5", System.Data.SqlDbType.VarChar, PO1_5_SIZE, EC_850Detail.EvalSqlString(false, true, this.PO1_5));
 								hasColumnChanges = true;
 								isFirstColumn = false;
 							}
 							if (this.PO1_6 != this._pO1_6) {
 								cmd.CommandText += ((!isFirstColumn) ? ",":"") + "[PO1_6]=@PO1_6";
-								SqlHelper.AddWithValue(cmd, "@PO1_6", System.Data.SqlDbType.VarChar, 2, EC_850Detail.EvalSqlString(false, true, this.PO1_6));
+								SqlHelper.AddWithValue(cmd, "@PO1_6", System.Data.SqlDbType.VarChar, PO1_6_SIZE, EC_850Detail.EvalSqlString(false, true, this.PO1_6));
 								hasColumnChanges = true;
 								isFirstColumn = false;
 							}
 							if (this.PO1_7 != this._pO1_7) {
 								cmd.CommandText += ((!isFirstColumn) ? ",":"") + "[PO1_7]=@PO1_7";
-								SqlHelper.AddWithValue(cmd, "@PO1_7", System.Data.SqlDbType.VarChar, 48, EC_850Detail.EvalSqlString(false, true, this.PO1_7));
+								SqlHelper.AddWithValue(cmd, "@PO1_7", System.Data.SqlDbType.VarChar, PO1_7_SIZE, EC_850Detail.EvalSqlString(false, true, this.PO1_7));
 								hasColumnChanges = true;
 								isFirstColumn = false;
 							}
 							if (this.PO1_8 != this._pO1_8) {
 								cmd.CommandText += ((!isFirstColumn) ? ",":"") + "[PO1_8]=@PO1_8";
-								SqlHelper.AddWithValue(cmd, "@PO1_8", System.Data.SqlDbType.VarChar, 2, EC_850Detail.EvalSqlString(false, true, this.PO1_8));
+								SqlHelper.AddWithValue(cmd, "@PO1_8", System.Data.SqlDbType.VarChar, PO1_8_SIZE, EC_850Detail.EvalSqlString(false, true, this.PO1_8));
 								hasColumnChanges = true;
 								isFirstColumn = false;
 							}
 							if (this.PO1_9 != this._pO1_9) {
 								cmd.CommandText += ((!isFirstColumn) ? ",":"") + "[PO1_9]=@PO1_9";
-								SqlHelper.AddWithValue(cmd, "@PO1_9", System.Data.SqlDbType.VarChar, 48, EC_850Detail.EvalSqlString(false, true, this.PO1_9));
+								SqlHelper.AddWithValue(cmd, "@PO1_9", System.Data.SqlDbType.VarChar, PO1_9_SIZE, EC_850Detail.EvalSqlString(false, true, this.PO1_9));
 								hasColumnChanges = true;
 								isFirstColumn = false;
 							}
 							if (this.PO1_10 != this._pO1_10) {
 								cmd.CommandText += ((!isFirstColumn) ? ",":"") + "[PO1_10]=@PO1_10";
-								SqlHelper.AddWithValue(cmd, "@PO1_10", System.Data.SqlDbType.VarChar, 2, EC_850Detail.EvalSqlString(false, true, this.PO1_10));
+								SqlHelper.AddWithValue(cmd, "@PO1_10", System.Data.SqlDbType.VarChar, PO1_10_SIZE, EC_850Detail.EvalSqlString(false, true, this.PO1_10));
 								hasColumnChanges = true;
 								isFirstColumn = false;
 							}
 							if (this.PO1_11 != this._pO1_11) {
 								cmd.CommandText += ((!isFirstColumn) ? ",":"") + "[PO1_11]=@PO1_11";
-								SqlHelper.AddWithValue(cmd, "@PO1_11", System.Data.SqlDbType.VarChar, 48, EC_850Detail.EvalSqlString(false, true, this.PO1_11));
+								SqlHelper.AddWithValue(cmd, "@PO1_11", System.Data.SqlDbType.VarChar, PO1_11_SIZE, EC_850Detail.EvalSqlString(false, true, this.PO1_11));
 								hasColumnChanges = true;
 								isFirstColumn = false;
 							}
 							if (this.PO1_14 != this._pO1_14) {
 								cmd.CommandText += ((!isFirstColumn) ? ",":"") + "[PO1_14]=@PO1_14";
-								SqlHelper.AddWithValue(cmd, "@PO1_14", System.Data.SqlDbType.VarChar, 2, EC_850Detail.EvalSqlString(false, true, this.PO1_14));
+								SqlHelper.AddWithValue(cmd, "@PO1_14", System.Data.SqlDbType.VarChar, PO1_14_SIZE, EC_850Detail.EvalSqlString(false, true, this.PO1_14));
 								hasColumnChanges = true;
 								isFirstColumn = false;
 							}
 							if (this.PO1_15 != this._pO1_15) {
 								cmd.CommandText += ((!isFirstColumn) ? ",":"") + "[PO1_15]=@PO1_15";
-								SqlHelper.AddWithValue(cmd, "@PO1_15", System.Data.SqlDbType.VarChar, 48, EC_850Detail.EvalSqlString(false, true, this.PO1_15));
+								SqlHelper.AddWithValue(cmd, "@PO1_15", System.Data.SqlDbType.VarChar, PO1_15_SIZE, EC_850Detail.EvalSqlString(false, true, this.PO1_15));
 								hasColumnChanges = true;
 								isFirstColumn = false;
 							}
 							if (this.PO1_16 != this._pO1_16) {
 								cmd.CommandText += ((!isFirstColumn) ? ",":"") + "[PO1_16]=@PO1_16";
-								SqlHelper.AddWithValue(cmd, "@PO1_16", System.Data.SqlDbType.VarChar, 2, EC_850Detail.EvalSqlString(false, true, this.PO1_16));
+								SqlHelper.AddWithValue(cmd, "@PO1_16", System.Data.SqlDbType.VarChar, PO1_16_SIZE, EC_850Detail.EvalSqlString(false, true, this.PO1_16));
 								hasColumnChanges = true;
 								isFirstColumn = false;
 							}
 							if (this.PO1_17 != this._pO1_17) {
 								cmd.CommandText += ((!isFirstColumn) ? ",":"") + "[PO1_17]=@PO1_17";
-								SqlHelper.AddWithValue(cmd, "@PO1_17", System.Data.SqlDbType.VarChar, 48, EC_850Detail.EvalSqlString(false, true, this.PO1_17));
+								SqlHelper.AddWithValue(cmd, "@PO1_17", System.Data.SqlDbType.VarChar, PO1_17_SIZE, EC_850Detail.EvalSqlString(false, true, this.PO1_17));
 								hasColumnChanges = true;
 								isFirstColumn = false;
 							}
 							if (this.PO1_18 != this._pO1_18) {
 								cmd.CommandText += ((!isFirstColumn) ? ",":"") + "[PO1_18]=@PO1_18";
-								SqlHelper.AddWithValue(cmd, "@PO1_18", System.Data.SqlDbType.VarChar, 2, EC_850Detail.EvalSqlString(false, true, this.PO1_18));
+								SqlHelper.AddWithValue(cmd, "@PO1_18", System.Data.SqlDbType.VarChar, PO1_18_SIZE, EC_850Detail.EvalSqlString(false, true, this.PO1_18));
 								hasColumnChanges = true;
 								isFirstColumn = false;
 							}
 							if (this.PO1_19 != this._pO1_19) {
 								cmd.CommandText += ((!isFirstColumn) ? ",":"") + "[PO1_19]=@PO1_19";
-								SqlHelper.AddWithValue(cmd, "@PO1_19", System.Data.SqlDbType.VarChar, 48, EC_850Detail.EvalSqlString(false, true, this.PO1_19));
+								SqlHelper.AddWithValue(cmd, "@PO1_19", System.Data.SqlDbType.VarChar, PO1_19_SIZE, EC_850Detail.EvalSqlString(false, true, this.PO1_19));
 								hasColumnChanges = true;
 								isFirstColumn = false;
 							}
 							if (this.PO1_20 != this._pO1_20) {
 								cmd.CommandText += ((!isFirstColumn) ? ",":"") + "[PO1_20]=@PO1_20";
-								SqlHelper.AddWithValue(cmd, "@PO1_20", System.Data.SqlDbType.VarChar, 2, EC_850Detail.EvalSqlString(false, true, this.PO1_20));
+								SqlHelper.AddWithValue(cmd, "@PO1_20", System.Data.SqlDbType.VarChar, PO1_20_SIZE, EC_850Detail.EvalSqlString(false, true, this.PO1_20));
 								hasColumnChanges = true;
 								isFirstColumn = false;
 							}
 							if (this.PO1_21 != this._pO1_21) {
 								cmd.CommandText += ((!isFirstColumn) ? ",":"") + "[PO1_21]=@PO1_21";
-								SqlHelper.AddWithValue(cmd, "@PO1_21", System.Data.SqlDbType.VarChar, 48, EC_850Detail.EvalSqlString(false, true, this.PO1_21));
+								SqlHelper.AddWithValue(cmd, "@PO1_21", System.Data.SqlDbType.VarChar, PO1_21_SIZE, EC_850Detail.EvalSqlString(false, true, this.PO1_21));
 								hasColumnChanges = true;
 								isFirstColumn = false;
 							}
 							if (this.PO1_22 != this._pO1_22) {
 								cmd.CommandText += ((!isFirstColumn) ? ",":"") + "[PO1_22]=@PO1_22";
-								SqlHelper.AddWithValue(cmd, "@PO1_22", System.Data.SqlDbType.VarChar, 2, EC_850Detail.EvalSqlString(false, true, this.PO1_22));
+								SqlHelper.AddWithValue(cmd, "@PO1_22", System.Data.SqlDbType.VarChar, PO1_22_SIZE, EC_850Detail.EvalSqlString(false, true, this.PO1_22));
 								hasColumnChanges = true;
 								isFirstColumn = false;
 							}
 							if (this.PO1_23 != this._pO1_23) {
 								cmd.CommandText += ((!isFirstColumn) ? ",":"") + "[PO1_23]=@PO1_23";
-								SqlHelper.AddWithValue(cmd, "@PO1_23", System.Data.SqlDbType.VarChar, 48, EC_850Detail.EvalSqlString(false, true, this.PO1_23));
+								SqlHelper.AddWithValue(cmd, "@PO1_23", System.Data.SqlDbType.VarChar, PO1_23_SIZE, EC_850Detail.EvalSqlString(false, true, this.PO1_23));
 								hasColumnChanges = true;
 								isFirstColumn = false;
 							}
 							if (this.MEA_01_1 != this._mEA_01_1) {
 								cmd.CommandText += ((!isFirstColumn) ? ",":"") + "[MEA_01_1]=@MEA_01_1";
-								SqlHelper.AddWithValue(cmd, "@MEA_01_1", System.Data.SqlDbType.VarChar, 2, EC_850Detail.EvalSqlString(false, true, this.MEA_01_1));
+								SqlHelper.AddWithValue(cmd, "@MEA_01_1", System.Data.SqlDbType.VarChar, MEA_01_1_SIZE, EC_850Detail.EvalSqlString(false, true, this.MEA_01_1));
 								hasColumnChanges = true;
 								isFirstColumn = false;
 							}
 							if (this.MEA_02_1 != this._mEA_02_1) {
 								cmd.CommandText += ((!isFirstColumn) ? ",":"") + "[MEA_02_1]=@MEA_02_1";
-								SqlHelper.AddWithValue(cmd, "@MEA_02_1", System.Data.SqlDbType.VarChar, 3, EC_850Detail.EvalSqlString(false, true, this.MEA_02_1));
+								SqlHelper.AddWithValue(cmd, "@MEA_02_1", System.Data.SqlDbType.VarChar, MEA_02_1_SIZE, EC_850Detail.EvalSqlString(false, true, this.MEA_02_1));
 								hasColumnChanges = true;
 								isFirstColumn = false;
 							}
 							if (this.MEA_03_1 != this._mEA_03_1) {
 								cmd.CommandText += ((!isFirstColumn) ? ",":"") + "[MEA_03_1]=@MEA_03_1";
-								SqlHelper.AddWithValue(cmd, "@MEA_03_1", System.Data.SqlDbType.VarChar, 20, EC_850Detail.EvalSqlString(false, true, this.MEA_03_1));
+								SqlHelper.AddWithValue(cmd, "@MEA_03_1", System.Data.SqlDbType.VarChar, MEA_03_1_SIZE, EC_850Detail.EvalSqlString(false, true, this.MEA_03_1));
 								hasColumnChanges = true;
 								isFirstColumn = false;
 							}
 							if (this.MEA_04_1 != this._mEA_04_1) {
 								cmd.CommandText += ((!isFirstColumn) ? ",":"") + "[MEA_04_1]=@MEA_04_1";
-								SqlHelper.AddWithValue(cmd, "@MEA_04_1", System.Data.SqlDbType.VarChar, 2, EC_850Detail.EvalSqlString(false, true, this.MEA_04_1));
+								SqlHelper.AddWithValue(cmd, "@MEA_04_1", System.Data.SqlDbType.VarChar, MEA_04_1_SIZE, EC_850Detail.EvalSqlString(false, true, this.MEA_04_1));
 								hasColumnChanges = true;
 								isFirstColumn = false;
 							}
 							if (this.MEA_05_1 != this._mEA_05_1) {
 								cmd.CommandText += ((!isFirstColumn) ? ",":"") + "[MEA_05_1]=@MEA_05_1";
-								SqlHelper.AddWithValue(cmd, "@MEA_05_1", System.Data.SqlDbType.VarChar, 20, EC_850Detail.EvalSqlString(false, true, this.MEA_05_1));
+								SqlHelper.AddWithValue(cmd, "@MEA_05_1", System.Data.SqlDbType.VarChar, MEA_05_1_SIZE, EC_850Detail.EvalSqlString(false, true, this.MEA_05_1));
 								hasColumnChanges = true;
 								isFirstColumn = false;
 							}
 							if (this.MEA_06_1 != this._mEA_06_1) {
 								cmd.CommandText += ((!isFirstColumn) ? ",":"") + "[MEA_06_1]=@MEA_06_1";
-								SqlHelper.AddWithValue(cmd, "@MEA_06_1", System.Data.SqlDbType.VarChar, 20, EC_850Detail.EvalSqlString(false, true, this.MEA_06_1));
+								SqlHelper.AddWithValue(cmd, "@MEA_06_1", System.Data.SqlDbType.VarChar, MEA_06_1_SIZE, EC_850Detail.EvalSqlString(false, true, this.MEA_06_1));
 								hasColumnChanges = true;
 								isFirstColumn = false;
 							}
 							if (this.MEA_07_1 != this._mEA_07_1) {
 								cmd.CommandText += ((!isFirstColumn) ? ",":"") + "[MEA_07_1]=@MEA_07_1";
-								SqlHelper.AddWithValue(cmd, "@MEA_07_1", System.Data.SqlDbType.VarChar, 2, EC_850Detail.EvalSqlString(false, true, this.MEA_07_1));
+								SqlHelper.AddWithValue(cmd, "@MEA_07_1", System.Data.SqlDbType.VarChar, MEA_07_1_SIZE, EC_850Detail.EvalSqlString(false, true, this.MEA_07_1));
 								hasColumnChanges = true;
 								isFirstColumn = false;
 							}
 							if (this.MEA_01_2 != this._mEA_01_2) {
 								cmd.CommandText += ((!isFirstColumn) ? ",":"") + "[MEA_01_2]=@MEA_01_2";
-								SqlHelper.AddWithValue(cmd, "@MEA_01_2", System.Data.SqlDbType.VarChar, 2, EC_850Detail.EvalSqlString(false, true, this.MEA_01_2));
+								SqlHelper.AddWithValue(cmd, "@MEA_01_2", System.Data.SqlDbType.VarChar, MEA_01_2_SIZE, EC_850Detail.EvalSqlString(false, true, this.MEA_01_2));
 								hasColumnChanges = true;
 								isFirstColumn = false;
 							}
 							if (this.MEA_02_2 != this._mEA_02_2) {
 								cmd.CommandText += ((!isFirstColumn) ? ",":"") + "[MEA_02_2]=@MEA_02_2";
-								SqlHelper.AddWithValue(cmd, "@MEA_02_2", System.Data.SqlDbType.VarChar, 3, EC_850Detail.EvalSqlString(false, true, this.MEA_02_2));
+								SqlHelper.AddWithValue(cmd, "@MEA_02_2", System.Data.SqlDbType.VarChar, MEA_02_2_SIZE, EC_850Detail.EvalSqlString(false, true, this.MEA_02_2));
 								hasColumnChanges = true;
 								isFirstColumn = false;
 							}
 							if (this.MEA_03_2 != this._mEA_03_2) {
 								cmd.CommandText += ((!isFirstColumn) ? ",":"") + "[MEA_03_2]=@MEA_03_2";
-								SqlHelper.AddWithValue(cmd, "@MEA_03_2", System.Data.SqlDbType.VarChar, 20, EC_850Detail.EvalSqlString(false, true, this.MEA_03_2));
+								SqlHelper.AddWithValue(cmd, "@MEA_03_2", System.Data.SqlDbType.VarChar, MEA_03_2_SIZE, EC_850Detail.EvalSqlString(false, true, this.MEA_03_2));
 								hasColumnChanges = true;
 								isFirstColumn = false;
 							}
 							if (this.MEA_04_2 != this._mEA_04_2) {
 								cmd.CommandText += ((!isFirstColumn) ? ",":"") + "[MEA_04_2]=@MEA_04_2";
-								SqlHelper.AddWithValue(cmd, "@MEA_04_2", System.Data.SqlDbType.VarChar, 2, EC_850Detail.EvalSqlString(false, true, this.MEA_04_2));
+								SqlHelper.AddWithValue(cmd, "@MEA_04_2", System.Data.SqlDbType.VarChar, MEA_04_2_SIZE, EC_850Detail.EvalSqlString(false, true, this.MEA_04_2));
 								hasColumnChanges = true;
 								isFirstColumn = false;
 							}
 							if (this.MEA_05_2 != this._mEA_05_2) {
 								cmd.CommandText += ((!isFirstColumn) ? ",":"") + "[MEA_05_2]=@MEA_05_2";
-								SqlHelper.AddWithValue(cmd, "@MEA_05_2", System.Data.SqlDbType.VarChar, 20, EC_850Detail.EvalSqlString(false, true, this.MEA_05_2));
+								SqlHelper.AddWithValue(cmd, "@MEA_05_2", System.Data.SqlDbType.VarChar, MEA_05_2_SIZE, EC_850Detail.EvalSqlString(false, true, this.MEA_05_2));
 								hasColumnChanges = true;
 								isFirstColumn = false;
 							}
 							if (this.MEA_06_2 != this._mEA_06_2) {
 								cmd.CommandText += ((!isFirstColumn) ? ",":"") + "[MEA_06_2]=@MEA_06_2";
-								SqlHelper.AddWithValue(cmd, "@MEA_06_2", System.Data.SqlDbType.VarChar, 20, EC_850Detail.EvalSqlString(false, true, this.MEA_06_2));
+								SqlHelper.AddWithValue(cmd, "@MEA_06_2", System.Data.SqlDbType.VarChar, MEA_06_2_SIZE, EC_850Detail.EvalSqlString(false, true, this.MEA_06_2));
 								hasColumnChanges = true;
 								isFirstColumn = false;
 							}
 							if (this.MEA_07_2 != this._mEA_07_2) {
 								cmd.CommandText += ((!isFirstColumn) ? ",":"") + "[MEA_07_2]=@MEA_07_2";
-								SqlHelper.AddWithValue(cmd, "@MEA_07_2", System.Data.SqlDbType.VarChar, 2, EC_850Detail.EvalSqlString(false, true, this.MEA_07_2));
+								SqlHelper.AddWithValue(cmd, "@MEA_07_2", System.Data.SqlDbType.VarChar, MEA_07_2_SIZE, EC_850Detail.EvalSqlString(false, true, this.MEA_07_2));
 								hasColumnChanges = true;
 								isFirstColumn = false;
 							}
 							if (this.PID_01_Struc != this._pID_01_Struc) {
 								cmd.CommandText += ((!isFirstColumn) ? ",":"") + "[PID_01_Struc]=@PID_01_Struc";
-								SqlHelper.AddWithValue(cmd, "@PID_01_Struc", System.Data.SqlDbType.VarChar, 1, EC_850Detail.EvalSqlString(false, true, this.PID_01_Struc));
+								SqlHelper.AddWithValue(cmd, "@PID_01_Struc", System.Data.SqlDbType.VarChar, PID_01_STRUC_SIZE, EC_850Detail.EvalSqlString(false, true, this.PID_01_Struc));
 								hasColumnChanges = true;
 								isFirstColumn = false;
 							}
 							if (this.PID_03_Struc != this._pID_03_Struc) {
 								cmd.CommandText += ((!isFirstColumn) ? ",":"") + "[PID_03_Struc]=@PID_03_Struc";
-								SqlHelper.AddWithValue(cmd, "@PID_03_Struc", System.Data.SqlDbType.VarChar, 2, EC_850Detail.EvalSqlString(false, true, this.PID_03_Struc));
+								SqlHelper.AddWithValue(cmd, "@PID_03_Struc", System.Data.SqlDbType.VarChar, PID_03_STRUC_SIZE, EC_850Detail.EvalSqlString(false, true, this.PID_03_Struc));
 								hasColumnChanges = true;
 								isFirstColumn = false;
 							}
 							if (this.PID_04_Struc != this._pID_04_Struc) {
 								cmd.CommandText += ((!isFirstColumn) ? ",":"") + "[PID_04_Struc]=@PID_04_Struc";
-								SqlHelper.AddWithValue(cmd, "@PID_04_Struc", System.Data.SqlDbType.VarChar, 12, EC_850Detail.EvalSqlString(false, true, this.PID_04_Struc));
+								SqlHelper.AddWithValue(cmd, "@PID_04_Struc", System.Data.SqlDbType.VarChar, PID_04_STRUC_SIZE, EC_850Detail.EvalSqlString(false, true, this.PID_04_Struc));
 								hasColumnChanges = true;
 								isFirstColumn = false;
 							}
 							if (this.PID_05_Struc != this._pID_05_Struc) {
 								cmd.CommandText += ((!isFirstColumn) ? ",":"") + "[PID_05_Struc]=@PID_05_Struc";
-								SqlHelper.AddWithValue(cmd, "@PID_05_Struc", System.Data.SqlDbType.VarChar, 80, EC_850Detail.EvalSqlString(false, true, this.PID_05_Struc));
+								SqlHelper.AddWithValue(cmd, "@PID_05_Struc", System.Data.SqlDbType.VarChar, PID_05_STRUC_SIZE, EC_850Detail.EvalSqlString(false, true, this.PID_05_Struc));
 								hasColumnChanges = true;
 								isFirstColumn = false;
 							}
 							if (this.REF_01_Move != this._rEF_01_Move) {
 								cmd.CommandText += ((!isFirstColumn) ? ",":"") + "[REF_01_Move]=@REF_01_Move";
-								SqlHelper.AddWithValue(cmd, "@REF_01_Move", System.Data.SqlDbType.VarChar, 2, EC_850Detail.EvalSqlString(false, true, this.REF_01_Move));
+								SqlHelper.AddWithValue(cmd, "@REF_01_Move", System.Data.SqlDbType.VarChar, REF_01_MOVE_SIZE, EC_850Detail.EvalSqlString(false, true, this.REF_01_Move));
 								hasColumnChanges = true;
 								isFirstColumn = false;
 							}
 							if (this.REF_02_Move != this._rEF_02_Move) {
 								cmd.CommandText += ((!isFirstColumn) ? ",":"") + "[REF_02_Move]=@REF_02_Move";
-								SqlHelper.AddWithValue(cmd, "@REF_02_Move", System.Data.SqlDbType.VarChar, 30, EC_850Detail.EvalSqlString(false, true, this.REF_02_Move));
+								SqlHelper.AddWithValue(cmd, "@REF_02_Move", System.Data.SqlDbType.VarChar, REF_02_MOVE_SIZE, EC_850Detail.EvalSqlString(false, true, this.REF_02_Move));
 								hasColumnChanges = true;
 								isFirstColumn = false;
 							}
 							if (this.REF_01_Promo != this._rEF_01_Promo) {
 								cmd.CommandText += ((!isFirstColumn) ? ",":"") + "[REF_01_Promo]=@REF_01_Promo";
-								SqlHelper.AddWithValue(cmd, "@REF_01_Promo", System.Data.SqlDbType.VarChar, 2, EC_850Detail.EvalSqlString(false, true, this.REF_01_Promo));
+								SqlHelper.AddWithValue(cmd, "@REF_01_Promo", System.Data.SqlDbType.VarChar, REF_01_PROMO_SIZE, EC_850Detail.EvalSqlString(false, true, this.REF_01_Promo));
 								hasColumnChanges = true;
 								isFirstColumn = false;
 							}
 							if (this.REF_02_Promo != this._rEF_02_Promo) {
 								cmd.CommandText += ((!isFirstColumn) ? ",":"") + "[REF_02_Promo]=@REF_02_Promo";
-								SqlHelper.AddWithValue(cmd, "@REF_02_Promo", System.Data.SqlDbType.VarChar, 30, EC_850Detail.EvalSqlString(false, true, this.REF_02_Promo));
+								SqlHelper.AddWithValue(cmd, "@REF_02_Promo", System.Data.SqlDbType.VarChar, REF_02_PROMO_SIZE, EC_850Detail.EvalSqlString(false, true, this.REF_02_Promo));
 								hasColumnChanges = true;
 								isFirstColumn = false;
 							}
 							if (this.MSG_01 != this._mSG_01) {
 								cmd.CommandText += ((!isFirstColumn) ? ",":"") + "[MSG_01]=@MSG_01";
-								SqlHelper.AddWithValue(cmd, "@MSG_01", System.Data.SqlDbType.VarChar, 1000, EC_850Detail.EvalSqlString(false, true, this.MSG_01));
+								SqlHelper.AddWithValue(cmd, "@MSG_01", System.Data.SqlDbType.VarChar, MSG_01_SIZE, EC_850Detail.EvalSqlString(false, true, this.MSG_01));
 								hasColumnChanges = true;
 								isFirstColumn = false;
 							}
 							if (this.SAC_1 != this._sAC_1) {
 								cmd.CommandText += ((!isFirstColumn) ? ",":"") + "[SAC_1]=@SAC_1";
-								SqlHelper.AddWithValue(cmd, "@SAC_1", System.Data.SqlDbType.VarChar, 1, EC_850Detail.EvalSqlString(false, true, this.SAC_1));
+								SqlHelper.AddWithValue(cmd, "@SAC_1", System.Data.SqlDbType.VarChar, SAC_1_SIZE, EC_850Detail.EvalSqlString(false, true, this.SAC_1));
 								hasColumnChanges = true;
 								isFirstColumn = false;
 							}
 							if (this.SAC_4 != this._sAC_4) {
 								cmd.CommandText += ((!isFirstColumn) ? ",":"") + "[SAC_4]=@SAC_4";
-								SqlHelper.AddWithValue(cmd, "@SAC_4", System.Data.SqlDbType.VarChar, 10, EC_850Detail.EvalSqlString(false, true, this.SAC_4));
+								SqlHelper.AddWithValue(cmd, "@SAC_4", System.Data.SqlDbType.VarChar, SAC_4_SIZE, EC_850Detail.EvalSqlString(false, true, this.SAC_4));
 								hasColumnChanges = true;
 								isFirstColumn = false;
 							}
 							if (this.SAC_5 != this._sAC_5) {
 								cmd.CommandText += ((!isFirstColumn) ? ",":"") + "[SAC_5]=@SAC_5";
-								SqlHelper.AddWithValue(cmd, "@SAC_5", System.Data.SqlDbType.VarChar, 15, EC_850Detail.EvalSqlString(false, true, this.SAC_5));
+								SqlHelper.AddWithValue(cmd, "@SAC_5", System.Data.SqlDbType.VarChar, SAC_5_SIZE, EC_850Detail.EvalSqlString(false, true, this.SAC_5));
 								hasColumnChanges = true;
 								isFirstColumn = false;
 							}
 							if (this.SAC_15 != this._sAC_15) {
 								cmd.CommandText += ((!isFirstColumn) ? ",":"") + "[SAC_15]=@SAC_15";
-								SqlHelper.AddWithValue(cmd, "@SAC_15", System.Data.SqlDbType.VarChar, 80, EC_850Detail.EvalSqlString(false, true, this.SAC_15));
+								SqlHelper.AddWithValue(cmd, "@SAC_15", System.Data.SqlDbType.VarChar, SAC_15_SIZE, EC_850Detail.EvalSqlString(false, true, this.SAC_15));
 								hasColumnChanges = true;
 								isFirstColumn = false;
 							}
@@ -1720,56 +1720,56 @@ namespace Zenlavo.Model.Common {
 							SqlHelper.AddWithValue(cmd, "@EC_850Header_SeqNum", this.EC_850Header_SeqNum);
 							// Each size here duplicates the matching *_SIZE constant and the size
 							// used in the update branch. All three must change together.
-							SqlHelper.AddWithValue(cmd, "@Inv_Num", System.Data.SqlDbType.VarChar, 9, EC_850Detail.EvalSqlString(false, true, this.Inv_Num));
+							SqlHelper.AddWithValue(cmd, "@Inv_Num", System.Data.SqlDbType.VarChar, INV_NUM_SIZE, EC_850Detail.EvalSqlString(false, true, this.Inv_Num));
 							SqlHelper.AddWithValue(cmd, "@Lin_Num", this.Lin_Num);
-							SqlHelper.AddWithValue(cmd, "@PO1_1", System.Data.SqlDbType.VarChar, 20, EC_850Detail.EvalSqlString(false, true, this.PO1_1));
-							SqlHelper.AddWithValue(cmd, "@PO1_2", System.Data.SqlDbType.VarChar, 15, EC_850Detail.EvalSqlString(false, true, this.PO1_2));
-							SqlHelper.AddWithValue(cmd, "@PO1_3", System.Data.SqlDbType.VarChar, 2, EC_850Detail.EvalSqlString(false, true, this.PO1_3));
-							SqlHelper.AddWithValue(cmd, "@PO1_4", System.Data.SqlDbType.VarChar, 17, EC_850Detail.EvalSqlString(false, true, this.PO1_4));
-							SqlHelper.AddWithValue(cmd, "@PO1_5", System.Data.SqlDbType.VarChar, 2, EC_850Detail.EvalSqlString(false, true, this.PO1_5));
-							SqlHelper.AddWithValue(cmd, "@PO1_6", System.Data.SqlDbType.VarChar, 2, EC_850Detail.EvalSqlString(false, true, this.PO1_6));
-							SqlHelper.AddWithValue(cmd, "@PO1_7", System.Data.SqlDbType.VarChar, 48, EC_850Detail.EvalSqlString(false, true, this.PO1_7));
-							SqlHelper.AddWithValue(cmd, "@PO1_8", System.Data.SqlDbType.VarChar, 2, EC_850Detail.EvalSqlString(false, true, this.PO1_8));
-							SqlHelper.AddWithValue(cmd, "@PO1_9", System.Data.SqlDbType.VarChar, 48, EC_850Detail.EvalSqlString(false, true, this.PO1_9));
-							SqlHelper.AddWithValue(cmd, "@PO1_10", System.Data.SqlDbType.VarChar, 2, EC_850Detail.EvalSqlString(false, true, this.PO1_10));
-							SqlHelper.AddWithValue(cmd, "@PO1_11", System.Data.SqlDbType.VarChar, 48, EC_850Detail.EvalSqlString(false, true, this.PO1_11));
-							SqlHelper.AddWithValue(cmd, "@PO1_14", System.Data.SqlDbType.VarChar, 2, EC_850Detail.EvalSqlString(false, true, this.PO1_14));
-							SqlHelper.AddWithValue(cmd, "@PO1_15", System.Data.SqlDbType.VarChar, 48, EC_850Detail.EvalSqlString(false, true, this.PO1_15));
-							SqlHelper.AddWithValue(cmd, "@PO1_16", System.Data.SqlDbType.VarChar, 2, EC_850Detail.EvalSqlString(false, true, this.PO1_16));
-							SqlHelper.AddWithValue(cmd, "@PO1_17", System.Data.SqlDbType.VarChar, 48, EC_850Detail.EvalSqlString(false, true, this.PO1_17));
-							SqlHelper.AddWithValue(cmd, "@PO1_18", System.Data.SqlDbType.VarChar, 2, EC_850Detail.EvalSqlString(false, true, this.PO1_18));
-							SqlHelper.AddWithValue(cmd, "@PO1_19", System.Data.SqlDbType.VarChar, 48, EC_850Detail.EvalSqlString(false, true, this.PO1_19));
-							SqlHelper.AddWithValue(cmd, "@PO1_20", System.Data.SqlDbType.VarChar, 2, EC_850Detail.EvalSqlString(false, true, this.PO1_20));
-							SqlHelper.AddWithValue(cmd, "@PO1_21", System.Data.SqlDbType.VarChar, 48, EC_850Detail.EvalSqlString(false, true, this.PO1_21));
-							SqlHelper.AddWithValue(cmd, "@PO1_22", System.Data.SqlDbType.VarChar, 2, EC_850Detail.EvalSqlString(false, true, this.PO1_22));
-							SqlHelper.AddWithValue(cmd, "@PO1_23", System.Data.SqlDbType.VarChar, 48, EC_850Detail.EvalSqlString(false, true, this.PO1_23));
-							SqlHelper.AddWithValue(cmd, "@MEA_01_1", System.Data.SqlDbType.VarChar, 2, EC_850Detail.EvalSqlString(false, true, this.MEA_01_1));
-							SqlHelper.AddWithValue(cmd, "@MEA_02_1", System.Data.SqlDbType.VarChar, 3, EC_850Detail.EvalSqlString(false, true, this.MEA_02_1));
-							SqlHelper.AddWithValue(cmd, "@MEA_03_1", System.Data.SqlDbType.VarChar, 20, EC_850Detail.EvalSqlString(false, true, this.MEA_03_1));
-							SqlHelper.AddWithValue(cmd, "@MEA_04_1", System.Data.SqlDbType.VarChar, 2, EC_850Detail.EvalSqlString(false, true, this.MEA_04_1));
-							SqlHelper.AddWithValue(cmd, "@MEA_05_1", System.Data.SqlDbType.VarChar, 20, EC_850Detail.EvalSqlString(false, true, this.MEA_05_1));
-							SqlHelper.AddWithValue(cmd, "@MEA_06_1", System.Data.SqlDbType.VarChar, 20, EC_850Detail.EvalSqlString(false, true, this.MEA_06_1));
-							SqlHelper.AddWithValue(cmd, "@MEA_07_1", System.Data.SqlDbType.VarChar, 2, EC_850Detail.EvalSqlString(false, true, this.MEA_07_1));
-							SqlHelper.AddWithValue(cmd, "@MEA_01_2", System.Data.SqlDbType.VarChar, 2, EC_850Detail.EvalSqlString(false, true, this.MEA_01_2));
-							SqlHelper.AddWithValue(cmd, "@MEA_02_2", System.Data.SqlDbType.VarChar, 3, EC_850Detail.EvalSqlString(false, true, this.MEA_02_2));
-							SqlHelper.AddWithValue(cmd, "@MEA_03_2", System.Data.SqlDbType.VarChar, 20, EC_850Detail.EvalSqlString(false, true, this.MEA_03_2));
-							SqlHelper.AddWithValue(cmd, "@MEA_04_2", System.Data.SqlDbType.VarChar, 2, EC_850Detail.EvalSqlString(false, true, this.MEA_04_2));
-							SqlHelper.AddWithValue(cmd, "@MEA_05_2", System.Data.SqlDbType.VarChar, 20, EC_850Detail.EvalSqlString(false, true, this.MEA_05_2));
-							SqlHelper.AddWithValue(cmd, "@MEA_06_2", System.Data.SqlDbType.VarChar, 20, EC_850Detail.EvalSqlString(false, true, this.MEA_06_2));
-							SqlHelper.AddWithValue(cmd, "@MEA_07_2", System.Data.SqlDbType.VarChar, 2, EC_850Detail.EvalSqlString(false, true, this.MEA_07_2));
-							SqlHelper.AddWithValue(cmd, "@PID_01_Struc", System.Data.SqlDbType.VarChar, 1, EC_850Detail.EvalSqlString(false, true, this.PID_01_Struc));
-							SqlHelper.AddWithValue(cmd, "@PID_03_Struc", System.Data.SqlDbType.VarChar, 2, EC_850Detail.EvalSqlString(false, true, this.PID_03_Struc));
-							SqlHelper.AddWithValue(cmd, "@PID_04_Struc", System.Data.SqlDbType.VarChar, 12, EC_850Detail.EvalSqlString(false, true, this.PID_04_Struc));
-							SqlHelper.AddWithValue(cmd, "@PID_05_Struc", System.Data.SqlDbType.VarChar, 80, EC_850Detail.EvalSqlString(false, true, this.PID_05_Struc));
-							SqlHelper.AddWithValue(cmd, "@REF_01_Move", System.Data.SqlDbType.VarChar, 2, EC_850Detail.EvalSqlString(false, true, this.REF_01_Move));
-							SqlHelper.AddWithValue(cmd, "@REF_02_Move", System.Data.SqlDbType.VarChar, 30, EC_850Detail.EvalSqlString(false, true, this.REF_02_Move));
-							SqlHelper.AddWithValue(cmd, "@REF_01_Promo", System.Data.SqlDbType.VarChar, 2, EC_850Detail.EvalSqlString(false, true, this.REF_01_Promo));
-							SqlHelper.AddWithValue(cmd, "@REF_02_Promo", System.Data.SqlDbType.VarChar, 30, EC_850Detail.EvalSqlString(false, true, this.REF_02_Promo));
-							SqlHelper.AddWithValue(cmd, "@MSG_01", System.Data.SqlDbType.VarChar, 1000, EC_850Detail.EvalSqlString(false, true, this.MSG_01));
-							SqlHelper.AddWithValue(cmd, "@SAC_1", System.Data.SqlDbType.VarChar, 1, EC_850Detail.EvalSqlString(false, true, this.SAC_1));
-							SqlHelper.AddWithValue(cmd, "@SAC_4", System.Data.SqlDbType.VarChar, 10, EC_850Detail.EvalSqlString(false, true, this.SAC_4));
-							SqlHelper.AddWithValue(cmd, "@SAC_5", System.Data.SqlDbType.VarChar, 15, EC_850Detail.EvalSqlString(false, true, this.SAC_5));
-							SqlHelper.AddWithValue(cmd, "@SAC_15", System.Data.SqlDbType.VarChar, 80, EC_850Detail.EvalSqlString(false, true, this.SAC_15));
+							SqlHelper.AddWithValue(cmd, "@PO1_1", System.Data.SqlDbType.VarChar, PO1_1_SIZE, EC_850Detail.EvalSqlString(false, true, this.PO1_1));
+							SqlHelper.AddWithValue(cmd, "@PO1_2", System.Data.SqlDbType.VarChar, PO1_2_SIZE, EC_850Detail.EvalSqlString(false, true, this.PO1_2));
+							SqlHelper.AddWithValue(cmd, "@PO1_3", System.Data.SqlDbType.VarChar, PO1_3_SIZE, EC_850Detail.EvalSqlString(false, true, this.PO1_3));
+							SqlHelper.AddWithValue(cmd, "@PO1_4", System.Data.SqlDbType.VarChar, PO1_4_SIZE, EC_850Detail.EvalSqlString(false, true, this.PO1_4));
+							SqlHelper.AddWithValue(cmd, "@PO1_5", System.Data.SqlDbType.VarChar, PO1_5_SIZE, EC_850Detail.EvalSqlString(false, true, this.PO1_5));
+							SqlHelper.AddWithValue(cmd, "@PO1_6", System.Data.SqlDbType.VarChar, PO1_6_SIZE, EC_850Detail.EvalSqlString(false, true, this.PO1_6));
+							SqlHelper.AddWithValue(cmd, "@PO1_7", System.Data.SqlDbType.VarChar, PO1_7_SIZE, EC_850Detail.EvalSqlString(false, true, this.PO1_7));
+							SqlHelper.AddWithValue(cmd, "@PO1_8", System.Data.SqlDbType.VarChar, PO1_8_SIZE, EC_850Detail.EvalSqlString(false, true, this.PO1_8));
+							SqlHelper.AddWithValue(cmd, "@PO1_9", System.Data.SqlDbType.VarChar, PO1_9_SIZE, EC_850Detail.EvalSqlString(false, true, this.PO1_9));
+							SqlHelper.AddWithValue(cmd, "@PO1_10", System.Data.SqlDbType.VarChar, PO1_10_SIZE, EC_850Detail.EvalSqlString(false, true, this.PO1_10));
+							SqlHelper.AddWithValue(cmd, "@PO1_11", System.Data.SqlDbType.VarChar, PO1_11_SIZE, EC_850Detail.EvalSqlString(false, true, this.PO1_11));
+							SqlHelper.AddWithValue(cmd, "@PO1_14", System.Data.SqlDbType.VarChar, PO1_14_SIZE, EC_850Detail.EvalSqlString(false, true, this.PO1_14));
+							SqlHelper.AddWithValue(cmd, "@PO1_15", System.Data.SqlDbType.VarChar, PO1_15_SIZE, EC_850Detail.EvalSqlString(false, true, this.PO1_15));
+							SqlHelper.AddWithValue(cmd, "@PO1_16", System.Data.SqlDbType.VarChar, PO1_16_SIZE, EC_850Detail.EvalSqlString(false, true, this.PO1_16));
+							SqlHelper.AddWithValue(cmd, "@PO1_17", System.Data.SqlDbType.VarChar, PO1_17_SIZE, EC_850Detail.EvalSqlString(false, true, this.PO1_17));
+							SqlHelper.AddWithValue(cmd, "@PO1_18", System.Data.SqlDbType.VarChar, PO1_18_SIZE, EC_850Detail.EvalSqlString(false, true, this.PO1_18));
+							SqlHelper.AddWithValue(cmd, "@PO1_19", System.Data.SqlDbType.VarChar, PO1_19_SIZE, EC_850Detail.EvalSqlString(false, true, this.PO1_19));
+							SqlHelper.AddWithValue(cmd, "@PO1_20", System.Data.SqlDbType.VarChar, PO1_20_SIZE, EC_850Detail.EvalSqlString(false, true, this.PO1_20));
+							SqlHelper.AddWithValue(cmd, "@PO1_21", System.Data.SqlDbType.VarChar, PO1_21_SIZE, EC_850Detail.EvalSqlString(false, true, this.PO1_21));
+							SqlHelper.AddWithValue(cmd, "@PO1_22", System.Data.SqlDbType.VarChar, PO1_22_SIZE, EC_850Detail.EvalSqlString(false, true, this.PO1_22));
+							SqlHelper.AddWithValue(cmd, "@PO1_23", System.Data.SqlDbType.VarChar, PO1_23_SIZE, EC_850Detail.EvalSqlString(false, true, this.PO1_23));
+							SqlHelper.AddWithValue(cmd, "@MEA_01_1", System.Data.SqlDbType.VarChar, MEA_01_1_SIZE, EC_850Detail.EvalSqlString(false, true, this.MEA_01_1));
+							SqlHelper.AddWithValue(cmd, "@MEA_02_1", System.Data.SqlDbType.VarChar, MEA_02_1_SIZE, EC_850Detail.EvalSqlString(false, true, this.MEA_02_1));
+							SqlHelper.AddWithValue(cmd, "@MEA_03_1", System.Data.SqlDbType.VarChar, MEA_03_1_SIZE, EC_850Detail.EvalSqlString(false, true, this.MEA_03_1));
+							SqlHelper.AddWithValue(cmd, "@MEA_04_1", System.Data.SqlDbType.VarChar, MEA_04_1_SIZE, EC_850Detail.EvalSqlString(false, true, this.MEA_04_1));
+							SqlHelper.AddWithValue(cmd, "@MEA_05_1", System.Data.SqlDbType.VarChar, MEA_05_1_SIZE, EC_850Detail.EvalSqlString(false, true, this.MEA_05_1));
+							SqlHelper.AddWithValue(cmd, "@MEA_06_1", System.Data.SqlDbType.VarChar, MEA_06_1_SIZE, EC_850Detail.EvalSqlString(false, true, this.MEA_06_1));
+							SqlHelper.AddWithValue(cmd, "@MEA_07_1", System.Data.SqlDbType.VarChar, MEA_07_1_SIZE, EC_850Detail.EvalSqlString(false, true, this.MEA_07_1));
+							SqlHelper.AddWithValue(cmd, "@MEA_01_2", System.Data.SqlDbType.VarChar, MEA_01_2_SIZE, EC_850Detail.EvalSqlString(false, true, this.MEA_01_2));
+							SqlHelper.AddWithValue(cmd, "@MEA_02_2", System.Data.SqlDbType.VarChar, MEA_02_2_SIZE, EC_850Detail.EvalSqlString(false, true, this.MEA_02_2));
+							SqlHelper.AddWithValue(cmd, "@MEA_03_2", System.Data.SqlDbType.VarChar, MEA_03_2_SIZE, EC_850Detail.EvalSqlString(false, true, this.MEA_03_2));
+							SqlHelper.AddWithValue(cmd, "@MEA_04_2", System.Data.SqlDbType.VarChar, MEA_04_2_SIZE, EC_850Detail.EvalSqlString(false, true, this.MEA_04_2));
+							SqlHelper.AddWithValue(cmd, "@MEA_05_2", System.Data.SqlDbType.VarChar, MEA_05_2_SIZE, EC_850Detail.EvalSqlString(false, true, this.MEA_05_2));
+							SqlHelper.AddWithValue(cmd, "@MEA_06_2", System.Data.SqlDbType.VarChar, MEA_06_2_SIZE, EC_850Detail.EvalSqlString(false, true, this.MEA_06_2));
+							SqlHelper.AddWithValue(cmd, "@MEA_07_2", System.Data.SqlDbType.VarChar, MEA_07_2_SIZE, EC_850Detail.EvalSqlString(false, true, this.MEA_07_2));
+							SqlHelper.AddWithValue(cmd, "@PID_01_Struc", System.Data.SqlDbType.VarChar, PID_01_STRUC_SIZE, EC_850Detail.EvalSqlString(false, true, this.PID_01_Struc));
+							SqlHelper.AddWithValue(cmd, "@PID_03_Struc", System.Data.SqlDbType.VarChar, PID_03_STRUC_SIZE, EC_850Detail.EvalSqlString(false, true, this.PID_03_Struc));
+							SqlHelper.AddWithValue(cmd, "@PID_04_Struc", System.Data.SqlDbType.VarChar, PID_04_STRUC_SIZE, EC_850Detail.EvalSqlString(false, true, this.PID_04_Struc));
+							SqlHelper.AddWithValue(cmd, "@PID_05_Struc", System.Data.SqlDbType.VarChar, PID_05_STRUC_SIZE, EC_850Detail.EvalSqlString(false, true, this.PID_05_Struc));
+							SqlHelper.AddWithValue(cmd, "@REF_01_Move", System.Data.SqlDbType.VarChar, REF_01_MOVE_SIZE, EC_850Detail.EvalSqlString(false, true, this.REF_01_Move));
+							SqlHelper.AddWithValue(cmd, "@REF_02_Move", System.Data.SqlDbType.VarChar, REF_02_MOVE_SIZE, EC_850Detail.EvalSqlString(false, true, this.REF_02_Move));
+							SqlHelper.AddWithValue(cmd, "@REF_01_Promo", System.Data.SqlDbType.VarChar, REF_01_PROMO_SIZE, EC_850Detail.EvalSqlString(false, true, this.REF_01_Promo));
+							SqlHelper.AddWithValue(cmd, "@REF_02_Promo", System.Data.SqlDbType.VarChar, REF_02_PROMO_SIZE, EC_850Detail.EvalSqlString(false, true, this.REF_02_Promo));
+							SqlHelper.AddWithValue(cmd, "@MSG_01", System.Data.SqlDbType.VarChar, MSG_01_SIZE, EC_850Detail.EvalSqlString(false, true, this.MSG_01));
+							SqlHelper.AddWithValue(cmd, "@SAC_1", System.Data.SqlDbType.VarChar, SAC_1_SIZE, EC_850Detail.EvalSqlString(false, true, this.SAC_1));
+							SqlHelper.AddWithValue(cmd, "@SAC_4", System.Data.SqlDbType.VarChar, SAC_4_SIZE, EC_850Detail.EvalSqlString(false, true, this.SAC_4));
+							SqlHelper.AddWithValue(cmd, "@SAC_5", System.Data.SqlDbType.VarChar, SAC_5_SIZE, EC_850Detail.EvalSqlString(false, true, this.SAC_5));
+							SqlHelper.AddWithValue(cmd, "@SAC_15", System.Data.SqlDbType.VarChar, SAC_15_SIZE, EC_850Detail.EvalSqlString(false, true, this.SAC_15));
 							SqlResponse sqlResponse = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
 							operationResponse.AddResult("Save", sqlResponse);
 							if (!sqlResponse.IsError) {

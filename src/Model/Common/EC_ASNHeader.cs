@@ -520,7 +520,7 @@ namespace Zenlavo.Model.Common
                             if(BOL_Num != _bOL_Num)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[BOL_Num]=@BOL_Num";
-                                SqlHelper.AddWithValue(cmd, "@BOL_Num", SqlDbType.VarChar, 30, EvalSqlString(false, true, BOL_Num));
+                                SqlHelper.AddWithValue(cmd, "@BOL_Num", SqlDbType.VarChar, BOL_NUM_SIZE, EvalSqlString(false, true, BOL_Num));
 
                                 changed = true;
                                 first = false;
@@ -543,7 +543,7 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (first ? "" : ",") + "[BOL_Time]=@BOL_Time";
                                 // A null BOL_Time is allowed (the default constructor sets null)
                                 // and is written as an empty string.
-                                SqlHelper.AddWithValue(cmd, "@BOL_Time", SqlDbType.VarChar, 6, BOL_Time == null ? "" : BOL_Time.ToHHMMSS());
+                                SqlHelper.AddWithValue(cmd, "@BOL_Time", SqlDbType.VarChar, BOL_TIME_SIZE, BOL_Time == null ? "" : BOL_Time.ToHHMMSS());
 
                                 changed = true;
                                 first = false;
@@ -552,7 +552,7 @@ namespace Zenlavo.Model.Common
                             if(HL_IDnum != _hL_IDnum)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[HL_IDnum]=@HL_IDnum";
-                                SqlHelper.AddWithValue(cmd, "@HL_IDnum", SqlDbType.VarChar, 12, EvalSqlString(false, true, HL_IDnum));
+                                SqlHelper.AddWithValue(cmd, "@HL_IDnum", SqlDbType.VarChar, HL_IDNUM_SIZE, EvalSqlString(false, true, HL_IDnum));
 
                                 changed = true;
                                 first = false;
@@ -581,7 +581,7 @@ namespace Zenlavo.Model.Common
                             if(WeightUOM != _weightUOM)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[WeightUOM]=@WeightUOM";
-                                SqlHelper.AddWithValue(cmd, "@WeightUOM", SqlDbType.VarChar, 2, EvalSqlString(false, true, WeightUOM));
+                                SqlHelper.AddWithValue(cmd, "@WeightUOM", SqlDbType.VarChar, WEIGHTUOM_SIZE, EvalSqlString(false, true, WeightUOM));
 
                                 changed = true;
                                 first = false;
@@ -590,7 +590,7 @@ namespace Zenlavo.Model.Common
                             if(SCAC != _sCAC)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[SCAC]=@SCAC";
-                                SqlHelper.AddWithValue(cmd, "@SCAC", SqlDbType.VarChar, 80, EvalSqlString(false, true, SCAC));
+                                SqlHelper.AddWithValue(cmd, "@SCAC", SqlDbType.VarChar, SCAC_SIZE, EvalSqlString(false, true, SCAC));
 
                                 changed = true;
                                 first = false;
@@ -599,7 +599,7 @@ namespace Zenlavo.Model.Common
                             if(Carrier != _carrier)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Carrier]=@Carrier";
-                                SqlHelper.AddWithValue(cmd, "@Carrier", SqlDbType.VarChar, 80, EvalSqlString(false, true, Carrier));
+                                SqlHelper.AddWithValue(cmd, "@Carrier", SqlDbType.VarChar, CARRIER_SIZE, EvalSqlString(false, true, Carrier));
 
                                 changed = true;
                                 first = false;
@@ -608,7 +608,7 @@ namespace Zenlavo.Model.Common
                             if(Carrier_SH != _carrier_SH)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Carrier_SH]=@Carrier_SH";
-                                SqlHelper.AddWithValue(cmd, "@Carrier_SH", SqlDbType.VarChar, 80, EvalSqlString(false, true, Carrier_SH));
+                                SqlHelper.AddWithValue(cmd, "@Carrier_SH", SqlDbType.VarChar, CARRIER_SH_SIZE, EvalSqlString(false, true, Carrier_SH));
 
                                 changed = true;
                                 first = false;
@@ -617,7 +617,7 @@ namespace Zenlavo.Model.Common
                             if(AccountNum != _accountNum)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[AccountNum]=@AccountNum";
-                                SqlHelper.AddWithValue(cmd, "@AccountNum", SqlDbType.VarChar, 30, EvalSqlString(false, true, AccountNum));
+                                SqlHelper.AddWithValue(cmd, "@AccountNum", SqlDbType.VarChar, ACCOUNTNUM_SIZE, EvalSqlString(false, true, AccountNum));
 
                                 changed = true;
                                 first = false;
@@ -626,7 +626,7 @@ namespace Zenlavo.Model.Common
                             if(DeptNum != _deptNum)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[DeptNum]=@DeptNum";
-                                SqlHelper.AddWithValue(cmd, "@DeptNum", SqlDbType.VarChar, 30, EvalSqlString(false, true, DeptNum));
+                                SqlHelper.AddWithValue(cmd, "@DeptNum", SqlDbType.VarChar, DEPTNUM_SIZE, EvalSqlString(false, true, DeptNum));
 
                                 changed = true;
                                 first = false;
@@ -644,7 +644,7 @@ namespace Zenlavo.Model.Common
                             if(ShipMethPay != _shipMethPay)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ShipMethPay]=@ShipMethPay";
-                                SqlHelper.AddWithValue(cmd, "@ShipMethPay", SqlDbType.VarChar, 2, EvalSqlString(false, true, ShipMethPay));
+                                SqlHelper.AddWithValue(cmd, "@ShipMethPay", SqlDbType.VarChar, SHIPMETHPAY_SIZE, EvalSqlString(false, true, ShipMethPay));
 
                                 changed = true;
                                 first = false;
@@ -653,7 +653,7 @@ namespace Zenlavo.Model.Common
                             if(FOBPoint != _fOBPoint)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[FOBPoint]=@FOBPoint";
-                                SqlHelper.AddWithValue(cmd, "@FOBPoint", SqlDbType.VarChar, 80, EvalSqlString(false, true, FOBPoint));
+                                SqlHelper.AddWithValue(cmd, "@FOBPoint", SqlDbType.VarChar, FOBPOINT_SIZE, EvalSqlString(false, true, FOBPoint));
 
                                 changed = true;
                                 first = false;
@@ -662,7 +662,7 @@ namespace Zenlavo.Model.Common
                             if(ShipToName != _shipToName)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ShipToName]=@ShipToName";
-                                SqlHelper.AddWithValue(cmd, "@ShipToName", SqlDbType.VarChar, 60, EvalSqlString(false, true, ShipToName));
+                                SqlHelper.AddWithValue(cmd, "@ShipToName", SqlDbType.VarChar, SHIPTONAME_SIZE, EvalSqlString(false, true, ShipToName));
 
                                 changed = true;
                                 first = false;
@@ -671,7 +671,7 @@ namespace Zenlavo.Model.Common
                             if(ShipToStoreNum != _shipToStoreNum)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ShipToStoreNum]=@ShipToStoreNum";
-                                SqlHelper.AddWithValue(cmd, "@ShipToStoreNum", SqlDbType.VarChar, 4, EvalSqlString(false, true, ShipToStoreNum));
+                                SqlHelper.AddWithValue(cmd, "@ShipToStoreNum", SqlDbType.VarChar, SHIPTOSTORENUM_SIZE, EvalSqlString(false, true, ShipToStoreNum));
 
                                 changed = true;
                                 first = false;
@@ -680,7 +680,7 @@ namespace Zenlavo.Model.Common
                             if(ShipToAdd1 != _shipToAdd1)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ShipToAdd1]=@ShipToAdd1";
-                                SqlHelper.AddWithValue(cmd, "@ShipToAdd1", SqlDbType.VarChar, 55, EvalSqlString(false, true, ShipToAdd1));
+                                SqlHelper.AddWithValue(cmd, "@ShipToAdd1", SqlDbType.VarChar, SHIPTOADD1_SIZE, EvalSqlString(false, true, ShipToAdd1));
 
                                 changed = true;
                                 first = false;
@@ -689,7 +689,7 @@ namespace Zenlavo.Model.Common
                             if(ShipToAdd2 != _shipToAdd2)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ShipToAdd2]=@ShipToAdd2";
-                                SqlHelper.AddWithValue(cmd, "@ShipToAdd2", SqlDbType.VarChar, 55, EvalSqlString(false, true, ShipToAdd2));
+                                SqlHelper.AddWithValue(cmd, "@ShipToAdd2", SqlDbType.VarChar, SHIPTOADD2_SIZE, EvalSqlString(false, true, ShipToAdd2));
 
                                 changed = true;
                                 first = false;
@@ -698,7 +698,7 @@ namespace Zenlavo.Model.Common
                             if(ShipToCity != _shipToCity)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ShipToCity]=@ShipToCity";
-                                SqlHelper.AddWithValue(cmd, "@ShipToCity", SqlDbType.VarChar, 30, EvalSqlString(false, true, ShipToCity));
+                                SqlHelper.AddWithValue(cmd, "@ShipToCity", SqlDbType.VarChar, SHIPTOCITY_SIZE, EvalSqlString(false, true, ShipToCity));
 
                                 changed = true;
                                 first = false;
@@ -707,7 +707,7 @@ namespace Zenlavo.Model.Common
                             if(ShipToState != _shipToState)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ShipToState]=@ShipToState";
-                                SqlHelper.AddWithValue(cmd, "@ShipToState", SqlDbType.VarChar, 5, EvalSqlString(false, true, ShipToState));
+                                SqlHelper.AddWithValue(cmd, "@ShipToState", SqlDbType.VarChar, SHIPTOSTATE_SIZE, EvalSqlString(false, true, ShipToState));
 
                                 changed = true;
                                 first = false;
@@ -716,7 +716,7 @@ namespace Zenlavo.Model.Common
                             if(ShipToZip != _shipToZip)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ShipToZip]=@ShipToZip";
-                                SqlHelper.AddWithValue(cmd, "@ShipToZip", SqlDbType.VarChar, 15, EvalSqlString(false, true, ShipToZip));
+                                SqlHelper.AddWithValue(cmd, "@ShipToZip", SqlDbType.VarChar, SHIPTOZIP_SIZE, EvalSqlString(false, true, ShipToZip));
 
                                 changed = true;
                                 first = false;
@@ -725,7 +725,7 @@ namespace Zenlavo.Model.Common
                             if(BillToName != _billToName)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[BillToName]=@BillToName";
-                                SqlHelper.AddWithValue(cmd, "@BillToName", SqlDbType.VarChar, 60, EvalSqlString(false, true, BillToName));
+                                SqlHelper.AddWithValue(cmd, "@BillToName", SqlDbType.VarChar, BILLTONAME_SIZE, EvalSqlString(false, true, BillToName));
 
                                 changed = true;
                                 first = false;
@@ -734,7 +734,7 @@ namespace Zenlavo.Model.Common
                             if(BillToStoreNum != _billToStoreNum)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[BillToStoreNum]=@BillToStoreNum";
-                                SqlHelper.AddWithValue(cmd, "@BillToStoreNum", SqlDbType.VarChar, 4, EvalSqlString(false, true, BillToStoreNum));
+                                SqlHelper.AddWithValue(cmd, "@BillToStoreNum", SqlDbType.VarChar, BILLTOSTORENUM_SIZE, EvalSqlString(false, true, BillToStoreNum));
 
                                 changed = true;
                                 first = false;
@@ -743,7 +743,7 @@ namespace Zenlavo.Model.Common
                             if(BillToAdd1 != _billToAdd1)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[BillToAdd1]=@BillToAdd1";
-                                SqlHelper.AddWithValue(cmd, "@BillToAdd1", SqlDbType.VarChar, 55, EvalSqlString(false, true, BillToAdd1));
+                                SqlHelper.AddWithValue(cmd, "@BillToAdd1", SqlDbType.VarChar, BILLTOADD1_SIZE, EvalSqlString(false, true, BillToAdd1));
 
                                 changed = true;
                                 first = false;
@@ -752,7 +752,7 @@ namespace Zenlavo.Model.Common
                             if(BillToAdd2 != _billToAdd2)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[BillToAdd2]=@BillToAdd2";
-                                SqlHelper.AddWithValue(cmd, "@BillToAdd2", SqlDbType.VarChar, 55, EvalSqlString(false, true, BillToAdd2));
+                                SqlHelper.AddWithValue(cmd, "@BillToAdd2", SqlDbType.VarChar, BILLTOADD2_SIZE, EvalSqlString(false, true, BillToAdd2));
 
                                 changed = true;
                                 first = false;
@@ -761,7 +761,7 @@ namespace Zenlavo.Model.Common
                             if(BillToCity != _billToCity)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[BillToCity]=@BillToCity";
-                                SqlHelper.AddWithValue(cmd, "@BillToCity", SqlDbType.VarChar, 30, EvalSqlString(false, true, BillToCity));
+                                SqlHelper.AddWithValue(cmd, "@BillToCity", SqlDbType.VarChar, BILLTOCITY_SIZE, EvalSqlString(false, true, BillToCity));
 
                                 changed = true;
                                 first = false;
@@ -770,7 +770,7 @@ namespace Zenlavo.Model.Common
                             if(BillToState != _billToState)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[BillToState]=@BillToState";
-                                SqlHelper.AddWithValue(cmd, "@BillToState", SqlDbType.VarChar, 5, EvalSqlString(false, true, BillToState));
+                                SqlHelper.AddWithValue(cmd, "@BillToState", SqlDbType.VarChar, BILLTOSTATE_SIZE, EvalSqlString(false, true, BillToState));
 
                                 changed = true;
                                 first = false;
@@ -779,7 +779,7 @@ namespace Zenlavo.Model.Common
                             if(BillToZip != _billToZip)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[BillToZip]=@BillToZip";
-                                SqlHelper.AddWithValue(cmd, "@BillToZip", SqlDbType.VarChar, 15, EvalSqlString(false, true, BillToZip));
+                                SqlHelper.AddWithValue(cmd, "@BillToZip", SqlDbType.VarChar, BILLTOZIP_SIZE, EvalSqlString(false, true, BillToZip));
 
                                 changed = true;
                                 first = false;
@@ -788,7 +788,7 @@ namespace Zenlavo.Model.Common
                             if(SenderID != _senderID)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[SenderID]=@SenderID";
-                                SqlHelper.AddWithValue(cmd, "@SenderID", SqlDbType.VarChar, 15, EvalSqlString(false, true, SenderID));
+                                SqlHelper.AddWithValue(cmd, "@SenderID", SqlDbType.VarChar, SENDERID_SIZE, EvalSqlString(false, true, SenderID));
 
                                 changed = true;
                                 first = false;
@@ -797,7 +797,7 @@ namespace Zenlavo.Model.Common
                             if(FileName != _fileName)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[FileName]=@FileName";
-                                SqlHelper.AddWithValue(cmd, "@FileName", SqlDbType.VarChar, 15, EvalSqlString(false, true, FileName));
+                                SqlHelper.AddWithValue(cmd, "@FileName", SqlDbType.VarChar, FILENAME_SIZE, EvalSqlString(false, true, FileName));
 
                                 changed = true;
                                 first = false;
@@ -815,7 +815,7 @@ namespace Zenlavo.Model.Common
                             if(ShipIDNum != _shipIDNum)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ShipIDNum]=@ShipIDNum";
-                                SqlHelper.AddWithValue(cmd, "@ShipIDNum", SqlDbType.VarChar, 30, EvalSqlString(false, true, ShipIDNum));
+                                SqlHelper.AddWithValue(cmd, "@ShipIDNum", SqlDbType.VarChar, SHIPIDNUM_SIZE, EvalSqlString(false, true, ShipIDNum));
 
                                 changed = true;
                                 first = false;
@@ -824,7 +824,7 @@ namespace Zenlavo.Model.Common
                             if(FedexUPS != _fedexUPS)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[FedexUPS]=@FedexUPS";
-                                SqlHelper.AddWithValue(cmd, "@FedexUPS", SqlDbType.VarChar, 30, EvalSqlString(false, true, FedexUPS));
+                                SqlHelper.AddWithValue(cmd, "@FedexUPS", SqlDbType.VarChar, FEDEXUPS_SIZE, EvalSqlString(false, true, FedexUPS));
 
                                 changed = true;
                                 first = false;
@@ -893,40 +893,40 @@ namespace Zenlavo.Model.Common
                             " ([BOL_Num],[BOL_Date],[BOL_Time],[HL_IDnum],[LadingQty],[Weight],[WeightUOM],[SCAC],[Carrier],[Carrier_SH],[AccountNum],[DeptNum],[DateShipped],[ShipMethPay],[FOBPoint],[ShipToName],[ShipToStoreNum],[ShipToAdd1],[ShipToAdd2],[ShipToCity],[ShipToState],[ShipToZip],[BillToName],[BillToStoreNum],[BillToAdd1],[BillToAdd2],[BillToCity],[BillToState],[BillToZip],[SenderID],[FileName],[Status],[ShipIDNum],[FedexUPS]) VALUES" +
                             " (@BOL_Num,@BOL_Date,@BOL_Time,@HL_IDnum,@LadingQty,@Weight,@WeightUOM,@SCAC,@Carrier,@Carrier_SH,@AccountNum,@DeptNum,@DateShipped,@ShipMethPay,@FOBPoint,@ShipToName,@ShipToStoreNum,@ShipToAdd1,@ShipToAdd2,@ShipToCity,@ShipToState,@ShipToZip,@BillToName,@BillToStoreNum,@BillToAdd1,@BillToAdd2,@BillToCity,@BillToState,@BillToZip,@SenderID,@FileName,@Status,@ShipIDNum,@FedexUPS)";
 
-                        SqlHelper.AddWithValue(cmd, "@BOL_Num", SqlDbType.VarChar, 30, EvalSqlString(false, true, BOL_Num));
+                        SqlHelper.AddWithValue(cmd, "@BOL_Num", SqlDbType.VarChar, BOL_NUM_SIZE, EvalSqlString(false, true, BOL_Num));
                         SqlHelper.AddWithValue(cmd, "@BOL_Date", BOL_Date);
-                        SqlHelper.AddWithValue(cmd, "@BOL_Time", SqlDbType.VarChar, 6, BOL_Time == null ? "" : BOL_Time.ToHHMMSS());
-                        SqlHelper.AddWithValue(cmd, "@HL_IDnum", SqlDbType.VarChar, 12, EvalSqlString(false, true, HL_IDnum));
+                        SqlHelper.AddWithValue(cmd, "@BOL_Time", SqlDbType.VarChar, BOL_TIME_SIZE, BOL_Time == null ? "" : BOL_Time.ToHHMMSS());
+                        SqlHelper.AddWithValue(cmd, "@HL_IDnum", SqlDbType.VarChar, HL_IDNUM_SIZE, EvalSqlString(false, true, HL_IDnum));
                         SqlHelper.AddWithValue(cmd, "@LadingQty", LadingQty);
                         SqlHelper.AddWithValue(cmd, "@Weight", Weight);
-                        SqlHelper.AddWithValue(cmd, "@WeightUOM", SqlDbType.VarChar, 2, EvalSqlString(false, true, WeightUOM));
-                        SqlHelper.AddWithValue(cmd, "@SCAC", SqlDbType.VarChar, 80, EvalSqlString(false, true, SCAC));
-                        SqlHelper.AddWithValue(cmd, "@Carrier", SqlDbType.VarChar, 80, EvalSqlString(false, true, Carrier));
-                        SqlHelper.AddWithValue(cmd, "@Carrier_SH", SqlDbType.VarChar, 80, EvalSqlString(false, true, Carrier_SH));
-                        SqlHelper.AddWithValue(cmd, "@AccountNum", SqlDbType.VarChar, 30, EvalSqlString(false, true, AccountNum));
-                        SqlHelper.AddWithValue(cmd, "@DeptNum", SqlDbType.VarChar, 30, EvalSqlString(false, true, DeptNum));
+                        SqlHelper.AddWithValue(cmd, "@WeightUOM", SqlDbType.VarChar, WEIGHTUOM_SIZE, EvalSqlString(false, true, WeightUOM));
+                        SqlHelper.AddWithValue(cmd, "@SCAC", SqlDbType.VarChar, SCAC_SIZE, EvalSqlString(false, true, SCAC));
+                        SqlHelper.AddWithValue(cmd, "@Carrier", SqlDbType.VarChar, CARRIER_SIZE, EvalSqlString(false, true, Carrier));
+                        SqlHelper.AddWithValue(cmd, "@Carrier_SH", SqlDbType.VarChar, CARRIER_SH_SIZE, EvalSqlString(false, true, Carrier_SH));
+                        SqlHelper.AddWithValue(cmd, "@AccountNum", SqlDbType.VarChar, ACCOUNTNUM_SIZE, EvalSqlString(false, true, AccountNum));
+                        SqlHelper.AddWithValue(cmd, "@DeptNum", SqlDbType.VarChar, DEPTNUM_SIZE, EvalSqlString(false, true, DeptNum));
                         SqlHelper.AddWithValue(cmd, "@DateShipped", DateShipped);
-                        SqlHelper.AddWithValue(cmd, "@ShipMethPay", SqlDbType.VarChar, 2, EvalSqlString(false, true, ShipMethPay));
-                        SqlHelper.AddWithValue(cmd, "@FOBPoint", SqlDbType.VarChar, 80, EvalSqlString(false, true, FOBPoint));
-                        SqlHelper.AddWithValue(cmd, "@ShipToName", SqlDbType.VarChar, 60, EvalSqlString(false, true, ShipToName));
-                        SqlHelper.AddWithValue(cmd, "@ShipToStoreNum", SqlDbType.VarChar, 4, EvalSqlString(false, true, ShipToStoreNum));
-                        SqlHelper.AddWithValue(cmd, "@ShipToAdd1", SqlDbType.VarChar, 55, EvalSqlString(false, true, ShipToAdd1));
-                        SqlHelper.AddWithValue(cmd, "@ShipToAdd2", SqlDbType.VarChar, 55, EvalSqlString(false, true, ShipToAdd2));
-                        SqlHelper.AddWithValue(cmd, "@ShipToCity", SqlDbType.VarChar, 30, EvalSqlString(false, true, ShipToCity));
-                        SqlHelper.AddWithValue(cmd, "@ShipToState", SqlDbType.VarChar, 5, EvalSqlString(false, true, ShipToState));
-                        SqlHelper.AddWithValue(cmd, "@ShipToZip", SqlDbType.VarChar, 15, EvalSqlString(false, true, ShipToZip));
-                        SqlHelper.AddWithValue(cmd, "@BillToName", SqlDbType.VarChar, 60, EvalSqlString(false, true, BillToName));
-                        SqlHelper.AddWithValue(cmd, "@BillToStoreNum", SqlDbType.VarChar, 4, EvalSqlString(false, true, BillToStoreNum));
-                        SqlHelper.AddWithValue(cmd, "@BillToAdd1", SqlDbType.VarChar, 55, EvalSqlString(false, true, BillToAdd1));
-                        SqlHelper.AddWithValue(cmd, "@BillToAdd2", SqlDbType.VarChar, 55, EvalSqlString(false, true, BillToAdd2));
-                        SqlHelper.AddWithValue(cmd, "@BillToCity", SqlDbType.VarChar, 30, EvalSqlString(false, true, BillToCity));
-                        SqlHelper.AddWithValue(cmd, "@BillToState", SqlDbType.VarChar, 5, EvalSqlString(false, true, BillToState));
-                        SqlHelper.AddWithValue(cmd, "@BillToZip", SqlDbType.VarChar, 15, EvalSqlString(false, true, BillToZip));
-                        SqlHelper.AddWithValue(cmd, "@SenderID", SqlDbType.VarChar, 15, EvalSqlString(false, true, SenderID));
-                        SqlHelper.AddWithValue(cmd, "@FileName", SqlDbType.VarChar, 15, EvalSqlString(false, true, FileName));
+                        SqlHelper.AddWithValue(cmd, "@ShipMethPay", SqlDbType.VarChar, SHIPMETHPAY_SIZE, EvalSqlString(false, true, ShipMethPay));
+                        SqlHelper.AddWithValue(cmd, "@FOBPoint", SqlDbType.VarChar, FOBPOINT_SIZE, EvalSqlString(false, true, FOBPoint));
+                        SqlHelper.AddWithValue(cmd, "@ShipToName", SqlDbType.VarChar, SHIPTONAME_SIZE, EvalSqlString(false, true, ShipToName));
+                        SqlHelper.AddWithValue(cmd, "@ShipToStoreNum", SqlDbType.VarChar, SHIPTOSTORENUM_SIZE, EvalSqlString(false, true, ShipToStoreNum));
+                        SqlHelper.AddWithValue(cmd, "@ShipToAdd1", SqlDbType.VarChar, SHIPTOADD1_SIZE, EvalSqlString(false, true, ShipToAdd1));
+                        SqlHelper.AddWithValue(cmd, "@ShipToAdd2", SqlDbType.VarChar, SHIPTOADD2_SIZE, EvalSqlString(false, true, ShipToAdd2));
+                        SqlHelper.AddWithValue(cmd, "@ShipToCity", SqlDbType.VarChar, SHIPTOCITY_SIZE, EvalSqlString(false, true, ShipToCity));
+                        SqlHelper.AddWithValue(cmd, "@ShipToState", SqlDbType.VarChar, SHIPTOSTATE_SIZE, EvalSqlString(false, true, ShipToState));
+                        SqlHelper.AddWithValue(cmd, "@ShipToZip", SqlDbType.VarChar, SHIPTOZIP_SIZE, EvalSqlString(false, true, ShipToZip));
+                        SqlHelper.AddWithValue(cmd, "@BillToName", SqlDbType.VarChar, BILLTONAME_SIZE, EvalSqlString(false, true, BillToName));
+                        SqlHelper.AddWithValue(cmd, "@BillToStoreNum", SqlDbType.VarChar, BILLTOSTORENUM_SIZE, EvalSqlString(false, true, BillToStoreNum));
+                        SqlHelper.AddWithValue(cmd, "@BillToAdd1", SqlDbType.VarChar, BILLTOADD1_SIZE, EvalSqlString(false, true, BillToAdd1));
+                        SqlHelper.AddWithValue(cmd, "@BillToAdd2", SqlDbType.VarChar, BILLTOADD2_SIZE, EvalSqlString(false, true, BillToAdd2));
+                        SqlHelper.AddWithValue(cmd, "@BillToCity", SqlDbType.VarChar, BILLTOCITY_SIZE, EvalSqlString(false, true, BillToCity));
+                        SqlHelper.AddWithValue(cmd, "@BillToState", SqlDbType.VarChar, BILLTOSTATE_SIZE, EvalSqlString(false, true, BillToState));
+                        SqlHelper.AddWithValue(cmd, "@BillToZip", SqlDbType.VarChar, BILLTOZIP_SIZE, EvalSqlString(false, true, BillToZip));
+                        SqlHelper.AddWithValue(cmd, "@SenderID", SqlDbType.VarChar, SENDERID_SIZE, EvalSqlString(false, true, SenderID));
+                        SqlHelper.AddWithValue(cmd, "@FileName", SqlDbType.VarChar, FILENAME_SIZE, EvalSqlString(false, true, FileName));
                         SqlHelper.AddWithValue(cmd, "@Status", Status);
-                        SqlHelper.AddWithValue(cmd, "@ShipIDNum", SqlDbType.VarChar, 30, EvalSqlString(false, true, ShipIDNum));
-                        SqlHelper.AddWithValue(cmd, "@FedexUPS", SqlDbType.VarChar, 30, EvalSqlString(false, true, FedexUPS));
+                        SqlHelper.AddWithValue(cmd, "@ShipIDNum", SqlDbType.VarChar, SHIPIDNUM_SIZE, EvalSqlString(false, true, ShipIDNum));
+                        SqlHelper.AddWithValue(cmd, "@FedexUPS", SqlDbType.VarChar, FEDEXUPS_SIZE, EvalSqlString(false, true, FedexUPS));
 
                         // The new SeqNum comes from the identity the database assigns; the insert
                         // never sends SeqNum or the four audit columns, which the database is left

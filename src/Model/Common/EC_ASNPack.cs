@@ -273,7 +273,7 @@ namespace Zenlavo.Model.Common
                             if (HL_IDNum != _hL_IDNum)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[HL_IDNum]=@HL_IDNum";
-                                SqlHelper.AddWithValue(cmd, "@HL_IDNum", System.Data.SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, HL_IDNum));
+                                SqlHelper.AddWithValue(cmd, "@HL_IDNum", System.Data.SqlDbType.VarChar, HL_IDNUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, HL_IDNum));
                                 dirty = true;
                                 first = false;
                             }
@@ -281,7 +281,7 @@ namespace Zenlavo.Model.Common
                             if (HL_ParentNum != _hL_ParentNum)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[HL_ParentNum]=@HL_ParentNum";
-                                SqlHelper.AddWithValue(cmd, "@HL_ParentNum", System.Data.SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, HL_ParentNum));
+                                SqlHelper.AddWithValue(cmd, "@HL_ParentNum", System.Data.SqlDbType.VarChar, HL_PARENTNUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, HL_ParentNum));
                                 dirty = true;
                                 first = false;
                             }
@@ -289,7 +289,7 @@ namespace Zenlavo.Model.Common
                             if (Barcode != _barcode)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Barcode]=@Barcode";
-                                SqlHelper.AddWithValue(cmd, "@Barcode", System.Data.SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, true, Barcode));
+                                SqlHelper.AddWithValue(cmd, "@Barcode", System.Data.SqlDbType.VarChar, BARCODE_SIZE, AbstractBaseModel.EvalSqlString(false, true, Barcode));
                                 dirty = true;
                                 first = false;
                             }
@@ -356,9 +356,9 @@ namespace Zenlavo.Model.Common
 
                             SqlHelper.AddWithValue(cmd, "@HeaderSeqNum", HeaderSeqNum);
                             SqlHelper.AddWithValue(cmd, "@OrderSeqNum", OrderSeqNum);
-                            SqlHelper.AddWithValue(cmd, "@HL_IDNum", System.Data.SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, HL_IDNum));
-                            SqlHelper.AddWithValue(cmd, "@HL_ParentNum", System.Data.SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, HL_ParentNum));
-                            SqlHelper.AddWithValue(cmd, "@Barcode", System.Data.SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, true, Barcode));
+                            SqlHelper.AddWithValue(cmd, "@HL_IDNum", System.Data.SqlDbType.VarChar, HL_IDNUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, HL_IDNum));
+                            SqlHelper.AddWithValue(cmd, "@HL_ParentNum", System.Data.SqlDbType.VarChar, HL_PARENTNUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, HL_ParentNum));
+                            SqlHelper.AddWithValue(cmd, "@Barcode", System.Data.SqlDbType.VarChar, BARCODE_SIZE, AbstractBaseModel.EvalSqlString(false, true, Barcode));
 
 
                             var result = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);

@@ -263,7 +263,7 @@ namespace Zenlavo.Model.Common
                             if (Description != _description)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Description]=@Description";
-                                SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, 40, AbstractBaseModel.EvalSqlString(false, true, Description));
+                                SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, AbstractBaseModel.EvalSqlString(false, true, Description));
 
                                 atLeastOneChange = true;
                                 first = false;
@@ -281,7 +281,7 @@ namespace Zenlavo.Model.Common
                             if (ActCode != _actCode)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ActCode]=@ActCode";
-                                SqlHelper.AddWithValue(cmd, "@ActCode", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, ActCode));
+                                SqlHelper.AddWithValue(cmd, "@ActCode", SqlDbType.VarChar, ACTCODE_SIZE, AbstractBaseModel.EvalSqlString(false, true, ActCode));
 
                                 atLeastOneChange = true;
                                 first = false;
@@ -354,9 +354,9 @@ namespace Zenlavo.Model.Common
                             // identity value, and Refresh then loads the remaining columns into
                             // both the properties and the cached fields.
                             cmd.CommandText = "INSERT INTO [dbo].[EC_ActCodeMap] ([Description],[Mapping],[ActCode],[Sub]) VALUES (@Description,@Mapping,@ActCode,@Sub)";
-                            SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, 40, AbstractBaseModel.EvalSqlString(false, true, Description));
+                            SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, AbstractBaseModel.EvalSqlString(false, true, Description));
                             SqlHelper.AddWithValue(cmd, "@Mapping", Mapping);
-                            SqlHelper.AddWithValue(cmd, "@ActCode", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, ActCode));
+                            SqlHelper.AddWithValue(cmd, "@ActCode", SqlDbType.VarChar, ACTCODE_SIZE, AbstractBaseModel.EvalSqlString(false, true, ActCode));
                             SqlHelper.AddWithValue(cmd, "@Sub", Sub);
 
                             SqlResponse sqlResponse = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);

@@ -299,7 +299,7 @@ namespace Zenlavo.Model.Common
 								command.CommandText += ((firstFieldInSet == false) ? (",") : ("")) + "[Source]=@Source";
 								// Source is sent as VARCHAR of length 1 to match the column size
 								// in SOURCE_SIZE.
-								SqlHelper.AddWithValue(command, "@Source", SqlDbType.VarChar, 1, EC_ColorCostChange.EvalSqlString(false, true, this.Source));
+								SqlHelper.AddWithValue(command, "@Source", SqlDbType.VarChar, SOURCE_SIZE, EC_ColorCostChange.EvalSqlString(false, true, this.Source));
 								dirtyFields = true;
 								firstFieldInSet = false;
 							}
@@ -362,7 +362,7 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(command, "@OrginalSeqNum", this.OrginalSeqNum);
 							SqlHelper.AddWithValue(command, "@NewSeqNum", this.NewSeqNum);
 							SqlHelper.AddWithValue(command, "@DateChanged", this.DateChanged);
-							SqlHelper.AddWithValue(command, "@Source", SqlDbType.VarChar, 1, EC_ColorCostChange.EvalSqlString(false, true, this.Source));
+							SqlHelper.AddWithValue(command, "@Source", SqlDbType.VarChar, SOURCE_SIZE, EC_ColorCostChange.EvalSqlString(false, true, this.Source));
 
 							SqlResponse insertResp = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(command);
 

@@ -340,7 +340,7 @@ namespace Zenlavo.Model.Common
                                 // as "[Supplier]=@Supplier,[FileName832]=@FileName832" whatever
                                 // subset changed.
                                 oCmd.CommandText += (!bFirst ? "," : "") + "[Supplier]=@Supplier";
-                                SqlHelper.AddWithValue(oCmd, "@Supplier", SqlDbType.VarChar, 80, EvalSqlString(false, true, Supplier));
+                                SqlHelper.AddWithValue(oCmd, "@Supplier", SqlDbType.VarChar, SUPPLIER_SIZE, EvalSqlString(false, true, Supplier));
 
                                 bUpdateNeeded = true;
                                 bFirst = false;
@@ -348,7 +348,7 @@ namespace Zenlavo.Model.Common
                             if (FileName832 != _fileName832)
                             {
                                 oCmd.CommandText += (!bFirst ? "," : "") + "[FileName832]=@FileName832";
-                                SqlHelper.AddWithValue(oCmd, "@FileName832", SqlDbType.VarChar, 80, EvalSqlString(false, true, FileName832));
+                                SqlHelper.AddWithValue(oCmd, "@FileName832", SqlDbType.VarChar, FILENAME832_SIZE, EvalSqlString(false, true, FileName832));
 
                                 bUpdateNeeded = true;
                                 bFirst = false;
@@ -372,7 +372,7 @@ namespace Zenlavo.Model.Common
                             if (FileSize832 != _fileSize832)
                             {
                                 oCmd.CommandText += (!bFirst ? "," : "") + "[FileSize832]=@FileSize832";
-                                SqlHelper.AddWithValue(oCmd, "@FileSize832", SqlDbType.VarChar, 15, EvalSqlString(false, true, FileSize832));
+                                SqlHelper.AddWithValue(oCmd, "@FileSize832", SqlDbType.VarChar, FILESIZE832_SIZE, EvalSqlString(false, true, FileSize832));
 
                                 bUpdateNeeded = true;
                                 bFirst = false;
@@ -380,7 +380,7 @@ namespace Zenlavo.Model.Common
                             if (FileName810 != _fileName810)
                             {
                                 oCmd.CommandText += (!bFirst ? "," : "") + "[FileName810]=@FileName810";
-                                SqlHelper.AddWithValue(oCmd, "@FileName810", SqlDbType.VarChar, 80, EvalSqlString(false, true, FileName810));
+                                SqlHelper.AddWithValue(oCmd, "@FileName810", SqlDbType.VarChar, FILENAME810_SIZE, EvalSqlString(false, true, FileName810));
 
                                 bUpdateNeeded = true;
                                 bFirst = false;
@@ -456,12 +456,12 @@ namespace Zenlavo.Model.Common
                             // database is left to fill them; Refresh after the insert brings them
                             // back into the model.
                             oCmd.CommandText = @"INSERT INTO [dbo].[EC_DownloadInfo] ([Supplier],[FileName832],[Date832],[Time832],[FileSize832],[FileName810],[Date810],[Time810]) VALUES (@Supplier,@FileName832,@Date832,@Time832,@FileSize832,@FileName810,@Date810,@Time810)";
-                            SqlHelper.AddWithValue(oCmd, "@Supplier", SqlDbType.VarChar, 80, EvalSqlString(false, true, Supplier));
-                            SqlHelper.AddWithValue(oCmd, "@FileName832", SqlDbType.VarChar, 80, EvalSqlString(false, true, FileName832));
+                            SqlHelper.AddWithValue(oCmd, "@Supplier", SqlDbType.VarChar, SUPPLIER_SIZE, EvalSqlString(false, true, Supplier));
+                            SqlHelper.AddWithValue(oCmd, "@FileName832", SqlDbType.VarChar, FILENAME832_SIZE, EvalSqlString(false, true, FileName832));
                             SqlHelper.AddWithValue(oCmd, "@Date832", Date832);
                             SqlHelper.AddWithValue(oCmd, "@Time832", Time832);
-                            SqlHelper.AddWithValue(oCmd, "@FileSize832", SqlDbType.VarChar, 15, EvalSqlString(false, true, FileSize832));
-                            SqlHelper.AddWithValue(oCmd, "@FileName810", SqlDbType.VarChar, 80, EvalSqlString(false, true, FileName810));
+                            SqlHelper.AddWithValue(oCmd, "@FileSize832", SqlDbType.VarChar, FILESIZE832_SIZE, EvalSqlString(false, true, FileSize832));
+                            SqlHelper.AddWithValue(oCmd, "@FileName810", SqlDbType.VarChar, FILENAME810_SIZE, EvalSqlString(false, true, FileName810));
                             SqlHelper.AddWithValue(oCmd, "@Date810", Date810);
                             SqlHelper.AddWithValue(oCmd, "@Time810", Time810);
 

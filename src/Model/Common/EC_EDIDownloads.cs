@@ -192,7 +192,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText += (!first ? "," : "") + "[Supp_Name]=@Supp_Name";
 								// Size 80 matches SUPP_NAME_SIZE.
-								SqlHelper.AddWithValue(cmd, "@Supp_Name", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Supp_Name));
+								SqlHelper.AddWithValue(cmd, "@Supp_Name", SqlDbType.VarChar, SUPP_NAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, Supp_Name));
 								needsRecord = true;
 								first = false;
 							}
@@ -200,7 +200,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText += (!first ? "," : "") + "[DLFileName]=@DLFileName";
 								// Size 259 matches DLFILENAME_SIZE.
-								SqlHelper.AddWithValue(cmd, "@DLFileName", SqlDbType.VarChar, 259, AbstractBaseModel.EvalSqlString(false, true, DLFileName));
+								SqlHelper.AddWithValue(cmd, "@DLFileName", SqlDbType.VarChar, DLFILENAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, DLFileName));
 								needsRecord = true;
 								first = false;
 							}
@@ -255,8 +255,8 @@ namespace Zenlavo.Model.Common
 							// left for the database to fill, and the following Refresh reads them
 							// back.
 							cmd.CommandText = "INSERT INTO [dbo].[EC_EDIDownloads] ([Supp_Name],[DLFileName]) VALUES (@Supp_Name,@DLFileName)";
-							SqlHelper.AddWithValue(cmd, "@Supp_Name", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Supp_Name));
-							SqlHelper.AddWithValue(cmd, "@DLFileName", SqlDbType.VarChar, 259, AbstractBaseModel.EvalSqlString(false, true, DLFileName));
+							SqlHelper.AddWithValue(cmd, "@Supp_Name", SqlDbType.VarChar, SUPP_NAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, Supp_Name));
+							SqlHelper.AddWithValue(cmd, "@DLFileName", SqlDbType.VarChar, DLFILENAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, DLFileName));
 							SqlResponse response = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
 							resp.AddResult("Save", response);
 							if (!response.IsError)

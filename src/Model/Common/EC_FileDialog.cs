@@ -295,21 +295,21 @@ namespace Zenlavo.Model.Common
 							if (Supplier != this._supplier)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Supplier]=@Supplier";
-								SqlHelper.AddWithValue(cmd, "@Supplier", SqlDbType.VarChar, 80, EvalSqlString(false, true, Supplier));
+								SqlHelper.AddWithValue(cmd, "@Supplier", SqlDbType.VarChar, SUPPLIER_SIZE, EvalSqlString(false, true, Supplier));
 								hasSomethingToDo = true;
 								first = false;
 							}
 							if (LongName != this._longName)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[LongName]=@LongName";
-								SqlHelper.AddWithValue(cmd, "@LongName", SqlDbType.VarChar, 256, EvalSqlString(false, true, LongName));
+								SqlHelper.AddWithValue(cmd, "@LongName", SqlDbType.VarChar, LONGNAME_SIZE, EvalSqlString(false, true, LongName));
 								hasSomethingToDo = true;
 								first = false;
 							}
 							if (ShortName != this._shortName)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[ShortName]=@ShortName";
-								SqlHelper.AddWithValue(cmd, "@ShortName", SqlDbType.VarChar, 80, EvalSqlString(false, true, ShortName));
+								SqlHelper.AddWithValue(cmd, "@ShortName", SqlDbType.VarChar, SHORTNAME_SIZE, EvalSqlString(false, true, ShortName));
 								hasSomethingToDo = true;
 								first = false;
 							}
@@ -351,7 +351,7 @@ namespace Zenlavo.Model.Common
 							if (FileExt != this._fileExt)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[FileExt]=@FileExt";
-								SqlHelper.AddWithValue(cmd, "@FileExt", SqlDbType.VarChar, 80, EvalSqlString(false, true, FileExt));
+								SqlHelper.AddWithValue(cmd, "@FileExt", SqlDbType.VarChar, FILEEXT_SIZE, EvalSqlString(false, true, FileExt));
 								hasSomethingToDo = true;
 								first = false;
 							}
@@ -374,7 +374,7 @@ namespace Zenlavo.Model.Common
 							if (FieldSizeStr != this._fieldSizeStr)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[FieldSizeStr]=@FieldSizeStr";
-								SqlHelper.AddWithValue(cmd, "@FieldSizeStr", SqlDbType.VarChar, 80, EvalSqlString(false, true, FieldSizeStr));
+								SqlHelper.AddWithValue(cmd, "@FieldSizeStr", SqlDbType.VarChar, FIELDSIZESTR_SIZE, EvalSqlString(false, true, FieldSizeStr));
 								hasSomethingToDo = true;
 								first = false;
 							}
@@ -388,7 +388,7 @@ namespace Zenlavo.Model.Common
 							if (Path != this._path)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Path]=@Path";
-								SqlHelper.AddWithValue(cmd, "@Path", SqlDbType.VarChar, 1000, EvalSqlString(false, true, Path));
+								SqlHelper.AddWithValue(cmd, "@Path", SqlDbType.VarChar, PATH_SIZE, EvalSqlString(false, true, Path));
 								hasSomethingToDo = true;
 								first = false;
 							}
@@ -445,20 +445,20 @@ namespace Zenlavo.Model.Common
 							cmd.CommandText = "INSERT INTO [dbo].[EC_FileDialog] ([Tag],[Display],[Supplier],[LongName],[ShortName],[FileDate],[FileTime],[FileSize],[FileAttrib],[DateGen],[FileExt],[DateConv],[TimeConv],[FieldSizeStr],[Importer],[Path]) VALUES (@Tag,@Display,@Supplier,@LongName,@ShortName,@FileDate,@FileTime,@FileSize,@FileAttrib,@DateGen,@FileExt,@DateConv,@TimeConv,@FieldSizeStr,@Importer,@Path)";
 							SqlHelper.AddWithValue(cmd, "@Tag", Tag);
 							SqlHelper.AddWithValue(cmd, "@Display", Display);
-							SqlHelper.AddWithValue(cmd, "@Supplier", SqlDbType.VarChar, 80, EvalSqlString(false, true, Supplier));
-							SqlHelper.AddWithValue(cmd, "@LongName", SqlDbType.VarChar, 256, EvalSqlString(false, true, LongName));
-							SqlHelper.AddWithValue(cmd, "@ShortName", SqlDbType.VarChar, 80, EvalSqlString(false, true, ShortName));
+							SqlHelper.AddWithValue(cmd, "@Supplier", SqlDbType.VarChar, SUPPLIER_SIZE, EvalSqlString(false, true, Supplier));
+							SqlHelper.AddWithValue(cmd, "@LongName", SqlDbType.VarChar, LONGNAME_SIZE, EvalSqlString(false, true, LongName));
+							SqlHelper.AddWithValue(cmd, "@ShortName", SqlDbType.VarChar, SHORTNAME_SIZE, EvalSqlString(false, true, ShortName));
 							SqlHelper.AddWithValue(cmd, "@FileDate", FileDate);
 							SqlHelper.AddWithValue(cmd, "@FileTime", FileTime);
 							SqlHelper.AddWithValue(cmd, "@FileSize", FileSize);
 							SqlHelper.AddWithValue(cmd, "@FileAttrib", FileAttrib);
 							SqlHelper.AddWithValue(cmd, "@DateGen", DateGen);
-							SqlHelper.AddWithValue(cmd, "@FileExt", SqlDbType.VarChar, 80, EvalSqlString(false, true, FileExt));
+							SqlHelper.AddWithValue(cmd, "@FileExt", SqlDbType.VarChar, FILEEXT_SIZE, EvalSqlString(false, true, FileExt));
 							SqlHelper.AddWithValue(cmd, "@DateConv", DateConv);
 							SqlHelper.AddWithValue(cmd, "@TimeConv", TimeConv);
-							SqlHelper.AddWithValue(cmd, "@FieldSizeStr", SqlDbType.VarChar, 80, EvalSqlString(false, true, FieldSizeStr));
+							SqlHelper.AddWithValue(cmd, "@FieldSizeStr", SqlDbType.VarChar, FIELDSIZESTR_SIZE, EvalSqlString(false, true, FieldSizeStr));
 							SqlHelper.AddWithValue(cmd, "@Importer", Importer);
-							SqlHelper.AddWithValue(cmd, "@Path", SqlDbType.VarChar, 1000, EvalSqlString(false, true, Path));
+							SqlHelper.AddWithValue(cmd, "@Path", SqlDbType.VarChar, PATH_SIZE, EvalSqlString(false, true, Path));
 							SqlResponse sqlResponse = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
 							responseList.AddResult("Save", sqlResponse);
 							if (!sqlResponse.IsError)

@@ -415,14 +415,14 @@ namespace Zenlavo.Model.Common
                             if (PID_ColorName != _pID_ColorName)
                             {
                                 cmd.CommandText += ((commaFlag) ? "" : ",") + "[PID_ColorName]=@PID_ColorName";
-                                SqlHelper.AddWithValue(cmd, "@PID_ColorName", SqlDbType.VarChar, 80, EvalSqlString(false, true, PID_ColorName));
+                                SqlHelper.AddWithValue(cmd, "@PID_ColorName", SqlDbType.VarChar, PID_COLORNAME_SIZE, EvalSqlString(false, true, PID_ColorName));
                                 thingsChanged = true;
                                 commaFlag = false;
                             }
                             if (ColorDesc != _colorDesc)
                             {
                                 cmd.CommandText += ((commaFlag) ? "" : ",") + "[ColorDesc]=@ColorDesc";
-                                SqlHelper.AddWithValue(cmd, "@ColorDesc", SqlDbType.VarChar, 80, EvalSqlString(false, true, ColorDesc));
+                                SqlHelper.AddWithValue(cmd, "@ColorDesc", SqlDbType.VarChar, COLORDESC_SIZE, EvalSqlString(false, true, ColorDesc));
                                 thingsChanged = true;
                                 commaFlag = false;
                             }
@@ -514,8 +514,8 @@ namespace Zenlavo.Model.Common
                                 + ") VALUES ("
                                 + "@PID_ColorName,@ColorDesc,@EC832ColorSeqNum,@ColorSeqNum,@RecoveryFee,@SellingUnitQty"
                                 + ")";
-                            SqlHelper.AddWithValue(cmd, "@PID_ColorName", SqlDbType.VarChar, 80, EvalSqlString(false, true, PID_ColorName));
-                            SqlHelper.AddWithValue(cmd, "@ColorDesc", SqlDbType.VarChar, 80, EvalSqlString(false, true, ColorDesc));
+                            SqlHelper.AddWithValue(cmd, "@PID_ColorName", SqlDbType.VarChar, PID_COLORNAME_SIZE, EvalSqlString(false, true, PID_ColorName));
+                            SqlHelper.AddWithValue(cmd, "@ColorDesc", SqlDbType.VarChar, COLORDESC_SIZE, EvalSqlString(false, true, ColorDesc));
                             SqlHelper.AddWithValue(cmd, "@EC832ColorSeqNum", EC832ColorSeqNum);
                             SqlHelper.AddWithValue(cmd, "@ColorSeqNum", ColorSeqNum);
                             SqlHelper.AddWithValue(cmd, "@RecoveryFee", RecoveryFee);

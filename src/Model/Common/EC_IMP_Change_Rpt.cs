@@ -376,21 +376,21 @@ namespace Zenlavo.Model.Common
 							if (this.Style != this._style)
 							{
 								cmd.CommandText += (!zFirst?",":"") + "[Style]=@Style";
-								SqlHelper.AddWithValue(cmd, "@Style", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(true, true, Style));
+								SqlHelper.AddWithValue(cmd, "@Style", System.Data.SqlDbType.VarChar, STYLE_SIZE, AbstractBaseModel.EvalSqlString(true, true, Style));
 								zChange = true;
 								zFirst = false;
 							}
 							if (this.StyleNum != this._styleNum)
 							{
 								cmd.CommandText += (!zFirst?",":"") + "[StyleNum]=@StyleNum";
-								SqlHelper.AddWithValue(cmd, "@StyleNum", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(true, true, StyleNum));
+								SqlHelper.AddWithValue(cmd, "@StyleNum", System.Data.SqlDbType.VarChar, STYLENUM_SIZE, AbstractBaseModel.EvalSqlString(true, true, StyleNum));
 								zChange = true;
 								zFirst = false;
 							}
 							if (this.Supplier != this._supplier)
 							{
 								cmd.CommandText += (!zFirst?",":"") + "[Supplier]=@Supplier";
-								SqlHelper.AddWithValue(cmd, "@Supplier", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(true, true, Supplier));
+								SqlHelper.AddWithValue(cmd, "@Supplier", System.Data.SqlDbType.VarChar, SUPPLIER_SIZE, AbstractBaseModel.EvalSqlString(true, true, Supplier));
 								zChange = true;
 								zFirst = false;
 							}
@@ -425,35 +425,35 @@ namespace Zenlavo.Model.Common
 							if (this.FOBPoint != this._fOBPoint)
 							{
 								cmd.CommandText += (!zFirst?",":"") + "[FOBPoint]=@FOBPoint";
-								SqlHelper.AddWithValue(cmd, "@FOBPoint", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(true, true, FOBPoint));
+								SqlHelper.AddWithValue(cmd, "@FOBPoint", System.Data.SqlDbType.VarChar, FOBPOINT_SIZE, AbstractBaseModel.EvalSqlString(true, true, FOBPoint));
 								zChange = true;
 								zFirst = false;
 							}
 							if (this.SenderID != this._senderID)
 							{
 								cmd.CommandText += (!zFirst?",":"") + "[SenderID]=@SenderID";
-								SqlHelper.AddWithValue(cmd, "@SenderID", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(true, true, SenderID));
+								SqlHelper.AddWithValue(cmd, "@SenderID", System.Data.SqlDbType.VarChar, SENDERID_SIZE, AbstractBaseModel.EvalSqlString(true, true, SenderID));
 								zChange = true;
 								zFirst = false;
 							}
 							if (this.Account != this._account)
 							{
 								cmd.CommandText += (!zFirst?",":"") + "[Account]=@Account";
-								SqlHelper.AddWithValue(cmd, "@Account", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(true, true, Account));
+								SqlHelper.AddWithValue(cmd, "@Account", System.Data.SqlDbType.VarChar, ACCOUNT_SIZE, AbstractBaseModel.EvalSqlString(true, true, Account));
 								zChange = true;
 								zFirst = false;
 							}
 							if (this.FileInfo != this._fileInfo)
 							{
 								cmd.CommandText += (!zFirst?",":"") + "[FileInfo]=@FileInfo";
-								SqlHelper.AddWithValue(cmd, "@FileInfo", System.Data.SqlDbType.VarChar, 15, AbstractBaseModel.EvalSqlString(true, true, FileInfo));
+								SqlHelper.AddWithValue(cmd, "@FileInfo", System.Data.SqlDbType.VarChar, FILEINFO_SIZE, AbstractBaseModel.EvalSqlString(true, true, FileInfo));
 								zChange = true;
 								zFirst = false;
 							}
 							if (this.CostType != this._costType)
 							{
 								cmd.CommandText += (!zFirst?",":"") + "[CostType]=@CostType";
-								SqlHelper.AddWithValue(cmd, "@CostType", System.Data.SqlDbType.VarChar, 1, AbstractBaseModel.EvalSqlString(true, true, CostType));
+								SqlHelper.AddWithValue(cmd, "@CostType", System.Data.SqlDbType.VarChar, COSTTYPE_SIZE, AbstractBaseModel.EvalSqlString(true, true, CostType));
 								zChange = true;
 								zFirst = false;
 							}
@@ -488,14 +488,14 @@ namespace Zenlavo.Model.Common
 							if (this.DFrom != this._dFrom)
 							{
 								cmd.CommandText += (!zFirst?",":"") + "[DFrom]=@DFrom";
-								SqlHelper.AddWithValue(cmd, "@DFrom", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(true, true, DFrom));
+								SqlHelper.AddWithValue(cmd, "@DFrom", System.Data.SqlDbType.VarChar, DFROM_SIZE, AbstractBaseModel.EvalSqlString(true, true, DFrom));
 								zChange = true;
 								zFirst = false;
 							}
 							if (this.DTo != this._dTo)
 							{
 								cmd.CommandText += (!zFirst?",":"") + "[DTo]=@DTo";
-								SqlHelper.AddWithValue(cmd, "@DTo", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(true, true, DTo));
+								SqlHelper.AddWithValue(cmd, "@DTo", System.Data.SqlDbType.VarChar, DTO_SIZE, AbstractBaseModel.EvalSqlString(true, true, DTo));
 								zChange = true;
 								zFirst = false;
 							}
@@ -565,24 +565,24 @@ namespace Zenlavo.Model.Common
 							// ('' and GETUTCDATE()) fill them, and the Refresh after the insert
 							// loads them back.
 							cmd.CommandText = "INSERT INTO [dbo].[EC_IMP_Change_Rpt] ([Style],[StyleNum],[Supplier],[InfoAction],[CostChange],[ColorsAdded],[InActiveDate],[FOBPoint],[SenderID],[Account],[FileInfo],[CostType],[OldCost],[NewCost],[PercentChange],[PRP],[DFrom],[DTo],[ProdSeqNum],[ImportDate]) VALUES (@Style,@StyleNum,@Supplier,@InfoAction,@CostChange,@ColorsAdded,@InActiveDate,@FOBPoint,@SenderID,@Account,@FileInfo,@CostType,@OldCost,@NewCost,@PercentChange,@PRP,@DFrom,@DTo,@ProdSeqNum,@ImportDate)";
-							SqlHelper.AddWithValue(cmd, "@Style", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(true, true, Style));
-							SqlHelper.AddWithValue(cmd, "@StyleNum", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(true, true, StyleNum));
-							SqlHelper.AddWithValue(cmd, "@Supplier", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(true, true, Supplier));
+							SqlHelper.AddWithValue(cmd, "@Style", System.Data.SqlDbType.VarChar, STYLE_SIZE, AbstractBaseModel.EvalSqlString(true, true, Style));
+							SqlHelper.AddWithValue(cmd, "@StyleNum", System.Data.SqlDbType.VarChar, STYLENUM_SIZE, AbstractBaseModel.EvalSqlString(true, true, StyleNum));
+							SqlHelper.AddWithValue(cmd, "@Supplier", System.Data.SqlDbType.VarChar, SUPPLIER_SIZE, AbstractBaseModel.EvalSqlString(true, true, Supplier));
 							SqlHelper.AddWithValue(cmd, "@InfoAction", InfoAction);
 							SqlHelper.AddWithValue(cmd, "@CostChange", CostChange);
 							SqlHelper.AddWithValue(cmd, "@ColorsAdded", ColorsAdded);
 							SqlHelper.AddWithValue(cmd, "@InActiveDate", InActiveDate);
-							SqlHelper.AddWithValue(cmd, "@FOBPoint", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(true, true, FOBPoint));
-							SqlHelper.AddWithValue(cmd, "@SenderID", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(true, true, SenderID));
-							SqlHelper.AddWithValue(cmd, "@Account", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(true, true, Account));
-							SqlHelper.AddWithValue(cmd, "@FileInfo", System.Data.SqlDbType.VarChar, 15, AbstractBaseModel.EvalSqlString(true, true, FileInfo));
-							SqlHelper.AddWithValue(cmd, "@CostType", System.Data.SqlDbType.VarChar, 1, AbstractBaseModel.EvalSqlString(true, true, CostType));
+							SqlHelper.AddWithValue(cmd, "@FOBPoint", System.Data.SqlDbType.VarChar, FOBPOINT_SIZE, AbstractBaseModel.EvalSqlString(true, true, FOBPoint));
+							SqlHelper.AddWithValue(cmd, "@SenderID", System.Data.SqlDbType.VarChar, SENDERID_SIZE, AbstractBaseModel.EvalSqlString(true, true, SenderID));
+							SqlHelper.AddWithValue(cmd, "@Account", System.Data.SqlDbType.VarChar, ACCOUNT_SIZE, AbstractBaseModel.EvalSqlString(true, true, Account));
+							SqlHelper.AddWithValue(cmd, "@FileInfo", System.Data.SqlDbType.VarChar, FILEINFO_SIZE, AbstractBaseModel.EvalSqlString(true, true, FileInfo));
+							SqlHelper.AddWithValue(cmd, "@CostType", System.Data.SqlDbType.VarChar, COSTTYPE_SIZE, AbstractBaseModel.EvalSqlString(true, true, CostType));
 							SqlHelper.AddWithValue(cmd, "@OldCost", OldCost);
 							SqlHelper.AddWithValue(cmd, "@NewCost", NewCost);
 							SqlHelper.AddWithValue(cmd, "@PercentChange", PercentChange);
 							SqlHelper.AddWithValue(cmd, "@PRP", PRP);
-							SqlHelper.AddWithValue(cmd, "@DFrom", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(true, true, DFrom));
-							SqlHelper.AddWithValue(cmd, "@DTo", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(true, true, DTo));
+							SqlHelper.AddWithValue(cmd, "@DFrom", System.Data.SqlDbType.VarChar, DFROM_SIZE, AbstractBaseModel.EvalSqlString(true, true, DFrom));
+							SqlHelper.AddWithValue(cmd, "@DTo", System.Data.SqlDbType.VarChar, DTO_SIZE, AbstractBaseModel.EvalSqlString(true, true, DTo));
 							SqlHelper.AddWithValue(cmd, "@ProdSeqNum", ProdSeqNum);
 							SqlHelper.AddWithValue(cmd, "@ImportDate", ImportDate);
 							// The helper returns the new IDENTITY value, which becomes SeqNum.

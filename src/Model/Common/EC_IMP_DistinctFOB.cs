@@ -360,7 +360,7 @@ namespace Zenlavo.Model.Common
                             {
                                 sc.CommandText += (firstUpdate ? "" : ",") + "[FOB]=@FOB";
                                 // Size 80 matches FOB_SIZE and the VARCHAR(80) column.
-                                SqlHelper.AddWithValue(sc, "@FOB", SqlDbType.VarChar, 80, EvalSqlString(false, true, FOB));
+                                SqlHelper.AddWithValue(sc, "@FOB", SqlDbType.VarChar, FOB_SIZE, EvalSqlString(false, true, FOB));
                                 isUpdate = true;
                                 firstUpdate = false;
                             }
@@ -418,7 +418,7 @@ namespace Zenlavo.Model.Common
                             sc.CommandText = "INSERT INTO [dbo].[" + TABLE + "] " +
                                         "([FOB],[ProdSeqNum]) VALUES " +
                                         "(@FOB,@ProdSeqNum)";
-                            SqlHelper.AddWithValue(sc, "@FOB", SqlDbType.VarChar, 80, EvalSqlString(false, true, FOB));
+                            SqlHelper.AddWithValue(sc, "@FOB", SqlDbType.VarChar, FOB_SIZE, EvalSqlString(false, true, FOB));
                             SqlHelper.AddWithValue(sc, "@ProdSeqNum", ProdSeqNum);
                             SqlResponse sr = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(sc);
                             orl.AddResult("Save", sr);

@@ -231,25 +231,25 @@ namespace Zenlavo.Model.Common {
                             }
                             if (SKU != _sKU) {
                                 cmd.CommandText += (first ? "" : ",") + "[SKU]=@SKU";
-                                SqlHelper.AddWithValue(cmd, "@SKU", SqlDbType.VarChar, 48, EvalSqlString(false, true, SKU));
+                                SqlHelper.AddWithValue(cmd, "@SKU", SqlDbType.VarChar, SKU_SIZE, EvalSqlString(false, true, SKU));
                                 changed = true;
                                 first = false;
                             }
                             if (FOB != _fOB) {
                                 cmd.CommandText += (first ? "" : ",") + "[FOB]=@FOB";
-                                SqlHelper.AddWithValue(cmd, "@FOB", SqlDbType.VarChar, 80, EvalSqlString(false, true, FOB));
+                                SqlHelper.AddWithValue(cmd, "@FOB", SqlDbType.VarChar, FOB_SIZE, EvalSqlString(false, true, FOB));
                                 changed = true;
                                 first = false;
                             }
                             if (AccountNumber != _accountNumber) {
                                 cmd.CommandText += (first ? "" : ",") + "[AccountNumber]=@AccountNumber";
-                                SqlHelper.AddWithValue(cmd, "@AccountNumber", SqlDbType.VarChar, 30, EvalSqlString(false, true, AccountNumber));
+                                SqlHelper.AddWithValue(cmd, "@AccountNumber", SqlDbType.VarChar, ACCOUNTNUMBER_SIZE, EvalSqlString(false, true, AccountNumber));
                                 changed = true;
                                 first = false;
                             }
                             if (SenderID != _senderID) {
                                 cmd.CommandText += (first ? "" : ",") + "[SenderID]=@SenderID";
-                                SqlHelper.AddWithValue(cmd, "@SenderID", SqlDbType.VarChar, 15, EvalSqlString(false, true, SenderID));
+                                SqlHelper.AddWithValue(cmd, "@SenderID", SqlDbType.VarChar, SENDERID_SIZE, EvalSqlString(false, true, SenderID));
                                 changed = true;
                                 first = false;
                             }
@@ -293,10 +293,10 @@ namespace Zenlavo.Model.Common {
                             cmd.CommandText = "INSERT INTO [dbo].[EC_IMP_Dups] ([ProdSeqNum],[SKU],[FOB],[AccountNumber],[SenderID]) " +
                                              "VALUES (@ProdSeqNum,@SKU,@FOB,@AccountNumber,@SenderID)";
                             SqlHelper.AddWithValue(cmd, "@ProdSeqNum", ProdSeqNum);
-                            SqlHelper.AddWithValue(cmd, "@SKU", SqlDbType.VarChar, 48, EvalSqlString(false, true, SKU));
-                            SqlHelper.AddWithValue(cmd, "@FOB", SqlDbType.VarChar, 80, EvalSqlString(false, true, FOB));
-                            SqlHelper.AddWithValue(cmd, "@AccountNumber", SqlDbType.VarChar, 30, EvalSqlString(false, true, AccountNumber));
-                            SqlHelper.AddWithValue(cmd, "@SenderID", SqlDbType.VarChar, 15, EvalSqlString(false, true, SenderID));
+                            SqlHelper.AddWithValue(cmd, "@SKU", SqlDbType.VarChar, SKU_SIZE, EvalSqlString(false, true, SKU));
+                            SqlHelper.AddWithValue(cmd, "@FOB", SqlDbType.VarChar, FOB_SIZE, EvalSqlString(false, true, FOB));
+                            SqlHelper.AddWithValue(cmd, "@AccountNumber", SqlDbType.VarChar, ACCOUNTNUMBER_SIZE, EvalSqlString(false, true, AccountNumber));
+                            SqlHelper.AddWithValue(cmd, "@SenderID", SqlDbType.VarChar, SENDERID_SIZE, EvalSqlString(false, true, SenderID));
                             SqlResponse sr = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
                             responses.AddResult("Save", sr);
                             if (!sr.IsError) {

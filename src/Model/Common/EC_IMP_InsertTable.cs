@@ -252,7 +252,7 @@ namespace Zenlavo.Model.Common
                             if (FOB != this._fOB)
                             {
                                 dbCommand.CommandText += ((!firstColumn) ? "," : "") + "[FOB]=@FOB";
-                                SqlHelper.AddWithValue(dbCommand, "@FOB", SqlDbType.VarChar, 80, EvalSqlString(false, true, FOB));
+                                SqlHelper.AddWithValue(dbCommand, "@FOB", SqlDbType.VarChar, FOB_SIZE, EvalSqlString(false, true, FOB));
                                 isFirstColumnUpdate = false;
                                 firstColumn = false;
                             }
@@ -323,7 +323,7 @@ namespace Zenlavo.Model.Common
                             // sent. They take their table defaults: an empty string and
                             // GETUTCDATE().
                             dbCommand.CommandText = "INSERT INTO [dbo].[EC_IMP_InsertTable] ([FOB],[ProdSeqNum],[ECIMPProdInfoSeqNum]) VALUES (@FOB,@ProdSeqNum,@ECIMPProdInfoSeqNum)";
-                            SqlHelper.AddWithValue(dbCommand, "@FOB", SqlDbType.VarChar, 80, EvalSqlString(false, true, FOB));
+                            SqlHelper.AddWithValue(dbCommand, "@FOB", SqlDbType.VarChar, FOB_SIZE, EvalSqlString(false, true, FOB));
                             SqlHelper.AddWithValue(dbCommand, "@ProdSeqNum", ProdSeqNum);
                             SqlHelper.AddWithValue(dbCommand, "@ECIMPProdInfoSeqNum", ECIMPProdInfoSeqNum);
 

@@ -346,13 +346,13 @@ namespace Zenlavo.Model.Common
                             // Strings are compared with the C# != operator, so a change of case or
                             // trailing spaces counts as a change and is written.
                             if (this.SKU != this._sKU)
-                            { cmd.CommandText = cmd.CommandText + (first ? "" : ",") + "[SKU]=@SKU"; SqlHelper.AddWithValue(cmd, "@SKU", SqlDbType.VarChar, 48, EvalSqlString(false, true, this.SKU)); unchanged = true; first = false; }
+                            { cmd.CommandText = cmd.CommandText + (first ? "" : ",") + "[SKU]=@SKU"; SqlHelper.AddWithValue(cmd, "@SKU", SqlDbType.VarChar, SKU_SIZE, EvalSqlString(false, true, this.SKU)); unchanged = true; first = false; }
                             if (this.FOBPoint != this._fOBPoint)
-                            { cmd.CommandText = cmd.CommandText + (first ? "" : ",") + "[FOBPoint]=@FOBPoint"; SqlHelper.AddWithValue(cmd, "@FOBPoint", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.FOBPoint)); unchanged = true; first = false; }
+                            { cmd.CommandText = cmd.CommandText + (first ? "" : ",") + "[FOBPoint]=@FOBPoint"; SqlHelper.AddWithValue(cmd, "@FOBPoint", SqlDbType.VarChar, FOBPOINT_SIZE, EvalSqlString(false, true, this.FOBPoint)); unchanged = true; first = false; }
                             if (this.AccountNumber != this._accountNumber)
-                            { cmd.CommandText = cmd.CommandText + (first ? "" : ",") + "[AccountNumber]=@AccountNumber"; SqlHelper.AddWithValue(cmd, "@AccountNumber", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.AccountNumber)); unchanged = true; first = false; }
+                            { cmd.CommandText = cmd.CommandText + (first ? "" : ",") + "[AccountNumber]=@AccountNumber"; SqlHelper.AddWithValue(cmd, "@AccountNumber", SqlDbType.VarChar, ACCOUNTNUMBER_SIZE, EvalSqlString(false, true, this.AccountNumber)); unchanged = true; first = false; }
                             if (this.SenderID != this._senderID)
-                            { cmd.CommandText = cmd.CommandText + (first ? "" : ",") + "[SenderID]=@SenderID"; SqlHelper.AddWithValue(cmd, "@SenderID", SqlDbType.VarChar, 15, EvalSqlString(false, true, this.SenderID)); unchanged = true; first = false; }
+                            { cmd.CommandText = cmd.CommandText + (first ? "" : ",") + "[SenderID]=@SenderID"; SqlHelper.AddWithValue(cmd, "@SenderID", SqlDbType.VarChar, SENDERID_SIZE, EvalSqlString(false, true, this.SenderID)); unchanged = true; first = false; }
 
                             // The row is matched on SeqNum and on the LastChangedDateTime value
                             // read when the object was loaded. If another writer changed the row
@@ -393,10 +393,10 @@ namespace Zenlavo.Model.Common
                             cmd.CommandText = "INSERT INTO [dbo].[EC_IMP_ProdInfo] ([PriceListSeqNum],[ColorSeqNum],[SKU],[FOBPoint],[AccountNumber],[SenderID]) VALUES (@PriceListSeqNum,@ColorSeqNum,@SKU,@FOBPoint,@AccountNumber,@SenderID)";
                             SqlHelper.AddWithValue(cmd, "@PriceListSeqNum", this.PriceListSeqNum);
                             SqlHelper.AddWithValue(cmd, "@ColorSeqNum", this.ColorSeqNum);
-                            SqlHelper.AddWithValue(cmd, "@SKU", SqlDbType.VarChar, 48, EvalSqlString(false, true, this.SKU));
-                            SqlHelper.AddWithValue(cmd, "@FOBPoint", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.FOBPoint));
-                            SqlHelper.AddWithValue(cmd, "@AccountNumber", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.AccountNumber));
-                            SqlHelper.AddWithValue(cmd, "@SenderID", SqlDbType.VarChar, 15, EvalSqlString(false, true, this.SenderID));
+                            SqlHelper.AddWithValue(cmd, "@SKU", SqlDbType.VarChar, SKU_SIZE, EvalSqlString(false, true, this.SKU));
+                            SqlHelper.AddWithValue(cmd, "@FOBPoint", SqlDbType.VarChar, FOBPOINT_SIZE, EvalSqlString(false, true, this.FOBPoint));
+                            SqlHelper.AddWithValue(cmd, "@AccountNumber", SqlDbType.VarChar, ACCOUNTNUMBER_SIZE, EvalSqlString(false, true, this.AccountNumber));
+                            SqlHelper.AddWithValue(cmd, "@SenderID", SqlDbType.VarChar, SENDERID_SIZE, EvalSqlString(false, true, this.SenderID));
 
                             SqlResponse sqlResponse = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
                             operationResponses.AddResult("Save", sqlResponse);

@@ -299,7 +299,7 @@ namespace Zenlavo.Model.Common
 							if (this.DLUPC != this._dLUPC)
 							{
 								com.CommandText += (!first ? "," : "") + "[DLUPC]=@DLUPC";
-								SqlHelper.AddWithValue(com, "@DLUPC", SqlDbType.VarChar, 48, EvalSqlString(false, true, this.DLUPC));
+								SqlHelper.AddWithValue(com, "@DLUPC", SqlDbType.VarChar, DLUPC_SIZE, EvalSqlString(false, true, this.DLUPC));
 								bChange = true;
 								first = false;
 							}
@@ -307,7 +307,7 @@ namespace Zenlavo.Model.Common
 							if (this.ManufPartNum != this._manufPartNum)
 							{
 								com.CommandText += (!first ? "," : "") + "[ManufPartNum]=@ManufPartNum";
-								SqlHelper.AddWithValue(com, "@ManufPartNum", SqlDbType.VarChar, 48, EvalSqlString(false, true, this.ManufPartNum));
+								SqlHelper.AddWithValue(com, "@ManufPartNum", SqlDbType.VarChar, MANUFPARTNUM_SIZE, EvalSqlString(false, true, this.ManufPartNum));
 								bChange = true;
 								first = false;
 							}
@@ -315,7 +315,7 @@ namespace Zenlavo.Model.Common
 							if (this.UPC != this._uPC)
 							{
 								com.CommandText += (!first ? "," : "") + "[UPC]=@UPC";
-								SqlHelper.AddWithValue(com, "@UPC", SqlDbType.VarChar, 48, EvalSqlString(false, true, this.UPC));
+								SqlHelper.AddWithValue(com, "@UPC", SqlDbType.VarChar, UPC_SIZE, EvalSqlString(false, true, this.UPC));
 								bChange = true;
 								first = false;
 							}
@@ -323,7 +323,7 @@ namespace Zenlavo.Model.Common
 							if (this.Manf_SKU != this._manf_SKU)
 							{
 								com.CommandText += (!first ? "," : "") + "[Manf_SKU]=@Manf_SKU";
-								SqlHelper.AddWithValue(com, "@Manf_SKU", SqlDbType.VarChar, 48, EvalSqlString(false, true, this.Manf_SKU));
+								SqlHelper.AddWithValue(com, "@Manf_SKU", SqlDbType.VarChar, MANF_SKU_SIZE, EvalSqlString(false, true, this.Manf_SKU));
 								bChange = true;
 								first = false;
 							}
@@ -382,10 +382,10 @@ namespace Zenlavo.Model.Common
 							com.CommandText = "INSERT INTO [dbo].[EC_IMP_SKU] ([EC832ColorSeqNum],[ColorSeqNum],[DLUPC],[ManufPartNum],[UPC],[Manf_SKU]) VALUES (@EC832ColorSeqNum,@ColorSeqNum,@DLUPC,@ManufPartNum,@UPC,@Manf_SKU)";
 							SqlHelper.AddWithValue(com, "@EC832ColorSeqNum", this.EC832ColorSeqNum);
 							SqlHelper.AddWithValue(com, "@ColorSeqNum", this.ColorSeqNum);
-							SqlHelper.AddWithValue(com, "@DLUPC", SqlDbType.VarChar, 48, EvalSqlString(false, true, this.DLUPC));
-							SqlHelper.AddWithValue(com, "@ManufPartNum", SqlDbType.VarChar, 48, EvalSqlString(false, true, this.ManufPartNum));
-							SqlHelper.AddWithValue(com, "@UPC", SqlDbType.VarChar, 48, EvalSqlString(false, true, this.UPC));
-							SqlHelper.AddWithValue(com, "@Manf_SKU", SqlDbType.VarChar, 48, EvalSqlString(false, true, this.Manf_SKU));
+							SqlHelper.AddWithValue(com, "@DLUPC", SqlDbType.VarChar, DLUPC_SIZE, EvalSqlString(false, true, this.DLUPC));
+							SqlHelper.AddWithValue(com, "@ManufPartNum", SqlDbType.VarChar, MANUFPARTNUM_SIZE, EvalSqlString(false, true, this.ManufPartNum));
+							SqlHelper.AddWithValue(com, "@UPC", SqlDbType.VarChar, UPC_SIZE, EvalSqlString(false, true, this.UPC));
+							SqlHelper.AddWithValue(com, "@Manf_SKU", SqlDbType.VarChar, MANF_SKU_SIZE, EvalSqlString(false, true, this.Manf_SKU));
 
 							var rs = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(com);
 							opResponseList.AddResult("Save", rs);

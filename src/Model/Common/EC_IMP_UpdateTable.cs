@@ -268,7 +268,7 @@ namespace Zenlavo.Model.Common
 							if ((FOB != _fOB) ) 
 							{
 								cmd.CommandText += (first ? "" : ",") + "[FOB]=@FOB";
-                                SqlHelper.AddWithValue(cmd, "@FOB", SqlDbType.VarChar,  80, AbstractBaseModel.EvalSqlString(false, true, FOB));
+                                SqlHelper.AddWithValue(cmd, "@FOB", SqlDbType.VarChar,  FOB_SIZE, AbstractBaseModel.EvalSqlString(false, true, FOB));
 								hasChanges = true;
 								first = false;
 							}
@@ -336,7 +336,7 @@ namespace Zenlavo.Model.Common
 							"([FOB],[ProdSeqNum],[ECIMPProdInfoSeqNum]" +
 							") VALUES (@FOB,@ProdSeqNum,@ECIMPProdInfoSeqNum" +  
 							")";
-                            SqlHelper.AddWithValue(cmd, "@FOB", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, FOB));
+                            SqlHelper.AddWithValue(cmd, "@FOB", SqlDbType.VarChar, FOB_SIZE, AbstractBaseModel.EvalSqlString(false, true, FOB));
 							SqlHelper.AddWithValue(cmd, "@ProdSeqNum", ProdSeqNum);
 							SqlHelper.AddWithValue(cmd, "@ECIMPProdInfoSeqNum", ECIMPProdInfoSeqNum);
 							SqlResponse rs = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);

@@ -207,14 +207,14 @@ namespace Zenlavo.Model.Common
                             if (ReceiverID != _receiverID)
                             {
                                 command.CommandText += (first ? "" : ",") + "[ReceiverID]=@ReceiverID";
-                                SqlHelper.AddWithValue(command, "@ReceiverID", SqlDbType.VarChar, 15, EvalSqlString(false, true, ReceiverID));
+                                SqlHelper.AddWithValue(command, "@ReceiverID", SqlDbType.VarChar, RECEIVERID_SIZE, EvalSqlString(false, true, ReceiverID));
                                 passed = true;
                                 first = false;
                             }
                             if (RequestName != _requestName)
                             {
                                 command.CommandText += (first ? "" : ",") + "[RequestName]=@RequestName";
-                                SqlHelper.AddWithValue(command, "@RequestName", SqlDbType.VarChar, 100, EvalSqlString(false, true, RequestName));
+                                SqlHelper.AddWithValue(command, "@RequestName", SqlDbType.VarChar, REQUESTNAME_SIZE, EvalSqlString(false, true, RequestName));
                                 passed = true;
                                 first = false;
                             }
@@ -268,8 +268,8 @@ namespace Zenlavo.Model.Common
                             // Only the business columns are inserted. The key and audit columns
                             // are left for the database to fill in.
                             command.CommandText = "INSERT INTO [dbo].[EC_PostDataWS] ([ReceiverID],[RequestName],[RequestCount]) VALUES (@ReceiverID,@RequestName,@RequestCount)";
-                            SqlHelper.AddWithValue(command, "@ReceiverID", SqlDbType.VarChar, 15, EvalSqlString(false, true, ReceiverID));
-                            SqlHelper.AddWithValue(command, "@RequestName", SqlDbType.VarChar, 100, EvalSqlString(false, true, RequestName));
+                            SqlHelper.AddWithValue(command, "@ReceiverID", SqlDbType.VarChar, RECEIVERID_SIZE, EvalSqlString(false, true, ReceiverID));
+                            SqlHelper.AddWithValue(command, "@RequestName", SqlDbType.VarChar, REQUESTNAME_SIZE, EvalSqlString(false, true, RequestName));
                             SqlHelper.AddWithValue(command, "@RequestCount", RequestCount);
                             SqlResponse response = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(command);
                             ret.AddResult("Save", response);

@@ -203,14 +203,14 @@ namespace Zenlavo.Model.Common
                             if (SenderID != _senderID)
                             {
                                 command.CommandText += (first ? "" : ",") + "[SenderID]=@SenderID";
-                                SqlHelper.AddWithValue(command, "@SenderID", SqlDbType.VarChar, 15, EvalSqlString(false, true, SenderID));
+                                SqlHelper.AddWithValue(command, "@SenderID", SqlDbType.VarChar, SENDERID_SIZE, EvalSqlString(false, true, SenderID));
                                 passed = true;
                                 first = false;
                             }
                             if (AccountNum != _accountNum)
                             {
                                 command.CommandText += (first ? "" : ",") + "[AccountNum]=@AccountNum";
-                                SqlHelper.AddWithValue(command, "@AccountNum", SqlDbType.VarChar, 30, EvalSqlString(false, true, AccountNum));
+                                SqlHelper.AddWithValue(command, "@AccountNum", SqlDbType.VarChar, ACCOUNTNUM_SIZE, EvalSqlString(false, true, AccountNum));
                                 passed = true;
                                 first = false;
                             }
@@ -255,8 +255,8 @@ namespace Zenlavo.Model.Common
                             // come from the database.
                             command.CommandText = "INSERT INTO [dbo].[EC_StoreSpec] ([StoreCode],[SenderID],[AccountNum]) VALUES (@StoreCode,@SenderID,@AccountNum)";
                             SqlHelper.AddWithValue(command, "@StoreCode", StoreCode);
-                            SqlHelper.AddWithValue(command, "@SenderID", SqlDbType.VarChar, 15, EvalSqlString(false, true, SenderID));
-                            SqlHelper.AddWithValue(command, "@AccountNum", SqlDbType.VarChar, 30, EvalSqlString(false, true, AccountNum));
+                            SqlHelper.AddWithValue(command, "@SenderID", SqlDbType.VarChar, SENDERID_SIZE, EvalSqlString(false, true, SenderID));
+                            SqlHelper.AddWithValue(command, "@AccountNum", SqlDbType.VarChar, ACCOUNTNUM_SIZE, EvalSqlString(false, true, AccountNum));
                             SqlResponse response = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(command);
                             ret.AddResult("Save", response);
                             if (!response.IsError)

@@ -392,14 +392,14 @@ namespace Zenlavo.Model.Common
 								sc.CommandText += (isFirst ? "" : ",") + "[Method]=@Method";
 								// The size 100 matches METHOD_SIZE. The size 10 for MethodVersion
 								// matches METHODVERSION_SIZE.
-								SqlHelper.AddWithValue(sc, "@Method", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.Method));
+								SqlHelper.AddWithValue(sc, "@Method", System.Data.SqlDbType.VarChar, METHOD_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Method));
 								hasChanges = true;
 								isFirst = false;
 							}
 							if (this.MethodVersion != this._methodVersion)
 							{
 								sc.CommandText += (isFirst ? "" : ",") + "[MethodVersion]=@MethodVersion";
-								SqlHelper.AddWithValue(sc, "@MethodVersion", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, this.MethodVersion));
+								SqlHelper.AddWithValue(sc, "@MethodVersion", System.Data.SqlDbType.VarChar, METHODVERSION_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.MethodVersion));
 								hasChanges = true;
 								isFirst = false;
 							}
@@ -467,8 +467,8 @@ namespace Zenlavo.Model.Common
 							// identity value, and the audit columns are obtained by the Refresh
 							// that follows.
 							sc.CommandText = "INSERT INTO [dbo].[EC_SupportedWebServices] ([Method],[MethodVersion],[Active]) VALUES (@Method,@MethodVersion,@Active)";
-							SqlHelper.AddWithValue(sc, "@Method", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.Method));
-							SqlHelper.AddWithValue(sc, "@MethodVersion", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, this.MethodVersion));
+							SqlHelper.AddWithValue(sc, "@Method", System.Data.SqlDbType.VarChar, METHOD_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Method));
+							SqlHelper.AddWithValue(sc, "@MethodVersion", System.Data.SqlDbType.VarChar, METHODVERSION_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.MethodVersion));
 							SqlHelper.AddWithValue(sc, "@Active", this.Active);
 
 							var response = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(sc);

@@ -1104,7 +1104,7 @@ namespace Zenlavo.Model.Common
 							if (!(this.Init_RollNum == this._init_RollNum))
 							{
 								cmd.CommandText += (firstFieldDone ? "" : ",") + "[Init_RollNum]=@Init_RollNum";
-								Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@Init_RollNum", SqlDbType.VarChar, 13, EvalSqlString(false, true, this.Init_RollNum));
+								Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@Init_RollNum", SqlDbType.VarChar, INIT_ROLLNUM_SIZE, EvalSqlString(false, true, this.Init_RollNum));
 								updateSetChanged = true;
 								firstFieldDone = false;
 							}
@@ -1146,14 +1146,14 @@ namespace Zenlavo.Model.Common
 							if (!(this.ItemLength == this._itemLength))
 							{
 								cmd.CommandText += (firstFieldDone ? "" : ",") + "[ItemLength]=@ItemLength";
-								Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@ItemLength", SqlDbType.VarChar, 8, EvalSqlString(false, true, this.ItemLength));
+								Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@ItemLength", SqlDbType.VarChar, ITEMLENGTH_SIZE, EvalSqlString(false, true, this.ItemLength));
 								updateSetChanged = true;
 								firstFieldDone = false;
 							}
 							if (!(this.ItemWidth == this._itemWidth))
 							{
 								cmd.CommandText += (firstFieldDone ? "" : ",") + "[ItemWidth]=@ItemWidth";
-								Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@ItemWidth", SqlDbType.VarChar, 8, EvalSqlString(false, true, this.ItemWidth));
+								Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@ItemWidth", SqlDbType.VarChar, ITEMWIDTH_SIZE, EvalSqlString(false, true, this.ItemWidth));
 								updateSetChanged = true;
 								firstFieldDone = false;
 							}
@@ -1174,7 +1174,7 @@ namespace Zenlavo.Model.Common
 							if (!(this.Location == this._location))
 							{
 								cmd.CommandText += (firstFieldDone ? "" : ",") + "[Location]=@Location";
-								Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@Location", SqlDbType.VarChar, 13, EvalSqlString(false, true, this.Location));
+								Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@Location", SqlDbType.VarChar, LOCATION_SIZE, EvalSqlString(false, true, this.Location));
 								updateSetChanged = true;
 								firstFieldDone = false;
 							}
@@ -1209,7 +1209,7 @@ namespace Zenlavo.Model.Common
 							if (!(this.PoNum == this._poNum))
 							{
 								cmd.CommandText += (firstFieldDone ? "" : ",") + "[PoNum]=@PoNum";
-								Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@PoNum", SqlDbType.VarChar, 9, EvalSqlString(false, true, this.PoNum));
+								Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@PoNum", SqlDbType.VarChar, PONUM_SIZE, EvalSqlString(false, true, this.PoNum));
 								updateSetChanged = true;
 								firstFieldDone = false;
 							}
@@ -1258,7 +1258,7 @@ namespace Zenlavo.Model.Common
 							if (!(this.Roll_Num == this._roll_Num))
 							{
 								cmd.CommandText += (firstFieldDone ? "" : ",") + "[Roll_Num]=@Roll_Num";
-								Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@Roll_Num", SqlDbType.VarChar, 48, EvalSqlString(false, true, this.Roll_Num));
+								Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@Roll_Num", SqlDbType.VarChar, ROLL_NUM_SIZE, EvalSqlString(false, true, this.Roll_Num));
 								updateSetChanged = true;
 								firstFieldDone = false;
 							}
@@ -1314,28 +1314,28 @@ namespace Zenlavo.Model.Common
 							if (!(this.StnMtn_Group == this._stnMtn_Group))
 							{
 								cmd.CommandText += (firstFieldDone ? "" : ",") + "[StnMtn_Group]=@StnMtn_Group";
-								Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@StnMtn_Group", SqlDbType.VarChar, 26, EvalSqlString(false, true, this.StnMtn_Group));
+								Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@StnMtn_Group", SqlDbType.VarChar, STNMTN_GROUP_SIZE, EvalSqlString(false, true, this.StnMtn_Group));
 								updateSetChanged = true;
 								firstFieldDone = false;
 							}
 							if (!(this.StnMtn_Surface == this._stnMtn_Surface))
 							{
 								cmd.CommandText += (firstFieldDone ? "" : ",") + "[StnMtn_Surface]=@StnMtn_Surface";
-								Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@StnMtn_Surface", SqlDbType.VarChar, 26, EvalSqlString(false, true, this.StnMtn_Surface));
+								Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@StnMtn_Surface", SqlDbType.VarChar, STNMTN_SURFACE_SIZE, EvalSqlString(false, true, this.StnMtn_Surface));
 								updateSetChanged = true;
 								firstFieldDone = false;
 							}
 							if (!(this.StnMtn_Dept == this._stnMtn_Dept))
 							{
 								cmd.CommandText += (firstFieldDone ? "" : ",") + "[StnMtn_Dept]=@StnMtn_Dept";
-								Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@StnMtn_Dept", SqlDbType.VarChar, 26, EvalSqlString(false, true, this.StnMtn_Dept));
+								Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@StnMtn_Dept", SqlDbType.VarChar, STNMTN_DEPT_SIZE, EvalSqlString(false, true, this.StnMtn_Dept));
 								updateSetChanged = true;
 								firstFieldDone = false;
 							}
 							if (!(this.StnMtn_Quality == this._stnMtn_Quality))
 							{
 								cmd.CommandText += (firstFieldDone ? "" : ",") + "[StnMtn_Quality]=@StnMtn_Quality";
-								Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@StnMtn_Quality", SqlDbType.VarChar, 26, EvalSqlString(false, true, this.StnMtn_Quality));
+								Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@StnMtn_Quality", SqlDbType.VarChar, STNMTN_QUALITY_SIZE, EvalSqlString(false, true, this.StnMtn_Quality));
 								updateSetChanged = true;
 								firstFieldDone = false;
 							}
@@ -1566,7 +1566,7 @@ namespace Zenlavo.Model.Common
 							if (!(this.Filler == this._filler))
 							{
 								cmd.CommandText += (firstFieldDone ? "" : ",") + "[Filler]=@Filler";
-								Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@Filler", SqlDbType.VarChar, 352, EvalSqlString(false, true, this.Filler));
+								Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@Filler", SqlDbType.VarChar, FILLER_SIZE, EvalSqlString(false, true, this.Filler));
 								updateSetChanged = true;
 								firstFieldDone = false;
 							}
@@ -1656,29 +1656,29 @@ namespace Zenlavo.Model.Common
 							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@Freight_Factor", this.Freight_Factor);
 							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@Gross_Cost", this.Gross_Cost);
 							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@Init_BegLength", this.Init_BegLength);
-							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@Init_RollNum", SqlDbType.VarChar, 13, EvalSqlString(false, true, this.Init_RollNum));
+							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@Init_RollNum", SqlDbType.VarChar, INIT_ROLLNUM_SIZE, EvalSqlString(false, true, this.Init_RollNum));
 							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@Init_SeqNum", this.Init_SeqNum);
 							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@Init_Width", this.Init_Width);
 							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@Inv_Num", SqlDbType.Char, 12, EvalSqlString(false, true, this.Inv_Num));
 							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@Inv_Date", this.Inv_Date);
 							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@Inv_Type", SqlDbType.Char, 1, EvalSqlString(false, true, this.Inv_Type));
-							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@ItemLength", SqlDbType.VarChar, 8, EvalSqlString(false, true, this.ItemLength));
-							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@ItemWidth", SqlDbType.VarChar, 8, EvalSqlString(false, true, this.ItemWidth));
+							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@ItemLength", SqlDbType.VarChar, ITEMLENGTH_SIZE, EvalSqlString(false, true, this.ItemLength));
+							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@ItemWidth", SqlDbType.VarChar, ITEMWIDTH_SIZE, EvalSqlString(false, true, this.ItemWidth));
 							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@LadingNum", SqlDbType.Char, 12, EvalSqlString(false, true, this.LadingNum));
 							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@Load", this.Load);
-							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@Location", SqlDbType.VarChar, 13, EvalSqlString(false, true, this.Location));
+							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@Location", SqlDbType.VarChar, LOCATION_SIZE, EvalSqlString(false, true, this.Location));
 							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@Manf", SqlDbType.Char, 80, EvalSqlString(false, true, this.Manf));
 							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@Net_Cost", this.Net_Cost);
 							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@Pile", this.Pile);
 							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@PONumber", SqlDbType.Char, 12, EvalSqlString(false, true, this.PONumber));
-							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@PoNum", SqlDbType.VarChar, 9, EvalSqlString(false, true, this.PoNum));
+							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@PoNum", SqlDbType.VarChar, PONUM_SIZE, EvalSqlString(false, true, this.PoNum));
 							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@PoLine", this.PoLine);
 							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@Pr_Code", SqlDbType.Char, 2, EvalSqlString(false, true, this.Pr_Code));
 							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@PrivLabelCo", SqlDbType.Char, 80, EvalSqlString(false, true, this.PrivLabelCo));
 							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@Qty_Rcvd", this.Qty_Rcvd);
 							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@Quality", this.Quality);
 							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@Roll_Cut", SqlDbType.Char, 1, EvalSqlString(false, true, this.Roll_Cut));
-							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@Roll_Num", SqlDbType.VarChar, 48, EvalSqlString(false, true, this.Roll_Num));
+							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@Roll_Num", SqlDbType.VarChar, ROLL_NUM_SIZE, EvalSqlString(false, true, this.Roll_Num));
 							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@RunLot", SqlDbType.Char, 48, EvalSqlString(false, true, this.RunLot));
 							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@SatPO", this.SatPO);
 							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@Seq_Num", this.Seq_Num);
@@ -1686,10 +1686,10 @@ namespace Zenlavo.Model.Common
 							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@Sidemark", SqlDbType.Char, 20, EvalSqlString(false, true, this.Sidemark));
 							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@SoftReserve", this.SoftReserve);
 							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@StnMtn_Flag", this.StnMtn_Flag);
-							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@StnMtn_Group", SqlDbType.VarChar, 26, EvalSqlString(false, true, this.StnMtn_Group));
-							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@StnMtn_Surface", SqlDbType.VarChar, 26, EvalSqlString(false, true, this.StnMtn_Surface));
-							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@StnMtn_Dept", SqlDbType.VarChar, 26, EvalSqlString(false, true, this.StnMtn_Dept));
-							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@StnMtn_Quality", SqlDbType.VarChar, 26, EvalSqlString(false, true, this.StnMtn_Quality));
+							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@StnMtn_Group", SqlDbType.VarChar, STNMTN_GROUP_SIZE, EvalSqlString(false, true, this.StnMtn_Group));
+							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@StnMtn_Surface", SqlDbType.VarChar, STNMTN_SURFACE_SIZE, EvalSqlString(false, true, this.StnMtn_Surface));
+							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@StnMtn_Dept", SqlDbType.VarChar, STNMTN_DEPT_SIZE, EvalSqlString(false, true, this.StnMtn_Dept));
+							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@StnMtn_Quality", SqlDbType.VarChar, STNMTN_QUALITY_SIZE, EvalSqlString(false, true, this.StnMtn_Quality));
 							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@Style", SqlDbType.Char, 80, EvalSqlString(false, true, this.Style));
 							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@Style_Num", SqlDbType.Char, 48, EvalSqlString(false, true, this.Style_Num));
 							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@StyleType", this.StyleType);
@@ -1722,7 +1722,7 @@ namespace Zenlavo.Model.Common
 							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@PricelistSeqNum", this.PricelistSeqNum);
 							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@Status", this.Status);
 							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@Manf_SKU", SqlDbType.Char, 48, EvalSqlString(false, true, this.Manf_SKU));
-							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@Filler", SqlDbType.VarChar, 352, EvalSqlString(false, true, this.Filler));
+							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@Filler", SqlDbType.VarChar, FILLER_SIZE, EvalSqlString(false, true, this.Filler));
 							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@Store", this.Store);
 
 							// note: we don't insert inserted/changed fields and primary keys here ....

@@ -290,7 +290,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText += (!first ? "," : "") + "[SenderID]=@SenderID";
 								// The parameter length matches the SenderID column size of 15.
-								SqlHelper.AddWithValue(cmd, "@SenderID", SqlDbType.VarChar, 15, AbstractBaseModel.EvalSqlString(false, true, SenderID));
+								SqlHelper.AddWithValue(cmd, "@SenderID", SqlDbType.VarChar, SENDERID_SIZE, AbstractBaseModel.EvalSqlString(false, true, SenderID));
 								modified = true;
 								first = false;
 							}
@@ -305,7 +305,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText += (!first ? "," : "") + "[PrCode]=@PrCode";
 								// The parameter length matches the PrCode column size of 2.
-								SqlHelper.AddWithValue(cmd, "@PrCode", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, PrCode));
+								SqlHelper.AddWithValue(cmd, "@PrCode", SqlDbType.VarChar, PRCODE_SIZE, AbstractBaseModel.EvalSqlString(false, true, PrCode));
 								modified = true;
 								first = false;
 							}
@@ -367,9 +367,9 @@ namespace Zenlavo.Model.Common
 							// Only the four business columns are written; the Inserted and
 							// LastChanged values are read back afterwards by Refresh.
 							cmd.CommandText = @"INSERT INTO [dbo].[EC_TransitTime] ([SenderID],[Store],[PrCode],[PromiseDateAdjust]) VALUES (@SenderID,@Store,@PrCode,@PromiseDateAdjust)";
-							SqlHelper.AddWithValue(cmd, "@SenderID", SqlDbType.VarChar, 15, AbstractBaseModel.EvalSqlString(false, true, SenderID));
+							SqlHelper.AddWithValue(cmd, "@SenderID", SqlDbType.VarChar, SENDERID_SIZE, AbstractBaseModel.EvalSqlString(false, true, SenderID));
 							SqlHelper.AddWithValue(cmd, "@Store", Store);
-							SqlHelper.AddWithValue(cmd, "@PrCode", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, PrCode));
+							SqlHelper.AddWithValue(cmd, "@PrCode", SqlDbType.VarChar, PRCODE_SIZE, AbstractBaseModel.EvalSqlString(false, true, PrCode));
 							SqlHelper.AddWithValue(cmd, "@PromiseDateAdjust", PromiseDateAdjust);
 							SqlResponse rtn = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
 							res.AddResult(@"Save", rtn);

@@ -349,7 +349,7 @@ namespace Zenlavo.Model.Common {
                             }
                             if(this.Method!=this._method){
                                 cmd.CommandText += ((!first)?",":"") + "[Method]=@Method";
-                                SqlHelper.AddWithValue(cmd, "@Method", SqlDbType.VarChar, 100, EvalSqlString(false, false, this.Method));
+                                SqlHelper.AddWithValue(cmd, "@Method", SqlDbType.VarChar, METHOD_SIZE, EvalSqlString(false, false, this.Method));
                                 change = true;
                                 first=false;
                             }
@@ -361,49 +361,49 @@ namespace Zenlavo.Model.Common {
                             }
                             if(this.Description!=this._description){
                                 cmd.CommandText += ((!first)?",":"") + "[Description]=@Description";
-                                SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, 1000, EvalSqlString(false, false, this.Description));
+                                SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, EvalSqlString(false, false, this.Description));
                                 change = true;
                                 first=false;
                             }
                             if(this.DefaultNamespace!=this._defaultNamespace){
                                 cmd.CommandText += ((!first)?",":"") + "[DefaultNamespace]=@DefaultNamespace";
-                                SqlHelper.AddWithValue(cmd, "@DefaultNamespace", SqlDbType.VarChar, 1000, EvalSqlString(false, false, this.DefaultNamespace));
+                                SqlHelper.AddWithValue(cmd, "@DefaultNamespace", SqlDbType.VarChar, DEFAULTNAMESPACE_SIZE, EvalSqlString(false, false, this.DefaultNamespace));
                                 change = true;
                                 first=false;
                             }
                             if(this.InputSchema!=this._inputSchema){
                                 cmd.CommandText += ((!first)?",":"") + "[InputSchema]=@InputSchema";
-                                SqlHelper.AddWithValue(cmd, "@InputSchema", SqlDbType.VarChar, 250, EvalSqlString(false, false, this.InputSchema));
+                                SqlHelper.AddWithValue(cmd, "@InputSchema", SqlDbType.VarChar, INPUTSCHEMA_SIZE, EvalSqlString(false, false, this.InputSchema));
                                 change = true;
                                 first=false;
                             }
                             if(this.OutputSchema!=this._outputSchema){
                                 cmd.CommandText += ((!first)?",":"") + "[OutputSchema]=@OutputSchema";
-                                SqlHelper.AddWithValue(cmd, "@OutputSchema", SqlDbType.VarChar, 250, EvalSqlString(false, false, this.OutputSchema));
+                                SqlHelper.AddWithValue(cmd, "@OutputSchema", SqlDbType.VarChar, OUTPUTSCHEMA_SIZE, EvalSqlString(false, false, this.OutputSchema));
                                 change = true;
                                 first=false;
                             }
                             if(this.OutputSchemaLocaton!=this._outputSchemaLocaton){
                                 cmd.CommandText += ((!first)?",":"") + "[OutputSchemaLocaton]=@OutputSchemaLocaton";
-                                SqlHelper.AddWithValue(cmd, "@OutputSchemaLocaton", SqlDbType.VarChar, 250, EvalSqlString(false, false, this.OutputSchemaLocaton));
+                                SqlHelper.AddWithValue(cmd, "@OutputSchemaLocaton", SqlDbType.VarChar, OUTPUTSCHEMALOCATON_SIZE, EvalSqlString(false, false, this.OutputSchemaLocaton));
                                 change = true;
                                 first=false;
                             }
                             if(this.HTTPRequestPath!=this._hTTPRequestPath){
                                 cmd.CommandText += ((!first)?",":"") + "[HTTPRequestPath]=@HTTPRequestPath";
-                                SqlHelper.AddWithValue(cmd, "@HTTPRequestPath", SqlDbType.VarChar, 1000, EvalSqlString(false, false, this.HTTPRequestPath));
+                                SqlHelper.AddWithValue(cmd, "@HTTPRequestPath", SqlDbType.VarChar, HTTPREQUESTPATH_SIZE, EvalSqlString(false, false, this.HTTPRequestPath));
                                 change = true;
                                 first=false;
                             }
                             if(this.HTTPSRequestPath!=this._hTTPSRequestPath){
                                 cmd.CommandText += ((!first)?",":"") + "[HTTPSRequestPath]=@HTTPSRequestPath";
-                                SqlHelper.AddWithValue(cmd, "@HTTPSRequestPath", SqlDbType.VarChar, 1000, EvalSqlString(false, false, this.HTTPSRequestPath));
+                                SqlHelper.AddWithValue(cmd, "@HTTPSRequestPath", SqlDbType.VarChar, HTTPSREQUESTPATH_SIZE, EvalSqlString(false, false, this.HTTPSRequestPath));
                                 change = true;
                                 first=false;
                             }
                             if(this.MethodVersion!=this._methodVersion){
                                 cmd.CommandText += ((!first)?",":"") + "[MethodVersion]=@MethodVersion";
-                                SqlHelper.AddWithValue(cmd, "@MethodVersion", SqlDbType.VarChar, 10, EvalSqlString(false, false, this.MethodVersion));
+                                SqlHelper.AddWithValue(cmd, "@MethodVersion", SqlDbType.VarChar, METHODVERSION_SIZE, EvalSqlString(false, false, this.MethodVersion));
                                 change = true;
                                 first=false;
                             }
@@ -477,16 +477,16 @@ namespace Zenlavo.Model.Common {
                             // Refresh.
                             cmd.CommandText = "INSERT INTO [dbo].[EC_WebDiscover] ([WebSetupSeqNum],[Method],[Active],[Description],[DefaultNamespace],[InputSchema],[OutputSchema],[OutputSchemaLocaton],[HTTPRequestPath],[HTTPSRequestPath],[MethodVersion],[MethodDate],[AnonymousAccess],[ZENLAVOSupported]) VALUES (@WebSetupSeqNum,@Method,@Active,@Description,@DefaultNamespace,@InputSchema,@OutputSchema,@OutputSchemaLocaton,@HTTPRequestPath,@HTTPSRequestPath,@MethodVersion,@MethodDate,@AnonymousAccess,@ZENLAVOSupported)";
                             SqlHelper.AddWithValue(cmd, "@WebSetupSeqNum", this.WebSetupSeqNum);
-                            SqlHelper.AddWithValue(cmd, "@Method", SqlDbType.VarChar, 100, EvalSqlString(false, false, this.Method));
+                            SqlHelper.AddWithValue(cmd, "@Method", SqlDbType.VarChar, METHOD_SIZE, EvalSqlString(false, false, this.Method));
                             SqlHelper.AddWithValue(cmd, "@Active", this.Active);
-                            SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, 1000, EvalSqlString(false, false, this.Description));
-                            SqlHelper.AddWithValue(cmd, "@DefaultNamespace", SqlDbType.VarChar, 1000, EvalSqlString(false, false, this.DefaultNamespace));
-                            SqlHelper.AddWithValue(cmd, "@InputSchema", SqlDbType.VarChar, 250, EvalSqlString(false, false, this.InputSchema));
-                            SqlHelper.AddWithValue(cmd, "@OutputSchema", SqlDbType.VarChar, 250, EvalSqlString(false, false, this.OutputSchema));
-                            SqlHelper.AddWithValue(cmd, "@OutputSchemaLocaton", SqlDbType.VarChar, 250, EvalSqlString(false, false, this.OutputSchemaLocaton));
-                            SqlHelper.AddWithValue(cmd, "@HTTPRequestPath", SqlDbType.VarChar, 1000, EvalSqlString(false, false, this.HTTPRequestPath));
-                            SqlHelper.AddWithValue(cmd, "@HTTPSRequestPath", SqlDbType.VarChar, 1000, EvalSqlString(false, false, this.HTTPSRequestPath));
-                            SqlHelper.AddWithValue(cmd, "@MethodVersion", SqlDbType.VarChar, 10, EvalSqlString(false, false, this.MethodVersion));
+                            SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, EvalSqlString(false, false, this.Description));
+                            SqlHelper.AddWithValue(cmd, "@DefaultNamespace", SqlDbType.VarChar, DEFAULTNAMESPACE_SIZE, EvalSqlString(false, false, this.DefaultNamespace));
+                            SqlHelper.AddWithValue(cmd, "@InputSchema", SqlDbType.VarChar, INPUTSCHEMA_SIZE, EvalSqlString(false, false, this.InputSchema));
+                            SqlHelper.AddWithValue(cmd, "@OutputSchema", SqlDbType.VarChar, OUTPUTSCHEMA_SIZE, EvalSqlString(false, false, this.OutputSchema));
+                            SqlHelper.AddWithValue(cmd, "@OutputSchemaLocaton", SqlDbType.VarChar, OUTPUTSCHEMALOCATON_SIZE, EvalSqlString(false, false, this.OutputSchemaLocaton));
+                            SqlHelper.AddWithValue(cmd, "@HTTPRequestPath", SqlDbType.VarChar, HTTPREQUESTPATH_SIZE, EvalSqlString(false, false, this.HTTPRequestPath));
+                            SqlHelper.AddWithValue(cmd, "@HTTPSRequestPath", SqlDbType.VarChar, HTTPSREQUESTPATH_SIZE, EvalSqlString(false, false, this.HTTPSRequestPath));
+                            SqlHelper.AddWithValue(cmd, "@MethodVersion", SqlDbType.VarChar, METHODVERSION_SIZE, EvalSqlString(false, false, this.MethodVersion));
                             SqlHelper.AddWithValue(cmd, "@MethodDate", this.MethodDate);
                             SqlHelper.AddWithValue(cmd, "@AnonymousAccess", this.AnonymousAccess);
                             SqlHelper.AddWithValue(cmd, "@ZENLAVOSupported", this.ZENLAVOSupported);

@@ -198,7 +198,7 @@ namespace Zenlavo.Model.Common
 							if (WebRequest != _webRequest)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[WebRequest]=@WebRequest";
-								SqlHelper.AddWithValue(cmd, "@WebRequest", SqlDbType.VarChar, 8000, (object) EvalSqlString(false, true, WebRequest));
+								SqlHelper.AddWithValue(cmd, "@WebRequest", SqlDbType.VarChar, WEBREQUEST_SIZE, (object) EvalSqlString(false, true, WebRequest));
 								changesMade = true;
 								first = false;
 							}
@@ -262,7 +262,7 @@ namespace Zenlavo.Model.Common
 							// from the database on the following Refresh.
 							cmd.CommandText = "INSERT INTO [dbo].[EC_WebLogging] ([WebRequest],[WebResponse],[InsertDateTime]) VALUES (@WebRequest,@WebResponse,@InsertDateTime)";
 
-							SqlHelper.AddWithValue(cmd, "@WebRequest", SqlDbType.VarChar, 8000, (object) EvalSqlString(false, true, WebRequest));
+							SqlHelper.AddWithValue(cmd, "@WebRequest", SqlDbType.VarChar, WEBREQUEST_SIZE, (object) EvalSqlString(false, true, WebRequest));
 							SqlHelper.AddWithValue(cmd, "@WebResponse", SqlDbType.VarChar, -1, (object) EvalSqlString(true, true, WebResponse));
 							SqlHelper.AddWithValue(cmd, "@InsertDateTime", InsertDateTime);
 							SqlResponse sr = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);

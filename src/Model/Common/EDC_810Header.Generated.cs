@@ -1127,7 +1127,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[SenderID_Qualifier]=@SenderID_Qualifier";
-								SqlHelper.AddWithValue(cmd,"@SenderID_Qualifier", SqlDbType.VarChar,2 ,AbstractBaseModel.EvalSqlString(false,true,SenderID_Qualifier));
+								SqlHelper.AddWithValue(cmd,"@SenderID_Qualifier", SqlDbType.VarChar,SENDERID_QUALIFIER_SIZE ,AbstractBaseModel.EvalSqlString(false,true,SenderID_Qualifier));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1136,7 +1136,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[SenderID]=@SenderID";
-								SqlHelper.AddWithValue(cmd,"@SenderID", SqlDbType.VarChar,15 ,AbstractBaseModel.EvalSqlString(false,true,SenderID));
+								SqlHelper.AddWithValue(cmd,"@SenderID", SqlDbType.VarChar,SENDERID_SIZE ,AbstractBaseModel.EvalSqlString(false,true,SenderID));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1145,7 +1145,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[ReceiverID_Qualifier]=@ReceiverID_Qualifier";
-								SqlHelper.AddWithValue(cmd,"@ReceiverID_Qualifier", SqlDbType.VarChar,2 ,AbstractBaseModel.EvalSqlString(false,true,ReceiverID_Qualifier));
+								SqlHelper.AddWithValue(cmd,"@ReceiverID_Qualifier", SqlDbType.VarChar,RECEIVERID_QUALIFIER_SIZE ,AbstractBaseModel.EvalSqlString(false,true,ReceiverID_Qualifier));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1154,7 +1154,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[ReceiverID]=@ReceiverID";
-								SqlHelper.AddWithValue(cmd,"@ReceiverID", SqlDbType.VarChar,15 ,AbstractBaseModel.EvalSqlString(false,true,ReceiverID));
+								SqlHelper.AddWithValue(cmd,"@ReceiverID", SqlDbType.VarChar,RECEIVERID_SIZE ,AbstractBaseModel.EvalSqlString(false,true,ReceiverID));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1163,7 +1163,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[InterChangeControlNum]=@InterChangeControlNum";
-								SqlHelper.AddWithValue(cmd,"@InterChangeControlNum", SqlDbType.VarChar,9 ,AbstractBaseModel.EvalSqlString(false,true,InterChangeControlNum));
+								SqlHelper.AddWithValue(cmd,"@InterChangeControlNum", SqlDbType.VarChar,INTERCHANGECONTROLNUM_SIZE ,AbstractBaseModel.EvalSqlString(false,true,InterChangeControlNum));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1172,7 +1172,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[GroupControlNum]=@GroupControlNum";
-								SqlHelper.AddWithValue(cmd,"@GroupControlNum", SqlDbType.VarChar,9 ,AbstractBaseModel.EvalSqlString(false,true,GroupControlNum));
+								SqlHelper.AddWithValue(cmd,"@GroupControlNum", SqlDbType.VarChar,GROUPCONTROLNUM_SIZE ,AbstractBaseModel.EvalSqlString(false,true,GroupControlNum));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1181,7 +1181,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[TransactionSetControlNum]=@TransactionSetControlNum";
-								SqlHelper.AddWithValue(cmd,"@TransactionSetControlNum", SqlDbType.VarChar,9 ,AbstractBaseModel.EvalSqlString(false,true,TransactionSetControlNum));
+								SqlHelper.AddWithValue(cmd,"@TransactionSetControlNum", SqlDbType.VarChar,TRANSACTIONSETCONTROLNUM_SIZE ,AbstractBaseModel.EvalSqlString(false,true,TransactionSetControlNum));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1190,7 +1190,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[BIG_1]=@BIG_1";
-								SqlHelper.AddWithValue(cmd,"@BIG_1", SqlDbType.VarChar,8 ,AbstractBaseModel.EvalSqlString(false,true,BIG_1));
+								SqlHelper.AddWithValue(cmd,"@BIG_1", SqlDbType.VarChar,BIG_1_SIZE ,AbstractBaseModel.EvalSqlString(false,true,BIG_1));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1199,7 +1199,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[BIG_2]=@BIG_2";
-								SqlHelper.AddWithValue(cmd,"@BIG_2", SqlDbType.VarChar,22 ,AbstractBaseModel.EvalSqlString(false,true,BIG_2));
+								SqlHelper.AddWithValue(cmd,"@BIG_2", SqlDbType.VarChar,BIG_2_SIZE ,AbstractBaseModel.EvalSqlString(false,true,BIG_2));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1208,7 +1208,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[BIG_3]=@BIG_3";
-								SqlHelper.AddWithValue(cmd,"@BIG_3", SqlDbType.VarChar,8 ,AbstractBaseModel.EvalSqlString(false,true,BIG_3));
+								SqlHelper.AddWithValue(cmd,"@BIG_3", SqlDbType.VarChar,BIG_3_SIZE ,AbstractBaseModel.EvalSqlString(false,true,BIG_3));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1217,7 +1217,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[BIG_4]=@BIG_4";
-								SqlHelper.AddWithValue(cmd,"@BIG_4", SqlDbType.VarChar,12 ,AbstractBaseModel.EvalSqlString(false,true,BIG_4));
+								SqlHelper.AddWithValue(cmd,"@BIG_4", SqlDbType.VarChar,BIG_4_SIZE ,AbstractBaseModel.EvalSqlString(false,true,BIG_4));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1226,7 +1226,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[BIG_7]=@BIG_7";
-								SqlHelper.AddWithValue(cmd,"@BIG_7", SqlDbType.VarChar,2 ,AbstractBaseModel.EvalSqlString(false,true,BIG_7));
+								SqlHelper.AddWithValue(cmd,"@BIG_7", SqlDbType.VarChar,BIG_7_SIZE ,AbstractBaseModel.EvalSqlString(false,true,BIG_7));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1235,7 +1235,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[CUR_1]=@CUR_1";
-								SqlHelper.AddWithValue(cmd,"@CUR_1", SqlDbType.VarChar,2 ,AbstractBaseModel.EvalSqlString(false,true,CUR_1));
+								SqlHelper.AddWithValue(cmd,"@CUR_1", SqlDbType.VarChar,CUR_1_SIZE ,AbstractBaseModel.EvalSqlString(false,true,CUR_1));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1244,7 +1244,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[CUR_2]=@CUR_2";
-								SqlHelper.AddWithValue(cmd,"@CUR_2", SqlDbType.VarChar,3 ,AbstractBaseModel.EvalSqlString(false,true,CUR_2));
+								SqlHelper.AddWithValue(cmd,"@CUR_2", SqlDbType.VarChar,CUR_2_SIZE ,AbstractBaseModel.EvalSqlString(false,true,CUR_2));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1253,7 +1253,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[REF_1_ManNum]=@REF_1_ManNum";
-								SqlHelper.AddWithValue(cmd,"@REF_1_ManNum", SqlDbType.VarChar,2 ,AbstractBaseModel.EvalSqlString(false,true,REF_1_ManNum));
+								SqlHelper.AddWithValue(cmd,"@REF_1_ManNum", SqlDbType.VarChar,REF_1_MANNUM_SIZE ,AbstractBaseModel.EvalSqlString(false,true,REF_1_ManNum));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1262,7 +1262,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[REF_2_ManNum]=@REF_2_ManNum";
-								SqlHelper.AddWithValue(cmd,"@REF_2_ManNum", SqlDbType.VarChar,30 ,AbstractBaseModel.EvalSqlString(false,true,REF_2_ManNum));
+								SqlHelper.AddWithValue(cmd,"@REF_2_ManNum", SqlDbType.VarChar,REF_2_MANNUM_SIZE ,AbstractBaseModel.EvalSqlString(false,true,REF_2_ManNum));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1271,7 +1271,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[REF_1_BOL]=@REF_1_BOL";
-								SqlHelper.AddWithValue(cmd,"@REF_1_BOL", SqlDbType.VarChar,2 ,AbstractBaseModel.EvalSqlString(false,true,REF_1_BOL));
+								SqlHelper.AddWithValue(cmd,"@REF_1_BOL", SqlDbType.VarChar,REF_1_BOL_SIZE ,AbstractBaseModel.EvalSqlString(false,true,REF_1_BOL));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1280,7 +1280,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[REF_2_BOL]=@REF_2_BOL";
-								SqlHelper.AddWithValue(cmd,"@REF_2_BOL", SqlDbType.VarChar,30 ,AbstractBaseModel.EvalSqlString(false,true,REF_2_BOL));
+								SqlHelper.AddWithValue(cmd,"@REF_2_BOL", SqlDbType.VarChar,REF_2_BOL_SIZE ,AbstractBaseModel.EvalSqlString(false,true,REF_2_BOL));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1289,7 +1289,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[REF_1_DelOrder]=@REF_1_DelOrder";
-								SqlHelper.AddWithValue(cmd,"@REF_1_DelOrder", SqlDbType.VarChar,2 ,AbstractBaseModel.EvalSqlString(false,true,REF_1_DelOrder));
+								SqlHelper.AddWithValue(cmd,"@REF_1_DelOrder", SqlDbType.VarChar,REF_1_DELORDER_SIZE ,AbstractBaseModel.EvalSqlString(false,true,REF_1_DelOrder));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1298,7 +1298,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[REF_2_DelOrder]=@REF_2_DelOrder";
-								SqlHelper.AddWithValue(cmd,"@REF_2_DelOrder", SqlDbType.VarChar,30 ,AbstractBaseModel.EvalSqlString(false,true,REF_2_DelOrder));
+								SqlHelper.AddWithValue(cmd,"@REF_2_DelOrder", SqlDbType.VarChar,REF_2_DELORDER_SIZE ,AbstractBaseModel.EvalSqlString(false,true,REF_2_DelOrder));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1307,7 +1307,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[REF_1_OrgInvDate]=@REF_1_OrgInvDate";
-								SqlHelper.AddWithValue(cmd,"@REF_1_OrgInvDate", SqlDbType.VarChar,2 ,AbstractBaseModel.EvalSqlString(false,true,REF_1_OrgInvDate));
+								SqlHelper.AddWithValue(cmd,"@REF_1_OrgInvDate", SqlDbType.VarChar,REF_1_ORGINVDATE_SIZE ,AbstractBaseModel.EvalSqlString(false,true,REF_1_OrgInvDate));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1316,7 +1316,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[REF_2_OrgInvDate]=@REF_2_OrgInvDate";
-								SqlHelper.AddWithValue(cmd,"@REF_2_OrgInvDate", SqlDbType.VarChar,30 ,AbstractBaseModel.EvalSqlString(false,true,REF_2_OrgInvDate));
+								SqlHelper.AddWithValue(cmd,"@REF_2_OrgInvDate", SqlDbType.VarChar,REF_2_ORGINVDATE_SIZE ,AbstractBaseModel.EvalSqlString(false,true,REF_2_OrgInvDate));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1325,7 +1325,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[REF_1_OrgInvNum]=@REF_1_OrgInvNum";
-								SqlHelper.AddWithValue(cmd,"@REF_1_OrgInvNum", SqlDbType.VarChar,2 ,AbstractBaseModel.EvalSqlString(false,true,REF_1_OrgInvNum));
+								SqlHelper.AddWithValue(cmd,"@REF_1_OrgInvNum", SqlDbType.VarChar,REF_1_ORGINVNUM_SIZE ,AbstractBaseModel.EvalSqlString(false,true,REF_1_OrgInvNum));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1334,7 +1334,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[REF_2_OrgInvNum]=@REF_2_OrgInvNum";
-								SqlHelper.AddWithValue(cmd,"@REF_2_OrgInvNum", SqlDbType.VarChar,30 ,AbstractBaseModel.EvalSqlString(false,true,REF_2_OrgInvNum));
+								SqlHelper.AddWithValue(cmd,"@REF_2_OrgInvNum", SqlDbType.VarChar,REF_2_ORGINVNUM_SIZE ,AbstractBaseModel.EvalSqlString(false,true,REF_2_OrgInvNum));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1343,7 +1343,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[REF_1_Acct]=@REF_1_Acct";
-								SqlHelper.AddWithValue(cmd,"@REF_1_Acct", SqlDbType.VarChar,2 ,AbstractBaseModel.EvalSqlString(false,true,REF_1_Acct));
+								SqlHelper.AddWithValue(cmd,"@REF_1_Acct", SqlDbType.VarChar,REF_1_ACCT_SIZE ,AbstractBaseModel.EvalSqlString(false,true,REF_1_Acct));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1352,7 +1352,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[REF_2_Acct]=@REF_2_Acct";
-								SqlHelper.AddWithValue(cmd,"@REF_2_Acct", SqlDbType.VarChar,30 ,AbstractBaseModel.EvalSqlString(false,true,REF_2_Acct));
+								SqlHelper.AddWithValue(cmd,"@REF_2_Acct", SqlDbType.VarChar,REF_2_ACCT_SIZE ,AbstractBaseModel.EvalSqlString(false,true,REF_2_Acct));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1361,7 +1361,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[REF_1_Div]=@REF_1_Div";
-								SqlHelper.AddWithValue(cmd,"@REF_1_Div", SqlDbType.VarChar,2 ,AbstractBaseModel.EvalSqlString(false,true,REF_1_Div));
+								SqlHelper.AddWithValue(cmd,"@REF_1_Div", SqlDbType.VarChar,REF_1_DIV_SIZE ,AbstractBaseModel.EvalSqlString(false,true,REF_1_Div));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1370,7 +1370,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[REF_2_Div]=@REF_2_Div";
-								SqlHelper.AddWithValue(cmd,"@REF_2_Div", SqlDbType.VarChar,30 ,AbstractBaseModel.EvalSqlString(false,true,REF_2_Div));
+								SqlHelper.AddWithValue(cmd,"@REF_2_Div", SqlDbType.VarChar,REF_2_DIV_SIZE ,AbstractBaseModel.EvalSqlString(false,true,REF_2_Div));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1379,7 +1379,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[REF_1_VendNum]=@REF_1_VendNum";
-								SqlHelper.AddWithValue(cmd,"@REF_1_VendNum", SqlDbType.VarChar,2 ,AbstractBaseModel.EvalSqlString(false,true,REF_1_VendNum));
+								SqlHelper.AddWithValue(cmd,"@REF_1_VendNum", SqlDbType.VarChar,REF_1_VENDNUM_SIZE ,AbstractBaseModel.EvalSqlString(false,true,REF_1_VendNum));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1388,7 +1388,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[REF_2_VendNum]=@REF_2_VendNum";
-								SqlHelper.AddWithValue(cmd,"@REF_2_VendNum", SqlDbType.VarChar,30 ,AbstractBaseModel.EvalSqlString(false,true,REF_2_VendNum));
+								SqlHelper.AddWithValue(cmd,"@REF_2_VendNum", SqlDbType.VarChar,REF_2_VENDNUM_SIZE ,AbstractBaseModel.EvalSqlString(false,true,REF_2_VendNum));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1397,7 +1397,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[REF_1_Depart]=@REF_1_Depart";
-								SqlHelper.AddWithValue(cmd,"@REF_1_Depart", SqlDbType.VarChar,2 ,AbstractBaseModel.EvalSqlString(false,true,REF_1_Depart));
+								SqlHelper.AddWithValue(cmd,"@REF_1_Depart", SqlDbType.VarChar,REF_1_DEPART_SIZE ,AbstractBaseModel.EvalSqlString(false,true,REF_1_Depart));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1406,7 +1406,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[REF_2_Depart]=@REF_2_Depart";
-								SqlHelper.AddWithValue(cmd,"@REF_2_Depart", SqlDbType.VarChar,30 ,AbstractBaseModel.EvalSqlString(false,true,REF_2_Depart));
+								SqlHelper.AddWithValue(cmd,"@REF_2_Depart", SqlDbType.VarChar,REF_2_DEPART_SIZE ,AbstractBaseModel.EvalSqlString(false,true,REF_2_Depart));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1415,7 +1415,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[N1_1_BuyGroup]=@N1_1_BuyGroup";
-								SqlHelper.AddWithValue(cmd,"@N1_1_BuyGroup", SqlDbType.VarChar,2 ,AbstractBaseModel.EvalSqlString(false,true,N1_1_BuyGroup));
+								SqlHelper.AddWithValue(cmd,"@N1_1_BuyGroup", SqlDbType.VarChar,N1_1_BUYGROUP_SIZE ,AbstractBaseModel.EvalSqlString(false,true,N1_1_BuyGroup));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1424,7 +1424,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[N1_2_BuyGroup]=@N1_2_BuyGroup";
-								SqlHelper.AddWithValue(cmd,"@N1_2_BuyGroup", SqlDbType.VarChar,30 ,AbstractBaseModel.EvalSqlString(false,true,N1_2_BuyGroup));
+								SqlHelper.AddWithValue(cmd,"@N1_2_BuyGroup", SqlDbType.VarChar,N1_2_BUYGROUP_SIZE ,AbstractBaseModel.EvalSqlString(false,true,N1_2_BuyGroup));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1433,7 +1433,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[N1_1_BillTo]=@N1_1_BillTo";
-								SqlHelper.AddWithValue(cmd,"@N1_1_BillTo", SqlDbType.VarChar,2 ,AbstractBaseModel.EvalSqlString(false,true,N1_1_BillTo));
+								SqlHelper.AddWithValue(cmd,"@N1_1_BillTo", SqlDbType.VarChar,N1_1_BILLTO_SIZE ,AbstractBaseModel.EvalSqlString(false,true,N1_1_BillTo));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1442,7 +1442,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[N1_2_BillTo]=@N1_2_BillTo";
-								SqlHelper.AddWithValue(cmd,"@N1_2_BillTo", SqlDbType.VarChar,60 ,AbstractBaseModel.EvalSqlString(false,true,N1_2_BillTo));
+								SqlHelper.AddWithValue(cmd,"@N1_2_BillTo", SqlDbType.VarChar,N1_2_BILLTO_SIZE ,AbstractBaseModel.EvalSqlString(false,true,N1_2_BillTo));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1451,7 +1451,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[N1_3_BillTo]=@N1_3_BillTo";
-								SqlHelper.AddWithValue(cmd,"@N1_3_BillTo", SqlDbType.VarChar,2 ,AbstractBaseModel.EvalSqlString(false,true,N1_3_BillTo));
+								SqlHelper.AddWithValue(cmd,"@N1_3_BillTo", SqlDbType.VarChar,N1_3_BILLTO_SIZE ,AbstractBaseModel.EvalSqlString(false,true,N1_3_BillTo));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1460,7 +1460,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[N1_4_BillTo]=@N1_4_BillTo";
-								SqlHelper.AddWithValue(cmd,"@N1_4_BillTo", SqlDbType.VarChar,4 ,AbstractBaseModel.EvalSqlString(false,true,N1_4_BillTo));
+								SqlHelper.AddWithValue(cmd,"@N1_4_BillTo", SqlDbType.VarChar,N1_4_BILLTO_SIZE ,AbstractBaseModel.EvalSqlString(false,true,N1_4_BillTo));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1469,7 +1469,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[N3_1_BillTo]=@N3_1_BillTo";
-								SqlHelper.AddWithValue(cmd,"@N3_1_BillTo", SqlDbType.VarChar,55 ,AbstractBaseModel.EvalSqlString(false,true,N3_1_BillTo));
+								SqlHelper.AddWithValue(cmd,"@N3_1_BillTo", SqlDbType.VarChar,N3_1_BILLTO_SIZE ,AbstractBaseModel.EvalSqlString(false,true,N3_1_BillTo));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1478,7 +1478,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[N3_2_BillTo]=@N3_2_BillTo";
-								SqlHelper.AddWithValue(cmd,"@N3_2_BillTo", SqlDbType.VarChar,55 ,AbstractBaseModel.EvalSqlString(false,true,N3_2_BillTo));
+								SqlHelper.AddWithValue(cmd,"@N3_2_BillTo", SqlDbType.VarChar,N3_2_BILLTO_SIZE ,AbstractBaseModel.EvalSqlString(false,true,N3_2_BillTo));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1487,7 +1487,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[N4_1_BillTo]=@N4_1_BillTo";
-								SqlHelper.AddWithValue(cmd,"@N4_1_BillTo", SqlDbType.VarChar,30 ,AbstractBaseModel.EvalSqlString(false,true,N4_1_BillTo));
+								SqlHelper.AddWithValue(cmd,"@N4_1_BillTo", SqlDbType.VarChar,N4_1_BILLTO_SIZE ,AbstractBaseModel.EvalSqlString(false,true,N4_1_BillTo));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1496,7 +1496,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[N4_2_BillTo]=@N4_2_BillTo";
-								SqlHelper.AddWithValue(cmd,"@N4_2_BillTo", SqlDbType.VarChar,2 ,AbstractBaseModel.EvalSqlString(false,true,N4_2_BillTo));
+								SqlHelper.AddWithValue(cmd,"@N4_2_BillTo", SqlDbType.VarChar,N4_2_BILLTO_SIZE ,AbstractBaseModel.EvalSqlString(false,true,N4_2_BillTo));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1505,7 +1505,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[N4_3_BillTo]=@N4_3_BillTo";
-								SqlHelper.AddWithValue(cmd,"@N4_3_BillTo", SqlDbType.VarChar,15 ,AbstractBaseModel.EvalSqlString(false,true,N4_3_BillTo));
+								SqlHelper.AddWithValue(cmd,"@N4_3_BillTo", SqlDbType.VarChar,N4_3_BILLTO_SIZE ,AbstractBaseModel.EvalSqlString(false,true,N4_3_BillTo));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1514,7 +1514,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[PER_1_Order]=@PER_1_Order";
-								SqlHelper.AddWithValue(cmd,"@PER_1_Order", SqlDbType.VarChar,2 ,AbstractBaseModel.EvalSqlString(false,true,PER_1_Order));
+								SqlHelper.AddWithValue(cmd,"@PER_1_Order", SqlDbType.VarChar,PER_1_ORDER_SIZE ,AbstractBaseModel.EvalSqlString(false,true,PER_1_Order));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1523,7 +1523,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[PER_2_Order]=@PER_2_Order";
-								SqlHelper.AddWithValue(cmd,"@PER_2_Order", SqlDbType.VarChar,60 ,AbstractBaseModel.EvalSqlString(false,true,PER_2_Order));
+								SqlHelper.AddWithValue(cmd,"@PER_2_Order", SqlDbType.VarChar,PER_2_ORDER_SIZE ,AbstractBaseModel.EvalSqlString(false,true,PER_2_Order));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1532,7 +1532,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[PER_3_Order]=@PER_3_Order";
-								SqlHelper.AddWithValue(cmd,"@PER_3_Order", SqlDbType.VarChar,2 ,AbstractBaseModel.EvalSqlString(false,true,PER_3_Order));
+								SqlHelper.AddWithValue(cmd,"@PER_3_Order", SqlDbType.VarChar,PER_3_ORDER_SIZE ,AbstractBaseModel.EvalSqlString(false,true,PER_3_Order));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1541,7 +1541,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[PER_4_Order]=@PER_4_Order";
-								SqlHelper.AddWithValue(cmd,"@PER_4_Order", SqlDbType.VarChar,80 ,AbstractBaseModel.EvalSqlString(false,true,PER_4_Order));
+								SqlHelper.AddWithValue(cmd,"@PER_4_Order", SqlDbType.VarChar,PER_4_ORDER_SIZE ,AbstractBaseModel.EvalSqlString(false,true,PER_4_Order));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1550,7 +1550,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[N1_1_ShipTo]=@N1_1_ShipTo";
-								SqlHelper.AddWithValue(cmd,"@N1_1_ShipTo", SqlDbType.VarChar,2 ,AbstractBaseModel.EvalSqlString(false,true,N1_1_ShipTo));
+								SqlHelper.AddWithValue(cmd,"@N1_1_ShipTo", SqlDbType.VarChar,N1_1_SHIPTO_SIZE ,AbstractBaseModel.EvalSqlString(false,true,N1_1_ShipTo));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1559,7 +1559,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[N1_2_ShipTo]=@N1_2_ShipTo";
-								SqlHelper.AddWithValue(cmd,"@N1_2_ShipTo", SqlDbType.VarChar,60 ,AbstractBaseModel.EvalSqlString(false,true,N1_2_ShipTo));
+								SqlHelper.AddWithValue(cmd,"@N1_2_ShipTo", SqlDbType.VarChar,N1_2_SHIPTO_SIZE ,AbstractBaseModel.EvalSqlString(false,true,N1_2_ShipTo));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1568,7 +1568,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[N3_1_ShipTo]=@N3_1_ShipTo";
-								SqlHelper.AddWithValue(cmd,"@N3_1_ShipTo", SqlDbType.VarChar,55 ,AbstractBaseModel.EvalSqlString(false,true,N3_1_ShipTo));
+								SqlHelper.AddWithValue(cmd,"@N3_1_ShipTo", SqlDbType.VarChar,N3_1_SHIPTO_SIZE ,AbstractBaseModel.EvalSqlString(false,true,N3_1_ShipTo));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1577,7 +1577,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[N3_2_ShipTo]=@N3_2_ShipTo";
-								SqlHelper.AddWithValue(cmd,"@N3_2_ShipTo", SqlDbType.VarChar,55 ,AbstractBaseModel.EvalSqlString(false,true,N3_2_ShipTo));
+								SqlHelper.AddWithValue(cmd,"@N3_2_ShipTo", SqlDbType.VarChar,N3_2_SHIPTO_SIZE ,AbstractBaseModel.EvalSqlString(false,true,N3_2_ShipTo));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1586,7 +1586,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[N4_1_ShipTo]=@N4_1_ShipTo";
-								SqlHelper.AddWithValue(cmd,"@N4_1_ShipTo", SqlDbType.VarChar,30 ,AbstractBaseModel.EvalSqlString(false,true,N4_1_ShipTo));
+								SqlHelper.AddWithValue(cmd,"@N4_1_ShipTo", SqlDbType.VarChar,N4_1_SHIPTO_SIZE ,AbstractBaseModel.EvalSqlString(false,true,N4_1_ShipTo));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1595,7 +1595,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[N4_2_ShipTo]=@N4_2_ShipTo";
-								SqlHelper.AddWithValue(cmd,"@N4_2_ShipTo", SqlDbType.VarChar,2 ,AbstractBaseModel.EvalSqlString(false,true,N4_2_ShipTo));
+								SqlHelper.AddWithValue(cmd,"@N4_2_ShipTo", SqlDbType.VarChar,N4_2_SHIPTO_SIZE ,AbstractBaseModel.EvalSqlString(false,true,N4_2_ShipTo));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1604,7 +1604,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[N4_3_ShipTo]=@N4_3_ShipTo";
-								SqlHelper.AddWithValue(cmd,"@N4_3_ShipTo", SqlDbType.VarChar,15 ,AbstractBaseModel.EvalSqlString(false,true,N4_3_ShipTo));
+								SqlHelper.AddWithValue(cmd,"@N4_3_ShipTo", SqlDbType.VarChar,N4_3_SHIPTO_SIZE ,AbstractBaseModel.EvalSqlString(false,true,N4_3_ShipTo));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1613,7 +1613,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[N1_1_OrderBy]=@N1_1_OrderBy";
-								SqlHelper.AddWithValue(cmd,"@N1_1_OrderBy", SqlDbType.VarChar,2 ,AbstractBaseModel.EvalSqlString(false,true,N1_1_OrderBy));
+								SqlHelper.AddWithValue(cmd,"@N1_1_OrderBy", SqlDbType.VarChar,N1_1_ORDERBY_SIZE ,AbstractBaseModel.EvalSqlString(false,true,N1_1_OrderBy));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1622,7 +1622,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[N1_2_OrderBy]=@N1_2_OrderBy";
-								SqlHelper.AddWithValue(cmd,"@N1_2_OrderBy", SqlDbType.VarChar,60 ,AbstractBaseModel.EvalSqlString(false,true,N1_2_OrderBy));
+								SqlHelper.AddWithValue(cmd,"@N1_2_OrderBy", SqlDbType.VarChar,N1_2_ORDERBY_SIZE ,AbstractBaseModel.EvalSqlString(false,true,N1_2_OrderBy));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1631,7 +1631,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[PER_1_Delivery]=@PER_1_Delivery";
-								SqlHelper.AddWithValue(cmd,"@PER_1_Delivery", SqlDbType.VarChar,2 ,AbstractBaseModel.EvalSqlString(false,true,PER_1_Delivery));
+								SqlHelper.AddWithValue(cmd,"@PER_1_Delivery", SqlDbType.VarChar,PER_1_DELIVERY_SIZE ,AbstractBaseModel.EvalSqlString(false,true,PER_1_Delivery));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1640,7 +1640,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[PER_2_Delivery]=@PER_2_Delivery";
-								SqlHelper.AddWithValue(cmd,"@PER_2_Delivery", SqlDbType.VarChar,60 ,AbstractBaseModel.EvalSqlString(false,true,PER_2_Delivery));
+								SqlHelper.AddWithValue(cmd,"@PER_2_Delivery", SqlDbType.VarChar,PER_2_DELIVERY_SIZE ,AbstractBaseModel.EvalSqlString(false,true,PER_2_Delivery));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1649,7 +1649,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[PER_3_Delivery]=@PER_3_Delivery";
-								SqlHelper.AddWithValue(cmd,"@PER_3_Delivery", SqlDbType.VarChar,2 ,AbstractBaseModel.EvalSqlString(false,true,PER_3_Delivery));
+								SqlHelper.AddWithValue(cmd,"@PER_3_Delivery", SqlDbType.VarChar,PER_3_DELIVERY_SIZE ,AbstractBaseModel.EvalSqlString(false,true,PER_3_Delivery));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1658,7 +1658,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[PER_4_Delivery]=@PER_4_Delivery";
-								SqlHelper.AddWithValue(cmd,"@PER_4_Delivery", SqlDbType.VarChar,80 ,AbstractBaseModel.EvalSqlString(false,true,PER_4_Delivery));
+								SqlHelper.AddWithValue(cmd,"@PER_4_Delivery", SqlDbType.VarChar,PER_4_DELIVERY_SIZE ,AbstractBaseModel.EvalSqlString(false,true,PER_4_Delivery));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1667,7 +1667,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[N1_1_RemitTo]=@N1_1_RemitTo";
-								SqlHelper.AddWithValue(cmd,"@N1_1_RemitTo", SqlDbType.VarChar,2 ,AbstractBaseModel.EvalSqlString(false,true,N1_1_RemitTo));
+								SqlHelper.AddWithValue(cmd,"@N1_1_RemitTo", SqlDbType.VarChar,N1_1_REMITTO_SIZE ,AbstractBaseModel.EvalSqlString(false,true,N1_1_RemitTo));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1676,7 +1676,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[N1_2_RemitTo]=@N1_2_RemitTo";
-								SqlHelper.AddWithValue(cmd,"@N1_2_RemitTo", SqlDbType.VarChar,60 ,AbstractBaseModel.EvalSqlString(false,true,N1_2_RemitTo));
+								SqlHelper.AddWithValue(cmd,"@N1_2_RemitTo", SqlDbType.VarChar,N1_2_REMITTO_SIZE ,AbstractBaseModel.EvalSqlString(false,true,N1_2_RemitTo));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1685,7 +1685,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[N3_1_RemitTo]=@N3_1_RemitTo";
-								SqlHelper.AddWithValue(cmd,"@N3_1_RemitTo", SqlDbType.VarChar,55 ,AbstractBaseModel.EvalSqlString(false,true,N3_1_RemitTo));
+								SqlHelper.AddWithValue(cmd,"@N3_1_RemitTo", SqlDbType.VarChar,N3_1_REMITTO_SIZE ,AbstractBaseModel.EvalSqlString(false,true,N3_1_RemitTo));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1694,7 +1694,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[N3_2_RemitTo]=@N3_2_RemitTo";
-								SqlHelper.AddWithValue(cmd,"@N3_2_RemitTo", SqlDbType.VarChar,55 ,AbstractBaseModel.EvalSqlString(false,true,N3_2_RemitTo));
+								SqlHelper.AddWithValue(cmd,"@N3_2_RemitTo", SqlDbType.VarChar,N3_2_REMITTO_SIZE ,AbstractBaseModel.EvalSqlString(false,true,N3_2_RemitTo));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1703,7 +1703,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[N4_1_RemitTo]=@N4_1_RemitTo";
-								SqlHelper.AddWithValue(cmd,"@N4_1_RemitTo", SqlDbType.VarChar,30 ,AbstractBaseModel.EvalSqlString(false,true,N4_1_RemitTo));
+								SqlHelper.AddWithValue(cmd,"@N4_1_RemitTo", SqlDbType.VarChar,N4_1_REMITTO_SIZE ,AbstractBaseModel.EvalSqlString(false,true,N4_1_RemitTo));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1712,7 +1712,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[N4_2_RemitTo]=@N4_2_RemitTo";
-								SqlHelper.AddWithValue(cmd,"@N4_2_RemitTo", SqlDbType.VarChar,2 ,AbstractBaseModel.EvalSqlString(false,true,N4_2_RemitTo));
+								SqlHelper.AddWithValue(cmd,"@N4_2_RemitTo", SqlDbType.VarChar,N4_2_REMITTO_SIZE ,AbstractBaseModel.EvalSqlString(false,true,N4_2_RemitTo));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1721,7 +1721,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[N4_3_RemitTo]=@N4_3_RemitTo";
-								SqlHelper.AddWithValue(cmd,"@N4_3_RemitTo", SqlDbType.VarChar,15 ,AbstractBaseModel.EvalSqlString(false,true,N4_3_RemitTo));
+								SqlHelper.AddWithValue(cmd,"@N4_3_RemitTo", SqlDbType.VarChar,N4_3_REMITTO_SIZE ,AbstractBaseModel.EvalSqlString(false,true,N4_3_RemitTo));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1730,7 +1730,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[DTM_1_ShipDate]=@DTM_1_ShipDate";
-								SqlHelper.AddWithValue(cmd,"@DTM_1_ShipDate", SqlDbType.VarChar,3 ,AbstractBaseModel.EvalSqlString(false,true,DTM_1_ShipDate));
+								SqlHelper.AddWithValue(cmd,"@DTM_1_ShipDate", SqlDbType.VarChar,DTM_1_SHIPDATE_SIZE ,AbstractBaseModel.EvalSqlString(false,true,DTM_1_ShipDate));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1739,7 +1739,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[DTM_2_ShipDate]=@DTM_2_ShipDate";
-								SqlHelper.AddWithValue(cmd,"@DTM_2_ShipDate", SqlDbType.VarChar,8 ,AbstractBaseModel.EvalSqlString(false,true,DTM_2_ShipDate));
+								SqlHelper.AddWithValue(cmd,"@DTM_2_ShipDate", SqlDbType.VarChar,DTM_2_SHIPDATE_SIZE ,AbstractBaseModel.EvalSqlString(false,true,DTM_2_ShipDate));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1748,7 +1748,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[FOB_1]=@FOB_1";
-								SqlHelper.AddWithValue(cmd,"@FOB_1", SqlDbType.VarChar,2 ,AbstractBaseModel.EvalSqlString(false,true,FOB_1));
+								SqlHelper.AddWithValue(cmd,"@FOB_1", SqlDbType.VarChar,FOB_1_SIZE ,AbstractBaseModel.EvalSqlString(false,true,FOB_1));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1757,7 +1757,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[FOB_2]=@FOB_2";
-								SqlHelper.AddWithValue(cmd,"@FOB_2", SqlDbType.VarChar,2 ,AbstractBaseModel.EvalSqlString(false,true,FOB_2));
+								SqlHelper.AddWithValue(cmd,"@FOB_2", SqlDbType.VarChar,FOB_2_SIZE ,AbstractBaseModel.EvalSqlString(false,true,FOB_2));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1766,7 +1766,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[FOB_3]=@FOB_3";
-								SqlHelper.AddWithValue(cmd,"@FOB_3", SqlDbType.VarChar,80 ,AbstractBaseModel.EvalSqlString(false,true,FOB_3));
+								SqlHelper.AddWithValue(cmd,"@FOB_3", SqlDbType.VarChar,FOB_3_SIZE ,AbstractBaseModel.EvalSqlString(false,true,FOB_3));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1811,7 +1811,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[CAD_1]=@CAD_1";
-								SqlHelper.AddWithValue(cmd,"@CAD_1", SqlDbType.VarChar,2 ,AbstractBaseModel.EvalSqlString(false,true,CAD_1));
+								SqlHelper.AddWithValue(cmd,"@CAD_1", SqlDbType.VarChar,CAD_1_SIZE ,AbstractBaseModel.EvalSqlString(false,true,CAD_1));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1820,7 +1820,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[CAD_4]=@CAD_4";
-								SqlHelper.AddWithValue(cmd,"@CAD_4", SqlDbType.VarChar,4 ,AbstractBaseModel.EvalSqlString(false,true,CAD_4));
+								SqlHelper.AddWithValue(cmd,"@CAD_4", SqlDbType.VarChar,CAD_4_SIZE ,AbstractBaseModel.EvalSqlString(false,true,CAD_4));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1829,7 +1829,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[CAD_5]=@CAD_5";
-								SqlHelper.AddWithValue(cmd,"@CAD_5", SqlDbType.VarChar,35 ,AbstractBaseModel.EvalSqlString(false,true,CAD_5));
+								SqlHelper.AddWithValue(cmd,"@CAD_5", SqlDbType.VarChar,CAD_5_SIZE ,AbstractBaseModel.EvalSqlString(false,true,CAD_5));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1838,7 +1838,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[CAD_7]=@CAD_7";
-								SqlHelper.AddWithValue(cmd,"@CAD_7", SqlDbType.VarChar,3 ,AbstractBaseModel.EvalSqlString(false,true,CAD_7));
+								SqlHelper.AddWithValue(cmd,"@CAD_7", SqlDbType.VarChar,CAD_7_SIZE ,AbstractBaseModel.EvalSqlString(false,true,CAD_7));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1847,7 +1847,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[CAD_8]=@CAD_8";
-								SqlHelper.AddWithValue(cmd,"@CAD_8", SqlDbType.VarChar,30 ,AbstractBaseModel.EvalSqlString(false,true,CAD_8));
+								SqlHelper.AddWithValue(cmd,"@CAD_8", SqlDbType.VarChar,CAD_8_SIZE ,AbstractBaseModel.EvalSqlString(false,true,CAD_8));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1874,7 +1874,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[SE_2]=@SE_2";
-								SqlHelper.AddWithValue(cmd,"@SE_2", SqlDbType.VarChar,9 ,AbstractBaseModel.EvalSqlString(false,true,SE_2));
+								SqlHelper.AddWithValue(cmd,"@SE_2", SqlDbType.VarChar,SE_2_SIZE ,AbstractBaseModel.EvalSqlString(false,true,SE_2));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1892,7 +1892,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[GE_2]=@GE_2";
-								SqlHelper.AddWithValue(cmd,"@GE_2", SqlDbType.VarChar,9 ,AbstractBaseModel.EvalSqlString(false,true,GE_2));
+								SqlHelper.AddWithValue(cmd,"@GE_2", SqlDbType.VarChar,GE_2_SIZE ,AbstractBaseModel.EvalSqlString(false,true,GE_2));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1910,7 +1910,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText 
 									+= (first? "" : ",") + "[IEA_2]=@IEA_2";
-								SqlHelper.AddWithValue(cmd,"@IEA_2", SqlDbType.VarChar,9 ,AbstractBaseModel.EvalSqlString(false,true,IEA_2));
+								SqlHelper.AddWithValue(cmd,"@IEA_2", SqlDbType.VarChar,IEA_2_SIZE ,AbstractBaseModel.EvalSqlString(false,true,IEA_2));
 								wasitchanged = true;
 								first = false;
 							}
@@ -1998,94 +1998,94 @@ namespace Zenlavo.Model.Common
 							
 							//	Provide AbstractModel.EvalSqlString(false,true, ... to coerce empty strings to NULL as needed.
 
-							SqlHelper.AddWithValue(cmd,"@SenderID_Qualifier", SqlDbType.VarChar,2 ,AbstractBaseModel.EvalSqlString(false,true,SenderID_Qualifier));
-							SqlHelper.AddWithValue(cmd,"@SenderID", SqlDbType.VarChar,15 ,AbstractBaseModel.EvalSqlString(false,true,SenderID));
-							SqlHelper.AddWithValue(cmd,"@ReceiverID_Qualifier", SqlDbType.VarChar,2 ,AbstractBaseModel.EvalSqlString(false,true,ReceiverID_Qualifier));
-							SqlHelper.AddWithValue(cmd,"@ReceiverID", SqlDbType.VarChar,15 ,AbstractBaseModel.EvalSqlString(false,true,ReceiverID));
-							SqlHelper.AddWithValue(cmd,"@InterChangeControlNum", SqlDbType.VarChar,9 ,AbstractBaseModel.EvalSqlString(false,true,InterChangeControlNum));
-							SqlHelper.AddWithValue(cmd,"@GroupControlNum", SqlDbType.VarChar,9 ,AbstractBaseModel.EvalSqlString(false,true,GroupControlNum));
-							SqlHelper.AddWithValue(cmd,"@TransactionSetControlNum", SqlDbType.VarChar,9 ,AbstractBaseModel.EvalSqlString(false,true,TransactionSetControlNum));
-							SqlHelper.AddWithValue(cmd,"@BIG_1", SqlDbType.VarChar,8 ,AbstractBaseModel.EvalSqlString(false,true,BIG_1));
-							SqlHelper.AddWithValue(cmd,"@BIG_2", SqlDbType.VarChar,22 ,AbstractBaseModel.EvalSqlString(false,true,BIG_2));
-							SqlHelper.AddWithValue(cmd,"@BIG_3", SqlDbType.VarChar,8 ,AbstractBaseModel.EvalSqlString(false,true,BIG_3));
-							SqlHelper.AddWithValue(cmd,"@BIG_4", SqlDbType.VarChar,12 ,AbstractBaseModel.EvalSqlString(false,true,BIG_4));
-							SqlHelper.AddWithValue(cmd,"@BIG_7", SqlDbType.VarChar,2 ,AbstractBaseModel.EvalSqlString(false,true,BIG_7));
-							SqlHelper.AddWithValue(cmd,"@CUR_1", SqlDbType.VarChar,2 ,AbstractBaseModel.EvalSqlString(false,true,CUR_1));
-							SqlHelper.AddWithValue(cmd,"@CUR_2", SqlDbType.VarChar,3 ,AbstractBaseModel.EvalSqlString(false,true,CUR_2));
-							SqlHelper.AddWithValue(cmd,"@REF_1_ManNum", SqlDbType.VarChar,2 ,AbstractBaseModel.EvalSqlString(false,true,REF_1_ManNum));
-							SqlHelper.AddWithValue(cmd,"@REF_2_ManNum", SqlDbType.VarChar,30 ,AbstractBaseModel.EvalSqlString(false,true,REF_2_ManNum));
-							SqlHelper.AddWithValue(cmd,"@REF_1_BOL", SqlDbType.VarChar,2 ,AbstractBaseModel.EvalSqlString(false,true,REF_1_BOL));
-							SqlHelper.AddWithValue(cmd,"@REF_2_BOL", SqlDbType.VarChar,30 ,AbstractBaseModel.EvalSqlString(false,true,REF_2_BOL));
-							SqlHelper.AddWithValue(cmd,"@REF_1_DelOrder", SqlDbType.VarChar,2 ,AbstractBaseModel.EvalSqlString(false,true,REF_1_DelOrder));
-							SqlHelper.AddWithValue(cmd,"@REF_2_DelOrder", SqlDbType.VarChar,30 ,AbstractBaseModel.EvalSqlString(false,true,REF_2_DelOrder));
-							SqlHelper.AddWithValue(cmd,"@REF_1_OrgInvDate", SqlDbType.VarChar,2 ,AbstractBaseModel.EvalSqlString(false,true,REF_1_OrgInvDate));
-							SqlHelper.AddWithValue(cmd,"@REF_2_OrgInvDate", SqlDbType.VarChar,30 ,AbstractBaseModel.EvalSqlString(false,true,REF_2_OrgInvDate));
-							SqlHelper.AddWithValue(cmd,"@REF_1_OrgInvNum", SqlDbType.VarChar,2 ,AbstractBaseModel.EvalSqlString(false,true,REF_1_OrgInvNum));
-							SqlHelper.AddWithValue(cmd,"@REF_2_OrgInvNum", SqlDbType.VarChar,30 ,AbstractBaseModel.EvalSqlString(false,true,REF_2_OrgInvNum));
-							SqlHelper.AddWithValue(cmd,"@REF_1_Acct", SqlDbType.VarChar,2 ,AbstractBaseModel.EvalSqlString(false,true,REF_1_Acct));
-							SqlHelper.AddWithValue(cmd,"@REF_2_Acct", SqlDbType.VarChar,30 ,AbstractBaseModel.EvalSqlString(false,true,REF_2_Acct));
-							SqlHelper.AddWithValue(cmd,"@REF_1_Div", SqlDbType.VarChar,2 ,AbstractBaseModel.EvalSqlString(false,true,REF_1_Div));
-							SqlHelper.AddWithValue(cmd,"@REF_2_Div", SqlDbType.VarChar,30 ,AbstractBaseModel.EvalSqlString(false,true,REF_2_Div));
-							SqlHelper.AddWithValue(cmd,"@REF_1_VendNum", SqlDbType.VarChar,2 ,AbstractBaseModel.EvalSqlString(false,true,REF_1_VendNum));
-							SqlHelper.AddWithValue(cmd,"@REF_2_VendNum", SqlDbType.VarChar,30 ,AbstractBaseModel.EvalSqlString(false,true,REF_2_VendNum));
-							SqlHelper.AddWithValue(cmd,"@REF_1_Depart", SqlDbType.VarChar,2 ,AbstractBaseModel.EvalSqlString(false,true,REF_1_Depart));
-							SqlHelper.AddWithValue(cmd,"@REF_2_Depart", SqlDbType.VarChar,30 ,AbstractBaseModel.EvalSqlString(false,true,REF_2_Depart));
-							SqlHelper.AddWithValue(cmd,"@N1_1_BuyGroup", SqlDbType.VarChar,2 ,AbstractBaseModel.EvalSqlString(false,true,N1_1_BuyGroup));
-							SqlHelper.AddWithValue(cmd,"@N1_2_BuyGroup", SqlDbType.VarChar,30 ,AbstractBaseModel.EvalSqlString(false,true,N1_2_BuyGroup));
-							SqlHelper.AddWithValue(cmd,"@N1_1_BillTo", SqlDbType.VarChar,2 ,AbstractBaseModel.EvalSqlString(false,true,N1_1_BillTo));
-							SqlHelper.AddWithValue(cmd,"@N1_2_BillTo", SqlDbType.VarChar,60 ,AbstractBaseModel.EvalSqlString(false,true,N1_2_BillTo));
-							SqlHelper.AddWithValue(cmd,"@N1_3_BillTo", SqlDbType.VarChar,2 ,AbstractBaseModel.EvalSqlString(false,true,N1_3_BillTo));
-							SqlHelper.AddWithValue(cmd,"@N1_4_BillTo", SqlDbType.VarChar,4 ,AbstractBaseModel.EvalSqlString(false,true,N1_4_BillTo));
-							SqlHelper.AddWithValue(cmd,"@N3_1_BillTo", SqlDbType.VarChar,55 ,AbstractBaseModel.EvalSqlString(false,true,N3_1_BillTo));
-							SqlHelper.AddWithValue(cmd,"@N3_2_BillTo", SqlDbType.VarChar,55 ,AbstractBaseModel.EvalSqlString(false,true,N3_2_BillTo));
-							SqlHelper.AddWithValue(cmd,"@N4_1_BillTo", SqlDbType.VarChar,30 ,AbstractBaseModel.EvalSqlString(false,true,N4_1_BillTo));
-							SqlHelper.AddWithValue(cmd,"@N4_2_BillTo", SqlDbType.VarChar,2 ,AbstractBaseModel.EvalSqlString(false,true,N4_2_BillTo));
-							SqlHelper.AddWithValue(cmd,"@N4_3_BillTo", SqlDbType.VarChar,15 ,AbstractBaseModel.EvalSqlString(false,true,N4_3_BillTo));
-							SqlHelper.AddWithValue(cmd,"@PER_1_Order", SqlDbType.VarChar,2 ,AbstractBaseModel.EvalSqlString(false,true,PER_1_Order));
-							SqlHelper.AddWithValue(cmd,"@PER_2_Order", SqlDbType.VarChar,60 ,AbstractBaseModel.EvalSqlString(false,true,PER_2_Order));
-							SqlHelper.AddWithValue(cmd,"@PER_3_Order", SqlDbType.VarChar,2 ,AbstractBaseModel.EvalSqlString(false,true,PER_3_Order));
-							SqlHelper.AddWithValue(cmd,"@PER_4_Order", SqlDbType.VarChar,80 ,AbstractBaseModel.EvalSqlString(false,true,PER_4_Order));
-							SqlHelper.AddWithValue(cmd,"@N1_1_ShipTo", SqlDbType.VarChar,2 ,AbstractBaseModel.EvalSqlString(false,true,N1_1_ShipTo));
-							SqlHelper.AddWithValue(cmd,"@N1_2_ShipTo", SqlDbType.VarChar,60 ,AbstractBaseModel.EvalSqlString(false,true,N1_2_ShipTo));
-							SqlHelper.AddWithValue(cmd,"@N3_1_ShipTo", SqlDbType.VarChar,55 ,AbstractBaseModel.EvalSqlString(false,true,N3_1_ShipTo));
-							SqlHelper.AddWithValue(cmd,"@N3_2_ShipTo", SqlDbType.VarChar,55 ,AbstractBaseModel.EvalSqlString(false,true,N3_2_ShipTo));
-							SqlHelper.AddWithValue(cmd,"@N4_1_ShipTo", SqlDbType.VarChar,30 ,AbstractBaseModel.EvalSqlString(false,true,N4_1_ShipTo));
-							SqlHelper.AddWithValue(cmd,"@N4_2_ShipTo", SqlDbType.VarChar,2 ,AbstractBaseModel.EvalSqlString(false,true,N4_2_ShipTo));
-							SqlHelper.AddWithValue(cmd,"@N4_3_ShipTo", SqlDbType.VarChar,15 ,AbstractBaseModel.EvalSqlString(false,true,N4_3_ShipTo));
-							SqlHelper.AddWithValue(cmd,"@N1_1_OrderBy", SqlDbType.VarChar,2 ,AbstractBaseModel.EvalSqlString(false,true,N1_1_OrderBy));
-							SqlHelper.AddWithValue(cmd,"@N1_2_OrderBy", SqlDbType.VarChar,60 ,AbstractBaseModel.EvalSqlString(false,true,N1_2_OrderBy));
-							SqlHelper.AddWithValue(cmd,"@PER_1_Delivery", SqlDbType.VarChar,2 ,AbstractBaseModel.EvalSqlString(false,true,PER_1_Delivery));
-							SqlHelper.AddWithValue(cmd,"@PER_2_Delivery", SqlDbType.VarChar,60 ,AbstractBaseModel.EvalSqlString(false,true,PER_2_Delivery));
-							SqlHelper.AddWithValue(cmd,"@PER_3_Delivery", SqlDbType.VarChar,2 ,AbstractBaseModel.EvalSqlString(false,true,PER_3_Delivery));
-							SqlHelper.AddWithValue(cmd,"@PER_4_Delivery", SqlDbType.VarChar,80 ,AbstractBaseModel.EvalSqlString(false,true,PER_4_Delivery));
-							SqlHelper.AddWithValue(cmd,"@N1_1_RemitTo", SqlDbType.VarChar,2 ,AbstractBaseModel.EvalSqlString(false,true,N1_1_RemitTo));
-							SqlHelper.AddWithValue(cmd,"@N1_2_RemitTo", SqlDbType.VarChar,60 ,AbstractBaseModel.EvalSqlString(false,true,N1_2_RemitTo));
-							SqlHelper.AddWithValue(cmd,"@N3_1_RemitTo", SqlDbType.VarChar,55 ,AbstractBaseModel.EvalSqlString(false,true,N3_1_RemitTo));
-							SqlHelper.AddWithValue(cmd,"@N3_2_RemitTo", SqlDbType.VarChar,55 ,AbstractBaseModel.EvalSqlString(false,true,N3_2_RemitTo));
-							SqlHelper.AddWithValue(cmd,"@N4_1_RemitTo", SqlDbType.VarChar,30 ,AbstractBaseModel.EvalSqlString(false,true,N4_1_RemitTo));
-							SqlHelper.AddWithValue(cmd,"@N4_2_RemitTo", SqlDbType.VarChar,2 ,AbstractBaseModel.EvalSqlString(false,true,N4_2_RemitTo));
-							SqlHelper.AddWithValue(cmd,"@N4_3_RemitTo", SqlDbType.VarChar,15 ,AbstractBaseModel.EvalSqlString(false,true,N4_3_RemitTo));
-							SqlHelper.AddWithValue(cmd,"@DTM_1_ShipDate", SqlDbType.VarChar,3 ,AbstractBaseModel.EvalSqlString(false,true,DTM_1_ShipDate));
-							SqlHelper.AddWithValue(cmd,"@DTM_2_ShipDate", SqlDbType.VarChar,8 ,AbstractBaseModel.EvalSqlString(false,true,DTM_2_ShipDate));
-							SqlHelper.AddWithValue(cmd,"@FOB_1", SqlDbType.VarChar,2 ,AbstractBaseModel.EvalSqlString(false,true,FOB_1));
-							SqlHelper.AddWithValue(cmd,"@FOB_2", SqlDbType.VarChar,2 ,AbstractBaseModel.EvalSqlString(false,true,FOB_2));
-							SqlHelper.AddWithValue(cmd,"@FOB_3", SqlDbType.VarChar,80 ,AbstractBaseModel.EvalSqlString(false,true,FOB_3));
+							SqlHelper.AddWithValue(cmd,"@SenderID_Qualifier", SqlDbType.VarChar,SENDERID_QUALIFIER_SIZE ,AbstractBaseModel.EvalSqlString(false,true,SenderID_Qualifier));
+							SqlHelper.AddWithValue(cmd,"@SenderID", SqlDbType.VarChar,SENDERID_SIZE ,AbstractBaseModel.EvalSqlString(false,true,SenderID));
+							SqlHelper.AddWithValue(cmd,"@ReceiverID_Qualifier", SqlDbType.VarChar,RECEIVERID_QUALIFIER_SIZE ,AbstractBaseModel.EvalSqlString(false,true,ReceiverID_Qualifier));
+							SqlHelper.AddWithValue(cmd,"@ReceiverID", SqlDbType.VarChar,RECEIVERID_SIZE ,AbstractBaseModel.EvalSqlString(false,true,ReceiverID));
+							SqlHelper.AddWithValue(cmd,"@InterChangeControlNum", SqlDbType.VarChar,INTERCHANGECONTROLNUM_SIZE ,AbstractBaseModel.EvalSqlString(false,true,InterChangeControlNum));
+							SqlHelper.AddWithValue(cmd,"@GroupControlNum", SqlDbType.VarChar,GROUPCONTROLNUM_SIZE ,AbstractBaseModel.EvalSqlString(false,true,GroupControlNum));
+							SqlHelper.AddWithValue(cmd,"@TransactionSetControlNum", SqlDbType.VarChar,TRANSACTIONSETCONTROLNUM_SIZE ,AbstractBaseModel.EvalSqlString(false,true,TransactionSetControlNum));
+							SqlHelper.AddWithValue(cmd,"@BIG_1", SqlDbType.VarChar,BIG_1_SIZE ,AbstractBaseModel.EvalSqlString(false,true,BIG_1));
+							SqlHelper.AddWithValue(cmd,"@BIG_2", SqlDbType.VarChar,BIG_2_SIZE ,AbstractBaseModel.EvalSqlString(false,true,BIG_2));
+							SqlHelper.AddWithValue(cmd,"@BIG_3", SqlDbType.VarChar,BIG_3_SIZE ,AbstractBaseModel.EvalSqlString(false,true,BIG_3));
+							SqlHelper.AddWithValue(cmd,"@BIG_4", SqlDbType.VarChar,BIG_4_SIZE ,AbstractBaseModel.EvalSqlString(false,true,BIG_4));
+							SqlHelper.AddWithValue(cmd,"@BIG_7", SqlDbType.VarChar,BIG_7_SIZE ,AbstractBaseModel.EvalSqlString(false,true,BIG_7));
+							SqlHelper.AddWithValue(cmd,"@CUR_1", SqlDbType.VarChar,CUR_1_SIZE ,AbstractBaseModel.EvalSqlString(false,true,CUR_1));
+							SqlHelper.AddWithValue(cmd,"@CUR_2", SqlDbType.VarChar,CUR_2_SIZE ,AbstractBaseModel.EvalSqlString(false,true,CUR_2));
+							SqlHelper.AddWithValue(cmd,"@REF_1_ManNum", SqlDbType.VarChar,REF_1_MANNUM_SIZE ,AbstractBaseModel.EvalSqlString(false,true,REF_1_ManNum));
+							SqlHelper.AddWithValue(cmd,"@REF_2_ManNum", SqlDbType.VarChar,REF_2_MANNUM_SIZE ,AbstractBaseModel.EvalSqlString(false,true,REF_2_ManNum));
+							SqlHelper.AddWithValue(cmd,"@REF_1_BOL", SqlDbType.VarChar,REF_1_BOL_SIZE ,AbstractBaseModel.EvalSqlString(false,true,REF_1_BOL));
+							SqlHelper.AddWithValue(cmd,"@REF_2_BOL", SqlDbType.VarChar,REF_2_BOL_SIZE ,AbstractBaseModel.EvalSqlString(false,true,REF_2_BOL));
+							SqlHelper.AddWithValue(cmd,"@REF_1_DelOrder", SqlDbType.VarChar,REF_1_DELORDER_SIZE ,AbstractBaseModel.EvalSqlString(false,true,REF_1_DelOrder));
+							SqlHelper.AddWithValue(cmd,"@REF_2_DelOrder", SqlDbType.VarChar,REF_2_DELORDER_SIZE ,AbstractBaseModel.EvalSqlString(false,true,REF_2_DelOrder));
+							SqlHelper.AddWithValue(cmd,"@REF_1_OrgInvDate", SqlDbType.VarChar,REF_1_ORGINVDATE_SIZE ,AbstractBaseModel.EvalSqlString(false,true,REF_1_OrgInvDate));
+							SqlHelper.AddWithValue(cmd,"@REF_2_OrgInvDate", SqlDbType.VarChar,REF_2_ORGINVDATE_SIZE ,AbstractBaseModel.EvalSqlString(false,true,REF_2_OrgInvDate));
+							SqlHelper.AddWithValue(cmd,"@REF_1_OrgInvNum", SqlDbType.VarChar,REF_1_ORGINVNUM_SIZE ,AbstractBaseModel.EvalSqlString(false,true,REF_1_OrgInvNum));
+							SqlHelper.AddWithValue(cmd,"@REF_2_OrgInvNum", SqlDbType.VarChar,REF_2_ORGINVNUM_SIZE ,AbstractBaseModel.EvalSqlString(false,true,REF_2_OrgInvNum));
+							SqlHelper.AddWithValue(cmd,"@REF_1_Acct", SqlDbType.VarChar,REF_1_ACCT_SIZE ,AbstractBaseModel.EvalSqlString(false,true,REF_1_Acct));
+							SqlHelper.AddWithValue(cmd,"@REF_2_Acct", SqlDbType.VarChar,REF_2_ACCT_SIZE ,AbstractBaseModel.EvalSqlString(false,true,REF_2_Acct));
+							SqlHelper.AddWithValue(cmd,"@REF_1_Div", SqlDbType.VarChar,REF_1_DIV_SIZE ,AbstractBaseModel.EvalSqlString(false,true,REF_1_Div));
+							SqlHelper.AddWithValue(cmd,"@REF_2_Div", SqlDbType.VarChar,REF_2_DIV_SIZE ,AbstractBaseModel.EvalSqlString(false,true,REF_2_Div));
+							SqlHelper.AddWithValue(cmd,"@REF_1_VendNum", SqlDbType.VarChar,REF_1_VENDNUM_SIZE ,AbstractBaseModel.EvalSqlString(false,true,REF_1_VendNum));
+							SqlHelper.AddWithValue(cmd,"@REF_2_VendNum", SqlDbType.VarChar,REF_2_VENDNUM_SIZE ,AbstractBaseModel.EvalSqlString(false,true,REF_2_VendNum));
+							SqlHelper.AddWithValue(cmd,"@REF_1_Depart", SqlDbType.VarChar,REF_1_DEPART_SIZE ,AbstractBaseModel.EvalSqlString(false,true,REF_1_Depart));
+							SqlHelper.AddWithValue(cmd,"@REF_2_Depart", SqlDbType.VarChar,REF_2_DEPART_SIZE ,AbstractBaseModel.EvalSqlString(false,true,REF_2_Depart));
+							SqlHelper.AddWithValue(cmd,"@N1_1_BuyGroup", SqlDbType.VarChar,N1_1_BUYGROUP_SIZE ,AbstractBaseModel.EvalSqlString(false,true,N1_1_BuyGroup));
+							SqlHelper.AddWithValue(cmd,"@N1_2_BuyGroup", SqlDbType.VarChar,N1_2_BUYGROUP_SIZE ,AbstractBaseModel.EvalSqlString(false,true,N1_2_BuyGroup));
+							SqlHelper.AddWithValue(cmd,"@N1_1_BillTo", SqlDbType.VarChar,N1_1_BILLTO_SIZE ,AbstractBaseModel.EvalSqlString(false,true,N1_1_BillTo));
+							SqlHelper.AddWithValue(cmd,"@N1_2_BillTo", SqlDbType.VarChar,N1_2_BILLTO_SIZE ,AbstractBaseModel.EvalSqlString(false,true,N1_2_BillTo));
+							SqlHelper.AddWithValue(cmd,"@N1_3_BillTo", SqlDbType.VarChar,N1_3_BILLTO_SIZE ,AbstractBaseModel.EvalSqlString(false,true,N1_3_BillTo));
+							SqlHelper.AddWithValue(cmd,"@N1_4_BillTo", SqlDbType.VarChar,N1_4_BILLTO_SIZE ,AbstractBaseModel.EvalSqlString(false,true,N1_4_BillTo));
+							SqlHelper.AddWithValue(cmd,"@N3_1_BillTo", SqlDbType.VarChar,N3_1_BILLTO_SIZE ,AbstractBaseModel.EvalSqlString(false,true,N3_1_BillTo));
+							SqlHelper.AddWithValue(cmd,"@N3_2_BillTo", SqlDbType.VarChar,N3_2_BILLTO_SIZE ,AbstractBaseModel.EvalSqlString(false,true,N3_2_BillTo));
+							SqlHelper.AddWithValue(cmd,"@N4_1_BillTo", SqlDbType.VarChar,N4_1_BILLTO_SIZE ,AbstractBaseModel.EvalSqlString(false,true,N4_1_BillTo));
+							SqlHelper.AddWithValue(cmd,"@N4_2_BillTo", SqlDbType.VarChar,N4_2_BILLTO_SIZE ,AbstractBaseModel.EvalSqlString(false,true,N4_2_BillTo));
+							SqlHelper.AddWithValue(cmd,"@N4_3_BillTo", SqlDbType.VarChar,N4_3_BILLTO_SIZE ,AbstractBaseModel.EvalSqlString(false,true,N4_3_BillTo));
+							SqlHelper.AddWithValue(cmd,"@PER_1_Order", SqlDbType.VarChar,PER_1_ORDER_SIZE ,AbstractBaseModel.EvalSqlString(false,true,PER_1_Order));
+							SqlHelper.AddWithValue(cmd,"@PER_2_Order", SqlDbType.VarChar,PER_2_ORDER_SIZE ,AbstractBaseModel.EvalSqlString(false,true,PER_2_Order));
+							SqlHelper.AddWithValue(cmd,"@PER_3_Order", SqlDbType.VarChar,PER_3_ORDER_SIZE ,AbstractBaseModel.EvalSqlString(false,true,PER_3_Order));
+							SqlHelper.AddWithValue(cmd,"@PER_4_Order", SqlDbType.VarChar,PER_4_ORDER_SIZE ,AbstractBaseModel.EvalSqlString(false,true,PER_4_Order));
+							SqlHelper.AddWithValue(cmd,"@N1_1_ShipTo", SqlDbType.VarChar,N1_1_SHIPTO_SIZE ,AbstractBaseModel.EvalSqlString(false,true,N1_1_ShipTo));
+							SqlHelper.AddWithValue(cmd,"@N1_2_ShipTo", SqlDbType.VarChar,N1_2_SHIPTO_SIZE ,AbstractBaseModel.EvalSqlString(false,true,N1_2_ShipTo));
+							SqlHelper.AddWithValue(cmd,"@N3_1_ShipTo", SqlDbType.VarChar,N3_1_SHIPTO_SIZE ,AbstractBaseModel.EvalSqlString(false,true,N3_1_ShipTo));
+							SqlHelper.AddWithValue(cmd,"@N3_2_ShipTo", SqlDbType.VarChar,N3_2_SHIPTO_SIZE ,AbstractBaseModel.EvalSqlString(false,true,N3_2_ShipTo));
+							SqlHelper.AddWithValue(cmd,"@N4_1_ShipTo", SqlDbType.VarChar,N4_1_SHIPTO_SIZE ,AbstractBaseModel.EvalSqlString(false,true,N4_1_ShipTo));
+							SqlHelper.AddWithValue(cmd,"@N4_2_ShipTo", SqlDbType.VarChar,N4_2_SHIPTO_SIZE ,AbstractBaseModel.EvalSqlString(false,true,N4_2_ShipTo));
+							SqlHelper.AddWithValue(cmd,"@N4_3_ShipTo", SqlDbType.VarChar,N4_3_SHIPTO_SIZE ,AbstractBaseModel.EvalSqlString(false,true,N4_3_ShipTo));
+							SqlHelper.AddWithValue(cmd,"@N1_1_OrderBy", SqlDbType.VarChar,N1_1_ORDERBY_SIZE ,AbstractBaseModel.EvalSqlString(false,true,N1_1_OrderBy));
+							SqlHelper.AddWithValue(cmd,"@N1_2_OrderBy", SqlDbType.VarChar,N1_2_ORDERBY_SIZE ,AbstractBaseModel.EvalSqlString(false,true,N1_2_OrderBy));
+							SqlHelper.AddWithValue(cmd,"@PER_1_Delivery", SqlDbType.VarChar,PER_1_DELIVERY_SIZE ,AbstractBaseModel.EvalSqlString(false,true,PER_1_Delivery));
+							SqlHelper.AddWithValue(cmd,"@PER_2_Delivery", SqlDbType.VarChar,PER_2_DELIVERY_SIZE ,AbstractBaseModel.EvalSqlString(false,true,PER_2_Delivery));
+							SqlHelper.AddWithValue(cmd,"@PER_3_Delivery", SqlDbType.VarChar,PER_3_DELIVERY_SIZE ,AbstractBaseModel.EvalSqlString(false,true,PER_3_Delivery));
+							SqlHelper.AddWithValue(cmd,"@PER_4_Delivery", SqlDbType.VarChar,PER_4_DELIVERY_SIZE ,AbstractBaseModel.EvalSqlString(false,true,PER_4_Delivery));
+							SqlHelper.AddWithValue(cmd,"@N1_1_RemitTo", SqlDbType.VarChar,N1_1_REMITTO_SIZE ,AbstractBaseModel.EvalSqlString(false,true,N1_1_RemitTo));
+							SqlHelper.AddWithValue(cmd,"@N1_2_RemitTo", SqlDbType.VarChar,N1_2_REMITTO_SIZE ,AbstractBaseModel.EvalSqlString(false,true,N1_2_RemitTo));
+							SqlHelper.AddWithValue(cmd,"@N3_1_RemitTo", SqlDbType.VarChar,N3_1_REMITTO_SIZE ,AbstractBaseModel.EvalSqlString(false,true,N3_1_RemitTo));
+							SqlHelper.AddWithValue(cmd,"@N3_2_RemitTo", SqlDbType.VarChar,N3_2_REMITTO_SIZE ,AbstractBaseModel.EvalSqlString(false,true,N3_2_RemitTo));
+							SqlHelper.AddWithValue(cmd,"@N4_1_RemitTo", SqlDbType.VarChar,N4_1_REMITTO_SIZE ,AbstractBaseModel.EvalSqlString(false,true,N4_1_RemitTo));
+							SqlHelper.AddWithValue(cmd,"@N4_2_RemitTo", SqlDbType.VarChar,N4_2_REMITTO_SIZE ,AbstractBaseModel.EvalSqlString(false,true,N4_2_RemitTo));
+							SqlHelper.AddWithValue(cmd,"@N4_3_RemitTo", SqlDbType.VarChar,N4_3_REMITTO_SIZE ,AbstractBaseModel.EvalSqlString(false,true,N4_3_RemitTo));
+							SqlHelper.AddWithValue(cmd,"@DTM_1_ShipDate", SqlDbType.VarChar,DTM_1_SHIPDATE_SIZE ,AbstractBaseModel.EvalSqlString(false,true,DTM_1_ShipDate));
+							SqlHelper.AddWithValue(cmd,"@DTM_2_ShipDate", SqlDbType.VarChar,DTM_2_SHIPDATE_SIZE ,AbstractBaseModel.EvalSqlString(false,true,DTM_2_ShipDate));
+							SqlHelper.AddWithValue(cmd,"@FOB_1", SqlDbType.VarChar,FOB_1_SIZE ,AbstractBaseModel.EvalSqlString(false,true,FOB_1));
+							SqlHelper.AddWithValue(cmd,"@FOB_2", SqlDbType.VarChar,FOB_2_SIZE ,AbstractBaseModel.EvalSqlString(false,true,FOB_2));
+							SqlHelper.AddWithValue(cmd,"@FOB_3", SqlDbType.VarChar,FOB_3_SIZE ,AbstractBaseModel.EvalSqlString(false,true,FOB_3));
 							SqlHelper.AddWithValue(cmd,"@TDS_1", TDS_1);
 							SqlHelper.AddWithValue(cmd,"@TDS_2", TDS_2);
 							SqlHelper.AddWithValue(cmd,"@TDS_3", TDS_3);
 							SqlHelper.AddWithValue(cmd,"@TDS_4", TDS_4);
-							SqlHelper.AddWithValue(cmd,"@CAD_1", SqlDbType.VarChar,2 ,AbstractBaseModel.EvalSqlString(false,true,CAD_1));
-							SqlHelper.AddWithValue(cmd,"@CAD_4", SqlDbType.VarChar,4 ,AbstractBaseModel.EvalSqlString(false,true,CAD_4));
-							SqlHelper.AddWithValue(cmd,"@CAD_5", SqlDbType.VarChar,35 ,AbstractBaseModel.EvalSqlString(false,true,CAD_5));
-							SqlHelper.AddWithValue(cmd,"@CAD_7", SqlDbType.VarChar,3 ,AbstractBaseModel.EvalSqlString(false,true,CAD_7));
-							SqlHelper.AddWithValue(cmd,"@CAD_8", SqlDbType.VarChar,30 ,AbstractBaseModel.EvalSqlString(false,true,CAD_8));
+							SqlHelper.AddWithValue(cmd,"@CAD_1", SqlDbType.VarChar,CAD_1_SIZE ,AbstractBaseModel.EvalSqlString(false,true,CAD_1));
+							SqlHelper.AddWithValue(cmd,"@CAD_4", SqlDbType.VarChar,CAD_4_SIZE ,AbstractBaseModel.EvalSqlString(false,true,CAD_4));
+							SqlHelper.AddWithValue(cmd,"@CAD_5", SqlDbType.VarChar,CAD_5_SIZE ,AbstractBaseModel.EvalSqlString(false,true,CAD_5));
+							SqlHelper.AddWithValue(cmd,"@CAD_7", SqlDbType.VarChar,CAD_7_SIZE ,AbstractBaseModel.EvalSqlString(false,true,CAD_7));
+							SqlHelper.AddWithValue(cmd,"@CAD_8", SqlDbType.VarChar,CAD_8_SIZE ,AbstractBaseModel.EvalSqlString(false,true,CAD_8));
 							SqlHelper.AddWithValue(cmd,"@CTT_1", CTT_1);
 							SqlHelper.AddWithValue(cmd,"@SE_1", SE_1);
-							SqlHelper.AddWithValue(cmd,"@SE_2", SqlDbType.VarChar,9 ,AbstractBaseModel.EvalSqlString(false,true,SE_2));
+							SqlHelper.AddWithValue(cmd,"@SE_2", SqlDbType.VarChar,SE_2_SIZE ,AbstractBaseModel.EvalSqlString(false,true,SE_2));
 							SqlHelper.AddWithValue(cmd,"@GE_1", GE_1);
-							SqlHelper.AddWithValue(cmd,"@GE_2", SqlDbType.VarChar,9 ,AbstractBaseModel.EvalSqlString(false,true,GE_2));
+							SqlHelper.AddWithValue(cmd,"@GE_2", SqlDbType.VarChar,GE_2_SIZE ,AbstractBaseModel.EvalSqlString(false,true,GE_2));
 							SqlHelper.AddWithValue(cmd,"@IEA_1", IEA_1);
-							SqlHelper.AddWithValue(cmd,"@IEA_2", SqlDbType.VarChar,9 ,AbstractBaseModel.EvalSqlString(false,true,IEA_2));
+							SqlHelper.AddWithValue(cmd,"@IEA_2", SqlDbType.VarChar,IEA_2_SIZE ,AbstractBaseModel.EvalSqlString(false,true,IEA_2));
 
 							SqlResponse sqlresponse = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
 							response.AddResult("Save",sqlresponse);

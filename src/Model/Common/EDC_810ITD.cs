@@ -282,15 +282,15 @@ namespace Zenlavo.Model.Common
                             // The VarChar lengths 2, 2, 8, 8 and 80 match ITD_1_SIZE, ITD_2_SIZE,
                             // ITD_4_SIZE, ITD_6_SIZE and ITD_12_SIZE. Keep them in step if a
                             // column size changes.
-                            if (ITD_1 != _iTD_1) { savecmd.CommandText += (first ? "" : ",") + "[ITD_1]=@ITD_1"; SqlHelper.AddWithValue(savecmd, "@ITD_1", SqlDbType.VarChar, 2, EvalSqlString(false, true, ITD_1)); needUpdate = true; first = false; }
-                            if (ITD_2 != _iTD_2) { savecmd.CommandText += (first ? "" : ",") + "[ITD_2]=@ITD_2"; SqlHelper.AddWithValue(savecmd, "@ITD_2", SqlDbType.VarChar, 2, EvalSqlString(false, true, ITD_2)); needUpdate = true; first = false; }
+                            if (ITD_1 != _iTD_1) { savecmd.CommandText += (first ? "" : ",") + "[ITD_1]=@ITD_1"; SqlHelper.AddWithValue(savecmd, "@ITD_1", SqlDbType.VarChar, ITD_1_SIZE, EvalSqlString(false, true, ITD_1)); needUpdate = true; first = false; }
+                            if (ITD_2 != _iTD_2) { savecmd.CommandText += (first ? "" : ",") + "[ITD_2]=@ITD_2"; SqlHelper.AddWithValue(savecmd, "@ITD_2", SqlDbType.VarChar, ITD_2_SIZE, EvalSqlString(false, true, ITD_2)); needUpdate = true; first = false; }
                             if (ITD_3 != _iTD_3) { savecmd.CommandText += (first ? "" : ",") + "[ITD_3]=@ITD_3"; SqlHelper.AddWithValue(savecmd, "@ITD_3", ITD_3); needUpdate = true; first = false; }
-                            if (ITD_4 != _iTD_4) { savecmd.CommandText += (first ? "" : ",") + "[ITD_4]=@ITD_4"; SqlHelper.AddWithValue(savecmd, "@ITD_4", SqlDbType.VarChar, 8, EvalSqlString(false, true, ITD_4)); needUpdate = true; first = false; }
+                            if (ITD_4 != _iTD_4) { savecmd.CommandText += (first ? "" : ",") + "[ITD_4]=@ITD_4"; SqlHelper.AddWithValue(savecmd, "@ITD_4", SqlDbType.VarChar, ITD_4_SIZE, EvalSqlString(false, true, ITD_4)); needUpdate = true; first = false; }
                             if (ITD_5 != _iTD_5) { savecmd.CommandText += (first ? "" : ",") + "[ITD_5]=@ITD_5"; SqlHelper.AddWithValue(savecmd, "@ITD_5", ITD_5); needUpdate = true; first = false; }
-                            if (ITD_6 != _iTD_6) { savecmd.CommandText += (first ? "" : ",") + "[ITD_6]=@ITD_6"; SqlHelper.AddWithValue(savecmd, "@ITD_6", SqlDbType.VarChar, 8, EvalSqlString(false, true, ITD_6)); needUpdate = true; first = false; }
+                            if (ITD_6 != _iTD_6) { savecmd.CommandText += (first ? "" : ",") + "[ITD_6]=@ITD_6"; SqlHelper.AddWithValue(savecmd, "@ITD_6", SqlDbType.VarChar, ITD_6_SIZE, EvalSqlString(false, true, ITD_6)); needUpdate = true; first = false; }
                             if (ITD_7 != _iTD_7) { savecmd.CommandText += (first ? "" : ",") + "[ITD_7]=@ITD_7"; SqlHelper.AddWithValue(savecmd, "@ITD_7", ITD_7); needUpdate = true; first = false; }
                             if (ITD_8 != _iTD_8) { savecmd.CommandText += (first ? "" : ",") + "[ITD_8]=@ITD_8"; SqlHelper.AddWithValue(savecmd, "@ITD_8", ITD_8); needUpdate = true; first = false; }
-                            if (ITD_12 != _iTD_12) { savecmd.CommandText += (first ? "" : ",") + "[ITD_12]=@ITD_12"; SqlHelper.AddWithValue(savecmd, "@ITD_12", SqlDbType.VarChar, 80, EvalSqlString(false, true, ITD_12)); needUpdate = true; first = false; }
+                            if (ITD_12 != _iTD_12) { savecmd.CommandText += (first ? "" : ",") + "[ITD_12]=@ITD_12"; SqlHelper.AddWithValue(savecmd, "@ITD_12", SqlDbType.VarChar, ITD_12_SIZE, EvalSqlString(false, true, ITD_12)); needUpdate = true; first = false; }
                             // The WHERE clause always carries the key and the LastChangedDateTime
                             // loaded with the record. If another writer changed the row since
                             // then, no row matches.
@@ -344,15 +344,15 @@ namespace Zenlavo.Model.Common
                         {
                             savecmd.CommandText = "INSERT INTO [dbo].[EDC_810ITD] ([HeaderSeqNum],[ITD_1],[ITD_2],[ITD_3],[ITD_4],[ITD_5],[ITD_6],[ITD_7],[ITD_8],[ITD_12]) VALUES (@HeaderSeqNum,@ITD_1,@ITD_2,@ITD_3,@ITD_4,@ITD_5,@ITD_6,@ITD_7,@ITD_8,@ITD_12)";
                             SqlHelper.AddWithValue(savecmd, "@HeaderSeqNum", HeaderSeqNum);
-                            SqlHelper.AddWithValue(savecmd, "@ITD_1", SqlDbType.VarChar, 2, EvalSqlString(false, true, ITD_1));
-                            SqlHelper.AddWithValue(savecmd, "@ITD_2", SqlDbType.VarChar, 2, EvalSqlString(false, true, ITD_2));
+                            SqlHelper.AddWithValue(savecmd, "@ITD_1", SqlDbType.VarChar, ITD_1_SIZE, EvalSqlString(false, true, ITD_1));
+                            SqlHelper.AddWithValue(savecmd, "@ITD_2", SqlDbType.VarChar, ITD_2_SIZE, EvalSqlString(false, true, ITD_2));
                             SqlHelper.AddWithValue(savecmd, "@ITD_3", ITD_3);
-                            SqlHelper.AddWithValue(savecmd, "@ITD_4", SqlDbType.VarChar, 8, EvalSqlString(false, true, ITD_4));
+                            SqlHelper.AddWithValue(savecmd, "@ITD_4", SqlDbType.VarChar, ITD_4_SIZE, EvalSqlString(false, true, ITD_4));
                             SqlHelper.AddWithValue(savecmd, "@ITD_5", ITD_5);
-                            SqlHelper.AddWithValue(savecmd, "@ITD_6", SqlDbType.VarChar, 8, EvalSqlString(false, true, ITD_6));
+                            SqlHelper.AddWithValue(savecmd, "@ITD_6", SqlDbType.VarChar, ITD_6_SIZE, EvalSqlString(false, true, ITD_6));
                             SqlHelper.AddWithValue(savecmd, "@ITD_7", ITD_7);
                             SqlHelper.AddWithValue(savecmd, "@ITD_8", ITD_8);
-                            SqlHelper.AddWithValue(savecmd, "@ITD_12", SqlDbType.VarChar, 80, EvalSqlString(false, true, ITD_12));
+                            SqlHelper.AddWithValue(savecmd, "@ITD_12", SqlDbType.VarChar, ITD_12_SIZE, EvalSqlString(false, true, ITD_12));
                             SqlResponse response = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(savecmd);
                             responses.AddResult("Save", response);
 

@@ -265,7 +265,7 @@ namespace Zenlavo.Model.Common
 							if (this.OriginationTable != this._originationTable)
 							{
 								cmd.CommandText += (firstCol ? "" : ",") + "[OriginationTable]=@OriginationTable";
-								SqlHelper.AddWithValue(cmd, "@OriginationTable", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false,true,OriginationTable));
+								SqlHelper.AddWithValue(cmd, "@OriginationTable", SqlDbType.VarChar, ORIGINATIONTABLE_SIZE, AbstractBaseModel.EvalSqlString(false,true,OriginationTable));
 								wasUpdated = true;
 								firstCol = false;
 							}
@@ -279,14 +279,14 @@ namespace Zenlavo.Model.Common
 							if (this.SAC_1 != this._sAC_1)
 							{
 								cmd.CommandText += (firstCol ? "" : ",") + "[SAC_1]=@SAC_1";
-								SqlHelper.AddWithValue(cmd, "@SAC_1", SqlDbType.VarChar, 1, AbstractBaseModel.EvalSqlString(false,true,SAC_1));
+								SqlHelper.AddWithValue(cmd, "@SAC_1", SqlDbType.VarChar, SAC_1_SIZE, AbstractBaseModel.EvalSqlString(false,true,SAC_1));
 								wasUpdated = true;
 								firstCol = false;
 							}
 							if (this.SAC_2 != this._sAC_2)
 							{
 								cmd.CommandText += (firstCol ? "" : ",") + "[SAC_2]=@SAC_2";
-								SqlHelper.AddWithValue(cmd, "@SAC_2", SqlDbType.VarChar, 4, AbstractBaseModel.EvalSqlString(false,true,SAC_2));
+								SqlHelper.AddWithValue(cmd, "@SAC_2", SqlDbType.VarChar, SAC_2_SIZE, AbstractBaseModel.EvalSqlString(false,true,SAC_2));
 								wasUpdated = true;
 								firstCol = false;
 							}
@@ -300,14 +300,14 @@ namespace Zenlavo.Model.Common
 							if (this.SAC_12 != this._sAC_12)
 							{
 								cmd.CommandText += (firstCol ? "" : ",") + "[SAC_12]=@SAC_12";
-								SqlHelper.AddWithValue(cmd, "@SAC_12", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false,true,SAC_12));
+								SqlHelper.AddWithValue(cmd, "@SAC_12", SqlDbType.VarChar, SAC_12_SIZE, AbstractBaseModel.EvalSqlString(false,true,SAC_12));
 								wasUpdated = true;
 								firstCol = false;
 							}
 							if (this.SAC_15 != this._sAC_15)
 							{
 								cmd.CommandText += (firstCol ? "" : ",") + "[SAC_15]=@SAC_15";
-								SqlHelper.AddWithValue(cmd, "@SAC_15", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false,true,SAC_15));
+								SqlHelper.AddWithValue(cmd, "@SAC_15", SqlDbType.VarChar, SAC_15_SIZE, AbstractBaseModel.EvalSqlString(false,true,SAC_15));
 								wasUpdated = true;
 								firstCol = false;
 							}
@@ -357,13 +357,13 @@ namespace Zenlavo.Model.Common
 						if (!orl.IsError)
 						{
 							cmd.CommandText = "INSERT INTO [dbo].[EDC_810SAC] ([OriginationTable],[OriginationSeqnum],[SAC_1],[SAC_2],[SAC_5],[SAC_12],[SAC_15]) VALUES (@OriginationTable,@OriginationSeqnum,@SAC_1,@SAC_2,@SAC_5,@SAC_12,@SAC_15)";
-							SqlHelper.AddWithValue(cmd, "@OriginationTable", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false,true,OriginationTable));
+							SqlHelper.AddWithValue(cmd, "@OriginationTable", SqlDbType.VarChar, ORIGINATIONTABLE_SIZE, AbstractBaseModel.EvalSqlString(false,true,OriginationTable));
 							SqlHelper.AddWithValue(cmd, "@OriginationSeqnum", OriginationSeqnum);
-							SqlHelper.AddWithValue(cmd, "@SAC_1", SqlDbType.VarChar, 1, AbstractBaseModel.EvalSqlString(false,true,SAC_1));
-							SqlHelper.AddWithValue(cmd, "@SAC_2", SqlDbType.VarChar, 4, AbstractBaseModel.EvalSqlString(false,true,SAC_2));
+							SqlHelper.AddWithValue(cmd, "@SAC_1", SqlDbType.VarChar, SAC_1_SIZE, AbstractBaseModel.EvalSqlString(false,true,SAC_1));
+							SqlHelper.AddWithValue(cmd, "@SAC_2", SqlDbType.VarChar, SAC_2_SIZE, AbstractBaseModel.EvalSqlString(false,true,SAC_2));
 							SqlHelper.AddWithValue(cmd, "@SAC_5", SAC_5);
-							SqlHelper.AddWithValue(cmd, "@SAC_12", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false,true,SAC_12));
-							SqlHelper.AddWithValue(cmd, "@SAC_15", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false,true,SAC_15));
+							SqlHelper.AddWithValue(cmd, "@SAC_12", SqlDbType.VarChar, SAC_12_SIZE, AbstractBaseModel.EvalSqlString(false,true,SAC_12));
+							SqlHelper.AddWithValue(cmd, "@SAC_15", SqlDbType.VarChar, SAC_15_SIZE, AbstractBaseModel.EvalSqlString(false,true,SAC_15));
 							SqlResponse sr = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
 							orl.AddResult("Save", sr);
 							if (!sr.IsError)

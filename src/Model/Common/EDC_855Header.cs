@@ -1342,7 +1342,7 @@ namespace Zenlavo.Model.Common
                                 // Strings are sent as VarChar with the column length. The two
                                 // boolean flags to EvalSqlString are the same in every column of
                                 // this class.
-                                SqlHelper.AddWithValue(cmd, "@Inv_Num", SqlDbType.VarChar, 9, AbstractModel.EvalSqlString(false, true, Inv_Num));
+                                SqlHelper.AddWithValue(cmd, "@Inv_Num", SqlDbType.VarChar, INV_NUM_SIZE, AbstractModel.EvalSqlString(false, true, Inv_Num));
                                 changed = true;
                                 first = false;
                             }
@@ -1350,7 +1350,7 @@ namespace Zenlavo.Model.Common
                             if (ISA_1 != _iSA_1)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ISA_1]=@ISA_1";
-                                SqlHelper.AddWithValue(cmd, "@ISA_1", SqlDbType.VarChar, 2, AbstractModel.EvalSqlString(false, true, ISA_1));
+                                SqlHelper.AddWithValue(cmd, "@ISA_1", SqlDbType.VarChar, ISA_1_SIZE, AbstractModel.EvalSqlString(false, true, ISA_1));
                                 changed = true;
                                 first = false;
                             }
@@ -1358,7 +1358,7 @@ namespace Zenlavo.Model.Common
                             if (ISA_2 != _iSA_2)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ISA_2]=@ISA_2";
-                                SqlHelper.AddWithValue(cmd, "@ISA_2", SqlDbType.VarChar, 10, AbstractModel.EvalSqlString(false, true, ISA_2));
+                                SqlHelper.AddWithValue(cmd, "@ISA_2", SqlDbType.VarChar, ISA_2_SIZE, AbstractModel.EvalSqlString(false, true, ISA_2));
                                 changed = true;
                                 first = false;
                             }
@@ -1366,7 +1366,7 @@ namespace Zenlavo.Model.Common
                             if (ISA_3 != _iSA_3)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ISA_3]=@ISA_3";
-                                SqlHelper.AddWithValue(cmd, "@ISA_3", SqlDbType.VarChar, 2, AbstractModel.EvalSqlString(false, true, ISA_3));
+                                SqlHelper.AddWithValue(cmd, "@ISA_3", SqlDbType.VarChar, ISA_3_SIZE, AbstractModel.EvalSqlString(false, true, ISA_3));
                                 changed = true;
                                 first = false;
                             }
@@ -1374,7 +1374,7 @@ namespace Zenlavo.Model.Common
                             if (ISA_4 != _iSA_4)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ISA_4]=@ISA_4";
-                                SqlHelper.AddWithValue(cmd, "@ISA_4", SqlDbType.VarChar, 10, AbstractModel.EvalSqlString(false, true, ISA_4));
+                                SqlHelper.AddWithValue(cmd, "@ISA_4", SqlDbType.VarChar, ISA_4_SIZE, AbstractModel.EvalSqlString(false, true, ISA_4));
                                 changed = true;
                                 first = false;
                             }
@@ -1382,7 +1382,7 @@ namespace Zenlavo.Model.Common
                             if (ISA_5 != _iSA_5)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ISA_5]=@ISA_5";
-                                SqlHelper.AddWithValue(cmd, "@ISA_5", SqlDbType.VarChar, 2, AbstractModel.EvalSqlString(false, true, ISA_5));
+                                SqlHelper.AddWithValue(cmd, "@ISA_5", SqlDbType.VarChar, ISA_5_SIZE, AbstractModel.EvalSqlString(false, true, ISA_5));
                                 changed = true;
                                 first = false;
                             }
@@ -1390,7 +1390,7 @@ namespace Zenlavo.Model.Common
                             if (ISA_6 != _iSA_6)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ISA_6]=@ISA_6";
-                                SqlHelper.AddWithValue(cmd, "@ISA_6", SqlDbType.VarChar, 15, AbstractModel.EvalSqlString(false, true, ISA_6));
+                                SqlHelper.AddWithValue(cmd, "@ISA_6", SqlDbType.VarChar, ISA_6_SIZE, AbstractModel.EvalSqlString(false, true, ISA_6));
                                 changed = true;
                                 first = false;
                             }
@@ -1398,7 +1398,7 @@ namespace Zenlavo.Model.Common
                             if (ISA_7 != _iSA_7)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ISA_7]=@ISA_7";
-                                SqlHelper.AddWithValue(cmd, "@ISA_7", SqlDbType.VarChar, 2, AbstractModel.EvalSqlString(false, true, ISA_7));
+                                SqlHelper.AddWithValue(cmd, "@ISA_7", SqlDbType.VarChar, ISA_7_SIZE, AbstractModel.EvalSqlString(false, true, ISA_7));
                                 changed = true;
                                 first = false;
                             }
@@ -1406,7 +1406,7 @@ namespace Zenlavo.Model.Common
                             if (ISA_8 != _iSA_8)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ISA_8]=@ISA_8";
-                                SqlHelper.AddWithValue(cmd, "@ISA_8", SqlDbType.VarChar, 15, AbstractModel.EvalSqlString(false, true, ISA_8));
+                                SqlHelper.AddWithValue(cmd, "@ISA_8", SqlDbType.VarChar, ISA_8_SIZE, AbstractModel.EvalSqlString(false, true, ISA_8));
                                 changed = true;
                                 first = false;
                             }
@@ -1414,7 +1414,7 @@ namespace Zenlavo.Model.Common
                             if (ISA_9 != _iSA_9)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ISA_9]=@ISA_9";
-                                SqlHelper.AddWithValue(cmd, "@ISA_9", SqlDbType.VarChar, 6, AbstractModel.EvalSqlString(false, true, ISA_9));
+                                SqlHelper.AddWithValue(cmd, "@ISA_9", SqlDbType.VarChar, ISA_9_SIZE, AbstractModel.EvalSqlString(false, true, ISA_9));
                                 changed = true;
                                 first = false;
                             }
@@ -1422,7 +1422,7 @@ namespace Zenlavo.Model.Common
                             if (ISA_10 != _iSA_10)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ISA_10]=@ISA_10";
-                                SqlHelper.AddWithValue(cmd, "@ISA_10", SqlDbType.VarChar, 4, AbstractModel.EvalSqlString(false, true, ISA_10));
+                                SqlHelper.AddWithValue(cmd, "@ISA_10", SqlDbType.VarChar, ISA_10_SIZE, AbstractModel.EvalSqlString(false, true, ISA_10));
                                 changed = true;
                                 first = false;
                             }
@@ -1430,7 +1430,7 @@ namespace Zenlavo.Model.Common
                             if (ISA_11 != _iSA_11)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ISA_11]=@ISA_11";
-                                SqlHelper.AddWithValue(cmd, "@ISA_11", SqlDbType.VarChar, 1, AbstractModel.EvalSqlString(false, true, ISA_11));
+                                SqlHelper.AddWithValue(cmd, "@ISA_11", SqlDbType.VarChar, ISA_11_SIZE, AbstractModel.EvalSqlString(false, true, ISA_11));
                                 changed = true;
                                 first = false;
                             }
@@ -1438,7 +1438,7 @@ namespace Zenlavo.Model.Common
                             if (ISA_12 != _iSA_12)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ISA_12]=@ISA_12";
-                                SqlHelper.AddWithValue(cmd, "@ISA_12", SqlDbType.VarChar, 5, AbstractModel.EvalSqlString(false, true, ISA_12));
+                                SqlHelper.AddWithValue(cmd, "@ISA_12", SqlDbType.VarChar, ISA_12_SIZE, AbstractModel.EvalSqlString(false, true, ISA_12));
                                 changed = true;
                                 first = false;
                             }
@@ -1446,7 +1446,7 @@ namespace Zenlavo.Model.Common
                             if (ISA_13 != _iSA_13)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ISA_13]=@ISA_13";
-                                SqlHelper.AddWithValue(cmd, "@ISA_13", SqlDbType.VarChar, 9, AbstractModel.EvalSqlString(false, true, ISA_13));
+                                SqlHelper.AddWithValue(cmd, "@ISA_13", SqlDbType.VarChar, ISA_13_SIZE, AbstractModel.EvalSqlString(false, true, ISA_13));
                                 changed = true;
                                 first = false;
                             }
@@ -1454,7 +1454,7 @@ namespace Zenlavo.Model.Common
                             if (ISA_14 != _iSA_14)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ISA_14]=@ISA_14";
-                                SqlHelper.AddWithValue(cmd, "@ISA_14", SqlDbType.VarChar, 1, AbstractModel.EvalSqlString(false, true, ISA_14));
+                                SqlHelper.AddWithValue(cmd, "@ISA_14", SqlDbType.VarChar, ISA_14_SIZE, AbstractModel.EvalSqlString(false, true, ISA_14));
                                 changed = true;
                                 first = false;
                             }
@@ -1462,7 +1462,7 @@ namespace Zenlavo.Model.Common
                             if (ISA_15 != _iSA_15)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ISA_15]=@ISA_15";
-                                SqlHelper.AddWithValue(cmd, "@ISA_15", SqlDbType.VarChar, 1, AbstractModel.EvalSqlString(false, true, ISA_15));
+                                SqlHelper.AddWithValue(cmd, "@ISA_15", SqlDbType.VarChar, ISA_15_SIZE, AbstractModel.EvalSqlString(false, true, ISA_15));
                                 changed = true;
                                 first = false;
                             }
@@ -1470,7 +1470,7 @@ namespace Zenlavo.Model.Common
                             if (ISA_16 != _iSA_16)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ISA_16]=@ISA_16";
-                                SqlHelper.AddWithValue(cmd, "@ISA_16", SqlDbType.VarChar, 1, AbstractModel.EvalSqlString(false, true, ISA_16));
+                                SqlHelper.AddWithValue(cmd, "@ISA_16", SqlDbType.VarChar, ISA_16_SIZE, AbstractModel.EvalSqlString(false, true, ISA_16));
                                 changed = true;
                                 first = false;
                             }
@@ -1478,7 +1478,7 @@ namespace Zenlavo.Model.Common
                             if (GS_1 != _gS_1)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[GS_1]=@GS_1";
-                                SqlHelper.AddWithValue(cmd, "@GS_1", SqlDbType.VarChar, 2, AbstractModel.EvalSqlString(false, true, GS_1));
+                                SqlHelper.AddWithValue(cmd, "@GS_1", SqlDbType.VarChar, GS_1_SIZE, AbstractModel.EvalSqlString(false, true, GS_1));
                                 changed = true;
                                 first = false;
                             }
@@ -1486,7 +1486,7 @@ namespace Zenlavo.Model.Common
                             if (GS_2 != _gS_2)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[GS_2]=@GS_2";
-                                SqlHelper.AddWithValue(cmd, "@GS_2", SqlDbType.VarChar, 15, AbstractModel.EvalSqlString(false, true, GS_2));
+                                SqlHelper.AddWithValue(cmd, "@GS_2", SqlDbType.VarChar, GS_2_SIZE, AbstractModel.EvalSqlString(false, true, GS_2));
                                 changed = true;
                                 first = false;
                             }
@@ -1494,7 +1494,7 @@ namespace Zenlavo.Model.Common
                             if (GS_3 != _gS_3)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[GS_3]=@GS_3";
-                                SqlHelper.AddWithValue(cmd, "@GS_3", SqlDbType.VarChar, 15, AbstractModel.EvalSqlString(false, true, GS_3));
+                                SqlHelper.AddWithValue(cmd, "@GS_3", SqlDbType.VarChar, GS_3_SIZE, AbstractModel.EvalSqlString(false, true, GS_3));
                                 changed = true;
                                 first = false;
                             }
@@ -1502,7 +1502,7 @@ namespace Zenlavo.Model.Common
                             if (GS_4 != _gS_4)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[GS_4]=@GS_4";
-                                SqlHelper.AddWithValue(cmd, "@GS_4", SqlDbType.VarChar, 8, AbstractModel.EvalSqlString(false, true, GS_4));
+                                SqlHelper.AddWithValue(cmd, "@GS_4", SqlDbType.VarChar, GS_4_SIZE, AbstractModel.EvalSqlString(false, true, GS_4));
                                 changed = true;
                                 first = false;
                             }
@@ -1510,7 +1510,7 @@ namespace Zenlavo.Model.Common
                             if (GS_5 != _gS_5)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[GS_5]=@GS_5";
-                                SqlHelper.AddWithValue(cmd, "@GS_5", SqlDbType.VarChar, 6, AbstractModel.EvalSqlString(false, true, GS_5));
+                                SqlHelper.AddWithValue(cmd, "@GS_5", SqlDbType.VarChar, GS_5_SIZE, AbstractModel.EvalSqlString(false, true, GS_5));
                                 changed = true;
                                 first = false;
                             }
@@ -1518,7 +1518,7 @@ namespace Zenlavo.Model.Common
                             if (GS_6 != _gS_6)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[GS_6]=@GS_6";
-                                SqlHelper.AddWithValue(cmd, "@GS_6", SqlDbType.VarChar, 9, AbstractModel.EvalSqlString(false, true, GS_6));
+                                SqlHelper.AddWithValue(cmd, "@GS_6", SqlDbType.VarChar, GS_6_SIZE, AbstractModel.EvalSqlString(false, true, GS_6));
                                 changed = true;
                                 first = false;
                             }
@@ -1526,7 +1526,7 @@ namespace Zenlavo.Model.Common
                             if (GS_7 != _gS_7)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[GS_7]=@GS_7";
-                                SqlHelper.AddWithValue(cmd, "@GS_7", SqlDbType.VarChar, 2, AbstractModel.EvalSqlString(false, true, GS_7));
+                                SqlHelper.AddWithValue(cmd, "@GS_7", SqlDbType.VarChar, GS_7_SIZE, AbstractModel.EvalSqlString(false, true, GS_7));
                                 changed = true;
                                 first = false;
                             }
@@ -1534,7 +1534,7 @@ namespace Zenlavo.Model.Common
                             if (GS_8 != _gS_8)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[GS_8]=@GS_8";
-                                SqlHelper.AddWithValue(cmd, "@GS_8", SqlDbType.VarChar, 12, AbstractModel.EvalSqlString(false, true, GS_8));
+                                SqlHelper.AddWithValue(cmd, "@GS_8", SqlDbType.VarChar, GS_8_SIZE, AbstractModel.EvalSqlString(false, true, GS_8));
                                 changed = true;
                                 first = false;
                             }
@@ -1542,7 +1542,7 @@ namespace Zenlavo.Model.Common
                             if (ST_1 != _sT_1)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ST_1]=@ST_1";
-                                SqlHelper.AddWithValue(cmd, "@ST_1", SqlDbType.VarChar, 3, AbstractModel.EvalSqlString(false, true, ST_1));
+                                SqlHelper.AddWithValue(cmd, "@ST_1", SqlDbType.VarChar, ST_1_SIZE, AbstractModel.EvalSqlString(false, true, ST_1));
                                 changed = true;
                                 first = false;
                             }
@@ -1550,7 +1550,7 @@ namespace Zenlavo.Model.Common
                             if (ST_2 != _sT_2)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ST_2]=@ST_2";
-                                SqlHelper.AddWithValue(cmd, "@ST_2", SqlDbType.VarChar, 9, AbstractModel.EvalSqlString(false, true, ST_2));
+                                SqlHelper.AddWithValue(cmd, "@ST_2", SqlDbType.VarChar, ST_2_SIZE, AbstractModel.EvalSqlString(false, true, ST_2));
                                 changed = true;
                                 first = false;
                             }
@@ -1558,7 +1558,7 @@ namespace Zenlavo.Model.Common
                             if (BAK_1 != _bAK_1)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[BAK_1]=@BAK_1";
-                                SqlHelper.AddWithValue(cmd, "@BAK_1", SqlDbType.VarChar, 2, AbstractModel.EvalSqlString(false, true, BAK_1));
+                                SqlHelper.AddWithValue(cmd, "@BAK_1", SqlDbType.VarChar, BAK_1_SIZE, AbstractModel.EvalSqlString(false, true, BAK_1));
                                 changed = true;
                                 first = false;
                             }
@@ -1566,7 +1566,7 @@ namespace Zenlavo.Model.Common
                             if (BAK_2 != _bAK_2)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[BAK_2]=@BAK_2";
-                                SqlHelper.AddWithValue(cmd, "@BAK_2", SqlDbType.VarChar, 2, AbstractModel.EvalSqlString(false, true, BAK_2));
+                                SqlHelper.AddWithValue(cmd, "@BAK_2", SqlDbType.VarChar, BAK_2_SIZE, AbstractModel.EvalSqlString(false, true, BAK_2));
                                 changed = true;
                                 first = false;
                             }
@@ -1574,7 +1574,7 @@ namespace Zenlavo.Model.Common
                             if (BAK_3 != _bAK_3)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[BAK_3]=@BAK_3";
-                                SqlHelper.AddWithValue(cmd, "@BAK_3", SqlDbType.VarChar, 12, AbstractModel.EvalSqlString(false, true, BAK_3));
+                                SqlHelper.AddWithValue(cmd, "@BAK_3", SqlDbType.VarChar, BAK_3_SIZE, AbstractModel.EvalSqlString(false, true, BAK_3));
                                 changed = true;
                                 first = false;
                             }
@@ -1582,7 +1582,7 @@ namespace Zenlavo.Model.Common
                             if (BAK_4 != _bAK_4)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[BAK_4]=@BAK_4";
-                                SqlHelper.AddWithValue(cmd, "@BAK_4", SqlDbType.VarChar, 8, AbstractModel.EvalSqlString(false, true, BAK_4));
+                                SqlHelper.AddWithValue(cmd, "@BAK_4", SqlDbType.VarChar, BAK_4_SIZE, AbstractModel.EvalSqlString(false, true, BAK_4));
                                 changed = true;
                                 first = false;
                             }
@@ -1590,7 +1590,7 @@ namespace Zenlavo.Model.Common
                             if (Bak_7 != _bak_7)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Bak_7]=@Bak_7";
-                                SqlHelper.AddWithValue(cmd, "@Bak_7", SqlDbType.VarChar, 30, AbstractModel.EvalSqlString(false, true, Bak_7));
+                                SqlHelper.AddWithValue(cmd, "@Bak_7", SqlDbType.VarChar, BAK_7_SIZE, AbstractModel.EvalSqlString(false, true, Bak_7));
                                 changed = true;
                                 first = false;
                             }
@@ -1598,7 +1598,7 @@ namespace Zenlavo.Model.Common
                             if (REF_1_Acct != _rEF_1_Acct)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[REF_1_Acct]=@REF_1_Acct";
-                                SqlHelper.AddWithValue(cmd, "@REF_1_Acct", SqlDbType.VarChar, 2, AbstractModel.EvalSqlString(false, true, REF_1_Acct));
+                                SqlHelper.AddWithValue(cmd, "@REF_1_Acct", SqlDbType.VarChar, REF_1_ACCT_SIZE, AbstractModel.EvalSqlString(false, true, REF_1_Acct));
                                 changed = true;
                                 first = false;
                             }
@@ -1606,7 +1606,7 @@ namespace Zenlavo.Model.Common
                             if (REF_2_Acct != _rEF_2_Acct)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[REF_2_Acct]=@REF_2_Acct";
-                                SqlHelper.AddWithValue(cmd, "@REF_2_Acct", SqlDbType.VarChar, 30, AbstractModel.EvalSqlString(false, true, REF_2_Acct));
+                                SqlHelper.AddWithValue(cmd, "@REF_2_Acct", SqlDbType.VarChar, REF_2_ACCT_SIZE, AbstractModel.EvalSqlString(false, true, REF_2_Acct));
                                 changed = true;
                                 first = false;
                             }
@@ -1614,7 +1614,7 @@ namespace Zenlavo.Model.Common
                             if (REF_1_Code != _rEF_1_Code)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[REF_1_Code]=@REF_1_Code";
-                                SqlHelper.AddWithValue(cmd, "@REF_1_Code", SqlDbType.VarChar, 2, AbstractModel.EvalSqlString(false, true, REF_1_Code));
+                                SqlHelper.AddWithValue(cmd, "@REF_1_Code", SqlDbType.VarChar, REF_1_CODE_SIZE, AbstractModel.EvalSqlString(false, true, REF_1_Code));
                                 changed = true;
                                 first = false;
                             }
@@ -1622,7 +1622,7 @@ namespace Zenlavo.Model.Common
                             if (REF_2_Code != _rEF_2_Code)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[REF_2_Code]=@REF_2_Code";
-                                SqlHelper.AddWithValue(cmd, "@REF_2_Code", SqlDbType.VarChar, 30, AbstractModel.EvalSqlString(false, true, REF_2_Code));
+                                SqlHelper.AddWithValue(cmd, "@REF_2_Code", SqlDbType.VarChar, REF_2_CODE_SIZE, AbstractModel.EvalSqlString(false, true, REF_2_Code));
                                 changed = true;
                                 first = false;
                             }
@@ -1630,7 +1630,7 @@ namespace Zenlavo.Model.Common
                             if (REF_1_Depart != _rEF_1_Depart)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[REF_1_Depart]=@REF_1_Depart";
-                                SqlHelper.AddWithValue(cmd, "@REF_1_Depart", SqlDbType.VarChar, 2, AbstractModel.EvalSqlString(false, true, REF_1_Depart));
+                                SqlHelper.AddWithValue(cmd, "@REF_1_Depart", SqlDbType.VarChar, REF_1_DEPART_SIZE, AbstractModel.EvalSqlString(false, true, REF_1_Depart));
                                 changed = true;
                                 first = false;
                             }
@@ -1638,7 +1638,7 @@ namespace Zenlavo.Model.Common
                             if (REF_2_Depart != _rEF_2_Depart)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[REF_2_Depart]=@REF_2_Depart";
-                                SqlHelper.AddWithValue(cmd, "@REF_2_Depart", SqlDbType.VarChar, 30, AbstractModel.EvalSqlString(false, true, REF_2_Depart));
+                                SqlHelper.AddWithValue(cmd, "@REF_2_Depart", SqlDbType.VarChar, REF_2_DEPART_SIZE, AbstractModel.EvalSqlString(false, true, REF_2_Depart));
                                 changed = true;
                                 first = false;
                             }
@@ -1646,7 +1646,7 @@ namespace Zenlavo.Model.Common
                             if (REF_1_Resv != _rEF_1_Resv)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[REF_1_Resv]=@REF_1_Resv";
-                                SqlHelper.AddWithValue(cmd, "@REF_1_Resv", SqlDbType.VarChar, 2, AbstractModel.EvalSqlString(false, true, REF_1_Resv));
+                                SqlHelper.AddWithValue(cmd, "@REF_1_Resv", SqlDbType.VarChar, REF_1_RESV_SIZE, AbstractModel.EvalSqlString(false, true, REF_1_Resv));
                                 changed = true;
                                 first = false;
                             }
@@ -1654,7 +1654,7 @@ namespace Zenlavo.Model.Common
                             if (REF_2_Resv != _rEF_2_Resv)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[REF_2_Resv]=@REF_2_Resv";
-                                SqlHelper.AddWithValue(cmd, "@REF_2_Resv", SqlDbType.VarChar, 30, AbstractModel.EvalSqlString(false, true, REF_2_Resv));
+                                SqlHelper.AddWithValue(cmd, "@REF_2_Resv", SqlDbType.VarChar, REF_2_RESV_SIZE, AbstractModel.EvalSqlString(false, true, REF_2_Resv));
                                 changed = true;
                                 first = false;
                             }
@@ -1662,7 +1662,7 @@ namespace Zenlavo.Model.Common
                             if (FOB_1 != _fOB_1)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[FOB_1]=@FOB_1";
-                                SqlHelper.AddWithValue(cmd, "@FOB_1", SqlDbType.VarChar, 2, AbstractModel.EvalSqlString(false, true, FOB_1));
+                                SqlHelper.AddWithValue(cmd, "@FOB_1", SqlDbType.VarChar, FOB_1_SIZE, AbstractModel.EvalSqlString(false, true, FOB_1));
                                 changed = true;
                                 first = false;
                             }
@@ -1670,7 +1670,7 @@ namespace Zenlavo.Model.Common
                             if (FOB_2 != _fOB_2)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[FOB_2]=@FOB_2";
-                                SqlHelper.AddWithValue(cmd, "@FOB_2", SqlDbType.VarChar, 2, AbstractModel.EvalSqlString(false, true, FOB_2));
+                                SqlHelper.AddWithValue(cmd, "@FOB_2", SqlDbType.VarChar, FOB_2_SIZE, AbstractModel.EvalSqlString(false, true, FOB_2));
                                 changed = true;
                                 first = false;
                             }
@@ -1678,7 +1678,7 @@ namespace Zenlavo.Model.Common
                             if (FOB_3 != _fOB_3)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[FOB_3]=@FOB_3";
-                                SqlHelper.AddWithValue(cmd, "@FOB_3", SqlDbType.VarChar, 80, AbstractModel.EvalSqlString(false, true, FOB_3));
+                                SqlHelper.AddWithValue(cmd, "@FOB_3", SqlDbType.VarChar, FOB_3_SIZE, AbstractModel.EvalSqlString(false, true, FOB_3));
                                 changed = true;
                                 first = false;
                             }
@@ -1686,7 +1686,7 @@ namespace Zenlavo.Model.Common
                             if (CSH_1 != _cSH_1)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[CSH_1]=@CSH_1";
-                                SqlHelper.AddWithValue(cmd, "@CSH_1", SqlDbType.VarChar, 2, AbstractModel.EvalSqlString(false, true, CSH_1));
+                                SqlHelper.AddWithValue(cmd, "@CSH_1", SqlDbType.VarChar, CSH_1_SIZE, AbstractModel.EvalSqlString(false, true, CSH_1));
                                 changed = true;
                                 first = false;
                             }
@@ -1694,7 +1694,7 @@ namespace Zenlavo.Model.Common
                             if (ITD_12 != _iTD_12)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ITD_12]=@ITD_12";
-                                SqlHelper.AddWithValue(cmd, "@ITD_12", SqlDbType.VarChar, 80, AbstractModel.EvalSqlString(false, true, ITD_12));
+                                SqlHelper.AddWithValue(cmd, "@ITD_12", SqlDbType.VarChar, ITD_12_SIZE, AbstractModel.EvalSqlString(false, true, ITD_12));
                                 changed = true;
                                 first = false;
                             }
@@ -1702,7 +1702,7 @@ namespace Zenlavo.Model.Common
                             if (DTM_1 != _dTM_1)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[DTM_1]=@DTM_1";
-                                SqlHelper.AddWithValue(cmd, "@DTM_1", SqlDbType.VarChar, 3, AbstractModel.EvalSqlString(false, true, DTM_1));
+                                SqlHelper.AddWithValue(cmd, "@DTM_1", SqlDbType.VarChar, DTM_1_SIZE, AbstractModel.EvalSqlString(false, true, DTM_1));
                                 changed = true;
                                 first = false;
                             }
@@ -1710,7 +1710,7 @@ namespace Zenlavo.Model.Common
                             if (DTM_2 != _dTM_2)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[DTM_2]=@DTM_2";
-                                SqlHelper.AddWithValue(cmd, "@DTM_2", SqlDbType.VarChar, 8, AbstractModel.EvalSqlString(false, true, DTM_2));
+                                SqlHelper.AddWithValue(cmd, "@DTM_2", SqlDbType.VarChar, DTM_2_SIZE, AbstractModel.EvalSqlString(false, true, DTM_2));
                                 changed = true;
                                 first = false;
                             }
@@ -1718,7 +1718,7 @@ namespace Zenlavo.Model.Common
                             if (TD5_2 != _tD5_2)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[TD5_2]=@TD5_2";
-                                SqlHelper.AddWithValue(cmd, "@TD5_2", SqlDbType.VarChar, 2, AbstractModel.EvalSqlString(false, true, TD5_2));
+                                SqlHelper.AddWithValue(cmd, "@TD5_2", SqlDbType.VarChar, TD5_2_SIZE, AbstractModel.EvalSqlString(false, true, TD5_2));
                                 changed = true;
                                 first = false;
                             }
@@ -1726,7 +1726,7 @@ namespace Zenlavo.Model.Common
                             if (TD5_3 != _tD5_3)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[TD5_3]=@TD5_3";
-                                SqlHelper.AddWithValue(cmd, "@TD5_3", SqlDbType.VarChar, 80, AbstractModel.EvalSqlString(false, true, TD5_3));
+                                SqlHelper.AddWithValue(cmd, "@TD5_3", SqlDbType.VarChar, TD5_3_SIZE, AbstractModel.EvalSqlString(false, true, TD5_3));
                                 changed = true;
                                 first = false;
                             }
@@ -1734,7 +1734,7 @@ namespace Zenlavo.Model.Common
                             if (TD4_1 != _tD4_1)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[TD4_1]=@TD4_1";
-                                SqlHelper.AddWithValue(cmd, "@TD4_1", SqlDbType.VarChar, 3, AbstractModel.EvalSqlString(false, true, TD4_1));
+                                SqlHelper.AddWithValue(cmd, "@TD4_1", SqlDbType.VarChar, TD4_1_SIZE, AbstractModel.EvalSqlString(false, true, TD4_1));
                                 changed = true;
                                 first = false;
                             }
@@ -1742,7 +1742,7 @@ namespace Zenlavo.Model.Common
                             if (TD4_4 != _tD4_4)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[TD4_4]=@TD4_4";
-                                SqlHelper.AddWithValue(cmd, "@TD4_4", SqlDbType.VarChar, 80, AbstractModel.EvalSqlString(false, true, TD4_4));
+                                SqlHelper.AddWithValue(cmd, "@TD4_4", SqlDbType.VarChar, TD4_4_SIZE, AbstractModel.EvalSqlString(false, true, TD4_4));
                                 changed = true;
                                 first = false;
                             }
@@ -1750,7 +1750,7 @@ namespace Zenlavo.Model.Common
                             if (N9_1 != _n9_1)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[N9_1]=@N9_1";
-                                SqlHelper.AddWithValue(cmd, "@N9_1", SqlDbType.VarChar, 2, AbstractModel.EvalSqlString(false, true, N9_1));
+                                SqlHelper.AddWithValue(cmd, "@N9_1", SqlDbType.VarChar, N9_1_SIZE, AbstractModel.EvalSqlString(false, true, N9_1));
                                 changed = true;
                                 first = false;
                             }
@@ -1758,7 +1758,7 @@ namespace Zenlavo.Model.Common
                             if (N9_2 != _n9_2)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[N9_2]=@N9_2";
-                                SqlHelper.AddWithValue(cmd, "@N9_2", SqlDbType.VarChar, 80, AbstractModel.EvalSqlString(false, true, N9_2));
+                                SqlHelper.AddWithValue(cmd, "@N9_2", SqlDbType.VarChar, N9_2_SIZE, AbstractModel.EvalSqlString(false, true, N9_2));
                                 changed = true;
                                 first = false;
                             }
@@ -1766,7 +1766,7 @@ namespace Zenlavo.Model.Common
                             if (MSG_1 != _mSG_1)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[MSG_1]=@MSG_1";
-                                SqlHelper.AddWithValue(cmd, "@MSG_1", SqlDbType.VarChar, 1000, AbstractModel.EvalSqlString(false, true, MSG_1));
+                                SqlHelper.AddWithValue(cmd, "@MSG_1", SqlDbType.VarChar, MSG_1_SIZE, AbstractModel.EvalSqlString(false, true, MSG_1));
                                 changed = true;
                                 first = false;
                             }
@@ -1774,7 +1774,7 @@ namespace Zenlavo.Model.Common
                             if (N1_1_BT != _n1_1_BT)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[N1_1_BT]=@N1_1_BT";
-                                SqlHelper.AddWithValue(cmd, "@N1_1_BT", SqlDbType.VarChar, 2, AbstractModel.EvalSqlString(false, true, N1_1_BT));
+                                SqlHelper.AddWithValue(cmd, "@N1_1_BT", SqlDbType.VarChar, N1_1_BT_SIZE, AbstractModel.EvalSqlString(false, true, N1_1_BT));
                                 changed = true;
                                 first = false;
                             }
@@ -1782,7 +1782,7 @@ namespace Zenlavo.Model.Common
                             if (N1_2_BT != _n1_2_BT)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[N1_2_BT]=@N1_2_BT";
-                                SqlHelper.AddWithValue(cmd, "@N1_2_BT", SqlDbType.VarChar, 60, AbstractModel.EvalSqlString(false, true, N1_2_BT));
+                                SqlHelper.AddWithValue(cmd, "@N1_2_BT", SqlDbType.VarChar, N1_2_BT_SIZE, AbstractModel.EvalSqlString(false, true, N1_2_BT));
                                 changed = true;
                                 first = false;
                             }
@@ -1790,7 +1790,7 @@ namespace Zenlavo.Model.Common
                             if (N1_3_BT != _n1_3_BT)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[N1_3_BT]=@N1_3_BT";
-                                SqlHelper.AddWithValue(cmd, "@N1_3_BT", SqlDbType.VarChar, 2, AbstractModel.EvalSqlString(false, true, N1_3_BT));
+                                SqlHelper.AddWithValue(cmd, "@N1_3_BT", SqlDbType.VarChar, N1_3_BT_SIZE, AbstractModel.EvalSqlString(false, true, N1_3_BT));
                                 changed = true;
                                 first = false;
                             }
@@ -1798,7 +1798,7 @@ namespace Zenlavo.Model.Common
                             if (N1_4_BT != _n1_4_BT)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[N1_4_BT]=@N1_4_BT";
-                                SqlHelper.AddWithValue(cmd, "@N1_4_BT", SqlDbType.VarChar, 4, AbstractModel.EvalSqlString(false, true, N1_4_BT));
+                                SqlHelper.AddWithValue(cmd, "@N1_4_BT", SqlDbType.VarChar, N1_4_BT_SIZE, AbstractModel.EvalSqlString(false, true, N1_4_BT));
                                 changed = true;
                                 first = false;
                             }
@@ -1806,7 +1806,7 @@ namespace Zenlavo.Model.Common
                             if (N3_1_BT != _n3_1_BT)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[N3_1_BT]=@N3_1_BT";
-                                SqlHelper.AddWithValue(cmd, "@N3_1_BT", SqlDbType.VarChar, 55, AbstractModel.EvalSqlString(false, true, N3_1_BT));
+                                SqlHelper.AddWithValue(cmd, "@N3_1_BT", SqlDbType.VarChar, N3_1_BT_SIZE, AbstractModel.EvalSqlString(false, true, N3_1_BT));
                                 changed = true;
                                 first = false;
                             }
@@ -1814,7 +1814,7 @@ namespace Zenlavo.Model.Common
                             if (N3_2_BT != _n3_2_BT)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[N3_2_BT]=@N3_2_BT";
-                                SqlHelper.AddWithValue(cmd, "@N3_2_BT", SqlDbType.VarChar, 55, AbstractModel.EvalSqlString(false, true, N3_2_BT));
+                                SqlHelper.AddWithValue(cmd, "@N3_2_BT", SqlDbType.VarChar, N3_2_BT_SIZE, AbstractModel.EvalSqlString(false, true, N3_2_BT));
                                 changed = true;
                                 first = false;
                             }
@@ -1822,7 +1822,7 @@ namespace Zenlavo.Model.Common
                             if (N4_1_BT != _n4_1_BT)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[N4_1_BT]=@N4_1_BT";
-                                SqlHelper.AddWithValue(cmd, "@N4_1_BT", SqlDbType.VarChar, 30, AbstractModel.EvalSqlString(false, true, N4_1_BT));
+                                SqlHelper.AddWithValue(cmd, "@N4_1_BT", SqlDbType.VarChar, N4_1_BT_SIZE, AbstractModel.EvalSqlString(false, true, N4_1_BT));
                                 changed = true;
                                 first = false;
                             }
@@ -1830,7 +1830,7 @@ namespace Zenlavo.Model.Common
                             if (N4_2_BT != _n4_2_BT)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[N4_2_BT]=@N4_2_BT";
-                                SqlHelper.AddWithValue(cmd, "@N4_2_BT", SqlDbType.VarChar, 2, AbstractModel.EvalSqlString(false, true, N4_2_BT));
+                                SqlHelper.AddWithValue(cmd, "@N4_2_BT", SqlDbType.VarChar, N4_2_BT_SIZE, AbstractModel.EvalSqlString(false, true, N4_2_BT));
                                 changed = true;
                                 first = false;
                             }
@@ -1838,7 +1838,7 @@ namespace Zenlavo.Model.Common
                             if (N4_3_BT != _n4_3_BT)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[N4_3_BT]=@N4_3_BT";
-                                SqlHelper.AddWithValue(cmd, "@N4_3_BT", SqlDbType.VarChar, 15, AbstractModel.EvalSqlString(false, true, N4_3_BT));
+                                SqlHelper.AddWithValue(cmd, "@N4_3_BT", SqlDbType.VarChar, N4_3_BT_SIZE, AbstractModel.EvalSqlString(false, true, N4_3_BT));
                                 changed = true;
                                 first = false;
                             }
@@ -1846,7 +1846,7 @@ namespace Zenlavo.Model.Common
                             if (PER_1_OC != _pER_1_OC)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[PER_1_OC]=@PER_1_OC";
-                                SqlHelper.AddWithValue(cmd, "@PER_1_OC", SqlDbType.VarChar, 2, AbstractModel.EvalSqlString(false, true, PER_1_OC));
+                                SqlHelper.AddWithValue(cmd, "@PER_1_OC", SqlDbType.VarChar, PER_1_OC_SIZE, AbstractModel.EvalSqlString(false, true, PER_1_OC));
                                 changed = true;
                                 first = false;
                             }
@@ -1854,7 +1854,7 @@ namespace Zenlavo.Model.Common
                             if (PER_2_OC != _pER_2_OC)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[PER_2_OC]=@PER_2_OC";
-                                SqlHelper.AddWithValue(cmd, "@PER_2_OC", SqlDbType.VarChar, 60, AbstractModel.EvalSqlString(false, true, PER_2_OC));
+                                SqlHelper.AddWithValue(cmd, "@PER_2_OC", SqlDbType.VarChar, PER_2_OC_SIZE, AbstractModel.EvalSqlString(false, true, PER_2_OC));
                                 changed = true;
                                 first = false;
                             }
@@ -1862,7 +1862,7 @@ namespace Zenlavo.Model.Common
                             if (N1_1_ST != _n1_1_ST)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[N1_1_ST]=@N1_1_ST";
-                                SqlHelper.AddWithValue(cmd, "@N1_1_ST", SqlDbType.VarChar, 2, AbstractModel.EvalSqlString(false, true, N1_1_ST));
+                                SqlHelper.AddWithValue(cmd, "@N1_1_ST", SqlDbType.VarChar, N1_1_ST_SIZE, AbstractModel.EvalSqlString(false, true, N1_1_ST));
                                 changed = true;
                                 first = false;
                             }
@@ -1870,7 +1870,7 @@ namespace Zenlavo.Model.Common
                             if (N1_2_ST != _n1_2_ST)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[N1_2_ST]=@N1_2_ST";
-                                SqlHelper.AddWithValue(cmd, "@N1_2_ST", SqlDbType.VarChar, 60, AbstractModel.EvalSqlString(false, true, N1_2_ST));
+                                SqlHelper.AddWithValue(cmd, "@N1_2_ST", SqlDbType.VarChar, N1_2_ST_SIZE, AbstractModel.EvalSqlString(false, true, N1_2_ST));
                                 changed = true;
                                 first = false;
                             }
@@ -1878,7 +1878,7 @@ namespace Zenlavo.Model.Common
                             if (N3_1_ST != _n3_1_ST)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[N3_1_ST]=@N3_1_ST";
-                                SqlHelper.AddWithValue(cmd, "@N3_1_ST", SqlDbType.VarChar, 55, AbstractModel.EvalSqlString(false, true, N3_1_ST));
+                                SqlHelper.AddWithValue(cmd, "@N3_1_ST", SqlDbType.VarChar, N3_1_ST_SIZE, AbstractModel.EvalSqlString(false, true, N3_1_ST));
                                 changed = true;
                                 first = false;
                             }
@@ -1886,7 +1886,7 @@ namespace Zenlavo.Model.Common
                             if (N3_2_ST != _n3_2_ST)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[N3_2_ST]=@N3_2_ST";
-                                SqlHelper.AddWithValue(cmd, "@N3_2_ST", SqlDbType.VarChar, 55, AbstractModel.EvalSqlString(false, true, N3_2_ST));
+                                SqlHelper.AddWithValue(cmd, "@N3_2_ST", SqlDbType.VarChar, N3_2_ST_SIZE, AbstractModel.EvalSqlString(false, true, N3_2_ST));
                                 changed = true;
                                 first = false;
                             }
@@ -1894,7 +1894,7 @@ namespace Zenlavo.Model.Common
                             if (N4_1_ST != _n4_1_ST)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[N4_1_ST]=@N4_1_ST";
-                                SqlHelper.AddWithValue(cmd, "@N4_1_ST", SqlDbType.VarChar, 30, AbstractModel.EvalSqlString(false, true, N4_1_ST));
+                                SqlHelper.AddWithValue(cmd, "@N4_1_ST", SqlDbType.VarChar, N4_1_ST_SIZE, AbstractModel.EvalSqlString(false, true, N4_1_ST));
                                 changed = true;
                                 first = false;
                             }
@@ -1902,7 +1902,7 @@ namespace Zenlavo.Model.Common
                             if (N4_2_ST != _n4_2_ST)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[N4_2_ST]=@N4_2_ST";
-                                SqlHelper.AddWithValue(cmd, "@N4_2_ST", SqlDbType.VarChar, 2, AbstractModel.EvalSqlString(false, true, N4_2_ST));
+                                SqlHelper.AddWithValue(cmd, "@N4_2_ST", SqlDbType.VarChar, N4_2_ST_SIZE, AbstractModel.EvalSqlString(false, true, N4_2_ST));
                                 changed = true;
                                 first = false;
                             }
@@ -1910,7 +1910,7 @@ namespace Zenlavo.Model.Common
                             if (N4_3_ST != _n4_3_ST)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[N4_3_ST]=@N4_3_ST";
-                                SqlHelper.AddWithValue(cmd, "@N4_3_ST", SqlDbType.VarChar, 15, AbstractModel.EvalSqlString(false, true, N4_3_ST));
+                                SqlHelper.AddWithValue(cmd, "@N4_3_ST", SqlDbType.VarChar, N4_3_ST_SIZE, AbstractModel.EvalSqlString(false, true, N4_3_ST));
                                 changed = true;
                                 first = false;
                             }
@@ -1918,7 +1918,7 @@ namespace Zenlavo.Model.Common
                             if (N1_1_OB != _n1_1_OB)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[N1_1_OB]=@N1_1_OB";
-                                SqlHelper.AddWithValue(cmd, "@N1_1_OB", SqlDbType.VarChar, 2, AbstractModel.EvalSqlString(false, true, N1_1_OB));
+                                SqlHelper.AddWithValue(cmd, "@N1_1_OB", SqlDbType.VarChar, N1_1_OB_SIZE, AbstractModel.EvalSqlString(false, true, N1_1_OB));
                                 changed = true;
                                 first = false;
                             }
@@ -1926,7 +1926,7 @@ namespace Zenlavo.Model.Common
                             if (N1_2_OB != _n1_2_OB)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[N1_2_OB]=@N1_2_OB";
-                                SqlHelper.AddWithValue(cmd, "@N1_2_OB", SqlDbType.VarChar, 60, AbstractModel.EvalSqlString(false, true, N1_2_OB));
+                                SqlHelper.AddWithValue(cmd, "@N1_2_OB", SqlDbType.VarChar, N1_2_OB_SIZE, AbstractModel.EvalSqlString(false, true, N1_2_OB));
                                 changed = true;
                                 first = false;
                             }
@@ -1934,7 +1934,7 @@ namespace Zenlavo.Model.Common
                             if (PER_1_DC != _pER_1_DC)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[PER_1_DC]=@PER_1_DC";
-                                SqlHelper.AddWithValue(cmd, "@PER_1_DC", SqlDbType.VarChar, 2, AbstractModel.EvalSqlString(false, true, PER_1_DC));
+                                SqlHelper.AddWithValue(cmd, "@PER_1_DC", SqlDbType.VarChar, PER_1_DC_SIZE, AbstractModel.EvalSqlString(false, true, PER_1_DC));
                                 changed = true;
                                 first = false;
                             }
@@ -1942,7 +1942,7 @@ namespace Zenlavo.Model.Common
                             if (PER_3_DC != _pER_3_DC)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[PER_3_DC]=@PER_3_DC";
-                                SqlHelper.AddWithValue(cmd, "@PER_3_DC", SqlDbType.VarChar, 2, AbstractModel.EvalSqlString(false, true, PER_3_DC));
+                                SqlHelper.AddWithValue(cmd, "@PER_3_DC", SqlDbType.VarChar, PER_3_DC_SIZE, AbstractModel.EvalSqlString(false, true, PER_3_DC));
                                 changed = true;
                                 first = false;
                             }
@@ -1950,7 +1950,7 @@ namespace Zenlavo.Model.Common
                             if (PER_4_DC != _pER_4_DC)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[PER_4_DC]=@PER_4_DC";
-                                SqlHelper.AddWithValue(cmd, "@PER_4_DC", SqlDbType.VarChar, 80, AbstractModel.EvalSqlString(false, true, PER_4_DC));
+                                SqlHelper.AddWithValue(cmd, "@PER_4_DC", SqlDbType.VarChar, PER_4_DC_SIZE, AbstractModel.EvalSqlString(false, true, PER_4_DC));
                                 changed = true;
                                 first = false;
                             }
@@ -1958,7 +1958,7 @@ namespace Zenlavo.Model.Common
                             if (CTT_01 != _cTT_01)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[CTT_01]=@CTT_01";
-                                SqlHelper.AddWithValue(cmd, "@CTT_01", SqlDbType.VarChar, 6, AbstractModel.EvalSqlString(false, true, CTT_01));
+                                SqlHelper.AddWithValue(cmd, "@CTT_01", SqlDbType.VarChar, CTT_01_SIZE, AbstractModel.EvalSqlString(false, true, CTT_01));
                                 changed = true;
                                 first = false;
                             }
@@ -1966,7 +1966,7 @@ namespace Zenlavo.Model.Common
                             if (SE_01 != _sE_01)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[SE_01]=@SE_01";
-                                SqlHelper.AddWithValue(cmd, "@SE_01", SqlDbType.VarChar, 10, AbstractModel.EvalSqlString(false, true, SE_01));
+                                SqlHelper.AddWithValue(cmd, "@SE_01", SqlDbType.VarChar, SE_01_SIZE, AbstractModel.EvalSqlString(false, true, SE_01));
                                 changed = true;
                                 first = false;
                             }
@@ -1974,7 +1974,7 @@ namespace Zenlavo.Model.Common
                             if (SE_02 != _sE_02)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[SE_02]=@SE_02";
-                                SqlHelper.AddWithValue(cmd, "@SE_02", SqlDbType.VarChar, 9, AbstractModel.EvalSqlString(false, true, SE_02));
+                                SqlHelper.AddWithValue(cmd, "@SE_02", SqlDbType.VarChar, SE_02_SIZE, AbstractModel.EvalSqlString(false, true, SE_02));
                                 changed = true;
                                 first = false;
                             }
@@ -1982,7 +1982,7 @@ namespace Zenlavo.Model.Common
                             if (GE_01 != _gE_01)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[GE_01]=@GE_01";
-                                SqlHelper.AddWithValue(cmd, "@GE_01", SqlDbType.VarChar, 6, AbstractModel.EvalSqlString(false, true, GE_01));
+                                SqlHelper.AddWithValue(cmd, "@GE_01", SqlDbType.VarChar, GE_01_SIZE, AbstractModel.EvalSqlString(false, true, GE_01));
                                 changed = true;
                                 first = false;
                             }
@@ -1990,7 +1990,7 @@ namespace Zenlavo.Model.Common
                             if (GE_02 != _gE_02)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[GE_02]=@GE_02";
-                                SqlHelper.AddWithValue(cmd, "@GE_02", SqlDbType.VarChar, 9, AbstractModel.EvalSqlString(false, true, GE_02));
+                                SqlHelper.AddWithValue(cmd, "@GE_02", SqlDbType.VarChar, GE_02_SIZE, AbstractModel.EvalSqlString(false, true, GE_02));
                                 changed = true;
                                 first = false;
                             }
@@ -1998,7 +1998,7 @@ namespace Zenlavo.Model.Common
                             if (IEA_01 != _iEA_01)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[IEA_01]=@IEA_01";
-                                SqlHelper.AddWithValue(cmd, "@IEA_01", SqlDbType.VarChar, 5, AbstractModel.EvalSqlString(false, true, IEA_01));
+                                SqlHelper.AddWithValue(cmd, "@IEA_01", SqlDbType.VarChar, IEA_01_SIZE, AbstractModel.EvalSqlString(false, true, IEA_01));
                                 changed = true;
                                 first = false;
                             }
@@ -2006,7 +2006,7 @@ namespace Zenlavo.Model.Common
                             if (IEA_02 != _iEA_02)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[IEA_02]=@IEA_02";
-                                SqlHelper.AddWithValue(cmd, "@IEA_02", SqlDbType.VarChar, 9, AbstractModel.EvalSqlString(false, true, IEA_02));
+                                SqlHelper.AddWithValue(cmd, "@IEA_02", SqlDbType.VarChar, IEA_02_SIZE, AbstractModel.EvalSqlString(false, true, IEA_02));
                                 changed = true;
                                 first = false;
                             }
@@ -2017,7 +2017,7 @@ namespace Zenlavo.Model.Common
                             if (InsertLocation != _insertLocation)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[InsertLocation]=@InsertLocation";
-                                SqlHelper.AddWithValue(cmd, "@InsertLocation", SqlDbType.VarChar, 100, AbstractModel.EvalSqlString(false, true, InsertLocation));
+                                SqlHelper.AddWithValue(cmd, "@InsertLocation", SqlDbType.VarChar, INSERTLOCATION_SIZE, AbstractModel.EvalSqlString(false, true, InsertLocation));
                                 changed = true;
                                 first = false;
                             }
@@ -2102,175 +2102,175 @@ namespace Zenlavo.Model.Common
 							// Fields
 							SqlHelper.AddWithValue(cmd, "@EC850Header_SeqNum", EC850Header_SeqNum);
                             
-							SqlHelper.AddWithValue(cmd, "@Inv_Num", SqlDbType.VarChar, 9, AbstractModel.EvalSqlString(false, true, Inv_Num));
+							SqlHelper.AddWithValue(cmd, "@Inv_Num", SqlDbType.VarChar, INV_NUM_SIZE, AbstractModel.EvalSqlString(false, true, Inv_Num));
                             
-							SqlHelper.AddWithValue(cmd, "@ISA_1", SqlDbType.VarChar, 2, AbstractModel.EvalSqlString(false, true, ISA_1));
+							SqlHelper.AddWithValue(cmd, "@ISA_1", SqlDbType.VarChar, ISA_1_SIZE, AbstractModel.EvalSqlString(false, true, ISA_1));
                             
-							SqlHelper.AddWithValue(cmd, "@ISA_2", SqlDbType.VarChar, 10, AbstractModel.EvalSqlString(false, true, ISA_2));
+							SqlHelper.AddWithValue(cmd, "@ISA_2", SqlDbType.VarChar, ISA_2_SIZE, AbstractModel.EvalSqlString(false, true, ISA_2));
                             
-							SqlHelper.AddWithValue(cmd, "@ISA_3", SqlDbType.VarChar, 2, AbstractModel.EvalSqlString(false, true, ISA_3));
+							SqlHelper.AddWithValue(cmd, "@ISA_3", SqlDbType.VarChar, ISA_3_SIZE, AbstractModel.EvalSqlString(false, true, ISA_3));
                             
-							SqlHelper.AddWithValue(cmd, "@ISA_4", SqlDbType.VarChar, 10, AbstractModel.EvalSqlString(false, true, ISA_4));
+							SqlHelper.AddWithValue(cmd, "@ISA_4", SqlDbType.VarChar, ISA_4_SIZE, AbstractModel.EvalSqlString(false, true, ISA_4));
                             
-							SqlHelper.AddWithValue(cmd, "@ISA_5", SqlDbType.VarChar, 2, AbstractModel.EvalSqlString(false, true, ISA_5));
+							SqlHelper.AddWithValue(cmd, "@ISA_5", SqlDbType.VarChar, ISA_5_SIZE, AbstractModel.EvalSqlString(false, true, ISA_5));
                             
-							SqlHelper.AddWithValue(cmd, "@ISA_6", SqlDbType.VarChar, 15, AbstractModel.EvalSqlString(false, true, ISA_6));
+							SqlHelper.AddWithValue(cmd, "@ISA_6", SqlDbType.VarChar, ISA_6_SIZE, AbstractModel.EvalSqlString(false, true, ISA_6));
                             
-							SqlHelper.AddWithValue(cmd, "@ISA_7", SqlDbType.VarChar, 2, AbstractModel.EvalSqlString(false, true, ISA_7));
+							SqlHelper.AddWithValue(cmd, "@ISA_7", SqlDbType.VarChar, ISA_7_SIZE, AbstractModel.EvalSqlString(false, true, ISA_7));
                             
-							SqlHelper.AddWithValue(cmd, "@ISA_8", SqlDbType.VarChar, 15, AbstractModel.EvalSqlString(false, true, ISA_8));
+							SqlHelper.AddWithValue(cmd, "@ISA_8", SqlDbType.VarChar, ISA_8_SIZE, AbstractModel.EvalSqlString(false, true, ISA_8));
                             
-							SqlHelper.AddWithValue(cmd, "@ISA_9", SqlDbType.VarChar, 6, AbstractModel.EvalSqlString(false, true, ISA_9));
+							SqlHelper.AddWithValue(cmd, "@ISA_9", SqlDbType.VarChar, ISA_9_SIZE, AbstractModel.EvalSqlString(false, true, ISA_9));
                             
-							SqlHelper.AddWithValue(cmd, "@ISA_10", SqlDbType.VarChar, 4, AbstractModel.EvalSqlString(false, true, ISA_10));
+							SqlHelper.AddWithValue(cmd, "@ISA_10", SqlDbType.VarChar, ISA_10_SIZE, AbstractModel.EvalSqlString(false, true, ISA_10));
                             
-							SqlHelper.AddWithValue(cmd, "@ISA_11", SqlDbType.VarChar, 1, AbstractModel.EvalSqlString(false, true, ISA_11));
+							SqlHelper.AddWithValue(cmd, "@ISA_11", SqlDbType.VarChar, ISA_11_SIZE, AbstractModel.EvalSqlString(false, true, ISA_11));
                             
-							SqlHelper.AddWithValue(cmd, "@ISA_12", SqlDbType.VarChar, 5, AbstractModel.EvalSqlString(false, true, ISA_12));
+							SqlHelper.AddWithValue(cmd, "@ISA_12", SqlDbType.VarChar, ISA_12_SIZE, AbstractModel.EvalSqlString(false, true, ISA_12));
                             
-							SqlHelper.AddWithValue(cmd, "@ISA_13", SqlDbType.VarChar, 9, AbstractModel.EvalSqlString(false, true, ISA_13));
+							SqlHelper.AddWithValue(cmd, "@ISA_13", SqlDbType.VarChar, ISA_13_SIZE, AbstractModel.EvalSqlString(false, true, ISA_13));
                             
-							SqlHelper.AddWithValue(cmd, "@ISA_14", SqlDbType.VarChar, 1, AbstractModel.EvalSqlString(false, true, ISA_14));
+							SqlHelper.AddWithValue(cmd, "@ISA_14", SqlDbType.VarChar, ISA_14_SIZE, AbstractModel.EvalSqlString(false, true, ISA_14));
                             
-							SqlHelper.AddWithValue(cmd, "@ISA_15", SqlDbType.VarChar, 1, AbstractModel.EvalSqlString(false, true, ISA_15));
+							SqlHelper.AddWithValue(cmd, "@ISA_15", SqlDbType.VarChar, ISA_15_SIZE, AbstractModel.EvalSqlString(false, true, ISA_15));
                             
-							SqlHelper.AddWithValue(cmd, "@ISA_16", SqlDbType.VarChar, 1, AbstractModel.EvalSqlString(false, true, ISA_16));
+							SqlHelper.AddWithValue(cmd, "@ISA_16", SqlDbType.VarChar, ISA_16_SIZE, AbstractModel.EvalSqlString(false, true, ISA_16));
                             
-							SqlHelper.AddWithValue(cmd, "@GS_1", SqlDbType.VarChar, 2, AbstractModel.EvalSqlString(false, true, GS_1));
+							SqlHelper.AddWithValue(cmd, "@GS_1", SqlDbType.VarChar, GS_1_SIZE, AbstractModel.EvalSqlString(false, true, GS_1));
                             
-							SqlHelper.AddWithValue(cmd, "@GS_2", SqlDbType.VarChar, 15, AbstractModel.EvalSqlString(false, true, GS_2));
+							SqlHelper.AddWithValue(cmd, "@GS_2", SqlDbType.VarChar, GS_2_SIZE, AbstractModel.EvalSqlString(false, true, GS_2));
                             
-							SqlHelper.AddWithValue(cmd, "@GS_3", SqlDbType.VarChar, 15, AbstractModel.EvalSqlString(false, true, GS_3));
+							SqlHelper.AddWithValue(cmd, "@GS_3", SqlDbType.VarChar, GS_3_SIZE, AbstractModel.EvalSqlString(false, true, GS_3));
                             
-							SqlHelper.AddWithValue(cmd, "@GS_4", SqlDbType.VarChar, 8, AbstractModel.EvalSqlString(false, true, GS_4));
+							SqlHelper.AddWithValue(cmd, "@GS_4", SqlDbType.VarChar, GS_4_SIZE, AbstractModel.EvalSqlString(false, true, GS_4));
                             
-							SqlHelper.AddWithValue(cmd, "@GS_5", SqlDbType.VarChar, 6, AbstractModel.EvalSqlString(false, true, GS_5));
+							SqlHelper.AddWithValue(cmd, "@GS_5", SqlDbType.VarChar, GS_5_SIZE, AbstractModel.EvalSqlString(false, true, GS_5));
                             
-							SqlHelper.AddWithValue(cmd, "@GS_6", SqlDbType.VarChar, 9, AbstractModel.EvalSqlString(false, true, GS_6));
+							SqlHelper.AddWithValue(cmd, "@GS_6", SqlDbType.VarChar, GS_6_SIZE, AbstractModel.EvalSqlString(false, true, GS_6));
                             
-							SqlHelper.AddWithValue(cmd, "@GS_7", SqlDbType.VarChar, 2, AbstractModel.EvalSqlString(false, true, GS_7));
+							SqlHelper.AddWithValue(cmd, "@GS_7", SqlDbType.VarChar, GS_7_SIZE, AbstractModel.EvalSqlString(false, true, GS_7));
                             
-							SqlHelper.AddWithValue(cmd, "@GS_8", SqlDbType.VarChar, 12, AbstractModel.EvalSqlString(false, true, GS_8));
+							SqlHelper.AddWithValue(cmd, "@GS_8", SqlDbType.VarChar, GS_8_SIZE, AbstractModel.EvalSqlString(false, true, GS_8));
                             
-							SqlHelper.AddWithValue(cmd, "@ST_1", SqlDbType.VarChar, 3, AbstractModel.EvalSqlString(false, true, ST_1));
+							SqlHelper.AddWithValue(cmd, "@ST_1", SqlDbType.VarChar, ST_1_SIZE, AbstractModel.EvalSqlString(false, true, ST_1));
                             
-							SqlHelper.AddWithValue(cmd, "@ST_2", SqlDbType.VarChar, 9, AbstractModel.EvalSqlString(false, true, ST_2));
+							SqlHelper.AddWithValue(cmd, "@ST_2", SqlDbType.VarChar, ST_2_SIZE, AbstractModel.EvalSqlString(false, true, ST_2));
                             
-							SqlHelper.AddWithValue(cmd, "@BAK_1", SqlDbType.VarChar, 2, AbstractModel.EvalSqlString(false, true, BAK_1));
+							SqlHelper.AddWithValue(cmd, "@BAK_1", SqlDbType.VarChar, BAK_1_SIZE, AbstractModel.EvalSqlString(false, true, BAK_1));
                             
-							SqlHelper.AddWithValue(cmd, "@BAK_2", SqlDbType.VarChar, 2, AbstractModel.EvalSqlString(false, true, BAK_2));
+							SqlHelper.AddWithValue(cmd, "@BAK_2", SqlDbType.VarChar, BAK_2_SIZE, AbstractModel.EvalSqlString(false, true, BAK_2));
                             
-							SqlHelper.AddWithValue(cmd, "@BAK_3", SqlDbType.VarChar, 12, AbstractModel.EvalSqlString(false, true, BAK_3));
+							SqlHelper.AddWithValue(cmd, "@BAK_3", SqlDbType.VarChar, BAK_3_SIZE, AbstractModel.EvalSqlString(false, true, BAK_3));
                             
-							SqlHelper.AddWithValue(cmd, "@BAK_4", SqlDbType.VarChar, 8, AbstractModel.EvalSqlString(false, true, BAK_4));
+							SqlHelper.AddWithValue(cmd, "@BAK_4", SqlDbType.VarChar, BAK_4_SIZE, AbstractModel.EvalSqlString(false, true, BAK_4));
                             
-							SqlHelper.AddWithValue(cmd, "@Bak_7", SqlDbType.VarChar, 30, AbstractModel.EvalSqlString(false, true, Bak_7));
+							SqlHelper.AddWithValue(cmd, "@Bak_7", SqlDbType.VarChar, BAK_7_SIZE, AbstractModel.EvalSqlString(false, true, Bak_7));
                             
-							SqlHelper.AddWithValue(cmd, "@REF_1_Acct", SqlDbType.VarChar, 2, AbstractModel.EvalSqlString(false, true, REF_1_Acct));
+							SqlHelper.AddWithValue(cmd, "@REF_1_Acct", SqlDbType.VarChar, REF_1_ACCT_SIZE, AbstractModel.EvalSqlString(false, true, REF_1_Acct));
                             
-							SqlHelper.AddWithValue(cmd, "@REF_2_Acct", SqlDbType.VarChar, 30, AbstractModel.EvalSqlString(false, true, REF_2_Acct));
+							SqlHelper.AddWithValue(cmd, "@REF_2_Acct", SqlDbType.VarChar, REF_2_ACCT_SIZE, AbstractModel.EvalSqlString(false, true, REF_2_Acct));
                             
-							SqlHelper.AddWithValue(cmd, "@REF_1_Code", SqlDbType.VarChar, 2, AbstractModel.EvalSqlString(false, true, REF_1_Code));
+							SqlHelper.AddWithValue(cmd, "@REF_1_Code", SqlDbType.VarChar, REF_1_CODE_SIZE, AbstractModel.EvalSqlString(false, true, REF_1_Code));
                             
-							SqlHelper.AddWithValue(cmd, "@REF_2_Code", SqlDbType.VarChar, 30, AbstractModel.EvalSqlString(false, true, REF_2_Code));
+							SqlHelper.AddWithValue(cmd, "@REF_2_Code", SqlDbType.VarChar, REF_2_CODE_SIZE, AbstractModel.EvalSqlString(false, true, REF_2_Code));
                             
-							SqlHelper.AddWithValue(cmd, "@REF_1_Depart", SqlDbType.VarChar, 2, AbstractModel.EvalSqlString(false, true, REF_1_Depart));
+							SqlHelper.AddWithValue(cmd, "@REF_1_Depart", SqlDbType.VarChar, REF_1_DEPART_SIZE, AbstractModel.EvalSqlString(false, true, REF_1_Depart));
                             
-							SqlHelper.AddWithValue(cmd, "@REF_2_Depart", SqlDbType.VarChar, 30, AbstractModel.EvalSqlString(false, true, REF_2_Depart));
+							SqlHelper.AddWithValue(cmd, "@REF_2_Depart", SqlDbType.VarChar, REF_2_DEPART_SIZE, AbstractModel.EvalSqlString(false, true, REF_2_Depart));
                             
-							SqlHelper.AddWithValue(cmd, "@REF_1_Resv", SqlDbType.VarChar, 2, AbstractModel.EvalSqlString(false, true, REF_1_Resv));
+							SqlHelper.AddWithValue(cmd, "@REF_1_Resv", SqlDbType.VarChar, REF_1_RESV_SIZE, AbstractModel.EvalSqlString(false, true, REF_1_Resv));
                             
-							SqlHelper.AddWithValue(cmd, "@REF_2_Resv", SqlDbType.VarChar, 30, AbstractModel.EvalSqlString(false, true, REF_2_Resv));
+							SqlHelper.AddWithValue(cmd, "@REF_2_Resv", SqlDbType.VarChar, REF_2_RESV_SIZE, AbstractModel.EvalSqlString(false, true, REF_2_Resv));
                             
-							SqlHelper.AddWithValue(cmd, "@FOB_1", SqlDbType.VarChar, 2, AbstractModel.EvalSqlString(false, true, FOB_1));
+							SqlHelper.AddWithValue(cmd, "@FOB_1", SqlDbType.VarChar, FOB_1_SIZE, AbstractModel.EvalSqlString(false, true, FOB_1));
                             
-							SqlHelper.AddWithValue(cmd, "@FOB_2", SqlDbType.VarChar, 2, AbstractModel.EvalSqlString(false, true, FOB_2));
+							SqlHelper.AddWithValue(cmd, "@FOB_2", SqlDbType.VarChar, FOB_2_SIZE, AbstractModel.EvalSqlString(false, true, FOB_2));
                             
-							SqlHelper.AddWithValue(cmd, "@FOB_3", SqlDbType.VarChar, 80, AbstractModel.EvalSqlString(false, true, FOB_3));
+							SqlHelper.AddWithValue(cmd, "@FOB_3", SqlDbType.VarChar, FOB_3_SIZE, AbstractModel.EvalSqlString(false, true, FOB_3));
                             
-							SqlHelper.AddWithValue(cmd, "@CSH_1", SqlDbType.VarChar, 2, AbstractModel.EvalSqlString(false, true, CSH_1));
+							SqlHelper.AddWithValue(cmd, "@CSH_1", SqlDbType.VarChar, CSH_1_SIZE, AbstractModel.EvalSqlString(false, true, CSH_1));
                             
-							SqlHelper.AddWithValue(cmd, "@ITD_12", SqlDbType.VarChar, 80, AbstractModel.EvalSqlString(false, true, ITD_12));
+							SqlHelper.AddWithValue(cmd, "@ITD_12", SqlDbType.VarChar, ITD_12_SIZE, AbstractModel.EvalSqlString(false, true, ITD_12));
                             
-							SqlHelper.AddWithValue(cmd, "@DTM_1", SqlDbType.VarChar, 3, AbstractModel.EvalSqlString(false, true, DTM_1));
+							SqlHelper.AddWithValue(cmd, "@DTM_1", SqlDbType.VarChar, DTM_1_SIZE, AbstractModel.EvalSqlString(false, true, DTM_1));
                             
-							SqlHelper.AddWithValue(cmd, "@DTM_2", SqlDbType.VarChar, 8, AbstractModel.EvalSqlString(false, true, DTM_2));
+							SqlHelper.AddWithValue(cmd, "@DTM_2", SqlDbType.VarChar, DTM_2_SIZE, AbstractModel.EvalSqlString(false, true, DTM_2));
                             
-							SqlHelper.AddWithValue(cmd, "@TD5_2", SqlDbType.VarChar, 2, AbstractModel.EvalSqlString(false, true, TD5_2));
+							SqlHelper.AddWithValue(cmd, "@TD5_2", SqlDbType.VarChar, TD5_2_SIZE, AbstractModel.EvalSqlString(false, true, TD5_2));
                             
-							SqlHelper.AddWithValue(cmd, "@TD5_3", SqlDbType.VarChar, 80, AbstractModel.EvalSqlString(false, true, TD5_3));
+							SqlHelper.AddWithValue(cmd, "@TD5_3", SqlDbType.VarChar, TD5_3_SIZE, AbstractModel.EvalSqlString(false, true, TD5_3));
                             
-							SqlHelper.AddWithValue(cmd, "@TD4_1", SqlDbType.VarChar, 3, AbstractModel.EvalSqlString(false, true, TD4_1));
+							SqlHelper.AddWithValue(cmd, "@TD4_1", SqlDbType.VarChar, TD4_1_SIZE, AbstractModel.EvalSqlString(false, true, TD4_1));
                             
-							SqlHelper.AddWithValue(cmd, "@TD4_4", SqlDbType.VarChar, 80, AbstractModel.EvalSqlString(false, true, TD4_4));
+							SqlHelper.AddWithValue(cmd, "@TD4_4", SqlDbType.VarChar, TD4_4_SIZE, AbstractModel.EvalSqlString(false, true, TD4_4));
                             
-							SqlHelper.AddWithValue(cmd, "@N9_1", SqlDbType.VarChar, 2, AbstractModel.EvalSqlString(false, true, N9_1));
+							SqlHelper.AddWithValue(cmd, "@N9_1", SqlDbType.VarChar, N9_1_SIZE, AbstractModel.EvalSqlString(false, true, N9_1));
                             
-							SqlHelper.AddWithValue(cmd, "@N9_2", SqlDbType.VarChar, 80, AbstractModel.EvalSqlString(false, true, N9_2));
+							SqlHelper.AddWithValue(cmd, "@N9_2", SqlDbType.VarChar, N9_2_SIZE, AbstractModel.EvalSqlString(false, true, N9_2));
                             
-							SqlHelper.AddWithValue(cmd, "@MSG_1", SqlDbType.VarChar, 1000, AbstractModel.EvalSqlString(false, true, MSG_1));
+							SqlHelper.AddWithValue(cmd, "@MSG_1", SqlDbType.VarChar, MSG_1_SIZE, AbstractModel.EvalSqlString(false, true, MSG_1));
                             
-							SqlHelper.AddWithValue(cmd, "@N1_1_BT", SqlDbType.VarChar, 2, AbstractModel.EvalSqlString(false, true, N1_1_BT));
+							SqlHelper.AddWithValue(cmd, "@N1_1_BT", SqlDbType.VarChar, N1_1_BT_SIZE, AbstractModel.EvalSqlString(false, true, N1_1_BT));
                             
-							SqlHelper.AddWithValue(cmd, "@N1_2_BT", SqlDbType.VarChar, 60, AbstractModel.EvalSqlString(false, true, N1_2_BT));
+							SqlHelper.AddWithValue(cmd, "@N1_2_BT", SqlDbType.VarChar, N1_2_BT_SIZE, AbstractModel.EvalSqlString(false, true, N1_2_BT));
                             
-							SqlHelper.AddWithValue(cmd, "@N1_3_BT", SqlDbType.VarChar, 2, AbstractModel.EvalSqlString(false, true, N1_3_BT));
+							SqlHelper.AddWithValue(cmd, "@N1_3_BT", SqlDbType.VarChar, N1_3_BT_SIZE, AbstractModel.EvalSqlString(false, true, N1_3_BT));
                             
-							SqlHelper.AddWithValue(cmd, "@N1_4_BT", SqlDbType.VarChar, 4, AbstractModel.EvalSqlString(false, true, N1_4_BT));
+							SqlHelper.AddWithValue(cmd, "@N1_4_BT", SqlDbType.VarChar, N1_4_BT_SIZE, AbstractModel.EvalSqlString(false, true, N1_4_BT));
                             
-							SqlHelper.AddWithValue(cmd, "@N3_1_BT", SqlDbType.VarChar, 55, AbstractModel.EvalSqlString(false, true, N3_1_BT));
+							SqlHelper.AddWithValue(cmd, "@N3_1_BT", SqlDbType.VarChar, N3_1_BT_SIZE, AbstractModel.EvalSqlString(false, true, N3_1_BT));
                             
-							SqlHelper.AddWithValue(cmd, "@N3_2_BT", SqlDbType.VarChar, 55, AbstractModel.EvalSqlString(false, true, N3_2_BT));
+							SqlHelper.AddWithValue(cmd, "@N3_2_BT", SqlDbType.VarChar, N3_2_BT_SIZE, AbstractModel.EvalSqlString(false, true, N3_2_BT));
                             
-							SqlHelper.AddWithValue(cmd, "@N4_1_BT", SqlDbType.VarChar, 30, AbstractModel.EvalSqlString(false, true, N4_1_BT));
+							SqlHelper.AddWithValue(cmd, "@N4_1_BT", SqlDbType.VarChar, N4_1_BT_SIZE, AbstractModel.EvalSqlString(false, true, N4_1_BT));
                             
-							SqlHelper.AddWithValue(cmd, "@N4_2_BT", SqlDbType.VarChar, 2, AbstractModel.EvalSqlString(false, true, N4_2_BT));
+							SqlHelper.AddWithValue(cmd, "@N4_2_BT", SqlDbType.VarChar, N4_2_BT_SIZE, AbstractModel.EvalSqlString(false, true, N4_2_BT));
                             
-							SqlHelper.AddWithValue(cmd, "@N4_3_BT", SqlDbType.VarChar, 15, AbstractModel.EvalSqlString(false, true, N4_3_BT));
+							SqlHelper.AddWithValue(cmd, "@N4_3_BT", SqlDbType.VarChar, N4_3_BT_SIZE, AbstractModel.EvalSqlString(false, true, N4_3_BT));
                             
-							SqlHelper.AddWithValue(cmd, "@PER_1_OC", SqlDbType.VarChar, 2, AbstractModel.EvalSqlString(false, true, PER_1_OC));
+							SqlHelper.AddWithValue(cmd, "@PER_1_OC", SqlDbType.VarChar, PER_1_OC_SIZE, AbstractModel.EvalSqlString(false, true, PER_1_OC));
                             
-							SqlHelper.AddWithValue(cmd, "@PER_2_OC", SqlDbType.VarChar, 60, AbstractModel.EvalSqlString(false, true, PER_2_OC));
+							SqlHelper.AddWithValue(cmd, "@PER_2_OC", SqlDbType.VarChar, PER_2_OC_SIZE, AbstractModel.EvalSqlString(false, true, PER_2_OC));
                             
-							SqlHelper.AddWithValue(cmd, "@N1_1_ST", SqlDbType.VarChar, 2, AbstractModel.EvalSqlString(false, true, N1_1_ST));
+							SqlHelper.AddWithValue(cmd, "@N1_1_ST", SqlDbType.VarChar, N1_1_ST_SIZE, AbstractModel.EvalSqlString(false, true, N1_1_ST));
                             
-							SqlHelper.AddWithValue(cmd, "@N1_2_ST", SqlDbType.VarChar, 60, AbstractModel.EvalSqlString(false, true, N1_2_ST));
+							SqlHelper.AddWithValue(cmd, "@N1_2_ST", SqlDbType.VarChar, N1_2_ST_SIZE, AbstractModel.EvalSqlString(false, true, N1_2_ST));
                             
-							SqlHelper.AddWithValue(cmd, "@N3_1_ST", SqlDbType.VarChar, 55, AbstractModel.EvalSqlString(false, true, N3_1_ST));
+							SqlHelper.AddWithValue(cmd, "@N3_1_ST", SqlDbType.VarChar, N3_1_ST_SIZE, AbstractModel.EvalSqlString(false, true, N3_1_ST));
                             
-							SqlHelper.AddWithValue(cmd, "@N3_2_ST", SqlDbType.VarChar, 55, AbstractModel.EvalSqlString(false, true, N3_2_ST));
+							SqlHelper.AddWithValue(cmd, "@N3_2_ST", SqlDbType.VarChar, N3_2_ST_SIZE, AbstractModel.EvalSqlString(false, true, N3_2_ST));
                             
-							SqlHelper.AddWithValue(cmd, "@N4_1_ST", SqlDbType.VarChar, 30, AbstractModel.EvalSqlString(false, true, N4_1_ST));
+							SqlHelper.AddWithValue(cmd, "@N4_1_ST", SqlDbType.VarChar, N4_1_ST_SIZE, AbstractModel.EvalSqlString(false, true, N4_1_ST));
                             
-							SqlHelper.AddWithValue(cmd, "@N4_2_ST", SqlDbType.VarChar, 2, AbstractModel.EvalSqlString(false, true, N4_2_ST));
+							SqlHelper.AddWithValue(cmd, "@N4_2_ST", SqlDbType.VarChar, N4_2_ST_SIZE, AbstractModel.EvalSqlString(false, true, N4_2_ST));
                             
-							SqlHelper.AddWithValue(cmd, "@N4_3_ST", SqlDbType.VarChar, 15, AbstractModel.EvalSqlString(false, true, N4_3_ST));
+							SqlHelper.AddWithValue(cmd, "@N4_3_ST", SqlDbType.VarChar, N4_3_ST_SIZE, AbstractModel.EvalSqlString(false, true, N4_3_ST));
                             
-							SqlHelper.AddWithValue(cmd, "@N1_1_OB", SqlDbType.VarChar, 2, AbstractModel.EvalSqlString(false, true, N1_1_OB));
+							SqlHelper.AddWithValue(cmd, "@N1_1_OB", SqlDbType.VarChar, N1_1_OB_SIZE, AbstractModel.EvalSqlString(false, true, N1_1_OB));
                             
-							SqlHelper.AddWithValue(cmd, "@N1_2_OB", SqlDbType.VarChar, 60, AbstractModel.EvalSqlString(false, true, N1_2_OB));
+							SqlHelper.AddWithValue(cmd, "@N1_2_OB", SqlDbType.VarChar, N1_2_OB_SIZE, AbstractModel.EvalSqlString(false, true, N1_2_OB));
                             
-							SqlHelper.AddWithValue(cmd, "@PER_1_DC", SqlDbType.VarChar, 2, AbstractModel.EvalSqlString(false, true, PER_1_DC));
+							SqlHelper.AddWithValue(cmd, "@PER_1_DC", SqlDbType.VarChar, PER_1_DC_SIZE, AbstractModel.EvalSqlString(false, true, PER_1_DC));
                             
-							SqlHelper.AddWithValue(cmd, "@PER_3_DC", SqlDbType.VarChar, 2, AbstractModel.EvalSqlString(false, true, PER_3_DC));
+							SqlHelper.AddWithValue(cmd, "@PER_3_DC", SqlDbType.VarChar, PER_3_DC_SIZE, AbstractModel.EvalSqlString(false, true, PER_3_DC));
                             
-							SqlHelper.AddWithValue(cmd, "@PER_4_DC", SqlDbType.VarChar, 80, AbstractModel.EvalSqlString(false, true, PER_4_DC));
+							SqlHelper.AddWithValue(cmd, "@PER_4_DC", SqlDbType.VarChar, PER_4_DC_SIZE, AbstractModel.EvalSqlString(false, true, PER_4_DC));
                             
-							SqlHelper.AddWithValue(cmd, "@CTT_01", SqlDbType.VarChar, 6, AbstractModel.EvalSqlString(false, true, CTT_01));
+							SqlHelper.AddWithValue(cmd, "@CTT_01", SqlDbType.VarChar, CTT_01_SIZE, AbstractModel.EvalSqlString(false, true, CTT_01));
                             
-							SqlHelper.AddWithValue(cmd, "@SE_01", SqlDbType.VarChar, 10, AbstractModel.EvalSqlString(false, true, SE_01));
+							SqlHelper.AddWithValue(cmd, "@SE_01", SqlDbType.VarChar, SE_01_SIZE, AbstractModel.EvalSqlString(false, true, SE_01));
                             
-							SqlHelper.AddWithValue(cmd, "@SE_02", SqlDbType.VarChar, 9, AbstractModel.EvalSqlString(false, true, SE_02));
+							SqlHelper.AddWithValue(cmd, "@SE_02", SqlDbType.VarChar, SE_02_SIZE, AbstractModel.EvalSqlString(false, true, SE_02));
                             
-							SqlHelper.AddWithValue(cmd, "@GE_01", SqlDbType.VarChar, 6, AbstractModel.EvalSqlString(false, true, GE_01));
+							SqlHelper.AddWithValue(cmd, "@GE_01", SqlDbType.VarChar, GE_01_SIZE, AbstractModel.EvalSqlString(false, true, GE_01));
                             
-							SqlHelper.AddWithValue(cmd, "@GE_02", SqlDbType.VarChar, 9, AbstractModel.EvalSqlString(false, true, GE_02));
+							SqlHelper.AddWithValue(cmd, "@GE_02", SqlDbType.VarChar, GE_02_SIZE, AbstractModel.EvalSqlString(false, true, GE_02));
                             
-							SqlHelper.AddWithValue(cmd, "@IEA_01", SqlDbType.VarChar, 5, AbstractModel.EvalSqlString(false, true, IEA_01));
+							SqlHelper.AddWithValue(cmd, "@IEA_01", SqlDbType.VarChar, IEA_01_SIZE, AbstractModel.EvalSqlString(false, true, IEA_01));
                             
-							SqlHelper.AddWithValue(cmd, "@IEA_02", SqlDbType.VarChar, 9, AbstractModel.EvalSqlString(false, true, IEA_02));
+							SqlHelper.AddWithValue(cmd, "@IEA_02", SqlDbType.VarChar, IEA_02_SIZE, AbstractModel.EvalSqlString(false, true, IEA_02));
                             
-							SqlHelper.AddWithValue(cmd, "@InsertLocation", SqlDbType.VarChar, 100, AbstractModel.EvalSqlString(false, true, InsertLocation));
+							SqlHelper.AddWithValue(cmd, "@InsertLocation", SqlDbType.VarChar, INSERTLOCATION_SIZE, AbstractModel.EvalSqlString(false, true, InsertLocation));
                             
 
 							

@@ -261,7 +261,7 @@ namespace Zenlavo.Model.Common {
                 cmd.CommandText += (isFirstField ? "" : ",") + "[Last832DocName]=@Last832DocName";
                 // The length passed here matches LAST832DOCNAME_SIZE, 12; the two must change
                 // together.
-                SqlHelper.AddWithValue(cmd, "@Last832DocName", SqlDbType.VarChar, 12, EvalSqlString(false, true, Last832DocName));
+                SqlHelper.AddWithValue(cmd, "@Last832DocName", SqlDbType.VarChar, LAST832DOCNAME_SIZE, EvalSqlString(false, true, Last832DocName));
                 fieldChanged = true;
                 isFirstField = false;
               }
@@ -308,7 +308,7 @@ namespace Zenlavo.Model.Common {
               SqlHelper.AddWithValue(cmd, "@ColorSeqNum", ColorSeqNum);
               SqlHelper.AddWithValue(cmd, "@Last832Date", Last832Date);
               SqlHelper.AddWithValue(cmd, "@DropFromCatalogDate", DropFromCatalogDate);
-              SqlHelper.AddWithValue(cmd, "@Last832DocName", SqlDbType.VarChar, 12, EvalSqlString(false, true, Last832DocName));
+              SqlHelper.AddWithValue(cmd, "@Last832DocName", SqlDbType.VarChar, LAST832DOCNAME_SIZE, EvalSqlString(false, true, Last832DocName));
               SqlResponse sr = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
               response.AddResult("Save", sr);
               if(!sr.IsError) {

@@ -397,42 +397,42 @@ namespace Zenlavo.Model.Common
 							if (AccountNum != _accountNum)
 							{
 								cmd.CommandText += (isFirstColumn ? "" : ",") + "[AccountNum]=@AccountNum";
-								SqlHelper.AddWithValue(cmd, "@AccountNum", SqlDbType.VarChar, 30, EvalSqlString(false, true, AccountNum));
+								SqlHelper.AddWithValue(cmd, "@AccountNum", SqlDbType.VarChar, ACCOUNTNUM_SIZE, EvalSqlString(false, true, AccountNum));
 								doUpdate = true;
 								isFirstColumn = false;
 							}
 							if (SenderID != _senderID)
 							{
 								cmd.CommandText += (isFirstColumn ? "" : ",") + "[SenderID]=@SenderID";
-								SqlHelper.AddWithValue(cmd, "@SenderID", SqlDbType.VarChar, 15, EvalSqlString(false, true, SenderID));
+								SqlHelper.AddWithValue(cmd, "@SenderID", SqlDbType.VarChar, SENDERID_SIZE, EvalSqlString(false, true, SenderID));
 								doUpdate = true;
 								isFirstColumn = false;
 							}
 							if (SenderIDQualifier != _senderIDQualifier)
 							{
 								cmd.CommandText += (isFirstColumn ? "" : ",") + "[SenderIDQualifier]=@SenderIDQualifier";
-								SqlHelper.AddWithValue(cmd, "@SenderIDQualifier", SqlDbType.VarChar, 2, EvalSqlString(false, true, SenderIDQualifier));
+								SqlHelper.AddWithValue(cmd, "@SenderIDQualifier", SqlDbType.VarChar, SENDERIDQUALIFIER_SIZE, EvalSqlString(false, true, SenderIDQualifier));
 								doUpdate = true;
 								isFirstColumn = false;
 							}
 							if (FTPFolder != _fTPFolder)
 							{
 								cmd.CommandText += (isFirstColumn ? "" : ",") + "[FTPFolder]=@FTPFolder";
-								SqlHelper.AddWithValue(cmd, "@FTPFolder", SqlDbType.VarChar, 250, EvalSqlString(false, true, FTPFolder));
+								SqlHelper.AddWithValue(cmd, "@FTPFolder", SqlDbType.VarChar, FTPFOLDER_SIZE, EvalSqlString(false, true, FTPFolder));
 								doUpdate = true;
 								isFirstColumn = false;
 							}
 							if (FtpUserName != _ftpUserName)
 							{
 								cmd.CommandText += (isFirstColumn ? "" : ",") + "[FtpUserName]=@FtpUserName";
-								SqlHelper.AddWithValue(cmd, "@FtpUserName", SqlDbType.VarChar, 45, EvalSqlString(false, true, FtpUserName));
+								SqlHelper.AddWithValue(cmd, "@FtpUserName", SqlDbType.VarChar, FTPUSERNAME_SIZE, EvalSqlString(false, true, FtpUserName));
 								doUpdate = true;
 								isFirstColumn = false;
 							}
 							if (FtpPassword != _ftpPassword)
 							{
 								cmd.CommandText += (isFirstColumn ? "" : ",") + "[FtpPassword]=@FtpPassword";
-								SqlHelper.AddWithValue(cmd, "@FtpPassword", SqlDbType.VarChar, 45, EvalSqlString(false, true, FtpPassword));
+								SqlHelper.AddWithValue(cmd, "@FtpPassword", SqlDbType.VarChar, FTPPASSWORD_SIZE, EvalSqlString(false, true, FtpPassword));
 								doUpdate = true;
 								isFirstColumn = false;
 							}
@@ -572,12 +572,12 @@ namespace Zenlavo.Model.Common
 								"INSERT INTO [dbo].[EDC_Customer] ([ZENLAVOCustSeqNum],[AccountNum],[SenderID],[SenderIDQualifier],[FTPFolder],[FtpUserName],[FtpPassword],[RollCost],[CutCost],[ItemCost],[ProdCatalogDoc],[PurOrderDoc],[AdvShipDoc],[InvoiceDoc],[ControlNum832],[ControlNum810],[ControlNum856],[FlagFull832]) " +
 								"VALUES (@ZENLAVOCustSeqNum,@AccountNum,@SenderID,@SenderIDQualifier,@FTPFolder,@FtpUserName,@FtpPassword,@RollCost,@CutCost,@ItemCost,@ProdCatalogDoc,@PurOrderDoc,@AdvShipDoc,@InvoiceDoc,@ControlNum832,@ControlNum810,@ControlNum856,@FlagFull832)";
 							SqlHelper.AddWithValue(cmd, "@ZENLAVOCustSeqNum", ZENLAVOCustSeqNum);
-							SqlHelper.AddWithValue(cmd, "@AccountNum", SqlDbType.VarChar, 30, EvalSqlString(false, true, AccountNum));
-							SqlHelper.AddWithValue(cmd, "@SenderID", SqlDbType.VarChar, 15, EvalSqlString(false, true, SenderID));
-							SqlHelper.AddWithValue(cmd, "@SenderIDQualifier", SqlDbType.VarChar, 2, EvalSqlString(false, true, SenderIDQualifier));
-							SqlHelper.AddWithValue(cmd, "@FTPFolder", SqlDbType.VarChar, 250, EvalSqlString(false, true, FTPFolder));
-							SqlHelper.AddWithValue(cmd, "@FtpUserName", SqlDbType.VarChar, 45, EvalSqlString(false, true, FtpUserName));
-							SqlHelper.AddWithValue(cmd, "@FtpPassword", SqlDbType.VarChar, 45, EvalSqlString(false, true, FtpPassword));
+							SqlHelper.AddWithValue(cmd, "@AccountNum", SqlDbType.VarChar, ACCOUNTNUM_SIZE, EvalSqlString(false, true, AccountNum));
+							SqlHelper.AddWithValue(cmd, "@SenderID", SqlDbType.VarChar, SENDERID_SIZE, EvalSqlString(false, true, SenderID));
+							SqlHelper.AddWithValue(cmd, "@SenderIDQualifier", SqlDbType.VarChar, SENDERIDQUALIFIER_SIZE, EvalSqlString(false, true, SenderIDQualifier));
+							SqlHelper.AddWithValue(cmd, "@FTPFolder", SqlDbType.VarChar, FTPFOLDER_SIZE, EvalSqlString(false, true, FTPFolder));
+							SqlHelper.AddWithValue(cmd, "@FtpUserName", SqlDbType.VarChar, FTPUSERNAME_SIZE, EvalSqlString(false, true, FtpUserName));
+							SqlHelper.AddWithValue(cmd, "@FtpPassword", SqlDbType.VarChar, FTPPASSWORD_SIZE, EvalSqlString(false, true, FtpPassword));
 							SqlHelper.AddWithValue(cmd, "@RollCost", RollCost);
 							SqlHelper.AddWithValue(cmd, "@CutCost", CutCost);
 							SqlHelper.AddWithValue(cmd, "@ItemCost", ItemCost);

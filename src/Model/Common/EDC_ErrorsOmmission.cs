@@ -415,7 +415,7 @@ namespace Zenlavo.Model.Common
                         cmd.CommandText += (!first ? "," : "") + "[Area]=@Area";
                         // The size of 31 matches AREA_SIZE. If the column width changes, the
                         // constant and both parameter sizes must change with it.
-                        SqlHelper.AddWithValue(cmd, "@Area", System.Data.SqlDbType.VarChar, 31, EvalSqlString(false, true, Area));
+                        SqlHelper.AddWithValue(cmd, "@Area", System.Data.SqlDbType.VarChar, AREA_SIZE, EvalSqlString(false, true, Area));
                         hasChanges = true;
                         first = false;
                      }
@@ -445,7 +445,7 @@ namespace Zenlavo.Model.Common
                         cmd.CommandText += (!first ? "," : "") + "[Description]=@Description";
                         // The size of 1000 matches DESCRIPTION_SIZE, in both the update and the
                         // insert.
-                        SqlHelper.AddWithValue(cmd, "@Description", System.Data.SqlDbType.VarChar, 1000, EvalSqlString(false, true, Description));
+                        SqlHelper.AddWithValue(cmd, "@Description", System.Data.SqlDbType.VarChar, DESCRIPTION_SIZE, EvalSqlString(false, true, Description));
                         hasChanges = true;
                         first = false;
                      }
@@ -517,11 +517,11 @@ namespace Zenlavo.Model.Common
                      // row and load the audit values.
                      cmd.CommandText = "INSERT INTO [dbo].[EDC_ErrorsOmmission] ([Area],[CustSeqNum],[ProductSeqNum],[ColorSeqNum],[Description],[Date],[Time]) VALUES (@Area,@CustSeqNum,@ProductSeqNum,@ColorSeqNum,@Description,@Date,@Time)";
 
-                     SqlHelper.AddWithValue(cmd, "@Area", System.Data.SqlDbType.VarChar, 31, EvalSqlString(false, true, Area));
+                     SqlHelper.AddWithValue(cmd, "@Area", System.Data.SqlDbType.VarChar, AREA_SIZE, EvalSqlString(false, true, Area));
                      SqlHelper.AddWithValue(cmd, "@CustSeqNum", CustSeqNum);
                      SqlHelper.AddWithValue(cmd, "@ProductSeqNum", ProductSeqNum);
                      SqlHelper.AddWithValue(cmd, "@ColorSeqNum", ColorSeqNum);
-                     SqlHelper.AddWithValue(cmd, "@Description", System.Data.SqlDbType.VarChar, 1000, EvalSqlString(false, true, Description));
+                     SqlHelper.AddWithValue(cmd, "@Description", System.Data.SqlDbType.VarChar, DESCRIPTION_SIZE, EvalSqlString(false, true, Description));
                      SqlHelper.AddWithValue(cmd, "@Date", Date);
                      SqlHelper.AddWithValue(cmd, "@Time", Time);
 

@@ -571,7 +571,7 @@ namespace Zenlavo.Model.Common
                         // The length given to each parameter matches the column's size constant, 2
                         // in this case. A change to a column width must be made both here and in
                         // the matching insert parameter.
-                        SqlHelper.AddWithValue(command, "@ISA_AuthInfoQualifier", SqlDbType.VarChar, 2,
+                        SqlHelper.AddWithValue(command, "@ISA_AuthInfoQualifier", SqlDbType.VarChar, ISA_AUTHINFOQUALIFIER_SIZE,
                                                EvalSqlString(false, true, this.ISA_AuthInfoQualifier));
                         foundChanges = true;
                         isFirst = false;
@@ -581,7 +581,7 @@ namespace Zenlavo.Model.Common
                      {
                         command.CommandText += (isFirst ? "" : ",") +
                                                "[ISA_AuthInfo]=@ISA_AuthInfo";
-                        SqlHelper.AddWithValue(command, "@ISA_AuthInfo", SqlDbType.VarChar, 10,
+                        SqlHelper.AddWithValue(command, "@ISA_AuthInfo", SqlDbType.VarChar, ISA_AUTHINFO_SIZE,
                                                EvalSqlString(false, true, this.ISA_AuthInfo));
                         foundChanges = true;
                         isFirst = false;
@@ -591,7 +591,7 @@ namespace Zenlavo.Model.Common
                      {
                         command.CommandText += (isFirst ? "" : ",") +
                                                "[ISA_SecurityQualifier]=@ISA_SecurityQualifier";
-                        SqlHelper.AddWithValue(command, "@ISA_SecurityQualifier", SqlDbType.VarChar, 2,
+                        SqlHelper.AddWithValue(command, "@ISA_SecurityQualifier", SqlDbType.VarChar, ISA_SECURITYQUALIFIER_SIZE,
                                                EvalSqlString(false, true, this.ISA_SecurityQualifier));
                         foundChanges = true;
                         isFirst = false;
@@ -601,7 +601,7 @@ namespace Zenlavo.Model.Common
                      {
                         command.CommandText += (isFirst ? "" : ",") +
                                                "[ISA_Security]=@ISA_Security";
-                        SqlHelper.AddWithValue(command, "@ISA_Security", SqlDbType.VarChar, 10,
+                        SqlHelper.AddWithValue(command, "@ISA_Security", SqlDbType.VarChar, ISA_SECURITY_SIZE,
                                                EvalSqlString(false, true, this.ISA_Security));
                         foundChanges = true;
                         isFirst = false;
@@ -611,7 +611,7 @@ namespace Zenlavo.Model.Common
                      {
                         command.CommandText += (isFirst ? "" : ",") +
                                                "[ISA_SenderIDQualifier]=@ISA_SenderIDQualifier";
-                        SqlHelper.AddWithValue(command, "@ISA_SenderIDQualifier", SqlDbType.VarChar, 2,
+                        SqlHelper.AddWithValue(command, "@ISA_SenderIDQualifier", SqlDbType.VarChar, ISA_SENDERIDQUALIFIER_SIZE,
                                                EvalSqlString(false, true, this.ISA_SenderIDQualifier));
                         foundChanges = true;
                         isFirst = false;
@@ -621,7 +621,7 @@ namespace Zenlavo.Model.Common
                      {
                         command.CommandText += (isFirst ? "" : ",") +
                                                "[ISA_SenderID]=@ISA_SenderID";
-                        SqlHelper.AddWithValue(command, "@ISA_SenderID", SqlDbType.VarChar, 15,
+                        SqlHelper.AddWithValue(command, "@ISA_SenderID", SqlDbType.VarChar, ISA_SENDERID_SIZE,
                                                EvalSqlString(false, true, this.ISA_SenderID));
                         foundChanges = true;
                         isFirst = false;
@@ -631,7 +631,7 @@ namespace Zenlavo.Model.Common
                      {
                         command.CommandText += (isFirst ? "" : ",") +
                                                "[ISA_ReceiverIDQualifier]=@ISA_ReceiverIDQualifier";
-                        SqlHelper.AddWithValue(command, "@ISA_ReceiverIDQualifier", SqlDbType.VarChar, 2,
+                        SqlHelper.AddWithValue(command, "@ISA_ReceiverIDQualifier", SqlDbType.VarChar, ISA_RECEIVERIDQUALIFIER_SIZE,
                                                EvalSqlString(false, true, this.ISA_ReceiverIDQualifier));
                         foundChanges = true;
                         isFirst = false;
@@ -641,7 +641,7 @@ namespace Zenlavo.Model.Common
                      {
                         command.CommandText += (isFirst ? "" : ",") +
                                                "[ISA_ReceiverID]=@ISA_ReceiverID";
-                        SqlHelper.AddWithValue(command, "@ISA_ReceiverID", SqlDbType.VarChar, 15,
+                        SqlHelper.AddWithValue(command, "@ISA_ReceiverID", SqlDbType.VarChar, ISA_RECEIVERID_SIZE,
                                                EvalSqlString(false, true, this.ISA_ReceiverID));
                         foundChanges = true;
                         isFirst = false;
@@ -665,7 +665,7 @@ namespace Zenlavo.Model.Common
                                                "[ISA_Time]=@ISA_Time";
                         // Times are stored as six-character strings produced by ToHHMMSS, for
                         // example 14:05:09 becomes "140509".
-                        SqlHelper.AddWithValue(command, "@ISA_Time", SqlDbType.VarChar, 6, (Object)(this.ISA_Time == null ? "" : this.ISA_Time.ToHHMMSS()));
+                        SqlHelper.AddWithValue(command, "@ISA_Time", SqlDbType.VarChar, ISA_TIME_SIZE, (Object)(this.ISA_Time == null ? "" : this.ISA_Time.ToHHMMSS()));
                         foundChanges = true;
                         isFirst = false;
                      }
@@ -674,7 +674,7 @@ namespace Zenlavo.Model.Common
                      {
                         command.CommandText += (isFirst ? "" : ",") +
                                                "[ISA_StandardsID]=@ISA_StandardsID";
-                        SqlHelper.AddWithValue(command, "@ISA_StandardsID", SqlDbType.VarChar, 1,
+                        SqlHelper.AddWithValue(command, "@ISA_StandardsID", SqlDbType.VarChar, ISA_STANDARDSID_SIZE,
                                                EvalSqlString(false, true, this.ISA_StandardsID));
                         foundChanges = true;
                         isFirst = false;
@@ -684,7 +684,7 @@ namespace Zenlavo.Model.Common
                      {
                         command.CommandText += (isFirst ? "" : ",") +
                                                "[ISA_StandardsVerNum]=@ISA_StandardsVerNum";
-                        SqlHelper.AddWithValue(command, "@ISA_StandardsVerNum", SqlDbType.VarChar, 5,
+                        SqlHelper.AddWithValue(command, "@ISA_StandardsVerNum", SqlDbType.VarChar, ISA_STANDARDSVERNUM_SIZE,
                                                EvalSqlString(false, true, this.ISA_StandardsVerNum));
                         foundChanges = true;
                         isFirst = false;
@@ -694,7 +694,7 @@ namespace Zenlavo.Model.Common
                      {
                         command.CommandText += (isFirst ? "" : ",") +
                                                "[ISA_ControlNum]=@ISA_ControlNum";
-                        SqlHelper.AddWithValue(command, "@ISA_ControlNum", SqlDbType.VarChar, 9,
+                        SqlHelper.AddWithValue(command, "@ISA_ControlNum", SqlDbType.VarChar, ISA_CONTROLNUM_SIZE,
                                                EvalSqlString(false, true, this.ISA_ControlNum));
                         foundChanges = true;
                         isFirst = false;
@@ -704,7 +704,7 @@ namespace Zenlavo.Model.Common
                      {
                         command.CommandText += (isFirst ? "" : ",") +
                                                "[ISA_AckRequested]=@ISA_AckRequested";
-                        SqlHelper.AddWithValue(command, "@ISA_AckRequested", SqlDbType.VarChar, 1,
+                        SqlHelper.AddWithValue(command, "@ISA_AckRequested", SqlDbType.VarChar, ISA_ACKREQUESTED_SIZE,
                                                EvalSqlString(false, true, this.ISA_AckRequested));
                         foundChanges = true;
                         isFirst = false;
@@ -714,7 +714,7 @@ namespace Zenlavo.Model.Common
                      {
                         command.CommandText += (isFirst ? "" : ",") +
                                                "[ISA_Test]=@ISA_Test";
-                        SqlHelper.AddWithValue(command, "@ISA_Test", SqlDbType.VarChar, 1,
+                        SqlHelper.AddWithValue(command, "@ISA_Test", SqlDbType.VarChar, ISA_TEST_SIZE,
                                                EvalSqlString(false, true, this.ISA_Test));
                         foundChanges = true;
                         isFirst = false;
@@ -724,7 +724,7 @@ namespace Zenlavo.Model.Common
                      {
                         command.CommandText += (isFirst ? "" : ",") +
                                                "[GS_SenderCode]=@GS_SenderCode";
-                        SqlHelper.AddWithValue(command, "@GS_SenderCode", SqlDbType.VarChar, 15,
+                        SqlHelper.AddWithValue(command, "@GS_SenderCode", SqlDbType.VarChar, GS_SENDERCODE_SIZE,
                                                EvalSqlString(false, true, this.GS_SenderCode));
                         foundChanges = true;
                         isFirst = false;
@@ -734,7 +734,7 @@ namespace Zenlavo.Model.Common
                      {
                         command.CommandText += (isFirst ? "" : ",") +
                                                "[GS_ReceiverCode]=@GS_ReceiverCode";
-                        SqlHelper.AddWithValue(command, "@GS_ReceiverCode", SqlDbType.VarChar, 15,
+                        SqlHelper.AddWithValue(command, "@GS_ReceiverCode", SqlDbType.VarChar, GS_RECEIVERCODE_SIZE,
                                                EvalSqlString(false, true, this.GS_ReceiverCode));
                         foundChanges = true;
                         isFirst = false;
@@ -753,7 +753,7 @@ namespace Zenlavo.Model.Common
                      {
                         command.CommandText += (isFirst ? "" : ",") +
                                                "[GS_Time]=@GS_Time";
-                        SqlHelper.AddWithValue(command, "@GS_Time", SqlDbType.VarChar, 6, (Object)(this.GS_Time == null ? "" : this.GS_Time.ToHHMMSS()));
+                        SqlHelper.AddWithValue(command, "@GS_Time", SqlDbType.VarChar, GS_TIME_SIZE, (Object)(this.GS_Time == null ? "" : this.GS_Time.ToHHMMSS()));
                         foundChanges = true;
                         isFirst = false;
                      }
@@ -762,7 +762,7 @@ namespace Zenlavo.Model.Common
                      {
                         command.CommandText += (isFirst ? "" : ",") +
                                                "[GS_ControlNum]=@GS_ControlNum";
-                        SqlHelper.AddWithValue(command, "@GS_ControlNum", SqlDbType.VarChar, 9,
+                        SqlHelper.AddWithValue(command, "@GS_ControlNum", SqlDbType.VarChar, GS_CONTROLNUM_SIZE,
                                                EvalSqlString(false, true, this.GS_ControlNum));
                         foundChanges = true;
                         isFirst = false;
@@ -772,7 +772,7 @@ namespace Zenlavo.Model.Common
                      {
                         command.CommandText += (isFirst ? "" : ",") +
                                                "[GS_AgencyCode]=@GS_AgencyCode";
-                        SqlHelper.AddWithValue(command, "@GS_AgencyCode", SqlDbType.VarChar, 2,
+                        SqlHelper.AddWithValue(command, "@GS_AgencyCode", SqlDbType.VarChar, GS_AGENCYCODE_SIZE,
                                                EvalSqlString(false, true, this.GS_AgencyCode));
                         foundChanges = true;
                         isFirst = false;
@@ -782,7 +782,7 @@ namespace Zenlavo.Model.Common
                      {
                         command.CommandText += (isFirst ? "" : ",") +
                                                "[GS_VersionCode]=@GS_VersionCode";
-                        SqlHelper.AddWithValue(command, "@GS_VersionCode", SqlDbType.VarChar, 12,
+                        SqlHelper.AddWithValue(command, "@GS_VersionCode", SqlDbType.VarChar, GS_VERSIONCODE_SIZE,
                                                EvalSqlString(false, true, this.GS_VersionCode));
                         foundChanges = true;
                         isFirst = false;
@@ -792,7 +792,7 @@ namespace Zenlavo.Model.Common
                      {
                         command.CommandText += (isFirst ? "" : ",") +
                                                "[ST_TransSetCode]=@ST_TransSetCode";
-                        SqlHelper.AddWithValue(command, "@ST_TransSetCode", SqlDbType.VarChar, 3,
+                        SqlHelper.AddWithValue(command, "@ST_TransSetCode", SqlDbType.VarChar, ST_TRANSSETCODE_SIZE,
                                                EvalSqlString(false, true, this.ST_TransSetCode));
                         foundChanges = true;
                         isFirst = false;
@@ -802,7 +802,7 @@ namespace Zenlavo.Model.Common
                      {
                         command.CommandText += (isFirst ? "" : ",") +
                                                "[ST_TransSetControlNum]=@ST_TransSetControlNum";
-                        SqlHelper.AddWithValue(command, "@ST_TransSetControlNum", SqlDbType.VarChar, 9,
+                        SqlHelper.AddWithValue(command, "@ST_TransSetControlNum", SqlDbType.VarChar, ST_TRANSSETCONTROLNUM_SIZE,
                                                EvalSqlString(false, true, this.ST_TransSetControlNum));
                         foundChanges = true;
                         isFirst = false;
@@ -812,7 +812,7 @@ namespace Zenlavo.Model.Common
                      {
                         command.CommandText += (isFirst ? "" : ",") +
                                                "[AK1_FunctionalID]=@AK1_FunctionalID";
-                        SqlHelper.AddWithValue(command, "@AK1_FunctionalID", SqlDbType.VarChar, 2,
+                        SqlHelper.AddWithValue(command, "@AK1_FunctionalID", SqlDbType.VarChar, AK1_FUNCTIONALID_SIZE,
                                                EvalSqlString(false, true, this.AK1_FunctionalID));
                         foundChanges = true;
                         isFirst = false;
@@ -822,7 +822,7 @@ namespace Zenlavo.Model.Common
                      {
                         command.CommandText += (isFirst ? "" : ",") +
                                                "[AK1_ControlNum]=@AK1_ControlNum";
-                        SqlHelper.AddWithValue(command, "@AK1_ControlNum", SqlDbType.VarChar, 9,
+                        SqlHelper.AddWithValue(command, "@AK1_ControlNum", SqlDbType.VarChar, AK1_CONTROLNUM_SIZE,
                                                EvalSqlString(false, true, this.AK1_ControlNum));
                         foundChanges = true;
                         isFirst = false;
@@ -832,7 +832,7 @@ namespace Zenlavo.Model.Common
                      {
                         command.CommandText += (isFirst ? "" : ",") +
                                                "[AK9_ACKCode]=@AK9_ACKCode";
-                        SqlHelper.AddWithValue(command, "@AK9_ACKCode", SqlDbType.VarChar, 1,
+                        SqlHelper.AddWithValue(command, "@AK9_ACKCode", SqlDbType.VarChar, AK9_ACKCODE_SIZE,
                                                EvalSqlString(false, true, this.AK9_ACKCode));
                         foundChanges = true;
                         isFirst = false;
@@ -842,7 +842,7 @@ namespace Zenlavo.Model.Common
                      {
                         command.CommandText += (isFirst ? "" : ",") +
                                                "[AK9_TransSetNumber]=@AK9_TransSetNumber";
-                        SqlHelper.AddWithValue(command, "@AK9_TransSetNumber", SqlDbType.VarChar, 6,
+                        SqlHelper.AddWithValue(command, "@AK9_TransSetNumber", SqlDbType.VarChar, AK9_TRANSSETNUMBER_SIZE,
                                                EvalSqlString(false, true, this.AK9_TransSetNumber));
                         foundChanges = true;
                         isFirst = false;
@@ -852,7 +852,7 @@ namespace Zenlavo.Model.Common
                      {
                         command.CommandText += (isFirst ? "" : ",") +
                                                "[AK9_TransSetReceived]=@AK9_TransSetReceived";
-                        SqlHelper.AddWithValue(command, "@AK9_TransSetReceived", SqlDbType.VarChar, 6,
+                        SqlHelper.AddWithValue(command, "@AK9_TransSetReceived", SqlDbType.VarChar, AK9_TRANSSETRECEIVED_SIZE,
                                                EvalSqlString(false, true, this.AK9_TransSetReceived));
                         foundChanges = true;
                         isFirst = false;
@@ -862,7 +862,7 @@ namespace Zenlavo.Model.Common
                      {
                         command.CommandText += (isFirst ? "" : ",") +
                                                "[AK9_TransSetAccepted]=@AK9_TransSetAccepted";
-                        SqlHelper.AddWithValue(command, "@AK9_TransSetAccepted", SqlDbType.VarChar, 6,
+                        SqlHelper.AddWithValue(command, "@AK9_TransSetAccepted", SqlDbType.VarChar, AK9_TRANSSETACCEPTED_SIZE,
                                                EvalSqlString(false, true, this.AK9_TransSetAccepted));
                         foundChanges = true;
                         isFirst = false;
@@ -872,7 +872,7 @@ namespace Zenlavo.Model.Common
                      {
                         command.CommandText += (isFirst ? "" : ",") +
                                                "[SE_SegmentCount]=@SE_SegmentCount";
-                        SqlHelper.AddWithValue(command, "@SE_SegmentCount", SqlDbType.VarChar, 10,
+                        SqlHelper.AddWithValue(command, "@SE_SegmentCount", SqlDbType.VarChar, SE_SEGMENTCOUNT_SIZE,
                                                EvalSqlString(false, true, this.SE_SegmentCount));
                         foundChanges = true;
                         isFirst = false;
@@ -882,7 +882,7 @@ namespace Zenlavo.Model.Common
                      {
                         command.CommandText += (isFirst ? "" : ",") +
                                                "[SE_ControlNum]=@SE_ControlNum";
-                        SqlHelper.AddWithValue(command, "@SE_ControlNum", SqlDbType.VarChar, 9,
+                        SqlHelper.AddWithValue(command, "@SE_ControlNum", SqlDbType.VarChar, SE_CONTROLNUM_SIZE,
                                                EvalSqlString(false, true, this.SE_ControlNum));
                         foundChanges = true;
                         isFirst = false;
@@ -892,7 +892,7 @@ namespace Zenlavo.Model.Common
                      {
                         command.CommandText += (isFirst ? "" : ",") +
                                                "[GE_TransSetCount]=@GE_TransSetCount";
-                        SqlHelper.AddWithValue(command, "@GE_TransSetCount", SqlDbType.VarChar, 10,
+                        SqlHelper.AddWithValue(command, "@GE_TransSetCount", SqlDbType.VarChar, GE_TRANSSETCOUNT_SIZE,
                                                EvalSqlString(false, true, this.GE_TransSetCount));
                         foundChanges = true;
                         isFirst = false;
@@ -902,7 +902,7 @@ namespace Zenlavo.Model.Common
                      {
                         command.CommandText += (isFirst ? "" : ",") +
                                                "[GE_ControlNum]=@GE_ControlNum";
-                        SqlHelper.AddWithValue(command, "@GE_ControlNum", SqlDbType.VarChar, 9,
+                        SqlHelper.AddWithValue(command, "@GE_ControlNum", SqlDbType.VarChar, GE_CONTROLNUM_SIZE,
                                                EvalSqlString(false, true, this.GE_ControlNum));
                         foundChanges = true;
                         isFirst = false;
@@ -912,7 +912,7 @@ namespace Zenlavo.Model.Common
                      {
                         command.CommandText += (isFirst ? "" : ",") +
                                                "[IEA_FunctSetCount]=@IEA_FunctSetCount";
-                        SqlHelper.AddWithValue(command, "@IEA_FunctSetCount", SqlDbType.VarChar, 10,
+                        SqlHelper.AddWithValue(command, "@IEA_FunctSetCount", SqlDbType.VarChar, IEA_FUNCTSETCOUNT_SIZE,
                                                EvalSqlString(false, true, this.IEA_FunctSetCount));
                         foundChanges = true;
                         isFirst = false;
@@ -922,7 +922,7 @@ namespace Zenlavo.Model.Common
                      {
                         command.CommandText += (isFirst ? "" : ",") +
                                                "[IEA_ControlNum]=@IEA_ControlNum";
-                        SqlHelper.AddWithValue(command, "@IEA_ControlNum", SqlDbType.VarChar, 9,
+                        SqlHelper.AddWithValue(command, "@IEA_ControlNum", SqlDbType.VarChar, IEA_CONTROLNUM_SIZE,
                                                EvalSqlString(false, true, this.IEA_ControlNum));
                         foundChanges = true;
                         isFirst = false;
@@ -994,73 +994,73 @@ namespace Zenlavo.Model.Common
 
                      // Insert parameters use the same types and lengths as the update path, so a
                      // value is stored the same way whichever path writes it.
-                     SqlHelper.AddWithValue(command, "@ISA_AuthInfoQualifier", SqlDbType.VarChar, 2,
+                     SqlHelper.AddWithValue(command, "@ISA_AuthInfoQualifier", SqlDbType.VarChar, ISA_AUTHINFOQUALIFIER_SIZE,
                                             EvalSqlString(false, true, this.ISA_AuthInfoQualifier));
-                     SqlHelper.AddWithValue(command, "@ISA_AuthInfo", SqlDbType.VarChar, 10,
+                     SqlHelper.AddWithValue(command, "@ISA_AuthInfo", SqlDbType.VarChar, ISA_AUTHINFO_SIZE,
                                             EvalSqlString(false, true, this.ISA_AuthInfo));
-                     SqlHelper.AddWithValue(command, "@ISA_SecurityQualifier", SqlDbType.VarChar, 2,
+                     SqlHelper.AddWithValue(command, "@ISA_SecurityQualifier", SqlDbType.VarChar, ISA_SECURITYQUALIFIER_SIZE,
                                             EvalSqlString(false, true, this.ISA_SecurityQualifier));
-                     SqlHelper.AddWithValue(command, "@ISA_Security", SqlDbType.VarChar, 10,
+                     SqlHelper.AddWithValue(command, "@ISA_Security", SqlDbType.VarChar, ISA_SECURITY_SIZE,
                                             EvalSqlString(false, true, this.ISA_Security));
-                     SqlHelper.AddWithValue(command, "@ISA_SenderIDQualifier", SqlDbType.VarChar, 2,
+                     SqlHelper.AddWithValue(command, "@ISA_SenderIDQualifier", SqlDbType.VarChar, ISA_SENDERIDQUALIFIER_SIZE,
                                             EvalSqlString(false, true, this.ISA_SenderIDQualifier));
-                     SqlHelper.AddWithValue(command, "@ISA_SenderID", SqlDbType.VarChar, 15,
+                     SqlHelper.AddWithValue(command, "@ISA_SenderID", SqlDbType.VarChar, ISA_SENDERID_SIZE,
                                             EvalSqlString(false, true, this.ISA_SenderID));
-                     SqlHelper.AddWithValue(command, "@ISA_ReceiverIDQualifier", SqlDbType.VarChar, 2,
+                     SqlHelper.AddWithValue(command, "@ISA_ReceiverIDQualifier", SqlDbType.VarChar, ISA_RECEIVERIDQUALIFIER_SIZE,
                                             EvalSqlString(false, true, this.ISA_ReceiverIDQualifier));
-                     SqlHelper.AddWithValue(command, "@ISA_ReceiverID", SqlDbType.VarChar, 15,
+                     SqlHelper.AddWithValue(command, "@ISA_ReceiverID", SqlDbType.VarChar, ISA_RECEIVERID_SIZE,
                                             EvalSqlString(false, true, this.ISA_ReceiverID));
                      SqlHelper.AddWithValue(command, "@ISA_Date", this.ISA_Date);
-                     SqlHelper.AddWithValue(command, "@ISA_Time", SqlDbType.VarChar, 6, (Object)(this.ISA_Time == null ? "" : this.ISA_Time.ToHHMMSS()));
-                     SqlHelper.AddWithValue(command, "@ISA_StandardsID", SqlDbType.VarChar, 1,
+                     SqlHelper.AddWithValue(command, "@ISA_Time", SqlDbType.VarChar, ISA_TIME_SIZE, (Object)(this.ISA_Time == null ? "" : this.ISA_Time.ToHHMMSS()));
+                     SqlHelper.AddWithValue(command, "@ISA_StandardsID", SqlDbType.VarChar, ISA_STANDARDSID_SIZE,
                                             EvalSqlString(false, true, this.ISA_StandardsID));
-                     SqlHelper.AddWithValue(command, "@ISA_StandardsVerNum", SqlDbType.VarChar, 5,
+                     SqlHelper.AddWithValue(command, "@ISA_StandardsVerNum", SqlDbType.VarChar, ISA_STANDARDSVERNUM_SIZE,
                                             EvalSqlString(false, true, this.ISA_StandardsVerNum));
-                     SqlHelper.AddWithValue(command, "@ISA_ControlNum", SqlDbType.VarChar, 9,
+                     SqlHelper.AddWithValue(command, "@ISA_ControlNum", SqlDbType.VarChar, ISA_CONTROLNUM_SIZE,
                                             EvalSqlString(false, true, this.ISA_ControlNum));
-                     SqlHelper.AddWithValue(command, "@ISA_AckRequested", SqlDbType.VarChar, 1,
+                     SqlHelper.AddWithValue(command, "@ISA_AckRequested", SqlDbType.VarChar, ISA_ACKREQUESTED_SIZE,
                                             EvalSqlString(false, true, this.ISA_AckRequested));
-                     SqlHelper.AddWithValue(command, "@ISA_Test", SqlDbType.VarChar, 1,
+                     SqlHelper.AddWithValue(command, "@ISA_Test", SqlDbType.VarChar, ISA_TEST_SIZE,
                                             EvalSqlString(false, true, this.ISA_Test));
-                     SqlHelper.AddWithValue(command, "@GS_SenderCode", SqlDbType.VarChar, 15,
+                     SqlHelper.AddWithValue(command, "@GS_SenderCode", SqlDbType.VarChar, GS_SENDERCODE_SIZE,
                                             EvalSqlString(false, true, this.GS_SenderCode));
-                     SqlHelper.AddWithValue(command, "@GS_ReceiverCode", SqlDbType.VarChar, 15,
+                     SqlHelper.AddWithValue(command, "@GS_ReceiverCode", SqlDbType.VarChar, GS_RECEIVERCODE_SIZE,
                                             EvalSqlString(false, true, this.GS_ReceiverCode));
                      SqlHelper.AddWithValue(command, "@GS_Date", this.GS_Date);
-                     SqlHelper.AddWithValue(command, "@GS_Time", SqlDbType.VarChar, 6, (Object)(this.GS_Time == null ? "" : this.GS_Time.ToHHMMSS()));
-                     SqlHelper.AddWithValue(command, "@GS_ControlNum", SqlDbType.VarChar, 9,
+                     SqlHelper.AddWithValue(command, "@GS_Time", SqlDbType.VarChar, GS_TIME_SIZE, (Object)(this.GS_Time == null ? "" : this.GS_Time.ToHHMMSS()));
+                     SqlHelper.AddWithValue(command, "@GS_ControlNum", SqlDbType.VarChar, GS_CONTROLNUM_SIZE,
                                             EvalSqlString(false, true, this.GS_ControlNum));
-                     SqlHelper.AddWithValue(command, "@GS_AgencyCode", SqlDbType.VarChar, 2,
+                     SqlHelper.AddWithValue(command, "@GS_AgencyCode", SqlDbType.VarChar, GS_AGENCYCODE_SIZE,
                                             EvalSqlString(false, true, this.GS_AgencyCode));
-                     SqlHelper.AddWithValue(command, "@GS_VersionCode", SqlDbType.VarChar, 12,
+                     SqlHelper.AddWithValue(command, "@GS_VersionCode", SqlDbType.VarChar, GS_VERSIONCODE_SIZE,
                                             EvalSqlString(false, true, this.GS_VersionCode));
-                     SqlHelper.AddWithValue(command, "@ST_TransSetCode", SqlDbType.VarChar, 3,
+                     SqlHelper.AddWithValue(command, "@ST_TransSetCode", SqlDbType.VarChar, ST_TRANSSETCODE_SIZE,
                                             EvalSqlString(false, true, this.ST_TransSetCode));
-                     SqlHelper.AddWithValue(command, "@ST_TransSetControlNum", SqlDbType.VarChar, 9,
+                     SqlHelper.AddWithValue(command, "@ST_TransSetControlNum", SqlDbType.VarChar, ST_TRANSSETCONTROLNUM_SIZE,
                                             EvalSqlString(false, true, this.ST_TransSetControlNum));
-                     SqlHelper.AddWithValue(command, "@AK1_FunctionalID", SqlDbType.VarChar, 2,
+                     SqlHelper.AddWithValue(command, "@AK1_FunctionalID", SqlDbType.VarChar, AK1_FUNCTIONALID_SIZE,
                                             EvalSqlString(false, true, this.AK1_FunctionalID));
-                     SqlHelper.AddWithValue(command, "@AK1_ControlNum", SqlDbType.VarChar, 9,
+                     SqlHelper.AddWithValue(command, "@AK1_ControlNum", SqlDbType.VarChar, AK1_CONTROLNUM_SIZE,
                                             EvalSqlString(false, true, this.AK1_ControlNum));
-                     SqlHelper.AddWithValue(command, "@AK9_ACKCode", SqlDbType.VarChar, 1,
+                     SqlHelper.AddWithValue(command, "@AK9_ACKCode", SqlDbType.VarChar, AK9_ACKCODE_SIZE,
                                             EvalSqlString(false, true, this.AK9_ACKCode));
-                     SqlHelper.AddWithValue(command, "@AK9_TransSetNumber", SqlDbType.VarChar, 6,
+                     SqlHelper.AddWithValue(command, "@AK9_TransSetNumber", SqlDbType.VarChar, AK9_TRANSSETNUMBER_SIZE,
                                             EvalSqlString(false, true, this.AK9_TransSetNumber));
-                     SqlHelper.AddWithValue(command, "@AK9_TransSetReceived", SqlDbType.VarChar, 6,
+                     SqlHelper.AddWithValue(command, "@AK9_TransSetReceived", SqlDbType.VarChar, AK9_TRANSSETRECEIVED_SIZE,
                                             EvalSqlString(false, true, this.AK9_TransSetReceived));
-                     SqlHelper.AddWithValue(command, "@AK9_TransSetAccepted", SqlDbType.VarChar, 6,
+                     SqlHelper.AddWithValue(command, "@AK9_TransSetAccepted", SqlDbType.VarChar, AK9_TRANSSETACCEPTED_SIZE,
                                             EvalSqlString(false, true, this.AK9_TransSetAccepted));
-                     SqlHelper.AddWithValue(command, "@SE_SegmentCount", SqlDbType.VarChar, 10,
+                     SqlHelper.AddWithValue(command, "@SE_SegmentCount", SqlDbType.VarChar, SE_SEGMENTCOUNT_SIZE,
                                             EvalSqlString(false, true, this.SE_SegmentCount));
-                     SqlHelper.AddWithValue(command, "@SE_ControlNum", SqlDbType.VarChar, 9,
+                     SqlHelper.AddWithValue(command, "@SE_ControlNum", SqlDbType.VarChar, SE_CONTROLNUM_SIZE,
                                             EvalSqlString(false, true, this.SE_ControlNum));
-                     SqlHelper.AddWithValue(command, "@GE_TransSetCount", SqlDbType.VarChar, 10,
+                     SqlHelper.AddWithValue(command, "@GE_TransSetCount", SqlDbType.VarChar, GE_TRANSSETCOUNT_SIZE,
                                             EvalSqlString(false, true, this.GE_TransSetCount));
-                     SqlHelper.AddWithValue(command, "@GE_ControlNum", SqlDbType.VarChar, 9,
+                     SqlHelper.AddWithValue(command, "@GE_ControlNum", SqlDbType.VarChar, GE_CONTROLNUM_SIZE,
                                             EvalSqlString(false, true, this.GE_ControlNum));
-                     SqlHelper.AddWithValue(command, "@IEA_FunctSetCount", SqlDbType.VarChar, 10,
+                     SqlHelper.AddWithValue(command, "@IEA_FunctSetCount", SqlDbType.VarChar, IEA_FUNCTSETCOUNT_SIZE,
                                             EvalSqlString(false, true, this.IEA_FunctSetCount));
-                     SqlHelper.AddWithValue(command, "@IEA_ControlNum", SqlDbType.VarChar, 9,
+                     SqlHelper.AddWithValue(command, "@IEA_ControlNum", SqlDbType.VarChar, IEA_CONTROLNUM_SIZE,
                                             EvalSqlString(false, true, this.IEA_ControlNum));
 
 

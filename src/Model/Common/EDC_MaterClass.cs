@@ -166,10 +166,10 @@ namespace Zenlavo.Model.Common
                         // SET list, so an unchanged field is never written and cannot overwrite
                         // another user's edit to it; the cached fields hold the values last read
                         // from the database.
-                        if (Class != _class) { cmd.CommandText += (first ? "" : ",") + "[Class]=@Class"; SqlHelper.AddWithValue(cmd, "@Class", SqlDbType.VarChar, 4, EvalSqlString(false, true, Class)); updateExecuted = true; first = false; }
-                        if (SClass != _sClass) { cmd.CommandText += (first ? "" : ",") + "[SClass]=@SClass"; SqlHelper.AddWithValue(cmd, "@SClass", SqlDbType.VarChar, 4, EvalSqlString(false, true, SClass)); updateExecuted = true; first = false; }
-                        if (ResCom != _resCom) { cmd.CommandText += (first ? "" : ",") + "[ResCom]=@ResCom"; SqlHelper.AddWithValue(cmd, "@ResCom", SqlDbType.VarChar, 1, EvalSqlString(false, true, ResCom)); updateExecuted = true; first = false; }
-                        if (PrCode != _prCode) { cmd.CommandText += (first ? "" : ",") + "[PrCode]=@PrCode"; SqlHelper.AddWithValue(cmd, "@PrCode", SqlDbType.VarChar, 2, EvalSqlString(false, true, PrCode)); updateExecuted = true; first = false; }
+                        if (Class != _class) { cmd.CommandText += (first ? "" : ",") + "[Class]=@Class"; SqlHelper.AddWithValue(cmd, "@Class", SqlDbType.VarChar, CLASS_SIZE, EvalSqlString(false, true, Class)); updateExecuted = true; first = false; }
+                        if (SClass != _sClass) { cmd.CommandText += (first ? "" : ",") + "[SClass]=@SClass"; SqlHelper.AddWithValue(cmd, "@SClass", SqlDbType.VarChar, SCLASS_SIZE, EvalSqlString(false, true, SClass)); updateExecuted = true; first = false; }
+                        if (ResCom != _resCom) { cmd.CommandText += (first ? "" : ",") + "[ResCom]=@ResCom"; SqlHelper.AddWithValue(cmd, "@ResCom", SqlDbType.VarChar, RESCOM_SIZE, EvalSqlString(false, true, ResCom)); updateExecuted = true; first = false; }
+                        if (PrCode != _prCode) { cmd.CommandText += (first ? "" : ",") + "[PrCode]=@PrCode"; SqlHelper.AddWithValue(cmd, "@PrCode", SqlDbType.VarChar, PRCODE_SIZE, EvalSqlString(false, true, PrCode)); updateExecuted = true; first = false; }
                         
                         //-- pkey
                         cmd.CommandText += " WHERE [SeqNum]=@SeqNum "; SqlHelper.AddWithValue(cmd, "@SeqNum", SeqNum); 
@@ -199,10 +199,10 @@ namespace Zenlavo.Model.Common
                       if (!skipValidation) { validator = GetDataValidator(); response.Validation = validator.Validate(ModelOperation.Insert); }
                       if (!response.IsError) {
                         cmd.CommandText = "INSERT INTO [dbo].[EDC_MaterClass] ([Class],[SClass],[ResCom],[PrCode]) VALUES (@Class,@SClass,@ResCom,@PrCode)";
-                        { SqlHelper.AddWithValue(cmd, "@Class", SqlDbType.VarChar, 4, EvalSqlString(false, true, Class)); }
-                        { SqlHelper.AddWithValue(cmd, "@SClass", SqlDbType.VarChar, 4, EvalSqlString(false, true, SClass)); }
-                        { SqlHelper.AddWithValue(cmd, "@ResCom", SqlDbType.VarChar, 1, EvalSqlString(false, true, ResCom)); }
-                        { SqlHelper.AddWithValue(cmd, "@PrCode", SqlDbType.VarChar, 2, EvalSqlString(false, true, PrCode)); }
+                        { SqlHelper.AddWithValue(cmd, "@Class", SqlDbType.VarChar, CLASS_SIZE, EvalSqlString(false, true, Class)); }
+                        { SqlHelper.AddWithValue(cmd, "@SClass", SqlDbType.VarChar, SCLASS_SIZE, EvalSqlString(false, true, SClass)); }
+                        { SqlHelper.AddWithValue(cmd, "@ResCom", SqlDbType.VarChar, RESCOM_SIZE, EvalSqlString(false, true, ResCom)); }
+                        { SqlHelper.AddWithValue(cmd, "@PrCode", SqlDbType.VarChar, PRCODE_SIZE, EvalSqlString(false, true, PrCode)); }
                         
                         SqlResponse result = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
                         response.AddResult("Save", result);

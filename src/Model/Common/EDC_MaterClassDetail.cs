@@ -278,7 +278,7 @@ namespace Zenlavo.Model.Common
 							if (this.Class != _class)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Class]=@Class";
-								SqlHelper.AddWithValue(cmd, "@Class", System.Data.SqlDbType.VarChar, 4, EvalSqlString(false,true,this.Class));
+								SqlHelper.AddWithValue(cmd, "@Class", System.Data.SqlDbType.VarChar, CLASS_SIZE, EvalSqlString(false,true,this.Class));
 								hasChanges = true;
 							    first = false;
 							}
@@ -286,7 +286,7 @@ namespace Zenlavo.Model.Common
 							if (this.ClassDesc != _classDesc)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[ClassDesc]=@ClassDesc";
-								SqlHelper.AddWithValue(cmd, "@ClassDesc", System.Data.SqlDbType.VarChar, 25, EvalSqlString(false,true,this.ClassDesc));
+								SqlHelper.AddWithValue(cmd, "@ClassDesc", System.Data.SqlDbType.VarChar, CLASSDESC_SIZE, EvalSqlString(false,true,this.ClassDesc));
 								hasChanges = true;
 							    first = false;
 							}
@@ -294,7 +294,7 @@ namespace Zenlavo.Model.Common
 							if (this.SClass != _sClass)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[SClass]=@SClass";
-								SqlHelper.AddWithValue(cmd, "@SClass", System.Data.SqlDbType.VarChar, 4, EvalSqlString(false,true,this.SClass));
+								SqlHelper.AddWithValue(cmd, "@SClass", System.Data.SqlDbType.VarChar, SCLASS_SIZE, EvalSqlString(false,true,this.SClass));
 								hasChanges = true;
 							    first = false;
 							}
@@ -302,7 +302,7 @@ namespace Zenlavo.Model.Common
 							if (this.SClassDesc != _sClassDesc)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[SClassDesc]=@SClassDesc";
-								SqlHelper.AddWithValue(cmd, "@SClassDesc", System.Data.SqlDbType.VarChar, 35, EvalSqlString(false,true,this.SClassDesc));
+								SqlHelper.AddWithValue(cmd, "@SClassDesc", System.Data.SqlDbType.VarChar, SCLASSDESC_SIZE, EvalSqlString(false,true,this.SClassDesc));
 								hasChanges = true;
 							    first = false;
 							}
@@ -360,10 +360,10 @@ namespace Zenlavo.Model.Common
                             // to the database.
                             cmd.CommandText = "INSERT INTO [dbo].[EDC_MaterClassDetail] ([Class],[ClassDesc],[SClass],[SClassDesc]) VALUES (@Class,@ClassDesc,@SClass,@SClassDesc)";
 							
-						    SqlHelper.AddWithValue(cmd, "@Class", System.Data.SqlDbType.VarChar, 4, EvalSqlString(false,true,this.Class));
-							SqlHelper.AddWithValue(cmd, "@ClassDesc", System.Data.SqlDbType.VarChar, 25, EvalSqlString(false,true,this.ClassDesc));
-							SqlHelper.AddWithValue(cmd, "@SClass", System.Data.SqlDbType.VarChar, 4, EvalSqlString(false,true,this.SClass));
-							SqlHelper.AddWithValue(cmd, "@SClassDesc", System.Data.SqlDbType.VarChar, 35, EvalSqlString(false,true,this.SClassDesc));
+						    SqlHelper.AddWithValue(cmd, "@Class", System.Data.SqlDbType.VarChar, CLASS_SIZE, EvalSqlString(false,true,this.Class));
+							SqlHelper.AddWithValue(cmd, "@ClassDesc", System.Data.SqlDbType.VarChar, CLASSDESC_SIZE, EvalSqlString(false,true,this.ClassDesc));
+							SqlHelper.AddWithValue(cmd, "@SClass", System.Data.SqlDbType.VarChar, SCLASS_SIZE, EvalSqlString(false,true,this.SClass));
+							SqlHelper.AddWithValue(cmd, "@SClassDesc", System.Data.SqlDbType.VarChar, SCLASSDESC_SIZE, EvalSqlString(false,true,this.SClassDesc));
                             SqlResponse insertResponse = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
                             orl.AddResult("Save", insertResponse);
                             if (!insertResponse.IsError)

@@ -217,7 +217,7 @@ public class EDC_ProdDetail : AbstractModel
 							cmd.CommandText +=
 								(!firstFlag ? "," : "") +
 								"[EDC_SKU]=@EDC_SKU";
-							SqlHelper.AddWithValue(cmd, "@EDC_SKU", SqlDbType.VarChar, 48, (object)EvalSqlString(false, true, EDC_SKU));
+							SqlHelper.AddWithValue(cmd, "@EDC_SKU", SqlDbType.VarChar, EDC_SKU_SIZE, (object)EvalSqlString(false, true, EDC_SKU));
 							modified = true;
 							firstFlag = false;
 						} // end if
@@ -268,7 +268,7 @@ public class EDC_ProdDetail : AbstractModel
 							" VALUES " +
 							"(@ColorSeqNum,@EDC_SKU)";
 						SqlHelper.AddWithValue(cmd, "@ColorSeqNum", ColorSeqNum);
-						SqlHelper.AddWithValue(cmd, "@EDC_SKU", SqlDbType.VarChar, 48, (object)EvalSqlString(false, true, EDC_SKU));
+						SqlHelper.AddWithValue(cmd, "@EDC_SKU", SqlDbType.VarChar, EDC_SKU_SIZE, (object)EvalSqlString(false, true, EDC_SKU));
 
 						// The new identity is read back so the instance switches to update mode;
 						// Refresh then loads the server-managed audit columns.

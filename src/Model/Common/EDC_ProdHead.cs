@@ -243,7 +243,7 @@ public class EDC_ProdHead : AbstractModel
 							cmd.CommandText +=
 								(!firstFlag ? "," : "") +
 								"[MaterClass]=@MaterClass";
-							SqlHelper.AddWithValue(cmd, "@MaterClass", SqlDbType.VarChar, 3, (object)EvalSqlString(false, true, MaterClass));
+							SqlHelper.AddWithValue(cmd, "@MaterClass", SqlDbType.VarChar, MATERCLASS_SIZE, (object)EvalSqlString(false, true, MaterClass));
 							modified = true;
 							firstFlag = false;
 						} // end if
@@ -254,7 +254,7 @@ public class EDC_ProdHead : AbstractModel
 							cmd.CommandText +=
 								(!firstFlag ? "," : "") +
 								"[MaterSClass]=@MaterSClass";
-							SqlHelper.AddWithValue(cmd, "@MaterSClass", SqlDbType.VarChar, 3, (object)EvalSqlString(false, true, MaterSClass));
+							SqlHelper.AddWithValue(cmd, "@MaterSClass", SqlDbType.VarChar, MATERSCLASS_SIZE, (object)EvalSqlString(false, true, MaterSClass));
 							modified = true;
 							firstFlag = false;
 						} // end if
@@ -267,7 +267,7 @@ public class EDC_ProdHead : AbstractModel
 								"[MaterResCom]=@MaterResCom";
 							// The parameter sizes (3, 3, 1, 80) match the *_SIZE constants below,
 							// and changing a column width means changing both.
-							SqlHelper.AddWithValue(cmd, "@MaterResCom", SqlDbType.VarChar, 1, (object)EvalSqlString(false, true, MaterResCom));
+							SqlHelper.AddWithValue(cmd, "@MaterResCom", SqlDbType.VarChar, MATERRESCOM_SIZE, (object)EvalSqlString(false, true, MaterResCom));
 							modified = true;
 							firstFlag = false;
 						} // end if
@@ -278,7 +278,7 @@ public class EDC_ProdHead : AbstractModel
 							cmd.CommandText +=
 								(!firstFlag ? "," : "") +
 								"[FOBPoint]=@FOBPoint";
-							SqlHelper.AddWithValue(cmd, "@FOBPoint", SqlDbType.VarChar, 80, (object)EvalSqlString(false, true, FOBPoint));
+							SqlHelper.AddWithValue(cmd, "@FOBPoint", SqlDbType.VarChar, FOBPOINT_SIZE, (object)EvalSqlString(false, true, FOBPoint));
 							modified = true;
 							firstFlag = false;
 						} // end if
@@ -328,10 +328,10 @@ public class EDC_ProdHead : AbstractModel
 							" VALUES " +
 							"(@PricelistSeqNum,@MaterClass,@MaterSClass,@MaterResCom,@FOBPoint)";
 						SqlHelper.AddWithValue(cmd, "@PricelistSeqNum", PricelistSeqNum);
-						SqlHelper.AddWithValue(cmd, "@MaterClass", SqlDbType.VarChar, 3, (object)EvalSqlString(false, true, MaterClass));
-						SqlHelper.AddWithValue(cmd, "@MaterSClass", SqlDbType.VarChar, 3, (object)EvalSqlString(false, true, MaterSClass));
-						SqlHelper.AddWithValue(cmd, "@MaterResCom", SqlDbType.VarChar, 1, (object)EvalSqlString(false, true, MaterResCom));
-						SqlHelper.AddWithValue(cmd, "@FOBPoint", SqlDbType.VarChar, 80, (object)EvalSqlString(false, true, FOBPoint));
+						SqlHelper.AddWithValue(cmd, "@MaterClass", SqlDbType.VarChar, MATERCLASS_SIZE, (object)EvalSqlString(false, true, MaterClass));
+						SqlHelper.AddWithValue(cmd, "@MaterSClass", SqlDbType.VarChar, MATERSCLASS_SIZE, (object)EvalSqlString(false, true, MaterSClass));
+						SqlHelper.AddWithValue(cmd, "@MaterResCom", SqlDbType.VarChar, MATERRESCOM_SIZE, (object)EvalSqlString(false, true, MaterResCom));
+						SqlHelper.AddWithValue(cmd, "@FOBPoint", SqlDbType.VarChar, FOBPOINT_SIZE, (object)EvalSqlString(false, true, FOBPoint));
 
 						SqlResponse result = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
 						response.AddResult("Save", result);

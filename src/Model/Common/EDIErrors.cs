@@ -308,7 +308,7 @@ namespace Zenlavo.Model.Common
 							if (Extra != _extra)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Extra]=@Extra";
-								SqlHelper.AddWithValue(cmd, "@Extra", System.Data.SqlDbType.VarChar, 195, EvalSqlString(false, true, Extra));
+								SqlHelper.AddWithValue(cmd, "@Extra", System.Data.SqlDbType.VarChar, EXTRA_SIZE, EvalSqlString(false, true, Extra));
 								shouldPerformUpdate = true;
 								first = false;
 							}
@@ -373,7 +373,7 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(cmd, "@Error_Severity", Error_Severity);
 							SqlHelper.AddWithValue(cmd, "@Value", System.Data.SqlDbType.Char, 100, EvalSqlString(false, true, Value));
 							SqlHelper.AddWithValue(cmd, "@Time", Time);
-							SqlHelper.AddWithValue(cmd, "@Extra", System.Data.SqlDbType.VarChar, 195, EvalSqlString(false, true, Extra));
+							SqlHelper.AddWithValue(cmd, "@Extra", System.Data.SqlDbType.VarChar, EXTRA_SIZE, EvalSqlString(false, true, Extra));
 							
 							var sqlResponse = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
 							response.AddResult("Save", sqlResponse);

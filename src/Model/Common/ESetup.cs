@@ -444,7 +444,7 @@ namespace Zenlavo.Model.Common
 
 							SeqNum = (int)GetNextIdentity();
 
-							SqlHelper.AddWithValue(cmd, "@BusName", System.Data.SqlDbType.VarChar, 26, EvalSqlString(false, true, BusName));
+							SqlHelper.AddWithValue(cmd, "@BusName", System.Data.SqlDbType.VarChar, BUSNAME_SIZE, EvalSqlString(false, true, BusName));
 							SqlHelper.AddWithValue(cmd, "@TaxID", System.Data.SqlDbType.Char, 10, EvalSqlString(false, true, TaxID));
 							SqlHelper.AddWithValue(cmd, "@ACHName", System.Data.SqlDbType.Char, 10, EvalSqlString(false, true, ACHName));
 							SqlHelper.AddWithValue(cmd, "@ACHTR", System.Data.SqlDbType.Char, 9, EvalSqlString(false, true, ACHTR));
@@ -487,7 +487,7 @@ namespace Zenlavo.Model.Common
 				using (var cmd = DbLogon.SqlCommand)
 				{
 					cmd.CommandText = BASE_QUERY + "WHERE [BusName]=@BusName";
-					SqlHelper.AddWithValue(cmd, "@BusName", System.Data.SqlDbType.VarChar, 26, EvalSqlString(false, true, BusName));
+					SqlHelper.AddWithValue(cmd, "@BusName", System.Data.SqlDbType.VarChar, BUSNAME_SIZE, EvalSqlString(false, true, BusName));
 
 					using (SqlDataReader rs = cmd.ExecuteReader())
 					{
@@ -520,7 +520,7 @@ namespace Zenlavo.Model.Common
 				using (var cmd = DbLogon.SqlCommand)
 				{
 					cmd.CommandText = BASE_QUERY + "WHERE [BusName]=@BusName";
-					SqlHelper.AddWithValue(cmd, "@BusName", System.Data.SqlDbType.VarChar, 26, EvalSqlString(false, true, BusName));
+					SqlHelper.AddWithValue(cmd, "@BusName", System.Data.SqlDbType.VarChar, BUSNAME_SIZE, EvalSqlString(false, true, BusName));
 
 					using (SqlDataReader rs = cmd.ExecuteReader())
 					{
@@ -613,7 +613,7 @@ namespace Zenlavo.Model.Common
 					if (!reply.IsError)
 					{
 						cmd.CommandText = "DELETE FROM [dbo].[ESetup] WHERE [BusName]=@BusName";
-						SqlHelper.AddWithValue(cmd, "@BusName", System.Data.SqlDbType.VarChar, 26, EvalSqlString(false, true, BusName));
+						SqlHelper.AddWithValue(cmd, "@BusName", System.Data.SqlDbType.VarChar, BUSNAME_SIZE, EvalSqlString(false, true, BusName));
 						SqlResponse sr = SqlHelper.ExecuteDeleteWithErrorReporting(cmd);
 						reply.AddResult("Delete", sr);
 						PostDelete(reply);

@@ -414,7 +414,7 @@ namespace Zenlavo.Model.Common
 							if (CreatedBy != _createdBy)
 							{
 								cmd.CommandText += ((first) ? "" : ",") + "[CreatedBy]=@CreatedBy";
-								SqlHelper.AddWithValue(cmd, "@CreatedBy", SqlDbType.VarChar, 100, EvalSqlString(false, true, CreatedBy));
+								SqlHelper.AddWithValue(cmd, "@CreatedBy", SqlDbType.VarChar, CREATEDBY_SIZE, EvalSqlString(false, true, CreatedBy));
 								saveOnUpdate = true;
 								first = false;
 							}
@@ -430,7 +430,7 @@ namespace Zenlavo.Model.Common
 							if (EditedBy != _editedBy)
 							{
 								cmd.CommandText += ((first) ? "" : ",") + "[EditedBy]=@EditedBy";
-								SqlHelper.AddWithValue(cmd, "@EditedBy", SqlDbType.VarChar, 100, EvalSqlString(false, true, EditedBy));
+								SqlHelper.AddWithValue(cmd, "@EditedBy", SqlDbType.VarChar, EDITEDBY_SIZE, EvalSqlString(false, true, EditedBy));
 								saveOnUpdate = true;
 								first = false;
 							}
@@ -446,7 +446,7 @@ namespace Zenlavo.Model.Common
 							if (TemplateType != _templateType)
 							{
 								cmd.CommandText += ((first) ? "" : ",") + "[TemplateType]=@TemplateType";
-								SqlHelper.AddWithValue(cmd, "@TemplateType", SqlDbType.VarChar, 30, EvalSqlString(false, true, TemplateType));
+								SqlHelper.AddWithValue(cmd, "@TemplateType", SqlDbType.VarChar, TEMPLATETYPE_SIZE, EvalSqlString(false, true, TemplateType));
 								saveOnUpdate = true;
 								first = false;
 							}
@@ -516,11 +516,11 @@ namespace Zenlavo.Model.Common
 							// the Refresh that follows.
 							cmd.CommandText = "INSERT INTO [dbo].[EmailTempTypes] ([DateCreated],[CreatedBy],[DateEdited],[EditedBy],[Status],[TemplateType]) VALUES (@DateCreated,@CreatedBy,@DateEdited,@EditedBy,@Status,@TemplateType)";
 							SqlHelper.AddWithValue(cmd, "@DateCreated", DateCreated);
-							SqlHelper.AddWithValue(cmd, "@CreatedBy", SqlDbType.VarChar, 100, EvalSqlString(false, true, CreatedBy));
+							SqlHelper.AddWithValue(cmd, "@CreatedBy", SqlDbType.VarChar, CREATEDBY_SIZE, EvalSqlString(false, true, CreatedBy));
 							SqlHelper.AddWithValue(cmd, "@DateEdited", DateEdited);
-							SqlHelper.AddWithValue(cmd, "@EditedBy", SqlDbType.VarChar, 100, EvalSqlString(false, true, EditedBy));
+							SqlHelper.AddWithValue(cmd, "@EditedBy", SqlDbType.VarChar, EDITEDBY_SIZE, EvalSqlString(false, true, EditedBy));
 							SqlHelper.AddWithValue(cmd, "@Status", Status);
-							SqlHelper.AddWithValue(cmd, "@TemplateType", SqlDbType.VarChar, 30, EvalSqlString(false, true, TemplateType));
+							SqlHelper.AddWithValue(cmd, "@TemplateType", SqlDbType.VarChar, TEMPLATETYPE_SIZE, EvalSqlString(false, true, TemplateType));
 
 							SqlResponse result = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
 							response.AddResult("Save", result);

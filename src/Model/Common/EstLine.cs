@@ -954,7 +954,7 @@ namespace Zenlavo.Model.Common
                             if (Pr_Code != _pr_Code) // Flag the field if it's not equal.
                             {
                                 comm.CommandText += (isFirstSet ? "" : ",") + "[Pr_Code]=@Pr_Code";
-                                SqlHelper.AddWithValue(comm, "@Pr_Code", SqlDbType.VarChar, 3, EvalSqlString(false, true, this.Pr_Code));
+                                SqlHelper.AddWithValue(comm, "@Pr_Code", SqlDbType.VarChar, PR_CODE_SIZE, EvalSqlString(false, true, this.Pr_Code));
                                 hasFieldToUpdate = true;
                                 isFirstSet = false;
                             }
@@ -962,7 +962,7 @@ namespace Zenlavo.Model.Common
                             if (Units != _units) // Flag the field if it's not equal.
                             {
                                 comm.CommandText += (isFirstSet ? "" : ",") + "[Units]=@Units";
-                                SqlHelper.AddWithValue(comm, "@Units", SqlDbType.VarChar, 7, EvalSqlString(false, true, this.Units));
+                                SqlHelper.AddWithValue(comm, "@Units", SqlDbType.VarChar, UNITS_SIZE, EvalSqlString(false, true, this.Units));
                                 hasFieldToUpdate = true;
                                 isFirstSet = false;
                             }
@@ -978,7 +978,7 @@ namespace Zenlavo.Model.Common
                             if (Inv_Num != _inv_Num) // Flag the field if it's not equal.
                             {
                                 comm.CommandText += (isFirstSet ? "" : ",") + "[Inv_Num]=@Inv_Num";
-                                SqlHelper.AddWithValue(comm, "@Inv_Num", SqlDbType.VarChar, 9, EvalSqlString(false, true, this.Inv_Num));
+                                SqlHelper.AddWithValue(comm, "@Inv_Num", SqlDbType.VarChar, INV_NUM_SIZE, EvalSqlString(false, true, this.Inv_Num));
                                 hasFieldToUpdate = true;
                                 isFirstSet = false;
                             }
@@ -986,7 +986,7 @@ namespace Zenlavo.Model.Common
                             if (Roll_Item_Num != _roll_Item_Num) // Flag the field if it's not equal.
                             {
                                 comm.CommandText += (isFirstSet ? "" : ",") + "[Roll_Item_Num]=@Roll_Item_Num";
-                                SqlHelper.AddWithValue(comm, "@Roll_Item_Num", SqlDbType.VarChar, 48, EvalSqlString(false, true, this.Roll_Item_Num));
+                                SqlHelper.AddWithValue(comm, "@Roll_Item_Num", SqlDbType.VarChar, ROLL_ITEM_NUM_SIZE, EvalSqlString(false, true, this.Roll_Item_Num));
                                 hasFieldToUpdate = true;
                                 isFirstSet = false;
                             }
@@ -994,7 +994,7 @@ namespace Zenlavo.Model.Common
                             if (Style != _style) // Flag the field if it's not equal.
                             {
                                 comm.CommandText += (isFirstSet ? "" : ",") + "[Style]=@Style";
-                                SqlHelper.AddWithValue(comm, "@Style", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.Style));
+                                SqlHelper.AddWithValue(comm, "@Style", SqlDbType.VarChar, STYLE_SIZE, EvalSqlString(false, true, this.Style));
                                 hasFieldToUpdate = true;
                                 isFirstSet = false;
                             }
@@ -1002,7 +1002,7 @@ namespace Zenlavo.Model.Common
                             if (Color != _color) // Flag the field if it's not equal.
                             {
                                 comm.CommandText += (isFirstSet ? "" : ",") + "[Color]=@Color";
-                                SqlHelper.AddWithValue(comm, "@Color", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.Color));
+                                SqlHelper.AddWithValue(comm, "@Color", SqlDbType.VarChar, COLOR_SIZE, EvalSqlString(false, true, this.Color));
                                 hasFieldToUpdate = true;
                                 isFirstSet = false;
                             }
@@ -1122,7 +1122,7 @@ namespace Zenlavo.Model.Common
                             if (Supplier != _supplier) // Flag the field if it's not equal.
                             {
                                 comm.CommandText += (isFirstSet ? "" : ",") + "[Supplier]=@Supplier";
-                                SqlHelper.AddWithValue(comm, "@Supplier", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.Supplier));
+                                SqlHelper.AddWithValue(comm, "@Supplier", SqlDbType.VarChar, SUPPLIER_SIZE, EvalSqlString(false, true, this.Supplier));
                                 hasFieldToUpdate = true;
                                 isFirstSet = false;
                             }
@@ -1130,7 +1130,7 @@ namespace Zenlavo.Model.Common
                             if (SerialNo != _serialNo) // Flag the field if it's not equal.
                             {
                                 comm.CommandText += (isFirstSet ? "" : ",") + "[SerialNo]=@SerialNo";
-                                SqlHelper.AddWithValue(comm, "@SerialNo", SqlDbType.VarChar, 41, EvalSqlString(false, true, this.SerialNo));
+                                SqlHelper.AddWithValue(comm, "@SerialNo", SqlDbType.VarChar, SERIALNO_SIZE, EvalSqlString(false, true, this.SerialNo));
                                 hasFieldToUpdate = true;
                                 isFirstSet = false;
                             }
@@ -1282,7 +1282,7 @@ namespace Zenlavo.Model.Common
                             if (Special_POCost_Ref != _special_POCost_Ref) // Flag the field if it's not equal.
                             {
                                 comm.CommandText += (isFirstSet ? "" : ",") + "[Special_POCost_Ref]=@Special_POCost_Ref";
-                                SqlHelper.AddWithValue(comm, "@Special_POCost_Ref", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Special_POCost_Ref));
+                                SqlHelper.AddWithValue(comm, "@Special_POCost_Ref", SqlDbType.VarChar, SPECIAL_POCOST_REF_SIZE, EvalSqlString(false, true, this.Special_POCost_Ref));
                                 hasFieldToUpdate = true;
                                 isFirstSet = false;
                             }
@@ -1306,7 +1306,7 @@ namespace Zenlavo.Model.Common
                             if (PickedBy != _pickedBy) // Flag the field if it's not equal.
                             {
                                 comm.CommandText += (isFirstSet ? "" : ",") + "[PickedBy]=@PickedBy";
-                                SqlHelper.AddWithValue(comm, "@PickedBy", SqlDbType.VarChar, 100, EvalSqlString(false, true, this.PickedBy));
+                                SqlHelper.AddWithValue(comm, "@PickedBy", SqlDbType.VarChar, PICKEDBY_SIZE, EvalSqlString(false, true, this.PickedBy));
                                 hasFieldToUpdate = true;
                                 isFirstSet = false;
                             }
@@ -1421,13 +1421,13 @@ namespace Zenlavo.Model.Common
                                 ",@PickedDateTimeUTC" +
                                 ")";
                             SqlHelper.AddWithValue(comm, "@Status", SqlDbType.Char, 1, EvalSqlString(false, true, this.Status));
-                            SqlHelper.AddWithValue(comm, "@Pr_Code", SqlDbType.VarChar, 3, EvalSqlString(false, true, this.Pr_Code));
-                            SqlHelper.AddWithValue(comm, "@Units", SqlDbType.VarChar, 7, EvalSqlString(false, true, this.Units));
+                            SqlHelper.AddWithValue(comm, "@Pr_Code", SqlDbType.VarChar, PR_CODE_SIZE, EvalSqlString(false, true, this.Pr_Code));
+                            SqlHelper.AddWithValue(comm, "@Units", SqlDbType.VarChar, UNITS_SIZE, EvalSqlString(false, true, this.Units));
                             SqlHelper.AddWithValue(comm, "@Inv_Type", SqlDbType.Char, 1, EvalSqlString(false, true, this.Inv_Type));
-                            SqlHelper.AddWithValue(comm, "@Inv_Num", SqlDbType.VarChar, 9, EvalSqlString(false, true, this.Inv_Num));
-                            SqlHelper.AddWithValue(comm, "@Roll_Item_Num", SqlDbType.VarChar, 48, EvalSqlString(false, true, this.Roll_Item_Num));
-                            SqlHelper.AddWithValue(comm, "@Style", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.Style));
-                            SqlHelper.AddWithValue(comm, "@Color", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.Color));
+                            SqlHelper.AddWithValue(comm, "@Inv_Num", SqlDbType.VarChar, INV_NUM_SIZE, EvalSqlString(false, true, this.Inv_Num));
+                            SqlHelper.AddWithValue(comm, "@Roll_Item_Num", SqlDbType.VarChar, ROLL_ITEM_NUM_SIZE, EvalSqlString(false, true, this.Roll_Item_Num));
+                            SqlHelper.AddWithValue(comm, "@Style", SqlDbType.VarChar, STYLE_SIZE, EvalSqlString(false, true, this.Style));
+                            SqlHelper.AddWithValue(comm, "@Color", SqlDbType.VarChar, COLOR_SIZE, EvalSqlString(false, true, this.Color));
                             SqlHelper.AddWithValue(comm, "@Line_Num", this.Line_Num);
                             SqlHelper.AddWithValue(comm, "@Qty", this.Qty);
                             SqlHelper.AddWithValue(comm, "@Net_Cost", this.Net_Cost);
@@ -1442,8 +1442,8 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(comm, "@ItemSeqNum", this.ItemSeqNum);
                             SqlHelper.AddWithValue(comm, "@JobCostDate", this.JobCostDate);
                             SqlHelper.AddWithValue(comm, "@CutDate", this.CutDate);
-                            SqlHelper.AddWithValue(comm, "@Supplier", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.Supplier));
-                            SqlHelper.AddWithValue(comm, "@SerialNo", SqlDbType.VarChar, 41, EvalSqlString(false, true, this.SerialNo));
+                            SqlHelper.AddWithValue(comm, "@Supplier", SqlDbType.VarChar, SUPPLIER_SIZE, EvalSqlString(false, true, this.Supplier));
+                            SqlHelper.AddWithValue(comm, "@SerialNo", SqlDbType.VarChar, SERIALNO_SIZE, EvalSqlString(false, true, this.SerialNo));
                             SqlHelper.AddWithValue(comm, "@UseTaxLine", this.UseTaxLine);
                             SqlHelper.AddWithValue(comm, "@Change", this.Change);
                             SqlHelper.AddWithValue(comm, "@InstallDate", this.InstallDate);
@@ -1462,10 +1462,10 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(comm, "@ProvRateDiff", this.ProvRateDiff);
                             SqlHelper.AddWithValue(comm, "@TBD_Color", this.TBD_Color);
                             SqlHelper.AddWithValue(comm, "@Special_POCost", this.Special_POCost);
-                            SqlHelper.AddWithValue(comm, "@Special_POCost_Ref", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Special_POCost_Ref));
+                            SqlHelper.AddWithValue(comm, "@Special_POCost_Ref", SqlDbType.VarChar, SPECIAL_POCOST_REF_SIZE, EvalSqlString(false, true, this.Special_POCost_Ref));
                             SqlHelper.AddWithValue(comm, "@Inv_SysRefNum_Quote", this.Inv_SysRefNum_Quote);
                             SqlHelper.AddWithValue(comm, "@ReadyToProcessPT", this.ReadyToProcessPT);
-                            SqlHelper.AddWithValue(comm, "@PickedBy", SqlDbType.VarChar, 100, EvalSqlString(false, true, this.PickedBy));
+                            SqlHelper.AddWithValue(comm, "@PickedBy", SqlDbType.VarChar, PICKEDBY_SIZE, EvalSqlString(false, true, this.PickedBy));
                             SqlHelper.AddWithValue(comm, "@PickedDateTimeUTC", this.PickedDateTimeUTC);
                             SqlResponse response = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(comm);
                             list.AddResult("Save", response);

@@ -229,14 +229,14 @@ namespace Zenlavo.Model.Common
                             if (EstimateNum != _estimateNum)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[EstimateNum]=@EstimateNum";
-                                SqlHelper.AddWithValue(cmd, "@EstimateNum", SqlDbType.VarChar, 8, EvalSqlString(false, true, EstimateNum));
+                                SqlHelper.AddWithValue(cmd, "@EstimateNum", SqlDbType.VarChar, ESTIMATENUM_SIZE, EvalSqlString(false, true, EstimateNum));
                                 needUpdate = true;
                                 first = false;
                             }
                             if (InvoiceNum != _invoiceNum)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[InvoiceNum]=@InvoiceNum";
-                                SqlHelper.AddWithValue(cmd, "@InvoiceNum", SqlDbType.VarChar, 8, EvalSqlString(false, true, InvoiceNum));
+                                SqlHelper.AddWithValue(cmd, "@InvoiceNum", SqlDbType.VarChar, INVOICENUM_SIZE, EvalSqlString(false, true, InvoiceNum));
                                 needUpdate = true;
                                 first = false;
                             }
@@ -314,8 +314,8 @@ namespace Zenlavo.Model.Common
                             // Audit columns are left out of the insert, so any values for them
                             // come from the database, then are read back by Refresh.
                             cmd.CommandText = "INSERT INTO [dbo].[EstOrder] ([EstimateNum],[InvoiceNum],[ExportDate],[SourceID],[DestinationID]) VALUES (@EstimateNum,@InvoiceNum,@ExportDate,@SourceID,@DestinationID)";
-                            SqlHelper.AddWithValue(cmd, "@EstimateNum", SqlDbType.VarChar, 8, EvalSqlString(false, true, EstimateNum));
-                            SqlHelper.AddWithValue(cmd, "@InvoiceNum", SqlDbType.VarChar, 8, EvalSqlString(false, true, InvoiceNum));
+                            SqlHelper.AddWithValue(cmd, "@EstimateNum", SqlDbType.VarChar, ESTIMATENUM_SIZE, EvalSqlString(false, true, EstimateNum));
+                            SqlHelper.AddWithValue(cmd, "@InvoiceNum", SqlDbType.VarChar, INVOICENUM_SIZE, EvalSqlString(false, true, InvoiceNum));
                             SqlHelper.AddWithValue(cmd, "@ExportDate", ExportDate);
                             SqlHelper.AddWithValue(cmd, "@SourceID", SourceID);
                             SqlHelper.AddWithValue(cmd, "@DestinationID", DestinationID);

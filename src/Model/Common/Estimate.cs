@@ -2841,7 +2841,7 @@ namespace Zenlavo.Model.Common
 								// Each string parameter is given the column's SQL type and maximum
 								// length. The length matches the *_SIZE constant for the same
 								// column.
-								SqlHelper.AddWithValue(cmd, "@Inv_Num", SqlDbType.VarChar, 9, EvalSqlString(false, true, Inv_Num));
+								SqlHelper.AddWithValue(cmd, "@Inv_Num", SqlDbType.VarChar, INV_NUM_SIZE, EvalSqlString(false, true, Inv_Num));
 
 								update = true;
 								isFirst = false;
@@ -2923,7 +2923,7 @@ namespace Zenlavo.Model.Common
 							if (Cust_Name != _cust_Name)
 							{
 								cmd.CommandText += (!isFirst ? "," : "") + "[Cust_Name]=@Cust_Name";
-								SqlHelper.AddWithValue(cmd, "@Cust_Name", SqlDbType.VarChar, 80, EvalSqlString(false, true, Cust_Name));
+								SqlHelper.AddWithValue(cmd, "@Cust_Name", SqlDbType.VarChar, CUST_NAME_SIZE, EvalSqlString(false, true, Cust_Name));
 
 								update = true;
 								isFirst = false;
@@ -2933,7 +2933,7 @@ namespace Zenlavo.Model.Common
 							if (Cust_Addr1 != _cust_Addr1)
 							{
 								cmd.CommandText += (!isFirst ? "," : "") + "[Cust_Addr1]=@Cust_Addr1";
-								SqlHelper.AddWithValue(cmd, "@Cust_Addr1", SqlDbType.VarChar, 30, EvalSqlString(false, true, Cust_Addr1));
+								SqlHelper.AddWithValue(cmd, "@Cust_Addr1", SqlDbType.VarChar, CUST_ADDR1_SIZE, EvalSqlString(false, true, Cust_Addr1));
 
 								update = true;
 								isFirst = false;
@@ -2943,7 +2943,7 @@ namespace Zenlavo.Model.Common
 							if (Cust_Addr2 != _cust_Addr2)
 							{
 								cmd.CommandText += (!isFirst ? "," : "") + "[Cust_Addr2]=@Cust_Addr2";
-								SqlHelper.AddWithValue(cmd, "@Cust_Addr2", SqlDbType.VarChar, 30, EvalSqlString(false, true, Cust_Addr2));
+								SqlHelper.AddWithValue(cmd, "@Cust_Addr2", SqlDbType.VarChar, CUST_ADDR2_SIZE, EvalSqlString(false, true, Cust_Addr2));
 
 								update = true;
 								isFirst = false;
@@ -2953,7 +2953,7 @@ namespace Zenlavo.Model.Common
 							if (Cust_City != _cust_City)
 							{
 								cmd.CommandText += (!isFirst ? "," : "") + "[Cust_City]=@Cust_City";
-								SqlHelper.AddWithValue(cmd, "@Cust_City", SqlDbType.VarChar, 30, EvalSqlString(false, true, Cust_City));
+								SqlHelper.AddWithValue(cmd, "@Cust_City", SqlDbType.VarChar, CUST_CITY_SIZE, EvalSqlString(false, true, Cust_City));
 
 								update = true;
 								isFirst = false;
@@ -2963,7 +2963,7 @@ namespace Zenlavo.Model.Common
 							if (Cust_State != _cust_State)
 							{
 								cmd.CommandText += (!isFirst ? "," : "") + "[Cust_State]=@Cust_State";
-								SqlHelper.AddWithValue(cmd, "@Cust_State", SqlDbType.VarChar, 5, EvalSqlString(false, true, Cust_State));
+								SqlHelper.AddWithValue(cmd, "@Cust_State", SqlDbType.VarChar, CUST_STATE_SIZE, EvalSqlString(false, true, Cust_State));
 
 								update = true;
 								isFirst = false;
@@ -2973,7 +2973,7 @@ namespace Zenlavo.Model.Common
 							if (Cust_Zip != _cust_Zip)
 							{
 								cmd.CommandText += (!isFirst ? "," : "") + "[Cust_Zip]=@Cust_Zip";
-								SqlHelper.AddWithValue(cmd, "@Cust_Zip", SqlDbType.VarChar, 10, EvalSqlString(false, true, Cust_Zip));
+								SqlHelper.AddWithValue(cmd, "@Cust_Zip", SqlDbType.VarChar, CUST_ZIP_SIZE, EvalSqlString(false, true, Cust_Zip));
 
 								update = true;
 								isFirst = false;
@@ -2983,7 +2983,7 @@ namespace Zenlavo.Model.Common
 							if (Cust_County != _cust_County)
 							{
 								cmd.CommandText += (!isFirst ? "," : "") + "[Cust_County]=@Cust_County";
-								SqlHelper.AddWithValue(cmd, "@Cust_County", SqlDbType.VarChar, 30, EvalSqlString(false, true, Cust_County));
+								SqlHelper.AddWithValue(cmd, "@Cust_County", SqlDbType.VarChar, CUST_COUNTY_SIZE, EvalSqlString(false, true, Cust_County));
 
 								update = true;
 								isFirst = false;
@@ -2993,7 +2993,7 @@ namespace Zenlavo.Model.Common
 							if (CustPONum != _custPONum)
 							{
 								cmd.CommandText += (!isFirst ? "," : "") + "[CustPONum]=@CustPONum";
-								SqlHelper.AddWithValue(cmd, "@CustPONum", SqlDbType.VarChar, 12, EvalSqlString(false, true, CustPONum));
+								SqlHelper.AddWithValue(cmd, "@CustPONum", SqlDbType.VarChar, CUSTPONUM_SIZE, EvalSqlString(false, true, CustPONum));
 
 								update = true;
 								isFirst = false;
@@ -3003,7 +3003,7 @@ namespace Zenlavo.Model.Common
 							if (Telephone1 != _telephone1)
 							{
 								cmd.CommandText += (!isFirst ? "," : "") + "[Telephone1]=@Telephone1";
-								SqlHelper.AddWithValue(cmd, "@Telephone1", SqlDbType.VarChar, 12, EvalSqlString(false, true, Telephone1));
+								SqlHelper.AddWithValue(cmd, "@Telephone1", SqlDbType.VarChar, TELEPHONE1_SIZE, EvalSqlString(false, true, Telephone1));
 
 								update = true;
 								isFirst = false;
@@ -3013,7 +3013,7 @@ namespace Zenlavo.Model.Common
 							if (Job_Name != _job_Name)
 							{
 								cmd.CommandText += (!isFirst ? "," : "") + "[Job_Name]=@Job_Name";
-								SqlHelper.AddWithValue(cmd, "@Job_Name", SqlDbType.VarChar, 80, EvalSqlString(false, true, Job_Name));
+								SqlHelper.AddWithValue(cmd, "@Job_Name", SqlDbType.VarChar, JOB_NAME_SIZE, EvalSqlString(false, true, Job_Name));
 
 								update = true;
 								isFirst = false;
@@ -3023,7 +3023,7 @@ namespace Zenlavo.Model.Common
 							if (JobAddr1 != _jobAddr1)
 							{
 								cmd.CommandText += (!isFirst ? "," : "") + "[JobAddr1]=@JobAddr1";
-								SqlHelper.AddWithValue(cmd, "@JobAddr1", SqlDbType.VarChar, 30, EvalSqlString(false, true, JobAddr1));
+								SqlHelper.AddWithValue(cmd, "@JobAddr1", SqlDbType.VarChar, JOBADDR1_SIZE, EvalSqlString(false, true, JobAddr1));
 
 								update = true;
 								isFirst = false;
@@ -3033,7 +3033,7 @@ namespace Zenlavo.Model.Common
 							if (JobAddr2 != _jobAddr2)
 							{
 								cmd.CommandText += (!isFirst ? "," : "") + "[JobAddr2]=@JobAddr2";
-								SqlHelper.AddWithValue(cmd, "@JobAddr2", SqlDbType.VarChar, 30, EvalSqlString(false, true, JobAddr2));
+								SqlHelper.AddWithValue(cmd, "@JobAddr2", SqlDbType.VarChar, JOBADDR2_SIZE, EvalSqlString(false, true, JobAddr2));
 
 								update = true;
 								isFirst = false;
@@ -3043,7 +3043,7 @@ namespace Zenlavo.Model.Common
 							if (Job_City != _job_City)
 							{
 								cmd.CommandText += (!isFirst ? "," : "") + "[Job_City]=@Job_City";
-								SqlHelper.AddWithValue(cmd, "@Job_City", SqlDbType.VarChar, 30, EvalSqlString(false, true, Job_City));
+								SqlHelper.AddWithValue(cmd, "@Job_City", SqlDbType.VarChar, JOB_CITY_SIZE, EvalSqlString(false, true, Job_City));
 
 								update = true;
 								isFirst = false;
@@ -3053,7 +3053,7 @@ namespace Zenlavo.Model.Common
 							if (Job_State != _job_State)
 							{
 								cmd.CommandText += (!isFirst ? "," : "") + "[Job_State]=@Job_State";
-								SqlHelper.AddWithValue(cmd, "@Job_State", SqlDbType.VarChar, 5, EvalSqlString(false, true, Job_State));
+								SqlHelper.AddWithValue(cmd, "@Job_State", SqlDbType.VarChar, JOB_STATE_SIZE, EvalSqlString(false, true, Job_State));
 
 								update = true;
 								isFirst = false;
@@ -3063,7 +3063,7 @@ namespace Zenlavo.Model.Common
 							if (Job_Zip != _job_Zip)
 							{
 								cmd.CommandText += (!isFirst ? "," : "") + "[Job_Zip]=@Job_Zip";
-								SqlHelper.AddWithValue(cmd, "@Job_Zip", SqlDbType.VarChar, 10, EvalSqlString(false, true, Job_Zip));
+								SqlHelper.AddWithValue(cmd, "@Job_Zip", SqlDbType.VarChar, JOB_ZIP_SIZE, EvalSqlString(false, true, Job_Zip));
 
 								update = true;
 								isFirst = false;
@@ -3073,7 +3073,7 @@ namespace Zenlavo.Model.Common
 							if (Job_County != _job_County)
 							{
 								cmd.CommandText += (!isFirst ? "," : "") + "[Job_County]=@Job_County";
-								SqlHelper.AddWithValue(cmd, "@Job_County", SqlDbType.VarChar, 30, EvalSqlString(false, true, Job_County));
+								SqlHelper.AddWithValue(cmd, "@Job_County", SqlDbType.VarChar, JOB_COUNTY_SIZE, EvalSqlString(false, true, Job_County));
 
 								update = true;
 								isFirst = false;
@@ -3083,7 +3083,7 @@ namespace Zenlavo.Model.Common
 							if (Telephone2 != _telephone2)
 							{
 								cmd.CommandText += (!isFirst ? "," : "") + "[Telephone2]=@Telephone2";
-								SqlHelper.AddWithValue(cmd, "@Telephone2", SqlDbType.VarChar, 12, EvalSqlString(false, true, Telephone2));
+								SqlHelper.AddWithValue(cmd, "@Telephone2", SqlDbType.VarChar, TELEPHONE2_SIZE, EvalSqlString(false, true, Telephone2));
 
 								update = true;
 								isFirst = false;
@@ -3093,7 +3093,7 @@ namespace Zenlavo.Model.Common
 							if (JobNumber != _jobNumber)
 							{
 								cmd.CommandText += (!isFirst ? "," : "") + "[JobNumber]=@JobNumber";
-								SqlHelper.AddWithValue(cmd, "@JobNumber", SqlDbType.VarChar, 30, EvalSqlString(false, true, JobNumber));
+								SqlHelper.AddWithValue(cmd, "@JobNumber", SqlDbType.VarChar, JOBNUMBER_SIZE, EvalSqlString(false, true, JobNumber));
 
 								update = true;
 								isFirst = false;
@@ -3245,7 +3245,7 @@ namespace Zenlavo.Model.Common
 							if (Control_Num != _control_Num)
 							{
 								cmd.CommandText += (!isFirst ? "," : "") + "[Control_Num]=@Control_Num";
-								SqlHelper.AddWithValue(cmd, "@Control_Num", SqlDbType.VarChar, 8, EvalSqlString(false, true, Control_Num));
+								SqlHelper.AddWithValue(cmd, "@Control_Num", SqlDbType.VarChar, CONTROL_NUM_SIZE, EvalSqlString(false, true, Control_Num));
 
 								update = true;
 								isFirst = false;
@@ -3305,7 +3305,7 @@ namespace Zenlavo.Model.Common
 							if (Terms != _terms)
 							{
 								cmd.CommandText += (!isFirst ? "," : "") + "[Terms]=@Terms";
-								SqlHelper.AddWithValue(cmd, "@Terms", SqlDbType.VarChar, 10, EvalSqlString(false, true, Terms));
+								SqlHelper.AddWithValue(cmd, "@Terms", SqlDbType.VarChar, TERMS_SIZE, EvalSqlString(false, true, Terms));
 
 								update = true;
 								isFirst = false;
@@ -3415,7 +3415,7 @@ namespace Zenlavo.Model.Common
 							if (Salesman1 != _salesman1)
 							{
 								cmd.CommandText += (!isFirst ? "," : "") + "[Salesman1]=@Salesman1";
-								SqlHelper.AddWithValue(cmd, "@Salesman1", SqlDbType.VarChar, 25, EvalSqlString(false, true, Salesman1));
+								SqlHelper.AddWithValue(cmd, "@Salesman1", SqlDbType.VarChar, SALESMAN1_SIZE, EvalSqlString(false, true, Salesman1));
 
 								update = true;
 								isFirst = false;
@@ -3425,7 +3425,7 @@ namespace Zenlavo.Model.Common
 							if (Salesman2 != _salesman2)
 							{
 								cmd.CommandText += (!isFirst ? "," : "") + "[Salesman2]=@Salesman2";
-								SqlHelper.AddWithValue(cmd, "@Salesman2", SqlDbType.VarChar, 25, EvalSqlString(false, true, Salesman2));
+								SqlHelper.AddWithValue(cmd, "@Salesman2", SqlDbType.VarChar, SALESMAN2_SIZE, EvalSqlString(false, true, Salesman2));
 
 								update = true;
 								isFirst = false;
@@ -3455,7 +3455,7 @@ namespace Zenlavo.Model.Common
 							if (LongPONum != _longPONum)
 							{
 								cmd.CommandText += (!isFirst ? "," : "") + "[LongPONum]=@LongPONum";
-								SqlHelper.AddWithValue(cmd, "@LongPONum", SqlDbType.VarChar, 30, EvalSqlString(false, true, LongPONum));
+								SqlHelper.AddWithValue(cmd, "@LongPONum", SqlDbType.VarChar, LONGPONUM_SIZE, EvalSqlString(false, true, LongPONum));
 
 								update = true;
 								isFirst = false;
@@ -3485,7 +3485,7 @@ namespace Zenlavo.Model.Common
 							if (SignatureLast != _signatureLast)
 							{
 								cmd.CommandText += (!isFirst ? "," : "") + "[SignatureLast]=@SignatureLast";
-								SqlHelper.AddWithValue(cmd, "@SignatureLast", SqlDbType.VarChar, 25, EvalSqlString(false, true, SignatureLast));
+								SqlHelper.AddWithValue(cmd, "@SignatureLast", SqlDbType.VarChar, SIGNATURELAST_SIZE, EvalSqlString(false, true, SignatureLast));
 
 								update = true;
 								isFirst = false;
@@ -3505,7 +3505,7 @@ namespace Zenlavo.Model.Common
 							if (Map != _map)
 							{
 								cmd.CommandText += (!isFirst ? "," : "") + "[Map]=@Map";
-								SqlHelper.AddWithValue(cmd, "@Map", SqlDbType.VarChar, 21, EvalSqlString(false, true, Map));
+								SqlHelper.AddWithValue(cmd, "@Map", SqlDbType.VarChar, MAP_SIZE, EvalSqlString(false, true, Map));
 
 								update = true;
 								isFirst = false;
@@ -3515,7 +3515,7 @@ namespace Zenlavo.Model.Common
 							if (Zone != _zone)
 							{
 								cmd.CommandText += (!isFirst ? "," : "") + "[Zone]=@Zone";
-								SqlHelper.AddWithValue(cmd, "@Zone", SqlDbType.VarChar, 11, EvalSqlString(false, true, Zone));
+								SqlHelper.AddWithValue(cmd, "@Zone", SqlDbType.VarChar, ZONE_SIZE, EvalSqlString(false, true, Zone));
 
 								update = true;
 								isFirst = false;
@@ -3536,7 +3536,7 @@ namespace Zenlavo.Model.Common
 							if (Phase != _phase)
 							{
 								cmd.CommandText += (!isFirst ? "," : "") + "[Phase]=@Phase";
-								SqlHelper.AddWithValue(cmd, "@Phase", SqlDbType.VarChar, 25, EvalSqlString(false, true, Phase));
+								SqlHelper.AddWithValue(cmd, "@Phase", SqlDbType.VarChar, PHASE_SIZE, EvalSqlString(false, true, Phase));
 
 								update = true;
 								isFirst = false;
@@ -3546,7 +3546,7 @@ namespace Zenlavo.Model.Common
 							if (Tract != _tract)
 							{
 								cmd.CommandText += (!isFirst ? "," : "") + "[Tract]=@Tract";
-								SqlHelper.AddWithValue(cmd, "@Tract", SqlDbType.VarChar, 25, EvalSqlString(false, true, Tract));
+								SqlHelper.AddWithValue(cmd, "@Tract", SqlDbType.VarChar, TRACT_SIZE, EvalSqlString(false, true, Tract));
 
 								update = true;
 								isFirst = false;
@@ -3556,7 +3556,7 @@ namespace Zenlavo.Model.Common
 							if (Block != _block)
 							{
 								cmd.CommandText += (!isFirst ? "," : "") + "[Block]=@Block";
-								SqlHelper.AddWithValue(cmd, "@Block", SqlDbType.VarChar, 25, EvalSqlString(false, true, Block));
+								SqlHelper.AddWithValue(cmd, "@Block", SqlDbType.VarChar, BLOCK_SIZE, EvalSqlString(false, true, Block));
 
 								update = true;
 								isFirst = false;
@@ -3566,7 +3566,7 @@ namespace Zenlavo.Model.Common
 							if (Lot != _lot)
 							{
 								cmd.CommandText += (!isFirst ? "," : "") + "[Lot]=@Lot";
-								SqlHelper.AddWithValue(cmd, "@Lot", SqlDbType.VarChar, 25, EvalSqlString(false, true, Lot));
+								SqlHelper.AddWithValue(cmd, "@Lot", SqlDbType.VarChar, LOT_SIZE, EvalSqlString(false, true, Lot));
 
 								update = true;
 								isFirst = false;
@@ -3578,7 +3578,7 @@ namespace Zenlavo.Model.Common
 								cmd.CommandText += (!isFirst ? "," : "") + "[Email]=@Email";
 								// Email passes false as the second EvalSqlString argument, where
 								// every other string column passes true.
-								SqlHelper.AddWithValue(cmd, "@Email", SqlDbType.VarChar, 100, EvalSqlString(false, false, Email));
+								SqlHelper.AddWithValue(cmd, "@Email", SqlDbType.VarChar, EMAIL_SIZE, EvalSqlString(false, false, Email));
 
 								update = true;
 								isFirst = false;
@@ -3668,7 +3668,7 @@ namespace Zenlavo.Model.Common
 							if (Completed != _completed)
 							{
 								cmd.CommandText += (!isFirst ? "," : "") + "[Completed]=@Completed";
-								SqlHelper.AddWithValue(cmd, "@Completed", SqlDbType.VarChar, 8, EvalSqlString(false, true, Completed));
+								SqlHelper.AddWithValue(cmd, "@Completed", SqlDbType.VarChar, COMPLETED_SIZE, EvalSqlString(false, true, Completed));
 
 								update = true;
 								isFirst = false;
@@ -3798,7 +3798,7 @@ namespace Zenlavo.Model.Common
 							if (Model != _model)
 							{
 								cmd.CommandText += (!isFirst ? "," : "") + "[Model]=@Model";
-								SqlHelper.AddWithValue(cmd, "@Model", SqlDbType.VarChar, 30, EvalSqlString(false, true, Model));
+								SqlHelper.AddWithValue(cmd, "@Model", SqlDbType.VarChar, MODEL_SIZE, EvalSqlString(false, true, Model));
 
 								update = true;
 								isFirst = false;
@@ -3808,7 +3808,7 @@ namespace Zenlavo.Model.Common
 							if (OrigQuoteNum != _origQuoteNum)
 							{
 								cmd.CommandText += (!isFirst ? "," : "") + "[OrigQuoteNum]=@OrigQuoteNum";
-								SqlHelper.AddWithValue(cmd, "@OrigQuoteNum", SqlDbType.VarChar, 8, EvalSqlString(false, true, OrigQuoteNum));
+								SqlHelper.AddWithValue(cmd, "@OrigQuoteNum", SqlDbType.VarChar, ORIGQUOTENUM_SIZE, EvalSqlString(false, true, OrigQuoteNum));
 
 								update = true;
 								isFirst = false;
@@ -3848,7 +3848,7 @@ namespace Zenlavo.Model.Common
 							if (Unit != _unit)
 							{
 								cmd.CommandText += (!isFirst ? "," : "") + "[Unit]=@Unit";
-								SqlHelper.AddWithValue(cmd, "@Unit", SqlDbType.VarChar, 30, EvalSqlString(false, true, Unit));
+								SqlHelper.AddWithValue(cmd, "@Unit", SqlDbType.VarChar, UNIT_SIZE, EvalSqlString(false, true, Unit));
 
 								update = true;
 								isFirst = false;
@@ -3868,7 +3868,7 @@ namespace Zenlavo.Model.Common
 							if (LMSID != _lMSID)
 							{
 								cmd.CommandText += (!isFirst ? "," : "") + "[LMSID]=@LMSID";
-								SqlHelper.AddWithValue(cmd, "@LMSID", SqlDbType.VarChar, 18, EvalSqlString(false, true, LMSID));
+								SqlHelper.AddWithValue(cmd, "@LMSID", SqlDbType.VarChar, LMSID_SIZE, EvalSqlString(false, true, LMSID));
 
 								update = true;
 								isFirst = false;
@@ -3898,7 +3898,7 @@ namespace Zenlavo.Model.Common
 							if (Contact != _contact)
 							{
 								cmd.CommandText += (!isFirst ? "," : "") + "[Contact]=@Contact";
-								SqlHelper.AddWithValue(cmd, "@Contact", SqlDbType.VarChar, 30, EvalSqlString(false, true, Contact));
+								SqlHelper.AddWithValue(cmd, "@Contact", SqlDbType.VarChar, CONTACT_SIZE, EvalSqlString(false, true, Contact));
 
 								update = true;
 								isFirst = false;
@@ -3938,7 +3938,7 @@ namespace Zenlavo.Model.Common
 							if (APILock != _aPILock)
 							{
 								cmd.CommandText += (!isFirst ? "," : "") + "[APILock]=@APILock";
-								SqlHelper.AddWithValue(cmd, "@APILock", SqlDbType.VarChar, 161, EvalSqlString(false, true, APILock));
+								SqlHelper.AddWithValue(cmd, "@APILock", SqlDbType.VarChar, APILOCK_SIZE, EvalSqlString(false, true, APILock));
 
 								update = true;
 								isFirst = false;
@@ -4045,7 +4045,7 @@ namespace Zenlavo.Model.Common
 							// Parameters must cover every name in the VALUES list. Adding a column
 							// means updating the column list, the VALUES list and this block
 							// together.
-							SqlHelper.AddWithValue(cmd, "@Inv_Num", SqlDbType.VarChar, 9, EvalSqlString(false, true, Inv_Num));
+							SqlHelper.AddWithValue(cmd, "@Inv_Num", SqlDbType.VarChar, INV_NUM_SIZE, EvalSqlString(false, true, Inv_Num));
 							SqlHelper.AddWithValue(cmd, "@Inv_Type", SqlDbType.Char, 1, EvalSqlString(false, true, Inv_Type));
 							SqlHelper.AddWithValue(cmd, "@Inv_Date", Inv_Date);
 							SqlHelper.AddWithValue(cmd, "@Del_Date", Del_Date);
@@ -4053,24 +4053,24 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(cmd, "@Due_Date", Due_Date);
 							SqlHelper.AddWithValue(cmd, "@Date_Paid", Date_Paid);
 							SqlHelper.AddWithValue(cmd, "@DateEntered", DateEntered);
-							SqlHelper.AddWithValue(cmd, "@Cust_Name", SqlDbType.VarChar, 80, EvalSqlString(false, true, Cust_Name));
-							SqlHelper.AddWithValue(cmd, "@Cust_Addr1", SqlDbType.VarChar, 30, EvalSqlString(false, true, Cust_Addr1));
-							SqlHelper.AddWithValue(cmd, "@Cust_Addr2", SqlDbType.VarChar, 30, EvalSqlString(false, true, Cust_Addr2));
-							SqlHelper.AddWithValue(cmd, "@Cust_City", SqlDbType.VarChar, 30, EvalSqlString(false, true, Cust_City));
-							SqlHelper.AddWithValue(cmd, "@Cust_State", SqlDbType.VarChar, 5, EvalSqlString(false, true, Cust_State));
-							SqlHelper.AddWithValue(cmd, "@Cust_Zip", SqlDbType.VarChar, 10, EvalSqlString(false, true, Cust_Zip));
-							SqlHelper.AddWithValue(cmd, "@Cust_County", SqlDbType.VarChar, 30, EvalSqlString(false, true, Cust_County));
-							SqlHelper.AddWithValue(cmd, "@CustPONum", SqlDbType.VarChar, 12, EvalSqlString(false, true, CustPONum));
-							SqlHelper.AddWithValue(cmd, "@Telephone1", SqlDbType.VarChar, 12, EvalSqlString(false, true, Telephone1));
-							SqlHelper.AddWithValue(cmd, "@Job_Name", SqlDbType.VarChar, 80, EvalSqlString(false, true, Job_Name));
-							SqlHelper.AddWithValue(cmd, "@JobAddr1", SqlDbType.VarChar, 30, EvalSqlString(false, true, JobAddr1));
-							SqlHelper.AddWithValue(cmd, "@JobAddr2", SqlDbType.VarChar, 30, EvalSqlString(false, true, JobAddr2));
-							SqlHelper.AddWithValue(cmd, "@Job_City", SqlDbType.VarChar, 30, EvalSqlString(false, true, Job_City));
-							SqlHelper.AddWithValue(cmd, "@Job_State", SqlDbType.VarChar, 5, EvalSqlString(false, true, Job_State));
-							SqlHelper.AddWithValue(cmd, "@Job_Zip", SqlDbType.VarChar, 10, EvalSqlString(false, true, Job_Zip));
-							SqlHelper.AddWithValue(cmd, "@Job_County", SqlDbType.VarChar, 30, EvalSqlString(false, true, Job_County));
-							SqlHelper.AddWithValue(cmd, "@Telephone2", SqlDbType.VarChar, 12, EvalSqlString(false, true, Telephone2));
-							SqlHelper.AddWithValue(cmd, "@JobNumber", SqlDbType.VarChar, 30, EvalSqlString(false, true, JobNumber));
+							SqlHelper.AddWithValue(cmd, "@Cust_Name", SqlDbType.VarChar, CUST_NAME_SIZE, EvalSqlString(false, true, Cust_Name));
+							SqlHelper.AddWithValue(cmd, "@Cust_Addr1", SqlDbType.VarChar, CUST_ADDR1_SIZE, EvalSqlString(false, true, Cust_Addr1));
+							SqlHelper.AddWithValue(cmd, "@Cust_Addr2", SqlDbType.VarChar, CUST_ADDR2_SIZE, EvalSqlString(false, true, Cust_Addr2));
+							SqlHelper.AddWithValue(cmd, "@Cust_City", SqlDbType.VarChar, CUST_CITY_SIZE, EvalSqlString(false, true, Cust_City));
+							SqlHelper.AddWithValue(cmd, "@Cust_State", SqlDbType.VarChar, CUST_STATE_SIZE, EvalSqlString(false, true, Cust_State));
+							SqlHelper.AddWithValue(cmd, "@Cust_Zip", SqlDbType.VarChar, CUST_ZIP_SIZE, EvalSqlString(false, true, Cust_Zip));
+							SqlHelper.AddWithValue(cmd, "@Cust_County", SqlDbType.VarChar, CUST_COUNTY_SIZE, EvalSqlString(false, true, Cust_County));
+							SqlHelper.AddWithValue(cmd, "@CustPONum", SqlDbType.VarChar, CUSTPONUM_SIZE, EvalSqlString(false, true, CustPONum));
+							SqlHelper.AddWithValue(cmd, "@Telephone1", SqlDbType.VarChar, TELEPHONE1_SIZE, EvalSqlString(false, true, Telephone1));
+							SqlHelper.AddWithValue(cmd, "@Job_Name", SqlDbType.VarChar, JOB_NAME_SIZE, EvalSqlString(false, true, Job_Name));
+							SqlHelper.AddWithValue(cmd, "@JobAddr1", SqlDbType.VarChar, JOBADDR1_SIZE, EvalSqlString(false, true, JobAddr1));
+							SqlHelper.AddWithValue(cmd, "@JobAddr2", SqlDbType.VarChar, JOBADDR2_SIZE, EvalSqlString(false, true, JobAddr2));
+							SqlHelper.AddWithValue(cmd, "@Job_City", SqlDbType.VarChar, JOB_CITY_SIZE, EvalSqlString(false, true, Job_City));
+							SqlHelper.AddWithValue(cmd, "@Job_State", SqlDbType.VarChar, JOB_STATE_SIZE, EvalSqlString(false, true, Job_State));
+							SqlHelper.AddWithValue(cmd, "@Job_Zip", SqlDbType.VarChar, JOB_ZIP_SIZE, EvalSqlString(false, true, Job_Zip));
+							SqlHelper.AddWithValue(cmd, "@Job_County", SqlDbType.VarChar, JOB_COUNTY_SIZE, EvalSqlString(false, true, Job_County));
+							SqlHelper.AddWithValue(cmd, "@Telephone2", SqlDbType.VarChar, TELEPHONE2_SIZE, EvalSqlString(false, true, Telephone2));
+							SqlHelper.AddWithValue(cmd, "@JobNumber", SqlDbType.VarChar, JOBNUMBER_SIZE, EvalSqlString(false, true, JobNumber));
 							SqlHelper.AddWithValue(cmd, "@Job_Type", Job_Type);
 							SqlHelper.AddWithValue(cmd, "@Mat_Only", Mat_Only);
 							SqlHelper.AddWithValue(cmd, "@Labor", Labor);
@@ -4085,13 +4085,13 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(cmd, "@FC_Current", FC_Current);
 							SqlHelper.AddWithValue(cmd, "@Tot_Pay", Tot_Pay);
 							SqlHelper.AddWithValue(cmd, "@Balance", Balance);
-							SqlHelper.AddWithValue(cmd, "@Control_Num", SqlDbType.VarChar, 8, EvalSqlString(false, true, Control_Num));
+							SqlHelper.AddWithValue(cmd, "@Control_Num", SqlDbType.VarChar, CONTROL_NUM_SIZE, EvalSqlString(false, true, Control_Num));
 							SqlHelper.AddWithValue(cmd, "@Orig_Inv_Type", SqlDbType.Char, 1, EvalSqlString(false, true, Orig_Inv_Type));
 							SqlHelper.AddWithValue(cmd, "@PrevHead", PrevHead);
 							SqlHelper.AddWithValue(cmd, "@NextHead", NextHead);
 							SqlHelper.AddWithValue(cmd, "@Incl_CM", Incl_CM);
 							SqlHelper.AddWithValue(cmd, "@Incl_Add_On", Incl_Add_On);
-							SqlHelper.AddWithValue(cmd, "@Terms", SqlDbType.VarChar, 10, EvalSqlString(false, true, Terms));
+							SqlHelper.AddWithValue(cmd, "@Terms", SqlDbType.VarChar, TERMS_SIZE, EvalSqlString(false, true, Terms));
 							SqlHelper.AddWithValue(cmd, "@Tax_Status", SqlDbType.Char, 1, EvalSqlString(false, true, Tax_Status));
 							SqlHelper.AddWithValue(cmd, "@PartialBill", PartialBill);
 							SqlHelper.AddWithValue(cmd, "@OrigPBDate", OrigPBDate);
@@ -4102,23 +4102,23 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(cmd, "@RetainageBilled", RetainageBilled);
 							SqlHelper.AddWithValue(cmd, "@InvPrtDate", InvPrtDate);
 							SqlHelper.AddWithValue(cmd, "@TimesInvPrinted", TimesInvPrinted);
-							SqlHelper.AddWithValue(cmd, "@Salesman1", SqlDbType.VarChar, 25, EvalSqlString(false, true, Salesman1));
-							SqlHelper.AddWithValue(cmd, "@Salesman2", SqlDbType.VarChar, 25, EvalSqlString(false, true, Salesman2));
+							SqlHelper.AddWithValue(cmd, "@Salesman1", SqlDbType.VarChar, SALESMAN1_SIZE, EvalSqlString(false, true, Salesman1));
+							SqlHelper.AddWithValue(cmd, "@Salesman2", SqlDbType.VarChar, SALESMAN2_SIZE, EvalSqlString(false, true, Salesman2));
 							SqlHelper.AddWithValue(cmd, "@Hold", Hold);
 							SqlHelper.AddWithValue(cmd, "@MeasureDate", MeasureDate);
-							SqlHelper.AddWithValue(cmd, "@LongPONum", SqlDbType.VarChar, 30, EvalSqlString(false, true, LongPONum));
+							SqlHelper.AddWithValue(cmd, "@LongPONum", SqlDbType.VarChar, LONGPONUM_SIZE, EvalSqlString(false, true, LongPONum));
 							SqlHelper.AddWithValue(cmd, "@TimeID", TimeID);
 							SqlHelper.AddWithValue(cmd, "@Occupied", Occupied);
-							SqlHelper.AddWithValue(cmd, "@SignatureLast", SqlDbType.VarChar, 25, EvalSqlString(false, true, SignatureLast));
+							SqlHelper.AddWithValue(cmd, "@SignatureLast", SqlDbType.VarChar, SIGNATURELAST_SIZE, EvalSqlString(false, true, SignatureLast));
 							SqlHelper.AddWithValue(cmd, "@Store", Store);
-							SqlHelper.AddWithValue(cmd, "@Map", SqlDbType.VarChar, 21, EvalSqlString(false, true, Map));
-							SqlHelper.AddWithValue(cmd, "@Zone", SqlDbType.VarChar, 11, EvalSqlString(false, true, Zone));
+							SqlHelper.AddWithValue(cmd, "@Map", SqlDbType.VarChar, MAP_SIZE, EvalSqlString(false, true, Map));
+							SqlHelper.AddWithValue(cmd, "@Zone", SqlDbType.VarChar, ZONE_SIZE, EvalSqlString(false, true, Zone));
 							SqlHelper.AddWithValue(cmd, "@SalesRepLocked", SalesRepLocked);
-							SqlHelper.AddWithValue(cmd, "@Phase", SqlDbType.VarChar, 25, EvalSqlString(false, true, Phase));
-							SqlHelper.AddWithValue(cmd, "@Tract", SqlDbType.VarChar, 25, EvalSqlString(false, true, Tract));
-							SqlHelper.AddWithValue(cmd, "@Block", SqlDbType.VarChar, 25, EvalSqlString(false, true, Block));
-							SqlHelper.AddWithValue(cmd, "@Lot", SqlDbType.VarChar, 25, EvalSqlString(false, true, Lot));
-							SqlHelper.AddWithValue(cmd, "@Email", SqlDbType.VarChar, 100, EvalSqlString(false, false, Email));
+							SqlHelper.AddWithValue(cmd, "@Phase", SqlDbType.VarChar, PHASE_SIZE, EvalSqlString(false, true, Phase));
+							SqlHelper.AddWithValue(cmd, "@Tract", SqlDbType.VarChar, TRACT_SIZE, EvalSqlString(false, true, Tract));
+							SqlHelper.AddWithValue(cmd, "@Block", SqlDbType.VarChar, BLOCK_SIZE, EvalSqlString(false, true, Block));
+							SqlHelper.AddWithValue(cmd, "@Lot", SqlDbType.VarChar, LOT_SIZE, EvalSqlString(false, true, Lot));
+							SqlHelper.AddWithValue(cmd, "@Email", SqlDbType.VarChar, EMAIL_SIZE, EvalSqlString(false, false, Email));
 							SqlHelper.AddWithValue(cmd, "@AdSource", AdSource);
 							SqlHelper.AddWithValue(cmd, "@TaxStatusLocked", TaxStatusLocked);
 							SqlHelper.AddWithValue(cmd, "@OrderType", OrderType);
@@ -4127,7 +4127,7 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(cmd, "@ERRM", ERRM);
 							SqlHelper.AddWithValue(cmd, "@Closed", Closed);
 							SqlHelper.AddWithValue(cmd, "@AgeFrom", AgeFrom);
-							SqlHelper.AddWithValue(cmd, "@Completed", SqlDbType.VarChar, 8, EvalSqlString(false, true, Completed));
+							SqlHelper.AddWithValue(cmd, "@Completed", SqlDbType.VarChar, COMPLETED_SIZE, EvalSqlString(false, true, Completed));
 							SqlHelper.AddWithValue(cmd, "@DispMatOnly", DispMatOnly);
 							SqlHelper.AddWithValue(cmd, "@DispLabor", DispLabor);
 							SqlHelper.AddWithValue(cmd, "@DispMiscCharge", DispMiscCharge);
@@ -4140,21 +4140,21 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(cmd, "@Origin", Origin);
 							SqlHelper.AddWithValue(cmd, "@SubQuote", SubQuote);
 							SqlHelper.AddWithValue(cmd, "@Voided", Voided);
-							SqlHelper.AddWithValue(cmd, "@Model", SqlDbType.VarChar, 30, EvalSqlString(false, true, Model));
-							SqlHelper.AddWithValue(cmd, "@OrigQuoteNum", SqlDbType.VarChar, 8, EvalSqlString(false, true, OrigQuoteNum));
+							SqlHelper.AddWithValue(cmd, "@Model", SqlDbType.VarChar, MODEL_SIZE, EvalSqlString(false, true, Model));
+							SqlHelper.AddWithValue(cmd, "@OrigQuoteNum", SqlDbType.VarChar, ORIGQUOTENUM_SIZE, EvalSqlString(false, true, OrigQuoteNum));
 							SqlHelper.AddWithValue(cmd, "@CA_RecycleFee", CA_RecycleFee);
 							SqlHelper.AddWithValue(cmd, "@SqYdCarpet", SqYdCarpet);
 							SqlHelper.AddWithValue(cmd, "@ApplyCARecycleFee", ApplyCARecycleFee);
-							SqlHelper.AddWithValue(cmd, "@Unit", SqlDbType.VarChar, 30, EvalSqlString(false, true, Unit));
+							SqlHelper.AddWithValue(cmd, "@Unit", SqlDbType.VarChar, UNIT_SIZE, EvalSqlString(false, true, Unit));
 							SqlHelper.AddWithValue(cmd, "@Exported", Exported);
-							SqlHelper.AddWithValue(cmd, "@LMSID", SqlDbType.VarChar, 18, EvalSqlString(false, true, LMSID));
+							SqlHelper.AddWithValue(cmd, "@LMSID", SqlDbType.VarChar, LMSID_SIZE, EvalSqlString(false, true, LMSID));
 							SqlHelper.AddWithValue(cmd, "@LockTax", LockTax);
 							SqlHelper.AddWithValue(cmd, "@PriceLevel", PriceLevel);
-							SqlHelper.AddWithValue(cmd, "@Contact", SqlDbType.VarChar, 30, EvalSqlString(false, true, Contact));
+							SqlHelper.AddWithValue(cmd, "@Contact", SqlDbType.VarChar, CONTACT_SIZE, EvalSqlString(false, true, Contact));
 							SqlHelper.AddWithValue(cmd, "@TaxInclusive", TaxInclusive);
 							SqlHelper.AddWithValue(cmd, "@InstallStore", InstallStore);
 							SqlHelper.AddWithValue(cmd, "@InstallStoreLocked", InstallStoreLocked);
-							SqlHelper.AddWithValue(cmd, "@APILock", SqlDbType.VarChar, 161, EvalSqlString(false, true, APILock));
+							SqlHelper.AddWithValue(cmd, "@APILock", SqlDbType.VarChar, APILOCK_SIZE, EvalSqlString(false, true, APILock));
 							SqlHelper.AddWithValue(cmd, "@CustSeqNum", CustSeqNum);
 							SqlHelper.AddWithValue(cmd, "@HoldTypeSeqNum", HoldTypeSeqNum);
 							SqlHelper.AddWithValue(cmd, "@TaxCertSeqNum", TaxCertSeqNum);

@@ -295,7 +295,7 @@ namespace Zenlavo.Model.Common
                             if (this.Role != this._role)
                             {
                                 cmd.CommandText += (firstUpdate ? "" : ",") + "[Role]=@Role";
-                                SqlHelper.AddWithValue(cmd, "@Role", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.Role));
+                                SqlHelper.AddWithValue(cmd, "@Role", SqlDbType.VarChar, ROLE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Role));
                                 madeRoleUpdate = true;
                                 firstUpdate = false;
                             }
@@ -352,7 +352,7 @@ namespace Zenlavo.Model.Common
                             // Only Role is inserted. SeqNum comes from the identity column, and
                             // the audit columns are left to the database.
                             cmd.CommandText = "INSERT INTO [dbo].[ExtraCommRole] ([Role]) VALUES (@Role)";
-                            SqlHelper.AddWithValue(cmd, "@Role", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.Role));
+                            SqlHelper.AddWithValue(cmd, "@Role", SqlDbType.VarChar, ROLE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Role));
                             SqlResponse sr = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
                             mr.AddResult("Save", sr);
                             if( !sr.IsError )
