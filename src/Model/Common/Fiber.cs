@@ -289,7 +289,7 @@ namespace Zenlavo.Model.Common
                             if (this.Description != this._description)
                             {
                                 cmd.CommandText += (firstUpdate ? "" : ",") + "[Fiber]=@Fiber";
-                                SqlHelper.AddWithValue(cmd, "@Fiber", SqlDbType.VarChar, 90, AbstractBaseModel.EvalSqlString(false, true, this.Description));
+                                SqlHelper.AddWithValue(cmd, "@Fiber", SqlDbType.VarChar, FIBER_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Description));
                                 madeDescriptionUpdate = true;
                                 firstUpdate = false;
                             }
@@ -342,7 +342,7 @@ namespace Zenlavo.Model.Common
                         if( !mr.IsError )
                         {
                             cmd.CommandText = "INSERT INTO [dbo].[Fiber] ([Fiber]) VALUES (@Fiber)";
-                            SqlHelper.AddWithValue(cmd, "@Fiber", SqlDbType.VarChar, 90, AbstractBaseModel.EvalSqlString(false, true, this.Description));
+                            SqlHelper.AddWithValue(cmd, "@Fiber", SqlDbType.VarChar, FIBER_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Description));
                             SqlResponse sr = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
                             mr.AddResult("Save", sr);
                             if( !sr.IsError )

@@ -259,7 +259,7 @@ namespace Zenlavo.Model.Common
                             // single candidate column it is always the empty prefix.
                             cmd.CommandText += (isFirst ? "" : ",") + "[FiberManf]=@FiberManf";
                             // The length 80 matches FIBERMANF_SIZE.
-                            SqlHelper.AddWithValue(cmd, "@FiberManf", SqlDbType.VarChar, 80, EvalSqlString(false, true, Description));
+                            SqlHelper.AddWithValue(cmd, "@FiberManf", SqlDbType.VarChar, FIBERMANF_SIZE, EvalSqlString(false, true, Description));
                             hasColumns = true;
                             isFirst = false;
                         }
@@ -313,7 +313,7 @@ namespace Zenlavo.Model.Common
                         cmd.CommandText = "INSERT INTO [dbo].[FiberManf] "
                            + "([FiberManf]) "
                            + "VALUES (@FiberManf)";
-                        SqlHelper.AddWithValue(cmd, "@FiberManf", SqlDbType.VarChar, 80, EvalSqlString(false, true, Description));
+                        SqlHelper.AddWithValue(cmd, "@FiberManf", SqlDbType.VarChar, FIBERMANF_SIZE, EvalSqlString(false, true, Description));
                         SqlResponse sr = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
                         response.AddResult("Save", sr);
                         if (!sr.IsError)

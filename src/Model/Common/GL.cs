@@ -293,14 +293,14 @@ namespace Zenlavo.Model.Common
 							if (Act_Code != _act_Code)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Act_Code]=@Act_Code";
-								SqlHelper.AddWithValue(cmd, "@Act_Code", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, Act_Code));
+								SqlHelper.AddWithValue(cmd, "@Act_Code", SqlDbType.VarChar, ACT_CODE_SIZE, AbstractBaseModel.EvalSqlString(false, true, Act_Code));
 								sqlUpdateCmd = true;
 								first = false;
 							}
 							if (Description != _description)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Description]=@Description";
-								SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, Description));
+								SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, AbstractBaseModel.EvalSqlString(false, true, Description));
 								sqlUpdateCmd = true;
 								first = false;
 							}
@@ -407,8 +407,8 @@ namespace Zenlavo.Model.Common
 
 							SqlHelper.AddWithValue(cmd, "@Trans_Date", Trans_Date); //2
 							SqlHelper.AddWithValue(cmd, "@Period", Period); //3
-							SqlHelper.AddWithValue(cmd, "@Act_Code", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, Act_Code)); //4
-							SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, Description)); //5
+							SqlHelper.AddWithValue(cmd, "@Act_Code", SqlDbType.VarChar, ACT_CODE_SIZE, AbstractBaseModel.EvalSqlString(false, true, Act_Code)); //4
+							SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, AbstractBaseModel.EvalSqlString(false, true, Description)); //5
 							SqlHelper.AddWithValue(cmd, "@Beg_Bal", Beg_Bal); //6
 							SqlHelper.AddWithValue(cmd, "@Debit", Debit); //7
 							SqlHelper.AddWithValue(cmd, "@Credit", Credit); //8

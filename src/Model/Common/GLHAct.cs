@@ -294,7 +294,7 @@ namespace Zenlavo.Model.Common {
                             if (ActCode != _actCode) {
                                 cmd.CommandText += ((!first) ? "," : "") + "[ActCode]=@ActCode";
                                 // ActCode is sent as VarChar(6), matching ACTCODE_SIZE.
-                                SqlHelper.AddWithValue(cmd, "@ActCode", System.Data.SqlDbType.VarChar, 6, EvalSqlString(false, true, ActCode));
+                                SqlHelper.AddWithValue(cmd, "@ActCode", System.Data.SqlDbType.VarChar, ACTCODE_SIZE, EvalSqlString(false, true, ActCode));
                                 saveRequired = true;
                                 first = false;
                             }
@@ -347,7 +347,7 @@ namespace Zenlavo.Model.Common {
                             cmd.CommandText = "INSERT INTO [dbo].[GLHAct] ([GLHeaderSeqNum],[GLConfigSeqNum],[ActCode]) VALUES (@GLHeaderSeqNum,@GLConfigSeqNum,@ActCode)";
                             SqlHelper.AddWithValue(cmd, "@GLHeaderSeqNum", GLHeaderSeqNum);
                             SqlHelper.AddWithValue(cmd, "@GLConfigSeqNum", GLConfigSeqNum);
-                            SqlHelper.AddWithValue(cmd, "@ActCode", System.Data.SqlDbType.VarChar, 6, EvalSqlString(false, true, ActCode));
+                            SqlHelper.AddWithValue(cmd, "@ActCode", System.Data.SqlDbType.VarChar, ACTCODE_SIZE, EvalSqlString(false, true, ActCode));
                             Zenlavo.Utility.SqlResponse res = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
                             operationResponse.AddResult("Save", res);
                             if (!res.IsError) {

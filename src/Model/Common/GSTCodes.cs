@@ -193,7 +193,7 @@ namespace Zenlavo.Model.Common
                             if (this.GSTCode != _gSTCode)
                             {
                                 cmd.CommandText += (firstModifiedCol ? "" : ",") + "[GSTCode]=@GSTCode";
-                                SqlHelper.AddWithValue(cmd, "@GSTCode", SqlDbType.VarChar, 5, EvalSqlString(false, true, this.GSTCode));
+                                SqlHelper.AddWithValue(cmd, "@GSTCode", SqlDbType.VarChar, GSTCODE_SIZE, EvalSqlString(false, true, this.GSTCode));
                                 ctrlModified = true;
                                 firstModifiedCol = false;
                             }
@@ -256,7 +256,7 @@ namespace Zenlavo.Model.Common
                             // Only GSTCode is inserted. SeqNum and the audit columns come from the
                             // database, and Refresh reads them back once the identity is known.
                             cmd.CommandText = "INSERT INTO [dbo].[GSTCodes] ([GSTCode]) VALUES (@GSTCode)";
-                            SqlHelper.AddWithValue(cmd, "@GSTCode", SqlDbType.VarChar, 5, EvalSqlString(false, true, this.GSTCode));
+                            SqlHelper.AddWithValue(cmd, "@GSTCode", SqlDbType.VarChar, GSTCODE_SIZE, EvalSqlString(false, true, this.GSTCode));
 
                             // Get inserted IDENTITY / auto_increment
                             SqlResponse response2 = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);

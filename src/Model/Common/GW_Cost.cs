@@ -528,7 +528,7 @@ namespace Zenlavo.Model.Common
                      {
                         //Build sql
                         cmd.CommandText += (first ? "" : ",") + "[RevelationStyleNumber]=@RevelationStyleNumber";
-                        SqlHelper.AddWithValue(cmd, "@RevelationStyleNumber", SqlDbType.VarChar, 100, EvalSqlString(false, true, RevelationStyleNumber));
+                        SqlHelper.AddWithValue(cmd, "@RevelationStyleNumber", SqlDbType.VarChar, REVELATIONSTYLENUMBER_SIZE, EvalSqlString(false, true, RevelationStyleNumber));
 
                         //Continue building
                         needsUpdate = true;
@@ -540,7 +540,7 @@ namespace Zenlavo.Model.Common
                      {
                         //Build sql
                         cmd.CommandText += (first ? "" : ",") + "[Cost]=@Cost";
-                        SqlHelper.AddWithValue(cmd, "@Cost", SqlDbType.VarChar, 100, EvalSqlString(false, true, Cost));
+                        SqlHelper.AddWithValue(cmd, "@Cost", SqlDbType.VarChar, COST_SIZE, EvalSqlString(false, true, Cost));
 
                         //Continue building
                         needsUpdate = true;
@@ -552,7 +552,7 @@ namespace Zenlavo.Model.Common
                      {
                         //Build sql
                         cmd.CommandText += (first ? "" : ",") + "[CostTypeCode]=@CostTypeCode";
-                        SqlHelper.AddWithValue(cmd, "@CostTypeCode", SqlDbType.VarChar, 100, EvalSqlString(false, true, CostTypeCode));
+                        SqlHelper.AddWithValue(cmd, "@CostTypeCode", SqlDbType.VarChar, COSTTYPECODE_SIZE, EvalSqlString(false, true, CostTypeCode));
 
                         //Continue building
                         needsUpdate = true;
@@ -564,7 +564,7 @@ namespace Zenlavo.Model.Common
                      {
                         //Build sql
                         cmd.CommandText += (first ? "" : ",") + "[UnitCode]=@UnitCode";
-                        SqlHelper.AddWithValue(cmd, "@UnitCode", SqlDbType.VarChar, 100, EvalSqlString(false, true, UnitCode));
+                        SqlHelper.AddWithValue(cmd, "@UnitCode", SqlDbType.VarChar, UNITCODE_SIZE, EvalSqlString(false, true, UnitCode));
 
                         //Continue building
                         needsUpdate = true;
@@ -600,7 +600,7 @@ namespace Zenlavo.Model.Common
                      {
                         //Build sql
                         cmd.CommandText += (first ? "" : ",") + "[Promo]=@Promo";
-                        SqlHelper.AddWithValue(cmd, "@Promo", SqlDbType.VarChar, 100, EvalSqlString(false, true, Promo));
+                        SqlHelper.AddWithValue(cmd, "@Promo", SqlDbType.VarChar, PROMO_SIZE, EvalSqlString(false, true, Promo));
 
                         //Continue building
                         needsUpdate = true;
@@ -612,7 +612,7 @@ namespace Zenlavo.Model.Common
                      {
                         //Build sql
                         cmd.CommandText += (first ? "" : ",") + "[SizeID]=@SizeID";
-                        SqlHelper.AddWithValue(cmd, "@SizeID", SqlDbType.VarChar, 100, EvalSqlString(false, true, SizeID));
+                        SqlHelper.AddWithValue(cmd, "@SizeID", SqlDbType.VarChar, SIZEID_SIZE, EvalSqlString(false, true, SizeID));
 
                         //Continue building
                         needsUpdate = true;
@@ -624,7 +624,7 @@ namespace Zenlavo.Model.Common
                      {
                         //Build sql
                         cmd.CommandText += (first ? "" : ",") + "[ColorID]=@ColorID";
-                        SqlHelper.AddWithValue(cmd, "@ColorID", SqlDbType.VarChar, 100, EvalSqlString(false, true, ColorID));
+                        SqlHelper.AddWithValue(cmd, "@ColorID", SqlDbType.VarChar, COLORID_SIZE, EvalSqlString(false, true, ColorID));
 
                         //Continue building
                         needsUpdate = true;
@@ -636,7 +636,7 @@ namespace Zenlavo.Model.Common
                      {
                         //Build sql
                         cmd.CommandText += (first ? "" : ",") + "[WebPrice]=@WebPrice";
-                        SqlHelper.AddWithValue(cmd, "@WebPrice", SqlDbType.VarChar, 100, EvalSqlString(false, true, WebPrice));
+                        SqlHelper.AddWithValue(cmd, "@WebPrice", SqlDbType.VarChar, WEBPRICE_SIZE, EvalSqlString(false, true, WebPrice));
 
                         //Continue building
                         needsUpdate = true;
@@ -648,7 +648,7 @@ namespace Zenlavo.Model.Common
                      {
                         //Build sql
                         cmd.CommandText += (first ? "" : ",") + "[MinimumSellingPrice]=@MinimumSellingPrice";
-                        SqlHelper.AddWithValue(cmd, "@MinimumSellingPrice", SqlDbType.VarChar, 100, EvalSqlString(false, true, MinimumSellingPrice));
+                        SqlHelper.AddWithValue(cmd, "@MinimumSellingPrice", SqlDbType.VarChar, MINIMUMSELLINGPRICE_SIZE, EvalSqlString(false, true, MinimumSellingPrice));
 
                         //Continue building
                         needsUpdate = true;
@@ -660,7 +660,7 @@ namespace Zenlavo.Model.Common
                      {
                         //Build sql
                         cmd.CommandText += (first ? "" : ",") + "[SalePrice]=@SalePrice";
-                        SqlHelper.AddWithValue(cmd, "@SalePrice", SqlDbType.VarChar, 100, EvalSqlString(false, true, SalePrice));
+                        SqlHelper.AddWithValue(cmd, "@SalePrice", SqlDbType.VarChar, SALEPRICE_SIZE, EvalSqlString(false, true, SalePrice));
 
                         //Continue building
                         needsUpdate = true;
@@ -672,7 +672,7 @@ namespace Zenlavo.Model.Common
                      {
                         //Build sql
                         cmd.CommandText += (first ? "" : ",") + "[EverydayPrice]=@EverydayPrice";
-                        SqlHelper.AddWithValue(cmd, "@EverydayPrice", SqlDbType.VarChar, 100, EvalSqlString(false, true, EverydayPrice));
+                        SqlHelper.AddWithValue(cmd, "@EverydayPrice", SqlDbType.VarChar, EVERYDAYPRICE_SIZE, EvalSqlString(false, true, EverydayPrice));
 
                         //Continue building
                         needsUpdate = true;
@@ -684,7 +684,7 @@ namespace Zenlavo.Model.Common
                      {
                         //Build sql
                         cmd.CommandText += (first ? "" : ",") + "[CompareToPrice]=@CompareToPrice";
-                        SqlHelper.AddWithValue(cmd, "@CompareToPrice", SqlDbType.VarChar, 100, EvalSqlString(false, true, CompareToPrice));
+                        SqlHelper.AddWithValue(cmd, "@CompareToPrice", SqlDbType.VarChar, COMPARETOPRICE_SIZE, EvalSqlString(false, true, CompareToPrice));
 
                         //Continue building
                         needsUpdate = true;
@@ -696,7 +696,7 @@ namespace Zenlavo.Model.Common
                      {
                         //Build sql
                         cmd.CommandText += (first ? "" : ",") + "[BuilderPrice]=@BuilderPrice";
-                        SqlHelper.AddWithValue(cmd, "@BuilderPrice", SqlDbType.VarChar, 100, EvalSqlString(false, true, BuilderPrice));
+                        SqlHelper.AddWithValue(cmd, "@BuilderPrice", SqlDbType.VarChar, BUILDERPRICE_SIZE, EvalSqlString(false, true, BuilderPrice));
 
                         //Continue building
                         needsUpdate = true;
@@ -708,7 +708,7 @@ namespace Zenlavo.Model.Common
                      {
                         //Build sql
                         cmd.CommandText += (first ? "" : ",") + "[CommercialPrice]=@CommercialPrice";
-                        SqlHelper.AddWithValue(cmd, "@CommercialPrice", SqlDbType.VarChar, 100, EvalSqlString(false, true, CommercialPrice));
+                        SqlHelper.AddWithValue(cmd, "@CommercialPrice", SqlDbType.VarChar, COMMERCIALPRICE_SIZE, EvalSqlString(false, true, CommercialPrice));
 
                         //Continue building
                         needsUpdate = true;
@@ -720,7 +720,7 @@ namespace Zenlavo.Model.Common
                      {
                         //Build sql
                         cmd.CommandText += (first ? "" : ",") + "[RebateCode]=@RebateCode";
-                        SqlHelper.AddWithValue(cmd, "@RebateCode", SqlDbType.VarChar, 100, EvalSqlString(false, true, RebateCode));
+                        SqlHelper.AddWithValue(cmd, "@RebateCode", SqlDbType.VarChar, REBATECODE_SIZE, EvalSqlString(false, true, RebateCode));
 
                         //Continue building
                         needsUpdate = true;
@@ -732,7 +732,7 @@ namespace Zenlavo.Model.Common
                      {
                         //Build sql
                         cmd.CommandText += (first ? "" : ",") + "[Quantity]=@Quantity";
-                        SqlHelper.AddWithValue(cmd, "@Quantity", SqlDbType.VarChar, 100, EvalSqlString(false, true, Quantity));
+                        SqlHelper.AddWithValue(cmd, "@Quantity", SqlDbType.VarChar, QUANTITY_SIZE, EvalSqlString(false, true, Quantity));
 
                         //Continue building
                         needsUpdate = true;
@@ -744,7 +744,7 @@ namespace Zenlavo.Model.Common
                      {
                         //Build sql
                         cmd.CommandText += (first ? "" : ",") + "[fcB2BFOB]=@fcB2BFOB";
-                        SqlHelper.AddWithValue(cmd, "@fcB2BFOB", SqlDbType.VarChar, 100, EvalSqlString(false, true, fcB2BFOB));
+                        SqlHelper.AddWithValue(cmd, "@fcB2BFOB", SqlDbType.VarChar, FCB2BFOB_SIZE, EvalSqlString(false, true, fcB2BFOB));
 
                         //Continue building
                         needsUpdate = true;
@@ -808,25 +808,25 @@ namespace Zenlavo.Model.Common
                   {
                      //Using sql insert
                      cmd.CommandText = "INSERT INTO [dbo].[GW_Cost] ([RevelationStyleNumber],[Cost],[CostTypeCode],[UnitCode],[FromDate],[ToDate],[Promo],[SizeID],[ColorID],[WebPrice],[MinimumSellingPrice],[SalePrice],[EverydayPrice],[CompareToPrice],[BuilderPrice],[CommercialPrice],[RebateCode],[Quantity],[fcB2BFOB]) VALUES (@RevelationStyleNumber,@Cost,@CostTypeCode,@UnitCode,@FromDate,@ToDate,@Promo,@SizeID,@ColorID,@WebPrice,@MinimumSellingPrice,@SalePrice,@EverydayPrice,@CompareToPrice,@BuilderPrice,@CommercialPrice,@RebateCode,@Quantity,@fcB2BFOB)";
-                     SqlHelper.AddWithValue(cmd, "@RevelationStyleNumber", SqlDbType.VarChar, 100, EvalSqlString(false, true, RevelationStyleNumber));
-                     SqlHelper.AddWithValue(cmd, "@Cost", SqlDbType.VarChar, 100, EvalSqlString(false, true, Cost));
-                     SqlHelper.AddWithValue(cmd, "@CostTypeCode", SqlDbType.VarChar, 100, EvalSqlString(false, true, CostTypeCode));
-                     SqlHelper.AddWithValue(cmd, "@UnitCode", SqlDbType.VarChar, 100, EvalSqlString(false, true, UnitCode));
+                     SqlHelper.AddWithValue(cmd, "@RevelationStyleNumber", SqlDbType.VarChar, REVELATIONSTYLENUMBER_SIZE, EvalSqlString(false, true, RevelationStyleNumber));
+                     SqlHelper.AddWithValue(cmd, "@Cost", SqlDbType.VarChar, COST_SIZE, EvalSqlString(false, true, Cost));
+                     SqlHelper.AddWithValue(cmd, "@CostTypeCode", SqlDbType.VarChar, COSTTYPECODE_SIZE, EvalSqlString(false, true, CostTypeCode));
+                     SqlHelper.AddWithValue(cmd, "@UnitCode", SqlDbType.VarChar, UNITCODE_SIZE, EvalSqlString(false, true, UnitCode));
                      SqlHelper.AddWithValue(cmd, "@FromDate", FromDate);
                      SqlHelper.AddWithValue(cmd, "@ToDate", ToDate);
-                     SqlHelper.AddWithValue(cmd, "@Promo", SqlDbType.VarChar, 100, EvalSqlString(false, true, Promo));
-                     SqlHelper.AddWithValue(cmd, "@SizeID", SqlDbType.VarChar, 100, EvalSqlString(false, true, SizeID));
-                     SqlHelper.AddWithValue(cmd, "@ColorID", SqlDbType.VarChar, 100, EvalSqlString(false, true, ColorID));
-                     SqlHelper.AddWithValue(cmd, "@WebPrice", SqlDbType.VarChar, 100, EvalSqlString(false, true, WebPrice));
-                     SqlHelper.AddWithValue(cmd, "@MinimumSellingPrice", SqlDbType.VarChar, 100, EvalSqlString(false, true, MinimumSellingPrice));
-                     SqlHelper.AddWithValue(cmd, "@SalePrice", SqlDbType.VarChar, 100, EvalSqlString(false, true, SalePrice));
-                     SqlHelper.AddWithValue(cmd, "@EverydayPrice", SqlDbType.VarChar, 100, EvalSqlString(false, true, EverydayPrice));
-                     SqlHelper.AddWithValue(cmd, "@CompareToPrice", SqlDbType.VarChar, 100, EvalSqlString(false, true, CompareToPrice));
-                     SqlHelper.AddWithValue(cmd, "@BuilderPrice", SqlDbType.VarChar, 100, EvalSqlString(false, true, BuilderPrice));
-                     SqlHelper.AddWithValue(cmd, "@CommercialPrice", SqlDbType.VarChar, 100, EvalSqlString(false, true, CommercialPrice));
-                     SqlHelper.AddWithValue(cmd, "@RebateCode", SqlDbType.VarChar, 100, EvalSqlString(false, true, RebateCode));
-                     SqlHelper.AddWithValue(cmd, "@Quantity", SqlDbType.VarChar, 100, EvalSqlString(false, true, Quantity));
-                     SqlHelper.AddWithValue(cmd, "@fcB2BFOB", SqlDbType.VarChar, 100, EvalSqlString(false, true, fcB2BFOB));
+                     SqlHelper.AddWithValue(cmd, "@Promo", SqlDbType.VarChar, PROMO_SIZE, EvalSqlString(false, true, Promo));
+                     SqlHelper.AddWithValue(cmd, "@SizeID", SqlDbType.VarChar, SIZEID_SIZE, EvalSqlString(false, true, SizeID));
+                     SqlHelper.AddWithValue(cmd, "@ColorID", SqlDbType.VarChar, COLORID_SIZE, EvalSqlString(false, true, ColorID));
+                     SqlHelper.AddWithValue(cmd, "@WebPrice", SqlDbType.VarChar, WEBPRICE_SIZE, EvalSqlString(false, true, WebPrice));
+                     SqlHelper.AddWithValue(cmd, "@MinimumSellingPrice", SqlDbType.VarChar, MINIMUMSELLINGPRICE_SIZE, EvalSqlString(false, true, MinimumSellingPrice));
+                     SqlHelper.AddWithValue(cmd, "@SalePrice", SqlDbType.VarChar, SALEPRICE_SIZE, EvalSqlString(false, true, SalePrice));
+                     SqlHelper.AddWithValue(cmd, "@EverydayPrice", SqlDbType.VarChar, EVERYDAYPRICE_SIZE, EvalSqlString(false, true, EverydayPrice));
+                     SqlHelper.AddWithValue(cmd, "@CompareToPrice", SqlDbType.VarChar, COMPARETOPRICE_SIZE, EvalSqlString(false, true, CompareToPrice));
+                     SqlHelper.AddWithValue(cmd, "@BuilderPrice", SqlDbType.VarChar, BUILDERPRICE_SIZE, EvalSqlString(false, true, BuilderPrice));
+                     SqlHelper.AddWithValue(cmd, "@CommercialPrice", SqlDbType.VarChar, COMMERCIALPRICE_SIZE, EvalSqlString(false, true, CommercialPrice));
+                     SqlHelper.AddWithValue(cmd, "@RebateCode", SqlDbType.VarChar, REBATECODE_SIZE, EvalSqlString(false, true, RebateCode));
+                     SqlHelper.AddWithValue(cmd, "@Quantity", SqlDbType.VarChar, QUANTITY_SIZE, EvalSqlString(false, true, Quantity));
+                     SqlHelper.AddWithValue(cmd, "@fcB2BFOB", SqlDbType.VarChar, FCB2BFOB_SIZE, EvalSqlString(false, true, fcB2BFOB));
                      var rstResponse = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
                      opResponse.AddResult("Save", rstResponse);
 

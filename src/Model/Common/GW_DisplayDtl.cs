@@ -238,35 +238,35 @@ namespace Zenlavo.Model.Common
 							if (DisplayID != _displayID)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[DisplayID]=@DisplayID";
-								SqlHelper.AddWithValue(cmd, "@DisplayID", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, DisplayID));
+								SqlHelper.AddWithValue(cmd, "@DisplayID", SqlDbType.VarChar, DISPLAYID_SIZE, AbstractBaseModel.EvalSqlString(false, true, DisplayID));
 								addComma = true;
 								first = false;
 							}
 							if (SlotName != _slotName)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[SlotName]=@SlotName";
-								SqlHelper.AddWithValue(cmd, "@SlotName", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, SlotName));
+								SqlHelper.AddWithValue(cmd, "@SlotName", SqlDbType.VarChar, SLOTNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, SlotName));
 								addComma = true;
 								first = false;
 							}
 							if (RevelationStyleNumber != _revelationStyleNumber)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[RevelationStyleNumber]=@RevelationStyleNumber";
-								SqlHelper.AddWithValue(cmd, "@RevelationStyleNumber", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, RevelationStyleNumber));
+								SqlHelper.AddWithValue(cmd, "@RevelationStyleNumber", SqlDbType.VarChar, REVELATIONSTYLENUMBER_SIZE, AbstractBaseModel.EvalSqlString(false, true, RevelationStyleNumber));
 								addComma = true;
 								first = false;
 							}
 							if (SizeID != _sizeID)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[SizeID]=@SizeID";
-								SqlHelper.AddWithValue(cmd, "@SizeID", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, SizeID));
+								SqlHelper.AddWithValue(cmd, "@SizeID", SqlDbType.VarChar, SIZEID_SIZE, AbstractBaseModel.EvalSqlString(false, true, SizeID));
 								addComma = true;
 								first = false;
 							}
 							if (ColorID != _colorID)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[ColorID]=@ColorID";
-								SqlHelper.AddWithValue(cmd, "@ColorID", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, ColorID));
+								SqlHelper.AddWithValue(cmd, "@ColorID", SqlDbType.VarChar, COLORID_SIZE, AbstractBaseModel.EvalSqlString(false, true, ColorID));
 								addComma = true;
 								first = false;
 							}
@@ -322,11 +322,11 @@ namespace Zenlavo.Model.Common
 							// the database through Refresh.
 							cmd.CommandText = "INSERT INTO [dbo].[GW_DisplayDtl] ([DisplayID],[SlotName],[RevelationStyleNumber],[SizeID],[ColorID]) " +
 								"VALUES (@DisplayID,@SlotName,@RevelationStyleNumber,@SizeID,@ColorID)";
-							SqlHelper.AddWithValue(cmd, "@DisplayID", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, DisplayID));
-							SqlHelper.AddWithValue(cmd, "@SlotName", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, SlotName));
-							SqlHelper.AddWithValue(cmd, "@RevelationStyleNumber", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, RevelationStyleNumber));
-							SqlHelper.AddWithValue(cmd, "@SizeID", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, SizeID));
-							SqlHelper.AddWithValue(cmd, "@ColorID", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, ColorID));
+							SqlHelper.AddWithValue(cmd, "@DisplayID", SqlDbType.VarChar, DISPLAYID_SIZE, AbstractBaseModel.EvalSqlString(false, true, DisplayID));
+							SqlHelper.AddWithValue(cmd, "@SlotName", SqlDbType.VarChar, SLOTNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, SlotName));
+							SqlHelper.AddWithValue(cmd, "@RevelationStyleNumber", SqlDbType.VarChar, REVELATIONSTYLENUMBER_SIZE, AbstractBaseModel.EvalSqlString(false, true, RevelationStyleNumber));
+							SqlHelper.AddWithValue(cmd, "@SizeID", SqlDbType.VarChar, SIZEID_SIZE, AbstractBaseModel.EvalSqlString(false, true, SizeID));
+							SqlHelper.AddWithValue(cmd, "@ColorID", SqlDbType.VarChar, COLORID_SIZE, AbstractBaseModel.EvalSqlString(false, true, ColorID));
 							SqlResponse sins = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
 							response.AddResult("Save", sins);
 							if (!sins.IsError)

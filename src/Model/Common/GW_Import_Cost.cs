@@ -338,7 +338,7 @@ namespace Zenlavo.Model.Common
                             {
                                 cmd.CommandText += ((first) ? "" : ",") + "[CostType]=@CostType";
                                 // The VarChar size 1 matches COSTTYPE_SIZE.
-                                SqlHelper.AddWithValue(cmd, "@CostType", SqlDbType.VarChar, 1, AbstractBaseModel.EvalSqlString(false,true,CostType));
+                                SqlHelper.AddWithValue(cmd, "@CostType", SqlDbType.VarChar, COSTTYPE_SIZE, AbstractBaseModel.EvalSqlString(false,true,CostType));
                                 doUpdate = true;
                                 first = false;
                             }
@@ -460,7 +460,7 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(cmd, "@ProdSeqNum", ProdSeqNum);
                             // Sent with the same type and size as in the UPDATE, so both paths
                             // pass CostType to SQL the same way.
-                            SqlHelper.AddWithValue(cmd, "@CostType", SqlDbType.VarChar, 1, AbstractBaseModel.EvalSqlString(false,true,CostType));
+                            SqlHelper.AddWithValue(cmd, "@CostType", SqlDbType.VarChar, COSTTYPE_SIZE, AbstractBaseModel.EvalSqlString(false,true,CostType));
                             SqlHelper.AddWithValue(cmd, "@Cost", Cost);
                             SqlHelper.AddWithValue(cmd, "@MinQty", MinQty);
                             SqlHelper.AddWithValue(cmd, "@StartDate", StartDate);

@@ -196,7 +196,7 @@ namespace Zenlavo.Model.Common
                                     cmd,
                                     "@fcB2BSenderId",
                                     SqlDbType.VarChar,
-                                    100,
+                                    FCB2BSENDERID_SIZE,
                                     EvalSqlString(false, true, fcB2BSenderId)
                                 );
                                 contentChanged=true;
@@ -209,7 +209,7 @@ namespace Zenlavo.Model.Common
                                     cmd,
                                     "@fcB2BAccountNumber",
                                     SqlDbType.VarChar,
-                                    100,
+                                    FCB2BACCOUNTNUMBER_SIZE,
                                     EvalSqlString(false, true, fcB2BAccountNumber)
                                 );
                                 contentChanged=true;
@@ -270,14 +270,14 @@ namespace Zenlavo.Model.Common
                                 cmd,
                                 "@fcB2BSenderId",
                                 SqlDbType.VarChar,
-                                100,
+                                FCB2BSENDERID_SIZE,
                                 EvalSqlString(false, true, fcB2BSenderId)
                             );
                             SqlHelper.AddWithValue(
                                 cmd,
                                 "@fcB2BAccountNumber",
                                 SqlDbType.VarChar,
-                                100,
+                                FCB2BACCOUNTNUMBER_SIZE,
                                 EvalSqlString(false, true, fcB2BAccountNumber)
                             );
 

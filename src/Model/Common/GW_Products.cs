@@ -890,252 +890,252 @@ namespace Zenlavo.Model.Common
 								cmd.CommandText += (first ? "" : ",") + "[ProductCode]=@ProductCode";
 								// ProductCode is sent with size 3, not 100 like the other string
 								// columns.
-								SqlHelper.AddWithValue(cmd, "@ProductCode", SqlDbType.VarChar, 3, EvalSqlString(false, true, ProductCode));
+								SqlHelper.AddWithValue(cmd, "@ProductCode", SqlDbType.VarChar, PRODUCTCODE_SIZE, EvalSqlString(false, true, ProductCode));
 								pendingWrite = true;
 								first = false;
 							}
 							if (DivisionName != _divisionName)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[DivisionName]=@DivisionName";
-								SqlHelper.AddWithValue(cmd, "@DivisionName", SqlDbType.VarChar, 100, EvalSqlString(false, true, DivisionName));
+								SqlHelper.AddWithValue(cmd, "@DivisionName", SqlDbType.VarChar, DIVISIONNAME_SIZE, EvalSqlString(false, true, DivisionName));
 								pendingWrite = true;
 								first = false;
 							}
 							if (DivisionCode != _divisionCode)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[DivisionCode]=@DivisionCode";
-								SqlHelper.AddWithValue(cmd, "@DivisionCode", SqlDbType.VarChar, 100, EvalSqlString(false, true, DivisionCode));
+								SqlHelper.AddWithValue(cmd, "@DivisionCode", SqlDbType.VarChar, DIVISIONCODE_SIZE, EvalSqlString(false, true, DivisionCode));
 								pendingWrite = true;
 								first = false;
 							}
 							if (RevelationStyleNumber != _revelationStyleNumber)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[RevelationStyleNumber]=@RevelationStyleNumber";
-								SqlHelper.AddWithValue(cmd, "@RevelationStyleNumber", SqlDbType.VarChar, 100, EvalSqlString(false, true, RevelationStyleNumber));
+								SqlHelper.AddWithValue(cmd, "@RevelationStyleNumber", SqlDbType.VarChar, REVELATIONSTYLENUMBER_SIZE, EvalSqlString(false, true, RevelationStyleNumber));
 								pendingWrite = true;
 								first = false;
 							}
 							if (ProductCategory != _productCategory)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[ProductCategory]=@ProductCategory";
-								SqlHelper.AddWithValue(cmd, "@ProductCategory", SqlDbType.VarChar, 100, EvalSqlString(false, true, ProductCategory));
+								SqlHelper.AddWithValue(cmd, "@ProductCategory", SqlDbType.VarChar, PRODUCTCATEGORY_SIZE, EvalSqlString(false, true, ProductCategory));
 								pendingWrite = true;
 								first = false;
 							}
 							if (ProductGroup != _productGroup)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[ProductGroup]=@ProductGroup";
-								SqlHelper.AddWithValue(cmd, "@ProductGroup", SqlDbType.VarChar, 100, EvalSqlString(false, true, ProductGroup));
+								SqlHelper.AddWithValue(cmd, "@ProductGroup", SqlDbType.VarChar, PRODUCTGROUP_SIZE, EvalSqlString(false, true, ProductGroup));
 								pendingWrite = true;
 								first = false;
 							}
 							if (ProductSurface != _productSurface)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[ProductSurface]=@ProductSurface";
-								SqlHelper.AddWithValue(cmd, "@ProductSurface", SqlDbType.VarChar, 100, EvalSqlString(false, true, ProductSurface));
+								SqlHelper.AddWithValue(cmd, "@ProductSurface", SqlDbType.VarChar, PRODUCTSURFACE_SIZE, EvalSqlString(false, true, ProductSurface));
 								pendingWrite = true;
 								first = false;
 							}
 							if (CCADivStyleName != _cCADivStyleName)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[CCADivStyleName]=@CCADivStyleName";
-								SqlHelper.AddWithValue(cmd, "@CCADivStyleName", SqlDbType.VarChar, 100, EvalSqlString(false, true, CCADivStyleName));
+								SqlHelper.AddWithValue(cmd, "@CCADivStyleName", SqlDbType.VarChar, CCADIVSTYLENAME_SIZE, EvalSqlString(false, true, CCADivStyleName));
 								pendingWrite = true;
 								first = false;
 							}
 							if (CCADivStyleNumber != _cCADivStyleNumber)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[CCADivStyleNumber]=@CCADivStyleNumber";
-								SqlHelper.AddWithValue(cmd, "@CCADivStyleNumber", SqlDbType.VarChar, 100, EvalSqlString(false, true, CCADivStyleNumber));
+								SqlHelper.AddWithValue(cmd, "@CCADivStyleNumber", SqlDbType.VarChar, CCADIVSTYLENUMBER_SIZE, EvalSqlString(false, true, CCADivStyleNumber));
 								pendingWrite = true;
 								first = false;
 							}
 							if (CCADivCollectionName != _cCADivCollectionName)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[CCADivCollectionName]=@CCADivCollectionName";
-								SqlHelper.AddWithValue(cmd, "@CCADivCollectionName", SqlDbType.VarChar, 100, EvalSqlString(false, true, CCADivCollectionName));
+								SqlHelper.AddWithValue(cmd, "@CCADivCollectionName", SqlDbType.VarChar, CCADIVCOLLECTIONNAME_SIZE, EvalSqlString(false, true, CCADivCollectionName));
 								pendingWrite = true;
 								first = false;
 							}
 							if (Manufacturer != _manufacturer)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Manufacturer]=@Manufacturer";
-								SqlHelper.AddWithValue(cmd, "@Manufacturer", SqlDbType.VarChar, 100, EvalSqlString(false, true, Manufacturer));
+								SqlHelper.AddWithValue(cmd, "@Manufacturer", SqlDbType.VarChar, MANUFACTURER_SIZE, EvalSqlString(false, true, Manufacturer));
 								pendingWrite = true;
 								first = false;
 							}
 							if (ManufacturerStyleName != _manufacturerStyleName)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[ManufacturerStyleName]=@ManufacturerStyleName";
-								SqlHelper.AddWithValue(cmd, "@ManufacturerStyleName", SqlDbType.VarChar, 100, EvalSqlString(false, true, ManufacturerStyleName));
+								SqlHelper.AddWithValue(cmd, "@ManufacturerStyleName", SqlDbType.VarChar, MANUFACTURERSTYLENAME_SIZE, EvalSqlString(false, true, ManufacturerStyleName));
 								pendingWrite = true;
 								first = false;
 							}
 							if (ManufacturerStyleNumber != _manufacturerStyleNumber)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[ManufacturerStyleNumber]=@ManufacturerStyleNumber";
-								SqlHelper.AddWithValue(cmd, "@ManufacturerStyleNumber", SqlDbType.VarChar, 100, EvalSqlString(false, true, ManufacturerStyleNumber));
+								SqlHelper.AddWithValue(cmd, "@ManufacturerStyleNumber", SqlDbType.VarChar, MANUFACTURERSTYLENUMBER_SIZE, EvalSqlString(false, true, ManufacturerStyleNumber));
 								pendingWrite = true;
 								first = false;
 							}
 							if (ManufacturerCollectionName != _manufacturerCollectionName)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[ManufacturerCollectionName]=@ManufacturerCollectionName";
-								SqlHelper.AddWithValue(cmd, "@ManufacturerCollectionName", SqlDbType.VarChar, 100, EvalSqlString(false, true, ManufacturerCollectionName));
+								SqlHelper.AddWithValue(cmd, "@ManufacturerCollectionName", SqlDbType.VarChar, MANUFACTURERCOLLECTIONNAME_SIZE, EvalSqlString(false, true, ManufacturerCollectionName));
 								pendingWrite = true;
 								first = false;
 							}
 							if (QualityRating != _qualityRating)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[QualityRating]=@QualityRating";
-								SqlHelper.AddWithValue(cmd, "@QualityRating", SqlDbType.VarChar, 100, EvalSqlString(false, true, QualityRating));
+								SqlHelper.AddWithValue(cmd, "@QualityRating", SqlDbType.VarChar, QUALITYRATING_SIZE, EvalSqlString(false, true, QualityRating));
 								pendingWrite = true;
 								first = false;
 							}
 							if (Unused != _unused)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Unused]=@Unused";
-								SqlHelper.AddWithValue(cmd, "@Unused", SqlDbType.VarChar, 100, EvalSqlString(false, true, Unused));
+								SqlHelper.AddWithValue(cmd, "@Unused", SqlDbType.VarChar, UNUSED_SIZE, EvalSqlString(false, true, Unused));
 								pendingWrite = true;
 								first = false;
 							}
 							if (Unused1 != _unused1)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Unused1]=@Unused1";
-								SqlHelper.AddWithValue(cmd, "@Unused1", SqlDbType.VarChar, 100, EvalSqlString(false, true, Unused1));
+								SqlHelper.AddWithValue(cmd, "@Unused1", SqlDbType.VarChar, UNUSED1_SIZE, EvalSqlString(false, true, Unused1));
 								pendingWrite = true;
 								first = false;
 							}
 							if (BackingType != _backingType)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[BackingType]=@BackingType";
-								SqlHelper.AddWithValue(cmd, "@BackingType", SqlDbType.VarChar, 100, EvalSqlString(false, true, BackingType));
+								SqlHelper.AddWithValue(cmd, "@BackingType", SqlDbType.VarChar, BACKINGTYPE_SIZE, EvalSqlString(false, true, BackingType));
 								pendingWrite = true;
 								first = false;
 							}
 							if (FiberBrand != _fiberBrand)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[FiberBrand]=@FiberBrand";
-								SqlHelper.AddWithValue(cmd, "@FiberBrand", SqlDbType.VarChar, 100, EvalSqlString(false, true, FiberBrand));
+								SqlHelper.AddWithValue(cmd, "@FiberBrand", SqlDbType.VarChar, FIBERBRAND_SIZE, EvalSqlString(false, true, FiberBrand));
 								pendingWrite = true;
 								first = false;
 							}
 							if (FiberCompany != _fiberCompany)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[FiberCompany]=@FiberCompany";
-								SqlHelper.AddWithValue(cmd, "@FiberCompany", SqlDbType.VarChar, 100, EvalSqlString(false, true, FiberCompany));
+								SqlHelper.AddWithValue(cmd, "@FiberCompany", SqlDbType.VarChar, FIBERCOMPANY_SIZE, EvalSqlString(false, true, FiberCompany));
 								pendingWrite = true;
 								first = false;
 							}
 							if (FiberComposition != _fiberComposition)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[FiberComposition]=@FiberComposition";
-								SqlHelper.AddWithValue(cmd, "@FiberComposition", SqlDbType.VarChar, 100, EvalSqlString(false, true, FiberComposition));
+								SqlHelper.AddWithValue(cmd, "@FiberComposition", SqlDbType.VarChar, FIBERCOMPOSITION_SIZE, EvalSqlString(false, true, FiberComposition));
 								pendingWrite = true;
 								first = false;
 							}
 							if (ManufacturingMethod != _manufacturingMethod)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[ManufacturingMethod]=@ManufacturingMethod";
-								SqlHelper.AddWithValue(cmd, "@ManufacturingMethod", SqlDbType.VarChar, 100, EvalSqlString(false, true, ManufacturingMethod));
+								SqlHelper.AddWithValue(cmd, "@ManufacturingMethod", SqlDbType.VarChar, MANUFACTURINGMETHOD_SIZE, EvalSqlString(false, true, ManufacturingMethod));
 								pendingWrite = true;
 								first = false;
 							}
 							if (StainTreatment != _stainTreatment)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[StainTreatment]=@StainTreatment";
-								SqlHelper.AddWithValue(cmd, "@StainTreatment", SqlDbType.VarChar, 100, EvalSqlString(false, true, StainTreatment));
+								SqlHelper.AddWithValue(cmd, "@StainTreatment", SqlDbType.VarChar, STAINTREATMENT_SIZE, EvalSqlString(false, true, StainTreatment));
 								pendingWrite = true;
 								first = false;
 							}
 							if (Yarn != _yarn)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Yarn]=@Yarn";
-								SqlHelper.AddWithValue(cmd, "@Yarn", SqlDbType.VarChar, 100, EvalSqlString(false, true, Yarn));
+								SqlHelper.AddWithValue(cmd, "@Yarn", SqlDbType.VarChar, YARN_SIZE, EvalSqlString(false, true, Yarn));
 								pendingWrite = true;
 								first = false;
 							}
 							if (PileHeight != _pileHeight)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[PileHeight]=@PileHeight";
-								SqlHelper.AddWithValue(cmd, "@PileHeight", SqlDbType.VarChar, 100, EvalSqlString(false, true, PileHeight));
+								SqlHelper.AddWithValue(cmd, "@PileHeight", SqlDbType.VarChar, PILEHEIGHT_SIZE, EvalSqlString(false, true, PileHeight));
 								pendingWrite = true;
 								first = false;
 							}
 							if (Stitches != _stitches)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Stitches]=@Stitches";
-								SqlHelper.AddWithValue(cmd, "@Stitches", SqlDbType.VarChar, 100, EvalSqlString(false, true, Stitches));
+								SqlHelper.AddWithValue(cmd, "@Stitches", SqlDbType.VarChar, STITCHES_SIZE, EvalSqlString(false, true, Stitches));
 								pendingWrite = true;
 								first = false;
 							}
 							if (FaceWeight != _faceWeight)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[FaceWeight]=@FaceWeight";
-								SqlHelper.AddWithValue(cmd, "@FaceWeight", SqlDbType.VarChar, 100, EvalSqlString(false, true, FaceWeight));
+								SqlHelper.AddWithValue(cmd, "@FaceWeight", SqlDbType.VarChar, FACEWEIGHT_SIZE, EvalSqlString(false, true, FaceWeight));
 								pendingWrite = true;
 								first = false;
 							}
 							if (YarnTwist != _yarnTwist)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[YarnTwist]=@YarnTwist";
-								SqlHelper.AddWithValue(cmd, "@YarnTwist", SqlDbType.VarChar, 100, EvalSqlString(false, true, YarnTwist));
+								SqlHelper.AddWithValue(cmd, "@YarnTwist", SqlDbType.VarChar, YARNTWIST_SIZE, EvalSqlString(false, true, YarnTwist));
 								pendingWrite = true;
 								first = false;
 							}
 							if (StandardRollLength != _standardRollLength)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[StandardRollLength]=@StandardRollLength";
-								SqlHelper.AddWithValue(cmd, "@StandardRollLength", SqlDbType.VarChar, 100, EvalSqlString(false, true, StandardRollLength));
+								SqlHelper.AddWithValue(cmd, "@StandardRollLength", SqlDbType.VarChar, STANDARDROLLLENGTH_SIZE, EvalSqlString(false, true, StandardRollLength));
 								pendingWrite = true;
 								first = false;
 							}
 							if (PatternDropCode != _patternDropCode)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[PatternDropCode]=@PatternDropCode";
-								SqlHelper.AddWithValue(cmd, "@PatternDropCode", SqlDbType.VarChar, 100, EvalSqlString(false, true, PatternDropCode));
+								SqlHelper.AddWithValue(cmd, "@PatternDropCode", SqlDbType.VarChar, PATTERNDROPCODE_SIZE, EvalSqlString(false, true, PatternDropCode));
 								pendingWrite = true;
 								first = false;
 							}
 							if (MatchLength != _matchLength)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[MatchLength]=@MatchLength";
-								SqlHelper.AddWithValue(cmd, "@MatchLength", SqlDbType.VarChar, 100, EvalSqlString(false, true, MatchLength));
+								SqlHelper.AddWithValue(cmd, "@MatchLength", SqlDbType.VarChar, MATCHLENGTH_SIZE, EvalSqlString(false, true, MatchLength));
 								pendingWrite = true;
 								first = false;
 							}
 							if (MatchWidth != _matchWidth)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[MatchWidth]=@MatchWidth";
-								SqlHelper.AddWithValue(cmd, "@MatchWidth", SqlDbType.VarChar, 100, EvalSqlString(false, true, MatchWidth));
+								SqlHelper.AddWithValue(cmd, "@MatchWidth", SqlDbType.VarChar, MATCHWIDTH_SIZE, EvalSqlString(false, true, MatchWidth));
 								pendingWrite = true;
 								first = false;
 							}
 							if (SoftFiber != _softFiber)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[SoftFiber]=@SoftFiber";
-								SqlHelper.AddWithValue(cmd, "@SoftFiber", SqlDbType.VarChar, 100, EvalSqlString(false, true, SoftFiber));
+								SqlHelper.AddWithValue(cmd, "@SoftFiber", SqlDbType.VarChar, SOFTFIBER_SIZE, EvalSqlString(false, true, SoftFiber));
 								pendingWrite = true;
 								first = false;
 							}
 							if (FHACertified != _fHACertified)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[FHACertified]=@FHACertified";
-								SqlHelper.AddWithValue(cmd, "@FHACertified", SqlDbType.VarChar, 100, EvalSqlString(false, true, FHACertified));
+								SqlHelper.AddWithValue(cmd, "@FHACertified", SqlDbType.VarChar, FHACERTIFIED_SIZE, EvalSqlString(false, true, FHACertified));
 								pendingWrite = true;
 								first = false;
 							}
 							if (Species != _species)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Species]=@Species";
-								SqlHelper.AddWithValue(cmd, "@Species", SqlDbType.VarChar, 100, EvalSqlString(false, true, Species));
+								SqlHelper.AddWithValue(cmd, "@Species", SqlDbType.VarChar, SPECIES_SIZE, EvalSqlString(false, true, Species));
 								pendingWrite = true;
 								first = false;
 							}
 							if (GaugedUngauged != _gaugedUngauged)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[GaugedUngauged]=@GaugedUngauged";
-								SqlHelper.AddWithValue(cmd, "@GaugedUngauged", SqlDbType.VarChar, 100, EvalSqlString(false, true, GaugedUngauged));
+								SqlHelper.AddWithValue(cmd, "@GaugedUngauged", SqlDbType.VarChar, GAUGEDUNGAUGED_SIZE, EvalSqlString(false, true, GaugedUngauged));
 								pendingWrite = true;
 								first = false;
 							}
@@ -1151,7 +1151,7 @@ namespace Zenlavo.Model.Common
 							if (MfgStoppedReason != _mfgStoppedReason)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[MfgStoppedReason]=@MfgStoppedReason";
-								SqlHelper.AddWithValue(cmd, "@MfgStoppedReason", SqlDbType.VarChar, 100, EvalSqlString(false, true, MfgStoppedReason));
+								SqlHelper.AddWithValue(cmd, "@MfgStoppedReason", SqlDbType.VarChar, MFGSTOPPEDREASON_SIZE, EvalSqlString(false, true, MfgStoppedReason));
 								pendingWrite = true;
 								first = false;
 							}
@@ -1165,413 +1165,413 @@ namespace Zenlavo.Model.Common
 							if (CCADivStoppedReason != _cCADivStoppedReason)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[CCADivStoppedReason]=@CCADivStoppedReason";
-								SqlHelper.AddWithValue(cmd, "@CCADivStoppedReason", SqlDbType.VarChar, 100, EvalSqlString(false, true, CCADivStoppedReason));
+								SqlHelper.AddWithValue(cmd, "@CCADivStoppedReason", SqlDbType.VarChar, CCADIVSTOPPEDREASON_SIZE, EvalSqlString(false, true, CCADivStoppedReason));
 								pendingWrite = true;
 								first = false;
 							}
 							if (Click != _click)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Click]=@Click";
-								SqlHelper.AddWithValue(cmd, "@Click", SqlDbType.VarChar, 100, EvalSqlString(false, true, Click));
+								SqlHelper.AddWithValue(cmd, "@Click", SqlDbType.VarChar, CLICK_SIZE, EvalSqlString(false, true, Click));
 								pendingWrite = true;
 								first = false;
 							}
 							if (Floating != _floating)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Floating]=@Floating";
-								SqlHelper.AddWithValue(cmd, "@Floating", SqlDbType.VarChar, 100, EvalSqlString(false, true, Floating));
+								SqlHelper.AddWithValue(cmd, "@Floating", SqlDbType.VarChar, FLOATING_SIZE, EvalSqlString(false, true, Floating));
 								pendingWrite = true;
 								first = false;
 							}
 							if (GlueDown != _glueDown)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[GlueDown]=@GlueDown";
-								SqlHelper.AddWithValue(cmd, "@GlueDown", SqlDbType.VarChar, 100, EvalSqlString(false, true, GlueDown));
+								SqlHelper.AddWithValue(cmd, "@GlueDown", SqlDbType.VarChar, GLUEDOWN_SIZE, EvalSqlString(false, true, GlueDown));
 								pendingWrite = true;
 								first = false;
 							}
 							if (NailDown != _nailDown)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[NailDown]=@NailDown";
-								SqlHelper.AddWithValue(cmd, "@NailDown", SqlDbType.VarChar, 100, EvalSqlString(false, true, NailDown));
+								SqlHelper.AddWithValue(cmd, "@NailDown", SqlDbType.VarChar, NAILDOWN_SIZE, EvalSqlString(false, true, NailDown));
 								pendingWrite = true;
 								first = false;
 							}
 							if (Staple != _staple)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Staple]=@Staple";
-								SqlHelper.AddWithValue(cmd, "@Staple", SqlDbType.VarChar, 100, EvalSqlString(false, true, Staple));
+								SqlHelper.AddWithValue(cmd, "@Staple", SqlDbType.VarChar, STAPLE_SIZE, EvalSqlString(false, true, Staple));
 								pendingWrite = true;
 								first = false;
 							}
 							if (LockingType != _lockingType)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[LockingType]=@LockingType";
-								SqlHelper.AddWithValue(cmd, "@LockingType", SqlDbType.VarChar, 100, EvalSqlString(false, true, LockingType));
+								SqlHelper.AddWithValue(cmd, "@LockingType", SqlDbType.VarChar, LOCKINGTYPE_SIZE, EvalSqlString(false, true, LockingType));
 								pendingWrite = true;
 								first = false;
 							}
 							if (RecommendedForCounterTops != _recommendedForCounterTops)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[RecommendedForCounterTops]=@RecommendedForCounterTops";
-								SqlHelper.AddWithValue(cmd, "@RecommendedForCounterTops", SqlDbType.VarChar, 100, EvalSqlString(false, true, RecommendedForCounterTops));
+								SqlHelper.AddWithValue(cmd, "@RecommendedForCounterTops", SqlDbType.VarChar, RECOMMENDEDFORCOUNTERTOPS_SIZE, EvalSqlString(false, true, RecommendedForCounterTops));
 								pendingWrite = true;
 								first = false;
 							}
 							if (RecommendedOutdoors != _recommendedOutdoors)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[RecommendedOutdoors]=@RecommendedOutdoors";
-								SqlHelper.AddWithValue(cmd, "@RecommendedOutdoors", SqlDbType.VarChar, 100, EvalSqlString(false, true, RecommendedOutdoors));
+								SqlHelper.AddWithValue(cmd, "@RecommendedOutdoors", SqlDbType.VarChar, RECOMMENDEDOUTDOORS_SIZE, EvalSqlString(false, true, RecommendedOutdoors));
 								pendingWrite = true;
 								first = false;
 							}
 							if (AbsorptionScale != _absorptionScale)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[AbsorptionScale]=@AbsorptionScale";
-								SqlHelper.AddWithValue(cmd, "@AbsorptionScale", SqlDbType.VarChar, 100, EvalSqlString(false, true, AbsorptionScale));
+								SqlHelper.AddWithValue(cmd, "@AbsorptionScale", SqlDbType.VarChar, ABSORPTIONSCALE_SIZE, EvalSqlString(false, true, AbsorptionScale));
 								pendingWrite = true;
 								first = false;
 							}
 							if (CommerciallyApproved != _commerciallyApproved)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[CommerciallyApproved]=@CommerciallyApproved";
-								SqlHelper.AddWithValue(cmd, "@CommerciallyApproved", SqlDbType.VarChar, 100, EvalSqlString(false, true, CommerciallyApproved));
+								SqlHelper.AddWithValue(cmd, "@CommerciallyApproved", SqlDbType.VarChar, COMMERCIALLYAPPROVED_SIZE, EvalSqlString(false, true, CommerciallyApproved));
 								pendingWrite = true;
 								first = false;
 							}
 							if (Commercial != _commercial)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Commercial]=@Commercial";
-								SqlHelper.AddWithValue(cmd, "@Commercial", SqlDbType.VarChar, 100, EvalSqlString(false, true, Commercial));
+								SqlHelper.AddWithValue(cmd, "@Commercial", SqlDbType.VarChar, COMMERCIAL_SIZE, EvalSqlString(false, true, Commercial));
 								pendingWrite = true;
 								first = false;
 							}
 							if (CountryOfOrigin != _countryOfOrigin)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[CountryOfOrigin]=@CountryOfOrigin";
-								SqlHelper.AddWithValue(cmd, "@CountryOfOrigin", SqlDbType.VarChar, 100, EvalSqlString(false, true, CountryOfOrigin));
+								SqlHelper.AddWithValue(cmd, "@CountryOfOrigin", SqlDbType.VarChar, COUNTRYOFORIGIN_SIZE, EvalSqlString(false, true, CountryOfOrigin));
 								pendingWrite = true;
 								first = false;
 							}
 							if (DPLHPL != _dPLHPL)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[DPLHPL]=@DPLHPL";
-								SqlHelper.AddWithValue(cmd, "@DPLHPL", SqlDbType.VarChar, 100, EvalSqlString(false, true, DPLHPL));
+								SqlHelper.AddWithValue(cmd, "@DPLHPL", SqlDbType.VarChar, DPLHPL_SIZE, EvalSqlString(false, true, DPLHPL));
 								pendingWrite = true;
 								first = false;
 							}
 							if (EdgeProfile != _edgeProfile)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[EdgeProfile]=@EdgeProfile";
-								SqlHelper.AddWithValue(cmd, "@EdgeProfile", SqlDbType.VarChar, 100, EvalSqlString(false, true, EdgeProfile));
+								SqlHelper.AddWithValue(cmd, "@EdgeProfile", SqlDbType.VarChar, EDGEPROFILE_SIZE, EvalSqlString(false, true, EdgeProfile));
 								pendingWrite = true;
 								first = false;
 							}
 							if (EndProfile != _endProfile)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[EndProfile]=@EndProfile";
-								SqlHelper.AddWithValue(cmd, "@EndProfile", SqlDbType.VarChar, 100, EvalSqlString(false, true, EndProfile));
+								SqlHelper.AddWithValue(cmd, "@EndProfile", SqlDbType.VarChar, ENDPROFILE_SIZE, EvalSqlString(false, true, EndProfile));
 								pendingWrite = true;
 								first = false;
 							}
 							if (FloorTile != _floorTile)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[FloorTile]=@FloorTile";
-								SqlHelper.AddWithValue(cmd, "@FloorTile", SqlDbType.VarChar, 100, EvalSqlString(false, true, FloorTile));
+								SqlHelper.AddWithValue(cmd, "@FloorTile", SqlDbType.VarChar, FLOORTILE_SIZE, EvalSqlString(false, true, FloorTile));
 								pendingWrite = true;
 								first = false;
 							}
 							if (PEIRating != _pEIRating)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[PEIRating]=@PEIRating";
-								SqlHelper.AddWithValue(cmd, "@PEIRating", SqlDbType.VarChar, 100, EvalSqlString(false, true, PEIRating));
+								SqlHelper.AddWithValue(cmd, "@PEIRating", SqlDbType.VarChar, PEIRATING_SIZE, EvalSqlString(false, true, PEIRating));
 								pendingWrite = true;
 								first = false;
 							}
 							if (Rectified != _rectified)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Rectified]=@Rectified";
-								SqlHelper.AddWithValue(cmd, "@Rectified", SqlDbType.VarChar, 100, EvalSqlString(false, true, Rectified));
+								SqlHelper.AddWithValue(cmd, "@Rectified", SqlDbType.VarChar, RECTIFIED_SIZE, EvalSqlString(false, true, Rectified));
 								pendingWrite = true;
 								first = false;
 							}
 							if (ShadeVariation != _shadeVariation)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[ShadeVariation]=@ShadeVariation";
-								SqlHelper.AddWithValue(cmd, "@ShadeVariation", SqlDbType.VarChar, 100, EvalSqlString(false, true, ShadeVariation));
+								SqlHelper.AddWithValue(cmd, "@ShadeVariation", SqlDbType.VarChar, SHADEVARIATION_SIZE, EvalSqlString(false, true, ShadeVariation));
 								pendingWrite = true;
 								first = false;
 							}
 							if (SlipResistance != _slipResistance)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[SlipResistance]=@SlipResistance";
-								SqlHelper.AddWithValue(cmd, "@SlipResistance", SqlDbType.VarChar, 100, EvalSqlString(false, true, SlipResistance));
+								SqlHelper.AddWithValue(cmd, "@SlipResistance", SqlDbType.VarChar, SLIPRESISTANCE_SIZE, EvalSqlString(false, true, SlipResistance));
 								pendingWrite = true;
 								first = false;
 							}
 							if (WallTile != _wallTile)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[WallTile]=@WallTile";
-								SqlHelper.AddWithValue(cmd, "@WallTile", SqlDbType.VarChar, 100, EvalSqlString(false, true, WallTile));
+								SqlHelper.AddWithValue(cmd, "@WallTile", SqlDbType.VarChar, WALLTILE_SIZE, EvalSqlString(false, true, WallTile));
 								pendingWrite = true;
 								first = false;
 							}
 							if (GlossLevel != _glossLevel)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[GlossLevel]=@GlossLevel";
-								SqlHelper.AddWithValue(cmd, "@GlossLevel", SqlDbType.VarChar, 100, EvalSqlString(false, true, GlossLevel));
+								SqlHelper.AddWithValue(cmd, "@GlossLevel", SqlDbType.VarChar, GLOSSLEVEL_SIZE, EvalSqlString(false, true, GlossLevel));
 								pendingWrite = true;
 								first = false;
 							}
 							if (Density != _density)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Density]=@Density";
-								SqlHelper.AddWithValue(cmd, "@Density", SqlDbType.VarChar, 100, EvalSqlString(false, true, Density));
+								SqlHelper.AddWithValue(cmd, "@Density", SqlDbType.VarChar, DENSITY_SIZE, EvalSqlString(false, true, Density));
 								pendingWrite = true;
 								first = false;
 							}
 							if (GreenSelect != _greenSelect)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[GreenSelect]=@GreenSelect";
-								SqlHelper.AddWithValue(cmd, "@GreenSelect", SqlDbType.VarChar, 100, EvalSqlString(false, true, GreenSelect));
+								SqlHelper.AddWithValue(cmd, "@GreenSelect", SqlDbType.VarChar, GREENSELECT_SIZE, EvalSqlString(false, true, GreenSelect));
 								pendingWrite = true;
 								first = false;
 							}
 							if (GradeLevel != _gradeLevel)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[GradeLevel]=@GradeLevel";
-								SqlHelper.AddWithValue(cmd, "@GradeLevel", SqlDbType.VarChar, 100, EvalSqlString(false, true, GradeLevel));
+								SqlHelper.AddWithValue(cmd, "@GradeLevel", SqlDbType.VarChar, GRADELEVEL_SIZE, EvalSqlString(false, true, GradeLevel));
 								pendingWrite = true;
 								first = false;
 							}
 							if (Finish != _finish)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Finish]=@Finish";
-								SqlHelper.AddWithValue(cmd, "@Finish", SqlDbType.VarChar, 100, EvalSqlString(false, true, Finish));
+								SqlHelper.AddWithValue(cmd, "@Finish", SqlDbType.VarChar, FINISH_SIZE, EvalSqlString(false, true, Finish));
 								pendingWrite = true;
 								first = false;
 							}
 							if (HardnessRating != _hardnessRating)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[HardnessRating]=@HardnessRating";
-								SqlHelper.AddWithValue(cmd, "@HardnessRating", SqlDbType.VarChar, 100, EvalSqlString(false, true, HardnessRating));
+								SqlHelper.AddWithValue(cmd, "@HardnessRating", SqlDbType.VarChar, HARDNESSRATING_SIZE, EvalSqlString(false, true, HardnessRating));
 								pendingWrite = true;
 								first = false;
 							}
 							if (Cut != _cut)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Cut]=@Cut";
-								SqlHelper.AddWithValue(cmd, "@Cut", SqlDbType.VarChar, 100, EvalSqlString(false, true, Cut));
+								SqlHelper.AddWithValue(cmd, "@Cut", SqlDbType.VarChar, CUT_SIZE, EvalSqlString(false, true, Cut));
 								pendingWrite = true;
 								first = false;
 							}
 							if (WearLayerThickness != _wearLayerThickness)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[WearLayerThickness]=@WearLayerThickness";
-								SqlHelper.AddWithValue(cmd, "@WearLayerThickness", SqlDbType.VarChar, 100, EvalSqlString(false, true, WearLayerThickness));
+								SqlHelper.AddWithValue(cmd, "@WearLayerThickness", SqlDbType.VarChar, WEARLAYERTHICKNESS_SIZE, EvalSqlString(false, true, WearLayerThickness));
 								pendingWrite = true;
 								first = false;
 							}
 							if (WearLayerType != _wearLayerType)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[WearLayerType]=@WearLayerType";
-								SqlHelper.AddWithValue(cmd, "@WearLayerType", SqlDbType.VarChar, 100, EvalSqlString(false, true, WearLayerType));
+								SqlHelper.AddWithValue(cmd, "@WearLayerType", SqlDbType.VarChar, WEARLAYERTYPE_SIZE, EvalSqlString(false, true, WearLayerType));
 								pendingWrite = true;
 								first = false;
 							}
 							if (AbrasiveWearWarranty != _abrasiveWearWarranty)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[AbrasiveWearWarranty]=@AbrasiveWearWarranty";
-								SqlHelper.AddWithValue(cmd, "@AbrasiveWearWarranty", SqlDbType.VarChar, 100, EvalSqlString(false, true, AbrasiveWearWarranty));
+								SqlHelper.AddWithValue(cmd, "@AbrasiveWearWarranty", SqlDbType.VarChar, ABRASIVEWEARWARRANTY_SIZE, EvalSqlString(false, true, AbrasiveWearWarranty));
 								pendingWrite = true;
 								first = false;
 							}
 							if (FadeWarranty != _fadeWarranty)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[FadeWarranty]=@FadeWarranty";
-								SqlHelper.AddWithValue(cmd, "@FadeWarranty", SqlDbType.VarChar, 100, EvalSqlString(false, true, FadeWarranty));
+								SqlHelper.AddWithValue(cmd, "@FadeWarranty", SqlDbType.VarChar, FADEWARRANTY_SIZE, EvalSqlString(false, true, FadeWarranty));
 								pendingWrite = true;
 								first = false;
 							}
 							if (FinishWarranty != _finishWarranty)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[FinishWarranty]=@FinishWarranty";
-								SqlHelper.AddWithValue(cmd, "@FinishWarranty", SqlDbType.VarChar, 100, EvalSqlString(false, true, FinishWarranty));
+								SqlHelper.AddWithValue(cmd, "@FinishWarranty", SqlDbType.VarChar, FINISHWARRANTY_SIZE, EvalSqlString(false, true, FinishWarranty));
 								pendingWrite = true;
 								first = false;
 							}
 							if (GougeWarranty != _gougeWarranty)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[GougeWarranty]=@GougeWarranty";
-								SqlHelper.AddWithValue(cmd, "@GougeWarranty", SqlDbType.VarChar, 100, EvalSqlString(false, true, GougeWarranty));
+								SqlHelper.AddWithValue(cmd, "@GougeWarranty", SqlDbType.VarChar, GOUGEWARRANTY_SIZE, EvalSqlString(false, true, GougeWarranty));
 								pendingWrite = true;
 								first = false;
 							}
 							if (ManufacturingCommercial != _manufacturingCommercial)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[ManufacturingCommercial]=@ManufacturingCommercial";
-								SqlHelper.AddWithValue(cmd, "@ManufacturingCommercial", SqlDbType.VarChar, 100, EvalSqlString(false, true, ManufacturingCommercial));
+								SqlHelper.AddWithValue(cmd, "@ManufacturingCommercial", SqlDbType.VarChar, MANUFACTURINGCOMMERCIAL_SIZE, EvalSqlString(false, true, ManufacturingCommercial));
 								pendingWrite = true;
 								first = false;
 							}
 							if (ManufacturingDefects != _manufacturingDefects)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[ManufacturingDefects]=@ManufacturingDefects";
-								SqlHelper.AddWithValue(cmd, "@ManufacturingDefects", SqlDbType.VarChar, 100, EvalSqlString(false, true, ManufacturingDefects));
+								SqlHelper.AddWithValue(cmd, "@ManufacturingDefects", SqlDbType.VarChar, MANUFACTURINGDEFECTS_SIZE, EvalSqlString(false, true, ManufacturingDefects));
 								pendingWrite = true;
 								first = false;
 							}
 							if (MildewWarranty != _mildewWarranty)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[MildewWarranty]=@MildewWarranty";
-								SqlHelper.AddWithValue(cmd, "@MildewWarranty", SqlDbType.VarChar, 100, EvalSqlString(false, true, MildewWarranty));
+								SqlHelper.AddWithValue(cmd, "@MildewWarranty", SqlDbType.VarChar, MILDEWWARRANTY_SIZE, EvalSqlString(false, true, MildewWarranty));
 								pendingWrite = true;
 								first = false;
 							}
 							if (MoistureWarranty != _moistureWarranty)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[MoistureWarranty]=@MoistureWarranty";
-								SqlHelper.AddWithValue(cmd, "@MoistureWarranty", SqlDbType.VarChar, 100, EvalSqlString(false, true, MoistureWarranty));
+								SqlHelper.AddWithValue(cmd, "@MoistureWarranty", SqlDbType.VarChar, MOISTUREWARRANTY_SIZE, EvalSqlString(false, true, MoistureWarranty));
 								pendingWrite = true;
 								first = false;
 							}
 							if (OutdoorWarranty != _outdoorWarranty)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[OutdoorWarranty]=@OutdoorWarranty";
-								SqlHelper.AddWithValue(cmd, "@OutdoorWarranty", SqlDbType.VarChar, 100, EvalSqlString(false, true, OutdoorWarranty));
+								SqlHelper.AddWithValue(cmd, "@OutdoorWarranty", SqlDbType.VarChar, OUTDOORWARRANTY_SIZE, EvalSqlString(false, true, OutdoorWarranty));
 								pendingWrite = true;
 								first = false;
 							}
 							if (RefinishingWarranty != _refinishingWarranty)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[RefinishingWarranty]=@RefinishingWarranty";
-								SqlHelper.AddWithValue(cmd, "@RefinishingWarranty", SqlDbType.VarChar, 100, EvalSqlString(false, true, RefinishingWarranty));
+								SqlHelper.AddWithValue(cmd, "@RefinishingWarranty", SqlDbType.VarChar, REFINISHINGWARRANTY_SIZE, EvalSqlString(false, true, RefinishingWarranty));
 								pendingWrite = true;
 								first = false;
 							}
 							if (SatisfactionWarranty != _satisfactionWarranty)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[SatisfactionWarranty]=@SatisfactionWarranty";
-								SqlHelper.AddWithValue(cmd, "@SatisfactionWarranty", SqlDbType.VarChar, 100, EvalSqlString(false, true, SatisfactionWarranty));
+								SqlHelper.AddWithValue(cmd, "@SatisfactionWarranty", SqlDbType.VarChar, SATISFACTIONWARRANTY_SIZE, EvalSqlString(false, true, SatisfactionWarranty));
 								pendingWrite = true;
 								first = false;
 							}
 							if (ScuffingWarranty != _scuffingWarranty)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[ScuffingWarranty]=@ScuffingWarranty";
-								SqlHelper.AddWithValue(cmd, "@ScuffingWarranty", SqlDbType.VarChar, 100, EvalSqlString(false, true, ScuffingWarranty));
+								SqlHelper.AddWithValue(cmd, "@ScuffingWarranty", SqlDbType.VarChar, SCUFFINGWARRANTY_SIZE, EvalSqlString(false, true, ScuffingWarranty));
 								pendingWrite = true;
 								first = false;
 							}
 							if (SoilWarranty != _soilWarranty)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[SoilWarranty]=@SoilWarranty";
-								SqlHelper.AddWithValue(cmd, "@SoilWarranty", SqlDbType.VarChar, 100, EvalSqlString(false, true, SoilWarranty));
+								SqlHelper.AddWithValue(cmd, "@SoilWarranty", SqlDbType.VarChar, SOILWARRANTY_SIZE, EvalSqlString(false, true, SoilWarranty));
 								pendingWrite = true;
 								first = false;
 							}
 							if (StainWarranty != _stainWarranty)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[StainWarranty]=@StainWarranty";
-								SqlHelper.AddWithValue(cmd, "@StainWarranty", SqlDbType.VarChar, 100, EvalSqlString(false, true, StainWarranty));
+								SqlHelper.AddWithValue(cmd, "@StainWarranty", SqlDbType.VarChar, STAINWARRANTY_SIZE, EvalSqlString(false, true, StainWarranty));
 								pendingWrite = true;
 								first = false;
 							}
 							if (StaticWarranty != _staticWarranty)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[StaticWarranty]=@StaticWarranty";
-								SqlHelper.AddWithValue(cmd, "@StaticWarranty", SqlDbType.VarChar, 100, EvalSqlString(false, true, StaticWarranty));
+								SqlHelper.AddWithValue(cmd, "@StaticWarranty", SqlDbType.VarChar, STATICWARRANTY_SIZE, EvalSqlString(false, true, StaticWarranty));
 								pendingWrite = true;
 								first = false;
 							}
 							if (StructureWarranty != _structureWarranty)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[StructureWarranty]=@StructureWarranty";
-								SqlHelper.AddWithValue(cmd, "@StructureWarranty", SqlDbType.VarChar, 100, EvalSqlString(false, true, StructureWarranty));
+								SqlHelper.AddWithValue(cmd, "@StructureWarranty", SqlDbType.VarChar, STRUCTUREWARRANTY_SIZE, EvalSqlString(false, true, StructureWarranty));
 								pendingWrite = true;
 								first = false;
 							}
 							if (TextureCrushWarranty != _textureCrushWarranty)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[TextureCrushWarranty]=@TextureCrushWarranty";
-								SqlHelper.AddWithValue(cmd, "@TextureCrushWarranty", SqlDbType.VarChar, 100, EvalSqlString(false, true, TextureCrushWarranty));
+								SqlHelper.AddWithValue(cmd, "@TextureCrushWarranty", SqlDbType.VarChar, TEXTURECRUSHWARRANTY_SIZE, EvalSqlString(false, true, TextureCrushWarranty));
 								pendingWrite = true;
 								first = false;
 							}
 							if (WearWarranty != _wearWarranty)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[WearWarranty]=@WearWarranty";
-								SqlHelper.AddWithValue(cmd, "@WearWarranty", SqlDbType.VarChar, 100, EvalSqlString(false, true, WearWarranty));
+								SqlHelper.AddWithValue(cmd, "@WearWarranty", SqlDbType.VarChar, WEARWARRANTY_SIZE, EvalSqlString(false, true, WearWarranty));
 								pendingWrite = true;
 								first = false;
 							}
 							if (FootageProgram != _footageProgram)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[FootageProgram]=@FootageProgram";
-								SqlHelper.AddWithValue(cmd, "@FootageProgram", SqlDbType.VarChar, 100, EvalSqlString(false, true, FootageProgram));
+								SqlHelper.AddWithValue(cmd, "@FootageProgram", SqlDbType.VarChar, FOOTAGEPROGRAM_SIZE, EvalSqlString(false, true, FootageProgram));
 								pendingWrite = true;
 								first = false;
 							}
 							if (BaseUnit != _baseUnit)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[BaseUnit]=@BaseUnit";
-								SqlHelper.AddWithValue(cmd, "@BaseUnit", SqlDbType.VarChar, 100, EvalSqlString(false, true, BaseUnit));
+								SqlHelper.AddWithValue(cmd, "@BaseUnit", SqlDbType.VarChar, BASEUNIT_SIZE, EvalSqlString(false, true, BaseUnit));
 								pendingWrite = true;
 								first = false;
 							}
 							if (PriceGroup != _priceGroup)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[PriceGroup]=@PriceGroup";
-								SqlHelper.AddWithValue(cmd, "@PriceGroup", SqlDbType.VarChar, 100, EvalSqlString(false, true, PriceGroup));
+								SqlHelper.AddWithValue(cmd, "@PriceGroup", SqlDbType.VarChar, PRICEGROUP_SIZE, EvalSqlString(false, true, PriceGroup));
 								pendingWrite = true;
 								first = false;
 							}
 							if (BaseStyleName != _baseStyleName)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[BaseStyleName]=@BaseStyleName";
-								SqlHelper.AddWithValue(cmd, "@BaseStyleName", SqlDbType.VarChar, 100, EvalSqlString(false, true, BaseStyleName));
+								SqlHelper.AddWithValue(cmd, "@BaseStyleName", SqlDbType.VarChar, BASESTYLENAME_SIZE, EvalSqlString(false, true, BaseStyleName));
 								pendingWrite = true;
 								first = false;
 							}
 							if (QualityRatingRank != _qualityRatingRank)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[QualityRatingRank]=@QualityRatingRank";
-								SqlHelper.AddWithValue(cmd, "@QualityRatingRank", SqlDbType.VarChar, 100, EvalSqlString(false, true, QualityRatingRank));
+								SqlHelper.AddWithValue(cmd, "@QualityRatingRank", SqlDbType.VarChar, QUALITYRATINGRANK_SIZE, EvalSqlString(false, true, QualityRatingRank));
 								pendingWrite = true;
 								first = false;
 							}
 							if (ManufacturerID != _manufacturerID)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[ManufacturerID]=@ManufacturerID";
-								SqlHelper.AddWithValue(cmd, "@ManufacturerID", SqlDbType.VarChar, 100, EvalSqlString(false, true, ManufacturerID));
+								SqlHelper.AddWithValue(cmd, "@ManufacturerID", SqlDbType.VarChar, MANUFACTURERID_SIZE, EvalSqlString(false, true, ManufacturerID));
 								pendingWrite = true;
 								first = false;
 							}
 							if (fcB2BRollMin != _fcB2BRollMin)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[fcB2BRollMin]=@fcB2BRollMin";
-								SqlHelper.AddWithValue(cmd, "@fcB2BRollMin", SqlDbType.VarChar, 100, EvalSqlString(false, true, fcB2BRollMin));
+								SqlHelper.AddWithValue(cmd, "@fcB2BRollMin", SqlDbType.VarChar, FCB2BROLLMIN_SIZE, EvalSqlString(false, true, fcB2BRollMin));
 								pendingWrite = true;
 								first = false;
 							}
 							if (fcB2BSenderId != _fcB2BSenderId)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[fcB2BSenderId]=@fcB2BSenderId";
-								SqlHelper.AddWithValue(cmd, "@fcB2BSenderId", SqlDbType.VarChar, 100, EvalSqlString(false, true, fcB2BSenderId));
+								SqlHelper.AddWithValue(cmd, "@fcB2BSenderId", SqlDbType.VarChar, FCB2BSENDERID_SIZE, EvalSqlString(false, true, fcB2BSenderId));
 								pendingWrite = true;
 								first = false;
 							}
 							if (fcB2BAccountNumber != _fcB2BAccountNumber)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[fcB2BAccountNumber]=@fcB2BAccountNumber";
-								SqlHelper.AddWithValue(cmd, "@fcB2BAccountNumber", SqlDbType.VarChar, 100, EvalSqlString(false, true, fcB2BAccountNumber));
+								SqlHelper.AddWithValue(cmd, "@fcB2BAccountNumber", SqlDbType.VarChar, FCB2BACCOUNTNUMBER_SIZE, EvalSqlString(false, true, fcB2BAccountNumber));
 								pendingWrite = true;
 								first = false;
 							}
 							if (Supplier != _supplier)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Supplier]=@Supplier";
-								SqlHelper.AddWithValue(cmd, "@Supplier", SqlDbType.VarChar, 100, EvalSqlString(false, true, Supplier));
+								SqlHelper.AddWithValue(cmd, "@Supplier", SqlDbType.VarChar, SUPPLIER_SIZE, EvalSqlString(false, true, Supplier));
 								pendingWrite = true;
 								first = false;
 							}
@@ -1581,7 +1581,7 @@ namespace Zenlavo.Model.Common
 							if (SupplierID != _supplierID)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[SupplierID]=@SupplierID";
-								SqlHelper.AddWithValue(cmd, "@SupplierID", SqlDbType.VarChar, 100, EvalSqlString(false, true, SupplierID));
+								SqlHelper.AddWithValue(cmd, "@SupplierID", SqlDbType.VarChar, SUPPLIERID_SIZE, EvalSqlString(false, true, SupplierID));
 								pendingWrite = true;
 								first = false;
 							}
@@ -1635,105 +1635,105 @@ namespace Zenlavo.Model.Common
 							// each placeholder needs a parameter added below.
 							cmd.CommandText = "INSERT INTO [dbo].[GW_Products] ([InsertDate],[ProductCode],[DivisionName],[DivisionCode],[RevelationStyleNumber],[ProductCategory],[ProductGroup],[ProductSurface],[CCADivStyleName],[CCADivStyleNumber],[CCADivCollectionName],[Manufacturer],[ManufacturerStyleName],[ManufacturerStyleNumber],[ManufacturerCollectionName],[QualityRating],[Unused],[Unused1],[BackingType],[FiberBrand],[FiberCompany],[FiberComposition],[ManufacturingMethod],[StainTreatment],[Yarn],[PileHeight],[Stitches],[FaceWeight],[YarnTwist],[StandardRollLength],[PatternDropCode],[MatchLength],[MatchWidth],[SoftFiber],[FHACertified],[Species],[GaugedUngauged],[MfgDateStopped],[MfgStoppedReason],[CCADivDateStopped],[CCADivStoppedReason],[Click],[Floating],[GlueDown],[NailDown],[Staple],[LockingType],[RecommendedForCounterTops],[RecommendedOutdoors],[AbsorptionScale],[CommerciallyApproved],[Commercial],[CountryOfOrigin],[DPLHPL],[EdgeProfile],[EndProfile],[FloorTile],[PEIRating],[Rectified],[ShadeVariation],[SlipResistance],[WallTile],[GlossLevel],[Density],[GreenSelect],[GradeLevel],[Finish],[HardnessRating],[Cut],[WearLayerThickness],[WearLayerType],[AbrasiveWearWarranty],[FadeWarranty],[FinishWarranty],[GougeWarranty],[ManufacturingCommercial],[ManufacturingDefects],[MildewWarranty],[MoistureWarranty],[OutdoorWarranty],[RefinishingWarranty],[SatisfactionWarranty],[ScuffingWarranty],[SoilWarranty],[StainWarranty],[StaticWarranty],[StructureWarranty],[TextureCrushWarranty],[WearWarranty],[FootageProgram],[BaseUnit],[PriceGroup],[BaseStyleName],[QualityRatingRank],[ManufacturerID],[fcB2BRollMin],[fcB2BSenderId],[fcB2BAccountNumber],[Supplier],[SupplierID]) VALUES (@InsertDate,@ProductCode,@DivisionName,@DivisionCode,@RevelationStyleNumber,@ProductCategory,@ProductGroup,@ProductSurface,@CCADivStyleName,@CCADivStyleNumber,@CCADivCollectionName,@Manufacturer,@ManufacturerStyleName,@ManufacturerStyleNumber,@ManufacturerCollectionName,@QualityRating,@Unused,@Unused1,@BackingType,@FiberBrand,@FiberCompany,@FiberComposition,@ManufacturingMethod,@StainTreatment,@Yarn,@PileHeight,@Stitches,@FaceWeight,@YarnTwist,@StandardRollLength,@PatternDropCode,@MatchLength,@MatchWidth,@SoftFiber,@FHACertified,@Species,@GaugedUngauged,@MfgDateStopped,@MfgStoppedReason,@CCADivDateStopped,@CCADivStoppedReason,@Click,@Floating,@GlueDown,@NailDown,@Staple,@LockingType,@RecommendedForCounterTops,@RecommendedOutdoors,@AbsorptionScale,@CommerciallyApproved,@Commercial,@CountryOfOrigin,@DPLHPL,@EdgeProfile,@EndProfile,@FloorTile,@PEIRating,@Rectified,@ShadeVariation,@SlipResistance,@WallTile,@GlossLevel,@Density,@GreenSelect,@GradeLevel,@Finish,@HardnessRating,@Cut,@WearLayerThickness,@WearLayerType,@AbrasiveWearWarranty,@FadeWarranty,@FinishWarranty,@GougeWarranty,@ManufacturingCommercial,@ManufacturingDefects,@MildewWarranty,@MoistureWarranty,@OutdoorWarranty,@RefinishingWarranty,@SatisfactionWarranty,@ScuffingWarranty,@SoilWarranty,@StainWarranty,@StaticWarranty,@StructureWarranty,@TextureCrushWarranty,@WearWarranty,@FootageProgram,@BaseUnit,@PriceGroup,@BaseStyleName,@QualityRatingRank,@ManufacturerID,@fcB2BRollMin,@fcB2BSenderId,@fcB2BAccountNumber,@Supplier,@SupplierID)";
 							SqlHelper.AddWithValue(cmd, "@InsertDate", InsertDate);
-							SqlHelper.AddWithValue(cmd, "@ProductCode", SqlDbType.VarChar, 3, EvalSqlString(false, true, ProductCode));
-							SqlHelper.AddWithValue(cmd, "@DivisionName", SqlDbType.VarChar, 100, EvalSqlString(false, true, DivisionName));
-							SqlHelper.AddWithValue(cmd, "@DivisionCode", SqlDbType.VarChar, 100, EvalSqlString(false, true, DivisionCode));
-							SqlHelper.AddWithValue(cmd, "@RevelationStyleNumber", SqlDbType.VarChar, 100, EvalSqlString(false, true, RevelationStyleNumber));
-							SqlHelper.AddWithValue(cmd, "@ProductCategory", SqlDbType.VarChar, 100, EvalSqlString(false, true, ProductCategory));
-							SqlHelper.AddWithValue(cmd, "@ProductGroup", SqlDbType.VarChar, 100, EvalSqlString(false, true, ProductGroup));
-							SqlHelper.AddWithValue(cmd, "@ProductSurface", SqlDbType.VarChar, 100, EvalSqlString(false, true, ProductSurface));
-							SqlHelper.AddWithValue(cmd, "@CCADivStyleName", SqlDbType.VarChar, 100, EvalSqlString(false, true, CCADivStyleName));
-							SqlHelper.AddWithValue(cmd, "@CCADivStyleNumber", SqlDbType.VarChar, 100, EvalSqlString(false, true, CCADivStyleNumber));
-							SqlHelper.AddWithValue(cmd, "@CCADivCollectionName", SqlDbType.VarChar, 100, EvalSqlString(false, true, CCADivCollectionName));
-							SqlHelper.AddWithValue(cmd, "@Manufacturer", SqlDbType.VarChar, 100, EvalSqlString(false, true, Manufacturer));
-							SqlHelper.AddWithValue(cmd, "@ManufacturerStyleName", SqlDbType.VarChar, 100, EvalSqlString(false, true, ManufacturerStyleName));
-							SqlHelper.AddWithValue(cmd, "@ManufacturerStyleNumber", SqlDbType.VarChar, 100, EvalSqlString(false, true, ManufacturerStyleNumber));
-							SqlHelper.AddWithValue(cmd, "@ManufacturerCollectionName", SqlDbType.VarChar, 100, EvalSqlString(false, true, ManufacturerCollectionName));
-							SqlHelper.AddWithValue(cmd, "@QualityRating", SqlDbType.VarChar, 100, EvalSqlString(false, true, QualityRating));
-							SqlHelper.AddWithValue(cmd, "@Unused", SqlDbType.VarChar, 100, EvalSqlString(false, true, Unused));
-							SqlHelper.AddWithValue(cmd, "@Unused1", SqlDbType.VarChar, 100, EvalSqlString(false, true, Unused1));
-							SqlHelper.AddWithValue(cmd, "@BackingType", SqlDbType.VarChar, 100, EvalSqlString(false, true, BackingType));
-							SqlHelper.AddWithValue(cmd, "@FiberBrand", SqlDbType.VarChar, 100, EvalSqlString(false, true, FiberBrand));
-							SqlHelper.AddWithValue(cmd, "@FiberCompany", SqlDbType.VarChar, 100, EvalSqlString(false, true, FiberCompany));
-							SqlHelper.AddWithValue(cmd, "@FiberComposition", SqlDbType.VarChar, 100, EvalSqlString(false, true, FiberComposition));
-							SqlHelper.AddWithValue(cmd, "@ManufacturingMethod", SqlDbType.VarChar, 100, EvalSqlString(false, true, ManufacturingMethod));
-							SqlHelper.AddWithValue(cmd, "@StainTreatment", SqlDbType.VarChar, 100, EvalSqlString(false, true, StainTreatment));
-							SqlHelper.AddWithValue(cmd, "@Yarn", SqlDbType.VarChar, 100, EvalSqlString(false, true, Yarn));
-							SqlHelper.AddWithValue(cmd, "@PileHeight", SqlDbType.VarChar, 100, EvalSqlString(false, true, PileHeight));
-							SqlHelper.AddWithValue(cmd, "@Stitches", SqlDbType.VarChar, 100, EvalSqlString(false, true, Stitches));
-							SqlHelper.AddWithValue(cmd, "@FaceWeight", SqlDbType.VarChar, 100, EvalSqlString(false, true, FaceWeight));
-							SqlHelper.AddWithValue(cmd, "@YarnTwist", SqlDbType.VarChar, 100, EvalSqlString(false, true, YarnTwist));
-							SqlHelper.AddWithValue(cmd, "@StandardRollLength", SqlDbType.VarChar, 100, EvalSqlString(false, true, StandardRollLength));
-							SqlHelper.AddWithValue(cmd, "@PatternDropCode", SqlDbType.VarChar, 100, EvalSqlString(false, true, PatternDropCode));
-							SqlHelper.AddWithValue(cmd, "@MatchLength", SqlDbType.VarChar, 100, EvalSqlString(false, true, MatchLength));
-							SqlHelper.AddWithValue(cmd, "@MatchWidth", SqlDbType.VarChar, 100, EvalSqlString(false, true, MatchWidth));
-							SqlHelper.AddWithValue(cmd, "@SoftFiber", SqlDbType.VarChar, 100, EvalSqlString(false, true, SoftFiber));
-							SqlHelper.AddWithValue(cmd, "@FHACertified", SqlDbType.VarChar, 100, EvalSqlString(false, true, FHACertified));
-							SqlHelper.AddWithValue(cmd, "@Species", SqlDbType.VarChar, 100, EvalSqlString(false, true, Species));
-							SqlHelper.AddWithValue(cmd, "@GaugedUngauged", SqlDbType.VarChar, 100, EvalSqlString(false, true, GaugedUngauged));
+							SqlHelper.AddWithValue(cmd, "@ProductCode", SqlDbType.VarChar, PRODUCTCODE_SIZE, EvalSqlString(false, true, ProductCode));
+							SqlHelper.AddWithValue(cmd, "@DivisionName", SqlDbType.VarChar, DIVISIONNAME_SIZE, EvalSqlString(false, true, DivisionName));
+							SqlHelper.AddWithValue(cmd, "@DivisionCode", SqlDbType.VarChar, DIVISIONCODE_SIZE, EvalSqlString(false, true, DivisionCode));
+							SqlHelper.AddWithValue(cmd, "@RevelationStyleNumber", SqlDbType.VarChar, REVELATIONSTYLENUMBER_SIZE, EvalSqlString(false, true, RevelationStyleNumber));
+							SqlHelper.AddWithValue(cmd, "@ProductCategory", SqlDbType.VarChar, PRODUCTCATEGORY_SIZE, EvalSqlString(false, true, ProductCategory));
+							SqlHelper.AddWithValue(cmd, "@ProductGroup", SqlDbType.VarChar, PRODUCTGROUP_SIZE, EvalSqlString(false, true, ProductGroup));
+							SqlHelper.AddWithValue(cmd, "@ProductSurface", SqlDbType.VarChar, PRODUCTSURFACE_SIZE, EvalSqlString(false, true, ProductSurface));
+							SqlHelper.AddWithValue(cmd, "@CCADivStyleName", SqlDbType.VarChar, CCADIVSTYLENAME_SIZE, EvalSqlString(false, true, CCADivStyleName));
+							SqlHelper.AddWithValue(cmd, "@CCADivStyleNumber", SqlDbType.VarChar, CCADIVSTYLENUMBER_SIZE, EvalSqlString(false, true, CCADivStyleNumber));
+							SqlHelper.AddWithValue(cmd, "@CCADivCollectionName", SqlDbType.VarChar, CCADIVCOLLECTIONNAME_SIZE, EvalSqlString(false, true, CCADivCollectionName));
+							SqlHelper.AddWithValue(cmd, "@Manufacturer", SqlDbType.VarChar, MANUFACTURER_SIZE, EvalSqlString(false, true, Manufacturer));
+							SqlHelper.AddWithValue(cmd, "@ManufacturerStyleName", SqlDbType.VarChar, MANUFACTURERSTYLENAME_SIZE, EvalSqlString(false, true, ManufacturerStyleName));
+							SqlHelper.AddWithValue(cmd, "@ManufacturerStyleNumber", SqlDbType.VarChar, MANUFACTURERSTYLENUMBER_SIZE, EvalSqlString(false, true, ManufacturerStyleNumber));
+							SqlHelper.AddWithValue(cmd, "@ManufacturerCollectionName", SqlDbType.VarChar, MANUFACTURERCOLLECTIONNAME_SIZE, EvalSqlString(false, true, ManufacturerCollectionName));
+							SqlHelper.AddWithValue(cmd, "@QualityRating", SqlDbType.VarChar, QUALITYRATING_SIZE, EvalSqlString(false, true, QualityRating));
+							SqlHelper.AddWithValue(cmd, "@Unused", SqlDbType.VarChar, UNUSED_SIZE, EvalSqlString(false, true, Unused));
+							SqlHelper.AddWithValue(cmd, "@Unused1", SqlDbType.VarChar, UNUSED1_SIZE, EvalSqlString(false, true, Unused1));
+							SqlHelper.AddWithValue(cmd, "@BackingType", SqlDbType.VarChar, BACKINGTYPE_SIZE, EvalSqlString(false, true, BackingType));
+							SqlHelper.AddWithValue(cmd, "@FiberBrand", SqlDbType.VarChar, FIBERBRAND_SIZE, EvalSqlString(false, true, FiberBrand));
+							SqlHelper.AddWithValue(cmd, "@FiberCompany", SqlDbType.VarChar, FIBERCOMPANY_SIZE, EvalSqlString(false, true, FiberCompany));
+							SqlHelper.AddWithValue(cmd, "@FiberComposition", SqlDbType.VarChar, FIBERCOMPOSITION_SIZE, EvalSqlString(false, true, FiberComposition));
+							SqlHelper.AddWithValue(cmd, "@ManufacturingMethod", SqlDbType.VarChar, MANUFACTURINGMETHOD_SIZE, EvalSqlString(false, true, ManufacturingMethod));
+							SqlHelper.AddWithValue(cmd, "@StainTreatment", SqlDbType.VarChar, STAINTREATMENT_SIZE, EvalSqlString(false, true, StainTreatment));
+							SqlHelper.AddWithValue(cmd, "@Yarn", SqlDbType.VarChar, YARN_SIZE, EvalSqlString(false, true, Yarn));
+							SqlHelper.AddWithValue(cmd, "@PileHeight", SqlDbType.VarChar, PILEHEIGHT_SIZE, EvalSqlString(false, true, PileHeight));
+							SqlHelper.AddWithValue(cmd, "@Stitches", SqlDbType.VarChar, STITCHES_SIZE, EvalSqlString(false, true, Stitches));
+							SqlHelper.AddWithValue(cmd, "@FaceWeight", SqlDbType.VarChar, FACEWEIGHT_SIZE, EvalSqlString(false, true, FaceWeight));
+							SqlHelper.AddWithValue(cmd, "@YarnTwist", SqlDbType.VarChar, YARNTWIST_SIZE, EvalSqlString(false, true, YarnTwist));
+							SqlHelper.AddWithValue(cmd, "@StandardRollLength", SqlDbType.VarChar, STANDARDROLLLENGTH_SIZE, EvalSqlString(false, true, StandardRollLength));
+							SqlHelper.AddWithValue(cmd, "@PatternDropCode", SqlDbType.VarChar, PATTERNDROPCODE_SIZE, EvalSqlString(false, true, PatternDropCode));
+							SqlHelper.AddWithValue(cmd, "@MatchLength", SqlDbType.VarChar, MATCHLENGTH_SIZE, EvalSqlString(false, true, MatchLength));
+							SqlHelper.AddWithValue(cmd, "@MatchWidth", SqlDbType.VarChar, MATCHWIDTH_SIZE, EvalSqlString(false, true, MatchWidth));
+							SqlHelper.AddWithValue(cmd, "@SoftFiber", SqlDbType.VarChar, SOFTFIBER_SIZE, EvalSqlString(false, true, SoftFiber));
+							SqlHelper.AddWithValue(cmd, "@FHACertified", SqlDbType.VarChar, FHACERTIFIED_SIZE, EvalSqlString(false, true, FHACertified));
+							SqlHelper.AddWithValue(cmd, "@Species", SqlDbType.VarChar, SPECIES_SIZE, EvalSqlString(false, true, Species));
+							SqlHelper.AddWithValue(cmd, "@GaugedUngauged", SqlDbType.VarChar, GAUGEDUNGAUGED_SIZE, EvalSqlString(false, true, GaugedUngauged));
 							SqlHelper.AddWithValue(cmd, "@MfgDateStopped", MfgDateStopped);
-							SqlHelper.AddWithValue(cmd, "@MfgStoppedReason", SqlDbType.VarChar, 100, EvalSqlString(false, true, MfgStoppedReason));
+							SqlHelper.AddWithValue(cmd, "@MfgStoppedReason", SqlDbType.VarChar, MFGSTOPPEDREASON_SIZE, EvalSqlString(false, true, MfgStoppedReason));
 							SqlHelper.AddWithValue(cmd, "@CCADivDateStopped", CCADivDateStopped);
-							SqlHelper.AddWithValue(cmd, "@CCADivStoppedReason", SqlDbType.VarChar, 100, EvalSqlString(false, true, CCADivStoppedReason));
-							SqlHelper.AddWithValue(cmd, "@Click", SqlDbType.VarChar, 100, EvalSqlString(false, true, Click));
-							SqlHelper.AddWithValue(cmd, "@Floating", SqlDbType.VarChar, 100, EvalSqlString(false, true, Floating));
-							SqlHelper.AddWithValue(cmd, "@GlueDown", SqlDbType.VarChar, 100, EvalSqlString(false, true, GlueDown));
-							SqlHelper.AddWithValue(cmd, "@NailDown", SqlDbType.VarChar, 100, EvalSqlString(false, true, NailDown));
-							SqlHelper.AddWithValue(cmd, "@Staple", SqlDbType.VarChar, 100, EvalSqlString(false, true, Staple));
-							SqlHelper.AddWithValue(cmd, "@LockingType", SqlDbType.VarChar, 100, EvalSqlString(false, true, LockingType));
-							SqlHelper.AddWithValue(cmd, "@RecommendedForCounterTops", SqlDbType.VarChar, 100, EvalSqlString(false, true, RecommendedForCounterTops));
-							SqlHelper.AddWithValue(cmd, "@RecommendedOutdoors", SqlDbType.VarChar, 100, EvalSqlString(false, true, RecommendedOutdoors));
-							SqlHelper.AddWithValue(cmd, "@AbsorptionScale", SqlDbType.VarChar, 100, EvalSqlString(false, true, AbsorptionScale));
-							SqlHelper.AddWithValue(cmd, "@CommerciallyApproved", SqlDbType.VarChar, 100, EvalSqlString(false, true, CommerciallyApproved));
-							SqlHelper.AddWithValue(cmd, "@Commercial", SqlDbType.VarChar, 100, EvalSqlString(false, true, Commercial));
-							SqlHelper.AddWithValue(cmd, "@CountryOfOrigin", SqlDbType.VarChar, 100, EvalSqlString(false, true, CountryOfOrigin));
-							SqlHelper.AddWithValue(cmd, "@DPLHPL", SqlDbType.VarChar, 100, EvalSqlString(false, true, DPLHPL));
-							SqlHelper.AddWithValue(cmd, "@EdgeProfile", SqlDbType.VarChar, 100, EvalSqlString(false, true, EdgeProfile));
-							SqlHelper.AddWithValue(cmd, "@EndProfile", SqlDbType.VarChar, 100, EvalSqlString(false, true, EndProfile));
-							SqlHelper.AddWithValue(cmd, "@FloorTile", SqlDbType.VarChar, 100, EvalSqlString(false, true, FloorTile));
-							SqlHelper.AddWithValue(cmd, "@PEIRating", SqlDbType.VarChar, 100, EvalSqlString(false, true, PEIRating));
-							SqlHelper.AddWithValue(cmd, "@Rectified", SqlDbType.VarChar, 100, EvalSqlString(false, true, Rectified));
-							SqlHelper.AddWithValue(cmd, "@ShadeVariation", SqlDbType.VarChar, 100, EvalSqlString(false, true, ShadeVariation));
-							SqlHelper.AddWithValue(cmd, "@SlipResistance", SqlDbType.VarChar, 100, EvalSqlString(false, true, SlipResistance));
-							SqlHelper.AddWithValue(cmd, "@WallTile", SqlDbType.VarChar, 100, EvalSqlString(false, true, WallTile));
-							SqlHelper.AddWithValue(cmd, "@GlossLevel", SqlDbType.VarChar, 100, EvalSqlString(false, true, GlossLevel));
-							SqlHelper.AddWithValue(cmd, "@Density", SqlDbType.VarChar, 100, EvalSqlString(false, true, Density));
-							SqlHelper.AddWithValue(cmd, "@GreenSelect", SqlDbType.VarChar, 100, EvalSqlString(false, true, GreenSelect));
-							SqlHelper.AddWithValue(cmd, "@GradeLevel", SqlDbType.VarChar, 100, EvalSqlString(false, true, GradeLevel));
-							SqlHelper.AddWithValue(cmd, "@Finish", SqlDbType.VarChar, 100, EvalSqlString(false, true, Finish));
-							SqlHelper.AddWithValue(cmd, "@HardnessRating", SqlDbType.VarChar, 100, EvalSqlString(false, true, HardnessRating));
-							SqlHelper.AddWithValue(cmd, "@Cut", SqlDbType.VarChar, 100, EvalSqlString(false, true, Cut));
-							SqlHelper.AddWithValue(cmd, "@WearLayerThickness", SqlDbType.VarChar, 100, EvalSqlString(false, true, WearLayerThickness));
-							SqlHelper.AddWithValue(cmd, "@WearLayerType", SqlDbType.VarChar, 100, EvalSqlString(false, true, WearLayerType));
-							SqlHelper.AddWithValue(cmd, "@AbrasiveWearWarranty", SqlDbType.VarChar, 100, EvalSqlString(false, true, AbrasiveWearWarranty));
-							SqlHelper.AddWithValue(cmd, "@FadeWarranty", SqlDbType.VarChar, 100, EvalSqlString(false, true, FadeWarranty));
-							SqlHelper.AddWithValue(cmd, "@FinishWarranty", SqlDbType.VarChar, 100, EvalSqlString(false, true, FinishWarranty));
-							SqlHelper.AddWithValue(cmd, "@GougeWarranty", SqlDbType.VarChar, 100, EvalSqlString(false, true, GougeWarranty));
-							SqlHelper.AddWithValue(cmd, "@ManufacturingCommercial", SqlDbType.VarChar, 100, EvalSqlString(false, true, ManufacturingCommercial));
-							SqlHelper.AddWithValue(cmd, "@ManufacturingDefects", SqlDbType.VarChar, 100, EvalSqlString(false, true, ManufacturingDefects));
-							SqlHelper.AddWithValue(cmd, "@MildewWarranty", SqlDbType.VarChar, 100, EvalSqlString(false, true, MildewWarranty));
-							SqlHelper.AddWithValue(cmd, "@MoistureWarranty", SqlDbType.VarChar, 100, EvalSqlString(false, true, MoistureWarranty));
-							SqlHelper.AddWithValue(cmd, "@OutdoorWarranty", SqlDbType.VarChar, 100, EvalSqlString(false, true, OutdoorWarranty));
-							SqlHelper.AddWithValue(cmd, "@RefinishingWarranty", SqlDbType.VarChar, 100, EvalSqlString(false, true, RefinishingWarranty));
-							SqlHelper.AddWithValue(cmd, "@SatisfactionWarranty", SqlDbType.VarChar, 100, EvalSqlString(false, true, SatisfactionWarranty));
-							SqlHelper.AddWithValue(cmd, "@ScuffingWarranty", SqlDbType.VarChar, 100, EvalSqlString(false, true, ScuffingWarranty));
-							SqlHelper.AddWithValue(cmd, "@SoilWarranty", SqlDbType.VarChar, 100, EvalSqlString(false, true, SoilWarranty));
-							SqlHelper.AddWithValue(cmd, "@StainWarranty", SqlDbType.VarChar, 100, EvalSqlString(false, true, StainWarranty));
-							SqlHelper.AddWithValue(cmd, "@StaticWarranty", SqlDbType.VarChar, 100, EvalSqlString(false, true, StaticWarranty));
-							SqlHelper.AddWithValue(cmd, "@StructureWarranty", SqlDbType.VarChar, 100, EvalSqlString(false, true, StructureWarranty));
-							SqlHelper.AddWithValue(cmd, "@TextureCrushWarranty", SqlDbType.VarChar, 100, EvalSqlString(false, true, TextureCrushWarranty));
-							SqlHelper.AddWithValue(cmd, "@WearWarranty", SqlDbType.VarChar, 100, EvalSqlString(false, true, WearWarranty));
-							SqlHelper.AddWithValue(cmd, "@FootageProgram", SqlDbType.VarChar, 100, EvalSqlString(false, true, FootageProgram));
-							SqlHelper.AddWithValue(cmd, "@BaseUnit", SqlDbType.VarChar, 100, EvalSqlString(false, true, BaseUnit));
-							SqlHelper.AddWithValue(cmd, "@PriceGroup", SqlDbType.VarChar, 100, EvalSqlString(false, true, PriceGroup));
-							SqlHelper.AddWithValue(cmd, "@BaseStyleName", SqlDbType.VarChar, 100, EvalSqlString(false, true, BaseStyleName));
-							SqlHelper.AddWithValue(cmd, "@QualityRatingRank", SqlDbType.VarChar, 100, EvalSqlString(false, true, QualityRatingRank));
-							SqlHelper.AddWithValue(cmd, "@ManufacturerID", SqlDbType.VarChar, 100, EvalSqlString(false, true, ManufacturerID));
-							SqlHelper.AddWithValue(cmd, "@fcB2BRollMin", SqlDbType.VarChar, 100, EvalSqlString(false, true, fcB2BRollMin));
-							SqlHelper.AddWithValue(cmd, "@fcB2BSenderId", SqlDbType.VarChar, 100, EvalSqlString(false, true, fcB2BSenderId));
-							SqlHelper.AddWithValue(cmd, "@fcB2BAccountNumber", SqlDbType.VarChar, 100, EvalSqlString(false, true, fcB2BAccountNumber));
-							SqlHelper.AddWithValue(cmd, "@Supplier", SqlDbType.VarChar, 100, EvalSqlString(false, true, Supplier));
-							SqlHelper.AddWithValue(cmd, "@SupplierID", SqlDbType.VarChar, 100, EvalSqlString(false, true, SupplierID));
+							SqlHelper.AddWithValue(cmd, "@CCADivStoppedReason", SqlDbType.VarChar, CCADIVSTOPPEDREASON_SIZE, EvalSqlString(false, true, CCADivStoppedReason));
+							SqlHelper.AddWithValue(cmd, "@Click", SqlDbType.VarChar, CLICK_SIZE, EvalSqlString(false, true, Click));
+							SqlHelper.AddWithValue(cmd, "@Floating", SqlDbType.VarChar, FLOATING_SIZE, EvalSqlString(false, true, Floating));
+							SqlHelper.AddWithValue(cmd, "@GlueDown", SqlDbType.VarChar, GLUEDOWN_SIZE, EvalSqlString(false, true, GlueDown));
+							SqlHelper.AddWithValue(cmd, "@NailDown", SqlDbType.VarChar, NAILDOWN_SIZE, EvalSqlString(false, true, NailDown));
+							SqlHelper.AddWithValue(cmd, "@Staple", SqlDbType.VarChar, STAPLE_SIZE, EvalSqlString(false, true, Staple));
+							SqlHelper.AddWithValue(cmd, "@LockingType", SqlDbType.VarChar, LOCKINGTYPE_SIZE, EvalSqlString(false, true, LockingType));
+							SqlHelper.AddWithValue(cmd, "@RecommendedForCounterTops", SqlDbType.VarChar, RECOMMENDEDFORCOUNTERTOPS_SIZE, EvalSqlString(false, true, RecommendedForCounterTops));
+							SqlHelper.AddWithValue(cmd, "@RecommendedOutdoors", SqlDbType.VarChar, RECOMMENDEDOUTDOORS_SIZE, EvalSqlString(false, true, RecommendedOutdoors));
+							SqlHelper.AddWithValue(cmd, "@AbsorptionScale", SqlDbType.VarChar, ABSORPTIONSCALE_SIZE, EvalSqlString(false, true, AbsorptionScale));
+							SqlHelper.AddWithValue(cmd, "@CommerciallyApproved", SqlDbType.VarChar, COMMERCIALLYAPPROVED_SIZE, EvalSqlString(false, true, CommerciallyApproved));
+							SqlHelper.AddWithValue(cmd, "@Commercial", SqlDbType.VarChar, COMMERCIAL_SIZE, EvalSqlString(false, true, Commercial));
+							SqlHelper.AddWithValue(cmd, "@CountryOfOrigin", SqlDbType.VarChar, COUNTRYOFORIGIN_SIZE, EvalSqlString(false, true, CountryOfOrigin));
+							SqlHelper.AddWithValue(cmd, "@DPLHPL", SqlDbType.VarChar, DPLHPL_SIZE, EvalSqlString(false, true, DPLHPL));
+							SqlHelper.AddWithValue(cmd, "@EdgeProfile", SqlDbType.VarChar, EDGEPROFILE_SIZE, EvalSqlString(false, true, EdgeProfile));
+							SqlHelper.AddWithValue(cmd, "@EndProfile", SqlDbType.VarChar, ENDPROFILE_SIZE, EvalSqlString(false, true, EndProfile));
+							SqlHelper.AddWithValue(cmd, "@FloorTile", SqlDbType.VarChar, FLOORTILE_SIZE, EvalSqlString(false, true, FloorTile));
+							SqlHelper.AddWithValue(cmd, "@PEIRating", SqlDbType.VarChar, PEIRATING_SIZE, EvalSqlString(false, true, PEIRating));
+							SqlHelper.AddWithValue(cmd, "@Rectified", SqlDbType.VarChar, RECTIFIED_SIZE, EvalSqlString(false, true, Rectified));
+							SqlHelper.AddWithValue(cmd, "@ShadeVariation", SqlDbType.VarChar, SHADEVARIATION_SIZE, EvalSqlString(false, true, ShadeVariation));
+							SqlHelper.AddWithValue(cmd, "@SlipResistance", SqlDbType.VarChar, SLIPRESISTANCE_SIZE, EvalSqlString(false, true, SlipResistance));
+							SqlHelper.AddWithValue(cmd, "@WallTile", SqlDbType.VarChar, WALLTILE_SIZE, EvalSqlString(false, true, WallTile));
+							SqlHelper.AddWithValue(cmd, "@GlossLevel", SqlDbType.VarChar, GLOSSLEVEL_SIZE, EvalSqlString(false, true, GlossLevel));
+							SqlHelper.AddWithValue(cmd, "@Density", SqlDbType.VarChar, DENSITY_SIZE, EvalSqlString(false, true, Density));
+							SqlHelper.AddWithValue(cmd, "@GreenSelect", SqlDbType.VarChar, GREENSELECT_SIZE, EvalSqlString(false, true, GreenSelect));
+							SqlHelper.AddWithValue(cmd, "@GradeLevel", SqlDbType.VarChar, GRADELEVEL_SIZE, EvalSqlString(false, true, GradeLevel));
+							SqlHelper.AddWithValue(cmd, "@Finish", SqlDbType.VarChar, FINISH_SIZE, EvalSqlString(false, true, Finish));
+							SqlHelper.AddWithValue(cmd, "@HardnessRating", SqlDbType.VarChar, HARDNESSRATING_SIZE, EvalSqlString(false, true, HardnessRating));
+							SqlHelper.AddWithValue(cmd, "@Cut", SqlDbType.VarChar, CUT_SIZE, EvalSqlString(false, true, Cut));
+							SqlHelper.AddWithValue(cmd, "@WearLayerThickness", SqlDbType.VarChar, WEARLAYERTHICKNESS_SIZE, EvalSqlString(false, true, WearLayerThickness));
+							SqlHelper.AddWithValue(cmd, "@WearLayerType", SqlDbType.VarChar, WEARLAYERTYPE_SIZE, EvalSqlString(false, true, WearLayerType));
+							SqlHelper.AddWithValue(cmd, "@AbrasiveWearWarranty", SqlDbType.VarChar, ABRASIVEWEARWARRANTY_SIZE, EvalSqlString(false, true, AbrasiveWearWarranty));
+							SqlHelper.AddWithValue(cmd, "@FadeWarranty", SqlDbType.VarChar, FADEWARRANTY_SIZE, EvalSqlString(false, true, FadeWarranty));
+							SqlHelper.AddWithValue(cmd, "@FinishWarranty", SqlDbType.VarChar, FINISHWARRANTY_SIZE, EvalSqlString(false, true, FinishWarranty));
+							SqlHelper.AddWithValue(cmd, "@GougeWarranty", SqlDbType.VarChar, GOUGEWARRANTY_SIZE, EvalSqlString(false, true, GougeWarranty));
+							SqlHelper.AddWithValue(cmd, "@ManufacturingCommercial", SqlDbType.VarChar, MANUFACTURINGCOMMERCIAL_SIZE, EvalSqlString(false, true, ManufacturingCommercial));
+							SqlHelper.AddWithValue(cmd, "@ManufacturingDefects", SqlDbType.VarChar, MANUFACTURINGDEFECTS_SIZE, EvalSqlString(false, true, ManufacturingDefects));
+							SqlHelper.AddWithValue(cmd, "@MildewWarranty", SqlDbType.VarChar, MILDEWWARRANTY_SIZE, EvalSqlString(false, true, MildewWarranty));
+							SqlHelper.AddWithValue(cmd, "@MoistureWarranty", SqlDbType.VarChar, MOISTUREWARRANTY_SIZE, EvalSqlString(false, true, MoistureWarranty));
+							SqlHelper.AddWithValue(cmd, "@OutdoorWarranty", SqlDbType.VarChar, OUTDOORWARRANTY_SIZE, EvalSqlString(false, true, OutdoorWarranty));
+							SqlHelper.AddWithValue(cmd, "@RefinishingWarranty", SqlDbType.VarChar, REFINISHINGWARRANTY_SIZE, EvalSqlString(false, true, RefinishingWarranty));
+							SqlHelper.AddWithValue(cmd, "@SatisfactionWarranty", SqlDbType.VarChar, SATISFACTIONWARRANTY_SIZE, EvalSqlString(false, true, SatisfactionWarranty));
+							SqlHelper.AddWithValue(cmd, "@ScuffingWarranty", SqlDbType.VarChar, SCUFFINGWARRANTY_SIZE, EvalSqlString(false, true, ScuffingWarranty));
+							SqlHelper.AddWithValue(cmd, "@SoilWarranty", SqlDbType.VarChar, SOILWARRANTY_SIZE, EvalSqlString(false, true, SoilWarranty));
+							SqlHelper.AddWithValue(cmd, "@StainWarranty", SqlDbType.VarChar, STAINWARRANTY_SIZE, EvalSqlString(false, true, StainWarranty));
+							SqlHelper.AddWithValue(cmd, "@StaticWarranty", SqlDbType.VarChar, STATICWARRANTY_SIZE, EvalSqlString(false, true, StaticWarranty));
+							SqlHelper.AddWithValue(cmd, "@StructureWarranty", SqlDbType.VarChar, STRUCTUREWARRANTY_SIZE, EvalSqlString(false, true, StructureWarranty));
+							SqlHelper.AddWithValue(cmd, "@TextureCrushWarranty", SqlDbType.VarChar, TEXTURECRUSHWARRANTY_SIZE, EvalSqlString(false, true, TextureCrushWarranty));
+							SqlHelper.AddWithValue(cmd, "@WearWarranty", SqlDbType.VarChar, WEARWARRANTY_SIZE, EvalSqlString(false, true, WearWarranty));
+							SqlHelper.AddWithValue(cmd, "@FootageProgram", SqlDbType.VarChar, FOOTAGEPROGRAM_SIZE, EvalSqlString(false, true, FootageProgram));
+							SqlHelper.AddWithValue(cmd, "@BaseUnit", SqlDbType.VarChar, BASEUNIT_SIZE, EvalSqlString(false, true, BaseUnit));
+							SqlHelper.AddWithValue(cmd, "@PriceGroup", SqlDbType.VarChar, PRICEGROUP_SIZE, EvalSqlString(false, true, PriceGroup));
+							SqlHelper.AddWithValue(cmd, "@BaseStyleName", SqlDbType.VarChar, BASESTYLENAME_SIZE, EvalSqlString(false, true, BaseStyleName));
+							SqlHelper.AddWithValue(cmd, "@QualityRatingRank", SqlDbType.VarChar, QUALITYRATINGRANK_SIZE, EvalSqlString(false, true, QualityRatingRank));
+							SqlHelper.AddWithValue(cmd, "@ManufacturerID", SqlDbType.VarChar, MANUFACTURERID_SIZE, EvalSqlString(false, true, ManufacturerID));
+							SqlHelper.AddWithValue(cmd, "@fcB2BRollMin", SqlDbType.VarChar, FCB2BROLLMIN_SIZE, EvalSqlString(false, true, fcB2BRollMin));
+							SqlHelper.AddWithValue(cmd, "@fcB2BSenderId", SqlDbType.VarChar, FCB2BSENDERID_SIZE, EvalSqlString(false, true, fcB2BSenderId));
+							SqlHelper.AddWithValue(cmd, "@fcB2BAccountNumber", SqlDbType.VarChar, FCB2BACCOUNTNUMBER_SIZE, EvalSqlString(false, true, fcB2BAccountNumber));
+							SqlHelper.AddWithValue(cmd, "@Supplier", SqlDbType.VarChar, SUPPLIER_SIZE, EvalSqlString(false, true, Supplier));
+							SqlHelper.AddWithValue(cmd, "@SupplierID", SqlDbType.VarChar, SUPPLIERID_SIZE, EvalSqlString(false, true, SupplierID));
 							// Returns the new identity value. Until it succeeds, SeqNum stays 0
 							// and the record still counts as not in the database.
 							SqlResponse sqlResponse = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);

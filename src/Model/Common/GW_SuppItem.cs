@@ -238,42 +238,42 @@ namespace Zenlavo.Model.Common {
                                 cmd.CommandText += (firstParam ? "" : ",") + "[RevelationStyleNumber]=@RevelationStyleNumber";
                                 // The length 100 matches the matching *_SIZE constant for this
                                 // column.
-                                SqlHelper.AddWithValue(cmd, "@RevelationStyleNumber", SqlDbType.VarChar, 100, EvalSqlString(false, true, RevelationStyleNumber));
+                                SqlHelper.AddWithValue(cmd, "@RevelationStyleNumber", SqlDbType.VarChar, REVELATIONSTYLENUMBER_SIZE, EvalSqlString(false, true, RevelationStyleNumber));
                                 changeDetected = true;
                                 firstParam = false;
                             }
 
                             if (SizeID != _sizeID) {
                                 cmd.CommandText += (firstParam ? "" : ",") + "[SizeID]=@SizeID";
-                                SqlHelper.AddWithValue(cmd, "@SizeID", SqlDbType.VarChar, 100, EvalSqlString(false, true, SizeID));
+                                SqlHelper.AddWithValue(cmd, "@SizeID", SqlDbType.VarChar, SIZEID_SIZE, EvalSqlString(false, true, SizeID));
                                 changeDetected = true;
                                 firstParam = false;
                             }
 
                             if (ColorID != _colorID) {
                                 cmd.CommandText += (firstParam ? "" : ",") + "[ColorID]=@ColorID";
-                                SqlHelper.AddWithValue(cmd, "@ColorID", SqlDbType.VarChar, 100, EvalSqlString(false, true, ColorID));
+                                SqlHelper.AddWithValue(cmd, "@ColorID", SqlDbType.VarChar, COLORID_SIZE, EvalSqlString(false, true, ColorID));
                                 changeDetected = true;
                                 firstParam = false;
                             }
 
                             if (SupplementaryProductID != _supplementaryProductID) {
                                 cmd.CommandText += (firstParam ? "" : ",") + "[SupplementaryProductID]=@SupplementaryProductID";
-                                SqlHelper.AddWithValue(cmd, "@SupplementaryProductID", SqlDbType.VarChar, 100, EvalSqlString(false, true, SupplementaryProductID));
+                                SqlHelper.AddWithValue(cmd, "@SupplementaryProductID", SqlDbType.VarChar, SUPPLEMENTARYPRODUCTID_SIZE, EvalSqlString(false, true, SupplementaryProductID));
                                 changeDetected = true;
                                 firstParam = false;
                             }
 
                             if (SupplementarySizeID != _supplementarySizeID) {
                                 cmd.CommandText += (firstParam ? "" : ",") + "[SupplementarySizeID]=@SupplementarySizeID";
-                                SqlHelper.AddWithValue(cmd, "@SupplementarySizeID", SqlDbType.VarChar, 100, EvalSqlString(false, true, SupplementarySizeID));
+                                SqlHelper.AddWithValue(cmd, "@SupplementarySizeID", SqlDbType.VarChar, SUPPLEMENTARYSIZEID_SIZE, EvalSqlString(false, true, SupplementarySizeID));
                                 changeDetected = true;
                                 firstParam = false;
                             }
 
                             if (SupplementaryColorID != _supplementaryColorID) {
                                 cmd.CommandText += (firstParam ? "" : ",") + "[SupplementaryColorID]=@SupplementaryColorID";
-                                SqlHelper.AddWithValue(cmd, "@SupplementaryColorID", SqlDbType.VarChar, 100, EvalSqlString(false, true, SupplementaryColorID));
+                                SqlHelper.AddWithValue(cmd, "@SupplementaryColorID", SqlDbType.VarChar, SUPPLEMENTARYCOLORID_SIZE, EvalSqlString(false, true, SupplementaryColorID));
                                 changeDetected = true;
                                 firstParam = false;
                             }
@@ -334,12 +334,12 @@ namespace Zenlavo.Model.Common {
                                               "VALUES (@RevelationStyleNumber,@SizeID,@ColorID,@SupplementaryProductID,@SupplementarySizeID,@SupplementaryColorID)";
 
                             // Declare Parameters
-                            SqlHelper.AddWithValue(cmd, "@RevelationStyleNumber", SqlDbType.VarChar, 100, EvalSqlString(false, true, RevelationStyleNumber));
-                            SqlHelper.AddWithValue(cmd, "@SizeID", SqlDbType.VarChar, 100, EvalSqlString(false, true, SizeID));
-                            SqlHelper.AddWithValue(cmd, "@ColorID", SqlDbType.VarChar, 100, EvalSqlString(false, true, ColorID));
-                            SqlHelper.AddWithValue(cmd, "@SupplementaryProductID", SqlDbType.VarChar, 100, EvalSqlString(false, true, SupplementaryProductID));
-                            SqlHelper.AddWithValue(cmd, "@SupplementarySizeID", SqlDbType.VarChar, 100, EvalSqlString(false, true, SupplementarySizeID));
-                            SqlHelper.AddWithValue(cmd, "@SupplementaryColorID", SqlDbType.VarChar, 100, EvalSqlString(false, true, SupplementaryColorID));
+                            SqlHelper.AddWithValue(cmd, "@RevelationStyleNumber", SqlDbType.VarChar, REVELATIONSTYLENUMBER_SIZE, EvalSqlString(false, true, RevelationStyleNumber));
+                            SqlHelper.AddWithValue(cmd, "@SizeID", SqlDbType.VarChar, SIZEID_SIZE, EvalSqlString(false, true, SizeID));
+                            SqlHelper.AddWithValue(cmd, "@ColorID", SqlDbType.VarChar, COLORID_SIZE, EvalSqlString(false, true, ColorID));
+                            SqlHelper.AddWithValue(cmd, "@SupplementaryProductID", SqlDbType.VarChar, SUPPLEMENTARYPRODUCTID_SIZE, EvalSqlString(false, true, SupplementaryProductID));
+                            SqlHelper.AddWithValue(cmd, "@SupplementarySizeID", SqlDbType.VarChar, SUPPLEMENTARYSIZEID_SIZE, EvalSqlString(false, true, SupplementarySizeID));
+                            SqlHelper.AddWithValue(cmd, "@SupplementaryColorID", SqlDbType.VarChar, SUPPLEMENTARYCOLORID_SIZE, EvalSqlString(false, true, SupplementaryColorID));
 
                             var response = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
                             orl.AddResult("Save", response);

@@ -299,49 +299,49 @@ namespace Zenlavo.Model.Common
                                 // The first changed field gets no leading comma; later ones do,
                                 // keeping the SET list valid whatever subset has changed.
                                 cmd.CommandText += ((!firstField ? "," : "") + $"[RevelationStyleNumber]=@RevelationStyleNumber");
-                                SqlHelper.AddWithValue(cmd, "@RevelationStyleNumber", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, RevelationStyleNumber));
+                                SqlHelper.AddWithValue(cmd, "@RevelationStyleNumber", System.Data.SqlDbType.VarChar, REVELATIONSTYLENUMBER_SIZE, AbstractBaseModel.EvalSqlString(false, true, RevelationStyleNumber));
                                 dirty = true;
                                 firstField = false;
                             }
                             if (SizeID != _sizeID)
                             {
                                 cmd.CommandText += ((!firstField ? "," : "") + $"[SizeID]=@SizeID");
-                                SqlHelper.AddWithValue(cmd, "@SizeID", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, SizeID));
+                                SqlHelper.AddWithValue(cmd, "@SizeID", System.Data.SqlDbType.VarChar, SIZEID_SIZE, AbstractBaseModel.EvalSqlString(false, true, SizeID));
                                 dirty = true;
                                 firstField = false;
                             }
                             if (Factor != _factor)
                             {
                                 cmd.CommandText += ((!firstField ? "," : "") + $"[Factor]=@Factor");
-                                SqlHelper.AddWithValue(cmd, "@Factor", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, Factor));
+                                SqlHelper.AddWithValue(cmd, "@Factor", System.Data.SqlDbType.VarChar, FACTOR_SIZE, AbstractBaseModel.EvalSqlString(false, true, Factor));
                                 dirty = true;
                                 firstField = false;
                             }
                             if (FromUnit != _fromUnit)
                             {
                                 cmd.CommandText += ((!firstField ? "," : "") + $"[FromUnit]=@FromUnit");
-                                SqlHelper.AddWithValue(cmd, "@FromUnit", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, FromUnit));
+                                SqlHelper.AddWithValue(cmd, "@FromUnit", System.Data.SqlDbType.VarChar, FROMUNIT_SIZE, AbstractBaseModel.EvalSqlString(false, true, FromUnit));
                                 dirty = true;
                                 firstField = false;
                             }
                             if (ToUnit != _toUnit)
                             {
                                 cmd.CommandText += ((!firstField ? "," : "") + $"[ToUnit]=@ToUnit");
-                                SqlHelper.AddWithValue(cmd, "@ToUnit", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, ToUnit));
+                                SqlHelper.AddWithValue(cmd, "@ToUnit", System.Data.SqlDbType.VarChar, TOUNIT_SIZE, AbstractBaseModel.EvalSqlString(false, true, ToUnit));
                                 dirty = true;
                                 firstField = false;
                             }
                             if (SellMultiple != _sellMultiple)
                             {
                                 cmd.CommandText += ((!firstField ? "," : "") + $"[SellMultiple]=@SellMultiple");
-                                SqlHelper.AddWithValue(cmd, "@SellMultiple", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, SellMultiple));
+                                SqlHelper.AddWithValue(cmd, "@SellMultiple", System.Data.SqlDbType.VarChar, SELLMULTIPLE_SIZE, AbstractBaseModel.EvalSqlString(false, true, SellMultiple));
                                 dirty = true;
                                 firstField = false;
                             }
                             if (PurchaseMultiple != _purchaseMultiple)
                             {
                                 cmd.CommandText += ((!firstField ? "," : "") + $"[PurchaseMultiple]=@PurchaseMultiple");
-                                SqlHelper.AddWithValue(cmd, "@PurchaseMultiple", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, PurchaseMultiple));
+                                SqlHelper.AddWithValue(cmd, "@PurchaseMultiple", System.Data.SqlDbType.VarChar, PURCHASEMULTIPLE_SIZE, AbstractBaseModel.EvalSqlString(false, true, PurchaseMultiple));
                                 dirty = true;
                                 firstField = false;
                             }
@@ -393,13 +393,13 @@ namespace Zenlavo.Model.Common
                             // Audit columns and SeqNum are left out, so the database supplies
                             // them; Refresh afterwards reads them back.
                             cmd.CommandText = $"INSERT INTO [dbo].[GW_UnitConv] ([RevelationStyleNumber],[SizeID],[Factor],[FromUnit],[ToUnit],[SellMultiple],[PurchaseMultiple]) VALUES (@RevelationStyleNumber,@SizeID,@Factor,@FromUnit,@ToUnit,@SellMultiple,@PurchaseMultiple)";
-                            SqlHelper.AddWithValue(cmd, "@RevelationStyleNumber", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, RevelationStyleNumber));
-                            SqlHelper.AddWithValue(cmd, "@SizeID", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, SizeID));
-                            SqlHelper.AddWithValue(cmd, "@Factor", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, Factor));
-                            SqlHelper.AddWithValue(cmd, "@FromUnit", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, FromUnit));
-                            SqlHelper.AddWithValue(cmd, "@ToUnit", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, ToUnit));
-                            SqlHelper.AddWithValue(cmd, "@SellMultiple", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, SellMultiple));
-                            SqlHelper.AddWithValue(cmd, "@PurchaseMultiple", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, PurchaseMultiple));
+                            SqlHelper.AddWithValue(cmd, "@RevelationStyleNumber", System.Data.SqlDbType.VarChar, REVELATIONSTYLENUMBER_SIZE, AbstractBaseModel.EvalSqlString(false, true, RevelationStyleNumber));
+                            SqlHelper.AddWithValue(cmd, "@SizeID", System.Data.SqlDbType.VarChar, SIZEID_SIZE, AbstractBaseModel.EvalSqlString(false, true, SizeID));
+                            SqlHelper.AddWithValue(cmd, "@Factor", System.Data.SqlDbType.VarChar, FACTOR_SIZE, AbstractBaseModel.EvalSqlString(false, true, Factor));
+                            SqlHelper.AddWithValue(cmd, "@FromUnit", System.Data.SqlDbType.VarChar, FROMUNIT_SIZE, AbstractBaseModel.EvalSqlString(false, true, FromUnit));
+                            SqlHelper.AddWithValue(cmd, "@ToUnit", System.Data.SqlDbType.VarChar, TOUNIT_SIZE, AbstractBaseModel.EvalSqlString(false, true, ToUnit));
+                            SqlHelper.AddWithValue(cmd, "@SellMultiple", System.Data.SqlDbType.VarChar, SELLMULTIPLE_SIZE, AbstractBaseModel.EvalSqlString(false, true, SellMultiple));
+                            SqlHelper.AddWithValue(cmd, "@PurchaseMultiple", System.Data.SqlDbType.VarChar, PURCHASEMULTIPLE_SIZE, AbstractBaseModel.EvalSqlString(false, true, PurchaseMultiple));
 
                             // Stores any sql errors
                             SqlResponse sr = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);

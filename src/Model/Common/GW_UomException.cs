@@ -246,7 +246,7 @@ namespace Zenlavo.Model.Common
                                 // first decides whether a comma is needed, so the SET list has no
                                 // leading comma whatever subset of columns changed.
                                 cmd.CommandText += ((first ? "" : ",") + "[Category]=@Category");
-                                SqlHelper.AddWithValue(cmd, "@Category", System.Data.SqlDbType.VarChar,100, AbstractBaseModel.EvalSqlString(false, true, this.Category));
+                                SqlHelper.AddWithValue(cmd, "@Category", System.Data.SqlDbType.VarChar,CATEGORY_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Category));
 
                                 changed = true;
                                 first = false;
@@ -255,7 +255,7 @@ namespace Zenlavo.Model.Common
 						    if (this.Group != _group)
                             {
                                 cmd.CommandText += ((first ? "" : ",") + "[Group]=@Group");
-                                SqlHelper.AddWithValue(cmd, "@Group", System.Data.SqlDbType.VarChar,100, AbstractBaseModel.EvalSqlString(false, true, this.Group));
+                                SqlHelper.AddWithValue(cmd, "@Group", System.Data.SqlDbType.VarChar,GROUP_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Group));
 
                                 changed = true;
                                 first = false;
@@ -264,7 +264,7 @@ namespace Zenlavo.Model.Common
 						    if (this.Attribute != _attribute)
                             {
                                 cmd.CommandText += ((first ? "" : ",") + "[Attribute]=@Attribute");
-                                SqlHelper.AddWithValue(cmd, "@Attribute", System.Data.SqlDbType.VarChar,100, AbstractBaseModel.EvalSqlString(false, true, this.Attribute));
+                                SqlHelper.AddWithValue(cmd, "@Attribute", System.Data.SqlDbType.VarChar,ATTRIBUTE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Attribute));
 
                                 changed = true;
                                 first = false;
@@ -273,7 +273,7 @@ namespace Zenlavo.Model.Common
 						    if (this.UOM != _uOM)
                             {
                                 cmd.CommandText += ((first ? "" : ",") + "[UOM]=@UOM");
-                                SqlHelper.AddWithValue(cmd, "@UOM", System.Data.SqlDbType.VarChar,100, AbstractBaseModel.EvalSqlString(false, true, this.UOM));
+                                SqlHelper.AddWithValue(cmd, "@UOM", System.Data.SqlDbType.VarChar,UOM_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.UOM));
 
                                 changed = true;
                                 first = false;
@@ -351,10 +351,10 @@ namespace Zenlavo.Model.Common
                             // are left for the database to fill, which is why the record is
                             // reloaded afterwards.
                             cmd.CommandText = "INSERT INTO [dbo].[GW_UomException] ([Category],[Group],[Attribute],[UOM]) VALUES (@Category,@Group,@Attribute,@UOM)";
-                            SqlHelper.AddWithValue(cmd, "@Category", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.Category));
-			                SqlHelper.AddWithValue(cmd, "@Group", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.Group));
-			                SqlHelper.AddWithValue(cmd, "@Attribute", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.Attribute));
-			                SqlHelper.AddWithValue(cmd, "@UOM", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.UOM));
+                            SqlHelper.AddWithValue(cmd, "@Category", System.Data.SqlDbType.VarChar, CATEGORY_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Category));
+			                SqlHelper.AddWithValue(cmd, "@Group", System.Data.SqlDbType.VarChar, GROUP_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Group));
+			                SqlHelper.AddWithValue(cmd, "@Attribute", System.Data.SqlDbType.VarChar, ATTRIBUTE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Attribute));
+			                SqlHelper.AddWithValue(cmd, "@UOM", System.Data.SqlDbType.VarChar, UOM_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.UOM));
 
                             SqlResponse insertResponse = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
                             responses.AddResult("Save", insertResponse);

@@ -488,7 +488,7 @@ namespace Zenlavo.Model.Common {
                                 cmd.CommandText += (firstParam ? "" : ",") + "[FileName]=@FileName";
                                 // The length 100 matches FILENAME_SIZE. The 5000 used for the text
                                 // columns below matches their size constants.
-                                SqlHelper.AddWithValue(cmd, "@FileName", SqlDbType.VarChar, 100, EvalSqlString(false, true, FileName));
+                                SqlHelper.AddWithValue(cmd, "@FileName", SqlDbType.VarChar, FILENAME_SIZE, EvalSqlString(false, true, FileName));
                                 updateNeeded = true;
                                 firstParam = false;
                             }
@@ -548,19 +548,19 @@ namespace Zenlavo.Model.Common {
                             }
                             if (Categories != _categories) {
                                 cmd.CommandText += (firstParam ? "" : ",") + "[Categories]=@Categories";
-                                SqlHelper.AddWithValue(cmd, "@Categories", SqlDbType.VarChar, 5000, EvalSqlString(true, true, Categories));
+                                SqlHelper.AddWithValue(cmd, "@Categories", SqlDbType.VarChar, CATEGORIES_SIZE, EvalSqlString(true, true, Categories));
                                 updateNeeded = true;
                                 firstParam = false;
                             }
                             if (Manufacturer != _manufacturer) {
                                 cmd.CommandText += (firstParam ? "" : ",") + "[Manufacturer]=@Manufacturer";
-                                SqlHelper.AddWithValue(cmd, "@Manufacturer", SqlDbType.VarChar, 5000, EvalSqlString(true, true, Manufacturer));
+                                SqlHelper.AddWithValue(cmd, "@Manufacturer", SqlDbType.VarChar, MANUFACTURER_SIZE, EvalSqlString(true, true, Manufacturer));
                                 updateNeeded = true;
                                 firstParam = false;
                             }
                             if (PriceMapping != _priceMapping) {
                                 cmd.CommandText += (firstParam ? "" : ",") + "[PriceMapping]=@PriceMapping";
-                                SqlHelper.AddWithValue(cmd, "@PriceMapping", SqlDbType.VarChar, 5000, EvalSqlString(true, true, PriceMapping));
+                                SqlHelper.AddWithValue(cmd, "@PriceMapping", SqlDbType.VarChar, PRICEMAPPING_SIZE, EvalSqlString(true, true, PriceMapping));
                                 updateNeeded = true;
                                 firstParam = false;
                             }
@@ -634,7 +634,7 @@ namespace Zenlavo.Model.Common {
                                 ") VALUES ("+
                                     "@FileName,@UpdateCost,@AddSize,@CopyBuy,@NoMatch,@NoCost,@NewInActives,@Supplement,@Pricing,@Collection,@Categories,@Manufacturer,@PriceMapping,@DateofImport,@TimeOfImport"+
                                 ")";
-                            SqlHelper.AddWithValue(cmd, "@FileName", SqlDbType.VarChar, 100, EvalSqlString(false, true, FileName));
+                            SqlHelper.AddWithValue(cmd, "@FileName", SqlDbType.VarChar, FILENAME_SIZE, EvalSqlString(false, true, FileName));
                             SqlHelper.AddWithValue(cmd, "@UpdateCost", UpdateCost);
                             SqlHelper.AddWithValue(cmd, "@AddSize", AddSize);
                             SqlHelper.AddWithValue(cmd, "@CopyBuy", CopyBuy);
@@ -644,9 +644,9 @@ namespace Zenlavo.Model.Common {
                             SqlHelper.AddWithValue(cmd, "@Supplement", Supplement);
                             SqlHelper.AddWithValue(cmd, "@Pricing", Pricing);
                             SqlHelper.AddWithValue(cmd, "@Collection", Collection);
-                            SqlHelper.AddWithValue(cmd, "@Categories", SqlDbType.VarChar, 5000, EvalSqlString(true, true, Categories));
-                            SqlHelper.AddWithValue(cmd, "@Manufacturer", SqlDbType.VarChar, 5000, EvalSqlString(true, true, Manufacturer));
-                            SqlHelper.AddWithValue(cmd, "@PriceMapping", SqlDbType.VarChar, 5000, EvalSqlString(true, true, PriceMapping));
+                            SqlHelper.AddWithValue(cmd, "@Categories", SqlDbType.VarChar, CATEGORIES_SIZE, EvalSqlString(true, true, Categories));
+                            SqlHelper.AddWithValue(cmd, "@Manufacturer", SqlDbType.VarChar, MANUFACTURER_SIZE, EvalSqlString(true, true, Manufacturer));
+                            SqlHelper.AddWithValue(cmd, "@PriceMapping", SqlDbType.VarChar, PRICEMAPPING_SIZE, EvalSqlString(true, true, PriceMapping));
                             SqlHelper.AddWithValue(cmd, "@DateofImport", DateofImport);
                             SqlHelper.AddWithValue(cmd, "@TimeOfImport", TimeOfImport);
                             

@@ -321,14 +321,14 @@ namespace Zenlavo.Model.Common
                         cmd.CommandText = cmd.CommandText + (first ? "" : ",") + "[RevelationID]=@RevelationID";
                         // The length 80 matches REVELATIONID_SIZE, and the same applies to
                         // REVSIZEID_SIZE and GWFILENAME_SIZE.
-                        SqlHelper.AddWithValue(cmd, "@RevelationID", SqlDbType.VarChar, 80, EvalSqlString(false, true, RevelationID));
+                        SqlHelper.AddWithValue(cmd, "@RevelationID", SqlDbType.VarChar, REVELATIONID_SIZE, EvalSqlString(false, true, RevelationID));
                         atLeastOneOp = true;
                         first = false;
                      }
                      if (RevSizeID != _revSizeID)
                      {
                         cmd.CommandText = cmd.CommandText + (first ? "" : ",") + "[RevSizeID]=@RevSizeID";
-                        SqlHelper.AddWithValue(cmd, "@RevSizeID", SqlDbType.VarChar, 80, EvalSqlString(false, true, RevSizeID));
+                        SqlHelper.AddWithValue(cmd, "@RevSizeID", SqlDbType.VarChar, REVSIZEID_SIZE, EvalSqlString(false, true, RevSizeID));
                         atLeastOneOp = true;
                         first = false;
                      }
@@ -349,7 +349,7 @@ namespace Zenlavo.Model.Common
                      if (GWFileName != _gWFileName)
                      {
                         cmd.CommandText = cmd.CommandText + (first ? "" : ",") + "[GWFileName]=@GWFileName";
-                        SqlHelper.AddWithValue(cmd, "@GWFileName", SqlDbType.VarChar, 80, EvalSqlString(false, true, GWFileName));
+                        SqlHelper.AddWithValue(cmd, "@GWFileName", SqlDbType.VarChar, GWFILENAME_SIZE, EvalSqlString(false, true, GWFileName));
                         atLeastOneOp = true;
                         first = false;
                      }
@@ -415,11 +415,11 @@ namespace Zenlavo.Model.Common
                      // never written by this class. They come back from the database only through
                      // Refresh.
                      cmd.CommandText = "INSERT INTO [dbo].[GatewayPriceRef] ([RevelationID],[RevSizeID],[PriceLevel],[Price],[GWFileName],[CreatedDate]) VALUES (@RevelationID,@RevSizeID,@PriceLevel,@Price,@GWFileName,@CreatedDate)";
-                     SqlHelper.AddWithValue(cmd, "@RevelationID", SqlDbType.VarChar, 80, EvalSqlString(false, true, RevelationID));
-                     SqlHelper.AddWithValue(cmd, "@RevSizeID", SqlDbType.VarChar, 80, EvalSqlString(false, true, RevSizeID));
+                     SqlHelper.AddWithValue(cmd, "@RevelationID", SqlDbType.VarChar, REVELATIONID_SIZE, EvalSqlString(false, true, RevelationID));
+                     SqlHelper.AddWithValue(cmd, "@RevSizeID", SqlDbType.VarChar, REVSIZEID_SIZE, EvalSqlString(false, true, RevSizeID));
                      SqlHelper.AddWithValue(cmd, "@PriceLevel", PriceLevel);
                      SqlHelper.AddWithValue(cmd, "@Price", Price);
-                     SqlHelper.AddWithValue(cmd, "@GWFileName", SqlDbType.VarChar, 80, EvalSqlString(false, true, GWFileName));
+                     SqlHelper.AddWithValue(cmd, "@GWFileName", SqlDbType.VarChar, GWFILENAME_SIZE, EvalSqlString(false, true, GWFileName));
                      SqlHelper.AddWithValue(cmd, "@CreatedDate", CreatedDate);
 
                      SqlResponse sr = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);

@@ -567,49 +567,49 @@ namespace Zenlavo.Model.Common
                                 // A true first argument goes with columns that Init reads as
                                 // nullable. A false first argument goes with the columns Init
                                 // reads with GetString.
-                                SqlHelper.AddWithValue(cmd, "@ProdCode", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(true,true,ProdCode));
+                                SqlHelper.AddWithValue(cmd, "@ProdCode", SqlDbType.VarChar, PRODCODE_SIZE, AbstractBaseModel.EvalSqlString(true,true,ProdCode));
 								addIt = true;
 								first = false;
                             }
                             if (Style != _style) 
 							{
                                 cmd.CommandText += (first ? "" : ",") + "[Style]=@Style";
-                                SqlHelper.AddWithValue(cmd, "@Style", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(true,true,Style));
+                                SqlHelper.AddWithValue(cmd, "@Style", SqlDbType.VarChar, STYLE_SIZE, AbstractBaseModel.EvalSqlString(true,true,Style));
 								addIt = true;
 								first = false;
                             }
                             if (PrivateStyle != _privateStyle) 
 							{
                                 cmd.CommandText += (first ? "" : ",") + "[PrivateStyle]=@PrivateStyle";
-                                SqlHelper.AddWithValue(cmd, "@PrivateStyle", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(true,true,PrivateStyle));
+                                SqlHelper.AddWithValue(cmd, "@PrivateStyle", SqlDbType.VarChar, PRIVATESTYLE_SIZE, AbstractBaseModel.EvalSqlString(true,true,PrivateStyle));
 								addIt = true;
 								first = false;
                             }
                             if (StyleNumber != _styleNumber) 
 							{
                                 cmd.CommandText += (first ? "" : ",") + "[StyleNumber]=@StyleNumber";
-                                SqlHelper.AddWithValue(cmd, "@StyleNumber", SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(true,true,StyleNumber));
+                                SqlHelper.AddWithValue(cmd, "@StyleNumber", SqlDbType.VarChar, STYLENUMBER_SIZE, AbstractBaseModel.EvalSqlString(true,true,StyleNumber));
 								addIt = true;
 								first = false;
                             }
                             if (PrivateStyleNumber != _privateStyleNumber) 
 							{
                                 cmd.CommandText += (first ? "" : ",") + "[PrivateStyleNumber]=@PrivateStyleNumber";
-                                SqlHelper.AddWithValue(cmd, "@PrivateStyleNumber", SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(true,true,PrivateStyleNumber));
+                                SqlHelper.AddWithValue(cmd, "@PrivateStyleNumber", SqlDbType.VarChar, PRIVATESTYLENUMBER_SIZE, AbstractBaseModel.EvalSqlString(true,true,PrivateStyleNumber));
 								addIt = true;
 								first = false;
                             }
                             if (ColorDesc != _colorDesc) 
 							{
                                 cmd.CommandText += (first ? "" : ",") + "[ColorDesc]=@ColorDesc";
-                                SqlHelper.AddWithValue(cmd, "@ColorDesc", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(true,true,ColorDesc));
+                                SqlHelper.AddWithValue(cmd, "@ColorDesc", SqlDbType.VarChar, COLORDESC_SIZE, AbstractBaseModel.EvalSqlString(true,true,ColorDesc));
 								addIt = true;
 								first = false;
                             }
                             if (ColorNumber != _colorNumber) 
 							{
                                 cmd.CommandText += (first ? "" : ",") + "[ColorNumber]=@ColorNumber";
-                                SqlHelper.AddWithValue(cmd, "@ColorNumber", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(true,true,ColorNumber));
+                                SqlHelper.AddWithValue(cmd, "@ColorNumber", SqlDbType.VarChar, COLORNUMBER_SIZE, AbstractBaseModel.EvalSqlString(true,true,ColorNumber));
 								addIt = true;
 								first = false;
                             }
@@ -630,14 +630,14 @@ namespace Zenlavo.Model.Common
                             if (Width != _width) 
 							{
                                 cmd.CommandText += (first ? "" : ",") + "[Width]=@Width";
-                                SqlHelper.AddWithValue(cmd, "@Width", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false,true,Width));
+                                SqlHelper.AddWithValue(cmd, "@Width", SqlDbType.VarChar, WIDTH_SIZE, AbstractBaseModel.EvalSqlString(false,true,Width));
 								addIt = true;
 								first = false;
                             }
                             if (Length != _length) 
 							{
                                 cmd.CommandText += (first ? "" : ",") + "[Length]=@Length";
-                                SqlHelper.AddWithValue(cmd, "@Length", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false,true,Length));
+                                SqlHelper.AddWithValue(cmd, "@Length", SqlDbType.VarChar, LENGTH_SIZE, AbstractBaseModel.EvalSqlString(false,true,Length));
 								addIt = true;
 								first = false;
                             }
@@ -658,28 +658,28 @@ namespace Zenlavo.Model.Common
                             if (Source != _source) 
 							{
                                 cmd.CommandText += (first ? "" : ",") + "[Source]=@Source";
-                                SqlHelper.AddWithValue(cmd, "@Source", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false,true,Source));
+                                SqlHelper.AddWithValue(cmd, "@Source", SqlDbType.VarChar, SOURCE_SIZE, AbstractBaseModel.EvalSqlString(false,true,Source));
 								addIt = true;
 								first = false;
                             }
                             if (Units != _units) 
 							{
                                 cmd.CommandText += (first ? "" : ",") + "[Units]=@Units";
-                                SqlHelper.AddWithValue(cmd, "@Units", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false,true,Units));
+                                SqlHelper.AddWithValue(cmd, "@Units", SqlDbType.VarChar, UNITS_SIZE, AbstractBaseModel.EvalSqlString(false,true,Units));
 								addIt = true;
 								first = false;
                             }
                             if (Supplier != _supplier) 
 							{
                                 cmd.CommandText += (first ? "" : ",") + "[Supplier]=@Supplier";
-                                SqlHelper.AddWithValue(cmd, "@Supplier", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false,true,Supplier));
+                                SqlHelper.AddWithValue(cmd, "@Supplier", SqlDbType.VarChar, SUPPLIER_SIZE, AbstractBaseModel.EvalSqlString(false,true,Supplier));
 								addIt = true;
 								first = false;
                             }
                             if (PrivateSupplier != _privateSupplier) 
 							{
                                 cmd.CommandText += (first ? "" : ",") + "[PrivateSupplier]=@PrivateSupplier";
-                                SqlHelper.AddWithValue(cmd, "@PrivateSupplier", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false,true,PrivateSupplier));
+                                SqlHelper.AddWithValue(cmd, "@PrivateSupplier", SqlDbType.VarChar, PRIVATESUPPLIER_SIZE, AbstractBaseModel.EvalSqlString(false,true,PrivateSupplier));
 								addIt = true;
 								first = false;
                             }
@@ -730,23 +730,23 @@ namespace Zenlavo.Model.Common
                         {
                             cmd.CommandText = "INSERT INTO [dbo].[GenericBundleDetail] ([BundleMasterSeqNum],[ProdCode],[Style],[PrivateStyle],[StyleNumber],[PrivateStyleNumber],[ColorDesc],[ColorNumber],[ColorSeqNum],[PricelistSeqNum],[Width],[Length],[DefaultQty],[Store_Code],[Source],[Units],[Supplier],[PrivateSupplier]) VALUES (@BundleMasterSeqNum,@ProdCode,@Style,@PrivateStyle,@StyleNumber,@PrivateStyleNumber,@ColorDesc,@ColorNumber,@ColorSeqNum,@PricelistSeqNum,@Width,@Length,@DefaultQty,@Store_Code,@Source,@Units,@Supplier,@PrivateSupplier)";
                             SqlHelper.AddWithValue(cmd, "@BundleMasterSeqNum", BundleMasterSeqNum);
-                            SqlHelper.AddWithValue(cmd, "@ProdCode", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(true,true,ProdCode));
-                            SqlHelper.AddWithValue(cmd, "@Style", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(true,true,Style));
-                            SqlHelper.AddWithValue(cmd, "@PrivateStyle", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(true,true,PrivateStyle));
-                            SqlHelper.AddWithValue(cmd, "@StyleNumber", SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(true,true,StyleNumber));
-                            SqlHelper.AddWithValue(cmd, "@PrivateStyleNumber", SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(true,true,PrivateStyleNumber));
-                            SqlHelper.AddWithValue(cmd, "@ColorDesc", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(true,true,ColorDesc));
-                            SqlHelper.AddWithValue(cmd, "@ColorNumber", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(true,true,ColorNumber));
+                            SqlHelper.AddWithValue(cmd, "@ProdCode", SqlDbType.VarChar, PRODCODE_SIZE, AbstractBaseModel.EvalSqlString(true,true,ProdCode));
+                            SqlHelper.AddWithValue(cmd, "@Style", SqlDbType.VarChar, STYLE_SIZE, AbstractBaseModel.EvalSqlString(true,true,Style));
+                            SqlHelper.AddWithValue(cmd, "@PrivateStyle", SqlDbType.VarChar, PRIVATESTYLE_SIZE, AbstractBaseModel.EvalSqlString(true,true,PrivateStyle));
+                            SqlHelper.AddWithValue(cmd, "@StyleNumber", SqlDbType.VarChar, STYLENUMBER_SIZE, AbstractBaseModel.EvalSqlString(true,true,StyleNumber));
+                            SqlHelper.AddWithValue(cmd, "@PrivateStyleNumber", SqlDbType.VarChar, PRIVATESTYLENUMBER_SIZE, AbstractBaseModel.EvalSqlString(true,true,PrivateStyleNumber));
+                            SqlHelper.AddWithValue(cmd, "@ColorDesc", SqlDbType.VarChar, COLORDESC_SIZE, AbstractBaseModel.EvalSqlString(true,true,ColorDesc));
+                            SqlHelper.AddWithValue(cmd, "@ColorNumber", SqlDbType.VarChar, COLORNUMBER_SIZE, AbstractBaseModel.EvalSqlString(true,true,ColorNumber));
                             SqlHelper.AddWithValue(cmd, "@ColorSeqNum", ColorSeqNum);
                             SqlHelper.AddWithValue(cmd, "@PricelistSeqNum", PricelistSeqNum);
-                            SqlHelper.AddWithValue(cmd, "@Width", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false,true,Width));
-                            SqlHelper.AddWithValue(cmd, "@Length", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false,true,Length));
+                            SqlHelper.AddWithValue(cmd, "@Width", SqlDbType.VarChar, WIDTH_SIZE, AbstractBaseModel.EvalSqlString(false,true,Width));
+                            SqlHelper.AddWithValue(cmd, "@Length", SqlDbType.VarChar, LENGTH_SIZE, AbstractBaseModel.EvalSqlString(false,true,Length));
                             SqlHelper.AddWithValue(cmd, "@DefaultQty", DefaultQty);
                             SqlHelper.AddWithValue(cmd, "@Store_Code", Store_Code);
-                            SqlHelper.AddWithValue(cmd, "@Source", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false,true,Source));
-                            SqlHelper.AddWithValue(cmd, "@Units", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false,true,Units));
-                            SqlHelper.AddWithValue(cmd, "@Supplier", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false,true,Supplier));
-                            SqlHelper.AddWithValue(cmd, "@PrivateSupplier", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false,true,PrivateSupplier));
+                            SqlHelper.AddWithValue(cmd, "@Source", SqlDbType.VarChar, SOURCE_SIZE, AbstractBaseModel.EvalSqlString(false,true,Source));
+                            SqlHelper.AddWithValue(cmd, "@Units", SqlDbType.VarChar, UNITS_SIZE, AbstractBaseModel.EvalSqlString(false,true,Units));
+                            SqlHelper.AddWithValue(cmd, "@Supplier", SqlDbType.VarChar, SUPPLIER_SIZE, AbstractBaseModel.EvalSqlString(false,true,Supplier));
+                            SqlHelper.AddWithValue(cmd, "@PrivateSupplier", SqlDbType.VarChar, PRIVATESUPPLIER_SIZE, AbstractBaseModel.EvalSqlString(false,true,PrivateSupplier));
                             // Audit columns are left out of the INSERT, so the database supplies
                             // whatever values they receive. Refresh below reads them back.
                             SqlResponse sqlResponse = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);

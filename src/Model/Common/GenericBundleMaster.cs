@@ -374,49 +374,49 @@ namespace Zenlavo.Model.Common
                                 // Parameter sizes match the *_SIZE constants. The first
                                 // EvalSqlString argument is true for exactly the columns that Init
                                 // reads as nullable.
-                                SqlHelper.AddWithValue(cmd, "@BundleName", SqlDbType.VarChar, 50, EvalSqlString(false, true, BundleName));
+                                SqlHelper.AddWithValue(cmd, "@BundleName", SqlDbType.VarChar, BUNDLENAME_SIZE, EvalSqlString(false, true, BundleName));
                                 needToSave = true;
                                 first = false;
                             }
                             if (ProdCode != _prodCode)  {
                                 cmd.CommandText += (first ? "" : ",") + "[ProdCode]=@ProdCode";
-                                SqlHelper.AddWithValue(cmd, "@ProdCode", SqlDbType.VarChar, 2, EvalSqlString(true, true, ProdCode));
+                                SqlHelper.AddWithValue(cmd, "@ProdCode", SqlDbType.VarChar, PRODCODE_SIZE, EvalSqlString(true, true, ProdCode));
                                 needToSave = true;
                                 first = false;
                             }
                             if (Style != _style)  {
                                 cmd.CommandText += (first ? "" : ",") + "[Style]=@Style";
-                                SqlHelper.AddWithValue(cmd, "@Style", SqlDbType.VarChar, 80, EvalSqlString(true, true, Style));
+                                SqlHelper.AddWithValue(cmd, "@Style", SqlDbType.VarChar, STYLE_SIZE, EvalSqlString(true, true, Style));
                                 needToSave = true;
                                 first = false;
                             }
                             if (PrivateStyle != _privateStyle)  {
                                 cmd.CommandText += (first ? "" : ",") + "[PrivateStyle]=@PrivateStyle";
-                                SqlHelper.AddWithValue(cmd, "@PrivateStyle", SqlDbType.VarChar, 80, EvalSqlString(true, true, PrivateStyle));
+                                SqlHelper.AddWithValue(cmd, "@PrivateStyle", SqlDbType.VarChar, PRIVATESTYLE_SIZE, EvalSqlString(true, true, PrivateStyle));
                                 needToSave = true;
                                 first = false;
                             }
                             if (StyleNumber != _styleNumber)  {
                                 cmd.CommandText += (first ? "" : ",") + "[StyleNumber]=@StyleNumber";
-                                SqlHelper.AddWithValue(cmd, "@StyleNumber", SqlDbType.VarChar, 48, EvalSqlString(true, true, StyleNumber));
+                                SqlHelper.AddWithValue(cmd, "@StyleNumber", SqlDbType.VarChar, STYLENUMBER_SIZE, EvalSqlString(true, true, StyleNumber));
                                 needToSave = true;
                                 first = false;
                             }
                             if (PrivateStyleNumber != _privateStyleNumber)  {
                                 cmd.CommandText += (first ? "" : ",") + "[PrivateStyleNumber]=@PrivateStyleNumber";
-                                SqlHelper.AddWithValue(cmd, "@PrivateStyleNumber", SqlDbType.VarChar, 48, EvalSqlString(true, true, PrivateStyleNumber));
+                                SqlHelper.AddWithValue(cmd, "@PrivateStyleNumber", SqlDbType.VarChar, PRIVATESTYLENUMBER_SIZE, EvalSqlString(true, true, PrivateStyleNumber));
                                 needToSave = true;
                                 first = false;
                             }
                             if (ColorDesc != _colorDesc)  {
                                 cmd.CommandText += (first ? "" : ",") + "[ColorDesc]=@ColorDesc";
-                                SqlHelper.AddWithValue(cmd, "@ColorDesc", SqlDbType.VarChar, 80, EvalSqlString(true, true, ColorDesc));
+                                SqlHelper.AddWithValue(cmd, "@ColorDesc", SqlDbType.VarChar, COLORDESC_SIZE, EvalSqlString(true, true, ColorDesc));
                                 needToSave = true;
                                 first = false;
                             }
                             if (ColorNumber != _colorNumber)  {
                                 cmd.CommandText += (first ? "" : ",") + "[ColorNumber]=@ColorNumber";
-                                SqlHelper.AddWithValue(cmd, "@ColorNumber", SqlDbType.VarChar, 80, EvalSqlString(true, true, ColorNumber));
+                                SqlHelper.AddWithValue(cmd, "@ColorNumber", SqlDbType.VarChar, COLORNUMBER_SIZE, EvalSqlString(true, true, ColorNumber));
                                 needToSave = true;
                                 first = false;
                             }
@@ -434,13 +434,13 @@ namespace Zenlavo.Model.Common
                             }
                             if (Width != _width)  {
                                 cmd.CommandText += (first ? "" : ",") + "[Width]=@Width";
-                                SqlHelper.AddWithValue(cmd, "@Width", SqlDbType.VarChar, 20, EvalSqlString(false, true, Width));
+                                SqlHelper.AddWithValue(cmd, "@Width", SqlDbType.VarChar, WIDTH_SIZE, EvalSqlString(false, true, Width));
                                 needToSave = true;
                                 first = false;
                             }
                             if (Length != _length)  {
                                 cmd.CommandText += (first ? "" : ",") + "[Length]=@Length";
-                                SqlHelper.AddWithValue(cmd, "@Length", SqlDbType.VarChar, 20, EvalSqlString(false, true, Length));
+                                SqlHelper.AddWithValue(cmd, "@Length", SqlDbType.VarChar, LENGTH_SIZE, EvalSqlString(false, true, Length));
                                 needToSave = true;
                                 first = false;
                             }
@@ -458,25 +458,25 @@ namespace Zenlavo.Model.Common
                             }
                             if (Source != _source)  {
                                 cmd.CommandText += (first ? "" : ",") + "[Source]=@Source";
-                                SqlHelper.AddWithValue(cmd, "@Source", SqlDbType.VarChar, 20, EvalSqlString(false, true, Source));
+                                SqlHelper.AddWithValue(cmd, "@Source", SqlDbType.VarChar, SOURCE_SIZE, EvalSqlString(false, true, Source));
                                 needToSave = true;
                                 first = false;
                             }
                             if (Units != _units)  {
                                 cmd.CommandText += (first ? "" : ",") + "[Units]=@Units";
-                                SqlHelper.AddWithValue(cmd, "@Units", SqlDbType.VarChar, 6, EvalSqlString(false, true, Units));
+                                SqlHelper.AddWithValue(cmd, "@Units", SqlDbType.VarChar, UNITS_SIZE, EvalSqlString(false, true, Units));
                                 needToSave = true;
                                 first = false;
                             }
                             if (Supplier != _supplier)  {
                                 cmd.CommandText += (first ? "" : ",") + "[Supplier]=@Supplier";
-                                SqlHelper.AddWithValue(cmd, "@Supplier", SqlDbType.VarChar, 80, EvalSqlString(false, true, Supplier));
+                                SqlHelper.AddWithValue(cmd, "@Supplier", SqlDbType.VarChar, SUPPLIER_SIZE, EvalSqlString(false, true, Supplier));
                                 needToSave = true;
                                 first = false;
                             }
                             if (PrivateSupplier != _privateSupplier)  {
                                 cmd.CommandText += (first ? "" : ",") + "[PrivateSupplier]=@PrivateSupplier";
-                                SqlHelper.AddWithValue(cmd, "@PrivateSupplier", SqlDbType.VarChar, 80, EvalSqlString(false, true, PrivateSupplier));
+                                SqlHelper.AddWithValue(cmd, "@PrivateSupplier", SqlDbType.VarChar, PRIVATESUPPLIER_SIZE, EvalSqlString(false, true, PrivateSupplier));
                                 needToSave = true;
                                 first = false;
                             }
@@ -526,24 +526,24 @@ namespace Zenlavo.Model.Common
                             // identity value, and the audit columns are whatever the table sets on
                             // its side.
                             cmd.CommandText = "INSERT INTO [dbo].[GenericBundleMaster] ([BundleName],[ProdCode],[Style],[PrivateStyle],[StyleNumber],[PrivateStyleNumber],[ColorDesc],[ColorNumber],[ColorSeqNum],[PricelistSeqNum],[Width],[Length],[DefaultQty],[Store_Code],[Source],[Units],[Supplier],[PrivateSupplier]) VALUES (@BundleName,@ProdCode,@Style,@PrivateStyle,@StyleNumber,@PrivateStyleNumber,@ColorDesc,@ColorNumber,@ColorSeqNum,@PricelistSeqNum,@Width,@Length,@DefaultQty,@Store_Code,@Source,@Units,@Supplier,@PrivateSupplier)";
-                            SqlHelper.AddWithValue(cmd, "@BundleName", SqlDbType.VarChar, 50, EvalSqlString(false, true, BundleName));
-                            SqlHelper.AddWithValue(cmd, "@ProdCode", SqlDbType.VarChar, 2, EvalSqlString(true, true, ProdCode));
-                            SqlHelper.AddWithValue(cmd, "@Style", SqlDbType.VarChar, 80, EvalSqlString(true, true, Style));
-                            SqlHelper.AddWithValue(cmd, "@PrivateStyle", SqlDbType.VarChar, 80, EvalSqlString(true, true, PrivateStyle));
-                            SqlHelper.AddWithValue(cmd, "@StyleNumber", SqlDbType.VarChar, 48, EvalSqlString(true, true, StyleNumber));
-                            SqlHelper.AddWithValue(cmd, "@PrivateStyleNumber", SqlDbType.VarChar, 48, EvalSqlString(true, true, PrivateStyleNumber));
-                            SqlHelper.AddWithValue(cmd, "@ColorDesc", SqlDbType.VarChar, 80, EvalSqlString(true, true, ColorDesc));
-                            SqlHelper.AddWithValue(cmd, "@ColorNumber", SqlDbType.VarChar, 80, EvalSqlString(true, true, ColorNumber));
+                            SqlHelper.AddWithValue(cmd, "@BundleName", SqlDbType.VarChar, BUNDLENAME_SIZE, EvalSqlString(false, true, BundleName));
+                            SqlHelper.AddWithValue(cmd, "@ProdCode", SqlDbType.VarChar, PRODCODE_SIZE, EvalSqlString(true, true, ProdCode));
+                            SqlHelper.AddWithValue(cmd, "@Style", SqlDbType.VarChar, STYLE_SIZE, EvalSqlString(true, true, Style));
+                            SqlHelper.AddWithValue(cmd, "@PrivateStyle", SqlDbType.VarChar, PRIVATESTYLE_SIZE, EvalSqlString(true, true, PrivateStyle));
+                            SqlHelper.AddWithValue(cmd, "@StyleNumber", SqlDbType.VarChar, STYLENUMBER_SIZE, EvalSqlString(true, true, StyleNumber));
+                            SqlHelper.AddWithValue(cmd, "@PrivateStyleNumber", SqlDbType.VarChar, PRIVATESTYLENUMBER_SIZE, EvalSqlString(true, true, PrivateStyleNumber));
+                            SqlHelper.AddWithValue(cmd, "@ColorDesc", SqlDbType.VarChar, COLORDESC_SIZE, EvalSqlString(true, true, ColorDesc));
+                            SqlHelper.AddWithValue(cmd, "@ColorNumber", SqlDbType.VarChar, COLORNUMBER_SIZE, EvalSqlString(true, true, ColorNumber));
                             SqlHelper.AddWithValue(cmd, "@ColorSeqNum", ColorSeqNum);
                             SqlHelper.AddWithValue(cmd, "@PricelistSeqNum", PricelistSeqNum);
-                            SqlHelper.AddWithValue(cmd, "@Width", SqlDbType.VarChar, 20, EvalSqlString(false, true, Width));
-                            SqlHelper.AddWithValue(cmd, "@Length", SqlDbType.VarChar, 20, EvalSqlString(false, true, Length));
+                            SqlHelper.AddWithValue(cmd, "@Width", SqlDbType.VarChar, WIDTH_SIZE, EvalSqlString(false, true, Width));
+                            SqlHelper.AddWithValue(cmd, "@Length", SqlDbType.VarChar, LENGTH_SIZE, EvalSqlString(false, true, Length));
                             SqlHelper.AddWithValue(cmd, "@DefaultQty", DefaultQty);
                             SqlHelper.AddWithValue(cmd, "@Store_Code", Store_Code);
-                            SqlHelper.AddWithValue(cmd, "@Source", SqlDbType.VarChar, 20, EvalSqlString(false, true, Source));
-                            SqlHelper.AddWithValue(cmd, "@Units", SqlDbType.VarChar, 6, EvalSqlString(false, true, Units));
-                            SqlHelper.AddWithValue(cmd, "@Supplier", SqlDbType.VarChar, 80, EvalSqlString(false, true, Supplier));
-                            SqlHelper.AddWithValue(cmd, "@PrivateSupplier", SqlDbType.VarChar, 80, EvalSqlString(false, true, PrivateSupplier));
+                            SqlHelper.AddWithValue(cmd, "@Source", SqlDbType.VarChar, SOURCE_SIZE, EvalSqlString(false, true, Source));
+                            SqlHelper.AddWithValue(cmd, "@Units", SqlDbType.VarChar, UNITS_SIZE, EvalSqlString(false, true, Units));
+                            SqlHelper.AddWithValue(cmd, "@Supplier", SqlDbType.VarChar, SUPPLIER_SIZE, EvalSqlString(false, true, Supplier));
+                            SqlHelper.AddWithValue(cmd, "@PrivateSupplier", SqlDbType.VarChar, PRIVATESUPPLIER_SIZE, EvalSqlString(false, true, PrivateSupplier));
 
                             SqlResponse sqlResponse = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
                             ort.AddResult("Save", sqlResponse);

@@ -683,7 +683,7 @@ namespace Zenlavo.Model.Common
                                 // Strings are sent as VarChar with the column size (40 here,
                                 // matching DESCRIPTION_SIZE). EvalSqlString prepares the value
                                 // first; the sizes must track the *_SIZE constants and the schema.
-                                SqlHelper.AddWithValue(cmd, "@Description", System.Data.SqlDbType.VarChar, 40, GroupHead.EvalSqlString(false, true, this.Description));
+                                SqlHelper.AddWithValue(cmd, "@Description", System.Data.SqlDbType.VarChar, DESCRIPTION_SIZE, GroupHead.EvalSqlString(false, true, this.Description));
                                 fireUpdate = true; // Has at least one dirty
                                 first = false;
                             }
@@ -727,119 +727,119 @@ namespace Zenlavo.Model.Common
                             if (this.ProjectNo != this._projectNo)
                             {
                                 cmd.CommandText += (!first ? "," : "") + "[ProjectNo]=@ProjectNo";
-                                SqlHelper.AddWithValue(cmd, "@ProjectNo", System.Data.SqlDbType.VarChar, 30, GroupHead.EvalSqlString(false, true, this.ProjectNo));
+                                SqlHelper.AddWithValue(cmd, "@ProjectNo", System.Data.SqlDbType.VarChar, PROJECTNO_SIZE, GroupHead.EvalSqlString(false, true, this.ProjectNo));
                                 fireUpdate = true; // Has at least one dirty
                                 first = false;
                             }
                             if (this.ContactName1 != this._contactName1)
                             {
                                 cmd.CommandText += (!first ? "," : "") + "[ContactName1]=@ContactName1";
-                                SqlHelper.AddWithValue(cmd, "@ContactName1", System.Data.SqlDbType.VarChar, 30, GroupHead.EvalSqlString(false, true, this.ContactName1));
+                                SqlHelper.AddWithValue(cmd, "@ContactName1", System.Data.SqlDbType.VarChar, CONTACTNAME1_SIZE, GroupHead.EvalSqlString(false, true, this.ContactName1));
                                 fireUpdate = true; // Has at least one dirty
                                 first = false;
                             }
                             if (this.ContactPhone1 != this._contactPhone1)
                             {
                                 cmd.CommandText += (!first ? "," : "") + "[ContactPhone1]=@ContactPhone1";
-                                SqlHelper.AddWithValue(cmd, "@ContactPhone1", System.Data.SqlDbType.VarChar, 12, GroupHead.EvalSqlString(false, true, this.ContactPhone1));
+                                SqlHelper.AddWithValue(cmd, "@ContactPhone1", System.Data.SqlDbType.VarChar, CONTACTPHONE1_SIZE, GroupHead.EvalSqlString(false, true, this.ContactPhone1));
                                 fireUpdate = true; // Has at least one dirty
                                 first = false;
                             }
                             if (this.ContactEmail1 != this._contactEmail1)
                             {
                                 cmd.CommandText += (!first ? "," : "") + "[ContactEmail1]=@ContactEmail1";
-                                SqlHelper.AddWithValue(cmd, "@ContactEmail1", System.Data.SqlDbType.VarChar, 100, GroupHead.EvalSqlString(false, true, this.ContactEmail1));
+                                SqlHelper.AddWithValue(cmd, "@ContactEmail1", System.Data.SqlDbType.VarChar, CONTACTEMAIL1_SIZE, GroupHead.EvalSqlString(false, true, this.ContactEmail1));
                                 fireUpdate = true; // Has at least one dirty
                                 first = false;
                             }
                             if (this.ContactOther1 != this._contactOther1)
                             {
                                 cmd.CommandText += (!first ? "," : "") + "[ContactOther1]=@ContactOther1";
-                                SqlHelper.AddWithValue(cmd, "@ContactOther1", System.Data.SqlDbType.VarChar, 20, GroupHead.EvalSqlString(false, true, this.ContactOther1));
+                                SqlHelper.AddWithValue(cmd, "@ContactOther1", System.Data.SqlDbType.VarChar, CONTACTOTHER1_SIZE, GroupHead.EvalSqlString(false, true, this.ContactOther1));
                                 fireUpdate = true; // Has at least one dirty
                                 first = false;
                             }
                             if (this.ContactName2 != this._contactName2)
                             {
                                 cmd.CommandText += (!first ? "," : "") + "[ContactName2]=@ContactName2";
-                                SqlHelper.AddWithValue(cmd, "@ContactName2", System.Data.SqlDbType.VarChar, 30, GroupHead.EvalSqlString(false, true, this.ContactName2));
+                                SqlHelper.AddWithValue(cmd, "@ContactName2", System.Data.SqlDbType.VarChar, CONTACTNAME2_SIZE, GroupHead.EvalSqlString(false, true, this.ContactName2));
                                 fireUpdate = true; // Has at least one dirty
                                 first = false;
                             }
                             if (this.ContactPhone2 != this._contactPhone2)
                             {
                                 cmd.CommandText += (!first ? "," : "") + "[ContactPhone2]=@ContactPhone2";
-                                SqlHelper.AddWithValue(cmd, "@ContactPhone2", System.Data.SqlDbType.VarChar, 12, GroupHead.EvalSqlString(false, true, this.ContactPhone2));
+                                SqlHelper.AddWithValue(cmd, "@ContactPhone2", System.Data.SqlDbType.VarChar, CONTACTPHONE2_SIZE, GroupHead.EvalSqlString(false, true, this.ContactPhone2));
                                 fireUpdate = true; // Has at least one dirty
                                 first = false;
                             }
                             if (this.ContactEmail2 != this._contactEmail2)
                             {
                                 cmd.CommandText += (!first ? "," : "") + "[ContactEmail2]=@ContactEmail2";
-                                SqlHelper.AddWithValue(cmd, "@ContactEmail2", System.Data.SqlDbType.VarChar, 100, GroupHead.EvalSqlString(false, true, this.ContactEmail2));
+                                SqlHelper.AddWithValue(cmd, "@ContactEmail2", System.Data.SqlDbType.VarChar, CONTACTEMAIL2_SIZE, GroupHead.EvalSqlString(false, true, this.ContactEmail2));
                                 fireUpdate = true; // Has at least one dirty
                                 first = false;
                             }
                             if (this.ContactOther2 != this._contactOther2)
                             {
                                 cmd.CommandText += (!first ? "," : "") + "[ContactOther2]=@ContactOther2";
-                                SqlHelper.AddWithValue(cmd, "@ContactOther2", System.Data.SqlDbType.VarChar, 20, GroupHead.EvalSqlString(false, true, this.ContactOther2));
+                                SqlHelper.AddWithValue(cmd, "@ContactOther2", System.Data.SqlDbType.VarChar, CONTACTOTHER2_SIZE, GroupHead.EvalSqlString(false, true, this.ContactOther2));
                                 fireUpdate = true; // Has at least one dirty
                                 first = false;
                             }
                             if (this.ContactName3 != this._contactName3)
                             {
                                 cmd.CommandText += (!first ? "," : "") + "[ContactName3]=@ContactName3";
-                                SqlHelper.AddWithValue(cmd, "@ContactName3", System.Data.SqlDbType.VarChar, 30, GroupHead.EvalSqlString(false, true, this.ContactName3));
+                                SqlHelper.AddWithValue(cmd, "@ContactName3", System.Data.SqlDbType.VarChar, CONTACTNAME3_SIZE, GroupHead.EvalSqlString(false, true, this.ContactName3));
                                 fireUpdate = true; // Has at least one dirty
                                 first = false;
                             }
                             if (this.ContactPhone3 != this._contactPhone3)
                             {
                                 cmd.CommandText += (!first ? "," : "") + "[ContactPhone3]=@ContactPhone3";
-                                SqlHelper.AddWithValue(cmd, "@ContactPhone3", System.Data.SqlDbType.VarChar, 12, GroupHead.EvalSqlString(false, true, this.ContactPhone3));
+                                SqlHelper.AddWithValue(cmd, "@ContactPhone3", System.Data.SqlDbType.VarChar, CONTACTPHONE3_SIZE, GroupHead.EvalSqlString(false, true, this.ContactPhone3));
                                 fireUpdate = true; // Has at least one dirty
                                 first = false;
                             }
                             if (this.ContactEmail3 != this._contactEmail3)
                             {
                                 cmd.CommandText += (!first ? "," : "") + "[ContactEmail3]=@ContactEmail3";
-                                SqlHelper.AddWithValue(cmd, "@ContactEmail3", System.Data.SqlDbType.VarChar, 100, GroupHead.EvalSqlString(false, true, this.ContactEmail3));
+                                SqlHelper.AddWithValue(cmd, "@ContactEmail3", System.Data.SqlDbType.VarChar, CONTACTEMAIL3_SIZE, GroupHead.EvalSqlString(false, true, this.ContactEmail3));
                                 fireUpdate = true; // Has at least one dirty
                                 first = false;
                             }
                             if (this.ContactOther3 != this._contactOther3)
                             {
                                 cmd.CommandText += (!first ? "," : "") + "[ContactOther3]=@ContactOther3";
-                                SqlHelper.AddWithValue(cmd, "@ContactOther3", System.Data.SqlDbType.VarChar, 20, GroupHead.EvalSqlString(false, true, this.ContactOther3));
+                                SqlHelper.AddWithValue(cmd, "@ContactOther3", System.Data.SqlDbType.VarChar, CONTACTOTHER3_SIZE, GroupHead.EvalSqlString(false, true, this.ContactOther3));
                                 fireUpdate = true; // Has at least one dirty
                                 first = false;
                             }
                             if (this.ContactName4 != this._contactName4)
                             {
                                 cmd.CommandText += (!first ? "," : "") + "[ContactName4]=@ContactName4";
-                                SqlHelper.AddWithValue(cmd, "@ContactName4", System.Data.SqlDbType.VarChar, 30, GroupHead.EvalSqlString(false, true, this.ContactName4));
+                                SqlHelper.AddWithValue(cmd, "@ContactName4", System.Data.SqlDbType.VarChar, CONTACTNAME4_SIZE, GroupHead.EvalSqlString(false, true, this.ContactName4));
                                 fireUpdate = true; // Has at least one dirty
                                 first = false;
                             }
                             if (this.ContactPhone4 != this._contactPhone4)
                             {
                                 cmd.CommandText += (!first ? "," : "") + "[ContactPhone4]=@ContactPhone4";
-                                SqlHelper.AddWithValue(cmd, "@ContactPhone4", System.Data.SqlDbType.VarChar, 12, GroupHead.EvalSqlString(false, true, this.ContactPhone4));
+                                SqlHelper.AddWithValue(cmd, "@ContactPhone4", System.Data.SqlDbType.VarChar, CONTACTPHONE4_SIZE, GroupHead.EvalSqlString(false, true, this.ContactPhone4));
                                 fireUpdate = true; // Has at least one dirty
                                 first = false;
                             }
                             if (this.ContactEmail4 != this._contactEmail4)
                             {
                                 cmd.CommandText += (!first ? "," : "") + "[ContactEmail4]=@ContactEmail4";
-                                SqlHelper.AddWithValue(cmd, "@ContactEmail4", System.Data.SqlDbType.VarChar, 100, GroupHead.EvalSqlString(false, true, this.ContactEmail4));
+                                SqlHelper.AddWithValue(cmd, "@ContactEmail4", System.Data.SqlDbType.VarChar, CONTACTEMAIL4_SIZE, GroupHead.EvalSqlString(false, true, this.ContactEmail4));
                                 fireUpdate = true; // Has at least one dirty
                                 first = false;
                             }
                             if (this.ContactOther4 != this._contactOther4)
                             {
                                 cmd.CommandText += (!first ? "," : "") + "[ContactOther4]=@ContactOther4";
-                                SqlHelper.AddWithValue(cmd, "@ContactOther4", System.Data.SqlDbType.VarChar, 20, GroupHead.EvalSqlString(false, true, this.ContactOther4));
+                                SqlHelper.AddWithValue(cmd, "@ContactOther4", System.Data.SqlDbType.VarChar, CONTACTOTHER4_SIZE, GroupHead.EvalSqlString(false, true, this.ContactOther4));
                                 fireUpdate = true; // Has at least one dirty
                                 first = false;
                             }
@@ -943,29 +943,29 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(cmd, "@RetainageAmount", this.RetainageAmount);
                             SqlHelper.AddWithValue(cmd, "@RetainageDays", this.RetainageDays);
                             SqlHelper.AddWithValue(cmd, "@RetainageBilled", this.RetainageBilled);
-                            SqlHelper.AddWithValue(cmd, "@Description", System.Data.SqlDbType.VarChar, 40, GroupHead.EvalSqlString(false, true, this.Description));
+                            SqlHelper.AddWithValue(cmd, "@Description", System.Data.SqlDbType.VarChar, DESCRIPTION_SIZE, GroupHead.EvalSqlString(false, true, this.Description));
                             SqlHelper.AddWithValue(cmd, "@PrimaryInvoice", this.PrimaryInvoice);
                             SqlHelper.AddWithValue(cmd, "@BillNo", this.BillNo);
                             SqlHelper.AddWithValue(cmd, "@ContractDate", this.ContractDate);
                             SqlHelper.AddWithValue(cmd, "@FinanceCharge", this.FinanceCharge);
                             SqlHelper.AddWithValue(cmd, "@FinalBilled", this.FinalBilled);
-                            SqlHelper.AddWithValue(cmd, "@ProjectNo", System.Data.SqlDbType.VarChar, 30, GroupHead.EvalSqlString(false, true, this.ProjectNo));
-                            SqlHelper.AddWithValue(cmd, "@ContactName1", System.Data.SqlDbType.VarChar, 30, GroupHead.EvalSqlString(false, true, this.ContactName1));
-                            SqlHelper.AddWithValue(cmd, "@ContactPhone1", System.Data.SqlDbType.VarChar, 12, GroupHead.EvalSqlString(false, true, this.ContactPhone1));
-                            SqlHelper.AddWithValue(cmd, "@ContactEmail1", System.Data.SqlDbType.VarChar, 100, GroupHead.EvalSqlString(false, true, this.ContactEmail1));
-                            SqlHelper.AddWithValue(cmd, "@ContactOther1", System.Data.SqlDbType.VarChar, 20, GroupHead.EvalSqlString(false, true, this.ContactOther1));
-                            SqlHelper.AddWithValue(cmd, "@ContactName2", System.Data.SqlDbType.VarChar, 30, GroupHead.EvalSqlString(false, true, this.ContactName2));
-                            SqlHelper.AddWithValue(cmd, "@ContactPhone2", System.Data.SqlDbType.VarChar, 12, GroupHead.EvalSqlString(false, true, this.ContactPhone2));
-                            SqlHelper.AddWithValue(cmd, "@ContactEmail2", System.Data.SqlDbType.VarChar, 100, GroupHead.EvalSqlString(false, true, this.ContactEmail2));
-                            SqlHelper.AddWithValue(cmd, "@ContactOther2", System.Data.SqlDbType.VarChar, 20, GroupHead.EvalSqlString(false, true, this.ContactOther2));
-                            SqlHelper.AddWithValue(cmd, "@ContactName3", System.Data.SqlDbType.VarChar, 30, GroupHead.EvalSqlString(false, true, this.ContactName3));
-                            SqlHelper.AddWithValue(cmd, "@ContactPhone3", System.Data.SqlDbType.VarChar, 12, GroupHead.EvalSqlString(false, true, this.ContactPhone3));
-                            SqlHelper.AddWithValue(cmd, "@ContactEmail3", System.Data.SqlDbType.VarChar, 100, GroupHead.EvalSqlString(false, true, this.ContactEmail3));
-                            SqlHelper.AddWithValue(cmd, "@ContactOther3", System.Data.SqlDbType.VarChar, 20, GroupHead.EvalSqlString(false, true, this.ContactOther3));
-                            SqlHelper.AddWithValue(cmd, "@ContactName4", System.Data.SqlDbType.VarChar, 30, GroupHead.EvalSqlString(false, true, this.ContactName4));
-                            SqlHelper.AddWithValue(cmd, "@ContactPhone4", System.Data.SqlDbType.VarChar, 12, GroupHead.EvalSqlString(false, true, this.ContactPhone4));
-                            SqlHelper.AddWithValue(cmd, "@ContactEmail4", System.Data.SqlDbType.VarChar, 100, GroupHead.EvalSqlString(false, true, this.ContactEmail4));
-                            SqlHelper.AddWithValue(cmd, "@ContactOther4", System.Data.SqlDbType.VarChar, 20, GroupHead.EvalSqlString(false, true, this.ContactOther4));
+                            SqlHelper.AddWithValue(cmd, "@ProjectNo", System.Data.SqlDbType.VarChar, PROJECTNO_SIZE, GroupHead.EvalSqlString(false, true, this.ProjectNo));
+                            SqlHelper.AddWithValue(cmd, "@ContactName1", System.Data.SqlDbType.VarChar, CONTACTNAME1_SIZE, GroupHead.EvalSqlString(false, true, this.ContactName1));
+                            SqlHelper.AddWithValue(cmd, "@ContactPhone1", System.Data.SqlDbType.VarChar, CONTACTPHONE1_SIZE, GroupHead.EvalSqlString(false, true, this.ContactPhone1));
+                            SqlHelper.AddWithValue(cmd, "@ContactEmail1", System.Data.SqlDbType.VarChar, CONTACTEMAIL1_SIZE, GroupHead.EvalSqlString(false, true, this.ContactEmail1));
+                            SqlHelper.AddWithValue(cmd, "@ContactOther1", System.Data.SqlDbType.VarChar, CONTACTOTHER1_SIZE, GroupHead.EvalSqlString(false, true, this.ContactOther1));
+                            SqlHelper.AddWithValue(cmd, "@ContactName2", System.Data.SqlDbType.VarChar, CONTACTNAME2_SIZE, GroupHead.EvalSqlString(false, true, this.ContactName2));
+                            SqlHelper.AddWithValue(cmd, "@ContactPhone2", System.Data.SqlDbType.VarChar, CONTACTPHONE2_SIZE, GroupHead.EvalSqlString(false, true, this.ContactPhone2));
+                            SqlHelper.AddWithValue(cmd, "@ContactEmail2", System.Data.SqlDbType.VarChar, CONTACTEMAIL2_SIZE, GroupHead.EvalSqlString(false, true, this.ContactEmail2));
+                            SqlHelper.AddWithValue(cmd, "@ContactOther2", System.Data.SqlDbType.VarChar, CONTACTOTHER2_SIZE, GroupHead.EvalSqlString(false, true, this.ContactOther2));
+                            SqlHelper.AddWithValue(cmd, "@ContactName3", System.Data.SqlDbType.VarChar, CONTACTNAME3_SIZE, GroupHead.EvalSqlString(false, true, this.ContactName3));
+                            SqlHelper.AddWithValue(cmd, "@ContactPhone3", System.Data.SqlDbType.VarChar, CONTACTPHONE3_SIZE, GroupHead.EvalSqlString(false, true, this.ContactPhone3));
+                            SqlHelper.AddWithValue(cmd, "@ContactEmail3", System.Data.SqlDbType.VarChar, CONTACTEMAIL3_SIZE, GroupHead.EvalSqlString(false, true, this.ContactEmail3));
+                            SqlHelper.AddWithValue(cmd, "@ContactOther3", System.Data.SqlDbType.VarChar, CONTACTOTHER3_SIZE, GroupHead.EvalSqlString(false, true, this.ContactOther3));
+                            SqlHelper.AddWithValue(cmd, "@ContactName4", System.Data.SqlDbType.VarChar, CONTACTNAME4_SIZE, GroupHead.EvalSqlString(false, true, this.ContactName4));
+                            SqlHelper.AddWithValue(cmd, "@ContactPhone4", System.Data.SqlDbType.VarChar, CONTACTPHONE4_SIZE, GroupHead.EvalSqlString(false, true, this.ContactPhone4));
+                            SqlHelper.AddWithValue(cmd, "@ContactEmail4", System.Data.SqlDbType.VarChar, CONTACTEMAIL4_SIZE, GroupHead.EvalSqlString(false, true, this.ContactEmail4));
+                            SqlHelper.AddWithValue(cmd, "@ContactOther4", System.Data.SqlDbType.VarChar, CONTACTOTHER4_SIZE, GroupHead.EvalSqlString(false, true, this.ContactOther4));
                             SqlHelper.AddWithValue(cmd, "@Contract", this.Contract);
                             SqlHelper.AddWithValue(cmd, "@ContractAmount", this.ContractAmount);
                             SqlHelper.AddWithValue(cmd, "@DateToContract", this.DateToContract);

@@ -362,42 +362,42 @@ namespace Zenlavo.Model.Common
                             if (HD_Text != _hD_Text)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[HD_Text]=@HD_Text";
-                                SqlHelper.AddWithValue(cmd, "@HD_Text", SqlDbType.VarChar, 100, EvalSqlString(false, true, HD_Text));
+                                SqlHelper.AddWithValue(cmd, "@HD_Text", SqlDbType.VarChar, HD_TEXT_SIZE, EvalSqlString(false, true, HD_Text));
                                 didUpdate = true;
                                 first = false;
                             }
                             if (Pr_Code != _pr_Code)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Pr_Code]=@Pr_Code";
-                                SqlHelper.AddWithValue(cmd, "@Pr_Code", SqlDbType.VarChar, 2, EvalSqlString(false, true, Pr_Code));
+                                SqlHelper.AddWithValue(cmd, "@Pr_Code", SqlDbType.VarChar, PR_CODE_SIZE, EvalSqlString(false, true, Pr_Code));
                                 didUpdate = true;
                                 first = false;
                             }
                             if (ItemNum != _itemNum)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ItemNum]=@ItemNum";
-                                SqlHelper.AddWithValue(cmd, "@ItemNum", SqlDbType.VarChar, 48, EvalSqlString(false, true, ItemNum));
+                                SqlHelper.AddWithValue(cmd, "@ItemNum", SqlDbType.VarChar, ITEMNUM_SIZE, EvalSqlString(false, true, ItemNum));
                                 didUpdate = true;
                                 first = false;
                             }
                             if (Name != _name)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Name]=@Name";
-                                SqlHelper.AddWithValue(cmd, "@Name", SqlDbType.VarChar, 80, EvalSqlString(false, true, Name));
+                                SqlHelper.AddWithValue(cmd, "@Name", SqlDbType.VarChar, NAME_SIZE, EvalSqlString(false, true, Name));
                                 didUpdate = true;
                                 first = false;
                             }
                             if (Description != _description)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Description]=@Description";
-                                SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, 80, EvalSqlString(false, true, Description));
+                                SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, EvalSqlString(false, true, Description));
                                 didUpdate = true;
                                 first = false;
                             }
                             if (Units != _units)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Units]=@Units";
-                                SqlHelper.AddWithValue(cmd, "@Units", SqlDbType.VarChar, 2, EvalSqlString(false, true, Units));
+                                SqlHelper.AddWithValue(cmd, "@Units", SqlDbType.VarChar, UNITS_SIZE, EvalSqlString(false, true, Units));
                                 didUpdate = true;
                                 first = false;
                             }
@@ -418,7 +418,7 @@ namespace Zenlavo.Model.Common
                             if (Xtra1 != _xtra1)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Xtra1]=@Xtra1";
-                                SqlHelper.AddWithValue(cmd, "@Xtra1", SqlDbType.VarChar, 20, EvalSqlString(false, true, Xtra1));
+                                SqlHelper.AddWithValue(cmd, "@Xtra1", SqlDbType.VarChar, XTRA1_SIZE, EvalSqlString(false, true, Xtra1));
                                 didUpdate = true;
                                 first = false;
                             }
@@ -523,15 +523,15 @@ namespace Zenlavo.Model.Common
                             cmd.CommandText = "INSERT INTO [dbo].[HD_Line] " +
                                 "([HD_Text],[Pr_Code],[ItemNum],[Name],[Description],[Units],[Qty],[DivBy9],[Xtra1],[Header_SeqNum],[HD_Store_Num],[PriceListSeqNum],[ColorSeqNum],[RetailPercent],[CostPercent],[PriceLocation]) " +
                                 "VALUES (@HD_Text,@Pr_Code,@ItemNum,@Name,@Description,@Units,@Qty,@DivBy9,@Xtra1,@Header_SeqNum,@HD_Store_Num,@PriceListSeqNum,@ColorSeqNum,@RetailPercent,@CostPercent,@PriceLocation)";
-                            SqlHelper.AddWithValue(cmd, "@HD_Text", SqlDbType.VarChar, 100, EvalSqlString(false, true, HD_Text));
-                            SqlHelper.AddWithValue(cmd, "@Pr_Code", SqlDbType.VarChar, 2, EvalSqlString(false, true, Pr_Code));
-                            SqlHelper.AddWithValue(cmd, "@ItemNum", SqlDbType.VarChar, 48, EvalSqlString(false, true, ItemNum));
-                            SqlHelper.AddWithValue(cmd, "@Name", SqlDbType.VarChar, 80, EvalSqlString(false, true, Name));
-                            SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, 80, EvalSqlString(false, true, Description));
-                            SqlHelper.AddWithValue(cmd, "@Units", SqlDbType.VarChar, 2, EvalSqlString(false, true, Units));
+                            SqlHelper.AddWithValue(cmd, "@HD_Text", SqlDbType.VarChar, HD_TEXT_SIZE, EvalSqlString(false, true, HD_Text));
+                            SqlHelper.AddWithValue(cmd, "@Pr_Code", SqlDbType.VarChar, PR_CODE_SIZE, EvalSqlString(false, true, Pr_Code));
+                            SqlHelper.AddWithValue(cmd, "@ItemNum", SqlDbType.VarChar, ITEMNUM_SIZE, EvalSqlString(false, true, ItemNum));
+                            SqlHelper.AddWithValue(cmd, "@Name", SqlDbType.VarChar, NAME_SIZE, EvalSqlString(false, true, Name));
+                            SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, EvalSqlString(false, true, Description));
+                            SqlHelper.AddWithValue(cmd, "@Units", SqlDbType.VarChar, UNITS_SIZE, EvalSqlString(false, true, Units));
                             SqlHelper.AddWithValue(cmd, "@Qty", Qty);
                             SqlHelper.AddWithValue(cmd, "@DivBy9", DivBy9);
-                            SqlHelper.AddWithValue(cmd, "@Xtra1", SqlDbType.VarChar, 20, EvalSqlString(false, true, Xtra1));
+                            SqlHelper.AddWithValue(cmd, "@Xtra1", SqlDbType.VarChar, XTRA1_SIZE, EvalSqlString(false, true, Xtra1));
                             SqlHelper.AddWithValue(cmd, "@Header_SeqNum", Header_SeqNum);
                             SqlHelper.AddWithValue(cmd, "@HD_Store_Num", HD_Store_Num);
                             SqlHelper.AddWithValue(cmd, "@PriceListSeqNum", PriceListSeqNum);

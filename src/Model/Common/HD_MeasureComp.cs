@@ -375,49 +375,49 @@ namespace Zenlavo.Model.Common {
 							}
 							if (MethodToCall != _methodToCall) {
 								cmd.CommandText += (!isFirst ? "," : "") + "[MethodToCall]=@MethodToCall";
-								SqlHelper.AddWithValue(cmd, "@MethodToCall", SqlDbType.VarChar, 100, EvalSqlString(false, true, MethodToCall));
+								SqlHelper.AddWithValue(cmd, "@MethodToCall", SqlDbType.VarChar, METHODTOCALL_SIZE, EvalSqlString(false, true, MethodToCall));
 								hasUpdateColumns = true;
 								isFirst = false;
 							}
 							if (INV_NUM != _iNV_NUM) {
 								cmd.CommandText += (!isFirst ? "," : "") + "[INV_NUM]=@INV_NUM";
-								SqlHelper.AddWithValue(cmd, "@INV_NUM", SqlDbType.VarChar, 9, EvalSqlString(false, true, INV_NUM));
+								SqlHelper.AddWithValue(cmd, "@INV_NUM", SqlDbType.VarChar, INV_NUM_SIZE, EvalSqlString(false, true, INV_NUM));
 								hasUpdateColumns = true;
 								isFirst = false;
 							}
 							if (UserID != _userID) {
 								cmd.CommandText += (!isFirst ? "," : "") + "[UserID]=@UserID";
-								SqlHelper.AddWithValue(cmd, "@UserID", SqlDbType.VarChar, 100, EvalSqlString(false, true, UserID));
+								SqlHelper.AddWithValue(cmd, "@UserID", SqlDbType.VarChar, USERID_SIZE, EvalSqlString(false, true, UserID));
 								hasUpdateColumns = true;
 								isFirst = false;
 							}
 							if (Password != _password) {
 								cmd.CommandText += (!isFirst ? "," : "") + "[Password]=@Password";
-								SqlHelper.AddWithValue(cmd, "@Password", SqlDbType.VarChar, 100, EvalSqlString(false, true, Password));
+								SqlHelper.AddWithValue(cmd, "@Password", SqlDbType.VarChar, PASSWORD_SIZE, EvalSqlString(false, true, Password));
 								hasUpdateColumns = true;
 								isFirst = false;
 							}
 							if (InstallPO != _installPO) {
 								cmd.CommandText += (!isFirst ? "," : "") + "[InstallPO]=@InstallPO";
-								SqlHelper.AddWithValue(cmd, "@InstallPO", SqlDbType.VarChar, 100, EvalSqlString(false, true, InstallPO));
+								SqlHelper.AddWithValue(cmd, "@InstallPO", SqlDbType.VarChar, INSTALLPO_SIZE, EvalSqlString(false, true, InstallPO));
 								hasUpdateColumns = true;
 								isFirst = false;
 							}
 							if (InstallOrderNumber != _installOrderNumber) {
 								cmd.CommandText += (!isFirst ? "," : "") + "[InstallOrderNumber]=@InstallOrderNumber";
-								SqlHelper.AddWithValue(cmd, "@InstallOrderNumber", SqlDbType.VarChar, 100, EvalSqlString(false, true, InstallOrderNumber));
+								SqlHelper.AddWithValue(cmd, "@InstallOrderNumber", SqlDbType.VarChar, INSTALLORDERNUMBER_SIZE, EvalSqlString(false, true, InstallOrderNumber));
 								hasUpdateColumns = true;
 								isFirst = false;
 							}
 							if (MeasureNumber != _measureNumber) {
 								cmd.CommandText += (!isFirst ? "," : "") + "[MeasureNumber]=@MeasureNumber";
-								SqlHelper.AddWithValue(cmd, "@MeasureNumber", SqlDbType.VarChar, 100, EvalSqlString(false, true, MeasureNumber));
+								SqlHelper.AddWithValue(cmd, "@MeasureNumber", SqlDbType.VarChar, MEASURENUMBER_SIZE, EvalSqlString(false, true, MeasureNumber));
 								hasUpdateColumns = true;
 								isFirst = false;
 							}
 							if (PhoneNumber != _phoneNumber) {
 								cmd.CommandText += (!isFirst ? "," : "") + "[PhoneNumber]=@PhoneNumber";
-								SqlHelper.AddWithValue(cmd, "@PhoneNumber", SqlDbType.VarChar, 100, EvalSqlString(false, true, PhoneNumber));
+								SqlHelper.AddWithValue(cmd, "@PhoneNumber", SqlDbType.VarChar, PHONENUMBER_SIZE, EvalSqlString(false, true, PhoneNumber));
 								hasUpdateColumns = true;
 								isFirst = false;
 							}
@@ -468,7 +468,7 @@ namespace Zenlavo.Model.Common {
 							}
 							if (ErrorMessage != _errorMessage) {
 								cmd.CommandText += (!isFirst ? "," : "") + "[ErrorMessage]=@ErrorMessage";
-								SqlHelper.AddWithValue(cmd, "@ErrorMessage", SqlDbType.VarChar, 100, EvalSqlString(false, true, ErrorMessage));
+								SqlHelper.AddWithValue(cmd, "@ErrorMessage", SqlDbType.VarChar, ERRORMESSAGE_SIZE, EvalSqlString(false, true, ErrorMessage));
 								hasUpdateColumns = true;
 								isFirst = false;
 							}
@@ -536,14 +536,14 @@ namespace Zenlavo.Model.Common {
 							// Those are read back through Refresh.
 							cmd.CommandText = "INSERT INTO [dbo].[HD_MeasureComp] ([Process],[MethodToCall],[INV_NUM],[UserID],[Password],[InstallPO],[InstallOrderNumber],[MeasureNumber],[PhoneNumber],[StoreNumber],[CalcDateTime],[Style],[ResetZero],[ExpectedInstallDate],[InstallCompletedDate],[ErrorCode],[ErrorMessage],[XMLResult],[XMLRtnDateTime]) VALUES (@Process,@MethodToCall,@INV_NUM,@UserID,@Password,@InstallPO,@InstallOrderNumber,@MeasureNumber,@PhoneNumber,@StoreNumber,@CalcDateTime,@Style,@ResetZero,@ExpectedInstallDate,@InstallCompletedDate,@ErrorCode,@ErrorMessage,@XMLResult,@XMLRtnDateTime)";
                             SqlHelper.AddWithValue(cmd, "@Process", Process);
-                            SqlHelper.AddWithValue(cmd, "@MethodToCall", SqlDbType.VarChar, 100, EvalSqlString(false, true, MethodToCall));
-                            SqlHelper.AddWithValue(cmd, "@INV_NUM", SqlDbType.VarChar, 9, EvalSqlString(false, true, INV_NUM));
-                            SqlHelper.AddWithValue(cmd, "@UserID", SqlDbType.VarChar, 100, EvalSqlString(false, true, UserID));
-                            SqlHelper.AddWithValue(cmd, "@Password", SqlDbType.VarChar, 100, EvalSqlString(false, true, Password));
-                            SqlHelper.AddWithValue(cmd, "@InstallPO", SqlDbType.VarChar, 100, EvalSqlString(false, true, InstallPO));
-                            SqlHelper.AddWithValue(cmd, "@InstallOrderNumber", SqlDbType.VarChar, 100, EvalSqlString(false, true, InstallOrderNumber));
-                            SqlHelper.AddWithValue(cmd, "@MeasureNumber", SqlDbType.VarChar, 100, EvalSqlString(false, true, MeasureNumber));
-                            SqlHelper.AddWithValue(cmd, "@PhoneNumber", SqlDbType.VarChar, 100, EvalSqlString(false, true, PhoneNumber));
+                            SqlHelper.AddWithValue(cmd, "@MethodToCall", SqlDbType.VarChar, METHODTOCALL_SIZE, EvalSqlString(false, true, MethodToCall));
+                            SqlHelper.AddWithValue(cmd, "@INV_NUM", SqlDbType.VarChar, INV_NUM_SIZE, EvalSqlString(false, true, INV_NUM));
+                            SqlHelper.AddWithValue(cmd, "@UserID", SqlDbType.VarChar, USERID_SIZE, EvalSqlString(false, true, UserID));
+                            SqlHelper.AddWithValue(cmd, "@Password", SqlDbType.VarChar, PASSWORD_SIZE, EvalSqlString(false, true, Password));
+                            SqlHelper.AddWithValue(cmd, "@InstallPO", SqlDbType.VarChar, INSTALLPO_SIZE, EvalSqlString(false, true, InstallPO));
+                            SqlHelper.AddWithValue(cmd, "@InstallOrderNumber", SqlDbType.VarChar, INSTALLORDERNUMBER_SIZE, EvalSqlString(false, true, InstallOrderNumber));
+                            SqlHelper.AddWithValue(cmd, "@MeasureNumber", SqlDbType.VarChar, MEASURENUMBER_SIZE, EvalSqlString(false, true, MeasureNumber));
+                            SqlHelper.AddWithValue(cmd, "@PhoneNumber", SqlDbType.VarChar, PHONENUMBER_SIZE, EvalSqlString(false, true, PhoneNumber));
                             SqlHelper.AddWithValue(cmd, "@StoreNumber", StoreNumber);
                             SqlHelper.AddWithValue(cmd, "@CalcDateTime", CalcDateTime);
                             SqlHelper.AddWithValue(cmd, "@Style", Style);
@@ -551,7 +551,7 @@ namespace Zenlavo.Model.Common {
                             SqlHelper.AddWithValue(cmd, "@ExpectedInstallDate", ExpectedInstallDate);
                             SqlHelper.AddWithValue(cmd, "@InstallCompletedDate", InstallCompletedDate);
                             SqlHelper.AddWithValue(cmd, "@ErrorCode", ErrorCode);
-                            SqlHelper.AddWithValue(cmd, "@ErrorMessage", SqlDbType.VarChar, 100, EvalSqlString(false, true, ErrorMessage));
+                            SqlHelper.AddWithValue(cmd, "@ErrorMessage", SqlDbType.VarChar, ERRORMESSAGE_SIZE, EvalSqlString(false, true, ErrorMessage));
                             SqlHelper.AddWithValue(cmd, "@XMLResult", SqlDbType.VarChar, -1, EvalSqlString(true, true, XMLResult));
                             SqlHelper.AddWithValue(cmd, "@XMLRtnDateTime", XMLRtnDateTime);
 							SqlResponse response = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);

@@ -188,19 +188,19 @@ namespace Zenlavo.Model.Common
                 			cmd.CommandText = "UPDATE [dbo].[HD_MeasureCompUP] SET ";
                 			if ( UName != _uName ) {
                 			    cmd.CommandText += ( ( noComma )? "": "," ) + "[UName]=@UName";
-                				SqlHelper.AddWithValue(cmd,"@UName", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.UName));
+                				SqlHelper.AddWithValue(cmd,"@UName", System.Data.SqlDbType.VarChar, UNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.UName));
                 				modified = true;
                 				noComma = false;
                 			}
                 			if ( PWord != _pWord ) {
                 			    cmd.CommandText += ( ( noComma )? "": "," ) + "[PWord]=@PWord";
-                				SqlHelper.AddWithValue(cmd,"@PWord", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.PWord));
+                				SqlHelper.AddWithValue(cmd,"@PWord", System.Data.SqlDbType.VarChar, PWORD_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.PWord));
                 				modified = true;
                 				noComma = false;
                 			}
                 			if ( mvnbr != _mvnbr ) {
                 			    cmd.CommandText += ( ( noComma )? "": "," ) + "[mvnbr]=@mvnbr";
-                				SqlHelper.AddWithValue(cmd,"@mvnbr", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.mvnbr));
+                				SqlHelper.AddWithValue(cmd,"@mvnbr", System.Data.SqlDbType.VarChar, MVNBR_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.mvnbr));
                 				modified = true;
                 				noComma = false;
                 			}
@@ -236,9 +236,9 @@ namespace Zenlavo.Model.Common
                 			  "([UName],[PWord],[mvnbr])"+
                 			  " VALUES "+
                 			  "(@UName,@PWord,@mvnbr)";
-                			SqlHelper.AddWithValue(cmd,"@UName", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.UName));
-                			SqlHelper.AddWithValue(cmd,"@PWord", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.PWord));
-                			SqlHelper.AddWithValue(cmd,"@mvnbr", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.mvnbr));
+                			SqlHelper.AddWithValue(cmd,"@UName", System.Data.SqlDbType.VarChar, UNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.UName));
+                			SqlHelper.AddWithValue(cmd,"@PWord", System.Data.SqlDbType.VarChar, PWORD_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.PWord));
+                			SqlHelper.AddWithValue(cmd,"@mvnbr", System.Data.SqlDbType.VarChar, MVNBR_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.mvnbr));
                 			SqlResponse sr = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
                 			operationResponseList.AddResult("Save", sr );
                 			if ( !sr.IsError ) 

@@ -186,7 +186,7 @@ namespace Zenlavo.Model.Common
                 			cmd.CommandText = "UPDATE [dbo].[HD_MeasureData] SET ";
                 			if ( INV_NUM != _iNV_NUM ) {
                 			    cmd.CommandText += ( ( noComma )? "": "," ) + "[INV_NUM]=@INV_NUM";
-                				SqlHelper.AddWithValue(cmd,"@INV_NUM", System.Data.SqlDbType.VarChar, 22, AbstractBaseModel.EvalSqlString(false, true, this.INV_NUM));
+                				SqlHelper.AddWithValue(cmd,"@INV_NUM", System.Data.SqlDbType.VarChar, INV_NUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.INV_NUM));
                 				modified = true;
                 				noComma = false;
                 			}
@@ -234,7 +234,7 @@ namespace Zenlavo.Model.Common
                 			  "([INV_NUM],[MeasureNumber],[MeasureOrderNumber])"+
                 			  " VALUES "+
                 			  "(@INV_NUM,@MeasureNumber,@MeasureOrderNumber)";
-                			SqlHelper.AddWithValue(cmd,"@INV_NUM", System.Data.SqlDbType.VarChar, 22, AbstractBaseModel.EvalSqlString(false, true, this.INV_NUM));
+                			SqlHelper.AddWithValue(cmd,"@INV_NUM", System.Data.SqlDbType.VarChar, INV_NUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.INV_NUM));
                 			SqlHelper.AddWithValue(cmd,"@MeasureNumber", this.MeasureNumber);
                 			SqlHelper.AddWithValue(cmd,"@MeasureOrderNumber", this.MeasureOrderNumber);
                 			SqlResponse sr = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);

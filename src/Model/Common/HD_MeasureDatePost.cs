@@ -165,7 +165,7 @@ public HD_MeasureDatePost()
 
               if (INV_NUM != _iNV_NUM) {
                   sql.CommandText += ((isFirst) ? "" : ",") + "[INV_NUM]=@INV_NUM";
-                  Zenlavo.Utility.SqlHelper.AddWithValue(sql, "@INV_NUM", System.Data.SqlDbType.VarChar, 22, EvalSqlString(false, true, this.INV_NUM));
+                  Zenlavo.Utility.SqlHelper.AddWithValue(sql, "@INV_NUM", System.Data.SqlDbType.VarChar, INV_NUM_SIZE, EvalSqlString(false, true, this.INV_NUM));
                   changedFlag = true;
                   isFirst = false;
               }
@@ -186,7 +186,7 @@ public HD_MeasureDatePost()
 
               if (mvnbr != _mvnbr) {
                   sql.CommandText += ((isFirst) ? "" : ",") + "[mvnbr]=@mvnbr";
-                  Zenlavo.Utility.SqlHelper.AddWithValue(sql, "@mvnbr", System.Data.SqlDbType.VarChar, 100, EvalSqlString(false, true, this.mvnbr));
+                  Zenlavo.Utility.SqlHelper.AddWithValue(sql, "@mvnbr", System.Data.SqlDbType.VarChar, MVNBR_SIZE, EvalSqlString(false, true, this.mvnbr));
                   changedFlag = true;
                   isFirst = false;
               }
@@ -222,10 +222,10 @@ public HD_MeasureDatePost()
             }
             if (!response.IsError) {
               sql.CommandText = "INSERT INTO [dbo].[HD_MeasureDatePost] ([INV_NUM],[Del_Date],[Prom_Date],[mvnbr]) VALUES (@INV_NUM,@Del_Date,@Prom_Date,@mvnbr)";
-              Zenlavo.Utility.SqlHelper.AddWithValue(sql, "@INV_NUM", System.Data.SqlDbType.VarChar, 22, EvalSqlString(false, true, this.INV_NUM));
+              Zenlavo.Utility.SqlHelper.AddWithValue(sql, "@INV_NUM", System.Data.SqlDbType.VarChar, INV_NUM_SIZE, EvalSqlString(false, true, this.INV_NUM));
               Zenlavo.Utility.SqlHelper.AddWithValue(sql, "@Del_Date", this.Del_Date);
               Zenlavo.Utility.SqlHelper.AddWithValue(sql, "@Prom_Date", this.Prom_Date);
-              Zenlavo.Utility.SqlHelper.AddWithValue(sql, "@mvnbr", System.Data.SqlDbType.VarChar, 100, EvalSqlString(false, true, this.mvnbr));
+              Zenlavo.Utility.SqlHelper.AddWithValue(sql, "@mvnbr", System.Data.SqlDbType.VarChar, MVNBR_SIZE, EvalSqlString(false, true, this.mvnbr));
               Zenlavo.Utility.SqlResponse iResp = Zenlavo.Utility.SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(sql);
               response.AddResult("Save", iResp);
               if (!iResp.IsError) {

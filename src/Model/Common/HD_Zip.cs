@@ -241,14 +241,14 @@ namespace Zenlavo.Model.Common
                             if(Location != _location)
                             {
                                 cmd.CommandText=cmd.CommandText + (first?"":",") + "[Location]=@Location";
-                                SqlHelper.AddWithValue(cmd, "@Location", SqlDbType.VarChar, 40, AbstractBaseModel.EvalSqlString(false, true, Location));
+                                SqlHelper.AddWithValue(cmd, "@Location", SqlDbType.VarChar, LOCATION_SIZE, AbstractBaseModel.EvalSqlString(false, true, Location));
                                 runCommand = true;
                                 first = false;
                             }
                             if(Xtra1 != _xtra1)
                             {
                                 cmd.CommandText=cmd.CommandText + (first?"":",") + "[Xtra1]=@Xtra1";
-                                SqlHelper.AddWithValue(cmd, "@Xtra1", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, Xtra1));
+                                SqlHelper.AddWithValue(cmd, "@Xtra1", SqlDbType.VarChar, XTRA1_SIZE, AbstractBaseModel.EvalSqlString(false, true, Xtra1));
                                 runCommand = true;
                                 first = false;
                             }
@@ -312,8 +312,8 @@ namespace Zenlavo.Model.Common
                                 "INSERT INTO [dbo].[HD_Zip] ([Zip],[Store],[Location],[Xtra1],[PriceLocation]) VALUES (@Zip,@Store,@Location,@Xtra1,@PriceLocation)";
                             SqlHelper.AddWithValue(cmd, "@Zip", Zip);
                             SqlHelper.AddWithValue(cmd, "@Store", Store);
-                            SqlHelper.AddWithValue(cmd, "@Location", SqlDbType.VarChar, 40, AbstractBaseModel.EvalSqlString(false, true, Location));
-                            SqlHelper.AddWithValue(cmd, "@Xtra1", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, Xtra1));
+                            SqlHelper.AddWithValue(cmd, "@Location", SqlDbType.VarChar, LOCATION_SIZE, AbstractBaseModel.EvalSqlString(false, true, Location));
+                            SqlHelper.AddWithValue(cmd, "@Xtra1", SqlDbType.VarChar, XTRA1_SIZE, AbstractBaseModel.EvalSqlString(false, true, Xtra1));
                             SqlHelper.AddWithValue(cmd, "@PriceLocation", PriceLocation);
                             SqlResponse result = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
                             opsResult.AddResult("Save", result);

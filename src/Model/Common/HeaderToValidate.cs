@@ -193,7 +193,7 @@ namespace Zenlavo.Model.Common
                         	if (this.Inv_Num != _inv_Num)
                         	{
                         		sqlCommand.CommandText += (isFirst ? "" : ",") + "[Inv_Num]=@Inv_Num";
-                        		SqlHelper.AddWithValue(sqlCommand, "@Inv_Num", SqlDbType.VarChar, 9, EvalSqlString(false, true, this.Inv_Num));
+                        		SqlHelper.AddWithValue(sqlCommand, "@Inv_Num", SqlDbType.VarChar, INV_NUM_SIZE, EvalSqlString(false, true, this.Inv_Num));
                         		dirty = true;
                         		isFirst = false;
                         	}
@@ -245,7 +245,7 @@ namespace Zenlavo.Model.Common
                         {
                             // Build SQL
                             sqlCommand.CommandText = "INSERT INTO [dbo].[HeaderToValidate] ([Inv_Num]) VALUES (@Inv_Num)";
-                            SqlHelper.AddWithValue(sqlCommand, "@Inv_Num", SqlDbType.VarChar, 9, EvalSqlString(false, true, this.Inv_Num));
+                            SqlHelper.AddWithValue(sqlCommand, "@Inv_Num", SqlDbType.VarChar, INV_NUM_SIZE, EvalSqlString(false, true, this.Inv_Num));
                             SqlResponse resp = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(sqlCommand);
                             result.AddResult("Save", resp);
                             if (!resp.IsError)

@@ -202,7 +202,7 @@ namespace Zenlavo.Model.Common
                         	if (this.HoldAction != _holdAction)
                         	{
                         		sqlCommand.CommandText += (isFirst ? "" : ",") + "[HoldAction]=@HoldAction";
-                        		SqlHelper.AddWithValue(sqlCommand, "@HoldAction", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.HoldAction));
+                        		SqlHelper.AddWithValue(sqlCommand, "@HoldAction", SqlDbType.VarChar, HOLDACTION_SIZE, EvalSqlString(false, true, this.HoldAction));
                         		dirty = true;
                         		isFirst = false;
                         	}
@@ -256,7 +256,7 @@ namespace Zenlavo.Model.Common
                             // Build SQL
                             sqlCommand.CommandText = "INSERT INTO [dbo].[HoldActions] ([HoldType],[HoldAction]) VALUES (@HoldType,@HoldAction)";
                             SqlHelper.AddWithValue(sqlCommand, "@HoldType", SqlDbType.Char, 1, EvalSqlString(false, true, this.HoldType));
-                            SqlHelper.AddWithValue(sqlCommand, "@HoldAction", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.HoldAction));
+                            SqlHelper.AddWithValue(sqlCommand, "@HoldAction", SqlDbType.VarChar, HOLDACTION_SIZE, EvalSqlString(false, true, this.HoldAction));
                             SqlResponse resp = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(sqlCommand);
                             result.AddResult("Save", resp);
                             if (!resp.IsError)

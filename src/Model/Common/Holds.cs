@@ -345,7 +345,7 @@ namespace Zenlavo.Model.Common
 							// "[Description]=@Description,[DisplayColor]=@DisplayColor".
 							if (this.Description != _description) {
 								s.CommandText += ((!first) ? "," : "") + "[Description]=@Description";
-								SqlHelper.AddWithValue(s, "@Description", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.Description));
+								SqlHelper.AddWithValue(s, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, EvalSqlString(false, true, this.Description));
 								needToUpdate = true;
 								first = false;
 							}
@@ -357,7 +357,7 @@ namespace Zenlavo.Model.Common
 							}
 							if (this.DisplayColor != _displayColor) {
 								s.CommandText += ((!first) ? "," : "") + "[DisplayColor]=@DisplayColor";
-								SqlHelper.AddWithValue(s, "@DisplayColor", SqlDbType.VarChar, 25, EvalSqlString(false, true, this.DisplayColor));
+								SqlHelper.AddWithValue(s, "@DisplayColor", SqlDbType.VarChar, DISPLAYCOLOR_SIZE, EvalSqlString(false, true, this.DisplayColor));
 								needToUpdate = true;
 								first = false;
 							}
@@ -408,9 +408,9 @@ namespace Zenlavo.Model.Common
 							s.CommandText = @"INSERT INTO [dbo].[Holds] ([Description],[HoldType],[DisplayColor]) VALUES (@Description,@HoldType,@DisplayColor)";
 							// The same sized parameters are used on insert. The audit columns are
 							// left to the database and are read back by Refresh.
-							SqlHelper.AddWithValue(s, "@Description", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.Description));
+							SqlHelper.AddWithValue(s, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, EvalSqlString(false, true, this.Description));
 							SqlHelper.AddWithValue(s, "@HoldType", SqlDbType.Char, 1, EvalSqlString(false, true, this.HoldType));
-							SqlHelper.AddWithValue(s, "@DisplayColor", SqlDbType.VarChar, 25, EvalSqlString(false, true, this.DisplayColor));
+							SqlHelper.AddWithValue(s, "@DisplayColor", SqlDbType.VarChar, DISPLAYCOLOR_SIZE, EvalSqlString(false, true, this.DisplayColor));
 
 							SqlResponse r = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(s);
 							myResults.AddResult("Save", r);

@@ -308,21 +308,21 @@ namespace Zenlavo.Model.Common
 								command.CommandText+=(((first == false) ? (",") : ("")) + "[InvNum]=@InvNum");
 	                            // String parameters carry the column's type and length. These
 	                            // match the *_SIZE constants at the bottom of the class.
-	                            SqlHelper.AddWithValue(command, "@InvNum", System.Data.SqlDbType.VarChar, 8, AbstractBaseModel.EvalSqlString(false, true, InvNum));
+	                            SqlHelper.AddWithValue(command, "@InvNum", System.Data.SqlDbType.VarChar, INVNUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, InvNum));
 								doQuery = true;
 								first = false;
 							}
 							if(Cust_Name != _cust_Name)
 							{
 								command.CommandText+=(((first == false) ? (",") : ("")) + "[Cust_Name]=@Cust_Name");
-	                            SqlHelper.AddWithValue(command, "@Cust_Name", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Cust_Name));
+	                            SqlHelper.AddWithValue(command, "@Cust_Name", System.Data.SqlDbType.VarChar, CUST_NAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, Cust_Name));
 								doQuery = true;
 								first = false;
 							}
 							if(Job_Name != _job_Name)
 							{
 								command.CommandText+=(((first == false) ? (",") : ("")) + "[Job_Name]=@Job_Name");
-	                            SqlHelper.AddWithValue(command, "@Job_Name", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Job_Name));
+	                            SqlHelper.AddWithValue(command, "@Job_Name", System.Data.SqlDbType.VarChar, JOB_NAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, Job_Name));
 								doQuery = true;
 								first = false;
 							}
@@ -413,21 +413,21 @@ namespace Zenlavo.Model.Common
 							if(Reference != _reference)
 							{
 								command.CommandText+=(((first == false) ? (",") : ("")) + "[Reference]=@Reference");
-	                            SqlHelper.AddWithValue(command, "@Reference", System.Data.SqlDbType.VarChar, 16, AbstractBaseModel.EvalSqlString(false, true, Reference));
+	                            SqlHelper.AddWithValue(command, "@Reference", System.Data.SqlDbType.VarChar, REFERENCE_SIZE, AbstractBaseModel.EvalSqlString(false, true, Reference));
 								doQuery = true;
 								first = false;
 							}
 							if(Comments != _comments)
 							{
 								command.CommandText+=(((first == false) ? (",") : ("")) + "[Comments]=@Comments");
-	                            SqlHelper.AddWithValue(command, "@Comments", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, Comments));
+	                            SqlHelper.AddWithValue(command, "@Comments", System.Data.SqlDbType.VarChar, COMMENTS_SIZE, AbstractBaseModel.EvalSqlString(false, true, Comments));
 								doQuery = true;
 								first = false;
 							}
 							if(JobNumber != _jobNumber)
 							{
 								command.CommandText+=(((first == false) ? (",") : ("")) + "[JobNumber]=@JobNumber");
-	                            SqlHelper.AddWithValue(command, "@JobNumber", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, JobNumber));
+	                            SqlHelper.AddWithValue(command, "@JobNumber", System.Data.SqlDbType.VarChar, JOBNUMBER_SIZE, AbstractBaseModel.EvalSqlString(false, true, JobNumber));
 								doQuery = true;
 								first = false;
 							}
@@ -455,14 +455,14 @@ namespace Zenlavo.Model.Common
 							if(ChkNum != _chkNum)
 							{
 								command.CommandText+=(((first == false) ? (",") : ("")) + "[ChkNum]=@ChkNum");
-	                            SqlHelper.AddWithValue(command, "@ChkNum", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, ChkNum));
+	                            SqlHelper.AddWithValue(command, "@ChkNum", System.Data.SqlDbType.VarChar, CHKNUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, ChkNum));
 								doQuery = true;
 								first = false;
 							}
 							if(PaySet != _paySet)
 							{
 								command.CommandText+=(((first == false) ? (",") : ("")) + "[PaySet]=@PaySet");
-	                            SqlHelper.AddWithValue(command, "@PaySet", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, PaySet));
+	                            SqlHelper.AddWithValue(command, "@PaySet", System.Data.SqlDbType.VarChar, PAYSET_SIZE, AbstractBaseModel.EvalSqlString(false, true, PaySet));
 								doQuery = true;
 								first = false;
 							}
@@ -486,7 +486,7 @@ namespace Zenlavo.Model.Common
 	                            // AgeFrom is the one string read back as nullable, and it is the
 	                            // only one passed to EvalSqlString with true as the first
 	                            // argument.
-	                            SqlHelper.AddWithValue(command, "@AgeFrom", System.Data.SqlDbType.VarChar, 8, AbstractBaseModel.EvalSqlString(true, true, AgeFrom));
+	                            SqlHelper.AddWithValue(command, "@AgeFrom", System.Data.SqlDbType.VarChar, AGEFROM_SIZE, AbstractBaseModel.EvalSqlString(true, true, AgeFrom));
 								doQuery = true;
 								first = false;
 							}
@@ -543,9 +543,9 @@ namespace Zenlavo.Model.Common
 							// insert.
 							command.CommandText = "INSERT INTO [dbo].[HyperPay] ([HeaderSeqNum],[InvNum],[Cust_Name],[Job_Name],[Job_Type],[Store],[DelDate],[OrdDate],[PayDate],[Balance],[CheckAmt],[CashAmt],[CardAmt],[MoniesRcvd],[DiscAmt],[EndBal],[Reference],[Comments],[JobNumber],[InvType],[RecpNum],[LongCustPONum],[ChkNum],[PaySet],[Register],[ERRM],[AgeFrom]) VALUES (@HeaderSeqNum,@InvNum,@Cust_Name,@Job_Name,@Job_Type,@Store,@DelDate,@OrdDate,@PayDate,@Balance,@CheckAmt,@CashAmt,@CardAmt,@MoniesRcvd,@DiscAmt,@EndBal,@Reference,@Comments,@JobNumber,@InvType,@RecpNum,@LongCustPONum,@ChkNum,@PaySet,@Register,@ERRM,@AgeFrom)";
                             SqlHelper.AddWithValue(command, "@HeaderSeqNum", HeaderSeqNum);
-                            SqlHelper.AddWithValue(command, "@InvNum", System.Data.SqlDbType.VarChar, 8, AbstractBaseModel.EvalSqlString(false, true, InvNum));
-                            SqlHelper.AddWithValue(command, "@Cust_Name", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Cust_Name));
-                            SqlHelper.AddWithValue(command, "@Job_Name", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Job_Name));
+                            SqlHelper.AddWithValue(command, "@InvNum", System.Data.SqlDbType.VarChar, INVNUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, InvNum));
+                            SqlHelper.AddWithValue(command, "@Cust_Name", System.Data.SqlDbType.VarChar, CUST_NAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, Cust_Name));
+                            SqlHelper.AddWithValue(command, "@Job_Name", System.Data.SqlDbType.VarChar, JOB_NAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, Job_Name));
                             SqlHelper.AddWithValue(command, "@Job_Type", Job_Type);
                             SqlHelper.AddWithValue(command, "@Store", Store);
                             SqlHelper.AddWithValue(command, "@DelDate", DelDate);
@@ -558,17 +558,17 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(command, "@MoniesRcvd", MoniesRcvd);
                             SqlHelper.AddWithValue(command, "@DiscAmt", DiscAmt);
                             SqlHelper.AddWithValue(command, "@EndBal", EndBal);
-                            SqlHelper.AddWithValue(command, "@Reference", System.Data.SqlDbType.VarChar, 16, AbstractBaseModel.EvalSqlString(false, true, Reference));
-                            SqlHelper.AddWithValue(command, "@Comments", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, Comments));
-                            SqlHelper.AddWithValue(command, "@JobNumber", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, JobNumber));
+                            SqlHelper.AddWithValue(command, "@Reference", System.Data.SqlDbType.VarChar, REFERENCE_SIZE, AbstractBaseModel.EvalSqlString(false, true, Reference));
+                            SqlHelper.AddWithValue(command, "@Comments", System.Data.SqlDbType.VarChar, COMMENTS_SIZE, AbstractBaseModel.EvalSqlString(false, true, Comments));
+                            SqlHelper.AddWithValue(command, "@JobNumber", System.Data.SqlDbType.VarChar, JOBNUMBER_SIZE, AbstractBaseModel.EvalSqlString(false, true, JobNumber));
                             SqlHelper.AddWithValue(command, "@InvType", System.Data.SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(false, true, InvType));
                             SqlHelper.AddWithValue(command, "@RecpNum", RecpNum);
                             SqlHelper.AddWithValue(command, "@LongCustPONum", System.Data.SqlDbType.Char, 30, AbstractBaseModel.EvalSqlString(false, true, LongCustPONum));
-                            SqlHelper.AddWithValue(command, "@ChkNum", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, ChkNum));
-                            SqlHelper.AddWithValue(command, "@PaySet", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, PaySet));
+                            SqlHelper.AddWithValue(command, "@ChkNum", System.Data.SqlDbType.VarChar, CHKNUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, ChkNum));
+                            SqlHelper.AddWithValue(command, "@PaySet", System.Data.SqlDbType.VarChar, PAYSET_SIZE, AbstractBaseModel.EvalSqlString(false, true, PaySet));
                             SqlHelper.AddWithValue(command, "@Register", Register);
                             SqlHelper.AddWithValue(command, "@ERRM", ERRM);
-                            SqlHelper.AddWithValue(command, "@AgeFrom", System.Data.SqlDbType.VarChar, 8, AbstractBaseModel.EvalSqlString(true, true, AgeFrom));
+                            SqlHelper.AddWithValue(command, "@AgeFrom", System.Data.SqlDbType.VarChar, AGEFROM_SIZE, AbstractBaseModel.EvalSqlString(true, true, AgeFrom));
 
                             SqlResponse resp = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(command);
                             ret.AddResult("Save", resp);

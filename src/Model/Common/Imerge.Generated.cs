@@ -351,28 +351,28 @@ namespace Zenlavo.Model.Common
 								// ITEM_NUM is 49, and ITEM_NAME and ITEM_DESC are 81, matching the
 								// *_SIZE constants. UPCCODE and PHY_QTY are fixed-length char
 								// columns of 48 and 10.
-								SqlHelper.AddWithValue(cmd, "@PR_CODE", SqlDbType.VarChar, 3, EvalSqlString(false, true, PR_CODE));
+								SqlHelper.AddWithValue(cmd, "@PR_CODE", SqlDbType.VarChar, PR_CODE_SIZE, EvalSqlString(false, true, PR_CODE));
 								doSave = true;
 								first = false;
                             }
 							if(ITEM_NUM != _iTEM_NUM)
                             {
 								cmd.CommandText += (first? "":",") + "[ITEM_NUM]=@ITEM_NUM";
-								SqlHelper.AddWithValue(cmd, "@ITEM_NUM", SqlDbType.VarChar, 49, EvalSqlString(false, true, ITEM_NUM));
+								SqlHelper.AddWithValue(cmd, "@ITEM_NUM", SqlDbType.VarChar, ITEM_NUM_SIZE, EvalSqlString(false, true, ITEM_NUM));
 								doSave = true;
 								first = false;
                             }
 							if(ITEM_NAME != _iTEM_NAME)
                             {
 								cmd.CommandText += (first? "":",") + "[ITEM_NAME]=@ITEM_NAME";
-								SqlHelper.AddWithValue(cmd, "@ITEM_NAME", SqlDbType.VarChar, 81, EvalSqlString(false, true, ITEM_NAME));
+								SqlHelper.AddWithValue(cmd, "@ITEM_NAME", SqlDbType.VarChar, ITEM_NAME_SIZE, EvalSqlString(false, true, ITEM_NAME));
 								doSave = true;
 								first = false;
                             }
 							if(ITEM_DESC != _iTEM_DESC)
                             {
 								cmd.CommandText += (first? "":",") + "[ITEM_DESC]=@ITEM_DESC";
-								SqlHelper.AddWithValue(cmd, "@ITEM_DESC", SqlDbType.VarChar, 81, EvalSqlString(false, true, ITEM_DESC));
+								SqlHelper.AddWithValue(cmd, "@ITEM_DESC", SqlDbType.VarChar, ITEM_DESC_SIZE, EvalSqlString(false, true, ITEM_DESC));
 								doSave = true;
 								first = false;
                             }
@@ -561,10 +561,10 @@ namespace Zenlavo.Model.Common
                             IMERGESEQNUM = (int)GetNextIdentity();
                             
                             SqlHelper.AddWithValue(cmd, "@IMERGESEQNUM", IMERGESEQNUM);
-							SqlHelper.AddWithValue(cmd, "@PR_CODE", SqlDbType.VarChar, 3, EvalSqlString(false, true, PR_CODE));
-							SqlHelper.AddWithValue(cmd, "@ITEM_NUM", SqlDbType.VarChar, 49, EvalSqlString(false, true, ITEM_NUM));
-							SqlHelper.AddWithValue(cmd, "@ITEM_NAME", SqlDbType.VarChar, 81, EvalSqlString(false, true, ITEM_NAME));
-							SqlHelper.AddWithValue(cmd, "@ITEM_DESC", SqlDbType.VarChar, 81, EvalSqlString(false, true, ITEM_DESC));
+							SqlHelper.AddWithValue(cmd, "@PR_CODE", SqlDbType.VarChar, PR_CODE_SIZE, EvalSqlString(false, true, PR_CODE));
+							SqlHelper.AddWithValue(cmd, "@ITEM_NUM", SqlDbType.VarChar, ITEM_NUM_SIZE, EvalSqlString(false, true, ITEM_NUM));
+							SqlHelper.AddWithValue(cmd, "@ITEM_NAME", SqlDbType.VarChar, ITEM_NAME_SIZE, EvalSqlString(false, true, ITEM_NAME));
+							SqlHelper.AddWithValue(cmd, "@ITEM_DESC", SqlDbType.VarChar, ITEM_DESC_SIZE, EvalSqlString(false, true, ITEM_DESC));
 							SqlHelper.AddWithValue(cmd, "@UPCCODE", SqlDbType.Char, 48, EvalSqlString(false, true, UPCCODE));
 							SqlHelper.AddWithValue(cmd, "@PHY_QTY", SqlDbType.Char, 10, EvalSqlString(false, true, PHY_QTY));
 							SqlHelper.AddWithValue(cmd, "@SYS_AVAIL", SYS_AVAIL);

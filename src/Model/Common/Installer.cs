@@ -701,15 +701,15 @@ namespace Zenlavo.Model.Common
                         {
                             command.CommandText = "INSERT INTO [dbo].[Installer] ([Inv_Num],[Del_Date],[FirstName],[LastName],[Pay_Type],[Inv_Date],[Install_Date],[WorkOrderNum],[Pr_Code],[RegHours],[OvrHours],[DoubHours],[MiscEarn],[Pay_Cycle],[Rate],[Date_Paid],[HR_PayDate],[Style],[StyleNum],[Store_Loc],[WorkerNumber],[SpecialPeriod],[DoNotPay],[Load],[CertPayroll],[CertRate],[CertRegHours],[CertOvrHours],[CertDoubHours],[CertTotal],[DoNotAccrue],[IsReferral],[HR_ChkNum],[SkillSeqNum],[ProvRateSeqNum],[Base],[Fringe],[Misc],[Deduction],[OTRate],[DTRate],[QtyInstalled],[CertProvRateSeqNum],[CertBase],[CertFringe],[CertOTRate],[CertDTRate],[CalculateByPieceWork],[ProviderInvNum],[ProviderInvDate]) VALUES (@Inv_Num,@Del_Date,@FirstName,@LastName,@Pay_Type,@Inv_Date,@Install_Date,@WorkOrderNum,@Pr_Code,@RegHours,@OvrHours,@DoubHours,@MiscEarn,@Pay_Cycle,@Rate,@Date_Paid,@HR_PayDate,@Style,@StyleNum,@Store_Loc,@WorkerNumber,@SpecialPeriod,@DoNotPay,@Load,@CertPayroll,@CertRate,@CertRegHours,@CertOvrHours,@CertDoubHours,@CertTotal,@DoNotAccrue,@IsReferral,@HR_ChkNum,@SkillSeqNum,@ProvRateSeqNum,@Base,@Fringe,@Misc,@Deduction,@OTRate,@DTRate,@QtyInstalled,@CertProvRateSeqNum,@CertBase,@CertFringe,@CertOTRate,@CertDTRate,@CalculateByPieceWork,@ProviderInvNum,@ProviderInvDate)";
 
-                            SqlHelper.AddWithValue(command, "@Inv_Num", SqlDbType.VarChar, 8, EvalSqlString(false, true, Inv_Num));
+                            SqlHelper.AddWithValue(command, "@Inv_Num", SqlDbType.VarChar, INV_NUM_SIZE, EvalSqlString(false, true, Inv_Num));
                             SqlHelper.AddWithValue(command, "@Del_Date", Del_Date);
-                            SqlHelper.AddWithValue(command, "@FirstName", SqlDbType.VarChar, 80, EvalSqlString(false, true, FirstName));
-                            SqlHelper.AddWithValue(command, "@LastName", SqlDbType.VarChar, 80, EvalSqlString(false, true, LastName));
+                            SqlHelper.AddWithValue(command, "@FirstName", SqlDbType.VarChar, FIRSTNAME_SIZE, EvalSqlString(false, true, FirstName));
+                            SqlHelper.AddWithValue(command, "@LastName", SqlDbType.VarChar, LASTNAME_SIZE, EvalSqlString(false, true, LastName));
                             SqlHelper.AddWithValue(command, "@Pay_Type", SqlDbType.Char, 1, EvalSqlString(false, true, Pay_Type));
                             SqlHelper.AddWithValue(command, "@Inv_Date", Inv_Date);
                             SqlHelper.AddWithValue(command, "@Install_Date", Install_Date);
-                            SqlHelper.AddWithValue(command, "@WorkOrderNum", SqlDbType.VarChar, 8, EvalSqlString(false, true, WorkOrderNum));
-                            SqlHelper.AddWithValue(command, "@Pr_Code", SqlDbType.VarChar, 2, EvalSqlString(false, true, Pr_Code));
+                            SqlHelper.AddWithValue(command, "@WorkOrderNum", SqlDbType.VarChar, WORKORDERNUM_SIZE, EvalSqlString(false, true, WorkOrderNum));
+                            SqlHelper.AddWithValue(command, "@Pr_Code", SqlDbType.VarChar, PR_CODE_SIZE, EvalSqlString(false, true, Pr_Code));
                             SqlHelper.AddWithValue(command, "@RegHours", RegHours);
                             SqlHelper.AddWithValue(command, "@OvrHours", OvrHours);
                             SqlHelper.AddWithValue(command, "@DoubHours", DoubHours);
@@ -718,8 +718,8 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(command, "@Rate", Rate);
                             SqlHelper.AddWithValue(command, "@Date_Paid", Date_Paid);
                             SqlHelper.AddWithValue(command, "@HR_PayDate", HR_PayDate);
-                            SqlHelper.AddWithValue(command, "@Style", SqlDbType.VarChar, 80, EvalSqlString(false, true, Style));
-                            SqlHelper.AddWithValue(command, "@StyleNum", SqlDbType.VarChar, 48, EvalSqlString(false, true, StyleNum));
+                            SqlHelper.AddWithValue(command, "@Style", SqlDbType.VarChar, STYLE_SIZE, EvalSqlString(false, true, Style));
+                            SqlHelper.AddWithValue(command, "@StyleNum", SqlDbType.VarChar, STYLENUM_SIZE, EvalSqlString(false, true, StyleNum));
                             SqlHelper.AddWithValue(command, "@Store_Loc", Store_Loc);
                             SqlHelper.AddWithValue(command, "@WorkerNumber", WorkerNumber);
                             SqlHelper.AddWithValue(command, "@SpecialPeriod", SpecialPeriod);
@@ -733,7 +733,7 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(command, "@CertTotal", CertTotal);
                             SqlHelper.AddWithValue(command, "@DoNotAccrue", DoNotAccrue);
                             SqlHelper.AddWithValue(command, "@IsReferral", IsReferral);
-                            SqlHelper.AddWithValue(command, "@HR_ChkNum", SqlDbType.VarChar, 6, EvalSqlString(false, true, HR_ChkNum));
+                            SqlHelper.AddWithValue(command, "@HR_ChkNum", SqlDbType.VarChar, HR_CHKNUM_SIZE, EvalSqlString(false, true, HR_ChkNum));
                             SqlHelper.AddWithValue(command, "@SkillSeqNum", SkillSeqNum);
                             SqlHelper.AddWithValue(command, "@ProvRateSeqNum", ProvRateSeqNum);
                             SqlHelper.AddWithValue(command, "@Base", Base);
@@ -749,7 +749,7 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(command, "@CertOTRate", CertOTRate);
                             SqlHelper.AddWithValue(command, "@CertDTRate", CertDTRate);
                             SqlHelper.AddWithValue(command, "@CalculateByPieceWork", CalculateByPieceWork);
-                            SqlHelper.AddWithValue(command, "@ProviderInvNum", SqlDbType.VarChar, 20, EvalSqlString(false, true, ProviderInvNum));
+                            SqlHelper.AddWithValue(command, "@ProviderInvNum", SqlDbType.VarChar, PROVIDERINVNUM_SIZE, EvalSqlString(false, true, ProviderInvNum));
                             SqlHelper.AddWithValue(command, "@ProviderInvDate", ProviderInvDate);
                             SqlResponse _result = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(command);
                             _response.AddResult("Save", _result);
@@ -781,7 +781,7 @@ namespace Zenlavo.Model.Common
                             if (Inv_Num != _inv_Num)
                             {
                                 command.CommandText += (first ? "" : ",") + "[Inv_Num]=@Inv_Num";
-                                SqlHelper.AddWithValue(command, "@Inv_Num", SqlDbType.VarChar, 8, EvalSqlString(false, true, Inv_Num));
+                                SqlHelper.AddWithValue(command, "@Inv_Num", SqlDbType.VarChar, INV_NUM_SIZE, EvalSqlString(false, true, Inv_Num));
                                 didWork = true; first = false;
                             }
                             if (Del_Date != _del_Date)
@@ -793,13 +793,13 @@ namespace Zenlavo.Model.Common
                             if (FirstName != _firstName)
                             {
                                 command.CommandText += (first ? "" : ",") + "[FirstName]=@FirstName";
-                                SqlHelper.AddWithValue(command, "@FirstName", SqlDbType.VarChar, 80, EvalSqlString(false, true, FirstName));
+                                SqlHelper.AddWithValue(command, "@FirstName", SqlDbType.VarChar, FIRSTNAME_SIZE, EvalSqlString(false, true, FirstName));
                                 didWork = true; first = false;
                             }
                             if (LastName != _lastName)
                             {
                                 command.CommandText += (first ? "" : ",") + "[LastName]=@LastName";
-                                SqlHelper.AddWithValue(command, "@LastName", SqlDbType.VarChar, 80, EvalSqlString(false, true, LastName));
+                                SqlHelper.AddWithValue(command, "@LastName", SqlDbType.VarChar, LASTNAME_SIZE, EvalSqlString(false, true, LastName));
                                 didWork = true; first = false;
                             }
                             if (Pay_Type != _pay_Type)
@@ -823,13 +823,13 @@ namespace Zenlavo.Model.Common
                             if (WorkOrderNum != _workOrderNum)
                             {
                                 command.CommandText += (first ? "" : ",") + "[WorkOrderNum]=@WorkOrderNum";
-                                SqlHelper.AddWithValue(command, "@WorkOrderNum", SqlDbType.VarChar, 8, EvalSqlString(false, true, WorkOrderNum));
+                                SqlHelper.AddWithValue(command, "@WorkOrderNum", SqlDbType.VarChar, WORKORDERNUM_SIZE, EvalSqlString(false, true, WorkOrderNum));
                                 didWork = true; first = false;
                             }
                             if (Pr_Code != _pr_Code)
                             {
                                 command.CommandText += (first ? "" : ",") + "[Pr_Code]=@Pr_Code";
-                                SqlHelper.AddWithValue(command, "@Pr_Code", SqlDbType.VarChar, 2, EvalSqlString(false, true, Pr_Code));
+                                SqlHelper.AddWithValue(command, "@Pr_Code", SqlDbType.VarChar, PR_CODE_SIZE, EvalSqlString(false, true, Pr_Code));
                                 didWork = true; first = false;
                             }
                             if (RegHours != _regHours)
@@ -883,13 +883,13 @@ namespace Zenlavo.Model.Common
                             if (Style != _style)
                             {
                                 command.CommandText += (first ? "" : ",") + "[Style]=@Style";
-                                SqlHelper.AddWithValue(command, "@Style", SqlDbType.VarChar, 80, EvalSqlString(false, true, Style));
+                                SqlHelper.AddWithValue(command, "@Style", SqlDbType.VarChar, STYLE_SIZE, EvalSqlString(false, true, Style));
                                 didWork = true; first = false;
                             }
                             if (StyleNum != _styleNum)
                             {
                                 command.CommandText += (first ? "" : ",") + "[StyleNum]=@StyleNum";
-                                SqlHelper.AddWithValue(command, "@StyleNum", SqlDbType.VarChar, 48, EvalSqlString(false, true, StyleNum));
+                                SqlHelper.AddWithValue(command, "@StyleNum", SqlDbType.VarChar, STYLENUM_SIZE, EvalSqlString(false, true, StyleNum));
                                 didWork = true; first = false;
                             }
                             if (Store_Loc != _store_Loc)
@@ -973,7 +973,7 @@ namespace Zenlavo.Model.Common
                             if (HR_ChkNum != _hR_ChkNum)
                             {
                                 command.CommandText += (first ? "" : ",") + "[HR_ChkNum]=@HR_ChkNum";
-                                SqlHelper.AddWithValue(command, "@HR_ChkNum", SqlDbType.VarChar, 6, EvalSqlString(false, true, HR_ChkNum));
+                                SqlHelper.AddWithValue(command, "@HR_ChkNum", SqlDbType.VarChar, HR_CHKNUM_SIZE, EvalSqlString(false, true, HR_ChkNum));
                                 didWork = true; first = false;
                             }
                             if (SkillSeqNum != _skillSeqNum)
@@ -1069,7 +1069,7 @@ namespace Zenlavo.Model.Common
                             if (ProviderInvNum != _providerInvNum)
                             {
                                 command.CommandText += (first ? "" : ",") + "[ProviderInvNum]=@ProviderInvNum";
-                                SqlHelper.AddWithValue(command, "@ProviderInvNum", SqlDbType.VarChar, 20, EvalSqlString(false, true, ProviderInvNum));
+                                SqlHelper.AddWithValue(command, "@ProviderInvNum", SqlDbType.VarChar, PROVIDERINVNUM_SIZE, EvalSqlString(false, true, ProviderInvNum));
                                 didWork = true; first = false;
                             }
                             if (ProviderInvDate != _providerInvDate)

@@ -427,7 +427,7 @@ namespace Zenlavo.Model.Common
 								// constants, so longer values are cut to fit the column. For
 								// example, a 25-character From_Loc is sent as its first 20
 								// characters.
-								SqlHelper.AddWithValue(command, "@Prod_Code", System.Data.SqlDbType.VarChar, 2, EvalSqlString(false, true, Prod_Code));
+								SqlHelper.AddWithValue(command, "@Prod_Code", System.Data.SqlDbType.VarChar, PROD_CODE_SIZE, EvalSqlString(false, true, Prod_Code));
 								changes = true;
 								first = false;
 							}
@@ -483,21 +483,21 @@ namespace Zenlavo.Model.Common
 							if (From_Loc != _from_Loc)
 							{
 								command.CommandText += (first ? "" : ",") + "[From_Loc]=@From_Loc";
-								SqlHelper.AddWithValue(command, "@From_Loc", System.Data.SqlDbType.VarChar, 20, EvalSqlString(false, true, From_Loc));
+								SqlHelper.AddWithValue(command, "@From_Loc", System.Data.SqlDbType.VarChar, FROM_LOC_SIZE, EvalSqlString(false, true, From_Loc));
 								changes = true;
 								first = false;
 							}
 							if (To_Loc != _to_Loc)
 							{
 								command.CommandText += (first ? "" : ",") + "[To_Loc]=@To_Loc";
-								SqlHelper.AddWithValue(command, "@To_Loc", System.Data.SqlDbType.VarChar, 20, EvalSqlString(false, true, To_Loc));
+								SqlHelper.AddWithValue(command, "@To_Loc", System.Data.SqlDbType.VarChar, TO_LOC_SIZE, EvalSqlString(false, true, To_Loc));
 								changes = true;
 								first = false;
 							}
 							if (Style_Name != _style_Name)
 							{
 								command.CommandText += (first ? "" : ",") + "[Style_Name]=@Style_Name";
-								SqlHelper.AddWithValue(command, "@Style_Name", System.Data.SqlDbType.VarChar, 80, EvalSqlString(false, true, Style_Name));
+								SqlHelper.AddWithValue(command, "@Style_Name", System.Data.SqlDbType.VarChar, STYLE_NAME_SIZE, EvalSqlString(false, true, Style_Name));
 								changes = true;
 								first = false;
 							}
@@ -511,7 +511,7 @@ namespace Zenlavo.Model.Common
 							if (Units != _units)
 							{
 								command.CommandText += (first ? "" : ",") + "[Units]=@Units";
-								SqlHelper.AddWithValue(command, "@Units", System.Data.SqlDbType.VarChar, 5, EvalSqlString(true, true, Units));
+								SqlHelper.AddWithValue(command, "@Units", System.Data.SqlDbType.VarChar, UNITS_SIZE, EvalSqlString(true, true, Units));
 								changes = true;
 								first = false;
 							}
@@ -525,21 +525,21 @@ namespace Zenlavo.Model.Common
 							if (Note != _note)
 							{
 								command.CommandText += (first ? "" : ",") + "[Note]=@Note";
-								SqlHelper.AddWithValue(command, "@Note", System.Data.SqlDbType.VarChar, 150, EvalSqlString(false, true, Note));
+								SqlHelper.AddWithValue(command, "@Note", System.Data.SqlDbType.VarChar, NOTE_SIZE, EvalSqlString(false, true, Note));
 								changes = true;
 								first = false;
 							}
 							if (Rcvd_By != _rcvd_By)
 							{
 								command.CommandText += (first ? "" : ",") + "[Rcvd_By]=@Rcvd_By";
-								SqlHelper.AddWithValue(command, "@Rcvd_By", System.Data.SqlDbType.VarChar, 20, EvalSqlString(false, true, Rcvd_By));
+								SqlHelper.AddWithValue(command, "@Rcvd_By", System.Data.SqlDbType.VarChar, RCVD_BY_SIZE, EvalSqlString(false, true, Rcvd_By));
 								changes = true;
 								first = false;
 							}
 							if (Extra != _extra)
 							{
 								command.CommandText += (first ? "" : ",") + "[Extra]=@Extra";
-								SqlHelper.AddWithValue(command, "@Extra", System.Data.SqlDbType.VarChar, 60, EvalSqlString(false, true, Extra));
+								SqlHelper.AddWithValue(command, "@Extra", System.Data.SqlDbType.VarChar, EXTRA_SIZE, EvalSqlString(false, true, Extra));
 								changes = true;
 								first = false;
 							}
@@ -647,7 +647,7 @@ namespace Zenlavo.Model.Common
 								"VALUES " +
 								"(@Trans_Num,@Prod_Code,@ItemNum,@SeqNum,@Width,@Length,@Quantity,@Move_Date,@Receive_Date,@From_Loc,@To_Loc,@Style_Name,@Color_Desc,@Units,@Status,@Note,@Rcvd_By,@Extra,@From_Store,@To_Store,@BCOE,@EstDelDate,@TruckSeqNum,@CustLineSeqNum,@Tagged)";
 							SqlHelper.AddWithValue(command, "@Trans_Num", this.Trans_Num);
-							SqlHelper.AddWithValue(command, "@Prod_Code", System.Data.SqlDbType.VarChar, 2, EvalSqlString(false, true, Prod_Code));
+							SqlHelper.AddWithValue(command, "@Prod_Code", System.Data.SqlDbType.VarChar, PROD_CODE_SIZE, EvalSqlString(false, true, Prod_Code));
 							SqlHelper.AddWithValue(command, "@ItemNum", System.Data.SqlDbType.Char, 48, EvalSqlString(false, true, ItemNum));
 							SqlHelper.AddWithValue(command, "@SeqNum", this.SeqNum);
 							SqlHelper.AddWithValue(command, "@Width", this.Width);
@@ -655,15 +655,15 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(command, "@Quantity", this.Quantity);
 							SqlHelper.AddWithValue(command, "@Move_Date", this.Move_Date);
 							SqlHelper.AddWithValue(command, "@Receive_Date", this.Receive_Date);
-							SqlHelper.AddWithValue(command, "@From_Loc", System.Data.SqlDbType.VarChar, 20, EvalSqlString(false, true, From_Loc));
-							SqlHelper.AddWithValue(command, "@To_Loc", System.Data.SqlDbType.VarChar, 20, EvalSqlString(false, true, To_Loc));
-							SqlHelper.AddWithValue(command, "@Style_Name", System.Data.SqlDbType.VarChar, 80, EvalSqlString(false, true, Style_Name));
+							SqlHelper.AddWithValue(command, "@From_Loc", System.Data.SqlDbType.VarChar, FROM_LOC_SIZE, EvalSqlString(false, true, From_Loc));
+							SqlHelper.AddWithValue(command, "@To_Loc", System.Data.SqlDbType.VarChar, TO_LOC_SIZE, EvalSqlString(false, true, To_Loc));
+							SqlHelper.AddWithValue(command, "@Style_Name", System.Data.SqlDbType.VarChar, STYLE_NAME_SIZE, EvalSqlString(false, true, Style_Name));
 							SqlHelper.AddWithValue(command, "@Color_Desc", System.Data.SqlDbType.Char, 80, EvalSqlString(false, true, Color_Desc));
-							SqlHelper.AddWithValue(command, "@Units", System.Data.SqlDbType.VarChar, 5, EvalSqlString(true, true, Units));
+							SqlHelper.AddWithValue(command, "@Units", System.Data.SqlDbType.VarChar, UNITS_SIZE, EvalSqlString(true, true, Units));
 							SqlHelper.AddWithValue(command, "@Status", this.Status);
-							SqlHelper.AddWithValue(command, "@Note", System.Data.SqlDbType.VarChar, 150, EvalSqlString(false, true, Note));
-							SqlHelper.AddWithValue(command, "@Rcvd_By", System.Data.SqlDbType.VarChar, 20, EvalSqlString(false, true, Rcvd_By));
-							SqlHelper.AddWithValue(command, "@Extra", System.Data.SqlDbType.VarChar, 60, EvalSqlString(false, true, Extra));
+							SqlHelper.AddWithValue(command, "@Note", System.Data.SqlDbType.VarChar, NOTE_SIZE, EvalSqlString(false, true, Note));
+							SqlHelper.AddWithValue(command, "@Rcvd_By", System.Data.SqlDbType.VarChar, RCVD_BY_SIZE, EvalSqlString(false, true, Rcvd_By));
+							SqlHelper.AddWithValue(command, "@Extra", System.Data.SqlDbType.VarChar, EXTRA_SIZE, EvalSqlString(false, true, Extra));
 							SqlHelper.AddWithValue(command, "@From_Store", this.From_Store);
 							SqlHelper.AddWithValue(command, "@To_Store", this.To_Store);
 							SqlHelper.AddWithValue(command, "@BCOE", this.BCOE);

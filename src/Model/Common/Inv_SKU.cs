@@ -414,38 +414,38 @@ namespace Zenlavo.Model.Common
                             bool madeChanges = false;
                             cmd.CommandText = "UPDATE [dbo].[Inv_SKU] SET ";
 
-                            if (this.Item_Num != _item_Num){ cmd.CommandText += ((!first) ? "," : "") + "[Item_Num]=@Item_Num"; SqlHelper.AddWithValue(cmd, "@Item_Num", System.Data.SqlDbType.VarChar, 48, EvalSqlString(isInsert, isUpdate, this.Item_Num)); madeChanges = true; first = false;}
+                            if (this.Item_Num != _item_Num){ cmd.CommandText += ((!first) ? "," : "") + "[Item_Num]=@Item_Num"; SqlHelper.AddWithValue(cmd, "@Item_Num", System.Data.SqlDbType.VarChar, ITEM_NUM_SIZE, EvalSqlString(isInsert, isUpdate, this.Item_Num)); madeChanges = true; first = false;}
                             if (this.Seq_Num != _seq_Num){ cmd.CommandText += ((!first) ? "," : "") + "[Seq_Num]=@Seq_Num"; SqlHelper.AddWithValue(cmd, "@Seq_Num", this.Seq_Num); madeChanges = true; first = false;}
                             if (this.ColorSeqNum != _colorSeqNum){ cmd.CommandText += ((!first) ? "," : "") + "[ColorSeqNum]=@ColorSeqNum"; SqlHelper.AddWithValue(cmd, "@ColorSeqNum", this.ColorSeqNum); madeChanges = true; first = false;}
-                            if (this.SKU != _sKU){ cmd.CommandText += ((!first) ? "," : "") + "[SKU]=@SKU"; SqlHelper.AddWithValue(cmd, "@SKU", System.Data.SqlDbType.VarChar, 48, EvalSqlString(isInsert, isUpdate, this.SKU)); madeChanges = true; first = false;}
-                            if (this.UPC != _uPC){ cmd.CommandText += ((!first) ? "," : "") + "[UPC]=@UPC"; SqlHelper.AddWithValue(cmd, "@UPC", System.Data.SqlDbType.VarChar, 48, EvalSqlString(isInsert, isUpdate, this.UPC)); madeChanges = true; first = false;}
+                            if (this.SKU != _sKU){ cmd.CommandText += ((!first) ? "," : "") + "[SKU]=@SKU"; SqlHelper.AddWithValue(cmd, "@SKU", System.Data.SqlDbType.VarChar, SKU_SIZE, EvalSqlString(isInsert, isUpdate, this.SKU)); madeChanges = true; first = false;}
+                            if (this.UPC != _uPC){ cmd.CommandText += ((!first) ? "," : "") + "[UPC]=@UPC"; SqlHelper.AddWithValue(cmd, "@UPC", System.Data.SqlDbType.VarChar, UPC_SIZE, EvalSqlString(isInsert, isUpdate, this.UPC)); madeChanges = true; first = false;}
                             if (this.PricelistSeqNum != _pricelistSeqNum){ cmd.CommandText += ((!first) ? "," : "") + "[PricelistSeqNum]=@PricelistSeqNum"; SqlHelper.AddWithValue(cmd, "@PricelistSeqNum", this.PricelistSeqNum); madeChanges = true; first = false;}
-                            if (this.SenderID != _senderID){ cmd.CommandText += ((!first) ? "," : "") + "[SenderID]=@SenderID"; SqlHelper.AddWithValue(cmd, "@SenderID", System.Data.SqlDbType.VarChar, 15, EvalSqlString(isInsert, isUpdate, this.SenderID)); madeChanges = true; first = false;}
-                            if (this.IdQualifier != _idQualifier){ cmd.CommandText += ((!first) ? "," : "") + "[IdQualifier]=@IdQualifier"; SqlHelper.AddWithValue(cmd, "@IdQualifier", System.Data.SqlDbType.VarChar, 2, EvalSqlString(isInsert, isUpdate, this.IdQualifier)); madeChanges = true; first = false;}
+                            if (this.SenderID != _senderID){ cmd.CommandText += ((!first) ? "," : "") + "[SenderID]=@SenderID"; SqlHelper.AddWithValue(cmd, "@SenderID", System.Data.SqlDbType.VarChar, SENDERID_SIZE, EvalSqlString(isInsert, isUpdate, this.SenderID)); madeChanges = true; first = false;}
+                            if (this.IdQualifier != _idQualifier){ cmd.CommandText += ((!first) ? "," : "") + "[IdQualifier]=@IdQualifier"; SqlHelper.AddWithValue(cmd, "@IdQualifier", System.Data.SqlDbType.VarChar, IDQUALIFIER_SIZE, EvalSqlString(isInsert, isUpdate, this.IdQualifier)); madeChanges = true; first = false;}
                             if (this.ReqShipDate != _reqShipDate) 
                             { 
                                 cmd.CommandText += ((!first) ? "," : "") + "[ReqShipDate]=@ReqShipDate"; 
                                 SqlHelper.AddWithValue(cmd, "@ReqShipDate", this.ReqShipDate, true);
                                 madeChanges = true; first = false;
                             }
-                            if (this.Builder != _builder){ cmd.CommandText += ((!first) ? "," : "") + "[Builder]=@Builder"; SqlHelper.AddWithValue(cmd, "@Builder", System.Data.SqlDbType.VarChar, 60, EvalSqlString(isInsert, isUpdate, this.Builder)); madeChanges = true; first = false;}
-                            if (this.Subdivision != _subdivision){ cmd.CommandText += ((!first) ? "," : "") + "[Subdivision]=@Subdivision"; SqlHelper.AddWithValue(cmd, "@Subdivision", System.Data.SqlDbType.VarChar, 60, EvalSqlString(isInsert, isUpdate, this.Subdivision)); madeChanges = true; first = false;}
-                            if (this.Block != _block){ cmd.CommandText += ((!first) ? "," : "") + "[Block]=@Block"; SqlHelper.AddWithValue(cmd, "@Block", System.Data.SqlDbType.VarChar, 30, EvalSqlString(isInsert, isUpdate, this.Block)); madeChanges = true; first = false;}
-                            if (this.Lot != _lot){ cmd.CommandText += ((!first) ? "," : "") + "[Lot]=@Lot"; SqlHelper.AddWithValue(cmd, "@Lot", System.Data.SqlDbType.VarChar, 30, EvalSqlString(isInsert, isUpdate, this.Lot)); madeChanges = true; first = false;}
+                            if (this.Builder != _builder){ cmd.CommandText += ((!first) ? "," : "") + "[Builder]=@Builder"; SqlHelper.AddWithValue(cmd, "@Builder", System.Data.SqlDbType.VarChar, BUILDER_SIZE, EvalSqlString(isInsert, isUpdate, this.Builder)); madeChanges = true; first = false;}
+                            if (this.Subdivision != _subdivision){ cmd.CommandText += ((!first) ? "," : "") + "[Subdivision]=@Subdivision"; SqlHelper.AddWithValue(cmd, "@Subdivision", System.Data.SqlDbType.VarChar, SUBDIVISION_SIZE, EvalSqlString(isInsert, isUpdate, this.Subdivision)); madeChanges = true; first = false;}
+                            if (this.Block != _block){ cmd.CommandText += ((!first) ? "," : "") + "[Block]=@Block"; SqlHelper.AddWithValue(cmd, "@Block", System.Data.SqlDbType.VarChar, BLOCK_SIZE, EvalSqlString(isInsert, isUpdate, this.Block)); madeChanges = true; first = false;}
+                            if (this.Lot != _lot){ cmd.CommandText += ((!first) ? "," : "") + "[Lot]=@Lot"; SqlHelper.AddWithValue(cmd, "@Lot", System.Data.SqlDbType.VarChar, LOT_SIZE, EvalSqlString(isInsert, isUpdate, this.Lot)); madeChanges = true; first = false;}
                             if (this.DyeLot != _dyeLot){ cmd.CommandText += ((!first) ? "," : "") + "[DyeLot]=@DyeLot"; SqlHelper.AddWithValue(cmd, "@DyeLot", System.Data.SqlDbType.Char, 48, EvalSqlString(isInsert, isUpdate, this.DyeLot)); madeChanges = true; first = false;}
                             if (this.RollMin != _rollMin){ cmd.CommandText += ((!first) ? "," : "") + "[RollMin]=@RollMin"; SqlHelper.AddWithValue(cmd, "@RollMin", this.RollMin); madeChanges = true; first = false;}
                             if (this.RollMax != _rollMax){ cmd.CommandText += ((!first) ? "," : "") + "[RollMax]=@RollMax"; SqlHelper.AddWithValue(cmd, "@RollMax", this.RollMax); madeChanges = true; first = false;}
                             if (this.MaxPieces != _maxPieces){ cmd.CommandText += ((!first) ? "," : "") + "[MaxPieces]=@MaxPieces"; SqlHelper.AddWithValue(cmd, "@MaxPieces", this.MaxPieces); madeChanges = true; first = false;}
                             if (this.FOBPoint != _fOBPoint){ cmd.CommandText += ((!first) ? "," : "") + "[FOBPoint]=@FOBPoint"; SqlHelper.AddWithValue(cmd, "@FOBPoint", System.Data.SqlDbType.Char, 80, EvalSqlString(isInsert, isUpdate, this.FOBPoint)); madeChanges = true; first = false;}
-                            if (this.Manf_SKU != _manf_SKU){ cmd.CommandText += ((!first) ? "," : "") + "[Manf_SKU]=@Manf_SKU"; SqlHelper.AddWithValue(cmd, "@Manf_SKU", System.Data.SqlDbType.VarChar, 48, EvalSqlString(isInsert, isUpdate, this.Manf_SKU)); madeChanges = true; first = false;}
+                            if (this.Manf_SKU != _manf_SKU){ cmd.CommandText += ((!first) ? "," : "") + "[Manf_SKU]=@Manf_SKU"; SqlHelper.AddWithValue(cmd, "@Manf_SKU", System.Data.SqlDbType.VarChar, MANF_SKU_SIZE, EvalSqlString(isInsert, isUpdate, this.Manf_SKU)); madeChanges = true; first = false;}
                             if (this.Roll_Foot_Toggle != _roll_Foot_Toggle){ cmd.CommandText += ((!first) ? "," : "") + "[Roll_Foot_Toggle]=@Roll_Foot_Toggle"; SqlHelper.AddWithValue(cmd, "@Roll_Foot_Toggle", this.Roll_Foot_Toggle); madeChanges = true; first = false;}
                             if (this.SameDLReq != _sameDLReq){ cmd.CommandText += ((!first) ? "," : "") + "[SameDLReq]=@SameDLReq"; SqlHelper.AddWithValue(cmd, "@SameDLReq", this.SameDLReq); madeChanges = true; first = false;}
                             if (this.RollQty != _rollQty){ cmd.CommandText += ((!first) ? "," : "") + "[RollQty]=@RollQty"; SqlHelper.AddWithValue(cmd, "@RollQty", this.RollQty); madeChanges = true; first = false;}
                             if (this.Reserve_Num != _reserve_Num){ cmd.CommandText += ((!first) ? "," : "") + "[Reserve_Num]=@Reserve_Num"; SqlHelper.AddWithValue(cmd, "@Reserve_Num", System.Data.SqlDbType.Char, 12, EvalSqlString(isInsert, isUpdate, this.Reserve_Num)); madeChanges = true; first = false;}
-                            if (this.ExtraSpace != _extraSpace){ cmd.CommandText += ((!first) ? "," : "") + "[ExtraSpace]=@ExtraSpace"; SqlHelper.AddWithValue(cmd, "@ExtraSpace", System.Data.SqlDbType.VarChar, 2, EvalSqlString(isInsert, isUpdate, this.ExtraSpace)); madeChanges = true; first = false;}
-                            if (this.PromoBuy != _promoBuy){ cmd.CommandText += ((!first) ? "," : "") + "[PromoBuy]=@PromoBuy"; SqlHelper.AddWithValue(cmd, "@PromoBuy", System.Data.SqlDbType.VarChar, 30, EvalSqlString(isInsert, isUpdate, this.PromoBuy)); madeChanges = true; first = false;}
-                            if (this.RollLimitCodes != _rollLimitCodes){ cmd.CommandText += ((!first) ? "," : "") + "[RollLimitCodes]=@RollLimitCodes"; SqlHelper.AddWithValue(cmd, "@RollLimitCodes", System.Data.SqlDbType.VarChar, 2, EvalSqlString(isInsert, isUpdate, this.RollLimitCodes)); madeChanges = true; first = false;}
-                            if (this.Rush != _rush){ cmd.CommandText += ((!first) ? "," : "") + "[Rush]=@Rush"; SqlHelper.AddWithValue(cmd, "@Rush", System.Data.SqlDbType.VarChar, 30, EvalSqlString(isInsert, isUpdate, this.Rush)); madeChanges = true; first = false;}
+                            if (this.ExtraSpace != _extraSpace){ cmd.CommandText += ((!first) ? "," : "") + "[ExtraSpace]=@ExtraSpace"; SqlHelper.AddWithValue(cmd, "@ExtraSpace", System.Data.SqlDbType.VarChar, EXTRASPACE_SIZE, EvalSqlString(isInsert, isUpdate, this.ExtraSpace)); madeChanges = true; first = false;}
+                            if (this.PromoBuy != _promoBuy){ cmd.CommandText += ((!first) ? "," : "") + "[PromoBuy]=@PromoBuy"; SqlHelper.AddWithValue(cmd, "@PromoBuy", System.Data.SqlDbType.VarChar, PROMOBUY_SIZE, EvalSqlString(isInsert, isUpdate, this.PromoBuy)); madeChanges = true; first = false;}
+                            if (this.RollLimitCodes != _rollLimitCodes){ cmd.CommandText += ((!first) ? "," : "") + "[RollLimitCodes]=@RollLimitCodes"; SqlHelper.AddWithValue(cmd, "@RollLimitCodes", System.Data.SqlDbType.VarChar, ROLLLIMITCODES_SIZE, EvalSqlString(isInsert, isUpdate, this.RollLimitCodes)); madeChanges = true; first = false;}
+                            if (this.Rush != _rush){ cmd.CommandText += ((!first) ? "," : "") + "[Rush]=@Rush"; SqlHelper.AddWithValue(cmd, "@Rush", System.Data.SqlDbType.VarChar, RUSH_SIZE, EvalSqlString(isInsert, isUpdate, this.Rush)); madeChanges = true; first = false;}
 
                             // The leading and trailing spaces matter, because the
                             // LastChangedDateTime condition is appended straight after with "AND".
@@ -507,33 +507,33 @@ namespace Zenlavo.Model.Common
                             // identity. InsertedBy, InsertedDateTime, LastChangedBy and
                             // LastChangedDateTime are not written here either.
                             cmd.CommandText = "INSERT INTO [dbo].[Inv_SKU] ([Item_Num],[Seq_Num],[ColorSeqNum],[SKU],[UPC],[PricelistSeqNum],[SenderID],[IdQualifier],[ReqShipDate],[Builder],[Subdivision],[Block],[Lot],[DyeLot],[RollMin],[RollMax],[MaxPieces],[FOBPoint],[Manf_SKU],[Roll_Foot_Toggle],[SameDLReq],[RollQty],[Reserve_Num],[ExtraSpace],[PromoBuy],[RollLimitCodes],[Rush]) VALUES (@Item_Num,@Seq_Num,@ColorSeqNum,@SKU,@UPC,@PricelistSeqNum,@SenderID,@IdQualifier,@ReqShipDate,@Builder,@Subdivision,@Block,@Lot,@DyeLot,@RollMin,@RollMax,@MaxPieces,@FOBPoint,@Manf_SKU,@Roll_Foot_Toggle,@SameDLReq,@RollQty,@Reserve_Num,@ExtraSpace,@PromoBuy,@RollLimitCodes,@Rush)";
-                            SqlHelper.AddWithValue(cmd, "@Item_Num", System.Data.SqlDbType.VarChar, 48, EvalSqlString(isInsert, isUpdate, this.Item_Num));
+                            SqlHelper.AddWithValue(cmd, "@Item_Num", System.Data.SqlDbType.VarChar, ITEM_NUM_SIZE, EvalSqlString(isInsert, isUpdate, this.Item_Num));
                             SqlHelper.AddWithValue(cmd, "@Seq_Num", this.Seq_Num);
                             SqlHelper.AddWithValue(cmd, "@ColorSeqNum", this.ColorSeqNum);
-                            SqlHelper.AddWithValue(cmd, "@SKU", System.Data.SqlDbType.VarChar, 48, EvalSqlString(isInsert, isUpdate, this.SKU));
-                            SqlHelper.AddWithValue(cmd, "@UPC", System.Data.SqlDbType.VarChar, 48, EvalSqlString(isInsert, isUpdate, this.UPC));
+                            SqlHelper.AddWithValue(cmd, "@SKU", System.Data.SqlDbType.VarChar, SKU_SIZE, EvalSqlString(isInsert, isUpdate, this.SKU));
+                            SqlHelper.AddWithValue(cmd, "@UPC", System.Data.SqlDbType.VarChar, UPC_SIZE, EvalSqlString(isInsert, isUpdate, this.UPC));
                             SqlHelper.AddWithValue(cmd, "@PricelistSeqNum", this.PricelistSeqNum);
-                            SqlHelper.AddWithValue(cmd, "@SenderID", System.Data.SqlDbType.VarChar, 15, EvalSqlString(isInsert, isUpdate, this.SenderID));
-                            SqlHelper.AddWithValue(cmd, "@IdQualifier", System.Data.SqlDbType.VarChar, 2, EvalSqlString(isInsert, isUpdate, this.IdQualifier));
+                            SqlHelper.AddWithValue(cmd, "@SenderID", System.Data.SqlDbType.VarChar, SENDERID_SIZE, EvalSqlString(isInsert, isUpdate, this.SenderID));
+                            SqlHelper.AddWithValue(cmd, "@IdQualifier", System.Data.SqlDbType.VarChar, IDQUALIFIER_SIZE, EvalSqlString(isInsert, isUpdate, this.IdQualifier));
                             SqlHelper.AddWithValue(cmd, "@ReqShipDate", this.ReqShipDate, true);
-                            SqlHelper.AddWithValue(cmd, "@Builder", System.Data.SqlDbType.VarChar, 60, EvalSqlString(isInsert, isUpdate, this.Builder));
-                            SqlHelper.AddWithValue(cmd, "@Subdivision", System.Data.SqlDbType.VarChar, 60, EvalSqlString(isInsert, isUpdate, this.Subdivision));
-                            SqlHelper.AddWithValue(cmd, "@Block", System.Data.SqlDbType.VarChar, 30, EvalSqlString(isInsert, isUpdate, this.Block));
-                            SqlHelper.AddWithValue(cmd, "@Lot", System.Data.SqlDbType.VarChar, 30, EvalSqlString(isInsert, isUpdate, this.Lot));
+                            SqlHelper.AddWithValue(cmd, "@Builder", System.Data.SqlDbType.VarChar, BUILDER_SIZE, EvalSqlString(isInsert, isUpdate, this.Builder));
+                            SqlHelper.AddWithValue(cmd, "@Subdivision", System.Data.SqlDbType.VarChar, SUBDIVISION_SIZE, EvalSqlString(isInsert, isUpdate, this.Subdivision));
+                            SqlHelper.AddWithValue(cmd, "@Block", System.Data.SqlDbType.VarChar, BLOCK_SIZE, EvalSqlString(isInsert, isUpdate, this.Block));
+                            SqlHelper.AddWithValue(cmd, "@Lot", System.Data.SqlDbType.VarChar, LOT_SIZE, EvalSqlString(isInsert, isUpdate, this.Lot));
                             SqlHelper.AddWithValue(cmd, "@DyeLot", System.Data.SqlDbType.Char, 48, EvalSqlString(isInsert, isUpdate, this.DyeLot));
                             SqlHelper.AddWithValue(cmd, "@RollMin", this.RollMin);
                             SqlHelper.AddWithValue(cmd, "@RollMax", this.RollMax);
                             SqlHelper.AddWithValue(cmd, "@MaxPieces", this.MaxPieces);
                             SqlHelper.AddWithValue(cmd, "@FOBPoint", System.Data.SqlDbType.Char, 80, EvalSqlString(isInsert, isUpdate, this.FOBPoint));
-                            SqlHelper.AddWithValue(cmd, "@Manf_SKU", System.Data.SqlDbType.VarChar, 48, EvalSqlString(isInsert, isUpdate, this.Manf_SKU));
+                            SqlHelper.AddWithValue(cmd, "@Manf_SKU", System.Data.SqlDbType.VarChar, MANF_SKU_SIZE, EvalSqlString(isInsert, isUpdate, this.Manf_SKU));
                             SqlHelper.AddWithValue(cmd, "@Roll_Foot_Toggle", this.Roll_Foot_Toggle);
                             SqlHelper.AddWithValue(cmd, "@SameDLReq", this.SameDLReq);
                             SqlHelper.AddWithValue(cmd, "@RollQty", this.RollQty);
                             SqlHelper.AddWithValue(cmd, "@Reserve_Num", System.Data.SqlDbType.Char, 12, EvalSqlString(isInsert, isUpdate, this.Reserve_Num));
-                            SqlHelper.AddWithValue(cmd, "@ExtraSpace", System.Data.SqlDbType.VarChar, 2, EvalSqlString(isInsert, isUpdate, this.ExtraSpace));
-                            SqlHelper.AddWithValue(cmd, "@PromoBuy", System.Data.SqlDbType.VarChar, 30, EvalSqlString(isInsert, isUpdate, this.PromoBuy));
-                            SqlHelper.AddWithValue(cmd, "@RollLimitCodes", System.Data.SqlDbType.VarChar, 2, EvalSqlString(isInsert, isUpdate, this.RollLimitCodes));
-                            SqlHelper.AddWithValue(cmd, "@Rush", System.Data.SqlDbType.VarChar, 30, EvalSqlString(isInsert, isUpdate, this.Rush));
+                            SqlHelper.AddWithValue(cmd, "@ExtraSpace", System.Data.SqlDbType.VarChar, EXTRASPACE_SIZE, EvalSqlString(isInsert, isUpdate, this.ExtraSpace));
+                            SqlHelper.AddWithValue(cmd, "@PromoBuy", System.Data.SqlDbType.VarChar, PROMOBUY_SIZE, EvalSqlString(isInsert, isUpdate, this.PromoBuy));
+                            SqlHelper.AddWithValue(cmd, "@RollLimitCodes", System.Data.SqlDbType.VarChar, ROLLLIMITCODES_SIZE, EvalSqlString(isInsert, isUpdate, this.RollLimitCodes));
+                            SqlHelper.AddWithValue(cmd, "@Rush", System.Data.SqlDbType.VarChar, RUSH_SIZE, EvalSqlString(isInsert, isUpdate, this.Rush));
                             SqlResponse response = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
                             responseList.AddResult("Save", response);
 

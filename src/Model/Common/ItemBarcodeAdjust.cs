@@ -378,7 +378,7 @@ namespace Zenlavo.Model.Common
 							{
 								myCommand.CommandText += (first ? "" : ",") + "[LOCATION]=@LOCATION";
 								// The length 12 matches LOCATION_SIZE.
-								SqlHelper.AddWithValue(myCommand, "@LOCATION", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.LOCATION));
+								SqlHelper.AddWithValue(myCommand, "@LOCATION", SqlDbType.VarChar, LOCATION_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.LOCATION));
 								originalValuesSet = true;
 								first = false;
 							}
@@ -450,7 +450,7 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(myCommand, "@RFMSBARCODE", this.RFMSBARCODE);
 							SqlHelper.AddWithValue(myCommand, "@SYSTEMREFNUM", this.SYSTEMREFNUM);
 							SqlHelper.AddWithValue(myCommand, "@ADJUSTAMT", this.ADJUSTAMT);
-							SqlHelper.AddWithValue(myCommand, "@LOCATION", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.LOCATION));
+							SqlHelper.AddWithValue(myCommand, "@LOCATION", SqlDbType.VarChar, LOCATION_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.LOCATION));
 							SqlHelper.AddWithValue(myCommand, "@CANTADJUST", this.CANTADJUST);
 							SqlHelper.AddWithValue(myCommand, "@BARCODESTR", SqlDbType.Char, 99, AbstractBaseModel.EvalSqlString(false, true, this.BARCODESTR)); // 99=BARCODESTR MAX LENGTH
 							SqlResponse sqlResponse = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(myCommand);

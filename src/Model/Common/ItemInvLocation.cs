@@ -232,7 +232,7 @@ namespace Zenlavo.Model.Common
                                 newCommand.CommandText += (!first ? "," : "") + "[LOCATION]=@LOCATION";
                                 // Length 12 matches LOCATION_SIZE; keep the parameter size, the
                                 // column and that constant in step.
-                                SqlHelper.AddWithValue(newCommand, "@LOCATION", SqlDbType.VarChar, 12, EvalSqlString(false, true, this.LOCATION));
+                                SqlHelper.AddWithValue(newCommand, "@LOCATION", SqlDbType.VarChar, LOCATION_SIZE, EvalSqlString(false, true, this.LOCATION));
                                 dataChanged = true;
                                 first = false;
                             }
@@ -293,7 +293,7 @@ namespace Zenlavo.Model.Common
                                 "VALUES " +
                                 "(@SYSTEMREFNUM,@LOCATION)";
                             SqlHelper.AddWithValue(newCommand, "@SYSTEMREFNUM", this.SYSTEMREFNUM);
-                            SqlHelper.AddWithValue(newCommand, "@LOCATION", System.Data.SqlDbType.VarChar, 12, EvalSqlString(false, true, this.LOCATION));
+                            SqlHelper.AddWithValue(newCommand, "@LOCATION", System.Data.SqlDbType.VarChar, LOCATION_SIZE, EvalSqlString(false, true, this.LOCATION));
 
                             /* Insert and return an Identity column from an ZENLAVO table. */
                             SqlResponse response = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(newCommand);

@@ -594,42 +594,42 @@ namespace Zenlavo.Model.Common
 							if (Item_Num != _item_Num)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Item_Num]=@Item_Num";
-								SqlHelper.AddWithValue(cmd, "@Item_Num", System.Data.SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, true, Item_Num));
+								SqlHelper.AddWithValue(cmd, "@Item_Num", System.Data.SqlDbType.VarChar, ITEM_NUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, Item_Num));
 								changed = true;
 								first = false;
 							}
 							if (Pr_Code != _pr_Code)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Pr_Code]=@Pr_Code";
-								SqlHelper.AddWithValue(cmd, "@Pr_Code", System.Data.SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, Pr_Code));
+								SqlHelper.AddWithValue(cmd, "@Pr_Code", System.Data.SqlDbType.VarChar, PR_CODE_SIZE, AbstractBaseModel.EvalSqlString(false, true, Pr_Code));
 								changed = true;
 								first = false;
 							}
 							if (Manf != _manf)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Manf]=@Manf";
-								SqlHelper.AddWithValue(cmd, "@Manf", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Manf));
+								SqlHelper.AddWithValue(cmd, "@Manf", System.Data.SqlDbType.VarChar, MANF_SIZE, AbstractBaseModel.EvalSqlString(false, true, Manf));
 								changed = true;
 								first = false;
 							}
 							if (Units != _units)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Units]=@Units";
-								SqlHelper.AddWithValue(cmd, "@Units", System.Data.SqlDbType.VarChar, 4, AbstractBaseModel.EvalSqlString(false, true, Units));
+								SqlHelper.AddWithValue(cmd, "@Units", System.Data.SqlDbType.VarChar, UNITS_SIZE, AbstractBaseModel.EvalSqlString(false, true, Units));
 								changed = true;
 								first = false;
 							}
 							if (Style != _style)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Style]=@Style";
-								SqlHelper.AddWithValue(cmd, "@Style", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Style));
+								SqlHelper.AddWithValue(cmd, "@Style", System.Data.SqlDbType.VarChar, STYLE_SIZE, AbstractBaseModel.EvalSqlString(false, true, Style));
 								changed = true;
 								first = false;
 							}
 							if (Color != _color)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Color]=@Color";
-								SqlHelper.AddWithValue(cmd, "@Color", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Color));
+								SqlHelper.AddWithValue(cmd, "@Color", System.Data.SqlDbType.VarChar, COLOR_SIZE, AbstractBaseModel.EvalSqlString(false, true, Color));
 								changed = true;
 								first = false;
 							}
@@ -682,7 +682,7 @@ namespace Zenlavo.Model.Common
 							if (Supplier != _supplier)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Supplier]=@Supplier";
-								SqlHelper.AddWithValue(cmd, "@Supplier", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Supplier));
+								SqlHelper.AddWithValue(cmd, "@Supplier", System.Data.SqlDbType.VarChar, SUPPLIER_SIZE, AbstractBaseModel.EvalSqlString(false, true, Supplier));
 								changed = true;
 								first = false;
 							}
@@ -722,7 +722,7 @@ namespace Zenlavo.Model.Common
 							if (Inv_Num != _inv_Num)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Inv_Num]=@Inv_Num";
-								SqlHelper.AddWithValue(cmd, "@Inv_Num", System.Data.SqlDbType.VarChar, 22, AbstractBaseModel.EvalSqlString(false, true, Inv_Num));
+								SqlHelper.AddWithValue(cmd, "@Inv_Num", System.Data.SqlDbType.VarChar, INV_NUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, Inv_Num));
 								changed = true;
 								first = false;
 							}
@@ -730,7 +730,7 @@ namespace Zenlavo.Model.Common
 							if (Comments != _comments)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Comments]=@Comments";
-								SqlHelper.AddWithValue(cmd, "@Comments", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, Comments));
+								SqlHelper.AddWithValue(cmd, "@Comments", System.Data.SqlDbType.VarChar, COMMENTS_SIZE, AbstractBaseModel.EvalSqlString(false, true, Comments));
 								changed = true;
 								first = false;
 							}
@@ -746,7 +746,7 @@ namespace Zenlavo.Model.Common
 							if (LadingNum != _ladingNum)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[LadingNum]=@LadingNum";
-								SqlHelper.AddWithValue(cmd, "@LadingNum", System.Data.SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, LadingNum));
+								SqlHelper.AddWithValue(cmd, "@LadingNum", System.Data.SqlDbType.VarChar, LADINGNUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, LadingNum));
 								changed = true;
 								first = false;
 							}
@@ -754,7 +754,7 @@ namespace Zenlavo.Model.Common
 							if (SerialNo != _serialNo)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[SerialNo]=@SerialNo";
-								SqlHelper.AddWithValue(cmd, "@SerialNo", System.Data.SqlDbType.VarChar, 40, AbstractBaseModel.EvalSqlString(false, true, SerialNo));
+								SqlHelper.AddWithValue(cmd, "@SerialNo", System.Data.SqlDbType.VarChar, SERIALNO_SIZE, AbstractBaseModel.EvalSqlString(false, true, SerialNo));
 								changed = true;
 								first = false;
 							}
@@ -762,7 +762,7 @@ namespace Zenlavo.Model.Common
 							if (RunLot != _runLot)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[RunLot]=@RunLot";
-								SqlHelper.AddWithValue(cmd, "@RunLot", System.Data.SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, true, RunLot));
+								SqlHelper.AddWithValue(cmd, "@RunLot", System.Data.SqlDbType.VarChar, RUNLOT_SIZE, AbstractBaseModel.EvalSqlString(false, true, RunLot));
 								changed = true;
 								first = false;
 							}
@@ -770,7 +770,7 @@ namespace Zenlavo.Model.Common
 							if (Location != _location)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Location]=@Location";
-								SqlHelper.AddWithValue(cmd, "@Location", System.Data.SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, Location));
+								SqlHelper.AddWithValue(cmd, "@Location", System.Data.SqlDbType.VarChar, LOCATION_SIZE, AbstractBaseModel.EvalSqlString(false, true, Location));
 								changed = true;
 								first = false;
 							}
@@ -778,7 +778,7 @@ namespace Zenlavo.Model.Common
 							if (PrivLabelCo != _privLabelCo)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[PrivLabelCo]=@PrivLabelCo";
-								SqlHelper.AddWithValue(cmd, "@PrivLabelCo", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, PrivLabelCo));
+								SqlHelper.AddWithValue(cmd, "@PrivLabelCo", System.Data.SqlDbType.VarChar, PRIVLABELCO_SIZE, AbstractBaseModel.EvalSqlString(false, true, PrivLabelCo));
 								changed = true;
 								first = false;
 							}
@@ -786,7 +786,7 @@ namespace Zenlavo.Model.Common
 							if (PONumber != _pONumber)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[PONumber]=@PONumber";
-								SqlHelper.AddWithValue(cmd, "@PONumber", System.Data.SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, PONumber));
+								SqlHelper.AddWithValue(cmd, "@PONumber", System.Data.SqlDbType.VarChar, PONUMBER_SIZE, AbstractBaseModel.EvalSqlString(false, true, PONumber));
 								changed = true;
 								first = false;
 							}
@@ -810,7 +810,7 @@ namespace Zenlavo.Model.Common
 							if (Sidemark != _sidemark)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Sidemark]=@Sidemark";
-								SqlHelper.AddWithValue(cmd, "@Sidemark", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, Sidemark));
+								SqlHelper.AddWithValue(cmd, "@Sidemark", System.Data.SqlDbType.VarChar, SIDEMARK_SIZE, AbstractBaseModel.EvalSqlString(false, true, Sidemark));
 								changed = true;
 								first = false;
 							}
@@ -818,7 +818,7 @@ namespace Zenlavo.Model.Common
 							if (ItemLength != _itemLength)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[ItemLength]=@ItemLength";
-								SqlHelper.AddWithValue(cmd, "@ItemLength", System.Data.SqlDbType.VarChar, 7, AbstractBaseModel.EvalSqlString(false, true, ItemLength));
+								SqlHelper.AddWithValue(cmd, "@ItemLength", System.Data.SqlDbType.VarChar, ITEMLENGTH_SIZE, AbstractBaseModel.EvalSqlString(false, true, ItemLength));
 								changed = true;
 								first = false;
 							}
@@ -826,7 +826,7 @@ namespace Zenlavo.Model.Common
 							if (ItemWidth != _itemWidth)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[ItemWidth]=@ItemWidth";
-								SqlHelper.AddWithValue(cmd, "@ItemWidth", System.Data.SqlDbType.VarChar, 7, AbstractBaseModel.EvalSqlString(false, true, ItemWidth));
+								SqlHelper.AddWithValue(cmd, "@ItemWidth", System.Data.SqlDbType.VarChar, ITEMWIDTH_SIZE, AbstractBaseModel.EvalSqlString(false, true, ItemWidth));
 								changed = true;
 								first = false;
 							}
@@ -858,7 +858,7 @@ namespace Zenlavo.Model.Common
 							if (ColorNum != _colorNum)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[ColorNum]=@ColorNum";
-								SqlHelper.AddWithValue(cmd, "@ColorNum", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, ColorNum));
+								SqlHelper.AddWithValue(cmd, "@ColorNum", System.Data.SqlDbType.VarChar, COLORNUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, ColorNum));
 								changed = true;
 								first = false;
 							}
@@ -916,7 +916,7 @@ namespace Zenlavo.Model.Common
 							if (BuyQtyUnit != _buyQtyUnit)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[BuyQtyUnit]=@BuyQtyUnit";
-								SqlHelper.AddWithValue(cmd, "@BuyQtyUnit", System.Data.SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, BuyQtyUnit));
+								SqlHelper.AddWithValue(cmd, "@BuyQtyUnit", System.Data.SqlDbType.VarChar, BUYQTYUNIT_SIZE, AbstractBaseModel.EvalSqlString(false, true, BuyQtyUnit));
 								changed = true;
 								first = false;
 							}
@@ -947,7 +947,7 @@ namespace Zenlavo.Model.Common
 							if (Collection != _collection)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Collection]=@Collection";
-								SqlHelper.AddWithValue(cmd, "@Collection", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Collection));
+								SqlHelper.AddWithValue(cmd, "@Collection", System.Data.SqlDbType.VarChar, COLLECTION_SIZE, AbstractBaseModel.EvalSqlString(false, true, Collection));
 								changed = true;
 								first = false;
 							}
@@ -955,7 +955,7 @@ namespace Zenlavo.Model.Common
 							if (PriceCode != _priceCode)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[PriceCode]=@PriceCode";
-								SqlHelper.AddWithValue(cmd, "@PriceCode", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, PriceCode));
+								SqlHelper.AddWithValue(cmd, "@PriceCode", System.Data.SqlDbType.VarChar, PRICECODE_SIZE, AbstractBaseModel.EvalSqlString(false, true, PriceCode));
 								changed = true;
 								first = false;
 							}
@@ -963,7 +963,7 @@ namespace Zenlavo.Model.Common
 							if (Construction != _construction)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Construction]=@Construction";
-								SqlHelper.AddWithValue(cmd, "@Construction", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, Construction));
+								SqlHelper.AddWithValue(cmd, "@Construction", System.Data.SqlDbType.VarChar, CONSTRUCTION_SIZE, AbstractBaseModel.EvalSqlString(false, true, Construction));
 								changed = true;
 								first = false;
 							}
@@ -987,7 +987,7 @@ namespace Zenlavo.Model.Common
 							if (PrivCollection != _privCollection)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[PrivCollection]=@PrivCollection";
-								SqlHelper.AddWithValue(cmd, "@PrivCollection", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, PrivCollection));
+								SqlHelper.AddWithValue(cmd, "@PrivCollection", System.Data.SqlDbType.VarChar, PRIVCOLLECTION_SIZE, AbstractBaseModel.EvalSqlString(false, true, PrivCollection));
 								changed = true;
 								first = false;
 							}
@@ -1019,7 +1019,7 @@ namespace Zenlavo.Model.Common
 							if (ReceivedBy != _receivedBy)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[ReceivedBy]=@ReceivedBy";
-								SqlHelper.AddWithValue(cmd, "@ReceivedBy", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, ReceivedBy));
+								SqlHelper.AddWithValue(cmd, "@ReceivedBy", System.Data.SqlDbType.VarChar, RECEIVEDBY_SIZE, AbstractBaseModel.EvalSqlString(false, true, ReceivedBy));
 								changed = true;
 								first = false;
 							}
@@ -1076,61 +1076,61 @@ namespace Zenlavo.Model.Common
 							// back as the identity of the insert.
 							cmd.CommandText = "INSERT INTO [dbo].[ItemInventory] ([Item_Num],[Pr_Code],[Manf],[Units],[Style],[Color],[Qty_Used],[Qty_Rcvd],[Qty_Resv],[Qty_Avail],[Unit_Price],[Inv_Date],[Supplier],[Date_Rcvd],[Freight],[Net_Cost],[Grs_Cost],[Inv_Num],[Comments],[SeqNum],[LadingNum],[SerialNo],[RunLot],[Location],[PrivLabelCo],[PONumber],[SoftReserve],[Load],[Sidemark],[ItemLength],[ItemWidth],[Store],[Stock],[ERRM],[ColorNum],[PriceListSeqNum],[ColorSeqNum],[Source],[AP_Voided],[UserReal1],[BuyQty],[BuyQtyUnit],[BatchNum],[Trans_Date],[UseExtendedHistory],[Collection],[PriceCode],[Construction],[CountryofOrigin],[FiberType],[PrivCollection],[InitalValue],[Instate],[UseTotalValueEntered],[ReceivedBy],[Received_Cost]) " +
 															 "VALUES (@Item_Num,@Pr_Code,@Manf,@Units,@Style,@Color,@Qty_Used,@Qty_Rcvd,@Qty_Resv,@Qty_Avail,@Unit_Price,@Inv_Date,@Supplier,@Date_Rcvd,@Freight,@Net_Cost,@Grs_Cost,@Inv_Num,@Comments,@SeqNum,@LadingNum,@SerialNo,@RunLot,@Location,@PrivLabelCo,@PONumber,@SoftReserve,@Load,@Sidemark,@ItemLength,@ItemWidth,@Store,@Stock,@ERRM,@ColorNum,@PriceListSeqNum,@ColorSeqNum,@Source,@AP_Voided,@UserReal1,@BuyQty,@BuyQtyUnit,@BatchNum,@Trans_Date,@UseExtendedHistory,@Collection,@PriceCode,@Construction,@CountryofOrigin,@FiberType,@PrivCollection,@InitalValue,@Instate,@UseTotalValueEntered,@ReceivedBy,@Received_Cost)";
-							SqlHelper.AddWithValue(cmd, "@Item_Num", System.Data.SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, true, Item_Num));
-							SqlHelper.AddWithValue(cmd, "@Pr_Code", System.Data.SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, Pr_Code));
-							SqlHelper.AddWithValue(cmd, "@Manf", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Manf));
-							SqlHelper.AddWithValue(cmd, "@Units", System.Data.SqlDbType.VarChar, 4, AbstractBaseModel.EvalSqlString(false, true, Units));
-							SqlHelper.AddWithValue(cmd, "@Style", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Style));
-							SqlHelper.AddWithValue(cmd, "@Color", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Color));
+							SqlHelper.AddWithValue(cmd, "@Item_Num", System.Data.SqlDbType.VarChar, ITEM_NUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, Item_Num));
+							SqlHelper.AddWithValue(cmd, "@Pr_Code", System.Data.SqlDbType.VarChar, PR_CODE_SIZE, AbstractBaseModel.EvalSqlString(false, true, Pr_Code));
+							SqlHelper.AddWithValue(cmd, "@Manf", System.Data.SqlDbType.VarChar, MANF_SIZE, AbstractBaseModel.EvalSqlString(false, true, Manf));
+							SqlHelper.AddWithValue(cmd, "@Units", System.Data.SqlDbType.VarChar, UNITS_SIZE, AbstractBaseModel.EvalSqlString(false, true, Units));
+							SqlHelper.AddWithValue(cmd, "@Style", System.Data.SqlDbType.VarChar, STYLE_SIZE, AbstractBaseModel.EvalSqlString(false, true, Style));
+							SqlHelper.AddWithValue(cmd, "@Color", System.Data.SqlDbType.VarChar, COLOR_SIZE, AbstractBaseModel.EvalSqlString(false, true, Color));
 							SqlHelper.AddWithValue(cmd, "@Qty_Used", Qty_Used);
 							SqlHelper.AddWithValue(cmd, "@Qty_Rcvd", Qty_Rcvd);
 							SqlHelper.AddWithValue(cmd, "@Qty_Resv", Qty_Resv);
 							SqlHelper.AddWithValue(cmd, "@Qty_Avail", Qty_Avail);
 							SqlHelper.AddWithValue(cmd, "@Unit_Price", Unit_Price);
 							SqlHelper.AddWithValue(cmd, "@Inv_Date", Inv_Date);
-							SqlHelper.AddWithValue(cmd, "@Supplier", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Supplier));
+							SqlHelper.AddWithValue(cmd, "@Supplier", System.Data.SqlDbType.VarChar, SUPPLIER_SIZE, AbstractBaseModel.EvalSqlString(false, true, Supplier));
 							SqlHelper.AddWithValue(cmd, "@Date_Rcvd", Date_Rcvd);
 							SqlHelper.AddWithValue(cmd, "@Freight", Freight);
 							SqlHelper.AddWithValue(cmd, "@Net_Cost", Net_Cost);
 							SqlHelper.AddWithValue(cmd, "@Grs_Cost", Grs_Cost);
-							SqlHelper.AddWithValue(cmd, "@Inv_Num", System.Data.SqlDbType.VarChar, 22, AbstractBaseModel.EvalSqlString(false, true, Inv_Num));
-							SqlHelper.AddWithValue(cmd, "@Comments", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, Comments));
+							SqlHelper.AddWithValue(cmd, "@Inv_Num", System.Data.SqlDbType.VarChar, INV_NUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, Inv_Num));
+							SqlHelper.AddWithValue(cmd, "@Comments", System.Data.SqlDbType.VarChar, COMMENTS_SIZE, AbstractBaseModel.EvalSqlString(false, true, Comments));
 							SqlHelper.AddWithValue(cmd, "@SeqNum", SeqNum);
-							SqlHelper.AddWithValue(cmd, "@LadingNum", System.Data.SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, LadingNum));
-							SqlHelper.AddWithValue(cmd, "@SerialNo", System.Data.SqlDbType.VarChar, 40, AbstractBaseModel.EvalSqlString(false, true, SerialNo));
-							SqlHelper.AddWithValue(cmd, "@RunLot", System.Data.SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, true, RunLot));
-							SqlHelper.AddWithValue(cmd, "@Location", System.Data.SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, Location));
-							SqlHelper.AddWithValue(cmd, "@PrivLabelCo", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, PrivLabelCo));
-							SqlHelper.AddWithValue(cmd, "@PONumber", System.Data.SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, PONumber));
+							SqlHelper.AddWithValue(cmd, "@LadingNum", System.Data.SqlDbType.VarChar, LADINGNUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, LadingNum));
+							SqlHelper.AddWithValue(cmd, "@SerialNo", System.Data.SqlDbType.VarChar, SERIALNO_SIZE, AbstractBaseModel.EvalSqlString(false, true, SerialNo));
+							SqlHelper.AddWithValue(cmd, "@RunLot", System.Data.SqlDbType.VarChar, RUNLOT_SIZE, AbstractBaseModel.EvalSqlString(false, true, RunLot));
+							SqlHelper.AddWithValue(cmd, "@Location", System.Data.SqlDbType.VarChar, LOCATION_SIZE, AbstractBaseModel.EvalSqlString(false, true, Location));
+							SqlHelper.AddWithValue(cmd, "@PrivLabelCo", System.Data.SqlDbType.VarChar, PRIVLABELCO_SIZE, AbstractBaseModel.EvalSqlString(false, true, PrivLabelCo));
+							SqlHelper.AddWithValue(cmd, "@PONumber", System.Data.SqlDbType.VarChar, PONUMBER_SIZE, AbstractBaseModel.EvalSqlString(false, true, PONumber));
 							SqlHelper.AddWithValue(cmd, "@SoftReserve", SoftReserve);
 							SqlHelper.AddWithValue(cmd, "@Load", Load);
-							SqlHelper.AddWithValue(cmd, "@Sidemark", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, Sidemark));
-							SqlHelper.AddWithValue(cmd, "@ItemLength", System.Data.SqlDbType.VarChar, 7, AbstractBaseModel.EvalSqlString(false, true, ItemLength));
-							SqlHelper.AddWithValue(cmd, "@ItemWidth", System.Data.SqlDbType.VarChar, 7, AbstractBaseModel.EvalSqlString(false, true, ItemWidth));
+							SqlHelper.AddWithValue(cmd, "@Sidemark", System.Data.SqlDbType.VarChar, SIDEMARK_SIZE, AbstractBaseModel.EvalSqlString(false, true, Sidemark));
+							SqlHelper.AddWithValue(cmd, "@ItemLength", System.Data.SqlDbType.VarChar, ITEMLENGTH_SIZE, AbstractBaseModel.EvalSqlString(false, true, ItemLength));
+							SqlHelper.AddWithValue(cmd, "@ItemWidth", System.Data.SqlDbType.VarChar, ITEMWIDTH_SIZE, AbstractBaseModel.EvalSqlString(false, true, ItemWidth));
 							SqlHelper.AddWithValue(cmd, "@Store", Store);
 							SqlHelper.AddWithValue(cmd, "@Stock", Stock);
 							SqlHelper.AddWithValue(cmd, "@ERRM", ERRM);
-							SqlHelper.AddWithValue(cmd, "@ColorNum", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, ColorNum));
+							SqlHelper.AddWithValue(cmd, "@ColorNum", System.Data.SqlDbType.VarChar, COLORNUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, ColorNum));
 							SqlHelper.AddWithValue(cmd, "@PriceListSeqNum", PriceListSeqNum);
 							SqlHelper.AddWithValue(cmd, "@ColorSeqNum", ColorSeqNum);
 							SqlHelper.AddWithValue(cmd, "@Source", System.Data.SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(false, true, Source));
 							SqlHelper.AddWithValue(cmd, "@AP_Voided", AP_Voided);
 							SqlHelper.AddWithValue(cmd, "@UserReal1", UserReal1);
 							SqlHelper.AddWithValue(cmd, "@BuyQty", BuyQty);
-							SqlHelper.AddWithValue(cmd, "@BuyQtyUnit", System.Data.SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, BuyQtyUnit));
+							SqlHelper.AddWithValue(cmd, "@BuyQtyUnit", System.Data.SqlDbType.VarChar, BUYQTYUNIT_SIZE, AbstractBaseModel.EvalSqlString(false, true, BuyQtyUnit));
 							SqlHelper.AddWithValue(cmd, "@BatchNum", BatchNum);
 							SqlHelper.AddWithValue(cmd, "@Trans_Date", Trans_Date);
 							SqlHelper.AddWithValue(cmd, "@UseExtendedHistory", UseExtendedHistory);
-							SqlHelper.AddWithValue(cmd, "@Collection", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Collection));
-							SqlHelper.AddWithValue(cmd, "@PriceCode", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, PriceCode));
-							SqlHelper.AddWithValue(cmd, "@Construction", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, Construction));
+							SqlHelper.AddWithValue(cmd, "@Collection", System.Data.SqlDbType.VarChar, COLLECTION_SIZE, AbstractBaseModel.EvalSqlString(false, true, Collection));
+							SqlHelper.AddWithValue(cmd, "@PriceCode", System.Data.SqlDbType.VarChar, PRICECODE_SIZE, AbstractBaseModel.EvalSqlString(false, true, PriceCode));
+							SqlHelper.AddWithValue(cmd, "@Construction", System.Data.SqlDbType.VarChar, CONSTRUCTION_SIZE, AbstractBaseModel.EvalSqlString(false, true, Construction));
 							SqlHelper.AddWithValue(cmd, "@CountryofOrigin", CountryofOrigin);
 							SqlHelper.AddWithValue(cmd, "@FiberType", FiberType);
-							SqlHelper.AddWithValue(cmd, "@PrivCollection", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, PrivCollection));
+							SqlHelper.AddWithValue(cmd, "@PrivCollection", System.Data.SqlDbType.VarChar, PRIVCOLLECTION_SIZE, AbstractBaseModel.EvalSqlString(false, true, PrivCollection));
 							SqlHelper.AddWithValue(cmd, "@InitalValue", InitalValue);
 							SqlHelper.AddWithValue(cmd, "@Instate", Instate);
 							SqlHelper.AddWithValue(cmd, "@UseTotalValueEntered", UseTotalValueEntered);
-							SqlHelper.AddWithValue(cmd, "@ReceivedBy", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, ReceivedBy));
+							SqlHelper.AddWithValue(cmd, "@ReceivedBy", System.Data.SqlDbType.VarChar, RECEIVEDBY_SIZE, AbstractBaseModel.EvalSqlString(false, true, ReceivedBy));
 							SqlHelper.AddWithValue(cmd, "@Received_Cost", Received_Cost);
 							var result = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
 							saveResponse.AddResult("Save", result);

@@ -656,14 +656,14 @@ namespace Zenlavo.Model.Common
                                 // Text parameters are typed as VarChar with the column length. The
                                 // value passes through AbstractBaseModel.EvalSqlString before it
                                 // is sent.
-                                SqlHelper.AddWithValue(sqlCmd, "@SellPricePrompt", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, this.SellPricePrompt));
+                                SqlHelper.AddWithValue(sqlCmd, "@SellPricePrompt", System.Data.SqlDbType.VarChar, SELLPRICEPROMPT_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.SellPricePrompt));
                                 changesFound = true;
                                 isFirstColumn = false;
                             }
                             if (this.SellPriceFont != _sellPriceFont)
                             {
                                 sqlCmd.CommandText += ((isFirstColumn ? "" : ",")) + "[SellPriceFont]=@SellPriceFont";
-                                SqlHelper.AddWithValue(sqlCmd, "@SellPriceFont", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, this.SellPriceFont));
+                                SqlHelper.AddWithValue(sqlCmd, "@SellPriceFont", System.Data.SqlDbType.VarChar, SELLPRICEFONT_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.SellPriceFont));
                                 changesFound = true;
                                 isFirstColumn = false;
                             }
@@ -691,7 +691,7 @@ namespace Zenlavo.Model.Common
                             if (this.SellPromptFont != _sellPromptFont)
                             {
                                 sqlCmd.CommandText += ((isFirstColumn ? "" : ",")) + "[SellPromptFont]=@SellPromptFont";
-                                SqlHelper.AddWithValue(sqlCmd, "@SellPromptFont", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, this.SellPromptFont));
+                                SqlHelper.AddWithValue(sqlCmd, "@SellPromptFont", System.Data.SqlDbType.VarChar, SELLPROMPTFONT_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.SellPromptFont));
                                 changesFound = true;
                                 isFirstColumn = false;
                             }
@@ -719,7 +719,7 @@ namespace Zenlavo.Model.Common
                             if (this.ComparePricePrompt != _comparePricePrompt)
                             {
                                 sqlCmd.CommandText += ((isFirstColumn ? "" : ",")) + "[ComparePricePrompt]=@ComparePricePrompt";
-                                SqlHelper.AddWithValue(sqlCmd, "@ComparePricePrompt", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, this.ComparePricePrompt));
+                                SqlHelper.AddWithValue(sqlCmd, "@ComparePricePrompt", System.Data.SqlDbType.VarChar, COMPAREPRICEPROMPT_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.ComparePricePrompt));
                                 changesFound = true;
                                 isFirstColumn = false;
                             }
@@ -735,7 +735,7 @@ namespace Zenlavo.Model.Common
                             if (this.ComparePromptFont != _comparePromptFont)
                             {
                                 sqlCmd.CommandText += ((isFirstColumn ? "" : ",")) + "[ComparePromptFont]=@ComparePromptFont";
-                                SqlHelper.AddWithValue(sqlCmd, "@ComparePromptFont", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, this.ComparePromptFont));
+                                SqlHelper.AddWithValue(sqlCmd, "@ComparePromptFont", System.Data.SqlDbType.VarChar, COMPAREPROMPTFONT_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.ComparePromptFont));
                                 changesFound = true;
                                 isFirstColumn = false;
                             }
@@ -763,7 +763,7 @@ namespace Zenlavo.Model.Common
                             if (this.ComparePriceFont != _comparePriceFont)
                             {
                                 sqlCmd.CommandText += ((isFirstColumn ? "" : ",")) + "[ComparePriceFont]=@ComparePriceFont";
-                                SqlHelper.AddWithValue(sqlCmd, "@ComparePriceFont", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, this.ComparePriceFont));
+                                SqlHelper.AddWithValue(sqlCmd, "@ComparePriceFont", System.Data.SqlDbType.VarChar, COMPAREPRICEFONT_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.ComparePriceFont));
                                 changesFound = true;
                                 isFirstColumn = false;
                             }
@@ -791,7 +791,7 @@ namespace Zenlavo.Model.Common
                             if (this.PromoPricePrompt != _promoPricePrompt)
                             {
                                 sqlCmd.CommandText += ((isFirstColumn ? "" : ",")) + "[PromoPricePrompt]=@PromoPricePrompt";
-                                SqlHelper.AddWithValue(sqlCmd, "@PromoPricePrompt", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, this.PromoPricePrompt));
+                                SqlHelper.AddWithValue(sqlCmd, "@PromoPricePrompt", System.Data.SqlDbType.VarChar, PROMOPRICEPROMPT_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.PromoPricePrompt));
                                 changesFound = true;
                                 isFirstColumn = false;
                             }
@@ -805,7 +805,7 @@ namespace Zenlavo.Model.Common
                             if (this.PromoPromptFont != _promoPromptFont)
                             {
                                 sqlCmd.CommandText += ((isFirstColumn ? "" : ",")) + "[PromoPromptFont]=@PromoPromptFont";
-                                SqlHelper.AddWithValue(sqlCmd, "@PromoPromptFont", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, this.PromoPromptFont));
+                                SqlHelper.AddWithValue(sqlCmd, "@PromoPromptFont", System.Data.SqlDbType.VarChar, PROMOPROMPTFONT_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.PromoPromptFont));
                                 changesFound = true;
                                 isFirstColumn = false;
                             }
@@ -833,7 +833,7 @@ namespace Zenlavo.Model.Common
                             if (this.PromoPriceFont != _promoPriceFont)
                             {
                                 sqlCmd.CommandText += ((isFirstColumn ? "" : ",")) + "[PromoPriceFont]=@PromoPriceFont";
-                                SqlHelper.AddWithValue(sqlCmd, "@PromoPriceFont", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, this.PromoPriceFont));
+                                SqlHelper.AddWithValue(sqlCmd, "@PromoPriceFont", System.Data.SqlDbType.VarChar, PROMOPRICEFONT_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.PromoPriceFont));
                                 changesFound = true;
                                 isFirstColumn = false;
                             }
@@ -861,35 +861,35 @@ namespace Zenlavo.Model.Common
                             if (this.Note1 != _note1)
                             {
                                 sqlCmd.CommandText += ((isFirstColumn ? "" : ",")) + "[Note1]=@Note1";
-                                SqlHelper.AddWithValue(sqlCmd, "@Note1", System.Data.SqlDbType.VarChar, 40, AbstractBaseModel.EvalSqlString(false, true, this.Note1));
+                                SqlHelper.AddWithValue(sqlCmd, "@Note1", System.Data.SqlDbType.VarChar, NOTE1_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Note1));
                                 changesFound = true;
                                 isFirstColumn = false;
                             }
                             if (this.Note2 != _note2)
                             {
                                 sqlCmd.CommandText += ((isFirstColumn ? "" : ",")) + "[Note2]=@Note2";
-                                SqlHelper.AddWithValue(sqlCmd, "@Note2", System.Data.SqlDbType.VarChar, 40, AbstractBaseModel.EvalSqlString(false, true, this.Note2));
+                                SqlHelper.AddWithValue(sqlCmd, "@Note2", System.Data.SqlDbType.VarChar, NOTE2_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Note2));
                                 changesFound = true;
                                 isFirstColumn = false;
                             }
                             if (this.Note3 != _note3)
                             {
                                 sqlCmd.CommandText += ((isFirstColumn ? "" : ",")) + "[Note3]=@Note3";
-                                SqlHelper.AddWithValue(sqlCmd, "@Note3", System.Data.SqlDbType.VarChar, 40, AbstractBaseModel.EvalSqlString(false, true, this.Note3));
+                                SqlHelper.AddWithValue(sqlCmd, "@Note3", System.Data.SqlDbType.VarChar, NOTE3_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Note3));
                                 changesFound = true;
                                 isFirstColumn = false;
                             }
                             if (this.Note4 != _note4)
                             {
                                 sqlCmd.CommandText += ((isFirstColumn ? "" : ",")) + "[Note4]=@Note4";
-                                SqlHelper.AddWithValue(sqlCmd, "@Note4", System.Data.SqlDbType.VarChar, 40, AbstractBaseModel.EvalSqlString(false, true, this.Note4));
+                                SqlHelper.AddWithValue(sqlCmd, "@Note4", System.Data.SqlDbType.VarChar, NOTE4_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Note4));
                                 changesFound = true;
                                 isFirstColumn = false;
                             }
                             if (this.NoteFont != _noteFont)
                             {
                                 sqlCmd.CommandText += ((isFirstColumn ? "" : ",")) + "[NoteFont]=@NoteFont";
-                                SqlHelper.AddWithValue(sqlCmd, "@NoteFont", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, this.NoteFont));
+                                SqlHelper.AddWithValue(sqlCmd, "@NoteFont", System.Data.SqlDbType.VarChar, NOTEFONT_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.NoteFont));
                                 changesFound = true;
                                 isFirstColumn = false;
                             }
@@ -917,14 +917,14 @@ namespace Zenlavo.Model.Common
                             if (this.SalePhrase != _salePhrase)
                             {
                                 sqlCmd.CommandText += ((isFirstColumn ? "" : ",")) + "[SalePhrase]=@SalePhrase";
-                                SqlHelper.AddWithValue(sqlCmd, "@SalePhrase", System.Data.SqlDbType.VarChar, 25, AbstractBaseModel.EvalSqlString(false, true, this.SalePhrase));
+                                SqlHelper.AddWithValue(sqlCmd, "@SalePhrase", System.Data.SqlDbType.VarChar, SALEPHRASE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.SalePhrase));
                                 changesFound = true;
                                 isFirstColumn = false;
                             }
                             if (this.SalePhraseFont != _salePhraseFont)
                             {
                                 sqlCmd.CommandText += ((isFirstColumn ? "" : ",")) + "[SalePhraseFont]=@SalePhraseFont";
-                                SqlHelper.AddWithValue(sqlCmd, "@SalePhraseFont", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, this.SalePhraseFont));
+                                SqlHelper.AddWithValue(sqlCmd, "@SalePhraseFont", System.Data.SqlDbType.VarChar, SALEPHRASEFONT_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.SalePhraseFont));
                                 changesFound = true;
                                 isFirstColumn = false;
                             }
@@ -952,7 +952,7 @@ namespace Zenlavo.Model.Common
                             if (this.IconPath != _iconPath)
                             {
                                 sqlCmd.CommandText += ((isFirstColumn ? "" : ",")) + "[IconPath]=@IconPath";
-                                SqlHelper.AddWithValue(sqlCmd, "@IconPath", System.Data.SqlDbType.VarChar, 120, AbstractBaseModel.EvalSqlString(false, true, this.IconPath));
+                                SqlHelper.AddWithValue(sqlCmd, "@IconPath", System.Data.SqlDbType.VarChar, ICONPATH_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.IconPath));
                                 changesFound = true;
                                 isFirstColumn = false;
                             }
@@ -1033,49 +1033,49 @@ namespace Zenlavo.Model.Common
                             sqlCmd.CommandText += "@SystemRefNum,@SellPricePrompt,@SellPriceFont,@SellPriceSize,@SellPriceColor,@SellPriceStyle,@SellPromptFont,@SellPromptSize,@SellPromptStyle,@SellPromptColor,@ComparePricePrompt,@ComparePrice,@ComparePromptFont,@ComparePromptSize,@ComparePromptColor,@ComparePromptStyle,@ComparePriceFont,@ComparePriceSize,@ComparePriceColor,@ComparePriceStyle,@PromoPricePrompt,@PromoPrice,@PromoPromptFont,@PromoPromptSize,@PromoPromptColor,@PromoPromptStyle,@PromoPriceFont,@PromoPriceSize,@PromoPriceColor,@PromoPriceStyle,@Note1,@Note2,@Note3,@Note4,@NoteFont,@NoteSize,@NoteColor,@NoteStyle,@SalePhrase,@SalePhraseFont,@SalePhraseSize,@SalePhraseColor,@SalePhraseStyle,@IconPath,@SellingPrice";
                             sqlCmd.CommandText += ")";
                             SqlHelper.AddWithValue(sqlCmd, "@SystemRefNum", this.SystemRefNum);
-                            SqlHelper.AddWithValue(sqlCmd, "@SellPricePrompt", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, this.SellPricePrompt));
-                            SqlHelper.AddWithValue(sqlCmd, "@SellPriceFont", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, this.SellPriceFont));
+                            SqlHelper.AddWithValue(sqlCmd, "@SellPricePrompt", System.Data.SqlDbType.VarChar, SELLPRICEPROMPT_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.SellPricePrompt));
+                            SqlHelper.AddWithValue(sqlCmd, "@SellPriceFont", System.Data.SqlDbType.VarChar, SELLPRICEFONT_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.SellPriceFont));
                             SqlHelper.AddWithValue(sqlCmd, "@SellPriceSize", this.SellPriceSize);
                             SqlHelper.AddWithValue(sqlCmd, "@SellPriceColor", this.SellPriceColor);
                             SqlHelper.AddWithValue(sqlCmd, "@SellPriceStyle", this.SellPriceStyle);
-                            SqlHelper.AddWithValue(sqlCmd, "@SellPromptFont", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, this.SellPromptFont));
+                            SqlHelper.AddWithValue(sqlCmd, "@SellPromptFont", System.Data.SqlDbType.VarChar, SELLPROMPTFONT_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.SellPromptFont));
                             SqlHelper.AddWithValue(sqlCmd, "@SellPromptSize", this.SellPromptSize);
                             SqlHelper.AddWithValue(sqlCmd, "@SellPromptStyle", this.SellPromptStyle);
                             SqlHelper.AddWithValue(sqlCmd, "@SellPromptColor", this.SellPromptColor);
-                            SqlHelper.AddWithValue(sqlCmd, "@ComparePricePrompt", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, this.ComparePricePrompt));
+                            SqlHelper.AddWithValue(sqlCmd, "@ComparePricePrompt", System.Data.SqlDbType.VarChar, COMPAREPRICEPROMPT_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.ComparePricePrompt));
                             SqlHelper.AddWithValue(sqlCmd, "@ComparePrice", this.ComparePrice);
-                            SqlHelper.AddWithValue(sqlCmd, "@ComparePromptFont", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, this.ComparePromptFont));
+                            SqlHelper.AddWithValue(sqlCmd, "@ComparePromptFont", System.Data.SqlDbType.VarChar, COMPAREPROMPTFONT_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.ComparePromptFont));
                             SqlHelper.AddWithValue(sqlCmd, "@ComparePromptSize", this.ComparePromptSize);
                             SqlHelper.AddWithValue(sqlCmd, "@ComparePromptColor", this.ComparePromptColor);
                             SqlHelper.AddWithValue(sqlCmd, "@ComparePromptStyle", this.ComparePromptStyle);
-                            SqlHelper.AddWithValue(sqlCmd, "@ComparePriceFont", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, this.ComparePriceFont));
+                            SqlHelper.AddWithValue(sqlCmd, "@ComparePriceFont", System.Data.SqlDbType.VarChar, COMPAREPRICEFONT_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.ComparePriceFont));
                             SqlHelper.AddWithValue(sqlCmd, "@ComparePriceSize", this.ComparePriceSize);
                             SqlHelper.AddWithValue(sqlCmd, "@ComparePriceColor", this.ComparePriceColor);
                             SqlHelper.AddWithValue(sqlCmd, "@ComparePriceStyle", this.ComparePriceStyle);
-                            SqlHelper.AddWithValue(sqlCmd, "@PromoPricePrompt", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, this.PromoPricePrompt));
+                            SqlHelper.AddWithValue(sqlCmd, "@PromoPricePrompt", System.Data.SqlDbType.VarChar, PROMOPRICEPROMPT_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.PromoPricePrompt));
                             SqlHelper.AddWithValue(sqlCmd, "@PromoPrice", this.PromoPrice);
-                            SqlHelper.AddWithValue(sqlCmd, "@PromoPromptFont", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, this.PromoPromptFont));
+                            SqlHelper.AddWithValue(sqlCmd, "@PromoPromptFont", System.Data.SqlDbType.VarChar, PROMOPROMPTFONT_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.PromoPromptFont));
                             SqlHelper.AddWithValue(sqlCmd, "@PromoPromptSize", this.PromoPromptSize);
                             SqlHelper.AddWithValue(sqlCmd, "@PromoPromptColor", this.PromoPromptColor);
                             SqlHelper.AddWithValue(sqlCmd, "@PromoPromptStyle", this.PromoPromptStyle);
-                            SqlHelper.AddWithValue(sqlCmd, "@PromoPriceFont", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, this.PromoPriceFont));
+                            SqlHelper.AddWithValue(sqlCmd, "@PromoPriceFont", System.Data.SqlDbType.VarChar, PROMOPRICEFONT_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.PromoPriceFont));
                             SqlHelper.AddWithValue(sqlCmd, "@PromoPriceSize", this.PromoPriceSize);
                             SqlHelper.AddWithValue(sqlCmd, "@PromoPriceColor", this.PromoPriceColor);
                             SqlHelper.AddWithValue(sqlCmd, "@PromoPriceStyle", this.PromoPriceStyle);
-                            SqlHelper.AddWithValue(sqlCmd, "@Note1", System.Data.SqlDbType.VarChar, 40, AbstractBaseModel.EvalSqlString(false, true, this.Note1));
-                            SqlHelper.AddWithValue(sqlCmd, "@Note2", System.Data.SqlDbType.VarChar, 40, AbstractBaseModel.EvalSqlString(false, true, this.Note2));
-                            SqlHelper.AddWithValue(sqlCmd, "@Note3", System.Data.SqlDbType.VarChar, 40, AbstractBaseModel.EvalSqlString(false, true, this.Note3));
-                            SqlHelper.AddWithValue(sqlCmd, "@Note4", System.Data.SqlDbType.VarChar, 40, AbstractBaseModel.EvalSqlString(false, true, this.Note4));
-                            SqlHelper.AddWithValue(sqlCmd, "@NoteFont", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, this.NoteFont));
+                            SqlHelper.AddWithValue(sqlCmd, "@Note1", System.Data.SqlDbType.VarChar, NOTE1_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Note1));
+                            SqlHelper.AddWithValue(sqlCmd, "@Note2", System.Data.SqlDbType.VarChar, NOTE2_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Note2));
+                            SqlHelper.AddWithValue(sqlCmd, "@Note3", System.Data.SqlDbType.VarChar, NOTE3_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Note3));
+                            SqlHelper.AddWithValue(sqlCmd, "@Note4", System.Data.SqlDbType.VarChar, NOTE4_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Note4));
+                            SqlHelper.AddWithValue(sqlCmd, "@NoteFont", System.Data.SqlDbType.VarChar, NOTEFONT_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.NoteFont));
                             SqlHelper.AddWithValue(sqlCmd, "@NoteSize", this.NoteSize);
                             SqlHelper.AddWithValue(sqlCmd, "@NoteColor", this.NoteColor);
                             SqlHelper.AddWithValue(sqlCmd, "@NoteStyle", this.NoteStyle);
-                            SqlHelper.AddWithValue(sqlCmd, "@SalePhrase", System.Data.SqlDbType.VarChar, 25, AbstractBaseModel.EvalSqlString(false, true, this.SalePhrase));
-                            SqlHelper.AddWithValue(sqlCmd, "@SalePhraseFont", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, this.SalePhraseFont));
+                            SqlHelper.AddWithValue(sqlCmd, "@SalePhrase", System.Data.SqlDbType.VarChar, SALEPHRASE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.SalePhrase));
+                            SqlHelper.AddWithValue(sqlCmd, "@SalePhraseFont", System.Data.SqlDbType.VarChar, SALEPHRASEFONT_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.SalePhraseFont));
                             SqlHelper.AddWithValue(sqlCmd, "@SalePhraseSize", this.SalePhraseSize);
                             SqlHelper.AddWithValue(sqlCmd, "@SalePhraseColor", this.SalePhraseColor);
                             SqlHelper.AddWithValue(sqlCmd, "@SalePhraseStyle", this.SalePhraseStyle);
-                            SqlHelper.AddWithValue(sqlCmd, "@IconPath", System.Data.SqlDbType.VarChar, 120, AbstractBaseModel.EvalSqlString(false, true, this.IconPath));
+                            SqlHelper.AddWithValue(sqlCmd, "@IconPath", System.Data.SqlDbType.VarChar, ICONPATH_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.IconPath));
                             SqlHelper.AddWithValue(sqlCmd, "@SellingPrice", this.SellingPrice);
                             // Returns the new identity value in response.Identity when the insert
                             // succeeds.

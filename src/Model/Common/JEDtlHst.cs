@@ -1378,7 +1378,7 @@ namespace Zenlavo.Model.Common
 								// The declared size matches the column width listed under
 								// Constants. Changing a column width means changing both the
 								// constant and every AddWithValue size for that column.
-								SqlHelper.AddWithValue(cmd, "@EstNum", SqlDbType.VarChar, 8, AbstractBaseModel.EvalSqlString(false, true, this.EstNum));
+								SqlHelper.AddWithValue(cmd, "@EstNum", SqlDbType.VarChar, ESTNUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.EstNum));
 								hasChanges = true;
 								isFirst = false;
 							}
@@ -1399,35 +1399,35 @@ namespace Zenlavo.Model.Common
 						  	if (this.Area!=_area)
 							{
 								cmd.CommandText += (isFirst ? "" : ",") + @"[Area]=@Area";
-								SqlHelper.AddWithValue(cmd, "@Area", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.Area));
+								SqlHelper.AddWithValue(cmd, "@Area", SqlDbType.VarChar, AREA_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Area));
 								hasChanges = true;
 								isFirst = false;
 							}
 						  	if (this.Pr_Code!=_pr_Code)
 							{
 								cmd.CommandText += (isFirst ? "" : ",") + @"[Pr_Code]=@Pr_Code";
-								SqlHelper.AddWithValue(cmd, "@Pr_Code", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, this.Pr_Code));
+								SqlHelper.AddWithValue(cmd, "@Pr_Code", SqlDbType.VarChar, PR_CODE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Pr_Code));
 								hasChanges = true;
 								isFirst = false;
 							}
 						  	if (this.Style!=_style)
 							{
 								cmd.CommandText += (isFirst ? "" : ",") + @"[Style]=@Style";
-								SqlHelper.AddWithValue(cmd, "@Style", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.Style));
+								SqlHelper.AddWithValue(cmd, "@Style", SqlDbType.VarChar, STYLE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Style));
 								hasChanges = true;
 								isFirst = false;
 							}
 						  	if (this.Color!=_color)
 							{
 								cmd.CommandText += (isFirst ? "" : ",") + @"[Color]=@Color";
-								SqlHelper.AddWithValue(cmd, "@Color", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.Color));
+								SqlHelper.AddWithValue(cmd, "@Color", SqlDbType.VarChar, COLOR_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Color));
 								hasChanges = true;
 								isFirst = false;
 							}
 						  	if (this.Item_Num!=_item_Num)
 							{
 								cmd.CommandText += (isFirst ? "" : ",") + @"[Item_Num]=@Item_Num";
-								SqlHelper.AddWithValue(cmd, "@Item_Num", SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, true, this.Item_Num));
+								SqlHelper.AddWithValue(cmd, "@Item_Num", SqlDbType.VarChar, ITEM_NUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Item_Num));
 								hasChanges = true;
 								isFirst = false;
 							}
@@ -1541,7 +1541,7 @@ namespace Zenlavo.Model.Common
 						  	if (this.Units!=_units)
 							{
 								cmd.CommandText += (isFirst ? "" : ",") + @"[Units]=@Units";
-								SqlHelper.AddWithValue(cmd, "@Units", SqlDbType.VarChar, 5, AbstractBaseModel.EvalSqlString(false, true, this.Units));
+								SqlHelper.AddWithValue(cmd, "@Units", SqlDbType.VarChar, UNITS_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Units));
 								hasChanges = true;
 								isFirst = false;
 							}
@@ -1639,14 +1639,14 @@ namespace Zenlavo.Model.Common
 						  	if (this.SerialNo!=_serialNo)
 							{
 								cmd.CommandText += (isFirst ? "" : ",") + @"[SerialNo]=@SerialNo";
-								SqlHelper.AddWithValue(cmd, "@SerialNo", SqlDbType.VarChar, 40, AbstractBaseModel.EvalSqlString(false, true, this.SerialNo));
+								SqlHelper.AddWithValue(cmd, "@SerialNo", SqlDbType.VarChar, SERIALNO_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.SerialNo));
 								hasChanges = true;
 								isFirst = false;
 							}
 						  	if (this.Supplier!=_supplier)
 							{
 								cmd.CommandText += (isFirst ? "" : ",") + @"[Supplier]=@Supplier";
-								SqlHelper.AddWithValue(cmd, "@Supplier", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.Supplier));
+								SqlHelper.AddWithValue(cmd, "@Supplier", SqlDbType.VarChar, SUPPLIER_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Supplier));
 								hasChanges = true;
 								isFirst = false;
 							}
@@ -1694,7 +1694,7 @@ namespace Zenlavo.Model.Common
 						  	if (this.TemplateNum!=_templateNum)
 							{
 								cmd.CommandText += (isFirst ? "" : ",") + @"[TemplateNum]=@TemplateNum";
-								SqlHelper.AddWithValue(cmd, "@TemplateNum", SqlDbType.VarChar, 8, AbstractBaseModel.EvalSqlString(false, true, this.TemplateNum));
+								SqlHelper.AddWithValue(cmd, "@TemplateNum", SqlDbType.VarChar, TEMPLATENUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.TemplateNum));
 								hasChanges = true;
 								isFirst = false;
 							}
@@ -1708,7 +1708,7 @@ namespace Zenlavo.Model.Common
 						  	if (this.TemplateLine!=_templateLine)
 							{
 								cmd.CommandText += (isFirst ? "" : ",") + @"[TemplateLine]=@TemplateLine";
-								SqlHelper.AddWithValue(cmd, "@TemplateLine", SqlDbType.VarChar, 8, AbstractBaseModel.EvalSqlString(false, true, this.TemplateLine));
+								SqlHelper.AddWithValue(cmd, "@TemplateLine", SqlDbType.VarChar, TEMPLATELINE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.TemplateLine));
 								hasChanges = true;
 								isFirst = false;
 							}
@@ -1771,7 +1771,7 @@ namespace Zenlavo.Model.Common
 						  	if (this.Manufacturer!=_manufacturer)
 							{
 								cmd.CommandText += (isFirst ? "" : ",") + @"[Manufacturer]=@Manufacturer";
-								SqlHelper.AddWithValue(cmd, "@Manufacturer", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.Manufacturer));
+								SqlHelper.AddWithValue(cmd, "@Manufacturer", SqlDbType.VarChar, MANUFACTURER_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Manufacturer));
 								hasChanges = true;
 								isFirst = false;
 							}
@@ -1785,14 +1785,14 @@ namespace Zenlavo.Model.Common
 						  	if (this.nstallerFirstName!=_nstallerFirstName)
 							{
 								cmd.CommandText += (isFirst ? "" : ",") + @"[nstallerFirstName]=@nstallerFirstName";
-								SqlHelper.AddWithValue(cmd, "@nstallerFirstName", SqlDbType.VarChar, 25, AbstractBaseModel.EvalSqlString(false, true, this.nstallerFirstName));
+								SqlHelper.AddWithValue(cmd, "@nstallerFirstName", SqlDbType.VarChar, NSTALLERFIRSTNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.nstallerFirstName));
 								hasChanges = true;
 								isFirst = false;
 							}
 						  	if (this.nstallerLastName!=_nstallerLastName)
 							{
 								cmd.CommandText += (isFirst ? "" : ",") + @"[nstallerLastName]=@nstallerLastName";
-								SqlHelper.AddWithValue(cmd, "@nstallerLastName", SqlDbType.VarChar, 25, AbstractBaseModel.EvalSqlString(false, true, this.nstallerLastName));
+								SqlHelper.AddWithValue(cmd, "@nstallerLastName", SqlDbType.VarChar, NSTALLERLASTNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.nstallerLastName));
 								hasChanges = true;
 								isFirst = false;
 							}
@@ -1806,14 +1806,14 @@ namespace Zenlavo.Model.Common
 						  	if (this.User1!=_user1)
 							{
 								cmd.CommandText += (isFirst ? "" : ",") + @"[User1]=@User1";
-								SqlHelper.AddWithValue(cmd, "@User1", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.User1));
+								SqlHelper.AddWithValue(cmd, "@User1", SqlDbType.VarChar, USER1_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.User1));
 								hasChanges = true;
 								isFirst = false;
 							}
 						  	if (this.User2!=_user2)
 							{
 								cmd.CommandText += (isFirst ? "" : ",") + @"[User2]=@User2";
-								SqlHelper.AddWithValue(cmd, "@User2", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.User2));
+								SqlHelper.AddWithValue(cmd, "@User2", SqlDbType.VarChar, USER2_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.User2));
 								hasChanges = true;
 								isFirst = false;
 							}
@@ -1841,7 +1841,7 @@ namespace Zenlavo.Model.Common
 						  	if (this.InvoiceNumber!=_invoiceNumber)
 							{
 								cmd.CommandText += (isFirst ? "" : ",") + @"[InvoiceNumber]=@InvoiceNumber";
-								SqlHelper.AddWithValue(cmd, "@InvoiceNumber", SqlDbType.VarChar, 8, AbstractBaseModel.EvalSqlString(false, true, this.InvoiceNumber));
+								SqlHelper.AddWithValue(cmd, "@InvoiceNumber", SqlDbType.VarChar, INVOICENUMBER_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.InvoiceNumber));
 								hasChanges = true;
 								isFirst = false;
 							}
@@ -1918,7 +1918,7 @@ namespace Zenlavo.Model.Common
 						  	if (this.Special_POCost_Ref!=_special_POCost_Ref)
 							{
 								cmd.CommandText += (isFirst ? "" : ",") + @"[Special_POCost_Ref]=@Special_POCost_Ref";
-								SqlHelper.AddWithValue(cmd, "@Special_POCost_Ref", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, this.Special_POCost_Ref));
+								SqlHelper.AddWithValue(cmd, "@Special_POCost_Ref", SqlDbType.VarChar, SPECIAL_POCOST_REF_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Special_POCost_Ref));
 								hasChanges = true;
 								isFirst = false;
 							}
@@ -1976,49 +1976,49 @@ namespace Zenlavo.Model.Common
 						  	if (this.OrigPR_Code!=_origPR_Code)
 							{
 								cmd.CommandText += (isFirst ? "" : ",") + @"[OrigPR_Code]=@OrigPR_Code";
-								SqlHelper.AddWithValue(cmd, "@OrigPR_Code", SqlDbType.VarChar, 3, AbstractBaseModel.EvalSqlString(false, true, this.OrigPR_Code));
+								SqlHelper.AddWithValue(cmd, "@OrigPR_Code", SqlDbType.VarChar, ORIGPR_CODE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OrigPR_Code));
 								hasChanges = true;
 								isFirst = false;
 							}
 						  	if (this.OrigStyle!=_origStyle)
 							{
 								cmd.CommandText += (isFirst ? "" : ",") + @"[OrigStyle]=@OrigStyle";
-								SqlHelper.AddWithValue(cmd, "@OrigStyle", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.OrigStyle));
+								SqlHelper.AddWithValue(cmd, "@OrigStyle", SqlDbType.VarChar, ORIGSTYLE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OrigStyle));
 								hasChanges = true;
 								isFirst = false;
 							}
 						  	if (this.OrigColor!=_origColor)
 							{
 								cmd.CommandText += (isFirst ? "" : ",") + @"[OrigColor]=@OrigColor";
-								SqlHelper.AddWithValue(cmd, "@OrigColor", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.OrigColor));
+								SqlHelper.AddWithValue(cmd, "@OrigColor", SqlDbType.VarChar, ORIGCOLOR_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OrigColor));
 								hasChanges = true;
 								isFirst = false;
 							}
 						  	if (this.OrigItem_Num!=_origItem_Num)
 							{
 								cmd.CommandText += (isFirst ? "" : ",") + @"[OrigItem_Num]=@OrigItem_Num";
-								SqlHelper.AddWithValue(cmd, "@OrigItem_Num", SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, true, this.OrigItem_Num));
+								SqlHelper.AddWithValue(cmd, "@OrigItem_Num", SqlDbType.VarChar, ORIGITEM_NUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OrigItem_Num));
 								hasChanges = true;
 								isFirst = false;
 							}
 						  	if (this.OrigSerialNo!=_origSerialNo)
 							{
 								cmd.CommandText += (isFirst ? "" : ",") + @"[OrigSerialNo]=@OrigSerialNo";
-								SqlHelper.AddWithValue(cmd, "@OrigSerialNo", SqlDbType.VarChar, 41, AbstractBaseModel.EvalSqlString(false, true, this.OrigSerialNo));
+								SqlHelper.AddWithValue(cmd, "@OrigSerialNo", SqlDbType.VarChar, ORIGSERIALNO_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OrigSerialNo));
 								hasChanges = true;
 								isFirst = false;
 							}
 						  	if (this.OrigSupplier!=_origSupplier)
 							{
 								cmd.CommandText += (isFirst ? "" : ",") + @"[OrigSupplier]=@OrigSupplier";
-								SqlHelper.AddWithValue(cmd, "@OrigSupplier", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.OrigSupplier));
+								SqlHelper.AddWithValue(cmd, "@OrigSupplier", SqlDbType.VarChar, ORIGSUPPLIER_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OrigSupplier));
 								hasChanges = true;
 								isFirst = false;
 							}
 						  	if (this.OrigManufacturer!=_origManufacturer)
 							{
 								cmd.CommandText += (isFirst ? "" : ",") + @"[OrigManufacturer]=@OrigManufacturer";
-								SqlHelper.AddWithValue(cmd, "@OrigManufacturer", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.OrigManufacturer));
+								SqlHelper.AddWithValue(cmd, "@OrigManufacturer", SqlDbType.VarChar, ORIGMANUFACTURER_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OrigManufacturer));
 								hasChanges = true;
 								isFirst = false;
 							}
@@ -2046,7 +2046,7 @@ namespace Zenlavo.Model.Common
 						  	if (this.OrigUnit!=_origUnit)
 							{
 								cmd.CommandText += (isFirst ? "" : ",") + @"[OrigUnit]=@OrigUnit";
-								SqlHelper.AddWithValue(cmd, "@OrigUnit", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, this.OrigUnit));
+								SqlHelper.AddWithValue(cmd, "@OrigUnit", SqlDbType.VarChar, ORIGUNIT_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OrigUnit));
 								hasChanges = true;
 								isFirst = false;
 							}
@@ -2191,14 +2191,14 @@ namespace Zenlavo.Model.Common
 							cmd.CommandText = "INSERT INTO [dbo].[JEDtlHst] ([EstNum],[SubNum],[LineNum],[Area],[Pr_Code],[Style],[Color],[Item_Num],[Alength],[AWidth],[AQty],[APrice],[AGp],[ATotal],[Acost],[OLength],[OWidth],[OQty],[OPrice],[OGp],[OTotal],[OCost],[Imported],[Units],[UseTaxLine],[AFrt],[ADiscPrct],[ANet],[AUseTax],[AOverHeadPrct],[AOverHead],[OFrt],[ODiscPrct],[ONet],[OUseTax],[OOverHeadPrct],[OOverHead],[SerialNo],[Supplier],[TMPEventName],[ABiasLock],[OBiasLock],[EstStartDate],[EstCompDate],[TemplateNum],[TemplateSubNum],[TemplateLine],[ActualOnly],[HeaSeqNum],[DateExp],[Status],[InventoryType],[ImportedFrom],[InvSystemRefNum],[SupplierSeqNum],[Manufacturer],[ManfSeqNum],[nstallerFirstName],[nstallerLastName],[PostedByProgram],[User1],[User2],[ColorSequenceNumber],[ForceZeroTotal],[Reserved],[InvoiceNumber],[DateExported],[AppendedToLine],[Store],[JeHdrHstSeqNum],[OLoad],[ALoad],[Tracked],[AGSTIncl],[OGSTIncl],[TBD_Color],[Special_POCost_Ref],[Bundled],[BundleName],[BundleMaster],[OrigActualCost],[OrigAllowedCost],[CurrentActualCost],[CurrentAllowedCost],[OrigPR_Code],[OrigStyle],[OrigColor],[OrigItem_Num],[OrigSerialNo],[OrigSupplier],[OrigManufacturer],[OrigColorSequenceNumber],[OrigPricelistSequenceNumber],[OverheadFixed],[OrigUnit],[PriceLocked],[PriceOverridden],[IsContractProduct],[UseBillQty],[ABillQty],[ABillLength],[OBillQty],[OBillLength],[LockActualTotal],[LockAllowedTotal]) VALUES (@EstNum,@SubNum,@LineNum,@Area,@Pr_Code,@Style,@Color,@Item_Num,@Alength,@AWidth,@AQty,@APrice,@AGp,@ATotal,@Acost,@OLength,@OWidth,@OQty,@OPrice,@OGp,@OTotal,@OCost,@Imported,@Units,@UseTaxLine,@AFrt,@ADiscPrct,@ANet,@AUseTax,@AOverHeadPrct,@AOverHead,@OFrt,@ODiscPrct,@ONet,@OUseTax,@OOverHeadPrct,@OOverHead,@SerialNo,@Supplier,@TMPEventName,@ABiasLock,@OBiasLock,@EstStartDate,@EstCompDate,@TemplateNum,@TemplateSubNum,@TemplateLine,@ActualOnly,@HeaSeqNum,@DateExp,@Status,@InventoryType,@ImportedFrom,@InvSystemRefNum,@SupplierSeqNum,@Manufacturer,@ManfSeqNum,@nstallerFirstName,@nstallerLastName,@PostedByProgram,@User1,@User2,@ColorSequenceNumber,@ForceZeroTotal,@Reserved,@InvoiceNumber,@DateExported,@AppendedToLine,@Store,@JeHdrHstSeqNum,@OLoad,@ALoad,@Tracked,@AGSTIncl,@OGSTIncl,@TBD_Color,@Special_POCost_Ref,@Bundled,@BundleName,@BundleMaster,@OrigActualCost,@OrigAllowedCost,@CurrentActualCost,@CurrentAllowedCost,@OrigPR_Code,@OrigStyle,@OrigColor,@OrigItem_Num,@OrigSerialNo,@OrigSupplier,@OrigManufacturer,@OrigColorSequenceNumber,@OrigPricelistSequenceNumber,@OverheadFixed,@OrigUnit,@PriceLocked,@PriceOverridden,@IsContractProduct,@UseBillQty,@ABillQty,@ABillLength,@OBillQty,@OBillLength,@LockActualTotal,@LockAllowedTotal)";
 							// Every column is bound on insert, changed or not, so the defaults set
 							// by the constructor are written as real values.
-							SqlHelper.AddWithValue(cmd, "@EstNum", SqlDbType.VarChar, 8, AbstractBaseModel.EvalSqlString(false, true, this.EstNum));
+							SqlHelper.AddWithValue(cmd, "@EstNum", SqlDbType.VarChar, ESTNUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.EstNum));
 							SqlHelper.AddWithValue(cmd, "@SubNum", this.SubNum);
 							SqlHelper.AddWithValue(cmd, "@LineNum", this.LineNum);
-							SqlHelper.AddWithValue(cmd, "@Area", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.Area));
-							SqlHelper.AddWithValue(cmd, "@Pr_Code", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, this.Pr_Code));
-							SqlHelper.AddWithValue(cmd, "@Style", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.Style));
-							SqlHelper.AddWithValue(cmd, "@Color", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.Color));
-							SqlHelper.AddWithValue(cmd, "@Item_Num", SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, true, this.Item_Num));
+							SqlHelper.AddWithValue(cmd, "@Area", SqlDbType.VarChar, AREA_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Area));
+							SqlHelper.AddWithValue(cmd, "@Pr_Code", SqlDbType.VarChar, PR_CODE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Pr_Code));
+							SqlHelper.AddWithValue(cmd, "@Style", SqlDbType.VarChar, STYLE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Style));
+							SqlHelper.AddWithValue(cmd, "@Color", SqlDbType.VarChar, COLOR_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Color));
+							SqlHelper.AddWithValue(cmd, "@Item_Num", SqlDbType.VarChar, ITEM_NUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Item_Num));
 							SqlHelper.AddWithValue(cmd, "@Alength", this.Alength);
 							SqlHelper.AddWithValue(cmd, "@AWidth", this.AWidth);
 							SqlHelper.AddWithValue(cmd, "@AQty", this.AQty);
@@ -2214,7 +2214,7 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(cmd, "@OTotal", this.OTotal);
 							SqlHelper.AddWithValue(cmd, "@OCost", this.OCost);
 							SqlHelper.AddWithValue(cmd, "@Imported", this.Imported);
-							SqlHelper.AddWithValue(cmd, "@Units", SqlDbType.VarChar, 5, AbstractBaseModel.EvalSqlString(false, true, this.Units));
+							SqlHelper.AddWithValue(cmd, "@Units", SqlDbType.VarChar, UNITS_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Units));
 							SqlHelper.AddWithValue(cmd, "@UseTaxLine", this.UseTaxLine);
 							SqlHelper.AddWithValue(cmd, "@AFrt", this.AFrt);
 							SqlHelper.AddWithValue(cmd, "@ADiscPrct", this.ADiscPrct);
@@ -2228,8 +2228,8 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(cmd, "@OUseTax", this.OUseTax);
 							SqlHelper.AddWithValue(cmd, "@OOverHeadPrct", this.OOverHeadPrct);
 							SqlHelper.AddWithValue(cmd, "@OOverHead", this.OOverHead);
-							SqlHelper.AddWithValue(cmd, "@SerialNo", SqlDbType.VarChar, 40, AbstractBaseModel.EvalSqlString(false, true, this.SerialNo));
-							SqlHelper.AddWithValue(cmd, "@Supplier", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.Supplier));
+							SqlHelper.AddWithValue(cmd, "@SerialNo", SqlDbType.VarChar, SERIALNO_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.SerialNo));
+							SqlHelper.AddWithValue(cmd, "@Supplier", SqlDbType.VarChar, SUPPLIER_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Supplier));
 							SqlHelper.AddWithValue(cmd, "@TMPEventName", SqlDbType.Char, 25, AbstractBaseModel.EvalSqlString(false, true, this.TMPEventName));
 							SqlHelper.AddWithValue(cmd, "@ABiasLock", this.ABiasLock);
 							SqlHelper.AddWithValue(cmd, "@OBiasLock", this.OBiasLock);
@@ -2237,9 +2237,9 @@ namespace Zenlavo.Model.Common
 							// stores for null depends on that helper.
 							SqlHelper.AddWithValue(cmd, "@EstStartDate", this.EstStartDate);
 							SqlHelper.AddWithValue(cmd, "@EstCompDate", this.EstCompDate);
-							SqlHelper.AddWithValue(cmd, "@TemplateNum", SqlDbType.VarChar, 8, AbstractBaseModel.EvalSqlString(false, true, this.TemplateNum));
+							SqlHelper.AddWithValue(cmd, "@TemplateNum", SqlDbType.VarChar, TEMPLATENUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.TemplateNum));
 							SqlHelper.AddWithValue(cmd, "@TemplateSubNum", this.TemplateSubNum);
-							SqlHelper.AddWithValue(cmd, "@TemplateLine", SqlDbType.VarChar, 8, AbstractBaseModel.EvalSqlString(false, true, this.TemplateLine));
+							SqlHelper.AddWithValue(cmd, "@TemplateLine", SqlDbType.VarChar, TEMPLATELINE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.TemplateLine));
 							SqlHelper.AddWithValue(cmd, "@ActualOnly", this.ActualOnly);
 							SqlHelper.AddWithValue(cmd, "@HeaSeqNum", this.HeaSeqNum);
 							SqlHelper.AddWithValue(cmd, "@DateExp", this.DateExp);
@@ -2248,17 +2248,17 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(cmd, "@ImportedFrom", SqlDbType.Char, 2, AbstractBaseModel.EvalSqlString(false, true, this.ImportedFrom));
 							SqlHelper.AddWithValue(cmd, "@InvSystemRefNum", this.InvSystemRefNum);
 							SqlHelper.AddWithValue(cmd, "@SupplierSeqNum", this.SupplierSeqNum);
-							SqlHelper.AddWithValue(cmd, "@Manufacturer", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.Manufacturer));
+							SqlHelper.AddWithValue(cmd, "@Manufacturer", SqlDbType.VarChar, MANUFACTURER_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Manufacturer));
 							SqlHelper.AddWithValue(cmd, "@ManfSeqNum", this.ManfSeqNum);
-							SqlHelper.AddWithValue(cmd, "@nstallerFirstName", SqlDbType.VarChar, 25, AbstractBaseModel.EvalSqlString(false, true, this.nstallerFirstName));
-							SqlHelper.AddWithValue(cmd, "@nstallerLastName", SqlDbType.VarChar, 25, AbstractBaseModel.EvalSqlString(false, true, this.nstallerLastName));
+							SqlHelper.AddWithValue(cmd, "@nstallerFirstName", SqlDbType.VarChar, NSTALLERFIRSTNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.nstallerFirstName));
+							SqlHelper.AddWithValue(cmd, "@nstallerLastName", SqlDbType.VarChar, NSTALLERLASTNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.nstallerLastName));
 							SqlHelper.AddWithValue(cmd, "@PostedByProgram", SqlDbType.Char, 5, AbstractBaseModel.EvalSqlString(false, true, this.PostedByProgram));
-							SqlHelper.AddWithValue(cmd, "@User1", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.User1));
-							SqlHelper.AddWithValue(cmd, "@User2", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.User2));
+							SqlHelper.AddWithValue(cmd, "@User1", SqlDbType.VarChar, USER1_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.User1));
+							SqlHelper.AddWithValue(cmd, "@User2", SqlDbType.VarChar, USER2_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.User2));
 							SqlHelper.AddWithValue(cmd, "@ColorSequenceNumber", this.ColorSequenceNumber);
 							SqlHelper.AddWithValue(cmd, "@ForceZeroTotal", this.ForceZeroTotal);
 							SqlHelper.AddWithValue(cmd, "@Reserved", SqlDbType.Char, 256, AbstractBaseModel.EvalSqlString(false, true, this.Reserved));
-							SqlHelper.AddWithValue(cmd, "@InvoiceNumber", SqlDbType.VarChar, 8, AbstractBaseModel.EvalSqlString(false, true, this.InvoiceNumber));
+							SqlHelper.AddWithValue(cmd, "@InvoiceNumber", SqlDbType.VarChar, INVOICENUMBER_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.InvoiceNumber));
 							SqlHelper.AddWithValue(cmd, "@DateExported", this.DateExported);
 							SqlHelper.AddWithValue(cmd, "@AppendedToLine", this.AppendedToLine);
 							SqlHelper.AddWithValue(cmd, "@Store", this.Store);
@@ -2269,7 +2269,7 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(cmd, "@AGSTIncl", this.AGSTIncl);
 							SqlHelper.AddWithValue(cmd, "@OGSTIncl", this.OGSTIncl);
 							SqlHelper.AddWithValue(cmd, "@TBD_Color", this.TBD_Color);
-							SqlHelper.AddWithValue(cmd, "@Special_POCost_Ref", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, this.Special_POCost_Ref));
+							SqlHelper.AddWithValue(cmd, "@Special_POCost_Ref", SqlDbType.VarChar, SPECIAL_POCOST_REF_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Special_POCost_Ref));
 							SqlHelper.AddWithValue(cmd, "@Bundled", this.Bundled);
 							SqlHelper.AddWithValue(cmd, "@BundleName", SqlDbType.Char, 20, AbstractBaseModel.EvalSqlString(false, true, this.BundleName));
 							SqlHelper.AddWithValue(cmd, "@BundleMaster", this.BundleMaster);
@@ -2277,17 +2277,17 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(cmd, "@OrigAllowedCost", this.OrigAllowedCost);
 							SqlHelper.AddWithValue(cmd, "@CurrentActualCost", this.CurrentActualCost);
 							SqlHelper.AddWithValue(cmd, "@CurrentAllowedCost", this.CurrentAllowedCost);
-							SqlHelper.AddWithValue(cmd, "@OrigPR_Code", SqlDbType.VarChar, 3, AbstractBaseModel.EvalSqlString(false, true, this.OrigPR_Code));
-							SqlHelper.AddWithValue(cmd, "@OrigStyle", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.OrigStyle));
-							SqlHelper.AddWithValue(cmd, "@OrigColor", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.OrigColor));
-							SqlHelper.AddWithValue(cmd, "@OrigItem_Num", SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, true, this.OrigItem_Num));
-							SqlHelper.AddWithValue(cmd, "@OrigSerialNo", SqlDbType.VarChar, 41, AbstractBaseModel.EvalSqlString(false, true, this.OrigSerialNo));
-							SqlHelper.AddWithValue(cmd, "@OrigSupplier", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.OrigSupplier));
-							SqlHelper.AddWithValue(cmd, "@OrigManufacturer", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.OrigManufacturer));
+							SqlHelper.AddWithValue(cmd, "@OrigPR_Code", SqlDbType.VarChar, ORIGPR_CODE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OrigPR_Code));
+							SqlHelper.AddWithValue(cmd, "@OrigStyle", SqlDbType.VarChar, ORIGSTYLE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OrigStyle));
+							SqlHelper.AddWithValue(cmd, "@OrigColor", SqlDbType.VarChar, ORIGCOLOR_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OrigColor));
+							SqlHelper.AddWithValue(cmd, "@OrigItem_Num", SqlDbType.VarChar, ORIGITEM_NUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OrigItem_Num));
+							SqlHelper.AddWithValue(cmd, "@OrigSerialNo", SqlDbType.VarChar, ORIGSERIALNO_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OrigSerialNo));
+							SqlHelper.AddWithValue(cmd, "@OrigSupplier", SqlDbType.VarChar, ORIGSUPPLIER_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OrigSupplier));
+							SqlHelper.AddWithValue(cmd, "@OrigManufacturer", SqlDbType.VarChar, ORIGMANUFACTURER_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OrigManufacturer));
 							SqlHelper.AddWithValue(cmd, "@OrigColorSequenceNumber", this.OrigColorSequenceNumber);
 							SqlHelper.AddWithValue(cmd, "@OrigPricelistSequenceNumber", this.OrigPricelistSequenceNumber);
 							SqlHelper.AddWithValue(cmd, "@OverheadFixed", this.OverheadFixed);
-							SqlHelper.AddWithValue(cmd, "@OrigUnit", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, this.OrigUnit));
+							SqlHelper.AddWithValue(cmd, "@OrigUnit", SqlDbType.VarChar, ORIGUNIT_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OrigUnit));
 							SqlHelper.AddWithValue(cmd, "@PriceLocked", this.PriceLocked);
 							SqlHelper.AddWithValue(cmd, "@PriceOverridden", this.PriceOverridden);
 							SqlHelper.AddWithValue(cmd, "@IsContractProduct", this.IsContractProduct);

@@ -381,13 +381,13 @@ namespace Zenlavo.Model.Common
                                 // The VarChar sizes 6, 30, 20, 3 and 75 used for the string
                                 // parameters match ACT_CODE_SIZE, ACT_NAME_SIZE, DESCRIPTION_SIZE,
                                 // OP_ID_SIZE and COMMENT_SIZE.
-                                SqlHelper.AddWithValue(cmd, "@Act_Code", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.Act_Code)); changed = true;
+                                SqlHelper.AddWithValue(cmd, "@Act_Code", SqlDbType.VarChar, ACT_CODE_SIZE, EvalSqlString(false, true, this.Act_Code)); changed = true;
                                 firstColumn = false;
                             }
                             if (this.Act_Name != this._act_Name)
                             {
                                 cmd.CommandText += (!firstColumn ? "," : "") + "[Act_Name]=@Act_Name";
-                                SqlHelper.AddWithValue(cmd, "@Act_Name", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.Act_Name)); changed = true;
+                                SqlHelper.AddWithValue(cmd, "@Act_Name", SqlDbType.VarChar, ACT_NAME_SIZE, EvalSqlString(false, true, this.Act_Name)); changed = true;
                                 firstColumn = false;
                             }
                             if (this.Sub_Act != this._sub_Act)
@@ -413,13 +413,13 @@ namespace Zenlavo.Model.Common
                             if (this.Description != this._description)
                             {
                                 cmd.CommandText += (!firstColumn ? "," : "") + "[Description]=@Description";
-                                SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Description)); changed = true;
+                                SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, EvalSqlString(false, true, this.Description)); changed = true;
                                 firstColumn = false;
                             }
                             if (this.Op_ID != this._op_ID)
                             {
                                 cmd.CommandText += (!firstColumn ? "," : "") + "[Op_ID]=@Op_ID";
-                                SqlHelper.AddWithValue(cmd, "@Op_ID", SqlDbType.VarChar, 3, EvalSqlString(false, true, this.Op_ID)); changed = true;
+                                SqlHelper.AddWithValue(cmd, "@Op_ID", SqlDbType.VarChar, OP_ID_SIZE, EvalSqlString(false, true, this.Op_ID)); changed = true;
                                 firstColumn = false;
                             }
                             // Date values are compared with != here, so whether an equal date on a
@@ -434,7 +434,7 @@ namespace Zenlavo.Model.Common
                             if (this.Comment != this._comment)
                             {
                                 cmd.CommandText += (!firstColumn ? "," : "") + "[Comment]=@Comment";
-                                SqlHelper.AddWithValue(cmd, "@Comment", SqlDbType.VarChar, 75, EvalSqlString(false, true, this.Comment)); changed = true;
+                                SqlHelper.AddWithValue(cmd, "@Comment", SqlDbType.VarChar, COMMENT_SIZE, EvalSqlString(false, true, this.Comment)); changed = true;
                                 firstColumn = false;
                             }
                             if (this.Store_Loc != this._store_Loc)
@@ -574,15 +574,15 @@ namespace Zenlavo.Model.Common
                             // snapshot, because a new row has no earlier values to compare
                             // against.
                             cmd.CommandText = "INSERT INTO [dbo].[JNStand] ([Act_Code],[Act_Name],[Sub_Act],[Debit],[Credit],[Description],[Op_ID],[Trans_Date],[Comment],[Store_Loc],[RecOrder],[PostType],[ControlPostAmtDebit],[ControlPostAmtCredit],[LastPostedAmtDebit],[LastPostedAmtCredit],[TotalPostedAmtDebit],[TotalPostedAmtCredit],[PostFreq],[PostedCount],[LastPostedDate],[StartDate]) VALUES (@Act_Code,@Act_Name,@Sub_Act,@Debit,@Credit,@Description,@Op_ID,@Trans_Date,@Comment,@Store_Loc,@RecOrder,@PostType,@ControlPostAmtDebit,@ControlPostAmtCredit,@LastPostedAmtDebit,@LastPostedAmtCredit,@TotalPostedAmtDebit,@TotalPostedAmtCredit,@PostFreq,@PostedCount,@LastPostedDate,@StartDate)";
-                            SqlHelper.AddWithValue(cmd, "@Act_Code", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.Act_Code));
-                            SqlHelper.AddWithValue(cmd, "@Act_Name", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.Act_Name));
+                            SqlHelper.AddWithValue(cmd, "@Act_Code", SqlDbType.VarChar, ACT_CODE_SIZE, EvalSqlString(false, true, this.Act_Code));
+                            SqlHelper.AddWithValue(cmd, "@Act_Name", SqlDbType.VarChar, ACT_NAME_SIZE, EvalSqlString(false, true, this.Act_Name));
                             SqlHelper.AddWithValue(cmd, "@Sub_Act", this.Sub_Act);
                             SqlHelper.AddWithValue(cmd, "@Debit", this.Debit);
                             SqlHelper.AddWithValue(cmd, "@Credit", this.Credit);
-                            SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Description));
-                            SqlHelper.AddWithValue(cmd, "@Op_ID", SqlDbType.VarChar, 3, EvalSqlString(false, true, this.Op_ID));
+                            SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, EvalSqlString(false, true, this.Description));
+                            SqlHelper.AddWithValue(cmd, "@Op_ID", SqlDbType.VarChar, OP_ID_SIZE, EvalSqlString(false, true, this.Op_ID));
                             SqlHelper.AddWithValue(cmd, "@Trans_Date", this.Trans_Date);
-                            SqlHelper.AddWithValue(cmd, "@Comment", SqlDbType.VarChar, 75, EvalSqlString(false, true, this.Comment));
+                            SqlHelper.AddWithValue(cmd, "@Comment", SqlDbType.VarChar, COMMENT_SIZE, EvalSqlString(false, true, this.Comment));
                             SqlHelper.AddWithValue(cmd, "@Store_Loc", this.Store_Loc);
                             SqlHelper.AddWithValue(cmd, "@RecOrder", this.RecOrder);
                             SqlHelper.AddWithValue(cmd, "@PostType", this.PostType);

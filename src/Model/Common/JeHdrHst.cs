@@ -1976,7 +1976,7 @@ namespace Zenlavo.Model.Common
                                 // Strings are sent with the column's fixed type and length; for
                                 // non-nullable columns the first argument to EvalSqlString is
                                 // false, while nullable columns pass true.
-                                SqlHelper.AddWithValue(cmd, "@ESTNUM", SqlDbType.VarChar, 8, AbstractBaseModel.EvalSqlString(false, true, this.ESTNUM));
+                                SqlHelper.AddWithValue(cmd, "@ESTNUM", SqlDbType.VarChar, ESTNUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.ESTNUM));
                                 willSave = true;
                                 firstPropertyFound = false;
                             }
@@ -2000,133 +2000,133 @@ namespace Zenlavo.Model.Common
                             if ((this.CUSTNAME != this._cUSTNAME))
                             {
                                 cmd.CommandText += (firstPropertyFound ? "" : ",") + "[CUSTNAME]=@CUSTNAME";
-                                SqlHelper.AddWithValue(cmd, "@CUSTNAME", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.CUSTNAME));
+                                SqlHelper.AddWithValue(cmd, "@CUSTNAME", SqlDbType.VarChar, CUSTNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.CUSTNAME));
                                 willSave = true;
                                 firstPropertyFound = false;
                             }
                             if ((this.CUSTADDR1 != this._cUSTADDR1))
                             {
                                 cmd.CommandText += (firstPropertyFound ? "" : ",") + "[CUSTADDR1]=@CUSTADDR1";
-                                SqlHelper.AddWithValue(cmd, "@CUSTADDR1", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(true, true, this.CUSTADDR1));
+                                SqlHelper.AddWithValue(cmd, "@CUSTADDR1", SqlDbType.VarChar, CUSTADDR1_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.CUSTADDR1));
                                 willSave = true;
                                 firstPropertyFound = false;
                             }
                             if ((this.CUSTADDR2 != this._cUSTADDR2))
                             {
                                 cmd.CommandText += (firstPropertyFound ? "" : ",") + "[CUSTADDR2]=@CUSTADDR2";
-                                SqlHelper.AddWithValue(cmd, "@CUSTADDR2", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(true, true, this.CUSTADDR2));
+                                SqlHelper.AddWithValue(cmd, "@CUSTADDR2", SqlDbType.VarChar, CUSTADDR2_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.CUSTADDR2));
                                 willSave = true;
                                 firstPropertyFound = false;
                             }
                             if ((this.CUSTCITY != this._cUSTCITY))
                             {
                                 cmd.CommandText += (firstPropertyFound ? "" : ",") + "[CUSTCITY]=@CUSTCITY";
-                                SqlHelper.AddWithValue(cmd, "@CUSTCITY", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(true, true, this.CUSTCITY));
+                                SqlHelper.AddWithValue(cmd, "@CUSTCITY", SqlDbType.VarChar, CUSTCITY_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.CUSTCITY));
                                 willSave = true;
                                 firstPropertyFound = false;
                             }
                             if ((this.CUSTSTATE != this._cUSTSTATE))
                             {
                                 cmd.CommandText += (firstPropertyFound ? "" : ",") + "[CUSTSTATE]=@CUSTSTATE";
-                                SqlHelper.AddWithValue(cmd, "@CUSTSTATE", SqlDbType.VarChar, 5, AbstractBaseModel.EvalSqlString(false, true, this.CUSTSTATE));
+                                SqlHelper.AddWithValue(cmd, "@CUSTSTATE", SqlDbType.VarChar, CUSTSTATE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.CUSTSTATE));
                                 willSave = true;
                                 firstPropertyFound = false;
                             }
                             if ((this.CUSTZIP != this._cUSTZIP))
                             {
                                 cmd.CommandText += (firstPropertyFound ? "" : ",") + "[CUSTZIP]=@CUSTZIP";
-                                SqlHelper.AddWithValue(cmd, "@CUSTZIP", SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(true, true, this.CUSTZIP));
+                                SqlHelper.AddWithValue(cmd, "@CUSTZIP", SqlDbType.VarChar, CUSTZIP_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.CUSTZIP));
                                 willSave = true;
                                 firstPropertyFound = false;
                             }
                             if ((this.CUSTCNTY != this._cUSTCNTY))
                             {
                                 cmd.CommandText += (firstPropertyFound ? "" : ",") + "[CUSTCNTY]=@CUSTCNTY";
-                                SqlHelper.AddWithValue(cmd, "@CUSTCNTY", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(true, true, this.CUSTCNTY));
+                                SqlHelper.AddWithValue(cmd, "@CUSTCNTY", SqlDbType.VarChar, CUSTCNTY_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.CUSTCNTY));
                                 willSave = true;
                                 firstPropertyFound = false;
                             }
                             if ((this.PROJNAME != this._pROJNAME))
                             {
                                 cmd.CommandText += (firstPropertyFound ? "" : ",") + "[PROJNAME]=@PROJNAME";
-                                SqlHelper.AddWithValue(cmd, "@PROJNAME", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.PROJNAME));
+                                SqlHelper.AddWithValue(cmd, "@PROJNAME", SqlDbType.VarChar, PROJNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.PROJNAME));
                                 willSave = true;
                                 firstPropertyFound = false;
                             }
                             if ((this.PROJADDR1 != this._pROJADDR1))
                             {
                                 cmd.CommandText += (firstPropertyFound ? "" : ",") + "[PROJADDR1]=@PROJADDR1";
-                                SqlHelper.AddWithValue(cmd, "@PROJADDR1", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(true, true, this.PROJADDR1));
+                                SqlHelper.AddWithValue(cmd, "@PROJADDR1", SqlDbType.VarChar, PROJADDR1_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.PROJADDR1));
                                 willSave = true;
                                 firstPropertyFound = false;
                             }
                             if ((this.PROJADDR2 != this._pROJADDR2))
                             {
                                 cmd.CommandText += (firstPropertyFound ? "" : ",") + "[PROJADDR2]=@PROJADDR2";
-                                SqlHelper.AddWithValue(cmd, "@PROJADDR2", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(true, true, this.PROJADDR2));
+                                SqlHelper.AddWithValue(cmd, "@PROJADDR2", SqlDbType.VarChar, PROJADDR2_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.PROJADDR2));
                                 willSave = true;
                                 firstPropertyFound = false;
                             }
                             if ((this.PROJCITY != this._pROJCITY))
                             {
                                 cmd.CommandText += (firstPropertyFound ? "" : ",") + "[PROJCITY]=@PROJCITY";
-                                SqlHelper.AddWithValue(cmd, "@PROJCITY", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(true, true, this.PROJCITY));
+                                SqlHelper.AddWithValue(cmd, "@PROJCITY", SqlDbType.VarChar, PROJCITY_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.PROJCITY));
                                 willSave = true;
                                 firstPropertyFound = false;
                             }
                             if ((this.PROJST != this._pROJST))
                             {
                                 cmd.CommandText += (firstPropertyFound ? "" : ",") + "[PROJST]=@PROJST";
-                                SqlHelper.AddWithValue(cmd, "@PROJST", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(true, true, this.PROJST));
+                                SqlHelper.AddWithValue(cmd, "@PROJST", SqlDbType.VarChar, PROJST_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.PROJST));
                                 willSave = true;
                                 firstPropertyFound = false;
                             }
                             if ((this.PROJZIP != this._pROJZIP))
                             {
                                 cmd.CommandText += (firstPropertyFound ? "" : ",") + "[PROJZIP]=@PROJZIP";
-                                SqlHelper.AddWithValue(cmd, "@PROJZIP", SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(true, true, this.PROJZIP));
+                                SqlHelper.AddWithValue(cmd, "@PROJZIP", SqlDbType.VarChar, PROJZIP_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.PROJZIP));
                                 willSave = true;
                                 firstPropertyFound = false;
                             }
                             if ((this.PROJCNTY != this._pROJCNTY))
                             {
                                 cmd.CommandText += (firstPropertyFound ? "" : ",") + "[PROJCNTY]=@PROJCNTY";
-                                SqlHelper.AddWithValue(cmd, "@PROJCNTY", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(true, true, this.PROJCNTY));
+                                SqlHelper.AddWithValue(cmd, "@PROJCNTY", SqlDbType.VarChar, PROJCNTY_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.PROJCNTY));
                                 willSave = true;
                                 firstPropertyFound = false;
                             }
                             if ((this.MODEL != this._mODEL))
                             {
                                 cmd.CommandText += (firstPropertyFound ? "" : ",") + "[MODEL]=@MODEL";
-                                SqlHelper.AddWithValue(cmd, "@MODEL", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.MODEL));
+                                SqlHelper.AddWithValue(cmd, "@MODEL", SqlDbType.VarChar, MODEL_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.MODEL));
                                 willSave = true;
                                 firstPropertyFound = false;
                             }
                             if ((this.TELEPHONE != this._tELEPHONE))
                             {
                                 cmd.CommandText += (firstPropertyFound ? "" : ",") + "[TELEPHONE]=@TELEPHONE";
-                                SqlHelper.AddWithValue(cmd, "@TELEPHONE", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.TELEPHONE));
+                                SqlHelper.AddWithValue(cmd, "@TELEPHONE", SqlDbType.VarChar, TELEPHONE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.TELEPHONE));
                                 willSave = true;
                                 firstPropertyFound = false;
                             }
                             if ((this.SALESPER1 != this._sALESPER1))
                             {
                                 cmd.CommandText += (firstPropertyFound ? "" : ",") + "[SALESPER1]=@SALESPER1";
-                                SqlHelper.AddWithValue(cmd, "@SALESPER1", SqlDbType.VarChar, 25, AbstractBaseModel.EvalSqlString(true, true, this.SALESPER1));
+                                SqlHelper.AddWithValue(cmd, "@SALESPER1", SqlDbType.VarChar, SALESPER1_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.SALESPER1));
                                 willSave = true;
                                 firstPropertyFound = false;
                             }
                             if ((this.SALESPER2 != this._sALESPER2))
                             {
                                 cmd.CommandText += (firstPropertyFound ? "" : ",") + "[SALESPER2]=@SALESPER2";
-                                SqlHelper.AddWithValue(cmd, "@SALESPER2", SqlDbType.VarChar, 25, AbstractBaseModel.EvalSqlString(true, true, this.SALESPER2));
+                                SqlHelper.AddWithValue(cmd, "@SALESPER2", SqlDbType.VarChar, SALESPER2_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.SALESPER2));
                                 willSave = true;
                                 firstPropertyFound = false;
                             }
                             if ((this.JOBNUMBER != this._jOBNUMBER))
                             {
                                 cmd.CommandText += (firstPropertyFound ? "" : ",") + "[JOBNUMBER]=@JOBNUMBER";
-                                SqlHelper.AddWithValue(cmd, "@JOBNUMBER", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.JOBNUMBER));
+                                SqlHelper.AddWithValue(cmd, "@JOBNUMBER", SqlDbType.VarChar, JOBNUMBER_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.JOBNUMBER));
                                 willSave = true;
                                 firstPropertyFound = false;
                             }
@@ -2268,7 +2268,7 @@ namespace Zenlavo.Model.Common
                             if ((this.SUPERPHONE != this._sUPERPHONE))
                             {
                                 cmd.CommandText += (firstPropertyFound ? "" : ",") + "[SUPERPHONE]=@SUPERPHONE";
-                                SqlHelper.AddWithValue(cmd, "@SUPERPHONE", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(true, true, this.SUPERPHONE));
+                                SqlHelper.AddWithValue(cmd, "@SUPERPHONE", SqlDbType.VarChar, SUPERPHONE_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.SUPERPHONE));
                                 willSave = true;
                                 firstPropertyFound = false;
                             }
@@ -2282,7 +2282,7 @@ namespace Zenlavo.Model.Common
                             if ((this.TEMPLATENUM != this._tEMPLATENUM))
                             {
                                 cmd.CommandText += (firstPropertyFound ? "" : ",") + "[TEMPLATENUM]=@TEMPLATENUM";
-                                SqlHelper.AddWithValue(cmd, "@TEMPLATENUM", SqlDbType.VarChar, 8, AbstractBaseModel.EvalSqlString(false, true, this.TEMPLATENUM));
+                                SqlHelper.AddWithValue(cmd, "@TEMPLATENUM", SqlDbType.VarChar, TEMPLATENUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.TEMPLATENUM));
                                 willSave = true;
                                 firstPropertyFound = false;
                             }
@@ -2303,14 +2303,14 @@ namespace Zenlavo.Model.Common
                             if ((this.CUST_FAX != this._cUST_FAX))
                             {
                                 cmd.CommandText += (firstPropertyFound ? "" : ",") + "[CUST_FAX]=@CUST_FAX";
-                                SqlHelper.AddWithValue(cmd, "@CUST_FAX", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(true, true, this.CUST_FAX));
+                                SqlHelper.AddWithValue(cmd, "@CUST_FAX", SqlDbType.VarChar, CUST_FAX_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.CUST_FAX));
                                 willSave = true;
                                 firstPropertyFound = false;
                             }
                             if ((this.CUST_EMAIL_ADDRESS != this._cUST_EMAIL_ADDRESS))
                             {
                                 cmd.CommandText += (firstPropertyFound ? "" : ",") + "[CUST_EMAIL_ADDRESS]=@CUST_EMAIL_ADDRESS";
-                                SqlHelper.AddWithValue(cmd, "@CUST_EMAIL_ADDRESS", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.CUST_EMAIL_ADDRESS));
+                                SqlHelper.AddWithValue(cmd, "@CUST_EMAIL_ADDRESS", SqlDbType.VarChar, CUST_EMAIL_ADDRESS_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.CUST_EMAIL_ADDRESS));
                                 willSave = true;
                                 firstPropertyFound = false;
                             }
@@ -2331,7 +2331,7 @@ namespace Zenlavo.Model.Common
                             if ((this.CUST_TERMS != this._cUST_TERMS))
                             {
                                 cmd.CommandText += (firstPropertyFound ? "" : ",") + "[CUST_TERMS]=@CUST_TERMS";
-                                SqlHelper.AddWithValue(cmd, "@CUST_TERMS", SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(true, true, this.CUST_TERMS));
+                                SqlHelper.AddWithValue(cmd, "@CUST_TERMS", SqlDbType.VarChar, CUST_TERMS_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.CUST_TERMS));
                                 willSave = true;
                                 firstPropertyFound = false;
                             }
@@ -2359,21 +2359,21 @@ namespace Zenlavo.Model.Common
                             if ((this.JOB_TELEPHONE1 != this._jOB_TELEPHONE1))
                             {
                                 cmd.CommandText += (firstPropertyFound ? "" : ",") + "[JOB_TELEPHONE1]=@JOB_TELEPHONE1";
-                                SqlHelper.AddWithValue(cmd, "@JOB_TELEPHONE1", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(true, true, this.JOB_TELEPHONE1));
+                                SqlHelper.AddWithValue(cmd, "@JOB_TELEPHONE1", SqlDbType.VarChar, JOB_TELEPHONE1_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.JOB_TELEPHONE1));
                                 willSave = true;
                                 firstPropertyFound = false;
                             }
                             if ((this.JOB_FAX != this._jOB_FAX))
                             {
                                 cmd.CommandText += (firstPropertyFound ? "" : ",") + "[JOB_FAX]=@JOB_FAX";
-                                SqlHelper.AddWithValue(cmd, "@JOB_FAX", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(true, true, this.JOB_FAX));
+                                SqlHelper.AddWithValue(cmd, "@JOB_FAX", SqlDbType.VarChar, JOB_FAX_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.JOB_FAX));
                                 willSave = true;
                                 firstPropertyFound = false;
                             }
                             if ((this.JOB_EMAIL_ADDRESS != this._jOB_EMAIL_ADDRESS))
                             {
                                 cmd.CommandText += (firstPropertyFound ? "" : ",") + "[JOB_EMAIL_ADDRESS]=@JOB_EMAIL_ADDRESS";
-                                SqlHelper.AddWithValue(cmd, "@JOB_EMAIL_ADDRESS", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.JOB_EMAIL_ADDRESS));
+                                SqlHelper.AddWithValue(cmd, "@JOB_EMAIL_ADDRESS", SqlDbType.VarChar, JOB_EMAIL_ADDRESS_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.JOB_EMAIL_ADDRESS));
                                 willSave = true;
                                 firstPropertyFound = false;
                             }
@@ -2387,14 +2387,14 @@ namespace Zenlavo.Model.Common
                             if ((this.JOB_SUPER_FAX != this._jOB_SUPER_FAX))
                             {
                                 cmd.CommandText += (firstPropertyFound ? "" : ",") + "[JOB_SUPER_FAX]=@JOB_SUPER_FAX";
-                                SqlHelper.AddWithValue(cmd, "@JOB_SUPER_FAX", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(true, true, this.JOB_SUPER_FAX));
+                                SqlHelper.AddWithValue(cmd, "@JOB_SUPER_FAX", SqlDbType.VarChar, JOB_SUPER_FAX_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.JOB_SUPER_FAX));
                                 willSave = true;
                                 firstPropertyFound = false;
                             }
                             if ((this.JOB_SUPER_EMAIL_ADDRESS != this._jOB_SUPER_EMAIL_ADDRESS))
                             {
                                 cmd.CommandText += (firstPropertyFound ? "" : ",") + "[JOB_SUPER_EMAIL_ADDRESS]=@JOB_SUPER_EMAIL_ADDRESS";
-                                SqlHelper.AddWithValue(cmd, "@JOB_SUPER_EMAIL_ADDRESS", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.JOB_SUPER_EMAIL_ADDRESS));
+                                SqlHelper.AddWithValue(cmd, "@JOB_SUPER_EMAIL_ADDRESS", SqlDbType.VarChar, JOB_SUPER_EMAIL_ADDRESS_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.JOB_SUPER_EMAIL_ADDRESS));
                                 willSave = true;
                                 firstPropertyFound = false;
                             }
@@ -2415,7 +2415,7 @@ namespace Zenlavo.Model.Common
                             if ((this.LONGPONUM != this._lONGPONUM))
                             {
                                 cmd.CommandText += (firstPropertyFound ? "" : ",") + "[LONGPONUM]=@LONGPONUM";
-                                SqlHelper.AddWithValue(cmd, "@LONGPONUM", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(true, true, this.LONGPONUM));
+                                SqlHelper.AddWithValue(cmd, "@LONGPONUM", SqlDbType.VarChar, LONGPONUM_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.LONGPONUM));
                                 willSave = true;
                                 firstPropertyFound = false;
                             }
@@ -2450,77 +2450,77 @@ namespace Zenlavo.Model.Common
                             if ((this.USER1 != this._uSER1))
                             {
                                 cmd.CommandText += (firstPropertyFound ? "" : ",") + "[USER1]=@USER1";
-                                SqlHelper.AddWithValue(cmd, "@USER1", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.USER1));
+                                SqlHelper.AddWithValue(cmd, "@USER1", SqlDbType.VarChar, USER1_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.USER1));
                                 willSave = true;
                                 firstPropertyFound = false;
                             }
                             if ((this.USER2 != this._uSER2))
                             {
                                 cmd.CommandText += (firstPropertyFound ? "" : ",") + "[USER2]=@USER2";
-                                SqlHelper.AddWithValue(cmd, "@USER2", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.USER2));
+                                SqlHelper.AddWithValue(cmd, "@USER2", SqlDbType.VarChar, USER2_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.USER2));
                                 willSave = true;
                                 firstPropertyFound = false;
                             }
                             if ((this.VERSION_NUMBER != this._vERSION_NUMBER))
                             {
                                 cmd.CommandText += (firstPropertyFound ? "" : ",") + "[VERSION_NUMBER]=@VERSION_NUMBER";
-                                SqlHelper.AddWithValue(cmd, "@VERSION_NUMBER", SqlDbType.VarChar, 19, AbstractBaseModel.EvalSqlString(true, true, this.VERSION_NUMBER));
+                                SqlHelper.AddWithValue(cmd, "@VERSION_NUMBER", SqlDbType.VarChar, VERSION_NUMBER_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.VERSION_NUMBER));
                                 willSave = true;
                                 firstPropertyFound = false;
                             }
                             if ((this.OVERAGENAME != this._oVERAGENAME))
                             {
                                 cmd.CommandText += (firstPropertyFound ? "" : ",") + "[OVERAGENAME]=@OVERAGENAME";
-                                SqlHelper.AddWithValue(cmd, "@OVERAGENAME", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.OVERAGENAME));
+                                SqlHelper.AddWithValue(cmd, "@OVERAGENAME", SqlDbType.VarChar, OVERAGENAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OVERAGENAME));
                                 willSave = true;
                                 firstPropertyFound = false;
                             }
                             if ((this.OVERAGEADDR1 != this._oVERAGEADDR1))
                             {
                                 cmd.CommandText += (firstPropertyFound ? "" : ",") + "[OVERAGEADDR1]=@OVERAGEADDR1";
-                                SqlHelper.AddWithValue(cmd, "@OVERAGEADDR1", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(true, true, this.OVERAGEADDR1));
+                                SqlHelper.AddWithValue(cmd, "@OVERAGEADDR1", SqlDbType.VarChar, OVERAGEADDR1_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.OVERAGEADDR1));
                                 willSave = true;
                                 firstPropertyFound = false;
                             }
                             if ((this.OVERAGEADDR2 != this._oVERAGEADDR2))
                             {
                                 cmd.CommandText += (firstPropertyFound ? "" : ",") + "[OVERAGEADDR2]=@OVERAGEADDR2";
-                                SqlHelper.AddWithValue(cmd, "@OVERAGEADDR2", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(true, true, this.OVERAGEADDR2));
+                                SqlHelper.AddWithValue(cmd, "@OVERAGEADDR2", SqlDbType.VarChar, OVERAGEADDR2_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.OVERAGEADDR2));
                                 willSave = true;
                                 firstPropertyFound = false;
                             }
                             if ((this.OVERAGECITY != this._oVERAGECITY))
                             {
                                 cmd.CommandText += (firstPropertyFound ? "" : ",") + "[OVERAGECITY]=@OVERAGECITY";
-                                SqlHelper.AddWithValue(cmd, "@OVERAGECITY", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(true, true, this.OVERAGECITY));
+                                SqlHelper.AddWithValue(cmd, "@OVERAGECITY", SqlDbType.VarChar, OVERAGECITY_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.OVERAGECITY));
                                 willSave = true;
                                 firstPropertyFound = false;
                             }
                             if ((this.OVERAGESTATE != this._oVERAGESTATE))
                             {
                                 cmd.CommandText += (firstPropertyFound ? "" : ",") + "[OVERAGESTATE]=@OVERAGESTATE";
-                                SqlHelper.AddWithValue(cmd, "@OVERAGESTATE", SqlDbType.VarChar, 5, AbstractBaseModel.EvalSqlString(false, true, this.OVERAGESTATE));
+                                SqlHelper.AddWithValue(cmd, "@OVERAGESTATE", SqlDbType.VarChar, OVERAGESTATE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OVERAGESTATE));
                                 willSave = true;
                                 firstPropertyFound = false;
                             }
                             if ((this.OVERAGEZIP != this._oVERAGEZIP))
                             {
                                 cmd.CommandText += (firstPropertyFound ? "" : ",") + "[OVERAGEZIP]=@OVERAGEZIP";
-                                SqlHelper.AddWithValue(cmd, "@OVERAGEZIP", SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(true, true, this.OVERAGEZIP));
+                                SqlHelper.AddWithValue(cmd, "@OVERAGEZIP", SqlDbType.VarChar, OVERAGEZIP_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.OVERAGEZIP));
                                 willSave = true;
                                 firstPropertyFound = false;
                             }
                             if ((this.OVERAGECOUNTY != this._oVERAGECOUNTY))
                             {
                                 cmd.CommandText += (firstPropertyFound ? "" : ",") + "[OVERAGECOUNTY]=@OVERAGECOUNTY";
-                                SqlHelper.AddWithValue(cmd, "@OVERAGECOUNTY", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(true, true, this.OVERAGECOUNTY));
+                                SqlHelper.AddWithValue(cmd, "@OVERAGECOUNTY", SqlDbType.VarChar, OVERAGECOUNTY_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.OVERAGECOUNTY));
                                 willSave = true;
                                 firstPropertyFound = false;
                             }
                             if ((this.TERMS != this._tERMS))
                             {
                                 cmd.CommandText += (firstPropertyFound ? "" : ",") + "[TERMS]=@TERMS";
-                                SqlHelper.AddWithValue(cmd, "@TERMS", SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(true, true, this.TERMS));
+                                SqlHelper.AddWithValue(cmd, "@TERMS", SqlDbType.VarChar, TERMS_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.TERMS));
                                 willSave = true;
                                 firstPropertyFound = false;
                             }
@@ -2556,7 +2556,7 @@ namespace Zenlavo.Model.Common
                             if ((this.INVOICENUMBER != this._iNVOICENUMBER))
                             {
                                 cmd.CommandText += (firstPropertyFound ? "" : ",") + "[INVOICENUMBER]=@INVOICENUMBER";
-                                SqlHelper.AddWithValue(cmd, "@INVOICENUMBER", SqlDbType.VarChar, 8, AbstractBaseModel.EvalSqlString(true, true, this.INVOICENUMBER));
+                                SqlHelper.AddWithValue(cmd, "@INVOICENUMBER", SqlDbType.VarChar, INVOICENUMBER_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.INVOICENUMBER));
                                 willSave = true;
                                 firstPropertyFound = false;
                             }
@@ -2619,7 +2619,7 @@ namespace Zenlavo.Model.Common
                             if ((this.OverageInvoiceNumber != this._overageInvoiceNumber))
                             {
                                 cmd.CommandText += (firstPropertyFound ? "" : ",") + "[OverageInvoiceNumber]=@OverageInvoiceNumber";
-                                SqlHelper.AddWithValue(cmd, "@OverageInvoiceNumber", SqlDbType.VarChar, 9, AbstractBaseModel.EvalSqlString(false, true, this.OverageInvoiceNumber));
+                                SqlHelper.AddWithValue(cmd, "@OverageInvoiceNumber", SqlDbType.VarChar, OVERAGEINVOICENUMBER_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OverageInvoiceNumber));
                                 willSave = true;
                                 firstPropertyFound = false;
                             }
@@ -2717,7 +2717,7 @@ namespace Zenlavo.Model.Common
                             if ((this.CustTelephone2 != this._custTelephone2))
                             {
                                 cmd.CommandText += (firstPropertyFound ? "" : ",") + "[CustTelephone2]=@CustTelephone2";
-                                SqlHelper.AddWithValue(cmd, "@CustTelephone2", SqlDbType.VarChar, 13, AbstractBaseModel.EvalSqlString(false, true, this.CustTelephone2));
+                                SqlHelper.AddWithValue(cmd, "@CustTelephone2", SqlDbType.VarChar, CUSTTELEPHONE2_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.CustTelephone2));
                                 willSave = true;
                                 firstPropertyFound = false;
                             }
@@ -2731,7 +2731,7 @@ namespace Zenlavo.Model.Common
                             if ((this.LMSID != this._lMSID))
                             {
                                 cmd.CommandText += (firstPropertyFound ? "" : ",") + "[LMSID]=@LMSID";
-                                SqlHelper.AddWithValue(cmd, "@LMSID", SqlDbType.VarChar, 18, AbstractBaseModel.EvalSqlString(false, true, this.LMSID));
+                                SqlHelper.AddWithValue(cmd, "@LMSID", SqlDbType.VarChar, LMSID_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.LMSID));
                                 willSave = true;
                                 firstPropertyFound = false;
                             }
@@ -2780,7 +2780,7 @@ namespace Zenlavo.Model.Common
                             if ((this.APILock != this._aPILock))
                             {
                                 cmd.CommandText += (firstPropertyFound ? "" : ",") + "[APILock]=@APILock";
-                                SqlHelper.AddWithValue(cmd, "@APILock", SqlDbType.VarChar, 161, AbstractBaseModel.EvalSqlString(false, true, this.APILock));
+                                SqlHelper.AddWithValue(cmd, "@APILock", SqlDbType.VarChar, APILOCK_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.APILock));
                                 willSave = true;
                                 firstPropertyFound = false;
                             }
@@ -2855,28 +2855,28 @@ namespace Zenlavo.Model.Common
                             // the response.
                             SEQNUM = (Int32)GetNextIdentity();
                             SqlHelper.AddWithValue(cmd, "@SEQNUM", this.SEQNUM);
-                            SqlHelper.AddWithValue(cmd, "@ESTNUM", SqlDbType.VarChar, 8, AbstractBaseModel.EvalSqlString(false, true, this.ESTNUM));
+                            SqlHelper.AddWithValue(cmd, "@ESTNUM", SqlDbType.VarChar, ESTNUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.ESTNUM));
                             SqlHelper.AddWithValue(cmd, "@SUBNUM", this.SUBNUM);
                             SqlHelper.AddWithValue(cmd, "@ESTDATE", this.ESTDATE);
-                            SqlHelper.AddWithValue(cmd, "@CUSTNAME", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.CUSTNAME));
-                            SqlHelper.AddWithValue(cmd, "@CUSTADDR1", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(true, true, this.CUSTADDR1));
-                            SqlHelper.AddWithValue(cmd, "@CUSTADDR2", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(true, true, this.CUSTADDR2));
-                            SqlHelper.AddWithValue(cmd, "@CUSTCITY", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(true, true, this.CUSTCITY));
-                            SqlHelper.AddWithValue(cmd, "@CUSTSTATE", SqlDbType.VarChar, 5, AbstractBaseModel.EvalSqlString(false, true, this.CUSTSTATE));
-                            SqlHelper.AddWithValue(cmd, "@CUSTZIP", SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(true, true, this.CUSTZIP));
-                            SqlHelper.AddWithValue(cmd, "@CUSTCNTY", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(true, true, this.CUSTCNTY));
-                            SqlHelper.AddWithValue(cmd, "@PROJNAME", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.PROJNAME));
-                            SqlHelper.AddWithValue(cmd, "@PROJADDR1", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(true, true, this.PROJADDR1));
-                            SqlHelper.AddWithValue(cmd, "@PROJADDR2", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(true, true, this.PROJADDR2));
-                            SqlHelper.AddWithValue(cmd, "@PROJCITY", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(true, true, this.PROJCITY));
-                            SqlHelper.AddWithValue(cmd, "@PROJST", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(true, true, this.PROJST));
-                            SqlHelper.AddWithValue(cmd, "@PROJZIP", SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(true, true, this.PROJZIP));
-                            SqlHelper.AddWithValue(cmd, "@PROJCNTY", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(true, true, this.PROJCNTY));
-                            SqlHelper.AddWithValue(cmd, "@MODEL", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.MODEL));
-                            SqlHelper.AddWithValue(cmd, "@TELEPHONE", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.TELEPHONE));
-                            SqlHelper.AddWithValue(cmd, "@SALESPER1", SqlDbType.VarChar, 25, AbstractBaseModel.EvalSqlString(true, true, this.SALESPER1));
-                            SqlHelper.AddWithValue(cmd, "@SALESPER2", SqlDbType.VarChar, 25, AbstractBaseModel.EvalSqlString(true, true, this.SALESPER2));
-                            SqlHelper.AddWithValue(cmd, "@JOBNUMBER", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.JOBNUMBER));
+                            SqlHelper.AddWithValue(cmd, "@CUSTNAME", SqlDbType.VarChar, CUSTNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.CUSTNAME));
+                            SqlHelper.AddWithValue(cmd, "@CUSTADDR1", SqlDbType.VarChar, CUSTADDR1_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.CUSTADDR1));
+                            SqlHelper.AddWithValue(cmd, "@CUSTADDR2", SqlDbType.VarChar, CUSTADDR2_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.CUSTADDR2));
+                            SqlHelper.AddWithValue(cmd, "@CUSTCITY", SqlDbType.VarChar, CUSTCITY_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.CUSTCITY));
+                            SqlHelper.AddWithValue(cmd, "@CUSTSTATE", SqlDbType.VarChar, CUSTSTATE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.CUSTSTATE));
+                            SqlHelper.AddWithValue(cmd, "@CUSTZIP", SqlDbType.VarChar, CUSTZIP_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.CUSTZIP));
+                            SqlHelper.AddWithValue(cmd, "@CUSTCNTY", SqlDbType.VarChar, CUSTCNTY_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.CUSTCNTY));
+                            SqlHelper.AddWithValue(cmd, "@PROJNAME", SqlDbType.VarChar, PROJNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.PROJNAME));
+                            SqlHelper.AddWithValue(cmd, "@PROJADDR1", SqlDbType.VarChar, PROJADDR1_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.PROJADDR1));
+                            SqlHelper.AddWithValue(cmd, "@PROJADDR2", SqlDbType.VarChar, PROJADDR2_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.PROJADDR2));
+                            SqlHelper.AddWithValue(cmd, "@PROJCITY", SqlDbType.VarChar, PROJCITY_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.PROJCITY));
+                            SqlHelper.AddWithValue(cmd, "@PROJST", SqlDbType.VarChar, PROJST_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.PROJST));
+                            SqlHelper.AddWithValue(cmd, "@PROJZIP", SqlDbType.VarChar, PROJZIP_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.PROJZIP));
+                            SqlHelper.AddWithValue(cmd, "@PROJCNTY", SqlDbType.VarChar, PROJCNTY_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.PROJCNTY));
+                            SqlHelper.AddWithValue(cmd, "@MODEL", SqlDbType.VarChar, MODEL_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.MODEL));
+                            SqlHelper.AddWithValue(cmd, "@TELEPHONE", SqlDbType.VarChar, TELEPHONE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.TELEPHONE));
+                            SqlHelper.AddWithValue(cmd, "@SALESPER1", SqlDbType.VarChar, SALESPER1_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.SALESPER1));
+                            SqlHelper.AddWithValue(cmd, "@SALESPER2", SqlDbType.VarChar, SALESPER2_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.SALESPER2));
+                            SqlHelper.AddWithValue(cmd, "@JOBNUMBER", SqlDbType.VarChar, JOBNUMBER_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.JOBNUMBER));
                             SqlHelper.AddWithValue(cmd, "@MATERIAL", this.MATERIAL);
                             SqlHelper.AddWithValue(cmd, "@INSTSERVICE", this.INSTSERVICE);
                             SqlHelper.AddWithValue(cmd, "@SALESTAX", this.SALESTAX);
@@ -2896,48 +2896,48 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(cmd, "@ESTSTARTDATE", this.ESTSTARTDATE);
                             SqlHelper.AddWithValue(cmd, "@ESTCOMPDATE", this.ESTCOMPDATE);
                             SqlHelper.AddWithValue(cmd, "@JOBSUPER", SqlDbType.Char, 25, AbstractBaseModel.EvalSqlString(true, true, this.JOBSUPER));
-                            SqlHelper.AddWithValue(cmd, "@SUPERPHONE", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(true, true, this.SUPERPHONE));
+                            SqlHelper.AddWithValue(cmd, "@SUPERPHONE", SqlDbType.VarChar, SUPERPHONE_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.SUPERPHONE));
                             SqlHelper.AddWithValue(cmd, "@LOCKED", this.LOCKED);
-                            SqlHelper.AddWithValue(cmd, "@TEMPLATENUM", SqlDbType.VarChar, 8, AbstractBaseModel.EvalSqlString(false, true, this.TEMPLATENUM));
+                            SqlHelper.AddWithValue(cmd, "@TEMPLATENUM", SqlDbType.VarChar, TEMPLATENUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.TEMPLATENUM));
                             SqlHelper.AddWithValue(cmd, "@TEMPLATESUBNUM", this.TEMPLATESUBNUM);
                             SqlHelper.AddWithValue(cmd, "@DATE_ENTERED", this.DATE_ENTERED);
-                            SqlHelper.AddWithValue(cmd, "@CUST_FAX", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(true, true, this.CUST_FAX));
-                            SqlHelper.AddWithValue(cmd, "@CUST_EMAIL_ADDRESS", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.CUST_EMAIL_ADDRESS));
+                            SqlHelper.AddWithValue(cmd, "@CUST_FAX", SqlDbType.VarChar, CUST_FAX_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.CUST_FAX));
+                            SqlHelper.AddWithValue(cmd, "@CUST_EMAIL_ADDRESS", SqlDbType.VarChar, CUST_EMAIL_ADDRESS_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.CUST_EMAIL_ADDRESS));
                             SqlHelper.AddWithValue(cmd, "@CUST_TAX_EXEMPT", this.CUST_TAX_EXEMPT);
                             SqlHelper.AddWithValue(cmd, "@CUST_SEQNUMBER", this.CUST_SEQNUMBER);
-                            SqlHelper.AddWithValue(cmd, "@CUST_TERMS", SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(true, true, this.CUST_TERMS));
+                            SqlHelper.AddWithValue(cmd, "@CUST_TERMS", SqlDbType.VarChar, CUST_TERMS_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.CUST_TERMS));
                             SqlHelper.AddWithValue(cmd, "@CUST_TAX_STATUS", SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(true, true, this.CUST_TAX_STATUS));
                             SqlHelper.AddWithValue(cmd, "@CUST_DISC_RATE", this.CUST_DISC_RATE);
                             SqlHelper.AddWithValue(cmd, "@CUST_DISC_AMT", this.CUST_DISC_AMT);
-                            SqlHelper.AddWithValue(cmd, "@JOB_TELEPHONE1", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(true, true, this.JOB_TELEPHONE1));
-                            SqlHelper.AddWithValue(cmd, "@JOB_FAX", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(true, true, this.JOB_FAX));
-                            SqlHelper.AddWithValue(cmd, "@JOB_EMAIL_ADDRESS", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.JOB_EMAIL_ADDRESS));
+                            SqlHelper.AddWithValue(cmd, "@JOB_TELEPHONE1", SqlDbType.VarChar, JOB_TELEPHONE1_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.JOB_TELEPHONE1));
+                            SqlHelper.AddWithValue(cmd, "@JOB_FAX", SqlDbType.VarChar, JOB_FAX_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.JOB_FAX));
+                            SqlHelper.AddWithValue(cmd, "@JOB_EMAIL_ADDRESS", SqlDbType.VarChar, JOB_EMAIL_ADDRESS_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.JOB_EMAIL_ADDRESS));
                             SqlHelper.AddWithValue(cmd, "@CUSTSHIPSEQNUM", this.CUSTSHIPSEQNUM);
-                            SqlHelper.AddWithValue(cmd, "@JOB_SUPER_FAX", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(true, true, this.JOB_SUPER_FAX));
-                            SqlHelper.AddWithValue(cmd, "@JOB_SUPER_EMAIL_ADDRESS", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.JOB_SUPER_EMAIL_ADDRESS));
+                            SqlHelper.AddWithValue(cmd, "@JOB_SUPER_FAX", SqlDbType.VarChar, JOB_SUPER_FAX_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.JOB_SUPER_FAX));
+                            SqlHelper.AddWithValue(cmd, "@JOB_SUPER_EMAIL_ADDRESS", SqlDbType.VarChar, JOB_SUPER_EMAIL_ADDRESS_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.JOB_SUPER_EMAIL_ADDRESS));
                             SqlHelper.AddWithValue(cmd, "@JOB_TYPE", this.JOB_TYPE);
                             SqlHelper.AddWithValue(cmd, "@MEASUREDATE", this.MEASUREDATE);
-                            SqlHelper.AddWithValue(cmd, "@LONGPONUM", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(true, true, this.LONGPONUM));
+                            SqlHelper.AddWithValue(cmd, "@LONGPONUM", SqlDbType.VarChar, LONGPONUM_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.LONGPONUM));
                             SqlHelper.AddWithValue(cmd, "@IS_BEING_TRACKED", this.IS_BEING_TRACKED);
                             SqlHelper.AddWithValue(cmd, "@NUMBER_TIMES_EXPORTED", this.NUMBER_TIMES_EXPORTED);
                             SqlHelper.AddWithValue(cmd, "@ESTIMATE_SEQUENCE_NUMBER", this.ESTIMATE_SEQUENCE_NUMBER);
                             SqlHelper.AddWithValue(cmd, "@POSTEDBYPROGRAM", SqlDbType.Char, 5, AbstractBaseModel.EvalSqlString(true, true, this.POSTEDBYPROGRAM));
-                            SqlHelper.AddWithValue(cmd, "@USER1", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.USER1));
-                            SqlHelper.AddWithValue(cmd, "@USER2", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.USER2));
-                            SqlHelper.AddWithValue(cmd, "@VERSION_NUMBER", SqlDbType.VarChar, 19, AbstractBaseModel.EvalSqlString(true, true, this.VERSION_NUMBER));
-                            SqlHelper.AddWithValue(cmd, "@OVERAGENAME", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.OVERAGENAME));
-                            SqlHelper.AddWithValue(cmd, "@OVERAGEADDR1", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(true, true, this.OVERAGEADDR1));
-                            SqlHelper.AddWithValue(cmd, "@OVERAGEADDR2", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(true, true, this.OVERAGEADDR2));
-                            SqlHelper.AddWithValue(cmd, "@OVERAGECITY", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(true, true, this.OVERAGECITY));
-                            SqlHelper.AddWithValue(cmd, "@OVERAGESTATE", SqlDbType.VarChar, 5, AbstractBaseModel.EvalSqlString(false, true, this.OVERAGESTATE));
-                            SqlHelper.AddWithValue(cmd, "@OVERAGEZIP", SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(true, true, this.OVERAGEZIP));
-                            SqlHelper.AddWithValue(cmd, "@OVERAGECOUNTY", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(true, true, this.OVERAGECOUNTY));
-                            SqlHelper.AddWithValue(cmd, "@TERMS", SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(true, true, this.TERMS));
+                            SqlHelper.AddWithValue(cmd, "@USER1", SqlDbType.VarChar, USER1_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.USER1));
+                            SqlHelper.AddWithValue(cmd, "@USER2", SqlDbType.VarChar, USER2_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.USER2));
+                            SqlHelper.AddWithValue(cmd, "@VERSION_NUMBER", SqlDbType.VarChar, VERSION_NUMBER_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.VERSION_NUMBER));
+                            SqlHelper.AddWithValue(cmd, "@OVERAGENAME", SqlDbType.VarChar, OVERAGENAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OVERAGENAME));
+                            SqlHelper.AddWithValue(cmd, "@OVERAGEADDR1", SqlDbType.VarChar, OVERAGEADDR1_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.OVERAGEADDR1));
+                            SqlHelper.AddWithValue(cmd, "@OVERAGEADDR2", SqlDbType.VarChar, OVERAGEADDR2_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.OVERAGEADDR2));
+                            SqlHelper.AddWithValue(cmd, "@OVERAGECITY", SqlDbType.VarChar, OVERAGECITY_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.OVERAGECITY));
+                            SqlHelper.AddWithValue(cmd, "@OVERAGESTATE", SqlDbType.VarChar, OVERAGESTATE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OVERAGESTATE));
+                            SqlHelper.AddWithValue(cmd, "@OVERAGEZIP", SqlDbType.VarChar, OVERAGEZIP_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.OVERAGEZIP));
+                            SqlHelper.AddWithValue(cmd, "@OVERAGECOUNTY", SqlDbType.VarChar, OVERAGECOUNTY_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.OVERAGECOUNTY));
+                            SqlHelper.AddWithValue(cmd, "@TERMS", SqlDbType.VarChar, TERMS_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.TERMS));
                             SqlHelper.AddWithValue(cmd, "@OVERHEADMARGINPERCENT", this.OVERHEADMARGINPERCENT);
                             SqlHelper.AddWithValue(cmd, "@OVERHEADMARGIN", this.OVERHEADMARGIN);
                             SqlHelper.AddWithValue(cmd, "@OVERHEADMARGINTYPE", SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(true, true, this.OVERHEADMARGINTYPE));
                             SqlHelper.AddWithValue(cmd, "@RESERVED", SqlDbType.Char, 501, AbstractBaseModel.EvalSqlString(true, true, this.RESERVED));
-                            SqlHelper.AddWithValue(cmd, "@INVOICENUMBER", SqlDbType.VarChar, 8, AbstractBaseModel.EvalSqlString(true, true, this.INVOICENUMBER));
+                            SqlHelper.AddWithValue(cmd, "@INVOICENUMBER", SqlDbType.VarChar, INVOICENUMBER_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.INVOICENUMBER));
                             SqlHelper.AddWithValue(cmd, "@EXPORTEDMATERIALTOTAL", this.EXPORTEDMATERIALTOTAL);
                             SqlHelper.AddWithValue(cmd, "@EXPORTEDLABORTOTAL", this.EXPORTEDLABORTOTAL);
                             SqlHelper.AddWithValue(cmd, "@EXPORTEDOVGMATERIALTOTAL", this.EXPORTEDOVGMATERIALTOTAL);
@@ -2946,7 +2946,7 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(cmd, "@EXPORTEDOVRMATLINETAX", this.EXPORTEDOVRMATLINETAX);
                             SqlHelper.AddWithValue(cmd, "@Store_Loc", this.Store_Loc);
                             SqlHelper.AddWithValue(cmd, "@Tracked", this.Tracked);
-                            SqlHelper.AddWithValue(cmd, "@OverageInvoiceNumber", SqlDbType.VarChar, 9, AbstractBaseModel.EvalSqlString(false, true, this.OverageInvoiceNumber));
+                            SqlHelper.AddWithValue(cmd, "@OverageInvoiceNumber", SqlDbType.VarChar, OVERAGEINVOICENUMBER_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OverageInvoiceNumber));
                             SqlHelper.AddWithValue(cmd, "@AppendedToExistingOrder", this.AppendedToExistingOrder);
                             SqlHelper.AddWithValue(cmd, "@AppendedToExistingOverage", this.AppendedToExistingOverage);
                             SqlHelper.AddWithValue(cmd, "@MiscGSTIncl", this.MiscGSTIncl);
@@ -2960,16 +2960,16 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(cmd, "@CutsAllowed", this.CutsAllowed);
                             SqlHelper.AddWithValue(cmd, "@OverheadFixed", this.OverheadFixed);
                             SqlHelper.AddWithValue(cmd, "@OverheadPercent", this.OverheadPercent);
-                            SqlHelper.AddWithValue(cmd, "@CustTelephone2", SqlDbType.VarChar, 13, AbstractBaseModel.EvalSqlString(false, true, this.CustTelephone2));
+                            SqlHelper.AddWithValue(cmd, "@CustTelephone2", SqlDbType.VarChar, CUSTTELEPHONE2_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.CustTelephone2));
                             SqlHelper.AddWithValue(cmd, "@WebPublished", this.WebPublished);
-                            SqlHelper.AddWithValue(cmd, "@LMSID", SqlDbType.VarChar, 18, AbstractBaseModel.EvalSqlString(false, true, this.LMSID));
+                            SqlHelper.AddWithValue(cmd, "@LMSID", SqlDbType.VarChar, LMSID_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.LMSID));
                             SqlHelper.AddWithValue(cmd, "@OverheadByLine", this.OverheadByLine);
                             SqlHelper.AddWithValue(cmd, "@AdSource", this.AdSource);
                             SqlHelper.AddWithValue(cmd, "@OrderType", this.OrderType);
                             SqlHelper.AddWithValue(cmd, "@ServiceType", this.ServiceType);
                             SqlHelper.AddWithValue(cmd, "@ContractType", this.ContractType);
                             SqlHelper.AddWithValue(cmd, "@ApplyCARecycleFee", this.ApplyCARecycleFee);
-                            SqlHelper.AddWithValue(cmd, "@APILock", SqlDbType.VarChar, 161, AbstractBaseModel.EvalSqlString(false, true, this.APILock));
+                            SqlHelper.AddWithValue(cmd, "@APILock", SqlDbType.VarChar, APILOCK_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.APILock));
                             SqlHelper.AddWithValue(cmd, "@CommSplitPerc", this.CommSplitPerc);
                             // No row count is given here, unlike the update, which expects one.
                             SqlResponse response = SqlHelper.ExecuteInsertWithErrorReporting(cmd);

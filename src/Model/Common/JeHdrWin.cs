@@ -1136,7 +1136,7 @@ namespace Zenlavo.Model.Common
                             if (EstNum != _estNum)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[EstNum]=@EstNum";
-                                SqlHelper.AddWithValue(cmd, "@EstNum", System.Data.SqlDbType.VarChar, 8, EvalSqlString(false, true, EstNum));
+                                SqlHelper.AddWithValue(cmd, "@EstNum", System.Data.SqlDbType.VarChar, ESTNUM_SIZE, EvalSqlString(false, true, EstNum));
                                 saveData = true;
                                 first = false;
                             }
@@ -1164,7 +1164,7 @@ namespace Zenlavo.Model.Common
                             if (CustName != _custName)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[CustName]=@CustName";
-                                SqlHelper.AddWithValue(cmd, "@CustName", System.Data.SqlDbType.VarChar, 80, EvalSqlString(false, true, CustName));
+                                SqlHelper.AddWithValue(cmd, "@CustName", System.Data.SqlDbType.VarChar, CUSTNAME_SIZE, EvalSqlString(false, true, CustName));
                                 saveData = true;
                                 first = false;
                             }
@@ -1172,7 +1172,7 @@ namespace Zenlavo.Model.Common
                             if (CustAddr1 != _custAddr1)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[CustAddr1]=@CustAddr1";
-                                SqlHelper.AddWithValue(cmd, "@CustAddr1", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, CustAddr1));
+                                SqlHelper.AddWithValue(cmd, "@CustAddr1", System.Data.SqlDbType.VarChar, CUSTADDR1_SIZE, EvalSqlString(false, true, CustAddr1));
                                 saveData = true;
                                 first = false;
                             }
@@ -1180,7 +1180,7 @@ namespace Zenlavo.Model.Common
                             if (CustAddr2 != _custAddr2)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[CustAddr2]=@CustAddr2";
-                                SqlHelper.AddWithValue(cmd, "@CustAddr2", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, CustAddr2));
+                                SqlHelper.AddWithValue(cmd, "@CustAddr2", System.Data.SqlDbType.VarChar, CUSTADDR2_SIZE, EvalSqlString(false, true, CustAddr2));
                                 saveData = true;
                                 first = false;
                             }
@@ -1188,7 +1188,7 @@ namespace Zenlavo.Model.Common
                             if (CustCity != _custCity)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[CustCity]=@CustCity";
-                                SqlHelper.AddWithValue(cmd, "@CustCity", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, CustCity));
+                                SqlHelper.AddWithValue(cmd, "@CustCity", System.Data.SqlDbType.VarChar, CUSTCITY_SIZE, EvalSqlString(false, true, CustCity));
                                 saveData = true;
                                 first = false;
                             }
@@ -1196,7 +1196,7 @@ namespace Zenlavo.Model.Common
                             if (CustState != _custState)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[CustState]=@CustState";
-                                SqlHelper.AddWithValue(cmd, "@CustState", System.Data.SqlDbType.VarChar, 5, EvalSqlString(false, true, CustState));
+                                SqlHelper.AddWithValue(cmd, "@CustState", System.Data.SqlDbType.VarChar, CUSTSTATE_SIZE, EvalSqlString(false, true, CustState));
                                 saveData = true;
                                 first = false;
                             }
@@ -1204,7 +1204,7 @@ namespace Zenlavo.Model.Common
                             if (CustZip != _custZip)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[CustZip]=@CustZip";
-                                SqlHelper.AddWithValue(cmd, "@CustZip", System.Data.SqlDbType.VarChar, 10, EvalSqlString(false, true, CustZip));
+                                SqlHelper.AddWithValue(cmd, "@CustZip", System.Data.SqlDbType.VarChar, CUSTZIP_SIZE, EvalSqlString(false, true, CustZip));
                                 saveData = true;
                                 first = false;
                             }
@@ -1212,7 +1212,7 @@ namespace Zenlavo.Model.Common
                             if (CustCnty != _custCnty)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[CustCnty]=@CustCnty";
-                                SqlHelper.AddWithValue(cmd, "@CustCnty", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, CustCnty));
+                                SqlHelper.AddWithValue(cmd, "@CustCnty", System.Data.SqlDbType.VarChar, CUSTCNTY_SIZE, EvalSqlString(false, true, CustCnty));
                                 saveData = true;
                                 first = false;
                             }
@@ -1220,7 +1220,7 @@ namespace Zenlavo.Model.Common
                             if (ProjName != _projName)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ProjName]=@ProjName";
-                                SqlHelper.AddWithValue(cmd, "@ProjName", System.Data.SqlDbType.VarChar, 80, EvalSqlString(false, true, ProjName));
+                                SqlHelper.AddWithValue(cmd, "@ProjName", System.Data.SqlDbType.VarChar, PROJNAME_SIZE, EvalSqlString(false, true, ProjName));
                                 saveData = true;
                                 first = false;
                             }
@@ -1228,7 +1228,7 @@ namespace Zenlavo.Model.Common
                             if (ProjAddr1 != _projAddr1)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ProjAddr1]=@ProjAddr1";
-                                SqlHelper.AddWithValue(cmd, "@ProjAddr1", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, ProjAddr1));
+                                SqlHelper.AddWithValue(cmd, "@ProjAddr1", System.Data.SqlDbType.VarChar, PROJADDR1_SIZE, EvalSqlString(false, true, ProjAddr1));
                                 saveData = true;
                                 first = false;
                             }
@@ -1236,7 +1236,7 @@ namespace Zenlavo.Model.Common
                             if (ProjAddr2 != _projAddr2)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ProjAddr2]=@ProjAddr2";
-                                SqlHelper.AddWithValue(cmd, "@ProjAddr2", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, ProjAddr2));
+                                SqlHelper.AddWithValue(cmd, "@ProjAddr2", System.Data.SqlDbType.VarChar, PROJADDR2_SIZE, EvalSqlString(false, true, ProjAddr2));
                                 saveData = true;
                                 first = false;
                             }
@@ -1244,7 +1244,7 @@ namespace Zenlavo.Model.Common
                             if (ProjCity != _projCity)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ProjCity]=@ProjCity";
-                                SqlHelper.AddWithValue(cmd, "@ProjCity", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, ProjCity));
+                                SqlHelper.AddWithValue(cmd, "@ProjCity", System.Data.SqlDbType.VarChar, PROJCITY_SIZE, EvalSqlString(false, true, ProjCity));
                                 saveData = true;
                                 first = false;
                             }
@@ -1252,7 +1252,7 @@ namespace Zenlavo.Model.Common
                             if (ProjSt != _projSt)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ProjSt]=@ProjSt";
-                                SqlHelper.AddWithValue(cmd, "@ProjSt", System.Data.SqlDbType.VarChar, 3, EvalSqlString(false, true, ProjSt));
+                                SqlHelper.AddWithValue(cmd, "@ProjSt", System.Data.SqlDbType.VarChar, PROJST_SIZE, EvalSqlString(false, true, ProjSt));
                                 saveData = true;
                                 first = false;
                             }
@@ -1260,7 +1260,7 @@ namespace Zenlavo.Model.Common
                             if (ProjZip != _projZip)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ProjZip]=@ProjZip";
-                                SqlHelper.AddWithValue(cmd, "@ProjZip", System.Data.SqlDbType.VarChar, 10, EvalSqlString(false, true, ProjZip));
+                                SqlHelper.AddWithValue(cmd, "@ProjZip", System.Data.SqlDbType.VarChar, PROJZIP_SIZE, EvalSqlString(false, true, ProjZip));
                                 saveData = true;
                                 first = false;
                             }
@@ -1268,7 +1268,7 @@ namespace Zenlavo.Model.Common
                             if (ProjCnty != _projCnty)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ProjCnty]=@ProjCnty";
-                                SqlHelper.AddWithValue(cmd, "@ProjCnty", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, ProjCnty));
+                                SqlHelper.AddWithValue(cmd, "@ProjCnty", System.Data.SqlDbType.VarChar, PROJCNTY_SIZE, EvalSqlString(false, true, ProjCnty));
                                 saveData = true;
                                 first = false;
                             }
@@ -1276,7 +1276,7 @@ namespace Zenlavo.Model.Common
                             if (this.Model != _model)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Model]=@Model";
-                                SqlHelper.AddWithValue(cmd, "@Model", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, this.Model));
+                                SqlHelper.AddWithValue(cmd, "@Model", System.Data.SqlDbType.VarChar, MODEL_SIZE, EvalSqlString(false, true, this.Model));
                                 saveData = true;
                                 first = false;
                             }
@@ -1284,7 +1284,7 @@ namespace Zenlavo.Model.Common
                             if (Telephone != _telephone)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Telephone]=@Telephone";
-                                SqlHelper.AddWithValue(cmd, "@Telephone", System.Data.SqlDbType.VarChar, 12, EvalSqlString(false, true, Telephone));
+                                SqlHelper.AddWithValue(cmd, "@Telephone", System.Data.SqlDbType.VarChar, TELEPHONE_SIZE, EvalSqlString(false, true, Telephone));
                                 saveData = true;
                                 first = false;
                             }
@@ -1292,7 +1292,7 @@ namespace Zenlavo.Model.Common
                             if (SalesPer1 != _salesPer1)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[SalesPer1]=@SalesPer1";
-                                SqlHelper.AddWithValue(cmd, "@SalesPer1", System.Data.SqlDbType.VarChar, 25, EvalSqlString(false, true, SalesPer1));
+                                SqlHelper.AddWithValue(cmd, "@SalesPer1", System.Data.SqlDbType.VarChar, SALESPER1_SIZE, EvalSqlString(false, true, SalesPer1));
                                 saveData = true;
                                 first = false;
                             }
@@ -1300,7 +1300,7 @@ namespace Zenlavo.Model.Common
                             if (SalesPer2 != _salesPer2)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[SalesPer2]=@SalesPer2";
-                                SqlHelper.AddWithValue(cmd, "@SalesPer2", System.Data.SqlDbType.VarChar, 25, EvalSqlString(false, true, SalesPer2));
+                                SqlHelper.AddWithValue(cmd, "@SalesPer2", System.Data.SqlDbType.VarChar, SALESPER2_SIZE, EvalSqlString(false, true, SalesPer2));
                                 saveData = true;
                                 first = false;
                             }
@@ -1308,7 +1308,7 @@ namespace Zenlavo.Model.Common
                             if (JobNumber != _jobNumber)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[JobNumber]=@JobNumber";
-                                SqlHelper.AddWithValue(cmd, "@JobNumber", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, JobNumber));
+                                SqlHelper.AddWithValue(cmd, "@JobNumber", System.Data.SqlDbType.VarChar, JOBNUMBER_SIZE, EvalSqlString(false, true, JobNumber));
                                 saveData = true;
                                 first = false;
                             }
@@ -1485,7 +1485,7 @@ namespace Zenlavo.Model.Common
                             if (SuperPhone != _superPhone)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[SuperPhone]=@SuperPhone";
-                                SqlHelper.AddWithValue(cmd, "@SuperPhone", System.Data.SqlDbType.VarChar, 12, EvalSqlString(false, true, SuperPhone));
+                                SqlHelper.AddWithValue(cmd, "@SuperPhone", System.Data.SqlDbType.VarChar, SUPERPHONE_SIZE, EvalSqlString(false, true, SuperPhone));
                                 saveData = true;
                                 first = false;
                             }
@@ -1501,7 +1501,7 @@ namespace Zenlavo.Model.Common
                             if (TemplateNum != _templateNum)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[TemplateNum]=@TemplateNum";
-                                SqlHelper.AddWithValue(cmd, "@TemplateNum", System.Data.SqlDbType.VarChar, 8, EvalSqlString(false, true, TemplateNum));
+                                SqlHelper.AddWithValue(cmd, "@TemplateNum", System.Data.SqlDbType.VarChar, TEMPLATENUM_SIZE, EvalSqlString(false, true, TemplateNum));
                                 saveData = true;
                                 first = false;
                             }
@@ -1525,7 +1525,7 @@ namespace Zenlavo.Model.Common
                             if (Cust_Fax != _cust_Fax)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Cust_Fax]=@Cust_Fax";
-                                SqlHelper.AddWithValue(cmd, "@Cust_Fax", System.Data.SqlDbType.VarChar, 12, EvalSqlString(false, true, Cust_Fax));
+                                SqlHelper.AddWithValue(cmd, "@Cust_Fax", System.Data.SqlDbType.VarChar, CUST_FAX_SIZE, EvalSqlString(false, true, Cust_Fax));
                                 saveData = true;
                                 first = false;
                             }
@@ -1533,7 +1533,7 @@ namespace Zenlavo.Model.Common
                             if (Cust_Email_Address != _cust_Email_Address)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Cust_Email_Address]=@Cust_Email_Address";
-                                SqlHelper.AddWithValue(cmd, "@Cust_Email_Address", System.Data.SqlDbType.VarChar, 100, EvalSqlString(false, true, Cust_Email_Address));
+                                SqlHelper.AddWithValue(cmd, "@Cust_Email_Address", System.Data.SqlDbType.VarChar, CUST_EMAIL_ADDRESS_SIZE, EvalSqlString(false, true, Cust_Email_Address));
                                 saveData = true;
                                 first = false;
                             }
@@ -1557,7 +1557,7 @@ namespace Zenlavo.Model.Common
                             if (Cust_Terms != _cust_Terms)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Cust_Terms]=@Cust_Terms";
-                                SqlHelper.AddWithValue(cmd, "@Cust_Terms", System.Data.SqlDbType.VarChar, 10, EvalSqlString(false, true, Cust_Terms));
+                                SqlHelper.AddWithValue(cmd, "@Cust_Terms", System.Data.SqlDbType.VarChar, CUST_TERMS_SIZE, EvalSqlString(false, true, Cust_Terms));
                                 saveData = true;
                                 first = false;
                             }
@@ -1589,7 +1589,7 @@ namespace Zenlavo.Model.Common
                             if (Job_Telephone1 != _job_Telephone1)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Job_Telephone1]=@Job_Telephone1";
-                                SqlHelper.AddWithValue(cmd, "@Job_Telephone1", System.Data.SqlDbType.VarChar, 12, EvalSqlString(false, true, Job_Telephone1));
+                                SqlHelper.AddWithValue(cmd, "@Job_Telephone1", System.Data.SqlDbType.VarChar, JOB_TELEPHONE1_SIZE, EvalSqlString(false, true, Job_Telephone1));
                                 saveData = true;
                                 first = false;
                             }
@@ -1597,7 +1597,7 @@ namespace Zenlavo.Model.Common
                             if (Job_Fax != _job_Fax)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Job_Fax]=@Job_Fax";
-                                SqlHelper.AddWithValue(cmd, "@Job_Fax", System.Data.SqlDbType.VarChar, 12, EvalSqlString(false, true, Job_Fax));
+                                SqlHelper.AddWithValue(cmd, "@Job_Fax", System.Data.SqlDbType.VarChar, JOB_FAX_SIZE, EvalSqlString(false, true, Job_Fax));
                                 saveData = true;
                                 first = false;
                             }
@@ -1605,7 +1605,7 @@ namespace Zenlavo.Model.Common
                             if (Job_Email_Address != _job_Email_Address)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Job_Email_Address]=@Job_Email_Address";
-                                SqlHelper.AddWithValue(cmd, "@Job_Email_Address", System.Data.SqlDbType.VarChar, 100, EvalSqlString(false, true, Job_Email_Address));
+                                SqlHelper.AddWithValue(cmd, "@Job_Email_Address", System.Data.SqlDbType.VarChar, JOB_EMAIL_ADDRESS_SIZE, EvalSqlString(false, true, Job_Email_Address));
                                 saveData = true;
                                 first = false;
                             }
@@ -1621,7 +1621,7 @@ namespace Zenlavo.Model.Common
                             if (Job_Super_Fax != _job_Super_Fax)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Job_Super_Fax]=@Job_Super_Fax";
-                                SqlHelper.AddWithValue(cmd, "@Job_Super_Fax", System.Data.SqlDbType.VarChar, 12, EvalSqlString(false, true, Job_Super_Fax));
+                                SqlHelper.AddWithValue(cmd, "@Job_Super_Fax", System.Data.SqlDbType.VarChar, JOB_SUPER_FAX_SIZE, EvalSqlString(false, true, Job_Super_Fax));
                                 saveData = true;
                                 first = false;
                             }
@@ -1629,7 +1629,7 @@ namespace Zenlavo.Model.Common
                             if (Job_Super_Email_Address != _job_Super_Email_Address)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Job_Super_Email_Address]=@Job_Super_Email_Address";
-                                SqlHelper.AddWithValue(cmd, "@Job_Super_Email_Address", System.Data.SqlDbType.VarChar, 100, EvalSqlString(false, true, Job_Super_Email_Address));
+                                SqlHelper.AddWithValue(cmd, "@Job_Super_Email_Address", System.Data.SqlDbType.VarChar, JOB_SUPER_EMAIL_ADDRESS_SIZE, EvalSqlString(false, true, Job_Super_Email_Address));
                                 saveData = true;
                                 first = false;
                             }
@@ -1653,7 +1653,7 @@ namespace Zenlavo.Model.Common
                             if (LongPONum != _longPONum)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[LongPONum]=@LongPONum";
-                                SqlHelper.AddWithValue(cmd, "@LongPONum", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, LongPONum));
+                                SqlHelper.AddWithValue(cmd, "@LongPONum", System.Data.SqlDbType.VarChar, LONGPONUM_SIZE, EvalSqlString(false, true, LongPONum));
                                 saveData = true;
                                 first = false;
                             }
@@ -1693,7 +1693,7 @@ namespace Zenlavo.Model.Common
                             if (User1 != _user1)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[User1]=@User1";
-                                SqlHelper.AddWithValue(cmd, "@User1", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, User1));
+                                SqlHelper.AddWithValue(cmd, "@User1", System.Data.SqlDbType.VarChar, USER1_SIZE, EvalSqlString(false, true, User1));
                                 saveData = true;
                                 first = false;
                             }
@@ -1701,7 +1701,7 @@ namespace Zenlavo.Model.Common
                             if (User2 != _user2)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[User2]=@User2";
-                                SqlHelper.AddWithValue(cmd, "@User2", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, User2));
+                                SqlHelper.AddWithValue(cmd, "@User2", System.Data.SqlDbType.VarChar, USER2_SIZE, EvalSqlString(false, true, User2));
                                 saveData = true;
                                 first = false;
                             }
@@ -1709,7 +1709,7 @@ namespace Zenlavo.Model.Common
                             if (Version_Number != _version_Number)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Version_Number]=@Version_Number";
-                                SqlHelper.AddWithValue(cmd, "@Version_Number", System.Data.SqlDbType.VarChar, 19, EvalSqlString(false, true, Version_Number));
+                                SqlHelper.AddWithValue(cmd, "@Version_Number", System.Data.SqlDbType.VarChar, VERSION_NUMBER_SIZE, EvalSqlString(false, true, Version_Number));
                                 saveData = true;
                                 first = false;
                             }
@@ -1717,7 +1717,7 @@ namespace Zenlavo.Model.Common
                             if (OverageName != _overageName)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[OverageName]=@OverageName";
-                                SqlHelper.AddWithValue(cmd, "@OverageName", System.Data.SqlDbType.VarChar, 80, EvalSqlString(false, true, OverageName));
+                                SqlHelper.AddWithValue(cmd, "@OverageName", System.Data.SqlDbType.VarChar, OVERAGENAME_SIZE, EvalSqlString(false, true, OverageName));
                                 saveData = true;
                                 first = false;
                             }
@@ -1725,7 +1725,7 @@ namespace Zenlavo.Model.Common
                             if (OverageAddr1 != _overageAddr1)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[OverageAddr1]=@OverageAddr1";
-                                SqlHelper.AddWithValue(cmd, "@OverageAddr1", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, OverageAddr1));
+                                SqlHelper.AddWithValue(cmd, "@OverageAddr1", System.Data.SqlDbType.VarChar, OVERAGEADDR1_SIZE, EvalSqlString(false, true, OverageAddr1));
                                 saveData = true;
                                 first = false;
                             }
@@ -1733,7 +1733,7 @@ namespace Zenlavo.Model.Common
                             if (OverageAddr2 != _overageAddr2)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[OverageAddr2]=@OverageAddr2";
-                                SqlHelper.AddWithValue(cmd, "@OverageAddr2", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, OverageAddr2));
+                                SqlHelper.AddWithValue(cmd, "@OverageAddr2", System.Data.SqlDbType.VarChar, OVERAGEADDR2_SIZE, EvalSqlString(false, true, OverageAddr2));
                                 saveData = true;
                                 first = false;
                             }
@@ -1741,7 +1741,7 @@ namespace Zenlavo.Model.Common
                             if (OverageCity != _overageCity)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[OverageCity]=@OverageCity";
-                                SqlHelper.AddWithValue(cmd, "@OverageCity", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, OverageCity));
+                                SqlHelper.AddWithValue(cmd, "@OverageCity", System.Data.SqlDbType.VarChar, OVERAGECITY_SIZE, EvalSqlString(false, true, OverageCity));
                                 saveData = true;
                                 first = false;
                             }
@@ -1749,7 +1749,7 @@ namespace Zenlavo.Model.Common
                             if (OverageState != _overageState)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[OverageState]=@OverageState";
-                                SqlHelper.AddWithValue(cmd, "@OverageState", System.Data.SqlDbType.VarChar, 5, EvalSqlString(false, true, OverageState));
+                                SqlHelper.AddWithValue(cmd, "@OverageState", System.Data.SqlDbType.VarChar, OVERAGESTATE_SIZE, EvalSqlString(false, true, OverageState));
                                 saveData = true;
                                 first = false;
                             }
@@ -1757,7 +1757,7 @@ namespace Zenlavo.Model.Common
                             if (OverageZip != _overageZip)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[OverageZip]=@OverageZip";
-                                SqlHelper.AddWithValue(cmd, "@OverageZip", System.Data.SqlDbType.VarChar, 10, EvalSqlString(false, true, OverageZip));
+                                SqlHelper.AddWithValue(cmd, "@OverageZip", System.Data.SqlDbType.VarChar, OVERAGEZIP_SIZE, EvalSqlString(false, true, OverageZip));
                                 saveData = true;
                                 first = false;
                             }
@@ -1765,7 +1765,7 @@ namespace Zenlavo.Model.Common
                             if (OverageCounty != _overageCounty)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[OverageCounty]=@OverageCounty";
-                                SqlHelper.AddWithValue(cmd, "@OverageCounty", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, OverageCounty));
+                                SqlHelper.AddWithValue(cmd, "@OverageCounty", System.Data.SqlDbType.VarChar, OVERAGECOUNTY_SIZE, EvalSqlString(false, true, OverageCounty));
                                 saveData = true;
                                 first = false;
                             }
@@ -1773,7 +1773,7 @@ namespace Zenlavo.Model.Common
                             if (Terms != _terms)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Terms]=@Terms";
-                                SqlHelper.AddWithValue(cmd, "@Terms", System.Data.SqlDbType.VarChar, 10, EvalSqlString(false, true, Terms));
+                                SqlHelper.AddWithValue(cmd, "@Terms", System.Data.SqlDbType.VarChar, TERMS_SIZE, EvalSqlString(false, true, Terms));
                                 saveData = true;
                                 first = false;
                             }
@@ -1851,7 +1851,7 @@ namespace Zenlavo.Model.Common
                             if (CustTelephone2 != _custTelephone2)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[CustTelephone2]=@CustTelephone2";
-                                SqlHelper.AddWithValue(cmd, "@CustTelephone2", System.Data.SqlDbType.VarChar, 12, EvalSqlString(false, true, CustTelephone2));
+                                SqlHelper.AddWithValue(cmd, "@CustTelephone2", System.Data.SqlDbType.VarChar, CUSTTELEPHONE2_SIZE, EvalSqlString(false, true, CustTelephone2));
                                 saveData = true;
                                 first = false;
                             }
@@ -1883,7 +1883,7 @@ namespace Zenlavo.Model.Common
                             if (LMSID != _lMSID)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[LMSID]=@LMSID";
-                                SqlHelper.AddWithValue(cmd, "@LMSID", System.Data.SqlDbType.VarChar, 18, EvalSqlString(false, true, LMSID));
+                                SqlHelper.AddWithValue(cmd, "@LMSID", System.Data.SqlDbType.VarChar, LMSID_SIZE, EvalSqlString(false, true, LMSID));
                                 saveData = true;
                                 first = false;
                             }
@@ -1947,7 +1947,7 @@ namespace Zenlavo.Model.Common
                             if (APILock != _aPILock)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[APILock]=@APILock";
-                                SqlHelper.AddWithValue(cmd, "@APILock", System.Data.SqlDbType.VarChar, 161, EvalSqlString(false, true, APILock));
+                                SqlHelper.AddWithValue(cmd, "@APILock", System.Data.SqlDbType.VarChar, APILOCK_SIZE, EvalSqlString(false, true, APILock));
                                 saveData = true;
                                 first = false;
                             }
@@ -2059,28 +2059,28 @@ namespace Zenlavo.Model.Common
                             // by the table. The column list and VALUES list must stay in the same
                             // order, and every parameter below must be added under the same name.
                             cmd.CommandText = @"INSERT INTO [dbo].["+TABLE+"] ([EstNum],[SubNum],[EstDate],[CustName],[CustAddr1],[CustAddr2],[CustCity],[CustState],[CustZip],[CustCnty],[ProjName],[ProjAddr1],[ProjAddr2],[ProjCity],[ProjSt],[ProjZip],[ProjCnty],[Model],[Telephone],[SalesPer1],[SalesPer2],[JobNumber],[Material],[InstService],[SalesTax],[EstTotal],[EstGp],[GrsProfitPct1],[GrsProfitPct2],[GrsProfitPct3],[GrsProfitSelFlag],[MiscCharge],[MiscTax],[ChangeFlag],[Template],[HeaSeqNum],[DateExp],[EstCost],[EstStartDate],[EstCompDate],[JobSuper],[SuperPhone],[Locked],[TemplateNum],[TemplateSubNum],[Date_Entered],[Cust_Fax],[Cust_Email_Address],[Cust_Tax_Exempt],[Cust_SeqNumber],[Cust_Terms],[Cust_Tax_Status],[Cust_Disc_Rate],[Cust_Disc_Amt],[Job_Telephone1],[Job_Fax],[Job_Email_Address],[CustShipSeqNum],[Job_Super_Fax],[Job_Super_Email_Address],[Job_Type],[MeasureDate],[LongPONum],[Is_Being_Tracked],[Number_Times_Exported],[Estimate_Sequence_Number],[PostedByProgram],[User1],[User2],[Version_Number],[OverageName],[OverageAddr1],[OverageAddr2],[OverageCity],[OverageState],[OverageZip],[OverageCounty],[Terms],[Reserved],[OverheadMarginPercent],[OverheadMargin],[OverheadMarginType],[Store_Loc],[CutsAllowed],[OverheadFixed],[OverheadPercent],[CustTelephone2],[WebPublished],[MiscGSTIncl],[EstTotalGSTIncl],[LMSID],[OverheadByLine],[AdSource],[OrderType],[ServiceType],[ContractType],[ApplyCARecycleFee],[CARecycleFee],[APILock],[CustOvrgSeqNum],[HoldTypeSeqNum],[CommSplitPerc],[Occupied],[TaxInclusive],[TaxCertSeqNum]) VALUES (@EstNum,@SubNum,@EstDate,@CustName,@CustAddr1,@CustAddr2,@CustCity,@CustState,@CustZip,@CustCnty,@ProjName,@ProjAddr1,@ProjAddr2,@ProjCity,@ProjSt,@ProjZip,@ProjCnty,@Model,@Telephone,@SalesPer1,@SalesPer2,@JobNumber,@Material,@InstService,@SalesTax,@EstTotal,@EstGp,@GrsProfitPct1,@GrsProfitPct2,@GrsProfitPct3,@GrsProfitSelFlag,@MiscCharge,@MiscTax,@ChangeFlag,@Template,@HeaSeqNum,@DateExp,@EstCost,@EstStartDate,@EstCompDate,@JobSuper,@SuperPhone,@Locked,@TemplateNum,@TemplateSubNum,@Date_Entered,@Cust_Fax,@Cust_Email_Address,@Cust_Tax_Exempt,@Cust_SeqNumber,@Cust_Terms,@Cust_Tax_Status,@Cust_Disc_Rate,@Cust_Disc_Amt,@Job_Telephone1,@Job_Fax,@Job_Email_Address,@CustShipSeqNum,@Job_Super_Fax,@Job_Super_Email_Address,@Job_Type,@MeasureDate,@LongPONum,@Is_Being_Tracked,@Number_Times_Exported,@Estimate_Sequence_Number,@PostedByProgram,@User1,@User2,@Version_Number,@OverageName,@OverageAddr1,@OverageAddr2,@OverageCity,@OverageState,@OverageZip,@OverageCounty,@Terms,@Reserved,@OverheadMarginPercent,@OverheadMargin,@OverheadMarginType,@Store_Loc,@CutsAllowed,@OverheadFixed,@OverheadPercent,@CustTelephone2,@WebPublished,@MiscGSTIncl,@EstTotalGSTIncl,@LMSID,@OverheadByLine,@AdSource,@OrderType,@ServiceType,@ContractType,@ApplyCARecycleFee,@CARecycleFee,@APILock,@CustOvrgSeqNum,@HoldTypeSeqNum,@CommSplitPerc,@Occupied,@TaxInclusive,@TaxCertSeqNum)";
-                            SqlHelper.AddWithValue(cmd, "@EstNum", System.Data.SqlDbType.VarChar, 8, EvalSqlString(false, true, EstNum));
+                            SqlHelper.AddWithValue(cmd, "@EstNum", System.Data.SqlDbType.VarChar, ESTNUM_SIZE, EvalSqlString(false, true, EstNum));
                             SqlHelper.AddWithValue(cmd, "@SubNum", SubNum);
                             SqlHelper.AddWithValue(cmd, "@EstDate", EstDate);
-                            SqlHelper.AddWithValue(cmd, "@CustName", System.Data.SqlDbType.VarChar, 80, EvalSqlString(false, true, CustName));
-                            SqlHelper.AddWithValue(cmd, "@CustAddr1", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, CustAddr1));
-                            SqlHelper.AddWithValue(cmd, "@CustAddr2", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, CustAddr2));
-                            SqlHelper.AddWithValue(cmd, "@CustCity", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, CustCity));
-                            SqlHelper.AddWithValue(cmd, "@CustState", System.Data.SqlDbType.VarChar, 5, EvalSqlString(false, true, CustState));
-                            SqlHelper.AddWithValue(cmd, "@CustZip", System.Data.SqlDbType.VarChar, 10, EvalSqlString(false, true, CustZip));
-                            SqlHelper.AddWithValue(cmd, "@CustCnty", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, CustCnty));
-                            SqlHelper.AddWithValue(cmd, "@ProjName", System.Data.SqlDbType.VarChar, 80, EvalSqlString(false, true, ProjName));
-                            SqlHelper.AddWithValue(cmd, "@ProjAddr1", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, ProjAddr1));
-                            SqlHelper.AddWithValue(cmd, "@ProjAddr2", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, ProjAddr2));
-                            SqlHelper.AddWithValue(cmd, "@ProjCity", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, ProjCity));
-                            SqlHelper.AddWithValue(cmd, "@ProjSt", System.Data.SqlDbType.VarChar, 3, EvalSqlString(false, true, ProjSt));
-                            SqlHelper.AddWithValue(cmd, "@ProjZip", System.Data.SqlDbType.VarChar, 10, EvalSqlString(false, true, ProjZip));
-                            SqlHelper.AddWithValue(cmd, "@ProjCnty", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, ProjCnty));
-                            SqlHelper.AddWithValue(cmd, "@Model", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, Model));
-                            SqlHelper.AddWithValue(cmd, "@Telephone", System.Data.SqlDbType.VarChar, 12, EvalSqlString(false, true, Telephone));
-                            SqlHelper.AddWithValue(cmd, "@SalesPer1", System.Data.SqlDbType.VarChar, 25, EvalSqlString(false, true, SalesPer1));
-                            SqlHelper.AddWithValue(cmd, "@SalesPer2", System.Data.SqlDbType.VarChar, 25, EvalSqlString(false, true, SalesPer2));
-                            SqlHelper.AddWithValue(cmd, "@JobNumber", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, JobNumber));
+                            SqlHelper.AddWithValue(cmd, "@CustName", System.Data.SqlDbType.VarChar, CUSTNAME_SIZE, EvalSqlString(false, true, CustName));
+                            SqlHelper.AddWithValue(cmd, "@CustAddr1", System.Data.SqlDbType.VarChar, CUSTADDR1_SIZE, EvalSqlString(false, true, CustAddr1));
+                            SqlHelper.AddWithValue(cmd, "@CustAddr2", System.Data.SqlDbType.VarChar, CUSTADDR2_SIZE, EvalSqlString(false, true, CustAddr2));
+                            SqlHelper.AddWithValue(cmd, "@CustCity", System.Data.SqlDbType.VarChar, CUSTCITY_SIZE, EvalSqlString(false, true, CustCity));
+                            SqlHelper.AddWithValue(cmd, "@CustState", System.Data.SqlDbType.VarChar, CUSTSTATE_SIZE, EvalSqlString(false, true, CustState));
+                            SqlHelper.AddWithValue(cmd, "@CustZip", System.Data.SqlDbType.VarChar, CUSTZIP_SIZE, EvalSqlString(false, true, CustZip));
+                            SqlHelper.AddWithValue(cmd, "@CustCnty", System.Data.SqlDbType.VarChar, CUSTCNTY_SIZE, EvalSqlString(false, true, CustCnty));
+                            SqlHelper.AddWithValue(cmd, "@ProjName", System.Data.SqlDbType.VarChar, PROJNAME_SIZE, EvalSqlString(false, true, ProjName));
+                            SqlHelper.AddWithValue(cmd, "@ProjAddr1", System.Data.SqlDbType.VarChar, PROJADDR1_SIZE, EvalSqlString(false, true, ProjAddr1));
+                            SqlHelper.AddWithValue(cmd, "@ProjAddr2", System.Data.SqlDbType.VarChar, PROJADDR2_SIZE, EvalSqlString(false, true, ProjAddr2));
+                            SqlHelper.AddWithValue(cmd, "@ProjCity", System.Data.SqlDbType.VarChar, PROJCITY_SIZE, EvalSqlString(false, true, ProjCity));
+                            SqlHelper.AddWithValue(cmd, "@ProjSt", System.Data.SqlDbType.VarChar, PROJST_SIZE, EvalSqlString(false, true, ProjSt));
+                            SqlHelper.AddWithValue(cmd, "@ProjZip", System.Data.SqlDbType.VarChar, PROJZIP_SIZE, EvalSqlString(false, true, ProjZip));
+                            SqlHelper.AddWithValue(cmd, "@ProjCnty", System.Data.SqlDbType.VarChar, PROJCNTY_SIZE, EvalSqlString(false, true, ProjCnty));
+                            SqlHelper.AddWithValue(cmd, "@Model", System.Data.SqlDbType.VarChar, MODEL_SIZE, EvalSqlString(false, true, Model));
+                            SqlHelper.AddWithValue(cmd, "@Telephone", System.Data.SqlDbType.VarChar, TELEPHONE_SIZE, EvalSqlString(false, true, Telephone));
+                            SqlHelper.AddWithValue(cmd, "@SalesPer1", System.Data.SqlDbType.VarChar, SALESPER1_SIZE, EvalSqlString(false, true, SalesPer1));
+                            SqlHelper.AddWithValue(cmd, "@SalesPer2", System.Data.SqlDbType.VarChar, SALESPER2_SIZE, EvalSqlString(false, true, SalesPer2));
+                            SqlHelper.AddWithValue(cmd, "@JobNumber", System.Data.SqlDbType.VarChar, JOBNUMBER_SIZE, EvalSqlString(false, true, JobNumber));
                             SqlHelper.AddWithValue(cmd, "@Material", Material);
                             SqlHelper.AddWithValue(cmd, "@InstService", InstService);
                             SqlHelper.AddWithValue(cmd, "@SalesTax", SalesTax);
@@ -2111,43 +2111,43 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(cmd, "@EstStartDate", EstStartDate);
                             SqlHelper.AddWithValue(cmd, "@EstCompDate", EstCompDate);
                             SqlHelper.AddWithValue(cmd, "@JobSuper", System.Data.SqlDbType.Char, 25, EvalSqlString(false, true, JobSuper));
-                            SqlHelper.AddWithValue(cmd, "@SuperPhone", System.Data.SqlDbType.VarChar, 12, EvalSqlString(false, true, SuperPhone));
+                            SqlHelper.AddWithValue(cmd, "@SuperPhone", System.Data.SqlDbType.VarChar, SUPERPHONE_SIZE, EvalSqlString(false, true, SuperPhone));
                             SqlHelper.AddWithValue(cmd, "@Locked", Locked);
-                            SqlHelper.AddWithValue(cmd, "@TemplateNum", System.Data.SqlDbType.VarChar, 8, EvalSqlString(false, true, TemplateNum));
+                            SqlHelper.AddWithValue(cmd, "@TemplateNum", System.Data.SqlDbType.VarChar, TEMPLATENUM_SIZE, EvalSqlString(false, true, TemplateNum));
                             SqlHelper.AddWithValue(cmd, "@TemplateSubNum", TemplateSubNum);
                             SqlHelper.AddWithValue(cmd, "@Date_Entered", Date_Entered);
-                            SqlHelper.AddWithValue(cmd, "@Cust_Fax", System.Data.SqlDbType.VarChar, 12, EvalSqlString(false, true, Cust_Fax));
-                            SqlHelper.AddWithValue(cmd, "@Cust_Email_Address", System.Data.SqlDbType.VarChar, 100, EvalSqlString(false, true, Cust_Email_Address));
+                            SqlHelper.AddWithValue(cmd, "@Cust_Fax", System.Data.SqlDbType.VarChar, CUST_FAX_SIZE, EvalSqlString(false, true, Cust_Fax));
+                            SqlHelper.AddWithValue(cmd, "@Cust_Email_Address", System.Data.SqlDbType.VarChar, CUST_EMAIL_ADDRESS_SIZE, EvalSqlString(false, true, Cust_Email_Address));
                             SqlHelper.AddWithValue(cmd, "@Cust_Tax_Exempt", Cust_Tax_Exempt);
                             SqlHelper.AddWithValue(cmd, "@Cust_SeqNumber", Cust_SeqNumber);
-                            SqlHelper.AddWithValue(cmd, "@Cust_Terms", System.Data.SqlDbType.VarChar, 10, EvalSqlString(false, true, Cust_Terms));
+                            SqlHelper.AddWithValue(cmd, "@Cust_Terms", System.Data.SqlDbType.VarChar, CUST_TERMS_SIZE, EvalSqlString(false, true, Cust_Terms));
                             SqlHelper.AddWithValue(cmd, "@Cust_Tax_Status", System.Data.SqlDbType.Char, 1, EvalSqlString(false, true, Cust_Tax_Status));
                             SqlHelper.AddWithValue(cmd, "@Cust_Disc_Rate", Cust_Disc_Rate);
                             SqlHelper.AddWithValue(cmd, "@Cust_Disc_Amt", Cust_Disc_Amt);
-                            SqlHelper.AddWithValue(cmd, "@Job_Telephone1", System.Data.SqlDbType.VarChar, 12, EvalSqlString(false, true, Job_Telephone1));
-                            SqlHelper.AddWithValue(cmd, "@Job_Fax", System.Data.SqlDbType.VarChar, 12, EvalSqlString(false, true, Job_Fax));
-                            SqlHelper.AddWithValue(cmd, "@Job_Email_Address", System.Data.SqlDbType.VarChar, 100, EvalSqlString(false, true, Job_Email_Address));
+                            SqlHelper.AddWithValue(cmd, "@Job_Telephone1", System.Data.SqlDbType.VarChar, JOB_TELEPHONE1_SIZE, EvalSqlString(false, true, Job_Telephone1));
+                            SqlHelper.AddWithValue(cmd, "@Job_Fax", System.Data.SqlDbType.VarChar, JOB_FAX_SIZE, EvalSqlString(false, true, Job_Fax));
+                            SqlHelper.AddWithValue(cmd, "@Job_Email_Address", System.Data.SqlDbType.VarChar, JOB_EMAIL_ADDRESS_SIZE, EvalSqlString(false, true, Job_Email_Address));
                             SqlHelper.AddWithValue(cmd, "@CustShipSeqNum", CustShipSeqNum);
-                            SqlHelper.AddWithValue(cmd, "@Job_Super_Fax", System.Data.SqlDbType.VarChar, 12, EvalSqlString(false, true, Job_Super_Fax));
-                            SqlHelper.AddWithValue(cmd, "@Job_Super_Email_Address", System.Data.SqlDbType.VarChar, 100, EvalSqlString(false, true, Job_Super_Email_Address));
+                            SqlHelper.AddWithValue(cmd, "@Job_Super_Fax", System.Data.SqlDbType.VarChar, JOB_SUPER_FAX_SIZE, EvalSqlString(false, true, Job_Super_Fax));
+                            SqlHelper.AddWithValue(cmd, "@Job_Super_Email_Address", System.Data.SqlDbType.VarChar, JOB_SUPER_EMAIL_ADDRESS_SIZE, EvalSqlString(false, true, Job_Super_Email_Address));
                             SqlHelper.AddWithValue(cmd, "@Job_Type", Job_Type);
                             SqlHelper.AddWithValue(cmd, "@MeasureDate", MeasureDate);
-                            SqlHelper.AddWithValue(cmd, "@LongPONum", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, LongPONum));
+                            SqlHelper.AddWithValue(cmd, "@LongPONum", System.Data.SqlDbType.VarChar, LONGPONUM_SIZE, EvalSqlString(false, true, LongPONum));
                             SqlHelper.AddWithValue(cmd, "@Is_Being_Tracked", Is_Being_Tracked);
                             SqlHelper.AddWithValue(cmd, "@Number_Times_Exported", Number_Times_Exported);
                             SqlHelper.AddWithValue(cmd, "@Estimate_Sequence_Number", Estimate_Sequence_Number);
                             SqlHelper.AddWithValue(cmd, "@PostedByProgram", System.Data.SqlDbType.Char, 5, EvalSqlString(false, true, PostedByProgram));
-                            SqlHelper.AddWithValue(cmd, "@User1", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, User1));
-                            SqlHelper.AddWithValue(cmd, "@User2", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, User2));
-                            SqlHelper.AddWithValue(cmd, "@Version_Number", System.Data.SqlDbType.VarChar, 19, EvalSqlString(false, true, Version_Number));
-                            SqlHelper.AddWithValue(cmd, "@OverageName", System.Data.SqlDbType.VarChar, 80, EvalSqlString(false, true, OverageName));
-                            SqlHelper.AddWithValue(cmd, "@OverageAddr1", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, OverageAddr1));
-                            SqlHelper.AddWithValue(cmd, "@OverageAddr2", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, OverageAddr2));
-                            SqlHelper.AddWithValue(cmd, "@OverageCity", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, OverageCity));
-                            SqlHelper.AddWithValue(cmd, "@OverageState", System.Data.SqlDbType.VarChar, 5, EvalSqlString(false, true, OverageState));
-                            SqlHelper.AddWithValue(cmd, "@OverageZip", System.Data.SqlDbType.VarChar, 10, EvalSqlString(false, true, OverageZip));
-                            SqlHelper.AddWithValue(cmd, "@OverageCounty", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, OverageCounty));
-                            SqlHelper.AddWithValue(cmd, "@Terms", System.Data.SqlDbType.VarChar, 10, EvalSqlString(false, true, Terms));
+                            SqlHelper.AddWithValue(cmd, "@User1", System.Data.SqlDbType.VarChar, USER1_SIZE, EvalSqlString(false, true, User1));
+                            SqlHelper.AddWithValue(cmd, "@User2", System.Data.SqlDbType.VarChar, USER2_SIZE, EvalSqlString(false, true, User2));
+                            SqlHelper.AddWithValue(cmd, "@Version_Number", System.Data.SqlDbType.VarChar, VERSION_NUMBER_SIZE, EvalSqlString(false, true, Version_Number));
+                            SqlHelper.AddWithValue(cmd, "@OverageName", System.Data.SqlDbType.VarChar, OVERAGENAME_SIZE, EvalSqlString(false, true, OverageName));
+                            SqlHelper.AddWithValue(cmd, "@OverageAddr1", System.Data.SqlDbType.VarChar, OVERAGEADDR1_SIZE, EvalSqlString(false, true, OverageAddr1));
+                            SqlHelper.AddWithValue(cmd, "@OverageAddr2", System.Data.SqlDbType.VarChar, OVERAGEADDR2_SIZE, EvalSqlString(false, true, OverageAddr2));
+                            SqlHelper.AddWithValue(cmd, "@OverageCity", System.Data.SqlDbType.VarChar, OVERAGECITY_SIZE, EvalSqlString(false, true, OverageCity));
+                            SqlHelper.AddWithValue(cmd, "@OverageState", System.Data.SqlDbType.VarChar, OVERAGESTATE_SIZE, EvalSqlString(false, true, OverageState));
+                            SqlHelper.AddWithValue(cmd, "@OverageZip", System.Data.SqlDbType.VarChar, OVERAGEZIP_SIZE, EvalSqlString(false, true, OverageZip));
+                            SqlHelper.AddWithValue(cmd, "@OverageCounty", System.Data.SqlDbType.VarChar, OVERAGECOUNTY_SIZE, EvalSqlString(false, true, OverageCounty));
+                            SqlHelper.AddWithValue(cmd, "@Terms", System.Data.SqlDbType.VarChar, TERMS_SIZE, EvalSqlString(false, true, Terms));
                             SqlHelper.AddWithValue(cmd, "@Reserved", System.Data.SqlDbType.Char, 501, EvalSqlString(false, true, Reserved));
                             SqlHelper.AddWithValue(cmd, "@OverheadMarginPercent", OverheadMarginPercent);
                             SqlHelper.AddWithValue(cmd, "@OverheadMargin", OverheadMargin);
@@ -2156,11 +2156,11 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(cmd, "@CutsAllowed", CutsAllowed);
                             SqlHelper.AddWithValue(cmd, "@OverheadFixed", OverheadFixed);
                             SqlHelper.AddWithValue(cmd, "@OverheadPercent", OverheadPercent);
-                            SqlHelper.AddWithValue(cmd, "@CustTelephone2", System.Data.SqlDbType.VarChar, 12, EvalSqlString(false, true, CustTelephone2));
+                            SqlHelper.AddWithValue(cmd, "@CustTelephone2", System.Data.SqlDbType.VarChar, CUSTTELEPHONE2_SIZE, EvalSqlString(false, true, CustTelephone2));
                             SqlHelper.AddWithValue(cmd, "@WebPublished", WebPublished);
                             SqlHelper.AddWithValue(cmd, "@MiscGSTIncl", MiscGSTIncl);
                             SqlHelper.AddWithValue(cmd, "@EstTotalGSTIncl", EstTotalGSTIncl);
-                            SqlHelper.AddWithValue(cmd, "@LMSID", System.Data.SqlDbType.VarChar, 18, EvalSqlString(false, true, LMSID));
+                            SqlHelper.AddWithValue(cmd, "@LMSID", System.Data.SqlDbType.VarChar, LMSID_SIZE, EvalSqlString(false, true, LMSID));
                             SqlHelper.AddWithValue(cmd, "@OverheadByLine", OverheadByLine);
                             SqlHelper.AddWithValue(cmd, "@AdSource", this.AdSource);
                             SqlHelper.AddWithValue(cmd, "@OrderType", this.OrderType);
@@ -2168,7 +2168,7 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(cmd, "@ContractType", this.ContractType);
                             SqlHelper.AddWithValue(cmd, "@ApplyCARecycleFee", ApplyCARecycleFee);
                             SqlHelper.AddWithValue(cmd, "@CARecycleFee", CARecycleFee);
-                            SqlHelper.AddWithValue(cmd, "@APILock", System.Data.SqlDbType.VarChar, 161, EvalSqlString(false, true, APILock));
+                            SqlHelper.AddWithValue(cmd, "@APILock", System.Data.SqlDbType.VarChar, APILOCK_SIZE, EvalSqlString(false, true, APILock));
                             SqlHelper.AddWithValue(cmd, "@CustOvrgSeqNum", CustOvrgSeqNum);
                             SqlHelper.AddWithValue(cmd, "@HoldTypeSeqNum", HoldTypeSeqNum);
                             SqlHelper.AddWithValue(cmd, "@CommSplitPerc", CommSplitPerc);

@@ -194,7 +194,7 @@ public class JePrGDtl : AbstractModel
                   if (GroupName != _groupName)
                   {
                      cmd.CommandText += ((!firstField) ? "," : "") + "[GroupName]=@GroupName";
-                     SqlHelper.AddWithValue(cmd, "@GroupName", SqlDbType.VarChar, 59, EvalSqlString(false, true, GroupName));
+                     SqlHelper.AddWithValue(cmd, "@GroupName", SqlDbType.VarChar, GROUPNAME_SIZE, EvalSqlString(false, true, GroupName));
                      fieldAdded = true;
                      firstField = false;
                   }
@@ -252,7 +252,7 @@ public class JePrGDtl : AbstractModel
                   // identity, which becomes SysId before the reload.
                   cmd.CommandText = "INSERT INTO [dbo].[JePrGDtl] ([JPHSysId],[GroupName],[PrintOrder]) VALUES (@JPHSysId,@GroupName,@PrintOrder)";
                      SqlHelper.AddWithValue(cmd, "@JPHSysId", JPHSysId);
-                     SqlHelper.AddWithValue(cmd, "@GroupName", SqlDbType.VarChar, 59, EvalSqlString(false, true, GroupName));
+                     SqlHelper.AddWithValue(cmd, "@GroupName", SqlDbType.VarChar, GROUPNAME_SIZE, EvalSqlString(false, true, GroupName));
                      SqlHelper.AddWithValue(cmd, "@PrintOrder", PrintOrder);
                   SqlResponse response = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
                   responses.AddResult("Save", response);

@@ -191,14 +191,14 @@ public class JePrGHdr : AbstractModel
                   if (SortName != _sortName)
                   {
                      cmd.CommandText += ((!firstField) ? "," : "") + "[SortName]=@SortName";
-                     SqlHelper.AddWithValue(cmd, "@SortName", SqlDbType.VarChar, 59, EvalSqlString(false, true, SortName));
+                     SqlHelper.AddWithValue(cmd, "@SortName", SqlDbType.VarChar, SORTNAME_SIZE, EvalSqlString(false, true, SortName));
                      fieldAdded = true;
                      firstField = false;
                   }
                   if (EstNum != _estNum)
                   {
                      cmd.CommandText += ((!firstField) ? "," : "") + "[EstNum]=@EstNum";
-                     SqlHelper.AddWithValue(cmd, "@EstNum", SqlDbType.VarChar, 8, EvalSqlString(false, true, EstNum));
+                     SqlHelper.AddWithValue(cmd, "@EstNum", SqlDbType.VarChar, ESTNUM_SIZE, EvalSqlString(false, true, EstNum));
                      fieldAdded = true;
                      firstField = false;
                   }
@@ -255,8 +255,8 @@ public class JePrGHdr : AbstractModel
                   // Only these three columns are sent. The insert helper supplies the new
                   // identity, which becomes SysId before the reload.
                   cmd.CommandText = "INSERT INTO [dbo].[JePrGHdr] ([SortName],[EstNum],[SubNum]) VALUES (@SortName,@EstNum,@SubNum)";
-                     SqlHelper.AddWithValue(cmd, "@SortName", SqlDbType.VarChar, 59, EvalSqlString(false, true, SortName));
-                     SqlHelper.AddWithValue(cmd, "@EstNum", SqlDbType.VarChar, 8, EvalSqlString(false, true, EstNum));
+                     SqlHelper.AddWithValue(cmd, "@SortName", SqlDbType.VarChar, SORTNAME_SIZE, EvalSqlString(false, true, SortName));
+                     SqlHelper.AddWithValue(cmd, "@EstNum", SqlDbType.VarChar, ESTNUM_SIZE, EvalSqlString(false, true, EstNum));
                      SqlHelper.AddWithValue(cmd, "@SubNum", SubNum);
                   SqlResponse response = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
                   responses.AddResult("Save", response);

@@ -280,7 +280,7 @@ public class JePrGLin : AbstractModel
                         if (this.EstNum != _estNum)
                         {
                             cmd.CommandText += (first ? "" : ",") + "[EstNum]=@EstNum";
-                            SqlHelper.AddWithValue(cmd, "@EstNum", SqlDbType.VarChar, 8, AbstractBaseModel.EvalSqlString(false, true, this.EstNum));
+                            SqlHelper.AddWithValue(cmd, "@EstNum", SqlDbType.VarChar, ESTNUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.EstNum));
                             stuffChanged = true;
                             first = false;
                         }
@@ -347,7 +347,7 @@ public class JePrGLin : AbstractModel
                         "(@JPDSysId,@JPHSysId,@EstNum,@SubNum,@LineNum)";
                         SqlHelper.AddWithValue(cmd, "@JPDSysId", this.JPDSysId);
                         SqlHelper.AddWithValue(cmd, "@JPHSysId", this.JPHSysId);
-                        SqlHelper.AddWithValue(cmd, "@EstNum", SqlDbType.VarChar, 8, AbstractBaseModel.EvalSqlString(false, true, this.EstNum));
+                        SqlHelper.AddWithValue(cmd, "@EstNum", SqlDbType.VarChar, ESTNUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.EstNum));
                         SqlHelper.AddWithValue(cmd, "@SubNum", this.SubNum);
                         SqlHelper.AddWithValue(cmd, "@LineNum", this.LineNum);
                         // The audit columns are not in the insert list, so their values come from

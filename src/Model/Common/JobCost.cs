@@ -513,7 +513,7 @@ namespace Zenlavo.Model.Common
                                 command.CommandText += (isFirst ? "" : ",") + "[Inv_Num]=@Inv_Num";
                                 // String columns are sent with an explicit SQL type and length
                                 // that match the *_SIZE constants and the database column widths.
-                                SqlHelper.AddWithValue(command, "@Inv_Num", SqlDbType.VarChar, 8, AbstractBaseModel.EvalSqlString(false, true, Inv_Num));
+                                SqlHelper.AddWithValue(command, "@Inv_Num", SqlDbType.VarChar, INV_NUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, Inv_Num));
                                 anyChanged = true;
                                 isFirst = false;
                             }
@@ -713,7 +713,7 @@ namespace Zenlavo.Model.Common
                             if (this.State != _state)
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[State]=@State";
-                                SqlHelper.AddWithValue(command, "@State", SqlDbType.VarChar, 5, AbstractBaseModel.EvalSqlString(false, true, State));
+                                SqlHelper.AddWithValue(command, "@State", SqlDbType.VarChar, STATE_SIZE, AbstractBaseModel.EvalSqlString(false, true, State));
                                 anyChanged = true;
                                 isFirst = false;
                             }
@@ -753,7 +753,7 @@ namespace Zenlavo.Model.Common
                             if (this.Closed != _closed)
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[Closed]=@Closed";
-                                SqlHelper.AddWithValue(command, "@Closed", SqlDbType.VarChar, 8, AbstractBaseModel.EvalSqlString(false, true, Closed));
+                                SqlHelper.AddWithValue(command, "@Closed", SqlDbType.VarChar, CLOSED_SIZE, AbstractBaseModel.EvalSqlString(false, true, Closed));
                                 anyChanged = true;
                                 isFirst = false;
                             }
@@ -793,7 +793,7 @@ namespace Zenlavo.Model.Common
                             if (this.Job_City != _job_City)
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[Job_City]=@Job_City";
-                                SqlHelper.AddWithValue(command, "@Job_City", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, Job_City));
+                                SqlHelper.AddWithValue(command, "@Job_City", SqlDbType.VarChar, JOB_CITY_SIZE, AbstractBaseModel.EvalSqlString(false, true, Job_City));
                                 anyChanged = true;
                                 isFirst = false;
                             }
@@ -801,7 +801,7 @@ namespace Zenlavo.Model.Common
                             if (this.Job_State != _job_State)
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[Job_State]=@Job_State";
-                                SqlHelper.AddWithValue(command, "@Job_State", SqlDbType.VarChar, 5, AbstractBaseModel.EvalSqlString(false, true, Job_State));
+                                SqlHelper.AddWithValue(command, "@Job_State", SqlDbType.VarChar, JOB_STATE_SIZE, AbstractBaseModel.EvalSqlString(false, true, Job_State));
                                 anyChanged = true;
                                 isFirst = false;
                             }
@@ -809,7 +809,7 @@ namespace Zenlavo.Model.Common
                             if (this.Job_Zip != _job_Zip)
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[Job_Zip]=@Job_Zip";
-                                SqlHelper.AddWithValue(command, "@Job_Zip", SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, Job_Zip));
+                                SqlHelper.AddWithValue(command, "@Job_Zip", SqlDbType.VarChar, JOB_ZIP_SIZE, AbstractBaseModel.EvalSqlString(false, true, Job_Zip));
                                 anyChanged = true;
                                 isFirst = false;
                             }
@@ -862,7 +862,7 @@ namespace Zenlavo.Model.Common
                             command.CommandText = "INSERT INTO [dbo].[JobCost] ([Del_Date],[Inv_Num],[MatCharge],[InstSvcCharge],[MiscCharge],[Tot_Sales],[SalesTaxBase],[SalesTaxPerc],[SalesTax],[MiscTaxBase],[MiscTaxPerc],[MiscTax],[MatNetCost],[UseTax],[UseTaxPerc],[MatGrsCost],[RegLaborCost],[ExtraLaborCost],[FreightCost],[MiscOverHeadCost],[MiscOverHeadPerc],[TaxMethod],[DateTaxPaid],[Voided],[CoSeqNum],[DateEntered],[State],[Tax_Status],[MiscExtraCost],[Store_Loc],[Load],[Closed],[TaxCode],[UseTaxGross],[UseTaxNet],[CA_RecycleFee],[Job_City],[Job_State],[Job_Zip]) VALUES (@Del_Date,@Inv_Num,@MatCharge,@InstSvcCharge,@MiscCharge,@Tot_Sales,@SalesTaxBase,@SalesTaxPerc,@SalesTax,@MiscTaxBase,@MiscTaxPerc,@MiscTax,@MatNetCost,@UseTax,@UseTaxPerc,@MatGrsCost,@RegLaborCost,@ExtraLaborCost,@FreightCost,@MiscOverHeadCost,@MiscOverHeadPerc,@TaxMethod,@DateTaxPaid,@Voided,@CoSeqNum,@DateEntered,@State,@Tax_Status,@MiscExtraCost,@Store_Loc,@Load,@Closed,@TaxCode,@UseTaxGross,@UseTaxNet,@CA_RecycleFee,@Job_City,@Job_State,@Job_Zip)";
 
                             SqlHelper.AddWithValue(command, "@Del_Date", this.Del_Date);
-                            SqlHelper.AddWithValue(command, "@Inv_Num", SqlDbType.VarChar, 8, AbstractBaseModel.EvalSqlString(false, true, Inv_Num));
+                            SqlHelper.AddWithValue(command, "@Inv_Num", SqlDbType.VarChar, INV_NUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, Inv_Num));
                             SqlHelper.AddWithValue(command, "@MatCharge", this.MatCharge);
                             SqlHelper.AddWithValue(command, "@InstSvcCharge", this.InstSvcCharge);
                             SqlHelper.AddWithValue(command, "@MiscCharge", this.MiscCharge);
@@ -887,19 +887,19 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(command, "@Voided", this.Voided);
                             SqlHelper.AddWithValue(command, "@CoSeqNum", this.CoSeqNum);
                             SqlHelper.AddWithValue(command, "@DateEntered", this.DateEntered);
-                            SqlHelper.AddWithValue(command, "@State", SqlDbType.VarChar, 5, AbstractBaseModel.EvalSqlString(false, true, State));
+                            SqlHelper.AddWithValue(command, "@State", SqlDbType.VarChar, STATE_SIZE, AbstractBaseModel.EvalSqlString(false, true, State));
                             SqlHelper.AddWithValue(command, "@Tax_Status", SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(false, true, Tax_Status));
                             SqlHelper.AddWithValue(command, "@MiscExtraCost", this.MiscExtraCost);
                             SqlHelper.AddWithValue(command, "@Store_Loc", this.Store_Loc);
                             SqlHelper.AddWithValue(command, "@Load", this.Load);
-                            SqlHelper.AddWithValue(command, "@Closed", SqlDbType.VarChar, 8, AbstractBaseModel.EvalSqlString(false, true, Closed));
+                            SqlHelper.AddWithValue(command, "@Closed", SqlDbType.VarChar, CLOSED_SIZE, AbstractBaseModel.EvalSqlString(false, true, Closed));
                             SqlHelper.AddWithValue(command, "@TaxCode", SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(false, true, TaxCode));
                             SqlHelper.AddWithValue(command, "@UseTaxGross", this.UseTaxGross);
                             SqlHelper.AddWithValue(command, "@UseTaxNet", this.UseTaxNet);
                             SqlHelper.AddWithValue(command, "@CA_RecycleFee", this.CA_RecycleFee);
-                            SqlHelper.AddWithValue(command, "@Job_City", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, Job_City));
-                            SqlHelper.AddWithValue(command, "@Job_State", SqlDbType.VarChar, 5, AbstractBaseModel.EvalSqlString(false, true, Job_State));
-                            SqlHelper.AddWithValue(command, "@Job_Zip", SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, Job_Zip));
+                            SqlHelper.AddWithValue(command, "@Job_City", SqlDbType.VarChar, JOB_CITY_SIZE, AbstractBaseModel.EvalSqlString(false, true, Job_City));
+                            SqlHelper.AddWithValue(command, "@Job_State", SqlDbType.VarChar, JOB_STATE_SIZE, AbstractBaseModel.EvalSqlString(false, true, Job_State));
+                            SqlHelper.AddWithValue(command, "@Job_Zip", SqlDbType.VarChar, JOB_ZIP_SIZE, AbstractBaseModel.EvalSqlString(false, true, Job_Zip));
                             SqlResponse sqlResponse = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(command);
                             response.AddResult("Save", sqlResponse);
                             if (!sqlResponse.IsError)

@@ -240,7 +240,7 @@ namespace Zenlavo.Model.Common
                                 // every later one with one, so the SET list stays valid in any
                                 // combination.
                                 cmd.CommandText = cmd.CommandText + (!first ? "," : "") + "[JobTypeFullName]=@JobTypeFullName";
-                                SqlHelper.AddWithValue(cmd, "@JobTypeFullName", SqlDbType.VarChar, 15, AbstractBaseModel.EvalSqlString(false, true, JobTypeFullName));
+                                SqlHelper.AddWithValue(cmd, "@JobTypeFullName", SqlDbType.VarChar, JOBTYPEFULLNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, JobTypeFullName));
                                 changed = true;
                                 first = false;
                             }
@@ -313,7 +313,7 @@ namespace Zenlavo.Model.Common
                         if (!response.IsError)
                         {
                             cmd.CommandText = "INSERT INTO [dbo].[JobType] ([JobTypeFullName],[Inactive],[BaselineFlag],[TaxInclusive]) VALUES (@JobTypeFullName,@Inactive,@BaselineFlag,@TaxInclusive)";
-                            SqlHelper.AddWithValue(cmd, "@JobTypeFullName", SqlDbType.VarChar, 15, AbstractBaseModel.EvalSqlString(false, true, JobTypeFullName));
+                            SqlHelper.AddWithValue(cmd, "@JobTypeFullName", SqlDbType.VarChar, JOBTYPEFULLNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, JobTypeFullName));
                             SqlHelper.AddWithValue(cmd, "@Inactive", Inactive);
                             SqlHelper.AddWithValue(cmd, "@BaselineFlag", BaselineFlag);
                             SqlHelper.AddWithValue(cmd, "@TaxInclusive", TaxInclusive);

@@ -579,7 +579,7 @@ namespace Zenlavo.Model.Common
                                 // Strings are sent with an explicit type and a length matching the
                                 // column size constants, such as 6 for Act_Code, rather than
                                 // letting the provider infer them.
-                                SqlHelper.AddWithValue(cmd, "@Act_Code", System.Data.SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, false, this.Act_Code));
+                                SqlHelper.AddWithValue(cmd, "@Act_Code", System.Data.SqlDbType.VarChar, ACT_CODE_SIZE, AbstractBaseModel.EvalSqlString(false, false, this.Act_Code));
                                 isDirty = true;
                                 // Each changed column adds its own SET clause, and only the first
                                 // one is written without a leading comma; the flag is cleared
@@ -615,14 +615,14 @@ namespace Zenlavo.Model.Common
                             if (this.Description != this._description)
                             {
                                 cmd.CommandText += ((first ? "" : ",") + @"[Description]=@Description");
-                                SqlHelper.AddWithValue(cmd, "@Description", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, false, this.Description));
+                                SqlHelper.AddWithValue(cmd, "@Description", System.Data.SqlDbType.VarChar, DESCRIPTION_SIZE, AbstractBaseModel.EvalSqlString(false, false, this.Description));
                                 isDirty = true;
                                 first = false;
                             }
                             if (this.Chk_Num != this._chk_Num)
                             {
                                 cmd.CommandText += ((first ? "" : ",") + @"[Chk_Num]=@Chk_Num");
-                                SqlHelper.AddWithValue(cmd, "@Chk_Num", System.Data.SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, false, this.Chk_Num));
+                                SqlHelper.AddWithValue(cmd, "@Chk_Num", System.Data.SqlDbType.VarChar, CHK_NUM_SIZE, AbstractBaseModel.EvalSqlString(false, false, this.Chk_Num));
                                 isDirty = true;
                                 first = false;
                             }
@@ -636,7 +636,7 @@ namespace Zenlavo.Model.Common
                             if (this.Inv_Num != this._inv_Num)
                             {
                                 cmd.CommandText += ((first ? "" : ",") + @"[Inv_Num]=@Inv_Num");
-                                SqlHelper.AddWithValue(cmd, "@Inv_Num", System.Data.SqlDbType.VarChar, 22, AbstractBaseModel.EvalSqlString(false, false, this.Inv_Num));
+                                SqlHelper.AddWithValue(cmd, "@Inv_Num", System.Data.SqlDbType.VarChar, INV_NUM_SIZE, AbstractBaseModel.EvalSqlString(false, false, this.Inv_Num));
                                 isDirty = true;
                                 first = false;
                             }
@@ -652,7 +652,7 @@ namespace Zenlavo.Model.Common
                             if (this.Comment != this._comment)
                             {
                                 cmd.CommandText += ((first ? "" : ",") + @"[Comment]=@Comment");
-                                SqlHelper.AddWithValue(cmd, "@Comment", System.Data.SqlDbType.VarChar, 75, AbstractBaseModel.EvalSqlString(false, false, this.Comment));
+                                SqlHelper.AddWithValue(cmd, "@Comment", System.Data.SqlDbType.VarChar, COMMENT_SIZE, AbstractBaseModel.EvalSqlString(false, false, this.Comment));
                                 isDirty = true;
                                 first = false;
                             }
@@ -666,21 +666,21 @@ namespace Zenlavo.Model.Common
                             if (this.PONumber != this._pONumber)
                             {
                                 cmd.CommandText += ((first ? "" : ",") + @"[PONumber]=@PONumber");
-                                SqlHelper.AddWithValue(cmd, "@PONumber", System.Data.SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, false, this.PONumber));
+                                SqlHelper.AddWithValue(cmd, "@PONumber", System.Data.SqlDbType.VarChar, PONUMBER_SIZE, AbstractBaseModel.EvalSqlString(false, false, this.PONumber));
                                 isDirty = true;
                                 first = false;
                             }
                             if (this.Supplier != this._supplier)
                             {
                                 cmd.CommandText += ((first ? "" : ",") + @"[Supplier]=@Supplier");
-                                SqlHelper.AddWithValue(cmd, "@Supplier", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, false, this.Supplier));
+                                SqlHelper.AddWithValue(cmd, "@Supplier", System.Data.SqlDbType.VarChar, SUPPLIER_SIZE, AbstractBaseModel.EvalSqlString(false, false, this.Supplier));
                                 isDirty = true;
                                 first = false;
                             }
                             if (this.RollItem_Num != this._rollItem_Num)
                             {
                                 cmd.CommandText += ((first ? "" : ",") + @"[RollItem_Num]=@RollItem_Num");
-                                SqlHelper.AddWithValue(cmd, "@RollItem_Num", System.Data.SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, false, this.RollItem_Num));
+                                SqlHelper.AddWithValue(cmd, "@RollItem_Num", System.Data.SqlDbType.VarChar, ROLLITEM_NUM_SIZE, AbstractBaseModel.EvalSqlString(false, false, this.RollItem_Num));
                                 isDirty = true;
                                 first = false;
                             }
@@ -694,14 +694,14 @@ namespace Zenlavo.Model.Common
                             if (this.BOL != this._bOL)
                             {
                                 cmd.CommandText += ((first ? "" : ",") + @"[BOL]=@BOL");
-                                SqlHelper.AddWithValue(cmd, "@BOL", System.Data.SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, false, this.BOL));
+                                SqlHelper.AddWithValue(cmd, "@BOL", System.Data.SqlDbType.VarChar, BOL_SIZE, AbstractBaseModel.EvalSqlString(false, false, this.BOL));
                                 isDirty = true;
                                 first = false;
                             }
                             if (this.OEInv_Num != this._oEInv_Num)
                             {
                                 cmd.CommandText += ((first ? "" : ",") + @"[OEInv_Num]=@OEInv_Num");
-                                SqlHelper.AddWithValue(cmd, "@OEInv_Num", System.Data.SqlDbType.VarChar, 8, AbstractBaseModel.EvalSqlString(false, false, this.OEInv_Num));
+                                SqlHelper.AddWithValue(cmd, "@OEInv_Num", System.Data.SqlDbType.VarChar, OEINV_NUM_SIZE, AbstractBaseModel.EvalSqlString(false, false, this.OEInv_Num));
                                 isDirty = true;
                                 first = false;
                             }
@@ -715,14 +715,14 @@ namespace Zenlavo.Model.Common
                             if (this.Provider != this._provider)
                             {
                                 cmd.CommandText += ((first ? "" : ",") + @"[Provider]=@Provider");
-                                SqlHelper.AddWithValue(cmd, "@Provider", System.Data.SqlDbType.VarChar, 52, AbstractBaseModel.EvalSqlString(false, false, this.Provider));
+                                SqlHelper.AddWithValue(cmd, "@Provider", System.Data.SqlDbType.VarChar, PROVIDER_SIZE, AbstractBaseModel.EvalSqlString(false, false, this.Provider));
                                 isDirty = true;
                                 first = false;
                             }
                             if (this.JobNumber != this._jobNumber)
                             {
                                 cmd.CommandText += ((first ? "" : ",") + @"[JobNumber]=@JobNumber");
-                                SqlHelper.AddWithValue(cmd, "@JobNumber", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, false, this.JobNumber));
+                                SqlHelper.AddWithValue(cmd, "@JobNumber", System.Data.SqlDbType.VarChar, JOBNUMBER_SIZE, AbstractBaseModel.EvalSqlString(false, false, this.JobNumber));
                                 isDirty = true;
                                 first = false;
                             }
@@ -736,14 +736,14 @@ namespace Zenlavo.Model.Common
                             if (this.APDetailComment != this._aPDetailComment)
                             {
                                 cmd.CommandText += ((first ? "" : ",") + @"[APDetailComment]=@APDetailComment");
-                                SqlHelper.AddWithValue(cmd, "@APDetailComment", System.Data.SqlDbType.VarChar, 75, AbstractBaseModel.EvalSqlString(false, false, this.APDetailComment));
+                                SqlHelper.AddWithValue(cmd, "@APDetailComment", System.Data.SqlDbType.VarChar, APDETAILCOMMENT_SIZE, AbstractBaseModel.EvalSqlString(false, false, this.APDetailComment));
                                 isDirty = true;
                                 first = false;
                             }
                             if (this.BatchNote != this._batchNote)
                             {
                                 cmd.CommandText += ((first ? "" : ",") + @"[BatchNote]=@BatchNote");
-                                SqlHelper.AddWithValue(cmd, "@BatchNote", System.Data.SqlDbType.VarChar, 912, AbstractBaseModel.EvalSqlString(false, false, this.BatchNote));
+                                SqlHelper.AddWithValue(cmd, "@BatchNote", System.Data.SqlDbType.VarChar, BATCHNOTE_SIZE, AbstractBaseModel.EvalSqlString(false, false, this.BatchNote));
                                 isDirty = true;
                                 first = false;
                             }
@@ -771,7 +771,7 @@ namespace Zenlavo.Model.Common
                             if (this.BC_Dep_XFerChkAct != this._bC_Dep_XFerChkAct)
                             {
                                 cmd.CommandText += ((first ? "" : ",") + @"[BC_Dep_XFerChkAct]=@BC_Dep_XFerChkAct");
-                                SqlHelper.AddWithValue(cmd, "@BC_Dep_XFerChkAct", System.Data.SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, false, this.BC_Dep_XFerChkAct));
+                                SqlHelper.AddWithValue(cmd, "@BC_Dep_XFerChkAct", System.Data.SqlDbType.VarChar, BC_DEP_XFERCHKACT_SIZE, AbstractBaseModel.EvalSqlString(false, false, this.BC_Dep_XFerChkAct));
                                 isDirty = true;
                                 first = false;
                             }
@@ -836,33 +836,33 @@ namespace Zenlavo.Model.Common
                             // values; they arrive in this object only through the refresh that
                             // follows.
                             cmd.CommandText = @"INSERT INTO [dbo].[Journal] ([Act_Code],[Sub_Act],[Trans_Amt],[Trans_Type],[Description],[Chk_Num],[_Cycle],[Inv_Num],[Trans_Date],[Comment],[Store_Loc],[PONumber],[Supplier],[RollItem_Num],[ItemSeqNum],[BOL],[OEInv_Num],[OELine_Num],[Provider],[JobNumber],[BatchNum],[APDetailComment],[BatchNote],[TransferSeqNum],[BC_Dep_SeqNum],[GSTCodeSeqNum],[BC_Dep_XFerChkAct],[Imported]) VALUES (@Act_Code,@Sub_Act,@Trans_Amt,@Trans_Type,@Description,@Chk_Num,@_Cycle,@Inv_Num,@Trans_Date,@Comment,@Store_Loc,@PONumber,@Supplier,@RollItem_Num,@ItemSeqNum,@BOL,@OEInv_Num,@OELine_Num,@Provider,@JobNumber,@BatchNum,@APDetailComment,@BatchNote,@TransferSeqNum,@BC_Dep_SeqNum,@GSTCodeSeqNum,@BC_Dep_XFerChkAct,@Imported)";
-                            SqlHelper.AddWithValue(cmd, "@Act_Code", System.Data.SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, false, this.Act_Code));
+                            SqlHelper.AddWithValue(cmd, "@Act_Code", System.Data.SqlDbType.VarChar, ACT_CODE_SIZE, AbstractBaseModel.EvalSqlString(false, false, this.Act_Code));
                             SqlHelper.AddWithValue(cmd, "@Sub_Act", this.Sub_Act);
                             SqlHelper.AddWithValue(cmd, "@Trans_Amt", this.Trans_Amt);
                             SqlHelper.AddWithValue(cmd, "@Trans_Type", System.Data.SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(false, false, this.Trans_Type));
-                            SqlHelper.AddWithValue(cmd, "@Description", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, false, this.Description));
-                            SqlHelper.AddWithValue(cmd, "@Chk_Num", System.Data.SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, false, this.Chk_Num));
+                            SqlHelper.AddWithValue(cmd, "@Description", System.Data.SqlDbType.VarChar, DESCRIPTION_SIZE, AbstractBaseModel.EvalSqlString(false, false, this.Description));
+                            SqlHelper.AddWithValue(cmd, "@Chk_Num", System.Data.SqlDbType.VarChar, CHK_NUM_SIZE, AbstractBaseModel.EvalSqlString(false, false, this.Chk_Num));
                             SqlHelper.AddWithValue(cmd, "@_Cycle", System.Data.SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(false, false, this._Cycle));
-                            SqlHelper.AddWithValue(cmd, "@Inv_Num", System.Data.SqlDbType.VarChar, 22, AbstractBaseModel.EvalSqlString(false, false, this.Inv_Num));
+                            SqlHelper.AddWithValue(cmd, "@Inv_Num", System.Data.SqlDbType.VarChar, INV_NUM_SIZE, AbstractBaseModel.EvalSqlString(false, false, this.Inv_Num));
                             SqlHelper.AddWithValue(cmd, "@Trans_Date", this.Trans_Date);
-                            SqlHelper.AddWithValue(cmd, "@Comment", System.Data.SqlDbType.VarChar, 75, AbstractBaseModel.EvalSqlString(false, false, this.Comment));
+                            SqlHelper.AddWithValue(cmd, "@Comment", System.Data.SqlDbType.VarChar, COMMENT_SIZE, AbstractBaseModel.EvalSqlString(false, false, this.Comment));
                             SqlHelper.AddWithValue(cmd, "@Store_Loc", this.Store_Loc);
-                            SqlHelper.AddWithValue(cmd, "@PONumber", System.Data.SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, false, this.PONumber));
-                            SqlHelper.AddWithValue(cmd, "@Supplier", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, false, this.Supplier));
-                            SqlHelper.AddWithValue(cmd, "@RollItem_Num", System.Data.SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, false, this.RollItem_Num));
+                            SqlHelper.AddWithValue(cmd, "@PONumber", System.Data.SqlDbType.VarChar, PONUMBER_SIZE, AbstractBaseModel.EvalSqlString(false, false, this.PONumber));
+                            SqlHelper.AddWithValue(cmd, "@Supplier", System.Data.SqlDbType.VarChar, SUPPLIER_SIZE, AbstractBaseModel.EvalSqlString(false, false, this.Supplier));
+                            SqlHelper.AddWithValue(cmd, "@RollItem_Num", System.Data.SqlDbType.VarChar, ROLLITEM_NUM_SIZE, AbstractBaseModel.EvalSqlString(false, false, this.RollItem_Num));
                             SqlHelper.AddWithValue(cmd, "@ItemSeqNum", this.ItemSeqNum);
-                            SqlHelper.AddWithValue(cmd, "@BOL", System.Data.SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, false, this.BOL));
-                            SqlHelper.AddWithValue(cmd, "@OEInv_Num", System.Data.SqlDbType.VarChar, 8, AbstractBaseModel.EvalSqlString(false, false, this.OEInv_Num));
+                            SqlHelper.AddWithValue(cmd, "@BOL", System.Data.SqlDbType.VarChar, BOL_SIZE, AbstractBaseModel.EvalSqlString(false, false, this.BOL));
+                            SqlHelper.AddWithValue(cmd, "@OEInv_Num", System.Data.SqlDbType.VarChar, OEINV_NUM_SIZE, AbstractBaseModel.EvalSqlString(false, false, this.OEInv_Num));
                             SqlHelper.AddWithValue(cmd, "@OELine_Num", this.OELine_Num);
-                            SqlHelper.AddWithValue(cmd, "@Provider", System.Data.SqlDbType.VarChar, 52, AbstractBaseModel.EvalSqlString(false, false, this.Provider));
-                            SqlHelper.AddWithValue(cmd, "@JobNumber", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, false, this.JobNumber));
+                            SqlHelper.AddWithValue(cmd, "@Provider", System.Data.SqlDbType.VarChar, PROVIDER_SIZE, AbstractBaseModel.EvalSqlString(false, false, this.Provider));
+                            SqlHelper.AddWithValue(cmd, "@JobNumber", System.Data.SqlDbType.VarChar, JOBNUMBER_SIZE, AbstractBaseModel.EvalSqlString(false, false, this.JobNumber));
                             SqlHelper.AddWithValue(cmd, "@BatchNum", this.BatchNum);
-                            SqlHelper.AddWithValue(cmd, "@APDetailComment", System.Data.SqlDbType.VarChar, 75, AbstractBaseModel.EvalSqlString(false, false, this.APDetailComment));
-                            SqlHelper.AddWithValue(cmd, "@BatchNote", System.Data.SqlDbType.VarChar, 912, AbstractBaseModel.EvalSqlString(false, false, this.BatchNote));
+                            SqlHelper.AddWithValue(cmd, "@APDetailComment", System.Data.SqlDbType.VarChar, APDETAILCOMMENT_SIZE, AbstractBaseModel.EvalSqlString(false, false, this.APDetailComment));
+                            SqlHelper.AddWithValue(cmd, "@BatchNote", System.Data.SqlDbType.VarChar, BATCHNOTE_SIZE, AbstractBaseModel.EvalSqlString(false, false, this.BatchNote));
                             SqlHelper.AddWithValue(cmd, "@TransferSeqNum", this.TransferSeqNum);
                             SqlHelper.AddWithValue(cmd, "@BC_Dep_SeqNum", this.BC_Dep_SeqNum);
                             SqlHelper.AddWithValue(cmd, "@GSTCodeSeqNum", this.GSTCodeSeqNum);
-                            SqlHelper.AddWithValue(cmd, "@BC_Dep_XFerChkAct", System.Data.SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, false, this.BC_Dep_XFerChkAct));
+                            SqlHelper.AddWithValue(cmd, "@BC_Dep_XFerChkAct", System.Data.SqlDbType.VarChar, BC_DEP_XFERCHKACT_SIZE, AbstractBaseModel.EvalSqlString(false, false, this.BC_Dep_XFerChkAct));
                             SqlHelper.AddWithValue(cmd, "@Imported", this.Imported);
 
                             // Execute the command and retrieve the identity value for the primary key

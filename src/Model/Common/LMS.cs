@@ -463,7 +463,7 @@ namespace Zenlavo.Model.Common
 								// The length passed for each varchar parameter matches the *_SIZE
 								// constant for that column, for example 18 for LMSID and 500 for
 								// RecordStatusDetails. Change both together.
-								SqlHelper.AddWithValue(cmd,"@LMSID", SqlDbType.VarChar, 18, AbstractBaseModel.EvalSqlString(false, true, LMSID)); 
+								SqlHelper.AddWithValue(cmd,"@LMSID", SqlDbType.VarChar, LMSID_SIZE, AbstractBaseModel.EvalSqlString(false, true, LMSID)); 
 								saveYN = true;
 								firstValue = false;
 							}	
@@ -475,43 +475,43 @@ namespace Zenlavo.Model.Common
 							}	
 							if (Cust_Name != _cust_Name) { 
 								cmd.CommandText += (!firstValue ? "," : "") + @"[Cust_Name]=@Cust_Name";
-								SqlHelper.AddWithValue(cmd,"@Cust_Name", SqlDbType.VarChar, 200, AbstractBaseModel.EvalSqlString(false, true, Cust_Name)); 
+								SqlHelper.AddWithValue(cmd,"@Cust_Name", SqlDbType.VarChar, CUST_NAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, Cust_Name)); 
 								saveYN = true;
 								firstValue = false;
 							}	
 							if (Street != _street) { 
 								cmd.CommandText += (!firstValue ? "," : "") + @"[Street]=@Street";
-								SqlHelper.AddWithValue(cmd,"@Street", SqlDbType.VarChar, 200, AbstractBaseModel.EvalSqlString(false, true, Street)); 
+								SqlHelper.AddWithValue(cmd,"@Street", SqlDbType.VarChar, STREET_SIZE, AbstractBaseModel.EvalSqlString(false, true, Street)); 
 								saveYN = true;
 								firstValue = false;
 							}	
 							if (City != _city) { 
 								cmd.CommandText += (!firstValue ? "," : "") + @"[City]=@City";
-								SqlHelper.AddWithValue(cmd,"@City", SqlDbType.VarChar, 200, AbstractBaseModel.EvalSqlString(false, true, City)); 
+								SqlHelper.AddWithValue(cmd,"@City", SqlDbType.VarChar, CITY_SIZE, AbstractBaseModel.EvalSqlString(false, true, City)); 
 								saveYN = true;
 								firstValue = false;
 							}	
 							if (State != _state) { 
 								cmd.CommandText += (!firstValue ? "," : "") + @"[State]=@State";
-								SqlHelper.AddWithValue(cmd,"@State", SqlDbType.VarChar, 200, AbstractBaseModel.EvalSqlString(false, true, State)); 
+								SqlHelper.AddWithValue(cmd,"@State", SqlDbType.VarChar, STATE_SIZE, AbstractBaseModel.EvalSqlString(false, true, State)); 
 								saveYN = true;
 								firstValue = false;
 							}	
 							if (ZipCode != _zipCode) { 
 								cmd.CommandText += (!firstValue ? "," : "") + @"[ZipCode]=@ZipCode";
-								SqlHelper.AddWithValue(cmd,"@ZipCode", SqlDbType.VarChar, 200, AbstractBaseModel.EvalSqlString(false, true, ZipCode)); 
+								SqlHelper.AddWithValue(cmd,"@ZipCode", SqlDbType.VarChar, ZIPCODE_SIZE, AbstractBaseModel.EvalSqlString(false, true, ZipCode)); 
 								saveYN = true;
 								firstValue = false;
 							}	
 							if (HomePhone != _homePhone) { 
 								cmd.CommandText += (!firstValue ? "," : "") + @"[HomePhone]=@HomePhone";
-								SqlHelper.AddWithValue(cmd,"@HomePhone", SqlDbType.VarChar, 200, AbstractBaseModel.EvalSqlString(false, true, HomePhone)); 
+								SqlHelper.AddWithValue(cmd,"@HomePhone", SqlDbType.VarChar, HOMEPHONE_SIZE, AbstractBaseModel.EvalSqlString(false, true, HomePhone)); 
 								saveYN = true;
 								firstValue = false;
 							}	
 							if (EMail != _eMail) { 
 								cmd.CommandText += (!firstValue ? "," : "") + @"[EMail]=@EMail";
-								SqlHelper.AddWithValue(cmd,"@EMail", SqlDbType.VarChar, 200, AbstractBaseModel.EvalSqlString(false, true, EMail)); 
+								SqlHelper.AddWithValue(cmd,"@EMail", SqlDbType.VarChar, EMAIL_SIZE, AbstractBaseModel.EvalSqlString(false, true, EMail)); 
 								saveYN = true;
 								firstValue = false;
 							}	
@@ -565,61 +565,61 @@ namespace Zenlavo.Model.Common
 							}	
 							if (OtherInterest != _otherInterest) { 
 								cmd.CommandText += (!firstValue ? "," : "") + @"[OtherInterest]=@OtherInterest";
-								SqlHelper.AddWithValue(cmd,"@OtherInterest", SqlDbType.VarChar, 200, AbstractBaseModel.EvalSqlString(false, true, OtherInterest)); 
+								SqlHelper.AddWithValue(cmd,"@OtherInterest", SqlDbType.VarChar, OTHERINTEREST_SIZE, AbstractBaseModel.EvalSqlString(false, true, OtherInterest)); 
 								saveYN = true;
 								firstValue = false;
 							}	
 							if (LeadSource != _leadSource) { 
 								cmd.CommandText += (!firstValue ? "," : "") + @"[LeadSource]=@LeadSource";
-								SqlHelper.AddWithValue(cmd,"@LeadSource", SqlDbType.VarChar, 200, AbstractBaseModel.EvalSqlString(false, true, LeadSource)); 
+								SqlHelper.AddWithValue(cmd,"@LeadSource", SqlDbType.VarChar, LEADSOURCE_SIZE, AbstractBaseModel.EvalSqlString(false, true, LeadSource)); 
 								saveYN = true;
 								firstValue = false;
 							}	
 							if (OtherSource != _otherSource) { 
 								cmd.CommandText += (!firstValue ? "," : "") + @"[OtherSource]=@OtherSource";
-								SqlHelper.AddWithValue(cmd,"@OtherSource", SqlDbType.VarChar, 200, AbstractBaseModel.EvalSqlString(false, true, OtherSource)); 
+								SqlHelper.AddWithValue(cmd,"@OtherSource", SqlDbType.VarChar, OTHERSOURCE_SIZE, AbstractBaseModel.EvalSqlString(false, true, OtherSource)); 
 								saveYN = true;
 								firstValue = false;
 							}	
 							if (Level != _level) { 
 								cmd.CommandText += (!firstValue ? "," : "") + @"[Level]=@Level";
-								SqlHelper.AddWithValue(cmd,"@Level", SqlDbType.VarChar, 200, AbstractBaseModel.EvalSqlString(false, true, Level)); 
+								SqlHelper.AddWithValue(cmd,"@Level", SqlDbType.VarChar, LEVEL_SIZE, AbstractBaseModel.EvalSqlString(false, true, Level)); 
 								saveYN = true;
 								firstValue = false;
 							}	
 							if (LocationNumber != _locationNumber) { 
 								cmd.CommandText += (!firstValue ? "," : "") + @"[LocationNumber]=@LocationNumber";
-								SqlHelper.AddWithValue(cmd,"@LocationNumber", SqlDbType.VarChar, 200, AbstractBaseModel.EvalSqlString(false, true, LocationNumber)); 
+								SqlHelper.AddWithValue(cmd,"@LocationNumber", SqlDbType.VarChar, LOCATIONNUMBER_SIZE, AbstractBaseModel.EvalSqlString(false, true, LocationNumber)); 
 								saveYN = true;
 								firstValue = false;
 							}	
 							if (Marketing != _marketing) { 
 								cmd.CommandText += (!firstValue ? "," : "") + @"[Marketing]=@Marketing";
-								SqlHelper.AddWithValue(cmd,"@Marketing", SqlDbType.VarChar, 200, AbstractBaseModel.EvalSqlString(false, true, Marketing)); 
+								SqlHelper.AddWithValue(cmd,"@Marketing", SqlDbType.VarChar, MARKETING_SIZE, AbstractBaseModel.EvalSqlString(false, true, Marketing)); 
 								saveYN = true;
 								firstValue = false;
 							}	
 							if (RequestType != _requestType) { 
 								cmd.CommandText += (!firstValue ? "," : "") + @"[RequestType]=@RequestType";
-								SqlHelper.AddWithValue(cmd,"@RequestType", SqlDbType.VarChar, 200, AbstractBaseModel.EvalSqlString(false, true, RequestType)); 
+								SqlHelper.AddWithValue(cmd,"@RequestType", SqlDbType.VarChar, REQUESTTYPE_SIZE, AbstractBaseModel.EvalSqlString(false, true, RequestType)); 
 								saveYN = true;
 								firstValue = false;
 							}	
 							if (LeadStatus != _leadStatus) { 
 								cmd.CommandText += (!firstValue ? "," : "") + @"[LeadStatus]=@LeadStatus";
-								SqlHelper.AddWithValue(cmd,"@LeadStatus", SqlDbType.VarChar, 200, AbstractBaseModel.EvalSqlString(false, true, LeadStatus)); 
+								SqlHelper.AddWithValue(cmd,"@LeadStatus", SqlDbType.VarChar, LEADSTATUS_SIZE, AbstractBaseModel.EvalSqlString(false, true, LeadStatus)); 
 								saveYN = true;
 								firstValue = false;
 							}	
 							if (RecordStatus != _recordStatus) { 
 								cmd.CommandText += (!firstValue ? "," : "") + @"[RecordStatus]=@RecordStatus";
-								SqlHelper.AddWithValue(cmd,"@RecordStatus", SqlDbType.VarChar, 200, AbstractBaseModel.EvalSqlString(false, true, RecordStatus)); 
+								SqlHelper.AddWithValue(cmd,"@RecordStatus", SqlDbType.VarChar, RECORDSTATUS_SIZE, AbstractBaseModel.EvalSqlString(false, true, RecordStatus)); 
 								saveYN = true;
 								firstValue = false;
 							}	
 							if (RecordStatusDetails != _recordStatusDetails) { 
 								cmd.CommandText += (!firstValue ? "," : "") + @"[RecordStatusDetails]=@RecordStatusDetails";
-								SqlHelper.AddWithValue(cmd,"@RecordStatusDetails", SqlDbType.VarChar, 500, AbstractBaseModel.EvalSqlString(false, true, RecordStatusDetails)); 
+								SqlHelper.AddWithValue(cmd,"@RecordStatusDetails", SqlDbType.VarChar, RECORDSTATUSDETAILS_SIZE, AbstractBaseModel.EvalSqlString(false, true, RecordStatusDetails)); 
 								saveYN = true;
 								firstValue = false;
 							}	
@@ -631,7 +631,7 @@ namespace Zenlavo.Model.Common
 							}	
 							if (EditedBy != _editedBy) { 
 								cmd.CommandText += (!firstValue ? "," : "") + @"[EditedBy]=@EditedBy";
-								SqlHelper.AddWithValue(cmd,"@EditedBy", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, EditedBy)); 
+								SqlHelper.AddWithValue(cmd,"@EditedBy", SqlDbType.VarChar, EDITEDBY_SIZE, AbstractBaseModel.EvalSqlString(false, true, EditedBy)); 
 								saveYN = true;
 								firstValue = false;
 							}	
@@ -655,13 +655,13 @@ namespace Zenlavo.Model.Common
 							}	
 							if (MobilePhone != _mobilePhone) { 
 								cmd.CommandText += (!firstValue ? "," : "") + @"[MobilePhone]=@MobilePhone";
-								SqlHelper.AddWithValue(cmd,"@MobilePhone", SqlDbType.VarChar, 200, AbstractBaseModel.EvalSqlString(false, true, MobilePhone)); 
+								SqlHelper.AddWithValue(cmd,"@MobilePhone", SqlDbType.VarChar, MOBILEPHONE_SIZE, AbstractBaseModel.EvalSqlString(false, true, MobilePhone)); 
 								saveYN = true;
 								firstValue = false;
 							}	
 							if (WorkPhone != _workPhone) { 
 								cmd.CommandText += (!firstValue ? "," : "") + @"[WorkPhone]=@WorkPhone";
-								SqlHelper.AddWithValue(cmd,"@WorkPhone", SqlDbType.VarChar, 200, AbstractBaseModel.EvalSqlString(false, true, WorkPhone)); 
+								SqlHelper.AddWithValue(cmd,"@WorkPhone", SqlDbType.VarChar, WORKPHONE_SIZE, AbstractBaseModel.EvalSqlString(false, true, WorkPhone)); 
 								saveYN = true;
 								firstValue = false;
 							}	
@@ -793,15 +793,15 @@ VALUES
 ,@MobilePhone
 ,@WorkPhone)";
 
-							SqlHelper.AddWithValue(cmd,"@LMSID", SqlDbType.VarChar, 18, AbstractBaseModel.EvalSqlString(false, true, LMSID)); 
+							SqlHelper.AddWithValue(cmd,"@LMSID", SqlDbType.VarChar, LMSID_SIZE, AbstractBaseModel.EvalSqlString(false, true, LMSID)); 
 							SqlHelper.AddWithValue(cmd,"@CreatedDateTime", CreatedDateTime); 
-							SqlHelper.AddWithValue(cmd,"@Cust_Name", SqlDbType.VarChar, 200, AbstractBaseModel.EvalSqlString(false, true, Cust_Name)); 
-							SqlHelper.AddWithValue(cmd,"@Street", SqlDbType.VarChar, 200, AbstractBaseModel.EvalSqlString(false, true, Street)); 
-							SqlHelper.AddWithValue(cmd,"@City", SqlDbType.VarChar, 200, AbstractBaseModel.EvalSqlString(false, true, City)); 
-							SqlHelper.AddWithValue(cmd,"@State", SqlDbType.VarChar, 200, AbstractBaseModel.EvalSqlString(false, true, State)); 
-							SqlHelper.AddWithValue(cmd,"@ZipCode", SqlDbType.VarChar, 200, AbstractBaseModel.EvalSqlString(false, true, ZipCode)); 
-							SqlHelper.AddWithValue(cmd,"@HomePhone", SqlDbType.VarChar, 200, AbstractBaseModel.EvalSqlString(false, true, HomePhone)); 
-							SqlHelper.AddWithValue(cmd,"@EMail", SqlDbType.VarChar, 200, AbstractBaseModel.EvalSqlString(false, true, EMail)); 
+							SqlHelper.AddWithValue(cmd,"@Cust_Name", SqlDbType.VarChar, CUST_NAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, Cust_Name)); 
+							SqlHelper.AddWithValue(cmd,"@Street", SqlDbType.VarChar, STREET_SIZE, AbstractBaseModel.EvalSqlString(false, true, Street)); 
+							SqlHelper.AddWithValue(cmd,"@City", SqlDbType.VarChar, CITY_SIZE, AbstractBaseModel.EvalSqlString(false, true, City)); 
+							SqlHelper.AddWithValue(cmd,"@State", SqlDbType.VarChar, STATE_SIZE, AbstractBaseModel.EvalSqlString(false, true, State)); 
+							SqlHelper.AddWithValue(cmd,"@ZipCode", SqlDbType.VarChar, ZIPCODE_SIZE, AbstractBaseModel.EvalSqlString(false, true, ZipCode)); 
+							SqlHelper.AddWithValue(cmd,"@HomePhone", SqlDbType.VarChar, HOMEPHONE_SIZE, AbstractBaseModel.EvalSqlString(false, true, HomePhone)); 
+							SqlHelper.AddWithValue(cmd,"@EMail", SqlDbType.VarChar, EMAIL_SIZE, AbstractBaseModel.EvalSqlString(false, true, EMail)); 
 							SqlHelper.AddWithValue(cmd,"@InterestedCarpet", InterestedCarpet); 
 							SqlHelper.AddWithValue(cmd,"@InterestedHardwood", InterestedHardwood); 
 							SqlHelper.AddWithValue(cmd,"@InterestedInstall", InterestedInstall); 
@@ -810,23 +810,23 @@ VALUES
 							SqlHelper.AddWithValue(cmd,"@InterestedAreaRugs", InterestedAreaRugs); 
 							SqlHelper.AddWithValue(cmd,"@InterestedCleaning", InterestedCleaning); 
 							SqlHelper.AddWithValue(cmd,"@InterestedLaminate", InterestedLaminate); 
-							SqlHelper.AddWithValue(cmd,"@OtherInterest", SqlDbType.VarChar, 200, AbstractBaseModel.EvalSqlString(false, true, OtherInterest)); 
-							SqlHelper.AddWithValue(cmd,"@LeadSource", SqlDbType.VarChar, 200, AbstractBaseModel.EvalSqlString(false, true, LeadSource)); 
-							SqlHelper.AddWithValue(cmd,"@OtherSource", SqlDbType.VarChar, 200, AbstractBaseModel.EvalSqlString(false, true, OtherSource)); 
-							SqlHelper.AddWithValue(cmd,"@Level", SqlDbType.VarChar, 200, AbstractBaseModel.EvalSqlString(false, true, Level)); 
-							SqlHelper.AddWithValue(cmd,"@LocationNumber", SqlDbType.VarChar, 200, AbstractBaseModel.EvalSqlString(false, true, LocationNumber)); 
-							SqlHelper.AddWithValue(cmd,"@Marketing", SqlDbType.VarChar, 200, AbstractBaseModel.EvalSqlString(false, true, Marketing)); 
-							SqlHelper.AddWithValue(cmd,"@RequestType", SqlDbType.VarChar, 200, AbstractBaseModel.EvalSqlString(false, true, RequestType)); 
-							SqlHelper.AddWithValue(cmd,"@LeadStatus", SqlDbType.VarChar, 200, AbstractBaseModel.EvalSqlString(false, true, LeadStatus)); 
-							SqlHelper.AddWithValue(cmd,"@RecordStatus", SqlDbType.VarChar, 200, AbstractBaseModel.EvalSqlString(false, true, RecordStatus)); 
-							SqlHelper.AddWithValue(cmd,"@RecordStatusDetails", SqlDbType.VarChar, 500, AbstractBaseModel.EvalSqlString(false, true, RecordStatusDetails)); 
+							SqlHelper.AddWithValue(cmd,"@OtherInterest", SqlDbType.VarChar, OTHERINTEREST_SIZE, AbstractBaseModel.EvalSqlString(false, true, OtherInterest)); 
+							SqlHelper.AddWithValue(cmd,"@LeadSource", SqlDbType.VarChar, LEADSOURCE_SIZE, AbstractBaseModel.EvalSqlString(false, true, LeadSource)); 
+							SqlHelper.AddWithValue(cmd,"@OtherSource", SqlDbType.VarChar, OTHERSOURCE_SIZE, AbstractBaseModel.EvalSqlString(false, true, OtherSource)); 
+							SqlHelper.AddWithValue(cmd,"@Level", SqlDbType.VarChar, LEVEL_SIZE, AbstractBaseModel.EvalSqlString(false, true, Level)); 
+							SqlHelper.AddWithValue(cmd,"@LocationNumber", SqlDbType.VarChar, LOCATIONNUMBER_SIZE, AbstractBaseModel.EvalSqlString(false, true, LocationNumber)); 
+							SqlHelper.AddWithValue(cmd,"@Marketing", SqlDbType.VarChar, MARKETING_SIZE, AbstractBaseModel.EvalSqlString(false, true, Marketing)); 
+							SqlHelper.AddWithValue(cmd,"@RequestType", SqlDbType.VarChar, REQUESTTYPE_SIZE, AbstractBaseModel.EvalSqlString(false, true, RequestType)); 
+							SqlHelper.AddWithValue(cmd,"@LeadStatus", SqlDbType.VarChar, LEADSTATUS_SIZE, AbstractBaseModel.EvalSqlString(false, true, LeadStatus)); 
+							SqlHelper.AddWithValue(cmd,"@RecordStatus", SqlDbType.VarChar, RECORDSTATUS_SIZE, AbstractBaseModel.EvalSqlString(false, true, RecordStatus)); 
+							SqlHelper.AddWithValue(cmd,"@RecordStatusDetails", SqlDbType.VarChar, RECORDSTATUSDETAILS_SIZE, AbstractBaseModel.EvalSqlString(false, true, RecordStatusDetails)); 
 							SqlHelper.AddWithValue(cmd,"@EditedDateTime", EditedDateTime); 
-							SqlHelper.AddWithValue(cmd,"@EditedBy", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, EditedBy)); 
+							SqlHelper.AddWithValue(cmd,"@EditedBy", SqlDbType.VarChar, EDITEDBY_SIZE, AbstractBaseModel.EvalSqlString(false, true, EditedBy)); 
 							SqlHelper.AddWithValue(cmd,"@RelatedTable", RelatedTable); 
 							SqlHelper.AddWithValue(cmd,"@RelatedTableID", RelatedTableID); 
 							SqlHelper.AddWithValue(cmd,"@RelatedCusSeqNum", RelatedCusSeqNum); 
-							SqlHelper.AddWithValue(cmd,"@MobilePhone", SqlDbType.VarChar, 200, AbstractBaseModel.EvalSqlString(false, true, MobilePhone)); 
-							SqlHelper.AddWithValue(cmd,"@WorkPhone", SqlDbType.VarChar, 200, AbstractBaseModel.EvalSqlString(false, true, WorkPhone)); 
+							SqlHelper.AddWithValue(cmd,"@MobilePhone", SqlDbType.VarChar, MOBILEPHONE_SIZE, AbstractBaseModel.EvalSqlString(false, true, MobilePhone)); 
+							SqlHelper.AddWithValue(cmd,"@WorkPhone", SqlDbType.VarChar, WORKPHONE_SIZE, AbstractBaseModel.EvalSqlString(false, true, WorkPhone)); 
 
 							SqlResponse insertSqlResponse = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
 							returnResponses.AddResult("Save", insertSqlResponse);

@@ -389,7 +389,7 @@ namespace Zenlavo.Model.Common
                                 // The value is passed as varchar(60), the column size, so text
                                 // longer than the column is limited by the parameter size rather
                                 // than by this code.
-                                SqlHelper.AddWithValue(comm, "@Description", SqlDbType.VarChar, 60, EvalSqlString(false, true, Description));
+                                SqlHelper.AddWithValue(comm, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, EvalSqlString(false, true, Description));
                                 isChg = true; first = false;
                             }
                             if (Color != _color)
@@ -408,7 +408,7 @@ namespace Zenlavo.Model.Common
                             {
                                 comm.CommandText += (first ? "" : ",") + "[Pr_Codes]=@Pr_Codes";
                                 // Passed as varchar(300), matching PR_CODES_SIZE.
-                                SqlHelper.AddWithValue(comm, "@Pr_Codes", SqlDbType.VarChar, 300, EvalSqlString(false, true, Pr_Codes));
+                                SqlHelper.AddWithValue(comm, "@Pr_Codes", SqlDbType.VarChar, PR_CODES_SIZE, EvalSqlString(false, true, Pr_Codes));
                                 isChg = true; first = false;
                             }
 
@@ -472,10 +472,10 @@ namespace Zenlavo.Model.Common
                                 ") VALUES (@GroupNo,@Description,@Color,@Inactive,@Pr_Codes" +
                                 ")";
                             SqlHelper.AddWithValue(comm, "@GroupNo", GroupNo);
-                            SqlHelper.AddWithValue(comm, "@Description", SqlDbType.VarChar, 60, EvalSqlString(false, true, Description));
+                            SqlHelper.AddWithValue(comm, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, EvalSqlString(false, true, Description));
                             SqlHelper.AddWithValue(comm, "@Color", Color);
                             SqlHelper.AddWithValue(comm, "@Inactive", Inactive);
-                            SqlHelper.AddWithValue(comm, "@Pr_Codes", SqlDbType.VarChar, 300, EvalSqlString(false, true, Pr_Codes));
+                            SqlHelper.AddWithValue(comm, "@Pr_Codes", SqlDbType.VarChar, PR_CODES_SIZE, EvalSqlString(false, true, Pr_Codes));
 
                             // execute insert with error reporting
                             SqlResponse save = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(comm);

@@ -481,18 +481,18 @@ namespace Zenlavo.Model.Common
                             	// true; every later one gets a comma.
                             	bool isChange = false;
 	cmd.CommandText = "UPDATE [dbo].[LineShip] SET ";
-	if (Inv_Num != _inv_Num) { cmd.CommandText += ((first ? "" : ",") + "[Inv_Num]=@Inv_Num"); SqlHelper.AddWithValue(cmd, "@Inv_Num", SqlDbType.VarChar, 8, EvalSqlString(false, true, Inv_Num)); isChange = true; first = false; }
+	if (Inv_Num != _inv_Num) { cmd.CommandText += ((first ? "" : ",") + "[Inv_Num]=@Inv_Num"); SqlHelper.AddWithValue(cmd, "@Inv_Num", SqlDbType.VarChar, INV_NUM_SIZE, EvalSqlString(false, true, Inv_Num)); isChange = true; first = false; }
 	if (Inv_Type != _inv_Type) { cmd.CommandText += ((first ? "" : ",") + "[Inv_Type]=@Inv_Type"); SqlHelper.AddWithValue(cmd, "@Inv_Type", SqlDbType.Char, 1, EvalSqlString(false, true, Inv_Type)); isChange = true; first = false; }
 	if (Line_Num != _line_Num) { cmd.CommandText += ((first ? "" : ",") + "[Line_Num]=@Line_Num"); SqlHelper.AddWithValue(cmd, "@Line_Num", Line_Num); isChange = true; first = false; }
-	if (Ship_Name != _ship_Name) { cmd.CommandText += ((first ? "" : ",") + "[Ship_Name]=@Ship_Name"); SqlHelper.AddWithValue(cmd, "@Ship_Name", SqlDbType.VarChar, 80, EvalSqlString(false, true, Ship_Name)); isChange = true; first = false; }
-	if (Ship_Addr1 != _ship_Addr1) { cmd.CommandText += ((first ? "" : ",") + "[Ship_Addr1]=@Ship_Addr1"); SqlHelper.AddWithValue(cmd, "@Ship_Addr1", SqlDbType.VarChar, 30, EvalSqlString(false, true, Ship_Addr1)); isChange = true; first = false; }
-	if (Ship_Addr2 != _ship_Addr2) { cmd.CommandText += ((first ? "" : ",") + "[Ship_Addr2]=@Ship_Addr2"); SqlHelper.AddWithValue(cmd, "@Ship_Addr2", SqlDbType.VarChar, 30, EvalSqlString(false, true, Ship_Addr2)); isChange = true; first = false; }
-	if (Ship_City != _ship_City) { cmd.CommandText += ((first ? "" : ",") + "[Ship_City]=@Ship_City"); SqlHelper.AddWithValue(cmd, "@Ship_City", SqlDbType.VarChar, 30, EvalSqlString(false, true, Ship_City)); isChange = true; first = false; }
-	if (Ship_State != _ship_State) { cmd.CommandText += ((first ? "" : ",") + "[Ship_State]=@Ship_State"); SqlHelper.AddWithValue(cmd, "@Ship_State", SqlDbType.VarChar, 5, EvalSqlString(false, true, Ship_State)); isChange = true; first = false; }
-	if (Ship_Zip != _ship_Zip) { cmd.CommandText += ((first ? "" : ",") + "[Ship_Zip]=@Ship_Zip"); SqlHelper.AddWithValue(cmd, "@Ship_Zip", SqlDbType.VarChar, 10, EvalSqlString(false, true, Ship_Zip)); isChange = true; first = false; }
-	if (Contact != _contact) { cmd.CommandText += ((first ? "" : ",") + "[Contact]=@Contact"); SqlHelper.AddWithValue(cmd, "@Contact", SqlDbType.VarChar, 30, EvalSqlString(false, true, Contact)); isChange = true; first = false; }
-	if (Ship_Tele != _ship_Tele) { cmd.CommandText += ((first ? "" : ",") + "[Ship_Tele]=@Ship_Tele"); SqlHelper.AddWithValue(cmd, "@Ship_Tele", SqlDbType.VarChar, 13, EvalSqlString(false, true, Ship_Tele)); isChange = true; first = false; }
-	if (Ship_Via != _ship_Via) { cmd.CommandText += ((first ? "" : ",") + "[Ship_Via]=@Ship_Via"); SqlHelper.AddWithValue(cmd, "@Ship_Via", SqlDbType.VarChar, 20, EvalSqlString(false, true, Ship_Via)); isChange = true; first = false; }
+	if (Ship_Name != _ship_Name) { cmd.CommandText += ((first ? "" : ",") + "[Ship_Name]=@Ship_Name"); SqlHelper.AddWithValue(cmd, "@Ship_Name", SqlDbType.VarChar, SHIP_NAME_SIZE, EvalSqlString(false, true, Ship_Name)); isChange = true; first = false; }
+	if (Ship_Addr1 != _ship_Addr1) { cmd.CommandText += ((first ? "" : ",") + "[Ship_Addr1]=@Ship_Addr1"); SqlHelper.AddWithValue(cmd, "@Ship_Addr1", SqlDbType.VarChar, SHIP_ADDR1_SIZE, EvalSqlString(false, true, Ship_Addr1)); isChange = true; first = false; }
+	if (Ship_Addr2 != _ship_Addr2) { cmd.CommandText += ((first ? "" : ",") + "[Ship_Addr2]=@Ship_Addr2"); SqlHelper.AddWithValue(cmd, "@Ship_Addr2", SqlDbType.VarChar, SHIP_ADDR2_SIZE, EvalSqlString(false, true, Ship_Addr2)); isChange = true; first = false; }
+	if (Ship_City != _ship_City) { cmd.CommandText += ((first ? "" : ",") + "[Ship_City]=@Ship_City"); SqlHelper.AddWithValue(cmd, "@Ship_City", SqlDbType.VarChar, SHIP_CITY_SIZE, EvalSqlString(false, true, Ship_City)); isChange = true; first = false; }
+	if (Ship_State != _ship_State) { cmd.CommandText += ((first ? "" : ",") + "[Ship_State]=@Ship_State"); SqlHelper.AddWithValue(cmd, "@Ship_State", SqlDbType.VarChar, SHIP_STATE_SIZE, EvalSqlString(false, true, Ship_State)); isChange = true; first = false; }
+	if (Ship_Zip != _ship_Zip) { cmd.CommandText += ((first ? "" : ",") + "[Ship_Zip]=@Ship_Zip"); SqlHelper.AddWithValue(cmd, "@Ship_Zip", SqlDbType.VarChar, SHIP_ZIP_SIZE, EvalSqlString(false, true, Ship_Zip)); isChange = true; first = false; }
+	if (Contact != _contact) { cmd.CommandText += ((first ? "" : ",") + "[Contact]=@Contact"); SqlHelper.AddWithValue(cmd, "@Contact", SqlDbType.VarChar, CONTACT_SIZE, EvalSqlString(false, true, Contact)); isChange = true; first = false; }
+	if (Ship_Tele != _ship_Tele) { cmd.CommandText += ((first ? "" : ",") + "[Ship_Tele]=@Ship_Tele"); SqlHelper.AddWithValue(cmd, "@Ship_Tele", SqlDbType.VarChar, SHIP_TELE_SIZE, EvalSqlString(false, true, Ship_Tele)); isChange = true; first = false; }
+	if (Ship_Via != _ship_Via) { cmd.CommandText += ((first ? "" : ",") + "[Ship_Via]=@Ship_Via"); SqlHelper.AddWithValue(cmd, "@Ship_Via", SqlDbType.VarChar, SHIP_VIA_SIZE, EvalSqlString(false, true, Ship_Via)); isChange = true; first = false; }
 	cmd.CommandText += " WHERE [SeqNum]=@SeqNum ";
 	// Optimistic concurrency: the row matches only if LastChangedDateTime still equals the value
 	// loaded last. A null cached value must use IS NULL, because "= NULL" never matches in SQL. If
@@ -542,18 +542,18 @@ namespace Zenlavo.Model.Common
                         {
                             // insert query
                             cmd.CommandText = "INSERT INTO [dbo].[LineShip] ([Inv_Num],[Inv_Type],[Line_Num],[Ship_Name],[Ship_Addr1],[Ship_Addr2],[Ship_City],[Ship_State],[Ship_Zip],[Contact],[Ship_Tele],[Ship_Via]) VALUES (@Inv_Num,@Inv_Type,@Line_Num,@Ship_Name,@Ship_Addr1,@Ship_Addr2,@Ship_City,@Ship_State,@Ship_Zip,@Contact,@Ship_Tele,@Ship_Via)";
-							SqlHelper.AddWithValue(cmd, "@Inv_Num", SqlDbType.VarChar, 8, EvalSqlString(false, true, Inv_Num));
+							SqlHelper.AddWithValue(cmd, "@Inv_Num", SqlDbType.VarChar, INV_NUM_SIZE, EvalSqlString(false, true, Inv_Num));
 							SqlHelper.AddWithValue(cmd, "@Inv_Type", SqlDbType.Char, 1, EvalSqlString(false, true, Inv_Type));
 							SqlHelper.AddWithValue(cmd, "@Line_Num", Line_Num);
-							SqlHelper.AddWithValue(cmd, "@Ship_Name", SqlDbType.VarChar, 80, EvalSqlString(false, true, Ship_Name));
-							SqlHelper.AddWithValue(cmd, "@Ship_Addr1", SqlDbType.VarChar, 30, EvalSqlString(false, true, Ship_Addr1));
-							SqlHelper.AddWithValue(cmd, "@Ship_Addr2", SqlDbType.VarChar, 30, EvalSqlString(false, true, Ship_Addr2));
-							SqlHelper.AddWithValue(cmd, "@Ship_City", SqlDbType.VarChar, 30, EvalSqlString(false, true, Ship_City));
-							SqlHelper.AddWithValue(cmd, "@Ship_State", SqlDbType.VarChar, 5, EvalSqlString(false, true, Ship_State));
-							SqlHelper.AddWithValue(cmd, "@Ship_Zip", SqlDbType.VarChar, 10, EvalSqlString(false, true, Ship_Zip));
-							SqlHelper.AddWithValue(cmd, "@Contact", SqlDbType.VarChar, 30, EvalSqlString(false, true, Contact));
-							SqlHelper.AddWithValue(cmd, "@Ship_Tele", SqlDbType.VarChar, 13, EvalSqlString(false, true, Ship_Tele));
-							SqlHelper.AddWithValue(cmd, "@Ship_Via", SqlDbType.VarChar, 20, EvalSqlString(false, true, Ship_Via));
+							SqlHelper.AddWithValue(cmd, "@Ship_Name", SqlDbType.VarChar, SHIP_NAME_SIZE, EvalSqlString(false, true, Ship_Name));
+							SqlHelper.AddWithValue(cmd, "@Ship_Addr1", SqlDbType.VarChar, SHIP_ADDR1_SIZE, EvalSqlString(false, true, Ship_Addr1));
+							SqlHelper.AddWithValue(cmd, "@Ship_Addr2", SqlDbType.VarChar, SHIP_ADDR2_SIZE, EvalSqlString(false, true, Ship_Addr2));
+							SqlHelper.AddWithValue(cmd, "@Ship_City", SqlDbType.VarChar, SHIP_CITY_SIZE, EvalSqlString(false, true, Ship_City));
+							SqlHelper.AddWithValue(cmd, "@Ship_State", SqlDbType.VarChar, SHIP_STATE_SIZE, EvalSqlString(false, true, Ship_State));
+							SqlHelper.AddWithValue(cmd, "@Ship_Zip", SqlDbType.VarChar, SHIP_ZIP_SIZE, EvalSqlString(false, true, Ship_Zip));
+							SqlHelper.AddWithValue(cmd, "@Contact", SqlDbType.VarChar, CONTACT_SIZE, EvalSqlString(false, true, Contact));
+							SqlHelper.AddWithValue(cmd, "@Ship_Tele", SqlDbType.VarChar, SHIP_TELE_SIZE, EvalSqlString(false, true, Ship_Tele));
+							SqlHelper.AddWithValue(cmd, "@Ship_Via", SqlDbType.VarChar, SHIP_VIA_SIZE, EvalSqlString(false, true, Ship_Via));
 
                             // get identity
                             SqlResponse sqlResponse = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);

@@ -338,7 +338,7 @@ namespace Zenlavo.Model.Common
 							if (Pr_Code != _pr_Code)
 							{
 								sqlCommand.CommandText += (firstColumn ? "" : ",") + "[Pr_Code]=@Pr_Code";
-								SqlHelper.AddWithValue(sqlCommand, "@Pr_Code", SqlDbType.VarChar, 2, EvalSqlString(false, true, Pr_Code));
+								SqlHelper.AddWithValue(sqlCommand, "@Pr_Code", SqlDbType.VarChar, PR_CODE_SIZE, EvalSqlString(false, true, Pr_Code));
 								changesFound = true;
 								firstColumn = false;
 							}
@@ -352,7 +352,7 @@ namespace Zenlavo.Model.Common
 							if (Location != _location)
 							{
 								sqlCommand.CommandText += (firstColumn ? "" : ",") + "[Location]=@Location";
-								SqlHelper.AddWithValue(sqlCommand, "@Location", SqlDbType.VarChar, 12, EvalSqlString(false, true, Location));
+								SqlHelper.AddWithValue(sqlCommand, "@Location", SqlDbType.VarChar, LOCATION_SIZE, EvalSqlString(false, true, Location));
 								changesFound = true;
 								firstColumn = false;
 							}
@@ -416,9 +416,9 @@ namespace Zenlavo.Model.Common
 						{
 							// Prepare Query
 							sqlCommand.CommandText = "INSERT INTO [dbo].[LocationHistory] ([Pr_Code],[InventorySeqNum],[Location],[LocationChangeUTCDateTime]) VALUES (@Pr_Code,@InventorySeqNum,@Location,@LocationChangeUTCDateTime)";
-							SqlHelper.AddWithValue(sqlCommand, "@Pr_Code", SqlDbType.VarChar, 2, EvalSqlString(false, true, Pr_Code));
+							SqlHelper.AddWithValue(sqlCommand, "@Pr_Code", SqlDbType.VarChar, PR_CODE_SIZE, EvalSqlString(false, true, Pr_Code));
 							SqlHelper.AddWithValue(sqlCommand, "@InventorySeqNum", InventorySeqNum);
-							SqlHelper.AddWithValue(sqlCommand, "@Location", SqlDbType.VarChar, 12, EvalSqlString(false, true, Location));
+							SqlHelper.AddWithValue(sqlCommand, "@Location", SqlDbType.VarChar, LOCATION_SIZE, EvalSqlString(false, true, Location));
 							SqlHelper.AddWithValue(sqlCommand, "@LocationChangeUTCDateTime", LocationChangeUTCDateTime);
 							
 							// Execute the Query

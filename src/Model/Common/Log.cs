@@ -387,28 +387,28 @@ namespace Zenlavo.Model.Common
 							if (this.Thread != _thread)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Thread]=@Thread";
-								SqlHelper.AddWithValue(cmd, "@Thread", System.Data.SqlDbType.VarChar, 255, AbstractBaseModel.EvalSqlString(false, true, this.Thread));
+								SqlHelper.AddWithValue(cmd, "@Thread", System.Data.SqlDbType.VarChar, THREAD_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Thread));
 								modified = true;
 								first = false;
 							}
 							if (this.Level != _level)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Level]=@Level";
-								SqlHelper.AddWithValue(cmd, "@Level", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.Level));
+								SqlHelper.AddWithValue(cmd, "@Level", System.Data.SqlDbType.VarChar, LEVEL_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Level));
 								modified = true;
 								first = false;
 							}
 							if (this.Logger != _logger)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Logger]=@Logger";
-								SqlHelper.AddWithValue(cmd, "@Logger", System.Data.SqlDbType.VarChar, 255, AbstractBaseModel.EvalSqlString(false, true, this.Logger));
+								SqlHelper.AddWithValue(cmd, "@Logger", System.Data.SqlDbType.VarChar, LOGGER_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Logger));
 								modified = true;
 								first = false;
 							}
 							if (this.Message != _message)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Message]=@Message";
-								SqlHelper.AddWithValue(cmd, "@Message", System.Data.SqlDbType.VarChar, 4000, AbstractBaseModel.EvalSqlString(false, true, this.Message));
+								SqlHelper.AddWithValue(cmd, "@Message", System.Data.SqlDbType.VarChar, MESSAGE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Message));
 								modified = true;
 								first = false;
 							}
@@ -417,7 +417,7 @@ namespace Zenlavo.Model.Common
 								cmd.CommandText += (first ? "" : ",") + "[Exception]=@Exception";
 								// Exception is the only nullable text column, and it is the only
 								// one that passes true as the first argument to EvalSqlString.
-								SqlHelper.AddWithValue(cmd, "@Exception", System.Data.SqlDbType.VarChar, 2000, AbstractBaseModel.EvalSqlString(true, true, this.Exception));
+								SqlHelper.AddWithValue(cmd, "@Exception", System.Data.SqlDbType.VarChar, EXCEPTION_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.Exception));
 								modified = true;
 								first = false;
 							}
@@ -477,11 +477,11 @@ namespace Zenlavo.Model.Common
 							// that follows.
 							cmd.CommandText = "INSERT INTO [dbo].[Log] ([Date],[Thread],[Level],[Logger],[Message],[Exception])" + " VALUES (@Date,@Thread,@Level,@Logger,@Message,@Exception)";
 							SqlHelper.AddWithValue(cmd, "@Date", this.Date);
-							SqlHelper.AddWithValue(cmd, "@Thread", System.Data.SqlDbType.VarChar, 255, AbstractBaseModel.EvalSqlString(false, true, this.Thread));
-							SqlHelper.AddWithValue(cmd, "@Level", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.Level));
-							SqlHelper.AddWithValue(cmd, "@Logger", System.Data.SqlDbType.VarChar, 255, AbstractBaseModel.EvalSqlString(false, true, this.Logger));
-							SqlHelper.AddWithValue(cmd, "@Message", System.Data.SqlDbType.VarChar, 4000, AbstractBaseModel.EvalSqlString(false, true, this.Message));
-							SqlHelper.AddWithValue(cmd, "@Exception", System.Data.SqlDbType.VarChar, 2000, AbstractBaseModel.EvalSqlString(true, true, this.Exception));
+							SqlHelper.AddWithValue(cmd, "@Thread", System.Data.SqlDbType.VarChar, THREAD_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Thread));
+							SqlHelper.AddWithValue(cmd, "@Level", System.Data.SqlDbType.VarChar, LEVEL_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Level));
+							SqlHelper.AddWithValue(cmd, "@Logger", System.Data.SqlDbType.VarChar, LOGGER_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Logger));
+							SqlHelper.AddWithValue(cmd, "@Message", System.Data.SqlDbType.VarChar, MESSAGE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Message));
+							SqlHelper.AddWithValue(cmd, "@Exception", System.Data.SqlDbType.VarChar, EXCEPTION_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.Exception));
 
 							var sqlResponse = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
 							orlMain.AddResult("Save", sqlResponse);

@@ -439,84 +439,84 @@ namespace Zenlavo.Model.Common
                                 // The length 80 matches MANUFACTURER_SIZE. Each string parameter
                                 // below repeats its column's size constant as a literal, so a size
                                 // change has to be made in both places.
-                                SqlHelper.AddWithValue(cmd, "@Manufacturer", SqlDbType.VarChar, 80, EvalSqlString(false, true, Manf));
+                                SqlHelper.AddWithValue(cmd, "@Manufacturer", SqlDbType.VarChar, MANUFACTURER_SIZE, EvalSqlString(false, true, Manf));
                                 somethingToSave = true;
                                 first = false;
                             }
                             if (Manf_Address1 != _manf_Address1)
                             {
                                 cmd.CommandText += "" + (first ? "" : ",") + "[Manf_Address1]=@Manf_Address1";
-                                SqlHelper.AddWithValue(cmd, "@Manf_Address1", SqlDbType.VarChar, 30, EvalSqlString(false, true, Manf_Address1));
+                                SqlHelper.AddWithValue(cmd, "@Manf_Address1", SqlDbType.VarChar, MANF_ADDRESS1_SIZE, EvalSqlString(false, true, Manf_Address1));
                                 somethingToSave = true;
                                 first = false;
                             }
                             if (Manf_Address2 != _manf_Address2)
                             {
                                 cmd.CommandText += "" + (first ? "" : ",") + "[Manf_Address2]=@Manf_Address2";
-                                SqlHelper.AddWithValue(cmd, "@Manf_Address2", SqlDbType.VarChar, 30, EvalSqlString(false, true, Manf_Address2));
+                                SqlHelper.AddWithValue(cmd, "@Manf_Address2", SqlDbType.VarChar, MANF_ADDRESS2_SIZE, EvalSqlString(false, true, Manf_Address2));
                                 somethingToSave = true;
                                 first = false;
                             }
                             if (Manf_City_State != _manf_City_State)
                             {
                                 cmd.CommandText += "" + (first ? "" : ",") + "[Manf_City_State]=@Manf_City_State";
-                                SqlHelper.AddWithValue(cmd, "@Manf_City_State", SqlDbType.VarChar, 30, EvalSqlString(false, true, Manf_City_State));
+                                SqlHelper.AddWithValue(cmd, "@Manf_City_State", SqlDbType.VarChar, MANF_CITY_STATE_SIZE, EvalSqlString(false, true, Manf_City_State));
                                 somethingToSave = true;
                                 first = false;
                             }
                             if (Manf_Cont != _manf_Cont)
                             {
                                 cmd.CommandText += "" + (first ? "" : ",") + "[Manf_Cont]=@Manf_Cont";
-                                SqlHelper.AddWithValue(cmd, "@Manf_Cont", SqlDbType.VarChar, 30, EvalSqlString(false, true, Manf_Cont));
+                                SqlHelper.AddWithValue(cmd, "@Manf_Cont", SqlDbType.VarChar, MANF_CONT_SIZE, EvalSqlString(false, true, Manf_Cont));
                                 somethingToSave = true;
                                 first = false;
                             }
                             if (Manf_Cont_Phone != _manf_Cont_Phone)
                             {
                                 cmd.CommandText += "" + (first ? "" : ",") + "[Manf_Cont_Phone]=@Manf_Cont_Phone";
-                                SqlHelper.AddWithValue(cmd, "@Manf_Cont_Phone", SqlDbType.VarChar, 12, EvalSqlString(false, true, Manf_Cont_Phone));
+                                SqlHelper.AddWithValue(cmd, "@Manf_Cont_Phone", SqlDbType.VarChar, MANF_CONT_PHONE_SIZE, EvalSqlString(false, true, Manf_Cont_Phone));
                                 somethingToSave = true;
                                 first = false;
                             }
                             if (Pay_To != _pay_To)
                             {
                                 cmd.CommandText += "" + (first ? "" : ",") + "[Pay_To]=@Pay_To";
-                                SqlHelper.AddWithValue(cmd, "@Pay_To", SqlDbType.VarChar, 80, EvalSqlString(false, true, Pay_To));
+                                SqlHelper.AddWithValue(cmd, "@Pay_To", SqlDbType.VarChar, PAY_TO_SIZE, EvalSqlString(false, true, Pay_To));
                                 somethingToSave = true;
                                 first = false;
                             }
                             if (Address1 != _address1)
                             {
                                 cmd.CommandText += "" + (first ? "" : ",") + "[Address1]=@Address1";
-                                SqlHelper.AddWithValue(cmd, "@Address1", SqlDbType.VarChar, 30, EvalSqlString(false, true, Address1));
+                                SqlHelper.AddWithValue(cmd, "@Address1", SqlDbType.VarChar, ADDRESS1_SIZE, EvalSqlString(false, true, Address1));
                                 somethingToSave = true;
                                 first = false;
                             }
                             if (Address2 != _address2)
                             {
                                 cmd.CommandText += "" + (first ? "" : ",") + "[Address2]=@Address2";
-                                SqlHelper.AddWithValue(cmd, "@Address2", SqlDbType.VarChar, 30, EvalSqlString(false, true, Address2));
+                                SqlHelper.AddWithValue(cmd, "@Address2", SqlDbType.VarChar, ADDRESS2_SIZE, EvalSqlString(false, true, Address2));
                                 somethingToSave = true;
                                 first = false;
                             }
                             if (City_State != _city_State)
                             {
                                 cmd.CommandText += "" + (first ? "" : ",") + "[City_State]=@City_State";
-                                SqlHelper.AddWithValue(cmd, "@City_State", SqlDbType.VarChar, 30, EvalSqlString(false, true, City_State));
+                                SqlHelper.AddWithValue(cmd, "@City_State", SqlDbType.VarChar, CITY_STATE_SIZE, EvalSqlString(false, true, City_State));
                                 somethingToSave = true;
                                 first = false;
                             }
                             if (Payee_Cont != _payee_Cont)
                             {
                                 cmd.CommandText += "" + (first ? "" : ",") + "[Payee_Cont]=@Payee_Cont";
-                                SqlHelper.AddWithValue(cmd, "@Payee_Cont", SqlDbType.VarChar, 30, EvalSqlString(false, true, Payee_Cont));
+                                SqlHelper.AddWithValue(cmd, "@Payee_Cont", SqlDbType.VarChar, PAYEE_CONT_SIZE, EvalSqlString(false, true, Payee_Cont));
                                 somethingToSave = true;
                                 first = false;
                             }
                             if (Payee_Cont_Phone != _payee_Cont_Phone)
                             {
                                 cmd.CommandText += "" + (first ? "" : ",") + "[Payee_Cont_Phone]=@Payee_Cont_Phone";
-                                SqlHelper.AddWithValue(cmd, "@Payee_Cont_Phone", SqlDbType.VarChar, 12, EvalSqlString(false, true, Payee_Cont_Phone));
+                                SqlHelper.AddWithValue(cmd, "@Payee_Cont_Phone", SqlDbType.VarChar, PAYEE_CONT_PHONE_SIZE, EvalSqlString(false, true, Payee_Cont_Phone));
                                 somethingToSave = true;
                                 first = false;
                             }
@@ -556,35 +556,35 @@ namespace Zenlavo.Model.Common
                             if (Account_No != _account_No)
                             {
                                 cmd.CommandText += "" + (first ? "" : ",") + "[Account_No]=@Account_No";
-                                SqlHelper.AddWithValue(cmd, "@Account_No", SqlDbType.VarChar, 25, EvalSqlString(false, true, Account_No));
+                                SqlHelper.AddWithValue(cmd, "@Account_No", SqlDbType.VarChar, ACCOUNT_NO_SIZE, EvalSqlString(false, true, Account_No));
                                 somethingToSave = true;
                                 first = false;
                             }
                             if (EmailAddress1 != _emailAddress1)
                             {
                                 cmd.CommandText += "" + (first ? "" : ",") + "[EmailAddress1]=@EmailAddress1";
-                                SqlHelper.AddWithValue(cmd, "@EmailAddress1", SqlDbType.VarChar, 100, EvalSqlString(false, true, EmailAddress1));
+                                SqlHelper.AddWithValue(cmd, "@EmailAddress1", SqlDbType.VarChar, EMAILADDRESS1_SIZE, EvalSqlString(false, true, EmailAddress1));
                                 somethingToSave = true;
                                 first = false;
                             }
                             if (EmailAddress2 != _emailAddress2)
                             {
                                 cmd.CommandText += "" + (first ? "" : ",") + "[EmailAddress2]=@EmailAddress2";
-                                SqlHelper.AddWithValue(cmd, "@EmailAddress2", SqlDbType.VarChar, 100, EvalSqlString(false, true, EmailAddress2));
+                                SqlHelper.AddWithValue(cmd, "@EmailAddress2", SqlDbType.VarChar, EMAILADDRESS2_SIZE, EvalSqlString(false, true, EmailAddress2));
                                 somethingToSave = true;
                                 first = false;
                             }
                             if (Extra != _extra)
                             {
                                 cmd.CommandText += "" + (first ? "" : ",") + "[Extra]=@Extra";
-                                SqlHelper.AddWithValue(cmd, "@Extra", SqlDbType.VarChar, 12, EvalSqlString(false, true, Extra));
+                                SqlHelper.AddWithValue(cmd, "@Extra", SqlDbType.VarChar, EXTRA_SIZE, EvalSqlString(false, true, Extra));
                                 somethingToSave = true;
                                 first = false;
                             }
                             if (Extra2 != _extra2)
                             {
                                 cmd.CommandText += "" + (first ? "" : ",") + "[Extra2]=@Extra2";
-                                SqlHelper.AddWithValue(cmd, "@Extra2", SqlDbType.VarChar, 11, EvalSqlString(false, true, Extra2));
+                                SqlHelper.AddWithValue(cmd, "@Extra2", SqlDbType.VarChar, EXTRA2_SIZE, EvalSqlString(false, true, Extra2));
                                 somethingToSave = true;
                                 first = false;
                             }
@@ -637,27 +637,27 @@ namespace Zenlavo.Model.Common
                                               "([Manufacturer],[Manf_Address1],[Manf_Address2],[Manf_City_State],[Manf_Cont],[Manf_Cont_Phone],[Pay_To],[Address1],[Address2],[City_State],[Payee_Cont],[Payee_Cont_Phone],[Terms_Days],[Disc_Perc],[Ytd_Purch_Grs],[Ytd_Purch_Net],[Account_No],[EmailAddress1],[EmailAddress2],[Extra],[Extra2]) " +
                                      "VALUES (@Manufacturer,@Manf_Address1,@Manf_Address2,@Manf_City_State,@Manf_Cont,@Manf_Cont_Phone,@Pay_To,@Address1,@Address2,@City_State,@Payee_Cont,@Payee_Cont_Phone,@Terms_Days,@Disc_Perc,@Ytd_Purch_Grs,@Ytd_Purch_Net,@Account_No,@EmailAddress1,@EmailAddress2,@Extra,@Extra2)";
 
-                            SqlHelper.AddWithValue(cmd, "@Manufacturer", SqlDbType.VarChar, 80, EvalSqlString(false, true, Manf));
-                            SqlHelper.AddWithValue(cmd, "@Manf_Address1", SqlDbType.VarChar, 30, EvalSqlString(false, true, Manf_Address1));
-                            SqlHelper.AddWithValue(cmd, "@Manf_Address2", SqlDbType.VarChar, 30, EvalSqlString(false, true, Manf_Address2));
-                            SqlHelper.AddWithValue(cmd, "@Manf_City_State", SqlDbType.VarChar, 30, EvalSqlString(false, true, Manf_City_State));
-                            SqlHelper.AddWithValue(cmd, "@Manf_Cont", SqlDbType.VarChar, 30, EvalSqlString(false, true, Manf_Cont));
-                            SqlHelper.AddWithValue(cmd, "@Manf_Cont_Phone", SqlDbType.VarChar, 12, EvalSqlString(false, true, Manf_Cont_Phone));
-                            SqlHelper.AddWithValue(cmd, "@Pay_To", SqlDbType.VarChar, 80, EvalSqlString(false, true, Pay_To));
-                            SqlHelper.AddWithValue(cmd, "@Address1", SqlDbType.VarChar, 30, EvalSqlString(false, true, Address1));
-                            SqlHelper.AddWithValue(cmd, "@Address2", SqlDbType.VarChar, 30, EvalSqlString(false, true, Address2));
-                            SqlHelper.AddWithValue(cmd, "@City_State", SqlDbType.VarChar, 30, EvalSqlString(false, true, City_State));
-                            SqlHelper.AddWithValue(cmd, "@Payee_Cont", SqlDbType.VarChar, 30, EvalSqlString(false, true, Payee_Cont));
-                            SqlHelper.AddWithValue(cmd, "@Payee_Cont_Phone", SqlDbType.VarChar, 12, EvalSqlString(false, true, Payee_Cont_Phone));
+                            SqlHelper.AddWithValue(cmd, "@Manufacturer", SqlDbType.VarChar, MANUFACTURER_SIZE, EvalSqlString(false, true, Manf));
+                            SqlHelper.AddWithValue(cmd, "@Manf_Address1", SqlDbType.VarChar, MANF_ADDRESS1_SIZE, EvalSqlString(false, true, Manf_Address1));
+                            SqlHelper.AddWithValue(cmd, "@Manf_Address2", SqlDbType.VarChar, MANF_ADDRESS2_SIZE, EvalSqlString(false, true, Manf_Address2));
+                            SqlHelper.AddWithValue(cmd, "@Manf_City_State", SqlDbType.VarChar, MANF_CITY_STATE_SIZE, EvalSqlString(false, true, Manf_City_State));
+                            SqlHelper.AddWithValue(cmd, "@Manf_Cont", SqlDbType.VarChar, MANF_CONT_SIZE, EvalSqlString(false, true, Manf_Cont));
+                            SqlHelper.AddWithValue(cmd, "@Manf_Cont_Phone", SqlDbType.VarChar, MANF_CONT_PHONE_SIZE, EvalSqlString(false, true, Manf_Cont_Phone));
+                            SqlHelper.AddWithValue(cmd, "@Pay_To", SqlDbType.VarChar, PAY_TO_SIZE, EvalSqlString(false, true, Pay_To));
+                            SqlHelper.AddWithValue(cmd, "@Address1", SqlDbType.VarChar, ADDRESS1_SIZE, EvalSqlString(false, true, Address1));
+                            SqlHelper.AddWithValue(cmd, "@Address2", SqlDbType.VarChar, ADDRESS2_SIZE, EvalSqlString(false, true, Address2));
+                            SqlHelper.AddWithValue(cmd, "@City_State", SqlDbType.VarChar, CITY_STATE_SIZE, EvalSqlString(false, true, City_State));
+                            SqlHelper.AddWithValue(cmd, "@Payee_Cont", SqlDbType.VarChar, PAYEE_CONT_SIZE, EvalSqlString(false, true, Payee_Cont));
+                            SqlHelper.AddWithValue(cmd, "@Payee_Cont_Phone", SqlDbType.VarChar, PAYEE_CONT_PHONE_SIZE, EvalSqlString(false, true, Payee_Cont_Phone));
                             SqlHelper.AddWithValue(cmd, "@Terms_Days", Terms_Days);
                             SqlHelper.AddWithValue(cmd, "@Disc_Perc", Disc_Perc);
                             SqlHelper.AddWithValue(cmd, "@Ytd_Purch_Grs", Ytd_Purch_Grs);
                             SqlHelper.AddWithValue(cmd, "@Ytd_Purch_Net", Ytd_Purch_Net);
-                            SqlHelper.AddWithValue(cmd, "@Account_No", SqlDbType.VarChar, 25, EvalSqlString(false, true, Account_No));
-                            SqlHelper.AddWithValue(cmd, "@EmailAddress1", SqlDbType.VarChar, 100, EvalSqlString(false, true, EmailAddress1));
-                            SqlHelper.AddWithValue(cmd, "@EmailAddress2", SqlDbType.VarChar, 100, EvalSqlString(false, true, EmailAddress2));
-                            SqlHelper.AddWithValue(cmd, "@Extra", SqlDbType.VarChar, 12, EvalSqlString(false, true, Extra));
-                            SqlHelper.AddWithValue(cmd, "@Extra2", SqlDbType.VarChar, 11, EvalSqlString(false, true, Extra2));
+                            SqlHelper.AddWithValue(cmd, "@Account_No", SqlDbType.VarChar, ACCOUNT_NO_SIZE, EvalSqlString(false, true, Account_No));
+                            SqlHelper.AddWithValue(cmd, "@EmailAddress1", SqlDbType.VarChar, EMAILADDRESS1_SIZE, EvalSqlString(false, true, EmailAddress1));
+                            SqlHelper.AddWithValue(cmd, "@EmailAddress2", SqlDbType.VarChar, EMAILADDRESS2_SIZE, EvalSqlString(false, true, EmailAddress2));
+                            SqlHelper.AddWithValue(cmd, "@Extra", SqlDbType.VarChar, EXTRA_SIZE, EvalSqlString(false, true, Extra));
+                            SqlHelper.AddWithValue(cmd, "@Extra2", SqlDbType.VarChar, EXTRA2_SIZE, EvalSqlString(false, true, Extra2));
 
                             // The INSERT lists no audit columns. InsertedBy, InsertedDateTime and
                             // the LastChanged pair are left to the database and come back through

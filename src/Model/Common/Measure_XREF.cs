@@ -243,14 +243,14 @@ namespace Zenlavo.Model.Common
 							if (this.Pr_Code != _pr_Code)
 							{ 
 								cmd.CommandText += (!isFirst ? "," : "") + "[Pr_Code]=@Pr_Code";
-								SqlHelper.AddWithValue(cmd, "@Pr_Code", SqlDbType.VarChar, 2, EvalSqlString(false, true, this.Pr_Code));
+								SqlHelper.AddWithValue(cmd, "@Pr_Code", SqlDbType.VarChar, PR_CODE_SIZE, EvalSqlString(false, true, this.Pr_Code));
 								somethingChanged = true;
 								isFirst = false; 
 							}
 							if (this.TabName != _tabName)
 							{ 
 								cmd.CommandText += (!isFirst ? "," : "") + "[TabName]=@TabName";
-								SqlHelper.AddWithValue(cmd, "@TabName", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.TabName));
+								SqlHelper.AddWithValue(cmd, "@TabName", SqlDbType.VarChar, TABNAME_SIZE, EvalSqlString(false, true, this.TabName));
 								somethingChanged = true;
 								isFirst = false; 
 							}
@@ -298,8 +298,8 @@ namespace Zenlavo.Model.Common
 						if (!opResp.IsError)
 						{
 							cmd.CommandText = "INSERT INTO [dbo].[Measure_XREF] ([Pr_Code],[TabName]) VALUES (@Pr_Code,@TabName)";
-							SqlHelper.AddWithValue(cmd, "@Pr_Code", SqlDbType.VarChar, 2, EvalSqlString(false, true, this.Pr_Code));
-							SqlHelper.AddWithValue(cmd, "@TabName", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.TabName));
+							SqlHelper.AddWithValue(cmd, "@Pr_Code", SqlDbType.VarChar, PR_CODE_SIZE, EvalSqlString(false, true, this.Pr_Code));
+							SqlHelper.AddWithValue(cmd, "@TabName", SqlDbType.VarChar, TABNAME_SIZE, EvalSqlString(false, true, this.TabName));
 			  
 							SqlResponse result = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
 							opResp.AddResult("Save", result);

@@ -506,7 +506,7 @@ namespace Zenlavo.Model.Common
 								sqlCommand.CommandText += (firstColumn ? "" : ",") + "[SourceName]=@SourceName";
 								// The size passed matches SOURCENAME_SIZE. The parameter sizes
 								// here and in the insert must follow the column-size constants.
-								SqlHelper.AddWithValue(sqlCommand, "@SourceName", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.SourceName));
+								SqlHelper.AddWithValue(sqlCommand, "@SourceName", SqlDbType.VarChar, SOURCENAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.SourceName));
 								dirtyFlag = true;
 								firstColumn = false;
 							}
@@ -514,7 +514,7 @@ namespace Zenlavo.Model.Common
 							if (PrCode != _prCode)
 							{
 								sqlCommand.CommandText += (firstColumn ? "" : ",") + "[PrCode]=@PrCode";
-								SqlHelper.AddWithValue(sqlCommand, "@PrCode", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, this.PrCode));
+								SqlHelper.AddWithValue(sqlCommand, "@PrCode", SqlDbType.VarChar, PRCODE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.PrCode));
 								dirtyFlag = true;
 								firstColumn = false;
 							}
@@ -522,7 +522,7 @@ namespace Zenlavo.Model.Common
 							if (InventNum != _inventNum)
 							{
 								sqlCommand.CommandText += (firstColumn ? "" : ",") + "[InventNum]=@InventNum";
-								SqlHelper.AddWithValue(sqlCommand, "@InventNum", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.InventNum));
+								SqlHelper.AddWithValue(sqlCommand, "@InventNum", SqlDbType.VarChar, INVENTNUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.InventNum));
 								dirtyFlag = true;
 								firstColumn = false;
 							}
@@ -530,7 +530,7 @@ namespace Zenlavo.Model.Common
 							if (InventName != _inventName)
 							{
 								sqlCommand.CommandText += (firstColumn ? "" : ",") + "[InventName]=@InventName";
-								SqlHelper.AddWithValue(sqlCommand, "@InventName", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, this.InventName));
+								SqlHelper.AddWithValue(sqlCommand, "@InventName", SqlDbType.VarChar, INVENTNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.InventName));
 								dirtyFlag = true;
 								firstColumn = false;
 							}
@@ -538,7 +538,7 @@ namespace Zenlavo.Model.Common
 							if (InventDesc != _inventDesc)
 							{
 								sqlCommand.CommandText += (firstColumn ? "" : ",") + "[InventDesc]=@InventDesc";
-								SqlHelper.AddWithValue(sqlCommand, "@InventDesc", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, this.InventDesc));
+								SqlHelper.AddWithValue(sqlCommand, "@InventDesc", SqlDbType.VarChar, INVENTDESC_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.InventDesc));
 								dirtyFlag = true;
 								firstColumn = false;
 							}
@@ -580,7 +580,7 @@ namespace Zenlavo.Model.Common
 							if (Units != _units)
 							{
 								sqlCommand.CommandText += (firstColumn ? "" : ",") + "[Units]=@Units";
-								SqlHelper.AddWithValue(sqlCommand, "@Units", SqlDbType.VarChar, 5, AbstractBaseModel.EvalSqlString(false, true, this.Units));
+								SqlHelper.AddWithValue(sqlCommand, "@Units", SqlDbType.VarChar, UNITS_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Units));
 								dirtyFlag = true;
 								firstColumn = false;
 							}
@@ -588,7 +588,7 @@ namespace Zenlavo.Model.Common
 							if (Location != _location)
 							{
 								sqlCommand.CommandText += (firstColumn ? "" : ",") + "[Location]=@Location";
-								SqlHelper.AddWithValue(sqlCommand, "@Location", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.Location));
+								SqlHelper.AddWithValue(sqlCommand, "@Location", SqlDbType.VarChar, LOCATION_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Location));
 								dirtyFlag = true;
 								firstColumn = false;
 							}
@@ -668,17 +668,17 @@ namespace Zenlavo.Model.Common
 							// insert.
 							sqlCommand.CommandText = "INSERT INTO [dbo].[NXfer] ([SourceName],[PrCode],[InventNum],[InventName],[InventDesc],[TransferDate],[BeginningAmount],[AmountTransfered],[TransferValue],[Units],[Location],[StoreFrom],[StoreTo]) VALUES (@SourceName,@PrCode,@InventNum,@InventName,@InventDesc,@TransferDate,@BeginningAmount,@AmountTransfered,@TransferValue,@Units,@Location,@StoreFrom,@StoreTo)";
 
-							SqlHelper.AddWithValue(sqlCommand, "@SourceName", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.SourceName));
-							SqlHelper.AddWithValue(sqlCommand, "@PrCode", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, this.PrCode));
-							SqlHelper.AddWithValue(sqlCommand, "@InventNum", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.InventNum));
-							SqlHelper.AddWithValue(sqlCommand, "@InventName", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, this.InventName));
-							SqlHelper.AddWithValue(sqlCommand, "@InventDesc", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, this.InventDesc));
+							SqlHelper.AddWithValue(sqlCommand, "@SourceName", SqlDbType.VarChar, SOURCENAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.SourceName));
+							SqlHelper.AddWithValue(sqlCommand, "@PrCode", SqlDbType.VarChar, PRCODE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.PrCode));
+							SqlHelper.AddWithValue(sqlCommand, "@InventNum", SqlDbType.VarChar, INVENTNUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.InventNum));
+							SqlHelper.AddWithValue(sqlCommand, "@InventName", SqlDbType.VarChar, INVENTNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.InventName));
+							SqlHelper.AddWithValue(sqlCommand, "@InventDesc", SqlDbType.VarChar, INVENTDESC_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.InventDesc));
 							SqlHelper.AddWithValue(sqlCommand, "@TransferDate", this.TransferDate);
 							SqlHelper.AddWithValue(sqlCommand, "@BeginningAmount", this.BeginningAmount);
 							SqlHelper.AddWithValue(sqlCommand, "@AmountTransfered", this.AmountTransfered);
 							SqlHelper.AddWithValue(sqlCommand, "@TransferValue", this.TransferValue);
-							SqlHelper.AddWithValue(sqlCommand, "@Units", SqlDbType.VarChar, 5, AbstractBaseModel.EvalSqlString(false, true, this.Units));
-							SqlHelper.AddWithValue(sqlCommand, "@Location", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.Location));
+							SqlHelper.AddWithValue(sqlCommand, "@Units", SqlDbType.VarChar, UNITS_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Units));
+							SqlHelper.AddWithValue(sqlCommand, "@Location", SqlDbType.VarChar, LOCATION_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Location));
 							SqlHelper.AddWithValue(sqlCommand, "@StoreFrom", this.StoreFrom);
 							SqlHelper.AddWithValue(sqlCommand, "@StoreTo", this.StoreTo);
 							SqlResponse sqlRetValue = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(sqlCommand);

@@ -228,14 +228,14 @@ namespace Zenlavo.Model.Common
 							if (Pr_Code != _pr_Code)
 							{
 								sqlCommand.CommandText += (firstColumn ? "" : ",") + "[Pr_Code]=@Pr_Code";
-								SqlHelper.AddWithValue(sqlCommand, "@Pr_Code", SqlDbType.VarChar, 2, EvalSqlString(false, true, Pr_Code));
+								SqlHelper.AddWithValue(sqlCommand, "@Pr_Code", SqlDbType.VarChar, PR_CODE_SIZE, EvalSqlString(false, true, Pr_Code));
 								changesFound = true;
 								firstColumn = false;
 							}
 							if (Style != _style)
 							{
 								sqlCommand.CommandText += (firstColumn ? "" : ",") + "[Style]=@Style";
-								SqlHelper.AddWithValue(sqlCommand, "@Style", SqlDbType.VarChar, 80, EvalSqlString(false, true, Style));
+								SqlHelper.AddWithValue(sqlCommand, "@Style", SqlDbType.VarChar, STYLE_SIZE, EvalSqlString(false, true, Style));
 								changesFound = true;
 								firstColumn = false;
 							}
@@ -281,8 +281,8 @@ namespace Zenlavo.Model.Common
 						{
 							// Prepare Query
 							sqlCommand.CommandText = "INSERT INTO [dbo].[NetSuiteXRef] ([Pr_Code],[Style],[ID]) VALUES (@Pr_Code,@Style,@ID)";
-							SqlHelper.AddWithValue(sqlCommand, "@Pr_Code", SqlDbType.VarChar, 2, EvalSqlString(false, true, Pr_Code));
-							SqlHelper.AddWithValue(sqlCommand, "@Style", SqlDbType.VarChar, 80, EvalSqlString(false, true, Style));
+							SqlHelper.AddWithValue(sqlCommand, "@Pr_Code", SqlDbType.VarChar, PR_CODE_SIZE, EvalSqlString(false, true, Pr_Code));
+							SqlHelper.AddWithValue(sqlCommand, "@Style", SqlDbType.VarChar, STYLE_SIZE, EvalSqlString(false, true, Style));
 							SqlHelper.AddWithValue(sqlCommand, "@ID", ID);
 							
 							// Execute the Query

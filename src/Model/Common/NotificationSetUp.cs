@@ -909,7 +909,7 @@ namespace Zenlavo.Model.Common
                             if (CreatedBy != _createdBy)
                             {
                                 cmd.CommandText += ((first) ? "" : ",") + "[CreatedBy]=@CreatedBy";
-                                SqlHelper.AddWithValue(cmd, "@CreatedBy", SqlDbType.VarChar, 100, EvalSqlString(allowNull: true, forceUpperCase: true, value: CreatedBy));
+                                SqlHelper.AddWithValue(cmd, "@CreatedBy", SqlDbType.VarChar, CREATEDBY_SIZE, EvalSqlString(allowNull: true, forceUpperCase: true, value: CreatedBy));
                                 hasChanged = true;
                                 first = false;
                             }
@@ -932,21 +932,21 @@ namespace Zenlavo.Model.Common
                             if (EditedBy != _editedBy)
                             {
                                 cmd.CommandText += ((first) ? "" : ",") + "[EditedBy]=@EditedBy";
-                                SqlHelper.AddWithValue(cmd, "@EditedBy", SqlDbType.VarChar, 100, EvalSqlString(allowNull: true, forceUpperCase: true, value: EditedBy));
+                                SqlHelper.AddWithValue(cmd, "@EditedBy", SqlDbType.VarChar, EDITEDBY_SIZE, EvalSqlString(allowNull: true, forceUpperCase: true, value: EditedBy));
                                 hasChanged = true;
                                 first = false;
                             }
                             if (NotificationName != _notificationName)
                             {
                                 cmd.CommandText += ((first) ? "" : ",") + "[NotificationName]=@NotificationName";
-                                SqlHelper.AddWithValue(cmd, "@NotificationName", SqlDbType.VarChar, 50, EvalSqlString(allowNull: true, forceUpperCase: true, value: NotificationName));
+                                SqlHelper.AddWithValue(cmd, "@NotificationName", SqlDbType.VarChar, NOTIFICATIONNAME_SIZE, EvalSqlString(allowNull: true, forceUpperCase: true, value: NotificationName));
                                 hasChanged = true;
                                 first = false;
                             }
                             if (Details != _details)
                             {
                                 cmd.CommandText += ((first) ? "" : ",") + "[Details]=@Details";
-                                SqlHelper.AddWithValue(cmd, "@Details", SqlDbType.VarChar, 500, EvalSqlString(allowNull: true, forceUpperCase: true, value: Details));
+                                SqlHelper.AddWithValue(cmd, "@Details", SqlDbType.VarChar, DETAILS_SIZE, EvalSqlString(allowNull: true, forceUpperCase: true, value: Details));
                                 hasChanged = true;
                                 first = false;
                             }
@@ -961,7 +961,7 @@ namespace Zenlavo.Model.Common
                             if (DestinationType != _destinationType)
                             {
                                 cmd.CommandText += ((first) ? "" : ",") + "[DestinationType]=@DestinationType";
-                                SqlHelper.AddWithValue(cmd, "@DestinationType", SqlDbType.VarChar, 1, EvalSqlString(allowNull: true, forceUpperCase: true, value: DestinationType));
+                                SqlHelper.AddWithValue(cmd, "@DestinationType", SqlDbType.VarChar, DESTINATIONTYPE_SIZE, EvalSqlString(allowNull: true, forceUpperCase: true, value: DestinationType));
                                 hasChanged = true;
                                 first = false;
                             }
@@ -976,21 +976,21 @@ namespace Zenlavo.Model.Common
                             if (NotificationMethod != _notificationMethod)
                             {
                                 cmd.CommandText += ((first) ? "" : ",") + "[NotificationMethod]=@NotificationMethod";
-                                SqlHelper.AddWithValue(cmd, "@NotificationMethod", SqlDbType.VarChar, 2, EvalSqlString(allowNull: true, forceUpperCase: true, value: NotificationMethod));
+                                SqlHelper.AddWithValue(cmd, "@NotificationMethod", SqlDbType.VarChar, NOTIFICATIONMETHOD_SIZE, EvalSqlString(allowNull: true, forceUpperCase: true, value: NotificationMethod));
                                 hasChanged = true;
                                 first = false;
                             }
                             if (NotificationMessage != _notificationMessage)
                             {
                                 cmd.CommandText += ((first) ? "" : ",") + "[NotificationMessage]=@NotificationMessage";
-                                SqlHelper.AddWithValue(cmd, "@NotificationMessage", SqlDbType.VarChar, 500, EvalSqlString(allowNull: true, forceUpperCase: true, value: NotificationMessage));
+                                SqlHelper.AddWithValue(cmd, "@NotificationMessage", SqlDbType.VarChar, NOTIFICATIONMESSAGE_SIZE, EvalSqlString(allowNull: true, forceUpperCase: true, value: NotificationMessage));
                                 hasChanged = true;
                                 first = false;
                             }
                             if (SendTo != _sendTo)
                             {
                                 cmd.CommandText += ((first) ? "" : ",") + "[SendTo]=@SendTo";
-                                SqlHelper.AddWithValue(cmd, "@SendTo", SqlDbType.VarChar, 100, EvalSqlString(allowNull: true, forceUpperCase: true, value: SendTo));
+                                SqlHelper.AddWithValue(cmd, "@SendTo", SqlDbType.VarChar, SENDTO_SIZE, EvalSqlString(allowNull: true, forceUpperCase: true, value: SendTo));
                                 hasChanged = true;
                                 first = false;
                             }
@@ -1026,7 +1026,7 @@ namespace Zenlavo.Model.Common
                             if (ApplyToPC != _applyToPC)
                             {
                                 cmd.CommandText += ((first) ? "" : ",") + "[ApplyToPC]=@ApplyToPC";
-                                SqlHelper.AddWithValue(cmd, "@ApplyToPC", SqlDbType.VarChar, 2, EvalSqlString(allowNull: true, forceUpperCase: true, value: ApplyToPC));
+                                SqlHelper.AddWithValue(cmd, "@ApplyToPC", SqlDbType.VarChar, APPLYTOPC_SIZE, EvalSqlString(allowNull: true, forceUpperCase: true, value: ApplyToPC));
                                 hasChanged = true;
                                 first = false;
                             }
@@ -1040,7 +1040,7 @@ namespace Zenlavo.Model.Common
                             if (ApplyToState != _applyToState)
                             {
                                 cmd.CommandText += ((first) ? "" : ",") + "[ApplyToState]=@ApplyToState";
-                                SqlHelper.AddWithValue(cmd, "@ApplyToState", SqlDbType.VarChar, 2, EvalSqlString(allowNull: true, forceUpperCase: true, value: ApplyToState));
+                                SqlHelper.AddWithValue(cmd, "@ApplyToState", SqlDbType.VarChar, APPLYTOSTATE_SIZE, EvalSqlString(allowNull: true, forceUpperCase: true, value: ApplyToState));
                                 hasChanged = true;
                                 first = false;
                             }
@@ -1061,7 +1061,7 @@ namespace Zenlavo.Model.Common
                             if (AttachFile != _attachFile)
                             {
                                 cmd.CommandText += ((first) ? "" : ",") + "[AttachFile]=@AttachFile";
-                                SqlHelper.AddWithValue(cmd, "@AttachFile", SqlDbType.VarChar, 500, EvalSqlString(allowNull: true, forceUpperCase: true, value: AttachFile));
+                                SqlHelper.AddWithValue(cmd, "@AttachFile", SqlDbType.VarChar, ATTACHFILE_SIZE, EvalSqlString(allowNull: true, forceUpperCase: true, value: AttachFile));
                                 hasChanged = true;
                                 first = false;
                             }
@@ -1070,49 +1070,49 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += ((first) ? "" : ",") + "[TriggerField]=@TriggerField";
                                 // This column and the six after it use nullify false, the same as
                                 // in the INSERT. Keep the two paths matching when a flag changes.
-                                SqlHelper.AddWithValue(cmd, "@TriggerField", SqlDbType.VarChar, 50, EvalSqlString(allowNull: false, forceUpperCase: true, value: TriggerField));
+                                SqlHelper.AddWithValue(cmd, "@TriggerField", SqlDbType.VarChar, TRIGGERFIELD_SIZE, EvalSqlString(allowNull: false, forceUpperCase: true, value: TriggerField));
                                 hasChanged = true;
                                 first = false;
                             }
                             if (TriggerFieldAction != _triggerFieldAction)
                             {
                                 cmd.CommandText += ((first) ? "" : ",") + "[TriggerFieldAction]=@TriggerFieldAction";
-                                SqlHelper.AddWithValue(cmd, "@TriggerFieldAction", SqlDbType.VarChar, 50, EvalSqlString(allowNull: false, forceUpperCase: true, value: TriggerFieldAction));
+                                SqlHelper.AddWithValue(cmd, "@TriggerFieldAction", SqlDbType.VarChar, TRIGGERFIELDACTION_SIZE, EvalSqlString(allowNull: false, forceUpperCase: true, value: TriggerFieldAction));
                                 hasChanged = true;
                                 first = false;
                             }
                             if (Owner != _owner)
                             {
                                 cmd.CommandText += ((first) ? "" : ",") + "[Owner]=@Owner";
-                                SqlHelper.AddWithValue(cmd, "@Owner", SqlDbType.VarChar, 100, EvalSqlString(allowNull: false, forceUpperCase: true, value: Owner));
+                                SqlHelper.AddWithValue(cmd, "@Owner", SqlDbType.VarChar, OWNER_SIZE, EvalSqlString(allowNull: false, forceUpperCase: true, value: Owner));
                                 hasChanged = true;
                                 first = false;
                             }
                             if (ReplyCode1 != _replyCode1)
                             {
                                 cmd.CommandText += ((first) ? "" : ",") + "[ReplyCode1]=@ReplyCode1";
-                                SqlHelper.AddWithValue(cmd, "@ReplyCode1", SqlDbType.VarChar, 1, EvalSqlString(allowNull: false, forceUpperCase: true, value: ReplyCode1));
+                                SqlHelper.AddWithValue(cmd, "@ReplyCode1", SqlDbType.VarChar, REPLYCODE1_SIZE, EvalSqlString(allowNull: false, forceUpperCase: true, value: ReplyCode1));
                                 hasChanged = true;
                                 first = false;
                             }
                             if (ReplyCode2 != _replyCode2)
                             {
                                 cmd.CommandText += ((first) ? "" : ",") + "[ReplyCode2]=@ReplyCode2";
-                                SqlHelper.AddWithValue(cmd, "@ReplyCode2", SqlDbType.VarChar, 1, EvalSqlString(allowNull: false, forceUpperCase: true, value: ReplyCode2));
+                                SqlHelper.AddWithValue(cmd, "@ReplyCode2", SqlDbType.VarChar, REPLYCODE2_SIZE, EvalSqlString(allowNull: false, forceUpperCase: true, value: ReplyCode2));
                                 hasChanged = true;
                                 first = false;
                             }
                             if (ReplyDescrip1 != _replyDescrip1)
                             {
                                 cmd.CommandText += ((first) ? "" : ",") + "[ReplyDescrip1]=@ReplyDescrip1";
-                                SqlHelper.AddWithValue(cmd, "@ReplyDescrip1", SqlDbType.VarChar, 20, EvalSqlString(allowNull: false, forceUpperCase: true, value: ReplyDescrip1));
+                                SqlHelper.AddWithValue(cmd, "@ReplyDescrip1", SqlDbType.VarChar, REPLYDESCRIP1_SIZE, EvalSqlString(allowNull: false, forceUpperCase: true, value: ReplyDescrip1));
                                 hasChanged = true;
                                 first = false;
                             }
                             if (ReplyDescrip2 != _replyDescrip2)
                             {
                                 cmd.CommandText += ((first) ? "" : ",") + "[ReplyDescrip2]=@ReplyDescrip2";
-                                SqlHelper.AddWithValue(cmd, "@ReplyDescrip2", SqlDbType.VarChar, 20, EvalSqlString(allowNull: false, forceUpperCase: true, value: ReplyDescrip2));
+                                SqlHelper.AddWithValue(cmd, "@ReplyDescrip2", SqlDbType.VarChar, REPLYDESCRIP2_SIZE, EvalSqlString(allowNull: false, forceUpperCase: true, value: ReplyDescrip2));
                                 hasChanged = true;
                                 first = false;
                             }
@@ -1187,39 +1187,39 @@ namespace Zenlavo.Model.Common
                             cmd.CommandText = "INSERT INTO [dbo].[NotificationSetUp] ([DateCreated],[TimeCreated],[CreatedBy],[DateEdited],[TimeEdited],[EditedBy],[NotificationName],[Details],[Status],[DestinationType],[Priority],[NotificationMethod],[NotificationMessage],[SendTo],[TriggerTable],[TriggerTableID],[TriggerAction],[ApplyToStore],[ApplyToPC],[ApplyToJobType],[ApplyToState],[LeadDateToUse],[LeadDays],[AttachFile],[TriggerField],[TriggerFieldAction],[Owner],[ReplyCode1],[ReplyCode2],[ReplyDescrip1],[ReplyDescrip2],[ActiveDate]) VALUES (@DateCreated,@TimeCreated,@CreatedBy,@DateEdited,@TimeEdited,@EditedBy,@NotificationName,@Details,@Status,@DestinationType,@Priority,@NotificationMethod,@NotificationMessage,@SendTo,@TriggerTable,@TriggerTableID,@TriggerAction,@ApplyToStore,@ApplyToPC,@ApplyToJobType,@ApplyToState,@LeadDateToUse,@LeadDays,@AttachFile,@TriggerField,@TriggerFieldAction,@Owner,@ReplyCode1,@ReplyCode2,@ReplyDescrip1,@ReplyDescrip2,@ActiveDate)";
                             SqlHelper.AddWithValue(cmd, "@DateCreated", DateCreated);
                             SqlHelper.AddWithValue(cmd, "@TimeCreated", TimeCreated);
-                            SqlHelper.AddWithValue(cmd, "@CreatedBy", SqlDbType.VarChar, 100, EvalSqlString(allowNull: true, forceUpperCase: true, value: CreatedBy));
+                            SqlHelper.AddWithValue(cmd, "@CreatedBy", SqlDbType.VarChar, CREATEDBY_SIZE, EvalSqlString(allowNull: true, forceUpperCase: true, value: CreatedBy));
                             SqlHelper.AddWithValue(cmd, "@DateEdited", DateEdited);
                             SqlHelper.AddWithValue(cmd, "@TimeEdited", TimeEdited);
-                            SqlHelper.AddWithValue(cmd, "@EditedBy", SqlDbType.VarChar, 100, EvalSqlString(allowNull: true, forceUpperCase: true, value: EditedBy));
-                            SqlHelper.AddWithValue(cmd, "@NotificationName", SqlDbType.VarChar, 50, EvalSqlString(allowNull: true, forceUpperCase: true, value: NotificationName));
-                            SqlHelper.AddWithValue(cmd, "@Details", SqlDbType.VarChar, 500, EvalSqlString(allowNull: true, forceUpperCase: true, value: Details));
+                            SqlHelper.AddWithValue(cmd, "@EditedBy", SqlDbType.VarChar, EDITEDBY_SIZE, EvalSqlString(allowNull: true, forceUpperCase: true, value: EditedBy));
+                            SqlHelper.AddWithValue(cmd, "@NotificationName", SqlDbType.VarChar, NOTIFICATIONNAME_SIZE, EvalSqlString(allowNull: true, forceUpperCase: true, value: NotificationName));
+                            SqlHelper.AddWithValue(cmd, "@Details", SqlDbType.VarChar, DETAILS_SIZE, EvalSqlString(allowNull: true, forceUpperCase: true, value: Details));
                             SqlHelper.AddWithValue(cmd, "@Status", Status);
-                            SqlHelper.AddWithValue(cmd, "@DestinationType", SqlDbType.VarChar, 1, EvalSqlString(allowNull: true, forceUpperCase: true, value: DestinationType));
+                            SqlHelper.AddWithValue(cmd, "@DestinationType", SqlDbType.VarChar, DESTINATIONTYPE_SIZE, EvalSqlString(allowNull: true, forceUpperCase: true, value: DestinationType));
                             SqlHelper.AddWithValue(cmd, "@Priority", Priority);
-                            SqlHelper.AddWithValue(cmd, "@NotificationMethod", SqlDbType.VarChar, 2, EvalSqlString(allowNull: true, forceUpperCase: true, value: NotificationMethod));
-                            SqlHelper.AddWithValue(cmd, "@NotificationMessage", SqlDbType.VarChar, 500, EvalSqlString(allowNull: true, forceUpperCase: true, value: NotificationMessage));
-                            SqlHelper.AddWithValue(cmd, "@SendTo", SqlDbType.VarChar, 100, EvalSqlString(allowNull: true, forceUpperCase: true, value: SendTo));
+                            SqlHelper.AddWithValue(cmd, "@NotificationMethod", SqlDbType.VarChar, NOTIFICATIONMETHOD_SIZE, EvalSqlString(allowNull: true, forceUpperCase: true, value: NotificationMethod));
+                            SqlHelper.AddWithValue(cmd, "@NotificationMessage", SqlDbType.VarChar, NOTIFICATIONMESSAGE_SIZE, EvalSqlString(allowNull: true, forceUpperCase: true, value: NotificationMessage));
+                            SqlHelper.AddWithValue(cmd, "@SendTo", SqlDbType.VarChar, SENDTO_SIZE, EvalSqlString(allowNull: true, forceUpperCase: true, value: SendTo));
                             SqlHelper.AddWithValue(cmd, "@TriggerTable", TriggerTable);
                             SqlHelper.AddWithValue(cmd, "@TriggerTableID", TriggerTableID);
                             SqlHelper.AddWithValue(cmd, "@TriggerAction", TriggerAction);
                             SqlHelper.AddWithValue(cmd, "@ApplyToStore", ApplyToStore);
-                            SqlHelper.AddWithValue(cmd, "@ApplyToPC", SqlDbType.VarChar, 2, EvalSqlString(allowNull: true, forceUpperCase: true, value: ApplyToPC));
+                            SqlHelper.AddWithValue(cmd, "@ApplyToPC", SqlDbType.VarChar, APPLYTOPC_SIZE, EvalSqlString(allowNull: true, forceUpperCase: true, value: ApplyToPC));
                             SqlHelper.AddWithValue(cmd, "@ApplyToJobType", ApplyToJobType);
-                            SqlHelper.AddWithValue(cmd, "@ApplyToState", SqlDbType.VarChar, 2, EvalSqlString(allowNull: true, forceUpperCase: true, value: ApplyToState));
+                            SqlHelper.AddWithValue(cmd, "@ApplyToState", SqlDbType.VarChar, APPLYTOSTATE_SIZE, EvalSqlString(allowNull: true, forceUpperCase: true, value: ApplyToState));
                             SqlHelper.AddWithValue(cmd, "@LeadDateToUse", LeadDateToUse);
                             SqlHelper.AddWithValue(cmd, "@LeadDays", LeadDays);
-                            SqlHelper.AddWithValue(cmd, "@AttachFile", SqlDbType.VarChar, 500, EvalSqlString(allowNull: true, forceUpperCase: true, value: AttachFile));
+                            SqlHelper.AddWithValue(cmd, "@AttachFile", SqlDbType.VarChar, ATTACHFILE_SIZE, EvalSqlString(allowNull: true, forceUpperCase: true, value: AttachFile));
                             // The trigger, owner and reply columns are sent with nullify false,
                             // while the columns above use nullify true. Insert and update must
                             // pass the same flag for a column, or a row written one way would read
                             // back differently from one written the other way.
-                            SqlHelper.AddWithValue(cmd, "@TriggerField", SqlDbType.VarChar, 50, EvalSqlString(allowNull: false, forceUpperCase: true, value: TriggerField));
-                            SqlHelper.AddWithValue(cmd, "@TriggerFieldAction", SqlDbType.VarChar, 50, EvalSqlString(allowNull: false, forceUpperCase: true, value: TriggerFieldAction));
-                            SqlHelper.AddWithValue(cmd, "@Owner", SqlDbType.VarChar, 100, EvalSqlString(allowNull: false, forceUpperCase: true, value: Owner));
-                            SqlHelper.AddWithValue(cmd, "@ReplyCode1", SqlDbType.VarChar, 1, EvalSqlString(allowNull: false, forceUpperCase: true, value: ReplyCode1));
-                            SqlHelper.AddWithValue(cmd, "@ReplyCode2", SqlDbType.VarChar, 1, EvalSqlString(allowNull: false, forceUpperCase: true, value: ReplyCode2));
-                            SqlHelper.AddWithValue(cmd, "@ReplyDescrip1", SqlDbType.VarChar, 20, EvalSqlString(allowNull: false, forceUpperCase: true, value: ReplyDescrip1));
-                            SqlHelper.AddWithValue(cmd, "@ReplyDescrip2", SqlDbType.VarChar, 20, EvalSqlString(allowNull: false, forceUpperCase: true, value: ReplyDescrip2));
+                            SqlHelper.AddWithValue(cmd, "@TriggerField", SqlDbType.VarChar, TRIGGERFIELD_SIZE, EvalSqlString(allowNull: false, forceUpperCase: true, value: TriggerField));
+                            SqlHelper.AddWithValue(cmd, "@TriggerFieldAction", SqlDbType.VarChar, TRIGGERFIELDACTION_SIZE, EvalSqlString(allowNull: false, forceUpperCase: true, value: TriggerFieldAction));
+                            SqlHelper.AddWithValue(cmd, "@Owner", SqlDbType.VarChar, OWNER_SIZE, EvalSqlString(allowNull: false, forceUpperCase: true, value: Owner));
+                            SqlHelper.AddWithValue(cmd, "@ReplyCode1", SqlDbType.VarChar, REPLYCODE1_SIZE, EvalSqlString(allowNull: false, forceUpperCase: true, value: ReplyCode1));
+                            SqlHelper.AddWithValue(cmd, "@ReplyCode2", SqlDbType.VarChar, REPLYCODE2_SIZE, EvalSqlString(allowNull: false, forceUpperCase: true, value: ReplyCode2));
+                            SqlHelper.AddWithValue(cmd, "@ReplyDescrip1", SqlDbType.VarChar, REPLYDESCRIP1_SIZE, EvalSqlString(allowNull: false, forceUpperCase: true, value: ReplyDescrip1));
+                            SqlHelper.AddWithValue(cmd, "@ReplyDescrip2", SqlDbType.VarChar, REPLYDESCRIP2_SIZE, EvalSqlString(allowNull: false, forceUpperCase: true, value: ReplyDescrip2));
                             SqlHelper.AddWithValue(cmd, "@ActiveDate", ActiveDate);
                             // The key is taken from the identity this call returns.
                             SqlResponse sqlResponse = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);

@@ -293,14 +293,14 @@ namespace Zenlavo.Model.Common
                             if (From != _from) 
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[From]=@From";
-                                SqlHelper.AddWithValue(cmd, "@From", SqlDbType.VarChar, 32, EvalSqlString(false, true, From));
+                                SqlHelper.AddWithValue(cmd, "@From", SqlDbType.VarChar, FROM_SIZE, EvalSqlString(false, true, From));
                                 updateNeeded = true;
                                 first = false;
                             }
                             if (To != _to) 
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[To]=@To";
-                                SqlHelper.AddWithValue(cmd, "@To", SqlDbType.VarChar, 32, EvalSqlString(false, true, To));
+                                SqlHelper.AddWithValue(cmd, "@To", SqlDbType.VarChar, TO_SIZE, EvalSqlString(false, true, To));
                                 updateNeeded = true;
                                 first = false;
                             }
@@ -402,8 +402,8 @@ namespace Zenlavo.Model.Common
                         {
                             //NOTE: SeqNum is not inserted directly since it is an identity column. 
                             cmd.CommandText = "INSERT INTO [dbo].[Notification_SMSQueue] ([From],[To],[DateTime],[Message],[Return],[IsSend],[IsError],[Notification_SMSSeqNum]) VALUES (@From,@To,@DateTime,@Message,@Return,@IsSend,@IsError,@Notification_SMSSeqNum)";
-                            SqlHelper.AddWithValue(cmd, "@From", SqlDbType.VarChar, 32, EvalSqlString(false, true, From));
-                            SqlHelper.AddWithValue(cmd, "@To", SqlDbType.VarChar, 32, EvalSqlString(false, true, To));
+                            SqlHelper.AddWithValue(cmd, "@From", SqlDbType.VarChar, FROM_SIZE, EvalSqlString(false, true, From));
+                            SqlHelper.AddWithValue(cmd, "@To", SqlDbType.VarChar, TO_SIZE, EvalSqlString(false, true, To));
                             SqlHelper.AddWithValue(cmd, "@DateTime", DateTime);
                             SqlHelper.AddWithValue(cmd, "@Message", SqlDbType.VarChar, -1, EvalSqlString(false, true, Message));
                             SqlHelper.AddWithValue(cmd, "@Return", SqlDbType.VarChar, -1, EvalSqlString(false, true, Return));

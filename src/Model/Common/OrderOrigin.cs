@@ -195,7 +195,7 @@ namespace Zenlavo.Model.Common {
                             if (this.Origin != this._origin) {
                                 cmd.CommandText += (first ? "" : ",") + "[Origin]=@Origin";
                                 // Length 20 matches ORIGIN_SIZE and the column size.
-                                Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@Origin", System.Data.SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Origin));
+                                Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@Origin", System.Data.SqlDbType.VarChar, ORIGIN_SIZE, EvalSqlString(false, true, this.Origin));
                                 anyValuesChanged = true;
                                 first = false;
                             }
@@ -242,7 +242,7 @@ namespace Zenlavo.Model.Common {
                             cmd.CommandText = "INSERT INTO [dbo].[OrderOrigin] ([Origin]) " +
                             "VALUES (@Origin)";
 
-                            Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@Origin", System.Data.SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Origin));
+                            Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@Origin", System.Data.SqlDbType.VarChar, ORIGIN_SIZE, EvalSqlString(false, true, this.Origin));
 
                             var rsp = Zenlavo.Utility.SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
                             opResponse.AddResult("Save", rsp);

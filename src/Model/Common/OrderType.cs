@@ -201,7 +201,7 @@ namespace Zenlavo.Model.Common
                             if(this.Description != _description)
                             {
                                 cmd.CommandText += (first?"":",") + "[Description]=@Description";
-                                Utility.SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, 30, Model.AbstractBaseModel.EvalSqlString(false, true, this.Description));
+                                Utility.SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, Model.AbstractBaseModel.EvalSqlString(false, true, this.Description));
                                 first = false;
                                 needToSave = true;
                             }
@@ -255,7 +255,7 @@ namespace Zenlavo.Model.Common
                         if(!respList.IsError)
                         {
 							cmd.CommandText = "INSERT INTO [dbo].[OrderType] ([Description],[Inactive]) VALUES (@Description,@Inactive)";
-							Utility.SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, 30, Model.AbstractBaseModel.EvalSqlString(false, true, this.Description));
+							Utility.SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, Model.AbstractBaseModel.EvalSqlString(false, true, this.Description));
 							Utility.SqlHelper.AddWithValue(cmd, "@Inactive", this.Inactive);
 
                             // The identity becomes SeqNum. Refresh then fills in InsertedBy and

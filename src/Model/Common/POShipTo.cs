@@ -276,7 +276,7 @@ namespace Zenlavo.Model.Common
                             if (PO_Num != _pO_Num)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[PO_Num]=@PO_Num";
-                                SqlHelper.AddWithValue(cmd, "@PO_Num", System.Data.SqlDbType.VarChar, 8, EvalSqlString(false,true,PO_Num));
+                                SqlHelper.AddWithValue(cmd, "@PO_Num", System.Data.SqlDbType.VarChar, PO_NUM_SIZE, EvalSqlString(false,true,PO_Num));
                                 save = true;
                                 first = false;
                             }
@@ -290,77 +290,77 @@ namespace Zenlavo.Model.Common
                             if (Ship_Name != _ship_Name)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Ship_Name]=@Ship_Name";
-                                SqlHelper.AddWithValue(cmd, "@Ship_Name", System.Data.SqlDbType.VarChar, 80, EvalSqlString(false,true,Ship_Name));
+                                SqlHelper.AddWithValue(cmd, "@Ship_Name", System.Data.SqlDbType.VarChar, SHIP_NAME_SIZE, EvalSqlString(false,true,Ship_Name));
                                 save = true;
                                 first = false;
                             }
                             if (Ship_Addr1 != _ship_Addr1)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Ship_Addr1]=@Ship_Addr1";
-                                SqlHelper.AddWithValue(cmd, "@Ship_Addr1", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false,true,Ship_Addr1));
+                                SqlHelper.AddWithValue(cmd, "@Ship_Addr1", System.Data.SqlDbType.VarChar, SHIP_ADDR1_SIZE, EvalSqlString(false,true,Ship_Addr1));
                                 save = true;
                                 first = false;
                             }
                             if (Ship_Addr2 != _ship_Addr2)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Ship_Addr2]=@Ship_Addr2";
-                                SqlHelper.AddWithValue(cmd, "@Ship_Addr2", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false,true,Ship_Addr2));
+                                SqlHelper.AddWithValue(cmd, "@Ship_Addr2", System.Data.SqlDbType.VarChar, SHIP_ADDR2_SIZE, EvalSqlString(false,true,Ship_Addr2));
                                 save = true;
                                 first = false;
                             }
                             if (Ship_City != _ship_City)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Ship_City]=@Ship_City";
-                                SqlHelper.AddWithValue(cmd, "@Ship_City", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false,true,Ship_City));
+                                SqlHelper.AddWithValue(cmd, "@Ship_City", System.Data.SqlDbType.VarChar, SHIP_CITY_SIZE, EvalSqlString(false,true,Ship_City));
                                 save = true;
                                 first = false;
                             }
                             if (Ship_State != _ship_State)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Ship_State]=@Ship_State";
-                                SqlHelper.AddWithValue(cmd, "@Ship_State", System.Data.SqlDbType.VarChar, 5, EvalSqlString(false,true,Ship_State));
+                                SqlHelper.AddWithValue(cmd, "@Ship_State", System.Data.SqlDbType.VarChar, SHIP_STATE_SIZE, EvalSqlString(false,true,Ship_State));
                                 save = true;
                                 first = false;
                             }
                             if (Ship_Zip != _ship_Zip)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Ship_Zip]=@Ship_Zip";
-                                SqlHelper.AddWithValue(cmd, "@Ship_Zip", System.Data.SqlDbType.VarChar, 10, EvalSqlString(false,true,Ship_Zip));
+                                SqlHelper.AddWithValue(cmd, "@Ship_Zip", System.Data.SqlDbType.VarChar, SHIP_ZIP_SIZE, EvalSqlString(false,true,Ship_Zip));
                                 save = true;
                                 first = false;
                             }
                             if (Contact != _contact)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Contact]=@Contact";
-                                SqlHelper.AddWithValue(cmd, "@Contact", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false,true,Contact));
+                                SqlHelper.AddWithValue(cmd, "@Contact", System.Data.SqlDbType.VarChar, CONTACT_SIZE, EvalSqlString(false,true,Contact));
                                 save = true;
                                 first = false;
                             }
                             if (Contact_Email != _contact_Email)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Contact_Email]=@Contact_Email";
-                                SqlHelper.AddWithValue(cmd, "@Contact_Email", System.Data.SqlDbType.VarChar, 100, EvalSqlString(false,true,Contact_Email));
+                                SqlHelper.AddWithValue(cmd, "@Contact_Email", System.Data.SqlDbType.VarChar, CONTACT_EMAIL_SIZE, EvalSqlString(false,true,Contact_Email));
                                 save = true;
                                 first = false;
                             }
                             if (Ship_Tele != _ship_Tele)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Ship_Tele]=@Ship_Tele";
-                                SqlHelper.AddWithValue(cmd, "@Ship_Tele", System.Data.SqlDbType.VarChar, 12, EvalSqlString(false,true,Ship_Tele));
+                                SqlHelper.AddWithValue(cmd, "@Ship_Tele", System.Data.SqlDbType.VarChar, SHIP_TELE_SIZE, EvalSqlString(false,true,Ship_Tele));
                                 save = true;
                                 first = false;
                             }
                             if (Ship_Via != _ship_Via)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Ship_Via]=@Ship_Via";
-                                SqlHelper.AddWithValue(cmd, "@Ship_Via", System.Data.SqlDbType.VarChar, 20, EvalSqlString(false,true,Ship_Via));
+                                SqlHelper.AddWithValue(cmd, "@Ship_Via", System.Data.SqlDbType.VarChar, SHIP_VIA_SIZE, EvalSqlString(false,true,Ship_Via));
                                 save = true;
                                 first = false;
                             }
                             if (Ship_To_Notes != _ship_To_Notes)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Ship_To_Notes]=@Ship_To_Notes";
-                                SqlHelper.AddWithValue(cmd, "@Ship_To_Notes", System.Data.SqlDbType.VarChar, 50, EvalSqlString(false,true,Ship_To_Notes));
+                                SqlHelper.AddWithValue(cmd, "@Ship_To_Notes", System.Data.SqlDbType.VarChar, SHIP_TO_NOTES_SIZE, EvalSqlString(false,true,Ship_To_Notes));
                                 save = true;
                                 first = false;
                             }
@@ -410,19 +410,19 @@ namespace Zenlavo.Model.Common
                             // SeqNum and the audit columns are left out of the column list. The
                             // database supplies them, and SeqNum comes back as the identity.
                             cmd.CommandText = "INSERT INTO [dbo].[POShipTo] ([PO_Num],[Line_Num],[Ship_Name],[Ship_Addr1],[Ship_Addr2],[Ship_City],[Ship_State],[Ship_Zip],[Contact],[Contact_Email],[Ship_Tele],[Ship_Via],[Ship_To_Notes]) VALUES (@PO_Num,@Line_Num,@Ship_Name,@Ship_Addr1,@Ship_Addr2,@Ship_City,@Ship_State,@Ship_Zip,@Contact,@Contact_Email,@Ship_Tele,@Ship_Via,@Ship_To_Notes)";
-                            SqlHelper.AddWithValue(cmd, "@PO_Num", System.Data.SqlDbType.VarChar, 8, EvalSqlString(false,true,PO_Num));
+                            SqlHelper.AddWithValue(cmd, "@PO_Num", System.Data.SqlDbType.VarChar, PO_NUM_SIZE, EvalSqlString(false,true,PO_Num));
                             SqlHelper.AddWithValue(cmd, "@Line_Num", Line_Num);
-                            SqlHelper.AddWithValue(cmd, "@Ship_Name", System.Data.SqlDbType.VarChar, 80, EvalSqlString(false,true,Ship_Name));
-                            SqlHelper.AddWithValue(cmd, "@Ship_Addr1", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false,true,Ship_Addr1));
-                            SqlHelper.AddWithValue(cmd, "@Ship_Addr2", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false,true,Ship_Addr2));
-                            SqlHelper.AddWithValue(cmd, "@Ship_City", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false,true,Ship_City));
-                            SqlHelper.AddWithValue(cmd, "@Ship_State", System.Data.SqlDbType.VarChar, 5, EvalSqlString(false,true,Ship_State));
-                            SqlHelper.AddWithValue(cmd, "@Ship_Zip", System.Data.SqlDbType.VarChar, 10, EvalSqlString(false,true,Ship_Zip));
-                            SqlHelper.AddWithValue(cmd, "@Contact", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false,true,Contact));
-                            SqlHelper.AddWithValue(cmd, "@Contact_Email", System.Data.SqlDbType.VarChar, 100, EvalSqlString(false,true,Contact_Email));
-                            SqlHelper.AddWithValue(cmd, "@Ship_Tele", System.Data.SqlDbType.VarChar, 12, EvalSqlString(false,true,Ship_Tele));
-                            SqlHelper.AddWithValue(cmd, "@Ship_Via", System.Data.SqlDbType.VarChar, 20, EvalSqlString(false,true,Ship_Via));
-                            SqlHelper.AddWithValue(cmd, "@Ship_To_Notes", System.Data.SqlDbType.VarChar, 50, EvalSqlString(false,true,Ship_To_Notes));
+                            SqlHelper.AddWithValue(cmd, "@Ship_Name", System.Data.SqlDbType.VarChar, SHIP_NAME_SIZE, EvalSqlString(false,true,Ship_Name));
+                            SqlHelper.AddWithValue(cmd, "@Ship_Addr1", System.Data.SqlDbType.VarChar, SHIP_ADDR1_SIZE, EvalSqlString(false,true,Ship_Addr1));
+                            SqlHelper.AddWithValue(cmd, "@Ship_Addr2", System.Data.SqlDbType.VarChar, SHIP_ADDR2_SIZE, EvalSqlString(false,true,Ship_Addr2));
+                            SqlHelper.AddWithValue(cmd, "@Ship_City", System.Data.SqlDbType.VarChar, SHIP_CITY_SIZE, EvalSqlString(false,true,Ship_City));
+                            SqlHelper.AddWithValue(cmd, "@Ship_State", System.Data.SqlDbType.VarChar, SHIP_STATE_SIZE, EvalSqlString(false,true,Ship_State));
+                            SqlHelper.AddWithValue(cmd, "@Ship_Zip", System.Data.SqlDbType.VarChar, SHIP_ZIP_SIZE, EvalSqlString(false,true,Ship_Zip));
+                            SqlHelper.AddWithValue(cmd, "@Contact", System.Data.SqlDbType.VarChar, CONTACT_SIZE, EvalSqlString(false,true,Contact));
+                            SqlHelper.AddWithValue(cmd, "@Contact_Email", System.Data.SqlDbType.VarChar, CONTACT_EMAIL_SIZE, EvalSqlString(false,true,Contact_Email));
+                            SqlHelper.AddWithValue(cmd, "@Ship_Tele", System.Data.SqlDbType.VarChar, SHIP_TELE_SIZE, EvalSqlString(false,true,Ship_Tele));
+                            SqlHelper.AddWithValue(cmd, "@Ship_Via", System.Data.SqlDbType.VarChar, SHIP_VIA_SIZE, EvalSqlString(false,true,Ship_Via));
+                            SqlHelper.AddWithValue(cmd, "@Ship_To_Notes", System.Data.SqlDbType.VarChar, SHIP_TO_NOTES_SIZE, EvalSqlString(false,true,Ship_To_Notes));
                             SqlResponse response = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
                             retval.AddResult("Save", response);
                             // Storing the identity before Refresh is required, because Refresh

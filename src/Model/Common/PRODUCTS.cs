@@ -340,7 +340,7 @@ namespace Zenlavo.Model.Common
               if(!EqualityComparer<string>.Default.Equals(MAINTENANCETYPE, _mAINTENANCETYPE))
               {
                 cmd.CommandText += (first ? "" : ",") + "[MAINTENANCETYPE]=@MAINTENANCETYPE";
-                SqlHelper.AddWithValue(cmd, "@MAINTENANCETYPE", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(true, true, this.MAINTENANCETYPE));
+                SqlHelper.AddWithValue(cmd, "@MAINTENANCETYPE", System.Data.SqlDbType.VarChar, MAINTENANCETYPE_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.MAINTENANCETYPE));
                 mustUpdate = true;
                 first = false;
               }
@@ -390,7 +390,7 @@ namespace Zenlavo.Model.Common
               SqlHelper.AddWithValue(cmd, "@SEQNUM", this.SEQNUM);
               SqlHelper.AddWithValue(cmd, "@LASTRUNDATE", this.LASTRUNDATE);
               SqlHelper.AddWithValue(cmd, "@LASTRUNTIME", this.LASTRUNTIME);
-              SqlHelper.AddWithValue(cmd, "@MAINTENANCETYPE", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(true, true, this.MAINTENANCETYPE));
+              SqlHelper.AddWithValue(cmd, "@MAINTENANCETYPE", System.Data.SqlDbType.VarChar, MAINTENANCETYPE_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.MAINTENANCETYPE));
               
               var response = SqlHelper.ExecuteInsertWithErrorReporting(cmd);
               oper.AddResult("Save", response);

@@ -81,21 +81,21 @@ namespace Zenlavo.Model.Common
                                   // and 12 for other text, and Char 1 or 4 for single codes.
                                   // Changing a column's size in the table needs the same change
                                   // here and in the insert branch.
-                                  SqlHelper.AddWithValue(cmd, "@FirstName", SqlDbType.VarChar, 25, EvalSqlString(false, true, this.FirstName));
+                                  SqlHelper.AddWithValue(cmd, "@FirstName", SqlDbType.VarChar, FIRSTNAME_SIZE, EvalSqlString(false, true, this.FirstName));
                                 saveNeeded = true;
                                 first = false;
                             }
                             if (this.LastName != _lastName)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[LastName]=@LastName";
-                                  SqlHelper.AddWithValue(cmd, "@LastName", SqlDbType.VarChar, 25, EvalSqlString(false, true, this.LastName));
+                                  SqlHelper.AddWithValue(cmd, "@LastName", SqlDbType.VarChar, LASTNAME_SIZE, EvalSqlString(false, true, this.LastName));
                                 saveNeeded = true;
                                 first = false;
                             }
                             if (this.SS_Number != _sS_Number)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[SS_Number]=@SS_Number";
-                                  SqlHelper.AddWithValue(cmd, "@SS_Number", SqlDbType.VarChar, 11, EvalSqlString(false, true, this.SS_Number));
+                                  SqlHelper.AddWithValue(cmd, "@SS_Number", SqlDbType.VarChar, SS_NUMBER_SIZE, EvalSqlString(false, true, this.SS_Number));
                                 saveNeeded = true;
                                 first = false;
                             }
@@ -118,7 +118,7 @@ namespace Zenlavo.Model.Common
                             if (this.Chk_Num != _chk_Num)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Chk_Num]=@Chk_Num";
-                                  SqlHelper.AddWithValue(cmd, "@Chk_Num", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.Chk_Num));
+                                  SqlHelper.AddWithValue(cmd, "@Chk_Num", SqlDbType.VarChar, CHK_NUM_SIZE, EvalSqlString(false, true, this.Chk_Num));
                                 saveNeeded = true;
                                 first = false;
                             }
@@ -272,140 +272,140 @@ namespace Zenlavo.Model.Common
                             if (this.EarningsDesc1 != _earningsDesc1)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[EarningsDesc1]=@EarningsDesc1";
-                                  SqlHelper.AddWithValue(cmd, "@EarningsDesc1", SqlDbType.VarChar, 12, EvalSqlString(false, true, this.EarningsDesc1));
+                                  SqlHelper.AddWithValue(cmd, "@EarningsDesc1", SqlDbType.VarChar, EARNINGSDESC1_SIZE, EvalSqlString(false, true, this.EarningsDesc1));
                                 saveNeeded = true;
                                 first = false;
                             }
                             if (this.EarningsDesc2 != _earningsDesc2)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[EarningsDesc2]=@EarningsDesc2";
-                                  SqlHelper.AddWithValue(cmd, "@EarningsDesc2", SqlDbType.VarChar, 12, EvalSqlString(false, true, this.EarningsDesc2));
+                                  SqlHelper.AddWithValue(cmd, "@EarningsDesc2", SqlDbType.VarChar, EARNINGSDESC2_SIZE, EvalSqlString(false, true, this.EarningsDesc2));
                                 saveNeeded = true;
                                 first = false;
                             }
                             if (this.EarningsDesc3 != _earningsDesc3)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[EarningsDesc3]=@EarningsDesc3";
-                                  SqlHelper.AddWithValue(cmd, "@EarningsDesc3", SqlDbType.VarChar, 12, EvalSqlString(false, true, this.EarningsDesc3));
+                                  SqlHelper.AddWithValue(cmd, "@EarningsDesc3", SqlDbType.VarChar, EARNINGSDESC3_SIZE, EvalSqlString(false, true, this.EarningsDesc3));
                                 saveNeeded = true;
                                 first = false;
                             }
                             if (this.EarningsDesc4 != _earningsDesc4)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[EarningsDesc4]=@EarningsDesc4";
-                                  SqlHelper.AddWithValue(cmd, "@EarningsDesc4", SqlDbType.VarChar, 12, EvalSqlString(false, true, this.EarningsDesc4));
+                                  SqlHelper.AddWithValue(cmd, "@EarningsDesc4", SqlDbType.VarChar, EARNINGSDESC4_SIZE, EvalSqlString(false, true, this.EarningsDesc4));
                                 saveNeeded = true;
                                 first = false;
                             }
                             if (this.EarningsDesc5 != _earningsDesc5)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[EarningsDesc5]=@EarningsDesc5";
-                                  SqlHelper.AddWithValue(cmd, "@EarningsDesc5", SqlDbType.VarChar, 12, EvalSqlString(false, true, this.EarningsDesc5));
+                                  SqlHelper.AddWithValue(cmd, "@EarningsDesc5", SqlDbType.VarChar, EARNINGSDESC5_SIZE, EvalSqlString(false, true, this.EarningsDesc5));
                                 saveNeeded = true;
                                 first = false;
                             }
                             if (this.EarningsDesc6 != _earningsDesc6)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[EarningsDesc6]=@EarningsDesc6";
-                                  SqlHelper.AddWithValue(cmd, "@EarningsDesc6", SqlDbType.VarChar, 12, EvalSqlString(false, true, this.EarningsDesc6));
+                                  SqlHelper.AddWithValue(cmd, "@EarningsDesc6", SqlDbType.VarChar, EARNINGSDESC6_SIZE, EvalSqlString(false, true, this.EarningsDesc6));
                                 saveNeeded = true;
                                 first = false;
                             }
                             if (this.EarningsDesc7 != _earningsDesc7)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[EarningsDesc7]=@EarningsDesc7";
-                                  SqlHelper.AddWithValue(cmd, "@EarningsDesc7", SqlDbType.VarChar, 12, EvalSqlString(false, true, this.EarningsDesc7));
+                                  SqlHelper.AddWithValue(cmd, "@EarningsDesc7", SqlDbType.VarChar, EARNINGSDESC7_SIZE, EvalSqlString(false, true, this.EarningsDesc7));
                                 saveNeeded = true;
                                 first = false;
                             }
                             if (this.EarningsDesc8 != _earningsDesc8)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[EarningsDesc8]=@EarningsDesc8";
-                                  SqlHelper.AddWithValue(cmd, "@EarningsDesc8", SqlDbType.VarChar, 12, EvalSqlString(false, true, this.EarningsDesc8));
+                                  SqlHelper.AddWithValue(cmd, "@EarningsDesc8", SqlDbType.VarChar, EARNINGSDESC8_SIZE, EvalSqlString(false, true, this.EarningsDesc8));
                                 saveNeeded = true;
                                 first = false;
                             }
                             if (this.EarningsDesc9 != _earningsDesc9)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[EarningsDesc9]=@EarningsDesc9";
-                                  SqlHelper.AddWithValue(cmd, "@EarningsDesc9", SqlDbType.VarChar, 12, EvalSqlString(false, true, this.EarningsDesc9));
+                                  SqlHelper.AddWithValue(cmd, "@EarningsDesc9", SqlDbType.VarChar, EARNINGSDESC9_SIZE, EvalSqlString(false, true, this.EarningsDesc9));
                                 saveNeeded = true;
                                 first = false;
                             }
                             if (this.EarningsDesc10 != _earningsDesc10)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[EarningsDesc10]=@EarningsDesc10";
-                                  SqlHelper.AddWithValue(cmd, "@EarningsDesc10", SqlDbType.VarChar, 12, EvalSqlString(false, true, this.EarningsDesc10));
+                                  SqlHelper.AddWithValue(cmd, "@EarningsDesc10", SqlDbType.VarChar, EARNINGSDESC10_SIZE, EvalSqlString(false, true, this.EarningsDesc10));
                                 saveNeeded = true;
                                 first = false;
                             }
                             if (this.EarningsAct1 != _earningsAct1)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[EarningsAct1]=@EarningsAct1";
-                                  SqlHelper.AddWithValue(cmd, "@EarningsAct1", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.EarningsAct1));
+                                  SqlHelper.AddWithValue(cmd, "@EarningsAct1", SqlDbType.VarChar, EARNINGSACT1_SIZE, EvalSqlString(false, true, this.EarningsAct1));
                                 saveNeeded = true;
                                 first = false;
                             }
                             if (this.EarningsAct2 != _earningsAct2)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[EarningsAct2]=@EarningsAct2";
-                                  SqlHelper.AddWithValue(cmd, "@EarningsAct2", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.EarningsAct2));
+                                  SqlHelper.AddWithValue(cmd, "@EarningsAct2", SqlDbType.VarChar, EARNINGSACT2_SIZE, EvalSqlString(false, true, this.EarningsAct2));
                                 saveNeeded = true;
                                 first = false;
                             }
                             if (this.EarningsAct3 != _earningsAct3)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[EarningsAct3]=@EarningsAct3";
-                                  SqlHelper.AddWithValue(cmd, "@EarningsAct3", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.EarningsAct3));
+                                  SqlHelper.AddWithValue(cmd, "@EarningsAct3", SqlDbType.VarChar, EARNINGSACT3_SIZE, EvalSqlString(false, true, this.EarningsAct3));
                                 saveNeeded = true;
                                 first = false;
                             }
                             if (this.EarningsAct4 != _earningsAct4)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[EarningsAct4]=@EarningsAct4";
-                                  SqlHelper.AddWithValue(cmd, "@EarningsAct4", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.EarningsAct4));
+                                  SqlHelper.AddWithValue(cmd, "@EarningsAct4", SqlDbType.VarChar, EARNINGSACT4_SIZE, EvalSqlString(false, true, this.EarningsAct4));
                                 saveNeeded = true;
                                 first = false;
                             }
                             if (this.EarningsAct5 != _earningsAct5)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[EarningsAct5]=@EarningsAct5";
-                                  SqlHelper.AddWithValue(cmd, "@EarningsAct5", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.EarningsAct5));
+                                  SqlHelper.AddWithValue(cmd, "@EarningsAct5", SqlDbType.VarChar, EARNINGSACT5_SIZE, EvalSqlString(false, true, this.EarningsAct5));
                                 saveNeeded = true;
                                 first = false;
                             }
                             if (this.EarningsAct6 != _earningsAct6)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[EarningsAct6]=@EarningsAct6";
-                                  SqlHelper.AddWithValue(cmd, "@EarningsAct6", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.EarningsAct6));
+                                  SqlHelper.AddWithValue(cmd, "@EarningsAct6", SqlDbType.VarChar, EARNINGSACT6_SIZE, EvalSqlString(false, true, this.EarningsAct6));
                                 saveNeeded = true;
                                 first = false;
                             }
                             if (this.EarningsAct7 != _earningsAct7)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[EarningsAct7]=@EarningsAct7";
-                                  SqlHelper.AddWithValue(cmd, "@EarningsAct7", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.EarningsAct7));
+                                  SqlHelper.AddWithValue(cmd, "@EarningsAct7", SqlDbType.VarChar, EARNINGSACT7_SIZE, EvalSqlString(false, true, this.EarningsAct7));
                                 saveNeeded = true;
                                 first = false;
                             }
                             if (this.EarningsAct8 != _earningsAct8)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[EarningsAct8]=@EarningsAct8";
-                                  SqlHelper.AddWithValue(cmd, "@EarningsAct8", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.EarningsAct8));
+                                  SqlHelper.AddWithValue(cmd, "@EarningsAct8", SqlDbType.VarChar, EARNINGSACT8_SIZE, EvalSqlString(false, true, this.EarningsAct8));
                                 saveNeeded = true;
                                 first = false;
                             }
                             if (this.EarningsAct9 != _earningsAct9)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[EarningsAct9]=@EarningsAct9";
-                                  SqlHelper.AddWithValue(cmd, "@EarningsAct9", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.EarningsAct9));
+                                  SqlHelper.AddWithValue(cmd, "@EarningsAct9", SqlDbType.VarChar, EARNINGSACT9_SIZE, EvalSqlString(false, true, this.EarningsAct9));
                                 saveNeeded = true;
                                 first = false;
                             }
                             if (this.EarningsAct10 != _earningsAct10)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[EarningsAct10]=@EarningsAct10";
-                                  SqlHelper.AddWithValue(cmd, "@EarningsAct10", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.EarningsAct10));
+                                  SqlHelper.AddWithValue(cmd, "@EarningsAct10", SqlDbType.VarChar, EARNINGSACT10_SIZE, EvalSqlString(false, true, this.EarningsAct10));
                                 saveNeeded = true;
                                 first = false;
                             }
@@ -538,7 +538,7 @@ namespace Zenlavo.Model.Common
                             if (this.Net_Act != _net_Act)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Net_Act]=@Net_Act";
-                                  SqlHelper.AddWithValue(cmd, "@Net_Act", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.Net_Act));
+                                  SqlHelper.AddWithValue(cmd, "@Net_Act", SqlDbType.VarChar, NET_ACT_SIZE, EvalSqlString(false, true, this.Net_Act));
                                 saveNeeded = true;
                                 first = false;
                             }
@@ -559,7 +559,7 @@ namespace Zenlavo.Model.Common
                             if (this.Comp_Code != _comp_Code)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Comp_Code]=@Comp_Code";
-                                  SqlHelper.AddWithValue(cmd, "@Comp_Code", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.Comp_Code));
+                                  SqlHelper.AddWithValue(cmd, "@Comp_Code", SqlDbType.VarChar, COMP_CODE_SIZE, EvalSqlString(false, true, this.Comp_Code));
                                 saveNeeded = true;
                                 first = false;
                             }
@@ -636,140 +636,140 @@ namespace Zenlavo.Model.Common
                             if (this.Misc_Desc1 != _misc_Desc1)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Misc_Desc1]=@Misc_Desc1";
-                                  SqlHelper.AddWithValue(cmd, "@Misc_Desc1", SqlDbType.VarChar, 12, EvalSqlString(false, true, this.Misc_Desc1));
+                                  SqlHelper.AddWithValue(cmd, "@Misc_Desc1", SqlDbType.VarChar, MISC_DESC1_SIZE, EvalSqlString(false, true, this.Misc_Desc1));
                                 saveNeeded = true;
                                 first = false;
                             }
                             if (this.Misc_Desc2 != _misc_Desc2)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Misc_Desc2]=@Misc_Desc2";
-                                  SqlHelper.AddWithValue(cmd, "@Misc_Desc2", SqlDbType.VarChar, 12, EvalSqlString(false, true, this.Misc_Desc2));
+                                  SqlHelper.AddWithValue(cmd, "@Misc_Desc2", SqlDbType.VarChar, MISC_DESC2_SIZE, EvalSqlString(false, true, this.Misc_Desc2));
                                 saveNeeded = true;
                                 first = false;
                             }
                             if (this.Misc_Desc3 != _misc_Desc3)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Misc_Desc3]=@Misc_Desc3";
-                                  SqlHelper.AddWithValue(cmd, "@Misc_Desc3", SqlDbType.VarChar, 12, EvalSqlString(false, true, this.Misc_Desc3));
+                                  SqlHelper.AddWithValue(cmd, "@Misc_Desc3", SqlDbType.VarChar, MISC_DESC3_SIZE, EvalSqlString(false, true, this.Misc_Desc3));
                                 saveNeeded = true;
                                 first = false;
                             }
                             if (this.Misc_Desc4 != _misc_Desc4)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Misc_Desc4]=@Misc_Desc4";
-                                  SqlHelper.AddWithValue(cmd, "@Misc_Desc4", SqlDbType.VarChar, 12, EvalSqlString(false, true, this.Misc_Desc4));
+                                  SqlHelper.AddWithValue(cmd, "@Misc_Desc4", SqlDbType.VarChar, MISC_DESC4_SIZE, EvalSqlString(false, true, this.Misc_Desc4));
                                 saveNeeded = true;
                                 first = false;
                             }
                             if (this.Misc_Desc5 != _misc_Desc5)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Misc_Desc5]=@Misc_Desc5";
-                                  SqlHelper.AddWithValue(cmd, "@Misc_Desc5", SqlDbType.VarChar, 12, EvalSqlString(false, true, this.Misc_Desc5));
+                                  SqlHelper.AddWithValue(cmd, "@Misc_Desc5", SqlDbType.VarChar, MISC_DESC5_SIZE, EvalSqlString(false, true, this.Misc_Desc5));
                                 saveNeeded = true;
                                 first = false;
                             }
                             if (this.Misc_Desc6 != _misc_Desc6)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Misc_Desc6]=@Misc_Desc6";
-                                  SqlHelper.AddWithValue(cmd, "@Misc_Desc6", SqlDbType.VarChar, 12, EvalSqlString(false, true, this.Misc_Desc6));
+                                  SqlHelper.AddWithValue(cmd, "@Misc_Desc6", SqlDbType.VarChar, MISC_DESC6_SIZE, EvalSqlString(false, true, this.Misc_Desc6));
                                 saveNeeded = true;
                                 first = false;
                             }
                             if (this.Misc_Desc7 != _misc_Desc7)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Misc_Desc7]=@Misc_Desc7";
-                                  SqlHelper.AddWithValue(cmd, "@Misc_Desc7", SqlDbType.VarChar, 12, EvalSqlString(false, true, this.Misc_Desc7));
+                                  SqlHelper.AddWithValue(cmd, "@Misc_Desc7", SqlDbType.VarChar, MISC_DESC7_SIZE, EvalSqlString(false, true, this.Misc_Desc7));
                                 saveNeeded = true;
                                 first = false;
                             }
                             if (this.Misc_Desc8 != _misc_Desc8)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Misc_Desc8]=@Misc_Desc8";
-                                  SqlHelper.AddWithValue(cmd, "@Misc_Desc8", SqlDbType.VarChar, 12, EvalSqlString(false, true, this.Misc_Desc8));
+                                  SqlHelper.AddWithValue(cmd, "@Misc_Desc8", SqlDbType.VarChar, MISC_DESC8_SIZE, EvalSqlString(false, true, this.Misc_Desc8));
                                 saveNeeded = true;
                                 first = false;
                             }
                             if (this.Misc_Desc9 != _misc_Desc9)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Misc_Desc9]=@Misc_Desc9";
-                                  SqlHelper.AddWithValue(cmd, "@Misc_Desc9", SqlDbType.VarChar, 12, EvalSqlString(false, true, this.Misc_Desc9));
+                                  SqlHelper.AddWithValue(cmd, "@Misc_Desc9", SqlDbType.VarChar, MISC_DESC9_SIZE, EvalSqlString(false, true, this.Misc_Desc9));
                                 saveNeeded = true;
                                 first = false;
                             }
                             if (this.Misc_Desc10 != _misc_Desc10)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Misc_Desc10]=@Misc_Desc10";
-                                  SqlHelper.AddWithValue(cmd, "@Misc_Desc10", SqlDbType.VarChar, 12, EvalSqlString(false, true, this.Misc_Desc10));
+                                  SqlHelper.AddWithValue(cmd, "@Misc_Desc10", SqlDbType.VarChar, MISC_DESC10_SIZE, EvalSqlString(false, true, this.Misc_Desc10));
                                 saveNeeded = true;
                                 first = false;
                             }
                             if (this.Misc_Code1 != _misc_Code1)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Misc_Code1]=@Misc_Code1";
-                                  SqlHelper.AddWithValue(cmd, "@Misc_Code1", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.Misc_Code1));
+                                  SqlHelper.AddWithValue(cmd, "@Misc_Code1", SqlDbType.VarChar, MISC_CODE1_SIZE, EvalSqlString(false, true, this.Misc_Code1));
                                 saveNeeded = true;
                                 first = false;
                             }
                             if (this.Misc_Code2 != _misc_Code2)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Misc_Code2]=@Misc_Code2";
-                                  SqlHelper.AddWithValue(cmd, "@Misc_Code2", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.Misc_Code2));
+                                  SqlHelper.AddWithValue(cmd, "@Misc_Code2", SqlDbType.VarChar, MISC_CODE2_SIZE, EvalSqlString(false, true, this.Misc_Code2));
                                 saveNeeded = true;
                                 first = false;
                             }
                             if (this.Misc_Code3 != _misc_Code3)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Misc_Code3]=@Misc_Code3";
-                                  SqlHelper.AddWithValue(cmd, "@Misc_Code3", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.Misc_Code3));
+                                  SqlHelper.AddWithValue(cmd, "@Misc_Code3", SqlDbType.VarChar, MISC_CODE3_SIZE, EvalSqlString(false, true, this.Misc_Code3));
                                 saveNeeded = true;
                                 first = false;
                             }
                             if (this.Misc_Code4 != _misc_Code4)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Misc_Code4]=@Misc_Code4";
-                                  SqlHelper.AddWithValue(cmd, "@Misc_Code4", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.Misc_Code4));
+                                  SqlHelper.AddWithValue(cmd, "@Misc_Code4", SqlDbType.VarChar, MISC_CODE4_SIZE, EvalSqlString(false, true, this.Misc_Code4));
                                 saveNeeded = true;
                                 first = false;
                             }
                             if (this.Misc_Code5 != _misc_Code5)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Misc_Code5]=@Misc_Code5";
-                                  SqlHelper.AddWithValue(cmd, "@Misc_Code5", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.Misc_Code5));
+                                  SqlHelper.AddWithValue(cmd, "@Misc_Code5", SqlDbType.VarChar, MISC_CODE5_SIZE, EvalSqlString(false, true, this.Misc_Code5));
                                 saveNeeded = true;
                                 first = false;
                             }
                             if (this.Misc_Code6 != _misc_Code6)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Misc_Code6]=@Misc_Code6";
-                                  SqlHelper.AddWithValue(cmd, "@Misc_Code6", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.Misc_Code6));
+                                  SqlHelper.AddWithValue(cmd, "@Misc_Code6", SqlDbType.VarChar, MISC_CODE6_SIZE, EvalSqlString(false, true, this.Misc_Code6));
                                 saveNeeded = true;
                                 first = false;
                             }
                             if (this.Misc_Code7 != _misc_Code7)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Misc_Code7]=@Misc_Code7";
-                                  SqlHelper.AddWithValue(cmd, "@Misc_Code7", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.Misc_Code7));
+                                  SqlHelper.AddWithValue(cmd, "@Misc_Code7", SqlDbType.VarChar, MISC_CODE7_SIZE, EvalSqlString(false, true, this.Misc_Code7));
                                 saveNeeded = true;
                                 first = false;
                             }
                             if (this.Misc_Code8 != _misc_Code8)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Misc_Code8]=@Misc_Code8";
-                                  SqlHelper.AddWithValue(cmd, "@Misc_Code8", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.Misc_Code8));
+                                  SqlHelper.AddWithValue(cmd, "@Misc_Code8", SqlDbType.VarChar, MISC_CODE8_SIZE, EvalSqlString(false, true, this.Misc_Code8));
                                 saveNeeded = true;
                                 first = false;
                             }
                             if (this.Misc_Code9 != _misc_Code9)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Misc_Code9]=@Misc_Code9";
-                                  SqlHelper.AddWithValue(cmd, "@Misc_Code9", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.Misc_Code9));
+                                  SqlHelper.AddWithValue(cmd, "@Misc_Code9", SqlDbType.VarChar, MISC_CODE9_SIZE, EvalSqlString(false, true, this.Misc_Code9));
                                 saveNeeded = true;
                                 first = false;
                             }
                             if (this.Misc_Code10 != _misc_Code10)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Misc_Code10]=@Misc_Code10";
-                                  SqlHelper.AddWithValue(cmd, "@Misc_Code10", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.Misc_Code10));
+                                  SqlHelper.AddWithValue(cmd, "@Misc_Code10", SqlDbType.VarChar, MISC_CODE10_SIZE, EvalSqlString(false, true, this.Misc_Code10));
                                 saveNeeded = true;
                                 first = false;
                             }
@@ -881,70 +881,70 @@ namespace Zenlavo.Model.Common
                             if (this.PercAct1 != _percAct1)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[PercAct1]=@PercAct1";
-                                  SqlHelper.AddWithValue(cmd, "@PercAct1", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.PercAct1));
+                                  SqlHelper.AddWithValue(cmd, "@PercAct1", SqlDbType.VarChar, PERCACT1_SIZE, EvalSqlString(false, true, this.PercAct1));
                                 saveNeeded = true;
                                 first = false;
                             }
                             if (this.PercAct2 != _percAct2)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[PercAct2]=@PercAct2";
-                                  SqlHelper.AddWithValue(cmd, "@PercAct2", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.PercAct2));
+                                  SqlHelper.AddWithValue(cmd, "@PercAct2", SqlDbType.VarChar, PERCACT2_SIZE, EvalSqlString(false, true, this.PercAct2));
                                 saveNeeded = true;
                                 first = false;
                             }
                             if (this.PercAct3 != _percAct3)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[PercAct3]=@PercAct3";
-                                  SqlHelper.AddWithValue(cmd, "@PercAct3", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.PercAct3));
+                                  SqlHelper.AddWithValue(cmd, "@PercAct3", SqlDbType.VarChar, PERCACT3_SIZE, EvalSqlString(false, true, this.PercAct3));
                                 saveNeeded = true;
                                 first = false;
                             }
                             if (this.PercAct4 != _percAct4)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[PercAct4]=@PercAct4";
-                                  SqlHelper.AddWithValue(cmd, "@PercAct4", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.PercAct4));
+                                  SqlHelper.AddWithValue(cmd, "@PercAct4", SqlDbType.VarChar, PERCACT4_SIZE, EvalSqlString(false, true, this.PercAct4));
                                 saveNeeded = true;
                                 first = false;
                             }
                             if (this.PercAct5 != _percAct5)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[PercAct5]=@PercAct5";
-                                  SqlHelper.AddWithValue(cmd, "@PercAct5", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.PercAct5));
+                                  SqlHelper.AddWithValue(cmd, "@PercAct5", SqlDbType.VarChar, PERCACT5_SIZE, EvalSqlString(false, true, this.PercAct5));
                                 saveNeeded = true;
                                 first = false;
                             }
                             if (this.PercAct6 != _percAct6)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[PercAct6]=@PercAct6";
-                                  SqlHelper.AddWithValue(cmd, "@PercAct6", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.PercAct6));
+                                  SqlHelper.AddWithValue(cmd, "@PercAct6", SqlDbType.VarChar, PERCACT6_SIZE, EvalSqlString(false, true, this.PercAct6));
                                 saveNeeded = true;
                                 first = false;
                             }
                             if (this.PercAct7 != _percAct7)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[PercAct7]=@PercAct7";
-                                  SqlHelper.AddWithValue(cmd, "@PercAct7", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.PercAct7));
+                                  SqlHelper.AddWithValue(cmd, "@PercAct7", SqlDbType.VarChar, PERCACT7_SIZE, EvalSqlString(false, true, this.PercAct7));
                                 saveNeeded = true;
                                 first = false;
                             }
                             if (this.PercAct8 != _percAct8)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[PercAct8]=@PercAct8";
-                                  SqlHelper.AddWithValue(cmd, "@PercAct8", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.PercAct8));
+                                  SqlHelper.AddWithValue(cmd, "@PercAct8", SqlDbType.VarChar, PERCACT8_SIZE, EvalSqlString(false, true, this.PercAct8));
                                 saveNeeded = true;
                                 first = false;
                             }
                             if (this.PercAct9 != _percAct9)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[PercAct9]=@PercAct9";
-                                  SqlHelper.AddWithValue(cmd, "@PercAct9", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.PercAct9));
+                                  SqlHelper.AddWithValue(cmd, "@PercAct9", SqlDbType.VarChar, PERCACT9_SIZE, EvalSqlString(false, true, this.PercAct9));
                                 saveNeeded = true;
                                 first = false;
                             }
                             if (this.PercAct10 != _percAct10)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[PercAct10]=@PercAct10";
-                                  SqlHelper.AddWithValue(cmd, "@PercAct10", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.PercAct10));
+                                  SqlHelper.AddWithValue(cmd, "@PercAct10", SqlDbType.VarChar, PERCACT10_SIZE, EvalSqlString(false, true, this.PercAct10));
                                 saveNeeded = true;
                                 first = false;
                             }
@@ -1231,7 +1231,7 @@ namespace Zenlavo.Model.Common
                             if (this.LWH_Act != _lWH_Act)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[LWH_Act]=@LWH_Act";
-                                  SqlHelper.AddWithValue(cmd, "@LWH_Act", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.LWH_Act));
+                                  SqlHelper.AddWithValue(cmd, "@LWH_Act", SqlDbType.VarChar, LWH_ACT_SIZE, EvalSqlString(false, true, this.LWH_Act));
                                 saveNeeded = true;
                                 first = false;
                             }
@@ -1420,12 +1420,12 @@ namespace Zenlavo.Model.Common
                             cmd.CommandText = "INSERT INTO [dbo].[PayHistory] ([SeqNum],[FirstName],[LastName],[SS_Number],[Tax_Type],[PayDate],[Chk_Num],[Pay_Type],[Earnings1],[Earnings2],[Earnings3],[Earnings4],[Earnings5],[Earnings6],[Earnings7],[Earnings8],[Earnings9],[Earnings10],[Earnings_Sub1],[Earnings_Sub2],[Earnings_Sub3],[Earnings_Sub4],[Earnings_Sub5],[Earnings_Sub6],[Earnings_Sub7],[Earnings_Sub8],[Earnings_Sub9],[Earnings_Sub10],[EarningsDesc1],[EarningsDesc2],[EarningsDesc3],[EarningsDesc4],[EarningsDesc5],[EarningsDesc6],[EarningsDesc7],[EarningsDesc8],[EarningsDesc9],[EarningsDesc10],[EarningsAct1],[EarningsAct2],[EarningsAct3],[EarningsAct4],[EarningsAct5],[EarningsAct6],[EarningsAct7],[EarningsAct8],[EarningsAct9],[EarningsAct10],[Earnings_Type1],[Earnings_Type2],[Earnings_Type3],[Earnings_Type4],[Earnings_Type5],[Earnings_Type6],[Earnings_Type7],[Earnings_Type8],[Earnings_Type9],[Earnings_Type10],[Hour_Rate],[Gross_Amt],[Fed_Gross],[TotalStateGross],[PayHistMultSeqNum],[UnUsed1],[Fica_Gross],[Local_Gross],[Net_Act],[Net_Amt],[Comp_Amt],[Comp_Code],[Misc1],[Misc2],[Misc3],[Misc4],[Misc5],[Misc6],[Misc7],[Misc8],[Misc9],[Misc10],[Misc_Desc1],[Misc_Desc2],[Misc_Desc3],[Misc_Desc4],[Misc_Desc5],[Misc_Desc6],[Misc_Desc7],[Misc_Desc8],[Misc_Desc9],[Misc_Desc10],[Misc_Code1],[Misc_Code2],[Misc_Code3],[Misc_Code4],[Misc_Code5],[Misc_Code6],[Misc_Code7],[Misc_Code8],[Misc_Code9],[Misc_Code10],[Misc_Sub1],[Misc_Sub2],[Misc_Sub3],[Misc_Sub4],[Misc_Sub5],[Misc_Sub6],[Misc_Sub7],[Misc_Sub8],[Misc_Sub9],[Misc_Sub10],[FWH_Tax],[TotalSWH],[EthnicitySeqNum],[JobCatSeqNum],[LWH_Tax],[PercAct1],[PercAct2],[PercAct3],[PercAct4],[PercAct5],[PercAct6],[PercAct7],[PercAct8],[PercAct9],[PercAct10],[PercTaxes1],[PercTaxes2],[PercTaxes3],[PercTaxes4],[PercTaxes5],[PercTaxes6],[PercTaxes7],[PercTaxes8],[PercTaxes9],[PercTaxes10],[Description],[SickTime],[Vacation_Time],[Holiday_Time],[Other_Leave],[Union_],[Earnings_Store1],[Earnings_Store2],[Earnings_Store3],[Earnings_Store4],[Earnings_Store5],[Earnings_Store6],[Earnings_Store7],[Earnings_Store8],[Earnings_Store9],[Earnings_Store10],[Misc_Store1],[Misc_Store2],[Misc_Store3],[Misc_Store4],[Misc_Store5],[Misc_Store6],[Misc_Store7],[Misc_Store8],[Misc_Store9],[Misc_Store10],[Sta_Gross1],[Sta_Gross2],[SWH_Tax1],[SWH_Tax2],[LWH_Act],[BatchNo],[ContributionPercent],[EmployerContribution],[EmployerVoluntary],[ESCTRate],[ESCTTax],[SavingsAmount],[SupplSeqNum],[SalaryHours],[PayCycle],[Rem_Sick_Time],[Rem_Vacation_Time],[Rem_Holiday_Time],[Rem_Other_Leave],[PeriodBeginDate],[PeriodEndDate]) VALUES (@SeqNum,@FirstName,@LastName,@SS_Number,@Tax_Type,@PayDate,@Chk_Num,@Pay_Type,@Earnings1,@Earnings2,@Earnings3,@Earnings4,@Earnings5,@Earnings6,@Earnings7,@Earnings8,@Earnings9,@Earnings10,@Earnings_Sub1,@Earnings_Sub2,@Earnings_Sub3,@Earnings_Sub4,@Earnings_Sub5,@Earnings_Sub6,@Earnings_Sub7,@Earnings_Sub8,@Earnings_Sub9,@Earnings_Sub10,@EarningsDesc1,@EarningsDesc2,@EarningsDesc3,@EarningsDesc4,@EarningsDesc5,@EarningsDesc6,@EarningsDesc7,@EarningsDesc8,@EarningsDesc9,@EarningsDesc10,@EarningsAct1,@EarningsAct2,@EarningsAct3,@EarningsAct4,@EarningsAct5,@EarningsAct6,@EarningsAct7,@EarningsAct8,@EarningsAct9,@EarningsAct10,@Earnings_Type1,@Earnings_Type2,@Earnings_Type3,@Earnings_Type4,@Earnings_Type5,@Earnings_Type6,@Earnings_Type7,@Earnings_Type8,@Earnings_Type9,@Earnings_Type10,@Hour_Rate,@Gross_Amt,@Fed_Gross,@TotalStateGross,@PayHistMultSeqNum,@UnUsed1,@Fica_Gross,@Local_Gross,@Net_Act,@Net_Amt,@Comp_Amt,@Comp_Code,@Misc1,@Misc2,@Misc3,@Misc4,@Misc5,@Misc6,@Misc7,@Misc8,@Misc9,@Misc10,@Misc_Desc1,@Misc_Desc2,@Misc_Desc3,@Misc_Desc4,@Misc_Desc5,@Misc_Desc6,@Misc_Desc7,@Misc_Desc8,@Misc_Desc9,@Misc_Desc10,@Misc_Code1,@Misc_Code2,@Misc_Code3,@Misc_Code4,@Misc_Code5,@Misc_Code6,@Misc_Code7,@Misc_Code8,@Misc_Code9,@Misc_Code10,@Misc_Sub1,@Misc_Sub2,@Misc_Sub3,@Misc_Sub4,@Misc_Sub5,@Misc_Sub6,@Misc_Sub7,@Misc_Sub8,@Misc_Sub9,@Misc_Sub10,@FWH_Tax,@TotalSWH,@EthnicitySeqNum,@JobCatSeqNum,@LWH_Tax,@PercAct1,@PercAct2,@PercAct3,@PercAct4,@PercAct5,@PercAct6,@PercAct7,@PercAct8,@PercAct9,@PercAct10,@PercTaxes1,@PercTaxes2,@PercTaxes3,@PercTaxes4,@PercTaxes5,@PercTaxes6,@PercTaxes7,@PercTaxes8,@PercTaxes9,@PercTaxes10,@Description,@SickTime,@Vacation_Time,@Holiday_Time,@Other_Leave,@Union_,@Earnings_Store1,@Earnings_Store2,@Earnings_Store3,@Earnings_Store4,@Earnings_Store5,@Earnings_Store6,@Earnings_Store7,@Earnings_Store8,@Earnings_Store9,@Earnings_Store10,@Misc_Store1,@Misc_Store2,@Misc_Store3,@Misc_Store4,@Misc_Store5,@Misc_Store6,@Misc_Store7,@Misc_Store8,@Misc_Store9,@Misc_Store10,@Sta_Gross1,@Sta_Gross2,@SWH_Tax1,@SWH_Tax2,@LWH_Act,@BatchNo,@ContributionPercent,@EmployerContribution,@EmployerVoluntary,@ESCTRate,@ESCTTax,@SavingsAmount,@SupplSeqNum,@SalaryHours,@PayCycle,@Rem_Sick_Time,@Rem_Vacation_Time,@Rem_Holiday_Time,@Rem_Other_Leave,@PeriodBeginDate,@PeriodEndDate)";  SqlHelper.AddWithValue(cmd, "@SeqNum", this.SeqNum);
                               // String parameters use the same types and sizes as in the update
                               // branch. The two places must be kept in step.
-                              SqlHelper.AddWithValue(cmd, "@FirstName", SqlDbType.VarChar, 25, EvalSqlString(false, true, this.FirstName));
-                              SqlHelper.AddWithValue(cmd, "@LastName", SqlDbType.VarChar, 25, EvalSqlString(false, true, this.LastName));
-                              SqlHelper.AddWithValue(cmd, "@SS_Number", SqlDbType.VarChar, 11, EvalSqlString(false, true, this.SS_Number));
+                              SqlHelper.AddWithValue(cmd, "@FirstName", SqlDbType.VarChar, FIRSTNAME_SIZE, EvalSqlString(false, true, this.FirstName));
+                              SqlHelper.AddWithValue(cmd, "@LastName", SqlDbType.VarChar, LASTNAME_SIZE, EvalSqlString(false, true, this.LastName));
+                              SqlHelper.AddWithValue(cmd, "@SS_Number", SqlDbType.VarChar, SS_NUMBER_SIZE, EvalSqlString(false, true, this.SS_Number));
                               SqlHelper.AddWithValue(cmd, "@Tax_Type", SqlDbType.Char, 1, EvalSqlString(false, true, this.Tax_Type));
                               SqlHelper.AddWithValue(cmd, "@PayDate", this.PayDate);
-                              SqlHelper.AddWithValue(cmd, "@Chk_Num", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.Chk_Num));
+                              SqlHelper.AddWithValue(cmd, "@Chk_Num", SqlDbType.VarChar, CHK_NUM_SIZE, EvalSqlString(false, true, this.Chk_Num));
                               SqlHelper.AddWithValue(cmd, "@Pay_Type", SqlDbType.Char, 1, EvalSqlString(false, true, this.Pay_Type));
                               SqlHelper.AddWithValue(cmd, "@Earnings1", this.Earnings1);
                               SqlHelper.AddWithValue(cmd, "@Earnings2", this.Earnings2);
@@ -1447,26 +1447,26 @@ namespace Zenlavo.Model.Common
                               SqlHelper.AddWithValue(cmd, "@Earnings_Sub8", this.Earnings_Sub8);
                               SqlHelper.AddWithValue(cmd, "@Earnings_Sub9", this.Earnings_Sub9);
                               SqlHelper.AddWithValue(cmd, "@Earnings_Sub10", this.Earnings_Sub10);
-                              SqlHelper.AddWithValue(cmd, "@EarningsDesc1", SqlDbType.VarChar, 12, EvalSqlString(false, true, this.EarningsDesc1));
-                              SqlHelper.AddWithValue(cmd, "@EarningsDesc2", SqlDbType.VarChar, 12, EvalSqlString(false, true, this.EarningsDesc2));
-                              SqlHelper.AddWithValue(cmd, "@EarningsDesc3", SqlDbType.VarChar, 12, EvalSqlString(false, true, this.EarningsDesc3));
-                              SqlHelper.AddWithValue(cmd, "@EarningsDesc4", SqlDbType.VarChar, 12, EvalSqlString(false, true, this.EarningsDesc4));
-                              SqlHelper.AddWithValue(cmd, "@EarningsDesc5", SqlDbType.VarChar, 12, EvalSqlString(false, true, this.EarningsDesc5));
-                              SqlHelper.AddWithValue(cmd, "@EarningsDesc6", SqlDbType.VarChar, 12, EvalSqlString(false, true, this.EarningsDesc6));
-                              SqlHelper.AddWithValue(cmd, "@EarningsDesc7", SqlDbType.VarChar, 12, EvalSqlString(false, true, this.EarningsDesc7));
-                              SqlHelper.AddWithValue(cmd, "@EarningsDesc8", SqlDbType.VarChar, 12, EvalSqlString(false, true, this.EarningsDesc8));
-                              SqlHelper.AddWithValue(cmd, "@EarningsDesc9", SqlDbType.VarChar, 12, EvalSqlString(false, true, this.EarningsDesc9));
-                              SqlHelper.AddWithValue(cmd, "@EarningsDesc10", SqlDbType.VarChar, 12, EvalSqlString(false, true, this.EarningsDesc10));
-                              SqlHelper.AddWithValue(cmd, "@EarningsAct1", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.EarningsAct1));
-                              SqlHelper.AddWithValue(cmd, "@EarningsAct2", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.EarningsAct2));
-                              SqlHelper.AddWithValue(cmd, "@EarningsAct3", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.EarningsAct3));
-                              SqlHelper.AddWithValue(cmd, "@EarningsAct4", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.EarningsAct4));
-                              SqlHelper.AddWithValue(cmd, "@EarningsAct5", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.EarningsAct5));
-                              SqlHelper.AddWithValue(cmd, "@EarningsAct6", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.EarningsAct6));
-                              SqlHelper.AddWithValue(cmd, "@EarningsAct7", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.EarningsAct7));
-                              SqlHelper.AddWithValue(cmd, "@EarningsAct8", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.EarningsAct8));
-                              SqlHelper.AddWithValue(cmd, "@EarningsAct9", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.EarningsAct9));
-                              SqlHelper.AddWithValue(cmd, "@EarningsAct10", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.EarningsAct10));
+                              SqlHelper.AddWithValue(cmd, "@EarningsDesc1", SqlDbType.VarChar, EARNINGSDESC1_SIZE, EvalSqlString(false, true, this.EarningsDesc1));
+                              SqlHelper.AddWithValue(cmd, "@EarningsDesc2", SqlDbType.VarChar, EARNINGSDESC2_SIZE, EvalSqlString(false, true, this.EarningsDesc2));
+                              SqlHelper.AddWithValue(cmd, "@EarningsDesc3", SqlDbType.VarChar, EARNINGSDESC3_SIZE, EvalSqlString(false, true, this.EarningsDesc3));
+                              SqlHelper.AddWithValue(cmd, "@EarningsDesc4", SqlDbType.VarChar, EARNINGSDESC4_SIZE, EvalSqlString(false, true, this.EarningsDesc4));
+                              SqlHelper.AddWithValue(cmd, "@EarningsDesc5", SqlDbType.VarChar, EARNINGSDESC5_SIZE, EvalSqlString(false, true, this.EarningsDesc5));
+                              SqlHelper.AddWithValue(cmd, "@EarningsDesc6", SqlDbType.VarChar, EARNINGSDESC6_SIZE, EvalSqlString(false, true, this.EarningsDesc6));
+                              SqlHelper.AddWithValue(cmd, "@EarningsDesc7", SqlDbType.VarChar, EARNINGSDESC7_SIZE, EvalSqlString(false, true, this.EarningsDesc7));
+                              SqlHelper.AddWithValue(cmd, "@EarningsDesc8", SqlDbType.VarChar, EARNINGSDESC8_SIZE, EvalSqlString(false, true, this.EarningsDesc8));
+                              SqlHelper.AddWithValue(cmd, "@EarningsDesc9", SqlDbType.VarChar, EARNINGSDESC9_SIZE, EvalSqlString(false, true, this.EarningsDesc9));
+                              SqlHelper.AddWithValue(cmd, "@EarningsDesc10", SqlDbType.VarChar, EARNINGSDESC10_SIZE, EvalSqlString(false, true, this.EarningsDesc10));
+                              SqlHelper.AddWithValue(cmd, "@EarningsAct1", SqlDbType.VarChar, EARNINGSACT1_SIZE, EvalSqlString(false, true, this.EarningsAct1));
+                              SqlHelper.AddWithValue(cmd, "@EarningsAct2", SqlDbType.VarChar, EARNINGSACT2_SIZE, EvalSqlString(false, true, this.EarningsAct2));
+                              SqlHelper.AddWithValue(cmd, "@EarningsAct3", SqlDbType.VarChar, EARNINGSACT3_SIZE, EvalSqlString(false, true, this.EarningsAct3));
+                              SqlHelper.AddWithValue(cmd, "@EarningsAct4", SqlDbType.VarChar, EARNINGSACT4_SIZE, EvalSqlString(false, true, this.EarningsAct4));
+                              SqlHelper.AddWithValue(cmd, "@EarningsAct5", SqlDbType.VarChar, EARNINGSACT5_SIZE, EvalSqlString(false, true, this.EarningsAct5));
+                              SqlHelper.AddWithValue(cmd, "@EarningsAct6", SqlDbType.VarChar, EARNINGSACT6_SIZE, EvalSqlString(false, true, this.EarningsAct6));
+                              SqlHelper.AddWithValue(cmd, "@EarningsAct7", SqlDbType.VarChar, EARNINGSACT7_SIZE, EvalSqlString(false, true, this.EarningsAct7));
+                              SqlHelper.AddWithValue(cmd, "@EarningsAct8", SqlDbType.VarChar, EARNINGSACT8_SIZE, EvalSqlString(false, true, this.EarningsAct8));
+                              SqlHelper.AddWithValue(cmd, "@EarningsAct9", SqlDbType.VarChar, EARNINGSACT9_SIZE, EvalSqlString(false, true, this.EarningsAct9));
+                              SqlHelper.AddWithValue(cmd, "@EarningsAct10", SqlDbType.VarChar, EARNINGSACT10_SIZE, EvalSqlString(false, true, this.EarningsAct10));
                               SqlHelper.AddWithValue(cmd, "@Earnings_Type1", SqlDbType.Char, 1, EvalSqlString(false, true, this.Earnings_Type1));
                               SqlHelper.AddWithValue(cmd, "@Earnings_Type2", SqlDbType.Char, 1, EvalSqlString(false, true, this.Earnings_Type2));
                               SqlHelper.AddWithValue(cmd, "@Earnings_Type3", SqlDbType.Char, 1, EvalSqlString(false, true, this.Earnings_Type3));
@@ -1485,10 +1485,10 @@ namespace Zenlavo.Model.Common
                               SqlHelper.AddWithValue(cmd, "@UnUsed1", SqlDbType.Char, 4, EvalSqlString(false, true, this.UnUsed1));
                               SqlHelper.AddWithValue(cmd, "@Fica_Gross", this.Fica_Gross);
                               SqlHelper.AddWithValue(cmd, "@Local_Gross", this.Local_Gross);
-                              SqlHelper.AddWithValue(cmd, "@Net_Act", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.Net_Act));
+                              SqlHelper.AddWithValue(cmd, "@Net_Act", SqlDbType.VarChar, NET_ACT_SIZE, EvalSqlString(false, true, this.Net_Act));
                               SqlHelper.AddWithValue(cmd, "@Net_Amt", this.Net_Amt);
                               SqlHelper.AddWithValue(cmd, "@Comp_Amt", this.Comp_Amt);
-                              SqlHelper.AddWithValue(cmd, "@Comp_Code", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.Comp_Code));
+                              SqlHelper.AddWithValue(cmd, "@Comp_Code", SqlDbType.VarChar, COMP_CODE_SIZE, EvalSqlString(false, true, this.Comp_Code));
                               SqlHelper.AddWithValue(cmd, "@Misc1", this.Misc1);
                               SqlHelper.AddWithValue(cmd, "@Misc2", this.Misc2);
                               SqlHelper.AddWithValue(cmd, "@Misc3", this.Misc3);
@@ -1499,26 +1499,26 @@ namespace Zenlavo.Model.Common
                               SqlHelper.AddWithValue(cmd, "@Misc8", this.Misc8);
                               SqlHelper.AddWithValue(cmd, "@Misc9", this.Misc9);
                               SqlHelper.AddWithValue(cmd, "@Misc10", this.Misc10);
-                              SqlHelper.AddWithValue(cmd, "@Misc_Desc1", SqlDbType.VarChar, 12, EvalSqlString(false, true, this.Misc_Desc1));
-                              SqlHelper.AddWithValue(cmd, "@Misc_Desc2", SqlDbType.VarChar, 12, EvalSqlString(false, true, this.Misc_Desc2));
-                              SqlHelper.AddWithValue(cmd, "@Misc_Desc3", SqlDbType.VarChar, 12, EvalSqlString(false, true, this.Misc_Desc3));
-                              SqlHelper.AddWithValue(cmd, "@Misc_Desc4", SqlDbType.VarChar, 12, EvalSqlString(false, true, this.Misc_Desc4));
-                              SqlHelper.AddWithValue(cmd, "@Misc_Desc5", SqlDbType.VarChar, 12, EvalSqlString(false, true, this.Misc_Desc5));
-                              SqlHelper.AddWithValue(cmd, "@Misc_Desc6", SqlDbType.VarChar, 12, EvalSqlString(false, true, this.Misc_Desc6));
-                              SqlHelper.AddWithValue(cmd, "@Misc_Desc7", SqlDbType.VarChar, 12, EvalSqlString(false, true, this.Misc_Desc7));
-                              SqlHelper.AddWithValue(cmd, "@Misc_Desc8", SqlDbType.VarChar, 12, EvalSqlString(false, true, this.Misc_Desc8));
-                              SqlHelper.AddWithValue(cmd, "@Misc_Desc9", SqlDbType.VarChar, 12, EvalSqlString(false, true, this.Misc_Desc9));
-                              SqlHelper.AddWithValue(cmd, "@Misc_Desc10", SqlDbType.VarChar, 12, EvalSqlString(false, true, this.Misc_Desc10));
-                              SqlHelper.AddWithValue(cmd, "@Misc_Code1", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.Misc_Code1));
-                              SqlHelper.AddWithValue(cmd, "@Misc_Code2", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.Misc_Code2));
-                              SqlHelper.AddWithValue(cmd, "@Misc_Code3", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.Misc_Code3));
-                              SqlHelper.AddWithValue(cmd, "@Misc_Code4", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.Misc_Code4));
-                              SqlHelper.AddWithValue(cmd, "@Misc_Code5", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.Misc_Code5));
-                              SqlHelper.AddWithValue(cmd, "@Misc_Code6", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.Misc_Code6));
-                              SqlHelper.AddWithValue(cmd, "@Misc_Code7", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.Misc_Code7));
-                              SqlHelper.AddWithValue(cmd, "@Misc_Code8", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.Misc_Code8));
-                              SqlHelper.AddWithValue(cmd, "@Misc_Code9", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.Misc_Code9));
-                              SqlHelper.AddWithValue(cmd, "@Misc_Code10", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.Misc_Code10));
+                              SqlHelper.AddWithValue(cmd, "@Misc_Desc1", SqlDbType.VarChar, MISC_DESC1_SIZE, EvalSqlString(false, true, this.Misc_Desc1));
+                              SqlHelper.AddWithValue(cmd, "@Misc_Desc2", SqlDbType.VarChar, MISC_DESC2_SIZE, EvalSqlString(false, true, this.Misc_Desc2));
+                              SqlHelper.AddWithValue(cmd, "@Misc_Desc3", SqlDbType.VarChar, MISC_DESC3_SIZE, EvalSqlString(false, true, this.Misc_Desc3));
+                              SqlHelper.AddWithValue(cmd, "@Misc_Desc4", SqlDbType.VarChar, MISC_DESC4_SIZE, EvalSqlString(false, true, this.Misc_Desc4));
+                              SqlHelper.AddWithValue(cmd, "@Misc_Desc5", SqlDbType.VarChar, MISC_DESC5_SIZE, EvalSqlString(false, true, this.Misc_Desc5));
+                              SqlHelper.AddWithValue(cmd, "@Misc_Desc6", SqlDbType.VarChar, MISC_DESC6_SIZE, EvalSqlString(false, true, this.Misc_Desc6));
+                              SqlHelper.AddWithValue(cmd, "@Misc_Desc7", SqlDbType.VarChar, MISC_DESC7_SIZE, EvalSqlString(false, true, this.Misc_Desc7));
+                              SqlHelper.AddWithValue(cmd, "@Misc_Desc8", SqlDbType.VarChar, MISC_DESC8_SIZE, EvalSqlString(false, true, this.Misc_Desc8));
+                              SqlHelper.AddWithValue(cmd, "@Misc_Desc9", SqlDbType.VarChar, MISC_DESC9_SIZE, EvalSqlString(false, true, this.Misc_Desc9));
+                              SqlHelper.AddWithValue(cmd, "@Misc_Desc10", SqlDbType.VarChar, MISC_DESC10_SIZE, EvalSqlString(false, true, this.Misc_Desc10));
+                              SqlHelper.AddWithValue(cmd, "@Misc_Code1", SqlDbType.VarChar, MISC_CODE1_SIZE, EvalSqlString(false, true, this.Misc_Code1));
+                              SqlHelper.AddWithValue(cmd, "@Misc_Code2", SqlDbType.VarChar, MISC_CODE2_SIZE, EvalSqlString(false, true, this.Misc_Code2));
+                              SqlHelper.AddWithValue(cmd, "@Misc_Code3", SqlDbType.VarChar, MISC_CODE3_SIZE, EvalSqlString(false, true, this.Misc_Code3));
+                              SqlHelper.AddWithValue(cmd, "@Misc_Code4", SqlDbType.VarChar, MISC_CODE4_SIZE, EvalSqlString(false, true, this.Misc_Code4));
+                              SqlHelper.AddWithValue(cmd, "@Misc_Code5", SqlDbType.VarChar, MISC_CODE5_SIZE, EvalSqlString(false, true, this.Misc_Code5));
+                              SqlHelper.AddWithValue(cmd, "@Misc_Code6", SqlDbType.VarChar, MISC_CODE6_SIZE, EvalSqlString(false, true, this.Misc_Code6));
+                              SqlHelper.AddWithValue(cmd, "@Misc_Code7", SqlDbType.VarChar, MISC_CODE7_SIZE, EvalSqlString(false, true, this.Misc_Code7));
+                              SqlHelper.AddWithValue(cmd, "@Misc_Code8", SqlDbType.VarChar, MISC_CODE8_SIZE, EvalSqlString(false, true, this.Misc_Code8));
+                              SqlHelper.AddWithValue(cmd, "@Misc_Code9", SqlDbType.VarChar, MISC_CODE9_SIZE, EvalSqlString(false, true, this.Misc_Code9));
+                              SqlHelper.AddWithValue(cmd, "@Misc_Code10", SqlDbType.VarChar, MISC_CODE10_SIZE, EvalSqlString(false, true, this.Misc_Code10));
                               SqlHelper.AddWithValue(cmd, "@Misc_Sub1", this.Misc_Sub1);
                               SqlHelper.AddWithValue(cmd, "@Misc_Sub2", this.Misc_Sub2);
                               SqlHelper.AddWithValue(cmd, "@Misc_Sub3", this.Misc_Sub3);
@@ -1534,16 +1534,16 @@ namespace Zenlavo.Model.Common
                               SqlHelper.AddWithValue(cmd, "@EthnicitySeqNum", this.EthnicitySeqNum);
                               SqlHelper.AddWithValue(cmd, "@JobCatSeqNum", this.JobCatSeqNum);
                               SqlHelper.AddWithValue(cmd, "@LWH_Tax", this.LWH_Tax);
-                              SqlHelper.AddWithValue(cmd, "@PercAct1", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.PercAct1));
-                              SqlHelper.AddWithValue(cmd, "@PercAct2", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.PercAct2));
-                              SqlHelper.AddWithValue(cmd, "@PercAct3", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.PercAct3));
-                              SqlHelper.AddWithValue(cmd, "@PercAct4", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.PercAct4));
-                              SqlHelper.AddWithValue(cmd, "@PercAct5", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.PercAct5));
-                              SqlHelper.AddWithValue(cmd, "@PercAct6", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.PercAct6));
-                              SqlHelper.AddWithValue(cmd, "@PercAct7", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.PercAct7));
-                              SqlHelper.AddWithValue(cmd, "@PercAct8", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.PercAct8));
-                              SqlHelper.AddWithValue(cmd, "@PercAct9", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.PercAct9));
-                              SqlHelper.AddWithValue(cmd, "@PercAct10", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.PercAct10));
+                              SqlHelper.AddWithValue(cmd, "@PercAct1", SqlDbType.VarChar, PERCACT1_SIZE, EvalSqlString(false, true, this.PercAct1));
+                              SqlHelper.AddWithValue(cmd, "@PercAct2", SqlDbType.VarChar, PERCACT2_SIZE, EvalSqlString(false, true, this.PercAct2));
+                              SqlHelper.AddWithValue(cmd, "@PercAct3", SqlDbType.VarChar, PERCACT3_SIZE, EvalSqlString(false, true, this.PercAct3));
+                              SqlHelper.AddWithValue(cmd, "@PercAct4", SqlDbType.VarChar, PERCACT4_SIZE, EvalSqlString(false, true, this.PercAct4));
+                              SqlHelper.AddWithValue(cmd, "@PercAct5", SqlDbType.VarChar, PERCACT5_SIZE, EvalSqlString(false, true, this.PercAct5));
+                              SqlHelper.AddWithValue(cmd, "@PercAct6", SqlDbType.VarChar, PERCACT6_SIZE, EvalSqlString(false, true, this.PercAct6));
+                              SqlHelper.AddWithValue(cmd, "@PercAct7", SqlDbType.VarChar, PERCACT7_SIZE, EvalSqlString(false, true, this.PercAct7));
+                              SqlHelper.AddWithValue(cmd, "@PercAct8", SqlDbType.VarChar, PERCACT8_SIZE, EvalSqlString(false, true, this.PercAct8));
+                              SqlHelper.AddWithValue(cmd, "@PercAct9", SqlDbType.VarChar, PERCACT9_SIZE, EvalSqlString(false, true, this.PercAct9));
+                              SqlHelper.AddWithValue(cmd, "@PercAct10", SqlDbType.VarChar, PERCACT10_SIZE, EvalSqlString(false, true, this.PercAct10));
                               SqlHelper.AddWithValue(cmd, "@PercTaxes1", this.PercTaxes1);
                               SqlHelper.AddWithValue(cmd, "@PercTaxes2", this.PercTaxes2);
                               SqlHelper.AddWithValue(cmd, "@PercTaxes3", this.PercTaxes3);
@@ -1584,7 +1584,7 @@ namespace Zenlavo.Model.Common
                               SqlHelper.AddWithValue(cmd, "@Sta_Gross2", this.Sta_Gross2);
                               SqlHelper.AddWithValue(cmd, "@SWH_Tax1", this.SWH_Tax1);
                               SqlHelper.AddWithValue(cmd, "@SWH_Tax2", this.SWH_Tax2);
-                              SqlHelper.AddWithValue(cmd, "@LWH_Act", SqlDbType.VarChar, 6, EvalSqlString(false, true, this.LWH_Act));
+                              SqlHelper.AddWithValue(cmd, "@LWH_Act", SqlDbType.VarChar, LWH_ACT_SIZE, EvalSqlString(false, true, this.LWH_Act));
                               SqlHelper.AddWithValue(cmd, "@BatchNo", this.BatchNo);
                               SqlHelper.AddWithValue(cmd, "@ContributionPercent", this.ContributionPercent);
                               SqlHelper.AddWithValue(cmd, "@EmployerContribution", this.EmployerContribution);

@@ -328,7 +328,7 @@ namespace Zenlavo.Model.Common
 							if (Description != _description)
 							{
 								cmd.CommandText += ((!start) ? "," : "") + "[Description]=@Description";
-								SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, 30, EvalSqlString(false, true, Description));
+								SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, EvalSqlString(false, true, Description));
 								somethingToUpdate = true;
 								start = false;
 							}
@@ -393,7 +393,7 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(cmd, "@DedSeqNum", DedSeqNum);
 							SqlHelper.AddWithValue(cmd, "@TransDate", TransDate);
 							SqlHelper.AddWithValue(cmd, "@Amount", Amount);
-							SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, 30, EvalSqlString(false, true, Description));
+							SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, EvalSqlString(false, true, Description));
 
 							SqlResponse SR = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
 							ORL.AddResult("Save", SR);

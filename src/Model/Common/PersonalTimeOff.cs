@@ -228,7 +228,7 @@ namespace Zenlavo.Model.Common {
                             if (Type!=_type) { cmd.CommandText+=(!first ? ",":"")+"[Type]=@Type"; SqlHelper.AddWithValue(cmd, "@Type", SqlDbType.Char, 1, PersonalTimeOff.EvalSqlString(false, true, Type)); changes=true; first=false; }
                             if (Date!=_date) { cmd.CommandText+=(!first ? ",":"")+"[Date]=@Date"; SqlHelper.AddWithValue(cmd, "@Date", Date); changes=true; first=false; }
                             if (DaysOff!=_daysOff) { cmd.CommandText+=(!first ? ",":"")+"[DaysOff]=@DaysOff"; SqlHelper.AddWithValue(cmd, "@DaysOff", DaysOff); changes=true; first=false; }
-                            if (Reason!=_reason) { cmd.CommandText+=(!first ? ",":"")+"[Reason]=@Reason"; SqlHelper.AddWithValue(cmd, "@Reason", SqlDbType.VarChar, 30, PersonalTimeOff.EvalSqlString(false, true, Reason)); changes=true; first=false; }
+                            if (Reason!=_reason) { cmd.CommandText+=(!first ? ",":"")+"[Reason]=@Reason"; SqlHelper.AddWithValue(cmd, "@Reason", SqlDbType.VarChar, REASON_SIZE, PersonalTimeOff.EvalSqlString(false, true, Reason)); changes=true; first=false; }
                             cmd.CommandText+=" WHERE [SeqNum]=@SeqNum ";
                             SqlHelper.AddWithValue(cmd, "@SeqNum", SeqNum);
                             // Optimistic concurrency: the row is updated only if
@@ -273,7 +273,7 @@ namespace Zenlavo.Model.Common {
                             SqlHelper.AddWithValue(cmd, "@Type", SqlDbType.Char, 1, PersonalTimeOff.EvalSqlString(false, true, Type));
                             SqlHelper.AddWithValue(cmd, "@Date", Date);
                             SqlHelper.AddWithValue(cmd, "@DaysOff", DaysOff);
-                            SqlHelper.AddWithValue(cmd, "@Reason", SqlDbType.VarChar, 30, PersonalTimeOff.EvalSqlString(false, true, Reason));
+                            SqlHelper.AddWithValue(cmd, "@Reason", SqlDbType.VarChar, REASON_SIZE, PersonalTimeOff.EvalSqlString(false, true, Reason));
                             SqlResponse sr=SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
                             response.AddResult("Save", sr);
                             // Set our Identity and Refresh

@@ -74,56 +74,56 @@ namespace Zenlavo.Model.Common
                                 // The declared type and length (VarChar 25) match the INSERT
                                 // parameter below. Change both together if the column size
                                 // changes.
-                                SqlHelper.AddWithValue(sqlCommand, "@FirstName", SqlDbType.VarChar, 25, AbstractBaseModel.EvalSqlString(false, true, FirstName));
+                                SqlHelper.AddWithValue(sqlCommand, "@FirstName", SqlDbType.VarChar, FIRSTNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, FirstName));
                                 anythingChanged = true;
                                 first = false;
                             }
                             if (LastName != _lastName)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[LastName]=@LastName";
-                                SqlHelper.AddWithValue(sqlCommand, "@LastName", SqlDbType.VarChar, 25, AbstractBaseModel.EvalSqlString(false, true, LastName));
+                                SqlHelper.AddWithValue(sqlCommand, "@LastName", SqlDbType.VarChar, LASTNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, LastName));
                                 anythingChanged = true;
                                 first = false;
                             }
                             if (Address1 != _address1)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Address1]=@Address1";
-                                SqlHelper.AddWithValue(sqlCommand, "@Address1", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, Address1));
+                                SqlHelper.AddWithValue(sqlCommand, "@Address1", SqlDbType.VarChar, ADDRESS1_SIZE, AbstractBaseModel.EvalSqlString(false, true, Address1));
                                 anythingChanged = true;
                                 first = false;
                             }
                             if (Address2 != _address2)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Address2]=@Address2";
-                                SqlHelper.AddWithValue(sqlCommand, "@Address2", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, Address2));
+                                SqlHelper.AddWithValue(sqlCommand, "@Address2", SqlDbType.VarChar, ADDRESS2_SIZE, AbstractBaseModel.EvalSqlString(false, true, Address2));
                                 anythingChanged = true;
                                 first = false;
                             }
                             if (City != _city)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[City]=@City";
-                                SqlHelper.AddWithValue(sqlCommand, "@City", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, City));
+                                SqlHelper.AddWithValue(sqlCommand, "@City", SqlDbType.VarChar, CITY_SIZE, AbstractBaseModel.EvalSqlString(false, true, City));
                                 anythingChanged = true;
                                 first = false;
                             }
                             if (State != _state)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[State]=@State";
-                                SqlHelper.AddWithValue(sqlCommand, "@State", SqlDbType.VarChar, 5, AbstractBaseModel.EvalSqlString(false, true, State));
+                                SqlHelper.AddWithValue(sqlCommand, "@State", SqlDbType.VarChar, STATE_SIZE, AbstractBaseModel.EvalSqlString(false, true, State));
                                 anythingChanged = true;
                                 first = false;
                             }
                             if (Zip != _zip)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Zip]=@Zip";
-                                SqlHelper.AddWithValue(sqlCommand, "@Zip", SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, Zip));
+                                SqlHelper.AddWithValue(sqlCommand, "@Zip", SqlDbType.VarChar, ZIP_SIZE, AbstractBaseModel.EvalSqlString(false, true, Zip));
                                 anythingChanged = true;
                                 first = false;
                             }
                             if (SS_Number != _sS_Number)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[SS_Number]=@SS_Number";
-                                SqlHelper.AddWithValue(sqlCommand, "@SS_Number", SqlDbType.VarChar, 11, AbstractBaseModel.EvalSqlString(false, true, SS_Number));
+                                SqlHelper.AddWithValue(sqlCommand, "@SS_Number", SqlDbType.VarChar, SS_NUMBER_SIZE, AbstractBaseModel.EvalSqlString(false, true, SS_Number));
                                 anythingChanged = true;
                                 first = false;
                             }
@@ -321,140 +321,140 @@ namespace Zenlavo.Model.Common
                             if (EarningsDesc1 != _earningsDesc1)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[EarningsDesc1]=@EarningsDesc1";
-                                SqlHelper.AddWithValue(sqlCommand, "@EarningsDesc1", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, EarningsDesc1));
+                                SqlHelper.AddWithValue(sqlCommand, "@EarningsDesc1", SqlDbType.VarChar, EARNINGSDESC1_SIZE, AbstractBaseModel.EvalSqlString(false, true, EarningsDesc1));
                                 anythingChanged = true;
                                 first = false;
                             }
                             if (EarningsDesc2 != _earningsDesc2)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[EarningsDesc2]=@EarningsDesc2";
-                                SqlHelper.AddWithValue(sqlCommand, "@EarningsDesc2", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, EarningsDesc2));
+                                SqlHelper.AddWithValue(sqlCommand, "@EarningsDesc2", SqlDbType.VarChar, EARNINGSDESC2_SIZE, AbstractBaseModel.EvalSqlString(false, true, EarningsDesc2));
                                 anythingChanged = true;
                                 first = false;
                             }
                             if (EarningsDesc3 != _earningsDesc3)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[EarningsDesc3]=@EarningsDesc3";
-                                SqlHelper.AddWithValue(sqlCommand, "@EarningsDesc3", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, EarningsDesc3));
+                                SqlHelper.AddWithValue(sqlCommand, "@EarningsDesc3", SqlDbType.VarChar, EARNINGSDESC3_SIZE, AbstractBaseModel.EvalSqlString(false, true, EarningsDesc3));
                                 anythingChanged = true;
                                 first = false;
                             }
                             if (EarningsDesc4 != _earningsDesc4)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[EarningsDesc4]=@EarningsDesc4";
-                                SqlHelper.AddWithValue(sqlCommand, "@EarningsDesc4", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, EarningsDesc4));
+                                SqlHelper.AddWithValue(sqlCommand, "@EarningsDesc4", SqlDbType.VarChar, EARNINGSDESC4_SIZE, AbstractBaseModel.EvalSqlString(false, true, EarningsDesc4));
                                 anythingChanged = true;
                                 first = false;
                             }
                             if (EarningsDesc5 != _earningsDesc5)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[EarningsDesc5]=@EarningsDesc5";
-                                SqlHelper.AddWithValue(sqlCommand, "@EarningsDesc5", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, EarningsDesc5));
+                                SqlHelper.AddWithValue(sqlCommand, "@EarningsDesc5", SqlDbType.VarChar, EARNINGSDESC5_SIZE, AbstractBaseModel.EvalSqlString(false, true, EarningsDesc5));
                                 anythingChanged = true;
                                 first = false;
                             }
                             if (EarningsDesc6 != _earningsDesc6)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[EarningsDesc6]=@EarningsDesc6";
-                                SqlHelper.AddWithValue(sqlCommand, "@EarningsDesc6", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, EarningsDesc6));
+                                SqlHelper.AddWithValue(sqlCommand, "@EarningsDesc6", SqlDbType.VarChar, EARNINGSDESC6_SIZE, AbstractBaseModel.EvalSqlString(false, true, EarningsDesc6));
                                 anythingChanged = true;
                                 first = false;
                             }
                             if (EarningsDesc7 != _earningsDesc7)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[EarningsDesc7]=@EarningsDesc7";
-                                SqlHelper.AddWithValue(sqlCommand, "@EarningsDesc7", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, EarningsDesc7));
+                                SqlHelper.AddWithValue(sqlCommand, "@EarningsDesc7", SqlDbType.VarChar, EARNINGSDESC7_SIZE, AbstractBaseModel.EvalSqlString(false, true, EarningsDesc7));
                                 anythingChanged = true;
                                 first = false;
                             }
                             if (EarningsDesc8 != _earningsDesc8)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[EarningsDesc8]=@EarningsDesc8";
-                                SqlHelper.AddWithValue(sqlCommand, "@EarningsDesc8", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, EarningsDesc8));
+                                SqlHelper.AddWithValue(sqlCommand, "@EarningsDesc8", SqlDbType.VarChar, EARNINGSDESC8_SIZE, AbstractBaseModel.EvalSqlString(false, true, EarningsDesc8));
                                 anythingChanged = true;
                                 first = false;
                             }
                             if (EarningsDesc9 != _earningsDesc9)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[EarningsDesc9]=@EarningsDesc9";
-                                SqlHelper.AddWithValue(sqlCommand, "@EarningsDesc9", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, EarningsDesc9));
+                                SqlHelper.AddWithValue(sqlCommand, "@EarningsDesc9", SqlDbType.VarChar, EARNINGSDESC9_SIZE, AbstractBaseModel.EvalSqlString(false, true, EarningsDesc9));
                                 anythingChanged = true;
                                 first = false;
                             }
                             if (EarningsDesc10 != _earningsDesc10)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[EarningsDesc10]=@EarningsDesc10";
-                                SqlHelper.AddWithValue(sqlCommand, "@EarningsDesc10", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, EarningsDesc10));
+                                SqlHelper.AddWithValue(sqlCommand, "@EarningsDesc10", SqlDbType.VarChar, EARNINGSDESC10_SIZE, AbstractBaseModel.EvalSqlString(false, true, EarningsDesc10));
                                 anythingChanged = true;
                                 first = false;
                             }
                             if (EarningsAct1 != _earningsAct1)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[EarningsAct1]=@EarningsAct1";
-                                SqlHelper.AddWithValue(sqlCommand, "@EarningsAct1", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, EarningsAct1));
+                                SqlHelper.AddWithValue(sqlCommand, "@EarningsAct1", SqlDbType.VarChar, EARNINGSACT1_SIZE, AbstractBaseModel.EvalSqlString(false, true, EarningsAct1));
                                 anythingChanged = true;
                                 first = false;
                             }
                             if (EarningsAct2 != _earningsAct2)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[EarningsAct2]=@EarningsAct2";
-                                SqlHelper.AddWithValue(sqlCommand, "@EarningsAct2", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, EarningsAct2));
+                                SqlHelper.AddWithValue(sqlCommand, "@EarningsAct2", SqlDbType.VarChar, EARNINGSACT2_SIZE, AbstractBaseModel.EvalSqlString(false, true, EarningsAct2));
                                 anythingChanged = true;
                                 first = false;
                             }
                             if (EarningsAct3 != _earningsAct3)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[EarningsAct3]=@EarningsAct3";
-                                SqlHelper.AddWithValue(sqlCommand, "@EarningsAct3", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, EarningsAct3));
+                                SqlHelper.AddWithValue(sqlCommand, "@EarningsAct3", SqlDbType.VarChar, EARNINGSACT3_SIZE, AbstractBaseModel.EvalSqlString(false, true, EarningsAct3));
                                 anythingChanged = true;
                                 first = false;
                             }
                             if (EarningsAct4 != _earningsAct4)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[EarningsAct4]=@EarningsAct4";
-                                SqlHelper.AddWithValue(sqlCommand, "@EarningsAct4", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, EarningsAct4));
+                                SqlHelper.AddWithValue(sqlCommand, "@EarningsAct4", SqlDbType.VarChar, EARNINGSACT4_SIZE, AbstractBaseModel.EvalSqlString(false, true, EarningsAct4));
                                 anythingChanged = true;
                                 first = false;
                             }
                             if (EarningsAct5 != _earningsAct5)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[EarningsAct5]=@EarningsAct5";
-                                SqlHelper.AddWithValue(sqlCommand, "@EarningsAct5", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, EarningsAct5));
+                                SqlHelper.AddWithValue(sqlCommand, "@EarningsAct5", SqlDbType.VarChar, EARNINGSACT5_SIZE, AbstractBaseModel.EvalSqlString(false, true, EarningsAct5));
                                 anythingChanged = true;
                                 first = false;
                             }
                             if (EarningsAct6 != _earningsAct6)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[EarningsAct6]=@EarningsAct6";
-                                SqlHelper.AddWithValue(sqlCommand, "@EarningsAct6", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, EarningsAct6));
+                                SqlHelper.AddWithValue(sqlCommand, "@EarningsAct6", SqlDbType.VarChar, EARNINGSACT6_SIZE, AbstractBaseModel.EvalSqlString(false, true, EarningsAct6));
                                 anythingChanged = true;
                                 first = false;
                             }
                             if (EarningsAct7 != _earningsAct7)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[EarningsAct7]=@EarningsAct7";
-                                SqlHelper.AddWithValue(sqlCommand, "@EarningsAct7", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, EarningsAct7));
+                                SqlHelper.AddWithValue(sqlCommand, "@EarningsAct7", SqlDbType.VarChar, EARNINGSACT7_SIZE, AbstractBaseModel.EvalSqlString(false, true, EarningsAct7));
                                 anythingChanged = true;
                                 first = false;
                             }
                             if (EarningsAct8 != _earningsAct8)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[EarningsAct8]=@EarningsAct8";
-                                SqlHelper.AddWithValue(sqlCommand, "@EarningsAct8", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, EarningsAct8));
+                                SqlHelper.AddWithValue(sqlCommand, "@EarningsAct8", SqlDbType.VarChar, EARNINGSACT8_SIZE, AbstractBaseModel.EvalSqlString(false, true, EarningsAct8));
                                 anythingChanged = true;
                                 first = false;
                             }
                             if (EarningsAct9 != _earningsAct9)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[EarningsAct9]=@EarningsAct9";
-                                SqlHelper.AddWithValue(sqlCommand, "@EarningsAct9", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, EarningsAct9));
+                                SqlHelper.AddWithValue(sqlCommand, "@EarningsAct9", SqlDbType.VarChar, EARNINGSACT9_SIZE, AbstractBaseModel.EvalSqlString(false, true, EarningsAct9));
                                 anythingChanged = true;
                                 first = false;
                             }
                             if (EarningsAct10 != _earningsAct10)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[EarningsAct10]=@EarningsAct10";
-                                SqlHelper.AddWithValue(sqlCommand, "@EarningsAct10", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, EarningsAct10));
+                                SqlHelper.AddWithValue(sqlCommand, "@EarningsAct10", SqlDbType.VarChar, EARNINGSACT10_SIZE, AbstractBaseModel.EvalSqlString(false, true, EarningsAct10));
                                 anythingChanged = true;
                                 first = false;
                             }
@@ -744,140 +744,140 @@ namespace Zenlavo.Model.Common
                             if (Misc_Desc1 != _misc_Desc1)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Misc_Desc1]=@Misc_Desc1";
-                                SqlHelper.AddWithValue(sqlCommand, "@Misc_Desc1", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, Misc_Desc1));
+                                SqlHelper.AddWithValue(sqlCommand, "@Misc_Desc1", SqlDbType.VarChar, MISC_DESC1_SIZE, AbstractBaseModel.EvalSqlString(false, true, Misc_Desc1));
                                 anythingChanged = true;
                                 first = false;
                             }
                             if (Misc_Desc2 != _misc_Desc2)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Misc_Desc2]=@Misc_Desc2";
-                                SqlHelper.AddWithValue(sqlCommand, "@Misc_Desc2", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, Misc_Desc2));
+                                SqlHelper.AddWithValue(sqlCommand, "@Misc_Desc2", SqlDbType.VarChar, MISC_DESC2_SIZE, AbstractBaseModel.EvalSqlString(false, true, Misc_Desc2));
                                 anythingChanged = true;
                                 first = false;
                             }
                             if (Misc_Desc3 != _misc_Desc3)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Misc_Desc3]=@Misc_Desc3";
-                                SqlHelper.AddWithValue(sqlCommand, "@Misc_Desc3", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, Misc_Desc3));
+                                SqlHelper.AddWithValue(sqlCommand, "@Misc_Desc3", SqlDbType.VarChar, MISC_DESC3_SIZE, AbstractBaseModel.EvalSqlString(false, true, Misc_Desc3));
                                 anythingChanged = true;
                                 first = false;
                             }
                             if (Misc_Desc4 != _misc_Desc4)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Misc_Desc4]=@Misc_Desc4";
-                                SqlHelper.AddWithValue(sqlCommand, "@Misc_Desc4", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, Misc_Desc4));
+                                SqlHelper.AddWithValue(sqlCommand, "@Misc_Desc4", SqlDbType.VarChar, MISC_DESC4_SIZE, AbstractBaseModel.EvalSqlString(false, true, Misc_Desc4));
                                 anythingChanged = true;
                                 first = false;
                             }
                             if (Misc_Desc5 != _misc_Desc5)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Misc_Desc5]=@Misc_Desc5";
-                                SqlHelper.AddWithValue(sqlCommand, "@Misc_Desc5", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, Misc_Desc5));
+                                SqlHelper.AddWithValue(sqlCommand, "@Misc_Desc5", SqlDbType.VarChar, MISC_DESC5_SIZE, AbstractBaseModel.EvalSqlString(false, true, Misc_Desc5));
                                 anythingChanged = true;
                                 first = false;
                             }
                             if (Misc_Desc6 != _misc_Desc6)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Misc_Desc6]=@Misc_Desc6";
-                                SqlHelper.AddWithValue(sqlCommand, "@Misc_Desc6", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, Misc_Desc6));
+                                SqlHelper.AddWithValue(sqlCommand, "@Misc_Desc6", SqlDbType.VarChar, MISC_DESC6_SIZE, AbstractBaseModel.EvalSqlString(false, true, Misc_Desc6));
                                 anythingChanged = true;
                                 first = false;
                             }
                             if (Misc_Desc7 != _misc_Desc7)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Misc_Desc7]=@Misc_Desc7";
-                                SqlHelper.AddWithValue(sqlCommand, "@Misc_Desc7", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, Misc_Desc7));
+                                SqlHelper.AddWithValue(sqlCommand, "@Misc_Desc7", SqlDbType.VarChar, MISC_DESC7_SIZE, AbstractBaseModel.EvalSqlString(false, true, Misc_Desc7));
                                 anythingChanged = true;
                                 first = false;
                             }
                             if (Misc_Desc8 != _misc_Desc8)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Misc_Desc8]=@Misc_Desc8";
-                                SqlHelper.AddWithValue(sqlCommand, "@Misc_Desc8", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, Misc_Desc8));
+                                SqlHelper.AddWithValue(sqlCommand, "@Misc_Desc8", SqlDbType.VarChar, MISC_DESC8_SIZE, AbstractBaseModel.EvalSqlString(false, true, Misc_Desc8));
                                 anythingChanged = true;
                                 first = false;
                             }
                             if (Misc_Desc9 != _misc_Desc9)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Misc_Desc9]=@Misc_Desc9";
-                                SqlHelper.AddWithValue(sqlCommand, "@Misc_Desc9", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, Misc_Desc9));
+                                SqlHelper.AddWithValue(sqlCommand, "@Misc_Desc9", SqlDbType.VarChar, MISC_DESC9_SIZE, AbstractBaseModel.EvalSqlString(false, true, Misc_Desc9));
                                 anythingChanged = true;
                                 first = false;
                             }
                             if (Misc_Desc10 != _misc_Desc10)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Misc_Desc10]=@Misc_Desc10";
-                                SqlHelper.AddWithValue(sqlCommand, "@Misc_Desc10", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, Misc_Desc10));
+                                SqlHelper.AddWithValue(sqlCommand, "@Misc_Desc10", SqlDbType.VarChar, MISC_DESC10_SIZE, AbstractBaseModel.EvalSqlString(false, true, Misc_Desc10));
                                 anythingChanged = true;
                                 first = false;
                             }
                             if (Misc_Code1 != _misc_Code1)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Misc_Code1]=@Misc_Code1";
-                                SqlHelper.AddWithValue(sqlCommand, "@Misc_Code1", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, Misc_Code1));
+                                SqlHelper.AddWithValue(sqlCommand, "@Misc_Code1", SqlDbType.VarChar, MISC_CODE1_SIZE, AbstractBaseModel.EvalSqlString(false, true, Misc_Code1));
                                 anythingChanged = true;
                                 first = false;
                             }
                             if (Misc_Code2 != _misc_Code2)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Misc_Code2]=@Misc_Code2";
-                                SqlHelper.AddWithValue(sqlCommand, "@Misc_Code2", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, Misc_Code2));
+                                SqlHelper.AddWithValue(sqlCommand, "@Misc_Code2", SqlDbType.VarChar, MISC_CODE2_SIZE, AbstractBaseModel.EvalSqlString(false, true, Misc_Code2));
                                 anythingChanged = true;
                                 first = false;
                             }
                             if (Misc_Code3 != _misc_Code3)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Misc_Code3]=@Misc_Code3";
-                                SqlHelper.AddWithValue(sqlCommand, "@Misc_Code3", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, Misc_Code3));
+                                SqlHelper.AddWithValue(sqlCommand, "@Misc_Code3", SqlDbType.VarChar, MISC_CODE3_SIZE, AbstractBaseModel.EvalSqlString(false, true, Misc_Code3));
                                 anythingChanged = true;
                                 first = false;
                             }
                             if (Misc_Code4 != _misc_Code4)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Misc_Code4]=@Misc_Code4";
-                                SqlHelper.AddWithValue(sqlCommand, "@Misc_Code4", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, Misc_Code4));
+                                SqlHelper.AddWithValue(sqlCommand, "@Misc_Code4", SqlDbType.VarChar, MISC_CODE4_SIZE, AbstractBaseModel.EvalSqlString(false, true, Misc_Code4));
                                 anythingChanged = true;
                                 first = false;
                             }
                             if (Misc_Code5 != _misc_Code5)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Misc_Code5]=@Misc_Code5";
-                                SqlHelper.AddWithValue(sqlCommand, "@Misc_Code5", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, Misc_Code5));
+                                SqlHelper.AddWithValue(sqlCommand, "@Misc_Code5", SqlDbType.VarChar, MISC_CODE5_SIZE, AbstractBaseModel.EvalSqlString(false, true, Misc_Code5));
                                 anythingChanged = true;
                                 first = false;
                             }
                             if (Misc_Code6 != _misc_Code6)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Misc_Code6]=@Misc_Code6";
-                                SqlHelper.AddWithValue(sqlCommand, "@Misc_Code6", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, Misc_Code6));
+                                SqlHelper.AddWithValue(sqlCommand, "@Misc_Code6", SqlDbType.VarChar, MISC_CODE6_SIZE, AbstractBaseModel.EvalSqlString(false, true, Misc_Code6));
                                 anythingChanged = true;
                                 first = false;
                             }
                             if (Misc_Code7 != _misc_Code7)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Misc_Code7]=@Misc_Code7";
-                                SqlHelper.AddWithValue(sqlCommand, "@Misc_Code7", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, Misc_Code7));
+                                SqlHelper.AddWithValue(sqlCommand, "@Misc_Code7", SqlDbType.VarChar, MISC_CODE7_SIZE, AbstractBaseModel.EvalSqlString(false, true, Misc_Code7));
                                 anythingChanged = true;
                                 first = false;
                             }
                             if (Misc_Code8 != _misc_Code8)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Misc_Code8]=@Misc_Code8";
-                                SqlHelper.AddWithValue(sqlCommand, "@Misc_Code8", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, Misc_Code8));
+                                SqlHelper.AddWithValue(sqlCommand, "@Misc_Code8", SqlDbType.VarChar, MISC_CODE8_SIZE, AbstractBaseModel.EvalSqlString(false, true, Misc_Code8));
                                 anythingChanged = true;
                                 first = false;
                             }
                             if (Misc_Code9 != _misc_Code9)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Misc_Code9]=@Misc_Code9";
-                                SqlHelper.AddWithValue(sqlCommand, "@Misc_Code9", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, Misc_Code9));
+                                SqlHelper.AddWithValue(sqlCommand, "@Misc_Code9", SqlDbType.VarChar, MISC_CODE9_SIZE, AbstractBaseModel.EvalSqlString(false, true, Misc_Code9));
                                 anythingChanged = true;
                                 first = false;
                             }
                             if (Misc_Code10 != _misc_Code10)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Misc_Code10]=@Misc_Code10";
-                                SqlHelper.AddWithValue(sqlCommand, "@Misc_Code10", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, Misc_Code10));
+                                SqlHelper.AddWithValue(sqlCommand, "@Misc_Code10", SqlDbType.VarChar, MISC_CODE10_SIZE, AbstractBaseModel.EvalSqlString(false, true, Misc_Code10));
                                 anythingChanged = true;
                                 first = false;
                             }
@@ -1094,7 +1094,7 @@ namespace Zenlavo.Model.Common
                             if (Comp_Code != _comp_Code)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Comp_Code]=@Comp_Code";
-                                SqlHelper.AddWithValue(sqlCommand, "@Comp_Code", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, Comp_Code));
+                                SqlHelper.AddWithValue(sqlCommand, "@Comp_Code", SqlDbType.VarChar, COMP_CODE_SIZE, AbstractBaseModel.EvalSqlString(false, true, Comp_Code));
                                 anythingChanged = true;
                                 first = false;
                             }
@@ -1222,70 +1222,70 @@ namespace Zenlavo.Model.Common
                             if (PercAct1 != _percAct1)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[PercAct1]=@PercAct1";
-                                SqlHelper.AddWithValue(sqlCommand, "@PercAct1", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, PercAct1));
+                                SqlHelper.AddWithValue(sqlCommand, "@PercAct1", SqlDbType.VarChar, PERCACT1_SIZE, AbstractBaseModel.EvalSqlString(false, true, PercAct1));
                                 anythingChanged = true;
                                 first = false;
                             }
                             if (PercAct2 != _percAct2)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[PercAct2]=@PercAct2";
-                                SqlHelper.AddWithValue(sqlCommand, "@PercAct2", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, PercAct2));
+                                SqlHelper.AddWithValue(sqlCommand, "@PercAct2", SqlDbType.VarChar, PERCACT2_SIZE, AbstractBaseModel.EvalSqlString(false, true, PercAct2));
                                 anythingChanged = true;
                                 first = false;
                             }
                             if (PercAct3 != _percAct3)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[PercAct3]=@PercAct3";
-                                SqlHelper.AddWithValue(sqlCommand, "@PercAct3", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, PercAct3));
+                                SqlHelper.AddWithValue(sqlCommand, "@PercAct3", SqlDbType.VarChar, PERCACT3_SIZE, AbstractBaseModel.EvalSqlString(false, true, PercAct3));
                                 anythingChanged = true;
                                 first = false;
                             }
                             if (PercAct4 != _percAct4)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[PercAct4]=@PercAct4";
-                                SqlHelper.AddWithValue(sqlCommand, "@PercAct4", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, PercAct4));
+                                SqlHelper.AddWithValue(sqlCommand, "@PercAct4", SqlDbType.VarChar, PERCACT4_SIZE, AbstractBaseModel.EvalSqlString(false, true, PercAct4));
                                 anythingChanged = true;
                                 first = false;
                             }
                             if (PercAct5 != _percAct5)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[PercAct5]=@PercAct5";
-                                SqlHelper.AddWithValue(sqlCommand, "@PercAct5", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, PercAct5));
+                                SqlHelper.AddWithValue(sqlCommand, "@PercAct5", SqlDbType.VarChar, PERCACT5_SIZE, AbstractBaseModel.EvalSqlString(false, true, PercAct5));
                                 anythingChanged = true;
                                 first = false;
                             }
                             if (PercAct6 != _percAct6)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[PercAct6]=@PercAct6";
-                                SqlHelper.AddWithValue(sqlCommand, "@PercAct6", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, PercAct6));
+                                SqlHelper.AddWithValue(sqlCommand, "@PercAct6", SqlDbType.VarChar, PERCACT6_SIZE, AbstractBaseModel.EvalSqlString(false, true, PercAct6));
                                 anythingChanged = true;
                                 first = false;
                             }
                             if (PercAct7 != _percAct7)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[PercAct7]=@PercAct7";
-                                SqlHelper.AddWithValue(sqlCommand, "@PercAct7", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, PercAct7));
+                                SqlHelper.AddWithValue(sqlCommand, "@PercAct7", SqlDbType.VarChar, PERCACT7_SIZE, AbstractBaseModel.EvalSqlString(false, true, PercAct7));
                                 anythingChanged = true;
                                 first = false;
                             }
                             if (PercAct8 != _percAct8)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[PercAct8]=@PercAct8";
-                                SqlHelper.AddWithValue(sqlCommand, "@PercAct8", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, PercAct8));
+                                SqlHelper.AddWithValue(sqlCommand, "@PercAct8", SqlDbType.VarChar, PERCACT8_SIZE, AbstractBaseModel.EvalSqlString(false, true, PercAct8));
                                 anythingChanged = true;
                                 first = false;
                             }
                             if (PercAct9 != _percAct9)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[PercAct9]=@PercAct9";
-                                SqlHelper.AddWithValue(sqlCommand, "@PercAct9", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, PercAct9));
+                                SqlHelper.AddWithValue(sqlCommand, "@PercAct9", SqlDbType.VarChar, PERCACT9_SIZE, AbstractBaseModel.EvalSqlString(false, true, PercAct9));
                                 anythingChanged = true;
                                 first = false;
                             }
                             if (PercAct10 != _percAct10)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[PercAct10]=@PercAct10";
-                                SqlHelper.AddWithValue(sqlCommand, "@PercAct10", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, PercAct10));
+                                SqlHelper.AddWithValue(sqlCommand, "@PercAct10", SqlDbType.VarChar, PERCACT10_SIZE, AbstractBaseModel.EvalSqlString(false, true, PercAct10));
                                 anythingChanged = true;
                                 first = false;
                             }
@@ -1462,28 +1462,28 @@ namespace Zenlavo.Model.Common
                             if (StateHire1 != _stateHire1)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[StateHire1]=@StateHire1";
-                                SqlHelper.AddWithValue(sqlCommand, "@StateHire1", SqlDbType.VarChar, 8, AbstractBaseModel.EvalSqlString(false, true, StateHire1));
+                                SqlHelper.AddWithValue(sqlCommand, "@StateHire1", SqlDbType.VarChar, STATEHIRE1_SIZE, AbstractBaseModel.EvalSqlString(false, true, StateHire1));
                                 anythingChanged = true;
                                 first = false;
                             }
                             if (StateHire2 != _stateHire2)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[StateHire2]=@StateHire2";
-                                SqlHelper.AddWithValue(sqlCommand, "@StateHire2", SqlDbType.VarChar, 8, AbstractBaseModel.EvalSqlString(false, true, StateHire2));
+                                SqlHelper.AddWithValue(sqlCommand, "@StateHire2", SqlDbType.VarChar, STATEHIRE2_SIZE, AbstractBaseModel.EvalSqlString(false, true, StateHire2));
                                 anythingChanged = true;
                                 first = false;
                             }
                             if (Chk_Num != _chk_Num)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Chk_Num]=@Chk_Num";
-                                SqlHelper.AddWithValue(sqlCommand, "@Chk_Num", SqlDbType.VarChar, 7, AbstractBaseModel.EvalSqlString(false, true, Chk_Num));
+                                SqlHelper.AddWithValue(sqlCommand, "@Chk_Num", SqlDbType.VarChar, CHK_NUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, Chk_Num));
                                 anythingChanged = true;
                                 first = false;
                             }
                             if (Telephone != _telephone)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Telephone]=@Telephone";
-                                SqlHelper.AddWithValue(sqlCommand, "@Telephone", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, Telephone));
+                                SqlHelper.AddWithValue(sqlCommand, "@Telephone", SqlDbType.VarChar, TELEPHONE_SIZE, AbstractBaseModel.EvalSqlString(false, true, Telephone));
                                 anythingChanged = true;
                                 first = false;
                             }
@@ -1546,14 +1546,14 @@ namespace Zenlavo.Model.Common
                             if (State_Subst1 != _state_Subst1)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[State_Subst1]=@State_Subst1";
-                                SqlHelper.AddWithValue(sqlCommand, "@State_Subst1", SqlDbType.VarChar, 3, AbstractBaseModel.EvalSqlString(false, true, State_Subst1));
+                                SqlHelper.AddWithValue(sqlCommand, "@State_Subst1", SqlDbType.VarChar, STATE_SUBST1_SIZE, AbstractBaseModel.EvalSqlString(false, true, State_Subst1));
                                 anythingChanged = true;
                                 first = false;
                             }
                             if (State_Subst2 != _state_Subst2)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[State_Subst2]=@State_Subst2";
-                                SqlHelper.AddWithValue(sqlCommand, "@State_Subst2", SqlDbType.VarChar, 3, AbstractBaseModel.EvalSqlString(false, true, State_Subst2));
+                                SqlHelper.AddWithValue(sqlCommand, "@State_Subst2", SqlDbType.VarChar, STATE_SUBST2_SIZE, AbstractBaseModel.EvalSqlString(false, true, State_Subst2));
                                 anythingChanged = true;
                                 first = false;
                             }
@@ -1616,14 +1616,14 @@ namespace Zenlavo.Model.Common
                             if (PD_Desc1 != _pD_Desc1)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[PD_Desc1]=@PD_Desc1";
-                                SqlHelper.AddWithValue(sqlCommand, "@PD_Desc1", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, PD_Desc1));
+                                SqlHelper.AddWithValue(sqlCommand, "@PD_Desc1", SqlDbType.VarChar, PD_DESC1_SIZE, AbstractBaseModel.EvalSqlString(false, true, PD_Desc1));
                                 anythingChanged = true;
                                 first = false;
                             }
                             if (PD_Desc2 != _pD_Desc2)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[PD_Desc2]=@PD_Desc2";
-                                SqlHelper.AddWithValue(sqlCommand, "@PD_Desc2", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, PD_Desc2));
+                                SqlHelper.AddWithValue(sqlCommand, "@PD_Desc2", SqlDbType.VarChar, PD_DESC2_SIZE, AbstractBaseModel.EvalSqlString(false, true, PD_Desc2));
                                 anythingChanged = true;
                                 first = false;
                             }
@@ -1672,14 +1672,14 @@ namespace Zenlavo.Model.Common
                             if (PD_Act1 != _pD_Act1)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[PD_Act1]=@PD_Act1";
-                                SqlHelper.AddWithValue(sqlCommand, "@PD_Act1", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, PD_Act1));
+                                SqlHelper.AddWithValue(sqlCommand, "@PD_Act1", SqlDbType.VarChar, PD_ACT1_SIZE, AbstractBaseModel.EvalSqlString(false, true, PD_Act1));
                                 anythingChanged = true;
                                 first = false;
                             }
                             if (PD_Act2 != _pD_Act2)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[PD_Act2]=@PD_Act2";
-                                SqlHelper.AddWithValue(sqlCommand, "@PD_Act2", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, PD_Act2));
+                                SqlHelper.AddWithValue(sqlCommand, "@PD_Act2", SqlDbType.VarChar, PD_ACT2_SIZE, AbstractBaseModel.EvalSqlString(false, true, PD_Act2));
                                 anythingChanged = true;
                                 first = false;
                             }
@@ -1770,7 +1770,7 @@ namespace Zenlavo.Model.Common
                             if (Mp2_UserName != _mp2_UserName)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Mp2_UserName]=@Mp2_UserName";
-                                SqlHelper.AddWithValue(sqlCommand, "@Mp2_UserName", SqlDbType.VarChar, 15, AbstractBaseModel.EvalSqlString(false, true, Mp2_UserName));
+                                SqlHelper.AddWithValue(sqlCommand, "@Mp2_UserName", SqlDbType.VarChar, MP2_USERNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, Mp2_UserName));
                                 anythingChanged = true;
                                 first = false;
                             }
@@ -1778,7 +1778,7 @@ namespace Zenlavo.Model.Common
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Mp2_Password]=@Mp2_Password";
                                 // Stored as given with a length of 15, the same as in the INSERT.
-                                SqlHelper.AddWithValue(sqlCommand, "@Mp2_Password", SqlDbType.VarChar, 15, AbstractBaseModel.EvalSqlString(false, true, Mp2_Password));
+                                SqlHelper.AddWithValue(sqlCommand, "@Mp2_Password", SqlDbType.VarChar, MP2_PASSWORD_SIZE, AbstractBaseModel.EvalSqlString(false, true, Mp2_Password));
                                 anythingChanged = true;
                                 first = false;
                             }
@@ -2053,7 +2053,7 @@ namespace Zenlavo.Model.Common
                                 sqlCommand.CommandText += (first ? "" : ",") + "[EMail]=@EMail";
                                 // EMail is the widest string column here, at 100 characters, in
                                 // both UPDATE and INSERT.
-                                SqlHelper.AddWithValue(sqlCommand, "@EMail", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, EMail));
+                                SqlHelper.AddWithValue(sqlCommand, "@EMail", SqlDbType.VarChar, EMAIL_SIZE, AbstractBaseModel.EvalSqlString(false, true, EMail));
                                 anythingChanged = true;
                                 first = false;
                             }
@@ -2272,7 +2272,7 @@ namespace Zenlavo.Model.Common
                                 sqlCommand.CommandText += (first ? "" : ",") + "[MobileTele]=@MobileTele";
                                 // MobileTele uses the true first flag, the same as in the INSERT
                                 // at its column.
-                                SqlHelper.AddWithValue(sqlCommand, "@MobileTele", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(true, true, MobileTele));
+                                SqlHelper.AddWithValue(sqlCommand, "@MobileTele", SqlDbType.VarChar, MOBILETELE_SIZE, AbstractBaseModel.EvalSqlString(true, true, MobileTele));
                                 anythingChanged = true;
                                 first = false;
                             }
@@ -2289,7 +2289,7 @@ namespace Zenlavo.Model.Common
                                 sqlCommand.CommandText += (first ? "" : ",") + "[BusinessName]=@BusinessName";
                                 // BusinessName is VarChar 52 with the true first flag. The INSERT
                                 // must use the same values.
-                                SqlHelper.AddWithValue(sqlCommand, "@BusinessName", SqlDbType.VarChar, 52, AbstractBaseModel.EvalSqlString(true, true, BusinessName));
+                                SqlHelper.AddWithValue(sqlCommand, "@BusinessName", SqlDbType.VarChar, BUSINESSNAME_SIZE, AbstractBaseModel.EvalSqlString(true, true, BusinessName));
                                 anythingChanged = true;
                                 first = false;
                             }
@@ -2402,14 +2402,14 @@ namespace Zenlavo.Model.Common
                             sqlCommand.CommandText = @"INSERT INTO [dbo].[Personnel] ([FirstName],[LastName],[Address1],[Address2],[City],[State],[Zip],[SS_Number],[Dependents],[Marital],[Active],[Pay_Type],[Tax_Type],[Pay_Cycle],[TaxOnPayToDate],[Earnings1],[Earnings2],[Earnings3],[Earnings4],[Earnings5],[Earnings6],[Earnings7],[Earnings8],[Earnings9],[Earnings10],[Earnings_Sub1],[Earnings_Sub2],[Earnings_Sub3],[Earnings_Sub4],[Earnings_Sub5],[Earnings_Sub6],[Earnings_Sub7],[Earnings_Sub8],[Earnings_Sub9],[Earnings_Sub10],[EarningsDesc1],[EarningsDesc2],[EarningsDesc3],[EarningsDesc4],[EarningsDesc5],[EarningsDesc6],[EarningsDesc7],[EarningsDesc8],[EarningsDesc9],[EarningsDesc10],[EarningsAct1],[EarningsAct2],[EarningsAct3],[EarningsAct4],[EarningsAct5],[EarningsAct6],[EarningsAct7],[EarningsAct8],[EarningsAct9],[EarningsAct10],[Earnings_Type1],[Earnings_Type2],[Earnings_Type3],[Earnings_Type4],[Earnings_Type5],[Earnings_Type6],[Earnings_Type7],[Earnings_Type8],[Earnings_Type9],[Earnings_Type10],[Earnings_Exempt1],[Earnings_Exempt2],[Earnings_Exempt3],[Earnings_Exempt4],[Earnings_Exempt5],[Earnings_Exempt6],[Earnings_Exempt7],[Earnings_Exempt8],[Earnings_Exempt9],[Earnings_Exempt10],[Hour_Rate],[EarnInState1],[EarnInState2],[Gross_Amt],[Fed_Gross],[Fica_Gross],[TotalStateGross],[Unused1],[Local_Gross],[Net_Amt],[Misc1],[Misc2],[Misc3],[Misc4],[Misc5],[Misc6],[Misc7],[Misc8],[Misc9],[Misc10],[Misc_Desc1],[Misc_Desc2],[Misc_Desc3],[Misc_Desc4],[Misc_Desc5],[Misc_Desc6],[Misc_Desc7],[Misc_Desc8],[Misc_Desc9],[Misc_Desc10],[Misc_Code1],[Misc_Code2],[Misc_Code3],[Misc_Code4],[Misc_Code5],[Misc_Code6],[Misc_Code7],[Misc_Code8],[Misc_Code9],[Misc_Code10],[Misc_Sub1],[Misc_Sub2],[Misc_Sub3],[Misc_Sub4],[Misc_Sub5],[Misc_Sub6],[Misc_Sub7],[Misc_Sub8],[Misc_Sub9],[Misc_Sub10],[Misc_Type1],[Misc_Type2],[Misc_Type3],[Misc_Type4],[Misc_Type5],[Misc_Type6],[Misc_Type7],[Misc_Type8],[Misc_Type9],[Misc_Type10],[Misc_Exempt1],[Misc_Exempt2],[Misc_Exempt3],[Misc_Exempt4],[Misc_Exempt5],[Misc_Exempt6],[Misc_Exempt7],[Misc_Exempt8],[Misc_Exempt9],[Misc_Exempt10],[Comp_Code],[Local_Tax],[TotalSWH],[Unused2],[YTD_SWH1],[YTD_SWH2],[FWH_Tax],[LWH_Tax],[YTD_FWH],[YTD_LWH],[YTD_Net],[YTD_Sta_Gross1],[YTD_Sta_Gross2],[YTD_Gross],[YTD_Fed_Gross],[YTD_Fica_Gross],[YTD_Local_Gross],[Local_Rate],[PercAct1],[PercAct2],[PercAct3],[PercAct4],[PercAct5],[PercAct6],[PercAct7],[PercAct8],[PercAct9],[PercAct10],[PercTaxes1],[PercTaxes2],[PercTaxes3],[PercTaxes4],[PercTaxes5],[PercTaxes6],[PercTaxes7],[PercTaxes8],[PercTaxes9],[PercTaxes10],[YTD_PercTaxes1],[YTD_PercTaxes2],[YTD_PercTaxes3],[YTD_PercTaxes4],[YTD_PercTaxes5],[YTD_PercTaxes6],[YTD_PercTaxes7],[YTD_PercTaxes8],[YTD_PercTaxes9],[YTD_PercTaxes10],[PayDate],[LastPayDate],[LastPayRaise],[HireDate],[StateHire1],[StateHire2],[Chk_Num],[Telephone],[Sick_Time],[Vacation_Time],[Holiday_Time],[Other_Leave],[Rem_Sick_Time],[Rem_Vacation_Tim],[Rem_Holiday_Time],[Rem_Other_Leave],[State_Subst1],[State_Subst2],[State_Rate1],[State_Rate2],[State_Method1],[State_Method2],[State_Dependents1],[Sta_Exempt1],[State_Dependents2],[Sta_Exempt2],[PD_Desc1],[PD_Desc2],[PD_Rate1],[PD_Rate2],[PD_Limit1],[PD_Limit2],[PD_Cycle1],[PD_Cycle2],[PD_Act1],[PD_Act2],[PD_GrossToUse1],[PD_GrossToUse2],[PD_Exempt1],[PD_Exempt2],[Union_],[ShowInstaller],[ShowScheduler],[Cleaning],[Apprentice],[CommissionPerc],[EquipRentalPerc],[Provider2HR],[Mp2_UserName],[Mp2_Password],[AutoPay],[Sex],[EthnicitySeqNum],[JobCatSeqNum],[Earnings_Store1],[Earnings_Store2],[Earnings_Store3],[Earnings_Store4],[Earnings_Store5],[Earnings_Store6],[Earnings_Store7],[Earnings_Store8],[Earnings_Store9],[Earnings_Store10],[Misc_Store1],[Misc_Store2],[Misc_Store3],[Misc_Store4],[Misc_Store5],[Misc_Store6],[Misc_Store7],[Misc_Store8],[Misc_Store9],[Misc_Store10],[WorkerID],[Sta_Gross1],[Sta_Gross2],[SWH_Tax1],[SWH_Tax2],[DoNotPay],[DoNotAccrue],[ContributionPercent],[EmployerContribution],[EmployerVoluntary],[ESCTRate],[ESCTTax],[SavingsAmount],[SupplSeqNum],[EMail],[EmailStub],[EmployeeType],[BatchPTOUpdate],[PTO_Year],[SickUpdated],[VacationUpdated],[HolidayUpdated],[OtherUpdated],[ACA_All],[ACA_Jan],[ACA_Feb],[ACA_Mar],[ACA_Apr],[ACA_May],[ACA_Jun],[ACA_Jul],[ACA_Aug],[ACA_Sept],[ACA_Oct],[ACA_Nov],[ACA_Dec],[SickAccrual],[VacationAccrual],[HolidayAccrual],[OtherAccrual],[OtherPostCount],[SickPostCount],[VacationPostCount],[HolidayPostCount],[GSTCalc],[MobileTele],[SalaryHours],[BusinessName],[Allowances],[W4Step2C],[W4OtherIncome],[W4Deductions],[W4Year],[W4ClaimDependents]) VALUES (@FirstName,@LastName,@Address1,@Address2,@City,@State,@Zip,@SS_Number,@Dependents,@Marital,@Active,@Pay_Type,@Tax_Type,@Pay_Cycle,@TaxOnPayToDate,@Earnings1,@Earnings2,@Earnings3,@Earnings4,@Earnings5,@Earnings6,@Earnings7,@Earnings8,@Earnings9,@Earnings10,@Earnings_Sub1,@Earnings_Sub2,@Earnings_Sub3,@Earnings_Sub4,@Earnings_Sub5,@Earnings_Sub6,@Earnings_Sub7,@Earnings_Sub8,@Earnings_Sub9,@Earnings_Sub10,@EarningsDesc1,@EarningsDesc2,@EarningsDesc3,@EarningsDesc4,@EarningsDesc5,@EarningsDesc6,@EarningsDesc7,@EarningsDesc8,@EarningsDesc9,@EarningsDesc10,@EarningsAct1,@EarningsAct2,@EarningsAct3,@EarningsAct4,@EarningsAct5,@EarningsAct6,@EarningsAct7,@EarningsAct8,@EarningsAct9,@EarningsAct10,@Earnings_Type1,@Earnings_Type2,@Earnings_Type3,@Earnings_Type4,@Earnings_Type5,@Earnings_Type6,@Earnings_Type7,@Earnings_Type8,@Earnings_Type9,@Earnings_Type10,@Earnings_Exempt1,@Earnings_Exempt2,@Earnings_Exempt3,@Earnings_Exempt4,@Earnings_Exempt5,@Earnings_Exempt6,@Earnings_Exempt7,@Earnings_Exempt8,@Earnings_Exempt9,@Earnings_Exempt10,@Hour_Rate,@EarnInState1,@EarnInState2,@Gross_Amt,@Fed_Gross,@Fica_Gross,@TotalStateGross,@Unused1,@Local_Gross,@Net_Amt,@Misc1,@Misc2,@Misc3,@Misc4,@Misc5,@Misc6,@Misc7,@Misc8,@Misc9,@Misc10,@Misc_Desc1,@Misc_Desc2,@Misc_Desc3,@Misc_Desc4,@Misc_Desc5,@Misc_Desc6,@Misc_Desc7,@Misc_Desc8,@Misc_Desc9,@Misc_Desc10,@Misc_Code1,@Misc_Code2,@Misc_Code3,@Misc_Code4,@Misc_Code5,@Misc_Code6,@Misc_Code7,@Misc_Code8,@Misc_Code9,@Misc_Code10,@Misc_Sub1,@Misc_Sub2,@Misc_Sub3,@Misc_Sub4,@Misc_Sub5,@Misc_Sub6,@Misc_Sub7,@Misc_Sub8,@Misc_Sub9,@Misc_Sub10,@Misc_Type1,@Misc_Type2,@Misc_Type3,@Misc_Type4,@Misc_Type5,@Misc_Type6,@Misc_Type7,@Misc_Type8,@Misc_Type9,@Misc_Type10,@Misc_Exempt1,@Misc_Exempt2,@Misc_Exempt3,@Misc_Exempt4,@Misc_Exempt5,@Misc_Exempt6,@Misc_Exempt7,@Misc_Exempt8,@Misc_Exempt9,@Misc_Exempt10,@Comp_Code,@Local_Tax,@TotalSWH,@Unused2,@YTD_SWH1,@YTD_SWH2,@FWH_Tax,@LWH_Tax,@YTD_FWH,@YTD_LWH,@YTD_Net,@YTD_Sta_Gross1,@YTD_Sta_Gross2,@YTD_Gross,@YTD_Fed_Gross,@YTD_Fica_Gross,@YTD_Local_Gross,@Local_Rate,@PercAct1,@PercAct2,@PercAct3,@PercAct4,@PercAct5,@PercAct6,@PercAct7,@PercAct8,@PercAct9,@PercAct10,@PercTaxes1,@PercTaxes2,@PercTaxes3,@PercTaxes4,@PercTaxes5,@PercTaxes6,@PercTaxes7,@PercTaxes8,@PercTaxes9,@PercTaxes10,@YTD_PercTaxes1,@YTD_PercTaxes2,@YTD_PercTaxes3,@YTD_PercTaxes4,@YTD_PercTaxes5,@YTD_PercTaxes6,@YTD_PercTaxes7,@YTD_PercTaxes8,@YTD_PercTaxes9,@YTD_PercTaxes10,@PayDate,@LastPayDate,@LastPayRaise,@HireDate,@StateHire1,@StateHire2,@Chk_Num,@Telephone,@Sick_Time,@Vacation_Time,@Holiday_Time,@Other_Leave,@Rem_Sick_Time,@Rem_Vacation_Tim,@Rem_Holiday_Time,@Rem_Other_Leave,@State_Subst1,@State_Subst2,@State_Rate1,@State_Rate2,@State_Method1,@State_Method2,@State_Dependents1,@Sta_Exempt1,@State_Dependents2,@Sta_Exempt2,@PD_Desc1,@PD_Desc2,@PD_Rate1,@PD_Rate2,@PD_Limit1,@PD_Limit2,@PD_Cycle1,@PD_Cycle2,@PD_Act1,@PD_Act2,@PD_GrossToUse1,@PD_GrossToUse2,@PD_Exempt1,@PD_Exempt2,@Union_,@ShowInstaller,@ShowScheduler,@Cleaning,@Apprentice,@CommissionPerc,@EquipRentalPerc,@Provider2HR,@Mp2_UserName,@Mp2_Password,@AutoPay,@Sex,@EthnicitySeqNum,@JobCatSeqNum,@Earnings_Store1,@Earnings_Store2,@Earnings_Store3,@Earnings_Store4,@Earnings_Store5,@Earnings_Store6,@Earnings_Store7,@Earnings_Store8,@Earnings_Store9,@Earnings_Store10,@Misc_Store1,@Misc_Store2,@Misc_Store3,@Misc_Store4,@Misc_Store5,@Misc_Store6,@Misc_Store7,@Misc_Store8,@Misc_Store9,@Misc_Store10,@WorkerID,@Sta_Gross1,@Sta_Gross2,@SWH_Tax1,@SWH_Tax2,@DoNotPay,@DoNotAccrue,@ContributionPercent,@EmployerContribution,@EmployerVoluntary,@ESCTRate,@ESCTTax,@SavingsAmount,@SupplSeqNum,@EMail,@EmailStub,@EmployeeType,@BatchPTOUpdate,@PTO_Year,@SickUpdated,@VacationUpdated,@HolidayUpdated,@OtherUpdated,@ACA_All,@ACA_Jan,@ACA_Feb,@ACA_Mar,@ACA_Apr,@ACA_May,@ACA_Jun,@ACA_Jul,@ACA_Aug,@ACA_Sept,@ACA_Oct,@ACA_Nov,@ACA_Dec,@SickAccrual,@VacationAccrual,@HolidayAccrual,@OtherAccrual,@OtherPostCount,@SickPostCount,@VacationPostCount,@HolidayPostCount,@GSTCalc,@MobileTele,@SalaryHours,@BusinessName,@Allowances,@W4Step2C,@W4OtherIncome,@W4Deductions,@W4Year,@W4ClaimDependents)";
                             // The types and lengths here must mirror those in the UPDATE branch
                             // for each column.
-                            SqlHelper.AddWithValue(sqlCommand, "@FirstName", SqlDbType.VarChar, 25, AbstractBaseModel.EvalSqlString(false, true, FirstName));
-                            SqlHelper.AddWithValue(sqlCommand, "@LastName", SqlDbType.VarChar, 25, AbstractBaseModel.EvalSqlString(false, true, LastName));
-                            SqlHelper.AddWithValue(sqlCommand, "@Address1", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, Address1));
-                            SqlHelper.AddWithValue(sqlCommand, "@Address2", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, Address2));
-                            SqlHelper.AddWithValue(sqlCommand, "@City", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, City));
-                            SqlHelper.AddWithValue(sqlCommand, "@State", SqlDbType.VarChar, 5, AbstractBaseModel.EvalSqlString(false, true, State));
-                            SqlHelper.AddWithValue(sqlCommand, "@Zip", SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, Zip));
-                            SqlHelper.AddWithValue(sqlCommand, "@SS_Number", SqlDbType.VarChar, 11, AbstractBaseModel.EvalSqlString(false, true, SS_Number));
+                            SqlHelper.AddWithValue(sqlCommand, "@FirstName", SqlDbType.VarChar, FIRSTNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, FirstName));
+                            SqlHelper.AddWithValue(sqlCommand, "@LastName", SqlDbType.VarChar, LASTNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, LastName));
+                            SqlHelper.AddWithValue(sqlCommand, "@Address1", SqlDbType.VarChar, ADDRESS1_SIZE, AbstractBaseModel.EvalSqlString(false, true, Address1));
+                            SqlHelper.AddWithValue(sqlCommand, "@Address2", SqlDbType.VarChar, ADDRESS2_SIZE, AbstractBaseModel.EvalSqlString(false, true, Address2));
+                            SqlHelper.AddWithValue(sqlCommand, "@City", SqlDbType.VarChar, CITY_SIZE, AbstractBaseModel.EvalSqlString(false, true, City));
+                            SqlHelper.AddWithValue(sqlCommand, "@State", SqlDbType.VarChar, STATE_SIZE, AbstractBaseModel.EvalSqlString(false, true, State));
+                            SqlHelper.AddWithValue(sqlCommand, "@Zip", SqlDbType.VarChar, ZIP_SIZE, AbstractBaseModel.EvalSqlString(false, true, Zip));
+                            SqlHelper.AddWithValue(sqlCommand, "@SS_Number", SqlDbType.VarChar, SS_NUMBER_SIZE, AbstractBaseModel.EvalSqlString(false, true, SS_Number));
                             SqlHelper.AddWithValue(sqlCommand, "@Dependents", Dependents);
                             SqlHelper.AddWithValue(sqlCommand, "@Marital", SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(false, true, Marital));
                             SqlHelper.AddWithValue(sqlCommand, "@Active", Active);
@@ -2437,26 +2437,26 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(sqlCommand, "@Earnings_Sub8", Earnings_Sub8);
                             SqlHelper.AddWithValue(sqlCommand, "@Earnings_Sub9", Earnings_Sub9);
                             SqlHelper.AddWithValue(sqlCommand, "@Earnings_Sub10", Earnings_Sub10);
-                            SqlHelper.AddWithValue(sqlCommand, "@EarningsDesc1", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, EarningsDesc1));
-                            SqlHelper.AddWithValue(sqlCommand, "@EarningsDesc2", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, EarningsDesc2));
-                            SqlHelper.AddWithValue(sqlCommand, "@EarningsDesc3", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, EarningsDesc3));
-                            SqlHelper.AddWithValue(sqlCommand, "@EarningsDesc4", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, EarningsDesc4));
-                            SqlHelper.AddWithValue(sqlCommand, "@EarningsDesc5", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, EarningsDesc5));
-                            SqlHelper.AddWithValue(sqlCommand, "@EarningsDesc6", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, EarningsDesc6));
-                            SqlHelper.AddWithValue(sqlCommand, "@EarningsDesc7", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, EarningsDesc7));
-                            SqlHelper.AddWithValue(sqlCommand, "@EarningsDesc8", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, EarningsDesc8));
-                            SqlHelper.AddWithValue(sqlCommand, "@EarningsDesc9", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, EarningsDesc9));
-                            SqlHelper.AddWithValue(sqlCommand, "@EarningsDesc10", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, EarningsDesc10));
-                            SqlHelper.AddWithValue(sqlCommand, "@EarningsAct1", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, EarningsAct1));
-                            SqlHelper.AddWithValue(sqlCommand, "@EarningsAct2", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, EarningsAct2));
-                            SqlHelper.AddWithValue(sqlCommand, "@EarningsAct3", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, EarningsAct3));
-                            SqlHelper.AddWithValue(sqlCommand, "@EarningsAct4", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, EarningsAct4));
-                            SqlHelper.AddWithValue(sqlCommand, "@EarningsAct5", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, EarningsAct5));
-                            SqlHelper.AddWithValue(sqlCommand, "@EarningsAct6", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, EarningsAct6));
-                            SqlHelper.AddWithValue(sqlCommand, "@EarningsAct7", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, EarningsAct7));
-                            SqlHelper.AddWithValue(sqlCommand, "@EarningsAct8", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, EarningsAct8));
-                            SqlHelper.AddWithValue(sqlCommand, "@EarningsAct9", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, EarningsAct9));
-                            SqlHelper.AddWithValue(sqlCommand, "@EarningsAct10", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, EarningsAct10));
+                            SqlHelper.AddWithValue(sqlCommand, "@EarningsDesc1", SqlDbType.VarChar, EARNINGSDESC1_SIZE, AbstractBaseModel.EvalSqlString(false, true, EarningsDesc1));
+                            SqlHelper.AddWithValue(sqlCommand, "@EarningsDesc2", SqlDbType.VarChar, EARNINGSDESC2_SIZE, AbstractBaseModel.EvalSqlString(false, true, EarningsDesc2));
+                            SqlHelper.AddWithValue(sqlCommand, "@EarningsDesc3", SqlDbType.VarChar, EARNINGSDESC3_SIZE, AbstractBaseModel.EvalSqlString(false, true, EarningsDesc3));
+                            SqlHelper.AddWithValue(sqlCommand, "@EarningsDesc4", SqlDbType.VarChar, EARNINGSDESC4_SIZE, AbstractBaseModel.EvalSqlString(false, true, EarningsDesc4));
+                            SqlHelper.AddWithValue(sqlCommand, "@EarningsDesc5", SqlDbType.VarChar, EARNINGSDESC5_SIZE, AbstractBaseModel.EvalSqlString(false, true, EarningsDesc5));
+                            SqlHelper.AddWithValue(sqlCommand, "@EarningsDesc6", SqlDbType.VarChar, EARNINGSDESC6_SIZE, AbstractBaseModel.EvalSqlString(false, true, EarningsDesc6));
+                            SqlHelper.AddWithValue(sqlCommand, "@EarningsDesc7", SqlDbType.VarChar, EARNINGSDESC7_SIZE, AbstractBaseModel.EvalSqlString(false, true, EarningsDesc7));
+                            SqlHelper.AddWithValue(sqlCommand, "@EarningsDesc8", SqlDbType.VarChar, EARNINGSDESC8_SIZE, AbstractBaseModel.EvalSqlString(false, true, EarningsDesc8));
+                            SqlHelper.AddWithValue(sqlCommand, "@EarningsDesc9", SqlDbType.VarChar, EARNINGSDESC9_SIZE, AbstractBaseModel.EvalSqlString(false, true, EarningsDesc9));
+                            SqlHelper.AddWithValue(sqlCommand, "@EarningsDesc10", SqlDbType.VarChar, EARNINGSDESC10_SIZE, AbstractBaseModel.EvalSqlString(false, true, EarningsDesc10));
+                            SqlHelper.AddWithValue(sqlCommand, "@EarningsAct1", SqlDbType.VarChar, EARNINGSACT1_SIZE, AbstractBaseModel.EvalSqlString(false, true, EarningsAct1));
+                            SqlHelper.AddWithValue(sqlCommand, "@EarningsAct2", SqlDbType.VarChar, EARNINGSACT2_SIZE, AbstractBaseModel.EvalSqlString(false, true, EarningsAct2));
+                            SqlHelper.AddWithValue(sqlCommand, "@EarningsAct3", SqlDbType.VarChar, EARNINGSACT3_SIZE, AbstractBaseModel.EvalSqlString(false, true, EarningsAct3));
+                            SqlHelper.AddWithValue(sqlCommand, "@EarningsAct4", SqlDbType.VarChar, EARNINGSACT4_SIZE, AbstractBaseModel.EvalSqlString(false, true, EarningsAct4));
+                            SqlHelper.AddWithValue(sqlCommand, "@EarningsAct5", SqlDbType.VarChar, EARNINGSACT5_SIZE, AbstractBaseModel.EvalSqlString(false, true, EarningsAct5));
+                            SqlHelper.AddWithValue(sqlCommand, "@EarningsAct6", SqlDbType.VarChar, EARNINGSACT6_SIZE, AbstractBaseModel.EvalSqlString(false, true, EarningsAct6));
+                            SqlHelper.AddWithValue(sqlCommand, "@EarningsAct7", SqlDbType.VarChar, EARNINGSACT7_SIZE, AbstractBaseModel.EvalSqlString(false, true, EarningsAct7));
+                            SqlHelper.AddWithValue(sqlCommand, "@EarningsAct8", SqlDbType.VarChar, EARNINGSACT8_SIZE, AbstractBaseModel.EvalSqlString(false, true, EarningsAct8));
+                            SqlHelper.AddWithValue(sqlCommand, "@EarningsAct9", SqlDbType.VarChar, EARNINGSACT9_SIZE, AbstractBaseModel.EvalSqlString(false, true, EarningsAct9));
+                            SqlHelper.AddWithValue(sqlCommand, "@EarningsAct10", SqlDbType.VarChar, EARNINGSACT10_SIZE, AbstractBaseModel.EvalSqlString(false, true, EarningsAct10));
                             SqlHelper.AddWithValue(sqlCommand, "@Earnings_Type1", SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(false, true, Earnings_Type1));
                             SqlHelper.AddWithValue(sqlCommand, "@Earnings_Type2", SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(false, true, Earnings_Type2));
                             SqlHelper.AddWithValue(sqlCommand, "@Earnings_Type3", SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(false, true, Earnings_Type3));
@@ -2499,26 +2499,26 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(sqlCommand, "@Misc8", Misc8);
                             SqlHelper.AddWithValue(sqlCommand, "@Misc9", Misc9);
                             SqlHelper.AddWithValue(sqlCommand, "@Misc10", Misc10);
-                            SqlHelper.AddWithValue(sqlCommand, "@Misc_Desc1", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, Misc_Desc1));
-                            SqlHelper.AddWithValue(sqlCommand, "@Misc_Desc2", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, Misc_Desc2));
-                            SqlHelper.AddWithValue(sqlCommand, "@Misc_Desc3", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, Misc_Desc3));
-                            SqlHelper.AddWithValue(sqlCommand, "@Misc_Desc4", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, Misc_Desc4));
-                            SqlHelper.AddWithValue(sqlCommand, "@Misc_Desc5", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, Misc_Desc5));
-                            SqlHelper.AddWithValue(sqlCommand, "@Misc_Desc6", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, Misc_Desc6));
-                            SqlHelper.AddWithValue(sqlCommand, "@Misc_Desc7", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, Misc_Desc7));
-                            SqlHelper.AddWithValue(sqlCommand, "@Misc_Desc8", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, Misc_Desc8));
-                            SqlHelper.AddWithValue(sqlCommand, "@Misc_Desc9", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, Misc_Desc9));
-                            SqlHelper.AddWithValue(sqlCommand, "@Misc_Desc10", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, Misc_Desc10));
-                            SqlHelper.AddWithValue(sqlCommand, "@Misc_Code1", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, Misc_Code1));
-                            SqlHelper.AddWithValue(sqlCommand, "@Misc_Code2", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, Misc_Code2));
-                            SqlHelper.AddWithValue(sqlCommand, "@Misc_Code3", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, Misc_Code3));
-                            SqlHelper.AddWithValue(sqlCommand, "@Misc_Code4", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, Misc_Code4));
-                            SqlHelper.AddWithValue(sqlCommand, "@Misc_Code5", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, Misc_Code5));
-                            SqlHelper.AddWithValue(sqlCommand, "@Misc_Code6", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, Misc_Code6));
-                            SqlHelper.AddWithValue(sqlCommand, "@Misc_Code7", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, Misc_Code7));
-                            SqlHelper.AddWithValue(sqlCommand, "@Misc_Code8", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, Misc_Code8));
-                            SqlHelper.AddWithValue(sqlCommand, "@Misc_Code9", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, Misc_Code9));
-                            SqlHelper.AddWithValue(sqlCommand, "@Misc_Code10", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, Misc_Code10));
+                            SqlHelper.AddWithValue(sqlCommand, "@Misc_Desc1", SqlDbType.VarChar, MISC_DESC1_SIZE, AbstractBaseModel.EvalSqlString(false, true, Misc_Desc1));
+                            SqlHelper.AddWithValue(sqlCommand, "@Misc_Desc2", SqlDbType.VarChar, MISC_DESC2_SIZE, AbstractBaseModel.EvalSqlString(false, true, Misc_Desc2));
+                            SqlHelper.AddWithValue(sqlCommand, "@Misc_Desc3", SqlDbType.VarChar, MISC_DESC3_SIZE, AbstractBaseModel.EvalSqlString(false, true, Misc_Desc3));
+                            SqlHelper.AddWithValue(sqlCommand, "@Misc_Desc4", SqlDbType.VarChar, MISC_DESC4_SIZE, AbstractBaseModel.EvalSqlString(false, true, Misc_Desc4));
+                            SqlHelper.AddWithValue(sqlCommand, "@Misc_Desc5", SqlDbType.VarChar, MISC_DESC5_SIZE, AbstractBaseModel.EvalSqlString(false, true, Misc_Desc5));
+                            SqlHelper.AddWithValue(sqlCommand, "@Misc_Desc6", SqlDbType.VarChar, MISC_DESC6_SIZE, AbstractBaseModel.EvalSqlString(false, true, Misc_Desc6));
+                            SqlHelper.AddWithValue(sqlCommand, "@Misc_Desc7", SqlDbType.VarChar, MISC_DESC7_SIZE, AbstractBaseModel.EvalSqlString(false, true, Misc_Desc7));
+                            SqlHelper.AddWithValue(sqlCommand, "@Misc_Desc8", SqlDbType.VarChar, MISC_DESC8_SIZE, AbstractBaseModel.EvalSqlString(false, true, Misc_Desc8));
+                            SqlHelper.AddWithValue(sqlCommand, "@Misc_Desc9", SqlDbType.VarChar, MISC_DESC9_SIZE, AbstractBaseModel.EvalSqlString(false, true, Misc_Desc9));
+                            SqlHelper.AddWithValue(sqlCommand, "@Misc_Desc10", SqlDbType.VarChar, MISC_DESC10_SIZE, AbstractBaseModel.EvalSqlString(false, true, Misc_Desc10));
+                            SqlHelper.AddWithValue(sqlCommand, "@Misc_Code1", SqlDbType.VarChar, MISC_CODE1_SIZE, AbstractBaseModel.EvalSqlString(false, true, Misc_Code1));
+                            SqlHelper.AddWithValue(sqlCommand, "@Misc_Code2", SqlDbType.VarChar, MISC_CODE2_SIZE, AbstractBaseModel.EvalSqlString(false, true, Misc_Code2));
+                            SqlHelper.AddWithValue(sqlCommand, "@Misc_Code3", SqlDbType.VarChar, MISC_CODE3_SIZE, AbstractBaseModel.EvalSqlString(false, true, Misc_Code3));
+                            SqlHelper.AddWithValue(sqlCommand, "@Misc_Code4", SqlDbType.VarChar, MISC_CODE4_SIZE, AbstractBaseModel.EvalSqlString(false, true, Misc_Code4));
+                            SqlHelper.AddWithValue(sqlCommand, "@Misc_Code5", SqlDbType.VarChar, MISC_CODE5_SIZE, AbstractBaseModel.EvalSqlString(false, true, Misc_Code5));
+                            SqlHelper.AddWithValue(sqlCommand, "@Misc_Code6", SqlDbType.VarChar, MISC_CODE6_SIZE, AbstractBaseModel.EvalSqlString(false, true, Misc_Code6));
+                            SqlHelper.AddWithValue(sqlCommand, "@Misc_Code7", SqlDbType.VarChar, MISC_CODE7_SIZE, AbstractBaseModel.EvalSqlString(false, true, Misc_Code7));
+                            SqlHelper.AddWithValue(sqlCommand, "@Misc_Code8", SqlDbType.VarChar, MISC_CODE8_SIZE, AbstractBaseModel.EvalSqlString(false, true, Misc_Code8));
+                            SqlHelper.AddWithValue(sqlCommand, "@Misc_Code9", SqlDbType.VarChar, MISC_CODE9_SIZE, AbstractBaseModel.EvalSqlString(false, true, Misc_Code9));
+                            SqlHelper.AddWithValue(sqlCommand, "@Misc_Code10", SqlDbType.VarChar, MISC_CODE10_SIZE, AbstractBaseModel.EvalSqlString(false, true, Misc_Code10));
                             SqlHelper.AddWithValue(sqlCommand, "@Misc_Sub1", Misc_Sub1);
                             SqlHelper.AddWithValue(sqlCommand, "@Misc_Sub2", Misc_Sub2);
                             SqlHelper.AddWithValue(sqlCommand, "@Misc_Sub3", Misc_Sub3);
@@ -2549,7 +2549,7 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(sqlCommand, "@Misc_Exempt8", Misc_Exempt8);
                             SqlHelper.AddWithValue(sqlCommand, "@Misc_Exempt9", Misc_Exempt9);
                             SqlHelper.AddWithValue(sqlCommand, "@Misc_Exempt10", Misc_Exempt10);
-                            SqlHelper.AddWithValue(sqlCommand, "@Comp_Code", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, Comp_Code));
+                            SqlHelper.AddWithValue(sqlCommand, "@Comp_Code", SqlDbType.VarChar, COMP_CODE_SIZE, AbstractBaseModel.EvalSqlString(false, true, Comp_Code));
                             SqlHelper.AddWithValue(sqlCommand, "@Local_Tax", Local_Tax);
                             SqlHelper.AddWithValue(sqlCommand, "@TotalSWH", TotalSWH);
                             // The true first flag matches the UPDATE for Unused2.
@@ -2568,16 +2568,16 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(sqlCommand, "@YTD_Fica_Gross", YTD_Fica_Gross);
                             SqlHelper.AddWithValue(sqlCommand, "@YTD_Local_Gross", YTD_Local_Gross);
                             SqlHelper.AddWithValue(sqlCommand, "@Local_Rate", Local_Rate);
-                            SqlHelper.AddWithValue(sqlCommand, "@PercAct1", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, PercAct1));
-                            SqlHelper.AddWithValue(sqlCommand, "@PercAct2", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, PercAct2));
-                            SqlHelper.AddWithValue(sqlCommand, "@PercAct3", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, PercAct3));
-                            SqlHelper.AddWithValue(sqlCommand, "@PercAct4", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, PercAct4));
-                            SqlHelper.AddWithValue(sqlCommand, "@PercAct5", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, PercAct5));
-                            SqlHelper.AddWithValue(sqlCommand, "@PercAct6", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, PercAct6));
-                            SqlHelper.AddWithValue(sqlCommand, "@PercAct7", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, PercAct7));
-                            SqlHelper.AddWithValue(sqlCommand, "@PercAct8", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, PercAct8));
-                            SqlHelper.AddWithValue(sqlCommand, "@PercAct9", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, PercAct9));
-                            SqlHelper.AddWithValue(sqlCommand, "@PercAct10", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, PercAct10));
+                            SqlHelper.AddWithValue(sqlCommand, "@PercAct1", SqlDbType.VarChar, PERCACT1_SIZE, AbstractBaseModel.EvalSqlString(false, true, PercAct1));
+                            SqlHelper.AddWithValue(sqlCommand, "@PercAct2", SqlDbType.VarChar, PERCACT2_SIZE, AbstractBaseModel.EvalSqlString(false, true, PercAct2));
+                            SqlHelper.AddWithValue(sqlCommand, "@PercAct3", SqlDbType.VarChar, PERCACT3_SIZE, AbstractBaseModel.EvalSqlString(false, true, PercAct3));
+                            SqlHelper.AddWithValue(sqlCommand, "@PercAct4", SqlDbType.VarChar, PERCACT4_SIZE, AbstractBaseModel.EvalSqlString(false, true, PercAct4));
+                            SqlHelper.AddWithValue(sqlCommand, "@PercAct5", SqlDbType.VarChar, PERCACT5_SIZE, AbstractBaseModel.EvalSqlString(false, true, PercAct5));
+                            SqlHelper.AddWithValue(sqlCommand, "@PercAct6", SqlDbType.VarChar, PERCACT6_SIZE, AbstractBaseModel.EvalSqlString(false, true, PercAct6));
+                            SqlHelper.AddWithValue(sqlCommand, "@PercAct7", SqlDbType.VarChar, PERCACT7_SIZE, AbstractBaseModel.EvalSqlString(false, true, PercAct7));
+                            SqlHelper.AddWithValue(sqlCommand, "@PercAct8", SqlDbType.VarChar, PERCACT8_SIZE, AbstractBaseModel.EvalSqlString(false, true, PercAct8));
+                            SqlHelper.AddWithValue(sqlCommand, "@PercAct9", SqlDbType.VarChar, PERCACT9_SIZE, AbstractBaseModel.EvalSqlString(false, true, PercAct9));
+                            SqlHelper.AddWithValue(sqlCommand, "@PercAct10", SqlDbType.VarChar, PERCACT10_SIZE, AbstractBaseModel.EvalSqlString(false, true, PercAct10));
                             SqlHelper.AddWithValue(sqlCommand, "@PercTaxes1", PercTaxes1);
                             SqlHelper.AddWithValue(sqlCommand, "@PercTaxes2", PercTaxes2);
                             SqlHelper.AddWithValue(sqlCommand, "@PercTaxes3", PercTaxes3);
@@ -2602,10 +2602,10 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(sqlCommand, "@LastPayDate", LastPayDate);
                             SqlHelper.AddWithValue(sqlCommand, "@LastPayRaise", LastPayRaise);
                             SqlHelper.AddWithValue(sqlCommand, "@HireDate", HireDate);
-                            SqlHelper.AddWithValue(sqlCommand, "@StateHire1", SqlDbType.VarChar, 8, AbstractBaseModel.EvalSqlString(false, true, StateHire1));
-                            SqlHelper.AddWithValue(sqlCommand, "@StateHire2", SqlDbType.VarChar, 8, AbstractBaseModel.EvalSqlString(false, true, StateHire2));
-                            SqlHelper.AddWithValue(sqlCommand, "@Chk_Num", SqlDbType.VarChar, 7, AbstractBaseModel.EvalSqlString(false, true, Chk_Num));
-                            SqlHelper.AddWithValue(sqlCommand, "@Telephone", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, Telephone));
+                            SqlHelper.AddWithValue(sqlCommand, "@StateHire1", SqlDbType.VarChar, STATEHIRE1_SIZE, AbstractBaseModel.EvalSqlString(false, true, StateHire1));
+                            SqlHelper.AddWithValue(sqlCommand, "@StateHire2", SqlDbType.VarChar, STATEHIRE2_SIZE, AbstractBaseModel.EvalSqlString(false, true, StateHire2));
+                            SqlHelper.AddWithValue(sqlCommand, "@Chk_Num", SqlDbType.VarChar, CHK_NUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, Chk_Num));
+                            SqlHelper.AddWithValue(sqlCommand, "@Telephone", SqlDbType.VarChar, TELEPHONE_SIZE, AbstractBaseModel.EvalSqlString(false, true, Telephone));
                             SqlHelper.AddWithValue(sqlCommand, "@Sick_Time", Sick_Time);
                             SqlHelper.AddWithValue(sqlCommand, "@Vacation_Time", Vacation_Time);
                             SqlHelper.AddWithValue(sqlCommand, "@Holiday_Time", Holiday_Time);
@@ -2614,8 +2614,8 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(sqlCommand, "@Rem_Vacation_Tim", Rem_Vacation_Tim);
                             SqlHelper.AddWithValue(sqlCommand, "@Rem_Holiday_Time", Rem_Holiday_Time);
                             SqlHelper.AddWithValue(sqlCommand, "@Rem_Other_Leave", Rem_Other_Leave);
-                            SqlHelper.AddWithValue(sqlCommand, "@State_Subst1", SqlDbType.VarChar, 3, AbstractBaseModel.EvalSqlString(false, true, State_Subst1));
-                            SqlHelper.AddWithValue(sqlCommand, "@State_Subst2", SqlDbType.VarChar, 3, AbstractBaseModel.EvalSqlString(false, true, State_Subst2));
+                            SqlHelper.AddWithValue(sqlCommand, "@State_Subst1", SqlDbType.VarChar, STATE_SUBST1_SIZE, AbstractBaseModel.EvalSqlString(false, true, State_Subst1));
+                            SqlHelper.AddWithValue(sqlCommand, "@State_Subst2", SqlDbType.VarChar, STATE_SUBST2_SIZE, AbstractBaseModel.EvalSqlString(false, true, State_Subst2));
                             SqlHelper.AddWithValue(sqlCommand, "@State_Rate1", State_Rate1);
                             SqlHelper.AddWithValue(sqlCommand, "@State_Rate2", State_Rate2);
                             SqlHelper.AddWithValue(sqlCommand, "@State_Method1", State_Method1);
@@ -2624,16 +2624,16 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(sqlCommand, "@Sta_Exempt1", Sta_Exempt1);
                             SqlHelper.AddWithValue(sqlCommand, "@State_Dependents2", State_Dependents2);
                             SqlHelper.AddWithValue(sqlCommand, "@Sta_Exempt2", Sta_Exempt2);
-                            SqlHelper.AddWithValue(sqlCommand, "@PD_Desc1", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, PD_Desc1));
-                            SqlHelper.AddWithValue(sqlCommand, "@PD_Desc2", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, PD_Desc2));
+                            SqlHelper.AddWithValue(sqlCommand, "@PD_Desc1", SqlDbType.VarChar, PD_DESC1_SIZE, AbstractBaseModel.EvalSqlString(false, true, PD_Desc1));
+                            SqlHelper.AddWithValue(sqlCommand, "@PD_Desc2", SqlDbType.VarChar, PD_DESC2_SIZE, AbstractBaseModel.EvalSqlString(false, true, PD_Desc2));
                             SqlHelper.AddWithValue(sqlCommand, "@PD_Rate1", PD_Rate1);
                             SqlHelper.AddWithValue(sqlCommand, "@PD_Rate2", PD_Rate2);
                             SqlHelper.AddWithValue(sqlCommand, "@PD_Limit1", PD_Limit1);
                             SqlHelper.AddWithValue(sqlCommand, "@PD_Limit2", PD_Limit2);
                             SqlHelper.AddWithValue(sqlCommand, "@PD_Cycle1", SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(false, true, PD_Cycle1));
                             SqlHelper.AddWithValue(sqlCommand, "@PD_Cycle2", SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(false, true, PD_Cycle2));
-                            SqlHelper.AddWithValue(sqlCommand, "@PD_Act1", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, PD_Act1));
-                            SqlHelper.AddWithValue(sqlCommand, "@PD_Act2", SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, PD_Act2));
+                            SqlHelper.AddWithValue(sqlCommand, "@PD_Act1", SqlDbType.VarChar, PD_ACT1_SIZE, AbstractBaseModel.EvalSqlString(false, true, PD_Act1));
+                            SqlHelper.AddWithValue(sqlCommand, "@PD_Act2", SqlDbType.VarChar, PD_ACT2_SIZE, AbstractBaseModel.EvalSqlString(false, true, PD_Act2));
                             SqlHelper.AddWithValue(sqlCommand, "@PD_GrossToUse1", SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(false, true, PD_GrossToUse1));
                             SqlHelper.AddWithValue(sqlCommand, "@PD_GrossToUse2", SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(false, true, PD_GrossToUse2));
                             SqlHelper.AddWithValue(sqlCommand, "@PD_Exempt1", PD_Exempt1);
@@ -2646,8 +2646,8 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(sqlCommand, "@CommissionPerc", CommissionPerc);
                             SqlHelper.AddWithValue(sqlCommand, "@EquipRentalPerc", EquipRentalPerc);
                             SqlHelper.AddWithValue(sqlCommand, "@Provider2HR", Provider2HR);
-                            SqlHelper.AddWithValue(sqlCommand, "@Mp2_UserName", SqlDbType.VarChar, 15, AbstractBaseModel.EvalSqlString(false, true, Mp2_UserName));
-                            SqlHelper.AddWithValue(sqlCommand, "@Mp2_Password", SqlDbType.VarChar, 15, AbstractBaseModel.EvalSqlString(false, true, Mp2_Password));
+                            SqlHelper.AddWithValue(sqlCommand, "@Mp2_UserName", SqlDbType.VarChar, MP2_USERNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, Mp2_UserName));
+                            SqlHelper.AddWithValue(sqlCommand, "@Mp2_Password", SqlDbType.VarChar, MP2_PASSWORD_SIZE, AbstractBaseModel.EvalSqlString(false, true, Mp2_Password));
                             SqlHelper.AddWithValue(sqlCommand, "@AutoPay", AutoPay);
                             SqlHelper.AddWithValue(sqlCommand, "@Sex", SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(false, true, Sex));
                             SqlHelper.AddWithValue(sqlCommand, "@EthnicitySeqNum", EthnicitySeqNum);
@@ -2686,7 +2686,7 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(sqlCommand, "@ESCTTax", ESCTTax);
                             SqlHelper.AddWithValue(sqlCommand, "@SavingsAmount", SavingsAmount);
                             SqlHelper.AddWithValue(sqlCommand, "@SupplSeqNum", SupplSeqNum);
-                            SqlHelper.AddWithValue(sqlCommand, "@EMail", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, EMail));
+                            SqlHelper.AddWithValue(sqlCommand, "@EMail", SqlDbType.VarChar, EMAIL_SIZE, AbstractBaseModel.EvalSqlString(false, true, EMail));
                             SqlHelper.AddWithValue(sqlCommand, "@EmailStub", EmailStub);
                             SqlHelper.AddWithValue(sqlCommand, "@EmployeeType", SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(false, true, EmployeeType));
                             SqlHelper.AddWithValue(sqlCommand, "@BatchPTOUpdate", BatchPTOUpdate);
@@ -2719,9 +2719,9 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(sqlCommand, "@GSTCalc", GSTCalc);
                             // MobileTele and BusinessName below use the true first flag, as in the
                             // UPDATE.
-                            SqlHelper.AddWithValue(sqlCommand, "@MobileTele", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(true, true, MobileTele));
+                            SqlHelper.AddWithValue(sqlCommand, "@MobileTele", SqlDbType.VarChar, MOBILETELE_SIZE, AbstractBaseModel.EvalSqlString(true, true, MobileTele));
                             SqlHelper.AddWithValue(sqlCommand, "@SalaryHours", SalaryHours);
-                            SqlHelper.AddWithValue(sqlCommand, "@BusinessName", SqlDbType.VarChar, 52, AbstractBaseModel.EvalSqlString(true, true, BusinessName));
+                            SqlHelper.AddWithValue(sqlCommand, "@BusinessName", SqlDbType.VarChar, BUSINESSNAME_SIZE, AbstractBaseModel.EvalSqlString(true, true, BusinessName));
                             SqlHelper.AddWithValue(sqlCommand, "@Allowances", Allowances);
                             SqlHelper.AddWithValue(sqlCommand, "@W4Step2C", W4Step2C);
                             SqlHelper.AddWithValue(sqlCommand, "@W4OtherIncome", W4OtherIncome);

@@ -249,7 +249,7 @@ namespace Zenlavo.Model.Common
                             if (this.ContractorLic != _contractorLic)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ContractorLic]=@ContractorLic";
-                                SqlHelper.AddWithValue(cmd, "@ContractorLic", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, ContractorLic));
+                                SqlHelper.AddWithValue(cmd, "@ContractorLic", SqlDbType.VarChar, CONTRACTORLIC_SIZE, AbstractBaseModel.EvalSqlString(false, true, ContractorLic));
                                 atLeastOneParam = true; first = false;
                             }
                             if (this.ContractorLicBegin != _contractorLicBegin)
@@ -267,7 +267,7 @@ namespace Zenlavo.Model.Common
                             if (this.SpecialtyLic != _specialtyLic)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[SpecialtyLic]=@SpecialtyLic";
-                                SqlHelper.AddWithValue(cmd, "@SpecialtyLic", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, SpecialtyLic));
+                                SqlHelper.AddWithValue(cmd, "@SpecialtyLic", SqlDbType.VarChar, SPECIALTYLIC_SIZE, AbstractBaseModel.EvalSqlString(false, true, SpecialtyLic));
                                 atLeastOneParam = true; first = false;
                             }
                             if (this.SpecialtyLicBegin != _specialtyLicBegin)
@@ -285,7 +285,7 @@ namespace Zenlavo.Model.Common
                             if (this.SelfInsCert != _selfInsCert)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[SelfInsCert]=@SelfInsCert";
-                                SqlHelper.AddWithValue(cmd, "@SelfInsCert", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, SelfInsCert));
+                                SqlHelper.AddWithValue(cmd, "@SelfInsCert", SqlDbType.VarChar, SELFINSCERT_SIZE, AbstractBaseModel.EvalSqlString(false, true, SelfInsCert));
                                 atLeastOneParam = true; first = false;
                             }
                             if (this.SelfInsCertBegin != _selfInsCertBegin)
@@ -303,7 +303,7 @@ namespace Zenlavo.Model.Common
                             if (this.WorkCompPolicy != _workCompPolicy)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[WorkCompPolicy]=@WorkCompPolicy";
-                                SqlHelper.AddWithValue(cmd, "@WorkCompPolicy", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, WorkCompPolicy));
+                                SqlHelper.AddWithValue(cmd, "@WorkCompPolicy", SqlDbType.VarChar, WORKCOMPPOLICY_SIZE, AbstractBaseModel.EvalSqlString(false, true, WorkCompPolicy));
                                 atLeastOneParam = true; first = false;
                             }
                             if (this.WorkCompPolicyBegin != _workCompPolicyBegin)
@@ -377,16 +377,16 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(cmd, "@UserDate3", UserDate3);
                             SqlHelper.AddWithValue(cmd, "@UserDate4", UserDate4);
                             SqlHelper.AddWithValue(cmd, "@UserDate5", UserDate5);
-                            SqlHelper.AddWithValue(cmd, "@ContractorLic", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, ContractorLic));
+                            SqlHelper.AddWithValue(cmd, "@ContractorLic", SqlDbType.VarChar, CONTRACTORLIC_SIZE, AbstractBaseModel.EvalSqlString(false, true, ContractorLic));
                             SqlHelper.AddWithValue(cmd, "@ContractorLicBegin", ContractorLicBegin);
                             SqlHelper.AddWithValue(cmd, "@ContractorLicEnd", ContractorLicEnd);
-                            SqlHelper.AddWithValue(cmd, "@SpecialtyLic", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, SpecialtyLic));
+                            SqlHelper.AddWithValue(cmd, "@SpecialtyLic", SqlDbType.VarChar, SPECIALTYLIC_SIZE, AbstractBaseModel.EvalSqlString(false, true, SpecialtyLic));
                             SqlHelper.AddWithValue(cmd, "@SpecialtyLicBegin", SpecialtyLicBegin);
                             SqlHelper.AddWithValue(cmd, "@SpecialtyLicEnd", SpecialtyLicEnd);
-                            SqlHelper.AddWithValue(cmd, "@SelfInsCert", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, SelfInsCert));
+                            SqlHelper.AddWithValue(cmd, "@SelfInsCert", SqlDbType.VarChar, SELFINSCERT_SIZE, AbstractBaseModel.EvalSqlString(false, true, SelfInsCert));
                             SqlHelper.AddWithValue(cmd, "@SelfInsCertBegin", SelfInsCertBegin);
                             SqlHelper.AddWithValue(cmd, "@SelfInsCertEnd", SelfInsCertEnd);
-                            SqlHelper.AddWithValue(cmd, "@WorkCompPolicy", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, WorkCompPolicy));
+                            SqlHelper.AddWithValue(cmd, "@WorkCompPolicy", SqlDbType.VarChar, WORKCOMPPOLICY_SIZE, AbstractBaseModel.EvalSqlString(false, true, WorkCompPolicy));
                             SqlHelper.AddWithValue(cmd, "@WorkCompPolicyBegin", WorkCompPolicyBegin);
                             SqlHelper.AddWithValue(cmd, "@WorkCompPolicyEnd", WorkCompPolicyEnd);
 
@@ -823,7 +823,7 @@ namespace Zenlavo.Model.Common
                             if (this.ContractorLic != _contractorLic)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ContractorLic]=@ContractorLic";
-                                SqlHelper.AddWithValue(cmd, "@ContractorLic", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, ContractorLic));
+                                SqlHelper.AddWithValue(cmd, "@ContractorLic", SqlDbType.VarChar, CONTRACTORLIC_SIZE, AbstractBaseModel.EvalSqlString(false, true, ContractorLic));
                                 atLeastOneParam = true; first = false;
                             }
                             if (this.ContractorLicBegin != _contractorLicBegin)
@@ -841,7 +841,7 @@ namespace Zenlavo.Model.Common
                             if (this.SpecialtyLic != _specialtyLic)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[SpecialtyLic]=@SpecialtyLic";
-                                SqlHelper.AddWithValue(cmd, "@SpecialtyLic", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, SpecialtyLic));
+                                SqlHelper.AddWithValue(cmd, "@SpecialtyLic", SqlDbType.VarChar, SPECIALTYLIC_SIZE, AbstractBaseModel.EvalSqlString(false, true, SpecialtyLic));
                                 atLeastOneParam = true; first = false;
                             }
                             if (this.SpecialtyLicBegin != _specialtyLicBegin)
@@ -859,7 +859,7 @@ namespace Zenlavo.Model.Common
                             if (this.SelfInsCert != _selfInsCert)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[SelfInsCert]=@SelfInsCert";
-                                SqlHelper.AddWithValue(cmd, "@SelfInsCert", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, SelfInsCert));
+                                SqlHelper.AddWithValue(cmd, "@SelfInsCert", SqlDbType.VarChar, SELFINSCERT_SIZE, AbstractBaseModel.EvalSqlString(false, true, SelfInsCert));
                                 atLeastOneParam = true; first = false;
                             }
                             if (this.SelfInsCertBegin != _selfInsCertBegin)
@@ -877,7 +877,7 @@ namespace Zenlavo.Model.Common
                             if (this.WorkCompPolicy != _workCompPolicy)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[WorkCompPolicy]=@WorkCompPolicy";
-                                SqlHelper.AddWithValue(cmd, "@WorkCompPolicy", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, WorkCompPolicy));
+                                SqlHelper.AddWithValue(cmd, "@WorkCompPolicy", SqlDbType.VarChar, WORKCOMPPOLICY_SIZE, AbstractBaseModel.EvalSqlString(false, true, WorkCompPolicy));
                                 atLeastOneParam = true; first = false;
                             }
                             if (this.WorkCompPolicyBegin != _workCompPolicyBegin)
@@ -942,16 +942,16 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(cmd, "@UserDate3", UserDate3);
                             SqlHelper.AddWithValue(cmd, "@UserDate4", UserDate4);
                             SqlHelper.AddWithValue(cmd, "@UserDate5", UserDate5);
-                            SqlHelper.AddWithValue(cmd, "@ContractorLic", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, ContractorLic));
+                            SqlHelper.AddWithValue(cmd, "@ContractorLic", SqlDbType.VarChar, CONTRACTORLIC_SIZE, AbstractBaseModel.EvalSqlString(false, true, ContractorLic));
                             SqlHelper.AddWithValue(cmd, "@ContractorLicBegin", ContractorLicBegin);
                             SqlHelper.AddWithValue(cmd, "@ContractorLicEnd", ContractorLicEnd);
-                            SqlHelper.AddWithValue(cmd, "@SpecialtyLic", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, SpecialtyLic));
+                            SqlHelper.AddWithValue(cmd, "@SpecialtyLic", SqlDbType.VarChar, SPECIALTYLIC_SIZE, AbstractBaseModel.EvalSqlString(false, true, SpecialtyLic));
                             SqlHelper.AddWithValue(cmd, "@SpecialtyLicBegin", SpecialtyLicBegin);
                             SqlHelper.AddWithValue(cmd, "@SpecialtyLicEnd", SpecialtyLicEnd);
-                            SqlHelper.AddWithValue(cmd, "@SelfInsCert", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, SelfInsCert));
+                            SqlHelper.AddWithValue(cmd, "@SelfInsCert", SqlDbType.VarChar, SELFINSCERT_SIZE, AbstractBaseModel.EvalSqlString(false, true, SelfInsCert));
                             SqlHelper.AddWithValue(cmd, "@SelfInsCertBegin", SelfInsCertBegin);
                             SqlHelper.AddWithValue(cmd, "@SelfInsCertEnd", SelfInsCertEnd);
-                            SqlHelper.AddWithValue(cmd, "@WorkCompPolicy", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, WorkCompPolicy));
+                            SqlHelper.AddWithValue(cmd, "@WorkCompPolicy", SqlDbType.VarChar, WORKCOMPPOLICY_SIZE, AbstractBaseModel.EvalSqlString(false, true, WorkCompPolicy));
                             SqlHelper.AddWithValue(cmd, "@WorkCompPolicyBegin", WorkCompPolicyBegin);
                             SqlHelper.AddWithValue(cmd, "@WorkCompPolicyEnd", WorkCompPolicyEnd);
 

@@ -202,7 +202,7 @@ namespace Zenlavo.Model.Common
                                     // the *_SIZE constants: 3 for ProvForTax, 6 for UnionAct and
                                     // 20 for ActNo. Keep them in step with those constants if a
                                     // column changes width.
-                                    SqlHelper.AddWithValue(cmd, "@ProvForTax", SqlDbType.VarChar, 3, EvalSqlString(false, true, ProvForTax));
+                                    SqlHelper.AddWithValue(cmd, "@ProvForTax", SqlDbType.VarChar, PROVFORTAX_SIZE, EvalSqlString(false, true, ProvForTax));
                                     queryHadColumn = true;
                                     noComma = false;
                                 }
@@ -216,7 +216,7 @@ namespace Zenlavo.Model.Common
                                 if (UnionAct != _unionAct)
                                 {
                                     cmd.CommandText += (noComma ? "" : ",") + " [UnionAct]=@UnionAct";
-                                    SqlHelper.AddWithValue(cmd, "@UnionAct", SqlDbType.VarChar, 6, EvalSqlString(false, true, UnionAct));
+                                    SqlHelper.AddWithValue(cmd, "@UnionAct", SqlDbType.VarChar, UNIONACT_SIZE, EvalSqlString(false, true, UnionAct));
                                     queryHadColumn = true;
                                     noComma = false;
                                 }
@@ -300,7 +300,7 @@ namespace Zenlavo.Model.Common
                                 if (ActNo != _actNo)
                                 {
                                     cmd.CommandText += (noComma ? "" : ",") + " [ActNo]=@ActNo";
-                                    SqlHelper.AddWithValue(cmd, "@ActNo", SqlDbType.VarChar, 20, EvalSqlString(false, true, ActNo));
+                                    SqlHelper.AddWithValue(cmd, "@ActNo", SqlDbType.VarChar, ACTNO_SIZE, EvalSqlString(false, true, ActNo));
                                     queryHadColumn = true;
                                     noComma = false;
                                 }
@@ -427,9 +427,9 @@ namespace Zenlavo.Model.Common
                             // @SeqNum is bound to the personnelSeqnum argument, the same value
                             // assigned to SeqNum on the previous line.
                             SqlHelper.AddWithValue(cmd, "@SeqNum", personnelSeqnum);
-                        SqlHelper.AddWithValue(cmd, "@ProvForTax", SqlDbType.VarChar, 3, EvalSqlString(false, true, ProvForTax));
+                        SqlHelper.AddWithValue(cmd, "@ProvForTax", SqlDbType.VarChar, PROVFORTAX_SIZE, EvalSqlString(false, true, ProvForTax));
                         SqlHelper.AddWithValue(cmd, "@PensionPlan", PensionPlan);
-                        SqlHelper.AddWithValue(cmd, "@UnionAct", SqlDbType.VarChar, 6, EvalSqlString(false, true, UnionAct));
+                        SqlHelper.AddWithValue(cmd, "@UnionAct", SqlDbType.VarChar, UNIONACT_SIZE, EvalSqlString(false, true, UnionAct));
                         SqlHelper.AddWithValue(cmd, "@DesigArea", DesigArea);
                         SqlHelper.AddWithValue(cmd, "@AnnualDeducts", AnnualDeducts);
                         SqlHelper.AddWithValue(cmd, "@TotExpDeducts", TotExpDeducts);
@@ -441,7 +441,7 @@ namespace Zenlavo.Model.Common
                         SqlHelper.AddWithValue(cmd, "@FedFundsTaxCred", FedFundsTaxCred);
                         SqlHelper.AddWithValue(cmd, "@ProvFundsTaxCred", ProvFundsTaxCred);
                         SqlHelper.AddWithValue(cmd, "@Alimony", Alimony);
-                        SqlHelper.AddWithValue(cmd, "@ActNo", SqlDbType.VarChar, 20, EvalSqlString(false, true, ActNo));
+                        SqlHelper.AddWithValue(cmd, "@ActNo", SqlDbType.VarChar, ACTNO_SIZE, EvalSqlString(false, true, ActNo));
                         SqlHelper.AddWithValue(cmd, "@ValidTFN", ValidTFN);
                         SqlHelper.AddWithValue(cmd, "@AustralianResident", AustralianResident);
                         SqlHelper.AddWithValue(cmd, "@TaxFreeThreshold", TaxFreeThreshold);
@@ -839,7 +839,7 @@ namespace Zenlavo.Model.Common
 							if (ProvForTax != _provForTax)
 							{
 								cmd.CommandText += (noComma?"":",") + " [ProvForTax]=@ProvForTax";
-								SqlHelper.AddWithValue(cmd, "@ProvForTax", SqlDbType.VarChar, 3, EvalSqlString(false, true, ProvForTax));
+								SqlHelper.AddWithValue(cmd, "@ProvForTax", SqlDbType.VarChar, PROVFORTAX_SIZE, EvalSqlString(false, true, ProvForTax));
 								queryHadColumn = true;
 								noComma = false;
 							}
@@ -855,7 +855,7 @@ namespace Zenlavo.Model.Common
 							if (UnionAct != _unionAct)
 							{
 								cmd.CommandText += (noComma?"":",") + " [UnionAct]=@UnionAct";
-								SqlHelper.AddWithValue(cmd, "@UnionAct", SqlDbType.VarChar, 6, EvalSqlString(false, true, UnionAct));
+								SqlHelper.AddWithValue(cmd, "@UnionAct", SqlDbType.VarChar, UNIONACT_SIZE, EvalSqlString(false, true, UnionAct));
 								queryHadColumn = true;
 								noComma = false;
 							}
@@ -939,7 +939,7 @@ namespace Zenlavo.Model.Common
 							if (ActNo != _actNo)
 							{
 								cmd.CommandText += (noComma?"":",") + " [ActNo]=@ActNo";
-								SqlHelper.AddWithValue(cmd, "@ActNo", SqlDbType.VarChar, 20, EvalSqlString(false, true, ActNo));
+								SqlHelper.AddWithValue(cmd, "@ActNo", SqlDbType.VarChar, ACTNO_SIZE, EvalSqlString(false, true, ActNo));
 								queryHadColumn = true;
 								noComma = false;
 							}
@@ -1075,9 +1075,9 @@ namespace Zenlavo.Model.Common
 							// Insert
 							cmd.CommandText = "INSERT INTO [dbo].[PersonnelExtra] ([SeqNum],[ProvForTax],[PensionPlan],[UnionAct],[DesigArea],[AnnualDeducts],[TotExpDeducts],[NetTaxCredit],[ProvNetTaxCredit],[EstAnnualPay],[OtherFedTaxCred],[DisabledDepend],[FedFundsTaxCred],[ProvFundsTaxCred],[Alimony],[ActNo],[ValidTFN],[AustralianResident],[TaxFreeThreshold],[TaxOffsets],[TaxOffsetAmount],[Spouse],[CombinedWeeklyIncome],[DependentChildren],[StudentLoan],[FinancialSupplement],[SeniorsTaxOffset]) VALUES (@SeqNum,@ProvForTax,@PensionPlan,@UnionAct,@DesigArea,@AnnualDeducts,@TotExpDeducts,@NetTaxCredit,@ProvNetTaxCredit,@EstAnnualPay,@OtherFedTaxCred,@DisabledDepend,@FedFundsTaxCred,@ProvFundsTaxCred,@Alimony,@ActNo,@ValidTFN,@AustralianResident,@TaxFreeThreshold,@TaxOffsets,@TaxOffsetAmount,@Spouse,@CombinedWeeklyIncome,@DependentChildren,@StudentLoan,@FinancialSupplement,@SeniorsTaxOffset)";
 							SqlHelper.AddWithValue(cmd, "@SeqNum", SeqNum);
-							SqlHelper.AddWithValue(cmd, "@ProvForTax", SqlDbType.VarChar, 3, EvalSqlString(false, true, ProvForTax));
+							SqlHelper.AddWithValue(cmd, "@ProvForTax", SqlDbType.VarChar, PROVFORTAX_SIZE, EvalSqlString(false, true, ProvForTax));
 							SqlHelper.AddWithValue(cmd, "@PensionPlan", PensionPlan);
-							SqlHelper.AddWithValue(cmd, "@UnionAct", SqlDbType.VarChar, 6, EvalSqlString(false, true, UnionAct));
+							SqlHelper.AddWithValue(cmd, "@UnionAct", SqlDbType.VarChar, UNIONACT_SIZE, EvalSqlString(false, true, UnionAct));
 							SqlHelper.AddWithValue(cmd, "@DesigArea", DesigArea);
 							SqlHelper.AddWithValue(cmd, "@AnnualDeducts", AnnualDeducts);
 							SqlHelper.AddWithValue(cmd, "@TotExpDeducts", TotExpDeducts);
@@ -1089,7 +1089,7 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(cmd, "@FedFundsTaxCred", FedFundsTaxCred);
 							SqlHelper.AddWithValue(cmd, "@ProvFundsTaxCred", ProvFundsTaxCred);
 							SqlHelper.AddWithValue(cmd, "@Alimony", Alimony);
-							SqlHelper.AddWithValue(cmd, "@ActNo", SqlDbType.VarChar, 20, EvalSqlString(false, true, ActNo));
+							SqlHelper.AddWithValue(cmd, "@ActNo", SqlDbType.VarChar, ACTNO_SIZE, EvalSqlString(false, true, ActNo));
 							SqlHelper.AddWithValue(cmd, "@ValidTFN", ValidTFN);
 							SqlHelper.AddWithValue(cmd, "@AustralianResident", AustralianResident);
 							SqlHelper.AddWithValue(cmd, "@TaxFreeThreshold", TaxFreeThreshold);

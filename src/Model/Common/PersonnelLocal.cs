@@ -682,7 +682,7 @@ namespace Zenlavo.Model.Common
                         if (this.LocalCode != _localCode)
                         {
                             cmd.CommandText += (isFirst ? "" : ",") + "[LocalCode]=@LocalCode";
-                            Utility.SqlHelper.AddWithValue(cmd, "@LocalCode", System.Data.SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, this.LocalCode));
+                            Utility.SqlHelper.AddWithValue(cmd, "@LocalCode", System.Data.SqlDbType.VarChar, LOCALCODE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.LocalCode));
                             hasChanges = true;
                             isFirst = false;
                         }
@@ -755,7 +755,7 @@ namespace Zenlavo.Model.Common
                         Utility.SqlHelper.AddWithValue(cmd, "@HireDate", this.HireDate);
                         Utility.SqlHelper.AddWithValue(cmd, "@Exempt", this.Exempt);
                         Utility.SqlHelper.AddWithValue(cmd, "@Sub", this.Sub);
-                        Utility.SqlHelper.AddWithValue(cmd, "@LocalCode", System.Data.SqlDbType.VarChar, 6, AbstractBaseModel.EvalSqlString(false, true, this.LocalCode));
+                        Utility.SqlHelper.AddWithValue(cmd, "@LocalCode", System.Data.SqlDbType.VarChar, LOCALCODE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.LocalCode));
 
                         Zenlavo.Utility.SqlResponse insertResponse = Utility.SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
                         resultList.AddResult("Save", insertResponse);

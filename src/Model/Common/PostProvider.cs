@@ -623,7 +623,7 @@ namespace Zenlavo.Model.Common
                             if (CUSTNAME != this._cUSTNAME)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[CUSTNAME]=@CUSTNAME";
-                                Utility.SqlHelper.AddWithValue(cmd, "@CUSTNAME", System.Data.SqlDbType.VarChar, 80, EvalSqlString(false, true, CUSTNAME));
+                                Utility.SqlHelper.AddWithValue(cmd, "@CUSTNAME", System.Data.SqlDbType.VarChar, CUSTNAME_SIZE, EvalSqlString(false, true, CUSTNAME));
                                 changed = true;
                                 first = false;
                             }
@@ -728,7 +728,7 @@ namespace Zenlavo.Model.Common
                             Utility.SqlHelper.AddWithValue(cmd, "@PRCODEDESC", System.Data.SqlDbType.Char, 30, EvalSqlString(false, true, PRCODEDESC));
                             Utility.SqlHelper.AddWithValue(cmd, "@EARNINGS_TYPE", System.Data.SqlDbType.Char, 1, EvalSqlString(false, true, EARNINGS_TYPE));
                             Utility.SqlHelper.AddWithValue(cmd, "@EARNINGS", EARNINGS);
-                            Utility.SqlHelper.AddWithValue(cmd, "@CUSTNAME", System.Data.SqlDbType.VarChar, 80, EvalSqlString(false, true, CUSTNAME));
+                            Utility.SqlHelper.AddWithValue(cmd, "@CUSTNAME", System.Data.SqlDbType.VarChar, CUSTNAME_SIZE, EvalSqlString(false, true, CUSTNAME));
                             Utility.SqlHelper.AddWithValue(cmd, "@WONUMBER", System.Data.SqlDbType.Char, 8, EvalSqlString(false, true, WONUMBER));
                             Utility.SqlHelper.AddWithValue(cmd, "@USERNAME", System.Data.SqlDbType.Char, 32, EvalSqlString(false, true, USERNAME));
                             Utility.SqlHelper.AddWithValue(cmd, "@DEPTSEQNUM", DEPTSEQNUM);

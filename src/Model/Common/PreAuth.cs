@@ -329,7 +329,7 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (first ? "" : ",") + "[RetRef]=@RetRef";
                                 // The length of 80 matches RETREF_SIZE. Values go through
                                 // EvalSqlString before binding.
-                                SqlHelper.AddWithValue(cmd, "@RetRef", SqlDbType.VarChar, 80, EvalSqlString(false, false, this.RetRef));
+                                SqlHelper.AddWithValue(cmd, "@RetRef", SqlDbType.VarChar, RETREF_SIZE, EvalSqlString(false, false, this.RetRef));
                                 somethingChanged = true;
                                 first = false;
                             }
@@ -351,7 +351,7 @@ namespace Zenlavo.Model.Common
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Token]=@Token";
                                 // The length of 100 matches TOKEN_SIZE.
-                                SqlHelper.AddWithValue(cmd, "@Token", SqlDbType.VarChar, 100, EvalSqlString(false, false, this.Token));
+                                SqlHelper.AddWithValue(cmd, "@Token", SqlDbType.VarChar, TOKEN_SIZE, EvalSqlString(false, false, this.Token));
                                 somethingChanged = true;
                                 first = false;
                             }
@@ -413,10 +413,10 @@ namespace Zenlavo.Model.Common
 
                             SqlHelper.AddWithValue(cmd, "@DocType", (System.Int32)this.DocType);
                             SqlHelper.AddWithValue(cmd, "@DocSeqNum", (System.Int32)this.DocSeqNum);
-                            SqlHelper.AddWithValue(cmd, "@RetRef", SqlDbType.VarChar, 80, EvalSqlString(false, false, this.RetRef));
+                            SqlHelper.AddWithValue(cmd, "@RetRef", SqlDbType.VarChar, RETREF_SIZE, EvalSqlString(false, false, this.RetRef));
                             SqlHelper.AddWithValue(cmd, "@Amount", (System.Double)this.Amount);
                             SqlHelper.AddWithValue(cmd, "@PreAuthUsed", (System.Boolean)this.PreAuthUsed);
-                            SqlHelper.AddWithValue(cmd, "@Token", SqlDbType.VarChar, 100, EvalSqlString(false, false, this.Token));
+                            SqlHelper.AddWithValue(cmd, "@Token", SqlDbType.VarChar, TOKEN_SIZE, EvalSqlString(false, false, this.Token));
                             SqlHelper.AddWithValue(cmd, "@ObvitecExpireDateTime", this.ObvitecExpireDateTime);
 
 

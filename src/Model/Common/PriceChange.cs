@@ -282,7 +282,7 @@ namespace Zenlavo.Model.Common
                             if (Authorization != _authorization)
                             {
                                 command.CommandText += (first ? "" : ",") + "[Authorization]=@Authorization";
-                                SqlHelper.AddWithValue(command, "@Authorization", SqlDbType.VarChar, 10, EvalSqlString(false, true, this.Authorization));
+                                SqlHelper.AddWithValue(command, "@Authorization", SqlDbType.VarChar, AUTHORIZATION_SIZE, EvalSqlString(false, true, this.Authorization));
                                 isChanged = true;
                                 first = false;  // Force a comma to start all proceeding fields
                             }
@@ -296,7 +296,7 @@ namespace Zenlavo.Model.Common
                             if (Roll_Num != _roll_Num)
                             {
                                 command.CommandText += (first ? "" : ",") + "[Roll_Num]=@Roll_Num";
-                                SqlHelper.AddWithValue(command, "@Roll_Num", SqlDbType.VarChar, 48, EvalSqlString(false, true, this.Roll_Num));
+                                SqlHelper.AddWithValue(command, "@Roll_Num", SqlDbType.VarChar, ROLL_NUM_SIZE, EvalSqlString(false, true, this.Roll_Num));
                                 isChanged = true;
                                 first = false;  // Force a comma to start all proceeding fields
                             }
@@ -317,7 +317,7 @@ namespace Zenlavo.Model.Common
                             if (Inv_Num != _inv_Num)
                             {
                                 command.CommandText += (first ? "" : ",") + "[Inv_Num]=@Inv_Num";
-                                SqlHelper.AddWithValue(command, "@Inv_Num", SqlDbType.VarChar, 8, EvalSqlString(false, true, this.Inv_Num));
+                                SqlHelper.AddWithValue(command, "@Inv_Num", SqlDbType.VarChar, INV_NUM_SIZE, EvalSqlString(false, true, this.Inv_Num));
                                 isChanged = true;
                                 first = false;  // Force a comma to start all proceeding fields
                             }
@@ -377,12 +377,12 @@ namespace Zenlavo.Model.Common
                             command.CommandText = "INSERT INTO [dbo].[PriceChange] ([Date],[Time],[Authorization],[PR_Code],[Roll_Num],[OrigPrice],[NewPrice],[Inv_Num]) VALUES (@Date,@Time,@Authorization,@PR_Code,@Roll_Num,@OrigPrice,@NewPrice,@Inv_Num)";
                             SqlHelper.AddWithValue(command, "@Date", this.Date);
                             SqlHelper.AddWithValue(command, "@Time", this.Time);
-                            SqlHelper.AddWithValue(command, "@Authorization", SqlDbType.VarChar, 10, EvalSqlString(false, true, this.Authorization));
+                            SqlHelper.AddWithValue(command, "@Authorization", SqlDbType.VarChar, AUTHORIZATION_SIZE, EvalSqlString(false, true, this.Authorization));
                             SqlHelper.AddWithValue(command, "@PR_Code", this.PR_Code);
-                            SqlHelper.AddWithValue(command, "@Roll_Num", SqlDbType.VarChar, 48, EvalSqlString(false, true, this.Roll_Num));
+                            SqlHelper.AddWithValue(command, "@Roll_Num", SqlDbType.VarChar, ROLL_NUM_SIZE, EvalSqlString(false, true, this.Roll_Num));
                             SqlHelper.AddWithValue(command, "@OrigPrice", this.OrigPrice);
                             SqlHelper.AddWithValue(command, "@NewPrice", this.NewPrice);
-                            SqlHelper.AddWithValue(command, "@Inv_Num", SqlDbType.VarChar, 8, EvalSqlString(false, true, this.Inv_Num));
+                            SqlHelper.AddWithValue(command, "@Inv_Num", SqlDbType.VarChar, INV_NUM_SIZE, EvalSqlString(false, true, this.Inv_Num));
 
                             var sqlResponse = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(command);
                             operationResponseList.AddResult("Save", sqlResponse);

@@ -276,7 +276,7 @@ namespace Zenlavo.Model.Common
 							if (this.Xtra != this._xtra)
 							{
 								cm.CommandText += (isStart ? "" : ",") + "[Xtra]=@Xtra";
-								SqlHelper.AddWithValue(cm, "@Xtra", SqlDbType.VarChar, 469, AbstractModel.EvalSqlString(/* is null */ false, /* allow empty*/ true, this.Xtra));
+								SqlHelper.AddWithValue(cm, "@Xtra", SqlDbType.VarChar, XTRA_SIZE, AbstractModel.EvalSqlString(/* is null */ false, /* allow empty*/ true, this.Xtra));
 								needsCommit = true;
 								isStart = false;
 							}
@@ -330,7 +330,7 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(cm, "@PriceListSeqNum", this.PriceListSeqNum);
 							SqlHelper.AddWithValue(cm, "@SenderID", SqlDbType.Char, 15, AbstractModel.EvalSqlString(/* is null */ false, /* allow empty*/ true, this.SenderID));
 							SqlHelper.AddWithValue(cm, "@AcctNum", SqlDbType.Char, 30, AbstractModel.EvalSqlString(/* is null */ false, /* allow empty*/ true, this.AcctNum));
-							SqlHelper.AddWithValue(cm, "@Xtra", SqlDbType.VarChar, 469, AbstractModel.EvalSqlString(/* is null */ false, /* allow empty*/ true, this.Xtra));
+							SqlHelper.AddWithValue(cm, "@Xtra", SqlDbType.VarChar, XTRA_SIZE, AbstractModel.EvalSqlString(/* is null */ false, /* allow empty*/ true, this.Xtra));
 
 							SqlResponse sr = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cm);
 							orl.AddResult("Save", sr);

@@ -258,91 +258,91 @@ namespace Zenlavo.Model.Common
                                 // The parameter size of 20 matches PRICELABEL1_SIZE to
                                 // PRICELABELSRP_SIZE below. Changing a column width means changing
                                 // both.
-                                SqlHelper.AddWithValue(cmd, "@PriceLabel1", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, PriceLabel1));
+                                SqlHelper.AddWithValue(cmd, "@PriceLabel1", SqlDbType.VarChar, PRICELABEL1_SIZE, AbstractBaseModel.EvalSqlString(false, true, PriceLabel1));
                                 isChanged = true;
                                 first = false;
                             }
                             if (PriceLabel2 != _priceLabel2)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[PriceLabel2]=@PriceLabel2";
-                                SqlHelper.AddWithValue(cmd, "@PriceLabel2", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, PriceLabel2));
+                                SqlHelper.AddWithValue(cmd, "@PriceLabel2", SqlDbType.VarChar, PRICELABEL2_SIZE, AbstractBaseModel.EvalSqlString(false, true, PriceLabel2));
                                 isChanged = true;
                                 first = false;
                             }
                             if (PriceLabel3 != _priceLabel3)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[PriceLabel3]=@PriceLabel3";
-                                SqlHelper.AddWithValue(cmd, "@PriceLabel3", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, PriceLabel3));
+                                SqlHelper.AddWithValue(cmd, "@PriceLabel3", SqlDbType.VarChar, PRICELABEL3_SIZE, AbstractBaseModel.EvalSqlString(false, true, PriceLabel3));
                                 isChanged = true;
                                 first = false;
                             }
                             if (PriceLabel4 != _priceLabel4)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[PriceLabel4]=@PriceLabel4";
-                                SqlHelper.AddWithValue(cmd, "@PriceLabel4", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, PriceLabel4));
+                                SqlHelper.AddWithValue(cmd, "@PriceLabel4", SqlDbType.VarChar, PRICELABEL4_SIZE, AbstractBaseModel.EvalSqlString(false, true, PriceLabel4));
                                 isChanged = true;
                                 first = false;
                             }
                             if (PriceLabel5 != _priceLabel5)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[PriceLabel5]=@PriceLabel5";
-                                SqlHelper.AddWithValue(cmd, "@PriceLabel5", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, PriceLabel5));
+                                SqlHelper.AddWithValue(cmd, "@PriceLabel5", SqlDbType.VarChar, PRICELABEL5_SIZE, AbstractBaseModel.EvalSqlString(false, true, PriceLabel5));
                                 isChanged = true;
                                 first = false;
                             }
                             if (PriceLabel6 != _priceLabel6)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[PriceLabel6]=@PriceLabel6";
-                                SqlHelper.AddWithValue(cmd, "@PriceLabel6", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, PriceLabel6));
+                                SqlHelper.AddWithValue(cmd, "@PriceLabel6", SqlDbType.VarChar, PRICELABEL6_SIZE, AbstractBaseModel.EvalSqlString(false, true, PriceLabel6));
                                 isChanged = true;
                                 first = false;
                             }
                             if (PriceLabel7 != _priceLabel7)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[PriceLabel7]=@PriceLabel7";
-                                SqlHelper.AddWithValue(cmd, "@PriceLabel7", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, PriceLabel7));
+                                SqlHelper.AddWithValue(cmd, "@PriceLabel7", SqlDbType.VarChar, PRICELABEL7_SIZE, AbstractBaseModel.EvalSqlString(false, true, PriceLabel7));
                                 isChanged = true;
                                 first = false;
                             }
                             if (PriceLabel8 != _priceLabel8)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[PriceLabel8]=@PriceLabel8";
-                                SqlHelper.AddWithValue(cmd, "@PriceLabel8", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, PriceLabel8));
+                                SqlHelper.AddWithValue(cmd, "@PriceLabel8", SqlDbType.VarChar, PRICELABEL8_SIZE, AbstractBaseModel.EvalSqlString(false, true, PriceLabel8));
                                 isChanged = true;
                                 first = false;
                             }
                             if (PriceLabel9 != _priceLabel9)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[PriceLabel9]=@PriceLabel9";
-                                SqlHelper.AddWithValue(cmd, "@PriceLabel9", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, PriceLabel9));
+                                SqlHelper.AddWithValue(cmd, "@PriceLabel9", SqlDbType.VarChar, PRICELABEL9_SIZE, AbstractBaseModel.EvalSqlString(false, true, PriceLabel9));
                                 isChanged = true;
                                 first = false;
                             }
                             if (PriceLabel10 != _priceLabel10)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[PriceLabel10]=@PriceLabel10";
-                                SqlHelper.AddWithValue(cmd, "@PriceLabel10", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, PriceLabel10));
+                                SqlHelper.AddWithValue(cmd, "@PriceLabel10", SqlDbType.VarChar, PRICELABEL10_SIZE, AbstractBaseModel.EvalSqlString(false, true, PriceLabel10));
                                 isChanged = true;
                                 first = false;
                             }
                             if (PriceLabel11 != _priceLabel11)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[PriceLabel11]=@PriceLabel11";
-                                SqlHelper.AddWithValue(cmd, "@PriceLabel11", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, PriceLabel11));
+                                SqlHelper.AddWithValue(cmd, "@PriceLabel11", SqlDbType.VarChar, PRICELABEL11_SIZE, AbstractBaseModel.EvalSqlString(false, true, PriceLabel11));
                                 isChanged = true;
                                 first = false;
                             }
                             if (PriceLabel12 != _priceLabel12)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[PriceLabel12]=@PriceLabel12";
-                                SqlHelper.AddWithValue(cmd, "@PriceLabel12", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, PriceLabel12));
+                                SqlHelper.AddWithValue(cmd, "@PriceLabel12", SqlDbType.VarChar, PRICELABEL12_SIZE, AbstractBaseModel.EvalSqlString(false, true, PriceLabel12));
                                 isChanged = true;
                                 first = false;
                             }
                             if (PriceLabelSRP != _priceLabelSRP)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[PriceLabelSRP]=@PriceLabelSRP";
-                                SqlHelper.AddWithValue(cmd, "@PriceLabelSRP", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, PriceLabelSRP));
+                                SqlHelper.AddWithValue(cmd, "@PriceLabelSRP", SqlDbType.VarChar, PRICELABELSRP_SIZE, AbstractBaseModel.EvalSqlString(false, true, PriceLabelSRP));
                                 isChanged = true;
                                 first = false;
                             }
@@ -397,19 +397,19 @@ namespace Zenlavo.Model.Common
                             // Refresh after the insert.
                             cmd.CommandText = "INSERT INTO [dbo].[PriceLabels] ([Store],[PriceLabel1],[PriceLabel2],[PriceLabel3],[PriceLabel4],[PriceLabel5],[PriceLabel6],[PriceLabel7],[PriceLabel8],[PriceLabel9],[PriceLabel10],[PriceLabel11],[PriceLabel12],[PriceLabelSRP]) VALUES (@Store,@PriceLabel1,@PriceLabel2,@PriceLabel3,@PriceLabel4,@PriceLabel5,@PriceLabel6,@PriceLabel7,@PriceLabel8,@PriceLabel9,@PriceLabel10,@PriceLabel11,@PriceLabel12,@PriceLabelSRP)";
                             SqlHelper.AddWithValue(cmd, "@Store", Store);
-                            SqlHelper.AddWithValue(cmd, "@PriceLabel1", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, PriceLabel1));
-                            SqlHelper.AddWithValue(cmd, "@PriceLabel2", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, PriceLabel2));
-                            SqlHelper.AddWithValue(cmd, "@PriceLabel3", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, PriceLabel3));
-                            SqlHelper.AddWithValue(cmd, "@PriceLabel4", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, PriceLabel4));
-                            SqlHelper.AddWithValue(cmd, "@PriceLabel5", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, PriceLabel5));
-                            SqlHelper.AddWithValue(cmd, "@PriceLabel6", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, PriceLabel6));
-                            SqlHelper.AddWithValue(cmd, "@PriceLabel7", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, PriceLabel7));
-                            SqlHelper.AddWithValue(cmd, "@PriceLabel8", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, PriceLabel8));
-                            SqlHelper.AddWithValue(cmd, "@PriceLabel9", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, PriceLabel9));
-                            SqlHelper.AddWithValue(cmd, "@PriceLabel10", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, PriceLabel10));
-                            SqlHelper.AddWithValue(cmd, "@PriceLabel11", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, PriceLabel11));
-                            SqlHelper.AddWithValue(cmd, "@PriceLabel12", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, PriceLabel12));
-                            SqlHelper.AddWithValue(cmd, "@PriceLabelSRP", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, PriceLabelSRP));
+                            SqlHelper.AddWithValue(cmd, "@PriceLabel1", SqlDbType.VarChar, PRICELABEL1_SIZE, AbstractBaseModel.EvalSqlString(false, true, PriceLabel1));
+                            SqlHelper.AddWithValue(cmd, "@PriceLabel2", SqlDbType.VarChar, PRICELABEL2_SIZE, AbstractBaseModel.EvalSqlString(false, true, PriceLabel2));
+                            SqlHelper.AddWithValue(cmd, "@PriceLabel3", SqlDbType.VarChar, PRICELABEL3_SIZE, AbstractBaseModel.EvalSqlString(false, true, PriceLabel3));
+                            SqlHelper.AddWithValue(cmd, "@PriceLabel4", SqlDbType.VarChar, PRICELABEL4_SIZE, AbstractBaseModel.EvalSqlString(false, true, PriceLabel4));
+                            SqlHelper.AddWithValue(cmd, "@PriceLabel5", SqlDbType.VarChar, PRICELABEL5_SIZE, AbstractBaseModel.EvalSqlString(false, true, PriceLabel5));
+                            SqlHelper.AddWithValue(cmd, "@PriceLabel6", SqlDbType.VarChar, PRICELABEL6_SIZE, AbstractBaseModel.EvalSqlString(false, true, PriceLabel6));
+                            SqlHelper.AddWithValue(cmd, "@PriceLabel7", SqlDbType.VarChar, PRICELABEL7_SIZE, AbstractBaseModel.EvalSqlString(false, true, PriceLabel7));
+                            SqlHelper.AddWithValue(cmd, "@PriceLabel8", SqlDbType.VarChar, PRICELABEL8_SIZE, AbstractBaseModel.EvalSqlString(false, true, PriceLabel8));
+                            SqlHelper.AddWithValue(cmd, "@PriceLabel9", SqlDbType.VarChar, PRICELABEL9_SIZE, AbstractBaseModel.EvalSqlString(false, true, PriceLabel9));
+                            SqlHelper.AddWithValue(cmd, "@PriceLabel10", SqlDbType.VarChar, PRICELABEL10_SIZE, AbstractBaseModel.EvalSqlString(false, true, PriceLabel10));
+                            SqlHelper.AddWithValue(cmd, "@PriceLabel11", SqlDbType.VarChar, PRICELABEL11_SIZE, AbstractBaseModel.EvalSqlString(false, true, PriceLabel11));
+                            SqlHelper.AddWithValue(cmd, "@PriceLabel12", SqlDbType.VarChar, PRICELABEL12_SIZE, AbstractBaseModel.EvalSqlString(false, true, PriceLabel12));
+                            SqlHelper.AddWithValue(cmd, "@PriceLabelSRP", SqlDbType.VarChar, PRICELABELSRP_SIZE, AbstractBaseModel.EvalSqlString(false, true, PriceLabelSRP));
                             SqlResponse rtn = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
                             or.AddResult("Save", rtn);
                             if (rtn.IsError == false)

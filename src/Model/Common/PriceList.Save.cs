@@ -69,7 +69,7 @@ namespace Zenlavo.Model.Common
 								// String columns pass an explicit SQL type and length, and the
 								// value goes through EvalSqlString first. Non-string columns let
 								// the helper infer the type from the value.
-								SqlHelper.AddWithValue(cmd, "@Supplier", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.Supplier));
+								SqlHelper.AddWithValue(cmd, "@Supplier", SqlDbType.VarChar, SUPPLIER_SIZE, EvalSqlString(false, true, this.Supplier));
 								fieldChanged = true;
 								first = false;
 							}
@@ -77,7 +77,7 @@ namespace Zenlavo.Model.Common
 							if (this.Supplier_Style != this._supplier_Style)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Supplier_Style]=@Supplier_Style";
-								SqlHelper.AddWithValue(cmd, "@Supplier_Style", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.Supplier_Style));
+								SqlHelper.AddWithValue(cmd, "@Supplier_Style", SqlDbType.VarChar, SUPPLIER_STYLE_SIZE, EvalSqlString(false, true, this.Supplier_Style));
 								fieldChanged = true;
 								first = false;
 							}
@@ -85,7 +85,7 @@ namespace Zenlavo.Model.Common
 							if (this.Private_Style != this._private_Style)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Private_Style]=@Private_Style";
-								SqlHelper.AddWithValue(cmd, "@Private_Style", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.Private_Style));
+								SqlHelper.AddWithValue(cmd, "@Private_Style", SqlDbType.VarChar, PRIVATE_STYLE_SIZE, EvalSqlString(false, true, this.Private_Style));
 								fieldChanged = true;
 								first = false;
 							}
@@ -133,7 +133,7 @@ namespace Zenlavo.Model.Common
 							if (this.Pr_Code != this._pr_Code)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Pr_Code]=@Pr_Code";
-								SqlHelper.AddWithValue(cmd, "@Pr_Code", SqlDbType.VarChar, 2, EvalSqlString(false, true, this.Pr_Code));
+								SqlHelper.AddWithValue(cmd, "@Pr_Code", SqlDbType.VarChar, PR_CODE_SIZE, EvalSqlString(false, true, this.Pr_Code));
 								fieldChanged = true;
 								first = false;
 							}
@@ -197,7 +197,7 @@ namespace Zenlavo.Model.Common
 							if (this.FreeText_ != this._freeText_)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[FreeText_]=@FreeText_";
-								SqlHelper.AddWithValue(cmd, "@FreeText_", SqlDbType.VarChar, 81, EvalSqlString(false, true, this.FreeText_));
+								SqlHelper.AddWithValue(cmd, "@FreeText_", SqlDbType.VarChar, FREETEXT__SIZE, EvalSqlString(false, true, this.FreeText_));
 								fieldChanged = true;
 								first = false;
 							}
@@ -237,7 +237,7 @@ namespace Zenlavo.Model.Common
 							if (this.Formula1 != this._formula1)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Formula1]=@Formula1";
-								SqlHelper.AddWithValue(cmd, "@Formula1", SqlDbType.VarChar, 50, EvalSqlString(false, true, this.Formula1));
+								SqlHelper.AddWithValue(cmd, "@Formula1", SqlDbType.VarChar, FORMULA1_SIZE, EvalSqlString(false, true, this.Formula1));
 								fieldChanged = true;
 								first = false;
 							}
@@ -245,7 +245,7 @@ namespace Zenlavo.Model.Common
 							if (this.Formula2 != this._formula2)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Formula2]=@Formula2";
-								SqlHelper.AddWithValue(cmd, "@Formula2", SqlDbType.VarChar, 50, EvalSqlString(false, true, this.Formula2));
+								SqlHelper.AddWithValue(cmd, "@Formula2", SqlDbType.VarChar, FORMULA2_SIZE, EvalSqlString(false, true, this.Formula2));
 								fieldChanged = true;
 								first = false;
 							}
@@ -253,7 +253,7 @@ namespace Zenlavo.Model.Common
 							if (this.Formula3 != this._formula3)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Formula3]=@Formula3";
-								SqlHelper.AddWithValue(cmd, "@Formula3", SqlDbType.VarChar, 50, EvalSqlString(false, true, this.Formula3));
+								SqlHelper.AddWithValue(cmd, "@Formula3", SqlDbType.VarChar, FORMULA3_SIZE, EvalSqlString(false, true, this.Formula3));
 								fieldChanged = true;
 								first = false;
 							}
@@ -261,7 +261,7 @@ namespace Zenlavo.Model.Common
 							if (this.Formula4 != this._formula4)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Formula4]=@Formula4";
-								SqlHelper.AddWithValue(cmd, "@Formula4", SqlDbType.VarChar, 50, EvalSqlString(false, true, this.Formula4));
+								SqlHelper.AddWithValue(cmd, "@Formula4", SqlDbType.VarChar, FORMULA4_SIZE, EvalSqlString(false, true, this.Formula4));
 								fieldChanged = true;
 								first = false;
 							}
@@ -269,7 +269,7 @@ namespace Zenlavo.Model.Common
 							if (this.Formula5 != this._formula5)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Formula5]=@Formula5";
-								SqlHelper.AddWithValue(cmd, "@Formula5", SqlDbType.VarChar, 50, EvalSqlString(false, true, this.Formula5));
+								SqlHelper.AddWithValue(cmd, "@Formula5", SqlDbType.VarChar, FORMULA5_SIZE, EvalSqlString(false, true, this.Formula5));
 								fieldChanged = true;
 								first = false;
 							}
@@ -277,7 +277,7 @@ namespace Zenlavo.Model.Common
 							if (this.Formula6 != this._formula6)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Formula6]=@Formula6";
-								SqlHelper.AddWithValue(cmd, "@Formula6", SqlDbType.VarChar, 50, EvalSqlString(false, true, this.Formula6));
+								SqlHelper.AddWithValue(cmd, "@Formula6", SqlDbType.VarChar, FORMULA6_SIZE, EvalSqlString(false, true, this.Formula6));
 								fieldChanged = true;
 								first = false;
 							}
@@ -429,7 +429,7 @@ namespace Zenlavo.Model.Common
 							if (this.StyleNum != this._styleNum)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[StyleNum]=@StyleNum";
-								SqlHelper.AddWithValue(cmd, "@StyleNum", SqlDbType.VarChar, 48, EvalSqlString(false, true, this.StyleNum));
+								SqlHelper.AddWithValue(cmd, "@StyleNum", SqlDbType.VarChar, STYLENUM_SIZE, EvalSqlString(false, true, this.StyleNum));
 								fieldChanged = true;
 								first = false;
 							}
@@ -437,7 +437,7 @@ namespace Zenlavo.Model.Common
 							if (this.Manufacturer != this._manufacturer)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Manufacturer]=@Manufacturer";
-								SqlHelper.AddWithValue(cmd, "@Manufacturer", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.Manufacturer));
+								SqlHelper.AddWithValue(cmd, "@Manufacturer", SqlDbType.VarChar, MANUFACTURER_SIZE, EvalSqlString(false, true, this.Manufacturer));
 								fieldChanged = true;
 								first = false;
 							}
@@ -445,7 +445,7 @@ namespace Zenlavo.Model.Common
 							if (this.PrivLabelCo != this._privLabelCo)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[PrivLabelCo]=@PrivLabelCo";
-								SqlHelper.AddWithValue(cmd, "@PrivLabelCo", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.PrivLabelCo));
+								SqlHelper.AddWithValue(cmd, "@PrivLabelCo", SqlDbType.VarChar, PRIVLABELCO_SIZE, EvalSqlString(false, true, this.PrivLabelCo));
 								fieldChanged = true;
 								first = false;
 							}
@@ -453,7 +453,7 @@ namespace Zenlavo.Model.Common
 							if (this.Units != this._units)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Units]=@Units";
-								SqlHelper.AddWithValue(cmd, "@Units", SqlDbType.VarChar, 5, EvalSqlString(false, true, this.Units));
+								SqlHelper.AddWithValue(cmd, "@Units", SqlDbType.VarChar, UNITS_SIZE, EvalSqlString(false, true, this.Units));
 								fieldChanged = true;
 								first = false;
 							}
@@ -469,7 +469,7 @@ namespace Zenlavo.Model.Common
 							if (this.SerialNo != this._serialNo)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[SerialNo]=@SerialNo";
-								SqlHelper.AddWithValue(cmd, "@SerialNo", SqlDbType.VarChar, 40, EvalSqlString(false, true, this.SerialNo));
+								SqlHelper.AddWithValue(cmd, "@SerialNo", SqlDbType.VarChar, SERIALNO_SIZE, EvalSqlString(false, true, this.SerialNo));
 								fieldChanged = true;
 								first = false;
 							}
@@ -477,7 +477,7 @@ namespace Zenlavo.Model.Common
 							if (this.PrivStyleNum != this._privStyleNum)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[PrivStyleNum]=@PrivStyleNum";
-								SqlHelper.AddWithValue(cmd, "@PrivStyleNum", SqlDbType.VarChar, 48, EvalSqlString(false, true, this.PrivStyleNum));
+								SqlHelper.AddWithValue(cmd, "@PrivStyleNum", SqlDbType.VarChar, PRIVSTYLENUM_SIZE, EvalSqlString(false, true, this.PrivStyleNum));
 								fieldChanged = true;
 								first = false;
 							}
@@ -493,7 +493,7 @@ namespace Zenlavo.Model.Common
 							if (this.ItemLength != this._itemLength)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[ItemLength]=@ItemLength";
-								SqlHelper.AddWithValue(cmd, "@ItemLength", SqlDbType.VarChar, 7, EvalSqlString(false, true, this.ItemLength));
+								SqlHelper.AddWithValue(cmd, "@ItemLength", SqlDbType.VarChar, ITEMLENGTH_SIZE, EvalSqlString(false, true, this.ItemLength));
 								fieldChanged = true;
 								first = false;
 							}
@@ -501,7 +501,7 @@ namespace Zenlavo.Model.Common
 							if (this.ItemWidth != this._itemWidth)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[ItemWidth]=@ItemWidth";
-								SqlHelper.AddWithValue(cmd, "@ItemWidth", SqlDbType.VarChar, 8, EvalSqlString(false, true, this.ItemWidth));
+								SqlHelper.AddWithValue(cmd, "@ItemWidth", SqlDbType.VarChar, ITEMWIDTH_SIZE, EvalSqlString(false, true, this.ItemWidth));
 								fieldChanged = true;
 								first = false;
 							}
@@ -557,7 +557,7 @@ namespace Zenlavo.Model.Common
 							if (this.FHANum != this._fHANum)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[FHANum]=@FHANum";
-								SqlHelper.AddWithValue(cmd, "@FHANum", SqlDbType.VarChar, 15, EvalSqlString(false, true, this.FHANum));
+								SqlHelper.AddWithValue(cmd, "@FHANum", SqlDbType.VarChar, FHANUM_SIZE, EvalSqlString(false, true, this.FHANum));
 								fieldChanged = true;
 								first = false;
 							}
@@ -677,7 +677,7 @@ namespace Zenlavo.Model.Common
 							if (this.Formula7 != this._formula7)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Formula7]=@Formula7";
-								SqlHelper.AddWithValue(cmd, "@Formula7", SqlDbType.VarChar, 49, EvalSqlString(false, true, this.Formula7));
+								SqlHelper.AddWithValue(cmd, "@Formula7", SqlDbType.VarChar, FORMULA7_SIZE, EvalSqlString(false, true, this.Formula7));
 								fieldChanged = true;
 								first = false;
 							}
@@ -685,7 +685,7 @@ namespace Zenlavo.Model.Common
 							if (this.Formula8 != this._formula8)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Formula8]=@Formula8";
-								SqlHelper.AddWithValue(cmd, "@Formula8", SqlDbType.VarChar, 49, EvalSqlString(false, true, this.Formula8));
+								SqlHelper.AddWithValue(cmd, "@Formula8", SqlDbType.VarChar, FORMULA8_SIZE, EvalSqlString(false, true, this.Formula8));
 								fieldChanged = true;
 								first = false;
 							}
@@ -693,7 +693,7 @@ namespace Zenlavo.Model.Common
 							if (this.Formula9 != this._formula9)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Formula9]=@Formula9";
-								SqlHelper.AddWithValue(cmd, "@Formula9", SqlDbType.VarChar, 49, EvalSqlString(false, true, this.Formula9));
+								SqlHelper.AddWithValue(cmd, "@Formula9", SqlDbType.VarChar, FORMULA9_SIZE, EvalSqlString(false, true, this.Formula9));
 								fieldChanged = true;
 								first = false;
 							}
@@ -701,7 +701,7 @@ namespace Zenlavo.Model.Common
 							if (this.Formula10 != this._formula10)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Formula10]=@Formula10";
-								SqlHelper.AddWithValue(cmd, "@Formula10", SqlDbType.VarChar, 49, EvalSqlString(false, true, this.Formula10));
+								SqlHelper.AddWithValue(cmd, "@Formula10", SqlDbType.VarChar, FORMULA10_SIZE, EvalSqlString(false, true, this.Formula10));
 								fieldChanged = true;
 								first = false;
 							}
@@ -709,7 +709,7 @@ namespace Zenlavo.Model.Common
 							if (this.Formula11 != this._formula11)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Formula11]=@Formula11";
-								SqlHelper.AddWithValue(cmd, "@Formula11", SqlDbType.VarChar, 49, EvalSqlString(false, true, this.Formula11));
+								SqlHelper.AddWithValue(cmd, "@Formula11", SqlDbType.VarChar, FORMULA11_SIZE, EvalSqlString(false, true, this.Formula11));
 								fieldChanged = true;
 								first = false;
 							}
@@ -717,7 +717,7 @@ namespace Zenlavo.Model.Common
 							if (this.Formula12 != this._formula12)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Formula12]=@Formula12";
-								SqlHelper.AddWithValue(cmd, "@Formula12", SqlDbType.VarChar, 49, EvalSqlString(false, true, this.Formula12));
+								SqlHelper.AddWithValue(cmd, "@Formula12", SqlDbType.VarChar, FORMULA12_SIZE, EvalSqlString(false, true, this.Formula12));
 								fieldChanged = true;
 								first = false;
 							}
@@ -885,7 +885,7 @@ namespace Zenlavo.Model.Common
 							if (this.ECDownLoadFileName != this._eCDownLoadFileName)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[ECDownLoadFileName]=@ECDownLoadFileName";
-								SqlHelper.AddWithValue(cmd, "@ECDownLoadFileName", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.ECDownLoadFileName));
+								SqlHelper.AddWithValue(cmd, "@ECDownLoadFileName", SqlDbType.VarChar, ECDOWNLOADFILENAME_SIZE, EvalSqlString(false, true, this.ECDownLoadFileName));
 								fieldChanged = true;
 								first = false;
 							}
@@ -893,7 +893,7 @@ namespace Zenlavo.Model.Common
 							if (this.ECProductID != this._eCProductID)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[ECProductID]=@ECProductID";
-								SqlHelper.AddWithValue(cmd, "@ECProductID", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.ECProductID));
+								SqlHelper.AddWithValue(cmd, "@ECProductID", SqlDbType.VarChar, ECPRODUCTID_SIZE, EvalSqlString(false, true, this.ECProductID));
 								fieldChanged = true;
 								first = false;
 							}
@@ -901,7 +901,7 @@ namespace Zenlavo.Model.Common
 							if (this.SRPFormula != this._sRPFormula)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[SRPFormula]=@SRPFormula";
-								SqlHelper.AddWithValue(cmd, "@SRPFormula", SqlDbType.VarChar, 50, EvalSqlString(false, true, this.SRPFormula));
+								SqlHelper.AddWithValue(cmd, "@SRPFormula", SqlDbType.VarChar, SRPFORMULA_SIZE, EvalSqlString(false, true, this.SRPFormula));
 								fieldChanged = true;
 								first = false;
 							}
@@ -949,7 +949,7 @@ namespace Zenlavo.Model.Common
 							if (this.EcSizeID != this._ecSizeID)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[EcSizeID]=@EcSizeID";
-								SqlHelper.AddWithValue(cmd, "@EcSizeID", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.EcSizeID));
+								SqlHelper.AddWithValue(cmd, "@EcSizeID", SqlDbType.VarChar, ECSIZEID_SIZE, EvalSqlString(false, true, this.EcSizeID));
 								fieldChanged = true;
 								first = false;
 							}
@@ -973,7 +973,7 @@ namespace Zenlavo.Model.Common
 							if (this.XRanking != this._xRanking)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[XRanking]=@XRanking";
-								SqlHelper.AddWithValue(cmd, "@XRanking", SqlDbType.VarChar, 5, EvalSqlString(false, true, this.XRanking));
+								SqlHelper.AddWithValue(cmd, "@XRanking", SqlDbType.VarChar, XRANKING_SIZE, EvalSqlString(false, true, this.XRanking));
 								fieldChanged = true;
 								first = false;
 							}
@@ -1229,7 +1229,7 @@ namespace Zenlavo.Model.Common
 							if (this.PtGroup != this._ptGroup)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[PtGroup]=@PtGroup";
-								SqlHelper.AddWithValue(cmd, "@PtGroup", SqlDbType.VarChar, 255, EvalSqlString(false, true, this.PtGroup));
+								SqlHelper.AddWithValue(cmd, "@PtGroup", SqlDbType.VarChar, PTGROUP_SIZE, EvalSqlString(false, true, this.PtGroup));
 								fieldChanged = true;
 								first = false;
 							}
@@ -1277,7 +1277,7 @@ namespace Zenlavo.Model.Common
 							if (this.ECUniqueID != this._eCUniqueID)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[ECUniqueID]=@ECUniqueID";
-								SqlHelper.AddWithValue(cmd, "@ECUniqueID", SqlDbType.VarChar, 48, EvalSqlString(false, true, this.ECUniqueID));
+								SqlHelper.AddWithValue(cmd, "@ECUniqueID", SqlDbType.VarChar, ECUNIQUEID_SIZE, EvalSqlString(false, true, this.ECUniqueID));
 								fieldChanged = true;
 								first = false;
 							}
@@ -1285,7 +1285,7 @@ namespace Zenlavo.Model.Common
 							if (this.ECPriComponent != this._eCPriComponent)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[ECPriComponent]=@ECPriComponent";
-								SqlHelper.AddWithValue(cmd, "@ECPriComponent", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.ECPriComponent));
+								SqlHelper.AddWithValue(cmd, "@ECPriComponent", SqlDbType.VarChar, ECPRICOMPONENT_SIZE, EvalSqlString(false, true, this.ECPriComponent));
 								fieldChanged = true;
 								first = false;
 							}
@@ -1293,7 +1293,7 @@ namespace Zenlavo.Model.Common
 							if (this.ECComposition != this._eCComposition)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[ECComposition]=@ECComposition";
-								SqlHelper.AddWithValue(cmd, "@ECComposition", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.ECComposition));
+								SqlHelper.AddWithValue(cmd, "@ECComposition", SqlDbType.VarChar, ECCOMPOSITION_SIZE, EvalSqlString(false, true, this.ECComposition));
 								fieldChanged = true;
 								first = false;
 							}
@@ -1301,7 +1301,7 @@ namespace Zenlavo.Model.Common
 							if (this.ECType != this._eCType)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[ECType]=@ECType";
-								SqlHelper.AddWithValue(cmd, "@ECType", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.ECType));
+								SqlHelper.AddWithValue(cmd, "@ECType", SqlDbType.VarChar, ECTYPE_SIZE, EvalSqlString(false, true, this.ECType));
 								fieldChanged = true;
 								first = false;
 							}
@@ -1317,7 +1317,7 @@ namespace Zenlavo.Model.Common
 							if (this.ECShipWeightUOM != this._eCShipWeightUOM)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[ECShipWeightUOM]=@ECShipWeightUOM";
-								SqlHelper.AddWithValue(cmd, "@ECShipWeightUOM", SqlDbType.VarChar, 2, EvalSqlString(false, true, this.ECShipWeightUOM));
+								SqlHelper.AddWithValue(cmd, "@ECShipWeightUOM", SqlDbType.VarChar, ECSHIPWEIGHTUOM_SIZE, EvalSqlString(false, true, this.ECShipWeightUOM));
 								fieldChanged = true;
 								first = false;
 							}
@@ -1517,7 +1517,7 @@ namespace Zenlavo.Model.Common
 							if (this.PriceCode != this._priceCode)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[PriceCode]=@PriceCode";
-								SqlHelper.AddWithValue(cmd, "@PriceCode", SqlDbType.VarChar, 10, EvalSqlString(false, true, this.PriceCode));
+								SqlHelper.AddWithValue(cmd, "@PriceCode", SqlDbType.VarChar, PRICECODE_SIZE, EvalSqlString(false, true, this.PriceCode));
 								fieldChanged = true;
 								first = false;
 							}
@@ -1525,7 +1525,7 @@ namespace Zenlavo.Model.Common
 							if (this.Construction != this._construction)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Construction]=@Construction";
-								SqlHelper.AddWithValue(cmd, "@Construction", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.Construction));
+								SqlHelper.AddWithValue(cmd, "@Construction", SqlDbType.VarChar, CONSTRUCTION_SIZE, EvalSqlString(false, true, this.Construction));
 								fieldChanged = true;
 								first = false;
 							}
@@ -1653,7 +1653,7 @@ namespace Zenlavo.Model.Common
 							if (this.GWFusionBaseStyle != this._gWFusionBaseStyle)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[GWFusionBaseStyle]=@GWFusionBaseStyle";
-								SqlHelper.AddWithValue(cmd, "@GWFusionBaseStyle", SqlDbType.VarChar, 100, EvalSqlString(false, true, this.GWFusionBaseStyle));
+								SqlHelper.AddWithValue(cmd, "@GWFusionBaseStyle", SqlDbType.VarChar, GWFUSIONBASESTYLE_SIZE, EvalSqlString(false, true, this.GWFusionBaseStyle));
 								fieldChanged = true;
 								first = false;
 							}
@@ -1685,7 +1685,7 @@ namespace Zenlavo.Model.Common
 							if (this.EstimatingUOM != this._estimatingUOM)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[EstimatingUOM]=@EstimatingUOM";
-								SqlHelper.AddWithValue(cmd, "@EstimatingUOM", SqlDbType.VarChar, 2, EvalSqlString(false, true, this.EstimatingUOM));
+								SqlHelper.AddWithValue(cmd, "@EstimatingUOM", SqlDbType.VarChar, ESTIMATINGUOM_SIZE, EvalSqlString(false, true, this.EstimatingUOM));
 								fieldChanged = true;
 								first = false;
 							}
@@ -1815,15 +1815,15 @@ namespace Zenlavo.Model.Common
 							// Parameters are added in the same order as the column list, which
 							// makes it easy to check the two against each other. SQL Server binds
 							// them by name, though, so the order is not required.
-							SqlHelper.AddWithValue(cmd, "@Supplier", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.Supplier));
-							SqlHelper.AddWithValue(cmd, "@Supplier_Style", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.Supplier_Style));
-							SqlHelper.AddWithValue(cmd, "@Private_Style", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.Private_Style));
+							SqlHelper.AddWithValue(cmd, "@Supplier", SqlDbType.VarChar, SUPPLIER_SIZE, EvalSqlString(false, true, this.Supplier));
+							SqlHelper.AddWithValue(cmd, "@Supplier_Style", SqlDbType.VarChar, SUPPLIER_STYLE_SIZE, EvalSqlString(false, true, this.Supplier_Style));
+							SqlHelper.AddWithValue(cmd, "@Private_Style", SqlDbType.VarChar, PRIVATE_STYLE_SIZE, EvalSqlString(false, true, this.Private_Style));
 							SqlHelper.AddWithValue(cmd, "@FiberManf", this.FiberManf);
 							SqlHelper.AddWithValue(cmd, "@Roll_Price", this.Roll_Price);
 							SqlHelper.AddWithValue(cmd, "@Cut_Price", this.Cut_Price);
 							SqlHelper.AddWithValue(cmd, "@Contract_Labor", this.Contract_Labor);
 							SqlHelper.AddWithValue(cmd, "@Retail_Labor", this.Retail_Labor);
-							SqlHelper.AddWithValue(cmd, "@Pr_Code", SqlDbType.VarChar, 2, EvalSqlString(false, true, this.Pr_Code));
+							SqlHelper.AddWithValue(cmd, "@Pr_Code", SqlDbType.VarChar, PR_CODE_SIZE, EvalSqlString(false, true, this.Pr_Code));
 							SqlHelper.AddWithValue(cmd, "@StyleType", this.StyleType);
 							SqlHelper.AddWithValue(cmd, "@SampleType", this.SampleType);
 							SqlHelper.AddWithValue(cmd, "@FiberType", this.FiberType);
@@ -1831,17 +1831,17 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(cmd, "@SeamSealer", this.SeamSealer);
 							SqlHelper.AddWithValue(cmd, "@Load", this.Load);
 							SqlHelper.AddWithValue(cmd, "@FreeNumeric", this.FreeNumeric);
-							SqlHelper.AddWithValue(cmd, "@FreeText_", SqlDbType.VarChar, 81, EvalSqlString(false, true, this.FreeText_));
+							SqlHelper.AddWithValue(cmd, "@FreeText_", SqlDbType.VarChar, FREETEXT__SIZE, EvalSqlString(false, true, this.FreeText_));
 							SqlHelper.AddWithValue(cmd, "@Quality", this.Quality);
 							SqlHelper.AddWithValue(cmd, "@Warranty", this.Warranty);
 							SqlHelper.AddWithValue(cmd, "@Freight_Factor", this.Freight_Factor);
 							SqlHelper.AddWithValue(cmd, "@Round", SqlDbType.Char, 1, EvalSqlString(false, true, this.Round));
-							SqlHelper.AddWithValue(cmd, "@Formula1", SqlDbType.VarChar, 50, EvalSqlString(false, true, this.Formula1));
-							SqlHelper.AddWithValue(cmd, "@Formula2", SqlDbType.VarChar, 50, EvalSqlString(false, true, this.Formula2));
-							SqlHelper.AddWithValue(cmd, "@Formula3", SqlDbType.VarChar, 50, EvalSqlString(false, true, this.Formula3));
-							SqlHelper.AddWithValue(cmd, "@Formula4", SqlDbType.VarChar, 50, EvalSqlString(false, true, this.Formula4));
-							SqlHelper.AddWithValue(cmd, "@Formula5", SqlDbType.VarChar, 50, EvalSqlString(false, true, this.Formula5));
-							SqlHelper.AddWithValue(cmd, "@Formula6", SqlDbType.VarChar, 50, EvalSqlString(false, true, this.Formula6));
+							SqlHelper.AddWithValue(cmd, "@Formula1", SqlDbType.VarChar, FORMULA1_SIZE, EvalSqlString(false, true, this.Formula1));
+							SqlHelper.AddWithValue(cmd, "@Formula2", SqlDbType.VarChar, FORMULA2_SIZE, EvalSqlString(false, true, this.Formula2));
+							SqlHelper.AddWithValue(cmd, "@Formula3", SqlDbType.VarChar, FORMULA3_SIZE, EvalSqlString(false, true, this.Formula3));
+							SqlHelper.AddWithValue(cmd, "@Formula4", SqlDbType.VarChar, FORMULA4_SIZE, EvalSqlString(false, true, this.Formula4));
+							SqlHelper.AddWithValue(cmd, "@Formula5", SqlDbType.VarChar, FORMULA5_SIZE, EvalSqlString(false, true, this.Formula5));
+							SqlHelper.AddWithValue(cmd, "@Formula6", SqlDbType.VarChar, FORMULA6_SIZE, EvalSqlString(false, true, this.Formula6));
 							SqlHelper.AddWithValue(cmd, "@Price1", this.Price1);
 							SqlHelper.AddWithValue(cmd, "@Price2", this.Price2);
 							SqlHelper.AddWithValue(cmd, "@Price3", this.Price3);
@@ -1860,23 +1860,23 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(cmd, "@PurRebate", this.PurRebate);
 							SqlHelper.AddWithValue(cmd, "@AdvRebate", this.AdvRebate);
 							SqlHelper.AddWithValue(cmd, "@YarnType", SqlDbType.Char, 1, EvalSqlString(false, true, this.YarnType));
-							SqlHelper.AddWithValue(cmd, "@StyleNum", SqlDbType.VarChar, 48, EvalSqlString(false, true, this.StyleNum));
-							SqlHelper.AddWithValue(cmd, "@Manufacturer", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.Manufacturer));
-							SqlHelper.AddWithValue(cmd, "@PrivLabelCo", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.PrivLabelCo));
-							SqlHelper.AddWithValue(cmd, "@Units", SqlDbType.VarChar, 5, EvalSqlString(false, true, this.Units));
+							SqlHelper.AddWithValue(cmd, "@StyleNum", SqlDbType.VarChar, STYLENUM_SIZE, EvalSqlString(false, true, this.StyleNum));
+							SqlHelper.AddWithValue(cmd, "@Manufacturer", SqlDbType.VarChar, MANUFACTURER_SIZE, EvalSqlString(false, true, this.Manufacturer));
+							SqlHelper.AddWithValue(cmd, "@PrivLabelCo", SqlDbType.VarChar, PRIVLABELCO_SIZE, EvalSqlString(false, true, this.PrivLabelCo));
+							SqlHelper.AddWithValue(cmd, "@Units", SqlDbType.VarChar, UNITS_SIZE, EvalSqlString(false, true, this.Units));
 							SqlHelper.AddWithValue(cmd, "@TransDate", this.TransDate);
-							SqlHelper.AddWithValue(cmd, "@SerialNo", SqlDbType.VarChar, 40, EvalSqlString(false, true, this.SerialNo));
-							SqlHelper.AddWithValue(cmd, "@PrivStyleNum", SqlDbType.VarChar, 48, EvalSqlString(false, true, this.PrivStyleNum));
+							SqlHelper.AddWithValue(cmd, "@SerialNo", SqlDbType.VarChar, SERIALNO_SIZE, EvalSqlString(false, true, this.SerialNo));
+							SqlHelper.AddWithValue(cmd, "@PrivStyleNum", SqlDbType.VarChar, PRIVSTYLENUM_SIZE, EvalSqlString(false, true, this.PrivStyleNum));
 							SqlHelper.AddWithValue(cmd, "@ProdType", SqlDbType.Char, 1, EvalSqlString(false, true, this.ProdType));
-							SqlHelper.AddWithValue(cmd, "@ItemLength", SqlDbType.VarChar, 7, EvalSqlString(false, true, this.ItemLength));
-							SqlHelper.AddWithValue(cmd, "@ItemWidth", SqlDbType.VarChar, 8, EvalSqlString(false, true, this.ItemWidth));
+							SqlHelper.AddWithValue(cmd, "@ItemLength", SqlDbType.VarChar, ITEMLENGTH_SIZE, EvalSqlString(false, true, this.ItemLength));
+							SqlHelper.AddWithValue(cmd, "@ItemWidth", SqlDbType.VarChar, ITEMWIDTH_SIZE, EvalSqlString(false, true, this.ItemWidth));
 							SqlHelper.AddWithValue(cmd, "@BAProd", this.BAProd);
 							SqlHelper.AddWithValue(cmd, "@ProdSpec1", this.ProdSpec1);
 							SqlHelper.AddWithValue(cmd, "@ProdSpec2", this.ProdSpec2);
 							SqlHelper.AddWithValue(cmd, "@ProdSpec3", this.ProdSpec3);
 							SqlHelper.AddWithValue(cmd, "@RoundDollarsLow", this.RoundDollarsLow);
 							SqlHelper.AddWithValue(cmd, "@FreeSpace", SqlDbType.Char, 2, EvalSqlString(false, true, this.FreeSpace));
-							SqlHelper.AddWithValue(cmd, "@FHANum", SqlDbType.VarChar, 15, EvalSqlString(false, true, this.FHANum));
+							SqlHelper.AddWithValue(cmd, "@FHANum", SqlDbType.VarChar, FHANUM_SIZE, EvalSqlString(false, true, this.FHANum));
 							SqlHelper.AddWithValue(cmd, "@MSRP", this.MSRP);
 							SqlHelper.AddWithValue(cmd, "@EquipmentRental", this.EquipmentRental);
 							SqlHelper.AddWithValue(cmd, "@NonCommission", this.NonCommission);
@@ -1891,12 +1891,12 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(cmd, "@Price10", this.Price10);
 							SqlHelper.AddWithValue(cmd, "@Price11", this.Price11);
 							SqlHelper.AddWithValue(cmd, "@Price12", this.Price12);
-							SqlHelper.AddWithValue(cmd, "@Formula7", SqlDbType.VarChar, 49, EvalSqlString(false, true, this.Formula7));
-							SqlHelper.AddWithValue(cmd, "@Formula8", SqlDbType.VarChar, 49, EvalSqlString(false, true, this.Formula8));
-							SqlHelper.AddWithValue(cmd, "@Formula9", SqlDbType.VarChar, 49, EvalSqlString(false, true, this.Formula9));
-							SqlHelper.AddWithValue(cmd, "@Formula10", SqlDbType.VarChar, 49, EvalSqlString(false, true, this.Formula10));
-							SqlHelper.AddWithValue(cmd, "@Formula11", SqlDbType.VarChar, 49, EvalSqlString(false, true, this.Formula11));
-							SqlHelper.AddWithValue(cmd, "@Formula12", SqlDbType.VarChar, 49, EvalSqlString(false, true, this.Formula12));
+							SqlHelper.AddWithValue(cmd, "@Formula7", SqlDbType.VarChar, FORMULA7_SIZE, EvalSqlString(false, true, this.Formula7));
+							SqlHelper.AddWithValue(cmd, "@Formula8", SqlDbType.VarChar, FORMULA8_SIZE, EvalSqlString(false, true, this.Formula8));
+							SqlHelper.AddWithValue(cmd, "@Formula9", SqlDbType.VarChar, FORMULA9_SIZE, EvalSqlString(false, true, this.Formula9));
+							SqlHelper.AddWithValue(cmd, "@Formula10", SqlDbType.VarChar, FORMULA10_SIZE, EvalSqlString(false, true, this.Formula10));
+							SqlHelper.AddWithValue(cmd, "@Formula11", SqlDbType.VarChar, FORMULA11_SIZE, EvalSqlString(false, true, this.Formula11));
+							SqlHelper.AddWithValue(cmd, "@Formula12", SqlDbType.VarChar, FORMULA12_SIZE, EvalSqlString(false, true, this.Formula12));
 							SqlHelper.AddWithValue(cmd, "@Commission7", this.Commission7);
 							SqlHelper.AddWithValue(cmd, "@Commission8", this.Commission8);
 							SqlHelper.AddWithValue(cmd, "@Commission9", this.Commission9);
@@ -1917,18 +1917,18 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(cmd, "@Comm10", this.Comm10);
 							SqlHelper.AddWithValue(cmd, "@Comm11", this.Comm11);
 							SqlHelper.AddWithValue(cmd, "@Comm12", this.Comm12);
-							SqlHelper.AddWithValue(cmd, "@ECDownLoadFileName", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.ECDownLoadFileName));
-							SqlHelper.AddWithValue(cmd, "@ECProductID", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.ECProductID));
-							SqlHelper.AddWithValue(cmd, "@SRPFormula", SqlDbType.VarChar, 50, EvalSqlString(false, true, this.SRPFormula));
+							SqlHelper.AddWithValue(cmd, "@ECDownLoadFileName", SqlDbType.VarChar, ECDOWNLOADFILENAME_SIZE, EvalSqlString(false, true, this.ECDownLoadFileName));
+							SqlHelper.AddWithValue(cmd, "@ECProductID", SqlDbType.VarChar, ECPRODUCTID_SIZE, EvalSqlString(false, true, this.ECProductID));
+							SqlHelper.AddWithValue(cmd, "@SRPFormula", SqlDbType.VarChar, SRPFORMULA_SIZE, EvalSqlString(false, true, this.SRPFormula));
 							SqlHelper.AddWithValue(cmd, "@PatternLength", this.PatternLength);
 							SqlHelper.AddWithValue(cmd, "@PatternWidth", this.PatternWidth);
 							SqlHelper.AddWithValue(cmd, "@PatternDrop", this.PatternDrop);
 							SqlHelper.AddWithValue(cmd, "@BerberType", this.BerberType);
 							SqlHelper.AddWithValue(cmd, "@OldSeqNum", this.OldSeqNum);
-							SqlHelper.AddWithValue(cmd, "@EcSizeID", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.EcSizeID));
+							SqlHelper.AddWithValue(cmd, "@EcSizeID", SqlDbType.VarChar, ECSIZEID_SIZE, EvalSqlString(false, true, this.EcSizeID));
 							SqlHelper.AddWithValue(cmd, "@XWarranty", this.XWarranty);
 							SqlHelper.AddWithValue(cmd, "@XRank", this.XRank);
-							SqlHelper.AddWithValue(cmd, "@XRanking", SqlDbType.VarChar, 5, EvalSqlString(false, true, this.XRanking));
+							SqlHelper.AddWithValue(cmd, "@XRanking", SqlDbType.VarChar, XRANKING_SIZE, EvalSqlString(false, true, this.XRanking));
 							SqlHelper.AddWithValue(cmd, "@LastPriceChangeSRP", this.LastPriceChangeSRP);
 							SqlHelper.AddWithValue(cmd, "@LastPriceChangePrice1", this.LastPriceChangePrice1);
 							SqlHelper.AddWithValue(cmd, "@LastPriceChangePrice2", this.LastPriceChangePrice2);
@@ -1960,18 +1960,18 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(cmd, "@User3", this.User3);
 							SqlHelper.AddWithValue(cmd, "@User4", this.User4);
 							SqlHelper.AddWithValue(cmd, "@User5", this.User5);
-							SqlHelper.AddWithValue(cmd, "@PtGroup", SqlDbType.VarChar, 255, EvalSqlString(false, true, this.PtGroup));
+							SqlHelper.AddWithValue(cmd, "@PtGroup", SqlDbType.VarChar, PTGROUP_SIZE, EvalSqlString(false, true, this.PtGroup));
 							SqlHelper.AddWithValue(cmd, "@RegRollPrice", this.RegRollPrice);
 							SqlHelper.AddWithValue(cmd, "@RegCutPrice", this.RegCutPrice);
 							SqlHelper.AddWithValue(cmd, "@PromoRollPrice", this.PromoRollPrice);
 							SqlHelper.AddWithValue(cmd, "@PromoCutPrice", this.PromoCutPrice);
 							SqlHelper.AddWithValue(cmd, "@UserReal1", this.UserReal1);
-							SqlHelper.AddWithValue(cmd, "@ECUniqueID", SqlDbType.VarChar, 48, EvalSqlString(false, true, this.ECUniqueID));
-							SqlHelper.AddWithValue(cmd, "@ECPriComponent", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.ECPriComponent));
-							SqlHelper.AddWithValue(cmd, "@ECComposition", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.ECComposition));
-							SqlHelper.AddWithValue(cmd, "@ECType", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.ECType));
+							SqlHelper.AddWithValue(cmd, "@ECUniqueID", SqlDbType.VarChar, ECUNIQUEID_SIZE, EvalSqlString(false, true, this.ECUniqueID));
+							SqlHelper.AddWithValue(cmd, "@ECPriComponent", SqlDbType.VarChar, ECPRICOMPONENT_SIZE, EvalSqlString(false, true, this.ECPriComponent));
+							SqlHelper.AddWithValue(cmd, "@ECComposition", SqlDbType.VarChar, ECCOMPOSITION_SIZE, EvalSqlString(false, true, this.ECComposition));
+							SqlHelper.AddWithValue(cmd, "@ECType", SqlDbType.VarChar, ECTYPE_SIZE, EvalSqlString(false, true, this.ECType));
 							SqlHelper.AddWithValue(cmd, "@ECShipWeight", this.ECShipWeight);
-							SqlHelper.AddWithValue(cmd, "@ECShipWeightUOM", SqlDbType.VarChar, 2, EvalSqlString(false, true, this.ECShipWeightUOM));
+							SqlHelper.AddWithValue(cmd, "@ECShipWeightUOM", SqlDbType.VarChar, ECSHIPWEIGHTUOM_SIZE, EvalSqlString(false, true, this.ECShipWeightUOM));
 							SqlHelper.AddWithValue(cmd, "@RegularStartDate", this.RegularStartDate);
 							SqlHelper.AddWithValue(cmd, "@PromoStartDate", this.PromoStartDate);
 							SqlHelper.AddWithValue(cmd, "@PromoEndDate", this.PromoEndDate);
@@ -1996,8 +1996,8 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(cmd, "@OldPrice11", this.OldPrice11);
 							SqlHelper.AddWithValue(cmd, "@OldPrice12", this.OldPrice12);
 							SqlHelper.AddWithValue(cmd, "@OldPriceSRP", this.OldPriceSRP);
-							SqlHelper.AddWithValue(cmd, "@PriceCode", SqlDbType.VarChar, 10, EvalSqlString(false, true, this.PriceCode));
-							SqlHelper.AddWithValue(cmd, "@Construction", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.Construction));
+							SqlHelper.AddWithValue(cmd, "@PriceCode", SqlDbType.VarChar, PRICECODE_SIZE, EvalSqlString(false, true, this.PriceCode));
+							SqlHelper.AddWithValue(cmd, "@Construction", SqlDbType.VarChar, CONSTRUCTION_SIZE, EvalSqlString(false, true, this.Construction));
 							SqlHelper.AddWithValue(cmd, "@CountryofOrigin", this.CountryofOrigin);
 							SqlHelper.AddWithValue(cmd, "@LastUpdateEC", this.LastUpdateEC);
 							SqlHelper.AddWithValue(cmd, "@LastUpdateGW", this.LastUpdateGW);
@@ -2013,11 +2013,11 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(cmd, "@PTLockPrice_10", this.PTLockPrice_10);
 							SqlHelper.AddWithValue(cmd, "@PTLockPrice_11", this.PTLockPrice_11);
 							SqlHelper.AddWithValue(cmd, "@PTLockPrice_12", this.PTLockPrice_12);
-							SqlHelper.AddWithValue(cmd, "@GWFusionBaseStyle", SqlDbType.VarChar, 100, EvalSqlString(false, true, this.GWFusionBaseStyle));
+							SqlHelper.AddWithValue(cmd, "@GWFusionBaseStyle", SqlDbType.VarChar, GWFUSIONBASESTYLE_SIZE, EvalSqlString(false, true, this.GWFusionBaseStyle));
 							SqlHelper.AddWithValue(cmd, "@PTLockPrice_SRP", this.PTLockPrice_SRP);
 							SqlHelper.AddWithValue(cmd, "@NetCalcPercent", this.NetCalcPercent);
 							SqlHelper.AddWithValue(cmd, "@MeasureProduct", this.MeasureProduct);
-							SqlHelper.AddWithValue(cmd, "@EstimatingUOM", SqlDbType.VarChar, 2, EvalSqlString(false, true, this.EstimatingUOM));
+							SqlHelper.AddWithValue(cmd, "@EstimatingUOM", SqlDbType.VarChar, ESTIMATINGUOM_SIZE, EvalSqlString(false, true, this.EstimatingUOM));
 							SqlHelper.AddWithValue(cmd, "@WasteFactor", this.WasteFactor);
 							SqlHelper.AddWithValue(cmd, "@TSeams", this.TSeams);
 							SqlHelper.AddWithValue(cmd, "@WasteFactorType", SqlDbType.Char, 1, EvalSqlString(false, true, this.WasteFactorType));

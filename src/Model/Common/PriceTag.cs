@@ -2323,7 +2323,7 @@ namespace Zenlavo.Model.Common
                         if ( this.Supplier != this._supplier )
                         {
                             cmd.CommandText += ( first ? "" : "," ) + "[Supplier]=@Supplier";
-                            SqlHelper.AddWithValue(cmd, "@Supplier", System.Data.SqlDbType.VarChar, 80, EvalSqlString(false, true, this.Supplier));
+                            SqlHelper.AddWithValue(cmd, "@Supplier", System.Data.SqlDbType.VarChar, SUPPLIER_SIZE, EvalSqlString(false, true, this.Supplier));
                             dirty = true;
                             first = false;
                         }
@@ -2339,7 +2339,7 @@ namespace Zenlavo.Model.Common
                         if ( this.Supplier_Style != this._supplier_Style )
                         {
                             cmd.CommandText += ( first ? "" : "," ) + "[Supplier_Style]=@Supplier_Style";
-                            SqlHelper.AddWithValue(cmd, "@Supplier_Style", System.Data.SqlDbType.VarChar, 80, EvalSqlString(false, true, this.Supplier_Style));
+                            SqlHelper.AddWithValue(cmd, "@Supplier_Style", System.Data.SqlDbType.VarChar, SUPPLIER_STYLE_SIZE, EvalSqlString(false, true, this.Supplier_Style));
                             dirty = true;
                             first = false;
                         }
@@ -2347,7 +2347,7 @@ namespace Zenlavo.Model.Common
                         if ( this.Private_Style != this._private_Style )
                         {
                             cmd.CommandText += ( first ? "" : "," ) + "[Private_Style]=@Private_Style";
-                            SqlHelper.AddWithValue(cmd, "@Private_Style", System.Data.SqlDbType.VarChar, 80, EvalSqlString(false, true, this.Private_Style));
+                            SqlHelper.AddWithValue(cmd, "@Private_Style", System.Data.SqlDbType.VarChar, PRIVATE_STYLE_SIZE, EvalSqlString(false, true, this.Private_Style));
                             dirty = true;
                             first = false;
                         }
@@ -2405,7 +2405,7 @@ namespace Zenlavo.Model.Common
                         if ( this.Pr_Code != this._pr_Code )
                         {
                             cmd.CommandText += ( first ? "" : "," ) + "[Pr_Code]=@Pr_Code";
-                            SqlHelper.AddWithValue(cmd, "@Pr_Code", System.Data.SqlDbType.VarChar, 2, EvalSqlString(false, true, this.Pr_Code));
+                            SqlHelper.AddWithValue(cmd, "@Pr_Code", System.Data.SqlDbType.VarChar, PR_CODE_SIZE, EvalSqlString(false, true, this.Pr_Code));
                             dirty = true;
                             first = false;
                         }
@@ -2469,7 +2469,7 @@ namespace Zenlavo.Model.Common
                         if ( this.FreeText_ != this._freeText_ )
                         {
                             cmd.CommandText += ( first ? "" : "," ) + "[FreeText_]=@FreeText_";
-                            SqlHelper.AddWithValue(cmd, "@FreeText_", System.Data.SqlDbType.VarChar, 81, EvalSqlString(false, true, this.FreeText_));
+                            SqlHelper.AddWithValue(cmd, "@FreeText_", System.Data.SqlDbType.VarChar, FREETEXT__SIZE, EvalSqlString(false, true, this.FreeText_));
                             dirty = true;
                             first = false;
                         }
@@ -2509,7 +2509,7 @@ namespace Zenlavo.Model.Common
                         if ( this.Formula1 != this._formula1 )
                         {
                             cmd.CommandText += ( first ? "" : "," ) + "[Formula1]=@Formula1";
-                            SqlHelper.AddWithValue(cmd, "@Formula1", System.Data.SqlDbType.VarChar, 50, EvalSqlString(false, true, this.Formula1));
+                            SqlHelper.AddWithValue(cmd, "@Formula1", System.Data.SqlDbType.VarChar, FORMULA1_SIZE, EvalSqlString(false, true, this.Formula1));
                             dirty = true;
                             first = false;
                         }
@@ -2517,7 +2517,7 @@ namespace Zenlavo.Model.Common
                         if ( this.Formula2 != this._formula2 )
                         {
                             cmd.CommandText += ( first ? "" : "," ) + "[Formula2]=@Formula2";
-                            SqlHelper.AddWithValue(cmd, "@Formula2", System.Data.SqlDbType.VarChar, 50, EvalSqlString(false, true, this.Formula2));
+                            SqlHelper.AddWithValue(cmd, "@Formula2", System.Data.SqlDbType.VarChar, FORMULA2_SIZE, EvalSqlString(false, true, this.Formula2));
                             dirty = true;
                             first = false;
                         }
@@ -2525,7 +2525,7 @@ namespace Zenlavo.Model.Common
                         if ( this.Formula3 != this._formula3 )
                         {
                             cmd.CommandText += ( first ? "" : "," ) + "[Formula3]=@Formula3";
-                            SqlHelper.AddWithValue(cmd, "@Formula3", System.Data.SqlDbType.VarChar, 50, EvalSqlString(false, true, this.Formula3));
+                            SqlHelper.AddWithValue(cmd, "@Formula3", System.Data.SqlDbType.VarChar, FORMULA3_SIZE, EvalSqlString(false, true, this.Formula3));
                             dirty = true;
                             first = false;
                         }
@@ -2533,7 +2533,7 @@ namespace Zenlavo.Model.Common
                         if ( this.Formula4 != this._formula4 )
                         {
                             cmd.CommandText += ( first ? "" : "," ) + "[Formula4]=@Formula4";
-                            SqlHelper.AddWithValue(cmd, "@Formula4", System.Data.SqlDbType.VarChar, 50, EvalSqlString(false, true, this.Formula4));
+                            SqlHelper.AddWithValue(cmd, "@Formula4", System.Data.SqlDbType.VarChar, FORMULA4_SIZE, EvalSqlString(false, true, this.Formula4));
                             dirty = true;
                             first = false;
                         }
@@ -2541,7 +2541,7 @@ namespace Zenlavo.Model.Common
                         if ( this.Formula5 != this._formula5 )
                         {
                             cmd.CommandText += ( first ? "" : "," ) + "[Formula5]=@Formula5";
-                            SqlHelper.AddWithValue(cmd, "@Formula5", System.Data.SqlDbType.VarChar, 50, EvalSqlString(false, true, this.Formula5));
+                            SqlHelper.AddWithValue(cmd, "@Formula5", System.Data.SqlDbType.VarChar, FORMULA5_SIZE, EvalSqlString(false, true, this.Formula5));
                             dirty = true;
                             first = false;
                         }
@@ -2549,7 +2549,7 @@ namespace Zenlavo.Model.Common
                         if ( this.Formula6 != this._formula6 )
                         {
                             cmd.CommandText += ( first ? "" : "," ) + "[Formula6]=@Formula6";
-                            SqlHelper.AddWithValue(cmd, "@Formula6", System.Data.SqlDbType.VarChar, 50, EvalSqlString(false, true, this.Formula6));
+                            SqlHelper.AddWithValue(cmd, "@Formula6", System.Data.SqlDbType.VarChar, FORMULA6_SIZE, EvalSqlString(false, true, this.Formula6));
                             dirty = true;
                             first = false;
                         }
@@ -2701,7 +2701,7 @@ namespace Zenlavo.Model.Common
                         if ( this.Item_Num != this._item_Num )
                         {
                             cmd.CommandText += ( first ? "" : "," ) + "[Item_Num]=@Item_Num";
-                            SqlHelper.AddWithValue(cmd, "@Item_Num", System.Data.SqlDbType.VarChar, 48, EvalSqlString(false, true, this.Item_Num));
+                            SqlHelper.AddWithValue(cmd, "@Item_Num", System.Data.SqlDbType.VarChar, ITEM_NUM_SIZE, EvalSqlString(false, true, this.Item_Num));
                             dirty = true;
                             first = false;
                         }
@@ -2709,7 +2709,7 @@ namespace Zenlavo.Model.Common
                         if ( this.Manufacturer != this._manufacturer )
                         {
                             cmd.CommandText += ( first ? "" : "," ) + "[Manufacturer]=@Manufacturer";
-                            SqlHelper.AddWithValue(cmd, "@Manufacturer", System.Data.SqlDbType.VarChar, 80, EvalSqlString(false, true, this.Manufacturer));
+                            SqlHelper.AddWithValue(cmd, "@Manufacturer", System.Data.SqlDbType.VarChar, MANUFACTURER_SIZE, EvalSqlString(false, true, this.Manufacturer));
                             dirty = true;
                             first = false;
                         }
@@ -2717,7 +2717,7 @@ namespace Zenlavo.Model.Common
                         if ( this.PrivLabelCo != this._privLabelCo )
                         {
                             cmd.CommandText += ( first ? "" : "," ) + "[PrivLabelCo]=@PrivLabelCo";
-                            SqlHelper.AddWithValue(cmd, "@PrivLabelCo", System.Data.SqlDbType.VarChar, 80, EvalSqlString(false, true, this.PrivLabelCo));
+                            SqlHelper.AddWithValue(cmd, "@PrivLabelCo", System.Data.SqlDbType.VarChar, PRIVLABELCO_SIZE, EvalSqlString(false, true, this.PrivLabelCo));
                             dirty = true;
                             first = false;
                         }
@@ -2725,7 +2725,7 @@ namespace Zenlavo.Model.Common
                         if ( this.Units != this._units )
                         {
                             cmd.CommandText += ( first ? "" : "," ) + "[Units]=@Units";
-                            SqlHelper.AddWithValue(cmd, "@Units", System.Data.SqlDbType.VarChar, 5, EvalSqlString(false, true, this.Units));
+                            SqlHelper.AddWithValue(cmd, "@Units", System.Data.SqlDbType.VarChar, UNITS_SIZE, EvalSqlString(false, true, this.Units));
                             dirty = true;
                             first = false;
                         }
@@ -2752,7 +2752,7 @@ namespace Zenlavo.Model.Common
                         if ( this.SerialNo != this._serialNo )
                         {
                             cmd.CommandText += ( first ? "" : "," ) + "[SerialNo]=@SerialNo";
-                            SqlHelper.AddWithValue(cmd, "@SerialNo", System.Data.SqlDbType.VarChar, 40, EvalSqlString(false, true, this.SerialNo));
+                            SqlHelper.AddWithValue(cmd, "@SerialNo", System.Data.SqlDbType.VarChar, SERIALNO_SIZE, EvalSqlString(false, true, this.SerialNo));
                             dirty = true;
                             first = false;
                         }
@@ -2760,7 +2760,7 @@ namespace Zenlavo.Model.Common
                         if ( this.PrivStyleNum != this._privStyleNum )
                         {
                             cmd.CommandText += ( first ? "" : "," ) + "[PrivStyleNum]=@PrivStyleNum";
-                            SqlHelper.AddWithValue(cmd, "@PrivStyleNum", System.Data.SqlDbType.VarChar, 48, EvalSqlString(false, true, this.PrivStyleNum));
+                            SqlHelper.AddWithValue(cmd, "@PrivStyleNum", System.Data.SqlDbType.VarChar, PRIVSTYLENUM_SIZE, EvalSqlString(false, true, this.PrivStyleNum));
                             dirty = true;
                             first = false;
                         }
@@ -2768,7 +2768,7 @@ namespace Zenlavo.Model.Common
                         if ( this.Collection != this._collection )
                         {
                             cmd.CommandText += ( first ? "" : "," ) + "[Collection]=@Collection";
-                            SqlHelper.AddWithValue(cmd, "@Collection", System.Data.SqlDbType.VarChar, 80, EvalSqlString(false, true, this.Collection));
+                            SqlHelper.AddWithValue(cmd, "@Collection", System.Data.SqlDbType.VarChar, COLLECTION_SIZE, EvalSqlString(false, true, this.Collection));
                             dirty = true;
                             first = false;
                         }
@@ -2784,7 +2784,7 @@ namespace Zenlavo.Model.Common
                         if ( this.ItemLength != this._itemLength )
                         {
                             cmd.CommandText += ( first ? "" : "," ) + "[ItemLength]=@ItemLength";
-                            SqlHelper.AddWithValue(cmd, "@ItemLength", System.Data.SqlDbType.VarChar, 7, EvalSqlString(false, true, this.ItemLength));
+                            SqlHelper.AddWithValue(cmd, "@ItemLength", System.Data.SqlDbType.VarChar, ITEMLENGTH_SIZE, EvalSqlString(false, true, this.ItemLength));
                             dirty = true;
                             first = false;
                         }
@@ -2792,7 +2792,7 @@ namespace Zenlavo.Model.Common
                         if ( this.ItemWidth != this._itemWidth )
                         {
                             cmd.CommandText += ( first ? "" : "," ) + "[ItemWidth]=@ItemWidth";
-                            SqlHelper.AddWithValue(cmd, "@ItemWidth", System.Data.SqlDbType.VarChar, 7, EvalSqlString(false, true, this.ItemWidth));
+                            SqlHelper.AddWithValue(cmd, "@ItemWidth", System.Data.SqlDbType.VarChar, ITEMWIDTH_SIZE, EvalSqlString(false, true, this.ItemWidth));
                             dirty = true;
                             first = false;
                         }
@@ -2840,7 +2840,7 @@ namespace Zenlavo.Model.Common
                         if ( this.FHANum != this._fHANum )
                         {
                             cmd.CommandText += ( first ? "" : "," ) + "[FHANum]=@FHANum";
-                            SqlHelper.AddWithValue(cmd, "@FHANum", System.Data.SqlDbType.VarChar, 15, EvalSqlString(false, true, this.FHANum));
+                            SqlHelper.AddWithValue(cmd, "@FHANum", System.Data.SqlDbType.VarChar, FHANUM_SIZE, EvalSqlString(false, true, this.FHANum));
                             dirty = true;
                             first = false;
                         }
@@ -2915,7 +2915,7 @@ namespace Zenlavo.Model.Common
                         if ( this.UserName != this._userName )
                         {
                             cmd.CommandText += ( first ? "" : "," ) + "[UserName]=@UserName";
-                            SqlHelper.AddWithValue(cmd, "@UserName", System.Data.SqlDbType.VarChar, 100, EvalSqlString(false, true, this.UserName));
+                            SqlHelper.AddWithValue(cmd, "@UserName", System.Data.SqlDbType.VarChar, USERNAME_SIZE, EvalSqlString(false, true, this.UserName));
                             dirty = true;
                             first = false;
                         }
@@ -2985,17 +2985,17 @@ namespace Zenlavo.Model.Common
                         // Each string parameter carries an explicit type and length, and these
                         // must match the SIZE constants and the table definition. For example,
                         // Supplier is VarChar(80) both here and in SUPPLIER_SIZE.
-                        SqlHelper.AddWithValue(cmd, "@Supplier", System.Data.SqlDbType.VarChar, 80, EvalSqlString(false, true, this.Supplier));
+                        SqlHelper.AddWithValue(cmd, "@Supplier", System.Data.SqlDbType.VarChar, SUPPLIER_SIZE, EvalSqlString(false, true, this.Supplier));
                         SqlHelper.AddWithValue(cmd, "@PriceToUse", this.PriceToUse);
-                        SqlHelper.AddWithValue(cmd, "@Supplier_Style", System.Data.SqlDbType.VarChar, 80, EvalSqlString(false, true, this.Supplier_Style));
-                        SqlHelper.AddWithValue(cmd, "@Private_Style", System.Data.SqlDbType.VarChar, 80, EvalSqlString(false, true, this.Private_Style));
+                        SqlHelper.AddWithValue(cmd, "@Supplier_Style", System.Data.SqlDbType.VarChar, SUPPLIER_STYLE_SIZE, EvalSqlString(false, true, this.Supplier_Style));
+                        SqlHelper.AddWithValue(cmd, "@Private_Style", System.Data.SqlDbType.VarChar, PRIVATE_STYLE_SIZE, EvalSqlString(false, true, this.Private_Style));
                         SqlHelper.AddWithValue(cmd, "@BlankSpace1", this.BlankSpace1);
                         SqlHelper.AddWithValue(cmd, "@BlankSpace2", this.BlankSpace2);
                         SqlHelper.AddWithValue(cmd, "@Roll_Price", this.Roll_Price);
                         SqlHelper.AddWithValue(cmd, "@Cut_Price", this.Cut_Price);
                         SqlHelper.AddWithValue(cmd, "@Contract_Labor", this.Contract_Labor);
                         SqlHelper.AddWithValue(cmd, "@Retail_Labor", this.Retail_Labor);
-                        SqlHelper.AddWithValue(cmd, "@Pr_Code", System.Data.SqlDbType.VarChar, 2, EvalSqlString(false, true, this.Pr_Code));
+                        SqlHelper.AddWithValue(cmd, "@Pr_Code", System.Data.SqlDbType.VarChar, PR_CODE_SIZE, EvalSqlString(false, true, this.Pr_Code));
                         SqlHelper.AddWithValue(cmd, "@StyleType", this.StyleType);
                         SqlHelper.AddWithValue(cmd, "@SampleType", this.SampleType);
                         SqlHelper.AddWithValue(cmd, "@FiberType", this.FiberType);
@@ -3003,19 +3003,19 @@ namespace Zenlavo.Model.Common
                         SqlHelper.AddWithValue(cmd, "@SeamSealer", this.SeamSealer);
                         SqlHelper.AddWithValue(cmd, "@Load", this.Load);
                         SqlHelper.AddWithValue(cmd, "@FreeNumeric", this.FreeNumeric);
-                        SqlHelper.AddWithValue(cmd, "@FreeText_", System.Data.SqlDbType.VarChar, 81, EvalSqlString(false, true, this.FreeText_));
+                        SqlHelper.AddWithValue(cmd, "@FreeText_", System.Data.SqlDbType.VarChar, FREETEXT__SIZE, EvalSqlString(false, true, this.FreeText_));
                         SqlHelper.AddWithValue(cmd, "@Quality", this.Quality);
                         SqlHelper.AddWithValue(cmd, "@Warranty", this.Warranty);
                         SqlHelper.AddWithValue(cmd, "@Freight_Factor", this.Freight_Factor);
                         // Round, YarnType and ProdType are sent as fixed-length Char(1), and
                         // FreeSpace as Char(3), unlike the VarChar columns around them.
                         SqlHelper.AddWithValue(cmd, "@Round", System.Data.SqlDbType.Char, 1, EvalSqlString(false, true, this.Round));
-                        SqlHelper.AddWithValue(cmd, "@Formula1", System.Data.SqlDbType.VarChar, 50, EvalSqlString(false, true, this.Formula1));
-                        SqlHelper.AddWithValue(cmd, "@Formula2", System.Data.SqlDbType.VarChar, 50, EvalSqlString(false, true, this.Formula2));
-                        SqlHelper.AddWithValue(cmd, "@Formula3", System.Data.SqlDbType.VarChar, 50, EvalSqlString(false, true, this.Formula3));
-                        SqlHelper.AddWithValue(cmd, "@Formula4", System.Data.SqlDbType.VarChar, 50, EvalSqlString(false, true, this.Formula4));
-                        SqlHelper.AddWithValue(cmd, "@Formula5", System.Data.SqlDbType.VarChar, 50, EvalSqlString(false, true, this.Formula5));
-                        SqlHelper.AddWithValue(cmd, "@Formula6", System.Data.SqlDbType.VarChar, 50, EvalSqlString(false, true, this.Formula6));
+                        SqlHelper.AddWithValue(cmd, "@Formula1", System.Data.SqlDbType.VarChar, FORMULA1_SIZE, EvalSqlString(false, true, this.Formula1));
+                        SqlHelper.AddWithValue(cmd, "@Formula2", System.Data.SqlDbType.VarChar, FORMULA2_SIZE, EvalSqlString(false, true, this.Formula2));
+                        SqlHelper.AddWithValue(cmd, "@Formula3", System.Data.SqlDbType.VarChar, FORMULA3_SIZE, EvalSqlString(false, true, this.Formula3));
+                        SqlHelper.AddWithValue(cmd, "@Formula4", System.Data.SqlDbType.VarChar, FORMULA4_SIZE, EvalSqlString(false, true, this.Formula4));
+                        SqlHelper.AddWithValue(cmd, "@Formula5", System.Data.SqlDbType.VarChar, FORMULA5_SIZE, EvalSqlString(false, true, this.Formula5));
+                        SqlHelper.AddWithValue(cmd, "@Formula6", System.Data.SqlDbType.VarChar, FORMULA6_SIZE, EvalSqlString(false, true, this.Formula6));
                         SqlHelper.AddWithValue(cmd, "@Price1", this.Price1);
                         SqlHelper.AddWithValue(cmd, "@Price2", this.Price2);
                         SqlHelper.AddWithValue(cmd, "@Price3", this.Price3);
@@ -3034,24 +3034,24 @@ namespace Zenlavo.Model.Common
                         SqlHelper.AddWithValue(cmd, "@PurRebate", this.PurRebate);
                         SqlHelper.AddWithValue(cmd, "@AdvRebate", this.AdvRebate);
                         SqlHelper.AddWithValue(cmd, "@YarnType", System.Data.SqlDbType.Char, 1, EvalSqlString(false, true, this.YarnType));
-                        SqlHelper.AddWithValue(cmd, "@Item_Num", System.Data.SqlDbType.VarChar, 48, EvalSqlString(false, true, this.Item_Num));
-                        SqlHelper.AddWithValue(cmd, "@Manufacturer", System.Data.SqlDbType.VarChar, 80, EvalSqlString(false, true, this.Manufacturer));
-                        SqlHelper.AddWithValue(cmd, "@PrivLabelCo", System.Data.SqlDbType.VarChar, 80, EvalSqlString(false, true, this.PrivLabelCo));
-                        SqlHelper.AddWithValue(cmd, "@Units", System.Data.SqlDbType.VarChar, 5, EvalSqlString(false, true, this.Units));
+                        SqlHelper.AddWithValue(cmd, "@Item_Num", System.Data.SqlDbType.VarChar, ITEM_NUM_SIZE, EvalSqlString(false, true, this.Item_Num));
+                        SqlHelper.AddWithValue(cmd, "@Manufacturer", System.Data.SqlDbType.VarChar, MANUFACTURER_SIZE, EvalSqlString(false, true, this.Manufacturer));
+                        SqlHelper.AddWithValue(cmd, "@PrivLabelCo", System.Data.SqlDbType.VarChar, PRIVLABELCO_SIZE, EvalSqlString(false, true, this.PrivLabelCo));
+                        SqlHelper.AddWithValue(cmd, "@Units", System.Data.SqlDbType.VarChar, UNITS_SIZE, EvalSqlString(false, true, this.Units));
                         SqlHelper.AddWithValue(cmd, "@PriceListSeqNum", this.PriceListSeqNum);
                         SqlHelper.AddWithValue(cmd, "@TransDate", this.TransDate);
-                        SqlHelper.AddWithValue(cmd, "@SerialNo", System.Data.SqlDbType.VarChar, 40, EvalSqlString(false, true, this.SerialNo));
-                        SqlHelper.AddWithValue(cmd, "@PrivStyleNum", System.Data.SqlDbType.VarChar, 48, EvalSqlString(false, true, this.PrivStyleNum));
-                        SqlHelper.AddWithValue(cmd, "@Collection", System.Data.SqlDbType.VarChar, 80, EvalSqlString(false, true, this.Collection));
+                        SqlHelper.AddWithValue(cmd, "@SerialNo", System.Data.SqlDbType.VarChar, SERIALNO_SIZE, EvalSqlString(false, true, this.SerialNo));
+                        SqlHelper.AddWithValue(cmd, "@PrivStyleNum", System.Data.SqlDbType.VarChar, PRIVSTYLENUM_SIZE, EvalSqlString(false, true, this.PrivStyleNum));
+                        SqlHelper.AddWithValue(cmd, "@Collection", System.Data.SqlDbType.VarChar, COLLECTION_SIZE, EvalSqlString(false, true, this.Collection));
                         SqlHelper.AddWithValue(cmd, "@ProdType", System.Data.SqlDbType.Char, 1, EvalSqlString(false, true, this.ProdType));
-                        SqlHelper.AddWithValue(cmd, "@ItemLength", System.Data.SqlDbType.VarChar, 7, EvalSqlString(false, true, this.ItemLength));
-                        SqlHelper.AddWithValue(cmd, "@ItemWidth", System.Data.SqlDbType.VarChar, 7, EvalSqlString(false, true, this.ItemWidth));
+                        SqlHelper.AddWithValue(cmd, "@ItemLength", System.Data.SqlDbType.VarChar, ITEMLENGTH_SIZE, EvalSqlString(false, true, this.ItemLength));
+                        SqlHelper.AddWithValue(cmd, "@ItemWidth", System.Data.SqlDbType.VarChar, ITEMWIDTH_SIZE, EvalSqlString(false, true, this.ItemWidth));
                         SqlHelper.AddWithValue(cmd, "@BAProd", this.BAProd);
                         SqlHelper.AddWithValue(cmd, "@ProdSpec1", this.ProdSpec1);
                         SqlHelper.AddWithValue(cmd, "@ProdSpec2", this.ProdSpec2);
                         SqlHelper.AddWithValue(cmd, "@ProdSpec3", this.ProdSpec3);
                         SqlHelper.AddWithValue(cmd, "@FreeSpace", System.Data.SqlDbType.Char, 3, EvalSqlString(false, true, this.FreeSpace));
-                        SqlHelper.AddWithValue(cmd, "@FHANum", System.Data.SqlDbType.VarChar, 15, EvalSqlString(false, true, this.FHANum));
+                        SqlHelper.AddWithValue(cmd, "@FHANum", System.Data.SqlDbType.VarChar, FHANUM_SIZE, EvalSqlString(false, true, this.FHANum));
                         SqlHelper.AddWithValue(cmd, "@MSRP", this.MSRP);
                         SqlHelper.AddWithValue(cmd, "@Price7", this.Price7);
                         SqlHelper.AddWithValue(cmd, "@Price8", this.Price8);
@@ -3060,7 +3060,7 @@ namespace Zenlavo.Model.Common
                         SqlHelper.AddWithValue(cmd, "@Price11", this.Price11);
                         SqlHelper.AddWithValue(cmd, "@Price12", this.Price12);
                         SqlHelper.AddWithValue(cmd, "@Store_Code", this.Store_Code);
-                        SqlHelper.AddWithValue(cmd, "@UserName", System.Data.SqlDbType.VarChar, 100, EvalSqlString(false, true, this.UserName));
+                        SqlHelper.AddWithValue(cmd, "@UserName", System.Data.SqlDbType.VarChar, USERNAME_SIZE, EvalSqlString(false, true, this.UserName));
 
                         // The new row's identity value comes back in rsp.Identity. It is only
                         // meaningful when rsp.IsError is false.

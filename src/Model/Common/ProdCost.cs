@@ -449,7 +449,7 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (!firstComma ? "," : "") + "[Comment]=@Comment";
                                 // Sent as VarChar(50), matching COMMENT_SIZE. LastModifiedBy below
                                 // uses 100, matching the other *_SIZE constants of 100.
-                                SqlHelper.AddWithValue(cmd, "@Comment", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, Comment));
+                                SqlHelper.AddWithValue(cmd, "@Comment", System.Data.SqlDbType.VarChar, COMMENT_SIZE, AbstractBaseModel.EvalSqlString(false, true, Comment));
                                 needsUpdate = true;
                                 firstComma = false;
                             }
@@ -491,7 +491,7 @@ namespace Zenlavo.Model.Common
                             if (LastModifiedBy != _lastModifiedBy)
                             {
                                 cmd.CommandText += (!firstComma ? "," : "") + "[LastModifiedBy]=@LastModifiedBy";
-                                SqlHelper.AddWithValue(cmd, "@LastModifiedBy", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, LastModifiedBy));
+                                SqlHelper.AddWithValue(cmd, "@LastModifiedBy", System.Data.SqlDbType.VarChar, LASTMODIFIEDBY_SIZE, AbstractBaseModel.EvalSqlString(false, true, LastModifiedBy));
                                 needsUpdate = true;
                                 firstComma = false;
                             }
@@ -563,13 +563,13 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(cmd, "@PackageUOM", System.Data.SqlDbType.Char, 2, AbstractBaseModel.EvalSqlString(false, true, PackageUOM));
                             SqlHelper.AddWithValue(cmd, "@StoreCode", StoreCode);
                             SqlHelper.AddWithValue(cmd, "@Active", Active);
-                            SqlHelper.AddWithValue(cmd, "@Comment", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, Comment));
+                            SqlHelper.AddWithValue(cmd, "@Comment", System.Data.SqlDbType.VarChar, COMMENT_SIZE, AbstractBaseModel.EvalSqlString(false, true, Comment));
                             SqlHelper.AddWithValue(cmd, "@InsertDateTime", InsertDateTime);
                             SqlHelper.AddWithValue(cmd, "@ModifyDateTime", ModifyDateTime);
                             SqlHelper.AddWithValue(cmd, "@PackageQTY", PackageQTY);
                             SqlHelper.AddWithValue(cmd, "@XUseThisCost", XUseThisCost);
                             SqlHelper.AddWithValue(cmd, "@Deleted", Deleted);
-                            SqlHelper.AddWithValue(cmd, "@LastModifiedBy", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, LastModifiedBy));
+                            SqlHelper.AddWithValue(cmd, "@LastModifiedBy", System.Data.SqlDbType.VarChar, LASTMODIFIEDBY_SIZE, AbstractBaseModel.EvalSqlString(false, true, LastModifiedBy));
                             SqlResponse response = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
                             operationResponseList.AddResult("Save", response);
 

@@ -289,14 +289,14 @@ namespace Zenlavo.Model.Common
               if (Prod_Code != _prod_Code)
               {
                 cmd.CommandText += ((first) ? "" : ",") + "[Prod_Code]=@Prod_Code";
-                SqlHelper.AddWithValue(cmd, "@Prod_Code", SqlDbType.VarChar, 2, EvalSqlString(false, true, Prod_Code));
+                SqlHelper.AddWithValue(cmd, "@Prod_Code", SqlDbType.VarChar, PROD_CODE_SIZE, EvalSqlString(false, true, Prod_Code));
                 changes = true;
                 first = false;
               }
               if (ProdSpec2 != _prodSpec2)
               {
                 cmd.CommandText += ((first) ? "" : ",") + "[ProdSpec2]=@ProdSpec2";
-                SqlHelper.AddWithValue(cmd, "@ProdSpec2", SqlDbType.VarChar, 20, EvalSqlString(false, true, ProdSpec2));
+                SqlHelper.AddWithValue(cmd, "@ProdSpec2", SqlDbType.VarChar, PRODSPEC2_SIZE, EvalSqlString(false, true, ProdSpec2));
                 changes = true;
                 first = false;
               }
@@ -352,8 +352,8 @@ namespace Zenlavo.Model.Common
               // the database. The sizes 2 and 20 match PROD_CODE_SIZE and PRODSPEC2_SIZE.
               cmd.CommandText = "INSERT INTO [dbo].[ProdS2] ([Prod_Code],[ProdSpec2]) VALUES ("
                                 +"@Prod_Code,@ProdSpec2"+")";
-  			      SqlHelper.AddWithValue(cmd, "@Prod_Code", SqlDbType.VarChar, 2, EvalSqlString(false, true, Prod_Code));
-  			      SqlHelper.AddWithValue(cmd, "@ProdSpec2", SqlDbType.VarChar, 20, EvalSqlString(false, true, ProdSpec2));
+  			      SqlHelper.AddWithValue(cmd, "@Prod_Code", SqlDbType.VarChar, PROD_CODE_SIZE, EvalSqlString(false, true, Prod_Code));
+  			      SqlHelper.AddWithValue(cmd, "@ProdSpec2", SqlDbType.VarChar, PRODSPEC2_SIZE, EvalSqlString(false, true, ProdSpec2));
 
               SqlResponse response = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
               responses.AddResult("Save", response);

@@ -286,14 +286,14 @@ namespace Zenlavo.Model.Common
               if (Prod_Code != _prod_Code)
               {
                 cmd.CommandText += ((first) ? "" : ",") + "[Prod_Code]=@Prod_Code";
-                SqlHelper.AddWithValue(cmd, "@Prod_Code", SqlDbType.VarChar, 2, EvalSqlString(false, true, Prod_Code));
+                SqlHelper.AddWithValue(cmd, "@Prod_Code", SqlDbType.VarChar, PROD_CODE_SIZE, EvalSqlString(false, true, Prod_Code));
                 changes = true;
                 first = false;
               }
               if (ProdSpec3 != _prodSpec3)
               {
                 cmd.CommandText += ((first) ? "" : ",") + "[ProdSpec3]=@ProdSpec3";
-                SqlHelper.AddWithValue(cmd, "@ProdSpec3", SqlDbType.VarChar, 20, EvalSqlString(false, true, ProdSpec3));
+                SqlHelper.AddWithValue(cmd, "@ProdSpec3", SqlDbType.VarChar, PRODSPEC3_SIZE, EvalSqlString(false, true, ProdSpec3));
                 changes = true;
                 first = false;
               }
@@ -348,8 +348,8 @@ namespace Zenlavo.Model.Common
               // filled by the database. The parameter sizes 2 and 20 match the size constants.
               cmd.CommandText = "INSERT INTO [dbo].[ProdS3] ([Prod_Code],[ProdSpec3]) VALUES ("
                                 +"@Prod_Code,@ProdSpec3"+")";
-  			      SqlHelper.AddWithValue(cmd, "@Prod_Code", SqlDbType.VarChar, 2, EvalSqlString(false, true, Prod_Code));
-  			      SqlHelper.AddWithValue(cmd, "@ProdSpec3", SqlDbType.VarChar, 20, EvalSqlString(false, true, ProdSpec3));
+  			      SqlHelper.AddWithValue(cmd, "@Prod_Code", SqlDbType.VarChar, PROD_CODE_SIZE, EvalSqlString(false, true, Prod_Code));
+  			      SqlHelper.AddWithValue(cmd, "@ProdSpec3", SqlDbType.VarChar, PRODSPEC3_SIZE, EvalSqlString(false, true, ProdSpec3));
 
               SqlResponse response = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
               responses.AddResult("Save", response);

@@ -172,13 +172,13 @@ namespace Zenlavo.Model.Common {
                     if ( BundleSeqNum != _bundleSeqNum ) { cmd.CommandText+= ( initSetClause ? "" : "," ) + "[BundleSeqNum]=@BundleSeqNum"; SqlHelper.AddWithValue(cmd,"@BundleSeqNum",BundleSeqNum); hasChanges= true; initSetClause=false; }
                     if ( PriceListSeqNum != _priceListSeqNum ) { cmd.CommandText+= ( initSetClause ? "" : "," ) + "[PriceListSeqNum]=@PriceListSeqNum"; SqlHelper.AddWithValue(cmd,"@PriceListSeqNum",PriceListSeqNum); hasChanges= true; initSetClause=false; }
                     if ( ColorSeqNum != _colorSeqNum ) { cmd.CommandText+= ( initSetClause ? "" : "," ) + "[ColorSeqNum]=@ColorSeqNum"; SqlHelper.AddWithValue(cmd,"@ColorSeqNum",ColorSeqNum); hasChanges= true; initSetClause=false; }
-                    if ( SKU != _sKU ) { cmd.CommandText+= ( initSetClause ? "" : "," ) + "[SKU]=@SKU"; SqlHelper.AddWithValue(cmd,"@SKU",SqlDbType.VarChar,50,EvalSqlString(true,true,SKU)); hasChanges= true; initSetClause=false; }
-                    if ( DetailName != _detailName ) { cmd.CommandText+= ( initSetClause ? "" : "," ) + "[DetailName]=@DetailName"; SqlHelper.AddWithValue(cmd,"@DetailName",SqlDbType.VarChar,80,EvalSqlString(false,true,DetailName)); hasChanges= true; initSetClause=false; }
+                    if ( SKU != _sKU ) { cmd.CommandText+= ( initSetClause ? "" : "," ) + "[SKU]=@SKU"; SqlHelper.AddWithValue(cmd,"@SKU",SqlDbType.VarChar,SKU_SIZE,EvalSqlString(true,true,SKU)); hasChanges= true; initSetClause=false; }
+                    if ( DetailName != _detailName ) { cmd.CommandText+= ( initSetClause ? "" : "," ) + "[DetailName]=@DetailName"; SqlHelper.AddWithValue(cmd,"@DetailName",SqlDbType.VarChar,DETAILNAME_SIZE,EvalSqlString(false,true,DetailName)); hasChanges= true; initSetClause=false; }
                     if ( DefaultQty != _defaultQty ) { cmd.CommandText+= ( initSetClause ? "" : "," ) + "[DefaultQty]=@DefaultQty"; SqlHelper.AddWithValue(cmd,"@DefaultQty",DefaultQty); hasChanges= true; initSetClause=false; }
                     if ( Store_Code != _store_Code ) { cmd.CommandText+= ( initSetClause ? "" : "," ) + "[Store_Code]=@Store_Code"; SqlHelper.AddWithValue(cmd,"@Store_Code",Store_Code); hasChanges= true; initSetClause=false; }
-                    if ( Source != _source ) { cmd.CommandText+= ( initSetClause ? "" : "," ) + "[Source]=@Source"; SqlHelper.AddWithValue(cmd,"@Source",SqlDbType.VarChar,20,EvalSqlString(false,true,Source)); hasChanges= true; initSetClause=false; }
-                    if ( Width != _width ) { cmd.CommandText+= ( initSetClause ? "" : "," ) + "[Width]=@Width"; SqlHelper.AddWithValue(cmd,"@Width",SqlDbType.VarChar,20,EvalSqlString(false,true,Width)); hasChanges= true; initSetClause=false; }
-                    if ( Length != _length ) { cmd.CommandText+= ( initSetClause ? "" : "," ) + "[Length]=@Length"; SqlHelper.AddWithValue(cmd,"@Length",SqlDbType.VarChar,20,EvalSqlString(false,true,Length)); hasChanges= true; initSetClause=false; }
+                    if ( Source != _source ) { cmd.CommandText+= ( initSetClause ? "" : "," ) + "[Source]=@Source"; SqlHelper.AddWithValue(cmd,"@Source",SqlDbType.VarChar,SOURCE_SIZE,EvalSqlString(false,true,Source)); hasChanges= true; initSetClause=false; }
+                    if ( Width != _width ) { cmd.CommandText+= ( initSetClause ? "" : "," ) + "[Width]=@Width"; SqlHelper.AddWithValue(cmd,"@Width",SqlDbType.VarChar,WIDTH_SIZE,EvalSqlString(false,true,Width)); hasChanges= true; initSetClause=false; }
+                    if ( Length != _length ) { cmd.CommandText+= ( initSetClause ? "" : "," ) + "[Length]=@Length"; SqlHelper.AddWithValue(cmd,"@Length",SqlDbType.VarChar,LENGTH_SIZE,EvalSqlString(false,true,Length)); hasChanges= true; initSetClause=false; }
                     if ( OldBundleDetailSeqnum != _oldBundleDetailSeqnum ) { cmd.CommandText+= ( initSetClause ? "" : "," ) + "[OldBundleDetailSeqnum]=@OldBundleDetailSeqnum"; SqlHelper.AddWithValue(cmd,"@OldBundleDetailSeqnum",OldBundleDetailSeqnum); hasChanges= true; initSetClause=false; }
                     cmd.CommandText+= " WHERE [SeqNum]=@SeqNum ";
                     SqlHelper.AddWithValue(cmd,"@SeqNum",SeqNum);
@@ -219,13 +219,13 @@ namespace Zenlavo.Model.Common {
                     SqlHelper.AddWithValue(cmd,"@BundleSeqNum",BundleSeqNum);
                     SqlHelper.AddWithValue(cmd,"@PriceListSeqNum",PriceListSeqNum);
                     SqlHelper.AddWithValue(cmd,"@ColorSeqNum",ColorSeqNum);
-                    SqlHelper.AddWithValue(cmd,"@SKU",SqlDbType.VarChar,50,EvalSqlString(true,true,SKU));
-                    SqlHelper.AddWithValue(cmd,"@DetailName",SqlDbType.VarChar,80,EvalSqlString(false,true,DetailName));
+                    SqlHelper.AddWithValue(cmd,"@SKU",SqlDbType.VarChar,SKU_SIZE,EvalSqlString(true,true,SKU));
+                    SqlHelper.AddWithValue(cmd,"@DetailName",SqlDbType.VarChar,DETAILNAME_SIZE,EvalSqlString(false,true,DetailName));
                     SqlHelper.AddWithValue(cmd,"@DefaultQty",DefaultQty);
                     SqlHelper.AddWithValue(cmd,"@Store_Code",Store_Code);
-                    SqlHelper.AddWithValue(cmd,"@Source",SqlDbType.VarChar,20,EvalSqlString(false,true,Source));
-                    SqlHelper.AddWithValue(cmd,"@Width",SqlDbType.VarChar,20,EvalSqlString(false,true,Width));
-                    SqlHelper.AddWithValue(cmd,"@Length",SqlDbType.VarChar,20,EvalSqlString(false,true,Length));
+                    SqlHelper.AddWithValue(cmd,"@Source",SqlDbType.VarChar,SOURCE_SIZE,EvalSqlString(false,true,Source));
+                    SqlHelper.AddWithValue(cmd,"@Width",SqlDbType.VarChar,WIDTH_SIZE,EvalSqlString(false,true,Width));
+                    SqlHelper.AddWithValue(cmd,"@Length",SqlDbType.VarChar,LENGTH_SIZE,EvalSqlString(false,true,Length));
                     SqlHelper.AddWithValue(cmd,"@OldBundleDetailSeqnum",OldBundleDetailSeqnum);
                     SqlResponse sqlResponse = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
                     result.AddResult("Save", sqlResponse);

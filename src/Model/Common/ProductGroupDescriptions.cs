@@ -234,7 +234,7 @@ namespace Zenlavo.Model.Common
                             {
                                 cmd.CommandText = cmd.CommandText + (first ? "" : ",") + @"[Description]=@Description";
                                 // The 99 in the parameter matches DESCRIPTION_SIZE.
-                                SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, 99, EvalSqlString(false, true, Description));
+                                SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, EvalSqlString(false, true, Description));
                                 changed = true;
                                 first = false;
                             }
@@ -289,7 +289,7 @@ namespace Zenlavo.Model.Common
                             // Only Description is written. Seqnum and the inserted/changed columns
                             // are filled by the database, and Refresh reads them back.
                             cmd.CommandText = "INSERT INTO [dbo].[ProductGroupDescriptions] ([Description]) VALUES (@Description)";
-                            SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, 99, EvalSqlString(false, true, Description));
+                            SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, EvalSqlString(false, true, Description));
 
                             SqlResponse resp = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
                             responses.AddResult("Save", resp);

@@ -252,7 +252,7 @@ namespace Zenlavo.Model.Common
                             if (MaintenanceType != _maintenanceType)
                             {
                                 cmd.CommandText += (!first ? "," : "") + "[MaintenanceType]=@MaintenanceType";
-                                SqlHelper.AddWithValue(cmd, "@MaintenanceType", SqlDbType.VarChar, 20, EvalSqlString(false, true, MaintenanceType));
+                                SqlHelper.AddWithValue(cmd, "@MaintenanceType", SqlDbType.VarChar, MAINTENANCETYPE_SIZE, EvalSqlString(false, true, MaintenanceType));
                                 modified = true; first = false;
                             }
                             cmd.CommandText += " WHERE [SeqNum]=@SeqNum " ;
@@ -317,7 +317,7 @@ namespace Zenlavo.Model.Common
                             cmd.CommandText = @"INSERT INTO [dbo].[ProductsMaintenance] ([LastRunDate],[LastRunTime],[MaintenanceType]) VALUES (@LastRunDate,@LastRunTime,@MaintenanceType)" ;
                             SqlHelper.AddWithValue(cmd, "@LastRunDate", LastRunDate);
                             SqlHelper.AddWithValue(cmd, "@LastRunTime", LastRunTime);
-                            SqlHelper.AddWithValue(cmd, "@MaintenanceType", SqlDbType.VarChar, 20, EvalSqlString(false, true, MaintenanceType));
+                            SqlHelper.AddWithValue(cmd, "@MaintenanceType", SqlDbType.VarChar, MAINTENANCETYPE_SIZE, EvalSqlString(false, true, MaintenanceType));
                             var resp = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
                             ret.AddResult("Save", resp);
                             if (!resp.IsError)

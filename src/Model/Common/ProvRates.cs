@@ -660,7 +660,7 @@ namespace Zenlavo.Model.Common
 							if(Seniority != _seniority)
 							{
 							   cmd.CommandText += (first ? "" : ",")+"[Seniority]=@Seniority";
-							   Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@Seniority", SqlDbType.VarChar, 50, EvalSqlString(false, true, Seniority));
+							   Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@Seniority", SqlDbType.VarChar, SENIORITY_SIZE, EvalSqlString(false, true, Seniority));
 							   somethingToDo = true;
 							   first = false;
 							}
@@ -700,7 +700,7 @@ namespace Zenlavo.Model.Common
 							if(PrCode != _prCode)
 							{
 							   cmd.CommandText += (first ? "" : ",")+"[PrCode]=@PrCode";
-							   Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@PrCode", SqlDbType.VarChar, 2, EvalSqlString(false, true, PrCode));
+							   Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@PrCode", SqlDbType.VarChar, PRCODE_SIZE, EvalSqlString(false, true, PrCode));
 							   somethingToDo = true;
 							   first = false;
 							}
@@ -716,7 +716,7 @@ namespace Zenlavo.Model.Common
 							if(JobCity != _jobCity)
 							{
 							   cmd.CommandText += (first ? "" : ",")+"[JobCity]=@JobCity";
-							   Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@JobCity", SqlDbType.VarChar, 30, EvalSqlString(false, true, JobCity));
+							   Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@JobCity", SqlDbType.VarChar, JOBCITY_SIZE, EvalSqlString(false, true, JobCity));
 							   somethingToDo = true;
 							   first = false;
 							}
@@ -724,7 +724,7 @@ namespace Zenlavo.Model.Common
 							if(JobZipCode != _jobZipCode)
 							{
 							   cmd.CommandText += (first ? "" : ",")+"[JobZipCode]=@JobZipCode";
-							   Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@JobZipCode", SqlDbType.VarChar, 10, EvalSqlString(false, true, JobZipCode));
+							   Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@JobZipCode", SqlDbType.VarChar, JOBZIPCODE_SIZE, EvalSqlString(false, true, JobZipCode));
 							   somethingToDo = true;
 							   first = false;
 							}
@@ -732,7 +732,7 @@ namespace Zenlavo.Model.Common
 							if(JobState != _jobState)
 							{
 							   cmd.CommandText += (first ? "" : ",")+"[JobState]=@JobState";
-							   Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@JobState", SqlDbType.VarChar, 10, EvalSqlString(false, true, JobState));
+							   Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@JobState", SqlDbType.VarChar, JOBSTATE_SIZE, EvalSqlString(false, true, JobState));
 							   somethingToDo = true;
 							   first = false;
 							}
@@ -820,7 +820,7 @@ namespace Zenlavo.Model.Common
 							if(RateUnit != _rateUnit)
 							{
 							   cmd.CommandText += (first ? "" : ",")+"[RateUnit]=@RateUnit";
-							   Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@RateUnit", SqlDbType.VarChar, 10, EvalSqlString(false, true, RateUnit));
+							   Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@RateUnit", SqlDbType.VarChar, RATEUNIT_SIZE, EvalSqlString(false, true, RateUnit));
 							   somethingToDo = true;
 							   first = false;
 							}
@@ -836,7 +836,7 @@ namespace Zenlavo.Model.Common
 							if(Description != _description)
 							{
 							   cmd.CommandText += (first ? "" : ",")+"[Description]=@Description";
-							   Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, 50, EvalSqlString(false, true, Description));
+							   Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, EvalSqlString(false, true, Description));
 							   somethingToDo = true;
 							   first = false;
 							}
@@ -844,7 +844,7 @@ namespace Zenlavo.Model.Common
 							if(Cust_Name != _cust_Name)
 							{
 							   cmd.CommandText += (first ? "" : ",")+"[Cust_Name]=@Cust_Name";
-							   Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@Cust_Name", SqlDbType.VarChar, 80, EvalSqlString(false, true, Cust_Name));
+							   Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@Cust_Name", SqlDbType.VarChar, CUST_NAME_SIZE, EvalSqlString(false, true, Cust_Name));
 							   somethingToDo = true;
 							   first = false;
 							}
@@ -926,16 +926,16 @@ namespace Zenlavo.Model.Common
 							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@Inactive", Inactive);
 							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@Type", Type);
 							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@SkillSeqNum", SkillSeqNum);
-							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@Seniority", SqlDbType.VarChar, 50, EvalSqlString(false, true, Seniority));
+							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@Seniority", SqlDbType.VarChar, SENIORITY_SIZE, EvalSqlString(false, true, Seniority));
 							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@WDSeqNum", WDSeqNum);
 							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@ProvSeqNum", ProvSeqNum);
 							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@ProviderFrom", ProviderFrom);
 							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@StoreCode", StoreCode);
-							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@PrCode", SqlDbType.VarChar, 2, EvalSqlString(false, true, PrCode));
+							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@PrCode", SqlDbType.VarChar, PRCODE_SIZE, EvalSqlString(false, true, PrCode));
 							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@ServiceSeqNum", ServiceSeqNum);
-							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@JobCity", SqlDbType.VarChar, 30, EvalSqlString(false, true, JobCity));
-							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@JobZipCode", SqlDbType.VarChar, 10, EvalSqlString(false, true, JobZipCode));
-							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@JobState", SqlDbType.VarChar, 10, EvalSqlString(false, true, JobState));
+							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@JobCity", SqlDbType.VarChar, JOBCITY_SIZE, EvalSqlString(false, true, JobCity));
+							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@JobZipCode", SqlDbType.VarChar, JOBZIPCODE_SIZE, EvalSqlString(false, true, JobZipCode));
+							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@JobState", SqlDbType.VarChar, JOBSTATE_SIZE, EvalSqlString(false, true, JobState));
 							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@JobType", JobType);
 							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@Base", Base);
 							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@Fringe", Fringe);
@@ -946,10 +946,10 @@ namespace Zenlavo.Model.Common
 							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@OTonFringe", OTonFringe);
 							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@DTonFringe", DTonFringe);
 							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@FringePayType", FringePayType);
-							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@RateUnit", SqlDbType.VarChar, 10, EvalSqlString(false, true, RateUnit));
+							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@RateUnit", SqlDbType.VarChar, RATEUNIT_SIZE, EvalSqlString(false, true, RateUnit));
 							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@PostDifference", PostDifference);
-							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, 50, EvalSqlString(false, true, Description));
-							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@Cust_Name", SqlDbType.VarChar, 80, EvalSqlString(false, true, Cust_Name));
+							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, EvalSqlString(false, true, Description));
+							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@Cust_Name", SqlDbType.VarChar, CUST_NAME_SIZE, EvalSqlString(false, true, Cust_Name));
 							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@MatrixLoad", MatrixLoad);
 							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@CMMProjectSeqNum", CMMProjectSeqNum);
 							Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@BillingGroupSeqNum", BillingGroupSeqNum);

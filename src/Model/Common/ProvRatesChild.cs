@@ -218,8 +218,8 @@ namespace Zenlavo.Model.Common
                             #region Perform Updates
 
                             if (ProvRateSeqNum != _provRateSeqNum) { cmd.CommandText += (first ? "" : ",") + "[ProvRateSeqNum]=@ProvRateSeqNum"; SqlHelper.AddWithValue(cmd, "@ProvRateSeqNum", ProvRateSeqNum); hasChanges = true; first = false; }
-                            if (Type != _type) { cmd.CommandText += (first ? "" : ",") + "[Type]=@Type"; SqlHelper.AddWithValue(cmd, "@Type", SqlDbType.VarChar, 1, EvalSqlString(false, true, Type)); hasChanges = true; first = false; }
-                            if (Description != _description) { cmd.CommandText += (first ? "" : ",") + "[Description]=@Description"; SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, 50, EvalSqlString(false, true, Description)); hasChanges = true; first = false; }
+                            if (Type != _type) { cmd.CommandText += (first ? "" : ",") + "[Type]=@Type"; SqlHelper.AddWithValue(cmd, "@Type", SqlDbType.VarChar, TYPE_SIZE, EvalSqlString(false, true, Type)); hasChanges = true; first = false; }
+                            if (Description != _description) { cmd.CommandText += (first ? "" : ",") + "[Description]=@Description"; SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, EvalSqlString(false, true, Description)); hasChanges = true; first = false; }
                             if (Amount != _amount) { cmd.CommandText += (first ? "" : ",") + "[Amount]=@Amount"; SqlHelper.AddWithValue(cmd, "@Amount", Amount); hasChanges = true; first = false; }
 
                             #endregion Perform Updates
@@ -289,8 +289,8 @@ namespace Zenlavo.Model.Common
                             cmd.CommandText = "INSERT INTO [dbo].[ProvRatesChild] ([ProvRateSeqNum],[Type],[Description],[Amount]) VALUES (@ProvRateSeqNum,@Type,@Description,@Amount)";
 
                             SqlHelper.AddWithValue(cmd, "@ProvRateSeqNum", ProvRateSeqNum);
-                            SqlHelper.AddWithValue(cmd, "@Type", SqlDbType.VarChar, 1, EvalSqlString(false, true, Type));
-                            SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, 50, EvalSqlString(false, true, Description));
+                            SqlHelper.AddWithValue(cmd, "@Type", SqlDbType.VarChar, TYPE_SIZE, EvalSqlString(false, true, Type));
+                            SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, EvalSqlString(false, true, Description));
                             SqlHelper.AddWithValue(cmd, "@Amount", Amount);
 
                             var response = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);

@@ -292,7 +292,7 @@ namespace Zenlavo.Model.Common
 							}
 							if (this.PrCode != _prCode) {
 								cmd.CommandText += (first ? "" : ",") + "[PrCode]=@PrCode";
-								SqlHelper.AddWithValue(cmd, "@PrCode", SqlDbType.VarChar, 2, EvalSqlString(false, true, this.PrCode));
+								SqlHelper.AddWithValue(cmd, "@PrCode", SqlDbType.VarChar, PRCODE_SIZE, EvalSqlString(false, true, this.PrCode));
 								modified = true;
 								first = false;
 							}
@@ -304,37 +304,37 @@ namespace Zenlavo.Model.Common
 							}
 							if (this.SkillLevel != _skillLevel) {
 								cmd.CommandText += (first ? "" : ",") + "[SkillLevel]=@SkillLevel";
-								SqlHelper.AddWithValue(cmd, "@SkillLevel", SqlDbType.VarChar, 50, EvalSqlString(false, true, this.SkillLevel));
+								SqlHelper.AddWithValue(cmd, "@SkillLevel", SqlDbType.VarChar, SKILLLEVEL_SIZE, EvalSqlString(false, true, this.SkillLevel));
 								modified = true;
 								first = false;
 							}
 							if (this.SkillCode != _skillCode) {
 								cmd.CommandText += (first ? "" : ",") + "[SkillCode]=@SkillCode";
-								SqlHelper.AddWithValue(cmd, "@SkillCode", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.SkillCode));
+								SqlHelper.AddWithValue(cmd, "@SkillCode", SqlDbType.VarChar, SKILLCODE_SIZE, EvalSqlString(false, true, this.SkillCode));
 								modified = true;
 								first = false;
 							}
 							if (this.Description != _description) {
 								cmd.CommandText += (first ? "" : ",") + "[Description]=@Description";
-								SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, 50, EvalSqlString(false, true, this.Description));
+								SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, EvalSqlString(false, true, this.Description));
 								modified = true;
 								first = false;
 							}
 							if (this.UnionCode != _unionCode) {
 								cmd.CommandText += (first ? "" : ",") + "[UnionCode]=@UnionCode";
-								SqlHelper.AddWithValue(cmd, "@UnionCode", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.UnionCode));
+								SqlHelper.AddWithValue(cmd, "@UnionCode", SqlDbType.VarChar, UNIONCODE_SIZE, EvalSqlString(false, true, this.UnionCode));
 								modified = true;
 								first = false;
 							}
 							if (this.UnionLocal != _unionLocal) {
 								cmd.CommandText += (first ? "" : ",") + "[UnionLocal]=@UnionLocal";
-								SqlHelper.AddWithValue(cmd, "@UnionLocal", SqlDbType.VarChar, 50, EvalSqlString(false, true, this.UnionLocal));
+								SqlHelper.AddWithValue(cmd, "@UnionLocal", SqlDbType.VarChar, UNIONLOCAL_SIZE, EvalSqlString(false, true, this.UnionLocal));
 								modified = true;
 								first = false;
 							}
 							if (this.Seniority != _seniority) {
 								cmd.CommandText += (first ? "" : ",") + "[Seniority]=@Seniority";
-								SqlHelper.AddWithValue(cmd, "@Seniority", SqlDbType.VarChar, 50, EvalSqlString(false, true, this.Seniority));
+								SqlHelper.AddWithValue(cmd, "@Seniority", SqlDbType.VarChar, SENIORITY_SIZE, EvalSqlString(false, true, this.Seniority));
 								modified = true;
 								first = false;
 							}
@@ -391,14 +391,14 @@ namespace Zenlavo.Model.Common
 							cmd.CommandText = "INSERT INTO [dbo].[ProvSkills] ([Inactive],[StoreCode],[PrCode],[Type],[SkillLevel],[SkillCode],[Description],[UnionCode],[UnionLocal],[Seniority],[BasePrcnt],[FringePrcnt]) VALUES (@Inactive,@StoreCode,@PrCode,@Type,@SkillLevel,@SkillCode,@Description,@UnionCode,@UnionLocal,@Seniority,@BasePrcnt,@FringePrcnt)";
 							SqlHelper.AddWithValue(cmd, "@Inactive", this.Inactive);
 							SqlHelper.AddWithValue(cmd, "@StoreCode", this.StoreCode);
-							SqlHelper.AddWithValue(cmd, "@PrCode", SqlDbType.VarChar, 2, EvalSqlString(false, true, this.PrCode));
+							SqlHelper.AddWithValue(cmd, "@PrCode", SqlDbType.VarChar, PRCODE_SIZE, EvalSqlString(false, true, this.PrCode));
 							SqlHelper.AddWithValue(cmd, "@Type", this.Type);
-							SqlHelper.AddWithValue(cmd, "@SkillLevel", SqlDbType.VarChar, 50, EvalSqlString(false, true, this.SkillLevel));
-							SqlHelper.AddWithValue(cmd, "@SkillCode", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.SkillCode));
-							SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, 50, EvalSqlString(false, true, this.Description));
-							SqlHelper.AddWithValue(cmd, "@UnionCode", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.UnionCode));
-							SqlHelper.AddWithValue(cmd, "@UnionLocal", SqlDbType.VarChar, 50, EvalSqlString(false, true, this.UnionLocal));
-							SqlHelper.AddWithValue(cmd, "@Seniority", SqlDbType.VarChar, 50, EvalSqlString(false, true, this.Seniority));
+							SqlHelper.AddWithValue(cmd, "@SkillLevel", SqlDbType.VarChar, SKILLLEVEL_SIZE, EvalSqlString(false, true, this.SkillLevel));
+							SqlHelper.AddWithValue(cmd, "@SkillCode", SqlDbType.VarChar, SKILLCODE_SIZE, EvalSqlString(false, true, this.SkillCode));
+							SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, EvalSqlString(false, true, this.Description));
+							SqlHelper.AddWithValue(cmd, "@UnionCode", SqlDbType.VarChar, UNIONCODE_SIZE, EvalSqlString(false, true, this.UnionCode));
+							SqlHelper.AddWithValue(cmd, "@UnionLocal", SqlDbType.VarChar, UNIONLOCAL_SIZE, EvalSqlString(false, true, this.UnionLocal));
+							SqlHelper.AddWithValue(cmd, "@Seniority", SqlDbType.VarChar, SENIORITY_SIZE, EvalSqlString(false, true, this.Seniority));
 							SqlHelper.AddWithValue(cmd, "@BasePrcnt", this.BasePrcnt);
 							SqlHelper.AddWithValue(cmd, "@FringePrcnt", this.FringePrcnt);
 							var sqlResponse = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);

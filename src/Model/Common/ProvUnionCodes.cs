@@ -400,7 +400,7 @@ namespace Zenlavo.Model.Common {
                             if (Code != _code) {
                                 cmd.CommandText += (isFirst ? "" : ",") + "[Code]=@Code";
                                 // EvalSqlString(isNVarChar, isEmptyIsNull, value)
-                                SqlHelper.AddWithValue(cmd, "@Code", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, Code));
+                                SqlHelper.AddWithValue(cmd, "@Code", System.Data.SqlDbType.VarChar, CODE_SIZE, AbstractBaseModel.EvalSqlString(false, true, Code));
                                 isMatched = true;
                                 isFirst = false;
                             }
@@ -408,7 +408,7 @@ namespace Zenlavo.Model.Common {
                             if (Local != _local) {
                                 cmd.CommandText += (isFirst ? "" : ",") + "[Local]=@Local";
                                 // EvalSqlString(isNVarChar, isEmptyIsNull, value)
-                                SqlHelper.AddWithValue(cmd, "@Local", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, Local));
+                                SqlHelper.AddWithValue(cmd, "@Local", System.Data.SqlDbType.VarChar, LOCAL_SIZE, AbstractBaseModel.EvalSqlString(false, true, Local));
                                 isMatched = true;
                                 isFirst = false;
                             }
@@ -489,10 +489,10 @@ namespace Zenlavo.Model.Common {
                             SqlHelper.AddWithValue(cmd, "@Inactive", Inactive);
 
                             // EvalSqlString(isNVarChar, isEmptyIsNull, value)
-                            SqlHelper.AddWithValue(cmd, "@Code", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, Code));
+                            SqlHelper.AddWithValue(cmd, "@Code", System.Data.SqlDbType.VarChar, CODE_SIZE, AbstractBaseModel.EvalSqlString(false, true, Code));
 
                             // EvalSqlString(isNVarChar, isEmptyIsNull, value)
-                            SqlHelper.AddWithValue(cmd, "@Local", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, Local));
+                            SqlHelper.AddWithValue(cmd, "@Local", System.Data.SqlDbType.VarChar, LOCAL_SIZE, AbstractBaseModel.EvalSqlString(false, true, Local));
 
                             var rc2 = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
 

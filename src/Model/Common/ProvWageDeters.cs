@@ -245,7 +245,7 @@ namespace Zenlavo.Model.Common
 							if ((WDNumber != _wDNumber))
 							{
 								m_sqlCommand.CommandText += (first ? "" : ",") + @"[WDNumber]=@WDNumber";
-								SqlHelper.AddWithValue(m_sqlCommand, "@WDNumber", System.Data.SqlDbType.VarChar, 50, EvalSqlString(false, true, WDNumber));
+								SqlHelper.AddWithValue(m_sqlCommand, "@WDNumber", System.Data.SqlDbType.VarChar, WDNUMBER_SIZE, EvalSqlString(false, true, WDNumber));
 								fieldsToSave = true;
 								first = false;
 							}
@@ -266,7 +266,7 @@ namespace Zenlavo.Model.Common
 							if ((Revision != _revision))
 							{
 								m_sqlCommand.CommandText += (first ? "" : ",") + @"[Revision]=@Revision";
-								SqlHelper.AddWithValue(m_sqlCommand, "@Revision", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, Revision));
+								SqlHelper.AddWithValue(m_sqlCommand, "@Revision", System.Data.SqlDbType.VarChar, REVISION_SIZE, EvalSqlString(false, true, Revision));
 								fieldsToSave = true;
 								first = false;
 							}
@@ -328,10 +328,10 @@ namespace Zenlavo.Model.Common
 							m_sqlCommand.CommandText = @"INSERT INTO [dbo].[ProvWageDeters] ([Inactive],[Type],[WDNumber],[StartDate],[EndDate],[Revision],[UnionSeqNum]) VALUES (@Inactive,@Type,@WDNumber,@StartDate,@EndDate,@Revision,@UnionSeqNum)";
 							SqlHelper.AddWithValue(m_sqlCommand, "@Inactive", Inactive);
 							SqlHelper.AddWithValue(m_sqlCommand, "@Type", Type);
-							SqlHelper.AddWithValue(m_sqlCommand, "@WDNumber", System.Data.SqlDbType.VarChar, 50, EvalSqlString(false, true, WDNumber));
+							SqlHelper.AddWithValue(m_sqlCommand, "@WDNumber", System.Data.SqlDbType.VarChar, WDNUMBER_SIZE, EvalSqlString(false, true, WDNumber));
 							SqlHelper.AddWithValue(m_sqlCommand, "@StartDate", StartDate);
 							SqlHelper.AddWithValue(m_sqlCommand, "@EndDate", EndDate);
-							SqlHelper.AddWithValue(m_sqlCommand, "@Revision", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, Revision));
+							SqlHelper.AddWithValue(m_sqlCommand, "@Revision", System.Data.SqlDbType.VarChar, REVISION_SIZE, EvalSqlString(false, true, Revision));
 							SqlHelper.AddWithValue(m_sqlCommand, "@UnionSeqNum", UnionSeqNum);
 
 							SqlResponse sqlResponse = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(m_sqlCommand);

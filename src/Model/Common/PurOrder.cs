@@ -584,7 +584,7 @@ namespace Zenlavo.Model.Common
 							if (PoNum!=_poNum)
 							{
 								cmd.CommandText+=(isFirst ? "" : ",")+"[PoNum]=@PoNum";
-								SqlHelper.AddWithValue(cmd,"@PoNum",SqlDbType.VarChar,8,AbstractBaseModel.EvalSqlString(false,true,PoNum));
+								SqlHelper.AddWithValue(cmd,"@PoNum",SqlDbType.VarChar,PONUM_SIZE,AbstractBaseModel.EvalSqlString(false,true,PoNum));
 								isChange=true;
 								isFirst=false;
 							}
@@ -610,7 +610,7 @@ namespace Zenlavo.Model.Common
 							if (Supplier!=_supplier)
 							{
 								cmd.CommandText+=(isFirst ? "" : ",")+"[Supplier]=@Supplier";
-								SqlHelper.AddWithValue(cmd,"@Supplier",SqlDbType.VarChar,80,AbstractBaseModel.EvalSqlString(false,true,Supplier));
+								SqlHelper.AddWithValue(cmd,"@Supplier",SqlDbType.VarChar,SUPPLIER_SIZE,AbstractBaseModel.EvalSqlString(false,true,Supplier));
 								isChange=true;
 								isFirst=false;
 							}
@@ -636,7 +636,7 @@ namespace Zenlavo.Model.Common
 							if (StyleItem!=_styleItem)
 							{
 								cmd.CommandText+=(isFirst ? "" : ",")+"[StyleItem]=@StyleItem";
-								SqlHelper.AddWithValue(cmd,"@StyleItem",SqlDbType.VarChar,80,AbstractBaseModel.EvalSqlString(false,true,StyleItem));
+								SqlHelper.AddWithValue(cmd,"@StyleItem",SqlDbType.VarChar,STYLEITEM_SIZE,AbstractBaseModel.EvalSqlString(false,true,StyleItem));
 								isChange=true;
 								isFirst=false;
 							}
@@ -649,7 +649,7 @@ namespace Zenlavo.Model.Common
 							if (ColorDesc!=_colorDesc)
 							{
 								cmd.CommandText+=(isFirst ? "" : ",")+"[ColorDesc]=@ColorDesc";
-								SqlHelper.AddWithValue(cmd,"@ColorDesc",SqlDbType.VarChar,80,AbstractBaseModel.EvalSqlString(false,true,ColorDesc));
+								SqlHelper.AddWithValue(cmd,"@ColorDesc",SqlDbType.VarChar,COLORDESC_SIZE,AbstractBaseModel.EvalSqlString(false,true,ColorDesc));
 								isChange=true;
 								isFirst=false;
 							}
@@ -662,7 +662,7 @@ namespace Zenlavo.Model.Common
 							if (Manufacturer!=_manufacturer)
 							{
 								cmd.CommandText+=(isFirst ? "" : ",")+"[Manufacturer]=@Manufacturer";
-								SqlHelper.AddWithValue(cmd,"@Manufacturer",SqlDbType.VarChar,80,AbstractBaseModel.EvalSqlString(false,true,Manufacturer));
+								SqlHelper.AddWithValue(cmd,"@Manufacturer",SqlDbType.VarChar,MANUFACTURER_SIZE,AbstractBaseModel.EvalSqlString(false,true,Manufacturer));
 								isChange=true;
 								isFirst=false;
 							}
@@ -701,7 +701,7 @@ namespace Zenlavo.Model.Common
 							if (Units!=_units)
 							{
 								cmd.CommandText+=(isFirst ? "" : ",")+"[Units]=@Units";
-								SqlHelper.AddWithValue(cmd,"@Units",SqlDbType.VarChar,5,AbstractBaseModel.EvalSqlString(false,true,Units));
+								SqlHelper.AddWithValue(cmd,"@Units",SqlDbType.VarChar,UNITS_SIZE,AbstractBaseModel.EvalSqlString(false,true,Units));
 								isChange=true;
 								isFirst=false;
 							}
@@ -727,7 +727,7 @@ namespace Zenlavo.Model.Common
 							if (Pr_Code!=_pr_Code)
 							{
 								cmd.CommandText+=(isFirst ? "" : ",")+"[Pr_Code]=@Pr_Code";
-								SqlHelper.AddWithValue(cmd,"@Pr_Code",SqlDbType.VarChar,2,AbstractBaseModel.EvalSqlString(false,true,Pr_Code));
+								SqlHelper.AddWithValue(cmd,"@Pr_Code",SqlDbType.VarChar,PR_CODE_SIZE,AbstractBaseModel.EvalSqlString(false,true,Pr_Code));
 								isChange=true;
 								isFirst=false;
 							}
@@ -740,7 +740,7 @@ namespace Zenlavo.Model.Common
 							if (ItemNum!=_itemNum)
 							{
 								cmd.CommandText+=(isFirst ? "" : ",")+"[ItemNum]=@ItemNum";
-								SqlHelper.AddWithValue(cmd,"@ItemNum",SqlDbType.VarChar,48,AbstractBaseModel.EvalSqlString(false,true,ItemNum));
+								SqlHelper.AddWithValue(cmd,"@ItemNum",SqlDbType.VarChar,ITEMNUM_SIZE,AbstractBaseModel.EvalSqlString(false,true,ItemNum));
 								isChange=true;
 								isFirst=false;
 							}
@@ -792,7 +792,7 @@ namespace Zenlavo.Model.Common
 							if (OrderedBy!=_orderedBy)
 							{
 								cmd.CommandText+=(isFirst ? "" : ",")+"[OrderedBy]=@OrderedBy";
-								SqlHelper.AddWithValue(cmd,"@OrderedBy",SqlDbType.VarChar,15,AbstractBaseModel.EvalSqlString(false,true,OrderedBy));
+								SqlHelper.AddWithValue(cmd,"@OrderedBy",SqlDbType.VarChar,ORDEREDBY_SIZE,AbstractBaseModel.EvalSqlString(false,true,OrderedBy));
 								isChange=true;
 								isFirst=false;
 							}
@@ -805,7 +805,7 @@ namespace Zenlavo.Model.Common
 							if (TakenBy!=_takenBy)
 							{
 								cmd.CommandText+=(isFirst ? "" : ",")+"[TakenBy]=@TakenBy";
-								SqlHelper.AddWithValue(cmd,"@TakenBy",SqlDbType.VarChar,15,AbstractBaseModel.EvalSqlString(false,true,TakenBy));
+								SqlHelper.AddWithValue(cmd,"@TakenBy",SqlDbType.VarChar,TAKENBY_SIZE,AbstractBaseModel.EvalSqlString(false,true,TakenBy));
 								isChange=true;
 								isFirst=false;
 							}
@@ -818,7 +818,7 @@ namespace Zenlavo.Model.Common
 							if (SideMark!=_sideMark)
 							{
 								cmd.CommandText+=(isFirst ? "" : ",")+"[SideMark]=@SideMark";
-								SqlHelper.AddWithValue(cmd,"@SideMark",SqlDbType.VarChar,20,AbstractBaseModel.EvalSqlString(false,true,SideMark));
+								SqlHelper.AddWithValue(cmd,"@SideMark",SqlDbType.VarChar,SIDEMARK_SIZE,AbstractBaseModel.EvalSqlString(false,true,SideMark));
 								isChange=true;
 								isFirst=false;
 							}
@@ -831,7 +831,7 @@ namespace Zenlavo.Model.Common
 							if (Comments!=_comments)
 							{
 								cmd.CommandText+=(isFirst ? "" : ",")+"[Comments]=@Comments";
-								SqlHelper.AddWithValue(cmd,"@Comments",SqlDbType.VarChar,34,AbstractBaseModel.EvalSqlString(false,true,Comments));
+								SqlHelper.AddWithValue(cmd,"@Comments",SqlDbType.VarChar,COMMENTS_SIZE,AbstractBaseModel.EvalSqlString(false,true,Comments));
 								isChange=true;
 								isFirst=false;
 							}
@@ -883,7 +883,7 @@ namespace Zenlavo.Model.Common
 							if (PrivateStyle!=_privateStyle)
 							{
 								cmd.CommandText+=(isFirst ? "" : ",")+"[PrivateStyle]=@PrivateStyle";
-								SqlHelper.AddWithValue(cmd,"@PrivateStyle",SqlDbType.VarChar,80,AbstractBaseModel.EvalSqlString(false,true,PrivateStyle));
+								SqlHelper.AddWithValue(cmd,"@PrivateStyle",SqlDbType.VarChar,PRIVATESTYLE_SIZE,AbstractBaseModel.EvalSqlString(false,true,PrivateStyle));
 								isChange=true;
 								isFirst=false;
 							}
@@ -896,7 +896,7 @@ namespace Zenlavo.Model.Common
 							if (PrivateColor!=_privateColor)
 							{
 								cmd.CommandText+=(isFirst ? "" : ",")+"[PrivateColor]=@PrivateColor";
-								SqlHelper.AddWithValue(cmd,"@PrivateColor",SqlDbType.VarChar,80,AbstractBaseModel.EvalSqlString(false,true,PrivateColor));
+								SqlHelper.AddWithValue(cmd,"@PrivateColor",SqlDbType.VarChar,PRIVATECOLOR_SIZE,AbstractBaseModel.EvalSqlString(false,true,PrivateColor));
 								isChange=true;
 								isFirst=false;
 							}
@@ -909,7 +909,7 @@ namespace Zenlavo.Model.Common
 							if (PrivLabelCo!=_privLabelCo)
 							{
 								cmd.CommandText+=(isFirst ? "" : ",")+"[PrivLabelCo]=@PrivLabelCo";
-								SqlHelper.AddWithValue(cmd,"@PrivLabelCo",SqlDbType.VarChar,80,AbstractBaseModel.EvalSqlString(false,true,PrivLabelCo));
+								SqlHelper.AddWithValue(cmd,"@PrivLabelCo",SqlDbType.VarChar,PRIVLABELCO_SIZE,AbstractBaseModel.EvalSqlString(false,true,PrivLabelCo));
 								isChange=true;
 								isFirst=false;
 							}
@@ -922,7 +922,7 @@ namespace Zenlavo.Model.Common
 							if (SerialNo!=_serialNo)
 							{
 								cmd.CommandText+=(isFirst ? "" : ",")+"[SerialNo]=@SerialNo";
-								SqlHelper.AddWithValue(cmd,"@SerialNo",SqlDbType.VarChar,40,AbstractBaseModel.EvalSqlString(false,true,SerialNo));
+								SqlHelper.AddWithValue(cmd,"@SerialNo",SqlDbType.VarChar,SERIALNO_SIZE,AbstractBaseModel.EvalSqlString(false,true,SerialNo));
 								isChange=true;
 								isFirst=false;
 							}
@@ -948,7 +948,7 @@ namespace Zenlavo.Model.Common
 							if (SupStyleNum!=_supStyleNum)
 							{
 								cmd.CommandText+=(isFirst ? "" : ",")+"[SupStyleNum]=@SupStyleNum";
-								SqlHelper.AddWithValue(cmd,"@SupStyleNum",SqlDbType.VarChar,48,AbstractBaseModel.EvalSqlString(false,true,SupStyleNum));
+								SqlHelper.AddWithValue(cmd,"@SupStyleNum",SqlDbType.VarChar,SUPSTYLENUM_SIZE,AbstractBaseModel.EvalSqlString(false,true,SupStyleNum));
 								isChange=true;
 								isFirst=false;
 							}
@@ -961,7 +961,7 @@ namespace Zenlavo.Model.Common
 							if (SupColorNum!=_supColorNum)
 							{
 								cmd.CommandText+=(isFirst ? "" : ",")+"[SupColorNum]=@SupColorNum";
-								SqlHelper.AddWithValue(cmd,"@SupColorNum",SqlDbType.VarChar,80,AbstractBaseModel.EvalSqlString(false,true,SupColorNum));
+								SqlHelper.AddWithValue(cmd,"@SupColorNum",SqlDbType.VarChar,SUPCOLORNUM_SIZE,AbstractBaseModel.EvalSqlString(false,true,SupColorNum));
 								isChange=true;
 								isFirst=false;
 							}
@@ -974,7 +974,7 @@ namespace Zenlavo.Model.Common
 							if (PrivStyleNum!=_privStyleNum)
 							{
 								cmd.CommandText+=(isFirst ? "" : ",")+"[PrivStyleNum]=@PrivStyleNum";
-								SqlHelper.AddWithValue(cmd,"@PrivStyleNum",SqlDbType.VarChar,48,AbstractBaseModel.EvalSqlString(false,true,PrivStyleNum));
+								SqlHelper.AddWithValue(cmd,"@PrivStyleNum",SqlDbType.VarChar,PRIVSTYLENUM_SIZE,AbstractBaseModel.EvalSqlString(false,true,PrivStyleNum));
 								isChange=true;
 								isFirst=false;
 							}
@@ -987,7 +987,7 @@ namespace Zenlavo.Model.Common
 							if (PrivColorNum!=_privColorNum)
 							{
 								cmd.CommandText+=(isFirst ? "" : ",")+"[PrivColorNum]=@PrivColorNum";
-								SqlHelper.AddWithValue(cmd,"@PrivColorNum",SqlDbType.VarChar,80,AbstractBaseModel.EvalSqlString(false,true,PrivColorNum));
+								SqlHelper.AddWithValue(cmd,"@PrivColorNum",SqlDbType.VarChar,PRIVCOLORNUM_SIZE,AbstractBaseModel.EvalSqlString(false,true,PrivColorNum));
 								isChange=true;
 								isFirst=false;
 							}
@@ -1000,7 +1000,7 @@ namespace Zenlavo.Model.Common
 							if (RefNum!=_refNum)
 							{
 								cmd.CommandText+=(isFirst ? "" : ",")+"[RefNum]=@RefNum";
-								SqlHelper.AddWithValue(cmd,"@RefNum",SqlDbType.VarChar,20,AbstractBaseModel.EvalSqlString(false,true,RefNum));
+								SqlHelper.AddWithValue(cmd,"@RefNum",SqlDbType.VarChar,REFNUM_SIZE,AbstractBaseModel.EvalSqlString(false,true,RefNum));
 								isChange=true;
 								isFirst=false;
 							}
@@ -1143,7 +1143,7 @@ namespace Zenlavo.Model.Common
 							if (Collection!=_collection)
 							{
 								cmd.CommandText+=(isFirst ? "" : ",")+"[Collection]=@Collection";
-								SqlHelper.AddWithValue(cmd,"@Collection",SqlDbType.VarChar,80,AbstractBaseModel.EvalSqlString(false,true,Collection));
+								SqlHelper.AddWithValue(cmd,"@Collection",SqlDbType.VarChar,COLLECTION_SIZE,AbstractBaseModel.EvalSqlString(false,true,Collection));
 								isChange=true;
 								isFirst=false;
 							}
@@ -1156,7 +1156,7 @@ namespace Zenlavo.Model.Common
 							if (PrivCollection!=_privCollection)
 							{
 								cmd.CommandText+=(isFirst ? "" : ",")+"[PrivCollection]=@PrivCollection";
-								SqlHelper.AddWithValue(cmd,"@PrivCollection",SqlDbType.VarChar,80,AbstractBaseModel.EvalSqlString(false,true,PrivCollection));
+								SqlHelper.AddWithValue(cmd,"@PrivCollection",SqlDbType.VarChar,PRIVCOLLECTION_SIZE,AbstractBaseModel.EvalSqlString(false,true,PrivCollection));
 								isChange=true;
 								isFirst=false;
 							}
@@ -1169,7 +1169,7 @@ namespace Zenlavo.Model.Common
 							if (ItemLength!=_itemLength)
 							{
 								cmd.CommandText+=(isFirst ? "" : ",")+"[ItemLength]=@ItemLength";
-								SqlHelper.AddWithValue(cmd,"@ItemLength",SqlDbType.VarChar,7,AbstractBaseModel.EvalSqlString(false,true,ItemLength));
+								SqlHelper.AddWithValue(cmd,"@ItemLength",SqlDbType.VarChar,ITEMLENGTH_SIZE,AbstractBaseModel.EvalSqlString(false,true,ItemLength));
 								isChange=true;
 								isFirst=false;
 							}
@@ -1182,7 +1182,7 @@ namespace Zenlavo.Model.Common
 							if (ItemWidth!=_itemWidth)
 							{
 								cmd.CommandText+=(isFirst ? "" : ",")+"[ItemWidth]=@ItemWidth";
-								SqlHelper.AddWithValue(cmd,"@ItemWidth",SqlDbType.VarChar,7,AbstractBaseModel.EvalSqlString(false,true,ItemWidth));
+								SqlHelper.AddWithValue(cmd,"@ItemWidth",SqlDbType.VarChar,ITEMWIDTH_SIZE,AbstractBaseModel.EvalSqlString(false,true,ItemWidth));
 								isChange=true;
 								isFirst=false;
 							}
@@ -1195,7 +1195,7 @@ namespace Zenlavo.Model.Common
 							if (FreightCarrier!=_freightCarrier)
 							{
 								cmd.CommandText+=(isFirst ? "" : ",")+"[FreightCarrier]=@FreightCarrier";
-								SqlHelper.AddWithValue(cmd,"@FreightCarrier",SqlDbType.VarChar,80,AbstractBaseModel.EvalSqlString(false,true,FreightCarrier));
+								SqlHelper.AddWithValue(cmd,"@FreightCarrier",SqlDbType.VarChar,FREIGHTCARRIER_SIZE,AbstractBaseModel.EvalSqlString(false,true,FreightCarrier));
 								isChange=true;
 								isFirst=false;
 							}
@@ -1208,7 +1208,7 @@ namespace Zenlavo.Model.Common
 							if (TrackingNumber!=_trackingNumber)
 							{
 								cmd.CommandText+=(isFirst ? "" : ",")+"[TrackingNumber]=@TrackingNumber";
-								SqlHelper.AddWithValue(cmd,"@TrackingNumber",SqlDbType.VarChar,80,AbstractBaseModel.EvalSqlString(false,true,TrackingNumber));
+								SqlHelper.AddWithValue(cmd,"@TrackingNumber",SqlDbType.VarChar,TRACKINGNUMBER_SIZE,AbstractBaseModel.EvalSqlString(false,true,TrackingNumber));
 								isChange=true;
 								isFirst=false;
 							}
@@ -1279,39 +1279,39 @@ namespace Zenlavo.Model.Common
 							// them. The column list and the parameters below must stay in matching
 							// order and count.
 							cmd.CommandText="INSERT INTO [dbo].[PurOrder] ([PoNum],[PoLine],[Supplier],[OrderDate],[StyleItem],[ColorDesc],[Manufacturer],[AmtOrdered],[AmtRecevied],[Units],[PromiseDate],[Pr_Code],[ItemNum],[Width],[PoLength],[RollCut],[OrderedBy],[TakenBy],[SideMark],[Comments],[QuotedPrice],[Status],[TimesPrinted],[PrivateStyle],[PrivateColor],[PrivLabelCo],[SerialNo],[ItemSeqNum],[SupStyleNum],[SupColorNum],[PrivStyleNum],[PrivColorNum],[RefNum],[Store_Loc],[ColorSeqNum],[WillAdvise],[ReqDelDate],[Stock],[Count850],[EC855Update],[PriceListSeqNum],[UserReal1],[IsECPO],[Collection],[PrivCollection],[ItemLength],[ItemWidth],[FreightCarrier],[TrackingNumber]) VALUES (@PoNum,@PoLine,@Supplier,@OrderDate,@StyleItem,@ColorDesc,@Manufacturer,@AmtOrdered,@AmtRecevied,@Units,@PromiseDate,@Pr_Code,@ItemNum,@Width,@PoLength,@RollCut,@OrderedBy,@TakenBy,@SideMark,@Comments,@QuotedPrice,@Status,@TimesPrinted,@PrivateStyle,@PrivateColor,@PrivLabelCo,@SerialNo,@ItemSeqNum,@SupStyleNum,@SupColorNum,@PrivStyleNum,@PrivColorNum,@RefNum,@Store_Loc,@ColorSeqNum,@WillAdvise,@ReqDelDate,@Stock,@Count850,@EC855Update,@PriceListSeqNum,@UserReal1,@IsECPO,@Collection,@PrivCollection,@ItemLength,@ItemWidth,@FreightCarrier,@TrackingNumber)";
-							SqlHelper.AddWithValue(cmd,"@PoNum",SqlDbType.VarChar,8,AbstractBaseModel.EvalSqlString(false,true,PoNum));
+							SqlHelper.AddWithValue(cmd,"@PoNum",SqlDbType.VarChar,PONUM_SIZE,AbstractBaseModel.EvalSqlString(false,true,PoNum));
 							SqlHelper.AddWithValue(cmd,"@PoLine",PoLine);
-							SqlHelper.AddWithValue(cmd,"@Supplier",SqlDbType.VarChar,80,AbstractBaseModel.EvalSqlString(false,true,Supplier));
+							SqlHelper.AddWithValue(cmd,"@Supplier",SqlDbType.VarChar,SUPPLIER_SIZE,AbstractBaseModel.EvalSqlString(false,true,Supplier));
 							SqlHelper.AddWithValue(cmd,"@OrderDate",OrderDate);
-							SqlHelper.AddWithValue(cmd,"@StyleItem",SqlDbType.VarChar,80,AbstractBaseModel.EvalSqlString(false,true,StyleItem));
-							SqlHelper.AddWithValue(cmd,"@ColorDesc",SqlDbType.VarChar,80,AbstractBaseModel.EvalSqlString(false,true,ColorDesc));
-							SqlHelper.AddWithValue(cmd,"@Manufacturer",SqlDbType.VarChar,80,AbstractBaseModel.EvalSqlString(false,true,Manufacturer));
+							SqlHelper.AddWithValue(cmd,"@StyleItem",SqlDbType.VarChar,STYLEITEM_SIZE,AbstractBaseModel.EvalSqlString(false,true,StyleItem));
+							SqlHelper.AddWithValue(cmd,"@ColorDesc",SqlDbType.VarChar,COLORDESC_SIZE,AbstractBaseModel.EvalSqlString(false,true,ColorDesc));
+							SqlHelper.AddWithValue(cmd,"@Manufacturer",SqlDbType.VarChar,MANUFACTURER_SIZE,AbstractBaseModel.EvalSqlString(false,true,Manufacturer));
 							SqlHelper.AddWithValue(cmd,"@AmtOrdered",AmtOrdered);
 							SqlHelper.AddWithValue(cmd,"@AmtRecevied",AmtRecevied);
-							SqlHelper.AddWithValue(cmd,"@Units",SqlDbType.VarChar,5,AbstractBaseModel.EvalSqlString(false,true,Units));
+							SqlHelper.AddWithValue(cmd,"@Units",SqlDbType.VarChar,UNITS_SIZE,AbstractBaseModel.EvalSqlString(false,true,Units));
 							SqlHelper.AddWithValue(cmd,"@PromiseDate",PromiseDate);
-							SqlHelper.AddWithValue(cmd,"@Pr_Code",SqlDbType.VarChar,2,AbstractBaseModel.EvalSqlString(false,true,Pr_Code));
-							SqlHelper.AddWithValue(cmd,"@ItemNum",SqlDbType.VarChar,48,AbstractBaseModel.EvalSqlString(false,true,ItemNum));
+							SqlHelper.AddWithValue(cmd,"@Pr_Code",SqlDbType.VarChar,PR_CODE_SIZE,AbstractBaseModel.EvalSqlString(false,true,Pr_Code));
+							SqlHelper.AddWithValue(cmd,"@ItemNum",SqlDbType.VarChar,ITEMNUM_SIZE,AbstractBaseModel.EvalSqlString(false,true,ItemNum));
 							SqlHelper.AddWithValue(cmd,"@Width",Width);
 							SqlHelper.AddWithValue(cmd,"@PoLength",PoLength);
 							SqlHelper.AddWithValue(cmd,"@RollCut",SqlDbType.Char,1,AbstractBaseModel.EvalSqlString(false,true,RollCut));
-							SqlHelper.AddWithValue(cmd,"@OrderedBy",SqlDbType.VarChar,15,AbstractBaseModel.EvalSqlString(false,true,OrderedBy));
-							SqlHelper.AddWithValue(cmd,"@TakenBy",SqlDbType.VarChar,15,AbstractBaseModel.EvalSqlString(false,true,TakenBy));
-							SqlHelper.AddWithValue(cmd,"@SideMark",SqlDbType.VarChar,20,AbstractBaseModel.EvalSqlString(false,true,SideMark));
-							SqlHelper.AddWithValue(cmd,"@Comments",SqlDbType.VarChar,34,AbstractBaseModel.EvalSqlString(false,true,Comments));
+							SqlHelper.AddWithValue(cmd,"@OrderedBy",SqlDbType.VarChar,ORDEREDBY_SIZE,AbstractBaseModel.EvalSqlString(false,true,OrderedBy));
+							SqlHelper.AddWithValue(cmd,"@TakenBy",SqlDbType.VarChar,TAKENBY_SIZE,AbstractBaseModel.EvalSqlString(false,true,TakenBy));
+							SqlHelper.AddWithValue(cmd,"@SideMark",SqlDbType.VarChar,SIDEMARK_SIZE,AbstractBaseModel.EvalSqlString(false,true,SideMark));
+							SqlHelper.AddWithValue(cmd,"@Comments",SqlDbType.VarChar,COMMENTS_SIZE,AbstractBaseModel.EvalSqlString(false,true,Comments));
 							SqlHelper.AddWithValue(cmd,"@QuotedPrice",QuotedPrice);
 							SqlHelper.AddWithValue(cmd,"@Status",SqlDbType.Char,1,AbstractBaseModel.EvalSqlString(false,true,Status));
 							SqlHelper.AddWithValue(cmd,"@TimesPrinted",TimesPrinted);
-							SqlHelper.AddWithValue(cmd,"@PrivateStyle",SqlDbType.VarChar,80,AbstractBaseModel.EvalSqlString(false,true,PrivateStyle));
-							SqlHelper.AddWithValue(cmd,"@PrivateColor",SqlDbType.VarChar,80,AbstractBaseModel.EvalSqlString(false,true,PrivateColor));
-							SqlHelper.AddWithValue(cmd,"@PrivLabelCo",SqlDbType.VarChar,80,AbstractBaseModel.EvalSqlString(false,true,PrivLabelCo));
-							SqlHelper.AddWithValue(cmd,"@SerialNo",SqlDbType.VarChar,40,AbstractBaseModel.EvalSqlString(false,true,SerialNo));
+							SqlHelper.AddWithValue(cmd,"@PrivateStyle",SqlDbType.VarChar,PRIVATESTYLE_SIZE,AbstractBaseModel.EvalSqlString(false,true,PrivateStyle));
+							SqlHelper.AddWithValue(cmd,"@PrivateColor",SqlDbType.VarChar,PRIVATECOLOR_SIZE,AbstractBaseModel.EvalSqlString(false,true,PrivateColor));
+							SqlHelper.AddWithValue(cmd,"@PrivLabelCo",SqlDbType.VarChar,PRIVLABELCO_SIZE,AbstractBaseModel.EvalSqlString(false,true,PrivLabelCo));
+							SqlHelper.AddWithValue(cmd,"@SerialNo",SqlDbType.VarChar,SERIALNO_SIZE,AbstractBaseModel.EvalSqlString(false,true,SerialNo));
 							SqlHelper.AddWithValue(cmd,"@ItemSeqNum",ItemSeqNum);
-							SqlHelper.AddWithValue(cmd,"@SupStyleNum",SqlDbType.VarChar,48,AbstractBaseModel.EvalSqlString(false,true,SupStyleNum));
-							SqlHelper.AddWithValue(cmd,"@SupColorNum",SqlDbType.VarChar,80,AbstractBaseModel.EvalSqlString(false,true,SupColorNum));
-							SqlHelper.AddWithValue(cmd,"@PrivStyleNum",SqlDbType.VarChar,48,AbstractBaseModel.EvalSqlString(false,true,PrivStyleNum));
-							SqlHelper.AddWithValue(cmd,"@PrivColorNum",SqlDbType.VarChar,80,AbstractBaseModel.EvalSqlString(false,true,PrivColorNum));
-							SqlHelper.AddWithValue(cmd,"@RefNum",SqlDbType.VarChar,20,AbstractBaseModel.EvalSqlString(false,true,RefNum));
+							SqlHelper.AddWithValue(cmd,"@SupStyleNum",SqlDbType.VarChar,SUPSTYLENUM_SIZE,AbstractBaseModel.EvalSqlString(false,true,SupStyleNum));
+							SqlHelper.AddWithValue(cmd,"@SupColorNum",SqlDbType.VarChar,SUPCOLORNUM_SIZE,AbstractBaseModel.EvalSqlString(false,true,SupColorNum));
+							SqlHelper.AddWithValue(cmd,"@PrivStyleNum",SqlDbType.VarChar,PRIVSTYLENUM_SIZE,AbstractBaseModel.EvalSqlString(false,true,PrivStyleNum));
+							SqlHelper.AddWithValue(cmd,"@PrivColorNum",SqlDbType.VarChar,PRIVCOLORNUM_SIZE,AbstractBaseModel.EvalSqlString(false,true,PrivColorNum));
+							SqlHelper.AddWithValue(cmd,"@RefNum",SqlDbType.VarChar,REFNUM_SIZE,AbstractBaseModel.EvalSqlString(false,true,RefNum));
 							SqlHelper.AddWithValue(cmd,"@Store_Loc",Store_Loc);
 							SqlHelper.AddWithValue(cmd,"@ColorSeqNum",ColorSeqNum);
 							SqlHelper.AddWithValue(cmd,"@WillAdvise",WillAdvise);
@@ -1322,12 +1322,12 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(cmd,"@PriceListSeqNum",PriceListSeqNum);
 							SqlHelper.AddWithValue(cmd,"@UserReal1",UserReal1);
 							SqlHelper.AddWithValue(cmd,"@IsECPO",IsECPO);
-							SqlHelper.AddWithValue(cmd,"@Collection",SqlDbType.VarChar,80,AbstractBaseModel.EvalSqlString(false,true,Collection));
-							SqlHelper.AddWithValue(cmd,"@PrivCollection",SqlDbType.VarChar,80,AbstractBaseModel.EvalSqlString(false,true,PrivCollection));
-							SqlHelper.AddWithValue(cmd,"@ItemLength",SqlDbType.VarChar,7,AbstractBaseModel.EvalSqlString(false,true,ItemLength));
-							SqlHelper.AddWithValue(cmd,"@ItemWidth",SqlDbType.VarChar,7,AbstractBaseModel.EvalSqlString(false,true,ItemWidth));
-							SqlHelper.AddWithValue(cmd,"@FreightCarrier",SqlDbType.VarChar,80,AbstractBaseModel.EvalSqlString(false,true,FreightCarrier));
-							SqlHelper.AddWithValue(cmd,"@TrackingNumber",SqlDbType.VarChar,80,AbstractBaseModel.EvalSqlString(false,true,TrackingNumber));
+							SqlHelper.AddWithValue(cmd,"@Collection",SqlDbType.VarChar,COLLECTION_SIZE,AbstractBaseModel.EvalSqlString(false,true,Collection));
+							SqlHelper.AddWithValue(cmd,"@PrivCollection",SqlDbType.VarChar,PRIVCOLLECTION_SIZE,AbstractBaseModel.EvalSqlString(false,true,PrivCollection));
+							SqlHelper.AddWithValue(cmd,"@ItemLength",SqlDbType.VarChar,ITEMLENGTH_SIZE,AbstractBaseModel.EvalSqlString(false,true,ItemLength));
+							SqlHelper.AddWithValue(cmd,"@ItemWidth",SqlDbType.VarChar,ITEMWIDTH_SIZE,AbstractBaseModel.EvalSqlString(false,true,ItemWidth));
+							SqlHelper.AddWithValue(cmd,"@FreightCarrier",SqlDbType.VarChar,FREIGHTCARRIER_SIZE,AbstractBaseModel.EvalSqlString(false,true,FreightCarrier));
+							SqlHelper.AddWithValue(cmd,"@TrackingNumber",SqlDbType.VarChar,TRACKINGNUMBER_SIZE,AbstractBaseModel.EvalSqlString(false,true,TrackingNumber));
 							// Returns the new identity value, which becomes the key.
 							SqlResponse result=SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
 							operationResponseList.AddResult("Save",result);

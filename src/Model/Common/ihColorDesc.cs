@@ -308,14 +308,14 @@ namespace Zenlavo.Model.Common
                             if (PRIVATECOLOR != _pRIVATECOLOR)
                             {
                                 cmd.CommandText += (commaFlag ? "" : ",") + "[PRIVATECOLOR]=@PRIVATECOLOR";
-                                SqlHelper.AddWithValue(cmd, "@PRIVATECOLOR", SqlDbType.VarChar, 80, EvalSqlString(false, true, PRIVATECOLOR));
+                                SqlHelper.AddWithValue(cmd, "@PRIVATECOLOR", SqlDbType.VarChar, PRIVATECOLOR_SIZE, EvalSqlString(false, true, PRIVATECOLOR));
                                 anyChanged = true;
                                 commaFlag = false;
                             }
                             if (COLORDESC != _cOLORDESC)
                             {
                                 cmd.CommandText += (commaFlag ? "" : ",") + "[COLORDESC]=@COLORDESC";
-                                SqlHelper.AddWithValue(cmd, "@COLORDESC", SqlDbType.VarChar, 80, EvalSqlString(true, true, COLORDESC));
+                                SqlHelper.AddWithValue(cmd, "@COLORDESC", SqlDbType.VarChar, COLORDESC_SIZE, EvalSqlString(true, true, COLORDESC));
                                 anyChanged = true;
                                 commaFlag = false;
                             }
@@ -395,8 +395,8 @@ namespace Zenlavo.Model.Common
                             COLORSEQNUM = (int)GetNextIdentity();
                             SqlHelper.AddWithValue(cmd, "@COLORSEQNUM", COLORSEQNUM);
                             SqlHelper.AddWithValue(cmd, "@SEQNUM", SEQNUM);
-                            SqlHelper.AddWithValue(cmd, "@PRIVATECOLOR", SqlDbType.VarChar, 80, EvalSqlString(false, true, PRIVATECOLOR));
-                            SqlHelper.AddWithValue(cmd, "@COLORDESC", SqlDbType.VarChar, 80, EvalSqlString(true, true, COLORDESC));
+                            SqlHelper.AddWithValue(cmd, "@PRIVATECOLOR", SqlDbType.VarChar, PRIVATECOLOR_SIZE, EvalSqlString(false, true, PRIVATECOLOR));
+                            SqlHelper.AddWithValue(cmd, "@COLORDESC", SqlDbType.VarChar, COLORDESC_SIZE, EvalSqlString(true, true, COLORDESC));
                             SqlHelper.AddWithValue(cmd, "@REORDERLEVEL", REORDERLEVEL);
                             SqlHelper.AddWithValue(cmd, "@REORDERQTY", REORDERQTY);
 

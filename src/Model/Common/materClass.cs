@@ -297,21 +297,21 @@ namespace Zenlavo.Model.Common
 							if (this.SENDERID != _sENDERID)
 							{ 
 								cmd.CommandText += (!isFirst ? "," : "") + "[SENDERID]=@SENDERID";
-								SqlHelper.AddWithValue(cmd, "@SENDERID", SqlDbType.VarChar, 15, EvalSqlString(true, true, this.SENDERID));
+								SqlHelper.AddWithValue(cmd, "@SENDERID", SqlDbType.VarChar, SENDERID_SIZE, EvalSqlString(true, true, this.SENDERID));
 								somethingChanged = true;
 								isFirst = false; 
 							}
 							if (this.CLASS != _cLASS)
 							{ 
 								cmd.CommandText += (!isFirst ? "," : "") + "[CLASS]=@CLASS";
-								SqlHelper.AddWithValue(cmd, "@CLASS", SqlDbType.VarChar, 3, EvalSqlString(true, true, this.CLASS));
+								SqlHelper.AddWithValue(cmd, "@CLASS", SqlDbType.VarChar, CLASS_SIZE, EvalSqlString(true, true, this.CLASS));
 								somethingChanged = true;
 								isFirst = false; 
 							}
 							if (this.SCLASS != _sCLASS)
 							{ 
 								cmd.CommandText += (!isFirst ? "," : "") + "[SCLASS]=@SCLASS";
-								SqlHelper.AddWithValue(cmd, "@SCLASS", SqlDbType.VarChar, 3, EvalSqlString(true, true, this.SCLASS));
+								SqlHelper.AddWithValue(cmd, "@SCLASS", SqlDbType.VarChar, SCLASS_SIZE, EvalSqlString(true, true, this.SCLASS));
 								somethingChanged = true;
 								isFirst = false; 
 							}
@@ -325,7 +325,7 @@ namespace Zenlavo.Model.Common
 							if (this.PRCODE != _pRCODE)
 							{ 
 								cmd.CommandText += (!isFirst ? "," : "") + "[PRCODE]=@PRCODE";
-								SqlHelper.AddWithValue(cmd, "@PRCODE", SqlDbType.VarChar, 2, EvalSqlString(true, true, this.PRCODE));
+								SqlHelper.AddWithValue(cmd, "@PRCODE", SqlDbType.VarChar, PRCODE_SIZE, EvalSqlString(true, true, this.PRCODE));
 								somethingChanged = true;
 								isFirst = false; 
 							}
@@ -380,11 +380,11 @@ namespace Zenlavo.Model.Common
 							// SEQNUM and the audit columns are left to the database; the new
 							// identity is read back below.
 							cmd.CommandText = "INSERT INTO [dbo].[materClass] ([SENDERID],[CLASS],[SCLASS],[RESCOM],[PRCODE]) VALUES (@SENDERID,@CLASS,@SCLASS,@RESCOM,@PRCODE)";
-							SqlHelper.AddWithValue(cmd, "@SENDERID", SqlDbType.VarChar, 15, EvalSqlString(true, true, this.SENDERID));
-							SqlHelper.AddWithValue(cmd, "@CLASS", SqlDbType.VarChar, 3, EvalSqlString(true, true, this.CLASS));
-							SqlHelper.AddWithValue(cmd, "@SCLASS", SqlDbType.VarChar, 3, EvalSqlString(true, true, this.SCLASS));
+							SqlHelper.AddWithValue(cmd, "@SENDERID", SqlDbType.VarChar, SENDERID_SIZE, EvalSqlString(true, true, this.SENDERID));
+							SqlHelper.AddWithValue(cmd, "@CLASS", SqlDbType.VarChar, CLASS_SIZE, EvalSqlString(true, true, this.CLASS));
+							SqlHelper.AddWithValue(cmd, "@SCLASS", SqlDbType.VarChar, SCLASS_SIZE, EvalSqlString(true, true, this.SCLASS));
 							SqlHelper.AddWithValue(cmd, "@RESCOM", this.RESCOM);
-							SqlHelper.AddWithValue(cmd, "@PRCODE", SqlDbType.VarChar, 2, EvalSqlString(true, true, this.PRCODE));
+							SqlHelper.AddWithValue(cmd, "@PRCODE", SqlDbType.VarChar, PRCODE_SIZE, EvalSqlString(true, true, this.PRCODE));
 			  
 							SqlResponse result = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
 							opResp.AddResult("Save", result);

@@ -183,7 +183,7 @@ namespace Zenlavo.Model.Common
                             if (this.UID != this._uID)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[UID]=@UID";
-                                SqlHelper.AddWithValue(cmd, "@UID", SqlDbType.VarChar, 100, EvalSqlString(false, true, this.UID));
+                                SqlHelper.AddWithValue(cmd, "@UID", SqlDbType.VarChar, UID_SIZE, EvalSqlString(false, true, this.UID));
                                 needsUpdate = true;
                                 first = false;
                             }
@@ -197,14 +197,14 @@ namespace Zenlavo.Model.Common
                             if (this.Act != this._act)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Act]=@Act";
-                                SqlHelper.AddWithValue(cmd, "@Act", SqlDbType.VarChar, 100, EvalSqlString(false, true, this.Act));
+                                SqlHelper.AddWithValue(cmd, "@Act", SqlDbType.VarChar, ACT_SIZE, EvalSqlString(false, true, this.Act));
                                 needsUpdate = true;
                                 first = false;
                             }
                             if (this.ActComm != this._actComm)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ActComm]=@ActComm";
-                                SqlHelper.AddWithValue(cmd, "@ActComm", SqlDbType.VarChar, 5000, EvalSqlString(true, true, this.ActComm));
+                                SqlHelper.AddWithValue(cmd, "@ActComm", SqlDbType.VarChar, ACTCOMM_SIZE, EvalSqlString(true, true, this.ActComm));
                                 needsUpdate = true;
                                 first = false;
                             }
@@ -255,10 +255,10 @@ namespace Zenlavo.Model.Common
                             // InsertedDateTime and the LastChanged columns are left to the
                             // database and read back by Refresh.
                             cmd.CommandText = "INSERT INTO [dbo].[prodlog] ([UID],[ExecTime],[Act],[ActComm]) VALUES (@UID,@ExecTime,@Act,@ActComm)";
-                            SqlHelper.AddWithValue(cmd, "@UID", SqlDbType.VarChar, 100, EvalSqlString(false, true, this.UID));
+                            SqlHelper.AddWithValue(cmd, "@UID", SqlDbType.VarChar, UID_SIZE, EvalSqlString(false, true, this.UID));
                             SqlHelper.AddWithValue(cmd, "@ExecTime", this.ExecTime);
-                            SqlHelper.AddWithValue(cmd, "@Act", SqlDbType.VarChar, 100, EvalSqlString(false, true, this.Act));
-                            SqlHelper.AddWithValue(cmd, "@ActComm", SqlDbType.VarChar, 5000, EvalSqlString(true, true, this.ActComm));
+                            SqlHelper.AddWithValue(cmd, "@Act", SqlDbType.VarChar, ACT_SIZE, EvalSqlString(false, true, this.Act));
+                            SqlHelper.AddWithValue(cmd, "@ActComm", SqlDbType.VarChar, ACTCOMM_SIZE, EvalSqlString(true, true, this.ActComm));
                             SqlResponse resp = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
                             ret.AddResult("Save", resp);
                             if (resp.IsError == false)
