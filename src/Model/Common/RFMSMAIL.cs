@@ -497,15 +497,15 @@ namespace Zenlavo.Model.Common
 							// Columns
 							if (this.MessageID != this._messageID) { cmd.CommandText += ((!first) ? "," : "") + "[MessageID]=@MessageID"; SqlHelper.AddWithValue(cmd, "@MessageID", this.MessageID); somethingToUpdate = true; first = false; }
 							if (this.RequireReply != this._requireReply) { cmd.CommandText += ((!first) ? "," : "") + "[RequireReply]=@RequireReply"; SqlHelper.AddWithValue(cmd, "@RequireReply", this.RequireReply); somethingToUpdate = true; first = false; }
-							if (this.Dest != this._dest) { cmd.CommandText += ((!first) ? "," : "") + "[Dest]=@Dest"; SqlHelper.AddWithValue(cmd, "@Dest", SqlDbType.VarChar, 100, EvalSqlString(false, true, this.Dest)); somethingToUpdate = true; first = false; }
-							if (this.Source != this._source) { cmd.CommandText += ((!first) ? "," : "") + "[Source]=@Source"; SqlHelper.AddWithValue(cmd, "@Source", SqlDbType.VarChar, 100, EvalSqlString(false, true, this.Source)); somethingToUpdate = true; first = false; }
+							if (this.Dest != this._dest) { cmd.CommandText += ((!first) ? "," : "") + "[Dest]=@Dest"; SqlHelper.AddWithValue(cmd, "@Dest", SqlDbType.VarChar, DEST_SIZE, EvalSqlString(false, true, this.Dest)); somethingToUpdate = true; first = false; }
+							if (this.Source != this._source) { cmd.CommandText += ((!first) ? "," : "") + "[Source]=@Source"; SqlHelper.AddWithValue(cmd, "@Source", SqlDbType.VarChar, SOURCE_SIZE, EvalSqlString(false, true, this.Source)); somethingToUpdate = true; first = false; }
 							if (this.DestIsTable != this._destIsTable) { cmd.CommandText += ((!first) ? "," : "") + "[DestIsTable]=@DestIsTable"; SqlHelper.AddWithValue(cmd, "@DestIsTable", this.DestIsTable); somethingToUpdate = true; first = false; }
-							if (this.TableName != this._tableName) { cmd.CommandText += ((!first) ? "," : "") + "[TableName]=@TableName"; SqlHelper.AddWithValue(cmd, "@TableName", SqlDbType.VarChar, 100, EvalSqlString(false, true, this.TableName)); somethingToUpdate = true; first = false; }
-							if (this.Key1 != this._key1) { cmd.CommandText += ((!first) ? "," : "") + "[Key1]=@Key1"; SqlHelper.AddWithValue(cmd, "@Key1", SqlDbType.VarChar, 100, EvalSqlString(false, true, this.Key1)); somethingToUpdate = true; first = false; }
-							if (this.Key2 != this._key2) { cmd.CommandText += ((!first) ? "," : "") + "[Key2]=@Key2"; SqlHelper.AddWithValue(cmd, "@Key2", SqlDbType.VarChar, 100, EvalSqlString(false, true, this.Key2)); somethingToUpdate = true; first = false; }
-							if (this.Key3 != this._key3) { cmd.CommandText += ((!first) ? "," : "") + "[Key3]=@Key3"; SqlHelper.AddWithValue(cmd, "@Key3", SqlDbType.VarChar, 100, EvalSqlString(false, true, this.Key3)); somethingToUpdate = true; first = false; }
-							if (this.Key4 != this._key4) { cmd.CommandText += ((!first) ? "," : "") + "[Key4]=@Key4"; SqlHelper.AddWithValue(cmd, "@Key4", SqlDbType.VarChar, 100, EvalSqlString(false, true, this.Key4)); somethingToUpdate = true; first = false; }
-							if (this.Subject != this._subject) { cmd.CommandText += ((!first) ? "," : "") + "[Subject]=@Subject"; SqlHelper.AddWithValue(cmd, "@Subject", SqlDbType.VarChar, 100, EvalSqlString(false, true, this.Subject)); somethingToUpdate = true; first = false; }
+							if (this.TableName != this._tableName) { cmd.CommandText += ((!first) ? "," : "") + "[TableName]=@TableName"; SqlHelper.AddWithValue(cmd, "@TableName", SqlDbType.VarChar, TABLENAME_SIZE, EvalSqlString(false, true, this.TableName)); somethingToUpdate = true; first = false; }
+							if (this.Key1 != this._key1) { cmd.CommandText += ((!first) ? "," : "") + "[Key1]=@Key1"; SqlHelper.AddWithValue(cmd, "@Key1", SqlDbType.VarChar, KEY1_SIZE, EvalSqlString(false, true, this.Key1)); somethingToUpdate = true; first = false; }
+							if (this.Key2 != this._key2) { cmd.CommandText += ((!first) ? "," : "") + "[Key2]=@Key2"; SqlHelper.AddWithValue(cmd, "@Key2", SqlDbType.VarChar, KEY2_SIZE, EvalSqlString(false, true, this.Key2)); somethingToUpdate = true; first = false; }
+							if (this.Key3 != this._key3) { cmd.CommandText += ((!first) ? "," : "") + "[Key3]=@Key3"; SqlHelper.AddWithValue(cmd, "@Key3", SqlDbType.VarChar, KEY3_SIZE, EvalSqlString(false, true, this.Key3)); somethingToUpdate = true; first = false; }
+							if (this.Key4 != this._key4) { cmd.CommandText += ((!first) ? "," : "") + "[Key4]=@Key4"; SqlHelper.AddWithValue(cmd, "@Key4", SqlDbType.VarChar, KEY4_SIZE, EvalSqlString(false, true, this.Key4)); somethingToUpdate = true; first = false; }
+							if (this.Subject != this._subject) { cmd.CommandText += ((!first) ? "," : "") + "[Subject]=@Subject"; SqlHelper.AddWithValue(cmd, "@Subject", SqlDbType.VarChar, SUBJECT_SIZE, EvalSqlString(false, true, this.Subject)); somethingToUpdate = true; first = false; }
 							if (this.MessageType != this._messageType) { cmd.CommandText += ((!first) ? "," : "") + "[MessageType]=@MessageType"; SqlHelper.AddWithValue(cmd, "@MessageType", this.MessageType); somethingToUpdate = true; first = false; }
 							if (this.DateSent != this._dateSent) { cmd.CommandText += ((!first) ? "," : "") + "[DateSent]=@DateSent"; SqlHelper.AddWithValue(cmd, "@DateSent", this.DateSent); somethingToUpdate = true; first = false; }
 							// Time values are compared as object references. A new Time instance
@@ -516,7 +516,7 @@ namespace Zenlavo.Model.Common
 							if ((object)this.TimeRead != (object)this._timeRead) { cmd.CommandText += ((!first) ? "," : "") + "[TimeRead]=@TimeRead"; SqlHelper.AddWithValue(cmd, "@TimeRead", this.TimeRead); somethingToUpdate = true; first = false; }
 							if (this.Priority != this._priority) { cmd.CommandText += ((!first) ? "," : "") + "[Priority]=@Priority"; SqlHelper.AddWithValue(cmd, "@Priority", this.Priority); somethingToUpdate = true; first = false; }
 							if (this.NeedToRead != this._needToRead) { cmd.CommandText += ((!first) ? "," : "") + "[NeedToRead]=@NeedToRead"; SqlHelper.AddWithValue(cmd, "@NeedToRead", this.NeedToRead); somethingToUpdate = true; first = false; }
-							if (this.Message != this._message) { cmd.CommandText += ((!first) ? "," : "") + "[Message]=@Message"; SqlHelper.AddWithValue(cmd, "@Message", SqlDbType.VarChar, 5000, EvalSqlString(true, true, this.Message)); somethingToUpdate = true; first = false; }
+							if (this.Message != this._message) { cmd.CommandText += ((!first) ? "," : "") + "[Message]=@Message"; SqlHelper.AddWithValue(cmd, "@Message", SqlDbType.VarChar, MESSAGE_SIZE, EvalSqlString(true, true, this.Message)); somethingToUpdate = true; first = false; }
 							if (this.RelatedTableID != this._relatedTableID) { cmd.CommandText += ((!first) ? "," : "") + "[RelatedTableID]=@RelatedTableID"; SqlHelper.AddWithValue(cmd, "@RelatedTableID", this.RelatedTableID); somethingToUpdate = true; first = false; }
 							if (this.ReplyByDate != this._replyByDate) { cmd.CommandText += ((!first) ? "," : "") + "[ReplyByDate]=@ReplyByDate"; SqlHelper.AddWithValue(cmd, "@ReplyByDate", this.ReplyByDate); somethingToUpdate = true; first = false; }
 							if (this.Reminder != this._reminder) { cmd.CommandText += ((!first) ? "," : "") + "[Reminder]=@Reminder"; SqlHelper.AddWithValue(cmd, "@Reminder", this.Reminder); somethingToUpdate = true; first = false; }
@@ -575,15 +575,15 @@ namespace Zenlavo.Model.Common
                             cmd.CommandText = "INSERT INTO [dbo].[RFMSMAIL] ([MessageID],[RequireReply],[Dest],[Source],[DestIsTable],[TableName],[Key1],[Key2],[Key3],[Key4],[Subject],[MessageType],[DateSent],[TimeSent],[DateRead],[TimeRead],[Priority],[NeedToRead],[Message],[RelatedTableID],[ReplyByDate],[Reminder],[ReminderDate],[ReminderTime]) VALUES (@MessageID,@RequireReply,@Dest,@Source,@DestIsTable,@TableName,@Key1,@Key2,@Key3,@Key4,@Subject,@MessageType,@DateSent,@TimeSent,@DateRead,@TimeRead,@Priority,@NeedToRead,@Message,@RelatedTableID,@ReplyByDate,@Reminder,@ReminderDate,@ReminderTime)";
 							SqlHelper.AddWithValue(cmd, "@MessageID", this.MessageID);
 							SqlHelper.AddWithValue(cmd, "@RequireReply", this.RequireReply);
-							SqlHelper.AddWithValue(cmd, "@Dest", SqlDbType.VarChar, 100, EvalSqlString(false, true, this.Dest));
-							SqlHelper.AddWithValue(cmd, "@Source", SqlDbType.VarChar, 100, EvalSqlString(false, true, this.Source));
+							SqlHelper.AddWithValue(cmd, "@Dest", SqlDbType.VarChar, DEST_SIZE, EvalSqlString(false, true, this.Dest));
+							SqlHelper.AddWithValue(cmd, "@Source", SqlDbType.VarChar, SOURCE_SIZE, EvalSqlString(false, true, this.Source));
 							SqlHelper.AddWithValue(cmd, "@DestIsTable", this.DestIsTable);
-							SqlHelper.AddWithValue(cmd, "@TableName", SqlDbType.VarChar, 100, EvalSqlString(false, true, this.TableName));
-							SqlHelper.AddWithValue(cmd, "@Key1", SqlDbType.VarChar, 100, EvalSqlString(false, true, this.Key1));
-							SqlHelper.AddWithValue(cmd, "@Key2", SqlDbType.VarChar, 100, EvalSqlString(false, true, this.Key2));
-							SqlHelper.AddWithValue(cmd, "@Key3", SqlDbType.VarChar, 100, EvalSqlString(false, true, this.Key3));
-							SqlHelper.AddWithValue(cmd, "@Key4", SqlDbType.VarChar, 100, EvalSqlString(false, true, this.Key4));
-							SqlHelper.AddWithValue(cmd, "@Subject", SqlDbType.VarChar, 100, EvalSqlString(false, true, this.Subject));
+							SqlHelper.AddWithValue(cmd, "@TableName", SqlDbType.VarChar, TABLENAME_SIZE, EvalSqlString(false, true, this.TableName));
+							SqlHelper.AddWithValue(cmd, "@Key1", SqlDbType.VarChar, KEY1_SIZE, EvalSqlString(false, true, this.Key1));
+							SqlHelper.AddWithValue(cmd, "@Key2", SqlDbType.VarChar, KEY2_SIZE, EvalSqlString(false, true, this.Key2));
+							SqlHelper.AddWithValue(cmd, "@Key3", SqlDbType.VarChar, KEY3_SIZE, EvalSqlString(false, true, this.Key3));
+							SqlHelper.AddWithValue(cmd, "@Key4", SqlDbType.VarChar, KEY4_SIZE, EvalSqlString(false, true, this.Key4));
+							SqlHelper.AddWithValue(cmd, "@Subject", SqlDbType.VarChar, SUBJECT_SIZE, EvalSqlString(false, true, this.Subject));
 							SqlHelper.AddWithValue(cmd, "@MessageType", this.MessageType);
 							SqlHelper.AddWithValue(cmd, "@DateSent", this.DateSent);
 							SqlHelper.AddWithValue(cmd, "@TimeSent", this.TimeSent);
@@ -591,7 +591,7 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(cmd, "@TimeRead", this.TimeRead);
 							SqlHelper.AddWithValue(cmd, "@Priority", this.Priority);
 							SqlHelper.AddWithValue(cmd, "@NeedToRead", this.NeedToRead);
-							SqlHelper.AddWithValue(cmd, "@Message", SqlDbType.VarChar, 5000, EvalSqlString(true, true, this.Message));
+							SqlHelper.AddWithValue(cmd, "@Message", SqlDbType.VarChar, MESSAGE_SIZE, EvalSqlString(true, true, this.Message));
 							SqlHelper.AddWithValue(cmd, "@RelatedTableID", this.RelatedTableID);
 							SqlHelper.AddWithValue(cmd, "@ReplyByDate", this.ReplyByDate);
 							SqlHelper.AddWithValue(cmd, "@Reminder", this.Reminder);

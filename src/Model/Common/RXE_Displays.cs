@@ -305,7 +305,7 @@ namespace Zenlavo.Model.Common
 								// column. The first assignment gets no leading comma and every
 								// later one gets a comma, e.g. "SET [CCA]=@CCA,[Store]=@Store".
 								cmd.CommandText += (first ? "" : ",") + "[DisplayName]=@DisplayName";
-								SqlHelper.AddWithValue( cmd, "@DisplayName", SqlDbType.VarChar, 255, EvalSqlString(false, true, this.DisplayName) );
+								SqlHelper.AddWithValue( cmd, "@DisplayName", SqlDbType.VarChar, DISPLAYNAME_SIZE, EvalSqlString(false, true, this.DisplayName) );
 								actionNeeded = true;
 								first = false;
 							}
@@ -345,7 +345,7 @@ namespace Zenlavo.Model.Common
 							if( this.DivisionName != _divisionName ) // Changed
 							{ 
 								cmd.CommandText += (first ? "" : ",") + "[DivisionName]=@DivisionName";
-								SqlHelper.AddWithValue( cmd, "@DivisionName", SqlDbType.VarChar, 1000, EvalSqlString(false, true, this.DivisionName) );
+								SqlHelper.AddWithValue( cmd, "@DivisionName", SqlDbType.VarChar, DIVISIONNAME_SIZE, EvalSqlString(false, true, this.DivisionName) );
 								actionNeeded = true;
 								first = false;
 							}
@@ -353,7 +353,7 @@ namespace Zenlavo.Model.Common
 							if( this.DivisionCode != _divisionCode ) // Changed
 							{ 
 								cmd.CommandText += (first ? "" : ",") + "[DivisionCode]=@DivisionCode";
-								SqlHelper.AddWithValue( cmd, "@DivisionCode", SqlDbType.VarChar, 50, EvalSqlString(false, true, this.DivisionCode) );
+								SqlHelper.AddWithValue( cmd, "@DivisionCode", SqlDbType.VarChar, DIVISIONCODE_SIZE, EvalSqlString(false, true, this.DivisionCode) );
 								actionNeeded = true;
 								first = false;
 							}
@@ -429,13 +429,13 @@ namespace Zenlavo.Model.Common
 								+ "@DivisionCode"
 								+ ")";
 
-							SqlHelper.AddWithValue( cmd, "@DisplayName", SqlDbType.VarChar, 255, EvalSqlString(false, true, this.DisplayName) );
+							SqlHelper.AddWithValue( cmd, "@DisplayName", SqlDbType.VarChar, DISPLAYNAME_SIZE, EvalSqlString(false, true, this.DisplayName) );
 							SqlHelper.AddWithValue( cmd, "@CCA", this.CCA );
 							SqlHelper.AddWithValue( cmd, "@Store", this.Store );
 							SqlHelper.AddWithValue( cmd, "@Active", this.Active );
 							SqlHelper.AddWithValue( cmd, "@DisplayID", this.DisplayID );
-							SqlHelper.AddWithValue( cmd, "@DivisionName", SqlDbType.VarChar, 1000, EvalSqlString(false, true, this.DivisionName) );
-							SqlHelper.AddWithValue( cmd, "@DivisionCode", SqlDbType.VarChar, 50, EvalSqlString(false, true, this.DivisionCode) );
+							SqlHelper.AddWithValue( cmd, "@DivisionName", SqlDbType.VarChar, DIVISIONNAME_SIZE, EvalSqlString(false, true, this.DivisionName) );
+							SqlHelper.AddWithValue( cmd, "@DivisionCode", SqlDbType.VarChar, DIVISIONCODE_SIZE, EvalSqlString(false, true, this.DivisionCode) );
 
 							// Inserts only the editable columns. SeqNum and the audit columns are
 							// left for the database to fill.

@@ -179,7 +179,7 @@ namespace Zenlavo.Model.Common {
               cmd.CommandText = "UPDATE [dbo].[RXE_Exceptions] SET ";
               if (ExceptionName != _exceptionName) {
                 cmd.CommandText += (first ? "" : ",") + "[ExceptionName]=@ExceptionName";
-                SqlHelper.AddWithValue(cmd, "@ExceptionName", SqlDbType.VarChar, 30, EvalSqlString(false, true, ExceptionName));
+                SqlHelper.AddWithValue(cmd, "@ExceptionName", SqlDbType.VarChar, EXCEPTIONNAME_SIZE, EvalSqlString(false, true, ExceptionName));
                 execute = true;
                 first = false;
               }
@@ -214,7 +214,7 @@ namespace Zenlavo.Model.Common {
               // Only ExceptionName is inserted; SeqNum comes back as the identity, and the other
               // columns are left to the database.
               cmd.CommandText = "INSERT INTO [dbo].[RXE_Exceptions] ([ExceptionName]) VALUES (@ExceptionName)";
-              SqlHelper.AddWithValue(cmd, "@ExceptionName", SqlDbType.VarChar, 30, EvalSqlString(false, true, ExceptionName));
+              SqlHelper.AddWithValue(cmd, "@ExceptionName", SqlDbType.VarChar, EXCEPTIONNAME_SIZE, EvalSqlString(false, true, ExceptionName));
               SqlResponse response = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
               resultsResponse.AddResult("Save", response);
               if(!response.IsError) {

@@ -270,14 +270,14 @@ namespace Zenlavo.Model.Common
                 // Parameter sizes match PRODUCTCATEGORY_SIZE (50), PRODUCTGROUP_SIZE (255) and the
                 // two-character PrCode. Keep these in step with the column declarations and the
                 // insert below.
-                SqlHelper.AddWithValue(cmd, "@" + CN_ProductCategory + "", System.Data.SqlDbType.VarChar, 50, EvalSqlString(false, true, ProductCategory));
+                SqlHelper.AddWithValue(cmd, "@" + CN_ProductCategory + "", System.Data.SqlDbType.VarChar, PRODUCTCATEGORY_SIZE, EvalSqlString(false, true, ProductCategory));
                 notSameAsCache = true;
                 first = false;
               }
               if (ProductGroup != _productGroup)
               {
                 cmd.CommandText += (first == false ? "," : "") + "[" + CN_ProductGroup + "]=@" + CN_ProductGroup + "";
-                SqlHelper.AddWithValue(cmd, "@" + CN_ProductGroup + "", System.Data.SqlDbType.VarChar, 255, EvalSqlString(false, true, ProductGroup));
+                SqlHelper.AddWithValue(cmd, "@" + CN_ProductGroup + "", System.Data.SqlDbType.VarChar, PRODUCTGROUP_SIZE, EvalSqlString(false, true, ProductGroup));
                 notSameAsCache = true;
                 first = false;
               }
@@ -350,8 +350,8 @@ namespace Zenlavo.Model.Common
               cmd.CommandText = "INSERT INTO [dbo].[" + TABLE + "] ([" + CN_CategoryID + "],[" + CN_ProductCategory + "],[" + CN_ProductGroup + "],[" + CN_PrCode + "],[" + CN_GuidSeqNum + "]) VALUES (@" + CN_CategoryID + ",@" + CN_ProductCategory + ",@" + CN_ProductGroup + ",@" + CN_PrCode + ",@" + CN_GuidSeqNum + ")";
 
               SqlHelper.AddWithValue(cmd, "@" + CN_CategoryID + "", CategoryID);
-              SqlHelper.AddWithValue(cmd, "@" + CN_ProductCategory + "", System.Data.SqlDbType.VarChar, 50, EvalSqlString(false, true, ProductCategory));
-              SqlHelper.AddWithValue(cmd, "@" + CN_ProductGroup + "", System.Data.SqlDbType.VarChar, 255, EvalSqlString(false, true, ProductGroup));
+              SqlHelper.AddWithValue(cmd, "@" + CN_ProductCategory + "", System.Data.SqlDbType.VarChar, PRODUCTCATEGORY_SIZE, EvalSqlString(false, true, ProductCategory));
+              SqlHelper.AddWithValue(cmd, "@" + CN_ProductGroup + "", System.Data.SqlDbType.VarChar, PRODUCTGROUP_SIZE, EvalSqlString(false, true, ProductGroup));
               SqlHelper.AddWithValue(cmd, "@" + CN_PrCode + "", System.Data.SqlDbType.Char, 2, EvalSqlString(false, true, PrCode));
               SqlHelper.AddWithValue(cmd, "@" + CN_GuidSeqNum + "", GuidSeqNum);
 

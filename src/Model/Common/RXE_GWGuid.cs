@@ -105,19 +105,19 @@ namespace Zenlavo.Model.Common
 							// made elsewhere are not detected here.
 							if (Name != _name) {
 								command.CommandText += (!first ? "," : "") + "[Name]=@Name";
-								SqlHelper.AddWithValue(command, "@Name", SqlDbType.VarChar, 255, AbstractBaseModel.EvalSqlString(false, true, Name));
+								SqlHelper.AddWithValue(command, "@Name", SqlDbType.VarChar, NAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, Name));
 								change = true;
 								first = false;
 							}
 							if (Guid != _guid) {
 								command.CommandText += (!first ? "," : "") + "[Guid]=@Guid";
-								SqlHelper.AddWithValue(command, "@Guid", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, Guid));
+								SqlHelper.AddWithValue(command, "@Guid", SqlDbType.VarChar, GUID_SIZE, AbstractBaseModel.EvalSqlString(false, true, Guid));
 								change = true;
 								first = false;
 							}
 							if (Path != _path) {
 								command.CommandText += (!first ? "," : "") + "[Path]=@Path";
-								SqlHelper.AddWithValue(command, "@Path", SqlDbType.VarChar, 512, AbstractBaseModel.EvalSqlString(false, true, Path));
+								SqlHelper.AddWithValue(command, "@Path", SqlDbType.VarChar, PATH_SIZE, AbstractBaseModel.EvalSqlString(false, true, Path));
 								change = true;
 								first = false;
 							}
@@ -162,9 +162,9 @@ namespace Zenlavo.Model.Common
 							// identity, and the reload below picks up whatever the database stored
 							// in the audit columns.
 							command.CommandText = "INSERT INTO [dbo].[RXE_GWGuid] ([Name],[Guid],[Path]) VALUES (@Name,@Guid,@Path)";
-							SqlHelper.AddWithValue(command, "@Name", SqlDbType.VarChar, 255, AbstractBaseModel.EvalSqlString(false, true, Name));
-							SqlHelper.AddWithValue(command, "@Guid", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, Guid));
-							SqlHelper.AddWithValue(command, "@Path", SqlDbType.VarChar, 512, AbstractBaseModel.EvalSqlString(false, true, Path));
+							SqlHelper.AddWithValue(command, "@Name", SqlDbType.VarChar, NAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, Name));
+							SqlHelper.AddWithValue(command, "@Guid", SqlDbType.VarChar, GUID_SIZE, AbstractBaseModel.EvalSqlString(false, true, Guid));
+							SqlHelper.AddWithValue(command, "@Path", SqlDbType.VarChar, PATH_SIZE, AbstractBaseModel.EvalSqlString(false, true, Path));
 							SqlResponse xx_sqlResponse = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(command);
 							operationResponseList.AddResult("Save", xx_sqlResponse);
 							if (!xx_sqlResponse.IsError) {

@@ -451,7 +451,7 @@ namespace Zenlavo.Model.Common
 								command.CommandText += ((!first) ? "," : "") + "[PackageNumber]=@PackageNumber";
 								// String parameters are sent as VarChar with the same lengths as
 								// the *_SIZE constants: 255, 1024 and 100.
-								SqlHelper.AddWithValue(command, "@PackageNumber", System.Data.SqlDbType.VarChar, 255, EvalSqlString(false, true, PackageNumber));
+								SqlHelper.AddWithValue(command, "@PackageNumber", System.Data.SqlDbType.VarChar, PACKAGENUMBER_SIZE, EvalSqlString(false, true, PackageNumber));
 								changed = true;
 								first = false;
 							}
@@ -514,7 +514,7 @@ namespace Zenlavo.Model.Common
 							if (JobSchedule != _jobSchedule)
 							{
 								command.CommandText += ((!first) ? "," : "") + "[JobSchedule]=@JobSchedule";
-								SqlHelper.AddWithValue(command, "@JobSchedule", System.Data.SqlDbType.VarChar, 1024, EvalSqlString(false, true, JobSchedule));
+								SqlHelper.AddWithValue(command, "@JobSchedule", System.Data.SqlDbType.VarChar, JOBSCHEDULE_SIZE, EvalSqlString(false, true, JobSchedule));
 								changed = true;
 								first = false;
 							}
@@ -535,7 +535,7 @@ namespace Zenlavo.Model.Common
 							if (CCA_GUID != _cCA_GUID)
 							{
 								command.CommandText += ((!first) ? "," : "") + "[CCA_GUID]=@CCA_GUID";
-								SqlHelper.AddWithValue(command, "@CCA_GUID", System.Data.SqlDbType.VarChar, 100, EvalSqlString(false, true, CCA_GUID));
+								SqlHelper.AddWithValue(command, "@CCA_GUID", System.Data.SqlDbType.VarChar, CCA_GUID_SIZE, EvalSqlString(false, true, CCA_GUID));
 								changed = true;
 								first = false;
 							}
@@ -624,7 +624,7 @@ namespace Zenlavo.Model.Common
 								+ " VALUES (@PackageNumber,@UpdateCost,@AddSize,@CopyBuySell,@NoCostImport"
 								+ ",@NewInActive,@Supplementary,@UpdateCollection,@UpdateFiber,@JobSchedule"
 								+ ",@Active,@Delta,@CCA_GUID,@GuidSeqNum,@BuySellUpdate,@ManualCostUpdate)";
-							SqlHelper.AddWithValue(command, "@PackageNumber", System.Data.SqlDbType.VarChar, 255, EvalSqlString(false, true, PackageNumber));
+							SqlHelper.AddWithValue(command, "@PackageNumber", System.Data.SqlDbType.VarChar, PACKAGENUMBER_SIZE, EvalSqlString(false, true, PackageNumber));
 							SqlHelper.AddWithValue(command, "@UpdateCost", UpdateCost);
 							SqlHelper.AddWithValue(command, "@AddSize", AddSize);
 							SqlHelper.AddWithValue(command, "@CopyBuySell", CopyBuySell);
@@ -633,10 +633,10 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(command, "@Supplementary", Supplementary);
 							SqlHelper.AddWithValue(command, "@UpdateCollection", UpdateCollection);
 							SqlHelper.AddWithValue(command, "@UpdateFiber", UpdateFiber);
-							SqlHelper.AddWithValue(command, "@JobSchedule", System.Data.SqlDbType.VarChar, 1024, EvalSqlString(false, true, JobSchedule));
+							SqlHelper.AddWithValue(command, "@JobSchedule", System.Data.SqlDbType.VarChar, JOBSCHEDULE_SIZE, EvalSqlString(false, true, JobSchedule));
 							SqlHelper.AddWithValue(command, "@Active", Active);
 							SqlHelper.AddWithValue(command, "@Delta", Delta);
-							SqlHelper.AddWithValue(command, "@CCA_GUID", System.Data.SqlDbType.VarChar, 100, EvalSqlString(false, true, CCA_GUID));
+							SqlHelper.AddWithValue(command, "@CCA_GUID", System.Data.SqlDbType.VarChar, CCA_GUID_SIZE, EvalSqlString(false, true, CCA_GUID));
 							SqlHelper.AddWithValue(command, "@GuidSeqNum", GuidSeqNum);
 							SqlHelper.AddWithValue(command, "@BuySellUpdate", BuySellUpdate);
 							SqlHelper.AddWithValue(command, "@ManualCostUpdate", ManualCostUpdate);

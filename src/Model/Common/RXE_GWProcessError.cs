@@ -234,7 +234,7 @@ namespace Zenlavo.Model.Common
 							if (PackageNumber != _packageNumber)
 							{
 								sqlCommand.CommandText += (!first ? "," : "") + "[PackageNumber]=@PackageNumber";
-								SqlHelper.AddWithValue(sqlCommand, "@PackageNumber", SqlDbType.VarChar, 255, EvalSqlString(false, true, PackageNumber));
+								SqlHelper.AddWithValue(sqlCommand, "@PackageNumber", SqlDbType.VarChar, PACKAGENUMBER_SIZE, EvalSqlString(false, true, PackageNumber));
 								changed = true;
 								first = false;
 							}
@@ -248,21 +248,21 @@ namespace Zenlavo.Model.Common
 							if (Location != _location)
 							{
 								sqlCommand.CommandText += (!first ? "," : "") + "[Location]=@Location";
-								SqlHelper.AddWithValue(sqlCommand, "@Location", SqlDbType.VarChar, 100, EvalSqlString(false, true, Location));
+								SqlHelper.AddWithValue(sqlCommand, "@Location", SqlDbType.VarChar, LOCATION_SIZE, EvalSqlString(false, true, Location));
 								changed = true;
 								first = false;
 							}
 							if (Details != _details)
 							{
 								sqlCommand.CommandText += (!first ? "," : "") + "[Details]=@Details";
-								SqlHelper.AddWithValue(sqlCommand, "@Details", SqlDbType.VarChar, 1000, EvalSqlString(false, true, Details));
+								SqlHelper.AddWithValue(sqlCommand, "@Details", SqlDbType.VarChar, DETAILS_SIZE, EvalSqlString(false, true, Details));
 								changed = true;
 								first = false;
 							}
 							if (JobNumber != _jobNumber)
 							{
 								sqlCommand.CommandText += (!first ? "," : "") + "[JobNumber]=@JobNumber";
-								SqlHelper.AddWithValue(sqlCommand, "@JobNumber", SqlDbType.VarChar, 255, EvalSqlString(false, true, JobNumber));
+								SqlHelper.AddWithValue(sqlCommand, "@JobNumber", SqlDbType.VarChar, JOBNUMBER_SIZE, EvalSqlString(false, true, JobNumber));
 								changed = true;
 								first = false;
 							}
@@ -326,11 +326,11 @@ namespace Zenlavo.Model.Common
 							// values come from the database side and are read back through
 							// Refresh.
 							sqlCommand.CommandText = "INSERT INTO [dbo].[RXE_GWProcessError] ([PackageNumber],[Process_DateTime],[Location],[Details],[JobNumber],[ReportToCCA],[ProcessListSeqNum]) VALUES (@PackageNumber,@Process_DateTime,@Location,@Details,@JobNumber,@ReportToCCA,@ProcessListSeqNum)";
-							SqlHelper.AddWithValue(sqlCommand, "@PackageNumber", SqlDbType.VarChar, 255, EvalSqlString(false, true, PackageNumber));
+							SqlHelper.AddWithValue(sqlCommand, "@PackageNumber", SqlDbType.VarChar, PACKAGENUMBER_SIZE, EvalSqlString(false, true, PackageNumber));
 							SqlHelper.AddWithValue(sqlCommand, "@Process_DateTime", Process_DateTime);
-							SqlHelper.AddWithValue(sqlCommand, "@Location", SqlDbType.VarChar, 100, EvalSqlString(false, true, Location));
-							SqlHelper.AddWithValue(sqlCommand, "@Details", SqlDbType.VarChar, 1000, EvalSqlString(false, true, Details));
-							SqlHelper.AddWithValue(sqlCommand, "@JobNumber", SqlDbType.VarChar, 255, EvalSqlString(false, true, JobNumber));
+							SqlHelper.AddWithValue(sqlCommand, "@Location", SqlDbType.VarChar, LOCATION_SIZE, EvalSqlString(false, true, Location));
+							SqlHelper.AddWithValue(sqlCommand, "@Details", SqlDbType.VarChar, DETAILS_SIZE, EvalSqlString(false, true, Details));
+							SqlHelper.AddWithValue(sqlCommand, "@JobNumber", SqlDbType.VarChar, JOBNUMBER_SIZE, EvalSqlString(false, true, JobNumber));
 							SqlHelper.AddWithValue(sqlCommand, "@ReportToCCA", ReportToCCA);
 							SqlHelper.AddWithValue(sqlCommand, "@ProcessListSeqNum", ProcessListSeqNum);
 							var result = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(sqlCommand);

@@ -325,7 +325,7 @@ namespace Zenlavo.Model.Common
                                 // The size 1000 matches SUPPLIER_SIZE. The parameter sizes in both
                                 // the update and the insert must stay in line with these
                                 // constants.
-                                SqlHelper.AddWithValue(cmd, "@Supplier", SqlDbType.VarChar, 1000, EvalSqlString(false, true, this.Supplier));
+                                SqlHelper.AddWithValue(cmd, "@Supplier", SqlDbType.VarChar, SUPPLIER_SIZE, EvalSqlString(false, true, this.Supplier));
                                 needToUpdate = true;
                                 first = false; 
                             }
@@ -334,7 +334,7 @@ namespace Zenlavo.Model.Common
                             if (this.XRefSupplier != _xRefSupplier)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[XRefSupplier]=@XRefSupplier";
-                                SqlHelper.AddWithValue(cmd, "@XRefSupplier", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.XRefSupplier));
+                                SqlHelper.AddWithValue(cmd, "@XRefSupplier", SqlDbType.VarChar, XREFSUPPLIER_SIZE, EvalSqlString(false, true, this.XRefSupplier));
                                 needToUpdate = true;
                                 first = false; 
                             }
@@ -343,7 +343,7 @@ namespace Zenlavo.Model.Common
                             if (this.XRefManuf != _xRefManuf)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[XRefManuf]=@XRefManuf";
-                                SqlHelper.AddWithValue(cmd, "@XRefManuf", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.XRefManuf));
+                                SqlHelper.AddWithValue(cmd, "@XRefManuf", SqlDbType.VarChar, XREFMANUF_SIZE, EvalSqlString(false, true, this.XRefManuf));
                                 needToUpdate = true;
                                 first = false; 
                             }
@@ -361,7 +361,7 @@ namespace Zenlavo.Model.Common
                             if (this.ProductCategory != _productCategory)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ProductCategory]=@ProductCategory";
-                                SqlHelper.AddWithValue(cmd, "@ProductCategory", SqlDbType.VarChar, 50, EvalSqlString(false, true, this.ProductCategory));
+                                SqlHelper.AddWithValue(cmd, "@ProductCategory", SqlDbType.VarChar, PRODUCTCATEGORY_SIZE, EvalSqlString(false, true, this.ProductCategory));
                                 needToUpdate = true;
                                 first = false; 
                             }
@@ -428,19 +428,19 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(cmd, "@SupplierID", this.SupplierID);
 
 							//Supplier
-							SqlHelper.AddWithValue(cmd, "@Supplier", SqlDbType.VarChar, 1000, EvalSqlString(false, true, this.Supplier));
+							SqlHelper.AddWithValue(cmd, "@Supplier", SqlDbType.VarChar, SUPPLIER_SIZE, EvalSqlString(false, true, this.Supplier));
 
 							//XRefSupplier
-							SqlHelper.AddWithValue(cmd, "@XRefSupplier", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.XRefSupplier));
+							SqlHelper.AddWithValue(cmd, "@XRefSupplier", SqlDbType.VarChar, XREFSUPPLIER_SIZE, EvalSqlString(false, true, this.XRefSupplier));
 
 							//XRefManuf
-							SqlHelper.AddWithValue(cmd, "@XRefManuf", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.XRefManuf));
+							SqlHelper.AddWithValue(cmd, "@XRefManuf", SqlDbType.VarChar, XREFMANUF_SIZE, EvalSqlString(false, true, this.XRefManuf));
 
 							//GuidSeqNum
                             SqlHelper.AddWithValue(cmd, "@GuidSeqNum", this.GuidSeqNum);
 
 							//ProductCategory
-							SqlHelper.AddWithValue(cmd, "@ProductCategory", SqlDbType.VarChar, 50, EvalSqlString(false, true, this.ProductCategory));
+							SqlHelper.AddWithValue(cmd, "@ProductCategory", SqlDbType.VarChar, PRODUCTCATEGORY_SIZE, EvalSqlString(false, true, this.ProductCategory));
 
 
                             SqlResponse r = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);

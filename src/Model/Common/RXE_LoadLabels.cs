@@ -295,35 +295,35 @@ namespace Zenlavo.Model.Common
                                 // Label2 and Label4 changed, the text becomes "SET
                                 // [Label2]=@Label2,[Label4]=@Label4".
                                 sql.CommandText += (first ? "" : ",") + "[Label1]=@Label1";
-                                SqlHelper.AddWithValue(sql, "@Label1", System.Data.SqlDbType.VarChar, 20, EvalSqlString(false, true, Label1));
+                                SqlHelper.AddWithValue(sql, "@Label1", System.Data.SqlDbType.VarChar, LABEL1_SIZE, EvalSqlString(false, true, Label1));
                                 needsUpdate = true;
                                 first = false;
                             }
                             if (Label2 != _label2)
                             {
                                 sql.CommandText += (first ? "" : ",") + "[Label2]=@Label2";
-                                SqlHelper.AddWithValue(sql, "@Label2", System.Data.SqlDbType.VarChar, 20, EvalSqlString(false, true, Label2));
+                                SqlHelper.AddWithValue(sql, "@Label2", System.Data.SqlDbType.VarChar, LABEL2_SIZE, EvalSqlString(false, true, Label2));
                                 needsUpdate = true;
                                 first = false;
                             }
                             if (Label3 != _label3)
                             {
                                 sql.CommandText += (first ? "" : ",") + "[Label3]=@Label3";
-                                SqlHelper.AddWithValue(sql, "@Label3", System.Data.SqlDbType.VarChar, 20, EvalSqlString(false, true, Label3));
+                                SqlHelper.AddWithValue(sql, "@Label3", System.Data.SqlDbType.VarChar, LABEL3_SIZE, EvalSqlString(false, true, Label3));
                                 needsUpdate = true;
                                 first = false;
                             }
                             if (Label4 != _label4)
                             {
                                 sql.CommandText += (first ? "" : ",") + "[Label4]=@Label4";
-                                SqlHelper.AddWithValue(sql, "@Label4", System.Data.SqlDbType.VarChar, 20, EvalSqlString(false, true, Label4));
+                                SqlHelper.AddWithValue(sql, "@Label4", System.Data.SqlDbType.VarChar, LABEL4_SIZE, EvalSqlString(false, true, Label4));
                                 needsUpdate = true;
                                 first = false;
                             }
                             if (Label5 != _label5)
                             {
                                 sql.CommandText += (first ? "" : ",") + "[Label5]=@Label5";
-                                SqlHelper.AddWithValue(sql, "@Label5", System.Data.SqlDbType.VarChar, 20, EvalSqlString(false, true, Label5));
+                                SqlHelper.AddWithValue(sql, "@Label5", System.Data.SqlDbType.VarChar, LABEL5_SIZE, EvalSqlString(false, true, Label5));
                                 needsUpdate = true;
                                 first = false;
                             }
@@ -382,11 +382,11 @@ namespace Zenlavo.Model.Common
                             sql.CommandText = "INSERT INTO [dbo].[RXE_LoadLabels] "
                             + "([Label1],[Label2],[Label3],[Label4],[Label5]) "
                             + "VALUES (@Label1,@Label2,@Label3,@Label4,@Label5)";
-                            SqlHelper.AddWithValue(sql, "@Label1", System.Data.SqlDbType.VarChar, 20, EvalSqlString(false, true, Label1));
-                            SqlHelper.AddWithValue(sql, "@Label2", System.Data.SqlDbType.VarChar, 20, EvalSqlString(false, true, Label2));
-                            SqlHelper.AddWithValue(sql, "@Label3", System.Data.SqlDbType.VarChar, 20, EvalSqlString(false, true, Label3));
-                            SqlHelper.AddWithValue(sql, "@Label4", System.Data.SqlDbType.VarChar, 20, EvalSqlString(false, true, Label4));
-                            SqlHelper.AddWithValue(sql, "@Label5", System.Data.SqlDbType.VarChar, 20, EvalSqlString(false, true, Label5));
+                            SqlHelper.AddWithValue(sql, "@Label1", System.Data.SqlDbType.VarChar, LABEL1_SIZE, EvalSqlString(false, true, Label1));
+                            SqlHelper.AddWithValue(sql, "@Label2", System.Data.SqlDbType.VarChar, LABEL2_SIZE, EvalSqlString(false, true, Label2));
+                            SqlHelper.AddWithValue(sql, "@Label3", System.Data.SqlDbType.VarChar, LABEL3_SIZE, EvalSqlString(false, true, Label3));
+                            SqlHelper.AddWithValue(sql, "@Label4", System.Data.SqlDbType.VarChar, LABEL4_SIZE, EvalSqlString(false, true, Label4));
+                            SqlHelper.AddWithValue(sql, "@Label5", System.Data.SqlDbType.VarChar, LABEL5_SIZE, EvalSqlString(false, true, Label5));
                             
                             //Run insert with identity
                             SqlResponse sqlResponse = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(sql);

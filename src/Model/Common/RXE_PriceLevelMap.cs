@@ -260,7 +260,7 @@ namespace Zenlavo.Model.Common
                             {
                                 sqlComm.CommandText += (first ? "" : ",") + "[PriceName]=@PriceName";
                                 // The length 30 here matches PRICENAME_SIZE.
-                                SqlHelper.AddWithValue(sqlComm, "@PriceName", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, PriceName));
+                                SqlHelper.AddWithValue(sqlComm, "@PriceName", System.Data.SqlDbType.VarChar, PRICENAME_SIZE, EvalSqlString(false, true, PriceName));
                                 changed = true; first = false;
                             }
                             if (ZenlavoPriceLevel != _zenlavoPriceLevel)
@@ -324,7 +324,7 @@ namespace Zenlavo.Model.Common
                             // identity, and the audit columns are left to the database.
                             sqlComm.CommandText = "INSERT INTO [dbo].[RXE_PriceLevelMap] ([Store],[PriceName],[ZenlavoPriceLevel],[Monitor]) VALUES (@Store,@PriceName,@ZenlavoPriceLevel,@Monitor)";
                             SqlHelper.AddWithValue(sqlComm, "@Store", Store);
-                            SqlHelper.AddWithValue(sqlComm, "@PriceName", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, PriceName));
+                            SqlHelper.AddWithValue(sqlComm, "@PriceName", System.Data.SqlDbType.VarChar, PRICENAME_SIZE, EvalSqlString(false, true, PriceName));
                             SqlHelper.AddWithValue(sqlComm, "@ZenlavoPriceLevel", ZenlavoPriceLevel);
                             SqlHelper.AddWithValue(sqlComm, "@Monitor", Monitor);
                             var sqlResp = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(sqlComm);

@@ -206,7 +206,7 @@ namespace Zenlavo.Model.Common
 							if (ProductType != this._productType)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[ProductType]=@ProductType";
-								SqlHelper.AddWithValue(cmd, "@ProductType", System.Data.SqlDbType.VarChar, 20, EvalSqlString(true, true, ProductType));
+								SqlHelper.AddWithValue(cmd, "@ProductType", System.Data.SqlDbType.VarChar, PRODUCTTYPE_SIZE, EvalSqlString(true, true, ProductType));
 								hasSet = true;
 								first = false;
 							} 
@@ -261,7 +261,7 @@ namespace Zenlavo.Model.Common
 							// Only ProductType is supplied; SeqNum comes from the identity column
 							// and the audit columns are not set by this statement.
 							cmd.CommandText = "INSERT INTO [dbo].[RXE_ProductType] ([ProductType]) VALUES (@ProductType)";
-							SqlHelper.AddWithValue(cmd, "@ProductType", System.Data.SqlDbType.VarChar, 20, EvalSqlString(true, true, ProductType));
+							SqlHelper.AddWithValue(cmd, "@ProductType", System.Data.SqlDbType.VarChar, PRODUCTTYPE_SIZE, EvalSqlString(true, true, ProductType));
 
 							SqlResponse result = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
 							resultList.AddResult("Save", result);

@@ -224,7 +224,7 @@ namespace Zenlavo.Model.Common
 							if (Pr_Code != this._pr_Code)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Pr_Code]=@Pr_Code";
-								SqlHelper.AddWithValue(cmd, "@Pr_Code", System.Data.SqlDbType.VarChar, 2, EvalSqlString(true, true, Pr_Code));
+								SqlHelper.AddWithValue(cmd, "@Pr_Code", System.Data.SqlDbType.VarChar, PR_CODE_SIZE, EvalSqlString(true, true, Pr_Code));
 								hasSet = true;
 								first = false;
 							} 
@@ -279,7 +279,7 @@ namespace Zenlavo.Model.Common
 							// the helper and becomes SeqNum.
 							cmd.CommandText = "INSERT INTO [dbo].[RXE_ProductTypeXRef] ([XE_ProductType_SeqNum],[Pr_Code]) VALUES (@XE_ProductType_SeqNum,@Pr_Code)";
 							SqlHelper.AddWithValue(cmd, "@XE_ProductType_SeqNum", XE_ProductType_SeqNum);
-							SqlHelper.AddWithValue(cmd, "@Pr_Code", System.Data.SqlDbType.VarChar, 2, EvalSqlString(true, true, Pr_Code));
+							SqlHelper.AddWithValue(cmd, "@Pr_Code", System.Data.SqlDbType.VarChar, PR_CODE_SIZE, EvalSqlString(true, true, Pr_Code));
 
 							SqlResponse result = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
 							resultList.AddResult("Save", result);

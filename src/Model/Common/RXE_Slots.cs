@@ -239,7 +239,7 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (first ? "" : ",") + "[SlotName]=@SlotName";
                                 // VarChar size 50 matches SLOTNAME_SIZE. Keep the two in step with
                                 // the column definition.
-                                Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@SlotName", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.SlotName));
+                                Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@SlotName", System.Data.SqlDbType.VarChar, SLOTNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.SlotName));
                                 didChange = true;
                                 first = false;
                             }
@@ -324,7 +324,7 @@ namespace Zenlavo.Model.Common
                             cmd.CommandText = "INSERT INTO [dbo].[RXE_Slots] ([RXE_DisplaySeqNum],[SlotName],[CCA],[DisplayID],[SlotID]) VALUES (@RXE_DisplaySeqNum,@SlotName,@CCA,@DisplayID,@SlotID)";
 
                             Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@RXE_DisplaySeqNum", this.RXE_DisplaySeqNum);
-                            Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@SlotName", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.SlotName));
+                            Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@SlotName", System.Data.SqlDbType.VarChar, SLOTNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.SlotName));
                             Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@CCA", this.CCA);
                             Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@DisplayID", this.DisplayID);
                             Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@SlotID", this.SlotID);

@@ -329,7 +329,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText += (!first ? "," : "") + @"[Division]=@Division";
 								// The parameter is VarChar with size 30, matching DIVISION_SIZE.
-								SqlHelper.AddWithValue(cmd, "@Division", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, Division));
+								SqlHelper.AddWithValue(cmd, "@Division", System.Data.SqlDbType.VarChar, DIVISION_SIZE, EvalSqlString(false, true, Division));
 								needUpdate = true;
 								first = false;
 							}
@@ -388,7 +388,7 @@ namespace Zenlavo.Model.Common
 						{
 							cmd.CommandText = @"INSERT INTO [dbo].[RXE_Store_Division] ([Store],[Division],[Banded]) VALUES (@Store,@Division,@Banded)";
 							SqlHelper.AddWithValue(cmd, "@Store", Store);
-							SqlHelper.AddWithValue(cmd, "@Division", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, Division));
+							SqlHelper.AddWithValue(cmd, "@Division", System.Data.SqlDbType.VarChar, DIVISION_SIZE, EvalSqlString(false, true, Division));
 							SqlHelper.AddWithValue(cmd, "@Banded", Banded);
 
 							SqlResponse response = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);

@@ -703,7 +703,7 @@ namespace Zenlavo.Model.Common
 								// EvalSqlString prepares the value before it is bound; its two
 								// flags are passed identically for every name column here and on
 								// insert.
-								SqlHelper.AddWithValue(cmd, "@FrtLoadName", SqlDbType.VarChar, 20, EvalSqlString(false, true, FrtLoadName));
+								SqlHelper.AddWithValue(cmd, "@FrtLoadName", SqlDbType.VarChar, FRTLOADNAME_SIZE, EvalSqlString(false, true, FrtLoadName));
 								needsToBeExecuted = true;
 								needsComma = false;
 							}
@@ -715,7 +715,7 @@ namespace Zenlavo.Model.Common
 							}
 							if(OverHeadName != _overHeadName) {
 								cmd.CommandText = cmd.CommandText + ((!needsComma) ? "," : "") + "[OverHeadName]=@OverHeadName";
-								SqlHelper.AddWithValue(cmd, "@OverHeadName", SqlDbType.VarChar, 20, EvalSqlString(false, true, OverHeadName));
+								SqlHelper.AddWithValue(cmd, "@OverHeadName", SqlDbType.VarChar, OVERHEADNAME_SIZE, EvalSqlString(false, true, OverHeadName));
 								needsToBeExecuted = true;
 								needsComma = false;
 							}
@@ -727,7 +727,7 @@ namespace Zenlavo.Model.Common
 							}
 							if(EverGuardName != _everGuardName) {
 								cmd.CommandText = cmd.CommandText + ((!needsComma) ? "," : "") + "[EverGuardName]=@EverGuardName";
-								SqlHelper.AddWithValue(cmd, "@EverGuardName", SqlDbType.VarChar, 20, EvalSqlString(false, true, EverGuardName));
+								SqlHelper.AddWithValue(cmd, "@EverGuardName", SqlDbType.VarChar, EVERGUARDNAME_SIZE, EvalSqlString(false, true, EverGuardName));
 								needsToBeExecuted = true;
 								needsComma = false;
 							}
@@ -739,7 +739,7 @@ namespace Zenlavo.Model.Common
 							}
 							if(PadName != _padName) {
 								cmd.CommandText = cmd.CommandText + ((!needsComma) ? "," : "") + "[PadName]=@PadName";
-								SqlHelper.AddWithValue(cmd, "@PadName", SqlDbType.VarChar, 20, EvalSqlString(false, true, PadName));
+								SqlHelper.AddWithValue(cmd, "@PadName", SqlDbType.VarChar, PADNAME_SIZE, EvalSqlString(false, true, PadName));
 								needsToBeExecuted = true;
 								needsComma = false;
 							}
@@ -751,7 +751,7 @@ namespace Zenlavo.Model.Common
 							}
 							if(LaborName != _laborName) {
 								cmd.CommandText = cmd.CommandText + ((!needsComma) ? "," : "") + "[LaborName]=@LaborName";
-								SqlHelper.AddWithValue(cmd, "@LaborName", SqlDbType.VarChar, 20, EvalSqlString(false, true, LaborName));
+								SqlHelper.AddWithValue(cmd, "@LaborName", SqlDbType.VarChar, LABORNAME_SIZE, EvalSqlString(false, true, LaborName));
 								needsToBeExecuted = true;
 								needsComma = false;
 							}
@@ -763,7 +763,7 @@ namespace Zenlavo.Model.Common
 							}
 							if(User1Name != _user1Name) {
 								cmd.CommandText = cmd.CommandText + ((!needsComma) ? "," : "") + "[User1Name]=@User1Name";
-								SqlHelper.AddWithValue(cmd, "@User1Name", SqlDbType.VarChar, 20, EvalSqlString(false, true, User1Name));
+								SqlHelper.AddWithValue(cmd, "@User1Name", SqlDbType.VarChar, USER1NAME_SIZE, EvalSqlString(false, true, User1Name));
 								needsToBeExecuted = true;
 								needsComma = false;
 							}
@@ -775,7 +775,7 @@ namespace Zenlavo.Model.Common
 							}
 							if(User2Name != _user2Name) {
 								cmd.CommandText = cmd.CommandText + ((!needsComma) ? "," : "") + "[User2Name]=@User2Name";
-								SqlHelper.AddWithValue(cmd, "@User2Name", SqlDbType.VarChar, 20, EvalSqlString(false, true, User2Name));
+								SqlHelper.AddWithValue(cmd, "@User2Name", SqlDbType.VarChar, USER2NAME_SIZE, EvalSqlString(false, true, User2Name));
 								needsToBeExecuted = true;
 								needsComma = false;
 							}
@@ -787,7 +787,7 @@ namespace Zenlavo.Model.Common
 							}
 							if(User3Name != _user3Name) {
 								cmd.CommandText = cmd.CommandText + ((!needsComma) ? "," : "") + "[User3Name]=@User3Name";
-								SqlHelper.AddWithValue(cmd, "@User3Name", SqlDbType.VarChar, 20, EvalSqlString(false, true, User3Name));
+								SqlHelper.AddWithValue(cmd, "@User3Name", SqlDbType.VarChar, USER3NAME_SIZE, EvalSqlString(false, true, User3Name));
 								needsToBeExecuted = true;
 								needsComma = false;
 							}
@@ -799,7 +799,7 @@ namespace Zenlavo.Model.Common
 							}
 							if(User4Name != _user4Name) {
 								cmd.CommandText = cmd.CommandText + ((!needsComma) ? "," : "") + "[User4Name]=@User4Name";
-								SqlHelper.AddWithValue(cmd, "@User4Name", SqlDbType.VarChar, 20, EvalSqlString(false, true, User4Name));
+								SqlHelper.AddWithValue(cmd, "@User4Name", SqlDbType.VarChar, USER4NAME_SIZE, EvalSqlString(false, true, User4Name));
 								needsToBeExecuted = true;
 								needsComma = false;
 							}
@@ -811,7 +811,7 @@ namespace Zenlavo.Model.Common
 							}
 							if(User5Name != _user5Name) {
 								cmd.CommandText = cmd.CommandText + ((!needsComma) ? "," : "") + "[User5Name]=@User5Name";
-								SqlHelper.AddWithValue(cmd, "@User5Name", SqlDbType.VarChar, 20, EvalSqlString(false, true, User5Name));
+								SqlHelper.AddWithValue(cmd, "@User5Name", SqlDbType.VarChar, USER5NAME_SIZE, EvalSqlString(false, true, User5Name));
 								needsToBeExecuted = true;
 								needsComma = false;
 							}
@@ -873,25 +873,25 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(cmd, "@Margin", Margin);
 							SqlHelper.AddWithValue(cmd, "@DefaultMargin", DefaultMargin);
 							SqlHelper.AddWithValue(cmd, "@FrtLoad", FrtLoad);
-							SqlHelper.AddWithValue(cmd, "@FrtLoadName", SqlDbType.VarChar, 20, EvalSqlString(false, true, FrtLoadName));
+							SqlHelper.AddWithValue(cmd, "@FrtLoadName", SqlDbType.VarChar, FRTLOADNAME_SIZE, EvalSqlString(false, true, FrtLoadName));
 							SqlHelper.AddWithValue(cmd, "@OverHead", OverHead);
-							SqlHelper.AddWithValue(cmd, "@OverHeadName", SqlDbType.VarChar, 20, EvalSqlString(false, true, OverHeadName));
+							SqlHelper.AddWithValue(cmd, "@OverHeadName", SqlDbType.VarChar, OVERHEADNAME_SIZE, EvalSqlString(false, true, OverHeadName));
 							SqlHelper.AddWithValue(cmd, "@EverGuard", EverGuard);
-							SqlHelper.AddWithValue(cmd, "@EverGuardName", SqlDbType.VarChar, 20, EvalSqlString(false, true, EverGuardName));
+							SqlHelper.AddWithValue(cmd, "@EverGuardName", SqlDbType.VarChar, EVERGUARDNAME_SIZE, EvalSqlString(false, true, EverGuardName));
 							SqlHelper.AddWithValue(cmd, "@Pad", Pad);
-							SqlHelper.AddWithValue(cmd, "@PadName", SqlDbType.VarChar, 20, EvalSqlString(false, true, PadName));
+							SqlHelper.AddWithValue(cmd, "@PadName", SqlDbType.VarChar, PADNAME_SIZE, EvalSqlString(false, true, PadName));
 							SqlHelper.AddWithValue(cmd, "@Labor", Labor);
-							SqlHelper.AddWithValue(cmd, "@LaborName", SqlDbType.VarChar, 20, EvalSqlString(false, true, LaborName));
+							SqlHelper.AddWithValue(cmd, "@LaborName", SqlDbType.VarChar, LABORNAME_SIZE, EvalSqlString(false, true, LaborName));
 							SqlHelper.AddWithValue(cmd, "@User1", User1);
-							SqlHelper.AddWithValue(cmd, "@User1Name", SqlDbType.VarChar, 20, EvalSqlString(false, true, User1Name));
+							SqlHelper.AddWithValue(cmd, "@User1Name", SqlDbType.VarChar, USER1NAME_SIZE, EvalSqlString(false, true, User1Name));
 							SqlHelper.AddWithValue(cmd, "@User2", User2);
-							SqlHelper.AddWithValue(cmd, "@User2Name", SqlDbType.VarChar, 20, EvalSqlString(false, true, User2Name));
+							SqlHelper.AddWithValue(cmd, "@User2Name", SqlDbType.VarChar, USER2NAME_SIZE, EvalSqlString(false, true, User2Name));
 							SqlHelper.AddWithValue(cmd, "@User3", User3);
-							SqlHelper.AddWithValue(cmd, "@User3Name", SqlDbType.VarChar, 20, EvalSqlString(false, true, User3Name));
+							SqlHelper.AddWithValue(cmd, "@User3Name", SqlDbType.VarChar, USER3NAME_SIZE, EvalSqlString(false, true, User3Name));
 							SqlHelper.AddWithValue(cmd, "@User4", User4);
-							SqlHelper.AddWithValue(cmd, "@User4Name", SqlDbType.VarChar, 20, EvalSqlString(false, true, User4Name));
+							SqlHelper.AddWithValue(cmd, "@User4Name", SqlDbType.VarChar, USER4NAME_SIZE, EvalSqlString(false, true, User4Name));
 							SqlHelper.AddWithValue(cmd, "@User5", User5);
-							SqlHelper.AddWithValue(cmd, "@User5Name", SqlDbType.VarChar, 20, EvalSqlString(false, true, User5Name));
+							SqlHelper.AddWithValue(cmd, "@User5Name", SqlDbType.VarChar, USER5NAME_SIZE, EvalSqlString(false, true, User5Name));
 							
 							// SqlResponse Object
 							SqlResponse sqlr = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);

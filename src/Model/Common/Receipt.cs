@@ -625,14 +625,14 @@ namespace Zenlavo.Model.Common
                             if (Inv_Num != _inv_Num)
                             {
                                 command.CommandText += (first ? "" : ",") + "[Inv_Num]=@Inv_Num";
-                                Zenlavo.Utility.SqlHelper.AddWithValue(command, "@Inv_Num", System.Data.SqlDbType.VarChar, 8, EvalSqlString(false, true, Inv_Num));
+                                Zenlavo.Utility.SqlHelper.AddWithValue(command, "@Inv_Num", System.Data.SqlDbType.VarChar, INV_NUM_SIZE, EvalSqlString(false, true, Inv_Num));
                                 haveChange = true;
                                 first = false;
                             }
                             if (Cust_Name != _cust_Name)
                             {
                                 command.CommandText += (first ? "" : ",") + "[Cust_Name]=@Cust_Name";
-                                Zenlavo.Utility.SqlHelper.AddWithValue(command, "@Cust_Name", System.Data.SqlDbType.VarChar, 80, EvalSqlString(false, true, Cust_Name));
+                                Zenlavo.Utility.SqlHelper.AddWithValue(command, "@Cust_Name", System.Data.SqlDbType.VarChar, CUST_NAME_SIZE, EvalSqlString(false, true, Cust_Name));
                                 haveChange = true;
                                 first = false;
                             }
@@ -704,28 +704,28 @@ namespace Zenlavo.Model.Common
                             if (Ref_No != _ref_No)
                             {
                                 command.CommandText += (first ? "" : ",") + "[Ref_No]=@Ref_No";
-                                Zenlavo.Utility.SqlHelper.AddWithValue(command, "@Ref_No", System.Data.SqlDbType.VarChar, 16, EvalSqlString(false, true, Ref_No));
+                                Zenlavo.Utility.SqlHelper.AddWithValue(command, "@Ref_No", System.Data.SqlDbType.VarChar, REF_NO_SIZE, EvalSqlString(false, true, Ref_No));
                                 haveChange = true;
                                 first = false;
                             }
                             if (Disc_Act != _disc_Act)
                             {
                                 command.CommandText += (first ? "" : ",") + "[Disc_Act]=@Disc_Act";
-                                Zenlavo.Utility.SqlHelper.AddWithValue(command, "@Disc_Act", System.Data.SqlDbType.VarChar, 6, EvalSqlString(false, true, Disc_Act));
+                                Zenlavo.Utility.SqlHelper.AddWithValue(command, "@Disc_Act", System.Data.SqlDbType.VarChar, DISC_ACT_SIZE, EvalSqlString(false, true, Disc_Act));
                                 haveChange = true;
                                 first = false;
                             }
                             if (Comments != _comments)
                             {
                                 command.CommandText += (first ? "" : ",") + "[Comments]=@Comments";
-                                Zenlavo.Utility.SqlHelper.AddWithValue(command, "@Comments", System.Data.SqlDbType.VarChar, 10, EvalSqlString(false, true, Comments));
+                                Zenlavo.Utility.SqlHelper.AddWithValue(command, "@Comments", System.Data.SqlDbType.VarChar, COMMENTS_SIZE, EvalSqlString(false, true, Comments));
                                 haveChange = true;
                                 first = false;
                             }
                             if (Chk_Act != _chk_Act)
                             {
                                 command.CommandText += (first ? "" : ",") + "[Chk_Act]=@Chk_Act";
-                                Zenlavo.Utility.SqlHelper.AddWithValue(command, "@Chk_Act", System.Data.SqlDbType.VarChar, 6, EvalSqlString(false, true, Chk_Act));
+                                Zenlavo.Utility.SqlHelper.AddWithValue(command, "@Chk_Act", System.Data.SqlDbType.VarChar, CHK_ACT_SIZE, EvalSqlString(false, true, Chk_Act));
                                 haveChange = true;
                                 first = false;
                             }
@@ -739,7 +739,7 @@ namespace Zenlavo.Model.Common
                             if (Token != _token)
                             {
                                 command.CommandText += (first ? "" : ",") + "[Token]=@Token";
-                                Zenlavo.Utility.SqlHelper.AddWithValue(command, "@Token", System.Data.SqlDbType.VarChar, 64, EvalSqlString(false, true, Token));
+                                Zenlavo.Utility.SqlHelper.AddWithValue(command, "@Token", System.Data.SqlDbType.VarChar, TOKEN_SIZE, EvalSqlString(false, true, Token));
                                 haveChange = true;
                                 first = false;
                             }
@@ -757,21 +757,21 @@ namespace Zenlavo.Model.Common
                             if (RetRef != _retRef)
                             {
                                 command.CommandText += (first ? "" : ",") + "[RetRef]=@RetRef";
-                                Zenlavo.Utility.SqlHelper.AddWithValue(command, "@RetRef", System.Data.SqlDbType.VarChar, 80, EvalSqlString(false, true, RetRef));
+                                Zenlavo.Utility.SqlHelper.AddWithValue(command, "@RetRef", System.Data.SqlDbType.VarChar, RETREF_SIZE, EvalSqlString(false, true, RetRef));
                                 haveChange = true;
                                 first = false;
                             }
                             if (BillingZip != _billingZip)
                             {
                                 command.CommandText += (first ? "" : ",") + "[BillingZip]=@BillingZip";
-                                Zenlavo.Utility.SqlHelper.AddWithValue(command, "@BillingZip", System.Data.SqlDbType.VarChar, 20, EvalSqlString(false, true, BillingZip));
+                                Zenlavo.Utility.SqlHelper.AddWithValue(command, "@BillingZip", System.Data.SqlDbType.VarChar, BILLINGZIP_SIZE, EvalSqlString(false, true, BillingZip));
                                 haveChange = true;
                                 first = false;
                             }
                             if (Expiry != _expiry)
                             {
                                 command.CommandText += (first ? "" : ",") + "[Expiry]=@Expiry";
-                                Zenlavo.Utility.SqlHelper.AddWithValue(command, "@Expiry", System.Data.SqlDbType.VarChar, 10, EvalSqlString(false, true, Expiry));
+                                Zenlavo.Utility.SqlHelper.AddWithValue(command, "@Expiry", System.Data.SqlDbType.VarChar, EXPIRY_SIZE, EvalSqlString(false, true, Expiry));
                                 haveChange = true;
                                 first = false;
                             }
@@ -840,8 +840,8 @@ namespace Zenlavo.Model.Common
                             Zenlavo.Utility.SqlHelper.AddWithValue(command, "@Inv_Date", Inv_Date);
                             Zenlavo.Utility.SqlHelper.AddWithValue(command, "@Del_Date", Del_Date);
                             Zenlavo.Utility.SqlHelper.AddWithValue(command, "@Pay_Date", Pay_Date);
-                            Zenlavo.Utility.SqlHelper.AddWithValue(command, "@Inv_Num", System.Data.SqlDbType.VarChar, 8, EvalSqlString(false, true, Inv_Num));
-                            Zenlavo.Utility.SqlHelper.AddWithValue(command, "@Cust_Name", System.Data.SqlDbType.VarChar, 80, EvalSqlString(false, true, Cust_Name));
+                            Zenlavo.Utility.SqlHelper.AddWithValue(command, "@Inv_Num", System.Data.SqlDbType.VarChar, INV_NUM_SIZE, EvalSqlString(false, true, Inv_Num));
+                            Zenlavo.Utility.SqlHelper.AddWithValue(command, "@Cust_Name", System.Data.SqlDbType.VarChar, CUST_NAME_SIZE, EvalSqlString(false, true, Cust_Name));
                             Zenlavo.Utility.SqlHelper.AddWithValue(command, "@Check_Amt", Check_Amt);
                             Zenlavo.Utility.SqlHelper.AddWithValue(command, "@Cash_Amt", Cash_Amt);
                             Zenlavo.Utility.SqlHelper.AddWithValue(command, "@Card_Amt", Card_Amt);
@@ -851,20 +851,20 @@ namespace Zenlavo.Model.Common
                             Zenlavo.Utility.SqlHelper.AddWithValue(command, "@Balance", Balance);
                             Zenlavo.Utility.SqlHelper.AddWithValue(command, "@FN_Charge", FN_Charge);
                             Zenlavo.Utility.SqlHelper.AddWithValue(command, "@Recp_Type", System.Data.SqlDbType.Char, 1, EvalSqlString(false, true, Recp_Type));
-                            Zenlavo.Utility.SqlHelper.AddWithValue(command, "@Ref_No", System.Data.SqlDbType.VarChar, 16, EvalSqlString(false, true, Ref_No));
-                            Zenlavo.Utility.SqlHelper.AddWithValue(command, "@Disc_Act", System.Data.SqlDbType.VarChar, 6, EvalSqlString(false, true, Disc_Act));
-                            Zenlavo.Utility.SqlHelper.AddWithValue(command, "@Comments", System.Data.SqlDbType.VarChar, 10, EvalSqlString(false, true, Comments));
-                            Zenlavo.Utility.SqlHelper.AddWithValue(command, "@Chk_Act", System.Data.SqlDbType.VarChar, 6, EvalSqlString(false, true, Chk_Act));
+                            Zenlavo.Utility.SqlHelper.AddWithValue(command, "@Ref_No", System.Data.SqlDbType.VarChar, REF_NO_SIZE, EvalSqlString(false, true, Ref_No));
+                            Zenlavo.Utility.SqlHelper.AddWithValue(command, "@Disc_Act", System.Data.SqlDbType.VarChar, DISC_ACT_SIZE, EvalSqlString(false, true, Disc_Act));
+                            Zenlavo.Utility.SqlHelper.AddWithValue(command, "@Comments", System.Data.SqlDbType.VarChar, COMMENTS_SIZE, EvalSqlString(false, true, Comments));
+                            Zenlavo.Utility.SqlHelper.AddWithValue(command, "@Chk_Act", System.Data.SqlDbType.VarChar, CHK_ACT_SIZE, EvalSqlString(false, true, Chk_Act));
                             Zenlavo.Utility.SqlHelper.AddWithValue(command, "@Store_Loc", Store_Loc);
-                            Zenlavo.Utility.SqlHelper.AddWithValue(command, "@Token", System.Data.SqlDbType.VarChar, 64, EvalSqlString(false, true, Token));
+                            Zenlavo.Utility.SqlHelper.AddWithValue(command, "@Token", System.Data.SqlDbType.VarChar, TOKEN_SIZE, EvalSqlString(false, true, Token));
                             // InsertedBy will be set by sql
                             // InsertedDateTime will be set by sql
                             // LastChangedBy will be set by sql
                             // LastChangedDateTime will be set by sql
                             Zenlavo.Utility.SqlHelper.AddWithValue(command, "@Disc_Sub", Disc_Sub);
-                            Zenlavo.Utility.SqlHelper.AddWithValue(command, "@RetRef", System.Data.SqlDbType.VarChar, 80, EvalSqlString(false, true, RetRef));
-                            Zenlavo.Utility.SqlHelper.AddWithValue(command, "@BillingZip", System.Data.SqlDbType.VarChar, 20, EvalSqlString(false, true, BillingZip));
-                            Zenlavo.Utility.SqlHelper.AddWithValue(command, "@Expiry", System.Data.SqlDbType.VarChar, 10, EvalSqlString(false, true, Expiry));
+                            Zenlavo.Utility.SqlHelper.AddWithValue(command, "@RetRef", System.Data.SqlDbType.VarChar, RETREF_SIZE, EvalSqlString(false, true, RetRef));
+                            Zenlavo.Utility.SqlHelper.AddWithValue(command, "@BillingZip", System.Data.SqlDbType.VarChar, BILLINGZIP_SIZE, EvalSqlString(false, true, BillingZip));
+                            Zenlavo.Utility.SqlHelper.AddWithValue(command, "@Expiry", System.Data.SqlDbType.VarChar, EXPIRY_SIZE, EvalSqlString(false, true, Expiry));
                             Zenlavo.Utility.SqlHelper.AddWithValue(command, "@CreditCardFee", CreditCardFee);
                             SqlResponse sqlResponse = Zenlavo.Utility.SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(command);
                             operationResponseList.AddResult("Save", sqlResponse);

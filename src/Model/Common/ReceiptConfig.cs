@@ -217,9 +217,9 @@ namespace Zenlavo.Model.Common
                             // The declared sizes of 1, 3 and 20 match the column sizes, and
                             // DEFAULTREG_SIZE and DESCRIPTION_SIZE hold the same values.
                             if (Rec_Type != _rec_Type) { cmd.CommandText += (firstUpdateField ? "" : ",") + "[Rec_Type]=@Rec_Type"; SqlHelper.AddWithValue(cmd, "@Rec_Type", SqlDbType.Char, 1, EvalSqlString(false, true, Rec_Type)); atLeastOneFieldChanged = true; firstUpdateField = false; }
-                            if (DefaultReg != _defaultReg) { cmd.CommandText += (firstUpdateField ? "" : ",") + "[DefaultReg]=@DefaultReg"; SqlHelper.AddWithValue(cmd, "@DefaultReg", SqlDbType.VarChar, 3, EvalSqlString(false, true, DefaultReg)); atLeastOneFieldChanged = true; firstUpdateField = false; }
+                            if (DefaultReg != _defaultReg) { cmd.CommandText += (firstUpdateField ? "" : ",") + "[DefaultReg]=@DefaultReg"; SqlHelper.AddWithValue(cmd, "@DefaultReg", SqlDbType.VarChar, DEFAULTREG_SIZE, EvalSqlString(false, true, DefaultReg)); atLeastOneFieldChanged = true; firstUpdateField = false; }
                             if (LastRecp != _lastRecp) { cmd.CommandText += (firstUpdateField ? "" : ",") + "[LastRecp]=@LastRecp"; SqlHelper.AddWithValue(cmd, "@LastRecp", LastRecp); atLeastOneFieldChanged = true; firstUpdateField = false; }
-                            if (Description != _description) { cmd.CommandText += (firstUpdateField ? "" : ",") + "[Description]=@Description"; SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, 20, EvalSqlString(false, true, Description)); atLeastOneFieldChanged = true; firstUpdateField = false; }
+                            if (Description != _description) { cmd.CommandText += (firstUpdateField ? "" : ",") + "[Description]=@Description"; SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, EvalSqlString(false, true, Description)); atLeastOneFieldChanged = true; firstUpdateField = false; }
                             if (DefaultStore != _defaultStore) { cmd.CommandText += (firstUpdateField ? "" : ",") + "[DefaultStore]=@DefaultStore"; SqlHelper.AddWithValue(cmd, "@DefaultStore", DefaultStore); atLeastOneFieldChanged = true; firstUpdateField = false; }
                             if (InActive != _inActive) { cmd.CommandText += (firstUpdateField ? "" : ",") + "[InActive]=@InActive"; SqlHelper.AddWithValue(cmd, "@InActive", InActive); atLeastOneFieldChanged = true; firstUpdateField = false; }
                             if (PaymentType != _paymentType) { cmd.CommandText += (firstUpdateField ? "" : ",") + "[PaymentType]=@PaymentType"; SqlHelper.AddWithValue(cmd, "@PaymentType", PaymentType); atLeastOneFieldChanged = true; firstUpdateField = false; }
@@ -273,9 +273,9 @@ namespace Zenlavo.Model.Common
                             cmd.CommandText = "INSERT INTO [dbo].[ReceiptConfig] ([SeqNum],[Rec_Type],[DefaultReg],[LastRecp],[Description],[DefaultStore],[InActive],[PaymentType]) VALUES (@SeqNum,@Rec_Type,@DefaultReg,@LastRecp,@Description,@DefaultStore,@InActive,@PaymentType)";
                             SqlHelper.AddWithValue(cmd, "@SeqNum", SeqNum);
                             SqlHelper.AddWithValue(cmd, "@Rec_Type", SqlDbType.Char, 1, EvalSqlString(false, true, Rec_Type));
-                            SqlHelper.AddWithValue(cmd, "@DefaultReg", SqlDbType.VarChar, 3, EvalSqlString(false, true, DefaultReg));
+                            SqlHelper.AddWithValue(cmd, "@DefaultReg", SqlDbType.VarChar, DEFAULTREG_SIZE, EvalSqlString(false, true, DefaultReg));
                             SqlHelper.AddWithValue(cmd, "@LastRecp", LastRecp);
-                            SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, 20, EvalSqlString(false, true, Description));
+                            SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, EvalSqlString(false, true, Description));
                             SqlHelper.AddWithValue(cmd, "@DefaultStore", DefaultStore);
                             SqlHelper.AddWithValue(cmd, "@InActive", InActive);
                             SqlHelper.AddWithValue(cmd, "@PaymentType", PaymentType);

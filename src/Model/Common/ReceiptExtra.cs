@@ -251,14 +251,14 @@ namespace Zenlavo.Model.Common
                             if (ApprovalCode != _approvalCode)
                             {
                                 cmd.CommandText += (firstVal ? "" : ",") + "[ApprovalCode]=@ApprovalCode";
-                                SqlHelper.AddWithValue(cmd, "@ApprovalCode", SqlDbType.VarChar, 255, EvalSqlString(false, true, ApprovalCode));
+                                SqlHelper.AddWithValue(cmd, "@ApprovalCode", SqlDbType.VarChar, APPROVALCODE_SIZE, EvalSqlString(false, true, ApprovalCode));
                                 updList = true;
                                 firstVal = false;
                             }
                             if (ChkNum != _chkNum)
                             {
                                 cmd.CommandText += (firstVal ? "" : ",") + "[ChkNum]=@ChkNum";
-                                SqlHelper.AddWithValue(cmd, "@ChkNum", SqlDbType.VarChar, 10, EvalSqlString(false, true, ChkNum));
+                                SqlHelper.AddWithValue(cmd, "@ChkNum", SqlDbType.VarChar, CHKNUM_SIZE, EvalSqlString(false, true, ChkNum));
                                 updList = true;
                                 firstVal = false;
                             }
@@ -318,8 +318,8 @@ namespace Zenlavo.Model.Common
                             cmd.CommandText = "INSERT INTO [dbo].[ReceiptExtra] ([ReceiptRefNum],[User],[ApprovalCode],[ChkNum],[EmptySpace]) VALUES (@ReceiptRefNum,@User,@ApprovalCode,@ChkNum,@EmptySpace)";
                             SqlHelper.AddWithValue(cmd, "@ReceiptRefNum", ReceiptRefNum);
                             SqlHelper.AddWithValue(cmd, "@User", SqlDbType.Char, 32, EvalSqlString(false, true, User));
-                            SqlHelper.AddWithValue(cmd, "@ApprovalCode", SqlDbType.VarChar, 255, EvalSqlString(false, true, ApprovalCode));
-                            SqlHelper.AddWithValue(cmd, "@ChkNum", SqlDbType.VarChar, 10, EvalSqlString(false, true, ChkNum));
+                            SqlHelper.AddWithValue(cmd, "@ApprovalCode", SqlDbType.VarChar, APPROVALCODE_SIZE, EvalSqlString(false, true, ApprovalCode));
+                            SqlHelper.AddWithValue(cmd, "@ChkNum", SqlDbType.VarChar, CHKNUM_SIZE, EvalSqlString(false, true, ChkNum));
                             SqlHelper.AddWithValue(cmd, "@EmptySpace", SqlDbType.Char, 252, EvalSqlString(false, true, EmptySpace));
                             // The new SeqNum comes from the identity value returned with the
                             // insert. Assigning it makes ExistsInDatabase true, so Refresh can

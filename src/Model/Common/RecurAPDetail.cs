@@ -271,12 +271,12 @@ namespace Zenlavo.Model.Common
                             // are not overwritten.
                             if (APSeqNum != _aPSeqNum) { cmd.CommandText += (first ? "" : ",") + "[APSeqNum]=@APSeqNum"; SqlHelper.AddWithValue(cmd, "@APSeqNum", APSeqNum); save = true; first = false; }
                             // Act is sent as VarChar with size 7, matching ACT_SIZE.
-                            if (Act != _act) { cmd.CommandText += (first ? "" : ",") + "[Act]=@Act"; SqlHelper.AddWithValue(cmd, "@Act", SqlDbType.VarChar, 7, EvalSqlString(false, true, Act)); save = true; first = false; }
+                            if (Act != _act) { cmd.CommandText += (first ? "" : ",") + "[Act]=@Act"; SqlHelper.AddWithValue(cmd, "@Act", SqlDbType.VarChar, ACT_SIZE, EvalSqlString(false, true, Act)); save = true; first = false; }
                             if (Sub != _sub) { cmd.CommandText += (first ? "" : ",") + "[Sub]=@Sub"; SqlHelper.AddWithValue(cmd, "@Sub", Sub); save = true; first = false; }
                             if (Amt != _amt) { cmd.CommandText += (first ? "" : ",") + "[Amt]=@Amt"; SqlHelper.AddWithValue(cmd, "@Amt", Amt); save = true; first = false; }
                             if (Store_Loc != _store_Loc) { cmd.CommandText += (first ? "" : ",") + "[Store_Loc]=@Store_Loc"; SqlHelper.AddWithValue(cmd, "@Store_Loc", Store_Loc); save = true; first = false; }
                             // The size 75 matches APDETAILCOMMENT_SIZE.
-                            if (APDetailComment != _aPDetailComment) { cmd.CommandText += (first ? "" : ",") + "[APDetailComment]=@APDetailComment"; SqlHelper.AddWithValue(cmd, "@APDetailComment", SqlDbType.VarChar, 75, EvalSqlString(false, true, APDetailComment)); save = true; first = false; }
+                            if (APDetailComment != _aPDetailComment) { cmd.CommandText += (first ? "" : ",") + "[APDetailComment]=@APDetailComment"; SqlHelper.AddWithValue(cmd, "@APDetailComment", SqlDbType.VarChar, APDETAILCOMMENT_SIZE, EvalSqlString(false, true, APDetailComment)); save = true; first = false; }
                             if (GSTCodeSeqNum != _gSTCodeSeqNum) { cmd.CommandText += (first ? "" : ",") + "[GSTCodeSeqNum]=@GSTCodeSeqNum"; SqlHelper.AddWithValue(cmd, "@GSTCodeSeqNum", GSTCodeSeqNum); save = true; first = false; }
                             // GSTAmt is nullable, so a change between null and a value also counts
                             // as a difference here.
@@ -333,11 +333,11 @@ namespace Zenlavo.Model.Common
                             // values for them come from the database and are read back by Refresh.
                             cmd.CommandText = "INSERT INTO [dbo].[RecurAPDetail] ([APSeqNum],[Act],[Sub],[Amt],[Store_Loc],[APDetailComment],[GSTCodeSeqNum],[GSTAmt]) VALUES (@APSeqNum,@Act,@Sub,@Amt,@Store_Loc,@APDetailComment,@GSTCodeSeqNum,@GSTAmt)";
                             SqlHelper.AddWithValue(cmd, "@APSeqNum", APSeqNum);
-                            SqlHelper.AddWithValue(cmd, "@Act", SqlDbType.VarChar, 7, EvalSqlString(false, true, Act));
+                            SqlHelper.AddWithValue(cmd, "@Act", SqlDbType.VarChar, ACT_SIZE, EvalSqlString(false, true, Act));
                             SqlHelper.AddWithValue(cmd, "@Sub", Sub);
                             SqlHelper.AddWithValue(cmd, "@Amt", Amt);
                             SqlHelper.AddWithValue(cmd, "@Store_Loc", Store_Loc);
-                            SqlHelper.AddWithValue(cmd, "@APDetailComment", SqlDbType.VarChar, 75, EvalSqlString(false, true, APDetailComment));
+                            SqlHelper.AddWithValue(cmd, "@APDetailComment", SqlDbType.VarChar, APDETAILCOMMENT_SIZE, EvalSqlString(false, true, APDetailComment));
                             SqlHelper.AddWithValue(cmd, "@GSTCodeSeqNum", GSTCodeSeqNum);
                             SqlHelper.AddWithValue(cmd, "@GSTAmt", GSTAmt);
                             SqlResponse insResp = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);

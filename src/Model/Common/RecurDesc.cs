@@ -190,7 +190,7 @@ namespace Zenlavo.Model.Common
               if (this.Description != this._description)
               {
                 cmd.CommandText += (first ? "" : ",") + "[Description]=@Description";
-                SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Description));
+                SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, EvalSqlString(false, true, this.Description));
                 needsToSave = true;
                 first = false;
               }
@@ -256,7 +256,7 @@ namespace Zenlavo.Model.Common
                                 "@Description" +
                                 ",@Default)";
 
-              SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Description));
+              SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, EvalSqlString(false, true, this.Description));
               SqlHelper.AddWithValue(cmd, "@Default", this.Default);
 
               SqlResponse identityResponse = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);

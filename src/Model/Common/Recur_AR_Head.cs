@@ -903,7 +903,7 @@ namespace Zenlavo.Model.Common
 							if (Inv_Num != _inv_Num)
 							{
 								command.CommandText += (first ? "" : ",") + "[Inv_Num]=@Inv_Num";
-								SqlHelper.AddWithValue(command, "@Inv_Num", System.Data.SqlDbType.VarChar, 8, EvalSqlString(false, true, Inv_Num));
+								SqlHelper.AddWithValue(command, "@Inv_Num", System.Data.SqlDbType.VarChar, INV_NUM_SIZE, EvalSqlString(false, true, Inv_Num));
 								dataChanged = true; first = false;
 							}
 							if (Inv_Type != _inv_Type)
@@ -951,109 +951,109 @@ namespace Zenlavo.Model.Common
 							if (Cust_Name != _cust_Name)
 							{
 								command.CommandText += (first ? "" : ",") + "[Cust_Name]=@Cust_Name";
-								SqlHelper.AddWithValue(command, "@Cust_Name", System.Data.SqlDbType.VarChar, 80, EvalSqlString(false, true, Cust_Name));
+								SqlHelper.AddWithValue(command, "@Cust_Name", System.Data.SqlDbType.VarChar, CUST_NAME_SIZE, EvalSqlString(false, true, Cust_Name));
 								dataChanged = true; first = false;
 							}
 							if (Cust_Addr1 != _cust_Addr1)
 							{
 								command.CommandText += (first ? "" : ",") + "[Cust_Addr1]=@Cust_Addr1";
-								SqlHelper.AddWithValue(command, "@Cust_Addr1", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, Cust_Addr1));
+								SqlHelper.AddWithValue(command, "@Cust_Addr1", System.Data.SqlDbType.VarChar, CUST_ADDR1_SIZE, EvalSqlString(false, true, Cust_Addr1));
 								dataChanged = true; first = false;
 							}
 							if (Cust_Addr2 != _cust_Addr2)
 							{
 								command.CommandText += (first ? "" : ",") + "[Cust_Addr2]=@Cust_Addr2";
-								SqlHelper.AddWithValue(command, "@Cust_Addr2", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, Cust_Addr2));
+								SqlHelper.AddWithValue(command, "@Cust_Addr2", System.Data.SqlDbType.VarChar, CUST_ADDR2_SIZE, EvalSqlString(false, true, Cust_Addr2));
 								dataChanged = true; first = false;
 							}
 							if (Cust_City != _cust_City)
 							{
 								command.CommandText += (first ? "" : ",") + "[Cust_City]=@Cust_City";
-								SqlHelper.AddWithValue(command, "@Cust_City", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, Cust_City));
+								SqlHelper.AddWithValue(command, "@Cust_City", System.Data.SqlDbType.VarChar, CUST_CITY_SIZE, EvalSqlString(false, true, Cust_City));
 								dataChanged = true; first = false;
 							}
 							if (Cust_State != _cust_State)
 							{
 								command.CommandText += (first ? "" : ",") + "[Cust_State]=@Cust_State";
-								SqlHelper.AddWithValue(command, "@Cust_State", System.Data.SqlDbType.VarChar, 5, EvalSqlString(false, true, Cust_State));
+								SqlHelper.AddWithValue(command, "@Cust_State", System.Data.SqlDbType.VarChar, CUST_STATE_SIZE, EvalSqlString(false, true, Cust_State));
 								dataChanged = true; first = false;
 							}
 							if (Cust_Zip != _cust_Zip)
 							{
 								command.CommandText += (first ? "" : ",") + "[Cust_Zip]=@Cust_Zip";
-								SqlHelper.AddWithValue(command, "@Cust_Zip", System.Data.SqlDbType.VarChar, 10, EvalSqlString(false, true, Cust_Zip));
+								SqlHelper.AddWithValue(command, "@Cust_Zip", System.Data.SqlDbType.VarChar, CUST_ZIP_SIZE, EvalSqlString(false, true, Cust_Zip));
 								dataChanged = true; first = false;
 							}
 							if (Cust_County != _cust_County)
 							{
 								command.CommandText += (first ? "" : ",") + "[Cust_County]=@Cust_County";
-								SqlHelper.AddWithValue(command, "@Cust_County", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, Cust_County));
+								SqlHelper.AddWithValue(command, "@Cust_County", System.Data.SqlDbType.VarChar, CUST_COUNTY_SIZE, EvalSqlString(false, true, Cust_County));
 								dataChanged = true; first = false;
 							}
 							if (CustPONum != _custPONum)
 							{
 								command.CommandText += (first ? "" : ",") + "[CustPONum]=@CustPONum";
-								SqlHelper.AddWithValue(command, "@CustPONum", System.Data.SqlDbType.VarChar, 12, EvalSqlString(false, true, CustPONum));
+								SqlHelper.AddWithValue(command, "@CustPONum", System.Data.SqlDbType.VarChar, CUSTPONUM_SIZE, EvalSqlString(false, true, CustPONum));
 								dataChanged = true; first = false;
 							}
 							if (Telephone1 != _telephone1)
 							{
 								command.CommandText += (first ? "" : ",") + "[Telephone1]=@Telephone1";
-								SqlHelper.AddWithValue(command, "@Telephone1", System.Data.SqlDbType.VarChar, 12, EvalSqlString(false, true, Telephone1));
+								SqlHelper.AddWithValue(command, "@Telephone1", System.Data.SqlDbType.VarChar, TELEPHONE1_SIZE, EvalSqlString(false, true, Telephone1));
 								dataChanged = true; first = false;
 							}
 							if (Job_Name != _job_Name)
 							{
 								command.CommandText += (first ? "" : ",") + "[Job_Name]=@Job_Name";
-								SqlHelper.AddWithValue(command, "@Job_Name", System.Data.SqlDbType.VarChar, 80, EvalSqlString(false, true, Job_Name));
+								SqlHelper.AddWithValue(command, "@Job_Name", System.Data.SqlDbType.VarChar, JOB_NAME_SIZE, EvalSqlString(false, true, Job_Name));
 								dataChanged = true; first = false;
 							}
 							if (JobAddr1 != _jobAddr1)
 							{
 								command.CommandText += (first ? "" : ",") + "[JobAddr1]=@JobAddr1";
-								SqlHelper.AddWithValue(command, "@JobAddr1", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, JobAddr1));
+								SqlHelper.AddWithValue(command, "@JobAddr1", System.Data.SqlDbType.VarChar, JOBADDR1_SIZE, EvalSqlString(false, true, JobAddr1));
 								dataChanged = true; first = false;
 							}
 							if (JobAddr2 != _jobAddr2)
 							{
 								command.CommandText += (first ? "" : ",") + "[JobAddr2]=@JobAddr2";
-								SqlHelper.AddWithValue(command, "@JobAddr2", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, JobAddr2));
+								SqlHelper.AddWithValue(command, "@JobAddr2", System.Data.SqlDbType.VarChar, JOBADDR2_SIZE, EvalSqlString(false, true, JobAddr2));
 								dataChanged = true; first = false;
 							}
 							if (Job_City != _job_City)
 							{
 								command.CommandText += (first ? "" : ",") + "[Job_City]=@Job_City";
-								SqlHelper.AddWithValue(command, "@Job_City", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, Job_City));
+								SqlHelper.AddWithValue(command, "@Job_City", System.Data.SqlDbType.VarChar, JOB_CITY_SIZE, EvalSqlString(false, true, Job_City));
 								dataChanged = true; first = false;
 							}
 							if (Job_State != _job_State)
 							{
 								command.CommandText += (first ? "" : ",") + "[Job_State]=@Job_State";
-								SqlHelper.AddWithValue(command, "@Job_State", System.Data.SqlDbType.VarChar, 5, EvalSqlString(false, true, Job_State));
+								SqlHelper.AddWithValue(command, "@Job_State", System.Data.SqlDbType.VarChar, JOB_STATE_SIZE, EvalSqlString(false, true, Job_State));
 								dataChanged = true; first = false;
 							}
 							if (Job_Zip != _job_Zip)
 							{
 								command.CommandText += (first ? "" : ",") + "[Job_Zip]=@Job_Zip";
-								SqlHelper.AddWithValue(command, "@Job_Zip", System.Data.SqlDbType.VarChar, 10, EvalSqlString(false, true, Job_Zip));
+								SqlHelper.AddWithValue(command, "@Job_Zip", System.Data.SqlDbType.VarChar, JOB_ZIP_SIZE, EvalSqlString(false, true, Job_Zip));
 								dataChanged = true; first = false;
 							}
 							if (Job_County != _job_County)
 							{
 								command.CommandText += (first ? "" : ",") + "[Job_County]=@Job_County";
-								SqlHelper.AddWithValue(command, "@Job_County", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, Job_County));
+								SqlHelper.AddWithValue(command, "@Job_County", System.Data.SqlDbType.VarChar, JOB_COUNTY_SIZE, EvalSqlString(false, true, Job_County));
 								dataChanged = true; first = false;
 							}
 							if (Telephone2 != _telephone2)
 							{
 								command.CommandText += (first ? "" : ",") + "[Telephone2]=@Telephone2";
-								SqlHelper.AddWithValue(command, "@Telephone2", System.Data.SqlDbType.VarChar, 12, EvalSqlString(false, true, Telephone2));
+								SqlHelper.AddWithValue(command, "@Telephone2", System.Data.SqlDbType.VarChar, TELEPHONE2_SIZE, EvalSqlString(false, true, Telephone2));
 								dataChanged = true; first = false;
 							}
 							if (JobNumber != _jobNumber)
 							{
 								command.CommandText += (first ? "" : ",") + "[JobNumber]=@JobNumber";
-								SqlHelper.AddWithValue(command, "@JobNumber", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, JobNumber));
+								SqlHelper.AddWithValue(command, "@JobNumber", System.Data.SqlDbType.VarChar, JOBNUMBER_SIZE, EvalSqlString(false, true, JobNumber));
 								dataChanged = true; first = false;
 							}
 							if (Job_Type != _job_Type)
@@ -1145,7 +1145,7 @@ namespace Zenlavo.Model.Common
 							if (Control_Num != _control_Num)
 							{
 								command.CommandText += (first ? "" : ",") + "[Control_Num]=@Control_Num";
-								SqlHelper.AddWithValue(command, "@Control_Num", System.Data.SqlDbType.VarChar, 8, EvalSqlString(false, true, Control_Num));
+								SqlHelper.AddWithValue(command, "@Control_Num", System.Data.SqlDbType.VarChar, CONTROL_NUM_SIZE, EvalSqlString(false, true, Control_Num));
 								dataChanged = true; first = false;
 							}
 							if (Orig_Inv_Type != _orig_Inv_Type)
@@ -1181,7 +1181,7 @@ namespace Zenlavo.Model.Common
 							if (Terms != _terms)
 							{
 								command.CommandText += (first ? "" : ",") + "[Terms]=@Terms";
-								SqlHelper.AddWithValue(command, "@Terms", System.Data.SqlDbType.VarChar, 10, EvalSqlString(false, true, Terms));
+								SqlHelper.AddWithValue(command, "@Terms", System.Data.SqlDbType.VarChar, TERMS_SIZE, EvalSqlString(false, true, Terms));
 								dataChanged = true; first = false;
 							}
 							if (Tax_Status != _tax_Status)
@@ -1247,13 +1247,13 @@ namespace Zenlavo.Model.Common
 							if (Salesman1 != _salesman1)
 							{
 								command.CommandText += (first ? "" : ",") + "[Salesman1]=@Salesman1";
-								SqlHelper.AddWithValue(command, "@Salesman1", System.Data.SqlDbType.VarChar, 25, EvalSqlString(false, true, Salesman1));
+								SqlHelper.AddWithValue(command, "@Salesman1", System.Data.SqlDbType.VarChar, SALESMAN1_SIZE, EvalSqlString(false, true, Salesman1));
 								dataChanged = true; first = false;
 							}
 							if (Salesman2 != _salesman2)
 							{
 								command.CommandText += (first ? "" : ",") + "[Salesman2]=@Salesman2";
-								SqlHelper.AddWithValue(command, "@Salesman2", System.Data.SqlDbType.VarChar, 25, EvalSqlString(false, true, Salesman2));
+								SqlHelper.AddWithValue(command, "@Salesman2", System.Data.SqlDbType.VarChar, SALESMAN2_SIZE, EvalSqlString(false, true, Salesman2));
 								dataChanged = true; first = false;
 							}
 							if (Hold != _hold)
@@ -1283,7 +1283,7 @@ namespace Zenlavo.Model.Common
 							if (CC_RefNo != _cC_RefNo)
 							{
 								command.CommandText += (first ? "" : ",") + "[CC_RefNo]=@CC_RefNo";
-								SqlHelper.AddWithValue(command, "@CC_RefNo", System.Data.SqlDbType.VarChar, 200, EvalSqlString(false, true, CC_RefNo));
+								SqlHelper.AddWithValue(command, "@CC_RefNo", System.Data.SqlDbType.VarChar, CC_REFNO_SIZE, EvalSqlString(false, true, CC_RefNo));
 								dataChanged = true; first = false;
 							}
 							if (CC_ExpDate != _cC_ExpDate)
@@ -1295,7 +1295,7 @@ namespace Zenlavo.Model.Common
 							if (CC_CVV != _cC_CVV)
 							{
 								command.CommandText += (first ? "" : ",") + "[CC_CVV]=@CC_CVV";
-								SqlHelper.AddWithValue(command, "@CC_CVV", System.Data.SqlDbType.VarChar, 200, EvalSqlString(false, true, CC_CVV));
+								SqlHelper.AddWithValue(command, "@CC_CVV", System.Data.SqlDbType.VarChar, CC_CVV_SIZE, EvalSqlString(false, true, CC_CVV));
 								dataChanged = true; first = false;
 							}
 							if (SalesRepLocked != _salesRepLocked)
@@ -1307,31 +1307,31 @@ namespace Zenlavo.Model.Common
 							if (Phase != _phase)
 							{
 								command.CommandText += (first ? "" : ",") + "[Phase]=@Phase";
-								SqlHelper.AddWithValue(command, "@Phase", System.Data.SqlDbType.VarChar, 25, EvalSqlString(false, true, Phase));
+								SqlHelper.AddWithValue(command, "@Phase", System.Data.SqlDbType.VarChar, PHASE_SIZE, EvalSqlString(false, true, Phase));
 								dataChanged = true; first = false;
 							}
 							if (Tract != _tract)
 							{
 								command.CommandText += (first ? "" : ",") + "[Tract]=@Tract";
-								SqlHelper.AddWithValue(command, "@Tract", System.Data.SqlDbType.VarChar, 25, EvalSqlString(false, true, Tract));
+								SqlHelper.AddWithValue(command, "@Tract", System.Data.SqlDbType.VarChar, TRACT_SIZE, EvalSqlString(false, true, Tract));
 								dataChanged = true; first = false;
 							}
 							if (Block != _block)
 							{
 								command.CommandText += (first ? "" : ",") + "[Block]=@Block";
-								SqlHelper.AddWithValue(command, "@Block", System.Data.SqlDbType.VarChar, 25, EvalSqlString(false, true, Block));
+								SqlHelper.AddWithValue(command, "@Block", System.Data.SqlDbType.VarChar, BLOCK_SIZE, EvalSqlString(false, true, Block));
 								dataChanged = true; first = false;
 							}
 							if (Lot != _lot)
 							{
 								command.CommandText += (first ? "" : ",") + "[Lot]=@Lot";
-								SqlHelper.AddWithValue(command, "@Lot", System.Data.SqlDbType.VarChar, 25, EvalSqlString(false, true, Lot));
+								SqlHelper.AddWithValue(command, "@Lot", System.Data.SqlDbType.VarChar, LOT_SIZE, EvalSqlString(false, true, Lot));
 								dataChanged = true; first = false;
 							}
 							if (Email != _email)
 							{
 								command.CommandText += (first ? "" : ",") + "[Email]=@Email";
-								SqlHelper.AddWithValue(command, "@Email", System.Data.SqlDbType.VarChar, 100, EvalSqlString(false, true, Email));
+								SqlHelper.AddWithValue(command, "@Email", System.Data.SqlDbType.VarChar, EMAIL_SIZE, EvalSqlString(false, true, Email));
 								dataChanged = true; first = false;
 							}
 							if (AdSource != _adSource)
@@ -1379,13 +1379,13 @@ namespace Zenlavo.Model.Common
 							if (CC_BillAddr1 != _cC_BillAddr1)
 							{
 								command.CommandText += (first ? "" : ",") + "[CC_BillAddr1]=@CC_BillAddr1";
-								SqlHelper.AddWithValue(command, "@CC_BillAddr1", System.Data.SqlDbType.VarChar, 200, EvalSqlString(false, true, CC_BillAddr1));
+								SqlHelper.AddWithValue(command, "@CC_BillAddr1", System.Data.SqlDbType.VarChar, CC_BILLADDR1_SIZE, EvalSqlString(false, true, CC_BillAddr1));
 								dataChanged = true; first = false;
 							}
 							if (CC_Zip != _cC_Zip)
 							{
 								command.CommandText += (first ? "" : ",") + "[CC_Zip]=@CC_Zip";
-								SqlHelper.AddWithValue(command, "@CC_Zip", System.Data.SqlDbType.VarChar, 200, EvalSqlString(false, true, CC_Zip));
+								SqlHelper.AddWithValue(command, "@CC_Zip", System.Data.SqlDbType.VarChar, CC_ZIP_SIZE, EvalSqlString(false, true, CC_Zip));
 								dataChanged = true; first = false;
 							}
 							// The UPDATE never writes SeqNum or the audit columns. Those are
@@ -1406,7 +1406,7 @@ namespace Zenlavo.Model.Common
 							if (IHF_Inv_Num != _iHF_Inv_Num)
 							{
 								command.CommandText += (first ? "" : ",") + "[IHF_Inv_Num]=@IHF_Inv_Num";
-								SqlHelper.AddWithValue(command, "@IHF_Inv_Num", System.Data.SqlDbType.VarChar, 9, EvalSqlString(false, true, IHF_Inv_Num));
+								SqlHelper.AddWithValue(command, "@IHF_Inv_Num", System.Data.SqlDbType.VarChar, IHF_INV_NUM_SIZE, EvalSqlString(false, true, IHF_Inv_Num));
 								dataChanged = true; first = false;
 							}
 							if (IHF_NumOfPayments != _iHF_NumOfPayments)
@@ -1491,7 +1491,7 @@ namespace Zenlavo.Model.Common
 										+ "[Inv_Num],[Inv_Type],[Inv_Date],[Del_Date],[Billing_Date],[Exp_Date],[Date_Paid],[DateEntered],[Cust_Name],[Cust_Addr1],[Cust_Addr2],[Cust_City],[Cust_State],[Cust_Zip],[Cust_County],[CustPONum],[Telephone1],[Job_Name],[JobAddr1],[JobAddr2],[Job_City],[Job_State],[Job_Zip],[Job_County],[Telephone2],[JobNumber],[Job_Type],[Mat_Only],[Labor],[MiscCharge],[CC_Tax],[MiscTax],[Inv_Total],[Grand_Inv_Total],[Disc_Rate],[Disc_Amt],[Tot_FC_Charge],[FC_Current],[Tot_Pay],[Balance],[Control_Num],[Orig_Inv_Type],[PrevHead],[NextHead],[Incl_CM],[Incl_Add_On],[Terms],[Tax_Status],[PartialBill],[OrigPBDate],[PBDate],[PBSeqNum],[PerRetainage],[RetainageTerms],[RetainageBilled],[InvPrtDate],[CustSeqNum],[Salesman1],[Salesman2],[Hold],[MeasureDate],[RecDescSeq],[Store],[CC_RefNo],[CC_ExpDate],[CC_CVV],[SalesRepLocked],[Phase],[Tract],[Block],[Lot],[Email],[AdSource],[TaxStatusLocked],[OrderType],[ServiceType],[ContractType],[ShipToLocked],[CommSplitPerc],[CC_BillAddr1],[CC_Zip],[TokenSeqNum],[IHF_UseInHouseFinance],[IHF_Inv_Num],[IHF_NumOfPayments],[IHF_PaymentsRemaining],[IHF_Amount],[LockTax]"
 							+ ") VALUES ("
 										+ "@Inv_Num,@Inv_Type,@Inv_Date,@Del_Date,@Billing_Date,@Exp_Date,@Date_Paid,@DateEntered,@Cust_Name,@Cust_Addr1,@Cust_Addr2,@Cust_City,@Cust_State,@Cust_Zip,@Cust_County,@CustPONum,@Telephone1,@Job_Name,@JobAddr1,@JobAddr2,@Job_City,@Job_State,@Job_Zip,@Job_County,@Telephone2,@JobNumber,@Job_Type,@Mat_Only,@Labor,@MiscCharge,@CC_Tax,@MiscTax,@Inv_Total,@Grand_Inv_Total,@Disc_Rate,@Disc_Amt,@Tot_FC_Charge,@FC_Current,@Tot_Pay,@Balance,@Control_Num,@Orig_Inv_Type,@PrevHead,@NextHead,@Incl_CM,@Incl_Add_On,@Terms,@Tax_Status,@PartialBill,@OrigPBDate,@PBDate,@PBSeqNum,@PerRetainage,@RetainageTerms,@RetainageBilled,@InvPrtDate,@CustSeqNum,@Salesman1,@Salesman2,@Hold,@MeasureDate,@RecDescSeq,@Store,@CC_RefNo,@CC_ExpDate,@CC_CVV,@SalesRepLocked,@Phase,@Tract,@Block,@Lot,@Email,@AdSource,@TaxStatusLocked,@OrderType,@ServiceType,@ContractType,@ShipToLocked,@CommSplitPerc,@CC_BillAddr1,@CC_Zip,@TokenSeqNum,@IHF_UseInHouseFinance,@IHF_Inv_Num,@IHF_NumOfPayments,@IHF_PaymentsRemaining,@IHF_Amount,@LockTax)";
-							SqlHelper.AddWithValue(command, "@Inv_Num", System.Data.SqlDbType.VarChar, 8, EvalSqlString(false, true, Inv_Num));
+							SqlHelper.AddWithValue(command, "@Inv_Num", System.Data.SqlDbType.VarChar, INV_NUM_SIZE, EvalSqlString(false, true, Inv_Num));
 							SqlHelper.AddWithValue(command, "@Inv_Type", System.Data.SqlDbType.Char, 1, EvalSqlString(false, true, Inv_Type));
 							SqlHelper.AddWithValue(command, "@Inv_Date", Inv_Date);
 							SqlHelper.AddWithValue(command, "@Del_Date", Del_Date);
@@ -1499,24 +1499,24 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(command, "@Exp_Date", Exp_Date);
 							SqlHelper.AddWithValue(command, "@Date_Paid", Date_Paid);
 							SqlHelper.AddWithValue(command, "@DateEntered", DateEntered);
-							SqlHelper.AddWithValue(command, "@Cust_Name", System.Data.SqlDbType.VarChar, 80, EvalSqlString(false, true, Cust_Name));
-							SqlHelper.AddWithValue(command, "@Cust_Addr1", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, Cust_Addr1));
-							SqlHelper.AddWithValue(command, "@Cust_Addr2", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, Cust_Addr2));
-							SqlHelper.AddWithValue(command, "@Cust_City", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, Cust_City));
-							SqlHelper.AddWithValue(command, "@Cust_State", System.Data.SqlDbType.VarChar, 5, EvalSqlString(false, true, Cust_State));
-							SqlHelper.AddWithValue(command, "@Cust_Zip", System.Data.SqlDbType.VarChar, 10, EvalSqlString(false, true, Cust_Zip));
-							SqlHelper.AddWithValue(command, "@Cust_County", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, Cust_County));
-							SqlHelper.AddWithValue(command, "@CustPONum", System.Data.SqlDbType.VarChar, 12, EvalSqlString(false, true, CustPONum));
-							SqlHelper.AddWithValue(command, "@Telephone1", System.Data.SqlDbType.VarChar, 12, EvalSqlString(false, true, Telephone1));
-							SqlHelper.AddWithValue(command, "@Job_Name", System.Data.SqlDbType.VarChar, 80, EvalSqlString(false, true, Job_Name));
-							SqlHelper.AddWithValue(command, "@JobAddr1", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, JobAddr1));
-							SqlHelper.AddWithValue(command, "@JobAddr2", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, JobAddr2));
-							SqlHelper.AddWithValue(command, "@Job_City", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, Job_City));
-							SqlHelper.AddWithValue(command, "@Job_State", System.Data.SqlDbType.VarChar, 5, EvalSqlString(false, true, Job_State));
-							SqlHelper.AddWithValue(command, "@Job_Zip", System.Data.SqlDbType.VarChar, 10, EvalSqlString(false, true, Job_Zip));
-							SqlHelper.AddWithValue(command, "@Job_County", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, Job_County));
-							SqlHelper.AddWithValue(command, "@Telephone2", System.Data.SqlDbType.VarChar, 12, EvalSqlString(false, true, Telephone2));
-							SqlHelper.AddWithValue(command, "@JobNumber", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, JobNumber));
+							SqlHelper.AddWithValue(command, "@Cust_Name", System.Data.SqlDbType.VarChar, CUST_NAME_SIZE, EvalSqlString(false, true, Cust_Name));
+							SqlHelper.AddWithValue(command, "@Cust_Addr1", System.Data.SqlDbType.VarChar, CUST_ADDR1_SIZE, EvalSqlString(false, true, Cust_Addr1));
+							SqlHelper.AddWithValue(command, "@Cust_Addr2", System.Data.SqlDbType.VarChar, CUST_ADDR2_SIZE, EvalSqlString(false, true, Cust_Addr2));
+							SqlHelper.AddWithValue(command, "@Cust_City", System.Data.SqlDbType.VarChar, CUST_CITY_SIZE, EvalSqlString(false, true, Cust_City));
+							SqlHelper.AddWithValue(command, "@Cust_State", System.Data.SqlDbType.VarChar, CUST_STATE_SIZE, EvalSqlString(false, true, Cust_State));
+							SqlHelper.AddWithValue(command, "@Cust_Zip", System.Data.SqlDbType.VarChar, CUST_ZIP_SIZE, EvalSqlString(false, true, Cust_Zip));
+							SqlHelper.AddWithValue(command, "@Cust_County", System.Data.SqlDbType.VarChar, CUST_COUNTY_SIZE, EvalSqlString(false, true, Cust_County));
+							SqlHelper.AddWithValue(command, "@CustPONum", System.Data.SqlDbType.VarChar, CUSTPONUM_SIZE, EvalSqlString(false, true, CustPONum));
+							SqlHelper.AddWithValue(command, "@Telephone1", System.Data.SqlDbType.VarChar, TELEPHONE1_SIZE, EvalSqlString(false, true, Telephone1));
+							SqlHelper.AddWithValue(command, "@Job_Name", System.Data.SqlDbType.VarChar, JOB_NAME_SIZE, EvalSqlString(false, true, Job_Name));
+							SqlHelper.AddWithValue(command, "@JobAddr1", System.Data.SqlDbType.VarChar, JOBADDR1_SIZE, EvalSqlString(false, true, JobAddr1));
+							SqlHelper.AddWithValue(command, "@JobAddr2", System.Data.SqlDbType.VarChar, JOBADDR2_SIZE, EvalSqlString(false, true, JobAddr2));
+							SqlHelper.AddWithValue(command, "@Job_City", System.Data.SqlDbType.VarChar, JOB_CITY_SIZE, EvalSqlString(false, true, Job_City));
+							SqlHelper.AddWithValue(command, "@Job_State", System.Data.SqlDbType.VarChar, JOB_STATE_SIZE, EvalSqlString(false, true, Job_State));
+							SqlHelper.AddWithValue(command, "@Job_Zip", System.Data.SqlDbType.VarChar, JOB_ZIP_SIZE, EvalSqlString(false, true, Job_Zip));
+							SqlHelper.AddWithValue(command, "@Job_County", System.Data.SqlDbType.VarChar, JOB_COUNTY_SIZE, EvalSqlString(false, true, Job_County));
+							SqlHelper.AddWithValue(command, "@Telephone2", System.Data.SqlDbType.VarChar, TELEPHONE2_SIZE, EvalSqlString(false, true, Telephone2));
+							SqlHelper.AddWithValue(command, "@JobNumber", System.Data.SqlDbType.VarChar, JOBNUMBER_SIZE, EvalSqlString(false, true, JobNumber));
 							SqlHelper.AddWithValue(command, "@Job_Type", Job_Type);
 							SqlHelper.AddWithValue(command, "@Mat_Only", Mat_Only);
 							SqlHelper.AddWithValue(command, "@Labor", Labor);
@@ -1531,13 +1531,13 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(command, "@FC_Current", FC_Current);
 							SqlHelper.AddWithValue(command, "@Tot_Pay", Tot_Pay);
 							SqlHelper.AddWithValue(command, "@Balance", Balance);
-							SqlHelper.AddWithValue(command, "@Control_Num", System.Data.SqlDbType.VarChar, 8, EvalSqlString(false, true, Control_Num));
+							SqlHelper.AddWithValue(command, "@Control_Num", System.Data.SqlDbType.VarChar, CONTROL_NUM_SIZE, EvalSqlString(false, true, Control_Num));
 							SqlHelper.AddWithValue(command, "@Orig_Inv_Type", System.Data.SqlDbType.Char, 1, EvalSqlString(false, true, Orig_Inv_Type));
 							SqlHelper.AddWithValue(command, "@PrevHead", PrevHead);
 							SqlHelper.AddWithValue(command, "@NextHead", NextHead);
 							SqlHelper.AddWithValue(command, "@Incl_CM", Incl_CM);
 							SqlHelper.AddWithValue(command, "@Incl_Add_On", Incl_Add_On);
-							SqlHelper.AddWithValue(command, "@Terms", System.Data.SqlDbType.VarChar, 10, EvalSqlString(false, true, Terms));
+							SqlHelper.AddWithValue(command, "@Terms", System.Data.SqlDbType.VarChar, TERMS_SIZE, EvalSqlString(false, true, Terms));
 							SqlHelper.AddWithValue(command, "@Tax_Status", System.Data.SqlDbType.Char, 1, EvalSqlString(false, true, Tax_Status));
 							SqlHelper.AddWithValue(command, "@PartialBill", PartialBill);
 							SqlHelper.AddWithValue(command, "@OrigPBDate", OrigPBDate);
@@ -1548,21 +1548,21 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(command, "@RetainageBilled", RetainageBilled);
 							SqlHelper.AddWithValue(command, "@InvPrtDate", InvPrtDate);
 							SqlHelper.AddWithValue(command, "@CustSeqNum", CustSeqNum);
-							SqlHelper.AddWithValue(command, "@Salesman1", System.Data.SqlDbType.VarChar, 25, EvalSqlString(false, true, Salesman1));
-							SqlHelper.AddWithValue(command, "@Salesman2", System.Data.SqlDbType.VarChar, 25, EvalSqlString(false, true, Salesman2));
+							SqlHelper.AddWithValue(command, "@Salesman1", System.Data.SqlDbType.VarChar, SALESMAN1_SIZE, EvalSqlString(false, true, Salesman1));
+							SqlHelper.AddWithValue(command, "@Salesman2", System.Data.SqlDbType.VarChar, SALESMAN2_SIZE, EvalSqlString(false, true, Salesman2));
 							SqlHelper.AddWithValue(command, "@Hold", Hold);
 							SqlHelper.AddWithValue(command, "@MeasureDate", MeasureDate);
 							SqlHelper.AddWithValue(command, "@RecDescSeq", RecDescSeq);
 							SqlHelper.AddWithValue(command, "@Store", Store);
-							SqlHelper.AddWithValue(command, "@CC_RefNo", System.Data.SqlDbType.VarChar, 200, EvalSqlString(false, true, CC_RefNo));
+							SqlHelper.AddWithValue(command, "@CC_RefNo", System.Data.SqlDbType.VarChar, CC_REFNO_SIZE, EvalSqlString(false, true, CC_RefNo));
 							SqlHelper.AddWithValue(command, "@CC_ExpDate", CC_ExpDate);
-							SqlHelper.AddWithValue(command, "@CC_CVV", System.Data.SqlDbType.VarChar, 200, EvalSqlString(false, true, CC_CVV));
+							SqlHelper.AddWithValue(command, "@CC_CVV", System.Data.SqlDbType.VarChar, CC_CVV_SIZE, EvalSqlString(false, true, CC_CVV));
 							SqlHelper.AddWithValue(command, "@SalesRepLocked", SalesRepLocked);
-							SqlHelper.AddWithValue(command, "@Phase", System.Data.SqlDbType.VarChar, 25, EvalSqlString(false, true, Phase));
-							SqlHelper.AddWithValue(command, "@Tract", System.Data.SqlDbType.VarChar, 25, EvalSqlString(false, true, Tract));
-							SqlHelper.AddWithValue(command, "@Block", System.Data.SqlDbType.VarChar, 25, EvalSqlString(false, true, Block));
-							SqlHelper.AddWithValue(command, "@Lot", System.Data.SqlDbType.VarChar, 25, EvalSqlString(false, true, Lot));
-							SqlHelper.AddWithValue(command, "@Email", System.Data.SqlDbType.VarChar, 100, EvalSqlString(false, true, Email));
+							SqlHelper.AddWithValue(command, "@Phase", System.Data.SqlDbType.VarChar, PHASE_SIZE, EvalSqlString(false, true, Phase));
+							SqlHelper.AddWithValue(command, "@Tract", System.Data.SqlDbType.VarChar, TRACT_SIZE, EvalSqlString(false, true, Tract));
+							SqlHelper.AddWithValue(command, "@Block", System.Data.SqlDbType.VarChar, BLOCK_SIZE, EvalSqlString(false, true, Block));
+							SqlHelper.AddWithValue(command, "@Lot", System.Data.SqlDbType.VarChar, LOT_SIZE, EvalSqlString(false, true, Lot));
+							SqlHelper.AddWithValue(command, "@Email", System.Data.SqlDbType.VarChar, EMAIL_SIZE, EvalSqlString(false, true, Email));
 							SqlHelper.AddWithValue(command, "@AdSource", AdSource);
 							SqlHelper.AddWithValue(command, "@TaxStatusLocked", TaxStatusLocked);
 							SqlHelper.AddWithValue(command, "@OrderType", OrderType);
@@ -1570,11 +1570,11 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(command, "@ContractType", ContractType);
 							SqlHelper.AddWithValue(command, "@ShipToLocked", ShipToLocked);
 							SqlHelper.AddWithValue(command, "@CommSplitPerc", CommSplitPerc);
-							SqlHelper.AddWithValue(command, "@CC_BillAddr1", System.Data.SqlDbType.VarChar, 200, EvalSqlString(false, true, CC_BillAddr1));
-							SqlHelper.AddWithValue(command, "@CC_Zip", System.Data.SqlDbType.VarChar, 200, EvalSqlString(false, true, CC_Zip));
+							SqlHelper.AddWithValue(command, "@CC_BillAddr1", System.Data.SqlDbType.VarChar, CC_BILLADDR1_SIZE, EvalSqlString(false, true, CC_BillAddr1));
+							SqlHelper.AddWithValue(command, "@CC_Zip", System.Data.SqlDbType.VarChar, CC_ZIP_SIZE, EvalSqlString(false, true, CC_Zip));
 							SqlHelper.AddWithValue(command, "@TokenSeqNum", TokenSeqNum);
 							SqlHelper.AddWithValue(command, "@IHF_UseInHouseFinance", IHF_UseInHouseFinance);
-							SqlHelper.AddWithValue(command, "@IHF_Inv_Num", System.Data.SqlDbType.VarChar, 9, EvalSqlString(false, true, IHF_Inv_Num));
+							SqlHelper.AddWithValue(command, "@IHF_Inv_Num", System.Data.SqlDbType.VarChar, IHF_INV_NUM_SIZE, EvalSqlString(false, true, IHF_Inv_Num));
 							SqlHelper.AddWithValue(command, "@IHF_NumOfPayments", IHF_NumOfPayments);
 							SqlHelper.AddWithValue(command, "@IHF_PaymentsRemaining", IHF_PaymentsRemaining);
 							SqlHelper.AddWithValue(command, "@IHF_Amount", IHF_Amount);

@@ -460,28 +460,28 @@ namespace Zenlavo.Model.Common
 							if (Units != _units)
 							{
 								cmd.CommandText += (firstClause ? "" : ",") + "[Units]=@Units";
-								SqlHelper.AddWithValue(cmd, "@Units", SqlDbType.VarChar, 6, EvalSqlString(false, true, Units));
+								SqlHelper.AddWithValue(cmd, "@Units", SqlDbType.VarChar, UNITS_SIZE, EvalSqlString(false, true, Units));
 								changesExist |= true;
 								firstClause = false;
 							}
 							if (Roll_Num != _roll_Num)
 							{
 								cmd.CommandText += (firstClause ? "" : ",") + "[Roll_Num]=@Roll_Num";
-								SqlHelper.AddWithValue(cmd, "@Roll_Num", SqlDbType.VarChar, 48, EvalSqlString(false, true, Roll_Num));
+								SqlHelper.AddWithValue(cmd, "@Roll_Num", SqlDbType.VarChar, ROLL_NUM_SIZE, EvalSqlString(false, true, Roll_Num));
 								changesExist |= true;
 								firstClause = false;
 							}
 							if (Style != _style)
 							{
 								cmd.CommandText += (firstClause ? "" : ",") + "[Style]=@Style";
-								SqlHelper.AddWithValue(cmd, "@Style", SqlDbType.VarChar, 80, EvalSqlString(false, true, Style));
+								SqlHelper.AddWithValue(cmd, "@Style", SqlDbType.VarChar, STYLE_SIZE, EvalSqlString(false, true, Style));
 								changesExist |= true;
 								firstClause = false;
 							}
 							if (Color != _color)
 							{
 								cmd.CommandText += (firstClause ? "" : ",") + "[Color]=@Color";
-								SqlHelper.AddWithValue(cmd, "@Color", SqlDbType.VarChar, 80, EvalSqlString(false, true, Color));
+								SqlHelper.AddWithValue(cmd, "@Color", SqlDbType.VarChar, COLOR_SIZE, EvalSqlString(false, true, Color));
 								changesExist |= true;
 								firstClause = false;
 							}
@@ -596,14 +596,14 @@ namespace Zenlavo.Model.Common
 							if (Supplier != _supplier)
 							{
 								cmd.CommandText += (firstClause ? "" : ",") + "[Supplier]=@Supplier";
-								SqlHelper.AddWithValue(cmd, "@Supplier", SqlDbType.VarChar, 80, EvalSqlString(false, true, Supplier));
+								SqlHelper.AddWithValue(cmd, "@Supplier", SqlDbType.VarChar, SUPPLIER_SIZE, EvalSqlString(false, true, Supplier));
 								changesExist |= true;
 								firstClause = false;
 							}
 							if (SerialNo != _serialNo)
 							{
 								cmd.CommandText += (firstClause ? "" : ",") + "[SerialNo]=@SerialNo";
-								SqlHelper.AddWithValue(cmd, "@SerialNo", SqlDbType.VarChar, 40, EvalSqlString(false, true, SerialNo));
+								SqlHelper.AddWithValue(cmd, "@SerialNo", SqlDbType.VarChar, SERIALNO_SIZE, EvalSqlString(false, true, SerialNo));
 								changesExist |= true;
 								firstClause = false;
 							}
@@ -726,10 +726,10 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(cmd, "@HeadSeqNum", HeadSeqNum);
 							SqlHelper.AddWithValue(cmd, "@Status", SqlDbType.Char, 1, EvalSqlString(false, true, Status));
 							SqlHelper.AddWithValue(cmd, "@Pr_Code", Pr_Code);
-							SqlHelper.AddWithValue(cmd, "@Units", SqlDbType.VarChar, 6, EvalSqlString(false, true, Units));
-							SqlHelper.AddWithValue(cmd, "@Roll_Num", SqlDbType.VarChar, 48, EvalSqlString(false, true, Roll_Num));
-							SqlHelper.AddWithValue(cmd, "@Style", SqlDbType.VarChar, 80, EvalSqlString(false, true, Style));
-							SqlHelper.AddWithValue(cmd, "@Color", SqlDbType.VarChar, 80, EvalSqlString(false, true, Color));
+							SqlHelper.AddWithValue(cmd, "@Units", SqlDbType.VarChar, UNITS_SIZE, EvalSqlString(false, true, Units));
+							SqlHelper.AddWithValue(cmd, "@Roll_Num", SqlDbType.VarChar, ROLL_NUM_SIZE, EvalSqlString(false, true, Roll_Num));
+							SqlHelper.AddWithValue(cmd, "@Style", SqlDbType.VarChar, STYLE_SIZE, EvalSqlString(false, true, Style));
+							SqlHelper.AddWithValue(cmd, "@Color", SqlDbType.VarChar, COLOR_SIZE, EvalSqlString(false, true, Color));
 							SqlHelper.AddWithValue(cmd, "@Line_Num", Line_Num);
 							SqlHelper.AddWithValue(cmd, "@Qty", Qty);
 							SqlHelper.AddWithValue(cmd, "@Net_Cost", Net_Cost);
@@ -745,8 +745,8 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(cmd, "@ItemSeqNum", ItemSeqNum);
 							SqlHelper.AddWithValue(cmd, "@JobCostDate", JobCostDate);
 							SqlHelper.AddWithValue(cmd, "@CutDate", CutDate);
-							SqlHelper.AddWithValue(cmd, "@Supplier", SqlDbType.VarChar, 80, EvalSqlString(false, true, Supplier));
-							SqlHelper.AddWithValue(cmd, "@SerialNo", SqlDbType.VarChar, 40, EvalSqlString(false, true, SerialNo));
+							SqlHelper.AddWithValue(cmd, "@Supplier", SqlDbType.VarChar, SUPPLIER_SIZE, EvalSqlString(false, true, Supplier));
+							SqlHelper.AddWithValue(cmd, "@SerialNo", SqlDbType.VarChar, SERIALNO_SIZE, EvalSqlString(false, true, SerialNo));
 							SqlHelper.AddWithValue(cmd, "@UseTaxLine", UseTaxLine);
 							SqlHelper.AddWithValue(cmd, "@Change", Change);
 							SqlHelper.AddWithValue(cmd, "@InstallDate", InstallDate);

@@ -197,14 +197,14 @@ namespace Zenlavo.Model.Common
                             if (PInv_Num != _pInv_Num)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[PInv_Num]=@PInv_Num";
-                                SqlHelper.AddWithValue(cmd, "@PInv_Num", SqlDbType.VarChar, 8, AbstractBaseModel.EvalSqlString(false, true, PInv_Num));
+                                SqlHelper.AddWithValue(cmd, "@PInv_Num", SqlDbType.VarChar, PINV_NUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, PInv_Num));
                                 changed = true;
                                 first = false;
                             }
                             if (RelatedInv_Num != _relatedInv_Num)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[RelatedInv_Num]=@RelatedInv_Num";
-                                SqlHelper.AddWithValue(cmd, "@RelatedInv_Num", SqlDbType.VarChar, 8, AbstractBaseModel.EvalSqlString(false, true, RelatedInv_Num));
+                                SqlHelper.AddWithValue(cmd, "@RelatedInv_Num", SqlDbType.VarChar, RELATEDINV_NUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, RelatedInv_Num));
                                 changed = true;
                                 first = false;
                             }
@@ -283,8 +283,8 @@ namespace Zenlavo.Model.Common
                             // these is ignored. The stored values come from the database.
                             cmd.CommandText = "INSERT INTO [dbo].[ReferalAudit] ([PersonID],[PInv_Num],[RelatedInv_Num],[RelatedID],[Action],[Date_Created]) VALUES (@PersonID,@PInv_Num,@RelatedInv_Num,@RelatedID,@Action,@Date_Created)";
                             SqlHelper.AddWithValue(cmd, "@PersonID", PersonID);
-                            SqlHelper.AddWithValue(cmd, "@PInv_Num", SqlDbType.VarChar, 8, AbstractBaseModel.EvalSqlString(false, true, PInv_Num));
-                            SqlHelper.AddWithValue(cmd, "@RelatedInv_Num", SqlDbType.VarChar, 8, AbstractBaseModel.EvalSqlString(false, true, RelatedInv_Num));
+                            SqlHelper.AddWithValue(cmd, "@PInv_Num", SqlDbType.VarChar, PINV_NUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, PInv_Num));
+                            SqlHelper.AddWithValue(cmd, "@RelatedInv_Num", SqlDbType.VarChar, RELATEDINV_NUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, RelatedInv_Num));
                             SqlHelper.AddWithValue(cmd, "@RelatedID", RelatedID);
                             SqlHelper.AddWithValue(cmd, "@Action", Action);
                             SqlHelper.AddWithValue(cmd, "@Date_Created", Date_Created);

@@ -582,7 +582,7 @@ namespace Zenlavo.Model.Common
                                 command.CommandText += (first ? "" : ",") + "[ToxicityNum]=@ToxicityNum";
                                 // The lengths 20, 2 and 10 here and in the insert match the *_SIZE
                                 // constants.
-                                SqlHelper.AddWithValue(command, "@ToxicityNum", SqlDbType.VarChar, 20, EvalSqlString(false, true, ToxicityNum));
+                                SqlHelper.AddWithValue(command, "@ToxicityNum", SqlDbType.VarChar, TOXICITYNUM_SIZE, EvalSqlString(false, true, ToxicityNum));
                                 runUpdate = true;
                                 first = false;
                             }
@@ -596,7 +596,7 @@ namespace Zenlavo.Model.Common
                             if (ECFaceWeightUOM != _eCFaceWeightUOM)
                             {
                                 command.CommandText += (first ? "" : ",") + "[ECFaceWeightUOM]=@ECFaceWeightUOM";
-                                SqlHelper.AddWithValue(command, "@ECFaceWeightUOM", SqlDbType.VarChar, 2, EvalSqlString(false, true, ECFaceWeightUOM));
+                                SqlHelper.AddWithValue(command, "@ECFaceWeightUOM", SqlDbType.VarChar, ECFACEWEIGHTUOM_SIZE, EvalSqlString(false, true, ECFaceWeightUOM));
                                 runUpdate = true;
                                 first = false;
                             }
@@ -624,7 +624,7 @@ namespace Zenlavo.Model.Common
                             if (CutGapType != _cutGapType)
                             {
                                 command.CommandText += (first ? "" : ",") + "[CutGapType]=@CutGapType";
-                                SqlHelper.AddWithValue(command, "@CutGapType", SqlDbType.VarChar, 10, EvalSqlString(false, true, CutGapType));
+                                SqlHelper.AddWithValue(command, "@CutGapType", SqlDbType.VarChar, CUTGAPTYPE_SIZE, EvalSqlString(false, true, CutGapType));
                                 runUpdate = true;
                                 first = false;
                             }
@@ -693,13 +693,13 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(command, "@Warranty", this.Warranty);
                             SqlHelper.AddWithValue(command, "@PileHeight", PileHeight);
                             SqlHelper.AddWithValue(command, "@Weight", Weight);
-                            SqlHelper.AddWithValue(command, "@ToxicityNum", SqlDbType.VarChar, 20, EvalSqlString(false, true, ToxicityNum));
+                            SqlHelper.AddWithValue(command, "@ToxicityNum", SqlDbType.VarChar, TOXICITYNUM_SIZE, EvalSqlString(false, true, ToxicityNum));
                             SqlHelper.AddWithValue(command, "@ECFaceWeight", ECFaceWeight);
-                            SqlHelper.AddWithValue(command, "@ECFaceWeightUOM", SqlDbType.VarChar, 2, EvalSqlString(false, true, ECFaceWeightUOM));
+                            SqlHelper.AddWithValue(command, "@ECFaceWeightUOM", SqlDbType.VarChar, ECFACEWEIGHTUOM_SIZE, EvalSqlString(false, true, ECFaceWeightUOM));
                             SqlHelper.AddWithValue(command, "@CutGap", CutGap);
                             SqlHelper.AddWithValue(command, "@SeamWidth", SeamWidth);
                             SqlHelper.AddWithValue(command, "@CutSquare", CutSquare);
-                            SqlHelper.AddWithValue(command, "@CutGapType", SqlDbType.VarChar, 10, EvalSqlString(false, true, CutGapType));
+                            SqlHelper.AddWithValue(command, "@CutGapType", SqlDbType.VarChar, CUTGAPTYPE_SIZE, EvalSqlString(false, true, CutGapType));
                             SqlHelper.AddWithValue(command, "@CutIncrement", CutIncrement);
 
                             SqlResponse sr = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(command);

@@ -963,7 +963,7 @@ namespace Zenlavo.Model.Common
                             if (Inv_Num != _inv_Num)
                             {
                                 command.CommandText += (first ? "" : ",") + "[Inv_Num]=@Inv_Num";
-                                SqlHelper.AddWithValue(command, "@Inv_Num", SqlDbType.VarChar, 22, EvalSqlString(false, true, this.Inv_Num));
+                                SqlHelper.AddWithValue(command, "@Inv_Num", SqlDbType.VarChar, INV_NUM_SIZE, EvalSqlString(false, true, this.Inv_Num));
                                 changed = true;
                                 first = false;
                             }
@@ -977,21 +977,21 @@ namespace Zenlavo.Model.Common
                             if (Roll_Num != _roll_Num)
                             {
                                 command.CommandText += (first ? "" : ",") + "[Roll_Num]=@Roll_Num";
-                                SqlHelper.AddWithValue(command, "@Roll_Num", SqlDbType.VarChar, 12, EvalSqlString(false, true, this.Roll_Num));
+                                SqlHelper.AddWithValue(command, "@Roll_Num", SqlDbType.VarChar, ROLL_NUM_SIZE, EvalSqlString(false, true, this.Roll_Num));
                                 changed = true;
                                 first = false;
                             }
                             if (Job_Name != _job_Name)
                             {
                                 command.CommandText += (first ? "" : ",") + "[Job_Name]=@Job_Name";
-                                SqlHelper.AddWithValue(command, "@Job_Name", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Job_Name));
+                                SqlHelper.AddWithValue(command, "@Job_Name", SqlDbType.VarChar, JOB_NAME_SIZE, EvalSqlString(false, true, this.Job_Name));
                                 changed = true;
                                 first = false;
                             }
                             if (Cust_Name != _cust_Name)
                             {
                                 command.CommandText += (first ? "" : ",") + "[Cust_Name]=@Cust_Name";
-                                SqlHelper.AddWithValue(command, "@Cust_Name", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.Cust_Name));
+                                SqlHelper.AddWithValue(command, "@Cust_Name", SqlDbType.VarChar, CUST_NAME_SIZE, EvalSqlString(false, true, this.Cust_Name));
                                 changed = true;
                                 first = false;
                             }
@@ -1026,7 +1026,7 @@ namespace Zenlavo.Model.Common
                             if (Remarks != _remarks)
                             {
                                 command.CommandText += (first ? "" : ",") + "[Remarks]=@Remarks";
-                                SqlHelper.AddWithValue(command, "@Remarks", SqlDbType.VarChar, 200, EvalSqlString(false, true, this.Remarks));
+                                SqlHelper.AddWithValue(command, "@Remarks", SqlDbType.VarChar, REMARKS_SIZE, EvalSqlString(false, true, this.Remarks));
                                 changed = true;
                                 first = false;
                             }
@@ -1107,16 +1107,16 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(command, "@Status", SqlDbType.Char, 1, EvalSqlString(false, true, this.Status));
                             SqlHelper.AddWithValue(command, "@Del_Date", this.Del_Date);
                             SqlHelper.AddWithValue(command, "@Date_Rcvd", this.Date_Rcvd);
-                            SqlHelper.AddWithValue(command, "@Inv_Num", SqlDbType.VarChar, 22, EvalSqlString(false, true, this.Inv_Num));
+                            SqlHelper.AddWithValue(command, "@Inv_Num", SqlDbType.VarChar, INV_NUM_SIZE, EvalSqlString(false, true, this.Inv_Num));
                             SqlHelper.AddWithValue(command, "@Line_Num", this.Line_Num);
-                            SqlHelper.AddWithValue(command, "@Roll_Num", SqlDbType.VarChar, 12, EvalSqlString(false, true, this.Roll_Num));
-                            SqlHelper.AddWithValue(command, "@Job_Name", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Job_Name));
-                            SqlHelper.AddWithValue(command, "@Cust_Name", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.Cust_Name));
+                            SqlHelper.AddWithValue(command, "@Roll_Num", SqlDbType.VarChar, ROLL_NUM_SIZE, EvalSqlString(false, true, this.Roll_Num));
+                            SqlHelper.AddWithValue(command, "@Job_Name", SqlDbType.VarChar, JOB_NAME_SIZE, EvalSqlString(false, true, this.Job_Name));
+                            SqlHelper.AddWithValue(command, "@Cust_Name", SqlDbType.VarChar, CUST_NAME_SIZE, EvalSqlString(false, true, this.Cust_Name));
                             SqlHelper.AddWithValue(command, "@Amt_Used", this.Amt_Used);
                             SqlHelper.AddWithValue(command, "@Beg_Length", this.Beg_Length);
                             SqlHelper.AddWithValue(command, "@CustLineSeqNum", this.CustLineSeqNum);
                             SqlHelper.AddWithValue(command, "@DelTktDate", this.DelTktDate);
-                            SqlHelper.AddWithValue(command, "@Remarks", SqlDbType.VarChar, 200, EvalSqlString(false, true, this.Remarks));
+                            SqlHelper.AddWithValue(command, "@Remarks", SqlDbType.VarChar, REMARKS_SIZE, EvalSqlString(false, true, this.Remarks));
                             SqlHelper.AddWithValue(command, "@Trans_Date", this.Trans_Date);
                             SqlHelper.AddWithValue(command, "@Grs_Cost", this.Grs_Cost);
                             SqlHelper.AddWithValue(command, "@AdjustmentID", this.AdjustmentID);

@@ -671,49 +671,49 @@ namespace Zenlavo.Model.Common
                         // String columns are sent with an explicit SQL type and size matching the
                         // column width, so an over-long value is not sent with a size inferred
                         // from the value.
-                        SqlHelper.AddWithValue(command, "@Pr_Code", SqlDbType.VarChar, 2, EvalSqlString(false, true, this.Pr_Code));
+                        SqlHelper.AddWithValue(command, "@Pr_Code", SqlDbType.VarChar, PR_CODE_SIZE, EvalSqlString(false, true, this.Pr_Code));
                         dirty = true;
                         firstColumn = false;
                      }
                      if (this.Manf != _manf)
                      {
                         command.CommandText += (firstColumn == false ? "," : "") + "[Manf]=@Manf";
-                        SqlHelper.AddWithValue(command, "@Manf", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.Manf));
+                        SqlHelper.AddWithValue(command, "@Manf", SqlDbType.VarChar, MANF_SIZE, EvalSqlString(false, true, this.Manf));
                         dirty = true;
                         firstColumn = false;
                      }
                      if (this.Supplier != _supplier)
                      {
                         command.CommandText += (firstColumn == false ? "," : "") + "[Supplier]=@Supplier";
-                        SqlHelper.AddWithValue(command, "@Supplier", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.Supplier));
+                        SqlHelper.AddWithValue(command, "@Supplier", SqlDbType.VarChar, SUPPLIER_SIZE, EvalSqlString(false, true, this.Supplier));
                         dirty = true;
                         firstColumn = false;
                      }
                      if (this.Style_Num != _style_Num)
                      {
                         command.CommandText += (firstColumn == false ? "," : "") + "[Style_Num]=@Style_Num";
-                        SqlHelper.AddWithValue(command, "@Style_Num", SqlDbType.VarChar, 48, EvalSqlString(false, true, this.Style_Num));
+                        SqlHelper.AddWithValue(command, "@Style_Num", SqlDbType.VarChar, STYLE_NUM_SIZE, EvalSqlString(false, true, this.Style_Num));
                         dirty = true;
                         firstColumn = false;
                      }
                      if (this.Style != _style)
                      {
                         command.CommandText += (firstColumn == false ? "," : "") + "[Style]=@Style";
-                        SqlHelper.AddWithValue(command, "@Style", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.Style));
+                        SqlHelper.AddWithValue(command, "@Style", SqlDbType.VarChar, STYLE_SIZE, EvalSqlString(false, true, this.Style));
                         dirty = true;
                         firstColumn = false;
                      }
                      if (this.ColorNum != _colorNum)
                      {
                         command.CommandText += (firstColumn == false ? "," : "") + "[ColorNum]=@ColorNum";
-                        SqlHelper.AddWithValue(command, "@ColorNum", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.ColorNum));
+                        SqlHelper.AddWithValue(command, "@ColorNum", SqlDbType.VarChar, COLORNUM_SIZE, EvalSqlString(false, true, this.ColorNum));
                         dirty = true;
                         firstColumn = false;
                      }
                      if (this.Color != _color)
                      {
                         command.CommandText += (firstColumn == false ? "," : "") + "[Color]=@Color";
-                        SqlHelper.AddWithValue(command, "@Color", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.Color));
+                        SqlHelper.AddWithValue(command, "@Color", SqlDbType.VarChar, COLOR_SIZE, EvalSqlString(false, true, this.Color));
                         dirty = true;
                         firstColumn = false;
                      }
@@ -736,14 +736,14 @@ namespace Zenlavo.Model.Common
                      if (this.Roll_Num != _roll_Num)
                      {
                         command.CommandText += (firstColumn == false ? "," : "") + "[Roll_Num]=@Roll_Num";
-                        SqlHelper.AddWithValue(command, "@Roll_Num", SqlDbType.VarChar, 12, EvalSqlString(false, true, this.Roll_Num));
+                        SqlHelper.AddWithValue(command, "@Roll_Num", SqlDbType.VarChar, ROLL_NUM_SIZE, EvalSqlString(false, true, this.Roll_Num));
                         dirty = true;
                         firstColumn = false;
                      }
                      if (this.Dye_Lot != _dye_Lot)
                      {
                         command.CommandText += (firstColumn == false ? "," : "") + "[Dye_Lot]=@Dye_Lot";
-                        SqlHelper.AddWithValue(command, "@Dye_Lot", SqlDbType.VarChar, 48, EvalSqlString(false, true, this.Dye_Lot));
+                        SqlHelper.AddWithValue(command, "@Dye_Lot", SqlDbType.VarChar, DYE_LOT_SIZE, EvalSqlString(false, true, this.Dye_Lot));
                         dirty = true;
                         firstColumn = false;
                      }
@@ -813,7 +813,7 @@ namespace Zenlavo.Model.Common
                      if (this.Frt_Code != _frt_Code)
                      {
                         command.CommandText += (firstColumn == false ? "," : "") + "[Frt_Code]=@Frt_Code";
-                        SqlHelper.AddWithValue(command, "@Frt_Code", SqlDbType.VarChar, 2, EvalSqlString(false, true, this.Frt_Code));
+                        SqlHelper.AddWithValue(command, "@Frt_Code", SqlDbType.VarChar, FRT_CODE_SIZE, EvalSqlString(false, true, this.Frt_Code));
                         dirty = true;
                         firstColumn = false;
                      }
@@ -830,7 +830,7 @@ namespace Zenlavo.Model.Common
                      if (this.Sidemark != _sidemark)
                      {
                         command.CommandText += (firstColumn == false ? "," : "") + "[Sidemark]=@Sidemark";
-                        SqlHelper.AddWithValue(command, "@Sidemark", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Sidemark));
+                        SqlHelper.AddWithValue(command, "@Sidemark", SqlDbType.VarChar, SIDEMARK_SIZE, EvalSqlString(false, true, this.Sidemark));
                         dirty = true;
                         firstColumn = false;
                      }
@@ -844,7 +844,7 @@ namespace Zenlavo.Model.Common
                      if (this.Inv_Num != _inv_Num)
                      {
                         command.CommandText += (firstColumn == false ? "," : "") + "[Inv_Num]=@Inv_Num";
-                        SqlHelper.AddWithValue(command, "@Inv_Num", SqlDbType.VarChar, 22, EvalSqlString(false, true, this.Inv_Num));
+                        SqlHelper.AddWithValue(command, "@Inv_Num", SqlDbType.VarChar, INV_NUM_SIZE, EvalSqlString(false, true, this.Inv_Num));
                         dirty = true;
                         firstColumn = false;
                      }
@@ -882,21 +882,21 @@ namespace Zenlavo.Model.Common
                      if (this.Location != _location)
                      {
                         command.CommandText += (firstColumn == false ? "," : "") + "[Location]=@Location";
-                        SqlHelper.AddWithValue(command, "@Location", SqlDbType.VarChar, 12, EvalSqlString(false, true, this.Location));
+                        SqlHelper.AddWithValue(command, "@Location", SqlDbType.VarChar, LOCATION_SIZE, EvalSqlString(false, true, this.Location));
                         dirty = true;
                         firstColumn = false;
                      }
                      if (this.PrivLabelCo != _privLabelCo)
                      {
                         command.CommandText += (firstColumn == false ? "," : "") + "[PrivLabelCo]=@PrivLabelCo";
-                        SqlHelper.AddWithValue(command, "@PrivLabelCo", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.PrivLabelCo));
+                        SqlHelper.AddWithValue(command, "@PrivLabelCo", SqlDbType.VarChar, PRIVLABELCO_SIZE, EvalSqlString(false, true, this.PrivLabelCo));
                         dirty = true;
                         firstColumn = false;
                      }
                      if (this.PONumber != _pONumber)
                      {
                         command.CommandText += (firstColumn == false ? "," : "") + "[PONumber]=@PONumber";
-                        SqlHelper.AddWithValue(command, "@PONumber", SqlDbType.VarChar, 12, EvalSqlString(false, true, this.PONumber));
+                        SqlHelper.AddWithValue(command, "@PONumber", SqlDbType.VarChar, PONUMBER_SIZE, EvalSqlString(false, true, this.PONumber));
                         dirty = true;
                         firstColumn = false;
                      }
@@ -938,7 +938,7 @@ namespace Zenlavo.Model.Common
                      if (this.ToxicityNum != _toxicityNum)
                      {
                         command.CommandText += (firstColumn == false ? "," : "") + "[ToxicityNum]=@ToxicityNum";
-                        SqlHelper.AddWithValue(command, "@ToxicityNum", SqlDbType.VarChar, 18, EvalSqlString(false, true, this.ToxicityNum));
+                        SqlHelper.AddWithValue(command, "@ToxicityNum", SqlDbType.VarChar, TOXICITYNUM_SIZE, EvalSqlString(false, true, this.ToxicityNum));
                         dirty = true;
                         firstColumn = false;
                      }
@@ -952,7 +952,7 @@ namespace Zenlavo.Model.Common
                      if (this.Comments != _comments)
                      {
                         command.CommandText += (firstColumn == false ? "," : "") + "[Comments]=@Comments";
-                        SqlHelper.AddWithValue(command, "@Comments", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.Comments));
+                        SqlHelper.AddWithValue(command, "@Comments", SqlDbType.VarChar, COMMENTS_SIZE, EvalSqlString(false, true, this.Comments));
                         dirty = true;
                         firstColumn = false;
                      }
@@ -980,7 +980,7 @@ namespace Zenlavo.Model.Common
                      if (this.SerialNo != _serialNo)
                      {
                         command.CommandText += (firstColumn == false ? "," : "") + "[SerialNo]=@SerialNo";
-                        SqlHelper.AddWithValue(command, "@SerialNo", SqlDbType.VarChar, 40, EvalSqlString(false, true, this.SerialNo));
+                        SqlHelper.AddWithValue(command, "@SerialNo", SqlDbType.VarChar, SERIALNO_SIZE, EvalSqlString(false, true, this.SerialNo));
                         dirty = true;
                         firstColumn = false;
                      }
@@ -1037,14 +1037,14 @@ namespace Zenlavo.Model.Common
                      if (this.Collection != _collection)
                      {
                         command.CommandText += (firstColumn == false ? "," : "") + "[Collection]=@Collection";
-                        SqlHelper.AddWithValue(command, "@Collection", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.Collection));
+                        SqlHelper.AddWithValue(command, "@Collection", SqlDbType.VarChar, COLLECTION_SIZE, EvalSqlString(false, true, this.Collection));
                         dirty = true;
                         firstColumn = false;
                      }
                      if (this.PrivCollection != _privCollection)
                      {
                         command.CommandText += (firstColumn == false ? "," : "") + "[PrivCollection]=@PrivCollection";
-                        SqlHelper.AddWithValue(command, "@PrivCollection", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.PrivCollection));
+                        SqlHelper.AddWithValue(command, "@PrivCollection", SqlDbType.VarChar, PRIVCOLLECTION_SIZE, EvalSqlString(false, true, this.PrivCollection));
                         dirty = true;
                         firstColumn = false;
                      }
@@ -1072,7 +1072,7 @@ namespace Zenlavo.Model.Common
                      if (this.ReceivedBy != _receivedBy)
                      {
                         command.CommandText += (firstColumn == false ? "," : "") + "[ReceivedBy]=@ReceivedBy";
-                        SqlHelper.AddWithValue(command, "@ReceivedBy", SqlDbType.VarChar, 100, EvalSqlString(false, true, this.ReceivedBy));
+                        SqlHelper.AddWithValue(command, "@ReceivedBy", SqlDbType.VarChar, RECEIVEDBY_SIZE, EvalSqlString(false, true, this.ReceivedBy));
                         dirty = true;
                         firstColumn = false;
                      }
@@ -1142,17 +1142,17 @@ namespace Zenlavo.Model.Common
                      // are left out of the insert. SeqNum comes back as the identity, and the
                      // other four are only read back through Refresh.
                      command.CommandText = "INSERT INTO [dbo].[" + "RollInventory" + "] ([Pr_Code],[Manf],[Supplier],[Style_Num],[Style],[ColorNum],[Color],[Backing],[NotUsed_1],[Roll_Num],[Dye_Lot],[Quality],[Width],[Beg_Length],[Amt_Used],[Amt_Resv],[Amt_Avail],[Grs_Cost],[Net_Cost],[Freight],[Frt_Code],[Inv_Date],[Sidemark],[Date_Rcvd],[Inv_Num],[Roll_Cut],[FiberType],[StyleType],[NotUsed_2],[Location],[PrivLabelCo],[PONumber],[SoftReserve],[Unit_Price],[ColorType],[Weight],[Pile],[ToxicityNum],[Load],[Comments],[Store],[Stock],[ERRM],[SerialNo],[PriceListSeqNum],[ColorSeqNum],[Source],[AP_Voided],[UserReal1],[Trans_Date],[UseExtendedHistory],[Collection],[PrivCollection],[InitalValue],[Instate],[UseTotalValueEntered],[ReceivedBy],[Received_Cost]) VALUES (@Pr_Code,@Manf,@Supplier,@Style_Num,@Style,@ColorNum,@Color,@Backing,@NotUsed_1,@Roll_Num,@Dye_Lot,@Quality,@Width,@Beg_Length,@Amt_Used,@Amt_Resv,@Amt_Avail,@Grs_Cost,@Net_Cost,@Freight,@Frt_Code,@Inv_Date,@Sidemark,@Date_Rcvd,@Inv_Num,@Roll_Cut,@FiberType,@StyleType,@NotUsed_2,@Location,@PrivLabelCo,@PONumber,@SoftReserve,@Unit_Price,@ColorType,@Weight,@Pile,@ToxicityNum,@Load,@Comments,@Store,@Stock,@ERRM,@SerialNo,@PriceListSeqNum,@ColorSeqNum,@Source,@AP_Voided,@UserReal1,@Trans_Date,@UseExtendedHistory,@Collection,@PrivCollection,@InitalValue,@Instate,@UseTotalValueEntered,@ReceivedBy,@Received_Cost)";
-                     SqlHelper.AddWithValue(command, "@Pr_Code", SqlDbType.VarChar, 2, EvalSqlString(false, true, this.Pr_Code));
-                     SqlHelper.AddWithValue(command, "@Manf", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.Manf));
-                     SqlHelper.AddWithValue(command, "@Supplier", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.Supplier));
-                     SqlHelper.AddWithValue(command, "@Style_Num", SqlDbType.VarChar, 48, EvalSqlString(false, true, this.Style_Num));
-                     SqlHelper.AddWithValue(command, "@Style", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.Style));
-                     SqlHelper.AddWithValue(command, "@ColorNum", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.ColorNum));
-                     SqlHelper.AddWithValue(command, "@Color", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.Color));
+                     SqlHelper.AddWithValue(command, "@Pr_Code", SqlDbType.VarChar, PR_CODE_SIZE, EvalSqlString(false, true, this.Pr_Code));
+                     SqlHelper.AddWithValue(command, "@Manf", SqlDbType.VarChar, MANF_SIZE, EvalSqlString(false, true, this.Manf));
+                     SqlHelper.AddWithValue(command, "@Supplier", SqlDbType.VarChar, SUPPLIER_SIZE, EvalSqlString(false, true, this.Supplier));
+                     SqlHelper.AddWithValue(command, "@Style_Num", SqlDbType.VarChar, STYLE_NUM_SIZE, EvalSqlString(false, true, this.Style_Num));
+                     SqlHelper.AddWithValue(command, "@Style", SqlDbType.VarChar, STYLE_SIZE, EvalSqlString(false, true, this.Style));
+                     SqlHelper.AddWithValue(command, "@ColorNum", SqlDbType.VarChar, COLORNUM_SIZE, EvalSqlString(false, true, this.ColorNum));
+                     SqlHelper.AddWithValue(command, "@Color", SqlDbType.VarChar, COLOR_SIZE, EvalSqlString(false, true, this.Color));
                      SqlHelper.AddWithValue(command, "@Backing", this.Backing);
                      SqlHelper.AddWithValue(command, "@NotUsed_1", SqlDbType.Char, 2, EvalSqlString(false, true, this.NotUsed_1));
-                     SqlHelper.AddWithValue(command, "@Roll_Num", SqlDbType.VarChar, 12, EvalSqlString(false, true, this.Roll_Num));
-                     SqlHelper.AddWithValue(command, "@Dye_Lot", SqlDbType.VarChar, 48, EvalSqlString(false, true, this.Dye_Lot));
+                     SqlHelper.AddWithValue(command, "@Roll_Num", SqlDbType.VarChar, ROLL_NUM_SIZE, EvalSqlString(false, true, this.Roll_Num));
+                     SqlHelper.AddWithValue(command, "@Dye_Lot", SqlDbType.VarChar, DYE_LOT_SIZE, EvalSqlString(false, true, this.Dye_Lot));
                      SqlHelper.AddWithValue(command, "@Quality", this.Quality);
                      SqlHelper.AddWithValue(command, "@Width", this.Width);
                      SqlHelper.AddWithValue(command, "@Beg_Length", this.Beg_Length);
@@ -1162,30 +1162,30 @@ namespace Zenlavo.Model.Common
                      SqlHelper.AddWithValue(command, "@Grs_Cost", this.Grs_Cost);
                      SqlHelper.AddWithValue(command, "@Net_Cost", this.Net_Cost);
                      SqlHelper.AddWithValue(command, "@Freight", this.Freight);
-                     SqlHelper.AddWithValue(command, "@Frt_Code", SqlDbType.VarChar, 2, EvalSqlString(false, true, this.Frt_Code));
+                     SqlHelper.AddWithValue(command, "@Frt_Code", SqlDbType.VarChar, FRT_CODE_SIZE, EvalSqlString(false, true, this.Frt_Code));
                      SqlHelper.AddWithValue(command, "@Inv_Date", this.Inv_Date);
-                     SqlHelper.AddWithValue(command, "@Sidemark", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Sidemark));
+                     SqlHelper.AddWithValue(command, "@Sidemark", SqlDbType.VarChar, SIDEMARK_SIZE, EvalSqlString(false, true, this.Sidemark));
                      SqlHelper.AddWithValue(command, "@Date_Rcvd", this.Date_Rcvd);
-                     SqlHelper.AddWithValue(command, "@Inv_Num", SqlDbType.VarChar, 22, EvalSqlString(false, true, this.Inv_Num));
+                     SqlHelper.AddWithValue(command, "@Inv_Num", SqlDbType.VarChar, INV_NUM_SIZE, EvalSqlString(false, true, this.Inv_Num));
                      SqlHelper.AddWithValue(command, "@Roll_Cut", SqlDbType.Char, 1, EvalSqlString(false, true, this.Roll_Cut));
                      SqlHelper.AddWithValue(command, "@FiberType", this.FiberType);
                      SqlHelper.AddWithValue(command, "@StyleType", this.StyleType);
                      SqlHelper.AddWithValue(command, "@NotUsed_2", SqlDbType.Char, 3, EvalSqlString(false, true, this.NotUsed_2));
-                     SqlHelper.AddWithValue(command, "@Location", SqlDbType.VarChar, 12, EvalSqlString(false, true, this.Location));
-                     SqlHelper.AddWithValue(command, "@PrivLabelCo", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.PrivLabelCo));
-                     SqlHelper.AddWithValue(command, "@PONumber", SqlDbType.VarChar, 12, EvalSqlString(false, true, this.PONumber));
+                     SqlHelper.AddWithValue(command, "@Location", SqlDbType.VarChar, LOCATION_SIZE, EvalSqlString(false, true, this.Location));
+                     SqlHelper.AddWithValue(command, "@PrivLabelCo", SqlDbType.VarChar, PRIVLABELCO_SIZE, EvalSqlString(false, true, this.PrivLabelCo));
+                     SqlHelper.AddWithValue(command, "@PONumber", SqlDbType.VarChar, PONUMBER_SIZE, EvalSqlString(false, true, this.PONumber));
                      SqlHelper.AddWithValue(command, "@SoftReserve", this.SoftReserve);
                      SqlHelper.AddWithValue(command, "@Unit_Price", this.Unit_Price);
                      SqlHelper.AddWithValue(command, "@ColorType", this.ColorType);
                      SqlHelper.AddWithValue(command, "@Weight", this.Weight);
                      SqlHelper.AddWithValue(command, "@Pile", this.Pile);
-                     SqlHelper.AddWithValue(command, "@ToxicityNum", SqlDbType.VarChar, 18, EvalSqlString(false, true, this.ToxicityNum));
+                     SqlHelper.AddWithValue(command, "@ToxicityNum", SqlDbType.VarChar, TOXICITYNUM_SIZE, EvalSqlString(false, true, this.ToxicityNum));
                      SqlHelper.AddWithValue(command, "@Load", this.Load);
-                     SqlHelper.AddWithValue(command, "@Comments", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.Comments));
+                     SqlHelper.AddWithValue(command, "@Comments", SqlDbType.VarChar, COMMENTS_SIZE, EvalSqlString(false, true, this.Comments));
                      SqlHelper.AddWithValue(command, "@Store", this.Store);
                      SqlHelper.AddWithValue(command, "@Stock", this.Stock);
                      SqlHelper.AddWithValue(command, "@ERRM", this.ERRM);
-                     SqlHelper.AddWithValue(command, "@SerialNo", SqlDbType.VarChar, 40, EvalSqlString(false, true, this.SerialNo));
+                     SqlHelper.AddWithValue(command, "@SerialNo", SqlDbType.VarChar, SERIALNO_SIZE, EvalSqlString(false, true, this.SerialNo));
                      SqlHelper.AddWithValue(command, "@PriceListSeqNum", this.PriceListSeqNum);
                      SqlHelper.AddWithValue(command, "@ColorSeqNum", this.ColorSeqNum);
                      SqlHelper.AddWithValue(command, "@Source", SqlDbType.Char, 1, EvalSqlString(false, true, this.Source));
@@ -1193,12 +1193,12 @@ namespace Zenlavo.Model.Common
                      SqlHelper.AddWithValue(command, "@UserReal1", this.UserReal1);
                      SqlHelper.AddWithValue(command, "@Trans_Date", this.Trans_Date);
                      SqlHelper.AddWithValue(command, "@UseExtendedHistory", this.UseExtendedHistory);
-                     SqlHelper.AddWithValue(command, "@Collection", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.Collection));
-                     SqlHelper.AddWithValue(command, "@PrivCollection", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.PrivCollection));
+                     SqlHelper.AddWithValue(command, "@Collection", SqlDbType.VarChar, COLLECTION_SIZE, EvalSqlString(false, true, this.Collection));
+                     SqlHelper.AddWithValue(command, "@PrivCollection", SqlDbType.VarChar, PRIVCOLLECTION_SIZE, EvalSqlString(false, true, this.PrivCollection));
                      SqlHelper.AddWithValue(command, "@InitalValue", this.InitalValue);
                      SqlHelper.AddWithValue(command, "@Instate", this.Instate);
                      SqlHelper.AddWithValue(command, "@UseTotalValueEntered", this.UseTotalValueEntered);
-                     SqlHelper.AddWithValue(command, "@ReceivedBy", SqlDbType.VarChar, 100, EvalSqlString(false, true, this.ReceivedBy));
+                     SqlHelper.AddWithValue(command, "@ReceivedBy", SqlDbType.VarChar, RECEIVEDBY_SIZE, EvalSqlString(false, true, this.ReceivedBy));
                      SqlHelper.AddWithValue(command, "@Received_Cost", this.Received_Cost);
 
                      SqlResponse sqlResponse = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(command);

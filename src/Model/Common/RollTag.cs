@@ -1192,49 +1192,49 @@ namespace Zenlavo.Model.Common
 							if (Pr_Code != _pr_Code)
 							{
 								cmd.CommandText += (isFirstParameter ? "" : ",") + "[Pr_Code]=@Pr_Code";
-								SqlHelper.AddWithValue(cmd, "@Pr_Code", SqlDbType.VarChar, 3, EvalSqlString(false, false, Pr_Code));
+								SqlHelper.AddWithValue(cmd, "@Pr_Code", SqlDbType.VarChar, PR_CODE_SIZE, EvalSqlString(false, false, Pr_Code));
 								hasChanges = true;
 								isFirstParameter = false;
 							}
 							if (Manf != _manf)
 							{
 								cmd.CommandText += (isFirstParameter ? "" : ",") + "[Manf]=@Manf";
-								SqlHelper.AddWithValue(cmd, "@Manf", SqlDbType.VarChar, 80, EvalSqlString(false, false, Manf));
+								SqlHelper.AddWithValue(cmd, "@Manf", SqlDbType.VarChar, MANF_SIZE, EvalSqlString(false, false, Manf));
 								hasChanges = true;
 								isFirstParameter = false;
 							}
 							if (Supplier != _supplier)
 							{
 								cmd.CommandText += (isFirstParameter ? "" : ",") + "[Supplier]=@Supplier";
-								SqlHelper.AddWithValue(cmd, "@Supplier", SqlDbType.VarChar, 80, EvalSqlString(false, false, Supplier));
+								SqlHelper.AddWithValue(cmd, "@Supplier", SqlDbType.VarChar, SUPPLIER_SIZE, EvalSqlString(false, false, Supplier));
 								hasChanges = true;
 								isFirstParameter = false;
 							}
 							if (Style_Num != _style_Num)
 							{
 								cmd.CommandText += (isFirstParameter ? "" : ",") + "[Style_Num]=@Style_Num";
-								SqlHelper.AddWithValue(cmd, "@Style_Num", SqlDbType.VarChar, 48, EvalSqlString(false, false, Style_Num));
+								SqlHelper.AddWithValue(cmd, "@Style_Num", SqlDbType.VarChar, STYLE_NUM_SIZE, EvalSqlString(false, false, Style_Num));
 								hasChanges = true;
 								isFirstParameter = false;
 							}
 							if (Style != _style)
 							{
 								cmd.CommandText += (isFirstParameter ? "" : ",") + "[Style]=@Style";
-								SqlHelper.AddWithValue(cmd, "@Style", SqlDbType.VarChar, 80, EvalSqlString(false, false, Style));
+								SqlHelper.AddWithValue(cmd, "@Style", SqlDbType.VarChar, STYLE_SIZE, EvalSqlString(false, false, Style));
 								hasChanges = true;
 								isFirstParameter = false;
 							}
 							if (ColorNum != _colorNum)
 							{
 								cmd.CommandText += (isFirstParameter ? "" : ",") + "[ColorNum]=@ColorNum";
-								SqlHelper.AddWithValue(cmd, "@ColorNum", SqlDbType.VarChar, 80, EvalSqlString(false, false, ColorNum));
+								SqlHelper.AddWithValue(cmd, "@ColorNum", SqlDbType.VarChar, COLORNUM_SIZE, EvalSqlString(false, false, ColorNum));
 								hasChanges = true;
 								isFirstParameter = false;
 							}
 							if (Color != _color)
 							{
 								cmd.CommandText += (isFirstParameter ? "" : ",") + "[Color]=@Color";
-								SqlHelper.AddWithValue(cmd, "@Color", SqlDbType.VarChar, 80, EvalSqlString(false, false, Color));
+								SqlHelper.AddWithValue(cmd, "@Color", SqlDbType.VarChar, COLOR_SIZE, EvalSqlString(false, false, Color));
 								hasChanges = true;
 								isFirstParameter = false;
 							}
@@ -1255,14 +1255,14 @@ namespace Zenlavo.Model.Common
 							if (Roll_Num != _roll_Num)
 							{
 								cmd.CommandText += (isFirstParameter ? "" : ",") + "[Roll_Num]=@Roll_Num";
-								SqlHelper.AddWithValue(cmd, "@Roll_Num", SqlDbType.VarChar, 12, EvalSqlString(false, false, Roll_Num));
+								SqlHelper.AddWithValue(cmd, "@Roll_Num", SqlDbType.VarChar, ROLL_NUM_SIZE, EvalSqlString(false, false, Roll_Num));
 								hasChanges = true;
 								isFirstParameter = false;
 							}
 							if (Dye_Lot != _dye_Lot)
 							{
 								cmd.CommandText += (isFirstParameter ? "" : ",") + "[Dye_Lot]=@Dye_Lot";
-								SqlHelper.AddWithValue(cmd, "@Dye_Lot", SqlDbType.VarChar, 48, EvalSqlString(false, false, Dye_Lot));
+								SqlHelper.AddWithValue(cmd, "@Dye_Lot", SqlDbType.VarChar, DYE_LOT_SIZE, EvalSqlString(false, false, Dye_Lot));
 								hasChanges = true;
 								isFirstParameter = false;
 							}
@@ -1332,7 +1332,7 @@ namespace Zenlavo.Model.Common
 							if (Frt_Code != _frt_Code)
 							{
 								cmd.CommandText += (isFirstParameter ? "" : ",") + "[Frt_Code]=@Frt_Code";
-								SqlHelper.AddWithValue(cmd, "@Frt_Code", SqlDbType.VarChar, 2, EvalSqlString(false, false, Frt_Code));
+								SqlHelper.AddWithValue(cmd, "@Frt_Code", SqlDbType.VarChar, FRT_CODE_SIZE, EvalSqlString(false, false, Frt_Code));
 								hasChanges = true;
 								isFirstParameter = false;
 							}
@@ -1349,7 +1349,7 @@ namespace Zenlavo.Model.Common
 							if (Sidemark != _sidemark)
 							{
 								cmd.CommandText += (isFirstParameter ? "" : ",") + "[Sidemark]=@Sidemark";
-								SqlHelper.AddWithValue(cmd, "@Sidemark", SqlDbType.VarChar, 20, EvalSqlString(false, false, Sidemark));
+								SqlHelper.AddWithValue(cmd, "@Sidemark", SqlDbType.VarChar, SIDEMARK_SIZE, EvalSqlString(false, false, Sidemark));
 								hasChanges = true;
 								isFirstParameter = false;
 							}
@@ -1363,7 +1363,7 @@ namespace Zenlavo.Model.Common
 							if (Inv_Num != _inv_Num)
 							{
 								cmd.CommandText += (isFirstParameter ? "" : ",") + "[Inv_Num]=@Inv_Num";
-								SqlHelper.AddWithValue(cmd, "@Inv_Num", SqlDbType.VarChar, 22, EvalSqlString(false, false, Inv_Num));
+								SqlHelper.AddWithValue(cmd, "@Inv_Num", SqlDbType.VarChar, INV_NUM_SIZE, EvalSqlString(false, false, Inv_Num));
 								hasChanges = true;
 								isFirstParameter = false;
 							}
@@ -1398,21 +1398,21 @@ namespace Zenlavo.Model.Common
 							if (Location != _location)
 							{
 								cmd.CommandText += (isFirstParameter ? "" : ",") + "[Location]=@Location";
-								SqlHelper.AddWithValue(cmd, "@Location", SqlDbType.VarChar, 12, EvalSqlString(false, false, Location));
+								SqlHelper.AddWithValue(cmd, "@Location", SqlDbType.VarChar, LOCATION_SIZE, EvalSqlString(false, false, Location));
 								hasChanges = true;
 								isFirstParameter = false;
 							}
 							if (PrivLabelCo != _privLabelCo)
 							{
 								cmd.CommandText += (isFirstParameter ? "" : ",") + "[PrivLabelCo]=@PrivLabelCo";
-								SqlHelper.AddWithValue(cmd, "@PrivLabelCo", SqlDbType.VarChar, 80, EvalSqlString(false, false, PrivLabelCo));
+								SqlHelper.AddWithValue(cmd, "@PrivLabelCo", SqlDbType.VarChar, PRIVLABELCO_SIZE, EvalSqlString(false, false, PrivLabelCo));
 								hasChanges = true;
 								isFirstParameter = false;
 							}
 							if (PONumber != _pONumber)
 							{
 								cmd.CommandText += (isFirstParameter ? "" : ",") + "[PONumber]=@PONumber";
-								SqlHelper.AddWithValue(cmd, "@PONumber", SqlDbType.VarChar, 12, EvalSqlString(false, false, PONumber));
+								SqlHelper.AddWithValue(cmd, "@PONumber", SqlDbType.VarChar, PONUMBER_SIZE, EvalSqlString(false, false, PONumber));
 								hasChanges = true;
 								isFirstParameter = false;
 							}
@@ -1454,7 +1454,7 @@ namespace Zenlavo.Model.Common
 							if (ToxicityNum != _toxicityNum)
 							{
 								cmd.CommandText += (isFirstParameter ? "" : ",") + "[ToxicityNum]=@ToxicityNum";
-								SqlHelper.AddWithValue(cmd, "@ToxicityNum", SqlDbType.VarChar, 18, EvalSqlString(false, false, ToxicityNum));
+								SqlHelper.AddWithValue(cmd, "@ToxicityNum", SqlDbType.VarChar, TOXICITYNUM_SIZE, EvalSqlString(false, false, ToxicityNum));
 								hasChanges = true;
 								isFirstParameter = false;
 							}
@@ -1475,14 +1475,14 @@ namespace Zenlavo.Model.Common
 							if (SerialNo != _serialNo)
 							{
 								cmd.CommandText += (isFirstParameter ? "" : ",") + "[SerialNo]=@SerialNo";
-								SqlHelper.AddWithValue(cmd, "@SerialNo", SqlDbType.VarChar, 40, EvalSqlString(false, false, SerialNo));
+								SqlHelper.AddWithValue(cmd, "@SerialNo", SqlDbType.VarChar, SERIALNO_SIZE, EvalSqlString(false, false, SerialNo));
 								hasChanges = true;
 								isFirstParameter = false;
 							}
 							if (UserName != _userName)
 							{
 								cmd.CommandText += (isFirstParameter ? "" : ",") + "[UserName]=@UserName";
-								SqlHelper.AddWithValue(cmd, "@UserName", SqlDbType.VarChar, 100, EvalSqlString(false, false, UserName));
+								SqlHelper.AddWithValue(cmd, "@UserName", SqlDbType.VarChar, USERNAME_SIZE, EvalSqlString(false, false, UserName));
 								hasChanges = true;
 								isFirstParameter = false;
 							}
@@ -1545,17 +1545,17 @@ namespace Zenlavo.Model.Common
 							cmd.CommandText = @"INSERT INTO [dbo].[RollTag] ([Pr_Code],[Manf],[Supplier],[Style_Num],[Style],[ColorNum],[Color],[Backing],[BlankSpace2],[Roll_Num],[Dye_Lot],[Quality],[Width],[Beg_Length],[Amt_Used],[Amt_Resv],[Amt_Avail],[Grs_Cost],[Net_Cost],[Freight],[Frt_Code],[Inv_Date],[Sidemark],[Date_Rcvd],[Inv_Num],[Roll_Cut],[FiberType],[StyleType],[BlankSpace1],[Location],[PrivLabelCo],[PONumber],[SoftReserve],[Unit_Price],[ColorType],[Weight],[Pile],[ToxicityNum],[Load],[Store],[SerialNo],[UserName],[Receiving]) 
 								VALUES (@Pr_Code,@Manf,@Supplier,@Style_Num,@Style,@ColorNum,@Color,@Backing,@BlankSpace2,@Roll_Num,@Dye_Lot,@Quality,@Width,@Beg_Length,@Amt_Used,@Amt_Resv,@Amt_Avail,@Grs_Cost,@Net_Cost,@Freight,@Frt_Code,@Inv_Date,@Sidemark,@Date_Rcvd,@Inv_Num,@Roll_Cut,@FiberType,@StyleType,@BlankSpace1,@Location,@PrivLabelCo,@PONumber,@SoftReserve,@Unit_Price,@ColorType,@Weight,@Pile,@ToxicityNum,@Load,@Store,@SerialNo,@UserName,@Receiving)";
 
-							SqlHelper.AddWithValue(cmd, "@Pr_Code", SqlDbType.VarChar, 3, EvalSqlString(false, false, Pr_Code));
-							SqlHelper.AddWithValue(cmd, "@Manf", SqlDbType.VarChar, 80, EvalSqlString(false, false, Manf));
-							SqlHelper.AddWithValue(cmd, "@Supplier", SqlDbType.VarChar, 80, EvalSqlString(false, false, Supplier));
-							SqlHelper.AddWithValue(cmd, "@Style_Num", SqlDbType.VarChar, 48, EvalSqlString(false, false, Style_Num));
-							SqlHelper.AddWithValue(cmd, "@Style", SqlDbType.VarChar, 80, EvalSqlString(false, false, Style));
-							SqlHelper.AddWithValue(cmd, "@ColorNum", SqlDbType.VarChar, 80, EvalSqlString(false, false, ColorNum));
-							SqlHelper.AddWithValue(cmd, "@Color", SqlDbType.VarChar, 80, EvalSqlString(false, false, Color));
+							SqlHelper.AddWithValue(cmd, "@Pr_Code", SqlDbType.VarChar, PR_CODE_SIZE, EvalSqlString(false, false, Pr_Code));
+							SqlHelper.AddWithValue(cmd, "@Manf", SqlDbType.VarChar, MANF_SIZE, EvalSqlString(false, false, Manf));
+							SqlHelper.AddWithValue(cmd, "@Supplier", SqlDbType.VarChar, SUPPLIER_SIZE, EvalSqlString(false, false, Supplier));
+							SqlHelper.AddWithValue(cmd, "@Style_Num", SqlDbType.VarChar, STYLE_NUM_SIZE, EvalSqlString(false, false, Style_Num));
+							SqlHelper.AddWithValue(cmd, "@Style", SqlDbType.VarChar, STYLE_SIZE, EvalSqlString(false, false, Style));
+							SqlHelper.AddWithValue(cmd, "@ColorNum", SqlDbType.VarChar, COLORNUM_SIZE, EvalSqlString(false, false, ColorNum));
+							SqlHelper.AddWithValue(cmd, "@Color", SqlDbType.VarChar, COLOR_SIZE, EvalSqlString(false, false, Color));
 							SqlHelper.AddWithValue(cmd, "@Backing", Backing);
 							SqlHelper.AddWithValue(cmd, "@BlankSpace2", SqlDbType.Char, 2, EvalSqlString(false, false, BlankSpace2));
-							SqlHelper.AddWithValue(cmd, "@Roll_Num", SqlDbType.VarChar, 12, EvalSqlString(false, false, Roll_Num));
-							SqlHelper.AddWithValue(cmd, "@Dye_Lot", SqlDbType.VarChar, 48, EvalSqlString(false, false, Dye_Lot));
+							SqlHelper.AddWithValue(cmd, "@Roll_Num", SqlDbType.VarChar, ROLL_NUM_SIZE, EvalSqlString(false, false, Roll_Num));
+							SqlHelper.AddWithValue(cmd, "@Dye_Lot", SqlDbType.VarChar, DYE_LOT_SIZE, EvalSqlString(false, false, Dye_Lot));
 							SqlHelper.AddWithValue(cmd, "@Quality", Quality);
 							SqlHelper.AddWithValue(cmd, "@Width", Width);
 							SqlHelper.AddWithValue(cmd, "@Beg_Length", Beg_Length);
@@ -1565,28 +1565,28 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(cmd, "@Grs_Cost", Grs_Cost);
 							SqlHelper.AddWithValue(cmd, "@Net_Cost", Net_Cost);
 							SqlHelper.AddWithValue(cmd, "@Freight", Freight);
-							SqlHelper.AddWithValue(cmd, "@Frt_Code", SqlDbType.VarChar, 2, EvalSqlString(false, false, Frt_Code));
+							SqlHelper.AddWithValue(cmd, "@Frt_Code", SqlDbType.VarChar, FRT_CODE_SIZE, EvalSqlString(false, false, Frt_Code));
 							SqlHelper.AddWithValue(cmd, "@Inv_Date", Inv_Date);
-							SqlHelper.AddWithValue(cmd, "@Sidemark", SqlDbType.VarChar, 20, EvalSqlString(false, false, Sidemark));
+							SqlHelper.AddWithValue(cmd, "@Sidemark", SqlDbType.VarChar, SIDEMARK_SIZE, EvalSqlString(false, false, Sidemark));
 							SqlHelper.AddWithValue(cmd, "@Date_Rcvd", Date_Rcvd);
-							SqlHelper.AddWithValue(cmd, "@Inv_Num", SqlDbType.VarChar, 22, EvalSqlString(false, false, Inv_Num));
+							SqlHelper.AddWithValue(cmd, "@Inv_Num", SqlDbType.VarChar, INV_NUM_SIZE, EvalSqlString(false, false, Inv_Num));
 							SqlHelper.AddWithValue(cmd, "@Roll_Cut", SqlDbType.Char, 1, EvalSqlString(false, false, Roll_Cut));
 							SqlHelper.AddWithValue(cmd, "@FiberType", FiberType);
 							SqlHelper.AddWithValue(cmd, "@StyleType", StyleType);
 							SqlHelper.AddWithValue(cmd, "@BlankSpace1", SqlDbType.Char, 3, EvalSqlString(false, false, BlankSpace1));
-							SqlHelper.AddWithValue(cmd, "@Location", SqlDbType.VarChar, 12, EvalSqlString(false, false, Location));
-							SqlHelper.AddWithValue(cmd, "@PrivLabelCo", SqlDbType.VarChar, 80, EvalSqlString(false, false, PrivLabelCo));
-							SqlHelper.AddWithValue(cmd, "@PONumber", SqlDbType.VarChar, 12, EvalSqlString(false, false, PONumber));
+							SqlHelper.AddWithValue(cmd, "@Location", SqlDbType.VarChar, LOCATION_SIZE, EvalSqlString(false, false, Location));
+							SqlHelper.AddWithValue(cmd, "@PrivLabelCo", SqlDbType.VarChar, PRIVLABELCO_SIZE, EvalSqlString(false, false, PrivLabelCo));
+							SqlHelper.AddWithValue(cmd, "@PONumber", SqlDbType.VarChar, PONUMBER_SIZE, EvalSqlString(false, false, PONumber));
 							SqlHelper.AddWithValue(cmd, "@SoftReserve", SoftReserve);
 							SqlHelper.AddWithValue(cmd, "@Unit_Price", Unit_Price);
 							SqlHelper.AddWithValue(cmd, "@ColorType", ColorType);
 							SqlHelper.AddWithValue(cmd, "@Weight", Weight);
 							SqlHelper.AddWithValue(cmd, "@Pile", Pile);
-							SqlHelper.AddWithValue(cmd, "@ToxicityNum", SqlDbType.VarChar, 18, EvalSqlString(false, false, ToxicityNum));
+							SqlHelper.AddWithValue(cmd, "@ToxicityNum", SqlDbType.VarChar, TOXICITYNUM_SIZE, EvalSqlString(false, false, ToxicityNum));
 							SqlHelper.AddWithValue(cmd, "@Load", Load);
 							SqlHelper.AddWithValue(cmd, "@Store", Store);
-							SqlHelper.AddWithValue(cmd, "@SerialNo", SqlDbType.VarChar, 40, EvalSqlString(false, false, SerialNo));
-							SqlHelper.AddWithValue(cmd, "@UserName", SqlDbType.VarChar, 100, EvalSqlString(false, false, UserName));
+							SqlHelper.AddWithValue(cmd, "@SerialNo", SqlDbType.VarChar, SERIALNO_SIZE, EvalSqlString(false, false, SerialNo));
+							SqlHelper.AddWithValue(cmd, "@UserName", SqlDbType.VarChar, USERNAME_SIZE, EvalSqlString(false, false, UserName));
 							SqlHelper.AddWithValue(cmd, "@Receiving", Receiving);
 
 							// 3) Execute

@@ -437,7 +437,7 @@ namespace Zenlavo.Model.Common
                                 // 30 matches SALESMAN_SIZE. The same type, size and string
                                 // evaluation are used in the INSERT, so both paths store the name
                                 // the same way.
-                                SqlHelper.AddWithValue(cmd, "@SalesMan", SqlDbType.VarChar, 30, EvalSqlString(true, true, SalesMan));
+                                SqlHelper.AddWithValue(cmd, "@SalesMan", SqlDbType.VarChar, SALESMAN_SIZE, EvalSqlString(true, true, SalesMan));
                                 needUpdate = true;
                                 isFirst = false;
                             }
@@ -674,7 +674,7 @@ namespace Zenlavo.Model.Common
                             // the insert.
                             cmd.CommandText = $@"INSERT INTO [dbo].[SalesBudget] ([SalesBudgetCfgSeqNum],[SalesMan],[JobType],[Month1],[Month2],[Month3],[Month4],[Month5],[Month6],[Month7],[Month8],[Month9],[Month10],[Month11],[Month12],[Actual1],[Actual2],[Actual3],[Actual4],[Actual5],[Actual6],[Actual7],[Actual8],[Actual9],[Actual10],[Actual11],[Actual12]) VALUES (@SalesBudgetCfgSeqNum,@SalesMan,@JobType,@Month1,@Month2,@Month3,@Month4,@Month5,@Month6,@Month7,@Month8,@Month9,@Month10,@Month11,@Month12,@Actual1,@Actual2,@Actual3,@Actual4,@Actual5,@Actual6,@Actual7,@Actual8,@Actual9,@Actual10,@Actual11,@Actual12)";
                             SqlHelper.AddWithValue(cmd, "@SalesBudgetCfgSeqNum", SalesBudgetCfgSeqNum);
-                            SqlHelper.AddWithValue(cmd, "@SalesMan", SqlDbType.VarChar, 30, EvalSqlString(true, true, SalesMan));
+                            SqlHelper.AddWithValue(cmd, "@SalesMan", SqlDbType.VarChar, SALESMAN_SIZE, EvalSqlString(true, true, SalesMan));
                             SqlHelper.AddWithValue(cmd, "@JobType", JobType);
                             SqlHelper.AddWithValue(cmd, "@Month1", Month1);
                             SqlHelper.AddWithValue(cmd, "@Month2", Month2);

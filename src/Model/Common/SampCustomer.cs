@@ -242,7 +242,7 @@ namespace Zenlavo.Model.Common
 								// address and phone fields as Char with fixed sizes; the first
 								// EvalSqlString flag is true only for the columns that may be
 								// null.
-								SqlHelper.AddWithValue(cmd, "@Name", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false,true,Name ));
+								SqlHelper.AddWithValue(cmd, "@Name", System.Data.SqlDbType.VarChar, NAME_SIZE, EvalSqlString(false,true,Name ));
 								doUpdate = true;
 								firstTerm = false;
 							}
@@ -266,7 +266,7 @@ namespace Zenlavo.Model.Common
 							}
 							if( State != _state ) {
 								cmd.CommandText += (firstTerm?"":",") + "[State]=@State";
-								SqlHelper.AddWithValue(cmd, "@State", System.Data.SqlDbType.VarChar, 5, EvalSqlString(false,true,State ));
+								SqlHelper.AddWithValue(cmd, "@State", System.Data.SqlDbType.VarChar, STATE_SIZE, EvalSqlString(false,true,State ));
 								doUpdate = true;
 								firstTerm = false;
 							}
@@ -284,7 +284,7 @@ namespace Zenlavo.Model.Common
 							}
 							if( Salesman != _salesman ) {
 								cmd.CommandText += (firstTerm?"":",") + "[Salesman]=@Salesman";
-								SqlHelper.AddWithValue(cmd, "@Salesman", System.Data.SqlDbType.VarChar, 25, EvalSqlString(false,true,Salesman ));
+								SqlHelper.AddWithValue(cmd, "@Salesman", System.Data.SqlDbType.VarChar, SALESMAN_SIZE, EvalSqlString(false,true,Salesman ));
 								doUpdate = true;
 								firstTerm = false;
 							}
@@ -336,14 +336,14 @@ namespace Zenlavo.Model.Common
 							SeqNum = (int) GetNextIdentity();
 							SqlHelper.AddWithValue(cmd, "@SeqNum", SeqNum );
 							SqlHelper.AddWithValue(cmd, "@CustSeqNum", CustSeqNum );
-							SqlHelper.AddWithValue(cmd, "@Name", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false,true,Name ));
+							SqlHelper.AddWithValue(cmd, "@Name", System.Data.SqlDbType.VarChar, NAME_SIZE, EvalSqlString(false,true,Name ));
 							SqlHelper.AddWithValue(cmd, "@Address", System.Data.SqlDbType.Char, 30, EvalSqlString(true,true,Address ));
 							SqlHelper.AddWithValue(cmd, "@Addr2", System.Data.SqlDbType.Char, 30, EvalSqlString(true,true,Addr2 ));
 							SqlHelper.AddWithValue(cmd, "@City", System.Data.SqlDbType.Char, 30, EvalSqlString(true,true,City ));
-							SqlHelper.AddWithValue(cmd, "@State", System.Data.SqlDbType.VarChar, 5, EvalSqlString(false,true,State ));
+							SqlHelper.AddWithValue(cmd, "@State", System.Data.SqlDbType.VarChar, STATE_SIZE, EvalSqlString(false,true,State ));
 							SqlHelper.AddWithValue(cmd, "@Zip", System.Data.SqlDbType.Char, 11, EvalSqlString(true,true,Zip ));
 							SqlHelper.AddWithValue(cmd, "@Phone", System.Data.SqlDbType.Char, 14, EvalSqlString(true,true,Phone ));
-							SqlHelper.AddWithValue(cmd, "@Salesman", System.Data.SqlDbType.VarChar, 25, EvalSqlString(false,true,Salesman ));
+							SqlHelper.AddWithValue(cmd, "@Salesman", System.Data.SqlDbType.VarChar, SALESMAN_SIZE, EvalSqlString(false,true,Salesman ));
 							Zenlavo.Utility.SqlResponse response = SqlHelper.ExecuteInsertWithErrorReporting( cmd ) ;
 							returnList.AddResult( "Save", response ) ;
 							if( ! response.IsError ) {

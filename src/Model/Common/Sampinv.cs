@@ -460,7 +460,7 @@ namespace Zenlavo.Model.Common {
                             }
                             if (this.SUPPLIER != this._sUPPLIER) {
                                 sqlCommand.CommandText += (isFirstSet ? "" : ",") + "[SUPPLIER]=@SUPPLIER";
-                                SqlHelper.AddWithValue(sqlCommand, "@SUPPLIER", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.SUPPLIER));
+                                SqlHelper.AddWithValue(sqlCommand, "@SUPPLIER", SqlDbType.VarChar, SUPPLIER_SIZE, EvalSqlString(false, true, this.SUPPLIER));
                                 hasChanged = true;
                                 isFirstSet = false;
                             }
@@ -629,7 +629,7 @@ namespace Zenlavo.Model.Common {
                             SqlHelper.AddWithValue(sqlCommand, "@STYLE", SqlDbType.Char, 80, EvalSqlString(false, true, this.STYLE));
                             SqlHelper.AddWithValue(sqlCommand, "@COLOR", SqlDbType.Char, 80, EvalSqlString(false, true, this.COLOR));
                             SqlHelper.AddWithValue(sqlCommand, "@MANUFACTOR", SqlDbType.Char, 80, EvalSqlString(false, true, this.MANUFACTOR));
-                            SqlHelper.AddWithValue(sqlCommand, "@SUPPLIER", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.SUPPLIER));
+                            SqlHelper.AddWithValue(sqlCommand, "@SUPPLIER", SqlDbType.VarChar, SUPPLIER_SIZE, EvalSqlString(false, true, this.SUPPLIER));
                             SqlHelper.AddWithValue(sqlCommand, "@MAXNUMBERAVAIL", this.MAXNUMBERAVAIL);
                             SqlHelper.AddWithValue(sqlCommand, "@CURRENTAVAIL", this.CURRENTAVAIL);
                             SqlHelper.AddWithValue(sqlCommand, "@DAYSALLOWEDOUT", this.DAYSALLOWEDOUT);

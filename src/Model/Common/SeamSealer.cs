@@ -175,7 +175,7 @@ namespace Zenlavo.Model.Common{
 							if( Description != _description ) {
 								cmd.CommandText = cmd.CommandText + ((firstVar ? "" : ",") + "[SeamSealer]=@SeamSealer");
 								// The length of 15 matches SEAMSEALER_SIZE.
-								SqlHelper.AddWithValue( cmd, "@SeamSealer", SqlDbType.VarChar, 15, EvalSqlString(false,true,Description) );
+								SqlHelper.AddWithValue( cmd, "@SeamSealer", SqlDbType.VarChar, SEAMSEALER_SIZE, EvalSqlString(false,true,Description) );
 								needsUpdate = true;
 								firstVar = false;
 							}
@@ -221,7 +221,7 @@ namespace Zenlavo.Model.Common{
 						if( !responses.IsError ) {
 						
 							cmd.CommandText = "INSERT INTO [dbo].[SeamSealer] ([SeamSealer]) VALUES (@SeamSealer)";
-							SqlHelper.AddWithValue( cmd, "@SeamSealer", SqlDbType.VarChar, 15, EvalSqlString(false,true,Description) );
+							SqlHelper.AddWithValue( cmd, "@SeamSealer", SqlDbType.VarChar, SEAMSEALER_SIZE, EvalSqlString(false,true,Description) );
 
 							SqlResponse dr = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
 							responses.AddResult( "Save", dr );

@@ -343,7 +343,7 @@ namespace Zenlavo.Model.Common
                             if (PoNum != _poNum)
                             {
                                 cmd.CommandText += (!isFirstParam ? "," : "") + "[PoNum]=@PoNum";
-                                SqlHelper.AddWithValue(cmd, "@PoNum", SqlDbType.VarChar, 8, EvalSqlString(false, true, PoNum));
+                                SqlHelper.AddWithValue(cmd, "@PoNum", SqlDbType.VarChar, PONUM_SIZE, EvalSqlString(false, true, PoNum));
                                 update = true;
                                 isFirstParam = false;
                             }
@@ -357,7 +357,7 @@ namespace Zenlavo.Model.Common
                             if (Sup_InvNum != _sup_InvNum)
                             {
                                 cmd.CommandText += (!isFirstParam ? "," : "") + "[Sup_InvNum]=@Sup_InvNum";
-                                SqlHelper.AddWithValue(cmd, "@Sup_InvNum", SqlDbType.VarChar, 22, EvalSqlString(false, true, Sup_InvNum));
+                                SqlHelper.AddWithValue(cmd, "@Sup_InvNum", SqlDbType.VarChar, SUP_INVNUM_SIZE, EvalSqlString(false, true, Sup_InvNum));
                                 update = true;
                                 isFirstParam = false;
                             }
@@ -464,9 +464,9 @@ namespace Zenlavo.Model.Common
                             // LastChangedDateTime) are not part of the insert. Their values reach
                             // this object only through the Refresh after a successful insert.
                             cmd.CommandText = "INSERT INTO [dbo].[ServPo] ([PoNum],[PoLine],[Sup_InvNum],[Sup_InvDate],[Qty_Rcvd],[UnitPrice],[Grs_Cost],[Net_Cost],[Load],[Freight],[ExtraSpace]) VALUES (@PoNum,@PoLine,@Sup_InvNum,@Sup_InvDate,@Qty_Rcvd,@UnitPrice,@Grs_Cost,@Net_Cost,@Load,@Freight,@ExtraSpace)";
-                            SqlHelper.AddWithValue(cmd, "@PoNum", SqlDbType.VarChar, 8, EvalSqlString(false, true, PoNum));
+                            SqlHelper.AddWithValue(cmd, "@PoNum", SqlDbType.VarChar, PONUM_SIZE, EvalSqlString(false, true, PoNum));
                             SqlHelper.AddWithValue(cmd, "@PoLine", PoLine);
-                            SqlHelper.AddWithValue(cmd, "@Sup_InvNum", SqlDbType.VarChar, 22, EvalSqlString(false, true, Sup_InvNum));
+                            SqlHelper.AddWithValue(cmd, "@Sup_InvNum", SqlDbType.VarChar, SUP_INVNUM_SIZE, EvalSqlString(false, true, Sup_InvNum));
                             SqlHelper.AddWithValue(cmd, "@Sup_InvDate", Sup_InvDate);
                             SqlHelper.AddWithValue(cmd, "@Qty_Rcvd", Qty_Rcvd);
                             SqlHelper.AddWithValue(cmd, "@UnitPrice", UnitPrice);

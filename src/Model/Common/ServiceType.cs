@@ -249,7 +249,7 @@ namespace Zenlavo.Model.Common
                             if (Description != _description)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Description]=@Description";
-                                SqlHelper.AddWithValue(cmd, "@Description", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, Description));
+                                SqlHelper.AddWithValue(cmd, "@Description", System.Data.SqlDbType.VarChar, DESCRIPTION_SIZE, AbstractBaseModel.EvalSqlString(false, true, Description));
                                 saveAction = true;
                                 first = false;
                             }
@@ -318,7 +318,7 @@ namespace Zenlavo.Model.Common
                             // identity, and the Inserted/LastChanged columns are not set here, so
                             // Refresh below reads back whatever the database stored.
                             cmd.CommandText = "INSERT INTO [dbo].[ServiceType] ([Description],[Inactive]) VALUES (@Description,@Inactive)";
-                            SqlHelper.AddWithValue(cmd, "@Description", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, Description));
+                            SqlHelper.AddWithValue(cmd, "@Description", System.Data.SqlDbType.VarChar, DESCRIPTION_SIZE, AbstractBaseModel.EvalSqlString(false, true, Description));
                             SqlHelper.AddWithValue(cmd, "@Inactive", Inactive);
 
                             SqlResponse sr = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);

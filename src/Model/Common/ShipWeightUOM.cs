@@ -183,12 +183,12 @@ namespace Zenlavo.Model.Common
 							if (UOM != _uOM) {
 								// Sizes 6 and 30 match SHIPWEIGHTUOM_SIZE and
 								// SHIPWEIGHTDESCRIPTION_SIZE.
-								cmd.CommandText += (first ? "" : ",") + "[ShipWeightUOM]=@ShipWeightUOM"; SqlHelper.AddWithValue(cmd, "@ShipWeightUOM", SqlDbType.VarChar, 6, EvalSqlString(false, true, UOM));
+								cmd.CommandText += (first ? "" : ",") + "[ShipWeightUOM]=@ShipWeightUOM"; SqlHelper.AddWithValue(cmd, "@ShipWeightUOM", SqlDbType.VarChar, SHIPWEIGHTUOM_SIZE, EvalSqlString(false, true, UOM));
 								modified = true;
 								first = false;
 							}
 							if (ShipWeightDescription != _shipWeightDescription) {
-								cmd.CommandText += (first ? "" : ",") + "[ShipWeightDescription]=@ShipWeightDescription"; SqlHelper.AddWithValue(cmd, "@ShipWeightDescription", SqlDbType.VarChar, 30, EvalSqlString(false, true, ShipWeightDescription));
+								cmd.CommandText += (first ? "" : ",") + "[ShipWeightDescription]=@ShipWeightDescription"; SqlHelper.AddWithValue(cmd, "@ShipWeightDescription", SqlDbType.VarChar, SHIPWEIGHTDESCRIPTION_SIZE, EvalSqlString(false, true, ShipWeightDescription));
 								modified = true;
 								first = false;
 							}
@@ -234,8 +234,8 @@ namespace Zenlavo.Model.Common
 							// Refresh.
 							cmd.CommandText = "INSERT INTO [dbo].[ShipWeightUOM] ([ShipWeightUOM],[ShipWeightDescription]) VALUES (@ShipWeightUOM,@ShipWeightDescription)";
 
-							SqlHelper.AddWithValue(cmd, "@ShipWeightUOM", SqlDbType.VarChar, 6, EvalSqlString(false, true, UOM));
-							SqlHelper.AddWithValue(cmd, "@ShipWeightDescription", SqlDbType.VarChar, 30, EvalSqlString(false, true, ShipWeightDescription));
+							SqlHelper.AddWithValue(cmd, "@ShipWeightUOM", SqlDbType.VarChar, SHIPWEIGHTUOM_SIZE, EvalSqlString(false, true, UOM));
+							SqlHelper.AddWithValue(cmd, "@ShipWeightDescription", SqlDbType.VarChar, SHIPWEIGHTDESCRIPTION_SIZE, EvalSqlString(false, true, ShipWeightDescription));
 
 							var sr = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
 							result.AddResult("Save", sr);

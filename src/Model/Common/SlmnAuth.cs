@@ -198,14 +198,14 @@ namespace Zenlavo.Model.Common
                             if (Salesman != _salesman)
                             {
                                 command.CommandText += (first ? "" : ",") + "[Salesman]=@Salesman";
-                                SqlHelper.AddWithValue(command, "@Salesman", System.Data.SqlDbType.VarChar, 25, EvalSqlString(false, true, Salesman));
+                                SqlHelper.AddWithValue(command, "@Salesman", System.Data.SqlDbType.VarChar, SALESMAN_SIZE, EvalSqlString(false, true, Salesman));
                                 thingsToChange = true;
                                 first = false;
                             }
                             if (Authorization != _authorization)
                             {
                                 command.CommandText += (first ? "" : ",") + "[Authorization]=@Authorization";
-                                SqlHelper.AddWithValue(command, "@Authorization", System.Data.SqlDbType.VarChar, 10, EvalSqlString(false, true, Authorization));
+                                SqlHelper.AddWithValue(command, "@Authorization", System.Data.SqlDbType.VarChar, AUTHORIZATION_SIZE, EvalSqlString(false, true, Authorization));
                                 thingsToChange = true;
                                 first = false;
                             }
@@ -255,8 +255,8 @@ namespace Zenlavo.Model.Common
 							// Only Salesman and Authorization are inserted; the audit columns and
 							// SeqNum are taken from the database by the Refresh that follows.
 							command.CommandText = "INSERT INTO [dbo].[SlmnAuth] ([Salesman],[Authorization]) VALUES (@Salesman,@Authorization)";
-                            SqlHelper.AddWithValue(command, "@Salesman", System.Data.SqlDbType.VarChar, 25, EvalSqlString(false, true, Salesman));
-                            SqlHelper.AddWithValue(command, "@Authorization", System.Data.SqlDbType.VarChar, 10, EvalSqlString(false, true, Authorization));
+                            SqlHelper.AddWithValue(command, "@Salesman", System.Data.SqlDbType.VarChar, SALESMAN_SIZE, EvalSqlString(false, true, Salesman));
+                            SqlHelper.AddWithValue(command, "@Authorization", System.Data.SqlDbType.VarChar, AUTHORIZATION_SIZE, EvalSqlString(false, true, Authorization));
                             SqlResponse result = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(command);
                             orl.AddResult("Save", result);
                             if (!result.IsError)

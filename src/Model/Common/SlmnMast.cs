@@ -371,7 +371,7 @@ namespace Zenlavo.Model.Common
 							if (this.Salesman != this._salesman)  //LOOKUP: type=SlmnSlmn, cachecompare=true
 							{
 								cmd.CommandText += (!first ? "," : "") + "[Salesman]=@Salesman";
-								SqlHelper.AddWithValue(cmd, "@Salesman", SqlDbType.VarChar, 25, AbstractBaseModel.EvalSqlString(false, true, this.Salesman));
+								SqlHelper.AddWithValue(cmd, "@Salesman", SqlDbType.VarChar, SALESMAN_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Salesman));
 								changed = true;
 								first = false;
 							}
@@ -399,14 +399,14 @@ namespace Zenlavo.Model.Common
 							if (this.Email != this._email)  //PreComparison by native type.
 							{
 								cmd.CommandText += (!first ? "," : "") + "[Email]=@Email";
-								SqlHelper.AddWithValue(cmd, "@Email", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.Email));
+								SqlHelper.AddWithValue(cmd, "@Email", SqlDbType.VarChar, EMAIL_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Email));
 								changed = true;
 								first = false;
 							}
 							if (this.MobilePhone != this._mobilePhone)  //PreComparison by native type.
 							{
 								cmd.CommandText += (!first ? "," : "") + "[MobilePhone]=@MobilePhone";
-								SqlHelper.AddWithValue(cmd, "@MobilePhone", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.MobilePhone));
+								SqlHelper.AddWithValue(cmd, "@MobilePhone", SqlDbType.VarChar, MOBILEPHONE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.MobilePhone));
 								changed = true;
 								first = false;
 							}
@@ -467,12 +467,12 @@ namespace Zenlavo.Model.Common
 								"@Inactive," +
 								"@Email," +
 								"@MobilePhone)";
-							SqlHelper.AddWithValue(cmd, "@Salesman", SqlDbType.VarChar, 25, AbstractBaseModel.EvalSqlString(false, true, this.Salesman));
+							SqlHelper.AddWithValue(cmd, "@Salesman", SqlDbType.VarChar, SALESMAN_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Salesman));
 							SqlHelper.AddWithValue(cmd, "@Comm_Schd", SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(false, true, this.Comm_Schd));
 							SqlHelper.AddWithValue(cmd, "@Over_Ride", this.Over_Ride);
 							SqlHelper.AddWithValue(cmd, "@Inactive", this.Inactive);
-							SqlHelper.AddWithValue(cmd, "@Email", SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.Email));
-							SqlHelper.AddWithValue(cmd, "@MobilePhone", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.MobilePhone));
+							SqlHelper.AddWithValue(cmd, "@Email", SqlDbType.VarChar, EMAIL_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Email));
+							SqlHelper.AddWithValue(cmd, "@MobilePhone", SqlDbType.VarChar, MOBILEPHONE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.MobilePhone));
 							SqlResponse result = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
 							response.AddResult("Save", result);
 							if (!result.IsError)

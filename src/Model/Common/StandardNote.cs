@@ -181,7 +181,7 @@ namespace Zenlavo.Model.Common
                             if (Description != _description)
                             {
                                 command.CommandText += (first ? "" : ",") + "[Description]=@Description";
-                                SqlHelper.AddWithValue(command, "@Description", SqlDbType.VarChar, 30, EvalSqlString(false, true, Description));
+                                SqlHelper.AddWithValue(command, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, EvalSqlString(false, true, Description));
                                 changed = true; first = false;
                             }                           if (DescriptionNumber != _descriptionNumber)
                             {
@@ -191,7 +191,7 @@ namespace Zenlavo.Model.Common
                             }                           if (TheNote != _theNote)
                             {
                                 command.CommandText += (first ? "" : ",") + "[TheNote]=@TheNote";
-                                SqlHelper.AddWithValue(command, "@TheNote", SqlDbType.VarChar, 5000, EvalSqlString(true, true, TheNote));
+                                SqlHelper.AddWithValue(command, "@TheNote", SqlDbType.VarChar, THENOTE_SIZE, EvalSqlString(true, true, TheNote));
                                 changed = true; first = false;
                             }
                             command.CommandText += " WHERE [SequenceNumber]=@SequenceNumber ";
@@ -245,9 +245,9 @@ namespace Zenlavo.Model.Common
                             command.CommandText = "" +
                                 "INSERT INTO [dbo].[StandardNote] ([Description],[DescriptionNumber],[TheNote]) " +
                                 "VALUES (@Description,@DescriptionNumber,@TheNote)";
-                            SqlHelper.AddWithValue(command, "@Description", SqlDbType.VarChar, 30, EvalSqlString(false, true, Description));
+                            SqlHelper.AddWithValue(command, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, EvalSqlString(false, true, Description));
                            SqlHelper.AddWithValue(command, "@DescriptionNumber", DescriptionNumber);
-                           SqlHelper.AddWithValue(command, "@TheNote", SqlDbType.VarChar, 5000, EvalSqlString(true, true, TheNote));
+                           SqlHelper.AddWithValue(command, "@TheNote", SqlDbType.VarChar, THENOTE_SIZE, EvalSqlString(true, true, TheNote));
                             SqlResponse response = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(command);
                             responses.AddResult("Save", response);
                             if (!response.IsError)

@@ -274,7 +274,7 @@ namespace Zenlavo.Model.Common
 							{
 								stmt.CommandText += (first ? "" : ",") + "[ActCodes]=@ActCodes";
 								// The length here must stay equal to ACTCODES_SIZE.
-								SqlHelper.AddWithValue(stmt, "@ActCodes", SqlDbType.VarChar, 159, AbstractBaseModel.EvalSqlString(false, true, ActCodes));
+								SqlHelper.AddWithValue(stmt, "@ActCodes", SqlDbType.VarChar, ACTCODES_SIZE, AbstractBaseModel.EvalSqlString(false, true, ActCodes));
 								changes = true;
 								first = false;
 							}
@@ -343,7 +343,7 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(stmt, "@ThirdPartySickPay", ThirdPartySickPay);
                             SqlHelper.AddWithValue(stmt, "@GrossToUse", SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(true, true, GrossToUse));
                             SqlHelper.AddWithValue(stmt, "@State", SqlDbType.Char, 5, AbstractBaseModel.EvalSqlString(false, true, State));
-                            SqlHelper.AddWithValue(stmt, "@ActCodes", SqlDbType.VarChar, 159, AbstractBaseModel.EvalSqlString(false, true, ActCodes));
+                            SqlHelper.AddWithValue(stmt, "@ActCodes", SqlDbType.VarChar, ACTCODES_SIZE, AbstractBaseModel.EvalSqlString(false, true, ActCodes));
                             SqlResponse sr = SqlHelper.ExecuteInsertWithErrorReporting(stmt);
 
                             returnOrl.AddResult("Save", sr);

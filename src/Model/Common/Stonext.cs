@@ -281,14 +281,14 @@ namespace Zenlavo.Model.Common
                             if (PrCode != _prCode)
                             {
                                 uCMD.CommandText += ((skipComma) ? "" : ",") + "[PrCode]=@PrCode";
-                                SqlHelper.AddWithValue(uCMD, "@PrCode", System.Data.SqlDbType.VarChar, 2, EvalSqlString(allowNull: false, forceUpperCase: true, value: PrCode));
+                                SqlHelper.AddWithValue(uCMD, "@PrCode", System.Data.SqlDbType.VarChar, PRCODE_SIZE, EvalSqlString(allowNull: false, forceUpperCase: true, value: PrCode));
                                 shouldUpdate = true;
                                 skipComma = false;
                             }
                             if (Roll_Item_Num != _roll_Item_Num)
                             {
                                 uCMD.CommandText += ((skipComma) ? "" : ",") + "[Roll_Item_Num]=@Roll_Item_Num";
-                                SqlHelper.AddWithValue(uCMD, "@Roll_Item_Num", System.Data.SqlDbType.VarChar, 48, EvalSqlString(allowNull: false, forceUpperCase: true, value: Roll_Item_Num));
+                                SqlHelper.AddWithValue(uCMD, "@Roll_Item_Num", System.Data.SqlDbType.VarChar, ROLL_ITEM_NUM_SIZE, EvalSqlString(allowNull: false, forceUpperCase: true, value: Roll_Item_Num));
                                 shouldUpdate = true;
                                 skipComma = false;
                             }
@@ -302,28 +302,28 @@ namespace Zenlavo.Model.Common
                             if (Group != _group)
                             {
                                 uCMD.CommandText += ((skipComma) ? "" : ",") + "[Group]=@Group";
-                                SqlHelper.AddWithValue(uCMD, "@Group", System.Data.SqlDbType.VarChar, 25, EvalSqlString(allowNull: false, forceUpperCase: true, value: Group));
+                                SqlHelper.AddWithValue(uCMD, "@Group", System.Data.SqlDbType.VarChar, GROUP_SIZE, EvalSqlString(allowNull: false, forceUpperCase: true, value: Group));
                                 shouldUpdate = true;
                                 skipComma = false;
                             }
                             if (Surface != _surface)
                             {
                                 uCMD.CommandText += ((skipComma) ? "" : ",") + "[Surface]=@Surface";
-                                SqlHelper.AddWithValue(uCMD, "@Surface", System.Data.SqlDbType.VarChar, 25, EvalSqlString(allowNull: false, forceUpperCase: true, value: Surface));
+                                SqlHelper.AddWithValue(uCMD, "@Surface", System.Data.SqlDbType.VarChar, SURFACE_SIZE, EvalSqlString(allowNull: false, forceUpperCase: true, value: Surface));
                                 shouldUpdate = true;
                                 skipComma = false;
                             }
                             if (Dept != _dept)
                             {
                                 uCMD.CommandText += ((skipComma) ? "" : ",") + "[Dept]=@Dept";
-                                SqlHelper.AddWithValue(uCMD, "@Dept", System.Data.SqlDbType.VarChar, 26, EvalSqlString(allowNull: false, forceUpperCase: true, value: Dept));
+                                SqlHelper.AddWithValue(uCMD, "@Dept", System.Data.SqlDbType.VarChar, DEPT_SIZE, EvalSqlString(allowNull: false, forceUpperCase: true, value: Dept));
                                 shouldUpdate = true;
                                 skipComma = false;
                             }
                             if (Quality != _quality)
                             {
                                 uCMD.CommandText += ((skipComma) ? "" : ",") + "[Quality]=@Quality";
-                                SqlHelper.AddWithValue(uCMD, "@Quality", System.Data.SqlDbType.VarChar, 25, EvalSqlString(allowNull: false, forceUpperCase: true, value: Quality));
+                                SqlHelper.AddWithValue(uCMD, "@Quality", System.Data.SqlDbType.VarChar, QUALITY_SIZE, EvalSqlString(allowNull: false, forceUpperCase: true, value: Quality));
                                 shouldUpdate = true;
                                 skipComma = false;
                             }
@@ -364,13 +364,13 @@ namespace Zenlavo.Model.Common
                                 + ") VALUES ("
                                 + "@PrCode,@Roll_Item_Num,@SeqNum,@Group,@Surface,@Dept,@Quality"
                                 + ")";
-                            SqlHelper.AddWithValue(uCMD, "@PrCode", System.Data.SqlDbType.VarChar, 2, EvalSqlString(allowNull: false, forceUpperCase: true, value: PrCode));
-                            SqlHelper.AddWithValue(uCMD, "@Roll_Item_Num", System.Data.SqlDbType.VarChar, 48, EvalSqlString(allowNull: false, forceUpperCase: true, value: Roll_Item_Num));
+                            SqlHelper.AddWithValue(uCMD, "@PrCode", System.Data.SqlDbType.VarChar, PRCODE_SIZE, EvalSqlString(allowNull: false, forceUpperCase: true, value: PrCode));
+                            SqlHelper.AddWithValue(uCMD, "@Roll_Item_Num", System.Data.SqlDbType.VarChar, ROLL_ITEM_NUM_SIZE, EvalSqlString(allowNull: false, forceUpperCase: true, value: Roll_Item_Num));
                             SqlHelper.AddWithValue(uCMD, "@SeqNum", SeqNum);
-                            SqlHelper.AddWithValue(uCMD, "@Group", System.Data.SqlDbType.VarChar, 25, EvalSqlString(allowNull: false, forceUpperCase: true, value: Group));
-                            SqlHelper.AddWithValue(uCMD, "@Surface", System.Data.SqlDbType.VarChar, 25, EvalSqlString(allowNull: false, forceUpperCase: true, value: Surface));
-                            SqlHelper.AddWithValue(uCMD, "@Dept", System.Data.SqlDbType.VarChar, 26, EvalSqlString(allowNull: false, forceUpperCase: true, value: Dept));
-                            SqlHelper.AddWithValue(uCMD, "@Quality", System.Data.SqlDbType.VarChar, 25, EvalSqlString(allowNull: false, forceUpperCase: true, value: Quality));
+                            SqlHelper.AddWithValue(uCMD, "@Group", System.Data.SqlDbType.VarChar, GROUP_SIZE, EvalSqlString(allowNull: false, forceUpperCase: true, value: Group));
+                            SqlHelper.AddWithValue(uCMD, "@Surface", System.Data.SqlDbType.VarChar, SURFACE_SIZE, EvalSqlString(allowNull: false, forceUpperCase: true, value: Surface));
+                            SqlHelper.AddWithValue(uCMD, "@Dept", System.Data.SqlDbType.VarChar, DEPT_SIZE, EvalSqlString(allowNull: false, forceUpperCase: true, value: Dept));
+                            SqlHelper.AddWithValue(uCMD, "@Quality", System.Data.SqlDbType.VarChar, QUALITY_SIZE, EvalSqlString(allowNull: false, forceUpperCase: true, value: Quality));
                             SqlResponse response = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(uCMD);
                             orlObj.AddResult("Save", response);
                             if (!response.IsError)

@@ -1456,7 +1456,7 @@ namespace Zenlavo.Model.Common
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Formula1]=@Formula1";
                                 SqlHelper.AddWithValue(cmd, "@Formula1",
-                                    SqlDbType.VarChar, 50, EvalSqlString(false, true, Formula1));
+                                    SqlDbType.VarChar, FORMULA1_SIZE, EvalSqlString(false, true, Formula1));
                                 changed = true;
                                 first = false;
                             }
@@ -1464,7 +1464,7 @@ namespace Zenlavo.Model.Common
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Formula2]=@Formula2";
                                 SqlHelper.AddWithValue(cmd, "@Formula2",
-                                    SqlDbType.VarChar, 50, EvalSqlString(false, true, Formula2));
+                                    SqlDbType.VarChar, FORMULA2_SIZE, EvalSqlString(false, true, Formula2));
                                 changed = true;
                                 first = false;
                             }
@@ -1472,7 +1472,7 @@ namespace Zenlavo.Model.Common
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Formula3]=@Formula3";
                                 SqlHelper.AddWithValue(cmd, "@Formula3",
-                                    SqlDbType.VarChar, 50, EvalSqlString(false, true, Formula3));
+                                    SqlDbType.VarChar, FORMULA3_SIZE, EvalSqlString(false, true, Formula3));
                                 changed = true;
                                 first = false;
                             }
@@ -1480,7 +1480,7 @@ namespace Zenlavo.Model.Common
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Formula4]=@Formula4";
                                 SqlHelper.AddWithValue(cmd, "@Formula4",
-                                    SqlDbType.VarChar, 50, EvalSqlString(false, true, Formula4));
+                                    SqlDbType.VarChar, FORMULA4_SIZE, EvalSqlString(false, true, Formula4));
                                 changed = true;
                                 first = false;
                             }
@@ -1488,7 +1488,7 @@ namespace Zenlavo.Model.Common
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Formula5]=@Formula5";
                                 SqlHelper.AddWithValue(cmd, "@Formula5",
-                                    SqlDbType.VarChar, 50, EvalSqlString(false, true, Formula5));
+                                    SqlDbType.VarChar, FORMULA5_SIZE, EvalSqlString(false, true, Formula5));
                                 changed = true;
                                 first = false;
                             }
@@ -1496,7 +1496,7 @@ namespace Zenlavo.Model.Common
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Formula6]=@Formula6";
                                 SqlHelper.AddWithValue(cmd, "@Formula6",
-                                    SqlDbType.VarChar, 50, EvalSqlString(false, true, Formula6));
+                                    SqlDbType.VarChar, FORMULA6_SIZE, EvalSqlString(false, true, Formula6));
                                 changed = true;
                                 first = false;
                             }
@@ -1504,7 +1504,7 @@ namespace Zenlavo.Model.Common
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Blank1]=@Blank1";
                                 SqlHelper.AddWithValue(cmd, "@Blank1",
-                                    SqlDbType.VarChar, 25, EvalSqlString(false, true, Blank1));
+                                    SqlDbType.VarChar, BLANK1_SIZE, EvalSqlString(false, true, Blank1));
                                 changed = true;
                                 first = false;
                             }
@@ -1528,7 +1528,7 @@ namespace Zenlavo.Model.Common
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Blank4]=@Blank4";
                                 SqlHelper.AddWithValue(cmd, "@Blank4",
-                                    SqlDbType.VarChar, 29, EvalSqlString(false, true, Blank4));
+                                    SqlDbType.VarChar, BLANK4_SIZE, EvalSqlString(false, true, Blank4));
                                 changed = true;
                                 first = false;
                             }
@@ -1544,7 +1544,7 @@ namespace Zenlavo.Model.Common
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Private_Style]=@Private_Style";
                                 SqlHelper.AddWithValue(cmd, "@Private_Style",
-                                    SqlDbType.VarChar, 80, EvalSqlString(false, true, Private_Style));
+                                    SqlDbType.VarChar, PRIVATE_STYLE_SIZE, EvalSqlString(false, true, Private_Style));
                                 changed = true;
                                 first = false;
                             }
@@ -1624,7 +1624,7 @@ namespace Zenlavo.Model.Common
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Formula7]=@Formula7";
                                 SqlHelper.AddWithValue(cmd, "@Formula7",
-                                    SqlDbType.VarChar, 50, EvalSqlString(false, true, Formula7));
+                                    SqlDbType.VarChar, FORMULA7_SIZE, EvalSqlString(false, true, Formula7));
                                 changed = true;
                                 first = false;
                             }
@@ -1632,7 +1632,7 @@ namespace Zenlavo.Model.Common
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Formula8]=@Formula8";
                                 SqlHelper.AddWithValue(cmd, "@Formula8",
-                                    SqlDbType.VarChar, 50, EvalSqlString(false, true, Formula8));
+                                    SqlDbType.VarChar, FORMULA8_SIZE, EvalSqlString(false, true, Formula8));
                                 changed = true;
                                 first = false;
                             }
@@ -1640,7 +1640,7 @@ namespace Zenlavo.Model.Common
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Formula9]=@Formula9";
                                 SqlHelper.AddWithValue(cmd, "@Formula9",
-                                    SqlDbType.VarChar, 50, EvalSqlString(false, true, Formula9));
+                                    SqlDbType.VarChar, FORMULA9_SIZE, EvalSqlString(false, true, Formula9));
                                 changed = true;
                                 first = false;
                             }
@@ -1648,7 +1648,7 @@ namespace Zenlavo.Model.Common
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Formula10]=@Formula10";
                                 SqlHelper.AddWithValue(cmd, "@Formula10",
-                                    SqlDbType.VarChar, 50, EvalSqlString(false, true, Formula10));
+                                    SqlDbType.VarChar, FORMULA10_SIZE, EvalSqlString(false, true, Formula10));
                                 changed = true;
                                 first = false;
                             }
@@ -1656,7 +1656,7 @@ namespace Zenlavo.Model.Common
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Formula11]=@Formula11";
                                 SqlHelper.AddWithValue(cmd, "@Formula11",
-                                    SqlDbType.VarChar, 50, EvalSqlString(false, true, Formula11));
+                                    SqlDbType.VarChar, FORMULA11_SIZE, EvalSqlString(false, true, Formula11));
                                 changed = true;
                                 first = false;
                             }
@@ -1664,7 +1664,7 @@ namespace Zenlavo.Model.Common
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Formula12]=@Formula12";
                                 SqlHelper.AddWithValue(cmd, "@Formula12",
-                                    SqlDbType.VarChar, 50, EvalSqlString(false, true, Formula12));
+                                    SqlDbType.VarChar, FORMULA12_SIZE, EvalSqlString(false, true, Formula12));
                                 changed = true;
                                 first = false;
                             }
@@ -1945,29 +1945,29 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(cmd, "@RoundToCentReg",
                                 RoundToCentReg);
                             SqlHelper.AddWithValue(cmd, "@Formula1",
-                                SqlDbType.VarChar, 50, EvalSqlString(false, true, Formula1));
+                                SqlDbType.VarChar, FORMULA1_SIZE, EvalSqlString(false, true, Formula1));
                             SqlHelper.AddWithValue(cmd, "@Formula2",
-                                SqlDbType.VarChar, 50, EvalSqlString(false, true, Formula2));
+                                SqlDbType.VarChar, FORMULA2_SIZE, EvalSqlString(false, true, Formula2));
                             SqlHelper.AddWithValue(cmd, "@Formula3",
-                                SqlDbType.VarChar, 50, EvalSqlString(false, true, Formula3));
+                                SqlDbType.VarChar, FORMULA3_SIZE, EvalSqlString(false, true, Formula3));
                             SqlHelper.AddWithValue(cmd, "@Formula4",
-                                SqlDbType.VarChar, 50, EvalSqlString(false, true, Formula4));
+                                SqlDbType.VarChar, FORMULA4_SIZE, EvalSqlString(false, true, Formula4));
                             SqlHelper.AddWithValue(cmd, "@Formula5",
-                                SqlDbType.VarChar, 50, EvalSqlString(false, true, Formula5));
+                                SqlDbType.VarChar, FORMULA5_SIZE, EvalSqlString(false, true, Formula5));
                             SqlHelper.AddWithValue(cmd, "@Formula6",
-                                SqlDbType.VarChar, 50, EvalSqlString(false, true, Formula6));
+                                SqlDbType.VarChar, FORMULA6_SIZE, EvalSqlString(false, true, Formula6));
                             SqlHelper.AddWithValue(cmd, "@Blank1",
-                                SqlDbType.VarChar, 25, EvalSqlString(false, true, Blank1));
+                                SqlDbType.VarChar, BLANK1_SIZE, EvalSqlString(false, true, Blank1));
                             SqlHelper.AddWithValue(cmd, "@Blank2",
                                 Blank2);
                             SqlHelper.AddWithValue(cmd, "@Blank3",
                                 Blank3);
                             SqlHelper.AddWithValue(cmd, "@Blank4",
-                                SqlDbType.VarChar, 29, EvalSqlString(false, true, Blank4));
+                                SqlDbType.VarChar, BLANK4_SIZE, EvalSqlString(false, true, Blank4));
                             SqlHelper.AddWithValue(cmd, "@Round",
                                 SqlDbType.Char, 1, EvalSqlString(false, true, Round));
                             SqlHelper.AddWithValue(cmd, "@Private_Style",
-                                SqlDbType.VarChar, 80, EvalSqlString(false, true, Private_Style));
+                                SqlDbType.VarChar, PRIVATE_STYLE_SIZE, EvalSqlString(false, true, Private_Style));
                             SqlHelper.AddWithValue(cmd, "@ReOrderLevel",
                                 ReOrderLevel);
                             SqlHelper.AddWithValue(cmd, "@ReorderQty",
@@ -1987,17 +1987,17 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(cmd, "@Price12",
                                 Price12);
                             SqlHelper.AddWithValue(cmd, "@Formula7",
-                                SqlDbType.VarChar, 50, EvalSqlString(false, true, Formula7));
+                                SqlDbType.VarChar, FORMULA7_SIZE, EvalSqlString(false, true, Formula7));
                             SqlHelper.AddWithValue(cmd, "@Formula8",
-                                SqlDbType.VarChar, 50, EvalSqlString(false, true, Formula8));
+                                SqlDbType.VarChar, FORMULA8_SIZE, EvalSqlString(false, true, Formula8));
                             SqlHelper.AddWithValue(cmd, "@Formula9",
-                                SqlDbType.VarChar, 50, EvalSqlString(false, true, Formula9));
+                                SqlDbType.VarChar, FORMULA9_SIZE, EvalSqlString(false, true, Formula9));
                             SqlHelper.AddWithValue(cmd, "@Formula10",
-                                SqlDbType.VarChar, 50, EvalSqlString(false, true, Formula10));
+                                SqlDbType.VarChar, FORMULA10_SIZE, EvalSqlString(false, true, Formula10));
                             SqlHelper.AddWithValue(cmd, "@Formula11",
-                                SqlDbType.VarChar, 50, EvalSqlString(false, true, Formula11));
+                                SqlDbType.VarChar, FORMULA11_SIZE, EvalSqlString(false, true, Formula11));
                             SqlHelper.AddWithValue(cmd, "@Formula12",
-                                SqlDbType.VarChar, 50, EvalSqlString(false, true, Formula12));
+                                SqlDbType.VarChar, FORMULA12_SIZE, EvalSqlString(false, true, Formula12));
                             SqlHelper.AddWithValue(cmd, "@Comm7",
                                 Comm7);
                             SqlHelper.AddWithValue(cmd, "@Comm8",

@@ -435,49 +435,49 @@ namespace Zenlavo.Model.Common
                             if (this.ShipToName != this._shipToName)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ShipToName]=@ShipToName";
-                                SqlHelper.AddWithValue(cmd, "@ShipToName", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.ShipToName));
+                                SqlHelper.AddWithValue(cmd, "@ShipToName", SqlDbType.VarChar, SHIPTONAME_SIZE, EvalSqlString(false, true, this.ShipToName));
                                 changed = true;
                                 first = false;
                             }
                             if (this.ShipToAddr1 != this._shipToAddr1)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ShipToAddr1]=@ShipToAddr1";
-                                SqlHelper.AddWithValue(cmd, "@ShipToAddr1", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.ShipToAddr1));
+                                SqlHelper.AddWithValue(cmd, "@ShipToAddr1", SqlDbType.VarChar, SHIPTOADDR1_SIZE, EvalSqlString(false, true, this.ShipToAddr1));
                                 changed = true;
                                 first = false;
                             }
                             if (this.ShipToAddr2 != this._shipToAddr2)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ShipToAddr2]=@ShipToAddr2";
-                                SqlHelper.AddWithValue(cmd, "@ShipToAddr2", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.ShipToAddr2));
+                                SqlHelper.AddWithValue(cmd, "@ShipToAddr2", SqlDbType.VarChar, SHIPTOADDR2_SIZE, EvalSqlString(false, true, this.ShipToAddr2));
                                 changed = true;
                                 first = false;
                             }
                             if (this.ShipToCity != this._shipToCity)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ShipToCity]=@ShipToCity";
-                                SqlHelper.AddWithValue(cmd, "@ShipToCity", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.ShipToCity));
+                                SqlHelper.AddWithValue(cmd, "@ShipToCity", SqlDbType.VarChar, SHIPTOCITY_SIZE, EvalSqlString(false, true, this.ShipToCity));
                                 changed = true;
                                 first = false;
                             }
                             if (this.ShipToState != this._shipToState)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ShipToState]=@ShipToState";
-                                SqlHelper.AddWithValue(cmd, "@ShipToState", SqlDbType.VarChar, 5, EvalSqlString(false, true, this.ShipToState));
+                                SqlHelper.AddWithValue(cmd, "@ShipToState", SqlDbType.VarChar, SHIPTOSTATE_SIZE, EvalSqlString(false, true, this.ShipToState));
                                 changed = true;
                                 first = false;
                             }
                             if (this.ShipToZip != this._shipToZip)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ShipToZip]=@ShipToZip";
-                                SqlHelper.AddWithValue(cmd, "@ShipToZip", SqlDbType.VarChar, 10, EvalSqlString(false, true, this.ShipToZip));
+                                SqlHelper.AddWithValue(cmd, "@ShipToZip", SqlDbType.VarChar, SHIPTOZIP_SIZE, EvalSqlString(false, true, this.ShipToZip));
                                 changed = true;
                                 first = false;
                             }
                             if (this.ShipToCounty != this._shipToCounty)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ShipToCounty]=@ShipToCounty";
-                                SqlHelper.AddWithValue(cmd, "@ShipToCounty", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.ShipToCounty));
+                                SqlHelper.AddWithValue(cmd, "@ShipToCounty", SqlDbType.VarChar, SHIPTOCOUNTY_SIZE, EvalSqlString(false, true, this.ShipToCounty));
                                 changed = true;
                                 first = false;
                             }
@@ -494,49 +494,49 @@ namespace Zenlavo.Model.Common
                             if (this.ShipToTelephone != this._shipToTelephone)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ShipToTelephone]=@ShipToTelephone";
-                                SqlHelper.AddWithValue(cmd, "@ShipToTelephone", SqlDbType.VarChar, 12, EvalSqlString(false, true, this.ShipToTelephone));
+                                SqlHelper.AddWithValue(cmd, "@ShipToTelephone", SqlDbType.VarChar, SHIPTOTELEPHONE_SIZE, EvalSqlString(false, true, this.ShipToTelephone));
                                 changed = true;
                                 first = false;
                             }
                             if (this.ShipToFax != this._shipToFax)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ShipToFax]=@ShipToFax";
-                                SqlHelper.AddWithValue(cmd, "@ShipToFax", SqlDbType.VarChar, 12, EvalSqlString(false, true, this.ShipToFax));
+                                SqlHelper.AddWithValue(cmd, "@ShipToFax", SqlDbType.VarChar, SHIPTOFAX_SIZE, EvalSqlString(false, true, this.ShipToFax));
                                 changed = true;
                                 first = false;
                             }
                             if (this.ShipToModem != this._shipToModem)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ShipToModem]=@ShipToModem";
-                                SqlHelper.AddWithValue(cmd, "@ShipToModem", SqlDbType.VarChar, 12, EvalSqlString(false, true, this.ShipToModem));
+                                SqlHelper.AddWithValue(cmd, "@ShipToModem", SqlDbType.VarChar, SHIPTOMODEM_SIZE, EvalSqlString(false, true, this.ShipToModem));
                                 changed = true;
                                 first = false;
                             }
                             if (this.ShipToEmail != this._shipToEmail)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ShipToEmail]=@ShipToEmail";
-                                SqlHelper.AddWithValue(cmd, "@ShipToEmail", SqlDbType.VarChar, 100, EvalSqlString(false, true, this.ShipToEmail));
+                                SqlHelper.AddWithValue(cmd, "@ShipToEmail", SqlDbType.VarChar, SHIPTOEMAIL_SIZE, EvalSqlString(false, true, this.ShipToEmail));
                                 changed = true;
                                 first = false;
                             }
                             if (this.ShipToEmail2 != this._shipToEmail2)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ShipToEmail2]=@ShipToEmail2";
-                                SqlHelper.AddWithValue(cmd, "@ShipToEmail2", SqlDbType.VarChar, 100, EvalSqlString(false, true, this.ShipToEmail2));
+                                SqlHelper.AddWithValue(cmd, "@ShipToEmail2", SqlDbType.VarChar, SHIPTOEMAIL2_SIZE, EvalSqlString(false, true, this.ShipToEmail2));
                                 changed = true;
                                 first = false;
                             }
                             if (this.StoreEmail != this._storeEmail)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[StoreEmail]=@StoreEmail";
-                                SqlHelper.AddWithValue(cmd, "@StoreEmail", SqlDbType.VarChar, 100, EvalSqlString(false, true, this.StoreEmail));
+                                SqlHelper.AddWithValue(cmd, "@StoreEmail", SqlDbType.VarChar, STOREEMAIL_SIZE, EvalSqlString(false, true, this.StoreEmail));
                                 changed = true;
                                 first = false;
                             }
                             if (this.StoreEmail2 != this._storeEmail2)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[StoreEmail2]=@StoreEmail2";
-                                SqlHelper.AddWithValue(cmd, "@StoreEmail2", SqlDbType.VarChar, 100, EvalSqlString(false, true, this.StoreEmail2));
+                                SqlHelper.AddWithValue(cmd, "@StoreEmail2", SqlDbType.VarChar, STOREEMAIL2_SIZE, EvalSqlString(false, true, this.StoreEmail2));
                                 changed = true;
                                 first = false;
                             }
@@ -622,21 +622,21 @@ namespace Zenlavo.Model.Common
                         {
                             // Build an Insert statement
                             cmd.CommandText = "INSERT INTO [dbo].[StoreShp] ([ShipToName],[ShipToAddr1],[ShipToAddr2],[ShipToCity],[ShipToState],[ShipToZip],[ShipToCounty],[ShipToContact],[ShipToTelephone],[ShipToFax],[ShipToModem],[ShipToEmail],[ShipToEmail2],[StoreEmail],[StoreEmail2],[ShipToComments],[StoreDUNS],[Xtra1],[Store_Code]) VALUES (@ShipToName,@ShipToAddr1,@ShipToAddr2,@ShipToCity,@ShipToState,@ShipToZip,@ShipToCounty,@ShipToContact,@ShipToTelephone,@ShipToFax,@ShipToModem,@ShipToEmail,@ShipToEmail2,@StoreEmail,@StoreEmail2,@ShipToComments,@StoreDUNS,@Xtra1,@Store_Code)";
-                            SqlHelper.AddWithValue(cmd, "@ShipToName", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.ShipToName));
-                            SqlHelper.AddWithValue(cmd, "@ShipToAddr1", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.ShipToAddr1));
-                            SqlHelper.AddWithValue(cmd, "@ShipToAddr2", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.ShipToAddr2));
-                            SqlHelper.AddWithValue(cmd, "@ShipToCity", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.ShipToCity));
-                            SqlHelper.AddWithValue(cmd, "@ShipToState", SqlDbType.VarChar, 5, EvalSqlString(false, true, this.ShipToState));
-                            SqlHelper.AddWithValue(cmd, "@ShipToZip", SqlDbType.VarChar, 10, EvalSqlString(false, true, this.ShipToZip));
-                            SqlHelper.AddWithValue(cmd, "@ShipToCounty", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.ShipToCounty));
+                            SqlHelper.AddWithValue(cmd, "@ShipToName", SqlDbType.VarChar, SHIPTONAME_SIZE, EvalSqlString(false, true, this.ShipToName));
+                            SqlHelper.AddWithValue(cmd, "@ShipToAddr1", SqlDbType.VarChar, SHIPTOADDR1_SIZE, EvalSqlString(false, true, this.ShipToAddr1));
+                            SqlHelper.AddWithValue(cmd, "@ShipToAddr2", SqlDbType.VarChar, SHIPTOADDR2_SIZE, EvalSqlString(false, true, this.ShipToAddr2));
+                            SqlHelper.AddWithValue(cmd, "@ShipToCity", SqlDbType.VarChar, SHIPTOCITY_SIZE, EvalSqlString(false, true, this.ShipToCity));
+                            SqlHelper.AddWithValue(cmd, "@ShipToState", SqlDbType.VarChar, SHIPTOSTATE_SIZE, EvalSqlString(false, true, this.ShipToState));
+                            SqlHelper.AddWithValue(cmd, "@ShipToZip", SqlDbType.VarChar, SHIPTOZIP_SIZE, EvalSqlString(false, true, this.ShipToZip));
+                            SqlHelper.AddWithValue(cmd, "@ShipToCounty", SqlDbType.VarChar, SHIPTOCOUNTY_SIZE, EvalSqlString(false, true, this.ShipToCounty));
                             SqlHelper.AddWithValue(cmd, "@ShipToContact", SqlDbType.Char, 20, EvalSqlString(false, true, this.ShipToContact));
-                            SqlHelper.AddWithValue(cmd, "@ShipToTelephone", SqlDbType.VarChar, 12, EvalSqlString(false, true, this.ShipToTelephone));
-                            SqlHelper.AddWithValue(cmd, "@ShipToFax", SqlDbType.VarChar, 12, EvalSqlString(false, true, this.ShipToFax));
-                            SqlHelper.AddWithValue(cmd, "@ShipToModem", SqlDbType.VarChar, 12, EvalSqlString(false, true, this.ShipToModem));
-                            SqlHelper.AddWithValue(cmd, "@ShipToEmail", SqlDbType.VarChar, 100, EvalSqlString(false, true, this.ShipToEmail));
-                            SqlHelper.AddWithValue(cmd, "@ShipToEmail2", SqlDbType.VarChar, 100, EvalSqlString(false, true, this.ShipToEmail2));
-                            SqlHelper.AddWithValue(cmd, "@StoreEmail", SqlDbType.VarChar, 100, EvalSqlString(false, true, this.StoreEmail));
-                            SqlHelper.AddWithValue(cmd, "@StoreEmail2", SqlDbType.VarChar, 100, EvalSqlString(false, true, this.StoreEmail2));
+                            SqlHelper.AddWithValue(cmd, "@ShipToTelephone", SqlDbType.VarChar, SHIPTOTELEPHONE_SIZE, EvalSqlString(false, true, this.ShipToTelephone));
+                            SqlHelper.AddWithValue(cmd, "@ShipToFax", SqlDbType.VarChar, SHIPTOFAX_SIZE, EvalSqlString(false, true, this.ShipToFax));
+                            SqlHelper.AddWithValue(cmd, "@ShipToModem", SqlDbType.VarChar, SHIPTOMODEM_SIZE, EvalSqlString(false, true, this.ShipToModem));
+                            SqlHelper.AddWithValue(cmd, "@ShipToEmail", SqlDbType.VarChar, SHIPTOEMAIL_SIZE, EvalSqlString(false, true, this.ShipToEmail));
+                            SqlHelper.AddWithValue(cmd, "@ShipToEmail2", SqlDbType.VarChar, SHIPTOEMAIL2_SIZE, EvalSqlString(false, true, this.ShipToEmail2));
+                            SqlHelper.AddWithValue(cmd, "@StoreEmail", SqlDbType.VarChar, STOREEMAIL_SIZE, EvalSqlString(false, true, this.StoreEmail));
+                            SqlHelper.AddWithValue(cmd, "@StoreEmail2", SqlDbType.VarChar, STOREEMAIL2_SIZE, EvalSqlString(false, true, this.StoreEmail2));
                             SqlHelper.AddWithValue(cmd, "@ShipToComments", SqlDbType.Char, 50, EvalSqlString(false, true, this.ShipToComments));
                             SqlHelper.AddWithValue(cmd, "@StoreDUNS", SqlDbType.Char, 9, EvalSqlString(false, true, this.StoreDUNS));
                             SqlHelper.AddWithValue(cmd, "@Xtra1", SqlDbType.Char, 80, EvalSqlString(false, true, this.Xtra1));

@@ -311,43 +311,43 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (!firstField ? "," : "") + "[ShipTo]=@ShipTo";
                                 // Lengths passed here match the SIZE constants (ShipTo 30, City
                                 // 20, State 5, Zip 10, ShipVia 20); change both together.
-                                SqlHelper.AddWithValue(cmd, "@ShipTo", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, ShipTo));
+                                SqlHelper.AddWithValue(cmd, "@ShipTo", SqlDbType.VarChar, SHIPTO_SIZE, AbstractBaseModel.EvalSqlString(false, true, ShipTo));
                                 changed = true;  firstField = false;
                             }
                             if (Address1 != _address1)
                             {
                                 cmd.CommandText += (!firstField ? "," : "") + "[Address1]=@Address1";
-                                SqlHelper.AddWithValue(cmd, "@Address1", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, Address1));
+                                SqlHelper.AddWithValue(cmd, "@Address1", SqlDbType.VarChar, ADDRESS1_SIZE, AbstractBaseModel.EvalSqlString(false, true, Address1));
                                 changed = true;  firstField = false;
                             }
                             if (Address2 != _address2)
                             {
                                 cmd.CommandText += (!firstField ? "," : "") + "[Address2]=@Address2";
-                                SqlHelper.AddWithValue(cmd, "@Address2", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, Address2));
+                                SqlHelper.AddWithValue(cmd, "@Address2", SqlDbType.VarChar, ADDRESS2_SIZE, AbstractBaseModel.EvalSqlString(false, true, Address2));
                                 changed = true;  firstField = false;
                             }
                             if (City != _city)
                             {
                                 cmd.CommandText += (!firstField ? "," : "") + "[City]=@City";
-                                SqlHelper.AddWithValue(cmd, "@City", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, City));
+                                SqlHelper.AddWithValue(cmd, "@City", SqlDbType.VarChar, CITY_SIZE, AbstractBaseModel.EvalSqlString(false, true, City));
                                 changed = true;  firstField = false;
                             }
                             if (State != _state)
                             {
                                 cmd.CommandText += (!firstField ? "," : "") + "[State]=@State";
-                                SqlHelper.AddWithValue(cmd, "@State", SqlDbType.VarChar, 5, AbstractBaseModel.EvalSqlString(false, true, State));
+                                SqlHelper.AddWithValue(cmd, "@State", SqlDbType.VarChar, STATE_SIZE, AbstractBaseModel.EvalSqlString(false, true, State));
                                 changed = true;  firstField = false;
                             }
                             if (Zip != _zip)
                             {
                                 cmd.CommandText += (!firstField ? "," : "") + "[Zip]=@Zip";
-                                SqlHelper.AddWithValue(cmd, "@Zip", SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, Zip));
+                                SqlHelper.AddWithValue(cmd, "@Zip", SqlDbType.VarChar, ZIP_SIZE, AbstractBaseModel.EvalSqlString(false, true, Zip));
                                 changed = true;  firstField = false;
                             }
                             if (ShipVia != _shipVia)
                             {
                                 cmd.CommandText += (!firstField ? "," : "") + "[ShipVia]=@ShipVia";
-                                SqlHelper.AddWithValue(cmd, "@ShipVia", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, ShipVia));
+                                SqlHelper.AddWithValue(cmd, "@ShipVia", SqlDbType.VarChar, SHIPVIA_SIZE, AbstractBaseModel.EvalSqlString(false, true, ShipVia));
                                 changed = true;  firstField = false;
                             }
                             
@@ -401,13 +401,13 @@ namespace Zenlavo.Model.Common
                             // in by the database and picked up by the Refresh that follows.
                             cmd.CommandText = "INSERT INTO [dbo].[SuppShip] ([SuppSeqNum],[ShipTo],[Address1],[Address2],[City],[State],[Zip],[ShipVia]) VALUES (@SuppSeqNum,@ShipTo,@Address1,@Address2,@City,@State,@Zip,@ShipVia)";
                             SqlHelper.AddWithValue(cmd, "@SuppSeqNum", SuppSeqNum);
-                            SqlHelper.AddWithValue(cmd, "@ShipTo", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, ShipTo));
-                            SqlHelper.AddWithValue(cmd, "@Address1", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, Address1));
-                            SqlHelper.AddWithValue(cmd, "@Address2", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, Address2));
-                            SqlHelper.AddWithValue(cmd, "@City", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, City));
-                            SqlHelper.AddWithValue(cmd, "@State", SqlDbType.VarChar, 5, AbstractBaseModel.EvalSqlString(false, true, State));
-                            SqlHelper.AddWithValue(cmd, "@Zip", SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, Zip));
-                            SqlHelper.AddWithValue(cmd, "@ShipVia", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, ShipVia));
+                            SqlHelper.AddWithValue(cmd, "@ShipTo", SqlDbType.VarChar, SHIPTO_SIZE, AbstractBaseModel.EvalSqlString(false, true, ShipTo));
+                            SqlHelper.AddWithValue(cmd, "@Address1", SqlDbType.VarChar, ADDRESS1_SIZE, AbstractBaseModel.EvalSqlString(false, true, Address1));
+                            SqlHelper.AddWithValue(cmd, "@Address2", SqlDbType.VarChar, ADDRESS2_SIZE, AbstractBaseModel.EvalSqlString(false, true, Address2));
+                            SqlHelper.AddWithValue(cmd, "@City", SqlDbType.VarChar, CITY_SIZE, AbstractBaseModel.EvalSqlString(false, true, City));
+                            SqlHelper.AddWithValue(cmd, "@State", SqlDbType.VarChar, STATE_SIZE, AbstractBaseModel.EvalSqlString(false, true, State));
+                            SqlHelper.AddWithValue(cmd, "@Zip", SqlDbType.VarChar, ZIP_SIZE, AbstractBaseModel.EvalSqlString(false, true, Zip));
+                            SqlHelper.AddWithValue(cmd, "@ShipVia", SqlDbType.VarChar, SHIPVIA_SIZE, AbstractBaseModel.EvalSqlString(false, true, ShipVia));
                             SqlResponse response = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
                             ormc.AddResult("Save", response);
                             if (!response.IsError)

@@ -1049,7 +1049,7 @@ namespace Zenlavo.Model.Common
 								// Sizes passed here match the *_SIZE constants and the column
 								// widths. A width change must be made in both places, for update
 								// and insert.
-								SqlHelper.AddWithValue(cmd, "@Supplier", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.Description));
+								SqlHelper.AddWithValue(cmd, "@Supplier", System.Data.SqlDbType.VarChar, SUPPLIER_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Description));
 								recordsToSave = true;
 								first = false;
 							}
@@ -1057,7 +1057,7 @@ namespace Zenlavo.Model.Common
 							if (this.Supl_Address1 != _supl_Address1)
 							{
 								cmd.CommandText += ((first == true) ? "" : ",") + "[Supl_Address1]=@Supl_Address1";
-								SqlHelper.AddWithValue(cmd, "@Supl_Address1", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.Supl_Address1));
+								SqlHelper.AddWithValue(cmd, "@Supl_Address1", System.Data.SqlDbType.VarChar, SUPL_ADDRESS1_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Supl_Address1));
 								recordsToSave = true;
 								first = false;
 							}
@@ -1065,7 +1065,7 @@ namespace Zenlavo.Model.Common
 							if (this.Supl_Address2 != _supl_Address2)
 							{
 								cmd.CommandText += ((first == true) ? "" : ",") + "[Supl_Address2]=@Supl_Address2";
-								SqlHelper.AddWithValue(cmd, "@Supl_Address2", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.Supl_Address2));
+								SqlHelper.AddWithValue(cmd, "@Supl_Address2", System.Data.SqlDbType.VarChar, SUPL_ADDRESS2_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Supl_Address2));
 								recordsToSave = true;
 								first = false;
 							}
@@ -1073,7 +1073,7 @@ namespace Zenlavo.Model.Common
 							if (this.Supl_City_State != _supl_City_State)
 							{
 								cmd.CommandText += ((first == true) ? "" : ",") + "[Supl_City_State]=@Supl_City_State";
-								SqlHelper.AddWithValue(cmd, "@Supl_City_State", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.Supl_City_State));
+								SqlHelper.AddWithValue(cmd, "@Supl_City_State", System.Data.SqlDbType.VarChar, SUPL_CITY_STATE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Supl_City_State));
 								recordsToSave = true;
 								first = false;
 							}
@@ -1081,7 +1081,7 @@ namespace Zenlavo.Model.Common
 							if (this.Supl_Cont != _supl_Cont)
 							{
 								cmd.CommandText += ((first == true) ? "" : ",") + "[Supl_Cont]=@Supl_Cont";
-								SqlHelper.AddWithValue(cmd, "@Supl_Cont", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.Supl_Cont));
+								SqlHelper.AddWithValue(cmd, "@Supl_Cont", System.Data.SqlDbType.VarChar, SUPL_CONT_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Supl_Cont));
 								recordsToSave = true;
 								first = false;
 							}
@@ -1089,7 +1089,7 @@ namespace Zenlavo.Model.Common
 							if (this.Supl_Cont_Phone != _supl_Cont_Phone)
 							{
 								cmd.CommandText += ((first == true) ? "" : ",") + "[Supl_Cont_Phone]=@Supl_Cont_Phone";
-								SqlHelper.AddWithValue(cmd, "@Supl_Cont_Phone", System.Data.SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.Supl_Cont_Phone));
+								SqlHelper.AddWithValue(cmd, "@Supl_Cont_Phone", System.Data.SqlDbType.VarChar, SUPL_CONT_PHONE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Supl_Cont_Phone));
 								recordsToSave = true;
 								first = false;
 							}
@@ -1097,7 +1097,7 @@ namespace Zenlavo.Model.Common
 							if (this.Pay_To != _pay_To)
 							{
 								cmd.CommandText += ((first == true) ? "" : ",") + "[Pay_To]=@Pay_To";
-								SqlHelper.AddWithValue(cmd, "@Pay_To", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.Pay_To));
+								SqlHelper.AddWithValue(cmd, "@Pay_To", System.Data.SqlDbType.VarChar, PAY_TO_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Pay_To));
 								recordsToSave = true;
 								first = false;
 							}
@@ -1105,7 +1105,7 @@ namespace Zenlavo.Model.Common
 							if (this.Address1 != _address1)
 							{
 								cmd.CommandText += ((first == true) ? "" : ",") + "[Address1]=@Address1";
-								SqlHelper.AddWithValue(cmd, "@Address1", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.Address1));
+								SqlHelper.AddWithValue(cmd, "@Address1", System.Data.SqlDbType.VarChar, ADDRESS1_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Address1));
 								recordsToSave = true;
 								first = false;
 							}
@@ -1113,7 +1113,7 @@ namespace Zenlavo.Model.Common
 							if (this.Address2 != _address2)
 							{
 								cmd.CommandText += ((first == true) ? "" : ",") + "[Address2]=@Address2";
-								SqlHelper.AddWithValue(cmd, "@Address2", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.Address2));
+								SqlHelper.AddWithValue(cmd, "@Address2", System.Data.SqlDbType.VarChar, ADDRESS2_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Address2));
 								recordsToSave = true;
 								first = false;
 							}
@@ -1121,7 +1121,7 @@ namespace Zenlavo.Model.Common
 							if (this.City_State != _city_State)
 							{
 								cmd.CommandText += ((first == true) ? "" : ",") + "[City_State]=@City_State";
-								SqlHelper.AddWithValue(cmd, "@City_State", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.City_State));
+								SqlHelper.AddWithValue(cmd, "@City_State", System.Data.SqlDbType.VarChar, CITY_STATE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.City_State));
 								recordsToSave = true;
 								first = false;
 							}
@@ -1129,7 +1129,7 @@ namespace Zenlavo.Model.Common
 							if (this.Payee_Cont != _payee_Cont)
 							{
 								cmd.CommandText += ((first == true) ? "" : ",") + "[Payee_Cont]=@Payee_Cont";
-								SqlHelper.AddWithValue(cmd, "@Payee_Cont", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.Payee_Cont));
+								SqlHelper.AddWithValue(cmd, "@Payee_Cont", System.Data.SqlDbType.VarChar, PAYEE_CONT_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Payee_Cont));
 								recordsToSave = true;
 								first = false;
 							}
@@ -1137,7 +1137,7 @@ namespace Zenlavo.Model.Common
 							if (this.Payee_Cont_Phone != _payee_Cont_Phone)
 							{
 								cmd.CommandText += ((first == true) ? "" : ",") + "[Payee_Cont_Phone]=@Payee_Cont_Phone";
-								SqlHelper.AddWithValue(cmd, "@Payee_Cont_Phone", System.Data.SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.Payee_Cont_Phone));
+								SqlHelper.AddWithValue(cmd, "@Payee_Cont_Phone", System.Data.SqlDbType.VarChar, PAYEE_CONT_PHONE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Payee_Cont_Phone));
 								recordsToSave = true;
 								first = false;
 							}
@@ -1179,7 +1179,7 @@ namespace Zenlavo.Model.Common
 							if (this.Account_No != _account_No)
 							{
 								cmd.CommandText += ((first == true) ? "" : ",") + "[Account_No]=@Account_No";
-								SqlHelper.AddWithValue(cmd, "@Account_No", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, this.Account_No));
+								SqlHelper.AddWithValue(cmd, "@Account_No", System.Data.SqlDbType.VarChar, ACCOUNT_NO_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Account_No));
 								recordsToSave = true;
 								first = false;
 							}
@@ -1187,7 +1187,7 @@ namespace Zenlavo.Model.Common
 							if (this.SS_Number != _sS_Number)
 							{
 								cmd.CommandText += ((first == true) ? "" : ",") + "[SS_Number]=@SS_Number";
-								SqlHelper.AddWithValue(cmd, "@SS_Number", System.Data.SqlDbType.VarChar, 11, AbstractBaseModel.EvalSqlString(false, true, this.SS_Number));
+								SqlHelper.AddWithValue(cmd, "@SS_Number", System.Data.SqlDbType.VarChar, SS_NUMBER_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.SS_Number));
 								recordsToSave = true;
 								first = false;
 							}
@@ -1198,7 +1198,7 @@ namespace Zenlavo.Model.Common
 								// The e-mail fields use different EvalSqlString flags from the
 								// other strings. Keep them the same in the update and insert
 								// paths.
-								SqlHelper.AddWithValue(cmd, "@EMail", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, false, this.EMail));
+								SqlHelper.AddWithValue(cmd, "@EMail", System.Data.SqlDbType.VarChar, EMAIL_SIZE, AbstractBaseModel.EvalSqlString(false, false, this.EMail));
 								recordsToSave = true;
 								first = false;
 							}
@@ -1214,7 +1214,7 @@ namespace Zenlavo.Model.Common
 							if (this.Supl_Cont_FaxNumber != _supl_Cont_FaxNumber)
 							{
 								cmd.CommandText += ((first == true) ? "" : ",") + "[Supl_Cont_FaxNumber]=@Supl_Cont_FaxNumber";
-								SqlHelper.AddWithValue(cmd, "@Supl_Cont_FaxNumber", System.Data.SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.Supl_Cont_FaxNumber));
+								SqlHelper.AddWithValue(cmd, "@Supl_Cont_FaxNumber", System.Data.SqlDbType.VarChar, SUPL_CONT_FAXNUMBER_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Supl_Cont_FaxNumber));
 								recordsToSave = true;
 								first = false;
 							}
@@ -1222,7 +1222,7 @@ namespace Zenlavo.Model.Common
 							if (this.FaxNumber != _faxNumber)
 							{
 								cmd.CommandText += ((first == true) ? "" : ",") + "[FaxNumber]=@FaxNumber";
-								SqlHelper.AddWithValue(cmd, "@FaxNumber", System.Data.SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.FaxNumber));
+								SqlHelper.AddWithValue(cmd, "@FaxNumber", System.Data.SqlDbType.VarChar, FAXNUMBER_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.FaxNumber));
 								recordsToSave = true;
 								first = false;
 							}
@@ -1230,7 +1230,7 @@ namespace Zenlavo.Model.Common
 							if (this.OrderDesk != _orderDesk)
 							{
 								cmd.CommandText += ((first == true) ? "" : ",") + "[OrderDesk]=@OrderDesk";
-								SqlHelper.AddWithValue(cmd, "@OrderDesk", System.Data.SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.OrderDesk));
+								SqlHelper.AddWithValue(cmd, "@OrderDesk", System.Data.SqlDbType.VarChar, ORDERDESK_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OrderDesk));
 								recordsToSave = true;
 								first = false;
 							}
@@ -1238,7 +1238,7 @@ namespace Zenlavo.Model.Common
 							if (this.CustomerService != _customerService)
 							{
 								cmd.CommandText += ((first == true) ? "" : ",") + "[CustomerService]=@CustomerService";
-								SqlHelper.AddWithValue(cmd, "@CustomerService", System.Data.SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.CustomerService));
+								SqlHelper.AddWithValue(cmd, "@CustomerService", System.Data.SqlDbType.VarChar, CUSTOMERSERVICE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.CustomerService));
 								recordsToSave = true;
 								first = false;
 							}
@@ -1246,7 +1246,7 @@ namespace Zenlavo.Model.Common
 							if (this.SalesRepPhone != _salesRepPhone)
 							{
 								cmd.CommandText += ((first == true) ? "" : ",") + "[SalesRepPhone]=@SalesRepPhone";
-								SqlHelper.AddWithValue(cmd, "@SalesRepPhone", System.Data.SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.SalesRepPhone));
+								SqlHelper.AddWithValue(cmd, "@SalesRepPhone", System.Data.SqlDbType.VarChar, SALESREPPHONE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.SalesRepPhone));
 								recordsToSave = true;
 								first = false;
 							}
@@ -1254,7 +1254,7 @@ namespace Zenlavo.Model.Common
 							if (this.SalesRepCell != _salesRepCell)
 							{
 								cmd.CommandText += ((first == true) ? "" : ",") + "[SalesRepCell]=@SalesRepCell";
-								SqlHelper.AddWithValue(cmd, "@SalesRepCell", System.Data.SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.SalesRepCell));
+								SqlHelper.AddWithValue(cmd, "@SalesRepCell", System.Data.SqlDbType.VarChar, SALESREPCELL_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.SalesRepCell));
 								recordsToSave = true;
 								first = false;
 							}
@@ -1262,7 +1262,7 @@ namespace Zenlavo.Model.Common
 							if (this.SalesRepEMail != _salesRepEMail)
 							{
 								cmd.CommandText += ((first == true) ? "" : ",") + "[SalesRepEMail]=@SalesRepEMail";
-								SqlHelper.AddWithValue(cmd, "@SalesRepEMail", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, false, this.SalesRepEMail));
+								SqlHelper.AddWithValue(cmd, "@SalesRepEMail", System.Data.SqlDbType.VarChar, SALESREPEMAIL_SIZE, AbstractBaseModel.EvalSqlString(false, false, this.SalesRepEMail));
 								recordsToSave = true;
 								first = false;
 							}
@@ -1270,7 +1270,7 @@ namespace Zenlavo.Model.Common
 							if (this.DistrictManager != _districtManager)
 							{
 								cmd.CommandText += ((first == true) ? "" : ",") + "[DistrictManager]=@DistrictManager";
-								SqlHelper.AddWithValue(cmd, "@DistrictManager", System.Data.SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.DistrictManager));
+								SqlHelper.AddWithValue(cmd, "@DistrictManager", System.Data.SqlDbType.VarChar, DISTRICTMANAGER_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.DistrictManager));
 								recordsToSave = true;
 								first = false;
 							}
@@ -1278,7 +1278,7 @@ namespace Zenlavo.Model.Common
 							if (this.CreditDept != _creditDept)
 							{
 								cmd.CommandText += ((first == true) ? "" : ",") + "[CreditDept]=@CreditDept";
-								SqlHelper.AddWithValue(cmd, "@CreditDept", System.Data.SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.CreditDept));
+								SqlHelper.AddWithValue(cmd, "@CreditDept", System.Data.SqlDbType.VarChar, CREDITDEPT_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.CreditDept));
 								recordsToSave = true;
 								first = false;
 							}
@@ -1286,7 +1286,7 @@ namespace Zenlavo.Model.Common
 							if (this.BankActNumber != _bankActNumber)
 							{
 								cmd.CommandText += ((first == true) ? "" : ",") + "[BankActNumber]=@BankActNumber";
-								SqlHelper.AddWithValue(cmd, "@BankActNumber", System.Data.SqlDbType.VarChar, 17, AbstractBaseModel.EvalSqlString(false, true, this.BankActNumber));
+								SqlHelper.AddWithValue(cmd, "@BankActNumber", System.Data.SqlDbType.VarChar, BANKACTNUMBER_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.BankActNumber));
 								recordsToSave = true;
 								first = false;
 							}
@@ -1294,7 +1294,7 @@ namespace Zenlavo.Model.Common
 							if (this.TRNumber != _tRNumber)
 							{
 								cmd.CommandText += ((first == true) ? "" : ",") + "[TRNumber]=@TRNumber";
-								SqlHelper.AddWithValue(cmd, "@TRNumber", System.Data.SqlDbType.VarChar, 9, AbstractBaseModel.EvalSqlString(false, true, this.TRNumber));
+								SqlHelper.AddWithValue(cmd, "@TRNumber", System.Data.SqlDbType.VarChar, TRNUMBER_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.TRNumber));
 								recordsToSave = true;
 								first = false;
 							}
@@ -1344,7 +1344,7 @@ namespace Zenlavo.Model.Common
 							if (this.RemittanceEMail != _remittanceEMail)
 							{
 								cmd.CommandText += ((first == true) ? "" : ",") + "[RemittanceEMail]=@RemittanceEMail";
-								SqlHelper.AddWithValue(cmd, "@RemittanceEMail", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, false, this.RemittanceEMail));
+								SqlHelper.AddWithValue(cmd, "@RemittanceEMail", System.Data.SqlDbType.VarChar, REMITTANCEEMAIL_SIZE, AbstractBaseModel.EvalSqlString(false, false, this.RemittanceEMail));
 								recordsToSave = true;
 								first = false;
 							}
@@ -1352,7 +1352,7 @@ namespace Zenlavo.Model.Common
 							if (this.LodgementRef != _lodgementRef)
 							{
 								cmd.CommandText += ((first == true) ? "" : ",") + "[LodgementRef]=@LodgementRef";
-								SqlHelper.AddWithValue(cmd, "@LodgementRef", System.Data.SqlDbType.VarChar, 18, AbstractBaseModel.EvalSqlString(false, true, this.LodgementRef));
+								SqlHelper.AddWithValue(cmd, "@LodgementRef", System.Data.SqlDbType.VarChar, LODGEMENTREF_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.LodgementRef));
 								recordsToSave = true;
 								first = false;
 							}
@@ -1368,7 +1368,7 @@ namespace Zenlavo.Model.Common
 							if (this.ContractorLic != _contractorLic)
 							{
 								cmd.CommandText += ((first == true) ? "" : ",") + "[ContractorLic]=@ContractorLic";
-								SqlHelper.AddWithValue(cmd, "@ContractorLic", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.ContractorLic));
+								SqlHelper.AddWithValue(cmd, "@ContractorLic", System.Data.SqlDbType.VarChar, CONTRACTORLIC_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.ContractorLic));
 								recordsToSave = true;
 								first = false;
 							}
@@ -1392,7 +1392,7 @@ namespace Zenlavo.Model.Common
 							if (this.SpecialtyLic != _specialtyLic)
 							{
 								cmd.CommandText += ((first == true) ? "" : ",") + "[SpecialtyLic]=@SpecialtyLic";
-								SqlHelper.AddWithValue(cmd, "@SpecialtyLic", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.SpecialtyLic));
+								SqlHelper.AddWithValue(cmd, "@SpecialtyLic", System.Data.SqlDbType.VarChar, SPECIALTYLIC_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.SpecialtyLic));
 								recordsToSave = true;
 								first = false;
 							}
@@ -1416,7 +1416,7 @@ namespace Zenlavo.Model.Common
 							if (this.SelfInsCert != _selfInsCert)
 							{
 								cmd.CommandText += ((first == true) ? "" : ",") + "[SelfInsCert]=@SelfInsCert";
-								SqlHelper.AddWithValue(cmd, "@SelfInsCert", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.SelfInsCert));
+								SqlHelper.AddWithValue(cmd, "@SelfInsCert", System.Data.SqlDbType.VarChar, SELFINSCERT_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.SelfInsCert));
 								recordsToSave = true;
 								first = false;
 							}
@@ -1440,7 +1440,7 @@ namespace Zenlavo.Model.Common
 							if (this.WorkCompPolicy != _workCompPolicy)
 							{
 								cmd.CommandText += ((first == true) ? "" : ",") + "[WorkCompPolicy]=@WorkCompPolicy";
-								SqlHelper.AddWithValue(cmd, "@WorkCompPolicy", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.WorkCompPolicy));
+								SqlHelper.AddWithValue(cmd, "@WorkCompPolicy", System.Data.SqlDbType.VarChar, WORKCOMPPOLICY_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.WorkCompPolicy));
 								recordsToSave = true;
 								first = false;
 							}
@@ -1464,7 +1464,7 @@ namespace Zenlavo.Model.Common
 							if (this.GST_Number != _gST_Number)
 							{
 								cmd.CommandText += ((first == true) ? "" : ",") + "[GST_Number]=@GST_Number";
-								SqlHelper.AddWithValue(cmd, "@GST_Number", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.GST_Number));
+								SqlHelper.AddWithValue(cmd, "@GST_Number", System.Data.SqlDbType.VarChar, GST_NUMBER_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.GST_Number));
 								recordsToSave = true;
 								first = false;
 							}
@@ -1538,58 +1538,58 @@ namespace Zenlavo.Model.Common
 								+ "@SalesRepEMail,@DistrictManager,@CreditDept,@BankActNumber,@TRNumber,@Type,@PreNote,@InActive,@DoNotPay,@DoNotAccrue,@RemittanceEMail,@LodgementRef,@NoTaxDoc,@ContractorLic,"
 								+ "@ContractorLicBegin,@ContractorLicEnd,@SpecialtyLic,@SpecialtyLicBegin,@SpecialtyLicEnd,@SelfInsCert,@SelfInsCertBegin,@SelfInsCertEnd,@WorkCompPolicy,@WorkCompPolicyBegin,@WorkCompPolicyEnd,@GST_Number)";
 
-							SqlHelper.AddWithValue(cmd, "@Supplier", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.Description));
-							SqlHelper.AddWithValue(cmd, "@Supl_Address1", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.Supl_Address1));
-							SqlHelper.AddWithValue(cmd, "@Supl_Address2", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.Supl_Address2));
-							SqlHelper.AddWithValue(cmd, "@Supl_City_State", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.Supl_City_State));
-							SqlHelper.AddWithValue(cmd, "@Supl_Cont", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.Supl_Cont));
-							SqlHelper.AddWithValue(cmd, "@Supl_Cont_Phone", System.Data.SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.Supl_Cont_Phone));
-							SqlHelper.AddWithValue(cmd, "@Pay_To", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.Pay_To));
-							SqlHelper.AddWithValue(cmd, "@Address1", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.Address1));
-							SqlHelper.AddWithValue(cmd, "@Address2", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.Address2));
-							SqlHelper.AddWithValue(cmd, "@City_State", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.City_State));
-							SqlHelper.AddWithValue(cmd, "@Payee_Cont", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.Payee_Cont));
-							SqlHelper.AddWithValue(cmd, "@Payee_Cont_Phone", System.Data.SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.Payee_Cont_Phone));
+							SqlHelper.AddWithValue(cmd, "@Supplier", System.Data.SqlDbType.VarChar, SUPPLIER_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Description));
+							SqlHelper.AddWithValue(cmd, "@Supl_Address1", System.Data.SqlDbType.VarChar, SUPL_ADDRESS1_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Supl_Address1));
+							SqlHelper.AddWithValue(cmd, "@Supl_Address2", System.Data.SqlDbType.VarChar, SUPL_ADDRESS2_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Supl_Address2));
+							SqlHelper.AddWithValue(cmd, "@Supl_City_State", System.Data.SqlDbType.VarChar, SUPL_CITY_STATE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Supl_City_State));
+							SqlHelper.AddWithValue(cmd, "@Supl_Cont", System.Data.SqlDbType.VarChar, SUPL_CONT_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Supl_Cont));
+							SqlHelper.AddWithValue(cmd, "@Supl_Cont_Phone", System.Data.SqlDbType.VarChar, SUPL_CONT_PHONE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Supl_Cont_Phone));
+							SqlHelper.AddWithValue(cmd, "@Pay_To", System.Data.SqlDbType.VarChar, PAY_TO_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Pay_To));
+							SqlHelper.AddWithValue(cmd, "@Address1", System.Data.SqlDbType.VarChar, ADDRESS1_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Address1));
+							SqlHelper.AddWithValue(cmd, "@Address2", System.Data.SqlDbType.VarChar, ADDRESS2_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Address2));
+							SqlHelper.AddWithValue(cmd, "@City_State", System.Data.SqlDbType.VarChar, CITY_STATE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.City_State));
+							SqlHelper.AddWithValue(cmd, "@Payee_Cont", System.Data.SqlDbType.VarChar, PAYEE_CONT_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Payee_Cont));
+							SqlHelper.AddWithValue(cmd, "@Payee_Cont_Phone", System.Data.SqlDbType.VarChar, PAYEE_CONT_PHONE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Payee_Cont_Phone));
 							SqlHelper.AddWithValue(cmd, "@Terms_Days", this.Terms_Days);
 							SqlHelper.AddWithValue(cmd, "@Disc_Perc", this.Disc_Perc);
 							SqlHelper.AddWithValue(cmd, "@Ytd_Purch_Grs", this.Ytd_Purch_Grs);
 							SqlHelper.AddWithValue(cmd, "@Ytd_Purch_Net", this.Ytd_Purch_Net);
-							SqlHelper.AddWithValue(cmd, "@Account_No", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, this.Account_No));
-							SqlHelper.AddWithValue(cmd, "@SS_Number", System.Data.SqlDbType.VarChar, 11, AbstractBaseModel.EvalSqlString(false, true, this.SS_Number));
-							SqlHelper.AddWithValue(cmd, "@EMail", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, false, this.EMail));
+							SqlHelper.AddWithValue(cmd, "@Account_No", System.Data.SqlDbType.VarChar, ACCOUNT_NO_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Account_No));
+							SqlHelper.AddWithValue(cmd, "@SS_Number", System.Data.SqlDbType.VarChar, SS_NUMBER_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.SS_Number));
+							SqlHelper.AddWithValue(cmd, "@EMail", System.Data.SqlDbType.VarChar, EMAIL_SIZE, AbstractBaseModel.EvalSqlString(false, false, this.EMail));
 							SqlHelper.AddWithValue(cmd, "@Load", this.Load);
-							SqlHelper.AddWithValue(cmd, "@Supl_Cont_FaxNumber", System.Data.SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.Supl_Cont_FaxNumber));
-							SqlHelper.AddWithValue(cmd, "@FaxNumber", System.Data.SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.FaxNumber));
-							SqlHelper.AddWithValue(cmd, "@OrderDesk", System.Data.SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.OrderDesk));
-							SqlHelper.AddWithValue(cmd, "@CustomerService", System.Data.SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.CustomerService));
-							SqlHelper.AddWithValue(cmd, "@SalesRepPhone", System.Data.SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.SalesRepPhone));
-							SqlHelper.AddWithValue(cmd, "@SalesRepCell", System.Data.SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.SalesRepCell));
-							SqlHelper.AddWithValue(cmd, "@SalesRepEMail", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, false, this.SalesRepEMail));
-							SqlHelper.AddWithValue(cmd, "@DistrictManager", System.Data.SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.DistrictManager));
-							SqlHelper.AddWithValue(cmd, "@CreditDept", System.Data.SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, this.CreditDept));
-							SqlHelper.AddWithValue(cmd, "@BankActNumber", System.Data.SqlDbType.VarChar, 17, AbstractBaseModel.EvalSqlString(false, true, this.BankActNumber));
-							SqlHelper.AddWithValue(cmd, "@TRNumber", System.Data.SqlDbType.VarChar, 9, AbstractBaseModel.EvalSqlString(false, true, this.TRNumber));
+							SqlHelper.AddWithValue(cmd, "@Supl_Cont_FaxNumber", System.Data.SqlDbType.VarChar, SUPL_CONT_FAXNUMBER_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Supl_Cont_FaxNumber));
+							SqlHelper.AddWithValue(cmd, "@FaxNumber", System.Data.SqlDbType.VarChar, FAXNUMBER_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.FaxNumber));
+							SqlHelper.AddWithValue(cmd, "@OrderDesk", System.Data.SqlDbType.VarChar, ORDERDESK_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OrderDesk));
+							SqlHelper.AddWithValue(cmd, "@CustomerService", System.Data.SqlDbType.VarChar, CUSTOMERSERVICE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.CustomerService));
+							SqlHelper.AddWithValue(cmd, "@SalesRepPhone", System.Data.SqlDbType.VarChar, SALESREPPHONE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.SalesRepPhone));
+							SqlHelper.AddWithValue(cmd, "@SalesRepCell", System.Data.SqlDbType.VarChar, SALESREPCELL_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.SalesRepCell));
+							SqlHelper.AddWithValue(cmd, "@SalesRepEMail", System.Data.SqlDbType.VarChar, SALESREPEMAIL_SIZE, AbstractBaseModel.EvalSqlString(false, false, this.SalesRepEMail));
+							SqlHelper.AddWithValue(cmd, "@DistrictManager", System.Data.SqlDbType.VarChar, DISTRICTMANAGER_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.DistrictManager));
+							SqlHelper.AddWithValue(cmd, "@CreditDept", System.Data.SqlDbType.VarChar, CREDITDEPT_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.CreditDept));
+							SqlHelper.AddWithValue(cmd, "@BankActNumber", System.Data.SqlDbType.VarChar, BANKACTNUMBER_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.BankActNumber));
+							SqlHelper.AddWithValue(cmd, "@TRNumber", System.Data.SqlDbType.VarChar, TRNUMBER_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.TRNumber));
 							SqlHelper.AddWithValue(cmd, "@Type", System.Data.SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(false, true, this.Type));
 							SqlHelper.AddWithValue(cmd, "@PreNote", this.PreNote);
 							SqlHelper.AddWithValue(cmd, "@InActive", this.InActive);
 							SqlHelper.AddWithValue(cmd, "@DoNotPay", this.DoNotPay);
 							SqlHelper.AddWithValue(cmd, "@DoNotAccrue", this.DoNotAccrue);
-							SqlHelper.AddWithValue(cmd, "@RemittanceEMail", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, false, this.RemittanceEMail));
-							SqlHelper.AddWithValue(cmd, "@LodgementRef", System.Data.SqlDbType.VarChar, 18, AbstractBaseModel.EvalSqlString(false, true, this.LodgementRef));
+							SqlHelper.AddWithValue(cmd, "@RemittanceEMail", System.Data.SqlDbType.VarChar, REMITTANCEEMAIL_SIZE, AbstractBaseModel.EvalSqlString(false, false, this.RemittanceEMail));
+							SqlHelper.AddWithValue(cmd, "@LodgementRef", System.Data.SqlDbType.VarChar, LODGEMENTREF_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.LodgementRef));
 							SqlHelper.AddWithValue(cmd, "@NoTaxDoc", this.NoTaxDoc);
-							SqlHelper.AddWithValue(cmd, "@ContractorLic", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.ContractorLic));
+							SqlHelper.AddWithValue(cmd, "@ContractorLic", System.Data.SqlDbType.VarChar, CONTRACTORLIC_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.ContractorLic));
 							SqlHelper.AddWithValue(cmd, "@ContractorLicBegin", this.ContractorLicBegin);
 							SqlHelper.AddWithValue(cmd, "@ContractorLicEnd", this.ContractorLicEnd);
-							SqlHelper.AddWithValue(cmd, "@SpecialtyLic", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.SpecialtyLic));
+							SqlHelper.AddWithValue(cmd, "@SpecialtyLic", System.Data.SqlDbType.VarChar, SPECIALTYLIC_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.SpecialtyLic));
 							SqlHelper.AddWithValue(cmd, "@SpecialtyLicBegin", this.SpecialtyLicBegin);
 							SqlHelper.AddWithValue(cmd, "@SpecialtyLicEnd", this.SpecialtyLicEnd);
-							SqlHelper.AddWithValue(cmd, "@SelfInsCert", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.SelfInsCert));
+							SqlHelper.AddWithValue(cmd, "@SelfInsCert", System.Data.SqlDbType.VarChar, SELFINSCERT_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.SelfInsCert));
 							SqlHelper.AddWithValue(cmd, "@SelfInsCertBegin", this.SelfInsCertBegin);
 							SqlHelper.AddWithValue(cmd, "@SelfInsCertEnd", this.SelfInsCertEnd);
-							SqlHelper.AddWithValue(cmd, "@WorkCompPolicy", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.WorkCompPolicy));
+							SqlHelper.AddWithValue(cmd, "@WorkCompPolicy", System.Data.SqlDbType.VarChar, WORKCOMPPOLICY_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.WorkCompPolicy));
 							SqlHelper.AddWithValue(cmd, "@WorkCompPolicyBegin", this.WorkCompPolicyBegin);
 							SqlHelper.AddWithValue(cmd, "@WorkCompPolicyEnd", this.WorkCompPolicyEnd);
-							SqlHelper.AddWithValue(cmd, "@GST_Number", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.GST_Number));
+							SqlHelper.AddWithValue(cmd, "@GST_Number", System.Data.SqlDbType.VarChar, GST_NUMBER_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.GST_Number));
 							SqlResponse resp = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
 							response.AddResult("Save", resp);
 

@@ -460,28 +460,28 @@ namespace Zenlavo.Model.Common
                             if (ConfigStore != _configStore)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ConfigStore]=@ConfigStore";
-                                SqlHelper.AddWithValue(cmd, "@ConfigStore", SqlDbType.VarChar, 100, EvalSqlString(false, true, ConfigStore));
+                                SqlHelper.AddWithValue(cmd, "@ConfigStore", SqlDbType.VarChar, CONFIGSTORE_SIZE, EvalSqlString(false, true, ConfigStore));
                                 statementAvailable = true;
                                 first = false;
                             }
                             if (ParameterType != _parameterType)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ParameterType]=@ParameterType";
-                                SqlHelper.AddWithValue(cmd, "@ParameterType", SqlDbType.VarChar, 100, EvalSqlString(false, true, ParameterType));
+                                SqlHelper.AddWithValue(cmd, "@ParameterType", SqlDbType.VarChar, PARAMETERTYPE_SIZE, EvalSqlString(false, true, ParameterType));
                                 statementAvailable = true;
                                 first = false;
                             }
                             if (Parameter != _parameter)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Parameter]=@Parameter";
-                                SqlHelper.AddWithValue(cmd, "@Parameter", SqlDbType.VarChar, 100, EvalSqlString(false, true, Parameter));
+                                SqlHelper.AddWithValue(cmd, "@Parameter", SqlDbType.VarChar, PARAMETER_SIZE, EvalSqlString(false, true, Parameter));
                                 statementAvailable = true;
                                 first = false;
                             }
                             if (Type != _type)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Type]=@Type";
-                                SqlHelper.AddWithValue(cmd, "@Type", SqlDbType.VarChar, 20, EvalSqlString(false, true, Type));
+                                SqlHelper.AddWithValue(cmd, "@Type", SqlDbType.VarChar, TYPE_SIZE, EvalSqlString(false, true, Type));
                                 statementAvailable = true;
                                 first = false;
                             }
@@ -502,35 +502,35 @@ namespace Zenlavo.Model.Common
                             if (Category != _category)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Category]=@Category";
-                                SqlHelper.AddWithValue(cmd, "@Category", SqlDbType.VarChar, 30, EvalSqlString(false, true, Category));
+                                SqlHelper.AddWithValue(cmd, "@Category", SqlDbType.VarChar, CATEGORY_SIZE, EvalSqlString(false, true, Category));
                                 statementAvailable = true;
                                 first = false;
                             }
                             if (AppliesTo != _appliesTo)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[AppliesTo]=@AppliesTo";
-                                SqlHelper.AddWithValue(cmd, "@AppliesTo", SqlDbType.VarChar, 30, EvalSqlString(false, true, AppliesTo));
+                                SqlHelper.AddWithValue(cmd, "@AppliesTo", SqlDbType.VarChar, APPLIESTO_SIZE, EvalSqlString(false, true, AppliesTo));
                                 statementAvailable = true;
                                 first = false;
                             }
                             if (Option != _option)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Option]=@Option";
-                                SqlHelper.AddWithValue(cmd, "@Option", SqlDbType.VarChar, 100, EvalSqlString(false, true, Option));
+                                SqlHelper.AddWithValue(cmd, "@Option", SqlDbType.VarChar, OPTION_SIZE, EvalSqlString(false, true, Option));
                                 statementAvailable = true;
                                 first = false;
                             }
                             if (DataStyle != _dataStyle)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[DataStyle]=@DataStyle";
-                                SqlHelper.AddWithValue(cmd, "@DataStyle", SqlDbType.VarChar, 20, EvalSqlString(false, true, DataStyle));
+                                SqlHelper.AddWithValue(cmd, "@DataStyle", SqlDbType.VarChar, DATASTYLE_SIZE, EvalSqlString(false, true, DataStyle));
                                 statementAvailable = true;
                                 first = false;
                             }
                             if (DataValues != _dataValues)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[DataValues]=@DataValues";
-                                SqlHelper.AddWithValue(cmd, "@DataValues", SqlDbType.VarChar, 5000, EvalSqlString(false, true, DataValues));
+                                SqlHelper.AddWithValue(cmd, "@DataValues", SqlDbType.VarChar, DATAVALUES_SIZE, EvalSqlString(false, true, DataValues));
                                 statementAvailable = true;
                                 first = false;
                             }
@@ -547,14 +547,14 @@ namespace Zenlavo.Model.Common
                             if (Dependency != _dependency)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Dependency]=@Dependency";
-                                SqlHelper.AddWithValue(cmd, "@Dependency", SqlDbType.VarChar, 100, EvalSqlString(false, true, Dependency));
+                                SqlHelper.AddWithValue(cmd, "@Dependency", SqlDbType.VarChar, DEPENDENCY_SIZE, EvalSqlString(false, true, Dependency));
                                 statementAvailable = true;
                                 first = false;
                             }
                             if (Module != _module)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Module]=@Module";
-                                SqlHelper.AddWithValue(cmd, "@Module", SqlDbType.VarChar, 20, EvalSqlString(false, true, Module));
+                                SqlHelper.AddWithValue(cmd, "@Module", SqlDbType.VarChar, MODULE_SIZE, EvalSqlString(false, true, Module));
                                 statementAvailable = true;
                                 first = false;
                             }
@@ -571,7 +571,7 @@ namespace Zenlavo.Model.Common
                             if (KeyWordSearch != _keyWordSearch)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[KeyWordSearch]=@KeyWordSearch";
-                                SqlHelper.AddWithValue(cmd, "@KeyWordSearch", SqlDbType.VarChar, 50, EvalSqlString(false, true, KeyWordSearch));
+                                SqlHelper.AddWithValue(cmd, "@KeyWordSearch", SqlDbType.VarChar, KEYWORDSEARCH_SIZE, EvalSqlString(false, true, KeyWordSearch));
                                 statementAvailable = true;
                                 first = false;
                             }
@@ -585,7 +585,7 @@ namespace Zenlavo.Model.Common
                             if (APIName != _aPIName)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[APIName]=@APIName";
-                                SqlHelper.AddWithValue(cmd, "@APIName", SqlDbType.VarChar, 100, EvalSqlString(false, true, APIName));
+                                SqlHelper.AddWithValue(cmd, "@APIName", SqlDbType.VarChar, APINAME_SIZE, EvalSqlString(false, true, APIName));
                                 statementAvailable = true;
                                 first = false;
                             }
@@ -643,24 +643,24 @@ namespace Zenlavo.Model.Common
                             // SeqNum and the four Inserted/LastChanged columns are left out of the
                             // INSERT.
                             cmd.CommandText = "INSERT INTO [dbo].[SystemOptionsControl] ([ConfigStore],[ParameterType],[Parameter],[Type],[Protected],[Hidden],[Category],[AppliesTo],[Option],[DataStyle],[DataValues],[DefaultValue],[Dependency],[Module],[AccessCode],[KeyWordSearch],[APIExpose],[APIName]) VALUES (@ConfigStore,@ParameterType,@Parameter,@Type,@Protected,@Hidden,@Category,@AppliesTo,@Option,@DataStyle,@DataValues,@DefaultValue,@Dependency,@Module,@AccessCode,@KeyWordSearch,@APIExpose,@APIName)";
-                            SqlHelper.AddWithValue(cmd, "@ConfigStore", SqlDbType.VarChar, 100, EvalSqlString(false, true, ConfigStore));
-                            SqlHelper.AddWithValue(cmd, "@ParameterType", SqlDbType.VarChar, 100, EvalSqlString(false, true, ParameterType));
-                            SqlHelper.AddWithValue(cmd, "@Parameter", SqlDbType.VarChar, 100, EvalSqlString(false, true, Parameter));
-                            SqlHelper.AddWithValue(cmd, "@Type", SqlDbType.VarChar, 20, EvalSqlString(false, true, Type));
+                            SqlHelper.AddWithValue(cmd, "@ConfigStore", SqlDbType.VarChar, CONFIGSTORE_SIZE, EvalSqlString(false, true, ConfigStore));
+                            SqlHelper.AddWithValue(cmd, "@ParameterType", SqlDbType.VarChar, PARAMETERTYPE_SIZE, EvalSqlString(false, true, ParameterType));
+                            SqlHelper.AddWithValue(cmd, "@Parameter", SqlDbType.VarChar, PARAMETER_SIZE, EvalSqlString(false, true, Parameter));
+                            SqlHelper.AddWithValue(cmd, "@Type", SqlDbType.VarChar, TYPE_SIZE, EvalSqlString(false, true, Type));
                             SqlHelper.AddWithValue(cmd, "@Protected", Protected);
                             SqlHelper.AddWithValue(cmd, "@Hidden", Hidden);
-                            SqlHelper.AddWithValue(cmd, "@Category", SqlDbType.VarChar, 30, EvalSqlString(false, true, Category));
-                            SqlHelper.AddWithValue(cmd, "@AppliesTo", SqlDbType.VarChar, 30, EvalSqlString(false, true, AppliesTo));
-                            SqlHelper.AddWithValue(cmd, "@Option", SqlDbType.VarChar, 100, EvalSqlString(false, true, Option));
-                            SqlHelper.AddWithValue(cmd, "@DataStyle", SqlDbType.VarChar, 20, EvalSqlString(false, true, DataStyle));
-                            SqlHelper.AddWithValue(cmd, "@DataValues", SqlDbType.VarChar, 5000, EvalSqlString(false, true, DataValues));
+                            SqlHelper.AddWithValue(cmd, "@Category", SqlDbType.VarChar, CATEGORY_SIZE, EvalSqlString(false, true, Category));
+                            SqlHelper.AddWithValue(cmd, "@AppliesTo", SqlDbType.VarChar, APPLIESTO_SIZE, EvalSqlString(false, true, AppliesTo));
+                            SqlHelper.AddWithValue(cmd, "@Option", SqlDbType.VarChar, OPTION_SIZE, EvalSqlString(false, true, Option));
+                            SqlHelper.AddWithValue(cmd, "@DataStyle", SqlDbType.VarChar, DATASTYLE_SIZE, EvalSqlString(false, true, DataStyle));
+                            SqlHelper.AddWithValue(cmd, "@DataValues", SqlDbType.VarChar, DATAVALUES_SIZE, EvalSqlString(false, true, DataValues));
                             SqlHelper.AddWithValue(cmd, "@DefaultValue", SqlDbType.VarChar, -1, EvalSqlString(true, true, DefaultValue));
-                            SqlHelper.AddWithValue(cmd, "@Dependency", SqlDbType.VarChar, 100, EvalSqlString(false, true, Dependency));
-                            SqlHelper.AddWithValue(cmd, "@Module", SqlDbType.VarChar, 20, EvalSqlString(false, true, Module));
+                            SqlHelper.AddWithValue(cmd, "@Dependency", SqlDbType.VarChar, DEPENDENCY_SIZE, EvalSqlString(false, true, Dependency));
+                            SqlHelper.AddWithValue(cmd, "@Module", SqlDbType.VarChar, MODULE_SIZE, EvalSqlString(false, true, Module));
                             SqlHelper.AddWithValue(cmd, "@AccessCode", AccessCode);
-                            SqlHelper.AddWithValue(cmd, "@KeyWordSearch", SqlDbType.VarChar, 50, EvalSqlString(false, true, KeyWordSearch));
+                            SqlHelper.AddWithValue(cmd, "@KeyWordSearch", SqlDbType.VarChar, KEYWORDSEARCH_SIZE, EvalSqlString(false, true, KeyWordSearch));
                             SqlHelper.AddWithValue(cmd, "@APIExpose", APIExpose);
-                            SqlHelper.AddWithValue(cmd, "@APIName", SqlDbType.VarChar, 100, EvalSqlString(false, true, APIName));
+                            SqlHelper.AddWithValue(cmd, "@APIName", SqlDbType.VarChar, APINAME_SIZE, EvalSqlString(false, true, APIName));
 
                             SqlResponse response = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
                             list.AddResult("Save", response);

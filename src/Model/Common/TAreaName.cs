@@ -287,7 +287,7 @@ namespace Zenlavo.Model.Common
 							if (this.Area != _area)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Area]=@Area";
-								SqlHelper.AddWithValue(cmd, "@Area", System.Data.SqlDbType.VarChar, 50 , AbstractBaseModel.EvalSqlString(false, true, this.Area));
+								SqlHelper.AddWithValue(cmd, "@Area", System.Data.SqlDbType.VarChar, AREA_SIZE , AbstractBaseModel.EvalSqlString(false, true, this.Area));
 								addToUpdate=true;
 								first=false;
 							}
@@ -357,7 +357,7 @@ namespace Zenlavo.Model.Common
 							// The audit columns are not sent; they are filled in by the database
 							// and read back by the Refresh below.
 							cmd.CommandText = "INSERT INTO [dbo].[TAreaName] ([Area],[UnusedString]) VALUES (@Area,@UnusedString)"; 
-							SqlHelper.AddWithValue(cmd, "@Area", System.Data.SqlDbType.VarChar, 50 , AbstractBaseModel.EvalSqlString(false, true, this.Area));
+							SqlHelper.AddWithValue(cmd, "@Area", System.Data.SqlDbType.VarChar, AREA_SIZE , AbstractBaseModel.EvalSqlString(false, true, this.Area));
 							SqlHelper.AddWithValue(cmd, "@UnusedString", System.Data.SqlDbType.Char, 1 , AbstractBaseModel.EvalSqlString(false, true, this.UnusedString));
 							SqlResponse r = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
 

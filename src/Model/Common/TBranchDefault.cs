@@ -823,28 +823,28 @@ namespace Zenlavo.Model.Common
 								// constant for that column: BranchName 50, DisStdProp 500,
 								// StateDef 5 and so on. If a column width changes, both places
 								// must change together.
-								SqlHelper.AddWithValue(cmd, "@BranchName", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.BranchName));
+								SqlHelper.AddWithValue(cmd, "@BranchName", SqlDbType.VarChar, BRANCHNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.BranchName));
 								fieldHasChanged = true;
 								isFirstField = false;
 							}
 							if (this.DisStdProp != _disStdProp)
 							{
 								cmd.CommandText += (isFirstField ? "" : ",") + @"[DisStdProp]=@DisStdProp";
-								SqlHelper.AddWithValue(cmd, "@DisStdProp", SqlDbType.VarChar, 500, AbstractBaseModel.EvalSqlString(false, true, this.DisStdProp));
+								SqlHelper.AddWithValue(cmd, "@DisStdProp", SqlDbType.VarChar, DISSTDPROP_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.DisStdProp));
 								fieldHasChanged = true;
 								isFirstField = false;
 							}
 							if (this.DisSelector != _disSelector)
 							{
 								cmd.CommandText += (isFirstField ? "" : ",") + @"[DisSelector]=@DisSelector";
-								SqlHelper.AddWithValue(cmd, "@DisSelector", SqlDbType.VarChar, 500, AbstractBaseModel.EvalSqlString(false, true, this.DisSelector));
+								SqlHelper.AddWithValue(cmd, "@DisSelector", SqlDbType.VarChar, DISSELECTOR_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.DisSelector));
 								fieldHasChanged = true;
 								isFirstField = false;
 							}
 							if (this.StateDef != _stateDef)
 							{
 								cmd.CommandText += (isFirstField ? "" : ",") + @"[StateDef]=@StateDef";
-								SqlHelper.AddWithValue(cmd, "@StateDef", SqlDbType.VarChar, 5, AbstractBaseModel.EvalSqlString(false, true, this.StateDef));
+								SqlHelper.AddWithValue(cmd, "@StateDef", SqlDbType.VarChar, STATEDEF_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.StateDef));
 								fieldHasChanged = true;
 								isFirstField = false;
 							}
@@ -937,7 +937,7 @@ namespace Zenlavo.Model.Common
 							if (this.DisWindows != _disWindows)
 							{
 								cmd.CommandText += (isFirstField ? "" : ",") + @"[DisWindows]=@DisWindows";
-								SqlHelper.AddWithValue(cmd, "@DisWindows", SqlDbType.VarChar, 500, AbstractBaseModel.EvalSqlString(false, true, this.DisWindows));
+								SqlHelper.AddWithValue(cmd, "@DisWindows", SqlDbType.VarChar, DISWINDOWS_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.DisWindows));
 								fieldHasChanged = true;
 								isFirstField = false;
 							}
@@ -951,7 +951,7 @@ namespace Zenlavo.Model.Common
 							if (this.OffsiteDCName != _offsiteDCName)
 							{
 								cmd.CommandText += (isFirstField ? "" : ",") + @"[OffsiteDCName]=@OffsiteDCName";
-								SqlHelper.AddWithValue(cmd, "@OffsiteDCName", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.OffsiteDCName));
+								SqlHelper.AddWithValue(cmd, "@OffsiteDCName", SqlDbType.VarChar, OFFSITEDCNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OffsiteDCName));
 								fieldHasChanged = true;
 								isFirstField = false;
 							}
@@ -986,7 +986,7 @@ namespace Zenlavo.Model.Common
 							if (this.BCOLabel != _bCOLabel)
 							{
 								cmd.CommandText += (isFirstField ? "" : ",") + @"[BCOLabel]=@BCOLabel";
-								SqlHelper.AddWithValue(cmd, "@BCOLabel", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.BCOLabel));
+								SqlHelper.AddWithValue(cmd, "@BCOLabel", SqlDbType.VarChar, BCOLABEL_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.BCOLabel));
 								fieldHasChanged = true;
 								isFirstField = false;
 							}
@@ -1322,7 +1322,7 @@ namespace Zenlavo.Model.Common
 							if (this.CGPrefix != _cGPrefix)
 							{
 								cmd.CommandText += (isFirstField ? "" : ",") + @"[CGPrefix]=@CGPrefix";
-								SqlHelper.AddWithValue(cmd, "@CGPrefix", SqlDbType.VarChar, 5, AbstractBaseModel.EvalSqlString(false, true, this.CGPrefix));
+								SqlHelper.AddWithValue(cmd, "@CGPrefix", SqlDbType.VarChar, CGPREFIX_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.CGPrefix));
 								fieldHasChanged = true;
 								isFirstField = false;
 							}
@@ -1520,7 +1520,7 @@ namespace Zenlavo.Model.Common
 							if (this.MSRFilesPath != _mSRFilesPath)
 							{
 								cmd.CommandText += (isFirstField ? "" : ",") + @"[MSRFilesPath]=@MSRFilesPath";
-								SqlHelper.AddWithValue(cmd, "@MSRFilesPath", SqlDbType.VarChar, 500, AbstractBaseModel.EvalSqlString(false, true, this.MSRFilesPath));
+								SqlHelper.AddWithValue(cmd, "@MSRFilesPath", SqlDbType.VarChar, MSRFILESPATH_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.MSRFilesPath));
 								fieldHasChanged = true;
 								isFirstField = false;
 							}
@@ -1529,14 +1529,14 @@ namespace Zenlavo.Model.Common
 								cmd.CommandText += (isFirstField ? "" : ",") + @"[PCRoundAdjust]=@PCRoundAdjust";
 								// PCRoundAdjust and PCStdContract allow only 2 characters,
 								// matching PCROUNDADJUST_SIZE and PCSTDCONTRACT_SIZE.
-								SqlHelper.AddWithValue(cmd, "@PCRoundAdjust", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, this.PCRoundAdjust));
+								SqlHelper.AddWithValue(cmd, "@PCRoundAdjust", SqlDbType.VarChar, PCROUNDADJUST_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.PCRoundAdjust));
 								fieldHasChanged = true;
 								isFirstField = false;
 							}
 							if (this.PCStdContract != _pCStdContract)
 							{
 								cmd.CommandText += (isFirstField ? "" : ",") + @"[PCStdContract]=@PCStdContract";
-								SqlHelper.AddWithValue(cmd, "@PCStdContract", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, this.PCStdContract));
+								SqlHelper.AddWithValue(cmd, "@PCStdContract", SqlDbType.VarChar, PCSTDCONTRACT_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.PCStdContract));
 								fieldHasChanged = true;
 								isFirstField = false;
 							}
@@ -1613,7 +1613,7 @@ namespace Zenlavo.Model.Common
 							if (this.LogoFile != _logoFile)
 							{
 								cmd.CommandText += (isFirstField ? "" : ",") + @"[LogoFile]=@LogoFile";
-								SqlHelper.AddWithValue(cmd, "@LogoFile", SqlDbType.VarChar, 500, AbstractBaseModel.EvalSqlString(false, true, this.LogoFile));
+								SqlHelper.AddWithValue(cmd, "@LogoFile", SqlDbType.VarChar, LOGOFILE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.LogoFile));
 								fieldHasChanged = true;
 								isFirstField = false;
 							}
@@ -1730,10 +1730,10 @@ namespace Zenlavo.Model.Common
 							cmd.CommandText = @"INSERT INTO [dbo].[TBranchDefault] ([BranchName],[DisStdProp],[DisSelector],[StateDef],[BAProductFilter],[Convert],[SelectorProductSort],[Splash],[Error],[Vendor],[GroupA],[DCModule],[TagDefault],[PrivateRoll],[PrivateItem],[PrivateService],[DisWindows],[CombineLineItems],[OffsiteDCName],[TakeoffType],[Participation],[DCList],[ManualDeductType],[BCOLabel],[IntegrateJobNumber],[IntegrateSalesRep1],[IntegrateSalesRep2],[IntegrateJobName],[IntegrateJobAddress1],[IntegrateJobAddress2],[IntegrateJobCity],[IntegrateJobState],[IntegrateJobZip],[IntegrateTele1],[IntegrateTele2],[ShowAddtlDdcts],[SelectorProduct],[SelectorColor],[SelectorGrout],[DefaultLineStatusInv],[DefaultLineStatusLbr],[OENotesCreate],[OENotesSizes],[OENotesCategory],[OENotesDiag],[IntegrateJobName2],[IntegrateField1],[IntegrateField2],[IntegrateField3],[IntegrateField4],[PasswordOnEntry],[SelectorF8Screens],[SelectorCatSpecific],[OENotesVfyQty],[OENotesDetails],[OENotesArea],[OENotesPAreas],[OECombineLabor],[OECombineMaterial],[WONotesCreate],[WONotesSizes],[WONotesCategory],[WONotesDiag],[WONotesVfyQty],[WONotesDetails],[WONotesArea],[WONotesPAreas],[WOCombineLabor],[WOCombineMaterial],[AreaFormat],[CGPONumber],[CGPrefix],[TagDefault2],[TagDefault3],[TagDefault4],[OEGrout],[OENotesGrout],[WONotesGrout],[OptConvertLF],[OptPCandEA],[ItemsDisplay],[OEStandardLine],[MiscSelectorAmount],[SQLConvert],[UnusedString],[OECombineItems],[WOCombineItems],[IntegrateCustFirstName],[IntegrateCustLastName],[IntegrateCustAdd1],[IntegrateCustAdd2],[IntegrateCustCity],[IntegrateCustState],[IntegrateCustZip],[CutToSquare],[HBJPGMsg],[HBUpdQty],[HBUpdQtyRound],[SelJPGMsg],[MSRFilesPath],[PCRoundAdjust],[PCStdContract],[OBIOrderQty],[OrderQty50],[OrderQty100],[OrderQty150],[OrderQty200],[OrderQty300],[OrderQtyOver300],[SelectorScreenGrout],[OELaborSFSetting],[OEPadUnits],[LogoFile],[OEParticipationLines],[ProjOptRoundQty],[ProjFlrRoundQty],[Override],[ECOERequired],[OptSelHideQty],[EditMeasureID]) VALUES (@BranchName,@DisStdProp,@DisSelector,@StateDef,@BAProductFilter,@Convert,@SelectorProductSort,@Splash,@Error,@Vendor,@GroupA,@DCModule,@TagDefault,@PrivateRoll,@PrivateItem,@PrivateService,@DisWindows,@CombineLineItems,@OffsiteDCName,@TakeoffType,@Participation,@DCList,@ManualDeductType,@BCOLabel,@IntegrateJobNumber,@IntegrateSalesRep1,@IntegrateSalesRep2,@IntegrateJobName,@IntegrateJobAddress1,@IntegrateJobAddress2,@IntegrateJobCity,@IntegrateJobState,@IntegrateJobZip,@IntegrateTele1,@IntegrateTele2,@ShowAddtlDdcts,@SelectorProduct,@SelectorColor,@SelectorGrout,@DefaultLineStatusInv,@DefaultLineStatusLbr,@OENotesCreate,@OENotesSizes,@OENotesCategory,@OENotesDiag,@IntegrateJobName2,@IntegrateField1,@IntegrateField2,@IntegrateField3,@IntegrateField4,@PasswordOnEntry,@SelectorF8Screens,@SelectorCatSpecific,@OENotesVfyQty,@OENotesDetails,@OENotesArea,@OENotesPAreas,@OECombineLabor,@OECombineMaterial,@WONotesCreate,@WONotesSizes,@WONotesCategory,@WONotesDiag,@WONotesVfyQty,@WONotesDetails,@WONotesArea,@WONotesPAreas,@WOCombineLabor,@WOCombineMaterial,@AreaFormat,@CGPONumber,@CGPrefix,@TagDefault2,@TagDefault3,@TagDefault4,@OEGrout,@OENotesGrout,@WONotesGrout,@OptConvertLF,@OptPCandEA,@ItemsDisplay,@OEStandardLine,@MiscSelectorAmount,@SQLConvert,@UnusedString,@OECombineItems,@WOCombineItems,@IntegrateCustFirstName,@IntegrateCustLastName,@IntegrateCustAdd1,@IntegrateCustAdd2,@IntegrateCustCity,@IntegrateCustState,@IntegrateCustZip,@CutToSquare,@HBJPGMsg,@HBUpdQty,@HBUpdQtyRound,@SelJPGMsg,@MSRFilesPath,@PCRoundAdjust,@PCStdContract,@OBIOrderQty,@OrderQty50,@OrderQty100,@OrderQty150,@OrderQty200,@OrderQty300,@OrderQtyOver300,@SelectorScreenGrout,@OELaborSFSetting,@OEPadUnits,@LogoFile,@OEParticipationLines,@ProjOptRoundQty,@ProjFlrRoundQty,@Override,@ECOERequired,@OptSelHideQty,@EditMeasureID)";
 							// Every column is bound on insert, whether or not it differs from its
 							// shadow.
-							SqlHelper.AddWithValue(cmd, "@BranchName", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.BranchName));
-							SqlHelper.AddWithValue(cmd, "@DisStdProp", SqlDbType.VarChar, 500, AbstractBaseModel.EvalSqlString(false, true, this.DisStdProp));
-							SqlHelper.AddWithValue(cmd, "@DisSelector", SqlDbType.VarChar, 500, AbstractBaseModel.EvalSqlString(false, true, this.DisSelector));
-							SqlHelper.AddWithValue(cmd, "@StateDef", SqlDbType.VarChar, 5, AbstractBaseModel.EvalSqlString(false, true, this.StateDef));
+							SqlHelper.AddWithValue(cmd, "@BranchName", SqlDbType.VarChar, BRANCHNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.BranchName));
+							SqlHelper.AddWithValue(cmd, "@DisStdProp", SqlDbType.VarChar, DISSTDPROP_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.DisStdProp));
+							SqlHelper.AddWithValue(cmd, "@DisSelector", SqlDbType.VarChar, DISSELECTOR_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.DisSelector));
+							SqlHelper.AddWithValue(cmd, "@StateDef", SqlDbType.VarChar, STATEDEF_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.StateDef));
 							SqlHelper.AddWithValue(cmd, "@BAProductFilter", this.BAProductFilter);
 							SqlHelper.AddWithValue(cmd, "@Convert", this.Convert);
 							SqlHelper.AddWithValue(cmd, "@SelectorProductSort", this.SelectorProductSort);
@@ -1746,14 +1746,14 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(cmd, "@PrivateRoll", this.PrivateRoll);
 							SqlHelper.AddWithValue(cmd, "@PrivateItem", this.PrivateItem);
 							SqlHelper.AddWithValue(cmd, "@PrivateService", this.PrivateService);
-							SqlHelper.AddWithValue(cmd, "@DisWindows", SqlDbType.VarChar, 500, AbstractBaseModel.EvalSqlString(false, true, this.DisWindows));
+							SqlHelper.AddWithValue(cmd, "@DisWindows", SqlDbType.VarChar, DISWINDOWS_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.DisWindows));
 							SqlHelper.AddWithValue(cmd, "@CombineLineItems", this.CombineLineItems);
-							SqlHelper.AddWithValue(cmd, "@OffsiteDCName", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.OffsiteDCName));
+							SqlHelper.AddWithValue(cmd, "@OffsiteDCName", SqlDbType.VarChar, OFFSITEDCNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OffsiteDCName));
 							SqlHelper.AddWithValue(cmd, "@TakeoffType", this.TakeoffType);
 							SqlHelper.AddWithValue(cmd, "@Participation", this.Participation);
 							SqlHelper.AddWithValue(cmd, "@DCList", this.DCList);
 							SqlHelper.AddWithValue(cmd, "@ManualDeductType", this.ManualDeductType);
-							SqlHelper.AddWithValue(cmd, "@BCOLabel", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.BCOLabel));
+							SqlHelper.AddWithValue(cmd, "@BCOLabel", SqlDbType.VarChar, BCOLABEL_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.BCOLabel));
 							SqlHelper.AddWithValue(cmd, "@IntegrateJobNumber", this.IntegrateJobNumber);
 							SqlHelper.AddWithValue(cmd, "@IntegrateSalesRep1", this.IntegrateSalesRep1);
 							SqlHelper.AddWithValue(cmd, "@IntegrateSalesRep2", this.IntegrateSalesRep2);
@@ -1801,7 +1801,7 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(cmd, "@WOCombineMaterial", this.WOCombineMaterial);
 							SqlHelper.AddWithValue(cmd, "@AreaFormat", this.AreaFormat);
 							SqlHelper.AddWithValue(cmd, "@CGPONumber", this.CGPONumber);
-							SqlHelper.AddWithValue(cmd, "@CGPrefix", SqlDbType.VarChar, 5, AbstractBaseModel.EvalSqlString(false, true, this.CGPrefix));
+							SqlHelper.AddWithValue(cmd, "@CGPrefix", SqlDbType.VarChar, CGPREFIX_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.CGPrefix));
 							SqlHelper.AddWithValue(cmd, "@TagDefault2", this.TagDefault2);
 							SqlHelper.AddWithValue(cmd, "@TagDefault3", this.TagDefault3);
 							SqlHelper.AddWithValue(cmd, "@TagDefault4", this.TagDefault4);
@@ -1829,9 +1829,9 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(cmd, "@HBUpdQty", this.HBUpdQty);
 							SqlHelper.AddWithValue(cmd, "@HBUpdQtyRound", this.HBUpdQtyRound);
 							SqlHelper.AddWithValue(cmd, "@SelJPGMsg", this.SelJPGMsg);
-							SqlHelper.AddWithValue(cmd, "@MSRFilesPath", SqlDbType.VarChar, 500, AbstractBaseModel.EvalSqlString(false, true, this.MSRFilesPath));
-							SqlHelper.AddWithValue(cmd, "@PCRoundAdjust", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, this.PCRoundAdjust));
-							SqlHelper.AddWithValue(cmd, "@PCStdContract", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, this.PCStdContract));
+							SqlHelper.AddWithValue(cmd, "@MSRFilesPath", SqlDbType.VarChar, MSRFILESPATH_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.MSRFilesPath));
+							SqlHelper.AddWithValue(cmd, "@PCRoundAdjust", SqlDbType.VarChar, PCROUNDADJUST_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.PCRoundAdjust));
+							SqlHelper.AddWithValue(cmd, "@PCStdContract", SqlDbType.VarChar, PCSTDCONTRACT_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.PCStdContract));
 							SqlHelper.AddWithValue(cmd, "@OBIOrderQty", this.OBIOrderQty);
 							SqlHelper.AddWithValue(cmd, "@OrderQty50", this.OrderQty50);
 							SqlHelper.AddWithValue(cmd, "@OrderQty100", this.OrderQty100);
@@ -1842,7 +1842,7 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(cmd, "@SelectorScreenGrout", this.SelectorScreenGrout);
 							SqlHelper.AddWithValue(cmd, "@OELaborSFSetting", this.OELaborSFSetting);
 							SqlHelper.AddWithValue(cmd, "@OEPadUnits", this.OEPadUnits);
-							SqlHelper.AddWithValue(cmd, "@LogoFile", SqlDbType.VarChar, 500, AbstractBaseModel.EvalSqlString(false, true, this.LogoFile));
+							SqlHelper.AddWithValue(cmd, "@LogoFile", SqlDbType.VarChar, LOGOFILE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.LogoFile));
 							SqlHelper.AddWithValue(cmd, "@OEParticipationLines", this.OEParticipationLines);
 							SqlHelper.AddWithValue(cmd, "@ProjOptRoundQty", this.ProjOptRoundQty);
 							SqlHelper.AddWithValue(cmd, "@ProjFlrRoundQty", this.ProjFlrRoundQty);

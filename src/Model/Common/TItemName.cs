@@ -226,7 +226,7 @@ namespace Zenlavo.Model.Common
                             // controls the comma between columns.
                             cmd.CommandText = "UPDATE [dbo].[TItemName] SET ";
 
-                            if (Item != _item) { cmd.CommandText += ((first ? "" : ",") + "[Item]=@Item"); SqlHelper.AddWithValue(cmd, "@Item", SqlDbType.VarChar, 50, EvalSqlString(false, true, Item)); changed=true; first = false; }
+                            if (Item != _item) { cmd.CommandText += ((first ? "" : ",") + "[Item]=@Item"); SqlHelper.AddWithValue(cmd, "@Item", SqlDbType.VarChar, ITEM_SIZE, EvalSqlString(false, true, Item)); changed=true; first = false; }
                             if (UnusedString != _unusedString) { cmd.CommandText += ((first ? "" : ",") + "[UnusedString]=@UnusedString"); SqlHelper.AddWithValue(cmd, "@UnusedString", SqlDbType.Char, 1, EvalSqlString(false, true, UnusedString)); changed=true; first = false; }
 
                             cmd.CommandText += " WHERE [TItemNameId]=@TItemNameId ";
@@ -281,7 +281,7 @@ namespace Zenlavo.Model.Common
                             // Only the two editable columns are written. The id and audit columns
                             // come from the database and are read back by the Refresh below.
                             cmd.CommandText = "INSERT INTO [dbo].[TItemName] ([Item],[UnusedString]) VALUES (@Item,@UnusedString)";
-                            SqlHelper.AddWithValue(cmd, "@Item", SqlDbType.VarChar, 50, EvalSqlString(false, true, Item));
+                            SqlHelper.AddWithValue(cmd, "@Item", SqlDbType.VarChar, ITEM_SIZE, EvalSqlString(false, true, Item));
                             SqlHelper.AddWithValue(cmd, "@UnusedString", SqlDbType.Char, 1, EvalSqlString(false, true, UnusedString));
 
                             SqlResponse response = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);

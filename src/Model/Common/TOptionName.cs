@@ -220,7 +220,7 @@ namespace Zenlavo.Model.Common
                             // The first flag decides whether a comma is needed.
                             cmd.CommandText = "UPDATE [dbo].[TOptionName] SET ";
 
-                            if (Option != _option) { cmd.CommandText += ((first ? "" : ",") + "[Option]=@Option"); SqlHelper.AddWithValue(cmd, "@Option", SqlDbType.VarChar, 50, EvalSqlString(false, true, Option)); changed=true; first = false; }
+                            if (Option != _option) { cmd.CommandText += ((first ? "" : ",") + "[Option]=@Option"); SqlHelper.AddWithValue(cmd, "@Option", SqlDbType.VarChar, OPTION_SIZE, EvalSqlString(false, true, Option)); changed=true; first = false; }
                             if (UnusedString != _unusedString) { cmd.CommandText += ((first ? "" : ",") + "[UnusedString]=@UnusedString"); SqlHelper.AddWithValue(cmd, "@UnusedString", SqlDbType.Char, 1, EvalSqlString(false, true, UnusedString)); changed=true; first = false; }
 
                             cmd.CommandText += " WHERE [TOptionNameId]=@TOptionNameId ";
@@ -275,7 +275,7 @@ namespace Zenlavo.Model.Common
                             // columns are filled by the database and fetched by the Refresh that
                             // follows.
                             cmd.CommandText = "INSERT INTO [dbo].[TOptionName] ([Option],[UnusedString]) VALUES (@Option,@UnusedString)";
-                            SqlHelper.AddWithValue(cmd, "@Option", SqlDbType.VarChar, 50, EvalSqlString(false, true, Option));
+                            SqlHelper.AddWithValue(cmd, "@Option", SqlDbType.VarChar, OPTION_SIZE, EvalSqlString(false, true, Option));
                             SqlHelper.AddWithValue(cmd, "@UnusedString", SqlDbType.Char, 1, EvalSqlString(false, true, UnusedString));
 
                             SqlResponse response = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);

@@ -405,7 +405,7 @@ namespace Zenlavo.Model.Common
               if (Extra != _extra)
               {
                 DbCmd.CommandText += (firstSetting == false ? "," : "") + "[Extra]=@Extra";
-                SqlHelper.AddWithValue(DbCmd, "@Extra", SqlDbType.VarChar, 198, AbstractBaseModel.EvalSqlString(false, true, Extra));
+                SqlHelper.AddWithValue(DbCmd, "@Extra", SqlDbType.VarChar, EXTRA_SIZE, AbstractBaseModel.EvalSqlString(false, true, Extra));
                 dataChanging = true;
                 firstSetting = false;
               }
@@ -491,7 +491,7 @@ namespace Zenlavo.Model.Common
               SqlHelper.AddWithValue(DbCmd, "@CTN_SF", SqlDbType.Char, 15, AbstractBaseModel.EvalSqlString(false, true, CTN_SF));
               SqlHelper.AddWithValue(DbCmd, "@CTN_SellPrice", CTN_SellPrice);
               SqlHelper.AddWithValue(DbCmd, "@SpecialMessage", SpecialMessage);
-              SqlHelper.AddWithValue(DbCmd, "@Extra", SqlDbType.VarChar, 198, AbstractBaseModel.EvalSqlString(false, true, Extra));
+              SqlHelper.AddWithValue(DbCmd, "@Extra", SqlDbType.VarChar, EXTRA_SIZE, AbstractBaseModel.EvalSqlString(false, true, Extra));
 
               SqlResponse sqlResponse = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(DbCmd);
               response.AddResult("Save", sqlResponse);

@@ -72,98 +72,98 @@ namespace Zenlavo.Model.Common
                                 // String columns are sent as VarChar with the column width, and
                                 // the value goes through EvalSqlString first. The width given here
                                 // must match the table column.
-                                SqlHelper.AddWithValue(cmd, "@FormType", System.Data.SqlDbType.VarChar, 8, EvalSqlString(false, true, FormType));
+                                SqlHelper.AddWithValue(cmd, "@FormType", System.Data.SqlDbType.VarChar, FORMTYPE_SIZE, EvalSqlString(false, true, FormType));
                                 changedFld = true;
                                 comma = false;
                             }
                             if (Firstname != _firstname)
                             {
                                 cmd.CommandText += ((!comma) ? "," : "") + "[Firstname]=@Firstname";
-                                SqlHelper.AddWithValue(cmd, "@Firstname", System.Data.SqlDbType.VarChar, 25, EvalSqlString(false, true, Firstname));
+                                SqlHelper.AddWithValue(cmd, "@Firstname", System.Data.SqlDbType.VarChar, FIRSTNAME_SIZE, EvalSqlString(false, true, Firstname));
                                 changedFld = true;
                                 comma = false;
                             }
                             if (Lastname != _lastname)
                             {
                                 cmd.CommandText += ((!comma) ? "," : "") + "[Lastname]=@Lastname";
-                                SqlHelper.AddWithValue(cmd, "@Lastname", System.Data.SqlDbType.VarChar, 60, EvalSqlString(false, true, Lastname));
+                                SqlHelper.AddWithValue(cmd, "@Lastname", System.Data.SqlDbType.VarChar, LASTNAME_SIZE, EvalSqlString(false, true, Lastname));
                                 changedFld = true;
                                 comma = false;
                             }
                             if (SS_Number != _sS_Number)
                             {
                                 cmd.CommandText += ((!comma) ? "," : "") + "[SS_Number]=@SS_Number";
-                                SqlHelper.AddWithValue(cmd, "@SS_Number", System.Data.SqlDbType.VarChar, 11, EvalSqlString(false, true, SS_Number));
+                                SqlHelper.AddWithValue(cmd, "@SS_Number", System.Data.SqlDbType.VarChar, SS_NUMBER_SIZE, EvalSqlString(false, true, SS_Number));
                                 changedFld = true;
                                 comma = false;
                             }
                             if (Tax_Type != _tax_Type)
                             {
                                 cmd.CommandText += ((!comma) ? "," : "") + "[Tax_Type]=@Tax_Type";
-                                SqlHelper.AddWithValue(cmd, "@Tax_Type", System.Data.SqlDbType.VarChar, 1, EvalSqlString(false, true, Tax_Type));
+                                SqlHelper.AddWithValue(cmd, "@Tax_Type", System.Data.SqlDbType.VarChar, TAX_TYPE_SIZE, EvalSqlString(false, true, Tax_Type));
                                 changedFld = true;
                                 comma = false;
                             }
                             if (Address1 != _address1)
                             {
                                 cmd.CommandText += ((!comma) ? "," : "") + "[Address1]=@Address1";
-                                SqlHelper.AddWithValue(cmd, "@Address1", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, Address1));
+                                SqlHelper.AddWithValue(cmd, "@Address1", System.Data.SqlDbType.VarChar, ADDRESS1_SIZE, EvalSqlString(false, true, Address1));
                                 changedFld = true;
                                 comma = false;
                             }
                             if (Address2 != _address2)
                             {
                                 cmd.CommandText += ((!comma) ? "," : "") + "[Address2]=@Address2";
-                                SqlHelper.AddWithValue(cmd, "@Address2", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, Address2));
+                                SqlHelper.AddWithValue(cmd, "@Address2", System.Data.SqlDbType.VarChar, ADDRESS2_SIZE, EvalSqlString(false, true, Address2));
                                 changedFld = true;
                                 comma = false;
                             }
                             if (City != _city)
                             {
                                 cmd.CommandText += ((!comma) ? "," : "") + "[City]=@City";
-                                SqlHelper.AddWithValue(cmd, "@City", System.Data.SqlDbType.VarChar, 25, EvalSqlString(false, true, City));
+                                SqlHelper.AddWithValue(cmd, "@City", System.Data.SqlDbType.VarChar, CITY_SIZE, EvalSqlString(false, true, City));
                                 changedFld = true;
                                 comma = false;
                             }
                             if (State != _state)
                             {
                                 cmd.CommandText += ((!comma) ? "," : "") + "[State]=@State";
-                                SqlHelper.AddWithValue(cmd, "@State", System.Data.SqlDbType.VarChar, 2, EvalSqlString(false, true, State));
+                                SqlHelper.AddWithValue(cmd, "@State", System.Data.SqlDbType.VarChar, STATE_SIZE, EvalSqlString(false, true, State));
                                 changedFld = true;
                                 comma = false;
                             }
                             if (Zip != _zip)
                             {
                                 cmd.CommandText += ((!comma) ? "," : "") + "[Zip]=@Zip";
-                                SqlHelper.AddWithValue(cmd, "@Zip", System.Data.SqlDbType.VarChar, 10, EvalSqlString(false, true, Zip));
+                                SqlHelper.AddWithValue(cmd, "@Zip", System.Data.SqlDbType.VarChar, ZIP_SIZE, EvalSqlString(false, true, Zip));
                                 changedFld = true;
                                 comma = false;
                             }
                             if (Sta_Name1 != _sta_Name1)
                             {
                                 cmd.CommandText += ((!comma) ? "," : "") + "[Sta_Name1]=@Sta_Name1";
-                                SqlHelper.AddWithValue(cmd, "@Sta_Name1", System.Data.SqlDbType.VarChar, 2, EvalSqlString(false, true, Sta_Name1));
+                                SqlHelper.AddWithValue(cmd, "@Sta_Name1", System.Data.SqlDbType.VarChar, STA_NAME1_SIZE, EvalSqlString(false, true, Sta_Name1));
                                 changedFld = true;
                                 comma = false;
                             }
                             if (Sta_Name2 != _sta_Name2)
                             {
                                 cmd.CommandText += ((!comma) ? "," : "") + "[Sta_Name2]=@Sta_Name2";
-                                SqlHelper.AddWithValue(cmd, "@Sta_Name2", System.Data.SqlDbType.VarChar, 2, EvalSqlString(false, true, Sta_Name2));
+                                SqlHelper.AddWithValue(cmd, "@Sta_Name2", System.Data.SqlDbType.VarChar, STA_NAME2_SIZE, EvalSqlString(false, true, Sta_Name2));
                                 changedFld = true;
                                 comma = false;
                             }
                             if (StateID1 != _stateID1)
                             {
                                 cmd.CommandText += ((!comma) ? "," : "") + "[StateID1]=@StateID1";
-                                SqlHelper.AddWithValue(cmd, "@StateID1", System.Data.SqlDbType.VarChar, 15, EvalSqlString(false, true, StateID1));
+                                SqlHelper.AddWithValue(cmd, "@StateID1", System.Data.SqlDbType.VarChar, STATEID1_SIZE, EvalSqlString(false, true, StateID1));
                                 changedFld = true;
                                 comma = false;
                             }
                             if (StateID2 != _stateID2)
                             {
                                 cmd.CommandText += ((!comma) ? "," : "") + "[StateID2]=@StateID2";
-                                SqlHelper.AddWithValue(cmd, "@StateID2", System.Data.SqlDbType.VarChar, 15, EvalSqlString(false, true, StateID2));
+                                SqlHelper.AddWithValue(cmd, "@StateID2", System.Data.SqlDbType.VarChar, STATEID2_SIZE, EvalSqlString(false, true, StateID2));
                                 changedFld = true;
                                 comma = false;
                             }
@@ -522,7 +522,7 @@ namespace Zenlavo.Model.Common
                             if (Other != _other)
                             {
                                 cmd.CommandText += ((!comma) ? "," : "") + "[Other]=@Other";
-                                SqlHelper.AddWithValue(cmd, "@Other", System.Data.SqlDbType.VarChar, 150, EvalSqlString(false, true, Other));
+                                SqlHelper.AddWithValue(cmd, "@Other", System.Data.SqlDbType.VarChar, OTHER_SIZE, EvalSqlString(false, true, Other));
                                 changedFld = true;
                                 comma = false;
                             }
@@ -557,14 +557,14 @@ namespace Zenlavo.Model.Common
                             if (Locality1 != _locality1)
                             {
                                 cmd.CommandText += ((!comma) ? "," : "") + "[Locality1]=@Locality1";
-                                SqlHelper.AddWithValue(cmd, "@Locality1", System.Data.SqlDbType.VarChar, 10, EvalSqlString(false, true, Locality1));
+                                SqlHelper.AddWithValue(cmd, "@Locality1", System.Data.SqlDbType.VarChar, LOCALITY1_SIZE, EvalSqlString(false, true, Locality1));
                                 changedFld = true;
                                 comma = false;
                             }
                             if (Locality2 != _locality2)
                             {
                                 cmd.CommandText += ((!comma) ? "," : "") + "[Locality2]=@Locality2";
-                                SqlHelper.AddWithValue(cmd, "@Locality2", System.Data.SqlDbType.VarChar, 10, EvalSqlString(false, true, Locality2));
+                                SqlHelper.AddWithValue(cmd, "@Locality2", System.Data.SqlDbType.VarChar, LOCALITY2_SIZE, EvalSqlString(false, true, Locality2));
                                 changedFld = true;
                                 comma = false;
                             }
@@ -574,21 +574,21 @@ namespace Zenlavo.Model.Common
                             if (_1099ActNumber != __1099ActNumber)
                             {
                                 cmd.CommandText += ((!comma) ? "," : "") + "[_1099ActNumber]=@_1099ActNumber";
-                                SqlHelper.AddWithValue(cmd, "@_1099ActNumber", System.Data.SqlDbType.VarChar, 20, EvalSqlString(false, true, _1099ActNumber));
+                                SqlHelper.AddWithValue(cmd, "@_1099ActNumber", System.Data.SqlDbType.VarChar, _1099ACTNUMBER_SIZE, EvalSqlString(false, true, _1099ActNumber));
                                 changedFld = true;
                                 comma = false;
                             }
                             if (_1099TypeTIN != __1099TypeTIN)
                             {
                                 cmd.CommandText += ((!comma) ? "," : "") + "[_1099TypeTIN]=@_1099TypeTIN";
-                                SqlHelper.AddWithValue(cmd, "@_1099TypeTIN", System.Data.SqlDbType.VarChar, 1, EvalSqlString(false, true, _1099TypeTIN));
+                                SqlHelper.AddWithValue(cmd, "@_1099TypeTIN", System.Data.SqlDbType.VarChar, _1099TYPETIN_SIZE, EvalSqlString(false, true, _1099TypeTIN));
                                 changedFld = true;
                                 comma = false;
                             }
                             if (_10992ndTIN != __10992ndTIN)
                             {
                                 cmd.CommandText += ((!comma) ? "," : "") + "[_10992ndTIN]=@_10992ndTIN";
-                                SqlHelper.AddWithValue(cmd, "@_10992ndTIN", System.Data.SqlDbType.VarChar, 1, EvalSqlString(false, true, _10992ndTIN));
+                                SqlHelper.AddWithValue(cmd, "@_10992ndTIN", System.Data.SqlDbType.VarChar, _10992NDTIN_SIZE, EvalSqlString(false, true, _10992ndTIN));
                                 changedFld = true;
                                 comma = false;
                             }
@@ -651,7 +651,7 @@ namespace Zenlavo.Model.Common
                             if (_1099DirectSales != __1099DirectSales)
                             {
                                 cmd.CommandText += ((!comma) ? "," : "") + "[_1099DirectSales]=@_1099DirectSales";
-                                SqlHelper.AddWithValue(cmd, "@_1099DirectSales", System.Data.SqlDbType.VarChar, 1, EvalSqlString(false, true, _1099DirectSales));
+                                SqlHelper.AddWithValue(cmd, "@_1099DirectSales", System.Data.SqlDbType.VarChar, _1099DIRECTSALES_SIZE, EvalSqlString(false, true, _1099DirectSales));
                                 changedFld = true;
                                 comma = false;
                             }
@@ -672,7 +672,7 @@ namespace Zenlavo.Model.Common
                             if (_1099ForeignCountry != __1099ForeignCountry)
                             {
                                 cmd.CommandText += ((!comma) ? "," : "") + "[_1099ForeignCountry]=@_1099ForeignCountry";
-                                SqlHelper.AddWithValue(cmd, "@_1099ForeignCountry", System.Data.SqlDbType.VarChar, 20, EvalSqlString(false, true, _1099ForeignCountry));
+                                SqlHelper.AddWithValue(cmd, "@_1099ForeignCountry", System.Data.SqlDbType.VarChar, _1099FOREIGNCOUNTRY_SIZE, EvalSqlString(false, true, _1099ForeignCountry));
                                 changedFld = true;
                                 comma = false;
                             }
@@ -707,14 +707,14 @@ namespace Zenlavo.Model.Common
                             if (_1099FATCA != __1099FATCA)
                             {
                                 cmd.CommandText += ((!comma) ? "," : "") + "[_1099FATCA]=@_1099FATCA";
-                                SqlHelper.AddWithValue(cmd, "@_1099FATCA", System.Data.SqlDbType.VarChar, 1, EvalSqlString(false, true, _1099FATCA));
+                                SqlHelper.AddWithValue(cmd, "@_1099FATCA", System.Data.SqlDbType.VarChar, _1099FATCA_SIZE, EvalSqlString(false, true, _1099FATCA));
                                 changedFld = true;
                                 comma = false;
                             }
                             if (Province != _province)
                             {
                                 cmd.CommandText += ((!comma) ? "," : "") + "[Province]=@Province";
-                                SqlHelper.AddWithValue(cmd, "@Province", System.Data.SqlDbType.VarChar, 2, EvalSqlString(false, true, Province));
+                                SqlHelper.AddWithValue(cmd, "@Province", System.Data.SqlDbType.VarChar, PROVINCE_SIZE, EvalSqlString(false, true, Province));
                                 changedFld = true;
                                 comma = false;
                             }
@@ -742,7 +742,7 @@ namespace Zenlavo.Model.Common
                             if (EmploymentCode != _employmentCode)
                             {
                                 cmd.CommandText += ((!comma) ? "," : "") + "[EmploymentCode]=@EmploymentCode";
-                                SqlHelper.AddWithValue(cmd, "@EmploymentCode", System.Data.SqlDbType.VarChar, 2, EvalSqlString(false, true, EmploymentCode));
+                                SqlHelper.AddWithValue(cmd, "@EmploymentCode", System.Data.SqlDbType.VarChar, EMPLOYMENTCODE_SIZE, EvalSqlString(false, true, EmploymentCode));
                                 changedFld = true;
                                 comma = false;
                             }
@@ -826,7 +826,7 @@ namespace Zenlavo.Model.Common
                             if (RPP_No != _rPP_No)
                             {
                                 cmd.CommandText += ((!comma) ? "," : "") + "[RPP_No]=@RPP_No";
-                                SqlHelper.AddWithValue(cmd, "@RPP_No", System.Data.SqlDbType.VarChar, 7, EvalSqlString(false, true, RPP_No));
+                                SqlHelper.AddWithValue(cmd, "@RPP_No", System.Data.SqlDbType.VarChar, RPP_NO_SIZE, EvalSqlString(false, true, RPP_No));
                                 changedFld = true;
                                 comma = false;
                             }
@@ -931,7 +931,7 @@ namespace Zenlavo.Model.Common
                             if (PeriodEnding != _periodEnding)
                             {
                                 cmd.CommandText += ((!comma) ? "," : "") + "[PeriodEnding]=@PeriodEnding";
-                                SqlHelper.AddWithValue(cmd, "@PeriodEnding", System.Data.SqlDbType.VarChar, 8, EvalSqlString(false, true, PeriodEnding));
+                                SqlHelper.AddWithValue(cmd, "@PeriodEnding", System.Data.SqlDbType.VarChar, PERIODENDING_SIZE, EvalSqlString(false, true, PeriodEnding));
                                 changedFld = true;
                                 comma = false;
                             }
@@ -945,7 +945,7 @@ namespace Zenlavo.Model.Common
                             if (ActNoT5018 != _actNoT5018)
                             {
                                 cmd.CommandText += ((!comma) ? "," : "") + "[ActNoT5018]=@ActNoT5018";
-                                SqlHelper.AddWithValue(cmd, "@ActNoT5018", System.Data.SqlDbType.VarChar, 20, EvalSqlString(false, true, ActNoT5018));
+                                SqlHelper.AddWithValue(cmd, "@ActNoT5018", System.Data.SqlDbType.VarChar, ACTNOT5018_SIZE, EvalSqlString(false, true, ActNoT5018));
                                 changedFld = true;
                                 comma = false;
                             }
@@ -1001,7 +1001,7 @@ namespace Zenlavo.Model.Common
                             if (Type_A != _type_A)
                             {
                                 cmd.CommandText += ((!comma) ? "," : "") + "[Type_A]=@Type_A";
-                                SqlHelper.AddWithValue(cmd, "@Type_A", System.Data.SqlDbType.VarChar, 1, EvalSqlString(false, true, Type_A));
+                                SqlHelper.AddWithValue(cmd, "@Type_A", System.Data.SqlDbType.VarChar, TYPE_A_SIZE, EvalSqlString(false, true, Type_A));
                                 changedFld = true;
                                 comma = false;
                             }
@@ -1094,20 +1094,20 @@ namespace Zenlavo.Model.Common
                             // Every parameter is added regardless of value, unlike the update,
                             // which only adds changed ones.
                             SqlHelper.AddWithValue(cmd, "@PersonnelSeqNum", PersonnelSeqNum);
-                            SqlHelper.AddWithValue(cmd, "@FormType", System.Data.SqlDbType.VarChar, 8, EvalSqlString(false, true, FormType));
-                            SqlHelper.AddWithValue(cmd, "@Firstname", System.Data.SqlDbType.VarChar, 25, EvalSqlString(false, true, Firstname));
-                            SqlHelper.AddWithValue(cmd, "@Lastname", System.Data.SqlDbType.VarChar, 60, EvalSqlString(false, true, Lastname));
-                            SqlHelper.AddWithValue(cmd, "@SS_Number", System.Data.SqlDbType.VarChar, 11, EvalSqlString(false, true, SS_Number));
-                            SqlHelper.AddWithValue(cmd, "@Tax_Type", System.Data.SqlDbType.VarChar, 1, EvalSqlString(false, true, Tax_Type));
-                            SqlHelper.AddWithValue(cmd, "@Address1", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, Address1));
-                            SqlHelper.AddWithValue(cmd, "@Address2", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, Address2));
-                            SqlHelper.AddWithValue(cmd, "@City", System.Data.SqlDbType.VarChar, 25, EvalSqlString(false, true, City));
-                            SqlHelper.AddWithValue(cmd, "@State", System.Data.SqlDbType.VarChar, 2, EvalSqlString(false, true, State));
-                            SqlHelper.AddWithValue(cmd, "@Zip", System.Data.SqlDbType.VarChar, 10, EvalSqlString(false, true, Zip));
-                            SqlHelper.AddWithValue(cmd, "@Sta_Name1", System.Data.SqlDbType.VarChar, 2, EvalSqlString(false, true, Sta_Name1));
-                            SqlHelper.AddWithValue(cmd, "@Sta_Name2", System.Data.SqlDbType.VarChar, 2, EvalSqlString(false, true, Sta_Name2));
-                            SqlHelper.AddWithValue(cmd, "@StateID1", System.Data.SqlDbType.VarChar, 15, EvalSqlString(false, true, StateID1));
-                            SqlHelper.AddWithValue(cmd, "@StateID2", System.Data.SqlDbType.VarChar, 15, EvalSqlString(false, true, StateID2));
+                            SqlHelper.AddWithValue(cmd, "@FormType", System.Data.SqlDbType.VarChar, FORMTYPE_SIZE, EvalSqlString(false, true, FormType));
+                            SqlHelper.AddWithValue(cmd, "@Firstname", System.Data.SqlDbType.VarChar, FIRSTNAME_SIZE, EvalSqlString(false, true, Firstname));
+                            SqlHelper.AddWithValue(cmd, "@Lastname", System.Data.SqlDbType.VarChar, LASTNAME_SIZE, EvalSqlString(false, true, Lastname));
+                            SqlHelper.AddWithValue(cmd, "@SS_Number", System.Data.SqlDbType.VarChar, SS_NUMBER_SIZE, EvalSqlString(false, true, SS_Number));
+                            SqlHelper.AddWithValue(cmd, "@Tax_Type", System.Data.SqlDbType.VarChar, TAX_TYPE_SIZE, EvalSqlString(false, true, Tax_Type));
+                            SqlHelper.AddWithValue(cmd, "@Address1", System.Data.SqlDbType.VarChar, ADDRESS1_SIZE, EvalSqlString(false, true, Address1));
+                            SqlHelper.AddWithValue(cmd, "@Address2", System.Data.SqlDbType.VarChar, ADDRESS2_SIZE, EvalSqlString(false, true, Address2));
+                            SqlHelper.AddWithValue(cmd, "@City", System.Data.SqlDbType.VarChar, CITY_SIZE, EvalSqlString(false, true, City));
+                            SqlHelper.AddWithValue(cmd, "@State", System.Data.SqlDbType.VarChar, STATE_SIZE, EvalSqlString(false, true, State));
+                            SqlHelper.AddWithValue(cmd, "@Zip", System.Data.SqlDbType.VarChar, ZIP_SIZE, EvalSqlString(false, true, Zip));
+                            SqlHelper.AddWithValue(cmd, "@Sta_Name1", System.Data.SqlDbType.VarChar, STA_NAME1_SIZE, EvalSqlString(false, true, Sta_Name1));
+                            SqlHelper.AddWithValue(cmd, "@Sta_Name2", System.Data.SqlDbType.VarChar, STA_NAME2_SIZE, EvalSqlString(false, true, Sta_Name2));
+                            SqlHelper.AddWithValue(cmd, "@StateID1", System.Data.SqlDbType.VarChar, STATEID1_SIZE, EvalSqlString(false, true, StateID1));
+                            SqlHelper.AddWithValue(cmd, "@StateID2", System.Data.SqlDbType.VarChar, STATEID2_SIZE, EvalSqlString(false, true, StateID2));
                             SqlHelper.AddWithValue(cmd, "@Sta_Gross1", Sta_Gross1);
                             SqlHelper.AddWithValue(cmd, "@Sta_Gross2", Sta_Gross2);
                             SqlHelper.AddWithValue(cmd, "@SWH_Tax1", SWH_Tax1);
@@ -1158,16 +1158,16 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(cmd, "@StatutoryEmployee", StatutoryEmployee);
                             SqlHelper.AddWithValue(cmd, "@RetirementPlan", RetirementPlan);
                             SqlHelper.AddWithValue(cmd, "@ThirdPartySickPay", ThirdPartySickPay);
-                            SqlHelper.AddWithValue(cmd, "@Other", System.Data.SqlDbType.VarChar, 150, EvalSqlString(false, true, Other));
+                            SqlHelper.AddWithValue(cmd, "@Other", System.Data.SqlDbType.VarChar, OTHER_SIZE, EvalSqlString(false, true, Other));
                             SqlHelper.AddWithValue(cmd, "@LWH_Tax1", LWH_Tax1);
                             SqlHelper.AddWithValue(cmd, "@LWH_Tax2", LWH_Tax2);
                             SqlHelper.AddWithValue(cmd, "@Local_Gross1", Local_Gross1);
                             SqlHelper.AddWithValue(cmd, "@Local_Gross2", Local_Gross2);
-                            SqlHelper.AddWithValue(cmd, "@Locality1", System.Data.SqlDbType.VarChar, 10, EvalSqlString(false, true, Locality1));
-                            SqlHelper.AddWithValue(cmd, "@Locality2", System.Data.SqlDbType.VarChar, 10, EvalSqlString(false, true, Locality2));
-                            SqlHelper.AddWithValue(cmd, "@_1099ActNumber", System.Data.SqlDbType.VarChar, 20, EvalSqlString(false, true, _1099ActNumber));
-                            SqlHelper.AddWithValue(cmd, "@_1099TypeTIN", System.Data.SqlDbType.VarChar, 1, EvalSqlString(false, true, _1099TypeTIN));
-                            SqlHelper.AddWithValue(cmd, "@_10992ndTIN", System.Data.SqlDbType.VarChar, 1, EvalSqlString(false, true, _10992ndTIN));
+                            SqlHelper.AddWithValue(cmd, "@Locality1", System.Data.SqlDbType.VarChar, LOCALITY1_SIZE, EvalSqlString(false, true, Locality1));
+                            SqlHelper.AddWithValue(cmd, "@Locality2", System.Data.SqlDbType.VarChar, LOCALITY2_SIZE, EvalSqlString(false, true, Locality2));
+                            SqlHelper.AddWithValue(cmd, "@_1099ActNumber", System.Data.SqlDbType.VarChar, _1099ACTNUMBER_SIZE, EvalSqlString(false, true, _1099ActNumber));
+                            SqlHelper.AddWithValue(cmd, "@_1099TypeTIN", System.Data.SqlDbType.VarChar, _1099TYPETIN_SIZE, EvalSqlString(false, true, _1099TypeTIN));
+                            SqlHelper.AddWithValue(cmd, "@_10992ndTIN", System.Data.SqlDbType.VarChar, _10992NDTIN_SIZE, EvalSqlString(false, true, _10992ndTIN));
                             SqlHelper.AddWithValue(cmd, "@_1099Rents", _1099Rents);
                             SqlHelper.AddWithValue(cmd, "@_1099Royalties", _1099Royalties);
                             SqlHelper.AddWithValue(cmd, "@_1099OtherIncome", _1099OtherIncome);
@@ -1176,20 +1176,20 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(cmd, "@_1099MedicalPayments", _1099MedicalPayments);
                             SqlHelper.AddWithValue(cmd, "@_1099NonemployeeComp", _1099NonemployeeComp);
                             SqlHelper.AddWithValue(cmd, "@_1099SubstPayments", _1099SubstPayments);
-                            SqlHelper.AddWithValue(cmd, "@_1099DirectSales", System.Data.SqlDbType.VarChar, 1, EvalSqlString(false, true, _1099DirectSales));
+                            SqlHelper.AddWithValue(cmd, "@_1099DirectSales", System.Data.SqlDbType.VarChar, _1099DIRECTSALES_SIZE, EvalSqlString(false, true, _1099DirectSales));
                             SqlHelper.AddWithValue(cmd, "@_1099CropInsurance", _1099CropInsurance);
                             SqlHelper.AddWithValue(cmd, "@_1099ForeignTaxPaid", _1099ForeignTaxPaid);
-                            SqlHelper.AddWithValue(cmd, "@_1099ForeignCountry", System.Data.SqlDbType.VarChar, 20, EvalSqlString(false, true, _1099ForeignCountry));
+                            SqlHelper.AddWithValue(cmd, "@_1099ForeignCountry", System.Data.SqlDbType.VarChar, _1099FOREIGNCOUNTRY_SIZE, EvalSqlString(false, true, _1099ForeignCountry));
                             SqlHelper.AddWithValue(cmd, "@_1099GoldenParachute", _1099GoldenParachute);
                             SqlHelper.AddWithValue(cmd, "@_1099AttorneyProceeds", _1099AttorneyProceeds);
                             SqlHelper.AddWithValue(cmd, "@_1099409ADeferrals", _1099409ADeferrals);
                             SqlHelper.AddWithValue(cmd, "@_1099NonQualDeferIncome", _1099NonQualDeferIncome);
-                            SqlHelper.AddWithValue(cmd, "@_1099FATCA", System.Data.SqlDbType.VarChar, 1, EvalSqlString(false, true, _1099FATCA));
-                            SqlHelper.AddWithValue(cmd, "@Province", System.Data.SqlDbType.VarChar, 2, EvalSqlString(false, true, Province));
+                            SqlHelper.AddWithValue(cmd, "@_1099FATCA", System.Data.SqlDbType.VarChar, _1099FATCA_SIZE, EvalSqlString(false, true, _1099FATCA));
+                            SqlHelper.AddWithValue(cmd, "@Province", System.Data.SqlDbType.VarChar, PROVINCE_SIZE, EvalSqlString(false, true, Province));
                             SqlHelper.AddWithValue(cmd, "@CPP_Exempt", CPP_Exempt);
                             SqlHelper.AddWithValue(cmd, "@EI_Exempt", EI_Exempt);
                             SqlHelper.AddWithValue(cmd, "@PPIP_Exempt", PPIP_Exempt);
-                            SqlHelper.AddWithValue(cmd, "@EmploymentCode", System.Data.SqlDbType.VarChar, 2, EvalSqlString(false, true, EmploymentCode));
+                            SqlHelper.AddWithValue(cmd, "@EmploymentCode", System.Data.SqlDbType.VarChar, EMPLOYMENTCODE_SIZE, EvalSqlString(false, true, EmploymentCode));
                             SqlHelper.AddWithValue(cmd, "@EmployementIncome", EmployementIncome);
                             SqlHelper.AddWithValue(cmd, "@IncomeTax", IncomeTax);
                             SqlHelper.AddWithValue(cmd, "@CPP", CPP);
@@ -1201,7 +1201,7 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(cmd, "@RPP_Contributions", RPP_Contributions);
                             SqlHelper.AddWithValue(cmd, "@CharitableDonations", CharitableDonations);
                             SqlHelper.AddWithValue(cmd, "@PensionAdjustment", PensionAdjustment);
-                            SqlHelper.AddWithValue(cmd, "@RPP_No", System.Data.SqlDbType.VarChar, 7, EvalSqlString(false, true, RPP_No));
+                            SqlHelper.AddWithValue(cmd, "@RPP_No", System.Data.SqlDbType.VarChar, RPP_NO_SIZE, EvalSqlString(false, true, RPP_No));
                             SqlHelper.AddWithValue(cmd, "@PPIP_Premiums", PPIP_Premiums);
                             SqlHelper.AddWithValue(cmd, "@PPIP_Gross", PPIP_Gross);
                             SqlHelper.AddWithValue(cmd, "@BoxNo1", BoxNo1);
@@ -1216,9 +1216,9 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(cmd, "@MiscAmount4", MiscAmount4);
                             SqlHelper.AddWithValue(cmd, "@MiscAmount5", MiscAmount5);
                             SqlHelper.AddWithValue(cmd, "@MiscAmount6", MiscAmount6);
-                            SqlHelper.AddWithValue(cmd, "@PeriodEnding", System.Data.SqlDbType.VarChar, 8, EvalSqlString(false, true, PeriodEnding));
+                            SqlHelper.AddWithValue(cmd, "@PeriodEnding", System.Data.SqlDbType.VarChar, PERIODENDING_SIZE, EvalSqlString(false, true, PeriodEnding));
                             SqlHelper.AddWithValue(cmd, "@PaymentsT1015", PaymentsT1015);
-                            SqlHelper.AddWithValue(cmd, "@ActNoT5018", System.Data.SqlDbType.VarChar, 20, EvalSqlString(false, true, ActNoT5018));
+                            SqlHelper.AddWithValue(cmd, "@ActNoT5018", System.Data.SqlDbType.VarChar, ACTNOT5018_SIZE, EvalSqlString(false, true, ActNoT5018));
                             SqlHelper.AddWithValue(cmd, "@TotalWithheld", TotalWithheld);
                             SqlHelper.AddWithValue(cmd, "@GrossPayments", GrossPayments);
                             SqlHelper.AddWithValue(cmd, "@CDEP_Payments", CDEP_Payments);
@@ -1226,7 +1226,7 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(cmd, "@EmployerSuper", EmployerSuper);
                             SqlHelper.AddWithValue(cmd, "@TotalAllowances", TotalAllowances);
                             SqlHelper.AddWithValue(cmd, "@LumpSum_A", LumpSum_A);
-                            SqlHelper.AddWithValue(cmd, "@Type_A", System.Data.SqlDbType.VarChar, 1, EvalSqlString(false, true, Type_A));
+                            SqlHelper.AddWithValue(cmd, "@Type_A", System.Data.SqlDbType.VarChar, TYPE_A_SIZE, EvalSqlString(false, true, Type_A));
                             SqlHelper.AddWithValue(cmd, "@LumpSum_B", LumpSum_B);
                             SqlHelper.AddWithValue(cmd, "@LumpSum_D", LumpSum_D);
                             SqlHelper.AddWithValue(cmd, "@LumpSum_E", LumpSum_E);

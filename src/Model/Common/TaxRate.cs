@@ -181,7 +181,7 @@ namespace Zenlavo.Model.Common
                                 // The leading comma is decided by first, so further changed
                                 // columns can be appended in any order without a stray separator.
                                 cmd.CommandText += ((first) ? "" : ",") + "[Line]=@Line";
-                                SqlHelper.AddWithValue(cmd, "@Line", System.Data.SqlDbType.VarChar, 80, EvalSqlString(false, true, Line));
+                                SqlHelper.AddWithValue(cmd, "@Line", System.Data.SqlDbType.VarChar, LINE_SIZE, EvalSqlString(false, true, Line));
                                 anythingChanged = true;
                                 first = false;
                             }
@@ -235,7 +235,7 @@ namespace Zenlavo.Model.Common
                             // Only Line is written; the audit columns are not set by this
                             // statement and are read back by Refresh after the insert.
                             cmd.CommandText = "INSERT INTO [dbo].[TaxRate] ([Line]) VALUES (@Line)";
-                            SqlHelper.AddWithValue(cmd, "@Line", System.Data.SqlDbType.VarChar, 80, EvalSqlString(false, true, Line));
+                            SqlHelper.AddWithValue(cmd, "@Line", System.Data.SqlDbType.VarChar, LINE_SIZE, EvalSqlString(false, true, Line));
                             SqlResponse res = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
                             ret.AddResult("Save", res);
 

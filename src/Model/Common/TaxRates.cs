@@ -1033,14 +1033,14 @@ namespace Zenlavo.Model.Common
 							if (Subst_Code != _subst_Code)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Subst_Code]=@Subst_Code";
-								SqlHelper.AddWithValue(cmd, "@Subst_Code", SqlDbType.VarChar, 4, AbstractBaseModel.EvalSqlString(false,true,Subst_Code));
+								SqlHelper.AddWithValue(cmd, "@Subst_Code", SqlDbType.VarChar, SUBST_CODE_SIZE, AbstractBaseModel.EvalSqlString(false,true,Subst_Code));
 								anyDirty = true; first = false;
 							}
 							
 							if (Description != _description)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Description]=@Description";
-								SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, 31, AbstractBaseModel.EvalSqlString(false,true,Description));
+								SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, AbstractBaseModel.EvalSqlString(false,true,Description));
 								anyDirty = true; first = false;
 							}
 							
@@ -1054,7 +1054,7 @@ namespace Zenlavo.Model.Common
 							if (Empty != _empty)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Empty]=@Empty";
-								SqlHelper.AddWithValue(cmd, "@Empty", SqlDbType.VarChar, 23, AbstractBaseModel.EvalSqlString(false,true,Empty));
+								SqlHelper.AddWithValue(cmd, "@Empty", SqlDbType.VarChar, EMPTY_SIZE, AbstractBaseModel.EvalSqlString(false,true,Empty));
 								anyDirty = true; first = false;
 							}
 							
@@ -1418,10 +1418,10 @@ namespace Zenlavo.Model.Common
 							// are not inserted from here. They are read back by Refresh after the
 							// identity is assigned.
 							cmd.CommandText = "INSERT INTO [dbo].[TaxRates] ([Subst_Code],[Description],[EffectiveDate],[Empty],[Earnings1],[Earnings2],[Earnings3],[Earnings4],[Earnings5],[Earnings6],[Earnings7],[Earnings8],[Earnings9],[Earnings10],[Earnings11],[Earnings12],[Base1],[Base2],[Base3],[Base4],[Base5],[Base6],[Base7],[Base8],[Base9],[Base10],[Base11],[Base12],[Percent1],[Percent2],[Percent3],[Percent4],[Percent5],[Percent6],[Percent7],[Percent8],[Percent9],[Percent10],[Percent11],[Percent12],[MiscField1],[MiscField2],[MiscField3],[MiscField4],[MiscField5],[MiscField6],[MethodNo],[CountryCode]) VALUES (@Subst_Code,@Description,@EffectiveDate,@Empty,@Earnings1,@Earnings2,@Earnings3,@Earnings4,@Earnings5,@Earnings6,@Earnings7,@Earnings8,@Earnings9,@Earnings10,@Earnings11,@Earnings12,@Base1,@Base2,@Base3,@Base4,@Base5,@Base6,@Base7,@Base8,@Base9,@Base10,@Base11,@Base12,@Percent1,@Percent2,@Percent3,@Percent4,@Percent5,@Percent6,@Percent7,@Percent8,@Percent9,@Percent10,@Percent11,@Percent12,@MiscField1,@MiscField2,@MiscField3,@MiscField4,@MiscField5,@MiscField6,@MethodNo,@CountryCode)";
-							SqlHelper.AddWithValue(cmd, "@Subst_Code", SqlDbType.VarChar, 4, AbstractBaseModel.EvalSqlString(false,true,Subst_Code));
-							SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, 31, AbstractBaseModel.EvalSqlString(false,true,Description));
+							SqlHelper.AddWithValue(cmd, "@Subst_Code", SqlDbType.VarChar, SUBST_CODE_SIZE, AbstractBaseModel.EvalSqlString(false,true,Subst_Code));
+							SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, AbstractBaseModel.EvalSqlString(false,true,Description));
 							SqlHelper.AddWithValue(cmd, "@EffectiveDate", EffectiveDate);
-							SqlHelper.AddWithValue(cmd, "@Empty", SqlDbType.VarChar, 23, AbstractBaseModel.EvalSqlString(false,true,Empty));
+							SqlHelper.AddWithValue(cmd, "@Empty", SqlDbType.VarChar, EMPTY_SIZE, AbstractBaseModel.EvalSqlString(false,true,Empty));
 							SqlHelper.AddWithValue(cmd, "@Earnings1", Earnings1);
 							SqlHelper.AddWithValue(cmd, "@Earnings2", Earnings2);
 							SqlHelper.AddWithValue(cmd, "@Earnings3", Earnings3);

@@ -344,14 +344,14 @@ namespace Zenlavo.Model.Common
 							if (StateName != _stateName)
 							{
 								sqlCommand.CommandText += (isfirst ? "" : ",") + "[StateName]=@StateName";
-								SqlHelper.AddWithValue(sqlCommand, "@StateName", SqlDbType.VarChar, 2, (AbstractBaseModel.EvalSqlString(false, true, StateName)));
+								SqlHelper.AddWithValue(sqlCommand, "@StateName", SqlDbType.VarChar, STATENAME_SIZE, (AbstractBaseModel.EvalSqlString(false, true, StateName)));
 								saveRecord = true;
 								isfirst = false;
 							}
 							if (StateID != _stateID)
 							{
 								sqlCommand.CommandText += (isfirst ? "" : ",") + "[StateID]=@StateID";
-								SqlHelper.AddWithValue(sqlCommand, "@StateID", SqlDbType.VarChar, 20, (AbstractBaseModel.EvalSqlString(false, true, StateID)));
+								SqlHelper.AddWithValue(sqlCommand, "@StateID", SqlDbType.VarChar, STATEID_SIZE, (AbstractBaseModel.EvalSqlString(false, true, StateID)));
 								saveRecord = true;
 								isfirst = false;
 							}
@@ -416,8 +416,8 @@ namespace Zenlavo.Model.Common
 						{
 							sqlCommand.CommandText = "INSERT INTO [dbo].[TaxState] ([TaxFormSeqNum],[StateName],[StateID],[Gross],[StateWithheldTax]) VALUES (@TaxFormSeqNum,@StateName,@StateID,@Gross,@StateWithheldTax)";
 							SqlHelper.AddWithValue(sqlCommand, "@TaxFormSeqNum", TaxFormSeqNum);
-							SqlHelper.AddWithValue(sqlCommand, "@StateName", SqlDbType.VarChar, 2, (AbstractBaseModel.EvalSqlString(false, true, StateName)));
-							SqlHelper.AddWithValue(sqlCommand, "@StateID", SqlDbType.VarChar, 20, (AbstractBaseModel.EvalSqlString(false, true, StateID)));
+							SqlHelper.AddWithValue(sqlCommand, "@StateName", SqlDbType.VarChar, STATENAME_SIZE, (AbstractBaseModel.EvalSqlString(false, true, StateName)));
+							SqlHelper.AddWithValue(sqlCommand, "@StateID", SqlDbType.VarChar, STATEID_SIZE, (AbstractBaseModel.EvalSqlString(false, true, StateID)));
 							SqlHelper.AddWithValue(sqlCommand, "@Gross", Gross);
 							SqlHelper.AddWithValue(sqlCommand, "@StateWithheldTax", StateWithheldTax);
 							SqlResponse sqlResponse = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(sqlCommand);

@@ -374,7 +374,7 @@ namespace Zenlavo.Model.Common
                                 // The parameter is sent as VarChar(50), matching SLOTNAME_SIZE.
                                 // The same settings are used in the insert, so both paths send the
                                 // name the same way.
-                                SqlHelper.AddWithValue(cmd, "@SlotName", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.SlotName));
+                                SqlHelper.AddWithValue(cmd, "@SlotName", System.Data.SqlDbType.VarChar, SLOTNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.SlotName));
                                 changes = true;
                                 first = false;
                             }
@@ -460,7 +460,7 @@ namespace Zenlavo.Model.Common
                             // columns are left to the database.
                             cmd.CommandText = "INSERT INTO [dbo].[Temp_RXE_Slots] ([RXE_DisplaySeqNum],[SlotName],[CCA],[DisplayID],[SlotID]) VALUES (@RXE_DisplaySeqNum,@SlotName,@CCA,@DisplayID,@SlotID)";
                             SqlHelper.AddWithValue(cmd, "@RXE_DisplaySeqNum", this.RXE_DisplaySeqNum);
-                            SqlHelper.AddWithValue(cmd, "@SlotName", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.SlotName));
+                            SqlHelper.AddWithValue(cmd, "@SlotName", System.Data.SqlDbType.VarChar, SLOTNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.SlotName));
                             SqlHelper.AddWithValue(cmd, "@CCA", this.CCA);
                             SqlHelper.AddWithValue(cmd, "@DisplayID", this.DisplayID);
                             SqlHelper.AddWithValue(cmd, "@SlotID", this.SlotID);

@@ -1306,29 +1306,29 @@ namespace Zenlavo.Model.Common
 						if (Freight_Factor != _freight_Factor) { cmd.CommandText += (firstField?"":",") + "[Freight_Factor]=@Freight_Factor"; SqlHelper.AddWithValue(cmd, "@Freight_Factor", Freight_Factor); finalRunNeeded=true; firstField=false; }
 						if (Gross_Cost != _gross_Cost) { cmd.CommandText += (firstField?"":",") + "[Gross_Cost]=@Gross_Cost"; SqlHelper.AddWithValue(cmd, "@Gross_Cost", Gross_Cost); finalRunNeeded=true; firstField=false; }
 						if (Init_BegLength != _init_BegLength) { cmd.CommandText += (firstField?"":",") + "[Init_BegLength]=@Init_BegLength"; SqlHelper.AddWithValue(cmd, "@Init_BegLength", Init_BegLength); finalRunNeeded=true; firstField=false; }
-						if (Init_RollNum != _init_RollNum) { cmd.CommandText += (firstField?"":",") + "[Init_RollNum]=@Init_RollNum"; SqlHelper.AddWithValue(cmd, "@Init_RollNum", SqlDbType.VarChar, 13, EvalSqlString(false,true,Init_RollNum)); finalRunNeeded=true; firstField=false; }
+						if (Init_RollNum != _init_RollNum) { cmd.CommandText += (firstField?"":",") + "[Init_RollNum]=@Init_RollNum"; SqlHelper.AddWithValue(cmd, "@Init_RollNum", SqlDbType.VarChar, INIT_ROLLNUM_SIZE, EvalSqlString(false,true,Init_RollNum)); finalRunNeeded=true; firstField=false; }
 						if (Init_SeqNum != _init_SeqNum) { cmd.CommandText += (firstField?"":",") + "[Init_SeqNum]=@Init_SeqNum"; SqlHelper.AddWithValue(cmd, "@Init_SeqNum", Init_SeqNum); finalRunNeeded=true; firstField=false; }
 						if (Init_Width != _init_Width) { cmd.CommandText += (firstField?"":",") + "[Init_Width]=@Init_Width"; SqlHelper.AddWithValue(cmd, "@Init_Width", Init_Width); finalRunNeeded=true; firstField=false; }
 						if (Inv_Num != _inv_Num) { cmd.CommandText += (firstField?"":",") + "[Inv_Num]=@Inv_Num"; SqlHelper.AddWithValue(cmd, "@Inv_Num", SqlDbType.Char, 12, EvalSqlString(false,true,Inv_Num)); finalRunNeeded=true; firstField=false; }
 						if (Inv_Date != _inv_Date) { cmd.CommandText += (firstField?"":",") + "[Inv_Date]=@Inv_Date"; SqlHelper.AddWithValue(cmd, "@Inv_Date", Inv_Date); finalRunNeeded=true; firstField=false; }
 						if (Inv_Type != _inv_Type) { cmd.CommandText += (firstField?"":",") + "[Inv_Type]=@Inv_Type"; SqlHelper.AddWithValue(cmd, "@Inv_Type", SqlDbType.Char, 1, EvalSqlString(false,true,Inv_Type)); finalRunNeeded=true; firstField=false; }
-						if (ItemLength != _itemLength) { cmd.CommandText += (firstField?"":",") + "[ItemLength]=@ItemLength"; SqlHelper.AddWithValue(cmd, "@ItemLength", SqlDbType.VarChar, 7, EvalSqlString(false,true,ItemLength)); finalRunNeeded=true; firstField=false; }
-						if (ItemWidth != _itemWidth) { cmd.CommandText += (firstField?"":",") + "[ItemWidth]=@ItemWidth"; SqlHelper.AddWithValue(cmd, "@ItemWidth", SqlDbType.VarChar, 7, EvalSqlString(false,true,ItemWidth)); finalRunNeeded=true; firstField=false; }
+						if (ItemLength != _itemLength) { cmd.CommandText += (firstField?"":",") + "[ItemLength]=@ItemLength"; SqlHelper.AddWithValue(cmd, "@ItemLength", SqlDbType.VarChar, ITEMLENGTH_SIZE, EvalSqlString(false,true,ItemLength)); finalRunNeeded=true; firstField=false; }
+						if (ItemWidth != _itemWidth) { cmd.CommandText += (firstField?"":",") + "[ItemWidth]=@ItemWidth"; SqlHelper.AddWithValue(cmd, "@ItemWidth", SqlDbType.VarChar, ITEMWIDTH_SIZE, EvalSqlString(false,true,ItemWidth)); finalRunNeeded=true; firstField=false; }
 						if (LadingNum != _ladingNum) { cmd.CommandText += (firstField?"":",") + "[LadingNum]=@LadingNum"; SqlHelper.AddWithValue(cmd, "@LadingNum", SqlDbType.Char, 12, EvalSqlString(false,true,LadingNum)); finalRunNeeded=true; firstField=false; }
 						if (Load != _load) { cmd.CommandText += (firstField?"":",") + "[Load]=@Load"; SqlHelper.AddWithValue(cmd, "@Load", Load); finalRunNeeded=true; firstField=false; }
-						if (Location != _location) { cmd.CommandText += (firstField?"":",") + "[Location]=@Location"; SqlHelper.AddWithValue(cmd, "@Location", SqlDbType.VarChar, 12, EvalSqlString(false,true,Location)); finalRunNeeded=true; firstField=false; }
+						if (Location != _location) { cmd.CommandText += (firstField?"":",") + "[Location]=@Location"; SqlHelper.AddWithValue(cmd, "@Location", SqlDbType.VarChar, LOCATION_SIZE, EvalSqlString(false,true,Location)); finalRunNeeded=true; firstField=false; }
 						if (Manf != _manf) { cmd.CommandText += (firstField?"":",") + "[Manf]=@Manf"; SqlHelper.AddWithValue(cmd, "@Manf", SqlDbType.Char, 80, EvalSqlString(false,true,Manf)); finalRunNeeded=true; firstField=false; }
 						if (Net_Cost != _net_Cost) { cmd.CommandText += (firstField?"":",") + "[Net_Cost]=@Net_Cost"; SqlHelper.AddWithValue(cmd, "@Net_Cost", Net_Cost); finalRunNeeded=true; firstField=false; }
 						if (Pile != _pile) { cmd.CommandText += (firstField?"":",") + "[Pile]=@Pile"; SqlHelper.AddWithValue(cmd, "@Pile", Pile); finalRunNeeded=true; firstField=false; }
 						if (PONumber != _pONumber) { cmd.CommandText += (firstField?"":",") + "[PONumber]=@PONumber"; SqlHelper.AddWithValue(cmd, "@PONumber", SqlDbType.Char, 12, EvalSqlString(false,true,PONumber)); finalRunNeeded=true; firstField=false; }
-						if (PoNum != _poNum) { cmd.CommandText += (firstField?"":",") + "[PoNum]=@PoNum"; SqlHelper.AddWithValue(cmd, "@PoNum", SqlDbType.VarChar, 8, EvalSqlString(false,true,PoNum)); finalRunNeeded=true; firstField=false; }
+						if (PoNum != _poNum) { cmd.CommandText += (firstField?"":",") + "[PoNum]=@PoNum"; SqlHelper.AddWithValue(cmd, "@PoNum", SqlDbType.VarChar, PONUM_SIZE, EvalSqlString(false,true,PoNum)); finalRunNeeded=true; firstField=false; }
 						if (PoLine != _poLine) { cmd.CommandText += (firstField?"":",") + "[PoLine]=@PoLine"; SqlHelper.AddWithValue(cmd, "@PoLine", PoLine); finalRunNeeded=true; firstField=false; }
 						if (Pr_Code != _pr_Code) { cmd.CommandText += (firstField?"":",") + "[Pr_Code]=@Pr_Code"; SqlHelper.AddWithValue(cmd, "@Pr_Code", SqlDbType.Char, 2, EvalSqlString(false,true,Pr_Code)); finalRunNeeded=true; firstField=false; }
 						if (PrivLabelCo != _privLabelCo) { cmd.CommandText += (firstField?"":",") + "[PrivLabelCo]=@PrivLabelCo"; SqlHelper.AddWithValue(cmd, "@PrivLabelCo", SqlDbType.Char, 80, EvalSqlString(false,true,PrivLabelCo)); finalRunNeeded=true; firstField=false; }
 						if (Qty_Rcvd != _qty_Rcvd) { cmd.CommandText += (firstField?"":",") + "[Qty_Rcvd]=@Qty_Rcvd"; SqlHelper.AddWithValue(cmd, "@Qty_Rcvd", Qty_Rcvd); finalRunNeeded=true; firstField=false; }
 						if (this.Quality != _quality) { cmd.CommandText += (firstField?"":",") + "[Quality]=@Quality"; SqlHelper.AddWithValue(cmd, "@Quality", this.Quality); finalRunNeeded=true; firstField=false; }
 						if (Roll_Cut != _roll_Cut) { cmd.CommandText += (firstField?"":",") + "[Roll_Cut]=@Roll_Cut"; SqlHelper.AddWithValue(cmd, "@Roll_Cut", SqlDbType.Char, 1, EvalSqlString(false,true,Roll_Cut)); finalRunNeeded=true; firstField=false; }
-						if (Roll_Num != _roll_Num) { cmd.CommandText += (firstField?"":",") + "[Roll_Num]=@Roll_Num"; SqlHelper.AddWithValue(cmd, "@Roll_Num", SqlDbType.VarChar, 48, EvalSqlString(false,true,Roll_Num)); finalRunNeeded=true; firstField=false; }
+						if (Roll_Num != _roll_Num) { cmd.CommandText += (firstField?"":",") + "[Roll_Num]=@Roll_Num"; SqlHelper.AddWithValue(cmd, "@Roll_Num", SqlDbType.VarChar, ROLL_NUM_SIZE, EvalSqlString(false,true,Roll_Num)); finalRunNeeded=true; firstField=false; }
 						if (RunLot != _runLot) { cmd.CommandText += (firstField?"":",") + "[RunLot]=@RunLot"; SqlHelper.AddWithValue(cmd, "@RunLot", SqlDbType.Char, 48, EvalSqlString(false,true,RunLot)); finalRunNeeded=true; firstField=false; }
 						if (SatPO != _satPO) { cmd.CommandText += (firstField?"":",") + "[SatPO]=@SatPO"; SqlHelper.AddWithValue(cmd, "@SatPO", SatPO); finalRunNeeded=true; firstField=false; }
 						// Seq_Num is an ordinary column, separate from the SeqNum key. It is
@@ -1339,10 +1339,10 @@ namespace Zenlavo.Model.Common
 						if (Sidemark != _sidemark) { cmd.CommandText += (firstField?"":",") + "[Sidemark]=@Sidemark"; SqlHelper.AddWithValue(cmd, "@Sidemark", SqlDbType.Char, 20, EvalSqlString(false,true,Sidemark)); finalRunNeeded=true; firstField=false; }
 						if (SoftReserve != _softReserve) { cmd.CommandText += (firstField?"":",") + "[SoftReserve]=@SoftReserve"; SqlHelper.AddWithValue(cmd, "@SoftReserve", SoftReserve); finalRunNeeded=true; firstField=false; }
 						if (StnMtn_Flag != _stnMtn_Flag) { cmd.CommandText += (firstField?"":",") + "[StnMtn_Flag]=@StnMtn_Flag"; SqlHelper.AddWithValue(cmd, "@StnMtn_Flag", StnMtn_Flag); finalRunNeeded=true; firstField=false; }
-						if (StnMtn_Group != _stnMtn_Group) { cmd.CommandText += (firstField?"":",") + "[StnMtn_Group]=@StnMtn_Group"; SqlHelper.AddWithValue(cmd, "@StnMtn_Group", SqlDbType.VarChar, 25, EvalSqlString(false,true,StnMtn_Group)); finalRunNeeded=true; firstField=false; }
-						if (StnMtn_Surface != _stnMtn_Surface) { cmd.CommandText += (firstField?"":",") + "[StnMtn_Surface]=@StnMtn_Surface"; SqlHelper.AddWithValue(cmd, "@StnMtn_Surface", SqlDbType.VarChar, 25, EvalSqlString(false,true,StnMtn_Surface)); finalRunNeeded=true; firstField=false; }
-						if (StnMtn_Dept != _stnMtn_Dept) { cmd.CommandText += (firstField?"":",") + "[StnMtn_Dept]=@StnMtn_Dept"; SqlHelper.AddWithValue(cmd, "@StnMtn_Dept", SqlDbType.VarChar, 25, EvalSqlString(false,true,StnMtn_Dept)); finalRunNeeded=true; firstField=false; }
-						if (StnMtn_Quality != _stnMtn_Quality) { cmd.CommandText += (firstField?"":",") + "[StnMtn_Quality]=@StnMtn_Quality"; SqlHelper.AddWithValue(cmd, "@StnMtn_Quality", SqlDbType.VarChar, 25, EvalSqlString(false,true,StnMtn_Quality)); finalRunNeeded=true; firstField=false; }
+						if (StnMtn_Group != _stnMtn_Group) { cmd.CommandText += (firstField?"":",") + "[StnMtn_Group]=@StnMtn_Group"; SqlHelper.AddWithValue(cmd, "@StnMtn_Group", SqlDbType.VarChar, STNMTN_GROUP_SIZE, EvalSqlString(false,true,StnMtn_Group)); finalRunNeeded=true; firstField=false; }
+						if (StnMtn_Surface != _stnMtn_Surface) { cmd.CommandText += (firstField?"":",") + "[StnMtn_Surface]=@StnMtn_Surface"; SqlHelper.AddWithValue(cmd, "@StnMtn_Surface", SqlDbType.VarChar, STNMTN_SURFACE_SIZE, EvalSqlString(false,true,StnMtn_Surface)); finalRunNeeded=true; firstField=false; }
+						if (StnMtn_Dept != _stnMtn_Dept) { cmd.CommandText += (firstField?"":",") + "[StnMtn_Dept]=@StnMtn_Dept"; SqlHelper.AddWithValue(cmd, "@StnMtn_Dept", SqlDbType.VarChar, STNMTN_DEPT_SIZE, EvalSqlString(false,true,StnMtn_Dept)); finalRunNeeded=true; firstField=false; }
+						if (StnMtn_Quality != _stnMtn_Quality) { cmd.CommandText += (firstField?"":",") + "[StnMtn_Quality]=@StnMtn_Quality"; SqlHelper.AddWithValue(cmd, "@StnMtn_Quality", SqlDbType.VarChar, STNMTN_QUALITY_SIZE, EvalSqlString(false,true,StnMtn_Quality)); finalRunNeeded=true; firstField=false; }
 						if (Style != _style) { cmd.CommandText += (firstField?"":",") + "[Style]=@Style"; SqlHelper.AddWithValue(cmd, "@Style", SqlDbType.Char, 80, EvalSqlString(false,true,Style)); finalRunNeeded=true; firstField=false; }
 						if (Style_Num != _style_Num) { cmd.CommandText += (firstField?"":",") + "[Style_Num]=@Style_Num"; SqlHelper.AddWithValue(cmd, "@Style_Num", SqlDbType.Char, 48, EvalSqlString(false,true,Style_Num)); finalRunNeeded=true; firstField=false; }
 						if (this.StyleType != _styleType) { cmd.CommandText += (firstField?"":",") + "[StyleType]=@StyleType"; SqlHelper.AddWithValue(cmd, "@StyleType", this.StyleType); finalRunNeeded=true; firstField=false; }
@@ -1462,29 +1462,29 @@ namespace Zenlavo.Model.Common
 					SqlHelper.AddWithValue(cmd, "@Freight_Factor", Freight_Factor);
 					SqlHelper.AddWithValue(cmd, "@Gross_Cost", Gross_Cost);
 					SqlHelper.AddWithValue(cmd, "@Init_BegLength", Init_BegLength);
-					SqlHelper.AddWithValue(cmd, "@Init_RollNum", SqlDbType.VarChar, 13, EvalSqlString(false,true,Init_RollNum));
+					SqlHelper.AddWithValue(cmd, "@Init_RollNum", SqlDbType.VarChar, INIT_ROLLNUM_SIZE, EvalSqlString(false,true,Init_RollNum));
 					SqlHelper.AddWithValue(cmd, "@Init_SeqNum", Init_SeqNum);
 					SqlHelper.AddWithValue(cmd, "@Init_Width", Init_Width);
 					SqlHelper.AddWithValue(cmd, "@Inv_Num", SqlDbType.Char, 12, EvalSqlString(false,true,Inv_Num));
 					SqlHelper.AddWithValue(cmd, "@Inv_Date", Inv_Date);
 					SqlHelper.AddWithValue(cmd, "@Inv_Type", SqlDbType.Char, 1, EvalSqlString(false,true,Inv_Type));
-					SqlHelper.AddWithValue(cmd, "@ItemLength", SqlDbType.VarChar, 7, EvalSqlString(false,true,ItemLength));
-					SqlHelper.AddWithValue(cmd, "@ItemWidth", SqlDbType.VarChar, 7, EvalSqlString(false,true,ItemWidth));
+					SqlHelper.AddWithValue(cmd, "@ItemLength", SqlDbType.VarChar, ITEMLENGTH_SIZE, EvalSqlString(false,true,ItemLength));
+					SqlHelper.AddWithValue(cmd, "@ItemWidth", SqlDbType.VarChar, ITEMWIDTH_SIZE, EvalSqlString(false,true,ItemWidth));
 					SqlHelper.AddWithValue(cmd, "@LadingNum", SqlDbType.Char, 12, EvalSqlString(false,true,LadingNum));
 					SqlHelper.AddWithValue(cmd, "@Load", Load);
-					SqlHelper.AddWithValue(cmd, "@Location", SqlDbType.VarChar, 12, EvalSqlString(false,true,Location));
+					SqlHelper.AddWithValue(cmd, "@Location", SqlDbType.VarChar, LOCATION_SIZE, EvalSqlString(false,true,Location));
 					SqlHelper.AddWithValue(cmd, "@Manf", SqlDbType.Char, 80, EvalSqlString(false,true,Manf));
 					SqlHelper.AddWithValue(cmd, "@Net_Cost", Net_Cost);
 					SqlHelper.AddWithValue(cmd, "@Pile", Pile);
 					SqlHelper.AddWithValue(cmd, "@PONumber", SqlDbType.Char, 12, EvalSqlString(false,true,PONumber));
-					SqlHelper.AddWithValue(cmd, "@PoNum", SqlDbType.VarChar, 8, EvalSqlString(false,true,PoNum));
+					SqlHelper.AddWithValue(cmd, "@PoNum", SqlDbType.VarChar, PONUM_SIZE, EvalSqlString(false,true,PoNum));
 					SqlHelper.AddWithValue(cmd, "@PoLine", PoLine);
 					SqlHelper.AddWithValue(cmd, "@Pr_Code", SqlDbType.Char, 2, EvalSqlString(false,true,Pr_Code));
 					SqlHelper.AddWithValue(cmd, "@PrivLabelCo", SqlDbType.Char, 80, EvalSqlString(false,true,PrivLabelCo));
 					SqlHelper.AddWithValue(cmd, "@Qty_Rcvd", Qty_Rcvd);
 					SqlHelper.AddWithValue(cmd, "@Quality", this.Quality);
 					SqlHelper.AddWithValue(cmd, "@Roll_Cut", SqlDbType.Char, 1, EvalSqlString(false,true,Roll_Cut));
-					SqlHelper.AddWithValue(cmd, "@Roll_Num", SqlDbType.VarChar, 48, EvalSqlString(false,true,Roll_Num));
+					SqlHelper.AddWithValue(cmd, "@Roll_Num", SqlDbType.VarChar, ROLL_NUM_SIZE, EvalSqlString(false,true,Roll_Num));
 					SqlHelper.AddWithValue(cmd, "@RunLot", SqlDbType.Char, 48, EvalSqlString(false,true,RunLot));
 					SqlHelper.AddWithValue(cmd, "@SatPO", SatPO);
 					SqlHelper.AddWithValue(cmd, "@Seq_Num", Seq_Num);
@@ -1492,10 +1492,10 @@ namespace Zenlavo.Model.Common
 					SqlHelper.AddWithValue(cmd, "@Sidemark", SqlDbType.Char, 20, EvalSqlString(false,true,Sidemark));
 					SqlHelper.AddWithValue(cmd, "@SoftReserve", SoftReserve);
 					SqlHelper.AddWithValue(cmd, "@StnMtn_Flag", StnMtn_Flag);
-					SqlHelper.AddWithValue(cmd, "@StnMtn_Group", SqlDbType.VarChar, 25, EvalSqlString(false,true,StnMtn_Group));
-					SqlHelper.AddWithValue(cmd, "@StnMtn_Surface", SqlDbType.VarChar, 25, EvalSqlString(false,true,StnMtn_Surface));
-					SqlHelper.AddWithValue(cmd, "@StnMtn_Dept", SqlDbType.VarChar, 25, EvalSqlString(false,true,StnMtn_Dept));
-					SqlHelper.AddWithValue(cmd, "@StnMtn_Quality", SqlDbType.VarChar, 25, EvalSqlString(false,true,StnMtn_Quality));
+					SqlHelper.AddWithValue(cmd, "@StnMtn_Group", SqlDbType.VarChar, STNMTN_GROUP_SIZE, EvalSqlString(false,true,StnMtn_Group));
+					SqlHelper.AddWithValue(cmd, "@StnMtn_Surface", SqlDbType.VarChar, STNMTN_SURFACE_SIZE, EvalSqlString(false,true,StnMtn_Surface));
+					SqlHelper.AddWithValue(cmd, "@StnMtn_Dept", SqlDbType.VarChar, STNMTN_DEPT_SIZE, EvalSqlString(false,true,StnMtn_Dept));
+					SqlHelper.AddWithValue(cmd, "@StnMtn_Quality", SqlDbType.VarChar, STNMTN_QUALITY_SIZE, EvalSqlString(false,true,StnMtn_Quality));
 					SqlHelper.AddWithValue(cmd, "@Style", SqlDbType.Char, 80, EvalSqlString(false,true,Style));
 					SqlHelper.AddWithValue(cmd, "@Style_Num", SqlDbType.Char, 48, EvalSqlString(false,true,Style_Num));
 					SqlHelper.AddWithValue(cmd, "@StyleType", this.StyleType);

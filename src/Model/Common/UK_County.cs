@@ -241,8 +241,8 @@ namespace Zenlavo.Model.Common
                             // Each column is written only if its property differs from the cached
                             // value loaded from the database. firstsql decides whether a comma is
                             // needed, so any subset of the three columns yields valid SQL.
-                            if (Abbreviation != _abbreviation) { cmd.CommandText += (firstsql ? "" : ",") + "[Abbreviation]=@Abbreviation"; SqlHelper.AddWithValue(cmd, "@Abbreviation", SqlDbType.VarChar, 5, (Object)UK_County.EvalSqlString(false, true, Abbreviation)); updated = true; firstsql = false; }
-                            if (County != _county) { cmd.CommandText += (firstsql ? "" : ",") + "[County]=@County"; SqlHelper.AddWithValue(cmd, "@County", SqlDbType.VarChar, 30, (Object)UK_County.EvalSqlString(false, true, County)); updated = true; firstsql = false; }
+                            if (Abbreviation != _abbreviation) { cmd.CommandText += (firstsql ? "" : ",") + "[Abbreviation]=@Abbreviation"; SqlHelper.AddWithValue(cmd, "@Abbreviation", SqlDbType.VarChar, ABBREVIATION_SIZE, (Object)UK_County.EvalSqlString(false, true, Abbreviation)); updated = true; firstsql = false; }
+                            if (County != _county) { cmd.CommandText += (firstsql ? "" : ",") + "[County]=@County"; SqlHelper.AddWithValue(cmd, "@County", SqlDbType.VarChar, COUNTY_SIZE, (Object)UK_County.EvalSqlString(false, true, County)); updated = true; firstsql = false; }
                             if (Country != _country) { cmd.CommandText += (firstsql ? "" : ",") + "[Country]=@Country"; SqlHelper.AddWithValue(cmd, "@Country", (Object)Country); updated = true; firstsql = false; }
                             cmd.CommandText += " WHERE [SeqNum]=@SeqNum ";
                             SqlHelper.AddWithValue(cmd, "@SeqNum", (Object)SeqNum);
@@ -290,8 +290,8 @@ namespace Zenlavo.Model.Common
                             // columns are left for the database to fill and are read back by
                             // Refresh.
                             cmd.CommandText = "INSERT INTO [dbo].[UK_County] ([Abbreviation],[County],[Country]) VALUES (@Abbreviation,@County,@Country)";
-                            SqlHelper.AddWithValue(cmd, "@Abbreviation", SqlDbType.VarChar, 5, (Object)UK_County.EvalSqlString(false, true, Abbreviation));
-                            SqlHelper.AddWithValue(cmd, "@County", SqlDbType.VarChar, 30, (Object)UK_County.EvalSqlString(false, true, County));
+                            SqlHelper.AddWithValue(cmd, "@Abbreviation", SqlDbType.VarChar, ABBREVIATION_SIZE, (Object)UK_County.EvalSqlString(false, true, Abbreviation));
+                            SqlHelper.AddWithValue(cmd, "@County", SqlDbType.VarChar, COUNTY_SIZE, (Object)UK_County.EvalSqlString(false, true, County));
                             SqlHelper.AddWithValue(cmd, "@Country", (Object)Country);
                             SqlResponse result = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
                             operationResponse.AddResult("Save", result);

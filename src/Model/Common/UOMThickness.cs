@@ -335,14 +335,14 @@ namespace Zenlavo.Model.Common
                             if (Unit != _unit)
                             {
                                 cmd.CommandText += (first == false ? "," : "") + "[Unit]=@Unit";
-                                SqlHelper.AddWithValue(cmd, "@Unit", SqlDbType.VarChar, 5, EvalSqlString(false, true, Unit));
+                                SqlHelper.AddWithValue(cmd, "@Unit", SqlDbType.VarChar, UNIT_SIZE, EvalSqlString(false, true, Unit));
                                 dbWrite = true;
                                 first = false;
                             }
                             if (Description != _description)
                             {
                                 cmd.CommandText += (first == false ? "," : "") + "[Description]=@Description";
-                                SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, 50, EvalSqlString(false, true, Description));
+                                SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, EvalSqlString(false, true, Description));
                                 dbWrite = true;
                                 first = false;
                             }
@@ -396,8 +396,8 @@ namespace Zenlavo.Model.Common
                             // are read back by the Refresh that follows.
                             cmd.CommandText = "INSERT INTO [dbo].[UOMThickness] ([Unit],[Description]) " +
                                 "VALUES (@Unit,@Description)";
-                            SqlHelper.AddWithValue(cmd, "@Unit", SqlDbType.VarChar, 5, EvalSqlString(false, true, Unit));
-                            SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, 50, EvalSqlString(false, true, Description));
+                            SqlHelper.AddWithValue(cmd, "@Unit", SqlDbType.VarChar, UNIT_SIZE, EvalSqlString(false, true, Unit));
+                            SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, EvalSqlString(false, true, Description));
 
                             SqlResponse sr = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
                             results.AddResult("Save", sr);

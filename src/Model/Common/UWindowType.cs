@@ -523,31 +523,31 @@ namespace Zenlavo.Model.Common {
                             }
                             if (Manufacture != _manufacture) {
                                 sqlCommand.CommandText += ((firstValue ? "" : ",") + "[Manufacture]=@Manufacture");
-                                Utility.SqlHelper.AddWithValue(sqlCommand, "@Manufacture", SqlDbType.VarChar, 80, EvalSqlString(false, true, Manufacture));
+                                Utility.SqlHelper.AddWithValue(sqlCommand, "@Manufacture", SqlDbType.VarChar, MANUFACTURE_SIZE, EvalSqlString(false, true, Manufacture));
                                 performUpdate = true;
                                 firstValue = false;
                             }
                             if (Supplier != _supplier) {
                                 sqlCommand.CommandText += ((firstValue ? "" : ",") + "[Supplier]=@Supplier");
-                                Utility.SqlHelper.AddWithValue(sqlCommand, "@Supplier", SqlDbType.VarChar, 80, EvalSqlString(false, true, Supplier));
+                                Utility.SqlHelper.AddWithValue(sqlCommand, "@Supplier", SqlDbType.VarChar, SUPPLIER_SIZE, EvalSqlString(false, true, Supplier));
                                 performUpdate = true;
                                 firstValue = false;
                             }
                             if (PrivateSupplier != _privateSupplier) {
                                 sqlCommand.CommandText += ((firstValue ? "" : ",") + "[PrivateSupplier]=@PrivateSupplier");
-                                Utility.SqlHelper.AddWithValue(sqlCommand, "@PrivateSupplier", SqlDbType.VarChar, 80, EvalSqlString(false, true, PrivateSupplier));
+                                Utility.SqlHelper.AddWithValue(sqlCommand, "@PrivateSupplier", SqlDbType.VarChar, PRIVATESUPPLIER_SIZE, EvalSqlString(false, true, PrivateSupplier));
                                 performUpdate = true;
                                 firstValue = false;
                             }
                             if (Style != _style) {
                                 sqlCommand.CommandText += ((firstValue ? "" : ",") + "[Style]=@Style");
-                                Utility.SqlHelper.AddWithValue(sqlCommand, "@Style", SqlDbType.VarChar, 80, EvalSqlString(false, true, Style));
+                                Utility.SqlHelper.AddWithValue(sqlCommand, "@Style", SqlDbType.VarChar, STYLE_SIZE, EvalSqlString(false, true, Style));
                                 performUpdate = true;
                                 firstValue = false;
                             }
                             if (PrivateStyle != _privateStyle) {
                                 sqlCommand.CommandText += ((firstValue ? "" : ",") + "[PrivateStyle]=@PrivateStyle");
-                                Utility.SqlHelper.AddWithValue(sqlCommand, "@PrivateStyle", SqlDbType.VarChar, 80, EvalSqlString(false, true, PrivateStyle));
+                                Utility.SqlHelper.AddWithValue(sqlCommand, "@PrivateStyle", SqlDbType.VarChar, PRIVATESTYLE_SIZE, EvalSqlString(false, true, PrivateStyle));
                                 performUpdate = true;
                                 firstValue = false;
                             }
@@ -805,19 +805,19 @@ namespace Zenlavo.Model.Common {
                             }
                             if (LaborPC != _laborPC) {
                                 sqlCommand.CommandText += ((firstValue ? "" : ",") + "[LaborPC]=@LaborPC");
-                                Utility.SqlHelper.AddWithValue(sqlCommand, "@LaborPC", SqlDbType.VarChar, 2, EvalSqlString(false, true, LaborPC));
+                                Utility.SqlHelper.AddWithValue(sqlCommand, "@LaborPC", SqlDbType.VarChar, LABORPC_SIZE, EvalSqlString(false, true, LaborPC));
                                 performUpdate = true;
                                 firstValue = false;
                             }
                             if (LaborSFPC != _laborSFPC) {
                                 sqlCommand.CommandText += ((firstValue ? "" : ",") + "[LaborSFPC]=@LaborSFPC");
-                                Utility.SqlHelper.AddWithValue(sqlCommand, "@LaborSFPC", SqlDbType.VarChar, 2, EvalSqlString(false, true, LaborSFPC));
+                                Utility.SqlHelper.AddWithValue(sqlCommand, "@LaborSFPC", SqlDbType.VarChar, LABORSFPC_SIZE, EvalSqlString(false, true, LaborSFPC));
                                 performUpdate = true;
                                 firstValue = false;
                             }
                             if (LaborLFPC != _laborLFPC) {
                                 sqlCommand.CommandText += ((firstValue ? "" : ",") + "[LaborLFPC]=@LaborLFPC");
-                                Utility.SqlHelper.AddWithValue(sqlCommand, "@LaborLFPC", SqlDbType.VarChar, 2, EvalSqlString(false, true, LaborLFPC));
+                                Utility.SqlHelper.AddWithValue(sqlCommand, "@LaborLFPC", SqlDbType.VarChar, LABORLFPC_SIZE, EvalSqlString(false, true, LaborLFPC));
                                 performUpdate = true;
                                 firstValue = false;
                             }
@@ -870,11 +870,11 @@ namespace Zenlavo.Model.Common {
                             //--Insert the row
                             sqlCommand.CommandText = "INSERT INTO [dbo].[UWindowType] ([ZENLAVOProductCode],[Manufacture],[Supplier],[PrivateSupplier],[Style],[PrivateStyle],[Multiplier],[WindowSFCost],[WindowLFCost],[LaborCost],[ZENLAVOLaborCostID],[LaborSFCost],[ZENLAVOLaborSFCostID],[LaborLFCost],[ZENLAVOLaborLFCostID],[MinWidth],[MinLength],[MaxWidth],[MaxLength],[NoGrid],[AddCosts],[W1],[W2],[W3],[W4],[W5],[W6],[W7],[W8],[W9],[W10],[W11],[W12],[W13],[W14],[W15],[W16],[W17],[W18],[W19],[W20],[W21],[W22],[W23],[W24],[W25],[ZENLAVOProductID],[AddtlCostPerWin],[LaborPC],[LaborSFPC],[LaborLFPC],[Unused]) VALUES (@ZENLAVOProductCode,@Manufacture,@Supplier,@PrivateSupplier,@Style,@PrivateStyle,@Multiplier,@WindowSFCost,@WindowLFCost,@LaborCost,@ZENLAVOLaborCostID,@LaborSFCost,@ZENLAVOLaborSFCostID,@LaborLFCost,@ZENLAVOLaborLFCostID,@MinWidth,@MinLength,@MaxWidth,@MaxLength,@NoGrid,@AddCosts,@W1,@W2,@W3,@W4,@W5,@W6,@W7,@W8,@W9,@W10,@W11,@W12,@W13,@W14,@W15,@W16,@W17,@W18,@W19,@W20,@W21,@W22,@W23,@W24,@W25,@ZENLAVOProductID,@AddtlCostPerWin,@LaborPC,@LaborSFPC,@LaborLFPC,@Unused)";
                             Utility.SqlHelper.AddWithValue(sqlCommand, "@ZENLAVOProductCode", SqlDbType.VarChar, 21, EvalSqlString(false, true, ZENLAVOProductCode));
-                            Utility.SqlHelper.AddWithValue(sqlCommand, "@Manufacture", SqlDbType.VarChar, 80, EvalSqlString(false, true, Manufacture));
-                            Utility.SqlHelper.AddWithValue(sqlCommand, "@Supplier", SqlDbType.VarChar, 80, EvalSqlString(false, true, Supplier));
-                            Utility.SqlHelper.AddWithValue(sqlCommand, "@PrivateSupplier", SqlDbType.VarChar, 80, EvalSqlString(false, true, PrivateSupplier));
-                            Utility.SqlHelper.AddWithValue(sqlCommand, "@Style", SqlDbType.VarChar, 80, EvalSqlString(false, true, Style));
-                            Utility.SqlHelper.AddWithValue(sqlCommand, "@PrivateStyle", SqlDbType.VarChar, 80, EvalSqlString(false, true, PrivateStyle));
+                            Utility.SqlHelper.AddWithValue(sqlCommand, "@Manufacture", SqlDbType.VarChar, MANUFACTURE_SIZE, EvalSqlString(false, true, Manufacture));
+                            Utility.SqlHelper.AddWithValue(sqlCommand, "@Supplier", SqlDbType.VarChar, SUPPLIER_SIZE, EvalSqlString(false, true, Supplier));
+                            Utility.SqlHelper.AddWithValue(sqlCommand, "@PrivateSupplier", SqlDbType.VarChar, PRIVATESUPPLIER_SIZE, EvalSqlString(false, true, PrivateSupplier));
+                            Utility.SqlHelper.AddWithValue(sqlCommand, "@Style", SqlDbType.VarChar, STYLE_SIZE, EvalSqlString(false, true, Style));
+                            Utility.SqlHelper.AddWithValue(sqlCommand, "@PrivateStyle", SqlDbType.VarChar, PRIVATESTYLE_SIZE, EvalSqlString(false, true, PrivateStyle));
                             Utility.SqlHelper.AddWithValue(sqlCommand, "@Multiplier", Multiplier);
                             Utility.SqlHelper.AddWithValue(sqlCommand, "@WindowSFCost", WindowSFCost);
                             Utility.SqlHelper.AddWithValue(sqlCommand, "@WindowLFCost", WindowLFCost);
@@ -917,9 +917,9 @@ namespace Zenlavo.Model.Common {
                             Utility.SqlHelper.AddWithValue(sqlCommand, "@W25", W25);
                             Utility.SqlHelper.AddWithValue(sqlCommand, "@ZENLAVOProductID", ZENLAVOProductID);
                             Utility.SqlHelper.AddWithValue(sqlCommand, "@AddtlCostPerWin", AddtlCostPerWin);
-                            Utility.SqlHelper.AddWithValue(sqlCommand, "@LaborPC", SqlDbType.VarChar, 2, EvalSqlString(false, true, LaborPC));
-                            Utility.SqlHelper.AddWithValue(sqlCommand, "@LaborSFPC", SqlDbType.VarChar, 2, EvalSqlString(false, true, LaborSFPC));
-                            Utility.SqlHelper.AddWithValue(sqlCommand, "@LaborLFPC", SqlDbType.VarChar, 2, EvalSqlString(false, true, LaborLFPC));
+                            Utility.SqlHelper.AddWithValue(sqlCommand, "@LaborPC", SqlDbType.VarChar, LABORPC_SIZE, EvalSqlString(false, true, LaborPC));
+                            Utility.SqlHelper.AddWithValue(sqlCommand, "@LaborSFPC", SqlDbType.VarChar, LABORSFPC_SIZE, EvalSqlString(false, true, LaborSFPC));
+                            Utility.SqlHelper.AddWithValue(sqlCommand, "@LaborLFPC", SqlDbType.VarChar, LABORLFPC_SIZE, EvalSqlString(false, true, LaborLFPC));
                             Utility.SqlHelper.AddWithValue(sqlCommand, "@Unused", SqlDbType.Char, 1, EvalSqlString(false, true, Unused));
 
                             Utility.SqlResponse insertResponse = Utility.SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(sqlCommand);

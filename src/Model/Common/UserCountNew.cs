@@ -152,7 +152,7 @@ namespace Zenlavo.Model.Common {
               // the comma, so the clause order does not matter.
               if(UserName != _userName) {
                 cmd.CommandText += ((!isFirst) ? ("," ) : ("" )) + "[UserName]=@UserName";
-                SqlHelper.AddWithValue(cmd, "@UserName", SqlDbType.VarChar, 41, EvalSqlString(false, true, UserName));
+                SqlHelper.AddWithValue(cmd, "@UserName", SqlDbType.VarChar, USERNAME_SIZE, EvalSqlString(false, true, UserName));
                 isChanged = true;
                 isFirst = false;
               }
@@ -215,7 +215,7 @@ namespace Zenlavo.Model.Common {
               // put back to 0 if the insert then fails.
               UserNo = (int)GetNextIdentity();
               SqlHelper.AddWithValue(cmd, "@UserNo", UserNo);
-              SqlHelper.AddWithValue(cmd, "@UserName", SqlDbType.VarChar, 41, EvalSqlString(false, true, UserName));
+              SqlHelper.AddWithValue(cmd, "@UserName", SqlDbType.VarChar, USERNAME_SIZE, EvalSqlString(false, true, UserName));
               SqlHelper.AddWithValue(cmd, "@ProcessCount", ProcessCount);
               SqlHelper.AddWithValue(cmd, "@CheckInDateSeq", CheckInDateSeq);
               SqlHelper.AddWithValue(cmd, "@CheckInTimeSeq", CheckInTimeSeq);

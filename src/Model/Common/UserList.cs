@@ -354,7 +354,7 @@ namespace Zenlavo.Model.Common
 							if ( User != _user )
 							{
 								cmd.CommandText += (isFirstColumn ? "" : ",") + "[User]=@User";
-								SqlHelper.AddWithValue( cmd, "@User", SqlDbType.VarChar, 200, EvalSqlString( false, true, User ) );
+								SqlHelper.AddWithValue( cmd, "@User", SqlDbType.VarChar, USER_SIZE, EvalSqlString( false, true, User ) );
 								somethingChanged = true;
 								isFirstColumn = false;
 							}
@@ -375,7 +375,7 @@ namespace Zenlavo.Model.Common
 							if ( FullName != _fullName )
 							{
 								cmd.CommandText += (isFirstColumn ? "" : ",") + "[FullName]=@FullName";
-								SqlHelper.AddWithValue( cmd, "@FullName", SqlDbType.VarChar, 200, EvalSqlString( false, true, FullName ) );
+								SqlHelper.AddWithValue( cmd, "@FullName", SqlDbType.VarChar, FULLNAME_SIZE, EvalSqlString( false, true, FullName ) );
 								somethingChanged = true;
 								isFirstColumn = false;
 							}
@@ -396,7 +396,7 @@ namespace Zenlavo.Model.Common
 							if ( UserStatus != _userStatus )
 							{
 								cmd.CommandText += (isFirstColumn ? "" : ",") + "[UserStatus]=@UserStatus";
-								SqlHelper.AddWithValue( cmd, "@UserStatus", SqlDbType.VarChar, 30, EvalSqlString( false, true, UserStatus ) );
+								SqlHelper.AddWithValue( cmd, "@UserStatus", SqlDbType.VarChar, USERSTATUS_SIZE, EvalSqlString( false, true, UserStatus ) );
 								somethingChanged = true;
 								isFirstColumn = false;
 							}
@@ -487,14 +487,14 @@ namespace Zenlavo.Model.Common
 							if ( Token != _token )
 							{
 								cmd.CommandText += (isFirstColumn ? "" : ",") + "[Token]=@Token";
-								SqlHelper.AddWithValue( cmd, "@Token", SqlDbType.VarChar, 256, EvalSqlString( false, true, Token ) );
+								SqlHelper.AddWithValue( cmd, "@Token", SqlDbType.VarChar, TOKEN_SIZE, EvalSqlString( false, true, Token ) );
 								somethingChanged = true;
 								isFirstColumn = false;
 							}
 							if ( TokenExpire != _tokenExpire )
 							{
 								cmd.CommandText += (isFirstColumn ? "" : ",") + "[TokenExpire]=@TokenExpire";
-								SqlHelper.AddWithValue( cmd, "@TokenExpire", SqlDbType.VarChar, 8, EvalSqlString( false, true, TokenExpire ) );
+								SqlHelper.AddWithValue( cmd, "@TokenExpire", SqlDbType.VarChar, TOKENEXPIRE_SIZE, EvalSqlString( false, true, TokenExpire ) );
 								somethingChanged = true;
 								isFirstColumn = false;
 							}
@@ -553,13 +553,13 @@ namespace Zenlavo.Model.Common
 							// identity and any audit values come from the database and are read
 							// back by Refresh.
 							cmd.CommandText = "INSERT INTO [dbo].[UserList] ([User],[IsGroup],[ViewingRights],[FullName],[ZENLAVOName],[ZENLAVOPerName],[UserStatus],[AlertNewPO],[AlertEditPOStatus],[CMRights],[AlertEditLineStatusNone],[AlertEditLineStatusP],[AlertEditLineStatusO],[AlertEditLineStatusC],[AlertEditLineStatusR],[AlertEditLineStatusD],[AlertEditLineStatusJ],[AlertEditLineStatusS],[IsParameterGroup],[Token],[TokenExpire]) VALUES (@User,@IsGroup,@ViewingRights,@FullName,@ZENLAVOName,@ZENLAVOPerName,@UserStatus,@AlertNewPO,@AlertEditPOStatus,@CMRights,@AlertEditLineStatusNone,@AlertEditLineStatusP,@AlertEditLineStatusO,@AlertEditLineStatusC,@AlertEditLineStatusR,@AlertEditLineStatusD,@AlertEditLineStatusJ,@AlertEditLineStatusS,@IsParameterGroup,@Token,@TokenExpire)";
-							SqlHelper.AddWithValue( cmd, "@User", SqlDbType.VarChar, 200, EvalSqlString( false, true, User ) );
+							SqlHelper.AddWithValue( cmd, "@User", SqlDbType.VarChar, USER_SIZE, EvalSqlString( false, true, User ) );
 							SqlHelper.AddWithValue( cmd, "@IsGroup", IsGroup );
 							SqlHelper.AddWithValue( cmd, "@ViewingRights", ViewingRights );
-							SqlHelper.AddWithValue( cmd, "@FullName", SqlDbType.VarChar, 200, EvalSqlString( false, true, FullName ) );
+							SqlHelper.AddWithValue( cmd, "@FullName", SqlDbType.VarChar, FULLNAME_SIZE, EvalSqlString( false, true, FullName ) );
 							SqlHelper.AddWithValue( cmd, "@ZENLAVOName", SqlDbType.VarChar, 60, EvalSqlString( false, true, ZENLAVOName ) );
 							SqlHelper.AddWithValue( cmd, "@ZENLAVOPerName", SqlDbType.VarChar, 50, EvalSqlString( false, true, ZENLAVOPerName ) );
-							SqlHelper.AddWithValue( cmd, "@UserStatus", SqlDbType.VarChar, 30, EvalSqlString( false, true, UserStatus ) );
+							SqlHelper.AddWithValue( cmd, "@UserStatus", SqlDbType.VarChar, USERSTATUS_SIZE, EvalSqlString( false, true, UserStatus ) );
 							SqlHelper.AddWithValue( cmd, "@AlertNewPO", AlertNewPO );
 							SqlHelper.AddWithValue( cmd, "@AlertEditPOStatus", AlertEditPOStatus );
 							SqlHelper.AddWithValue( cmd, "@CMRights", CMRights );
@@ -572,8 +572,8 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue( cmd, "@AlertEditLineStatusJ", AlertEditLineStatusJ );
 							SqlHelper.AddWithValue( cmd, "@AlertEditLineStatusS", AlertEditLineStatusS );
 							SqlHelper.AddWithValue( cmd, "@IsParameterGroup", IsParameterGroup );
-							SqlHelper.AddWithValue( cmd, "@Token", SqlDbType.VarChar, 256, EvalSqlString( false, true, Token ) );
-							SqlHelper.AddWithValue( cmd, "@TokenExpire", SqlDbType.VarChar, 8, EvalSqlString( false, true, TokenExpire ) );
+							SqlHelper.AddWithValue( cmd, "@Token", SqlDbType.VarChar, TOKEN_SIZE, EvalSqlString( false, true, Token ) );
+							SqlHelper.AddWithValue( cmd, "@TokenExpire", SqlDbType.VarChar, TOKENEXPIRE_SIZE, EvalSqlString( false, true, TokenExpire ) );
 
 							SqlResponse r = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting( cmd );
 							response.AddResult( "Save", r );

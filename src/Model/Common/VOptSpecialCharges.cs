@@ -414,21 +414,21 @@ namespace Zenlavo.Model.Common
 							cmd.CommandText += (!isFirst ?  "," : "")  + "[Option]=@Option";
 							// The length passed here matches the matching _SIZE constant, 50 for
 							// Option. Change both together if the column width changes.
-							SqlHelper.AddWithValue(cmd, "@Option", SqlDbType.VarChar, 50, EvalSqlString(false, true, Option));
+							SqlHelper.AddWithValue(cmd, "@Option", SqlDbType.VarChar, OPTION_SIZE, EvalSqlString(false, true, Option));
 							anyChange = true;
 							isFirst = false;
 						}
 						if (Item != _item)
 						{
 							cmd.CommandText += (!isFirst ?  "," : "")  + "[Item]=@Item";
-							SqlHelper.AddWithValue(cmd, "@Item", SqlDbType.VarChar, 50, EvalSqlString(false, true, Item));
+							SqlHelper.AddWithValue(cmd, "@Item", SqlDbType.VarChar, ITEM_SIZE, EvalSqlString(false, true, Item));
 							anyChange = true;
 							isFirst = false;
 						}
 						if (Description != _description)
 						{
 							cmd.CommandText += (!isFirst ?  "," : "")  + "[Description]=@Description";
-							SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, 30, EvalSqlString(false, true, Description));
+							SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, EvalSqlString(false, true, Description));
 							anyChange = true;
 							isFirst = false;
 						}
@@ -442,7 +442,7 @@ namespace Zenlavo.Model.Common
 						if (PrivateStyle != _privateStyle)
 						{
 							cmd.CommandText += (!isFirst ?  "," : "")  + "[PrivateStyle]=@PrivateStyle";
-							SqlHelper.AddWithValue(cmd, "@PrivateStyle", SqlDbType.VarChar, 80, EvalSqlString(false, true, PrivateStyle));
+							SqlHelper.AddWithValue(cmd, "@PrivateStyle", SqlDbType.VarChar, PRIVATESTYLE_SIZE, EvalSqlString(false, true, PrivateStyle));
 							anyChange = true;
 							isFirst = false;
 						}
@@ -585,11 +585,11 @@ namespace Zenlavo.Model.Common
 						SqlHelper.AddWithValue(cmd, "@PlanID", PlanID);
 						SqlHelper.AddWithValue(cmd, "@OptionCategoryID", OptionCategoryID);
 						SqlHelper.AddWithValue(cmd, "@ItemID", ItemID);
-						SqlHelper.AddWithValue(cmd, "@Option", SqlDbType.VarChar, 50, EvalSqlString(false, true, Option));
-						SqlHelper.AddWithValue(cmd, "@Item", SqlDbType.VarChar, 50, EvalSqlString(false, true, Item));
-						SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, 30, EvalSqlString(false, true, Description));
+						SqlHelper.AddWithValue(cmd, "@Option", SqlDbType.VarChar, OPTION_SIZE, EvalSqlString(false, true, Option));
+						SqlHelper.AddWithValue(cmd, "@Item", SqlDbType.VarChar, ITEM_SIZE, EvalSqlString(false, true, Item));
+						SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, EvalSqlString(false, true, Description));
 						SqlHelper.AddWithValue(cmd, "@ZENLAVOProductID", ZENLAVOProductID);
-						SqlHelper.AddWithValue(cmd, "@PrivateStyle", SqlDbType.VarChar, 80, EvalSqlString(false, true, PrivateStyle));
+						SqlHelper.AddWithValue(cmd, "@PrivateStyle", SqlDbType.VarChar, PRIVATESTYLE_SIZE, EvalSqlString(false, true, PrivateStyle));
 						SqlHelper.AddWithValue(cmd, "@PC", SqlDbType.Char, 2, EvalSqlString(false, true, PC));
 						SqlHelper.AddWithValue(cmd, "@Cost", Cost);
 						SqlHelper.AddWithValue(cmd, "@UseTax", UseTax);

@@ -1219,7 +1219,7 @@ namespace Zenlavo.Model.Common
 								// column: VarChar 50 here, VarChar 30 for StandardCategory and
 								// Char 1 for UnusedString. EvalSqlString prepares the value before
 								// it is bound.
-								SqlHelper.AddWithValue(cmd, "@Option", SqlDbType.VarChar, 50, EvalSqlString(false, true, Option)); 
+								SqlHelper.AddWithValue(cmd, "@Option", SqlDbType.VarChar, OPTION_SIZE, EvalSqlString(false, true, Option)); 
 								hasChanges = true;
 								first = false;
 							}
@@ -1227,7 +1227,7 @@ namespace Zenlavo.Model.Common
 							if (Item != _item)
 							{
 								cmd.CommandText += ((first == false) ? "," : "") + "[Item]=@Item";
-								SqlHelper.AddWithValue(cmd, "@Item", SqlDbType.VarChar, 50, EvalSqlString(false, true, Item)); 
+								SqlHelper.AddWithValue(cmd, "@Item", SqlDbType.VarChar, ITEM_SIZE, EvalSqlString(false, true, Item)); 
 								hasChanges = true;
 								first = false;
 							}
@@ -1235,7 +1235,7 @@ namespace Zenlavo.Model.Common
 							if (StandardCategory != _standardCategory)
 							{
 								cmd.CommandText += ((first == false) ? "," : "") + "[StandardCategory]=@StandardCategory";
-								SqlHelper.AddWithValue(cmd, "@StandardCategory", SqlDbType.VarChar, 30, EvalSqlString(false, true, StandardCategory)); 
+								SqlHelper.AddWithValue(cmd, "@StandardCategory", SqlDbType.VarChar, STANDARDCATEGORY_SIZE, EvalSqlString(false, true, StandardCategory)); 
 								hasChanges = true;
 								first = false;
 							}
@@ -2104,9 +2104,9 @@ namespace Zenlavo.Model.Common
 								"INSERT INTO [dbo].[VOptionByItem] ([ItemID],[PlanID],[Option],[Item],[StandardCategory],[Print],[ProjectID],[OptionCategoryID],[OBISTD],[OBIA],[OBI1],[OBI2],[OBI3],[OBI4],[OBI5],[OBI6],[OBI7],[OBI8],[OBI9],[OBI10],[OBI11],[OBI12],[OBI13],[OBI14],[OBI15],[OBI16],[OBI17],[OBI18],[OBI19],[OBI20],[OBI21],[OBI22],[OBI23],[OBI24],[OBI25],[OBI26],[OBI27],[OBI28],[OBI29],[OBI30],[PrintDiag],[OBIDdctStd],[OBISTDP],[OBIAP],[OBI1P],[OBI2P],[OBI3P],[OBI4P],[OBI5P],[OBI6P],[OBI7P],[OBI8P],[OBI9P],[OBI10P],[OBI11P],[OBI12P],[OBI13P],[OBI14P],[OBI15P],[OBI16P],[OBI17P],[OBI18P],[OBI19P],[OBI20P],[OBI21P],[OBI22P],[OBI23P],[OBI24P],[OBI25P],[OBI26P],[OBI27P],[OBI28P],[OBI29P],[OBI30P],[UnusedString],[TU1],[TU2],[TU3],[TU4],[TU5],[TU6],[TU7],[TU8],[TU9],[TU10],[PrintPattern1],[PrintPattern2],[PrintPattern3],[PrintPattern4],[PrintPattern5],[PrintPattern6],[PrintPattern7],[PrintPattern8],[PrintPattern9],[PrintPattern10],[PrintPattern1Diag],[PrintPattern2Diag],[PrintPattern3Diag],[PrintPattern4Diag],[PrintPattern5Diag],[PrintPattern6Diag],[PrintPattern7Diag],[PrintPattern8Diag],[PrintPattern9Diag],[PrintPattern10Diag]) VALUES (@ItemID,@PlanID,@Option,@Item,@StandardCategory,@Print,@ProjectID,@OptionCategoryID,@OBISTD,@OBIA,@OBI1,@OBI2,@OBI3,@OBI4,@OBI5,@OBI6,@OBI7,@OBI8,@OBI9,@OBI10,@OBI11,@OBI12,@OBI13,@OBI14,@OBI15,@OBI16,@OBI17,@OBI18,@OBI19,@OBI20,@OBI21,@OBI22,@OBI23,@OBI24,@OBI25,@OBI26,@OBI27,@OBI28,@OBI29,@OBI30,@PrintDiag,@OBIDdctStd,@OBISTDP,@OBIAP,@OBI1P,@OBI2P,@OBI3P,@OBI4P,@OBI5P,@OBI6P,@OBI7P,@OBI8P,@OBI9P,@OBI10P,@OBI11P,@OBI12P,@OBI13P,@OBI14P,@OBI15P,@OBI16P,@OBI17P,@OBI18P,@OBI19P,@OBI20P,@OBI21P,@OBI22P,@OBI23P,@OBI24P,@OBI25P,@OBI26P,@OBI27P,@OBI28P,@OBI29P,@OBI30P,@UnusedString,@TU1,@TU2,@TU3,@TU4,@TU5,@TU6,@TU7,@TU8,@TU9,@TU10,@PrintPattern1,@PrintPattern2,@PrintPattern3,@PrintPattern4,@PrintPattern5,@PrintPattern6,@PrintPattern7,@PrintPattern8,@PrintPattern9,@PrintPattern10,@PrintPattern1Diag,@PrintPattern2Diag,@PrintPattern3Diag,@PrintPattern4Diag,@PrintPattern5Diag,@PrintPattern6Diag,@PrintPattern7Diag,@PrintPattern8Diag,@PrintPattern9Diag,@PrintPattern10Diag)";
 							SqlHelper.AddWithValue(cmd, "@ItemID", ItemID); 
 							SqlHelper.AddWithValue(cmd, "@PlanID", PlanID); 
-							SqlHelper.AddWithValue(cmd, "@Option", SqlDbType.VarChar, 50, EvalSqlString(false, true, Option)); 
-							SqlHelper.AddWithValue(cmd, "@Item", SqlDbType.VarChar, 50, EvalSqlString(false, true, Item)); 
-							SqlHelper.AddWithValue(cmd, "@StandardCategory", SqlDbType.VarChar, 30, EvalSqlString(false, true, StandardCategory)); 
+							SqlHelper.AddWithValue(cmd, "@Option", SqlDbType.VarChar, OPTION_SIZE, EvalSqlString(false, true, Option)); 
+							SqlHelper.AddWithValue(cmd, "@Item", SqlDbType.VarChar, ITEM_SIZE, EvalSqlString(false, true, Item)); 
+							SqlHelper.AddWithValue(cmd, "@StandardCategory", SqlDbType.VarChar, STANDARDCATEGORY_SIZE, EvalSqlString(false, true, StandardCategory)); 
 							SqlHelper.AddWithValue(cmd, "@Print", Print); 
 							SqlHelper.AddWithValue(cmd, "@ProjectID", ProjectID); 
 							SqlHelper.AddWithValue(cmd, "@OptionCategoryID", OptionCategoryID); 

@@ -94,14 +94,14 @@ namespace Zenlavo.Model.Common
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[CategoryName]=@CategoryName";
 								// CategoryName is sent as VarChar 30 here and in the insert, so
 								// both paths handle it the same way.
-								SqlHelper.AddWithValue(sqlCmd, "@CategoryName", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.CategoryName));
+								SqlHelper.AddWithValue(sqlCmd, "@CategoryName", SqlDbType.VarChar, CATEGORYNAME_SIZE, EvalSqlString(false, true, this.CategoryName));
                                 changes = true;
                                 firstParam = false;
                             }
                             if (this.CategoryType != this._categoryType)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[CategoryType]=@CategoryType";
-								SqlHelper.AddWithValue(sqlCmd, "@CategoryType", SqlDbType.VarChar, 10, EvalSqlString(false, true, this.CategoryType));
+								SqlHelper.AddWithValue(sqlCmd, "@CategoryType", SqlDbType.VarChar, CATEGORYTYPE_SIZE, EvalSqlString(false, true, this.CategoryType));
                                 changes = true;
                                 firstParam = false;
                             }
@@ -222,224 +222,224 @@ namespace Zenlavo.Model.Common
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[GrpStd]=@GrpStd";
 								// The thirty Grp columns and GrpStd/GrpA share one size of 20.
 								// Keep that size the same in the insert branch.
-								SqlHelper.AddWithValue(sqlCmd, "@GrpStd", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.GrpStd));
+								SqlHelper.AddWithValue(sqlCmd, "@GrpStd", SqlDbType.VarChar, GRPSTD_SIZE, EvalSqlString(false, true, this.GrpStd));
                                 changes = true;
                                 firstParam = false;
                             }
                             if (this.GrpA != this._grpA)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[GrpA]=@GrpA";
-								SqlHelper.AddWithValue(sqlCmd, "@GrpA", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.GrpA));
+								SqlHelper.AddWithValue(sqlCmd, "@GrpA", SqlDbType.VarChar, GRPA_SIZE, EvalSqlString(false, true, this.GrpA));
                                 changes = true;
                                 firstParam = false;
                             }
                             if (this.Grp1 != this._grp1)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[Grp1]=@Grp1";
-								SqlHelper.AddWithValue(sqlCmd, "@Grp1", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp1));
+								SqlHelper.AddWithValue(sqlCmd, "@Grp1", SqlDbType.VarChar, GRP1_SIZE, EvalSqlString(false, true, this.Grp1));
                                 changes = true;
                                 firstParam = false;
                             }
                             if (this.Grp2 != this._grp2)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[Grp2]=@Grp2";
-								SqlHelper.AddWithValue(sqlCmd, "@Grp2", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp2));
+								SqlHelper.AddWithValue(sqlCmd, "@Grp2", SqlDbType.VarChar, GRP2_SIZE, EvalSqlString(false, true, this.Grp2));
                                 changes = true;
                                 firstParam = false;
                             }
                             if (this.Grp3 != this._grp3)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[Grp3]=@Grp3";
-								SqlHelper.AddWithValue(sqlCmd, "@Grp3", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp3));
+								SqlHelper.AddWithValue(sqlCmd, "@Grp3", SqlDbType.VarChar, GRP3_SIZE, EvalSqlString(false, true, this.Grp3));
                                 changes = true;
                                 firstParam = false;
                             }
                             if (this.Grp4 != this._grp4)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[Grp4]=@Grp4";
-								SqlHelper.AddWithValue(sqlCmd, "@Grp4", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp4));
+								SqlHelper.AddWithValue(sqlCmd, "@Grp4", SqlDbType.VarChar, GRP4_SIZE, EvalSqlString(false, true, this.Grp4));
                                 changes = true;
                                 firstParam = false;
                             }
                             if (this.Grp5 != this._grp5)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[Grp5]=@Grp5";
-								SqlHelper.AddWithValue(sqlCmd, "@Grp5", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp5));
+								SqlHelper.AddWithValue(sqlCmd, "@Grp5", SqlDbType.VarChar, GRP5_SIZE, EvalSqlString(false, true, this.Grp5));
                                 changes = true;
                                 firstParam = false;
                             }
                             if (this.Grp6 != this._grp6)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[Grp6]=@Grp6";
-								SqlHelper.AddWithValue(sqlCmd, "@Grp6", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp6));
+								SqlHelper.AddWithValue(sqlCmd, "@Grp6", SqlDbType.VarChar, GRP6_SIZE, EvalSqlString(false, true, this.Grp6));
                                 changes = true;
                                 firstParam = false;
                             }
                             if (this.Grp7 != this._grp7)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[Grp7]=@Grp7";
-								SqlHelper.AddWithValue(sqlCmd, "@Grp7", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp7));
+								SqlHelper.AddWithValue(sqlCmd, "@Grp7", SqlDbType.VarChar, GRP7_SIZE, EvalSqlString(false, true, this.Grp7));
                                 changes = true;
                                 firstParam = false;
                             }
                             if (this.Grp8 != this._grp8)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[Grp8]=@Grp8";
-								SqlHelper.AddWithValue(sqlCmd, "@Grp8", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp8));
+								SqlHelper.AddWithValue(sqlCmd, "@Grp8", SqlDbType.VarChar, GRP8_SIZE, EvalSqlString(false, true, this.Grp8));
                                 changes = true;
                                 firstParam = false;
                             }
                             if (this.Grp9 != this._grp9)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[Grp9]=@Grp9";
-								SqlHelper.AddWithValue(sqlCmd, "@Grp9", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp9));
+								SqlHelper.AddWithValue(sqlCmd, "@Grp9", SqlDbType.VarChar, GRP9_SIZE, EvalSqlString(false, true, this.Grp9));
                                 changes = true;
                                 firstParam = false;
                             }
                             if (this.Grp10 != this._grp10)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[Grp10]=@Grp10";
-								SqlHelper.AddWithValue(sqlCmd, "@Grp10", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp10));
+								SqlHelper.AddWithValue(sqlCmd, "@Grp10", SqlDbType.VarChar, GRP10_SIZE, EvalSqlString(false, true, this.Grp10));
                                 changes = true;
                                 firstParam = false;
                             }
                             if (this.Grp11 != this._grp11)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[Grp11]=@Grp11";
-								SqlHelper.AddWithValue(sqlCmd, "@Grp11", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp11));
+								SqlHelper.AddWithValue(sqlCmd, "@Grp11", SqlDbType.VarChar, GRP11_SIZE, EvalSqlString(false, true, this.Grp11));
                                 changes = true;
                                 firstParam = false;
                             }
                             if (this.Grp12 != this._grp12)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[Grp12]=@Grp12";
-								SqlHelper.AddWithValue(sqlCmd, "@Grp12", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp12));
+								SqlHelper.AddWithValue(sqlCmd, "@Grp12", SqlDbType.VarChar, GRP12_SIZE, EvalSqlString(false, true, this.Grp12));
                                 changes = true;
                                 firstParam = false;
                             }
                             if (this.Grp13 != this._grp13)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[Grp13]=@Grp13";
-								SqlHelper.AddWithValue(sqlCmd, "@Grp13", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp13));
+								SqlHelper.AddWithValue(sqlCmd, "@Grp13", SqlDbType.VarChar, GRP13_SIZE, EvalSqlString(false, true, this.Grp13));
                                 changes = true;
                                 firstParam = false;
                             }
                             if (this.Grp14 != this._grp14)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[Grp14]=@Grp14";
-								SqlHelper.AddWithValue(sqlCmd, "@Grp14", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp14));
+								SqlHelper.AddWithValue(sqlCmd, "@Grp14", SqlDbType.VarChar, GRP14_SIZE, EvalSqlString(false, true, this.Grp14));
                                 changes = true;
                                 firstParam = false;
                             }
                             if (this.Grp15 != this._grp15)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[Grp15]=@Grp15";
-								SqlHelper.AddWithValue(sqlCmd, "@Grp15", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp15));
+								SqlHelper.AddWithValue(sqlCmd, "@Grp15", SqlDbType.VarChar, GRP15_SIZE, EvalSqlString(false, true, this.Grp15));
                                 changes = true;
                                 firstParam = false;
                             }
                             if (this.Grp16 != this._grp16)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[Grp16]=@Grp16";
-								SqlHelper.AddWithValue(sqlCmd, "@Grp16", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp16));
+								SqlHelper.AddWithValue(sqlCmd, "@Grp16", SqlDbType.VarChar, GRP16_SIZE, EvalSqlString(false, true, this.Grp16));
                                 changes = true;
                                 firstParam = false;
                             }
                             if (this.Grp17 != this._grp17)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[Grp17]=@Grp17";
-								SqlHelper.AddWithValue(sqlCmd, "@Grp17", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp17));
+								SqlHelper.AddWithValue(sqlCmd, "@Grp17", SqlDbType.VarChar, GRP17_SIZE, EvalSqlString(false, true, this.Grp17));
                                 changes = true;
                                 firstParam = false;
                             }
                             if (this.Grp18 != this._grp18)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[Grp18]=@Grp18";
-								SqlHelper.AddWithValue(sqlCmd, "@Grp18", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp18));
+								SqlHelper.AddWithValue(sqlCmd, "@Grp18", SqlDbType.VarChar, GRP18_SIZE, EvalSqlString(false, true, this.Grp18));
                                 changes = true;
                                 firstParam = false;
                             }
                             if (this.Grp19 != this._grp19)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[Grp19]=@Grp19";
-								SqlHelper.AddWithValue(sqlCmd, "@Grp19", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp19));
+								SqlHelper.AddWithValue(sqlCmd, "@Grp19", SqlDbType.VarChar, GRP19_SIZE, EvalSqlString(false, true, this.Grp19));
                                 changes = true;
                                 firstParam = false;
                             }
                             if (this.Grp20 != this._grp20)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[Grp20]=@Grp20";
-								SqlHelper.AddWithValue(sqlCmd, "@Grp20", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp20));
+								SqlHelper.AddWithValue(sqlCmd, "@Grp20", SqlDbType.VarChar, GRP20_SIZE, EvalSqlString(false, true, this.Grp20));
                                 changes = true;
                                 firstParam = false;
                             }
                             if (this.Grp21 != this._grp21)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[Grp21]=@Grp21";
-								SqlHelper.AddWithValue(sqlCmd, "@Grp21", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp21));
+								SqlHelper.AddWithValue(sqlCmd, "@Grp21", SqlDbType.VarChar, GRP21_SIZE, EvalSqlString(false, true, this.Grp21));
                                 changes = true;
                                 firstParam = false;
                             }
                             if (this.Grp22 != this._grp22)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[Grp22]=@Grp22";
-								SqlHelper.AddWithValue(sqlCmd, "@Grp22", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp22));
+								SqlHelper.AddWithValue(sqlCmd, "@Grp22", SqlDbType.VarChar, GRP22_SIZE, EvalSqlString(false, true, this.Grp22));
                                 changes = true;
                                 firstParam = false;
                             }
                             if (this.Grp23 != this._grp23)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[Grp23]=@Grp23";
-								SqlHelper.AddWithValue(sqlCmd, "@Grp23", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp23));
+								SqlHelper.AddWithValue(sqlCmd, "@Grp23", SqlDbType.VarChar, GRP23_SIZE, EvalSqlString(false, true, this.Grp23));
                                 changes = true;
                                 firstParam = false;
                             }
                             if (this.Grp24 != this._grp24)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[Grp24]=@Grp24";
-								SqlHelper.AddWithValue(sqlCmd, "@Grp24", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp24));
+								SqlHelper.AddWithValue(sqlCmd, "@Grp24", SqlDbType.VarChar, GRP24_SIZE, EvalSqlString(false, true, this.Grp24));
                                 changes = true;
                                 firstParam = false;
                             }
                             if (this.Grp25 != this._grp25)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[Grp25]=@Grp25";
-								SqlHelper.AddWithValue(sqlCmd, "@Grp25", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp25));
+								SqlHelper.AddWithValue(sqlCmd, "@Grp25", SqlDbType.VarChar, GRP25_SIZE, EvalSqlString(false, true, this.Grp25));
                                 changes = true;
                                 firstParam = false;
                             }
                             if (this.Grp26 != this._grp26)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[Grp26]=@Grp26";
-								SqlHelper.AddWithValue(sqlCmd, "@Grp26", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp26));
+								SqlHelper.AddWithValue(sqlCmd, "@Grp26", SqlDbType.VarChar, GRP26_SIZE, EvalSqlString(false, true, this.Grp26));
                                 changes = true;
                                 firstParam = false;
                             }
                             if (this.Grp27 != this._grp27)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[Grp27]=@Grp27";
-								SqlHelper.AddWithValue(sqlCmd, "@Grp27", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp27));
+								SqlHelper.AddWithValue(sqlCmd, "@Grp27", SqlDbType.VarChar, GRP27_SIZE, EvalSqlString(false, true, this.Grp27));
                                 changes = true;
                                 firstParam = false;
                             }
                             if (this.Grp28 != this._grp28)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[Grp28]=@Grp28";
-								SqlHelper.AddWithValue(sqlCmd, "@Grp28", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp28));
+								SqlHelper.AddWithValue(sqlCmd, "@Grp28", SqlDbType.VarChar, GRP28_SIZE, EvalSqlString(false, true, this.Grp28));
                                 changes = true;
                                 firstParam = false;
                             }
                             if (this.Grp29 != this._grp29)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[Grp29]=@Grp29";
-								SqlHelper.AddWithValue(sqlCmd, "@Grp29", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp29));
+								SqlHelper.AddWithValue(sqlCmd, "@Grp29", SqlDbType.VarChar, GRP29_SIZE, EvalSqlString(false, true, this.Grp29));
                                 changes = true;
                                 firstParam = false;
                             }
                             if (this.Grp30 != this._grp30)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[Grp30]=@Grp30";
-								SqlHelper.AddWithValue(sqlCmd, "@Grp30", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp30));
+								SqlHelper.AddWithValue(sqlCmd, "@Grp30", SqlDbType.VarChar, GRP30_SIZE, EvalSqlString(false, true, this.Grp30));
                                 changes = true;
                                 firstParam = false;
                             }
@@ -938,7 +938,7 @@ namespace Zenlavo.Model.Common
                             if (this.OECatNote != this._oECatNote)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[OECatNote]=@OECatNote";
-								SqlHelper.AddWithValue(sqlCmd, "@OECatNote", SqlDbType.VarChar, 75, EvalSqlString(false, true, this.OECatNote));
+								SqlHelper.AddWithValue(sqlCmd, "@OECatNote", SqlDbType.VarChar, OECATNOTE_SIZE, EvalSqlString(false, true, this.OECatNote));
                                 changes = true;
                                 firstParam = false;
                             }
@@ -975,7 +975,7 @@ namespace Zenlavo.Model.Common
                             if (this.OEPrtcptnProduct != this._oEPrtcptnProduct)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[OEPrtcptnProduct]=@OEPrtcptnProduct";
-								SqlHelper.AddWithValue(sqlCmd, "@OEPrtcptnProduct", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.OEPrtcptnProduct));
+								SqlHelper.AddWithValue(sqlCmd, "@OEPrtcptnProduct", SqlDbType.VarChar, OEPRTCPTNPRODUCT_SIZE, EvalSqlString(false, true, this.OEPrtcptnProduct));
                                 changes = true;
                                 firstParam = false;
                             }
@@ -983,7 +983,7 @@ namespace Zenlavo.Model.Common
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[GroutPC]=@GroutPC";
 								// GroutPC is limited to VarChar 2 in both branches.
-								SqlHelper.AddWithValue(sqlCmd, "@GroutPC", SqlDbType.VarChar, 2, EvalSqlString(false, true, this.GroutPC));
+								SqlHelper.AddWithValue(sqlCmd, "@GroutPC", SqlDbType.VarChar, GROUTPC_SIZE, EvalSqlString(false, true, this.GroutPC));
                                 changes = true;
                                 firstParam = false;
                             }
@@ -1041,140 +1041,140 @@ namespace Zenlavo.Model.Common
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[TU1Name]=@TU1Name";
 								// The TU*Name columns use size 15 and the TU*UnitType columns use
 								// size 5 in both branches.
-								SqlHelper.AddWithValue(sqlCmd, "@TU1Name", SqlDbType.VarChar, 15, EvalSqlString(false, true, this.TU1Name));
+								SqlHelper.AddWithValue(sqlCmd, "@TU1Name", SqlDbType.VarChar, TU1NAME_SIZE, EvalSqlString(false, true, this.TU1Name));
                                 changes = true;
                                 firstParam = false;
                             }
                             if (this.TU2Name != this._tU2Name)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[TU2Name]=@TU2Name";
-								SqlHelper.AddWithValue(sqlCmd, "@TU2Name", SqlDbType.VarChar, 15, EvalSqlString(false, true, this.TU2Name));
+								SqlHelper.AddWithValue(sqlCmd, "@TU2Name", SqlDbType.VarChar, TU2NAME_SIZE, EvalSqlString(false, true, this.TU2Name));
                                 changes = true;
                                 firstParam = false;
                             }
                             if (this.TU3Name != this._tU3Name)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[TU3Name]=@TU3Name";
-								SqlHelper.AddWithValue(sqlCmd, "@TU3Name", SqlDbType.VarChar, 15, EvalSqlString(false, true, this.TU3Name));
+								SqlHelper.AddWithValue(sqlCmd, "@TU3Name", SqlDbType.VarChar, TU3NAME_SIZE, EvalSqlString(false, true, this.TU3Name));
                                 changes = true;
                                 firstParam = false;
                             }
                             if (this.TU4Name != this._tU4Name)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[TU4Name]=@TU4Name";
-								SqlHelper.AddWithValue(sqlCmd, "@TU4Name", SqlDbType.VarChar, 15, EvalSqlString(false, true, this.TU4Name));
+								SqlHelper.AddWithValue(sqlCmd, "@TU4Name", SqlDbType.VarChar, TU4NAME_SIZE, EvalSqlString(false, true, this.TU4Name));
                                 changes = true;
                                 firstParam = false;
                             }
                             if (this.TU5Name != this._tU5Name)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[TU5Name]=@TU5Name";
-								SqlHelper.AddWithValue(sqlCmd, "@TU5Name", SqlDbType.VarChar, 15, EvalSqlString(false, true, this.TU5Name));
+								SqlHelper.AddWithValue(sqlCmd, "@TU5Name", SqlDbType.VarChar, TU5NAME_SIZE, EvalSqlString(false, true, this.TU5Name));
                                 changes = true;
                                 firstParam = false;
                             }
                             if (this.TU6Name != this._tU6Name)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[TU6Name]=@TU6Name";
-								SqlHelper.AddWithValue(sqlCmd, "@TU6Name", SqlDbType.VarChar, 15, EvalSqlString(false, true, this.TU6Name));
+								SqlHelper.AddWithValue(sqlCmd, "@TU6Name", SqlDbType.VarChar, TU6NAME_SIZE, EvalSqlString(false, true, this.TU6Name));
                                 changes = true;
                                 firstParam = false;
                             }
                             if (this.TU7Name != this._tU7Name)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[TU7Name]=@TU7Name";
-								SqlHelper.AddWithValue(sqlCmd, "@TU7Name", SqlDbType.VarChar, 15, EvalSqlString(false, true, this.TU7Name));
+								SqlHelper.AddWithValue(sqlCmd, "@TU7Name", SqlDbType.VarChar, TU7NAME_SIZE, EvalSqlString(false, true, this.TU7Name));
                                 changes = true;
                                 firstParam = false;
                             }
                             if (this.TU8Name != this._tU8Name)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[TU8Name]=@TU8Name";
-								SqlHelper.AddWithValue(sqlCmd, "@TU8Name", SqlDbType.VarChar, 15, EvalSqlString(false, true, this.TU8Name));
+								SqlHelper.AddWithValue(sqlCmd, "@TU8Name", SqlDbType.VarChar, TU8NAME_SIZE, EvalSqlString(false, true, this.TU8Name));
                                 changes = true;
                                 firstParam = false;
                             }
                             if (this.TU9Name != this._tU9Name)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[TU9Name]=@TU9Name";
-								SqlHelper.AddWithValue(sqlCmd, "@TU9Name", SqlDbType.VarChar, 15, EvalSqlString(false, true, this.TU9Name));
+								SqlHelper.AddWithValue(sqlCmd, "@TU9Name", SqlDbType.VarChar, TU9NAME_SIZE, EvalSqlString(false, true, this.TU9Name));
                                 changes = true;
                                 firstParam = false;
                             }
                             if (this.TU10Name != this._tU10Name)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[TU10Name]=@TU10Name";
-								SqlHelper.AddWithValue(sqlCmd, "@TU10Name", SqlDbType.VarChar, 15, EvalSqlString(false, true, this.TU10Name));
+								SqlHelper.AddWithValue(sqlCmd, "@TU10Name", SqlDbType.VarChar, TU10NAME_SIZE, EvalSqlString(false, true, this.TU10Name));
                                 changes = true;
                                 firstParam = false;
                             }
                             if (this.TU1UnitType != this._tU1UnitType)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[TU1UnitType]=@TU1UnitType";
-								SqlHelper.AddWithValue(sqlCmd, "@TU1UnitType", SqlDbType.VarChar, 5, EvalSqlString(false, true, this.TU1UnitType));
+								SqlHelper.AddWithValue(sqlCmd, "@TU1UnitType", SqlDbType.VarChar, TU1UNITTYPE_SIZE, EvalSqlString(false, true, this.TU1UnitType));
                                 changes = true;
                                 firstParam = false;
                             }
                             if (this.TU2UnitType != this._tU2UnitType)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[TU2UnitType]=@TU2UnitType";
-								SqlHelper.AddWithValue(sqlCmd, "@TU2UnitType", SqlDbType.VarChar, 5, EvalSqlString(false, true, this.TU2UnitType));
+								SqlHelper.AddWithValue(sqlCmd, "@TU2UnitType", SqlDbType.VarChar, TU2UNITTYPE_SIZE, EvalSqlString(false, true, this.TU2UnitType));
                                 changes = true;
                                 firstParam = false;
                             }
                             if (this.TU3UnitType != this._tU3UnitType)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[TU3UnitType]=@TU3UnitType";
-								SqlHelper.AddWithValue(sqlCmd, "@TU3UnitType", SqlDbType.VarChar, 5, EvalSqlString(false, true, this.TU3UnitType));
+								SqlHelper.AddWithValue(sqlCmd, "@TU3UnitType", SqlDbType.VarChar, TU3UNITTYPE_SIZE, EvalSqlString(false, true, this.TU3UnitType));
                                 changes = true;
                                 firstParam = false;
                             }
                             if (this.TU4UnitType != this._tU4UnitType)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[TU4UnitType]=@TU4UnitType";
-								SqlHelper.AddWithValue(sqlCmd, "@TU4UnitType", SqlDbType.VarChar, 5, EvalSqlString(false, true, this.TU4UnitType));
+								SqlHelper.AddWithValue(sqlCmd, "@TU4UnitType", SqlDbType.VarChar, TU4UNITTYPE_SIZE, EvalSqlString(false, true, this.TU4UnitType));
                                 changes = true;
                                 firstParam = false;
                             }
                             if (this.TU5UnitType != this._tU5UnitType)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[TU5UnitType]=@TU5UnitType";
-								SqlHelper.AddWithValue(sqlCmd, "@TU5UnitType", SqlDbType.VarChar, 5, EvalSqlString(false, true, this.TU5UnitType));
+								SqlHelper.AddWithValue(sqlCmd, "@TU5UnitType", SqlDbType.VarChar, TU5UNITTYPE_SIZE, EvalSqlString(false, true, this.TU5UnitType));
                                 changes = true;
                                 firstParam = false;
                             }
                             if (this.TU6UnitType != this._tU6UnitType)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[TU6UnitType]=@TU6UnitType";
-								SqlHelper.AddWithValue(sqlCmd, "@TU6UnitType", SqlDbType.VarChar, 5, EvalSqlString(false, true, this.TU6UnitType));
+								SqlHelper.AddWithValue(sqlCmd, "@TU6UnitType", SqlDbType.VarChar, TU6UNITTYPE_SIZE, EvalSqlString(false, true, this.TU6UnitType));
                                 changes = true;
                                 firstParam = false;
                             }
                             if (this.TU7UnitType != this._tU7UnitType)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[TU7UnitType]=@TU7UnitType";
-								SqlHelper.AddWithValue(sqlCmd, "@TU7UnitType", SqlDbType.VarChar, 5, EvalSqlString(false, true, this.TU7UnitType));
+								SqlHelper.AddWithValue(sqlCmd, "@TU7UnitType", SqlDbType.VarChar, TU7UNITTYPE_SIZE, EvalSqlString(false, true, this.TU7UnitType));
                                 changes = true;
                                 firstParam = false;
                             }
                             if (this.TU8UnitType != this._tU8UnitType)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[TU8UnitType]=@TU8UnitType";
-								SqlHelper.AddWithValue(sqlCmd, "@TU8UnitType", SqlDbType.VarChar, 5, EvalSqlString(false, true, this.TU8UnitType));
+								SqlHelper.AddWithValue(sqlCmd, "@TU8UnitType", SqlDbType.VarChar, TU8UNITTYPE_SIZE, EvalSqlString(false, true, this.TU8UnitType));
                                 changes = true;
                                 firstParam = false;
                             }
                             if (this.TU9UnitType != this._tU9UnitType)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[TU9UnitType]=@TU9UnitType";
-								SqlHelper.AddWithValue(sqlCmd, "@TU9UnitType", SqlDbType.VarChar, 5, EvalSqlString(false, true, this.TU9UnitType));
+								SqlHelper.AddWithValue(sqlCmd, "@TU9UnitType", SqlDbType.VarChar, TU9UNITTYPE_SIZE, EvalSqlString(false, true, this.TU9UnitType));
                                 changes = true;
                                 firstParam = false;
                             }
                             if (this.TU10UnitType != this._tU10UnitType)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[TU10UnitType]=@TU10UnitType";
-								SqlHelper.AddWithValue(sqlCmd, "@TU10UnitType", SqlDbType.VarChar, 5, EvalSqlString(false, true, this.TU10UnitType));
+								SqlHelper.AddWithValue(sqlCmd, "@TU10UnitType", SqlDbType.VarChar, TU10UNITTYPE_SIZE, EvalSqlString(false, true, this.TU10UnitType));
                                 changes = true;
                                 firstParam = false;
                             }
@@ -1184,7 +1184,7 @@ namespace Zenlavo.Model.Common
 								// Every PatternN block repeats the same ten columns. Pattern names
 								// and diagonal names use VarChar 30, and the rest are passed
 								// without an explicit type.
-								SqlHelper.AddWithValue(sqlCmd, "@Pattern1Name", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.Pattern1Name));
+								SqlHelper.AddWithValue(sqlCmd, "@Pattern1Name", SqlDbType.VarChar, PATTERN1NAME_SIZE, EvalSqlString(false, true, this.Pattern1Name));
                                 changes = true;
                                 firstParam = false;
                             }
@@ -1212,7 +1212,7 @@ namespace Zenlavo.Model.Common
                             if (this.Pattern1DiagName != this._pattern1DiagName)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[Pattern1DiagName]=@Pattern1DiagName";
-								SqlHelper.AddWithValue(sqlCmd, "@Pattern1DiagName", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.Pattern1DiagName));
+								SqlHelper.AddWithValue(sqlCmd, "@Pattern1DiagName", SqlDbType.VarChar, PATTERN1DIAGNAME_SIZE, EvalSqlString(false, true, this.Pattern1DiagName));
                                 changes = true;
                                 firstParam = false;
                             }
@@ -1254,7 +1254,7 @@ namespace Zenlavo.Model.Common
                             if (this.Pattern2Name != this._pattern2Name)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[Pattern2Name]=@Pattern2Name";
-								SqlHelper.AddWithValue(sqlCmd, "@Pattern2Name", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.Pattern2Name));
+								SqlHelper.AddWithValue(sqlCmd, "@Pattern2Name", SqlDbType.VarChar, PATTERN2NAME_SIZE, EvalSqlString(false, true, this.Pattern2Name));
                                 changes = true;
                                 firstParam = false;
                             }
@@ -1282,7 +1282,7 @@ namespace Zenlavo.Model.Common
                             if (this.Pattern2DiagName != this._pattern2DiagName)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[Pattern2DiagName]=@Pattern2DiagName";
-								SqlHelper.AddWithValue(sqlCmd, "@Pattern2DiagName", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.Pattern2DiagName));
+								SqlHelper.AddWithValue(sqlCmd, "@Pattern2DiagName", SqlDbType.VarChar, PATTERN2DIAGNAME_SIZE, EvalSqlString(false, true, this.Pattern2DiagName));
                                 changes = true;
                                 firstParam = false;
                             }
@@ -1324,7 +1324,7 @@ namespace Zenlavo.Model.Common
                             if (this.Pattern3Name != this._pattern3Name)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[Pattern3Name]=@Pattern3Name";
-								SqlHelper.AddWithValue(sqlCmd, "@Pattern3Name", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.Pattern3Name));
+								SqlHelper.AddWithValue(sqlCmd, "@Pattern3Name", SqlDbType.VarChar, PATTERN3NAME_SIZE, EvalSqlString(false, true, this.Pattern3Name));
                                 changes = true;
                                 firstParam = false;
                             }
@@ -1352,7 +1352,7 @@ namespace Zenlavo.Model.Common
                             if (this.Pattern3DiagName != this._pattern3DiagName)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[Pattern3DiagName]=@Pattern3DiagName";
-								SqlHelper.AddWithValue(sqlCmd, "@Pattern3DiagName", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.Pattern3DiagName));
+								SqlHelper.AddWithValue(sqlCmd, "@Pattern3DiagName", SqlDbType.VarChar, PATTERN3DIAGNAME_SIZE, EvalSqlString(false, true, this.Pattern3DiagName));
                                 changes = true;
                                 firstParam = false;
                             }
@@ -1394,7 +1394,7 @@ namespace Zenlavo.Model.Common
                             if (this.Pattern4Name != this._pattern4Name)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[Pattern4Name]=@Pattern4Name";
-								SqlHelper.AddWithValue(sqlCmd, "@Pattern4Name", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.Pattern4Name));
+								SqlHelper.AddWithValue(sqlCmd, "@Pattern4Name", SqlDbType.VarChar, PATTERN4NAME_SIZE, EvalSqlString(false, true, this.Pattern4Name));
                                 changes = true;
                                 firstParam = false;
                             }
@@ -1422,7 +1422,7 @@ namespace Zenlavo.Model.Common
                             if (this.Pattern4DiagName != this._pattern4DiagName)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[Pattern4DiagName]=@Pattern4DiagName";
-								SqlHelper.AddWithValue(sqlCmd, "@Pattern4DiagName", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.Pattern4DiagName));
+								SqlHelper.AddWithValue(sqlCmd, "@Pattern4DiagName", SqlDbType.VarChar, PATTERN4DIAGNAME_SIZE, EvalSqlString(false, true, this.Pattern4DiagName));
                                 changes = true;
                                 firstParam = false;
                             }
@@ -1464,7 +1464,7 @@ namespace Zenlavo.Model.Common
                             if (this.Pattern5Name != this._pattern5Name)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[Pattern5Name]=@Pattern5Name";
-								SqlHelper.AddWithValue(sqlCmd, "@Pattern5Name", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.Pattern5Name));
+								SqlHelper.AddWithValue(sqlCmd, "@Pattern5Name", SqlDbType.VarChar, PATTERN5NAME_SIZE, EvalSqlString(false, true, this.Pattern5Name));
                                 changes = true;
                                 firstParam = false;
                             }
@@ -1492,7 +1492,7 @@ namespace Zenlavo.Model.Common
                             if (this.Pattern5DiagName != this._pattern5DiagName)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[Pattern5DiagName]=@Pattern5DiagName";
-								SqlHelper.AddWithValue(sqlCmd, "@Pattern5DiagName", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.Pattern5DiagName));
+								SqlHelper.AddWithValue(sqlCmd, "@Pattern5DiagName", SqlDbType.VarChar, PATTERN5DIAGNAME_SIZE, EvalSqlString(false, true, this.Pattern5DiagName));
                                 changes = true;
                                 firstParam = false;
                             }
@@ -1534,7 +1534,7 @@ namespace Zenlavo.Model.Common
                             if (this.Pattern6Name != this._pattern6Name)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[Pattern6Name]=@Pattern6Name";
-								SqlHelper.AddWithValue(sqlCmd, "@Pattern6Name", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.Pattern6Name));
+								SqlHelper.AddWithValue(sqlCmd, "@Pattern6Name", SqlDbType.VarChar, PATTERN6NAME_SIZE, EvalSqlString(false, true, this.Pattern6Name));
                                 changes = true;
                                 firstParam = false;
                             }
@@ -1562,7 +1562,7 @@ namespace Zenlavo.Model.Common
                             if (this.Pattern6DiagName != this._pattern6DiagName)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[Pattern6DiagName]=@Pattern6DiagName";
-								SqlHelper.AddWithValue(sqlCmd, "@Pattern6DiagName", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.Pattern6DiagName));
+								SqlHelper.AddWithValue(sqlCmd, "@Pattern6DiagName", SqlDbType.VarChar, PATTERN6DIAGNAME_SIZE, EvalSqlString(false, true, this.Pattern6DiagName));
                                 changes = true;
                                 firstParam = false;
                             }
@@ -1604,7 +1604,7 @@ namespace Zenlavo.Model.Common
                             if (this.Pattern7Name != this._pattern7Name)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[Pattern7Name]=@Pattern7Name";
-								SqlHelper.AddWithValue(sqlCmd, "@Pattern7Name", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.Pattern7Name));
+								SqlHelper.AddWithValue(sqlCmd, "@Pattern7Name", SqlDbType.VarChar, PATTERN7NAME_SIZE, EvalSqlString(false, true, this.Pattern7Name));
                                 changes = true;
                                 firstParam = false;
                             }
@@ -1632,7 +1632,7 @@ namespace Zenlavo.Model.Common
                             if (this.Pattern7DiagName != this._pattern7DiagName)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[Pattern7DiagName]=@Pattern7DiagName";
-								SqlHelper.AddWithValue(sqlCmd, "@Pattern7DiagName", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.Pattern7DiagName));
+								SqlHelper.AddWithValue(sqlCmd, "@Pattern7DiagName", SqlDbType.VarChar, PATTERN7DIAGNAME_SIZE, EvalSqlString(false, true, this.Pattern7DiagName));
                                 changes = true;
                                 firstParam = false;
                             }
@@ -1674,7 +1674,7 @@ namespace Zenlavo.Model.Common
                             if (this.Pattern8Name != this._pattern8Name)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[Pattern8Name]=@Pattern8Name";
-								SqlHelper.AddWithValue(sqlCmd, "@Pattern8Name", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.Pattern8Name));
+								SqlHelper.AddWithValue(sqlCmd, "@Pattern8Name", SqlDbType.VarChar, PATTERN8NAME_SIZE, EvalSqlString(false, true, this.Pattern8Name));
                                 changes = true;
                                 firstParam = false;
                             }
@@ -1702,7 +1702,7 @@ namespace Zenlavo.Model.Common
                             if (this.Pattern8DiagName != this._pattern8DiagName)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[Pattern8DiagName]=@Pattern8DiagName";
-								SqlHelper.AddWithValue(sqlCmd, "@Pattern8DiagName", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.Pattern8DiagName));
+								SqlHelper.AddWithValue(sqlCmd, "@Pattern8DiagName", SqlDbType.VarChar, PATTERN8DIAGNAME_SIZE, EvalSqlString(false, true, this.Pattern8DiagName));
                                 changes = true;
                                 firstParam = false;
                             }
@@ -1744,7 +1744,7 @@ namespace Zenlavo.Model.Common
                             if (this.Pattern9Name != this._pattern9Name)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[Pattern9Name]=@Pattern9Name";
-								SqlHelper.AddWithValue(sqlCmd, "@Pattern9Name", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.Pattern9Name));
+								SqlHelper.AddWithValue(sqlCmd, "@Pattern9Name", SqlDbType.VarChar, PATTERN9NAME_SIZE, EvalSqlString(false, true, this.Pattern9Name));
                                 changes = true;
                                 firstParam = false;
                             }
@@ -1772,7 +1772,7 @@ namespace Zenlavo.Model.Common
                             if (this.Pattern9DiagName != this._pattern9DiagName)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[Pattern9DiagName]=@Pattern9DiagName";
-								SqlHelper.AddWithValue(sqlCmd, "@Pattern9DiagName", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.Pattern9DiagName));
+								SqlHelper.AddWithValue(sqlCmd, "@Pattern9DiagName", SqlDbType.VarChar, PATTERN9DIAGNAME_SIZE, EvalSqlString(false, true, this.Pattern9DiagName));
                                 changes = true;
                                 firstParam = false;
                             }
@@ -1814,7 +1814,7 @@ namespace Zenlavo.Model.Common
                             if (this.Pattern10Name != this._pattern10Name)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[Pattern10Name]=@Pattern10Name";
-								SqlHelper.AddWithValue(sqlCmd, "@Pattern10Name", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.Pattern10Name));
+								SqlHelper.AddWithValue(sqlCmd, "@Pattern10Name", SqlDbType.VarChar, PATTERN10NAME_SIZE, EvalSqlString(false, true, this.Pattern10Name));
                                 changes = true;
                                 firstParam = false;
                             }
@@ -1842,7 +1842,7 @@ namespace Zenlavo.Model.Common
                             if (this.Pattern10DiagName != this._pattern10DiagName)
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[Pattern10DiagName]=@Pattern10DiagName";
-								SqlHelper.AddWithValue(sqlCmd, "@Pattern10DiagName", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.Pattern10DiagName));
+								SqlHelper.AddWithValue(sqlCmd, "@Pattern10DiagName", SqlDbType.VarChar, PATTERN10DIAGNAME_SIZE, EvalSqlString(false, true, this.Pattern10DiagName));
                                 changes = true;
                                 firstParam = false;
                             }
@@ -1953,8 +1953,8 @@ namespace Zenlavo.Model.Common
 							// the VALUES list, here, and as a compare block above.
 							SqlHelper.AddWithValue(sqlCmd, "@ProjectID", this.ProjectID);
 							SqlHelper.AddWithValue(sqlCmd, "@ZENLAVOProductCode", SqlDbType.VarChar, 21, EvalSqlString(false, true, this.ZENLAVOProductCode));
-							SqlHelper.AddWithValue(sqlCmd, "@CategoryName", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.CategoryName));
-							SqlHelper.AddWithValue(sqlCmd, "@CategoryType", SqlDbType.VarChar, 10, EvalSqlString(false, true, this.CategoryType));
+							SqlHelper.AddWithValue(sqlCmd, "@CategoryName", SqlDbType.VarChar, CATEGORYNAME_SIZE, EvalSqlString(false, true, this.CategoryName));
+							SqlHelper.AddWithValue(sqlCmd, "@CategoryType", SqlDbType.VarChar, CATEGORYTYPE_SIZE, EvalSqlString(false, true, this.CategoryType));
 							SqlHelper.AddWithValue(sqlCmd, "@Participation", this.Participation);
 							SqlHelper.AddWithValue(sqlCmd, "@DesignFee", this.DesignFee);
 							SqlHelper.AddWithValue(sqlCmd, "@SFIncrease", this.SFIncrease);
@@ -1971,38 +1971,38 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(sqlCmd, "@ZENLAVODefLaborID", this.ZENLAVODefLaborID);
 							SqlHelper.AddWithValue(sqlCmd, "@UserInstalled", this.UserInstalled);
 							SqlHelper.AddWithValue(sqlCmd, "@Grout", this.Grout);
-							SqlHelper.AddWithValue(sqlCmd, "@GrpStd", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.GrpStd));
-							SqlHelper.AddWithValue(sqlCmd, "@GrpA", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.GrpA));
-							SqlHelper.AddWithValue(sqlCmd, "@Grp1", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp1));
-							SqlHelper.AddWithValue(sqlCmd, "@Grp2", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp2));
-							SqlHelper.AddWithValue(sqlCmd, "@Grp3", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp3));
-							SqlHelper.AddWithValue(sqlCmd, "@Grp4", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp4));
-							SqlHelper.AddWithValue(sqlCmd, "@Grp5", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp5));
-							SqlHelper.AddWithValue(sqlCmd, "@Grp6", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp6));
-							SqlHelper.AddWithValue(sqlCmd, "@Grp7", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp7));
-							SqlHelper.AddWithValue(sqlCmd, "@Grp8", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp8));
-							SqlHelper.AddWithValue(sqlCmd, "@Grp9", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp9));
-							SqlHelper.AddWithValue(sqlCmd, "@Grp10", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp10));
-							SqlHelper.AddWithValue(sqlCmd, "@Grp11", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp11));
-							SqlHelper.AddWithValue(sqlCmd, "@Grp12", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp12));
-							SqlHelper.AddWithValue(sqlCmd, "@Grp13", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp13));
-							SqlHelper.AddWithValue(sqlCmd, "@Grp14", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp14));
-							SqlHelper.AddWithValue(sqlCmd, "@Grp15", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp15));
-							SqlHelper.AddWithValue(sqlCmd, "@Grp16", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp16));
-							SqlHelper.AddWithValue(sqlCmd, "@Grp17", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp17));
-							SqlHelper.AddWithValue(sqlCmd, "@Grp18", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp18));
-							SqlHelper.AddWithValue(sqlCmd, "@Grp19", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp19));
-							SqlHelper.AddWithValue(sqlCmd, "@Grp20", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp20));
-							SqlHelper.AddWithValue(sqlCmd, "@Grp21", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp21));
-							SqlHelper.AddWithValue(sqlCmd, "@Grp22", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp22));
-							SqlHelper.AddWithValue(sqlCmd, "@Grp23", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp23));
-							SqlHelper.AddWithValue(sqlCmd, "@Grp24", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp24));
-							SqlHelper.AddWithValue(sqlCmd, "@Grp25", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp25));
-							SqlHelper.AddWithValue(sqlCmd, "@Grp26", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp26));
-							SqlHelper.AddWithValue(sqlCmd, "@Grp27", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp27));
-							SqlHelper.AddWithValue(sqlCmd, "@Grp28", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp28));
-							SqlHelper.AddWithValue(sqlCmd, "@Grp29", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp29));
-							SqlHelper.AddWithValue(sqlCmd, "@Grp30", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp30));
+							SqlHelper.AddWithValue(sqlCmd, "@GrpStd", SqlDbType.VarChar, GRPSTD_SIZE, EvalSqlString(false, true, this.GrpStd));
+							SqlHelper.AddWithValue(sqlCmd, "@GrpA", SqlDbType.VarChar, GRPA_SIZE, EvalSqlString(false, true, this.GrpA));
+							SqlHelper.AddWithValue(sqlCmd, "@Grp1", SqlDbType.VarChar, GRP1_SIZE, EvalSqlString(false, true, this.Grp1));
+							SqlHelper.AddWithValue(sqlCmd, "@Grp2", SqlDbType.VarChar, GRP2_SIZE, EvalSqlString(false, true, this.Grp2));
+							SqlHelper.AddWithValue(sqlCmd, "@Grp3", SqlDbType.VarChar, GRP3_SIZE, EvalSqlString(false, true, this.Grp3));
+							SqlHelper.AddWithValue(sqlCmd, "@Grp4", SqlDbType.VarChar, GRP4_SIZE, EvalSqlString(false, true, this.Grp4));
+							SqlHelper.AddWithValue(sqlCmd, "@Grp5", SqlDbType.VarChar, GRP5_SIZE, EvalSqlString(false, true, this.Grp5));
+							SqlHelper.AddWithValue(sqlCmd, "@Grp6", SqlDbType.VarChar, GRP6_SIZE, EvalSqlString(false, true, this.Grp6));
+							SqlHelper.AddWithValue(sqlCmd, "@Grp7", SqlDbType.VarChar, GRP7_SIZE, EvalSqlString(false, true, this.Grp7));
+							SqlHelper.AddWithValue(sqlCmd, "@Grp8", SqlDbType.VarChar, GRP8_SIZE, EvalSqlString(false, true, this.Grp8));
+							SqlHelper.AddWithValue(sqlCmd, "@Grp9", SqlDbType.VarChar, GRP9_SIZE, EvalSqlString(false, true, this.Grp9));
+							SqlHelper.AddWithValue(sqlCmd, "@Grp10", SqlDbType.VarChar, GRP10_SIZE, EvalSqlString(false, true, this.Grp10));
+							SqlHelper.AddWithValue(sqlCmd, "@Grp11", SqlDbType.VarChar, GRP11_SIZE, EvalSqlString(false, true, this.Grp11));
+							SqlHelper.AddWithValue(sqlCmd, "@Grp12", SqlDbType.VarChar, GRP12_SIZE, EvalSqlString(false, true, this.Grp12));
+							SqlHelper.AddWithValue(sqlCmd, "@Grp13", SqlDbType.VarChar, GRP13_SIZE, EvalSqlString(false, true, this.Grp13));
+							SqlHelper.AddWithValue(sqlCmd, "@Grp14", SqlDbType.VarChar, GRP14_SIZE, EvalSqlString(false, true, this.Grp14));
+							SqlHelper.AddWithValue(sqlCmd, "@Grp15", SqlDbType.VarChar, GRP15_SIZE, EvalSqlString(false, true, this.Grp15));
+							SqlHelper.AddWithValue(sqlCmd, "@Grp16", SqlDbType.VarChar, GRP16_SIZE, EvalSqlString(false, true, this.Grp16));
+							SqlHelper.AddWithValue(sqlCmd, "@Grp17", SqlDbType.VarChar, GRP17_SIZE, EvalSqlString(false, true, this.Grp17));
+							SqlHelper.AddWithValue(sqlCmd, "@Grp18", SqlDbType.VarChar, GRP18_SIZE, EvalSqlString(false, true, this.Grp18));
+							SqlHelper.AddWithValue(sqlCmd, "@Grp19", SqlDbType.VarChar, GRP19_SIZE, EvalSqlString(false, true, this.Grp19));
+							SqlHelper.AddWithValue(sqlCmd, "@Grp20", SqlDbType.VarChar, GRP20_SIZE, EvalSqlString(false, true, this.Grp20));
+							SqlHelper.AddWithValue(sqlCmd, "@Grp21", SqlDbType.VarChar, GRP21_SIZE, EvalSqlString(false, true, this.Grp21));
+							SqlHelper.AddWithValue(sqlCmd, "@Grp22", SqlDbType.VarChar, GRP22_SIZE, EvalSqlString(false, true, this.Grp22));
+							SqlHelper.AddWithValue(sqlCmd, "@Grp23", SqlDbType.VarChar, GRP23_SIZE, EvalSqlString(false, true, this.Grp23));
+							SqlHelper.AddWithValue(sqlCmd, "@Grp24", SqlDbType.VarChar, GRP24_SIZE, EvalSqlString(false, true, this.Grp24));
+							SqlHelper.AddWithValue(sqlCmd, "@Grp25", SqlDbType.VarChar, GRP25_SIZE, EvalSqlString(false, true, this.Grp25));
+							SqlHelper.AddWithValue(sqlCmd, "@Grp26", SqlDbType.VarChar, GRP26_SIZE, EvalSqlString(false, true, this.Grp26));
+							SqlHelper.AddWithValue(sqlCmd, "@Grp27", SqlDbType.VarChar, GRP27_SIZE, EvalSqlString(false, true, this.Grp27));
+							SqlHelper.AddWithValue(sqlCmd, "@Grp28", SqlDbType.VarChar, GRP28_SIZE, EvalSqlString(false, true, this.Grp28));
+							SqlHelper.AddWithValue(sqlCmd, "@Grp29", SqlDbType.VarChar, GRP29_SIZE, EvalSqlString(false, true, this.Grp29));
+							SqlHelper.AddWithValue(sqlCmd, "@Grp30", SqlDbType.VarChar, GRP30_SIZE, EvalSqlString(false, true, this.Grp30));
 							SqlHelper.AddWithValue(sqlCmd, "@ZENLAVOGrout", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.ZENLAVOGrout));
 							SqlHelper.AddWithValue(sqlCmd, "@ZENLAVOGroutID", this.ZENLAVOGroutID);
 							SqlHelper.AddWithValue(sqlCmd, "@OBIGPA", this.OBIGPA);
@@ -2073,13 +2073,13 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(sqlCmd, "@ZENLAVOGrout3ID", this.ZENLAVOGrout3ID);
 							SqlHelper.AddWithValue(sqlCmd, "@ZENLAVOGrout4", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.ZENLAVOGrout4));
 							SqlHelper.AddWithValue(sqlCmd, "@ZENLAVOGrout4ID", this.ZENLAVOGrout4ID);
-							SqlHelper.AddWithValue(sqlCmd, "@OECatNote", SqlDbType.VarChar, 75, EvalSqlString(false, true, this.OECatNote));
+							SqlHelper.AddWithValue(sqlCmd, "@OECatNote", SqlDbType.VarChar, OECATNOTE_SIZE, EvalSqlString(false, true, this.OECatNote));
 							SqlHelper.AddWithValue(sqlCmd, "@EstInstallDate", this.EstInstallDate);
 							SqlHelper.AddWithValue(sqlCmd, "@UnusedString", SqlDbType.Char, 1, EvalSqlString(false, true, this.UnusedString));
 							SqlHelper.AddWithValue(sqlCmd, "@OEPrtcptn", this.OEPrtcptn);
 							SqlHelper.AddWithValue(sqlCmd, "@OEPrtcptnRFMSID", this.OEPrtcptnRFMSID);
-							SqlHelper.AddWithValue(sqlCmd, "@OEPrtcptnProduct", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.OEPrtcptnProduct));
-							SqlHelper.AddWithValue(sqlCmd, "@GroutPC", SqlDbType.VarChar, 2, EvalSqlString(false, true, this.GroutPC));
+							SqlHelper.AddWithValue(sqlCmd, "@OEPrtcptnProduct", SqlDbType.VarChar, OEPRTCPTNPRODUCT_SIZE, EvalSqlString(false, true, this.OEPrtcptnProduct));
+							SqlHelper.AddWithValue(sqlCmd, "@GroutPC", SqlDbType.VarChar, GROUTPC_SIZE, EvalSqlString(false, true, this.GroutPC));
 							SqlHelper.AddWithValue(sqlCmd, "@StandardPricingMethod", this.StandardPricingMethod);
 							SqlHelper.AddWithValue(sqlCmd, "@StandardDeductMethod", this.StandardDeductMethod);
 							SqlHelper.AddWithValue(sqlCmd, "@StandardDeductPercent", this.StandardDeductPercent);
@@ -2087,121 +2087,121 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(sqlCmd, "@ProdCatID", this.ProdCatID);
 							SqlHelper.AddWithValue(sqlCmd, "@IndependentCat", this.IndependentCat);
 							SqlHelper.AddWithValue(sqlCmd, "@WasteIncrease", this.WasteIncrease);
-							SqlHelper.AddWithValue(sqlCmd, "@TU1Name", SqlDbType.VarChar, 15, EvalSqlString(false, true, this.TU1Name));
-							SqlHelper.AddWithValue(sqlCmd, "@TU2Name", SqlDbType.VarChar, 15, EvalSqlString(false, true, this.TU2Name));
-							SqlHelper.AddWithValue(sqlCmd, "@TU3Name", SqlDbType.VarChar, 15, EvalSqlString(false, true, this.TU3Name));
-							SqlHelper.AddWithValue(sqlCmd, "@TU4Name", SqlDbType.VarChar, 15, EvalSqlString(false, true, this.TU4Name));
-							SqlHelper.AddWithValue(sqlCmd, "@TU5Name", SqlDbType.VarChar, 15, EvalSqlString(false, true, this.TU5Name));
-							SqlHelper.AddWithValue(sqlCmd, "@TU6Name", SqlDbType.VarChar, 15, EvalSqlString(false, true, this.TU6Name));
-							SqlHelper.AddWithValue(sqlCmd, "@TU7Name", SqlDbType.VarChar, 15, EvalSqlString(false, true, this.TU7Name));
-							SqlHelper.AddWithValue(sqlCmd, "@TU8Name", SqlDbType.VarChar, 15, EvalSqlString(false, true, this.TU8Name));
-							SqlHelper.AddWithValue(sqlCmd, "@TU9Name", SqlDbType.VarChar, 15, EvalSqlString(false, true, this.TU9Name));
-							SqlHelper.AddWithValue(sqlCmd, "@TU10Name", SqlDbType.VarChar, 15, EvalSqlString(false, true, this.TU10Name));
-							SqlHelper.AddWithValue(sqlCmd, "@TU1UnitType", SqlDbType.VarChar, 5, EvalSqlString(false, true, this.TU1UnitType));
-							SqlHelper.AddWithValue(sqlCmd, "@TU2UnitType", SqlDbType.VarChar, 5, EvalSqlString(false, true, this.TU2UnitType));
-							SqlHelper.AddWithValue(sqlCmd, "@TU3UnitType", SqlDbType.VarChar, 5, EvalSqlString(false, true, this.TU3UnitType));
-							SqlHelper.AddWithValue(sqlCmd, "@TU4UnitType", SqlDbType.VarChar, 5, EvalSqlString(false, true, this.TU4UnitType));
-							SqlHelper.AddWithValue(sqlCmd, "@TU5UnitType", SqlDbType.VarChar, 5, EvalSqlString(false, true, this.TU5UnitType));
-							SqlHelper.AddWithValue(sqlCmd, "@TU6UnitType", SqlDbType.VarChar, 5, EvalSqlString(false, true, this.TU6UnitType));
-							SqlHelper.AddWithValue(sqlCmd, "@TU7UnitType", SqlDbType.VarChar, 5, EvalSqlString(false, true, this.TU7UnitType));
-							SqlHelper.AddWithValue(sqlCmd, "@TU8UnitType", SqlDbType.VarChar, 5, EvalSqlString(false, true, this.TU8UnitType));
-							SqlHelper.AddWithValue(sqlCmd, "@TU9UnitType", SqlDbType.VarChar, 5, EvalSqlString(false, true, this.TU9UnitType));
-							SqlHelper.AddWithValue(sqlCmd, "@TU10UnitType", SqlDbType.VarChar, 5, EvalSqlString(false, true, this.TU10UnitType));
-							SqlHelper.AddWithValue(sqlCmd, "@Pattern1Name", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.Pattern1Name));
+							SqlHelper.AddWithValue(sqlCmd, "@TU1Name", SqlDbType.VarChar, TU1NAME_SIZE, EvalSqlString(false, true, this.TU1Name));
+							SqlHelper.AddWithValue(sqlCmd, "@TU2Name", SqlDbType.VarChar, TU2NAME_SIZE, EvalSqlString(false, true, this.TU2Name));
+							SqlHelper.AddWithValue(sqlCmd, "@TU3Name", SqlDbType.VarChar, TU3NAME_SIZE, EvalSqlString(false, true, this.TU3Name));
+							SqlHelper.AddWithValue(sqlCmd, "@TU4Name", SqlDbType.VarChar, TU4NAME_SIZE, EvalSqlString(false, true, this.TU4Name));
+							SqlHelper.AddWithValue(sqlCmd, "@TU5Name", SqlDbType.VarChar, TU5NAME_SIZE, EvalSqlString(false, true, this.TU5Name));
+							SqlHelper.AddWithValue(sqlCmd, "@TU6Name", SqlDbType.VarChar, TU6NAME_SIZE, EvalSqlString(false, true, this.TU6Name));
+							SqlHelper.AddWithValue(sqlCmd, "@TU7Name", SqlDbType.VarChar, TU7NAME_SIZE, EvalSqlString(false, true, this.TU7Name));
+							SqlHelper.AddWithValue(sqlCmd, "@TU8Name", SqlDbType.VarChar, TU8NAME_SIZE, EvalSqlString(false, true, this.TU8Name));
+							SqlHelper.AddWithValue(sqlCmd, "@TU9Name", SqlDbType.VarChar, TU9NAME_SIZE, EvalSqlString(false, true, this.TU9Name));
+							SqlHelper.AddWithValue(sqlCmd, "@TU10Name", SqlDbType.VarChar, TU10NAME_SIZE, EvalSqlString(false, true, this.TU10Name));
+							SqlHelper.AddWithValue(sqlCmd, "@TU1UnitType", SqlDbType.VarChar, TU1UNITTYPE_SIZE, EvalSqlString(false, true, this.TU1UnitType));
+							SqlHelper.AddWithValue(sqlCmd, "@TU2UnitType", SqlDbType.VarChar, TU2UNITTYPE_SIZE, EvalSqlString(false, true, this.TU2UnitType));
+							SqlHelper.AddWithValue(sqlCmd, "@TU3UnitType", SqlDbType.VarChar, TU3UNITTYPE_SIZE, EvalSqlString(false, true, this.TU3UnitType));
+							SqlHelper.AddWithValue(sqlCmd, "@TU4UnitType", SqlDbType.VarChar, TU4UNITTYPE_SIZE, EvalSqlString(false, true, this.TU4UnitType));
+							SqlHelper.AddWithValue(sqlCmd, "@TU5UnitType", SqlDbType.VarChar, TU5UNITTYPE_SIZE, EvalSqlString(false, true, this.TU5UnitType));
+							SqlHelper.AddWithValue(sqlCmd, "@TU6UnitType", SqlDbType.VarChar, TU6UNITTYPE_SIZE, EvalSqlString(false, true, this.TU6UnitType));
+							SqlHelper.AddWithValue(sqlCmd, "@TU7UnitType", SqlDbType.VarChar, TU7UNITTYPE_SIZE, EvalSqlString(false, true, this.TU7UnitType));
+							SqlHelper.AddWithValue(sqlCmd, "@TU8UnitType", SqlDbType.VarChar, TU8UNITTYPE_SIZE, EvalSqlString(false, true, this.TU8UnitType));
+							SqlHelper.AddWithValue(sqlCmd, "@TU9UnitType", SqlDbType.VarChar, TU9UNITTYPE_SIZE, EvalSqlString(false, true, this.TU9UnitType));
+							SqlHelper.AddWithValue(sqlCmd, "@TU10UnitType", SqlDbType.VarChar, TU10UNITTYPE_SIZE, EvalSqlString(false, true, this.TU10UnitType));
+							SqlHelper.AddWithValue(sqlCmd, "@Pattern1Name", SqlDbType.VarChar, PATTERN1NAME_SIZE, EvalSqlString(false, true, this.Pattern1Name));
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern1Inc", this.Pattern1Inc);
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern1DefLbr", this.Pattern1DefLbr);
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern1DefLbrRFMSID", this.Pattern1DefLbrRFMSID);
-							SqlHelper.AddWithValue(sqlCmd, "@Pattern1DiagName", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.Pattern1DiagName));
+							SqlHelper.AddWithValue(sqlCmd, "@Pattern1DiagName", SqlDbType.VarChar, PATTERN1DIAGNAME_SIZE, EvalSqlString(false, true, this.Pattern1DiagName));
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern1DiagInc", this.Pattern1DiagInc);
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern1DiagDefLbr", this.Pattern1DiagDefLbr);
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern1DiagDefLbrRFMSID", this.Pattern1DiagDefLbrRFMSID);
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern1OBIInc", this.Pattern1OBIInc);
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern1OBIDiagInc", this.Pattern1OBIDiagInc);
-							SqlHelper.AddWithValue(sqlCmd, "@Pattern2Name", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.Pattern2Name));
+							SqlHelper.AddWithValue(sqlCmd, "@Pattern2Name", SqlDbType.VarChar, PATTERN2NAME_SIZE, EvalSqlString(false, true, this.Pattern2Name));
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern2Inc", this.Pattern2Inc);
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern2DefLbr", this.Pattern2DefLbr);
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern2DefLbrRFMSID", this.Pattern2DefLbrRFMSID);
-							SqlHelper.AddWithValue(sqlCmd, "@Pattern2DiagName", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.Pattern2DiagName));
+							SqlHelper.AddWithValue(sqlCmd, "@Pattern2DiagName", SqlDbType.VarChar, PATTERN2DIAGNAME_SIZE, EvalSqlString(false, true, this.Pattern2DiagName));
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern2DiagInc", this.Pattern2DiagInc);
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern2DiagDefLbr", this.Pattern2DiagDefLbr);
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern2DiagDefLbrRFMSID", this.Pattern2DiagDefLbrRFMSID);
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern2OBIInc", this.Pattern2OBIInc);
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern2OBIDiagInc", this.Pattern2OBIDiagInc);
-							SqlHelper.AddWithValue(sqlCmd, "@Pattern3Name", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.Pattern3Name));
+							SqlHelper.AddWithValue(sqlCmd, "@Pattern3Name", SqlDbType.VarChar, PATTERN3NAME_SIZE, EvalSqlString(false, true, this.Pattern3Name));
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern3Inc", this.Pattern3Inc);
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern3DefLbr", this.Pattern3DefLbr);
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern3DefLbrRFMSID", this.Pattern3DefLbrRFMSID);
-							SqlHelper.AddWithValue(sqlCmd, "@Pattern3DiagName", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.Pattern3DiagName));
+							SqlHelper.AddWithValue(sqlCmd, "@Pattern3DiagName", SqlDbType.VarChar, PATTERN3DIAGNAME_SIZE, EvalSqlString(false, true, this.Pattern3DiagName));
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern3DiagInc", this.Pattern3DiagInc);
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern3DiagDefLbr", this.Pattern3DiagDefLbr);
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern3DiagDefLbrRFMSID", this.Pattern3DiagDefLbrRFMSID);
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern3OBIInc", this.Pattern3OBIInc);
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern3OBIDiagInc", this.Pattern3OBIDiagInc);
-							SqlHelper.AddWithValue(sqlCmd, "@Pattern4Name", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.Pattern4Name));
+							SqlHelper.AddWithValue(sqlCmd, "@Pattern4Name", SqlDbType.VarChar, PATTERN4NAME_SIZE, EvalSqlString(false, true, this.Pattern4Name));
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern4Inc", this.Pattern4Inc);
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern4DefLbr", this.Pattern4DefLbr);
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern4DefLbrRFMSID", this.Pattern4DefLbrRFMSID);
-							SqlHelper.AddWithValue(sqlCmd, "@Pattern4DiagName", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.Pattern4DiagName));
+							SqlHelper.AddWithValue(sqlCmd, "@Pattern4DiagName", SqlDbType.VarChar, PATTERN4DIAGNAME_SIZE, EvalSqlString(false, true, this.Pattern4DiagName));
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern4DiagInc", this.Pattern4DiagInc);
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern4DiagDefLbr", this.Pattern4DiagDefLbr);
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern4DiagDefLbrRFMSID", this.Pattern4DiagDefLbrRFMSID);
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern4OBIInc", this.Pattern4OBIInc);
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern4OBIDiagInc", this.Pattern4OBIDiagInc);
-							SqlHelper.AddWithValue(sqlCmd, "@Pattern5Name", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.Pattern5Name));
+							SqlHelper.AddWithValue(sqlCmd, "@Pattern5Name", SqlDbType.VarChar, PATTERN5NAME_SIZE, EvalSqlString(false, true, this.Pattern5Name));
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern5Inc", this.Pattern5Inc);
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern5DefLbr", this.Pattern5DefLbr);
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern5DefLbrRFMSID", this.Pattern5DefLbrRFMSID);
-							SqlHelper.AddWithValue(sqlCmd, "@Pattern5DiagName", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.Pattern5DiagName));
+							SqlHelper.AddWithValue(sqlCmd, "@Pattern5DiagName", SqlDbType.VarChar, PATTERN5DIAGNAME_SIZE, EvalSqlString(false, true, this.Pattern5DiagName));
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern5DiagInc", this.Pattern5DiagInc);
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern5DiagDefLbr", this.Pattern5DiagDefLbr);
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern5DiagDefLbrRFMSID", this.Pattern5DiagDefLbrRFMSID);
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern5OBIInc", this.Pattern5OBIInc);
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern5OBIDiagInc", this.Pattern5OBIDiagInc);
-							SqlHelper.AddWithValue(sqlCmd, "@Pattern6Name", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.Pattern6Name));
+							SqlHelper.AddWithValue(sqlCmd, "@Pattern6Name", SqlDbType.VarChar, PATTERN6NAME_SIZE, EvalSqlString(false, true, this.Pattern6Name));
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern6Inc", this.Pattern6Inc);
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern6DefLbr", this.Pattern6DefLbr);
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern6DefLbrRFMSID", this.Pattern6DefLbrRFMSID);
-							SqlHelper.AddWithValue(sqlCmd, "@Pattern6DiagName", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.Pattern6DiagName));
+							SqlHelper.AddWithValue(sqlCmd, "@Pattern6DiagName", SqlDbType.VarChar, PATTERN6DIAGNAME_SIZE, EvalSqlString(false, true, this.Pattern6DiagName));
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern6DiagInc", this.Pattern6DiagInc);
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern6DiagDefLbr", this.Pattern6DiagDefLbr);
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern6DiagDefLbrRFMSID", this.Pattern6DiagDefLbrRFMSID);
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern6OBIInc", this.Pattern6OBIInc);
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern6OBIDiagInc", this.Pattern6OBIDiagInc);
-							SqlHelper.AddWithValue(sqlCmd, "@Pattern7Name", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.Pattern7Name));
+							SqlHelper.AddWithValue(sqlCmd, "@Pattern7Name", SqlDbType.VarChar, PATTERN7NAME_SIZE, EvalSqlString(false, true, this.Pattern7Name));
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern7Inc", this.Pattern7Inc);
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern7DefLbr", this.Pattern7DefLbr);
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern7DefLbrRFMSID", this.Pattern7DefLbrRFMSID);
-							SqlHelper.AddWithValue(sqlCmd, "@Pattern7DiagName", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.Pattern7DiagName));
+							SqlHelper.AddWithValue(sqlCmd, "@Pattern7DiagName", SqlDbType.VarChar, PATTERN7DIAGNAME_SIZE, EvalSqlString(false, true, this.Pattern7DiagName));
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern7DiagInc", this.Pattern7DiagInc);
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern7DiagDefLbr", this.Pattern7DiagDefLbr);
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern7DiagDefLbrRFMSID", this.Pattern7DiagDefLbrRFMSID);
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern7OBIInc", this.Pattern7OBIInc);
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern7OBIDiagInc", this.Pattern7OBIDiagInc);
-							SqlHelper.AddWithValue(sqlCmd, "@Pattern8Name", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.Pattern8Name));
+							SqlHelper.AddWithValue(sqlCmd, "@Pattern8Name", SqlDbType.VarChar, PATTERN8NAME_SIZE, EvalSqlString(false, true, this.Pattern8Name));
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern8Inc", this.Pattern8Inc);
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern8DefLbr", this.Pattern8DefLbr);
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern8DefLbrRFMSID", this.Pattern8DefLbrRFMSID);
-							SqlHelper.AddWithValue(sqlCmd, "@Pattern8DiagName", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.Pattern8DiagName));
+							SqlHelper.AddWithValue(sqlCmd, "@Pattern8DiagName", SqlDbType.VarChar, PATTERN8DIAGNAME_SIZE, EvalSqlString(false, true, this.Pattern8DiagName));
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern8DiagInc", this.Pattern8DiagInc);
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern8DiagDefLbr", this.Pattern8DiagDefLbr);
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern8DiagDefLbrRFMSID", this.Pattern8DiagDefLbrRFMSID);
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern8OBIInc", this.Pattern8OBIInc);
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern8OBIDiagInc", this.Pattern8OBIDiagInc);
-							SqlHelper.AddWithValue(sqlCmd, "@Pattern9Name", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.Pattern9Name));
+							SqlHelper.AddWithValue(sqlCmd, "@Pattern9Name", SqlDbType.VarChar, PATTERN9NAME_SIZE, EvalSqlString(false, true, this.Pattern9Name));
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern9Inc", this.Pattern9Inc);
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern9DefLbr", this.Pattern9DefLbr);
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern9DefLbrRFMSID", this.Pattern9DefLbrRFMSID);
-							SqlHelper.AddWithValue(sqlCmd, "@Pattern9DiagName", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.Pattern9DiagName));
+							SqlHelper.AddWithValue(sqlCmd, "@Pattern9DiagName", SqlDbType.VarChar, PATTERN9DIAGNAME_SIZE, EvalSqlString(false, true, this.Pattern9DiagName));
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern9DiagInc", this.Pattern9DiagInc);
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern9DiagDefLbr", this.Pattern9DiagDefLbr);
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern9DiagDefLbrRFMSID", this.Pattern9DiagDefLbrRFMSID);
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern9OBIInc", this.Pattern9OBIInc);
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern9OBIDiagInc", this.Pattern9OBIDiagInc);
-							SqlHelper.AddWithValue(sqlCmd, "@Pattern10Name", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.Pattern10Name));
+							SqlHelper.AddWithValue(sqlCmd, "@Pattern10Name", SqlDbType.VarChar, PATTERN10NAME_SIZE, EvalSqlString(false, true, this.Pattern10Name));
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern10Inc", this.Pattern10Inc);
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern10DefLbr", this.Pattern10DefLbr);
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern10DefLbrRFMSID", this.Pattern10DefLbrRFMSID);
-							SqlHelper.AddWithValue(sqlCmd, "@Pattern10DiagName", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.Pattern10DiagName));
+							SqlHelper.AddWithValue(sqlCmd, "@Pattern10DiagName", SqlDbType.VarChar, PATTERN10DIAGNAME_SIZE, EvalSqlString(false, true, this.Pattern10DiagName));
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern10DiagInc", this.Pattern10DiagInc);
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern10DiagDefLbr", this.Pattern10DiagDefLbr);
 							SqlHelper.AddWithValue(sqlCmd, "@Pattern10DiagDefLbrRFMSID", this.Pattern10DiagDefLbrRFMSID);

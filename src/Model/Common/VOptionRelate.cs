@@ -267,7 +267,7 @@ namespace Zenlavo.Model.Common
                             if (PrimaryItemType != _primaryItemType)
                             {
                                 cmd.CommandText += (!first ? "," : "") + "[PrimaryItemType]=@PrimaryItemType";
-                                SqlHelper.AddWithValue(cmd, "@PrimaryItemType", SqlDbType.VarChar, 2, EvalSqlString(false, true, PrimaryItemType));
+                                SqlHelper.AddWithValue(cmd, "@PrimaryItemType", SqlDbType.VarChar, PRIMARYITEMTYPE_SIZE, EvalSqlString(false, true, PrimaryItemType));
                                 didChange = true;
                                 first = false;
                             }
@@ -281,7 +281,7 @@ namespace Zenlavo.Model.Common
                             if (RelatedItemType != _relatedItemType)
                             {
                                 cmd.CommandText += (!first ? "," : "") + "[RelatedItemType]=@RelatedItemType";
-                                SqlHelper.AddWithValue(cmd, "@RelatedItemType", SqlDbType.VarChar, 2, EvalSqlString(false, true, RelatedItemType));
+                                SqlHelper.AddWithValue(cmd, "@RelatedItemType", SqlDbType.VarChar, RELATEDITEMTYPE_SIZE, EvalSqlString(false, true, RelatedItemType));
                                 didChange = true;
                                 first = false;
                             }
@@ -348,11 +348,11 @@ namespace Zenlavo.Model.Common
 
                             SqlHelper.AddWithValue(cmd, "@PrimaryItemID", PrimaryItemID);
 
-                            SqlHelper.AddWithValue(cmd, "@PrimaryItemType", SqlDbType.VarChar, 2, EvalSqlString(false, true, PrimaryItemType));
+                            SqlHelper.AddWithValue(cmd, "@PrimaryItemType", SqlDbType.VarChar, PRIMARYITEMTYPE_SIZE, EvalSqlString(false, true, PrimaryItemType));
 
                             SqlHelper.AddWithValue(cmd, "@RelatedItemID", RelatedItemID);
 
-                            SqlHelper.AddWithValue(cmd, "@RelatedItemType", SqlDbType.VarChar, 2, EvalSqlString(false, true, RelatedItemType));
+                            SqlHelper.AddWithValue(cmd, "@RelatedItemType", SqlDbType.VarChar, RELATEDITEMTYPE_SIZE, EvalSqlString(false, true, RelatedItemType));
 
                             SqlResponse sr = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
                             retVal.AddResult("Save", sr);

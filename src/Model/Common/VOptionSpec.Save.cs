@@ -97,21 +97,21 @@ namespace Zenlavo.Model.Common
 								// 80 here, rather than an inferred type. The value goes through
 								// EvalSqlString first, in the same way on both the update and
 								// insert paths.
-								SqlHelper.AddWithValue(cmd, "@MillStyle", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.MillStyle));
+								SqlHelper.AddWithValue(cmd, "@MillStyle", SqlDbType.VarChar, MILLSTYLE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.MillStyle));
 								wasUpdated = true;
 								updateAgain = false;
 							}
 							if (this.PrivateStyle != this._privateStyle)
 							{
 								cmd.CommandText += (updateAgain ? "" : ",") + "[PrivateStyle]=@PrivateStyle";
-								SqlHelper.AddWithValue(cmd, "@PrivateStyle", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.PrivateStyle));
+								SqlHelper.AddWithValue(cmd, "@PrivateStyle", SqlDbType.VarChar, PRIVATESTYLE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.PrivateStyle));
 								wasUpdated = true;
 								updateAgain = false;
 							}
 							if (this.Supplier != this._supplier)
 							{
 								cmd.CommandText += (updateAgain ? "" : ",") + "[Supplier]=@Supplier";
-								SqlHelper.AddWithValue(cmd, "@Supplier", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.Supplier));
+								SqlHelper.AddWithValue(cmd, "@Supplier", SqlDbType.VarChar, SUPPLIER_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Supplier));
 								wasUpdated = true;
 								updateAgain = false;
 							}
@@ -121,7 +121,7 @@ namespace Zenlavo.Model.Common
 								// Group is a reserved word in SQL, so the column name must stay
 								// bracketed. The size is 30, not the 80 used by the other text
 								// columns.
-								SqlHelper.AddWithValue(cmd, "@Group", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.Group));
+								SqlHelper.AddWithValue(cmd, "@Group", SqlDbType.VarChar, GROUP_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Group));
 								wasUpdated = true;
 								updateAgain = false;
 							}
@@ -259,21 +259,21 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText += (updateAgain ? "" : ",") + "[Units]=@Units";
 								// Units is sent as VarChar with size 5.
-								SqlHelper.AddWithValue(cmd, "@Units", SqlDbType.VarChar, 5, AbstractBaseModel.EvalSqlString(false, true, this.Units));
+								SqlHelper.AddWithValue(cmd, "@Units", SqlDbType.VarChar, UNITS_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Units));
 								wasUpdated = true;
 								updateAgain = false;
 							}
 							if (this.PrivateSupplier != this._privateSupplier)
 							{
 								cmd.CommandText += (updateAgain ? "" : ",") + "[PrivateSupplier]=@PrivateSupplier";
-								SqlHelper.AddWithValue(cmd, "@PrivateSupplier", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.PrivateSupplier));
+								SqlHelper.AddWithValue(cmd, "@PrivateSupplier", SqlDbType.VarChar, PRIVATESUPPLIER_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.PrivateSupplier));
 								wasUpdated = true;
 								updateAgain = false;
 							}
 							if (this.Description != this._description)
 							{
 								cmd.CommandText += (updateAgain ? "" : ",") + "[Description]=@Description";
-								SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.Description));
+								SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Description));
 								wasUpdated = true;
 								updateAgain = false;
 							}
@@ -287,7 +287,7 @@ namespace Zenlavo.Model.Common
 							if (this.Description2 != this._description2)
 							{
 								cmd.CommandText += (updateAgain ? "" : ",") + "[Description2]=@Description2";
-								SqlHelper.AddWithValue(cmd, "@Description2", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.Description2));
+								SqlHelper.AddWithValue(cmd, "@Description2", SqlDbType.VarChar, DESCRIPTION2_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Description2));
 								wasUpdated = true;
 								updateAgain = false;
 							}
@@ -295,7 +295,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText += (updateAgain ? "" : ",") + "[LaborPC]=@LaborPC";
 								// LaborPC is sent as VarChar with size 2.
-								SqlHelper.AddWithValue(cmd, "@LaborPC", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, this.LaborPC));
+								SqlHelper.AddWithValue(cmd, "@LaborPC", SqlDbType.VarChar, LABORPC_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.LaborPC));
 								wasUpdated = true;
 								updateAgain = false;
 							}
@@ -312,7 +312,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText += (updateAgain ? "" : ",") + "[PrivStyleNum]=@PrivStyleNum";
 								// PrivStyleNum is sent as VarChar with size 48.
-								SqlHelper.AddWithValue(cmd, "@PrivStyleNum", SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, true, this.PrivStyleNum));
+								SqlHelper.AddWithValue(cmd, "@PrivStyleNum", SqlDbType.VarChar, PRIVSTYLENUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.PrivStyleNum));
 								wasUpdated = true;
 								updateAgain = false;
 							}
@@ -1414,10 +1414,10 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(cmd, "@ZENLAVOProductID", this.ZENLAVOProductID);
 							// The string parameters use the same types, sizes and EvalSqlString
 							// call as the update path, so a value saves identically either way.
-							SqlHelper.AddWithValue(cmd, "@MillStyle", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.MillStyle));
-							SqlHelper.AddWithValue(cmd, "@PrivateStyle", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.PrivateStyle));
-							SqlHelper.AddWithValue(cmd, "@Supplier", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.Supplier));
-							SqlHelper.AddWithValue(cmd, "@Group", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.Group));
+							SqlHelper.AddWithValue(cmd, "@MillStyle", SqlDbType.VarChar, MILLSTYLE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.MillStyle));
+							SqlHelper.AddWithValue(cmd, "@PrivateStyle", SqlDbType.VarChar, PRIVATESTYLE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.PrivateStyle));
+							SqlHelper.AddWithValue(cmd, "@Supplier", SqlDbType.VarChar, SUPPLIER_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Supplier));
+							SqlHelper.AddWithValue(cmd, "@Group", SqlDbType.VarChar, GROUP_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Group));
 							SqlHelper.AddWithValue(cmd, "@Width", this.Width);
 							SqlHelper.AddWithValue(cmd, "@Length", this.Length);
 							SqlHelper.AddWithValue(cmd, "@Cost", this.Cost);
@@ -1437,15 +1437,15 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(cmd, "@DateRemoved", this.DateRemoved);
 							SqlHelper.AddWithValue(cmd, "@DateAdded", this.DateAdded);
 							// Units keeps its size of 5 here, matching the update path.
-							SqlHelper.AddWithValue(cmd, "@Units", SqlDbType.VarChar, 5, AbstractBaseModel.EvalSqlString(false, true, this.Units));
-							SqlHelper.AddWithValue(cmd, "@PrivateSupplier", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.PrivateSupplier));
-							SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.Description));
+							SqlHelper.AddWithValue(cmd, "@Units", SqlDbType.VarChar, UNITS_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Units));
+							SqlHelper.AddWithValue(cmd, "@PrivateSupplier", SqlDbType.VarChar, PRIVATESUPPLIER_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.PrivateSupplier));
+							SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Description));
 							SqlHelper.AddWithValue(cmd, "@CheckQty", this.CheckQty);
-							SqlHelper.AddWithValue(cmd, "@Description2", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.Description2));
-							SqlHelper.AddWithValue(cmd, "@LaborPC", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, this.LaborPC));
+							SqlHelper.AddWithValue(cmd, "@Description2", SqlDbType.VarChar, DESCRIPTION2_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Description2));
+							SqlHelper.AddWithValue(cmd, "@LaborPC", SqlDbType.VarChar, LABORPC_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.LaborPC));
 							// UnusedString stays Char with size 1 here as well.
 							SqlHelper.AddWithValue(cmd, "@UnusedString", SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(false, true, this.UnusedString));
-							SqlHelper.AddWithValue(cmd, "@PrivStyleNum", SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, true, this.PrivStyleNum));
+							SqlHelper.AddWithValue(cmd, "@PrivStyleNum", SqlDbType.VarChar, PRIVSTYLENUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.PrivStyleNum));
 							SqlHelper.AddWithValue(cmd, "@TUType", this.TUType);
 							SqlHelper.AddWithValue(cmd, "@Pattern1Labor", this.Pattern1Labor);
 							SqlHelper.AddWithValue(cmd, "@Pattern1LaborRFMSID", this.Pattern1LaborRFMSID);

@@ -399,28 +399,28 @@ namespace Zenlavo.Model.Common
                                 command.CommandText += (firstVal ? "":",") + "[MillColor]=@MillColor";
                                 // The parameter size of 80 matches MILLCOLOR_SIZE. The string
                                 // parameters below also use 80, matching their *_SIZE constants.
-                                SqlHelper.AddWithValue(command, "@MillColor", SqlDbType.VarChar, 80, EvalSqlString(false, true, MillColor));
+                                SqlHelper.AddWithValue(command, "@MillColor", SqlDbType.VarChar, MILLCOLOR_SIZE, EvalSqlString(false, true, MillColor));
                                 isAnyFieldDirty = true;
                                 firstVal = false;
                             }
                             if (this.MillNumber != this._millNumber)
                             {
                                 command.CommandText += (firstVal ? "":",") + "[MillNumber]=@MillNumber";
-                                SqlHelper.AddWithValue(command, "@MillNumber", SqlDbType.VarChar, 80, EvalSqlString(false, true, MillNumber));
+                                SqlHelper.AddWithValue(command, "@MillNumber", SqlDbType.VarChar, MILLNUMBER_SIZE, EvalSqlString(false, true, MillNumber));
                                 isAnyFieldDirty = true;
                                 firstVal = false;
                             }
                             if (this.PrivateColor != this._privateColor)
                             {
                                 command.CommandText += (firstVal ? "":",") + "[PrivateColor]=@PrivateColor";
-                                SqlHelper.AddWithValue(command, "@PrivateColor", SqlDbType.VarChar, 80, EvalSqlString(false, true, PrivateColor));
+                                SqlHelper.AddWithValue(command, "@PrivateColor", SqlDbType.VarChar, PRIVATECOLOR_SIZE, EvalSqlString(false, true, PrivateColor));
                                 isAnyFieldDirty = true;
                                 firstVal = false;
                             }
                             if (this.PrivateNumber != this._privateNumber)
                             {
                                 command.CommandText += (firstVal ? "":",") + "[PrivateNumber]=@PrivateNumber";
-                                SqlHelper.AddWithValue(command, "@PrivateNumber", SqlDbType.VarChar, 80, EvalSqlString(false, true, PrivateNumber));
+                                SqlHelper.AddWithValue(command, "@PrivateNumber", SqlDbType.VarChar, PRIVATENUMBER_SIZE, EvalSqlString(false, true, PrivateNumber));
                                 isAnyFieldDirty = true;
                                 firstVal = false;
                             }
@@ -495,10 +495,10 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(command, "@OptionSpecID", OptionSpecID);
                             SqlHelper.AddWithValue(command, "@ZENLAVOProductID", ZENLAVOProductID);
                             SqlHelper.AddWithValue(command, "@ZENLAVOColorID", ZENLAVOColorID);
-                            SqlHelper.AddWithValue(command, "@MillColor", SqlDbType.VarChar, 80, EvalSqlString(false, true, MillColor));
-                            SqlHelper.AddWithValue(command, "@MillNumber", SqlDbType.VarChar, 80, EvalSqlString(false, true, MillNumber));
-                            SqlHelper.AddWithValue(command, "@PrivateColor", SqlDbType.VarChar, 80, EvalSqlString(false, true, PrivateColor));
-                            SqlHelper.AddWithValue(command, "@PrivateNumber", SqlDbType.VarChar, 80, EvalSqlString(false, true, PrivateNumber));
+                            SqlHelper.AddWithValue(command, "@MillColor", SqlDbType.VarChar, MILLCOLOR_SIZE, EvalSqlString(false, true, MillColor));
+                            SqlHelper.AddWithValue(command, "@MillNumber", SqlDbType.VarChar, MILLNUMBER_SIZE, EvalSqlString(false, true, MillNumber));
+                            SqlHelper.AddWithValue(command, "@PrivateColor", SqlDbType.VarChar, PRIVATECOLOR_SIZE, EvalSqlString(false, true, PrivateColor));
+                            SqlHelper.AddWithValue(command, "@PrivateNumber", SqlDbType.VarChar, PRIVATENUMBER_SIZE, EvalSqlString(false, true, PrivateNumber));
                             SqlHelper.AddWithValue(command, "@Use", Use);
                             SqlHelper.AddWithValue(command, "@UnusedString", SqlDbType.Char, 1, EvalSqlString(false, true, UnusedString));
                             SqlResponse sqlResponse = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(command);

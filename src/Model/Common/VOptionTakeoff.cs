@@ -336,13 +336,13 @@ namespace Zenlavo.Model.Common {
 							}
 							if (Option!=this._option) {
 								command.CommandText+= ((first) ? "" : ",")+ "[Option]=@Option";
-								SqlHelper.AddWithValue(command, "@Option", SqlDbType.VarChar, 50, EvalSqlString(false, true, Option));
+								SqlHelper.AddWithValue(command, "@Option", SqlDbType.VarChar, OPTION_SIZE, EvalSqlString(false, true, Option));
 								hasChanges=true;
 								first=false;
 							}
 							if (Item!=this._item) {
 								command.CommandText+= ((first) ? "" : ",")+ "[Item]=@Item";
-								SqlHelper.AddWithValue(command, "@Item", SqlDbType.VarChar, 50, EvalSqlString(false, true, Item));
+								SqlHelper.AddWithValue(command, "@Item", SqlDbType.VarChar, ITEM_SIZE, EvalSqlString(false, true, Item));
 								hasChanges=true;
 								first=false;
 							}
@@ -354,13 +354,13 @@ namespace Zenlavo.Model.Common {
 							}
 							if (StandardOptionCategory!=this._standardOptionCategory) {
 								command.CommandText+= ((first) ? "" : ",")+ "[StandardOptionCategory]=@StandardOptionCategory";
-								SqlHelper.AddWithValue(command, "@StandardOptionCategory", SqlDbType.VarChar, 30, EvalSqlString(false, true, StandardOptionCategory));
+								SqlHelper.AddWithValue(command, "@StandardOptionCategory", SqlDbType.VarChar, STANDARDOPTIONCATEGORY_SIZE, EvalSqlString(false, true, StandardOptionCategory));
 								hasChanges=true;
 								first=false;
 							}
 							if (Measure!=this._measure) {
 								command.CommandText+= ((first) ? "" : ",")+ "[Measure]=@Measure";
-								SqlHelper.AddWithValue(command, "@Measure", SqlDbType.VarChar, 3, EvalSqlString(false, true, Measure));
+								SqlHelper.AddWithValue(command, "@Measure", SqlDbType.VarChar, MEASURE_SIZE, EvalSqlString(false, true, Measure));
 								hasChanges=true;
 								first=false;
 							}
@@ -423,7 +423,7 @@ namespace Zenlavo.Model.Common {
 							}
 							if (OptionType!=this._optionType) {
 								command.CommandText+= ((first) ? "" : ",")+ "[OptionType]=@OptionType";
-								SqlHelper.AddWithValue(command, "@OptionType", SqlDbType.VarChar, 3, EvalSqlString(false, true, OptionType));
+								SqlHelper.AddWithValue(command, "@OptionType", SqlDbType.VarChar, OPTIONTYPE_SIZE, EvalSqlString(false, true, OptionType));
 								hasChanges=true;
 								first=false;
 							}
@@ -482,11 +482,11 @@ namespace Zenlavo.Model.Common {
 							command.CommandText="INSERT INTO [dbo].[VOptionTakeoff] ([ProjectID],[PlanID],[Option],[Item],[StandardOptionCategoryID],[StandardOptionCategory],[Measure],[Size],[Sort],[UnusedString],[StandardPriceMaterial],[StandardPriceLabor],[StandardDeductMaterial],[StandardDeductLabor],[TakeoffID],[StandardOptionSpecID],[OptionType],[OptionGroup]) VALUES (@ProjectID,@PlanID,@Option,@Item,@StandardOptionCategoryID,@StandardOptionCategory,@Measure,@Size,@Sort,@UnusedString,@StandardPriceMaterial,@StandardPriceLabor,@StandardDeductMaterial,@StandardDeductLabor,@TakeoffID,@StandardOptionSpecID,@OptionType,@OptionGroup)";
 							SqlHelper.AddWithValue(command, "@ProjectID", ProjectID);
 							SqlHelper.AddWithValue(command, "@PlanID", PlanID);
-							SqlHelper.AddWithValue(command, "@Option", SqlDbType.VarChar, 50, EvalSqlString(false, true, Option));
-							SqlHelper.AddWithValue(command, "@Item", SqlDbType.VarChar, 50, EvalSqlString(false, true, Item));
+							SqlHelper.AddWithValue(command, "@Option", SqlDbType.VarChar, OPTION_SIZE, EvalSqlString(false, true, Option));
+							SqlHelper.AddWithValue(command, "@Item", SqlDbType.VarChar, ITEM_SIZE, EvalSqlString(false, true, Item));
 							SqlHelper.AddWithValue(command, "@StandardOptionCategoryID", StandardOptionCategoryID);
-							SqlHelper.AddWithValue(command, "@StandardOptionCategory", SqlDbType.VarChar, 30, EvalSqlString(false, true, StandardOptionCategory));
-							SqlHelper.AddWithValue(command, "@Measure", SqlDbType.VarChar, 3, EvalSqlString(false, true, Measure));
+							SqlHelper.AddWithValue(command, "@StandardOptionCategory", SqlDbType.VarChar, STANDARDOPTIONCATEGORY_SIZE, EvalSqlString(false, true, StandardOptionCategory));
+							SqlHelper.AddWithValue(command, "@Measure", SqlDbType.VarChar, MEASURE_SIZE, EvalSqlString(false, true, Measure));
 							SqlHelper.AddWithValue(command, "@Size", Size);
 							SqlHelper.AddWithValue(command, "@Sort", Sort);
 							SqlHelper.AddWithValue(command, "@UnusedString", SqlDbType.Char, 1, EvalSqlString(false, true, UnusedString));
@@ -496,7 +496,7 @@ namespace Zenlavo.Model.Common {
 							SqlHelper.AddWithValue(command, "@StandardDeductLabor", StandardDeductLabor);
 							SqlHelper.AddWithValue(command, "@TakeoffID", TakeoffID);
 							SqlHelper.AddWithValue(command, "@StandardOptionSpecID", StandardOptionSpecID);
-							SqlHelper.AddWithValue(command, "@OptionType", SqlDbType.VarChar, 3, EvalSqlString(false, true, OptionType));
+							SqlHelper.AddWithValue(command, "@OptionType", SqlDbType.VarChar, OPTIONTYPE_SIZE, EvalSqlString(false, true, OptionType));
 							SqlHelper.AddWithValue(command, "@OptionGroup", OptionGroup);
 							SqlResponse r = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(command);
 							orl.AddResult("Save", r);

@@ -82,14 +82,14 @@ namespace Zenlavo.Model.Common{
 
 						if (this.ProductCategoryName != this._productCategoryName) {
 							cmd.CommandText += (first ? "" : ",") + "[ProductCategoryName]=@ProductCategoryName";
-							SqlHelper.AddWithValue(cmd, "@ProductCategoryName", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.ProductCategoryName));
+							SqlHelper.AddWithValue(cmd, "@ProductCategoryName", SqlDbType.VarChar, PRODUCTCATEGORYNAME_SIZE, EvalSqlString(false, true, this.ProductCategoryName));
 							dataWasChanged = true;
 							first = false;
 						}
 
 						if (this.ProductCategoryType != this._productCategoryType) {
 							cmd.CommandText += (first ? "" : ",") + "[ProductCategoryType]=@ProductCategoryType";
-							SqlHelper.AddWithValue(cmd, "@ProductCategoryType", SqlDbType.VarChar, 10, EvalSqlString(false, true, this.ProductCategoryType));
+							SqlHelper.AddWithValue(cmd, "@ProductCategoryType", SqlDbType.VarChar, PRODUCTCATEGORYTYPE_SIZE, EvalSqlString(false, true, this.ProductCategoryType));
 							dataWasChanged = true;
 							first = false;
 						}
@@ -98,7 +98,7 @@ namespace Zenlavo.Model.Common{
 						// that width, as on the INSERT path.
 						if (this.PadTakeoffType != this._padTakeoffType) {
 							cmd.CommandText += (first ? "" : ",") + "[PadTakeoffType]=@PadTakeoffType";
-							SqlHelper.AddWithValue(cmd, "@PadTakeoffType", SqlDbType.VarChar, 2, EvalSqlString(false, true, this.PadTakeoffType));
+							SqlHelper.AddWithValue(cmd, "@PadTakeoffType", SqlDbType.VarChar, PADTAKEOFFTYPE_SIZE, EvalSqlString(false, true, this.PadTakeoffType));
 							dataWasChanged = true;
 							first = false;
 						}
@@ -492,224 +492,224 @@ namespace Zenlavo.Model.Common{
 						// easy to check against each other.
 						if (this.GrpStd != this._grpStd) {
 							cmd.CommandText += (first ? "" : ",") + "[GrpStd]=@GrpStd";
-							SqlHelper.AddWithValue(cmd, "@GrpStd", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.GrpStd));
+							SqlHelper.AddWithValue(cmd, "@GrpStd", SqlDbType.VarChar, GRPSTD_SIZE, EvalSqlString(false, true, this.GrpStd));
 							dataWasChanged = true;
 							first = false;
 						}
 
 						if (this.GrpA != this._grpA) {
 							cmd.CommandText += (first ? "" : ",") + "[GrpA]=@GrpA";
-							SqlHelper.AddWithValue(cmd, "@GrpA", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.GrpA));
+							SqlHelper.AddWithValue(cmd, "@GrpA", SqlDbType.VarChar, GRPA_SIZE, EvalSqlString(false, true, this.GrpA));
 							dataWasChanged = true;
 							first = false;
 						}
 
 						if (this.Grp1 != this._grp1) {
 							cmd.CommandText += (first ? "" : ",") + "[Grp1]=@Grp1";
-							SqlHelper.AddWithValue(cmd, "@Grp1", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp1));
+							SqlHelper.AddWithValue(cmd, "@Grp1", SqlDbType.VarChar, GRP1_SIZE, EvalSqlString(false, true, this.Grp1));
 							dataWasChanged = true;
 							first = false;
 						}
 
 						if (this.Grp2 != this._grp2) {
 							cmd.CommandText += (first ? "" : ",") + "[Grp2]=@Grp2";
-							SqlHelper.AddWithValue(cmd, "@Grp2", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp2));
+							SqlHelper.AddWithValue(cmd, "@Grp2", SqlDbType.VarChar, GRP2_SIZE, EvalSqlString(false, true, this.Grp2));
 							dataWasChanged = true;
 							first = false;
 						}
 
 						if (this.Grp3 != this._grp3) {
 							cmd.CommandText += (first ? "" : ",") + "[Grp3]=@Grp3";
-							SqlHelper.AddWithValue(cmd, "@Grp3", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp3));
+							SqlHelper.AddWithValue(cmd, "@Grp3", SqlDbType.VarChar, GRP3_SIZE, EvalSqlString(false, true, this.Grp3));
 							dataWasChanged = true;
 							first = false;
 						}
 
 						if (this.Grp4 != this._grp4) {
 							cmd.CommandText += (first ? "" : ",") + "[Grp4]=@Grp4";
-							SqlHelper.AddWithValue(cmd, "@Grp4", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp4));
+							SqlHelper.AddWithValue(cmd, "@Grp4", SqlDbType.VarChar, GRP4_SIZE, EvalSqlString(false, true, this.Grp4));
 							dataWasChanged = true;
 							first = false;
 						}
 
 						if (this.Grp5 != this._grp5) {
 							cmd.CommandText += (first ? "" : ",") + "[Grp5]=@Grp5";
-							SqlHelper.AddWithValue(cmd, "@Grp5", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp5));
+							SqlHelper.AddWithValue(cmd, "@Grp5", SqlDbType.VarChar, GRP5_SIZE, EvalSqlString(false, true, this.Grp5));
 							dataWasChanged = true;
 							first = false;
 						}
 
 						if (this.Grp6 != this._grp6) {
 							cmd.CommandText += (first ? "" : ",") + "[Grp6]=@Grp6";
-							SqlHelper.AddWithValue(cmd, "@Grp6", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp6));
+							SqlHelper.AddWithValue(cmd, "@Grp6", SqlDbType.VarChar, GRP6_SIZE, EvalSqlString(false, true, this.Grp6));
 							dataWasChanged = true;
 							first = false;
 						}
 
 						if (this.Grp7 != this._grp7) {
 							cmd.CommandText += (first ? "" : ",") + "[Grp7]=@Grp7";
-							SqlHelper.AddWithValue(cmd, "@Grp7", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp7));
+							SqlHelper.AddWithValue(cmd, "@Grp7", SqlDbType.VarChar, GRP7_SIZE, EvalSqlString(false, true, this.Grp7));
 							dataWasChanged = true;
 							first = false;
 						}
 
 						if (this.Grp8 != this._grp8) {
 							cmd.CommandText += (first ? "" : ",") + "[Grp8]=@Grp8";
-							SqlHelper.AddWithValue(cmd, "@Grp8", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp8));
+							SqlHelper.AddWithValue(cmd, "@Grp8", SqlDbType.VarChar, GRP8_SIZE, EvalSqlString(false, true, this.Grp8));
 							dataWasChanged = true;
 							first = false;
 						}
 
 						if (this.Grp9 != this._grp9) {
 							cmd.CommandText += (first ? "" : ",") + "[Grp9]=@Grp9";
-							SqlHelper.AddWithValue(cmd, "@Grp9", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp9));
+							SqlHelper.AddWithValue(cmd, "@Grp9", SqlDbType.VarChar, GRP9_SIZE, EvalSqlString(false, true, this.Grp9));
 							dataWasChanged = true;
 							first = false;
 						}
 
 						if (this.Grp10 != this._grp10) {
 							cmd.CommandText += (first ? "" : ",") + "[Grp10]=@Grp10";
-							SqlHelper.AddWithValue(cmd, "@Grp10", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp10));
+							SqlHelper.AddWithValue(cmd, "@Grp10", SqlDbType.VarChar, GRP10_SIZE, EvalSqlString(false, true, this.Grp10));
 							dataWasChanged = true;
 							first = false;
 						}
 
 						if (this.Grp11 != this._grp11) {
 							cmd.CommandText += (first ? "" : ",") + "[Grp11]=@Grp11";
-							SqlHelper.AddWithValue(cmd, "@Grp11", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp11));
+							SqlHelper.AddWithValue(cmd, "@Grp11", SqlDbType.VarChar, GRP11_SIZE, EvalSqlString(false, true, this.Grp11));
 							dataWasChanged = true;
 							first = false;
 						}
 
 						if (this.Grp12 != this._grp12) {
 							cmd.CommandText += (first ? "" : ",") + "[Grp12]=@Grp12";
-							SqlHelper.AddWithValue(cmd, "@Grp12", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp12));
+							SqlHelper.AddWithValue(cmd, "@Grp12", SqlDbType.VarChar, GRP12_SIZE, EvalSqlString(false, true, this.Grp12));
 							dataWasChanged = true;
 							first = false;
 						}
 
 						if (this.Grp13 != this._grp13) {
 							cmd.CommandText += (first ? "" : ",") + "[Grp13]=@Grp13";
-							SqlHelper.AddWithValue(cmd, "@Grp13", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp13));
+							SqlHelper.AddWithValue(cmd, "@Grp13", SqlDbType.VarChar, GRP13_SIZE, EvalSqlString(false, true, this.Grp13));
 							dataWasChanged = true;
 							first = false;
 						}
 
 						if (this.Grp14 != this._grp14) {
 							cmd.CommandText += (first ? "" : ",") + "[Grp14]=@Grp14";
-							SqlHelper.AddWithValue(cmd, "@Grp14", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp14));
+							SqlHelper.AddWithValue(cmd, "@Grp14", SqlDbType.VarChar, GRP14_SIZE, EvalSqlString(false, true, this.Grp14));
 							dataWasChanged = true;
 							first = false;
 						}
 
 						if (this.Grp15 != this._grp15) {
 							cmd.CommandText += (first ? "" : ",") + "[Grp15]=@Grp15";
-							SqlHelper.AddWithValue(cmd, "@Grp15", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp15));
+							SqlHelper.AddWithValue(cmd, "@Grp15", SqlDbType.VarChar, GRP15_SIZE, EvalSqlString(false, true, this.Grp15));
 							dataWasChanged = true;
 							first = false;
 						}
 
 						if (this.Grp16 != this._grp16) {
 							cmd.CommandText += (first ? "" : ",") + "[Grp16]=@Grp16";
-							SqlHelper.AddWithValue(cmd, "@Grp16", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp16));
+							SqlHelper.AddWithValue(cmd, "@Grp16", SqlDbType.VarChar, GRP16_SIZE, EvalSqlString(false, true, this.Grp16));
 							dataWasChanged = true;
 							first = false;
 						}
 
 						if (this.Grp17 != this._grp17) {
 							cmd.CommandText += (first ? "" : ",") + "[Grp17]=@Grp17";
-							SqlHelper.AddWithValue(cmd, "@Grp17", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp17));
+							SqlHelper.AddWithValue(cmd, "@Grp17", SqlDbType.VarChar, GRP17_SIZE, EvalSqlString(false, true, this.Grp17));
 							dataWasChanged = true;
 							first = false;
 						}
 
 						if (this.Grp18 != this._grp18) {
 							cmd.CommandText += (first ? "" : ",") + "[Grp18]=@Grp18";
-							SqlHelper.AddWithValue(cmd, "@Grp18", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp18));
+							SqlHelper.AddWithValue(cmd, "@Grp18", SqlDbType.VarChar, GRP18_SIZE, EvalSqlString(false, true, this.Grp18));
 							dataWasChanged = true;
 							first = false;
 						}
 
 						if (this.Grp19 != this._grp19) {
 							cmd.CommandText += (first ? "" : ",") + "[Grp19]=@Grp19";
-							SqlHelper.AddWithValue(cmd, "@Grp19", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp19));
+							SqlHelper.AddWithValue(cmd, "@Grp19", SqlDbType.VarChar, GRP19_SIZE, EvalSqlString(false, true, this.Grp19));
 							dataWasChanged = true;
 							first = false;
 						}
 
 						if (this.Grp20 != this._grp20) {
 							cmd.CommandText += (first ? "" : ",") + "[Grp20]=@Grp20";
-							SqlHelper.AddWithValue(cmd, "@Grp20", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp20));
+							SqlHelper.AddWithValue(cmd, "@Grp20", SqlDbType.VarChar, GRP20_SIZE, EvalSqlString(false, true, this.Grp20));
 							dataWasChanged = true;
 							first = false;
 						}
 
 						if (this.Grp21 != this._grp21) {
 							cmd.CommandText += (first ? "" : ",") + "[Grp21]=@Grp21";
-							SqlHelper.AddWithValue(cmd, "@Grp21", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp21));
+							SqlHelper.AddWithValue(cmd, "@Grp21", SqlDbType.VarChar, GRP21_SIZE, EvalSqlString(false, true, this.Grp21));
 							dataWasChanged = true;
 							first = false;
 						}
 
 						if (this.Grp22 != this._grp22) {
 							cmd.CommandText += (first ? "" : ",") + "[Grp22]=@Grp22";
-							SqlHelper.AddWithValue(cmd, "@Grp22", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp22));
+							SqlHelper.AddWithValue(cmd, "@Grp22", SqlDbType.VarChar, GRP22_SIZE, EvalSqlString(false, true, this.Grp22));
 							dataWasChanged = true;
 							first = false;
 						}
 
 						if (this.Grp23 != this._grp23) {
 							cmd.CommandText += (first ? "" : ",") + "[Grp23]=@Grp23";
-							SqlHelper.AddWithValue(cmd, "@Grp23", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp23));
+							SqlHelper.AddWithValue(cmd, "@Grp23", SqlDbType.VarChar, GRP23_SIZE, EvalSqlString(false, true, this.Grp23));
 							dataWasChanged = true;
 							first = false;
 						}
 
 						if (this.Grp24 != this._grp24) {
 							cmd.CommandText += (first ? "" : ",") + "[Grp24]=@Grp24";
-							SqlHelper.AddWithValue(cmd, "@Grp24", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp24));
+							SqlHelper.AddWithValue(cmd, "@Grp24", SqlDbType.VarChar, GRP24_SIZE, EvalSqlString(false, true, this.Grp24));
 							dataWasChanged = true;
 							first = false;
 						}
 
 						if (this.Grp25 != this._grp25) {
 							cmd.CommandText += (first ? "" : ",") + "[Grp25]=@Grp25";
-							SqlHelper.AddWithValue(cmd, "@Grp25", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp25));
+							SqlHelper.AddWithValue(cmd, "@Grp25", SqlDbType.VarChar, GRP25_SIZE, EvalSqlString(false, true, this.Grp25));
 							dataWasChanged = true;
 							first = false;
 						}
 
 						if (this.Grp26 != this._grp26) {
 							cmd.CommandText += (first ? "" : ",") + "[Grp26]=@Grp26";
-							SqlHelper.AddWithValue(cmd, "@Grp26", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp26));
+							SqlHelper.AddWithValue(cmd, "@Grp26", SqlDbType.VarChar, GRP26_SIZE, EvalSqlString(false, true, this.Grp26));
 							dataWasChanged = true;
 							first = false;
 						}
 
 						if (this.Grp27 != this._grp27) {
 							cmd.CommandText += (first ? "" : ",") + "[Grp27]=@Grp27";
-							SqlHelper.AddWithValue(cmd, "@Grp27", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp27));
+							SqlHelper.AddWithValue(cmd, "@Grp27", SqlDbType.VarChar, GRP27_SIZE, EvalSqlString(false, true, this.Grp27));
 							dataWasChanged = true;
 							first = false;
 						}
 
 						if (this.Grp28 != this._grp28) {
 							cmd.CommandText += (first ? "" : ",") + "[Grp28]=@Grp28";
-							SqlHelper.AddWithValue(cmd, "@Grp28", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp28));
+							SqlHelper.AddWithValue(cmd, "@Grp28", SqlDbType.VarChar, GRP28_SIZE, EvalSqlString(false, true, this.Grp28));
 							dataWasChanged = true;
 							first = false;
 						}
 
 						if (this.Grp29 != this._grp29) {
 							cmd.CommandText += (first ? "" : ",") + "[Grp29]=@Grp29";
-							SqlHelper.AddWithValue(cmd, "@Grp29", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp29));
+							SqlHelper.AddWithValue(cmd, "@Grp29", SqlDbType.VarChar, GRP29_SIZE, EvalSqlString(false, true, this.Grp29));
 							dataWasChanged = true;
 							first = false;
 						}
 
 						if (this.Grp30 != this._grp30) {
 							cmd.CommandText += (first ? "" : ",") + "[Grp30]=@Grp30";
-							SqlHelper.AddWithValue(cmd, "@Grp30", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp30));
+							SqlHelper.AddWithValue(cmd, "@Grp30", SqlDbType.VarChar, GRP30_SIZE, EvalSqlString(false, true, this.Grp30));
 							dataWasChanged = true;
 							first = false;
 						}
@@ -1210,21 +1210,21 @@ namespace Zenlavo.Model.Common{
 
 						if (this.Pattern1Name != this._pattern1Name) {
 							cmd.CommandText += (first ? "" : ",") + "[Pattern1Name]=@Pattern1Name";
-							SqlHelper.AddWithValue(cmd, "@Pattern1Name", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.Pattern1Name));
+							SqlHelper.AddWithValue(cmd, "@Pattern1Name", SqlDbType.VarChar, PATTERN1NAME_SIZE, EvalSqlString(false, true, this.Pattern1Name));
 							dataWasChanged = true;
 							first = false;
 						}
 
 						if (this.Pattern2Name != this._pattern2Name) {
 							cmd.CommandText += (first ? "" : ",") + "[Pattern2Name]=@Pattern2Name";
-							SqlHelper.AddWithValue(cmd, "@Pattern2Name", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.Pattern2Name));
+							SqlHelper.AddWithValue(cmd, "@Pattern2Name", SqlDbType.VarChar, PATTERN2NAME_SIZE, EvalSqlString(false, true, this.Pattern2Name));
 							dataWasChanged = true;
 							first = false;
 						}
 
 						if (this.Pattern3Name != this._pattern3Name) {
 							cmd.CommandText += (first ? "" : ",") + "[Pattern3Name]=@Pattern3Name";
-							SqlHelper.AddWithValue(cmd, "@Pattern3Name", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.Pattern3Name));
+							SqlHelper.AddWithValue(cmd, "@Pattern3Name", SqlDbType.VarChar, PATTERN3NAME_SIZE, EvalSqlString(false, true, this.Pattern3Name));
 							dataWasChanged = true;
 							first = false;
 						}
@@ -1331,7 +1331,7 @@ namespace Zenlavo.Model.Common{
 							cmd.CommandText += (first ? "" : ",") + "[OECatNote]=@OECatNote";
 							// OECatNote is bound as VarChar 75, the only column with that width.
 							// The INSERT path uses the same size.
-							SqlHelper.AddWithValue(cmd, "@OECatNote", SqlDbType.VarChar, 75, EvalSqlString(false, true, this.OECatNote));
+							SqlHelper.AddWithValue(cmd, "@OECatNote", SqlDbType.VarChar, OECATNOTE_SIZE, EvalSqlString(false, true, this.OECatNote));
 							dataWasChanged = true;
 							first = false;
 						}
@@ -1370,7 +1370,7 @@ namespace Zenlavo.Model.Common{
 							cmd.CommandText += (first ? "" : ",") + "[OEPrtcptnProduct]=@OEPrtcptnProduct";
 							// OEPrtcptnProduct uses VarChar 80, the same width as the grout name
 							// columns.
-							SqlHelper.AddWithValue(cmd, "@OEPrtcptnProduct", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.OEPrtcptnProduct));
+							SqlHelper.AddWithValue(cmd, "@OEPrtcptnProduct", SqlDbType.VarChar, OEPRTCPTNPRODUCT_SIZE, EvalSqlString(false, true, this.OEPrtcptnProduct));
 							dataWasChanged = true;
 							first = false;
 						}
@@ -1378,7 +1378,7 @@ namespace Zenlavo.Model.Common{
 						if (this.GroutPC != this._groutPC) {
 							cmd.CommandText += (first ? "" : ",") + "[GroutPC]=@GroutPC";
 							// GroutPC is bound with size 2, the same width as PadTakeoffType.
-							SqlHelper.AddWithValue(cmd, "@GroutPC", SqlDbType.VarChar, 2, EvalSqlString(false, true, this.GroutPC));
+							SqlHelper.AddWithValue(cmd, "@GroutPC", SqlDbType.VarChar, GROUTPC_SIZE, EvalSqlString(false, true, this.GroutPC));
 							dataWasChanged = true;
 							first = false;
 						}
@@ -1413,7 +1413,7 @@ namespace Zenlavo.Model.Common{
 
 						if (this.Pattern4Name != this._pattern4Name) {
 							cmd.CommandText += (first ? "" : ",") + "[Pattern4Name]=@Pattern4Name";
-							SqlHelper.AddWithValue(cmd, "@Pattern4Name", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.Pattern4Name));
+							SqlHelper.AddWithValue(cmd, "@Pattern4Name", SqlDbType.VarChar, PATTERN4NAME_SIZE, EvalSqlString(false, true, this.Pattern4Name));
 							dataWasChanged = true;
 							first = false;
 						}
@@ -1633,9 +1633,9 @@ namespace Zenlavo.Model.Common{
 						// parameters use the same types and sizes as on the update path.
 						SqlHelper.AddWithValue(cmd, "@ProjectID", this.ProjectID);
 						SqlHelper.AddWithValue(cmd, "@ZENLAVOProductCode", SqlDbType.VarChar, 21, EvalSqlString(false, true, this.ZENLAVOProductCode));
-						SqlHelper.AddWithValue(cmd, "@ProductCategoryName", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.ProductCategoryName));
-						SqlHelper.AddWithValue(cmd, "@ProductCategoryType", SqlDbType.VarChar, 10, EvalSqlString(false, true, this.ProductCategoryType));
-						SqlHelper.AddWithValue(cmd, "@PadTakeoffType", SqlDbType.VarChar, 2, EvalSqlString(false, true, this.PadTakeoffType));
+						SqlHelper.AddWithValue(cmd, "@ProductCategoryName", SqlDbType.VarChar, PRODUCTCATEGORYNAME_SIZE, EvalSqlString(false, true, this.ProductCategoryName));
+						SqlHelper.AddWithValue(cmd, "@ProductCategoryType", SqlDbType.VarChar, PRODUCTCATEGORYTYPE_SIZE, EvalSqlString(false, true, this.ProductCategoryType));
+						SqlHelper.AddWithValue(cmd, "@PadTakeoffType", SqlDbType.VarChar, PADTAKEOFFTYPE_SIZE, EvalSqlString(false, true, this.PadTakeoffType));
 						SqlHelper.AddWithValue(cmd, "@Participation", this.Participation);
 						SqlHelper.AddWithValue(cmd, "@DesignFee", this.DesignFee);
 						SqlHelper.AddWithValue(cmd, "@Deduct", this.Deduct);
@@ -1690,38 +1690,38 @@ namespace Zenlavo.Model.Common{
 						SqlHelper.AddWithValue(cmd, "@COtherUnder5", this.COtherUnder5);
 						SqlHelper.AddWithValue(cmd, "@ManualDeduct", this.ManualDeduct);
 						SqlHelper.AddWithValue(cmd, "@EstInstallDate", this.EstInstallDate);
-						SqlHelper.AddWithValue(cmd, "@GrpStd", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.GrpStd));
-						SqlHelper.AddWithValue(cmd, "@GrpA", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.GrpA));
-						SqlHelper.AddWithValue(cmd, "@Grp1", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp1));
-						SqlHelper.AddWithValue(cmd, "@Grp2", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp2));
-						SqlHelper.AddWithValue(cmd, "@Grp3", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp3));
-						SqlHelper.AddWithValue(cmd, "@Grp4", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp4));
-						SqlHelper.AddWithValue(cmd, "@Grp5", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp5));
-						SqlHelper.AddWithValue(cmd, "@Grp6", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp6));
-						SqlHelper.AddWithValue(cmd, "@Grp7", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp7));
-						SqlHelper.AddWithValue(cmd, "@Grp8", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp8));
-						SqlHelper.AddWithValue(cmd, "@Grp9", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp9));
-						SqlHelper.AddWithValue(cmd, "@Grp10", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp10));
-						SqlHelper.AddWithValue(cmd, "@Grp11", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp11));
-						SqlHelper.AddWithValue(cmd, "@Grp12", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp12));
-						SqlHelper.AddWithValue(cmd, "@Grp13", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp13));
-						SqlHelper.AddWithValue(cmd, "@Grp14", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp14));
-						SqlHelper.AddWithValue(cmd, "@Grp15", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp15));
-						SqlHelper.AddWithValue(cmd, "@Grp16", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp16));
-						SqlHelper.AddWithValue(cmd, "@Grp17", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp17));
-						SqlHelper.AddWithValue(cmd, "@Grp18", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp18));
-						SqlHelper.AddWithValue(cmd, "@Grp19", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp19));
-						SqlHelper.AddWithValue(cmd, "@Grp20", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp20));
-						SqlHelper.AddWithValue(cmd, "@Grp21", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp21));
-						SqlHelper.AddWithValue(cmd, "@Grp22", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp22));
-						SqlHelper.AddWithValue(cmd, "@Grp23", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp23));
-						SqlHelper.AddWithValue(cmd, "@Grp24", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp24));
-						SqlHelper.AddWithValue(cmd, "@Grp25", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp25));
-						SqlHelper.AddWithValue(cmd, "@Grp26", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp26));
-						SqlHelper.AddWithValue(cmd, "@Grp27", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp27));
-						SqlHelper.AddWithValue(cmd, "@Grp28", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp28));
-						SqlHelper.AddWithValue(cmd, "@Grp29", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp29));
-						SqlHelper.AddWithValue(cmd, "@Grp30", SqlDbType.VarChar, 20, EvalSqlString(false, true, this.Grp30));
+						SqlHelper.AddWithValue(cmd, "@GrpStd", SqlDbType.VarChar, GRPSTD_SIZE, EvalSqlString(false, true, this.GrpStd));
+						SqlHelper.AddWithValue(cmd, "@GrpA", SqlDbType.VarChar, GRPA_SIZE, EvalSqlString(false, true, this.GrpA));
+						SqlHelper.AddWithValue(cmd, "@Grp1", SqlDbType.VarChar, GRP1_SIZE, EvalSqlString(false, true, this.Grp1));
+						SqlHelper.AddWithValue(cmd, "@Grp2", SqlDbType.VarChar, GRP2_SIZE, EvalSqlString(false, true, this.Grp2));
+						SqlHelper.AddWithValue(cmd, "@Grp3", SqlDbType.VarChar, GRP3_SIZE, EvalSqlString(false, true, this.Grp3));
+						SqlHelper.AddWithValue(cmd, "@Grp4", SqlDbType.VarChar, GRP4_SIZE, EvalSqlString(false, true, this.Grp4));
+						SqlHelper.AddWithValue(cmd, "@Grp5", SqlDbType.VarChar, GRP5_SIZE, EvalSqlString(false, true, this.Grp5));
+						SqlHelper.AddWithValue(cmd, "@Grp6", SqlDbType.VarChar, GRP6_SIZE, EvalSqlString(false, true, this.Grp6));
+						SqlHelper.AddWithValue(cmd, "@Grp7", SqlDbType.VarChar, GRP7_SIZE, EvalSqlString(false, true, this.Grp7));
+						SqlHelper.AddWithValue(cmd, "@Grp8", SqlDbType.VarChar, GRP8_SIZE, EvalSqlString(false, true, this.Grp8));
+						SqlHelper.AddWithValue(cmd, "@Grp9", SqlDbType.VarChar, GRP9_SIZE, EvalSqlString(false, true, this.Grp9));
+						SqlHelper.AddWithValue(cmd, "@Grp10", SqlDbType.VarChar, GRP10_SIZE, EvalSqlString(false, true, this.Grp10));
+						SqlHelper.AddWithValue(cmd, "@Grp11", SqlDbType.VarChar, GRP11_SIZE, EvalSqlString(false, true, this.Grp11));
+						SqlHelper.AddWithValue(cmd, "@Grp12", SqlDbType.VarChar, GRP12_SIZE, EvalSqlString(false, true, this.Grp12));
+						SqlHelper.AddWithValue(cmd, "@Grp13", SqlDbType.VarChar, GRP13_SIZE, EvalSqlString(false, true, this.Grp13));
+						SqlHelper.AddWithValue(cmd, "@Grp14", SqlDbType.VarChar, GRP14_SIZE, EvalSqlString(false, true, this.Grp14));
+						SqlHelper.AddWithValue(cmd, "@Grp15", SqlDbType.VarChar, GRP15_SIZE, EvalSqlString(false, true, this.Grp15));
+						SqlHelper.AddWithValue(cmd, "@Grp16", SqlDbType.VarChar, GRP16_SIZE, EvalSqlString(false, true, this.Grp16));
+						SqlHelper.AddWithValue(cmd, "@Grp17", SqlDbType.VarChar, GRP17_SIZE, EvalSqlString(false, true, this.Grp17));
+						SqlHelper.AddWithValue(cmd, "@Grp18", SqlDbType.VarChar, GRP18_SIZE, EvalSqlString(false, true, this.Grp18));
+						SqlHelper.AddWithValue(cmd, "@Grp19", SqlDbType.VarChar, GRP19_SIZE, EvalSqlString(false, true, this.Grp19));
+						SqlHelper.AddWithValue(cmd, "@Grp20", SqlDbType.VarChar, GRP20_SIZE, EvalSqlString(false, true, this.Grp20));
+						SqlHelper.AddWithValue(cmd, "@Grp21", SqlDbType.VarChar, GRP21_SIZE, EvalSqlString(false, true, this.Grp21));
+						SqlHelper.AddWithValue(cmd, "@Grp22", SqlDbType.VarChar, GRP22_SIZE, EvalSqlString(false, true, this.Grp22));
+						SqlHelper.AddWithValue(cmd, "@Grp23", SqlDbType.VarChar, GRP23_SIZE, EvalSqlString(false, true, this.Grp23));
+						SqlHelper.AddWithValue(cmd, "@Grp24", SqlDbType.VarChar, GRP24_SIZE, EvalSqlString(false, true, this.Grp24));
+						SqlHelper.AddWithValue(cmd, "@Grp25", SqlDbType.VarChar, GRP25_SIZE, EvalSqlString(false, true, this.Grp25));
+						SqlHelper.AddWithValue(cmd, "@Grp26", SqlDbType.VarChar, GRP26_SIZE, EvalSqlString(false, true, this.Grp26));
+						SqlHelper.AddWithValue(cmd, "@Grp27", SqlDbType.VarChar, GRP27_SIZE, EvalSqlString(false, true, this.Grp27));
+						SqlHelper.AddWithValue(cmd, "@Grp28", SqlDbType.VarChar, GRP28_SIZE, EvalSqlString(false, true, this.Grp28));
+						SqlHelper.AddWithValue(cmd, "@Grp29", SqlDbType.VarChar, GRP29_SIZE, EvalSqlString(false, true, this.Grp29));
+						SqlHelper.AddWithValue(cmd, "@Grp30", SqlDbType.VarChar, GRP30_SIZE, EvalSqlString(false, true, this.Grp30));
 						SqlHelper.AddWithValue(cmd, "@ZENLAVOGrout", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.ZENLAVOGrout));
 						SqlHelper.AddWithValue(cmd, "@ZENLAVOGroutID", this.ZENLAVOGroutID);
 						SqlHelper.AddWithValue(cmd, "@FBAGPA", this.FBAGPA);
@@ -1792,9 +1792,9 @@ namespace Zenlavo.Model.Common{
 						SqlHelper.AddWithValue(cmd, "@ZENLAVOGrout3ID", this.ZENLAVOGrout3ID);
 						SqlHelper.AddWithValue(cmd, "@ZENLAVOGrout4", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.ZENLAVOGrout4));
 						SqlHelper.AddWithValue(cmd, "@ZENLAVOGrout4ID", this.ZENLAVOGrout4ID);
-						SqlHelper.AddWithValue(cmd, "@Pattern1Name", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.Pattern1Name));
-						SqlHelper.AddWithValue(cmd, "@Pattern2Name", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.Pattern2Name));
-						SqlHelper.AddWithValue(cmd, "@Pattern3Name", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.Pattern3Name));
+						SqlHelper.AddWithValue(cmd, "@Pattern1Name", SqlDbType.VarChar, PATTERN1NAME_SIZE, EvalSqlString(false, true, this.Pattern1Name));
+						SqlHelper.AddWithValue(cmd, "@Pattern2Name", SqlDbType.VarChar, PATTERN2NAME_SIZE, EvalSqlString(false, true, this.Pattern2Name));
+						SqlHelper.AddWithValue(cmd, "@Pattern3Name", SqlDbType.VarChar, PATTERN3NAME_SIZE, EvalSqlString(false, true, this.Pattern3Name));
 						SqlHelper.AddWithValue(cmd, "@Pattern1Inc", this.Pattern1Inc);
 						SqlHelper.AddWithValue(cmd, "@Pattern2Inc", this.Pattern2Inc);
 						SqlHelper.AddWithValue(cmd, "@Pattern3Inc", this.Pattern3Inc);
@@ -1809,18 +1809,18 @@ namespace Zenlavo.Model.Common{
 						SqlHelper.AddWithValue(cmd, "@Pattern3FBAInc", this.Pattern3FBAInc);
 						SqlHelper.AddWithValue(cmd, "@AddtlDeductMethod", this.AddtlDeductMethod);
 						SqlHelper.AddWithValue(cmd, "@OrderQtyMethod", this.OrderQtyMethod);
-						SqlHelper.AddWithValue(cmd, "@OECatNote", SqlDbType.VarChar, 75, EvalSqlString(false, true, this.OECatNote));
+						SqlHelper.AddWithValue(cmd, "@OECatNote", SqlDbType.VarChar, OECATNOTE_SIZE, EvalSqlString(false, true, this.OECatNote));
 						SqlHelper.AddWithValue(cmd, "@UnusedString", SqlDbType.Char, 1, EvalSqlString(false, true, this.UnusedString));
 						SqlHelper.AddWithValue(cmd, "@StandardPriceMethod", this.StandardPriceMethod);
 						SqlHelper.AddWithValue(cmd, "@OEPrtcptn", this.OEPrtcptn);
 						SqlHelper.AddWithValue(cmd, "@OEPrtcptnRFMSID", this.OEPrtcptnRFMSID);
-						SqlHelper.AddWithValue(cmd, "@OEPrtcptnProduct", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.OEPrtcptnProduct));
-						SqlHelper.AddWithValue(cmd, "@GroutPC", SqlDbType.VarChar, 2, EvalSqlString(false, true, this.GroutPC));
+						SqlHelper.AddWithValue(cmd, "@OEPrtcptnProduct", SqlDbType.VarChar, OEPRTCPTNPRODUCT_SIZE, EvalSqlString(false, true, this.OEPrtcptnProduct));
+						SqlHelper.AddWithValue(cmd, "@GroutPC", SqlDbType.VarChar, GROUTPC_SIZE, EvalSqlString(false, true, this.GroutPC));
 						SqlHelper.AddWithValue(cmd, "@PadOrderQtyPrcnt", this.PadOrderQtyPrcnt);
 						SqlHelper.AddWithValue(cmd, "@WAreaOrderQtyPrcnt", this.WAreaOrderQtyPrcnt);
 						SqlHelper.AddWithValue(cmd, "@StandardDeductPrcnt", this.StandardDeductPrcnt);
 						SqlHelper.AddWithValue(cmd, "@OELabor", this.OELabor);
-						SqlHelper.AddWithValue(cmd, "@Pattern4Name", SqlDbType.VarChar, 30, EvalSqlString(false, true, this.Pattern4Name));
+						SqlHelper.AddWithValue(cmd, "@Pattern4Name", SqlDbType.VarChar, PATTERN4NAME_SIZE, EvalSqlString(false, true, this.Pattern4Name));
 						SqlHelper.AddWithValue(cmd, "@Pattern4Inc", this.Pattern4Inc);
 						SqlHelper.AddWithValue(cmd, "@Pattern4DefLbr", this.Pattern4DefLbr);
 						SqlHelper.AddWithValue(cmd, "@Pattern4DefLbrRFMSID", this.Pattern4DefLbrRFMSID);

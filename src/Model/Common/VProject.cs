@@ -763,14 +763,14 @@ namespace Zenlavo.Model.Common
                                 _command.CommandText += (first ? "" : ",") + "[ProjectName]=@ProjectName";
                                 // Strings go through EvalSqlString and are sent as VarChar with
                                 // the column's declared size from the size constants.
-                                SqlHelper.AddWithValue(_command, "@ProjectName", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.ProjectName));
+                                SqlHelper.AddWithValue(_command, "@ProjectName", System.Data.SqlDbType.VarChar, PROJECTNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.ProjectName));
                                 hasChanges = true;
                                 first = false;
                             }
                             if(VersionName != _versionName)
                             {
                                 _command.CommandText += (first ? "" : ",") + "[VersionName]=@VersionName";
-                                SqlHelper.AddWithValue(_command, "@VersionName", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.VersionName));
+                                SqlHelper.AddWithValue(_command, "@VersionName", System.Data.SqlDbType.VarChar, VERSIONNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.VersionName));
                                 hasChanges = true;
                                 first = false;
                             }
@@ -784,7 +784,7 @@ namespace Zenlavo.Model.Common
                             if(Stage != _stage)
                             {
                                 _command.CommandText += (first ? "" : ",") + "[Stage]=@Stage";
-                                SqlHelper.AddWithValue(_command, "@Stage", System.Data.SqlDbType.VarChar, 25, AbstractBaseModel.EvalSqlString(false, true, this.Stage));
+                                SqlHelper.AddWithValue(_command, "@Stage", System.Data.SqlDbType.VarChar, STAGE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Stage));
                                 hasChanges = true;
                                 first = false;
                             }
@@ -815,42 +815,42 @@ namespace Zenlavo.Model.Common
                             if(ProductDescrip1 != _productDescrip1)
                             {
                                 _command.CommandText += (first ? "" : ",") + "[ProductDescrip1]=@ProductDescrip1";
-                                SqlHelper.AddWithValue(_command, "@ProductDescrip1", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.ProductDescrip1));
+                                SqlHelper.AddWithValue(_command, "@ProductDescrip1", System.Data.SqlDbType.VarChar, PRODUCTDESCRIP1_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.ProductDescrip1));
                                 hasChanges = true;
                                 first = false;
                             }
                             if(ProductDescrip2 != _productDescrip2)
                             {
                                 _command.CommandText += (first ? "" : ",") + "[ProductDescrip2]=@ProductDescrip2";
-                                SqlHelper.AddWithValue(_command, "@ProductDescrip2", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.ProductDescrip2));
+                                SqlHelper.AddWithValue(_command, "@ProductDescrip2", System.Data.SqlDbType.VarChar, PRODUCTDESCRIP2_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.ProductDescrip2));
                                 hasChanges = true;
                                 first = false;
                             }
                             if(ProductDescrip3 != _productDescrip3)
                             {
                                 _command.CommandText += (first ? "" : ",") + "[ProductDescrip3]=@ProductDescrip3";
-                                SqlHelper.AddWithValue(_command, "@ProductDescrip3", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.ProductDescrip3));
+                                SqlHelper.AddWithValue(_command, "@ProductDescrip3", System.Data.SqlDbType.VarChar, PRODUCTDESCRIP3_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.ProductDescrip3));
                                 hasChanges = true;
                                 first = false;
                             }
                             if(ProductDescrip4 != _productDescrip4)
                             {
                                 _command.CommandText += (first ? "" : ",") + "[ProductDescrip4]=@ProductDescrip4";
-                                SqlHelper.AddWithValue(_command, "@ProductDescrip4", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.ProductDescrip4));
+                                SqlHelper.AddWithValue(_command, "@ProductDescrip4", System.Data.SqlDbType.VarChar, PRODUCTDESCRIP4_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.ProductDescrip4));
                                 hasChanges = true;
                                 first = false;
                             }
                             if(ProductDescrip5 != _productDescrip5)
                             {
                                 _command.CommandText += (first ? "" : ",") + "[ProductDescrip5]=@ProductDescrip5";
-                                SqlHelper.AddWithValue(_command, "@ProductDescrip5", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.ProductDescrip5));
+                                SqlHelper.AddWithValue(_command, "@ProductDescrip5", System.Data.SqlDbType.VarChar, PRODUCTDESCRIP5_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.ProductDescrip5));
                                 hasChanges = true;
                                 first = false;
                             }
                             if(ProductDescrip6 != _productDescrip6)
                             {
                                 _command.CommandText += (first ? "" : ",") + "[ProductDescrip6]=@ProductDescrip6";
-                                SqlHelper.AddWithValue(_command, "@ProductDescrip6", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.ProductDescrip6));
+                                SqlHelper.AddWithValue(_command, "@ProductDescrip6", System.Data.SqlDbType.VarChar, PRODUCTDESCRIP6_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.ProductDescrip6));
                                 hasChanges = true;
                                 first = false;
                             }
@@ -878,119 +878,119 @@ namespace Zenlavo.Model.Common
                             if(TUOtherTrim1 != _tUOtherTrim1)
                             {
                                 _command.CommandText += (first ? "" : ",") + "[TUOtherTrim1]=@TUOtherTrim1";
-                                SqlHelper.AddWithValue(_command, "@TUOtherTrim1", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherTrim1));
+                                SqlHelper.AddWithValue(_command, "@TUOtherTrim1", System.Data.SqlDbType.VarChar, TUOTHERTRIM1_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherTrim1));
                                 hasChanges = true;
                                 first = false;
                             }
                             if(TUOtherTrim2 != _tUOtherTrim2)
                             {
                                 _command.CommandText += (first ? "" : ",") + "[TUOtherTrim2]=@TUOtherTrim2";
-                                SqlHelper.AddWithValue(_command, "@TUOtherTrim2", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherTrim2));
+                                SqlHelper.AddWithValue(_command, "@TUOtherTrim2", System.Data.SqlDbType.VarChar, TUOTHERTRIM2_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherTrim2));
                                 hasChanges = true;
                                 first = false;
                             }
                             if(TUOtherTrim3 != _tUOtherTrim3)
                             {
                                 _command.CommandText += (first ? "" : ",") + "[TUOtherTrim3]=@TUOtherTrim3";
-                                SqlHelper.AddWithValue(_command, "@TUOtherTrim3", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherTrim3));
+                                SqlHelper.AddWithValue(_command, "@TUOtherTrim3", System.Data.SqlDbType.VarChar, TUOTHERTRIM3_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherTrim3));
                                 hasChanges = true;
                                 first = false;
                             }
                             if(TUOtherTrim4 != _tUOtherTrim4)
                             {
                                 _command.CommandText += (first ? "" : ",") + "[TUOtherTrim4]=@TUOtherTrim4";
-                                SqlHelper.AddWithValue(_command, "@TUOtherTrim4", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherTrim4));
+                                SqlHelper.AddWithValue(_command, "@TUOtherTrim4", System.Data.SqlDbType.VarChar, TUOTHERTRIM4_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherTrim4));
                                 hasChanges = true;
                                 first = false;
                             }
                             if(TUOtherTrim5 != _tUOtherTrim5)
                             {
                                 _command.CommandText += (first ? "" : ",") + "[TUOtherTrim5]=@TUOtherTrim5";
-                                SqlHelper.AddWithValue(_command, "@TUOtherTrim5", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherTrim5));
+                                SqlHelper.AddWithValue(_command, "@TUOtherTrim5", System.Data.SqlDbType.VarChar, TUOTHERTRIM5_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherTrim5));
                                 hasChanges = true;
                                 first = false;
                             }
                             if(TUOtherTrim6 != _tUOtherTrim6)
                             {
                                 _command.CommandText += (first ? "" : ",") + "[TUOtherTrim6]=@TUOtherTrim6";
-                                SqlHelper.AddWithValue(_command, "@TUOtherTrim6", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherTrim6));
+                                SqlHelper.AddWithValue(_command, "@TUOtherTrim6", System.Data.SqlDbType.VarChar, TUOTHERTRIM6_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherTrim6));
                                 hasChanges = true;
                                 first = false;
                             }
                             if(TUOtherTrim7 != _tUOtherTrim7)
                             {
                                 _command.CommandText += (first ? "" : ",") + "[TUOtherTrim7]=@TUOtherTrim7";
-                                SqlHelper.AddWithValue(_command, "@TUOtherTrim7", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherTrim7));
+                                SqlHelper.AddWithValue(_command, "@TUOtherTrim7", System.Data.SqlDbType.VarChar, TUOTHERTRIM7_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherTrim7));
                                 hasChanges = true;
                                 first = false;
                             }
                             if(TUOtherTrim8 != _tUOtherTrim8)
                             {
                                 _command.CommandText += (first ? "" : ",") + "[TUOtherTrim8]=@TUOtherTrim8";
-                                SqlHelper.AddWithValue(_command, "@TUOtherTrim8", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherTrim8));
+                                SqlHelper.AddWithValue(_command, "@TUOtherTrim8", System.Data.SqlDbType.VarChar, TUOTHERTRIM8_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherTrim8));
                                 hasChanges = true;
                                 first = false;
                             }
                             if(TUOtherTrim9 != _tUOtherTrim9)
                             {
                                 _command.CommandText += (first ? "" : ",") + "[TUOtherTrim9]=@TUOtherTrim9";
-                                SqlHelper.AddWithValue(_command, "@TUOtherTrim9", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherTrim9));
+                                SqlHelper.AddWithValue(_command, "@TUOtherTrim9", System.Data.SqlDbType.VarChar, TUOTHERTRIM9_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherTrim9));
                                 hasChanges = true;
                                 first = false;
                             }
                             if(TUOtherTrim10 != _tUOtherTrim10)
                             {
                                 _command.CommandText += (first ? "" : ",") + "[TUOtherTrim10]=@TUOtherTrim10";
-                                SqlHelper.AddWithValue(_command, "@TUOtherTrim10", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherTrim10));
+                                SqlHelper.AddWithValue(_command, "@TUOtherTrim10", System.Data.SqlDbType.VarChar, TUOTHERTRIM10_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherTrim10));
                                 hasChanges = true;
                                 first = false;
                             }
                             if(TUOtherUnder1 != _tUOtherUnder1)
                             {
                                 _command.CommandText += (first ? "" : ",") + "[TUOtherUnder1]=@TUOtherUnder1";
-                                SqlHelper.AddWithValue(_command, "@TUOtherUnder1", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherUnder1));
+                                SqlHelper.AddWithValue(_command, "@TUOtherUnder1", System.Data.SqlDbType.VarChar, TUOTHERUNDER1_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherUnder1));
                                 hasChanges = true;
                                 first = false;
                             }
                             if(TUOtherUnder2 != _tUOtherUnder2)
                             {
                                 _command.CommandText += (first ? "" : ",") + "[TUOtherUnder2]=@TUOtherUnder2";
-                                SqlHelper.AddWithValue(_command, "@TUOtherUnder2", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherUnder2));
+                                SqlHelper.AddWithValue(_command, "@TUOtherUnder2", System.Data.SqlDbType.VarChar, TUOTHERUNDER2_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherUnder2));
                                 hasChanges = true;
                                 first = false;
                             }
                             if(TUOtherUnder3 != _tUOtherUnder3)
                             {
                                 _command.CommandText += (first ? "" : ",") + "[TUOtherUnder3]=@TUOtherUnder3";
-                                SqlHelper.AddWithValue(_command, "@TUOtherUnder3", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherUnder3));
+                                SqlHelper.AddWithValue(_command, "@TUOtherUnder3", System.Data.SqlDbType.VarChar, TUOTHERUNDER3_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherUnder3));
                                 hasChanges = true;
                                 first = false;
                             }
                             if(TUOtherUnder4 != _tUOtherUnder4)
                             {
                                 _command.CommandText += (first ? "" : ",") + "[TUOtherUnder4]=@TUOtherUnder4";
-                                SqlHelper.AddWithValue(_command, "@TUOtherUnder4", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherUnder4));
+                                SqlHelper.AddWithValue(_command, "@TUOtherUnder4", System.Data.SqlDbType.VarChar, TUOTHERUNDER4_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherUnder4));
                                 hasChanges = true;
                                 first = false;
                             }
                             if(TUOtherUnder5 != _tUOtherUnder5)
                             {
                                 _command.CommandText += (first ? "" : ",") + "[TUOtherUnder5]=@TUOtherUnder5";
-                                SqlHelper.AddWithValue(_command, "@TUOtherUnder5", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherUnder5));
+                                SqlHelper.AddWithValue(_command, "@TUOtherUnder5", System.Data.SqlDbType.VarChar, TUOTHERUNDER5_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherUnder5));
                                 hasChanges = true;
                                 first = false;
                             }
                             if(DisclaimerProposal != _disclaimerProposal)
                             {
                                 _command.CommandText += (first ? "" : ",") + "[DisclaimerProposal]=@DisclaimerProposal";
-                                SqlHelper.AddWithValue(_command, "@DisclaimerProposal", System.Data.SqlDbType.VarChar, 499, AbstractBaseModel.EvalSqlString(false, true, this.DisclaimerProposal));
+                                SqlHelper.AddWithValue(_command, "@DisclaimerProposal", System.Data.SqlDbType.VarChar, DISCLAIMERPROPOSAL_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.DisclaimerProposal));
                                 hasChanges = true;
                                 first = false;
                             }
                             if(DisclaimerSelector != _disclaimerSelector)
                             {
                                 _command.CommandText += (first ? "" : ",") + "[DisclaimerSelector]=@DisclaimerSelector";
-                                SqlHelper.AddWithValue(_command, "@DisclaimerSelector", System.Data.SqlDbType.VarChar, 499, AbstractBaseModel.EvalSqlString(false, true, this.DisclaimerSelector));
+                                SqlHelper.AddWithValue(_command, "@DisclaimerSelector", System.Data.SqlDbType.VarChar, DISCLAIMERSELECTOR_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.DisclaimerSelector));
                                 hasChanges = true;
                                 first = false;
                             }
@@ -1004,7 +1004,7 @@ namespace Zenlavo.Model.Common
                             if(DisclaimerWindows != _disclaimerWindows)
                             {
                                 _command.CommandText += (first ? "" : ",") + "[DisclaimerWindows]=@DisclaimerWindows";
-                                SqlHelper.AddWithValue(_command, "@DisclaimerWindows", System.Data.SqlDbType.VarChar, 499, AbstractBaseModel.EvalSqlString(false, true, this.DisclaimerWindows));
+                                SqlHelper.AddWithValue(_command, "@DisclaimerWindows", System.Data.SqlDbType.VarChar, DISCLAIMERWINDOWS_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.DisclaimerWindows));
                                 hasChanges = true;
                                 first = false;
                             }
@@ -1018,14 +1018,14 @@ namespace Zenlavo.Model.Common
                             if(ProductDescrip7 != _productDescrip7)
                             {
                                 _command.CommandText += (first ? "" : ",") + "[ProductDescrip7]=@ProductDescrip7";
-                                SqlHelper.AddWithValue(_command, "@ProductDescrip7", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.ProductDescrip7));
+                                SqlHelper.AddWithValue(_command, "@ProductDescrip7", System.Data.SqlDbType.VarChar, PRODUCTDESCRIP7_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.ProductDescrip7));
                                 hasChanges = true;
                                 first = false;
                             }
                             if(ProductDescrip8 != _productDescrip8)
                             {
                                 _command.CommandText += (first ? "" : ",") + "[ProductDescrip8]=@ProductDescrip8";
-                                SqlHelper.AddWithValue(_command, "@ProductDescrip8", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.ProductDescrip8));
+                                SqlHelper.AddWithValue(_command, "@ProductDescrip8", System.Data.SqlDbType.VarChar, PRODUCTDESCRIP8_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.ProductDescrip8));
                                 hasChanges = true;
                                 first = false;
                             }
@@ -1068,63 +1068,63 @@ namespace Zenlavo.Model.Common
                             if(SACOEPrtcptnProduct != _sACOEPrtcptnProduct)
                             {
                                 _command.CommandText += (first ? "" : ",") + "[SACOEPrtcptnProduct]=@SACOEPrtcptnProduct";
-                                SqlHelper.AddWithValue(_command, "@SACOEPrtcptnProduct", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.SACOEPrtcptnProduct));
+                                SqlHelper.AddWithValue(_command, "@SACOEPrtcptnProduct", System.Data.SqlDbType.VarChar, SACOEPRTCPTNPRODUCT_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.SACOEPrtcptnProduct));
                                 hasChanges = true;
                                 first = false;
                             }
                             if(OptPropText1 != _optPropText1)
                             {
                                 _command.CommandText += (first ? "" : ",") + "[OptPropText1]=@OptPropText1";
-                                SqlHelper.AddWithValue(_command, "@OptPropText1", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.OptPropText1));
+                                SqlHelper.AddWithValue(_command, "@OptPropText1", System.Data.SqlDbType.VarChar, OPTPROPTEXT1_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OptPropText1));
                                 hasChanges = true;
                                 first = false;
                             }
                             if(OptPropText2 != _optPropText2)
                             {
                                 _command.CommandText += (first ? "" : ",") + "[OptPropText2]=@OptPropText2";
-                                SqlHelper.AddWithValue(_command, "@OptPropText2", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.OptPropText2));
+                                SqlHelper.AddWithValue(_command, "@OptPropText2", System.Data.SqlDbType.VarChar, OPTPROPTEXT2_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OptPropText2));
                                 hasChanges = true;
                                 first = false;
                             }
                             if(OptPropText3 != _optPropText3)
                             {
                                 _command.CommandText += (first ? "" : ",") + "[OptPropText3]=@OptPropText3";
-                                SqlHelper.AddWithValue(_command, "@OptPropText3", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.OptPropText3));
+                                SqlHelper.AddWithValue(_command, "@OptPropText3", System.Data.SqlDbType.VarChar, OPTPROPTEXT3_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OptPropText3));
                                 hasChanges = true;
                                 first = false;
                             }
                             if(OptPropText4 != _optPropText4)
                             {
                                 _command.CommandText += (first ? "" : ",") + "[OptPropText4]=@OptPropText4";
-                                SqlHelper.AddWithValue(_command, "@OptPropText4", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.OptPropText4));
+                                SqlHelper.AddWithValue(_command, "@OptPropText4", System.Data.SqlDbType.VarChar, OPTPROPTEXT4_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OptPropText4));
                                 hasChanges = true;
                                 first = false;
                             }
                             if(OptPropText5 != _optPropText5)
                             {
                                 _command.CommandText += (first ? "" : ",") + "[OptPropText5]=@OptPropText5";
-                                SqlHelper.AddWithValue(_command, "@OptPropText5", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.OptPropText5));
+                                SqlHelper.AddWithValue(_command, "@OptPropText5", System.Data.SqlDbType.VarChar, OPTPROPTEXT5_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OptPropText5));
                                 hasChanges = true;
                                 first = false;
                             }
                             if(OptPropText6 != _optPropText6)
                             {
                                 _command.CommandText += (first ? "" : ",") + "[OptPropText6]=@OptPropText6";
-                                SqlHelper.AddWithValue(_command, "@OptPropText6", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.OptPropText6));
+                                SqlHelper.AddWithValue(_command, "@OptPropText6", System.Data.SqlDbType.VarChar, OPTPROPTEXT6_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OptPropText6));
                                 hasChanges = true;
                                 first = false;
                             }
                             if(OptPropText7 != _optPropText7)
                             {
                                 _command.CommandText += (first ? "" : ",") + "[OptPropText7]=@OptPropText7";
-                                SqlHelper.AddWithValue(_command, "@OptPropText7", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.OptPropText7));
+                                SqlHelper.AddWithValue(_command, "@OptPropText7", System.Data.SqlDbType.VarChar, OPTPROPTEXT7_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OptPropText7));
                                 hasChanges = true;
                                 first = false;
                             }
                             if(OptPropText8 != _optPropText8)
                             {
                                 _command.CommandText += (first ? "" : ",") + "[OptPropText8]=@OptPropText8";
-                                SqlHelper.AddWithValue(_command, "@OptPropText8", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.OptPropText8));
+                                SqlHelper.AddWithValue(_command, "@OptPropText8", System.Data.SqlDbType.VarChar, OPTPROPTEXT8_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OptPropText8));
                                 hasChanges = true;
                                 first = false;
                             }
@@ -1152,14 +1152,14 @@ namespace Zenlavo.Model.Common
                             if(ReuseWaste != _reuseWaste)
                             {
                                 _command.CommandText += (first ? "" : ",") + "[ReuseWaste]=@ReuseWaste";
-                                SqlHelper.AddWithValue(_command, "@ReuseWaste", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, this.ReuseWaste));
+                                SqlHelper.AddWithValue(_command, "@ReuseWaste", System.Data.SqlDbType.VarChar, REUSEWASTE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.ReuseWaste));
                                 hasChanges = true;
                                 first = false;
                             }
                             if(ReuseWhere != _reuseWhere)
                             {
                                 _command.CommandText += (first ? "" : ",") + "[ReuseWhere]=@ReuseWhere";
-                                SqlHelper.AddWithValue(_command, "@ReuseWhere", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, this.ReuseWhere));
+                                SqlHelper.AddWithValue(_command, "@ReuseWhere", System.Data.SqlDbType.VarChar, REUSEWHERE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.ReuseWhere));
                                 hasChanges = true;
                                 first = false;
                             }
@@ -1241,63 +1241,63 @@ namespace Zenlavo.Model.Common
                             // the identity and audit values, which are read back by Refresh.
                             _command.CommandText = "INSERT INTO [dbo].[VProject] ([ProjectOverviewID],[ProjectName],[VersionName],[VersionNumber],[Stage],[DateCreated],[DateContract],[SelectorPricing],[ProductDescrip1],[ProductDescrip2],[ProductDescrip3],[ProductDescrip4],[ProductDescrip5],[ProductDescrip6],[SACPrtcptn],[SACDF],[Transition],[TUOtherTrim1],[TUOtherTrim2],[TUOtherTrim3],[TUOtherTrim4],[TUOtherTrim5],[TUOtherTrim6],[TUOtherTrim7],[TUOtherTrim8],[TUOtherTrim9],[TUOtherTrim10],[TUOtherUnder1],[TUOtherUnder2],[TUOtherUnder3],[TUOtherUnder4],[TUOtherUnder5],[DisclaimerProposal],[DisclaimerSelector],[Transfer],[DisclaimerWindows],[Participation],[ProductDescrip7],[ProductDescrip8],[AllColors],[SACGP],[UnusedString],[SACOEPrtcptn],[SACOEPrtcptnRFMSID],[SACOEPrtcptnProduct],[OptPropText1],[OptPropText2],[OptPropText3],[OptPropText4],[OptPropText5],[OptPropText6],[OptPropText7],[OptPropText8],[Completed],[Archived],[CutToSquare],[ReuseWaste],[ReuseWhere],[RoundBldrStds],[RoundBuyer],[RoundType],[AddtlWinCostPerHouse]) VALUES (@ProjectOverviewID,@ProjectName,@VersionName,@VersionNumber,@Stage,@DateCreated,@DateContract,@SelectorPricing,@ProductDescrip1,@ProductDescrip2,@ProductDescrip3,@ProductDescrip4,@ProductDescrip5,@ProductDescrip6,@SACPrtcptn,@SACDF,@Transition,@TUOtherTrim1,@TUOtherTrim2,@TUOtherTrim3,@TUOtherTrim4,@TUOtherTrim5,@TUOtherTrim6,@TUOtherTrim7,@TUOtherTrim8,@TUOtherTrim9,@TUOtherTrim10,@TUOtherUnder1,@TUOtherUnder2,@TUOtherUnder3,@TUOtherUnder4,@TUOtherUnder5,@DisclaimerProposal,@DisclaimerSelector,@Transfer,@DisclaimerWindows,@Participation,@ProductDescrip7,@ProductDescrip8,@AllColors,@SACGP,@UnusedString,@SACOEPrtcptn,@SACOEPrtcptnRFMSID,@SACOEPrtcptnProduct,@OptPropText1,@OptPropText2,@OptPropText3,@OptPropText4,@OptPropText5,@OptPropText6,@OptPropText7,@OptPropText8,@Completed,@Archived,@CutToSquare,@ReuseWaste,@ReuseWhere,@RoundBldrStds,@RoundBuyer,@RoundType,@AddtlWinCostPerHouse)";
                             SqlHelper.AddWithValue(_command, "@ProjectOverviewID", this.ProjectOverviewID);
-                            SqlHelper.AddWithValue(_command, "@ProjectName", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.ProjectName));
-                            SqlHelper.AddWithValue(_command, "@VersionName", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.VersionName));
+                            SqlHelper.AddWithValue(_command, "@ProjectName", System.Data.SqlDbType.VarChar, PROJECTNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.ProjectName));
+                            SqlHelper.AddWithValue(_command, "@VersionName", System.Data.SqlDbType.VarChar, VERSIONNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.VersionName));
                             SqlHelper.AddWithValue(_command, "@VersionNumber", this.VersionNumber);
-                            SqlHelper.AddWithValue(_command, "@Stage", System.Data.SqlDbType.VarChar, 25, AbstractBaseModel.EvalSqlString(false, true, this.Stage));
+                            SqlHelper.AddWithValue(_command, "@Stage", System.Data.SqlDbType.VarChar, STAGE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Stage));
                             SqlHelper.AddWithValue(_command, "@DateCreated", this.DateCreated);
                             SqlHelper.AddWithValue(_command, "@DateContract", this.DateContract);
                             SqlHelper.AddWithValue(_command, "@SelectorPricing", this.SelectorPricing);
-                            SqlHelper.AddWithValue(_command, "@ProductDescrip1", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.ProductDescrip1));
-                            SqlHelper.AddWithValue(_command, "@ProductDescrip2", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.ProductDescrip2));
-                            SqlHelper.AddWithValue(_command, "@ProductDescrip3", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.ProductDescrip3));
-                            SqlHelper.AddWithValue(_command, "@ProductDescrip4", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.ProductDescrip4));
-                            SqlHelper.AddWithValue(_command, "@ProductDescrip5", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.ProductDescrip5));
-                            SqlHelper.AddWithValue(_command, "@ProductDescrip6", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.ProductDescrip6));
+                            SqlHelper.AddWithValue(_command, "@ProductDescrip1", System.Data.SqlDbType.VarChar, PRODUCTDESCRIP1_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.ProductDescrip1));
+                            SqlHelper.AddWithValue(_command, "@ProductDescrip2", System.Data.SqlDbType.VarChar, PRODUCTDESCRIP2_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.ProductDescrip2));
+                            SqlHelper.AddWithValue(_command, "@ProductDescrip3", System.Data.SqlDbType.VarChar, PRODUCTDESCRIP3_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.ProductDescrip3));
+                            SqlHelper.AddWithValue(_command, "@ProductDescrip4", System.Data.SqlDbType.VarChar, PRODUCTDESCRIP4_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.ProductDescrip4));
+                            SqlHelper.AddWithValue(_command, "@ProductDescrip5", System.Data.SqlDbType.VarChar, PRODUCTDESCRIP5_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.ProductDescrip5));
+                            SqlHelper.AddWithValue(_command, "@ProductDescrip6", System.Data.SqlDbType.VarChar, PRODUCTDESCRIP6_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.ProductDescrip6));
                             SqlHelper.AddWithValue(_command, "@SACPrtcptn", this.SACPrtcptn);
                             SqlHelper.AddWithValue(_command, "@SACDF", this.SACDF);
                             SqlHelper.AddWithValue(_command, "@Transition", this.Transition);
-                            SqlHelper.AddWithValue(_command, "@TUOtherTrim1", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherTrim1));
-                            SqlHelper.AddWithValue(_command, "@TUOtherTrim2", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherTrim2));
-                            SqlHelper.AddWithValue(_command, "@TUOtherTrim3", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherTrim3));
-                            SqlHelper.AddWithValue(_command, "@TUOtherTrim4", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherTrim4));
-                            SqlHelper.AddWithValue(_command, "@TUOtherTrim5", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherTrim5));
-                            SqlHelper.AddWithValue(_command, "@TUOtherTrim6", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherTrim6));
-                            SqlHelper.AddWithValue(_command, "@TUOtherTrim7", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherTrim7));
-                            SqlHelper.AddWithValue(_command, "@TUOtherTrim8", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherTrim8));
-                            SqlHelper.AddWithValue(_command, "@TUOtherTrim9", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherTrim9));
-                            SqlHelper.AddWithValue(_command, "@TUOtherTrim10", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherTrim10));
-                            SqlHelper.AddWithValue(_command, "@TUOtherUnder1", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherUnder1));
-                            SqlHelper.AddWithValue(_command, "@TUOtherUnder2", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherUnder2));
-                            SqlHelper.AddWithValue(_command, "@TUOtherUnder3", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherUnder3));
-                            SqlHelper.AddWithValue(_command, "@TUOtherUnder4", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherUnder4));
-                            SqlHelper.AddWithValue(_command, "@TUOtherUnder5", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherUnder5));
-                            SqlHelper.AddWithValue(_command, "@DisclaimerProposal", System.Data.SqlDbType.VarChar, 499, AbstractBaseModel.EvalSqlString(false, true, this.DisclaimerProposal));
-                            SqlHelper.AddWithValue(_command, "@DisclaimerSelector", System.Data.SqlDbType.VarChar, 499, AbstractBaseModel.EvalSqlString(false, true, this.DisclaimerSelector));
+                            SqlHelper.AddWithValue(_command, "@TUOtherTrim1", System.Data.SqlDbType.VarChar, TUOTHERTRIM1_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherTrim1));
+                            SqlHelper.AddWithValue(_command, "@TUOtherTrim2", System.Data.SqlDbType.VarChar, TUOTHERTRIM2_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherTrim2));
+                            SqlHelper.AddWithValue(_command, "@TUOtherTrim3", System.Data.SqlDbType.VarChar, TUOTHERTRIM3_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherTrim3));
+                            SqlHelper.AddWithValue(_command, "@TUOtherTrim4", System.Data.SqlDbType.VarChar, TUOTHERTRIM4_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherTrim4));
+                            SqlHelper.AddWithValue(_command, "@TUOtherTrim5", System.Data.SqlDbType.VarChar, TUOTHERTRIM5_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherTrim5));
+                            SqlHelper.AddWithValue(_command, "@TUOtherTrim6", System.Data.SqlDbType.VarChar, TUOTHERTRIM6_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherTrim6));
+                            SqlHelper.AddWithValue(_command, "@TUOtherTrim7", System.Data.SqlDbType.VarChar, TUOTHERTRIM7_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherTrim7));
+                            SqlHelper.AddWithValue(_command, "@TUOtherTrim8", System.Data.SqlDbType.VarChar, TUOTHERTRIM8_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherTrim8));
+                            SqlHelper.AddWithValue(_command, "@TUOtherTrim9", System.Data.SqlDbType.VarChar, TUOTHERTRIM9_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherTrim9));
+                            SqlHelper.AddWithValue(_command, "@TUOtherTrim10", System.Data.SqlDbType.VarChar, TUOTHERTRIM10_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherTrim10));
+                            SqlHelper.AddWithValue(_command, "@TUOtherUnder1", System.Data.SqlDbType.VarChar, TUOTHERUNDER1_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherUnder1));
+                            SqlHelper.AddWithValue(_command, "@TUOtherUnder2", System.Data.SqlDbType.VarChar, TUOTHERUNDER2_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherUnder2));
+                            SqlHelper.AddWithValue(_command, "@TUOtherUnder3", System.Data.SqlDbType.VarChar, TUOTHERUNDER3_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherUnder3));
+                            SqlHelper.AddWithValue(_command, "@TUOtherUnder4", System.Data.SqlDbType.VarChar, TUOTHERUNDER4_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherUnder4));
+                            SqlHelper.AddWithValue(_command, "@TUOtherUnder5", System.Data.SqlDbType.VarChar, TUOTHERUNDER5_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.TUOtherUnder5));
+                            SqlHelper.AddWithValue(_command, "@DisclaimerProposal", System.Data.SqlDbType.VarChar, DISCLAIMERPROPOSAL_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.DisclaimerProposal));
+                            SqlHelper.AddWithValue(_command, "@DisclaimerSelector", System.Data.SqlDbType.VarChar, DISCLAIMERSELECTOR_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.DisclaimerSelector));
                             SqlHelper.AddWithValue(_command, "@Transfer", this.Transfer);
-                            SqlHelper.AddWithValue(_command, "@DisclaimerWindows", System.Data.SqlDbType.VarChar, 499, AbstractBaseModel.EvalSqlString(false, true, this.DisclaimerWindows));
+                            SqlHelper.AddWithValue(_command, "@DisclaimerWindows", System.Data.SqlDbType.VarChar, DISCLAIMERWINDOWS_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.DisclaimerWindows));
                             SqlHelper.AddWithValue(_command, "@Participation", this.Participation);
-                            SqlHelper.AddWithValue(_command, "@ProductDescrip7", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.ProductDescrip7));
-                            SqlHelper.AddWithValue(_command, "@ProductDescrip8", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.ProductDescrip8));
+                            SqlHelper.AddWithValue(_command, "@ProductDescrip7", System.Data.SqlDbType.VarChar, PRODUCTDESCRIP7_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.ProductDescrip7));
+                            SqlHelper.AddWithValue(_command, "@ProductDescrip8", System.Data.SqlDbType.VarChar, PRODUCTDESCRIP8_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.ProductDescrip8));
                             SqlHelper.AddWithValue(_command, "@AllColors", this.AllColors);
                             SqlHelper.AddWithValue(_command, "@SACGP", this.SACGP);
                             SqlHelper.AddWithValue(_command, "@UnusedString", System.Data.SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(false, true, this.UnusedString));
                             SqlHelper.AddWithValue(_command, "@SACOEPrtcptn", this.SACOEPrtcptn);
                             SqlHelper.AddWithValue(_command, "@SACOEPrtcptnRFMSID", this.SACOEPrtcptnRFMSID);
-                            SqlHelper.AddWithValue(_command, "@SACOEPrtcptnProduct", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.SACOEPrtcptnProduct));
-                            SqlHelper.AddWithValue(_command, "@OptPropText1", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.OptPropText1));
-                            SqlHelper.AddWithValue(_command, "@OptPropText2", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.OptPropText2));
-                            SqlHelper.AddWithValue(_command, "@OptPropText3", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.OptPropText3));
-                            SqlHelper.AddWithValue(_command, "@OptPropText4", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.OptPropText4));
-                            SqlHelper.AddWithValue(_command, "@OptPropText5", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.OptPropText5));
-                            SqlHelper.AddWithValue(_command, "@OptPropText6", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.OptPropText6));
-                            SqlHelper.AddWithValue(_command, "@OptPropText7", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.OptPropText7));
-                            SqlHelper.AddWithValue(_command, "@OptPropText8", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.OptPropText8));
+                            SqlHelper.AddWithValue(_command, "@SACOEPrtcptnProduct", System.Data.SqlDbType.VarChar, SACOEPRTCPTNPRODUCT_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.SACOEPrtcptnProduct));
+                            SqlHelper.AddWithValue(_command, "@OptPropText1", System.Data.SqlDbType.VarChar, OPTPROPTEXT1_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OptPropText1));
+                            SqlHelper.AddWithValue(_command, "@OptPropText2", System.Data.SqlDbType.VarChar, OPTPROPTEXT2_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OptPropText2));
+                            SqlHelper.AddWithValue(_command, "@OptPropText3", System.Data.SqlDbType.VarChar, OPTPROPTEXT3_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OptPropText3));
+                            SqlHelper.AddWithValue(_command, "@OptPropText4", System.Data.SqlDbType.VarChar, OPTPROPTEXT4_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OptPropText4));
+                            SqlHelper.AddWithValue(_command, "@OptPropText5", System.Data.SqlDbType.VarChar, OPTPROPTEXT5_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OptPropText5));
+                            SqlHelper.AddWithValue(_command, "@OptPropText6", System.Data.SqlDbType.VarChar, OPTPROPTEXT6_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OptPropText6));
+                            SqlHelper.AddWithValue(_command, "@OptPropText7", System.Data.SqlDbType.VarChar, OPTPROPTEXT7_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OptPropText7));
+                            SqlHelper.AddWithValue(_command, "@OptPropText8", System.Data.SqlDbType.VarChar, OPTPROPTEXT8_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OptPropText8));
                             SqlHelper.AddWithValue(_command, "@Completed", this.Completed);
                             SqlHelper.AddWithValue(_command, "@Archived", this.Archived);
                             SqlHelper.AddWithValue(_command, "@CutToSquare", this.CutToSquare);
-                            SqlHelper.AddWithValue(_command, "@ReuseWaste", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, this.ReuseWaste));
-                            SqlHelper.AddWithValue(_command, "@ReuseWhere", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, this.ReuseWhere));
+                            SqlHelper.AddWithValue(_command, "@ReuseWaste", System.Data.SqlDbType.VarChar, REUSEWASTE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.ReuseWaste));
+                            SqlHelper.AddWithValue(_command, "@ReuseWhere", System.Data.SqlDbType.VarChar, REUSEWHERE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.ReuseWhere));
                             SqlHelper.AddWithValue(_command, "@RoundBldrStds", this.RoundBldrStds);
                             SqlHelper.AddWithValue(_command, "@RoundBuyer", this.RoundBuyer);
                             SqlHelper.AddWithValue(_command, "@RoundType", this.RoundType);

@@ -264,7 +264,7 @@ namespace Zenlavo.Model.Common
 							if (ProjectOverviewID != _projectOverviewID) { cmd.CommandText += (first ? "" : ",") + "[ProjectOverviewID]=@ProjectOverviewID"; SqlHelper.AddWithValue(cmd, "@ProjectOverviewID", ProjectOverviewID); update = true; first = false; }
 							if (ProjectID != _projectID) { cmd.CommandText += (first ? "" : ",") + "[ProjectID]=@ProjectID"; SqlHelper.AddWithValue(cmd, "@ProjectID", ProjectID); update = true; first = false; }
 							if (Date != _date) { cmd.CommandText += (first ? "" : ",") + "[Date]=@Date"; SqlHelper.AddWithValue(cmd, "@Date", Date); update = true; first = false; }
-							if (Note != _note) { cmd.CommandText += (first ? "" : ",") + "[Note]=@Note"; SqlHelper.AddWithValue(cmd, "@Note", SqlDbType.VarChar, 254, EvalSqlString(false, true, Note)); update = true; first = false; }
+							if (Note != _note) { cmd.CommandText += (first ? "" : ",") + "[Note]=@Note"; SqlHelper.AddWithValue(cmd, "@Note", SqlDbType.VarChar, NOTE_SIZE, EvalSqlString(false, true, Note)); update = true; first = false; }
 							if (UnusedString != _unusedString) { cmd.CommandText += (first ? "" : ",") + "[UnusedString]=@UnusedString"; SqlHelper.AddWithValue(cmd, "@UnusedString", SqlDbType.Char, 1, EvalSqlString(false, true, UnusedString)); update = true; first = false; }
 							if (Type != _type) { cmd.CommandText += (first ? "" : ",") + "[Type]=@Type"; SqlHelper.AddWithValue(cmd, "@Type", Type); update = true; first = false; }
 							if (OEExport != _oEExport) { cmd.CommandText += (first ? "" : ",") + "[OEExport]=@OEExport"; SqlHelper.AddWithValue(cmd, "@OEExport", OEExport); update = true; first = false; }
@@ -319,7 +319,7 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(cmd, "@ProjectOverviewID", ProjectOverviewID);
 							SqlHelper.AddWithValue(cmd, "@ProjectID", ProjectID);
 							SqlHelper.AddWithValue(cmd, "@Date", Date);
-							SqlHelper.AddWithValue(cmd, "@Note", SqlDbType.VarChar, 254, EvalSqlString(false, true, Note));
+							SqlHelper.AddWithValue(cmd, "@Note", SqlDbType.VarChar, NOTE_SIZE, EvalSqlString(false, true, Note));
 							SqlHelper.AddWithValue(cmd, "@UnusedString", SqlDbType.Char, 1, EvalSqlString(false, true, UnusedString));
 							SqlHelper.AddWithValue(cmd, "@Type", Type);
 							SqlHelper.AddWithValue(cmd, "@OEExport", OEExport);

@@ -949,14 +949,14 @@ namespace Zenlavo.Model.Common
                                 // The width passed here must match SALESPERSON_SIZE and the column
                                 // definition. EvalSqlString(false, true, ...) prepares the value
                                 // before it is bound.
-                                SqlHelper.AddWithValue(cmd, "@Salesperson", SqlDbType.VarChar, 75, AbstractBaseModel.EvalSqlString(false, true, Salesperson));
+                                SqlHelper.AddWithValue(cmd, "@Salesperson", SqlDbType.VarChar, SALESPERSON_SIZE, AbstractBaseModel.EvalSqlString(false, true, Salesperson));
                                 actuallyUpdate = true;
                                 first = false;
                             }
                             if (ProjectManager != _projectManager)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ProjectManager]=@ProjectManager";
-                                SqlHelper.AddWithValue(cmd, "@ProjectManager", SqlDbType.VarChar, 75, AbstractBaseModel.EvalSqlString(false, true, ProjectManager));
+                                SqlHelper.AddWithValue(cmd, "@ProjectManager", SqlDbType.VarChar, PROJECTMANAGER_SIZE, AbstractBaseModel.EvalSqlString(false, true, ProjectManager));
                                 actuallyUpdate = true;
                                 first = false;
                             }
@@ -970,28 +970,28 @@ namespace Zenlavo.Model.Common
                             if (CustomerContact != _customerContact)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[CustomerContact]=@CustomerContact";
-                                SqlHelper.AddWithValue(cmd, "@CustomerContact", SqlDbType.VarChar, 75, AbstractBaseModel.EvalSqlString(false, true, CustomerContact));
+                                SqlHelper.AddWithValue(cmd, "@CustomerContact", SqlDbType.VarChar, CUSTOMERCONTACT_SIZE, AbstractBaseModel.EvalSqlString(false, true, CustomerContact));
                                 actuallyUpdate = true;
                                 first = false;
                             }
                             if (ProjectName != _projectName)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ProjectName]=@ProjectName";
-                                SqlHelper.AddWithValue(cmd, "@ProjectName", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, ProjectName));
+                                SqlHelper.AddWithValue(cmd, "@ProjectName", SqlDbType.VarChar, PROJECTNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, ProjectName));
                                 actuallyUpdate = true;
                                 first = false;
                             }
                             if (Status != _status)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Status]=@Status";
-                                SqlHelper.AddWithValue(cmd, "@Status", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, Status));
+                                SqlHelper.AddWithValue(cmd, "@Status", SqlDbType.VarChar, STATUS_SIZE, AbstractBaseModel.EvalSqlString(false, true, Status));
                                 actuallyUpdate = true;
                                 first = false;
                             }
                             if (ProjectType != _projectType)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ProjectType]=@ProjectType";
-                                SqlHelper.AddWithValue(cmd, "@ProjectType", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, ProjectType));
+                                SqlHelper.AddWithValue(cmd, "@ProjectType", SqlDbType.VarChar, PROJECTTYPE_SIZE, AbstractBaseModel.EvalSqlString(false, true, ProjectType));
                                 actuallyUpdate = true;
                                 first = false;
                             }
@@ -1022,77 +1022,77 @@ namespace Zenlavo.Model.Common
                             if (Zone != _zone)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Zone]=@Zone";
-                                SqlHelper.AddWithValue(cmd, "@Zone", SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, Zone));
+                                SqlHelper.AddWithValue(cmd, "@Zone", SqlDbType.VarChar, ZONE_SIZE, AbstractBaseModel.EvalSqlString(false, true, Zone));
                                 actuallyUpdate = true;
                                 first = false;
                             }
                             if (SiteStreet1 != _siteStreet1)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[SiteStreet1]=@SiteStreet1";
-                                SqlHelper.AddWithValue(cmd, "@SiteStreet1", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, SiteStreet1));
+                                SqlHelper.AddWithValue(cmd, "@SiteStreet1", SqlDbType.VarChar, SITESTREET1_SIZE, AbstractBaseModel.EvalSqlString(false, true, SiteStreet1));
                                 actuallyUpdate = true;
                                 first = false;
                             }
                             if (SiteStreet2 != _siteStreet2)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[SiteStreet2]=@SiteStreet2";
-                                SqlHelper.AddWithValue(cmd, "@SiteStreet2", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, SiteStreet2));
+                                SqlHelper.AddWithValue(cmd, "@SiteStreet2", SqlDbType.VarChar, SITESTREET2_SIZE, AbstractBaseModel.EvalSqlString(false, true, SiteStreet2));
                                 actuallyUpdate = true;
                                 first = false;
                             }
                             if (SiteCity != _siteCity)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[SiteCity]=@SiteCity";
-                                SqlHelper.AddWithValue(cmd, "@SiteCity", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, SiteCity));
+                                SqlHelper.AddWithValue(cmd, "@SiteCity", SqlDbType.VarChar, SITECITY_SIZE, AbstractBaseModel.EvalSqlString(false, true, SiteCity));
                                 actuallyUpdate = true;
                                 first = false;
                             }
                             if (SiteState != _siteState)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[SiteState]=@SiteState";
-                                SqlHelper.AddWithValue(cmd, "@SiteState", SqlDbType.VarChar, 5, AbstractBaseModel.EvalSqlString(false, true, SiteState));
+                                SqlHelper.AddWithValue(cmd, "@SiteState", SqlDbType.VarChar, SITESTATE_SIZE, AbstractBaseModel.EvalSqlString(false, true, SiteState));
                                 actuallyUpdate = true;
                                 first = false;
                             }
                             if (SiteZip != _siteZip)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[SiteZip]=@SiteZip";
-                                SqlHelper.AddWithValue(cmd, "@SiteZip", SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, SiteZip));
+                                SqlHelper.AddWithValue(cmd, "@SiteZip", SqlDbType.VarChar, SITEZIP_SIZE, AbstractBaseModel.EvalSqlString(false, true, SiteZip));
                                 actuallyUpdate = true;
                                 first = false;
                             }
                             if (SitePhone != _sitePhone)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[SitePhone]=@SitePhone";
-                                SqlHelper.AddWithValue(cmd, "@SitePhone", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, SitePhone));
+                                SqlHelper.AddWithValue(cmd, "@SitePhone", SqlDbType.VarChar, SITEPHONE_SIZE, AbstractBaseModel.EvalSqlString(false, true, SitePhone));
                                 actuallyUpdate = true;
                                 first = false;
                             }
                             if (SiteMobile != _siteMobile)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[SiteMobile]=@SiteMobile";
-                                SqlHelper.AddWithValue(cmd, "@SiteMobile", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, SiteMobile));
+                                SqlHelper.AddWithValue(cmd, "@SiteMobile", SqlDbType.VarChar, SITEMOBILE_SIZE, AbstractBaseModel.EvalSqlString(false, true, SiteMobile));
                                 actuallyUpdate = true;
                                 first = false;
                             }
                             if (SiteFax != _siteFax)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[SiteFax]=@SiteFax";
-                                SqlHelper.AddWithValue(cmd, "@SiteFax", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, SiteFax));
+                                SqlHelper.AddWithValue(cmd, "@SiteFax", SqlDbType.VarChar, SITEFAX_SIZE, AbstractBaseModel.EvalSqlString(false, true, SiteFax));
                                 actuallyUpdate = true;
                                 first = false;
                             }
                             if (Units != _units)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Units]=@Units";
-                                SqlHelper.AddWithValue(cmd, "@Units", SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, Units));
+                                SqlHelper.AddWithValue(cmd, "@Units", SqlDbType.VarChar, UNITS_SIZE, AbstractBaseModel.EvalSqlString(false, true, Units));
                                 actuallyUpdate = true;
                                 first = false;
                             }
                             if (Models != _models)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Models]=@Models";
-                                SqlHelper.AddWithValue(cmd, "@Models", SqlDbType.VarChar, 5, AbstractBaseModel.EvalSqlString(false, true, Models));
+                                SqlHelper.AddWithValue(cmd, "@Models", SqlDbType.VarChar, MODELS_SIZE, AbstractBaseModel.EvalSqlString(false, true, Models));
                                 actuallyUpdate = true;
                                 first = false;
                             }
@@ -1106,28 +1106,28 @@ namespace Zenlavo.Model.Common
                             if (Nextel != _nextel)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Nextel]=@Nextel";
-                                SqlHelper.AddWithValue(cmd, "@Nextel", SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, Nextel));
+                                SqlHelper.AddWithValue(cmd, "@Nextel", SqlDbType.VarChar, NEXTEL_SIZE, AbstractBaseModel.EvalSqlString(false, true, Nextel));
                                 actuallyUpdate = true;
                                 first = false;
                             }
                             if (JobCity != _jobCity)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[JobCity]=@JobCity";
-                                SqlHelper.AddWithValue(cmd, "@JobCity", SqlDbType.VarChar, 31, AbstractBaseModel.EvalSqlString(false, true, JobCity));
+                                SqlHelper.AddWithValue(cmd, "@JobCity", SqlDbType.VarChar, JOBCITY_SIZE, AbstractBaseModel.EvalSqlString(false, true, JobCity));
                                 actuallyUpdate = true;
                                 first = false;
                             }
                             if (JobCounty != _jobCounty)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[JobCounty]=@JobCounty";
-                                SqlHelper.AddWithValue(cmd, "@JobCounty", SqlDbType.VarChar, 16, AbstractBaseModel.EvalSqlString(false, true, JobCounty));
+                                SqlHelper.AddWithValue(cmd, "@JobCounty", SqlDbType.VarChar, JOBCOUNTY_SIZE, AbstractBaseModel.EvalSqlString(false, true, JobCounty));
                                 actuallyUpdate = true;
                                 first = false;
                             }
                             if (JobZipCode != _jobZipCode)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[JobZipCode]=@JobZipCode";
-                                SqlHelper.AddWithValue(cmd, "@JobZipCode", SqlDbType.VarChar, 11, AbstractBaseModel.EvalSqlString(false, true, JobZipCode));
+                                SqlHelper.AddWithValue(cmd, "@JobZipCode", SqlDbType.VarChar, JOBZIPCODE_SIZE, AbstractBaseModel.EvalSqlString(false, true, JobZipCode));
                                 actuallyUpdate = true;
                                 first = false;
                             }
@@ -1180,14 +1180,14 @@ namespace Zenlavo.Model.Common
                             if (OtherContact != _otherContact)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[OtherContact]=@OtherContact";
-                                SqlHelper.AddWithValue(cmd, "@OtherContact", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, OtherContact));
+                                SqlHelper.AddWithValue(cmd, "@OtherContact", SqlDbType.VarChar, OTHERCONTACT_SIZE, AbstractBaseModel.EvalSqlString(false, true, OtherContact));
                                 actuallyUpdate = true;
                                 first = false;
                             }
                             if (OtherContactTitle != _otherContactTitle)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[OtherContactTitle]=@OtherContactTitle";
-                                SqlHelper.AddWithValue(cmd, "@OtherContactTitle", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, OtherContactTitle));
+                                SqlHelper.AddWithValue(cmd, "@OtherContactTitle", SqlDbType.VarChar, OTHERCONTACTTITLE_SIZE, AbstractBaseModel.EvalSqlString(false, true, OtherContactTitle));
                                 actuallyUpdate = true;
                                 first = false;
                             }
@@ -1215,14 +1215,14 @@ namespace Zenlavo.Model.Common
                             if (Map != _map)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Map]=@Map";
-                                SqlHelper.AddWithValue(cmd, "@Map", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, Map));
+                                SqlHelper.AddWithValue(cmd, "@Map", SqlDbType.VarChar, MAP_SIZE, AbstractBaseModel.EvalSqlString(false, true, Map));
                                 actuallyUpdate = true;
                                 first = false;
                             }
                             if (HBMSRPath != _hBMSRPath)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[HBMSRPath]=@HBMSRPath";
-                                SqlHelper.AddWithValue(cmd, "@HBMSRPath", SqlDbType.VarChar, 500, AbstractBaseModel.EvalSqlString(false, true, HBMSRPath));
+                                SqlHelper.AddWithValue(cmd, "@HBMSRPath", SqlDbType.VarChar, HBMSRPATH_SIZE, AbstractBaseModel.EvalSqlString(false, true, HBMSRPath));
                                 actuallyUpdate = true;
                                 first = false;
                             }
@@ -1305,45 +1305,45 @@ namespace Zenlavo.Model.Common
                             // match the parameters added below one for one.
                             cmd.CommandText = "INSERT INTO [dbo].[VProjectOverview] ([ZENLAVOStorLoc],[Salesperson],[ProjectManager],[PrimaryCustomerID],[CustomerContact],[ProjectName],[Status],[ProjectType],[NextContactDate],[ProjectStartDate],[BidDueDate],[Zone],[SiteStreet1],[SiteStreet2],[SiteCity],[SiteState],[SiteZip],[SitePhone],[SiteMobile],[SiteFax],[Units],[Models],[OnSiteDC],[Nextel],[JobCity],[JobCounty],[JobZipCode],[TaxMethod],[SalesTaxMethod],[SalesTaxPercent],[UseTaxPercent],[JobTypeID],[OELabor],[OtherContact],[OtherContactTitle],[OE1CA],[OECreateNotes],[UnusedString],[Map],[HBMSRPath],[BCOReplaceP]) VALUES (@ZENLAVOStorLoc,@Salesperson,@ProjectManager,@PrimaryCustomerID,@CustomerContact,@ProjectName,@Status,@ProjectType,@NextContactDate,@ProjectStartDate,@BidDueDate,@Zone,@SiteStreet1,@SiteStreet2,@SiteCity,@SiteState,@SiteZip,@SitePhone,@SiteMobile,@SiteFax,@Units,@Models,@OnSiteDC,@Nextel,@JobCity,@JobCounty,@JobZipCode,@TaxMethod,@SalesTaxMethod,@SalesTaxPercent,@UseTaxPercent,@JobTypeID,@OELabor,@OtherContact,@OtherContactTitle,@OE1CA,@OECreateNotes,@UnusedString,@Map,@HBMSRPath,@BCOReplaceP)";
                             SqlHelper.AddWithValue(cmd, "@ZENLAVOStorLoc", ZENLAVOStorLoc);
-                            SqlHelper.AddWithValue(cmd, "@Salesperson", SqlDbType.VarChar, 75, AbstractBaseModel.EvalSqlString(false, true, Salesperson));
-                            SqlHelper.AddWithValue(cmd, "@ProjectManager", SqlDbType.VarChar, 75, AbstractBaseModel.EvalSqlString(false, true, ProjectManager));
+                            SqlHelper.AddWithValue(cmd, "@Salesperson", SqlDbType.VarChar, SALESPERSON_SIZE, AbstractBaseModel.EvalSqlString(false, true, Salesperson));
+                            SqlHelper.AddWithValue(cmd, "@ProjectManager", SqlDbType.VarChar, PROJECTMANAGER_SIZE, AbstractBaseModel.EvalSqlString(false, true, ProjectManager));
                             SqlHelper.AddWithValue(cmd, "@PrimaryCustomerID", PrimaryCustomerID);
-                            SqlHelper.AddWithValue(cmd, "@CustomerContact", SqlDbType.VarChar, 75, AbstractBaseModel.EvalSqlString(false, true, CustomerContact));
-                            SqlHelper.AddWithValue(cmd, "@ProjectName", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, ProjectName));
-                            SqlHelper.AddWithValue(cmd, "@Status", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, Status));
-                            SqlHelper.AddWithValue(cmd, "@ProjectType", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, ProjectType));
+                            SqlHelper.AddWithValue(cmd, "@CustomerContact", SqlDbType.VarChar, CUSTOMERCONTACT_SIZE, AbstractBaseModel.EvalSqlString(false, true, CustomerContact));
+                            SqlHelper.AddWithValue(cmd, "@ProjectName", SqlDbType.VarChar, PROJECTNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, ProjectName));
+                            SqlHelper.AddWithValue(cmd, "@Status", SqlDbType.VarChar, STATUS_SIZE, AbstractBaseModel.EvalSqlString(false, true, Status));
+                            SqlHelper.AddWithValue(cmd, "@ProjectType", SqlDbType.VarChar, PROJECTTYPE_SIZE, AbstractBaseModel.EvalSqlString(false, true, ProjectType));
                             SqlHelper.AddWithValue(cmd, "@NextContactDate", NextContactDate);
                             SqlHelper.AddWithValue(cmd, "@ProjectStartDate", ProjectStartDate);
                             SqlHelper.AddWithValue(cmd, "@BidDueDate", BidDueDate);
-                            SqlHelper.AddWithValue(cmd, "@Zone", SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, Zone));
-                            SqlHelper.AddWithValue(cmd, "@SiteStreet1", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, SiteStreet1));
-                            SqlHelper.AddWithValue(cmd, "@SiteStreet2", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, SiteStreet2));
-                            SqlHelper.AddWithValue(cmd, "@SiteCity", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, SiteCity));
-                            SqlHelper.AddWithValue(cmd, "@SiteState", SqlDbType.VarChar, 5, AbstractBaseModel.EvalSqlString(false, true, SiteState));
-                            SqlHelper.AddWithValue(cmd, "@SiteZip", SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, SiteZip));
-                            SqlHelper.AddWithValue(cmd, "@SitePhone", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, SitePhone));
-                            SqlHelper.AddWithValue(cmd, "@SiteMobile", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, SiteMobile));
-                            SqlHelper.AddWithValue(cmd, "@SiteFax", SqlDbType.VarChar, 12, AbstractBaseModel.EvalSqlString(false, true, SiteFax));
-                            SqlHelper.AddWithValue(cmd, "@Units", SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, Units));
-                            SqlHelper.AddWithValue(cmd, "@Models", SqlDbType.VarChar, 5, AbstractBaseModel.EvalSqlString(false, true, Models));
+                            SqlHelper.AddWithValue(cmd, "@Zone", SqlDbType.VarChar, ZONE_SIZE, AbstractBaseModel.EvalSqlString(false, true, Zone));
+                            SqlHelper.AddWithValue(cmd, "@SiteStreet1", SqlDbType.VarChar, SITESTREET1_SIZE, AbstractBaseModel.EvalSqlString(false, true, SiteStreet1));
+                            SqlHelper.AddWithValue(cmd, "@SiteStreet2", SqlDbType.VarChar, SITESTREET2_SIZE, AbstractBaseModel.EvalSqlString(false, true, SiteStreet2));
+                            SqlHelper.AddWithValue(cmd, "@SiteCity", SqlDbType.VarChar, SITECITY_SIZE, AbstractBaseModel.EvalSqlString(false, true, SiteCity));
+                            SqlHelper.AddWithValue(cmd, "@SiteState", SqlDbType.VarChar, SITESTATE_SIZE, AbstractBaseModel.EvalSqlString(false, true, SiteState));
+                            SqlHelper.AddWithValue(cmd, "@SiteZip", SqlDbType.VarChar, SITEZIP_SIZE, AbstractBaseModel.EvalSqlString(false, true, SiteZip));
+                            SqlHelper.AddWithValue(cmd, "@SitePhone", SqlDbType.VarChar, SITEPHONE_SIZE, AbstractBaseModel.EvalSqlString(false, true, SitePhone));
+                            SqlHelper.AddWithValue(cmd, "@SiteMobile", SqlDbType.VarChar, SITEMOBILE_SIZE, AbstractBaseModel.EvalSqlString(false, true, SiteMobile));
+                            SqlHelper.AddWithValue(cmd, "@SiteFax", SqlDbType.VarChar, SITEFAX_SIZE, AbstractBaseModel.EvalSqlString(false, true, SiteFax));
+                            SqlHelper.AddWithValue(cmd, "@Units", SqlDbType.VarChar, UNITS_SIZE, AbstractBaseModel.EvalSqlString(false, true, Units));
+                            SqlHelper.AddWithValue(cmd, "@Models", SqlDbType.VarChar, MODELS_SIZE, AbstractBaseModel.EvalSqlString(false, true, Models));
                             SqlHelper.AddWithValue(cmd, "@OnSiteDC", OnSiteDC);
-                            SqlHelper.AddWithValue(cmd, "@Nextel", SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, Nextel));
-                            SqlHelper.AddWithValue(cmd, "@JobCity", SqlDbType.VarChar, 31, AbstractBaseModel.EvalSqlString(false, true, JobCity));
-                            SqlHelper.AddWithValue(cmd, "@JobCounty", SqlDbType.VarChar, 16, AbstractBaseModel.EvalSqlString(false, true, JobCounty));
-                            SqlHelper.AddWithValue(cmd, "@JobZipCode", SqlDbType.VarChar, 11, AbstractBaseModel.EvalSqlString(false, true, JobZipCode));
+                            SqlHelper.AddWithValue(cmd, "@Nextel", SqlDbType.VarChar, NEXTEL_SIZE, AbstractBaseModel.EvalSqlString(false, true, Nextel));
+                            SqlHelper.AddWithValue(cmd, "@JobCity", SqlDbType.VarChar, JOBCITY_SIZE, AbstractBaseModel.EvalSqlString(false, true, JobCity));
+                            SqlHelper.AddWithValue(cmd, "@JobCounty", SqlDbType.VarChar, JOBCOUNTY_SIZE, AbstractBaseModel.EvalSqlString(false, true, JobCounty));
+                            SqlHelper.AddWithValue(cmd, "@JobZipCode", SqlDbType.VarChar, JOBZIPCODE_SIZE, AbstractBaseModel.EvalSqlString(false, true, JobZipCode));
                             SqlHelper.AddWithValue(cmd, "@TaxMethod", TaxMethod);
                             SqlHelper.AddWithValue(cmd, "@SalesTaxMethod", SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(false, true, SalesTaxMethod));
                             SqlHelper.AddWithValue(cmd, "@SalesTaxPercent", SalesTaxPercent);
                             SqlHelper.AddWithValue(cmd, "@UseTaxPercent", UseTaxPercent);
                             SqlHelper.AddWithValue(cmd, "@JobTypeID", JobTypeID);
                             SqlHelper.AddWithValue(cmd, "@OELabor", OELabor);
-                            SqlHelper.AddWithValue(cmd, "@OtherContact", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, OtherContact));
-                            SqlHelper.AddWithValue(cmd, "@OtherContactTitle", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, OtherContactTitle));
+                            SqlHelper.AddWithValue(cmd, "@OtherContact", SqlDbType.VarChar, OTHERCONTACT_SIZE, AbstractBaseModel.EvalSqlString(false, true, OtherContact));
+                            SqlHelper.AddWithValue(cmd, "@OtherContactTitle", SqlDbType.VarChar, OTHERCONTACTTITLE_SIZE, AbstractBaseModel.EvalSqlString(false, true, OtherContactTitle));
                             SqlHelper.AddWithValue(cmd, "@OE1CA", OE1CA);
                             SqlHelper.AddWithValue(cmd, "@OECreateNotes", OECreateNotes);
                             SqlHelper.AddWithValue(cmd, "@UnusedString", SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(false, true, UnusedString));
-                            SqlHelper.AddWithValue(cmd, "@Map", SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, Map));
-                            SqlHelper.AddWithValue(cmd, "@HBMSRPath", SqlDbType.VarChar, 500, AbstractBaseModel.EvalSqlString(false, true, HBMSRPath));
+                            SqlHelper.AddWithValue(cmd, "@Map", SqlDbType.VarChar, MAP_SIZE, AbstractBaseModel.EvalSqlString(false, true, Map));
+                            SqlHelper.AddWithValue(cmd, "@HBMSRPath", SqlDbType.VarChar, HBMSRPATH_SIZE, AbstractBaseModel.EvalSqlString(false, true, HBMSRPath));
                             SqlHelper.AddWithValue(cmd, "@BCOReplaceP", BCOReplaceP);
                             // The new identity comes back in result.Identity.
                             SqlResponse result = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);

@@ -1610,28 +1610,28 @@ namespace Zenlavo.Model.Common
                                 // String columns get an explicit VarChar type and length that
                                 // match the _SIZE constants, here 50 for TUType. The value goes
                                 // through EvalSqlString first.
-                                SqlHelper.AddWithValue(cmd, "@TUType", SqlDbType.VarChar, 50, EvalSqlString(false, true, this.TUType));
+                                SqlHelper.AddWithValue(cmd, "@TUType", SqlDbType.VarChar, TUTYPE_SIZE, EvalSqlString(false, true, this.TUType));
                                 firedUpdate = true;
                                 firstColumn = false;
                             }
                             if (this.MillStyle != this._millStyle)
                             {
                                 cmd.CommandText += (firstColumn ? "" : ",") + "[MillStyle]=@MillStyle";
-                                SqlHelper.AddWithValue(cmd, "@MillStyle", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.MillStyle));
+                                SqlHelper.AddWithValue(cmd, "@MillStyle", SqlDbType.VarChar, MILLSTYLE_SIZE, EvalSqlString(false, true, this.MillStyle));
                                 firedUpdate = true;
                                 firstColumn = false;
                             }
                             if (this.PrivateStyle != this._privateStyle)
                             {
                                 cmd.CommandText += (firstColumn ? "" : ",") + "[PrivateStyle]=@PrivateStyle";
-                                SqlHelper.AddWithValue(cmd, "@PrivateStyle", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.PrivateStyle));
+                                SqlHelper.AddWithValue(cmd, "@PrivateStyle", SqlDbType.VarChar, PRIVATESTYLE_SIZE, EvalSqlString(false, true, this.PrivateStyle));
                                 firedUpdate = true;
                                 firstColumn = false;
                             }
                             if (this.Supplier != this._supplier)
                             {
                                 cmd.CommandText += (firstColumn ? "" : ",") + "[Supplier]=@Supplier";
-                                SqlHelper.AddWithValue(cmd, "@Supplier", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.Supplier));
+                                SqlHelper.AddWithValue(cmd, "@Supplier", SqlDbType.VarChar, SUPPLIER_SIZE, EvalSqlString(false, true, this.Supplier));
                                 firedUpdate = true;
                                 firstColumn = false;
                             }
@@ -1640,7 +1640,7 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (firstColumn ? "" : ",") + "[Group]=@Group";
                                 // Group is a reserved word in SQL, so it stays in brackets here
                                 // and in every query.
-                                SqlHelper.AddWithValue(cmd, "@Group", SqlDbType.VarChar, 31, EvalSqlString(false, true, this.Group));
+                                SqlHelper.AddWithValue(cmd, "@Group", SqlDbType.VarChar, GROUP_SIZE, EvalSqlString(false, true, this.Group));
                                 firedUpdate = true;
                                 firstColumn = false;
                             }
@@ -1777,21 +1777,21 @@ namespace Zenlavo.Model.Common
                             if (this.PrivateSupplier != this._privateSupplier)
                             {
                                 cmd.CommandText += (firstColumn ? "" : ",") + "[PrivateSupplier]=@PrivateSupplier";
-                                SqlHelper.AddWithValue(cmd, "@PrivateSupplier", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.PrivateSupplier));
+                                SqlHelper.AddWithValue(cmd, "@PrivateSupplier", SqlDbType.VarChar, PRIVATESUPPLIER_SIZE, EvalSqlString(false, true, this.PrivateSupplier));
                                 firedUpdate = true;
                                 firstColumn = false;
                             }
                             if (this.Units != this._units)
                             {
                                 cmd.CommandText += (firstColumn ? "" : ",") + "[Units]=@Units";
-                                SqlHelper.AddWithValue(cmd, "@Units", SqlDbType.VarChar, 5, EvalSqlString(false, true, this.Units));
+                                SqlHelper.AddWithValue(cmd, "@Units", SqlDbType.VarChar, UNITS_SIZE, EvalSqlString(false, true, this.Units));
                                 firedUpdate = true;
                                 firstColumn = false;
                             }
                             if (this.Description != this._description)
                             {
                                 cmd.CommandText += (firstColumn ? "" : ",") + "[Description]=@Description";
-                                SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.Description));
+                                SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, EvalSqlString(false, true, this.Description));
                                 firedUpdate = true;
                                 firstColumn = false;
                             }
@@ -1870,7 +1870,7 @@ namespace Zenlavo.Model.Common
                             {
                                 cmd.CommandText += (firstColumn ? "" : ",") + "[LaborPC]=@LaborPC";
                                 // LaborPC is limited to 2 characters, matching LABORPC_SIZE.
-                                SqlHelper.AddWithValue(cmd, "@LaborPC", SqlDbType.VarChar, 2, EvalSqlString(false, true, this.LaborPC));
+                                SqlHelper.AddWithValue(cmd, "@LaborPC", SqlDbType.VarChar, LABORPC_SIZE, EvalSqlString(false, true, this.LaborPC));
                                 firedUpdate = true;
                                 firstColumn = false;
                             }
@@ -2230,7 +2230,7 @@ namespace Zenlavo.Model.Common
                             if (this.PrivStyleNum != this._privStyleNum)
                             {
                                 cmd.CommandText += (firstColumn ? "" : ",") + "[PrivStyleNum]=@PrivStyleNum";
-                                SqlHelper.AddWithValue(cmd, "@PrivStyleNum", SqlDbType.VarChar, 48, EvalSqlString(false, true, this.PrivStyleNum));
+                                SqlHelper.AddWithValue(cmd, "@PrivStyleNum", SqlDbType.VarChar, PRIVSTYLENUM_SIZE, EvalSqlString(false, true, this.PrivStyleNum));
                                 firedUpdate = true;
                                 firstColumn = false;
                             }
@@ -2319,11 +2319,11 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(cmd, "@ZENLAVOProductID", this.ZENLAVOProductID);
                             // String parameters use the same types and lengths as the UPDATE
                             // branch. Keep both branches matching when a column size changes.
-                            SqlHelper.AddWithValue(cmd, "@TUType", SqlDbType.VarChar, 50, EvalSqlString(false, true, this.TUType));
-                            SqlHelper.AddWithValue(cmd, "@MillStyle", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.MillStyle));
-                            SqlHelper.AddWithValue(cmd, "@PrivateStyle", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.PrivateStyle));
-                            SqlHelper.AddWithValue(cmd, "@Supplier", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.Supplier));
-                            SqlHelper.AddWithValue(cmd, "@Group", SqlDbType.VarChar, 31, EvalSqlString(false, true, this.Group));
+                            SqlHelper.AddWithValue(cmd, "@TUType", SqlDbType.VarChar, TUTYPE_SIZE, EvalSqlString(false, true, this.TUType));
+                            SqlHelper.AddWithValue(cmd, "@MillStyle", SqlDbType.VarChar, MILLSTYLE_SIZE, EvalSqlString(false, true, this.MillStyle));
+                            SqlHelper.AddWithValue(cmd, "@PrivateStyle", SqlDbType.VarChar, PRIVATESTYLE_SIZE, EvalSqlString(false, true, this.PrivateStyle));
+                            SqlHelper.AddWithValue(cmd, "@Supplier", SqlDbType.VarChar, SUPPLIER_SIZE, EvalSqlString(false, true, this.Supplier));
+                            SqlHelper.AddWithValue(cmd, "@Group", SqlDbType.VarChar, GROUP_SIZE, EvalSqlString(false, true, this.Group));
                             SqlHelper.AddWithValue(cmd, "@Width", this.Width);
                             SqlHelper.AddWithValue(cmd, "@Length", this.Length);
                             SqlHelper.AddWithValue(cmd, "@Cost", this.Cost);
@@ -2342,9 +2342,9 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(cmd, "@DiagNetSell", this.DiagNetSell);
                             SqlHelper.AddWithValue(cmd, "@DateAdded", this.DateAdded);
                             SqlHelper.AddWithValue(cmd, "@DateRemoved", this.DateRemoved);
-                            SqlHelper.AddWithValue(cmd, "@PrivateSupplier", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.PrivateSupplier));
-                            SqlHelper.AddWithValue(cmd, "@Units", SqlDbType.VarChar, 5, EvalSqlString(false, true, this.Units));
-                            SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.Description));
+                            SqlHelper.AddWithValue(cmd, "@PrivateSupplier", SqlDbType.VarChar, PRIVATESUPPLIER_SIZE, EvalSqlString(false, true, this.PrivateSupplier));
+                            SqlHelper.AddWithValue(cmd, "@Units", SqlDbType.VarChar, UNITS_SIZE, EvalSqlString(false, true, this.Units));
+                            SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, EvalSqlString(false, true, this.Description));
                             SqlHelper.AddWithValue(cmd, "@CheckQty", this.CheckQty);
                             SqlHelper.AddWithValue(cmd, "@DiagUse", this.DiagUse);
                             SqlHelper.AddWithValue(cmd, "@Pattern1Labor", this.Pattern1Labor);
@@ -2355,7 +2355,7 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(cmd, "@Pattern1NetSell", this.Pattern1NetSell);
                             SqlHelper.AddWithValue(cmd, "@Pattern1Use", this.Pattern1Use);
                             SqlHelper.AddWithValue(cmd, "@StdUse", this.StdUse);
-                            SqlHelper.AddWithValue(cmd, "@LaborPC", SqlDbType.VarChar, 2, EvalSqlString(false, true, this.LaborPC));
+                            SqlHelper.AddWithValue(cmd, "@LaborPC", SqlDbType.VarChar, LABORPC_SIZE, EvalSqlString(false, true, this.LaborPC));
                             // The one-character column again uses Char(1) on insert.
                             SqlHelper.AddWithValue(cmd, "@UnusedString", SqlDbType.Char, 1, EvalSqlString(false, true, this.UnusedString));
                             SqlHelper.AddWithValue(cmd, "@Pattern1DiagLabor", this.Pattern1DiagLabor);
@@ -2407,7 +2407,7 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(cmd, "@Pattern2DiagUse", this.Pattern2DiagUse);
                             SqlHelper.AddWithValue(cmd, "@Pattern3DiagUse", this.Pattern3DiagUse);
                             SqlHelper.AddWithValue(cmd, "@Pattern4DiagUse", this.Pattern4DiagUse);
-                            SqlHelper.AddWithValue(cmd, "@PrivStyleNum", SqlDbType.VarChar, 48, EvalSqlString(false, true, this.PrivStyleNum));
+                            SqlHelper.AddWithValue(cmd, "@PrivStyleNum", SqlDbType.VarChar, PRIVSTYLENUM_SIZE, EvalSqlString(false, true, this.PrivStyleNum));
                             SqlHelper.AddWithValue(cmd, "@SelectedCost", this.SelectedCost);
 
                             // The helper runs the INSERT and reports the new identity in

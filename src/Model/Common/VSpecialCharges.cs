@@ -364,14 +364,14 @@ namespace Zenlavo.Model.Common
 							if (Area != _area)
 							{
 								cmd.CommandText += (isFirst ? "" : ",") + "[Area]=@Area";
-								SqlHelper.AddWithValue(cmd, "@Area", SqlDbType.VarChar, 50, EvalSqlString(false, true, Area));
+								SqlHelper.AddWithValue(cmd, "@Area", SqlDbType.VarChar, AREA_SIZE, EvalSqlString(false, true, Area));
 								changes = true;
 								isFirst = false;
 							}
 							if (Description != _description)
 							{
 								cmd.CommandText += (isFirst ? "" : ",") + "[Description]=@Description";
-								SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, 30, EvalSqlString(false, true, Description));
+								SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, EvalSqlString(false, true, Description));
 								changes = true;
 								isFirst = false;
 							}
@@ -385,7 +385,7 @@ namespace Zenlavo.Model.Common
 							if (PrivateStyle != _privateStyle)
 							{
 								cmd.CommandText += (isFirst ? "" : ",") + "[PrivateStyle]=@PrivateStyle";
-								SqlHelper.AddWithValue(cmd, "@PrivateStyle", SqlDbType.VarChar, 80, EvalSqlString(false, true, PrivateStyle));
+								SqlHelper.AddWithValue(cmd, "@PrivateStyle", SqlDbType.VarChar, PRIVATESTYLE_SIZE, EvalSqlString(false, true, PrivateStyle));
 								changes = true;
 								isFirst = false;
 							}
@@ -530,10 +530,10 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(cmd, "@PlanID", PlanID);
 							SqlHelper.AddWithValue(cmd, "@ProductCategoryID", ProductCategoryID);
 							SqlHelper.AddWithValue(cmd, "@TakeoffID", TakeoffID);
-							SqlHelper.AddWithValue(cmd, "@Area", SqlDbType.VarChar, 50, EvalSqlString(false, true, Area));
-							SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, 30, EvalSqlString(false, true, Description));
+							SqlHelper.AddWithValue(cmd, "@Area", SqlDbType.VarChar, AREA_SIZE, EvalSqlString(false, true, Area));
+							SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, EvalSqlString(false, true, Description));
 							SqlHelper.AddWithValue(cmd, "@ZENLAVOProductID", ZENLAVOProductID);
-							SqlHelper.AddWithValue(cmd, "@PrivateStyle", SqlDbType.VarChar, 80, EvalSqlString(false, true, PrivateStyle));
+							SqlHelper.AddWithValue(cmd, "@PrivateStyle", SqlDbType.VarChar, PRIVATESTYLE_SIZE, EvalSqlString(false, true, PrivateStyle));
 							SqlHelper.AddWithValue(cmd, "@PC", SqlDbType.Char, 2, EvalSqlString(false, true, PC));
 							SqlHelper.AddWithValue(cmd, "@Cost", Cost);
 							SqlHelper.AddWithValue(cmd, "@UseTax", UseTax);

@@ -263,7 +263,7 @@ namespace Zenlavo.Model.Common
                             {
                                 cmd.CommandText += (firstPass ? "" : ",") + "[BCOArea]=@BCOArea";
                                 // The size 50 matches BCOAREA_SIZE and the column length.
-                                SqlHelper.AddWithValue(cmd, "@BCOArea", SqlDbType.VarChar, 50, EvalSqlString(false, true, BCOArea));
+                                SqlHelper.AddWithValue(cmd, "@BCOArea", SqlDbType.VarChar, BCOAREA_SIZE, EvalSqlString(false, true, BCOArea));
                                 saveNeeded = true;
                                 firstPass = false;
                             }
@@ -277,7 +277,7 @@ namespace Zenlavo.Model.Common
                             if (RelatedArea != _relatedArea)
                             {
                                 cmd.CommandText += (firstPass ? "" : ",") + "[RelatedArea]=@RelatedArea";
-                                SqlHelper.AddWithValue(cmd, "@RelatedArea", SqlDbType.VarChar, 50, EvalSqlString(false, true, RelatedArea));
+                                SqlHelper.AddWithValue(cmd, "@RelatedArea", SqlDbType.VarChar, RELATEDAREA_SIZE, EvalSqlString(false, true, RelatedArea));
                                 saveNeeded = true;
                                 firstPass = false;
                             }
@@ -347,9 +347,9 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(cmd, "@ProjectID", ProjectID);
                             SqlHelper.AddWithValue(cmd, "@PlanID", PlanID);
                             SqlHelper.AddWithValue(cmd, "@BCOTakeoffID", BCOTakeoffID);
-                            SqlHelper.AddWithValue(cmd, "@BCOArea", SqlDbType.VarChar, 50, EvalSqlString(false, true, BCOArea));
+                            SqlHelper.AddWithValue(cmd, "@BCOArea", SqlDbType.VarChar, BCOAREA_SIZE, EvalSqlString(false, true, BCOArea));
                             SqlHelper.AddWithValue(cmd, "@RelatedTakeoffID", RelatedTakeoffID);
-                            SqlHelper.AddWithValue(cmd, "@RelatedArea", SqlDbType.VarChar, 50, EvalSqlString(false, true, RelatedArea));
+                            SqlHelper.AddWithValue(cmd, "@RelatedArea", SqlDbType.VarChar, RELATEDAREA_SIZE, EvalSqlString(false, true, RelatedArea));
                             SqlHelper.AddWithValue(cmd, "@UnusedString", SqlDbType.Char, 1, EvalSqlString(false, true, UnusedString));
 
                             // This returns the new identity value. It is used only when the insert

@@ -1332,14 +1332,14 @@ this.LastChangedDateTime = vtakeoffbycategory.LastChangedDateTime;
                 cmd.CommandText += (first ? "" : ",") + "[Area]=@Area";
                 // The string is sent as VarChar(50), matching AREA_SIZE. The other string columns
                 // below follow the same pattern with their own size constants.
-                SqlHelper.AddWithValue(cmd, "@Area", SqlDbType.VarChar, 50, EvalSqlString(false, true, Area));
+                SqlHelper.AddWithValue(cmd, "@Area", SqlDbType.VarChar, AREA_SIZE, EvalSqlString(false, true, Area));
                 tracker = true;
                 first = false;
               }
               if (StandardFloor != _standardFloor)
               {
                 cmd.CommandText += (first ? "" : ",") + "[StandardFloor]=@StandardFloor";
-                SqlHelper.AddWithValue(cmd, "@StandardFloor", SqlDbType.VarChar, 20, EvalSqlString(false, true, StandardFloor));
+                SqlHelper.AddWithValue(cmd, "@StandardFloor", SqlDbType.VarChar, STANDARDFLOOR_SIZE, EvalSqlString(false, true, StandardFloor));
                 tracker = true;
                 first = false;
               }
@@ -1593,7 +1593,7 @@ this.LastChangedDateTime = vtakeoffbycategory.LastChangedDateTime;
               if (StdSCDescription != _stdSCDescription)
               {
                 cmd.CommandText += (first ? "" : ",") + "[StdSCDescription]=@StdSCDescription";
-                SqlHelper.AddWithValue(cmd, "@StdSCDescription", SqlDbType.VarChar, 80, EvalSqlString(false, true, StdSCDescription));
+                SqlHelper.AddWithValue(cmd, "@StdSCDescription", SqlDbType.VarChar, STDSCDESCRIPTION_SIZE, EvalSqlString(false, true, StdSCDescription));
                 tracker = true;
                 first = false;
               }
@@ -1607,14 +1607,14 @@ this.LastChangedDateTime = vtakeoffbycategory.LastChangedDateTime;
               if (StdPrivateStyle != _stdPrivateStyle)
               {
                 cmd.CommandText += (first ? "" : ",") + "[StdPrivateStyle]=@StdPrivateStyle";
-                SqlHelper.AddWithValue(cmd, "@StdPrivateStyle", SqlDbType.VarChar, 80, EvalSqlString(false, true, StdPrivateStyle));
+                SqlHelper.AddWithValue(cmd, "@StdPrivateStyle", SqlDbType.VarChar, STDPRIVATESTYLE_SIZE, EvalSqlString(false, true, StdPrivateStyle));
                 tracker = true;
                 first = false;
               }
               if (StdProductCode != _stdProductCode)
               {
                 cmd.CommandText += (first ? "" : ",") + "[StdProductCode]=@StdProductCode";
-                SqlHelper.AddWithValue(cmd, "@StdProductCode", SqlDbType.VarChar, 2, EvalSqlString(false, true, StdProductCode));
+                SqlHelper.AddWithValue(cmd, "@StdProductCode", SqlDbType.VarChar, STDPRODUCTCODE_SIZE, EvalSqlString(false, true, StdProductCode));
                 tracker = true;
                 first = false;
               }
@@ -1663,7 +1663,7 @@ this.LastChangedDateTime = vtakeoffbycategory.LastChangedDateTime;
               if (UpgSCDescription != _upgSCDescription)
               {
                 cmd.CommandText += (first ? "" : ",") + "[UpgSCDescription]=@UpgSCDescription";
-                SqlHelper.AddWithValue(cmd, "@UpgSCDescription", SqlDbType.VarChar, 80, EvalSqlString(false, true, UpgSCDescription));
+                SqlHelper.AddWithValue(cmd, "@UpgSCDescription", SqlDbType.VarChar, UPGSCDESCRIPTION_SIZE, EvalSqlString(false, true, UpgSCDescription));
                 tracker = true;
                 first = false;
               }
@@ -1677,14 +1677,14 @@ this.LastChangedDateTime = vtakeoffbycategory.LastChangedDateTime;
               if (UpgPrivateStyle != _upgPrivateStyle)
               {
                 cmd.CommandText += (first ? "" : ",") + "[UpgPrivateStyle]=@UpgPrivateStyle";
-                SqlHelper.AddWithValue(cmd, "@UpgPrivateStyle", SqlDbType.VarChar, 80, EvalSqlString(false, true, UpgPrivateStyle));
+                SqlHelper.AddWithValue(cmd, "@UpgPrivateStyle", SqlDbType.VarChar, UPGPRIVATESTYLE_SIZE, EvalSqlString(false, true, UpgPrivateStyle));
                 tracker = true;
                 first = false;
               }
               if (UpgProductCode != _upgProductCode)
               {
                 cmd.CommandText += (first ? "" : ",") + "[UpgProductCode]=@UpgProductCode";
-                SqlHelper.AddWithValue(cmd, "@UpgProductCode", SqlDbType.VarChar, 2, EvalSqlString(false, true, UpgProductCode));
+                SqlHelper.AddWithValue(cmd, "@UpgProductCode", SqlDbType.VarChar, UPGPRODUCTCODE_SIZE, EvalSqlString(false, true, UpgProductCode));
                 tracker = true;
                 first = false;
               }
@@ -1857,8 +1857,8 @@ this.LastChangedDateTime = vtakeoffbycategory.LastChangedDateTime;
               cmd.CommandText = "INSERT INTO [dbo].[VTakeoffByCategory] ([TakeoffID],[PlanID],[Area],[StandardFloor],[ProjectID],[ProductCategoryID],[Print],[FBASTD],[FBAA],[FBA1],[FBA2],[FBA3],[FBA4],[FBA5],[FBA6],[FBA7],[FBA8],[FBA9],[FBA10],[FBA11],[FBA12],[FBA13],[FBA14],[FBA15],[FBA16],[FBA17],[FBA18],[FBA19],[FBA20],[FBA21],[FBA22],[FBA23],[FBA24],[FBA25],[FBA26],[FBA27],[FBA28],[FBA29],[FBA30],[StdSCDescription],[StdSCRFMSProductID],[StdPrivateStyle],[StdProductCode],[StdSCCost],[StdUseTax],[StdSCGP],[StdGrossSell],[StdSalesTax],[StdNetSell],[UpgSCDescription],[UpgSCRFMSProductID],[UpgPrivateStyle],[UpgProductCode],[UpgSCCost],[UpgUseTax],[UpgSCGP],[UpgGrossSell],[UpgSalesTax],[UpgNetSell],[PrintDiag],[FBADdctStd],[PrintPattern1],[PrintPattern2],[PrintPattern3],[UnusedString],[PrintPattern4],[PrintPattern1Diag],[PrintPattern2Diag],[PrintPattern3Diag],[PrintPattern4Diag]) VALUES (@TakeoffID,@PlanID,@Area,@StandardFloor,@ProjectID,@ProductCategoryID,@Print,@FBASTD,@FBAA,@FBA1,@FBA2,@FBA3,@FBA4,@FBA5,@FBA6,@FBA7,@FBA8,@FBA9,@FBA10,@FBA11,@FBA12,@FBA13,@FBA14,@FBA15,@FBA16,@FBA17,@FBA18,@FBA19,@FBA20,@FBA21,@FBA22,@FBA23,@FBA24,@FBA25,@FBA26,@FBA27,@FBA28,@FBA29,@FBA30,@StdSCDescription,@StdSCRFMSProductID,@StdPrivateStyle,@StdProductCode,@StdSCCost,@StdUseTax,@StdSCGP,@StdGrossSell,@StdSalesTax,@StdNetSell,@UpgSCDescription,@UpgSCRFMSProductID,@UpgPrivateStyle,@UpgProductCode,@UpgSCCost,@UpgUseTax,@UpgSCGP,@UpgGrossSell,@UpgSalesTax,@UpgNetSell,@PrintDiag,@FBADdctStd,@PrintPattern1,@PrintPattern2,@PrintPattern3,@UnusedString,@PrintPattern4,@PrintPattern1Diag,@PrintPattern2Diag,@PrintPattern3Diag,@PrintPattern4Diag)";
               SqlHelper.AddWithValue(cmd, "@TakeoffID", TakeoffID);
               SqlHelper.AddWithValue(cmd, "@PlanID", PlanID);
-              SqlHelper.AddWithValue(cmd, "@Area", SqlDbType.VarChar, 50, EvalSqlString(false, true, Area));
-              SqlHelper.AddWithValue(cmd, "@StandardFloor", SqlDbType.VarChar, 20, EvalSqlString(false, true, StandardFloor));
+              SqlHelper.AddWithValue(cmd, "@Area", SqlDbType.VarChar, AREA_SIZE, EvalSqlString(false, true, Area));
+              SqlHelper.AddWithValue(cmd, "@StandardFloor", SqlDbType.VarChar, STANDARDFLOOR_SIZE, EvalSqlString(false, true, StandardFloor));
               SqlHelper.AddWithValue(cmd, "@ProjectID", ProjectID);
               SqlHelper.AddWithValue(cmd, "@ProductCategoryID", ProductCategoryID);
               SqlHelper.AddWithValue(cmd, "@Print", Print);
@@ -1894,20 +1894,20 @@ this.LastChangedDateTime = vtakeoffbycategory.LastChangedDateTime;
               SqlHelper.AddWithValue(cmd, "@FBA28", FBA28);
               SqlHelper.AddWithValue(cmd, "@FBA29", FBA29);
               SqlHelper.AddWithValue(cmd, "@FBA30", FBA30);
-              SqlHelper.AddWithValue(cmd, "@StdSCDescription", SqlDbType.VarChar, 80, EvalSqlString(false, true, StdSCDescription));
+              SqlHelper.AddWithValue(cmd, "@StdSCDescription", SqlDbType.VarChar, STDSCDESCRIPTION_SIZE, EvalSqlString(false, true, StdSCDescription));
               SqlHelper.AddWithValue(cmd, "@StdSCRFMSProductID", StdSCRFMSProductID);
-              SqlHelper.AddWithValue(cmd, "@StdPrivateStyle", SqlDbType.VarChar, 80, EvalSqlString(false, true, StdPrivateStyle));
-              SqlHelper.AddWithValue(cmd, "@StdProductCode", SqlDbType.VarChar, 2, EvalSqlString(false, true, StdProductCode));
+              SqlHelper.AddWithValue(cmd, "@StdPrivateStyle", SqlDbType.VarChar, STDPRIVATESTYLE_SIZE, EvalSqlString(false, true, StdPrivateStyle));
+              SqlHelper.AddWithValue(cmd, "@StdProductCode", SqlDbType.VarChar, STDPRODUCTCODE_SIZE, EvalSqlString(false, true, StdProductCode));
               SqlHelper.AddWithValue(cmd, "@StdSCCost", StdSCCost);
               SqlHelper.AddWithValue(cmd, "@StdUseTax", StdUseTax);
               SqlHelper.AddWithValue(cmd, "@StdSCGP", StdSCGP);
               SqlHelper.AddWithValue(cmd, "@StdGrossSell", StdGrossSell);
               SqlHelper.AddWithValue(cmd, "@StdSalesTax", StdSalesTax);
               SqlHelper.AddWithValue(cmd, "@StdNetSell", StdNetSell);
-              SqlHelper.AddWithValue(cmd, "@UpgSCDescription", SqlDbType.VarChar, 80, EvalSqlString(false, true, UpgSCDescription));
+              SqlHelper.AddWithValue(cmd, "@UpgSCDescription", SqlDbType.VarChar, UPGSCDESCRIPTION_SIZE, EvalSqlString(false, true, UpgSCDescription));
               SqlHelper.AddWithValue(cmd, "@UpgSCRFMSProductID", UpgSCRFMSProductID);
-              SqlHelper.AddWithValue(cmd, "@UpgPrivateStyle", SqlDbType.VarChar, 80, EvalSqlString(false, true, UpgPrivateStyle));
-              SqlHelper.AddWithValue(cmd, "@UpgProductCode", SqlDbType.VarChar, 2, EvalSqlString(false, true, UpgProductCode));
+              SqlHelper.AddWithValue(cmd, "@UpgPrivateStyle", SqlDbType.VarChar, UPGPRIVATESTYLE_SIZE, EvalSqlString(false, true, UpgPrivateStyle));
+              SqlHelper.AddWithValue(cmd, "@UpgProductCode", SqlDbType.VarChar, UPGPRODUCTCODE_SIZE, EvalSqlString(false, true, UpgProductCode));
               SqlHelper.AddWithValue(cmd, "@UpgSCCost", UpgSCCost);
               SqlHelper.AddWithValue(cmd, "@UpgUseTax", UpgUseTax);
               SqlHelper.AddWithValue(cmd, "@UpgSCGP", UpgSCGP);

@@ -505,11 +505,11 @@ namespace Zenlavo.Model.Common
                             if (this.ProjectID != _projectID) { cmd.CommandText += (isFirst ? "" : ",") + "[ProjectID]=@ProjectID"; SqlHelper.AddWithValue(cmd, "@ProjectID", this.ProjectID); mustSave = true; isFirst = false; }
                             if (this.PlanID != _planID) { cmd.CommandText += (isFirst ? "" : ",") + "[PlanID]=@PlanID"; SqlHelper.AddWithValue(cmd, "@PlanID", this.PlanID); mustSave = true; isFirst = false; }
                             if (this.WholeTakeoffID != _wholeTakeoffID) { cmd.CommandText += (isFirst ? "" : ",") + "[WholeTakeoffID]=@WholeTakeoffID"; SqlHelper.AddWithValue(cmd, "@WholeTakeoffID", this.WholeTakeoffID); mustSave = true; isFirst = false; }
-                            if (this.WholeArea != _wholeArea) { cmd.CommandText += (isFirst ? "" : ",") + "[WholeArea]=@WholeArea"; SqlHelper.AddWithValue(cmd, "@WholeArea", SqlDbType.VarChar, 50, EvalSqlString(false, true, this.WholeArea)); mustSave = true; isFirst = false; }
-                            if (this.WholeType != _wholeType) { cmd.CommandText += (isFirst ? "" : ",") + "[WholeType]=@WholeType"; SqlHelper.AddWithValue(cmd, "@WholeType", SqlDbType.VarChar, 3, EvalSqlString(false, true, this.WholeType)); mustSave = true; isFirst = false; }
+                            if (this.WholeArea != _wholeArea) { cmd.CommandText += (isFirst ? "" : ",") + "[WholeArea]=@WholeArea"; SqlHelper.AddWithValue(cmd, "@WholeArea", SqlDbType.VarChar, WHOLEAREA_SIZE, EvalSqlString(false, true, this.WholeArea)); mustSave = true; isFirst = false; }
+                            if (this.WholeType != _wholeType) { cmd.CommandText += (isFirst ? "" : ",") + "[WholeType]=@WholeType"; SqlHelper.AddWithValue(cmd, "@WholeType", SqlDbType.VarChar, WHOLETYPE_SIZE, EvalSqlString(false, true, this.WholeType)); mustSave = true; isFirst = false; }
                             if (this.PartialTakeoffID != _partialTakeoffID) { cmd.CommandText += (isFirst ? "" : ",") + "[PartialTakeoffID]=@PartialTakeoffID"; SqlHelper.AddWithValue(cmd, "@PartialTakeoffID", this.PartialTakeoffID); mustSave = true; isFirst = false; }
-                            if (this.PartialArea != _partialArea) { cmd.CommandText += (isFirst ? "" : ",") + "[PartialArea]=@PartialArea"; SqlHelper.AddWithValue(cmd, "@PartialArea", SqlDbType.VarChar, 50, EvalSqlString(false, true, this.PartialArea)); mustSave = true; isFirst = false; }
-                            if (this.PartialType != _partialType) { cmd.CommandText += (isFirst ? "" : ",") + "[PartialType]=@PartialType"; SqlHelper.AddWithValue(cmd, "@PartialType", SqlDbType.VarChar, 3, EvalSqlString(false, true, this.PartialType)); mustSave = true; isFirst = false; }
+                            if (this.PartialArea != _partialArea) { cmd.CommandText += (isFirst ? "" : ",") + "[PartialArea]=@PartialArea"; SqlHelper.AddWithValue(cmd, "@PartialArea", SqlDbType.VarChar, PARTIALAREA_SIZE, EvalSqlString(false, true, this.PartialArea)); mustSave = true; isFirst = false; }
+                            if (this.PartialType != _partialType) { cmd.CommandText += (isFirst ? "" : ",") + "[PartialType]=@PartialType"; SqlHelper.AddWithValue(cmd, "@PartialType", SqlDbType.VarChar, PARTIALTYPE_SIZE, EvalSqlString(false, true, this.PartialType)); mustSave = true; isFirst = false; }
                             // UnusedString is sent as a one-character Char, while the Area columns
                             // use VarChar 50 and the Type columns use VarChar 3. These sizes match
                             // the *_SIZE constants, except for UnusedString, which has no such
@@ -573,11 +573,11 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(cmd, "@ProjectID", this.ProjectID);
                             SqlHelper.AddWithValue(cmd, "@PlanID", this.PlanID);
                             SqlHelper.AddWithValue(cmd, "@WholeTakeoffID", this.WholeTakeoffID);
-                            SqlHelper.AddWithValue(cmd, "@WholeArea", SqlDbType.VarChar, 50, EvalSqlString(false, true, this.WholeArea));
-                            SqlHelper.AddWithValue(cmd, "@WholeType", SqlDbType.VarChar, 3, EvalSqlString(false, true, this.WholeType));
+                            SqlHelper.AddWithValue(cmd, "@WholeArea", SqlDbType.VarChar, WHOLEAREA_SIZE, EvalSqlString(false, true, this.WholeArea));
+                            SqlHelper.AddWithValue(cmd, "@WholeType", SqlDbType.VarChar, WHOLETYPE_SIZE, EvalSqlString(false, true, this.WholeType));
                             SqlHelper.AddWithValue(cmd, "@PartialTakeoffID", this.PartialTakeoffID);
-                            SqlHelper.AddWithValue(cmd, "@PartialArea", SqlDbType.VarChar, 50, EvalSqlString(false, true, this.PartialArea));
-                            SqlHelper.AddWithValue(cmd, "@PartialType", SqlDbType.VarChar, 3, EvalSqlString(false, true, this.PartialType));
+                            SqlHelper.AddWithValue(cmd, "@PartialArea", SqlDbType.VarChar, PARTIALAREA_SIZE, EvalSqlString(false, true, this.PartialArea));
+                            SqlHelper.AddWithValue(cmd, "@PartialType", SqlDbType.VarChar, PARTIALTYPE_SIZE, EvalSqlString(false, true, this.PartialType));
                             SqlHelper.AddWithValue(cmd, "@UnusedString", SqlDbType.Char, 1, EvalSqlString(false, true, this.UnusedString));
 
                             SqlResponse er = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);

@@ -383,7 +383,7 @@ namespace Zenlavo.Model.Common
                             if (OEPrtcptnProduct != _oEPrtcptnProduct)
                             {
                                 command.CommandText += (first ? "" : ",") + "[OEPrtcptnProduct]=@OEPrtcptnProduct";
-                                Zenlavo.Utility.SqlHelper.AddWithValue(command, "@OEPrtcptnProduct", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(allowNull: false, forceUpperCase: true, value: OEPrtcptnProduct));
+                                Zenlavo.Utility.SqlHelper.AddWithValue(command, "@OEPrtcptnProduct", System.Data.SqlDbType.VarChar, OEPRTCPTNPRODUCT_SIZE, AbstractBaseModel.EvalSqlString(allowNull: false, forceUpperCase: true, value: OEPrtcptnProduct));
                                 foundDifference = true;
                                 first = false;
                             }
@@ -450,7 +450,7 @@ namespace Zenlavo.Model.Common
                             Zenlavo.Utility.SqlHelper.AddWithValue(command, "@UnusedString", System.Data.SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(allowNull: false, forceUpperCase: true, value: UnusedString));
                             Utility.SqlHelper.AddWithValue(command, "@OEPrtcptn", OEPrtcptn);
                             Utility.SqlHelper.AddWithValue(command, "@OEPrtcptnRFMSID", OEPrtcptnRFMSID);
-                            Zenlavo.Utility.SqlHelper.AddWithValue(command, "@OEPrtcptnProduct", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(allowNull: false, forceUpperCase: true, value: OEPrtcptnProduct));
+                            Zenlavo.Utility.SqlHelper.AddWithValue(command, "@OEPrtcptnProduct", System.Data.SqlDbType.VarChar, OEPRTCPTNPRODUCT_SIZE, AbstractBaseModel.EvalSqlString(allowNull: false, forceUpperCase: true, value: OEPrtcptnProduct));
                             var sr = Utility.SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(command);
                             r.AddResult("Save", sr);
                             if (!sr.IsError)

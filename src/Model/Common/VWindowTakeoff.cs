@@ -360,7 +360,7 @@ public static readonly string CN_LastChangedDateTime = "LastChangedDateTime";
 							// Area, nvarchar(50,0),  default ('')
 							if(Area != _area) {
 							cmd.CommandText += (notfirst? "" : ",") + "[Area]=@Area";
-							SqlHelper.AddWithValue(cmd, "@Area", SqlDbType.NVarChar, 50, EvalSqlString(false, true, Area));
+							SqlHelper.AddWithValue(cmd, "@Area", SqlDbType.NVarChar, AREA_SIZE, EvalSqlString(false, true, Area));
 							hasChanges = true;notfirst = false;
 							}
 							// Window, int(10,0),  default ((0))
@@ -390,7 +390,7 @@ public static readonly string CN_LastChangedDateTime = "LastChangedDateTime";
 							// Elevation, nvarchar(10,0),  default ('')
 							if(Elevation != _elevation) {
 							cmd.CommandText += (notfirst? "" : ",") + "[Elevation]=@Elevation";
-							SqlHelper.AddWithValue(cmd, "@Elevation", SqlDbType.NVarChar, 10, EvalSqlString(false, true, Elevation));
+							SqlHelper.AddWithValue(cmd, "@Elevation", SqlDbType.NVarChar, ELEVATION_SIZE, EvalSqlString(false, true, Elevation));
 							hasChanges = true;notfirst = false;
 							}
 							// UnusedString, char(1,0),  default ('')
@@ -438,12 +438,12 @@ public static readonly string CN_LastChangedDateTime = "LastChangedDateTime";
 						cmd.CommandText = @"INSERT INTO [dbo].[VWindowTakeoff] ([ProjectID],[PlanID],[Area],[Window],[Width],[Length],[AddtlCostPerWin],[Elevation],[UnusedString]) VALUES (@ProjectID,@PlanID,@Area,@Window,@Width,@Length,@AddtlCostPerWin,@Elevation,@UnusedString)";
 				SqlHelper.AddWithValue(cmd, "@ProjectID", ProjectID);
 				SqlHelper.AddWithValue(cmd, "@PlanID", PlanID);
-				SqlHelper.AddWithValue(cmd, "@Area", SqlDbType.NVarChar, 50, EvalSqlString(false, true, Area));
+				SqlHelper.AddWithValue(cmd, "@Area", SqlDbType.NVarChar, AREA_SIZE, EvalSqlString(false, true, Area));
 				SqlHelper.AddWithValue(cmd, "@Window", Window);
 				SqlHelper.AddWithValue(cmd, "@Width", Width);
 				SqlHelper.AddWithValue(cmd, "@Length", Length);
 				SqlHelper.AddWithValue(cmd, "@AddtlCostPerWin", AddtlCostPerWin);
-				SqlHelper.AddWithValue(cmd, "@Elevation", SqlDbType.NVarChar, 10, EvalSqlString(false, true, Elevation));
+				SqlHelper.AddWithValue(cmd, "@Elevation", SqlDbType.NVarChar, ELEVATION_SIZE, EvalSqlString(false, true, Elevation));
 				SqlHelper.AddWithValue(cmd, "@UnusedString", SqlDbType.Char, 1, EvalSqlString(false, true, UnusedString));
 					SqlResponse result = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
 						err.AddResult("Save", result);

@@ -596,7 +596,7 @@ public int CommentRecordSeqNum
 							if (this.Inv_Num != this._inv_Num)
 							{
 								cmd.CommandText += (firstUpdateField ? "" : @",") + @"[Inv_Num]=@Inv_Num";
-								SqlHelper.AddWithValue(cmd, "@Inv_Num", SqlDbType.VarChar, 8, AbstractBaseModel.EvalSqlString(false, true, this.Inv_Num)); // Validated for nulls on save
+								SqlHelper.AddWithValue(cmd, "@Inv_Num", SqlDbType.VarChar, INV_NUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Inv_Num)); // Validated for nulls on save
 								anyUpdates = true;
 								firstUpdateField = false;
 							}
@@ -610,7 +610,7 @@ public int CommentRecordSeqNum
 							if (this.Area != this._area)
 							{
 								cmd.CommandText += (firstUpdateField ? "" : @",") + @"[Area]=@Area";
-								SqlHelper.AddWithValue(cmd, "@Area", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.Area)); // Validated for nulls on save
+								SqlHelper.AddWithValue(cmd, "@Area", SqlDbType.VarChar, AREA_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Area)); // Validated for nulls on save
 								anyUpdates = true;
 								firstUpdateField = false;
 							}
@@ -631,21 +631,21 @@ public int CommentRecordSeqNum
 							if (this.Style != this._style)
 							{
 								cmd.CommandText += (firstUpdateField ? "" : @",") + @"[Style]=@Style";
-								SqlHelper.AddWithValue(cmd, "@Style", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.Style)); // Validated for nulls on save
+								SqlHelper.AddWithValue(cmd, "@Style", SqlDbType.VarChar, STYLE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Style)); // Validated for nulls on save
 								anyUpdates = true;
 								firstUpdateField = false;
 							}
 							if (this.Units != this._units)
 							{
 								cmd.CommandText += (firstUpdateField ? "" : @",") + @"[Units]=@Units";
-								SqlHelper.AddWithValue(cmd, "@Units", SqlDbType.VarChar, 5, AbstractBaseModel.EvalSqlString(false, true, this.Units)); // Validated for nulls on save
+								SqlHelper.AddWithValue(cmd, "@Units", SqlDbType.VarChar, UNITS_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Units)); // Validated for nulls on save
 								anyUpdates = true;
 								firstUpdateField = false;
 							}
 							if (this.Pr_Code != this._pr_Code)
 							{
 								cmd.CommandText += (firstUpdateField ? "" : @",") + @"[Pr_Code]=@Pr_Code";
-								SqlHelper.AddWithValue(cmd, "@Pr_Code", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, this.Pr_Code)); // Validated for nulls on save
+								SqlHelper.AddWithValue(cmd, "@Pr_Code", SqlDbType.VarChar, PR_CODE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Pr_Code)); // Validated for nulls on save
 								anyUpdates = true;
 								firstUpdateField = false;
 							}
@@ -659,14 +659,14 @@ public int CommentRecordSeqNum
 							if (this.Color != this._color)
 							{
 								cmd.CommandText += (firstUpdateField ? "" : @",") + @"[Color]=@Color";
-								SqlHelper.AddWithValue(cmd, "@Color", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.Color)); // Validated for nulls on save
+								SqlHelper.AddWithValue(cmd, "@Color", SqlDbType.VarChar, COLOR_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Color)); // Validated for nulls on save
 								anyUpdates = true;
 								firstUpdateField = false;
 							}
 							if (this.InventNum != this._inventNum)
 							{
 								cmd.CommandText += (firstUpdateField ? "" : @",") + @"[InventNum]=@InventNum";
-								SqlHelper.AddWithValue(cmd, "@InventNum", SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, true, this.InventNum)); // Validated for nulls on save
+								SqlHelper.AddWithValue(cmd, "@InventNum", SqlDbType.VarChar, INVENTNUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.InventNum)); // Validated for nulls on save
 								anyUpdates = true;
 								firstUpdateField = false;
 							}
@@ -731,17 +731,17 @@ public int CommentRecordSeqNum
 							// SeqNum and the four audit columns are left out, so the database
 							// supplies them.
 							cmd.CommandText = @"INSERT INTO [dbo].[WoLine] ([Inv_Num],[Line_Num],[Area],[WoLineNum],[Qty],[Style],[Units],[Pr_Code],[Rate],[Color],[InventNum]) VALUES (@Inv_Num,@Line_Num,@Area,@WoLineNum,@Qty,@Style,@Units,@Pr_Code,@Rate,@Color,@InventNum)";
-							SqlHelper.AddWithValue(cmd, "@Inv_Num", SqlDbType.VarChar, 8, AbstractBaseModel.EvalSqlString(false, true, this.Inv_Num)); // Validated for nulls on save
+							SqlHelper.AddWithValue(cmd, "@Inv_Num", SqlDbType.VarChar, INV_NUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Inv_Num)); // Validated for nulls on save
 							SqlHelper.AddWithValue(cmd, "@Line_Num", this.Line_Num);
-							SqlHelper.AddWithValue(cmd, "@Area", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.Area)); // Validated for nulls on save
+							SqlHelper.AddWithValue(cmd, "@Area", SqlDbType.VarChar, AREA_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Area)); // Validated for nulls on save
 							SqlHelper.AddWithValue(cmd, "@WoLineNum", this.WoLineNum);
 							SqlHelper.AddWithValue(cmd, "@Qty", this.Qty);
-							SqlHelper.AddWithValue(cmd, "@Style", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.Style)); // Validated for nulls on save
-							SqlHelper.AddWithValue(cmd, "@Units", SqlDbType.VarChar, 5, AbstractBaseModel.EvalSqlString(false, true, this.Units)); // Validated for nulls on save
-							SqlHelper.AddWithValue(cmd, "@Pr_Code", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, this.Pr_Code)); // Validated for nulls on save
+							SqlHelper.AddWithValue(cmd, "@Style", SqlDbType.VarChar, STYLE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Style)); // Validated for nulls on save
+							SqlHelper.AddWithValue(cmd, "@Units", SqlDbType.VarChar, UNITS_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Units)); // Validated for nulls on save
+							SqlHelper.AddWithValue(cmd, "@Pr_Code", SqlDbType.VarChar, PR_CODE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Pr_Code)); // Validated for nulls on save
 							SqlHelper.AddWithValue(cmd, "@Rate", this.Rate);
-							SqlHelper.AddWithValue(cmd, "@Color", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.Color)); // Validated for nulls on save
-							SqlHelper.AddWithValue(cmd, "@InventNum", SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, true, this.InventNum)); // Validated for nulls on save
+							SqlHelper.AddWithValue(cmd, "@Color", SqlDbType.VarChar, COLOR_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Color)); // Validated for nulls on save
+							SqlHelper.AddWithValue(cmd, "@InventNum", SqlDbType.VarChar, INVENTNUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.InventNum)); // Validated for nulls on save
 
 							SqlResponse sr = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
 							orl.AddResult("Save", sr);

@@ -609,7 +609,7 @@ namespace Zenlavo.Model.Common
 							{
 								// String
 								cmd.CommandText += (first?"":",") + "[Inv_Num]=@Inv_Num";
-								SqlHelper.AddWithValue(cmd, "@Inv_Num", SqlDbType.VarChar, 8,
+								SqlHelper.AddWithValue(cmd, "@Inv_Num", SqlDbType.VarChar, INV_NUM_SIZE,
 									EvalSqlString(false, true, Inv_Num));
 								dirty = true;
 								first = false;
@@ -626,7 +626,7 @@ namespace Zenlavo.Model.Common
 							{
 								// String
 								cmd.CommandText += (first?"":",") + "[Area]=@Area";
-								SqlHelper.AddWithValue(cmd, "@Area", SqlDbType.VarChar, 50,
+								SqlHelper.AddWithValue(cmd, "@Area", SqlDbType.VarChar, AREA_SIZE,
 									EvalSqlString(false, true, Area));
 								dirty = true;
 								first = false;
@@ -651,7 +651,7 @@ namespace Zenlavo.Model.Common
 							{
 								// String
 								cmd.CommandText += (first?"":",") + "[Style]=@Style";
-								SqlHelper.AddWithValue(cmd, "@Style", SqlDbType.VarChar, 80,
+								SqlHelper.AddWithValue(cmd, "@Style", SqlDbType.VarChar, STYLE_SIZE,
 									EvalSqlString(false, true, Style));
 								dirty = true;
 								first = false;
@@ -663,7 +663,7 @@ namespace Zenlavo.Model.Common
 								// Units is the only nullable string column, and it is the only one
 								// passed to EvalSqlString with true as the first argument. Every
 								// non-nullable string passes false.
-								SqlHelper.AddWithValue(cmd, "@Units", SqlDbType.VarChar, 5,
+								SqlHelper.AddWithValue(cmd, "@Units", SqlDbType.VarChar, UNITS_SIZE,
 									EvalSqlString(true, true, Units));
 								dirty = true;
 								first = false;
@@ -672,7 +672,7 @@ namespace Zenlavo.Model.Common
 							{
 								// String
 								cmd.CommandText += (first?"":",") + "[Pr_Code]=@Pr_Code";
-								SqlHelper.AddWithValue(cmd, "@Pr_Code", SqlDbType.VarChar, 2,
+								SqlHelper.AddWithValue(cmd, "@Pr_Code", SqlDbType.VarChar, PR_CODE_SIZE,
 									EvalSqlString(false, true, Pr_Code));
 								dirty = true;
 								first = false;
@@ -689,7 +689,7 @@ namespace Zenlavo.Model.Common
 							{
 								// String
 								cmd.CommandText += (first?"":",") + "[Color]=@Color";
-								SqlHelper.AddWithValue(cmd, "@Color", SqlDbType.VarChar, 80,
+								SqlHelper.AddWithValue(cmd, "@Color", SqlDbType.VarChar, COLOR_SIZE,
 									EvalSqlString(false, true, Color));
 								dirty = true;
 								first = false;
@@ -698,7 +698,7 @@ namespace Zenlavo.Model.Common
 							{
 								// String
 								cmd.CommandText += (first?"":",") + "[InventNum]=@InventNum";
-								SqlHelper.AddWithValue(cmd, "@InventNum", SqlDbType.VarChar, 49,
+								SqlHelper.AddWithValue(cmd, "@InventNum", SqlDbType.VarChar, INVENTNUM_SIZE,
 									EvalSqlString(false, true, InventNum));
 								dirty = true;
 								first = false;
@@ -757,17 +757,17 @@ namespace Zenlavo.Model.Common
 							cmd.CommandText = "INSERT INTO [dbo].[WOLineQ] "
 								+ "([Inv_Num],[Line_Num],[Area],[WoLineNum],[Qty],[Style],[Units],[Pr_Code],[Rate],[Color],[InventNum]) " 
 								+ "VALUES (@Inv_Num,@Line_Num,@Area,@WoLineNum,@Qty,@Style,@Units,@Pr_Code,@Rate,@Color,@InventNum)";
-							SqlHelper.AddWithValue(cmd, "@Inv_Num", SqlDbType.VarChar,8, EvalSqlString(false, true, Inv_Num));
+							SqlHelper.AddWithValue(cmd, "@Inv_Num", SqlDbType.VarChar,INV_NUM_SIZE, EvalSqlString(false, true, Inv_Num));
 							SqlHelper.AddWithValue(cmd, "@Line_Num", Line_Num);
-							SqlHelper.AddWithValue(cmd, "@Area", SqlDbType.VarChar,50, EvalSqlString(false, true, Area));
+							SqlHelper.AddWithValue(cmd, "@Area", SqlDbType.VarChar,AREA_SIZE, EvalSqlString(false, true, Area));
 							SqlHelper.AddWithValue(cmd, "@WoLineNum", WoLineNum);
 							SqlHelper.AddWithValue(cmd, "@Qty", Qty);
-							SqlHelper.AddWithValue(cmd, "@Style", SqlDbType.VarChar,80, EvalSqlString(false, true, Style));
-							SqlHelper.AddWithValue(cmd, "@Units", SqlDbType.VarChar,5, EvalSqlString(true, true, Units));
-							SqlHelper.AddWithValue(cmd, "@Pr_Code", SqlDbType.VarChar,2, EvalSqlString(false, true, Pr_Code));
+							SqlHelper.AddWithValue(cmd, "@Style", SqlDbType.VarChar,STYLE_SIZE, EvalSqlString(false, true, Style));
+							SqlHelper.AddWithValue(cmd, "@Units", SqlDbType.VarChar,UNITS_SIZE, EvalSqlString(true, true, Units));
+							SqlHelper.AddWithValue(cmd, "@Pr_Code", SqlDbType.VarChar,PR_CODE_SIZE, EvalSqlString(false, true, Pr_Code));
 							SqlHelper.AddWithValue(cmd, "@Rate", Rate);
-							SqlHelper.AddWithValue(cmd, "@Color", SqlDbType.VarChar,80, EvalSqlString(false, true, Color));
-							SqlHelper.AddWithValue(cmd, "@InventNum", SqlDbType.VarChar,49, EvalSqlString(false, true, InventNum));
+							SqlHelper.AddWithValue(cmd, "@Color", SqlDbType.VarChar,COLOR_SIZE, EvalSqlString(false, true, Color));
+							SqlHelper.AddWithValue(cmd, "@InventNum", SqlDbType.VarChar,INVENTNUM_SIZE, EvalSqlString(false, true, InventNum));
 							
 							// execute insert
 							SqlResponse sqlr = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);

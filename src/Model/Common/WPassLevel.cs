@@ -241,7 +241,7 @@ namespace Zenlavo.Model.Common
                             if (Name != _name)
                             {
                                 sqlcommand.CommandText += (first ? "" : ",") + "[Name]=@Name";
-                                SqlHelper.AddWithValue(sqlcommand, "@Name", SqlDbType.VarChar, 25, EvalSqlString(false, true, Name));
+                                SqlHelper.AddWithValue(sqlcommand, "@Name", SqlDbType.VarChar, NAME_SIZE, EvalSqlString(false, true, Name));
                                 shouldUpdate = true;
                                 first = false;
                             }
@@ -290,7 +290,7 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(sqlcommand, "@Level", Level);
                             SqlHelper.AddWithValue(sqlcommand, "@Password", SqlDbType.Char, 23, EvalSqlString(false, true, Password));
                             SqlHelper.AddWithValue(sqlcommand, "@LockOut", LockOut);
-                            SqlHelper.AddWithValue(sqlcommand, "@Name", SqlDbType.VarChar, 25, EvalSqlString(false, true, Name));
+                            SqlHelper.AddWithValue(sqlcommand, "@Name", SqlDbType.VarChar, NAME_SIZE, EvalSqlString(false, true, Name));
                             SqlHelper.AddWithValue(sqlcommand, "@ViewingRights", ViewingRights);
                             SqlResponse insertResponse = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(sqlcommand);
                             operationResponse.AddResult("Save", insertResponse);

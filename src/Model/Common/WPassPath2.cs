@@ -290,7 +290,7 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (!first ? "," : "") + "[Form]=@Form";
                                 // Form passes false as the first flag, while the columns read as
                                 // nullable pass true.
-                                SqlHelper.AddWithValue(cmd, "@Form", SqlDbType.VarChar, 1024, AbstractBaseModel.EvalSqlString(false, true, this.Form));
+                                SqlHelper.AddWithValue(cmd, "@Form", SqlDbType.VarChar, FORM_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Form));
                                 changed = true;
                                 first = false;
                             }
@@ -298,7 +298,7 @@ namespace Zenlavo.Model.Common
                             if (this.SecurityActionTarget != _securityActionTarget)
                             {
                                 cmd.CommandText += (!first ? "," : "") + "[SecurityActionTarget]=@SecurityActionTarget";
-                                SqlHelper.AddWithValue(cmd, "@SecurityActionTarget", SqlDbType.VarChar, 1024, AbstractBaseModel.EvalSqlString(true, true, this.SecurityActionTarget));
+                                SqlHelper.AddWithValue(cmd, "@SecurityActionTarget", SqlDbType.VarChar, SECURITYACTIONTARGET_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.SecurityActionTarget));
                                 changed = true;
                                 first = false;
                             }
@@ -306,7 +306,7 @@ namespace Zenlavo.Model.Common
                             if (this.Control != _control)
                             {
                                 cmd.CommandText += (!first ? "," : "") + "[Control]=@Control";
-                                SqlHelper.AddWithValue(cmd, "@Control", SqlDbType.VarChar, 1024, AbstractBaseModel.EvalSqlString(true, true, this.Control));
+                                SqlHelper.AddWithValue(cmd, "@Control", SqlDbType.VarChar, CONTROL_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.Control));
                                 changed = true;
                                 first = false;
                             }
@@ -366,9 +366,9 @@ namespace Zenlavo.Model.Common
                         {
                             // Insert new
                             cmd.CommandText = "INSERT INTO [dbo].[WPassPath2] ([Form],[SecurityActionTarget],[Control],[FormEntry],[LevelRequired]) VALUES (@Form,@SecurityActionTarget,@Control,@FormEntry,@LevelRequired)";
-                            SqlHelper.AddWithValue(cmd, "@Form", SqlDbType.VarChar, 1024, AbstractBaseModel.EvalSqlString(false, true, this.Form));
-                            SqlHelper.AddWithValue(cmd, "@SecurityActionTarget", SqlDbType.VarChar, 1024, AbstractBaseModel.EvalSqlString(true, true, this.SecurityActionTarget));
-                            SqlHelper.AddWithValue(cmd, "@Control", SqlDbType.VarChar, 1024, AbstractBaseModel.EvalSqlString(true, true, this.Control));
+                            SqlHelper.AddWithValue(cmd, "@Form", SqlDbType.VarChar, FORM_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Form));
+                            SqlHelper.AddWithValue(cmd, "@SecurityActionTarget", SqlDbType.VarChar, SECURITYACTIONTARGET_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.SecurityActionTarget));
+                            SqlHelper.AddWithValue(cmd, "@Control", SqlDbType.VarChar, CONTROL_SIZE, AbstractBaseModel.EvalSqlString(true, true, this.Control));
                             SqlHelper.AddWithValue(cmd, "@FormEntry", this.FormEntry);
                             SqlHelper.AddWithValue(cmd, "@LevelRequired", this.LevelRequired);
                             SqlResponse sr = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);

@@ -193,7 +193,7 @@ namespace Zenlavo.Model.Common
 							if(Description != _description)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Warranty]=@Warranty";
-								Utility.SqlHelper.AddWithValue(cmd, "@Warranty", System.Data.SqlDbType.VarChar, 15, EvalSqlString(false, true, Description));
+								Utility.SqlHelper.AddWithValue(cmd, "@Warranty", System.Data.SqlDbType.VarChar, WARRANTY_SIZE, EvalSqlString(false, true, Description));
 								hasChanged = true;
 								first = false;
 							}
@@ -249,7 +249,7 @@ namespace Zenlavo.Model.Common
 						{
 							cmd.CommandText = "INSERT INTO [dbo].[Warranty] ([Warranty]) "
 								 + "VALUES (@Warranty)";
-							Utility.SqlHelper.AddWithValue(cmd, "@Warranty", System.Data.SqlDbType.VarChar, 15, EvalSqlString(false, true, Description));
+							Utility.SqlHelper.AddWithValue(cmd, "@Warranty", System.Data.SqlDbType.VarChar, WARRANTY_SIZE, EvalSqlString(false, true, Description));
 
 							Utility.SqlResponse sr = Utility.SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
 							mr.AddResult("Save", sr);

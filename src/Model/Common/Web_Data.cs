@@ -404,7 +404,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText += (firstChange ? "" : ",") + "[User1]=@User1";
 
-								SqlHelper.AddWithValue(cmd, "@User1", SqlDbType.VarChar, 255, EvalSqlString(false,true,User1));
+								SqlHelper.AddWithValue(cmd, "@User1", SqlDbType.VarChar, USER1_SIZE, EvalSqlString(false,true,User1));
 								changeOccured = true;
 								firstChange = false;
 							}
@@ -413,7 +413,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText += (firstChange ? "" : ",") + "[User2]=@User2";
 
-								SqlHelper.AddWithValue(cmd, "@User2", SqlDbType.VarChar, 255, EvalSqlString(false,true,User2));
+								SqlHelper.AddWithValue(cmd, "@User2", SqlDbType.VarChar, USER2_SIZE, EvalSqlString(false,true,User2));
 								changeOccured = true;
 								firstChange = false;
 							}
@@ -422,7 +422,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText += (firstChange ? "" : ",") + "[User3]=@User3";
 
-								SqlHelper.AddWithValue(cmd, "@User3", SqlDbType.VarChar, 255, EvalSqlString(false,true,User3));
+								SqlHelper.AddWithValue(cmd, "@User3", SqlDbType.VarChar, USER3_SIZE, EvalSqlString(false,true,User3));
 								changeOccured = true;
 								firstChange = false;
 							}
@@ -431,7 +431,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText += (firstChange ? "" : ",") + "[User4]=@User4";
 
-								SqlHelper.AddWithValue(cmd, "@User4", SqlDbType.VarChar, 255, EvalSqlString(false,true,User4));
+								SqlHelper.AddWithValue(cmd, "@User4", SqlDbType.VarChar, USER4_SIZE, EvalSqlString(false,true,User4));
 								changeOccured = true;
 								firstChange = false;
 							}
@@ -440,7 +440,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText += (firstChange ? "" : ",") + "[User5]=@User5";
 
-								SqlHelper.AddWithValue(cmd, "@User5", SqlDbType.VarChar, 255, EvalSqlString(false,true,User5));
+								SqlHelper.AddWithValue(cmd, "@User5", SqlDbType.VarChar, USER5_SIZE, EvalSqlString(false,true,User5));
 								changeOccured = true;
 								firstChange = false;
 							}
@@ -449,7 +449,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText += (firstChange ? "" : ",") + "[User6]=@User6";
 
-								SqlHelper.AddWithValue(cmd, "@User6", SqlDbType.VarChar, 255, EvalSqlString(false,true,User6));
+								SqlHelper.AddWithValue(cmd, "@User6", SqlDbType.VarChar, USER6_SIZE, EvalSqlString(false,true,User6));
 								changeOccured = true;
 								firstChange = false;
 							}
@@ -458,7 +458,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText += (firstChange ? "" : ",") + "[User7]=@User7";
 
-								SqlHelper.AddWithValue(cmd, "@User7", SqlDbType.VarChar, 255, EvalSqlString(false,true,User7));
+								SqlHelper.AddWithValue(cmd, "@User7", SqlDbType.VarChar, USER7_SIZE, EvalSqlString(false,true,User7));
 								changeOccured = true;
 								firstChange = false;
 							}
@@ -467,7 +467,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText += (firstChange ? "" : ",") + "[User8]=@User8";
 
-								SqlHelper.AddWithValue(cmd, "@User8", SqlDbType.VarChar, 255, EvalSqlString(false,true,User8));
+								SqlHelper.AddWithValue(cmd, "@User8", SqlDbType.VarChar, USER8_SIZE, EvalSqlString(false,true,User8));
 								changeOccured = true;
 								firstChange = false;
 							}
@@ -476,7 +476,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText += (firstChange ? "" : ",") + "[User9]=@User9";
 
-								SqlHelper.AddWithValue(cmd, "@User9", SqlDbType.VarChar, 255, EvalSqlString(false,true,User9));
+								SqlHelper.AddWithValue(cmd, "@User9", SqlDbType.VarChar, USER9_SIZE, EvalSqlString(false,true,User9));
 								changeOccured = true;
 								firstChange = false;
 							}
@@ -485,7 +485,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText += (firstChange ? "" : ",") + "[User10]=@User10";
 
-								SqlHelper.AddWithValue(cmd, "@User10", SqlDbType.VarChar, 255, EvalSqlString(false,true,User10));
+								SqlHelper.AddWithValue(cmd, "@User10", SqlDbType.VarChar, USER10_SIZE, EvalSqlString(false,true,User10));
 								changeOccured = true;
 								firstChange = false;
 							}
@@ -570,16 +570,16 @@ namespace Zenlavo.Model.Common
 							
 							SqlHelper.AddWithValue(cmd, "@Web_FrontEnd", Web_FrontEnd);
 							SqlHelper.AddWithValue(cmd, "@Web_Method", Web_Method);
-							SqlHelper.AddWithValue(cmd, "@User1", SqlDbType.VarChar, 255, EvalSqlString(false, true, User1));
-							SqlHelper.AddWithValue(cmd, "@User2", SqlDbType.VarChar, 255, EvalSqlString(false, true, User2));
-							SqlHelper.AddWithValue(cmd, "@User3", SqlDbType.VarChar, 255, EvalSqlString(false, true, User3));
-							SqlHelper.AddWithValue(cmd, "@User4", SqlDbType.VarChar, 255, EvalSqlString(false, true, User4));
-							SqlHelper.AddWithValue(cmd, "@User5", SqlDbType.VarChar, 255, EvalSqlString(false, true, User5));
-							SqlHelper.AddWithValue(cmd, "@User6", SqlDbType.VarChar, 255, EvalSqlString(false, true, User6));
-							SqlHelper.AddWithValue(cmd, "@User7", SqlDbType.VarChar, 255, EvalSqlString(false, true, User7));
-							SqlHelper.AddWithValue(cmd, "@User8", SqlDbType.VarChar, 255, EvalSqlString(false, true, User8));
-							SqlHelper.AddWithValue(cmd, "@User9", SqlDbType.VarChar, 255, EvalSqlString(false, true, User9));
-							SqlHelper.AddWithValue(cmd, "@User10", SqlDbType.VarChar, 255, EvalSqlString(false, true, User10));
+							SqlHelper.AddWithValue(cmd, "@User1", SqlDbType.VarChar, USER1_SIZE, EvalSqlString(false, true, User1));
+							SqlHelper.AddWithValue(cmd, "@User2", SqlDbType.VarChar, USER2_SIZE, EvalSqlString(false, true, User2));
+							SqlHelper.AddWithValue(cmd, "@User3", SqlDbType.VarChar, USER3_SIZE, EvalSqlString(false, true, User3));
+							SqlHelper.AddWithValue(cmd, "@User4", SqlDbType.VarChar, USER4_SIZE, EvalSqlString(false, true, User4));
+							SqlHelper.AddWithValue(cmd, "@User5", SqlDbType.VarChar, USER5_SIZE, EvalSqlString(false, true, User5));
+							SqlHelper.AddWithValue(cmd, "@User6", SqlDbType.VarChar, USER6_SIZE, EvalSqlString(false, true, User6));
+							SqlHelper.AddWithValue(cmd, "@User7", SqlDbType.VarChar, USER7_SIZE, EvalSqlString(false, true, User7));
+							SqlHelper.AddWithValue(cmd, "@User8", SqlDbType.VarChar, USER8_SIZE, EvalSqlString(false, true, User8));
+							SqlHelper.AddWithValue(cmd, "@User9", SqlDbType.VarChar, USER9_SIZE, EvalSqlString(false, true, User9));
+							SqlHelper.AddWithValue(cmd, "@User10", SqlDbType.VarChar, USER10_SIZE, EvalSqlString(false, true, User10));
 							SqlHelper.AddWithValue(cmd, "@Value", SqlDbType.VarChar, -1, EvalSqlString(true, true, Value));
 
 							SqlResponse sqlResult = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);

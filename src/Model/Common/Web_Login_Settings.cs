@@ -397,14 +397,14 @@ namespace Zenlavo.Model.Common
                             if (Key != _Key)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Key]=@Key";
-                                SqlHelper.AddWithValue(cmd, "@Key", SqlDbType.VarChar, 255, AbstractBaseModel.EvalSqlString(false, true, Key));
+                                SqlHelper.AddWithValue(cmd, "@Key", SqlDbType.VarChar, KEY_SIZE, AbstractBaseModel.EvalSqlString(false, true, Key));
                                 hasField = true;
                                 first = false;
                             }
                             if (Value != _Value)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Value]=@Value";
-                                SqlHelper.AddWithValue(cmd, "@Value", SqlDbType.VarChar, 255, AbstractBaseModel.EvalSqlString(false, true, Value));
+                                SqlHelper.AddWithValue(cmd, "@Value", SqlDbType.VarChar, VALUE_SIZE, AbstractBaseModel.EvalSqlString(false, true, Value));
                                 hasField = true;
                                 first = false;
                             }
@@ -469,8 +469,8 @@ namespace Zenlavo.Model.Common
                             // Key and Value pass through the same EvalSqlString conversion and
                             // 255-character VarChar typing as in the UPDATE branch, so both paths
                             // store them the same way.
-                            SqlHelper.AddWithValue(cmd, "@Key", SqlDbType.VarChar, 255, AbstractBaseModel.EvalSqlString(false, true, Key));
-                            SqlHelper.AddWithValue(cmd, "@Value", SqlDbType.VarChar, 255, AbstractBaseModel.EvalSqlString(false, true, Value));
+                            SqlHelper.AddWithValue(cmd, "@Key", SqlDbType.VarChar, KEY_SIZE, AbstractBaseModel.EvalSqlString(false, true, Key));
+                            SqlHelper.AddWithValue(cmd, "@Value", SqlDbType.VarChar, VALUE_SIZE, AbstractBaseModel.EvalSqlString(false, true, Value));
 
                             SqlResponse sr = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
                             result.AddResult("Save", sr);

@@ -270,21 +270,21 @@ namespace Zenlavo.Model.Common
                             if (Name != _name)
                             {
                                 cmd.CommandText += (first == false ? "," : "") + "[Name]=@Name";
-                                SqlHelper.AddWithValue(cmd, "@Name", System.Data.SqlDbType.VarChar, 255, EvalSqlString(false, true, Name));
+                                SqlHelper.AddWithValue(cmd, "@Name", System.Data.SqlDbType.VarChar, NAME_SIZE, EvalSqlString(false, true, Name));
                                 modified = true;
                                 first = false;
                             }
                             if (DisplayName != _displayName)
                             {
                                 cmd.CommandText += (first == false ? "," : "") + "[DisplayName]=@DisplayName";
-                                SqlHelper.AddWithValue(cmd, "@DisplayName", System.Data.SqlDbType.VarChar, 255, EvalSqlString(false, true, DisplayName));
+                                SqlHelper.AddWithValue(cmd, "@DisplayName", System.Data.SqlDbType.VarChar, DISPLAYNAME_SIZE, EvalSqlString(false, true, DisplayName));
                                 modified = true;
                                 first = false;
                             }
                             if (Description != _description)
                             {
                                 cmd.CommandText += (first == false ? "," : "") + "[Description]=@Description";
-                                SqlHelper.AddWithValue(cmd, "@Description", System.Data.SqlDbType.VarChar, 255, EvalSqlString(false, true, Description));
+                                SqlHelper.AddWithValue(cmd, "@Description", System.Data.SqlDbType.VarChar, DESCRIPTION_SIZE, EvalSqlString(false, true, Description));
                                 modified = true;
                                 first = false;
                             }
@@ -364,9 +364,9 @@ namespace Zenlavo.Model.Common
                             // are not in the column list. They take whatever the table gives them,
                             // and Refresh reads them back after the insert.
                             cmd.CommandText = "INSERT INTO [dbo].[Web_Method] ([Name],[DisplayName],[Description],[View],[Insert],[Update],[Delete]) VALUES (@Name,@DisplayName,@Description,@View,@Insert,@Update,@Delete)";
-                            SqlHelper.AddWithValue(cmd, "@Name", System.Data.SqlDbType.VarChar, 255, EvalSqlString(false, true, Name));
-                            SqlHelper.AddWithValue(cmd, "@DisplayName", System.Data.SqlDbType.VarChar, 255, EvalSqlString(false, true, DisplayName));
-                            SqlHelper.AddWithValue(cmd, "@Description", System.Data.SqlDbType.VarChar, 255, EvalSqlString(false, true, Description));
+                            SqlHelper.AddWithValue(cmd, "@Name", System.Data.SqlDbType.VarChar, NAME_SIZE, EvalSqlString(false, true, Name));
+                            SqlHelper.AddWithValue(cmd, "@DisplayName", System.Data.SqlDbType.VarChar, DISPLAYNAME_SIZE, EvalSqlString(false, true, DisplayName));
+                            SqlHelper.AddWithValue(cmd, "@Description", System.Data.SqlDbType.VarChar, DESCRIPTION_SIZE, EvalSqlString(false, true, Description));
                             SqlHelper.AddWithValue(cmd, "@View", View);
                             SqlHelper.AddWithValue(cmd, "@Insert", Insert);
                             SqlHelper.AddWithValue(cmd, "@Update", Update);

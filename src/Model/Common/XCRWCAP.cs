@@ -267,7 +267,7 @@ namespace Zenlavo.Model.Common
 							if (Unused != _unused)
 							{
 								cmd.CommandText += (first ? "" : ",") + @"[Unused]=@Unused";
-								SqlHelper.AddWithValue(cmd, "@Unused", SqlDbType.VarChar, 19, AbstractBaseModel.EvalSqlString(allowNull: false, forceUpperCase: true, value: Unused));
+								SqlHelper.AddWithValue(cmd, "@Unused", SqlDbType.VarChar, UNUSED_SIZE, AbstractBaseModel.EvalSqlString(allowNull: false, forceUpperCase: true, value: Unused));
 								hasChanges = true;
 								first = false;
 							}
@@ -318,7 +318,7 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(cmd, "@SkillLevel", SqlDbType.Char, 30, AbstractBaseModel.EvalSqlString(allowNull: false, forceUpperCase: true, value: SkillLevel));
 							SqlHelper.AddWithValue(cmd, "@DailyLimit", DailyLimit);
 							SqlHelper.AddWithValue(cmd, "@DailyJobs", DailyJobs);
-							SqlHelper.AddWithValue(cmd, "@Unused", SqlDbType.VarChar, 19, AbstractBaseModel.EvalSqlString(allowNull: false, forceUpperCase: true, value: Unused));
+							SqlHelper.AddWithValue(cmd, "@Unused", SqlDbType.VarChar, UNUSED_SIZE, AbstractBaseModel.EvalSqlString(allowNull: false, forceUpperCase: true, value: Unused));
 
 							var response = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
 							resultList.AddResult("Save", response);

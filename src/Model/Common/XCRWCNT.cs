@@ -383,7 +383,7 @@ namespace Zenlavo.Model.Common
 							if (this.Unused != this._unused)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Unused]=@Unused";
-								SqlHelper.AddWithValue(cmd, "@Unused", System.Data.SqlDbType.VarChar, 19, XCRWCNT.EvalSqlString(false, true, this.Unused));
+								SqlHelper.AddWithValue(cmd, "@Unused", System.Data.SqlDbType.VarChar, UNUSED_SIZE, XCRWCNT.EvalSqlString(false, true, this.Unused));
 								hasUpdates = true;
 								first = false;
 							}
@@ -446,7 +446,7 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(cmd, "@Title", System.Data.SqlDbType.Char, 30, XCRWCNT.EvalSqlString(false, true, this.Title));
 							SqlHelper.AddWithValue(cmd, "@Telephone", System.Data.SqlDbType.Char, 12, XCRWCNT.EvalSqlString(false, true, this.Telephone));
 							SqlHelper.AddWithValue(cmd, "@Mobile", System.Data.SqlDbType.Char, 12, XCRWCNT.EvalSqlString(false, true, this.Mobile));
-							SqlHelper.AddWithValue(cmd, "@Unused", System.Data.SqlDbType.VarChar, 19, XCRWCNT.EvalSqlString(false, true, this.Unused));
+							SqlHelper.AddWithValue(cmd, "@Unused", System.Data.SqlDbType.VarChar, UNUSED_SIZE, XCRWCNT.EvalSqlString(false, true, this.Unused));
 
 							SqlResponse response = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
 							orl.AddResult("Save", response);

@@ -422,7 +422,7 @@ namespace Zenlavo.Model.Common
                             if (Unused != _unused)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Unused]=@Unused";
-                                SqlHelper.AddWithValue(sqlCommand, "@Unused", SqlDbType.VarChar, 19, EvalSqlString(false, true, Unused));
+                                SqlHelper.AddWithValue(sqlCommand, "@Unused", SqlDbType.VarChar, UNUSED_SIZE, EvalSqlString(false, true, Unused));
 
                                 doCommand = true;
                                 first = false;
@@ -489,7 +489,7 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(sqlCommand, "@CrewName", SqlDbType.Char, 30, EvalSqlString(false, true, CrewName));
                             SqlHelper.AddWithValue(sqlCommand, "@OffDate", OffDate);
                             SqlHelper.AddWithValue(sqlCommand, "@Description", SqlDbType.Char, 50, EvalSqlString(false, true, Description));
-                            SqlHelper.AddWithValue(sqlCommand, "@Unused", SqlDbType.VarChar, 19, EvalSqlString(false, true, Unused));
+                            SqlHelper.AddWithValue(sqlCommand, "@Unused", SqlDbType.VarChar, UNUSED_SIZE, EvalSqlString(false, true, Unused));
 
                             SqlResponse sqlResponse = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(sqlCommand);
                             operationList.AddResult("Save", sqlResponse);

@@ -259,7 +259,7 @@ namespace Zenlavo.Model.Common {
                             }
                             if (Unused != _unused) {
                                 cmd.CommandText += (first? "":",") + "[Unused]=@Unused";
-                                SqlHelper.AddWithValue(cmd, "@Unused", SqlDbType.VarChar, 19, EvalSqlString(false, true, Unused));
+                                SqlHelper.AddWithValue(cmd, "@Unused", SqlDbType.VarChar, UNUSED_SIZE, EvalSqlString(false, true, Unused));
                                 shouldUpdate = true;
                                 first = false;
                             }
@@ -305,7 +305,7 @@ namespace Zenlavo.Model.Common {
                             cmd.CommandText = "INSERT INTO [dbo].[XDEPOT] ([DepotName],[DepotLocation],[Unused]) VALUES (@DepotName,@DepotLocation,@Unused)";
                             SqlHelper.AddWithValue(cmd, "@DepotName", SqlDbType.Char, 30, EvalSqlString(false, true, DepotName));
                             SqlHelper.AddWithValue(cmd, "@DepotLocation", SqlDbType.Char, 30, EvalSqlString(false, true, DepotLocation));
-                            SqlHelper.AddWithValue(cmd, "@Unused", SqlDbType.VarChar, 19, EvalSqlString(false, true, Unused));
+                            SqlHelper.AddWithValue(cmd, "@Unused", SqlDbType.VarChar, UNUSED_SIZE, EvalSqlString(false, true, Unused));
                             var sqlResponse = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
                             response.AddResult("Save", sqlResponse);
                             if (!sqlResponse.IsError) {

@@ -934,7 +934,7 @@ namespace Zenlavo.Model.Common
                             if (Unused != _unused)
                             {
                                 sqlCmd.CommandText += (!first ? "," : "") + "[Unused]=@Unused";
-                                SqlHelper.AddWithValue(sqlCmd, "@Unused", SqlDbType.VarChar, 19, EvalSqlString(false, true, Unused));
+                                SqlHelper.AddWithValue(sqlCmd, "@Unused", SqlDbType.VarChar, UNUSED_SIZE, EvalSqlString(false, true, Unused));
                                 changes = true;
                                 first = false;
                             }
@@ -1028,7 +1028,7 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(sqlCmd, "@TotalCrews5", TotalCrews5);
                             SqlHelper.AddWithValue(sqlCmd, "@TotalCrews6", TotalCrews6);
                             SqlHelper.AddWithValue(sqlCmd, "@TotalCrews7", TotalCrews7);
-                            SqlHelper.AddWithValue(sqlCmd, "@Unused", SqlDbType.VarChar, 19, EvalSqlString(false, true, Unused));
+                            SqlHelper.AddWithValue(sqlCmd, "@Unused", SqlDbType.VarChar, UNUSED_SIZE, EvalSqlString(false, true, Unused));
 
                             // This returns the new identity value, which becomes the key and makes
                             // ExistsInDatabase true.

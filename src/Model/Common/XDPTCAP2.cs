@@ -1336,7 +1336,7 @@ namespace Zenlavo.Model.Common
                                 cmd.CommandText += (firstfield ? "" : ",") + "[Unused]=@Unused";
                                 // Unused is sent as VarChar with size 19, matching UNUSED_SIZE. If
                                 // either value changes, change both together.
-                                SqlHelper.AddWithValue(cmd, "@Unused", SqlDbType.VarChar, 19, EvalSqlString(false, true, Unused));
+                                SqlHelper.AddWithValue(cmd, "@Unused", SqlDbType.VarChar, UNUSED_SIZE, EvalSqlString(false, true, Unused));
                                 anyChanges = true;
                                 firstfield = false;
                             }
@@ -1530,7 +1530,7 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(cmd, "@CrossDailyQty5", CrossDailyQty5);
                             SqlHelper.AddWithValue(cmd, "@CrossDailyQty6", CrossDailyQty6);
                             SqlHelper.AddWithValue(cmd, "@CrossDailyQty7", CrossDailyQty7);
-                            SqlHelper.AddWithValue(cmd, "@Unused", SqlDbType.VarChar, 19, EvalSqlString(false, true, Unused));
+                            SqlHelper.AddWithValue(cmd, "@Unused", SqlDbType.VarChar, UNUSED_SIZE, EvalSqlString(false, true, Unused));
                             SqlHelper.AddWithValue(cmd, "@CrossCrews1", CrossCrews1);
                             SqlHelper.AddWithValue(cmd, "@CrossCrews2", CrossCrews2);
                             SqlHelper.AddWithValue(cmd, "@CrossCrews3", CrossCrews3);

@@ -655,7 +655,7 @@ namespace Zenlavo.Model.Common
                             {
                                 cmd.CommandText += ((!first) ? "," : "") + "[Unused]=@Unused";
                                 // Unused is sent as VarChar(19), which matches UNUSED_SIZE.
-                                SqlHelper.AddWithValue(cmd, "@Unused", SqlDbType.VarChar, 19, AbstractBaseModel.EvalSqlString(false, true, this.Unused));
+                                SqlHelper.AddWithValue(cmd, "@Unused", SqlDbType.VarChar, UNUSED_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Unused));
                                 dirty = true;
                                 first = false;
                             }
@@ -942,7 +942,7 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(cmd, "@Current", this.Current);
                             SqlHelper.AddWithValue(cmd, "@PriDepotName", SqlDbType.Char, 30, AbstractBaseModel.EvalSqlString(false, true, this.PriDepotName));
                             SqlHelper.AddWithValue(cmd, "@SecDepotName", SqlDbType.Char, 30, AbstractBaseModel.EvalSqlString(false, true, this.SecDepotName));
-                            SqlHelper.AddWithValue(cmd, "@Unused", SqlDbType.VarChar, 19, AbstractBaseModel.EvalSqlString(false, true, this.Unused));
+                            SqlHelper.AddWithValue(cmd, "@Unused", SqlDbType.VarChar, UNUSED_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Unused));
                             SqlHelper.AddWithValue(cmd, "@HandHeld", this.HandHeld);
                             SqlHelper.AddWithValue(cmd, "@JobCostOE", this.JobCostOE);
                             SqlHelper.AddWithValue(cmd, "@ManJCStatus", this.ManJCStatus);

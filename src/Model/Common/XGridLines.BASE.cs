@@ -214,7 +214,7 @@ namespace Zenlavo.Model.Common {
                             if (Description != _description) {
                                 cmd.CommandText += (first? "":",") + "[Description]=@Description";
                                 // VarChar(50) matches DESCRIPTION_SIZE.
-                                SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, 50, EvalSqlString(false, true, Description));
+                                SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, EvalSqlString(false, true, Description));
                                 shouldUpdate = true;
                                 first = false;
                             }
@@ -258,7 +258,7 @@ namespace Zenlavo.Model.Common {
                             // up by the Refresh after the insert.
                             cmd.CommandText = "INSERT INTO [dbo].[XGridLines] ([DescID],[Description]) VALUES (@DescID,@Description)";
                             SqlHelper.AddWithValue(cmd, "@DescID", DescID);
-                            SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, 50, EvalSqlString(false, true, Description));
+                            SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, EvalSqlString(false, true, Description));
                             var sqlResponse = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
                             response.AddResult("Save", sqlResponse);
                             if (!sqlResponse.IsError) {

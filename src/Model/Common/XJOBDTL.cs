@@ -583,7 +583,7 @@ namespace Zenlavo.Model.Common
 							if (Inv_Num != _inv_Num)
 							{
 								cm.CommandText += (first ? "" : ",") + "[Inv_Num]=@Inv_Num" ;
-								SqlHelper.AddWithValue(cm, "@Inv_Num", SqlDbType.VarChar, 8, EvalSqlString(false,true, Inv_Num));
+								SqlHelper.AddWithValue(cm, "@Inv_Num", SqlDbType.VarChar, INV_NUM_SIZE, EvalSqlString(false,true, Inv_Num));
 								requiresUpdate = true;
 								first = false;
 							}
@@ -619,7 +619,7 @@ namespace Zenlavo.Model.Common
 							if (PC != _pC)
 							{
 								cm.CommandText += (first ? "" : ",") + "[PC]=@PC" ;
-								SqlHelper.AddWithValue(cm, "@PC", SqlDbType.VarChar, 2, EvalSqlString(false,true, PC));
+								SqlHelper.AddWithValue(cm, "@PC", SqlDbType.VarChar, PC_SIZE, EvalSqlString(false,true, PC));
 								requiresUpdate = true;
 								first = false;
 							}
@@ -745,7 +745,7 @@ namespace Zenlavo.Model.Common
 							if (Unused != _unused)
 							{
 								cm.CommandText += (first ? "" : ",") + "[Unused]=@Unused" ;
-								SqlHelper.AddWithValue(cm, "@Unused", SqlDbType.VarChar, 149, EvalSqlString(false,true, Unused));
+								SqlHelper.AddWithValue(cm, "@Unused", SqlDbType.VarChar, UNUSED_SIZE, EvalSqlString(false,true, Unused));
 								requiresUpdate = true;
 								first = false;
 							}
@@ -781,7 +781,7 @@ namespace Zenlavo.Model.Common
 							if (Field1 != _field1)
 							{
 								cm.CommandText += (first ? "" : ",") + "[Field1]=@Field1" ;
-								SqlHelper.AddWithValue(cm, "@Field1", SqlDbType.VarChar, 30, EvalSqlString(false,true, Field1));
+								SqlHelper.AddWithValue(cm, "@Field1", SqlDbType.VarChar, FIELD1_SIZE, EvalSqlString(false,true, Field1));
 								requiresUpdate = true;
 								first = false;
 							}
@@ -844,7 +844,7 @@ namespace Zenlavo.Model.Common
 							if (SPLineStatus != _sPLineStatus)
 							{
 								cm.CommandText += (first ? "" : ",") + "[SPLineStatus]=@SPLineStatus" ;
-								SqlHelper.AddWithValue(cm, "@SPLineStatus", SqlDbType.VarChar, 1, EvalSqlString(false,true, SPLineStatus));
+								SqlHelper.AddWithValue(cm, "@SPLineStatus", SqlDbType.VarChar, SPLINESTATUS_SIZE, EvalSqlString(false,true, SPLineStatus));
 								requiresUpdate = true;
 								first = false;
 							}
@@ -933,11 +933,11 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(cm, "@JobID", JobID);
 							SqlHelper.AddWithValue(cm, "@DepotName", SqlDbType.Char, 30, EvalSqlString(false,true, DepotName));
 							SqlHelper.AddWithValue(cm, "@CrewName", SqlDbType.Char, 30, EvalSqlString(false,true, CrewName));
-							SqlHelper.AddWithValue(cm, "@Inv_Num", SqlDbType.VarChar, 8, EvalSqlString(false,true, Inv_Num));
+							SqlHelper.AddWithValue(cm, "@Inv_Num", SqlDbType.VarChar, INV_NUM_SIZE, EvalSqlString(false,true, Inv_Num));
 							SqlHelper.AddWithValue(cm, "@Inv_Type", SqlDbType.Char, 1, EvalSqlString(false,true, Inv_Type));
 							SqlHelper.AddWithValue(cm, "@Line_Num", Line_Num);
 							SqlHelper.AddWithValue(cm, "@MaterialType", SqlDbType.Char, 30, EvalSqlString(false,true, MaterialType));
-							SqlHelper.AddWithValue(cm, "@PC", SqlDbType.VarChar, 2, EvalSqlString(false,true, PC));
+							SqlHelper.AddWithValue(cm, "@PC", SqlDbType.VarChar, PC_SIZE, EvalSqlString(false,true, PC));
 							SqlHelper.AddWithValue(cm, "@Style", SqlDbType.Char, 80, EvalSqlString(false,true, Style));
 							SqlHelper.AddWithValue(cm, "@Color", SqlDbType.Char, 80, EvalSqlString(false,true, Color));
 							SqlHelper.AddWithValue(cm, "@UnitCode", SqlDbType.Char, 6, EvalSqlString(false,true, UnitCode));
@@ -951,18 +951,18 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(cm, "@ActualEndTime", ActualEndTime);
 							SqlHelper.AddWithValue(cm, "@Description", SqlDbType.Char, 50, EvalSqlString(false,true, Description));
 							SqlHelper.AddWithValue(cm, "@InsRecCreated", InsRecCreated);
-							SqlHelper.AddWithValue(cm, "@Unused", SqlDbType.VarChar, 149, EvalSqlString(false,true, Unused));
+							SqlHelper.AddWithValue(cm, "@Unused", SqlDbType.VarChar, UNUSED_SIZE, EvalSqlString(false,true, Unused));
 							SqlHelper.AddWithValue(cm, "@DeductCapacity", DeductCapacity);
 							SqlHelper.AddWithValue(cm, "@Switch1", Switch1);
 							SqlHelper.AddWithValue(cm, "@Switch2", Switch2);
-							SqlHelper.AddWithValue(cm, "@Field1", SqlDbType.VarChar, 30, EvalSqlString(false,true, Field1));
+							SqlHelper.AddWithValue(cm, "@Field1", SqlDbType.VarChar, FIELD1_SIZE, EvalSqlString(false,true, Field1));
 							SqlHelper.AddWithValue(cm, "@Mp2LineId", Mp2LineId);
 							SqlHelper.AddWithValue(cm, "@ProviderRate", ProviderRate);
 							SqlHelper.AddWithValue(cm, "@PercentComplete", PercentComplete);
 							SqlHelper.AddWithValue(cm, "@SkillSeqNum", SkillSeqNum);
 							SqlHelper.AddWithValue(cm, "@ProvRateSeqNum", ProvRateSeqNum);
 							SqlHelper.AddWithValue(cm, "@Hours", Hours);
-							SqlHelper.AddWithValue(cm, "@SPLineStatus", SqlDbType.VarChar, 1, EvalSqlString(false,true, SPLineStatus));
+							SqlHelper.AddWithValue(cm, "@SPLineStatus", SqlDbType.VarChar, SPLINESTATUS_SIZE, EvalSqlString(false,true, SPLineStatus));
 							SqlHelper.AddWithValue(cm, "@ReleaseDate", ReleaseDate);
 							SqlHelper.AddWithValue(cm, "@IPM_IsDeclined", IPM_IsDeclined);
 

@@ -373,7 +373,7 @@ namespace Zenlavo.Model.Common
                             if (Unused != _unused)
                             {
                                 command.CommandText += (first ? "" : ",") + "[Unused]=@Unused";
-                                SqlHelper.AddWithValue(command, "@Unused", System.Data.SqlDbType.VarChar, 200, EvalSqlString(false, true, Unused));
+                                SqlHelper.AddWithValue(command, "@Unused", System.Data.SqlDbType.VarChar, UNUSED_SIZE, EvalSqlString(false, true, Unused));
                                 includeChanges = true;
                                 first = false;
                             }
@@ -424,7 +424,7 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(command, "@UnitCode", System.Data.SqlDbType.Char, 6, EvalSqlString(false, true, UnitCode));
                             SqlHelper.AddWithValue(command, "@TabPosition", TabPosition);
                             SqlHelper.AddWithValue(command, "@DisplayColor", DisplayColor);
-                            SqlHelper.AddWithValue(command, "@Unused", System.Data.SqlDbType.VarChar, 200, EvalSqlString(false, true, Unused));
+                            SqlHelper.AddWithValue(command, "@Unused", System.Data.SqlDbType.VarChar, UNUSED_SIZE, EvalSqlString(false, true, Unused));
                             SqlResponse rt = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(command);
                             response.AddResult("Save", rt);
                             if (!rt.IsError)

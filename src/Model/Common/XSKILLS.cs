@@ -203,7 +203,7 @@ namespace Zenlavo.Model.Common
                             if (this.Unused != _unused)
                             {
                                 cmd.CommandText += (firstFld ? "" : ",") + "[Unused]=@Unused";
-                                SqlHelper.AddWithValue(cmd, "@Unused", SqlDbType.VarChar, 19, AbstractBaseModel.EvalSqlString(false, true, this.Unused));
+                                SqlHelper.AddWithValue(cmd, "@Unused", SqlDbType.VarChar, UNUSED_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Unused));
                                 didWork = true;
                                 firstFld = false;
                             }
@@ -257,7 +257,7 @@ namespace Zenlavo.Model.Common
                             // here. Their values come back through Refresh.
                             cmd.CommandText = "INSERT INTO [dbo].[XSKILLS] ([SkillLevel],[Unused]) VALUES (@SkillLevel,@Unused)";
                             SqlHelper.AddWithValue(cmd, "@SkillLevel", SqlDbType.Char, 30, AbstractBaseModel.EvalSqlString(false, true, this.SkillLevel));
-                            SqlHelper.AddWithValue(cmd, "@Unused", SqlDbType.VarChar, 19, AbstractBaseModel.EvalSqlString(false, true, this.Unused));
+                            SqlHelper.AddWithValue(cmd, "@Unused", SqlDbType.VarChar, UNUSED_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Unused));
 
                             // execute the sql insert
                             SqlResponse sr = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);

@@ -415,7 +415,7 @@ namespace Zenlavo.Model.Common {
 							}
 							if (!Equals(this.Unused, this._unused)) {
 								cmd.CommandText += (First ? "" : ",") + "[Unused]=@Unused";
-								SqlHelper.AddWithValue(cmd, "@Unused", SqlDbType.VarChar, 19, EvalSqlString(true, true, this.Unused));
+								SqlHelper.AddWithValue(cmd, "@Unused", SqlDbType.VarChar, UNUSED_SIZE, EvalSqlString(true, true, this.Unused));
 								FieldChanged = true;
 								First = false;
 							}
@@ -515,7 +515,7 @@ namespace Zenlavo.Model.Common {
 							StatusID = (byte)GetNextIdentity();
 							SqlHelper.AddWithValue(cmd, "@StatusID", StatusID);
 							SqlHelper.AddWithValue(cmd, "@Status", SqlDbType.Char, 30, EvalSqlString(false, true, this.Status));
-							SqlHelper.AddWithValue(cmd, "@Unused", SqlDbType.VarChar, 19, EvalSqlString(true, true, this.Unused));
+							SqlHelper.AddWithValue(cmd, "@Unused", SqlDbType.VarChar, UNUSED_SIZE, EvalSqlString(true, true, this.Unused));
 							SqlHelper.AddWithValue(cmd, "@MP2Status", this.MP2Status);
 							SqlHelper.AddWithValue(cmd, "@Mp2Edit", this.Mp2Edit);
 							SqlHelper.AddWithValue(cmd, "@ZENLAVOEdit", this.ZENLAVOEdit);

@@ -257,7 +257,7 @@ namespace Zenlavo.Model.Common
                             if (Unused != _unused)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Unused]=@Unused";
-                                SqlHelper.AddWithValue(cmd, "@Unused", SqlDbType.VarChar, 19, AbstractBaseModel.EvalSqlString(false, true, Unused));
+                                SqlHelper.AddWithValue(cmd, "@Unused", SqlDbType.VarChar, UNUSED_SIZE, AbstractBaseModel.EvalSqlString(false, true, Unused));
                                 doesNeedUpdated                                                     = true;
                                 first                                                               = false;
                             }
@@ -324,7 +324,7 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(cmd, "@Slot", SqlDbType.Char, 30, AbstractBaseModel.EvalSqlString(false, true, Slot));
                             SqlHelper.AddWithValue(cmd, "@StartTime", StartTime);
                             SqlHelper.AddWithValue(cmd, "@EndTime", EndTime);
-                            SqlHelper.AddWithValue(cmd, "@Unused", SqlDbType.VarChar, 19, AbstractBaseModel.EvalSqlString(false, true, Unused));
+                            SqlHelper.AddWithValue(cmd, "@Unused", SqlDbType.VarChar, UNUSED_SIZE, AbstractBaseModel.EvalSqlString(false, true, Unused));
                             SqlResponse response = SqlHelper.ExecuteInsertWithErrorReporting(cmd);
                             operationResponses.AddResult("Save", response);
 

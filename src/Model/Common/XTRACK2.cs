@@ -297,7 +297,7 @@ namespace Zenlavo.Model.Common
 							if (this.Unused != _unused)
 							{
 								cmd.CommandText += (isFirstClause ? "" : ",")+"[Unused]=@Unused";
-								SqlHelper.AddWithValue(cmd, "@Unused", SqlDbType.VarChar, 19, EvalSqlString(false, true,this.Unused));
+								SqlHelper.AddWithValue(cmd, "@Unused", SqlDbType.VarChar, UNUSED_SIZE, EvalSqlString(false, true,this.Unused));
                                 anyChange = true;
 								isFirstClause = false;
 							}
@@ -359,7 +359,7 @@ namespace Zenlavo.Model.Common
 							cmd.CommandText = "INSERT INTO [dbo].[" + TABLE + "] ([Description],[Status],[Unused]) VALUES (@Description,@Status,@Unused)";
 							SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.Char, 30, EvalSqlString(false, true,this.Description));
 							SqlHelper.AddWithValue(cmd, "@Status", this.Status);
-							SqlHelper.AddWithValue(cmd, "@Unused", SqlDbType.VarChar, 19, EvalSqlString(false, true,this.Unused));
+							SqlHelper.AddWithValue(cmd, "@Unused", SqlDbType.VarChar, UNUSED_SIZE, EvalSqlString(false, true,this.Unused));
 						
 							SqlResponse rspInsert = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);
 							rsp.AddResult("Save", rspInsert);

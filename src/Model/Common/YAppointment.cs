@@ -338,18 +338,18 @@ namespace Zenlavo.Model.Common
                             if (HomeBuyerID != _homeBuyerID) { cmd.CommandText += (!firstSqlParameter ? "," : "") + "[HomeBuyerID]=@HomeBuyerID"; SqlHelper.AddWithValue(cmd, "@HomeBuyerID", HomeBuyerID); haveValues = true; firstSqlParameter = false; }
                             // String values pass through EvalSqlString before binding in both
                             // update and insert, so the two paths store the same form of a value.
-                            if (DesignConsultant != _designConsultant) { cmd.CommandText += (!firstSqlParameter ? "," : "") + "[DesignConsultant]=@DesignConsultant"; SqlHelper.AddWithValue(cmd, "@DesignConsultant", SqlDbType.VarChar, 50, EvalSqlString(false, true, DesignConsultant)); haveValues = true; firstSqlParameter = false; }
-                            if (DesignCenter != _designCenter) { cmd.CommandText += (!firstSqlParameter ? "," : "") + "[DesignCenter]=@DesignCenter"; SqlHelper.AddWithValue(cmd, "@DesignCenter", SqlDbType.VarChar, 50, EvalSqlString(false, true, DesignCenter)); haveValues = true; firstSqlParameter = false; }
+                            if (DesignConsultant != _designConsultant) { cmd.CommandText += (!firstSqlParameter ? "," : "") + "[DesignConsultant]=@DesignConsultant"; SqlHelper.AddWithValue(cmd, "@DesignConsultant", SqlDbType.VarChar, DESIGNCONSULTANT_SIZE, EvalSqlString(false, true, DesignConsultant)); haveValues = true; firstSqlParameter = false; }
+                            if (DesignCenter != _designCenter) { cmd.CommandText += (!firstSqlParameter ? "," : "") + "[DesignCenter]=@DesignCenter"; SqlHelper.AddWithValue(cmd, "@DesignCenter", SqlDbType.VarChar, DESIGNCENTER_SIZE, EvalSqlString(false, true, DesignCenter)); haveValues = true; firstSqlParameter = false; }
                             if (Date != _date) { cmd.CommandText += (!firstSqlParameter ? "," : "") + "[Date]=@Date"; SqlHelper.AddWithValue(cmd, "@Date", Date); haveValues = true; firstSqlParameter = false; }
                             if (StartTime != _startTime) { cmd.CommandText += (!firstSqlParameter ? "," : "") + "[StartTime]=@StartTime"; SqlHelper.AddWithValue(cmd, "@StartTime", StartTime); haveValues = true; firstSqlParameter = false; }
                             if (EndTime != _endTime) { cmd.CommandText += (!firstSqlParameter ? "," : "") + "[EndTime]=@EndTime"; SqlHelper.AddWithValue(cmd, "@EndTime", EndTime); haveValues = true; firstSqlParameter = false; }
-                            if (Details != _details) { cmd.CommandText += (!firstSqlParameter ? "," : "") + "[Details]=@Details"; SqlHelper.AddWithValue(cmd, "@Details", SqlDbType.VarChar, 254, EvalSqlString(false, true, Details)); haveValues = true; firstSqlParameter = false; }
+                            if (Details != _details) { cmd.CommandText += (!firstSqlParameter ? "," : "") + "[Details]=@Details"; SqlHelper.AddWithValue(cmd, "@Details", SqlDbType.VarChar, DETAILS_SIZE, EvalSqlString(false, true, Details)); haveValues = true; firstSqlParameter = false; }
                             if (ApptNumber != _apptNumber) { cmd.CommandText += (!firstSqlParameter ? "," : "") + "[ApptNumber]=@ApptNumber"; SqlHelper.AddWithValue(cmd, "@ApptNumber", ApptNumber); haveValues = true; firstSqlParameter = false; }
                             if (Cancelled != _cancelled) { cmd.CommandText += (!firstSqlParameter ? "," : "") + "[Cancelled]=@Cancelled"; SqlHelper.AddWithValue(cmd, "@Cancelled", Cancelled); haveValues = true; firstSqlParameter = false; }
                             if (Confirmed != _confirmed) { cmd.CommandText += (!firstSqlParameter ? "," : "") + "[Confirmed]=@Confirmed"; SqlHelper.AddWithValue(cmd, "@Confirmed", Confirmed); haveValues = true; firstSqlParameter = false; }
                             if (Print != _print) { cmd.CommandText += (!firstSqlParameter ? "," : "") + "[Print]=@Print"; SqlHelper.AddWithValue(cmd, "@Print", Print); haveValues = true; firstSqlParameter = false; }
                             if (DropIn != _dropIn) { cmd.CommandText += (!firstSqlParameter ? "," : "") + "[DropIn]=@DropIn"; SqlHelper.AddWithValue(cmd, "@DropIn", DropIn); haveValues = true; firstSqlParameter = false; }
-                            if (Type != _type) { cmd.CommandText += (!firstSqlParameter ? "," : "") + "[Type]=@Type"; SqlHelper.AddWithValue(cmd, "@Type", SqlDbType.VarChar, 25, EvalSqlString(false, true, Type)); haveValues = true; firstSqlParameter = false; }
+                            if (Type != _type) { cmd.CommandText += (!firstSqlParameter ? "," : "") + "[Type]=@Type"; SqlHelper.AddWithValue(cmd, "@Type", SqlDbType.VarChar, TYPE_SIZE, EvalSqlString(false, true, Type)); haveValues = true; firstSqlParameter = false; }
                             // This column is bound as a one-character fixed-width value.
                             if (UnusedString != _unusedString) { cmd.CommandText += (!firstSqlParameter ? "," : "") + "[UnusedString]=@UnusedString"; SqlHelper.AddWithValue(cmd, "@UnusedString", SqlDbType.Char, 1, EvalSqlString(false, true, UnusedString)); haveValues = true; firstSqlParameter = false; }
                             // The row is matched on its key and also on the LastChangedDateTime
@@ -408,18 +408,18 @@ namespace Zenlavo.Model.Common
                             // the identity.
                             cmd.CommandText = "INSERT INTO [dbo].[YAppointment] ([HomeBuyerID],[DesignConsultant],[DesignCenter],[Date],[StartTime],[EndTime],[Details],[ApptNumber],[Cancelled],[Confirmed],[Print],[DropIn],[Type],[UnusedString]) VALUES (@HomeBuyerID,@DesignConsultant,@DesignCenter,@Date,@StartTime,@EndTime,@Details,@ApptNumber,@Cancelled,@Confirmed,@Print,@DropIn,@Type,@UnusedString)";
                             SqlHelper.AddWithValue(cmd, "@HomeBuyerID", HomeBuyerID);
-                            SqlHelper.AddWithValue(cmd, "@DesignConsultant", SqlDbType.VarChar, 50, EvalSqlString(false, true, DesignConsultant));
-                            SqlHelper.AddWithValue(cmd, "@DesignCenter", SqlDbType.VarChar, 50, EvalSqlString(false, true, DesignCenter));
+                            SqlHelper.AddWithValue(cmd, "@DesignConsultant", SqlDbType.VarChar, DESIGNCONSULTANT_SIZE, EvalSqlString(false, true, DesignConsultant));
+                            SqlHelper.AddWithValue(cmd, "@DesignCenter", SqlDbType.VarChar, DESIGNCENTER_SIZE, EvalSqlString(false, true, DesignCenter));
                             SqlHelper.AddWithValue(cmd, "@Date", Date);
                             SqlHelper.AddWithValue(cmd, "@StartTime", StartTime);
                             SqlHelper.AddWithValue(cmd, "@EndTime", EndTime);
-                            SqlHelper.AddWithValue(cmd, "@Details", SqlDbType.VarChar, 254, EvalSqlString(false, true, Details));
+                            SqlHelper.AddWithValue(cmd, "@Details", SqlDbType.VarChar, DETAILS_SIZE, EvalSqlString(false, true, Details));
                             SqlHelper.AddWithValue(cmd, "@ApptNumber", ApptNumber);
                             SqlHelper.AddWithValue(cmd, "@Cancelled", Cancelled);
                             SqlHelper.AddWithValue(cmd, "@Confirmed", Confirmed);
                             SqlHelper.AddWithValue(cmd, "@Print", Print);
                             SqlHelper.AddWithValue(cmd, "@DropIn", DropIn);
-                            SqlHelper.AddWithValue(cmd, "@Type", SqlDbType.VarChar, 25, EvalSqlString(false, true, Type));
+                            SqlHelper.AddWithValue(cmd, "@Type", SqlDbType.VarChar, TYPE_SIZE, EvalSqlString(false, true, Type));
                             SqlHelper.AddWithValue(cmd, "@UnusedString", SqlDbType.Char, 1, EvalSqlString(false, true, UnusedString));
 
                             {

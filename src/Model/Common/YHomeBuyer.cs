@@ -901,7 +901,7 @@ namespace Zenlavo.Model.Common
                                 // Strings go through EvalSqlString and a VarChar parameter of the
                                 // column's size. The literal sizes here must stay in step with the
                                 // *_SIZE constants.
-                                SqlHelper.AddWithValue(cmd, "@DesignConsultant", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.DesignConsultant));
+                                SqlHelper.AddWithValue(cmd, "@DesignConsultant", System.Data.SqlDbType.VarChar, DESIGNCONSULTANT_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.DesignConsultant));
                                 changed = true;
                                 first = false;
                             }
@@ -922,7 +922,7 @@ namespace Zenlavo.Model.Common
                             if (Stage != _stage)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Stage]=@Stage";
-                                SqlHelper.AddWithValue(cmd, "@Stage", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.Stage));
+                                SqlHelper.AddWithValue(cmd, "@Stage", System.Data.SqlDbType.VarChar, STAGE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Stage));
                                 changed = true;
                                 first = false;
                             }
@@ -936,168 +936,168 @@ namespace Zenlavo.Model.Common
                             if (OrderStatus != _orderStatus)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[OrderStatus]=@OrderStatus";
-                                SqlHelper.AddWithValue(cmd, "@OrderStatus", System.Data.SqlDbType.VarChar, 25, AbstractBaseModel.EvalSqlString(false, true, this.OrderStatus));
+                                SqlHelper.AddWithValue(cmd, "@OrderStatus", System.Data.SqlDbType.VarChar, ORDERSTATUS_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OrderStatus));
                                 changed = true;
                                 first = false;
                             }
                             if (FirstName != _firstName)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[FirstName]=@FirstName";
-                                SqlHelper.AddWithValue(cmd, "@FirstName", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.FirstName));
+                                SqlHelper.AddWithValue(cmd, "@FirstName", System.Data.SqlDbType.VarChar, FIRSTNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.FirstName));
                                 changed = true;
                                 first = false;
                             }
                             if (LastName != _lastName)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[LastName]=@LastName";
-                                SqlHelper.AddWithValue(cmd, "@LastName", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.LastName));
+                                SqlHelper.AddWithValue(cmd, "@LastName", System.Data.SqlDbType.VarChar, LASTNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.LastName));
                                 changed = true;
                                 first = false;
                             }
                             if (Street1 != _street1)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Street1]=@Street1";
-                                SqlHelper.AddWithValue(cmd, "@Street1", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.Street1));
+                                SqlHelper.AddWithValue(cmd, "@Street1", System.Data.SqlDbType.VarChar, STREET1_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Street1));
                                 changed = true;
                                 first = false;
                             }
                             if (Street2 != _street2)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Street2]=@Street2";
-                                SqlHelper.AddWithValue(cmd, "@Street2", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.Street2));
+                                SqlHelper.AddWithValue(cmd, "@Street2", System.Data.SqlDbType.VarChar, STREET2_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Street2));
                                 changed = true;
                                 first = false;
                             }
                             if (City != _city)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[City]=@City";
-                                SqlHelper.AddWithValue(cmd, "@City", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.City));
+                                SqlHelper.AddWithValue(cmd, "@City", System.Data.SqlDbType.VarChar, CITY_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.City));
                                 changed = true;
                                 first = false;
                             }
                             if (State != _state)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[State]=@State";
-                                SqlHelper.AddWithValue(cmd, "@State", System.Data.SqlDbType.VarChar, 5, AbstractBaseModel.EvalSqlString(false, true, this.State));
+                                SqlHelper.AddWithValue(cmd, "@State", System.Data.SqlDbType.VarChar, STATE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.State));
                                 changed = true;
                                 first = false;
                             }
                             if (Zip != _zip)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Zip]=@Zip";
-                                SqlHelper.AddWithValue(cmd, "@Zip", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, this.Zip));
+                                SqlHelper.AddWithValue(cmd, "@Zip", System.Data.SqlDbType.VarChar, ZIP_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Zip));
                                 changed = true;
                                 first = false;
                             }
                             if (NewStreet1 != _newStreet1)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[NewStreet1]=@NewStreet1";
-                                SqlHelper.AddWithValue(cmd, "@NewStreet1", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.NewStreet1));
+                                SqlHelper.AddWithValue(cmd, "@NewStreet1", System.Data.SqlDbType.VarChar, NEWSTREET1_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.NewStreet1));
                                 changed = true;
                                 first = false;
                             }
                             if (NewStreet2 != _newStreet2)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[NewStreet2]=@NewStreet2";
-                                SqlHelper.AddWithValue(cmd, "@NewStreet2", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.NewStreet2));
+                                SqlHelper.AddWithValue(cmd, "@NewStreet2", System.Data.SqlDbType.VarChar, NEWSTREET2_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.NewStreet2));
                                 changed = true;
                                 first = false;
                             }
                             if (NewCity != _newCity)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[NewCity]=@NewCity";
-                                SqlHelper.AddWithValue(cmd, "@NewCity", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.NewCity));
+                                SqlHelper.AddWithValue(cmd, "@NewCity", System.Data.SqlDbType.VarChar, NEWCITY_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.NewCity));
                                 changed = true;
                                 first = false;
                             }
                             if (NewState != _newState)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[NewState]=@NewState";
-                                SqlHelper.AddWithValue(cmd, "@NewState", System.Data.SqlDbType.VarChar, 5, AbstractBaseModel.EvalSqlString(false, true, this.NewState));
+                                SqlHelper.AddWithValue(cmd, "@NewState", System.Data.SqlDbType.VarChar, NEWSTATE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.NewState));
                                 changed = true;
                                 first = false;
                             }
                             if (NewZip != _newZip)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[NewZip]=@NewZip";
-                                SqlHelper.AddWithValue(cmd, "@NewZip", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, this.NewZip));
+                                SqlHelper.AddWithValue(cmd, "@NewZip", System.Data.SqlDbType.VarChar, NEWZIP_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.NewZip));
                                 changed = true;
                                 first = false;
                             }
                             if (OtherPhone != _otherPhone)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[OtherPhone]=@OtherPhone";
-                                SqlHelper.AddWithValue(cmd, "@OtherPhone", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.OtherPhone));
+                                SqlHelper.AddWithValue(cmd, "@OtherPhone", System.Data.SqlDbType.VarChar, OTHERPHONE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OtherPhone));
                                 changed = true;
                                 first = false;
                             }
                             if (OtherPhoneNote != _otherPhoneNote)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[OtherPhoneNote]=@OtherPhoneNote";
-                                SqlHelper.AddWithValue(cmd, "@OtherPhoneNote", System.Data.SqlDbType.VarChar, 25, AbstractBaseModel.EvalSqlString(false, true, this.OtherPhoneNote));
+                                SqlHelper.AddWithValue(cmd, "@OtherPhoneNote", System.Data.SqlDbType.VarChar, OTHERPHONENOTE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OtherPhoneNote));
                                 changed = true;
                                 first = false;
                             }
                             if (FaxPhone != _faxPhone)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[FaxPhone]=@FaxPhone";
-                                SqlHelper.AddWithValue(cmd, "@FaxPhone", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.FaxPhone));
+                                SqlHelper.AddWithValue(cmd, "@FaxPhone", System.Data.SqlDbType.VarChar, FAXPHONE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.FaxPhone));
                                 changed = true;
                                 first = false;
                             }
                             if (HomePhone != _homePhone)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[HomePhone]=@HomePhone";
-                                SqlHelper.AddWithValue(cmd, "@HomePhone", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.HomePhone));
+                                SqlHelper.AddWithValue(cmd, "@HomePhone", System.Data.SqlDbType.VarChar, HOMEPHONE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.HomePhone));
                                 changed = true;
                                 first = false;
                             }
                             if (OfficePhone != _officePhone)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[OfficePhone]=@OfficePhone";
-                                SqlHelper.AddWithValue(cmd, "@OfficePhone", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.OfficePhone));
+                                SqlHelper.AddWithValue(cmd, "@OfficePhone", System.Data.SqlDbType.VarChar, OFFICEPHONE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OfficePhone));
                                 changed = true;
                                 first = false;
                             }
                             if (OfcExt != _ofcExt)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[OfcExt]=@OfcExt";
-                                SqlHelper.AddWithValue(cmd, "@OfcExt", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, this.OfcExt));
+                                SqlHelper.AddWithValue(cmd, "@OfcExt", System.Data.SqlDbType.VarChar, OFCEXT_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OfcExt));
                                 changed = true;
                                 first = false;
                             }
                             if (MobilePhone != _mobilePhone)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[MobilePhone]=@MobilePhone";
-                                SqlHelper.AddWithValue(cmd, "@MobilePhone", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.MobilePhone));
+                                SqlHelper.AddWithValue(cmd, "@MobilePhone", System.Data.SqlDbType.VarChar, MOBILEPHONE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.MobilePhone));
                                 changed = true;
                                 first = false;
                             }
                             if (Block != _block)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Block]=@Block";
-                                SqlHelper.AddWithValue(cmd, "@Block", System.Data.SqlDbType.VarChar, 25, AbstractBaseModel.EvalSqlString(false, true, this.Block));
+                                SqlHelper.AddWithValue(cmd, "@Block", System.Data.SqlDbType.VarChar, BLOCK_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Block));
                                 changed = true;
                                 first = false;
                             }
                             if (Tract != _tract)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Tract]=@Tract";
-                                SqlHelper.AddWithValue(cmd, "@Tract", System.Data.SqlDbType.VarChar, 25, AbstractBaseModel.EvalSqlString(false, true, this.Tract));
+                                SqlHelper.AddWithValue(cmd, "@Tract", System.Data.SqlDbType.VarChar, TRACT_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Tract));
                                 changed = true;
                                 first = false;
                             }
                             if (Phase != _phase)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Phase]=@Phase";
-                                SqlHelper.AddWithValue(cmd, "@Phase", System.Data.SqlDbType.VarChar, 25, AbstractBaseModel.EvalSqlString(false, true, this.Phase));
+                                SqlHelper.AddWithValue(cmd, "@Phase", System.Data.SqlDbType.VarChar, PHASE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Phase));
                                 changed = true;
                                 first = false;
                             }
                             if (Lot != _lot)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Lot]=@Lot";
-                                SqlHelper.AddWithValue(cmd, "@Lot", System.Data.SqlDbType.VarChar, 25, AbstractBaseModel.EvalSqlString(false, true, this.Lot));
+                                SqlHelper.AddWithValue(cmd, "@Lot", System.Data.SqlDbType.VarChar, LOT_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Lot));
                                 changed = true;
                                 first = false;
                             }
@@ -1134,7 +1134,7 @@ namespace Zenlavo.Model.Common
                             if (MPOPreNum != _mPOPreNum)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[MPOPreNum]=@MPOPreNum";
-                                SqlHelper.AddWithValue(cmd, "@MPOPreNum", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.MPOPreNum));
+                                SqlHelper.AddWithValue(cmd, "@MPOPreNum", System.Data.SqlDbType.VarChar, MPOPRENUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.MPOPreNum));
                                 changed = true;
                                 first = false;
                             }
@@ -1148,14 +1148,14 @@ namespace Zenlavo.Model.Common
                             if (LoanType != _loanType)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[LoanType]=@LoanType";
-                                SqlHelper.AddWithValue(cmd, "@LoanType", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.LoanType));
+                                SqlHelper.AddWithValue(cmd, "@LoanType", System.Data.SqlDbType.VarChar, LOANTYPE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.LoanType));
                                 changed = true;
                                 first = false;
                             }
                             if (LenderName != _lenderName)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[LenderName]=@LenderName";
-                                SqlHelper.AddWithValue(cmd, "@LenderName", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.LenderName));
+                                SqlHelper.AddWithValue(cmd, "@LenderName", System.Data.SqlDbType.VarChar, LENDERNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.LenderName));
                                 changed = true;
                                 first = false;
                             }
@@ -1176,7 +1176,7 @@ namespace Zenlavo.Model.Common
                             if (SquareFootage != _squareFootage)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[SquareFootage]=@SquareFootage";
-                                SqlHelper.AddWithValue(cmd, "@SquareFootage", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, this.SquareFootage));
+                                SqlHelper.AddWithValue(cmd, "@SquareFootage", System.Data.SqlDbType.VarChar, SQUAREFOOTAGE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.SquareFootage));
                                 changed = true;
                                 first = false;
                             }
@@ -1255,21 +1255,21 @@ namespace Zenlavo.Model.Common
                             if (OriginalInv != _originalInv)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[OriginalInv]=@OriginalInv";
-                                SqlHelper.AddWithValue(cmd, "@OriginalInv", System.Data.SqlDbType.VarChar, 8, AbstractBaseModel.EvalSqlString(false, true, this.OriginalInv));
+                                SqlHelper.AddWithValue(cmd, "@OriginalInv", System.Data.SqlDbType.VarChar, ORIGINALINV_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OriginalInv));
                                 changed = true;
                                 first = false;
                             }
                             if (OverageInv != _overageInv)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[OverageInv]=@OverageInv";
-                                SqlHelper.AddWithValue(cmd, "@OverageInv", System.Data.SqlDbType.VarChar, 8, AbstractBaseModel.EvalSqlString(false, true, this.OverageInv));
+                                SqlHelper.AddWithValue(cmd, "@OverageInv", System.Data.SqlDbType.VarChar, OVERAGEINV_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OverageInv));
                                 changed = true;
                                 first = false;
                             }
                             if (Email != _email)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Email]=@Email";
-                                SqlHelper.AddWithValue(cmd, "@Email", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.Email));
+                                SqlHelper.AddWithValue(cmd, "@Email", System.Data.SqlDbType.VarChar, EMAIL_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Email));
                                 changed = true;
                                 first = false;
                             }
@@ -1290,14 +1290,14 @@ namespace Zenlavo.Model.Common
                             if (ProjectOverviewName != _projectOverviewName)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ProjectOverviewName]=@ProjectOverviewName";
-                                SqlHelper.AddWithValue(cmd, "@ProjectOverviewName", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.ProjectOverviewName));
+                                SqlHelper.AddWithValue(cmd, "@ProjectOverviewName", System.Data.SqlDbType.VarChar, PROJECTOVERVIEWNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.ProjectOverviewName));
                                 changed = true;
                                 first = false;
                             }
                             if (CustomerName != _customerName)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[CustomerName]=@CustomerName";
-                                SqlHelper.AddWithValue(cmd, "@CustomerName", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.CustomerName));
+                                SqlHelper.AddWithValue(cmd, "@CustomerName", System.Data.SqlDbType.VarChar, CUSTOMERNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.CustomerName));
                                 changed = true;
                                 first = false;
                             }
@@ -1311,35 +1311,35 @@ namespace Zenlavo.Model.Common
                             if (HomeNote != _homeNote)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[HomeNote]=@HomeNote";
-                                SqlHelper.AddWithValue(cmd, "@HomeNote", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, this.HomeNote));
+                                SqlHelper.AddWithValue(cmd, "@HomeNote", System.Data.SqlDbType.VarChar, HOMENOTE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.HomeNote));
                                 changed = true;
                                 first = false;
                             }
                             if (MobileNote != _mobileNote)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[MobileNote]=@MobileNote";
-                                SqlHelper.AddWithValue(cmd, "@MobileNote", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, this.MobileNote));
+                                SqlHelper.AddWithValue(cmd, "@MobileNote", System.Data.SqlDbType.VarChar, MOBILENOTE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.MobileNote));
                                 changed = true;
                                 first = false;
                             }
                             if (FaxNote != _faxNote)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[FaxNote]=@FaxNote";
-                                SqlHelper.AddWithValue(cmd, "@FaxNote", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, this.FaxNote));
+                                SqlHelper.AddWithValue(cmd, "@FaxNote", System.Data.SqlDbType.VarChar, FAXNOTE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.FaxNote));
                                 changed = true;
                                 first = false;
                             }
                             if (Elevation != _elevation)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Elevation]=@Elevation";
-                                SqlHelper.AddWithValue(cmd, "@Elevation", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, this.Elevation));
+                                SqlHelper.AddWithValue(cmd, "@Elevation", System.Data.SqlDbType.VarChar, ELEVATION_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Elevation));
                                 changed = true;
                                 first = false;
                             }
                             if (OffsiteDCName != _offsiteDCName)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[OffsiteDCName]=@OffsiteDCName";
-                                SqlHelper.AddWithValue(cmd, "@OffsiteDCName", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.OffsiteDCName));
+                                SqlHelper.AddWithValue(cmd, "@OffsiteDCName", System.Data.SqlDbType.VarChar, OFFSITEDCNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OffsiteDCName));
                                 changed = true;
                                 first = false;
                             }
@@ -1381,7 +1381,7 @@ namespace Zenlavo.Model.Common
                             if (Priority != _priority)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Priority]=@Priority";
-                                SqlHelper.AddWithValue(cmd, "@Priority", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.Priority));
+                                SqlHelper.AddWithValue(cmd, "@Priority", System.Data.SqlDbType.VarChar, PRIORITY_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Priority));
                                 changed = true;
                                 first = false;
                             }
@@ -1402,7 +1402,7 @@ namespace Zenlavo.Model.Common
                             if (FloorPlanFile != _floorPlanFile)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[FloorPlanFile]=@FloorPlanFile";
-                                SqlHelper.AddWithValue(cmd, "@FloorPlanFile", System.Data.SqlDbType.VarChar, 500, AbstractBaseModel.EvalSqlString(false, true, this.FloorPlanFile));
+                                SqlHelper.AddWithValue(cmd, "@FloorPlanFile", System.Data.SqlDbType.VarChar, FLOORPLANFILE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.FloorPlanFile));
                                 changed = true;
                                 first = false;
                             }
@@ -1418,21 +1418,21 @@ namespace Zenlavo.Model.Common
                             if (Map != _map)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Map]=@Map";
-                                SqlHelper.AddWithValue(cmd, "@Map", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, this.Map));
+                                SqlHelper.AddWithValue(cmd, "@Map", System.Data.SqlDbType.VarChar, MAP_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Map));
                                 changed = true;
                                 first = false;
                             }
                             if (Zone != _zone)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Zone]=@Zone";
-                                SqlHelper.AddWithValue(cmd, "@Zone", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, this.Zone));
+                                SqlHelper.AddWithValue(cmd, "@Zone", System.Data.SqlDbType.VarChar, ZONE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Zone));
                                 changed = true;
                                 first = false;
                             }
                             if (ConstructionStage != _constructionStage)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ConstructionStage]=@ConstructionStage";
-                                SqlHelper.AddWithValue(cmd, "@ConstructionStage", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.ConstructionStage));
+                                SqlHelper.AddWithValue(cmd, "@ConstructionStage", System.Data.SqlDbType.VarChar, CONSTRUCTIONSTAGE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.ConstructionStage));
                                 changed = true;
                                 first = false;
                             }
@@ -1521,46 +1521,46 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(cmd, "@ProjectOverviewID", ProjectOverviewID);
                             SqlHelper.AddWithValue(cmd, "@ProjectID", ProjectID);
                             SqlHelper.AddWithValue(cmd, "@PlanID", PlanID);
-                            SqlHelper.AddWithValue(cmd, "@DesignConsultant", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.DesignConsultant));
+                            SqlHelper.AddWithValue(cmd, "@DesignConsultant", System.Data.SqlDbType.VarChar, DESIGNCONSULTANT_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.DesignConsultant));
                             SqlHelper.AddWithValue(cmd, "@BAS", BAS);
                             SqlHelper.AddWithValue(cmd, "@Bill", Bill);
-                            SqlHelper.AddWithValue(cmd, "@Stage", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.Stage));
+                            SqlHelper.AddWithValue(cmd, "@Stage", System.Data.SqlDbType.VarChar, STAGE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Stage));
                             SqlHelper.AddWithValue(cmd, "@Revision", Revision);
-                            SqlHelper.AddWithValue(cmd, "@OrderStatus", System.Data.SqlDbType.VarChar, 25, AbstractBaseModel.EvalSqlString(false, true, this.OrderStatus));
-                            SqlHelper.AddWithValue(cmd, "@FirstName", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.FirstName));
-                            SqlHelper.AddWithValue(cmd, "@LastName", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.LastName));
-                            SqlHelper.AddWithValue(cmd, "@Street1", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.Street1));
-                            SqlHelper.AddWithValue(cmd, "@Street2", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.Street2));
-                            SqlHelper.AddWithValue(cmd, "@City", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.City));
-                            SqlHelper.AddWithValue(cmd, "@State", System.Data.SqlDbType.VarChar, 5, AbstractBaseModel.EvalSqlString(false, true, this.State));
-                            SqlHelper.AddWithValue(cmd, "@Zip", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, this.Zip));
-                            SqlHelper.AddWithValue(cmd, "@NewStreet1", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.NewStreet1));
-                            SqlHelper.AddWithValue(cmd, "@NewStreet2", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.NewStreet2));
-                            SqlHelper.AddWithValue(cmd, "@NewCity", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.NewCity));
-                            SqlHelper.AddWithValue(cmd, "@NewState", System.Data.SqlDbType.VarChar, 5, AbstractBaseModel.EvalSqlString(false, true, this.NewState));
-                            SqlHelper.AddWithValue(cmd, "@NewZip", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, this.NewZip));
-                            SqlHelper.AddWithValue(cmd, "@OtherPhone", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.OtherPhone));
-                            SqlHelper.AddWithValue(cmd, "@OtherPhoneNote", System.Data.SqlDbType.VarChar, 25, AbstractBaseModel.EvalSqlString(false, true, this.OtherPhoneNote));
-                            SqlHelper.AddWithValue(cmd, "@FaxPhone", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.FaxPhone));
-                            SqlHelper.AddWithValue(cmd, "@HomePhone", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.HomePhone));
-                            SqlHelper.AddWithValue(cmd, "@OfficePhone", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.OfficePhone));
-                            SqlHelper.AddWithValue(cmd, "@OfcExt", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, this.OfcExt));
-                            SqlHelper.AddWithValue(cmd, "@MobilePhone", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.MobilePhone));
-                            SqlHelper.AddWithValue(cmd, "@Block", System.Data.SqlDbType.VarChar, 25, AbstractBaseModel.EvalSqlString(false, true, this.Block));
-                            SqlHelper.AddWithValue(cmd, "@Tract", System.Data.SqlDbType.VarChar, 25, AbstractBaseModel.EvalSqlString(false, true, this.Tract));
-                            SqlHelper.AddWithValue(cmd, "@Phase", System.Data.SqlDbType.VarChar, 25, AbstractBaseModel.EvalSqlString(false, true, this.Phase));
-                            SqlHelper.AddWithValue(cmd, "@Lot", System.Data.SqlDbType.VarChar, 25, AbstractBaseModel.EvalSqlString(false, true, this.Lot));
+                            SqlHelper.AddWithValue(cmd, "@OrderStatus", System.Data.SqlDbType.VarChar, ORDERSTATUS_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OrderStatus));
+                            SqlHelper.AddWithValue(cmd, "@FirstName", System.Data.SqlDbType.VarChar, FIRSTNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.FirstName));
+                            SqlHelper.AddWithValue(cmd, "@LastName", System.Data.SqlDbType.VarChar, LASTNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.LastName));
+                            SqlHelper.AddWithValue(cmd, "@Street1", System.Data.SqlDbType.VarChar, STREET1_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Street1));
+                            SqlHelper.AddWithValue(cmd, "@Street2", System.Data.SqlDbType.VarChar, STREET2_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Street2));
+                            SqlHelper.AddWithValue(cmd, "@City", System.Data.SqlDbType.VarChar, CITY_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.City));
+                            SqlHelper.AddWithValue(cmd, "@State", System.Data.SqlDbType.VarChar, STATE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.State));
+                            SqlHelper.AddWithValue(cmd, "@Zip", System.Data.SqlDbType.VarChar, ZIP_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Zip));
+                            SqlHelper.AddWithValue(cmd, "@NewStreet1", System.Data.SqlDbType.VarChar, NEWSTREET1_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.NewStreet1));
+                            SqlHelper.AddWithValue(cmd, "@NewStreet2", System.Data.SqlDbType.VarChar, NEWSTREET2_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.NewStreet2));
+                            SqlHelper.AddWithValue(cmd, "@NewCity", System.Data.SqlDbType.VarChar, NEWCITY_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.NewCity));
+                            SqlHelper.AddWithValue(cmd, "@NewState", System.Data.SqlDbType.VarChar, NEWSTATE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.NewState));
+                            SqlHelper.AddWithValue(cmd, "@NewZip", System.Data.SqlDbType.VarChar, NEWZIP_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.NewZip));
+                            SqlHelper.AddWithValue(cmd, "@OtherPhone", System.Data.SqlDbType.VarChar, OTHERPHONE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OtherPhone));
+                            SqlHelper.AddWithValue(cmd, "@OtherPhoneNote", System.Data.SqlDbType.VarChar, OTHERPHONENOTE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OtherPhoneNote));
+                            SqlHelper.AddWithValue(cmd, "@FaxPhone", System.Data.SqlDbType.VarChar, FAXPHONE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.FaxPhone));
+                            SqlHelper.AddWithValue(cmd, "@HomePhone", System.Data.SqlDbType.VarChar, HOMEPHONE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.HomePhone));
+                            SqlHelper.AddWithValue(cmd, "@OfficePhone", System.Data.SqlDbType.VarChar, OFFICEPHONE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OfficePhone));
+                            SqlHelper.AddWithValue(cmd, "@OfcExt", System.Data.SqlDbType.VarChar, OFCEXT_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OfcExt));
+                            SqlHelper.AddWithValue(cmd, "@MobilePhone", System.Data.SqlDbType.VarChar, MOBILEPHONE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.MobilePhone));
+                            SqlHelper.AddWithValue(cmd, "@Block", System.Data.SqlDbType.VarChar, BLOCK_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Block));
+                            SqlHelper.AddWithValue(cmd, "@Tract", System.Data.SqlDbType.VarChar, TRACT_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Tract));
+                            SqlHelper.AddWithValue(cmd, "@Phase", System.Data.SqlDbType.VarChar, PHASE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Phase));
+                            SqlHelper.AddWithValue(cmd, "@Lot", System.Data.SqlDbType.VarChar, LOT_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Lot));
                             SqlHelper.AddWithValue(cmd, "@SelectorFinalizedDate", SelectorFinalizedDate);
                             SqlHelper.AddWithValue(cmd, "@EscrowCloseDate", EscrowCloseDate);
                             SqlHelper.AddWithValue(cmd, "@BuilderCutOffDate", BuilderCutOffDate);
                             SqlHelper.AddWithValue(cmd, "@EstimatedDeliveryDate", EstimatedDeliveryDate);
-                            SqlHelper.AddWithValue(cmd, "@MPOPreNum", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.MPOPreNum));
+                            SqlHelper.AddWithValue(cmd, "@MPOPreNum", System.Data.SqlDbType.VarChar, MPOPRENUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.MPOPreNum));
                             SqlHelper.AddWithValue(cmd, "@InLoan", InLoan);
-                            SqlHelper.AddWithValue(cmd, "@LoanType", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.LoanType));
-                            SqlHelper.AddWithValue(cmd, "@LenderName", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.LenderName));
+                            SqlHelper.AddWithValue(cmd, "@LoanType", System.Data.SqlDbType.VarChar, LOANTYPE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.LoanType));
+                            SqlHelper.AddWithValue(cmd, "@LenderName", System.Data.SqlDbType.VarChar, LENDERNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.LenderName));
                             SqlHelper.AddWithValue(cmd, "@PaidInFull", PaidInFull);
                             SqlHelper.AddWithValue(cmd, "@SurveyMailed", SurveyMailed);
-                            SqlHelper.AddWithValue(cmd, "@SquareFootage", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, this.SquareFootage));
+                            SqlHelper.AddWithValue(cmd, "@SquareFootage", System.Data.SqlDbType.VarChar, SQUAREFOOTAGE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.SquareFootage));
                             SqlHelper.AddWithValue(cmd, "@Completed", Completed);
                             SqlHelper.AddWithValue(cmd, "@InvCreated", InvCreated);
                             SqlHelper.AddWithValue(cmd, "@Transferred", Transferred);
@@ -1571,32 +1571,32 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(cmd, "@OptUpgSales", OptUpgSales);
                             SqlHelper.AddWithValue(cmd, "@OptStdSales", OptStdSales);
                             SqlHelper.AddWithValue(cmd, "@OptPrtcptn", OptPrtcptn);
-                            SqlHelper.AddWithValue(cmd, "@OriginalInv", System.Data.SqlDbType.VarChar, 8, AbstractBaseModel.EvalSqlString(false, true, this.OriginalInv));
-                            SqlHelper.AddWithValue(cmd, "@OverageInv", System.Data.SqlDbType.VarChar, 8, AbstractBaseModel.EvalSqlString(false, true, this.OverageInv));
-                            SqlHelper.AddWithValue(cmd, "@Email", System.Data.SqlDbType.VarChar, 100, AbstractBaseModel.EvalSqlString(false, true, this.Email));
+                            SqlHelper.AddWithValue(cmd, "@OriginalInv", System.Data.SqlDbType.VarChar, ORIGINALINV_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OriginalInv));
+                            SqlHelper.AddWithValue(cmd, "@OverageInv", System.Data.SqlDbType.VarChar, OVERAGEINV_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OverageInv));
+                            SqlHelper.AddWithValue(cmd, "@Email", System.Data.SqlDbType.VarChar, EMAIL_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Email));
                             SqlHelper.AddWithValue(cmd, "@DOE", DOE);
                             SqlHelper.AddWithValue(cmd, "@CashDue", CashDue);
-                            SqlHelper.AddWithValue(cmd, "@ProjectOverviewName", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.ProjectOverviewName));
-                            SqlHelper.AddWithValue(cmd, "@CustomerName", System.Data.SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.CustomerName));
+                            SqlHelper.AddWithValue(cmd, "@ProjectOverviewName", System.Data.SqlDbType.VarChar, PROJECTOVERVIEWNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.ProjectOverviewName));
+                            SqlHelper.AddWithValue(cmd, "@CustomerName", System.Data.SqlDbType.VarChar, CUSTOMERNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.CustomerName));
                             SqlHelper.AddWithValue(cmd, "@Cancelled", Cancelled);
-                            SqlHelper.AddWithValue(cmd, "@HomeNote", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, this.HomeNote));
-                            SqlHelper.AddWithValue(cmd, "@MobileNote", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, this.MobileNote));
-                            SqlHelper.AddWithValue(cmd, "@FaxNote", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, this.FaxNote));
-                            SqlHelper.AddWithValue(cmd, "@Elevation", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, this.Elevation));
-                            SqlHelper.AddWithValue(cmd, "@OffsiteDCName", System.Data.SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.OffsiteDCName));
+                            SqlHelper.AddWithValue(cmd, "@HomeNote", System.Data.SqlDbType.VarChar, HOMENOTE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.HomeNote));
+                            SqlHelper.AddWithValue(cmd, "@MobileNote", System.Data.SqlDbType.VarChar, MOBILENOTE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.MobileNote));
+                            SqlHelper.AddWithValue(cmd, "@FaxNote", System.Data.SqlDbType.VarChar, FAXNOTE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.FaxNote));
+                            SqlHelper.AddWithValue(cmd, "@Elevation", System.Data.SqlDbType.VarChar, ELEVATION_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Elevation));
+                            SqlHelper.AddWithValue(cmd, "@OffsiteDCName", System.Data.SqlDbType.VarChar, OFFSITEDCNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.OffsiteDCName));
                             SqlHelper.AddWithValue(cmd, "@OffsiteHBID", OffsiteHBID);
                             SqlHelper.AddWithValue(cmd, "@OffsiteImportDate", OffsiteImportDate);
                             SqlHelper.AddWithValue(cmd, "@OffsiteRevision", OffsiteRevision);
                             SqlHelper.AddWithValue(cmd, "@ZENLAVOInvNum", System.Data.SqlDbType.VarChar, 8, AbstractBaseModel.EvalSqlString(false, true, this.ZENLAVOInvNum));
                             SqlHelper.AddWithValue(cmd, "@CatSpecific", CatSpecific);
-                            SqlHelper.AddWithValue(cmd, "@Priority", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.Priority));
+                            SqlHelper.AddWithValue(cmd, "@Priority", System.Data.SqlDbType.VarChar, PRIORITY_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Priority));
                             SqlHelper.AddWithValue(cmd, "@ZENLAVOInvoices", ZENLAVOInvoices);
                             SqlHelper.AddWithValue(cmd, "@DateEntered", DateEntered);
-                            SqlHelper.AddWithValue(cmd, "@FloorPlanFile", System.Data.SqlDbType.VarChar, 500, AbstractBaseModel.EvalSqlString(false, true, this.FloorPlanFile));
+                            SqlHelper.AddWithValue(cmd, "@FloorPlanFile", System.Data.SqlDbType.VarChar, FLOORPLANFILE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.FloorPlanFile));
                             SqlHelper.AddWithValue(cmd, "@UnsedString", System.Data.SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(false, true, this.UnsedString));
-                            SqlHelper.AddWithValue(cmd, "@Map", System.Data.SqlDbType.VarChar, 20, AbstractBaseModel.EvalSqlString(false, true, this.Map));
-                            SqlHelper.AddWithValue(cmd, "@Zone", System.Data.SqlDbType.VarChar, 10, AbstractBaseModel.EvalSqlString(false, true, this.Zone));
-                            SqlHelper.AddWithValue(cmd, "@ConstructionStage", System.Data.SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, this.ConstructionStage));
+                            SqlHelper.AddWithValue(cmd, "@Map", System.Data.SqlDbType.VarChar, MAP_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Map));
+                            SqlHelper.AddWithValue(cmd, "@Zone", System.Data.SqlDbType.VarChar, ZONE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Zone));
+                            SqlHelper.AddWithValue(cmd, "@ConstructionStage", System.Data.SqlDbType.VarChar, CONSTRUCTIONSTAGE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.ConstructionStage));
                             SqlHelper.AddWithValue(cmd, "@CourierDate", CourierDate);
                             SqlHelper.AddWithValue(cmd, "@OutOfTown", OutOfTown);
                             SqlHelper.AddWithValue(cmd, "@ReadyForOE", ReadyForOE);

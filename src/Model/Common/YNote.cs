@@ -191,7 +191,7 @@ namespace Zenlavo.Model.Common
 							if (Type != _type)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Type]=@Type";
-								SqlHelper.AddWithValue(cmd, "@Type", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, Type));
+								SqlHelper.AddWithValue(cmd, "@Type", System.Data.SqlDbType.VarChar, TYPE_SIZE, EvalSqlString(false, true, Type));
 								changed = true;
 								first = false;
 							}
@@ -207,7 +207,7 @@ namespace Zenlavo.Model.Common
 							if (Note != _note)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Note]=@Note";
-								SqlHelper.AddWithValue(cmd, "@Note", System.Data.SqlDbType.VarChar, 254, EvalSqlString(false, true, Note));
+								SqlHelper.AddWithValue(cmd, "@Note", System.Data.SqlDbType.VarChar, NOTE_SIZE, EvalSqlString(false, true, Note));
 								changed = true;
 								first = false;
 							}
@@ -282,9 +282,9 @@ namespace Zenlavo.Model.Common
 							cmd.CommandText = "INSERT INTO [dbo].[YNote] ([HomeBuyerID],[Type],[Date],[Note],[SelectorType],[UnusedString]) VALUES (@HomeBuyerID,@Type,@Date,@Note,@SelectorType,@UnusedString)";
 
 							SqlHelper.AddWithValue(cmd, "@HomeBuyerID", HomeBuyerID);
-							SqlHelper.AddWithValue(cmd, "@Type", System.Data.SqlDbType.VarChar, 30, EvalSqlString(false, true, Type));
+							SqlHelper.AddWithValue(cmd, "@Type", System.Data.SqlDbType.VarChar, TYPE_SIZE, EvalSqlString(false, true, Type));
 							SqlHelper.AddWithValue(cmd, "@Date", Date);
-							SqlHelper.AddWithValue(cmd, "@Note", System.Data.SqlDbType.VarChar, 254, EvalSqlString(false, true, Note));
+							SqlHelper.AddWithValue(cmd, "@Note", System.Data.SqlDbType.VarChar, NOTE_SIZE, EvalSqlString(false, true, Note));
 							SqlHelper.AddWithValue(cmd, "@SelectorType", System.Data.SqlDbType.Char, 1, EvalSqlString(false, true, SelectorType));
 							SqlHelper.AddWithValue(cmd, "@UnusedString", System.Data.SqlDbType.Char, 1, EvalSqlString(false, true, UnusedString));
 

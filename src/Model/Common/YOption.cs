@@ -423,7 +423,7 @@ namespace Zenlavo.Model.Common {
 								// The declared type and length match the column. Here 16 equals
 								// SCENARIO_SIZE, and each string parameter below uses its own
 								// *_SIZE value in the same way.
-								SqlHelper.AddWithValue(cmd, "@Scenario", SqlDbType.VarChar, 16, AbstractBaseModel.EvalSqlString(false, true, Scenario));
+								SqlHelper.AddWithValue(cmd, "@Scenario", SqlDbType.VarChar, SCENARIO_SIZE, AbstractBaseModel.EvalSqlString(false, true, Scenario));
 								isDirty = true;
 								initialLoop = false;
 							}
@@ -437,14 +437,14 @@ namespace Zenlavo.Model.Common {
 							
 							if(Option != _option ) {
 								cmd.CommandText += (initialLoop ? "" : ",") + "[Option]=@Option";
-								SqlHelper.AddWithValue(cmd, "@Option", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, Option));
+								SqlHelper.AddWithValue(cmd, "@Option", SqlDbType.VarChar, OPTION_SIZE, AbstractBaseModel.EvalSqlString(false, true, Option));
 								isDirty = true;
 								initialLoop = false;
 							}
 							
 							if(Item != _item ) {
 								cmd.CommandText += (initialLoop ? "" : ",") + "[Item]=@Item";
-								SqlHelper.AddWithValue(cmd, "@Item", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, Item));
+								SqlHelper.AddWithValue(cmd, "@Item", SqlDbType.VarChar, ITEM_SIZE, AbstractBaseModel.EvalSqlString(false, true, Item));
 								isDirty = true;
 								initialLoop = false;
 							}
@@ -458,21 +458,21 @@ namespace Zenlavo.Model.Common {
 							
 							if(StandardCategory != _standardCategory ) {
 								cmd.CommandText += (initialLoop ? "" : ",") + "[StandardCategory]=@StandardCategory";
-								SqlHelper.AddWithValue(cmd, "@StandardCategory", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, StandardCategory));
+								SqlHelper.AddWithValue(cmd, "@StandardCategory", SqlDbType.VarChar, STANDARDCATEGORY_SIZE, AbstractBaseModel.EvalSqlString(false, true, StandardCategory));
 								isDirty = true;
 								initialLoop = false;
 							}
 							
 							if(OptionCategory != _optionCategory ) {
 								cmd.CommandText += (initialLoop ? "" : ",") + "[OptionCategory]=@OptionCategory";
-								SqlHelper.AddWithValue(cmd, "@OptionCategory", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, OptionCategory));
+								SqlHelper.AddWithValue(cmd, "@OptionCategory", SqlDbType.VarChar, OPTIONCATEGORY_SIZE, AbstractBaseModel.EvalSqlString(false, true, OptionCategory));
 								isDirty = true;
 								initialLoop = false;
 							}
 							
 							if(OptionGroup != _optionGroup ) {
 								cmd.CommandText += (initialLoop ? "" : ",") + "[OptionGroup]=@OptionGroup";
-								SqlHelper.AddWithValue(cmd, "@OptionGroup", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, OptionGroup));
+								SqlHelper.AddWithValue(cmd, "@OptionGroup", SqlDbType.VarChar, OPTIONGROUP_SIZE, AbstractBaseModel.EvalSqlString(false, true, OptionGroup));
 								isDirty = true;
 								initialLoop = false;
 							}
@@ -486,14 +486,14 @@ namespace Zenlavo.Model.Common {
 							
 							if(ProductName != _productName ) {
 								cmd.CommandText += (initialLoop ? "" : ",") + "[ProductName]=@ProductName";
-								SqlHelper.AddWithValue(cmd, "@ProductName", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, ProductName));
+								SqlHelper.AddWithValue(cmd, "@ProductName", SqlDbType.VarChar, PRODUCTNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, ProductName));
 								isDirty = true;
 								initialLoop = false;
 							}
 							
 							if(ProductColor != _productColor ) {
 								cmd.CommandText += (initialLoop ? "" : ",") + "[ProductColor]=@ProductColor";
-								SqlHelper.AddWithValue(cmd, "@ProductColor", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, ProductColor));
+								SqlHelper.AddWithValue(cmd, "@ProductColor", SqlDbType.VarChar, PRODUCTCOLOR_SIZE, AbstractBaseModel.EvalSqlString(false, true, ProductColor));
 								isDirty = true;
 								initialLoop = false;
 							}
@@ -507,14 +507,14 @@ namespace Zenlavo.Model.Common {
 							
 							if(Details != _details ) {
 								cmd.CommandText += (initialLoop ? "" : ",") + "[Details]=@Details";
-								SqlHelper.AddWithValue(cmd, "@Details", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, Details));
+								SqlHelper.AddWithValue(cmd, "@Details", SqlDbType.VarChar, DETAILS_SIZE, AbstractBaseModel.EvalSqlString(false, true, Details));
 								isDirty = true;
 								initialLoop = false;
 							}
 							
 							if(Grout != _grout ) {
 								cmd.CommandText += (initialLoop ? "" : ",") + "[Grout]=@Grout";
-								SqlHelper.AddWithValue(cmd, "@Grout", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Grout));
+								SqlHelper.AddWithValue(cmd, "@Grout", SqlDbType.VarChar, GROUT_SIZE, AbstractBaseModel.EvalSqlString(false, true, Grout));
 								isDirty = true;
 								initialLoop = false;
 							}
@@ -563,28 +563,28 @@ namespace Zenlavo.Model.Common {
 							
 							if(GroutProduct != _groutProduct ) {
 								cmd.CommandText += (initialLoop ? "" : ",") + "[GroutProduct]=@GroutProduct";
-								SqlHelper.AddWithValue(cmd, "@GroutProduct", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, GroutProduct));
+								SqlHelper.AddWithValue(cmd, "@GroutProduct", SqlDbType.VarChar, GROUTPRODUCT_SIZE, AbstractBaseModel.EvalSqlString(false, true, GroutProduct));
 								isDirty = true;
 								initialLoop = false;
 							}
 							
 							if(GroutColorNumber != _groutColorNumber ) {
 								cmd.CommandText += (initialLoop ? "" : ",") + "[GroutColorNumber]=@GroutColorNumber";
-								SqlHelper.AddWithValue(cmd, "@GroutColorNumber", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, GroutColorNumber));
+								SqlHelper.AddWithValue(cmd, "@GroutColorNumber", SqlDbType.VarChar, GROUTCOLORNUMBER_SIZE, AbstractBaseModel.EvalSqlString(false, true, GroutColorNumber));
 								isDirty = true;
 								initialLoop = false;
 							}
 							
 							if(ProductStyleNumber != _productStyleNumber ) {
 								cmd.CommandText += (initialLoop ? "" : ",") + "[ProductStyleNumber]=@ProductStyleNumber";
-								SqlHelper.AddWithValue(cmd, "@ProductStyleNumber", SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, true, ProductStyleNumber));
+								SqlHelper.AddWithValue(cmd, "@ProductStyleNumber", SqlDbType.VarChar, PRODUCTSTYLENUMBER_SIZE, AbstractBaseModel.EvalSqlString(false, true, ProductStyleNumber));
 								isDirty = true;
 								initialLoop = false;
 							}
 							
 							if(ProductColorNumber != _productColorNumber ) {
 								cmd.CommandText += (initialLoop ? "" : ",") + "[ProductColorNumber]=@ProductColorNumber";
-								SqlHelper.AddWithValue(cmd, "@ProductColorNumber", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, ProductColorNumber));
+								SqlHelper.AddWithValue(cmd, "@ProductColorNumber", SqlDbType.VarChar, PRODUCTCOLORNUMBER_SIZE, AbstractBaseModel.EvalSqlString(false, true, ProductColorNumber));
 								isDirty = true;
 								initialLoop = false;
 							}
@@ -607,14 +607,14 @@ namespace Zenlavo.Model.Common {
 							
 							if(Area != _area ) {
 								cmd.CommandText += (initialLoop ? "" : ",") + "[Area]=@Area";
-								SqlHelper.AddWithValue(cmd, "@Area", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, Area));
+								SqlHelper.AddWithValue(cmd, "@Area", SqlDbType.VarChar, AREA_SIZE, AbstractBaseModel.EvalSqlString(false, true, Area));
 								isDirty = true;
 								initialLoop = false;
 							}
 							
 							if(Lay != _lay ) {
 								cmd.CommandText += (initialLoop ? "" : ",") + "[Lay]=@Lay";
-								SqlHelper.AddWithValue(cmd, "@Lay", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, Lay));
+								SqlHelper.AddWithValue(cmd, "@Lay", SqlDbType.VarChar, LAY_SIZE, AbstractBaseModel.EvalSqlString(false, true, Lay));
 								isDirty = true;
 								initialLoop = false;
 							}
@@ -628,7 +628,7 @@ namespace Zenlavo.Model.Common {
 							
 							if(OptionType != _optionType ) {
 								cmd.CommandText += (initialLoop ? "" : ",") + "[OptionType]=@OptionType";
-								SqlHelper.AddWithValue(cmd, "@OptionType", SqlDbType.VarChar, 3, AbstractBaseModel.EvalSqlString(false, true, OptionType));
+								SqlHelper.AddWithValue(cmd, "@OptionType", SqlDbType.VarChar, OPTIONTYPE_SIZE, AbstractBaseModel.EvalSqlString(false, true, OptionType));
 								isDirty = true;
 								initialLoop = false;
 							}
@@ -694,36 +694,36 @@ namespace Zenlavo.Model.Common {
 							// after the insert.
 							cmd.CommandText = "INSERT INTO [dbo].[YOption] ([HomeBuyerID],[Scenario],[ItemID],[Option],[Item],[OptionCategoryID],[StandardCategory],[OptionCategory],[OptionGroup],[OptionSpecID],[ProductName],[ProductColor],[ColorSku],[Details],[Grout],[Print],[Quantity],[Diagonal],[BuyerPrice],[Sort],[GroutRFMSID],[GroutProduct],[GroutColorNumber],[ProductStyleNumber],[ProductColorNumber],[Completed],[UnusedString],[Area],[Lay],[ScenarioNum],[OptionType],[OptionTakeoffGroup]) VALUES (@HomeBuyerID,@Scenario,@ItemID,@Option,@Item,@OptionCategoryID,@StandardCategory,@OptionCategory,@OptionGroup,@OptionSpecID,@ProductName,@ProductColor,@ColorSku,@Details,@Grout,@Print,@Quantity,@Diagonal,@BuyerPrice,@Sort,@GroutRFMSID,@GroutProduct,@GroutColorNumber,@ProductStyleNumber,@ProductColorNumber,@Completed,@UnusedString,@Area,@Lay,@ScenarioNum,@OptionType,@OptionTakeoffGroup)";
 							SqlHelper.AddWithValue(cmd, "@HomeBuyerID", HomeBuyerID);
-							SqlHelper.AddWithValue(cmd, "@Scenario", SqlDbType.VarChar, 16, AbstractBaseModel.EvalSqlString(false, true, Scenario));
+							SqlHelper.AddWithValue(cmd, "@Scenario", SqlDbType.VarChar, SCENARIO_SIZE, AbstractBaseModel.EvalSqlString(false, true, Scenario));
 							SqlHelper.AddWithValue(cmd, "@ItemID", ItemID);
-							SqlHelper.AddWithValue(cmd, "@Option", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, Option));
-							SqlHelper.AddWithValue(cmd, "@Item", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, Item));
+							SqlHelper.AddWithValue(cmd, "@Option", SqlDbType.VarChar, OPTION_SIZE, AbstractBaseModel.EvalSqlString(false, true, Option));
+							SqlHelper.AddWithValue(cmd, "@Item", SqlDbType.VarChar, ITEM_SIZE, AbstractBaseModel.EvalSqlString(false, true, Item));
 							SqlHelper.AddWithValue(cmd, "@OptionCategoryID", OptionCategoryID);
-							SqlHelper.AddWithValue(cmd, "@StandardCategory", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, StandardCategory));
-							SqlHelper.AddWithValue(cmd, "@OptionCategory", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString(false, true, OptionCategory));
-							SqlHelper.AddWithValue(cmd, "@OptionGroup", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, OptionGroup));
+							SqlHelper.AddWithValue(cmd, "@StandardCategory", SqlDbType.VarChar, STANDARDCATEGORY_SIZE, AbstractBaseModel.EvalSqlString(false, true, StandardCategory));
+							SqlHelper.AddWithValue(cmd, "@OptionCategory", SqlDbType.VarChar, OPTIONCATEGORY_SIZE, AbstractBaseModel.EvalSqlString(false, true, OptionCategory));
+							SqlHelper.AddWithValue(cmd, "@OptionGroup", SqlDbType.VarChar, OPTIONGROUP_SIZE, AbstractBaseModel.EvalSqlString(false, true, OptionGroup));
 							SqlHelper.AddWithValue(cmd, "@OptionSpecID", OptionSpecID);
-							SqlHelper.AddWithValue(cmd, "@ProductName", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, ProductName));
-							SqlHelper.AddWithValue(cmd, "@ProductColor", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, ProductColor));
+							SqlHelper.AddWithValue(cmd, "@ProductName", SqlDbType.VarChar, PRODUCTNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, ProductName));
+							SqlHelper.AddWithValue(cmd, "@ProductColor", SqlDbType.VarChar, PRODUCTCOLOR_SIZE, AbstractBaseModel.EvalSqlString(false, true, ProductColor));
 							SqlHelper.AddWithValue(cmd, "@ColorSku", ColorSku);
-							SqlHelper.AddWithValue(cmd, "@Details", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, Details));
-							SqlHelper.AddWithValue(cmd, "@Grout", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, Grout));
+							SqlHelper.AddWithValue(cmd, "@Details", SqlDbType.VarChar, DETAILS_SIZE, AbstractBaseModel.EvalSqlString(false, true, Details));
+							SqlHelper.AddWithValue(cmd, "@Grout", SqlDbType.VarChar, GROUT_SIZE, AbstractBaseModel.EvalSqlString(false, true, Grout));
 							SqlHelper.AddWithValue(cmd, "@Print", Print);
 							SqlHelper.AddWithValue(cmd, "@Quantity", Quantity);
 							SqlHelper.AddWithValue(cmd, "@Diagonal", Diagonal);
 							SqlHelper.AddWithValue(cmd, "@BuyerPrice", BuyerPrice);
 							SqlHelper.AddWithValue(cmd, "@Sort", Sort);
 							SqlHelper.AddWithValue(cmd, "@GroutRFMSID", GroutRFMSID);
-							SqlHelper.AddWithValue(cmd, "@GroutProduct", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, GroutProduct));
-							SqlHelper.AddWithValue(cmd, "@GroutColorNumber", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, GroutColorNumber));
-							SqlHelper.AddWithValue(cmd, "@ProductStyleNumber", SqlDbType.VarChar, 48, AbstractBaseModel.EvalSqlString(false, true, ProductStyleNumber));
-							SqlHelper.AddWithValue(cmd, "@ProductColorNumber", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, ProductColorNumber));
+							SqlHelper.AddWithValue(cmd, "@GroutProduct", SqlDbType.VarChar, GROUTPRODUCT_SIZE, AbstractBaseModel.EvalSqlString(false, true, GroutProduct));
+							SqlHelper.AddWithValue(cmd, "@GroutColorNumber", SqlDbType.VarChar, GROUTCOLORNUMBER_SIZE, AbstractBaseModel.EvalSqlString(false, true, GroutColorNumber));
+							SqlHelper.AddWithValue(cmd, "@ProductStyleNumber", SqlDbType.VarChar, PRODUCTSTYLENUMBER_SIZE, AbstractBaseModel.EvalSqlString(false, true, ProductStyleNumber));
+							SqlHelper.AddWithValue(cmd, "@ProductColorNumber", SqlDbType.VarChar, PRODUCTCOLORNUMBER_SIZE, AbstractBaseModel.EvalSqlString(false, true, ProductColorNumber));
 							SqlHelper.AddWithValue(cmd, "@Completed", Completed);
 							SqlHelper.AddWithValue(cmd, "@UnusedString", SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(false, true, UnusedString));
-							SqlHelper.AddWithValue(cmd, "@Area", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, Area));
-							SqlHelper.AddWithValue(cmd, "@Lay", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString(false, true, Lay));
+							SqlHelper.AddWithValue(cmd, "@Area", SqlDbType.VarChar, AREA_SIZE, AbstractBaseModel.EvalSqlString(false, true, Area));
+							SqlHelper.AddWithValue(cmd, "@Lay", SqlDbType.VarChar, LAY_SIZE, AbstractBaseModel.EvalSqlString(false, true, Lay));
 							SqlHelper.AddWithValue(cmd, "@ScenarioNum", ScenarioNum);
-							SqlHelper.AddWithValue(cmd, "@OptionType", SqlDbType.VarChar, 3, AbstractBaseModel.EvalSqlString(false, true, OptionType));
+							SqlHelper.AddWithValue(cmd, "@OptionType", SqlDbType.VarChar, OPTIONTYPE_SIZE, AbstractBaseModel.EvalSqlString(false, true, OptionType));
 							SqlHelper.AddWithValue(cmd, "@OptionTakeoffGroup", OptionTakeoffGroup);
 
 							//execute the command with error handling

@@ -339,7 +339,7 @@ namespace Zenlavo.Model.Common
 							if (PaymentDescription != _paymentDescription)
 							{
 								cmd.CommandText += (isFirstSetFieldClause ? "" : ",") + "[PaymentDescription]=@PaymentDescription";
-								SqlHelper.AddWithValue(cmd, "@PaymentDescription", System.Data.SqlDbType.VarChar, 100, EvalSqlString(false, true, PaymentDescription));
+								SqlHelper.AddWithValue(cmd, "@PaymentDescription", System.Data.SqlDbType.VarChar, PAYMENTDESCRIPTION_SIZE, EvalSqlString(false, true, PaymentDescription));
 								hasUpdate = true;
 								isFirstSetFieldClause = false;
 							}
@@ -362,7 +362,7 @@ namespace Zenlavo.Model.Common
 							if (CheckNumber != _checkNumber)
 							{
 								cmd.CommandText += (isFirstSetFieldClause ? "" : ",") + "[CheckNumber]=@CheckNumber";
-								SqlHelper.AddWithValue(cmd, "@CheckNumber", System.Data.SqlDbType.VarChar, 20, EvalSqlString(false, true, CheckNumber));
+								SqlHelper.AddWithValue(cmd, "@CheckNumber", System.Data.SqlDbType.VarChar, CHECKNUMBER_SIZE, EvalSqlString(false, true, CheckNumber));
 								hasUpdate = true;
 								isFirstSetFieldClause = false;
 							}
@@ -435,10 +435,10 @@ namespace Zenlavo.Model.Common
 								"([HomeBuyerID],[PaymentDescription],[Amount],[Date],[CheckNumber],[UnusedString]) VALUES " +
 								"(@HomeBuyerID,@PaymentDescription,@Amount,@Date,@CheckNumber,@UnusedString)";
 							SqlHelper.AddWithValue(cmd, "@HomeBuyerID", HomeBuyerID);
-							SqlHelper.AddWithValue(cmd, "@PaymentDescription", System.Data.SqlDbType.VarChar, 100, EvalSqlString(false, true, PaymentDescription));
+							SqlHelper.AddWithValue(cmd, "@PaymentDescription", System.Data.SqlDbType.VarChar, PAYMENTDESCRIPTION_SIZE, EvalSqlString(false, true, PaymentDescription));
 							SqlHelper.AddWithValue(cmd, "@Amount", Amount);
 							SqlHelper.AddWithValue(cmd, "@Date", Date);
-							SqlHelper.AddWithValue(cmd, "@CheckNumber", System.Data.SqlDbType.VarChar, 20, EvalSqlString(false, true, CheckNumber));
+							SqlHelper.AddWithValue(cmd, "@CheckNumber", System.Data.SqlDbType.VarChar, CHECKNUMBER_SIZE, EvalSqlString(false, true, CheckNumber));
 							SqlHelper.AddWithValue(cmd, "@UnusedString", System.Data.SqlDbType.Char, 1, EvalSqlString(false, true, UnusedString));
 
 							SqlResponse response = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(cmd);

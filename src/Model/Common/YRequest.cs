@@ -472,7 +472,7 @@ namespace Zenlavo.Model.Common
 								// The length given here matches TYPE_SIZE, and each string column
 								// below uses its own *_SIZE the same way; change both together if
 								// a column width changes.
-								SqlHelper.AddWithValue(sqlCommand, "@Type", SqlDbType.VarChar, 1, EvalSqlString(false, true, Type));
+								SqlHelper.AddWithValue(sqlCommand, "@Type", SqlDbType.VarChar, TYPE_SIZE, EvalSqlString(false, true, Type));
 								changes = true;
 								first = false;
 							}
@@ -480,7 +480,7 @@ namespace Zenlavo.Model.Common
 							if (Description != _description)
 							{
 								sqlCommand.CommandText += (first ? "" : ",") + "[Description]=@Description";
-								SqlHelper.AddWithValue(sqlCommand, "@Description", SqlDbType.VarChar, 30, EvalSqlString(false, true, Description));
+								SqlHelper.AddWithValue(sqlCommand, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, EvalSqlString(false, true, Description));
 								changes = true;
 								first = false;
 							}
@@ -530,7 +530,7 @@ namespace Zenlavo.Model.Common
 							if (Estimator != _estimator)
 							{
 								sqlCommand.CommandText += (first ? "" : ",") + "[Estimator]=@Estimator";
-								SqlHelper.AddWithValue(sqlCommand, "@Estimator", SqlDbType.VarChar, 50, EvalSqlString(false, true, Estimator));
+								SqlHelper.AddWithValue(sqlCommand, "@Estimator", SqlDbType.VarChar, ESTIMATOR_SIZE, EvalSqlString(false, true, Estimator));
 								changes = true;
 								first = false;
 							}
@@ -562,7 +562,7 @@ namespace Zenlavo.Model.Common
 							if (Note != _note)
 							{
 								sqlCommand.CommandText += (first ? "" : ",") + "[Note]=@Note";
-								SqlHelper.AddWithValue(sqlCommand, "@Note", SqlDbType.VarChar, 200, EvalSqlString(false, true, Note));
+								SqlHelper.AddWithValue(sqlCommand, "@Note", SqlDbType.VarChar, NOTE_SIZE, EvalSqlString(false, true, Note));
 								changes = true;
 								first = false;
 							}
@@ -605,7 +605,7 @@ namespace Zenlavo.Model.Common
 							if (Elevation != _elevation)
 							{
 								sqlCommand.CommandText += (first ? "" : ",") + "[Elevation]=@Elevation";
-								SqlHelper.AddWithValue(sqlCommand, "@Elevation", SqlDbType.VarChar, 20, EvalSqlString(false, true, Elevation));
+								SqlHelper.AddWithValue(sqlCommand, "@Elevation", SqlDbType.VarChar, ELEVATION_SIZE, EvalSqlString(false, true, Elevation));
 								changes = true;
 								first = false;
 							}
@@ -613,7 +613,7 @@ namespace Zenlavo.Model.Common
 							if (JobNumber != _jobNumber)
 							{
 								sqlCommand.CommandText += (first ? "" : ",") + "[JobNumber]=@JobNumber";
-								SqlHelper.AddWithValue(sqlCommand, "@JobNumber", SqlDbType.VarChar, 20, EvalSqlString(false, true, JobNumber));
+								SqlHelper.AddWithValue(sqlCommand, "@JobNumber", SqlDbType.VarChar, JOBNUMBER_SIZE, EvalSqlString(false, true, JobNumber));
 								changes = true;
 								first = false;
 							}
@@ -621,7 +621,7 @@ namespace Zenlavo.Model.Common
 							if (Area != _area)
 							{
 								sqlCommand.CommandText += (first ? "" : ",") + "[Area]=@Area";
-								SqlHelper.AddWithValue(sqlCommand, "@Area", SqlDbType.VarChar, 50, EvalSqlString(false, true, Area));
+								SqlHelper.AddWithValue(sqlCommand, "@Area", SqlDbType.VarChar, AREA_SIZE, EvalSqlString(false, true, Area));
 								changes = true;
 								first = false;
 							}
@@ -629,7 +629,7 @@ namespace Zenlavo.Model.Common
 							if (Category != _category)
 							{
 								sqlCommand.CommandText += (first ? "" : ",") + "[Category]=@Category";
-								SqlHelper.AddWithValue(sqlCommand, "@Category", SqlDbType.VarChar, 50, EvalSqlString(false, true, Category));
+								SqlHelper.AddWithValue(sqlCommand, "@Category", SqlDbType.VarChar, CATEGORY_SIZE, EvalSqlString(false, true, Category));
 								changes = true;
 								first = false;
 							}
@@ -704,26 +704,26 @@ namespace Zenlavo.Model.Common
 						{
 							sqlCommand.CommandText = "INSERT INTO [dbo].[YRequest] ([HomeBuyerID],[Type],[Description],[AreaID],[CategoryID],[DateEntered],[DateDue],[DateCompleted],[Estimator],[DisclaimerRequired],[Completed],[Accepted],[Note],[AddOn],[TimeEntered],[TimeDue],[TimeCompleted],[Elevation],[JobNumber],[Area],[Category],[ScenarioNum]) VALUES (@HomeBuyerID,@Type,@Description,@AreaID,@CategoryID,@DateEntered,@DateDue,@DateCompleted,@Estimator,@DisclaimerRequired,@Completed,@Accepted,@Note,@AddOn,@TimeEntered,@TimeDue,@TimeCompleted,@Elevation,@JobNumber,@Area,@Category,@ScenarioNum)";
 							SqlHelper.AddWithValue(sqlCommand, "@HomeBuyerID", HomeBuyerID);
-							SqlHelper.AddWithValue(sqlCommand, "@Type", SqlDbType.VarChar, 1, EvalSqlString(false, true, Type));
-							SqlHelper.AddWithValue(sqlCommand, "@Description", SqlDbType.VarChar, 30, EvalSqlString(false, true, Description));
+							SqlHelper.AddWithValue(sqlCommand, "@Type", SqlDbType.VarChar, TYPE_SIZE, EvalSqlString(false, true, Type));
+							SqlHelper.AddWithValue(sqlCommand, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, EvalSqlString(false, true, Description));
 							SqlHelper.AddWithValue(sqlCommand, "@AreaID", AreaID);
 							SqlHelper.AddWithValue(sqlCommand, "@CategoryID", CategoryID);
 							SqlHelper.AddWithValue(sqlCommand, "@DateEntered", DateEntered);
 							SqlHelper.AddWithValue(sqlCommand, "@DateDue", DateDue);
 							SqlHelper.AddWithValue(sqlCommand, "@DateCompleted", DateCompleted);
-							SqlHelper.AddWithValue(sqlCommand, "@Estimator", SqlDbType.VarChar, 50, EvalSqlString(false, true, Estimator));
+							SqlHelper.AddWithValue(sqlCommand, "@Estimator", SqlDbType.VarChar, ESTIMATOR_SIZE, EvalSqlString(false, true, Estimator));
 							SqlHelper.AddWithValue(sqlCommand, "@DisclaimerRequired", DisclaimerRequired);
 							SqlHelper.AddWithValue(sqlCommand, "@Completed", Completed);
 							SqlHelper.AddWithValue(sqlCommand, "@Accepted", Accepted);
-							SqlHelper.AddWithValue(sqlCommand, "@Note", SqlDbType.VarChar, 200, EvalSqlString(false, true, Note));
+							SqlHelper.AddWithValue(sqlCommand, "@Note", SqlDbType.VarChar, NOTE_SIZE, EvalSqlString(false, true, Note));
 							SqlHelper.AddWithValue(sqlCommand, "@AddOn", AddOn);
 							SqlHelper.AddWithValue(sqlCommand, "@TimeEntered", TimeEntered);
 							SqlHelper.AddWithValue(sqlCommand, "@TimeDue", TimeDue);
 							SqlHelper.AddWithValue(sqlCommand, "@TimeCompleted", TimeCompleted);
-							SqlHelper.AddWithValue(sqlCommand, "@Elevation", SqlDbType.VarChar, 20, EvalSqlString(false, true, Elevation));
-							SqlHelper.AddWithValue(sqlCommand, "@JobNumber", SqlDbType.VarChar, 20, EvalSqlString(false, true, JobNumber));
-							SqlHelper.AddWithValue(sqlCommand, "@Area", SqlDbType.VarChar, 50, EvalSqlString(false, true, Area));
-							SqlHelper.AddWithValue(sqlCommand, "@Category", SqlDbType.VarChar, 50, EvalSqlString(false, true, Category));
+							SqlHelper.AddWithValue(sqlCommand, "@Elevation", SqlDbType.VarChar, ELEVATION_SIZE, EvalSqlString(false, true, Elevation));
+							SqlHelper.AddWithValue(sqlCommand, "@JobNumber", SqlDbType.VarChar, JOBNUMBER_SIZE, EvalSqlString(false, true, JobNumber));
+							SqlHelper.AddWithValue(sqlCommand, "@Area", SqlDbType.VarChar, AREA_SIZE, EvalSqlString(false, true, Area));
+							SqlHelper.AddWithValue(sqlCommand, "@Category", SqlDbType.VarChar, CATEGORY_SIZE, EvalSqlString(false, true, Category));
 							SqlHelper.AddWithValue(sqlCommand, "@ScenarioNum", ScenarioNum);
 
 							// The insert lists no RequestID, InsertedBy, InsertedDateTime,

@@ -755,7 +755,7 @@ namespace Zenlavo.Model.Common
 								// Strings are sent as VarChar with the column width from the
 								// constants above; the width here and in the INSERT must be kept
 								// in step with PRODUCT_SIZE and its siblings.
-								SqlHelper.AddWithValue( cmd, "@Product", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString( false, true, Product ) );
+								SqlHelper.AddWithValue( cmd, "@Product", SqlDbType.VarChar, PRODUCT_SIZE, AbstractBaseModel.EvalSqlString( false, true, Product ) );
 								bDataColumnHasChanged = true;
 								bFirstPass = false;
 							}
@@ -769,7 +769,7 @@ namespace Zenlavo.Model.Common
 							if( Color != _color )
 							{
 								cmd.CommandText += ( ( !bFirstPass ) ? "," : "" ) + "[Color]=@Color";
-								SqlHelper.AddWithValue( cmd, "@Color", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString( false, true, Color ) );
+								SqlHelper.AddWithValue( cmd, "@Color", SqlDbType.VarChar, COLOR_SIZE, AbstractBaseModel.EvalSqlString( false, true, Color ) );
 								bDataColumnHasChanged = true;
 								bFirstPass = false;
 							}
@@ -783,7 +783,7 @@ namespace Zenlavo.Model.Common
 							if( Description != _description )
 							{
 								cmd.CommandText += ( ( !bFirstPass ) ? "," : "" ) + "[Description]=@Description";
-								SqlHelper.AddWithValue( cmd, "@Description", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString( false, true, Description ) );
+								SqlHelper.AddWithValue( cmd, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, AbstractBaseModel.EvalSqlString( false, true, Description ) );
 								bDataColumnHasChanged = true;
 								bFirstPass = false;
 							}
@@ -811,7 +811,7 @@ namespace Zenlavo.Model.Common
 							if( Units != _units )
 							{
 								cmd.CommandText += ( ( !bFirstPass ) ? "," : "" ) + "[Units]=@Units";
-								SqlHelper.AddWithValue( cmd, "@Units", SqlDbType.VarChar, 5, AbstractBaseModel.EvalSqlString( false, true, Units ) );
+								SqlHelper.AddWithValue( cmd, "@Units", SqlDbType.VarChar, UNITS_SIZE, AbstractBaseModel.EvalSqlString( false, true, Units ) );
 								bDataColumnHasChanged = true;
 								bFirstPass = false;
 							}
@@ -888,7 +888,7 @@ namespace Zenlavo.Model.Common
 							if( PC != _pC )
 							{
 								cmd.CommandText += ( ( !bFirstPass ) ? "," : "" ) + "[PC]=@PC";
-								SqlHelper.AddWithValue( cmd, "@PC", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString( false, true, PC ) );
+								SqlHelper.AddWithValue( cmd, "@PC", SqlDbType.VarChar, PC_SIZE, AbstractBaseModel.EvalSqlString( false, true, PC ) );
 								bDataColumnHasChanged = true;
 								bFirstPass = false;
 							}
@@ -909,14 +909,14 @@ namespace Zenlavo.Model.Common
 							if( Instruct != _instruct )
 							{
 								cmd.CommandText += ( ( !bFirstPass ) ? "," : "" ) + "[Instruct]=@Instruct";
-								SqlHelper.AddWithValue( cmd, "@Instruct", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString( false, true, Instruct ) );
+								SqlHelper.AddWithValue( cmd, "@Instruct", SqlDbType.VarChar, INSTRUCT_SIZE, AbstractBaseModel.EvalSqlString( false, true, Instruct ) );
 								bDataColumnHasChanged = true;
 								bFirstPass = false;
 							}
 							if( Instruct2 != _instruct2 )
 							{
 								cmd.CommandText += ( ( !bFirstPass ) ? "," : "" ) + "[Instruct2]=@Instruct2";
-								SqlHelper.AddWithValue( cmd, "@Instruct2", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString( false, true, Instruct2 ) );
+								SqlHelper.AddWithValue( cmd, "@Instruct2", SqlDbType.VarChar, INSTRUCT2_SIZE, AbstractBaseModel.EvalSqlString( false, true, Instruct2 ) );
 								bDataColumnHasChanged = true;
 								bFirstPass = false;
 							}
@@ -930,21 +930,21 @@ namespace Zenlavo.Model.Common
 							if( PrivateProduct != _privateProduct )
 							{
 								cmd.CommandText += ( ( !bFirstPass ) ? "," : "" ) + "[PrivateProduct]=@PrivateProduct";
-								SqlHelper.AddWithValue( cmd, "@PrivateProduct", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString( false, true, PrivateProduct ) );
+								SqlHelper.AddWithValue( cmd, "@PrivateProduct", SqlDbType.VarChar, PRIVATEPRODUCT_SIZE, AbstractBaseModel.EvalSqlString( false, true, PrivateProduct ) );
 								bDataColumnHasChanged = true;
 								bFirstPass = false;
 							}
 							if( Supplier != _supplier )
 							{
 								cmd.CommandText += ( ( !bFirstPass ) ? "," : "" ) + "[Supplier]=@Supplier";
-								SqlHelper.AddWithValue( cmd, "@Supplier", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString( false, true, Supplier ) );
+								SqlHelper.AddWithValue( cmd, "@Supplier", SqlDbType.VarChar, SUPPLIER_SIZE, AbstractBaseModel.EvalSqlString( false, true, Supplier ) );
 								bDataColumnHasChanged = true;
 								bFirstPass = false;
 							}
 							if( PrivateSupplier != _privateSupplier )
 							{
 								cmd.CommandText += ( ( !bFirstPass ) ? "," : "" ) + "[PrivateSupplier]=@PrivateSupplier";
-								SqlHelper.AddWithValue( cmd, "@PrivateSupplier", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString( false, true, PrivateSupplier ) );
+								SqlHelper.AddWithValue( cmd, "@PrivateSupplier", SqlDbType.VarChar, PRIVATESUPPLIER_SIZE, AbstractBaseModel.EvalSqlString( false, true, PrivateSupplier ) );
 								bDataColumnHasChanged = true;
 								bFirstPass = false;
 							}
@@ -958,21 +958,21 @@ namespace Zenlavo.Model.Common
 							if( GroutProduct != _groutProduct )
 							{
 								cmd.CommandText += ( ( !bFirstPass ) ? "," : "" ) + "[GroutProduct]=@GroutProduct";
-								SqlHelper.AddWithValue( cmd, "@GroutProduct", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString( false, true, GroutProduct ) );
+								SqlHelper.AddWithValue( cmd, "@GroutProduct", SqlDbType.VarChar, GROUTPRODUCT_SIZE, AbstractBaseModel.EvalSqlString( false, true, GroutProduct ) );
 								bDataColumnHasChanged = true;
 								bFirstPass = false;
 							}
 							if( GroutColor != _groutColor )
 							{
 								cmd.CommandText += ( ( !bFirstPass ) ? "," : "" ) + "[GroutColor]=@GroutColor";
-								SqlHelper.AddWithValue( cmd, "@GroutColor", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString( false, true, GroutColor ) );
+								SqlHelper.AddWithValue( cmd, "@GroutColor", SqlDbType.VarChar, GROUTCOLOR_SIZE, AbstractBaseModel.EvalSqlString( false, true, GroutColor ) );
 								bDataColumnHasChanged = true;
 								bFirstPass = false;
 							}
 							if( GroutColorNum != _groutColorNum )
 							{
 								cmd.CommandText += ( ( !bFirstPass ) ? "," : "" ) + "[GroutColorNum]=@GroutColorNum";
-								SqlHelper.AddWithValue( cmd, "@GroutColorNum", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString( false, true, GroutColorNum ) );
+								SqlHelper.AddWithValue( cmd, "@GroutColorNum", SqlDbType.VarChar, GROUTCOLORNUM_SIZE, AbstractBaseModel.EvalSqlString( false, true, GroutColorNum ) );
 								bDataColumnHasChanged = true;
 								bFirstPass = false;
 							}
@@ -1029,15 +1029,15 @@ namespace Zenlavo.Model.Common
 							// come back through the Refresh after the insert.
 							cmd.CommandText = "INSERT INTO [dbo].[YRequestLine] ([RequestID],[Product],[ZENLAVOProductID],[Color],[ZENLAVOColorID],[Description],[DdctStd],[Print],[Qty],[Units],[Cost],[UseTax],[Labor],[GP],[GrossSell],[SalesTax],[NetSell],[BldrPrice],[BuyerPrice],[Participation],[PC],[Width],[Length],[Instruct],[Instruct2],[ZENLAVOLaborID],[PrivateProduct],[Supplier],[PrivateSupplier],[GroutRFMSID],[GroutProduct],[GroutColor],[GroutColorNum]) VALUES (@RequestID,@Product,@ZENLAVOProductID,@Color,@ZENLAVOColorID,@Description,@DdctStd,@Print,@Qty,@Units,@Cost,@UseTax,@Labor,@GP,@GrossSell,@SalesTax,@NetSell,@BldrPrice,@BuyerPrice,@Participation,@PC,@Width,@Length,@Instruct,@Instruct2,@ZENLAVOLaborID,@PrivateProduct,@Supplier,@PrivateSupplier,@GroutRFMSID,@GroutProduct,@GroutColor,@GroutColorNum)";
 							SqlHelper.AddWithValue( cmd, "@RequestID", RequestID );
-							SqlHelper.AddWithValue( cmd, "@Product", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString( false, true, Product ) );
+							SqlHelper.AddWithValue( cmd, "@Product", SqlDbType.VarChar, PRODUCT_SIZE, AbstractBaseModel.EvalSqlString( false, true, Product ) );
 							SqlHelper.AddWithValue( cmd, "@ZENLAVOProductID", ZENLAVOProductID );
-							SqlHelper.AddWithValue( cmd, "@Color", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString( false, true, Color ) );
+							SqlHelper.AddWithValue( cmd, "@Color", SqlDbType.VarChar, COLOR_SIZE, AbstractBaseModel.EvalSqlString( false, true, Color ) );
 							SqlHelper.AddWithValue( cmd, "@ZENLAVOColorID", ZENLAVOColorID );
-							SqlHelper.AddWithValue( cmd, "@Description", SqlDbType.VarChar, 30, AbstractBaseModel.EvalSqlString( false, true, Description ) );
+							SqlHelper.AddWithValue( cmd, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, AbstractBaseModel.EvalSqlString( false, true, Description ) );
 							SqlHelper.AddWithValue( cmd, "@DdctStd", DdctStd );
 							SqlHelper.AddWithValue( cmd, "@Print", Print );
 							SqlHelper.AddWithValue( cmd, "@Qty", Qty );
-							SqlHelper.AddWithValue( cmd, "@Units", SqlDbType.VarChar, 5, AbstractBaseModel.EvalSqlString( false, true, Units ) );
+							SqlHelper.AddWithValue( cmd, "@Units", SqlDbType.VarChar, UNITS_SIZE, AbstractBaseModel.EvalSqlString( false, true, Units ) );
 							SqlHelper.AddWithValue( cmd, "@Cost", Cost );
 							SqlHelper.AddWithValue( cmd, "@UseTax", UseTax );
 							SqlHelper.AddWithValue( cmd, "@Labor", Labor );
@@ -1048,19 +1048,19 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue( cmd, "@BldrPrice", BldrPrice );
 							SqlHelper.AddWithValue( cmd, "@BuyerPrice", BuyerPrice );
 							SqlHelper.AddWithValue( cmd, "@Participation", Participation );
-							SqlHelper.AddWithValue( cmd, "@PC", SqlDbType.VarChar, 2, AbstractBaseModel.EvalSqlString( false, true, PC ) );
+							SqlHelper.AddWithValue( cmd, "@PC", SqlDbType.VarChar, PC_SIZE, AbstractBaseModel.EvalSqlString( false, true, PC ) );
 							SqlHelper.AddWithValue( cmd, "@Width", Width );
 							SqlHelper.AddWithValue( cmd, "@Length", Length );
-							SqlHelper.AddWithValue( cmd, "@Instruct", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString( false, true, Instruct ) );
-							SqlHelper.AddWithValue( cmd, "@Instruct2", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString( false, true, Instruct2 ) );
+							SqlHelper.AddWithValue( cmd, "@Instruct", SqlDbType.VarChar, INSTRUCT_SIZE, AbstractBaseModel.EvalSqlString( false, true, Instruct ) );
+							SqlHelper.AddWithValue( cmd, "@Instruct2", SqlDbType.VarChar, INSTRUCT2_SIZE, AbstractBaseModel.EvalSqlString( false, true, Instruct2 ) );
 							SqlHelper.AddWithValue( cmd, "@ZENLAVOLaborID", ZENLAVOLaborID );
-							SqlHelper.AddWithValue( cmd, "@PrivateProduct", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString( false, true, PrivateProduct ) );
-							SqlHelper.AddWithValue( cmd, "@Supplier", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString( false, true, Supplier ) );
-							SqlHelper.AddWithValue( cmd, "@PrivateSupplier", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString( false, true, PrivateSupplier ) );
+							SqlHelper.AddWithValue( cmd, "@PrivateProduct", SqlDbType.VarChar, PRIVATEPRODUCT_SIZE, AbstractBaseModel.EvalSqlString( false, true, PrivateProduct ) );
+							SqlHelper.AddWithValue( cmd, "@Supplier", SqlDbType.VarChar, SUPPLIER_SIZE, AbstractBaseModel.EvalSqlString( false, true, Supplier ) );
+							SqlHelper.AddWithValue( cmd, "@PrivateSupplier", SqlDbType.VarChar, PRIVATESUPPLIER_SIZE, AbstractBaseModel.EvalSqlString( false, true, PrivateSupplier ) );
 							SqlHelper.AddWithValue( cmd, "@GroutRFMSID", GroutRFMSID );
-							SqlHelper.AddWithValue( cmd, "@GroutProduct", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString( false, true, GroutProduct ) );
-							SqlHelper.AddWithValue( cmd, "@GroutColor", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString( false, true, GroutColor ) );
-							SqlHelper.AddWithValue( cmd, "@GroutColorNum", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString( false, true, GroutColorNum ) );
+							SqlHelper.AddWithValue( cmd, "@GroutProduct", SqlDbType.VarChar, GROUTPRODUCT_SIZE, AbstractBaseModel.EvalSqlString( false, true, GroutProduct ) );
+							SqlHelper.AddWithValue( cmd, "@GroutColor", SqlDbType.VarChar, GROUTCOLOR_SIZE, AbstractBaseModel.EvalSqlString( false, true, GroutColor ) );
+							SqlHelper.AddWithValue( cmd, "@GroutColorNum", SqlDbType.VarChar, GROUTCOLORNUM_SIZE, AbstractBaseModel.EvalSqlString( false, true, GroutColorNum ) );
 
 							SqlResponse rsql = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting( cmd );
 							ret.AddResult( "Save", rsql );

@@ -374,21 +374,21 @@ namespace Zenlavo.Model.Common
                             if (this.WindowType != this._windowType)
                             {
                                 aCmd.CommandText = aCmd.CommandText + (!first ? "," : "") + "[WindowType]=@WindowType";
-                                SqlHelper.AddWithValue(aCmd, "@WindowType", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.WindowType));
+                                SqlHelper.AddWithValue(aCmd, "@WindowType", SqlDbType.VarChar, WINDOWTYPE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.WindowType));
                                 changed = true;
                                 first = false;
                             }
                             if (this.Color != this._color)
                             {
                                 aCmd.CommandText = aCmd.CommandText + (!first ? "," : "") + "[Color]=@Color";
-                                SqlHelper.AddWithValue(aCmd, "@Color", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.Color));
+                                SqlHelper.AddWithValue(aCmd, "@Color", SqlDbType.VarChar, COLOR_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Color));
                                 changed = true;
                                 first = false;
                             }
                             if (this.Details != this._details)
                             {
                                 aCmd.CommandText = aCmd.CommandText + (!first ? "," : "") + "[Details]=@Details";
-                                SqlHelper.AddWithValue(aCmd, "@Details", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.Details));
+                                SqlHelper.AddWithValue(aCmd, "@Details", SqlDbType.VarChar, DETAILS_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Details));
                                 changed = true;
                                 first = false;
                             }
@@ -490,9 +490,9 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(aCmd, "@Window", this.Window);
                             SqlHelper.AddWithValue(aCmd, "@WindowCategoryID", this.WindowCategoryID);
                             SqlHelper.AddWithValue(aCmd, "@WindowTypeID", this.WindowTypeID);
-                            SqlHelper.AddWithValue(aCmd, "@WindowType", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.WindowType));
-                            SqlHelper.AddWithValue(aCmd, "@Color", SqlDbType.VarChar, 80, AbstractBaseModel.EvalSqlString(false, true, this.Color));
-                            SqlHelper.AddWithValue(aCmd, "@Details", SqlDbType.VarChar, 50, AbstractBaseModel.EvalSqlString(false, true, this.Details));
+                            SqlHelper.AddWithValue(aCmd, "@WindowType", SqlDbType.VarChar, WINDOWTYPE_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.WindowType));
+                            SqlHelper.AddWithValue(aCmd, "@Color", SqlDbType.VarChar, COLOR_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Color));
+                            SqlHelper.AddWithValue(aCmd, "@Details", SqlDbType.VarChar, DETAILS_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Details));
                             SqlHelper.AddWithValue(aCmd, "@Print", this.Print);
                             SqlHelper.AddWithValue(aCmd, "@BuyerPrice", this.BuyerPrice);
                             SqlHelper.AddWithValue(aCmd, "@Completed", this.Completed);

@@ -340,7 +340,7 @@ namespace Zenlavo.Model.Common
                             {
                                 sc.CommandText += (!isFirst ? "," : "") + "[BarcodeStr]=@BarcodeStr";
 	                            // BarcodeStr is sent as VarChar of 99, matching BARCODESTR_SIZE.
-	                            SqlHelper.AddWithValue(sc, "@BarcodeStr", SqlDbType.VarChar, 99, AbstractBaseModel.EvalSqlString(false, true, BarcodeStr));
+	                            SqlHelper.AddWithValue(sc, "@BarcodeStr", SqlDbType.VarChar, BARCODESTR_SIZE, AbstractBaseModel.EvalSqlString(false, true, BarcodeStr));
                                 hasChanged = true;
                                 isFirst = false;
                             }
@@ -410,7 +410,7 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(sc, "@LOCATIONRECONCILED", LOCATIONRECONCILED);
                             SqlHelper.AddWithValue(sc, "@SysRefNum", SysRefNum);
                             SqlHelper.AddWithValue(sc, "@Store", Store);
-                            SqlHelper.AddWithValue(sc, "@BarcodeStr", SqlDbType.VarChar, 99, AbstractBaseModel.EvalSqlString(false, true, BarcodeStr));
+                            SqlHelper.AddWithValue(sc, "@BarcodeStr", SqlDbType.VarChar, BARCODESTR_SIZE, AbstractBaseModel.EvalSqlString(false, true, BarcodeStr));
 
                             SqlResponse sr = SqlHelper.ExecuteInsertWithIdentityWithErrorReporting(sc);
                             opResponse.AddResult("Save", sr);

@@ -757,7 +757,7 @@ namespace Zenlavo.Model.Common
                                 // is bound. The length passed (10 here) matches the column size
                                 // constant, for example LINETYPE_SIZE, and the same length is used
                                 // in the INSERT branch.
-                                SqlHelper.AddWithValue(cmd, "@LineType", SqlDbType.VarChar, 10, EvalSqlString(false, true, LineType));
+                                SqlHelper.AddWithValue(cmd, "@LineType", SqlDbType.VarChar, LINETYPE_SIZE, EvalSqlString(false, true, LineType));
                                 needsChanging = true;
                                 isFirst = false;
                             }
@@ -773,7 +773,7 @@ namespace Zenlavo.Model.Common
                             if(this.Area != _area)
                             {
                                 cmd.CommandText += (isFirst ? "" : ",") + "[Area]=@Area"; 
-                                SqlHelper.AddWithValue(cmd, "@Area", SqlDbType.VarChar, 50, EvalSqlString(false, true, this.Area));
+                                SqlHelper.AddWithValue(cmd, "@Area", SqlDbType.VarChar, AREA_SIZE, EvalSqlString(false, true, this.Area));
                                 needsChanging = true;
                                 isFirst = false;
                             }
@@ -797,7 +797,7 @@ namespace Zenlavo.Model.Common
                             if(ProductName != _productName)
                             {
                                 cmd.CommandText += (isFirst ? "" : ",") + "[ProductName]=@ProductName"; 
-                                SqlHelper.AddWithValue(cmd, "@ProductName", SqlDbType.VarChar, 80, EvalSqlString(false, true, ProductName));
+                                SqlHelper.AddWithValue(cmd, "@ProductName", SqlDbType.VarChar, PRODUCTNAME_SIZE, EvalSqlString(false, true, ProductName));
                                 needsChanging = true;
                                 isFirst = false;
                             }
@@ -805,7 +805,7 @@ namespace Zenlavo.Model.Common
                             if(ProductColor != _productColor)
                             {
                                 cmd.CommandText += (isFirst ? "" : ",") + "[ProductColor]=@ProductColor"; 
-                                SqlHelper.AddWithValue(cmd, "@ProductColor", SqlDbType.VarChar, 80, EvalSqlString(false, true, ProductColor));
+                                SqlHelper.AddWithValue(cmd, "@ProductColor", SqlDbType.VarChar, PRODUCTCOLOR_SIZE, EvalSqlString(false, true, ProductColor));
                                 needsChanging = true;
                                 isFirst = false;
                             }
@@ -813,7 +813,7 @@ namespace Zenlavo.Model.Common
                             if(this.Supplier != _supplier)
                             {
                                 cmd.CommandText += (isFirst ? "" : ",") + "[Supplier]=@Supplier"; 
-                                SqlHelper.AddWithValue(cmd, "@Supplier", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.Supplier));
+                                SqlHelper.AddWithValue(cmd, "@Supplier", SqlDbType.VarChar, SUPPLIER_SIZE, EvalSqlString(false, true, this.Supplier));
                                 needsChanging = true;
                                 isFirst = false;
                             }
@@ -831,7 +831,7 @@ namespace Zenlavo.Model.Common
                             if(UnitType != _unitType)
                             {
                                 cmd.CommandText += (isFirst ? "" : ",") + "[UnitType]=@UnitType"; 
-                                SqlHelper.AddWithValue(cmd, "@UnitType", SqlDbType.VarChar, 10, EvalSqlString(false, true, UnitType));
+                                SqlHelper.AddWithValue(cmd, "@UnitType", SqlDbType.VarChar, UNITTYPE_SIZE, EvalSqlString(false, true, UnitType));
                                 needsChanging = true;
                                 isFirst = false;
                             }
@@ -839,7 +839,7 @@ namespace Zenlavo.Model.Common
                             if(Note != _note)
                             {
                                 cmd.CommandText += (isFirst ? "" : ",") + "[Note]=@Note"; 
-                                SqlHelper.AddWithValue(cmd, "@Note", SqlDbType.VarChar, 500, EvalSqlString(false, true, Note));
+                                SqlHelper.AddWithValue(cmd, "@Note", SqlDbType.VarChar, NOTE_SIZE, EvalSqlString(false, true, Note));
                                 needsChanging = true;
                                 isFirst = false;
                             }
@@ -932,7 +932,7 @@ namespace Zenlavo.Model.Common
                             if(Description != _description)
                             {
                                 cmd.CommandText += (isFirst ? "" : ",") + "[Description]=@Description"; 
-                                SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, 21, EvalSqlString(false, true, Description));
+                                SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, EvalSqlString(false, true, Description));
                                 needsChanging = true;
                                 isFirst = false;
                             }
@@ -956,7 +956,7 @@ namespace Zenlavo.Model.Common
                             if(Details != _details)
                             {
                                 cmd.CommandText += (isFirst ? "" : ",") + "[Details]=@Details"; 
-                                SqlHelper.AddWithValue(cmd, "@Details", SqlDbType.VarChar, 80, EvalSqlString(false, true, Details));
+                                SqlHelper.AddWithValue(cmd, "@Details", SqlDbType.VarChar, DETAILS_SIZE, EvalSqlString(false, true, Details));
                                 needsChanging = true;
                                 isFirst = false;
                             }
@@ -980,7 +980,7 @@ namespace Zenlavo.Model.Common
                             if(PrivStyleNum != _privStyleNum)
                             {
                                 cmd.CommandText += (isFirst ? "" : ",") + "[PrivStyleNum]=@PrivStyleNum"; 
-                                SqlHelper.AddWithValue(cmd, "@PrivStyleNum", SqlDbType.VarChar, 48, EvalSqlString(false, true, PrivStyleNum));
+                                SqlHelper.AddWithValue(cmd, "@PrivStyleNum", SqlDbType.VarChar, PRIVSTYLENUM_SIZE, EvalSqlString(false, true, PrivStyleNum));
                                 needsChanging = true;
                                 isFirst = false;
                             }
@@ -988,7 +988,7 @@ namespace Zenlavo.Model.Common
                             if(ProductColorNumber != _productColorNumber)
                             {
                                 cmd.CommandText += (isFirst ? "" : ",") + "[ProductColorNumber]=@ProductColorNumber"; 
-                                SqlHelper.AddWithValue(cmd, "@ProductColorNumber", SqlDbType.VarChar, 80, EvalSqlString(false, true, ProductColorNumber));
+                                SqlHelper.AddWithValue(cmd, "@ProductColorNumber", SqlDbType.VarChar, PRODUCTCOLORNUMBER_SIZE, EvalSqlString(false, true, ProductColorNumber));
                                 needsChanging = true;
                                 isFirst = false;
                             }
@@ -1004,7 +1004,7 @@ namespace Zenlavo.Model.Common
                             if(WOLineNote != _wOLineNote)
                             {
                                 cmd.CommandText += (isFirst ? "" : ",") + "[WOLineNote]=@WOLineNote"; 
-                                SqlHelper.AddWithValue(cmd, "@WOLineNote", SqlDbType.VarChar, 500, EvalSqlString(false, true, WOLineNote));
+                                SqlHelper.AddWithValue(cmd, "@WOLineNote", SqlDbType.VarChar, WOLINENOTE_SIZE, EvalSqlString(false, true, WOLineNote));
                                 needsChanging = true;
                                 isFirst = false;
                             }
@@ -1113,17 +1113,17 @@ namespace Zenlavo.Model.Common
                             // Adding a column means adding it to the column list, the VALUES list,
                             // here, BASE_QUERY, Init's ordinals and the UPDATE branch.
                             SqlHelper.AddWithValue(cmd, "@HomeBuyerID", HomeBuyerID);
-                            SqlHelper.AddWithValue(cmd, "@LineType", SqlDbType.VarChar, 10, EvalSqlString(false, true, LineType));
+                            SqlHelper.AddWithValue(cmd, "@LineType", SqlDbType.VarChar, LINETYPE_SIZE, EvalSqlString(false, true, LineType));
                             SqlHelper.AddWithValue(cmd, "@AreaID", AreaID);
-                            SqlHelper.AddWithValue(cmd, "@Area", SqlDbType.VarChar, 50, EvalSqlString(false, true, this.Area));
+                            SqlHelper.AddWithValue(cmd, "@Area", SqlDbType.VarChar, AREA_SIZE, EvalSqlString(false, true, this.Area));
                             SqlHelper.AddWithValue(cmd, "@ZENLAVOProductCode", SqlDbType.VarChar, 2, EvalSqlString(false, true, ZENLAVOProductCode));
                             SqlHelper.AddWithValue(cmd, "@ZENLAVOProductID", ZENLAVOProductID);
-                            SqlHelper.AddWithValue(cmd, "@ProductName", SqlDbType.VarChar, 80, EvalSqlString(false, true, ProductName));
-                            SqlHelper.AddWithValue(cmd, "@ProductColor", SqlDbType.VarChar, 80, EvalSqlString(false, true, ProductColor));
-                            SqlHelper.AddWithValue(cmd, "@Supplier", SqlDbType.VarChar, 80, EvalSqlString(false, true, this.Supplier));
+                            SqlHelper.AddWithValue(cmd, "@ProductName", SqlDbType.VarChar, PRODUCTNAME_SIZE, EvalSqlString(false, true, ProductName));
+                            SqlHelper.AddWithValue(cmd, "@ProductColor", SqlDbType.VarChar, PRODUCTCOLOR_SIZE, EvalSqlString(false, true, ProductColor));
+                            SqlHelper.AddWithValue(cmd, "@Supplier", SqlDbType.VarChar, SUPPLIER_SIZE, EvalSqlString(false, true, this.Supplier));
                             SqlHelper.AddWithValue(cmd, "@Quantity", Quantity);
-                            SqlHelper.AddWithValue(cmd, "@UnitType", SqlDbType.VarChar, 10, EvalSqlString(false, true, UnitType));
-                            SqlHelper.AddWithValue(cmd, "@Note", SqlDbType.VarChar, 500, EvalSqlString(false, true, Note));
+                            SqlHelper.AddWithValue(cmd, "@UnitType", SqlDbType.VarChar, UNITTYPE_SIZE, EvalSqlString(false, true, UnitType));
+                            SqlHelper.AddWithValue(cmd, "@Note", SqlDbType.VarChar, NOTE_SIZE, EvalSqlString(false, true, Note));
                             SqlHelper.AddWithValue(cmd, "@AdjNetSellPrice", AdjNetSellPrice);
                             SqlHelper.AddWithValue(cmd, "@LineTotal", LineTotal);
                             SqlHelper.AddWithValue(cmd, "@TaxType", TaxType);
@@ -1134,16 +1134,16 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(cmd, "@OELineCreated", OELineCreated);
                             SqlHelper.AddWithValue(cmd, "@ProdCatName", SqlDbType.Char, 31, EvalSqlString(false, true, ProdCatName));
                             SqlHelper.AddWithValue(cmd, "@InstallDate", InstallDate);
-                            SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, 21, EvalSqlString(false, true, Description));
+                            SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, EvalSqlString(false, true, Description));
                             SqlHelper.AddWithValue(cmd, "@Diagonal", Diagonal);
                             SqlHelper.AddWithValue(cmd, "@VerifyQty", VerifyQty);
-                            SqlHelper.AddWithValue(cmd, "@Details", SqlDbType.VarChar, 80, EvalSqlString(false, true, Details));
+                            SqlHelper.AddWithValue(cmd, "@Details", SqlDbType.VarChar, DETAILS_SIZE, EvalSqlString(false, true, Details));
                             SqlHelper.AddWithValue(cmd, "@OptionQty", OptionQty);
                             SqlHelper.AddWithValue(cmd, "@ZENLAVOColorSeqNum", ZENLAVOColorSeqNum);
-                            SqlHelper.AddWithValue(cmd, "@PrivStyleNum", SqlDbType.VarChar, 48, EvalSqlString(false, true, PrivStyleNum));
-                            SqlHelper.AddWithValue(cmd, "@ProductColorNumber", SqlDbType.VarChar, 80, EvalSqlString(false, true, ProductColorNumber));
+                            SqlHelper.AddWithValue(cmd, "@PrivStyleNum", SqlDbType.VarChar, PRIVSTYLENUM_SIZE, EvalSqlString(false, true, PrivStyleNum));
+                            SqlHelper.AddWithValue(cmd, "@ProductColorNumber", SqlDbType.VarChar, PRODUCTCOLORNUMBER_SIZE, EvalSqlString(false, true, ProductColorNumber));
                             SqlHelper.AddWithValue(cmd, "@LineType2", LineType2);
-                            SqlHelper.AddWithValue(cmd, "@WOLineNote", SqlDbType.VarChar, 500, EvalSqlString(false, true, WOLineNote));
+                            SqlHelper.AddWithValue(cmd, "@WOLineNote", SqlDbType.VarChar, WOLINENOTE_SIZE, EvalSqlString(false, true, WOLineNote));
                             SqlHelper.AddWithValue(cmd, "@UnsedString", SqlDbType.Char, 1, EvalSqlString(false, true, UnsedString));
                             SqlHelper.AddWithValue(cmd, "@BillQty", BillQty);
                             SqlHelper.AddWithValue(cmd, "@OriginalQty", OriginalQty);
