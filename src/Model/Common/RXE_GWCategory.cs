@@ -267,9 +267,7 @@ namespace Zenlavo.Model.Common
               if (ProductCategory != _productCategory)
               {
                 cmd.CommandText += (first == false ? "," : "") + "[" + CN_ProductCategory + "]=@" + CN_ProductCategory + "";
-                // Parameter sizes match PRODUCTCATEGORY_SIZE (50), PRODUCTGROUP_SIZE (255) and the
-                // two-character PrCode. Keep these in step with the column declarations and the
-                // insert below.
+                // PrCode below has no *_SIZE constant and is sent as Char with the literal size 2.
                 SqlHelper.AddWithValue(cmd, "@" + CN_ProductCategory + "", System.Data.SqlDbType.VarChar, PRODUCTCATEGORY_SIZE, EvalSqlString(false, true, ProductCategory));
                 notSameAsCache = true;
                 first = false;

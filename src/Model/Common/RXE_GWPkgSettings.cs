@@ -449,8 +449,6 @@ namespace Zenlavo.Model.Common
 							if (PackageNumber != _packageNumber)
 							{
 								command.CommandText += ((!first) ? "," : "") + "[PackageNumber]=@PackageNumber";
-								// String parameters are sent as VarChar with the same lengths as
-								// the *_SIZE constants: 255, 1024 and 100.
 								SqlHelper.AddWithValue(command, "@PackageNumber", System.Data.SqlDbType.VarChar, PACKAGENUMBER_SIZE, EvalSqlString(false, true, PackageNumber));
 								changed = true;
 								first = false;

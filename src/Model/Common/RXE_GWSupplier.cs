@@ -322,9 +322,6 @@ namespace Zenlavo.Model.Common
                             if (this.Supplier != _supplier)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Supplier]=@Supplier";
-                                // The size 1000 matches SUPPLIER_SIZE. The parameter sizes in both
-                                // the update and the insert must stay in line with these
-                                // constants.
                                 SqlHelper.AddWithValue(cmd, "@Supplier", SqlDbType.VarChar, SUPPLIER_SIZE, EvalSqlString(false, true, this.Supplier));
                                 needToUpdate = true;
                                 first = false; 

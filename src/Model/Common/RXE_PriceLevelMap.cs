@@ -259,7 +259,6 @@ namespace Zenlavo.Model.Common
                             if (PriceName != _priceName)
                             {
                                 sqlComm.CommandText += (first ? "" : ",") + "[PriceName]=@PriceName";
-                                // The length 30 here matches PRICENAME_SIZE.
                                 SqlHelper.AddWithValue(sqlComm, "@PriceName", System.Data.SqlDbType.VarChar, PRICENAME_SIZE, EvalSqlString(false, true, PriceName));
                                 changed = true; first = false;
                             }

@@ -237,8 +237,6 @@ namespace Zenlavo.Model.Common
                             if (this.SlotName != _slotName)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[SlotName]=@SlotName";
-                                // VarChar size 50 matches SLOTNAME_SIZE. Keep the two in step with
-                                // the column definition.
                                 Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@SlotName", System.Data.SqlDbType.VarChar, SLOTNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.SlotName));
                                 didChange = true;
                                 first = false;

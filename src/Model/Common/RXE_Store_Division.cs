@@ -328,7 +328,6 @@ namespace Zenlavo.Model.Common
 							if (Division != _division)
 							{
 								cmd.CommandText += (!first ? "," : "") + @"[Division]=@Division";
-								// The parameter is VarChar with size 30, matching DIVISION_SIZE.
 								SqlHelper.AddWithValue(cmd, "@Division", System.Data.SqlDbType.VarChar, DIVISION_SIZE, EvalSqlString(false, true, Division));
 								needUpdate = true;
 								first = false;

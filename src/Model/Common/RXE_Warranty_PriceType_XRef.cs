@@ -698,8 +698,8 @@ namespace Zenlavo.Model.Common
 							// cached "" and is also treated as a change.
 							if(FrtLoadName != _frtLoadName) {
 								cmd.CommandText = cmd.CommandText + ((!needsComma) ? "," : "") + "[FrtLoadName]=@FrtLoadName";
-								// The parameter is declared as VarChar of length 20, matching the
-								// _SIZE constants, while the column documentation lists NVarChar.
+								// The parameter is declared as VarChar, while the column documentation
+								// lists NVarChar.
 								// EvalSqlString prepares the value before it is bound; its two
 								// flags are passed identically for every name column here and on
 								// insert.

@@ -214,8 +214,8 @@ namespace Zenlavo.Model.Common
                             // differ are written. firstUpdateField decides whether a comma is
                             // needed before the next assignment.
                             if (SeqNum != _seqNum) { cmd.CommandText += (firstUpdateField ? "" : ",") + "[SeqNum]=@SeqNum"; SqlHelper.AddWithValue(cmd, "@SeqNum", SeqNum); atLeastOneFieldChanged = true; firstUpdateField = false; }
-                            // The declared sizes of 1, 3 and 20 match the column sizes, and
-                            // DEFAULTREG_SIZE and DESCRIPTION_SIZE hold the same values.
+                            // Rec_Type has no size constant, so its Char parameter passes the column
+                            // size 1 directly.
                             if (Rec_Type != _rec_Type) { cmd.CommandText += (firstUpdateField ? "" : ",") + "[Rec_Type]=@Rec_Type"; SqlHelper.AddWithValue(cmd, "@Rec_Type", SqlDbType.Char, 1, EvalSqlString(false, true, Rec_Type)); atLeastOneFieldChanged = true; firstUpdateField = false; }
                             if (DefaultReg != _defaultReg) { cmd.CommandText += (firstUpdateField ? "" : ",") + "[DefaultReg]=@DefaultReg"; SqlHelper.AddWithValue(cmd, "@DefaultReg", SqlDbType.VarChar, DEFAULTREG_SIZE, EvalSqlString(false, true, DefaultReg)); atLeastOneFieldChanged = true; firstUpdateField = false; }
                             if (LastRecp != _lastRecp) { cmd.CommandText += (firstUpdateField ? "" : ",") + "[LastRecp]=@LastRecp"; SqlHelper.AddWithValue(cmd, "@LastRecp", LastRecp); atLeastOneFieldChanged = true; firstUpdateField = false; }

@@ -270,12 +270,10 @@ namespace Zenlavo.Model.Common
                             // cached value captured at load, so columns changed by other writers
                             // are not overwritten.
                             if (APSeqNum != _aPSeqNum) { cmd.CommandText += (first ? "" : ",") + "[APSeqNum]=@APSeqNum"; SqlHelper.AddWithValue(cmd, "@APSeqNum", APSeqNum); save = true; first = false; }
-                            // Act is sent as VarChar with size 7, matching ACT_SIZE.
                             if (Act != _act) { cmd.CommandText += (first ? "" : ",") + "[Act]=@Act"; SqlHelper.AddWithValue(cmd, "@Act", SqlDbType.VarChar, ACT_SIZE, EvalSqlString(false, true, Act)); save = true; first = false; }
                             if (Sub != _sub) { cmd.CommandText += (first ? "" : ",") + "[Sub]=@Sub"; SqlHelper.AddWithValue(cmd, "@Sub", Sub); save = true; first = false; }
                             if (Amt != _amt) { cmd.CommandText += (first ? "" : ",") + "[Amt]=@Amt"; SqlHelper.AddWithValue(cmd, "@Amt", Amt); save = true; first = false; }
                             if (Store_Loc != _store_Loc) { cmd.CommandText += (first ? "" : ",") + "[Store_Loc]=@Store_Loc"; SqlHelper.AddWithValue(cmd, "@Store_Loc", Store_Loc); save = true; first = false; }
-                            // The size 75 matches APDETAILCOMMENT_SIZE.
                             if (APDetailComment != _aPDetailComment) { cmd.CommandText += (first ? "" : ",") + "[APDetailComment]=@APDetailComment"; SqlHelper.AddWithValue(cmd, "@APDetailComment", SqlDbType.VarChar, APDETAILCOMMENT_SIZE, EvalSqlString(false, true, APDetailComment)); save = true; first = false; }
                             if (GSTCodeSeqNum != _gSTCodeSeqNum) { cmd.CommandText += (first ? "" : ",") + "[GSTCodeSeqNum]=@GSTCodeSeqNum"; SqlHelper.AddWithValue(cmd, "@GSTCodeSeqNum", GSTCodeSeqNum); save = true; first = false; }
                             // GSTAmt is nullable, so a change between null and a value also counts

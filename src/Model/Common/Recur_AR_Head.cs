@@ -131,8 +131,7 @@ namespace Zenlavo.Model.Common
 		public static readonly String CN_LockTax = "LockTax";
 
 		/// <summary>
-		/// Maximum lengths of the text columns. Save passes the same numbers as parameter sizes, so
-		/// a change here has to be repeated in both the UPDATE and the INSERT branches.
+		/// Maximum lengths of the text columns. Save passes them as the parameter sizes.
 		/// </summary>
 		public static readonly int INV_NUM_SIZE = 8;
 		/// <summary>

@@ -443,9 +443,7 @@ namespace Zenlavo.Model.Common
 							if (Status != _status)
 							{
 								cmd.CommandText += (firstClause ? "" : ",") + "[Status]=@Status";
-								// Strings are sent with an explicit type and length. These lengths
-								// match the *_SIZE constants; for example, Units is 6, Roll_Num
-								// 48, and Style 80.
+								// Strings are sent with an explicit type and length.
 								SqlHelper.AddWithValue(cmd, "@Status", SqlDbType.Char, 1, EvalSqlString(false, true, Status));
 								changesExist |= true;
 								firstClause = false;

@@ -217,8 +217,7 @@ namespace Zenlavo.Model.Common
 
                         cmd.CommandText = "UPDATE [dbo].[Roles] SET ";
 
-						// RoleDesc is the only updatable column; the value is sent as VarChar(100)
-						// to match ROLEDESC_SIZE.
+						// RoleDesc is the only updatable column.
 						if ( RoleDesc != _roleDesc )
 						{
 								cmd.CommandText += ( first == false ? "," : "" ) + "[RoleDesc]=@RoleDesc";

@@ -580,8 +580,6 @@ namespace Zenlavo.Model.Common
                             if (ToxicityNum != _toxicityNum)
                             {
                                 command.CommandText += (first ? "" : ",") + "[ToxicityNum]=@ToxicityNum";
-                                // The lengths 20, 2 and 10 here and in the insert match the *_SIZE
-                                // constants.
                                 SqlHelper.AddWithValue(command, "@ToxicityNum", SqlDbType.VarChar, TOXICITYNUM_SIZE, EvalSqlString(false, true, ToxicityNum));
                                 runUpdate = true;
                                 first = false;
