@@ -434,9 +434,8 @@ namespace Zenlavo.Model.Common
                             if (SalesMan != _salesMan)
                             {
                                 cmd.CommandText += (!isFirst ? "," : "") + "[SalesMan]=@SalesMan";
-                                // 30 matches SALESMAN_SIZE. The same type, size and string
-                                // evaluation are used in the INSERT, so both paths store the name
-                                // the same way.
+                                // The same type, size and string evaluation are used in the
+                                // INSERT, so both paths store the name the same way.
                                 SqlHelper.AddWithValue(cmd, "@SalesMan", SqlDbType.VarChar, SALESMAN_SIZE, EvalSqlString(true, true, SalesMan));
                                 needUpdate = true;
                                 isFirst = false;

@@ -174,7 +174,6 @@ namespace Zenlavo.Model.Common{
 							// is unchanged, no statement runs, but PostSave is still called.
 							if( Description != _description ) {
 								cmd.CommandText = cmd.CommandText + ((firstVar ? "" : ",") + "[SeamSealer]=@SeamSealer");
-								// The length of 15 matches SEAMSEALER_SIZE.
 								SqlHelper.AddWithValue( cmd, "@SeamSealer", SqlDbType.VarChar, SEAMSEALER_SIZE, EvalSqlString(false,true,Description) );
 								needsUpdate = true;
 								firstVar = false;

@@ -181,8 +181,6 @@ namespace Zenlavo.Model.Common
 							// written. When neither differs, no statement is run, so the built
 							// text with an empty SET list is never sent.
 							if (UOM != _uOM) {
-								// Sizes 6 and 30 match SHIPWEIGHTUOM_SIZE and
-								// SHIPWEIGHTDESCRIPTION_SIZE.
 								cmd.CommandText += (first ? "" : ",") + "[ShipWeightUOM]=@ShipWeightUOM"; SqlHelper.AddWithValue(cmd, "@ShipWeightUOM", SqlDbType.VarChar, SHIPWEIGHTUOM_SIZE, EvalSqlString(false, true, UOM));
 								modified = true;
 								first = false;

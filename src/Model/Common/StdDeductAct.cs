@@ -273,7 +273,6 @@ namespace Zenlavo.Model.Common
 							if(ActCodes != _actCodes)
 							{
 								stmt.CommandText += (first ? "" : ",") + "[ActCodes]=@ActCodes";
-								// The length here must stay equal to ACTCODES_SIZE.
 								SqlHelper.AddWithValue(stmt, "@ActCodes", SqlDbType.VarChar, ACTCODES_SIZE, AbstractBaseModel.EvalSqlString(false, true, ActCodes));
 								changes = true;
 								first = false;

@@ -430,8 +430,7 @@ namespace Zenlavo.Model.Common
                             bool changed = false;
                             cmd.CommandText = "UPDATE [dbo].[StoreShp] SET ";
                             // String != compares values, so setting a property to an equal string
-                            // does not count as a change. Each parameter's type and size match the
-                            // *_SIZE constants below. Keep them in step when a column changes.
+                            // does not count as a change.
                             if (this.ShipToName != this._shipToName)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[ShipToName]=@ShipToName";

@@ -309,8 +309,6 @@ namespace Zenlavo.Model.Common
                             if (ShipTo != _shipTo)
                             {
                                 cmd.CommandText += (!firstField ? "," : "") + "[ShipTo]=@ShipTo";
-                                // Lengths passed here match the SIZE constants (ShipTo 30, City
-                                // 20, State 5, Zip 10, ShipVia 20); change both together.
                                 SqlHelper.AddWithValue(cmd, "@ShipTo", SqlDbType.VarChar, SHIPTO_SIZE, AbstractBaseModel.EvalSqlString(false, true, ShipTo));
                                 changed = true;  firstField = false;
                             }

@@ -1046,9 +1046,6 @@ namespace Zenlavo.Model.Common
 							if (this.Description != _description)
 							{
 								cmd.CommandText += ((first == true) ? "" : ",") + "[Supplier]=@Supplier";
-								// Sizes passed here match the *_SIZE constants and the column
-								// widths. A width change must be made in both places, for update
-								// and insert.
 								SqlHelper.AddWithValue(cmd, "@Supplier", System.Data.SqlDbType.VarChar, SUPPLIER_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Description));
 								recordsToSave = true;
 								first = false;

@@ -819,10 +819,6 @@ namespace Zenlavo.Model.Common
 							if (this.BranchName != _branchName)
 							{
 								cmd.CommandText += (isFirstField ? "" : ",") + @"[BranchName]=@BranchName";
-								// The declared size for each string parameter matches the SIZE
-								// constant for that column: BranchName 50, DisStdProp 500,
-								// StateDef 5 and so on. If a column width changes, both places
-								// must change together.
 								SqlHelper.AddWithValue(cmd, "@BranchName", SqlDbType.VarChar, BRANCHNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.BranchName));
 								fieldHasChanged = true;
 								isFirstField = false;
@@ -1527,8 +1523,7 @@ namespace Zenlavo.Model.Common
 							if (this.PCRoundAdjust != _pCRoundAdjust)
 							{
 								cmd.CommandText += (isFirstField ? "" : ",") + @"[PCRoundAdjust]=@PCRoundAdjust";
-								// PCRoundAdjust and PCStdContract allow only 2 characters,
-								// matching PCROUNDADJUST_SIZE and PCSTDCONTRACT_SIZE.
+								// PCRoundAdjust and PCStdContract allow only 2 characters.
 								SqlHelper.AddWithValue(cmd, "@PCRoundAdjust", SqlDbType.VarChar, PCROUNDADJUST_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.PCRoundAdjust));
 								fieldHasChanged = true;
 								isFirstField = false;

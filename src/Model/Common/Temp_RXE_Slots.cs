@@ -371,7 +371,6 @@ namespace Zenlavo.Model.Common
                             if (this.SlotName != _slotName)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[SlotName]=@SlotName";
-                                // The parameter is sent as VarChar(50), matching SLOTNAME_SIZE.
                                 // The same settings are used in the insert, so both paths send the
                                 // name the same way.
                                 SqlHelper.AddWithValue(cmd, "@SlotName", System.Data.SqlDbType.VarChar, SLOTNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.SlotName));

@@ -245,9 +245,7 @@ namespace Zenlavo.Model.Common
 		public static readonly string CN_LastChangedBy = "LastChangedBy";
 		public static readonly string CN_LastChangedDateTime = "LastChangedDateTime";
 		/// <summary>
-		/// Maximum lengths for some of the string columns. These match the lengths passed with the
-		/// parameters in Save, for example 48 for Roll_Num and 13 for Init_RollNum. Change both
-		/// together.
+		/// Maximum lengths for some of the string columns, passed as the parameter lengths in Save.
 		/// </summary>
 		public static readonly int INIT_ROLLNUM_SIZE = 13;
 		public static readonly int ITEMLENGTH_SIZE = 7;
