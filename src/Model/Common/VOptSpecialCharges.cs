@@ -412,8 +412,6 @@ namespace Zenlavo.Model.Common
 						if (Option != _option)
 						{
 							cmd.CommandText += (!isFirst ?  "," : "")  + "[Option]=@Option";
-							// The length passed here matches the matching _SIZE constant, 50 for
-							// Option. Change both together if the column width changes.
 							SqlHelper.AddWithValue(cmd, "@Option", SqlDbType.VarChar, OPTION_SIZE, EvalSqlString(false, true, Option));
 							anyChange = true;
 							isFirst = false;

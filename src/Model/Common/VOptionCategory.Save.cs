@@ -221,7 +221,6 @@ namespace Zenlavo.Model.Common
                             {
                                 sqlCmd.CommandText += (firstParam ? "" : ",") + "[GrpStd]=@GrpStd";
 								// The thirty Grp columns and GrpStd/GrpA share one size of 20.
-								// Keep that size the same in the insert branch.
 								SqlHelper.AddWithValue(sqlCmd, "@GrpStd", SqlDbType.VarChar, GRPSTD_SIZE, EvalSqlString(false, true, this.GrpStd));
                                 changes = true;
                                 firstParam = false;

@@ -397,8 +397,6 @@ namespace Zenlavo.Model.Common
                             if (this.MillColor != this._millColor)
                             {
                                 command.CommandText += (firstVal ? "":",") + "[MillColor]=@MillColor";
-                                // The parameter size of 80 matches MILLCOLOR_SIZE. The string
-                                // parameters below also use 80, matching their *_SIZE constants.
                                 SqlHelper.AddWithValue(command, "@MillColor", SqlDbType.VarChar, MILLCOLOR_SIZE, EvalSqlString(false, true, MillColor));
                                 isAnyFieldDirty = true;
                                 firstVal = false;

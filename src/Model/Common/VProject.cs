@@ -100,8 +100,7 @@ namespace Zenlavo.Model.Common
         public static readonly string CN_LastChangedDateTime = "LastChangedDateTime";
 
         /// <summary>
-        /// Maximum text lengths. The string sizes match the VarChar parameter sizes passed in Save,
-        /// so change both together.
+        /// Maximum text lengths, passed as the VarChar parameter sizes in Save.
         /// </summary>
         public static readonly int PROJECTNAME_SIZE = 50;
         public static readonly int VERSIONNAME_SIZE = 50;

@@ -80,8 +80,7 @@ namespace Zenlavo.Model.Common
         public static readonly String CN_BCOReplaceP = "BCOReplaceP";
 
         /// <summary>
-        /// Column widths in characters. Save passes the same numbers as literals to the VarChar
-        /// parameters, so a width change must be made both here and there.
+        /// Column widths in characters. Save passes them as the VarChar parameter sizes.
         /// </summary>
         public static readonly int SALESPERSON_SIZE = 75;
         public static readonly int PROJECTMANAGER_SIZE = 75;
@@ -946,8 +945,7 @@ namespace Zenlavo.Model.Common
                             if (Salesperson != _salesperson)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Salesperson]=@Salesperson";
-                                // The width passed here must match SALESPERSON_SIZE and the column
-                                // definition. EvalSqlString(false, true, ...) prepares the value
+                                // EvalSqlString(false, true, ...) prepares the value
                                 // before it is bound.
                                 SqlHelper.AddWithValue(cmd, "@Salesperson", SqlDbType.VarChar, SALESPERSON_SIZE, AbstractBaseModel.EvalSqlString(false, true, Salesperson));
                                 actuallyUpdate = true;

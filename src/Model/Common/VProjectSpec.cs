@@ -1607,9 +1607,8 @@ namespace Zenlavo.Model.Common
                             if (this.TUType != this._tUType)
                             {
                                 cmd.CommandText += (firstColumn ? "" : ",") + "[TUType]=@TUType";
-                                // String columns get an explicit VarChar type and length that
-                                // match the _SIZE constants, here 50 for TUType. The value goes
-                                // through EvalSqlString first.
+                                // String columns get an explicit VarChar type and length.
+                                // The value goes through EvalSqlString first.
                                 SqlHelper.AddWithValue(cmd, "@TUType", SqlDbType.VarChar, TUTYPE_SIZE, EvalSqlString(false, true, this.TUType));
                                 firedUpdate = true;
                                 firstColumn = false;
@@ -1869,7 +1868,7 @@ namespace Zenlavo.Model.Common
                             if (this.LaborPC != this._laborPC)
                             {
                                 cmd.CommandText += (firstColumn ? "" : ",") + "[LaborPC]=@LaborPC";
-                                // LaborPC is limited to 2 characters, matching LABORPC_SIZE.
+                                // LaborPC is limited to 2 characters.
                                 SqlHelper.AddWithValue(cmd, "@LaborPC", SqlDbType.VarChar, LABORPC_SIZE, EvalSqlString(false, true, this.LaborPC));
                                 firedUpdate = true;
                                 firstColumn = false;
@@ -2226,7 +2225,6 @@ namespace Zenlavo.Model.Common
                                 firedUpdate = true;
                                 firstColumn = false;
                             }
-                            // PrivStyleNum is typed VarChar(48), matching PRIVSTYLENUM_SIZE.
                             if (this.PrivStyleNum != this._privStyleNum)
                             {
                                 cmd.CommandText += (firstColumn ? "" : ",") + "[PrivStyleNum]=@PrivStyleNum";
@@ -2317,8 +2315,7 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(cmd, "@ProjectID", this.ProjectID);
                             SqlHelper.AddWithValue(cmd, "@ProductCategoryID", this.ProductCategoryID);
                             SqlHelper.AddWithValue(cmd, "@ZENLAVOProductID", this.ZENLAVOProductID);
-                            // String parameters use the same types and lengths as the UPDATE
-                            // branch. Keep both branches matching when a column size changes.
+                            // String parameters use the same types and lengths as in UPDATE.
                             SqlHelper.AddWithValue(cmd, "@TUType", SqlDbType.VarChar, TUTYPE_SIZE, EvalSqlString(false, true, this.TUType));
                             SqlHelper.AddWithValue(cmd, "@MillStyle", SqlDbType.VarChar, MILLSTYLE_SIZE, EvalSqlString(false, true, this.MillStyle));
                             SqlHelper.AddWithValue(cmd, "@PrivateStyle", SqlDbType.VarChar, PRIVATESTYLE_SIZE, EvalSqlString(false, true, this.PrivateStyle));

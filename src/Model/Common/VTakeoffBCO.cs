@@ -262,7 +262,6 @@ namespace Zenlavo.Model.Common
                             if (BCOArea != _bCOArea)
                             {
                                 cmd.CommandText += (firstPass ? "" : ",") + "[BCOArea]=@BCOArea";
-                                // The size 50 matches BCOAREA_SIZE and the column length.
                                 SqlHelper.AddWithValue(cmd, "@BCOArea", SqlDbType.VarChar, BCOAREA_SIZE, EvalSqlString(false, true, BCOArea));
                                 saveNeeded = true;
                                 firstPass = false;

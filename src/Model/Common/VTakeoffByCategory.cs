@@ -98,8 +98,7 @@ namespace Zenlavo.Model.Common {
     public static readonly String CN_LastChangedDateTime = "LastChangedDateTime";
 
     /// <summary>
-    /// These size limits match the VarChar lengths given to the string parameters in Save. Changing
-    /// one without the other puts them out of step.
+    /// These size limits match the VarChar lengths given to the string parameters in Save.
     /// </summary>
     public static readonly int AREA_SIZE = 50;
     public static readonly int STANDARDFLOOR_SIZE = 20;
@@ -1330,8 +1329,7 @@ this.LastChangedDateTime = vtakeoffbycategory.LastChangedDateTime;
               if (Area != _area)
               {
                 cmd.CommandText += (first ? "" : ",") + "[Area]=@Area";
-                // The string is sent as VarChar(50), matching AREA_SIZE. The other string columns
-                // below follow the same pattern with their own size constants.
+                // String columns are sent as VarChar with their own size constants.
                 SqlHelper.AddWithValue(cmd, "@Area", SqlDbType.VarChar, AREA_SIZE, EvalSqlString(false, true, Area));
                 tracker = true;
                 first = false;

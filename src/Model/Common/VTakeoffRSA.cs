@@ -511,9 +511,8 @@ namespace Zenlavo.Model.Common
                             if (this.PartialArea != _partialArea) { cmd.CommandText += (isFirst ? "" : ",") + "[PartialArea]=@PartialArea"; SqlHelper.AddWithValue(cmd, "@PartialArea", SqlDbType.VarChar, PARTIALAREA_SIZE, EvalSqlString(false, true, this.PartialArea)); mustSave = true; isFirst = false; }
                             if (this.PartialType != _partialType) { cmd.CommandText += (isFirst ? "" : ",") + "[PartialType]=@PartialType"; SqlHelper.AddWithValue(cmd, "@PartialType", SqlDbType.VarChar, PARTIALTYPE_SIZE, EvalSqlString(false, true, this.PartialType)); mustSave = true; isFirst = false; }
                             // UnusedString is sent as a one-character Char, while the Area columns
-                            // use VarChar 50 and the Type columns use VarChar 3. These sizes match
-                            // the *_SIZE constants, except for UnusedString, which has no such
-                            // constant.
+                            // use VarChar 50 and the Type columns use VarChar 3. Only UnusedString
+                            // has no *_SIZE constant.
                             if (this.UnusedString != _unusedString) { cmd.CommandText += (isFirst ? "" : ",") + "[UnusedString]=@UnusedString"; SqlHelper.AddWithValue(cmd, "@UnusedString", SqlDbType.Char, 1, EvalSqlString(false, true, this.UnusedString)); mustSave = true; isFirst = false; }
 
                             // where ...

@@ -360,8 +360,7 @@ namespace Zenlavo.Model.Common
                             if (UnusedString != _unusedString)
                             {
                                 command.CommandText += (first ? "" : ",") + "[UnusedString]=@UnusedString";
-                                // The parameter is typed as Char of length 1. OEPrtcptnProduct
-                                // below uses VarChar 80, matching OEPRTCPTNPRODUCT_SIZE.
+                                // The parameter is typed as Char of length 1.
                                 Zenlavo.Utility.SqlHelper.AddWithValue(command, "@UnusedString", System.Data.SqlDbType.Char, 1, AbstractBaseModel.EvalSqlString(allowNull: false, forceUpperCase: true, value: UnusedString));
                                 foundDifference = true;
                                 first = false;

@@ -1334,8 +1334,6 @@ namespace Zenlavo.Model.Common
                             if (Unused != _unused)
                             {
                                 cmd.CommandText += (firstfield ? "" : ",") + "[Unused]=@Unused";
-                                // Unused is sent as VarChar with size 19, matching UNUSED_SIZE. If
-                                // either value changes, change both together.
                                 SqlHelper.AddWithValue(cmd, "@Unused", SqlDbType.VarChar, UNUSED_SIZE, EvalSqlString(false, true, Unused));
                                 anyChanges = true;
                                 firstfield = false;

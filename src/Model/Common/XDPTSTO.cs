@@ -654,7 +654,6 @@ namespace Zenlavo.Model.Common
                             if (this.Unused != this._unused)
                             {
                                 cmd.CommandText += ((!first) ? "," : "") + "[Unused]=@Unused";
-                                // Unused is sent as VarChar(19), which matches UNUSED_SIZE.
                                 SqlHelper.AddWithValue(cmd, "@Unused", SqlDbType.VarChar, UNUSED_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Unused));
                                 dirty = true;
                                 first = false;

@@ -213,7 +213,6 @@ namespace Zenlavo.Model.Common {
                             }
                             if (Description != _description) {
                                 cmd.CommandText += (first? "":",") + "[Description]=@Description";
-                                // VarChar(50) matches DESCRIPTION_SIZE.
                                 SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, EvalSqlString(false, true, Description));
                                 shouldUpdate = true;
                                 first = false;

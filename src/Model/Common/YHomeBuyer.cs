@@ -899,8 +899,7 @@ namespace Zenlavo.Model.Common
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[DesignConsultant]=@DesignConsultant";
                                 // Strings go through EvalSqlString and a VarChar parameter of the
-                                // column's size. The literal sizes here must stay in step with the
-                                // *_SIZE constants.
+                                // column's size.
                                 SqlHelper.AddWithValue(cmd, "@DesignConsultant", System.Data.SqlDbType.VarChar, DESIGNCONSULTANT_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.DesignConsultant));
                                 changed = true;
                                 first = false;

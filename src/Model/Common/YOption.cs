@@ -307,8 +307,7 @@ namespace Zenlavo.Model.Common {
 
 
 		/// <summary>
-		/// These lengths match the declared SQL parameter sizes used in Save, so the two must
-		/// change together.
+		/// These lengths are passed as the declared SQL parameter sizes in Save.
 		/// </summary>
 		public static readonly int SCENARIO_SIZE = 16;
 		public static readonly int OPTION_SIZE = 50;
@@ -420,9 +419,7 @@ namespace Zenlavo.Model.Common {
 							
 							if(Scenario != _scenario ) {
 								cmd.CommandText += (initialLoop ? "" : ",") + "[Scenario]=@Scenario";
-								// The declared type and length match the column. Here 16 equals
-								// SCENARIO_SIZE, and each string parameter below uses its own
-								// *_SIZE value in the same way.
+								// The declared type and length match the column.
 								SqlHelper.AddWithValue(cmd, "@Scenario", SqlDbType.VarChar, SCENARIO_SIZE, AbstractBaseModel.EvalSqlString(false, true, Scenario));
 								isDirty = true;
 								initialLoop = false;

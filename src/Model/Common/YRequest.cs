@@ -469,9 +469,6 @@ namespace Zenlavo.Model.Common
 							if (Type != _type)
 							{
 								sqlCommand.CommandText += (first ? "" : ",") + "[Type]=@Type";
-								// The length given here matches TYPE_SIZE, and each string column
-								// below uses its own *_SIZE the same way; change both together if
-								// a column width changes.
 								SqlHelper.AddWithValue(sqlCommand, "@Type", SqlDbType.VarChar, TYPE_SIZE, EvalSqlString(false, true, Type));
 								changes = true;
 								first = false;

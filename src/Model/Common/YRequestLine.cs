@@ -753,8 +753,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText += ( ( !bFirstPass ) ? "," : "" ) + "[Product]=@Product";
 								// Strings are sent as VarChar with the column width from the
-								// constants above; the width here and in the INSERT must be kept
-								// in step with PRODUCT_SIZE and its siblings.
+								// constants above.
 								SqlHelper.AddWithValue( cmd, "@Product", SqlDbType.VarChar, PRODUCT_SIZE, AbstractBaseModel.EvalSqlString( false, true, Product ) );
 								bDataColumnHasChanged = true;
 								bFirstPass = false;

@@ -339,7 +339,6 @@ namespace Zenlavo.Model.Common
                             if (BarcodeStr != _barcodeStr)
                             {
                                 sc.CommandText += (!isFirst ? "," : "") + "[BarcodeStr]=@BarcodeStr";
-	                            // BarcodeStr is sent as VarChar of 99, matching BARCODESTR_SIZE.
 	                            SqlHelper.AddWithValue(sc, "@BarcodeStr", SqlDbType.VarChar, BARCODESTR_SIZE, AbstractBaseModel.EvalSqlString(false, true, BarcodeStr));
                                 hasChanged = true;
                                 isFirst = false;

@@ -120,8 +120,7 @@ namespace Zenlavo.Model.Common
         #region Columns size constants
         
         /// <summary>
-        /// These sizes match the lengths given to the string parameters in Save. Changing a
-        /// column's width means changing both places.
+        /// These sizes match the lengths given to the string parameters in Save.
         /// </summary>
         public static readonly int LINETYPE_SIZE = 10;
         
@@ -754,9 +753,7 @@ namespace Zenlavo.Model.Common
                             {
                                 cmd.CommandText += (isFirst ? "" : ",") + "[LineType]=@LineType"; 
                                 // EvalSqlString(false, true, ...) prepares each string before it
-                                // is bound. The length passed (10 here) matches the column size
-                                // constant, for example LINETYPE_SIZE, and the same length is used
-                                // in the INSERT branch.
+                                // is bound.
                                 SqlHelper.AddWithValue(cmd, "@LineType", SqlDbType.VarChar, LINETYPE_SIZE, EvalSqlString(false, true, LineType));
                                 needsChanging = true;
                                 isFirst = false;
