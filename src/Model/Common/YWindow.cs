@@ -67,7 +67,7 @@ namespace Zenlavo.Model.Common
         private string _lastChangedBy;
         private DateTime? _lastChangedDateTime;
         /// <summary>
-        /// Column order here fixes the ordinals that Init reads, from 0 for HBWindowID through 0x13
+        /// Column order here fixes the ordinals that Init reads, from 0 for HBWindowID through 19
         /// for LastChangedDateTime. Adding, removing or reordering a column means renumbering Init
         /// to match.
         /// </summary>
@@ -215,10 +215,10 @@ namespace Zenlavo.Model.Common
             this.Completed = this._completed = Utilities.ConvertType<bool>(rs.GetByte(13), false);
             this.UnusedString = this._unusedString = Utilities.EvalStringIgnoreTab(rs.GetString(14));
             this.ScenarioNum = this._scenarioNum = Utilities.ConvertType<bool>(rs.GetByte(15), false);
-            this.InsertedBy = this._insertedBy = Utilities.EvalStringIgnoreTab(rs.GetString(0x10));
-            this.InsertedDateTime = this._insertedDateTime = SqlHelper.GetNullableDate(rs, 0x11);
-            this.LastChangedBy = this._lastChangedBy = Utilities.EvalStringIgnoreTab(rs.GetString(0x12));
-            this.LastChangedDateTime = this._lastChangedDateTime = SqlHelper.GetNullableDate(rs, 0x13);
+            this.InsertedBy = this._insertedBy = Utilities.EvalStringIgnoreTab(rs.GetString(16));
+            this.InsertedDateTime = this._insertedDateTime = SqlHelper.GetNullableDate(rs, 17);
+            this.LastChangedBy = this._lastChangedBy = Utilities.EvalStringIgnoreTab(rs.GetString(18));
+            this.LastChangedDateTime = this._lastChangedDateTime = SqlHelper.GetNullableDate(rs, 19);
         }
 
         /// <summary>
@@ -325,14 +325,10 @@ namespace Zenlavo.Model.Common
                                 changed = true;
                                 first = false;
                             }
-                            // Scenario is sent as VarChar 15, matching SCENARIO_SIZE. Area uses
-                            // 50, WindowType and Color 80, and Details 50. Changing a column's
-                            // size means changing both the constant and these parameter lengths,
-                            // here and in the insert.
                             if (this.Scenario != this._scenario)
                             {
                                 aCmd.CommandText = aCmd.CommandText + (!first ? "," : "") + "[Scenario]=@Scenario";
-                                SqlHelper.AddWithValue(aCmd, "@Scenario", SqlDbType.VarChar, 0xf, AbstractBaseModel.EvalSqlString(false, true, this.Scenario));
+                                SqlHelper.AddWithValue(aCmd, "@Scenario", SqlDbType.VarChar, SCENARIO_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Scenario));
                                 changed = true;
                                 first = false;
                             }
@@ -346,7 +342,7 @@ namespace Zenlavo.Model.Common
                             if (this.Area != this._area)
                             {
                                 aCmd.CommandText = aCmd.CommandText + (!first ? "," : "") + "[Area]=@Area";
-                                SqlHelper.AddWithValue(aCmd, "@Area", SqlDbType.VarChar, 0x32, AbstractBaseModel.EvalSqlString(false, true, this.Area));
+                                SqlHelper.AddWithValue(aCmd, "@Area", SqlDbType.VarChar, AREA_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Area));
                                 changed = true;
                                 first = false;
                             }
@@ -484,9 +480,9 @@ namespace Zenlavo.Model.Common
                             // only after Refresh reads the row back.
                             aCmd.CommandText = "INSERT INTO [dbo].[YWindow] ([HomeBuyerID],[Scenario],[WindowID],[Area],[Window],[WindowCategoryID],[WindowTypeID],[WindowType],[Color],[Details],[Print],[BuyerPrice],[Completed],[UnusedString],[ScenarioNum]) VALUES (@HomeBuyerID,@Scenario,@WindowID,@Area,@Window,@WindowCategoryID,@WindowTypeID,@WindowType,@Color,@Details,@Print,@BuyerPrice,@Completed,@UnusedString,@ScenarioNum)";
                             SqlHelper.AddWithValue(aCmd, "@HomeBuyerID", this.HomeBuyerID);
-                            SqlHelper.AddWithValue(aCmd, "@Scenario", SqlDbType.VarChar, 0xf, AbstractBaseModel.EvalSqlString(false, true, this.Scenario));
+                            SqlHelper.AddWithValue(aCmd, "@Scenario", SqlDbType.VarChar, SCENARIO_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Scenario));
                             SqlHelper.AddWithValue(aCmd, "@WindowID", this.WindowID);
-                            SqlHelper.AddWithValue(aCmd, "@Area", SqlDbType.VarChar, 0x32, AbstractBaseModel.EvalSqlString(false, true, this.Area));
+                            SqlHelper.AddWithValue(aCmd, "@Area", SqlDbType.VarChar, AREA_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Area));
                             SqlHelper.AddWithValue(aCmd, "@Window", this.Window);
                             SqlHelper.AddWithValue(aCmd, "@WindowCategoryID", this.WindowCategoryID);
                             SqlHelper.AddWithValue(aCmd, "@WindowTypeID", this.WindowTypeID);
