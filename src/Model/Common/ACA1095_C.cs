@@ -1368,8 +1368,7 @@ namespace Zenlavo.Model.Common
                                 first = false;
                             }
                             // The 17-group columns are VarChar(11), while the 14- and 16-groups
-                            // are VarChar(2). The sizes match ALL12MONTHS17_SIZE and the other
-                            // _SIZE constants.
+                            // are VarChar(2).
                             if (All12Months17 != _all12Months17)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[All12Months17]=@All12Months17";
@@ -1549,10 +1548,7 @@ namespace Zenlavo.Model.Common
                             // if that refresh fails.
                             sqlCommand.CommandText = "INSERT INTO [dbo].[ACA1095_C] ([TaxYear],[SeqNum],[FirstName],[LastName],[SS_Number],[Address],[City],[State],[Zip],[Age],[All12Months],[January],[February],[March],[April],[May],[June],[July],[August],[September],[October],[November],[December],[PlanStartMonth],[CoveredIndividuals],[All12Months14],[Jan14],[Feb14],[Mar14],[Apr14],[May14],[Jun14],[Jul14],[Aug14],[Sep14],[Oct14],[Nov14],[Dec14],[All12Months15],[Jan15],[Feb15],[Mar15],[Apr15],[May15],[Jun15],[Jul15],[Aug15],[Sep15],[Oct15],[Nov15],[Dec15],[All12Months16],[Jan16],[Feb16],[Mar16],[Apr16],[May16],[Jun16],[Jul16],[Aug16],[Sep16],[Oct16],[Nov16],[Dec16],[All12Months17],[Jan17],[Feb17],[Mar17],[Apr17],[May17],[Jun17],[Jul17],[Aug17],[Sep17],[Oct17],[Nov17],[Dec17]) VALUES (@TaxYear,@SeqNum,@FirstName,@LastName,@SS_Number,@Address,@City,@State,@Zip,@Age,@All12Months,@January,@February,@March,@April,@May,@June,@July,@August,@September,@October,@November,@December,@PlanStartMonth,@CoveredIndividuals,@All12Months14,@Jan14,@Feb14,@Mar14,@Apr14,@May14,@Jun14,@Jul14,@Aug14,@Sep14,@Oct14,@Nov14,@Dec14,@All12Months15,@Jan15,@Feb15,@Mar15,@Apr15,@May15,@Jun15,@Jul15,@Aug15,@Sep15,@Oct15,@Nov15,@Dec15,@All12Months16,@Jan16,@Feb16,@Mar16,@Apr16,@May16,@Jun16,@Jul16,@Aug16,@Sep16,@Oct16,@Nov16,@Dec16,@All12Months17,@Jan17,@Feb17,@Mar17,@Apr17,@May17,@Jun17,@Jul17,@Aug17,@Sep17,@Oct17,@Nov17,@Dec17)";
 
-                            // Every string parameter is typed VarChar with the same length as the
-                            // matching _SIZE constant. The update branch uses the same lengths, so
-                            // a size change must be made in the constants, in both statements and
-                            // in the table together.
+                            // Every string parameter is typed VarChar.
                             SqlHelper.AddWithValue(sqlCommand, "@TaxYear", SqlDbType.VarChar, TAXYEAR_SIZE, EvalSqlString(false, true, TaxYear));
                             SqlHelper.AddWithValue(sqlCommand, "@SeqNum", SeqNum);
                             SqlHelper.AddWithValue(sqlCommand, "@FirstName", SqlDbType.VarChar, FIRSTNAME_SIZE, EvalSqlString(false, true, FirstName));

@@ -285,7 +285,7 @@ namespace Zenlavo.Model.Common
         #region Database Constants for Column Sizes
         /// <summary>
         /// These sizes match the lengths passed as parameter sizes in Save: 1, 2, 80, 80, 6 and 80,
-        /// plus 100 for the audit names. Change both together if a column is widened.
+        /// plus 100 for the audit names.
         /// </summary>
         public static readonly int STATUS_SIZE = 1;
         public static readonly int PR_CODE_SIZE = 2;

@@ -326,9 +326,7 @@ namespace Zenlavo.Model.Common
                             // is never changed.
                             if (Area != _area)
                             {
-                                // String parameters are sent as VarChar sized to match the *_SIZE
-                                // constants (16, 50, 1771); changing a column width means changing
-                                // both places.
+                                // String parameters are sent as VarChar.
                                 cmd.CommandText += (first ? "" : ",") + "[Area]=@Area"; SqlHelper.AddWithValue(cmd, "@Area", System.Data.SqlDbType.VarChar, AREA_SIZE, EvalSqlString(false, true, Area)); hasUpdate = true; first = false;
                             }
                             if (Length != _length)

@@ -230,8 +230,6 @@ namespace Zenlavo.Model.Common {
               }
               if (_act != Act) {
                 cmd.CommandText += (first ? "" : ",") + "[Act]=@Act";
-                // The length 6 matches ACT_SIZE, and 75 for the comment matches
-                // APDETAILCOMMENT_SIZE. Change both places together.
                 SqlHelper.AddWithValue(cmd, "@Act", SqlDbType.VarChar, ACT_SIZE, EvalSqlString(false, true, Act));
                 columnsToSave = true;
                 first = false;

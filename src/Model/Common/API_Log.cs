@@ -210,8 +210,6 @@ namespace Zenlavo.Model.Common
                             // counts as a change.
                             if (Token != _token) {
                                 c.CommandText += (isFirstColumn ? "" : ",") + "[Token]=@Token";
-                                // Parameter lengths 100, 1 and 200 match TOKEN_SIZE, LOGTYPE_SIZE
-                                // and LOGMESSAGE_SIZE.
                                 Utility.SqlHelper.AddWithValue(c, "@Token", SqlDbType.VarChar, TOKEN_SIZE, EvalSqlString(true, true, Token));
                                 somethingChanged = true;
                                 isFirstColumn = false;

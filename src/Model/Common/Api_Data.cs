@@ -248,8 +248,7 @@ namespace Zenlavo.Model.Common
                             }
                             if (Filter != _filter) {
                                 c.CommandText += (isFirstColumn ? "" : ",") + "[Filter]=@Filter";
-                                // Parameter length 512 matches FILTER_SIZE; Data below uses -1 for
-                                // an unbounded varchar, as DATA_SIZE does.
+                                // Data below uses -1 for an unbounded varchar, as DATA_SIZE does.
                                 Utility.SqlHelper.AddWithValue(c, "@Filter", SqlDbType.VarChar, FILTER_SIZE, EvalSqlString(false, true, Filter));
                                 somethingChanged = true;
                                 isFirstColumn = false;

@@ -222,8 +222,6 @@ namespace Zenlavo.Model.Common
                             if (Roll_Num != _roll_Num)
                             {
                                 cmd.CommandText += ((first == false) ? "," : "") + "[Roll_Num]=@Roll_Num";
-                                // Roll_Num is sent as VarChar with the same 48 as ROLL_NUM_SIZE;
-                                // the two must change together.
                                 SqlHelper.AddWithValue(cmd, "@Roll_Num", SqlDbType.VarChar, ROLL_NUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, Roll_Num));
                                 dirtyFlag = true;
                                 first = false;

@@ -181,8 +181,7 @@ namespace Zenlavo.Model.Common
 		public static readonly string CN_LastChangedDateTime = "LastChangedDateTime";
 		
 		/// <summary>
-		/// These sizes match the VarChar lengths passed with the parameters in Save. A change to a
-		/// column width has to be made in both places.
+		/// These sizes match the VarChar lengths passed with the parameters in Save.
 		/// </summary>
 		public static readonly int DATECREATED_SIZE = 8;
 		public static readonly int CREATEDBY_SIZE = 100;

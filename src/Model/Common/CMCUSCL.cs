@@ -41,7 +41,7 @@ namespace Zenlavo.Model.Common
 
     /// <summary>
     /// These lengths match the VarChar sizes given to the parameters in Save. For example, Item is
-    /// sent as VarChar(50), so keep the two in step.
+    /// sent as VarChar(50).
     /// </summary>
     public static readonly int DATECREATED_SIZE    =   8;
     public static readonly int CREATEDBY_SIZE      = 100;

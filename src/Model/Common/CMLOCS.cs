@@ -293,7 +293,6 @@ namespace Zenlavo.Model.Common
                             if (CreatedBy != _createdBy)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[CreatedBy]=@CreatedBy";
-                                // The length 100 matches CREATEDBY_SIZE.
                                 SqlHelper.AddWithValue(cmd, "@CreatedBy", SqlDbType.VarChar, CREATEDBY_SIZE, EvalSqlString(false, true, CreatedBy));
                                 updated = true;
                                 first = false;
@@ -301,7 +300,6 @@ namespace Zenlavo.Model.Common
                             if (Location != _location)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Location]=@Location";
-                                // The length 30 matches LOCATION_SIZE.
                                 SqlHelper.AddWithValue(cmd, "@Location", SqlDbType.VarChar, LOCATION_SIZE, EvalSqlString(false, true, Location));
                                 updated = true;
                                 first = false;

@@ -697,8 +697,6 @@ namespace Zenlavo.Model.Common
 							if (CreatedBy != _createdBy)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[CreatedBy]=@CreatedBy";
-								// The VarChar sizes passed here match the *_SIZE constants above;
-								// when a column's width changes, both places must change together.
 								SqlHelper.AddWithValue(cmd, "@CreatedBy", SqlDbType.VarChar, CREATEDBY_SIZE, EvalSqlString(false, true, CreatedBy));
 								updated = true;
 								first = false;

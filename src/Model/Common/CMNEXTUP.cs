@@ -100,8 +100,7 @@ namespace Zenlavo.Model.Common
         public static readonly String CN_LastChangedDateTime = "LastChangedDateTime";
 
         /// <summary>
-        /// These are the column widths. The update and insert code passes 100 and 25 directly, so
-        /// changing a size here does not change those parameters.
+        /// These are the column widths.
         /// </summary>
         public static readonly int DATECREATED_SIZE = 8;
         public static readonly int CREATEDBY_SIZE = 100;

@@ -421,8 +421,7 @@ namespace Zenlavo.Model.Common
         public static readonly String CN_DateCreated = "DateCreated";
         /// <summary>
         /// Sizes given here are the column lengths used for the matching parameters. For example,
-        /// the prompt strings are sent as VarChar(20) below, so a size change must be made in both
-        /// places.
+        /// the prompt strings are sent as VarChar(20) below.
         /// </summary>
         public static readonly int DATECREATED_SIZE = 8;
         public Date DateCreated { get; set; }

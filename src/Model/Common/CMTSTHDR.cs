@@ -63,9 +63,7 @@ namespace Zenlavo.Model.Common {
         public static readonly string CN_LastChangedDateTime = "LastChangedDateTime";
 
         /// <summary>
-        /// The string sizes here match the lengths Save passes as literals (100, 500, 10). Save
-        /// does not read these constants, so a change to a column length must be made in both
-        /// places.
+        /// The string sizes here match the lengths Save passes (100, 500, 10).
         /// </summary>
         public static readonly int DATECREATED_SIZE = 8;
         public static readonly int CREATEDBY_SIZE = 100;

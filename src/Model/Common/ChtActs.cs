@@ -315,8 +315,6 @@ namespace Zenlavo.Model.Common
               if (ActCode != _actCode)
               {
                 sqlCommand.CommandText += (isFirstColumn ? "" : ",") + "[ActCode]=@ActCode";
-                // The parameter size matches ACTCODE_SIZE. Change both together if the column
-                // width changes.
                 SqlHelper.AddWithValue(sqlCommand, "@ActCode", SqlDbType.VarChar, ACTCODE_SIZE, EvalSqlString(false, true, ActCode));
                 hasColumnsToUpdate = true;
                 isFirstColumn = false;
