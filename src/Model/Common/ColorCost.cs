@@ -372,7 +372,6 @@ namespace Zenlavo.Model.Common
                     			if(Comment != _comment) 
 			                {
 				                cmd.CommandText += (first?"":",") + "[Comment]=@Comment" ;
-                                // Comment is sent as VarChar(50), matching COMMENT_SIZE.
                                 SqlHelper.AddWithValue(cmd, "@Comment", SqlDbType.VarChar, COMMENT_SIZE, EvalSqlString(true, true, Comment));
                                 updated = true;
                                 first = false;

@@ -595,8 +595,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText += ((!first) ? "," : "") + "[ConfigType]=@ConfigType";
 								// Char and VarChar parameters are given the column's declared
-								// length. Keep these lengths in step with the _SIZE constants and
-								// the table definition.
+								// length. Keep these lengths in step with the table definition.
 								SqlHelper.AddWithValue(cmd, "@ConfigType", SqlDbType.Char, 1, EvalSqlString(false, true, ConfigType));
 								save = true;
 								first = false;

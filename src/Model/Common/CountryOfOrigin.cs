@@ -243,8 +243,8 @@ namespace Zenlavo.Model.Common
                             if (this.Country != _country)
                             {
                                 command.CommandText += (firstField ? "" : ",") + "[Country]=@Country";
-                                // The 50 matches COUNTRY_SIZE. EvalSqlString is called with
-                                // (false, true) here, where Control uses (true, true).
+                                // EvalSqlString is called with (false, true) here, where Control
+                                // uses (true, true).
                                 SqlHelper.AddWithValue(command, "@Country", System.Data.SqlDbType.VarChar, COUNTRY_SIZE, EvalSqlString(false, true, this.Country));
                                 isUpdate = true;
                                 firstField = false;

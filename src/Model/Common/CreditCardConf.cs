@@ -265,8 +265,6 @@ namespace Zenlavo.Model.Common
                             if (CardPrefix != _cardPrefix)
                             {
                                 cmd.CommandText += (isFirst ? "" : ",") + "[CardPrefix]=@CardPrefix";
-                                // The length of 4 matches CARDPREFIX_SIZE and the varchar width of
-                                // the column.
                                 SqlHelper.AddWithValue(cmd, "@CardPrefix", SqlDbType.VarChar, CARDPREFIX_SIZE, AbstractBaseModel.EvalSqlString(false, true, CardPrefix));
                                 updatePerformed = true;
                                 isFirst = false;

@@ -341,8 +341,7 @@ namespace Zenlavo.Model.Common {
                             if (Sal != _sal) {
                                  cmd.CommandText += ((comma) ? "" : ",") + "[Sal]=@Sal";
                                  // The Char sizes passed here (Sal 5, State 2, Zip 10, and so on)
-                                 // should match the column widths. The VarChar 80 sizes match
-                                 // SHIP_NAME_SIZE and BUS_NAME_SIZE.
+                                 // should match the column widths.
                                  SqlHelper.AddWithValue(cmd,"@Sal", System.Data.SqlDbType.Char, 5, (object)EvalSqlString(false, true, Sal));
                                 dirty = true;
 								 comma=false;

@@ -276,7 +276,7 @@ namespace Zenlavo.Model.Common
 		public static readonly int CUST_NAME_SIZE = 80;
 		/// <summary>
 		/// These sizes match the lengths passed for the string parameters in Save, for example 30
-		/// for Cust_Addr1. If a column width changes, change both places.
+		/// for Cust_Addr1.
 		/// </summary>
 		public static readonly int CUST_ADDR1_SIZE = 30;
 		public static readonly int CUST_ADDR2_SIZE = 30;
@@ -1004,8 +1004,7 @@ namespace Zenlavo.Model.Common
 							if (Cust_Name != _cust_Name)
 							{
 								cmd.CommandText += (first ? "" : ",") + "[Cust_Name]=@Cust_Name";
-								// The length given to each string parameter is the column width,
-								// matching the *_SIZE constants.
+								// The length given to each string parameter is the column width.
 								SqlHelper.AddWithValue(cmd, "@Cust_Name", System.Data.SqlDbType.VarChar, CUST_NAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, Cust_Name));
 								hasChanges = true;
 								first = false;

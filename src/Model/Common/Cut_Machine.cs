@@ -397,8 +397,7 @@ namespace Zenlavo.Model.Common
         #region Field Property Sizes
 
         /// <summary>
-        /// These sizes match the varchar and char widths in the table definition above. Save passes
-        /// the same widths as literals, so a change in column width has to be made in both places.
+        /// These sizes match the varchar and char widths in the table definition above.
         /// </summary>
         public static readonly int INV_NUM_SIZE = 8;
         public static readonly int ITEMCODE_SIZE = 40;

@@ -614,8 +614,7 @@ namespace Zenlavo.Model.Common
                             {
                                 cmd.CommandText += ((firstField) ? "" : ",") + "[CustName]=@CustName";
                                 // CustName and Inv_Num go as VarChar while the other text columns
-                                // go as fixed Char with the column's size, matching the sizes in
-                                // the schema constants.
+                                // go as fixed Char with the column's size.
                                 SqlHelper.AddWithValue(cmd, "@CustName", SqlDbType.VarChar, CUSTNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.CustName));
                                 fieldEdited = true;
                                 firstField = false;

@@ -73,7 +73,7 @@ namespace Zenlavo.Model.Common
 		public static readonly string CN_Recycle_Charge = "Recycle_Charge";
 
 		/// <summary>
-		/// Column sizes exposed for callers; Save uses literal lengths of its own.
+		/// Column sizes exposed for callers.
 		/// </summary>
 		public static readonly int ADD_SIDEMARK_SIZE = 30;
 		public static readonly int INSERTEDBY_SIZE = 100;

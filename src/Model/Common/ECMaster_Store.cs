@@ -524,8 +524,6 @@ namespace Zenlavo.Model.Common {
                                 // pattern and must keep it.
                                 cmd.CommandText += (isFirst) ? "" : ",";
                                 cmd.CommandText += "[ECPrimaryID]=@ECPrimaryID";
-                                // The length 13 matches ECPRIMARYID_SIZE. Each string parameter's
-                                // length must agree with its size constant and column width.
                                 SqlHelper.AddWithValue(cmd, "@ECPrimaryID", SqlDbType.VarChar, ECPRIMARYID_SIZE, EvalSqlString(false, true, ECPrimaryID));
                                 anyChanges = true;
                                 isFirst = false;

@@ -65,8 +65,7 @@ namespace Zenlavo.Model.Common{
         #endregion Private Fields
        	/// <summary>
        	/// Column names and sizes below mirror the table. The _SIZE values match the VarChar
-       	/// lengths passed with the string parameters in Save, so a change to either should be made
-       	/// in both places.
+       	/// lengths passed with the string parameters in Save.
        	/// </summary>
        	private static readonly NLog.Logger LOG = NLog.LogManager.GetLogger(typeof(ECMaster_Vendor).FullName);
 

@@ -336,8 +336,6 @@ namespace Zenlavo.Model.Common
                             if (this.Observation != _observation)
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[Observation]=@Observation";
-                                // Parameter sizes repeat OBSERVATION_SIZE and URL_SIZE; keep them
-                                // in step if the column sizes change.
                                 SqlHelper.AddWithValue(command, "@Observation", SqlDbType.VarChar, OBSERVATION_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Observation));
                                 hasUpdate = true;
                                 isFirst = false;

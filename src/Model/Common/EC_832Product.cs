@@ -215,8 +215,7 @@ namespace Zenlavo.Model.Common
 
 
 		/// <summary>
-		/// The sizes below match the lengths bound in Save. Changing one here without changing the
-		/// matching Save parameter has no effect on what gets written.
+		/// The sizes below match the lengths bound in Save.
 		/// </summary>
 		public static readonly int SENDERID_SIZE = 15;
 		public static readonly int TEST_SIZE = 1;

@@ -1369,9 +1369,6 @@ namespace Zenlavo.Model.Common {
 							}
 							if (this.Inv_Num != this._inv_Num) {
 								cmd.CommandText += ((!isFirstColumn) ? ",":"") + "[Inv_Num]=@Inv_Num";
-								// The VarChar sizes passed here must match the *_SIZE constants
-								// and the table definition. For example, Inv_Num is 9 in
-								// INV_NUM_SIZE, here and in the insert below.
 								SqlHelper.AddWithValue(cmd, "@Inv_Num", System.Data.SqlDbType.VarChar, INV_NUM_SIZE, EC_850Detail.EvalSqlString(false, true, this.Inv_Num));
 								hasColumnChanges = true;
 								isFirstColumn = false;
@@ -1718,8 +1715,6 @@ namespace Zenlavo.Model.Common {
 							// stay in the same order and count, at 51 each.
 							cmd.CommandText = "INSERT INTO [dbo].[EC_850Detail] ([EC_850Header_SeqNum],[Inv_Num],[Lin_Num],[PO1_1],[PO1_2],[PO1_3],[PO1_4],[PO1_5],[PO1_6],[PO1_7],[PO1_8],[PO1_9],[PO1_10],[PO1_11],[PO1_14],[PO1_15],[PO1_16],[PO1_17],[PO1_18],[PO1_19],[PO1_20],[PO1_21],[PO1_22],[PO1_23],[MEA_01_1],[MEA_02_1],[MEA_03_1],[MEA_04_1],[MEA_05_1],[MEA_06_1],[MEA_07_1],[MEA_01_2],[MEA_02_2],[MEA_03_2],[MEA_04_2],[MEA_05_2],[MEA_06_2],[MEA_07_2],[PID_01_Struc],[PID_03_Struc],[PID_04_Struc],[PID_05_Struc],[REF_01_Move],[REF_02_Move],[REF_01_Promo],[REF_02_Promo],[MSG_01],[SAC_1],[SAC_4],[SAC_5],[SAC_15]) VALUES (@EC_850Header_SeqNum,@Inv_Num,@Lin_Num,@PO1_1,@PO1_2,@PO1_3,@PO1_4,@PO1_5,@PO1_6,@PO1_7,@PO1_8,@PO1_9,@PO1_10,@PO1_11,@PO1_14,@PO1_15,@PO1_16,@PO1_17,@PO1_18,@PO1_19,@PO1_20,@PO1_21,@PO1_22,@PO1_23,@MEA_01_1,@MEA_02_1,@MEA_03_1,@MEA_04_1,@MEA_05_1,@MEA_06_1,@MEA_07_1,@MEA_01_2,@MEA_02_2,@MEA_03_2,@MEA_04_2,@MEA_05_2,@MEA_06_2,@MEA_07_2,@PID_01_Struc,@PID_03_Struc,@PID_04_Struc,@PID_05_Struc,@REF_01_Move,@REF_02_Move,@REF_01_Promo,@REF_02_Promo,@MSG_01,@SAC_1,@SAC_4,@SAC_5,@SAC_15)";
 							SqlHelper.AddWithValue(cmd, "@EC_850Header_SeqNum", this.EC_850Header_SeqNum);
-							// Each size here duplicates the matching *_SIZE constant and the size
-							// used in the update branch. All three must change together.
 							SqlHelper.AddWithValue(cmd, "@Inv_Num", System.Data.SqlDbType.VarChar, INV_NUM_SIZE, EC_850Detail.EvalSqlString(false, true, this.Inv_Num));
 							SqlHelper.AddWithValue(cmd, "@Lin_Num", this.Lin_Num);
 							SqlHelper.AddWithValue(cmd, "@PO1_1", System.Data.SqlDbType.VarChar, PO1_1_SIZE, EC_850Detail.EvalSqlString(false, true, this.PO1_1));

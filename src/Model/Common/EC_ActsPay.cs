@@ -366,8 +366,6 @@ namespace Zenlavo.Model.Common
 							if( Inv_Num != _inv_Num )
 							{
 								cmd.CommandText += ( first ? "" : "," ) + "[Inv_Num]=@Inv_Num";
-								// Sizes here must agree with the column widths and with
-								// INV_NUM_SIZE, SUPPLIER_SIZE, CHK_NUM_SIZE and CHK_ACT_SIZE;
 								// Status is written as a single fixed character.
 								SqlHelper.AddWithValue( cmd, "@Inv_Num", SqlDbType.VarChar, INV_NUM_SIZE, EvalSqlString( false, true, Inv_Num ) );
 								anyChange = true;
