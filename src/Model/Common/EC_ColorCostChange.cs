@@ -297,8 +297,6 @@ namespace Zenlavo.Model.Common
 							if (this.Source != this._source)
 							{
 								command.CommandText += ((firstFieldInSet == false) ? (",") : ("")) + "[Source]=@Source";
-								// Source is sent as VARCHAR of length 1 to match the column size
-								// in SOURCE_SIZE.
 								SqlHelper.AddWithValue(command, "@Source", SqlDbType.VarChar, SOURCE_SIZE, EC_ColorCostChange.EvalSqlString(false, true, this.Source));
 								dirtyFields = true;
 								firstFieldInSet = false;

@@ -191,7 +191,6 @@ namespace Zenlavo.Model.Common
 							if (Supp_Name != _supp_Name)
 							{
 								cmd.CommandText += (!first ? "," : "") + "[Supp_Name]=@Supp_Name";
-								// Size 80 matches SUPP_NAME_SIZE.
 								SqlHelper.AddWithValue(cmd, "@Supp_Name", SqlDbType.VarChar, SUPP_NAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, Supp_Name));
 								needsRecord = true;
 								first = false;
@@ -199,7 +198,6 @@ namespace Zenlavo.Model.Common
 							if (DLFileName != _dLFileName)
 							{
 								cmd.CommandText += (!first ? "," : "") + "[DLFileName]=@DLFileName";
-								// Size 259 matches DLFILENAME_SIZE.
 								SqlHelper.AddWithValue(cmd, "@DLFileName", SqlDbType.VarChar, DLFILENAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, DLFileName));
 								needsRecord = true;
 								first = false;

@@ -359,7 +359,6 @@ namespace Zenlavo.Model.Common
                             if (FOB != _fOB)
                             {
                                 sc.CommandText += (firstUpdate ? "" : ",") + "[FOB]=@FOB";
-                                // Size 80 matches FOB_SIZE and the VARCHAR(80) column.
                                 SqlHelper.AddWithValue(sc, "@FOB", SqlDbType.VarChar, FOB_SIZE, EvalSqlString(false, true, FOB));
                                 isUpdate = true;
                                 firstUpdate = false;

@@ -390,8 +390,6 @@ namespace Zenlavo.Model.Common
 							if (this.Method != this._method)
 							{
 								sc.CommandText += (isFirst ? "" : ",") + "[Method]=@Method";
-								// The size 100 matches METHOD_SIZE. The size 10 for MethodVersion
-								// matches METHODVERSION_SIZE.
 								SqlHelper.AddWithValue(sc, "@Method", System.Data.SqlDbType.VarChar, METHOD_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.Method));
 								hasChanges = true;
 								isFirst = false;

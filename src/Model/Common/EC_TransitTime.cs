@@ -289,7 +289,6 @@ namespace Zenlavo.Model.Common
 							if (SenderID != _senderID)
 							{
 								cmd.CommandText += (!first ? "," : "") + "[SenderID]=@SenderID";
-								// The parameter length matches the SenderID column size of 15.
 								SqlHelper.AddWithValue(cmd, "@SenderID", SqlDbType.VarChar, SENDERID_SIZE, AbstractBaseModel.EvalSqlString(false, true, SenderID));
 								modified = true;
 								first = false;
@@ -304,7 +303,6 @@ namespace Zenlavo.Model.Common
 							if (PrCode != _prCode)
 							{
 								cmd.CommandText += (!first ? "," : "") + "[PrCode]=@PrCode";
-								// The parameter length matches the PrCode column size of 2.
 								SqlHelper.AddWithValue(cmd, "@PrCode", SqlDbType.VarChar, PRCODE_SIZE, AbstractBaseModel.EvalSqlString(false, true, PrCode));
 								modified = true;
 								first = false;

@@ -279,9 +279,6 @@ namespace Zenlavo.Model.Common
                             var needUpdate = false;
                             savecmd.CommandText = "UPDATE [dbo].[EDC_810ITD] SET ";
                             if (HeaderSeqNum != _headerSeqNum) { savecmd.CommandText += (first ? "" : ",") + "[HeaderSeqNum]=@HeaderSeqNum"; SqlHelper.AddWithValue(savecmd, "@HeaderSeqNum", HeaderSeqNum); needUpdate = true; first = false; }
-                            // The VarChar lengths 2, 2, 8, 8 and 80 match ITD_1_SIZE, ITD_2_SIZE,
-                            // ITD_4_SIZE, ITD_6_SIZE and ITD_12_SIZE. Keep them in step if a
-                            // column size changes.
                             if (ITD_1 != _iTD_1) { savecmd.CommandText += (first ? "" : ",") + "[ITD_1]=@ITD_1"; SqlHelper.AddWithValue(savecmd, "@ITD_1", SqlDbType.VarChar, ITD_1_SIZE, EvalSqlString(false, true, ITD_1)); needUpdate = true; first = false; }
                             if (ITD_2 != _iTD_2) { savecmd.CommandText += (first ? "" : ",") + "[ITD_2]=@ITD_2"; SqlHelper.AddWithValue(savecmd, "@ITD_2", SqlDbType.VarChar, ITD_2_SIZE, EvalSqlString(false, true, ITD_2)); needUpdate = true; first = false; }
                             if (ITD_3 != _iTD_3) { savecmd.CommandText += (first ? "" : ",") + "[ITD_3]=@ITD_3"; SqlHelper.AddWithValue(savecmd, "@ITD_3", ITD_3); needUpdate = true; first = false; }

@@ -30,7 +30,7 @@ namespace Zenlavo.Model.Common
 		public static readonly String CN_LastChangedDateTime = "LastChangedDateTime";
 		
 		/// <summary>
-		/// These sizes match the VarChar lengths given to the Save parameters; keep both in step
+		/// These sizes match the VarChar lengths given to the Save parameters; keep them in step
 		/// with the table.
 		/// </summary>
 		public static readonly int ORIGINATIONTABLE_SIZE = 6; 

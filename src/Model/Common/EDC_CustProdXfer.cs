@@ -259,8 +259,6 @@ namespace Zenlavo.Model.Common {
               }
               if(Last832DocName != _last832DocName) {
                 cmd.CommandText += (isFirstField ? "" : ",") + "[Last832DocName]=@Last832DocName";
-                // The length passed here matches LAST832DOCNAME_SIZE, 12; the two must change
-                // together.
                 SqlHelper.AddWithValue(cmd, "@Last832DocName", SqlDbType.VarChar, LAST832DOCNAME_SIZE, EvalSqlString(false, true, Last832DocName));
                 fieldChanged = true;
                 isFirstField = false;

@@ -413,8 +413,6 @@ namespace Zenlavo.Model.Common
                      if (Area != _area)
                      {
                         cmd.CommandText += (!first ? "," : "") + "[Area]=@Area";
-                        // The size of 31 matches AREA_SIZE. If the column width changes, the
-                        // constant and both parameter sizes must change with it.
                         SqlHelper.AddWithValue(cmd, "@Area", System.Data.SqlDbType.VarChar, AREA_SIZE, EvalSqlString(false, true, Area));
                         hasChanges = true;
                         first = false;
@@ -443,8 +441,6 @@ namespace Zenlavo.Model.Common
                      if (Description != _description)
                      {
                         cmd.CommandText += (!first ? "," : "") + "[Description]=@Description";
-                        // The size of 1000 matches DESCRIPTION_SIZE, in both the update and the
-                        // insert.
                         SqlHelper.AddWithValue(cmd, "@Description", System.Data.SqlDbType.VarChar, DESCRIPTION_SIZE, EvalSqlString(false, true, Description));
                         hasChanges = true;
                         first = false;

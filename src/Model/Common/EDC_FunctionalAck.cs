@@ -568,9 +568,6 @@ namespace Zenlavo.Model.Common
                      {
                         command.CommandText += (isFirst ? "" : ",") +
                                                "[ISA_AuthInfoQualifier]=@ISA_AuthInfoQualifier";
-                        // The length given to each parameter matches the column's size constant, 2
-                        // in this case. A change to a column width must be made both here and in
-                        // the matching insert parameter.
                         SqlHelper.AddWithValue(command, "@ISA_AuthInfoQualifier", SqlDbType.VarChar, ISA_AUTHINFOQUALIFIER_SIZE,
                                                EvalSqlString(false, true, this.ISA_AuthInfoQualifier));
                         foundChanges = true;

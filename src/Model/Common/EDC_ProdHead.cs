@@ -265,8 +265,6 @@ public class EDC_ProdHead : AbstractModel
 							cmd.CommandText +=
 								(!firstFlag ? "," : "") +
 								"[MaterResCom]=@MaterResCom";
-							// The parameter sizes (3, 3, 1, 80) match the *_SIZE constants below,
-							// and changing a column width means changing both.
 							SqlHelper.AddWithValue(cmd, "@MaterResCom", SqlDbType.VarChar, MATERRESCOM_SIZE, (object)EvalSqlString(false, true, MaterResCom));
 							modified = true;
 							firstFlag = false;

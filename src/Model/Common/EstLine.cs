@@ -941,8 +941,8 @@ namespace Zenlavo.Model.Common
                             comm.CommandText = "UPDATE [dbo].[EstLine] SET ";
                             // Each block below repeats one pattern: compare property to snapshot,
                             // append the SET item, add the parameter. String parameters use the
-                            // same sizes as the length constants, for example Status and Inv_Type
-                            // as Char 1 and Pr_Code as VarChar 3.
+                            // column sizes, for example Status and Inv_Type as Char 1 and Pr_Code
+                            // as VarChar 3.
                             if (Status != _status) // Flag the field if it's not equal.
                             {
                                 comm.CommandText += (isFirstSet ? "" : ",") + "[Status]=@Status";

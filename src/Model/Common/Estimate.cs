@@ -2839,8 +2839,7 @@ namespace Zenlavo.Model.Common
 							{
 								cmd.CommandText += (!isFirst ? "," : "") + "[Inv_Num]=@Inv_Num";
 								// Each string parameter is given the column's SQL type and maximum
-								// length. The length matches the *_SIZE constant for the same
-								// column.
+								// length.
 								SqlHelper.AddWithValue(cmd, "@Inv_Num", SqlDbType.VarChar, INV_NUM_SIZE, EvalSqlString(false, true, Inv_Num));
 
 								update = true;
