@@ -258,7 +258,6 @@ namespace Zenlavo.Model.Common
                             // isFirst places the comma separator only between columns; with a
                             // single candidate column it is always the empty prefix.
                             cmd.CommandText += (isFirst ? "" : ",") + "[FiberManf]=@FiberManf";
-                            // The length 80 matches FIBERMANF_SIZE.
                             SqlHelper.AddWithValue(cmd, "@FiberManf", SqlDbType.VarChar, FIBERMANF_SIZE, EvalSqlString(false, true, Description));
                             hasColumns = true;
                             isFirst = false;

@@ -293,7 +293,6 @@ namespace Zenlavo.Model.Common {
                             }
                             if (ActCode != _actCode) {
                                 cmd.CommandText += ((!first) ? "," : "") + "[ActCode]=@ActCode";
-                                // ActCode is sent as VarChar(6), matching ACTCODE_SIZE.
                                 SqlHelper.AddWithValue(cmd, "@ActCode", System.Data.SqlDbType.VarChar, ACTCODE_SIZE, EvalSqlString(false, true, ActCode));
                                 saveRequired = true;
                                 first = false;

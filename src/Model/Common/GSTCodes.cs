@@ -24,7 +24,7 @@ namespace Zenlavo.Model.Common
         public static readonly string CN_LastChangedBy = "LastChangedBy";
         public static readonly string CN_LastChangedDateTime = "LastChangedDateTime";
         /// <summary>
-        /// Matches the VarChar(5) parameter used when GSTCode is written.
+        /// Passed as the VarChar parameter length when GSTCode is written.
         /// </summary>
         public static readonly int GSTCODE_SIZE = 5;
         public static readonly int INSERTEDBY_SIZE = 100;

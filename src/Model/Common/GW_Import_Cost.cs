@@ -337,7 +337,6 @@ namespace Zenlavo.Model.Common
                             if (CostType != _costType)
                             {
                                 cmd.CommandText += ((first) ? "" : ",") + "[CostType]=@CostType";
-                                // The VarChar size 1 matches COSTTYPE_SIZE.
                                 SqlHelper.AddWithValue(cmd, "@CostType", SqlDbType.VarChar, COSTTYPE_SIZE, AbstractBaseModel.EvalSqlString(false,true,CostType));
                                 doUpdate = true;
                                 first = false;

@@ -26,7 +26,7 @@ namespace Zenlavo.Model.Common
         public static readonly string CN_LastChangedDateTime = "LastChangedDateTime";
 
         /// <summary>
-        /// These sizes match the VarChar(100) lengths given to the command parameters in Save.
+        /// These sizes are passed as the VarChar parameter lengths in Save.
         /// </summary>
         public static readonly int FCB2BSENDERID_SIZE = 100;
         public static readonly int FCB2BACCOUNTNUMBER_SIZE = 100;

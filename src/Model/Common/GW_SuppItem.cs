@@ -236,8 +236,6 @@ namespace Zenlavo.Model.Common {
                             // a stale value.
                             if (RevelationStyleNumber != _revelationStyleNumber) {
                                 cmd.CommandText += (firstParam ? "" : ",") + "[RevelationStyleNumber]=@RevelationStyleNumber";
-                                // The length 100 matches the matching *_SIZE constant for this
-                                // column.
                                 SqlHelper.AddWithValue(cmd, "@RevelationStyleNumber", SqlDbType.VarChar, REVELATIONSTYLENUMBER_SIZE, EvalSqlString(false, true, RevelationStyleNumber));
                                 changeDetected = true;
                                 firstParam = false;

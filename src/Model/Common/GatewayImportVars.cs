@@ -486,8 +486,6 @@ namespace Zenlavo.Model.Common {
                             // null counts as equal, while null against 0 counts as a change.
                             if (FileName != _fileName) {
                                 cmd.CommandText += (firstParam ? "" : ",") + "[FileName]=@FileName";
-                                // The length 100 matches FILENAME_SIZE. The 5000 used for the text
-                                // columns below matches their size constants.
                                 SqlHelper.AddWithValue(cmd, "@FileName", SqlDbType.VarChar, FILENAME_SIZE, EvalSqlString(false, true, FileName));
                                 updateNeeded = true;
                                 firstParam = false;

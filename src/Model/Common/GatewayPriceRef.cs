@@ -319,8 +319,6 @@ namespace Zenlavo.Model.Common
                      if (RevelationID != _revelationID)
                      {
                         cmd.CommandText = cmd.CommandText + (first ? "" : ",") + "[RevelationID]=@RevelationID";
-                        // The length 80 matches REVELATIONID_SIZE, and the same applies to
-                        // REVSIZEID_SIZE and GWFILENAME_SIZE.
                         SqlHelper.AddWithValue(cmd, "@RevelationID", SqlDbType.VarChar, REVELATIONID_SIZE, EvalSqlString(false, true, RevelationID));
                         atLeastOneOp = true;
                         first = false;

@@ -56,8 +56,7 @@ namespace Zenlavo.Model.Common
         public static readonly string CN_LastChangedDateTime = "LastChangedDateTime";
 
         /// <summary>
-        /// Maximum lengths that match the VarChar sizes passed as parameters in Save. Change both
-        /// together, or values can be cut to the parameter size.
+        /// Maximum lengths, passed as the VarChar parameter sizes in Save.
         /// </summary>
         public static readonly int PRODCODE_SIZE = 2;
         public static readonly int STYLE_SIZE = 80;

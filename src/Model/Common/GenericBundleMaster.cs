@@ -51,8 +51,8 @@ namespace Zenlavo.Model.Common
 		public static readonly string  CN_LastChangedDateTime = "LastChangedDateTime";
 		
 		/// <summary>
-		/// Lengths of the VarChar columns. Save passes the same numbers as parameter sizes, so a
-		/// change here must be made there too, and in the table.
+		/// Lengths of the VarChar columns. Save passes them as parameter sizes, so a change here
+		/// must also be made in the table.
 		/// </summary>
 		public static readonly int BUNDLENAME_SIZE = 50;
 		public static readonly int PRODCODE_SIZE = 2;
@@ -371,9 +371,8 @@ namespace Zenlavo.Model.Common
                             cmd.CommandText = "UPDATE [dbo].[GenericBundleMaster] SET ";
                             if (BundleName != _bundleName)  {
                                 cmd.CommandText += (first ? "" : ",") + "[BundleName]=@BundleName";
-                                // Parameter sizes match the *_SIZE constants. The first
-                                // EvalSqlString argument is true for exactly the columns that Init
-                                // reads as nullable.
+                                // The first EvalSqlString argument is true for exactly the columns
+                                // that Init reads as nullable.
                                 SqlHelper.AddWithValue(cmd, "@BundleName", SqlDbType.VarChar, BUNDLENAME_SIZE, EvalSqlString(false, true, BundleName));
                                 needToSave = true;
                                 first = false;

@@ -680,9 +680,9 @@ namespace Zenlavo.Model.Common
                             if (this.Description != this._description)
                             {
                                 cmd.CommandText += (!first ? "," : "") + "[Description]=@Description";
-                                // Strings are sent as VarChar with the column size (40 here,
-                                // matching DESCRIPTION_SIZE). EvalSqlString prepares the value
-                                // first; the sizes must track the *_SIZE constants and the schema.
+                                // Strings are sent as VarChar with the column size. EvalSqlString
+                                // prepares the value first; the *_SIZE constants must track the
+                                // schema.
                                 SqlHelper.AddWithValue(cmd, "@Description", System.Data.SqlDbType.VarChar, DESCRIPTION_SIZE, GroupHead.EvalSqlString(false, true, this.Description));
                                 fireUpdate = true; // Has at least one dirty
                                 first = false;

@@ -36,8 +36,7 @@ namespace Zenlavo.Model.Common
         public static readonly string CN_LastChangedBy = "LastChangedBy";
         public static readonly string CN_LastChangedDateTime = "LastChangedDateTime";
         /// <summary>
-        /// These lengths match the VarChar sizes passed as parameters in Save, for example Pr_Code
-        /// and Units at 2 and ItemNum at 48. A change to a column size needs both places updated.
+        /// These lengths are passed as the VarChar parameter sizes in Save.
         /// </summary>
         public static readonly int HD_TEXT_SIZE = 100;
         public static readonly int PR_CODE_SIZE = 2;

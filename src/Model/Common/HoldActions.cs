@@ -193,8 +193,7 @@ namespace Zenlavo.Model.Common
                         	if (this.HoldType != _holdType)
                         	{
                         		sqlCommand.CommandText += (isFirst ? "" : ",") + "[HoldType]=@HoldType";
-                        		// HoldType is sent as a single character, and HoldAction is sent
-                        		// with a size of 80, which matches HOLDACTION_SIZE.
+                        		// HoldType is sent as a single character.
                         		SqlHelper.AddWithValue(sqlCommand, "@HoldType", SqlDbType.Char, 1, EvalSqlString(false, true, this.HoldType));
                         		dirty = true;
                         		isFirst = false;

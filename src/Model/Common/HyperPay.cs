@@ -306,8 +306,7 @@ namespace Zenlavo.Model.Common
 							if(InvNum != _invNum)
 							{
 								command.CommandText+=(((first == false) ? (",") : ("")) + "[InvNum]=@InvNum");
-	                            // String parameters carry the column's type and length. These
-	                            // match the *_SIZE constants at the bottom of the class.
+	                            // String parameters carry the column's type and length.
 	                            SqlHelper.AddWithValue(command, "@InvNum", System.Data.SqlDbType.VarChar, INVNUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, InvNum));
 								doQuery = true;
 								first = false;
@@ -891,7 +890,7 @@ namespace Zenlavo.Model.Common
 		public static readonly string CN_ERRM = "ERRM";
 		public static readonly string CN_AgeFrom = "AgeFrom";
 		/// <summary>
-		/// These lengths match the parameter sizes used in Save. Values longer than these do not
+		/// These lengths are the parameter sizes used in Save. Values longer than these do not
 		/// fit their columns.
 		/// </summary>
 		public static readonly int INVNUM_SIZE = 8;

@@ -347,10 +347,8 @@ namespace Zenlavo.Model.Common
                             if(PR_CODE != _pR_CODE)
                             {
 								cmd.CommandText += (first? "":",") + "[PR_CODE]=@PR_CODE";
-								// The parameter sizes follow the column widths: PR_CODE is 3,
-								// ITEM_NUM is 49, and ITEM_NAME and ITEM_DESC are 81, matching the
-								// *_SIZE constants. UPCCODE and PHY_QTY are fixed-length char
-								// columns of 48 and 10.
+								// The parameter sizes follow the column widths. UPCCODE and PHY_QTY
+								// are fixed-length char columns of 48 and 10.
 								SqlHelper.AddWithValue(cmd, "@PR_CODE", SqlDbType.VarChar, PR_CODE_SIZE, EvalSqlString(false, true, PR_CODE));
 								doSave = true;
 								first = false;

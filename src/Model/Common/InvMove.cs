@@ -423,10 +423,9 @@ namespace Zenlavo.Model.Common
 							if (Prod_Code != _prod_Code)
 							{
 								command.CommandText += (first ? "" : ",") + "[Prod_Code]=@Prod_Code";
-								// Text parameters use the same types and lengths as the *_SIZE
-								// constants, so longer values are cut to fit the column. For
-								// example, a 25-character From_Loc is sent as its first 20
-								// characters.
+								// Text parameters are sized with the *_SIZE constants, so longer
+								// values are cut to fit the column. For example, a 25-character
+								// From_Loc is sent as its first 20 characters.
 								SqlHelper.AddWithValue(command, "@Prod_Code", System.Data.SqlDbType.VarChar, PROD_CODE_SIZE, EvalSqlString(false, true, Prod_Code));
 								changes = true;
 								first = false;

@@ -59,7 +59,7 @@ namespace Zenlavo.Model.Common
 
         #region constant with size
         /// <summary>
-        /// These lengths mirror the VarChar parameter sizes Save uses for the same columns. A value
+        /// These lengths are the VarChar parameter sizes Save uses for the same columns. A value
         /// longer than its size does not fit the column.
         /// </summary>
         public static readonly int ITEM_NUM_SIZE = 48;

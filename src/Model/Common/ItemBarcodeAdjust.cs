@@ -377,7 +377,6 @@ namespace Zenlavo.Model.Common
 							if (this.LOCATION != this._lOCATION)
 							{
 								myCommand.CommandText += (first ? "" : ",") + "[LOCATION]=@LOCATION";
-								// The length 12 matches LOCATION_SIZE.
 								SqlHelper.AddWithValue(myCommand, "@LOCATION", SqlDbType.VarChar, LOCATION_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.LOCATION));
 								originalValuesSet = true;
 								first = false;

@@ -230,8 +230,6 @@ namespace Zenlavo.Model.Common
                             if (this.LOCATION != _lOCATION)
                             {
                                 newCommand.CommandText += (!first ? "," : "") + "[LOCATION]=@LOCATION";
-                                // Length 12 matches LOCATION_SIZE; keep the parameter size, the
-                                // column and that constant in step.
                                 SqlHelper.AddWithValue(newCommand, "@LOCATION", SqlDbType.VarChar, LOCATION_SIZE, EvalSqlString(false, true, this.LOCATION));
                                 dataChanged = true;
                                 first = false;

@@ -79,9 +79,8 @@ namespace Zenlavo.Model.Common
         public static readonly string CN_LastChangedBy = "LastChangedBy";
         public static readonly string CN_LastChangedDateTime = "LastChangedDateTime";
         /// <summary>
-        /// Maximum text lengths. Each equals the VarChar length passed for that column's parameter
-        /// in Save, for example 20 for the font and prompt columns, 40 for the notes, 25 for the
-        /// sale phrase and 120 for the icon path. Keep both in step with the table.
+        /// Maximum text lengths, passed as the VarChar length of each column's parameter in Save.
+        /// Keep them in step with the table.
         /// </summary>
         public static readonly int SELLPRICEPROMPT_SIZE = 20;
         public static readonly int SELLPRICEFONT_SIZE = 20;
