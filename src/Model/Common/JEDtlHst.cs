@@ -1375,9 +1375,6 @@ namespace Zenlavo.Model.Common
 						  	if (this.EstNum!=_estNum)
 							{
 								cmd.CommandText += (isFirst ? "" : ",") + @"[EstNum]=@EstNum";
-								// The declared size matches the column width listed under
-								// Constants. Changing a column width means changing both the
-								// constant and every AddWithValue size for that column.
 								SqlHelper.AddWithValue(cmd, "@EstNum", SqlDbType.VarChar, ESTNUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.EstNum));
 								hasChanges = true;
 								isFirst = false;

@@ -378,9 +378,6 @@ namespace Zenlavo.Model.Common
                             if (this.Act_Code != this._act_Code)
                             {
                                 cmd.CommandText += (!firstColumn ? "," : "") + "[Act_Code]=@Act_Code";
-                                // The VarChar sizes 6, 30, 20, 3 and 75 used for the string
-                                // parameters match ACT_CODE_SIZE, ACT_NAME_SIZE, DESCRIPTION_SIZE,
-                                // OP_ID_SIZE and COMMENT_SIZE.
                                 SqlHelper.AddWithValue(cmd, "@Act_Code", SqlDbType.VarChar, ACT_CODE_SIZE, EvalSqlString(false, true, this.Act_Code)); changed = true;
                                 firstColumn = false;
                             }

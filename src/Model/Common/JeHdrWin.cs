@@ -138,9 +138,8 @@ namespace Zenlavo.Model.Common
 
 
         /// <summary>
-        /// Column widths in characters, matching the lengths passed to the string parameters in
-        /// Save. If a column is widened in the table, change the constant and both the UPDATE and
-        /// INSERT parameter lengths together.
+        /// Column widths in characters, passed as the lengths of the string parameters in Save. If
+        /// a column is widened in the table, change the constant.
         /// </summary>
         public static readonly int ESTNUM_SIZE = 8;
         public static readonly int ESTDATE_SIZE = 9;

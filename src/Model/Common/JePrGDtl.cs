@@ -34,8 +34,7 @@ public class JePrGDtl : AbstractModel
    public static readonly string CN_LastChangedDateTime = "LastChangedDateTime";
  
    /// <summary>
-   /// Text column lengths; the GroupName parameter in Save is typed with the same length, so keep
-   /// the two in step.
+   /// Text column lengths; the GroupName parameter in Save is typed with GROUPNAME_SIZE.
    /// </summary>
    public static readonly int GROUPNAME_SIZE = 59;
    public static readonly int INSERTEDBY_SIZE = 100;

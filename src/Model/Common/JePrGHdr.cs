@@ -34,8 +34,7 @@ public class JePrGHdr : AbstractModel
    public static readonly string CN_LastChangedDateTime = "LastChangedDateTime";
  
    /// <summary>
-   /// Text column lengths; the SortName and EstNum parameters in Save are typed with the same
-   /// lengths, so keep them in step.
+   /// Text column lengths; the SortName and EstNum parameters in Save are typed with these lengths.
    /// </summary>
    public static readonly int SORTNAME_SIZE = 59;
    public static readonly int ESTNUM_SIZE = 8;

@@ -512,7 +512,7 @@ namespace Zenlavo.Model.Common
                             {
                                 command.CommandText += (isFirst ? "" : ",") + "[Inv_Num]=@Inv_Num";
                                 // String columns are sent with an explicit SQL type and length
-                                // that match the *_SIZE constants and the database column widths.
+                                // that match the database column widths.
                                 SqlHelper.AddWithValue(command, "@Inv_Num", SqlDbType.VarChar, INV_NUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, Inv_Num));
                                 anyChanged = true;
                                 isFirst = false;

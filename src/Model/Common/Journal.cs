@@ -576,9 +576,9 @@ namespace Zenlavo.Model.Common
                             if (this.Act_Code != this._act_Code)
                             {
                                 cmd.CommandText += ((first ? "" : ",") + @"[Act_Code]=@Act_Code");
-                                // Strings are sent with an explicit type and a length matching the
-                                // column size constants, such as 6 for Act_Code, rather than
-                                // letting the provider infer them.
+                                // Strings are sent with an explicit type and a length taken from
+                                // the column size constants, rather than letting the provider infer
+                                // them.
                                 SqlHelper.AddWithValue(cmd, "@Act_Code", System.Data.SqlDbType.VarChar, ACT_CODE_SIZE, AbstractBaseModel.EvalSqlString(false, false, this.Act_Code));
                                 isDirty = true;
                                 // Each changed column adds its own SET clause, and only the first

@@ -55,8 +55,8 @@ namespace Zenlavo.Model.Common
 		public static readonly string CN_LastChangedDateTime	 = "LastChangedDateTime";
 
 		/// <summary>
-		/// Maximum column lengths. They must stay equal to the lengths passed for each parameter in
-		/// Save and to the table definition.
+		/// Maximum column lengths, passed as the parameter lengths in Save. They must stay equal to
+		/// the table definition.
 		/// </summary>
 		public static readonly int LMSID_SIZE			 = 18;
 		public static readonly int CUST_NAME_SIZE		 = 200;
@@ -460,9 +460,6 @@ namespace Zenlavo.Model.Common
 							// [City]=@City,[EMail]=@EMail".
 							if (LMSID != _lMSID) { 
 								cmd.CommandText += (!firstValue ? "," : "") + @"[LMSID]=@LMSID";
-								// The length passed for each varchar parameter matches the *_SIZE
-								// constant for that column, for example 18 for LMSID and 500 for
-								// RecordStatusDetails. Change both together.
 								SqlHelper.AddWithValue(cmd,"@LMSID", SqlDbType.VarChar, LMSID_SIZE, AbstractBaseModel.EvalSqlString(false, true, LMSID)); 
 								saveYN = true;
 								firstValue = false;

@@ -386,7 +386,7 @@ namespace Zenlavo.Model.Common
                             if (Description != _description)
                             {
                                 comm.CommandText += (first ? "" : ",") + "[Description]=@Description";
-                                // The value is passed as varchar(60), the column size, so text
+                                // The value is passed as varchar with the column size, so text
                                 // longer than the column is limited by the parameter size rather
                                 // than by this code.
                                 SqlHelper.AddWithValue(comm, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, EvalSqlString(false, true, Description));
@@ -407,7 +407,6 @@ namespace Zenlavo.Model.Common
                             if (Pr_Codes != _pr_Codes)
                             {
                                 comm.CommandText += (first ? "" : ",") + "[Pr_Codes]=@Pr_Codes";
-                                // Passed as varchar(300), matching PR_CODES_SIZE.
                                 SqlHelper.AddWithValue(comm, "@Pr_Codes", SqlDbType.VarChar, PR_CODES_SIZE, EvalSqlString(false, true, Pr_Codes));
                                 isChg = true; first = false;
                             }

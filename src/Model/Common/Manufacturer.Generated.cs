@@ -436,9 +436,6 @@ namespace Zenlavo.Model.Common
                             if (Manf != _manf)
                             {
                                 cmd.CommandText += "" + (first ? "" : ",") + "[Manufacturer]=@Manufacturer";
-                                // The length 80 matches MANUFACTURER_SIZE. Each string parameter
-                                // below repeats its column's size constant as a literal, so a size
-                                // change has to be made in both places.
                                 SqlHelper.AddWithValue(cmd, "@Manufacturer", SqlDbType.VarChar, MANUFACTURER_SIZE, EvalSqlString(false, true, Manf));
                                 somethingToSave = true;
                                 first = false;

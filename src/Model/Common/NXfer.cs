@@ -504,8 +504,6 @@ namespace Zenlavo.Model.Common
 							if (SourceName != _sourceName)
 							{
 								sqlCommand.CommandText += (firstColumn ? "" : ",") + "[SourceName]=@SourceName";
-								// The size passed matches SOURCENAME_SIZE. The parameter sizes
-								// here and in the insert must follow the column-size constants.
 								SqlHelper.AddWithValue(sqlCommand, "@SourceName", SqlDbType.VarChar, SOURCENAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.SourceName));
 								dirtyFlag = true;
 								firstColumn = false;

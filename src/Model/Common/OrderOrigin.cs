@@ -194,7 +194,6 @@ namespace Zenlavo.Model.Common {
                             // the last load, so an unchanged record sends no UPDATE at all.
                             if (this.Origin != this._origin) {
                                 cmd.CommandText += (first ? "" : ",") + "[Origin]=@Origin";
-                                // Length 20 matches ORIGIN_SIZE and the column size.
                                 Zenlavo.Utility.SqlHelper.AddWithValue(cmd, "@Origin", System.Data.SqlDbType.VarChar, ORIGIN_SIZE, EvalSqlString(false, true, this.Origin));
                                 anyValuesChanged = true;
                                 first = false;
