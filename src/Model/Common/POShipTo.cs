@@ -34,8 +34,7 @@ namespace Zenlavo.Model.Common
         public static readonly string CN_LastChangedBy = "LastChangedBy";
         public static readonly string CN_LastChangedDateTime = "LastChangedDateTime";
         /// <summary>
-        /// These lengths match the VarChar sizes given to the parameters in Save. For example, a
-        /// PO_Num is sent as VarChar(8).
+        /// These lengths are passed as the VarChar parameter sizes in Save.
         /// </summary>
         public static readonly int PO_NUM_SIZE = 8;
         public static readonly int SHIP_NAME_SIZE = 80;

@@ -79,8 +79,9 @@ namespace Zenlavo.Model.Common
                                   // String columns are sent with an explicit type and size that
                                   // must match the table definition: VarChar 25 for names, 11, 6
                                   // and 12 for other text, and Char 1 or 4 for single codes.
-                                  // Changing a column's size in the table needs the same change
-                                  // here and in the insert branch.
+                                  // Changing a column's size in the table needs the same change in
+                                  // its *_SIZE constant, or, for the Char codes, here and in the
+                                  // insert branch.
                                   SqlHelper.AddWithValue(cmd, "@FirstName", SqlDbType.VarChar, FIRSTNAME_SIZE, EvalSqlString(false, true, this.FirstName));
                                 saveNeeded = true;
                                 first = false;

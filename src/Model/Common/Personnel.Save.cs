@@ -71,9 +71,6 @@ namespace Zenlavo.Model.Common
                             if (FirstName != _firstName)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[FirstName]=@FirstName";
-                                // The declared type and length (VarChar 25) match the INSERT
-                                // parameter below. Change both together if the column size
-                                // changes.
                                 SqlHelper.AddWithValue(sqlCommand, "@FirstName", SqlDbType.VarChar, FIRSTNAME_SIZE, AbstractBaseModel.EvalSqlString(false, true, FirstName));
                                 anythingChanged = true;
                                 first = false;
@@ -1777,7 +1774,7 @@ namespace Zenlavo.Model.Common
                             if (Mp2_Password != _mp2_Password)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[Mp2_Password]=@Mp2_Password";
-                                // Stored as given with a length of 15, the same as in the INSERT.
+                                // Stored as given, the same as in the INSERT.
                                 SqlHelper.AddWithValue(sqlCommand, "@Mp2_Password", SqlDbType.VarChar, MP2_PASSWORD_SIZE, AbstractBaseModel.EvalSqlString(false, true, Mp2_Password));
                                 anythingChanged = true;
                                 first = false;
@@ -2287,8 +2284,8 @@ namespace Zenlavo.Model.Common
                             if (BusinessName != _businessName)
                             {
                                 sqlCommand.CommandText += (first ? "" : ",") + "[BusinessName]=@BusinessName";
-                                // BusinessName is VarChar 52 with the true first flag. The INSERT
-                                // must use the same values.
+                                // BusinessName is sent with the true first flag. The INSERT must
+                                // use the same flag.
                                 SqlHelper.AddWithValue(sqlCommand, "@BusinessName", SqlDbType.VarChar, BUSINESSNAME_SIZE, AbstractBaseModel.EvalSqlString(true, true, BusinessName));
                                 anythingChanged = true;
                                 first = false;

@@ -52,8 +52,7 @@ namespace Zenlavo.Model.Common
 		public static readonly String CN_SeniorsTaxOffset = "SeniorsTaxOffset";
 		public static readonly String CN_SysID = "SysID";
 		/// <summary>
-		/// Column widths for the string columns. The VarChar parameter sizes in Save use the same
-		/// numbers.
+		/// Column widths for the string columns. Save passes them as the VarChar parameter sizes.
 		/// </summary>
 		public static readonly int PROVFORTAX_SIZE = 3;
 		public static readonly int UNIONACT_SIZE = 6;
@@ -198,10 +197,6 @@ namespace Zenlavo.Model.Common
                                 if (ProvForTax != _provForTax)
                                 {
                                     cmd.CommandText += (noComma ? "" : ",") + " [ProvForTax]=@ProvForTax";
-                                    // String columns are bound as VarChar with the same widths as
-                                    // the *_SIZE constants: 3 for ProvForTax, 6 for UnionAct and
-                                    // 20 for ActNo. Keep them in step with those constants if a
-                                    // column changes width.
                                     SqlHelper.AddWithValue(cmd, "@ProvForTax", SqlDbType.VarChar, PROVFORTAX_SIZE, EvalSqlString(false, true, ProvForTax));
                                     queryHadColumn = true;
                                     noComma = false;

@@ -327,8 +327,7 @@ namespace Zenlavo.Model.Common
                             if (this.RetRef != this._retRef)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[RetRef]=@RetRef";
-                                // The length of 80 matches RETREF_SIZE. Values go through
-                                // EvalSqlString before binding.
+                                // Values go through EvalSqlString before binding.
                                 SqlHelper.AddWithValue(cmd, "@RetRef", SqlDbType.VarChar, RETREF_SIZE, EvalSqlString(false, false, this.RetRef));
                                 somethingChanged = true;
                                 first = false;
@@ -350,7 +349,6 @@ namespace Zenlavo.Model.Common
                             if (this.Token != this._token)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[Token]=@Token";
-                                // The length of 100 matches TOKEN_SIZE.
                                 SqlHelper.AddWithValue(cmd, "@Token", SqlDbType.VarChar, TOKEN_SIZE, EvalSqlString(false, false, this.Token));
                                 somethingChanged = true;
                                 first = false;

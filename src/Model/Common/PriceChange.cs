@@ -31,8 +31,8 @@ namespace Zenlavo.Model.Common
         public static readonly string CN_LastChangedDateTime = "LastChangedDateTime";
 
         /// <summary>
-        /// These widths match the VarChar lengths given to the string parameters in Save:
-        /// Authorization 10, Roll_Num 48 and Inv_Num 8.
+        /// The Authorization, Roll_Num and Inv_Num widths are passed as the VarChar lengths of
+        /// their parameters in Save.
         /// </summary>
         public static readonly int DATE_SIZE = 9;
         public static readonly int TIME_SIZE = 6;

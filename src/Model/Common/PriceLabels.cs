@@ -255,9 +255,6 @@ namespace Zenlavo.Model.Common
                             if (PriceLabel1 != _priceLabel1)
                             {
                                 cmd.CommandText += (first ? "" : ",") + "[PriceLabel1]=@PriceLabel1";
-                                // The parameter size of 20 matches PRICELABEL1_SIZE to
-                                // PRICELABELSRP_SIZE below. Changing a column width means changing
-                                // both.
                                 SqlHelper.AddWithValue(cmd, "@PriceLabel1", SqlDbType.VarChar, PRICELABEL1_SIZE, AbstractBaseModel.EvalSqlString(false, true, PriceLabel1));
                                 isChanged = true;
                                 first = false;

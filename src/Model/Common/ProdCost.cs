@@ -447,8 +447,6 @@ namespace Zenlavo.Model.Common
                             if (Comment != _comment)
                             {
                                 cmd.CommandText += (!firstComma ? "," : "") + "[Comment]=@Comment";
-                                // Sent as VarChar(50), matching COMMENT_SIZE. LastModifiedBy below
-                                // uses 100, matching the other *_SIZE constants of 100.
                                 SqlHelper.AddWithValue(cmd, "@Comment", System.Data.SqlDbType.VarChar, COMMENT_SIZE, AbstractBaseModel.EvalSqlString(false, true, Comment));
                                 needsUpdate = true;
                                 firstComma = false;
@@ -864,8 +862,8 @@ namespace Zenlavo.Model.Common
         public static readonly string CN_LastModifiedBy = "LastModifiedBy";
 
         /// <summary>
-        /// These sizes appear to be the column lengths. The Comment and LastModifiedBy parameters
-        /// in Save use the same lengths.
+        /// These sizes appear to be the column lengths. Save passes COMMENT_SIZE and
+        /// LASTMODIFIEDBY_SIZE as the Comment and LastModifiedBy parameter lengths.
         /// </summary>
         public static readonly int DATEFROM_SIZE = 9;
         public static readonly int DATETO_SIZE = 9;

@@ -349,7 +349,7 @@ namespace Zenlavo.Model.Common
             if (!responses.IsError)
             {
               // Only Prod_Code and ProdSpec2 are written; the key and audit columns are left to
-              // the database. The sizes 2 and 20 match PROD_CODE_SIZE and PRODSPEC2_SIZE.
+              // the database.
               cmd.CommandText = "INSERT INTO [dbo].[ProdS2] ([Prod_Code],[ProdSpec2]) VALUES ("
                                 +"@Prod_Code,@ProdSpec2"+")";
   			      SqlHelper.AddWithValue(cmd, "@Prod_Code", SqlDbType.VarChar, PROD_CODE_SIZE, EvalSqlString(false, true, Prod_Code));

@@ -345,7 +345,7 @@ namespace Zenlavo.Model.Common
             if (!responses.IsError)
             {
               // The insert writes only the two editable columns; SeqNum and the audit columns are
-              // filled by the database. The parameter sizes 2 and 20 match the size constants.
+              // filled by the database.
               cmd.CommandText = "INSERT INTO [dbo].[ProdS3] ([Prod_Code],[ProdSpec3]) VALUES ("
                                 +"@Prod_Code,@ProdSpec3"+")";
   			      SqlHelper.AddWithValue(cmd, "@Prod_Code", SqlDbType.VarChar, PROD_CODE_SIZE, EvalSqlString(false, true, Prod_Code));

@@ -431,8 +431,8 @@ namespace Zenlavo.Model.Common {
             public static readonly string CN_LastChangedBy = "LastChangedBy";
             public static readonly string CN_LastChangedDateTime = "LastChangedDateTime";
             /// <summary>
-            /// These sizes match the varchar lengths passed as parameters in Save: 50 for SKU, 80
-            /// for DetailName and 20 for Source, Width and Length.
+            /// These sizes are passed as the varchar parameter lengths in Save for SKU, DetailName,
+            /// Source, Width and Length.
             /// </summary>
             public static readonly int SKU_SIZE = 50;
             public static readonly int DETAILNAME_SIZE = 80;

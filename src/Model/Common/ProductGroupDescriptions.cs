@@ -233,7 +233,6 @@ namespace Zenlavo.Model.Common
                             if (Description != _description)
                             {
                                 cmd.CommandText = cmd.CommandText + (first ? "" : ",") + @"[Description]=@Description";
-                                // The 99 in the parameter matches DESCRIPTION_SIZE.
                                 SqlHelper.AddWithValue(cmd, "@Description", SqlDbType.VarChar, DESCRIPTION_SIZE, EvalSqlString(false, true, Description));
                                 changed = true;
                                 first = false;

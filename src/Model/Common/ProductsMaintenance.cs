@@ -105,8 +105,8 @@ namespace Zenlavo.Model.Common
         public static readonly string CN_LastChangedDateTime = "LastChangedDateTime";
 
         /// <summary>
-        /// These match the varchar lengths used for the command parameters; the insert and update
-        /// bind MaintenanceType with a length of 20.
+        /// The insert and update pass MAINTENANCETYPE_SIZE as the length of the MaintenanceType
+        /// parameter.
         /// </summary>
         public static readonly int MAINTENANCETYPE_SIZE = 20;
         public static readonly int INSERTEDBY_SIZE = 100;

@@ -59,8 +59,7 @@ namespace Zenlavo.Model.Common
 	    public static readonly string CN_LastChangedDateTime = "LastChangedDateTime";
 
 		/// <summary>
-		/// These lengths match the VarChar sizes passed when parameters are built in Save. Change
-		/// both together.
+		/// These lengths are passed as the VarChar sizes when parameters are built in Save.
 		/// </summary>
 		public static readonly int SENIORITY_SIZE = 50;
 		public static readonly int PRCODE_SIZE = 2;

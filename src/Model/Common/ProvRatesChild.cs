@@ -47,8 +47,7 @@ namespace Zenlavo.Model.Common
         #region Sizes
 
         /// <summary>
-        /// These match the VarChar lengths passed as parameter sizes in Save, 1 for Type and 50 for
-        /// Description.
+        /// TYPE_SIZE and DESCRIPTION_SIZE are passed as the VarChar parameter sizes in Save.
         /// </summary>
         public static readonly int TYPE_SIZE        = 1;
         public static readonly int DESCRIPTION_SIZE = 50;

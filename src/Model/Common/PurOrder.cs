@@ -1689,8 +1689,7 @@ namespace Zenlavo.Model.Common
 		public static readonly string CN_TrackingNumber="TrackingNumber";
 
 		/// <summary>
-		/// These lengths match the SqlDbType sizes used in Save; a change to a column size must be
-		/// made in both places.
+		/// These lengths are passed as the SqlDbType sizes in Save.
 		/// </summary>
 		public static readonly int PONUM_SIZE=8;
 		public static readonly int SUPPLIER_SIZE=80;

@@ -726,12 +726,12 @@ namespace Zenlavo.Model.Common
         #region Column Size Const Strings
 
         /// <summary>
-        /// This size matches the length of 80 given to the PRIVATECOLOR parameter in Save.
+        /// Passed as the length of the PRIVATECOLOR parameter in Save.
         /// </summary>
         public static readonly int PRIVATECOLOR_SIZE = 80;
 
         /// <summary>
-        /// This size matches the length of 80 given to the COLORDESC parameter in Save.
+        /// Passed as the length of the COLORDESC parameter in Save.
         /// </summary>
         public static readonly int COLORDESC_SIZE = 80;
 
