@@ -370,14 +370,8 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string friendlyIdentity = "";
-                // SeqNum is an int and can never be null, so this test always passes and the
-                // identity is the number as text, for example "42".
-                if ( SeqNum != null )
-                {
-                    friendlyIdentity = SeqNum.ToString( );
-                }
-                return friendlyIdentity;
+                // The identity is the number as text, for example "42".
+                return SeqNum.ToString( );
             }
         }
 

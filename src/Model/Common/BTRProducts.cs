@@ -319,14 +319,8 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				string toReturn = "";
-				// SeqNum is an int, so this test always passes and the identity text is always the
-				// number, "0" for an unsaved row.
-				if (SeqNum != null)
-				{
-					toReturn = SeqNum.ToString();
-				}
-				return toReturn;
+				// The identity is the number as text, "0" for an unsaved row.
+				return SeqNum.ToString();
 			}
 		}
 

@@ -283,12 +283,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				string identity = "";
-				if (SEQNUM != null)
-				{
-					identity = SEQNUM.ToString();
-				}
-				return identity;
+				return SEQNUM.ToString();
 			}
 		}
 

@@ -438,12 +438,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                var result = "";
-                if (this.PromoID != null)
-                {
-                    result = this.PromoID.ToString();
-                }
-                return result;
+                return this.PromoID.ToString();
             }
         }
 

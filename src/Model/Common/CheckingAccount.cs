@@ -140,14 +140,8 @@ namespace Zenlavo.Model.Common {
 
         public override string DefaultFriendlyIdentity {
             get {
-                string s = "";
                 // Use primary key and each alternate key as described in the data path here.
-                #pragma warning disable CS0472 // The result of the expression is always 'true' since a value of type 'int' is never equal to 'null' of type 'int?'
-                if (SeqNum != null) {
-                                    #pragma warning restore CS0472 // The result of the expression is always 'true' since a value of type 'int' is never equal to 'null' of type 'int?'
-                    s = SeqNum.ToString();
-                }
-                return s;
+                return SeqNum.ToString();
             }
         }
 

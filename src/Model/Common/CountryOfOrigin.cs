@@ -189,14 +189,8 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string identity = "";
-                // The "|| true" makes the condition always hold, so an unsaved record gives "0".
-                if ((this.SeqNum) != 0 || true)
-                {
-                    identity += this.SeqNum.ToString();
-                }
-
-                return identity;
+                // An unsaved record gives "0".
+                return this.SeqNum.ToString();
             }
         }
         

@@ -210,12 +210,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string friendlyId = "";
-                if (true)
-                {
-                    friendlyId = SeqNum.ToString();
-                }
-                return friendlyId;
+                return SeqNum.ToString();
             }
         }
 

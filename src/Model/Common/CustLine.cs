@@ -955,12 +955,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string identity = "";
-                if (null != SeqNum)
-                {
-                    identity = SeqNum.ToString();
-                }
-                return identity;
+                return SeqNum.ToString();
             }
         }
         public override string DefaultFriendlyName

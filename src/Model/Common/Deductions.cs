@@ -497,13 +497,8 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string result = "";
-                var id = SeqNum;
-                // An int is never null, so this test always passes; an unsaved record shows as
-                // "0".
-                if (id != null)
-                    result = $"{SeqNum}";
-                return result;
+                // An unsaved record shows as "0".
+                return SeqNum.ToString();
             }
         }
 

@@ -1305,12 +1305,8 @@ namespace Zenlavo.Model.Common {
 		/// </summary>
 		public override string DefaultFriendlyIdentity { 
 			get { 
-				string identity = "";
-				if (this.SeqNum != null) {
-					// The key is shown as its number. An unsaved instance shows "0".
-					identity = this.SeqNum.ToString();
-				}
-				return identity;
+				// The key is shown as its number. An unsaved instance shows "0".
+				return this.SeqNum.ToString();
 			}
 		}
 		

@@ -200,12 +200,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string identy = "";
-
-                if (SeqNum != null)
-                    identy = SeqNum.ToString();
-
-                return identy;
+                return SeqNum.ToString();
             }
         }
 

@@ -293,11 +293,7 @@ namespace Zenlavo.Model.Common {
         {
             get
             {
-                string ident = "";
-                if(this.SeqNum!=null){
-                    ident = this.SeqNum.ToString();
-                }
-                return ident;
+                return this.SeqNum.ToString();
             }
         }
 

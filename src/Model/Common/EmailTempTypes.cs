@@ -763,9 +763,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				String aString = "";
-				if (TypeID != null) aString += TypeID;
-				return aString;
+				return TypeID.ToString();
 			}
 		}
 		/// <summary>

@@ -466,12 +466,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string friendlyIdentity = "";
-
-                if ( this.TemplateID != null )
-                    friendlyIdentity = this.TemplateID.ToString();
-
-                return friendlyIdentity;
+                return this.TemplateID.ToString();
             }
         }
 		#endregion

@@ -143,15 +143,7 @@ namespace Zenlavo.Model.Common
 
 		// Returns a decent identity of the model
 		public override string DefaultFriendlyIdentity{ get {
-			var friendlyId = "";
-			// An int always formats to at least one character, so this branch is always taken and
-			// the base identity is never used.
-			if (this.SeqNum.ToString().Trim().Length > 0) {
-				friendlyId = this.SeqNum.ToString();
-			} else {
-				friendlyId = "";
-			}
-			return friendlyId;
+			return this.SeqNum.ToString();
 		}}
        	
 		// Returns a decent name of the model

@@ -148,13 +148,7 @@ namespace Zenlavo.Model.Common
 
 		// Returns a decent identity of the model
 		public override string DefaultFriendlyIdentity{ get {
-			var friendlyId = "";
-			if (this.SeqNum.ToString().Trim().Length > 0) {
-				friendlyId = this.SeqNum.ToString();
-			} else {
-				friendlyId = "";
-			}
-			return friendlyId;
+			return this.SeqNum.ToString();
 		}}
        	
 		// Returns a decent name of the model

@@ -168,11 +168,8 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                String result = "";
-                // An int always converts to a non-empty string, so the result is the key, e.g. "0"
-                // for an unsaved record.
-                if (this.SEQNUM + "" != "") result = this.SEQNUM + "";
-                return result;
+                // The result is the key as text, e.g. "0" for an unsaved record.
+                return this.SEQNUM.ToString();
             }
         }
 

@@ -292,11 +292,8 @@ namespace Zenlavo.Model.Common
 	        {
 			get
 			{ 
-				string idName = "";
-				// idName is always empty at this point, so the identity is always Seqnum as text,
-				// or "0" for an unsaved record.
-				if(idName == null || idName == "") { idName = Seqnum.ToString(); }
-				return idName;
+				// The identity is Seqnum as text, or "0" for an unsaved record.
+				return Seqnum.ToString();
 			}
 		}
 		public override string DefaultFriendlyName { get { return TABLE; } }

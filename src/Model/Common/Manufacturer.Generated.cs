@@ -388,11 +388,8 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string id = "";
-                // An int is never null, so this test is always true and the result is SeqNum as
-                // text, e.g. "0" for an unsaved record.
-                if (SeqNum != null) id = SeqNum.ToString();
-                return id;
+                // The result is SeqNum as text, e.g. "0" for an unsaved record.
+                return SeqNum.ToString();
             }
         }
 

@@ -300,14 +300,8 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string id = "";
-                // This test is always true because SeqNum is a non-nullable int. An unsaved object
-                // therefore reports "0".
-                if (SeqNum != null)
-                {
-                    id = SeqNum.ToString();
-                }
-                return id;
+                // An unsaved object reports "0".
+                return SeqNum.ToString();
             }
         }
 

@@ -149,9 +149,7 @@ namespace Zenlavo.Model.Common {
 
     public override string DefaultFriendlyIdentity {
       get {
-        string identity = "";  
-        if(SeqNum != null) identity = SeqNum.ToString();
-        return identity;
+        return SeqNum.ToString();
       }
     }
 

@@ -207,12 +207,7 @@ namespace Zenlavo.Model.Common
     {
       get
       {
-        string identity = "";
-        if (true)
-        {
-          identity = SeqNum.ToString();
-        }
-        return identity;
+        return SeqNum.ToString();
       }
     }
 

@@ -889,11 +889,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string friendlyIdentity = "";
-                if (this.SeqNum != null)
-
-                    friendlyIdentity = this.SeqNum.ToString();
-                return friendlyIdentity;
+                return this.SeqNum.ToString();
             }
         }
 

@@ -384,13 +384,8 @@ namespace Zenlavo.Model.Common {
 
         public override string DefaultFriendlyIdentity {
             get {
-                string retVal = "";
-                // SEQNUM is an int, so this test is always true and the identity is the number's
-                // text, for example "-1" for an unsaved record.
-                if (this.SEQNUM != null) {
-                    retVal = this.SEQNUM.ToString();
-                }
-                return retVal;
+                // The identity is the number's text, for example "-1" for an unsaved record.
+                return this.SEQNUM.ToString();
             }
         }
 

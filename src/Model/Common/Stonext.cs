@@ -237,9 +237,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string friendlyIdentify = "";
-                if (SystemRefNum != null) { friendlyIdentify = SystemRefNum.ToString(); }
-                return friendlyIdentify;
+                return SystemRefNum.ToString();
             }
         }
 

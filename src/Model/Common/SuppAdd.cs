@@ -211,9 +211,7 @@ public Nullable<double> SUPLOAD { get; set; }
 		/// </summary>
 		public override string DefaultFriendlyIdentity {
 			get {
-				string sIdentity = "";
-				if (SEQNUM != null) { sIdentity += SEQNUM.ToString();}
-				return sIdentity;
+				return SEQNUM.ToString();
 			}
 		}
 		

@@ -334,12 +334,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string result = "";
-                if (SeqNum != null)
-                {
-                    result = SeqNum.ToString();
-                }
-                return result;
+                return SeqNum.ToString();
             }
         }//end-DefaultFriendlyIdentity
 

@@ -154,15 +154,7 @@ public class UserGroupList : AbstractModel
 	public override string DefaultFriendlyIdentity
 	{
 		get {
-			string friendlyIdentity = "";
-			//PREFIX SECTION
-			//CORE SECTION
-			if (true)
-			{
-				friendlyIdentity = SeqNum.ToString();
-			}
-			//POSTFIX SECTION
-			return friendlyIdentity;
+			return SeqNum.ToString();
 		}
 	}
 

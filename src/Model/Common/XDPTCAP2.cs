@@ -1162,12 +1162,8 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string defaultFriendlyIdentity = "";
-                // An int's ToString is never null or blank, so the identity text is always used; a
-                // record not yet saved shows "0".
-                if (!string.IsNullOrWhiteSpace(DepCapCrossID.ToString()))
-                    defaultFriendlyIdentity = DepCapCrossID.ToString();
-                return defaultFriendlyIdentity;
+                // A record not yet saved shows "0".
+                return DepCapCrossID.ToString();
             }
         }
 

@@ -82,15 +82,8 @@ namespace Zenlavo.Model.Composite
 		{
 			get
 			{
-				string identity = "";
-
-                if (ProductBundleMaster.SeqNum is int seqnum)
-                {
-					// The pattern test on an int always succeeds, so the identity is always SeqNum
-					// as text, including "0" for an unsaved bundle.
-					identity = ProductBundleMaster.SeqNum.ToString();
-				}
-				return identity;
+				// The identity is SeqNum as text, including "0" for an unsaved bundle.
+				return ProductBundleMaster.SeqNum.ToString();
 			}
 		}
 

@@ -770,14 +770,8 @@ namespace Zenlavo.Model.Composite
         {
             get
             {
-                string identity = "";
-                // PriceListSeqNum is an int, so the identity is always its number, and 0 for an
-                // unsaved color.
-                if (PriceListSeqNum != null)
-                {
-                    identity = PriceListSeqNum.ToString();
-                }
-                return identity;
+                // An unsaved color gives "0".
+                return PriceListSeqNum.ToString();
             }
         }
 

@@ -252,15 +252,7 @@ namespace Zenlavo.Model.Composite
 		{
 			get
 			{
-				string identity = "";
-
-                if (SeqNum is int seqnum)
-                {
-					// The pattern test on an int always succeeds, so the identity is always SeqNum
-					// as text.
-					identity = SeqNum.ToString();
-				}
-				return identity;
+				return SeqNum.ToString();
 			}
 		}
 

@@ -102,12 +102,7 @@ namespace Zenlavo.Model.Composite
         {
             get
             {
-                string identity = "";
-                if (BatchNum != null)
-                {
-                    identity = BatchNum.ToString();
-                }
-                return identity;
+                return BatchNum.ToString();
             }
 
         }

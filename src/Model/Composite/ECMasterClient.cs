@@ -269,13 +269,7 @@ namespace Zenlavo.Model.Composite
         {
             get
             {
-                string identity = "";
-                if (SeqNum != null)
-                {
-                    identity = SeqNum.ToString();
-                }
-
-                return identity;
+                return SeqNum.ToString();
             }
         }
 
