@@ -348,15 +348,7 @@ namespace Zenlavo.Model.Common
 		public override string DefaultFriendlyIdentity
 		{
 			get {
-
-				string identity = "";
-				if ( SeqNum != 0 ) {
-					identity = SeqNum.ToString();
-				}
-				else {
-					identity = SeqNum.ToString();
-				}
-				return identity;
+				return SeqNum.ToString();
 			}
 		}
 

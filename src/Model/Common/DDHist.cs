@@ -456,11 +456,8 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                // Both branches produce the same text, so an unsaved object reports "0".
-                string id = "";
-                if (SeqNum != 0) id = SeqNum.ToString();
-                else id = SeqNum.ToString();
-                return id;
+                // An unsaved object reports "0".
+                return SeqNum.ToString();
             }
         }
 

@@ -238,19 +238,8 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string result = "";
-                // BatchNum is an int, so comparing it with null is always false and the first
-                // branch is never taken. Both branches return the same text, for example "0" for
-                // an unsaved model.
-                if (BatchNum != null && BatchNum != 0)
-                {
-                    result = BatchNum.ToString();
-                }
-                else
-                {
-                    result = BatchNum.ToString();
-                }
-                return result;
+                // An unsaved model gives "0".
+                return BatchNum.ToString();
             }
         }
 

@@ -240,18 +240,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string result = "";
-                // SeqNum is an int, so the null test is always false and both branches give the
-                // same text.
-                if (SeqNum != null && SeqNum != 0)
-                {
-                    result = SeqNum.ToString();
-                }
-                else
-                {
-                    result = SeqNum.ToString();
-                }
-                return result;
+                return SeqNum.ToString();
             }
         }
 

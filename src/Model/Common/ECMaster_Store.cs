@@ -478,14 +478,8 @@ namespace Zenlavo.Model.Common {
         /// </summary>
         public override string DefaultFriendlyIdentity {
             get {
-                // Both branches produce the same text. For example, SeqNum 42 gives "42" and an
-                // unsaved record gives "0".
-                string s = "";
-                if (SeqNum > 0)
-                    s = SeqNum.ToString();
-                else
-                    s = SeqNum.ToString();
-                return s;
+                // For example, SeqNum 42 gives "42" and an unsaved record gives "0".
+                return SeqNum.ToString();
             }
         }
 

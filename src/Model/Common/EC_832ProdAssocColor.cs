@@ -243,12 +243,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				string ret = "";
-				if (this.SeqNum > 0)
-					ret = this.SeqNum.ToString();
-				else
-					ret = this.SeqNum.ToString();
-				return ret;
+				return this.SeqNum.ToString();
 			}
 		}
 

@@ -302,16 +302,7 @@ namespace Zenlavo.Model.Common
         public override String DefaultFriendlyIdentity
         {
             get {
-                String id = "";
-                if (this.SeqNum > 0)
-                {
-                    id = this.SeqNum.ToString();
-                }
-                else
-                {
-                    id = this.SeqNum.ToString();
-                }
-                return id;
+                return this.SeqNum.ToString();
             }
         }
         

@@ -179,18 +179,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				string friendlyIdentity = "";
-
-				if (ExistsInDatabase) // update
-				{
-					friendlyIdentity = SeqNum.ToString();
-				}
-				else // insert
-				{
-					friendlyIdentity = SeqNum.ToString();
-				}
-
-				return friendlyIdentity;
+				return SeqNum.ToString();
 			}
 		}
 

@@ -351,15 +351,7 @@ namespace Zenlavo.Model.Common
       {
          get 
          {   
-            string str = "";
-
-            if (SeqNum != 0)
-            str += SeqNum.ToString();
-
-            else 
-            str += SeqNum.ToString();
-
-            return str;
+            return SeqNum.ToString();
          }
       }
 

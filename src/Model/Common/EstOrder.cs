@@ -183,12 +183,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string friendlyIdentity = "";
-                if (SeqNum != null && !SeqNum.Equals(""))
-                    friendlyIdentity = SeqNum.ToString();
-                else
-                    friendlyIdentity = SeqNum.ToString();
-                return friendlyIdentity;
+                return SeqNum.ToString();
             }
         }
 

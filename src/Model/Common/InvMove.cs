@@ -360,16 +360,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				String friendlyIdentity = "";
-				if (this.FileSeqNum != 0)
-				{
-					friendlyIdentity = "" + this.FileSeqNum;
-				}
-				else
-				{
-					friendlyIdentity = this.FileSeqNum.ToString();
-				}
-				return friendlyIdentity;
+				return this.FileSeqNum.ToString();
 			}
 		}
 

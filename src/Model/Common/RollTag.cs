@@ -1120,16 +1120,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				var strIdentity = "";
-				if (ExistsInDatabase)
-				{
-					strIdentity = SeqNum.ToString();
-				}
-				else
-				{
-					strIdentity = SeqNum.ToString();
-				}
-				return strIdentity;
+				return SeqNum.ToString();
 			}
 		}
 

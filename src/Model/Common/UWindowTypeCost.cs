@@ -318,22 +318,13 @@ namespace Zenlavo.Model.Common
     }
 
     /// <summary>
-    /// Both branches give the ID as text, so an unsaved row shows "0".
+    /// Gives the ID as text, so an unsaved row shows "0".
     /// </summary>
     public override string DefaultFriendlyIdentity
     {
       get
       {
-        string identity = "";
-        if (WindowTypeCostID != 0)
-        {
-          identity = WindowTypeCostID.ToString();
-        }
-        else
-        {
-          identity = WindowTypeCostID.ToString();
-        }
-        return identity;
+        return WindowTypeCostID.ToString();
       }
     }
 

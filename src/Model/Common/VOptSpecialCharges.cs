@@ -339,13 +339,8 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				// Both branches produce SCID as text, for example 0 gives "0" and 42 gives "42".
-				string outStr = "";
-				if (SCID != 0) 
-					outStr += (SCID);
-				else 
-					outStr = (SCID).ToString();
-				return outStr;
+				// SCID as text, for example 0 gives "0" and 42 gives "42".
+				return SCID.ToString();
 			}
 		}
 

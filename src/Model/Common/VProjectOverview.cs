@@ -862,23 +862,13 @@ namespace Zenlavo.Model.Common
         }
 
         /// <summary>
-        /// Both branches return the ID as text. A new record yields "0".
+        /// Returns the ID as text. A new record yields "0".
         /// </summary>
         public override string DefaultFriendlyIdentity
         {
             get
             {
-                String returnString = "";
-                if (ProjectOverviewID > 0)
-                {
-                    returnString = ProjectOverviewID.ToString();
-                }
-                else
-                {
-                    returnString = ProjectOverviewID.ToString();
-                }
-
-                return returnString;
+                return ProjectOverviewID.ToString();
             }
         }
         public override string DefaultFriendlyName

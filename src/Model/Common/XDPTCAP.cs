@@ -320,12 +320,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                String friendly = "";
-                if (DepCapID != default(int))
-                    friendly = DepCapID.ToString();
-                else
-                    friendly = DepCapID.ToString();
-                return friendly;
+                return DepCapID.ToString();
             }
         }
         public override String DefaultFriendlyName
