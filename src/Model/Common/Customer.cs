@@ -1048,15 +1048,8 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                String friendlyIdentity = "";
-                // SeqNum is boxed into an object, so this is never null and the result is always
-                // its text, e.g. "0" when unsaved.
-                object key = this.SeqNum;
-                if (key != null)
-                {
-                    friendlyIdentity = key.ToString();
-                }
-                return friendlyIdentity;
+                // The result is SeqNum's text, e.g. "0" when unsaved.
+                return this.SeqNum.ToString();
             }
         }
 

@@ -178,12 +178,8 @@ namespace Zenlavo.Model.Common
     {
       get
       {
-        string friendlyId = "";
-        
-        {int? tmpVal = SeqNum;
-        // Always has a value: SeqNum 7 gives "7", and an unsaved record gives "0".
-        if (tmpVal.HasValue) friendlyId = tmpVal.ToString(); }
-        return friendlyId;
+        // SeqNum 7 gives "7", and an unsaved record gives "0".
+        return SeqNum.ToString();
       }
     }
 

@@ -229,11 +229,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				string retVal = "";
-				StringBuilder sb = new StringBuilder();
-				sb.Append(SeqNum.ToString());
-				retVal = sb.ToString();
-				return retVal;
+				return SeqNum.ToString();
 			}
 		}
 

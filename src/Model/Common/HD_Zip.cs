@@ -183,15 +183,8 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string retVal = "";
-                {
-                    // The friendly identity is the key as text, so an unsaved record shows "0".
-                    int key= Seq_Num;
-                    {
-                        retVal = key.ToString();
-                    }
-                }
-                return retVal;
+                // The friendly identity is the key as text, so an unsaved record shows "0".
+                return Seq_Num.ToString();
             }
         }
 

@@ -279,12 +279,7 @@ namespace Zenlavo.Model.Common {
         /// </summary>
         public override string DefaultFriendlyIdentity {
             get {
-                string friendlyName = "";
-                string _keyFieldAsString = SeqNum.ToString();
-                {
-                    friendlyName = _keyFieldAsString;
-                }
-                return friendlyName;
+                return SeqNum.ToString();
             }
         }
 

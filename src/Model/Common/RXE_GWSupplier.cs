@@ -265,11 +265,7 @@ namespace Zenlavo.Model.Common
         {
             get 
             {
-                var DefaultIdentity = "";
-                {
-                    DefaultIdentity = this.SeqNum.ToString();
-                }
-                return DefaultIdentity;
+                return this.SeqNum.ToString();
             }
         }
 

@@ -278,11 +278,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				string friendlyIdentity = "";
-				{
-					friendlyIdentity = SeqNum.ToString();
-				}
-				return friendlyIdentity;
+				return SeqNum.ToString();
 			}
 		}
 

@@ -153,12 +153,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                String ret = "";
-                {
-                    System.Int32? __keyvar__ = (SeqNum);
-                    ret = __keyvar__.ToString();
-                }
-                return ret;
+                return SeqNum.ToString();
             }
         }
 

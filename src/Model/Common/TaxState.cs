@@ -296,8 +296,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				string returnVal = "";
-				return returnVal += SeqNum;
+				return SeqNum.ToString();
 			}
 		}
 

@@ -282,9 +282,7 @@ namespace Zenlavo.Model.Common {
 
 		public override string DefaultFriendlyIdentity {
 			get {
-				string s = "";
-				s=ItemID.ToString();
-				return s;
+				return ItemID.ToString();
 			}
 		}
 

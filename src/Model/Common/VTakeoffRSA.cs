@@ -426,15 +426,13 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string sb = "";
                 /* 
                 Build a friendly name based on primary key 
                 Use in messages like: "'{FriendlyName}' has been updated by user {user}." 
                 */
-                sb = this.SectionID.ToString();
                 // The friendly identity is the key as text, for example "42", and it is "0" before
                 // the first save.
-                return sb;
+                return this.SectionID.ToString();
             }
         }
 

@@ -160,11 +160,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string returnValue = "";
-                {
-                    returnValue = SeqNum.ToString();
-                }
-                return returnValue;
+                return SeqNum.ToString();
             }
         }
 

@@ -143,12 +143,7 @@ namespace Zenlavo.Model.Common
 		{
 			get
 			{
-				string retVal = "";
-
-				int seqNum = SeqNum;
-				retVal = SeqNum.ToString();
-
-				return retVal;
+				return SeqNum.ToString();
 			}
 		}
 

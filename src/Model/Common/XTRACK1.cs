@@ -182,9 +182,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                string friendlyId = "";//Meaningful ID for the friendly name.
-				friendlyId = this.SeqNum.ToString();
-				return friendlyId; 
+                return this.SeqNum.ToString();
             }
         }
 

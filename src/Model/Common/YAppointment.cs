@@ -293,10 +293,7 @@ namespace Zenlavo.Model.Common
         {
             get
             {
-                System.String ret = "";
-                int i;
-                i = AppointmentID; ret = AppointmentID.ToString();
-                return ret;
+                return AppointmentID.ToString();
             }
         }
 

@@ -689,9 +689,7 @@ namespace Zenlavo.Model.Common
         {
             get 
 			{
-				string di = "";
-				di  = LineItemID.ToString();
-                return di;
+				return LineItemID.ToString();
 			}
         }
 
