@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Data;
-using System.Text;
 using Zenlavo.Database;
 using Zenlavo.Model;
 using Zenlavo.Utility;
