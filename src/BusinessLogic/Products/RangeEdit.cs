@@ -171,7 +171,7 @@ namespace Zenlavo.BusinessLogic.Products
                         response.AddResults(RollAdd.Update(RollAdd.CN_CutGap, Convert.ToInt32(this.NewValue), this.SeqNums));
                         break;
                     case ProductRangeEditFieldNames.MaxTSeams:
-                        response.AddResults(PriceList.Update(PriceList.CN_PrivLabelCo, Convert.ToInt32(this.NewValue), this.SeqNums, false));
+                        response.AddResults(PriceList.Update(PriceList.CN_TSeams, Convert.ToInt32(this.NewValue), this.SeqNums, false));
                         break;
                     case ProductRangeEditFieldNames.WasteFactor:
                         response.AddResults(PriceList.Update(PriceList.CN_WasteFactor, Convert.ToDouble(this.NewValue), this.SeqNums, false));

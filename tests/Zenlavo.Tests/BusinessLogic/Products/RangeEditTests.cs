@@ -28,5 +28,19 @@ namespace Zenlavo.Tests.BusinessLogic.Products
             Assert.All(edited.Item2, r => Assert.Equal(0.75, r.FreightFactor));
             Assert.Equal(0, PriceList.Get(products[2].SeqNum).Freight_Factor);
         }
+
+        [Fact]
+        public void ARangeEditOfTheMaxTSeamsWritesTheTSeamsAndLeavesThePrivateSupplier()
+        {
+            PriceList product = new PriceList { Pr_Code = "1", Supplier = "RANGE EDIT MILLS", PrivLabelCo = "HOUSE LABEL", Private_Style = "RE SEAMS", Roll_Price = 6, Price1 = 1, Round = "A" };
+            Saved.Check(product.Save(true));
+            Saved.Check(new ProdAdd { PriceListSeqNum = product.SeqNum, Status = false }.Save(true));
+
+            var edited = new Zenlavo.BusinessLogic.Products.RangeEdit { SeqNums = new List<int> { product.SeqNum }, FieldName = ProductRangeEditFieldNames.MaxTSeams, NewValue = 3 }.Update();
+
+            Saved.Check(edited.Item1);
+            PriceList after = PriceList.Get(product.SeqNum);
+            Assert.Equal((3, "HOUSE LABEL"), (after.TSeams, after.PrivLabelCo));
+        }
     }
 }
