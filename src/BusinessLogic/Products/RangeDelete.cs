@@ -169,7 +169,7 @@ namespace Zenlavo.BusinessLogic.Products
                     break;
 
                 case ProductRangeEditFieldNames.MaxTSeams:
-                    msgRes = PriceList.Update(PriceList.CN_PrivLabelCo, (double)Convert.ToInt32(NewValue), SeqNums, false);
+                    msgRes = PriceList.Update(PriceList.CN_TSeams, (double)Convert.ToInt32(NewValue), SeqNums, false);
                     break;
 
                 case ProductRangeEditFieldNames.WasteFactor:
