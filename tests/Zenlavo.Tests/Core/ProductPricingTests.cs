@@ -44,5 +44,27 @@ namespace Zenlavo.Tests.Core
 
             Assert.Equal(new[] { "WHITE 7.25" }, pricing.ColorPricing.Select(c => c.Color + " " + c.ContractPrice));
         }
+
+        /// <summary>A scan of a private style and colour number gives that style in that colour.</summary>
+        [Fact]
+        public void AStyleAndColourBarcodeGivesTheStyleInThatColour()
+        {
+            PriceList product = new PriceList { Pr_Code = "10", Supplier = "BARCODE MILLS", Private_Style = "BARCODE TILE", PrivStyleNum = "BC700", Price1 = 9 };
+            Saved.Check(product.Save(true));
+            Saved.Check(new ProdAdd { PriceListSeqNum = product.SeqNum, Status = false }.Save(true));
+            int Numbered(string number)
+            {
+                ColorDesc colour = new ColorDesc { SeqNum = product.SeqNum, PrivateColor = "COLOUR " + number, ColorDescription = "COLOUR " + number };
+                Saved.Check(colour.Save(true));
+                Saved.Check(new ColorAdd { PriceListSeqNum = product.SeqNum, ColorSeqNum = colour.ColorSeqNum, PrivColorNum = number }.Save(true));
+                return colour.ColorSeqNum;
+            }
+            int scanned = Numbered("22");
+            Numbered("11");
+
+            Product found = Assert.Single(Product.GetProductForBarcode("CBC700/22"));
+
+            Assert.Equal(scanned, found.ColorSeqNum);
+        }
     }
 }

@@ -1997,15 +1997,15 @@ namespace Zenlavo.Core.Api.Products
                     case BarcodeType.CCASpecial:
                         using (SqlCommand command = DbLogon.SqlCommand)
                         {
-                            command.CommandText = String.Format(PRODUCTS, "") + " WHERE P.[PrivStyleNum]=@StyleNum ORDER BY CD.[PrivateColor] ASC";
+                            command.CommandText = String.Format(PRODUCTS, "") + " WHERE P.[PrivStyleNum]=@StyleNum";
                             SqlHelper.AddWithValue(command, "@StyleNum", info.PrivateStyleNumber);
-                            // The color filter adds "AND" with no leading space and binds the
-                            // style number as the color number.
-                            if (!string.IsNullOrWhiteSpace(info.PrivateStyleNumber))
+                            // A scanned color number narrows the style to that color.
+                            if (!string.IsNullOrWhiteSpace(info.PrivateColorNumber))
                             {
-                                command.CommandText += "AND CA.[PrivColorNum]=@ColorNum";
-                                SqlHelper.AddWithValue(command, "@ColorNum", info.PrivateStyleNumber);
+                                command.CommandText += " AND CA.[PrivColorNum]=@ColorNum";
+                                SqlHelper.AddWithValue(command, "@ColorNum", info.PrivateColorNumber);
                             }
+                            command.CommandText += " ORDER BY CD.[PrivateColor] ASC";
                             using (SqlDataReader result = command.ExecuteReader())
                             {
                                 while (result.Read())
