@@ -301,20 +301,19 @@ namespace Zenlavo.BusinessLogic.Barcode
         }
 
         /// <summary>
-        /// Sample scans take their color from SampInv. That color is then replaced whenever the
-        /// barcode text itself parses as a number, because GetPricingInfoFromColor parses the
-        /// string it is given.
+        /// Sample scans take their color from SampInv. The barcode text is the sample's SeqNum,
+        /// so GetPricingInfoFromColor is given the SampInv color, not that text.
         /// </summary>
         private static void ProcessSample(BarcodeInfo barcodeInfo)
         {
             using (var cmd = Database.DbLogon.SqlCommand)
             {
-                cmd.CommandText = "SELECT TOP 1 [ZENLAVOColorSeqNum] FROM [dbo].[SampInv] WITH(NOLOCK) WHERE (SeqNum = @SeqNum)";
+                cmd.CommandText = "SELECT TOP 1 [RFMSCOLORSEQNUM] FROM [dbo].[SampInv] WITH(NOLOCK) WHERE (SeqNum = @SeqNum)";
                 SqlHelper.AddWithValue(cmd, "@SeqNum", barcodeInfo.Barcode);
                 barcodeInfo.ColorSeqNum = SqlHelper.ExecuteScalar<int>(cmd);
             }
 
-            GetPricingInfoFromColor(barcodeInfo, barcodeInfo.Barcode);
+            GetPricingInfoFromColor(barcodeInfo, barcodeInfo.ColorSeqNum.ToString());
         }
 
         /// <summary>
