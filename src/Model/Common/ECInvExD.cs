@@ -839,7 +839,10 @@ namespace Zenlavo.Model.Common {
 							sqlComm.CommandText = "INSERT INTO [dbo].[ECInvExD] ([SeqNum],[Detail],[POLine_Num],[Qty],[UOM],[Unit_Price],[SuppStyleNum],[SuppStyleName],[SuppColorNum],[SuppColorName],[Resv_Num],[SideMark],[Manf],[SuppRoll_Num],[Dye_Lot],[Prod_Type],[Item_Desc],[Add_Item_Info],[Ship_Charge],[Delivery_Charge],[Sales_Material],[Cutting_Charge],[Material_Charge],[Labor_Charge],[Pallet_Charge],[Discount],[Misc_Charge],[Header_Seq_Num],[Seq_Num],[Status],[Matched_PO_Num],[Matched_PO_Line],[Paid_Unit_Price],[Paid_Qty],[Detail_Note]) VALUES (@SeqNum,@Detail,@POLine_Num,@Qty,@UOM,@Unit_Price,@SuppStyleNum,@SuppStyleName,@SuppColorNum,@SuppColorName,@Resv_Num,@SideMark,@Manf,@SuppRoll_Num,@Dye_Lot,@Prod_Type,@Item_Desc,@Add_Item_Info,@Ship_Charge,@Delivery_Charge,@Sales_Material,@Cutting_Charge,@Material_Charge,@Labor_Charge,@Pallet_Charge,@Discount,@Misc_Charge,@Header_Seq_Num,@Seq_Num,@Status,@Matched_PO_Num,@Matched_PO_Line,@Paid_Unit_Price,@Paid_Qty,@Detail_Note)";
 							// The key is taken as one more than the current maximum, then sent
 							// explicitly in the INSERT. From this point ExistsInDatabase is true;
-							// the key is cleared again if the insert below does not succeed.
+							// the key is cleared again if the insert below does not succeed. The key
+							// is read and inserted in one transaction, so a second insert waits and
+							// reads the next key.
+							DbLogon.BeginTransation(sqlComm);
 							this.SeqNum = (int)GetNextIdentity();
 							SqlHelper.AddWithValue(sqlComm, "@SeqNum", SeqNum);
 							// columns START
@@ -882,6 +885,7 @@ namespace Zenlavo.Model.Common {
 							// columns END
 
 							SqlResponse resp = SqlHelper.ExecuteInsertWithErrorReporting(sqlComm);
+							DbLogon.Commit(sqlComm);
 							opResp.AddResult("Save", resp);
 
 							if (!resp.IsError) {
@@ -1110,8 +1114,9 @@ namespace Zenlavo.Model.Common {
 		protected override object GetNextIdentity() {
 			using (SqlCommand sqlComm = DbLogon.SqlCommand) {
 				// On an empty table MAX is NULL, and the scalar falls back to the default of 1.
-				// Otherwise, with a highest key of 41, the next key is 42.
-				sqlComm.CommandText = "SELECT MAX([SEQNUM])+1 FROM [dbo].[ECInvExD] WITH(NOLOCK)";
+				// Otherwise, with a highest key of 41, the next key is 42. The locks are held to
+				// the end of Save's transaction, so no other insert reads the same maximum.
+				sqlComm.CommandText = "SELECT MAX([SEQNUM])+1 FROM [dbo].[ECInvExD] WITH(UPDLOCK, HOLDLOCK)";
 				return SqlHelper.ExecuteScalar<int>(sqlComm, 1); // Default to 1
 			}
 		}
