@@ -1986,6 +1986,9 @@ namespace Zenlavo.Model.Common
                             // The key is taken from GetNextIdentity before the parameters are
                             // built, because @Seq_Num below must carry it. If the insert then
                             // reports an error, the key is set back to 0 so a retry inserts again.
+                            // The key is read and inserted in one transaction, so a second insert
+                            // waits and reads the next key.
+                            DbLogon.BeginTransation(cmd);
                             Seq_Num = (int)GetNextIdentity();
                             SqlHelper.AddWithValue(cmd, "@Header", System.Data.SqlDbType.Char, 1, EvalSqlString(false, true, Header));
                             SqlHelper.AddWithValue(cmd, "@SenderID", System.Data.SqlDbType.Char, 12, EvalSqlString(false, true, SenderID));
@@ -2085,6 +2088,7 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(cmd, "@ZENLAVO_Invoice_Num", System.Data.SqlDbType.Char, 12, EvalSqlString(false, true, ZENLAVO_Invoice_Num));
                             SqlHelper.AddWithValue(cmd, "@ZENLAVO_Supplier", System.Data.SqlDbType.Char, 80, EvalSqlString(false, true, ZENLAVO_Supplier));
                             SqlResponse sqlResponse = SqlHelper.ExecuteInsertWithErrorReporting(cmd);
+                            DbLogon.Commit(cmd);
                             operationResponses.AddResult("Save", sqlResponse);
 
                             if (!sqlResponse.IsError)
@@ -2430,9 +2434,9 @@ namespace Zenlavo.Model.Common
             using ( SqlCommand cmd = DbLogon.SqlCommand)
             {
                 // The next key is one above the current largest. For example, if the largest
-                // stored Seq_Num is 41, the new row gets 42. The read uses NOLOCK, so it can see
-                // rows that other sessions have not yet committed.
-                cmd.CommandText = "SELECT MAX([Seq_Num])+1 FROM [dbo].[ECInvExH] WITH(NOLOCK)";
+                // stored Seq_Num is 41, the new row gets 42. The locks are held to the end of
+                // Save's transaction, so no other insert reads the same maximum.
+                cmd.CommandText = "SELECT MAX([Seq_Num])+1 FROM [dbo].[ECInvExH] WITH(UPDLOCK, HOLDLOCK)";
                 return SqlHelper.ExecuteScalar<Int32>(cmd, 1);
             }
         }
