@@ -244,12 +244,15 @@ namespace Zenlavo.Model.Common
                             cmd.CommandText = "INSERT INTO [dbo].[UserCount] ([UserNo],[UserName],[ProcessCount]) VALUES (@UserNo,@UserName,@ProcessCount)";
                             // The number is fetched immediately before the insert and written to
                             // the property, because the Refresh after a successful insert looks
-                            // the row up by UserNo.
+                            // the row up by UserNo. It is read and inserted in one transaction, so
+                            // a second insert waits and reads the next number.
+                            Database.DbLogon.BeginTransation(cmd);
                             UserNo = (int)GetNextIdentity();
                             cmd.AddWithValue("@UserNo", UserNo);
                             cmd.AddWithValue("@UserName", SqlDbType.VarChar, 41, EvalSqlString(false, true, UserName));
                             cmd.AddWithValue("@ProcessCount", ProcessCount);
                             SqlResponse response = cmd.ExecuteInsertWithErrorReporting();
+                            Database.DbLogon.Commit(cmd);
                             responses.AddResult("Save", response);
                             if (!response.IsError)
                             {
@@ -456,14 +459,15 @@ namespace Zenlavo.Model.Common
         /// <summary>
         /// The next number is one more than the current highest UserNo. For example, with 1, 2 and
         /// 7 stored, it returns 8. On an empty table MAX is NULL, so the query yields NULL rather
-        /// than a number.
+        /// than a number. The locks are held to the end of Save's transaction, so no other insert
+        /// reads the same maximum.
         /// </summary>
         protected override object GetNextIdentity()
         {
             using (SqlCommand cmd = Database.DbLogon.SqlCommand)
             {
 
-                cmd.CommandText = "SELECT MAX([UserNo]) + 1 FROM [dbo].[UserCount] WITH(NOLOCK)"; ;
+                cmd.CommandText = "SELECT MAX([UserNo]) + 1 FROM [dbo].[UserCount] WITH(UPDLOCK, HOLDLOCK)"; ;
                 return SqlHelper.ExecuteScalar<int>(cmd, 1);
 
             }
