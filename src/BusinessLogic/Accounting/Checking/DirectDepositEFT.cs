@@ -280,9 +280,10 @@ namespace Zenlavo.BusinessLogic.Accounting.Checking
         }
 
 
-        // The batch control, file control and padding are only written when no tax payment was
-        // seen, so a run with a tax payment ends after its last record.
-        if (fedTax == false)
+        // The shared batch's control, the file control and the padding are written when the shared
+        // batch was started or no tax payment was seen; a run of tax payments alone ends after its
+        // last tax batch control.
+        if ((fedTax == false) || (isSection5Written == true))
         {
           if (DbLogon.SystemConfiguration.AccountingSettings.Unbalanced_DD == false)
           {

@@ -40,5 +40,34 @@ namespace Zenlavo.Tests.BusinessLogic.Accounting.Checking
             Directory.Delete(folder, true);
             Assert.Equal("021000021", entry.Substring(3, 9));
         }
+
+        /// <summary>A run with a tax deposit and a supplier payment closes the supplier's batch (a second batch control) and ends with a file control for both batches.</summary>
+        [Fact]
+        public void ATaxDepositWithASupplierPaymentStillGetsBatchAndFileControls()
+        {
+            Saved.Check(new Supplier { Description = "000-00-0941", Pay_To = "IRS", BankActNumber = "987654321", TRNumber = "021000021", Type = "F" }.Save());
+            Saved.Check(new Supplier { Description = "EFTTX MILLS", Pay_To = "EFTTX MILLS", BankActNumber = "123456789", TRNumber = "021000021", Type = "C" }.Save());
+            Saved.Check(new ActsPay { Supplier = "000-00-0941", Inv_Num = "EFTTX-1", Inv_Date = Date.Now, Due_Date = Date.Now, Discountable = 40 }.Save(true));
+            Saved.Check(new ActsPay { Supplier = "EFTTX MILLS", Inv_Num = "EFTTX-2", Inv_Date = Date.Now, Due_Date = Date.Now, Discountable = 100 }.Save(true));
+            if (ESetup.Get() == null)
+            {
+                Saved.Check(JsonConvert.DeserializeObject<ESetupJsonModel>("{\"BusinessName\":\"EFTRT FLOORS\",\"TaxID\":\"123456789\",\"ACHTR\":\"021000021\"}").GenerateModel().Save());
+            }
+            var parameters = new CheckWritingParameters(new CheckingAccount { ActCode = "110100" })
+            {
+                CheckDate = Date.Now, FundsAvailableDate = Date.Now, CheckRunType = BankAccountType.EFT,
+                EFTBusinessInformation = new EBUSI { ACHAccessNumber = "EFTTX.TXT", BankTR = "021000021", BankName = "FIRST BANK", ActNumber = "5550001111" }
+            };
+            var checks = Check.CreateChecksFromAPFlagList(new List<int> { ActsPay.Get("000-00-0941", "EFTTX-1").SeqNum, ActsPay.Get("EFTTX MILLS", "EFTTX-2").SeqNum }, parameters);
+            Saved.Check(checks.Item2);
+            var eft = new DirectDepositEFT(parameters, new SortedDictionary<int, Check>
+            {
+                { 1, checks.Item1.Single(c => c.Supplier == "000-00-0941") }, { 2, checks.Item1.Single(c => c.Supplier == "EFTTX MILLS") }
+            });
+
+            string[] lines = eft.FileBody.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+            Assert.Equal(2, lines.Count(l => l.StartsWith("8")));
+            Assert.Contains(lines, l => l.StartsWith("9000002"));
+        }
     }
 }
