@@ -833,9 +833,9 @@ namespace Zenlavo.Model.Common{
                 {
                     m++;
                 }
-                while ((MathHelper.Round(tAr[m]) != 0) || (m == 10));
+                while ((m < 10) && (MathHelper.Round(tAr[m]) == 0));
 
-                if (MathHelper.Round(tAr[m]) != 0)
+                if ((m < 10) && (MathHelper.Round(tAr[m]) != 0))
                 {
                     // Adds back what rounding lost so the shares add up to TAmt. For example, 10
                     // split over three equal earnings gives 3.33 each, which sums to 9.99, so 0.01

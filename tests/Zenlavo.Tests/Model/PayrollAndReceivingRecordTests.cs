@@ -1,4 +1,6 @@
 using System;
+using System.Linq;
+using System.Reflection;
 using Xunit;
 using Zenlavo.Model.BusinessLogic.Receiving;
 using Zenlavo.Model.Common;
@@ -64,6 +66,24 @@ namespace Zenlavo.Tests.Model
             }
 
             Assert.Equal(1, Installer.GetCount(payDate, user));
+        }
+
+        /// <summary>A voided tax spread over the earnings stores posts its whole amount: the rounding remainder lands on a slot, with three or ten earnings lines.</summary>
+        [Theory]
+        [InlineData(3, 10.00)]
+        [InlineData(10, 10.01)]
+        public void AVoidedTaxSpreadOverEarningsPostsItsWholeAmount(int lines, double tax)
+        {
+            double[] earnings = new double[10];
+            for (int i = 0; i < lines; i++)
+            {
+                earnings[i] = 100;
+            }
+            var batch = new Zenlavo.Model.Composite.JournalBatchPostings();
+            typeof(PayHistory).GetMethod("AmortizeJournal", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(new PayHistory(),
+                new object[] { new Check("CK110100") { CheckNumber = 5001 }, "210100", (short)0, tax, "C", "PR-FWH", batch, earnings, new int[10] });
+
+            Assert.Equal(-tax, Math.Round(batch.Postings.Sum(p => p.Trans_Amt), 2));
         }
 
         /// <summary>An item received under a new sequence takes the job-site fields of its initial sequence's record.</summary>
