@@ -582,6 +582,9 @@ namespace Zenlavo.Model.Common
 						}
 					}
 				}
+				this.SetEarningsAmounts(otherEarningsAmounts);
+				this.SetEarningsDescriptions(otherEarningsDesc);
+				this.SetEarningsTypes(otherEarningsType);
 
 				// Clear A/R
 				string[] miscDescriptions = this.GetMiscellaneousDeductionDescription();
@@ -595,6 +598,8 @@ namespace Zenlavo.Model.Common
 						miscTypes[j] = MiscDeductionType.None;
 					}
 				}
+				this.SetMiscellaneousDeductionAmounts(miscAmounts);
+				this.SetMiscellaneousDeductionType(miscTypes);
 
 				// Clearing PayDate means a later call with the same date leaves earnings and
 				// deductions alone and resets only the accrual hours.

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Xunit;
 using Zenlavo.Model;
 using Zenlavo.Model.Common;
+using Zenlavo.Model.Types;
 using Zenlavo.Model.Validation.Common;
 
 namespace Zenlavo.Tests.Model
@@ -65,6 +66,21 @@ namespace Zenlavo.Tests.Model
 
             var second = new PersonnelState { PerSeqNum = person, State_Subst = "TX" };
             Assert.Contains("already has Taxes defined for this State", new PersonnelStateValidator(second).Validate(ModelOperation.Insert).Messages);
+        }
+
+        /// <summary>Clearing pay on the worker's pay date saves the earnings and the A/R deduction as zero.</summary>
+        [Fact]
+        public void ClearingPayOnThePayDateZeroesEarningsAndTheReceivableDeduction()
+        {
+            Date payDate = new Date(2031, 6, 13);
+            Personnel worker = new Personnel { WorkerID = NewKey(), LastName = "CLEARPAY", SS_Number = NewKey().ToString(), PayDate = payDate, Earnings1 = 800, EarningsDesc1 = "REGULAR", Misc1 = 25, Misc_Desc1 = "A/R", Misc_Type1 = "2" };
+            Saved.Check(worker.Save(true));
+
+            Saved.Check(Personnel.ClearExistingPay(new List<Personnel> { worker }, payDate));
+
+            Personnel loaded = Personnel.Get(worker.SeqNum);
+            Assert.Equal(0, loaded.Earnings1);
+            Assert.Equal(0, loaded.Misc1);
         }
 
         /// <summary>An inactive department (a bit column) loads back.</summary>
