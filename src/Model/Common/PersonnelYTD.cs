@@ -129,11 +129,12 @@ namespace Zenlavo.Model.Common
         }
 
         /// <summary>
-        /// Reads the rows from BASE_QUERY but builds Personnel objects from them, not PersonnelYTD.
+        /// Reads the rows from BASE_QUERY that the find selects; an error is logged and gives an
+        /// empty list.
         /// </summary>
-        public static List<Personnel> Get(PersonnelYTDFind personnelYTDFind)
+        public static List<PersonnelYTD> Get(PersonnelYTDFind personnelYTDFind)
         {
-            List<Personnel> retVal = new List<Personnel>();
+            List<PersonnelYTD> retVal = new List<PersonnelYTD>();
             try
             {
                 if (personnelYTDFind != null)
@@ -150,7 +151,7 @@ namespace Zenlavo.Model.Common
                         {
                             while (SqlDataReader.Read())
                             {
-                                retVal.Add(new Personnel(SqlDataReader));
+                                retVal.Add(new PersonnelYTD(SqlDataReader));
                             }
                         }
                     }
@@ -159,7 +160,7 @@ namespace Zenlavo.Model.Common
             catch (Exception err)
             {
                 LOG.Error(err);
-                retVal = new List<Personnel>();
+                retVal = new List<PersonnelYTD>();
             }
             return retVal;
         }

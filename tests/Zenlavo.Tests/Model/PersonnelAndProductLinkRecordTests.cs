@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Xunit;
 using Zenlavo.Model;
 using Zenlavo.Model.Common;
+using Zenlavo.Model.Find;
 using Zenlavo.Model.Types;
 using Zenlavo.Model.Validation.Common;
 
@@ -81,6 +82,17 @@ namespace Zenlavo.Tests.Model
             Personnel loaded = Personnel.Get(worker.SeqNum);
             Assert.Equal(0, loaded.Earnings1);
             Assert.Equal(0, loaded.Misc1);
+        }
+
+        /// <summary>The search by find gives the year-to-date rows themselves.</summary>
+        [Fact]
+        public void YearToDateRowsFoundByAFindLoadBack()
+        {
+            int person = NewKey();
+            Saved.Check(new PersonnelYTD { PerSeqNum = person, Type = "FWH", Amount = 12.5 }.Save(true));
+
+            PersonnelYTD found = Assert.IsType<PersonnelYTD>(Assert.Single(PersonnelYTD.Get(new PersonnelYTDFind { PersonnelSeqNum = person })));
+            Assert.Equal(12.5, found.Amount);
         }
 
         /// <summary>An inactive department (a bit column) loads back.</summary>
