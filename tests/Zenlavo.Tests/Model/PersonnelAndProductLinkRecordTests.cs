@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using Xunit;
 using Zenlavo.Model;
 using Zenlavo.Model.Common;
+using Zenlavo.Model.Find;
+using Zenlavo.Model.Types;
 using Zenlavo.Model.Validation.Common;
 
 namespace Zenlavo.Tests.Model
@@ -65,6 +67,32 @@ namespace Zenlavo.Tests.Model
 
             var second = new PersonnelState { PerSeqNum = person, State_Subst = "TX" };
             Assert.Contains("already has Taxes defined for this State", new PersonnelStateValidator(second).Validate(ModelOperation.Insert).Messages);
+        }
+
+        /// <summary>Clearing pay on the worker's pay date saves the earnings and the A/R deduction as zero.</summary>
+        [Fact]
+        public void ClearingPayOnThePayDateZeroesEarningsAndTheReceivableDeduction()
+        {
+            Date payDate = new Date(2031, 6, 13);
+            Personnel worker = new Personnel { WorkerID = NewKey(), LastName = "CLEARPAY", SS_Number = NewKey().ToString(), PayDate = payDate, Earnings1 = 800, EarningsDesc1 = "REGULAR", Misc1 = 25, Misc_Desc1 = "A/R", Misc_Type1 = "2" };
+            Saved.Check(worker.Save(true));
+
+            Saved.Check(Personnel.ClearExistingPay(new List<Personnel> { worker }, payDate));
+
+            Personnel loaded = Personnel.Get(worker.SeqNum);
+            Assert.Equal(0, loaded.Earnings1);
+            Assert.Equal(0, loaded.Misc1);
+        }
+
+        /// <summary>The search by find gives the year-to-date rows themselves.</summary>
+        [Fact]
+        public void YearToDateRowsFoundByAFindLoadBack()
+        {
+            int person = NewKey();
+            Saved.Check(new PersonnelYTD { PerSeqNum = person, Type = "FWH", Amount = 12.5 }.Save(true));
+
+            PersonnelYTD found = Assert.IsType<PersonnelYTD>(Assert.Single(PersonnelYTD.Get(new PersonnelYTDFind { PersonnelSeqNum = person })));
+            Assert.Equal(12.5, found.Amount);
         }
 
         /// <summary>An inactive department (a bit column) loads back.</summary>
