@@ -43,9 +43,10 @@ namespace Zenlavo.JsonModel.Common
             AlertEditLineStatusJ = false;
             AlertEditLineStatusS = false;
             IsParameterGroup = false;
-            // TokenExpire is a string, not a DateTime, and is copied without parsing.
-            Token = "";
-            TokenExpire = "";
+            // The access token and its expiry are never read from JSON, so an object read from
+            // JSON carries none and GenerateModel keeps the stored ones.
+            Token = null;
+            TokenExpire = null;
             InsertedBy = "";
             InsertedDateTime = null;
             LastChangedBy = "";
@@ -79,8 +80,8 @@ namespace Zenlavo.JsonModel.Common
                 AlertEditLineStatusJ = userlist.AlertEditLineStatusJ;
                 AlertEditLineStatusS = userlist.AlertEditLineStatusS;
                 IsParameterGroup = userlist.IsParameterGroup;
-                // The access token and its expiry are copied into the JSON, so serializing this
-                // object exposes them.
+                // The access token and its expiry are kept on the object but never written to JSON.
+                // TokenExpire is a string, not a DateTime, and is copied without parsing.
                 Token = userlist.Token;
                 TokenExpire = userlist.TokenExpire;
                 InsertedBy = userlist.InsertedBy;
@@ -130,9 +131,9 @@ namespace Zenlavo.JsonModel.Common
         public bool AlertEditLineStatusS { get; set; }
         [JsonProperty]
         public bool IsParameterGroup { get; set; }
-        [JsonProperty]
+        [JsonIgnore]
         public string Token { get; set; }
-        [JsonProperty]
+        [JsonIgnore]
         public string TokenExpire { get; set; }
         [JsonProperty]
         public string InsertedBy { get; set; }
@@ -144,9 +145,9 @@ namespace Zenlavo.JsonModel.Common
         public DateTime? LastChangedDateTime { get; set; }
 
         /// <summary>
-        /// Loads the stored account by SeqNum and overwrites every field from this object. An
-        /// incoming object with an empty Token therefore clears the stored token, and flags that
-        /// are missing from the JSON come through as false.
+        /// Loads the stored account by SeqNum and overwrites every field from this object, except
+        /// that a null Token or TokenExpire (as on an object read from JSON) keeps the stored
+        /// value. Flags that are missing from the JSON come through as false.
         /// </summary>
         public UserList GenerateModel()
         {
@@ -177,10 +178,8 @@ namespace Zenlavo.JsonModel.Common
             model.AlertEditLineStatusJ = AlertEditLineStatusJ;
             model.AlertEditLineStatusS = AlertEditLineStatusS;
             model.IsParameterGroup = IsParameterGroup;
-            // The Token written here comes from the JSON as sent, with no check against the stored
-            // value.
-            model.Token = Token;
-            model.TokenExpire = TokenExpire;
+            model.Token = Token ?? model.Token;
+            model.TokenExpire = TokenExpire ?? model.TokenExpire;
             // The audit fields are passed through unchanged rather than stamped here.
             model.InsertedBy = InsertedBy;
             model.InsertedDateTime = InsertedDateTime;
