@@ -141,8 +141,7 @@ public class BaselineFinancialProgressJsonModel
 
     /// <summary>
     /// Updates the stored record that matches the parameters if one is found, otherwise builds a
-    /// new one. ChangeOrders is not copied onto the result, so an existing record keeps its own
-    /// value.
+    /// new one.
     /// </summary>
     public BaselineFinancialProgress GenerateModel()
     {
@@ -157,6 +156,7 @@ public class BaselineFinancialProgressJsonModel
         detail.Current = Current;
         detail.BaseLineVsCurrentVariance = BaselineVersusCurrentVariance;
         detail.OriginalOrders = OriginalOrders;
+        detail.ChangeOrders = ChangeOrders;
         detail.GrandTotal = GrandTotal;
         detail.Payments = Payments;
         detail.Discounts = Discounts;

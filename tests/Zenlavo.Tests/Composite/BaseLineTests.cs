@@ -1,4 +1,5 @@
 using System.Linq;
+using Newtonsoft.Json;
 using Xunit;
 using Zenlavo.BusinessLogic.OrderEntry;
 using Zenlavo.Model.Common;
@@ -36,6 +37,17 @@ namespace Zenlavo.Tests.Composite
 
             BaseLineComposite.DeleteExistingBaseline(order.SeqNum, BaseLineType.Order);
             Assert.False(BaseLineComposite.BaseLineExists(order.SeqNum, BaseLineType.Order));
+        }
+
+        /// <summary>The change orders figure of a progress payload is kept when it is turned into the model.</summary>
+        [Fact]
+        public void AProgressPayloadKeepsItsChangeOrdersInTheModel()
+        {
+            var payload = JsonConvert.DeserializeObject<BaselineFinancialProgressJsonModel>("{\"OriginalOrders\":100.0,\"ChangeOrders\":25.5,\"GrandTotal\":125.5}");
+
+            BaselineFinancialProgress model = payload.GenerateModel();
+
+            Assert.Equal(new[] { 100.0, 25.5, 125.5 }, new[] { model.OriginalOrders, model.ChangeOrders, model.GrandTotal });
         }
     }
 }
