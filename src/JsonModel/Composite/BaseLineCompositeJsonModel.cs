@@ -64,6 +64,7 @@ namespace Zenlavo.JsonModel.Composite
             if (inBaseLineComposite != null)
             {
                 this.BaseLines = new List<BaseLineJsonModel>();
+                this.SeqNum = inBaseLineComposite.BaseHead.SeqNum;
                 this.DateCreated = inBaseLineComposite.BaseHead.DateCreated;
                 this.CreatedBy = inBaseLineComposite.BaseHead.CreatedBy;
                 this.HeaderSeqNum = inBaseLineComposite.BaseHead.HeaderSeqNum;
@@ -105,9 +106,8 @@ namespace Zenlavo.JsonModel.Composite
         }
 
         /// <summary>
-        /// SeqNum is never written out (see ShouldSerializeSeqNum), and neither constructor sets
-        /// it. It therefore stays 0 unless internal code assigns it, and GenerateModel looks up the
-        /// stored composite by that value.
+        /// The stored head's SeqNum, 0 for a composite not yet saved. It is written out and read
+        /// back, and GenerateModel looks up the stored composite by that value.
         /// </summary>
         [JsonProperty]
         public int SeqNum
@@ -117,12 +117,12 @@ namespace Zenlavo.JsonModel.Composite
         }
 
         /// <summary>
-        /// Json.NET calls this by naming convention. Returning false keeps SeqNum out of every
-        /// serialized payload while still letting it be read on input.
+        /// Json.NET calls this by naming convention. Returning true writes SeqNum out, so a payload
+        /// read back updates the stored composite instead of creating a new one.
         /// </summary>
         public bool ShouldSerializeSeqNum()
         {
-            return false;
+            return true;
         }
 
         [JsonProperty]

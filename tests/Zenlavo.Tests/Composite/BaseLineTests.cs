@@ -2,6 +2,7 @@ using System.Linq;
 using Newtonsoft.Json;
 using Xunit;
 using Zenlavo.BusinessLogic.OrderEntry;
+using Zenlavo.JsonModel.Composite;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Composite;
 using Zenlavo.Model.Flags;
@@ -37,6 +38,29 @@ namespace Zenlavo.Tests.Composite
 
             BaseLineComposite.DeleteExistingBaseline(order.SeqNum, BaseLineType.Order);
             Assert.False(BaseLineComposite.BaseLineExists(order.SeqNum, BaseLineType.Order));
+        }
+
+        /// <summary>A stored baseline sent out as JSON and read back is updated, not made anew.</summary>
+        [Fact]
+        public void AStoredBaselineReadBackFromJsonUpdatesTheStoredOne()
+        {
+            Order order = new Order(new Header(), true, false) { Inv_Num = "BSL00002", Cust_Name = "BASE/BEN" };
+            OrderLine line = order.AddOrderLine();
+            line.Style = "BERBER";
+            line.Qty = 10;
+            line.Price = 3;
+            line.Line_Tot = 30;
+            order.TotalOrder();
+            Saved.Check(order.Save(true));
+            var created = BaseLineComposite.CreateBaseline(new BaseLineProgressParameters { ReportType = BaseLineType.Order, ReportID = order.SeqNum });
+            Saved.Check(created.Item1);
+            int stored = created.Item2.BaseHead.SeqNum;
+
+            string json = JsonConvert.SerializeObject(new BaseLineCompositeJsonModel(BaseLineComposite.Get(stored)));
+            BaseLineComposite back = JsonConvert.DeserializeObject<BaseLineCompositeJsonModel>(json).GenerateModel();
+
+            Assert.Equal(stored, back.BaseHead.SeqNum);
+            Assert.Single(back.BaseLines);
         }
 
         /// <summary>The change orders figure of a progress payload is kept when it is turned into the model.</summary>
