@@ -65,8 +65,8 @@ namespace Zenlavo.JsonModel.Common
         }
 
         /// <summary>
-        /// A LineExtraJsonModel is usually created by the LineJosonModel.
-        /// It provides the productCode that is nessesary to create the model.
+        /// A LineExtraJsonModel is usually created by the LineJosonModel, which passes the line's
+        /// productCode. The bill quantity is copied as stored, whatever the product code.
         /// </summary>
         /// <param name="lineExtra"></param>
         /// <param name="productCode"></param>
@@ -75,10 +75,9 @@ namespace Zenlavo.JsonModel.Common
             OrderNumber = lineExtra.Inv_Num;
             LineNumber = lineExtra.Line_Num;
             
-            // Unlike the single-argument constructor, BillQty is adjusted for display using the
-            // product code. GenerateModel and GetMergedModel write BillQuantity back unchanged, so
-            // a model built here holds the display value.
-            BillQuantity = UnitQuantityConversionHelper.AdjustQuantityToDisplay(productCode, lineExtra.BillQty);
+            // As in the single-argument constructor, BillQty is passed through without conversion,
+            // since GenerateModel and GetMergedModel write BillQuantity back unchanged.
+            BillQuantity = lineExtra.BillQty;
 
             LineArea = lineExtra.LineArea;
             ColorSeqNum = lineExtra.ColorSeqNum;
