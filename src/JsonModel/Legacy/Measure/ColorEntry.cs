@@ -66,9 +66,9 @@ namespace Zenlavo.JsonModel.Legacy.Measure
                     totalSoftReserveLength += softReserve.AmountReserved;
                 }
 
-                // Subtracts the summed soft reserves from Available and rounds to two decimals.
-                // For example, an Available of 100 with reserves of 12.5 and 7.25 gives 80.25.
-                this.AvailableWithReserves     = Math.Round(this.Available - totalSoftReserveLength, 2);
+                // Subtracts the summed soft reserves from the product's Available and rounds to two
+                // decimals. For example, an Available of 100 with reserves of 12.5 and 7.25 gives 80.25.
+                this.AvailableWithReserves     = Math.Round(product.Available - totalSoftReserveLength, 2);
 
                 if (product.IsRollGood)
                 {
