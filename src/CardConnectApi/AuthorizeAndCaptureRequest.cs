@@ -27,10 +27,11 @@ namespace Zenlavo.CardConnectApi {
         [JsonProperty]
         public string signature { get; set; }
         /// <summary>
-        /// An int that no constructor sets, so it is sent as 0 unless a caller assigns it.
+        /// The card security code as text, so a leading zero is kept. No constructor sets it, so it
+        /// is sent as null unless a caller assigns it.
         /// </summary>
         [JsonProperty]
-        public int CVV2 { get; set; }
+        public string CVV2 { get; set; }
         [JsonProperty]
         public string name { get; set; }
         [JsonProperty]

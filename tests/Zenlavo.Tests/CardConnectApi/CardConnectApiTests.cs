@@ -3,6 +3,8 @@ using System.Linq;
 using System.Diagnostics;
 using System.Net;
 using System.Net.Sockets;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using Xunit;
 using Zenlavo.CardConnectApi;
 using Zenlavo.Database;
@@ -66,6 +68,16 @@ namespace Zenlavo.Tests.CardConnectApi
             Assert.Equal("A", auth.RespStat);
             Assert.False(Api.Refund(store, auth.RetRef, "40.00", "1003").IsSuccess);
             Assert.True(Api.Void(store, auth.RetRef, "40.00").IsSuccess);
+        }
+
+        /// <summary>A card security code goes out as it was given, its leading zero kept; an unset one goes out as no code, not 0.</summary>
+        [Fact]
+        public void AnAuthorizeAndCaptureRequestSendsTheSecurityCodeAsGiven()
+        {
+            JObject given = JObject.Parse(JsonConvert.SerializeObject(JsonConvert.DeserializeObject<AuthorizeAndCaptureRequest>("{\"CVV2\":\"012\"}")));
+            JObject unset = JObject.Parse(JsonConvert.SerializeObject(new AuthorizeAndCaptureRequest()));
+
+            Assert.Equal(("012", JTokenType.Null), ((string)given["CVV2"], unset["CVV2"].Type));
         }
 
         [Fact]
