@@ -673,7 +673,7 @@ namespace Zenlavo.Model.Common
                 output.Line_Num = poLine;
                 output.Ship_Name = order.Job_Name;
                 output.Ship_Addr1 = order.JobAddr1;
-                output.Ship_Addr2 = order.JobAddr1;
+                output.Ship_Addr2 = order.JobAddr2;
                 output.Ship_City = order.Job_City;
                 output.Ship_State = order.Job_State;
                 output.Ship_Zip = order.Job_Zip;

@@ -2,6 +2,7 @@ using System;
 using Xunit;
 using Zenlavo.Model.BusinessLogic.Receiving;
 using Zenlavo.Model.Common;
+using Zenlavo.Model.Composite;
 using Zenlavo.Model.Types;
 
 namespace Zenlavo.Tests.Model
@@ -78,6 +79,16 @@ namespace Zenlavo.Tests.Model
             Inv_SKU received = Inv_SKU.Get(item, 2);
             Assert.NotNull(received);
             Assert.Equal(("SKU-7", "HARBOR HOMES", "17"), (received.SKU, received.Builder, received.Lot));
+        }
+
+        /// <summary>A purchase order's ship-to made from an order takes both lines of the job site's address.</summary>
+        [Fact]
+        public void AShipToFromAnOrderKeepsTheJobSitesSecondAddressLine()
+        {
+            Order order = new Order(new Header(), true, false) { Job_Name = "HARBOR HOMES", JobAddr1 = "17 DOCK ST", JobAddr2 = "SUITE 4", Job_City = "DALTON", Job_State = "GA", Job_Zip = "30720" };
+
+            POShipTo shipTo = POShipTo.Create(order, "SHP100", 1);
+            Assert.Equal(("17 DOCK ST", "SUITE 4"), (shipTo.Ship_Addr1, shipTo.Ship_Addr2));
         }
 
         [Fact]
