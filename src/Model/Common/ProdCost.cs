@@ -331,10 +331,9 @@ namespace Zenlavo.Model.Common
                     if (ExistsInDatabase)  // This is an Update situation
                     {
                         operationResponseList = new OperationResponseList(ModelOperation.Update, skipValidation, this);
-                        // PreSave refreshes from the database before validation. That refresh puts
-                        // the backing fields and LastChangedDateTime in line with the current row,
-                        // so only the pending edits that PreSave restores afterwards can differ
-                        // from them.
+                        // PreSave runs before validation. For a row loaded as deleted it refreshes
+                        // from the database, so no pending edit of that row differs from the
+                        // backing fields; any other row keeps its pending edits.
                         PreSave(operationResponseList, skipValidation);
                         
                         // first validate the data
@@ -931,13 +930,13 @@ namespace Zenlavo.Model.Common
             if (operationResponseList.Operation == ModelOperation.Update)
             {
                 // The backing field holds the value as loaded, before the caller's edits, and the
-                // current values are captured before Refresh overwrites them. Any edit other than
-                // Deleted and Active is lost here, because Refresh replaces all properties.
+                // current values are captured before Refresh could overwrite them. Only a row loaded
+                // as deleted is reloaded, so none of its edits are written; any other row keeps them.
                 int dirtyDeleted = GetBackingFieldValue<int>("Deleted", 0); 
                 bool dirtyActive = GetBackingFieldValue<bool>("Active", false);  
                 var currentDeleted = Deleted;
                 var currentActive = Active;
-                Refresh();
+                if (dirtyDeleted == 1) Refresh();
 
                 // Don't overwrite the deleted flag.
                 // Don't set ModifyDateTime if the deleted flag was being changed.

@@ -62,6 +62,19 @@ namespace Zenlavo.Tests.BusinessLogic.Products
             Assert.Same(cut, active.Item4);
         }
 
+        /// <summary>A stored cost loaded, given a new cost and comment, and saved keeps them.</summary>
+        [Fact]
+        public void AStoredCostKeepsItsNewCostAndCommentWhenSaved()
+        {
+            ProdCost cost = ProdCost.Get(Cost(Product("1"), CostTypeFlag.Roll, 5, LastYear).SeqNum);
+            cost.Cost = 6;
+            cost.Comment = "NEW PRICE";
+            Saved.Check(cost.Save(true));
+
+            ProdCost loaded = ProdCost.Get(cost.SeqNum);
+            Assert.Equal((6.0, "NEW PRICE"), (loaded.Cost, loaded.Comment));
+        }
+
         [Fact]
         public void TheActiveTieredCostOfEachPackageIsTheActiveOneThatStartedLast()
         {
