@@ -16,20 +16,20 @@ namespace Zenlavo.Tests.Accounting
         public void ARecurringPayableIsPostedAsAPayableDueOnItsDayOfTheMonth()
         {
             TestRows.Ensure();
-            Date today = new Date(Date.Now);
+            Date postDate = new Date(Date.Now.Year, Date.Now.Month, 10);
             Payable recurring = new Payable(new RecurAP(), true, false)
             {
-                Supplier = TestRows.Supplier, InvoiceNumber = "LEASE", InvoiceDate = today, InvoiceTotal = 1000, Discountable = 1000,
+                Supplier = TestRows.Supplier, InvoiceNumber = "LEASE", InvoiceDate = postDate, InvoiceTotal = 1000, Discountable = 1000,
                 DayOfMonth = "15", MaximumRecurrence = "12", TimesPosted = "0"
             };
             recurring.PayableDetails.Add(new PayableDetail(new RecurAPDetail(), true) { Act = "694100", Store = TestRows.Store, Amount = 600 });
             recurring.PayableDetails.Add(new PayableDetail(new RecurAPDetail(), true) { Act = "694200", Store = TestRows.Store, Amount = 400 });
             Saved.Check(recurring.Save(false));
 
-            Saved.Check(ExportPayable.RecurAPToPayables(new List<int> { recurring.SeqNum }, today).Single().Item1);
+            Saved.Check(ExportPayable.RecurAPToPayables(new List<int> { recurring.SeqNum }, postDate).Single().Item1);
 
-            Payable posted = Payable.Get(ActsPay.Get(TestRows.Supplier, "LEASE" + today.ToMMDDYY()).SeqNum);
-            Assert.Equal(new Date(today.Year, today.Month, 15), posted.DueDate);
+            Payable posted = Payable.Get(ActsPay.Get(TestRows.Supplier, "LEASE" + postDate.ToMMDDYY()).SeqNum);
+            Assert.Equal(new Date(postDate.Year, postDate.Month, 15), posted.DueDate);
             Assert.Equal(new[] { 400.0, 600.0 }, posted.PayableDetails.Select(d => d.Amount).OrderBy(a => a));
             Assert.Equal("1", Payable.Get(recurring.SeqNum, true).TimesPosted);
         }
