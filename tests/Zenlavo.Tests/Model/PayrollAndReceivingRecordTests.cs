@@ -80,7 +80,7 @@ namespace Zenlavo.Tests.Model
             {
                 earnings[i] = 100;
             }
-            var batch = new Zenlavo.Model.Composite.JournalBatchPostings();
+            var batch = new JournalBatchPostings();
             typeof(PayHistory).GetMethod("AmortizeJournal", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(new PayHistory(),
                 new object[] { new Check("CK110100") { CheckNumber = 5001 }, "210100", (short)0, tax, "C", "PR-FWH", batch, earnings, new int[10] });
 
