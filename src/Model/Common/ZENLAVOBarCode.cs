@@ -339,12 +339,16 @@ namespace Zenlavo.Model.Common
                             // The key is taken before the INSERT runs, from MAX+1 of the table;
                             // for example, with 41 as the highest key the new row gets 42. From
                             // here on ExistsInDatabase is true for this object, unless the insert
-                            // reports an error and SystemRefNum is put back to 0.
+                            // reports an error and SystemRefNum is put back to 0. The key is read
+                            // and inserted in one transaction, so a second insert waits and reads
+                            // the next key.
+                            DbLogon.BeginTransation(cmd);
                             SystemRefNum = (int) GetNextIdentity();
                             SqlHelper.AddWithValue(cmd, "@SystemRefNum", SystemRefNum);
                             SqlHelper.AddWithValue(cmd, "@ZENLAVOBarCode", BarCode);
 
                             SqlResponse resp = SqlHelper.ExecuteInsertWithErrorReporting(cmd);
+                            DbLogon.Commit(cmd);
                             orl.AddResult("Save", resp);
                             if (!resp.IsError)
                             {
@@ -610,13 +614,14 @@ namespace Zenlavo.Model.Common
         }
 
         /// <summary>
-        /// Returns the highest SystemRefNum plus one, read with NOLOCK.
+        /// Returns the highest SystemRefNum plus one, read under locks held to the end of Save's
+        /// transaction, so no other insert reads the same maximum.
         /// </summary>
         protected override object GetNextIdentity()
         {
             using (SqlCommand cmd = DbLogon.SqlCommand)
             {
-                cmd.CommandText = "SELECT MAX([SystemRefNum])+1 FROM [dbo].[ZENLAVOBarCode] WITH(NOLOCK)";
+                cmd.CommandText = "SELECT MAX([SystemRefNum])+1 FROM [dbo].[ZENLAVOBarCode] WITH(UPDLOCK, HOLDLOCK)";
                 return SqlHelper.ExecuteScalar<int>(cmd, 1);
             }
         }
