@@ -1117,10 +1117,8 @@ namespace Zenlavo.Model.Query {
                 case ParameterNames.SERVICE:
                     returnString = "service";
                     break;
-                // This case returns "soldSeqNum", the same string that SOLDTO_SEQNUM returns
-                // further down. Both identifiers therefore produce the same request name.
                 case ParameterNames.SHIPTO_SEQNUM:
-                    returnString = "soldSeqNum";
+                    returnString = "shipSeqNum";
                     break;
                 case ParameterNames.SHIPWEIGHTUOM:
                     returnString = "shipWeightUom";
