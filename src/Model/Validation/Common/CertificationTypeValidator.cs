@@ -31,7 +31,7 @@ namespace Zenlavo.Model.Validation.Common
                 {
                     retVal.AddResult("_certificationType", "Certification Type must be unique");
                 }
-                else if (operation == ModelOperation.Save && exists != null)
+                else if (operation == ModelOperation.Save && exists != null && exists.SeqNum != _certificationType.SeqNum)
                 {
                     retVal.AddResult("Description", "Certification Type must be unique");
                 }

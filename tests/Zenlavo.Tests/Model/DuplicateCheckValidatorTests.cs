@@ -1,0 +1,24 @@
+using System;
+using Xunit;
+using Zenlavo.Model;
+using Zenlavo.Model.Common;
+
+namespace Zenlavo.Tests.Model
+{
+    /// <summary>A saved record's own row is no duplicate of it; another record with the same values is.</summary>
+    [Collection("Database")]
+    public class DuplicateCheckValidatorTests
+    {
+        private static string NewText(string prefix) => prefix + new Random().Next(100000, 999999);
+
+        [Fact]
+        public void ASavedCertificationTypeIsNoDuplicateOfItself()
+        {
+            CertificationType type = new CertificationType { Description = NewText("CERT") };
+            Saved.Check(type.Save());
+
+            Assert.False(type.GetDataValidator().Validate(ModelOperation.Save).IsError);
+            Assert.True(new CertificationType { Description = type.Description }.GetDataValidator().Validate(ModelOperation.Save).IsError);
+        }
+    }
+}
