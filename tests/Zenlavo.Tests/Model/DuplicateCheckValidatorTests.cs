@@ -20,5 +20,15 @@ namespace Zenlavo.Tests.Model
             Assert.False(type.GetDataValidator().Validate(ModelOperation.Save).IsError);
             Assert.True(new CertificationType { Description = type.Description }.GetDataValidator().Validate(ModelOperation.Save).IsError);
         }
+
+        [Fact]
+        public void ASavedRecurringDescriptionIsNoDuplicateOfItself()
+        {
+            RecurDesc desc = new RecurDesc { Description = NewText("RECUR") };
+            Saved.Check(desc.Save());
+
+            Assert.False(desc.GetDataValidator().Validate(ModelOperation.Save).IsError);
+            Assert.True(new RecurDesc { Description = desc.Description }.GetDataValidator().Validate(ModelOperation.Save).IsError);
+        }
     }
 }

@@ -30,7 +30,7 @@ namespace Zenlavo.Model.Validation.Common
                 {
                     retVal.AddResult("Description", "Description must be unique");
                 }
-                else if (operation == ModelOperation.Save && exists != null)
+                else if (operation == ModelOperation.Save && exists != null && exists.SeqNum != _recurDesc.SeqNum)
                 {
                     retVal.AddResult("Description", "Description must be unique");
                 }
