@@ -572,11 +572,12 @@ namespace Zenlavo.Model.Common
         }       
 
         /// <summary>
-        /// Counts rows with this prefix and store. Any exception makes the result false, so a
-        /// failed check reads the same as no duplicate. A row whose DefaultStore is NULL never
-        /// matches, because NULL equality is not true in SQL.
+        /// Counts rows with this prefix and store, other than the row keyed seqNum (0, the default,
+        /// leaves none out). Any exception makes the result false, so a failed check reads the
+        /// same as no duplicate. A row whose DefaultStore is NULL never matches, because NULL
+        /// equality is not true in SQL.
         /// </summary>
-        public static bool IsDuplicate(string prefix, int store)
+        public static bool IsDuplicate(string prefix, int store, int seqNum = 0)
         {
             bool isDuplicate;
             try
@@ -584,9 +585,10 @@ namespace Zenlavo.Model.Common
                 using (SqlCommand cmd = DbLogon.SqlCommand)
                 {
                     cmd.CommandText = $@"SELECT COUNT(*) FROM [dbo].[CreditCardConf] WITH(NOLOCK) 
-                                  WHERE [CardPrefix]=@CardPrefix AND [DefaultStore]=@DefaultStore";
+                                  WHERE [CardPrefix]=@CardPrefix AND [DefaultStore]=@DefaultStore AND [SeqNum]<>@SeqNum";
                     SqlHelper.AddWithValue(cmd, "@CardPrefix", prefix);
                     SqlHelper.AddWithValue(cmd, "@DefaultStore", store);
+                    SqlHelper.AddWithValue(cmd, "@SeqNum", seqNum);
 
                     isDuplicate = SqlHelper.ExecuteScalar<int>(cmd, 0) > 0;
                 }

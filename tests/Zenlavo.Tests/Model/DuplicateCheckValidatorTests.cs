@@ -30,5 +30,16 @@ namespace Zenlavo.Tests.Model
             Assert.False(desc.GetDataValidator().Validate(ModelOperation.Save).IsError);
             Assert.True(new RecurDesc { Description = desc.Description }.GetDataValidator().Validate(ModelOperation.Save).IsError);
         }
+
+        [Fact]
+        public void ASavedCreditCardConfigIsNoDuplicateOfItself()
+        {
+            CreditCardConf conf = new CreditCardConf { CardPrefix = new Random().Next(1000, 9999).ToString(), DefaultStore = 0 };
+            Saved.Check(conf.Save(true));
+            conf.MerchantCode = "M1";
+
+            Assert.False(conf.GetDataValidator().Validate(ModelOperation.Update).Results.ContainsKey("CreditCardConf.CardPrefix/DefaultStore"));
+            Assert.True(new CreditCardConf { CardPrefix = conf.CardPrefix, DefaultStore = 0 }.GetDataValidator().Validate(ModelOperation.Insert).Results.ContainsKey("CreditCardConf.CardPrefix/DefaultStore"));
+        }
     }
 }

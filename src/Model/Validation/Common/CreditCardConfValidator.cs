@@ -55,7 +55,7 @@ namespace Zenlavo.Model.Validation.Common
                 if (_creditCardConfig.DefaultStore.HasValue)
                     storeID = _creditCardConfig.DefaultStore.Value;
 
-                if (CreditCardConf.IsDuplicate(_creditCardConfig.CardPrefix, storeID) == true)
+                if (CreditCardConf.IsDuplicate(_creditCardConfig.CardPrefix, storeID, _creditCardConfig.SeqNum) == true)
                 {
                     retVal.AddResult("CardPrefix/DefaultStore", string.Format("Config for prefix '{0}', store {1} already exists", _creditCardConfig.CardPrefix, storeID));
                 }
