@@ -150,11 +150,6 @@ namespace Zenlavo.Model.Composite
           this.WorkOrderLines.Add(new WorkOrderLine(wol));
         }
 
-        foreach (Attachment attach in orderLine.Attachments)
-        {
-          this.Attachments.Add(new Attachment(attach, this));
-        }
-
         if (orderLine.InternalNote != null)
         {
           this.InternalNote = new CommentsBuffer(orderLine.InternalNote, this);
@@ -165,6 +160,11 @@ namespace Zenlavo.Model.Composite
           // replaces any custom note with a newly loaded buffer, which is then overwritten below
           // if the source had one.
           this.Init(order, false, true, false);
+        }
+
+        foreach (Attachment attach in orderLine.Attachments)
+        {
+          this.Attachments.Add(new Attachment(attach, this));
         }
 
         if (orderLine.CustomNote != null)

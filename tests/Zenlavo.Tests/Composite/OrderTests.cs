@@ -3,6 +3,7 @@ using Xunit;
 using Zenlavo.BusinessLogic.OrderEntry;
 using Zenlavo.Model;
 using Zenlavo.Model.Common;
+using Zenlavo.Model.Common.Attachments;
 using Zenlavo.Model.Composite;
 using Zenlavo.Model.Flags;
 using Zenlavo.Model.Types;
@@ -152,6 +153,21 @@ namespace Zenlavo.Tests.Composite
 
             Assert.False(payment.Item1.IsError, payment.Item1.AllMessages);
             Assert.Equal(10, Order.Get(OrderTypeFlag.Order, "PAY00001").Receipts.Single().Disc_Amt);
+        }
+
+        [Fact]
+        public void ACopiedLineWithoutALoadedInternalNoteKeepsItsAttachments()
+        {
+            Order order = new Order(new Header(), true, false) { Inv_Num = "CPY00001", Cust_Name = "DOE/DEAN" };
+            order.AddOrderLine().Style = "BERBER";
+            Saved.Check(order.Save(true));
+            Order loaded = Order.Get(OrderTypeFlag.Order, "CPY00001", false, false);
+            OrderLine source = new OrderLine(loaded, loaded.Lines.Single().SeqNum, false, false, false, false);
+            source.Attachments.Add(new Attachment(null, source) { Description = "FLOOR PLAN" });
+
+            OrderLine copy = new OrderLine(loaded, source);
+
+            Assert.Equal("FLOOR PLAN", copy.Attachments.Single().Description);
         }
     }
 }
