@@ -2266,9 +2266,9 @@ namespace Zenlavo.Model.Composite
         /// <returns></returns>
         public bool Refresh()
         {
-            // Reloads the inner record and the SKU, then the note and history when the refresh
-            // reports success. The value returned is what the final check holds, combined with the
-            // note refresh when a note is present.
+            // Reloads the inner record and the SKU, then the note and history when both
+            // refreshes report success. The value returned is true only when the inner record, the
+            // SKU and, when present, the note all reloaded.
             bool result = false;
             if (IsRollGoods)
             {
@@ -2278,7 +2278,7 @@ namespace Zenlavo.Model.Composite
             {
                 result = _itemInventory.Refresh();
             }
-            result = _invSku.Refresh();
+            result &= _invSku.Refresh();
             if (result)
             {
                 if (Note != null)
