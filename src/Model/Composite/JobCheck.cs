@@ -393,7 +393,7 @@ namespace Zenlavo.Model.Composite
                         // Each line is tested with its own crew name, date and times, not the
                         // job's crew, so a line left with a different crew is checked against that
                         // crew.
-                        if (IsCrewTimeConflict(line.CrewName, line.ScheduledInstallDate, line.ScheduledStartTime, line.ScheduledEndTime))
+                        if (IsCrewTimeConflict(line.CrewName, line.ScheduledInstallDate, line.ScheduledStartTime, line.ScheduledEndTime, inJob.JobID))
                         {
                             hasConflict = true;
                             break;
@@ -887,17 +887,19 @@ namespace Zenlavo.Model.Composite
         /// True if the crew already has a job on that date whose time overlaps the window from
         /// start to end. This covers a job already running at the start time, or one that starts at
         /// or after the start and before the end. Back-to-back slots do not conflict, because a row
-        /// ending exactly at the start and one starting exactly at the end are both excluded.
+        /// ending exactly at the start and one starting exactly at the end are both excluded. The
+        /// rows of the job with inJobID are left out, so a stored job does not conflict with itself.
         /// </summary>
-        public static bool IsCrewTimeConflict(string inCrewName, Date inScheduledInstallDate, Time inScheduledStartTime, Time inScheduledEndTime)
+        public static bool IsCrewTimeConflict(string inCrewName, Date inScheduledInstallDate, Time inScheduledStartTime, Time inScheduledEndTime, int inJobID)
         {
             bool isConflict = false;
 
             using (SqlCommand cmd = DbLogon.SqlCommand)
             {
-                cmd.CommandText = "Select Count(*) FROM dbo.[XJOBDTL] WHERE [CrewName] = @CrewName AND [ScheduledInstallDate] = @Date AND "
+                cmd.CommandText = "Select Count(*) FROM dbo.[XJOBDTL] WHERE [CrewName] = @CrewName AND [ScheduledInstallDate] = @Date AND [JobID] <> @JobID AND "
                     + "(([ScheduledStartTime] <= @StartTime AND [ScheduledEndTime] > @StartTime)  Or ([ScheduledStartTime] >= @StartTime AND [ScheduledStartTime] < @EndTime))";
                 SqlHelper.AddWithValue(cmd, "@CrewName", inCrewName);
+                SqlHelper.AddWithValue(cmd, "@JobID", inJobID);
                 SqlHelper.AddWithValue(cmd, "@Date", inScheduledInstallDate.ToString());
                 SqlHelper.AddWithValue(cmd, "@StartTime", inScheduledStartTime.ToString());
                 SqlHelper.AddWithValue(cmd, "@EndTime", inScheduledEndTime.ToString());

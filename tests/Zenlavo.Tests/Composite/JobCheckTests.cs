@@ -32,5 +32,24 @@ namespace Zenlavo.Tests.Composite
             line.ScheduledUnits = 30;
             Assert.False(JobCheck.IsCrewOverbooked(job));
         }
+
+        [Fact]
+        public void AStoredJobIsNotInATimeConflictWithItsOwnLines()
+        {
+            TestData.Store(44);
+            Saved.Check(new XDPTSTO { Store_Code = 44, StoreName = "Store 44", PriDepotName = "NORTH", SecDepotName = "EAST" }.Save(false));
+            Saved.Check(new XCREW { CrewName = "TIME CREW" }.Save(true));
+            Date day = Date.Now.AddDays(6);
+            XJOBHDR header = new XJOBHDR { Store_Code = 44, DepotName = "NORTH", CrewName = "TIME CREW", SchStartDate = day, SchCompDate = day };
+            Saved.Check(header.Save(true));
+            Saved.Check(new XJOBDTL { JobID = header.JobID, CrewName = "TIME CREW", Line_Num = 1, ScheduledInstallDate = day,
+                ScheduledStartTime = new Time(8, 0, 0), ScheduledEndTime = new Time(10, 0, 0) }.Save(false));
+            ScheduleProJob job = new ScheduleProJob(header.JobID);
+            Assert.DoesNotContain(JobCheck.CheckJob(job), c => c.JobCheckType == JobCheckType.CrewTimeConflict);
+
+            Saved.Check(new XJOBDTL { JobID = header.JobID + 1, CrewName = "TIME CREW", Line_Num = 1, ScheduledInstallDate = day,
+                ScheduledStartTime = new Time(9, 0, 0), ScheduledEndTime = new Time(11, 0, 0) }.Save(false));
+            Assert.Contains(JobCheck.CheckJob(job), c => c.JobCheckType == JobCheckType.CrewTimeConflict);
+        }
     }
 }
