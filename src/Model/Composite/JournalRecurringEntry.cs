@@ -404,12 +404,12 @@ namespace Zenlavo.Model.Composite
         }
 
         /// <summary>
-        /// Inherited hash code is not tied to RecordNumber, so entries that are Equal can still
-        /// hash differently in dictionaries and sets.
+        /// Hashes the record number that Equals compares, so entries that are Equal fall into the
+        /// same bucket in dictionaries and sets.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return RecordNumber.GetHashCode();
         }
     }
 
