@@ -429,18 +429,18 @@ namespace Zenlavo.Model.Composite
                 Tuple<string, string> depots = XDPTSTO.GetDepots(inJob.Store);
 
                 // With no depot on the job, the crew's depot is checked against the store's
-                // primary and secondary depots. With no crew either, nothing can be compared and
-                // the depot passes.
+                // primary and secondary depots. With no crew either, or no depot row for the store,
+                // nothing can be compared and the depot passes.
                 if (string.IsNullOrWhiteSpace(inJob.DepotName))
                 {
-                    if (scheduleProCrew != null && scheduleProCrew.DepotName != depots.Item1 && scheduleProCrew.DepotName != depots.Item2)
+                    if (scheduleProCrew != null && depots != null && scheduleProCrew.DepotName != depots.Item1 && scheduleProCrew.DepotName != depots.Item2)
                     {
                         isInvalidDepot = true;
                     }
                 }
                 else
                 {
-                    if (inJob.DepotName != depots.Item1 && inJob.DepotName != depots.Item2)
+                    if (depots != null && inJob.DepotName != depots.Item1 && inJob.DepotName != depots.Item2)
                     {
                         isInvalidDepot = true;
                     }

@@ -22,5 +22,15 @@ namespace Zenlavo.Tests.Composite
             job.DepotName = "NORTH";
             Assert.DoesNotContain(JobCheck.CheckJob(job), c => c.JobCheckType == JobCheckType.InvalidDepotForStore);
         }
+
+        [Fact]
+        public void AJobForAStoreWithNoDepotsIsCheckedWithoutADepotCheck()
+        {
+            TestData.Store(9);
+            Saved.Check(new Header { Inv_Num = "JCK00009", Inv_Type = "", Cust_Name = "DEPOT/DORA", Store = 9 }.Save(true));
+            ScheduleProJob job = new ScheduleProJob(Header.Get("JCK00009", InvoiceType.OriginalInvoice)) { DepotName = "SOUTH" };
+
+            Assert.DoesNotContain(JobCheck.CheckJob(job), c => c.JobCheckType == JobCheckType.InvalidDepotForStore);
+        }
     }
 }
