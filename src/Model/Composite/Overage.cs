@@ -475,6 +475,10 @@ namespace Zenlavo.Model.Composite
                         results.AddResult("Save", "Could not lock original order");
                     }
                 }
+                catch (Exception ex)
+                {
+                    results.AddResult("Save", ex);
+                }
                 finally
                 {
                     // The lock entry is released only on success, within the transaction being
