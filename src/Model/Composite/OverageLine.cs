@@ -104,8 +104,11 @@ namespace Zenlavo.Model.Composite
         internal void Total()
         {
             // Rounded to 2 places: price 3.335 times quantity 3 gives 10.005, which is stored
-            // rounded. This overwrites any total set by hand even when TotalLocked is set.
-            Line_Tot = MathHelper.Round(this.Price * this.Qty, 2);
+            // rounded. A total locked by TotalLocked is kept as it was set.
+            if (this.TotalLocked != OrderLineLocked.TotalLockedInitialSave && this.TotalLocked != OrderLineLocked.TotalLockedAlways)
+            {
+                Line_Tot = MathHelper.Round(this.Price * this.Qty, 2);
+            }
         }
     }
 }
