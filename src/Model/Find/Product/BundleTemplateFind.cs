@@ -75,6 +75,7 @@ namespace Zenlavo.Model.Find.Product
         protected override void ApplyFilters()
         {
             System.Collections.Generic.List<int> productSeqNumList = new System.Collections.Generic.List<int>();
+            bool productCriteriaSet = false;
             if (this.ProductFind != null)
             {
                 using (System.Data.SqlClient.SqlCommand cmd = Zenlavo.Database.DbLogon.SqlCommand)
@@ -84,6 +85,8 @@ namespace Zenlavo.Model.Find.Product
                     // is not used here.
                     this.ProductFind.SqlCommand = cmd;
                     this.ProductFind.BuildFilter(false);
+                    // Only a search with criteria (an active filter) narrows the bundles.
+                    productCriteriaSet = this.ProductFind.FilterActive;
                     Zenlavo.Utility.SqlHelper.DumpSqlCommand(this.ProductFind.SqlCommand, false);
                     using (System.Data.SqlClient.SqlDataReader reader = this.ProductFind.SqlCommand.ExecuteReader())
                     {
@@ -94,11 +97,15 @@ namespace Zenlavo.Model.Find.Product
                     }
                 }
             }
-            // When ProductFind matches no products, no SeqNum restriction is added, and bundles
-            // are not narrowed by product at all.
+            // When ProductFind has no criteria, no SeqNum restriction is added, and bundles are
+            // not narrowed by product at all; criteria that match no product match no bundle.
             if (productSeqNumList.Count > 0)
             {
                 SqlHelper.AddSqlInClause<int>(SqlCommand, "@PBMSeqNum", _priceListSeqNumString, productSeqNumList, true, false);
+            }
+            else if (productCriteriaSet)
+            {
+                SqlCommand.CommandText += " AND 1=0";
             }
             if (!string.IsNullOrWhiteSpace(BundleName))
             {
