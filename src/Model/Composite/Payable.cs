@@ -1542,11 +1542,10 @@ namespace Zenlavo.Model.Composite
             _invoiceDate_Save = InvoiceDate;
             _dueDate_Save = DueDate;
 
-            // The note types look reversed relative to IsRecurring: the recurring branch loads the
-            // regular payable note types, and the regular branch loads the RecurAP ones.
+            // A regular payable loads the payable note types, and a recurring one the RecurAP ones.
             if (loadComments)
             {
-                if (IsRecurring)
+                if (!IsRecurring)
                 {
                     _copyPayableAPNote = new CommentsBuffer(CommentType.PayableNote, this);
                     _copyPayableRemitNote = new CommentsBuffer(CommentType.RemitNote, this);

@@ -6,6 +6,7 @@ using Zenlavo.JsonModel.Legacy;
 using Zenlavo.Model;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Composite;
+using Zenlavo.Model.Flags;
 using Zenlavo.Model.Types;
 
 namespace Zenlavo.Tests.Composite
@@ -53,6 +54,18 @@ namespace Zenlavo.Tests.Composite
             Assert.True(unbalanced.IsError);
             Assert.Contains("not balanced", unbalanced.Message);
             Assert.Null(ActsPay.Get(TestRows.Supplier, "CMP-3"));
+        }
+
+        [Fact]
+        public void APayableRefreshesItsOwnAPAndRemitNotes()
+        {
+            Assert.False(TestRows.AddPayable("CMP-N1", 100.0, 100.0).IsError);
+            Payable payable = Payable.Get(ActsPay.Get(TestRows.Supplier, "CMP-N1").SeqNum);
+            Saved.Check(new CommentsBuffer(CommentType.PayableNote, payable) { Rtf = @"{\rtf1 Net 30\par}" }.Save());
+            Saved.Check(new CommentsBuffer(CommentType.RemitNote, payable) { Rtf = @"{\rtf1 PO Box 7\par}" }.Save());
+
+            // a note buffer that finds no stored note refreshes to false
+            Assert.True(Payable.Get(payable.SeqNum).Refresh(true, true));
         }
     }
 }
