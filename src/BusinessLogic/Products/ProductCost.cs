@@ -83,6 +83,7 @@ namespace Zenlavo.BusinessLogic.Products
                 }
                 else
                 {
+                    DbLogon.RecordLocking.UnLock(LockResults.LockEntry);
                     rtnResult = new Tuple<bool, string>(true, "InsertMissingCost failed");
                 }
             }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Xunit;
 using Zenlavo.BusinessLogic.Products;
+using Zenlavo.Locking;
 using Zenlavo.Model;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Flags;
@@ -46,6 +47,25 @@ namespace Zenlavo.Tests.BusinessLogic.Products
 
             Assert.Equal(Tuple.Create(4.0, 6.0), ProductCost.CalculateProductCost(roll));
             Assert.Equal(Tuple.Create(7.5, 7.5), ProductCost.CalculateProductCost(item));
+        }
+
+        /// <summary>A cost update refused because the missing-cost step is already running leaves no cost-update lock behind.</summary>
+        [Fact]
+        public void ACostUpdateWhoseMissingCostStepIsLockedReleasesItsLock()
+        {
+            RecordLocking other = new RecordLocking("s2");
+            LockEntry held = other.Lock(LockType.InsMProd, RecordLocking.PROCESS_RUNNING).LockEntry;
+            Assert.NotNull(held);
+            try
+            {
+                Assert.Equal(Tuple.Create(true, "InsertMissingCost failed"), ProductCost.UpdateAllCost());
+            }
+            finally
+            {
+                other.UnLock(held);
+            }
+
+            Assert.Null(other.IsLocked(LockType.UpdateCost, RecordLocking.PROCESS_RUNNING));
         }
 
         [Fact]
