@@ -258,11 +258,11 @@ namespace Zenlavo.Core.Api
 		}
 
 		/// <summary>
-		/// Returns the first matching row for the invoice, or null when there is none or the query
-		/// throws. Row order is not specified, so on a multi-line quote this is not tied to any
-		/// particular line.
+		/// Returns the first matching row for the invoice, or the given line of it, or null when
+		/// there is none or the query throws. Row order is not specified, so without a line number
+		/// on a multi-line quote this is not tied to any particular line.
 		/// </summary>
-		public static SampleInfo Get(string invoiceNumber)
+		public static SampleInfo Get(string invoiceNumber, int? lineNumber = null)
 		{
 			SampleInfo rtn = null;
 			try
@@ -271,6 +271,11 @@ namespace Zenlavo.Core.Api
 				{
 					sqlCommand.CommandText = BASE_QUERY + "L.[Inv_Num]=@InvNum ";
 					sqlCommand.Parameters.AddWithValue("@InvNum", invoiceNumber);
+					if (lineNumber.HasValue)
+					{
+						sqlCommand.CommandText += "AND L.[Line_Num]=@LineNum ";
+						sqlCommand.Parameters.AddWithValue("@LineNum", lineNumber.Value);
+					}
 					using (SqlDataReader results = sqlCommand.ExecuteReader())
 					{
 						if (results.Read())
@@ -359,7 +364,7 @@ namespace Zenlavo.Core.Api
 						cmd.Parameters.AddWithValue("@Linenum", lineNumber);
 						if (SqlHelper.ExecuteUpdate(cmd))
 						{
-							rtn = Get(invoiceNumber);
+							rtn = Get(invoiceNumber, lineNumber);
 						}
 						//do we have to release our local lock.
 						if (localLock)

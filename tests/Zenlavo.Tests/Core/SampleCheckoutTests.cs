@@ -26,5 +26,18 @@ namespace Zenlavo.Tests.Core
             Assert.Equal(new[] { Date.Now.AddDays(3).ToString(), Date.Now.AddDays(2).ToString() }, lines.Select(l => l.DueDate.ToString()));
             Assert.Equal(new[] { 25.0, 0.0 }, lines.Select(l => l.Deposit));
         }
+
+        /// <summary>Checking out the second line of a two-line quote gives back that line.</summary>
+        [Fact]
+        public void ACheckoutGivesBackTheLineCheckedOut()
+        {
+            Saved.Check(new Estimate { Inv_Num = "SMP00002", Inv_Type = "", Inv_Date = Date.Now, Cust_Name = "SAMPLE/SAM", Store = 1 }.Save(true));
+            Saved.Check(new EstLine { Inv_Num = "SMP00002", Inv_Type = "", Line_Num = 1, Pr_Code = "01", Style = "BERBER", Color = "SAND", Qty = 1 }.Save(true));
+            Saved.Check(new EstLine { Inv_Num = "SMP00002", Inv_Type = "", Line_Num = 2, Pr_Code = "01", Style = "PLUSH", Color = "GREY", Qty = 1 }.Save(true));
+
+            SampleInfo second = SampleInfo.CheckoutSample(null, "SMP00002", 2, 3, 10);
+
+            Assert.Equal((2, "PLUSH", 10.0), (second.LineNumber, second.Style, second.Deposit));
+        }
     }
 }
