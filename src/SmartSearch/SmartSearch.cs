@@ -79,12 +79,12 @@ namespace Zenlavo.SmartSearch
                                 string queryExpression = "(" + string.Join(" ", queryPartials) + ")";
                                 Lucene.Net.Search.Query query = qp.Parse(queryExpression);
                                 // The product index writes one document per colour under the same
-                                // SeqNum, and other indexes can also hold repeats. Filtering on
-                                // SeqNum keeps only one hit per record, so each record number is
-                                // returned once.
-                                Lucene.Net.Sandbox.Queries.DuplicateFilter filter = new Lucene.Net.Sandbox.Queries.DuplicateFilter(SEQNUM_FIELD);
+                                // SeqNum, and other indexes can also hold repeats. A SeqNum already
+                                // taken from an earlier hit is skipped, so each record number is
+                                // returned once, whichever of its documents matched.
+                                HashSet<int> found = new HashSet<int>();
 
-                                Lucene.Net.Search.TopDocs docs = searcher.Search(query, filter, RESULT_LIMIT);
+                                Lucene.Net.Search.TopDocs docs = searcher.Search(query, RESULT_LIMIT);
 
                                 // RESULT_LIMIT is a page size, not a cap on the total. SearchAfter
                                 // resumes after the last hit of the previous page, and the loop
@@ -97,13 +97,17 @@ namespace Zenlavo.SmartSearch
                                         Lucene.Net.Documents.Document doc = searcher.Doc(sd.Doc);
                                         // A stored SeqNum that does not convert is reported as 0
                                         // instead of stopping the search.
-                                        results.Results.Add(Utilities.ConvertType<int>(doc.Get(SEQNUM_FIELD), 0));
+                                        int seqnum = Utilities.ConvertType<int>(doc.Get(SEQNUM_FIELD), 0);
+                                        if (found.Add(seqnum))
+                                        {
+                                            results.Results.Add(seqnum);
+                                        }
                                     }
 
                                     // SearchAfter needs the last ScoreDoc of the page just read.
                                     // Reusing an earlier one would return the same page again and
                                     // never reach an empty page.
-                                    docs = searcher.SearchAfter(docs.ScoreDocs[docs.ScoreDocs.Length - 1], query, filter, RESULT_LIMIT);
+                                    docs = searcher.SearchAfter(docs.ScoreDocs[docs.ScoreDocs.Length - 1], query, RESULT_LIMIT);
                                 }
                             }
                         }

@@ -58,5 +58,19 @@ namespace Zenlavo.Tests.SmartSearch
             Assert.Empty(Search.Query(DocumentType.Product, before).Results);
             Assert.Equal(new[] { product.SeqNum }, Search.Query(DocumentType.Product, after).Results);
         }
+
+        /// <summary>A product of two colours is found by either colour.</summary>
+        [Fact]
+        public void AProductOfTwoColoursIsFoundByEither()
+        {
+            string first = NewWord(), second = NewWord();
+            PriceList product = NewProduct(NewWord(), first, "C105", NewWord());
+            Saved.Check(new ColorDesc { SeqNum = product.SeqNum, PrivateColor = second, ColorDescription = second }.Save());
+            UseNewIndex();
+            Search.LoadIndex();
+
+            Assert.Equal(new[] { product.SeqNum }, Search.Query(DocumentType.Product, first).Results);
+            Assert.Equal(new[] { product.SeqNum }, Search.Query(DocumentType.Product, second).Results);
+        }
     }
 }
