@@ -799,6 +799,9 @@ namespace Zenlavo.SmartSearch
 
                                 using (SqlDataReader reader = cmd.ExecuteReader())
                                 {
+                                    // Only a product's first row replaces its old documents; its
+                                    // other colour rows are added beside it.
+                                    HashSet<int> replaced = new HashSet<int>();
                                     while (reader.Read())
                                     {
                                         int seqnum = reader.GetInt32(0);
@@ -813,7 +816,7 @@ namespace Zenlavo.SmartSearch
                                         fieldData.AddRange(Explode(reader.GetString(5)));
                                         fieldData.AddRange(Explode(reader.GetString(6)));
 
-                                        WriteDocument(writer, lastbuildtime == null, newDoc, fieldData, seqnum);
+                                        WriteDocument(writer, lastbuildtime == null || !replaced.Add(seqnum), newDoc, fieldData, seqnum);
                                         numdocs++;
                                     }
 
@@ -1704,7 +1707,9 @@ namespace Zenlavo.SmartSearch
                             {
                                 // One document is written per colour, all sharing the product's
                                 // SeqNum, like the rows of the product query. An empty Colors list
-                                // writes nothing but still returns true.
+                                // writes nothing but still returns true. On update only the first
+                                // colour replaces the old documents; the others are added.
+                                bool replace = !isInsert;
                                 foreach(Zenlavo.Model.Composite.Color color in product.Colors)
                                 {
                                     Lucene.Net.Documents.Document newDoc = CreateDocument(product.SeqNum);
@@ -1717,7 +1722,8 @@ namespace Zenlavo.SmartSearch
                                     fieldData.AddRange(Explode(color.PrivColorNum));
                                     fieldData.AddRange(Explode(color.SkuValue));
 
-                                    WriteDocument(writer, isInsert, newDoc, fieldData, product.SeqNum);
+                                    WriteDocument(writer, !replace, newDoc, fieldData, product.SeqNum);
+                                    replace = false;
                                 }
                                 success = true;
                             }

@@ -72,5 +72,39 @@ namespace Zenlavo.Tests.SmartSearch
             Assert.Equal(new[] { product.SeqNum }, Search.Query(DocumentType.Product, first).Results);
             Assert.Equal(new[] { product.SeqNum }, Search.Query(DocumentType.Product, second).Results);
         }
+
+        /// <summary>A changed product of two colours is still found by either colour after a rebuild.</summary>
+        [Fact]
+        public void ARebuiltIndexKeepsEveryColourOfTheChangedProduct()
+        {
+            string first = NewWord(), second = NewWord();
+            PriceList product = NewProduct(NewWord(), first, "C103", NewWord());
+            Saved.Check(new ColorDesc { SeqNum = product.SeqNum, PrivateColor = second, ColorDescription = second }.Save());
+            UseNewIndex();
+            Search.LoadIndex();
+
+            product.PrivStyleNum = "S200";
+            Saved.Check(product.Save());
+            Search.LoadIndex();
+
+            Assert.Equal(new[] { product.SeqNum }, Search.Query(DocumentType.Product, first).Results);
+            Assert.Equal(new[] { product.SeqNum }, Search.Query(DocumentType.Product, second).Results);
+        }
+
+        /// <summary>A product of two colours updated in the index is still found by either colour.</summary>
+        [Fact]
+        public void AnUpdatedProductKeepsEveryColour()
+        {
+            string first = NewWord(), second = NewWord();
+            PriceList product = NewProduct(NewWord(), first, "C104", NewWord());
+            Saved.Check(new ColorDesc { SeqNum = product.SeqNum, PrivateColor = second, ColorDescription = second }.Save());
+            UseNewIndex();
+            Search.LoadIndex();
+
+            Assert.True(Search.UpdateProduct(Zenlavo.Model.Composite.Product.Get(product.SeqNum), false));
+
+            Assert.Equal(new[] { product.SeqNum }, Search.Query(DocumentType.Product, first).Results);
+            Assert.Equal(new[] { product.SeqNum }, Search.Query(DocumentType.Product, second).Results);
+        }
     }
 }
