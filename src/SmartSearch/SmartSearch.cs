@@ -79,12 +79,12 @@ namespace Zenlavo.SmartSearch
                                 string queryExpression = "(" + string.Join(" ", queryPartials) + ")";
                                 Lucene.Net.Search.Query query = qp.Parse(queryExpression);
                                 // The product index writes one document per colour under the same
-                                // SeqNum, and other indexes can also hold repeats. Filtering on
-                                // SeqNum keeps only one hit per record, so each record number is
-                                // returned once.
-                                Lucene.Net.Sandbox.Queries.DuplicateFilter filter = new Lucene.Net.Sandbox.Queries.DuplicateFilter(SEQNUM_FIELD);
+                                // SeqNum, and other indexes can also hold repeats. A SeqNum already
+                                // taken from an earlier hit is skipped, so each record number is
+                                // returned once, whichever of its documents matched.
+                                HashSet<int> found = new HashSet<int>();
 
-                                Lucene.Net.Search.TopDocs docs = searcher.Search(query, filter, RESULT_LIMIT);
+                                Lucene.Net.Search.TopDocs docs = searcher.Search(query, RESULT_LIMIT);
 
                                 // RESULT_LIMIT is a page size, not a cap on the total. SearchAfter
                                 // resumes after the last hit of the previous page, and the loop
@@ -97,13 +97,17 @@ namespace Zenlavo.SmartSearch
                                         Lucene.Net.Documents.Document doc = searcher.Doc(sd.Doc);
                                         // A stored SeqNum that does not convert is reported as 0
                                         // instead of stopping the search.
-                                        results.Results.Add(Utilities.ConvertType<int>(doc.Get(SEQNUM_FIELD), 0));
+                                        int seqnum = Utilities.ConvertType<int>(doc.Get(SEQNUM_FIELD), 0);
+                                        if (found.Add(seqnum))
+                                        {
+                                            results.Results.Add(seqnum);
+                                        }
                                     }
 
                                     // SearchAfter needs the last ScoreDoc of the page just read.
                                     // Reusing an earlier one would return the same page again and
                                     // never reach an empty page.
-                                    docs = searcher.SearchAfter(docs.ScoreDocs[docs.ScoreDocs.Length - 1], query, filter, RESULT_LIMIT);
+                                    docs = searcher.SearchAfter(docs.ScoreDocs[docs.ScoreDocs.Length - 1], query, RESULT_LIMIT);
                                 }
                             }
                         }
@@ -795,6 +799,9 @@ namespace Zenlavo.SmartSearch
 
                                 using (SqlDataReader reader = cmd.ExecuteReader())
                                 {
+                                    // Only a product's first row replaces its old documents; its
+                                    // other colour rows are added beside it.
+                                    HashSet<int> replaced = new HashSet<int>();
                                     while (reader.Read())
                                     {
                                         int seqnum = reader.GetInt32(0);
@@ -809,7 +816,7 @@ namespace Zenlavo.SmartSearch
                                         fieldData.AddRange(Explode(reader.GetString(5)));
                                         fieldData.AddRange(Explode(reader.GetString(6)));
 
-                                        WriteDocument(writer, lastbuildtime == null, newDoc, fieldData, seqnum);
+                                        WriteDocument(writer, lastbuildtime == null || !replaced.Add(seqnum), newDoc, fieldData, seqnum);
                                         numdocs++;
                                     }
 
@@ -1700,7 +1707,9 @@ namespace Zenlavo.SmartSearch
                             {
                                 // One document is written per colour, all sharing the product's
                                 // SeqNum, like the rows of the product query. An empty Colors list
-                                // writes nothing but still returns true.
+                                // writes nothing but still returns true. On update only the first
+                                // colour replaces the old documents; the others are added.
+                                bool replace = !isInsert;
                                 foreach(Zenlavo.Model.Composite.Color color in product.Colors)
                                 {
                                     Lucene.Net.Documents.Document newDoc = CreateDocument(product.SeqNum);
@@ -1713,7 +1722,8 @@ namespace Zenlavo.SmartSearch
                                     fieldData.AddRange(Explode(color.PrivColorNum));
                                     fieldData.AddRange(Explode(color.SkuValue));
 
-                                    WriteDocument(writer, isInsert, newDoc, fieldData, product.SeqNum);
+                                    WriteDocument(writer, !replace, newDoc, fieldData, product.SeqNum);
+                                    replace = false;
                                 }
                                 success = true;
                             }
