@@ -165,26 +165,24 @@ namespace Zenlavo.BusinessLogic.Accounting.Checking
                 using (SqlCommand cmd = Zenlavo.Database.DbLogon.SqlCommand)
                 {
                     Zenlavo.Database.DbLogon.BeginTransation(cmd);
-
-                    mainResponseList.AddResults(TheCheck.Save(true));
-                    // Moves later running balances by this amount, so it must run after Save has
-                    // assigned Chk_Num and SeqNum.
-                    if(!mainResponseList.IsError) mainResponseList.AddResults(Check.UpdateBalances(
-                        Parameters.CheckingAccount.AccountCode,
-                        TheCheck.Chk_Num,
-                        TheCheck.Date,
-                        TheCheck.SeqNum,
-                        TheCheck.Amount,
-                        TheCheck.AmountTypeFlag
-                        ));
-
-                    if (!mainResponseList.IsError) mainResponseList.AddResults(PostJournal());
-
-
                     try
                     {
-                        // A commit is attempted only with no errors, and an exception during
-                        // commit or the register reload is caught and rolled back.
+                        mainResponseList.AddResults(TheCheck.Save(true));
+                        // Moves later running balances by this amount, so it must run after Save has
+                        // assigned Chk_Num and SeqNum.
+                        if(!mainResponseList.IsError) mainResponseList.AddResults(Check.UpdateBalances(
+                            Parameters.CheckingAccount.AccountCode,
+                            TheCheck.Chk_Num,
+                            TheCheck.Date,
+                            TheCheck.SeqNum,
+                            TheCheck.Amount,
+                            TheCheck.AmountTypeFlag
+                            ));
+
+                        if (!mainResponseList.IsError) mainResponseList.AddResults(PostJournal());
+
+                        // A commit is attempted only with no errors, and an exception in any step,
+                        // the commit or the register reload is caught and rolled back.
                         if (!mainResponseList.IsError)
                         {
                             Zenlavo.Database.DbLogon.Commit(cmd);
