@@ -177,8 +177,8 @@ namespace Zenlavo.BusinessLogic.OrderEntry
                 try
                 {
 					// Everything from here until Commit or RollBack runs in one transaction. Any
-					// exception rolls back and is swallowed, so callers must check the response,
-					// not catch.
+					// exception rolls back and is reported in the response, so callers must check
+					// the response, not catch.
 					DbLogon.BeginTransation(cmd);
 
                     response.AddResults(orderReceipt.Save());
@@ -403,8 +403,9 @@ namespace Zenlavo.BusinessLogic.OrderEntry
 						DbLogon.RollBack(cmd);
 					}
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+					response.AddResult("Payment", ex);
 					DbLogon.RollBack(cmd);
 				}
             }

@@ -153,5 +153,40 @@ namespace Zenlavo.Tests.Composite
             Assert.False(payment.Item1.IsError, payment.Item1.AllMessages);
             Assert.Equal(10, Order.Get(OrderTypeFlag.Order, "PAY00001").Receipts.Single().Disc_Amt);
         }
+
+        /// <summary>A discount to a sub-account above 32767 throws in its journal line: the payment reports an error and keeps no receipt.</summary>
+        [Fact]
+        public void ADiscountWhoseJournalLineThrowsIsReportedAndNotSaved()
+        {
+            TestData.Ledger();
+            TestData.Store(1);
+            void Standard(string code, string substCode)
+            {
+                if (ChtActs.GetBySubstCode(substCode) == null)
+                {
+                    Saved.Check(new ChtActs { ActCode = code, ActName = "Account " + code, SubstCode = substCode }.Save(true));
+                }
+            }
+            Standard("104700", "RND");
+            Standard("120700", "CST");
+            Standard("410700", "DIS");
+            // the receipt files are read once per run, so this payment shares the one the test above makes
+            if (ReceiptConfig.Get(47) == null)
+            {
+                Saved.Check(new ReceiptConfig { SeqNum = 47, Description = "ORDER PAYMENTS" }.Save(true));
+            }
+            Order order = new Order(new Header(), true, false) { Inv_Num = "PAY00002", Cust_Name = "DOE/DINA", Store = 1, ERRM = true };
+            OrderLine line = order.AddOrderLine();
+            line.Style = "BERBER";
+            line.Qty = 1;
+            line.Price = 100;
+            Saved.Check(order.Save(true));
+
+            var payment = Payment.MakePayment(Order.Get(OrderTypeFlag.Order, "PAY00002"),
+                new PaymentInfo { PaymentType = PaymentType.Discount, PaymentAmount = 10, ReceiptFileToPost = 47, Disc_Sub = 40000 });
+
+            Assert.True(payment.Item1.IsError);
+            Assert.Empty(Order.Get(OrderTypeFlag.Order, "PAY00002").Receipts);
+        }
     }
 }
