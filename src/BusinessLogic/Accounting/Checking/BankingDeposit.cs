@@ -61,8 +61,8 @@ namespace Zenlavo.BusinessLogic.Accounting.Checking
             Parameters = null;
             CheckNumber = 0;
             Balance = 0;
-            // A second deposit posted through the same instance reuses this cached value unless a
-            // new instance is created.
+            // Advanced after each post that used it, so a second deposit through the same instance
+            // takes the next number.
             _nextDepositNumber = DbLogon.SystemConfiguration.AccountingSettings.NextDepositNumber;
         }
 
@@ -248,8 +248,9 @@ namespace Zenlavo.BusinessLogic.Accounting.Checking
                             {
                                 // Set before the commit. If the commit throws, the catch rolls
                                 // back the database, but this in-memory setting keeps the new
-                                // value.
-                                DbLogon.SystemConfiguration.AccountingSettings.NextDepositNumber = _nextDepositNumber + 1;
+                                // value. The cached number advances too, so a second deposit
+                                // through this instance takes the next number.
+                                DbLogon.SystemConfiguration.AccountingSettings.NextDepositNumber = ++_nextDepositNumber;
                             }
 
                             DbLogon.Commit(cmd);
