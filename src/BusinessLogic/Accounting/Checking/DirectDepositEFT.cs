@@ -162,6 +162,8 @@ namespace Zenlavo.BusinessLogic.Accounting.Checking
           {
             fedTax = true;
             Section5Count++;
+            // Each tax batch counts only its own entry, addenda and offset records.
+            Section6Count = 0;
 
             line = CreateSection5(EFTType.CCD, Section5Count, record.PDate, record.DateAvail, fedTax);
             Section5.Add(line);
@@ -202,7 +204,7 @@ namespace Zenlavo.BusinessLogic.Accounting.Checking
 
             if (DbLogon.SystemConfiguration.AccountingSettings.Unbalanced_DD == false)
             {
-              line = CreateSection6Last(TotalTax);
+              line = CreateSection6Last(record.Amount);
               Section6.Add(line);
               body.AppendLine(line);
               Section6Count++;
@@ -216,7 +218,7 @@ namespace Zenlavo.BusinessLogic.Accounting.Checking
               }
             }
 
-            Section8 = CreateSection8(Section6Count, Batches, TotalTax, Hash);
+            Section8 = CreateSection8(Section6Count, Batches, record.Amount, Hash);
             body.AppendLine(Section8);
             Batches++;
             if (SetLineBlock())
@@ -224,8 +226,7 @@ namespace Zenlavo.BusinessLogic.Accounting.Checking
               body.AppendLine();
             }
 
-            // The hash is reset after each tax batch so the next batch control starts from zero,
-            // but Section6Count is not reset here and keeps growing.
+            // The hash is reset after each tax batch so the next batch control starts from zero.
             Hash = 0.00;
 
           }

@@ -69,5 +69,35 @@ namespace Zenlavo.Tests.BusinessLogic.Accounting.Checking
             Assert.Equal(2, lines.Count(l => l.StartsWith("8")));
             Assert.Contains(lines, l => l.StartsWith("9000002"));
         }
+
+        /// <summary>Two tax deposits to one form in one run each get their own batch; the second batch's offset entry and control carry its own amount and its own three records, not the first batch's too.</summary>
+        [Fact]
+        public void TheSecondTaxBatchCarriesOnlyItsOwnAmountAndRecords()
+        {
+            Saved.Check(new Supplier { Description = "000-00-0940", Pay_To = "IRS", BankActNumber = "987654321", TRNumber = "021000021", Type = "F" }.Save());
+            Saved.Check(new ActsPay { Supplier = "000-00-0940", Inv_Num = "EFTT2-1", Inv_Date = Date.Now, Due_Date = Date.Now, Discountable = 40 }.Save(true));
+            Saved.Check(new ActsPay { Supplier = "000-00-0940", Inv_Num = "EFTT2-2", Inv_Date = Date.Now, Due_Date = Date.Now, Discountable = 25 }.Save(true));
+            if (ESetup.Get() == null)
+            {
+                Saved.Check(JsonConvert.DeserializeObject<ESetupJsonModel>("{\"BusinessName\":\"EFTRT FLOORS\",\"TaxID\":\"123456789\",\"ACHTR\":\"021000021\"}").GenerateModel().Save());
+            }
+            var parameters = new CheckWritingParameters(new CheckingAccount { ActCode = "110100" })
+            {
+                CheckDate = Date.Now, FundsAvailableDate = Date.Now, CheckRunType = BankAccountType.EFT,
+                EFTBusinessInformation = new EBUSI { ACHAccessNumber = "EFTT2.TXT", BankTR = "021000021", BankName = "FIRST BANK", ActNumber = "5550001111" }
+            };
+            // one run per payment, so each becomes its own check
+            var checks = new[] { "EFTT2-1", "EFTT2-2" }.Select(invoice => Check.CreateChecksFromAPFlagList(new List<int> { ActsPay.Get("000-00-0940", invoice).SeqNum }, parameters)).ToList();
+            checks.ForEach(run => Saved.Check(run.Item2));
+            Check second = checks[1].Item1.Single();
+            var eft = new DirectDepositEFT(parameters, new SortedDictionary<int, Check> { { 1, checks[0].Item1.Single() }, { 2, second } });
+
+            string[] lines = eft.FileBody.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+            string amount = (second.Amount * 100.00).ToString();
+            string control = lines.Where(l => l.StartsWith("8")).ElementAt(1);
+            Assert.Equal("000003", control.Substring(4, 6));
+            Assert.Equal(amount.PadLeft(12, '0'), control.Substring(32, 12));
+            Assert.Equal(amount.PadLeft(10, '0'), lines.Where(l => l.StartsWith("6") && l.Substring(3, 9) == "021000021" && l.Substring(12, 17).Trim() == "5550001111").ElementAt(1).Substring(29, 10));
+        }
     }
 }
