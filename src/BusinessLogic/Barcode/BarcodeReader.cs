@@ -171,6 +171,11 @@ namespace Zenlavo.BusinessLogic.Barcode
                         }
                     }
 
+                    // IsValid is set true before processing, so that a failed color lookup in
+                    // GetPricingInfoFromColor on the Pricing, Sample and BuyingGroup paths can
+                    // still set it false.
+                    ret.IsValid = true;
+
                     switch (ret.BarcodeType)
                     {
                         case BarcodeType.CCASpecial:
@@ -201,10 +206,6 @@ namespace Zenlavo.BusinessLogic.Barcode
                             ProcessBuyingGroup(ret);
                             break;
                     }
-                    // IsValid is set true after processing, but GetPricingInfoFromColor can set it
-                    // false. That means a failed color lookup on the Pricing, Sample and
-                    // BuyingGroup paths is overwritten here and still reported as valid.
-                    ret.IsValid = true;
                 }
             }
 

@@ -22,5 +22,13 @@ namespace Zenlavo.Tests.BusinessLogic.Barcode
 
             Assert.Equal((product.SeqNum, colour.ColorSeqNum), (info.PriceListSeqNum, info.ColorSeqNum));
         }
+
+        [Fact]
+        public void ASampleScanWhoseColourIsNotFoundIsNotValid()
+        {
+            BarcodeInfo info = BarcodeReader.Read("S880002");
+
+            Assert.False(info.IsValid);
+        }
     }
 }
