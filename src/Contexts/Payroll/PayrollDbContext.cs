@@ -442,7 +442,8 @@ namespace Zenlavo.Contexts.Payroll
         /// for the hour-based types. Slots are searched in this order: the same description and
         /// store, then any slot whose amount is zero or less, then any "-PROV" slot for the store
         /// when postorder is "A", then a zero or negative "EARNINGS" slot, then a blank
-        /// description, then any zero or negative amount.
+        /// description, then any zero or negative amount. When no slot qualifies, nothing is
+        /// posted.
         /// </summary>
         public void PostProviderRecords(EarningsType InEarnType, int InStore, double InAmount,
                                         long InAct, byte InSub, double InHours, string postorder, Personnel personnel)
@@ -555,6 +556,10 @@ namespace Zenlavo.Contexts.Payroll
                     }
                     LvCount += 1;
                 }
+            }
+            if (LvEarnIdx < 0)
+            {
+                return;
             }
             // Reset goes before the amount is added, so an overwritten slot starts from 0.00. A
             // matched slot with the same description keeps adding to its amount.

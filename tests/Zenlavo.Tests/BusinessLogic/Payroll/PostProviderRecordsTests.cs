@@ -27,5 +27,22 @@ namespace Zenlavo.Tests.BusinessLogic.Payroll
             Assert.Equal(new[] { "REGULAR", "HOURS-PROV", "HOURS-PROV", "EARNING-PROV", "", "", "", "", "", "" }, worker.GetEarningsDescriptions());
             Assert.Equal((EarningsType.YouSpecify, "5100"), (worker.GetEarningsTypes()[3], worker.GetEarningsAccountCodes()[3]));
         }
+
+        [Fact]
+        public void ProviderPayIsNotPostedWhenEverySlotIsTaken()
+        {
+            Personnel worker = new Personnel
+            {
+                EarningsDesc1 = "REGULAR", Earnings1 = 40, EarningsDesc2 = "REGULAR", Earnings2 = 40,
+                EarningsDesc3 = "REGULAR", Earnings3 = 40, EarningsDesc4 = "REGULAR", Earnings4 = 40,
+                EarningsDesc5 = "REGULAR", Earnings5 = 40, EarningsDesc6 = "REGULAR", Earnings6 = 40,
+                EarningsDesc7 = "REGULAR", Earnings7 = 40, EarningsDesc8 = "REGULAR", Earnings8 = 40,
+                EarningsDesc9 = "REGULAR", Earnings9 = 40, EarningsDesc10 = "REGULAR", Earnings10 = 40,
+            };
+
+            new PayrollDbContext().PostProviderRecords(EarningsType.RegularHours, 1, 0, 5000, 2, 2, "S", worker);
+
+            Assert.Equal(new double[] { 40, 40, 40, 40, 40, 40, 40, 40, 40, 40 }, worker.GetEarningsAmounts());
+        }
     }
 }
