@@ -125,8 +125,8 @@ namespace Zenlavo.Tests.Composite
             Assert.Equal("LEAD", reloaded.AdditionalCommissions.Single().Role);
         }
 
-        [Fact]
-        public void ADiscountPaidOnAJournalPostingOrderBalancesItsJournalAndIsSaved()
+        /// <summary>Saves a journal-posting order of one 100.00 line, with the standard accounts and receipt file 47 a payment on it needs.</summary>
+        private static void SavePaymentOrder(string invoice, string customer)
         {
             TestData.Ledger();
             TestData.Store(1);
@@ -140,13 +140,23 @@ namespace Zenlavo.Tests.Composite
             Standard("104700", "RND");
             Standard("120700", "CST");
             Standard("410700", "DIS");
-            Saved.Check(new ReceiptConfig { SeqNum = 47, Description = "ORDER PAYMENTS" }.Save(true));
-            Order order = new Order(new Header(), true, false) { Inv_Num = "PAY00001", Cust_Name = "DOE/DORA", Store = 1, ERRM = true };
+            // the receipt files are read once per run, so the payments share one
+            if (ReceiptConfig.Get(47) == null)
+            {
+                Saved.Check(new ReceiptConfig { SeqNum = 47, Description = "ORDER PAYMENTS" }.Save(true));
+            }
+            Order order = new Order(new Header(), true, false) { Inv_Num = invoice, Cust_Name = customer, Store = 1, ERRM = true };
             OrderLine line = order.AddOrderLine();
             line.Style = "BERBER";
             line.Qty = 1;
             line.Price = 100;
             Saved.Check(order.Save(true));
+        }
+
+        [Fact]
+        public void ADiscountPaidOnAJournalPostingOrderBalancesItsJournalAndIsSaved()
+        {
+            SavePaymentOrder("PAY00001", "DOE/DORA");
 
             var payment = Payment.MakePayment(Order.Get(OrderTypeFlag.Order, "PAY00001"),
                 new PaymentInfo { PaymentType = PaymentType.Discount, PaymentAmount = 10, ReceiptFileToPost = 47 });
@@ -174,29 +184,7 @@ namespace Zenlavo.Tests.Composite
         [Fact]
         public void ADiscountWhoseJournalLineThrowsIsReportedAndNotSaved()
         {
-            TestData.Ledger();
-            TestData.Store(1);
-            void Standard(string code, string substCode)
-            {
-                if (ChtActs.GetBySubstCode(substCode) == null)
-                {
-                    Saved.Check(new ChtActs { ActCode = code, ActName = "Account " + code, SubstCode = substCode }.Save(true));
-                }
-            }
-            Standard("104700", "RND");
-            Standard("120700", "CST");
-            Standard("410700", "DIS");
-            // the receipt files are read once per run, so this payment shares the one the test above makes
-            if (ReceiptConfig.Get(47) == null)
-            {
-                Saved.Check(new ReceiptConfig { SeqNum = 47, Description = "ORDER PAYMENTS" }.Save(true));
-            }
-            Order order = new Order(new Header(), true, false) { Inv_Num = "PAY00002", Cust_Name = "DOE/DINA", Store = 1, ERRM = true };
-            OrderLine line = order.AddOrderLine();
-            line.Style = "BERBER";
-            line.Qty = 1;
-            line.Price = 100;
-            Saved.Check(order.Save(true));
+            SavePaymentOrder("PAY00002", "DOE/DINA");
 
             var payment = Payment.MakePayment(Order.Get(OrderTypeFlag.Order, "PAY00002"),
                 new PaymentInfo { PaymentType = PaymentType.Discount, PaymentAmount = 10, ReceiptFileToPost = 47, Disc_Sub = 40000 });
