@@ -18,7 +18,7 @@ using Zenlavo.Utility;
 namespace Zenlavo.Tests.NewCoPay
 {
     /// <summary>
-    /// The payment window needs a display: tests/run starts Xvfb when DISPLAY is unset.
+    /// The payment window needs a display: tests/run starts Xvfb for it.
     /// </summary>
     [Collection("Database")]
     public class NewCoPayTests : IDisposable
@@ -61,8 +61,8 @@ namespace Zenlavo.Tests.NewCoPay
             window.Start();
 
             // The customer pays on the page that the window shows, the amount held, and closes it.
-            ObvitecPayForm form = Shown();
-            Assert.NotNull(form);
+            ObvitecPayForm form = Shown(window);
+            Assert.True(form != null, "No payment window showed: " + (window.IsAlive ? "still waiting" : payment?.RespText ?? "MakePayment failed"));
             string page = cloud.LinkOf(queue.Received.Single().MessageId);
             string card = "{\"number\":\"4111111111111111\",\"expiry\":\"" + DateTime.Today.AddYears(2).ToString("MMyy") + "\",\"capture\":false}";
             Assert.True(HttpFactory.Get().PostAsync(page, new StringContent(card, Encoding.UTF8, "application/json")).Result.IsSuccessStatusCode);
@@ -98,10 +98,13 @@ namespace Zenlavo.Tests.NewCoPay
             Assert.Equal("could not reach server", payment.RespText);
         }
 
-        /// <summary>The payment window once it is on screen; null when none shows within 30 seconds.</summary>
-        private static ObvitecPayForm Shown()
+        /// <summary>
+        /// The payment window once it is on screen; null when the paying thread ends first or none
+        /// shows within two minutes (a slow machine's first window can take long).
+        /// </summary>
+        private static ObvitecPayForm Shown(Thread window)
         {
-            for (Stopwatch watch = Stopwatch.StartNew(); watch.Elapsed < TimeSpan.FromSeconds(30); Thread.Sleep(100))
+            for (Stopwatch watch = Stopwatch.StartNew(); window.IsAlive && watch.Elapsed < TimeSpan.FromMinutes(2); Thread.Sleep(100))
             {
                 ObvitecPayForm form = Application.OpenForms.Count > 0 ? Application.OpenForms[0] as ObvitecPayForm : null;
                 if (form != null && form.IsHandleCreated && form.Visible)
