@@ -75,7 +75,6 @@ namespace Zenlavo.Model.Find.Product
         protected override void ApplyFilters()
         {
             System.Collections.Generic.List<int> productSeqNumList = new System.Collections.Generic.List<int>();
-            bool productCriteriaSet = false;
             if (this.ProductFind != null)
             {
                 using (System.Data.SqlClient.SqlCommand cmd = Zenlavo.Database.DbLogon.SqlCommand)
@@ -85,8 +84,6 @@ namespace Zenlavo.Model.Find.Product
                     // is not used here.
                     this.ProductFind.SqlCommand = cmd;
                     this.ProductFind.BuildFilter(false);
-                    // Only a search with criteria (an active filter) narrows the bundles.
-                    productCriteriaSet = this.ProductFind.FilterActive;
                     Zenlavo.Utility.SqlHelper.DumpSqlCommand(this.ProductFind.SqlCommand, false);
                     using (System.Data.SqlClient.SqlDataReader reader = this.ProductFind.SqlCommand.ExecuteReader())
                     {
@@ -103,7 +100,7 @@ namespace Zenlavo.Model.Find.Product
             {
                 SqlHelper.AddSqlInClause<int>(SqlCommand, "@PBMSeqNum", _priceListSeqNumString, productSeqNumList, true, false);
             }
-            else if (productCriteriaSet)
+            else if (this.ProductFind != null && this.ProductFind.FilterActive)
             {
                 SqlCommand.CommandText += " AND 1=0";
             }
