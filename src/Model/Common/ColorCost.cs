@@ -470,7 +470,9 @@ namespace Zenlavo.Model.Common
 							cmd.CommandText = "INSERT INTO [dbo].[ColorCost] ([SeqNum],[ColorDescSeqNum],[ColorSeqNum],[CostType],[Cost],[MinQty],[DateFrom],[DateTo],[Active],[Comment],[PackageType],[PackageUOM],[StoreCode],[InsertDateTime],[ModifyDateTime],[PackageQty]) VALUES (@SeqNum,@ColorDescSeqNum,@ColorSeqNum,@CostType,@Cost,@MinQty,@DateFrom,@DateTo,@Active,@Comment,@PackageType,@PackageUOM,@StoreCode,@InsertDateTime,@ModifyDateTime,@PackageQty)";
 							// The key comes from GetNextIdentity just before the insert, as the
 							// current MAX plus 1. If the insert then fails, SeqNum goes back to
-							// the cached unsaved value.
+							// the cached unsaved value. The key is read and inserted in one
+							// transaction, so a second insert waits and reads the next key.
+							DbLogon.BeginTransation(cmd);
 							SeqNum = (int)GetNextIdentity();
 							SqlHelper.AddWithValue(cmd, "@SeqNum", SeqNum);
 							SqlHelper.AddWithValue(cmd, "@ColorDescSeqNum", ColorDescSeqNum);
@@ -489,6 +491,7 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(cmd, "@ModifyDateTime", ModifyDateTime);
 							SqlHelper.AddWithValue(cmd, "@PackageQty", PackageQty);
 							SqlResponse resp = SqlHelper.ExecuteInsertWithErrorReporting(cmd);
+							DbLogon.Commit(cmd);
 							opResponse.AddResult("Save", resp);
 							if(!resp.IsError)
 							{
@@ -713,8 +716,9 @@ namespace Zenlavo.Model.Common
             using(SqlCommand cmd = DbLogon.SqlCommand)
 		    {
                 // The next key is the highest SeqNum plus 1, for example 41 after a highest value
-                // of 40. The read uses NOLOCK and runs outside the INSERT command.
-                cmd.CommandText = "SELECT MAX([SeqNum])+1 FROM [dbo].[ColorCost] WITH(NOLOCK)";
+                // of 40. The locks are held to the end of Save's transaction, so no other insert
+                // reads the same maximum.
+                cmd.CommandText = "SELECT MAX([SeqNum])+1 FROM [dbo].[ColorCost] WITH(UPDLOCK, HOLDLOCK)";
                 return Zenlavo.Utility.SqlHelper.ExecuteScalar<int>(cmd, 1);
             }
         }
