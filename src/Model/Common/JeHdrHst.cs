@@ -2849,10 +2849,10 @@ namespace Zenlavo.Model.Common
                             // values come from the database side and are picked up by the Refresh
                             // that follows.
                             cmd.CommandText = "INSERT INTO [dbo].[JeHdrHst] ([SEQNUM],[ESTNUM],[SUBNUM],[ESTDATE],[CUSTNAME],[CUSTADDR1],[CUSTADDR2],[CUSTCITY],[CUSTSTATE],[CUSTZIP],[CUSTCNTY],[PROJNAME],[PROJADDR1],[PROJADDR2],[PROJCITY],[PROJST],[PROJZIP],[PROJCNTY],[MODEL],[TELEPHONE],[SALESPER1],[SALESPER2],[JOBNUMBER],[MATERIAL],[INSTSERVICE],[SALESTAX],[ESTTOTAL],[ESTGP],[GRSPROFITPCT1],[GRSPROFITPCT2],[GRSPROFITPCT3],[GRSPROFITSELFLAG],[MISCCHARGE],[MISCTAX],[CHANGEFLAG],[TEMPLATE],[HEASEQNUM],[DATEEXP],[ESTCOST],[ESTSTARTDATE],[ESTCOMPDATE],[JOBSUPER],[SUPERPHONE],[LOCKED],[TEMPLATENUM],[TEMPLATESUBNUM],[DATE_ENTERED],[CUST_FAX],[CUST_EMAIL_ADDRESS],[CUST_TAX_EXEMPT],[CUST_SEQNUMBER],[CUST_TERMS],[CUST_TAX_STATUS],[CUST_DISC_RATE],[CUST_DISC_AMT],[JOB_TELEPHONE1],[JOB_FAX],[JOB_EMAIL_ADDRESS],[CUSTSHIPSEQNUM],[JOB_SUPER_FAX],[JOB_SUPER_EMAIL_ADDRESS],[JOB_TYPE],[MEASUREDATE],[LONGPONUM],[IS_BEING_TRACKED],[NUMBER_TIMES_EXPORTED],[ESTIMATE_SEQUENCE_NUMBER],[POSTEDBYPROGRAM],[USER1],[USER2],[VERSION_NUMBER],[OVERAGENAME],[OVERAGEADDR1],[OVERAGEADDR2],[OVERAGECITY],[OVERAGESTATE],[OVERAGEZIP],[OVERAGECOUNTY],[TERMS],[OVERHEADMARGINPERCENT],[OVERHEADMARGIN],[OVERHEADMARGINTYPE],[RESERVED],[INVOICENUMBER],[EXPORTEDMATERIALTOTAL],[EXPORTEDLABORTOTAL],[EXPORTEDOVGMATERIALTOTAL],[EXPORTEDOVGLABORTOTAL],[EXPORTEDPRIMATLINETAX],[EXPORTEDOVRMATLINETAX],[Store_Loc],[Tracked],[OverageInvoiceNumber],[AppendedToExistingOrder],[AppendedToExistingOverage],[MiscGSTIncl],[EstTotalGSTIncl],[CustSeqNum],[CustOvrgSeqNum],[HoldTypeSeqNum],[Occupied],[TaxInclusive],[CARecycleFee],[CutsAllowed],[OverheadFixed],[OverheadPercent],[CustTelephone2],[WebPublished],[LMSID],[OverheadByLine],[AdSource],[OrderType],[ServiceType],[ContractType],[ApplyCARecycleFee],[APILock],[CommSplitPerc]) VALUES (@SEQNUM,@ESTNUM,@SUBNUM,@ESTDATE,@CUSTNAME,@CUSTADDR1,@CUSTADDR2,@CUSTCITY,@CUSTSTATE,@CUSTZIP,@CUSTCNTY,@PROJNAME,@PROJADDR1,@PROJADDR2,@PROJCITY,@PROJST,@PROJZIP,@PROJCNTY,@MODEL,@TELEPHONE,@SALESPER1,@SALESPER2,@JOBNUMBER,@MATERIAL,@INSTSERVICE,@SALESTAX,@ESTTOTAL,@ESTGP,@GRSPROFITPCT1,@GRSPROFITPCT2,@GRSPROFITPCT3,@GRSPROFITSELFLAG,@MISCCHARGE,@MISCTAX,@CHANGEFLAG,@TEMPLATE,@HEASEQNUM,@DATEEXP,@ESTCOST,@ESTSTARTDATE,@ESTCOMPDATE,@JOBSUPER,@SUPERPHONE,@LOCKED,@TEMPLATENUM,@TEMPLATESUBNUM,@DATE_ENTERED,@CUST_FAX,@CUST_EMAIL_ADDRESS,@CUST_TAX_EXEMPT,@CUST_SEQNUMBER,@CUST_TERMS,@CUST_TAX_STATUS,@CUST_DISC_RATE,@CUST_DISC_AMT,@JOB_TELEPHONE1,@JOB_FAX,@JOB_EMAIL_ADDRESS,@CUSTSHIPSEQNUM,@JOB_SUPER_FAX,@JOB_SUPER_EMAIL_ADDRESS,@JOB_TYPE,@MEASUREDATE,@LONGPONUM,@IS_BEING_TRACKED,@NUMBER_TIMES_EXPORTED,@ESTIMATE_SEQUENCE_NUMBER,@POSTEDBYPROGRAM,@USER1,@USER2,@VERSION_NUMBER,@OVERAGENAME,@OVERAGEADDR1,@OVERAGEADDR2,@OVERAGECITY,@OVERAGESTATE,@OVERAGEZIP,@OVERAGECOUNTY,@TERMS,@OVERHEADMARGINPERCENT,@OVERHEADMARGIN,@OVERHEADMARGINTYPE,@RESERVED,@INVOICENUMBER,@EXPORTEDMATERIALTOTAL,@EXPORTEDLABORTOTAL,@EXPORTEDOVGMATERIALTOTAL,@EXPORTEDOVGLABORTOTAL,@EXPORTEDPRIMATLINETAX,@EXPORTEDOVRMATLINETAX,@Store_Loc,@Tracked,@OverageInvoiceNumber,@AppendedToExistingOrder,@AppendedToExistingOverage,@MiscGSTIncl,@EstTotalGSTIncl,@CustSeqNum,@CustOvrgSeqNum,@HoldTypeSeqNum,@Occupied,@TaxInclusive,@CARecycleFee,@CutsAllowed,@OverheadFixed,@OverheadPercent,@CustTelephone2,@WebPublished,@LMSID,@OverheadByLine,@AdSource,@OrderType,@ServiceType,@ContractType,@ApplyCARecycleFee,@APILock,@CommSplitPerc)";
-                            // The key is taken from MAX(SEQNUM)+1 just before the insert, so two
-                            // inserts running at the same moment can be given the same number; the
-                            // second insert then fails on the primary key and is reported through
-                            // the response.
+                            // The key is taken from MAX(SEQNUM)+1 just before the insert. It is
+                            // read and inserted in one transaction, so a second insert waits and
+                            // reads the next key.
+                            Database.DbLogon.BeginTransation(cmd);
                             SEQNUM = (Int32)GetNextIdentity();
                             SqlHelper.AddWithValue(cmd, "@SEQNUM", this.SEQNUM);
                             SqlHelper.AddWithValue(cmd, "@ESTNUM", SqlDbType.VarChar, ESTNUM_SIZE, AbstractBaseModel.EvalSqlString(false, true, this.ESTNUM));
@@ -2973,6 +2973,7 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(cmd, "@CommSplitPerc", this.CommSplitPerc);
                             // No row count is given here, unlike the update, which expects one.
                             SqlResponse response = SqlHelper.ExecuteInsertWithErrorReporting(cmd);
+                            Database.DbLogon.Commit(cmd);
                             orl.AddResult("Save", response);
                             if (!response.IsError)
                                 Refresh();
@@ -3327,8 +3328,9 @@ namespace Zenlavo.Model.Common
             {
                 // On an empty table MAX returns NULL, and NULL+1 is still NULL; the second
                 // argument, 1, is taken here as the value used in that case, so the first record
-                // gets key 1.
-                cmd.CommandText = "SELECT MAX([SEQNUM])+1 FROM [dbo].[JeHdrHst] WITH(NOLOCK)";
+                // gets key 1. The locks are held to the end of Save's transaction, so no other
+                // insert reads the same maximum.
+                cmd.CommandText = "SELECT MAX([SEQNUM])+1 FROM [dbo].[JeHdrHst] WITH(UPDLOCK, HOLDLOCK)";
                 return SqlHelper.ExecuteScalar<Int32>(cmd, 1);
             }
         }
