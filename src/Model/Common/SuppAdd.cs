@@ -314,12 +314,16 @@ public Nullable<double> SUPLOAD { get; set; }
 							cmd.CommandText = "INSERT INTO [dbo].[SuppAdd] ([SEQNUM],[SUPPSEQNUM],[SUPLOAD]) VALUES (@SEQNUM,@SUPPSEQNUM,@SUPLOAD)";
 							// The new key is fetched and assigned before the parameters are added,
 							// so @SEQNUM carries it. After this line ExistsInDatabase is true for
-							// this object, until a failed insert puts SEQNUM back to 0.
+							// this object, until a failed insert puts SEQNUM back to 0. The key is
+							// read and inserted in one transaction, so a second insert waits and
+							// reads the next key.
+							Database.DbLogon.BeginTransation(cmd);
 							SEQNUM = (int) GetNextIdentity();
 							SqlHelper.AddWithValue(cmd, "@SEQNUM", SEQNUM);
 							SqlHelper.AddWithValue(cmd, "@SUPPSEQNUM", SUPPSEQNUM);
 							SqlHelper.AddWithValue(cmd, "@SUPLOAD", SUPLOAD);
 							var response = SqlHelper.ExecuteInsertWithErrorReporting(cmd);
+							Database.DbLogon.Commit(cmd);
 							list.AddResult("Save", response);
 							if (! response.IsError)
 							{
@@ -547,8 +551,9 @@ public Nullable<double> SUPLOAD { get; set; }
 		protected override object GetNextIdentity()
 		{
 			using (var cmd = Database.DbLogon.SqlCommand) {
-				// The next key is the current maximum plus one, read WITH(NOLOCK).
-				cmd.CommandText = "SELECT MAX([SEQNUM])+1 FROM [dbo].[SuppAdd] WITH(NOLOCK)";
+				// The next key is the current maximum plus one, read under locks held to the
+				// end of Save's transaction, so no other insert reads the same maximum.
+				cmd.CommandText = "SELECT MAX([SEQNUM])+1 FROM [dbo].[SuppAdd] WITH(UPDLOCK, HOLDLOCK)";
 				return SqlHelper.ExecuteScalar<int>(cmd, 1);
 			}
 		} //GetNextIdentity
