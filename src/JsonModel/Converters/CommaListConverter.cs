@@ -1,4 +1,5 @@
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -69,9 +70,9 @@ namespace Zenlavo.JsonModel.Converters
                 }
             }
 
-            // Always returns List<object> of strings, whatever the target element type, and an
-            // empty list for null.
-            return items;
+            // The strings as a List<object>, empty for null; a property of another list type, such as
+            // List<string>, gets them converted to its own type.
+            return objectType.IsInstanceOfType(items) ? items : JArray.FromObject(items).ToObject(objectType);
         }
 
         public override bool CanConvert(Type objectType)

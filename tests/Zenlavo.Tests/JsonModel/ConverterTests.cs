@@ -1,7 +1,9 @@
+using System.Collections.Generic;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Xunit;
 using Zenlavo.JsonModel.Composite;
+using Zenlavo.JsonModel.Converters;
 using Zenlavo.Model.Flags;
 using Zenlavo.Model.Types;
 
@@ -29,6 +31,18 @@ namespace Zenlavo.Tests.JsonModel
 
             JToken written = JObject.Parse(JsonConvert.SerializeObject(model))["DueDate"];
             Assert.Equal(new[] { 2024, 6, 2 }, new[] { written["Year"].Value<int>(), written["Month"].Value<int>(), written["Day"].Value<int>() });
+        }
+
+        private class Tagged
+        {
+            [JsonConverter(typeof(CommaListConverter))]
+            public List<string> Tags { get; set; }
+        }
+
+        [Fact]
+        public void ACommaListIsReadIntoAListOfStringsProperty()
+        {
+            Assert.Equal(new[] { "RED", "BLUE" }, JsonConvert.DeserializeObject<Tagged>("{\"Tags\":\"RED,BLUE\"}").Tags);
         }
     }
 }
