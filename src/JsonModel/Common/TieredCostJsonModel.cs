@@ -197,9 +197,9 @@ namespace Zenlavo.JsonModel.Common
     public DateTime? LastChangedDateTime { get; set; }
 
     /// <summary>
-    /// Fields missing from the JSON, whether skipped by a ShouldSerialize method or never marked
-    /// JsonProperty, overwrite an existing record with their defaults, apart from the minimum
-    /// quantity, which is kept for existing records of types that do not write it.
+    /// Fields a ShouldSerialize method leaves out of the JSON keep their stored values on an
+    /// existing record: the minimum quantity for types that do not write it, and the package type,
+    /// unit and quantity for not-to-exceed types. A new record takes their defaults.
     /// </summary>
     public Zenlavo.Model.Common.TieredCost GenerateModel()
     {
@@ -211,7 +211,7 @@ namespace Zenlavo.JsonModel.Common
 
       model.SeqNum = SeqNum;
       model.TieredCostTypeFlag = TieredCostTypeFlag;
-      model.TieredCostPackageTypeFlag = TieredCostPackageTypeFlag;
+      if (!IsNotToExceed || !existing) { model.TieredCostPackageTypeFlag = TieredCostPackageTypeFlag; }
       model.PriceListSeqNum = PriceListSeqNum;
       model.ColorSeqNum = ColorSeqNum;
       model.CostType = CostType;
@@ -219,13 +219,13 @@ namespace Zenlavo.JsonModel.Common
       if (IsNotToExceed || !existing) { model.MinQty = MinimumQuantity; }
       model.DateFrom = DateFrom;
       model.DateTo = DateTo;
-      model.PackageUOM = PackageUOM;
+      if (!IsNotToExceed || !existing) { model.PackageUOM = PackageUOM; }
       model.StoreCode = Store;
       model.Active = Active;
       model.Comment = Comment;
       model.InsertDateTime = InsertDateTime;
       model.ModifyDateTime = ModifyDateTime;
-      model.PackageQTY = PackageQuantity;
+      if (!IsNotToExceed || !existing) { model.PackageQTY = PackageQuantity; }
       model.InsertedBy = InsertedBy;
       model.InsertedDateTime = InsertedDateTime;
       model.LastChangedBy = LastChangedBy;

@@ -1,3 +1,4 @@
+using Newtonsoft.Json;
 using Xunit;
 using Zenlavo.Database;
 using Zenlavo.JsonModel.Common;
@@ -23,6 +24,19 @@ namespace Zenlavo.Tests.JsonModel
             {
                 DbLogon.RollUnitOverride = RollUnitOverrides.UseDefaults;
             }
+        }
+
+        /// <summary>A not-to-exceed tier read back from its JSON, which leaves its package out, keeps its stored package type, unit and quantity.</summary>
+        [Fact]
+        public void ANotToExceedTierKeepsItsPackageThroughTheJsonModel()
+        {
+            TieredCost tier = new TieredCost { PriceListSeqNum = 1, TieredCostTypeFlag = TieredCostTypeFlag.GatewayNTERoll, TieredCostPackageTypeFlag = TieredCostPackageTypeFlag.Pallet,
+                PackageUOM = "SY", PackageQTY = 12, Cost = 5, MinQty = 3 };
+            Saved.Check(tier.Save(true));
+
+            string json = JsonConvert.SerializeObject(new TieredCostJsonModel(TieredCost.Get(tier.SeqNum)));
+            TieredCost back = JsonConvert.DeserializeObject<TieredCostJsonModel>(json).GenerateModel();
+            Assert.Equal((TieredCostPackageTypeFlag.Pallet, "SY", 12.0), (back.TieredCostPackageTypeFlag, back.PackageUOM, back.PackageQTY));
         }
     }
 }
