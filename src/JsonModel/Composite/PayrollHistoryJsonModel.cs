@@ -135,6 +135,7 @@ namespace Zenlavo.JsonModel.Composite
             // are whatever the getters return.
             this.PercentageTaxRateAmounts = payrollHistory.GetPercentageTaxRateAmounts();
             this.PercentageTaxRateAccountCodes = payrollHistory.GetPercentageTaxRateAccountCodes();
+            this.PercentageTaxRateSubAccountCodes = payrollHistory.GetPercentageTaxRateSubAccountCodes();
             this.MiscNetDeduction = payrollHistory.GetMiscellaneousNetDeduction();
             this.HourlyRate = payrollHistory.HourlyRate;
             this.GrossAmount = payrollHistory.GrossAmount;

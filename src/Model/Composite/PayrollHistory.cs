@@ -112,6 +112,8 @@ namespace Zenlavo.Model.Composite
 
         public string[] GetPercentageTaxRateAccountCodes() => _payHistory.GetPercentageTaxRateAccountCodes();
 
+        public byte[] GetPercentageTaxRateSubAccountCodes() => Multi.GetPercentageTaxRateSubAccountCodes();
+
         public byte[] GetMiscellaneousNetDeduction() => Multi.GetMiscellaneousNetDeduction();
 
         public override bool ExistsInDatabase => _payHistory.ExistsInDatabase;
