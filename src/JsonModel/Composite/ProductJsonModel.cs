@@ -45,6 +45,11 @@ namespace Zenlavo.JsonModel.Composite
             if (product != null)
             {
                 this.InventoryType = product.InventoryType;
+                this.PriceList = new PriceListJsonModel(product.PriceList);
+                this.ProdOnSale = new ProdOnSaleJsonModel(product.ProdOnSale);
+                this.PriceEc = new PriceEcJsonModel(product.PriceEc);
+                this.ProdAdd = new ProdAddJsonModel(product.ProdAdd);
+                this.RollAdd = new RollAddJsonModel(product.RollAdd);
                 // Only one add-on section fits each inventory type. ProdAdd goes with Item and
                 // Service, RollAdd with Roll, and any other type gets neither.
                 if (product.InventoryType == InventoryType.Item)

@@ -697,6 +697,10 @@ namespace Zenlavo.Model.Composite
         }
         public List<int> ProductSets { get => _productSets; set => _productSets = value; }
         internal Zenlavo.Model.Common.PriceList PriceList { get { return this._priceList; } }
+        internal Zenlavo.Model.Common.ProdAdd ProdAdd { get { return this._prodAdd; } }
+        internal Zenlavo.Model.Common.PriceEc PriceEc { get { return this._priceEc; } }
+        internal Zenlavo.Model.Common.RollAdd RollAdd { get { return this._rollAdd; } }
+        internal Zenlavo.Model.Common.ProdOnSale ProdOnSale { get { return this._prodOnSale; } }
 
         public int SeqNum
         {

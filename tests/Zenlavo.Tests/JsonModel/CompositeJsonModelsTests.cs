@@ -22,5 +22,20 @@ namespace Zenlavo.Tests.JsonModel
 
             Assert.Equal(new byte[] { 7, 3, 0, 0, 0, 0, 0, 0, 0, 0 }, codes);
         }
+
+        /// <summary>A roll product's JSON carries its price list and its roll section, and no item section.</summary>
+        [Fact]
+        public void ARollProductsJsonCarriesItsPriceListAndRollSection()
+        {
+            PriceList priceList = new PriceList { Supplier = "PJM MILLS", Units = "SY", Pr_Code = "01", Private_Style = "PJM PLUSH" };
+            Saved.Check(priceList.Save(true));
+            Saved.Check(new RollAdd { PriceListSeqNum = priceList.SeqNum, RollWidth = 12 }.Save(true));
+
+            ProductJsonModel json = new ProductJsonModel(Product.Get(priceList.SeqNum));
+
+            Assert.Equal(priceList.SeqNum, json.PriceList?.SeqNum);
+            Assert.Equal(12, json.RollAdd?.RollWidth);
+            Assert.Null(json.ProdAdd);
+        }
     }
 }
