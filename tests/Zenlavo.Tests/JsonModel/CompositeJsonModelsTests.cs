@@ -1,0 +1,41 @@
+using Xunit;
+using Zenlavo.JsonModel.Composite;
+using Zenlavo.Model.Common;
+using Zenlavo.Model.Composite;
+using Zenlavo.Model.Types;
+
+namespace Zenlavo.Tests.JsonModel
+{
+    [Collection("Database")]
+    public class CompositeJsonModelsTests
+    {
+        /// <summary>A pay run's JSON carries the sub-account codes of its percentage taxes.</summary>
+        [Fact]
+        public void APayRunsJsonCarriesItsPercentageTaxSubAccountCodes()
+        {
+            PayHistMulti multi = new PayHistMulti { PercSubAct1 = 7, PercSubAct2 = 3 };
+            Saved.Check(multi.Save(true));
+            PayHistory pay = new PayHistory { SeqNum = 1, Tax_Type = "1", PayDate = new Date(2040, 3, 6), PayHistMultSeqNum = multi.SeqNum };
+            Saved.Check(pay.Save(true));
+
+            byte[] codes = new PayrollHistoryJsonModel(PayrollHistory.Get(pay.SysID)).PercentageTaxRateSubAccountCodes;
+
+            Assert.Equal(new byte[] { 7, 3, 0, 0, 0, 0, 0, 0, 0, 0 }, codes);
+        }
+
+        /// <summary>A roll product's JSON carries its price list and its roll section, and no item section.</summary>
+        [Fact]
+        public void ARollProductsJsonCarriesItsPriceListAndRollSection()
+        {
+            PriceList priceList = new PriceList { Supplier = "PJM MILLS", Units = "SY", Pr_Code = "01", Private_Style = "PJM PLUSH" };
+            Saved.Check(priceList.Save(true));
+            Saved.Check(new RollAdd { PriceListSeqNum = priceList.SeqNum, RollWidth = 12 }.Save(true));
+
+            ProductJsonModel json = new ProductJsonModel(Product.Get(priceList.SeqNum));
+
+            Assert.Equal(priceList.SeqNum, json.PriceList?.SeqNum);
+            Assert.Equal(12, json.RollAdd?.RollWidth);
+            Assert.Null(json.ProdAdd);
+        }
+    }
+}
