@@ -571,17 +571,20 @@ namespace Zenlavo.Model.Common{
                         /* First Update the Earnings YTD amounts */
                         for (int i = 0; i < 10; i++)
                         {
-                            // Earnings YTD rows are keyed by type "G", earnings state, account and
-                            // sub-account. The amount removed is that slot's state gross.
-                            y = GetForVoid(this.SeqNum,
-                                                    "G",
-                                                    earningsStates[i],
-                                                    AccountCode.Get(earningsAccountCodes[i], false).ActCode,
-                                                    earningsSubAccountCodes[i]);
-                            if (y != null && y.Amount != null)
+                            if (earningsStateGrosses[i] != 0)
                             {
-                                y.Amount = MathHelper.Round((double)y.Amount - earningsStateGrosses[i]);
-                                results.AddResults(y.Save(false));
+                                // Earnings YTD rows are keyed by type "G", earnings state, account and
+                                // sub-account. The amount removed is that slot's state gross.
+                                y = GetForVoid(this.SeqNum,
+                                                        "G",
+                                                        earningsStates[i],
+                                                        AccountCode.Get(earningsAccountCodes[i], false).ActCode,
+                                                        earningsSubAccountCodes[i]);
+                                if (y != null && y.Amount != null)
+                                {
+                                    y.Amount = MathHelper.Round((double)y.Amount - earningsStateGrosses[i]);
+                                    results.AddResults(y.Save(false));
+                                }
                             }
                         }
 

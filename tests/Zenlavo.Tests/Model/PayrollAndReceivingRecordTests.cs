@@ -1,10 +1,13 @@
 using System;
+using System.Data.SqlClient;
 using System.Linq;
 using System.Reflection;
 using Xunit;
+using Zenlavo.Database;
 using Zenlavo.Model.BusinessLogic.Receiving;
 using Zenlavo.Model.Common;
 using Zenlavo.Model.Composite;
+using Zenlavo.Model.Flags;
 using Zenlavo.Model.Types;
 
 namespace Zenlavo.Tests.Model
@@ -85,6 +88,66 @@ namespace Zenlavo.Tests.Model
                 new object[] { new Check("CK110100") { CheckNumber = 5001 }, "210100", (short)0, tax, "C", "PR-FWH", batch, earnings, new int[10] });
 
             Assert.Equal(-tax, Math.Round(batch.Postings.Sum(p => p.Trans_Amt), 2));
+        }
+
+        /// <summary>A payroll check of one earnings line is voided: the unused earnings slots take nothing off the year to date.</summary>
+        [Fact]
+        public void APayrollCheckOfOneEarningsLineIsVoided()
+        {
+            PayHistory pay = VoidedPayrollCheck(new Personnel(), 400);
+
+            Assert.Equal("V", PayHistory.Get(pay.SeqNum, null, pay.PayDate, pay.PayDate).Single(h => h.Net_Amt > 0).Description);
+        }
+
+        /// <summary>Voids a payroll check of the payroll tax year, of one earnings line of the given state gross, paid to the given new employee, with the general ledger installed.</summary>
+        private static PayHistory VoidedPayrollCheck(Personnel worker, double stateGross)
+        {
+            TestData.Ledger("510000", "110400");
+            TestData.Store(1);
+            foreach ((string code, string substCode) in new[] { ("120400", "REC"), ("120500", "MCD"), ("120700", "CST") })
+            {
+                if (ChtActs.GetBySubstCode(substCode) == null)
+                {
+                    Saved.Check(new ChtActs { ActCode = code, ActName = "Account " + code, SubstCode = substCode }.Save(true));
+                }
+            }
+            if (DbLogon.SystemConfiguration.PayrollSettings.TaxYear == 0)
+            {
+                DbLogon.SystemConfiguration.PayrollSettings.TaxYear = Date.Now.Year;
+            }
+            int number = NewKey();
+            worker.SS_Number = number.ToString("000-00-0000");
+            worker.WorkerID = number;
+            worker.Tax_Type = "1";
+            Saved.Check(worker.Save(true));
+            PayHistMulti multi = new PayHistMulti { EarningsState1 = "TX", StateGross1 = stateGross };
+            Saved.Check(multi.Save(true));
+            PayHistory pay = new PayHistory { SeqNum = worker.SeqNum, SS_Number = worker.SS_Number, Tax_Type = "1", Chk_Num = number.ToString(), Net_Act = "110400",
+                PayDate = new Date(DbLogon.SystemConfiguration.PayrollSettings.TaxYear, 1, 10), Earnings1 = stateGross, EarningsAct1 = "510000", Earnings_Store1 = 1,
+                Gross_Amt = stateGross, TotalStateGross = stateGross, Net_Amt = stateGross, PayHistMultSeqNum = multi.SeqNum };
+            Saved.Check(pay.Save(true));
+            using (SqlCommand cmd = DbLogon.SqlCommand)
+            {
+                cmd.CommandText = "DELETE FROM [dbo].[POSConfig] WHERE [seqNo]=@Line; INSERT INTO [dbo].[POSConfig] ([seqNo],[Line_]) VALUES (@Line,'1')";
+                cmd.Parameters.AddWithValue("@Line", (int)PosEqu.GLInst);
+                cmd.ExecuteNonQuery();
+            }
+            DbLogon.SystemConfiguration.AccountingSettings.Reset();
+            try
+            {
+                Saved.Check(pay.VoidPayrollCheck(new Check("CK110400") { CheckNumber = number, Date = pay.PayDate }));
+            }
+            finally
+            {
+                using (SqlCommand cmd = DbLogon.SqlCommand)
+                {
+                    cmd.CommandText = "DELETE FROM [dbo].[POSConfig] WHERE [seqNo]=@Line";
+                    cmd.Parameters.AddWithValue("@Line", (int)PosEqu.GLInst);
+                    cmd.ExecuteNonQuery();
+                }
+                DbLogon.SystemConfiguration.AccountingSettings.Reset();
+            }
+            return pay;
         }
 
         /// <summary>An item received under a new sequence takes the job-site fields of its initial sequence's record.</summary>
