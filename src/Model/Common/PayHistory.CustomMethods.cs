@@ -546,7 +546,7 @@ namespace Zenlavo.Model.Common{
                          * Update the Personnel's YTD and Remaining Time year to date values.
                          */
                         p.YTD_SWH1 = MathHelper.Round(p.YTD_SWH1 - this.TotalSWH);
-                        p.YTD_Sta_Gross1 = MathHelper.Round(p.YTD_Sta_Gross1 - p.TotalStateGross);
+                        p.YTD_Sta_Gross1 = MathHelper.Round(p.YTD_Sta_Gross1 - this.TotalStateGross);
                         p.YTD_SWH2 = MathHelper.Round(p.YTD_SWH2 - this.SWH_Tax2);
                         p.YTD_Sta_Gross2 = MathHelper.Round(p.YTD_Sta_Gross2 - this.Sta_Gross2);
                         p.YTD_FWH = MathHelper.Round(p.YTD_FWH - this.FWH_Tax);

@@ -99,6 +99,15 @@ namespace Zenlavo.Tests.Model
             Assert.Equal("V", PayHistory.Get(pay.SeqNum, null, pay.PayDate, pay.PayDate).Single(h => h.Net_Amt > 0).Description);
         }
 
+        /// <summary>Voiding a payroll check of the tax year takes that check's state gross off the employee's year-to-date state gross.</summary>
+        [Fact]
+        public void VoidingAPayrollCheckTakesItsStateGrossOffTheYearToDate()
+        {
+            PayHistory pay = VoidedPayrollCheck(new Personnel { YTD_Sta_Gross1 = 1000, TotalStateGross = 75 }, 400);
+
+            Assert.Equal(600, Personnel.Get(pay.SeqNum).YTD_Sta_Gross1);
+        }
+
         /// <summary>Voids a payroll check of the payroll tax year, of one earnings line of the given state gross, paid to the given new employee, with the general ledger installed.</summary>
         private static PayHistory VoidedPayrollCheck(Personnel worker, double stateGross)
         {
@@ -118,6 +127,7 @@ namespace Zenlavo.Tests.Model
             int number = NewKey();
             worker.SS_Number = number.ToString("000-00-0000");
             worker.WorkerID = number;
+            worker.LastName = "VOID";
             worker.Tax_Type = "1";
             Saved.Check(worker.Save(true));
             PayHistMulti multi = new PayHistMulti { EarningsState1 = "TX", StateGross1 = stateGross };
