@@ -381,8 +381,8 @@ namespace Zenlavo.Model.Common
         }
 
         /// <summary>
-        /// Returns null when seqNum is not cached. The cache is read here after List has released
-        /// the lock.
+        /// Returns null when seqNum is not cached. The cache is read under the same lock as List's
+        /// load.
         /// </summary>
         public static OrderType Get(int seqNum)
         {
