@@ -2175,7 +2175,7 @@ namespace Zenlavo.Settings {
         public string BidProOptionsEMAILYourEMailAddress {
             get {
                 if (_bidProOptionsEMAILYourEMailAddress == null) {
-                    _bidProOptionsEMAILYourEMailAddress = this.Get<string>(PAYROLL, ELECTRONIC_REPORTING_1099, "Address", String.Empty, false);
+                    _bidProOptionsEMAILYourEMailAddress = this.Get<string>(PAYROLL, BIDPRO_OPTIONS, "EMAIL-YourEMailAddress", String.Empty, false);
                 }
 
                 return _bidProOptionsEMAILYourEMailAddress;
@@ -2186,7 +2186,7 @@ namespace Zenlavo.Settings {
                     throw new ArgumentException("Invalid value supplied.", "BidProOptionsEMAILYourEMailAddress.Set");
                 }
 
-                if (this.Set(PAYROLL, ELECTRONIC_REPORTING_1099, "Address", value.Trim(), false)) {
+                if (this.Set(PAYROLL, BIDPRO_OPTIONS, "EMAIL-YourEMailAddress", value.Trim(), false)) {
                     _bidProOptionsEMAILYourEMailAddress = value.Trim();
                 }
             }

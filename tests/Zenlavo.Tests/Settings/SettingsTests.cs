@@ -228,6 +228,17 @@ namespace Zenlavo.Tests.Settings
             Assert.Equal(1, inventory.NextPurchaseOrderLine("NPL00002"));
         }
 
+        [Fact]
+        public void ThePayrollBidOptionsEmailAddressKeepsThe1099FilingAddress()
+        {
+            string user = NewUser();
+            new SystemConfiguration(user).PayrollSettings.ElectronicFiling1099Address = "12 MILL RD";
+            new SystemConfiguration(user).PayrollSettings.BidProOptionsEMAILYourEMailAddress = "payroll@example.com";
+
+            PayrollSettings read = new SystemConfiguration(user).PayrollSettings;
+            Assert.Equal(("12 MILL RD", "payroll@example.com"), (read.ElectronicFiling1099Address, read.BidProOptionsEMAILYourEMailAddress));
+        }
+
         private static string NewUser()
         {
             return "ts" + Guid.NewGuid().ToString("N").Substring(0, 12);
