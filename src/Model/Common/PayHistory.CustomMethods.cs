@@ -546,7 +546,7 @@ namespace Zenlavo.Model.Common{
                          * Update the Personnel's YTD and Remaining Time year to date values.
                          */
                         p.YTD_SWH1 = MathHelper.Round(p.YTD_SWH1 - this.TotalSWH);
-                        p.YTD_Sta_Gross1 = MathHelper.Round(p.YTD_Sta_Gross1 - p.TotalStateGross);
+                        p.YTD_Sta_Gross1 = MathHelper.Round(p.YTD_Sta_Gross1 - this.TotalStateGross);
                         p.YTD_SWH2 = MathHelper.Round(p.YTD_SWH2 - this.SWH_Tax2);
                         p.YTD_Sta_Gross2 = MathHelper.Round(p.YTD_Sta_Gross2 - this.Sta_Gross2);
                         p.YTD_FWH = MathHelper.Round(p.YTD_FWH - this.FWH_Tax);
@@ -571,17 +571,20 @@ namespace Zenlavo.Model.Common{
                         /* First Update the Earnings YTD amounts */
                         for (int i = 0; i < 10; i++)
                         {
-                            // Earnings YTD rows are keyed by type "G", earnings state, account and
-                            // sub-account. The amount removed is that slot's state gross.
-                            y = GetForVoid(this.SeqNum,
-                                                    "G",
-                                                    earningsStates[i],
-                                                    AccountCode.Get(earningsAccountCodes[i], false).ActCode,
-                                                    earningsSubAccountCodes[i]);
-                            if (y != null && y.Amount != null)
+                            if (earningsStateGrosses[i] != 0)
                             {
-                                y.Amount = MathHelper.Round((double)y.Amount - earningsStateGrosses[i]);
-                                results.AddResults(y.Save(false));
+                                // Earnings YTD rows are keyed by type "G", earnings state, account and
+                                // sub-account. The amount removed is that slot's state gross.
+                                y = GetForVoid(this.SeqNum,
+                                                        "G",
+                                                        earningsStates[i],
+                                                        AccountCode.Get(earningsAccountCodes[i], false).ActCode,
+                                                        earningsSubAccountCodes[i]);
+                                if (y != null && y.Amount != null)
+                                {
+                                    y.Amount = MathHelper.Round((double)y.Amount - earningsStateGrosses[i]);
+                                    results.AddResults(y.Save(false));
+                                }
                             }
                         }
 
