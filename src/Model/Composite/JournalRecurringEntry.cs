@@ -299,9 +299,12 @@ namespace Zenlavo.Model.Composite
         public override OperationResponseList Delete(bool skipValidation)
         {
             OperationResponseList retVal = new OperationResponseList(ModelOperation.Delete, skipValidation, this);
+            bool saved = ExistsInDatabase;
+            retVal.AddResults(_recurringEntry.Delete(skipValidation));
 
-            // The shift runs before the row delete and is not undone if that delete reports an
-            // error, and it runs whether or not validation is skipped.
+            // The shift runs only after the saved row was deleted, so a delete that fails
+            // validation or finds no saved row leaves the other entries' order as it was.
+            if (saved && !retVal.IsError)
             using (SqlCommand comm = DbLogon.SqlCommand)
             {
                 comm.CommandText =
@@ -312,7 +315,6 @@ namespace Zenlavo.Model.Composite
                 SqlHelper.AddWithValue(comm,"@RecOrder",RecordOrder);
                 comm.ExecuteNonQuery();
             }
-            retVal.AddResults(_recurringEntry.Delete(skipValidation));
             return retVal;
         }
 
