@@ -194,15 +194,6 @@ namespace Zenlavo.Model.Composite
         this._estLine = EstLine.Get(inSeqNum);
         if (this._estLine != null)
         {
-          // Work around for copies that don't clear SeqNums
-
-          if (clearPrimaryKeyInfo)
-          {
-            this._estLine.Inv_Num = "";
-            this._estLine.SeqNum = 0;
-            this._estLine.Line_Num = 0;
-          }
-
           this.LineExtra = LineExtra.Get(this._estLine.Inv_Num, this._estLine.Line_Num);
 
           // Work around for copies that don't clear SeqNums
@@ -235,6 +226,14 @@ namespace Zenlavo.Model.Composite
             }
 
             this.WorkOrderLines.Add(new WorkOrderLine(wolq, false));
+          }
+
+          // Work around for copies that don't clear SeqNums
+          if (clearPrimaryKeyInfo)
+          {
+            this._estLine.Inv_Num = "";
+            this._estLine.SeqNum = 0;
+            this._estLine.Line_Num = 0;
           }
         }
       }

@@ -180,6 +180,21 @@ namespace Zenlavo.Tests.Composite
             Assert.Equal("FLOOR PLAN", copy.Attachments.Single().Description);
         }
 
+        [Fact]
+        public void AQuoteLineLoadedAsANewCopyKeepsItsExtraData()
+        {
+            Order quote = new Order(new Estimate(), true, false) { Inv_Num = "CPQ00001", Cust_Name = "DOE/DEB" };
+            OrderLine line = quote.AddOrderLine();
+            line.Style = "BERBER";
+            line.LineExtra.LineArea = "HALL";
+            Saved.Check(quote.Save(true));
+            Order loaded = Order.Get(OrderTypeFlag.Quote, "CPQ00001", false, false);
+
+            OrderLine copy = new OrderLine(loaded, loaded.Lines.Single().SeqNum, true, false, false, false);
+
+            Assert.Equal((0, "HALL"), (copy.SeqNum, copy.LineExtra.LineArea));
+        }
+
         /// <summary>A discount to a sub-account above 32767 throws in its journal line: the payment reports an error and keeps no receipt.</summary>
         [Fact]
         public void ADiscountWhoseJournalLineThrowsIsReportedAndNotSaved()
