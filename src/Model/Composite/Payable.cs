@@ -2475,15 +2475,13 @@ namespace Zenlavo.Model.Composite
         {
             OperationResponseList retVal = new OperationResponseList(ModelOperation.Update, skipValidation, this);
 
-            // Creates the order link only when no link exists and OrderAppliedTo is non-empty.
-            // OrderAppliedTo reads from ApToIns, so when ApToIns is null it is always empty and no
-            // link is created.
-            if (ApToIns == null && !string.IsNullOrWhiteSpace(OrderAppliedTo))
+            // Saves the order link the payable holds under its current supplier and invoice, so a
+            // new payable's link is created and a loaded link moves with a key change. With no
+            // link, or one that names no order, nothing is saved.
+            if (ApToIns != null && !string.IsNullOrWhiteSpace(OrderAppliedTo))
             {
-                ApToIns = new APTOINS();
                 ApToIns.Supplier = Supplier;
                 ApToIns.APInv_Num = InvoiceNumber;
-                ApToIns.OEInv_Num = OrderAppliedTo;
 
                 retVal.AddResults(_apToIns.Save(skipValidation));
             }

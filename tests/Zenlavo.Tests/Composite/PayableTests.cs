@@ -67,5 +67,19 @@ namespace Zenlavo.Tests.Composite
             // a note buffer that finds no stored note refreshes to false
             Assert.True(Payable.Get(payable.SeqNum).Refresh(true, true));
         }
+
+        [Fact]
+        public void APayablesOrderLinkMovesWithItsInvoiceNumber()
+        {
+            Assert.False(TestRows.AddPayable("CMP-L1", 100.0, 100.0).IsError);
+            Saved.Check(new APTOINS { Supplier = TestRows.Supplier, APInv_Num = "CMP-L1", OEInv_Num = "LNK00001", InstallDate = new Date(2024, 5, 3) }.Save(true));
+            Payable payable = Payable.Get(ActsPay.Get(TestRows.Supplier, "CMP-L1").SeqNum);
+
+            payable.InvoiceNumber = "CMP-L2";
+            payable.Save(true);
+
+            Assert.Equal("LNK00001", APTOINS.Get(TestRows.Supplier, "CMP-L2")?.OEInv_Num);
+            Assert.Null(APTOINS.Get(TestRows.Supplier, "CMP-L1"));
+        }
     }
 }
