@@ -376,20 +376,19 @@ namespace Zenlavo.Model.Composite
             {
                 using (SqlCommand command = DbLogon.SqlCommand)
                 {
-
-                    DbLogon.BeginTransation(command);
-                    // Entries are saved as they stand; nothing here copies the setup's SeqNum onto
-                    // them, so a new setup does not stamp its key on new entries.
-                    response.AddResults(ECWebSetup.Save(true));
-                    if (this.ECWebDiscovers != null)
-                    {
-                        foreach (var disc in this.ECWebDiscovers)
-                        {
-                            response.AddResults(disc.Save(true));
-                        }
-                    }
                     try
                     {
+                        DbLogon.BeginTransation(command);
+                        // Entries are saved as they stand; nothing here copies the setup's SeqNum onto
+                        // them, so a new setup does not stamp its key on new entries.
+                        response.AddResults(ECWebSetup.Save(true));
+                        if (this.ECWebDiscovers != null)
+                        {
+                            foreach (var disc in this.ECWebDiscovers)
+                            {
+                                response.AddResults(disc.Save(true));
+                            }
+                        }
                         if (!response.IsError)
                         {
                             DbLogon.Commit(command);
