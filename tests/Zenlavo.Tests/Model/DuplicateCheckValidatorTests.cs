@@ -32,6 +32,16 @@ namespace Zenlavo.Tests.Model
         }
 
         [Fact]
+        public void ASavedCountyIsNoDuplicateOfItself()
+        {
+            UK_County county = new UK_County { County = NewText("COUNTY"), Abbreviation = new Random().Next(10000, 99999).ToString() };
+            Saved.Check(county.Save());
+
+            Assert.False(county.GetDataValidator().Validate(ModelOperation.Save).IsError);
+            Assert.True(new UK_County { County = county.County }.GetDataValidator().Validate(ModelOperation.Save).IsError);
+        }
+
+        [Fact]
         public void ASavedCreditCardConfigIsNoDuplicateOfItself()
         {
             CreditCardConf conf = new CreditCardConf { CardPrefix = new Random().Next(1000, 9999).ToString(), DefaultStore = 0 };

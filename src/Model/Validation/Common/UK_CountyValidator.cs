@@ -31,23 +31,22 @@ namespace Zenlavo.Model.Validation.Common {
             // Update and Delete add no messages here, and the base validator is never called for
             // this type.
             if (operation == ModelOperation.Save || operation == ModelOperation.Insert) {
-                // Any match on the county name counts as a clash, including the record's own row,
-                // so re-saving an unchanged county also reports a duplicate.
+                // A match on the county name counts as a clash; on Save the record's own row does
+                // not, so re-saving an unchanged county passes.
                 Zenlavo.Model.Common.UK_County match = Zenlavo.Model.Common.UK_County.GetMatch(_uK_County.County);
                 if (operation == ModelOperation.Insert && match != null) {
                     results.AddResult("County", "County must be unique");
                 }
-                else if (operation == ModelOperation.Save && match != null) {
+                else if (operation == ModelOperation.Save && match != null && match.SeqNum != _uK_County.SeqNum) {
                     results.AddResult("County", "County must be unique");
                 }
 
-                // Same rule for the abbreviation: any existing row with it is reported, whether or
-                // not it is this record.
+                // Same rule for the abbreviation: any other row with it is reported.
                 Zenlavo.Model.Common.UK_County duplicateAbbreviation =Zenlavo.Model.Common.UK_County.DuplicateAbbreviation(_uK_County.Abbreviation);
                 if (operation == ModelOperation.Insert &&  duplicateAbbreviation != null) {
                     results.AddResult("Abbreviation", "Abbreviation must be unique");
                 }
-                else if (operation == ModelOperation.Save &&   duplicateAbbreviation != null) {
+                else if (operation == ModelOperation.Save &&   duplicateAbbreviation != null && duplicateAbbreviation.SeqNum != _uK_County.SeqNum) {
                     results.AddResult("Abbreviation", "Abbreviation must be unique");
                 }
 
