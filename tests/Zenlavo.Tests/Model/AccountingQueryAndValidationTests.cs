@@ -68,6 +68,17 @@ namespace Zenlavo.Tests.Model
             Assert.Equal(123.45, row.OpenBalance);
         }
 
+        /// <summary>With no provision for tax set, ledger ranges whose miscellaneous income lies below the miscellaneous expense are valid.</summary>
+        [Fact]
+        public void LedgerRangesWithNoProvisionForTaxAreValid()
+        {
+            GLParams glParams = new GLParams { CurrentAssets = 100000, FixedAssets = 150000, OtherAssets = 180000, CurrentLiabilities = 200000,
+                LongTermLiabilities = 250000, OtherLiabilities = 280000, CapitalAccounts = 300000, SalesIncome = 400000,
+                CostOfSales = 500000, ExpenseAccount = 600000, MiscIncome = 800000, MiscExpense = 850000, ProvisionForTax = 0, EndingParam = 999999 };
+
+            Assert.False(glParams.GetDataValidator().Validate(ModelOperation.Save).IsError);
+        }
+
         /// <summary>A bank charge of 0.30 balances its details of 0.10 and 0.20.</summary>
         [Fact]
         public void ABankChargeBalancesDetailsWithCents()

@@ -111,11 +111,11 @@ namespace Zenlavo.Model.Validation.Common
                 }
 
                 // This extra check also requires MiscIncome to be below ProvisionForTax when
-                // MiscExpense is non-zero. It is reported under "MiscIncome" with an expense
-                // message.
+                // MiscExpense and ProvisionForTax are both non-zero. It is reported under
+                // "MiscIncome" with an expense message.
                 if (_glParams.MiscExpense != null)
                 {
-                    if (_glParams.MiscExpense.Value != 0)
+                    if (_glParams.MiscExpense.Value != 0 && _glParams.ProvisionForTax.Value != 0)
                     {
                         if (_glParams.MiscIncome.Value >= _glParams.ProvisionForTax.Value)
                         {
