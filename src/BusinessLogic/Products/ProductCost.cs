@@ -28,8 +28,17 @@ namespace Zenlavo.BusinessLogic.Products
 
             if (LockResults.OwnLock)
             {
-                ProductDeactivation.ApplyProductDeactivations();
-                TieredCost.ExpireOldCost();
+                try
+                {
+                    ProductDeactivation.ApplyProductDeactivations();
+                    TieredCost.ExpireOldCost();
+                }
+                catch
+                {
+                    // A failed step is passed on, without the cost-update lock left behind.
+                    DbLogon.RecordLocking.UnLock(LockResults.LockEntry);
+                    throw;
+                }
 
                 // This takes its own, separate lock and releases it before returning. It returns
                 // false if that lock is not obtained or the procedure throws.
