@@ -122,9 +122,10 @@ namespace Zenlavo.BusinessLogic.Accounting.MonthEnd
             }
             catch (Exception e)
             {
-                // Errors are logged and the rows read so far are returned, so a partial list is
-                // possible.
+                // Errors are logged and passed on to the caller, so no partial list is returned as
+                // if it were complete.
                 LOG.Error(e);
+                throw;
             }
 
             return ret;
