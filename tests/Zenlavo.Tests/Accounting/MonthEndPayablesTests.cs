@@ -1,12 +1,8 @@
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Reflection;
 using Xunit;
 using Zenlavo.BusinessLogic.Accounting.MonthEnd;
-using Zenlavo.Database;
 using Zenlavo.Model.Types;
 using Zenlavo.Resolvers;
 using Zenlavo.Tests.Composite;
@@ -33,23 +29,7 @@ namespace Zenlavo.Tests.Accounting
         [Fact]
         public void OpenPayablesBySupplierThatCannotBeReadAreAnError()
         {
-            FieldInfo field = typeof(DbLogon).GetField("_connectionString", BindingFlags.NonPublic | BindingFlags.Static);
-            string connectionString = (string)field.GetValue(null);
-
-            // A port just freed by a listener has nothing listening on it.
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            field.SetValue(null, new SqlConnectionStringBuilder(connectionString) { DataSource = "127.0.0.1," + port, ConnectTimeout = 2 }.ConnectionString);
-            try
-            {
-                Assert.ThrowsAny<SqlException>(() => MonthEndAccountsPayableBySupplier.Get(new Date(2024, 5, 20)));
-            }
-            finally
-            {
-                field.SetValue(null, connectionString);
-            }
+            Assert.ThrowsAny<SqlException>(() => TestSql.Unreachable(() => MonthEndAccountsPayableBySupplier.Get(new Date(2024, 5, 20))));
         }
     }
 }
