@@ -1,5 +1,4 @@
 using System;
-using System.Data.SqlClient;
 using System.Linq;
 using System.Reflection;
 using Xunit;
@@ -136,12 +135,7 @@ namespace Zenlavo.Tests.Model
                 PayDate = new Date(DbLogon.SystemConfiguration.PayrollSettings.TaxYear, 1, 10), Earnings1 = stateGross, EarningsAct1 = "510000", Earnings_Store1 = 1,
                 Gross_Amt = stateGross, TotalStateGross = stateGross, Net_Amt = stateGross, PayHistMultSeqNum = multi.SeqNum };
             Saved.Check(pay.Save(true));
-            using (SqlCommand cmd = DbLogon.SqlCommand)
-            {
-                cmd.CommandText = "DELETE FROM [dbo].[POSConfig] WHERE [seqNo]=@Line; INSERT INTO [dbo].[POSConfig] ([seqNo],[Line_]) VALUES (@Line,'1')";
-                cmd.Parameters.AddWithValue("@Line", (int)PosEqu.GLInst);
-                cmd.ExecuteNonQuery();
-            }
+            TestSql.Execute("DELETE FROM [dbo].[POSConfig] WHERE [seqNo]=@P1; INSERT INTO [dbo].[POSConfig] ([seqNo],[Line_]) VALUES (@P1,'1')", (int)PosEqu.GLInst);
             DbLogon.SystemConfiguration.AccountingSettings.Reset();
             try
             {
@@ -149,12 +143,7 @@ namespace Zenlavo.Tests.Model
             }
             finally
             {
-                using (SqlCommand cmd = DbLogon.SqlCommand)
-                {
-                    cmd.CommandText = "DELETE FROM [dbo].[POSConfig] WHERE [seqNo]=@Line";
-                    cmd.Parameters.AddWithValue("@Line", (int)PosEqu.GLInst);
-                    cmd.ExecuteNonQuery();
-                }
+                TestSql.Execute("DELETE FROM [dbo].[POSConfig] WHERE [seqNo]=@P1", (int)PosEqu.GLInst);
                 DbLogon.SystemConfiguration.AccountingSettings.Reset();
             }
             return pay;
