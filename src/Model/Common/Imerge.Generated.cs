@@ -555,7 +555,9 @@ namespace Zenlavo.Model.Common
                             cmd.CommandText = "INSERT INTO [dbo].[Imerge] ([IMERGESEQNUM],[PR_CODE],[ITEM_NUM],[ITEM_NAME],[ITEM_DESC],[UPCCODE],[PHY_QTY],[SYS_AVAIL],[SYS_RESV],[SYS_QTY],[OK],[EXCEPTION],[EXTRA],[NOT_FOUND],[RECONCILED],[NEGS],[STATUS],[PREPARED],[SYSREFNUM],[ADJUSTABLE],[RECONCILESTATUS],[STORE],[SCANNEDSYSREFNUM]) VALUES (@IMERGESEQNUM,@PR_CODE,@ITEM_NUM,@ITEM_NAME,@ITEM_DESC,@UPCCODE,@PHY_QTY,@SYS_AVAIL,@SYS_RESV,@SYS_QTY,@OK,@EXCEPTION,@EXTRA,@NOT_FOUND,@RECONCILED,@NEGS,@STATUS,@PREPARED,@SYSREFNUM,@ADJUSTABLE,@RECONCILESTATUS,@STORE,@SCANNEDSYSREFNUM)";
                             // The new key is the current highest key plus one, so a highest key of
                             // 41 gives 42. It is set before the parameters are built so that
-                            // @IMERGESEQNUM carries it.
+                            // @IMERGESEQNUM carries it. The key is read and inserted in one
+                            // transaction, so a second insert waits and reads the next key.
+                            DbLogon.BeginTransation(cmd);
                             IMERGESEQNUM = (int)GetNextIdentity();
                             
                             SqlHelper.AddWithValue(cmd, "@IMERGESEQNUM", IMERGESEQNUM);
@@ -583,6 +585,7 @@ namespace Zenlavo.Model.Common
 							SqlHelper.AddWithValue(cmd, "@SCANNEDSYSREFNUM", SCANNEDSYSREFNUM);        
                             
                             SqlResponse resp = SqlHelper.ExecuteInsertWithErrorReporting(cmd);
+                            DbLogon.Commit(cmd);
                             operation.AddResult("Save", resp);
                             if(!resp.IsError)
                             {
@@ -831,9 +834,9 @@ namespace Zenlavo.Model.Common
         {
             using (SqlCommand cmd = DbLogon.SqlCommand)
             {
-			    // The next key is read with NOLOCK, so it does not wait for other writers that
-			    // hold locks on the table.
-			    cmd.CommandText = "SELECT MAX([IMERGESEQNUM])+1 FROM [dbo].[Imerge] WITH(NOLOCK)";
+			    // The locks are held to the end of Save's transaction, so no other insert reads
+			    // the same maximum.
+			    cmd.CommandText = "SELECT MAX([IMERGESEQNUM])+1 FROM [dbo].[Imerge] WITH(UPDLOCK, HOLDLOCK)";
 			    return SqlHelper.ExecuteScalar<int>(cmd, 1);
 			} 
         }
