@@ -330,10 +330,11 @@ namespace Zenlavo.Model.Common
 						if(returnOrl.IsError == false)
 						{
                             stmt.CommandText = "INSERT INTO [dbo].[StdDeductAct] ([SeqNum],[W2BoxNo],[Act],[RetirementPlan],[ThirdPartySickPay],[GrossToUse],[State],[ActCodes]) VALUES (@SeqNum,@W2BoxNo,@Act,@RetirementPlan,@ThirdPartySickPay,@GrossToUse,@State,@ActCodes)";
-                            // The key comes from MAX(SeqNum)+1, read with NOLOCK right before the
-                            // insert. Two inserts running at once can get the same value. SeqNum
-                            // is set on this object before the insert runs, and a failed insert
-                            // puts it back to 0.
+                            // The key comes from MAX(SeqNum)+1, read right before the insert in
+                            // one transaction with it, so a second insert waits and reads the next
+                            // key. SeqNum is set on this object before the insert runs, and a
+                            // failed insert puts it back to 0.
+                            DbLogon.BeginTransation(stmt);
                             SeqNum = (int)GetNextIdentity();
                             SqlHelper.AddWithValue(stmt, "@SeqNum", SeqNum);
                             SqlHelper.AddWithValue(stmt, "@W2BoxNo", SqlDbType.Char, 5, AbstractBaseModel.EvalSqlString(false, true, W2BoxNo));
@@ -344,6 +345,7 @@ namespace Zenlavo.Model.Common
                             SqlHelper.AddWithValue(stmt, "@State", SqlDbType.Char, 5, AbstractBaseModel.EvalSqlString(false, true, State));
                             SqlHelper.AddWithValue(stmt, "@ActCodes", SqlDbType.VarChar, ACTCODES_SIZE, AbstractBaseModel.EvalSqlString(false, true, ActCodes));
                             SqlResponse sr = SqlHelper.ExecuteInsertWithErrorReporting(stmt);
+                            DbLogon.Commit(stmt);
 
                             returnOrl.AddResult("Save", sr);
 							if(sr.IsError == false)
@@ -584,13 +586,14 @@ namespace Zenlavo.Model.Common
 
         /// <summary>
         /// Returns one more than the largest SeqNum in the table. For keys 3, 7 and 12 it returns
-        /// 13. It reads with NOLOCK, so uncommitted rows count as well.
+        /// 13. It reads under locks held to the end of Save's transaction, so no other insert
+        /// reads the same maximum.
         /// </summary>
         protected override object GetNextIdentity()
         {
             using (SqlCommand cmd = DbLogon.SqlCommand)
             {
-                cmd.CommandText = "SELECT MAX([SeqNum])+1 FROM [dbo].[StdDeductAct] WITH(NOLOCK)";
+                cmd.CommandText = "SELECT MAX([SeqNum])+1 FROM [dbo].[StdDeductAct] WITH(UPDLOCK, HOLDLOCK)";
                 return SqlHelper.ExecuteScalar<int>(cmd, 1);
             }
         }
