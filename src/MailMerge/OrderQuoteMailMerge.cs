@@ -426,10 +426,10 @@ namespace Zenlavo.MailMerge
                         }
                         break;
 
-                    // For a negative change, the percent is taken against price minus change and
-                    // the sign is flipped. For example, a price of 8 with a change of -2 gives
-                    // 100*(-2/10)*-1 = 20. For a positive change it is taken against price plus
-                    // change: a price of 12 with a change of 2 gives 100*2/14 ≈ 14.29.
+                    // The percent is taken against the original price (price minus change). For a
+                    // negative change the sign is flipped. For example, a price of 8 with a change
+                    // of -2 gives 100*(-2/10)*-1 = 20, and a price of 12 with a change of 2 gives
+                    // 100*2/10 = 20.
                     case "Line_Price_Modifier_Percent":
                         if (line.Change < 0.0)
                         {
@@ -438,7 +438,7 @@ namespace Zenlavo.MailMerge
                         }
                         else
                         {
-                            val = 100.0 * (line.Change / (unitPrice + line.Change));
+                            val = 100.0 * (line.Change / (unitPrice - line.Change));
                         }
                         s = FormatDouble(val);
                         break;

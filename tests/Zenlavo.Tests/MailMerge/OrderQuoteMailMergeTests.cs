@@ -32,16 +32,17 @@ namespace Zenlavo.Tests.MailMerge
         private static TableRow Row(params string[] cells) => new TableRow(cells.Select(c => new TableCell(Text(c))));
 
         /// <summary>An acknowledgment template: header fields, the Print_Lines switch and a line table
-        /// whose second row names the line fields.</summary>
-        private static string Template(bool printLines = true)
+        /// whose second row names the line fields (style, colour and total unless others are given).</summary>
+        private static string Template(bool printLines = true, string[] lineFields = null)
         {
+            lineFields = lineFields ?? new[] { "Line_Style_Name", "Line_Color_Name", "Line_Total" };
             string path = Path.Combine(Path.GetTempPath(), "zenlavo-template-" + Guid.NewGuid().ToString("N") + ".docx");
             using (WordprocessingDocument doc = WordprocessingDocument.Create(path, WordprocessingDocumentType.Document))
             {
                 doc.AddMainDocumentPart().Document = new Document(new Body(
                     Field("DocumentTitle"), Field("Invoice_Number"), Field("Sold_Name"), Field("Sold_Address_1"), Field("Sold_Address_2"),
                     Text(printLines ? "Print_Lines" : "No lines"),
-                    new Table(Row("Style", "Color", "Total"), Row("«Line_Style_Name»", "«Line_Color_Name»", "«Line_Total»"))));
+                    new Table(Row("Style", "Color", "Total"), Row(lineFields.Select(f => "«" + f + "»").ToArray()))));
             }
             return path;
         }
@@ -65,10 +66,10 @@ namespace Zenlavo.Tests.MailMerge
             return header;
         }
 
-        private static string Merge(Header order, bool printLines = true, List<int> linesToPrint = null)
+        private static string Merge(Header order, bool printLines = true, List<int> linesToPrint = null, string[] lineFields = null)
         {
             string output = Path.Combine(Path.GetTempPath(), "zenlavo-merged-" + Guid.NewGuid().ToString("N") + ".docx");
-            Assert.True(new OrderQuoteMailMerge().Merge(Template(printLines), output, false, false, order.SeqNum, linesToPrint));
+            Assert.True(new OrderQuoteMailMerge().Merge(Template(printLines, lineFields), output, false, false, order.SeqNum, linesToPrint));
             return output;
         }
 
@@ -109,6 +110,18 @@ namespace Zenlavo.Tests.MailMerge
         {
             Header order = NewOrder(("SAXONY", "GREY", 10.0), ("FRIEZE", "TAUPE", 20.0), ("SHAG", "CREAM", 30.0));
             Assert.Equal(new[] { "Style", "SHAG" }, TableRows(Merge(order, linesToPrint: new List<int> { 3 })).Select(r => r[0]));
+        }
+
+        /// <summary>A line raised by 2.00 to 12.00 shows its original price, the change and the change as a percent of the original price.</summary>
+        [Fact]
+        public void APriceChangeIsShownAsAPercentOfTheOriginalPrice()
+        {
+            Header order = NewOrder(("PLUSH", "SAGE", 12.0));
+            TestSql.Execute("UPDATE [dbo].[CustLine] SET [Change]=@P1 WHERE [Inv_Num]=@P2", 2.0, order.Inv_Num);
+
+            List<List<string>> rows = TableRows(Merge(order, lineFields: new[] { "Line_Original_Price", "Line_Price_Modifier", "Line_Price_Modifier_Percent" }));
+
+            Assert.Equal(new List<string> { "10.00", "2.00", "20.00" }, rows[1]);
         }
 
         [Fact]
