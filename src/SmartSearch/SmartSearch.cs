@@ -72,8 +72,9 @@ namespace Zenlavo.SmartSearch
                                     // Each word becomes a required prefix clause. For example,
                                     // "smith 12" becomes "(+SearchField:SMITH* +SearchField:12*)",
                                     // so a record matches only when every typed word starts some
-                                    // token in its text.
-                                    queryPartials.Add("+" + SEARCH_FIELD + ":" + part.Trim().ToUpper() + "*");
+                                    // token in its text. Query syntax characters in a word are
+                                    // escaped, so they are searched for as typed.
+                                    queryPartials.Add("+" + SEARCH_FIELD + ":" + Lucene.Net.QueryParsers.Classic.QueryParserBase.Escape(part.Trim().ToUpper()) + "*");
                                 }
 
                                 string queryExpression = "(" + string.Join(" ", queryPartials) + ")";

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Xunit;
 using Zenlavo.Model.Common;
 using Zenlavo.SmartSearch;
@@ -40,6 +41,18 @@ namespace Zenlavo.Tests.SmartSearch
             Assert.Equal(new[] { product.SeqNum }, Search.Query(DocumentType.Product, style.ToLowerInvariant()).Results);
             Assert.Equal(new[] { product.SeqNum }, Search.Query(DocumentType.Product, color + " " + sku).Results);
             Assert.Empty(Search.Query(DocumentType.Product, style + " " + NewWord()).Results);
+        }
+
+        /// <summary>A style word holding a colon, such as ST:LOUIS, is found by typing it as it is written.</summary>
+        [Fact]
+        public void AWordWithAColonFindsTheProductStyledWithIt()
+        {
+            string word = "ST:" + new string(Guid.NewGuid().ToString("N").Substring(0, 8).Select(c => (char)('A' + Convert.ToInt32(c.ToString(), 16))).ToArray());
+            PriceList product = NewProduct(word + " Berber", NewWord(), "C106", NewWord());
+            UseNewIndex();
+            Search.LoadIndex();
+
+            Assert.Equal(new[] { product.SeqNum }, Search.Query(DocumentType.Product, word).Results);
         }
 
         [Fact]
