@@ -334,7 +334,7 @@ namespace Zenlavo.BusinessLogic.Products
             {
                 foreach (ProdCost item in rtnResult)
                 {
-                    // Entries are matched by SeqNum. Item3 only counts for Unit or None types and
+                    // Entries are matched by SeqNum. Item3 only counts for Unit or Roll types and
                     // Item4 only for Cut. Every other entry is set inactive.
                     if (inTuple.Item3 != null && item.SeqNum == inTuple.Item3.SeqNum && (item.CostTypeFlag == CostTypeFlag.Unit || item.CostTypeFlag == CostTypeFlag.Roll))
                     {
