@@ -322,8 +322,8 @@ namespace Zenlavo.BusinessLogic.Accounting.MonthEnd
         }
 
         /// <summary>
-        /// Runs the query for the section set in find.ReportSelection. Any exception yields an
-        /// empty list, so a failed section is indistinguishable from a section with no rows.
+        /// Runs the query for the section set in find.ReportSelection. Any exception is passed on
+        /// to the caller, so a failed section is not taken for a section with no rows.
         /// </summary>
         public static List<MonthEndInventoryBalanceReport> Find(MonthEndInventoryBalanceReportFind find)
         {
@@ -362,7 +362,7 @@ namespace Zenlavo.BusinessLogic.Accounting.MonthEnd
             }
             catch (Exception)
             {
-                monthEndInventoryBalanceReports = new List<MonthEndInventoryBalanceReport>();
+                throw;
             }
 
             return monthEndInventoryBalanceReports;
