@@ -105,8 +105,8 @@ namespace Zenlavo.BusinessLogic.Accounting.Reports
         /// <summary>
         /// Returns orders not yet aged by the month end and not voided that have a nonzero deposit
         /// or discount paid on or before the month's last day. The list is sorted by customer name
-        /// and then invoice number. Any exception yields an empty list, so callers cannot tell a
-        /// failure from a month with no rows.
+        /// and then invoice number. Any exception is passed on to the caller, so a failure is not
+        /// taken for a month with no rows.
         /// </summary>
         public static List<MonthEndCustomerDeposit> Query(Date monthEndDate, List<int> stores, bool claimsOnly, bool combineStores)
         {
@@ -168,7 +168,7 @@ namespace Zenlavo.BusinessLogic.Accounting.Reports
             }
             catch (Exception)
             {
-                retVal = new List<MonthEndCustomerDeposit>();
+                throw;
             }
             return retVal;
         }
