@@ -32,7 +32,8 @@ namespace Zenlavo.BusinessLogic.ECommerce.Importer
         private ECProductImportContext ECProductImportContext { get; set; }
         /// <summary>
         /// The processType argument is not used; the type comes from ImportParameters. Every
-        /// exception is logged and swallowed, so callers get no failure signal.
+        /// exception is logged and passed on to the caller, so a failed import is not taken for a
+        /// finished one.
         /// </summary>
         public void ImportToProducts(ECImportProcessType processType)
         {
@@ -102,6 +103,7 @@ namespace Zenlavo.BusinessLogic.ECommerce.Importer
             catch (Exception ex)
             {
                 LOG.Error(ex);
+                throw;
             }
         }
 

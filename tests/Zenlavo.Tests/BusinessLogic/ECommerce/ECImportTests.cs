@@ -1,3 +1,4 @@
+using System.Data.SqlClient;
 using Xunit;
 using Zenlavo.BusinessLogic.ECommerce.Importer;
 using Zenlavo.Contexts.EC;
@@ -125,6 +126,19 @@ namespace Zenlavo.Tests.BusinessLogic.ECommerce
             Assert.Equal(1, TestSql.Scalar("SELECT COUNT(*) FROM [dbo].[Fiber] WHERE [Fiber]=@P1", "EC TEST FIBER"));
             Assert.Equal(1, TestSql.Scalar("SELECT COUNT(*) FROM [dbo].[StyleType] WHERE [Style]=@P1", "EC TEST TYPE"));
             Assert.Equal(0, TestSql.Scalar("SELECT COUNT(*) FROM [dbo].[EC_832ProdCost] WHERE [UOM]=@P1", "CA"));
+        }
+
+        /// <summary>An import whose steps cannot reach the database is reported as an error, not as a finished import.</summary>
+        [Fact]
+        public void AnImportThatCannotReachTheDatabaseIsAnError()
+        {
+            EcommerceImportParameters parameters = EcommerceImportParameters.Get();
+            parameters.ImportProcessType = ECImportProcessType.After832Download;
+            using (ECProductImportContext context = new ECProductImportContext(new UnitOfWork()))
+            {
+                ECImportStrategy strategy = new ECImportStrategy(context, parameters);
+                Assert.ThrowsAny<SqlException>(() => TestSql.Unreachable(() => { strategy.ImportToProducts(ECImportProcessType.After832Download); return 0; }));
+            }
         }
     }
 }
