@@ -83,6 +83,15 @@ namespace Zenlavo.Tests.Accounting
         }
 
         [Fact]
+        public void AnUnbilledOrderWithNoInvoiceDateKeepsItsBalanceOutOfTheAgeBuckets()
+        {
+            ARData data = new AgeAR(new AgeARParameters { AgeFromDate = DaysAgo(0), AgeByType = AgeByType.Order, Balance = 100 }).GetARData();
+
+            Assert.Equal(100, data.UndeliveredBalance);
+            Assert.Equal(new double[4], new[] { data.UndeliveredAge1, data.UndeliveredAge2, data.UndeliveredAge3, data.UndeliveredAge4 });
+        }
+
+        [Fact]
         public void BilledRetainageIsAgedOnItsOwnDateAndUnbilledRetainageIsHeldApart()
         {
             RetainageInfo billedRetainage = new RetainageInfo { RetainageAmount = 100, RetainageBilled = true, FinalBilledDate = DaysAgo(80), RetainageDays = 10 };

@@ -242,7 +242,7 @@ namespace Zenlavo.BusinessLogic.Accounting.AR
 
             // With no order age-from date, the whole balance is treated as undelivered. It is aged
             // from the invoice date in fixed 30/60/90-day buckets, and the configured periods are
-            // not used.
+            // not used; with no invoice date it lands in no bucket.
             if (Params.OrderAgeFrom == null)
             {
                 data.UndeliveredBalance = Params.Balance;
@@ -250,7 +250,7 @@ namespace Zenlavo.BusinessLogic.Accounting.AR
                 data.UndeliveredDiscountAmount = Params.DiscountAmount;
                 data.UndeliveredARTotal = Params.InvoiceTotal;
 
-                if (Params.AgeFromDate != null)
+                if (Params.AgeFromDate != null && Params.InvoiceDate != null)
                 {
                     var useDate = Params.AgeFromDate.ToDateTime();
                     var delvOrBillDate = Params.InvoiceDate.ToDateTime();
