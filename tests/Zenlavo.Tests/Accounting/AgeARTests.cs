@@ -106,5 +106,18 @@ namespace Zenlavo.Tests.Accounting
             Assert.Equal(200, unbilled.DeliveredARTotal);
             Assert.Equal(100, unbilled.DeliveredARRetainage);
         }
+
+        [Fact]
+        public void BilledRetainageOnAStatementWithNoAgeFromDateIsAgedToToday()
+        {
+            ARData data = new AgeAR(new AgeARParameters
+            {
+                AgeByType = AgeByType.DeliveredOrBilled, Balance = 300, OrderAgeFrom = Date.Now.AddDays(-10), InvoiceDate = Date.Now.AddDays(-10),
+                Period2Start = 31, Period3Start = 61, Period4Start = 91, AgeRetainage = true,
+                RetainageInfo = new RetainageInfo { RetainageAmount = 100, RetainageBilled = true, FinalBilledDate = Date.Now.AddDays(-80), RetainageDays = 10 }
+            }).GetARData();
+
+            Assert.Equal(new double[] { 200, 0, 100, 0 }, Buckets(data));
+        }
     }
 }

@@ -214,11 +214,12 @@ namespace Zenlavo.BusinessLogic.Accounting.AR
             }
 
             // Billed retainage is aged on its own date, FinalBilledDate plus RetainageDays, and
-            // added on top of the balance buckets. This block requires a non-null AgeFromDate.
+            // added on top of the balance buckets. Like the balance, it is aged to today when
+            // AgeFromDate is null.
             if (ageRetainage)
             {
                 ageFromDate = new Date(Params.RetainageInfo.FinalBilledDate).AddDays(Params.RetainageInfo.RetainageDays);
-                var useDate = Params.AgeFromDate.ToDateTime();
+                var useDate = Params.AgeFromDate != null ? Params.AgeFromDate.ToDateTime() : Date.Now.ToDateTime();
                 var delvOrBillDate = ageFromDate.ToDateTime();
                 var deliveredOrBilledAge = (int)useDate.Subtract(delvOrBillDate).TotalDays;
                 if ((Params.HowManyPeriods >= 1) && deliveredOrBilledAge >= Params.Period1Range.From && deliveredOrBilledAge <= Params.Period1Range.To)
