@@ -256,8 +256,8 @@ namespace Zenlavo.BusinessLogic.SalesReports.JobCostAnalysis
 
 		/// <summary>
 		/// Builds the grouping key from the store caption and the fields named by the mode, in that
-		/// order, joined with "|". Modes not listed here, such as StoreCustomerShipToAddr1, return
-		/// null, and a null key makes the dictionary lookup throw inside GetReport.
+		/// order, joined with "|". A mode not listed here would return null, and a null key makes
+		/// the dictionary lookup throw inside GetReport.
 		/// </summary>
 		public static string GetKey(JobCostAnalysisDetailExtendedAndAbbreviatedDataRow inRow, SummarizeBy inSummarizeBy)
 		{
@@ -289,6 +289,11 @@ namespace Zenlavo.BusinessLogic.SalesReports.JobCostAnalysis
 				case SummarizeBy.StoreCustomerCustomerType:
 
 					rs = inRow.StoreCaptionLong + delim + inRow.Customer + delim + inRow.CustomerType;
+					break;
+
+				case SummarizeBy.StoreCustomerShipToAddr1:
+
+					rs = inRow.StoreCaptionLong + delim + inRow.Customer + delim + inRow.ShipAddress1;
 					break;
 
 				case SummarizeBy.StoreCustomerType:
@@ -376,6 +381,7 @@ namespace Zenlavo.BusinessLogic.SalesReports.JobCostAnalysis
 
 				case SummarizeBy.StoreCustomerShipToAddr1:
 
+					Customer = inRow.Customer;
 					break;
 
 				case SummarizeBy.StoreCustomerType:

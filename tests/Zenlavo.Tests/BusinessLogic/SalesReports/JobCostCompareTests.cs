@@ -11,9 +11,9 @@ namespace Zenlavo.Tests.BusinessLogic.SalesReports
     [Collection("Database")]
     public class JobCostCompareTests
     {
-        private static void Job(string invoice, int store, Date delivered, double sales, double tax, double material, double labor, string customer = "JCC, CARL")
+        private static void Job(string invoice, int store, Date delivered, double sales, double tax, double material, double labor, string customer = "JCC, CARL", string shipTo = "")
         {
-            Saved.Check(new Header { Inv_Num = invoice, Cust_Name = customer, Store = store, Inv_Date = delivered, Del_Date = delivered }.Save(true));
+            Saved.Check(new Header { Inv_Num = invoice, Cust_Name = customer, Store = store, Inv_Date = delivered, Del_Date = delivered, JobAddr1 = shipTo }.Save(true));
             Saved.Check(new JobCost { Inv_Num = invoice, Store_Loc = store, Del_Date = delivered, DateEntered = delivered, Tot_Sales = sales, SalesTax = tax, MatGrsCost = material, RegLaborCost = labor }.Save(true));
         }
 
@@ -57,6 +57,25 @@ namespace Zenlavo.Tests.BusinessLogic.SalesReports
             });
 
             Assert.Equal(new[] { (160.0, 200.0) }, report.Select(r => (r.Profit, r.PreviousProfit)));
+        }
+
+        /// <summary>The job-cost comparison by store, customer and ship-to address gives one line per address, with its customer.</summary>
+        [Fact]
+        public void TheJobCostComparisonByShipToAddressGivesALinePerAddress()
+        {
+            TestData.Store(1);
+            Job("JCS00001", 1, new Date(2025, 6, 10), 1000, 50, 400, 200, "JCS, SHIP", "1 ELM ST");
+            Job("JCS00002", 1, new Date(2025, 6, 20), 500, 40, 200, 100, "JCS, SHIP", "2 OAK AVE");
+            Job("JCS00003", 1, new Date(2024, 6, 12), 600, 30, 250, 120, "JCS, SHIP", "1 ELM ST");
+
+            var report = JCACompareSummary.GetReport(new JobCostAnalysisDetailExtendedAndAbbreviatedFind
+            {
+                Date = new ValueRange<Date>(new Date(2025, 6, 1), new Date(2025, 6, 30)), Customer = "JCS, SHIP",
+                Claims = ClaimsToIncludeFlag.Exclude, SummarizeByFlag = SummarizeBy.StoreCustomerShipToAddr1
+            });
+
+            Assert.NotNull(report);
+            Assert.Equal(new[] { ("JCS, SHIP", 460.0, 0.0), ("JCS, SHIP", 950.0, 570.0) }, report.Select(r => (r.Customer, r.NetSales, r.PreviousNetSales)).OrderBy(r => r.Item2));
         }
     }
 }
