@@ -83,6 +83,15 @@ namespace Zenlavo.Tests.Accounting
         }
 
         [Fact]
+        public void AnUnbilledOrderWithNoInvoiceDateKeepsItsBalanceOutOfTheAgeBuckets()
+        {
+            ARData data = new AgeAR(new AgeARParameters { AgeFromDate = DaysAgo(0), AgeByType = AgeByType.Order, Balance = 100 }).GetARData();
+
+            Assert.Equal(100, data.UndeliveredBalance);
+            Assert.Equal(new double[4], new[] { data.UndeliveredAge1, data.UndeliveredAge2, data.UndeliveredAge3, data.UndeliveredAge4 });
+        }
+
+        [Fact]
         public void BilledRetainageIsAgedOnItsOwnDateAndUnbilledRetainageIsHeldApart()
         {
             RetainageInfo billedRetainage = new RetainageInfo { RetainageAmount = 100, RetainageBilled = true, FinalBilledDate = DaysAgo(80), RetainageDays = 10 };
@@ -96,6 +105,19 @@ namespace Zenlavo.Tests.Accounting
             Assert.Equal(new double[] { 200, 0, 0, 0 }, Buckets(unbilled));
             Assert.Equal(200, unbilled.DeliveredARTotal);
             Assert.Equal(100, unbilled.DeliveredARRetainage);
+        }
+
+        [Fact]
+        public void BilledRetainageOnAStatementWithNoAgeFromDateIsAgedToToday()
+        {
+            ARData data = new AgeAR(new AgeARParameters
+            {
+                AgeByType = AgeByType.DeliveredOrBilled, Balance = 300, OrderAgeFrom = Date.Now.AddDays(-10), InvoiceDate = Date.Now.AddDays(-10),
+                Period2Start = 31, Period3Start = 61, Period4Start = 91, AgeRetainage = true,
+                RetainageInfo = new RetainageInfo { RetainageAmount = 100, RetainageBilled = true, FinalBilledDate = Date.Now.AddDays(-80), RetainageDays = 10 }
+            }).GetARData();
+
+            Assert.Equal(new double[] { 200, 0, 100, 0 }, Buckets(data));
         }
     }
 }
