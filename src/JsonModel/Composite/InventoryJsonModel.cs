@@ -577,8 +577,8 @@ namespace Zenlavo.JsonModel.Composite
         #region Generate Model
         /// <summary>
         /// Loads the stored record by product code, roll/item number and item sequence number, then
-        /// overwrites its fields with this form's values. Any exception while copying ends in the
-        /// catch below.
+        /// overwrites its fields with this form's values. Any exception while copying is passed on
+        /// to the caller.
         /// </summary>
         public Inventory GenerateModel()
         {
@@ -599,7 +599,7 @@ namespace Zenlavo.JsonModel.Composite
                 i.ItemSeqNum = this.ItemSeqNum;
                 // Blank text, or text equal to the record's own Verbose text, leaves the record's
                 // own value in place. Text that is not an integer
-                // makes Convert.ToInt32 throw, which sends control to the catch. The same applies
+                // makes Convert.ToInt32 throw, which is passed on to the caller. The same applies
                 // to Quality, FiberType, StyleType, CountryOfOrigin and ColorType.
                 if (!string.IsNullOrWhiteSpace(this.Backing) && this.Backing != Zenlavo.Model.Common.Backing.Verbose(i.Backing))
                 {
@@ -713,17 +713,10 @@ namespace Zenlavo.JsonModel.Composite
             }
             catch (Exception)
             {
-                // Roll goods are looked up by roll number alone. Item goods also need ItemSeqNum.
-                if (this.IsRollGoods)
-                {
-                    i = new Inventory(Zenlavo.Model.Common.RollInventory.Get(this.RollItemNumber), false, false, false);
-                }
-                else
-                {
-                    i = new Inventory(Zenlavo.Model.Common.ItemInventory.Get(this.RollItemNumber, this.ItemSeqNum), false, false, false);
-                }
+                // Passed on to the caller, so a record rebuilt from storage is no longer returned
+                // as if the edit had been made.
+                throw;
             }
-            // Either the updated record or, after a failure, the one rebuilt from storage.
             return i;
         }
 

@@ -1,3 +1,5 @@
+using System;
+using Newtonsoft.Json;
 using Xunit;
 using Zenlavo.JsonModel.Composite;
 using Zenlavo.Model.Common;
@@ -36,6 +38,18 @@ namespace Zenlavo.Tests.JsonModel
             Assert.Equal(priceList.SeqNum, json.PriceList?.SeqNum);
             Assert.Equal(12, json.RollAdd?.RollWidth);
             Assert.Null(json.ProdAdd);
+        }
+
+        /// <summary>An inventory edit whose backing is given by its name, as the JSON shows it, not by its code, is an error instead of the stored record returned as if edited.</summary>
+        [Fact]
+        public void AnInventoryEditWhoseBackingIsNotACodeIsAnError()
+        {
+            ItemInventory item = new ItemInventory { Item_Num = "IJM-I1", SeqNum = 1, Pr_Code = "10", Style = "IJM TILE", Units = "EA", Store = 1 };
+            Saved.Check(item.Save(true));
+            InventoryJsonModel json = new InventoryJsonModel(new Inventory(item));
+            JsonConvert.PopulateObject("{\"Sidemark\":\"SMITH\",\"Backing\":\"JUTE\"}", json);
+
+            Assert.Throws<FormatException>(() => json.GenerateModel());
         }
     }
 }
