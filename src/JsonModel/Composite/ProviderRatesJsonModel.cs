@@ -234,8 +234,8 @@ namespace Zenlavo.JsonModel.Composite
             // the ones they update.
             System.Collections.Generic.Dictionary<int, ProvRatesChild> pdProvRateChildren = new System.Collections.Generic.Dictionary<int, ProvRatesChild>();
 
-            // Any exception inside this block, including a duplicate key or a null list, discards
-            // all work and returns a blank ProviderRates rather than throwing.
+            // Any exception inside this block, including a duplicate key or a null list, is passed
+            // on to the caller rather than returning a blank ProviderRates.
             try
             {
                 providerRateComposite.Active = this.Active;
@@ -272,15 +272,14 @@ namespace Zenlavo.JsonModel.Composite
                 providerRateComposite.CMMProjectSeqNum = this.CMMProjectSeqNum;
                 providerRateComposite.BillingGroupSeqNum = this.BillingGroupSeqNum;
 
-                // Dictionary.Add throws on a repeated SeqNum, which sends control to the catch and
-                // returns a blank rate.
+                // Dictionary.Add throws on a repeated SeqNum, which is passed on to the caller.
                 foreach (ProvRatesChild rc in providerRateComposite.RatesChildren)
                 {
                     pdProvRateChildren.Add(rc.SeqNum, rc);
                 }
 
                 // A null FringeRecords, possible after deserializing an explicit null, throws here
-                // and also ends in the blank rate.
+                // and is also passed on.
                 foreach (ProvRatesChildJsonModel rj in FringeRecords)
                 {
                     ProvRatesChild child = null;
@@ -315,9 +314,9 @@ namespace Zenlavo.JsonModel.Composite
             }
             catch (Exception)
             {
-                // The fallback drops the stored record, so callers receive an object with SeqNum
-                // left at its default.
-                providerRateComposite = new ProviderRates();
+                // Passed on, so callers no longer receive a blank rate with SeqNum left at its
+                // default as if it were the edited one.
+                throw;
             }
             return providerRateComposite;
         }

@@ -51,5 +51,14 @@ namespace Zenlavo.Tests.JsonModel
 
             Assert.Throws<FormatException>(() => json.GenerateModel());
         }
+
+        /// <summary>An installer rate whose JSON gives its fringe items as null is an error instead of a blank rate.</summary>
+        [Fact]
+        public void AnInstallerRateWithNullFringeItemsIsAnError()
+        {
+            ProviderRatesJsonModel json = JsonConvert.DeserializeObject<ProviderRatesJsonModel>("{\"BaseUnitRate\":14,\"FringeRecords\":null}");
+
+            Assert.Throws<NullReferenceException>(() => json.GenerateModel());
+        }
     }
 }
