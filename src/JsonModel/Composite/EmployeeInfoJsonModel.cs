@@ -20,7 +20,8 @@ namespace Zenlavo.JsonModel.Composite
     public class EmployeeInfoJsonModel
     {
         /// <summary>
-        /// A failure during conversion is logged here and is never rethrown to the caller.
+        /// A failure during conversion is logged here. The constructor does not rethrow it;
+        /// GenerateModel passes it on to the caller.
         /// </summary>
         private static readonly NLog.Logger LOG = LogManager.GetLogger(typeof(EmployeeInfoJsonModel).FullName);
 
@@ -508,9 +509,8 @@ namespace Zenlavo.JsonModel.Composite
                 employee = new EmployeeInfo();
             }
 
-            // Any failure below is logged and the whole result is swapped for EmployeeInfo.Get().
-            // Assignments made before the failure are not returned, but they have already been
-            // applied to the instance loaded above.
+            // Any failure below is logged and passed on to the caller. Assignments made before
+            // the failure have already been applied to the instance loaded above.
             try
             {
                 employee.SeqNum = this.SeqNum;
@@ -519,7 +519,7 @@ namespace Zenlavo.JsonModel.Composite
                 // without upper-casing.
                 employee.SSN = this.SSN;
                 // ToUpper uses the current culture and throws on null. A JSON null in any
-                // upper-cased field sends the method to the fallback. Example: "FirstName": null.
+                // upper-cased field is passed on as an error. Example: "FirstName": null.
                 employee.FirstName = this.FirstName.ToUpper();
                 employee.LastName = this.LastName.ToUpper();
                 employee.BusinessName = this.BusinessName.ToUpper();
@@ -585,8 +585,8 @@ namespace Zenlavo.JsonModel.Composite
                 employee.CanAutoUpdatePTO = this.CanAutoUpdatePTO;
                 employee.LeaveYear = this.LeaveYear;
                 // Each list is replaced wholesale, not merged. Entries the client left out are
-                // gone from the returned record, and a null list in the JSON triggers the
-                // fallback.
+                // gone from the returned record, and a null list in the JSON is passed on as an
+                // error.
                 employee.StateWithholdings = new List<Zenlavo.Model.Common.PersonnelState>();
                 foreach (var item in this.StateWithholdings)
                 {
@@ -641,8 +641,8 @@ namespace Zenlavo.JsonModel.Composite
                 employee.PersonnelDateInsertedBy = this.PersonnelDateInsertedBy;
                 employee.PersonnelDateLastChangedDateTime = this.PersonnelDateLastChangedDateTime;
                 employee.PersonnelDateLastChangedBy = this.PersonnelDateLastChangedBy;
-                // The update flags are copied last. Any earlier failure means they are never set
-                // on the returned record.
+                // The update flags are copied last. Any earlier failure is passed on before they
+                // are set.
                 employee.UpdatePayHistory = this.UpdatePayHistory;
                 employee.UpdatePerpetual = this.UpdatePerpetual;
             }
@@ -650,13 +650,11 @@ namespace Zenlavo.JsonModel.Composite
             {
                 LOG.Error(e);
 
-                // Called with no SeqNum, this replaces the result with whatever EmployeeInfo.Get()
-                // returns. None of the incoming values are carried into it.
-                employee = EmployeeInfo.Get();
+                // Passed on, so a blank EmployeeInfo.Get() record is no longer returned in place
+                // of the incoming values.
+                throw;
             }
 
-            // The result is never null when EmployeeInfo.Get() returns non-null. Callers cannot
-            // tell a fallback from a successful conversion except through the log.
             return employee;
         }
     }

@@ -60,5 +60,26 @@ namespace Zenlavo.Tests.JsonModel
 
             Assert.Throws<NullReferenceException>(() => json.GenerateModel());
         }
+
+        /// <summary>A worker's JSON that gives no last name is an error instead of a blank worker in place of the edit.</summary>
+        [Fact]
+        public void AWorkerWithANullLastNameIsAnError()
+        {
+            EmployeeInfoJsonModel json = new EmployeeInfoJsonModel(EmployeeInfo.Get(SavedWorker("555-48-9901")));
+            JsonConvert.PopulateObject("{\"FirstName\":\"HANNA\",\"LastName\":null}", json);
+
+            Assert.Throws<NullReferenceException>(() => json.GenerateModel());
+        }
+
+        /// <summary>Saves a worker with no business name through EmployeeInfo and gives its seqnum.</summary>
+        private static int SavedWorker(string ssn)
+        {
+            EmployeeInfo worker = EmployeeInfo.Get();
+            worker.SSN = ssn;
+            worker.FirstName = "ANNA";
+            worker.LastName = "EMPLOYEEJSON";
+            Saved.Check(worker.Save(true));
+            return worker.SeqNum;
+        }
     }
 }
