@@ -520,9 +520,11 @@ namespace Zenlavo.JsonModel.Composite
                 employee.SSN = this.SSN;
                 // ToUpper uses the current culture and throws on null. A JSON null in any
                 // upper-cased field is passed on as an error. Example: "FirstName": null.
+                // BusinessName is the exception: Personnel keeps it null for a worker with no
+                // business name, so a null stays null.
                 employee.FirstName = this.FirstName.ToUpper();
                 employee.LastName = this.LastName.ToUpper();
-                employee.BusinessName = this.BusinessName.ToUpper();
+                employee.BusinessName = this.BusinessName?.ToUpper();
                 employee.Address1 = this.Address1.ToUpper();
                 employee.Address2 = this.Address2.ToUpper();
                 employee.City = this.City.ToUpper();

@@ -71,6 +71,16 @@ namespace Zenlavo.Tests.JsonModel
             Assert.Throws<NullReferenceException>(() => json.GenerateModel());
         }
 
+        /// <summary>A stored worker without a business name, as a person's record is, keeps an edit through its JSON.</summary>
+        [Fact]
+        public void AWorkerWithoutABusinessNameKeepsAnEditThroughItsJson()
+        {
+            EmployeeInfoJsonModel json = new EmployeeInfoJsonModel(EmployeeInfo.Get(SavedWorker("555-48-9902")));
+            json.FirstName = "Hanna";
+
+            Assert.Equal("HANNA", json.GenerateModel().FirstName);
+        }
+
         /// <summary>Saves a worker with no business name through EmployeeInfo and gives its seqnum.</summary>
         private static int SavedWorker(string ssn)
         {
