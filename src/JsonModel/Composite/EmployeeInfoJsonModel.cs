@@ -625,9 +625,12 @@ namespace Zenlavo.JsonModel.Composite
                 employee.WorkerCompensationBeginDate = this.WorkerCompensationBeginDate;
                 employee.WorkerCompensationEndDate = this.WorkerCompensationEndDate;
 
-                // This needs the PersonnelNotes object of the loaded or new record to be non-null.
-                // Otherwise the audit stamps and update flags below are never copied.
-                employee.PersonnelNotes.Html = this.Notes;
+                // Skipped for a new worker, whose record has no PersonnelNotes until it is stored
+                // under a seqnum; a stored worker's notes are replaced.
+                if (employee.PersonnelNotes != null)
+                {
+                    employee.PersonnelNotes.Html = this.Notes;
+                }
 
                 // Audit stamps are written back exactly as the client sent them. Nothing here sets
                 // the current time or the current user.

@@ -81,6 +81,18 @@ namespace Zenlavo.Tests.JsonModel
             Assert.Equal("HANNA", json.GenerateModel().FirstName);
         }
 
+        /// <summary>A new worker's JSON, which has no stored record behind it, gives the worker it names.</summary>
+        [Fact]
+        public void ANewWorkerIsMadeFromItsJson()
+        {
+            EmployeeInfoJsonModel json = new EmployeeInfoJsonModel(EmployeeInfo.Get());
+            JsonConvert.PopulateObject("{\"FirstName\":\"Nora\",\"LastName\":\"Newhire\"}", json);
+
+            EmployeeInfo worker = json.GenerateModel();
+
+            Assert.Equal(("NORA", "NEWHIRE"), (worker.FirstName, worker.LastName));
+        }
+
         /// <summary>Saves a worker with no business name through EmployeeInfo and gives its seqnum.</summary>
         private static int SavedWorker(string ssn)
         {
