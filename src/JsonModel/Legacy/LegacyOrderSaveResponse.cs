@@ -256,11 +256,12 @@ namespace Zenlavo.JsonModel.Legacy
         }
 
         /// <summary>
-        /// IsError is not set here either; the flag travels only in Message.
+        /// IsError and Message both carry the given error state.
         /// </summary>
         public LegacyOrderSaveResponse(bool isError, string message)
             : this()
         {
+            IsError = isError;
             Message = new LegacyHeaderSaveResponse(isError, message);
         }
 

@@ -207,5 +207,14 @@ namespace Zenlavo.Tests.Composite
             Assert.True(payment.Item1.IsError);
             Assert.Empty(Order.Get(OrderTypeFlag.Order, "PAY00002").Receipts);
         }
+
+        /// <summary>Appending a quote's lines to an order that does not exist answers with an error.</summary>
+        [Fact]
+        public void AppendingAQuoteToAMissingOrderIsAnError()
+        {
+            var response = Order.LegacyAppendLinesToOrder("APP00404", "APQ00404", OrderLineStatus.None);
+
+            Assert.True(response.IsError);
+        }
     }
 }
