@@ -1,3 +1,5 @@
+using System;
+using Newtonsoft.Json;
 using Xunit;
 using Zenlavo.JsonModel.Composite;
 using Zenlavo.Model.Common;
@@ -36,6 +38,70 @@ namespace Zenlavo.Tests.JsonModel
             Assert.Equal(priceList.SeqNum, json.PriceList?.SeqNum);
             Assert.Equal(12, json.RollAdd?.RollWidth);
             Assert.Null(json.ProdAdd);
+        }
+
+        /// <summary>An inventory edit whose backing is given by its name, as the JSON shows it, not by its code, is an error instead of the stored record returned as if edited.</summary>
+        [Fact]
+        public void AnInventoryEditWhoseBackingIsNotACodeIsAnError()
+        {
+            ItemInventory item = new ItemInventory { Item_Num = "IJM-I1", SeqNum = 1, Pr_Code = "10", Style = "IJM TILE", Units = "EA", Store = 1 };
+            Saved.Check(item.Save(true));
+            InventoryJsonModel json = new InventoryJsonModel(new Inventory(item));
+            JsonConvert.PopulateObject("{\"Sidemark\":\"SMITH\",\"Backing\":\"JUTE\"}", json);
+
+            Assert.Throws<FormatException>(() => json.GenerateModel());
+        }
+
+        /// <summary>An installer rate whose JSON gives its fringe items as null is an error instead of a blank rate.</summary>
+        [Fact]
+        public void AnInstallerRateWithNullFringeItemsIsAnError()
+        {
+            ProviderRatesJsonModel json = JsonConvert.DeserializeObject<ProviderRatesJsonModel>("{\"BaseUnitRate\":14,\"FringeRecords\":null}");
+
+            Assert.Throws<NullReferenceException>(() => json.GenerateModel());
+        }
+
+        /// <summary>A worker's JSON that gives no last name is an error instead of a blank worker in place of the edit.</summary>
+        [Fact]
+        public void AWorkerWithANullLastNameIsAnError()
+        {
+            EmployeeInfoJsonModel json = new EmployeeInfoJsonModel(EmployeeInfo.Get(SavedWorker("555-48-9901")));
+            JsonConvert.PopulateObject("{\"FirstName\":\"HANNA\",\"LastName\":null}", json);
+
+            Assert.Throws<NullReferenceException>(() => json.GenerateModel());
+        }
+
+        /// <summary>A stored worker without a business name, as a person's record is, keeps an edit through its JSON.</summary>
+        [Fact]
+        public void AWorkerWithoutABusinessNameKeepsAnEditThroughItsJson()
+        {
+            EmployeeInfoJsonModel json = new EmployeeInfoJsonModel(EmployeeInfo.Get(SavedWorker("555-48-9902")));
+            json.FirstName = "Hanna";
+
+            Assert.Equal("HANNA", json.GenerateModel().FirstName);
+        }
+
+        /// <summary>A new worker's JSON, which has no stored record behind it, gives the worker it names.</summary>
+        [Fact]
+        public void ANewWorkerIsMadeFromItsJson()
+        {
+            EmployeeInfoJsonModel json = new EmployeeInfoJsonModel(EmployeeInfo.Get());
+            JsonConvert.PopulateObject("{\"FirstName\":\"Nora\",\"LastName\":\"Newhire\"}", json);
+
+            EmployeeInfo worker = json.GenerateModel();
+
+            Assert.Equal(("NORA", "NEWHIRE"), (worker.FirstName, worker.LastName));
+        }
+
+        /// <summary>Saves a worker with no business name through EmployeeInfo and gives its seqnum.</summary>
+        private static int SavedWorker(string ssn)
+        {
+            EmployeeInfo worker = EmployeeInfo.Get();
+            worker.SSN = ssn;
+            worker.FirstName = "ANNA";
+            worker.LastName = "EMPLOYEEJSON";
+            Saved.Check(worker.Save(true));
+            return worker.SeqNum;
         }
     }
 }
