@@ -379,13 +379,14 @@ namespace Zenlavo.Model.Composite
                     try
                     {
                         DbLogon.BeginTransation(command);
-                        // Entries are saved as they stand; nothing here copies the setup's SeqNum onto
-                        // them, so a new setup does not stamp its key on new entries.
+                        // Each entry takes the setup's SeqNum before it is saved, so a new setup
+                        // stamps its newly generated key on its entries.
                         response.AddResults(ECWebSetup.Save(true));
                         if (this.ECWebDiscovers != null)
                         {
                             foreach (var disc in this.ECWebDiscovers)
                             {
+                                disc.WebSetupSeqNum = ECWebSetup.SeqNum;
                                 response.AddResults(disc.Save(true));
                             }
                         }
