@@ -2397,7 +2397,8 @@ namespace Zenlavo.Model.Composite
             inv.QuantityLengthReceived = original.QuantityLengthReceived;
             inv.QuantityLengthUsed = original.QuantityLengthUsed;
             inv.QuantityLengthReserved = original.QuantityLengthReserved;
-            inv.QuantityLengthAvailable = original.QuantityLengthAvailable;
+            // The stored amount is copied, not the getter's, which has the soft reserve taken off.
+            inv.QuantityLengthAvailable = original._rollInventory != null ? original._rollInventory.Amt_Avail : original._itemInventory.Qty_Avail;
             inv.GrossCost = original.GrossCost;
             inv.NetCost = original.NetCost;
             inv.PriceCode = original.PriceCode;
