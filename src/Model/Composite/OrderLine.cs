@@ -178,7 +178,7 @@ namespace Zenlavo.Model.Composite
 
     /// <summary>
     /// Loads a line by sequence number. With clearPrimaryKeyInfo, every key on the line, its extra
-    /// data and its work order lines is blanked so the copy saves as new records.
+    /// data, its shipping and its work order lines is blanked so the copy saves as new records.
     /// </summary>
     public OrderLine(
       Order order,
@@ -267,19 +267,26 @@ namespace Zenlavo.Model.Composite
             this.WorkOrderLines.Add(new WorkOrderLine(wol, false));
           }
 
+          this._lineShip = LineShip.Get(this._custLine.Inv_Num, this._custLine.Line_Num, order.Inv_Type);
+
           // Work around for copies that don't clear SeqNums
           if (clearPrimaryKeyInfo)
           {
             this._custLine.SeqNum = 0;
             this._custLine.Line_Num = 0;
             this._custLine.Inv_Num = "";
+            if (this._lineShip != null)
+            {
+              this._lineShip.SeqNum = 0;
+              this._lineShip.Inv_Num = "";
+            }
           }
-
-          this._lineShip = LineShip.Get(this._custLine.Inv_Num, this._custLine.Line_Num, order.Inv_Type);
         }
       }
 
-      this.Init(order, loadAuxiliaryData, loadComments, loadAttachments);
+      // Extra data and shipping are already read above; reading them again by the blanked keys
+      // would replace them with empty lookups.
+      this.Init(order, loadAuxiliaryData && !clearPrimaryKeyInfo, loadComments, loadAttachments);
     }
 
     /// <summary>

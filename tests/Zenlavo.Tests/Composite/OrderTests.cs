@@ -195,6 +195,22 @@ namespace Zenlavo.Tests.Composite
             Assert.Equal((0, "HALL"), (copy.SeqNum, copy.LineExtra.LineArea));
         }
 
+        [Fact]
+        public void AnOrderLineLoadedAsANewCopyWithItsAuxiliaryDataKeepsItsExtraDataAndShipping()
+        {
+            Order order = new Order(new Header(), true, false) { Inv_Num = "CPS00001", Cust_Name = "DOE/DALE" };
+            OrderLine line = order.AddOrderLine();
+            line.Style = "BERBER";
+            line.LineExtra.LineArea = "HALL";
+            line.ShipTo = new LineShip { Ship_Name = "JOB SITE" };
+            Saved.Check(order.Save(true));
+            Order loaded = Order.Get(OrderTypeFlag.Order, "CPS00001", false, false);
+
+            OrderLine copy = new OrderLine(loaded, loaded.Lines.Single().SeqNum, true, true, false, false);
+
+            Assert.Equal(("HALL", "JOB SITE", 0), (copy.LineExtra.LineArea, copy.ShipTo?.Ship_Name, copy.ShipTo?.SeqNum));
+        }
+
         /// <summary>A discount to a sub-account above 32767 throws in its journal line: the payment reports an error and keeps no receipt.</summary>
         [Fact]
         public void ADiscountWhoseJournalLineThrowsIsReportedAndNotSaved()
