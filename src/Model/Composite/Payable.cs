@@ -37,9 +37,9 @@ namespace Zenlavo.Model.Composite
         private RecurAP _recurAP = null;
 
         /// <summary>
-        /// Snapshot of the lines as loaded. Save compares it with PayableDetails to decide whether
-        /// to delete and reinsert every line, and PostJournal reverses these amounts before posting
-        /// the current ones.
+        /// Snapshot of the lines as loaded or last saved. Save compares it with PayableDetails to
+        /// decide whether to delete and reinsert every line, and PostJournal reverses these amounts
+        /// before posting the current ones.
         /// </summary>
         private List<PayableDetail> _originalPayableDetails = null;
         private List<PayableDetail> _payableDetails = null;
@@ -66,16 +66,16 @@ namespace Zenlavo.Model.Composite
         private double _projectedCheckAmt = 0;
 
         /// <summary>
-        /// Values captured by Init after totals are calculated. KeyInfoHasChanged compares the live
-        /// projected amounts with these.
+        /// Values captured by Init after totals are calculated, and again by each successful Save.
+        /// KeyInfoHasChanged compares the live projected amounts with these.
         /// </summary>
         private double _projectedDiscountAmt_Save = 0;
         private double _projectedCheckAmt_Save = 0;
 
         /// <summary>
-        /// Key fields as loaded. PostJournal uses them to reverse the old entries under the old
-        /// supplier and invoice, and LinkInventories uses them to find stock still filed under the
-        /// old key.
+        /// Key fields as loaded or last saved. PostJournal uses them to reverse the old entries under
+        /// the old supplier and invoice, and LinkInventories uses them to find stock still filed
+        /// under the old key.
         /// </summary>
         private string _supplier_Save = "";
         private string _invoiceNumber_Save = "";
@@ -1190,8 +1190,8 @@ namespace Zenlavo.Model.Composite
         }
         /// <summary>
         /// Always false for recurring payables. A change to any key field, or a change in a rounded
-        /// projected amount since load, makes Save update the ChkPrt row and post the journal
-        /// again.
+        /// projected amount since load or the last save, makes Save update the ChkPrt row and post
+        /// the journal again.
         /// </summary>
         public bool KeyInfoHasChanged
         {
@@ -1974,6 +1974,16 @@ namespace Zenlavo.Model.Composite
                         if (!retVal.IsError)
                         {
                             DbLogon.Commit(cmd);
+
+                            // What is now stored becomes the baseline the next save compares with,
+                            // as Init sets it on load.
+                            _originalPayableDetails = Composite.PayableDetail.GetPayableDetails(SeqNum, IsRecurring);
+                            _supplier_Save = Supplier;
+                            _invoiceNumber_Save = InvoiceNumber;
+                            _invoiceDate_Save = InvoiceDate;
+                            _dueDate_Save = DueDate;
+                            _projectedCheckAmt_Save = _projectedCheckAmt;
+                            _projectedDiscountAmt_Save = _projectedDiscountAmt;
                         }
                         else
                         {

@@ -81,5 +81,20 @@ namespace Zenlavo.Tests.Composite
             Assert.Equal("LNK00001", APTOINS.Get(TestRows.Supplier, "CMP-L2")?.OEInv_Num);
             Assert.Null(APTOINS.Get(TestRows.Supplier, "CMP-L1"));
         }
+
+        [Fact]
+        public void APayableSavedTwiceWithChangedLinesKeepsOnlyItsLatestLines()
+        {
+            Assert.False(TestRows.AddPayable("CMP-T1", 100.0, 100.0).IsError);
+            Payable payable = Payable.Get(ActsPay.Get(TestRows.Supplier, "CMP-T1").SeqNum);
+            PayableDetail carpet = payable.PayableDetails.Single(d => d.Act == "694100");
+
+            carpet.Amount = 90;
+            Saved.Check(payable.Save(true));
+            carpet.Amount = 80;
+            Saved.Check(payable.Save(true));
+
+            Assert.Equal(new[] { 20.0, 80.0 }, Payable.Get(payable.SeqNum).PayableDetails.Select(d => d.Amount).OrderBy(a => a));
+        }
     }
 }
