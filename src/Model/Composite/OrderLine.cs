@@ -109,7 +109,7 @@ namespace Zenlavo.Model.Composite
     /// <summary>
     /// Deep copy used for splitting and for exports. With inExport, a quote line becomes an order
     /// line and an order line becomes a quote line. Without it, the line keeps its kind. Shipping
-    /// is shared by reference, and the unreference map is the same dictionary instance.
+    /// is copied as a new record, and the unreference map is the same dictionary instance.
     /// </summary>
     public OrderLine(Order order, OrderLine orderLine, bool inExport = false)
       : this(order)
@@ -129,7 +129,7 @@ namespace Zenlavo.Model.Composite
             this._custLine = new CustLine(orderLine._custLine, true);
           }
 
-          this._lineShip = orderLine.ShipTo;
+          this._lineShip = orderLine.ShipTo != null ? new LineShip(orderLine.ShipTo) : null;
         }
         else if (orderLine._custLine != null && inExport != false)
         {

@@ -211,6 +211,25 @@ namespace Zenlavo.Tests.Composite
             Assert.Equal(("HALL", "JOB SITE", 0), (copy.LineExtra.LineArea, copy.ShipTo?.Ship_Name, copy.ShipTo?.SeqNum));
         }
 
+        [Fact]
+        public void ASplitLineLeavesTheOriginalLineItsShipping()
+        {
+            Order order = new Order(new Header(), true, false) { Inv_Num = "SPS00001", Cust_Name = "DOE/DORIS" };
+            OrderLine line = order.AddOrderLine();
+            line.Style = "TILE";
+            line.Pr_Code = "10";
+            line.Qty = 10;
+            line.ShipTo = new LineShip { Ship_Name = "JOB SITE" };
+            Saved.Check(order.Save(true));
+            Order loaded = Order.Get(OrderTypeFlag.Order, "SPS00001");
+            Assert.NotNull(loaded.Lines.Single().SplitByQuantity(4));
+
+            Saved.Check(loaded.Save(true));
+
+            Assert.Equal(new[] { (6.0, "JOB SITE"), (4.0, "JOB SITE") },
+                Order.Get(OrderTypeFlag.Order, "SPS00001").Lines.OrderBy(l => l.Line_Num).Select(l => (l.Qty, l.ShipTo?.Ship_Name)));
+        }
+
         /// <summary>A discount to a sub-account above 32767 throws in its journal line: the payment reports an error and keeps no receipt.</summary>
         [Fact]
         public void ADiscountWhoseJournalLineThrowsIsReportedAndNotSaved()
