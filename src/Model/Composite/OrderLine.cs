@@ -109,7 +109,7 @@ namespace Zenlavo.Model.Composite
     /// <summary>
     /// Deep copy used for splitting and for exports. With inExport, a quote line becomes an order
     /// line and an order line becomes a quote line. Without it, the line keeps its kind. Shipping
-    /// is shared by reference, and the unreference map is the same dictionary instance.
+    /// is copied as a new record, and the unreference map is the same dictionary instance.
     /// </summary>
     public OrderLine(Order order, OrderLine orderLine, bool inExport = false)
       : this(order)
@@ -129,7 +129,7 @@ namespace Zenlavo.Model.Composite
             this._custLine = new CustLine(orderLine._custLine, true);
           }
 
-          this._lineShip = orderLine.ShipTo;
+          this._lineShip = orderLine.ShipTo != null ? new LineShip(orderLine.ShipTo) : null;
         }
         else if (orderLine._custLine != null && inExport != false)
         {
@@ -178,7 +178,7 @@ namespace Zenlavo.Model.Composite
 
     /// <summary>
     /// Loads a line by sequence number. With clearPrimaryKeyInfo, every key on the line, its extra
-    /// data and its work order lines is blanked so the copy saves as new records.
+    /// data, its shipping and its work order lines is blanked so the copy saves as new records.
     /// </summary>
     public OrderLine(
       Order order,
@@ -267,19 +267,26 @@ namespace Zenlavo.Model.Composite
             this.WorkOrderLines.Add(new WorkOrderLine(wol, false));
           }
 
+          this._lineShip = LineShip.Get(this._custLine.Inv_Num, this._custLine.Line_Num, order.Inv_Type);
+
           // Work around for copies that don't clear SeqNums
           if (clearPrimaryKeyInfo)
           {
             this._custLine.SeqNum = 0;
             this._custLine.Line_Num = 0;
             this._custLine.Inv_Num = "";
+            if (this._lineShip != null)
+            {
+              this._lineShip.SeqNum = 0;
+              this._lineShip.Inv_Num = "";
+            }
           }
-
-          this._lineShip = LineShip.Get(this._custLine.Inv_Num, this._custLine.Line_Num, order.Inv_Type);
         }
       }
 
-      this.Init(order, loadAuxiliaryData, loadComments, loadAttachments);
+      // Extra data and shipping are already read above; reading them again by the blanked keys
+      // would replace them with empty lookups.
+      this.Init(order, loadAuxiliaryData && !clearPrimaryKeyInfo, loadComments, loadAttachments);
     }
 
     /// <summary>
